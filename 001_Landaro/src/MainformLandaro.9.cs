@@ -1,0 +1,707 @@
+using Landaro.DAL;
+using Landaro.Utilities;
+using Landaro.Utilities.Database;
+using Infragistics.Win;
+using Infragistics.Win.Misc;
+using LicensLib;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using ToolLib;
+using GlobalCacheAll;
+using Landaro.Functions;
+using SplashScreen;
+
+namespace Landaro
+{
+	public partial class MainformLandaro : Form
+	{
+		/// <summary>
+		/// Startup runs as an async void handler: exceptions after the first await are only caught
+		/// by the try blocks below. Each step writes a marker into GlobalVar.LandaroLoad so the
+		/// catch can log how far startup got.
+		/// </summary>
+		private async void Mainform_Load(object sender, EventArgs e)
+		{
+			// The token from ActionBefore must reach ActionAfter in the finally block, so the
+			// memory log is written on every exit path, including early aborts.
+			var memoryLog = Landaro.Utilities.Diagnostics.RuntimeMemoryLogger.ActionBefore();
+			try
+			{
+				try
+				{
+					this._desktopAlert = new Infragistics.Win.Misc.UltraDesktopAlert();
+
+					GlobalVar.LandaroLoad = "Error_ step 0";
+					// The form stays hidden during the licence and database checks and is only
+					// made visible at the end when abort is still false.
+					Visible = false;
+					// load license file from file
+					GlobalVar.LicenseAboDetails = LicenseAbo.GetLicense();
+					// A remote refresh is only tried when a local licence key exists; without one
+					// the local details are kept as loaded.
+					if (!string.IsNullOrEmpty(GlobalVar.LicenseAboDetails.LicenseKey))
+					{
+						// when a license is present check if its updated local license
+						// asume everything went well and overwrite file with remote license
+						// NB! in case there is a problem on remote side then local licens will not be overwritten
+						var rlD = LicenseAbo.GetRemoteLicense(GlobalVar.LicenseAboDetails.LicenseKey, true);
+						// The remote result replaces the local licence only when it carries the
+						// same key, so a failed or empty remote answer leaves the local file
+						// untouched.
+						if (rlD.LicenseKey == GlobalVar.LicenseAboDetails.LicenseKey)
+						{
+							GlobalVar.LicenseAboDetails = rlD;
+							LicenseAbo.UpdateLicenseFile(GlobalVar.LicenseAboDetails);
+						}
+					}
+
+					GlobalVar.LandaroLoad = "Error_ step 0.1";
+
+					// The counter is reset before CheckDbConnectAll so that the connection
+					// attempts of this start are counted from zero.
+					GlobalVar.Open_DBConnection_count = 0;
+					CheckDbConnectAll();
+					GlobalVar.LandaroLoad = "Error_ step 0.2";
+					// Modules are initialised from the licence before any LicenseUtils value (key,
+					// type, users, expiry) is read further down.
+					LicenseUtils.InitModules(false);
+
+					GlobalVar.LandaroLoad = "Error_ step 0.3";
+					#region SecurityProtokol
+					// Nyere servere kræver TLS1.2 hvorfor denne linje er tilføjet.
+					ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
+					#endregion
+					GlobalVar.LandaroLoad = "Error_ step 1";
+					GlobalVar.MainForm = this;
+					app_path = AppDomain.CurrentDomain.BaseDirectory;
+					// The base style is loaded first; the three later files are loaded as named
+					// style sets, which are the names the menus refer to.
+					Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_Style.isl");
+					Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_ExploreMenu.isl", true, "ExploreMenu");
+					Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_ExploreSubMenu.isl", true, "ExploreSubMenu");
+					Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_RibbonMenu.isl", true, "RibbonMenu");
+					if (!DbConnectAll_exist)
+					{
+						if (Landaro.Utilities.LandaroMessageBox.Show("Forbindelse til Databasen er ikke sat op. \n\r Klik OK for at åbne LANDARO Database værktøj.", "Confirm", MessageBoxButtons.OKCancel) == DialogResult.OK)
+						{
+							Process.Start(System.IO.Directory.GetCurrentDirectory() + "\\DBTOOL.exe");
+						}
+						// Application.Exit does not stop this method, so the abort flag is what
+						// keeps the rest of startup from running after an exit is requested.
+						this.abort = true;
+						Application.Exit();
+					}
+					else
+					{
+						GlobalVar.LandaroLoad = "Error_ step 2";
+						using (db_conn c00 = new db_conn(this.Name + " **FIRST DB CONNECT**", false))
+						{
+							// A null da means the first connection failed; the temporary finance
+							// account step only runs on a working connection.
+							if (c00.da == null)
+							{
+								string messagefirst = "Der er ikke forbindelse til Databasen og Landaro Business+ kan ikke starte." + Environment.NewLine + Environment.NewLine + "Prøv igen senere og hvis der stadigvæk er problemer med forbindelsen til databasen, skal du tag kontakt til jeres IT-ansvarlig";
+								Landaro.Utilities.LandaroMessageBox.Show(messagefirst, "Database forbindelse", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+								this.abort = true;
+								Application.Exit();
+							}
+							else
+							{
+								_temp_code.SetFinance_KontoNr_to_AccountNo(c00);
+							}
+						}
+						GlobalVar.LandaroLoad = "Error_ step 2.1";
+						// Skipped when the first connection failed, because abort was set above.
+						if (!this.abort)
+						{
+							GlobalVar.LandaroLoad = "Error_ step 3";
+							this.KeyPreview = true;
+							this.ResizeRedraw = true;
+							bool confirm_licenses_update = false;
+							GlobalVar.LandaroLoad = "Error_ step 4";
+							// With a licence key the version and refresh checks run here; without
+							// one the else branch below creates or rebuilds the licence.
+							if (!string.IsNullOrEmpty(LicenseUtils.LicenseKey))
+							{
+								GlobalVar.LandaroLoad = "Error_ step 4.0";
+								GlobalVar.this_licenseKey = LicenseUtils.LicenseKey;
+								GlobalVar.this_licenseType = LicenseUtils.LicenseType;
+
+								// Quotes are stripped because the version comes back quoted; an
+								// empty result is treated as no remote contact.
+								string vn = LicenseAbo.GetVersionNo(LicenseUtils.LicenseKey).Replace("\"", "");
+								GlobalVar.LandaroLoad = "Error_ step 4.1";
+								if (!string.IsNullOrEmpty(vn))
+								{
+									// update se if version is acutal
+									if (vn != MyAssemblyInfo.FileVersion) LicenseAbo.UpdVersionNo(LicenseUtils.LicenseKey, MyAssemblyInfo.FileVersion.ToString());
+									GlobalVar.LandaroLoad = "Error_ step 4.2";
+									// Once NextUpdate has passed, the active state and remote
+									// licence are fetched on a worker thread and the result is
+									// discarded; any failure is swallowed so startup continues
+									// offline.
+									if (DateTime.Now >= LicenseUtils.NextUpdate)
+									{
+										try
+										{
+											GlobalVar.LandaroLoad = "Error_ step 4.2.1";
+											//-- get active license / remote license
+											bool license_active = Task.Run(async () => await LicenseAbo.ActiveLicense(LicenseUtils.LicenseKey)).GetAwaiter().GetResult();
+											GlobalVar.LandaroLoad = "Error_ step 4.2.2";
+											var rLD = Task.Run(() => LicenseAbo.GetRemoteLicense(LicenseUtils.LicenseKey, true)).GetAwaiter().GetResult();
+											GlobalVar.LandaroLoad = "Error_ step 4.3";
+											rLD = null;
+										}
+										catch (Exception)
+										{
+										}
+									}
+								}
+								else
+								{
+									//-- give a grace periode of 7 days
+									if (DateTime.Now >= LicenseUtils.NextUpdate.AddDays(7)) confirm_licenses_update = true;
+								}
+								if (confirm_licenses_update)
+								{
+									Landaro.Utilities.LandaroMessageBox.Show("Opdatering af Landaro Business+ licensen er gået over dato og har brug for en internet forbindelse for at kunne opdatere." + Environment.NewLine + "LANDARO-ERP afbrydes", "Licens opdatering", MessageBoxButtons.OK, MessageBoxIcon.Information);
+									this.abort = true;
+									Application.Exit();
+								}
+								GlobalVar.LandaroLoad = "Error_ step 4.4";
+								vn = null;
+							}
+							else
+							{
+								GlobalVar.LandaroLoad = "Error_ step 4.51";
+								// A licence is created anew when either licence file is missing or
+								// no key is known at all; otherwise it is rebuilt from what is
+								// present.
+								if (!File.Exists(app_path + @"\LICENSE.SYS") || !File.Exists(app_path + @"\LICENSE.LIS") || (string.IsNullOrEmpty(GlobalVar.LicenseAboDetails.LicenseKey) && string.IsNullOrEmpty(LicenseUtils.LicenseKey)))
+								{
+									// ConfigureAwait(false) means the code after this await may
+									// run off the UI thread; only a restart or exit follows on
+									// this path.
+									DialogResult createResult = await LicenseAbo.CreateLicense().ConfigureAwait(false);
+									if (createResult == DialogResult.Yes)
+									{
+										GlobalVar.LandaroLoad = "Error_ step 4.52";
+										GlobalVar.LandaroLoad = "Error_ step 4.53";
+										// A restart follows a newly created licence so that it is
+										// loaded from the beginning.
+										this.RestartProgram();
+									}
+									else
+									{
+										GlobalVar.LandaroLoad = "Error_ step 4.54";
+										this.abort = true;
+										Application.Exit();
+										GlobalVar.LandaroLoad = "Error_ step 4.55";
+									}
+								}
+								else
+								{
+									GlobalVar.LandaroLoad = "Error_ step 4.56";
+									// ConfigureAwait(true) keeps the rest of startup on the UI
+									// thread, which the form code below needs.
+									GlobalVar.LicenseAboDetails = await LicenseAbo.ReCreateLicense().ConfigureAwait(true);
+								}
+								GlobalVar.LandaroLoad = "Error_ step 4.57";
+							}
+
+							GlobalVar.LandaroLoad = "Error_ step 5";
+							//check connect
+							using (db_conn c01 = new db_conn(this.Name + " **Licens**"))
+							{
+								if (!string.IsNullOrEmpty(LicenseUtils.LicenseKey))
+								{
+									GlobalVar.LandaroLoad = "Error_ step 5.1";
+									// Finder Datasource - Database - AppName
+									clsConnectSqlServer clsSQL = new clsConnectSqlServer();
+									// Each part of the connection string is split on '=' and only
+									// the listed keys are kept; a value that itself contains '='
+									// or ';' is cut at that character.
+									string[] words = GlobalVar.ConnectionString.Split(';');
+									for (int i = 0; i < words.Count(); i++)
+									{
+										string[] words1 = words[i].Split('=');
+										switch (words1[0])
+										{
+											case "Data Source":
+												GlobalVar.Datasource = words1[1];
+												break;
+
+											case "Initial Catalog":
+												GlobalVar.Database = words1[1];
+												break;
+
+											case "Application Name":
+												GlobalVar.AppName = words1[1];
+												break;
+
+											case "User ID":
+												GlobalVar.DBUser_ID = words1[1];
+												break;
+
+											case "Password":
+												GlobalVar.DBPassword = words1[1];
+												break;
+										}
+									}
+									//check_database_connection
+									GlobalVar.LandaroLoad = "Error_ step 5.2";
+
+									if (DB_ToolBox.check_database_connection(c01))
+									{
+										GlobalVar.LandaroLoad = "Error_ step 6";
+										// The seat check counts connected users before this user
+										// is added, so reaching MaxUsers means no seat is left.
+										LicenseUtils.UsersOnline = db_app_users_func.get_all_app_users_conn(c01).Rows.Count;
+										if (LicenseUtils.UsersOnline >= LicenseUtils.MaxUsers)
+										{
+											DialogResult result = Landaro.Utilities.LandaroMessageBox.Show("Der er ikke licens til flere samtidige brugere, programmet lukkes");
+											// The stop only happens when the message box returns
+											// OK.
+											if (result == DialogResult.OK)
+											{
+												this.abort = true;
+												Application.Exit();
+											}
+										}
+										GlobalVar.LandaroLoad = "Error_ step 6.1";
+
+										// An expired licence gets one update attempt; the check is
+										// then repeated below against the refreshed expiry date.
+										if (LicenseUtils.CanExpire && LicenseUtils.ExpireDate < DateTime.Now)
+										{
+											// attempt to update =>
+											await LicenseAbo.UpdateLicense(LicenseUtils.LicenseKey);
+										}
+
+										GlobalVar.LandaroLoad = "Error_ step 6.2";
+										if (LicenseUtils.CanExpire && LicenseUtils.ExpireDate < DateTime.Now)
+										{
+											Landaro.Utilities.LandaroMessageBox.Show("Licensen er udløbet " + LicenseUtils.ExpireDate.ToShortDateString() + ", programmet lukkes");
+											this.abort = true;
+											Application.Exit();
+										}
+										GlobalVar.LandaroLoad = "Error_ step 6.3";
+										// Both the licence and the licence holder must be active.
+										if (!LicenseUtils.LicenseActive || !LicenseUtils.LicenseHolderActive)
+										{
+											Landaro.Utilities.LandaroMessageBox.Show("Licensen er spærret, programmet lukkes");
+											this.abort = true;
+											Application.Exit();
+										}
+										GlobalVar.LandaroLoad = "Error_ step 6.4";
+										if (File.Exists(app_path + @"\LICENSE.SYS"))
+										{
+											string LocalIPAddress = "";
+											// The licence is bound to one machine: the name read
+											// from the licence details must equal this machine's
+											// name.
+											if (LicenseAbo.GetMachineChk(GlobalVar.LicenseAboDetails, ref LocalIPAddress) != System.Environment.MachineName)
+											{
+												Landaro.Utilities.LandaroMessageBox.Show("Ulovlig licens");
+												this.abort = true;
+												Application.Exit();
+											}
+											LocalIPAddress = null;
+										}
+										else
+										{
+											Landaro.Utilities.LandaroMessageBox.Show("Ulovlig licens" + Environment.NewLine + "LICENSE.SYS mangler");
+											this.abort = true;
+											Application.Exit();
+										}
+
+										GlobalVar.LandaroLoad = "Error_ step 6.5";
+
+										// The database version is read here but only evaluated
+										// after the splash is shown.
+										DataTable _dt_db_version = db_version_func.get_db_version(c01.da);
+
+										GlobalVar.LandaroLoad = "Error_ step 6.6";
+										// The splash is prepared on a pool thread, and WaitAll
+										// blocks until it is ready before it is filled in below.
+										var task = Task.Factory.StartNew(() => ShowSplashStart());
+										Task.WaitAll(task);
+
+										GlobalVar.LandaroLoad = "Error_ step 6.7";
+										GlobalCacheAll.GlobalCache.Instance._appPath = this.app_path;
+										GlobalVar.LandaroLoad = "Error_ step 6.7.1";
+										Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+
+										GlobalVar.LandaroLoad = "Error_ step 6.7.2";
+
+										GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
+										// OfficeBlue / 2007Blue
+										GlobalVar.LandaroLoad = "Error_ step 6.7.3";
+										Infragistics.Win.Office2007ColorTable.ColorScheme = Infragistics.Win.Office2007ColorScheme.Blue;
+
+										GlobalVar.LandaroLoad = "Error_ step 6.7.4";
+										GlobalVar._posVersionCertifikat = AssemblyFromDll.GetVersionStringFromAssemblyDLL("Landaro.Dallelix");
+
+										GlobalVar.LandaroLoad = "Error_ step 6.7.5";
+										StartSplash.StartPosition = FormStartPosition.CenterScreen;
+
+										GlobalVar.LandaroLoad = "Error_ step 6.7.6";
+										StartSplash.Apptext(ToolLib.MyAssemblyInfo.Product, "Version " + ToolLib.MyAssemblyInfo.FileVersion.ToString() + " / POS " + GlobalVar._posVersionCertifikat, 5);
+										GlobalVar.LandaroLoad = "Error_ step 6.7.7";
+										StartSplash.settext1("Licenshaver   " + LicenseUtils.LicenseHolder, 5);
+										GlobalVar.LandaroLoad = "Error_ step 6.7.8";
+										StartSplash.settext2("Antal Brugere " + LicenseUtils.MaxUsers, 5);
+										GlobalVar.LandaroLoad = "Error_ step 6.7.9";
+										GlobalVar.LandaroLoad = "Error_ step 6.8";
+										GlobalVar.LandaroLoad = "Error_ step 6.9";
+										getdealer = new Landaro.Functions.DealerInfo();
+										StartSplash.dealer_logo(getdealer.Logo, 5);
+
+										// Failures from the splash or the first SetMainFormData
+										// call are ignored so they cannot stop startup;
+										// SetMainFormData runs again after login.
+										try { StartSplash.Show(); } catch (Exception) { }
+										try { SetMainFormData(); } catch (Exception) { }
+										Application.DoEvents();
+										GlobalVar.LandaroLoad = "Error_ step 6.10";
+										// Only the first row of the version table is read; failed
+										// parses leave the flags false and the numbers 0.
+										if (_dt_db_version.Rows.Count > 0)
+										{
+											GlobalVar.app_update_has_run = false;
+											GlobalVar.app_is_running_update = false;
+											bool var_app_update_has_run = false;
+											bool var_app_update_is_running = false;
+											bool.TryParse(_dt_db_version.Rows[0]["app_update_has_run"].ToString(), out var_app_update_has_run);
+											bool.TryParse(_dt_db_version.Rows[0]["app_update_is_running"].ToString(), out var_app_update_is_running);
+											int db_version_col_1 = 0; int.TryParse(_dt_db_version.Rows[0]["version_col_1"].ToString(), out db_version_col_1);
+											int db_version_col_2 = 0; int.TryParse(_dt_db_version.Rows[0]["version_col_2"].ToString(), out db_version_col_2);
+											int db_version_col_3 = 0; int.TryParse(_dt_db_version.Rows[0]["version_col_3"].ToString(), out db_version_col_3);
+											int db_version_col_4 = 0; int.TryParse(_dt_db_version.Rows[0]["version_col_4"].ToString(), out db_version_col_4);
+
+											string db_version = _dt_db_version.Rows[0]["version_db"].ToString();
+											// Dots are removed before parsing, so "1.2.3" becomes
+											// 123.
+											string db_version_strip = db_version.Replace(".", "");
+											int db_version_int = 0; int.TryParse(db_version_strip, out db_version_int);
+
+											string version_update_from = _dt_db_version.Rows[0]["version_update_from"].ToString();
+											string version_update_from_strip = version_update_from.Replace(".", "");
+											int version_update_from_int = 0; int.TryParse(version_update_from_strip, out version_update_from_int);
+											GlobalVar.app_update_has_run = var_app_update_has_run;
+											GlobalVar.app_is_running_update = var_app_update_is_running;
+											// Startup stops while an update is running so that a
+											// client does not work against a database in the
+											// middle of an update.
+											if (GlobalVar.app_is_running_update)
+											{
+												Landaro.Utilities.LandaroMessageBox.Show("Landaro Business+ er i gang med at blive opdateret" + "\n" + "[Landaro Business+ afbrydes!]", "Opdaterings advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+												this.abort = true;
+												Application.Exit();
+											}
+										}
+
+										GlobalVar.LandaroLoad = "Error_ step 6.11";
+										GlobalVar.LandaroLoad = "Error_ step 6.12";
+										// After the login, abort may be set and UserIsOnline tells
+										// whether this user already has a session.
+										LoginForm();
+										GlobalVar.LandaroLoad = "Error_ step 6.13";
+										if (!this.abort)
+										{
+											GlobalVar.LandaroLoad = "Error_ step 6.131";
+											if (UserIsOnline)
+											{
+												if (Landaro.Utilities.LandaroMessageBox.Show("Brugeren " + GlobalVar._CurrentUser + " står til at den allerede logget på." + Environment.NewLine + Environment.NewLine + "Ønsker du stadigvæk at logge på med denne bruger ??", "Landaro Software", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.No)
+												{
+													this.abort = true;
+													Application.Exit();
+												}
+												else
+												{
+													// The user chose to continue, so the flag is cleared
+													// and the online setup below runs.
+													UserIsOnline = false;
+												}
+											}
+
+											GlobalVar.LandaroLoad = "Error_ step 6.132";
+											if (!UserIsOnline)
+											{
+												GlobalVar.LandaroLoad = "Error_ step 6.1321";
+												//set user online status
+												if (GlobalVar._CurrentUser != "SYS")
+												{
+													try
+													{
+														Landaro.Functions.GlobalFunctionsFunc.SetUserOnline(GlobalVar._CurrentUser);
+													}
+													catch
+													{
+														Landaro.Utilities.LandaroMessageBox.Show("Fejl i set last");
+													}
+												}
+
+												// Initialsiere Regskabs år start og slut dato
+												DataTable dt_account_year = db_account_year_func.get_account_year(c01.da);
+												// Without an accounting year row, FromYear and
+												// ToYear are left unchanged.
+												if (dt_account_year.Rows.Count != 0)
+												{
+													try
+													{
+														GlobalVar.LandaroLoad = "Error_ step 6.1324_0";
+														DateTime d_res_from; DateTime d_res_to;
+														DateTime.TryParse(Convert.ToString(dt_account_year.Rows[0]["StartDate"]), out d_res_from);
+														DateTime.TryParse(Convert.ToString(dt_account_year.Rows[0]["EndDate"]), out d_res_to);
+														GlobalVar.FromYear = Convert.ToString(d_res_from);
+														GlobalVar.ToYear = Convert.ToString(d_res_to);
+														GlobalVar.LandaroLoad = "Error_ step 6.1324_1";
+														if (LicenseUtils.Pos)
+														{
+															DataTable dt1 = DBPosFunc.GetPosKasseKartOne(1);
+															GlobalVar.LandaroLoad = "Error_ step 6.1325";
+															// The default receipt printer is only taken when
+															// exactly one till record is returned; otherwise it
+															// is set to empty.
+															if (dt1.Rows.Count == 1)
+																GlobalVar._posKasse1DefaultBonPrinter = dt1.Rows[0]["DefaultBonPrinter"].ToString();
+															else
+																GlobalVar._posKasse1DefaultBonPrinter = "";
+															dt1 = null;
+														}
+														GlobalVar.LandaroLoad = "Error_ step 6.1326";
+													}
+													catch (Exception ex)
+													{
+														LogFiles.WriteErrorLog("Fejl: Opstart, Init regnskabs år start/slut " + ex.Message);
+														Landaro.Utilities.LandaroMessageBox.Show("Fejl: Mangler regnskabs år start/slut");
+													}
+													GlobalVar.LandaroLoad = "Error_ step 6.1327";
+												}
+
+												// Status bar changes are marshalled to the UI thread
+												// when this code is not on it, which can happen
+												// after the ConfigureAwait(false) path.
+												if (this.statusbar1.InvokeRequired)
+												{
+													this.statusbar1.Invoke(new MethodInvoker(SetStatusBarInfos));
+												}
+												else
+													SetStatusBarInfos();
+
+												UltraPanel pnlControl = new UltraPanel();
+												pnlControl.Name = "pnl_msg";
+												pnlControl.Appearance.BackColor = Color.Transparent;
+												statusbar1.Panels["Notification"].Control = pnlControl;
+
+												ControlBase c = new Infragistics.Win.Misc.UltraButton();
+												c.Appearance.BorderAlpha = Infragistics.Win.Alpha.Transparent;
+												c.Dock = DockStyle.Right;
+												c.Location = new System.Drawing.Point(0, 0);
+												c.Name = "btn_show_messages";
+												c.Size = new System.Drawing.Size(23, 23);
+												c.MaximumSize = new System.Drawing.Size(23, 23);
+												c.Appearance.BackColor = System.Drawing.Color.FromArgb(98, 98, 98);
+												c.Appearance.ForeColor = Color.White;
+												c.TabIndex = 0;
+												c.Text = "M";
+												c.AutoSize = false;
+												c.Click += btn_show_messages_Click;
+												pnlControl.ClientArea.Controls.Add(c);
+
+												GlobalVar.LandaroLoad = "Error_ step 6.1324";
+												SetMainFormData();
+												#region imagelist
+												// The order of the added images sets their indexes:
+												// 0 closed folder, 1 open folder, 2 onward the logo.
+												// Code that picks images by index depends on this
+												// order.
+												Image imgClosed = Image.FromFile(this.app_path + @"\ModuleIcons\16\folder_closed_16.png");
+												this._imagelist.Images.Add(imgClosed);
+
+												Image imgOpen = Image.FromFile(this.app_path + @"\ModuleIcons\16\folder_open_16.png");
+												this._imagelist.Images.Add(imgOpen);
+
+												Image img0 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img0);
+												Image img1 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img1);
+												Image img2 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img2);
+												Image img3 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img3);
+												Image img4 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img4);
+												Image img5 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img5);
+												Image img6 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img6);
+												Image img7 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img7);
+												Image img8 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img8);
+												Image img9 = Image.FromFile(this.app_path + @"\ModuleIcons\16\LandaroLogo.png");
+												this._imagelist.Images.Add(img9);
+
+												GlobalVar.LandaroLoad = "Error_ step 6.1325";
+												// imageList1 is cleared and filled again so it holds
+												// the same images at the same indexes as _imagelist.
+												this.imageList1.Images.Clear();
+												for (int i = 0; i < this._imagelist.Images.Count; i++)
+												{
+													this.imageList1.Images.Add(_imagelist.Images[i]);
+												}
+												#endregion
+												GlobalVar.LandaroLoad = "Error_ step 6.1326";
+												GlobalVar.LandaroLoad = "Error_ step 6.1327";
+												CreateMainMenu(false);
+												GlobalVar.LandaroLoad = "Error_ step 6.1328";
+												GlobalVar.LandaroLoad = "Error_ step 6.1329";
+
+												//------------engelsk resource-------------
+												ToolCase.SetInfragisticsResourceCustomizer();
+
+												var cc4 = Infragistics.Win.SupportDialogs.Resources.Customizer;
+												cc4.SetCustomizedString("ConditionalFormatting_Operator_Contains", "Indeholder");
+												var cc5 = Infragistics.Win.UltraWinTabbedMdi.Resources.Customizer;
+												cc5.SetCustomizedString("MenuItemCancel", "Anuller");
+												cc5.SetCustomizedString("MenuItemClose", "Luk");
+												cc5.SetCustomizedString("MenuItemMaximize", "Maksimer");
+												cc5.SetCustomizedString("MenuItemMoveToNextGroup", "Flyt til næste gruppe");
+												cc5.SetCustomizedString("MenuItemMoveToPreviousGroup", "Flyt til forrige gruppe");
+												cc5.SetCustomizedString("MenuItemNewHorizontalGroup", "Ny horisontal gruppe");
+												cc5.SetCustomizedString("MenuItemNewVerticalGroup", "Ny vertikal gruppe");
+												var cc6 = Infragistics.Win.Misc.Resources.Customizer;
+												cc6.SetCustomizedString("Validate_ErrorNotificationMessageHeader", "Your message here");
+
+												GlobalVar.LandaroLoad = "Error_ step 6.1330";
+												Application.DoEvents();
+											}
+
+											GlobalVar.LandaroLoad = "Error_ step 6.133";
+											// Settings are read for the active id and the
+											// logged-in user, so this must run after the login.
+											Landaro.Parameters.generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+											GlobalVar.LandaroLoad = "Error_ step 6.135";
+											if (Landaro.Parameters.generally_settings.use_user_info)
+												GlobalVar.use_user_info = true;
+											else
+												GlobalVar.use_user_info = false;
+											GlobalVar.LandaroLoad = "Error_ step 6.136";
+										}
+										GlobalVar.LandaroLoad = "Error_ step 6.14";
+										// The user connection is registered whether or not the
+										// login went on, and is what the seat count of later
+										// starts includes.
+										db_app_users_func.upd_add_app_users_conn(c01);
+
+										GlobalVar.LandaroLoad = "Error_ step 6.15";
+										GlobalVar.LandaroLoad = "Error_ step 6.16";
+
+										_temp_code.check_account_sum();
+										GlobalVar.LandaroLoad = "Error_ step 6.17";
+									}
+									else
+									{
+										GlobalVar.LandaroLoad = "Error_ step 7";
+										Landaro.Utilities.LandaroMessageBox.Show("Der er ikke forbindelse til Databasen" + Environment.NewLine + Environment.NewLine + "Kontakt vendligst din Landaro forhandler eller prøv igen lidt senere", "Database forbindelse", MessageBoxButtons.OK, MessageBoxIcon.Information);
+										this.abort = true;
+										Application.Exit();
+									}
+								}
+								else
+								{
+									this.abort = true;
+									Application.Exit();
+								}
+							}
+							GlobalVar.LandaroLoad = "Error_ step 8";
+							if (!this.abort)
+							{
+								// The database monitor only runs for role 0, and only when it is
+								// not already busy.
+								if (GlobalVar._CurrentUserRole == 0)
+								{
+									try
+									{
+										if (!this.bw_DbMonitor.IsBusy)
+											Start_bw_DbMonitor();
+									}
+									catch (Exception ex)
+									{
+										Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainFormLandaro.cs bw_DbMonitor (#FULL)", ex, "");
+									}
+								}
+
+								GlobalVar.LandaroLoad = "Error_ step 8.9";
+								// Users with another role than 0 get no tools to create or delete
+								// accounts.
+								if (GlobalVar._CurrentUserRole != 0)
+								{
+									this.ultraToolbarsManager1.Tools["opretregnskab"].SharedProps.Visible = false;
+									this.ultraToolbarsManager1.Tools["sletregnskab"].SharedProps.Visible = false;
+								}
+								GlobalVar.LandaroLoad = "Error_ step 8.9";
+								StartMailService();
+
+								// Set Mdi background
+								GlobalVar.LandaroLoad = "Error_ step 9";
+
+								mdiclient = null;
+								Control.ControlCollection controls = this.Controls;
+								List<MdiClient> mdiClients = this.Controls.OfType<MdiClient>().ToList();
+
+								// Every MdiClient among the form's controls gets the active color
+								// and no border.
+								for (int i = 0; i < this.Controls.Count; i++)
+								{
+									mdiclient = this.Controls[i] as MdiClient;
+									if (mdiclient != null)
+									{
+										this.mdiclient.BackColor = GlobalVar.ActiveColor;
+										SetMDIBorderStyle(BorderStyle.None);
+									}
+								}
+								this.dockManager.SplitterBarWidth = 4;
+								this.dockManager.BorderStyleSplitterBars = Infragistics.Win.UIElementBorderStyle.None;
+								mdiClients = null;
+								controls = null;
+							}
+							GlobalVar.LandaroLoad = "Error_ step 10";
+						}
+					}
+					GlobalVar.LandaroLoad = "Error_ step 11";
+				}
+				catch (Exception ex)
+				{
+					// The last LandaroLoad marker is logged with the exception so the failing
+					// step can be found.
+					Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainfromLandaro.cs Mainform_Load (#FULL)", ex, "GlobalVar.LandaroLoad: " + GlobalVar.LandaroLoad);
+					this.abort = true;
+					Application.Exit();
+				}
+
+				// The form is only shown when no step asked for an exit.
+				if (!this.abort)
+					this.Visible = true;
+				if (!this.RunBg)
+					this.Set_InMemory(true);
+
+				GlobalVar.LandaroLoad = "OK " + System.DateTime.Now.ToString();
+			}
+			finally
+			{
+				Landaro.Utilities.Diagnostics.RuntimeMemoryLogger.ActionAfter("UI:Main.Startup", memoryLog);
+			}
+		}
+	}
+}

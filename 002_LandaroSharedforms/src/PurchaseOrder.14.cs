@@ -1,0 +1,358 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Threading.Tasks;
+
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinEditors;
+
+//Landaro Specifikke Funktioner
+using Landaro.Utilities;
+using Landaro.Utilities.EF;
+using Landaro.Functions;
+using Landaro.DAL;
+using Infragistics.Win.UltraWinTree;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities.Enities;
+using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using Landaro.Utilities.Enities.SupplierUnitEnities;
+using Landaro.Utilities.Enities.WorkOrderEnities;
+
+namespace Landaro.Shared_forms
+{
+    public partial class PurchaseOrder : Form
+    {
+        //Specifikke Variable
+        public int SingleAnnexNo = 0;
+        #region Primare variable
+        public bool IsArchive = false;
+        DateTime StartDate;
+        DateTime EndDate;
+        int BilagsNr;
+
+        private UltraGrid GridOrders;
+        private UltraGrid GridLines;
+
+        LandaroPurchaseOrdersEntities PurchaseOrderContext;
+
+        public string SingleCreditorNo = string.Empty;
+        private List<PurchaseOrder_HeaderList> PurchaseOrderList;
+        private BindingSource PurchaseOrderBindingSource;
+
+        private PurchTable_TMP OrderDetail;
+        private PurchTable OrderDetailArchive;
+        private BindingSource BsDetailHeader;
+        PurchTable_TMP bsHeaderItem;
+        PurchTable bsHeaderItemArchive;
+        private DataTable dt_appusers;
+
+        private List<EmployeeJournal_WorkOrderHeader> _WorkOrders_TMP;
+
+        private byte[] grid_display_lines;
+        private byte[] df_grid_display_lines;
+
+        #endregion
+
+        #region Drag And Drop Linier
+
+        private void GridLines_DragOver(object sender, DragEventArgs e)
+        {
+            // Archived orders are read only, so lines cannot be reordered there.
+            if (IsArchive == false)
+            {
+                e.Effect = DragDropEffects.Move;
+
+                UltraGrid grid = sender as UltraGrid;
+                Point p = grid.PointToClient(new Point(e.X, e.Y));
+
+                // Dragging within 20 pixels of the top or bottom edge scrolls one line, so rows
+                // can be dropped outside the visible area.
+                if (p.Y < 20)
+                {
+                    GridLines.ActiveRowScrollRegion.Scroll(RowScrollAction.LineUp);
+                }
+                else if (p.Y > grid.Height - 20)
+                {
+                    GridLines.ActiveRowScrollRegion.Scroll(RowScrollAction.LineDown);
+                }
+            }
+        }
+
+        private void GridLines_DragDrop(object sender, DragEventArgs e)
+        {
+            if (IsArchive == false)
+            {
+                // The drop point is in screen coordinates and must be turned into grid client
+                // coordinates before hit testing. A drop outside any row gives null and nothing is
+                // moved.
+                UltraGridRow row = GridLines.DisplayLayout.UIElement.ElementFromPoint(GridLines.PointToClient(new Point(e.X, e.Y))).GetContext(typeof(UltraGridRow), true) as UltraGridRow;
+                if (row != null)
+                {
+                    int TargetIndex = row.Index;
+
+                    SelectedRowsCollection rowsMove = e.Data.GetData(typeof(SelectedRowsCollection)) as SelectedRowsCollection;
+                    foreach (UltraGridRow r in rowsMove)
+                    {
+                        // Each moved row is placed at the same target index, so with several
+                        // selected rows the last one moved ends up at TargetIndex and the earlier
+                        // ones shift below it.
+                        GridLines.Rows.Move(r, TargetIndex);
+                        // After every single move all rows are renumbered, so LinieNr always
+                        // equals the row's current position in the grid, counted from 0.
+                        foreach (UltraGridRow Row in GridLines.Rows)
+                        {
+                            int LineId = 0;
+                            // A row whose Id cell is empty or not a number gets LineId 0 and is
+                            // skipped when no PurchLine_TMP has Id 0.
+                            int.TryParse(Convert.ToString(Row.Cells["Id"].Value), out LineId);
+
+                            PurchLine_TMP _line = bsHeaderItem.PurchLine_TMP.Where(w => w.Id == LineId).FirstOrDefault();
+                            if (_line != null)
+                                if (_line.LinieNr != Row.Index)
+                                    _line.LinieNr = (short)Row.Index;
+                        }
+                    }
+
+                    // The new line order is saved right away, before the grid is refreshed.
+                    SavePurchaseOrderContext(false);
+                    GridLines.Refresh();
+                }
+            }
+        }
+
+        private void GridLines_CellDataError(object sender, Infragistics.Win.UltraWinGrid.CellDataErrorEventArgs e)
+        {
+            // The grid's own error message is suppressed. For decimal columns the old value is
+            // restored and the user stays in the cell. Other column types get no message.
+            e.RaiseErrorEvent = false;
+            UltraGridCell c = GridLines.ActiveCell;
+
+            if (c.Column.DataType == System.Type.GetType("System.Decimal"))
+            {
+                LandaroMessageBox.Show("Værdien i feltet ( " + c.Column.Key.ToUpper() + " ) skal være nummerisk værdi!\n\n"
+                                + "Følgende værdi er ulovlig ( " + c.Text + " )", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                e.RestoreOriginalValue = true;
+                e.StayInEditMode = true; return;
+            }
+        }
+
+        private void GridLines_BeforeColumnChooserDisplayed(object sender, BeforeColumnChooserDisplayedEventArgs e)
+        {
+            // The handler is removed before it is added, so it is attached only once, even if the
+            // column chooser opens several times on the same dialog.
+            e.Dialog.FormClosing -= new FormClosingEventHandler(LineDialog_FormClosing);
+            GridColumnChooser.BeforeColumnChooserDisplayed(grid_display_lines, GridLines, this.Name, e, df_grid_display_lines, new Size(300, 100), false, "Købsordre linjer");
+            e.Dialog.FormClosing += new FormClosingEventHandler(LineDialog_FormClosing);
+        }
+
+        private void LineDialog_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            // When the column chooser closes, the line grid layout is built again so the chosen
+            // columns take effect.
+            GridLinesInitializeLayout();
+        }
+        #endregion
+
+        #region Binding Data
+
+        private void MainListData(bool SelectRow, int Select, SelectRowOn SelectType)
+        {
+            PurchaseOrderBindingSource = new BindingSource();
+            PurchaseOrderList = new List<PurchaseOrder_HeaderList>();
+
+            // EndDate is moved one day ahead so orders made during the end day itself are
+            // included, e.g. EndDate 10th at 00:00 gives an upper bound of the 11th at 00:00.
+            DateTime EndDateAddDay = EndDate.AddDays(1);
+
+            if (SingleCreditorNo == string.Empty)
+            {
+                using (LandaroPurchaseOrdersEntities DataContext = new LandaroPurchaseOrdersEntities(EF_Tools.ChangeConnStr("LandaroPurchaseOrdersEntities")))
+                {
+                    Task t1 = Task.Factory.StartNew(() => { PurchaseOrderEnities.BuildPurchaseOrder_HeaderList_IQueryable(ref PurchaseOrderList, DataContext, IsArchive, StartDate, EndDateAddDay); });
+                    // The list is filled on another task, but the UI thread waits for it, so the
+                    // context is not disposed while the query runs.
+                    Task.WaitAll(t1);
+                }
+                PurchaseOrderList = PurchaseOrderList.OrderByDescending(o => o.BilagsDato).ThenByDescending(o => o.BilagsNr).ToList();
+            }
+            else
+            {
+                using (db_conn conn = new db_conn(this.Name))
+                {
+                    // SingleAnnexNo 0 lists every order for the supplier; a positive number limits
+                    // the list to that one voucher. A negative value leaves the list empty.
+                    if (SingleAnnexNo == 0)
+                        PurchaseOrderList = PurchaseOrderEnities.BuildPurchaseOrder_HeaderList(IsArchive, StartDate, EndDateAddDay).Where(w => w.FakKundeNr == SingleCreditorNo).OrderByDescending(o => o.BilagsDato).ThenByDescending(o => o.BilagsNr).ToList();
+                    else if (SingleAnnexNo > 0)
+                        PurchaseOrderList = PurchaseOrderEnities.BuildPurchaseOrder_HeaderList(IsArchive, StartDate, EndDateAddDay).Where(w => w.FakKundeNr == SingleCreditorNo
+                                                                                                                                              && w.BilagsNr == SingleAnnexNo).OrderByDescending(o => o.BilagsDato).ThenByDescending(o => o.BilagsNr).ToList();
+                }
+            }
+
+            PurchaseOrderBindingSource.DataSource = PurchaseOrderList;
+            GridOrders.SetDataBinding(PurchaseOrderBindingSource, "");
+
+            if (SelectRow == true)
+            {
+                if (SelectType == SelectRowOn.id)
+                    GridFunction.select_row_from_id(GridOrders, Select);
+                else if (SelectType == SelectRowOn.indexno)
+                    GridFunction.select_row_from_index(GridOrders, Select);
+                else if (SelectType == SelectRowOn.firstrow)
+                    GridFunction.select_first_row(GridOrders, null);
+                else if (SelectType == SelectRowOn.lastrow)
+                    GridFunction.select_last_row(GridOrders, null);
+            }
+        }
+
+        private string GetLockedBy(string _LockedBy, int _BookedBy)
+        {
+            // Text that does not parse to 0 or a positive number is returned unchanged.
+            string _BookedByText = _LockedBy;
+            if (string.IsNullOrEmpty(_LockedBy) == false)
+            {
+                string _LoginName = "";
+                int _BookingQueueStatus = -1;
+                // "0" is checked on its own because TryParse gives 0 both for "0" and for text
+                // that fails to parse.
+                if (_LockedBy == "0")
+                    _BookingQueueStatus = 0;
+                else
+                {
+                    int Dummy;
+                    int.TryParse(_LockedBy, out Dummy);
+                    if (Dummy > 0)
+                        _BookingQueueStatus = Dummy;
+                }
+
+                if (_BookingQueueStatus >= 0)
+                {
+                    string _BookingType = ((BookingQueueStatus)_BookingQueueStatus).GetDescription();
+                    // dt_appusers must be loaded before this runs.
+                    var _appbrugere = (from b in dt_appusers.AsEnumerable() where b.Field<int>("id") == _BookedBy select new { loginname = b.Field<string>("Loginname") }).ToList();
+                    var VarAppbruger = _appbrugere.FirstOrDefault();
+                    // An unknown user id still gives the booking type, followed by empty brackets
+                    // "()".
+                    if (VarAppbruger != null)
+                        _LoginName = VarAppbruger.loginname;
+
+                    _BookedByText = _BookingType + " (" + _LoginName + ")";
+                }
+            }
+
+            return _BookedByText;
+        }
+
+        private void DetailData(int HeaderId, bool LoadLineDetails, bool UpdInventoryStatus)
+        {
+            try
+            {
+                // A new context is made on every call and kept in the field, so later saves act on
+                // the entities loaded here.
+                PurchaseOrderContext = new LandaroPurchaseOrdersEntities(EF_Tools.ChangeConnStr("LandaroPurchaseOrdersEntities"));
+
+                if (IsArchive == false)
+                {
+                    if (HeaderId != 0)
+                        OrderDetail = PurchaseOrderContext.PurchTable_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.id == HeaderId).FirstOrDefault();
+                    else
+                        OrderDetail = new PurchTable_TMP();
+                }
+                else
+                {
+                    if (HeaderId != 0)
+                        OrderDetailArchive = PurchaseOrderContext.PurchTable.Where(w => w.Company == GlobalVar.ActiveId && w.id == HeaderId).FirstOrDefault();
+                    else
+                        OrderDetailArchive = new PurchTable();
+                }
+
+                // Only OrderDetail is checked. When the header is missing the list is reloaded and
+                // the first row is selected.
+                if (OrderDetail == null)
+                {
+                    MainListData(true, 0, SelectRowOn.firstrow);
+                }
+                else
+                {
+                    //Nu skal detaljerne vises.
+                    BindingDetailHeader();
+
+                    // Archived orders always load their lines, because they are not cached.
+                    if (LoadLineDetails || IsArchive)
+                    {
+                        BindingDetailLines();
+                        RemoveTmpLine(true);
+                    }
+
+                    if (IsArchive == true)
+                        bsHeaderItemArchive = (PurchTable)BsDetailHeader.Current;
+                    else
+                    {
+                        bsHeaderItem = (PurchTable_TMP)BsDetailHeader.Current;
+
+                        if (UpdInventoryStatus)
+                        {
+                            using (db_conn conn = new db_conn(this.Name))
+                            {
+                                Inven_trans_line_status _new_localStatus = Inven_trans_line_status.ikke_noteret;
+                                int _OrderStatus = 0;
+                                // The int copy of the status is passed on together with the mapped
+                                // line status. Statuses other than 0 to 4 keep ikke_noteret.
+                                int.TryParse(Convert.ToString(bsHeaderItem.OrdreStatus_id), out _OrderStatus);
+
+                                if (bsHeaderItem.OrdreStatus_id == 0)
+                                    _new_localStatus = Inven_trans_line_status.hovedtilbud;
+                                else if (bsHeaderItem.OrdreStatus_id == 1)
+                                    _new_localStatus = Inven_trans_line_status.underbearbejdning;
+                                else if (bsHeaderItem.OrdreStatus_id == 2)
+                                    _new_localStatus = Inven_trans_line_status.tilbud_afgivet;
+                                else if (bsHeaderItem.OrdreStatus_id == 3)
+                                    _new_localStatus = Inven_trans_line_status.ordre;
+                                else if (bsHeaderItem.OrdreStatus_id == 4)
+                                    _new_localStatus = Inven_trans_line_status.ordre_aktiv;
+
+                                SetInventoryLineStatus(_new_localStatus, _OrderStatus, conn);
+                            }
+                        }
+                    }
+
+                    // Medtag under Arkiv
+                    BindingDocuments();
+                }
+            }
+            catch (Exception ee)
+            {
+                LandaroMessageBox.Show(ee.Message); return;
+            }
+        }
+
+        private void WorkOrdreData()
+        {
+            using (LandaroStdDirectoriesEntities DataContext = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                _WorkOrders_TMP = new List<EmployeeJournal_WorkOrderHeader>();
+                _WorkOrders_TMP = (from p in DataContext.OPGHVD_TMP
+                                   where p.Company == GlobalVar.ActiveId
+                                   select new EmployeeJournal_WorkOrderHeader
+                                   {
+                                       Id = p.Id,
+                                       Company = p.Company,
+                                       BilagsType = p.BilagsType,
+                                       BilagsNr = p.BilagsNr,
+                                       FakKundeNr = p.FakKundeNr,
+                                       FakKundeNavn = p.FakKundeNavn,
+                                       OrdreStatus = p.OrdreStatus,
+                                       Alfa1 = p.Alfa1,
+                                       OpgBeskrivelse = p.OpgBeskrivelse,
+                                       OpgStatus = p.OpgStatus == null ? 0 : (int)p.OpgStatus
+                                   }).OrderByDescending(ob => ob.BilagsNr).ToList();
+            }
+        }
+        #endregion
+    }
+}

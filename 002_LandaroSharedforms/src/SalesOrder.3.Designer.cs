@@ -1,0 +1,140 @@
+namespace Landaro.Shared_forms
+{
+    public partial class SalesOrder : System.Windows.Forms.Form
+    {
+        private Infragistics.Win.UltraWinGrid.UltraCombo cb_vat_code;
+        private Infragistics.Win.UltraWinGrid.UltraCombo cbDepartments;
+        private Infragistics.Win.UltraWinGrid.UltraCombo cbDimension;
+        private Infragistics.Win.UltraWinGrid.UltraCombo cbPrisKode;
+        private Infragistics.Win.UltraWinGrid.UltraCombo cbBetaling;
+
+        private void cbBetaling_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            cbBetaling.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cbBetaling.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cbBetaling.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
+            for (int l = 0; l <= band.Columns.Count - 1; l++)
+            {
+                band.Columns[l].Hidden = true;
+            }
+            i++;
+            band.Columns["Tekst"].Header.Caption = "Betaling";
+            band.Columns["Tekst"].Width = 180;
+            band.Columns["Tekst"].Header.VisiblePosition = i;
+            band.Columns["Tekst"].Hidden = false;
+            band.Columns["Tekst"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+        }
+        private void cbPrisKode_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            cbPrisKode.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cbPrisKode.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cbPrisKode.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
+            for (int l = 0; l <= band.Columns.Count - 1; l++)
+            {
+                band.Columns[l].Hidden = true;
+            }
+            i++;
+            band.Columns["PrisKode"].Header.Caption = "PrisKode";
+            band.Columns["PrisKode"].Width = 100;
+            band.Columns["PrisKode"].Header.VisiblePosition = i;
+            band.Columns["PrisKode"].Hidden = false;
+            band.Columns["PrisKode"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+            band.Columns["PrisKode"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            i++;
+            band.Columns["Beskrivelse"].Header.Caption = "Beskrivelse";
+            band.Columns["Beskrivelse"].Width = 250;
+            band.Columns["Beskrivelse"].Header.VisiblePosition = i;
+            band.Columns["Beskrivelse"].Hidden = false;
+            band.Columns["Beskrivelse"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+            band.Columns["Beskrivelse"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+        }
+        private void cbDimension_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            cbDimension.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cbDimension.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cbDimension.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
+            for (int l = 0; l <= band.Columns.Count - 1; l++)
+            {
+                band.Columns[l].Hidden = true;
+            }
+            i++;
+            band.Columns["Value"].Header.Caption = "Dimension";
+            band.Columns["Value"].Width = 180;
+            band.Columns["Value"].Header.VisiblePosition = i;
+            band.Columns["Value"].Hidden = false;
+            band.Columns["Value"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+        }
+        private void cb_vat_code_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            cb_vat_code.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cb_vat_code.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cb_vat_code.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
+            for (int l = 0; l <= band.Columns.Count - 1; l++)
+            {
+                band.Columns[l].Hidden = true;
+            }
+            i++;
+            band.Columns["vat_short_code"].Header.Caption = "Kode";
+            band.Columns["vat_short_code"].Width = 100;
+            band.Columns["vat_short_code"].Header.VisiblePosition = i;
+            band.Columns["vat_short_code"].Hidden = false;
+            band.Columns["vat_short_code"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            i++;
+            band.Columns["vat_code_txt"].Header.Caption = "Tekst";
+            band.Columns["vat_code_txt"].Width = 180;
+            band.Columns["vat_code_txt"].Header.VisiblePosition = i;
+            band.Columns["vat_code_txt"].Hidden = false;
+            band.Columns["vat_code_txt"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            i++;
+            band.Columns["vat_rate"].Header.Caption = "%";
+            band.Columns["vat_rate"].Width = 80;
+            band.Columns["vat_rate"].Header.VisiblePosition = i;
+            band.Columns["vat_rate"].Hidden = false;
+            band.Columns["vat_rate"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+        }
+        private void cbDepartments_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            cbDepartments.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cbDepartments.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cbDepartments.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
+            for (int l = 0; l <= band.Columns.Count - 1; l++)
+            {
+                band.Columns[l].Hidden = true;
+            }
+            i++;
+
+            band.Columns["name"].Header.Caption = "Afdeling";
+            band.Columns["name"].Width = 180;
+            band.Columns["name"].Header.VisiblePosition = i;
+            band.Columns["name"].Hidden = false;
+            band.Columns["name"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+
+            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
+        }
+    }
+}

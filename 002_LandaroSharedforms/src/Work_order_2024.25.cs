@@ -1,0 +1,709 @@
+using Landaro.DAL;
+using Landaro.Functions;
+using Landaro.LoginInfo;
+using Landaro.Parameters;
+using Landaro.Utilities;
+using Landaro.Utilities.EF;
+using Landaro.Utilities.ProductEnities;
+using Landaro.Utilities.Tools;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using EF = Landaro.Utilities.EF;
+
+namespace Landaro.Shared_forms
+{
+    public partial class Work_order_2024 : System.Windows.Forms.Form
+    {
+        private void AddLinesProductSurchargeAndServiceSurcharge(DataTable _dtOpgLinjer)
+        {
+            DateTime _leveringsdato;
+            // This needs at least one line in CurrentWo_TmpLines, because FirstOrDefault on an
+            // empty list gives null and reading LeveringsDato from it throws. If the value does
+            // not parse, the date stays DateTime.MinValue. Both surcharge lines get the latest
+            // delivery date found among the current lines.
+            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault().LeveringsDato), out _leveringsdato);
+            var rowProductSurcharge = (DataRow)null;
+            var rowServiceSurcharge = (DataRow)null;
+
+            // A surcharge percentage of 0 skips the product lookup and the database connection
+            // completely.
+            if (CurrentWo_TmpHeader.ProductSurchargePct != 0)
+            {
+                using (var db = new db_conn(Name))
+                {
+                    var vare = db_products_func.get_product_by_no(CurrentWo_TmpHeader.ProductSurchargeProduct, inventory_settings.product_active_if_not_active, db.da, db.cn);
+                    // If the configured surcharge product is not found, no surcharge line is made,
+                    // and the method does not report it.
+                    if (vare.Rows.Count > 0)
+                    {
+                        int vatcode = 0;
+                        int.TryParse(Convert.ToString(vare.Rows[0]["Salgsmomskode"]), out vatcode);
+                        decimal sales_priceVAL = 0;
+                        decimal sales_priceRV = 0;
+
+                        // ProductType 0 sums the product-type lines. The result counts every
+                        // non-excluded line once, plus the matching-type lines a second time (see
+                        // CalcSurchageSalesPrice).
+                        CalcSurchageSalesPrice(0, _dtOpgLinjer, out sales_priceVAL, out sales_priceRV);
+
+
+                        int antal = 1;
+                        // A negative sum is turned into a positive price with quantity -1, so the
+                        // sign is carried by Antal and not by the price.
+                        if (sales_priceVAL < 0)
+                        {
+                            sales_priceVAL = Math.Abs(sales_priceVAL);
+                            sales_priceRV = Math.Abs(sales_priceRV);
+                            antal = -1;
+                        }
+                        // A zero sum adds no line. This covers an empty table and a table where
+                        // every line is excluded.
+                        if (sales_priceVAL != 0)
+                        {
+                            rowProductSurcharge = _dtOpgLinjer.NewRow();
+                            // The line number is the count before anything is added plus one. Both
+                            // surcharge rows are numbered from the same count, because neither row
+                            // is added until the end.
+                            AddDataRowLine(rowProductSurcharge, _dtOpgLinjer.Rows.Count + 1);
+                            FillDataRowLine(rowProductSurcharge, vare);
+
+                            rowProductSurcharge["LeveringsDato"] = _leveringsdato;
+                            rowProductSurcharge["LinieType"] = 1;
+                            rowProductSurcharge["VareNr"] = CurrentWo_TmpHeader.ProductSurchargeProduct;
+                            rowProductSurcharge["Betegnelse"] = CurrentWo_TmpHeader.ProductSurchargeText;
+                            rowProductSurcharge["Antal"] = antal;
+
+                            #region sale_calculation
+
+                            decimal cost_price = 0;
+                            decimal list_price = 0;
+                            decimal product_discount_pct = 0;
+
+                            int tax_code = 0;
+                            int.TryParse(Convert.ToString(CurrentWo_TmpHeader.tax_code), out tax_code);
+
+                            Decimal momspct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.MomsPct), out momspct);
+
+                            Decimal ProductSurchargePct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ProductSurchargePct), out ProductSurchargePct);
+
+                            decimal _PriceVAL = 0.00M;
+                            decimal _PriceRV = 0.00M;
+                            decimal _CalVatVAL = 0.00M;
+                            decimal _CalVatRV = 0.00M;
+                            decimal _CalTotalVAL = 0.00M;
+                            decimal _CalTotalRV = 0.00M;
+
+                            GlobalFunctionsFunc.CalcTotalLine(antal, sales_priceVAL, sales_priceRV, product_discount_pct, ref _PriceVAL, ref _PriceRV);
+
+
+                            // The full line total is scaled to the surcharge percentage. For
+                            // example, a total of 250.00 at 10 % gives 25.00, and the same factor
+                            // is applied to the RV amount.
+                            _PriceVAL = _PriceVAL * (ProductSurchargePct / 100);
+                            _PriceRV = _PriceRV * (ProductSurchargePct / 100);
+
+                            // VAT is taken from the scaled surcharge amount, using the surcharge
+                            // product's sales VAT code and the header VAT percentage. The two zero
+                            // arguments mean no extra amounts are added.
+                            GlobalFunctionsFunc.CalcVatAmountSalesItem(_PriceVAL, _PriceRV, 0, 0, vatcode, momspct, ref _CalVatVAL, ref _CalVatRV, ref _CalTotalVAL, ref _CalTotalRV);
+
+                            rowProductSurcharge["pris"] = _PriceVAL;
+                            rowProductSurcharge["prisRV"] = _PriceRV;
+                            // The line total equals the price because the quantity and discount
+                            // are already applied by CalcTotalLine.
+                            rowProductSurcharge["ialt"] = _PriceVAL;
+                            rowProductSurcharge["ialtRV"] = _PriceRV;
+                            rowProductSurcharge["Moms"] = _CalVatVAL;
+                            rowProductSurcharge["MomsRV"] = _CalVatRV;
+
+                            // cost_price and list_price are never given a value in this method, so
+                            // calcBase stays 0. The margin therefore always ends up at 100
+                            // whatever the setting is.
+                            decimal calcBase = 0;
+                            if (sales_settings.cal_avance_from == "cost_price")
+                            {
+                                calcBase = cost_price;
+                            }
+                            else if (sales_settings.cal_avance_from == "list_price")
+                            {
+                                calcBase = list_price;
+                            }
+                            // This check avoids dividing by zero when the base is 0.
+                            if (calcBase != 0)
+                            {
+                                rowProductSurcharge["avance"] = (_PriceVAL / calcBase - 1) * 100;
+                            }
+                            else
+                            {
+                                rowProductSurcharge["avance"] = 100;
+                            }
+                            #endregion
+                        }
+                    }
+                }
+            }
+
+            // The service surcharge mirrors the product surcharge above, but uses ProductType 1
+            // and the service product, text and percentage from the header.
+            if (CurrentWo_TmpHeader.ServiceSurchargePct != 0)
+            {
+                using (var db = new db_conn(Name))
+                {
+                    var vare = db_products_func.get_product_by_no(CurrentWo_TmpHeader.ServiceSurchargeProduct, inventory_settings.product_active_if_not_active, db.da, db.cn);
+                    if (vare.Rows.Count > 0)
+                    {
+                        int vatcode = 0;
+                        int.TryParse(Convert.ToString(vare.Rows[0]["Salgsmomskode"]), out vatcode);
+
+                        decimal sales_priceVAL = 0;
+                        decimal sales_priceRV = 0;
+
+                        // ProductType 1 collects service-type lines, plus the assembled type 4
+                        // when the inventory setting selects 1.
+                        CalcSurchageSalesPrice(1, _dtOpgLinjer, out sales_priceVAL, out sales_priceRV);
+
+                        int antal = 1;
+                        if (sales_priceVAL < 0)
+                        {
+                            sales_priceVAL = Math.Abs(sales_priceVAL);
+                            sales_priceRV = Math.Abs(sales_priceRV);
+                            antal = -1;
+                        }
+                        if (sales_priceVAL != 0)
+                        {
+
+                            rowServiceSurcharge = _dtOpgLinjer.NewRow();
+                            AddDataRowLine(rowServiceSurcharge, _dtOpgLinjer.Rows.Count + 1);
+                            FillDataRowLine(rowServiceSurcharge, vare);
+
+                            rowServiceSurcharge["LeveringsDato"] = _leveringsdato;
+                            rowServiceSurcharge["LinieType"] = 1;
+                            rowServiceSurcharge["VareNr"] = CurrentWo_TmpHeader.ServiceSurchargeProduct;
+                            rowServiceSurcharge["Betegnelse"] = CurrentWo_TmpHeader.ServiceSurchargeText;
+                            rowServiceSurcharge["Antal"] = antal;
+                            // Only the service row sets VareMomsKode here. On the product row,
+                            // that field keeps whatever FillDataRowLine put there.
+                            rowServiceSurcharge["VareMomsKode"] = vatcode;
+
+                            #region sale_calculation
+
+                            decimal cost_price = 0;
+                            decimal list_price = 0;
+                            decimal product_discount_pct = 0;
+
+                            int tax_code = 0;
+                            int.TryParse(Convert.ToString(CurrentWo_TmpHeader.tax_code), out tax_code);
+
+                            Decimal momspct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.MomsPct), out momspct);
+
+                            Decimal ServiceSurchargePct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ServiceSurchargePct), out ServiceSurchargePct);
+
+                            decimal _PriceVAL = 0.00M;
+                            decimal _PriceRV = 0.00M;
+                            decimal _CalVatVAL = 0.00M;
+                            decimal _CalVatRV = 0.00M;
+                            decimal _CalTotalVAL = 0.00M;
+                            decimal _CalTotalRV = 0.00M;
+
+                            GlobalFunctionsFunc.CalcTotalLine(antal, sales_priceVAL, sales_priceRV, product_discount_pct, ref _PriceVAL, ref _PriceRV);
+
+
+                            _PriceVAL = _PriceVAL * (ServiceSurchargePct / 100);
+                            _PriceRV = _PriceRV * (ServiceSurchargePct / 100);
+
+                            GlobalFunctionsFunc.CalcVatAmountSalesItem(_PriceVAL, _PriceRV, 0, 0, vatcode, momspct, ref _CalVatVAL, ref _CalVatRV, ref _CalTotalVAL, ref _CalTotalRV);
+
+                            rowServiceSurcharge["pris"] = _PriceVAL;
+                            rowServiceSurcharge["prisRV"] = _PriceRV;
+                            rowServiceSurcharge["ialt"] = _PriceVAL;
+                            rowServiceSurcharge["ialtRV"] = _PriceRV;
+                            rowServiceSurcharge["Moms"] = _CalVatVAL;
+                            rowServiceSurcharge["MomsRV"] = _CalVatRV;
+
+                            decimal calcBase = 0;
+                            if (sales_settings.cal_avance_from == "cost_price")
+                            {
+                                calcBase = cost_price;
+                            }
+                            else if (sales_settings.cal_avance_from == "list_price")
+                            {
+                                calcBase = list_price;
+                            }
+                            if (calcBase != 0)
+                            {
+                                rowServiceSurcharge["avance"] = (_PriceVAL / calcBase - 1) * 100;
+                            }
+                            else
+                            {
+                                rowServiceSurcharge["avance"] = 100;
+                            }
+                            #endregion
+
+                        }
+                    }
+                }
+            }
+            // The surcharge rows are added only after both sums are taken, so neither surcharge
+            // line is counted in the base of the other. If a row were added as soon as it was
+            // built, the service sum would include the product surcharge.
+            if (rowProductSurcharge != null)
+            {
+                // Rows.Add with ItemArray adds a new row holding the same values.
+                // rowProductSurcharge itself is never attached to the table.
+                _dtOpgLinjer.Rows.Add(rowProductSurcharge.ItemArray);
+            }
+            if (rowServiceSurcharge != null)
+            {
+                _dtOpgLinjer.Rows.Add(rowServiceSurcharge.ItemArray);
+            }
+        }
+        /// <summary>
+        /// This does the same as the DataTable overload, but works on entity lines. The new lines
+        /// are appended to WoLines itself, so the caller's list is changed.
+        /// </summary>
+        private void AddLinesProductSurchargeAndServiceSurcharge(List<EF.OPGLIN_TMP> WoLines)
+        {
+            DateTime _leveringsdato;
+            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault().LeveringsDato), out _leveringsdato);
+            EF.OPGLIN_TMP rowProductSurcharge = null;
+            EF.OPGLIN_TMP rowServiceSurcharge = null;
+
+            if (CurrentWo_TmpHeader.ProductSurchargePct != 0)
+            {
+                using (var db = new db_conn(Name))
+                {
+                    var vare = db_products_func.get_product_by_no(CurrentWo_TmpHeader.ProductSurchargeProduct, inventory_settings.product_active_if_not_active, db.da, db.cn);
+                    if (vare.Rows.Count > 0)
+                    {
+                        int vatcode = 0;
+                        int.TryParse(Convert.ToString(vare.Rows[0]["Salgsmomskode"]), out vatcode);
+                        decimal sales_priceVAL = 0;
+                        decimal sales_priceRV = 0;
+
+                        CalcSurchageSalesPrice(0, WoLines, out sales_priceVAL, out sales_priceRV);
+
+
+                        int antal = 1;
+                        if (sales_priceVAL < 0)
+                        {
+                            sales_priceVAL = Math.Abs(sales_priceVAL);
+                            sales_priceRV = Math.Abs(sales_priceRV);
+                            antal = -1;
+                        }
+                        if (sales_priceVAL != 0)
+                        {
+                            rowProductSurcharge = new EF.OPGLIN_TMP();
+                            // The line number is cast to short. A list with more than
+                            // short.MaxValue lines would wrap to a negative number.
+                            AddNewLineData(rowProductSurcharge, (short)(WoLines.Count + 1));
+                            FillNewLineData(rowProductSurcharge, vare);
+
+                            rowProductSurcharge.LeveringsDato = _leveringsdato;
+                            rowProductSurcharge.LinieType = 1;
+                            rowProductSurcharge.VareNr = CurrentWo_TmpHeader.ProductSurchargeProduct;
+                            rowProductSurcharge.Betegnelse = CurrentWo_TmpHeader.ProductSurchargeText;
+                            rowProductSurcharge.Antal = antal;
+
+                            #region sale_calculation
+
+                            decimal cost_price = 0;
+                            decimal list_price = 0;
+                            decimal product_discount_pct = 0;
+
+                            int tax_code = 0;
+                            int.TryParse(Convert.ToString(CurrentWo_TmpHeader.tax_code), out tax_code);
+
+                            Decimal momspct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.MomsPct), out momspct);
+
+                            Decimal ProductSurchargePct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ProductSurchargePct), out ProductSurchargePct);
+
+                            decimal _PriceVAL = 0.00M;
+                            decimal _PriceRV = 0.00M;
+                            decimal _CalVatVAL = 0.00M;
+                            decimal _CalVatRV = 0.00M;
+                            decimal _CalTotalVAL = 0.00M;
+                            decimal _CalTotalRV = 0.00M;
+
+                            GlobalFunctionsFunc.CalcTotalLine(antal, sales_priceVAL, sales_priceRV, product_discount_pct, ref _PriceVAL, ref _PriceRV);
+
+
+                            _PriceVAL = _PriceVAL * (ProductSurchargePct / 100);
+                            _PriceRV = _PriceRV * (ProductSurchargePct / 100);
+
+                            GlobalFunctionsFunc.CalcVatAmountSalesItem(_PriceVAL, _PriceRV, 0, 0, vatcode, momspct, ref _CalVatVAL, ref _CalVatRV, ref _CalTotalVAL, ref _CalTotalRV);
+
+                            rowProductSurcharge.Pris = _PriceVAL;
+                            rowProductSurcharge.PrisRV = _PriceRV;
+                            rowProductSurcharge.Ialt = _PriceVAL;
+                            rowProductSurcharge.IaltRV = _PriceRV;
+                            rowProductSurcharge.Moms = _CalVatVAL;
+                            rowProductSurcharge.MomsRV = _CalVatRV;
+
+                            decimal calcBase = 0;
+                            if (sales_settings.cal_avance_from == "cost_price")
+                            {
+                                calcBase = cost_price;
+                            }
+                            else if (sales_settings.cal_avance_from == "list_price")
+                            {
+                                calcBase = list_price;
+                            }
+                            if (calcBase != 0)
+                            {
+                                rowProductSurcharge.avance = (_PriceVAL / calcBase - 1) * 100;
+                            }
+                            else
+                            {
+                                rowProductSurcharge.avance = 100;
+                            }
+                            #endregion
+                        }
+                    }
+                }
+            }
+            if (CurrentWo_TmpHeader.ServiceSurchargePct != 0)
+            {
+                using (var db = new db_conn(Name))
+                {
+                    var vare = db_products_func.get_product_by_no(CurrentWo_TmpHeader.ServiceSurchargeProduct, inventory_settings.product_active_if_not_active, db.da, db.cn);
+                    if (vare.Rows.Count > 0)
+                    {
+                        int vatcode = 0;
+                        int.TryParse(Convert.ToString(vare.Rows[0]["Salgsmomskode"]), out vatcode);
+
+                        decimal sales_priceVAL = 0;
+                        decimal sales_priceRV = 0;
+
+                        CalcSurchageSalesPrice(1, WoLines, out sales_priceVAL, out sales_priceRV);
+
+                        int antal = 1;
+                        if (sales_priceVAL < 0)
+                        {
+                            sales_priceVAL = Math.Abs(sales_priceVAL);
+                            sales_priceRV = Math.Abs(sales_priceRV);
+                            antal = -1;
+                        }
+                        if (sales_priceVAL != 0)
+                        {
+                            rowServiceSurcharge = new EF.OPGLIN_TMP();
+                            AddNewLineData(rowServiceSurcharge, (short)(WoLines.Count + 1));
+                            FillNewLineData(rowServiceSurcharge, vare);
+
+                            rowServiceSurcharge.LeveringsDato = _leveringsdato;
+                            rowServiceSurcharge.LinieType = 1;
+                            rowServiceSurcharge.VareNr = CurrentWo_TmpHeader.ServiceSurchargeProduct;
+                            rowServiceSurcharge.Betegnelse = CurrentWo_TmpHeader.ServiceSurchargeText;
+                            rowServiceSurcharge.Antal = antal;
+                            rowServiceSurcharge.VareMomsKode = vatcode;
+
+                            #region sale_calculation
+
+                            decimal cost_price = 0;
+                            decimal list_price = 0;
+                            decimal product_discount_pct = 0;
+
+                            int tax_code = 0;
+                            int.TryParse(Convert.ToString(CurrentWo_TmpHeader.tax_code), out tax_code);
+
+                            Decimal momspct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.MomsPct), out momspct);
+
+                            Decimal ServiceSurchargePct = 0;
+                            Decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ServiceSurchargePct), out ServiceSurchargePct);
+
+                            decimal _PriceVAL = 0.00M;
+                            decimal _PriceRV = 0.00M;
+                            decimal _CalVatVAL = 0.00M;
+                            decimal _CalVatRV = 0.00M;
+                            decimal _CalTotalVAL = 0.00M;
+                            decimal _CalTotalRV = 0.00M;
+
+                            GlobalFunctionsFunc.CalcTotalLine(antal, sales_priceVAL, sales_priceRV, product_discount_pct, ref _PriceVAL, ref _PriceRV);
+
+
+                            _PriceVAL = _PriceVAL * (ServiceSurchargePct / 100);
+                            _PriceRV = _PriceRV * (ServiceSurchargePct / 100);
+
+                            GlobalFunctionsFunc.CalcVatAmountSalesItem(_PriceVAL, _PriceRV, 0, 0, vatcode, momspct, ref _CalVatVAL, ref _CalVatRV, ref _CalTotalVAL, ref _CalTotalRV);
+
+                            rowServiceSurcharge.Pris = _PriceVAL;
+                            rowServiceSurcharge.PrisRV = _PriceRV;
+                            rowServiceSurcharge.Ialt = _PriceVAL;
+                            rowServiceSurcharge.IaltRV = _PriceRV;
+                            rowServiceSurcharge.Moms = _CalVatVAL;
+                            rowServiceSurcharge.MomsRV = _CalVatRV;
+
+                            decimal calcBase = 0;
+                            if (sales_settings.cal_avance_from == "cost_price")
+                            {
+                                calcBase = cost_price;
+                            }
+                            else if (sales_settings.cal_avance_from == "list_price")
+                            {
+                                calcBase = list_price;
+                            }
+                            if (calcBase != 0)
+                            {
+                                rowServiceSurcharge.avance = (_PriceVAL / calcBase - 1) * 100;
+                            }
+                            else
+                            {
+                                rowServiceSurcharge.avance = 100;
+                            }
+                            #endregion
+                        }
+                    }
+                }
+            }
+            // The lines are appended only after both sums are taken, so neither surcharge is part
+            // of the other's base.
+            if (rowProductSurcharge != null)
+            {
+                WoLines.Add(rowProductSurcharge);
+            }
+            if (rowServiceSurcharge != null)
+            {
+                WoLines.Add(rowServiceSurcharge);
+            }
+        }
+        /// <summary>
+        /// This returns the total of all non-excluded lines of type 1, plus the same lines again
+        /// when their product type is in the selected set. For example, with a product line of 100
+        /// and a service line of 50, ProductType 0 gives 150 + 100 = 250.
+        /// </summary>
+        private decimal CalcSurchageSalesPrice(int ProductType, DataTable _dtOpgLinjer)
+        {
+            decimal retVal = 0;
+            decimal retValBase = 0;
+
+
+            List<int> ServiceArray = new List<int>();
+            try
+            {
+                #region serviceArray
+                // 0 selects product types 0, 3 and 5, and 1 selects type 1. Any other value leaves
+                // the set empty, so the method returns 0.
+                if (ProductType == 0)
+                {
+                    ServiceArray.Add(0);
+                    ServiceArray.Add(3);
+                    ServiceArray.Add(5);
+                }
+                else if (ProductType == 1)
+                {
+                    ServiceArray.Add(1);
+                }
+                if (ServiceArray.Count > 0)
+                {
+                    // Type 4 joins whichever group
+                    // inventory_settings.assemble_product_type_on_lines names.
+                    if (inventory_settings.assemble_product_type_on_lines == ProductType)
+                    {
+                        ServiceArray.Add(4);
+                    }
+                    #endregion
+                    short LinieType = 1;
+
+                    // Only lines with LinieType 1 count. Field<short> and Field<decimal> throw if
+                    // the column holds DBNull or a different type, and that exception is swallowed
+                    // by the catch below.
+                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), Total = o.Field<decimal>("ialt") }).ToList())
+                    {
+                        // If a product number is not found in the static list, FirstOrDefault
+                        // gives null and reading it throws. The catch then ends the loop, and the
+                        // sums gathered so far are kept.
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        {
+                            retValBase += item.Total;
+                        }
+                    }
+                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), Total = o.Field<decimal>("ialt") }).ToList())
+                    {
+                        var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
+
+                        if (!staticProduct.ExcludeSurchargeWO)
+                        {
+
+                            int vareType = 0;
+                            // If the product type cannot be parsed, it is read as 0, which falls
+                            // in the product group.
+                            int.TryParse(Convert.ToString(staticProduct.VareType), out vareType);
+
+                            if (ServiceArray.Contains(vareType))
+                            {
+                                retVal += item.Total;
+                            }
+                        }
+                    }
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return retValBase + retVal;
+        }
+        /// <summary>
+        /// This is the same rule as the single-value overload, but it returns the VAL and RV totals
+        /// separately. The out values first hold the sum of all non-excluded lines, and then the
+        /// matching-type sum is added on top.
+        /// </summary>
+        private void CalcSurchageSalesPrice(int ProductType, DataTable _dtOpgLinjer, out decimal sales_priceVAL, out decimal sales_priceRV)
+        {
+            sales_priceVAL = 0;
+            sales_priceRV = 0;
+
+            decimal _sales_priceVAL = 0;
+            decimal _sales_priceRV = 0;
+            List<int> ServiceArray = new List<int>();
+            try
+            {
+                #region serviceArray
+                if (ProductType == 0)
+                {
+                    ServiceArray.Add(0);
+                    ServiceArray.Add(3);
+                    ServiceArray.Add(5);
+                }
+                else if (ProductType == 1)
+                {
+                    ServiceArray.Add(1);
+                }
+                if (ServiceArray.Count > 0)
+                {
+                    if (inventory_settings.assemble_product_type_on_lines == ProductType)
+                    {
+                        ServiceArray.Add(4);
+                    }
+                    #endregion
+                    short LinieType = 1;
+                    // The first pass adds up every non-excluded line with LinieType 1, whatever
+                    // its product type.
+                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
+                    {
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        {
+                            sales_priceVAL += item.TotalVAL;
+                            sales_priceRV += item.TotalRV;
+                        }
+                    }
+                    // The second pass adds only the lines whose product type is in ServiceArray.
+                    // So these lines are counted in both passes.
+                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
+                    {
+                        var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
+
+                        if (!staticProduct.ExcludeSurchargeWO)
+                        {
+
+                            int vareType = 0;
+                            int.TryParse(Convert.ToString(staticProduct.VareType), out vareType);
+
+                            if (ServiceArray.Contains(vareType))
+                            {
+                                _sales_priceVAL += item.TotalVAL;
+                                _sales_priceRV += item.TotalRV;
+                            }
+                        }
+
+                    }
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            // The type-matched sum is kept apart until here, so an exception in the second pass
+            // still returns at least the first-pass total.
+            sales_priceVAL += _sales_priceVAL;
+            sales_priceRV += _sales_priceRV;
+        }
+        /// <summary>
+        /// This is the entity-line version of the overload above. The type set and the product type
+        /// are short values, so they compare directly with short values from the product list.
+        /// </summary>
+        private void CalcSurchageSalesPrice(int ProductType, List<EF.OPGLIN_TMP> WoLines, out decimal sales_priceVAL, out decimal sales_priceRV)
+        {
+            sales_priceVAL = 0;
+            sales_priceRV = 0;
+
+            decimal _sales_priceVAL = 0;
+            decimal _sales_priceRV = 0;
+            List<short> ServiceArray = new List<short>();
+            try
+            {
+                #region serviceArray
+                if (ProductType == 0)
+                {
+                    ServiceArray.Add(0);
+                    ServiceArray.Add(3);
+                    ServiceArray.Add(5);
+                }
+                else if (ProductType == 1)
+                {
+                    ServiceArray.Add(1);
+                }
+                if (ServiceArray.Count > 0)
+                {
+                    if (inventory_settings.assemble_product_type_on_lines == ProductType)
+                    {
+                        ServiceArray.Add(4);
+                    }
+                    #endregion
+                    short LinieType = 1;
+                    short ShortZero = 0;
+
+                    // Lines are filtered on the entity LinieType of 1, and Ialt and IaltRV are
+                    // read directly from each line.
+                    foreach (var item in WoLines.Where(o => o.LinieType == LinieType).Select(o => new { ProductNo = o.VareNr, TotalVAL = o.Ialt, TotalRV = o.IaltRV }).ToList())
+                    {
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        {
+                            sales_priceVAL += item.TotalVAL;
+                            sales_priceRV += item.TotalRV;
+                        }
+                    }
+                    foreach (var item in WoLines.Where(o => o.LinieType == LinieType).Select(o => new { ProductNo = o.VareNr, TotalVAL = o.Ialt, TotalRV = o.IaltRV }).ToList())
+                    {
+                        var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
+
+                        if (!staticProduct.ExcludeSurchargeWO)
+                        {
+
+                            short vareType = 0;
+                            // If the product type does not fit in a short, or does not parse, it
+                            // becomes 0 and is counted in the product group.
+                            short.TryParse(Convert.ToString(staticProduct.VareType), out vareType);
+
+                            if (ServiceArray.Contains(vareType))
+                            {
+                                _sales_priceVAL += item.TotalVAL;
+                                _sales_priceRV += item.TotalRV;
+                            }
+                        }
+
+                    }
+
+                }
+            }
+            catch (Exception)
+            {
+            }
+
+            // The matching-type amounts are added to the full non-excluded total only once both
+            // passes have finished, or after one of them was cut short by an exception.
+            sales_priceVAL += _sales_priceVAL;
+            sales_priceRV += _sales_priceRV;
+        }
+
+    }
+}

@@ -1,0 +1,4 @@
+namespace Landaro.Produktion
+{
+	partial class mps_table_form : System.Windows.Forms.Form { }
+}

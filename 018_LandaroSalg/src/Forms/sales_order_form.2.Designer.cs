@@ -1,0 +1,6 @@
+namespace Landaro.Salg.Forms
+{
+    partial class sales_order_form
+    {
+    }
+}

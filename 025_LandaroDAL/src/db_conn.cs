@@ -1,0 +1,94 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+
+using Landaro.Utilities;
+using Landaro.Utilities.Database;
+
+namespace Landaro.DAL
+{
+
+    public class db_conn : IDisposable
+    {
+
+        public SqlConnection cn;
+        public SqlDataAdapter da;
+
+        LogFile objWLF = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
+        clsConnectSqlServer sqlconnect = new clsConnectSqlServer();
+        clsSingleQuote objSQ = new clsSingleQuote();
+
+        /// <summary>
+        /// TOP(0) returns no rows, so opening the adapter with this query only sets up its select
+        /// command for later reuse.
+        /// </summary>
+        private string defaultSQL = "SELECT TOP(0) * FROM VARE";
+
+        public db_conn(string camefrom, bool ShowErrorDialog)
+        {
+            DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "db_conn.cs db_conn (" + camefrom + ")", ShowErrorDialog);
+        }
+
+        public db_conn(string camefrom)
+        {
+            DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "db_conn.cs db_conn (" + camefrom + ")");
+        }
+
+        public db_conn()
+        {
+            DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "db_conn.cs db_conn");
+        }
+
+        public string get_database_version(SqlDataAdapter da)
+        {
+            string DB_version = "";
+            DataTable dt_ver = new DataTable("db_version");
+            // The adapter is shared between calls, so parameters left by an earlier query such as
+            // @Company must be cleared first.
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM db_version";
+            da.Fill(dt_ver);
+            // With an empty db_version table the method returns an empty string.
+            if (dt_ver.Rows.Count > 0)
+                DB_version = dt_ver.Rows[0]["version_db"].ToString();
+            return DB_version;
+        }
+
+        public DataTable get_all_from_Tbl(string tbl_name, SqlDataAdapter da)
+        {
+            DataTable dta = new DataTable(tbl_name);
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM " + tbl_name + " where Company = @Company";
+            // Rows are limited to the company in GlobalVar.ActiveId, so the result depends on
+            // whichever company is active at call time.
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dta);
+            return dta;
+        }
+
+        protected void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (da != null)
+                    da.Dispose();
+                if (cn != null)
+                    cn.Close();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        ~db_conn()
+        {
+            // The finalizer passes false, so it releases nothing; only an explicit Dispose closes
+            // the connection.
+            Dispose(false);
+        }
+    }
+}

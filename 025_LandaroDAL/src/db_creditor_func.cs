@@ -1,0 +1,244 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Landaro.Utilities;
+
+namespace Landaro.DAL
+{
+    /// <summary>
+    /// Static wrappers over db_creditor. On any error they log it by email and return a default
+    /// result instead of throwing.
+    /// </summary>
+    public class db_creditor_func
+    {
+        /// <summary>
+        /// On failure the error is logged and an empty table with no columns is returned, so
+        /// callers cannot tell a failure from no matching rows.
+        /// </summary>
+        public static DataTable get_all_creditor(active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_all_creditor(status, OrderBY, da);
+                }
+                catch (Exception ex)
+                {
+
+                    // The timestamp is made filename-friendly by replacing slashes and spaces with
+                    // underscores and removing colons. The result still depends on the current
+                    // culture's date format.
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_all_creditor() (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_all_creditor_with_balance(active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_all_creditor_with_balance(status, OrderBY, da);
+                }
+                catch (Exception ex)
+                {
+
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_all_creditor_with_balance() (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+
+        public static DataTable get_all_creditor_templates(active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_all_creditor_templates(status, OrderBY, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_all_creditor_templates (#db_call)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        /// <summary>
+        /// Returns false after a failure, which reads as "group not used", so a caller may go on
+        /// with the group after an error.
+        /// </summary>
+        public static bool is_creditorgroup_used(Int16 _GrpNr, SqlDataAdapter da)
+        {
+            bool result = false;
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    result = d.is_creditorgroup_used(_GrpNr, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs is_creditorgroup_used() (#db_creditor_func)", ex, "");
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Looks up by supplier number first. Only when that finds nothing and Check_VAT is set
+        /// does it try the same text as a VAT number. The non-short-circuit &amp; evaluates both
+        /// sides, which is harmless here because both are plain values.
+        /// </summary>
+        public static DataTable get_creditor(string no, bool Check_VAT, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_creditor_by_no(no, da);
+                    if (temp_dt.Rows.Count == 0 & Check_VAT)
+                        temp_dt = d.get_creditor_by_VAT_no(no, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_creditor (#db_call)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+        public static DataTable get_creditor_by_no(string _kreditornr, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_creditor_by_no(_kreditornr, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_creditor_by_no() (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_creditor_group(int group, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_creditor_group(group, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_kreditor_func.cs get_creditor_group (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_all_creditor_groups(SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_all_creditor_groups(da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_all_creditor_groups (#get_all_creditor_groups)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_bank_creditors(SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_bank_creditors(da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_bank_creditors() (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_creditor_overdue_items(string sel_product_from, string sel_product_to, string sel_product_group_from, string sel_product_group_to, SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_creditor_overdue_items(sel_product_from, sel_product_to, sel_product_group_from, sel_product_group_to, da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_creditor_overdue_items (#db_call)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        public static DataTable get_bank_creditorsLines(SqlDataAdapter da)
+        {
+            DataTable temp_dt = new DataTable();
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    temp_dt = d.get_bank_creditorsLines(da);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_bank_creditorsLines() (#db_creditor_func)", ex, "");
+                }
+            }
+            return temp_dt;
+        }
+
+        /// <summary>
+        /// Returns false both when the update fails inside db_creditor and when an error occurs
+        /// here. Only errors caught here are logged.
+        /// </summary>
+        public static bool upd_creditor_active_status(int id, int status, SqlDataAdapter da, SqlConnection cn)
+        {
+            bool result = false;
+            using (db_creditor d = new db_creditor())
+            {
+                try
+                {
+                    result = d.upd_creditor_active_status(id, status, da, cn);
+                }
+                catch (Exception ex)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs upd_creditor_active_status (#db_call)", ex, "");
+
+                }
+            }
+            return result;
+        }
+
+    }
+}

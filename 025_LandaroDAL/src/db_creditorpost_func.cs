@@ -1,0 +1,177 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Landaro.Utilities;
+
+namespace Landaro.DAL
+{
+    /// <summary>
+    /// Static wrappers that create a db_creditorpost per call and turn exceptions into a default
+    /// result, so callers never see a database exception from these methods.
+    /// </summary>
+    public class db_creditorpost_func
+    {
+        /// <summary>
+        /// Returns false on failure. The inner method already catches execution errors, so the
+        /// e-mail here only fires for failures raised before execution, such as a null Krepost.
+        /// </summary>
+        public static bool add_kreditor_posts_TA(KreditorPost Krepost)
+        {
+            bool _ok = false;
+
+            using (db_creditorpost creditor = new db_creditorpost())
+            {
+                try
+                {
+                    _ok = creditor.add_kreditor_posts_TA(Krepost);
+                }
+
+                catch (Exception ex)
+                {
+                    // The timestamp is flattened by removing slashes, spaces and colons so it can
+                    // serve as part of a file name; the exact text depends on the current
+                    // culture's date format.
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs add_kreditor_posts_TA (add_kreditor_posts_TA)", ex, "");
+                }
+            }
+            return _ok;
+        }
+
+
+        public static DataTable get_creditor_poster_on_account_no(string account_no, SqlDataAdapter da)
+        {
+            // On failure the caller gets an empty table with no columns, not null, so checks must
+            // use Rows.Count.
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost post = new db_creditorpost())
+            {
+                try { dt = post.get_creditor_poster_on_account_no(account_no, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_poster_on_account_no (#db_call)", ex, ""); }
+            }
+            return dt;
+        }
+
+
+        public static DataTable get_all_creditor_poster(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost post = new db_creditorpost())
+            {
+                try { dt = post.get_all_creditor_poster(da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_all_creditor_poster (#get_all_creditor_poster)", ex, ""); }
+            }
+            return dt;
+        }
+
+
+        public static DataTable get_all_creditor_posts_in_period(DateTime from_date, DateTime to_date, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditor = new db_creditorpost())
+            {
+                try { dt = creditor.get_all_creditor_posts_in_period(from_date, to_date, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_all_creditor_posts_in_period (#db_call)", ex, ""); }
+            }
+            return dt;
+        }
+
+
+        public static bool creditor_has_poster(string _creditor_no, SqlDataAdapter da)
+        {
+            // A lookup failure reports false, the same as a supplier without entries.
+            bool _ok = false;
+
+            using (db_creditorpost post = new db_creditorpost())
+            {
+                try { _ok = post.creditor_has_poster(_creditor_no, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs creditor_has_poster (#creditor_has_poster)", ex, ""); }
+            }
+            return _ok;
+        }
+
+
+        public static DataTable get_creditor_posts(string KontoNummer, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                try { dt = creditorpost.get_creditor_posts(KontoNummer, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_posts (#db_call)", ex, ""); }
+            }
+            return dt;
+        }
+
+
+        public static DataTable get_creditor_post_open(string KontoNummer, bool OpenClosed, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                try { dt = creditorpost.get_creditor_post_open(KontoNummer, OpenClosed, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_post_open (#db_call)", ex, ""); }
+            }
+            return dt;
+
+        }
+
+
+        public static DataTable get_creditor_posts_belonging(string KontoNummer, int krepost_id, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                try { dt = creditorpost.get_creditor_posts_belonging(KontoNummer, krepost_id, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_posts_belonging (#db_call)", ex, ""); }
+            }
+            return dt;
+
+        }
+
+
+        public static bool cancel_all_krepostudligninger(string kreditornr, SqlDataAdapter da, SqlConnection cn)
+        {
+            // Returns false both when the update fails and when an exception is thrown before it
+            // runs.
+            bool _ok = false;
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                try { _ok = creditorpost.cancel_all_krepostudligninger(kreditornr, da, cn); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs cancel_all_krepostudligninger (#db_call)", ex, ""); }
+            }
+            return _ok;
+        }
+
+
+        public static DataTable get_creditor_post_by_id(int _id, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                // This wrapper sends no error e-mail; a failure only yields an empty table.
+                try { dt = creditorpost.get_creditor_post_by_id(_id, da); }
+                catch (Exception e) { string f = e.Message; }
+            }
+            return dt;
+        }
+
+        public static DataTable get_creditor_posts_by_udlignings_id(int udlignings_id, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_creditorpost creditorpost = new db_creditorpost())
+            {
+                try { dt = creditorpost.get_creditor_posts_by_udlignings_id(udlignings_id, da); }
+                catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_posts_by_udlignings_id (#db_call)", ex, ""); }
+            }
+            return dt;
+        }
+    }
+}

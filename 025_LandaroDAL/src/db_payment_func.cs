@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Landaro.Utilities;
+using Landaro.Utilities.Database;
+
+namespace Landaro.DAL
+{
+    /// <summary>
+    /// Static wrappers that swallow errors and return an empty table on failure.
+    /// </summary>
+    public class db_payment_func
+    {
+        #region Get all payment term in datatable
+
+        #region Payment Terms
+        /// <summary>
+        /// The failure message is read into a local and dropped; the caller only sees an empty
+        /// table.
+        /// </summary>
+        public static DataTable get_all_payment_terms(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_payment da_payment_func = new db_payment())
+            {
+                try
+                {
+                    dt = da_payment_func.get_all_payment_terms(da);
+                }
+                catch (Exception ex)
+                {
+                    string error = ex.Message;
+                }
+            }
+            return dt;
+        }
+
+        public static DataTable get_payment_terms(int Nr, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_payment da_payment_func = new db_payment())
+            {
+                try
+                {
+                    dt = da_payment_func.get_payment_terms(Nr, da);
+                }
+                catch (Exception ex)
+                {
+                    string error = ex.Message;
+                }
+            }
+            return dt;
+        }
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,192 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Landaro.Utilities;
+
+namespace Landaro.DAL
+{
+    /// <summary>
+    /// Static wrappers over db_service: each opens a db_service in a using block, forwards the
+    /// caller's adapter and never lets an exception escape.
+    /// </summary>
+    public class db_service_func
+    {
+        /// <summary>
+        /// On any failure the error is logged and an empty DataTable with no columns is returned,
+        /// so callers cannot tell a failed query from an empty result.
+        /// </summary>
+        public static System.Data.DataTable get_all_service_kart(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_all_service_kart(da);
+
+                }
+                catch (Exception ex)
+                {
+                    // The log key is the current time with '/', ' ' and ':' removed or replaced,
+                    // so it is built from the culture's date format and can repeat within the same
+                    // second.
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_kart (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Same contract as get_all_service_kart: a failure yields an empty table, not an
+        /// exception.
+        /// </summary>
+        public static System.Data.DataTable get_all_service_kart_by_debitor_no(string _debitor_no, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_all_service_kart_by_debitor_no(_debitor_no, da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_kart_by_debitor_no (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Failure is logged and an empty table is returned, so a missing service and a failed
+        /// lookup look the same to the caller.
+        /// </summary>
+        public static System.Data.DataTable get_service_by_service_no(string _serviceNr, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_service_by_service_no(_serviceNr, da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.cs get_service_by_service_no (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        public static System.Data.DataTable get_service_product_lines(string _serviceNo, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_service_product_lines(_serviceNo, da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_service_product_lines (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Failures are swallowed; check for zero rows rather than for an exception before
+        /// invoicing.
+        /// </summary>
+        public static System.Data.DataTable get_service_lines_to_invoice(DateTime _FromDate, DateTime _ToDate, bool _medtagTidligere, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_service_lines_to_invoice(_FromDate, _ToDate, _medtagTidligere, da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_service_lines_to_invoice (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        /// <summary>
+        /// Overload that also passes _type through; it logs under the same label as the overload
+        /// without _type, so the log does not tell them apart.
+        /// </summary>
+        public static System.Data.DataTable get_service_lines_to_invoice(DateTime _FromDate, DateTime _ToDate, bool _medtagTidligere, string _type, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_service_lines_to_invoice(_FromDate, _ToDate, _medtagTidligere, _type, da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_service_lines_to_invoice (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+        public static System.Data.DataTable get_all_service_types(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_service db = new db_service())
+            {
+
+                try
+                {
+                    dt = db.get_all_service_types(da);
+
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_types (#db_service)", ex, "");
+                }
+
+            }
+
+            return dt;
+        }
+
+    }
+}

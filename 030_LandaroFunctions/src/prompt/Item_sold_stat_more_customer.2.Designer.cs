@@ -1,0 +1,115 @@
+namespace Landaro.Functions.prompt
+{
+    using System;
+    using Landaro.Utilities;
+
+    public partial class Item_sold_stat_more_customer
+    {
+        private void Build_DataStartStopDates()
+        {
+            int CurrentQuarter = 1;
+            DateTime NewStartDate = this.FromDate;
+            DateTime NewEndDate = new DateTime();
+            CurrentQuarter = ToolLib.DatesClass.GetCurrentQuarter(NewStartDate);
+            ToolLib.DatesClass.GetStartAndEndOfThisQuarterYear(CurrentQuarter, NewStartDate.Year, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Quarter1_start = NewStartDate;
+            this._DataStartStopDates.Quarter1_end = NewEndDate;
+            this._DataStartStopDates.Quarter1_text = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter1_start) + ". Kvartal " + this._DataStartStopDates.Quarter1_start.Year;
+            this._DataStartStopDates.Quarter1_text_YearBefore = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter1_start) + ". Kvartal " + this._DataStartStopDates.Quarter1_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(3);
+            CurrentQuarter = ToolLib.DatesClass.GetCurrentQuarter(NewStartDate);
+            ToolLib.DatesClass.GetStartAndEndOfThisQuarterYear(CurrentQuarter, NewStartDate.Year, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Quarter2_start = NewStartDate;
+            this._DataStartStopDates.Quarter2_end = NewEndDate;
+            this._DataStartStopDates.Quarter2_text = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter2_start) + ". Kvartal " + this._DataStartStopDates.Quarter2_start.Year;
+            this._DataStartStopDates.Quarter2_text_YearBefore = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter2_start) + ". Kvartal " + this._DataStartStopDates.Quarter2_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(3);
+            CurrentQuarter = ToolLib.DatesClass.GetCurrentQuarter(NewStartDate);
+            ToolLib.DatesClass.GetStartAndEndOfThisQuarterYear(CurrentQuarter, NewStartDate.Year, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Quarter3_start = NewStartDate;
+            this._DataStartStopDates.Quarter3_end = NewEndDate;
+            this._DataStartStopDates.Quarter3_text = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter3_start) + ". Kvartal " + this._DataStartStopDates.Quarter3_start.Year;
+            this._DataStartStopDates.Quarter3_text_YearBefore = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter3_start) + ". Kvartal " + this._DataStartStopDates.Quarter3_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(3);
+            CurrentQuarter = ToolLib.DatesClass.GetCurrentQuarter(NewStartDate);
+            ToolLib.DatesClass.GetStartAndEndOfThisQuarterYear(CurrentQuarter, NewStartDate.Year, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Quarter4_start = NewStartDate;
+            this._DataStartStopDates.Quarter4_end = NewEndDate;
+            this._DataStartStopDates.Quarter4_text = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter4_start) + ". Kvartal " + this._DataStartStopDates.Quarter4_start.Year;
+            this._DataStartStopDates.Quarter4_text_YearBefore = ToolLib.DatesClass.GetCurrentQuarter(this._DataStartStopDates.Quarter4_start) + ". Kvartal " + this._DataStartStopDates.Quarter4_start.AddYears(-1).Year;
+            NewStartDate = this.FromDate;
+            NewEndDate = new DateTime();
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month1_start = NewStartDate;
+            this._DataStartStopDates.Month1_end = NewEndDate;
+            this._DataStartStopDates.Month1_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month1_start.Month) + " " + this._DataStartStopDates.Month1_start.Year;
+            this._DataStartStopDates.Month1_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month1_start.Month) + " " + this._DataStartStopDates.Month1_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month2_start = NewStartDate;
+            this._DataStartStopDates.Month2_end = NewEndDate;
+            this._DataStartStopDates.Month2_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month2_start.Month) + " " + this._DataStartStopDates.Month2_start.Year;
+            this._DataStartStopDates.Month2_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month2_start.Month) + " " + this._DataStartStopDates.Month2_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month3_start = NewStartDate;
+            this._DataStartStopDates.Month3_end = NewEndDate;
+            this._DataStartStopDates.Month3_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month3_start.Month) + " " + this._DataStartStopDates.Month3_start.Year;
+            this._DataStartStopDates.Month3_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month3_start.Month) + " " + this._DataStartStopDates.Month3_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month4_start = NewStartDate;
+            this._DataStartStopDates.Month4_end = NewEndDate;
+            this._DataStartStopDates.Month4_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month4_start.Month) + " " + this._DataStartStopDates.Month4_start.Year;
+            this._DataStartStopDates.Month4_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month4_start.Month) + " " + this._DataStartStopDates.Month4_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month5_start = NewStartDate;
+            this._DataStartStopDates.Month5_end = NewEndDate;
+            this._DataStartStopDates.Month5_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month5_start.Month) + " " + this._DataStartStopDates.Month5_start.Year;
+            this._DataStartStopDates.Month5_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month5_start.Month) + " " + this._DataStartStopDates.Month5_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month6_start = NewStartDate;
+            this._DataStartStopDates.Month6_end = NewEndDate;
+            this._DataStartStopDates.Month6_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month6_start.Month) + " " + this._DataStartStopDates.Month6_start.Year;
+            this._DataStartStopDates.Month6_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month6_start.Month) + " " + this._DataStartStopDates.Month6_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month7_start = NewStartDate;
+            this._DataStartStopDates.Month7_end = NewEndDate;
+            this._DataStartStopDates.Month7_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month7_start.Month) + " " + this._DataStartStopDates.Month7_start.Year;
+            this._DataStartStopDates.Month7_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month7_start.Month) + " " + this._DataStartStopDates.Month7_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month8_start = NewStartDate;
+            this._DataStartStopDates.Month8_end = NewEndDate;
+            this._DataStartStopDates.Month8_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month8_start.Month) + " " + this._DataStartStopDates.Month8_start.Year;
+            this._DataStartStopDates.Month8_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month8_start.Month) + " " + this._DataStartStopDates.Month8_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month9_start = NewStartDate;
+            this._DataStartStopDates.Month9_end = NewEndDate;
+            this._DataStartStopDates.Month9_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month9_start.Month) + " " + this._DataStartStopDates.Month9_start.Year;
+            this._DataStartStopDates.Month9_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month9_start.Month) + " " + this._DataStartStopDates.Month9_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month10_start = NewStartDate;
+            this._DataStartStopDates.Month10_end = NewEndDate;
+            this._DataStartStopDates.Month10_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month10_start.Month) + " " + this._DataStartStopDates.Month10_start.Year;
+            this._DataStartStopDates.Month10_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month10_start.Month) + " " + this._DataStartStopDates.Month10_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month11_start = NewStartDate;
+            this._DataStartStopDates.Month11_end = NewEndDate;
+            this._DataStartStopDates.Month11_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month11_start.Month) + " " + this._DataStartStopDates.Month11_start.Year;
+            this._DataStartStopDates.Month11_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month11_start.Month) + " " + this._DataStartStopDates.Month11_start.AddYears(-1).Year;
+            NewStartDate = NewStartDate.AddMonths(1);
+            ToolLib.DatesClass.GetStartAndEndOfMonth(NewStartDate.Year, NewStartDate, out NewStartDate, out NewEndDate);
+            this._DataStartStopDates.Month12_start = NewStartDate;
+            this._DataStartStopDates.Month12_end = NewEndDate;
+            this._DataStartStopDates.Month12_text = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month12_start.Month) + " " + this._DataStartStopDates.Month12_start.Year;
+            this._DataStartStopDates.Month12_text_YearBefore = System.Enum.GetName(typeof(Months), this._DataStartStopDates.Month12_start.Month) + " " + this._DataStartStopDates.Month12_start.AddYears(-1).Year;
+        }
+    }
+}

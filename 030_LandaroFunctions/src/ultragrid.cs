@@ -1,0 +1,240 @@
+namespace Landaro.Functions
+{
+    using System;
+    using System.IO;
+    using System.Linq;
+
+    using Infragistics.Win.UltraWinGrid;
+    using Infragistics.Win;
+    using System.Windows.Forms;
+    using System.Drawing;
+
+    using Landaro.DAL;
+    using Landaro.Utilities;
+
+
+    public class ultragrid
+    {
+
+
+        /// <summary>
+        /// With a column name, focuses that column's cell in the filter row and then performs
+        /// NextCell; with null, activates the filter row itself. A name not found in the filter row
+        /// changes nothing beyond giving the grid focus.
+        /// </summary>
+        public static void set_filter_focus(UltraGrid ultra_grid, string column_name)
+        {
+            ultra_grid.Focus();
+            UltraGridFilterRow filter_row = ultra_grid.Rows.FilterRow;
+
+            UltraGridRow row = filter_row as UltraGridRow;
+
+            if (column_name != null && row.Cells.Exists(column_name))
+            {
+                UltraGridCell cell = row.Cells[column_name];
+
+                ultra_grid.ActiveCell = cell;
+                ultra_grid.PerformAction(UltraGridAction.NextCell, false, false);
+            }
+            else if (column_name == null)
+            {
+                ultra_grid.ActiveRow = row;
+            }
+
+        }
+
+        /// <summary>
+        /// Clears selection and the active row first, so an index at or past the row count leaves
+        /// nothing selected. A negative index is not checked here.
+        /// </summary>
+        public static void set_row_on_index(UltraGrid ultra_grid, int index)
+        {
+            ultra_grid.Focus();
+            ultra_grid.Selected.Rows.Clear();
+            ultra_grid.ActiveRow = null;
+
+            if (ultra_grid.Rows.Count > index)
+            {
+                ultra_grid.Rows[index].Activate();
+                ultra_grid.Rows[index].Selected = true;
+            }
+        }
+
+
+
+        /// <summary>
+        /// Writes the current layout only when a previous layout was loaded and it differs from the
+        /// current one. A null or zero-length old layout means no stored layout existed, and
+        /// nothing is written.
+        /// </summary>
+        public static void upd_displaylayout(byte[] old_layout, UltraGrid ultra_grid, string Form_name)
+        {
+            byte[] empty = new byte[0];
+
+            byte[] bytes = get_displaylayout(ultra_grid);
+
+            // Example: old layout of 0 bytes skips the save; 512 bytes equal to the current layout
+            // also skips it.
+            if (old_layout != null && (!Enumerable.SequenceEqual(empty, old_layout) && !Enumerable.SequenceEqual(bytes, old_layout)))
+                DBGridLayoutFunc.upd_GridLayout(bytes, Form_name, ultra_grid.Name);
+        }
+
+        /// <summary>
+        /// Saves the current layout whether or not it changed, e.g. when no stored layout existed
+        /// yet.
+        /// </summary>
+        public static void force_upd_displaylayout(UltraGrid ultra_grid, string Form_name)
+        {
+            byte[] bytes = get_displaylayout(ultra_grid);
+            DBGridLayoutFunc.upd_GridLayout(bytes, Form_name, ultra_grid.Name);
+
+        }
+
+        public static void del_displaylayout(string ultra_grid_name, string Form_name)
+        {
+            DBGridLayoutFunc.del_GridLayout(ultra_grid_name, Form_name);
+        }
+
+        /// <summary>
+        /// A missing or empty stored layout leaves the grid's current layout untouched.
+        /// </summary>
+        public static void sel_displaylayout(UltraGrid ultra_grid, string Form_name)
+        {
+            MemoryStream stream = new MemoryStream();
+
+            byte[] bytes = DBGridLayoutFunc.sel_GridLayout(Form_name, ultra_grid.Name);
+
+            if (bytes != null && bytes.Length != 0)
+            {
+                stream = new MemoryStream(bytes);
+
+                // Loads all property categories, the same set get_displaylayout saves, so a round
+                // trip restores every saved setting.
+                ultra_grid.DisplayLayout.Load(stream, PropertyCategories.All);
+            }
+        }
+
+
+        /// <summary>
+        /// Serialises the whole display layout to a byte array for storage and for comparison in
+        /// upd_displaylayout.
+        /// </summary>
+        public static byte[] get_displaylayout(UltraGrid ultra_grid)
+        {
+            MemoryStream stream = new MemoryStream();
+
+            ultra_grid.DisplayLayout.Save(stream, PropertyCategories.All);
+            byte[] bytes = stream.ToArray();
+
+            return bytes;
+        }
+
+        /// <summary>
+        /// function sets row selection behaviour, column chooser and focus outline; graphic sets
+        /// the style-resource appearances. Null auto_fit_style or cell_click_action falls back to
+        /// ResizeAllColumns and RowSelect.
+        /// </summary>
+        public static void set_grid_override_settings(UltraGrid ultra_grid, bool function, bool graphic, bool color_even_rows, bool column_chooser, Nullable<AutoFitStyle> auto_fit_style, Nullable<CellClickAction> cell_click_action)
+        {
+            string style_header = "color gray dark 1";
+
+            if (function)
+            {
+                ultra_grid.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
+                ultra_grid.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.UseAlphaLevel;
+
+                ultra_grid.DisplayLayout.Override.SelectTypeRow = SelectType.Single;
+                ultra_grid.DisplayLayout.Override.RowSelectorStyle = HeaderStyle.Standard;
+
+                ultra_grid.DisplayLayout.Override.RowSelectorWidth = 23;
+
+
+                // Replaces the focus rectangle with a one-pixel white outline starting one pixel
+                // in and three pixels smaller in width and height.
+                ultra_grid.DrawFilter = new ActivationObjectDrawFilter(new Pen(Brushes.White, 1), 1, 1, -3, -3);
+
+                if (column_chooser)
+                {
+                    Infragistics.Shared.ResourceCustomizer rc = Infragistics.Win.UltraWinGrid.Resources.Customizer;
+                    // This customizer string is shared by every grid that uses the library, not
+                    // just this one.
+                    rc.SetCustomizedString("ColumnChooserButtonToolTip", "Klik her for at vælge kolonner til listen");
+
+                    ultra_grid.DisplayLayout.Override.RowSelectorHeaderStyle = RowSelectorHeaderStyle.ColumnChooserButtonFixedSize;
+                }
+                else
+                    ultra_grid.DisplayLayout.Override.RowSelectorHeaderStyle = RowSelectorHeaderStyle.None;
+
+                if (!auto_fit_style.HasValue)
+                    ultra_grid.DisplayLayout.AutoFitStyle = AutoFitStyle.ResizeAllColumns;
+                else
+                    ultra_grid.DisplayLayout.AutoFitStyle = auto_fit_style.Value;
+
+                if (!cell_click_action.HasValue)
+                    ultra_grid.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
+                else
+                    ultra_grid.DisplayLayout.Override.CellClickAction = cell_click_action.Value;
+
+
+
+
+            }
+
+            if (graphic)
+            {
+                if (color_even_rows)
+                    ultra_grid.DisplayLayout.Override.RowAlternateAppearance.StyleResourceName = "color gray light 1";
+
+                ultra_grid.DisplayLayout.Override.HeaderAppearance.StyleResourceName = style_header;
+                ultra_grid.DisplayLayout.Override.HotTrackHeaderAppearance.StyleResourceName = style_header;
+
+                ultra_grid.DisplayLayout.Override.FilterRowAppearance.StyleResourceName = "Rainbow 01 White";
+                ultra_grid.DisplayLayout.Override.FilterRowAppearanceActive.StyleResourceName = "Rainbow 01 White";
+                ultra_grid.DisplayLayout.Override.FilterCellAppearanceActive.StyleResourceName = "Rainbow 09 Light Light Blue";
+
+
+                ultra_grid.DisplayLayout.Override.CellPadding = 2;
+
+
+                ultra_grid.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.UseAlphaLevel;
+                ultra_grid.DisplayLayout.Override.RowSelectorHeaderAppearance.StyleResourceName = style_header;
+
+
+                ultra_grid.DisplayLayout.Override.BorderStyleCell = UIElementBorderStyle.Solid;
+                ultra_grid.DisplayLayout.Override.BorderStyleRow = UIElementBorderStyle.Solid;
+                ultra_grid.DisplayLayout.Override.CellAppearance.StyleResourceName = "border gray dark";
+                ultra_grid.DisplayLayout.Override.RowAppearance.StyleResourceName = "border gray dark";
+                ultra_grid.DisplayLayout.Override.RowSelectorAppearance.StyleResourceName = "border gray dark";
+            }
+
+        }
+
+        /// <summary>
+        /// Every column starts hidden, excluded from the column chooser and at least 85 wide; only
+        /// keys listed in the arrays are made choosable or visible. Key matching is exact and
+        /// case-sensitive, and null arrays are not handled.
+        /// </summary>
+        public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array)
+        {
+            for (int i = 0; i <= b.Columns.Count - 1; i++)
+            {
+                // Reassigned on each pass, so after the loop it holds the band's last column.
+                GridFilter.@default = b.Columns[i];
+
+                // set default values 
+                b.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
+                b.Columns[i].MinWidth = 85;
+                b.Columns[i].Hidden = true;
+
+                if (available_col_array.Any(b.Columns[i].Key.Equals))
+                    b.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
+
+                if (default_shown_col_array.Any(b.Columns[i].Key.Equals))
+                    b.Columns[i].Hidden = false;
+            }
+        }
+
+
+    }
+
+}

@@ -1,0 +1,14 @@
+namespace Landaro.Utilities.EF
+{
+    public partial class TaxMore
+    {
+        /// <summary>
+        /// Maps one row of additional tax accounts; tax_in_report is required and never null.
+        /// </summary>
+        public int id { get; set; }
+        public int Company { get; set; }
+        public string KontoNr { get; set; }
+        public string Beskrivelse { get; set; }
+        public int tax_in_report { get; set; }
+    }
+}

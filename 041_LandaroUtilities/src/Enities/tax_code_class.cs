@@ -1,0 +1,30 @@
+using System;
+
+namespace Landaro.Utilities.Enities
+{
+    /// <summary>
+    /// Container only; the VAT code data class is nested inside.
+    /// </summary>
+    public class tax_code_class
+    {
+        public class tax_code_data
+        {
+            public int id { get; set; }
+            public Int32 Company { get; set; }
+            public string vat_code_txt { get; set; }
+            public string vat_account { get; set; }
+            public string vat_import_offset_account { get; set; }
+            /// <summary>
+            /// vat_rate and vat_free_rate are nullable; null is not the same as a zero rate.
+            /// </summary>
+            public decimal? vat_rate { get; set; }
+            public decimal? vat_free_rate { get; set; }
+            public Int32? vat_type { get; set; }
+            public DateTime? c_date { get; set; }
+            public Int32? c_by { get; set; }
+            public DateTime? m_date { get; set; }
+            public Int32? m_by { get; set; }
+            public string vat_short_code { get; set; }
+        }
+    }
+}

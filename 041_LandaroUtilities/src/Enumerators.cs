@@ -1,0 +1,223 @@
+using System.ComponentModel;
+
+namespace Landaro.Utilities
+{
+    //----01 Features
+    public enum active_status { [Description("aktiv")] active = 0, [Description("inaktiv")] inactive = 1, [Description("begge")] both = 2 }
+    public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2 }
+    /// <summary>
+    /// DebitorFakKre and KreKontoudtog share the same Description. A list built from the texts
+    /// shows two identical entries, which can only be told apart by their value.
+    /// </summary>
+    public enum report_names { [Description("Rapport")] report = 0, [Description("Faktura / Kreditnota")] DebitorFakKre = 1, [Description("Faktura / Kreditnota")] KreKontoudtog = 2, [Description("Salgsjournal")] Sales_Journal = 3 }
+
+    //----02 Databaser
+    public enum vat_types { [Description(" ")]vat_none = 0, [Description("Indgående (Køb)")]vat_in = 1, [Description("Udgående (Salg)")]vat_out = 2 }
+    /// <summary>
+    /// income_statement is 0, so a stored 0 means a result account and not a balance account.
+    /// </summary>
+    public enum finance_balance_account_type { [Description("Resultatopgørelse")]income_statement = 0, [Description("Balance")]balance = 1 }
+    public enum finance_account_type { [Description("Konto")]account = 0, [Description("Overskrift")]heading = 1, [Description("Sammentælling")]counting = 2, [Description("Sideskift")] page_break = 3 }
+    public enum finance_period_status { [Description("Åben")]open = 0, [Description("Spærret")]blocked = 1, [Description("Lukket")]closed = 2 }
+    /// <summary>
+    /// A line moves through these steps in ascending order, from Created (0) to Booked (5).
+    /// </summary>
+    public enum sale_purch_line_action { [Description("Oprettet")] Created = 0, [Description("Reserveret")] Reserved = 1, [Description("Bestilt")] Ordered = 2, [Description("Leveret")] Delivered = 3, [Description("Modtaget")] Received = 4, [Description("Bogført")] Booked = 5 }
+    public enum coverage_type { [Description("Manuel")]manual = 0, [Description("Behov")]need = 1, [Description("Periode")]period = 2, [Description("Min/Max")]minmax = 3 }
+    public enum VareKostPrisModel { [Description("Uændret")] Unchanged = 0, [Description("Sidste kostpris")] SidsteKostpris = 1, [Description("Gennemsnit")] Gennemsnit = 2 }
+    /// <summary>
+    /// There is no member with value 1. A stored 1 therefore casts to an unnamed Roles value and
+    /// has no Description text.
+    /// </summary>
+    public enum Roles { [Description("Administrator")] administrator = 0, [Description("Tilpasset")] customized = 2, [Description("Deaktiveret")] deactivated = 3 }
+    public enum ShowDBType { [Description("Salg Ordre")] SaleOrder = 0, [Description("Salg Faktura")] SaleInvoice = 1, [Description("Arbejdsordre")] Arbejdsordre = 2, [Description("Projekt")] Project = 3, [Description("Afsluttet Arbejdsordre")] Afsluttetarbejdsordre = 4, [Description("Afsluttet Projekt")] Afsluttetproject = 5, [Description("Afsluttet Salg Ordre")] Afsluttet_salg_ordre = 6 }
+    /// <summary>
+    /// For mailto, the Description holds a mailto target rather than a display name.
+    /// </summary>
+    public enum user_mail_type { [Description("POP3")] pop3 = 0, [Description("IMAP")] imap = 1, [Description("MS Exchange")] msexchange = 2, [Description("Office 365 EWS Service")] office365ews = 3, [Description("Google mail")] googlemail = 4, [Description("Andet")] other = 5, [Description("mailto:MS-OUTLOOK")] mailto = 6 }
+
+    public enum inven_batch_or_seriel_no_from { [Description("Salgsordre")] sales_order = 0, [Description("Salgsfaktura")] sales_invoice = 1, [Description("Købsordre")] purch_order = 2, [Description("Købsfaktura")] purch_invoice = 3, [Description("Arbejdsordre")] work_order_open = 4, [Description("Arbejdsordre arkiveret")] work_order_closed = 5, [Description("MPS")] MPS = 6 }
+    public enum inven_batch_or_seriel_no_type { [Description("Batchnummer")] Batch = 0, [Description("Serienummer")] Serie = 1 }
+
+    //----03 Lager
+    public enum batch_seriel_line_type { [Description("Batch -nr.")] batch = 0, [Description("Serie -nr.")] seriel = 1, [Description("Batch/Serie -nr.")] batch_seriel = 2 }
+
+    //-----04 Sale
+    public enum mobile_work_order_action { [Description("Oprette")] create = 0, [Description("Opdatere")] update = 1 }
+    public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5 }
+    public enum order_processing { [Description("I Ordre")] InOrderLine = 0, [Description("Reserveret/Bestilt")] ReservedOrOrdered = 1 }
+
+    //-----07 MultiPlusSystem (MPS)
+    public enum mps_status { [Description("Oprettet")] created = 0, [Description("Planlagt")] planned = 1, [Description("Forkalkuleret")] before_calculated = 2, [Description("Igangværende")] on_going = 3, [Description("Færdigmeldt")] ready_reported = 4, [Description("Efterkalkuleret")] after_calculated = 5, [Description("Afsluttet")] finished = 6 }
+    /// <summary>
+    /// The Descriptions repeat the member names and are not Danish display texts.
+    /// </summary>
+    public enum line_type_more { [Description("detail_line")]detail_line = 0, [Description("not_detail_diff_line")]not_detail_diff_line = 1, [Description("excise_tax_line")]excise_tax_line = 2, [Description("not_detail_print_line")]not_detail_print_line = 3 }
+    public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1 }
+    public enum book_diff_type { [Description("Ingen diff.")]no_diff = 0, [Description("Kurs diff.")]exchange_diff = 1, [Description("Pay diff.")]pay_diff = 2 }
+    /// <summary>
+    /// "L:Kladde afgang" uses a colon where journal_add uses a period.
+    /// </summary>
+    public enum proposal_type { [Description("Forslag")]proposal = 0, [Description("Beholdning")]inventory = 1, [Description("Indkøbs ordre")]purch_order = 2, [Description("Salg ordre")]sales_order = 3, [Description("Arbejdsordre")]work_order = 4, [Description("Projekt")]project_order = 5, [Description("L.Kladde tilgang")]journal_add = 6, [Description("L:Kladde afgang")]journal_sub = 7 }
+    public enum variant_type { [Description("Lager")]product = 0, [Description("Produktion")]production = 1 }
+
+    //----PROJ
+    public enum ProjektInvoiceAmountType { [Description("Alle linjer")]AllLines = 0, [Description("Markeret linjer")]SomeLines = 1, [Description("Angivet beløb")]Amount = 2, [Description("Ingen faktura")]NoInvoice = 3, [Description("Blank faktura")]EmtyInvoice = 4 }
+    /// <summary>
+    /// EmtyValue, value 0, is shown as "Alm. faktura", an ordinary invoice.
+    /// </summary>
+    public enum ProjectInvoiceType { [Description("Alm. faktura")]EmtyValue = 0, [Description("Aconto faktura")]AcontoInvoice = 1, [Description("Slut faktura")]EndInvoice = 2, [Description("Projekt færdigmeld")]EndProjekt = 3 }
+    /// <summary>
+    /// EmtyValue, value 0, also uses a single-space text for the same reason.
+    /// </summary>
+    public enum ProjectInvoiceLineType { [Description(" ")]EmtyValue = 0, [Description("Finanslinje")]Finansline = 1, [Description("Varelinje")]Vareline = 2 }
+
+    //-----POS
+    public enum PosBilagsTyper { [Description("Kontantnota")]Kontantnota = 50, [Description("Debetnota")]Debetnota = 51, [Description("Udvalgsnota")]Udvalgsnota = 52, [Description("Gavekort")]Gavekort = 53, [Description("Indbetaling")]Indbetaling = 54, [Description("Udbetaling")]Udbetaling = 55, [Description("Kontantretur")]Kontantretur = 56, [Description("Debetretur")]Debetretur = 57 }
+    /// <summary>
+    /// Each value is the matching PosBilagsTyper value plus 200, so Kontantnota goes from 50 to 250
+    /// and Debetretur from 57 to 257. Keep that offset if a type is added to either enum so the two
+    /// can still be converted by arithmetic.
+    /// </summary>
+    public enum PosUdlæsteBilagsTyper { [Description("Kontantnota")]Kontantnota = 250, [Description("Debetnota")]Debetnota = 251, [Description("Udvalgsnota")]Udvalgsnota = 252, [Description("Gavekort")]Gavekort = 253, [Description("Indbetaling")]Indbetaling = 254, [Description("Udbetaling")]Udbetaling = 255, [Description("Kontantretur")]Kontantretur = 256, [Description("Debetretur")]Debetretur = 257 }
+    /// <summary>
+    /// The Descriptions equal the member names and are not display texts.
+    /// </summary>
+    public enum paymentType { [Description("BankPayment")]BankPayment = 0, [Description("FICardType71")]FICardType71 = 1 }
+
+    /// <summary>
+    /// Debitor is 1 and Kreditor is 2 here, but 0 and 1 in UdligningsPostType.
+    /// </summary>
+    public enum bookkeeping_types { [Description("Finans")]Finans = 0, [Description("Debitor")]Debitor = 1, [Description("Kreditor")]Kreditor = 2 }
+    /// <summary>
+    /// These numbers are one lower than the matching members of bookkeeping_types.
+    /// </summary>
+    public enum UdligningsPostType { [Description("Debitor")]Debitor = 0, [Description("Kreditor")]Kreditor = 1 }
+    public enum apacta_work_order_detail { [Description("Manuelt")]manually = 0, [Description("Sags hovede")]get_case = 1, [Description("Sags linjer")]get_lines = 2, [Description("Sags hovede og linjer")]get_case_and_lines = 3 }
+    public enum apacta_work_order_start { [Description("Manuelt")]manually = 0, [Description("Sags hoveder")]get_cases = 1, [Description("Kun nye sager")]get_new_cases = 2, [Description("Sager og linjer")]get_cases_and_lines = 3 }
+
+    public enum ProjArt_Types { [Description("Time art")]TimeArt = 0, [Description("Materiale art")]MaterialeArt = 1, [Description("Løn art")]LønArt = 2, [Description("Faktura art")]FakturaArt = 3, [Description("Aconto faktura art")]AcontoFakturaArt = 4 }
+    /// <summary>
+    /// Variants 2 and 3 show "/####" in their texts.
+    /// </summary>
+    public enum own_batch_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("B-Varenummer-tæller")]b_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("B-Varenummer-tæller/####")]b_item_no_counter_with0 = 3 }
+    /// <summary>
+    /// This follows the same layout as own_batch_no_type but uses an S prefix instead of B.
+    /// </summary>
+    public enum own_serie_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("S-Varenummer-tæller")]s_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("S-Varenummer-tæller/####")]s_item_no_counter_with0 = 3 }
+    public enum calculation_proposal_method { [Description("Angivet Lagersted + Bevægelse i angivet periode")]location_and_movement = 0, [Description("Angivet Lagersted")]location = 1 }
+
+    /// <summary>
+    /// The numbers are explicit and have gaps, with nothing at 132 or 133, so they must not be
+    /// renumbered. Like the other explicit ranges here, they can match stored document type codes.
+    /// </summary>
+    public enum UdlæsteBilagsTyper { [Description("Faktura")]Faktura = 128, [Description("Kreditnota")]Kreditnota = 129, [Description("Ordre")]Ordre = 130, [Description("Tilbud")]Tilbud = 131, [Description("Arbejdskort")]Arbejdskort = 134, [Description("Følgeseddel")]Følgeseddel = 135, [Description("Bilagskladde")]Bilagskladde = 136 }
+    /// <summary>
+    /// The stages run from 0 (created) to 5 (booked invoice), and each value is higher than the one
+    /// before it. Code that compares statuses numerically relies on that order.
+    /// </summary>
+    public enum OrdreStatus { [Description("Oprettet")] Oprettet = 0, [Description("Tilbud")] Tilbud = 1, [Description("Ordre")] Ordre = 2, [Description("Følgeseddel")] Følgeseddel = 3, [Description("Udlæst faktura")] Udlæst = 4, [Description("Bogført faktura")] Bogført = 5 }
+    /// <summary>
+    /// FAKTURA = 4, KREDITNOTA = 5 and FØLGESEDDEL = 6 share their numbers with ReportDocTyper, so
+    /// the two enums can be cast into each other for those three values. For 7 the meanings differ
+    /// (PROJEKT here, OVERSIGT there). FØLGESEDDEL shows the text "Færdigmeld stykliste", not
+    /// "Følgeseddel".
+    /// </summary>
+    public enum doc_type { [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Færdigmeld stykliste")]FØLGESEDDEL = 6, [Description("Projekt")]PROJEKT = 7, [Description("Arbejdsordre")]ARBEJDSORDRE = 8, [Description("Lagerkladde")]INVENJOURNAL = 9 }
+    /// <summary>
+    /// none is the only member with an empty Description.
+    /// </summary>
+    public enum fixed_texts { [Description("")]none = 0, [Description("Finanskladde")]finanskladde = 1, [Description("Salgsordre")]salgsordre = 2, [Description("Købsordre")]købsordre = 3, [Description("Arbejdsordre")]arbejdsordre = 4, [Description("Abonnement")]abonnement = 5, [Description("Service")]service = 6 }
+
+    public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5 }
+    public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4 }
+    public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2 }
+    public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2 }
+    /// <summary>
+    /// Each value pairs with the WorkOrdreCreatedFrom_Short member of the same number.
+    /// </summary>
+    public enum WorkOrdreCreatedFrom { [Description("Arbejdsordre")]ArbejdsOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("IndkøbsOrdre")]PurchOrdre = 4 }
+    /// <summary>
+    /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
+    /// changed together.
+    /// </summary>
+    public enum WorkOrdreCreatedFrom_Short { [Description("AO")]AO = 0, [Description("SO")] SO = 1, [Description("SER")] SER = 2, [Description("PRO")] PRO = 3, [Description("KO")] KO = 4 }
+
+    public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2 }
+    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3 }
+    /// <summary>
+    /// The Descriptions equal the member names. Value 1 means a transaction is begun.
+    /// </summary>
+    public enum SqlConnectTranactionsType { [Description("WithOutTranactionsBegin")]WithOutTranactionsBegin = 0, [Description("WithTranactionsBegin")]WithTranactionsBegin = 1 }
+    public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2 }
+    public enum copyDataToOrFromType { [Description("Kopier TIL/FRA")]CopyToFrom = 0, [Description("Kopier FRA/TIL")]CopyFromTo = 1 }
+    public enum copyDataToType { [Description("Dette regnskab")]ThisAccounting = 0, [Description("Andet regnskab")]OtherAccounting = 1 }
+
+    public enum annex_added_from { [Description("Landaro")]Landaro = 0, [Description("Lemvigh Müller")]LMe = 1, [Description("Solar")]Solar = 2, [Description("AO")]AO = 3, [Description("Bilagscan")]Bilagscan = 4, [Description("Jens A")]Jens_A = 5, [Description("Apacta")]Apacta = 6 }
+    public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2 }
+    /// <summary>
+    /// Nej is 0 and Ja is 1, so a stored boolean-like 0 or 1 casts directly to this enum.
+    /// </summary>
+    public enum NejJa { [Description("Nej")]Nej = 0, [Description("Ja")]Ja = 1 }
+    /// <summary>
+    /// OriginalRapport, value 0, is labelled as not editable.
+    /// </summary>
+    public enum ReportInUse { [Description("Original (ikke editerbar)")]OriginalRapport = 0, [Description("Standard")]StandardRapport = 1, [Description("Særligt tilpasset")]TilpassetRapport = 2 }
+    /// <summary>
+    /// Numbering starts at 1 so a value casts directly to and from a calendar month number. Value 0
+    /// is not defined.
+    /// </summary>
+    public enum Months { [Description("Januar")]Januar = 1, [Description("Februar")]Februar = 2, [Description("Marts")]Marts = 3, [Description("April")]April = 4, [Description("Maj")]Maj = 5, [Description("Juni")]Juni = 6, [Description("Juli")]Juli = 7, [Description("August")]August = 8, [Description("September")]September = 9, [Description("Oktober")]Oktober = 10, [Description("November")]November = 11, [Description("December")]December = 12 }
+    public enum ReportGroups { [Description("Ingen gruppe")]IngenGruppe = 0, [Description("Salgsbilag")]Salgsbilag = 1, [Description("Købsbilag")]Købsbilag = 2, [Description("Ordre salg")]Ordre = 3, [Description("Printliste Arbejdsordre")]ArbejdsordrePrintListe = 4, [Description("Arbejdsordre")]Arbejdsordre = 5, [Description("Printliste Projekt")]ProjektPrintListe = 6, [Description("Projekt")]Projekt = 7, [Description("Ordre køb")]PurchOrdre = 8, [Description("MPS")]MPS = 9 }
+    /// <summary>
+    /// Value 0 means no document type. Values 4 to 6 line up with doc_type and must keep those
+    /// numbers.
+    /// </summary>
+    public enum ReportDocTyper { [Description("Ingen type")]IngenType = 0, [Description("Tilbud")]TILBUD = 1, [Description("Ordre")]ORDRE = 2, [Description("Arbejdskort")]ARBEJDSKORT = 3, [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Følgeseddel")]FØLGESEDDEL = 6, [Description("Oversigt")]OVERSIGT = 7 }
+    public enum ReportTypes { [Description("Balance")]Balance = 0, [Description("System")]System = 1, [Description("Egne")]User = 2 }
+    public enum OutputMetodeRenteRykker { [Description("Debitor opsætning")]DebitorOpsat = 0, [Description("Valgt (Denne opsætning)")]ValgtHer = 1, [Description("Ingen udskrivning (Kun bogfør)")]IngenUdskrivning = 2 }
+
+    /// <summary>
+    /// These values follow the same 0 to 5 progression as OrdreStatus, from created to booked
+    /// invoice.
+    /// </summary>
+    public enum PurchStatus { [Description("Oprettet")]PurchCreatedNote = 0, [Description("Forespørgsel")]PurchRequestNote = 1, [Description("Rekvisition")]PurchOrderNote = 2, [Description("Følgeseddel")]PurchDeliveryNote = 3, [Description("Udlæst faktura")]PurchOutputInvoice = 4, [Description("Bogført faktura")]PurchBookedInvoice = 5 }
+    /// <summary>
+    /// This uses the same sources as WorkOrdreCreatedFrom, but 0 and 4 are swapped between the two
+    /// enums, so they must not be cast into each other.
+    /// </summary>
+    public enum PurchOrdreCreatedFrom { [Description("IndkøbsOrdre")]PurchOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("Arbejdsordre")]ArbejdsOrdre = 4 }
+    /// <summary>
+    /// PurchOrder, value 0, likewise shows a single space.
+    /// </summary>
+    public enum purche_arbj_proj_type { [Description(" ")]PurchOrder = 0, [Description("Arbj.O.")]WorkOrder = 1, [Description("Projekt")]Project = 2 }
+    /// <summary>
+    /// Ja is 2 and Nej is 3, so the values do not follow NejJa; do not cast between them.
+    /// </summary>
+    public enum Rykkerkoder { [Description("Ingen")]Ingen = 0, [Description("Ja, Uden gebyr")]Ja_Uden_Gebyr = 1, [Description("Ja")]Ja = 2, [Description("Nej")]Nej = 3 }
+    public enum ProjOpg_Types { [Description("Projekt")]Projekt = 0, [Description("Arbejdsordre/Service")]Arbejdsordre = 1, [Description("Projekt/Arbejdsordre/Service")]Begge = 2 }
+    /// <summary>
+    /// Members are declared out of numeric order: Afventer is 3 and Igang is 2, the same numbers
+    /// ProjStatusTypes uses. Anything that lists the members in declaration order shows Afventer
+    /// before Igang, while the stored value still follows the numbers. Reordering the lines changes
+    /// only the display order; changing the numbers changes what stored statuses mean.
+    /// </summary>
+    public enum OpgaveStatusTypes { [Description("Oprettet")]Oprettet = 0, [Description("Planlagt")]Planlagt = 1, [Description("Afventer")]Afventer = 3, [Description("Igang")]Igang = 2, [Description("Udskudt")]Udskudt = 4, [Description("Færdig")]Færdig = 5, [Description("Afsluttet")]Afsluttet = 6 }
+    /// <summary>
+    /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into
+    /// each other.
+    /// </summary>
+    public enum ProjStatusTypes { [Description("Oprettet")]Oprettet = 0, [Description("Planlagt")]Planlagt = 1, [Description("Igang")]Igang = 2, [Description("Afventer")]Afventer = 3, [Description("Udskudt")]Udskudt = 4, [Description("Færdig")]Færdig = 5, [Description("Afsluttet")]Afsluttet = 6 }
+    /// <summary>
+    /// Numbering starts at 1 with no "none" member, and Inkasso is 4. In ReminderCodeOLD, 4 is
+    /// "Rykker 4" and Inkasso is 5, so a stored number reads differently depending on which enum it
+    /// is cast to.
+    /// </summary>
+    public enum ReminderCode { [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Inkasso")] ReminderCode4 = 4 }
+    public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1 }
+
+    /// <summary>
+    /// Value 0 is the empty-text entry. Values 4 and 5 do not mean the same as in ReminderCode.
+    /// </summary>
+    public enum ReminderCodeOLD { [Description("")] ReminderCode0 = 0, [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Rykker 4")] ReminderCode4 = 4, [Description("Inkasso")] ReminderCode5 = 5 }
+}

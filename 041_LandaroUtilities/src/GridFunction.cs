@@ -1,0 +1,368 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Documents.Excel;
+using Infragistics.Shared;
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+using System.Diagnostics;
+
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// Static helpers that move focus between grid cells and rows from key handlers; each move
+    /// leaves edit mode first and re-enters it afterwards.
+    /// </summary>
+    public class GridFunction
+    {
+        /// <summary>
+        /// Gå til næste inputfelt i griddet
+        /// </summary>
+        public static void select_next_cell_by_tab(UltraGrid grid, bool open_dropdown)
+        {
+            try
+            {
+                // Leaving edit mode first commits the pending value, so the tab action moves from
+                // a settled cell instead of one still being typed in.
+                grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+                grid.PerformAction(UltraGridAction.NextCellByTab, false, false);
+
+                // If a dropdown is wanted it is opened instead of entering edit mode; when no cell
+                // became active the else branch still asks for edit mode.
+                if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                    grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+                else
+                    grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+            }
+            catch (Exception e)
+            {
+
+                // Any failure is reported to the user as a stack trace and swallowed, so callers
+                // never see the exception.
+                System.Windows.Forms.MessageBox.Show("Fejl: " + e.StackTrace);
+            }
+
+        }
+
+        /// <summary>
+        /// Same move as the overload above, but it also marks the key event handled so the grid
+        /// does not apply its own handling of the same key afterwards.
+        /// </summary>
+        public static void select_next_cell_by_tab(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, bool open_dropdown)
+        {
+            try
+            {
+                grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+                grid.PerformAction(UltraGridAction.NextCellByTab, false, false);
+
+                // The key event is optional; passing null only skips the handled flag.
+                if (e != null) e.Handled = true;
+
+                if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                    grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+                else
+                    grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+            }
+            catch (Exception ex)
+            {
+
+                System.Windows.Forms.MessageBox.Show("Fejl: " + ex.StackTrace);
+            }
+
+
+
+        }
+
+        /// <summary>
+        /// Mirror of the forward tab move, going back one tab stop.
+        /// </summary>
+        public static void select_previous_cell_by_tab(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, bool open_dropdown)
+        {
+            try
+            {
+                grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+                grid.PerformAction(UltraGridAction.PrevCellByTab, false, false);
+
+                if (e != null) e.Handled = true;
+
+                if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                    grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+                else
+                    grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+            }
+            catch (Exception ex)
+            {
+
+                System.Windows.Forms.MessageBox.Show("Fejl: " + ex.StackTrace);
+            }
+
+
+        }
+
+        /// <summary>
+        /// Valg næste inputfelt på rækken
+        /// </summary>
+        /// <param name="grid"></param>
+        /// <param name="e"></param>
+        /// <param name="open_dropdown"></param>
+        public static void select_next_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, bool open_dropdown)
+        {
+            // Moves within the current row only, unlike the tab variants, which may wrap to the
+            // next row.
+            try
+            {
+                grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+                grid.PerformAction(UltraGridAction.NextCellInRow, false, false);
+
+                if (e != null) e.Handled = true;
+
+                if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                    grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+                else
+                    grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+
+
+                // Selecting all text after entering edit mode lets the next keystroke replace the
+                // value instead of appending to it.
+                if (grid.ActiveCell != null && grid.ActiveCell.IsInEditMode)
+                    grid.ActiveCell.SelectAll();
+            }
+            catch (Exception ex)
+            {
+
+                System.Windows.Forms.MessageBox.Show("Fejl: " + ex.StackTrace);
+            }
+
+
+        }
+
+        /// <summary>
+        /// Valg forrige inputfelt på rækken
+        /// </summary>
+        /// <param name="grid"></param>
+        /// <param name="e"></param>
+        /// <param name="open_dropdown"></param>
+        public static void select_previous_cell(UltraGrid grid, KeyEventArgs e, bool open_dropdown)
+        {
+            // There is no try/catch here, so grid exceptions reach the caller, unlike the tab
+            // helpers above.
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+            grid.PerformAction(UltraGridAction.PrevCellByTab, false, false);
+
+            if (e != null) e.Handled = true;
+
+            // Edit mode is entered before the dropdown is toggled, the reverse of the tab helpers,
+            // where only one of the two happens.
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+
+            if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+        }
+
+        /// <summary>
+        /// Jumps to a named column on the current row; ActiveRow must be non-null and column_name
+        /// must exist in its band, or the indexer throws.
+        /// </summary>
+        public static void active_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name)
+        {
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+            grid.ActiveRow.Cells[column_name].Activate();
+            if (e != null) e.Handled = true;
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+        }
+
+
+        public static void next_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
+        {
+            // Commit any edit before leaving the row so its value is written before the row
+            // changes.
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+            grid.PerformAction(UltraGridAction.NextRow, false, false);
+
+            // On the last row NextRow may leave ActiveRow null, so the named cell is only
+            // activated when a row is active.
+            if (grid.ActiveRow != null)
+                grid.ActiveRow.Cells[column_name].Activate();
+
+            if (e != null) e.Handled = true;
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+
+            if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+
+        }
+
+        /// <summary>
+        /// Mirror of next_row_select_cell, moving one row up and landing on the same named column.
+        /// </summary>
+        public static void previous_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
+        {
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+            grid.PerformAction(UltraGridAction.PrevRow, false, false);
+
+            if (grid.ActiveRow != null)
+                grid.ActiveRow.Cells[column_name].Activate();
+            if (e != null) e.Handled = true;
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+            if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+        }
+
+        /// <summary>
+        /// Vælg den aktive række i griddet
+        /// </summary>
+        /// <param name="grid"></param>
+        /// <param name="e"></param>
+        public static void select_active_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        {
+            // Deactivating the cell switches the grid from cell focus to whole-row selection.
+            if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)
+                grid.ActiveCell.Activated = false;
+
+            if (grid.ActiveRow != null && grid.ActiveRow.IsActiveRow)
+                grid.ActiveRow.Selected = true;
+
+            if (e != null) e.Handled = true;
+        }
+
+        /// <summary>
+        /// Vælg næste række i griddet
+        /// </summary>
+        /// <param name="grid"></param>
+        /// <param name="e"></param>
+        public static void select_next_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        {
+            // The active cell is dropped first so NextRow moves by row and no cell stays in edit
+            // focus.
+            if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)
+                grid.ActiveCell.Activated = false;
+
+            grid.PerformAction(UltraGridAction.NextRow, false, false);
+
+            if (e != null) e.Handled = true;
+        }
+
+        /// <summary>
+        /// Vælg forrige række i griddet
+        /// </summary>
+        /// <param name="grid"></param>
+        /// <param name="e"></param>
+        public static void select_previous_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        {
+            if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)
+                grid.ActiveCell.Activated = false;
+
+            grid.PerformAction(UltraGridAction.PrevRow, false, false);
+
+            if (e != null) e.Handled = true;
+        }
+
+        /// <summary>
+        /// Selects the first top-level row as a whole row and drops cell focus, so the trailing
+        /// EnterEditMode has no active cell to edit.
+        /// </summary>
+        public static void select_first_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        {
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+            grid.PerformAction(UltraGridAction.FirstRowInGrid, false, false);
+
+
+            // The row count guard keeps First() from throwing on an empty grid.
+            if (grid.Rows.Count() > 0 && grid.Rows.Last() != null)
+            {
+                var row = grid.Rows.First();
+
+                row.Activate();
+                row.Selected = true;
+
+            }
+
+
+            if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)
+                grid.ActiveCell.Activated = false;
+
+            if (e != null) e.Handled = true;
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+        }
+
+        public static void select_last_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        {
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+            // The third argument is true here but false in every other call in this class.
+            grid.PerformAction(UltraGridAction.LastRowInGrid, false, true);
+
+            // The row count guard keeps Last() from throwing on an empty grid.
+            if (grid.Rows.Count() > 0 && grid.Rows.Last() != null)
+            {
+                var row = grid.Rows.Last();
+
+                row.Activate();
+                row.Selected = true;
+
+            }
+
+            if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)
+                grid.ActiveCell.Activated = false;
+
+            if (e != null) e.Handled = true;
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+        }
+
+        /// <summary>
+        /// Does nothing unless some row is already active, so it cannot take the first focus in a
+        /// grid with no active row.
+        /// </summary>
+        public static void select_cell(UltraGrid grid, UltraGridCell cell, bool open_dropdown)
+        {
+
+            if (grid.ActiveRow != null)
+            {
+                grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+                // Activating the row first, then the cell, keeps cell.Row as the active row; the
+                // row is deselected so only the cell shows as selected.
+                if (grid.ActiveRow != cell.Row)
+                {
+                    cell.Row.Activate();
+                    cell.Row.Selected = false;
+                }
+
+                if (grid.ActiveCell != cell)
+                {
+                    cell.Activate();
+                    cell.Selected = true;
+                }
+
+                grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+
+                if (open_dropdown && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown)
+                    grid.PerformAction(UltraGridAction.ToggleDropdown, false, false);
+            }
+        }
+
+        /// <summary>
+        /// A null row, or the row that is already active, only leaves and re-enters edit mode.
+        /// </summary>
+        public static void select_row(UltraGrid grid, UltraGridRow row)
+        {
+            grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
+
+            if (grid.ActiveRow != row && row != null)
+            {
+                row.Activate();
+                row.Selected = true;
+            }
+
+            grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class LagerUtils
+    {
+    }
+}

@@ -1,0 +1,283 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win;
+using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
+using Newtonsoft.Json;
+using Infragistics.Win.UltraWinEditors;
+
+namespace Landaro.Utilities
+{
+    public enum SalesLineTypes
+    {
+        [Description("Tekst")]
+        Tekst,
+        [Description("Vare")]
+        Vare,
+        [Description("Finans")]
+        Finans,
+        [Description("Stykliste")]
+        BillOfMaterials,
+        [Description("Arbejdsordre")]
+        WorkOrder
+    }
+
+    public enum SortLineMethod
+    {
+        [Description("Ingen sortering")]
+        DontSort,
+        [Description("Sorter linjer efter dato")]
+        SortLinesOnDate,
+        [Description("Sorter linjer efter tekst/vare/ydelse")]
+        SortLinesOnTextProductService,
+        [Description("Sorter linjer efter tekst/ydelse/vare")]
+        SortLinesOnTextServiceProduct
+    }
+
+    /// <summary>
+    /// The first member takes value 0 and its description is a single space rather than empty text.
+    /// </summary>
+    public enum TaxCodeInRepport
+    {
+        [Description(" ")]
+        none,
+        [Description("Olie- og flaskegasafgift")]
+        OilAndBottleGas,
+        [Description("Elafgift")]
+        Electricity,
+        [Description("Naturgas- og bygasafgift")]
+        NaturalAndCityGas,
+        [Description("Kulafgift")]
+        Coal,
+        [Description("CO2-afgift")]
+        CO2,
+        [Description("Vandafgift")]
+        Water
+    }
+
+    /// <summary>
+    /// Numbering starts at 1, so default(TimeEntryType_Type) is 0 and matches no named member.
+    /// </summary>
+    public enum TimeEntryType_Type
+    {
+        [Description("Vare pris")]
+        ProductPrice = 1,
+        [Description("Fast pris")]
+        FixedPrice = 2
+    }
+
+    public enum TurnoverListType
+    {
+        [Description("Customer")]
+        Customer,
+        [Description("Supplier")]
+        Supplier
+    }
+
+    /// <summary>
+    /// The descriptions are short codes, not Danish words.
+    /// </summary>
+    public enum TypeOfAmount
+    {
+        [Description("RV")]
+        StandardCurrency,
+        [Description("VAL")]
+        ForeignCurrency
+    }
+
+    public enum TypesOfPrices
+    {
+        [Description("Kostpris")]
+        CostPrice,
+        [Description("Listpris")]
+        ListPrice,
+        [Description("Salgspris")]
+        SalesPrice
+    }
+
+    /// <summary>
+    /// The Description text of SupplierCatalog differs from its member name.
+    /// </summary>
+    public enum UserInfoForm
+    {
+        [Description("ProductCatalog")]
+        ProductCatalog,
+        [Description("CustomerCatalog")]
+        CustomerCatalog,
+        [Description("PSupplierCatalog")]
+        SupplierCatalog,
+        [Description("WorkOrder")]
+        WorkOrder
+    }
+
+    public enum VatGeographic
+    {
+        /// <summary>
+        /// Empty description with value -1, so this member stays apart from Domestic, which takes
+        /// the implicit value 0 as the first member after it.
+        /// </summary>
+        [Description("")]
+        None = -1,
+        [Description("Danmark")]
+        Domestic,
+        [Description("Andre EU-lande")]
+        CountriesInEU,
+        [Description("Lande uden for EU")]
+        CountriesOutsideEU
+    }
+
+    /// <summary>
+    /// Values are explicit and not in declaration order: the two abroad members take 100 and 200,
+    /// outside the 0 to 8 range of the other members. Changing any number changes what a stored or
+    /// cast value maps to.
+    /// </summary>
+    public enum VatInReport
+    {
+        [Description("Moms af varekøb i udlandet (både EU og lande uden for EU)")]
+        PurchaseProductAbroad = 100,
+        [Description("Moms af ydelseskøb i udlandet med omvendt betalingspligt")]
+        PurchaseServicesAbroad = 200,
+        /// <summary>
+        /// Zero is the default of this enum, so an unset value lands here.
+        /// </summary>
+        [Description("Bliver ikke vist på rapporten.")]
+        None = 0,
+        [Description("Salgsmoms (udgående moms).")]
+        Sales = 1,
+        [Description("Købsmoms (indgående moms).")]
+        Purchase = 2,
+        [Description("Rubrik A - Varer. Værdien uden moms af varekøb i andre EU-lande (EU-erhvervelser).")]
+        RubricAProduct = 3,
+        [Description("Rubrik A - Ydelser. Værdien uden moms af ydelseskøb i andre EU-lande.")]
+        RubricAServices = 4,
+        [Description("Rubrik B - Varer. Værdien af varesalg uden moms til andre EU-lande. Skal også indberettes til systemet EU-salg uden moms.")]
+        RubricBProductEuSalesVAT = 5,
+        [Description("Rubrik B - Varer. Værdien af varesalg uden moms, der ikke skal indberettes til systemet EU-salg uden moms.")]
+        RubricBProduct = 6,
+        [Description("Rubrik B - Ydelser. Værdien af visse ydelsessalg uden moms til andre EU-lande. Skal også indberettes til EU-salg uden moms.")]
+        RubricBService = 7,
+        [Description("Rubrik C - Værdien af andre varer og ydelser, der leveres uden afgift her i landet, i andre EU-lande og i lande uden for EU.")]
+        RubricCProductService = 8
+    }
+
+    /// <summary>
+    /// Zero means no choice and carries an empty description.
+    /// </summary>
+    public enum VatProductService
+    {
+        [Description("")]
+        None = 0,
+        [Description("Vare")]
+        Product = 1,
+        [Description("Ydelse")]
+        Service = 2
+    }
+
+    public enum VatTypes
+    {
+        [Description("Momsfri")]
+        vat_none,
+        [Description("Udgående (Salg)")]
+        vat_out,
+        [Description("Indgående (Køb)")]
+        vat_in
+    }
+
+    /// <summary>
+    /// Values are fixed from 0 to 4. Reordering members keeps their meaning only while these
+    /// numbers stay attached.
+    /// </summary>
+    public enum WorkOrderInvoiceAmountType
+    {
+        [Description("Alle linjer")]
+        AllLines = 0,
+        [Description("Markeret linjer")]
+        SomeLines = 1,
+        [Description("Angivet beløb")]
+        Amount = 2,
+        [Description("Ingen faktura")]
+        NoInvoice = 3,
+        [Description("Blank faktura")]
+        EmtyInvoice = 4,
+    }
+
+    public enum WorkOrderInvoiceLineType
+    {
+        /// <summary>
+        /// Takes value 0 with a single-space description, so the enum's default shows as blank
+        /// text.
+        /// </summary>
+        [Description(" ")]
+        EmtyValue,
+        [Description("Finanslinje")]
+        Finansline,
+        [Description("Varelinje")]
+        Vareline,
+    }
+
+    public enum WorkOrderInvoiceType
+    {
+        /// <summary>
+        /// Takes value 0 and is labelled as an ordinary invoice.
+        /// </summary>
+        [Description("Alm. faktura")]
+        EmtyValue,
+        [Description("Aconto faktura")]
+        AcontoInvoice,
+        [Description("Slutfaktura")]
+        EndInvoice,
+    }
+
+    /// <summary>
+    /// These members carry no Description attribute, unlike most enums in this file.
+    /// </summary>
+    public enum cal_line_approach
+    {
+        /// <summary>
+        /// Takes the implicit value 0, so it is this enum's default.
+        /// </summary>
+        total,
+        avance
+    }
+
+    public enum employee_type
+    {
+        [Description("")]
+        none,
+        [Description("Sælger")]
+        SalesPerson,
+    }
+
+    public enum move_to_cell_direction
+    {
+        /// <summary>
+        /// The members take 0 and 1 implicitly, and mouseclick is fixed at 3, so the value 2
+        /// matches no member.
+        /// </summary>
+        next,
+        previous,
+        mouseclick = 3
+    }
+
+    public enum run_intrastat_or_eu_tax
+    {
+        [Description("EU moms")]
+        eu_tax,
+        [Description("Intrastat")]
+        intrastat
+    }
+
+    /// <summary>
+    /// The descriptions repeat the member names.
+    /// </summary>
+    public enum type_add_or_sub_batch_serie_no
+    {
+        [Description("add")]
+        add,
+        [Description("sub")]
+        sub,
+        [Description("load")]
+        load
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace Landaro.Utilities
+{
+    public class SystemEnums
+    {
+        /// <summary>
+        /// Returns the Description attribute of the value if it has one, otherwise its name. A
+        /// value that is not a defined member, such as a combined flags value, finds no field and
+        /// falls back to ToString.
+        /// </summary>
+        public static string GetDescription(Enum value)
+        {
+            System.ComponentModel.DescriptionAttribute attribute = null;
+            System.Reflection.FieldInfo fieldInfo = value.GetType().GetField(value.ToString());
+            if (fieldInfo != null)
+                attribute = System.Attribute.GetCustomAttribute(fieldInfo,
+                    typeof(System.ComponentModel.DescriptionAttribute)) as System.ComponentModel.DescriptionAttribute;
+            //give back the default, a tostring            
+            return (attribute != null) ? attribute.Description : value.ToString();
+        }
+        
+        public static string[] EnumToStringArray(Type inType)
+        {
+            
+            string[] sarray = Enum.GetNames(inType);
+            return sarray;
+        }
+
+
+        public static string[] EnumToStringArray(Enum _Enum, bool showDescription)
+        {
+
+            string[] names = null;
+
+            if (showDescription)
+            {
+                List<string> namesList = new List<string>();
+
+                // The descriptions come out in GetValues order, sorted by underlying value, while
+                // GetNames uses the same order. Either way the two arrays line up.
+                foreach (var fi in Enum.GetValues(_Enum.GetType()))
+                {
+                    namesList.Add(GetDescription((Enum)fi));
+                }
+
+                names = namesList.ToArray();
+            }
+            else
+                names = EnumToStringArray(_Enum.GetType());
+
+
+            return names;
+
+        }
+
+        public static DataTable EnumToDataTable(Type ThisEnum)
+        {
+
+            DataTable dTable = new DataTable();
+            dTable.Columns.Add("ID", typeof(int));
+            dTable.Columns.Add("Name", typeof(string));
+            dTable.Columns.Add("Description", typeof(string));
+
+            Array itemValues = System.Enum.GetValues(ThisEnum);
+
+
+            foreach (Enum item in itemValues)
+            {
+                // Casting to int assumes an int-compatible underlying type. With duplicate values,
+                // GetName(i) may return a different alias than the item's own name.
+                int i = (int)System.Enum.Parse(ThisEnum, System.Enum.GetName(ThisEnum, item));
+                dTable.Rows.Add(i,System.Enum.GetName(ThisEnum, i),GetDescription(item));                
+            }
+
+            return dTable;
+        }
+
+        public static List<string> EnumToStringList(Type inType)
+        {
+            string[] sarray = Enum.GetNames(inType);
+            return sarray.ToList();
+        }
+
+        //EnumType myType = SystemEnums.GetEnumFromDescription<EnumType>("What you're looking for");
+        public static T GetEnumFromDescription<T>(string description)
+        {
+
+            var type = typeof(T);
+            if (!type.IsEnum) throw new InvalidOperationException();
+
+            // GetFields also returns the instance field value__, which has no Description
+            // attribute and only matches the input "value__".
+            foreach (var field in type.GetFields())
+            {
+                var attribute = System.Attribute.GetCustomAttribute(field,
+                    typeof(System.ComponentModel.DescriptionAttribute)) as System.ComponentModel.DescriptionAttribute;
+                if (attribute != null)
+                {
+                    if (attribute.Description == description)
+                        return (T)field.GetValue(null);
+                }
+                else
+                {
+                    if (field.Name == description)
+                        return (T)field.GetValue(null);
+                }
+            }
+
+            throw new ArgumentException("Not found.", "description");
+            
+        }
+
+    }
+}

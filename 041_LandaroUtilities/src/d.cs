@@ -1,0 +1,1045 @@
+using Landaro.Utilities;
+using System.ComponentModel;
+using System.Security;
+using System;
+using System.Windows.Forms;
+
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// Tilbud and Godkendelse are marked as inactive in their display text, alongside Inaktiv
+    /// itself, so only Aktiv (2) reads as active.
+    /// </summary>
+    public enum AbbStatus
+    {
+        [Description("Tilbud (Inaktiv)")]
+        Tilbud = 0,
+        [Description("Godkendelse (Inaktiv)")]
+        Godkendelse = 1,
+        [Description("Aktiv")]
+        Aktiv = 2,
+        [Description("Inaktiv")]
+        Inaktiv = 3,
+    }
+
+    /// <summary>
+    /// The None display text is a single space rather than an empty string, so a blank-looking
+    /// entry is shown for value 0.
+    /// </summary>
+    public enum AddresseTypes
+    {
+        [Description(" ")]
+        None = 0,
+        [Description("Faktura mail")]
+        InvoiceMail = 1,
+        [Description("Kontakt")]
+        Contact = 2,
+        [Description("Levering")]
+        Delivery = 3,
+        [Description("Fast levering")]
+        FixedDelivery = 4,
+    }
+
+    public enum LandaroBankFormater
+    {
+        [Description("BEC")]
+        BEC = 0,
+        [Description("Nordea")]
+        Nordea = 1,
+        [Description("Jyske Bank")]
+        Jyske = 2,
+        [Description("SDC Bank")]
+        Danske = 3,
+    }
+
+    /// <summary>
+    /// The four scope levels run from Specific (0) to All (3). The _debitor_rel and _product_rel
+    /// types keep the same names and numbers and change only the Group and GroupItemDeb texts.
+    /// </summary>
+    public enum AvanceCode
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Gruppe")]
+        Group = 1,
+        [Description("Grp.Vare/Deb")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    /// <summary>
+    /// Member names and values match AvanceCode; only the texts differ, naming the debtor-side
+    /// groups.
+    /// </summary>
+    public enum AvanceCode_debitor_rel
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Avancegruppe")]
+        Group = 1,
+        [Description("Debitorgruppe")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    /// <summary>
+    /// Member names and values match AvanceCode; only the texts differ, naming the item-side
+    /// groups.
+    /// </summary>
+    public enum AvanceCode_product_rel
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Avancegruppe")]
+        Group = 1,
+        [Description("Varegruppe")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    public enum AvanceType
+    {
+        [Description("Procent")]
+        Procent = 0,
+    }
+
+    public enum BasisEnhed
+    {
+        [Description("TIMER")]
+        TIMER = 0,
+        [Description("STK")]
+        STK = 1,
+        [Description("KM")]
+        KM = 2,
+    }
+
+    public enum BeregnPlusMinus
+    {
+        [Description("Plus")]
+        Plus = 0,
+        [Description("Minus")]
+        Minus = 1,
+    }
+
+    public enum BeregningsMetode
+    {
+        [Description("Procent")]
+        Procent = 0,
+        [Description("Beløb")]
+        Belob = 1,
+        [Description("Avance")]
+        Avance = 2,
+    }
+
+    /// <summary>
+    /// Each name and text states its own net day count. The enum values are 0 to 3, not the number
+    /// of days.
+    /// </summary>
+    public enum Betaling
+    {
+        [Description("Netto 8 dage")]
+        Netto_8_dage = 0,
+        [Description("Netto 14 dage")]
+        Netto_14_dage = 1,
+        [Description("Netto 20 dage")]
+        Netto_20_dage = 2,
+        [Description("Netto 30 dage")]
+        Netto_30_dage = 3,
+    }
+
+    /// <summary>
+    /// Nej (0) is the "no term" choice; the other values name the unit a payment term counts in.
+    /// </summary>
+    public enum BetalingsBetingelsesTyper
+    {
+        [Description("Nej")]
+        Nej = 0,
+        [Description("Dag")]
+        Dag = 1,
+        [Description("Uge")]
+        Uge = 2,
+        [Description("Måned")]
+        Måned = 3,
+    }
+
+    public enum BetalingsForm
+    {
+        [Description("Indbetaling/Kreditnota")]
+        Indbetaling = 0,
+        [Description("Kontooverførsel indland")]
+        Indland = 1,
+        [Description("Kontooverførsel udland")]
+        Udland = 2,
+        [Description("FI indbetalingskort")]
+        FI = 3,
+    }
+
+    public enum BetalingsForslagKreditor
+    {
+        [Description("Medtag IKKE denne kreditor")]
+        MedtagIkke = 0,
+        [Description("Medtag denne kreditor")]
+        Medtag = 1,
+    }
+
+    /// <summary>
+    /// NoTerminal (0) stands for no terminal; the other values each name a terminal model.
+    /// </summary>
+    public enum BetalingsTerminaler
+    {
+        [Description("NoTerminal")]
+        NoTerminal = 0,
+        [Description("Flexi")]
+        Flexi = 1,
+        [Description("Xenta")]
+        Xenta = 2,
+        [Description("Yomani")]
+        Yomani = 3,
+        [Description("iPP350")]
+        iPP350 = 4,
+        [Description("iPP480")]
+        iPP480 = 5,
+        [Description("Cryptera2100")]
+        Cryptera2100 = 6,
+        [Description("Cryptera2200")]
+        Cryptera2200 = 7,
+    }
+
+    public enum BogføringsTyperModKonto
+    {
+        [Description("Ingen")]
+        Ingen = 0,
+        [Description("Finans")]
+        Finans = 1,
+        [Description("Debitor")]
+        Debitor = 2,
+        [Description("Kreditor")]
+        Kreditor = 3,
+    }
+
+    public enum CRMKlassefisering
+    {
+        [Description("Ikke valgt")]
+        Ejvalgt = 0,
+        [Description("Kold")]
+        Kold = 1,
+        [Description("Varm")]
+        Varm = 2,
+    }
+
+    public enum CostPriceFrom
+    {
+        [Description("Linjer")]
+        Lines = 0,
+        [Description("Varekartotek")]
+        Items = 1,
+    }
+
+    public enum CrmTypes
+    {
+        [Description("Emne")]
+        Emne = 0,
+        [Description("Debitor")]
+        Debitor = 1,
+        [Description("Kreditor")]
+        Kreditor = 2,
+    }
+
+    /// <summary>
+    /// The display texts are in English, unlike most lists here, and differ from the lowercase
+    /// member names.
+    /// </summary>
+    public enum DKEXEBonType
+    {
+        [Description("Sale")]
+        bonsale = 0,
+        [Description("Administration")]
+        administration = 1,
+    }
+
+    /// <summary>
+    /// The texts are three-letter file kinds without a leading dot.
+    /// </summary>
+    public enum DKEXEFileTypes
+    {
+        [Description("bon")]
+        bonfile = 0,
+        [Description("krt")]
+        krtfile = 1,
+        [Description("shp")]
+        shpfile = 2,
+        [Description("xml")]
+        xmlfile = 3,
+    }
+
+    /// <summary>
+    /// Only Monday to Friday are listed, starting at 0, so this is not interchangeable with
+    /// System.DayOfWeek, where Sunday is 0.
+    /// </summary>
+    public enum Dage
+    {
+        [Description("Mandag")]
+        Mandag = 0,
+        [Description("Tirsdag")]
+        Tirsdag = 1,
+        [Description("Onsdag")]
+        Onsdag = 2,
+        [Description("Torsdag")]
+        Torsdag = 3,
+        [Description("Fredag")]
+        Fredag = 4,
+    }
+
+    public enum DatabaseHandling
+    {
+        [Description("Opdater")]
+        Opdater = 0,
+        [Description("Opdater/Opret")]
+        OpdaterInsert = 1,
+        [Description("Slet")]
+        Slet = 2,
+    }
+
+    /// <summary>
+    /// Values jump from 0 to 2 with no member for 1, so casting 1 to this type gives an unnamed
+    /// value with no display text. Levernu keeps 2, the same number and text as
+    /// InvoiceMethod.Levernu.
+    /// </summary>
+    public enum DeliveryNoteMethod
+    {
+        [Description("Alt")]
+        Alt = 0,
+        [Description("Lever Nu")]
+        Levernu = 2,
+    }
+
+    /// <summary>
+    /// Same four scope levels, names and values as AvanceCode, with discount texts.
+    /// </summary>
+    public enum DiscountCode
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Gruppe")]
+        Group = 1,
+        [Description("Grp.Vare/Deb")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    /// <summary>
+    /// Member names and values match DiscountCode; only the Group and GroupItemDeb texts differ.
+    /// </summary>
+    public enum DiscountCode_debitor_rel
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Rabatgruppe")]
+        Group = 1,
+        [Description("Debitorgruppe")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    /// <summary>
+    /// Member names and values match DiscountCode; only the Group and GroupItemDeb texts differ.
+    /// </summary>
+    public enum DiscountCode_product_rel
+    {
+        [Description("Specifik")]
+        Specific = 0,
+        [Description("Rabatgruppe")]
+        Group = 1,
+        [Description("Varegruppe")]
+        GroupItemDeb = 2,
+        [Description("Alle")]
+        All = 3,
+    }
+
+    public enum DiscountType
+    {
+        [Description("Procent")]
+        Procent = 0,
+        [Description("Beløb")]
+        Amount = 1,
+        [Description("Pris")]
+        Price = 2,
+    }
+
+    public enum DocHistoryLinkFromModule
+    {
+        [Description("Debitor")]
+        Debitor = 0,
+        [Description("Kreditor")]
+        Creditor = 1,
+    }
+
+    public enum DocumentDoCreateType
+    {
+        [Description("Vedhæft eksisterende fil")]
+        Vedhaeft = 0,
+        [Description("Opret nyt (skabelon/type)")]
+        FromType = 1,
+    }
+
+    /// <summary>
+    /// The display texts are the same short codes as the member names, so a code string and its
+    /// member name match.
+    /// </summary>
+    public enum FakturaCreatedFrom_abbr
+    {
+        [Description("O")]
+        O = 0,
+        [Description("AO")]
+        AO = 1,
+        [Description("ABO")]
+        ABO = 2,
+        [Description("POS")]
+        POS = 3,
+        [Description("PRO")]
+        PRO = 4,
+        [Description("SER")]
+        SER = 5,
+        [Description("RN")]
+        RN = 6,
+        [Description("WS")]
+        WS = 7,
+        [Description("KO")]
+        KO = 8,
+        [Description("KL")]
+        KL = 9,
+    }
+
+    public enum FakturaLineTypes
+    {
+        [Description("Tekst")]
+        Tekst = 0,
+        [Description("Vare")]
+        Vare = 1,
+        [Description("Finans")]
+        Finans = 2,
+    }
+
+    /// <summary>
+    /// Each value states what opening balances are given to operating and balance accounts, where 0
+    /// means zero and Ultimo means the closing balance carried over.
+    /// </summary>
+    public enum FinansDanPrimoPoster
+    {
+        [Description("Drift=0, Status=Ultimo")]
+        Drift0StatusU = 0,
+        [Description("Drift=0, Status=0")]
+        Drift0Status0 = 1,
+        [Description("Drift=Ultimo, Status=Ultimo")]
+        DriftUStatusU = 2,
+    }
+
+    public enum FinansPeriodeStatus
+    {
+        [Description("Åben")]
+        AAben = 0,
+        [Description("Spærret")]
+        Spaerret = 1,
+        [Description("Lukket")]
+        Lukket = 2,
+    }
+
+    /// <summary>
+    /// Each value from 1 to 3 names one more action than the one before it: change, then
+    /// change/create, then change/create/delete. KunOprette (4) is create only, so it is outside
+    /// that chain.
+    /// </summary>
+    public enum ImportAction
+    {
+        [Description("Ingen")]
+        Ingen = 0,
+        [Description("Ændre")]
+        Opdatere = 1,
+        [Description("Ændre/Opret")]
+        Oprette = 2,
+        [Description("Ændre/Opret/Slet")]
+        Slette = 3,
+        [Description("Opret")]
+        KunOprette = 4,
+    }
+
+    /// <summary>
+    /// Unlike ImportAction, each value here is a single action. Oprette is 2 in both types but
+    /// means "change/create" in ImportAction, so an int must not be moved from one type to the
+    /// other.
+    /// </summary>
+    public enum ImportActionTypes
+    {
+        [Description("Ingen")]
+        Ingen = 0,
+        [Description("Ændre")]
+        Opdatere = 1,
+        [Description("Opret")]
+        Oprette = 2,
+        [Description("Slet")]
+        Slette = 3,
+    }
+
+    public enum ImportFileTypes
+    {
+        [Description("Tegn separator")]
+        Comma = 0,
+        [Description("Tabulator separator")]
+        Tab = 1,
+        [Description("Defineret længde")]
+        Defineret = 2,
+        [Description("MS Excel (xls)")]
+        Excel1 = 3,
+        [Description("MS Excel (xlsx)")]
+        Excel2 = 4,
+    }
+
+    /// <summary>
+    /// The display texts carry the leading plus sign and card type number, while the member values
+    /// run 0 to 3.
+    /// </summary>
+    public enum IndbetalingsKortArt
+    {
+        [Description("+04")]
+        Art04 = 0,
+        [Description("+71")]
+        Art71 = 1,
+        [Description("+73")]
+        Art73 = 2,
+        [Description("+75")]
+        Art75 = 3,
+    }
+
+    /// <summary>
+    /// Exact charges interest per day. CommencedMonth counts each month that has begun as a whole
+    /// month.
+    /// </summary>
+    public enum InterestMethod
+    {
+        [Description("Pr. dag")]
+        Exact = 0,
+        [Description("Pr. påbegyndt måned")]
+        CommencedMonth = 1,
+    }
+
+    /// <summary>
+    /// Values 0 to 3 are month-based, 4 to 6 are week counts, 7 and 8 are further month counts, and
+    /// 9 and 10 are years. The numbers do not follow the length of the period, so a value cannot be
+    /// used to compare interval lengths.
+    /// </summary>
+    public enum Interval
+    {
+        [Description("Måned")]
+        Måned = 0,
+        [Description("Kvartårlig")]
+        Kvartårlig = 1,
+        [Description("Halvårlig")]
+        Halvårlig = 2,
+        [Description("Årlig")]
+        Årlig = 3,
+        [Description("1. Uge")]
+        Uge1 = 4,
+        [Description("2. Uger")]
+        Uge2 = 5,
+        [Description("3. Uger")]
+        Uge3 = 6,
+        [Description("2. måned")]
+        Måned2 = 7,
+        [Description("4. måned")]
+        Måned4 = 8,
+        [Description("2 år")]
+        År2 = 9,
+        [Description("3 år")]
+        År3 = 10,
+    }
+
+    /// <summary>
+    /// Members 0 to 8 match Interval in name, value and text; only the two- and three-year choices
+    /// (9 and 10) are left out.
+    /// </summary>
+    public enum Interval_simple
+    {
+        [Description("Måned")]
+        Måned = 0,
+        [Description("Kvartårlig")]
+        Kvartårlig = 1,
+        [Description("Halvårlig")]
+        Halvårlig = 2,
+        [Description("Årlig")]
+        Årlig = 3,
+        [Description("1. Uge")]
+        Uge1 = 4,
+        [Description("2. Uger")]
+        Uge2 = 5,
+        [Description("3. Uger")]
+        Uge3 = 6,
+        [Description("2. måned")]
+        Måned2 = 7,
+        [Description("4. måned")]
+        Måned4 = 8,
+    }
+
+    /// <summary>
+    /// Regulation, Moving and Counting are 0, 1 and 2 here, but carry other numbers in
+    /// Inven_trans_line_action.
+    /// </summary>
+    public enum Inven_jour_entries_line_action
+    {
+        [Description("Regulering")]
+        Regulation = 0,
+        [Description("Flytning")]
+        Moving = 1,
+        [Description("Optælling")]
+        Counting = 2,
+    }
+
+    /// <summary>
+    /// The numbering differs from Inven_jour_entries_line_action: Regulering is 2 here and 0 there,
+    /// and Flytning is 3 here and 1 there.
+    /// </summary>
+    public enum Inven_trans_line_action
+    {
+        [Description("Salg")]
+        Sale = 0,
+        [Description("Køb")]
+        Purch = 1,
+        [Description("Regulering")]
+        Regulation = 2,
+        [Description("Flytning")]
+        Moving = 3,
+        [Description("Stykliste")]
+        PartsList = 4,
+        [Description("MPS")]
+        Mps = 5,
+        [Description("MPS Stykliste")]
+        MpsPartList = 6,
+    }
+
+    /// <summary>
+    /// Values 3 to 10 describe lines still on orders, reservations or MPS. Only 0 to 2 describe
+    /// completed financial or physical movements.
+    /// </summary>
+    public enum Inven_trans_line_status
+    {
+        [Description("Økonomisk")]
+        Financial = 0,
+        [Description("Trukket")]
+        Physical_subtracted = 1,
+        [Description("Modtaget")]
+        Physical_received = 2,
+        [Description("Ordrelinje [Salg]")]
+        InOrderSalesLine = 3,
+        [Description("Ordrelinje [Køb]")]
+        InOrderPurchLine = 4,
+        [Description("Reserveret")]
+        Reserved_line = 5,
+        [Description("Bestilt")]
+        Ordered_line = 6,
+        [Description("A.Ordrelinje [Salg]")]
+        OrderedWorkSalesLine = 7,
+        [Description("P.Ordrelinje [Salg]")]
+        OrderedProjectSalesLine = 8,
+        [Description("MPS.Linje [MPS]")]
+        mpsLine = 9,
+        [Description("MPS.Forbrug [MPS]")]
+        mpsline_consumption = 10,
+    }
+
+    /// <summary>
+    /// Shares numbers with DeliveryNoteMethod for Alt (0) and Levernu (2), and adds Flg at 1, which
+    /// DeliveryNoteMethod lacks.
+    /// </summary>
+    public enum InvoiceMethod
+    {
+        [Description("Alt")]
+        Alt = 0,
+        [Description("Følgeseddel")]
+        Flg = 1,
+        [Description("Lever Nu")]
+        Levernu = 2,
+    }
+
+    /// <summary>
+    /// Ja is 0 and Nej is 1, the reverse of a bool-to-int mapping. A bool cast to int therefore
+    /// picks the opposite member.
+    /// </summary>
+    public enum JaNej
+    {
+        [Description("Ja")]
+        Ja = 0,
+        [Description("Nej")]
+        Nej = 1,
+    }
+
+    public enum LagerAvanceMetode
+    {
+        [Description("Avance af standard Kost")]
+        Standardkostpris = 0,
+        [Description("Avance af sidste kost")]
+        Sidstekost = 1,
+    }
+
+    /// <summary>
+    /// Values 0 to 7 list every mix of purchase, MPS and sale in a fixed order. Each name ties to
+    /// its number, so the order must not change.
+    /// </summary>
+    public enum LagerBatch_SerieNrkoder
+    {
+        [Description("Aldrig")]
+        Aldrig = 0,
+        [Description("Køb")]
+        Køb = 1,
+        [Description("Salg")]
+        Salg = 2,
+        [Description("Køb og Salg")]
+        Køb_og_salg = 3,
+        [Description("MPS")]
+        MPS = 4,
+        [Description("Køb/MPS")]
+        Køb_og_MPS = 5,
+        [Description("MPS og Salg")]
+        MPS_og_salg = 6,
+        [Description("Køb/MPS og Salg")]
+        Køb_og_MPS_og_salg = 7,
+    }
+
+    /// <summary>
+    /// There are three separate VAT handlings: excluding, including and without VAT. Incl_moms is
+    /// 1, so it does not work as a bool flag.
+    /// </summary>
+    public enum LagerMomskoder
+    {
+        [Description("Excl. Moms")]
+        Excl_moms = 0,
+        [Description("Incl. moms")]
+        Incl_moms = 1,
+        [Description("Uden moms")]
+        Uden_moms = 2,
+    }
+
+    /// <summary>
+    /// Reservert is spelled this way in the name, while its display text reads "Reserveret".
+    /// </summary>
+    public enum LagerPostLineTypes
+    {
+        [Description("Afgang")]
+        Afgang = 0,
+        [Description("Tilgang")]
+        Tilgang = 1,
+        [Description("Flytning")]
+        Flytning = 2,
+        [Description("Status")]
+        Status = 3,
+        [Description("Udlevering")]
+        Udlevering = 4,
+        [Description("Reserveret")]
+        Reservert = 5,
+        [Description("Salgsordre")]
+        Salgsordre = 6,
+        [Description("Købsordre")]
+        Købsordre = 7,
+        [Description("Varemodtagelse")]
+        Varemodtagelse = 8,
+    }
+
+    public enum LagerPostModulTypes
+    {
+        [Description("System")]
+        System = 0,
+        [Description("Lager")]
+        Lager = 1,
+        [Description("Ordre")]
+        Order = 2,
+        [Description("Indkøb")]
+        Indkob = 3,
+        [Description("Arbejdsordre")]
+        Arbejdsordre = 4,
+    }
+
+    public enum LagerPostStatusTypes
+    {
+        [Description("Økonomisk")]
+        Financial = 0,
+        [Description("Fysisk")]
+        Physical = 1,
+        [Description("I Ordre")]
+        InOrder = 2,
+        [Description("Proforma")]
+        Proforma = 3,
+        [Description("Bekræftelse")]
+        Confirmation = 4,
+        [Description("Tilbud")]
+        Offers = 5,
+        [Description("Underordre")]
+        SubOrder = 6,
+    }
+
+    /// <summary>
+    /// Ingen has an empty display text, so value 0 shows as a blank choice.
+    /// </summary>
+    public enum LagerTransportmåder
+    {
+        [Description("")]
+        Ingen = 0,
+        [Description("Skib/Færge")]
+        Skib_Færge = 1,
+        [Description("Jernbane")]
+        Jernbane = 2,
+        [Description("Lastbil")]
+        Lastbil = 3,
+        [Description("Fly")]
+        Fly = 4,
+        [Description("Post")]
+        Aldrig = 5,
+        [Description("Faste installationer")]
+        Faste_Installationer = 6,
+        [Description("Egen fremdrift")]
+        Egen_fremdrift = 7,
+    }
+
+    /// <summary>
+    /// No member has value 2; the numbers run 0, 1, 3, 4, 5. New members should not reuse 2 without
+    /// checking what integers are already in use.
+    /// </summary>
+    public enum LagerVareTyper
+    {
+        [Description("Vare")]
+        Vare = 0,
+        [Description("Ydelse")]
+        Ydelse = 1,
+        [Description("Hovedvare Variant")]
+        VariantHovedVare = 3,
+        [Description("Samleliste")]
+        Samlevare = 4,
+        [Description("Stykliste")]
+        Stykliste = 5,
+    }
+
+    public enum Lagerkoder
+    {
+        [Description("Ingen")]
+        Ingen = 0,
+        [Description("Styk")]
+        Styk = 1,
+        [Description("Styk og Kostpris")]
+        Styk_og_værdi = 2,
+    }
+
+    /// <summary>
+    /// The member names are two-letter language codes, and the texts give the language name in
+    /// Danish. The se member is Swedish.
+    /// </summary>
+    public enum Language
+    {
+        [Description("Dansk")]
+        da = 0,
+        [Description("Tysk")]
+        de = 1,
+        [Description("Engelsk")]
+        en = 2,
+        [Description("Fransk")]
+        fr = 3,
+        [Description("Norsk")]
+        no = 4,
+        [Description("Svensk")]
+        se = 5,
+        [Description("Polsk")]
+        pl = 6,
+    }
+
+    /// <summary>
+    /// Tekst has an empty display text, so a list that shows descriptions shows a blank entry for
+    /// value 0.
+    /// </summary>
+    public enum LineTypes
+    {
+        [Description("")]
+        Tekst = 0,
+        [Description("Vare")]
+        Vare = 1,
+        [Description("Finans")]
+        Finans = 2,
+        [Description("Ressource")]
+        Ressource = 3,
+    }
+
+    public enum MPSCreatedFrom
+    {
+        [Description("Produktion")]
+        MPS = 0,
+        [Description("S.linje")]
+        sales_line = 1,
+        [Description("A.linje")]
+        work_line = 2,
+    }
+
+    public enum MailCreatedFrom
+    {
+        [Description("Ordre")]
+        Ordre = 0,
+        [Description("Arbejdsordre")]
+        Arbejdsordre = 1,
+        [Description("Abonnement")]
+        Abonnement = 2,
+        [Description("POS")]
+        Pos = 3,
+        [Description("Projekt")]
+        Projekt = 4,
+        [Description("Servicekald")]
+        Service = 5,
+        [Description("Rentenota")]
+        Rente = 6,
+        [Description("webshop")]
+        webshop = 7,
+        [Description("Medarbejderkladde")]
+        Medarbkladde = 8,
+        [Description("CRM")]
+        CRM = 9,
+    }
+
+    public enum MailSendBy
+    {
+        [Description("Bruger opsætning")]
+        User = 0,
+        [Description("Landaro Mailservice")]
+        Mailservice = 1,
+    }
+
+    public enum MailSystemAcount
+    {
+        [Description("Office365")]
+        Office365 = 0,
+        [Description("MS Exchange server")]
+        MSExchange = 1,
+        [Description("Google konto")]
+        GoogleAcount = 2,
+        [Description("Andet mailsystem")]
+        OtherMailSystem = 3,
+    }
+
+    /// <summary>
+    /// MainModuls and Modul share some names but not all numbers: Lager is 3 here and 5 in Modul. A
+    /// value must not be cast between them.
+    /// </summary>
+    public enum MainModuls
+    {
+        [Description("Finans")]
+        Finans = 0,
+        [Description("Salg")]
+        Salg = 1,
+        [Description("Køb")]
+        Køb = 2,
+        [Description("Lager")]
+        Lager = 3,
+        [Description("Arbejdsordre")]
+        Arbejdsordre = 4,
+        [Description("Projekt")]
+        Projekt = 5,
+        [Description("Produktion")]
+        Produktion = 6,
+        [Description("Dallelix")]
+        Dallelix = 7,
+        [Description("CRM")]
+        CRM = 8,
+    }
+
+    /// <summary>
+    /// Status shows the text "Optælling" (count), so the name and the text differ.
+    /// </summary>
+    public enum MarkedScaningsTyper
+    {
+        [Description("Modtagelse")]
+        Modtagelse = 0,
+        [Description("Ind/Udlevering")]
+        Ind_Udlevering = 1,
+        [Description("Returvare")]
+        Returvare = 2,
+        [Description("Optælling")]
+        Status = 3,
+    }
+
+    public enum MedarbejderInvoceLineTypes
+    {
+        [Description("Intern")]
+        Intern = 0,
+        [Description("Faktura/Ordre")]
+        Invoice = 1,
+        [Description("Arbejdsordre")]
+        Arbejdsordre = 2,
+    }
+
+    /// <summary>
+    /// Ressource is 3, the same number as LineTypes.Ressource, and there is no member for 2. An int
+    /// cast to this type may land on a value with no name.
+    /// </summary>
+    public enum MedarbejderLineTypes
+    {
+        [Description("")]
+        None = 0,
+        [Description("Vare")]
+        Vare = 1,
+        [Description("Ressource")]
+        Ressource = 3,
+    }
+
+    public enum MenuDailyTypes
+    {
+        [Description("Dagligt")]
+        Dagligt = 0,
+        [Description("Kartotek")]
+        Kartotek = 1,
+        [Description("Udskrifter")]
+        Udskrifter = 2,
+        [Description("Periodisk")]
+        Periodisk = 3,
+        [Description("Tilpasning")]
+        Tilpasning = 4,
+    }
+
+    public enum MenuType
+    {
+        [Description("Modul Type")]
+        Modul = 0,
+        [Description("Daily Type")]
+        Daily = 1,
+    }
+
+    /// <summary>
+    /// Projekt is 3 and Dallelix 4 here, but 5 and 7 in MainModuls.
+    /// </summary>
+    public enum Modul
+    {
+        [Description("Finans")]
+        Finans = 0,
+        [Description("Salg")]
+        Salg = 1,
+        [Description("Køb")]
+        Køb = 2,
+        [Description("Projekt")]
+        Projekt = 3,
+        [Description("Dallelix")]
+        Dallelix = 4,
+        [Description("Lager")]
+        Lager = 5,
+        [Description("Produktion")]
+        Produktion = 6,
+    }
+
+    /// <summary>
+    /// Ingen (0) means no VAT code; 1 is output (sales) VAT and 2 is input (purchase) VAT.
+    /// </summary>
+    public enum Momskoder
+    {
+        [Description("Ingen")]
+        Ingen = 0,
+        [Description("Udgående moms (Salgsmoms)")]
+        Udgående_moms_Salgsmoms = 1,
+        [Description("Indgående moms (Købsmoms)")]
+        Indgående_moms_køb = 2,
+    }
+}
