@@ -1,5 +1,6 @@
 #!/bin/bash
-# Starts Landaro with what it needs: PostgreSQL and the SQL Server replacement (stubs/SqlServer), the databases,
+# Starts Landaro with what it needs: PostgreSQL and the SQL Server replacement (stubs/SqlServer), the databases
+# (seeded on the first start),
 # DbConnectAll.xml next to Landaro.exe, and a display (Xvfb when none is set).
 set -e
 cd "$(dirname "$0")/.."
@@ -10,10 +11,11 @@ if [ ! -f "$out/Landaro.exe" ]; then
   echo "Landaro.exe is not built yet: the main form (MainformLandaro) and 001_Landaro/src/Program.cs are still left out (see README)."
   exit 1
 fi
-[ -f stubs/SqlServer/start.sh ] && bash stubs/SqlServer/start.sh
-[ -f Database/setup.sh ] && bash Database/setup.sh
-port=${LANDARO_SQL_PORT:-14330}
-echo "<settings><add key=\"DBCON\" value=\"Data Source=127.0.0.1,$port;Initial Catalog=Landaro;User ID=sa;Password=${LANDARO_SQL_PASSWORD:-landaro}\" /></settings>" > "$out/DbConnectAll.xml"
+bash stubs/SqlServer/start.sh
+# The databases are created and seeded once; later starts keep their data.
+state=${TDS_STATE:-/tmp/landaro-sqlserver}
+if [ ! -f "$state/seeded" ]; then bash Database/setup.sh && touch "$state/seeded"; fi
+echo "<settings><add key=\"DBCON\" value=\"Data Source=127.0.0.1,${TDS_PORT:-14330};Initial Catalog=Landaro;User ID=${TDS_USER:-landaro};Password=${TDS_PASSWORD:-Landaro-1}\" /></settings>" > "$out/DbConnectAll.xml"
 export MONO_IOMAP=all
 cd "$out"
 if [ -n "$DISPLAY" ]; then exec mono Landaro.exe; else exec xvfb-run -a mono Landaro.exe; fi

@@ -4,6 +4,9 @@ set -e
 cd "$(dirname "$0")/.."
 bash scripts/install-deps.sh
 dotnet build Landaro.sln -v q -clp:NoSummary
+# The database tests run against the SQL Server replacement with the seeded databases.
+bash stubs/SqlServer/start.sh
+bash Database/setup.sh
 export MONO_IOMAP=all
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 out=$(mktemp)

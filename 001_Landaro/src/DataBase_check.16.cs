@@ -11,7 +11,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.landaro_business_class;
+using static Landaro.Utilities.Enities.landaro_business_class;
 using Landaro.Utilities.Data_converts;
 using Infragistics.Win;
 #endregion

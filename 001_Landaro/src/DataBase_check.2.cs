@@ -10,7 +10,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Database;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.landaro_business_class;
+using static Landaro.Utilities.Enities.landaro_business_class;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Landaro

@@ -240,7 +240,7 @@ namespace Landaro
         {
             InitializeComponent();
             Landaro.Functions.StyleLayout.InitializeControlsLayout(this.Controls);
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
             Landaro.Functions.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
         }

@@ -9,8 +9,9 @@ using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro
 {
     public partial class Loader_test : Form

@@ -30,7 +30,7 @@ using Landaro.ImportDef.Forms;
 using Landaro.ABB;
 using MainMenuLib;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using GlobalFormLib;
 using MenuFormToolLib;
 using GlobalCacheAll;

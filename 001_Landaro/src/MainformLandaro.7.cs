@@ -16,6 +16,7 @@ using Landaro.Shared_forms;
 using Landaro.Utilities;
 using MenuFormToolLib;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro
 {
     public partial class MainformLandaro : Form

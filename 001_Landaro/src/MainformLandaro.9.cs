@@ -338,7 +338,7 @@ namespace Landaro
 										GlobalVar.LandaroLoad = "Error_ step 6.7";
 										GlobalCacheAll.GlobalCache.Instance._appPath = this.app_path;
 										GlobalVar.LandaroLoad = "Error_ step 6.7.1";
-										Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+										MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
 
 										GlobalVar.LandaroLoad = "Error_ step 6.7.2";
 

@@ -5,6 +5,7 @@ using GlobalCacheAll;
 using Landaro.Functions;
 using Landaro.Utilities;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro
 {
     public class clean_landaro_form : System.Windows.Forms.Form

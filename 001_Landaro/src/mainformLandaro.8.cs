@@ -9,8 +9,8 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Functions;
 using Landaro.Utilities.Autobook;
-using Landaro.Utilities.AutoBookEntities;
-using Landaro.MailService.mail_service_functions;
+using static Landaro.Utilities.AutoBookEntities;
+using static Landaro.MailService.mail_service_functions;
 
 namespace Landaro
 {

@@ -17,6 +17,7 @@ using Landaro.Reports;
 
 using static GlobalCacheAll.GlobalCache;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class AppUsers : Form

@@ -10,7 +10,7 @@ using Landaro.Utilities.EF;
 using Landaro.DAL;
 using ToolLib;
 using Landaro.Parameters;
-using Landaro.Utilities.Enities.landaro_business_class;
+using static Landaro.Utilities.Enities.landaro_business_class;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics;
 using Infragistics.Win.UltraWinGrid;

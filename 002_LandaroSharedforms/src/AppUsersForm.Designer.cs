@@ -12,7 +12,7 @@ namespace Landaro.Shared_forms
 		{
 			InitializeComponent();
 			Landaro.Functions.StyleLayout.InitializeControlsLayout(this.Controls);
-			Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+			MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
 			GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
 			Landaro.Functions.MenuClass.CreateTab(this.Name.Replace("Form", ""), this.ultraToolbarsManager1);
 		}

@@ -17,17 +17,14 @@ using Landaro.Utilities.Loader;
 using Landaro.Utilities.EF;
 using Landaro.DAL;
 using Landaro.Functions;
-using Z.BulkOperations;
 using Finance = Landaro.Shared_forms.NorraRix_Start;
 using Infragistics.Documents.Excel;
 using System.Xml.Linq;
 using TouchKeyBoard;
 using Landaro.Thirdparty;
-using WinFormHtmlEditor;
 using Infragistics.Win.UltraWinDataSource;
 using Newtonsoft.Json;
 using System.Runtime.InteropServices;
-using FastReport;
 using Infragistics.Win.Misc;
 using Landaro.License;
 using Landaro.ImportDef;
@@ -36,6 +33,7 @@ using Infragistics.Win.UltraWinGanttView;
 using System.Timers;
 using System.Net.Mail;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form

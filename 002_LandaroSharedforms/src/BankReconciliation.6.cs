@@ -2,7 +2,7 @@ using Landaro.DAL;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.Functions;
 using Landaro.ImportDef.Forms;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
@@ -14,7 +14,6 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
-using Z.BulkOperations;
 using Landaro.Utilities.Log;
 using Landaro.DAL.Year_ClassLibrary;
 using System;
@@ -386,7 +385,7 @@ namespace Landaro.Shared_forms
                         // The message says OK, but the buttons are Yes/No; only Yes opens the log.
                         if (LandaroMessageBox.Show("Ikke alle linjer blev importeret. Klik OK for at se log fil.", "Fejl i import", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == System.Windows.Forms.DialogResult.Yes)
                         {
-                            string filename = Landaro.Functions.GlobalCacheMenu.Instance._appPath + @"log\" + wf_name + @"\" + log_wf_name + ".txt";
+                            string filename = MenuToolLib.GlobalCacheMenu.Instance._appPath + @"log\" + wf_name + @"\" + log_wf_name + ".txt";
                             Process.Start("notepad.exe", filename);
 
                         }

@@ -28,6 +28,7 @@ using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinSchedule;
 using System.Xml.Schema;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Parameters;

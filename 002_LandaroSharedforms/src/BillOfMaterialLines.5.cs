@@ -23,7 +23,7 @@ using static Landaro.Utilities.Enities.user_setting_value_class;
 
 using static Landaro.Shared_forms.Email_Control;
 using static Landaro.Utilities.ImportOrderTools;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System.Security.Policy;
 
 namespace Landaro.Shared_forms

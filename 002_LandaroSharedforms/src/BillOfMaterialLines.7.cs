@@ -14,7 +14,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Functions;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Parameters;
 
 namespace Landaro.Shared_forms

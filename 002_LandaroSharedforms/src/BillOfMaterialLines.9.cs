@@ -1,6 +1,6 @@
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using System.Windows.Forms;
 
 namespace Landaro.Shared_forms

@@ -12,8 +12,8 @@ using Landaro.Parameters;
 
 
 using Landaro.Functions;
-using Landaro.Utilities.Enities.inven_class;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.ProductEnities;
 using PostingAnnex = Landaro.Utilities.PostingAnnex;
 
 

@@ -16,7 +16,7 @@ using PurchLine_TMP = Landaro.Utilities.EF.PurchLine_TMP;
 using GlobalMessageBox = Landaro.Shared_forms.frm_GlobalMessageBox;
 using static Landaro.Utilities.EF.async.ASYNCModel;
 using static Landaro.Utilities.EF.SELECT.SELECTModel;
-using Landaro.Utilities.PostingAnnex;
+using static Landaro.Utilities.PostingAnnex;
 using Landaro.DAL;
 using ToolLib;
 using static Landaro.DAL.DBPurchFunc;

@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Utilities;
-using Landaro.Utilities.AutoBookEntities;
+using static Landaro.Utilities.AutoBookEntities;
 using System;
 using System.Collections.Generic;
 using System.Data;

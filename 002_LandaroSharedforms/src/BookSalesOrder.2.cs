@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.DAL;
-using Landaro.Utilities.AutoBookEntities;
+using static Landaro.Utilities.AutoBookEntities;
 using Landaro.Utilities.EF;
 
 namespace Landaro.Shared_forms

@@ -3,9 +3,9 @@ using System.Linq;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.debtor_transactions;
-using Landaro.Utilities.Enities.finance_transactions;
-using Landaro.Utilities.Enities.system_kladde_sales;
+using static Landaro.Utilities.Enities.debtor_transactions;
+using static Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.system_kladde_sales;
 using Landaro.Utilities.EF;
 using System.Collections.Generic;
 

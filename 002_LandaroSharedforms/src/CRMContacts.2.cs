@@ -21,9 +21,7 @@ using GlobalFormLib;
 using Landaro.Functions;
 using Landaro.MailService;
 using Landaro.Reports;
-using FastReport;
 using Landaro.Parameters;
-using Z.BulkOperations;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities.EF;
 

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using Landaro.Utilities.EF;
 using System.Linq;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public class CRMContactsMini : Form

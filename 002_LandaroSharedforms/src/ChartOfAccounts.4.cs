@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.finance_transactions;
 
 namespace Landaro.Shared_forms
 {

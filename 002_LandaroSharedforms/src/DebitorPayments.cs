@@ -19,6 +19,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class DebitorPayments : Form

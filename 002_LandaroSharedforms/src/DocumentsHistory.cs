@@ -21,6 +21,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Diagnostics;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class DocumentsHistory : Form

@@ -13,6 +13,7 @@ using GlobalCacheAll;
 using GlobalFormLib;
 using ToolLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class FinansTaxOther : System.Windows.Forms.Form

@@ -9,7 +9,7 @@ using Landaro.Parameters;
 using TouchKeyBoard;
 using Landaro.Reports;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.PosEntities;
+using static Landaro.Utilities.PosEntities;
 
 namespace Landaro.Shared_forms
 {

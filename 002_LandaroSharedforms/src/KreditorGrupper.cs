@@ -13,6 +13,7 @@ using Landaro.Utilities.Loader;
 using BindingSource = System.Windows.Forms.BindingSource;
 using Infragistics.Shared;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class KreditorGrupper : Form

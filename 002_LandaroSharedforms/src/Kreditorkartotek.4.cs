@@ -8,7 +8,7 @@ using Landaro.Functions;
 using Landaro.DAL;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.creditor_transactions;
+using static Landaro.Utilities.Enities.creditor_transactions;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 

@@ -16,12 +16,11 @@ using Landaro.Utilities.Helpers;
 using Landaro.DAL;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.creditor_transactions;
+using static Landaro.Utilities.Enities.creditor_transactions;
 using Landaro.Functions.procedures;
 using Landaro.Functions.prompt;
 using StartConsole;
 using ToolLib;
-using FastReport;
 using static Landaro.DAL.DataTableService;
 using GlobalCacheAll;
 

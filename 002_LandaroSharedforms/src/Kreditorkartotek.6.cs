@@ -12,6 +12,7 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using ToolLib;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.creditor_transactions;
+using static Landaro.Utilities.Enities.creditor_transactions;
 using Infragistics.Win.UltraWinGrid;
 using landaro_functions = Landaro.ThirdParty.landaro_functions;
 using landaro_functions_W = Landaro.ThirdParty.landaro_functions_W;

@@ -41,6 +41,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Shared;
 using _folder = Landaro.Parameters.folder;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form

@@ -263,7 +263,7 @@ namespace Landaro.Shared_forms
                                                 // This path must match where create_log_file wrote
                                                 // the file: the app path, "log\\", the folder, the
                                                 // name and ".txt".
-                                                string fileloag = (Landaro.Functions.GlobalCacheMenu.Instance._appPath + "log\\" + logFolderMasse + "\\" + LogFilenameMasse + ".txt");
+                                                string fileloag = (MenuToolLib.GlobalCacheMenu.Instance._appPath + "log\\" + logFolderMasse + "\\" + LogFilenameMasse + ".txt");
                                                 System.Diagnostics.Process.Start("notepad.exe", fileloag);
                                             }
                                         }

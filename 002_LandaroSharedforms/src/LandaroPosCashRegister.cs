@@ -13,6 +13,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using static Landaro.DAL.DBPosFunc;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class LandaroPosCashRegister : Form

@@ -19,7 +19,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 using GlobalFormLib;
 using Landaro.Utilities;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.ImportDef;
@@ -28,7 +28,6 @@ using Landaro.ThirdParty;
 using Landaro.Parameters;
 using Landaro.EDI;
 
-using Z.BulkOperations;
 
 namespace Landaro.Shared_forms
 {

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraMessageBox;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Parameters;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class LandaroPosSale2 : Form

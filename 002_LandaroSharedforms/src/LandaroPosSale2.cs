@@ -6,6 +6,8 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class LandaroPosSale2 : Form

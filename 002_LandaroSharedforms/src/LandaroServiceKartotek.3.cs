@@ -1,6 +1,6 @@
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;

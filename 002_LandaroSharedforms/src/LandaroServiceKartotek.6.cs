@@ -6,7 +6,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.CurrentUser;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.ServiceOrder;

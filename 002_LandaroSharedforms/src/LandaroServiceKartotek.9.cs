@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinSchedule;
 using Newtonsoft.Json;
-using FastReport;
 using DataTable = System.Data.DataTable;
 
 namespace Landaro.Shared_forms {

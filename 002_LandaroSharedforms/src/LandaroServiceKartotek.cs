@@ -22,19 +22,20 @@ using GlobalCacheAll;
 using LicensLib;
 using Landaro;
 using Landaro.DAL;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.ThirdParty;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
 
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 
 using Newtonsoft.Json;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class LandaroServiceKartotek : Form

@@ -7,6 +7,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using LicensLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class LicenseAboInfo : Form

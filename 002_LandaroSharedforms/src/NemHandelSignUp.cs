@@ -7,6 +7,7 @@ using LicensLib;
 using System;
 using System.Linq;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class NemHandelSignUp : System.Windows.Forms.Form

@@ -4,7 +4,6 @@ using Landaro.Functions.Licens_tools;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using GlobalCacheAll.GlobalCache.Caches;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

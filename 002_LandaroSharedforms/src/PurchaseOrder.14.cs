@@ -19,9 +19,9 @@ using Landaro.DAL;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using static Landaro.Utilities.Enities.PurchaseOrderEnities;
 using Landaro.Utilities.Enities.SupplierUnitEnities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 
 namespace Landaro.Shared_forms
 {

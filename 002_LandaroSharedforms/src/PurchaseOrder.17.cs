@@ -16,10 +16,10 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Shared_forms;
 using Landaro.DAL;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Reports;
 using Infragistics.Win.UltraWinEditors;
-using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using static Landaro.Utilities.Enities.PurchaseOrderEnities;
 using Landaro.Utilities.Enities;
 
 namespace Landaro.Shared_forms 

@@ -25,7 +25,6 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinGanttView;
 using Infragistics.Win.Misc;
 using System.Collections;
-using WinFormHtmlEditor;
 using System.Net.Mail;
 using Landaro.Reports;
 

@@ -17,7 +17,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using static Landaro.Utilities.Enities.PurchaseOrderEnities;
 using Infragistics.Win;
 
 namespace Landaro.Shared_forms

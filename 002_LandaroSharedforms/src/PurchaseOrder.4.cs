@@ -6,7 +6,6 @@ using Landaro.Parameters;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
-using Z.BulkOperations;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinToolbars;

@@ -11,14 +11,14 @@ using Landaro.Utilities.EF;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinListView;
-using Landaro.Utilities.ProductEnities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 
 using Landaro41.EssentialsLayer;
 using Landaro.Parameters;
 using Landaro.Translation;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ListConverter;
+using static Landaro.Utilities.ListConverter;
 
 namespace Landaro.Shared_forms
 {

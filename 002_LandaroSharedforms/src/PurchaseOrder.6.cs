@@ -27,7 +27,6 @@ using Landaro.ThirdParty.ContextMenus;
 using System.IO.Packaging;
 using Landaro.MailService;
 
-using GemBox.Spreadsheet;
 using Landaro.EDI;
 using Newtonsoft.Json;
 using JsonSerializer = Newtonsoft.Json.JsonSerializer;

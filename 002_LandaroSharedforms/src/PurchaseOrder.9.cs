@@ -10,16 +10,14 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
 
 using Landaro.Functions;
-using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using static Landaro.Utilities.Enities.PurchaseOrderEnities;
 using Landaro.DAL.BLL;
 using Landaro.Utilities.DTO.PurchaseOrderDTO;
 using Landaro.Utilities;
 using Landaro.DAL.Models;
 using GlobalCacheAll;
-using GemBox.Spreadsheet;
 using Landaro.Reports.Models;
 using Landaro.Reports;
-using FastReport;
 using Landaro.Functions.LandaroGrid;
 using Landaro.Functions.RegisteryShotCuts;
 using Landaro.Forms;

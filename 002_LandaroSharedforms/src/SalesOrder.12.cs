@@ -24,7 +24,6 @@ using Landaro.Reports;
 using Landaro.Shared_forms;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Z.BulkOperations;
 using ToolLib;
 using System.Xml.Linq;
 using Newtonsoft.Json;

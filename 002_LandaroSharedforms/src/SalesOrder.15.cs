@@ -13,9 +13,9 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Documents.Excel;
 
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
-using Landaro.Utilities.Enities.mps_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.DAL;
 using Landaro.Functions;
 

@@ -1,7 +1,7 @@
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.ProductEnities;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq; 
 using Infragistics.Win;

@@ -23,6 +23,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : Form

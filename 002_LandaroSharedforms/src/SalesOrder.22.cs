@@ -17,7 +17,6 @@ using Infragistics.Win.UltraWinTabControl;
 
 using Infragistics.Win;
 
-using FastReport;
 
 using Newtonsoft.Json;
 
@@ -25,7 +24,7 @@ using LicensLib;
 
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Parameters;
 using Landaro.Reports;
 

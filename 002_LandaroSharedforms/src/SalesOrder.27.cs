@@ -11,12 +11,11 @@ namespace Landaro.Shared_forms
     using Landaro.Reports;
     using Landaro.Utilities;
     using Landaro.Utilities.Enities;
-    using Landaro.Utilities.inven_transaction;
+    using static Landaro.Utilities.inven_transaction;
     using Landaro.Utilities.Loader;
     using LandaroLabelPrint;
     using CommonControlsLib;
     using DM.SubStructs.Touchscreen;
-    using GemBox.Spreadsheet;
     using HessDatNormalOrdre;
     using Infragistics.Documents.Excel;
     using Infragistics.Win;
@@ -30,7 +29,6 @@ namespace Landaro.Shared_forms
     using Infragistics.Win.UltraWinTree.Search;
     using JunctExport;
     using LicensLib;
-    using Microsoft.Extensions.Configuration;
     using Newtonsoft.Json;
     using salesorderLandaro.vars;
     using System;

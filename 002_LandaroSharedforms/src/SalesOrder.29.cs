@@ -1,9 +1,9 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
 using System;

@@ -10,9 +10,9 @@ using Infragistics.Shared;
 using Landaro.DAL;
 using Landaro.Utilities.EF;
 using Landaro.Functions;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using System.Collections.Generic;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Utilities.Loader;
 
 namespace Landaro.Shared_forms

@@ -10,7 +10,7 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using static Landaro.Utilities.LicenseUtils;
 using static Landaro.Utilities.tools;
 

@@ -21,9 +21,9 @@ using Landaro.Functions;
 using Landaro.DAL;
 using static Landaro.Functions.DatagridFunc;
 
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Landaro.Utilities.Enities.sales_state_class;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Utilities.Enities.ans_pos_state_class;
 
 namespace Landaro.Shared_forms

@@ -18,6 +18,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : System.Windows.Forms.Form

@@ -25,6 +25,7 @@ using System.Linq.Expressions;
 using System.Data.Entity;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.ScheduleEntities;
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public class ServiceCharging : Form

@@ -11,7 +11,6 @@ using Landaro.Parameters;
 using Landaro.Functions;
 using GlobalFormLib;
 using Infragistics.Win.UltraWinGrid;
-using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinTabControl;
@@ -20,17 +19,14 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Landaro.Reports;
 using Infragistics.Win.UltraWinSchedule;
-using FastReport.Data;
-using Z.BulkOperations;
 using Landaro.EDI;
 using Newtonsoft.Json.Linq;
 using Landaro.DAL.edi;
 using ToolLib.TableDefinitions;
 using ToolLib.Configuration;
 using Landaro.ImportDef;
-using FastReport;
 using System.Xml.Serialization;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Shared_forms.edi;
 
 namespace Landaro.Shared_forms

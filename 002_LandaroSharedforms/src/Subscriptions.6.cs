@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinExplorerBar;

@@ -199,7 +199,7 @@ namespace Landaro.Shared_forms
 
             // The menu cache takes its application path from GlobalCache. This has to happen
             // before CreateTab builds the ribbon tab for this form.
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             // This sets LanguagePriFix on the shared GlobalCache instance, so the change reaches
             // every other form that reads the cache, not just this one.
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";

@@ -14,6 +14,7 @@ using Landaro.Functions;
 using Landaro.DAL;
 using GlobalCacheAll;
 using ToolLib;
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     /// <summary>

@@ -13,7 +13,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.InventoryEntities;
+using static Landaro.Utilities.InventoryEntities;
 
 namespace Landaro.Shared_forms
 {

@@ -19,7 +19,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
-using Z.BulkOperations;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Landaro.Functions;
 using Landaro.Reports;

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Parameters;
 using Landaro.Utilities.Loader;
 using Landaro.DAL;

@@ -1,11 +1,11 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.ImportDef.common;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.WorkOrder;
 using GlobalFormLib;
 using Infragistics.Win.UltraWinGrid;

@@ -127,7 +127,7 @@ namespace Landaro.Shared_forms
                 Product_assistant = new Landaro.Functions.TypeAssistant(600);
                 Product_assistant.Idled += Product_assistant_Idled;
             }
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
 
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
 

@@ -4,7 +4,7 @@ using Landaro.Parameters;
 using Landaro.Shared_forms.WorkOrder;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System;
 using System.Collections.Generic;
 using System.Data;

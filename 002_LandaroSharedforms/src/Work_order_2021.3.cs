@@ -1,3 +1,4 @@
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     using Infragistics.Win.UltraWinGrid;
@@ -14,11 +15,8 @@ namespace Landaro.Shared_forms
     using Landaro.Functions;
     using Landaro.Utilities.EF;
     using Landaro.DAL;
-    using GemBox.Spreadsheet;
-    using Z.EntityFramework.Extensions;
     using Landaro.Utilities.Loader;
     using Newtonsoft.Json;
-    using GemBox.Spreadsheet.Charts;
     using Landaro.Parameters;
     using Infragistics.Win.UltraWinTabControl;
     using Landaro.DAL.EF;

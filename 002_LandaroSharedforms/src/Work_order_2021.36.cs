@@ -8,7 +8,7 @@ using Landaro.Functions;
 using Landaro.Functions.Search;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Landaro.Reports;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Utilities.EF;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinPrintPreviewDialog;

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using Landaro.DAL;
 using Landaro.Functions;
 using System.Data;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using System.Linq;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Documents.Excel;

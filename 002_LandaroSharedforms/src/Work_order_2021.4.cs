@@ -11,7 +11,7 @@ using System.Xml.Linq;
 using Landaro.DAL;
 using Landaro.EDI._3party;
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
@@ -26,7 +26,6 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Win32;
-using Z.BulkOperations;
 using Landaro.Utilities.Loader;
 
 

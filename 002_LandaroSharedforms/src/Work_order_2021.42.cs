@@ -5,10 +5,9 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.Enities.dbLinq_customer_tables;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Method_call_back;
 using Landaro.Utilities.model;
-using FastReport;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
@@ -22,7 +21,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
-using Z.EntityFramework.Extensions;
 using Member = Infragistics.Win.UltraWinToolbars.Member;
 
 namespace Landaro.Shared_forms

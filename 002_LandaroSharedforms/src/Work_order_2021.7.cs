@@ -18,7 +18,6 @@ using System.Linq;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
-using GemBox.Spreadsheet;
 
 namespace Landaro.Shared_forms
 {

@@ -11,7 +11,7 @@ using Landaro.Utilities.Enities;
 using Landaro.Utilities.Enities.LandaroOrder;
 using Landaro.Utilities.Enities.Freight_clasess;
 using Landaro.Utilities.Enities.Job_order;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.SqlFunc;
 using Landaro.Utilities.XmlSqlss;
 using global::Landaro.Utilities.Enities.Job_order;

@@ -9,7 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinTabControl;
-using WinFormHtmlEditor;
 
 namespace Landaro.Shared_forms
 {

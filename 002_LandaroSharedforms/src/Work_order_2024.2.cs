@@ -1,4 +1,4 @@
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +15,6 @@ using ToolLib;
 using System.Diagnostics.CodeAnalysis;
 using Landaro.Functions;
 using Infragistics.Documents.Excel;
-using GemBox.Spreadsheet;
 using Landaro.ImportDef;
 using Landaro.EDI;
 using GlobalCacheAll;
@@ -130,7 +129,7 @@ namespace Landaro.Shared_forms
             }
 
             //Initialize application path on Function
-            Functions.GlobalCacheMenu.Instance._appPath = GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCache.Instance._appPath;
 
             // Set language til at være english
             GlobalCache.Instance.LanguagePriFix = "GB";

@@ -15,7 +15,7 @@ using Infragistics.Shared;
 using Infragistics.Win.UltraWinGrid;
 using System.Data;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.ThirdParty.Apacta;
 using System.IO;
 using Landaro.ThirdParty.Reeft;

@@ -7,7 +7,7 @@ using Landaro.ThirdParty;
 using Landaro.ThirdParty.Reeft;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Documents.Excel;
 using Infragistics.Shared;
 using Infragistics.Win;

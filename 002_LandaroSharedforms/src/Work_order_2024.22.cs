@@ -1,7 +1,7 @@
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Report_classes;
 using Landaro.Utilities.Struktur30;
@@ -16,7 +16,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Z.BulkOperations;
 
 namespace Landaro.Shared_forms
 {

@@ -4,7 +4,7 @@ using Landaro.LoginInfo;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Landaro.Utilities.Tools;
 using System;
 using System.Collections.Generic;

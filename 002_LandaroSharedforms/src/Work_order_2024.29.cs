@@ -9,7 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 
 using Landaro.DAL;
 

@@ -14,11 +14,10 @@ using Landaro.ThirdParty;
 using Landaro.ImportDef;
 using Landaro.Utilities.Licens;
 using Landaro.Reports;
-using Z.BulkOperations;
 using LandaroEdiEngine;
-using GemBox.Spreadsheet;
 using System.Linq.Expressions;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2024 : Form

@@ -1,14 +1,14 @@
 using Landaro.Functions;
 using Landaro.Functions.mdi_fjernstyring;
 using Landaro.Functions.prompt;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Shared_forms.Globals;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

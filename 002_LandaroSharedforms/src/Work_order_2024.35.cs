@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 using Landaro.DAL;
 using Landaro.Functions;
 using System.Data.Entity;

@@ -4,7 +4,7 @@ using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.ThirdParty.LandaroMobile;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using Infragistics.Win;

@@ -3,7 +3,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

@@ -18,7 +18,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro.DAL.LandaroByTimeV12;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinEditors;

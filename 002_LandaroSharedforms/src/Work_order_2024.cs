@@ -35,6 +35,7 @@ using Infragistics.Win.UltraWinToolTip;
 #pragma warning disable MA0211 // String comparison method should specify an explicit StringComparison
 #pragma warning disable MA0243 // Incorrect hash value
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     /// <summary>

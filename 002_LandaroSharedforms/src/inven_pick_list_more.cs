@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.mps_class;
 using Landaro.Utilities.Loader;
 using Infragistics.Win;
 using Infragistics.Win.Layout;

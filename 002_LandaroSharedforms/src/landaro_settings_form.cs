@@ -2,7 +2,6 @@ using Landaro.ImportDef.Controller;
 using Landaro.ImportDef.Controller.Inter;
 using Landaro.ImportDef.Controller.Read;
 using Landaro.Utilities.External.PostAdress;
-using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
@@ -10,7 +9,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
-using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
@@ -19,7 +17,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WinFormHtmlEditor;
 
 namespace Landaro.Shared_forms
 {
@@ -72,7 +69,7 @@ namespace Landaro.Shared_forms
                 ultraExplorerBarLeft.Groups[9].Visible = false;
             }
 
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
             Landaro.Functions.MenuClass.CreateTab(Name, ultraToolbarsManager1);
         }

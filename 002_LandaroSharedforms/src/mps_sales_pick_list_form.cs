@@ -1,6 +1,6 @@
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.mps_class;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System;

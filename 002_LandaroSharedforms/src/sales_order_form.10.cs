@@ -9,7 +9,7 @@ using Landaro.Reports;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Parameters;
-using Landaro.Utilities.AutoBookEntities;
+using static Landaro.Utilities.AutoBookEntities;
 using Landaro.Utilities.EF;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -1,11 +1,11 @@
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Shared_Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities.LogMovements;
 using Infragistics.Documents.Excel;

@@ -11,9 +11,9 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.UctlGlobal;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using InventFunc = Landaro.Functions.InventoryFunctions;
 using Landaro.Functions;
 

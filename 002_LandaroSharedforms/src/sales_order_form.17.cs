@@ -1,10 +1,10 @@
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities.commondata_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Enities.sales_order_class;
 using Landaro.Utilities.general_data;
 using Landaro.Utilities.Reportdata;

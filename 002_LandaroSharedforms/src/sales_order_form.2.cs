@@ -25,6 +25,7 @@ using static Landaro.Parameters.ParameterList;
 using static Landaro.Utilities.Enities.EnumList;
 using static GlobalCacheAll.GlobalCache;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class sales_order_form : Form

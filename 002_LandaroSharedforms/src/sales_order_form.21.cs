@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 
 using Landaro.Utilities;
-using Landaro.Utilities.ProductEnities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.Enities.sales_line_class;
 
 namespace Landaro.Shared_forms
 {

@@ -26,12 +26,10 @@ using Landaro.Reports;
 
 using Landaro.Parameters;
 
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
-using Z.BulkOperations;
-using Microsoft.Extensions.Configuration;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -55,7 +53,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using Landaro_forms.Landaro_forms._CRM_Servicedesk._Faktura;
-using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 
 using Infragistics.Shared;

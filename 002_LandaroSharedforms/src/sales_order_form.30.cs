@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Infragistics.Win;
-using Z.BulkOperations;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinEditors;

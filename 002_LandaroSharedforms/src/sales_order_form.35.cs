@@ -10,7 +10,7 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Utilities.Enities;
 using System.Reflection;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Infragistics.Win.UltraWinGrid;
 
 

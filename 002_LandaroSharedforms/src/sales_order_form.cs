@@ -1,12 +1,11 @@
 using Landaro.EDI;
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.FastReport;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using GemBox.Spreadsheet;
 using GlobalCacheAll;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
@@ -30,6 +29,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms {
     public partial class sales_order_form : Form {
         private int formType;

@@ -3,7 +3,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using infra = Infragistics.Win;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinMaskedEdit;

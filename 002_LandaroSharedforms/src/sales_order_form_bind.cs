@@ -1,4 +1,3 @@
-using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;

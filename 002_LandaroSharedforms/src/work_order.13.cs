@@ -23,7 +23,6 @@ namespace Landaro.Shared_forms {
     using Infragistics.Win.UltraWinGrid;
     using LicensLib;
     using ToolLib;
-    using Z.BulkOperations;
 
     #endregion
 

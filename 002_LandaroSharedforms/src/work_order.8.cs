@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Linq;
 using System.Runtime.InteropServices;
-using Z.BulkOperations;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using ToolLib;
@@ -23,6 +22,7 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class work_order : Form

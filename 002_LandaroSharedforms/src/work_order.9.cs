@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.inven_jour_entries;
+using static Landaro.Utilities.Enities.inven_jour_entries;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win.UltraWinGrid;
 using System;
@@ -13,6 +13,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class work_order : Form

@@ -4,16 +4,14 @@ using Landaro.DAL;
 using Landaro.EDI.NemHandel;
 using Landaro.EDI.NemHandel.GenerateXML;
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.ThirdParty;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using FastReport;
 using GlobalCacheAll;
-using GlobalCacheAll.CompanyProfile;
 using GlobalFormLib;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
@@ -26,8 +24,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using SplashScreen;
 using ToolLib;
-using WinFormHtmlEditor;
-using Z.BulkOperations;
 using DatesClass = ToolLib.DatesClass;
 using system_work_order_status = Landaro.BusinessLogic.Entities.system_work_order_status;
 
@@ -57,6 +53,7 @@ using Landaro.EDI.NemHandel.NemoBizModel;
 using Landaro.DAL.EFCore.Bulk;
 using Landaro.Functions.DAL;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form

@@ -15,7 +15,6 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Reports;
-using FastReport;
 
 namespace Landaro.Shared_forms
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_jour_entries;
+using static Landaro.Utilities.Enities.inven_jour_entries;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
 

@@ -8,7 +8,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Utilities.Enities;
-using Landaro.Mailservice;
+using Landaro.MailService;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -32,7 +32,6 @@ using Microsoft.Win32;
     using System.Net.Mail;
     using System.Net.Mime;
 
-    using Z.BulkOperations;
 
 
 

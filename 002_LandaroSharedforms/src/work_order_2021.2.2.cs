@@ -15,7 +15,6 @@ using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities.WarehouseEnities;
 using Landaro.Utilities.Interfaces;
 using Landaro.Utilities.Products;
-using FastReport;
 using GlobalCacheAll;
 using GlobalFormLib;
 using Infragistics.Win;
@@ -27,13 +26,13 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinToolbars;
 using LicensLib;
 using ToolLib;
-using Z.BulkOperations;
 using Landaro.Utilities.EF.Models;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.Inventory;
 using Infragistics.Documents.Excel;
 using Landaro.Functions.Classes_Functions;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
 	public partial class work_order_2021 : Form

@@ -20,7 +20,6 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinScrollBar;
 using SplashScreen;
-using Z.BulkOperations;
 
 namespace Landaro.Shared_forms {
     public partial class work_order_2021 : Form {

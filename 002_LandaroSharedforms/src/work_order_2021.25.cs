@@ -10,7 +10,7 @@ using GlobalFormLib;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.DalMethods;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Infragistics.Win.UltraWinGanttView;
 using Infragistics.Win.UltraWinTabControl;
 

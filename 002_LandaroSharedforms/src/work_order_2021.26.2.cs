@@ -4,7 +4,7 @@ namespace Landaro.Shared_forms
 
     using Landaro.DAL;
     using Landaro.Functions;
-    using Landaro.Mailservice;
+    using Landaro.MailService;
     using Landaro.Reports;
     using Landaro.ThirdParty;
     using Landaro.Utilities;
@@ -19,7 +19,6 @@ namespace Landaro.Shared_forms
     using System.Linq;
     using System.Windows.Forms;
     using ToolLib;
-    using Z.BulkOperations;
 
     #endregion
 

@@ -24,9 +24,7 @@ global using System.Data.SqlClient;
 global using System.Data.OleDb;
 global using System.Runtime.InteropServices;
 
-global using FastReport;
 
-global using FastReport.Data;
 
 global using System.Threading.Tasks;
 

@@ -17,6 +17,7 @@ using ToolLib;
 using static Landaro.Shared_forms.GlobalForms;
 using static Landaro.Utilities.Log_files;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2021 : Form

@@ -187,7 +187,7 @@ namespace Landaro.Shared_forms
             band.Columns["Subtotal"].Hidden = false;
             band.Columns["Subtotal"].CellAppearance.TextHAlign = HAlign.Center;
             band.Columns["Subtotal"].Format = "###,###,###,##0.00";
-            band.Columns["Subtotal"].FormatInfo = Functions.tools.NumberFormat(true);
+            band.Columns["Subtotal"].FormatInfo = Utilities.tools.NumberFormat(true);
 
             visiblepos += 1;
             band.Columns["Locked"].Header.Caption = "Låst";

@@ -26,9 +26,9 @@ using Landaro.Parameters;
 using Landaro.BusinessLogic;
 using Landaro.Utilities.Print;
 using Landaro.Utilities.Sharepoint;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 using GlobalFormLib;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System.Data.SqlClient;
 using Landaro.Utilities.Archive.Read;
 

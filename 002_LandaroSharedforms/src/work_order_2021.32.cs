@@ -9,7 +9,6 @@ using System.Drawing;
 using ToolLib;
 using LicensLib;
 using GlobalFormLib;
-using WinFormHtmlEditor;
 
 using Landaro.Utilities;
 using Landaro.Utilities.EF;

@@ -22,12 +22,11 @@ using Landaro.ProductDataAccess.MSSQL2005DAL;
 using Landaro.ProductDataAccess;
 using static Landaro.CodeCommon.common_class;
 using static Landaro.Data.className.common_class;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.purch_class;
 using Landaro.Utilities.Enities.invoice_class;
 using Landaro.Report;
-using Landaro.Reports.Reports;
-using FastReport;
+using static Landaro.Reports.Reports;
 using System.Data.SqlClient;
 
 

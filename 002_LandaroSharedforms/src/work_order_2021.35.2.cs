@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Landaro.Utilities.EDOC.Documents;
 using System.Data.Entity.Infrastructure;
 using Landaro.Utilities.EDOC;
-using Z.EntityFramework.Plus;
 using SplashScreen;
 using Landaro.DAL;
 using static Landaro.Functions.cash_seller_names_colors;

@@ -33,7 +33,7 @@ using static Landaro.Functions.GenFunctions;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.Properties;
 using Landaro.Utilities.Class_files;
 using static Landaro.EDI.EDI_Functions;

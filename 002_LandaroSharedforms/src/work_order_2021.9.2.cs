@@ -13,7 +13,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Parameters;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.BusinessLogic;
 using Landaro.BusinessLogic.WBLLogicLayer;
 using Landaro.Shared_forms.debitor_nr_2023;

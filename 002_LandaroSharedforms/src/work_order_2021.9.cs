@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinGrid;

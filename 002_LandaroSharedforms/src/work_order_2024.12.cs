@@ -1,7 +1,7 @@
 using Landaro.shared.Complete.ean_name;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
@@ -18,13 +18,11 @@ using Landaro.Functions;
 using Landaro.Functions.StockCount;
 using Landaro.Shared;
 using Landaro.DAL;
-using Landaro.DAL.tools;
 
 using F = Landaro.Functions.F;
 using Landaro.Functions.barcode;
 
 using GlobalCacheAll;
-using Z.BulkOperations;
 
 using ImportData.calculated_work_hours;
 using ImportDef;

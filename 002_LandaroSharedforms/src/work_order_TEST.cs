@@ -21,6 +21,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms
 {
     public class work_order_TEST : System.Windows.Forms.Form

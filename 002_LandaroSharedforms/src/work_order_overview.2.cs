@@ -1,7 +1,7 @@
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.UltraWinEditors;

@@ -1,6 +1,5 @@
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
-using GemBox.Spreadsheet;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

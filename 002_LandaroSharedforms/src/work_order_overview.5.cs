@@ -6,7 +6,7 @@ using System.Timers;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Microsoft.Win32;

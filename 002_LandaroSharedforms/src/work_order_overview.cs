@@ -20,11 +20,12 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ToolLib;
-using Z.BulkOperations;
 using Landaro.Utilities.EF;
 using GlobalFormLib;
 using System.Data.Entity;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {
     public partial class work_order_overview : Form

@@ -4,11 +4,9 @@ using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Text.Json.Nodes;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Parameters;
@@ -349,7 +347,7 @@ namespace Landaro.ThirdParty
                             {
                                 // This path must match the folder layout used by create_log_file
                                 // for the module and file name, or Notepad opens a missing file.
-                                string path = Landaro.Functions.GlobalCacheMenu.Instance._appPath + @"log\" + module + @"\" + file_name + ".txt";
+                                string path = MenuToolLib.GlobalCacheMenu.Instance._appPath + @"log\" + module + @"\" + file_name + ".txt";
                                 System.Diagnostics.Process.Start("notepad.exe", path);
                             }
 

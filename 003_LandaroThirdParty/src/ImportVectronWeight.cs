@@ -16,6 +16,7 @@ using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.Parameters;
 using GlobalCacheAll;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty
 {
     public partial class ImportVectronWeight : Form

@@ -23,6 +23,7 @@ using Landaro.ImportDef;
 using Newtonsoft.Json.Linq;
 using Landaro.Parameters;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty
 {
     public partial class PurchaseImportCheck : Form

@@ -2,7 +2,7 @@ namespace Landaro.Bank
 {
     #region Imports
 
-    using LandaroDAL;
+    using Landaro.DAL;
     using Landaro.Functions;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinEditors;

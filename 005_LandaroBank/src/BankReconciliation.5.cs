@@ -18,17 +18,16 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Excel;
-using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Z.EntityFramework.Plus;
 using Landaro.Utilities.Loader;
 using Landaro.DAL;
 using Landaro.Functions;
 using Excel;
 using System.Data.Entity;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Bank
 {
     public partial class BankReconciliation : Form

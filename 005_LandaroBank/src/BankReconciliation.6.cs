@@ -20,6 +20,7 @@ using Landaro.Functions;
 using Landaro.ImportDef.Forms;
 using static Landaro.Parameters.finance_settings;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Bank
 {
     using DAL;

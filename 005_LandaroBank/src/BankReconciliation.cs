@@ -6,7 +6,6 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using GemBox.Spreadsheet;
 using GlobalCacheAll;
 using Infragistics.Shared;
 using Infragistics.Win;
@@ -211,7 +210,7 @@ namespace Landaro.Bank
         {
             this.InitializeComponent();
             StyleLayout.InitializeControlsLayout(this.Controls);
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
         }
 

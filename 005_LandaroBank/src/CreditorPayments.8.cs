@@ -7,7 +7,6 @@ using System.IO;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
-using GemBox.Spreadsheet;
 
 namespace Landaro.Bank
 {

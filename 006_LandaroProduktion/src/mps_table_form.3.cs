@@ -7,7 +7,7 @@ using Landaro.Utilities;
 using MenuToolLib;
 using ToolLib;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.mps_class;
 using Infragistics.Win.UltraWinExplorerBar;
 
 namespace Landaro.Produktion

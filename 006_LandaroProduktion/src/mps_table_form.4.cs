@@ -21,7 +21,7 @@ using SplashScreen;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;

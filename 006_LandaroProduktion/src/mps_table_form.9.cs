@@ -9,9 +9,9 @@ namespace Landaro.Produktion
     using System.Windows.Forms;
     using Landaro.DAL;
     using Landaro.Utilities;
-    using Landaro.Utilities.Enities.mps_class;
+    using static Landaro.Utilities.Enities.mps_class;
     using Landaro.Utilities.Enities.tables_class;
-    using Landaro.Utilities.inven_transaction;
+    using static Landaro.Utilities.inven_transaction;
     using Landaro.Functions;
     using Landaro.Parameters;
     using Infragistics.Win;
@@ -19,7 +19,7 @@ namespace Landaro.Produktion
     using Infragistics.Win.UltraWinGrid;
     using Landaro.Utilities.Enities.users;
     using SplashScreen;
-    using Landaro.Utilities.Enities.tax_code_class;
+    using static Landaro.Utilities.Enities.tax_code_class;
 
     #endregion
 

@@ -10,8 +10,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 
-using FastReport;
-using FastReport.Data;
 
 namespace Landaro.Kob {
     public partial class BuyOrderNew : Form {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Parameters;

@@ -1,5 +1,5 @@
 using Landaro.BusinessLogic;
-using Functions;
+using Landaro.Functions;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;

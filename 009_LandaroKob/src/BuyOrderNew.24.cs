@@ -11,7 +11,7 @@ using Landaro.DAL;
 using Landaro.BusinessLogic;
 using MenuToolLib;
 using FM = Landaro.DAL.frmMenu;
-using GlobalCache;
+using GlobalCacheAll;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Appearance = Infragistics.Win.Appearance;

@@ -7,7 +7,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.MailService;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

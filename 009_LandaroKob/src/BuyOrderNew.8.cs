@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Landaro.BusinessLogic;
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Functions.Tools;
+using static Landaro.Functions.Tools;
 using Landaro.Parameters;
 using Landaro.Properties;
 using Landaro.ThirdParty;

@@ -18,7 +18,7 @@ using System.Net.Mail;
 using Landaro.Functions;
 using Landaro.Reports;
 using ToolLib;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using System.Drawing.Imaging;
 
 namespace Landaro.Kob

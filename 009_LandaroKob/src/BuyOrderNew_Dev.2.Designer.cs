@@ -7,11 +7,11 @@ using System.Data.SqlClient;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Parameters;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.Kob.Includes;
 
-using GlobalCache;
+using GlobalCacheAll;
 
 using UltraWinGrid = Infragistics.Win.UltraWinGrid;
 

@@ -2,7 +2,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.Landaro.ThirdParty;
 using Landaro.Utilities;

@@ -6,7 +6,6 @@ namespace Landaro.Kob
     using Landaro.Reports;
     using Landaro.ThirdParty;
     using Landaro.Utilities;
-    using FastReport;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinGrid;

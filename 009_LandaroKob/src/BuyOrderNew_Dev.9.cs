@@ -6,7 +6,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Utilities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -15,7 +15,6 @@ using Landaro.Parameters;
 using Landaro.User;
 using Landaro.ThirdParty;
 
-using FastReport;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Landaro.Kob

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.PurchaseOrderEnities;
+using static Landaro.Utilities.Enities.PurchaseOrderEnities;
 using LandaroWindows.Forms;
 using LandaroWindows.Functions;
 using Infragistics.Win;

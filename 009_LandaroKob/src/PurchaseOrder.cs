@@ -25,7 +25,6 @@ using GlobalCacheAll;
 using MenuToolLib;
 using System.Net.Mail;
 using Landaro.Functions.Search;
-using FastReport;
 using Infragistics.Win.UltraWinExplorerBar;
 
 namespace Landaro.Kob

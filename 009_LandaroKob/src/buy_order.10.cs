@@ -19,7 +19,7 @@ using global::Landaro.Parameters;
 
 using Landaro.ThirdParty;
 using System.Data.SqlClient;
-using Landaro.Mailservice;
+using Landaro.MailService;
 
 
 namespace Landaro.Kob

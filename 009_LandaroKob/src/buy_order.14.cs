@@ -9,9 +9,6 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Reports;
 
-using FastReport;
-using FastReport.Data;
-using FastReport.Utils;
 
 using Infragistics.Shared;
 using Infragistics.Win;

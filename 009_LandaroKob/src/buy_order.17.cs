@@ -20,7 +20,6 @@ using LandaroDAL = Landaro.DAL;
 using LandaroBL = Landaro.BusinessLogic;
 using LandaroParameters = Landaro.Parameters;
 using ToolLibAll = ToolLib;
-using GlobalCacheAllClass = GlobalCacheAll.GlobalCacheAllClass;
 
 namespace Landaro.Kob
 {

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 
-using FastReport;
 using ReportFunction;
 using Landaro.Functions;
 using Landaro.Parameters;

@@ -9,7 +9,6 @@ using Landaro.ThirdParty;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Landaro.Parameters;
-using FastReport;
 using MenuToolLib;
 using GlobalCacheAll;
 using Infragistics.Win;

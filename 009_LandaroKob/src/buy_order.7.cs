@@ -7,10 +7,9 @@ using Landaro.Functions;
 using Landaro.BusinessLogic;
 using Landaro.Utilities;
 using Landaro.DAL;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.ThirdParty;
 using Landaro.Reports;
-using FastReport;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 

@@ -9,7 +9,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.ThirdParty.Reeft;
 using Landaro.Utilities;
 using Infragistics.Shared;

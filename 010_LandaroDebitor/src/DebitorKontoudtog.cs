@@ -6,11 +6,6 @@ using System.Linq;
 using System.Data;
 using System.Drawing;
 
-using FastReport;
-using FastReport.Export.Html;
-using FastReport.Data;
-using FastReport.Utils;
-using FastReport.Preview;
  
 using SplashScreen;
 using Infragistics.Win.Misc;

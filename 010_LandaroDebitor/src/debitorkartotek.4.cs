@@ -5,7 +5,6 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Salg;
 using ToolLib;
 using Landaro.Service;
-using FastReport;
 using System.Data.SqlClient;
 using Infragistics.Win;
 using System.Linq;
@@ -13,7 +12,7 @@ using Infragistics.Win.UltraWinTabControl;
 using SplashScreen;
 
 using Landaro.Functions;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Utilities;
 
 namespace Landaro.Debitor {

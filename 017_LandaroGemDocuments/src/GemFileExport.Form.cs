@@ -13,7 +13,6 @@ using ToolLib;
 
 using MenuToolLib;
 
-using GemBox.Document;
 
 namespace Landaro.GemDocuments
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Landaro.GemDocuments

@@ -11,7 +11,7 @@ using Landaro.Functions;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Utilities;
 using Infragistics.Shared;
 using Infragistics.Win;

@@ -21,10 +21,9 @@ using Landaro.Functions;
 
 
 using Landaro.Salg;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Reports;
 using Landaro.BusinessLogic;
-using FastReport;
 
 using Landaro.Produktion;
 

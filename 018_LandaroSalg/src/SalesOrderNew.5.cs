@@ -14,11 +14,10 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.EDI;
 using Landaro.Produktion;
-using FastReport;
 using ToolLib;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Mailservice;
+using Landaro.MailService;
 
 // New Order
 namespace Landaro.Salg

@@ -9,7 +9,7 @@ namespace Landaro.Salg
     using Landaro.EDI;
     using Landaro.Functions;
     using Landaro.Functions.Common;
-    using Landaro.Mailservice;
+    using Landaro.MailService;
     using Landaro.Parameters;
     using Landaro.Produktion;
     using Landaro.Utilities;

@@ -10,8 +10,8 @@ using Landaro.Functions;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Reports;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.mps_class;
 using Infragistics.Win.UltraWinExplorerBar;
 using System.Linq;
 

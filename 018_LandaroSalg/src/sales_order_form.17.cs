@@ -25,7 +25,6 @@ using ToolLib;
 
 using GlobalCacheAll;
 using Infragistics.Win.Misc;
-using Z.BulkOperations;
 
 namespace Landaro.Salg
 {

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 //
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.DAL;
 using Landaro.Functions;
 //

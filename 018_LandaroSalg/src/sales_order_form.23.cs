@@ -20,8 +20,6 @@ using Infragistics.Win.UltraWinEditors;
 
 using ToolLib;
 
-using FastReport;
-using FastReport.Data;
 
 using Landaro.DAL;
 using Landaro.Reports;
@@ -30,8 +28,8 @@ using Landaro.Utilities;
 using Landaro.Produktion;
 using Landaro.Utilities.Enities;
 using Landaro.BusinessLogic;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Enities.purchase_head_class;
 using Landaro.Utilities.Enities.purchase_line_class;
 using Landaro.Utilities.Enities.Company_config_class;
@@ -50,7 +48,6 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinExplorerBar;
 
-using Z.BulkOperations;
 
 #endregion
 

@@ -10,8 +10,8 @@ namespace Landaro.Salg
     using Landaro.Functions;
     using Landaro.Utilities;
     using Landaro.DAL;
-    using Landaro.Utilities.Enities.sales_line_class;
-    using Landaro.Utilities.Enities.sales_head_class;
+    using static Landaro.Utilities.Enities.sales_line_class;
+    using static Landaro.Utilities.Enities.sales_head_class;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinListView;

@@ -1,4 +1,3 @@
-using FastReport.Data;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;

@@ -1,5 +1,5 @@
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using System;

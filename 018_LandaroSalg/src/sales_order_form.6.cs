@@ -16,7 +16,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Landaro.Functions;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using com.landaro.oio.implementations;
 using SplashScreen;
 using Landaro.BusinessLogic;

@@ -21,7 +21,6 @@ using Landaro.Functions;
 using Landaro.BusinessLogic;
 
 using Landaro.Produktion;
-using Z.BulkOperations;
 
 namespace Landaro.Salg
 {

@@ -22,8 +22,8 @@ using Infragistics.Win;
 
 using GlobalCacheAll;
 
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 
 namespace Landaro.Salg
 {

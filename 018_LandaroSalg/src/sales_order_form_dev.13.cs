@@ -9,7 +9,7 @@ using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Salg.Export;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.DAL.DataSetReports;
 
 namespace Landaro.Salg

@@ -5,7 +5,6 @@ using Landaro.BusinessLogic;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Utilities;
-using FastReport;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -7,15 +7,14 @@ using Landaro.Utilities.Enities.order_class;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Infragistics.Win;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using ToolLib;
 using Landaro.Utilities.Enities;
-using Z.BulkOperations;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.mps_class;
 using System.ComponentModel;
 using Landaro.Parameters;
 

@@ -19,8 +19,8 @@ using Landaro.Parameters;
 using Landaro.DAL.Entities.General_entities;
 using ToolLib;
 
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 
 namespace Landaro.Salg
 {

@@ -11,8 +11,8 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.db;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Produktion;
 
 using SplashScreen;
@@ -35,7 +35,7 @@ using Landaro.Reports.Prints;
 
 using Landaro.Parameters.sales_settings_func;
 using Landaro.BusinessLogic;
-using GlobalCache;
+using GlobalCacheAll;
 using Landaro.Functions.GlobalCaches.Caches;
 
 

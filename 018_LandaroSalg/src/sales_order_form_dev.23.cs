@@ -18,7 +18,7 @@ using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Landaro.Functions;
 using Landaro.Functions.LogAll;
-using Landaro.Utilities.Reports;
+using static Landaro.Utilities.Reports;
 using Landaro.Parameters;
 using System.Windows.Forms.VisualStyles;
 using Landaro.Tax;

@@ -6,7 +6,7 @@ using Infragistics.Win.UltraWinGrid; // For UltraGrid event args
 using System.ComponentModel; // For CancelEventArgs
 using DateTime = System.DateTime;
 using Landaro.Utilities; // For FakturaLineTypes
-using Landaro.Utilities.Enities.sales_line_class; // For sales_line_data
+using static Landaro.Utilities.Enities.sales_line_class; // For sales_line_data
 using Infragistics.Win; // For Alpha, HAlign etc.
 
 namespace Landaro.Salg

@@ -8,7 +8,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 
 namespace Landaro.Salg
 {

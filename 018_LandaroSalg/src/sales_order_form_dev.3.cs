@@ -25,7 +25,7 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.BusinessLogic;
 using Landaro.Utilities.Enities.sales_order_class;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.EDI.Entities;
 #endregion
 

@@ -11,7 +11,7 @@ using ToolLib;
 using System.IO;
 using System.Data;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Parameters;
 using Landaro.DAL;
 

@@ -22,7 +22,7 @@ using Infragistics.Win;
 
 using Landaro.Functions;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.BusinessLogic;
 using Landaro.Utilities;
 using Landaro.DAL;

@@ -18,7 +18,7 @@ using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Reports;
 using Landaro.Parameters;
 

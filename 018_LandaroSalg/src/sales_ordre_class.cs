@@ -19,7 +19,6 @@ namespace Landaro.Salg
     using Landaro.Reports;
     using Landaro.Utilities;
     using Landaro.Utilities.Enities;
-    using Z.BulkOperations;
 
     /// <summary>
     /// Builds sales order headers and lines, and recalculates a line's price, markup, discount and

@@ -20,7 +20,6 @@ using SplashScreen;
 using Landaro.Utilities;
 using Landaro.Functions;
 
-using Z.BulkOperations;
 using ToolLib;
 using GlobalCacheAll;
 using Landaro.ImportDef;

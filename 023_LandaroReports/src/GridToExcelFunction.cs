@@ -1,6 +1,6 @@
 using Landaro.DAL;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using System;
 using System.Linq;
 using System.Data.Entity;

@@ -12,7 +12,6 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Functions;
 
-using FastReport;
 
 namespace Landaro.Reports
 {

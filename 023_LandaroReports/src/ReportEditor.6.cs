@@ -31,8 +31,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 
-using FastReport;
-using FastReport.Design;
 
 namespace Landaro.Reports
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
-using FastReport;
 
 namespace Landaro.Reports
 {

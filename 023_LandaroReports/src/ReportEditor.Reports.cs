@@ -8,7 +8,6 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using System.Windows.Forms;
 using FastReport;
-using FastReport.Utils;
 using Landaro.Functions;
 using Landaro.Functions.Enums;
 using Landaro.DAL;

@@ -1,3 +1,4 @@
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Reports
 {
     using Landaro.DAL;

@@ -5,16 +5,13 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.DAL;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ReportOutputClass;
+using static Landaro.Utilities.ReportOutputClass;
 using System.Data;
 
 using Landaro;
 using Landaro.Functions;
 
 using FastReport;
-using FastReport.Export.Pdf;
-using FastReport.Design;
-using FastReport.Design.StandardDesigner;
 using Microsoft.Win32;
 using System.Drawing.Printing;
 

@@ -13,7 +13,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System;
 using System.Data.Entity;
-using FastReport.Data;
 
 namespace Landaro.Reports
 {

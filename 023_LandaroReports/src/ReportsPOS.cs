@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 
 
 using FastReport;
-using FastReport.Utils;
 
 using FastReport.Design.StandardDesigner;
 
@@ -18,7 +17,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.PosEntities;
+using static Landaro.Utilities.PosEntities;
 
 using ToolLib;
 

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using ToolLib;
 using Landaro.Parameters;
 using Landaro.Functions;
-using Res = Landaro.Reports.Properties.Resources;
 using GV = Landaro.Utilities.GlobalVar;
 using GT = Landaro.Utilities.GlobalTools;
 using CI = Landaro.Utilities.CInfo.CompanyInfo;
-using PCG = GlobalCacheAll.ProductCacheClass;
 using AFI = Landaro.Functions.InMemoryLists;
 using ALC = Landaro.Utilities.ListConverter;
 using ECC = Landaro.Utilities.EaiCustomerCare;
@@ -18,12 +16,9 @@ using SEnum = Landaro.Utilities.SystemEnums;
 using Strings_Char = System.Char;
 using Strings = System.String;
 using FastReport;
-using FastReport.Design.StandardDesigner;
-using FastReport.Export.Html;
-using FastReport.Utils;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System.IO;
 
 namespace Landaro.Reports

@@ -1,6 +1,4 @@
 using FastReport;
-using FastReport.Export.Pdf;
-using FastReport.Export.Email;
 using System.IO;
 using System.Collections.Generic;
 using System;
@@ -15,12 +13,11 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Landaro.Utilities.Enities.layout_scanning_class;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Loader;
 using FastReport.Design.StandardDesigner;
-using FastReport.Utils;
 using Landaro.Parameters;
 using Landaro.Reports;
 

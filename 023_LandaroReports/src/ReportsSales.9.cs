@@ -11,7 +11,6 @@ using Landaro.Utilities.CheckValues;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using FastReport;
-using FastReport.Data;
 using FastReport.Design.StandardDesigner;
 
 namespace Landaro.Reports

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using GlobalCache;
+using GlobalCacheAll;
 using Infragistics.Win;
 using System.Data.SqlClient;
 using System.IO;
@@ -10,9 +10,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using System.Linq;
 using System.Dynamic;
-using FastReport;
 using FastReport.Export.Pdf;
-using FastReport.Utils;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
@@ -22,6 +20,7 @@ using Landaro.Utilities.DataAccess;
 using Landaro.Parameters;
 using ToolLib;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Reports
 {
 	public partial class ReportsSales

@@ -4,7 +4,6 @@ using System;
 using System.Data.Entity;
 using Landaro.DAL;
 using Landaro.Parameters;
-using FastReport.Data;
 using GlobalCacheAll;
 
 namespace Landaro.Reports {

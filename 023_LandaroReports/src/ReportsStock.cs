@@ -2,7 +2,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.EF;
 using FastReport;
 using FastReport.Design.StandardDesigner;

@@ -1,8 +1,6 @@
 using Landaro.DAL;
 using Landaro.Utilities;
 using FastReport;
-using FastReport.Data;
-using FastReport.Preview;
 using Infragistics.Win.UltraWinToolbars;
 using System;
 using System.Collections.Generic;

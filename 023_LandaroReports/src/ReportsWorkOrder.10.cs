@@ -6,8 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ReportOutputClass;
-using FastReport;
+using static Landaro.Utilities.ReportOutputClass;
 using ToolLib;
 
 namespace Landaro.Reports

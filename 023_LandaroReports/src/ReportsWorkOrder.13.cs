@@ -1,12 +1,12 @@
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 
 namespace Landaro.Reports
 {

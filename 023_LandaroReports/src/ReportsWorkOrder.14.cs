@@ -13,7 +13,7 @@ using FastReport;
 using FastReport.Data;
 using Infragistics.Win.Misc;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 using Infragistics.Win;
 
 namespace Landaro.Reports

@@ -5,11 +5,11 @@ using Landaro.Utilities;
 using System.Data.SqlClient;
 using System.Data.Entity.Infrastructure;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.WorkOrderEnities;
-using Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 using Infragistics.Win;
 using System.Data.Entity;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.DAL.Data;
 using Landaro.Utilities.Enities.FinanceEntities;
 

@@ -7,13 +7,14 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Defaults;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using FastReport;
 using FastReport.Design.StandardDesigner;
 using System.Windows.Forms;
 using ToolLib;
 using Landaro.Functions;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Reports
 {
     public partial class ReportsWorkOrder

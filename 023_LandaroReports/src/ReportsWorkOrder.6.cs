@@ -8,9 +8,10 @@ using Landaro.Utilities.EF;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
-using Landaro.Utilities.Enities.ReportWorkOrderDetails;
-using Landaro.Utilities.ReportOutputClass;
+using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using static Landaro.Utilities.ReportOutputClass;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Reports
 {
     public partial class ReportsWorkOrder

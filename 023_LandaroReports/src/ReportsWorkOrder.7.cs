@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 using FastReport;
-using FastReport.Preview;
 using Landaro.DAL;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.Loader;

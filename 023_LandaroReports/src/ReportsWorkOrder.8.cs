@@ -3,16 +3,15 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 using Landaro.Utilities.Loader;
 using FastReport;
-using FastReport.Design;
 using FastReport.Design.StandardDesigner;
 using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using static Landaro.Utilities.SystemEnums;
 

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.Entity;
-using FastReport;
 using System.Linq;
 
 using Landaro.Utilities;

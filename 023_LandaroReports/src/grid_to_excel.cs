@@ -10,6 +10,7 @@ using System.Diagnostics;
 using Landaro.DAL;
 using GlobalCacheAll;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Reports
 {
     /// <summary>

@@ -8,8 +8,6 @@ using ToolLib;
 using Landaro.DAL;
 using Landaro.Utilities;
 
-using FastReport;
-using FastReport.Design;
 
 namespace Landaro.Reports
 {

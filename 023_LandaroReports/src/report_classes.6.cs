@@ -17,10 +17,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using FastReport;
-using FastReport.Data;
-using FastReport.Design;
 using FastReport.Design.StandardDesigner;
-using FastReport.Utils;
 
 #endregion Using directives
 

@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
 using System.Linq;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using System.Windows.Forms;
 using product_class_library;
 

@@ -3,7 +3,7 @@ using System.Data.SqlClient;
 using System.Data;
 
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.finance_transactions;
 
 namespace Landaro.DAL
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using Landaro.Utilities.inven_sum;
+using static Landaro.Utilities.inven_sum;
 using Landaro.Utilities;
 
 namespace Landaro.DAL

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 
 namespace Landaro.DAL
 {

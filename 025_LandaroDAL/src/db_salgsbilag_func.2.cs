@@ -1,6 +1,6 @@
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -3,7 +3,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.DAL;
 using Infragistics.Win;
 
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Functions.EDGE;
 using Landaro.Reports;
 using Landaro.Shared_forms.EDGE;

@@ -12,7 +12,6 @@ using Infragistics.Win.UltraWinGrid;
 using GlobalFormLib;
 
 using MenuToolLib;
-using Z.BulkOperations;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.DAL;

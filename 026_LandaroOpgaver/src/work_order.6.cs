@@ -12,7 +12,6 @@ namespace Landaro.Opgaver
     using Infragistics.Win.UltraWinListView;
     using Infragistics.Win.UltraWinTabControl;
 
-    using Z.BulkOperations;
 
     using ToolLib;
 

@@ -10,7 +10,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
-using Z.BulkOperations;
 
 namespace Landaro.Opgaver
 {

@@ -13,7 +13,6 @@ namespace Landaro.Opgaver {
     using Landaro.Utilities.Enities;
     using Infragistics.Win.UltraWinToolbars;
     using Landaro.BusinessLogic;
-    using Z.BulkOperations;
     using Landaro.DAL;
     using ToolLib;
     using Infragistics.Win;

@@ -38,7 +38,6 @@ using Infragistics.Win.Misc;
 using System.Diagnostics;
 using System.Diagnostics.Eventing;
 using System.Data.Linq;
-using Z.BulkOperations;
 using Landaro.MoCa;
 using Landaro.Shared_forms;
 

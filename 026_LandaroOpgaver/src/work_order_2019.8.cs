@@ -12,8 +12,8 @@ using Util = Landaro.Utilities;
 using fn = Landaro.Functions;
 using Landaro.DAL;
 using Landaro.ThirdParty.Resize;
-using Functions;
-using GlobalCache;
+using Landaro.Functions;
+using GlobalCacheAll;
 
 namespace Landaro.Opgaver
 {

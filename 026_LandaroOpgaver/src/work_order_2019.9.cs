@@ -18,7 +18,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
 using Microsoft.Win32;
 
-using Z.BulkOperations;
 
 using SplashScreen;
 using ToolLib;
@@ -35,7 +34,7 @@ using Landaro.Reports;
 using Landaro.Parameters;
 using Landaro.Functions;
 using Landaro.Shared_forms;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.ThirdParty.Reeft;
 
 namespace Landaro.Opgaver

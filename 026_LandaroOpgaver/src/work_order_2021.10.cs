@@ -1,5 +1,5 @@
 using Landaro.Utilities.Data_class.WO;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EntityFramework;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -9,7 +9,7 @@ using MenuToolLib;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.tax_code_class;
 using System.Linq;
 using System.Data.Entity;
 using Landaro.Utilities.EF;

@@ -31,10 +31,10 @@ using Landaro.ThirdParty;
 using Landaro.Parameters;
 using MenuToolLib;
 using Landaro.Utilities.Data_class.WO;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using System.Data.SqlClient;
-using Landaro.Utilities.Enities.WorkOrderEnities;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.EF;
 using Landaro.BusinessLogic.Functions;
 

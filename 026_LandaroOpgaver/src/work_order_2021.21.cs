@@ -12,7 +12,7 @@ using Landaro.Utilities.Color;
 using Landaro.Utilities.Enities.wo_class;
 using System.Data.Entity.Infrastructure;
 using Landaro.Utilities.Enities.gl_class;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.db_dtos;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Shared_forms;

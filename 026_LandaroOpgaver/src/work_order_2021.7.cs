@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Landaro.ThirdParty.Reeft;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities.PurchaseEnities;
-using Landaro.Utilities.Enities.WorkOrderEnities;
+using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.EF;
 using Landaro.ThirdParty.Foraaja;
 using Landaro.Functions;

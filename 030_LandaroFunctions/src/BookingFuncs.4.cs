@@ -5,10 +5,10 @@ using System.Windows.Forms;
 
 using System.Data.SqlClient;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.finance_transactions;
-using Landaro.Utilities.Enities.debtor_transactions;
-using Landaro.Utilities.Enities.creditor_transactions;
-using Landaro.Utilities.Enities.system_kladde_sales;
+using static Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.debtor_transactions;
+using static Landaro.Utilities.Enities.creditor_transactions;
+using static Landaro.Utilities.Enities.system_kladde_sales;
 using Landaro.Utilities.Enities.system_kladde_finance;
 using Landaro.Utilities.Enities.system_kladde_creditor;
 using Landaro.Utilities.Utilities;

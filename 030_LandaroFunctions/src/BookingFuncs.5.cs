@@ -8,6 +8,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Parameters;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Functions
 {
     public partial class BookingFuncs

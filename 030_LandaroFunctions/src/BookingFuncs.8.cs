@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using Landaro.Utilities.Database;
 using System.Windows.Forms;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.accounting_record;
+using static Landaro.Utilities.Enities.accounting_record;
 using Landaro.Parameters;
 
 namespace Landaro.Functions

@@ -11,7 +11,6 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Data;
 using System.Data.SqlClient;
 using ToolLib;
-using GemBox.Spreadsheet;
 using EF = Landaro.Utilities.EF;
 
 

@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 
 using Microsoft.Win32;
 
-using Atp.Mail;
 
 
 

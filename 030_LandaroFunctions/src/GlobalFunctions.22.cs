@@ -7,7 +7,7 @@ using Landaro.DAL;
 using System.Linq;
 using System.Data;
 using System.Text.RegularExpressions;
-using Landaro.Utilities.Enities.kont_sale;
+using static Landaro.Utilities.Enities.kont_sale;
 
 namespace Landaro.Functions
 {

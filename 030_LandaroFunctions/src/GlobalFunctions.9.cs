@@ -6,10 +6,6 @@ using Landaro.DAL;
 using Landaro.Parameters;
 
 
-using Microsoft.Exchange.WebServices.Data;
-using MailBee.Mime;
-using MailBee.SmtpMail;
-using MailBee.ImapMail;
 using ToolLib;
 
 

@@ -1,8 +1,8 @@
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.inven_transaction;
 using GlobalFormLib;
 using System;
 using System.Collections.Generic;

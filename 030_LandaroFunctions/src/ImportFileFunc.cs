@@ -2,7 +2,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.MIM;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using Landaro.Parameters;
 using Landaro.Utilities.Loader;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Functions
 {
     public class ImportFileFunc

@@ -11,13 +11,11 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 
 
-using Microsoft.Exchange.WebServices;
 using ToolLib;
 
 
 using Landaro.Utilities;
 using Landaro.DAL;
-using Ionic.Zip;
 
 using Landaro.Parameters;
 

@@ -9,8 +9,8 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.tax_code_class;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.ProductEnities;
 
 namespace Landaro.Functions
 {

@@ -4,12 +4,12 @@ using System.Data.SqlClient;
 using static Landaro.Functions.module_functions;
 
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.tax_code_class;
-using Landaro.Utilities.Enities.debitor_class;
+using static Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.debitor_class;
 using static Landaro.Utilities.Enities.kont_sale;
-using Landaro.Utilities.Enities.globale_class;
+using static Landaro.Utilities.Enities.globale_class;
 using static Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.currency_class;
+using static Landaro.Utilities.Enities.currency_class;
 using Landaro.DAL;
 using System.Linq;
 using System.Data;

@@ -1,10 +1,9 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.kont_sale;
+using static Landaro.Utilities.Enities.kont_sale;
 using Landaro.Utilities.Enities.sale_order_class;
 using Infragistics.Win.UltraWinGrid;
-using Microsoft.Exchange.WebServices.Data;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

@@ -9,7 +9,7 @@ using System.Data.SqlClient;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 
 
 

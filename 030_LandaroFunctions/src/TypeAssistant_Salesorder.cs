@@ -1,5 +1,3 @@
-using GemBox.Spreadsheet;
-using GemBox.Spreadsheet.Drawing;
 using GlobalCacheAll;
 using System;
 using System.Windows.Forms;

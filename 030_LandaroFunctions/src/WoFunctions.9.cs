@@ -1,7 +1,7 @@
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Data_class.WO;
-using Landaro.Utilities.Enities.kont_sale;
+using static Landaro.Utilities.Enities.kont_sale;
 using System.Data;
 using Landaro.Utilities.EF;
 using SplashScreen;
@@ -10,7 +10,7 @@ using System.Linq;
 using System.Data.SqlClient;
 using System.Data.Linq;
 using System.Windows.Forms;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.tax_code_class;
 using ToolLib;
 
 namespace Landaro.Functions

@@ -6,11 +6,7 @@ using Infragistics.Win.UltraWinToolbars;
 using ToolLib;
 using SplashScreen;
 using GlobalFormLib;
-using MailBee;
-using MailBee.Mime;
-using MailBee.SmtpMail;
 using MenuToolLib;
-using Ionic.Zip;
 
 using Landaro.Utilities;
 using Landaro.DAL;

@@ -8,7 +8,7 @@ using Landaro.Utilities.Enities;
 using Landaro.DAL;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 
 namespace Landaro.Functions
 {

@@ -7,7 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 
 namespace Landaro.Functions
 {

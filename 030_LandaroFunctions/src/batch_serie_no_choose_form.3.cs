@@ -2,7 +2,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using System;
 using System.Collections.Generic;
 using System.Data;

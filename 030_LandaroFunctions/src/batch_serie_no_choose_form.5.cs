@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Utilities.lookup_classes;
 using Infragistics.Win;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 
 namespace Landaro.Functions
 {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.system_class;
 using Landaro.Utilities.Functions;
 using Infragistics.Win.UltraWinToolbars;

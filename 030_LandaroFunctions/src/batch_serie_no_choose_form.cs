@@ -8,7 +8,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Utilities;
 using Landaro.Utilities.ModuleClasses;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Functions_class = Landaro.Utilities.ModuleClasses.Functions;
 using Landaro.Utilities.Enities.DbOptions.HardwareUnits;
 using Landaro.DAL;

@@ -1,6 +1,6 @@
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.inven_sum;
+using static Landaro.Utilities.inven_sum;
 using System;
 using System.Linq;
 using System.Windows.Forms;

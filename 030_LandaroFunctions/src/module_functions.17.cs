@@ -4,8 +4,8 @@ using Landaro.Utilities;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.finance_transactions;
-using Landaro.Utilities.Enities.system_kladde_sales;
+using static Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.system_kladde_sales;
 using SplashScreen;
 using ToolLib;
 

@@ -23,10 +23,10 @@ using System.Data.SqlClient;
 using MenuNetwork;
 using Landaro.DAL;
 using Infragistics.Win.UltraWinExplorerBar;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using ToolLib;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 
 namespace Landaro.Functions
 {

@@ -4,9 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using MailBee.Mime;
-using MailBee.SmtpMail;
-using MailBee.Pop3Mail;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
@@ -17,13 +14,11 @@ using Infragistics.Win.UltraWinListView;
 using Landaro.Utilities;
 using SplashScreen;
 using ToolLib;
-using Ionic.Zip;
 using Infragistics.Win.UltraWinEditors;
 
 using Landaro.DAL;
 using Landaro.Utilities.Enities;
 using Infragistics.Shared;
-using MailBee.Global;
 using Infragistics.Win.UltraWinStatusBar;
 
 namespace Landaro.Functions

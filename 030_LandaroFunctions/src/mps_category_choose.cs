@@ -4,13 +4,13 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.mps_class;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 using System.Drawing;
 using System.Data;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 using Landaro.DAL;
 using Infragistics.Win.UltraWinEditors;
 

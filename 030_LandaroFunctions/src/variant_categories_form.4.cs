@@ -1,6 +1,6 @@
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 using Infragistics.Win;
 using Infragistics.Win.UIElementDrawFilters;
 using Infragistics.Win.UltraWinGrid;

@@ -1,5 +1,5 @@
 using Landaro.DAL;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System;

@@ -22,7 +22,7 @@ using LicensLib;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 
 namespace Landaro.Functions
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 using System.Linq;
 using Landaro.Utilities;
 using Landaro.DAL;

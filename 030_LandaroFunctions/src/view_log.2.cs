@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.log_class;
+using static Landaro.Utilities.Enities.log_class;
 using GlobalFormLib;
 using ToolLib;
 

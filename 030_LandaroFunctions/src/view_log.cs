@@ -8,7 +8,7 @@ using System.IO;
 using Landaro.Utilities;
 using Landaro.Parameters;
 using GlobalFormLib;
-using Landaro.Utilities.Enities.log_class;
+using static Landaro.Utilities.Enities.log_class;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;

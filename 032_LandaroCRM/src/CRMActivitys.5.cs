@@ -9,7 +9,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.DAL;
-using Landaro.CRM.Properties;
 
 using Landaro.Utilities;
 using GlobalFormLib;

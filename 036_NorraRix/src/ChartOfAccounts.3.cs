@@ -14,7 +14,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Functions;
 using Infragistics.Win.Printing;
-using Z.BulkOperations;
 using Infragistics.Win.UltraWinPrintPreviewDialog;
 using System.ComponentModel;
 

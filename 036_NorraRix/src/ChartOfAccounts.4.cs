@@ -9,12 +9,11 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 using Landaro.Utilities;
 using Landaro.Reports;
-using Landaro.Reports.Reports;
+using static Landaro.Reports.Reports;
 using Landaro.BusinessLogic.Tables;
 using Landaro.Functions;
 using Landaro.Parameters;
 using ToolLib;
-using Z.BulkOperations;
 using System.Data.SqlClient;
 using System.Data.Common;
 

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Landaro.Utilities.Enities;
 using Landaro.Functions;
-using Z.BulkOperations;
 using ToolLib;
 
 namespace NorraRix

@@ -10,6 +10,9 @@ using MenuToolLib;
 using GlobalCacheAll;
 using Landaro.Utilities;
 
+using BusinessLogic = Landaro.BusinessLogic;
+using DAL = Landaro.DAL;
+using Functions = Landaro.Functions;
 namespace NorraRix
 {
     public partial class FinansCloseYear : Form

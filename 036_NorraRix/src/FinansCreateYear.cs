@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
-using ToolLib.DateTimeSpanClass;
+using static ToolLib.DateTimeSpanClass;
 using Landaro.Utilities;
 using Landaro.Parameters;
 using Landaro.Functions;

@@ -23,6 +23,7 @@ using ToolLib;
 using Infragistics.Win.UltraWinExplorerBar;
 using Landaro.Parameters;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class FinansKartotek : Form

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class FinansKassekladde_3_2 : Form

@@ -18,8 +18,6 @@ using Landaro.Reports;
 using Landaro.Functions.FunctionClasses;
 using Landaro.Parameters;
 using Landaro.ImportDef;
-using Z.BulkOperations;
-using Z.BulkOperations.Log;
 using Landaro.GemDocuments;
 
 

@@ -15,7 +15,6 @@ using Infragistics.Documents.Excel;
 using Landaro.Utilities;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 
-using Z.BulkOperations;
 using System.Data.SqlClient;
 
 using GlobalFormLib;

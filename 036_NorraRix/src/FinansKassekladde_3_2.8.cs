@@ -5,10 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.finance_transactions;
-using Landaro.Utilities.Enities.finance_primo_class;
-using Landaro.Utilities.Enities.tax_code_class;
-using Landaro.Utilities.Enities.currency_class;
+using static Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.currency_class;
 
 using System.Diagnostics;
 

@@ -1,5 +1,4 @@
 using Landaro.Functions;
-using Z.BulkOperations;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;

@@ -12,11 +12,12 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_primo_class;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Parameters;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class FinansKassekladde_3_2 : System.Windows.Forms.Form

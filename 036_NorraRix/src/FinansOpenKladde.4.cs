@@ -1,3 +1,4 @@
+using DAL = Landaro.DAL;
 namespace NorraRix
 {
     using System;
@@ -15,7 +16,6 @@ namespace NorraRix
 
     using Landaro.Utilities;
 
-    using Z.BulkOperations;
     using System.Data.SqlClient;
 
     using ToolLib;

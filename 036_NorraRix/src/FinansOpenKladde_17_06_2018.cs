@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using Infragistics.Win.UltraWinGrid;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
 	public partial class FinansOpenKladde : Form

@@ -17,7 +17,7 @@ using Infragistics.Win.UltraWinEditors;
 using Landaro.BusinessLogic;
 using Landaro.DAL;
 using Landaro.DAL.Db_licens_func;
-using LandaroFunctions;
+using Landaro.Functions;
 using LandaroFunctions.classes;
 using GlobalCacheAll;
 using GlobalFormLib;
@@ -28,22 +28,22 @@ using System.Data.SqlClient;
 using Landaro.Parameters;
 using Landaro.DAL.Dimension;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.finance_period_class;
+using static Landaro.Utilities.Enities.finance_period_class;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.DAL.RV_events_ClassLibrary;
 using Landaro.DAL.Article;
 using Landaro.DAL.Employee;
 using Landaro.Utilities.Enities.text_archiv_class;
-using Landaro.Utilities.Enities.currency_class;
+using static Landaro.Utilities.Enities.currency_class;
 using Landaro.Utilities.Enities.CashJournal_class;
 using Landaro.Utilities.Enities.CashJournalLines_class;
 using Landaro.Utilities.Enities.ledger_journal_class;
 using Landaro.Utilities.Enities.ledger_journal_line_class;
 using Landaro.DAL.Tax_codes;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.tax_code_class;
 using System.Linq;
 using Landaro.Utilities.Enities.post_type_class;
-using Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_primo_class;
 namespace NorraRix
 {
     public partial class JournalEntry : Form

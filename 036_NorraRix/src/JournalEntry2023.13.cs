@@ -11,6 +11,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class JournalEntry2023 : Form

@@ -19,7 +19,7 @@ using Landaro.Functions;
 
 using Landaro.Parameters;
 
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 
 using Landaro.Utilities.Enities;
 
@@ -40,6 +40,7 @@ using Landaro.Parameters.EF;
 
 using Landaro.ImportDef.Description2;
 
+using Functions = Landaro.Functions;
 namespace NorraRix
 {
     // now in separate files

@@ -12,6 +12,8 @@ using Infragistics.Win.UltraWinTabControl;
 using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 
+using Functions = Landaro.Functions;
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class JournalEntry2023 : Form

@@ -1,5 +1,6 @@
 using System;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     partial class JournalEntry2023

@@ -272,7 +272,7 @@ namespace NorraRix
             OffsetAccount_assistant = new TypeAssistant(600);
             OffsetAccount_assistant.Idled += new EventHandler(OffsetAccount_assistant_Idled);
 
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
 
             // The language prefix is written to the shared global cache instance, so the "GB"
             // value also applies to anything else reading that cache.

@@ -19,6 +19,7 @@ using Infragistics.Win.UltraWinGrid;
 using SplashScreen;
 using Infragistics.Win.UltraWinTabControl;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public class KladdeOpretVaelg : Form

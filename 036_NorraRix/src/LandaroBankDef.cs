@@ -16,6 +16,8 @@ using Landaro.GemDocuments;
 using Landaro.Parameters;
 using ToolLib;
 
+using Functions = Landaro.Functions;
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class LandaroBankDef : Form

@@ -10,7 +10,6 @@ using Landaro.Parameters;
 using Landaro.ImportDef;
 using Landaro.Reports;
 using Landaro.GemDocuments;
-using Z.BulkOperations;
 using Landaro.DAL;
 
 namespace NorraRix

@@ -11,12 +11,12 @@ using Landaro.BusinessLogic;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.finance_primo_class;
-using Landaro.Utilities.Enities.finance_period_class;
-using Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_period_class;
+using static Landaro.Utilities.Enities.finance_transactions;
 using ToolLib;
-using Landaro.Utilities.Enities.currency_class;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.currency_class;
+using static Landaro.Utilities.Enities.tax_code_class;
 
 namespace NorraRix
 {

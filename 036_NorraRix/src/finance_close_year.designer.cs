@@ -8,6 +8,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 
+using Utilities = Landaro.Utilities;
 namespace NorraRix
 {
     public partial class finance_close_year : Form

@@ -8,7 +8,7 @@ using Infragistics.Win.UltraWinEditors;
 using System.Data.SqlClient;
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_primo_class;
 using Landaro.Functions;
 using Landaro.Utilities.Rights;
 using Landaro.Functions.Model;

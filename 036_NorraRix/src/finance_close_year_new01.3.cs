@@ -9,17 +9,17 @@ using Landaro.DAL;
 using ToolLib;
 using SplashScreen;
 using Landaro.BusinessLogic;
-using Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.finance_transactions;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.finance_period_class;
-using Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_period_class;
+using static Landaro.Utilities.Enities.finance_primo_class;
 using Landaro.Utilities.EF;
 using System.Data.Entity;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Landaro.Utilities.Enities.other_company_permissions;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.tax_code_class;
 
 namespace NorraRix
 {

@@ -9,13 +9,12 @@ using Landaro.Utilities.Enities;
 using Landaro.Utilities.Tables;
 using Landaro.Utilities.Setup;
 using Landaro.Utilities.DataSets;
-using Landaro.Utilities.Reports;
+using static Landaro.Utilities.Reports;
 using Landaro.Reports.Finance;
 using Landaro.Utilities;
 using Landaro.Reports.Temp.Finance;
 using Landaro.Functions.Finance;
 
-using Z.BulkOperations;
 
 namespace NorraRix
 {

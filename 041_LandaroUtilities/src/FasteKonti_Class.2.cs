@@ -1,5 +1,5 @@
 using System.Data.Odbc;
-using GlobalCache;
+using GlobalCacheAll;
 
 
 namespace Landaro.Utilities {

@@ -418,6 +418,51 @@ namespace Landaro.Utilities
 
         #endregion Company
 
+        #region Start and in-memory lists
+        /// <summary>
+        /// The last start step reached; written to the error log when the start fails.
+        /// </summary>
+        public static string LandaroLoad = "";
+        public static Form MainForm;
+        public static LandaroLicenseDetails LicenseAboDetails = new LandaroLicenseDetails();
+        public static string this_licenseKey = "";
+        public static int this_licenseType = 0;
+        public static bool RunBgTasks = true;
+        public static string DBUser_ID;
+        public static string DBPassword;
+
+        /// <summary>
+        /// Lookup lists of the active company, filled and refreshed by UpdInMemoryLists.
+        /// </summary>
+        public static EF.FIRMINFO CompanyInfo;
+        public static List<EF.Medarbejder> EmployeeList;
+        public static EF.AppUsers AppUser;
+        public static List<EF.user_info> UserInfoList;
+        public static List<EF.FinansKonti> FinancialAccountList;
+        public static List<EF.finance_period> FinancePeriodList;
+        public static List<EF.ZIP> ZipCodeList;
+        public static List<EF.tax_code> VatCodeList;
+        public static List<EF.VALUTA> CurrencyList;
+        public static EF.FasteKonti FixedAccounts;
+        public static List<EF.BETALBET> TermsOfPayment;
+        public static List<EF.Debitor> CustomerList;
+        public static List<EF.Kreditor> SupplierList;
+        public static List<EF.Vare> ProductList;
+        public static List<ReportNames> ReportNameList;
+        public static List<BusinessAuthorityStandard_DK.VATcodes> Standard_DK_VATcodes;
+        public static List<BusinessAuthorityStandard_DK.ChartOfAccounts> Standard_DK_ChartOfAccounts;
+
+        /// <summary>
+        /// Queues that the main form's background loop works off: orders to book automatically,
+        /// reports to print and products whose stock is to be recalculated.
+        /// </summary>
+        public static List<AutoBookEntities.BookSalesOrderList> SalesOrderToBook = new List<AutoBookEntities.BookSalesOrderList>();
+        public static List<AutoBookEntities.BookPurchaseOrderList> PurchaseOrderToBook = new List<AutoBookEntities.BookPurchaseOrderList>();
+        public static List<AutoBookEntities.BookWorkOrderList> WorkOrderToBook = new List<AutoBookEntities.BookWorkOrderList>();
+        public static List<ReportOutputClass.OutputSettings> ReportPrintQueue = new List<ReportOutputClass.OutputSettings>();
+        public static List<string> ProductToUpdInventory = new List<string>();
+        #endregion Start and in-memory lists
+
         #region SQL Server
         static string _connectionString;
         static string _connectionStringERP;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;
-using GemBox.Spreadsheet;
 using Newtonsoft.Json;
 using Infragistics.Win.UltraWinEditors;
 

@@ -76,7 +76,7 @@ namespace Landaro.Utilities
             { }
         }
 
-        public static void Error_log_email(String folder, String filename, String from, Exception err, String text)
+        public static void Error_log_email(String folder, String filename, String from, Exception err, String text = "")
         {
             String content = gen_error_msg(from, err, text);
             // The log file is written only when the email fails, and its location text is marked

@@ -1,6 +1,6 @@
 using System;
 using System.Data.Odbc;
-using GlobalCache;
+using GlobalCacheAll;
 
 namespace Landaro.Utilities {
     /// <summary>

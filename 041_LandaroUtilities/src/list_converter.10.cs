@@ -2,15 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Landaro.Utilities.Enities.finance_period_class;
+using static Landaro.Utilities.Enities.finance_period_class;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.finance_account_class;
-using Landaro.Utilities.Enities.finance_journal;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.finance_account_class;
+using static Landaro.Utilities.Enities.finance_journal;
+using static Landaro.Utilities.Enities.variants;
 
 namespace Landaro.Utilities
 {
-    public class list_converter
+    public partial class list_converter
     {
 
         /// <summary>

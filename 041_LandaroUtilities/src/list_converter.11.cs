@@ -1,7 +1,7 @@
 using Landaro.Utilities.Enities.Bin_location_ent;
-using Landaro.Utilities.Enities.mps_class;
-using Landaro.Utilities.Enities.variants;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.mps_class;
+using static Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.iso_cert;
 using Landaro.Utilities.Log_files_and_email;
 using System;

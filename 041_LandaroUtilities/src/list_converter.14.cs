@@ -1,5 +1,5 @@
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,13 +4,13 @@ using System.Linq;
 using System.Data;
 using Newtonsoft.Json;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.system_kladde_sales;
-using Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.system_kladde_sales;
+using static Landaro.Utilities.Enities.finance_transactions;
 using ToolLib;
 
 namespace Landaro.Utilities
 {
-    public class list_converter
+    public partial class list_converter
     {
         /// <summary>
         /// Sums the amounts and VAT of a sales journal and returns true only if the journal

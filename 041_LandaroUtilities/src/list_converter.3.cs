@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Data;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.debitor_class;
+using static Landaro.Utilities.Enities.debitor_class;
 
 namespace Landaro.Utilities
 {

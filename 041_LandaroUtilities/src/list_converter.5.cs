@@ -11,7 +11,7 @@ namespace Landaro.Utilities
     /// Converts ADO.NET tables into typed lists. It holds no state, so its one static method can be
     /// called from any screen without creating an instance.
     /// </summary>
-    public class list_converter
+    public partial class list_converter
     {
         /// <summary>
         /// Builds typed debitor records from dt_table and keeps only those whose id equals _id.

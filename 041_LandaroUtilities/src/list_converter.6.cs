@@ -6,7 +6,7 @@ using Landaro.Utilities.Enities;
 
 namespace Landaro.Utilities
 {
-    public class list_converter
+    public partial class list_converter
     {
         /// <summary>
         /// Copies one result row into an existing record in place, so the caller's object is

@@ -1,4 +1,4 @@
-using Landaro.Utilities.Enities.creditor_class;
+using static Landaro.Utilities.Enities.creditor_class;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,7 +9,7 @@ namespace Landaro.Utilities
     /// Static helpers that turn supplier and supplier-group DataTables into typed lists. They hold
     /// no state, so they can be called from any form.
     /// </summary>
-    public class list_converter
+    public partial class list_converter
     {
         /// <summary>
         /// Converts every row of the supplier table into a creditor, keeping the table's row order.

@@ -7,15 +7,15 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.vare_pris_palg;
-using Landaro.Utilities.Enities.tax_code_class;
+using static Landaro.Utilities.Enities.vare_pris_palg;
+using static Landaro.Utilities.Enities.tax_code_class;
 
-using Landaro.Utilities.Enities.user_info_class;
+using static Landaro.Utilities.Enities.user_info_class;
 
 
 namespace Landaro.Utilities
 {
-    public class list_converter
+    public partial class list_converter
     {
         public static List<VarePrisSalg> make_vare_pris_salg_list_from_table(DataTable dt_lines)
         {

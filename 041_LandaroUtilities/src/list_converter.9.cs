@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using Landaro.Utilities.Enities.currency_class;
-using Landaro.Utilities.Enities.finance_primo_class;
-using Landaro.Utilities.Enities.finance_period_class;
+using static Landaro.Utilities.Enities.currency_class;
+using static Landaro.Utilities.Enities.finance_primo_class;
+using static Landaro.Utilities.Enities.finance_period_class;
 
 namespace Landaro.Utilities
 {

@@ -6,7 +6,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.BusinessLogic;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using System.Data.SqlClient;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;

@@ -215,7 +215,7 @@ namespace Landaro.Dallelix
             // The menu cache gets the same application path as the global cache before anything
             // else on this form runs. The language prefix is then forced to "GB" for every screen
             // that reads it.
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
         }
 

@@ -15,7 +15,7 @@ using GlobalCacheAll;
 using GlobalFormLib;
 using Infragistics.Win.UltraWinGrid;
 using MenuToolLib;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 
 namespace Landaro.Dallelix
 {

@@ -1,3 +1,4 @@
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Dallelix
 {
     using System;

@@ -4,10 +4,10 @@ using System.Data;
 using System.Data.SqlClient;
 
 using ToolLib;
-using Landaro.Utilities.Enities.system_kladde_sales;
+using static Landaro.Utilities.Enities.system_kladde_sales;
 using Landaro.Utilities.Enities.system_kladde_purchase;
-using Landaro.Utilities.Enities.finance_transactions;
-using Landaro.Utilities.Enities.debtor_transactions;
+using static Landaro.Utilities.Enities.finance_transactions;
+using static Landaro.Utilities.Enities.debtor_transactions;
 using Landaro.Utilities.DatabaseConnections;
 using Landaro.Utilities;
 using Landaro.Parameters;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.accounting_record;
+using static Landaro.Utilities.Enities.accounting_record;
 using Landaro.Functions;
 using System.Data.SqlClient;
 using ToolLib;

@@ -12,7 +12,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using static Landaro.Utilities.Enities.inven_class;
 
 namespace Landaro.Vare

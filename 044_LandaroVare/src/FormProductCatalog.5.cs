@@ -24,7 +24,6 @@ using CruiseControl.Splash;
 using Landaro.Functions;
 using Landaro.Parameters;
 using System.IO;
-using Z.BulkOperations;
 using Landaro.ThirdParty;
 
 namespace Landaro.Vare

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.Enities.intra_statistics_class;
+using static Landaro.Utilities.Enities.intra_statistics_class;
 using Landaro.Functions;
 
 namespace Landaro.Vare

@@ -4,7 +4,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
-using GemBox.Spreadsheet;
 
 using System.Windows.Forms;
 

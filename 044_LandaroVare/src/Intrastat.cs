@@ -14,7 +14,6 @@ using Landaro.Utilities.Enities;
 
 using _print_label_type_class = Landaro.Utilities.SystemEnums.print_label_type_class;
 
-using GemBox.Spreadsheet;
 
 namespace Landaro.Vare
 {

@@ -13,7 +13,6 @@ using Landaro.DAL;
 using System.Security.AccessControl;
 using Infragistics.Documents.Excel;
 using Landaro.Functions;
-using GemBox.Spreadsheet;
 using LandaroReports;
 
 namespace Landaro.Vare

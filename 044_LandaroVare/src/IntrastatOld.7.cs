@@ -3,7 +3,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.intra_statistics_class;
+using static Landaro.Utilities.Enities.intra_statistics_class;
 using Landaro.Functions;
 using Landaro.DAL;
 

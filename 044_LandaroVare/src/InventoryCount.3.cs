@@ -14,6 +14,7 @@ using GlobalCacheAll;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

@@ -22,9 +22,10 @@ using System.Data.Linq.SqlClient;
 using System.Data.Linq;
 using System.Data.Entity;
 using static Landaro.Utilities.ProductTools;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using static Landaro.ImportDef.Class1;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

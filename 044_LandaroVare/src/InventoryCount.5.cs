@@ -10,12 +10,13 @@ using Landaro.DAL;
 using Landaro.Utilities.EF;
 using System.Diagnostics;
 using System.IO;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using System.Linq;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

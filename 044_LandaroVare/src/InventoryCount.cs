@@ -17,6 +17,7 @@ using Infragistics.Documents.Excel;
 using Landaro.ThirdParty;
 using System.Collections.Concurrent;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

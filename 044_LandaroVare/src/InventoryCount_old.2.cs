@@ -7,7 +7,6 @@ using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
-using Z.BulkOperations;
 using System.Data.Linq;
 using ToolLib;
 using System.Drawing;
@@ -23,7 +22,6 @@ using GlobalFormLib.PromtFields;
 using static ToolLib.ToolCase;
 using static ToolLib.DbFunctionsAll;
 using Infragistics.Win.UltraWinEditors;
-using GemBox.Spreadsheet;
 
 
 

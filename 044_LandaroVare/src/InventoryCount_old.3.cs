@@ -15,8 +15,8 @@ using System.Data.SqlClient;
 using Landaro.Utilities.EF;
 using System.Linq;
 using Infragistics.Win.Misc;
-using Z.BulkOperations;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount_old : Form

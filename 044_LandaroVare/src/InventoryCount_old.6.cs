@@ -11,6 +11,7 @@ using Landaro.Functions;
 using Landaro.Vare;
 using Infragistics.Win.UltraWinEditors;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount_old : System.Windows.Forms.Form

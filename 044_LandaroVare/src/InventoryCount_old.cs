@@ -14,6 +14,7 @@ using System.Linq;
 using Landaro.Parameters;
 using static Landaro.Utilities.ImportFilFunctions;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class InventoryCount_old : Form

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.InventoryDTO;
+using static Landaro.Utilities.InventoryDTO;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 

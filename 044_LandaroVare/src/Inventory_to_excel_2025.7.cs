@@ -2,7 +2,6 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Layout;
@@ -17,8 +16,8 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using Landaro.Utilities.InventoryDTO;
-using Landaro.Utilities.InventoryEntities;
+using static Landaro.Utilities.InventoryDTO;
+using static Landaro.Utilities.InventoryEntities;
 namespace Landaro.Vare
 {
     public partial class Inventory_to_excel_2025 : Form

@@ -12,6 +12,7 @@ using GlobalCacheAll;
 using Landaro.Functions;
 using System.Data;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Vare
 {
     public partial class Inventory_to_excel_2025 : Form

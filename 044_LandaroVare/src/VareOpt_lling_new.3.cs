@@ -12,8 +12,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using SplashScreen;
 using ToolLib;
-using GemBox.Spreadsheet;
-using Z.BulkOperations;
 
 using Landaro.Vare;
 using Landaro.Utilities;

@@ -13,7 +13,7 @@ using GlobalCacheLib;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 using Landaro.Utilities.Enities.general;
 
 namespace Landaro.Vare

@@ -14,7 +14,7 @@ using Landaro.Utilities.Enities;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;
 using Landaro.DAL;
-using Landaro.Utilities.Enities.variants;
+using static Landaro.Utilities.Enities.variants;
 
 namespace Landaro.Vare
 {

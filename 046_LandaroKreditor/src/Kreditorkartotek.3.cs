@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Utilities;
 using GlobalFormLib;
 using ToolLib;

@@ -17,7 +17,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Utilities;
-using GlobalCache;
+using GlobalCacheAll;
 using GlobalForm;
 using ToolLib;
 

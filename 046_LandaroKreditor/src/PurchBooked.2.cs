@@ -21,7 +21,7 @@ using HAlign = Infragistics.Win.HAlign;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using Landaro.Utilities;
 using GlobalFormLib;
 using Landaro.Parameters;

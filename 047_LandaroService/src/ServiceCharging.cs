@@ -7,7 +7,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
-using Landaro.Reports.EditReport;
+using static Landaro.Reports.EditReport;
 using ToolLib;
 using System.Collections.Generic;
 using SplashScreen;

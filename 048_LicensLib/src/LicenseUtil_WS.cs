@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Threading.Tasks;
-using System.Text.Json;
 using System.Text;
 using Newtonsoft.Json;
 using System.Data.SqlClient;

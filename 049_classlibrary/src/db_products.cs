@@ -34,11 +34,11 @@ namespace class_library
             // VARGRP column of the same name would be read in its place. A Vare product with no
             // matching group row is still returned, because the join is a LEFT OUTER JOIN.
             string sql_cmd = "SELECT * FROM [dbo].[Vare] LEFT OUTER JOIN [dbo].[VARGRP] ON [VARGRP].[Company]=[Vare].[Company] AND [VARGRP].[GruppeNr]=[Vare].[Gruppe] WHERE ( Vare.Company = " + GlobalVar.ActiveId.ToString() + " ) ";
-            // Only _active and _not_active add a filter. Any other status value returns every
+            // Only active and inactive add a filter. Any other status value returns every
             // product of the company. In SQL a NULL is_active never satisfies "= 1" or "<> 1".
             // Such rows therefore appear only when no filter is added.
-            if ((int)status == (int)active_status._active) sql_cmd += " AND is_active = 1";
-            else if ((int)status == (int)active_status._not_active) sql_cmd += " AND is_active <> 1";
+            if ((int)status == (int)active_status.active) sql_cmd += " AND is_active = 1";
+            else if ((int)status == (int)active_status.inactive) sql_cmd += " AND is_active <> 1";
 
             using (SqlCommand cmd = new SqlCommand(sql_cmd, cn))
             {
@@ -233,10 +233,10 @@ namespace class_library
             // mapping has to be made in both methods, and in get_product_by_product_no, to keep
             // the results the same.
             string sql_cmd = "SELECT * FROM [dbo].[Vare] LEFT OUTER JOIN [dbo].[VARGRP] ON [VARGRP].[Company]=[Vare].[Company] AND [VARGRP].[GruppeNr]=[Vare].[Gruppe] WHERE ( Vare.Company = " + GlobalVar.ActiveId.ToString() + " ) ";
-            // A status other than _active or _not_active returns all products. Rows with a NULL
+            // A status other than active or inactive returns all products. Rows with a NULL
             // is_active appear only in that case.
-            if ((int)status == (int)active_status._active) sql_cmd += " AND is_active = 1";
-            else if ((int)status == (int)active_status._not_active) sql_cmd += " AND is_active <> 1";
+            if ((int)status == (int)active_status.active) sql_cmd += " AND is_active = 1";
+            else if ((int)status == (int)active_status.inactive) sql_cmd += " AND is_active <> 1";
 
             using (SqlCommand cmd = new SqlCommand(sql_cmd, cn))
             {
@@ -417,8 +417,8 @@ namespace class_library
 
             // The SELECT names only VareNr, so no other column may be read from this reader.
             string sql_cmd = "SELECT VareNr FROM [dbo].[Vare] LEFT OUTER JOIN [dbo].[VARGRP] ON [VARGRP].[Company]=[Vare].[Company] AND [VARGRP].[GruppeNr]=[Vare].[Gruppe] WHERE ( Vare.Company = " + GlobalVar.ActiveId.ToString() + " ) ";
-            if ((int)status == (int)active_status._active) sql_cmd += " AND is_active = 1";
-            else if ((int)status == (int)active_status._not_active) sql_cmd += " AND is_active <> 1";
+            if ((int)status == (int)active_status.active) sql_cmd += " AND is_active = 1";
+            else if ((int)status == (int)active_status.inactive) sql_cmd += " AND is_active <> 1";
 
             using (SqlCommand cmd = new SqlCommand(sql_cmd, cn))
             {
@@ -484,9 +484,9 @@ namespace class_library
             // The WHERE clause names is_active without a table prefix. If VARGRP ever gains an
             // is_active column, the name becomes ambiguous and the whole command fails.
             sql_cmd += "FROM [dbo].[Vare] LEFT OUTER JOIN [dbo].[VARGRP] ON [VARGRP].[Company]=[Vare].[Company] AND [VARGRP].[GruppeNr]=[Vare].[Gruppe] WHERE ( Vare.Company = " + GlobalVar.ActiveId.ToString() + " ) ";
-            // Any status other than _active or _not_active adds no filter.
-            if ((int)status == (int)active_status._active) sql_cmd += " AND is_active = 1";
-            else if ((int)status == (int)active_status._not_active) sql_cmd += " AND is_active <> 1";
+            // Any status other than active or inactive adds no filter.
+            if ((int)status == (int)active_status.active) sql_cmd += " AND is_active = 1";
+            else if ((int)status == (int)active_status.inactive) sql_cmd += " AND is_active <> 1";
 
             using (SqlCommand cmd = new SqlCommand(sql_cmd, cn))
             {

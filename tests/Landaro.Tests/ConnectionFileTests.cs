@@ -6,6 +6,7 @@ using Xunit;
 namespace Landaro.Tests
 {
     // The connection string comes from DbConnectAll.xml next to the program (045_ToolLib DbConnectAll/DatabaseAll).
+    [Collection("Database")]
     public class ConnectionFileTests : IDisposable
     {
         private readonly string _file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");

@@ -13,7 +13,6 @@ using Landaro.Update;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using BCrypt.Net;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

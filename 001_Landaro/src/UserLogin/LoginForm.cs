@@ -1,7 +1,6 @@
-using BCrypt.Net;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.LoginClass;
+using static Landaro.Utilities.LoginClass;
 using Infragistics.Win;
 using Infragistics.Win.AppStyling.Runtime;
 using Infragistics.Win.Misc;

@@ -7,7 +7,6 @@ using System.Data;
 
 using Landaro.DAL;
 using Landaro.Utilities.EF;
-using BCrypt.Net;
 
 namespace UserLogin
 {

@@ -32,7 +32,7 @@ namespace Landaro.Shared_forms.Customer
         {
             InitializeComponent();
             Functions.StyleLayout.InitializeControlsLayout(Controls);
-            Landaro.Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             // This sets the language prefix on a shared global cache, which affects every screen
             // that reads it, not only this form.
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";

@@ -19,6 +19,7 @@ using ToolLib;
 using GlobalFormLib;
 using Landaro.Utilities.Filters;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class DebitorGrupper : Form

@@ -15,7 +15,6 @@ using Landaro.DAL;
 using Landaro.Functions;
 
 
-using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using static Landaro.Functions.ultragrid_valuelist;

@@ -19,7 +19,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 
-using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 using Landaro.Shared_Forms.Helpers;
 using System.Diagnostics.Contracts;

@@ -325,7 +325,7 @@ namespace Landaro.Shared_forms.Customer
 
             // The menu cache takes its application path from the global cache before the toolbar
             // tab for this form is created.
-            Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             // The language prefix is set globally to "GB". This affects every other reader of the
             // global cache, not only this form.
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";

@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
 using Landaro.Shared_forms.POS;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class PosCustomGrpBtn : Form

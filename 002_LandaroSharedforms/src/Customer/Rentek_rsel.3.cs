@@ -17,6 +17,7 @@ using FastReport;
 using Infragistics.Win.UltraWinEditors;
 using ToolLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class Rentekørsel : Form

@@ -11,7 +11,6 @@ using Infragistics.Documents.Excel;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
-using Z.BulkOperations;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinToolbars;
 

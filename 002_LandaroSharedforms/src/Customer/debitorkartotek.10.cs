@@ -8,7 +8,7 @@ using System.Linq;
 using Infragistics.Win.UltraWinGrid;
 using System.Data;
 using System.Runtime.InteropServices;
-using Landaro.Utilities.Enities.debtor_transactions;
+using static Landaro.Utilities.Enities.debtor_transactions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 

@@ -981,5 +981,19 @@ namespace Landaro.Shared_forms.Properties {
                 return ResourceManager.GetString("WorkingHourAppearance", resourceCulture);
             }
         }
+            internal static global::System.Drawing.Bitmap Printer
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Printer", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap Profil
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Profil", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap popup
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("popup", resourceCulture); }
+        }
     }
 }

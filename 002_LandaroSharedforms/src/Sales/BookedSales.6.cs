@@ -6,7 +6,7 @@ using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.ThirdParty.IDSolution;
 using Landaro.Utilities;
-using Landaro.Utilities.AutoBookEntities;
+using static Landaro.Utilities.AutoBookEntities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;

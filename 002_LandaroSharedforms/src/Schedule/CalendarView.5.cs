@@ -10,7 +10,6 @@ using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
-using Microsoft.Extensions.Configuration;
 using System;
 using System.ComponentModel;
 using System.Data;

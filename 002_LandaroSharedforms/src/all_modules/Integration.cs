@@ -17,6 +17,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 
 using GlobalCacheAll;
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.Shared_forms.all_modules
 {
 	public partial class Integration : System.Windows.Forms.Form

@@ -1,11 +1,10 @@
 using Landaro.DAL;
 using Landaro.ImportDef;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
-using GemBox.Spreadsheet;
-using GlobalCache;
+using GlobalCacheAll;
 using GlobalForm;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;

@@ -21,6 +21,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
 using ToolLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty.Apacta
 {
   public partial class runs

@@ -8,7 +8,7 @@ using Landaro.DAL;
 using Newtonsoft.Json;
 using Landaro.Utilities;
 using Landaro.Utilities.Helpers;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Newtonsoft.Json.Linq;
 using Landaro.Utilities.Loader;
 using Application = System.Windows.Forms.Application;

@@ -16,6 +16,7 @@ using Landaro.Utilities.Config;
 using System.IO;
 
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty.Apacta
 {
     public class runs

@@ -7,7 +7,7 @@ using Newtonsoft.Json.Linq;
 using Landaro.Utilities;
 using System.Collections.Generic;
 using Landaro.Data;
-using Landaro.Utilities.TimeRegistrationDTO;
+using static Landaro.Utilities.TimeRegistrationDTO;
 using Landaro.Utilities.Loader;
 using System.Linq;
 using Landaro.Utilities.EF;

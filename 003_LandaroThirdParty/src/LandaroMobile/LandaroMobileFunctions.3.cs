@@ -4,7 +4,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Text.Json;
 using System.Diagnostics;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.ScheduleEntities;

@@ -1,7 +1,7 @@
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -1,5 +1,5 @@
 using Landaro.Utilities;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Landaro.Utilities.EF;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinSchedule;
@@ -12,14 +12,11 @@ using System.Web.Script.Serialization;
 using Landaro.Utilities.DataSets;
 using System.Net.Http;
 using System.Security.Policy;
-using System.Text.Json;
 using System.Windows.Forms;
 using OPOVER_TMP = Landaro.Utilities.EF.OPOVER_TMP;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
-using FastReport.Import.OpenDocument;
-using FastReport.Barcode;
 
 namespace Landaro.ThirdParty.LandaroMobile
 {

@@ -17,6 +17,7 @@ using Landaro.Utilities.Loader;
 using Landaro.Functions;
 using Landaro.Parameters;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty.OIO_Purchase
 {
     public partial class OIO_import_merge : Form

@@ -6,7 +6,7 @@ using Landaro.Parameters;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

@@ -20,6 +20,8 @@ using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using Loader = Landaro.Utilities.Loader;
 namespace Landaro.ThirdParty.OIO_Purchase
 {
     public class oio_import_setting : Form

@@ -4,7 +4,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System;
 using System.Collections.Generic;
 using System.Data;

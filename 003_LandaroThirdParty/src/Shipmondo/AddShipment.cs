@@ -17,6 +17,7 @@ using Landaro.ThirdParty.Properties;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty.Shipmondo
 {
     public class AddShipment : Form

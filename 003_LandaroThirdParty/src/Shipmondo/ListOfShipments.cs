@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ThirdParty.Shipmondo {
     public class ListOfShipments : System.Windows.Forms.Form {
         public Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;

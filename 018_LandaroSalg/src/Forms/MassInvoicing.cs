@@ -6,7 +6,7 @@ using Landaro.Reports;
 using Landaro.Salg.Properties;
 using Landaro.Shared_forms;
 using Landaro.Utilities;
-using Landaro.Utilities.AutoBookEntities;
+using static Landaro.Utilities.AutoBookEntities;
 using Landaro.Utilities.EF;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -10,7 +10,7 @@ using Landaro.Utilities;
 using System.Data.SqlClient;
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Utilities.Enities.SalesOrderEnities;
+using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Landaro.Utilities.EF;
 using System.Data.Entity;
 using Landaro.Reports;

@@ -4,9 +4,9 @@ namespace Landaro.Salg.Forms
     using Landaro.Functions;
     using Landaro.Parameters;
     using Landaro.Utilities;
-    using Landaro.Utilities.Enities.sales_head_class;
-    using Landaro.Utilities.Enities.sales_line_class;
-    using Landaro.Utilities.Enities.tax_code_class;
+    using static Landaro.Utilities.Enities.sales_head_class;
+    using static Landaro.Utilities.Enities.sales_line_class;
+    using static Landaro.Utilities.Enities.tax_code_class;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
     using System;

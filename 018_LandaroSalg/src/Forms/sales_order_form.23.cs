@@ -13,8 +13,8 @@ using System.Resources;
 using Landaro.BusinessLogic;
 using Infragistics.Win;
 using ToolLib;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using SplashScreen;
 
 namespace Landaro.Salg.Forms {

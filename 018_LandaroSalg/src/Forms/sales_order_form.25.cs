@@ -26,8 +26,8 @@ using Landaro.Utilities.DataSet_functions;
 using Landaro.Utilities.Enities.lager_class;
 using Landaro.Utilities.Enities.mail_class;
 using Landaro.Utilities.Enities.produktion_class;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Produktion;
 using Landaro.ThirdParty;
 using SplashScreen;
@@ -38,7 +38,6 @@ using IContainer = System.ComponentModel.IContainer;
 using Kontakt = Landaro.Utilities.Kontakt;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
-using StandardButton = FastReport.Forms.StandardButton;
 
 namespace Landaro.Salg.Forms
 {

@@ -14,20 +14,19 @@ using Infragistics.Win.UltraWinEditors.NumericEditor;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities.sales_header_class;
 using Landaro.Utilities.Enities.web_shop_class;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.Enities.creditor_class;
-using Landaro.Utilities.Enities.debitor_class;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.creditor_class;
+using static Landaro.Utilities.Enities.debitor_class;
 using Landaro.Utilities.Enities.reminder_class;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using System.Data.OleDb;
 using Landaro.DAL;
-using LandaroBusinessLogic;
+using Landaro.BusinessLogic;
 using ToolLib;
 using Landaro.Functions;
 using Landaro.Reports;
 using Landaro.ThirdParty;
 using Landaro.Produktion;
-using Z.Data.EntityFramework.Classic;
 using Landaro.BusinessLogic.Forms;
 
 namespace Landaro.Salg.Forms

@@ -21,16 +21,15 @@ using Landaro.Reports;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using FastReport;
 using Landaro.Utilities.Enities.address_class;
 using Landaro.Utilities.Enities.company_data_class;
 using Landaro.Utilities.communication;
 using ToolLib;
-using Landaro.Mailservice;
+using Landaro.MailService;
 using Landaro.Utilities.Excise;
 using Landaro.EDI.Utilities;
-using Landaro.Utilities.Enities.sales_line_class;
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using MenuLib;
 
 namespace Landaro.Salg.Forms

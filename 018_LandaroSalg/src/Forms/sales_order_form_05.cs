@@ -21,7 +21,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.inven_transaction;
+using static Landaro.Utilities.inven_transaction;
 
 namespace Landaro.Salg.Forms
 {

@@ -106,5 +106,10 @@ namespace Landaro.Opgaver.Properties
                 return (Bitmap) obj2;
             }
         }
+
+        internal static global::System.Drawing.Bitmap popup
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("popup", resourceCulture); }
+        }
     }
 }

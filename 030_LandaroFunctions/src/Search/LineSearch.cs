@@ -1,7 +1,7 @@
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.FakturaLine.FakturaLineDataset;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using Infragistics.Win.UltraWinGrid;
 using System;
 using System.Collections.Generic;

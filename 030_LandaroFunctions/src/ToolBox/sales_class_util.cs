@@ -3,14 +3,14 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Landaro.Utilities;
 
-using Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Utilities.Enities.debitor_debitor_type_class;
-using Landaro.Utilities.Enities.debitor_class;
+using static Landaro.Utilities.Enities.debitor_class;
 using Landaro.Utilities.Enities.product_class;
 using Landaro.Utilities.Enities.product_supplier_class;
 using Landaro.Utilities.Enities.costprice_class;
 using Landaro.Utilities.Enities.service_contract_times_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 
 namespace Landaro.Functions.ToolBox
 {

@@ -6,7 +6,7 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Parameters;
 using DB_LANDARODataContext = Landaro.DAL.LinqCreatedSql.DB_LANDARODataContext;
 using Customtype = Landaro.Utilities.NormalFunction.Customertype;

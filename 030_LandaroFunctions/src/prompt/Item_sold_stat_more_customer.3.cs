@@ -9,7 +9,7 @@ using System.Windows.Forms;
 using Landaro.DL;
 using Landaro.Utilities;
 using Landaro.Utilities.Util;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Parameters;
 using Landaro.Utilities.HelpFunctions;
 using Infragistics.Win.UltraWinGrid;

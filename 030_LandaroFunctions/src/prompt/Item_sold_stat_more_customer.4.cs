@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 
 namespace Landaro.Functions.prompt
 {

@@ -3,7 +3,7 @@ namespace Landaro.Functions.prompt
     using Landaro.DAL.Models;
     using Landaro.Login;
     using Landaro.Utilities;
-    using Landaro.Utilities.Enities.inven_class;
+    using static Landaro.Utilities.Enities.inven_class;
     using Landaro.Utilities.Enities.stamdata_class;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinEditors;

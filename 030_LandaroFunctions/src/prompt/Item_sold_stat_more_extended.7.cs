@@ -1,6 +1,6 @@
 using Landaro.Parameters.Para;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

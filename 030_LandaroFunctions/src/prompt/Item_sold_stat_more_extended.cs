@@ -1,5 +1,5 @@
 using Landaro.DAL;
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities;
 using System;
 using System.ComponentModel;

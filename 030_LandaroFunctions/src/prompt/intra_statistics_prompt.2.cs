@@ -11,7 +11,7 @@ using Landaro.Functions.global_function3;
 using Landaro.Functions.prices;
 using Landaro.Parameters;
 using Landaro.Utilities;
-using Landaro.Utilities.Enities.intra_statistics_class;
+using static Landaro.Utilities.Enities.intra_statistics_class;
 
 using GlobalCacheAll;
 

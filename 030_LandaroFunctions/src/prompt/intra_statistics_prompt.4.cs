@@ -9,7 +9,7 @@ using Landaro.Utilities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Landaro.Utilities.Enities.intra_statistics_class;
+using static Landaro.Utilities.Enities.intra_statistics_class;
 
 namespace Landaro.Functions.prompt
 {

@@ -3,7 +3,7 @@ namespace Landaro.Functions.prompt {
     using Landaro.Parameters;
     using Landaro.Utilities;
     using Landaro.Utilities.Enities;
-    using Landaro.Utilities.Enities.intra_statistics_class;
+    using static Landaro.Utilities.Enities.intra_statistics_class;
     using Infragistics.Win;
     using Infragistics.Win.Misc;
     using Infragistics.Win.UltraWinEditors;

@@ -1,4 +1,4 @@
-using Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Model;
 using System;
 using System.Collections.Generic;

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Landaro.DAL;
 
-using GemBox.Spreadsheet;
 
 using Landaro.Utilities;
 using Landaro.BusinessLogic;

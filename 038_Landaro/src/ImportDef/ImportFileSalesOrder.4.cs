@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
-using GemBox.Spreadsheet;
 
 namespace Landaro.ImportDef
 {

@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
-using FastReport;
 
 namespace Landaro.Plugin {
     public partial class CYLELIX_student_book : Form {

@@ -7,7 +7,7 @@ namespace Landaro.Utilities.Enities
     /// <summary>
     /// Nested container only; it holds no state of its own and groups the work order record shapes.
     /// </summary>
-    public class WorkOrderEnities
+    public partial class WorkOrderEnities
     {
         /// <summary>
         /// Slim work order header for the employee journal; unlike the list shape its strings have

@@ -113,5 +113,9 @@ namespace Landaro.Vare.Properties
         {
             return (Bitmap)ResourceManager.GetObject(name, resourceCulture);
         }
+            internal static global::System.Drawing.Bitmap excel
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("excel", resourceCulture); }
+        }
     }
 }

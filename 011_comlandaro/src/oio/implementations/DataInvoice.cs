@@ -147,10 +147,10 @@ namespace com.landaro.oio.implementations
 
                             _line_type_more = (line_type_more)evalit;
 
-                            if (_line_type_more == line_type_more.other)
+                            if (_line_type_more == line_type_more.not_detail_diff_line)
                                 continue;
 
-                            if (_line_type_more == line_type_more.line_type_zero)
+                            if (_line_type_more == line_type_more.detail_line)
                                 continue;
 
                             DataRow t2 = Newtable.NewRow();

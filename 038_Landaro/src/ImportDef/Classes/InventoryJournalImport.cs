@@ -8,7 +8,7 @@ using Landaro.Utilities;
 using ToolLib;
 using Landaro.ImportDef.Forms;
 using Landaro.Functions;
-using Landaro.Utilities.ProductEnities;
+using static Landaro.Utilities.ProductEnities;
 using System.Reflection;
 using Infragistics.Win;
 using Landaro.DAL.InventoryJournal_ClassLibrary;

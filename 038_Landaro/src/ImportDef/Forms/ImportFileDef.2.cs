@@ -24,6 +24,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.Loader;
 using Landaro.DAL;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ImportDef.Forms
 {
     /// <summary>

@@ -14,6 +14,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportFileDefFtp : Form

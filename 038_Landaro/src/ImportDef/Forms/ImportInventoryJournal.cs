@@ -15,13 +15,13 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Renci.SshNet;
 
 using Landaro.DAL;
 using GlobalCacheAll;
 using Landaro.DAL.InventoryJournal_ClassLibrary;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportInventoryJournal : Form

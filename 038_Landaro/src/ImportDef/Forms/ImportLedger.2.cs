@@ -12,7 +12,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using Gp = Landaro.Functions.GlobalCacheMenu;
+using Gp = MenuToolLib.GlobalCacheMenu;
 using Infragistics.Win.UltraWinGrid;
 using System.Linq;
 namespace Landaro.ImportDef.Forms

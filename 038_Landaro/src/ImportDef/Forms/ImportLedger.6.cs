@@ -12,7 +12,6 @@ using Landaro.Utilities.GlobalECommerce;
 using Infragistics.Win.Misc;
 using Landaro.utilities;
 using Infragistics.Win.UltraWinEditors;
-using GemBox.Spreadsheet;
 using System.Diagnostics.Eventing.Reader;
 
 namespace Landaro.ImportDef.Forms

@@ -14,10 +14,10 @@ using Landaro.GemDocuments;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;
-using GemBox.Spreadsheet;
 using Landaro.Parameters;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportLedger : Form

@@ -335,7 +335,7 @@ namespace Landaro.ImportDef.Forms
 								{
 									// The path is rebuilt from the same two name parts given to
 									// create_log_file.
-									string filepath = Landaro.Functions.GlobalCacheMenu.Instance._appPath + @"log\" + filename_start + @"\" + filename_slut + ".txt";
+									string filepath = MenuToolLib.GlobalCacheMenu.Instance._appPath + @"log\" + filename_start + @"\" + filename_slut + ".txt";
 
 									System.Diagnostics.Process.Start(@"notepad.exe", filepath);
 								}

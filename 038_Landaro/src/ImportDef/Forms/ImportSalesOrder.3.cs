@@ -12,10 +12,9 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 using Landaro.DAL;
 using Landaro.Utilities.EF;
-using Z.BulkOperations;
 using Landaro.Utilities.Enities.crm_class;
-using Landaro.Utilities.Enities.sales_head_class;
-using Landaro.Utilities.Enities.sales_line_class;
+using static Landaro.Utilities.Enities.sales_head_class;
+using static Landaro.Utilities.Enities.sales_line_class;
 
 namespace Landaro.ImportDef.Forms
 {

@@ -17,19 +17,17 @@ using Landaro.Utilities.Loader;
 using Landaro.Functions.EF;
 using Landaro.GemDocuments;
 
-using Z.BulkOperations;
 
 using ToolLib;
 
-using GemBox.Spreadsheet;
 
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
-using Renci.SshNet;
 using LicenseManager = Z.BulkOperations.LicenseManager;
 #endregion
 
+using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportSalesOrder : Form

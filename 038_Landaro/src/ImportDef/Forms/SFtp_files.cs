@@ -1,4 +1,3 @@
-using GemBox.Spreadsheet;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using Renci.SshNet.Sftp;

@@ -54,7 +54,7 @@ namespace Landaro.ImportDef.Forms
             InitializeComponent();
             Functions.StyleLayout.InitializeControlsLayout(this.Controls);
 
-            Functions.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
 
             Functions.MenuClass.CreateTab("VareImportLev", ultraToolbarsManager1);
@@ -838,7 +838,7 @@ namespace Landaro.ImportDef.Forms
                             {
                                 // Must match the folder and name passed to create_log_file, plus
                                 // the ".txt" added to them.
-                                string _file = Functions.GlobalCacheMenu.Instance._appPath + "log" + @"\" + _logFolder + @"\" + _logFile + ".txt";
+                                string _file = MenuToolLib.GlobalCacheMenu.Instance._appPath + "log" + @"\" + _logFolder + @"\" + _logFile + ".txt";
                                 Process.Start("notepad.exe", _file);
                             }
 
