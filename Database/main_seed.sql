@@ -18,7 +18,7 @@ INSERT INTO [dbo].[Modules] ([Module_Id], [Module_Caption], [Module_Key], [Modul
 GO
 INSERT INTO [dbo].[Modules] ([Module_Id], [Module_Caption], [Module_Key], [Module_ToolTip], [Module_Visible], [Module_expanded], [Module_License], [Lkey]) VALUES (6, N'Produktion', N'Production', N'Produktion', 1, 0, N'6', N'6|0');
 GO
-INSERT INTO [dbo].[Modules] ([Module_Id], [Module_Caption], [Module_Key], [Module_ToolTip], [Module_Visible], [Module_expanded], [Module_License], [Lkey]) VALUES (7, N'Dallelix', N'POS', N'Dallelix', 1, 0, N'4', N'4|0');
+INSERT INTO [dbo].[Modules] ([Module_Id], [Module_Caption], [Module_Key], [Module_ToolTip], [Module_Visible], [Module_expanded], [Module_License], [Lkey]) VALUES (7, N'Dallelix', N'POS', N'Dallelix', 1, 0, N'4', N'7|0');
 GO
 INSERT INTO [dbo].[Modules] ([Module_Id], [Module_Caption], [Module_Key], [Module_ToolTip], [Module_Visible], [Module_expanded], [Module_License], [Lkey]) VALUES (8, N'CRM', N'CRM', N'CRM', 1, 0, N'8', N'8|0');
 GO
@@ -300,31 +300,31 @@ INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id]
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (6, 4, 5, N'Variant typer (MPS)', N'Variant typer (MPS)', 0, 0, 6, 0, 0, NULL, 0, N'6|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 0, 1, N'Dallelix Kasse', N'Dallelix Kasse', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 0, 1, N'Dallelix Kasse', N'Dallelix Kasse', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 0, 2, N'Kasseopgørelse', N'Kasseopgørelse', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 0, 2, N'Kasseopgørelse', N'Kasseopgørelse', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 1, 3, N'Historik optælling', N'Historik optælling', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 1, 3, N'Historik optælling', N'Historik optælling', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 1, 4, N'Historik salg', N'Historik salg', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 1, 4, N'Historik salg', N'Historik salg', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 2, 5, N'Bonér', N'Bonér', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 2, 5, N'Bonér', N'Bonér', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 6, N'Terminal administration', N'Terminal administration', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 6, N'Terminal administration', N'Terminal administration', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 7, N'Terminal luk', N'Terminal luk', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 7, N'Terminal luk', N'Terminal luk', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 8, N'Terminal luk nulstil', N'Terminal luk nulstil', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 8, N'Terminal luk nulstil', N'Terminal luk nulstil', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 9, N'Terminal åben', N'Terminal åben', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 3, 9, N'Terminal åben', N'Terminal åben', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 10, N'Betalings årsager', N'Betalings årsager', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 10, N'Betalings årsager', N'Betalings årsager', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 11, N'Betalingstyper', N'Betalingstyper', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 11, N'Betalingstyper', N'Betalingstyper', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 12, N'Dallelix', N'Dallelix', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 12, N'Dallelix', N'Dallelix', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
-INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 13, N'Kasse', N'Kasse', 0, 0, 4, 0, 0, NULL, 0, N'4|0');
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (7, 4, 13, N'Kasse', N'Kasse', 0, 0, 4, 0, 0, NULL, 0, N'7|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (8, 0, 1, N'CRM Aktiviteter', N'CRM Aktiviteter', 0, 0, 8, 0, 0, NULL, 0, N'8|0');
 GO

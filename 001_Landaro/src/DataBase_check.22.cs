@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.FormattedLinkLabel;
 using Landaro.Utilities.Diagnostics;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro
 {
     public partial class DataBase_check : Form

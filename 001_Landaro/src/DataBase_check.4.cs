@@ -16,6 +16,7 @@ using Landaro.Utilities.Loader;
 using System.Collections.Generic;
 using ToolLib;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro
 {
     public partial class DataBase_check : Form

@@ -18,6 +18,7 @@ using ListConverter = Landaro.Utilities.ListConverter;
 using EF_Tools = Landaro.Utilities.EF.EF_Tools;
 #endregion
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro
 {
     public partial class DataBase_check : Form

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using NorraRix;
 using Landaro.Functions;
 using Landaro.ThirdParty;

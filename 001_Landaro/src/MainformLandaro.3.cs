@@ -175,7 +175,7 @@ namespace Landaro
                                     // The two-date dialog is reused as a single "to date" prompt.
                                     // The start picker and the "to" label are hidden, and the
                                     // "from" label and end picker are moved into their place.
-                                    Functions.SelectFromToDates objprinform = new Functions.SelectFromToDates();
+                                    GlobalFormLib.SelectFromToDates objprinform = new GlobalFormLib.SelectFromToDates();
                                     // The hidden start date is fixed at 1900-01-01, so the report
                                     // effectively covers all postings up to the chosen date.
                                     objprinform.dtpListStartDate.DateTime = new DateTime(1900, 1, 1);
@@ -561,7 +561,7 @@ namespace Landaro
                                 break;
                             case "Salgsjournal":
                                 {
-                                    Functions.SelectFromToDates objprinform = new Functions.SelectFromToDates();
+                                    GlobalFormLib.SelectFromToDates objprinform = new GlobalFormLib.SelectFromToDates();
                                     // Both dates default to today, so the journal covers a single
                                     // day unless the user changes them.
                                     objprinform.dtpListStartDate.DateTime = DateTime.Today;

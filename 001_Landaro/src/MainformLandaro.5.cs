@@ -258,7 +258,7 @@ namespace Landaro
                                         // whatever ran before.
                                         Utilities.ReportDetailData repDetailOrderCostPrices = Reports.ReportDetail.GetReportDetail(null, "AO_realiseret", null, null, null, Language_special2);
 
-                                        Functions.SelectFromToDates dateSelect = new Functions.SelectFromToDates();
+                                        GlobalFormLib.SelectFromToDates dateSelect = new GlobalFormLib.SelectFromToDates();
                                         dateSelect.dtpListStartDate.DateTime = ToolLib.DatesClass.GetStartOfCurrentMonth();
                                         dateSelect.dtpListSlutDate.DateTime = DateTime.Today;
                                         // Both checkboxes are hidden and unchecked. Their texts
@@ -356,7 +356,7 @@ namespace Landaro
                                         // skips the date dialog entirely.
                                         if (Utilities.GlobalVar.PrintOutputTo > -1)
                                         {
-                                            Functions.SelectFromToDates dateSelect2 = new Functions.SelectFromToDates();
+                                            GlobalFormLib.SelectFromToDates dateSelect2 = new GlobalFormLib.SelectFromToDates();
                                             dateSelect2.dtpListStartDate.DateTime = ToolLib.DatesClass.GetStartOfCurrentMonth();
                                             dateSelect2.dtpListSlutDate.DateTime = DateTime.Today;
                                             dateSelect2.cb_01.Visible = false;
@@ -666,7 +666,7 @@ namespace Landaro
 
                             break;
                         case "Medarbejder oversigt":
-                            Functions.SelectFromToDates dateSelectEmp = new Functions.SelectFromToDates();
+                            GlobalFormLib.SelectFromToDates dateSelectEmp = new GlobalFormLib.SelectFromToDates();
                             // The employee overview defaults to the start of last month rather
                             // than the current month, while the mode is still set to "thismonth".
                             dateSelectEmp.dtpListStartDate.DateTime = ToolLib.DatesClass.GetStartOfLastMonth();

@@ -668,7 +668,7 @@ namespace Landaro
                     DataTable dialog_popup = db_dialog_popup_func.get_dialog_popup_by_user_id(10, conn.da);
 
                     TableLayoutPanel tlp = new TableLayoutPanel() { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 0 };
-                    tlp.ColumnStyles.Add(new ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+                    tlp.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 
                     pnl_messages.ClientArea.Controls.Add(tlp);
 

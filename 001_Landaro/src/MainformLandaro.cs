@@ -677,9 +677,9 @@ namespace Landaro
 
             if (Parameters.current_user.MainMenuStyle == 1)
             {
-                FavGroup.Settings.AppearancesSmall.HeaderAppearance.Image = Resources.ModuleFavorites;
-                FavGroup.Settings.AppearancesSmall.NavigationPaneHeaderAppearance.Image = Resources.ModuleFavorites;
-                FavGroup.Settings.AppearancesSmall.SelectedHeaderAppearance.Image = Resources.ModuleFavorites;
+                FavGroup.Settings.AppearancesSmall.HeaderAppearance.Image = Properties.Resources.ModuleFavorites;
+                FavGroup.Settings.AppearancesSmall.NavigationPaneHeaderAppearance.Image = Properties.Resources.ModuleFavorites;
+                FavGroup.Settings.AppearancesSmall.SelectedHeaderAppearance.Image = Properties.Resources.ModuleFavorites;
             }
 
             FavGroup.Expanded = true;

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;

@@ -15,6 +15,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
 	public partial class BankReconciliation : Form

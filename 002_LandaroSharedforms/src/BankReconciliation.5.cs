@@ -1,3 +1,4 @@
+using Task = System.Threading.Tasks.Task;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,6 +35,7 @@ using System.Timers;
 using System.Net.Mail;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form

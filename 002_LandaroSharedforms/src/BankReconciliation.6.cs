@@ -26,6 +26,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form
@@ -464,9 +466,9 @@ namespace Landaro.Shared_forms
         /// hente settings for denne profil til systemet
         /// </summary>
         /// <returns></returns>
-        private Landaro.Functions.FilProfileSettings GetFilProfileSettings()
+        private Landaro.GemDocuments.FilProfileSettings GetFilProfileSettings()
         {
-            _FileSettings = new Landaro.Functions.FilProfileSettings();
+            _FileSettings = new Landaro.GemDocuments.FilProfileSettings();
             byte[] ProfileFileSetting = null;
 
             // A DBNull profile setting leaves ProfileFileSetting null, and the method then returns
@@ -603,7 +605,7 @@ namespace Landaro.Shared_forms
         /// <param name="ClassFileSetting"></param>
         /// <param name="da"></param>
         /// <returns></returns>
-        private bool DataFromFileToDataRow_list(DataRow _drFromFile, BankReconciliation_Line Line, List<ColumnSettings> SettingCollumn, Landaro.Functions.FilProfileSettings ClassFileSetting, System.Data.SqlClient.SqlDataAdapter da)
+        private bool DataFromFileToDataRow_list(DataRow _drFromFile, BankReconciliation_Line Line, List<ColumnSettings> SettingCollumn, Landaro.GemDocuments.FilProfileSettings ClassFileSetting, System.Data.SqlClient.SqlDataAdapter da)
         {
             bool OK = true;
             // OK is always true at this point. It turns false only when an exception stops the

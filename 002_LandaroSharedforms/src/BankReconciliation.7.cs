@@ -14,6 +14,8 @@ using Landaro.Utilities.Loader;
 using Landaro.Parameters;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form

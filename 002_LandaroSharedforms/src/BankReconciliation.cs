@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.IO;
 using System.Data;
@@ -29,6 +30,7 @@ using Infragistics.Win.UltraWinSchedule;
 using System.Xml.Schema;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form
@@ -161,7 +163,7 @@ namespace Landaro.Shared_forms
         private List<FinansKonti> AccountList = new List<FinansKonti>();
         private List<FinansKonti> BankAccountList = new List<FinansKonti>();
         private List<BETALBET> PaymentTermsList = new List<BETALBET>();
-        List<Landaro.Functions.ColumnSettings> ColumnSettings_list = new List<Landaro.Functions.ColumnSettings>();
+        List<Landaro.GemDocuments.ColumnSettings> ColumnSettings_list = new List<Landaro.GemDocuments.ColumnSettings>();
         private MemoryStream SettingStream = new MemoryStream();
 
         public FilProfileSettings _FileSettings = new FilProfileSettings();

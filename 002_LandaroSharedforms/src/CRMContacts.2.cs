@@ -1,3 +1,4 @@
+using ItemEventArgs = Infragistics.Win.UltraWinExplorerBar.ItemEventArgs;
 using System;
 using System.Data;
 using System.Diagnostics;
@@ -263,7 +264,7 @@ namespace Landaro.Shared_forms
                                     // Any mail type other than Outlook uses the built-in form with
                                     // a single recipient address. This is a different
                                     // SendEmailForm class from the bulk one above.
-                                    Landaro.Functions.SendEmailForm _frm = new Landaro.Functions.SendEmailForm(MailCreatedFrom.CRM, _tmp_summary, MailSendBy.None);
+                                    Landaro.MailService.SendEmailForm _frm = new Landaro.MailService.SendEmailForm(MailCreatedFrom.CRM, _tmp_summary, MailSendBy.None);
                                     _frm.Text = "Sendemail";
                                     _frm.gbMailFrom.Text = "Afsend email fra " + SystemEnums.GetDescription(MailCreatedFrom.CRM) + " ( Mail sendes til " + _contact_name + " )";
                                     _frm.StartPosition = FormStartPosition.CenterScreen;

@@ -27,6 +27,7 @@ using System.Linq.Expressions;
 using System.Data.Entity;
 
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
     public partial class CRMContacts : Form

@@ -16,6 +16,7 @@ using Landaro.Utilities.EF;
 using System.Linq;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
     public class CRMContactsMini : Form

@@ -19,6 +19,7 @@ using Microsoft.Win32;
 using Landaro.Reports;
 
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms {
     public partial class ChartOfAccounts : Form {
         private void ToolClick_Save() {

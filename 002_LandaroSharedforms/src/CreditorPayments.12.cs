@@ -10,6 +10,7 @@ using System.IO;
 using System.Windows.Forms;
 using ToolLib;
 
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Shared_forms
 {
     public partial class CreditorPayments : Form

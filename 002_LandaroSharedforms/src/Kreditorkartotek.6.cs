@@ -13,6 +13,7 @@ using Landaro.Parameters;
 using ToolLib;
 
 using Loader = Landaro.Utilities.Loader;
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form

@@ -24,6 +24,7 @@ using System.Linq;
 using Infragistics.Documents.Excel;
 using System.Security.AccessControl;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form

@@ -515,8 +515,8 @@ namespace Landaro.Shared_forms
             band.Columns["DeleteButton"].SortIndicator = SortIndicator.Disabled;
             band.Columns["DeleteButton"].CellAppearance.ImageHAlign = Infragistics.Win.HAlign.Center;
             band.Columns["DeleteButton"].CellAppearance.ImageVAlign = Infragistics.Win.VAlign.Middle;
-            band.Columns["DeleteButton"].CellAppearance.Image = Resources.Delete_16bit;
-            band.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+            band.Columns["DeleteButton"].CellAppearance.Image = Properties.Resources.Delete_16bit;
+            band.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
 
             e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
             e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;

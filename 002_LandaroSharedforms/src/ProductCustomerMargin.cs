@@ -20,6 +20,7 @@ using HAlign = Infragistics.Win.HAlign;
 using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
     public partial class ProductCustomerMargin : Form

@@ -590,7 +590,7 @@ namespace Landaro.Shared_forms
             {
                 // Nullable<T> is unwrapped because DataColumn does not accept nullable types. An
                 // int? property becomes an int column.
-                dataTable.Columns.Add(new DataColumn(info.Name, Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType));
+                dataTable.Columns.Add(new DataColumn(info.Name, System.Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType));
             }
             foreach (T entity in list)
             {

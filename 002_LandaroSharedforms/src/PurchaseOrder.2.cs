@@ -15,6 +15,7 @@ using Infragistics.Win.Misc;
 using EntityState = System.Data.Entity.EntityState;
 
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
@@ -29,7 +30,7 @@ namespace Landaro.Shared_forms
         {
             try
             {
-                SelectFromToDates SelectFromToDates = new SelectFromToDates();
+                GlobalFormLib.SelectFromToDates SelectFromToDates = new GlobalFormLib.SelectFromToDates();
                 SelectFromToDates.dtpListStartDate.DateTime = StartDate;
                 SelectFromToDates.dtpListSlutDate.DateTime = EndDate;
 

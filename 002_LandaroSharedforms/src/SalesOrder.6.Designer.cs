@@ -1,3 +1,4 @@
+using Appearance = Infragistics.Win.Appearance;
 namespace Landaro.Shared_forms
 {
     using Functions;

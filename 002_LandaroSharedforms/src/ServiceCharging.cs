@@ -24,7 +24,7 @@ using Landaro.ThirdParty.LandaroMobile;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ScheduleEntities;
+using Landaro.Shared_forms.Schedule;
 using Loader = Landaro.Utilities.Loader;
 namespace Landaro.Shared_forms
 {

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -44,7 +45,7 @@ namespace Landaro.Shared_forms
                 qtLinje.Columns[i].Editor = null;
                 qtLinje.Columns[i].EditorControl = null;
                 qtLinje.Columns[i].ValueList = null;
-                qtLinje.Columns[i].AutoCompleteMode = AutoCompleteMode.None;
+                qtLinje.Columns[i].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.None;
                 qtLinje.Columns[i].CellActivation = Activation.NoEdit;
 
                 // Applies the shared default filter settings to each column as it is reset.

@@ -1,3 +1,4 @@
+using ItemEventArgs = Infragistics.Win.UltraWinExplorerBar.ItemEventArgs;
 using System;
 using System.Data;
 using System.Drawing.Printing;

@@ -238,7 +238,7 @@ namespace Landaro.Shared_forms
         {
             if (e.KeyCode == Keys.F5 && this.CbCountry.Focused && !this.CbCountry.ReadOnly)
             {
-                Landaro.Functions.SelectSearchFromGridForm_3 Valgform = new Landaro.Functions.SelectSearchFromGridForm_3();
+                GlobalFormLib.SelectSearchFromGridForm_3 Valgform = new GlobalFormLib.SelectSearchFromGridForm_3();
 
                 CWaitFormSmall cWait = new CWaitFormSmall();
                 cWait.Show();

@@ -15,7 +15,7 @@ using Landaro.Parameters;
 using Landaro.Utilities.Loader;
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Utilities.ScheduleEntities;
+using Landaro.Shared_forms.Schedule;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -27,6 +27,7 @@ using Landaro.ThirdParty.LandaroMobile;
 using Newtonsoft.Json;
 
 #endregion
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Shared_forms
 {
   /// <summary>

@@ -714,7 +714,7 @@ namespace Landaro.Shared_forms
                                         else
                                         {
                                             //Sender sig selv
-                                            Landaro.Functions.SendEmailForm emailForm = new Landaro.Functions.SendEmailForm(MailCreatedFrom.ArOrder, Felter, MailSendBy.Self, GlobalVar.files_to_mail) { Text = "Sendemail" };
+                                            Landaro.MailService.SendEmailForm emailForm = new Landaro.MailService.SendEmailForm(MailCreatedFrom.ArOrder, Felter, MailSendBy.Self, GlobalVar.files_to_mail) { Text = "Sendemail" };
                                             emailForm.gbMailFrom.Text = "Afsend email fra " + SystemEnums.GetDescription(MailCreatedFrom.EDI) + " ( Mail sendes til " + _fakturanavn + " )";
                                             emailForm.StartPosition = FormStartPosition.CenterScreen;
                                             emailForm.ShowDialog();

@@ -1,3 +1,4 @@
+using ViewStyle = Infragistics.Win.UltraWinGrid.ViewStyle;
 using System;
 using System.Collections.Generic;
 using System.Linq;

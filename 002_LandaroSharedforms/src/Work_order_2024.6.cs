@@ -19,6 +19,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Point = System.Drawing.Point;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
     /// <summary>Inits and controls Work_order_2024

@@ -22,6 +22,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2024 : Form
@@ -119,7 +120,7 @@ namespace Landaro.Shared_forms
                         .FirstOrDefault();
                     if (ImportDef != null)
                     {
-                        FilProfileSettings FilProfileSettings = ImportFunctions.FilProfileSettings(ImportDef.Id, FilePath);
+                        Landaro.GemDocuments.FilProfileSettings FilProfileSettings = ImportFunctions.FilProfileSettings(ImportDef.Id, FilePath);
                         // Columnsettings i brugerprofil
                         List<ColumnSettings> ColumnSettingsList = new List<ColumnSettings>();
                         // Build filedata beriget med informationer om kolonner

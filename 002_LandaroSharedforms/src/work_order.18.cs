@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.DAL;
 using Landaro.Functions;
 using Infragistics.Documents.Excel;

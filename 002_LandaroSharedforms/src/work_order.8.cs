@@ -23,6 +23,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
     public partial class work_order : Form

@@ -14,6 +14,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using Loader = Landaro.Utilities.Loader;
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
     public partial class work_order : Form

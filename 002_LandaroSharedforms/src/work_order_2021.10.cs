@@ -18,6 +18,8 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2021 : Form

@@ -16,6 +16,7 @@ using Landaro.Parameters;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Reports;
 
+using SendEmailForm = Landaro.MailService.SendEmailForm;
 namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form
@@ -457,7 +458,7 @@ namespace Landaro.Shared_forms
                                         }
                                         else
                                         {
-                                            Landaro.Functions.SendEmailForm frm_mail = new SendEmailForm(MailCreatedFrom.Modul_Arbejdsordre,
+                                            Landaro.MailService.SendEmailForm frm_mail = new SendEmailForm(MailCreatedFrom.Modul_Arbejdsordre,
                                                 le_mail, MailSendBy.NoSend, GlobalVar.files_to_mail);
                                             frm_mail.Text = "Sendemail";
                                             frm_mail.gbMailFrom.Text = "Afsend email fra " + SystemEnums.GetDescription((Enum)MailCreatedFrom.Modul_Arbejdsordre) + " ( Mail sendes til " + navn + " )"; //Afsendt af det modul mail er genereret til!

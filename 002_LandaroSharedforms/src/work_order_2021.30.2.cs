@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.Functions;
 using Landaro.Functions.arStemplerCsharpFile;
 using Landaro.Parameters;

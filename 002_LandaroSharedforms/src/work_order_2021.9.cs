@@ -16,6 +16,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms
 {
 	public partial class Work_order_2021 : Form

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

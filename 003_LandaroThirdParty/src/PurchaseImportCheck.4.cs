@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Functions.Search;
@@ -17,6 +18,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.ThirdParty
 {
     public partial class PurchaseImportCheck : Form

@@ -18,6 +18,7 @@ using Landaro.Utilities.ApplicationLog_Tables;
 using Landaro.Parameters;
 using Landaro.ImportDef;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Bank
 {
     public partial class BankReconciliation : Form

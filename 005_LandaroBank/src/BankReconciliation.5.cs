@@ -466,7 +466,7 @@ namespace Landaro.Bank
 
             using (db_conn conn = new db_conn())
             {
-                this.ColumnSettings_list = new List<Functions.ColumnSettings>();
+                this.ColumnSettings_list = new List<Landaro.GemDocuments.ColumnSettings>();
 
                 // The column definition is stored as XML bytes. An empty table leaves
                 // ColumnSettings_list empty, and a message is shown, but the import still goes on.

@@ -21,6 +21,9 @@ using Landaro.ImportDef.Forms;
 using static Landaro.Parameters.finance_settings;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Bank
 {
     using DAL;

@@ -18,6 +18,8 @@ using ToolLib;
 using System.Data.Entity;
 using System.Drawing;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Bank
 {
     public partial class BankReconciliation : Form

@@ -24,6 +24,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.Bank
 {
     public partial class BankReconciliation : Form

@@ -1,3 +1,4 @@
+using Appearance = Infragistics.Win.Appearance;
 namespace TouchKeyBoard
 {
     using System.ComponentModel;

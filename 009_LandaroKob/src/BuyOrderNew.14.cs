@@ -520,7 +520,7 @@ namespace Landaro.Kob
 
 					if (tbVareNrEdit.Focused)
 					{
-						Functions.SelectSearchFromGridForm_3 SelectSearchFromGridf = new Functions.SelectSearchFromGridForm_3();
+						GlobalFormLib.SelectSearchFromGridForm_3 SelectSearchFromGridf = new GlobalFormLib.SelectSearchFromGridForm_3();
 
 						if (gridLines.ActiveRow.Cells["LinieType"].Text == "Vare")
 						{

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class BuyOrderNew : System.Windows.Forms.Form

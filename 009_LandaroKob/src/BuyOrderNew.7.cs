@@ -41,7 +41,7 @@ namespace Landaro.Kob
                     this.gridLines.Enabled = false;
                     // The picker shows the creditor table in five columns. Only the fifth column
                     // (city) is left out of the search.
-                    Functions.SelectSearchFromGridForm_3 frm = new Functions.SelectSearchFromGridForm_3();
+                    GlobalFormLib.SelectSearchFromGridForm_3 frm = new GlobalFormLib.SelectSearchFromGridForm_3();
                     frm._dtValgFra = this._dtKreditor;
                     frm._field1_name = "KreditorNr";
                     frm._field1_title = "Kreditor Nr";

@@ -12,6 +12,7 @@ using Landaro.BusinessLogic;
 using db_conn = Landaro.DAL.db_conn;
 using Infragistics.Win.UltraWinToolbars;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class BuyOrderNew_Dev : Form

@@ -344,7 +344,7 @@ namespace Landaro.Kob
                     string selected = "";
                     if (tbVareNrEdit.Focused)
                     {
-                        Landaro.Functions.SelectSearchFromGridForm_3 searchForm = new Landaro.Functions.SelectSearchFromGridForm_3();
+                        GlobalFormLib.SelectSearchFromGridForm_3 searchForm = new GlobalFormLib.SelectSearchFromGridForm_3();
                         string rowType = gridLines.ActiveRow.Cells["LinieType"].Text;
 
                         if (rowType == "Vare")

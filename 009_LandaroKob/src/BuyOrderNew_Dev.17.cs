@@ -9,6 +9,7 @@ using Landaro.Functions;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Parameters;
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class BuyOrderNew_Dev : Form

@@ -60,7 +60,7 @@ namespace Landaro.Kob
             int SalesmanNo = 0;
 
 
-            Landaro.Functions.SelectSearchFromGridForm_3 f = new Landaro.Functions.SelectSearchFromGridForm_3();
+            GlobalFormLib.SelectSearchFromGridForm_3 f = new GlobalFormLib.SelectSearchFromGridForm_3();
             
             f._dtValgFra = _dtKreditor;
             f._field1_name = "KreditorNr";

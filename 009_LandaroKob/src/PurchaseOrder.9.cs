@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Data;
 using System.IO;
@@ -28,6 +29,7 @@ using Landaro.DAL;
 using Landaro.Reports;
 using Landaro.Functions;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class PurchaseOrder : Form

@@ -22,6 +22,7 @@ using System.Data.Common;
 
 using Infragistics.Win.UltraWinEditors.UltraWinCalc;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class buy_order : Form

@@ -382,7 +382,7 @@ namespace Landaro.Kob
                 UltraGridCell activeCellLn = this.gridLines.ActiveCell;
                 if (this.cbProj_hvd_id.Focused)
                 {
-                    Landaro.Functions.SelectSearchFromGridForm_3 selfrm = new Landaro.Functions.SelectSearchFromGridForm_3();
+                    GlobalFormLib.SelectSearchFromGridForm_3 selfrm = new GlobalFormLib.SelectSearchFromGridForm_3();
                     if (this.cb_arbj_proj_type_line.Visible == false)
                     {
                         // A wait form is shown during the two list loads and disposed before the

@@ -22,6 +22,7 @@ using Infragistics.Win.UltraWinToolbars;
 using SplashScreen;
 using MenuToolLib;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Kob
 {
     public partial class buy_order : Form

@@ -99,7 +99,7 @@ namespace Landaro.Reports
                 DateTime StartDate = fromYear;
                 DateTime EndDate = fromYear.AddYears(1);
 
-                Landaro.Functions.SelectFromToDates single_date = new Landaro.Functions.SelectFromToDates();
+                GlobalFormLib.SelectFromToDates single_date = new GlobalFormLib.SelectFromToDates();
                 // The dialog opens preset to one year from the fiscal-year start. The user may
                 // change both ends before confirming.
                 single_date.dtpListStartDate.DateTime = StartDate;
@@ -203,7 +203,7 @@ namespace Landaro.Reports
                 DateTime StartDate = fromYear;
                 DateTime EndDate = fromYear.AddYears(1);
 
-                Landaro.Functions.SelectFromToDates single_date = new Landaro.Functions.SelectFromToDates();
+                GlobalFormLib.SelectFromToDates single_date = new GlobalFormLib.SelectFromToDates();
                 single_date.dtpListStartDate.DateTime = StartDate;
                 single_date.dtpListSlutDate.DateTime = EndDate;
 

@@ -14,6 +14,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using ToolLib;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Reports
 {
     /// <summary>

@@ -34,7 +34,7 @@ namespace Landaro.DAL
     /// Inserts one document row and returns true on success, or false after logging the error and
     /// the SQL text; it never throws from ExecuteNonQuery.
     /// </summary>
-    public bool OpretDocuments(Documents Document)
+    public bool OpretDocuments(Utilities.Documents Document)
     {
       SqlCommand sqlCommand = new SqlCommand("INSERT INTO Documents (Company, DocumentTypesId, DocumentData, FromModule, FromSubModule, FromLinkId, KontoNr, FileName, FileExtension, FileSize, Description, CreatedDate, ModifiedDate, CreatedBy, ModifiedBy, Locked, LockedBy, Mobil_id) VALUES(@Company, @DocumentTypesId, @DocumentData, @FromModule, @FromSubModule, @FromLinkId, @KontoNr, @FileName, @FileExtension, @FileSize, @Description, @CreatedDate, @ModifiedDate, @CreatedBy, @ModifiedBy, @Locked, @LockedBy, @Mobil_id)", this.sqlconnect.sqlCon);
       SqlParameter parameter1 = sqlCommand.Parameters.Add("@Company", SqlDbType.Int);
@@ -127,7 +127,7 @@ namespace Landaro.DAL
     /// Updates only the content, size, modified and lock columns of the row matching DocumentId;
     /// name, type, links and creation data are left untouched.
     /// </summary>
-    public bool upd_Documents(Documents Document)
+    public bool upd_Documents(Utilities.Documents Document)
     {
       // If no row has this DocumentId, the update affects zero rows and the method still returns
       // true.
@@ -179,7 +179,7 @@ namespace Landaro.DAL
     /// GlobalVar.sqlTransactiontrackingConnection under GlobalVar.Transaction and does not open,
     /// close or commit anything.
     /// </summary>
-    public bool OpretDocumentsTTS(Documents Document)
+    public bool OpretDocumentsTTS(Utilities.Documents Document)
     {
       // Unlike OpretDocuments, this insert leaves out FileExtension, FileSize and Mobil_id.
       SqlCommand sqlCommand = new SqlCommand("INSERT INTO Documents (Company, DocumentTypesId, DocumentData, FromModule, FromSubModule, FromLinkId, KontoNr, FileName, Description, CreatedDate, ModifiedDate, CreatedBy, ModifiedBy, Locked, LockedBy) VALUES(@Company, @DocumentTypesId, @DocumentData, @FromModule, @FromSubModule, @FromLinkId, @KontoNr, @FileName, @Description, @CreatedDate, @ModifiedDate, @CreatedBy, @ModifiedBy, @Locked, @LockedBy)", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);

@@ -10,7 +10,7 @@ using Landaro.Utilities.Database;
 
 namespace Landaro.DAL
 {
-    public class DBFinansKonti : IDisposable
+    public partial class DBFinansKonti : IDisposable
     {
         LogFile objWLF = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
         clsConnectSqlServer sqlconnect = new clsConnectSqlServer();

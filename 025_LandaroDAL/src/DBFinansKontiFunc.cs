@@ -1,5 +1,4 @@
 using System;
-using Landaro.DTO;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -11,7 +10,7 @@ namespace Landaro.DAL
         /// dropped. Callers can never tell a database failure from a genuinely empty result: tables
         /// come back empty with no columns, decimals as 0, bools as false and names as "".
         /// </summary>
-        public class DBFinansKontiFunc
+        public partial class DBFinansKontiFunc
         {
 
             #region Get Finanskonti

@@ -148,7 +148,7 @@ namespace Landaro.DAL
       return dt;
     }
 
-    public static DataTable GetFinansPosterPeriode(DateTime FraDato, DateTime TilDato, bool resultonly, List<int> list_dim)
+    public static DataTable GetFinansPosterPeriode(DateTime FraDato, DateTime TilDato, bool resultonly, List<int> list_dim = null)
     {
       DataTable dt = new DataTable();
       DBFinansposter sqlDbFinansposter = new DBFinansposter();

@@ -57,8 +57,8 @@ namespace Landaro.DAL
             {
                 // A _postType that is neither Debtor nor Creditor leaves posttable empty. The join
                 // then has no table name, the query fails, and an empty table is returned.
-                if (_postType == (int)GlobalEnum.PostType.Debtor) { posttable = "Debpost"; }
-                else if (_postType == (int)GlobalEnum.PostType.Creditor) { posttable = "Krepost"; }
+                if (_postType == (int)UdligningsPostType.Debitor) { posttable = "Debpost"; }
+                else if (_postType == (int)UdligningsPostType.Kreditor) { posttable = "Krepost"; }
 
                 da.SelectCommand.Parameters.Clear();
                 da.SelectCommand.Parameters.AddWithValue("@KontoNr", (object)_kontoNr ?? string.Empty);

@@ -42,17 +42,17 @@ namespace Landaro.DAL
             string SQLCmd = "";
             switch(_itemCode)
             {
-                    case AvanceCode.NUMMER:
-                    case AvanceCode.KUNDE:
+                    case AvanceCode.Specific:
+                    case AvanceCode.Group: case AvanceCode.GroupItemDeb:
                         switch (_custCode)
                         {
-                            case AvanceCode.NUMMER:
-                            case AvanceCode.KUNDE:
+                            case AvanceCode.Specific:
+                            case AvanceCode.Group: case AvanceCode.GroupItemDeb:
                                 // The codes are written into the SQL as their integer values, and
                                 // the relations are plain ints joined into the string.
                                 SQLCmd = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case AvanceCode.ALLE:
+                            case AvanceCode.All:
                                 SQLCmd = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -61,14 +61,14 @@ namespace Landaro.DAL
                             break;
                         }
                         break;
-                    case AvanceCode.ALLE:
+                    case AvanceCode.All:
                         switch (_custCode)
                         {
-                            case AvanceCode.NUMMER:
-                            case AvanceCode.KUNDE:
+                            case AvanceCode.Specific:
+                            case AvanceCode.Group: case AvanceCode.GroupItemDeb:
                                 SQLCmd = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case AvanceCode.ALLE:
+                            case AvanceCode.All:
                                 SQLCmd = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:

@@ -31,15 +31,15 @@ namespace Landaro.DAL
             string SQLCmd = "";
             switch(_itemCode)
             {
-                    case DiscountCode.NUMMER:
-                    case DiscountCode.KUNDE:
+                    case DiscountCode.Specific:
+                    case DiscountCode.Group: case DiscountCode.GroupItemDeb:
                         switch (_custCode)
                         {
-                            case DiscountCode.NUMMER:
-                            case DiscountCode.KUNDE:
+                            case DiscountCode.Specific:
+                            case DiscountCode.Group: case DiscountCode.GroupItemDeb:
                                 SQLCmd = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case DiscountCode.ALLE:
+                            case DiscountCode.All:
                                 SQLCmd = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -48,14 +48,14 @@ namespace Landaro.DAL
                             break;
                         }
                     break;
-                    case DiscountCode.ALLE:
+                    case DiscountCode.All:
                         switch (_custCode)
                         {
-                            case DiscountCode.NUMMER:
-                            case DiscountCode.KUNDE:
+                            case DiscountCode.Specific:
+                            case DiscountCode.Group: case DiscountCode.GroupItemDeb:
                                 SQLCmd = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case DiscountCode.ALLE:
+                            case DiscountCode.All:
                                 SQLCmd = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:

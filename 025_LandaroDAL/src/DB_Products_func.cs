@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using Landaro.Utilities;
 using System.Linq;
 using static Landaro.Utilities.Enities.inven_class;
+using static Landaro.Utilities.Enities.vare_pris_palg;
 using System.Windows.Forms;
 using product_class_library;
 
@@ -285,14 +286,14 @@ namespace Landaro.DAL
                 {
                     try
                     {
-                        _dtProduct = p.get_product_by_product_no(active_status.aktiv, no, company, da);
+                        _dtProduct = p.get_product_by_product_no(active_status.active, no, company, da);
 
                         if (update_status && _dtProduct.Rows.Count == 0)
                         {
                             // Only reached when the caller allows reactivation and no active
-                            // product matched. This second lookup uses active_status.alle, so it
+                            // product matched. This second lookup uses active_status.both, so it
                             // finds the product whatever its status.
-                            _dtProduct = p.get_product_by_no(active_status.alle, no, company, da);
+                            _dtProduct = p.get_product_by_no(active_status.both, no, company, da);
 
                             if (_dtProduct.Rows.Count != 0)
                             {
@@ -317,14 +318,14 @@ namespace Landaro.DAL
                                     // The product is read again as active so the caller gets the
                                     // row in its new state rather than the row it had before the
                                     // update.
-                                    _dtProduct = p.get_product_by_no(active_status.aktiv, no, company, da);
+                                    _dtProduct = p.get_product_by_no(active_status.active, no, company, da);
                                 }
                             }
                         }
                         else if (!update_status && _dtProduct.Rows.Count == 0)
                         {
                             _dtProduct = new DataTable();
-                            _dtProduct = p.get_product_by_no(active_status.aktiv, no, company, da);
+                            _dtProduct = p.get_product_by_no(active_status.active, no, company, da);
                         }
                     }
                     catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_products_func.cs get_product (#db_call)", ex, "product:" + no); }
@@ -358,12 +359,12 @@ namespace Landaro.DAL
             {
                 try
                 {
-                    _dtProduct = p.get_product_by_product_no(active_status.aktiv, product_no, company, da);
+                    _dtProduct = p.get_product_by_product_no(active_status.active, product_no, company, da);
                     if (update_status && _dtProduct.Rows.Count == 0)
                     {
                         // The fallback searches only archived products, unlike get_product_by_no,
                         // which searches all statuses.
-                        _dtProduct = p.get_product_by_product_no(active_status.arkiveret, product_no, company, da);
+                        _dtProduct = p.get_product_by_product_no(active_status.inactive, product_no, company, da);
                         if (_dtProduct.Rows.Count != 0)
                         {
                             int _statusInActive = 0;
@@ -384,7 +385,7 @@ namespace Landaro.DAL
                                     // This overload also replaces the static product list, so the
                                     // in-memory list holds only active products afterwards.
                                     upd_product_active_status_by_id(_productId, 1, company, c.da, c.cn);
-                                    _dtProduct = p.get_product_by_product_no(active_status.aktiv, product_no, company, da);
+                                    _dtProduct = p.get_product_by_product_no(active_status.active, product_no, company, da);
                                 }
                             }
                         }
@@ -422,7 +423,7 @@ namespace Landaro.DAL
                     _dtProduct = p.get_product_by_product_no(status, product_no, company, da);
                     if (update_status && _dtProduct.Rows.Count == 0)
                     {
-                        _dtProduct = p.get_product_by_product_no(active_status.arkiveret, product_no, company, da);
+                        _dtProduct = p.get_product_by_product_no(active_status.inactive, product_no, company, da);
                         if (_dtProduct.Rows.Count != 0)
                         {
                             int _statusInActive = 0;
@@ -438,7 +439,7 @@ namespace Landaro.DAL
                                 using (db_conn c = new db_conn())
                                 {
                                     upd_product_active_status_by_id(_productId, 1, company, c.da, c.cn);
-                                    _dtProduct = p.get_product_by_product_no(active_status.arkiveret, product_no, company, da);
+                                    _dtProduct = p.get_product_by_product_no(active_status.inactive, product_no, company, da);
                                 }
                             }
                         }
@@ -695,7 +696,7 @@ namespace Landaro.DAL
                     // The rebuild always loads only active products, whatever status was just
                     // written. A product set inactive therefore drops out of the static list, and
                     // a reactivated one appears in it.
-                    Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.aktiv);
+                    Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.active);
                     Landaro.Utilities.GlobalVar._dsStaticVare.Tables.Add(Landaro.Utilities.GlobalVar._dtStaticVare);
                     // AcceptChanges marks the freshly loaded rows as unchanged, so the cache does
                     // not show pending edits.
@@ -721,7 +722,7 @@ namespace Landaro.DAL
 
                     //opdater det statiske dataset med vare informationer
                     Landaro.Utilities.GlobalVar._dsStaticVare = new DataSet();
-                    Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.aktiv);
+                    Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.active);
                     Landaro.Utilities.GlobalVar._dsStaticVare.Tables.Add(Landaro.Utilities.GlobalVar._dtStaticVare);
                     Landaro.Utilities.GlobalVar._dsStaticVare.AcceptChanges();
                 }
@@ -749,7 +750,7 @@ namespace Landaro.DAL
                     {
                         //opdater det statiske dataset med vare informationer
                         Landaro.Utilities.GlobalVar._dsStaticVare = new DataSet();
-                        Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.aktiv);
+                        Landaro.Utilities.GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.active);
                         Landaro.Utilities.GlobalVar._dsStaticVare.Tables.Add(Landaro.Utilities.GlobalVar._dtStaticVare);
                         Landaro.Utilities.GlobalVar._dsStaticVare.AcceptChanges();
                     }

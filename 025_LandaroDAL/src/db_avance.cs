@@ -40,7 +40,7 @@ namespace Landaro.DAL
             return avanceDt;
         }
         /// <summary>
-        /// Builds the filter from the item and customer codes. With AvanceCode.all on a side, that
+        /// Builds the filter from the item and customer codes. With AvanceCode.All on a side, that
         /// side's relation column is left out of the WHERE clause, so rules for every relation of
         /// that code match. The code column itself is always filtered. If a code matches no listed
         /// case, sql_str stays empty and the fill is run with empty command text.
@@ -56,16 +56,16 @@ namespace Landaro.DAL
 
             switch (_itemCode)
             {
-                case AvanceCode.item:
-                case AvanceCode.customer:
-                case AvanceCode.group:
+                case AvanceCode.Specific:
+                case AvanceCode.GroupItemDeb:
+                case AvanceCode.Group:
                     // Item side is specific, so ItemRelation is filtered. Which WHERE clause is
                     // used depends on whether the customer side is also specific.
                     switch (_custCode)
                     {
-                        case AvanceCode.item:
-                        case AvanceCode.customer:
-                        case AvanceCode.group:
+                        case AvanceCode.Specific:
+                        case AvanceCode.GroupItemDeb:
+                        case AvanceCode.Group:
                             {
                                 sql_str =
                                     "SELECT * FROM VareCustAvance WHERE " +
@@ -79,7 +79,7 @@ namespace Landaro.DAL
                             }
                         // Customer side is all: AccountRelation is not compared, so rules for any
                         // customer relation of this code are returned.
-                        case AvanceCode.all:
+                        case AvanceCode.All:
                             {
                                 sql_str =
                                     "SELECT * FROM VareCustAvance WHERE " +
@@ -95,13 +95,13 @@ namespace Landaro.DAL
                     break;
                 // Item side is all: ItemRelation is not compared. The customer side still decides
                 // whether AccountRelation is used.
-                case AvanceCode.all:
+                case AvanceCode.All:
                     {
                         switch (_custCode)
                         {
-                            case AvanceCode.item:
-                            case AvanceCode.customer:
-                            case AvanceCode.group:
+                            case AvanceCode.Specific:
+                            case AvanceCode.GroupItemDeb:
+                            case AvanceCode.Group:
                                 {
                                     sql_str =
                                     "SELECT * FROM VareCustAvance WHERE " +
@@ -112,7 +112,7 @@ namespace Landaro.DAL
 
                                     break;
                                 }
-                            case AvanceCode.all:
+                            case AvanceCode.All:
                                 {
                                     sql_str =
                                     "SELECT * FROM VareCustAvance WHERE " +

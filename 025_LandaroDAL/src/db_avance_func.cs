@@ -83,29 +83,29 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     case AvanceCode.Specific:
-                    case AvanceCode.HierarkiCustomerGroup:
-                    case AvanceCode.HierarkiItemGroup:
+                    case AvanceCode.Group:
+                    case AvanceCode.GroupItemDeb:
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + ((int)_custCode) + " AND AccountRelation=" + _custRelation + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
                         break;
-                    case AvanceCode.GlobalHierarki:
+                    case AvanceCode.All:
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + " AND AccountRelation=" + _custRelation + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
@@ -164,29 +164,29 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     case AvanceCode.Specific:
-                    case AvanceCode.HierarkiCustomerGroup:
-                    case AvanceCode.HierarkiItemGroup:
+                    case AvanceCode.Group:
+                    case AvanceCode.GroupItemDeb:
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + " AND AccountRelation=" + _custRelation + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
                         break;
-                    case AvanceCode.GlobalHierarki:
+                    case AvanceCode.All:
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + " AND AccountRelation=" + _custRelation + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
@@ -249,29 +249,29 @@ namespace Landaro.DAL
             if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.Specific, _debitornrid) + " UNION ";
             // Each piece is added only when its relation id is known, so a missing customer group
             // leaves out that rule level.
-            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.HierarkiCustomerGroup, _debitorAvanceGroupId) + " UNION ";
-            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.HierarkiItemGroup, _debitorgruppeId) + " UNION ";
+            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.Group, _debitorAvanceGroupId) + " UNION ";
+            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.GroupItemDeb, _debitorgruppeId) + " UNION ";
             // Added without a check because a GlobalHierarki customer code ignores the relation
             // passed in. The argument given here never changes the SQL.
-            _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.GlobalHierarki, _debitorAvanceGroupId) + " UNION ";
+            _str += db_avance_func.get_cust_avance_str(AvanceCode.Specific, AvanceCode.All, _debitorAvanceGroupId) + " UNION ";
 
-            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiCustomerGroup, AvanceCode.Specific, _debitornrid) + " UNION ";
-            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiCustomerGroup, AvanceCode.HierarkiCustomerGroup, _debitorAvanceGroupId) + " UNION ";
-            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiCustomerGroup, AvanceCode.HierarkiItemGroup, _debitorgruppeId) + " UNION ";
-            _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiCustomerGroup, AvanceCode.GlobalHierarki, _debitorAvanceGroupId) + " UNION ";
+            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Group, AvanceCode.Specific, _debitornrid) + " UNION ";
+            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Group, AvanceCode.Group, _debitorAvanceGroupId) + " UNION ";
+            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.Group, AvanceCode.GroupItemDeb, _debitorgruppeId) + " UNION ";
+            _str += db_avance_func.get_cust_avance_str(AvanceCode.Group, AvanceCode.All, _debitorAvanceGroupId) + " UNION ";
 
-            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiItemGroup, AvanceCode.Specific, _debitornrid) + " UNION ";
-            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiItemGroup, AvanceCode.HierarkiCustomerGroup, _debitorAvanceGroupId) + " UNION ";
-            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiItemGroup, AvanceCode.HierarkiItemGroup, _debitorgruppeId) + " UNION ";
+            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GroupItemDeb, AvanceCode.Specific, _debitornrid) + " UNION ";
+            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GroupItemDeb, AvanceCode.Group, _debitorAvanceGroupId) + " UNION ";
+            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GroupItemDeb, AvanceCode.GroupItemDeb, _debitorgruppeId) + " UNION ";
             // Same as the line above: the relation passed here is ignored for GlobalHierarki.
-            _str += db_avance_func.get_cust_avance_str(AvanceCode.HierarkiItemGroup, AvanceCode.GlobalHierarki, _debitorgruppeId) + " UNION ";
+            _str += db_avance_func.get_cust_avance_str(AvanceCode.GroupItemDeb, AvanceCode.All, _debitorgruppeId) + " UNION ";
 
-            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GlobalHierarki, AvanceCode.Specific, _debitornrid) + " UNION ";
-            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GlobalHierarki, AvanceCode.HierarkiCustomerGroup, _debitorAvanceGroupId) + " UNION ";
-            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.GlobalHierarki, AvanceCode.HierarkiItemGroup, _debitorgruppeId) + " UNION ";
+            if (_debitornrid >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.All, AvanceCode.Specific, _debitornrid) + " UNION ";
+            if (_debitorAvanceGroupId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.All, AvanceCode.Group, _debitorAvanceGroupId) + " UNION ";
+            if (_debitorgruppeId >= 0) _str += db_avance_func.get_cust_avance_str(AvanceCode.All, AvanceCode.GroupItemDeb, _debitorgruppeId) + " UNION ";
             // The last piece has no trailing UNION so the ORDER BY can follow it. Every earlier
             // piece must end in " UNION " or the SQL is malformed.
-            _str += db_avance_func.get_cust_avance_str(AvanceCode.GlobalHierarki, AvanceCode.GlobalHierarki, _debitornrid);
+            _str += db_avance_func.get_cust_avance_str(AvanceCode.All, AvanceCode.All, _debitornrid);
 
             // at the end needed for sort
             if (!String.IsNullOrEmpty(_str)) _str += "ORDER BY ItemCode ASC, ItemRelation ASC, AccountCode ASC, AccountRelation ASC, AvanceType ASC, Qty ASC, Id ASC";
@@ -302,31 +302,31 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     case AvanceCode.Specific:
-                    case AvanceCode.HierarkiCustomerGroup:
-                    case AvanceCode.HierarkiItemGroup:
+                    case AvanceCode.Group:
+                    case AvanceCode.GroupItemDeb:
                         // Both inner branches produce the same SQL. The customer code only decides
                         // which AccountCode value is matched.
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
                         break;
-                    case AvanceCode.GlobalHierarki:
+                    case AvanceCode.All:
                         switch (_custCode)
                         {
                             case AvanceCode.Specific:
-                            case AvanceCode.HierarkiCustomerGroup:
-                            case AvanceCode.HierarkiItemGroup:
+                            case AvanceCode.Group:
+                            case AvanceCode.GroupItemDeb:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
-                            case AvanceCode.GlobalHierarki:
+                            case AvanceCode.All:
                                 _str = "SELECT * FROM VareCustAvance WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + ((int)_itemCode) + " AND AccountCode=" + ((int)_custCode) + "";
                                 break;
                         }
@@ -397,40 +397,40 @@ namespace Landaro.DAL
             // debitor enkelt
             if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.Specific) + " UNION ";
             // Debitor Gruppe
-            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.HierarkiCustomerGroup) + " UNION ";
+            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.Group) + " UNION ";
             // Debitor Hierarki
-            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.HierarkiItemGroup) + " UNION ";
+            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.GroupItemDeb) + " UNION ";
             // Global Hierarki
-            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.GlobalHierarki) + " UNION ";
+            if (_varekaNrId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Specific, _varekaNrId, AvanceCode.All) + " UNION ";
 
             // Varegruppe
             // debitor enkelt
-            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiCustomerGroup, _avanceGroupId, AvanceCode.Specific) + " UNION ";
+            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Group, _avanceGroupId, AvanceCode.Specific) + " UNION ";
             // Debitor Gruppe
-            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiCustomerGroup, _avanceGroupId, AvanceCode.HierarkiCustomerGroup) + " UNION ";
+            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Group, _avanceGroupId, AvanceCode.Group) + " UNION ";
             // Debitor Hierarki
-            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiCustomerGroup, _avanceGroupId, AvanceCode.HierarkiItemGroup) + " UNION ";
+            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Group, _avanceGroupId, AvanceCode.GroupItemDeb) + " UNION ";
             // Global Hierarki
-            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiCustomerGroup, _avanceGroupId, AvanceCode.GlobalHierarki) + " UNION ";
+            if (_avanceGroupId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.Group, _avanceGroupId, AvanceCode.All) + " UNION ";
 
             // Varegruppe Hierarki
             // debitor enkelt
-            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiItemGroup, _varegruppeId, AvanceCode.Specific) + " UNION ";
+            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.GroupItemDeb, _varegruppeId, AvanceCode.Specific) + " UNION ";
             // Debitor Gruppe
-            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiItemGroup, _varegruppeId, AvanceCode.HierarkiCustomerGroup) + " UNION ";
+            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.GroupItemDeb, _varegruppeId, AvanceCode.Group) + " UNION ";
             // Debitor Hierarki
-            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiItemGroup, _varegruppeId, AvanceCode.HierarkiItemGroup) + " UNION ";
+            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.GroupItemDeb, _varegruppeId, AvanceCode.GroupItemDeb) + " UNION ";
             // Global Hierarki
-            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.HierarkiItemGroup, _varegruppeId, AvanceCode.GlobalHierarki) + " UNION ";
+            if (_varegruppeId >= 0) _str += db_avance_func.get_item_avance_str(AvanceCode.GroupItemDeb, _varegruppeId, AvanceCode.All) + " UNION ";
 
             // Vare Hierarki
-            _str += db_avance_func.get_item_avance_str(AvanceCode.GlobalHierarki, _varekaNrId, AvanceCode.Specific) + " UNION ";
+            _str += db_avance_func.get_item_avance_str(AvanceCode.All, _varekaNrId, AvanceCode.Specific) + " UNION ";
             // Debitor Gruppe
-            _str += db_avance_func.get_item_avance_str(AvanceCode.GlobalHierarki, _varekaNrId, AvanceCode.HierarkiCustomerGroup) + " UNION ";
+            _str += db_avance_func.get_item_avance_str(AvanceCode.All, _varekaNrId, AvanceCode.Group) + " UNION ";
             // Debitor Hierarki
-            _str += db_avance_func.get_item_avance_str(AvanceCode.GlobalHierarki, _varekaNrId, AvanceCode.HierarkiItemGroup) + " UNION ";
+            _str += db_avance_func.get_item_avance_str(AvanceCode.All, _varekaNrId, AvanceCode.GroupItemDeb) + " UNION ";
             // Global Hierarki
-            _str += db_avance_func.get_item_avance_str(AvanceCode.GlobalHierarki, _varekaNrId, AvanceCode.GlobalHierarki);
+            _str += db_avance_func.get_item_avance_str(AvanceCode.All, _varekaNrId, AvanceCode.All);
 
             // at the end needed for sort
             if (!String.IsNullOrEmpty(_str)) _str += "ORDER BY ItemCode ASC, ItemRelation ASC, AccountCode ASC, AccountRelation ASC, AvanceType ASC, Qty ASC, Id ASC";

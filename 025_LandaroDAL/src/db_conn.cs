@@ -68,6 +68,26 @@ namespace Landaro.DAL
             return dta;
         }
 
+        // Kører en færdig SELECT og returnerer rækkerne i en tabel med navnet tbl_name
+        public DataTable select_Tbl(string query, string tbl_name, db_conn conn)
+        {
+            DataTable dta = new DataTable(tbl_name);
+            conn.da.SelectCommand.Parameters.Clear();
+            conn.da.SelectCommand.CommandType = CommandType.Text;
+            conn.da.SelectCommand.CommandText = query;
+            conn.da.Fill(dta);
+            return dta;
+        }
+
+        // Kører en færdig UPDATE/INSERT/DELETE på forbindelsen og returnerer antal berørte rækker
+        public int update_Tbl(string query, db_conn conn)
+        {
+            using (SqlCommand cmd = new SqlCommand(query, conn.cn))
+            {
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
         protected void Dispose(bool disposing)
         {
             if (disposing)

@@ -29,8 +29,8 @@ namespace Landaro.DAL
             string sqlStr = "SELECT * FROM Debitor WHERE Company = " + GlobalVar.ActiveId;
             // Any other status value adds no filter, so both active and inactive customers are
             // returned.
-            if (status == active_status.show_only_active_debitors) sqlStr += " AND is_active = 1";
-            else if (status == active_status.show_only_inactive_debitors) sqlStr += " AND is_active = 0";
+            if (status == active_status.active) sqlStr += " AND is_active = 1";
+            else if (status == active_status.inactive) sqlStr += " AND is_active = 0";
             // An empty sort falls back to DebitorNr.
             if (string.IsNullOrEmpty(OrderBY)) sqlStr += " ORDER BY DebitorNr";
             else sqlStr += " ORDER BY " + build_order_by(OrderBY);
@@ -182,8 +182,8 @@ namespace Landaro.DAL
                             ", (SELECT ISNULL(SUM(BelobRV), 0) - ISNULL(SUM(UdlignetBelobRV), 0) FROM [Debpost] WHERE[Debpost].[Company]=" + GlobalVar.ActiveId + " AND [Debpost].[Closed] = 0 AND [Debpost].[KontoNr]=[Debitor].[DebitorNr] AND [Debpost].[Forfaldsdato]<=CONVERT(DATE, '" + today + "', 102)) AS ForfaldenDebSaldo " +
                             ", (SELECT TOP 1 ISNULL([Debpost].Dato, '') FROM[Debpost] WHERE[Debpost].[Company]=" + GlobalVar.ActiveId + " AND [Debpost].[KontoNr]=[Debitor].[DebitorNr] ORDER BY [Debpost].Dato DESC) AS SidsteBevaegelse " +
                             "FROM [Debitor] WHERE [Debitor].[Company]=" + GlobalVar.ActiveId;
-            if (status == active_status.show_only_active_debitors) sqlStr += " AND is_active=1";
-            else if (status == active_status.show_only_inactive_debitors) sqlStr += " AND is_active=0";
+            if (status == active_status.active) sqlStr += " AND is_active=1";
+            else if (status == active_status.inactive) sqlStr += " AND is_active=0";
             if (string.IsNullOrEmpty(OrderBY)) sqlStr += " ORDER BY DebitorNr";
             else sqlStr += " ORDER BY " + build_order_by(OrderBY);
             da.SelectCommand.CommandText = sqlStr;
@@ -207,8 +207,8 @@ namespace Landaro.DAL
 
             //Define SQL string
             string sqlStr = "SELECT * FROM Debitor WHERE Company = " + GlobalVar.ActiveId.ToString() + " AND use_for_template = 1 ";
-            if (status == active_status.show_only_active_debitors) sqlStr += " AND is_active = 1";
-            else if (status == active_status.show_only_inactive_debitors) sqlStr += " AND is_active = 0";
+            if (status == active_status.active) sqlStr += " AND is_active = 1";
+            else if (status == active_status.inactive) sqlStr += " AND is_active = 0";
             if (string.IsNullOrEmpty(OrderBY)) sqlStr += " ORDER BY DebitorNr";
             else sqlStr += " ORDER BY " + build_order_by(OrderBY);
             da.SelectCommand.CommandText = sqlStr;

@@ -558,7 +558,7 @@ namespace Landaro.DAL
         /// GlobalVar.sqlTransactiontrackingConnection. Returns false after logging a SqlException.
         /// Other exception types propagate.
         /// </summary>
-        public static bool create_inven_transaction(InvenTransactions InvenTransactions_record)
+        public static bool create_inven_transaction(inven_transaction.InvenTransactions InvenTransactions_record)
         {
 
             // The column list and the VALUES list below must stay in the same order and the same
@@ -708,7 +708,7 @@ namespace Landaro.DAL
         /// passed in must therefore carry the original creation values, or they are replaced. Runs
         /// in the shared GlobalVar.Transaction, like the insert.
         /// </summary>
-        public static bool update_inven_transaction(InvenTransactions InvenTransactions_record)
+        public static bool update_inven_transaction(inven_transaction.InvenTransactions InvenTransactions_record)
         {
 
             // Only id picks the row, so a record whose id is 0 or does not exist updates nothing,

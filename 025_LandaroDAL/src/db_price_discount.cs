@@ -41,30 +41,30 @@ namespace Landaro.DAL
             string sql = "";
             switch (_itemCode)
             {
-                case DiscountCode.Varenummer:
+                case DiscountCode.Specific:
                     // Only the listed code pairs build a query; any other pair leaves sql empty,
                     // and Fill with empty command text throws.
                     switch (_custCode)
                     {
-                        case DiscountCode.Debitornummer:
+                        case DiscountCode.Specific:
                             sql = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                             break;
-                        case DiscountCode.Debitorgruppe:
+                        case DiscountCode.GroupItemDeb:
                             // With a customer group the query ignores _custRelation and returns
                             // rules for every customer group on this item.
                             sql = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                             break;
                     }
                     break;
-                case DiscountCode.Varegruppe:
+                case DiscountCode.GroupItemDeb:
                     switch (_custCode)
                     {
-                        case DiscountCode.Debitornummer:
+                        case DiscountCode.Specific:
                             // With an item group the query ignores _itemRelation, so rules for all
                             // item groups are returned.
                             sql = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                             break;
-                        case DiscountCode.Debitorgruppe:
+                        case DiscountCode.GroupItemDeb:
                             sql = "SELECT * FROM VareCustDiscount WHERE Company=" + GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                             break;
                     }
@@ -85,9 +85,9 @@ namespace Landaro.DAL
             da.SelectCommand.CommandType = CommandType.Text;
             string sql = "";
 
-            DiscountCode item_itemNo = DiscountCode.Varenummer;
-            DiscountCode discGrp = DiscountCode.Varegruppe;
-            DiscountCode discAll = DiscountCode.Alle;
+            DiscountCode item_itemNo = DiscountCode.Specific;
+            DiscountCode discGrp = DiscountCode.GroupItemDeb;
+            DiscountCode discAll = DiscountCode.All;
 
             // Returns every rule that may apply to one item and one customer: item number, item
             // group or all items, each combined with customer number, customer group or all

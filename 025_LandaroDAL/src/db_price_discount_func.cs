@@ -93,14 +93,14 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     #region Vare
-                    case Utilities.DiscountCode.id:
-                    case Utilities.DiscountCode.Gruppe:
-                    case Utilities.DiscountCode.GroupLang:
+                    case Utilities.DiscountCode.Specific:
+                    case Utilities.DiscountCode.Group:
+                    case Utilities.DiscountCode.GroupItemDeb:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 // The values are joined straight into the SQL text. That works
                                 // because the codes are enums cast to int and the relations are
                                 // ints. For example, ActiveId 1, id item 5, Gruppe customer 3
@@ -108,7 +108,7 @@ namespace Landaro.DAL
                                 // AccountCode=(int)Gruppe AND AccountRelation=3".
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -117,15 +117,15 @@ namespace Landaro.DAL
                         break;
                     #endregion
                     #region Vare empty
-                    case Utilities.DiscountCode.Empty:
+                    case Utilities.DiscountCode.All:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -185,17 +185,17 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     #region Vare
-                    case Utilities.DiscountCode.id:
-                    case Utilities.DiscountCode.Gruppe:
-                    case Utilities.DiscountCode.GroupLang:
+                    case Utilities.DiscountCode.Specific:
+                    case Utilities.DiscountCode.Group:
+                    case Utilities.DiscountCode.GroupItemDeb:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -204,15 +204,15 @@ namespace Landaro.DAL
                         break;
                     #endregion
                     #region Vare empty
-                    case Utilities.DiscountCode.Empty:
+                    case Utilities.DiscountCode.All:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode + " AND AccountRelation=" + _custRelation;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -274,63 +274,63 @@ namespace Landaro.DAL
             // these branches but still adds the Empty rows.
             if (_debId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.id, Utilities.DiscountCode.id, _debId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Specific, Utilities.DiscountCode.Specific, _debId) + " UNION ";
             }
             if (_debGroupeId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.id, Utilities.DiscountCode.Gruppe, _debGroupeId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Specific, Utilities.DiscountCode.Group, _debGroupeId) + " UNION ";
             }
             if (_debGroup >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.id, Utilities.DiscountCode.GroupLang, _debGroup) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Specific, Utilities.DiscountCode.GroupItemDeb, _debGroup) + " UNION ";
             }
             // With customer code Empty the relation argument is ignored, so passing _debGroupeId
             // here has no effect.
-            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.id, Utilities.DiscountCode.Empty, _debGroupeId) + " UNION ";
+            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Specific, Utilities.DiscountCode.All, _debGroupeId) + " UNION ";
 
             if (_debId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Gruppe, Utilities.DiscountCode.id, _debId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Group, Utilities.DiscountCode.Specific, _debId) + " UNION ";
             }
             if (_debGroupeId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Gruppe, Utilities.DiscountCode.Gruppe, _debGroupeId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Group, Utilities.DiscountCode.Group, _debGroupeId) + " UNION ";
             }
             if (_debGroup >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Gruppe, Utilities.DiscountCode.GroupLang, _debGroup) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Group, Utilities.DiscountCode.GroupItemDeb, _debGroup) + " UNION ";
             }
-            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Gruppe, Utilities.DiscountCode.Empty, _debGroupeId) + " UNION ";
+            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Group, Utilities.DiscountCode.All, _debGroupeId) + " UNION ";
 
             if (_debId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupLang, Utilities.DiscountCode.id, _debId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupItemDeb, Utilities.DiscountCode.Specific, _debId) + " UNION ";
             }
             if (_debGroupeId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupLang, Utilities.DiscountCode.Gruppe, _debGroupeId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupItemDeb, Utilities.DiscountCode.Group, _debGroupeId) + " UNION ";
             }
             if (_debGroup >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupLang, Utilities.DiscountCode.GroupLang, _debGroup) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupItemDeb, Utilities.DiscountCode.GroupItemDeb, _debGroup) + " UNION ";
             }
-            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupLang, Utilities.DiscountCode.Empty, _debGroup) + " UNION ";
+            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.GroupItemDeb, Utilities.DiscountCode.All, _debGroup) + " UNION ";
 
             if (_debId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Empty, Utilities.DiscountCode.id, _debId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.All, Utilities.DiscountCode.Specific, _debId) + " UNION ";
             }
             if (_debGroupeId >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Empty, Utilities.DiscountCode.Gruppe, _debGroupeId) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.All, Utilities.DiscountCode.Group, _debGroupeId) + " UNION ";
             }
             if (_debGroup >= 0)
             {
-                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Empty, Utilities.DiscountCode.GroupLang, _debGroup) + " UNION ";
+                _SqlStr += get_cust_discount_str(Utilities.DiscountCode.All, Utilities.DiscountCode.GroupItemDeb, _debGroup) + " UNION ";
             }
             // The last part has no trailing " UNION ", so the joined text ends cleanly before
             // ORDER BY.
-            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.Empty, Utilities.DiscountCode.Empty, _debId);
+            _SqlStr += get_cust_discount_str(Utilities.DiscountCode.All, Utilities.DiscountCode.All, _debId);
 
             // _SqlStr is never empty at this point, because the unconditional parts always add
             // text. ORDER BY applies to the whole UNION, and UNION drops duplicate rows taken by
@@ -357,17 +357,17 @@ namespace Landaro.DAL
                 switch (_itemCode)
                 {
                     #region Vare
-                    case Utilities.DiscountCode.id:
-                    case Utilities.DiscountCode.Gruppe:
-                    case Utilities.DiscountCode.GroupLang:
+                    case Utilities.DiscountCode.Specific:
+                    case Utilities.DiscountCode.Group:
+                    case Utilities.DiscountCode.GroupItemDeb:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND ItemRelation=" + _itemRelation + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -376,15 +376,15 @@ namespace Landaro.DAL
                         break;
                     #endregion
                     #region Vare empty
-                    case Utilities.DiscountCode.Empty:
+                    case Utilities.DiscountCode.All:
                         switch (_custCode)
                         {
-                            case Utilities.DiscountCode.id:
-                            case Utilities.DiscountCode.Gruppe:
-                            case Utilities.DiscountCode.GroupLang:
+                            case Utilities.DiscountCode.Specific:
+                            case Utilities.DiscountCode.Group:
+                            case Utilities.DiscountCode.GroupItemDeb:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
-                            case Utilities.DiscountCode.Empty:
+                            case Utilities.DiscountCode.All:
                                 _Str = "SELECT * FROM VareCustDiscount WHERE Company=" + Utilities.GlobalVar.ActiveId + " AND ItemCode=" + (int)_itemCode + " AND AccountCode=" + (int)_custCode;
                                 break;
                             default:
@@ -444,61 +444,61 @@ namespace Landaro.DAL
             // all of them.
             if (_vareId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.id, _vareId, Utilities.DiscountCode.id) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Specific, _vareId, Utilities.DiscountCode.Specific) + " UNION ";
             }
             if (_vareId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.id, _vareId, Utilities.DiscountCode.Gruppe) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Specific, _vareId, Utilities.DiscountCode.Group) + " UNION ";
             }
             if (_vareId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.id, _vareId, Utilities.DiscountCode.GroupLang) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Specific, _vareId, Utilities.DiscountCode.GroupItemDeb) + " UNION ";
             }
             if (_vareId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.id, _vareId, Utilities.DiscountCode.Empty) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Specific, _vareId, Utilities.DiscountCode.All) + " UNION ";
             }
 
             if (_vareGroupeId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Gruppe, _vareGroupeId, Utilities.DiscountCode.id) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Group, _vareGroupeId, Utilities.DiscountCode.Specific) + " UNION ";
             }
             if (_vareGroupeId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Gruppe, _vareGroupeId, Utilities.DiscountCode.Gruppe) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Group, _vareGroupeId, Utilities.DiscountCode.Group) + " UNION ";
             }
             if (_vareGroupeId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Gruppe, _vareGroupeId, Utilities.DiscountCode.GroupLang) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Group, _vareGroupeId, Utilities.DiscountCode.GroupItemDeb) + " UNION ";
             }
             if (_vareGroupeId >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Gruppe, _vareGroupeId, Utilities.DiscountCode.Empty) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.Group, _vareGroupeId, Utilities.DiscountCode.All) + " UNION ";
             }
 
             if (_vareGroup >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupLang, _vareGroup, Utilities.DiscountCode.id) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupItemDeb, _vareGroup, Utilities.DiscountCode.Specific) + " UNION ";
             }
             if (_vareGroup >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupLang, _vareGroup, Utilities.DiscountCode.Gruppe) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupItemDeb, _vareGroup, Utilities.DiscountCode.Group) + " UNION ";
             }
             if (_vareGroup >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupLang, _vareGroup, Utilities.DiscountCode.GroupLang) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupItemDeb, _vareGroup, Utilities.DiscountCode.GroupItemDeb) + " UNION ";
             }
             if (_vareGroup >= 0)
             {
-                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupLang, _vareGroup, Utilities.DiscountCode.Empty) + " UNION ";
+                _SqlStr += get_item_discount_str(Utilities.DiscountCode.GroupItemDeb, _vareGroup, Utilities.DiscountCode.All) + " UNION ";
             }
 
             // These are added even when the item is missing. With item code Empty, _vareId is
             // ignored.
-            _SqlStr += get_item_discount_str(Utilities.DiscountCode.Empty, _vareId, Utilities.DiscountCode.id) + " UNION ";
-            _SqlStr += get_item_discount_str(Utilities.DiscountCode.Empty, _vareId, Utilities.DiscountCode.Gruppe) + " UNION ";
-            _SqlStr += get_item_discount_str(Utilities.DiscountCode.Empty, _vareId, Utilities.DiscountCode.GroupLang) + " UNION ";
-            _SqlStr += get_item_discount_str(Utilities.DiscountCode.Empty, _vareId, Utilities.DiscountCode.Empty);
+            _SqlStr += get_item_discount_str(Utilities.DiscountCode.All, _vareId, Utilities.DiscountCode.Specific) + " UNION ";
+            _SqlStr += get_item_discount_str(Utilities.DiscountCode.All, _vareId, Utilities.DiscountCode.Group) + " UNION ";
+            _SqlStr += get_item_discount_str(Utilities.DiscountCode.All, _vareId, Utilities.DiscountCode.GroupItemDeb) + " UNION ";
+            _SqlStr += get_item_discount_str(Utilities.DiscountCode.All, _vareId, Utilities.DiscountCode.All);
 
             // Always true here. The trailing clause sorts the whole UNION result.
             if (!string.IsNullOrEmpty(_SqlStr)) _SqlStr += "ORDER BY ItemCode ASC, ItemRelation ASC, AccountCode ASC, AccountRelation ASC, DiscType ASC, Qty ASC, Id ASC";

@@ -70,9 +70,9 @@ namespace Landaro.DAL
       
       // Any status other than IsActive or IsNotActive adds no filter, so both active and inactive
       // products are returned.
-      if (status == active_status.IsActive)
+      if (status == active_status.active)
         strSQL += " AND (is_active = 1) ";
-      else if (status == active_status.IsNotActive)
+      else if (status == active_status.inactive)
         strSQL += " AND (is_active <> 1)";
 
       DataTable dtVare_Lines = new DataTable("VARE");
@@ -90,9 +90,9 @@ namespace Landaro.DAL
       // sets and clears this flag.
       string strSQL = "SELECT * FROM Vare WHERE (Vare.Company = " + GlobalVar.ActiveId.ToString() + ") AND (webshop_needs_upd = 1)";
 
-      if (status == active_status.IsActive)
+      if (status == active_status.active)
         strSQL = strSQL + " AND (is_active = 1) ";
-      else if (status == active_status.IsNotActive)
+      else if (status == active_status.inactive)
         strSQL = strSQL + " AND (is_active <> 1)";
 
       DataTable dtVare_Lines = new DataTable("VARE");

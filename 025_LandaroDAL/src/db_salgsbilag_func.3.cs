@@ -12,7 +12,7 @@ namespace Landaro.DAL {
     /// Data access for sales documents. Every write here goes through the shared tracking
     /// connection and the transaction kept in GlobalVar.
     /// </summary>
-    public class db_salgsbilag_func {
+    public partial class db_salgsbilag_func {
 
         /// <summary>
         /// Inserts one document header into FAKHVD_TMP inside the current transaction. Returns

@@ -8,7 +8,7 @@ namespace Landaro.DAL
     /// Data access for sales invoice documents. It works on the shared connection and transaction
     /// held in GlobalVar, so calls must run while that transaction is open.
     /// </summary>
-    public class db_salgsbilag_func
+    public partial class db_salgsbilag_func
     {
         #region Public Functions
 

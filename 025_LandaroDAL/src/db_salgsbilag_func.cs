@@ -7,7 +7,6 @@ using System.Windows;
 
 
 using Landaro.Utilities;
-using Landaro.MainAccess;
 
 namespace Landaro.DAL
 {
@@ -17,7 +16,7 @@ namespace Landaro.DAL
     /// SqlDataAdapter and SqlConnection arguments belong to the caller. Nothing here opens, closes
     /// or disposes them; they are only handed on.
     /// </summary>
-    public class db_salgsbilag_func
+    public partial class db_salgsbilag_func
     {
 
         #region FAKHVD_TMP

@@ -15,6 +15,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Opgaver
 {
     public partial class MedarbejderKladde : Form

@@ -1,3 +1,4 @@
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Opgaver {
     using System;
     using System.Collections.Generic;

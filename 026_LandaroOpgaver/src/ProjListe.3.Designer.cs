@@ -1,3 +1,4 @@
+using Appearance = Infragistics.Win.Appearance;
 namespace Landaro.Opgaver {
     using System;
     using System.ComponentModel;

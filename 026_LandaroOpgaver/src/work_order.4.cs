@@ -259,8 +259,8 @@ namespace Landaro.Opgaver
                 delete_by = band.Columns.Add("DeleteButton");
                 delete_by.Width = 20;
                 delete_by.Header.Caption = "";
-                delete_by.CellAppearance.Image = Resources.Delete_16bit;
-                delete_by.CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+                delete_by.CellAppearance.Image = Properties.Resources.Delete_16bit;
+                delete_by.CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
                 delete_by.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
             }
             if (!band.Columns.Exists("DragButton"))
@@ -271,7 +271,7 @@ namespace Landaro.Opgaver
                 drag_by.Header.Caption = "";
                 // Clicking the drag column selects the whole row instead of entering a cell.
                 drag_by.CellClickAction = CellClickAction.RowSelect;
-                drag_by.CellAppearance.Image = Resources.Move_16bit;
+                drag_by.CellAppearance.Image = Properties.Resources.Move_16bit;
             }
             //*******
             //__________

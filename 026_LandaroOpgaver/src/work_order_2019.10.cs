@@ -551,7 +551,7 @@ namespace Landaro.Opgaver
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
 
-                    Landaro.Functions.SelectSearchFromGridForm_3 selectform = new Landaro.Functions.SelectSearchFromGridForm_3();
+                    GlobalFormLib.SelectSearchFromGridForm_3 selectform = new GlobalFormLib.SelectSearchFromGridForm_3();
                     // The dialog gets a copy of the table, so filtering in the dialog cannot
                     // change the cached budget types.
                     selectform._dtValgFra = dt_proj_arter.Copy();

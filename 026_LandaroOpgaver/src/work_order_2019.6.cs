@@ -799,7 +799,7 @@ namespace Landaro.Opgaver
                                                 // Unlike the multi-report path, this uses the mail
                                                 // form from Landaro.Functions and sends with
                                                 // MailSendBy.Person.
-                                                Landaro.Functions.SendEmailForm frm = new Landaro.Functions.SendEmailForm(MailCreatedFrom.Arbejdsordre, mailList, MailSendBy.Person, GlobalVar.files_to_mail);
+                                                Landaro.MailService.SendEmailForm frm = new Landaro.MailService.SendEmailForm(MailCreatedFrom.Arbejdsordre, mailList, MailSendBy.Person, GlobalVar.files_to_mail);
                                                 frm.Text = "Sendemail";
                                                 frm.gbMailFrom.Text = "Afsend email fra " + MailCreatedFrom.Projektopgave.GetDescription() + " ( Mail sendes til " + mailtype + " )";
                                                 frm.StartPosition = FormStartPosition.CenterScreen;

@@ -604,7 +604,7 @@ namespace Landaro.Opgaver
                                             // Uses the SendEmailForm from Landaro.Functions with
                                             // MailSendBy.Dan_mailer. The multiprint branch instead
                                             // uses Landaro.MailService with MailSendBy.Mail.
-                                            Landaro.Functions.SendEmailForm f1 = new Landaro.Functions.SendEmailForm(
+                                            Landaro.MailService.SendEmailForm f1 = new Landaro.MailService.SendEmailForm(
                                                                                 MailCreatedFrom.invoice,
                                                                                 messages,
                                                                                 MailSendBy.Dan_mailer,

@@ -543,7 +543,7 @@ namespace Landaro.Opgaver
                _runWaitForm.Dispose();
                #endregion Luk WaitForm kaldt
 
-               Landaro.Functions.SelectSearchFromGridForm_3 showdialog = new Landaro.Functions.SelectSearchFromGridForm_3();
+               GlobalFormLib.SelectSearchFromGridForm_3 showdialog = new GlobalFormLib.SelectSearchFromGridForm_3();
                // The dialog gets a copy, so filtering in the dialog leaves the cached table
                // unchanged.
                showdialog._dtValgFra = dt_proj_arter.Copy();

@@ -1,3 +1,5 @@
+using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Collections.Generic;
 using System.Data;

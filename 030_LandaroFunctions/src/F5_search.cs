@@ -7,6 +7,7 @@ using Landaro.Utilities;
 using Landaro.Parameters;
 
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Functions
 {
     /// <summary>

@@ -15,6 +15,7 @@ using Landaro.Parameters;
 using Landaro.Utilities.Loader;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Functions
 {
     public class ImportFileFunc

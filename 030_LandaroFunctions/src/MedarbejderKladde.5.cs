@@ -16,6 +16,7 @@ using ToolLib;
 
 #endregion
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Functions
 {
 	public partial class MedarbejderKladde : Form

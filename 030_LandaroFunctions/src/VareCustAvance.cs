@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 namespace Landaro.Functions
 {
   using System;

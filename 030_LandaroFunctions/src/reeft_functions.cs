@@ -11,7 +11,6 @@ using Landaro.Parameters;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using System.IO;
-using Infragistics.Win.Appearance;
 
 namespace Landaro.Functions
 {

@@ -159,7 +159,7 @@ namespace Landaro.CRM
                                 // their headings and widths, and which columns the search box
                                 // looks in; City is shown but not searched.
                                 dt = Landaro.DAL.db_CRM_func.get_CRM_kartotek(c.da);
-                                Landaro.Functions.SelectSearchFromGridForm_3 f = new Landaro.Functions.SelectSearchFromGridForm_3();
+                                GlobalFormLib.SelectSearchFromGridForm_3 f = new GlobalFormLib.SelectSearchFromGridForm_3();
                                 f._dtValgFra = dt;
                                 f._field1_name = "Name";
                                 f._field1_title = "Navn";

@@ -113,7 +113,7 @@ namespace Landaro.CRM
                         // Homepage, Kontakt and Valuta cells read later.
                         dt_debitors = db_debitor_func.get_all_debitor(active_status.AKTIV, null, da);
 
-                        Landaro.Functions.SelectSearchFromGridForm_3 frm = new Landaro.Functions.SelectSearchFromGridForm_3();
+                        GlobalFormLib.SelectSearchFromGridForm_3 frm = new GlobalFormLib.SelectSearchFromGridForm_3();
                         frm._dtValgFra = dt_debitors;
                         frm._field1_name = "DebitorNr";
                         frm._field1_title = "Debitor Nr";
@@ -208,7 +208,7 @@ namespace Landaro.CRM
                         // No status filter is applied to creditors, unlike the debtor list.
                         dt_crediors = db_crediors.GetKreditor();
 
-                        Landaro.Functions.SelectSearchFromGridForm_3 frm = new Landaro.Functions.SelectSearchFromGridForm_3();
+                        GlobalFormLib.SelectSearchFromGridForm_3 frm = new GlobalFormLib.SelectSearchFromGridForm_3();
                         frm._dtValgFra = dt_crediors;
                         frm._field1_name = "KreditorNr";
                         frm._field1_title = "Kreditor Nr";

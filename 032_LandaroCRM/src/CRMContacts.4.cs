@@ -227,7 +227,7 @@ namespace Landaro.CRM
                 else if ( _user_mail_type != Landaro.Utilities.user_mail_type.Outlook )
                 {
                   // Send email
-                  Landaro.Functions.SendEmailForm login = new Landaro.Functions.SendEmailForm( MailCreatedFrom.SalgEmails, msgTo91, MailSendBy.Normal ) { Text = "Sendemail" };
+                  Landaro.MailService.SendEmailForm login = new Landaro.MailService.SendEmailForm( MailCreatedFrom.SalgEmails, msgTo91, MailSendBy.Normal ) { Text = "Sendemail" };
                   login.gbMailFrom.Text = "Afsend email fra " + SystemEnums.GetDescription( MailCreatedFrom.SalgEmails ) + " ( Mail sendes til " + sendTo91 + " )";
                   login.StartPosition = FormStartPosition.CenterScreen;
                   login.ShowDialog();

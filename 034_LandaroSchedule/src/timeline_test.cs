@@ -1,3 +1,4 @@
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 #region Using directives
 
 using System;

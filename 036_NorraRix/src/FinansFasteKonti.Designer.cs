@@ -1,3 +1,4 @@
+using Appearance = Infragistics.Win.Appearance;
 using System.Windows.Forms;
 
 using System.Drawing;

@@ -15,6 +15,7 @@ using Infragistics.Win;
 
 
 using Utilities = Landaro.Utilities;
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace NorraRix
 {
     public partial class FinansKassekladde_3_2 : Form

@@ -18,6 +18,7 @@ using System.Linq;
 using Landaro.Utilities.Loader;
 using System.Drawing.Printing;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace NorraRix
 {
     public partial class JournalEntry2023 : Form
@@ -239,7 +240,7 @@ namespace NorraRix
             using (Landaro.DAL.db_conn conn = new Landaro.DAL.db_conn(this.Name))
             {
                 string _value = "";
-                Landaro.Functions.SelectSearchFromGridForm_3 frmSelect = new SelectSearchFromGridForm_3();
+                GlobalFormLib.SelectSearchFromGridForm_3 frmSelect = new SelectSearchFromGridForm_3();
 
                 // Finans
                 if (_toSelect.ToLower() == "finans")

@@ -293,7 +293,7 @@ namespace NorraRix
 
             // Retrieve the client coordinates of the drop location.
             Point targetPoint = grid.PointToClient(new Point(e.X, e.Y));
-            UIElement oDropTarget = ((UIElement)grid.DisplayLayout.UIElement).ElementFromPoint(targetPoint);
+            Infragistics.Win.UIElement oDropTarget = ((Infragistics.Win.UIElement)grid.DisplayLayout.UIElement).ElementFromPoint(targetPoint);
             // Dropping on the template add row or outside any row is ignored.
             UltraGridRow targetRow = (UltraGridRow)oDropTarget.GetContext(typeof(UltraGridRow), true);
 
@@ -526,7 +526,7 @@ namespace NorraRix
 
                 // Hit-tests the point under the mouse to find the column and row that were
                 // clicked.
-                UIElement oDragSource = ((UIElement)gridFinansLinje.DisplayLayout.UIElement).ElementFromPoint(e.Location);
+                Infragistics.Win.UIElement oDragSource = ((Infragistics.Win.UIElement)gridFinansLinje.DisplayLayout.UIElement).ElementFromPoint(e.Location);
                 _col = oDragSource.GetContext(typeof(UltraGridColumn)) as UltraGridColumn;
                 _row = oDragSource.GetContext(typeof(UltraGridRow)) as UltraGridRow;
 

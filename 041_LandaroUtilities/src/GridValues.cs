@@ -57,7 +57,7 @@ namespace Landaro.Utilities
                 _column.MaskInput = GlobalVar.use_decimals_maskinput != "" ? GlobalVar.use_decimals_maskinput : "{double:-9.2}";
             }
 
-            _column.Nullable = Nullable.Disallow;
+            _column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Disallow;
             _column.NullText = "0.00";
             _column.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
@@ -85,7 +85,7 @@ namespace Landaro.Utilities
                 _column.MaskInput = GlobalVar.use_decimals_maskinput_purch != "" ? GlobalVar.use_decimals_maskinput_purch : "{double:-9.2}";
             }
 
-            _column.Nullable = Nullable.Disallow;
+            _column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Disallow;
             _column.NullText = "0.00";
             _column.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
@@ -95,21 +95,27 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
-        /// This body matches amount_decimal_column line for line.
+        /// Same as amount_decimal_column; a purchase order (CameFrom) reads the *_purch settings.
         /// </summary>
-        public static void amount_2_decimal_column(UltraGridColumn _column, Boolean _use_default)
+        public static void amount_2_decimal_column(UltraGridColumn _column, Boolean _use_default = false, FromModul? CameFrom = null)
         {
             if (_use_default)
             {
                 _column.Format = GlobalVar.use_decimals_format_default != "" ? GlobalVar.use_decimals_format_default : "##0.00";
                 _column.MaskInput = GlobalVar.use_decimals_maskinput_default != "" ? GlobalVar.use_decimals_maskinput_default : "{double:-9.2}";
             }
+            else if (CameFrom == FromModul.PurchaseOrder)
+            {
+                // Purchase screens use their own decimal settings, as amount_decimal_column_purch does.
+                _column.Format = GlobalVar.use_decimals_format_purch != "" ? GlobalVar.use_decimals_format_purch : "##0.00";
+                _column.MaskInput = GlobalVar.use_decimals_maskinput_purch != "" ? GlobalVar.use_decimals_maskinput_purch : "{double:-9.2}";
+            }
             else if (!_use_default)
             {
                 _column.Format = GlobalVar.use_decimals_format != "" ? GlobalVar.use_decimals_format : "##0.00";
                 _column.MaskInput = GlobalVar.use_decimals_maskinput != "" ? GlobalVar.use_decimals_maskinput : "{double:-9.2}";
             }
-            _column.Nullable = Nullable.Disallow;
+            _column.Nullable = Infragistics.Win.UltraWinGrid.Nullable.Disallow;
             _column.NullText = "0.00";
             _column.CellDisplayStyle = CellDisplayStyle.FormattedText;
 

@@ -48,7 +48,7 @@ namespace Landaro.Utilities
                             PropertyInfo propertyInfo = obj.GetType().GetProperty(prop.Name);
                             // Nullable properties are converted to their underlying type, e.g.
                             // int? gets a column value "5" converted to int 5.
-                            propertyInfo.SetValue(obj, Convert.ChangeType(val_s, Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
+                            propertyInfo.SetValue(obj, Convert.ChangeType(val_s, System.Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
                         }
                         catch
                         {

@@ -12,6 +12,7 @@ namespace Landaro.Utilities
     /// </summary>
     public class inven_transaction
     {
+        public class InvenTransactions_Entity : InvenTransactions { }
         /// <summary>
         /// Plain property bag with no validation. Values are whatever the builders or the caller
         /// assign.

@@ -84,6 +84,55 @@ namespace Landaro.Utilities
         public static string LicensExpiereDate = "";
 
         public static bool LicenseIsLoaded = false;
+
+        // Licence details and module flags set by InitModules(bool) from GlobalVar.LicenseAboDetails.
+        // Each module flag reads the same licence bit as its Mod* flag above; all false without a licence.
+        public static int LicenseType;
+        public static bool LicenseActive = false;
+        public static bool LicenseHolderActive = false;
+        public static bool CanExpire = false;
+        public static DateTime ExpireDate;
+        public static DateTime NextUpdate;
+        public static int UsersOnline;
+
+        public static bool Dimensions = false;
+        public static bool Budget = false;
+        public static bool MailService = false;
+        public static bool Sale = false;
+        public static bool OIOInvoiceSale = false;
+        public static bool SalesOrderflow = false;
+        public static bool Subscription = false;
+        public static bool Service = false;
+        public static bool CollectiveInvoicing = false;
+        public static bool MassInvoicing = false;
+        public static bool Purchase = false;
+        public static bool PurchaseOrderflow = false;
+        public static bool Products = false;
+        public static bool InventoryCounting = false;
+        public static bool Warehouses = false;
+        public static bool PriceDiscount = false;
+        public static bool PricingUpdate = false;
+        public static bool Avance = false;
+        public static bool BatchSerie = false;
+        public static bool ProductStatisticsGroups = false;
+        public static bool Pos = false;
+        public static bool Production = false;
+        public static bool WorkOrder = false;
+        public static bool Crm = false;
+        public static bool Departments = false;
+        public static bool DataBetweenCompanies = false;
+        // Modules without a bit in the licence layout: held when the licence's LicenseList has them.
+        public static bool Documents = false;
+        public static bool ModDocuments = false;
+        public static bool Periodization = false;
+        public static bool TollWork = false;
+        public static bool ExciseExcludedVat = false;
+        public static bool get_dimensions { get { return Dimensions; } }
+
+        /// <summary>
+        /// The licence the last InitModules(bool) read; InitMainModules(string) looks up its bits.
+        /// </summary>
+        private static LicenseUtil _licenseAbo;
         #endregion General
 
         #region General
@@ -173,6 +222,116 @@ namespace Landaro.Utilities
             // Set last, so LicenseIsLoaded stays false if any step above throws.
             LicenseIsLoaded = true;
 
+        }
+
+        /// <summary>
+        /// Sets the licence details and module flags from GlobalVar.LicenseAboDetails (the licence
+        /// read from LICENSE.LIS or the licence web service). _reset clears every module flag first,
+        /// so a refreshed licence can also take modules away.
+        /// </summary>
+        public static void InitModules(bool _reset)
+        {
+            LandaroLicenseDetails details = GlobalVar.LicenseAboDetails ?? new LandaroLicenseDetails();
+            if (_reset)
+            {
+                foreach (System.Reflection.FieldInfo flag in typeof(LicenseUtils).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                    if (flag.FieldType == typeof(bool) && !flag.IsLiteral && !flag.IsInitOnly) flag.SetValue(null, false);
+            }
+
+            // The details are read through LicenseUtil, so the Mod* flags come from the same bits as
+            // InitModules(LicenseUtil) reads; a missing module string counts as no modules.
+            const string none = "00000000000000000000";
+            LicenseUtil license = new LicenseUtil
+            {
+                _LicenseKey = details.LicenseKey ?? "",
+                _LicenseName = details.LicenseName ?? "",
+                _NumUsers = details.NumUsers,
+                _NumAccounts = details.NumAccounts,
+                _NextUpdate = details.NextUpdate,
+                _modules0 = (details.Modules0 ?? "").PadRight(20, '0'),
+                _modules1 = (details.Modules1 ?? "").PadRight(20, '0'),
+                _modules2 = (details.Modules2 ?? "").PadRight(20, '0'),
+                _modules3 = (details.Modules3 ?? "").PadRight(20, '0'),
+                _modules4 = (details.Modules4 ?? "").PadRight(20, '0'),
+                _modules5 = (details.Modules5 ?? "").PadRight(20, '0'),
+                _modules6 = (details.Modules6 ?? "").PadRight(20, '0'),
+                _modules7 = (details.Modules7 ?? "").PadRight(20, '0'),
+                _modules8 = (details.Modules8 ?? "").PadRight(20, '0'),
+                _modules9 = (details.Modules9 ?? "").PadRight(20, '0'),
+                _modules10 = (details.Modules10 ?? none).PadRight(20, '0'),
+                _modules11 = (details.Modules11 ?? none).PadRight(20, '0'),
+                _modules12 = (details.Modules12 ?? none).PadRight(20, '0'),
+                _modules13 = (details.Modules13 ?? none).PadRight(20, '0'),
+                _modules14 = (details.Modules14 ?? none).PadRight(20, '0'),
+            };
+            InitModules(license);
+            _licenseAbo = license;
+
+            LicenseType = details.LicenseType;
+            CanExpire = details.CanExpire;
+            ExpireDate = details.ExpireDate;
+            NextUpdate = details.NextUpdate;
+            LicenseActive = details.LicenseActive;
+            // The holder's licence counts as active once it has been activated for the holder.
+            LicenseHolderActive = details.Activated && !string.IsNullOrEmpty(details.LicenseName);
+
+            Dimensions = ModDim;
+            Budget = ModBudget;
+            MailService = ModMailService;
+            Sale = ModSalg;
+            OIOInvoiceSale = ModEFakturaSalg;
+            SalesOrderflow = ModDebOrder;
+            Subscription = ModAbb;
+            Service = ModService;
+            CollectiveInvoicing = ModSamleFak;
+            MassInvoicing = ModMasseFak;
+            Purchase = ModKøb;
+            PurchaseOrderflow = ModKreOrder;
+            Products = ModLager;
+            InventoryCounting = ModCount;
+            Warehouses = ModMultiStore;
+            PriceDiscount = ModPriceBook;
+            PricingUpdate = ModPriceUpdate;
+            Avance = ModAvance;
+            BatchSerie = ModBatchSerie;
+            ProductStatisticsGroups = ModStykSamleListe;
+            Pos = ModDallelix;
+            Production = ModProduktion;
+            WorkOrder = ModArbejdsordre;
+            Crm = ModCrm;
+            Departments = ModDepartments;
+            DataBetweenCompanies = ModDataBetweenCompanies;
+
+            Documents = ModDocuments = HasLicenseItem(details, "Documents");
+            Periodization = HasLicenseItem(details, "Periodization");
+            TollWork = HasLicenseItem(details, "TollWork");
+            ExciseExcludedVat = HasLicenseItem(details, "ExciseExcludedVat");
+        }
+
+        private static bool HasLicenseItem(LandaroLicenseDetails details, string name)
+        {
+            return details.LicenseList != null && details.LicenseList.Any(l => l.Checked && string.Equals(l.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// True when the licence read by InitModules(bool) holds the module a menu key names. The key
+        /// is "module|position": the module in the menu's numbering (Enum2LicensModule maps it to the
+        /// licence area) and the module's position in that area, e.g. "1|0" is Sales.
+        /// </summary>
+        public static bool InitMainModules(string LKey)
+        {
+            if (_licenseAbo == null || string.IsNullOrEmpty(LKey)) return false;
+            string[] parts = LKey.Split('|');
+            if (parts.Length != 2 || !int.TryParse(parts[0], out int module) || !int.TryParse(parts[1], out int position)) return false;
+            try
+            {
+                return InitMainModules(_licenseAbo, module, position);
+            }
+            catch (Exception)
+            {
+                // An area or position outside the licence layout is not licensed.
+                return false;
+            }
         }
 
         #region Static Functions
@@ -335,7 +494,7 @@ namespace Landaro.Utilities
         /// <summary>
         /// Returns the number of rows in the AppUsers_conn table, or 0 if the query fails.
         /// </summary>
-        public static int UsersOnline()
+        public static int CountUsersOnline()
         {
             #region Variable
             Landaro.Utilities.Database.clsConnectSqlServer sqlServerCon = new Landaro.Utilities.Database.clsConnectSqlServer(); // Denne classe bruges til at angive parameter til (connection)

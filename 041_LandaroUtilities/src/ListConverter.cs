@@ -37,7 +37,7 @@ namespace Landaro.Utilities
                         prop_PropertyType = prop.PropertyType.Name;
                         // A Nullable<T> property becomes a column of T, since a DataColumn cannot
                         // have a Nullable type.
-                        table.Columns.Add(prop.Name, Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
+                        table.Columns.Add(prop.Name, System.Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType);
                     }
                     foreach (T item in data)
                     {

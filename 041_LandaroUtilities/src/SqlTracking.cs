@@ -1,5 +1,4 @@
 using System;
-using GlobalVar;
 
 namespace Landaro.Utilities
 {
@@ -15,7 +14,7 @@ namespace Landaro.Utilities
             LogFile log = new LogFile(System.AppDomain.CurrentDomain.BaseDirectory);
             try
             {
-                GlobalVar.GlobalVar.ConnectWithTracking();
+                GlobalVar.ConnectWithTracking();
             }
             catch (Exception ex)
             {
@@ -28,7 +27,7 @@ namespace Landaro.Utilities
             LogFile log = new LogFile(System.AppDomain.CurrentDomain.BaseDirectory);
             try
             {
-                GlobalVar.GlobalVar.ConnectWithTrackingOpen();
+                GlobalVar.ConnectWithTrackingOpen();
             }
             catch (Exception ex)
             {
@@ -43,7 +42,7 @@ namespace Landaro.Utilities
             try
             {
                 // False here means commit, and RollBackTracking passes true.
-                GlobalVar.GlobalVar.disConnectTracking(false);
+                GlobalVar.disConnectTracking(false);
             }
             catch (Exception ex)
             {
@@ -58,7 +57,7 @@ namespace Landaro.Utilities
 
             try
             {
-                GlobalVar.GlobalVar.disConnectTracking(true);
+                GlobalVar.disConnectTracking(true);
             }
             catch (Exception ex)
             {

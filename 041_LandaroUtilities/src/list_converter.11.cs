@@ -1,9 +1,10 @@
-using Landaro.Utilities.Enities.Bin_location_ent;
 using static Landaro.Utilities.Enities.mps_class;
 using static Landaro.Utilities.Enities.variants;
 using static Landaro.Utilities.Enities.inven_class;
-using Landaro.Utilities.Enities.iso_cert;
-using Landaro.Utilities.Log_files_and_email;
+using VARGRP = Landaro.Utilities.Enities.inven_class.VARGRP;
+using inven_serie_no = Landaro.Utilities.Enities.inven_class.inven_serie_no;
+using mps_table = Landaro.Utilities.Enities.mps_class.mps_table;
+using mps_line = Landaro.Utilities.Enities.mps_class.mps_line;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -270,7 +271,7 @@ namespace Landaro.Utilities
             {
                 // Only failures outside the per-column copy reach here, such as a missing table or
                 // a bad row index; the user is shown the last column name that was set.
-                ToolLib.MessageBoxLandaroUtil.Show("Fejl!!", "Kolonnenavn: [" + _column_name + "] -- Fejl kode/beskrivelse: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBoxLandaroUtil.Show("Fejl!!", "Kolonnenavn: [" + _column_name + "] -- Fejl kode/beskrivelse: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return _updated;
         }

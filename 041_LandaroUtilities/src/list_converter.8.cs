@@ -11,6 +11,7 @@ using static Landaro.Utilities.Enities.vare_pris_palg;
 using static Landaro.Utilities.Enities.tax_code_class;
 
 using static Landaro.Utilities.Enities.user_info_class;
+using user_info = Landaro.Utilities.Enities.user_info_class.user_info;
 
 
 namespace Landaro.Utilities

@@ -5,23 +5,20 @@ using System.IO;
 using System.Linq;
 using Landaro.DAL;
 using Landaro.Functions;
+using static Landaro.Functions.GlobalFunctions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using static Landaro.Utilities.Enities.debtor_transactions;
 using static Landaro.Utilities.Enities.finance_transactions;
 using static Landaro.Utilities.Enities.kont_sale;
-using Landaro.Utilities.Enities.product;
 using static Landaro.Utilities.Enities.sales_head_class;
 using static Landaro.Utilities.Enities.sales_line_class;
 using static Landaro.Utilities.inven_transaction;
 using SplashScreen;
 using ToolLib;
-using Landaro.Utilities.Enities.inven_transaction;
 using static Landaro.Utilities.Enities.system_kladde_sales;
 using System.Data.SqlClient;
 using static Landaro.Utilities.Enities.accounting_record;
-using Landaro.Utilities.Enities.inven_sum;
-using Landaro.Utilities.Enities.batch_serie;
 using System.Windows.Forms;
 
 namespace Landaro.BusinessLogic

@@ -5,10 +5,8 @@ using System.Data.SqlClient;
 
 using ToolLib;
 using static Landaro.Utilities.Enities.system_kladde_sales;
-using Landaro.Utilities.Enities.system_kladde_purchase;
 using static Landaro.Utilities.Enities.finance_transactions;
 using static Landaro.Utilities.Enities.debtor_transactions;
-using Landaro.Utilities.DatabaseConnections;
 using Landaro.Utilities;
 using Landaro.Parameters;
 using Landaro.Functions;

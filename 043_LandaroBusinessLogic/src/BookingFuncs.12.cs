@@ -7,7 +7,7 @@ using Landaro.DAL;
 
 namespace Landaro.BusinessLogic
 {
-    public class BookingFuncs
+    public partial class BookingFuncs
     {
         /// <summary>
         /// Copies one temporary purchase document (header in row 0 of _TmpFakHvd, lines in

@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
+using static Landaro.Functions.BookingFuncs;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using SplashScreen;

@@ -3,14 +3,9 @@ using System.Windows.Forms;
 using System.Data;
 using Landaro.DAL;
 using Landaro.Utilities;
-using Landaro.Enums;
-using Landaro.Core.Files;
 using Landaro.Functions;
-using Landaro.WinCore.Forms;
-using Landaro.Security;
 using System.Security.Cryptography;
 using System.Windows.Forms.VisualStyles;
-using Landaro.Reports.Factory;
 using System.Data.SqlClient;
 using Landaro.Parameters;
 

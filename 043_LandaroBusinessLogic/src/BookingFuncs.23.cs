@@ -11,7 +11,7 @@ using ToolLib;
 
 namespace Landaro.BusinessLogic
 {
-    public class BookingFuncs
+    public partial class BookingFuncs
     {
         /// <summary>
         /// Static, so every BookingFuncs instance shares one wait form. Each call replaces it with

@@ -10,6 +10,8 @@ using Landaro.Parameters;
 using Landaro.DAL;
 using SplashScreen;
 using Landaro.Functions;
+using static Landaro.Functions.GlobalFunctionsFunc;
+using static Landaro.Functions.InventoryFunctions;
 using System.Data.SqlTypes;
 
 

@@ -19,6 +19,8 @@ using static Landaro.Utilities.inven_transaction;
 using static Landaro.Utilities.Enities.accounting_record;
 using Landaro.Parameters;
 using Landaro.Functions;
+using static Landaro.Functions.GlobalFunctions;
+using list_functions = Landaro.Utilities.Enities.kont_sale;
 
 namespace Landaro.BusinessLogic
 {

@@ -10,12 +10,10 @@ using Landaro.DAL;
 
 namespace Landaro.BusinessLogic
 {
-    public class BookingFuncs
+    public partial class BookingFuncs
     {
         static SqlConnection cn;
         static SqlDataAdapter da;
-        public static SplashScreen.CWaitFormSmall _runWaitForm;
-        static string defaultSQL; //(#1905)
         /// <summary>
         /// Returns the share of the start date's month that is covered. It uses the difference in
         /// whole days between the two dates, so the first month excludes its start day, while later

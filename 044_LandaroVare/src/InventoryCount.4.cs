@@ -26,6 +26,7 @@ using static Landaro.Utilities.ProductEnities;
 using static Landaro.ImportDef.Class1;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

@@ -17,6 +17,7 @@ using Infragistics.Win.UltraWinEditors;
 using System.Linq;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Vare
 {
     public partial class InventoryCount : Form

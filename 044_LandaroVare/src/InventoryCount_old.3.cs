@@ -17,6 +17,7 @@ using System.Linq;
 using Infragistics.Win.Misc;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Vare
 {
     public partial class InventoryCount_old : Form

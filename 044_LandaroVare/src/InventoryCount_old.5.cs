@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.ImportDef;
@@ -18,6 +19,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Forms;
 
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.Vare
 {
     public partial class InventoryCount_old : Form

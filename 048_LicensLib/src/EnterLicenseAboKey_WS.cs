@@ -21,7 +21,7 @@ namespace LicensLib
             {
                 enteredkey = textBox1.Text;
                 var LicenseAboChek = new LicenseAbo_WS();
-                var CheckLicense = new LandaroAboLicenseDetails();
+                var CheckLicense = new LandaroLicenseDetails();
                 CheckLicense = await LicenseAboChek.GetRemoteLicenseAsync(textBox1.Text);
 
                 if (textBox1.Text == CheckLicense.LicenseKey)

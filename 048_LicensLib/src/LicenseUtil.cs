@@ -308,7 +308,7 @@ namespace LicensLib
         public void CreateLicense()
         {
             DialogResult result = DialogResult.None;
-            EnterLicenseKey H = new EnterLicenseKey();
+            EnterLicenseAboKey_WS H = new EnterLicenseAboKey_WS();
             result = H.ShowDialog();
             if (result == DialogResult.Yes)
             {

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Threading.Tasks;
+using System.Text.Json;
 using System.Text;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
@@ -14,7 +15,7 @@ namespace LicensLib
 {
     public class LicenseUtil_WS
     {
-        private const string Url_REST = "https://license-server.example/";
+        internal static readonly string Url_REST = LicenseAbo_WS.LicenseServerUrl();
 
         DataTable LicenseTable = new DataTable();
         DataTable SystemTable = new DataTable("Prgsys");
@@ -297,7 +298,7 @@ namespace LicensLib
             try
             {
                 
-                EnterLicenseKey_WS GetKey = new EnterLicenseKey_WS();
+                EnterLicenseAboKey_WS GetKey = new EnterLicenseAboKey_WS();
                 key = GetKey.ShowDialog();
                 if (key == DialogResult.Yes)
                 {
@@ -644,7 +645,7 @@ namespace LicensLib
             try
             {
                 
-                string f_uri = String.Format("https://license-server.example/api/Licens/Activate?Key={0}&LicensKey={1}",
+                string f_uri = String.Format(Url_REST + "api/Licens/Activate?Key={0}&LicensKey={1}",
                     "API_KEY_PLACEHOLDER", LicenseKey);
 
                 var content = await _client.GetStringAsync(f_uri).ConfigureAwait(false);
@@ -668,7 +669,7 @@ namespace LicensLib
             {
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    string f_uri = String.Format("https://license-server.example/api/Licens/Single?Key={0}&LicensKey={1}",
+                    string f_uri = String.Format(Url_REST + "api/Licens/Single?Key={0}&LicensKey={1}",
                     "API_KEY_PLACEHOLDER", LicenseKey);
 
                     var content = await httpClient.GetStringAsync(f_uri).ConfigureAwait(false);
@@ -677,6 +678,7 @@ namespace LicensLib
 
                     if (Licens != null)
                     {
+                        LandaroLicense = Licens;
 
                         _LicenseKey = Licens.LicenseKey;
                         _ProductName = Licens.ProductName;
@@ -723,7 +725,7 @@ namespace LicensLib
             try
             {
                
-                string f_uri = String.Format("https://license-server.example/api/Licens/UniqueActivation?Key={0}&LicensKey={1}&UniqueId={2}",
+                string f_uri = String.Format(Url_REST + "api/Licens/UniqueActivation?Key={0}&LicensKey={1}&UniqueId={2}",
                     "API_KEY_PLACEHOLDER", LicenseKey, UniqueId);
 
                 var content = await _client.GetStringAsync(f_uri).ConfigureAwait(false);
@@ -744,7 +746,7 @@ namespace LicensLib
         {
             try
             {
-                string f_uri = String.Format("https://license-server.example/api/Licens/SetNextUpdate?Key={0}&LicensKey={1}",
+                string f_uri = String.Format(Url_REST + "api/Licens/SetNextUpdate?Key={0}&LicensKey={1}",
                     "API_KEY_PLACEHOLDER", LicenseKey);
 
                 var content = await _client.GetStringAsync(f_uri).ConfigureAwait(false);

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Functions
 {
     public partial class DataBase_check : Form

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.MailService;
@@ -20,6 +21,7 @@ using Landaro.Utilities.Loader;
 using Landaro.Reports;
 using System.IO;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class DebitorKontoudtog : Form

@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ToolLib;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class Debitorkartotek : Form

@@ -285,7 +285,7 @@ namespace Landaro.Shared_forms.Customer
             try
             {
                 // The dialog starts with the current date range and the fiscal year start.
-                var f = new Functions.SelectFromToDates();
+                var f = new GlobalFormLib.SelectFromToDates();
                 {
                     f.dtpListStartDate.DateTime = StartDate;
                     f.dtpListSlutDate.DateTime = EndDate;

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 namespace Landaro.Shared_forms.Customer
 {
     using System;

@@ -22,6 +22,7 @@ using Infragistics.Win;
 using Infragistics.Documents.Excel;
 using System.Linq;
 
+using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Shared_forms.Sales
 {
   public partial class BookedSales : Form

@@ -507,7 +507,7 @@ namespace Landaro.Shared_forms.Sales
         /// </summary>
         private void btn_find_invoice_error_all_Click(object sender, EventArgs e)
         {
-            Functions.SelectFromToDates SelectFromTo = new Functions.SelectFromToDates();
+            GlobalFormLib.SelectFromToDates SelectFromTo = new GlobalFormLib.SelectFromToDates();
             // If the fiscal year start setting does not parse, vdate stays DateTime.MinValue and
             // is still passed to the dialog as the year start.
             DateTime vdate = new DateTime();

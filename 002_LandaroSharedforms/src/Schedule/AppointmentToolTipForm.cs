@@ -80,7 +80,7 @@ namespace Landaro.Shared_forms.Schedule
                 AutoSize = true,
                 AutoSizeMode = AutoSizeMode.GrowAndShrink
             };
-            layout.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
+            layout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(SizeType.Percent, 100));
             // With no row styles the rows size to their labels.
             layout.RowStyles.Clear();        // auto‑size rows
             _content.Controls.Add(layout);

@@ -1,3 +1,5 @@
+using Day = Infragistics.Win.UltraWinSchedule.Day;
+using Task = System.Threading.Tasks.Task;
 using System;
 using System.Windows.Forms;
 using System.Linq;
@@ -6,7 +8,6 @@ using Landaro.Utilities;
 using System.Text;
 using System.IO;
 using System.Data.SqlClient;
-using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Win.UltraWinTabControl;
 using System.Collections.Generic;
 using Landaro.Parameters;

@@ -1,10 +1,10 @@
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 using Landaro.Parameters;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.ThirdParty.LandaroMobile;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.FormattedLinkLabel;

@@ -1,3 +1,4 @@
+using Task = System.Threading.Tasks.Task;
 using Landaro.DAL;
 using Landaro.Functions;
 using System;

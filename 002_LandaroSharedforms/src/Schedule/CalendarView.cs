@@ -1,9 +1,10 @@
+using ViewStyle = Infragistics.Win.UltraWinSchedule.ViewStyle;
+using Task = System.Threading.Tasks.Task;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.ThirdParty.LandaroMobile;
 using Landaro.Utilities;
-using Landaro.Utilities.ScheduleEntities;
 using Landaro.Utilities.EF;
 using GlobalCacheAll;
 using Infragistics.Shared;

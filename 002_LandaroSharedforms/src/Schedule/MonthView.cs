@@ -1,3 +1,4 @@
+using ViewStyle = Infragistics.Win.UltraWinSchedule.ViewStyle;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinSchedule;
 using System;

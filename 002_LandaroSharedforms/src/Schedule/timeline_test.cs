@@ -1,3 +1,4 @@
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 using Landaro;
 using Landaro.Utilities;
 using Landaro.DAL;

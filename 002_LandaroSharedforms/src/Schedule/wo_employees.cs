@@ -1,3 +1,4 @@
+using ViewStyle = Infragistics.Win.UltraWinSchedule.ViewStyle;
 using System;
 using System.Data;
 using System.Drawing;

@@ -6,7 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.ScheduleEntities;
+using Landaro.Shared_forms.Schedule;
 
 namespace Landaro.ThirdParty.LandaroMobile
 {

@@ -2,7 +2,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using static Landaro.Utilities.ProductEnities;
-using Landaro.Utilities.ScheduleEntities;
+using Landaro.Shared_forms.Schedule;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Newtonsoft.Json;

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Sales.Forms.Modals;

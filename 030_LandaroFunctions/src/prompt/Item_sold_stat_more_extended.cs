@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.DAL;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities;

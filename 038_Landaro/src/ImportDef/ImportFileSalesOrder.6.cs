@@ -20,6 +20,7 @@ using Landaro.BusinessLogic;
 using Landaro.Parameters;
 using System.Linq;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.ImportDef
 {
     public partial class ImportFileSalesOrder : System.Windows.Forms.Form

@@ -22,6 +22,7 @@ using Landaro.GemDocuments;
 using DAL_VareFunc_Kartoteket = Landaro.DAL.DBVareFunc;
 using DAL_ImportDef = Landaro.DAL.DBImportDefFunc;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Vare
 {
     public partial class ImportFileDef : Form
@@ -748,7 +749,7 @@ namespace Landaro.Vare
             if (e.KeyCode == Keys.F5)
             {
                 e.Handled = true;
-                SelectSearchFromGridForm_3 newform = new Landaro.Functions.SelectSearchFromGridForm_3();
+                SelectSearchFromGridForm_3 newform = new GlobalFormLib.SelectSearchFromGridForm_3();
 
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
 
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.Plugin {
     public partial class CYLELIX_student_book : Form {
         /// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
+using EntityState = System.Data.Entity.EntityState;
 using System.Threading.Tasks;
 
 namespace Landaro.Utilities.EF

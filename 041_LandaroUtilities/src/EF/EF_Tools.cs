@@ -7,6 +7,7 @@ using System.Data.EntityClient;
 using System.Data.Objects;
 using System.Data.SqlClient;
 using System.Linq;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Utilities.EF
 {

@@ -4,6 +4,7 @@ namespace Landaro.Utilities.Enities
 {
     public class inven_class
     {
+        public class inven_serie_no_Enities : inven_serie_no { }
         /// <summary>
         /// Stock group keyed by Company and GruppeNr. The string fields hold account numbers, and
         /// the Afgang and Tilgang pairs keep separate accounts per direction.

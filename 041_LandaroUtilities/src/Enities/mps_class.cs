@@ -8,6 +8,8 @@ namespace Landaro.Utilities.Enities
     /// </summary>
     public class mps_class
     {
+        public class mps_sales_pick_list_class : mps_sales_pick_list { }
+        public class mps_inven_pick_list_more_class : mps_inven_pick_list_more { }
         /// <summary>
         /// Header of a production order. Nullable members let a row carry database NULLs; only id,
         /// Company, annex_no and mps_date always hold a value.

@@ -19,7 +19,7 @@ namespace Landaro.DAL
     /// <para>Hvis SqlConnection ikke oprettes rigtigt vil en fejlmeddelelse blive vist</para>
     /// </summary>
 
-    public class DB_ToolBox
+    public partial class DB_ToolBox
     {
         SqlConnection cn = null;
         SqlDataAdapter da = null;

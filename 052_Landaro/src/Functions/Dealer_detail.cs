@@ -1,4 +1,3 @@
-using Landaro.Code;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Database;

@@ -154,6 +154,14 @@ namespace Infragistics.UltraGauge.Resources
 		/// Place the linear tickmarks below the marker in z order.
 		/// </summary>
 		BelowMarkers,
+		/// <summary>
+		/// Place the labels above the tickmarks in z order.
+		/// </summary>
+		AboveTickmarks,
+		/// <summary>
+		/// Place the labels behind everything else in z order.
+		/// </summary>
+		Behind,
 	}
 
 	/// <summary>
@@ -204,6 +212,10 @@ namespace Infragistics.UltraGauge.Resources
 		/// The segment display is a 14 segment text
 		/// </summary>
 		FourteenSegment,
+		/// <summary>
+		/// The segment display shows the text as it is
+		/// </summary>
+		Display,
 	}
 
 	/// <summary>

@@ -10,13 +10,13 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using GemBox.Spreadsheet;
-using GemFileFunctionsFunc = Landaro.Functions.GemFileFunctionsFunc;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 using ImportCsvLineFunc = Landaro.Functions.ImportCsvLineFunc;
 using SalesFunctions = Landaro.Functions.SalesFunctions;
 using WoFunctions = Landaro.Functions.WoFunctions;
 using product_static_list = Landaro.Utilities.ProductEnities.product_static_list;
 using db_conn = Landaro.DAL.db_conn;
-using FilProfileSettings = Landaro.Functions.FilProfileSettings;
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 
 namespace Landaro.ImportDef.Classes
 {
@@ -1141,13 +1141,13 @@ namespace Landaro.ImportDef.Classes
         /// Maps a column-definition table to ColumnSettings. Null flags become false, and any
         /// failure returns an empty list after sending an error-log mail.
         /// </summary>
-        private static List<Functions.ColumnSettings> gen_ColumnSettings_list(DataTable dt)
+        private static List<Landaro.GemDocuments.ColumnSettings> gen_ColumnSettings_list(DataTable dt)
         {
-            List<Functions.ColumnSettings> tmp_list = new List<Functions.ColumnSettings>();
+            List<Landaro.GemDocuments.ColumnSettings> tmp_list = new List<Landaro.GemDocuments.ColumnSettings>();
 
             try
             {
-                tmp_list = dt.AsEnumerable().Select(row => new Functions.ColumnSettings
+                tmp_list = dt.AsEnumerable().Select(row => new Landaro.GemDocuments.ColumnSettings
                 {
                     FromFeltNavn = row.Field<string>("FromFeltNavn"),
                     FromFeltType = row.Field<string>("FromFeltType"),
@@ -1224,7 +1224,7 @@ namespace Landaro.ImportDef.Classes
         /// CheckOnlyFileProfile is set, it stops at the first failure and adds one summary message.
         /// Otherwise it adds one message for each failing column.
         /// </summary>
-        private static bool ValidateFileProfil(DataRow _drImportFileData, List<Functions.ColumnSettings> ColumnSettings_list, string FilePath, bool CheckOnlyFileProfile, string item_number)
+        private static bool ValidateFileProfil(DataRow _drImportFileData, List<Landaro.GemDocuments.ColumnSettings> ColumnSettings_list, string FilePath, bool CheckOnlyFileProfile, string item_number)
         {
             bool valid = true;
 

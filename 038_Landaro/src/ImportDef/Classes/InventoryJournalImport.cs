@@ -16,6 +16,9 @@ using Landaro.Utilities.Resources;
 using Landaro.Utilities.Loader;
 using System.Windows.Forms;
 
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
 namespace Landaro.ImportDef.Classes
 {
     /// <summary>
@@ -248,7 +251,7 @@ namespace Landaro.ImportDef.Classes
         /// Returns an empty table, never null, when the path is empty, the file is missing or
         /// reading throws.
         /// </summary>
-        public static DataTable BuildFileData(string FilePath, Landaro.Functions.FilProfileSettings _FileSettings)
+        public static DataTable BuildFileData(string FilePath, Landaro.GemDocuments.FilProfileSettings _FileSettings)
         {
             DataTable res = new DataTable();
 
@@ -626,9 +629,9 @@ namespace Landaro.ImportDef.Classes
 
         }
 
-        public static Landaro.Functions.FilProfileSettings GetFilProfileSettings(byte[] ImportSettingFile, byte[] ImportDefFile, int ImportFileType, string FilePath)
+        public static Landaro.GemDocuments.FilProfileSettings GetFilProfileSettings(byte[] ImportSettingFile, byte[] ImportDefFile, int ImportFileType, string FilePath)
         {
-            Landaro.Functions.FilProfileSettings aFileSetting = new Landaro.Functions.FilProfileSettings();
+            Landaro.GemDocuments.FilProfileSettings aFileSetting = new Landaro.GemDocuments.FilProfileSettings();
 
             DataTable dtFileSetting = new DataTable();
             if (ImportSettingFile != null)
@@ -859,7 +862,7 @@ namespace Landaro.ImportDef.Classes
 
         }
 
-        private static bool DataFromFileToDataRow_list(DataRow _drImportFileData, InventoryJournal_Line Line, List<ColumnSettings> ColumnSettings_list, Landaro.Functions.FilProfileSettings ClassFileSetting, string FilePath, string item_number, System.Data.SqlClient.SqlDataAdapter da)
+        private static bool DataFromFileToDataRow_list(DataRow _drImportFileData, InventoryJournal_Line Line, List<ColumnSettings> ColumnSettings_list, Landaro.GemDocuments.FilProfileSettings ClassFileSetting, string FilePath, string item_number, System.Data.SqlClient.SqlDataAdapter da)
         {
 
 

@@ -25,6 +25,7 @@ using Landaro.Utilities.Loader;
 using Landaro.DAL;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
 namespace Landaro.ImportDef.Forms
 {
     /// <summary>

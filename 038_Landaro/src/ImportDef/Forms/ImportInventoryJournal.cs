@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
@@ -22,6 +23,8 @@ using Landaro.DAL.InventoryJournal_ClassLibrary;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportInventoryJournal : Form

@@ -710,7 +710,7 @@ namespace Landaro.ImportDef.Forms
                     // Header handling comes from the profile flag passed as the last argument, not
                     // from this setting.
                     _settingCsv.ColumnHeaders = false;
-                    _dtFileData = Landaro.Functions.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(_settingCsv.FileToRead, _settingCsv, _FileSettings.ColumnHeaders);
+                    _dtFileData = Landaro.GemDocuments.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(_settingCsv.FileToRead, _settingCsv, _FileSettings.ColumnHeaders);
                 }
             }
             catch (Exception ex)

@@ -1,3 +1,4 @@
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Data;
 using System.IO;
@@ -22,7 +23,7 @@ namespace Landaro.ImportDef.Forms
 
       public partial class ImportLedger : Form
     {
-        private bool DataFromFileToDataRow_list(DataRow _drFromFile, Landaro.DAL.LedgerJournal_ClassLibrary.LedgerJournal_Line Line, List<Landaro.Functions.ColumnSettings> SettingCollumn, Landaro.Functions.FilProfileSettings ClassFileSetting, System.Data.SqlClient.SqlDataAdapter da)
+        private bool DataFromFileToDataRow_list(DataRow _drFromFile, Landaro.DAL.LedgerJournal_ClassLibrary.LedgerJournal_Line Line, List<Landaro.GemDocuments.ColumnSettings> SettingCollumn, Landaro.GemDocuments.FilProfileSettings ClassFileSetting, System.Data.SqlClient.SqlDataAdapter da)
         {
             // Mapping is only attempted for rows that pass validation. Otherwise false is returned
             // and Line is left untouched.
@@ -37,7 +38,7 @@ namespace Landaro.ImportDef.Forms
                 var tofelt = "";
                 try
                 {
-                    foreach (Landaro.Functions.ColumnSettings setting_col in SettingCollumn)
+                    foreach (Landaro.GemDocuments.ColumnSettings setting_col in SettingCollumn)
                     {
 
                         step = "1";
@@ -166,11 +167,11 @@ namespace Landaro.ImportDef.Forms
         }
 
         #region Import profile metods
-        private Landaro.Functions.FilProfileSettings GetFilProfileSettings()
+        private Landaro.GemDocuments.FilProfileSettings GetFilProfileSettings()
         {
             // This replaces the _FileSettings field on every call. With no stored settings bytes,
             // the fresh default object is returned without a message.
-            _FileSettings = new Landaro.Functions.FilProfileSettings();
+            _FileSettings = new Landaro.GemDocuments.FilProfileSettings();
 
             byte[] by = null;
 

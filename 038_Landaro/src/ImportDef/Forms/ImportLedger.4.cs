@@ -27,14 +27,14 @@ namespace Landaro.ImportDef.Forms
         /// check fails. Each failure adds one row to _dtNotValFileLines, so a single file line can
         /// produce several failure entries.
         /// </summary>
-        private bool val_import_data(DataRow _drFrom, List<Landaro.Functions.ColumnSettings> SettingCollumn)
+        private bool val_import_data(DataRow _drFrom, List<Landaro.GemDocuments.ColumnSettings> SettingCollumn)
         {
             bool val = true;
             // The account type from a DType column only applies to the next DKontoNr column. This
             // means DType must come before DKontoNr in SettingCollumn, or the DKontoNr check falls
             // back to "Finans".
             string _DKontoType = "";
-            foreach (Landaro.Functions.ColumnSettings _toColumn in SettingCollumn)
+            foreach (Landaro.GemDocuments.ColumnSettings _toColumn in SettingCollumn)
             {
                 string ToColumnName = _toColumn.ToFeltNavn;
                 bool DataToColoumn = _toColumn.DataToColoumn;
@@ -125,9 +125,9 @@ namespace Landaro.ImportDef.Forms
         /// Builds the column mapping from the settings table. A null DataToColoumn or ActionColoumn
         /// becomes false.
         /// </summary>
-        private List<Landaro.Functions.ColumnSettings> gen_ColumnSettings_list(DataTable dt)
+        private List<Landaro.GemDocuments.ColumnSettings> gen_ColumnSettings_list(DataTable dt)
         {
-            List<Landaro.Functions.ColumnSettings> _ColumnSettings = new List<Landaro.Functions.ColumnSettings>();
+            List<Landaro.GemDocuments.ColumnSettings> _ColumnSettings = new List<Landaro.GemDocuments.ColumnSettings>();
 
             // If any row fails, for example because a column is missing or has the wrong type, the
             // error is logged and an empty list is returned. val_import_data then checks nothing
@@ -135,7 +135,7 @@ namespace Landaro.ImportDef.Forms
             try
             {
                 _ColumnSettings = (from row in dt.AsEnumerable()
-                                   select new Landaro.Functions.ColumnSettings()
+                                   select new Landaro.GemDocuments.ColumnSettings()
                                    {
                                        FromFeltNavn = row.Field<string>("FromFeltNavn"),
                                        FromFeltType = row.Field<string>("FromFeltType"),

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Landaro.Functions;
 
+using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportSalesOrder : System.Windows.Forms.Form {
@@ -446,7 +447,7 @@ namespace Landaro.ImportDef.Forms
                     scsv.DecimalSeperator = _FileSettings.DecimalSeperator;
                     // The header flag from _FileSettings is passed separately to the reader.
                     scsv.ColumnHeaders = false;
-                    _dtFileData = Landaro.Functions.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(scsv.FileToRead, scsv, _FileSettings.ColumnHeaders);
+                    _dtFileData = Landaro.GemDocuments.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(scsv.FileToRead, scsv, _FileSettings.ColumnHeaders);
                 }
             }
             catch (System.Exception ex)
@@ -460,7 +461,7 @@ namespace Landaro.ImportDef.Forms
         /// </summary>
         private void BuildFileColumnSettings()
         {
-            FileColumnSettings = new System.Collections.Generic.List<Landaro.Functions.ColumnSettings>();
+            FileColumnSettings = new System.Collections.Generic.List<Landaro.GemDocuments.ColumnSettings>();
 
             if (_FileSettings.ImportDefFile != null)
             {

@@ -16,6 +16,7 @@ using Landaro.Utilities.Enities.crm_class;
 using static Landaro.Utilities.Enities.sales_head_class;
 using static Landaro.Utilities.Enities.sales_line_class;
 
+using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 namespace Landaro.ImportDef.Forms
 {
 	public partial class ImportSalesOrder : Form

@@ -417,7 +417,7 @@ namespace Landaro.ImportDef.Forms
                                 switch ((Utilities.ImportFileTypes)cb_choose_import_def.ActiveRow.Cells["ImportFileType"].Value)
                                 {
                                     case Landaro.Utilities.ImportFileTypes.delimited:
-                                        _dt_return = Functions.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(tbFileName.Text, _dt_file_setting);
+                                        _dt_return = Landaro.GemDocuments.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(tbFileName.Text, _dt_file_setting);
                                         break;
                                 }
                             }
@@ -429,7 +429,7 @@ namespace Landaro.ImportDef.Forms
                             switch ((Utilities.ImportFileTypes)cb_choose_import_def.ActiveRow.Cells["ImportFileType"].Value)
                             {
                                 case Utilities.ImportFileTypes.delimited:
-                                    _dt_return = Functions.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(tbFileName.Text, _dt_file_setting);
+                                    _dt_return = Landaro.GemDocuments.GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(tbFileName.Text, _dt_file_setting);
                                     break;
                             }
                         }

@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using PropertyChangedEventHandler = System.ComponentModel.PropertyChangedEventHandler;
+using PropertyChangedEventArgs = System.ComponentModel.PropertyChangedEventArgs;
 using System.Data;
 using System.Data.Linq.Mapping;
 using System.Data.Linq;

@@ -1,0 +1,514 @@
+// Stand-in for the Infragistics grid library: the grid control. It shows band 0 of its data in a hosted
+// DataGridView (virtual mode, fed from the grid's own rows and columns) and turns the user's clicks, edits,
+// selections and deletions into the grid's events and data changes.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	[ToolboxItem(true)]
+	public class UltraGrid : UltraGridBase
+	{
+		private readonly DataGridView view;
+		private List<UltraGridColumn> viewColumns = new List<UltraGridColumn>();
+		private List<UltraGridRow> viewRows = new List<UltraGridRow>();
+		private bool syncing, resyncAfterEdit;
+
+		public UltraGrid()
+		{
+			view = new DataGridView
+			{
+				Dock = DockStyle.Fill, VirtualMode = true, AutoGenerateColumns = false, AllowUserToAddRows = false,
+				AllowUserToDeleteRows = true, RowHeadersWidth = 24, BackgroundColor = SystemColors.Window,
+				SelectionMode = DataGridViewSelectionMode.FullRowSelect, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2
+			};
+			view.CellValueNeeded += (s, e) => e.Value = CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c ? DisplayValue(c) : null;
+			view.CellValuePushed += (s, e) =>
+			{
+				if (e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed())
+				{
+					// The user typed into the new row at the bottom: the list gets a new item for it.
+					var added = Rows.AddNewRow();
+					if (added == null) return;
+					viewRows.Add(added);
+				}
+				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c)) return;
+				var vl = c.ValueList ?? c.Column.ValueList;
+				object v = e.Value;
+				if (vl != null && v is string text) v = vl.GetValue(text) ?? v;
+				c.Value = v;
+			};
+			view.CellClick += (s, e) =>
+			{
+				if (syncing || e.RowIndex < 0) return;
+				var c = CellAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
+				if (c == null) return;
+				ActiveCell = c;
+				OnClickCell(new ClickCellEventArgs(c));
+				if (c.Column.Style == ColumnStyle.Button || c.Column.Style == ColumnStyle.EditButton) OnClickCellButton(new CellEventArgs(c));
+			};
+			view.CellDoubleClick += (s, e) =>
+			{
+				if (e.RowIndex < 0 || e.RowIndex >= viewRows.Count) { if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < viewColumns.Count) OnDoubleClickHeader(new DoubleClickHeaderEventArgs(viewColumns[e.ColumnIndex].Header)); return; }
+				var c = CellAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
+				if (c != null) OnDoubleClickCell(new DoubleClickCellEventArgs(c));
+				OnDoubleClickRow(new DoubleClickRowEventArgs(viewRows[e.RowIndex], e.ColumnIndex < 0 ? RowArea.RowSelectorArea : RowArea.Cells));
+				TemplateOn(e.ColumnIndex < 0 ? RowEditTemplateUIType.OnDoubleClickRowSelector | RowEditTemplateUIType.OnDoubleClickRow : RowEditTemplateUIType.OnDoubleClickRow, viewRows[e.RowIndex]);
+			};
+			// Each change of the text being typed raises CellChange; the cell's Text reads the typed text meanwhile.
+			EventHandler typed = (s, e) => { if (!syncing && view.CurrentCell != null && CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c) OnCellChange(new CellEventArgs(c)); };
+			view.EditingControlShowing += (s, e) => { e.Control.TextChanged -= typed; e.Control.TextChanged += typed; };
+			view.CurrentCellDirtyStateChanged += (s, e) => { if (view.IsCurrentCellDirty && view.CurrentCell is DataGridViewCheckBoxCell) typed(s, e); };
+			view.CellBeginEdit += (s, e) =>
+			{
+				var c = CellAt(e.RowIndex, e.ColumnIndex);
+				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; return; }
+				if (c == null || c.IsReadOnly || c.Row.Activation == Activation.NoEdit || c.Row.Activation == Activation.Disabled) { e.Cancel = true; return; }
+				var be = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, be);
+				if (be.Cancel) { e.Cancel = true; return; }
+				InEditMode = true; AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
+			};
+			view.CurrentCellChanged += (s, e) =>
+			{
+				if (syncing || view.CurrentCell == null) return;
+				var c = CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex);
+				if (c != null && c != ActiveCell) ActiveCell = c;
+			};
+			view.CellFormatting += (s, e) =>
+			{
+				var c = CellAt(e.RowIndex, e.ColumnIndex);
+				if (c == null) return;
+				Color back = FirstColor(c.Appearance.BackColor, c.Row.Appearance.BackColor, c.Column.CellAppearance.BackColor);
+				Color fore = FirstColor(c.Appearance.ForeColor, c.Row.Appearance.ForeColor, c.Column.CellAppearance.ForeColor);
+				if (!back.IsEmpty) e.CellStyle.BackColor = back;
+				if (!fore.IsEmpty) e.CellStyle.ForeColor = fore;
+				var align = c.Appearance.TextHAlign != HAlign.Default ? c.Appearance.TextHAlign : c.Column.CellAppearance.TextHAlign;
+				if (align == HAlign.Right) e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+				else if (align == HAlign.Center) e.CellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+			};
+			view.CellEndEdit += (s, e) => { InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); if (resyncAfterEdit) { resyncAfterEdit = false; RequestSync(); } };
+			view.CancelRowEdit += (s, e) => { if (ActiveRow != null && ActiveRow.IsAddRow) ActiveRow.CancelUpdate(); };
+			view.SelectionChanged += (s, e) => SelectionFromView();
+			view.ColumnHeaderMouseClick += (s, e) => HeaderClicked(e.ColumnIndex);
+			view.UserDeletingRow += (s, e) => { e.Cancel = true; BeginInvoke((MethodInvoker)(() => DeleteSelectedRows(true))); };
+			view.Scroll += (s, e) =>
+			{
+				if (e.ScrollOrientation != ScrollOrientation.VerticalScroll) return;
+				ActiveRowScrollRegion.Scrolled(view.FirstDisplayedScrollingRowIndex);
+				AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(ActiveRowScrollRegion));
+			};
+			view.KeyDown += (s, e) =>
+			{
+				OnKeyDown(e);
+				if (e.Handled) return;
+				var special = (e.Shift ? SpecialKeys.Shift : 0) | (e.Control ? SpecialKeys.Ctrl : 0) | (e.Alt ? SpecialKeys.Alt : 0);
+				var m = KeyActionMappings.Find(e.KeyCode, CurrentState, special);
+				if (m != null) { e.Handled = true; PerformAction(m.ActionCode, e.Shift, e.Control); }
+			};
+			view.KeyUp += (s, e) => OnKeyUp(e);
+			view.KeyPress += (s, e) => OnKeyPress(e);
+			view.MouseDown += (s, e) => OnMouseDown(e);
+			view.MouseMove += (s, e) => { TrackMouse(e.Location); OnMouseMove(e); };
+			view.MouseUp += (s, e) => OnMouseUp(e);
+			view.MouseClick += (s, e) => OnMouseClick(e);
+			view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+			view.DoubleClick += (s, e) => OnDoubleClick(e);
+			view.Click += (s, e) => OnClick(e);
+			view.Enter += (s, e) => OnEnter(e);
+			Controls.Add(view);
+			ActiveRowScrollRegion.scrollTo = i => { if (IsHandleCreated && i < view.RowCount) try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } };
+		}
+
+		public bool InEditMode { get; internal set; }
+		internal string EditText => InEditMode && view.EditingControl != null ? view.EditingControl.Text : null;
+		public IUIElementDrawFilter DrawFilter { get; set; }
+		public IUIElementCreationFilter CreationFilter { get; set; }
+		public UltraGridPrintDocument PrintDocument { get; set; }
+		public Infragistics.Win.UltraWinGrid.UltraGridState CurrentState =>
+			(ActiveRow != null ? UltraGridState.Row | UltraGridState.HasActiveRow : 0) | (ActiveCell != null ? UltraGridState.Cell | UltraGridState.ActiveCell : 0) |
+			(InEditMode ? UltraGridState.InEdit : 0) | (ActiveRow?.DataChanged == true ? UltraGridState.RowDirty : 0) | (ActiveRow?.IsAddRow == true ? UltraGridState.InAddNewRow : 0);
+		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings();
+		public DataGridView InnerView => view;
+
+		public event ClickCellEventHandler ClickCell;
+		public event CellEventHandler ClickCellButton;
+		public event CellEventHandler CellChange;
+		public event CellEventHandler AfterCellListCloseUp;
+		public event CellEventHandler CellListSelect;
+		public event DoubleClickRowEventHandler DoubleClickRow;
+		public event DoubleClickCellEventHandler DoubleClickCell;
+		public event DoubleClickHeaderEventHandler DoubleClickHeader;
+		public event AfterSelectChangeEventHandler AfterSelectChange;
+		public event BeforeSelectChangeEventHandler BeforeSelectChange;
+		public event BeforeColumnChooserDisplayedEventHandler BeforeColumnChooserDisplayed;
+		public event AfterColPosChangedEventHandler AfterColPosChanged;
+		public event BeforeColPosChangedEventHandler BeforeColPosChanged;
+		public event RowScrollRegionEventHandler AfterRowRegionScroll;
+		public event BeforeRowRegionScrollEventHandler BeforeRowRegionScroll;
+		public event CancelEventHandler SelectionDrag;
+		public event CellDataErrorEventHandler CellDataError;
+		public event BeforeRowEditTemplateDisplayedEventHandler BeforeRowEditTemplateDisplayed;
+		public event AfterRowEditTemplateDisplayedEventHandler AfterRowEditTemplateDisplayed;
+		public event BeforeRowEditTemplateClosedEventHandler BeforeRowEditTemplateClosed;
+		public event AfterRowEditTemplateClosedEventHandler AfterRowEditTemplateClosed;
+		public event InitializeTemplateAddRowEventHandler InitializeTemplateAddRow;
+		public event SummaryValueChangedEventHandler SummaryValueChanged;
+		public event InitializePrintEventHandler InitializePrint;
+		public event InitializePrintPreviewEventHandler InitializePrintPreview;
+		public event InitializeLogicalPrintPageEventHandler InitializeLogicalPrintPage;
+		public event BandEventHandler AfterSortChange;
+		public event BeforeSortChangeEventHandler BeforeSortChange;
+		public event EventHandler AfterExitEditMode;
+		public event CancelEventHandler BeforeExitEditMode;
+		public event EventHandler AfterEnterEditMode;
+		public event CancelEventHandler BeforeEnterEditMode;
+		public event AfterRowFilterChangedEventHandler AfterRowFilterChanged;
+		public event BeforeRowFilterChangedEventHandler BeforeRowFilterChanged;
+		public event BeforeRowFilterDropDownEventHandler BeforeRowFilterDropDown;
+		public event BeforeCellListDropDownEventHandler BeforeCellListDropDown;
+		public event BeforeRowInsertEventHandler BeforeRowInsert;
+		internal override void FireBeforeRowInsert(BeforeRowInsertEventArgs e) => BeforeRowInsert?.Invoke(this, e);
+		internal void FireTemplateEvent(EventArgs e)
+		{
+			switch (e)
+			{
+				case BeforeRowEditTemplateDisplayedEventArgs b: BeforeRowEditTemplateDisplayed?.Invoke(this, b); break;
+				case AfterRowEditTemplateDisplayedEventArgs a: AfterRowEditTemplateDisplayed?.Invoke(this, a); break;
+				case BeforeRowEditTemplateClosedEventArgs bc: BeforeRowEditTemplateClosed?.Invoke(this, bc); break;
+				case AfterRowEditTemplateClosedEventArgs ac: AfterRowEditTemplateClosed?.Invoke(this, ac); break;
+			}
+		}
+		private bool TemplateOn(RowEditTemplateUIType trigger, UltraGridRow row)
+		{
+			var t = row?.Band?.RowEditTemplate;
+			if (t == null || t.IsShown) return false;
+			var ui = row.Band.Override.RowEditTemplateUIType != RowEditTemplateUIType.Default ? row.Band.Override.RowEditTemplateUIType : DisplayLayout.Override.RowEditTemplateUIType;
+			if (ui == RowEditTemplateUIType.Default) ui = RowEditTemplateUIType.OnDoubleClickRow | RowEditTemplateUIType.RowSelectorImage;
+			return (ui & trigger) != 0 && t.Show(row);
+		}
+		public event CancelableRowEventHandler BeforeRowExpanded;
+		public event CancelableRowEventHandler BeforeRowCollapsed;
+		public event RowEventHandler AfterRowExpanded;
+		public event RowEventHandler AfterRowCollapsed;
+		public event AfterHeaderCheckStateChangedEventHandler AfterHeaderCheckStateChanged;
+		public event BeforeCustomRowFilterDialogEventHandler BeforeCustomRowFilterDialog;
+		public event BeforeDisplayDataErrorTooltipEventHandler BeforeDisplayDataErrorTooltip;
+
+		protected virtual void OnClickCell(ClickCellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.ClickCell)) ClickCell?.Invoke(this, e); }
+		protected virtual void OnClickCellButton(CellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.ClickCellButton)) ClickCellButton?.Invoke(this, e); }
+		protected virtual void OnCellChange(CellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.CellChange)) CellChange?.Invoke(this, e); }
+		protected virtual void OnDoubleClickRow(DoubleClickRowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.DoubleClickRow)) DoubleClickRow?.Invoke(this, e); }
+		protected virtual void OnDoubleClickCell(DoubleClickCellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.DoubleClickCell)) DoubleClickCell?.Invoke(this, e); }
+		protected virtual void OnDoubleClickHeader(DoubleClickHeaderEventArgs e) => DoubleClickHeader?.Invoke(this, e);
+		protected virtual void OnAfterSelectChange(AfterSelectChangeEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterSelectChange)) AfterSelectChange?.Invoke(this, e); }
+		protected override void OnCellDataError(CellDataErrorEventArgs e) => CellDataError?.Invoke(this, e);
+
+		// ---- user actions ----
+		private UltraGridCell CellAt(int rowIndex, int colIndex) =>
+			rowIndex >= 0 && rowIndex < viewRows.Count && colIndex >= 0 && colIndex < viewColumns.Count && !viewRows[rowIndex].detached ? viewRows[rowIndex].Cells[viewColumns[colIndex]] : null;
+
+		private bool AddAllowed()
+		{
+			var band = DisplayLayout.Bands.Count > 0 ? DisplayLayout.Bands[0] : null;
+			if (band == null) return false;
+			var mode = band.Override.AllowAddNew != AllowAddNew.Default ? band.Override.AllowAddNew : DisplayLayout.Override.AllowAddNew;
+			if (mode == AllowAddNew.Default || mode == AllowAddNew.No || DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False) return false;
+			var list = Rows.source;
+			return list is System.ComponentModel.IBindingList bl ? bl.AllowNew : list != null && !list.IsReadOnly && !list.IsFixedSize;
+		}
+
+		private static Color FirstColor(params Color[] colors) => colors.FirstOrDefault(c => !c.IsEmpty && c.A > 0);
+
+		private static object DisplayValue(UltraGridCell c)
+		{
+			var t = System.Nullable.GetUnderlyingType(c.Column.DataType) ?? c.Column.DataType;
+			if (t == typeof(bool)) return c.Value is bool b && b;
+			return c.Text;
+		}
+
+		private void SelectionFromView()
+		{
+			if (syncing) return;
+			var picked = view.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(i => i < viewRows.Count).Select(i => viewRows[i]).ToList();
+			var be = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
+			BeforeSelectChange?.Invoke(this, be);
+			if (be.Cancel) return;
+			Selected.Rows.Clear();
+			foreach (var r in picked) r.Selected = true;
+			if (view.CurrentCell != null && view.CurrentCell.RowIndex < viewRows.Count) ActiveRow = viewRows[view.CurrentCell.RowIndex];
+			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+		}
+
+		private void HeaderClicked(int colIndex)
+		{
+			if (colIndex < 0 || colIndex >= viewColumns.Count) return;
+			var col = viewColumns[colIndex];
+			var action = DisplayLayout.Bands[0].Override.HeaderClickAction != HeaderClickAction.Default ? DisplayLayout.Bands[0].Override.HeaderClickAction : DisplayLayout.Override.HeaderClickAction;
+			if (action != HeaderClickAction.SortSingle && action != HeaderClickAction.SortMulti) return;
+			if (col.SortIndicator == SortIndicator.Disabled) return;
+			var band = col.Band;
+			var be = new BeforeSortChangeEventArgs(band, band.SortedColumns);
+			BeforeSortChange?.Invoke(this, be);
+			if (be.Cancel) return;
+			bool desc = col.SortIndicator == SortIndicator.Ascending;
+			if (action == HeaderClickAction.SortSingle || (ModifierKeys & Keys.Control) == 0) band.SortedColumns.ClearCore();
+			band.SortedColumns.AddCore(col, desc, false);
+			OnSortChanged(band);
+			AfterSortChange?.Invoke(this, new BandEventArgs(band));
+		}
+
+		// ---- actions the code performs ----
+		public bool PerformAction(UltraGridAction action) => PerformAction(action, false, false);
+		public bool PerformAction(UltraGridAction action, bool shift, bool control)
+		{
+			var visible = Rows.Where(r => r.IsVisible).ToList();
+			int i = ActiveRow == null ? -1 : visible.IndexOf(ActiveRow);
+			switch (action)
+			{
+				case UltraGridAction.NextRow: case UltraGridAction.BelowRow: case UltraGridAction.BelowCell: case UltraGridAction.NextRowByFilter:
+					if (i + 1 >= visible.Count) return false;
+					MoveTo(visible[i + 1]); return true;
+				case UltraGridAction.PrevRow: case UltraGridAction.AboveRow: case UltraGridAction.AboveCell: case UltraGridAction.ActivateCellAbove:
+					if (i <= 0) return false;
+					MoveTo(visible[i - 1]); return true;
+				case UltraGridAction.FirstRowInGrid: if (visible.Count == 0) return false; MoveTo(visible[0]); return true;
+				case UltraGridAction.LastRowInGrid: case UltraGridAction.LastRowInBand: case UltraGridAction.LastRowFirstCell:
+					if (visible.Count == 0) return false; MoveTo(visible[visible.Count - 1]); return true;
+				case UltraGridAction.NextCell: case UltraGridAction.NextCellByTab: case UltraGridAction.NextCellInRow: return StepCell(1);
+				case UltraGridAction.PrevCell: case UltraGridAction.PrevCellByTab: return StepCell(-1);
+				case UltraGridAction.FirstCellInRow:
+					if (ActiveRow == null) return false;
+					var first = DisplayLayout.Bands[0].GetFirstVisibleCol(null, false);
+					if (first != null) ActiveCell = ActiveRow.Cells[first];
+					return true;
+				case UltraGridAction.EnterEditMode: case UltraGridAction.EnterEditModeAndDropdown:
+					if (ActiveCell == null || ActiveCell.IsReadOnly) return false;
+					var bee = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, bee); if (bee.Cancel) return false;
+					if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, ActiveRow)) return true;
+					InEditMode = true; if (IsHandleCreated) view.BeginEdit(true);
+					AfterEnterEditMode?.Invoke(this, EventArgs.Empty); return true;
+				case UltraGridAction.ExitEditMode:
+					if (!InEditMode) return false;
+					var bex = new CancelEventArgs(); BeforeExitEditMode?.Invoke(this, bex); if (bex.Cancel) return false;
+					if (IsHandleCreated) view.EndEdit();
+					InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); return true;
+				case UltraGridAction.CommitRow: case UltraGridAction.UpdateData: case UltraGridAction.AcceptChanges:
+					if (InEditMode) PerformAction(UltraGridAction.ExitEditMode);
+					UpdateData(); return true;
+				case UltraGridAction.DeleteRows: DeleteSelectedRows(true); return true;
+				case UltraGridAction.DeactivateCell: case UltraGridAction.DeactivateActiveCell:
+					if (InEditMode) PerformAction(UltraGridAction.ExitEditMode);
+					ActiveCell = null; return true;
+				case UltraGridAction.ToggleCheckbox:
+					if (ActiveCell == null || !(ActiveCell.Value is bool b)) return false;
+					ActiveCell.Value = !b; return true;
+				case UltraGridAction.UndoCell: case UltraGridAction.RedoLastEditEscape: ActiveCell?.CancelUpdate(); return true;
+				case UltraGridAction.UndoRow: ActiveRow?.CancelUpdate(); return true;
+				case UltraGridAction.ClearSortColumns: DisplayLayout.ClearGroupByColumns(); return true;
+				case UltraGridAction.ColumnFilterClear: foreach (UltraGridBand band in DisplayLayout.Bands) band.ColumnFilters.ClearAllFilters(); return true;
+				case UltraGridAction.AddNew: case UltraGridAction.AddNewRow: return DisplayLayout.Bands.Count > 0 && DisplayLayout.Bands[0].AddNew() != null;
+				case UltraGridAction.ReloadRow: case UltraGridAction.Refresh: Rows.Refresh(RefreshRow.ReloadData); return true;
+				case UltraGridAction.ToggleDropdown: case UltraGridAction.ToggleCellDropdown: case UltraGridAction.DropDown: case UltraGridAction.CloseDropDown:
+					if (ActiveCell == null) return false;
+					ActiveCell.DroppedDown = !ActiveCell.DroppedDown; return true;
+			}
+			return false;
+		}
+
+		private void MoveTo(UltraGridRow row)
+		{
+			var col = ActiveCell?.Column;
+			ActiveRow = row;
+			if (ActiveRow == row && col != null) ActiveCell = row.Cells[col];
+		}
+
+		private bool StepCell(int step)
+		{
+			if (ActiveRow == null) return false;
+			var cols = ActiveRow.Band.Columns.Where(c => !c.Hidden && c.TabStop).OrderBy(c => c.Header.VisiblePosition).ToList();
+			if (cols.Count == 0) return false;
+			int ci = ActiveCell == null ? -1 : cols.IndexOf(ActiveCell.Column);
+			ci += step;
+			if (ci >= 0 && ci < cols.Count) { ActiveCell = ActiveRow.Cells[cols[ci]]; return true; }
+			var visible = Rows.Where(r => r.IsVisible).ToList();
+			int ri = visible.IndexOf(ActiveRow) + step;
+			if (ri < 0 || ri >= visible.Count) return false;
+			ActiveRow = visible[ri];
+			ActiveCell = ActiveRow.Cells[cols[step > 0 ? 0 : cols.Count - 1]];
+			return true;
+		}
+
+		public void ShowColumnChooser() => ShowColumnChooser(null, false);
+		public void ShowColumnChooser(string caption) => ShowColumnChooser(caption, false);
+		public void ShowColumnChooser(string caption, bool a)
+		{
+			var dialog = new ColumnChooserDialog(this) { Text = caption ?? "Columns" };
+			var e = new BeforeColumnChooserDisplayedEventArgs(dialog);
+			BeforeColumnChooserDisplayed?.Invoke(this, e);
+			if (!e.Cancel) dialog.Show(FindForm());
+		}
+
+		public void Print() => Print(DisplayLayout, null, false);
+		public void Print(UltraGridLayout layout) => Print(layout, null, false);
+		public void Print(UltraGridLayout layout, PrintDocument document) => Print(layout, document, false);
+		public void Print(UltraGridLayout layout, PrintDocument document, bool showPrintDialog)
+		{
+			var doc = document ?? new UltraGridPrintDocument { Grid = this };
+			if (doc is UltraGridPrintDocument gd) gd.Grid = this;
+			var e = new CancelablePrintEventArgs(new LogicalPageLayoutInfo(), doc, layout ?? DisplayLayout);
+			InitializePrint?.Invoke(this, e);
+			if (!e.Cancel) doc.Print();
+		}
+		public void PrintPreview() => PrintPreview(DisplayLayout, null);
+		public void PrintPreview(UltraGridLayout layout, PrintDocument document)
+		{
+			var doc = document ?? new UltraGridPrintDocument { Grid = this };
+			if (doc is UltraGridPrintDocument gd) gd.Grid = this;
+			var e = new CancelablePrintPreviewEventArgs(new PrintPreviewSettings()) { DefaultLogicalPageLayoutInfo = new LogicalPageLayoutInfo(), PrintDocument = doc, PrintLayout = layout ?? DisplayLayout };
+			InitializePrintPreview?.Invoke(this, e);
+			if (e.Cancel) return;
+			using (var dlg = new PrintPreviewDialog { Document = doc }) dlg.ShowDialog(FindForm());
+		}
+
+		public UltraGridRow GetRow(ChildRow which) => Rows.Count == 0 ? null : which == ChildRow.First ? Rows[0] : Rows[Rows.Count - 1];
+
+		public override void Refresh() { SyncView(); base.Refresh(); }
+
+		// ---- showing the rows ----
+		protected override void SyncView()
+		{
+			if (!IsHandleCreated || syncing) return;
+			if (view.IsCurrentCellInEditMode) { resyncAfterEdit = true; view.Invalidate(); return; }
+			syncing = true;
+			try
+			{
+				var band = DisplayLayout.Bands.Count > 0 ? DisplayLayout.Bands[0] : null;
+				var cols = band == null ? new List<UltraGridColumn>() : band.Columns.Where(c => !c.Hidden && !c.IsChaptered).OrderBy(c => c.Header.VisiblePosition).ToList();
+				if (!cols.SequenceEqual(viewColumns) || view.Columns.Count != cols.Count)
+				{
+					view.AllowUserToAddRows = false;
+					view.RowCount = 0;
+					view.Columns.Clear();
+					foreach (var c in cols)
+					{
+						var t = System.Nullable.GetUnderlyingType(c.DataType) ?? c.DataType;
+						DataGridViewColumn dc = t == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+						dc.Name = c.Key;
+						view.Columns.Add(dc);
+					}
+					viewColumns = cols;
+				}
+				var ov = DisplayLayout.Override;
+				bool rowSelect = ov.CellClickAction == CellClickAction.RowSelect || (band != null && band.Override.CellClickAction == CellClickAction.RowSelect);
+				view.MultiSelect = ov.SelectTypeRow != SelectType.Single && ov.SelectTypeRow != SelectType.SingleAutoDrag && ov.SelectTypeRow != SelectType.None;
+				view.ColumnHeadersVisible = band == null || band.ColHeadersVisible;
+				view.RowHeadersVisible = ov.RowSelectors != DefaultableBoolean.False;
+				for (int i = 0; i < cols.Count; i++)
+				{
+					var dc = view.Columns[i];
+					dc.HeaderText = cols[i].Header.Caption;
+					dc.Width = Math.Max(cols[i].Width, 5);
+					dc.ReadOnly = rowSelect || cols[i].IsReadOnly || ov.AllowUpdate == DefaultableBoolean.False;
+					dc.SortMode = DataGridViewColumnSortMode.Programmatic;
+					dc.HeaderCell.SortGlyphDirection = cols[i].SortIndicator == SortIndicator.Ascending ? System.Windows.Forms.SortOrder.Ascending : cols[i].SortIndicator == SortIndicator.Descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.None;
+				}
+				if (DisplayLayout.AutoFitStyle != AutoFitStyle.None && cols.Count > 0)
+				{
+					if (DisplayLayout.AutoFitStyle == AutoFitStyle.ResizeAllColumns) foreach (DataGridViewColumn dc in view.Columns) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+					else view.Columns[view.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+				}
+				viewRows = Rows.Where(r => r.IsVisible).ToList();
+				view.AllowUserToAddRows = AddAllowed();
+				view.RowCount = viewRows.Count + (view.AllowUserToAddRows ? 1 : 0);
+				view.ClearSelection();
+				for (int i = 0; i < viewRows.Count; i++) if (viewRows[i].Selected) view.Rows[i].Selected = true;
+				int ai = ActiveRow == null ? -1 : viewRows.IndexOf(ActiveRow);
+				if (ai >= 0 && view.Columns.Count > 0)
+				{
+					int ci = ActiveCell == null ? 0 : Math.Max(0, viewColumns.IndexOf(ActiveCell.Column));
+					view.CurrentCell = view.Rows[ai].Cells[ci];
+				}
+				view.Invalidate();
+			}
+			finally { syncing = false; }
+		}
+
+		protected override void OnActiveRowChanged() { }
+
+		internal override UIElement HitTest(Point point)
+		{
+			if (!IsHandleCreated) return null;
+			var root = CreateUIElement();
+			root.ChildElements.Clear();
+			var pt = view.PointToClient(PointToScreen(point));
+			var hit = view.HitTest(pt.X, pt.Y);
+			bool validRow = hit.RowIndex >= 0 && hit.RowIndex < viewRows.Count, validCol = hit.ColumnIndex >= 0 && hit.ColumnIndex < viewColumns.Count;
+			switch (hit.Type)
+			{
+				case DataGridViewHitTestType.Cell when validRow && validCol:
+				{
+					var row = viewRows[hit.RowIndex];
+					var re = new RowUIElement(root) { Context = row, Rect = view.GetRowDisplayRectangle(hit.RowIndex, false) };
+					var area = new RowCellAreaUIElement(re) { Rect = re.Rect };
+					var ce = new ColumnContextUIElement(area) { Context = viewColumns[hit.ColumnIndex], Rect = view.GetCellDisplayRectangle(hit.ColumnIndex, hit.RowIndex, false) };
+					return new CellUIElement(ce) { Context = row.Cells[viewColumns[hit.ColumnIndex]], Rect = ce.Rect };
+				}
+				case DataGridViewHitTestType.RowHeader when validRow:
+				{
+					var re = new RowUIElement(root) { Context = viewRows[hit.RowIndex], Rect = view.GetRowDisplayRectangle(hit.RowIndex, false) };
+					return new RowSelectorUIElement(re) { Rect = re.Rect };
+				}
+				case DataGridViewHitTestType.ColumnHeader when validCol:
+				{
+					var ce = new ColumnContextUIElement(root) { Context = viewColumns[hit.ColumnIndex], Rect = view.GetCellDisplayRectangle(hit.ColumnIndex, -1, false) };
+					return new HeaderUIElement(ce) { Context = viewColumns[hit.ColumnIndex].Header, Rect = ce.Rect };
+				}
+			}
+			return null;
+		}
+
+		private object lastEntered;
+		private void TrackMouse(Point viewPoint)
+		{
+			var el = HitTest(PointToClient(view.PointToScreen(viewPoint)));
+			var ctx = el?.Context;
+			if (Equals(ctx, lastEntered)) return;
+			var root = CreateUIElement();
+			if (root.LastElementEntered != null) RaiseMouseLeaveElement(root.LastElementEntered);
+			root.LastElementEntered = el;
+			lastEntered = ctx;
+			if (el != null) RaiseMouseEnterElement(el);
+		}
+	}
+
+	public class ColumnChooserDialog : Form
+	{
+		private readonly CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+		public ColumnChooserDialog(UltraGrid grid)
+		{
+			Grid = grid;
+			FormBorderStyle = FormBorderStyle.SizableToolWindow; Size = new Size(220, 320); StartPosition = FormStartPosition.CenterParent;
+			Controls.Add(list);
+			var band = grid.DisplayLayout.Bands.Count > 0 ? grid.DisplayLayout.Bands[0] : null;
+			if (band != null)
+				foreach (UltraGridColumn c in band.Columns)
+					if (c.ExcludeFromColumnChooser != ExcludeFromColumnChooser.True && c.ExcludeFromColumnChooser != ExcludeFromColumnChooser.Always)
+						list.Items.Add(new ChooserItem(c), !c.Hidden);
+			list.ItemCheck += (s, e) => ((ChooserItem)list.Items[e.Index]).Column.Hidden = e.NewValue != CheckState.Checked;
+		}
+		public UltraGrid Grid { get; }
+		private sealed class ChooserItem
+		{
+			public ChooserItem(UltraGridColumn c) { Column = c; }
+			public UltraGridColumn Column { get; }
+			public override string ToString() => Column.Header.Caption;
+		}
+	}
+
+}

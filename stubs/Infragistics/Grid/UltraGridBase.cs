@@ -1,0 +1,466 @@
+// Stand-in for the Infragistics grid library: the common base of the grid, combo and drop-down. It binds a data
+// source (DataTable, DataView, DataSet + member, BindingSource, any list) into bands, columns and rows, follows the
+// list's changes and raises the data events (InitializeLayout, InitializeRow, Before/AfterCellUpdate, row events).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	public abstract class UltraGridBase : Control, UltraControlBase, ISupportInitialize
+	{
+		private object dataSource;
+		private string dataMember = "";
+		private IBindingList notifying;
+		private UltraGridLayout layout;
+		private RowsCollection rows;
+		private UltraGridRow activeRow;
+		private UltraGridCell activeCell;
+		private int updateDepth;
+		private CurrencyManager currency;
+		private bool fromCurrency;
+		private bool syncPending;
+		private bool bindPending;   // a DataSet was set and its DataMember may follow: bind on first use
+
+		protected UltraGridBase()
+		{
+			layout = new UltraGridLayout(this);
+			rows = new RowsCollection(this, null, null);
+			Selected = new Selected(this);
+			EventManager = new GridEventManager(this);
+		}
+
+		public UltraGridLayout DisplayLayout => layout;
+		public UltraGridLayout Layout => layout;
+		public RowsCollection Rows { get { if (bindPending) Bind(); return rows; } }
+		public Selected Selected { get; }
+		public GridEventManager EventManager { get; }
+		public RowScrollRegion ActiveRowScrollRegion { get; } = new RowScrollRegion();
+		public ColScrollRegion ActiveColScrollRegion { get; } = new ColScrollRegion();
+		private bool syncWithCurrency = true;
+		public bool SyncWithCurrencyManager { get => syncWithCurrency; set { syncWithCurrency = value; if (dataSource != null) HookCurrency(); } }
+		public string Caption { get => Text; set => Text = value; }
+		public Appearance Appearance { get => layout.Appearance; set => layout.Appearance = value; }
+		public string StyleSetName { get; set; }
+		public string StyleLibraryName { get; set; }
+		public bool UseAppStyling { get; set; } = true;
+		public DefaultableBoolean UseOsThemes { get; set; }
+		public UIElementBorderStyle BorderStyle { get => layout.BorderStyle; set => layout.BorderStyle = value; }
+		public event UIElementEventHandler MouseEnterElement;
+		public event UIElementEventHandler MouseLeaveElement;
+
+		public event InitializeLayoutEventHandler InitializeLayout;
+		public event InitializeRowEventHandler InitializeRow;
+		public event CellEventHandler AfterCellUpdate;
+		public event BeforeCellUpdateEventHandler BeforeCellUpdate;
+		public event CellEventHandler AfterCellCancelUpdate;
+		public event RowEventHandler AfterRowUpdate;
+		public event CancelableRowEventHandler BeforeRowUpdate;
+		public event RowEventHandler AfterRowCancelUpdate;
+		public event RowEventHandler AfterRowInsert;
+		public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+		public event EventHandler AfterRowsDeleted;
+		public event RowEventHandler BeforeRowActivate;
+		public event EventHandler AfterRowActivate;
+		public event CancelEventHandler BeforeRowDeactivate;
+		public event CancelableCellEventHandler BeforeCellActivate;
+		public event EventHandler AfterCellActivate;
+		public event CancelEventHandler BeforeCellDeactivate;
+		public event ErrorEventHandler Error;
+
+		// ---- binding ----
+		[DefaultValue(null)]
+		public object DataSource
+		{
+			get => dataSource;
+			set { dataSource = value; if (value is DataSet && dataMember.Length == 0) bindPending = true; else Bind(); }
+		}
+		[DefaultValue("")]
+		public string DataMember { get => dataMember; set { dataMember = value ?? ""; if (dataSource != null) Bind(); else bindPending = false; } }
+
+		public void SetDataBinding(object dataSource, string dataMember) => SetDataBinding(dataSource, dataMember, false, false);
+		public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns) => SetDataBinding(dataSource, dataMember, hideNewColumns, false);
+		public void SetDataBinding(object dataSource, string dataMember, bool hideNewColumns, bool hideNewBands)
+		{
+			this.dataSource = dataSource; this.dataMember = dataMember ?? "";
+			Bind(hideNewColumns);
+		}
+		public void DataBind() => Bind();
+
+		internal static IList AsList(object source)
+		{
+			if (source == null) return null;
+			if (source is IList l) return l;
+			if (source is IListSource ls) return ls.GetList();
+			if (source is IEnumerable e && !(source is string)) return e.Cast<object>().ToList();
+			return new ArrayList { source };
+		}
+
+		internal static object KeyOf(object item) => item is DataRowView drv ? drv.Row : item;
+
+		private IList ResolveList()
+		{
+			if (dataSource == null) return null;
+			if (dataSource is DataSet ds && dataMember.Length == 0)
+				return ds.Tables.Count == 0 ? null : (ds.Tables.Cast<DataTable>().FirstOrDefault(t => t.ParentRelations.Count == 0) ?? ds.Tables[0]).DefaultView;
+			object list = dataMember.Length == 0 ? ListBindingHelper.GetList(dataSource) : ListBindingHelper.GetList(dataSource, dataMember);
+			if (list is DataTable dt) list = dt.DefaultView;
+			return AsList(list);
+		}
+
+		private void Bind() => Bind(false);
+		private void Bind(bool hideNewColumns)
+		{
+			bindPending = false;
+			if (notifying != null) notifying.ListChanged -= OnListChanged;
+			notifying = null;
+			var list = ResolveList();
+			string key = dataMember.Length > 0 ? dataMember : (list as DataView)?.Table?.TableName ?? (list as ITypedList)?.GetListName(null) ?? "Band 0";
+			var props = list == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(list);
+			var band0 = layout.Bands.Count > 0 ? layout.Bands[0] : layout.GetBand(key, true);
+			band0.Key = key;
+			foreach (var b in layout.Bands.Where(b => b != band0).ToList()) layout.Bands.Remove(b);
+			BindBand(band0, list, props, hideNewColumns, new PropertyDescriptor[0]);
+			activeRow = null; activeCell = null;
+			Selected.Rows.Clear();
+			rows = new RowsCollection(this, band0, null) { source = list };
+			if (list is IBindingList bl && bl.SupportsChangeNotification) { notifying = bl; bl.ListChanged += OnListChanged; }
+			OnInitializeLayout(new InitializeLayoutEventArgs(layout));
+			rows.Sync(false);
+			HookCurrency();
+			OnDataBound();
+			RequestSync();
+		}
+
+		// The active row follows the data source's current position (BindingSource, or the form's binding context)
+		// and moves it in turn, as the code reads the current item from the BindingSource.
+		private void HookCurrency()
+		{
+			if (currency != null) currency.PositionChanged -= OnCurrencyPositionChanged;
+			currency = null;
+			if (!SyncWithCurrencyManager || dataSource == null) return;
+			try
+			{
+				if (dataSource is BindingSource bs && dataMember.Length == 0) currency = bs.CurrencyManager;
+				else if (BindingContext != null) currency = BindingContext[dataSource, dataMember] as CurrencyManager;
+			}
+			catch (ArgumentException) { currency = null; }
+			if (currency != null && !(dataSource is BindingSource) && !ReferenceEquals(currency.List, rows.source) &&
+				!(currency.List is DataView a && rows.source is DataView b && a.Table == b.Table)) currency = null;
+			if (currency == null) return;
+			currency.PositionChanged += OnCurrencyPositionChanged;
+			OnCurrencyPositionChanged(currency, EventArgs.Empty);
+		}
+
+		private void OnCurrencyPositionChanged(object sender, EventArgs e)
+		{
+			if (fromCurrency || currency == null) return;
+			int pos = currency.Position;
+			var row = pos < 0 || pos >= (rows.source?.Count ?? 0) ? null : rows.FindByKey(KeyOf(rows.source[pos]));
+			if (row == null || row == activeRow) return;
+			fromCurrency = true;
+			try { ActiveRow = row; } finally { fromCurrency = false; }
+		}
+
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			base.OnBindingContextChanged(e);
+			if (dataSource != null && !(dataSource is BindingSource)) HookCurrency();
+		}
+
+		private void BindBand(UltraGridBand band, IList list, PropertyDescriptorCollection props, bool hideNew, PropertyDescriptor[] chain)
+		{
+			var seen = new HashSet<UltraGridColumn>();
+			foreach (PropertyDescriptor p in props)
+			{
+				if (typeof(IList).IsAssignableFrom(p.PropertyType) || typeof(IListSource).IsAssignableFrom(p.PropertyType))
+				{
+					if (chain.Length >= 4 || chain.Length + 1 >= layout.MaxBandDepth) continue;
+					var child = layout.GetBand(p.Name, false);
+					if (child != null && child.ParentBand != band) child = null;
+					if (child == null) { child = new UltraGridBand(p.Name, layout, band); layout.Bands.Add(child); }
+					child.listProperty = p;
+					var sub = chain.Concat(new[] { p }).ToArray();
+					PropertyDescriptorCollection childProps;
+					try { childProps = ListBindingHelper.GetListItemProperties(list, sub); }
+					catch (Exception) { childProps = new PropertyDescriptorCollection(null); }
+					BindBand(child, list, childProps, hideNew, sub);
+					continue;
+				}
+				var col = band.Columns.Find(p.Name);
+				if (col == null) { col = new UltraGridColumn(p.Name); col.Hidden = hideNew; band.Columns.AddCore(col); }
+				col.property = p;
+				seen.Add(col);
+			}
+			foreach (var c in band.Columns.ToList())
+				if (c.property != null && !seen.Contains(c)) band.Columns.Remove(c);
+		}
+
+		private void OnListChanged(object sender, ListChangedEventArgs e)
+		{
+			switch (e.ListChangedType)
+			{
+				case ListChangedType.ItemChanged:
+					if (e.NewIndex >= 0 && e.NewIndex < notifying.Count)
+					{
+						var row = rows.FindByKey(KeyOf(notifying[e.NewIndex]));
+						if (row != null) { row.ListObject = notifying[e.NewIndex]; FireInitializeRow(row, true); }
+						else rows.Sync(false);
+					}
+					break;
+				case ListChangedType.PropertyDescriptorAdded:
+				case ListChangedType.PropertyDescriptorDeleted:
+				case ListChangedType.PropertyDescriptorChanged:
+					Bind();
+					return;
+				default:
+					rows.Sync(false);
+					if (activeRow != null && activeRow.detached) activeRow = null;
+					break;
+			}
+			RequestSync();
+		}
+
+		internal void FireInitializeRow(UltraGridRow row, bool reInitialize)
+		{
+			if (row.initializing || row.detached) return;
+			row.initializing = true;
+			row.initCount++;
+			try { OnInitializeRow(new InitializeRowEventArgs(row, reInitialize)); }
+			finally { row.initializing = false; }
+		}
+
+		internal void FireAfterRowInsert(UltraGridRow row) => OnAfterRowInsert(new RowEventArgs(row));
+		internal virtual void FireBeforeRowInsert(BeforeRowInsertEventArgs e) { }
+
+		// ---- cells and rows ----
+		internal bool SetCellValue(UltraGridCell cell, object value)
+		{
+			if (cell.Row.IsTemplateAddRow)
+			{
+				// A value typed into the add-row makes a new item in the list, which takes the value.
+				var added = cell.Row.ParentCollection.AddNewRow();
+				return added != null && SetCellValue(added.Cells[cell.Column], value);
+			}
+			var before = new BeforeCellUpdateEventArgs(cell, value);
+			OnBeforeCellUpdate(before);
+			if (before.Cancel) { OnAfterCellCancelUpdate(new CellEventArgs(cell)); return false; }
+			int inits = cell.Row.initCount;
+			try { cell.WriteThrough(before.NewValue); }
+			catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is ArgumentException || ex is OverflowException || ex is NoNullAllowedException)
+			{
+				var err = new CellDataErrorEventArgs(false);
+				OnCellDataError(err);
+				if (err.RaiseErrorEvent) OnError(new ErrorEventArgs(ex.Message, ErrorType.Data, ex));
+				return false;
+			}
+			// A list that does not report its changes still gets the row's InitializeRow, as a DataView's change does.
+			if (cell.Row.initCount == inits) FireInitializeRow(cell.Row, true);
+			OnAfterCellUpdate(new CellEventArgs(cell));
+			RequestSync();
+			return true;
+		}
+
+		internal bool UpdateRow(UltraGridRow row)
+		{
+			if (row == null || !row.DataChanged) return true;
+			var e = new CancelableRowEventArgs(row);
+			OnBeforeRowUpdate(e);
+			if (e.Cancel) return false;
+			if (row.ListObject is IEditableObject eo) eo.EndEdit();
+			row.DataChanged = false;
+			row.IsAddRowCore = false;
+			foreach (UltraGridCell c in row.Cells) c.ClearOriginal();
+			OnAfterRowUpdate(new RowEventArgs(row));
+			return true;
+		}
+
+		internal void CancelRowUpdate(UltraGridRow row)
+		{
+			if (row == null || !row.DataChanged) return;
+			foreach (UltraGridCell c in row.Cells) c.RestoreOriginal();
+			if (row.ListObject is IEditableObject eo) eo.CancelEdit();
+			row.DataChanged = false;
+			OnAfterRowCancelUpdate(new RowEventArgs(row));
+			RequestSync();
+		}
+
+		// Deletes rows from the bound list, after BeforeRowsDeleted (which may cancel) and with the prompt if asked.
+		internal bool DeleteRows(UltraGridRow[] toDelete, bool displayPrompt)
+		{
+			if (toDelete.Length == 0) return false;
+			var e = new BeforeRowsDeletedEventArgs(toDelete, displayPrompt && layout.ShowDeleteRowsPrompt);
+			OnBeforeRowsDeleted(e);
+			if (e.Cancel) return false;
+			if (e.DisplayPromptMsg && !PromptDelete(toDelete.Length)) return false;
+			foreach (var r in toDelete)
+			{
+				var list = r.ParentCollection.source;
+				if (r.ListObject is DataRowView drv) drv.Delete();
+				else if (list != null && !list.IsReadOnly && !list.IsFixedSize) list.Remove(r.ListObject);
+				r.ParentCollection.RemoveRow(r);
+			}
+			OnAfterRowsDeleted(EventArgs.Empty);
+			RequestSync();
+			return true;
+		}
+
+		protected virtual bool PromptDelete(int count) =>
+			!Environment.UserInteractive || !IsHandleCreated ||
+			MessageBox.Show(this, $"You have selected {count} row(s) for deletion.\nDelete them?", "Delete Rows", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+
+		public void DeleteSelectedRows() => DeleteSelectedRows(true);
+		public void DeleteSelectedRows(bool displayPrompt) => DeleteRows(Selected.Rows.ToArray(), displayPrompt);
+
+		internal void OnRowDetached(UltraGridRow row)
+		{
+			if (activeRow == row) { activeRow = null; activeCell = null; }
+		}
+
+		public virtual UltraGridRow ActiveRow
+		{
+			get => activeRow;
+			set
+			{
+				if (value == activeRow) return;
+				if (activeRow != null)
+				{
+					var ce = new CancelEventArgs();
+					OnBeforeRowDeactivate(ce);
+					if (ce.Cancel) return;
+					UpdateRow(activeRow);
+				}
+				if (value != null) OnBeforeRowActivate(new RowEventArgs(value));
+				activeRow = value;
+				if (activeCell != null && activeCell.Row != value) activeCell = null;
+				OnActiveRowChanged();
+				if (value != null && currency != null && !fromCurrency && value.ParentRow == null && value.ListIndex < currency.Count && currency.Position != value.ListIndex)
+				{
+					fromCurrency = true;
+					try { currency.Position = value.ListIndex; } finally { fromCurrency = false; }
+				}
+				if (value != null) OnAfterRowActivate(EventArgs.Empty);
+				RequestSync();
+			}
+		}
+
+		public virtual UltraGridCell ActiveCell
+		{
+			get => activeCell;
+			set
+			{
+				if (value == activeCell) return;
+				if (activeCell != null) { var de = new CancelEventArgs(); OnBeforeCellDeactivate(de); if (de.Cancel) return; }
+				if (value != null)
+				{
+					var ce = new CancelableCellEventArgs(value);
+					OnBeforeCellActivate(ce);
+					if (ce.Cancel) return;
+					ActiveRow = value.Row;
+					if (activeRow != value.Row) return;
+				}
+				activeCell = value;
+				if (value != null) OnAfterCellActivate(EventArgs.Empty);
+				RequestSync();
+			}
+		}
+
+		protected virtual void OnActiveRowChanged() { }
+		protected virtual void OnDataBound() { }
+
+		public void UpdateData()
+		{
+			if (activeRow != null) UpdateRow(activeRow);
+			foreach (var r in rows.Where(r => r.DataChanged).ToList()) UpdateRow(r);
+		}
+
+		public void BeginUpdate() => updateDepth++;
+		public void EndUpdate() => EndUpdate(true);
+		public void EndUpdate(bool invalidate) { if (updateDepth > 0) updateDepth--; if (updateDepth == 0) RequestSync(); }
+		public void BeginInit() { }
+		public void EndInit() { }
+
+		internal void ApplyFiltersAndSort() { rows.ApplyFilterAndSort(); RequestSync(); }
+		internal virtual void OnSortChanged(UltraGridBand band) { rows.ApplyFilterAndSort(); RequestSync(); }
+
+		// Display: the grid and combo show the rows on the next idle moment once they have a window.
+		internal void RequestSync()
+		{
+			if (updateDepth > 0 || syncPending || !IsHandleCreated || IsDisposed) return;
+			syncPending = true;
+			BeginInvoke((MethodInvoker)(() => { syncPending = false; if (!IsDisposed) SyncView(); }));
+		}
+		protected virtual void SyncView() { }
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); if (bindPending) Bind(); SyncView(); }
+
+		private UltraGridUIElement rootElement;
+		internal UltraGridUIElement CreateUIElement()
+		{
+			if (rootElement == null) { rootElement = new UltraGridUIElement(null) { Context = this }; rootElement.Control = this; rootElement.grid = this; }
+			rootElement.Rect = ClientRectangle;
+			return rootElement;
+		}
+		// The element under a point (rows, cells, headers as the shown view has them); null outside the data.
+		internal virtual UIElement HitTest(System.Drawing.Point point) => null;
+		protected void RaiseMouseEnterElement(UIElement element) => MouseEnterElement?.Invoke(this, new UIElementEventArgs(element));
+		protected void RaiseMouseLeaveElement(UIElement element) => MouseLeaveElement?.Invoke(this, new UIElementEventArgs(element));
+		
+
+
+		// ---- event raisers ----
+		protected virtual void OnInitializeLayout(InitializeLayoutEventArgs e) { if (EventManager.IsEnabled(GridEventIds.InitializeLayout)) InitializeLayout?.Invoke(this, e); }
+		protected virtual void OnInitializeRow(InitializeRowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.InitializeRow)) InitializeRow?.Invoke(this, e); }
+		protected virtual void OnBeforeCellUpdate(BeforeCellUpdateEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeCellUpdate)) BeforeCellUpdate?.Invoke(this, e); }
+		protected virtual void OnAfterCellUpdate(CellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterCellUpdate)) AfterCellUpdate?.Invoke(this, e); }
+		protected virtual void OnAfterCellCancelUpdate(CellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterCellCancelUpdate)) AfterCellCancelUpdate?.Invoke(this, e); }
+		protected virtual void OnBeforeRowUpdate(CancelableRowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeRowUpdate)) BeforeRowUpdate?.Invoke(this, e); }
+		protected virtual void OnAfterRowUpdate(RowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterRowUpdate)) AfterRowUpdate?.Invoke(this, e); }
+		protected virtual void OnAfterRowCancelUpdate(RowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterRowCancelUpdate)) AfterRowCancelUpdate?.Invoke(this, e); }
+		protected virtual void OnAfterRowInsert(RowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterRowInsert)) AfterRowInsert?.Invoke(this, e); }
+		protected virtual void OnBeforeRowsDeleted(BeforeRowsDeletedEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeRowsDeleted)) BeforeRowsDeleted?.Invoke(this, e); }
+		protected virtual void OnAfterRowsDeleted(EventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterRowsDeleted)) AfterRowsDeleted?.Invoke(this, e); }
+		protected virtual void OnBeforeRowActivate(RowEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeRowActivate)) BeforeRowActivate?.Invoke(this, e); }
+		protected virtual void OnAfterRowActivate(EventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterRowActivate)) AfterRowActivate?.Invoke(this, e); }
+		protected virtual void OnBeforeRowDeactivate(CancelEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeRowDeactivate)) BeforeRowDeactivate?.Invoke(this, e); }
+		protected virtual void OnBeforeCellActivate(CancelableCellEventArgs e) { if (EventManager.IsEnabled(GridEventIds.BeforeCellActivate)) BeforeCellActivate?.Invoke(this, e); }
+		protected virtual void OnAfterCellActivate(EventArgs e) { if (EventManager.IsEnabled(GridEventIds.AfterCellActivate)) AfterCellActivate?.Invoke(this, e); }
+		protected virtual void OnBeforeCellDeactivate(CancelEventArgs e) => BeforeCellDeactivate?.Invoke(this, e);
+		protected virtual void OnCellDataError(CellDataErrorEventArgs e) { }
+		protected virtual void OnError(ErrorEventArgs e) => Error?.Invoke(this, e);
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && notifying != null) { notifying.ListChanged -= OnListChanged; notifying = null; }
+			if (disposing && currency != null) { currency.PositionChanged -= OnCurrencyPositionChanged; currency = null; }
+			base.Dispose(disposing);
+		}
+	}
+
+	// Lets the code switch the grid's events off and on (a disabled event is not raised).
+	public class GridEventManager : Infragistics.Shared.EventManagerBase
+	{
+		private readonly UltraGridBase grid;
+		private readonly HashSet<GridEventIds> disabled = new HashSet<GridEventIds>();
+		internal GridEventManager(UltraGridBase grid) { this.grid = grid; }
+		public void SetEnabled(GridEventIds id, bool enabled) { if (enabled) disabled.Remove(id); else disabled.Add(id); }
+		public bool IsEnabled(GridEventIds id) =>
+			AllEventsEnabled && !disabled.Contains(id);
+		public bool InProgress(GridEventIds id) => false;
+	}
+
+	public enum GridEventIds
+	{
+		InitializeLayout, InitializeRow, AfterCellUpdate, BeforeCellUpdate, CellChange, AfterRowActivate, BeforeRowActivate,
+		AfterRowUpdate, BeforeRowUpdate, AfterSelectChange, BeforeSelectChange, ClickCell, DoubleClickRow, DoubleClickCell,
+		AfterRowInsert, BeforeRowsDeleted, AfterRowsDeleted, AfterCellActivate, BeforeCellActivate, AfterCellListCloseUp,
+		CellListSelect, AfterExitEditMode, BeforeExitEditMode, AfterEnterEditMode, BeforeEnterEditMode, AfterSortChange,
+		BeforeSortChange, AfterRowFilterChanged, BeforeRowFilterChanged, ClickCellButton, AfterCellCancelUpdate, AfterRowCancelUpdate,
+		InitializeTemplateAddRow, BeforeRowDeactivate, RowSelected, ValueChanged, AfterColPosChanged, SummaryValueChanged,
+		RowUpdating, CellDataChanged, CellChangingInformActiveCell
+	}
+}

@@ -1,0 +1,25 @@
+// Stand-in for the Infragistics Windows Forms library: namespaces the program names in using lines without using any
+// type from them (each needs one type to exist).
+namespace Infragistics.Win.ValueEditors { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.Util { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinTabNavigator { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinSuperToolTip { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinLayoutManager { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinLayout { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinImageList { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinEditGallery { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinComboDropButton { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinCalculator { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraListBar { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UIElementDrawFilters { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.Notifications { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.HtmlEditor { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.EmbeddableEditors { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.EditorButtons { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.DesktopAlert { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.CalcEngine { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.Alerts { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinEditors.Design { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinEditors.NumericEditor { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinEditors.Misc { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinEditors.Calculator { internal static class NamespaceMarker { } }
