@@ -108,7 +108,7 @@ namespace Landaro.Utilities
         public static List<creditor_class.creditor> kreditor_list_to_book = null;
         public static List<creditor_class.creditor_group> kreditor_group_list_to_book = null;
 
-        public static List<finance_account_class.finance_account_data> finance_account_list_to_book = null;
+        public static List<Enities.finance_account_class.finance_account_data> finance_account_list_to_book = null;
         public static List<kont_sale.KONTMOMS> momskont_list_to_book = null;
         public static List<FasteKonti_class> fastekonti_list_to_book = null;
         //GlobalNavigation_FINANCE....
