@@ -1567,7 +1567,7 @@ namespace Landaro.Kob
                             GlobalVar.PrintOutputTo = frmPrint.cbPrintTypeOutput.SelectedIndex;
                             GlobalVar.PrintCopies = (int)frmPrint.tbNumberOfCopies.Value;
 
-                            Functions.FakPrompt frm = new Functions.FakPrompt(null, null);
+                            Landaro.Shared_forms.FakPrompt frm = new Landaro.Shared_forms.FakPrompt(null, null);
                             frm.cbBilagsDato.Value = GlobalVar.WorkDate;
                             frm.cbForfald.Value = Functions.GlobalFunctionsFunc.GetdueDate(Int32.Parse(cbBetaling.SelectedRow.Cells["Nr"].Value.ToString()), GlobalVar.WorkDate);
 
@@ -1945,7 +1945,7 @@ namespace Landaro.Kob
                     {
                         if (this.gridBilag.ActiveRow != null && this.gridBilag.ActiveRow.Index >= 0)
                         {
-                            Functions.DocumentsHistory doc = new Functions.DocumentsHistory(Utilities.DocumentFromModule.KREDITOR, Utilities.DocumentFromSubModule.BUY_ORDER, this.gridBilag.ActiveRow.Cells["FakKundeNr"].Value.ToString(), this.gridBilag.ActiveRow.Cells["id"].Value.ToString(), true);
+                            Landaro.Shared_forms.DocumentsHistory doc = new Landaro.Shared_forms.DocumentsHistory(Utilities.DocumentFromModule.KREDITOR, Utilities.DocumentFromSubModule.BUY_ORDER, this.gridBilag.ActiveRow.Cells["FakKundeNr"].Value.ToString(), this.gridBilag.ActiveRow.Cells["id"].Value.ToString(), true);
                             doc.lNavnDocumentFrom.Text = "Dokumenter: Ordre nr. " + this.gridBilag.ActiveRow.Cells["BilagsNr"].Value.ToString() +
                                                               "  - Kreditor: (" + this.gridBilag.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + this.gridBilag.ActiveRow.Cells["FakKundeNavn"].Value.ToString() + "";
                             doc.ShowDialog();

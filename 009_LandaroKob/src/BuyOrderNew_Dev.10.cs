@@ -13,6 +13,8 @@ using db_conn = Landaro.DAL.db_conn;
 using Infragistics.Win.UltraWinToolbars;
 
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
+using FakPrompt = Landaro.Shared_forms.FakPrompt;
+using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
 namespace Landaro.Kob
 {
     public partial class BuyOrderNew_Dev : Form

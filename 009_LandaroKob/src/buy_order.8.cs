@@ -23,6 +23,8 @@ using SplashScreen;
 using MenuToolLib;
 
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
+using FakPrompt = Landaro.Shared_forms.FakPrompt;
+using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
 namespace Landaro.Kob
 {
     public partial class buy_order : Form

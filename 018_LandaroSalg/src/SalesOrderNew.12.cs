@@ -23,6 +23,9 @@ using ToolLib;
 
 #endregion
 
+using FakPrompt = Landaro.Shared_forms.FakPrompt;
+using SelectSearchFromGridForm = GlobalFormLib.SelectSearchFromGridForm;
+using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
 namespace Landaro.Salg
 {
     public partial class SalesOrderNew : System.Windows.Forms.Form

@@ -27,6 +27,9 @@ using Landaro.MailService;
 
 #endregion
 
+using FakPrompt = Landaro.Shared_forms.FakPrompt;
+using SelectSearchFromGridForm = GlobalFormLib.SelectSearchFromGridForm;
+using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
 namespace Landaro.Salg {
     public partial class sales_order_form : Form {
         /// <summary>

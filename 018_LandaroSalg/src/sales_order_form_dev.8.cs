@@ -26,6 +26,9 @@ using ToolLib;
 using com.landaro.oio.implementations;
 using Landaro.MailService;
 
+using FakPrompt = Landaro.Shared_forms.FakPrompt;
+using SelectSearchFromGridForm = GlobalFormLib.SelectSearchFromGridForm;
+using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
 namespace Landaro.Salg
 {
     public partial class sales_order_form_dev : Form

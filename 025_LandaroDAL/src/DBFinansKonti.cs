@@ -16,6 +16,8 @@ namespace Landaro.DAL
         clsConnectSqlServer sqlconnect = new clsConnectSqlServer();
         clsSingleQuote objSQ = new clsSingleQuote();
         String defaultSQL = "SELECT * FROM Finanskonti";
+        // Navnet på tabellen som finanskonto-opslagene returnerer (DataMember for bindinger)
+        public const string tableName = "FinansKonti";
         SqlConnection cn;
         SqlDataAdapter da;
 

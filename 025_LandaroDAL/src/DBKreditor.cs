@@ -89,6 +89,19 @@ namespace Landaro.DAL
             return dtKreditor;
         }
 
+        // Leverandør ud fra CVR/SE-nummer (SECVR)
+        public DataTable GetKreditorByVATNumber(string _vatnr)
+        {
+            DataTable dtKreditor = new DataTable("Kreditor");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM Kreditor WHERE Company = @Company AND SECVR = @SECVR";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@SECVR", (object)_vatnr ?? string.Empty);
+            da.Fill(dtKreditor);
+            return dtKreditor;
+        }
+
         /// <summary>
         /// Returns false both when no supplier matches and when the query fails; the failure is
         /// only visible in the error file.

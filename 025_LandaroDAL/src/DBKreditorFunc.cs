@@ -65,6 +65,22 @@ namespace Landaro.DAL
             }
             return dtKreditor;
         }
+        public static DataTable GetKreditorByVATNumber(string _vatnr)
+        {
+            DataTable dtKreditor = new DataTable();
+            using (DBKreditor DB = new DBKreditor())
+            {
+                try
+                {
+                    dtKreditor = DB.GetKreditorByVATNumber(_vatnr);
+                }
+                catch (Exception ex)
+                {
+                    string ExMsg = ex.Message;
+                }
+            }
+            return dtKreditor;
+        }
         public static DataTable GetAllCreditors()
         {
             DataTable dtAllCreditors = new DataTable();

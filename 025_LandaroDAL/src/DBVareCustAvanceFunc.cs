@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Landaro.Utilities;
 using System.Windows.Forms;
 
 namespace Landaro.DAL

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
+using Landaro.Utilities.EF;
 using System.Linq;
 using static Landaro.Utilities.Enities.inven_class;
 using static Landaro.Utilities.Enities.vare_pris_palg;
@@ -93,6 +94,20 @@ namespace Landaro.DAL
                 try
                 {
                     _dtProducts = p.get_all_inven_position(da);
+                }
+                catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_products_func.cs get_all_inven_position (#db_call)", ex, ""); }
+            }
+            return _dtProducts;
+        }
+
+        public static DataTable get_all_inven_position(SqlDataAdapter da, int company)
+        {
+            DataTable _dtProducts = new DataTable();
+            using (db_products p = new db_products())
+            {
+                try
+                {
+                    _dtProducts = p.get_all_inven_position(da, company);
                 }
                 catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_products_func.cs get_all_inven_position (#db_call)", ex, ""); }
             }
@@ -480,6 +495,20 @@ namespace Landaro.DAL
                     _dtProduct = p.get_product_by_product_no(product_no, acountId, da);
                 }
                 catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_products_func.cs get_products_by_product_no (#db_call)", ex, ""); }
+            }
+            return _dtProduct;
+        }
+
+        public static DataTable get_product_by_mobil_id(string mobil_id, SqlDataAdapter da)
+        {
+            DataTable _dtProduct = new DataTable();
+            using (db_products p = new db_products())
+            {
+                try
+                {
+                    _dtProduct = p.get_product_by_mobil_id(mobil_id, da);
+                }
+                catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_products_func.cs get_product_by_mobil_id (#db_call)", ex, ""); }
             }
             return _dtProduct;
         }

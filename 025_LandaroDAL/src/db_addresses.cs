@@ -54,6 +54,19 @@ namespace Landaro.DAL
         }
 
         /// <summary>
+        /// Get active countries (IsEnable = 1)
+        /// </summary>
+        public DataTable get_active_countries(SqlDataAdapter da)
+        {
+            System.Data.DataTable dt = new System.Data.DataTable("Countries");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = System.Data.CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM Countries WHERE IsEnable = 1 ORDER BY Name";
+            da.Fill(dt);
+            return dt;
+        }
+
+        /// <summary>
         /// Get all zipcodes
         /// </summary>
         /// <returns>System.Data.DataTable</returns>

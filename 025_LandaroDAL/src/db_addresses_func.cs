@@ -63,6 +63,25 @@ namespace Landaro.DAL
             return MissingDt_new;
         }
 
+        public static DataTable get_active_countries(SqlDataAdapter da)
+        {
+            DataTable MissingDt_new = new DataTable();
+
+            using (db_addresses db_addresses = new db_addresses())
+            {
+                try
+                {
+                    MissingDt_new = db_addresses.get_active_countries(da);
+                }
+                catch (Exception err)
+                {
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace(@"/", @"_").Replace(@" ", @"_").Replace(@":", ""), "db_addresses_func.cs get_active_countries() (#db_call)", err, "");
+                }
+            }
+
+            return MissingDt_new;
+        }
+
         public static DataTable get_all_zip_codes(SqlDataAdapter da)
         {
             DataTable MissingDt_new = new DataTable();

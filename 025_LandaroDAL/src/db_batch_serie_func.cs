@@ -583,6 +583,93 @@ namespace Landaro.DAL
         /// Writes every field of the given object over the row whose id matches. It returns false
         /// only on a SqlException.
         /// </summary>
+        #region Spærring af serienumre pr. vare (inven_serie_no_closed)
+
+        // Spærringer på varen i det aktive regnskab (en række pr. bruger der har valgt serienumre åbne)
+        public static DataTable get_inven_serie_no_closed(string item_no, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("inven_serie_no_closed");
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT * FROM inven_serie_no_closed WHERE Company = @Company AND item_no = @item_no";
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.Parameters.AddWithValue("@item_no", (object)item_no ?? DBNull.Value);
+                da.Fill(dt);
+                da.SelectCommand.Parameters.Clear();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs get_inven_serie_no_closed (#db_call)", ex, "");
+            }
+            return dt;
+        }
+
+        // Opretter spærringen på den almindelige forbindelse (uden om sporings-transaktionen) og
+        // sætter id på objektet. Returnerer "" når det gik godt, ellers fejlteksten.
+        public static string create_inven_serie_no_closed_by_id_WOC(Landaro.Utilities.EF.inven_serie_no_closed obj, SqlConnection cn)
+        {
+            try
+            {
+                using (SqlCommand cmd = new SqlCommand("INSERT INTO inven_serie_no_closed (Company, item_no, closed, closed_date, closed_by_user) OUTPUT INSERTED.id VALUES (@Company, @item_no, @closed, @closed_date, @closed_by_user)", cn))
+                {
+                    cmd.Parameters.AddWithValue("@Company", (object)obj.Company ?? GlobalVar.ActiveId);
+                    cmd.Parameters.AddWithValue("@item_no", (object)obj.item_no ?? DBNull.Value);
+                    cmd.Parameters.AddWithValue("@closed", (object)obj.closed ?? true);
+                    cmd.Parameters.AddWithValue("@closed_date", (object)obj.closed_date ?? DateTime.Now);
+                    cmd.Parameters.AddWithValue("@closed_by_user", (object)obj.closed_by_user ?? DBNull.Value);
+                    object id = cmd.ExecuteScalar();
+                    if (id != null && id != DBNull.Value) obj.id = Convert.ToInt64(id);
+                }
+                return "";
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
+        }
+
+        public static bool delete_inven_serie_no_closed_by_id_WOC(long id, SqlConnection cn)
+        {
+            try
+            {
+                using (SqlCommand cmd = new SqlCommand("DELETE FROM inven_serie_no_closed WHERE Company = @Company AND id = @id", cn))
+                {
+                    cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                    cmd.Parameters.AddWithValue("@id", id);
+                    cmd.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs delete_inven_serie_no_closed_by_id_WOC (#db_call)", ex, "");
+                return false;
+            }
+        }
+
+        #endregion
+
+        // Serienumre uden lagerdato får datoen for købet (ellers produktionen, ellers oprettelsen)
+        public static bool update_inven_serie_no_in_stock_date_with_null(SqlDataAdapter da, SqlConnection cn)
+        {
+            try
+            {
+                using (SqlCommand cmd = new SqlCommand("UPDATE inven_serie_no SET in_stock_date = COALESCE(purch_date, mps_date, c_date, GETDATE()) WHERE Company = @Company AND in_stock_date IS NULL", cn))
+                {
+                    cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                    cmd.ExecuteNonQuery();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs update_inven_serie_no_in_stock_date_with_null (#db_call)", ex, "");
+                return false;
+            }
+        }
+
         public static bool update_inven_serie_no_TA(inven_class.inven_serie_no _inven_serie_no)
         {
             object nullValue = DBNull.Value;

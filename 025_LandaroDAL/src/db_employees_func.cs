@@ -65,6 +65,23 @@ namespace Landaro.DAL
             return _mytab;
         }
 
+        public static DataTable get_sales_persons(string order_by, SqlDataAdapter da)
+        {
+            DataTable _mytab = new DataTable();
+            using (db_employees dbobj = new db_employees())
+            {
+                try
+                {
+                    _mytab = dbobj.get_sales_persons(order_by, da);
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_employees_func.cs get_sales_persons (#db_call)", ex, "");
+                }
+            }
+            return _mytab;
+        }
+
         /// <summary>
         /// Returns an empty table both for an unknown username and on error.
         /// </summary>

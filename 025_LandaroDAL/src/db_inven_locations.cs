@@ -20,6 +20,19 @@ namespace Landaro.DAL
             return dt;
         }
 
+        // Lagerplaceringer (hylder) i det aktive regnskab
+        public DataTable get_all_inven_positions(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("InvenPosition");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM InvenPosition WHERE Company = @Company ORDER BY name";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            da.SelectCommand.Parameters.Clear();
+            return dt;
+        }
+
         /// <summary>
         /// The id is concatenated as a quoted string literal, and SQL Server converts it back to
         /// int for the comparison. A null mobil_id is stored as an empty string.

@@ -28,6 +28,24 @@ namespace Landaro.DAL
             return dt;
         }
 
+        public static DataTable get_all_inven_positions(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+
+            using (db_inven_locations dbc = new db_inven_locations())
+            {
+                try
+                {
+                    dt = dbc.get_all_inven_positions(da);
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_inven_locations_func.cs get_all_inven_positions (#db_call)", ex, "");
+                }
+            }
+            return dt;
+        }
+
         public static bool upd_location_mobil_id(int id, string mobil_id, SqlDataAdapter da, SqlConnection cn)
         {
             bool ok = false;

@@ -14,6 +14,18 @@ namespace Landaro.DAL
     /// </summary>
     public class db_inven_transactions_func
     {
+        // Lagerposternes typer som visninger og sletninger filtrerer på
+        public enum Enum_InventoryView
+        {
+            Reservation = 1,
+            Invoice = 3,
+            ReservationWo = 5,
+            ReservationWIP = 12,
+            WOLastDelivery = 13,
+            SalesQuote = 14,
+            SalesOrder = 15,
+            SalesPickList = 16,
+        }
 
 
         /// <summary>

@@ -9,6 +9,14 @@ namespace Landaro.DAL
     {
         public db_parameters() { }
 
+        // Kolonnenavne i Parameters
+        public const string c_Company = "Company";
+        public const string c_ParmName = "ParmName";
+        public const string c_ParmUserId = "ParmUserId";
+        public const string c_ParmIniFile = "ParmIniFile";
+        public const string c_Is_template = "Is_template";
+        public const string c_Template_name = "Template_name";
+
         public DataTable get_parameters(SqlDataAdapter da, string _parmName)
         {
             DataTable dt_parameters = new DataTable("Parameters");

@@ -22,6 +22,7 @@ using Landaro.Parameters;
 
 #endregion
 
+using SelectSearchFromGridForm = GlobalFormLib.SelectSearchFromGridForm;
 namespace Landaro.Functions
 {
     public partial class MedarbejderKladde : System.Windows.Forms.Form

@@ -144,7 +144,7 @@ namespace Landaro.Utilities
     public enum WorkOrdreCreatedFrom_Short { [Description("AO")]AO = 0, [Description("SO")] SO = 1, [Description("SER")] SER = 2, [Description("PRO")] PRO = 3, [Description("KO")] KO = 4 }
 
     public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2 }
-    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3 }
+    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4 }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
     /// </summary>

@@ -364,5 +364,73 @@ namespace Landaro.Utilities
 
             grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
         }
+
+        /// <summary>
+        /// Selects the top-level row at index, as select_row does. An index past the last row
+        /// selects the last row and a negative one the first; an empty grid is left as it is.
+        /// </summary>
+        public static void select_row_from_index(UltraGrid grid, int index)
+        {
+            if (grid == null || grid.Rows.Count == 0)
+                return;
+
+            if (index < 0) index = 0;
+            if (index > grid.Rows.Count - 1) index = grid.Rows.Count - 1;
+
+            select_row(grid, grid.Rows[index]);
+        }
+
+        /// <summary>
+        /// Selects the top-level row whose "id" column holds id, as select_row does. Nothing
+        /// changes when no row has that id or the band has no id column.
+        /// </summary>
+        public static void select_row_from_id(UltraGrid grid, long? id)
+        {
+            if (grid == null || id == null)
+                return;
+
+            foreach (UltraGridRow row in grid.Rows)
+            {
+                if (row_has_id(row, id.Value))
+                {
+                    select_row(grid, row);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as select_row_from_id, but looks through the rows of every band, so a child row can
+        /// be found; its parent rows are expanded so it shows.
+        /// </summary>
+        public static void select_row_from_id_MultiBands(UltraGrid grid, long? id)
+        {
+            if (grid == null || id == null)
+                return;
+
+            foreach (UltraGridRow row in grid.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
+            {
+                if (row_has_id(row, id.Value))
+                {
+                    for (UltraGridRow parent = row.ParentRow; parent != null; parent = parent.ParentRow)
+                        parent.Expanded = true;
+                    select_row(grid, row);
+                    return;
+                }
+            }
+        }
+
+        private static bool row_has_id(UltraGridRow row, long id)
+        {
+            if (row == null || row.Band == null || !row.Band.Columns.Exists("id"))
+                return false;
+
+            object value = row.Cells["id"].Value;
+            if (value == null || value == DBNull.Value)
+                return false;
+
+            long row_id;
+            return long.TryParse(Convert.ToString(value), out row_id) && row_id == id;
+        }
     }
 }

@@ -85,6 +85,30 @@ namespace Landaro.Utilities
                 Error_log_file(folder, filename, from + "(error email blev ikke sendt !!! )", err, text);
         }
 
+        /// <summary>
+        /// Shows an error to the user in a dialog: the text (when given), the exception message and
+        /// where it was raised. Nothing is written to a log file.
+        /// </summary>
+        public static void DebugErrorDialoge(String text, Exception err)
+        {
+            String message = String.IsNullOrEmpty(text) ? "" : text + Environment.NewLine + Environment.NewLine;
+            if (err != null)
+                message += err.Message + Environment.NewLine + Environment.NewLine + err.StackTrace;
+            MessageBoxLandaroUtil.Show("Fejl", message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Adds one line to the day's activity log, log\LandaroLog\yyyyMMdd.txt under the
+        /// application folder, as "date time;module;form;text".
+        /// </summary>
+        public static void AddToLandaroLog(MainModuls module, String form_name, String text)
+        {
+            String line = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ";" + module.ToString() + ";" + form_name + ";" + text;
+            StreamWriter writer;
+            using (writer = create_log_file("LandaroLog", DateTime.Today.ToString("yyyyMMdd"), line))
+            { }
+        }
+
         public static bool SendErrorMail(String FromEmail, String FromName, String ToEmail, String Subject, String content)
         {
             try

@@ -79,6 +79,28 @@ namespace Landaro.Utilities
             return dTable;
         }
 
+        /// <summary>
+        /// One entry per member of the enum, in value order: Id is the value, Name the member name,
+        /// Description its Description text and Position its place in the list (0, 1, 2 ...).
+        /// </summary>
+        public static List<EnumValueClass> EnumToList(Type ThisEnum)
+        {
+            List<EnumValueClass> list = new List<EnumValueClass>();
+            int position = 0;
+
+            foreach (Enum item in System.Enum.GetValues(ThisEnum))
+            {
+                EnumValueClass value = new EnumValueClass();
+                value.Id = Convert.ToInt32(item);
+                value.Name = item.ToString();
+                value.Description = GetDescription(item);
+                value.Position = position++;
+                list.Add(value);
+            }
+
+            return list;
+        }
+
         public static List<string> EnumToStringList(Type inType)
         {
             string[] sarray = Enum.GetNames(inType);

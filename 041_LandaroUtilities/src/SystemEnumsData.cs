@@ -26,40 +26,40 @@ namespace Landaro.Utilities
                 _varemodtagelsetype.Name = _string;
                 _varemodtagelsetype.Description = SystemEnums.GetDescription(_intervalType);
 
-                // An enum member not listed here keeps Position 0 and sorts alongside Daglig.
+                // An enum member not listed here keeps Position 0 and sorts alongside Uge1.
                 switch(_intType)
                 {
-                    case (int)Interval.Daglig:
+                    case (int)Interval.Uge1:
                         _varemodtagelsetype.Position = 0;
                         break;
-                    case (int)Interval.Ugedag_1:
+                    case (int)Interval.Uge2:
                         _varemodtagelsetype.Position = 1;
                         break;
-                    case (int)Interval.Ugedag_2:
+                    case (int)Interval.Uge3:
                         _varemodtagelsetype.Position = 2;
                         break;
-                    case (int)Interval.Morgen:
+                    case (int)Interval.Måned:
                         _varemodtagelsetype.Position = 3;
                         break;
-                    case (int)Interval.Ugedag_3:
+                    case (int)Interval.Måned2:
                         _varemodtagelsetype.Position = 4;
                         break;
-                    case (int)Interval.Ugedag_4:
+                    case (int)Interval.Kvartårlig:
                         _varemodtagelsetype.Position = 5;
                         break;
-                    case (int)Interval.Times_1:
+                    case (int)Interval.Måned4:
                         _varemodtagelsetype.Position = 6;
                         break;
-                    case (int)Interval.Times_2:
+                    case (int)Interval.Halvårlig:
                         _varemodtagelsetype.Position = 7;
                         break;
-                    case (int)Interval.Times_3:
+                    case (int)Interval.Årlig:
                         _varemodtagelsetype.Position = 8;
                         break;
-                    case (int)Interval.Ugedag_5:
+                    case (int)Interval.År2:
                         _varemodtagelsetype.Position = 9;
                         break;
-                    case (int)Interval.Ugedag_6:
+                    case (int)Interval.År3:
                         _varemodtagelsetype.Position = 10;
                         break;
                 }

@@ -77,5 +77,50 @@ namespace Landaro.Utilities
             // filter.
             return _value == null ? null : _value.Replace("'", "''");
         }
+
+        /// <summary>
+        /// Merges the rows of _dt_from into _dt_to by the key column: a row whose key is already in
+        /// _dt_to overwrites that row's values in the columns both tables have, any other row is
+        /// added to _dt_to. Rows of _dt_from with no key value are added as new rows.
+        /// </summary>
+        public static void DataTableMergeRows_insert_or_update(DataTable _dt_from, DataTable _dt_to, string _key_column)
+        {
+            if (_dt_from == null || _dt_to == null)
+                return;
+
+            foreach (DataRow from_row in _dt_from.Rows)
+            {
+                if (from_row.RowState == DataRowState.Deleted)
+                    continue;
+
+                DataRow to_row = null;
+                object key = _dt_from.Columns.Contains(_key_column) ? from_row[_key_column] : DBNull.Value;
+
+                if (key != DBNull.Value && _dt_to.Columns.Contains(_key_column))
+                {
+                    foreach (DataRow candidate in _dt_to.Rows)
+                    {
+                        if (candidate.RowState != DataRowState.Deleted && key.Equals(candidate[_key_column]))
+                        {
+                            to_row = candidate;
+                            break;
+                        }
+                    }
+                }
+
+                bool is_new = to_row == null;
+                if (is_new)
+                    to_row = _dt_to.NewRow();
+
+                foreach (DataColumn col in _dt_from.Columns)
+                {
+                    if (_dt_to.Columns.Contains(col.ColumnName) && !_dt_to.Columns[col.ColumnName].ReadOnly)
+                        to_row[col.ColumnName] = from_row[col];
+                }
+
+                if (is_new)
+                    _dt_to.Rows.Add(to_row);
+            }
+        }
     }
 }

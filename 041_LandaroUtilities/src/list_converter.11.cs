@@ -136,9 +136,8 @@ namespace Landaro.Utilities
             return _list;
         }
         /// <summary>
-        /// A null date_of_delivery becomes today, so a serial number with no delivery date looks as
-        /// if it was delivered on the day it is read. The location row, rack, shelf and bin become
-        /// 0 when null.
+        /// Columns and types follow inven_class.inven_serie_no; id becomes 0 when null and every
+        /// other column keeps null.
         /// </summary>
         public static List<inven_serie_no> make_inven_serie_no_list_from_table(DataTable _dt)
         {
@@ -146,24 +145,29 @@ namespace Landaro.Utilities
                                   select new inven_serie_no
                                   {
                                       id = row.Field<Int32?>("id") ?? 0,
-                                      Company = row.Field<Int32?>("Company") ?? 0,
-                                      serial_number = row.Field<string>("serial_number"),
-                                      item_number = row.Field<string>("item_number"),
-                                      date_of_delivery = row.Field<DateTime?>("date_of_delivery") ?? DateTime.Today,
-                                      quantity = row.Field<decimal?>("quantity") ?? 0.00m,
-                                      internal_text = row.Field<string>("internal_text"),
-                                      created_from = row.Field<Int32?>("created_from") ?? 0,
-                                      hvd_id = row.Field<Int32?>("hvd_id") ?? 0,
-                                      hvd_id_tmp = row.Field<Int32?>("hvd_id_tmp") ?? 0,
-                                      item_location_code = row.Field<string>("item_location_code"),
-                                      item_location_row = row.Field<Int32?>("item_location_row") ?? 0,
-                                      item_location_rack = row.Field<Int32?>("item_location_rack") ?? 0,
-                                      item_location_shelf = row.Field<Int32?>("item_location_shelf") ?? 0,
-                                      item_location_bin = row.Field<Int32?>("item_location_bin") ?? 0,
-                                      c_date = row.Field<DateTime?>("c_date") ?? DateTime.Today,
-                                      c_by = row.Field<Int32?>("c_by") ?? 0,
-                                      m_date = row.Field<DateTime?>("m_date") ?? DateTime.Today,
-                                      m_by = row.Field<Int32?>("m_by") ?? 0,
+                                      Company = row.Field<int?>("Company"),
+                                      line_module = row.Field<short?>("line_module"),
+                                      line_type = row.Field<short?>("line_type"),
+                                      item_no = row.Field<string>("item_no"),
+                                      batch_no = row.Field<string>("batch_no"),
+                                      serie_number = row.Field<string>("serie_number"),
+                                      purch_no = row.Field<int?>("purch_no"),
+                                      purch_id = row.Field<int?>("purch_id"),
+                                      purch_date = row.Field<System.DateTime?>("purch_date"),
+                                      creditor_no = row.Field<string>("creditor_no"),
+                                      purch_quantity = row.Field<decimal?>("purch_quantity"),
+                                      rest_quantity = row.Field<decimal?>("rest_quantity"),
+                                      invoice_no = row.Field<int?>("invoice_no"),
+                                      invoice_id = row.Field<int?>("invoice_id"),
+                                      invoice_date = row.Field<System.DateTime?>("invoice_date"),
+                                      debitor_no = row.Field<string>("debitor_no"),
+                                      sales_id = row.Field<int?>("sales_id"),
+                                      sales_quantity = row.Field<decimal?>("sales_quantity"),
+                                      trans_akt = row.Field<long?>("trans_akt"),
+                                      mps_no = row.Field<int?>("mps_no"),
+                                      mps_id = row.Field<int?>("mps_id"),
+                                      mps_date = row.Field<DateTime?>("mps_date"),
+                                      mps_quantity = row.Field<decimal?>("mps_quantity")
                                   }).ToList();
             return _list;
         }

@@ -435,7 +435,7 @@ namespace Landaro.BusinessLogic
                                                 }
 
                                                 DataRow row_ = _Varepost.NewRow();
-                                                row_["Company"] = (string)Landaro.Utilities.GlobalVar.ActiveId;
+                                                row_["Company"] = Landaro.Utilities.GlobalVar.ActiveId;
                                                 row_["VareNr"] = _lin.Rows[i]["VareNr"].ToString();
                                                 row_["Lager"] = _lin.Rows[i]["Lager"];
                                                 row_["Dato"] = _Hvd.Rows[0]["BilagsDato"];
@@ -721,7 +721,7 @@ namespace Landaro.BusinessLogic
 
                             DataRow row = _Syskladde.NewRow();
                             row["UserId"] = GlobalVar._CurrentUserId;
-                            row["Company"] = (string)Landaro.Utilities.GlobalVar.ActiveId;
+                            row["Company"] = Landaro.Utilities.GlobalVar.ActiveId;
                             row["LineNo"] = loopCnt;
                             row["Dato"] = (DateTime)_Hvd.Rows[0]["BilagsDato"];
                             row["BilagsNr"] = _bilagsnr;
@@ -785,7 +785,7 @@ namespace Landaro.BusinessLogic
 
                             DataRow row = _Syskladde.NewRow();
                             row["UserId"] = GlobalVar._CurrentUserId;
-                            row["Company"] = (string)Landaro.Utilities.GlobalVar.ActiveId;
+                            row["Company"] = Landaro.Utilities.GlobalVar.ActiveId;
                             row["LineNo"] = loopCnt;
                             row["Dato"] = (DateTime)_Hvd.Rows[0]["BilagsDato"];
                             row["BilagsNr"] = _bilagsnr;

@@ -646,7 +646,7 @@ namespace Landaro.BusinessLogic
                                             if (dtInven_trans.Rows.Count == 1)
                                             {
                                                 //update
-                                                inven_trans_save = list_converter.gen_inven_transactions_list(dtInven_trans);
+                                                inven_trans_save = inven_transaction.gen_inven_transactions_list(dtInven_trans);
 
                                                 if (inven_trans_save != null && inven_trans_save.Count() == 1)
                                                     isp = inven_trans_save[0];

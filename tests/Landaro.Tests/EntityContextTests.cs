@@ -18,10 +18,6 @@ namespace Landaro.Tests
             var data = new TheoryData<Type>();
             foreach (Type t in typeof(LandaroMenusEntities).Assembly.GetTypes()
                          .Where(t => typeof(DbContext).IsAssignableFrom(t) && t.Namespace == "Landaro.Utilities.EF" && !t.IsAbstract)
-                         // Not yet: EF6 refuses these two models while other classes of the program share their entities'
-                         // names (Enities.mps_class.mps_table; Data_class.WO.Dimensioner and VareSalgPrisKode;
-                         // Enities.user_info_class.user_info).
-                         .Where(t => t != typeof(LandaroProductionEntities) && t != typeof(LandaroStdDirectoriesEntities))
                          .OrderBy(t => t.Name))
                 data.Add(t);
             return data;

@@ -610,7 +610,7 @@ namespace Landaro.Salg.Forms
                     else
                         s_no = tDebSet.number_serie_invoice;
 
-                    Landaro.Functions.FakPrompt frmSalg = new Landaro.Functions.FakPrompt(Customlayout_file, s_no);
+                    Landaro.Shared_forms.FakPrompt frmSalg = new Landaro.Shared_forms.FakPrompt(Customlayout_file, s_no);
                     // The prompt starts from the work date, and the due date is computed from the
                     // current payment terms.
                     frmSalg.cbBilagsDato.Value = Utilities.GlobalVar.WorkDate;

@@ -293,7 +293,7 @@ namespace Landaro.Salg.Forms
                                         else
                                             default_serie = dtsetting.number_serie_invoice;
 
-                                        Landaro.Functions.FakPrompt FakPrompt = new Landaro.Functions.FakPrompt(default_rep, default_serie);
+                                        Landaro.Shared_forms.FakPrompt FakPrompt = new Landaro.Shared_forms.FakPrompt(default_rep, default_serie);
 
                                         //Disable invoice or order if using order form to book invoice
                                         if (formType == 0)

@@ -740,7 +740,7 @@ namespace Landaro.Salg.Forms
                 {
                     // The history is keyed by the head id, unlike the documents view, which uses
                     // BilagsNr.
-                    Landaro.Functions.DocumentsHistory doc_from = new Landaro.Functions.DocumentsHistory(DocumentFromModule.Salg, DocumentFromSubModule.SalgsBilag, grid_sales_order_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), grid_sales_order_list.ActiveRow.Cells["id"].Value.ToString(), true);
+                    Landaro.Shared_forms.DocumentsHistory doc_from = new Landaro.Shared_forms.DocumentsHistory(DocumentFromModule.Salg, DocumentFromSubModule.SalgsBilag, grid_sales_order_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), grid_sales_order_list.ActiveRow.Cells["id"].Value.ToString(), true);
                     doc_from.lNavnDocumentFrom.Text = "Dokumenter: Ordre nr. " + grid_sales_order_list.ActiveRow.Cells["BilagsNr"].Value.ToString() +
                         "  - Debitor: (" + grid_sales_order_list.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + grid_sales_order_list.ActiveRow.Cells["FakKundeNavn"].Value.ToString() + "";
                     doc_from.ShowDialog();

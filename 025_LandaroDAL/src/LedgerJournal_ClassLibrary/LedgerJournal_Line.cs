@@ -42,6 +42,8 @@ namespace Landaro.DAL.LedgerJournal_ClassLibrary
         public string unique_guid_line  { get; set; }
         //--
         public string Filename { get; set; }
+        // Markeret i listen (valgt til oprettelse)
+        public bool Selected { get; set; }
 
         public LedgerJournal_Line()
         {

@@ -136,6 +136,7 @@ namespace Landaro.Utilities.Enities
             public string LevKundeTlf { get; set; }
             public string LevKundeMobil { get; set; }
             public int? delivery_id { get; set; }            
+            public DateTime? not_detail_line_date { get; set; }
         }
     }
 }

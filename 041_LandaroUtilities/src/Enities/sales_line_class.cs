@@ -92,6 +92,11 @@ namespace Landaro.Utilities.Enities
             public string Dim {get;set;}
             public string serial_number {get;set;}
             public string batch_number {get;set;}
+            public string remark {get;set;}
+            public decimal? NetWeight {get;set;}
+            public decimal? GrossWeight {get;set;}
+            public int? tax_code {get;set;}
+            public decimal? calculated_work_hours_pct {get;set;}
         }
     }
 }

@@ -323,7 +323,7 @@ namespace MyLandaro
                tbSerieNumber.Text = LicenseUtils.LicenseKey;
                tbLicensOutDate.Text = LicenseUtils.LicensExpiereDate;
                tbLicensMaxUsers.Text = LicenseUtils.MaxUsers.ToString();
-               tbLicensUsers.Text = LicenseUtils.UsersOnline().ToString();
+               tbLicensUsers.Text = LicenseUtils.UsersOnline.ToString();
                tbLicensMaxAcounts.Text = LicenseUtils.MaxAccounts.ToString();
 
 

@@ -1,0 +1,68 @@
+// The strongly typed resources of Landaro.Salg.Properties: the images its forms read, from Resources.resx beside
+// this file (blank placeholder pictures under the names the code uses).
+namespace Landaro.Salg.Properties
+{
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        private static global::System.Globalization.CultureInfo resourceCulture;
+
+        internal Resources()
+        {
+        }
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(resourceMan, null))
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Landaro.Salg.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Globalization.CultureInfo Culture
+        {
+            get { return resourceCulture; }
+            set { resourceCulture = value; }
+        }
+
+        internal static global::System.Drawing.Bitmap Delete_16bit
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Delete_16bit", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap Move_16bit
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("Move_16bit", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap _blank
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("_blank", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap book
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("book", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap change
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("change", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap move_blue_16bit
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("move_blue_16bit", resourceCulture); }
+        }
+
+        internal static global::System.Drawing.Bitmap popup
+        {
+            get { return (global::System.Drawing.Bitmap)ResourceManager.GetObject("popup", resourceCulture); }
+        }
+    }
+}

@@ -1,0 +1,225 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace SplashScreen
+{
+    /// <summary>
+    /// A small borderless wait form that runs on its own UI thread, so it keeps painting while the
+    /// caller's thread does the work. The caller shows it, sets its texts while it works and closes
+    /// it again (CloseWaitForm, then Dispose). Texts set before Show are kept and shown. The int
+    /// argument of the text methods is a pause in milliseconds after the text is set, so the user
+    /// can read it.
+    /// </summary>
+    public class WaitFormBase : Form
+    {
+        public Label lAppName;
+        public Label lAppText;
+        public Label lWaitText1;
+        public Label lWaitText2;
+        public PictureBox pLogo;
+
+        private Thread _uiThread;
+        private readonly ManualResetEvent _shown = new ManualResetEvent(false);
+        private Form _owner;
+
+        public WaitFormBase()
+        {
+            SuspendLayout();
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            ControlBox = false;
+            MinimizeBox = false;
+            MaximizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterScreen;
+            TopMost = true;
+            BackColor = Color.White;
+            ClientSize = new Size(420, 130);
+            Text = "";
+
+            lWaitText2 = NewLabel(new Font(SystemFonts.DefaultFont, FontStyle.Regular), 24);
+            lWaitText1 = NewLabel(new Font(SystemFonts.DefaultFont, FontStyle.Regular), 40);
+            lAppText = NewLabel(new Font(SystemFonts.DefaultFont.FontFamily, 7.5f), 20);
+            lAppName = NewLabel(new Font(SystemFonts.DefaultFont.FontFamily, 11f, FontStyle.Bold), 26);
+            pLogo = new PictureBox { Dock = DockStyle.Right, Width = 0, SizeMode = PictureBoxSizeMode.Zoom, Visible = false };
+
+            Controls.Add(lWaitText2);
+            Controls.Add(lWaitText1);
+            Controls.Add(lAppText);
+            Controls.Add(lAppName);
+            Controls.Add(pLogo);
+            ResumeLayout(false);
+        }
+
+        private static Label NewLabel(Font font, int height)
+        {
+            return new Label { Dock = DockStyle.Top, Height = height, Font = font, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(8, 0, 8, 0) };
+        }
+
+        /// <summary>The form given to Show(owner); the wait form itself runs on its own thread.</summary>
+        public new Form Owner
+        {
+            get { return _owner; }
+            set { _owner = value; }
+        }
+
+        /// <summary>Shows the form on its own thread and returns once it is on screen.</summary>
+        public new void Show()
+        {
+            StartOwnThread();
+        }
+
+        public new void Show(IWin32Window owner)
+        {
+            _owner = owner as Form;
+            StartOwnThread();
+        }
+
+        private void StartOwnThread()
+        {
+            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
+            if (_uiThread != null && _uiThread.IsAlive)
+            {
+                // Shown again after Hide.
+                OnUi(() => { base.Show(); });
+                return;
+            }
+            _shown.Reset();
+            Shown += (s, e) => _shown.Set();
+            _uiThread = new Thread(() =>
+            {
+                try { Application.Run(this); }
+                catch (ObjectDisposedException) { }
+                finally { _shown.Set(); }
+            });
+            _uiThread.Name = GetType().Name;
+            _uiThread.IsBackground = true;
+            _uiThread.SetApartmentState(ApartmentState.STA);
+            _uiThread.Start();
+            _shown.WaitOne(10000);
+        }
+
+        /// <summary>Runs the action on the form's own thread when it is shown, else right here.</summary>
+        protected void OnUi(Action action)
+        {
+            if (IsDisposed) return;
+            try
+            {
+                if (InvokeRequired) Invoke(action);
+                else action();
+            }
+            catch (ObjectDisposedException) { }
+            catch (InvalidOperationException) { }
+        }
+
+        private static void Pause(int wait)
+        {
+            if (wait > 0) Thread.Sleep(wait);
+        }
+
+        private void SetLabel(Label label, string text)
+        {
+            OnUi(() =>
+            {
+                label.Text = text;
+                if (label.IsHandleCreated) label.Refresh();
+            });
+        }
+
+        /// <summary>Sets the program name and the line under it (version/copyright).</summary>
+        public void Apptext(string appName, string appText, int wait = 0)
+        {
+            SetLabel(lAppName, appName);
+            SetLabel(lAppText, appText);
+            Pause(wait);
+        }
+
+        /// <summary>Sets the wait text (what is being done now).</summary>
+        public void settext1(string text, int wait = 0)
+        {
+            SetLabel(lWaitText1, text);
+            Pause(wait);
+        }
+
+        /// <summary>Sets the wait text in two parts: the step and what it works on.</summary>
+        public void settext1(string text, string text2, int wait = 0)
+        {
+            SetLabel(lWaitText1, text);
+            SetLabel(lWaitText2, text2);
+            Pause(wait);
+        }
+
+        /// <summary>Sets the wait text in three parts; the last two go on the second line.</summary>
+        public void settext1(string text, string text2, string text3, int wait = 0)
+        {
+            settext1(text, text2 + text3, wait);
+        }
+
+        /// <summary>Sets the second text line.</summary>
+        public void settext2(string text, int wait = 0)
+        {
+            SetLabel(lWaitText2, text);
+            Pause(wait);
+        }
+
+        /// <summary>
+        /// Sets the wait text (what is being done now) and pauses waitSpeed milliseconds; callers
+        /// that close the form next name the pause setDelayBeforeClose.
+        /// </summary>
+        public void SetLoaderText(string text, int waitSpeed = 0, int setDelayBeforeClose = 0)
+        {
+            settext1(text, waitSpeed + setDelayBeforeClose);
+        }
+
+        /// <summary>Waits extra_wait (or waitSpeed) milliseconds, then closes the form and ends its thread.</summary>
+        public void CloseWaitForm(int extra_wait = 0, int waitSpeed = 0)
+        {
+            Pause(extra_wait + waitSpeed);
+            CloseOwnThread();
+        }
+
+        public new void Close()
+        {
+            CloseOwnThread();
+        }
+
+        public new void Hide()
+        {
+            OnUi(() => { base.Hide(); });
+        }
+
+        public new void BringToFront()
+        {
+            OnUi(() => { base.BringToFront(); });
+        }
+
+        private void CloseOwnThread()
+        {
+            Thread t = _uiThread;
+            if (t != null && t.IsAlive && Thread.CurrentThread != t)
+            {
+                OnUi(() => { base.Close(); });
+                t.Join(10000);
+            }
+            else if (!IsDisposed)
+            {
+                base.Close();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                Thread t = _uiThread;
+                if (t != null && t.IsAlive && Thread.CurrentThread != t)
+                {
+                    // The handle belongs to the form's own thread: close it there first.
+                    CloseOwnThread();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
