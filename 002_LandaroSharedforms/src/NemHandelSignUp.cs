@@ -8,6 +8,7 @@ using System;
 using System.Linq;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using LinkClickedEventArgs = Infragistics.Win.FormattedLinkLabel.LinkClickedEventArgs;
 namespace Landaro.Shared_forms
 {
     public partial class NemHandelSignUp : System.Windows.Forms.Form

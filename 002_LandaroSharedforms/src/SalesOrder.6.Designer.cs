@@ -1,4 +1,3 @@
-using Appearance = Infragistics.Win.Appearance;
 namespace Landaro.Shared_forms
 {
     using Functions;
@@ -17,6 +16,7 @@ namespace Landaro.Shared_forms
     using Landaro.DAL;
     using Landaro.Functions;
     using static Landaro.Functions.BTFunctions;
+    using Appearance = Infragistics.Win.Appearance;
 
     public partial class SalesOrder : Form
     {

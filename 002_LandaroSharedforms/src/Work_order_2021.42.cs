@@ -21,7 +21,6 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
-using Member = Infragistics.Win.UltraWinToolbars.Member;
 
 namespace Landaro.Shared_forms
 {

@@ -66,8 +66,8 @@ namespace Landaro.Shared_forms
 				UltraGridColumn DeleteButton_Column = band.Columns.Add("DeleteButton");
 				DeleteButton_Column.Width = 20;
 				DeleteButton_Column.Header.Caption = "";
-				DeleteButton_Column.CellAppearance.Image = Resources.Delete_16bit;
-				DeleteButton_Column.CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+				DeleteButton_Column.CellAppearance.Image = Properties.Resources.Delete_16bit;
+				DeleteButton_Column.CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
 				DeleteButton_Column.Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Button;
 			}
 			//Move- button
@@ -78,7 +78,7 @@ namespace Landaro.Shared_forms
 				DragButton_Column.Header.Caption = "";
 				// Clicking the move column selects the whole row instead of entering the cell.
 				DragButton_Column.CellClickAction = CellClickAction.RowSelect;
-				DragButton_Column.CellAppearance.Image = Resources.Move_16bit;
+				DragButton_Column.CellAppearance.Image = Properties.Resources.Move_16bit;
 			}
 			// Lev.dato
 			col_num += 1;

@@ -1,10 +1,10 @@
-using Appearance = Infragistics.Win.Appearance;
 namespace TouchKeyBoard
 {
     using System.ComponentModel;
     using System.Windows.Forms;
     using Infragistics.Win;
     using Infragistics.Win.Misc;
+    using Appearance = Infragistics.Win.Appearance;
 
     public partial class TouchKeyNumCustomBtnWhite
     {

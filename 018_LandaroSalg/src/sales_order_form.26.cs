@@ -62,8 +62,8 @@ namespace Landaro.Salg
                 UltraGridColumn btnColumn = band.Columns.Add("DeleteButton");
                 btnColumn.Width = 20;
                 btnColumn.Header.Caption = "";
-                btnColumn.CellAppearance.Image = Resources.Delete_16bit;
-                btnColumn.CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+                btnColumn.CellAppearance.Image = Properties.Resources.Delete_16bit;
+                btnColumn.CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
                 btnColumn.Style = ColumnStyle.Button;
                 btnColumn.TabStop = false;
                 btnColumn.SortIndicator = SortIndicator.None;
@@ -78,7 +78,7 @@ namespace Landaro.Salg
                 btnColumn.Width = 20;
                 btnColumn.Header.Caption = "";
                 btnColumn.CellClickAction = CellClickAction.RowSelect;
-                btnColumn.CellAppearance.Image = Resources.move_blue_16bit;
+                btnColumn.CellAppearance.Image = Properties.Resources.move_blue_16bit;
                 btnColumn.TabStop = false;
                 btnColumn.SortIndicator = SortIndicator.None;
                 // Disabled activation together with RowSelect on click makes this cell act as a

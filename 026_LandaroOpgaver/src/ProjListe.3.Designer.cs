@@ -1,4 +1,3 @@
-using Appearance = Infragistics.Win.Appearance;
 namespace Landaro.Opgaver {
     using System;
     using System.ComponentModel;
@@ -6,6 +5,7 @@ namespace Landaro.Opgaver {
     using Landaro.Functions;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinGrid;
+    using Appearance = Infragistics.Win.Appearance;
 
     public partial class ProjListe : System.Windows.Forms.Form {
 

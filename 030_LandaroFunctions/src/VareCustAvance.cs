@@ -1,4 +1,3 @@
-using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 namespace Landaro.Functions
 {
   using System;
@@ -19,6 +18,7 @@ namespace Landaro.Functions
   using GlobalCacheAll;
   using GlobalFormLib;
   using Infragistics.Win.UltraWinToolTip;
+  using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
   public partial class VareCustAvance : System.Windows.Forms.Form
   {

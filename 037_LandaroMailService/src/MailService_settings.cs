@@ -1291,7 +1291,7 @@ namespace Landaro.MailService
 			ultraPanel1.Name = "ultraPanel1";
 			ultraPanel1.Size = new System.Drawing.Size(915, 45);
 			ultraPanel1.TabIndex = 40;
-			deleteAppearance.Image = Resources.Delete;
+			deleteAppearance.Image = Properties.Resources.Delete;
 			buDeleteSmtpServer.Appearance = deleteAppearance;
 			buDeleteSmtpServer.AutoRepeat = true;
 			buDeleteSmtpServer.Enabled = false;
@@ -1300,7 +1300,7 @@ namespace Landaro.MailService
 			buDeleteSmtpServer.Size = new System.Drawing.Size(25, 25);
 			buDeleteSmtpServer.TabIndex = 60;
 			buDeleteSmtpServer.Click += new System.EventHandler(buDeleteSmtpServer_Click);
-			editAppearance.Image = Resources.Edit;
+			editAppearance.Image = Properties.Resources.Edit;
 			buEditSmtpServer.Appearance = editAppearance;
 			buEditSmtpServer.AutoRepeat = true;
 			buEditSmtpServer.Enabled = false;
@@ -1309,7 +1309,7 @@ namespace Landaro.MailService
 			buEditSmtpServer.Size = new System.Drawing.Size(25, 25);
 			buEditSmtpServer.TabIndex = 30;
 			buEditSmtpServer.Click += new System.EventHandler(buEditSmtpServer_Click);
-			cancelAppearance.Image = Resources.Cancel;
+			cancelAppearance.Image = Properties.Resources.Cancel;
 			buCancelSmtpServer.Appearance = cancelAppearance;
 			buCancelSmtpServer.AutoRepeat = true;
 			buCancelSmtpServer.Enabled = false;
@@ -1318,7 +1318,7 @@ namespace Landaro.MailService
 			buCancelSmtpServer.Size = new System.Drawing.Size(25, 25);
 			buCancelSmtpServer.TabIndex = 50;
 			buCancelSmtpServer.Click += new System.EventHandler(buCancelSmtpServer_Click);
-			saveAppearance.Image = Resources.Save;
+			saveAppearance.Image = Properties.Resources.Save;
 			buSaveSmtpServer.Appearance = saveAppearance;
 			buSaveSmtpServer.AutoRepeat = true;
 			buSaveSmtpServer.Enabled = false;
@@ -1327,7 +1327,7 @@ namespace Landaro.MailService
 			buSaveSmtpServer.Size = new System.Drawing.Size(25, 25);
 			buSaveSmtpServer.TabIndex = 40;
 			buSaveSmtpServer.Click += new System.EventHandler(buSaveSmtpServer_Click);
-			addAppearance.Image = Resources.Add;
+			addAppearance.Image = Properties.Resources.Add;
 			buAddSmtpServer.Appearance = addAppearance;
 			buAddSmtpServer.AutoRepeat = true;
 			buAddSmtpServer.Enabled = false;

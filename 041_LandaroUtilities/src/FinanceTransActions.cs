@@ -9,5 +9,12 @@ namespace Landaro.Utilities
             get { return Eksternt_BilagsNr; }
             set { Eksternt_BilagsNr = value; }
         }
+
+        /// <summary>The posting's Guid, as the booking code hands it on; stored as its text (nvarchar unique_guid).</summary>
+        public new System.Guid unique_guid
+        {
+            get { System.Guid g; System.Guid.TryParse(base.unique_guid, out g); return g; }
+            set { base.unique_guid = value.ToString(); }
+        }
     }
 }

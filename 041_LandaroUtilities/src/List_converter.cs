@@ -518,7 +518,7 @@ namespace Landaro.Utilities
         /// last record's values stay. The return value is true if any pass left changed columns in
         /// the row.
         /// </summary>
-        public static bool update_datatable_from_sales_head_list<sales_head_data>(List<sales_head_data> dataList, DataTable _dt, int _row_index) where sales_head_data : class
+        public static bool update_datatable_from_sales_head_list<sales_head_data>(List<sales_head_data> dataList, DataTable _dt, int _row_index = 0) where sales_head_data : class
         {
             bool value_changed = false;
             string _colname = "";
@@ -592,7 +592,7 @@ namespace Landaro.Utilities
         /// column. An unknown _table_name makes Tables return null. The resulting
         /// NullReferenceException is caught by the outer handler, and the method returns false.
         /// </summary>
-        public static bool update_datatable_from_sales_head_list<sales_head_data>(List<sales_head_data> dataList, DataSet _ds, String _table_name, int _row_index) where sales_head_data : class
+        public static bool update_datatable_from_sales_head_list<sales_head_data>(List<sales_head_data> dataList, DataSet _ds, String _table_name, int _row_index = 0) where sales_head_data : class
         {
             bool value_changed = false;
             string _colname = "";

@@ -114,10 +114,11 @@ namespace Landaro.Utilities
             try
             {
                 // Set the SMTP server to be used to send the message...
-                SmtpClient SmtpServer = new SmtpClient("asmtp.curanet.dk");
-                // Port, no TLS and a 100 second timeout are fixed here; a hanging server blocks
+                SmtpClient SmtpServer = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ErrorMailSmtpHost"] ?? "asmtp.curanet.dk");
+                // The server comes from the settings ErrorMailSmtpHost/ErrorMailSmtpPort; no TLS and a
+                // 100 second timeout are fixed here; a hanging server blocks
                 // the calling thread for up to that long.
-                SmtpServer.Port = 8080;
+                SmtpServer.Port = int.TryParse(System.Configuration.ConfigurationManager.AppSettings["ErrorMailSmtpPort"], out int port) ? port : 8080;
                 SmtpServer.EnableSsl = false;
                 SmtpServer.Timeout = 100000;
                 SmtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;

@@ -20,6 +20,7 @@ using static Landaro.Utilities.Enities.system_kladde_sales;
 using System.Data.SqlClient;
 using static Landaro.Utilities.Enities.accounting_record;
 using System.Windows.Forms;
+using InvenTransactions = Landaro.Utilities.inven_transaction.InvenTransactions;
 
 namespace Landaro.BusinessLogic
 {
@@ -521,7 +522,7 @@ namespace Landaro.BusinessLogic
                                                     //Husk Batch Først
                                                     if (batch_number != "")
                                                     {
-                                                        _Husk_line_type = batch_seriel_line_type.Batch;
+                                                        _Husk_line_type = batch_seriel_line_type.batch;
 
                                                         DataRow _temp_data2_batch;
                                                         _temp_data2_batch = _tmpbatchserie.NewRow();
@@ -974,7 +975,7 @@ namespace Landaro.BusinessLogic
                                                     //Husk Batch Først
                                                     if (batch_number != "")
                                                     {
-                                                        _Husk_line_type = batch_seriel_line_type.Batch;
+                                                        _Husk_line_type = batch_seriel_line_type.batch;
 
                                                         DataRow _temp_data2_batch;
                                                         _temp_data2_batch = _tmpbatchserie.NewRow();
@@ -1859,7 +1860,7 @@ namespace Landaro.BusinessLogic
                                                     //Husk Batch Først
                                                     if (batch_number != "")
                                                     {
-                                                        _Husk_line_type = batch_seriel_line_type.Batch;
+                                                        _Husk_line_type = batch_seriel_line_type.batch;
 
                                                         DataRow _temp_data2_batch;
                                                         _temp_data2_batch = _tmpbatchserie.NewRow();

@@ -20,7 +20,7 @@ namespace Landaro.BusinessLogic
             PurchStatus _PurchStatus;
             int intJournalPostingNo;           
 
-            _PurchStatus = PurchStatus.Booked;
+            _PurchStatus = PurchStatus.PurchBookedInvoice;
 
             // Bilagstype drives the amount handling below: 4 copies totals and line quantities as
             // they are, 5 negates them. Any other value leaves the header totals and the line

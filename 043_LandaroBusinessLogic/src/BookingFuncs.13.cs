@@ -548,7 +548,7 @@ namespace Landaro.BusinessLogic
                                                 // Only the first batch row of the line is used. A
                                                 // line therefore carries at most one batch number.
                                                 batch_no = batchserie_line_batch.Rows.Count > 0 ? batchserie_line_batch.Rows[0]["batch_no"].ToString() : "";
-                                                batch_seriel_line_module_type line_module_type = batch_seriel_line_module_type.Purchase;
+                                                batch_seriel_line_module_type line_module_type = batch_seriel_line_module_type.purch;
                                                 batch_seriel_line_type line_type = batch_seriel_line_type.None;
 
                                                 // SERIE NO

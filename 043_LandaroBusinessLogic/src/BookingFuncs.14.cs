@@ -242,7 +242,7 @@ namespace Landaro.BusinessLogic
 
 
                         #region "*** Vare oprettet"
-                        if (LinieType == LineTypes.Varer)
+                        if (LinieType == LineTypes.Vare)
                         {
                                 dt_produkter.Clear();
                                 dt_produkter = db_products_func.get_product_by_product_no(dt_PurchLine.Rows[i]["VareNr"].ToString(), true, da);
@@ -370,7 +370,7 @@ namespace Landaro.BusinessLogic
                                         _batch_no = purchLineBatch.Rows.Count > 0 ? purchLineBatch.Rows[0]["batch_no"].ToString() : "";
 
                                         //BatchSerie
-                                        batch_seriel_line_module_type linemodule = batch_seriel_line_module_type.purchase;
+                                        batch_seriel_line_module_type linemodule = batch_seriel_line_module_type.purch;
                                         batch_seriel_line_type linetype = (batch_seriel_line_type)0;
                                         purchLineSerial = db_batch_serie_func.get_PurchLine_serie_TMP(_salesline_id, da);
                                         if (purchLineSerial.Rows.Count > 0)

@@ -5,6 +5,7 @@ using ToolLib;
 using Landaro.Utilities;
 using Landaro.Functions;
 using SplashScreen;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

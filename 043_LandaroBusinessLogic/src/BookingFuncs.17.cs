@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.Windows.Forms.VisualStyles;
 using System.Data.SqlClient;
 using Landaro.Parameters;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

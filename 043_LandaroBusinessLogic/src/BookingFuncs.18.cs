@@ -7,6 +7,7 @@ using Landaro.Utilities;
 using SplashScreen;
 using Landaro.Functions;
 using ToolLib;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -9,6 +9,7 @@ using SplashScreen;
 using System.Data;
 using System.Windows.Forms;
 using ToolLib;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -6,6 +6,7 @@ using System.Transactions;
 using System.Data;
 using Landaro.Utilities;
 using Landaro.Functions;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -38,7 +38,7 @@ namespace Landaro.BusinessLogic
             using (DAL.db_conn _db_conn = new DAL.db_conn())
             {
                 DataTable DT_debitor = new DataTable();
-                DT_debitor = DAL.db_debitor_func.get_all_debitor(Utilities.active_status.All, "DebitorNr", _db_conn.da);
+                DT_debitor = DAL.db_debitor_func.get_all_debitor(Utilities.active_status.both, "DebitorNr", _db_conn.da);
                 // The lookup lists are shared through GlobalVar. An empty table stores null, not
                 // an empty list, so later code must check for null before Count.
                 if (DT_debitor.Rows.Count > 0)
@@ -54,7 +54,7 @@ namespace Landaro.BusinessLogic
                     GlobalVar.debitor_group_list_to_book = null;
 
                 DataTable DT_creditor = new DataTable();
-                DT_creditor = DAL.db_creditor_func.get_all_creditor(Utilities.active_status.All, "KreditorNr", _db_conn.da);
+                DT_creditor = DAL.db_creditor_func.get_all_creditor(Utilities.active_status.both, "KreditorNr", _db_conn.da);
                 if (DT_creditor.Rows.Count > 0)
                     GlobalVar.kreditor_list_to_book = Utilities.list_converter.make_creditor_list_from_table(DT_creditor);
                 else
@@ -321,8 +321,8 @@ namespace Landaro.BusinessLogic
                                 if (DateTime.TryParse(RecordLine.due_date.ToString(), out MTemp_due_date))
                                     _due_date = MTemp_due_date;
 
-                                long _proj_hvd_id = 0;
-                                long.TryParse(RecordLine.proj_hvd_id.ToString(), out _proj_hvd_id);
+                                int _proj_hvd_id = 0;
+                                int.TryParse(RecordLine.proj_hvd_id.ToString(), out _proj_hvd_id);
                                 int _art_id = 0;
                                 int.TryParse(RecordLine.art_id.ToString(), out _art_id);
                                 int _employee_id = 0;

@@ -10,6 +10,7 @@ using SplashScreen;
 using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Parameters;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

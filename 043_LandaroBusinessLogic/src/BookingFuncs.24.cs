@@ -6,6 +6,7 @@ using Landaro.DAL;
 using System.Windows.Forms;
 using SplashScreen;
 using ToolLib;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
 using Landaro.DAL;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -10,6 +10,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using ToolLib;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

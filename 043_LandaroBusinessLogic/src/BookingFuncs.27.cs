@@ -6,6 +6,7 @@ using Landaro.Functions;
 using Landaro.DAL;
 using SplashScreen;
 using ToolLib;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -7,6 +7,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using SplashScreen;
+using Medpost = Landaro.Utilities.Medpost;
 
 namespace Landaro.BusinessLogic
 {

@@ -26,7 +26,7 @@ namespace Landaro.BusinessLogic
                 int BilagsType = (int)_TmpFakHvd.Rows[0]["BilagsType"];
                 DataTable DT;
                 DT = new DataTable();
-                DT = DBSalgsbilagFunc.all_fakhvd;
+                DT = DBSalgsbilagFunc.get_all_fakhvd(x.da);
                 string localDim = "";
 
                 // The row count is read before the new row is added. That makes it the index the
@@ -226,7 +226,7 @@ namespace Landaro.BusinessLogic
 
                 DataTable DT1;
                 DT1 = new DataTable();
-                DT1 = DBSalgsbilagFunc.all_faklin;
+                DT1 = DBSalgsbilagFunc.get_all_faklin(x.da);
                 // This is reused as the running index into the line table. It starts at the
                 // current row count and grows by one for each line added, so each DoInsert targets
                 // exactly the row added in that pass.

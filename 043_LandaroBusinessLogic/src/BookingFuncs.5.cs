@@ -321,7 +321,7 @@ namespace Landaro.BusinessLogic
                             LagerVareTyper _varetypeEnum;
                             _varetypeEnum = (LagerVareTyper)_varetype;
 
-                            if (_linjeTypeEnum == LineTypes.Vara)
+                            if (_linjeTypeEnum == LineTypes.Vare)
                             {
                                 #region vare
                                 _ProductsSalesTable.Clear();

@@ -2179,7 +2179,7 @@ namespace Landaro.BusinessLogic
                                     error_msg += "BilagsNr " + annex_no + ", Varenummer (til RESSOURCE) findes ikke: " + _Faklin.Rows[i]["VareNr"].ToString() + "\n\n";
                                 }
                             }
-                            else if (_LineType == LineTypes.Text)
+                            else if (_LineType == LineTypes.Tekst)
                             {
                                 // Text lines go straight into the journal against the line's
                                 // VareNr as the account. They are not grouped with revenue.

@@ -48,7 +48,7 @@ namespace Landaro.BusinessLogic
                     _linie_type = (FakturaLineTypes) line.LinieType.Value;
 
                     // Only item lines get accounts; all other line types are left as they are.
-                    if (_linie_type == Landaro.Utilities.FakturaLineTypes.vare)
+                    if (_linie_type == Landaro.Utilities.FakturaLineTypes.Vare)
                     {
                         _has_valid_linenr = true; // Hvis kun tjenester ryk ikke ved dem                       
 

@@ -21,6 +21,7 @@ using Landaro.Parameters;
 using Landaro.Functions;
 using static Landaro.Functions.GlobalFunctions;
 using list_functions = Landaro.Utilities.Enities.kont_sale;
+using InvenTransactions = Landaro.Utilities.inven_transaction.InvenTransactions;
 
 namespace Landaro.BusinessLogic
 {

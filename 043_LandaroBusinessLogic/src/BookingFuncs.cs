@@ -81,7 +81,7 @@ namespace Landaro.BusinessLogic
             try
             {
                 CountMonths = 0;
-                if (_InterestMethod == InterestMethod.EnkeltRenteMetoden)
+                if (_InterestMethod == InterestMethod.Exact)
                 {
                     DateTime loop_time = _fromDate;  //(#329 - 06-Apr-2013)
                     DateTime end_time = DatesClass.GetEndDateOfMonth(loop_time.Month, loop_time.Year);
@@ -110,7 +110,7 @@ namespace Landaro.BusinessLogic
                         is_first = false;
                     }
                 }
-                else if (_InterestMethod == InterestMethod.SammensatteRenteMetoden)
+                else if (_InterestMethod == InterestMethod.CommencedMonth)
                 {
                     DateTime loop_time = _fromDate;  //(#329 - 06-Apr-2013)
                     // Each pass counts one whole month, no matter how many days of it fall inside
@@ -171,7 +171,7 @@ namespace Landaro.BusinessLogic
             {
                 DateTime loop_time = _fromDate;  //(#329 - 06-Apr-2013)
                 CountMonths = 0;
-                if (_InterestMethod == InterestMethod.EnkeltRenteMetoden)
+                if (_InterestMethod == InterestMethod.Exact)
                 {
                     while (loop_time <= _toDate)
                     {
@@ -194,7 +194,7 @@ namespace Landaro.BusinessLogic
                         }
                     }
                 }
-                else if (_InterestMethod == InterestMethod.SammensatteRenteMetoden)
+                else if (_InterestMethod == InterestMethod.CommencedMonth)
                 {
                     while (loop_time <= _toDate)
                     {

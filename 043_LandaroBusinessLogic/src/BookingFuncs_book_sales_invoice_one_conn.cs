@@ -431,12 +431,12 @@ namespace Landaro.BusinessLogic
                                                     {
                                                         if (_batchNr != "")
                                                         {
-                                                            _bsType = Utilities.batch_seriel_line_type.batch_serie;
+                                                            _bsType = Utilities.batch_seriel_line_type.batch_seriel;
                                                             sales_invoice_add_batch_serie_line(_UdvidedeLagerpost, _balance_update, _module, _bsType, _vareNr, _batchNr, "", _batchSerieId, _bogf_bilagsNr, _hvd["BilagsDato"], _kundeNr, _linieNr, _antal, da);
                                                         }
                                                         else
                                                         {
-                                                            _bsType = Utilities.batch_seriel_line_type.serie;
+                                                            _bsType = Utilities.batch_seriel_line_type.seriel;
                                                         }
                                                         foreach (DataRow _serie in _serieLinjer.Rows)
                                                         {

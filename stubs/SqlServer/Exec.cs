@@ -45,6 +45,7 @@ namespace SqlServerStandIn
                 if ((t.IsIdent || t.Kind == TK.Str && i > 0 && toks[i - 1].Is("AS")) && !_batchNames.ContainsKey(t.Text.ToLowerInvariant()))
                     _batchNames[t.Text.ToLowerInvariant()] = t.Text;
             }
+            _bitAliases = BitAliases(toks);
             List<Stmt> stmts;
             try { stmts = Splitter.Split(toks); }
             catch (Exception e) { Error(new SqlError(102, 15, "Incorrect syntax: " + e.Message)); return false; }
@@ -250,6 +251,30 @@ namespace SqlServerStandIn
                     }
             }
             // ANSI_NULLS, QUOTED_IDENTIFIER, XACT_ABORT, DATEFORMAT, LANGUAGE, TRANSACTION ISOLATION LEVEL, ROWCOUNT, ...
+        }
+
+        /// <summary>Select-list aliases whose expression casts to bit (e.g. EF's CASE .. THEN cast(0 as bit) ELSE col END AS [C1]).</summary>
+        static HashSet<string> BitAliases(List<Tok> toks)
+        {
+            HashSet<string> set = null;
+            for (int i = 1; i + 1 < toks.Count; i++)
+            {
+                if (!toks[i].Is("AS") || !(toks[i + 1].IsIdent || toks[i + 1].Kind == TK.Str)) continue;
+                int depth = 0;
+                for (int j = i - 1; j >= 0; j--)
+                {
+                    var t = toks[j];
+                    if (t.Text == ")") depth++;
+                    else if (t.Text == "(") { if (depth == 0) break; depth--; }
+                    else if (depth == 0 && (t.Text == "," || t.Is("SELECT") || t.Is("DISTINCT"))) break;
+                    else if (t.Is("AS") && j + 2 < toks.Count && toks[j + 1].Text.Equals("bit", StringComparison.OrdinalIgnoreCase) && toks[j + 2].Text == ")")
+                    {
+                        (set ??= new HashSet<string>()).Add(toks[i + 1].Text.ToLowerInvariant());
+                        break;
+                    }
+                }
+            }
+            return set;
         }
 
         object Coerce(Var v, object val)
@@ -629,6 +654,8 @@ namespace SqlServerStandIn
                 else
                 {
                     string tn = PgMeta.OidName(fields[i].typeOid);
+                    // A computed bit (CAST(.. AS bit) kept as the tbit domain) comes back as its base type smallint.
+                    if (tn == "int2" && _bitAliases != null && _bitAliases.Contains(pgName)) tn = "tbit";
                     c = new ColInfo { Type = PgMeta.MapType(tn, tn, fields[i].typmod) };
                     c.Name = _batchNames != null && _batchNames.TryGetValue(pgName, out var bn) ? bn : names.TryGetValue(pgName, out var dn) ? dn : pgName;
                 }

@@ -61,6 +61,7 @@ namespace SqlServerStandIn
         long _rowcount;
         int _fetchStatus = -1;
         Dictionary<string, string> _batchNames;
+        HashSet<string> _bitAliases;
         int _lastError;
         string _errMessage; int _errNumber;
 

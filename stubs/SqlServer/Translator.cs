@@ -40,7 +40,7 @@ namespace SqlServerStandIn
                 case "bigint": return "bigint";
                 case "smallint": return "smallint";
                 case "tinyint": return forTable ? "tinyint" : "smallint";
-                case "bit": return forTable ? "tbit" : "boolean";
+                case "bit": return "tbit";
                 case "decimal": case "numeric": case "dec": return "numeric(" + (string.IsNullOrWhiteSpace(args) ? "18,0" : args) + ")";
                 case "money": case "smallmoney": return forTable ? "tmoney" : "numeric(19,4)";
                 case "float": return args != null && int.TryParse(args, out var fp) && fp <= 24 ? "real" : "double precision";

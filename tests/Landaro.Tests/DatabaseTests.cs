@@ -40,6 +40,43 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void Data_connection_reads_the_company_rows_and_draws_numbers_from_a_series()
+        {
+            Landaro.Utilities.GlobalVar.ConnectionString = Conn;
+            Landaro.Utilities.GlobalVar.ActiveId = 1;
+            using (var c = new db_conn("test", false))
+            {
+                Assert.Equal("2.0.0.1", c.get_database_version(c.da));
+                DataTable series = c.get_all_from_Tbl("NummerSerie", c.da);
+                Assert.NotEmpty(series.Rows);
+                Assert.All(series.Rows.Cast<DataRow>(), r => Assert.Equal(1, (int)r["Company"]));
+
+
+                // The number series procedure through the connection's own adapter, as the documents draw their numbers.
+                int first = db_no_serie_func.NummerSerie_Next_No(1, "Salgsordre", "Salg", c.da);
+                Assert.True(first > 0);
+                Assert.Equal(first + 1, db_no_serie_func.NummerSerie_Next_No(1, "Salgsordre", "Salg", c.da));
+                Assert.Equal(0, db_no_serie_func.NummerSerie_Next_No(1, "NoSuchSeries", "Salg", c.da));
+            }
+        }
+
+        [Fact]
+        public void Data_connection_to_an_unreachable_server_leaves_no_adapter()
+        {
+            string saved = Landaro.Utilities.GlobalVar.ConnectionString;
+            Landaro.Utilities.GlobalVar.ConnectionString = "Data Source=127.0.0.1,1;Initial Catalog=Landaro;User ID=landaro;Password=x;Connect Timeout=3";
+            try
+            {
+                using (var c = new db_conn("test", false))
+                    Assert.Null(c.da);
+            }
+            finally
+            {
+                Landaro.Utilities.GlobalVar.ConnectionString = saved;
+            }
+        }
+
+        [Fact]
         public void Main_menu_reads_the_modules_and_the_items_of_a_sub_group()
         {
             using (var menu = new MainMenuData(Conn))
@@ -106,25 +143,6 @@ namespace Landaro.Tests
             Assert.True(id > 0);
             Assert.Equal(3, Scalar("SELECT ToolRibbonTab_Position FROM ToolRibbonTab WHERE ToolRibbonTab_ID = @id", new SqlParameter("@id", id)));
             Scalar("DELETE FROM ToolRibbonTab WHERE ToolRibbonTab_ID = @id; SELECT @@ROWCOUNT", new SqlParameter("@id", id));
-        }
-
-        [Fact]
-        public void Number_series_procedure_hands_out_consecutive_numbers()
-        {
-            Func<int> next = () =>
-            {
-                using (var cn = new SqlConnection(Conn))
-                using (var cmd = new SqlCommand("dbo.NummerSerie_Next_No", cn) { CommandType = CommandType.StoredProcedure })
-                {
-                    cmd.Parameters.Add("@company", SqlDbType.Int).Value = 1;
-                    cmd.Parameters.Add("@navn", SqlDbType.NVarChar).Value = "Salgsordre";
-                    cmd.Parameters.Add("@Modul", SqlDbType.VarChar).Value = "Salg";
-                    cn.Open();
-                    return (int)cmd.ExecuteScalar();
-                }
-            };
-            int first = next();
-            Assert.Equal(first + 1, next());
         }
 
         [Fact]

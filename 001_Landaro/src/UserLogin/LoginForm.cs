@@ -1,3 +1,4 @@
+using DockedPosition = Infragistics.Win.UltraWinForm.DockedPosition;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using static Landaro.Utilities.LoginClass;

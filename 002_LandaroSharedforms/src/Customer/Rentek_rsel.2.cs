@@ -1,4 +1,3 @@
-using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 namespace Landaro.Shared_forms.Customer
 {
     using System;
@@ -15,6 +14,7 @@ namespace Landaro.Shared_forms.Customer
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinToolbars;
+    using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 
     public partial class Rentekørsel : Form
     {

@@ -142,8 +142,8 @@ namespace Landaro.Shared_forms.all_modules {
 			BandPrices.Columns["DeleteButton"].MinWidth = 20;
 			BandPrices.Columns["DeleteButton"].ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.True;
 			BandPrices.Columns["DeleteButton"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
-			BandPrices.Columns["DeleteButton"].CellAppearance.Image = Resources.Delete_16bit;
-			BandPrices.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+			BandPrices.Columns["DeleteButton"].CellAppearance.Image = Properties.Resources.Delete_16bit;
+			BandPrices.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
 			BandPrices.Columns["DeleteButton"].AllowRowFiltering = Infragistics.Win.DefaultableBoolean.False;
 			// ##################
 			// ##################

@@ -298,8 +298,8 @@ namespace Landaro.ThirdParty.Shipmondo
             Band.Columns["DeleteButton"].MinWidth = 20;
             Band.Columns["DeleteButton"].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
             Band.Columns["DeleteButton"].SortIndicator = SortIndicator.Disabled;
-            Band.Columns["DeleteButton"].CellAppearance.Image = Resources.Delete_16bit;
-            Band.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Resources.Delete_16bit;
+            Band.Columns["DeleteButton"].CellAppearance.Image = Properties.Resources.Delete_16bit;
+            Band.Columns["DeleteButton"].CellButtonAppearance.ImageBackground = Properties.Resources.Delete_16bit;
             Band.Columns["DeleteButton"].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
 
             if (Band.Columns.Exists("DeleteButton"))
@@ -1460,7 +1460,7 @@ namespace Landaro.ThirdParty.Shipmondo
             // 
             // pictureBox9
             // 
-            pictureBox9.Image = Resources.Orange_20x20_2;
+            pictureBox9.Image = Properties.Resources.Orange_20x20_2;
             resources.ApplyResources(pictureBox9, "pictureBox9");
             pictureBox9.Name = "pictureBox9";
             pictureBox9.TabStop = false;
@@ -1733,7 +1733,7 @@ namespace Landaro.ThirdParty.Shipmondo
             // 
             // pictureBox6
             // 
-            pictureBox6.Image = Resources.Orange_20x20_1;
+            pictureBox6.Image = Properties.Resources.Orange_20x20_1;
             resources.ApplyResources(pictureBox6, "pictureBox6");
             pictureBox6.Name = "pictureBox6";
             pictureBox6.TabStop = false;
@@ -1948,7 +1948,7 @@ namespace Landaro.ThirdParty.Shipmondo
             // 
             // pictureBox1
             // 
-            pictureBox1.Image = Resources.Orange_20x20_3;
+            pictureBox1.Image = Properties.Resources.Orange_20x20_3;
             resources.ApplyResources(pictureBox1, "pictureBox1");
             pictureBox1.Name = "pictureBox1";
             pictureBox1.TabStop = false;
@@ -2097,7 +2097,7 @@ namespace Landaro.ThirdParty.Shipmondo
             // 
             // pictureBox4
             // 
-            pictureBox4.Image = Resources.Orange_20x20_4;
+            pictureBox4.Image = Properties.Resources.Orange_20x20_4;
             resources.ApplyResources(pictureBox4, "pictureBox4");
             pictureBox4.Name = "pictureBox4";
             pictureBox4.TabStop = false;
@@ -2279,7 +2279,7 @@ namespace Landaro.ThirdParty.Shipmondo
             // 
             // pictureBox2
             // 
-            pictureBox2.Image = Resources.Orange_20x20_5;
+            pictureBox2.Image = Properties.Resources.Orange_20x20_5;
             resources.ApplyResources(pictureBox2, "pictureBox2");
             pictureBox2.Name = "pictureBox2";
             pictureBox2.TabStop = false;

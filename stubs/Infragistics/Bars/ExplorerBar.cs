@@ -27,10 +27,19 @@ namespace Infragistics.Win.UltraWinExplorerBar
     public delegate void GroupExpandingEventHandler(object sender, CancelableGroupEventArgs e);
     public delegate void GroupExpandedEventHandler(object sender, GroupEventArgs e);
     public delegate void ActiveItemChangedEventHandler(object sender, ItemEventArgs e);
+    public delegate void ItemDroppedEventHandler(object sender, ItemDroppedEventArgs e);
 
     public class ItemEventArgs : EventArgs
     {
         public ItemEventArgs(UltraExplorerBarItem item) { Item = item; }
+        public UltraExplorerBarItem Item { get; }
+        public UltraExplorerBarGroup Group => Item?.Group;
+    }
+
+    /// <summary>An item the user has dragged to a new place in the bar.</summary>
+    public class ItemDroppedEventArgs : EventArgs
+    {
+        public ItemDroppedEventArgs(UltraExplorerBarItem item) { Item = item; }
         public UltraExplorerBarItem Item { get; }
         public UltraExplorerBarGroup Group => Item?.Group;
     }
@@ -264,6 +273,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public event ItemEventHandler ActiveItemChanged;
         public event GroupExpandingEventHandler GroupExpanding;
         public event GroupExpandedEventHandler GroupExpanded;
+        public event ItemDroppedEventHandler ItemDropped;
 
         public void BeginInit() { }
         public void EndInit() => OnContentChanged();
@@ -426,9 +436,44 @@ namespace Infragistics.Win.UltraWinExplorerBar
             return null;
         }
 
+        private UltraExplorerBarItem dragItem;
+        private Point dragStart;
+        private bool dropped;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Row? r = e.Button == MouseButtons.Left ? RowAt(e.Location) : null;
+            dragItem = r?.Item != null && !r.Value.Item.IsSeparator ? r.Value.Item : null;
+            dragStart = e.Location;
+        }
+
+        /// <summary>An item dragged onto another item (or a group header) moves there, when that group takes
+        /// dropped items; ItemDropped is raised.</summary>
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            UltraExplorerBarItem item = dragItem;
+            dragItem = null;
+            dropped = false;
+            if (item == null || item.Group == null) return;
+            Size drag = SystemInformation.DragSize;
+            if (Math.Abs(e.X - dragStart.X) <= drag.Width / 2 && Math.Abs(e.Y - dragStart.Y) <= drag.Height / 2) return;
+            Row? r = RowAt(e.Location);
+            if (r == null || r.Value.Item == item) return;
+            UltraExplorerBarGroup target = r.Value.Group;
+            if (target.Settings.AllowItemDrop == DefaultableBoolean.False || GroupSettings.AllowItemDrop == DefaultableBoolean.False) return;
+            item.Group.Items.Remove(item);
+            int at = r.Value.Item == null ? target.Items.Count : target.Items.IndexOf(r.Value.Item);
+            target.Items.Insert(at < 0 ? target.Items.Count : at, item);
+            dropped = true;
+            ItemDropped?.Invoke(this, new ItemDroppedEventArgs(item));
+        }
+
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
+            if (dropped) { dropped = false; return; }
             if (e.Button != MouseButtons.Left) return;
             Row? r = RowAt(e.Location);
             if (r == null) return;

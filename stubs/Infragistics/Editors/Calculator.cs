@@ -47,7 +47,7 @@ namespace Infragistics.Win.UltraWinEditors.UltraWinCalc
 
         public CalculatorButtonsCollection Buttons { get; } = new CalculatorButtonsCollection();
         /// <summary>The number on the display.</summary>
-        public object DisplayValue => display;
+        public decimal DisplayValue => display;
         public Appearance Appearance { get; set; } = new Appearance();
         public bool UseAppStyling { get; set; } = true;
         public event EventHandler DisplayValueChanged;

@@ -12,6 +12,7 @@ namespace Infragistics.Win.UltraWinToolTip
     public class UltraToolTipInfo
     {
         public UltraToolTipInfo() { }
+        public UltraToolTipInfo(string toolTipText, ToolTipImage toolTipImage) : this(toolTipText, toolTipImage, null, DefaultableBoolean.Default) { }
         public UltraToolTipInfo(string toolTipText, ToolTipImage toolTipImage, string toolTipTitle, DefaultableBoolean enabled)
         { ToolTipText = toolTipText; ToolTipImage = toolTipImage; ToolTipTitle = toolTipTitle; Enabled = enabled; }
         public string ToolTipText { get; set; }

@@ -175,7 +175,15 @@ namespace Infragistics.Win.UltraWinGrid
 		public RowLayoutGroupInfo RowLayoutGroupInfo { get; } = new RowLayoutGroupInfo();
 	}
 
-	public class GroupColumnsCollection : List<UltraGridColumn> { }
+	public class GroupColumnsCollection : List<UltraGridColumn>
+	{
+		/// <summary>Puts the column into the group at the given position (the level is the row within the group).</summary>
+		public void Add(UltraGridColumn column, int visiblePosition, int level)
+		{
+			Remove(column);
+			Insert(Math.Max(0, Math.Min(visiblePosition, Count)), column);
+		}
+	}
 
 	public class RowLayoutGroupInfo
 	{
@@ -252,7 +260,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public int MinLength { get; set; }
 		public TipStyle TipStyleCell { get; set; }
 		public string ColumnChooserCaption { get; set; }
-		public bool Filterable { get; set; } = true;
 		public void ResetFilterOperatorDefaultValue() => FilterOperatorDefaultValue = FilterOperatorDefaultValue.Equals;
 		public DefaultableBoolean AllowRowFiltering { get; set; }
 		public AllowRowSummaries AllowRowSummaries { get; set; }

@@ -236,6 +236,9 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridCell Cell { get; set; }
 		public UltraGridRow Row { get; set; }
 	}
+	public class DropDownEventArgs : EventArgs
+	{
+	}
 	public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
 	public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
 	public delegate void CellEventHandler(object sender, CellEventArgs e);
@@ -277,4 +280,5 @@ namespace Infragistics.Win.UltraWinGrid
 	public delegate void BeforeCustomRowFilterDialogEventHandler(object sender, BeforeCustomRowFilterDialogEventArgs e);
 	public delegate void BeforeRowInsertEventHandler(object sender, BeforeRowInsertEventArgs e);
 	public delegate void BeforeDisplayDataErrorTooltipEventHandler(object sender, BeforeDisplayDataErrorTooltipEventArgs e);
+	public delegate void DropDownEventHandler(object sender, DropDownEventArgs e);
 }

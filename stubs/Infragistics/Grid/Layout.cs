@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public FilterOperatorDefaultValue FilterOperatorDefaultValue { get; set; }
 		public SpecialRowSeparator SpecialRowSeparator { get; set; }
 		public TipStyle TipStyleCell { get; set; }
-		public string SummaryFooterCaptionVisible { get; set; }
+		public DefaultableBoolean SummaryFooterCaptionVisible { get; set; }
 		public ButtonDisplayStyle ButtonStyle { get; set; }
 		public object Tag { get; set; }
 	}

@@ -202,7 +202,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridRow Row { get; private set; }
 		public RowEditTemplateDialogSettings DialogSettings { get; } = new RowEditTemplateDialogSettings();
 		public Appearance Appearance { get; set; } = new Appearance();
-		public new UIElementBorderStyle BorderStyle { get; set; }
 		public bool UseAppStyling { get; set; } = true;
 		public DefaultableBoolean UseOsThemes { get; set; }
 		public event UIElementEventHandler MouseEnterElement;
@@ -230,6 +229,7 @@ namespace Infragistics.Win.UltraWinGrid
 					MaximizeBox = DialogSettings.MaximizeBox, MinimizeBox = DialogSettings.MinimizeBox, StartPosition = FormStartPosition.CenterParent,
 					ClientSize = DialogSettings.Size.IsEmpty ? Size : DialogSettings.Size, AcceptButton = DialogSettings.AcceptButton, CancelButton = DialogSettings.CancelButton
 				};
+				if (DialogSettings.Icon != null) host.Icon = DialogSettings.Icon;
 				host.Controls.Add(this);
 				Dock = DockStyle.Fill; Visible = true;
 				host.Shown += (s, e) => grid.FireTemplateEvent(new AfterRowEditTemplateDisplayedEventArgs(this));
@@ -277,7 +277,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool MaximizeBox { get; set; }
 		public bool MinimizeBox { get; set; }
 		public bool ControlBox { get; set; }
-		public Image Icon { get; set; }
+		public Icon Icon { get; set; }
 		public IButtonControl AcceptButton { get; set; }
 		public IButtonControl CancelButton { get; set; }
 		public AutoScaleMode AutoScaleMode { get; set; }

@@ -441,12 +441,13 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance ActiveAppearance { get; set; } = new Appearance();
 		public Activation Activation { get; set; }
-		public bool TabStop { get; set; } = true;
+		/// <summary>Default follows the column's TabStop; False skips this cell when tabbing.</summary>
+		public DefaultableBoolean TabStop { get; set; }
 		public bool Hidden { get; set; }
 		public bool Selected { get; set; }
 		public bool IsInEditMode => Row.Grid is UltraGrid g && g.ActiveCell == this && g.InEditMode;
 		public bool IsActiveCell => Row.Grid?.ActiveCell == this;
-		public bool Activated => IsActiveCell;
+		public bool Activated { get => IsActiveCell; set { if (value) Activate(); } }
 		public bool DroppedDown { get; set; }
 		public int SelStart { get; set; }
 		public int SelLength { get; set; }
@@ -457,6 +458,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public object Editor => column.Editor;
 		public ColumnStyle StyleResolved => Style == ColumnStyle.Default ? column.Style : Style;
 		public bool IsDataCell => true;
+		internal bool IsTabStop => TabStop == DefaultableBoolean.Default ? column.TabStop : TabStop == DefaultableBoolean.True;
 		public bool IsReadOnly => column.IsReadOnly || Activation == Activation.NoEdit || Activation == Activation.Disabled;
 
 		// The text as shown: a value list's display text, else the value formatted with the column's Format.

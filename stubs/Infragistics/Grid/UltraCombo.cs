@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public string DisplayMember { get => displayMember; set { displayMember = value ?? ""; OnMembersChanged(); } }
 		public bool DroppedDown { get; set; }
 		public bool LimitToList { get; set; }
-		public bool AllowNull { get; set; }
+		public DefaultableBoolean AllowNull { get; set; }
 		public bool ReadOnly { get; set; }
 		public Infragistics.Win.AutoCompleteMode AutoCompleteMode { get; set; }
 		public AutoSuggestFilterMode AutoSuggestFilterMode { get; set; }
@@ -234,7 +234,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraDropDown : UltraDropDownBase
 	{
 		public UltraDropDown() { Visible = false; }
-		public event EventHandler AfterCloseUp;
+		public event DropDownEventHandler AfterCloseUp;
 		public event EventHandler AfterDropDown;
 		public event RowSelectedEventHandler RowSelected;
 	}

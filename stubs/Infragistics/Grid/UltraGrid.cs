@@ -331,16 +331,18 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool StepCell(int step)
 		{
 			if (ActiveRow == null) return false;
-			var cols = ActiveRow.Band.Columns.Where(c => !c.Hidden && c.TabStop).OrderBy(c => c.Header.VisiblePosition).ToList();
+			var cols = ActiveRow.Band.Columns.Where(c => !c.Hidden).OrderBy(c => c.Header.VisiblePosition).ToList();
 			if (cols.Count == 0) return false;
 			int ci = ActiveCell == null ? -1 : cols.IndexOf(ActiveCell.Column);
-			ci += step;
-			if (ci >= 0 && ci < cols.Count) { ActiveCell = ActiveRow.Cells[cols[ci]]; return true; }
+			for (ci += step; ci >= 0 && ci < cols.Count; ci += step)
+				if (ActiveRow.Cells[cols[ci]].IsTabStop) { ActiveCell = ActiveRow.Cells[cols[ci]]; return true; }
 			var visible = Rows.Where(r => r.IsVisible).ToList();
 			int ri = visible.IndexOf(ActiveRow) + step;
 			if (ri < 0 || ri >= visible.Count) return false;
 			ActiveRow = visible[ri];
-			ActiveCell = ActiveRow.Cells[cols[step > 0 ? 0 : cols.Count - 1]];
+			if (ActiveRow == null) return false;
+			var stops = cols.Where(c => ActiveRow.Cells[c].IsTabStop).ToList();
+			if (stops.Count > 0) ActiveCell = ActiveRow.Cells[stops[step > 0 ? 0 : stops.Count - 1]];
 			return true;
 		}
 

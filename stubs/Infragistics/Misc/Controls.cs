@@ -41,6 +41,12 @@ namespace Infragistics.Win.Misc
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public Size ImageSize { get; set; } = new Size(16, 16);
+        /// <summary>Space around the content: Width left and right, Height top and bottom.</summary>
+        public new Size Padding
+        {
+            get => new Size(base.Padding.Left, base.Padding.Top);
+            set => base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height);
+        }
         public Color BackColorInternal { get => BackColor; set => BackColor = value; }
         public IUIElementDrawFilter DrawFilter { get; set; }
         public event UIElementEventHandler MouseEnterElement;
@@ -61,8 +67,8 @@ namespace Infragistics.Win.Misc
         {
             Size text = TextRenderer.MeasureText(Text ?? "", EffectiveFont);
             Image img = appearance?.ImageAsImage;
-            return new Size(text.Width + Padding.Horizontal + (img != null ? ImageSize.Width + 4 : 0) + 4,
-                            Math.Max(text.Height, img != null ? ImageSize.Height : 0) + Padding.Vertical + 4);
+            return new Size(text.Width + base.Padding.Horizontal + (img != null ? ImageSize.Width + 4 : 0) + 4,
+                            Math.Max(text.Height, img != null ? ImageSize.Height : 0) + base.Padding.Vertical + 4);
         }
 
         internal Font EffectiveFont => appearance != null && appearance.FontData.IsSet ? appearance.FontData.ToFont(Font) : Font;
@@ -191,7 +197,7 @@ namespace Infragistics.Win.Misc
             }
             else ControlPaint.DrawButton(e.Graphics, r, pressed ? ButtonState.Pushed : !Enabled ? ButtonState.Inactive : ButtonState.Normal);
             if (isDefault && ShowOutline) ControlPaint.DrawBorder(e.Graphics, r, SystemColors.WindowFrame, ButtonBorderStyle.Solid);
-            Rectangle content = Rectangle.Inflate(r, -3, -3);
+            Rectangle content = Rectangle.Inflate(r, -3 - Padding.Width, -3 - Padding.Height);
             if (pressed) content.Offset(1, 1);
             PaintContent(e.Graphics, content, ContentAlignment.MiddleCenter);
             if (Focused && ShowFocusRect && ShowFocusCues) ControlPaint.DrawFocusRectangle(e.Graphics, Rectangle.Inflate(r, -3, -3));
@@ -214,7 +220,7 @@ namespace Infragistics.Win.Misc
             PaintBackground(e.Graphics, ClientRectangle);
             PaintBorder(e.Graphics, ClientRectangle, BorderStyleOuter);
             PaintBorder(e.Graphics, Rectangle.Inflate(ClientRectangle, -1, -1), BorderStyleInner);
-            PaintContent(e.Graphics, Rectangle.Inflate(ClientRectangle, -1, -1), ContentAlignment.TopLeft);
+            PaintContent(e.Graphics, Rectangle.Inflate(ClientRectangle, -1 - Padding.Width, -1 - Padding.Height), ContentAlignment.TopLeft);
         }
 
         protected override bool ProcessMnemonic(char charCode)

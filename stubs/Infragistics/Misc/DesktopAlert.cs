@@ -22,7 +22,7 @@ namespace Infragistics.Win.Misc
     public enum AnimationSpeed { Default, Slow, Medium, Normal, Fast }
     public enum ScreenPosition { Default, BottomRight, BottomLeft, TopRight, TopLeft, TopCenter, Manual, Indeterminate, AboveTaskbar }
     public enum DesktopAlertLinkType { None, Caption, Text, Footer, ClickFooter, ClickBody, LaunchURL }
-    public enum DesktopAlertDisplayStyle { Default, Standard, Office2007, Office2013 }
+    public enum DesktopAlertDisplayStyle { Default, Automatic, Standard, Office2007, Office2013 }
 
     /// <summary>What to show in one alert window.</summary>
     public class UltraDesktopAlertShowWindowInfo
@@ -51,6 +51,8 @@ namespace Infragistics.Win.Misc
         public bool Pinned { get; set; }
         public object Data { get; internal set; }
         public bool IsOpen => Window != null && !Window.IsDisposed && Window.Visible;
+        /// <summary>Where the window stands on the screen (its last place once closed).</summary>
+        public Rectangle Bounds => Window?.Bounds ?? Rectangle.Empty;
         public void Close() { if (Window != null && !Window.IsDisposed) Window.Close(); }
     }
 

@@ -105,8 +105,9 @@ namespace Infragistics.UltraGauge.Resources
     public class GaugeMarker
     {
         public event MarkerEventHandler ValueChanged;
-        private double _value;
-        public double Value { get { return _value; } set { _value = value; ValueChanged?.Invoke(this, new MarkerEventArgs(this)); } }
+        private object _value;
+        /// <summary>The marked value (a number, as the designer and the code set it).</summary>
+        public object Value { get { return _value; } set { _value = value; ValueChanged?.Invoke(this, new MarkerEventArgs(this)); } }
         public BrushElementCollection BrushElements { get; } = new BrushElementCollection();
         public string Key { get; set; }
     }
@@ -139,7 +140,11 @@ namespace Infragistics.UltraGauge.Resources
     }
     public class LinearGaugeScale : GaugeScale { }
     public class RadialGaugeScale : GaugeScale { }
-    public class LinearGaugeScaleCollection : List<LinearGaugeScale> { }
+    public class LinearGaugeScaleCollection : List<LinearGaugeScale>
+    {
+        /// <summary>The designer hands the scales over as base-typed array; each is a linear scale.</summary>
+        public void AddRange(GaugeScale[] scales) { foreach (GaugeScale s in scales) Add((LinearGaugeScale)s); }
+    }
     public class RadialGaugeScaleCollection : List<RadialGaugeScale> { }
 
     public abstract class Gauge

@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinListView
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public UltraListViewItem ActiveItem { get { return FocusedItem == null ? null : Items.FirstOrDefault(i => i.Native == FocusedItem); } }
 
         public new UltraListViewStyle View

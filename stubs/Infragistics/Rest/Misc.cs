@@ -34,6 +34,12 @@ namespace Infragistics.Win.FormattedLinkLabel
         public bool ShowOverflowIndicator { get; set; }
         public bool Scrollbars { get { return ScrollBars != System.Windows.Forms.ScrollBars.None; } set { ScrollBars = value ? System.Windows.Forms.ScrollBars.Vertical : System.Windows.Forms.ScrollBars.None; } }
         public TreatValueAs TreatValueAs { get; set; }
+        /// <summary>Space around the text: Width left and right, Height top and bottom.</summary>
+        public new Size Padding
+        {
+            get { return new Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+        }
         public event LinkClickedEventHandler LinkClicked;
         protected void OnLinkClicked(string link) { LinkClicked?.Invoke(this, new LinkClickedEventArgs(link)); }
         public void BeginInit() { }
@@ -47,7 +53,13 @@ namespace Infragistics.Win.FormattedLinkLabel
         public UnderlineLink UnderlineLinks { get; set; }
         public TreatValueAs TreatValueAs { get; set; }
         public TextSmoothingMode TextSmoothingMode { get; set; }
-        public Infragistics.Win.DefaultableBoolean ShowInkButton { get; set; }
+        public Infragistics.Win.ShowInkButton ShowInkButton { get; set; }
+        /// <summary>Space around the text: Width left and right, Height top and bottom.</summary>
+        public new Size Padding
+        {
+            get { return new Size(base.Padding.Left, base.Padding.Top); }
+            set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+        }
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.Appearance LinkAppearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.Appearance VisitedLinkAppearance { get; set; } = new Infragistics.Win.Appearance();
@@ -76,7 +88,7 @@ namespace Infragistics.Win.UltraWinProgressBar
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -179,8 +179,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool UseOsThemes { get; set; }
-        public bool UseFlatMode { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseFlatMode { get; set; }
         public UltraCalendarInfo CalendarInfo { get; set; }
         public UltraCalendarLook CalendarLook { get; set; }
         public DateButtonsCollection DateButtons { get; } = new DateButtonsCollection();
@@ -468,6 +468,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public int Count { get { return _items.Count; } }
         public DateTimeRange this[int index] { get { return _items[index]; } }
         public DateTimeRange Add(DateTime date) { return Add(date, date); }
+        public DateTimeRange Add(Day day) { return Add(day.Date, day.Date); }
         public DateTimeRange Add(DateTime start, DateTime end)
         {
             var r = new DateTimeRange(start.Date, end.Date);
@@ -778,6 +779,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public Project this[int index] { get { return _items[index]; } }
         public Project this[string key] { get { return _items.FirstOrDefault(p => string.Equals(p.Key, key, StringComparison.OrdinalIgnoreCase)); } }
         public Project Add(string key, string name) { var p = new Project { Key = key, Name = name, StartDate = DateTime.Today }; _items.Add(p); return p; }
+        public Project Add(string name, DateTime startDate) { var p = new Project { Name = name, StartDate = startDate }; _items.Add(p); return p; }
         internal void Load(IEnumerable<Project> items) { _items.RemoveRange(1, _items.Count - 1); _items.AddRange(items); }
         public IEnumerator<Project> GetEnumerator() { return _items.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return _items.GetEnumerator(); }
@@ -824,7 +826,9 @@ namespace Infragistics.Win.UltraWinSchedule
         public OwnersDataBinding DataBindingsForOwners { get; }
         public TasksDataBinding DataBindingsForTasks { get; }
         public ProjectsDataBinding DataBindingsForProjects { get; }
-        public Day ActiveDay { get; private set; } = new Day(DateTime.Today);
+        /// <summary>Setting it activates that day, as ActivateDay does.</summary>
+        public Day ActiveDay { get { return _activeDay; } set { ActivateDay(value == null ? DateTime.Today : value.Date); } }
+        private Day _activeDay = new Day(DateTime.Today);
         public DateTime MinDate { get; set; } = new DateTime(1900, 1, 1);
         public DateTime MaxDate { get; set; } = new DateTime(2100, 12, 31);
         public string SettingsKey { get; set; }
@@ -843,7 +847,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
         public Day ActivateDay(DateTime date)
         {
-            ActiveDay = new Day(date, this);
+            _activeDay = new Day(date, this);
             AfterActiveDayChanged?.Invoke(this, EventArgs.Empty);
             Changed();
             return ActiveDay;
@@ -990,8 +994,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
         public Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
         public bool UseAppStyling { get; set; }
-        public bool UseOsThemes { get; set; }
-        public bool UseFlatMode { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseFlatMode { get; set; }
         public bool AutoAppointmentDialog { get; set; } = true;
         public bool AutoAppointmentCreate { get; set; } = true;
         public int MaximumOwnersInView { get; set; }
@@ -1071,7 +1075,7 @@ namespace Infragistics.Win.UltraWinSchedule
     {
         public TimeSlotInterval TimeSlotInterval { get; set; } = TimeSlotInterval.ThirtyMinutes;
         public bool ScrollbarVisible { get; set; } = true;
-        public bool ShowOwnerHeader { get; set; } = true;
+        public Infragistics.Win.DefaultableBoolean ShowOwnerHeader { get; set; }
         public bool HideTimeSlotDescriptorArea { get; set; }
         public DayViewGroupingStyle GroupingStyle { get; set; }
         public Color IdleTimeBarColor { get; set; }
@@ -1131,7 +1135,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public MonthOrientation MonthOrientation { get; set; }
         public Size MonthDimensions { get { return _cal.CalendarDimensions; } set { _cal.CalendarDimensions = value; } }
         public bool WeekNumbersVisible { get { return _cal.ShowWeekNumbers; } set { _cal.ShowWeekNumbers = value; } }
-        public bool UseOsThemes { get; set; }
+        public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public DayOfWeekCaptionStyle DayOfWeekCaptionStyle { get; set; }
         public Infragistics.Win.UIElementButtonStyle ButtonStyle { get; set; }
         public Infragistics.Win.UIElementBorderStyle BorderStyle { get; set; }
@@ -1152,7 +1156,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public TimelineViewOwnerGroupingStyle OwnerGroupingStyle { get; set; }
         public DateTimeRange SelectedDateTimeRange { get { return new DateTimeRange(FirstVisibleDate, FirstVisibleDate.AddDays(1)); } }
         public bool OwnerHeaderImageVisible { get; set; }
-        public bool OwnerHeadersVisible { get; set; } = true;
+        public Infragistics.Win.DefaultableBoolean OwnerHeadersVisible { get; set; }
         public Size OwnerHeaderImageSize { get; set; }
         public object OwnerHeaderTextOrientation { get; set; }
         public object OwnerScrollBarVisibility { get; set; }
@@ -1163,7 +1167,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public TimeSpan MinimumAppointmentResizeDuration { get; set; }
         public TimeSpan MinimumActivityDuration { get; set; }
         public bool AllowAppointmentResize { get; set; } = true;
-        public bool AlignActivityWithPrimaryInterval { get; set; }
+        public Infragistics.Win.DefaultableBoolean AlignActivityWithPrimaryInterval { get; set; }
         public object AppointmentDragMode { get; set; }
         public object AppointmentVisibility { get; set; }
         public object AppointmentToolTipVisibility { get; set; }

@@ -23,3 +23,7 @@ namespace Infragistics.Win.UltraWinEditors.Design { internal static class Namesp
 namespace Infragistics.Win.UltraWinEditors.NumericEditor { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UltraWinEditors.Misc { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UltraWinEditors.Calculator { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.UltraWinCalendarCombo { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.ExplorerBar { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.SchedulingControls { internal static class NamespaceMarker { } }
+namespace Infragistics.Win.SchedulesCommon { internal static class NamespaceMarker { } }

@@ -26,7 +26,7 @@ namespace Infragistics.Win
         public string DisplayText { get => displayText ?? (DataValue == null || DataValue is DBNull ? "" : DataValue.ToString()); set => displayText = value; }
         public CheckState CheckState { get; set; }
         public object Tag { get; set; }
-        public bool ForceApplyResources { get; set; }
+        public string ForceApplyResources { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
         public bool Visible { get; set; } = true;
         public int Index => List?.IndexOf(this) ?? -1;
