@@ -26,6 +26,7 @@ namespace GlobalFormLib
             this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
             this.tbSearchText = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.searchtext_method = new Infragistics.Win.UltraWinEditors.UltraOptionSet();
             this._SelectFromGridForm_UltraFormManager_Dock_Area_Left = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
             this._SelectFromGridForm_UltraFormManager_Dock_Area_Right = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
             this._SelectFromGridForm_UltraFormManager_Dock_Area_Top = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
@@ -110,6 +111,7 @@ namespace GlobalFormLib
             this.ultraPanel2.ClientArea.Controls.Add(this.ultraLabel2);
             this.ultraPanel2.ClientArea.Controls.Add(this.ultraLabel3);
             this.ultraPanel2.ClientArea.Controls.Add(this.tbSearchText);
+            this.ultraPanel2.ClientArea.Controls.Add(this.searchtext_method);
             this.ultraPanel2.Dock = System.Windows.Forms.DockStyle.Top;
             this.ultraPanel2.Location = new System.Drawing.Point(0, 0);
             this.ultraPanel2.Name = "ultraPanel2";
@@ -144,6 +146,17 @@ namespace GlobalFormLib
             this.tbSearchText.TabIndex = 1;
             this.tbSearchText.TextChanged += new System.EventHandler(this.tbSearchText_TextChanged);
             this.tbSearchText.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearchText_KeyDown);
+            // 
+            // searchtext_method
+            // 
+            this.searchtext_method.Items.Add((short)0, "Starter med søgetekst");
+            this.searchtext_method.Items.Add((short)1, "Indeholder søgetekst");
+            this.searchtext_method.CheckedIndex = 0;
+            this.searchtext_method.Location = new System.Drawing.Point(340, 13);
+            this.searchtext_method.Name = "searchtext_method";
+            this.searchtext_method.Size = new System.Drawing.Size(200, 20);
+            this.searchtext_method.TabIndex = 5;
+            this.searchtext_method.ValueChanged += new System.EventHandler(this.tbSearchText_TextChanged);
             // 
             // _SelectFromGridForm_UltraFormManager_Dock_Area_Left
             // 
@@ -235,6 +248,7 @@ namespace GlobalFormLib
         private Infragistics.Win.Misc.UltraPanel ultraPanel2;
         public Infragistics.Win.UltraWinGrid.UltraGrid gridValgFrom;
         public Infragistics.Win.UltraWinEditors.UltraTextEditor tbSearchText;
+        public Infragistics.Win.UltraWinEditors.UltraOptionSet searchtext_method;
         private Infragistics.Win.Misc.UltraLabel ultraLabel2;
         private Infragistics.Win.Misc.UltraLabel ultraLabel3;
     }

@@ -56,12 +56,59 @@ namespace GlobalFormLib
         public string _field3str = "Felt 3";
 
         public string _SearchInThisField = "";
+
+        /// <summary>
+        /// Columns by name, used instead of the _field1.._field3 indexes when _field1_name is set:
+        /// each named column is shown with its title and width, in field order, and the search box
+        /// filters on the fields whose _search flag is set.
+        /// </summary>
+        public string _field1_name = "", _field2_name = "", _field3_name = "", _field4_name = "", _field5_name = "", _field6_name = "";
+        public string _field1_title = "Felt 1", _field2_title = "Felt 2", _field3_title = "Felt 3", _field4_title = "Felt 4", _field5_title = "Felt 5", _field6_title = "Felt 6";
+        public bool _field1_search = false, _field2_search = false, _field3_search = false, _field4_search = false, _field5_search = false, _field6_search = false;
+        public int _field1_width = 100, _field2_width = 100, _field3_width = 100, _field4_width = 100, _field5_width = 100, _field6_width = 100;
+
+        /// <summary>
+        /// The form has one search box, so it searches every searchable field whether or not this is
+        /// set; the name lets callers of the other search forms set it here too.
+        /// </summary>
+        public bool use_single_search_field = false;
+        /// <summary>
+        /// When true the grid starts unbound, without the no-data message, and shows rows only
+        /// once text is typed.
+        /// </summary>
+        public bool empty_grid = false;
+        /// <summary>
+        /// The form width set when shown; 0 keeps the designer's width.
+        /// </summary>
+        public int form_width = 0;
+        public UltraTextEditor tbx_search_col1 { get { return tbSearchText; } }
+
+        private string[] field_names() { return new string[] { _field1_name, _field2_name, _field3_name, _field4_name, _field5_name, _field6_name }; }
+
+        /// <summary>
+        /// The named-field filter: (CONVERT(Name, 'System.String') LIKE 'ab%') for each searchable
+        /// field, joined by OR. With searchtext_method at 1 ("contains") the text may sit anywhere.
+        /// </summary>
+        private string named_fields_filter(string searchText)
+        {
+            bool[] search = { _field1_search, _field2_search, _field3_search, _field4_search, _field5_search, _field6_search };
+            string[] names = field_names();
+            int method = 0;
+            if (searchtext_method.Value != null) int.TryParse(searchtext_method.Value.ToString(), out method);
+            string like_pre = method == 1 ? "%" : "";
+            List<string> terms = new List<string>();
+            for (int f = 0; f < names.Length; f++)
+                if (search[f] && !string.IsNullOrEmpty(names[f]))
+                    terms.Add("(CONVERT(" + names[f] + ", 'System.String') LIKE '" + like_pre + searchText + "%')");
+            return string.Join(" OR ", terms);
+        }
+
         private void SelectFromGridForm_Load(object sender, EventArgs e)
         {
             // Lets the form's KeyDown see Enter even while the search box has focus.
             this.KeyPreview = true;
 
-            gridValgFrom.DataSource = _dtValgFra;
+            if (!empty_grid) gridValgFrom.DataSource = _dtValgFra;
             gridValgFrom.Selected.Rows.Clear();
             this.gridValgFrom.ActiveRow = null;
             if (gridValgFrom.Rows.Count > 0)
@@ -70,7 +117,7 @@ namespace GlobalFormLib
                 gridValgFrom.Rows[0].Selected = true;
                 gridValgFrom.Focus();
             }
-            else
+            else if (!empty_grid)
             {
                 // An empty table hides the grid. The dialog result is not set here.
                 gridValgFrom.Visible = false;
@@ -107,6 +154,7 @@ namespace GlobalFormLib
                 this.gridValgFrom.DisplayLayout.Bands[0].SortedColumns.RefreshSort(false);
 
             }
+            if (form_width > 0) this.Width = form_width;
             // Runs after Load has focused the grid, so typing starts in the search box.
             tbSearchText.Focus();
 
@@ -157,6 +205,20 @@ namespace GlobalFormLib
                 band.Columns[_field3].Hidden = false;
                 band.Columns[_field3].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
                 band.Columns[_field3].CellAppearance.TextHAlign = HAlign.Left;
+            }
+            string[] names = field_names();
+            string[] titles = { _field1_title, _field2_title, _field3_title, _field4_title, _field5_title, _field6_title };
+            int[] widths = { _field1_width, _field2_width, _field3_width, _field4_width, _field5_width, _field6_width };
+            for (int f = 0; f < names.Length; f++)
+            {
+                if (string.IsNullOrEmpty(names[f])) continue;
+                x++;
+                band.Columns[names[f]].Header.Caption = titles[f];
+                band.Columns[names[f]].Width = widths[f];
+                band.Columns[names[f]].Header.VisiblePosition = x;
+                band.Columns[names[f]].Hidden = false;
+                band.Columns[names[f]].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+                band.Columns[names[f]].CellAppearance.TextHAlign = HAlign.Left;
             }
             // Overrides the designer's EditAndSelectText, so a click selects the whole row instead
             // of editing a cell.
@@ -495,7 +557,8 @@ namespace GlobalFormLib
                     // filter expression, so each must equal a column name of _dtValgFra. The third
                     // field is never searched. Only the typed value is escaped, never the column
                     // names.
-                    string expression = "(" + _field1str + " LIKE '%" + searchText + "%') OR (" + _field2str + " LIKE '%" + searchText + "%')";
+                    string expression = !string.IsNullOrEmpty(_field1_name) ? named_fields_filter(searchText) :
+                        "(" + _field1str + " LIKE '%" + searchText + "%') OR (" + _field2str + " LIKE '%" + searchText + "%')";
                     string sortOrder = _field1str + " DESC";
                     dRows = _dtValgFra.Select(expression);
                     foreach (DataRow drow in dRows)
@@ -510,7 +573,7 @@ namespace GlobalFormLib
             }
             else
             {
-                gridValgFrom.DataSource = _dtValgFra;
+                gridValgFrom.DataSource = empty_grid ? null : _dtValgFra;
             }
             // After every change the first remaining row is selected, so Enter accepts it at once.
             // If nothing matches, no row is selected and Enter only warns.

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using TypeAssistant = Landaro.Functions.TypeAssistant;
 
 #endregion
 

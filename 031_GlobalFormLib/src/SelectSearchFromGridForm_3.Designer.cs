@@ -49,6 +49,8 @@ namespace GlobalFormLib
             this.tbx_search_col3 = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.tbx_search_col2 = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.tbx_search_col1 = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.tbSearchText = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.btn_alternativ_list = new Infragistics.Win.Misc.UltraButton();
             this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
             this._SelectFromGridForm_UltraFormManager_Dock_Area_Left = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
@@ -144,6 +146,8 @@ namespace GlobalFormLib
             // ultraPanel2
             // 
             this.ultraPanel2.ClientArea.Controls.Add(this.searchtext_method);
+            this.ultraPanel2.ClientArea.Controls.Add(this.tbSearchText);
+            this.ultraPanel2.ClientArea.Controls.Add(this.btn_alternativ_list);
             this.ultraPanel2.ClientArea.Controls.Add(this.lbl_search_col10);
             this.ultraPanel2.ClientArea.Controls.Add(this.lbl_search_col9);
             this.ultraPanel2.ClientArea.Controls.Add(this.lbl_search_col8);
@@ -400,6 +404,28 @@ namespace GlobalFormLib
             this.tbx_search_col1.Enter += new System.EventHandler(this.tbx_enter);
             this.tbx_search_col1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearchText_KeyDown);
             // 
+            // tbSearchText
+            // 
+            this.tbSearchText.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tbSearchText.Location = new System.Drawing.Point(30, 50);
+            this.tbSearchText.Name = "tbSearchText";
+            this.tbSearchText.Size = new System.Drawing.Size(334, 24);
+            this.tbSearchText.TabIndex = 9;
+            this.tbSearchText.Visible = false;
+            this.tbSearchText.ValueChanged += new System.EventHandler(this.tbSearchText_TextChanged);
+            this.tbSearchText.Enter += new System.EventHandler(this.tbx_enter);
+            this.tbSearchText.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbSearchText_KeyDown);
+            // 
+            // btn_alternativ_list
+            // 
+            this.btn_alternativ_list.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_alternativ_list.Location = new System.Drawing.Point(555, 9);
+            this.btn_alternativ_list.Name = "btn_alternativ_list";
+            this.btn_alternativ_list.Size = new System.Drawing.Size(142, 25);
+            this.btn_alternativ_list.TabIndex = 115;
+            this.btn_alternativ_list.Visible = false;
+            this.btn_alternativ_list.Click += new System.EventHandler(this.btn_load_alternativ_list_Click);
+            // 
             // ultraLabel1
             // 
             appearance1.FontData.BoldAsString = "True";
@@ -547,5 +573,7 @@ namespace GlobalFormLib
         private Infragistics.Win.Misc.UltraLabel lbl_search_col2;
         private Infragistics.Win.Misc.UltraLabel lbl_search_col1;
         public Infragistics.Win.UltraWinEditors.UltraOptionSet searchtext_method;
+        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbSearchText;
+        public Infragistics.Win.Misc.UltraButton btn_alternativ_list;
     }
 }

@@ -138,6 +138,24 @@ namespace GlobalFormLib
 
         public int form_width = 750;
 
+        /// <summary>
+        /// One box (tbSearchText) searches every field whose search flag is set, instead of one box
+        /// per field.
+        /// </summary>
+        public bool use_single_search_field = false;
+
+        /// <summary>
+        /// A second list the user can switch to with btn_alternativ_list, after confirming
+        /// alert_alt_list_text. The button reads btn_alt_list_text_1 on the first list and
+        /// btn_alt_list_text_0 on the alternative one.
+        /// </summary>
+        public DataTable dt_select_list_alt = new DataTable();
+        public string btn_alt_list_text_0 = "";
+        public string btn_alt_list_text_1 = "";
+        public string alert_alt_list_header = "";
+        public string alert_alt_list_text = "";
+        private bool alt_list = false;
+
         private SearchDirectionEnum searchDirection = SearchDirectionEnum.All;
         private SearchContentEnum searchContent = SearchContentEnum.StartOfField;
         private bool matchCase = false;
@@ -159,6 +177,7 @@ namespace GlobalFormLib
             // assistant_Idled looks the table up by this exact name in its DataSet and uses it as
             // the binding member. Renaming it here breaks filtering.
             _dtValgFra.TableName = "SearchList";
+            btn_alternativ_list.Text = btn_alt_list_text_1;
 
             // Binding raises InitializeLayout, which reads the field settings. All public fields
             // must therefore be set before the form is shown.
@@ -179,7 +198,7 @@ namespace GlobalFormLib
             {
                 // With no rows the grid is hidden and a message is shown, but the form stays open.
                 // Enter then reports that no line is chosen, because nothing is selected.
-                if (!empty_grid)
+                if (!empty_grid && dt_select_list_alt.Rows.Count == 0)
                 {
                     gridValgFrom.Visible = false;
                     MessageBox.Show("Der findes ingen data at vælge?\nHandling afbrydes!", "www.landaro.example",
@@ -238,7 +257,8 @@ namespace GlobalFormLib
 
             // Focus moves to the first search box, replacing the grid focus set in Load, so typing
             // filters at once.
-            tbx_search_col1.Focus();
+            if (use_single_search_field) tbSearchText.Focus();
+            else tbx_search_col1.Focus();
         }
 
         /// <summary>
@@ -766,7 +786,8 @@ namespace GlobalFormLib
                         tbx_search_col7.Text.Length >= 1 ||
                         tbx_search_col8.Text.Length >= 1 ||
                         tbx_search_col9.Text.Length >= 1 ||
-                        tbx_search_col10.Text.Length >= 1)
+                        tbx_search_col10.Text.Length >= 1 ||
+                        (use_single_search_field && tbSearchText.Text.Length >= 1))
                     {
 
 
@@ -983,6 +1004,8 @@ namespace GlobalFormLib
 
 
 
+                            if (use_single_search_field) _filter_option = single_search_filter(search_like_pre);
+
                             string _sort_option = _field1_name + " DESC";
 
                             ds_list.Tables.Add(_dtValgFra);
@@ -1047,6 +1070,13 @@ namespace GlobalFormLib
         /// </summary>
         private void build_search_tbx()
         {
+
+            if (use_single_search_field)
+            {
+                // The single box replaces the per-field boxes, which stay hidden.
+                tbSearchText.Visible = true;
+                return;
+            }
 
             int _xloc = 30;
 
@@ -1195,6 +1225,47 @@ namespace GlobalFormLib
             lbl_search_col10.Width = _field10_width;
             lbl_search_col10.Text = _field10_title;
 
+        }
+
+        /// <summary>
+        /// The filter for the single search box. Its text is split into words at spaces. A field
+        /// matches when any word starts it (prefix mode) or when it contains every word (contains
+        /// mode); a row shows when any searchable field matches.
+        /// </summary>
+        private string single_search_filter(string search_like_pre)
+        {
+            string[] names = { _field1_name, _field2_name, _field3_name, _field4_name, _field5_name, _field6_name, _field7_name, _field8_name, _field9_name, _field10_name };
+            bool[] search = { _field1_search, _field2_search, _field3_search, _field4_search, _field5_search, _field6_search, _field7_search, _field8_search, _field9_search, _field10_search };
+            string[] words = tbSearchText.Text.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) return "";
+
+            string word_join = search_like_pre == "" ? " OR " : " AND ";
+            List<string> fields = new List<string>();
+            for (int f = 0; f < names.Length; f++)
+            {
+                if (!search[f] || string.IsNullOrEmpty(names[f])) continue;
+                fields.Add("(" + string.Join(word_join, words.Select(w => "(CONVERT(" + names[f] + ", 'System.String') LIKE '" + search_like_pre + EscapeLikeValue(w) + "%')")) + ")");
+            }
+            return string.Join(" OR ", fields);
+        }
+
+        /// <summary>
+        /// Switches between _dtValgFra and dt_select_list_alt. Going to the alternative list asks
+        /// first; going back does not. The current search is applied to the list switched to.
+        /// </summary>
+        private void btn_load_alternativ_list_Click(object sender, EventArgs e)
+        {
+            if (!alt_list && Landaro.Utilities.LandaroMessageBox.Show(alert_alt_list_text, alert_alt_list_header, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) != DialogResult.OK)
+                return;
+
+            DataTable shown_list = _dtValgFra;
+            _dtValgFra = dt_select_list_alt;
+            dt_select_list_alt = shown_list;
+            _dtValgFra.TableName = "SearchList";
+            alt_list = !alt_list;
+            btn_alternativ_list.Text = alt_list ? btn_alt_list_text_0 : btn_alt_list_text_1;
+            gridValgFrom.Visible = true;
+            assistant_Idled(this, EventArgs.Empty);
         }
 
         /// <summary>

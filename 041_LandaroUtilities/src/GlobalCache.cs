@@ -32,4 +32,25 @@ namespace GlobalCacheAll
 
         private static readonly GlobalCache _instance = new GlobalCache();
     }
+
+    /// <summary>
+    /// One cached value for each type T, shared by every GlobalCache&lt;T&gt; made: a reader builds
+    /// the value once, stores it with SetCacheItem, and later readers get it from GetCacheItem
+    /// (default(T) until one is stored).
+    /// </summary>
+    public class GlobalCache<T>
+    {
+        private static T _item;
+        private static readonly object _lock = new object();
+
+        public T GetCacheItem()
+        {
+            lock (_lock) return _item;
+        }
+
+        public void SetCacheItem(T item)
+        {
+            lock (_lock) _item = item;
+        }
+    }
 }

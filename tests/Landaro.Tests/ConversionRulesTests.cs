@@ -54,5 +54,14 @@ namespace Landaro.Tests
             Assert.Equal("2024-03-05", new DateTime(2024, 3, 5).ToString("yyyy/MM/dd", culture));
             Assert.Equal(",", CultureInfo.GetCultureInfo("da-DK").NumberFormat.NumberDecimalSeparator);
         }
+
+        [Fact]
+        public void Payment_ids_get_their_modulus_10_check_digit_and_a_short_id_is_refused()
+        {
+            Assert.Equal("000000001234566", new Modulus10().Add("00000000123456"));
+            Assert.Equal("000010421", Modulus10.AdmBetID("00001042"));
+            Assert.Equal("000000000", Modulus10.AdmBetID("00000000"));
+            Assert.Throws<IndexOutOfRangeException>(() => new Modulus10().Add("123"));
+        }
     }
 }

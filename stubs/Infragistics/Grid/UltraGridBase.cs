@@ -130,7 +130,8 @@ namespace Infragistics.Win.UltraWinGrid
 			Selected.Rows.Clear();
 			rows = new RowsCollection(this, band0, null) { source = list };
 			if (list is IBindingList bl && bl.SupportsChangeNotification) { notifying = bl; bl.ListChanged += OnListChanged; }
-			OnInitializeLayout(new InitializeLayoutEventArgs(layout));
+			// A grid whose data source is cleared has no layout to initialize.
+			if (list != null) OnInitializeLayout(new InitializeLayoutEventArgs(layout));
 			rows.Sync(false);
 			HookCurrency();
 			OnDataBound();
