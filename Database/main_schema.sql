@@ -2376,10 +2376,15 @@ GO
 
 IF OBJECT_ID(N'[dbo].[MailService_settings]', N'U') IS NOT NULL DROP TABLE [dbo].[MailService_settings];
 CREATE TABLE [dbo].[MailService_settings] (
-    [Company] [int] NOT NULL,
+    [id] [int] IDENTITY(1,1) NOT NULL,
+    [Company] [int] NOT NULL DEFAULT 0,
     [pickup_folder] [nvarchar](max) NULL,
     [mail_send_from] [nvarchar](255) NULL,
-    CONSTRAINT [PK_MailService_settings] PRIMARY KEY ([Company])
+    [Logging_use] [bit] NULL,
+    [MaxThreadCount] [int] NULL,
+    [FromEmail] [nvarchar](255) NULL,
+    [TimerPrompt] [int] NULL,
+    CONSTRAINT [PK_MailService_settings] PRIMARY KEY ([id])
 );
 GO
 
@@ -2387,6 +2392,24 @@ IF OBJECT_ID(N'[dbo].[MailService_smtp]', N'U') IS NOT NULL DROP TABLE [dbo].[Ma
 CREATE TABLE [dbo].[MailService_smtp] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [Name] [nvarchar](255) NULL,
+    [Port] [int] NULL,
+    [Timeout] [int] NULL,
+    [Pipelining] [bit] NULL,
+    [AuthMethods_index] [int] NULL,
+    [AuthOptions_index] [int] NULL,
+    [AccountName] [nvarchar](255) NULL,
+    [Password] [nvarchar](255) NULL,
+    [SslMode_index] [int] NULL,
+    [SslProtocol_index] [int] NULL,
+    [Priority] [int] NULL,
+    [AllowRefusedRecipients] [bit] NULL,
+    [IgnoreLoginFailure] [bit] NULL,
+    [DisableChunking] [bit] NULL,
+    [AuthPopBeforeSmtp] [bit] NULL,
+    [MaxConnectionCount] [int] NULL,
+    [MaxSendPerSessionCount] [int] NULL,
+    [PauseInterval] [int] NULL,
     CONSTRAINT [PK_MailService_smtp] PRIMARY KEY ([id])
 );
 GO

@@ -143,6 +143,33 @@ namespace Landaro.MailService
 		}
 
 		//===========================================================================================================
+		private void OnMessageNotSent(object sender, SmtpMessageNotSentEventArgs e)
+		{
+			try
+			{
+                using (db_conn conn = new db_conn())
+                {
+                    _eventLogService.WriteEntry("SMTP: " + _mailer.SmtpServers[0].Name + "Mail (" + e.MailMessage.Subject + ") er IKKE sendt til: " + e.MailMessage.To.ToString() + " - " + e.Reason.Message, System.Diagnostics.EventLogEntryType.Error, 300);
+
+                    int email_id = 0;
+                    Int32.TryParse(e.Tag, out email_id);
+                    string notsenttext = "SMTP: " + _mailer.SmtpServers[0].Name + System.Environment.NewLine + "Mail (" + e.MailMessage.Subject + ") er IKKE sendt til: " + e.MailMessage.To.ToString() + System.Environment.NewLine + e.Reason.Message;
+                    // The row is marked as bad, so it is not picked up again by the next run.
+                    db_mailservice_func.change_email_status(email_id, (int)mail_service_enums.mail_queue_status.bad, notsenttext, false, conn.da, conn.cn);
+                }
+			}
+			catch(IOException ioEx)
+			{
+				// The flag limits this error entry to one per QueueRunner instance.
+				if (!_notSentExceptionAlreadyLogged && _eventLog != null)
+				{
+					_eventLog.WriteEntry(ioEx.Message, System.Diagnostics.EventLogEntryType.Error);
+					_notSentExceptionAlreadyLogged = true;
+				}
+			}
+		}
+
+		//===========================================================================================================
 		private void InitMailer()
 		{
             try

@@ -37,6 +37,14 @@ namespace Landaro.MailService
         /// </summary>
         public static mail_service_settings mail_service;
 
+        // The queue's row status seen from the sender: the stored numbers of mail_service_enums.mail_queue_status.
+        public enum Email_Status
+        {
+            Waiting = (int)mail_service_enums.mail_queue_status.waiting,
+            Processing = (int)mail_service_enums.mail_queue_status.sending,
+            Deferred = (int)mail_service_enums.mail_queue_status.on_hold
+        }
+
         // These constants represents indices in authentication methods combo box.
         private const int AuthComboIndexAnonym = 0;
         private const int AuthComboIndexAuto = 1;

@@ -100,7 +100,7 @@ namespace MailBee.Security
         PlainText = Manual,
         Implicit = OnConnect,
         Explicit = UseStartTls,
-        StartTls = UseStartTls
+        StartTls = UseStartTlsIfSupported
     }
 
     public enum SecurityProtocol

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Landaro.DAL;
+using Landaro.MailService;
+using Landaro.Utilities;
+using Xunit;
+
+namespace Landaro.Tests
+{
+    // The mail queue job (QueueRunner.Run) sends a queued mail through the MailBee stand-in to a local SMTP listener.
+    [Collection("Database")]
+    public class MailQueueTests
+    {
+        [Fact]
+        public void Queue_runner_sends_a_queued_mail_to_the_smtp_server_of_the_settings()
+        {
+            string savedConn = GlobalVar.ConnectionString;
+            int savedCompany = GlobalVar.ActiveId, savedUser = GlobalVar._CurrentUserId;
+            bool savedUse = GlobalVar.use_landaro_mail_service;
+            mail_service_settings savedSettings = mail_service_functions.mail_service;
+            using (var smtp = new SmtpListener())
+            {
+                try
+                {
+                    GlobalVar.ConnectionString = DatabaseTests.Conn;
+                    GlobalVar.ActiveId = 1;
+                    GlobalVar._CurrentUserId = 1;
+                    GlobalVar.use_landaro_mail_service = true;
+
+                    // A mail put in the queue as the program queues it: the MIME message as bytes, status waiting.
+                    var message = new MailBee.Mime.MailMessage();
+                    message.From = new MailBee.Mime.EmailAddress("faktura@landaro.test");
+                    message.To.Add("kunde@example.test");
+                    message.Subject = "Faktura 1001";
+                    message.BodyPlainText = "Hermed faktura 1001.";
+                    using (var conn = new db_conn("test", false))
+                        db_mailservice_func.create_email(message.GetMessageRawData(), 0, "test", "", conn.da, conn.cn);
+
+                    // The mail service's settings with one SMTP server: the listener, plain text, no login.
+                    mail_service_functions.mail_service = new mail_service_settings();
+                    mail_service_functions.mail_service.smtp_list.Add(new smtp_settings
+                    {
+                        Name = "127.0.0.1", Port = smtp.Port, Timeout = 10000, SslMode_index = 2, AuthMethods_index = 0,
+                        AccountName = "faktura@landaro.test", Password = "", MaxConnectionCount = 1, MaxSendPerSessionCount = 10
+                    });
+
+                    new QueueRunner(true).Run();
+
+                    Assert.True(smtp.Received.Wait(10000), "no mail reached the SMTP listener");
+                    Assert.Contains("<kunde@example.test>", smtp.Recipients);
+                    Assert.Contains("Subject: Faktura 1001", smtp.Data);
+                }
+                finally
+                {
+                    GlobalVar.ConnectionString = savedConn;
+                    GlobalVar.ActiveId = savedCompany;
+                    GlobalVar._CurrentUserId = savedUser;
+                    GlobalVar.use_landaro_mail_service = savedUse;
+                    mail_service_functions.mail_service = savedSettings;
+                }
+            }
+        }
+    }
+
+    // A small SMTP server on 127.0.0.1 for the tests: answers one client at a time and records each message.
+    internal sealed class SmtpListener : IDisposable
+    {
+        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        public readonly List<string> Recipients = new List<string>();
+        public string Data = "";
+        public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
+
+        public SmtpListener()
+        {
+            _listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        public int Port => ((IPEndPoint)_listener.LocalEndpoint).Port;
+
+        private void Serve()
+        {
+            try
+            {
+                while (true)
+                {
+                    using (TcpClient client = _listener.AcceptTcpClient())
+                    using (NetworkStream stream = client.GetStream())
+                    {
+                        var reader = new StreamReader(stream, Encoding.ASCII);
+                        var writer = new StreamWriter(stream, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                        writer.WriteLine("220 localhost ESMTP");
+                        string line;
+                        while ((line = reader.ReadLine()) != null)
+                        {
+                            string verb = line.Length >= 4 ? line.Substring(0, 4).ToUpperInvariant() : line.ToUpperInvariant();
+                            if (verb == "RCPT") { Recipients.Add(line.Substring(line.IndexOf(':') + 1).Trim()); writer.WriteLine("250 OK"); }
+                            else if (verb == "DATA")
+                            {
+                                writer.WriteLine("354 End data with <CR><LF>.<CR><LF>");
+                                var data = new StringBuilder();
+                                while ((line = reader.ReadLine()) != null && line != ".")
+                                    data.Append(line.StartsWith("..") ? line.Substring(1) : line).Append("\r\n");
+                                Data = data.ToString();
+                                writer.WriteLine("250 OK queued");
+                                Received.Set();
+                            }
+                            else if (verb == "QUIT") { writer.WriteLine("221 Bye"); break; }
+                            else writer.WriteLine("250 OK");
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+                // The listener was stopped.
+            }
+        }
+
+        public void Dispose()
+        {
+            _listener.Stop();
+        }
+    }
+}
