@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
+using static Landaro.DAL.db_sql;
 
 namespace Landaro.DAL
 {
@@ -15,68 +16,9 @@ namespace Landaro.DAL
         {
         }
 
-        private DataTable fill(SqlDataAdapter da, string tablename, string sql, params SqlParameter[] parameters)
-        {
-            DataTable dt = new DataTable(tablename);
-            da.SelectCommand.Parameters.Clear();
-            da.SelectCommand.CommandType = CommandType.Text;
-            da.SelectCommand.CommandText = sql;
-            foreach (SqlParameter p in parameters)
-                da.SelectCommand.Parameters.Add(p);
-            da.Fill(dt);
-            da.SelectCommand.Parameters.Clear();
-            return dt;
-        }
-
-        private object scalar(SqlConnection cn, string sql, params SqlParameter[] parameters)
-        {
-            bool opened = false;
-            if (cn.State != ConnectionState.Open) { cn.Open(); opened = true; }
-            try
-            {
-                using (SqlCommand cmd = new SqlCommand(sql, cn))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    return cmd.ExecuteScalar();
-                }
-            }
-            finally
-            {
-                if (opened) cn.Close();
-            }
-        }
-
-        private int execute(SqlConnection cn, string sql, params SqlParameter[] parameters)
-        {
-            bool opened = false;
-            if (cn.State != ConnectionState.Open) { cn.Open(); opened = true; }
-            try
-            {
-                using (SqlCommand cmd = new SqlCommand(sql, cn))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    return cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                if (opened) cn.Close();
-            }
-        }
-
         private static SqlParameter company()
         {
             return new SqlParameter("@Company", SqlDbType.Int) { Value = GlobalVar.ActiveId };
-        }
-
-        private static SqlParameter int_param(string name, int value)
-        {
-            return new SqlParameter(name, SqlDbType.Int) { Value = value };
-        }
-
-        private static SqlParameter text(string name, string value)
-        {
-            return new SqlParameter(name, SqlDbType.NVarChar, 4000) { Value = (object)value ?? DBNull.Value };
         }
 
         public DataTable get_all_employees(SqlDataAdapter da)

@@ -10,6 +10,7 @@ using Landaro.Utilities.Database;
 using static Landaro.Utilities.Enities.inven_class;
 using static Landaro.Utilities.Enities.vare_pris_palg;
 using product_class_library;
+using static Landaro.DAL.db_sql;
 
 namespace Landaro.DAL
 {
@@ -36,45 +37,9 @@ namespace Landaro.DAL
             return "";
         }
 
-        private DataTable fill(SqlDataAdapter da, string tablename, string sql, params SqlParameter[] parameters)
-        {
-            DataTable dt = new DataTable(tablename);
-            da.SelectCommand.Parameters.Clear();
-            da.SelectCommand.CommandType = CommandType.Text;
-            da.SelectCommand.CommandText = sql;
-            foreach (SqlParameter p in parameters)
-                da.SelectCommand.Parameters.Add(p);
-            da.Fill(dt);
-            da.SelectCommand.Parameters.Clear();
-            return dt;
-        }
-
         private static SqlParameter company(int id)
         {
             return new SqlParameter("@Company", SqlDbType.Int) { Value = id };
-        }
-
-        private static SqlParameter text(string name, string value)
-        {
-            return new SqlParameter(name, SqlDbType.NVarChar, 4000) { Value = (object)value ?? DBNull.Value };
-        }
-
-        private int execute(SqlConnection cn, string sql, params SqlParameter[] parameters)
-        {
-            bool opened = false;
-            if (cn.State != ConnectionState.Open) { cn.Open(); opened = true; }
-            try
-            {
-                using (SqlCommand cmd = new SqlCommand(sql, cn))
-                {
-                    cmd.Parameters.AddRange(parameters);
-                    return cmd.ExecuteNonQuery();
-                }
-            }
-            finally
-            {
-                if (opened) cn.Close();
-            }
         }
 
         // Læser rækkerne ind i objekter: hver kolonne sættes på den egenskab der har samme navn
