@@ -42,7 +42,7 @@ namespace Landaro.DAL
         }
 
         //Build ORDER BY list of quoted column names with optional ASC/DESC
-        private static string build_order_by(string OrderBY)
+        internal static string build_order_by(string OrderBY)
         {
             System.Collections.Generic.List<string> parts = new System.Collections.Generic.List<string>();
             foreach (string term in OrderBY.Split(','))

@@ -39,7 +39,7 @@ namespace Landaro.DAL
         public DataTable get_sales_persons(string order_by, SqlDataAdapter da)
         {
             string sql = "SELECT * FROM Medarbejder WHERE Company = @Company AND Type = @Type";
-            sql += string.IsNullOrEmpty(order_by) ? " ORDER BY Name" : " ORDER BY " + db_products.order_by(order_by);
+            sql += string.IsNullOrEmpty(order_by) ? " ORDER BY Name" : " ORDER BY " + db_debitor.build_order_by(order_by);
             return fill(da, "Medarbejder", sql, company(), text("@Type", "1"));
         }
 

@@ -171,30 +171,8 @@ namespace Landaro.DAL
         public DataTable get_all_product_templates(active_status status, string OrderBY, SqlDataAdapter da)
         {
             string sql = "SELECT * FROM Vare WHERE Company = @Company AND use_for_template = 1" + status_filter(status, "");
-            sql += string.IsNullOrEmpty(OrderBY) ? " ORDER BY VareNr" : " ORDER BY " + order_by(OrderBY);
+            sql += string.IsNullOrEmpty(OrderBY) ? " ORDER BY VareNr" : " ORDER BY " + db_debitor.build_order_by(OrderBY);
             return fill(da, "Vare", sql, company(GlobalVar.ActiveId));
-        }
-
-        // Sortering: kommaseparerede kolonnenavne med evt. ASC/DESC; navnene sættes i [ ].
-        public static string order_by(string OrderBY)
-        {
-            List<string> parts = new List<string>();
-            foreach (string term in OrderBY.Split(','))
-            {
-                string[] words = term.Trim().Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length == 0 || words.Length > 2) throw new ArgumentException("Invalid sort expression", "OrderBY");
-                string direction = "";
-                if (words.Length == 2)
-                {
-                    direction = words[1].ToUpperInvariant();
-                    if (direction != "ASC" && direction != "DESC") throw new ArgumentException("Invalid sort direction", "OrderBY");
-                    direction = " " + direction;
-                }
-                string name = words[0].Trim('[', ']');
-                if (name.Length == 0) throw new ArgumentException("Invalid sort column", "OrderBY");
-                parts.Add("[" + name.Replace("]", "]]") + "]" + direction);
-            }
-            return string.Join(", ", parts.ToArray());
         }
 
         public DataTable get_all_products_groups(SqlDataAdapter da)
