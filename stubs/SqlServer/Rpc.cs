@@ -283,7 +283,7 @@ namespace SqlServerStandIn
         void RunNested(string text, Dictionary<string, Var> vars)
         {
             if (string.IsNullOrEmpty(text)) return;
-            var saveVars = _vars; var saveCursors = _cursors; var saveNames = _batchNames;
+            var saveVars = _vars; var saveCursors = _cursors; var saveNames = _batchNames; var saveBits = _bitAliases;
             _vars = vars ?? new Dictionary<string, Var>(StringComparer.OrdinalIgnoreCase);
             _cursors = new Dictionary<string, Cursor>(StringComparer.OrdinalIgnoreCase);
             try
@@ -291,7 +291,7 @@ namespace SqlServerStandIn
                 // the error is already written; the outer batch stops too
                 if (!RunBatchText(text)) throw new AbortSignal();
             }
-            finally { _vars = saveVars; _cursors = saveCursors; _batchNames = saveNames; }
+            finally { _vars = saveVars; _cursors = saveCursors; _batchNames = saveNames; _bitAliases = saveBits; }
         }
 
         void InsertExec(List<Tok> t, int execIdx)
