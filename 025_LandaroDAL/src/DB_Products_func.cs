@@ -454,7 +454,7 @@ namespace Landaro.DAL
                                 using (db_conn c = new db_conn())
                                 {
                                     upd_product_active_status_by_id(_productId, 1, company, c.da, c.cn);
-                                    _dtProduct = p.get_product_by_product_no(active_status.inactive, product_no, company, da);
+                                    _dtProduct = p.get_product_by_product_no(active_status.active, product_no, company, da);
                                 }
                             }
                         }

@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using Landaro.DAL;
 using Landaro.MailService;
 using Landaro.Utilities;
 using Xunit;
@@ -32,14 +31,13 @@ namespace Landaro.Tests
                     GlobalVar._CurrentUserId = 1;
                     GlobalVar.use_landaro_mail_service = true;
 
-                    // A mail put in the queue as the program queues it: the MIME message as bytes, status waiting.
-                    var message = new MailBee.Mime.MailMessage();
-                    message.From = new MailBee.Mime.EmailAddress("faktura@landaro.test");
-                    message.To.Add("kunde@example.test");
-                    message.Subject = "Faktura 1001";
-                    message.BodyPlainText = "Hermed faktura 1001.";
-                    using (var conn = new db_conn("test", false))
-                        db_mailservice_func.create_email(message.GetMessageRawData(), 0, "test", "", conn.da, conn.cn);
+                    // A mail queued as the send form queues it: built by the Atp mail library, its MIME stored in the queue.
+                    var attachments = new Atp.Net.Mail.AttachmentCollection();
+                    var pdf = new Atp.Net.Mail.Attachment();
+                    pdf.LoadContentFromStream(new MemoryStream(Encoding.ASCII.GetBytes("%PDF-1.4")), "faktura-1001.pdf");
+                    attachments.Add(pdf);
+                    mail_service_functions.Create_mail_to_queue_from_sendform("kunde@example.test", "faktura@landaro.test", "test",
+                        "Faktura 1001", "<p>Hermed faktura 1001.</p>", "bogholder@example.test", "", attachments);
 
                     // The mail service's settings with one SMTP server: the listener, plain text, no login.
                     mail_service_functions.mail_service = new mail_service_settings();
@@ -53,7 +51,9 @@ namespace Landaro.Tests
 
                     Assert.True(smtp.Received.Wait(10000), "no mail reached the SMTP listener");
                     Assert.Contains("<kunde@example.test>", smtp.Recipients);
+                    Assert.Contains("<bogholder@example.test>", smtp.Recipients);
                     Assert.Contains("Subject: Faktura 1001", smtp.Data);
+                    Assert.Contains("faktura-1001.pdf", smtp.Data);
                 }
                 finally
                 {

@@ -1,11 +1,20 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
 using Landaro.BusinessLogic;
+using Landaro.Utilities;
 using Landaro.Utilities.Enities;
+using ToolLib;
 using Xunit;
 
 namespace Landaro.Tests
 {
-    // Order totals before posting (043 BookingFuncs.calc_head_totals): VAT base, order discount, excise, text lines.
+    // Order lines, totals and sales accounts before posting (043 BookingFuncs): VAT base, order discount, excise,
+    // text lines, and the account rules of the item and customer groups; a purchase document moved to the booked tables.
+    [Collection("Database")]
     public class PostingRulesTests
     {
         private static sales_line_class.sales_line_data Line(decimal amount, decimal vat, decimal excise = 0m, int type = 1) =>
@@ -15,9 +24,12 @@ namespace Landaro.Tests
                 AfgiftPrLine = excise, AfgiftPrLineRV = excise
             };
 
+        private static List<sales_head_class.sales_head_data> Head(decimal vatPct, decimal discountPct, int? vatCode = null) =>
+            new List<sales_head_class.sales_head_data> { new sales_head_class.sales_head_data { MomsPct = vatPct, BundRabatPct = discountPct, MomsKode = vatCode } };
+
         private static sales_head_class.sales_head_data Totals(decimal vatPct, decimal discountPct, params sales_line_class.sales_line_data[] lines)
         {
-            var head = new List<sales_head_class.sales_head_data> { new sales_head_class.sales_head_data { MomsPct = vatPct, BundRabatPct = discountPct } };
+            var head = Head(vatPct, discountPct);
             Assert.True(BookingFuncs.calc_head_totals(head, new List<sales_line_class.sales_line_data>(lines)));
             return head[0];
         }
@@ -46,6 +58,138 @@ namespace Landaro.Tests
         {
             Assert.False(BookingFuncs.calc_head_totals(null, new List<sales_line_class.sales_line_data>()));
             Assert.False(BookingFuncs.calc_head_totals(new List<sales_head_class.sales_head_data>(), null));
+        }
+
+        [Fact]
+        public void Head_total_variants_keep_their_own_vat_base_and_excise_rules()
+        {
+            // Sales order and invoice: the whole order discount comes off the VAT base; excise stays out of the base.
+            var head = Head(25m, 10m);
+            Assert.True(BookingFuncs.calc_head_totals_tax_to_subtotal(ref head, new List<sales_line_class.sales_line_data> { Line(800m, 200m, excise: 20m), Line(200m, 0m), Line(50m, 0m, type: 0) }));
+            Assert.Equal(new[] { 900.00m, 700.00m, 175.00m, 1095.00m, 1095.00m }, new[] { head[0].Subtotal.Value, head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value, head[0].IaltRV.Value });
+            head = Head(25m, 0m);
+            Assert.True(BookingFuncs.calc_head_totals_tax_to_subtotal(ref head, new List<sales_line_class.sales_line_data> { Line(800m, 200m), Line(200m, 0m) }));
+            Assert.Equal(new[] { 800.00m, 200.00m, 1200.00m }, new[] { head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value });
+            Assert.False(BookingFuncs.calc_head_totals_tax_to_subtotal(ref head, null));
+
+            // Offset-account VAT: every counted line is VAT-liable whatever its own VAT, and excise is left out.
+            head = Head(25m, 10m);
+            Assert.True(BookingFuncs.calc_head_totals_vat_with_offset_account(ref head, new List<sales_line_class.sales_line_data> { Line(800m, 0m, excise: 20m), Line(200m, 50m) }));
+            Assert.Equal(new[] { 900.00m, 900.00m, 225.00m, 1125.00m }, new[] { head[0].Subtotal.Value, head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value });
+
+            // No-tax variant: the head's VAT code decides (0 none, 1 lines only, 2 lines plus excise); excise never
+            // joins the total, and the reporting-currency fields get the base amounts.
+            foreach (var (code, vatBase, vat, total) in new[] { (0, 0m, 0m, 1000m), (1, 800m, 200m, 1200m), (2, 820m, 205m, 1205m) })
+            {
+                var dt = new DataTable();
+                dt.Columns.Add("Ialt", typeof(decimal));
+                dt.Rows.Add(0m);
+                dt.AcceptChanges();
+                head = Head(25m, 0m, code);
+                Assert.True(BookingFuncs.calc_head_totals_no_tax(head, new List<sales_line_class.sales_line_data> { Line(800m, 200m, excise: 20m), Line(200m, 0m) }, dt));
+                Assert.Equal(new[] { vatBase, vat, total, total, total }, new[] { head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value, head[0].IaltRV.Value, (decimal)dt.Rows[0]["Ialt"] });
+            }
+        }
+
+        [Fact]
+        public void Sales_lines_are_priced_in_the_order_currency_before_total_excise_and_vat()
+        {
+            GlobalVar.ActiveStdValuta = "DKK";
+            var head = new List<sales_head_class.sales_head_data> { new sales_head_class.sales_head_data { Valuta = "EUR", Kurs = 745m } };
+            foreach (var (withExcise, vat, vatRv) in new[] { (true, 45.50m, 338.98m), (false, 45.00m, 335.25m) })
+            {
+                var line = new sales_line_class.sales_line_data
+                {
+                    LinieType = 1, Antal = 3m, FakAntal = 1m, Pris = 100m, RabatPct = 10m, AfgiftPrEnhedRV = 7.45m, MomsPct = 25m, VareMomsKode = 0
+                };
+                Assert.True(BookingFuncs.calc_sales_lines(head, new List<sales_line_class.sales_line_data> { line }, 2, withExcise, false));
+                // 2 left to invoice at 100 (745 in the order currency) less 10 %; excise 7.45 a unit is 1.00 in base.
+                Assert.Equal(new[] { 745.00m, 180.00m, 1341.00m, 2.00m, 14.90m, vat, vatRv },
+                    new[] { line.PrisRV.Value, line.Ialt.Value, line.IaltRV.Value, line.AfgiftPrLine.Value, line.AfgiftPrLineRV.Value, line.Moms.Value, line.MomsRV.Value });
+            }
+            Assert.False(BookingFuncs.calc_sales_lines(head, new List<sales_line_class.sales_line_data>(), 2, true, false));
+            Assert.False(BookingFuncs.calc_sales_lines(new List<sales_head_class.sales_head_data>(), new List<sales_line_class.sales_line_data> { Line(1m, 0m) }, 2, true, false));
+        }
+
+        [Fact]
+        public void Item_lines_take_the_accounts_of_the_first_matching_group_rule_or_the_error_account()
+        {
+            var head = new List<sales_head_class.sales_head_data> { new sales_head_class.sales_head_data { FakKundeGruppe = 3 } };
+            var rules = new List<kont_sale.kont_sale_line>
+            {
+                new kont_sale.kont_sale_line { FraVareGruppe = 10, TilVareGruppe = 19, FraDebitorGruppe = 1, TilDebitorGruppe = 5, VareSalgFinansNr = "1000", VareForbrugFinansNr = "2000", LagerFinansNr = "" },
+                new kont_sale.kont_sale_line { FraVareGruppe = 0, TilVareGruppe = 99, FraDebitorGruppe = 0, TilDebitorGruppe = 9, VareSalgFinansNr = "1100", VareForbrugFinansNr = "2100", LagerFinansNr = "5100" },
+            };
+            sales_line_class.sales_line_data Item(short nr, int group, short type = 1) =>
+                new sales_line_class.sales_line_data { LinieNr = nr, VareNr = "V" + nr, LinieType = type, VareGruppe = group };
+            var lines = new List<sales_line_class.sales_line_data> { Item(1, 12), Item(2, 50), Item(3, 150), Item(4, -1), Item(5, 12, type: 0) };
+            string notes = "";
+
+            Assert.True(BookingFuncs.get_sales_item_accounting(head, lines, rules, "9999", ref notes));
+            Assert.Equal(new[] { "1000", "2000", "9999" }, new[] { lines[0].VareSalgsFinansNr, lines[0].VareForbrugFinansNr, lines[0].LagerFinansNr });
+            Assert.Equal(new[] { "1100", "2100", "5100" }, new[] { lines[1].VareSalgsFinansNr, lines[1].VareForbrugFinansNr, lines[1].LagerFinansNr });
+            Assert.Equal(new[] { "9999", "9999", "9999" }, new[] { lines[2].VareSalgsFinansNr, lines[2].VareForbrugFinansNr, lines[2].LagerFinansNr });
+            Assert.Null(lines[3].VareSalgsFinansNr);
+            Assert.Null(lines[4].VareSalgsFinansNr);
+            Assert.Equal("Fejlkonto: Lagerværdi - linjenr. 1 varenr. V1 \nFejlkonto: Salgskontering mangler - linjenr. 3 varenr. V3 \n", notes);
+
+            // An order of text lines only needs no accounts; a line without a type fails the whole order.
+            Assert.True(BookingFuncs.get_sales_item_accounting(head, new List<sales_line_class.sales_line_data> { Item(1, 12, type: 0) }, rules, "9999", ref notes));
+            Assert.False(BookingFuncs.get_sales_item_accounting(head, new List<sales_line_class.sales_line_data> { new sales_line_class.sales_line_data() }, rules, "9999", ref notes));
+        }
+
+        private static DataTable Rows(string sql, int id)
+        {
+            var dt = new DataTable();
+            using (var da = new SqlDataAdapter(sql, DatabaseTests.Conn))
+            {
+                da.SelectCommand.Parameters.AddWithValue("@id", id);
+                da.Fill(dt);
+            }
+            return dt;
+        }
+
+        [Fact]
+        public void Booked_purchase_copies_the_temporary_document_and_a_credit_note_turns_its_amounts_negative()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DbFunctionsAll.supresserrormessages = true;
+            try
+            {
+                foreach (var (type, sign) in new[] { (4, 1m), (5, -1m) })
+                {
+                    DataTable head = Rows("SELECT * FROM PurchTable_TMP WHERE id = @id", 0), lines = Rows("SELECT * FROM PurchLine_TMP WHERE Id = @id", 0);
+                    head.Rows.Add(head.NewRow());
+                    foreach (var (col, value) in new (string, object)[] { ("id", 77), ("BilagsType", type), ("Subtotal", 100m), ("Fragt", 0m), ("Momspligtigt", 100m), ("Moms", 25m), ("Ialt", 125m), ("KontantRabat", 0m), ("Dim", "D1") })
+                        head.Rows[0][col] = value;
+                    foreach (var (nr, dim) in new[] { (1, ""), (2, "L2") })
+                    {
+                        DataRow line = lines.NewRow();
+                        line["BilagsType"] = type; line["LinieNr"] = nr; line["LinieType"] = 1; line["Antal"] = 2m; line["Ialt"] = 50m; line["Dim"] = dim;
+                        lines.Rows.Add(line);
+                    }
+
+                    int id = new BookingFuncs().MoveToBooked_Purch_Enclosure(head, lines, 990000 + type, 1L, Guid.NewGuid());
+
+                    DataRow booked = Rows("SELECT * FROM PurchTable WHERE id = @id", id).Rows[0];
+                    Assert.Equal(new[] { 990000m + type, 125m * sign, 25m * sign, (int)PurchStatus.PurchBookedInvoice, 77m },
+                        new[] { "BilagsNr", "Ialt", "Moms", "OrdreStatus_id", "Tmp_id" }.Select(c => Convert.ToDecimal(booked[c])));
+                    DataTable bookedLines = Rows("SELECT * FROM PurchLine WHERE Hvd_id = @id ORDER BY LinieNr", id);
+                    Assert.Equal(new[] { 2m * sign, 2m * sign }, bookedLines.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Antal"])));
+                    Assert.Equal(new[] { 50m * sign, 50m * sign }, bookedLines.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Ialt"])));
+                    // A line without its own dimension takes the head's.
+                    Assert.Equal(new[] { "D1", "L2" }, bookedLines.Rows.Cast<DataRow>().Select(r => r["Dim"].ToString()));
+                    Rows("DELETE FROM PurchLine WHERE BilagsNr = @id; DELETE FROM PurchTable WHERE BilagsNr = @id", 990000 + type);
+                }
+            }
+            finally
+            {
+                DbFunctionsAll.supresserrormessages = false;
+                File.Delete(file);
+            }
         }
     }
 }
