@@ -5,6 +5,7 @@ using System.Linq;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Xunit;
+using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
@@ -33,17 +34,6 @@ namespace Landaro.Tests
         {
             foreach (string table in new[] { "InvenLocation", "GridLayouts", "finance_period", "Finansposter", "FinansKonti", "Vare", "FAKHVD_TMP" })
                 Exec("DELETE FROM " + table + " WHERE Company = @c", new SqlParameter("@c", Company));
-        }
-
-        private static void Exec(string sql, params SqlParameter[] parameters)
-        {
-            using (var cn = new SqlConnection(DatabaseTests.Conn))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                cmd.Parameters.AddRange(parameters);
-                cn.Open();
-                cmd.ExecuteNonQuery();
-            }
         }
 
         [Fact]
@@ -135,12 +125,10 @@ namespace Landaro.Tests
         public void Voucher_is_locked_by_the_first_user_who_opens_it_until_it_is_released()
         {
             Exec("INSERT INTO FAKHVD_TMP (Company, BilagsNr) VALUES (@c, 1)", new SqlParameter("@c", Company));
-            int id;
+            int id = (int)Exec("SELECT id FROM FAKHVD_TMP WHERE Company = @c", new SqlParameter("@c", Company));
             using (var cn = new SqlConnection(DatabaseTests.Conn))
-            using (var cmd = new SqlCommand("SELECT id FROM FAKHVD_TMP WHERE Company = " + Company, cn))
             {
                 cn.Open();
-                id = (int)cmd.ExecuteScalar();
 
                 string by;
                 GlobalVar._CurrentUser = "Anna";
@@ -162,7 +150,7 @@ namespace Landaro.Tests
         public void Product_lookup_brings_an_archived_product_back_only_when_asked_to()
         {
             Exec("INSERT INTO Vare (Company, VareNr, Navn, is_active) VALUES (@c, 'ARK-1', 'Arkiveret', 0), (@c, '12', 'Tolv', 1), (@c, '7', 'Syv', 1), (@c, '8', 'Udgået', 0)", new SqlParameter("@c", Company));
-            Func<bool> active = () => { using (var cn = new SqlConnection(DatabaseTests.Conn)) using (var cmd = new SqlCommand("SELECT is_active FROM Vare WHERE Company = " + Company + " AND VareNr = 'ARK-1'", cn)) { cn.Open(); return (bool)cmd.ExecuteScalar(); } };
+            Func<bool> active = () => (bool)Exec("SELECT is_active FROM Vare WHERE Company = @c AND VareNr = 'ARK-1'", new SqlParameter("@c", Company));
             using (var c = new db_conn("test", false))
             {
                 Assert.Empty(db_products_func.get_product_by_product_no("ARK-1", false, c.da).Rows);

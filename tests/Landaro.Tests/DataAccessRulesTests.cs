@@ -7,6 +7,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Xunit;
+using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
@@ -86,11 +87,6 @@ namespace Landaro.Tests
             Assert.Equal(0m, db_system_kladde_func.SumCollunmInDataTable("NoSuchColumn", dt));
         }
 
-        private static void Exec(SqlConnection cn, string sql)
-        {
-            using (var cmd = new SqlCommand(sql, cn)) cmd.ExecuteNonQuery();
-        }
-
         [Fact]
         public void Average_cost_price_divides_the_closed_receipts_amount_by_their_quantity()
         {
@@ -103,7 +99,7 @@ namespace Landaro.Tests
                 try
                 {
                     // Receipts 10 for 250 and 6 for 150; an open receipt and a sale do not count.
-                    Exec(cn, "INSERT INTO InvenTransactions (Company, item_number, line_status, closed, line_action, quantity, amount_total_rv) VALUES " +
+                    Exec("INSERT INTO InvenTransactions (Company, item_number, line_status, closed, line_action, quantity, amount_total_rv) VALUES " +
                              "(1, 'AVG-1', 0, 1, 1, 10, 250), (1, 'AVG-1', 0, 1, 1, 6, 150), (1, 'AVG-1', 0, 0, 1, 5, 999), (1, 'AVG-1', 0, 1, 2, -3, -75), " +
                              "(1, 'AVG-2', 0, 1, 1, 10, -50)");
                     decimal qty = 99m, amount = 99m;
@@ -117,7 +113,7 @@ namespace Landaro.Tests
                 }
                 finally
                 {
-                    Exec(cn, "DELETE FROM InvenTransactions WHERE item_number LIKE 'AVG-%'");
+                    Exec("DELETE FROM InvenTransactions WHERE item_number LIKE 'AVG-%'");
                     GlobalVar.ActiveId = savedCompany;
                 }
             }
@@ -134,8 +130,8 @@ namespace Landaro.Tests
                 cn.Open();
                 try
                 {
-                    Exec(cn, "INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'SORT-1', 'Alfa', 1), (1, 'SORT-2', 'Beta', 0), (1, 'SORT-3', 'Alfa', 1)");
-                    Exec(cn, "INSERT INTO InvenSum (Company, item_number, location_id) VALUES (1, 'SORT-A', 1), (1, 'SORT-B', 1)");
+                    Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'SORT-1', 'Alfa', 1), (1, 'SORT-2', 'Beta', 0), (1, 'SORT-3', 'Alfa', 1)");
+                    Exec("INSERT INTO InvenSum (Company, item_number, location_id) VALUES (1, 'SORT-A', 1), (1, 'SORT-B', 1)");
                     Func<DataTable, string, string> nos = (dt, col) => string.Join(",", dt.Rows.Cast<DataRow>().Select(r => (string)r[col]).Where(n => n.StartsWith("SORT-")));
                     using (var deb = new db_debitor())
                     {
@@ -154,7 +150,7 @@ namespace Landaro.Tests
                 }
                 finally
                 {
-                    Exec(cn, "DELETE FROM Debitor WHERE DebitorNr LIKE 'SORT-%'; DELETE FROM InvenSum WHERE item_number LIKE 'SORT-%'");
+                    Exec("DELETE FROM Debitor WHERE DebitorNr LIKE 'SORT-%'; DELETE FROM InvenSum WHERE item_number LIKE 'SORT-%'");
                     GlobalVar.ActiveId = savedCompany;
                 }
             }
@@ -171,12 +167,11 @@ namespace Landaro.Tests
                 cn.Open();
                 try
                 {
-                    Exec(cn, "INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Gruppe, DiscountGroupId) VALUES (1, 'DISC-1', 'Rabat', 1, 3, 7)");
-                    int id;
-                    using (var cmd = new SqlCommand("SELECT id FROM Debitor WHERE DebitorNr = 'DISC-1'", cn)) id = (int)cmd.ExecuteScalar();
+                    Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Gruppe, DiscountGroupId) VALUES (1, 'DISC-1', 'Rabat', 1, 3, 7)");
+                    int id = (int)Exec("SELECT id FROM Debitor WHERE DebitorNr = 'DISC-1'");
                     // DiscType marks each rule: 1-4 apply (customer, discount group, customer group, everyone), 91-93 do not
                     // (another customer, another discount group, another company).
-                    Exec(cn, "INSERT INTO VareCustDiscount (Company, ItemCode, ItemRelation, AccountCode, AccountRelation, DiscType, Qty) VALUES " +
+                    Exec("INSERT INTO VareCustDiscount (Company, ItemCode, ItemRelation, AccountCode, AccountRelation, DiscType, Qty) VALUES " +
                              "(1, '0', '5', '0', '" + id + "', 1, 'T'), (1, '1', '2', '1', '7', 2, 'T'), (1, '2', '4', '2', '3', 3, 'T'), (1, '3', '0', '3', '0', 4, 'T'), " +
                              "(1, '0', '5', '0', '" + (id + 1000) + "', 91, 'T'), (1, '1', '2', '1', '8', 92, 'T'), (2, '3', '0', '3', '0', 93, 'T')");
 
@@ -185,7 +180,7 @@ namespace Landaro.Tests
                 }
                 finally
                 {
-                    Exec(cn, "DELETE FROM VareCustDiscount WHERE Qty = 'T'; DELETE FROM Debitor WHERE DebitorNr = 'DISC-1'");
+                    Exec("DELETE FROM VareCustDiscount WHERE Qty = 'T'; DELETE FROM Debitor WHERE DebitorNr = 'DISC-1'");
                     GlobalVar.ActiveId = savedCompany;
                 }
             }

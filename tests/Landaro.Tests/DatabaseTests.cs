@@ -28,16 +28,19 @@ namespace Landaro.Tests
 
         public void Dispose() => File.Delete(_file);
 
-        private static int Scalar(string sql, params SqlParameter[] parameters)
+        // Runs a statement of a test's own on a connection of its own and gives the first value it selects.
+        internal static object Exec(string sql, params SqlParameter[] parameters)
         {
             using (var cn = new SqlConnection(Conn))
             using (var cmd = new SqlCommand(sql, cn))
             {
                 cmd.Parameters.AddRange(parameters);
                 cn.Open();
-                return Convert.ToInt32(cmd.ExecuteScalar());
+                return cmd.ExecuteScalar();
             }
         }
+
+        private static int Scalar(string sql, params SqlParameter[] parameters) => Convert.ToInt32(Exec(sql, parameters));
 
         [Fact]
         public void Data_connection_reads_the_company_rows_and_draws_numbers_from_a_series()

@@ -12,6 +12,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Xunit;
+using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
@@ -20,17 +21,6 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class DealerRulesTests
     {
-        private static object Exec(string sql, params SqlParameter[] parameters)
-        {
-            using (var cn = new SqlConnection(DatabaseTests.Conn))
-            using (var cmd = new SqlCommand(sql, cn))
-            {
-                cmd.Parameters.AddRange(parameters);
-                cn.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
-
         private static T Field<T>(Dealer_detail form, string name) =>
             (T)typeof(Dealer_detail).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 

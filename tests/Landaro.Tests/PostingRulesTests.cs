@@ -9,6 +9,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using ToolLib;
 using Xunit;
+using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
@@ -182,7 +183,7 @@ namespace Landaro.Tests
                     Assert.Equal(new[] { 50m * sign, 50m * sign }, bookedLines.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Ialt"])));
                     // A line without its own dimension takes the head's.
                     Assert.Equal(new[] { "D1", "L2" }, bookedLines.Rows.Cast<DataRow>().Select(r => r["Dim"].ToString()));
-                    Rows("DELETE FROM PurchLine WHERE BilagsNr = @id; DELETE FROM PurchTable WHERE BilagsNr = @id", 990000 + type);
+                    Exec("DELETE FROM PurchLine WHERE BilagsNr = @id; DELETE FROM PurchTable WHERE BilagsNr = @id", new SqlParameter("@id", 990000 + type));
                 }
             }
             finally
