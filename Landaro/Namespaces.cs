@@ -52,7 +52,6 @@ namespace GlobalFormLib.GlobalMessageBox_Classlib { }
 namespace GlobalFormLib.Other { }
 namespace GlobalFormLib.PromtFields { }
 namespace GlobalFormLib.SendMail { }
-namespace GlobalFunctions { }
 namespace GlobalGridViewSettingLayoutPL { }
 namespace GlobalMsgLib.ListLib { }
 namespace GlobalOrdinalComparer { }
@@ -66,7 +65,6 @@ namespace HessDatNormalOrdre { }
 namespace Hotmail.EDI.Service { }
 namespace Htmlcom.Net.WinForm { }
 namespace ImportData.calculated_work_hours { }
-namespace ImportDef { }
 namespace InfoLib { }
 namespace InfragisticsWinViewToolLib { }
 namespace Invoice.Model { }
@@ -1180,7 +1178,6 @@ namespace Landaro.xd_dataset { }
 namespace Landaro41.EssentialsLayer { }
 namespace LandaroBusinessLogic.WOBL { }
 namespace LandaroCache { }
-namespace LandaroDailyCashStatements { }
 namespace LandaroERP { }
 namespace LandaroEdiEngine { }
 namespace LandaroForm { }
@@ -1238,7 +1235,6 @@ namespace PrisanixDsTableAdapters { }
 namespace PrototypeReport { }
 namespace PublicFunctions.DB { }
 namespace ReportFunction { }
-namespace Reports { }
 namespace RoundingFunctions { }
 namespace SettingsLib { }
 namespace Shared.Utilities { }
@@ -1282,7 +1278,6 @@ namespace ToolLib.extensions.datatable.search.findrow { }
 namespace ToolLib.extensions.datatable.search.findrows { }
 namespace ToolLib.extensions.datatable.search.getrow { }
 namespace ToolLib.service.defaults { }
-namespace Tools.CacheTool { }
 namespace TouchKeyBoard.Forms { }
 namespace TouchKeyBoard.Generator { }
 namespace Utilities.Classes { }
