@@ -310,7 +310,10 @@ IF OBJECT_ID(N'[dbo].[CRMActionTypes]', N'U') IS NOT NULL DROP TABLE [dbo].[CRMA
 CREATE TABLE [dbo].[CRMActionTypes] (
     [Id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
-    [ImagesIcon] [varchar](255) NULL,
+    [Text] [varchar](255) NULL,
+    [CreateDoc] [bit] NULL,
+    [DocTypeId] [int] NULL,
+    [ImagesIcon] [varbinary](max) NULL,
     CONSTRAINT [PK_CRMActionTypes] PRIMARY KEY ([Id])
 );
 GO
@@ -355,8 +358,9 @@ IF OBJECT_ID(N'[dbo].[CRMKeywords]', N'U') IS NOT NULL DROP TABLE [dbo].[CRMKeyw
 CREATE TABLE [dbo].[CRMKeywords] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
-    [ActiveNow] [varchar](255) NULL,
+    [ActiveNow] [bit] NULL,
     [CrmKeyWord] [varchar](255) NULL,
+    [DefaultInGrid] [bit] NULL,
     CONSTRAINT [PK_CRMKeywords] PRIMARY KEY ([id])
 );
 GO
@@ -1653,6 +1657,15 @@ CREATE TABLE [dbo].[intra_statistics] (
 );
 GO
 
+IF OBJECT_ID(N'[dbo].[item_statistics]', N'U') IS NOT NULL DROP TABLE [dbo].[item_statistics];
+CREATE TABLE [dbo].[item_statistics] (
+    [id] [int] IDENTITY(1,1) NOT NULL,
+    [Company] [int] NOT NULL DEFAULT 0,
+    [Name] [nvarchar](255) NULL,
+    CONSTRAINT [PK_item_statistics] PRIMARY KEY ([id])
+);
+GO
+
 IF OBJECT_ID(N'[dbo].[inven_counting]', N'U') IS NOT NULL DROP TABLE [dbo].[inven_counting];
 CREATE TABLE [dbo].[inven_counting] (
     [id] [bigint] IDENTITY(1,1) NOT NULL,
@@ -1901,6 +1914,15 @@ CREATE TABLE [dbo].[InvenTransactions] (
     [tax_code] [int] NULL,
     [order_status] [int] NULL,
     CONSTRAINT [PK_InvenTransactions] PRIMARY KEY ([id])
+);
+GO
+
+IF OBJECT_ID(N'[dbo].[item_statistics]', N'U') IS NOT NULL DROP TABLE [dbo].[item_statistics];
+CREATE TABLE [dbo].[item_statistics] (
+    [id] [int] IDENTITY(1,1) NOT NULL,
+    [Company] [int] NULL,
+    [Name] [nvarchar](255) NULL,
+    CONSTRAINT [PK_item_statistics] PRIMARY KEY ([id])
 );
 GO
 
@@ -5278,6 +5300,16 @@ CREATE TABLE [dbo].[VARGRP] (
     [Id] [int] IDENTITY(1,1) NOT NULL,
     [api_id] [uniqueidentifier] NOT NULL DEFAULT (newid()),
     CONSTRAINT [PK_VARGRP] PRIMARY KEY ([Id])
+);
+GO
+
+IF OBJECT_ID(N'[dbo].[varegrp_item_statistics]', N'U') IS NOT NULL DROP TABLE [dbo].[varegrp_item_statistics];
+CREATE TABLE [dbo].[varegrp_item_statistics] (
+    [id] [int] IDENTITY(1,1) NOT NULL,
+    [Company] [int] NOT NULL DEFAULT 0,
+    [group_no] [int] NOT NULL DEFAULT 0,
+    [name_id] [int] NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_varegrp_item_statistics] PRIMARY KEY ([id])
 );
 GO
 

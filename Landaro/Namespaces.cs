@@ -176,6 +176,7 @@ namespace Landaro.BusinessRules.Finans { }
 namespace Landaro.BusinessRules.Finans.NumberSeries { }
 namespace Landaro.BusinessRules.Finans.Objects { }
 namespace Landaro.BusinessRules.Lookups { }
+namespace Landaro.CRM { }
 namespace Landaro.Cache { }
 namespace Landaro.Checkups { }
 namespace Landaro.Class.DB { }
@@ -312,7 +313,6 @@ namespace Landaro.Debitorer { }
 namespace Landaro.Debtor.List { }
 namespace Landaro.Description { }
 namespace Landaro.Design { }
-namespace Landaro.Dimension { }
 namespace Landaro.DocumentDesigner { }
 namespace Landaro.Dtl { }
 namespace Landaro.EDI { }
@@ -364,6 +364,7 @@ namespace Landaro.Function.Functions { }
 namespace Landaro.Functions.Apacta { }
 namespace Landaro.Functions.BLL { }
 namespace Landaro.Functions.Basic_attach { }
+namespace Landaro.Functions.Bilag_2 { }
 namespace Landaro.Functions.BooleanParms { }
 namespace Landaro.Functions.Brugere.Medarbejdere { }
 namespace Landaro.Functions.Brugere.Medarbejdere.Operations { }
@@ -383,7 +384,6 @@ namespace Landaro.Functions.Customers { }
 namespace Landaro.Functions.DataAccess { }
 namespace Landaro.Functions.Dinero { }
 namespace Landaro.Functions.EDGE { }
-namespace Landaro.Functions.EF { }
 namespace Landaro.Functions.EconomyFunctions.ImportEconomyFunctions { }
 namespace Landaro.Functions.Email { }
 namespace Landaro.Functions.Enums { }
@@ -407,6 +407,7 @@ namespace Landaro.Functions.Helpers { }
 namespace Landaro.Functions.Importers { }
 namespace Landaro.Functions.JSON { }
 namespace Landaro.Functions.Journalising_tools { }
+namespace Landaro.Functions.KundeForm { }
 namespace Landaro.Functions.LandaroGrid { }
 namespace Landaro.Functions.LandaroVersion2014 { }
 namespace Landaro.Functions.LandaroWorkFlow { }
@@ -415,17 +416,20 @@ namespace Landaro.Functions.Legacy { }
 namespace Landaro.Functions.Licens_tools { }
 namespace Landaro.Functions.LogAll { }
 namespace Landaro.Functions.LöneFunctions { }
+namespace Landaro.Functions.Mail { }
 namespace Landaro.Functions.MessageBus { }
 namespace Landaro.Functions.MessageHub { }
 namespace Landaro.Functions.Model { }
 namespace Landaro.Functions.Models { }
 namespace Landaro.Functions.Mouse { }
+namespace Landaro.Functions.Noter_2 { }
 namespace Landaro.Functions.OrdrJournalFunctions { }
 namespace Landaro.Functions.Pack_of_Machine_Components { }
 namespace Landaro.Functions.Print { }
 namespace Landaro.Functions.Printing { }
 namespace Landaro.Functions.Procedures { }
 namespace Landaro.Functions.ProductModule { }
+namespace Landaro.Functions.ProjektForm { }
 namespace Landaro.Functions.ReeftV12 { }
 namespace Landaro.Functions.RegisteryShotCuts { }
 namespace Landaro.Functions.RemovedFunctions { }
@@ -472,7 +476,6 @@ namespace Landaro.Global.MenuTool { }
 namespace Landaro.Global.Utility { }
 namespace Landaro.GlobalCacheALL { }
 namespace Landaro.GlobalForm { }
-namespace Landaro.GlobalFormLib { }
 namespace Landaro.Global_Result_Rowsets { }
 namespace Landaro.Global_rowsets { }
 namespace Landaro.Globalization { }
@@ -525,7 +528,6 @@ namespace Landaro.Manufact { }
 namespace Landaro.Master { }
 namespace Landaro.Med_forms { }
 namespace Landaro.MoCa { }
-namespace Landaro.Modules { }
 namespace Landaro.MultiLanguage { }
 namespace Landaro.Name { }
 namespace Landaro.NemHandelApi { }
@@ -592,7 +594,6 @@ namespace Landaro.Reports.HelperClasses { }
 namespace Landaro.Reports.Models { }
 namespace Landaro.Reports.Ordrebekraeftelse12Moms { }
 namespace Landaro.Reports.Ordrebekraeftelse25Moms { }
-namespace Landaro.Reports.Parameters.Properties { }
 namespace Landaro.Reports.Prints { }
 namespace Landaro.Reports.RepData { }
 namespace Landaro.Reports.ReportPdfPrint { }
@@ -600,7 +601,6 @@ namespace Landaro.Reports.Sales { }
 namespace Landaro.Reports.ServicekonsulentClosedByWorkOrders { }
 namespace Landaro.Reports.ServicekonsulentWorkOrders { }
 namespace Landaro.Reports.Temp.Finance { }
-namespace Landaro.Reports.Utilities { }
 namespace Landaro.Reports.Wo { }
 namespace Landaro.Reports.Work_order_report { }
 namespace Landaro.Reports.YderenhedsanalyseReport { }
@@ -656,7 +656,6 @@ namespace Landaro.Shared_forms.EDGE { }
 namespace Landaro.Shared_forms.Extensions { }
 namespace Landaro.Shared_forms.FastReport.Data { }
 namespace Landaro.Shared_forms.Frm_customer { }
-namespace Landaro.Shared_forms.Functions { }
 namespace Landaro.Shared_forms.GBL { }
 namespace Landaro.Shared_forms.Global_forms { }
 namespace Landaro.Shared_forms.Globals { }
@@ -666,11 +665,13 @@ namespace Landaro.Shared_forms.OrderModels.DTO { }
 namespace Landaro.Shared_forms.Orders { }
 namespace Landaro.Shared_forms.POS { }
 namespace Landaro.Shared_forms.Post { }
+namespace Landaro.Shared_forms.Sales { }
 namespace Landaro.Shared_forms.Services { }
 namespace Landaro.Shared_forms.Tools { }
 namespace Landaro.Shared_forms.UserControls.sales_UC { }
 namespace Landaro.Shared_forms.WorkOrder { }
 namespace Landaro.Shared_forms.WorkorderSettings { }
+namespace Landaro.Shared_forms.all_modules { }
 namespace Landaro.Shared_forms.ari { }
 namespace Landaro.Shared_forms.debitor_nr_2023 { }
 namespace Landaro.Shared_forms.edi { }
@@ -722,6 +723,7 @@ namespace Landaro.ThirdParty.Picapp { }
 namespace Landaro.ThirdParty.PostNord.PostNord360 { }
 namespace Landaro.ThirdParty.Powersense { }
 namespace Landaro.ThirdParty.PurchaseImportQueryDef { }
+namespace Landaro.ThirdParty.Reeft { }
 namespace Landaro.ThirdParty.Resize { }
 namespace Landaro.ThirdParty.SAM { }
 namespace Landaro.ThirdParty.TmK { }
@@ -730,7 +732,6 @@ namespace Landaro.ThirdParty.Urlfiler { }
 namespace Landaro.ThirdParty.WiseErp { }
 namespace Landaro.Thirdparty { }
 namespace Landaro.Time { }
-namespace Landaro.Tools { }
 namespace Landaro.Translation { }
 namespace Landaro.TreeView { }
 namespace Landaro.Update { }
@@ -745,6 +746,7 @@ namespace Landaro.Utilities.Autobook { }
 namespace Landaro.Utilities.BDSQL { }
 namespace Landaro.Utilities.BaseClasses { }
 namespace Landaro.Utilities.BusinessLogic { }
+namespace Landaro.Utilities.CInfo.CompanyInfo { }
 namespace Landaro.Utilities.C_Tools { }
 namespace Landaro.Utilities.CacheModels { }
 namespace Landaro.Utilities.CheckValues { }
@@ -813,6 +815,7 @@ namespace Landaro.Utilities.EF.async { }
 namespace Landaro.Utilities.EF.finance { }
 namespace Landaro.Utilities.EF.grip { }
 namespace Landaro.Utilities.EInvoice { }
+namespace Landaro.Utilities.EaiCustomerCare { }
 namespace Landaro.Utilities.Enites { }
 namespace Landaro.Utilities.Enities.Bilag_Interface { }
 namespace Landaro.Utilities.Enities.CashJournalLines_class { }
@@ -935,6 +938,7 @@ namespace Landaro.Utilities.Enities.norrarix_class { }
 namespace Landaro.Utilities.Enities.numbers_class { }
 namespace Landaro.Utilities.Enities.one_time_class { }
 namespace Landaro.Utilities.Enities.options { }
+namespace Landaro.Utilities.Enities.order_class { }
 namespace Landaro.Utilities.Enities.order_line_details { }
 namespace Landaro.Utilities.Enities.order_line_group_coll { }
 namespace Landaro.Utilities.Enities.order_line_journal_class { }
@@ -1059,6 +1063,7 @@ namespace Landaro.Utilities.Functions { }
 namespace Landaro.Utilities.Functions.WorkOrder { }
 namespace Landaro.Utilities.GlobalECommerce { }
 namespace Landaro.Utilities.GlobalEFVariables { }
+namespace Landaro.Utilities.GlobalTools { }
 namespace Landaro.Utilities.Globalization { }
 namespace Landaro.Utilities.Globals { }
 namespace Landaro.Utilities.Grid { }
@@ -1070,6 +1075,7 @@ namespace Landaro.Utilities.Ini { }
 namespace Landaro.Utilities.Interfaces { }
 namespace Landaro.Utilities.Inventory { }
 namespace Landaro.Utilities.Kontainer { }
+namespace Landaro.Utilities.LandaroUtil { }
 namespace Landaro.Utilities.Licens { }
 namespace Landaro.Utilities.Log { }
 namespace Landaro.Utilities.LogMovements { }
@@ -1091,6 +1097,7 @@ namespace Landaro.Utilities.Model.Entities { }
 namespace Landaro.Utilities.Models { }
 namespace Landaro.Utilities.Module { }
 namespace Landaro.Utilities.ModuleClasses { }
+namespace Landaro.Utilities.ModuleClasses.Functions { }
 namespace Landaro.Utilities.MtrlColors { }
 namespace Landaro.Utilities.Nav.Transactions { }
 namespace Landaro.Utilities.NavigationStructure { }
@@ -1161,7 +1168,6 @@ namespace Landaro.Utilities.table_entries { }
 namespace Landaro.Utilities.webservice { }
 namespace Landaro.Valuta.Reports { }
 namespace Landaro.Vare.LandaroDataSetTableAdapters { }
-namespace Landaro.VareImportLev { }
 namespace Landaro.Variables { }
 namespace Landaro.WebService { }
 namespace Landaro.WebServices { }
@@ -1172,12 +1178,12 @@ namespace Landaro.kob { }
 namespace Landaro.kob.edi.mobil { }
 namespace Landaro.shared.Complete.ean_name { }
 namespace Landaro.shared.Extensions { }
-namespace Landaro.utilities { }
 namespace Landaro.xd_common { }
 namespace Landaro.xd_dataset { }
 namespace Landaro41.EssentialsLayer { }
 namespace LandaroBusinessLogic.WOBL { }
 namespace LandaroCache { }
+namespace LandaroDailyCashStatements { }
 namespace LandaroERP { }
 namespace LandaroEdiEngine { }
 namespace LandaroForm { }

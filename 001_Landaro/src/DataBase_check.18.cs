@@ -9,6 +9,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 using Landaro.Utilities.Loader;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -3,6 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 using Landaro.Utilities.Loader;
 using Landaro.Reports;
 using Infragistics.Win.UltraWinGrid;

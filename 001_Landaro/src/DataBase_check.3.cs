@@ -19,9 +19,8 @@ namespace Landaro
     /// confirmation first, except ultraButton11_Click and ultraButton7_Click. Errors are logged and
     /// mailed rather than shown.
     /// </summary>
-    public class DataBase_check : Form
+    public partial class DataBase_check : Form
     {
-        private UltraComboEditor eLagerkode;
 
         private void SalgsOrdre_OIO_4(object sender, EventArgs e)
         {

@@ -25,16 +25,6 @@ namespace Landaro
     {
 
         /// <summary>
-        /// Connection and adapter fields used by the ADO.NET paths of this form.
-        /// </summary>
-        private SqlConnection cn;
-        private SqlDataAdapter da;
-        /// <summary>
-        /// Shared wait form, recreated by each long-running action and disposed at the end of that
-        /// action.
-        /// </summary>
-        public WaitFormSmall _runWaitForm;
-        /// <summary>
         /// Lets the user pick a date range, asks for a second confirmation, then removes supplier
         /// matchings per supplier within that range. Nothing is changed if either dialog is
         /// cancelled.
@@ -85,7 +75,7 @@ namespace Landaro
                             // All suppliers of the active company are loaded into memory before
                             // the loop. The context stays open for the whole loop because each
                             // supplier triggers its own query.
-                            List<Kreditor> Supplier = Context.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
+                            List<Utilities.EF.Kreditor> Supplier = Context.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
 
                             foreach (var SupplierItem in Supplier)
                             {
@@ -165,7 +155,7 @@ namespace Landaro
                         {
                             _runWaitForm.SetLoaderText("Henter alle kreditor.");
                             
-                            List<Kreditor> Supplier = Context.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
+                            List<Utilities.EF.Kreditor> Supplier = Context.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
 
                             _runWaitForm.SetLoaderText("Henter alle kreditorposter.");
                             List<Krepost> Krepost_list = Context.Krepost.Where(w => w.Company == GlobalVar.ActiveId).ToList();

@@ -40,7 +40,7 @@ namespace Landaro
             for (int x = 0; x <= band.Columns.Count - 1; x++)
             {
                 band.Columns[x].Hidden = true;
-                Landaro.Utilities.GridFilter.@default = band.Columns[x];
+                Landaro.Utilities.GridFilter.set_default(band.Columns[x]);
             }
 
             // The visible columns get positions 1 to 6 in the order they are set below. Moving a

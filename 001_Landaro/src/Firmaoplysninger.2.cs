@@ -326,9 +326,8 @@ namespace Landaro
                 // column added to the source later stays hidden.
                 band0.Columns[i].Hidden = true;
 
-                // GridFilter.@default is set once per column, so after the loop it holds only the
-                // last column.
-                GridFilter.@default = band0.Columns[i];
+                // Each column gets the default filter settings.
+                GridFilter.set_default(band0.Columns[i]);
             }
             // Visible
             col_no = col_no + 1;
@@ -368,7 +367,7 @@ namespace Landaro
             {
                 band0.Columns[i].Hidden = true;
 
-                GridFilter.@default = band0.Columns[i];
+                GridFilter.set_default(band0.Columns[i]);
             }
             // Visible
             col_no = col_no + 1;

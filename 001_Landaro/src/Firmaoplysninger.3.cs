@@ -658,7 +658,7 @@ namespace Landaro
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Utilities.GridFilter.set_default(band.Columns[i]);
             }
 
             #region id

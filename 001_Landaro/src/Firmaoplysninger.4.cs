@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinGrid;
 using System.IO;
 using System.Xml.Linq;
 using Landaro.Parameters;
+using finance_account_class = Landaro.Utilities.Enities.finance_account_class;
 
 namespace Landaro
 {

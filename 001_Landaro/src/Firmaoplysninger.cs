@@ -31,7 +31,7 @@ namespace Landaro
         {
             // The settings object must point at the active company before any of its values are
             // read below, or every control is filled from another company's settings.
-            company_settings.settings = GlobalVar.ActiveId;
+            company_settings.set_settings(GlobalVar.ActiveId);
             // Currency rows loaded here are bound to cbValuta further down.
             _dtValuta = ListConverter.ListConverter_ToDataTable(InMemoryLists.Currencies(), "VALUTA");
             // --------------------------------------------

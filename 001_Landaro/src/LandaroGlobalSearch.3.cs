@@ -334,8 +334,8 @@ namespace Landaro
                     band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
                 }
 
-                // Each column is handed to GridFilter.@default in turn as part of the same loop.
-                GridFilter.@default = band.Columns[i];
+                // Each column is handed to GridFilter.set_default in turn as part of the same loop.
+                GridFilter.set_default(band.Columns[i]);
             }
 
             column_order = column_order + 1;

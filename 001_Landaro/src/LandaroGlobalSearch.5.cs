@@ -54,7 +54,7 @@ namespace Landaro
             for (int index = 0; index <= g.Columns.Count - 1; index++)
             {
                 g.Columns[index].Hidden = true;
-                GridFilter.@default = g.Columns[index];
+                GridFilter.set_default(g.Columns[index]);
                 g.Columns[index].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
                 // The match on Key is exact and case-sensitive, so a renamed column is not
                 // excluded from the chooser.
@@ -69,7 +69,7 @@ namespace Landaro
             // Computed columns are added only when absent, so running InitializeLayout again does
             // not try to add a key that already exists.
             if (!g.Columns.Exists("StatusTxt")) g.Columns.Add("StatusTxt");
-            GridFilter.@default = g.Columns["StatusTxt"];
+            GridFilter.set_default(g.Columns["StatusTxt"]);
             g.Columns["StatusTxt"].Style = ColumnStyle.Default;
             g.Columns["StatusTxt"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             g.Columns["StatusTxt"].DataType = typeof(string);
@@ -111,7 +111,7 @@ namespace Landaro
             //Ansvarlig (Init)
             i++;
             if (!g.Columns.Exists("AnsvarligInit")) g.Columns.Add("AnsvarligInit");
-            GridFilter.@default = g.Columns["AnsvarligInit"];
+            GridFilter.set_default(g.Columns["AnsvarligInit"]);
             g.Columns["AnsvarligInit"].Style = ColumnStyle.Default;
             g.Columns["AnsvarligInit"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             g.Columns["AnsvarligInit"].DataType = typeof(string);
@@ -132,7 +132,7 @@ namespace Landaro
             //ugedag
             i++;
             if (!g.Columns.Exists("DayText")) g.Columns.Add("DayText");
-            GridFilter.@default = g.Columns["DayText"];
+            GridFilter.set_default(g.Columns["DayText"]);
             g.Columns["DayText"].Style = ColumnStyle.Default;
             g.Columns["DayText"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             g.Columns["DayText"].DataType = typeof(string);
@@ -226,7 +226,7 @@ namespace Landaro
             //OpgType
             i++;
             if (!g.Columns.Exists("TypeTxt")) g.Columns.Add("TypeTxt");
-            GridFilter.@default = g.Columns["TypeTxt"];
+            GridFilter.set_default(g.Columns["TypeTxt"]);
             g.Columns["TypeTxt"].Style = ColumnStyle.Default;
             g.Columns["TypeTxt"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             g.Columns["TypeTxt"].DataType = typeof(string);

@@ -431,7 +431,7 @@ namespace Landaro
                 {
                     band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
                 }
-                GridFilter.@default = band.Columns[i];
+                GridFilter.set_default(band.Columns[i]);
             }
             #endregion
 

@@ -10,6 +10,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities.Loader;
 using static Landaro.Utilities.ProductEnities;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 namespace Landaro

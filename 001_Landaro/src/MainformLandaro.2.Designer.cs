@@ -704,5 +704,34 @@ namespace Landaro
             this.ResumeLayout(false);
         }
         #endregion
+
+        private System.Windows.Forms.ToolStripMenuItem AddToFavorites;
+        private Infragistics.Win.Misc.UltraDesktopAlert DesktopAlert_MainForm;
+        private System.Windows.Forms.ContextMenuStrip LandaroContextMenu;
+        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar LandaroFavMenu;
+        private Infragistics.Win.Misc.UltraPanel PnlGlobalSearch;
+        private Infragistics.Win.Misc.UltraPanel PnlLeftMenu;
+        private System.Windows.Forms.ToolStripMenuItem RemoveFromFavorites;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxGlobalSearch;
+        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar TelneDexMenuCtrl;
+        private Infragistics.Win.UltraWinDock.AutoHideControl _MainformLandaroAutoHideControl;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _MainformLandaroUnpinnedTabAreaBottom;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _MainformLandaroUnpinnedTabAreaLeft;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _MainformLandaroUnpinnedTabAreaRight;
+        private Infragistics.Win.UltraWinDock.UnpinnedTabArea _MainformLandaroUnpinnedTabAreaTop;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainformLandaro_Toolbars_Dock_Area_Bottom;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainformLandaro_Toolbars_Dock_Area_Left;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainformLandaro_Toolbars_Dock_Area_Right;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _MainformLandaro_Toolbars_Dock_Area_Top;
+        private Infragistics.Win.AppStyling.Runtime.AppStylistRuntime appStylistRuntime1;
+        private Infragistics.Win.UltraWinDock.UltraDockManager dockManager;
+        private System.Windows.Forms.ImageList imageList1;
+        private Infragistics.Win.Misc.UltraPanel pnl_messages;
+        public Infragistics.Win.UltraWinStatusBar.UltraStatusBar statusbar1;
+        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarContainerControl ultraExplorerBarContainerControl1;
+        private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarContainerControl ultraExplorerBarContainerControl3;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Infragistics.Win.UltraWinTabbedMdi.UltraTabbedMdiManager ultraTabbedMdiManager1;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
     }
 }

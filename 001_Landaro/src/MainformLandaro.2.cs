@@ -541,5 +541,78 @@ namespace Landaro
             }
         }
         #endregion
+        #region Menu items and their dispatch
+        /// <summary>
+        /// Adds one menu item to a sub-group. Its key is ItemNameInCode; its Tag carries the
+        /// item's menu data as text, so it survives the favourites' XML.
+        /// </summary>
+        private UltraExplorerBarItem CreateExplorerBarItem(UltraExplorerBarGroup group, string ItemNameInCode, string ItemName, string MainMenuGroupKey, string MainMenuGroupName, int MainMenuGroup, int SubMenuGroup, string LKey)
+        {
+            TelneDexMenu.Tag _tag = new TelneDexMenu.Tag()
+            {
+                ItemNameInCode = ItemNameInCode,
+                ItemName = ItemName,
+                MainMenuGroupKey = MainMenuGroupKey,
+                MainMenuGroupName = MainMenuGroupName,
+                MainMenuGroup = MainMenuGroup,
+                SubMenuGroup = SubMenuGroup,
+                LKey = LKey
+            };
+            UltraExplorerBarItem _item_ = group.Items.Add(ItemNameInCode, ItemName);
+            _item_.Tag = Newtonsoft.Json.JsonConvert.SerializeObject(_tag);
+            return _item_;
+        }
+
+        /// <summary>
+        /// Reads the menu data back from an item's Tag.
+        /// </summary>
+        private TelneDexMenu.Tag ExplorerBarItemTag(object tag)
+        {
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<TelneDexMenu.Tag>(Convert.ToString(tag)) ?? new TelneDexMenu.Tag();
+        }
+
+        /// <summary>
+        /// A click on a menu item (module menus and favourites) goes to its module's handler.
+        /// </summary>
+        private void MainExploreBar_ItemClick(object sender, Infragistics.Win.UltraWinExplorerBar.ItemEventArgs e)
+        {
+            TelneDexMenu.Tag _tag = ExplorerBarItemTag(e.Item.Tag);
+            switch (_tag.MainMenuGroupKey)
+            {
+                case "Sales":
+                    SalesMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "Inventory":
+                    InventoryMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "Work order":
+                    WorkOrderMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "Production":
+                    ProductionMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "POS":
+                    PosMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "CRM":
+                    CrmMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "Settings":
+                    SettingsMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                default:
+                    break;
+            }
+        }
+
+        private void MainMenu_ItemClick(object sender, Infragistics.Win.UltraWinExplorerBar.ItemEventArgs e)
+        {
+            MainExploreBar_ItemClick(sender, e);
+        }
+
+        private void MainMenu_GroupClick(object sender, Infragistics.Win.UltraWinExplorerBar.GroupEventArgs e)
+        {
+        }
+        #endregion
     }
 }

@@ -235,6 +235,7 @@ namespace Landaro
                                 }
                                 break;
                             case "Forfaldsliste":
+                                {
                                 // The overdue list dialog is disposed only on the non-OK path. On
                                 // OK its control values are read after it closes, which is why it
                                 // must not be disposed before that.
@@ -281,6 +282,7 @@ namespace Landaro
                                 else
                                     objsel_day.Dispose();
                                 break;
+                                }
                             case "Saldoliste":
                                 {
                                     //HENT FORMATEM (iprocent/global) (A) fra reportsviews global (også print fra form obj)
@@ -396,6 +398,7 @@ namespace Landaro
                                 }
                                 break;
                             case "Ordreoversigt":
+                                {
                                 string country__ = "dk";
 
                                 ReportDetailData Reportdata = Reports.ReportDetail.GetReportDetail(null, "OrdreOversigt", null, null, null, country__);
@@ -448,6 +451,7 @@ namespace Landaro
                                     }
                                 }
                                 break;
+                                }
                             case "Omsætningsliste":
                                 {
                                     // This connection stays open for the whole prompt and print
@@ -620,7 +624,7 @@ namespace Landaro
                                     }
                                     else
                                     {
-                                        Functions.VareCustAvance_Form objavance_form = new Functions.VareCustAvance_Form("", "");
+                                        Functions.VareCustAvance objavance_form = new Functions.VareCustAvance("", "");
                                         objavance_form.Text = ItemKey;
                                         objavance_form.Tag = UnikFormStamp;
                                         objavance_form.MdiParent = this;
@@ -849,7 +853,7 @@ namespace Landaro
                                 objdebryk_form.Show();
                                 break;
                             case "Salg Priskoder":
-                                Vare.VareSalgPrisKodeForm objvareprisgrfrm = new Vare.VareSalgPrisKodeForm();
+                                Vare.VareSalgPrisKode objvareprisgrfrm = new Vare.VareSalgPrisKode();
                                 objvareprisgrfrm.Text = ItemKey + " opsætning";
                                 objvareprisgrfrm.Tag = UnikFormStamp;
                                 objvareprisgrfrm.MdiParent = this;

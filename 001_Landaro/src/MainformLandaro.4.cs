@@ -92,7 +92,7 @@ namespace Landaro
                             {
                                 if (ProductTools.is_static_product_loaeded())
                                 {
-                                    ProductCatalog fi = new ProductCatalog(0, 0);
+                                    Landaro.Vare.FormProductCatalog fi = new Landaro.Vare.FormProductCatalog(0, 0);
                                     fi.Text = ItemKey;
                                     fi.Tag = UniqueStamp;
                                     fi.MdiParent = this;
@@ -496,7 +496,7 @@ namespace Landaro
                             {
                                 if (ProductTools.is_static_product_loaeded())
                                 {
-                                    Landaro.Vare.InvenRegCalculate_2021 inr = new Landaro.Vare.InvenRegCalculate_2021();
+                                    Landaro.Vare.InvenRegCalculate inr = new Landaro.Vare.InvenRegCalculate();
                                     inr.Text = ItemKey;
                                     inr.Tag = UniqueStamp;
                                     inr.MdiParent = this;
@@ -631,7 +631,7 @@ namespace Landaro
                                         // disposed before the completion alert is shown.
                                         waitform.CloseWaitForm(1000);
                                         waitform.Dispose();
-                                        MessageBoxLandaro_popup.Show(DesktopAlert_MainForm, "Efterberegning udført", "Efterberegning af styklister er udført.", "Lager", "Efterberegning styklister", new Size(300, 200));
+                                        Utilities.MessageBoxLandaro_popup.Show(DesktopAlert_MainForm, "Efterberegning udført", "Efterberegning af styklister er udført.", "Lager", "Efterberegning styklister", new Size(300, 200));
                                     }
                                 }
                             }
@@ -789,7 +789,7 @@ namespace Landaro
                                 LandaroMessageBox.Show("Landaro Business+ [Optælling] licens mangler!!\n\nKontakt din Landaro Business+ forhandler.", "Licenstjek", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         case "Lagersteder":
-                            Landaro.Vare.InvenLocationForm ilForm = new Landaro.Vare.InvenLocationForm();
+                            Landaro.Vare.InvenLocation ilForm = new Landaro.Vare.InvenLocation();
                             ilForm.Text = ItemKey + " opsætning";
                             ilForm.Tag = UniqueStamp;
                             ilForm.MdiParent = this;

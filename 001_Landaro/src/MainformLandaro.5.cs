@@ -887,7 +887,7 @@ namespace Landaro
                             // argument, and differs only by its title.
                             if (Utilities.ProductTools.is_static_product_loaeded())
                             {
-                                Opgaver.ProjTaskTypesForm tasketypebilgsform = new Opgaver.ProjTaskTypesForm();
+                                Opgaver.ProjTaskTypes tasketypebilgsform = new Opgaver.ProjTaskTypes();
                                 tasketypebilgsform.Text = ItemKey + " opsætning";
                                 tasketypebilgsform.MdiParent = this;
                                 tasketypebilgsform.StartPosition = FormStartPosition.Manual;
@@ -897,7 +897,7 @@ namespace Landaro
                             }
                             break;
                         case "Interne typer":
-                            Opgaver.EmployeeInternType intes = new Opgaver.EmployeeInternType();
+                            Functions.MedarbInternType intes = new Functions.MedarbInternType();
                             intes.Text = ItemKey + " opsætning";
                             intes.MdiParent = this;
                             intes.StartPosition = FormStartPosition.Manual;
@@ -906,7 +906,7 @@ namespace Landaro
                             intes.Show();
                             break;
                         case "Medarbejderkladder":
-                            Opgaver.EmployeeJournalAdd payroll = new Opgaver.EmployeeJournalAdd();
+                            Functions.MedarbKladdeOpret payroll = new Functions.MedarbKladdeOpret();
                             payroll.Text = ItemKey + " opsætning";
                             payroll.MdiParent = this;
                             payroll.StartPosition = FormStartPosition.Manual;
@@ -915,7 +915,7 @@ namespace Landaro
                             payroll.Show();
                             break;
                         case "Service typer":
-                            Opgaver.ProjTaskTypesForm svtapstypebilgsform = new Opgaver.ProjTaskTypesForm();
+                            Opgaver.ProjTaskTypes svtapstypebilgsform = new Opgaver.ProjTaskTypes();
                             svtapstypebilgsform.Text = ItemKey + " opsætning";
                             svtapstypebilgsform.MdiParent = this;
                             svtapstypebilgsform.StartPosition = FormStartPosition.Manual;

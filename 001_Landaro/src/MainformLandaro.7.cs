@@ -465,7 +465,7 @@ namespace Landaro
 
                     // The tabbed MDI manager follows the checked state of the state button, so the
                     // button and the manager stay in sync.
-                    bool bTabbedMdiOn = this.GetStateButtonTool(e.Tool).Checked;
+                    bool bTabbedMdiOn = GetStateButtonTool(e.Tool).Checked;
                     this.ultraTabbedMdiManager1.Enabled = bTabbedMdiOn;
 
                     Infragistics.Win.UltraWinToolbars.MdiWindowListTool windowListTool = this.ultraToolbarsManager1.Tools["MDIWindowListTool1"] as Infragistics.Win.UltraWinToolbars.MdiWindowListTool;
@@ -545,9 +545,9 @@ namespace Landaro
 
                     foreach (Form item in fc)
                     {
-                        // Both dashboard types count as an existing dashboard. When neither is
-                        // found, a DashBoardNew is created.
-                        if (item.GetType().Equals(typeof(Landaro.Dashboard.Dashboard)) || item.GetType().Equals(typeof(Landaro.Dashboard.DashBoardWin8)))
+                        // An open dashboard is brought forward; when none is found, one is
+                        // created.
+                        if (item.GetType().Equals(typeof(Landaro.Dashboard.DashBoardWin8)))
                         {
                             isDashboardExists = true; //contains 
                         }
@@ -557,7 +557,7 @@ namespace Landaro
                     {
                         foreach (Form item in fc)
                         {
-                            if (item.GetType().Equals(typeof(Landaro.Dashboard.Dashboard)) || item.GetType().Equals(typeof(Landaro.Dashboard.DashBoardWin8)))
+                            if (item.GetType().Equals(typeof(Landaro.Dashboard.DashBoardWin8)))
                             {
                                 frmSendToBack = item;
                                 // If the dashboard is the active tab, clicking again sends it back
@@ -581,7 +581,7 @@ namespace Landaro
                     }
                     else
                     {
-                        Landaro.Dashboard.DashBoardNew dashboard = new Landaro.Dashboard.DashBoardNew();
+                        Landaro.Dashboard.DashBoardWin8 dashboard = new Landaro.Dashboard.DashBoardWin8();
                         dashboard.MdiParent = this;
                         dashboard.Text = "Dashboard";
                         dashboard.StartPosition = FormStartPosition.Manual;

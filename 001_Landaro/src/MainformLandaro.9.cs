@@ -703,5 +703,353 @@ namespace Landaro
 				Landaro.Utilities.Diagnostics.RuntimeMemoryLogger.ActionAfter("UI:Main.Startup", memoryLog);
 			}
 		}
+		#region Taken from the older main form (051): constructor, fields and window handlers
+		const int GWL_STYLE = (-16);
+		const int GWL_EXSTYLE = (-20);
+		const int WS_BORDER = 0x00800000;
+		const int WS_EX_CLIENTEDGE = 0x00000200;
+		const uint SWP_NOSIZE = 0x0001;
+		const uint SWP_NOMOVE = 0x0002;
+		const uint SWP_NOZORDER = 0x0004;
+		const uint SWP_NOACTIVATE = 0x0010;
+		const uint SWP_FRAMECHANGED = 0x0020;
+		const uint SWP_NOOWNERZORDER = 0x0200;
+		[System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+		private static extern int SetWindowLong(System.IntPtr hWnd, int Index, int Value);
+		[System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
+		private static extern int GetWindowLong(System.IntPtr hWnd, int Index);
+		[System.Runtime.InteropServices.DllImport("user32.dll", ExactSpelling = true)]
+		private static extern int SetWindowPos(System.IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
+
+		MdiClient mdiclient;
+		private ImageList _imagelist = new ImageList();
+		SplashScreen.StartSplash_form StartSplash = new SplashScreen.StartSplash_form();
+		LicenseAbo_WS LicenseAbo = new LicenseAbo_WS();
+		private Landaro.Functions.DealerInfo getdealer;
+		private bool abort;
+		private bool UserIsOnline;
+		private Form _BeforeDachboard = new Form();
+		private string app_path = AppDomain.CurrentDomain.BaseDirectory;
+		private bool DbConnectAll_exist = true;
+		private bool RunBg = true;
+		private bool LandaroIsActiveted;
+		private bool TriedToCloseLandaro;
+		private Infragistics.Win.Misc.UltraDesktopAlert _desktopAlert;
+		private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar FavExploreBar;
+		private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup FavGroup;
+		private Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarGroup FavGroup02;
+		private Landaro.MailService.QueueRunner _qr;
+		private System.ComponentModel.BackgroundWorker bw_DataImport = new System.ComponentModel.BackgroundWorker();
+		private System.ComponentModel.BackgroundWorker bw_BigTasksLoop = new System.ComponentModel.BackgroundWorker();
+		private System.ComponentModel.BackgroundWorker bw_DbMonitor = new System.ComponentModel.BackgroundWorker();
+		private System.ComponentModel.BackgroundWorker bw_MailServerSender = new System.ComponentModel.BackgroundWorker();
+		private System.ComponentModel.BackgroundWorker bw_MailServerStatus = new System.ComponentModel.BackgroundWorker();
+		private Timer StatusMonitorTimer = new Timer();
+
+		public MainformLandaro()
+		{
+			InitializeComponent();
+		}
+
+		private void Mainform_Shown(object sender, EventArgs e)
+		{
+			if (abort)
+				return;
+			StartSplash.CloseWaitForm(0);
+			StartSplash.Dispose();
+			this.ShowInTaskbar = true;
+			WindowState = FormWindowState.Maximized;
+			this.Focus();
+			if (GlobalVar.show_user_info_at_start)
+			{
+				Landaro.Shared_forms.user_info_landaro_business fA = new Landaro.Shared_forms.user_info_landaro_business();
+				fA.Text = "Min Landaro Business+ ( " + GlobalVar._CurrentUser + " )";
+				fA.ShowDialog();
+			}
+			OpenSetStartUpForms();
+			Run_bw_DataImport();
+			Run_bw_BigTasksLoop();
+		}
+
+		private void Mainform_FormClosed(object sender, FormClosedEventArgs e)
+		{
+			if (abort == false)
+			{
+				if (GlobalVar._CurrentUser != "SYS" && GlobalVar._CurrentUser != null)
+				{
+					using (DAL.db_conn db = new DAL.db_conn(this.Name))
+					{
+						// Removes this client's row from the table that counts concurrent users.
+						DAL.db_app_users_func.del_app_users_conn(true, true, db.da, db.cn);
+						GlobalFunctionsFunc.SetUserOffline(GlobalVar._CurrentUser);
+						if (GlobalVar.use_user_info && GlobalVar.user_info_list.Count() > 0)
+						{
+							DataTable dt_user_info = DAL.db_get_empty_tables_func.get_empty_table(db.da, "user_info");
+							dt_user_info = list_converter.convert_list_to_datatable_insert(GlobalVar.user_info_list, dt_user_info);
+							for (int i = 0; i <= dt_user_info.Rows.Count - 1; i++)
+							{
+								int tmp_id = -1;
+								int.TryParse(dt_user_info.Rows[i]["id"].ToString(), out tmp_id);
+								// Id 0 marks a row made in this session (insert); others are updated.
+								if (tmp_id == 0)
+									ToolLib.DbFunctionsAll.DoInsert_WOC(dt_user_info, i, 1, true, db.cn);
+								else
+									ToolLib.DbFunctionsAll.DoUpdate_WOC(dt_user_info, i, 1, true, "id", db.cn);
+							}
+						}
+					}
+				}
+			}
+		}
+
+		private void Mainform_FormClosing(object sender, FormClosingEventArgs e)
+		{
+		}
+
+		private void Mainform_ResizeEnd(object sender, EventArgs e)
+		{
+			this.Refresh();
+		}
+
+		private void Mainform_SizeChanged(object sender, EventArgs e)
+		{
+			this.Refresh();
+		}
+
+		private void Mainform_KeyDown(object sender, KeyEventArgs e)
+		{
+		}
+
+		private int create_version_int(string _version_string)
+		{
+			int res_int = 0;
+			try
+			{
+				int.TryParse(_version_string.Replace(".", ""), out res_int);
+			}
+			catch
+			{
+				res_int = 0;
+			}
+
+			return res_int;
+		}
+
+		private void SetMDIBorderStyle(BorderStyle value)
+		{
+			int style = GetWindowLong(mdiclient.Handle, GWL_STYLE);
+			int exStyle = GetWindowLong(mdiclient.Handle, GWL_EXSTYLE);
+			switch (value)
+			{
+				case BorderStyle.Fixed3D:
+					exStyle |= WS_EX_CLIENTEDGE;
+					style &= ~WS_BORDER;
+					break;
+				case BorderStyle.FixedSingle:
+					exStyle &= ~WS_EX_CLIENTEDGE;
+					style |= WS_BORDER;
+					break;
+				case BorderStyle.None:
+					style &= ~WS_BORDER;
+					exStyle &= ~WS_EX_CLIENTEDGE;
+					break;
+			}
+			SetWindowLong(mdiclient.Handle, GWL_STYLE, style);
+			SetWindowLong(mdiclient.Handle, GWL_EXSTYLE, exStyle);
+			SetWindowPos(mdiclient.Handle, IntPtr.Zero, 0, 0, 0, 0,
+				SWP_NOACTIVATE | SWP_NOMOVE | SWP_NOSIZE | SWP_NOZORDER | SWP_NOOWNERZORDER | SWP_FRAMECHANGED);
+		}
+		#endregion
+
+		#region Start: connection, splash, styles, login
+		/// <summary>
+		/// DbConnectAll.xml in the current directory is the signal that the database is set up.
+		/// A plain connection string is encrypted and written back on the first start.
+		/// </summary>
+		private void CheckDbConnectAll()
+		{
+			if (File.Exists(Path.Combine(Directory.GetCurrentDirectory(), "DbConnectAll.xml")))
+			{
+				GlobalVar.VariantSkilleTegn = ",";
+				GlobalVar.AppName = Path.GetFileNameWithoutExtension(ToolLib.MyAssemblyInfo.FileName.ToUpper());
+				MenuToolLib.GlobalCacheMenu._database = "DBCON";
+				MenuFormToolLib.Menuglobals._database = "DBCON";
+				ToolLib.DatabaseAll.DatabaseName = "DBCON";
+				ToolLib.DatabaseAll.GetConnectionString("DBCON");
+				if (ToolLib.DatabaseAll.ConnectionIsEncryptet("DBCON") == false)
+				{
+					string connstr = ToolLib.DatabaseAll.GetEncryptetConnectionString("DBCON");
+					ToolLib.DatabaseAll.SaveConnectionString("DBCON", connstr);
+				}
+				GlobalVar.ConnectionString = ToolLib.DatabaseAll.GetConnectionString("DBCON");
+				GlobalVar.ConnectionString = GlobalVar.ConnectionString + ";Application Name=" + GlobalVar.AppName + ";Pooling=false";
+				GlobalVar.DataRemote = ToolLib.ToolCase.StringIsBool(ToolLib.DbConnectAll.GetAppSetting("DBRemote"));
+				DbConnectAll_exist = true;
+			}
+			else
+			{
+				DbConnectAll_exist = false;
+			}
+		}
+
+		/// <summary>
+		/// Shows the start splash; it is closed in Mainform_Shown.
+		/// </summary>
+		private void ShowSplashStart()
+		{
+			StartSplash.Show();
+		}
+
+		/// <summary>
+		/// Loads the style sets of the user's colour theme (the files of Mainform_Load are the defaults).
+		/// </summary>
+		private void LoadStyleFiles()
+		{
+			Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_Style.isl");
+			Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_ExploreMenu.isl", true, "ExploreMenu");
+			Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_ExploreSubMenu.isl", true, "ExploreSubMenu");
+			Infragistics.Win.AppStyling.StyleManager.Load(app_path + @"\Styles\Vers2_RibbonMenu.isl", true, "RibbonMenu");
+		}
+
+		/// <summary>
+		/// Fills the in-memory lists and settings of the active company.
+		/// </summary>
+		private void Set_InMemory(bool SkipTblCheck)
+		{
+			UpdInMemoryLists.upd_CompanyInfo(SkipTblCheck);
+			UpdInMemoryLists.upd_EmployeeList(SkipTblCheck);
+			UpdInMemoryLists.upd_AppUser(SkipTblCheck);
+			UpdInMemoryLists.upd_UserInfoList(SkipTblCheck);
+			UpdInMemoryLists.upd_FinancialAccountList(SkipTblCheck);
+			UpdInMemoryLists.upd_FinancePeriodList(SkipTblCheck);
+			UpdInMemoryLists.upd_ZipCodeList(SkipTblCheck);
+			UpdInMemoryLists.upd_VatCodeList(SkipTblCheck);
+			UpdInMemoryLists.upd_CurrencyList(SkipTblCheck);
+			UpdInMemoryLists.upd_FixedAccounts(SkipTblCheck);
+			UpdInMemoryLists.upd_TermsOfPayment(SkipTblCheck);
+			UpdInMemoryLists.upd_ProductList(SkipTblCheck);
+			UpdInMemoryLists.upd_CustomerList(SkipTblCheck);
+			Set_InMemoryParameters(SkipTblCheck);
+		}
+
+		/// <summary>
+		/// Reloads the settings (Parameters.*) of the company, the user and the employee.
+		/// </summary>
+		private void Set_InMemoryParameters(bool SkipTblCheck)
+		{
+			UpdInMemoryLists.upd_company_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_developer_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_current_employee(SkipTblCheck);
+			UpdInMemoryLists.upd_current_user(SkipTblCheck);
+			UpdInMemoryLists.upd_creditor_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_crm_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_finance_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_generally_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_inventory_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_mailservice_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_mps_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_pos_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_sales_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_workorder_settings(SkipTblCheck);
+			UpdInMemoryLists.upd_ShipmondoParameters(SkipTblCheck);
+		}
+
+		/// <summary>
+		/// Shows the login; sets the user, role and company of the session and loads the
+		/// company's and user's settings. A cancelled login ends the program.
+		/// </summary>
+		private void LoginForm()
+		{
+			UserLogin.LoginForm loginForm = new UserLogin.LoginForm();
+			if (loginForm.ShowDialog() == DialogResult.OK)
+			{
+				using (Landaro.Utilities.EF.LandaroGeneralDataEntities EFUsers = new Landaro.Utilities.EF.LandaroGeneralDataEntities(Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroGeneralDataEntities")))
+				{
+					GlobalVar._UserRole = loginForm.UserRole;
+					GlobalVar.ActiveId = loginForm.ActiveCompany;
+					string active_user_name = loginForm.LoginName;
+					Landaro.Utilities.EF.AppUsers dr_appuser = EFUsers.AppUsers.Where(w => w.Loginname == active_user_name).FirstOrDefault();
+					int pro_UserId = dr_appuser != null ? dr_appuser.Id : loginForm.LoginId;
+					int pro_user_role;
+					int.TryParse(dr_appuser != null ? dr_appuser.UserRole : loginForm.UserRole, out pro_user_role);
+					bool show_user_info;
+					bool.TryParse(Convert.ToString(dr_appuser?.show_user_info_at_start), out show_user_info);
+					GlobalVar.show_user_info_at_start = show_user_info;
+					GlobalVar._CurrentUser = active_user_name;
+					GlobalVar._CurrentUserId = pro_UserId;
+					GlobalVar._CurrentUserRole = pro_user_role;
+
+					Landaro.Utilities.EF.Medarbejder dr_medarbejdere = EFUsers.Medarbejder.Where(w => w.user_id == GlobalVar._CurrentUserId && w.Company == GlobalVar.ActiveId).FirstOrDefault();
+					GlobalVar._CurrentMedarbejderId = dr_medarbejdere != null ? dr_medarbejdere.Id : 0;
+					Landaro.Utilities.EF.FIRMINFO dr_frimainfo = EFUsers.FIRMINFO.Where(w => w.Company == GlobalVar.ActiveId).FirstOrDefault();
+					Landaro.Utilities.EF.Companies dr_company = EFUsers.Companies.Where(w => w.id == GlobalVar.ActiveId).FirstOrDefault();
+
+					// A user with no employee in the company is asked to link one or create one.
+					if (GlobalVar._CurrentMedarbejderId == 0)
+					{
+						Functions.Prompt_select_employee form_select_employe = new Functions.Prompt_select_employee();
+						form_select_employe.head_description = "Brugeren " + GlobalVar._CurrentUser + " er ikke tilknyttet nogen medarbejder i dette regnskab" + Environment.NewLine + Environment.NewLine +
+															   "Dette kan i vise områder give problem !!";
+						if (form_select_employe.ShowDialog() == DialogResult.OK)
+						{
+							if (form_select_employe.cbx_auto_create_employee.CheckState == CheckState.Checked)
+							{
+								if (dr_appuser != null)
+								{
+									dr_medarbejdere = new Landaro.Utilities.EF.Medarbejder() { Company = GlobalVar.ActiveId, Username = dr_appuser.Loginname, Name = dr_appuser.Name, IsActive = true, user_id = dr_appuser.Id };
+									EFUsers.Medarbejder.Add(dr_medarbejdere);
+									EFUsers.SaveChanges();
+								}
+							}
+							else
+							{
+								int tmp_newemployeid = 0;
+								int.TryParse(Convert.ToString(form_select_employe.cb_landaro_user.Value), out tmp_newemployeid);
+								dr_medarbejdere = EFUsers.Medarbejder.Where(w => w.Id == tmp_newemployeid).FirstOrDefault();
+								if (dr_medarbejdere != null)
+								{
+									dr_medarbejdere.user_id = GlobalVar._CurrentUserId;
+									EFUsers.SaveChanges();
+								}
+							}
+							GlobalVar._CurrentMedarbejderId = dr_medarbejdere != null ? dr_medarbejdere.Id : 0;
+						}
+					}
+
+					int department_id;
+					int.TryParse(Convert.ToString(dr_medarbejdere?.department), out department_id);
+					Parameters.company_settings.set_settings(GlobalVar.ActiveId, dr_frimainfo?.settings);
+					Parameters.current_user.set_settings(pro_UserId, dr_appuser?.settings, pro_user_role);
+					Parameters.current_employee.set_settings(GlobalVar._CurrentMedarbejderId, dr_medarbejdere?.settings, department_id);
+					Parameters.developer_settings.set_settings(GlobalVar.ActiveId, dr_frimainfo?.dev_settings);
+
+					GlobalVar.UseDebitCredit = loginForm.UseDebitCredit;
+					UserIsOnline = loginForm.InUse;
+					try
+					{
+						int tmp_color;
+						int.TryParse(Convert.ToString(dr_frimainfo.color), out tmp_color);
+						int tmp_standardmomskode;
+						int.TryParse(Convert.ToString(dr_frimainfo.StdMomsKode), out tmp_standardmomskode);
+						GlobalVar.ActiveCompanyName = dr_company.NAME;
+						GlobalVar.ActiveColor = Color.FromArgb(tmp_color);
+						GlobalVar.ActiveStdMomsKode = tmp_standardmomskode;
+						GlobalVar.ActiveStdValuta = dr_frimainfo.Valuta;
+					}
+					catch (Exception ex)
+					{
+						Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainFormLandaro.cs LoginForm (#DerFindesIngenRegnskaber)", ex, "");
+						Landaro.Utilities.LandaroMessageBox.Show("Der findes ingen regnskaber");
+					}
+				}
+			}
+			else
+			{
+				Landaro.Utilities.LandaroMessageBox.Show("Der kunne ikke logges på LANDARO-ERP, programmet afbrydes");
+				abort = true;
+				Application.Exit();
+			}
+		}
+		#endregion
 	}
 }

@@ -83,7 +83,7 @@ namespace Landaro
 
                         case "Firmaoplysninger":
                             {
-                                CompanyData frm = new CompanyData()
+                                Firmaoplysninger frm = new Firmaoplysninger()
                                 {
                                     Text = ItemKey,
                                     Tag = UnikFormName,
@@ -175,7 +175,7 @@ namespace Landaro
 
                         case "Dimensioner":
                             {
-                                Dimension frm = new Dimension()
+                                NorraRix.Dimension frm = new NorraRix.Dimension()
                                 {
                                     MdiParent = this,
                                     Text = ItemKey,

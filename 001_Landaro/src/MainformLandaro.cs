@@ -72,7 +72,7 @@ namespace Landaro
 
             // The user id is stored before the loop so that the start-up flags read below apply to
             // the current user.
-            Parameters.current_user.settings = GlobalVar._CurrentUserId;
+            Parameters.current_user.set_settings(GlobalVar._CurrentUserId);
             foreach (Landaro.Utilities.EF.Module_Items var in modList)
             {
                 // A stamp is made on every pass, licensed or not. Only some of the forms below
@@ -241,7 +241,7 @@ namespace Landaro
                                                                         {
                                                                             // The archive is opened with the archive flag set
                                                                             // and empty filters, and gets no Tag stamp.
-                                                                            work_order workOrderArchive = new work_order("", "", true, "");
+                                                                            Shared_forms.work_order workOrderArchive = new Shared_forms.work_order("", "", true, "");
                                                                             workOrderArchive.Text = var.ItemName;
                                                                             workOrderArchive.MdiParent = this;
                                                                             workOrderArchive.StartPosition = FormStartPosition.Manual;
@@ -274,7 +274,7 @@ namespace Landaro
                                                                 {
                                                                     // Opened with 0 and active_status.both so that
                                                                     // active and inactive products are listed.
-                                                                    ProductCatalog productCatalog = new ProductCatalog(0, active_status.both);
+                                                                    Landaro.Vare.FormProductCatalog productCatalog = new Landaro.Vare.FormProductCatalog(0, active_status.both);
                                                                     productCatalog.Text = var.ItemName;
                                                                     productCatalog.Tag = (object)UnikForm;
                                                                     productCatalog.MdiParent = this;

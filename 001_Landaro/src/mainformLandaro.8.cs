@@ -156,43 +156,6 @@ namespace Landaro
             }
         }
 
-        /// <summary>
-        /// async void means DoWork returns at the first incomplete await, so the worker can report
-        /// completion while this loop still runs on; exceptions after that point never reach
-        /// RunWorkerCompleted.
-        /// </summary>
-        private async void bw_DataImport_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
-        {
-            BackgroundWorker workerOLD = sender as BackgroundWorker;
-
-            while (!workerOLD.CancellationPending)
-            {
-                try
-                {
-                    if (GlobalVar.create_notifications || GlobalVar.create_push_notifications)
-                    {
-                        await Notification_functions.Create_notification();
-                    }
-
-                    // Called inside the loop so a cancel request can set e.Cancel before the next
-                    // sleep.
-                    CancelWorkIfNeeded(e);
-
-                    // Reports the current caption; the progress handler reads it but uses nothing.
-                    workerOLD.ReportProgress(0, Common.CurrentCaption);
-
-                    // Blocks the pool thread for IntervalImport milliseconds between notification
-                    // passes.
-                    Thread.Sleep(GlobalVar.IntervalImport);
-                }
-
-                catch
-                {
-                }
-            }
-
-            CancelWorkIfNeeded(e);
-        }
 
         /// <summary>
         /// A cancelled run or one ending in an error keeps its handlers attached, so a later
@@ -428,5 +391,163 @@ namespace Landaro
                 statusbar1.Panels["MailService_status"].Text = text;
             }
         }
+        #region Big tasks loop, mail status and monitors
+        /// <summary>
+        /// Heartbeat of the big tasks loop, read by StatusMonitorTimer_Tick.
+        /// </summary>
+        private static class BigTasksStatus
+        {
+            public static bool IsRunning;
+            public static DateTime LastHeartbeat;
+        }
+
+        private bool AppUsersFormClosed;
+
+        /// <summary>
+        /// Runs the auto-booking queues (work orders and purchase orders) until cancelled.
+        /// </summary>
+        private void bw_BigTasksLoop_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = sender as BackgroundWorker;
+            while (!worker.CancellationPending)
+            {
+                try
+                {
+                    BigTasksStatus.LastHeartbeat = DateTime.Now;
+                    WorkOrderToBook();
+                    PurchaseOrdersToBook();
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainFormLandaro.cs bw_BigTasksLoop_DoWork (#FULL)", ex, "");
+                }
+                Thread.Sleep(5000);
+            }
+            e.Cancel = true;
+        }
+
+        private void bw_BigTasksLoop_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            BigTasksStatus.IsRunning = false;
+        }
+
+        /// <summary>
+        /// Restarts the big tasks loop when it has stopped.
+        /// </summary>
+        private void StatusMonitorTimer_Tick(object sender, EventArgs e)
+        {
+            if (!bw_BigTasksLoop.IsBusy)
+            {
+                StatusMonitorTimer.Stop();
+                StatusMonitorTimer.Tick -= StatusMonitorTimer_Tick;
+                bw_BigTasksLoop.DoWork -= bw_BigTasksLoop_DoWork;
+                bw_BigTasksLoop.RunWorkerCompleted -= bw_BigTasksLoop_RunWorkerCompleted;
+                Run_bw_BigTasksLoop();
+            }
+        }
+
+        /// <summary>
+        /// Reports the mail service's state to the status bar until cancelled.
+        /// </summary>
+        private void bw_MailServerStatus_DoWork(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = sender as BackgroundWorker;
+            while (!worker.CancellationPending)
+            {
+                worker.ReportProgress(0, GlobalVar.use_landaro_mail_service ? "Mail service kører" : "Mail service er stoppet");
+                Thread.Sleep(5000);
+            }
+            e.Cancel = true;
+        }
+
+        private void bw_MailServerStatus_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            SetMailStatusText(Convert.ToString(e.UserState));
+        }
+
+        private void bw_MailServerStatus_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Turns the mail service off when it is on, and on when it is off.
+        /// </summary>
+        private void MailService_on_off_switch(bool on)
+        {
+            GlobalVar.use_landaro_mail_service = !on;
+            statusbar1.Panels["MailService_on_off"].Text = GlobalVar.use_landaro_mail_service ? "Mail service: Til" : "Mail service: Fra";
+        }
+
+        /// <summary>
+        /// Waits until the users screen is closed; a changed colour theme or menu style then
+        /// reloads the styles and the menu.
+        /// </summary>
+        public void MonitorUserSettings(int ColorTheme, int MainMenuStyle)
+        {
+            while (!AppUsersFormClosed)
+                Thread.Sleep(500);
+            UpdInMemoryLists.upd_current_user(true);
+            if (Parameters.current_user.ColorTheme != ColorTheme || Parameters.current_user.MainMenuStyle != MainMenuStyle)
+            {
+                this.Invoke((MethodInvoker)delegate
+                {
+                    LoadStyleFiles();
+                    CreateMainMenu(false);
+                });
+            }
+        }
+
+        /// <summary>
+        /// "Efterberegn beholdning": the products chosen in the query form get their stock
+        /// recalculated from their transactions in a background worker.
+        /// </summary>
+        private void Run_bw_Inventory_DoWork(bool _with_loader)
+        {
+            GlobalFormLib.QueryForm f = new GlobalFormLib.QueryForm("VareNr");
+            f._dtFrom = Landaro.DAL.DBVareFunc.GetVareNewList(active_status.active);
+            if (f.ShowDialog() != DialogResult.OK)
+                return;
+            if (f._dsTo.Tables.Count == 0 || f._dsTo.Tables[0].Rows.Count == 0)
+            {
+                LandaroMessageBox.Show("Ingen poster valgt");
+                return;
+            }
+            DataTable dtProducts = f._dsTo.Tables[0].Copy();
+            f.Dispose();
+
+            BackgroundWorker bw_Inventory = new BackgroundWorker();
+            bw_Inventory.DoWork += (s, e) =>
+            {
+                using (Landaro.DAL.db_conn db = new Landaro.DAL.db_conn(this.Name))
+                {
+                    foreach (DataRow row in dtProducts.Rows)
+                    {
+                        try
+                        {
+                            module_functions.update_invensum_from_inven_transactions_one_product(Convert.ToString(row["VareNr"]), db.da, _with_loader);
+                        }
+                        catch (Exception ex)
+                        {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainFormLandaro.cs Run_bw_Inventory_DoWork (#Efterberegn beholdning)", ex, "");
+                        }
+                    }
+                }
+            };
+            bw_Inventory.RunWorkerCompleted += (s, e) => bw_Inventory.Dispose();
+            bw_Inventory.RunWorkerAsync();
+        }
+
+        private void Start_bw_DbMonitor()
+        {
+        }
+
+        private void MainformLandaro_Activated(object sender, EventArgs e)
+        {
+        }
+
+        private void MainformLandaro_MdiChildActivate(object sender, EventArgs e)
+        {
+        }
+        #endregion
     }
 }

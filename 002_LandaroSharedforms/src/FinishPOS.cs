@@ -16,7 +16,7 @@ namespace Landaro.Shared_forms
     public class FinishPOS
     {
 
-        public static void FinishPayment(PosKart _PosKart, PosSettings PosSettings, PosKasseKart _PosKasseKart, Medarbejder Employee, bool _pay_in_or_out, decimal _bundrabatBelob, decimal _bundrabatProcent , FAKHVD BookedInvoice)
+        public static void FinishPayment(PosKart _PosKart, Landaro.Utilities.EF.PosSettings PosSettings, PosKasseKart _PosKasseKart, Medarbejder Employee, bool _pay_in_or_out, decimal _bundrabatBelob, decimal _bundrabatProcent , FAKHVD BookedInvoice)
         {
             bool blnFinancePrintRecipt = false;
 

@@ -90,7 +90,7 @@ namespace Landaro.Shared_forms
                                 dtGiftCard.Rows.Add(drNewGiftCard);
                                 dtGiftCard.AcceptChanges();
 
-                                bool okCancel = ToolLib.DbFunctionsAll.DoInsert(dtGiftCard, 0, 1, true);
+                                bool okCancel = ToolLib.DbFunctionsAll.DoInsert(dtGiftCard, 0, 1, true) > 0;
                                 
                                 formName = "PosGiftCard";
                                 reportType = "dk";
@@ -155,7 +155,7 @@ namespace Landaro.Shared_forms
                                 dtGiftCard.Rows.Add(drNewGiftCard);
                                 dtGiftCard.AcceptChanges();
 
-                                bool okCancel = ToolLib.DbFunctionsAll.DoInsert(dtGiftCard, 0, 1, true);
+                                bool okCancel = ToolLib.DbFunctionsAll.DoInsert(dtGiftCard, 0, 1, true) > 0;
 
                                 formName = "PosGiftCard";
                                 reportType = "dk";

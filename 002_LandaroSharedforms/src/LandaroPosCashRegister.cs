@@ -59,7 +59,7 @@ namespace Landaro.Shared_forms
         decimal _bundrabatBelob = 0;
         decimal _bundrabatProcent = 0;
 
-        Landaro.Utilities.EF.PosSettings _PosSettings = new PosSettings();
+        Landaro.Utilities.EF.PosSettings _PosSettings = new Landaro.Utilities.EF.PosSettings();
         Landaro.Utilities.EF.PosKasseKart _PosKasseKart = new PosKasseKart();
         public int _fieldFocus = 0;
         public bool _discountAmountHasFocus = false;
@@ -122,8 +122,8 @@ namespace Landaro.Shared_forms
                 lVersion.Text = "Landaro ( POS Version " + GlobalVar._posVersionCertifikat + " Certifikat af " + GlobalVar._posDatoCertifikat + " )";
 
                 //Vis medarbejdere til indtastning af medarbejdernr
-                _dtMedarbejder = new Landaro.DAL.db_employees_func().get_all_employees(con.da);
-                _dtMedarbejderOne = new Landaro.DAL.db_employees_func().get_employee_by_id(-1, con.da);
+                _dtMedarbejder = Landaro.DAL.db_employees_func.get_all_employees(con.da);
+                _dtMedarbejderOne = Landaro.DAL.db_employees_func.get_employee_by_id(-1, con.da);
 
                 //Kassens indstillinger
                 _dtPosKasseKart = DBPosFunc.GetPosKasseKartAll(con.da);
@@ -138,7 +138,7 @@ namespace Landaro.Shared_forms
                 _calc_discount_to_procent = pos_settings.calc_discount_to_procent;
 
                 _dtPosSettings = DBPosFunc.GetPosSettings();
-                _PosSettings = new PosSettings();
+                _PosSettings = new Landaro.Utilities.EF.PosSettings();
                 // Settings are read only when exactly one settings row exists. With zero or
                 // several rows, the else branch supplies empty strings, false and zero instead.
                 if (_dtPosSettings.Rows.Count == 1)
@@ -206,7 +206,7 @@ namespace Landaro.Shared_forms
 
                     // If the register's debtor number matches no debtor, the global list is set to
                     // null, and Shown treats that as missing setup.
-                    _dtDebitorToFak = new Landaro.DAL.db_debitor_func().get_debitor_by_debitor_no(_debitorToFak, con.da);
+                    _dtDebitorToFak = Landaro.DAL.db_debitor_func.get_debitor_by_debitor_no(_debitorToFak, con.da);
                     if (_dtDebitorToFak.Rows.Count > 0)
                     {
                         GlobalVar.pos_debitor_list = Landaro.Utilities.list_converter.make_debitor_list_from_table(_dtDebitorToFak);

@@ -163,7 +163,7 @@ namespace Landaro.Shared_forms
                     decimal Amount = 0.00M;
                     var Cause = "";
                     _pay_in_or_out_id = 0;
-                    LandaroPosPayOut landaroPosPayOut = new LandaroPosPayOut(PosPaymentTypeId: 1); // ( PayOut,PayIn,GaveKort )
+                    LandaroPosPayOut landaroPosPayOut = new LandaroPosPayOut(1); // ( PayOut,PayIn,GaveKort )
                     landaroPosPayOut.Lbl_Amount.Text = "Beløb udbetaling";
                     landaroPosPayOut.LblCause.Text = "Udbetalings årsag";
                     landaroPosPayOut.Text = "Udbetaling fra kassen!";
@@ -267,7 +267,7 @@ namespace Landaro.Shared_forms
                     var Cause = "";
                     _pay_in_or_out_id = 0; // ( PayOut, PayIn, Gavekort )
                     errStep = 2;
-                    LandaroPosPayOut landaroPos = new LandaroPosPayOut(PosPaymentTypeId: 0);
+                    LandaroPosPayOut landaroPos = new LandaroPosPayOut(0);
                     landaroPos.Text = "Indbetaling til kassen!";
                     landaroPos.Lbl_Amount.Text = "Beløb indbetaling";
                     landaroPos.LblCause.Text = "Indbetalings årsag";
@@ -561,7 +561,7 @@ namespace Landaro.Shared_forms
                 decimal Amount = 0.00M;
                 var Cause = "";
 
-                LandaroPosPayOut landaroPosPayOut = new LandaroPosPayOut(PosPaymentTypeId: 2); // ( PayOut,PayIn,GaveKort )
+                LandaroPosPayOut landaroPosPayOut = new LandaroPosPayOut(2); // ( PayOut,PayIn,GaveKort )
                 landaroPosPayOut.Lbl_Amount.Text = "Beløb indbetaling";
                 landaroPosPayOut.LblCause.Text = "Indbetalings årsag";
                 landaroPosPayOut.Text = "Gavekort!";

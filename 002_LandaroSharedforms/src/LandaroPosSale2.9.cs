@@ -247,7 +247,7 @@ namespace Landaro.Shared_forms
                                         // The log file is written inside a using block just to
                                         // create and close it, before the user is offered to open
                                         // it.
-                                        using (Log_files val = Log_files.create_log_file(name, I_guid, errorList))
+                                        using (var val = Log_files.create_log_file(name, I_guid, errorList))
                                         {
                                             // do nothing
                                         }

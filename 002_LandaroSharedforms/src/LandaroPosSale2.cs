@@ -62,7 +62,7 @@ namespace Landaro.Shared_forms
         private string EmployeeNamePOS = "";
         private decimal _bundrabatBelob = 0.00m;
         private decimal _bundrabatProcent = 0.00m;
-        private PosSettings _PosSettings = new PosSettings();
+        private Landaro.Utilities.EF.PosSettings _PosSettings = new Landaro.Utilities.EF.PosSettings();
         private PosKasseKart _PosKasseKart = new PosKasseKart();
 
 
@@ -196,7 +196,7 @@ namespace Landaro.Shared_forms
                 _calc_discount_to_procent = Landaro.Parameters.pos_settings.calc_discount_to_procent;
 
                 _dtPosSettings = DBPosFunc.GetPosSettings();
-                _PosSettings = new PosSettings();
+                _PosSettings = new Landaro.Utilities.EF.PosSettings();
                 // The settings are used only when exactly one row exists. With zero rows or
                 // duplicate rows, every setting falls back to the empty or false defaults in the
                 // else branch.
@@ -266,7 +266,7 @@ namespace Landaro.Shared_forms
                     Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["UseCustDisplay"].ToString(), out _useDisplay);
                     // The till's own debtor must exist in the debtor register. If it does not,
                     // pos_debitor_list is set to null and the Shown handler closes the form.
-                    _dtDebitorToFak = DBDebitorFunc.get_debitor_by_debitor_no(_debitorToFak, conn.da);
+                    _dtDebitorToFak = db_debitor_func.get_debitor_by_debitor_no(_debitorToFak, conn.da);
                     if (_dtDebitorToFak.Rows.Count > 0)
                     {
                         GlobalVar.pos_debitor_list = Landaro.Utilities.list_converter.make_debitor_list_from_table(_dtDebitorToFak);

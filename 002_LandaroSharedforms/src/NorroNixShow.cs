@@ -65,6 +65,13 @@ namespace Landaro.Shared_forms
         /// </summary>
         decimal Currency = 100.00M;
         string CurrencyName = GlobalVar.ActiveStdValuta;
+        /// <summary>
+        /// The payment screen of a sale (not only the counting of payment types).
+        /// </summary>
+        public NorroNixShow(bool _AllowZero) : this(_AllowZero, false)
+        {
+        }
+
         public NorroNixShow(bool _AllowZero, bool _CountTypeOnly)
         {
             InitializeComponent();

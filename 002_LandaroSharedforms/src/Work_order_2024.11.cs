@@ -1,7 +1,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Functions.Func_DB.Sql_Parameters;
-using Landaro.GlobalFormLib;
+using global::GlobalFormLib;
 using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.ThirdParty.Application_mails;

@@ -13,6 +13,7 @@ using Infragistics.UltraChart.Resources.Appearance;
 using Landaro.BusinessLogic;
 using Landaro.Functions;
 using Landaro.Utilities;
+using BookingFuncs = Landaro.Functions.BookingFuncs;
 using Infragistics.UltraChart.Shared.Events;
 using Infragistics.UltraChart.Core.Primitives;
 using Infragistics.Win.Misc;

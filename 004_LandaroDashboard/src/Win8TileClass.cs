@@ -21,6 +21,7 @@ using Infragistics.UltraChart.Resources;
 using Infragistics.UltraChart.Resources.Appearance;
 using Landaro.BusinessLogic;
 using System.Data;
+using BookingFuncs = Landaro.Functions.BookingFuncs;
 namespace Landaro.Dashboard
 {
     /// <summary>

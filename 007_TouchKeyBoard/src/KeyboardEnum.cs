@@ -22,21 +22,24 @@ namespace TouchKeyBoard
     public enum LanguageKeyBoardBig
 	{
         DK,
-        US
+        US,
+        English = US
 	}
 
 	[Category("Keyboard Language"), Description("Language of keyboard to use")]
     public enum LanguageKeyBoardBigMore
 	{
         DK,
-        US
+        US,
+        English = US
 	}
 
 	[Category("Keyboard Language"), Description("Language of keyboard to use")]
     public enum LanguageKeyBoardTal
 	{
         DK,
-        US
+        US,
+        Danish = DK
 	}
 
 }

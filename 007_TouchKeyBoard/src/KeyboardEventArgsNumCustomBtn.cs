@@ -42,7 +42,8 @@ namespace TouchKeyBoard
 		/// DK is the first member, so it is the default value of this enum when none is set.
 		/// </summary>
 		DK,
-		US
+		US,
+		Danish = DK
 	}
 
 	[System.ComponentModel.Category("Keyboard Language"), System.ComponentModel.Description("Language of keyboard to use")]
@@ -56,7 +57,9 @@ namespace TouchKeyBoard
 	public enum LanguageNumbers
 	{
 		DK,
-		US
+		US,
+		Danish = DK,
+		English = US
 	}
 
 	[System.ComponentModel.Category("Keyboard Language"), System.ComponentModel.Description("Language of keyboard to use")]

@@ -6,7 +6,7 @@ namespace LanguageAll
         /// Loads the label text for a key from the given language file; returns an empty string
         /// when the key is absent. Only a value of exactly 1 capitalises the first letter.
         /// </summary>
-        public static string GetLangLab(string LabelTxt, string LangPriFix, int upperFirstLetter)
+        public static string GetLangLab(string LabelTxt, string LangPriFix, int upperFirstLetter = 0)
         {
             string textReturn=string.Empty;
             textReturn = LanguageFile.GetLanguageLabel(LabelTxt, LangPriFix);

@@ -72,7 +72,7 @@ namespace Landaro.GemDocuments
             try
             {
 
-                Landaro.Functions.SettingCSV _setting = new SettingCSV();
+                SettingCSV _setting = new SettingCSV();
                 // The cast assumes each item's position equals that CsvType member's numeric
                 // value, since the list comes from Enum.GetValues.
                 _setting.TypeSCV = (CsvType)cbCsvType.SelectedIndex;

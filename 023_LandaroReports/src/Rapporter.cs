@@ -52,7 +52,7 @@ namespace Landaro.Reports
 
             _thisFormText = this.Text;
 
-            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            MenuToolLib.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
             ultraToolbarsManager1.Ribbon.DisplayMode = default(RibbonDisplayMode);
         }
 

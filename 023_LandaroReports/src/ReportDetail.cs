@@ -39,7 +39,7 @@ namespace Landaro.Reports
         /// ReportName "Invoice", ShortLang "en", FileInUse 2 and ActiveId 7 give
         /// ...\Reports\frx\&lt;type&gt;\7_Invoice_en.frx.
         /// </summary>
-        public static string GetReportPath(string ReportName, int ReportType, int FileInUse, string ShortLang, bool _otherLayoutPDF, bool _usePDF)
+        public static string GetReportPath(string ReportName, int ReportType, int FileInUse, string ShortLang, bool _otherLayoutPDF, bool _usePDF = false)
         {
             /////////////
             // Stien til den aktuelle brugte rapport fil...
@@ -117,7 +117,7 @@ namespace Landaro.Reports
         }
 
         //Tjekker om der findes en rapport fil..
-        public static bool ReportExist(string ReportName, int ReportType, int FileInUse, string ShortLang, bool _OtherLayoutPDF, bool _usePDF)
+        public static bool ReportExist(string ReportName, int ReportType, int FileInUse, string ShortLang, bool _OtherLayoutPDF, bool _usePDF = false)
         {
             string EnDefaultLang = "dk";
 
@@ -297,6 +297,34 @@ namespace Landaro.Reports
 
         }
         #endregion
+
+        /// <summary>
+        /// The report's row (see the constructor) as a plain ReportDetailData, with the language
+        /// it was asked in.
+        /// </summary>
+        public static ReportDetailData GetReportDetail(int? Report_Id = null, string V_Reportname = null, int? Report_DocumentType = null,
+            int? Report_Type = null, int? Report_Group = null, string Language = "dk")
+        {
+            ReportDetail rd = new ReportDetail(Report_Id, V_Reportname, Report_DocumentType, Report_Type, Report_Group, Language);
+            return new ReportDetailData
+            {
+                status = rd.status,
+                Report_id = rd.Report_id,
+                Company = rd.Company,
+                ReportType = rd.ReportType,
+                ReportGroup = rd.ReportGroup,
+                DocumentType = rd.DocumentType,
+                ReportName = rd.ReportName,
+                NumCopies = rd.NumCopies,
+                AllowEdit = rd.AllowEdit,
+                FileInUse = rd.FileInUse,
+                RaportDefaultPrinter = rd.RaportDefaultPrinter,
+                printer_dialog = rd.printer_dialog,
+                FilePath = rd.FilePath,
+                OtherLayoutToPDF = rd.OtherLayoutToPDF,
+                ReportLanguage = Language
+            };
+        }
 
         #region RapportDetail
         #region constructor
@@ -504,6 +532,7 @@ namespace Landaro.Reports
             set { _OtherLayoutToPDF = value; }
         }
         
+
         #endregion
         #endregion
     }

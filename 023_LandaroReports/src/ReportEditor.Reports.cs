@@ -11,6 +11,7 @@ using FastReport;
 using Landaro.Functions;
 using Landaro.Functions.Enums;
 using Landaro.DAL;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Reports
 {

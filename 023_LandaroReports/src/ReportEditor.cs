@@ -16,6 +16,7 @@ using ToolLib;
 using SplashScreen;
 using Microsoft.Win32;
 using Landaro.BusinessLogic;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Reports
 {

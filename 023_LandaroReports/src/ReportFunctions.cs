@@ -213,7 +213,6 @@ namespace Landaro.Reports
                         break;
                     
                     case DocHistoryDocTypes.Indkøbsordre:
-                    case DocHistoryDocTypes.Kreditorordre:
                     case DocHistoryDocTypes.Kreditorfakturaer:
                         if (_saveToMail)
                         {
@@ -436,7 +435,7 @@ namespace Landaro.Reports
         /// the designer. Errors are shown, logged and rethrown, so a caller never gets a report
         /// that was not loaded.
         /// </summary>
-        public static void GenerateReport(ref Report FR_Report, string ReportName, int ReportType, int FileInUse, string ShortLang, ref FastReport.Design.StandardDesigner.DesignerControl FR_Designer, Boolean _OtherLayoutPDF, Boolean _printPDF)
+        public static void GenerateReport(ref Report FR_Report, string ReportName, int ReportType, int FileInUse, string ShortLang, ref FastReport.Design.StandardDesigner.DesignerControl FR_Designer, Boolean _OtherLayoutPDF, Boolean _printPDF = false)
         {
             try
             {

@@ -46,7 +46,7 @@ namespace Landaro.Reports
                         // None
                     }
 
-                    tax_code VatCodeInfo = InMemoryLists.VatCodes().Where(w => w.id == item.TaxCode).FirstOrDefault(); // Hent 'Moms konto nr'
+                    Landaro.Utilities.EF.tax_code VatCodeInfo = InMemoryLists.VatCodes().Where(w => w.id == item.TaxCode).FirstOrDefault(); // Hent 'Moms konto nr'
                     decimal thisAmount = item.AmountSum;
                     decimal thisVatAmount = item.VatAmountSum;
                     decimal SumAmount = 0.00M;

@@ -188,7 +188,7 @@ namespace Landaro.Reports
                                 // listed as duty accounts.
                                 if (tax_code != 0)
                                 {
-                                    tax_code aTaxCode = InMemoryLists.VatCodes().Where(w => w.id == tax_code).FirstOrDefault();
+                                    Landaro.Utilities.EF.tax_code aTaxCode = InMemoryLists.VatCodes().Where(w => w.id == tax_code).FirstOrDefault();
                                     if (aTaxCode != null)
                                     {
                                         // Duty accounts sum every posting on the account, whatever
@@ -271,7 +271,7 @@ namespace Landaro.Reports
                             // Rows are assumed to agree on name, VAT code, percentage, type and
                             // report box.
                             var GetAccountFirst = myResultList.FirstOrDefault();
-                            tax_code GetTaxCodeVatShortCode = InMemoryLists.VatCodes().Where(w => w.id == GetAccountFirst.tax_code).FirstOrDefault();
+                            Landaro.Utilities.EF.tax_code GetTaxCodeVatShortCode = InMemoryLists.VatCodes().Where(w => w.id == GetAccountFirst.tax_code).FirstOrDefault();
                             aHouse.AccountName = GetAccountFirst.AccountName;
                             aHouse.AccountNo = GetAccountFirst.AccountNo;
                             // GetTaxCodeVatShortCode is dereferenced without a null check. The

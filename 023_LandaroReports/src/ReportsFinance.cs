@@ -15,7 +15,7 @@ using Landaro.Functions;
 
 namespace Landaro.Reports
 {
-    public class ReportsFinance
+    public partial class ReportsFinance
     {
         public static WaitFormSmall _runWaitForm;
         #region #InitializeComponent

@@ -31,7 +31,7 @@ namespace Landaro.Reports
         /// <summary>
         /// Static, so a single wait form is shared by every instance and caller.
         /// </summary>
-        public static Utilities.Loader.WaitFormSmall _runWaitForm;
+        public static Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
 
         /// <summary>
         /// Win32 call that returns the GDI or USER handle count of a process, depending on uiFlags.
@@ -86,7 +86,7 @@ namespace Landaro.Reports
                 RepDetail = ReportDetail.GetReportDetail(null, "PosBetalingsKort", null, null, null, _shortlang);                               // Find general inlook for raport
 
                 // 3. Set design any Save Report
-                Reports.ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
+                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
                 thisReport.Load(RepDetail.FilePath);
                 designer.Report = thisReport;
 
@@ -573,7 +573,7 @@ namespace Landaro.Reports
                 RepDetail = ReportDetail.GetReportDetail(null, "PosTurnover", null, null, null, _shortlang);                               // Find general inlook for raport
 
                 // 3. Set design any Save Report
-                Reports.ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
+                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
 
                 thisReport.Load(RepDetail.FilePath);
                 designer.Report = thisReport;
@@ -712,9 +712,9 @@ namespace Landaro.Reports
 
                 // report_exist creates the stored layout when it is missing. If it returns false,
                 // nothing is printed and the method returns false without a message.
-                if (Reports.ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
+                if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                 {
-                    Reports.ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
+                    ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
 
                     List<Landaro.Utilities.EF.FIRMINFO> _currFirm = new List<Landaro.Utilities.EF.FIRMINFO>();
                     _currFirm.Add(Landaro.Functions.InMemoryLists.CompanyInfo());
@@ -761,7 +761,7 @@ namespace Landaro.Reports
                             ShowMessageBox = false
                         };
 
-                        Reports.ReportFunctions.OutPutReport_Mdi(_settings);
+                        ReportFunctions.OutPutReport_Mdi(_settings);
                         _done = true;
                     }
                     else { _done = false; }
@@ -807,9 +807,9 @@ namespace Landaro.Reports
                 _posLineTable = Landaro.DAL.db_pos_func.GetPosLineForId(id, da);
                 _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da);
 
-                if (Reports.ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
+                if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                 {
-                    Reports.ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
+                    ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
 
                     List<Landaro.Utilities.EF.FIRMINFO> _currFirm = new List<Landaro.Utilities.EF.FIRMINFO>();
                     _currFirm.Add(InMemoryLists.CompanyInfo());
@@ -850,7 +850,7 @@ namespace Landaro.Reports
                             ShowMessageBox = false
                         };
 
-                        Reports.ReportFunctions.OutPutReport_Mdi(_settings);
+                        ReportFunctions.OutPutReport_Mdi(_settings);
                         _done = true;
                     }
                     else { _done = false; }
@@ -896,9 +896,9 @@ namespace Landaro.Reports
                 _posLineTable = Landaro.DAL.db_pos_func.GetPosLineForId(id, da);
                 _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da);
 
-                if (Reports.ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
+                if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                 {
-                    Reports.ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
+                    ReportFunctions.GenerateReport(ref thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designer, RepDetail.OtherLayoutToPDF, false);
 
                     List<FIRMINFO> _currFirm = new List<FIRMINFO>();
                     _currFirm.Add(Landaro.Functions.InMemoryLists.CompanyInfo());
@@ -940,7 +940,7 @@ namespace Landaro.Reports
                             ShowMessageBox = false
                         };
 
-                        Reports.ReportFunctions.OutPutReport_Mdi(_settings);
+                        ReportFunctions.OutPutReport_Mdi(_settings);
                         _done = true;
                     }
                     else { _done = false; }
@@ -961,6 +961,14 @@ namespace Landaro.Reports
 
                 return _done;
             }
+        }
+
+        /// <summary>
+        /// Opens the cash drawer through its print (DoPrint true).
+        /// </summary>
+        public static bool print_pos_cash_drawer_open(utilities.ReportDetailData RepDetail, string _shortlang, SqlDataAdapter da)
+        {
+            return print_pos_cash_drawer_open(RepDetail, _shortlang, da, true);
         }
 
         /// <summary>
@@ -986,9 +994,9 @@ namespace Landaro.Reports
                         string _printPath = "";
                         utilities.RepOutputType _output = utilities.RepOutputType.Printer;
 
-                        if (Reports.ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
+                        if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                         {
-                            Reports.ReportFunctions.GenerateReport(thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, designer, RepDetail.OtherLayoutToPDF, false);
+                            ReportFunctions.GenerateReport(thisReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, designer, RepDetail.OtherLayoutToPDF, false);
 
                             List<FIRMINFO> _currFirm = new List<FIRMINFO>();
                             _currFirm.Add(InMemoryLists.CompanyInfo());
@@ -1017,7 +1025,7 @@ namespace Landaro.Reports
 
                                 // FileName_identification is empty because this slip belongs to no
                                 // bon.
-                                Reports.ReportFunctions.OutPutReport_Mdi(_settings);
+                                ReportFunctions.OutPutReport_Mdi(_settings);
                                 _done = true;
                             }
                             else { _done = false; }

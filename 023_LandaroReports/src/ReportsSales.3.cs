@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Reports
 {

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Reports
 {

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
-using Landaro.Parameters.Parameters;
+//using Landaro.Parameters.Parameters; (no such namespace)
 using Landaro.Utilities;
 using Landaro.Utilities.CheckValues;
 using Landaro.Utilities.EF;
@@ -655,10 +655,10 @@ namespace Landaro.Reports
                         fast_report.SetParameterValue("std_currency", GlobalVar.ActiveStdValuta);
 
                         //Company data
-                        System.Collections.Generic.List<FIRMINFO> list = new System.Collections.Generic.List<FIRMINFO>();
-                        list.Add(InMemoryLists.CompanyInfo());
+                        System.Collections.Generic.List<FIRMINFO> firm_list = new System.Collections.Generic.List<FIRMINFO>();
+                        firm_list.Add(InMemoryLists.CompanyInfo());
 
-                        fast_report.RegisterData(ListConverter.ListConverter_ToDataTable(list), "Firmaoplysninger");
+                        fast_report.RegisterData(ListConverter.ListConverter_ToDataTable(firm_list), "Firmaoplysninger");
                         fast_report.RegisterData(dtTblDebitorSaldo, "DebitorSaldoliste");
                         fast_report.GetDataSource("Firmaoplysninger").Enabled = true;
                         fast_report.GetDataSource("DebitorSaldoliste").Enabled = true;

@@ -21,6 +21,7 @@ using Landaro.Parameters;
 using ToolLib;
 
 using Loader = Landaro.Utilities.Loader;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 namespace Landaro.Reports
 {
 	public partial class ReportsSales

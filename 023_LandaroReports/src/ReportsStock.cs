@@ -1742,7 +1742,7 @@ namespace Landaro.Reports
 
                     // Takes the first VAT code whose id matches the default sales VAT setting, or
                     // null if none match. Null is handled per branch below.
-                    tax_code vat_type = Functions.InMemoryLists.VatCodes().Where(tc => tc.id == finance_settings.default_sales_vat).FirstOrDefault();
+                    Landaro.Utilities.EF.tax_code vat_type = Functions.InMemoryLists.VatCodes().Where(tc => tc.id == finance_settings.default_sales_vat).FirstOrDefault();
 
                     decimal VatAmount = 0.00m;
                     decimal _selMoms = 0.00m;

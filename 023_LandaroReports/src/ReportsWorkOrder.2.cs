@@ -16,9 +16,8 @@ namespace Landaro.Reports
     /// <summary>
     /// Class:ReportsWorkOrder
     /// </summary>
-    public class ReportsWorkOrder
+    public partial class ReportsWorkOrder
     {
-        public static WaitFormSmall _runWaitForm;
 
         /// <summary>
         /// Udskriver plukseddel.

@@ -25,13 +25,8 @@ namespace Landaro.Reports
     /// Builds and outputs the work order print for one voucher number, nesting its tasks up to two
     /// levels below the top-level heads.
     /// </summary>
-    public class ReportsWorkOrder
+    public partial class ReportsWorkOrder
     {
-        /// <summary>
-        /// Static, so every call shares one wait form; a new call replaces the previous reference
-        /// before showing its own.
-        /// </summary>
-        public static WaitFormSmall _runWaitForm;
 
         /// <summary>
         /// Returns true once a report has been handed to the output step, and false when no report
@@ -70,7 +65,7 @@ namespace Landaro.Reports
                     var WorkOrderHeadList2 = new List<WorkOrder_HeaderList>();
                     var WorkOrderHeadList3 = new List<WorkOrder_HeaderList>();
 
-                    AllWorkOrderHeads1 = WorkOrderEnities.BuildWorkOrder_HeaderList();
+                    AllWorkOrderHeads1 = Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList();
                     // The heads are copied into a second list so the filtering below works on one
                     // flat snapshot of every head.
                     AllWorkOrderHeads2.AddRange(AllWorkOrderHeads1);

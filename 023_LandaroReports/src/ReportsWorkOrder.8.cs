@@ -39,13 +39,13 @@ namespace Landaro.Reports
                     // that is not a number throws here and ends in the catch block.
                     doctype = (ReportDocTyper)int.Parse(RepDetail.DocumentType.ToString());
 
-                    var doctypename = GetDescription(doctype);
+                    var doctypename = SystemEnums.GetDescription(doctype);
 
                     _runWaitForm = new WaitFormSmall();
                     _runWaitForm.Show();
                     _runWaitForm.SetLoaderText("Generere " + doctypename + " UDSKRIFT.", 200);
 
-                    if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, _da: da))
+                    if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))
                     {
                         Report _rep = new Report();
                         DesignerControl _drep = new DesignerControl();

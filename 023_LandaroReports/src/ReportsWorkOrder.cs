@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace Landaro.Reports
 {
-    public class ReportsWorkOrder
+    public partial class ReportsWorkOrder
     {
         #region --- Fields ---
 

@@ -524,7 +524,7 @@ namespace Landaro.Reports
                     // sources are matched by name against that layout, and GetDataSource below
                     // would return null for a name the layout lacks, which makes setting Enabled
                     // throw.
-                    this.GenerateReport(ref report, RepDetail.ReportName, _reporttype, RepDetail.FileInUse, _shortlang, ref LandaroDesign, RepDetail.OtherLayoutToPDF, false);
+                    GenerateReport(ref report, RepDetail.ReportName, _reporttype, RepDetail.FileInUse, _shortlang, ref LandaroDesign, RepDetail.OtherLayoutToPDF, false);
 
                     // Index 0 is left null. Only the second and later names carry the title, with
                     // the copy suffix on the third.

@@ -18,6 +18,7 @@ using System.Data.SqlClient;
 
 using FastReport;
 using FastReport.Design.StandardDesigner;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 #endregion Using directives
 

@@ -21,12 +21,13 @@ using Landaro.Parameters;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
 using GlobalCacheAll;
-using GlobalFunctions;
+using GlobalFunctions = Landaro.Functions.GlobalFunctions;
 using GlobalFormLib;
 using LandaroCache;
 using System.Data.Odbc;
 using System.Data.SqlClient;
 using System.Resources;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 
 namespace Landaro.Reports
@@ -760,7 +761,7 @@ namespace Landaro.Reports
         /// FR_Report and attaches it to the designer. On error the report stays unloaded. The
         /// message is shown and logged, and nothing is thrown to the caller.
         /// </summary>
-        public static void GenerateReport(ref Report FR_Report, string ReportName, int ReportType, int FileInUse, string ShortLang, ref FastReport.Design.StandardDesigner.DesignerControl FR_Designer, bool _OtherLayoutPDF, bool _printPDF)
+        public static void GenerateReport(ref Report FR_Report, string ReportName, int ReportType, int FileInUse, string ShortLang, ref FastReport.Design.StandardDesigner.DesignerControl FR_Designer, bool _OtherLayoutPDF, bool _printPDF = false)
         {
             try
             {

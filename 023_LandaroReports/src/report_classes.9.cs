@@ -157,7 +157,7 @@ namespace Landaro.Reports
                 // GenerateReport loads the layout into NewReport and binds designerControl1.
                 // Parameters and data must be registered after this call, because registering them
                 // earlier would target a report that is then replaced.
-                GenerateReport(ref NewReport, RepDetail.ReportName, _reportype, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
+                GenerateReport(ref NewReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
                 NewReport.SetParameterValue("DataConnection", Landaro.Utilities.GlobalVar.ConnectionString);
                 NewReport.SetParameterValue("StartDato", DateTime.Today.Date.ToShortDateString());
                 NewReport.SetParameterValue("SlutDato", DateTime.Today.Date.AddMonths(1).ToShortDateString());
@@ -253,7 +253,7 @@ namespace Landaro.Reports
                     if (build_AO_realiseret(start_date, end_date, _finishTasks, ListSelStatus, ListSelDim, WithNullDim, ref _dtOpgHoved, ref _dtOpgLinjer))
                     {
                         #region do everything before use of FasReport
-                        GenerateReport(ref NewReport, RepDetail.ReportName, _reportype, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
+                        GenerateReport(ref NewReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
                         NewReport.SetParameterValue("DataConnection", Landaro.Utilities.GlobalVar.ConnectionString);
                         NewReport.SetParameterValue("StartDato", start_date);
                         NewReport.SetParameterValue("SlutDato", end_date);
@@ -505,7 +505,7 @@ namespace Landaro.Reports
                     if (build_AO_cost_prices_overview(start_date, end_date, _finishTasks, ref _dtOpgHoved, ref _dtOpgLinjer))
                     {
                         #region do everything before use of FasReport
-                        GenerateReport(ref NewReport, RepDetail.ReportName, _reportype, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
+                        GenerateReport(ref NewReport, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref designerControl1, RepDetail.OtherLayoutToPDF);
                         NewReport.SetParameterValue("DataConnection", Landaro.Utilities.GlobalVar.ConnectionString);
                         NewReport.SetParameterValue("StartDato", start_date);
                         NewReport.SetParameterValue("SlutDato", end_date);
@@ -757,7 +757,7 @@ namespace Landaro.Reports
                     NewReport.Load(filename);
                     designerControl1.Report = NewReport;
 
-                    if (this.Build_deb_sales_specifics(debtor_no, from_date, to_date, print_dialog, report_lang, ref NewReport))
+                    if (Build_deb_sales_specifics(debtor_no, from_date, to_date, print_dialog, report_lang, ref NewReport))
                     {
                         designerControl1.RefreshLayout();
                         // Build_deb_sales_specifics receives NewReport by ref and may replace it.

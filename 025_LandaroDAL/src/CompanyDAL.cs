@@ -223,6 +223,11 @@ namespace Landaro.DAL
         /// Renames the company with this id. It returns true even when no row matched, because the
         /// affected row count is not checked.
         /// </summary>
+        public bool UpdateCompany(Utilities.EF.Companies Company)
+        {
+            return UpdateCompany(new Utilities.Companies { id = Company.id, Name = Company.NAME });
+        }
+
         public bool UpdateCompany(Utilities.Companies Company)
         {
             SqlCommand cmd = new SqlCommand();

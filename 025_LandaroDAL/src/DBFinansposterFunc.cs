@@ -133,7 +133,7 @@ namespace Landaro.DAL
     /// resultonly and list_dim are passed through unchanged; their filtering is done in
     /// DBFinansposter.
     /// </summary>
-    public static DataTable GetFinansPosterPrKonto(string KontoNummer, DateTime FraDato, DateTime TilDato, bool resultonly, List<int> list_dim)
+    public static DataTable GetFinansPosterPrKonto(string KontoNummer, DateTime FraDato, DateTime TilDato, bool resultonly, List<int> list_dim = null)
     {
       DataTable dt = new DataTable();
       DBFinansposter sqlDbFinansposter = new DBFinansposter();

@@ -126,7 +126,7 @@ namespace Landaro.DAL
         /// <summary>
         /// Same as the guid lookup above, but the posted lines are selected by journal id.
         /// </summary>
-        public DataTable GetKasseKladdeBogf_on_id(int kassekladde_id, bool with_bilagnr_0)
+        public DataTable GetKasseKladdeBogf_on_id(int kassekladde_id, bool with_bilagnr_0 = false)
         {
             string sql = "SELECT * FROM KasseKladdeBogf WHERE Company = @Company AND KladdeId = @KladdeId ";
             if (!with_bilagnr_0)

@@ -126,6 +126,39 @@ namespace Landaro.DAL
             return dtKladder;
         }
 
+        public DataTable get_booked_ledger_journal_lines(string unique_guid)
+        {
+            return get_booked_ledger_journal_lines(0, unique_guid);
+        }
+
+        /// <summary>
+        /// Booked journals created in the period, newest first.
+        /// </summary>
+        public DataTable get_booked_ledger_journal_in_period(DateTime StartDate, DateTime EndDate)
+        {
+            DataTable dtKladder = new DataTable("KasseKladderBogf");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM KasseKladderBogf WHERE Company = @Company AND cdate >= @StartDate AND cdate <= @EndDate ORDER BY kladdeId DESC, cdate DESC";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@StartDate", StartDate);
+            da.SelectCommand.Parameters.AddWithValue("@EndDate", EndDate);
+            da.Fill(dtKladder);
+            return dtKladder;
+        }
+
+        public DataTable get_booked_ledger_journal_header(string unique_guid)
+        {
+            DataTable dtKladder = new DataTable("KasseKladderBogf");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM KasseKladderBogf WHERE Company = @Company AND unique_guid = @unique_guid";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@unique_guid", (object)unique_guid ?? string.Empty);
+            da.Fill(dtKladder);
+            return dtKladder;
+        }
+
     }
     #endregion
 }

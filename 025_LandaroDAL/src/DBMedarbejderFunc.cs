@@ -36,6 +36,22 @@ namespace Landaro.DAL
             return dt;
         }
 
+        /// <summary>
+        /// The employees of the active company by status: active, inactive, or all (both).
+        /// </summary>
+        public static DataTable GetMedarbejdere(Landaro.Utilities.active_status status)
+        {
+            if (status == Landaro.Utilities.active_status.active)
+                return GetActiveMedarbejdere();
+            DataTable dt = GetMedarbejdere();
+            if (status == Landaro.Utilities.active_status.inactive && dt.Columns.Contains("IsActive"))
+            {
+                DataView dv = new DataView(dt, "IsActive = false", "", DataViewRowState.CurrentRows);
+                dt = dv.ToTable();
+            }
+            return dt;
+        }
+
         public static DataTable GetActiveMedarbejdere()
         {
             DataTable dt = new DataTable();

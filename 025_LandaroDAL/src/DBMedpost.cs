@@ -14,6 +14,20 @@ namespace Landaro.DAL
         /// The caller owns the transaction and must commit or roll it back; this method never opens
         /// or closes the connection.
         /// </summary>
+        /// <summary>
+        /// Posts an employee entry; its fields are the same as a member entry's.
+        /// </summary>
+        public static bool OpretMedlemsPost(Landaro.Utilities.Medarbejderpost Medpost)
+        {
+            return new DBMedpost().OpretMedlemsPost(new Landaro.Utilities.Medpost
+            {
+                id = Medpost.id, company = Medpost.company, dato = Medpost.dato, bilagsnr = Medpost.bilagsnr,
+                tekst = Medpost.tekst, kontonr = Medpost.kontonr, belobrv = Medpost.belobrv, momsbelobrv = Medpost.momsbelobrv,
+                valuta = Medpost.valuta, belobval = Medpost.belobval, momsbelobval = Medpost.momsbelobval, kurs = Medpost.kurs,
+                dim = Medpost.dim, bilagstype = Medpost.bilagstype, udligningsid = Medpost.udligningsid, closed = Medpost.closed
+            });
+        }
+
         public bool OpretMedlemsPost(Landaro.Utilities.Medpost Medpost)
         {
 

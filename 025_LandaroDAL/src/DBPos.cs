@@ -643,6 +643,20 @@ namespace Landaro.DAL
         }
 
 
+        /// <summary>
+        /// All pay-in and pay-out causes.
+        /// </summary>
+        public DataTable GetPosPayInOutCausesAll()
+        {
+            DataTable dt = new DataTable("PosPayInOutCauses");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM PosPayInOutCauses ORDER BY Type, TypeText";
+            da.Fill(dt);
+            da.SelectCommand.CommandText = defaultSQL;
+            return dt;
+        }
+
         #region Dispose
 
         /// <summary>

@@ -120,6 +120,26 @@ namespace Landaro.DAL
             return dt;
         }
 
+        // The forms that hold their own connection call these with its adapter.
+        public static DataTable GetPosKasseKartOne(int _kasseNo, SqlDataAdapter da) => db_pos_func.GetPosKasseKartOne(_kasseNo, da);
+        public static DataTable GetPosKasseKartAll(SqlDataAdapter da) => db_pos_func.GetPosKasseKartAll(da);
+        public static DataTable GetPosKartForId(string _id, SqlDataAdapter da) => db_pos_func.GetPosKartForId(_id, da);
+
+        public static DataTable GetPosPayInOutCausesAll()
+        {
+            DataTable dt = new DataTable("PosPayInOutCauses");
+            using (DBPos db = new DBPos())
+            {
+                try
+                {
+                    dt = db.GetPosPayInOutCausesAll();
+                }
+                catch (Exception err)
+                { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DBPosFunc.cs GetPosPayInOutCausesAll (#DBPos)", err, ""); }
+            }
+            return dt;
+        }
+
         public static DataTable GetPosKasseKartOne(int _kasseNo)
         {
             DataTable dt = new DataTable();

@@ -31,11 +31,24 @@ namespace Landaro.DAL
             get { using (db_conn conn = new db_conn()) return get_all_fakhvd(conn.da); }
         }
 
+        /// <summary>The temp (open) sales header with the given id, read on its own connection.</summary>
+        public static DataTable get_all_fakhvd_tmp_by_id(int FakHvd_tmp_id)
+        {
+            using (db_conn conn = new db_conn()) return get_all_fakhvd_tmp_by_id(FakHvd_tmp_id, conn.da);
+        }
+
+        /// <summary>The posted sales lines of the given header, read on their own connection.</summary>
+        public static DataTable get_all_faklin_by_FakHvd_id(int FakHvd_id)
+        {
+            using (db_conn conn = new db_conn()) return get_all_faklin_by_FakHvd_id(FakHvd_id, conn.da);
+        }
+
         /// <summary>Every posted sales line of the active company.</summary>
         public static DataTable all_faklin
         {
             get { using (db_conn conn = new db_conn()) return get_all_faklin(conn.da); }
         }
+
 
         /// <summary>
         /// Temp sales headers of the given type that have invoice-type time lines

@@ -235,7 +235,7 @@ namespace Landaro.DAL
         /// that does not parse becomes 0, and that row is deleted, since no normal process has id
         /// 0.
         /// </summary>
-        private void del_old_process_by_machine_name(SqlDataAdapter da, SqlConnection cn)
+        internal void del_old_process_by_machine_name(SqlDataAdapter da, SqlConnection cn)
         {
            
             DataTable dt = get_app_users_conn_by_machine_name(Environment.MachineName, da);

@@ -119,6 +119,39 @@ namespace Landaro.DAL
             return b;
         }
 
+        public static DataTable get_all_app_users_conn(db_conn db)
+        {
+            return get_all_app_users_conn(db.da, db.cn);
+        }
+
+        public static bool upd_add_app_users_conn(db_conn db)
+        {
+            return upd_add_app_users_conn(db.da, db.cn);
+        }
+
+        /// <summary>
+        /// Removes the session rows of this machine's processes that have ended.
+        /// </summary>
+        public static bool del_process_older_then()
+        {
+            bool b = false;
+
+            using (db_conn db = new db_conn())
+            using (db_app_users ld = new db_app_users())
+            {
+                try
+                {
+                    ld.del_old_process_by_machine_name(db.da, db.cn);
+                    b = true;
+                }
+                catch (Exception x)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_employees_func.cs del_process_older_then (#db_call)", x, "");
+                }
+            }
+            return b;
+        }
+
         #endregion
 
 

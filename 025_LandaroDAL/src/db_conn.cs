@@ -55,6 +55,14 @@ namespace Landaro.DAL
             return DB_version;
         }
 
+        // Hver tabels seneste ændring (navn, tidspunkt), som serveren har registreret den
+        public DataTable GetLastestChangesInDb(db_conn conn)
+        {
+            return select_Tbl("SELECT t.name, MAX(s.last_user_update) FROM sys.dm_db_index_usage_stats s " +
+                "JOIN sys.tables t ON t.object_id = s.object_id WHERE s.database_id = DB_ID() AND s.last_user_update IS NOT NULL " +
+                "GROUP BY t.name", "LastestChanges", conn);
+        }
+
         public DataTable get_all_from_Tbl(string tbl_name, SqlDataAdapter da)
         {
             DataTable dta = new DataTable(tbl_name);

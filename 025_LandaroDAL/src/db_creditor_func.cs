@@ -12,6 +12,53 @@ namespace Landaro.DAL
     public class db_creditor_func
     {
         /// <summary>
+        /// Active creditors of the active company for the F5 search, as get_all_debitor_for_F5_search
+        /// does for debtors. Search_content joins the named columns, or all fetched ones when none
+        /// are named. On failure the list is empty.
+        /// </summary>
+        public static System.Collections.Generic.List<creditor_F5_search> get_all_creditor_for_F5_search(db_conn conn, System.Collections.Generic.List<string> columns)
+        {
+            System.Collections.Generic.List<creditor_F5_search> _list = new System.Collections.Generic.List<creditor_F5_search>();
+            try
+            {
+                string sqlStr = "SELECT KreditorNr, Navn, Adresse1, PostNr, Bynavn, SECVR AS secvr, EANNr FROM [dbo].[Kreditor] WHERE (Company = @Company) AND (is_active = 1)";
+                using (SqlCommand cmd = new SqlCommand(sqlStr, conn.cn))
+                {
+                    cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                    using (SqlDataReader rdr = cmd.ExecuteReader())
+                    {
+                        while (rdr.Read())
+                        {
+                            string search_content = "";
+                            if (columns == null || columns.Count == 0)
+                                search_content = rdr["KreditorNr"] + " " + rdr["Navn"] + " " + rdr["Adresse1"] + " " + rdr["PostNr"] + " " + rdr["Bynavn"] + " " + rdr["secvr"] + " " + rdr["EANNr"];
+                            else
+                                foreach (string column in columns)
+                                    search_content += rdr[column] + " ";
+
+                            _list.Add(new creditor_F5_search()
+                            {
+                                KreditorNr = rdr["KreditorNr"] != DBNull.Value ? Convert.ToString(rdr["KreditorNr"]) : "",
+                                Navn = rdr["Navn"] != DBNull.Value ? Convert.ToString(rdr["Navn"]) : "",
+                                Adresse1 = rdr["Adresse1"] != DBNull.Value ? Convert.ToString(rdr["Adresse1"]) : "",
+                                PostNr = rdr["PostNr"] != DBNull.Value ? Convert.ToString(rdr["PostNr"]) : "",
+                                Bynavn = rdr["Bynavn"] != DBNull.Value ? Convert.ToString(rdr["Bynavn"]) : "",
+                                secvr = rdr["secvr"] != DBNull.Value ? Convert.ToString(rdr["secvr"]) : "",
+                                EANNr = rdr["EANNr"] != DBNull.Value ? Convert.ToString(rdr["EANNr"]) : "",
+                                Search_content = search_content
+                            });
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs get_all_creditor_for_F5_search (#db_call)", ex, "");
+            }
+            return _list;
+        }
+
+        /// <summary>
         /// On failure the error is logged and an empty table with no columns is returned, so
         /// callers cannot tell a failure from no matching rows.
         /// </summary>
@@ -182,6 +229,23 @@ namespace Landaro.DAL
                 }
             }
             return temp_dt;
+        }
+
+        /// <summary>
+        /// The same rows; with ActiveOnly only the active creditors, and with SelectTop above 0 only
+        /// the first SelectTop of them.
+        /// </summary>
+        public static DataTable get_creditor_overdue_items(string sel_product_from, string sel_product_to, string sel_product_group_from, string sel_product_group_to, bool ActiveOnly, System.Data.SqlClient.SqlDataAdapter da, decimal SelectTop)
+        {
+            DataTable dt = get_creditor_overdue_items(sel_product_from, sel_product_to, sel_product_group_from, sel_product_group_to, da);
+            if (ActiveOnly && dt.Columns.Contains("is_active"))
+            {
+                foreach (DataRow row in dt.Select("is_active IS NULL OR is_active <> 1"))
+                    dt.Rows.Remove(row);
+            }
+            while (SelectTop > 0 && dt.Rows.Count > SelectTop)
+                dt.Rows.RemoveAt(dt.Rows.Count - 1);
+            return dt;
         }
 
         public static DataTable get_creditor_overdue_items(string sel_product_from, string sel_product_to, string sel_product_group_from, string sel_product_group_to, SqlDataAdapter da)

@@ -106,6 +106,19 @@ namespace Landaro.DAL
         }
 
 
+        /// <summary>
+        /// The same entries sorted by OrderBy (a sort expression such as "Dato ASC"); empty keeps
+        /// the query's order.
+        /// </summary>
+        public static DataTable get_creditor_post_open(string KontoNummer, bool OpenClosed, string OrderBy, SqlDataAdapter da)
+        {
+            DataTable dt = get_creditor_post_open(KontoNummer, OpenClosed, da);
+            if (string.IsNullOrEmpty(OrderBy))
+                return dt;
+            dt.DefaultView.Sort = OrderBy;
+            return dt.DefaultView.ToTable();
+        }
+
         public static DataTable get_creditor_post_open(string KontoNummer, bool OpenClosed, SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

@@ -418,6 +418,15 @@ namespace Landaro.DAL
         /// <summary>
         /// Takes no filter and passes only the adapter.
         /// </summary>
+        public static DataTable GetPosKartParkForId(string _id, SqlDataAdapter da)
+        {
+            using (db_pos db = new db_pos()) return db.GetPosKartParkForId(_id, da);
+        }
+        public static DataTable GetPosLineParkForId(string _id, SqlDataAdapter da)
+        {
+            using (db_pos db = new db_pos()) return db.GetPosLineParkForId(_id, da);
+        }
+
         public static DataTable GetPosKasseKartAll(SqlDataAdapter da)
         {
             // Left empty if the query fails.

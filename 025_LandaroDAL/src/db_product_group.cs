@@ -31,6 +31,20 @@ namespace Landaro.DAL
         }
 
         /// <summary>
+        /// Get the item statistics groups of the active company
+        /// </summary>
+        public DataTable get_item_statistics(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("item_statistics");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM item_statistics WHERE Company = @Company ORDER BY id";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            return dt;
+        }
+
+        /// <summary>
         /// Get product group by id
         /// </summary>
         public DataTable get_product_group_by_id(int _group_no, SqlDataAdapter da)

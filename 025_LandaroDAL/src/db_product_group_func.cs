@@ -9,7 +9,7 @@ namespace Landaro.DAL
     /// <summary>
     /// Static wrappers that log exceptions and fall back to empty tables or 0.
     /// </summary>
-    public class db_product_group_func
+    public partial class db_product_group_func
     {
         /// <summary>
         /// Get product group
@@ -27,6 +27,26 @@ namespace Landaro.DAL
                     Log_files.Error_log_email("TryCatch",
                         DateTime.Now.ToString().Replace(@"/", "_").Replace(@" ", "_").Replace(@":", ""),
                         "db_product_group_func.cs get_product_groups (#db_call)", ex, "");
+                }
+            return dt;
+        }
+
+        /// <summary>
+        /// Get item statistics groups
+        /// </summary>
+        public static DataTable get_item_statistics(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("item_statistics");
+            using (db_product_group db_product_group = new db_product_group())
+                try
+                {
+                    dt = db_product_group.get_item_statistics(da);
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch",
+                        DateTime.Now.ToString().Replace(@"/", "_").Replace(@" ", "_").Replace(@":", ""),
+                        "db_product_group_func.cs get_item_statistics (#db_call)", ex, "");
                 }
             return dt;
         }

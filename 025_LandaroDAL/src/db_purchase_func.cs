@@ -14,7 +14,7 @@ namespace Landaro.DAL
     /// it is disposed even when the call throws. Failures never reach the caller: they are logged
     /// and e-mailed, and the default value is returned instead.
     /// </summary>
-    public class db_purchase_func
+    public partial class db_purchase_func
     {
         /// <summary>
         /// Returns an empty DataTable when the query fails, so callers cannot tell a failure apart

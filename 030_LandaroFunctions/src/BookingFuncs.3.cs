@@ -12,7 +12,7 @@ using Landaro.Parameters;
 
 namespace Landaro.Functions
 {
-    public class BookingFuncs
+    public partial class BookingFuncs
     {
         /// <summary>
         /// Computes VAT on the lines' totals in both the main and the reporting currency and writes

@@ -21,6 +21,7 @@ namespace Landaro.Functions
 {
     public partial class BookingFuncs
     {
+        private Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
 
         /// <summary>
         /// Returns the last identity value generated for the named table as text, or null when the

@@ -48,7 +48,7 @@ namespace Landaro.Functions
 
 
                 System.Data.DataTable q_Sys_kladde = new System.Data.DataTable();
-                q_Sys_kladde = CreateTableToSamlingAfPoster();
+                q_Sys_kladde = Landaro.BusinessLogic.BookingFuncs.CreateTableToSamlingAfPoster();
 
                 System.Data.DataTable q_Sys_kladde_Lager = new System.Data.DataTable();
                 q_Sys_kladde_Lager = CreateTableToSamlingAfVarePoster();
@@ -752,5 +752,17 @@ namespace Landaro.Functions
             }
         }
 
+
+        /// <summary>
+        /// Builds an empty table for totalling the item postings: quantity and cost per item.
+        /// </summary>
+        private static System.Data.DataTable CreateTableToSamlingAfVarePoster()
+        {
+            System.Data.DataTable samlingVarePostertable = new System.Data.DataTable();
+            samlingVarePostertable.Columns.Add("VareNr", typeof(string));
+            samlingVarePostertable.Columns.Add("Antal", typeof(decimal));
+            samlingVarePostertable.Columns.Add("StdKost", typeof(decimal));
+            return samlingVarePostertable;
+        }
     }
 }

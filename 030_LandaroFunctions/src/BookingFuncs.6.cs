@@ -319,7 +319,7 @@ namespace Landaro.Functions
         /// <param name="FinansPost">Denne klasse indeholder alle oplysninger om den pågældende post.</param>
         private void Sys_Nettopost(FinanceTransActions FinansPost)
         {
-            DBFinansposter.OpretFinansPost(FinansPost);
+            new DBFinansposter().OpretFinansPost(FinansPost);
         }
 
         /// <summary>
@@ -341,7 +341,7 @@ namespace Landaro.Functions
         /// <param name="KrePost">Denne klasse indeholder alle oplysninger om den pågældende post.</param>
         private void Sys_KreditorNettopost(KreditorPost KrePost)
         {
-            DBKreditorpost.OpretKreditorPost(KrePost);
+            using (DBKreditorpost _dbKreditorpost = new DBKreditorpost()) _dbKreditorpost.OpretKreditorPost(KrePost);
         }
 
         /// <summary>

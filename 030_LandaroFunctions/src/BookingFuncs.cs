@@ -313,8 +313,8 @@ namespace Landaro.Functions
                         }
                         if ((decimal)_line_list_calc[i].MomsRV != 0)
                             moms_RV += (decimal)_line_list_calc[i].MomsRV;
-                        faknetweight += _line_list_calc[i].NetWeight;
-                        fakgrossweight += _line_list_calc[i].GrossWeight;
+                        faknetweight += _line_list_calc[i].NetWeight ?? 0;
+                        fakgrossweight += _line_list_calc[i].GrossWeight ?? 0;
                     }
                 }
                 //kalk rabat

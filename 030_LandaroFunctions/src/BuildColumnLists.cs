@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using ColumnNameList = Landaro.GemDocuments.ColumnNameList;
 
 namespace Landaro.Functions
 {

@@ -13,6 +13,7 @@ using System.Diagnostics;
 using System.Transactions;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Documents = Landaro.Utilities.EF.Documents;
 
 namespace Landaro.Functions
 {

@@ -9,6 +9,14 @@ using System.Drawing.Drawing2D;
 
 namespace Landaro.Functions
 {
+    /// <summary>
+    /// Document type stored in Documents.DocumentTypesId (0 = unknown).
+    /// </summary>
+    public enum DocumentType
+    {
+        Unknown = 0,
+    }
+
     public static class DocumentsClass
     {
         public static bool add_files(string file_sPath, string _fromLinkId, DocumentFromModule FromModule, DocumentFromSubModule FromSubModule, string _item_no, string DocDescription, ref DocumentsEntities _newDoc, DocumentType DocType, string DocFolderPath, string Prefix =null)

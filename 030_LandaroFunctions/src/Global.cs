@@ -9,7 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 
 using Landaro.DAL;
-using Landaro.GlobalFormLib;
+using global::GlobalFormLib;
 
 
 namespace Landaro.Functions
@@ -25,7 +25,7 @@ public class global
         /// </summary>
         /// <param name="_payment_id"></param>
         /// <returns></returns>
-        public static string get_payment_text(int _payment_id, DataTable dt_payment)
+        public static string get_payment_text(int _payment_id, DataTable dt_payment = null)
         {
             string varBetTxt = "";
 

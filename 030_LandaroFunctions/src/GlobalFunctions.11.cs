@@ -620,7 +620,7 @@ namespace Landaro.Functions
                         string _came_from = "";
                         // The created-from value is converted to WorkOrdreCreatedFrom_Short, and
                         // GetDescription is taken from that type.
-                        WorkOrdreCreatedFrom_Short _created = new WorkOrdreCreatedFrom_Short(); _created = _createdFrom;
+                        WorkOrdreCreatedFrom_Short _created = new WorkOrdreCreatedFrom_Short(); _created = (WorkOrdreCreatedFrom_Short)_createdFrom;
 
                         // came_from builds a chain of origins. The new origin is appended after
                         // "|". For example, a source value "A" becomes "A|" followed by the new

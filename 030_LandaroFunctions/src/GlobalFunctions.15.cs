@@ -232,7 +232,7 @@ namespace Landaro.Functions
         /// Matches by exact, case-sensitive username and returns the Id of the first match. It
         /// returns 0 for an empty name, no match or an Id that is not a number.
         /// </summary>
-        public int get_responsible_id_from_username(DataTable _dt_all, string _responsible_name)
+        public static int get_responsible_id_from_username(DataTable _dt_all, string _responsible_name)
         {
             int _theId = 0;
             if (_responsible_name != "")
@@ -254,7 +254,7 @@ namespace Landaro.Functions
         }
 
         // Employees
-        public int get_id_from_username(DataTable _dt_all, string _responsible_name)
+        public static int get_id_from_username(DataTable _dt_all, string _responsible_name)
         {
             int _theId = 0;
             if (_responsible_name != "")
@@ -277,7 +277,7 @@ namespace Landaro.Functions
         /// This looks up by the lowercase "id" column and returns Loginname. It returns an empty
         /// string for an id of zero or less, or when there is no match.
         /// </summary>
-        public string get_appuser_name_from_id(DataTable _dt_app_users, int _user_id)
+        public static string get_appuser_name_from_id(DataTable _dt_app_users, int _user_id)
         {
             string _theName = "";
             if (_user_id > 0)
@@ -297,7 +297,7 @@ namespace Landaro.Functions
             return _theName;
         }
 
-        public int get_id_from_type(DataTable _dt_all, string _type_name)
+        public static int get_id_from_type(DataTable _dt_all, string _type_name)
         {
             int _theId = 0;
             if (_type_name != "")
@@ -320,7 +320,7 @@ namespace Landaro.Functions
         /// This returns the department stored on the matching type row, not the type's own Id, and
         /// 0 when the type is not found.
         /// </summary>
-        public int get_department_id_from_type(DataTable _dt_all, string _type_name)
+        public static int get_department_id_from_type(DataTable _dt_all, string _type_name)
         {
             int _theId = 0;
             if (_type_name != "")
@@ -342,7 +342,7 @@ namespace Landaro.Functions
         /// <summary>
         /// The first exact name match wins, so with duplicate names the earlier row decides.
         /// </summary>
-        public int get_inven_location_id_from_name(DataTable _dt_all_locations, string _location_name)
+        public static int get_inven_location_id_from_name(DataTable _dt_all_locations, string _location_name)
         {
             int _theId = 0;
             if (_location_name != "")
@@ -360,7 +360,7 @@ namespace Landaro.Functions
             return _theId;
         }
 
-        public int get_department_id_from_name(DataTable _dt_all_departments, string _department_name)
+        public static int get_department_id_from_name(DataTable _dt_all_departments, string _department_name)
         {
             int _theId = 0;
             if (_department_name != "")

@@ -19,6 +19,16 @@ namespace Landaro.Functions
     public partial class GlobalFunctions : IDisposable 
      {
          private System.Data.SqlClient.SqlDataAdapter da;
+         private SqlConnection cn;
+         string defaultSQL = @"SELECT * FROM Companies";
+         Landaro.Utilities.LogFile objWLF = new Landaro.Utilities.LogFile(AppDomain.CurrentDomain.BaseDirectory);
+         Landaro.Utilities.Database.clsConnectSqlServer sqlconnect = new Landaro.Utilities.Database.clsConnectSqlServer();
+
+         public GlobalFunctions()
+         {
+             DatabaseAll.DatabaseName = "DBCON";
+             DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "GlobalFunctions.cs GlobalFunctions");
+         }
 
          #region Purch_att functions
          /// <summary>
@@ -40,6 +50,7 @@ namespace Landaro.Functions
              decimal _ialtIMoms = 0;
 
              decimal _ialtUdenMomsValuta = 0;
+             decimal _ialtIMomsValuta = 0;
 
              decimal _ialtUdenMomsRabat = 0;
 

@@ -767,7 +767,7 @@ namespace Landaro.Functions
                                                 // links the line to that movement. The result is
                                                 // ignored, so a failed movement still saves the line
                                                 // with id 0.
-                                                if (this.inven_transactions_from_order_lines(dr2,
+                                                if (inven_transactions_from_order_lines(dr2,
                                                                                              _is_stock,
                                                                                              handlingstype,
                                                                                              rabat_pct,
@@ -1420,7 +1420,7 @@ namespace Landaro.Functions
                             {
                                 _identification_id_new = 0;
 
-                                if (this.inven_transactions_from_order_lines(drNew,
+                                if (inven_transactions_from_order_lines(drNew,
                                                                              _is_stock,
                                                                              handlingstype,
                                                                              rabat_pct,

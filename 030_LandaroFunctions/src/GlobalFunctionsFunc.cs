@@ -3001,7 +3001,7 @@ namespace Landaro.Functions
             if (_tax_code_data_item == null && GetDefaultFallback)
             {
                 _tax_code_data_item = new tax_code_class.tax_code_data();
-                _tax_code_data_item = GlobalVar.tax_code_list.Where(x => x.Company == GlobalVar.ActiveId && x.id == Landaro.Parameters.finance_settings.default_tax_code).FirstOrDefault();
+                _tax_code_data_item = GlobalVar.tax_code_list.Where(x => x.Company == GlobalVar.ActiveId && x.id == Landaro.Parameters.finance_settings.default_sales_vat).FirstOrDefault();
             }
 
 
@@ -3646,6 +3646,14 @@ namespace Landaro.Functions
             return retId;
         }
         #endregion "public static string get_payment_method_values(int _paymentMethodId, string _custNo, string _bilagNo, SqlDataAdapter da)"
+
+        /// <summary>
+        /// Due date counted from today.
+        /// </summary>
+        public static DateTime GetdueDate(int _payId)
+        {
+            return GetdueDate(_payId, DateTime.Today);
+        }
 
         #region "public static DateTime GetdueDate(int _payId, DateTime _fromDate)"
         /// <summary>

@@ -41,7 +41,7 @@ namespace Landaro.Functions
         /// <summary>
         /// Get the fixed accounts
         /// </summary>
-        public static FasteKonti FixedAccounts()
+        public static Landaro.Utilities.EF.FasteKonti FixedAccounts()
         {
             // Only null triggers a load; once set, the fixed accounts stay cached until something
             // else in GlobalVar replaces or clears them.

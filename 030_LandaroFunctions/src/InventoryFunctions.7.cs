@@ -281,7 +281,7 @@ namespace Landaro.Functions
                 //Updaterer inventory, hvis prisfiks ændres via tilgangen UpdProductCostPrice
                 if (UpdInventory) { module_functions.update_invensum_from_inven_transactions_one_product(ItemNumber, da, false); }
 
-                Vare WO_vare = dc.Vare.Where(w => w.Company == GlobalVar.ActiveId && w.VareNr == ItemNumber).FirstOrDefault();
+                Landaro.Utilities.EF.Vare WO_vare = dc.Vare.Where(w => w.Company == GlobalVar.ActiveId && w.VareNr == ItemNumber).FirstOrDefault();
                 
                 // WO_vare is used without a null check, so an item number not found for the active
                 // company fails here.

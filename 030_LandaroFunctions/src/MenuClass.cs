@@ -11,6 +11,7 @@ using GlobalCacheAll;
 using Infragistics.Win;
 using Landaro.DAL;
 using ToolLib;
+using MenuUtil = MenuToolLib.MenuUtil;
 
 namespace Landaro.Functions
 {

@@ -50,7 +50,7 @@ namespace Landaro.Functions
         {
             int selected = cbPrintTypeOutput.SelectedIndex;
             List<RepOutputType> offered = new List<RepOutputType>();
-            foreach (RepOutputType t in Enum.GetValues(typeof(RepOutputType)))
+            foreach (RepOutputType t in new[] { RepOutputType.Screen, RepOutputType.Printer, RepOutputType.Email, RepOutputType.Outlook, RepOutputType.Preview })
             {
                 if (_removeFromList.Contains(t)) continue;
                 if (!_showAlsoMailPrint && (t == RepOutputType.Email || t == RepOutputType.Outlook)) continue;
@@ -149,6 +149,13 @@ namespace Landaro.Functions
                     if (pos < 0 && _types.Count > 0) pos = 0;
                     base.SelectedIndex = pos;
                 }
+            }
+
+            /// <summary>The RepOutputType value of the chosen entry, as SelectedIndex.</summary>
+            public object Value
+            {
+                get { return SelectedIndex; }
+                set { SelectedIndex = Convert.ToInt32(value); }
             }
         }
     }

@@ -476,7 +476,7 @@ namespace Landaro.Functions
 
             List<sales_line_class.sales_line_data> invoice_line_list = new List<sales_line_class.sales_line_data>();
 
-            List<InvenTransactions_Entity> _inven_transactions_list = new List<InvenTransactions_Entity>();
+            List<InvenTransactions> _inven_transactions_list = new List<InvenTransactions>();
 
             _error_list = new List<string>();
 
@@ -511,7 +511,7 @@ namespace Landaro.Functions
                     _ok = false;
                     for (int i = 0; i < invoice_line_list.Count(); i++)
                     {
-                        InvenTransactions_Entity _transactLine = new InvenTransactions_Entity();
+                        InvenTransactions _transactLine = new InvenTransactions();
 
 
                         // A null result means that line gets no stock transaction. It is skipped,

@@ -393,7 +393,7 @@ namespace Landaro.Functions
                         // in the catch only applies when the text lookup or the due-date
                         // calculation throws.
                         int.TryParse(_dtHvdFrom.Rows[0]["BetalBetNr"].ToString(), out deb);
-                        payment_text = Landaro.DAL.global.get_payment_text(deb, null);
+                        payment_text = Landaro.Functions.global.get_payment_text(deb, null);
                         newFakHvdRow["BetalBetNr"] = deb;
                         newFakHvdRow["BetalBetTxt"] = payment_text;
                         // The due date is counted from today, not from BilagsDato. It overwrites
@@ -636,7 +636,7 @@ namespace Landaro.Functions
                         // only in memory, and _postId stays 0.
                         if (_sqlType == SqlConnectTranactionsType.nonTransaction)
                         {
-                            int id = DatabaseAll.DoInsert(dtFakHvd, 0, 0, true);
+                            int id = DbFunctionsAll.DoInsert(dtFakHvd, 0, 0, true);
                             _postId = id;
                         }
                         else if (_sqlType == SqlConnectTranactionsType.transactiontracking)
@@ -644,7 +644,7 @@ namespace Landaro.Functions
                             // Under transaction tracking the id comes from a separate identity
                             // lookup on FAKHVD_TMP, not from DoInsertTA's return value. It is then
                             // written back into the row so callers see the same id as in _postId.
-                            int id = DatabaseAll.DoInsertTA(dtFakHvd, 0, 0, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                            int id = DbFunctionsAll.DoInsertTA(dtFakHvd, 0, 0, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                             // _postId is reset here so that a failed identity parse leaves it at
                             // 0.
                             _postId = 0;

@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using ToolLib;
+using TypeAssistant_3_memory = GlobalFormLib.TypeAssistant_3;
 
 namespace Landaro.Functions
 {

@@ -18,16 +18,6 @@ namespace Landaro.Functions
 {
     public partial class Udligninger_2 : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// These names must match the radio button's value strings, because they are parsed with
-        /// Enum.Parse.
-        /// </summary>
-        public enum list_status
-        {
-            OPEN,
-            ALL
-        }
-
         private void rbShowOpenAll_ValueChanged(object sender, EventArgs e)
         {
             // If any lines are marked, switching the view clears them. The user is asked to
@@ -38,7 +28,7 @@ namespace Landaro.Functions
                 {
                     NulstilUdligninger_2();
                     // The radio button's value string is parsed as a list_status name. It must
-                    // therefore be exactly "OPEN" or "ALL", or Enum.Parse throws.
+                    // therefore be a member name of list_status, or Enum.Parse throws.
                     post_status = (list_status)Enum.Parse(typeof(list_status), rbShowOpenAll.Value.ToString());
                     GetData(0, post_status);
                 }

@@ -560,12 +560,6 @@ namespace Landaro.Functions
 
         #region Enumerators
 
-        public enum list_status
-        {
-            all,
-            open
-        }
-
         #endregion
 
         private void gridUdligninger_2_MouseEnterElement(object sender, UIElementEventArgs e)

@@ -2,6 +2,49 @@ namespace Landaro.Functions
 {
     partial class Udligninger_2 : System.Windows.Forms.Form
     {
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ToolTip;
+        private Infragistics.Win.Misc.UltraPanel Udligninger_2_Fill_Panel;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _Udligninger_2_Toolbars_Dock_Area_Bottom;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _Udligninger_2_Toolbars_Dock_Area_Left;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _Udligninger_2_Toolbars_Dock_Area_Right;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _Udligninger_2_Toolbars_Dock_Area_Top;
+        private Infragistics.Win.Misc.UltraButton buCancelLine;
+        private Infragistics.Win.Misc.UltraButton buSaveLine;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_rest_on_diff;
+        private System.ComponentModel.Container components;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor eAdresse1;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor eAdresse2;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor eNavn;
+        private Infragistics.Win.Misc.UltraGroupBox gbFirmaInfo;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gridUdligninger_2;
+        private System.Windows.Forms.Label lHelp;
+        private System.Windows.Forms.Label lNavnDebitorKreditor;
+        private Infragistics.Win.Misc.UltraLabel lUdligningBelob;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label14;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label37;
+        private System.Windows.Forms.Label label38;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.Label label6;
+        private Infragistics.Win.UltraWinTabControl.UltraTabControl mcTab;
+        private Infragistics.Win.Misc.UltraPanel pnTop;
+        private Infragistics.Win.UltraWinEditors.UltraOptionSet rbShowOpenAll;
+        private Infragistics.Win.UltraWinGrid.UltraGridRowEditTemplate rowEditTemplateUdligning;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbBelobTilUdligningRV;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbBelobTilUdligningVAL;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLineCount;
+        private Infragistics.Win.UltraWinGrid.UltraGridCellProxy tbUdlignBelobVAL;
+        private Infragistics.Win.Misc.UltraButton ultraButton1;
+        private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl2;
+        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
+        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
+        private Infragistics.Win.UltraWinToolbars.UltraToolbarsManager ultraToolbarsManager1;
+
         /// <summary>
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.

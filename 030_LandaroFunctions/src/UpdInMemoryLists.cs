@@ -206,7 +206,7 @@ namespace Landaro.Functions
             }
 
             if (GlobalVar.VatCodeList == null)
-                GlobalVar.VatCodeList = new List<tax_code>();
+                GlobalVar.VatCodeList = new List<Landaro.Utilities.EF.tax_code>();
         }
         public static void upd_VatCodeList(bool SkipTblCheck)
         {
@@ -246,7 +246,7 @@ namespace Landaro.Functions
                 GlobalVar.FixedAccounts = DataContext.FasteKonti.Where(w => w.Company == GlobalVar.ActiveId).FirstOrDefault();
 
             if (GlobalVar.FixedAccounts == null)
-                GlobalVar.FixedAccounts = new FasteKonti();
+                GlobalVar.FixedAccounts = new Landaro.Utilities.EF.FasteKonti();
         }
         public static void upd_FixedAccounts(bool SkipTblCheck)
         {
@@ -323,7 +323,7 @@ namespace Landaro.Functions
             }
 
             if (GlobalVar.SupplierList == null)
-                GlobalVar.SupplierList = new List<Kreditor>();
+                GlobalVar.SupplierList = new List<Landaro.Utilities.EF.Kreditor>();
         }
 
 

@@ -18,6 +18,28 @@ namespace Landaro.Functions
     {
 	   	
 		
+		#region Button opdater logfile data
+
+		/// <summary>
+		/// Reloads the log data for the period in the date pickers; a period that ends before it
+		/// starts is refused.
+		/// </summary>
+		private void bu_update_data_Click(object sender, EventArgs e)
+		{
+            DateTime fromDateTime = Convert.ToDateTime(cb_from_date.Value);
+            DateTime toDateTime = Convert.ToDateTime(cb_to_date.Value);
+            if (fromDateTime <= toDateTime)
+            {
+                Enabled = false;
+                get_data(fromDateTime, toDateTime);
+                Enabled = true;
+            }
+            else
+                MessageBoxLandaroUtil.Show("Fejl", "Fejl i periode", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		}
+
+		#endregion
+
 		#region Button opdater ALLE logfile data
 		
 		/// <summary>

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ToolLib;
+using line_actions = Landaro.BusinessLogic.line_actions;
 
 namespace Landaro.Functions
 {
@@ -791,7 +792,7 @@ namespace Landaro.Functions
 
                             string _came_from = "";
                             WorkOrdreCreatedFrom_Short _created_from_short = 0;
-                            _created_from_short = _createdFrom;
+                            _created_from_short = (WorkOrdreCreatedFrom_Short)_createdFrom;
 
                             // When the incoming line already has a source, the current source is
                             // appended after a '|', for example "X|Y". Otherwise only the current

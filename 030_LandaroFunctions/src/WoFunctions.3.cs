@@ -197,7 +197,7 @@ namespace Landaro.Functions
                     w.MomsPct = 0.00m;
                     // When no tax code matches, the default code from finance settings is stored
                     // and the rate is looked up in the VAT account table below.
-                    w.tax_code = Landaro.Parameters.finance_settings.default_tax_code;
+                    w.tax_code = Landaro.Parameters.finance_settings.default_sales_vat;
                     VATFinds = false;
 				}
 

@@ -15,7 +15,6 @@ namespace Landaro.Functions
 {
     public partial class WoFunctions : IDisposable
     {
-        SqlDataAdapter da;
 
         
 
@@ -61,7 +60,7 @@ namespace Landaro.Functions
 
 
                 DataTable dtTaxCode = new DataTable();
-                dtTaxCode = db_tax_code_func.get_all_tax_code_by_vat_type((int)vat_types.SalesCode, cn.da);
+                dtTaxCode = db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.SalesCode, cn.da);
 
                 // The work order is created only when exactly one debtor row is found. With zero
                 // or several matches, the table is returned as it was read.

@@ -468,7 +468,7 @@ namespace Landaro.Functions
             return _status;
         }
 
-        public static bool CalcAndUpdateArbejdsOrdreTotal(DataTable _dtFakHoved, SqlConnectTranactionsType _sqlType)
+        public static bool CalcAndUpdateArbejdsOrdreTotal(DataTable _dtFakHoved, SqlConnectTranactionsType _sqlType = SqlConnectTranactionsType.WithOutTranactionsBegin)
         {
             bool _status = false;
             decimal moms_beloeb = 0.00m;

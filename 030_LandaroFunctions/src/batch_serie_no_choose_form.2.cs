@@ -23,7 +23,7 @@ using SplashScreen;
 using System.Web;
 using Landaro.Functions;
 using inven_serie_no = Landaro.Utilities.Enities.inven_class.inven_serie_no;
-using inven_serie_no_closed = Landaro.Utilities.Enities.inven_class.inven_serie_no_closed;
+using inven_serie_no_closed = Landaro.Utilities.EF.inven_serie_no_closed;
 namespace Landaro.Functions
 {
     public partial class batch_serie_no_choose_form : Form

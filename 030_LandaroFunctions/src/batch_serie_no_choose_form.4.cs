@@ -10,22 +10,6 @@ namespace Landaro.Functions
 
         // #### Local values ############################################
 
-        private Infragistics.Win.ValueList v_batch_seriel_line_module_type = null;
-        private Infragistics.Win.ValueList v_batch_seriel_line_type = null;
-
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tb_batch_no_choosed;
-        public Infragistics.Win.UltraWinGrid.UltraGrid grid_batch_no_choose_from;
-        public System.Windows.Forms.Label l_batch_choosed_count;
-
-        private int _quantity_batch_int = 0;
-        private decimal _quantity_batch_decimal = 0;
-        private int _quantity_batch_int_done = 0;
-
-        public List<Landaro.Utilities.Enities.inven_class.inven_serie_no> list_batch_no_choosed_to_line = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
-        public List<Landaro.Utilities.Enities.inven_class.inven_serie_no> list_batch_no_choosed_to_line_more = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
-
-        private bool _batch_only = false;
-
         #endregion
 
         #region Functions

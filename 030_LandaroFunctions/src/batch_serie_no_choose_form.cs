@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinEditors;
 using Landaro.Utilities;
 using Landaro.Utilities.ModuleClasses;
 using static Landaro.Utilities.Enities.inven_class;
+using inven_serie_no_closed = Landaro.Utilities.EF.inven_serie_no_closed;
 using Functions_class = Landaro.Utilities.ModuleClasses.Functions;
 using Landaro.Utilities.Enities.DbOptions.HardwareUnits;
 using Landaro.DAL;

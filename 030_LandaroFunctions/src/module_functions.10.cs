@@ -337,7 +337,7 @@ namespace Landaro.Functions
                 _inv_node.m_date = DateTime.Now;
                 _inv_node.m_by = Landaro.Utilities.GlobalVar._CurrentUserId;
                 _inv_node.tax_code = _tax_code;
-                _inv_is_created_from_sales_line = true;
+                _inven_is_created_from_sales_line = true;
 
 
             }

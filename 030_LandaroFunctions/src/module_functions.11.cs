@@ -12,7 +12,7 @@ namespace Landaro.Functions
     /// Static helper that recalculates stock sums for the items on one invoice, temporary invoice
     /// or work order document.
     /// </summary>
-    public class module_functions
+    public partial class module_functions
     {
         /// <summary>
         /// Returns true only when at least one sum record or item total was built and both write

@@ -13,7 +13,7 @@ using Landaro.DAL;
 
 namespace Landaro.Functions
 {
-    public class module_functions
+    public partial class module_functions
     {
         /// <summary>
         /// Returns true only when the per-location totals and the item totals were all written and

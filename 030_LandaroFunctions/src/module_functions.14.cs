@@ -13,7 +13,7 @@ using Landaro.Utilities;
 namespace Landaro.Functions
 {
 
-    public class module_functions
+    public partial class module_functions
     {
         /// <summary>
         /// Recalculates the per-location stock records and the item totals for one item number,

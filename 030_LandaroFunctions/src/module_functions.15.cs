@@ -659,8 +659,8 @@ namespace Landaro.Functions
             {
                 if (_vareNr != "")
                 {
-                    List<inven_class.VareSalgPrisKode> _VareSalgPrisKode_list = new List<inven_class.VareSalgPrisKode>();
-                    List<inven_class.VarePrisSalg> _VarePrisSalg_list = new List<inven_class.VarePrisSalg>();
+                    List<Landaro.Utilities.EF.VareSalgPrisKode> _VareSalgPrisKode_list = new List<Landaro.Utilities.EF.VareSalgPrisKode>();
+                    List<Landaro.Utilities.Enities.vare_pris_palg.VarePrisSalg> _VarePrisSalg_list = new List<Landaro.Utilities.Enities.vare_pris_palg.VarePrisSalg>();
 
                     if (_full_product != null)
                     {
@@ -669,8 +669,8 @@ namespace Landaro.Functions
                             _VarePrisSalg_list = db_products_func.get_VarePrisSalg_by_product_no(_vareNr, da, cn);
                             _VareSalgPrisKode_list = db_products_func.get_all_VareSalgPrisKode(da, cn);
 
-                            inven_class.VarePrisSalg _this_VarePrisSalg = new inven_class.VarePrisSalg();
-                            inven_class.VareSalgPrisKode _this_VareSalgPrisKode = new inven_class.VareSalgPrisKode();
+                            Landaro.Utilities.Enities.vare_pris_palg.VarePrisSalg _this_VarePrisSalg = new Landaro.Utilities.Enities.vare_pris_palg.VarePrisSalg();
+                            Landaro.Utilities.EF.VareSalgPrisKode _this_VareSalgPrisKode = new Landaro.Utilities.EF.VareSalgPrisKode();
 
                             _this_VarePrisSalg = _VarePrisSalg_list.FirstOrDefault(x => x.Valuta.Equals(_valuta, StringComparison.OrdinalIgnoreCase) && x.PrisKode.Equals(_prisKode, StringComparison.OrdinalIgnoreCase));
                             if (_this_VarePrisSalg == null)

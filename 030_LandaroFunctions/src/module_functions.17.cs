@@ -11,9 +11,8 @@ using ToolLib;
 
 namespace Landaro.Functions 
 {
-    public class module_functions
+    public partial class module_functions
     {
-        public static CWaitFormSmall _runWaitForm;
 
         #region Book
         /// <summary>

@@ -22,6 +22,7 @@ using ToolLib;
 using Landaro.DAL;
 using Landaro.Parameters;
 using SplashScreen;
+using Mps_status_enum = Landaro.Utilities.mps_status;
 
 namespace Landaro.Functions
 {

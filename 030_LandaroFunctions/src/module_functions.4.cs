@@ -26,7 +26,7 @@ using Landaro.Utilities.Enities.gl_class;
 using Landaro.Utilities.Enities.glob_calendar;
 using static Landaro.Utilities.Enities.globale_class;
 using Landaro.Utilities.Enities.item_movement;
-using Landaro.Utilities.Enities.kont_sale.orders;
+using static Landaro.Utilities.Enities.kont_sale.orders;
 using Landaro.Utilities.Enities.multi_folder_print_class;
 using Landaro.Utilities.Enities.order_line_journal_class;
 using Landaro.Utilities.Enities.ordre_create_Linked_resourcer;

@@ -7,6 +7,7 @@ using System.Data;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
+using finance_account_class = Landaro.Utilities.Enities.finance_account_class;
 
 namespace Landaro.Functions
 {

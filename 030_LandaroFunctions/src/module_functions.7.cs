@@ -711,7 +711,7 @@ namespace Landaro.Functions
                                 Row["m_by"] = GlobalVar._CurrentUserId;
                                 string _info = "";
                                 WorkOrdreCreatedFrom_Short _created_from = WorkOrdreCreatedFrom_Short.ANDET;
-                                _created_from = _createdFrom;
+                                _created_from = (WorkOrdreCreatedFrom_Short)_createdFrom;
                                 // came_from builds a trail. The description of the current source
                                 // is added after any earlier origin, separated by "|". For
                                 // example, "X" becomes "X|<description>".

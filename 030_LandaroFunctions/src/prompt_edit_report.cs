@@ -22,10 +22,21 @@ namespace Landaro.Functions
             report_suffix = _report_suffix;
         }
 
+        /// <summary>
+        /// The layouts of the given report type (ReportTypes) are listed.
+        /// </summary>
+        public prompt_edit_report(string _report_full_name, string _report_suffix, int _report_type)
+            : this(_report_full_name, _report_suffix)
+        {
+            report_type = _report_type;
+        }
+
+        private int report_type = (int)Landaro.Utilities.ReportTypes.System;
+
         private void PromptPrint_Load(object _sender, EventArgs _e)
         {
             string local_base_path = AppDomain.CurrentDomain.BaseDirectory;
-            string customer_shape_path = local_base_path + @"\Reports\frx\_Org\System\";
+            string customer_shape_path = local_base_path + @"\Reports\frx\_Org\" + System.Enum.GetName(typeof(Landaro.Utilities.ReportTypes), report_type) + @"\";
 
             // Prefix match, so any file whose name starts with the report name is listed as a
             // variant.

@@ -13,7 +13,7 @@ namespace Landaro.Functions
     using Landaro.Utilities;
 
 
-    public class ultragrid
+    public static class ultragrid
     {
 
 
@@ -98,7 +98,7 @@ namespace Landaro.Functions
         /// <summary>
         /// A missing or empty stored layout leaves the grid's current layout untouched.
         /// </summary>
-        public static void sel_displaylayout(UltraGrid ultra_grid, string Form_name)
+        public static void sel_displaylayout(this UltraGrid ultra_grid, string Form_name)
         {
             MemoryStream stream = new MemoryStream();
 
@@ -119,7 +119,7 @@ namespace Landaro.Functions
         /// Serialises the whole display layout to a byte array for storage and for comparison in
         /// upd_displaylayout.
         /// </summary>
-        public static byte[] get_displaylayout(UltraGrid ultra_grid)
+        public static byte[] get_displaylayout(this UltraGrid ultra_grid)
         {
             MemoryStream stream = new MemoryStream();
 
@@ -134,7 +134,7 @@ namespace Landaro.Functions
         /// the style-resource appearances. Null auto_fit_style or cell_click_action falls back to
         /// ResizeAllColumns and RowSelect.
         /// </summary>
-        public static void set_grid_override_settings(UltraGrid ultra_grid, bool function, bool graphic, bool color_even_rows, bool column_chooser, Nullable<AutoFitStyle> auto_fit_style, Nullable<CellClickAction> cell_click_action)
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool function = true, bool graphic = true, bool color_even_rows = true, bool column_chooser = false, Nullable<AutoFitStyle> auto_fit_style = null, Nullable<CellClickAction> cell_click_action = null)
         {
             string style_header = "color gray dark 1";
 
@@ -214,6 +214,19 @@ namespace Landaro.Functions
         /// keys listed in the arrays are made choosable or visible. Key matching is exact and
         /// case-sensitive, and null arrays are not handled.
         /// </summary>
+        /// <summary>
+        /// The override settings with fixed headers, the group-by box, column moving and header
+        /// images as the caller asks.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool fixedheaders, bool grouppBox, bool reOrdering, bool ShowImage, AutoFitStyle autofit)
+        {
+            set_grid_override_settings(ultra_grid, auto_fit_style: autofit);
+            ultra_grid.DisplayLayout.UseFixedHeaders = fixedheaders;
+            ultra_grid.DisplayLayout.GroupByBox.Hidden = !grouppBox;
+            ultra_grid.DisplayLayout.Override.AllowColMoving = reOrdering ? AllowColMoving.WithinBand : AllowColMoving.NotAllowed;
+            ultra_grid.DisplayLayout.Override.HeaderAppearance.ImageAlpha = ShowImage ? Alpha.Opaque : Alpha.Transparent;
+        }
+
         public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array)
         {
             for (int i = 0; i <= b.Columns.Count - 1; i++)

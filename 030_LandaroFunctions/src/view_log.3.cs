@@ -53,7 +53,7 @@ namespace Landaro.Functions
             band.Columns["Line_text"].CellAppearance.TextHAlign = HAlign.Left;
 
 
-            this.ultragrid.set_grid_override_settings(this.gridLogFilesErrorImport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(this.gridLogFilesErrorImport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
 
         }
         /// <summary>
@@ -153,7 +153,7 @@ namespace Landaro.Functions
 
             // The last flag is true here but false for the detail grids. Only the file lists get
             // it.
-            this.ultragrid.set_grid_override_settings(this.gridLogFilesDoneExport, true, true, true, true, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(this.gridLogFilesDoneExport, true, true, true, true, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
         }
         private void gridLogFilesDoneImport_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
@@ -213,7 +213,7 @@ namespace Landaro.Functions
             band.Columns["FullName"].CellAppearance.TextHAlign = HAlign.Left;
 
 
-            this.ultragrid.set_grid_override_settings(this.gridLogFilesDoneImport, true, true, true, true, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(this.gridLogFilesDoneImport, true, true, true, true, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace Landaro.Functions
             band.Columns["Line_text"].CellAppearance.TextHAlign = HAlign.Left;
 
 
-            this.ultragrid.set_grid_override_settings(this.gridLogFilesDoneExport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(this.gridLogFilesDoneExport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
 
         }
         private void gridLogFilesDoneImport_detail_InitializeLayout(object sender, InitializeLayoutEventArgs e)
@@ -432,7 +432,7 @@ namespace Landaro.Functions
             band.Columns["Line_text"].CellAppearance.TextHAlign = HAlign.Left;
 
 
-            this.ultragrid.set_grid_override_settings(this.gridLogFilesDoneImport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(this.gridLogFilesDoneImport_detail, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.CellSelect);
 
         }
         #endregion

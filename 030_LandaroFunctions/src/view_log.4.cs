@@ -677,6 +677,82 @@ namespace Landaro.Functions
                 e.Row.RowSelectorAppearance.BackColor = Color.FromArgb(139, 195, 74);
             }
         }
+
+        /// <summary>
+        /// The other detail_all grids get the same layout and row labels as gridLogFilesDoneExport_detail_all.
+        /// </summary>
+        private void detail_all_InitializeLayout(UltraGrid grid, InitializeLayoutEventArgs e)
+        {
+            int visible_column_position = 0;
+
+            grid.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
+            grid.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            grid.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+
+            e.Layout.Override.SelectTypeRow = SelectType.Single;
+
+            UltraGridBand band = e.Layout.Bands[0];
+
+            for (int i = 0; i <= band.Columns.Count - 1; i++)
+            {
+                band.Columns[i].Hidden = true;
+
+                // Every column is passed to GridFilter, including the ones that stay hidden.
+                GridFilter.ColumnHandler = band.Columns[i];
+            }
+
+            // The position is incremented before each column is placed, so the visible positions
+            // run 1 to 5 in the order of these blocks.
+            visible_column_position++;
+            band.Columns["Line_date"].Header.Caption = "Dato";
+            band.Columns["Line_date"].Width = 100;
+            band.Columns["Line_date"].Header.VisiblePosition = visible_column_position;
+            band.Columns["Line_date"].Hidden = false;
+            band.Columns["Line_date"].CellAppearance.TextHAlign = HAlign.Left;
+
+            visible_column_position++;
+            band.Columns["Line_file_name"].Header.Caption = "Fil";
+            band.Columns["Line_file_name"].Width = 250;
+            band.Columns["Line_file_name"].Header.VisiblePosition = visible_column_position;
+            band.Columns["Line_file_name"].Hidden = false;
+            band.Columns["Line_file_name"].CellAppearance.TextHAlign = HAlign.Left;
+
+            visible_column_position++;
+            // This column holds the type label written in InitializeRow. The value is not read
+            // from the file.
+            band.Columns["Line_file_locked_direction"].Header.Caption = "Type";
+            band.Columns["Line_file_locked_direction"].Width = 80;
+            band.Columns["Line_file_locked_direction"].Header.VisiblePosition = visible_column_position;
+            band.Columns["Line_file_locked_direction"].Hidden = false;
+            band.Columns["Line_file_locked_direction"].CellAppearance.TextHAlign = HAlign.Left;
+
+            visible_column_position++;
+            band.Columns["Line_time"].Header.Caption = "L.Nr";
+            band.Columns["Line_time"].Width = 50;
+            band.Columns["Line_time"].Header.VisiblePosition = visible_column_position;
+            band.Columns["Line_time"].Hidden = false;
+            band.Columns["Line_time"].CellAppearance.TextHAlign = HAlign.Right;
+
+            visible_column_position++;
+            band.Columns["Line_text"].Header.Caption = "Beskrivelse";
+            band.Columns["Line_text"].Width = 100;
+            band.Columns["Line_text"].Header.VisiblePosition = visible_column_position;
+            band.Columns["Line_text"].Hidden = false;
+            band.Columns["Line_text"].CellAppearance.TextHAlign = HAlign.Left;
+
+            // ExtendLastColumn lets Beskrivelse, the last visible column, take the remaining width
+            // even though its set width is 100.
+            ultragrid.set_grid_override_settings(grid, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText);
+        }
+
+        private void gridLogFilesDoneImport_detail_all_InitializeLayout(object sender, InitializeLayoutEventArgs e) => detail_all_InitializeLayout(gridLogFilesDoneImport_detail_all, e);
+        private void gridLogFilesDoneImport_detail_all_InitializeRow(object sender, InitializeRowEventArgs e) => gridLogFilesDoneExport_detail_all_InitializeRow(sender, e);
+
+        private void gridLogFilesErrorExport_detail_all_InitializeLayout(object sender, InitializeLayoutEventArgs e) => detail_all_InitializeLayout(gridLogFilesErrorExport_detail_all, e);
+        private void gridLogFilesErrorExport_detail_all_InitializeRow(object sender, InitializeRowEventArgs e) => gridLogFilesDoneExport_detail_all_InitializeRow(sender, e);
+
+        private void gridLogFilesErrorImport_detail_all_InitializeLayout(object sender, InitializeLayoutEventArgs e) => detail_all_InitializeLayout(gridLogFilesErrorImport_detail_all, e);
+        private void gridLogFilesErrorImport_detail_all_InitializeRow(object sender, InitializeRowEventArgs e) => gridLogFilesDoneExport_detail_all_InitializeRow(sender, e);
         #endregion
     }
 }

@@ -32,7 +32,7 @@ namespace Landaro.CRM
             this.InitializeComponent();
             GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
-            MenuClass.CreateTab(this.Name, this.ultraToolbarsManager1);
+            MenuToolLib.MenuClass.CreateTab(this.Name, this.ultraToolbarsManager1);
         }
 
         private void CRMActionTypes_Load(object sender, EventArgs e)

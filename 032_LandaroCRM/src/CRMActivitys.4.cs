@@ -17,6 +17,8 @@ using System.Drawing;
 
 using Landaro.Utilities;
 using Landaro.DAL;
+using Size = System.Drawing.Size;
+using CRMActionNew = Landaro.Shared_forms.CRMActionNew;
 
 
 namespace Landaro.CRM

@@ -289,7 +289,7 @@ namespace Landaro.CRM
                     // created.
                     if (valg == 3)
                     {
-                        MessageBox.Show("Medlemmer kan ikke oprettes som CRM kontakter!", GlobalVar.ComName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show("Medlemmer kan ikke oprettes som CRM kontakter!", GlobalVar.ActiveCompanyName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
 
                 }

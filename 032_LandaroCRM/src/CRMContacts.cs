@@ -120,7 +120,7 @@ namespace Landaro.CRM
             
             this.Text = "CRM kartotek [Kontakter]";
 
-            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            MenuToolLib.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
 
             _from_activity = false;
         }
@@ -134,7 +134,7 @@ namespace Landaro.CRM
 
             this.Text = "CRM kartotek [Kontakter]";
 
-            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            MenuToolLib.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
 
             _from_activity = _from_activity_parm;
         }

@@ -208,7 +208,7 @@ namespace Landaro.Parameters
         /// Loads the shipping settings for the exact company and user; there is no user 0 fallback
         /// and nothing is written back.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId, int _currentUserId)
+        public static void set_settings(int company_parm, int _userId = 0, int _currentUserId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

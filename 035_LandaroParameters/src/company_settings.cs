@@ -109,6 +109,60 @@ namespace Landaro.Parameters
         private static string _doc_scan_default_product = "";
         public static string doc_scan_default_product { get { return _doc_scan_default_product; } set { _doc_scan_default_product = value; } }
 
+        private static bool _avance = false;
+        public static bool avance { get { return _avance; } set { _avance = value; } }
+
+        private static bool _avance_tab = false;
+        public static bool avance_tab { get { return _avance_tab; } set { _avance_tab = value; } }
+
+        private static bool _cost_price = false;
+        public static bool cost_price { get { return _cost_price; } set { _cost_price = value; } }
+
+        private static bool _cost_price_tab = false;
+        public static bool cost_price_tab { get { return _cost_price_tab; } set { _cost_price_tab = value; } }
+
+        private static bool _list_price = false;
+        public static bool list_price { get { return _list_price; } set { _list_price = value; } }
+
+        private static bool _list_price_tab = false;
+        public static bool list_price_tab { get { return _list_price_tab; } set { _list_price_tab = value; } }
+
+        private static bool _line_column_note = false;
+        public static bool line_column_note { get { return _line_column_note; } set { _line_column_note = value; } }
+
+        private static bool _line_column_note_tab = false;
+        public static bool line_column_note_tab { get { return _line_column_note_tab; } set { _line_column_note_tab = value; } }
+
+        private static bool _line_column_unit = false;
+        public static bool line_column_unit { get { return _line_column_unit; } set { _line_column_unit = value; } }
+
+        private static bool _line_column_unit_tab = false;
+        public static bool line_column_unit_tab { get { return _line_column_unit_tab; } set { _line_column_unit_tab = value; } }
+
+        private static bool _AO_description = false;
+        public static bool AO_description { get { return _AO_description; } set { _AO_description = value; } }
+
+        private static bool _AO_no_1_line = false;
+        public static bool AO_no_1_line { get { return _AO_no_1_line; } set { _AO_no_1_line = value; } }
+
+        private static bool _AO_files = false;
+        public static bool AO_files { get { return _AO_files; } set { _AO_files = value; } }
+
+        private static bool _AO_assembly_lines = false;
+        public static bool AO_assembly_lines { get { return _AO_assembly_lines; } set { _AO_assembly_lines = value; } }
+
+        // The doc_scan names of the document scan values (the elements save_settings writes)
+        public static string doc_scan_email { get { return _paperflow_email; } set { _paperflow_email = value; } }
+        public static string doc_scan_password { get { return _paperflow_password; } set { _paperflow_password = value; } }
+        public static string doc_scan_auth_id { get { return _paperflow_auth_id; } set { _paperflow_auth_id = value; } }
+        public static int doc_scan_organization { get { return _paperflow_organization; } set { _paperflow_organization = value; } }
+        public static string doc_start_char_order_reference { get { return _paperflow_start_char_order_reference; } set { _paperflow_start_char_order_reference = value; } }
+        public static string doc_split_char_order_reference { get { return _paperflow_split_char_order_reference; } set { _paperflow_split_char_order_reference = value; } }
+        public static string doc_scan_import_folder { get { return _ediva_import_folder; } set { _ediva_import_folder = value; } }
+        public static string doc_scan_document_folder { get { return _ediva_document_folder; } set { _ediva_document_folder = value; } }
+        public static string doc_scan_after_loaded_folder { get { return _ediva_after_loaded_folder; } set { _ediva_after_loaded_folder = value; } }
+        public static string doc_scan_export_folder { get { return _ediva_export_folder; } set { _ediva_export_folder = value; } }
+
         private static string _doc_scan_default_supplier = "";
         public static string doc_scan_default_supplier { get { return _doc_scan_default_supplier; } set { _doc_scan_default_supplier = value; } }
 
@@ -189,6 +243,12 @@ namespace Landaro.Parameters
         public static bool landaro_clocking_workhour_reg { get { return _landaro_clocking_workhour_reg; } set { _landaro_clocking_workhour_reg = value; } }
 
 
+
+        /// <summary>
+        /// Setting a company id loads that company's settings (set_settings). Typed object, as its
+        /// setter would otherwise have the same signature as set_settings(int).
+        /// </summary>
+        public static object settings { set { set_settings((int)value); } }
 
         /// <summary>
         /// Loads this company's settings from its FIRMINFO record into the static fields. The
@@ -350,6 +410,34 @@ namespace Landaro.Parameters
 
                         doc_scan_default_product = item_single.Element("doc_scan_default_product") != null ?
                         item_single.Element("doc_scan_default_product").Value : "",
+                        avance = item_single.Element("avance") != null ?
+                        item_single.Element("avance").Value : "false",
+                        avance_tab = item_single.Element("avance_tab") != null ?
+                        item_single.Element("avance_tab").Value : "false",
+                        cost_price = item_single.Element("cost_price") != null ?
+                        item_single.Element("cost_price").Value : "false",
+                        cost_price_tab = item_single.Element("cost_price_tab") != null ?
+                        item_single.Element("cost_price_tab").Value : "false",
+                        list_price = item_single.Element("list_price") != null ?
+                        item_single.Element("list_price").Value : "false",
+                        list_price_tab = item_single.Element("list_price_tab") != null ?
+                        item_single.Element("list_price_tab").Value : "false",
+                        line_column_note = item_single.Element("line_column_note") != null ?
+                        item_single.Element("line_column_note").Value : "false",
+                        line_column_note_tab = item_single.Element("line_column_note_tab") != null ?
+                        item_single.Element("line_column_note_tab").Value : "false",
+                        line_column_unit = item_single.Element("line_column_unit") != null ?
+                        item_single.Element("line_column_unit").Value : "false",
+                        line_column_unit_tab = item_single.Element("line_column_unit_tab") != null ?
+                        item_single.Element("line_column_unit_tab").Value : "false",
+                        AO_description = item_single.Element("AO_description") != null ?
+                        item_single.Element("AO_description").Value : "false",
+                        AO_no_1_line = item_single.Element("AO_no_1_line") != null ?
+                        item_single.Element("AO_no_1_line").Value : "false",
+                        AO_files = item_single.Element("AO_files") != null ?
+                        item_single.Element("AO_files").Value : "false",
+                        AO_assembly_lines = item_single.Element("AO_assembly_lines") != null ?
+                        item_single.Element("AO_assembly_lines").Value : "false",
 
 
                         doc_scan_default_supplier = item_single.Element("doc_scan_default_supplier") != null ?
@@ -528,6 +616,20 @@ namespace Landaro.Parameters
                         _doc_scan_provider = xmlRes.doc_scan_provider;
 
                         _doc_scan_default_product = xmlRes.doc_scan_default_product;
+                        bool.TryParse(xmlRes.avance, out _avance);
+                        bool.TryParse(xmlRes.avance_tab, out _avance_tab);
+                        bool.TryParse(xmlRes.cost_price, out _cost_price);
+                        bool.TryParse(xmlRes.cost_price_tab, out _cost_price_tab);
+                        bool.TryParse(xmlRes.list_price, out _list_price);
+                        bool.TryParse(xmlRes.list_price_tab, out _list_price_tab);
+                        bool.TryParse(xmlRes.line_column_note, out _line_column_note);
+                        bool.TryParse(xmlRes.line_column_note_tab, out _line_column_note_tab);
+                        bool.TryParse(xmlRes.line_column_unit, out _line_column_unit);
+                        bool.TryParse(xmlRes.line_column_unit_tab, out _line_column_unit_tab);
+                        bool.TryParse(xmlRes.AO_description, out _AO_description);
+                        bool.TryParse(xmlRes.AO_no_1_line, out _AO_no_1_line);
+                        bool.TryParse(xmlRes.AO_files, out _AO_files);
+                        bool.TryParse(xmlRes.AO_assembly_lines, out _AO_assembly_lines);
 
                         _doc_scan_default_supplier = xmlRes.doc_scan_default_supplier;
 
@@ -679,6 +781,20 @@ namespace Landaro.Parameters
             _doc_scan_provider = "";
 
             _doc_scan_default_product = "";
+            _avance = false;
+            _avance_tab = false;
+            _cost_price = false;
+            _cost_price_tab = false;
+            _list_price = false;
+            _list_price_tab = false;
+            _line_column_note = false;
+            _line_column_note_tab = false;
+            _line_column_unit = false;
+            _line_column_unit_tab = false;
+            _AO_description = false;
+            _AO_no_1_line = false;
+            _AO_files = false;
+            _AO_assembly_lines = false;
 
             _doc_scan_default_supplier = "";
 
@@ -786,6 +902,20 @@ namespace Landaro.Parameters
                     new System.Xml.Linq.XElement("doc_scan_provider", doc_scan_provider),
                     new System.Xml.Linq.XElement("doc_scan_status", doc_scan_status),
                     new System.Xml.Linq.XElement("doc_scan_default_product", doc_scan_default_product),
+                    new System.Xml.Linq.XElement("avance", avance),
+                    new System.Xml.Linq.XElement("avance_tab", avance_tab),
+                    new System.Xml.Linq.XElement("cost_price", cost_price),
+                    new System.Xml.Linq.XElement("cost_price_tab", cost_price_tab),
+                    new System.Xml.Linq.XElement("list_price", list_price),
+                    new System.Xml.Linq.XElement("list_price_tab", list_price_tab),
+                    new System.Xml.Linq.XElement("line_column_note", line_column_note),
+                    new System.Xml.Linq.XElement("line_column_note_tab", line_column_note_tab),
+                    new System.Xml.Linq.XElement("line_column_unit", line_column_unit),
+                    new System.Xml.Linq.XElement("line_column_unit_tab", line_column_unit_tab),
+                    new System.Xml.Linq.XElement("AO_description", AO_description),
+                    new System.Xml.Linq.XElement("AO_no_1_line", AO_no_1_line),
+                    new System.Xml.Linq.XElement("AO_files", AO_files),
+                    new System.Xml.Linq.XElement("AO_assembly_lines", AO_assembly_lines),
                     new System.Xml.Linq.XElement("doc_scan_default_supplier", doc_scan_default_supplier),
                     new System.Xml.Linq.XElement("doc_scan_organization", paperflow_organization),
                     new System.Xml.Linq.XElement("doc_scan_email", paperflow_email),

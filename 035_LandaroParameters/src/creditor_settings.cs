@@ -180,7 +180,7 @@ namespace Landaro.Parameters
         /// is missing. Any missing row, empty XML or failure inside the try leaves every value at
         /// its default.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             // These are stored before the query runs, so they change even if loading falls back to
             // defaults.

@@ -49,7 +49,7 @@ namespace Landaro.Parameters
 
         #region Methods
         #region phone_calls
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

@@ -54,6 +54,9 @@ namespace Landaro.Parameters
         /// When no row matches user_id, every preference falls back to its default, but _user_id
         /// keeps the requested id.
         /// </summary>
+        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
+        public static object settings { set { set_settings((int)value); } }
+
         public static void set_settings(int user_id)
         {
             using (DAL.db_conn dbConn = new DAL.db_conn())

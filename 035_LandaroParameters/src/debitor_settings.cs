@@ -9,6 +9,7 @@ using Landaro.Utilities.Common;
 using Landaro.Utilities.Dev;
 using Landaro.Entities;
 using Landaro.Settings.Sqls;
+using ToolLib;
 
 namespace Landaro.Parameters
 {

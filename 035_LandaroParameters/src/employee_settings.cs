@@ -142,6 +142,9 @@ namespace Landaro.Parameters
         /// default_departments is set from the row before it is passed on, so the overload receives
         /// this row's department.
         /// </summary>
+        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
+        public static object settings { set { set_settings((int)value); } }
+
         public static void set_settings(int employee_id)
         {
             using (var conn = new Landaro.DAL.db_conn())

@@ -50,6 +50,12 @@ namespace Landaro.Parameters
             get { return _default_no_vat; }
             set { _default_no_vat = value; }
         }
+        // The default tax code of the company (the one DataBase_check shows as default_no_vat)
+        public static int default_tax_code
+        {
+            get { return _default_no_vat; }
+            set { _default_no_vat = value; }
+        }
         public static int default_sales_vat
         {
             get { return _default_sales_vat; }
@@ -76,7 +82,7 @@ namespace Landaro.Parameters
         /// Reads through Entity Framework and matches the exact user id only, with no fallback to
         /// the standard record, unlike get_settings.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             _company = company_parm; _user_id = _userId;
 

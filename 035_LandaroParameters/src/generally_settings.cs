@@ -85,7 +85,7 @@ namespace Landaro.Parameters
         /// get_settings it does not fall back to the administrator row and never saves defaults. A
         /// missing row, an empty ParmIniFile or a read error gives the built-in defaults.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

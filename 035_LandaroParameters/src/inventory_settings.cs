@@ -65,7 +65,7 @@ namespace Landaro.Parameters
         /// fallback to the company-wide row. It leaves dt_settings and _current_UserId unchanged. A
         /// missing record or empty XML resets every value to its default.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

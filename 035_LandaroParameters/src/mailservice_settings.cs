@@ -31,7 +31,7 @@ namespace Landaro.Parameters
         /// sets settings
         /// </summary>
         /// <param name="company_parm"></param>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             // These fields stay set after the call and are later read by save_settings.
             _company = company_parm;

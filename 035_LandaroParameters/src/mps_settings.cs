@@ -72,7 +72,7 @@ public class mps_settings
 
     #region Set & Get & Save Parameters
     // INIT PARAMETERS 
-    static public void set_settings(int company_parm,int _userId)
+    static public void set_settings(int company_parm,int _userId = 0)
     {
         // The company and user are stored before the lookup, so they stay changed even when no row
         // is found.

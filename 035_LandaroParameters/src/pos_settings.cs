@@ -76,7 +76,7 @@ namespace Landaro.Parameters
         /// get_settings it never falls back to the user 0 row and never writes defaults to the
         /// database.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

@@ -175,7 +175,7 @@ namespace Landaro.Parameters
         /// row (user 0), unlike get_settings_with_db_conn. If no row matches, or the row holds no
         /// text, all values are reset by set_defaults.
         /// </summary>
-        public static void set_settings(Int32 company_parm, Int32 _userId)
+        public static void set_settings(Int32 company_parm, Int32 _userId = 0)
         {
             _company = company_parm;
             _user_id = _userId;

@@ -207,7 +207,7 @@ namespace Landaro.Parameters
         /// company and user, applies its XML, and falls back to defaults when there is no row, when
         /// the XML text is empty, or when reading fails.
         /// </summary>
-        public static void set_settings(int company_parm, int _userId)
+        public static void set_settings(int company_parm, int _userId = 0)
         {
             // Company and user are stored before the lookup, so they change even when the load
             // ends in defaults.

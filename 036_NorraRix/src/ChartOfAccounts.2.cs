@@ -64,7 +64,7 @@ namespace NorraRix
             newRow["Type"] = "Resultatopgørelse";
             newRow["KontoType"] = "Konto";
             newRow["Momskode"] = "Ingen";
-            newRow["tax_code"] = Parameters.finance_settings.default_tax_code;
+            newRow["tax_code"] = Landaro.Parameters.finance_settings.default_tax_code;
             newRow["Sammentaelling"] = "";
             newRow["TvungenDim"] = false;
             newRow["Blocked"] = false;
@@ -393,7 +393,7 @@ namespace NorraRix
                                 bs_budget = new BindingSource();
                                 ds_budget = new DataSet();
                                 grid_budget.DataSource = null;
-                                dt_budget = db_finance_accounts_func.get_budget_on_account(FromYear, ToYear, AccountNr, db.pubConnection);
+                                dt_budget = db_finance_accounts_func.get_budget_on_account(FromYear, ToYear, AccountNr, db.da);
                                 ds_budget.Tables.Add(dt_budget);
                                 ds_budget.AcceptChanges();
                                 bs_budget.DataSource = ds_budget;

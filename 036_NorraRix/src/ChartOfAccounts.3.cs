@@ -489,7 +489,7 @@ namespace NorraRix
             ugb.Columns["budget_amount"].Header.VisiblePosition = lrow;
             ugb.Columns["budget_amount"].Hidden = false;
             ugb.Columns["budget_amount"].SortIndicator = SortIndicator.Disabled;
-            ugb.Columns["budget_amount"].TabStop = Parameters.workorder_settings.price_field_tab;
+            ugb.Columns["budget_amount"].TabStop = Landaro.Parameters.workorder_settings.price_field_tab;
             GridValues.amount_decimal_column(ugb.Columns["budget_amount"], false);
             ugb.Columns["budget_amount"].MinWidth = 90; ugb.Columns["budget_amount"].MaxWidth = 100;
             ugb.Columns["budget_amount"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;

@@ -432,7 +432,7 @@ namespace NorraRix
                     dt = db_currency_func.get_all_currency(db.da);
                     _dt_vat_code = db_tax_code_func.get_all_tax_code(db.da);
                     GlobalVar.tax_code_list = new List<tax_code_class.tax_code_data>();
-                    if (_dt_tax_code.Rows.Count > 0) GlobalVar.tax_code_list = list_converter.create_tax_code_list_from_table(_dt_tax_code);
+                    if (_dt_vat_code.Rows.Count > 0) GlobalVar.tax_code_list = list_converter.create_tax_code_list_from_table(_dt_vat_code);
                 }
                 cbValuta.DataSource = dt;
                 cbValuta.DisplayMember = "Valuta";

@@ -117,7 +117,7 @@ namespace NorraRix
             {
                 #region Display ultimo
                 //Ultimo Liste
-                _dtFinansUltimoKonti = DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime);
+                _dtFinansUltimoKonti = Landaro.DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime);
                 _dsFinansKontiUltimo.Tables.Add(_dtFinansUltimoKonti);
                 _dsFinansKontiUltimo.AcceptChanges();
                 _bsFinansUltimoKonti.DataSource = _dsFinansKontiUltimo;
@@ -132,7 +132,7 @@ namespace NorraRix
                     if (_dsFinansKontiUltimo.Tables["FinansPrimo"].Rows.Count == 0)
                     {
                         _beforeInDB = false;
-                        _dtFinansKonti = DAL.DBFinansKontiFunc.GetAllFianskonti();
+                        _dtFinansKonti = Landaro.DAL.DBFinansKontiFunc.GetAllFianskonti();
                         string vv = "";
                         if (cbPrimoPeriode.SelectedIndex > 0)
                         {
@@ -162,7 +162,7 @@ namespace NorraRix
 
                 #region Display Primo
                 //Primo Liste
-                _dtFinansPrimoKonti = DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime);
+                _dtFinansPrimoKonti = Landaro.DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime);
                 _dsFinansKontiPrimo.Tables.Add(_dtFinansPrimoKonti);
                 _dsFinansKontiPrimo.AcceptChanges();
                 _bsFinansPrimoKonti.DataSource = _dsFinansKontiPrimo;
@@ -173,7 +173,7 @@ namespace NorraRix
                     _NowInDB = false;
                     cbClosedYear.Checked = false;
 
-                    _dtFinansKonti = DAL.DBFinansKontiFunc.GetAllFianskonti();
+                    _dtFinansKonti = Landaro.DAL.DBFinansKontiFunc.GetAllFianskonti();
 
                     if (_dtFinansKonti.Rows.Count > 0)
                     {
@@ -216,7 +216,7 @@ namespace NorraRix
                                 {
                                     if (cbAkkumuleret.Checked)
                                     {
-                                        tempResultat = DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
+                                        tempResultat = Landaro.DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
                                         Decimal result = new Decimal(0.00);
                                         // TryParse leaves 0 if the text is not a number. The
                                         // unchecked branch uses Convert instead and throws on bad
@@ -231,7 +231,7 @@ namespace NorraRix
                                 }
                                 else
                                 {
-                                    tempResultat = DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
+                                    tempResultat = Landaro.DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
                                 }
                                 nyrow["BelobResultat"] = tempResultat;
                                 nyrow["BelobPrimo"] = tempPrimo;
@@ -293,7 +293,7 @@ namespace NorraRix
             else if (_metode.GetEnumFromDescription<FinansDanPrimoPoster>() == FinansDanPrimoPoster.Akkumuleret)
             {
                 #region Display ultimo
-                _dtFinansUltimoKonti = DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime);
+                _dtFinansUltimoKonti = Landaro.DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime);
                 _dsFinansKontiUltimo.Tables.Add(_dtFinansUltimoKonti);
                 _dsFinansKontiUltimo.AcceptChanges();
                 _bsFinansUltimoKonti.DataSource = _dsFinansKontiUltimo;
@@ -305,7 +305,7 @@ namespace NorraRix
                     {
                         _beforeInDB = false;
 
-                        _dtFinansKonti = DAL.DBFinansKontiFunc.GetAllFianskonti();
+                        _dtFinansKonti = Landaro.DAL.DBFinansKontiFunc.GetAllFianskonti();
                         string vv = "";
                         if (cbPrimoPeriode.SelectedIndex > 0)
                         {
@@ -335,7 +335,7 @@ namespace NorraRix
 
                 #region Display Primo
                 //Primo Liste
-                _dtFinansPrimoKonti = DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime);
+                _dtFinansPrimoKonti = Landaro.DAL.DBFinansPerioderFunc.GetFinansPerioderPrimo(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime);
                 _dsFinansKontiPrimo.Tables.Add(_dtFinansPrimoKonti);
                 _dsFinansKontiPrimo.AcceptChanges();
                 _bsFinansPrimoKonti.DataSource = _dsFinansKontiPrimo;
@@ -346,7 +346,7 @@ namespace NorraRix
                     _NowInDB = false;
                     cbClosedYear.Checked = false;
 
-                    _dtFinansKonti = DAL.DBFinansKontiFunc.GetAllFianskonti();
+                    _dtFinansKonti = Landaro.DAL.DBFinansKontiFunc.GetAllFianskonti();
 
                     if (_dtFinansKonti.Rows.Count > 0)
                     {
@@ -380,7 +380,7 @@ namespace NorraRix
                                 {
                                     if (cbAkkumuleret.Checked)
                                     {
-                                        tempResultat = DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
+                                        tempResultat = Landaro.DAL.DBFinansKontiFunc.GetPeriodeDriftWith0(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
                                         Decimal result = new Decimal(0.00);
                                         Decimal.TryParse(tbLastYearResult.Text, out result);
                                         tempResultat += result;
@@ -394,7 +394,7 @@ namespace NorraRix
                                 {
                                     // Unlike the Over branch, non-result accounts use
                                     // GetPeriodeDrift here rather than GetPeriodeDriftWith0.
-                                    tempResultat = DAL.DBFinansKontiFunc.GetPeriodeDrift(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
+                                    tempResultat = Landaro.DAL.DBFinansKontiFunc.GetPeriodeDrift(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime, row["KontoNr"].ToString());
                                 }
                                 nyrow["BelobResultat"] = tempResultat;
                                 nyrow["BelobPrimo"] = tempPrimo;
@@ -533,7 +533,7 @@ namespace NorraRix
                         // next-year start of 1 March 2024 it is "Overført driftresultat til
                         // 3-2024". Postings with any other wording are left alone.
                         string s1 = "Overført driftresultat til " + dtmPrimoDateAfter.DateTime.Month.ToString() + "-" + dtmPrimoDateAfter.DateTime.Year.ToString();
-                        DAL.DBFinansposter get = new DAL.DBFinansposter();
+                        Landaro.DAL.DBFinansposter get = new Landaro.DAL.DBFinansposter();
                         DataTable getting = get.GePeriodePrimoPoster();
                         if (getting.Rows.Count > 0)
                         {
@@ -555,7 +555,7 @@ namespace NorraRix
 
                     //Opret Posteringer
                     _runWaitForm.settext1("Loading.. [ Opretter Primoposter ]..", 500);
-                    BusinessLogic.BookingFuncs setting = new BusinessLogic.BookingFuncs();
+                    Landaro.BusinessLogic.BookingFuncs setting = new Landaro.BusinessLogic.BookingFuncs();
                     int aaaBuild = -1;
                     foreach (DataRow dr in _dsFinansKontiPrimo.Tables["FinansPrimo"].Rows)
                     {
@@ -613,7 +613,7 @@ namespace NorraRix
                     Boolean _OpenYear = false;
                     // The first journal whose name starts with "Åbningskladde" is used. If none
                     // exists, no opening journal is booked.
-                    DataTable _kassekladder = DAL.DBKassekladderFunc.GetKladder();
+                    DataTable _kassekladder = Landaro.DAL.DBKassekladderFunc.GetKladder();
                     foreach (DataRow row in _kassekladder.Rows)
                     {
                         if (row["Kladdenavn"].ToString().StartsWith("Åbningskladde"))
@@ -671,7 +671,7 @@ namespace NorraRix
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
                 _runWaitForm.settext1("Loading.. [ Skift regnskabsår ]..", 500);
 
-                BusinessLogic.BookingFuncs setting = new BusinessLogic.BookingFuncs();
+                Landaro.BusinessLogic.BookingFuncs setting = new Landaro.BusinessLogic.BookingFuncs();
 
                 if (_NowInDB)
                 {
@@ -680,7 +680,7 @@ namespace NorraRix
                         //Slet Primoposter
                         _runWaitForm.settext1("Loading.. [ Sletter Primofinansposter ]..", 500);
                         string s1 = "Overført driftresultat til " + dtmPrimoDateAfter.DateTime.Month.ToString() + "-" + dtmPrimoDateAfter.DateTime.Year.ToString();
-                        DAL.DBFinansposter get = new DAL.DBFinansposter();
+                        Landaro.DAL.DBFinansposter get = new Landaro.DAL.DBFinansposter();
                         DataTable getting = get.GePeriodePrimoPoster();
                         if (getting.Rows.Count > 0)
                         {
@@ -703,7 +703,7 @@ namespace NorraRix
                     try
                     {
                         _runWaitForm.settext1("Loading.. [ Sletter Primoposter ]..", 500);
-                        Functions.GlobalFunctions dataFunctions = new Functions.GlobalFunctions();
+                        Landaro.Functions.GlobalFunctions dataFunctions = new Landaro.Functions.GlobalFunctions();
                         // Row 0 must exist. If the table is empty the index throws and the catch
                         // below hides it.
                         if (dataFunctions.DeleteFinansPrimoPerioder(DateTime.Parse(_dsFinansKontiPrimo.Tables["FinansPrimo"].Rows[0]["StartDate"].ToString())))
@@ -876,7 +876,7 @@ namespace NorraRix
 
                     //Bogføre åbningskladde?
                     Boolean _OpenYear = false;
-                    DataTable _kassekladder = DAL.DBKassekladderFunc.GetKladder();
+                    DataTable _kassekladder = Landaro.DAL.DBKassekladderFunc.GetKladder();
                     foreach (DataRow row in _kassekladder.Rows)
                     {
                         if (row["Kladdenavn"].ToString().StartsWith("Åbningskladde"))
@@ -963,11 +963,11 @@ namespace NorraRix
             {
 
                 //Indhent data
-                BusinessLogic.BookingFuncs bookingdb = new BusinessLogic.BookingFuncs();
+                Landaro.BusinessLogic.BookingFuncs bookingdb = new Landaro.BusinessLogic.BookingFuncs();
                 _kontoAarResultat = bookingdb.GetResultAccount();
                 tbResultatKonto.Text = _kontoAarResultat;
 
-                _dtFinansPrimoPerioder = DAL.DBFinansPerioderFunc.GetAllPrimoPerioder();
+                _dtFinansPrimoPerioder = Landaro.DAL.DBFinansPerioderFunc.GetAllPrimoPerioder();
 
                 // With no periods, Rows[0] throws on purpose. Control jumps to the catch and the
                 // form closes.
@@ -1012,7 +1012,7 @@ namespace NorraRix
                         cbPrimoPeriode.SelectedIndex = -1;
                     }
 
-                    _dtFinansUltimoPerioder = DAL.DBFinansPerioderFunc.GetAllUltimoPerioder();
+                    _dtFinansUltimoPerioder = Landaro.DAL.DBFinansPerioderFunc.GetAllUltimoPerioder();
                     cbUltimoPeriode.DataSource = _dtFinansUltimoPerioder;
                     cbUltimoPeriode.DisplayMember = "YearText";
                     cbUltimoPeriode.ValueMember = "Month";
@@ -1198,7 +1198,7 @@ namespace NorraRix
                     tbRunText.Enabled = false;
                     cbSidsteYearPerioder.Enabled = false;
 
-                    BusinessLogic.BookingFuncs bookingdb = new BusinessLogic.BookingFuncs();
+                    Landaro.BusinessLogic.BookingFuncs bookingdb = new Landaro.BusinessLogic.BookingFuncs();
 
                     tbThisYearResult.Text = bookingdb.GetYearResult(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime).ToString();
                     tbLastYearResult.Text = "0.00";
@@ -1212,7 +1212,7 @@ namespace NorraRix
                     tbRunText.Enabled = true;
                     cbSidsteYearPerioder.Enabled = true;
 
-                    BusinessLogic.BookingFuncs bookingdb = new BusinessLogic.BookingFuncs();
+                    Landaro.BusinessLogic.BookingFuncs bookingdb = new Landaro.BusinessLogic.BookingFuncs();
 
                     tbThisYearResult.Text = bookingdb.GetYearResult(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime).ToString();
                     tbLastYearResult.Text = bookingdb.GetYearResult(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime).ToString();
@@ -1398,7 +1398,7 @@ namespace NorraRix
             }
 
             //Grid indstillinger og farver
-            Functions.ultragrid.set_grid_override_settings(gridFinansPrimoUltimoBalance);
+            Landaro.Functions.ultragrid.set_grid_override_settings(gridFinansPrimoUltimoBalance);
         }
 
         /// <summary>
@@ -1594,7 +1594,7 @@ namespace NorraRix
             e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect;
 
             //Grid indstillinger og farver
-            Functions.ultragrid.set_grid_override_settings(gridFinansUltimoBalance);
+            Landaro.Functions.ultragrid.set_grid_override_settings(gridFinansUltimoBalance);
         }
 
         private void gridFinansUltimoBalance_InitializeRow(object sender, Infragistics.Win.UltraWinGrid.InitializeRowEventArgs e)
@@ -1659,7 +1659,7 @@ namespace NorraRix
                     break;
                 case "opendraft":
                     #region opendraft
-                    DataTable _kassekladder = DAL.DBKassekladderFunc.GetKladder();
+                    DataTable _kassekladder = Landaro.DAL.DBKassekladderFunc.GetKladder();
                     foreach (DataRow row in _kassekladder.Rows)
                     {
                         if (row["Kladdenavn"].ToString().StartsWith("Åbningskladde"))
@@ -1748,7 +1748,7 @@ namespace NorraRix
                     tbRunText.Enabled = false;
                     cbSidsteYearPerioder.Enabled = false;
 
-                    BusinessLogic.BookingFuncs bookingdb = new BusinessLogic.BookingFuncs();
+                    Landaro.BusinessLogic.BookingFuncs bookingdb = new Landaro.BusinessLogic.BookingFuncs();
 
                     tbThisYearResult.Text = bookingdb.GetYearResult(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime).ToString();
                     tbLastYearResult.Text = "0.00";
@@ -1762,7 +1762,7 @@ namespace NorraRix
                     tbRunText.Enabled = true;
                     cbSidsteYearPerioder.Enabled = true;
 
-                    BusinessLogic.BookingFuncs bookingdb = new BusinessLogic.BookingFuncs();
+                    Landaro.BusinessLogic.BookingFuncs bookingdb = new Landaro.BusinessLogic.BookingFuncs();
 
                     tbThisYearResult.Text = bookingdb.GetYearResult(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime).ToString();
                     tbLastYearResult.Text = bookingdb.GetYearResult(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime).ToString();

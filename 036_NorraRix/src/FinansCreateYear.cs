@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinToolbars;
 using MenuToolLib;
 using Landaro.DAL;
 using GlobalCacheAll;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace NorraRix
 {

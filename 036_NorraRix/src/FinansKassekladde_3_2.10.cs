@@ -142,7 +142,7 @@ namespace NorraRix
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
                     _runWaitForm.settext1("Indlæser.. [ Debitor ]..", 500);
                     if (_dtDebitor.Rows.Count == 0)
-                        _dtDebitor = db_debitor_func.get_all_debitor(Utilities.active_status.None, null, conn.da);
+                        _dtDebitor = db_debitor_func.get_all_debitor(Landaro.Utilities.active_status.None, null, conn.da);
 
                     _runWaitForm.settext1("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
                     _runWaitForm.CloseWaitForm(200);

@@ -424,11 +424,11 @@ namespace NorraRix
             lbl_credited.Text = "Krediteret: (" + GlobalVar.ActiveStdValuta + ")";
             lbl_balance.Text = "Balance: (" + GlobalVar.ActiveStdValuta + ")";
 
-            if (Utilities.LicenseUtils.ModProjekt == true)
+            if (Landaro.Utilities.LicenseUtils.ModProjekt == true)
             {
                 _dtMedlemer = DBMedlemFunc.GetAllMedlemmer();               
             }
-            if (Utilities.LicenseUtils.ModDim == true)
+            if (Landaro.Utilities.LicenseUtils.ModDim == true)
             {
                 _dtDimension = DBDimensionerFunc.GetDimensioner();
                 cbDimension.SetDataBinding(_dtDimension, "");               

@@ -352,7 +352,7 @@ namespace NorraRix
             // panel shows 0.00.
             if ((gridFinansLinje.ActiveRow.Cells["MomsKode"].Value).ToString() != "")
             {
-                _dtMoms = DAL.DBMomskontiFunc.GetMoms(GlobalVar.ActiveStdMomsKode, cbValuta.Text);
+                _dtMoms = Landaro.DAL.DBMomskontiFunc.GetMoms(GlobalVar.ActiveStdMomsKode, cbValuta.Text);
                 try
                 {
                     tmpMomsPct = (decimal)_dtMoms.Rows[(int)0]["MomsPct"];
@@ -578,7 +578,7 @@ namespace NorraRix
                 // The percentage comes from the active standard VAT code and the currency, not
                 // from the row's own MomsKode. The row's code only decides whether VAT applies and
                 // which of the two branches runs.
-                _dtMoms = DAL.DBMomskontiFunc.GetMoms(GlobalVar.ActiveStdMomsKode, cbValuta.Text);
+                _dtMoms = Landaro.DAL.DBMomskontiFunc.GetMoms(GlobalVar.ActiveStdMomsKode, cbValuta.Text);
                 try
                 {
                     tmpMomsPct = (decimal)_dtMoms.Rows[(int)0]["MomsPct"];

@@ -121,8 +121,8 @@ namespace NorraRix
 					if (_retVal) {
 
 						DateTime testDato = Convert.ToDateTime(gridFinansLinje.ActiveRow.Cells["Dato"].Text);
-						DateTime fraDato = Convert.ToDateTime(Utilities.GlobalVar.BookingAllowedFromDate);
-						DateTime toDato = Convert.ToDateTime(Utilities.GlobalVar.BookingAllowedToDate);
+						DateTime fraDato = Convert.ToDateTime(Landaro.Utilities.GlobalVar.BookingAllowedFromDate);
+						DateTime toDato = Convert.ToDateTime(Landaro.Utilities.GlobalVar.BookingAllowedToDate);
 						// Both bounds are inclusive. A date equal to the from date or the to date
 						// of the open booking period is accepted.
 						if (testDato < fraDato | testDato > toDato) {
@@ -398,8 +398,8 @@ namespace NorraRix
 					}
 					if (_retVal) {
 						DateTime testDato = Convert.ToDateTime(gridFinansLinje.ActiveRow.Cells["Dato"].Text);
-						DateTime fraDato = Convert.ToDateTime(Utilities.GlobalVar.BookingAllowedFromDate);
-						DateTime toDato = Convert.ToDateTime(Utilities.GlobalVar.BookingAllowedToDate);
+						DateTime fraDato = Convert.ToDateTime(Landaro.Utilities.GlobalVar.BookingAllowedFromDate);
+						DateTime toDato = Convert.ToDateTime(Landaro.Utilities.GlobalVar.BookingAllowedToDate);
 						if (testDato < fraDato | testDato > toDato) {
 							_retVal = false;
 							errormessage = "Bogføring er ikke tilladt på den angivne dato";

@@ -16,8 +16,6 @@ namespace NorraRix
 {
     public partial class JournalEntry2023 : Form
     {
-        public Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
-        private LedgerJournal_Header kk_settings;
 
         private void Accrual_Click(object sender, EventArgs e)
         {
@@ -230,7 +228,7 @@ namespace NorraRix
                 // onto it. Exceptions are swallowed.
                 this.Invoke((MethodInvoker)(() =>
                 {
-                    LineSearch.MethodInvoker_code(Account_LineSearch, Utilities.AutoCompleteColumn.Account_no);
+                    LineSearch.MethodInvoker_code(Account_LineSearch, Landaro.Utilities.AutoCompleteColumn.Account_no);
 
                 }));
             }
@@ -245,7 +243,7 @@ namespace NorraRix
             {
                 this.Invoke((MethodInvoker)(() =>
                 {
-                    LineSearch.MethodInvoker_code(OffsetAccount_LineSearch, Utilities.AutoCompleteColumn.OffsetAccount_no);
+                    LineSearch.MethodInvoker_code(OffsetAccount_LineSearch, Landaro.Utilities.AutoCompleteColumn.OffsetAccount_no);
 
                 }));
             }
@@ -287,7 +285,7 @@ namespace NorraRix
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Landaro.Utilities.GridFilter.@default = band.Columns[i];
                 band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
             }
 
@@ -329,7 +327,7 @@ namespace NorraRix
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Landaro.Utilities.GridFilter.@default = band.Columns[i];
                 band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
                 // Exception to the exclusion above: the listed columns stay available in the
                 // column chooser.
@@ -375,7 +373,7 @@ namespace NorraRix
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Landaro.Utilities.GridFilter.@default = band.Columns[i];
                 band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
                 // Same exception as for customers, using the supplier column list.
                 if (systemColumns.Any(band.Columns[i].Key.Equals)) band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
@@ -440,7 +438,7 @@ namespace NorraRix
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Landaro.Utilities.GridFilter.@default = band.Columns[i];
             }
 
             visPos++;
@@ -485,7 +483,7 @@ namespace NorraRix
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[i];
+                Landaro.Utilities.GridFilter.@default = band.Columns[i];
             }
 
             visPos++;

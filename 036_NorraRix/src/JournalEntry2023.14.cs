@@ -546,7 +546,7 @@ namespace NorraRix
             return _Beloeb;
         }
 
-        private void line_update(UltraGridRow _row, upd_line_approach _approach, string value)
+        private void line_update(UltraGridRow _row, upd_line_approach _approach, string value = null)
         {
             try
             {

@@ -41,6 +41,7 @@ using Landaro.Parameters.EF;
 using Landaro.ImportDef.Description2;
 
 using Functions = Landaro.Functions;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 namespace NorraRix
 {
     // now in separate files
@@ -130,14 +131,14 @@ namespace NorraRix
                 _dt_insert_new_row = db_get_empty_tables_func.get_empty_table(dbc.da, "KasseKladde");
 
                 _dtLineText = db_text_archiv_func.Get_form_fixed_texts(1, dbc.da);
-                _dtValuta = ListConverter.ListConverter_ToDataTable(Functions.InMemoryLists.Currencies(), "VALUTA");
+                _dtValuta = ListConverter.ListConverter_ToDataTable(Landaro.Functions.InMemoryLists.Currencies(), "VALUTA");
                 // Only active customers and suppliers are offered, so inactive ones cannot be
                 // picked on new lines.
-                _dtDebitor = ListConverter.ListConverter_ToDataTable(Functions.InMemoryLists.Customers().Where(w => w.is_active == 1).ToList(), "Debitor");
+                _dtDebitor = ListConverter.ListConverter_ToDataTable(Landaro.Functions.InMemoryLists.Customers().Where(w => w.is_active == 1).ToList(), "Debitor");
                 _dtFinans = db_finance_accounts_func.get_all_finance_accounts(false, false, false, dbc.da);
-                _dtKreditor = ListConverter.ListConverter_ToDataTable(Functions.InMemoryLists.Suppliers().Where(w => w.is_active == 1).ToList(), "Kreditor");
+                _dtKreditor = ListConverter.ListConverter_ToDataTable(Landaro.Functions.InMemoryLists.Suppliers().Where(w => w.is_active == 1).ToList(), "Kreditor");
 
-                cb_tax_code.DataSource = Functions.InMemoryLists.VatCodes();
+                cb_tax_code.DataSource = Landaro.Functions.InMemoryLists.VatCodes();
                 cb_tax_code.DisplayMember = "vat_short_code";
                 cb_tax_code.ValueMember = "id";
             }
@@ -455,7 +456,7 @@ namespace NorraRix
 
             bool retVal = true;
 
-            Landaro.Functions.PromptPrint dr = new Functions.PromptPrint();
+            Landaro.Functions.PromptPrint dr = new Landaro.Functions.PromptPrint();
 
             // Printing from the journal allows screen and printer only. Fax, email and PDF are
             // removed from the output choices.

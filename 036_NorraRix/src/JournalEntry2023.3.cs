@@ -28,7 +28,7 @@ namespace NorraRix
             if (gridFinansLinje.ActiveRow != null) {
                 if (gridFinansLinje.ActiveRow.Cells["DKontoNr"].Value.ToString() != "" && gridFinansLinje.ActiveRow.Cells["DType"].Value.ToString() != "")
                 {
-                    Functions.ShowPosterFormKladde fm_poster = new Functions.ShowPosterFormKladde(gridFinansLinje.ActiveRow.Cells["DKontoNr"].Value.ToString(), gridFinansLinje.ActiveRow.Cells["DType"].Value.ToString());
+                    Landaro.Functions.ShowPosterFormKladde fm_poster = new Landaro.Functions.ShowPosterFormKladde(gridFinansLinje.ActiveRow.Cells["DKontoNr"].Value.ToString(), gridFinansLinje.ActiveRow.Cells["DType"].Value.ToString());
                     fm_poster.Text = gridFinansLinje.ActiveRow.Cells["DType"].Value.ToString() + " poster tilhørende konto " + gridFinansLinje.ActiveRow.Cells["DKontoNr"].Value.ToString();
                     fm_poster.ShowDialog();
                 }
@@ -40,13 +40,13 @@ namespace NorraRix
         /// </summary>
         private void ToolClick_documents()
         {
-            if (Utilities.LicenseUtils.Documents)
+            if (Landaro.Utilities.LicenseUtils.Documents)
             {
                 if (grid.ActiveRow != null && grid.ActiveRow.Index >= 0)
                 {
                     // The line's unique_guid_line is passed for both identifying arguments, so
                     // documents are filed against that GUID rather than the database id.
-                    Functions.Documents frm_doc = new Functions.Documents(Utilities.DocumentFromModule.Finance, Utilities.DocumentFromSubModule.Finans_kasekladde, grid.ActiveRow.Cells["unique_guid_line"].Value.ToString(), grid.ActiveRow.Cells["unique_guid_line"].Value.ToString(), false,false,true);
+                    Landaro.Functions.Documents frm_doc = new Landaro.Functions.Documents(Landaro.Utilities.DocumentFromModule.Finance, Landaro.Utilities.DocumentFromSubModule.Finans_kasekladde, grid.ActiveRow.Cells["unique_guid_line"].Value.ToString(), grid.ActiveRow.Cells["unique_guid_line"].Value.ToString(), false,false,true);
                     frm_doc.lNavnDocumentFrom.Text = "Dokumenter: Kassekladde nr. " + grid.ActiveRow.Cells["KladdeId"].Value.ToString() + " - BilagsNr: " + grid.ActiveRow.Cells["BilagsNr"].Value.ToString() + " (" + grid.ActiveRow.Cells["DKontoNr"].Value.ToString() + " - " + grid.ActiveRow.Cells["Tekst"].Value.ToString() + ")";
                     frm_doc.ShowDialog();
                     // A row with no id has not been saved yet. After documents are attached,
@@ -62,9 +62,9 @@ namespace NorraRix
                     // or removed.
                     CheckContainDocument();
                 }
-                else Utilities.LandaroMessageBox.Show("Vælg en linje, og prøv igen!", "Linje ikke valgt!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                else Landaro.Utilities.LandaroMessageBox.Show("Vælg en linje, og prøv igen!", "Linje ikke valgt!!", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            else Utilities.MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Licens til dokumenter", "Licens til dokumenter kræves til dette menupunkt!\n\nKontakt din LANDARO forhandler for yderligere information", "Kassekladde", "Kassekladde", new System.Drawing.Size(300, 200));
+            else Landaro.Utilities.MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Licens til dokumenter", "Licens til dokumenter kræves til dette menupunkt!\n\nKontakt din LANDARO forhandler for yderligere information", "Kassekladde", "Kassekladde", new System.Drawing.Size(300, 200));
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace NorraRix
             groupLayout.Columns["tax_code"].Hidden = false;
             groupLayout.Columns["tax_code"].CellAppearance.TextHAlign = HAlign.Left;
             // New lines get the finance settings' no-VAT code as their tax code.
-            groupLayout.Columns["tax_code"].DefaultCellValue = Parameters.finance_settings.default_no_vat;
+            groupLayout.Columns["tax_code"].DefaultCellValue = Landaro.Parameters.finance_settings.default_no_vat;
             groupLayout.Columns["tax_code"].Nullable = Nullable.Nothing;
             groupLayout.Columns["tax_code"].NullText = "";
             groupLayout.Columns["tax_code"].SortIndicator = SortIndicator.Descending;
@@ -437,15 +437,15 @@ namespace NorraRix
 
 
             //ret bredde på søjler udfra indhold
-            Functions.ultragrid.set_grid_override_settings(gridFinansLinje, true, true, true, true, 0, AutoFitStyle.ResizeAllColumns, CellClickAction.RowSelect, null, RowSelectorNumberStyle.RowIndex,1000,true,GridNumberColorStyle.NegativeRed); //definere generelle settings
+            Landaro.Functions.ultragrid.set_grid_override_settings(gridFinansLinje, true, true, true, true, 0, AutoFitStyle.ResizeAllColumns, CellClickAction.RowSelect, null, RowSelectorNumberStyle.RowIndex,1000,true,GridNumberColorStyle.NegativeRed); //definere generelle settings
             // The grid's current layout is captured as the default here, before line 386 applies a
             // stored layout for this form. If the two lines were swapped, the "default" would be
             // whatever layout the user last saved.
-            df_grid_display_lines = Functions.ultragrid.get_displaylayout(gridFinansLinje);  //definere default displaylayout for FA
+            df_grid_display_lines = Landaro.Functions.ultragrid.get_displaylayout(gridFinansLinje);  //definere default displaylayout for FA
             // This applies the layout stored under the form's Name if one exists, and the default
             // otherwise. It can override the widths, positions and visibility set above, but not
             // the account and offset-account settings below, which come after it.
-            Functions.ultragrid.sel_displaylayout(gridFinansLinje, Name);  //set displaylayout for FA - hvis findes, ellers hentes default
+            Landaro.Functions.ultragrid.sel_displaylayout(gridFinansLinje, Name);  //set displaylayout for FA - hvis findes, ellers hentes default
 
             // This runs after the stored layout is loaded, so the journal's autocomplete settings
             // always win over a saved layout for the DKontoNr and Mkonto lookups.

@@ -21,35 +21,6 @@ namespace NorraRix
 {
     public partial class JournalEntry2023 : Form
     {
-        public WaitFormSmall _runWaitForm;
-        DateTime last_row_date;
-
-        public int current_id;
-        Landaro.DAL.LedgerJournal_ClassLibrary.LedgerJournal_Header kk_settings;
-
-        TypeAssistant Account_assistant;
-        TypeAssistant OffsetAccount_assistant;
-
-        UltraGrid gridFinansLinje;
-
-        DataTable _dtKladde_lin;
-        DataTable _dt_insert_new_row;
-        DataTable _dtUdligningerThisLine;
-        DataSet _dsKasseKladde;
-
-        BindingSource _bsKladdeLinjer;
-        public int kassekladde_id;
-
-        bool _opening_finance_journal;
-
-        private UltraGrid grid;
-
-        List<String> FunctionEntered;
-
-        private bool ShiftCellKey_pressed;
-        string first_column_name;
-        string last_column_name;
-        bool mk_manuel_changed;
 
         #region Linjegrid Base Event
 

@@ -14,6 +14,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
 namespace NorraRix
 {

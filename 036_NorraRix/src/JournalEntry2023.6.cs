@@ -18,6 +18,7 @@ using Landaro.Utilities.EF;
 
 
 using ToolLib;
+using tax_code = Landaro.Utilities.Enities.tax_code_class.tax_code_data;
 
 namespace NorraRix
 {

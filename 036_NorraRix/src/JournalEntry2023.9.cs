@@ -21,6 +21,8 @@ using GlobalCacheAll;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
+using tax_code = Landaro.Utilities.Enities.tax_code_class.tax_code_data;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace NorraRix;
 
 public partial class JournalEntry2023 : Form

@@ -18,7 +18,7 @@ namespace NorraRix
                 for (int ki = 0; ki <= band.Columns.Count - 1; ki++)
                 {
                       band.Columns[ki].Hidden = true;
-                      Utilities.GridFilter.@default = band.Columns[ki];
+                      Landaro.Utilities.GridFilter.@default = band.Columns[ki];
                 }
 
                 i = i + 1;
@@ -62,7 +62,7 @@ namespace NorraRix
             for (int ki = 0; ki <= band.Columns.Count - 1; ki++)
             {
                 band.Columns[ki].Hidden = true;
-                Utilities.GridFilter.@default = band.Columns[ki];
+                Landaro.Utilities.GridFilter.@default = band.Columns[ki];
             }
 
             {   //ValutaKod

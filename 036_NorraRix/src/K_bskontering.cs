@@ -15,6 +15,7 @@ using GlobalFormLib;
 using Landaro.DAL;
 using GlobalCacheAll;
 using Landaro.Utilities;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace NorraRix
 {

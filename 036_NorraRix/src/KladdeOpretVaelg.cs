@@ -21,6 +21,8 @@ using SplashScreen;
 using Infragistics.Win.UltraWinTabControl;
 
 using Utilities = Landaro.Utilities;
+using MenuClass = MenuToolLib.MenuClass;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 namespace NorraRix
 {
     public class KladdeOpretVaelg : Form
@@ -77,10 +79,10 @@ namespace NorraRix
 
         private void KladdeOpretVaelg_KeyDown(object sender, KeyEventArgs e)
         {
-            Utilities.shortcuts k = new Utilities.shortcuts();
+            Landaro.Utilities.shortcuts k = new Landaro.Utilities.shortcuts();
             k.name = this.Name;
             k.keys_pressed = e;
-            Utilities.shortcuts.run_general_shortcuts(k);
+            Landaro.Utilities.shortcuts.run_general_shortcuts(k);
         }
 
         private void KladdeOpretVaelg_Shown(object sender, EventArgs e)
@@ -208,8 +210,8 @@ namespace NorraRix
                          // name holds the user, time and date, so journals created in a row get
                          // different names.
                          DataRow dr = _dsKasseKladder.Tables["KasseKladder"].NewRow();
-                         dr["Company"] = Utilities.GlobalVar.ActiveId;
-                         dr["Kladdenavn"] = "Kladde (" + Utilities.GlobalVar._CurrentUser + ") " + DateTime.Now.ToLongTimeString() + " [" + DateTime.Today.ToShortDateString() + "]"; ;
+                         dr["Company"] = Landaro.Utilities.GlobalVar.ActiveId;
+                         dr["Kladdenavn"] = "Kladde (" + Landaro.Utilities.GlobalVar._CurrentUser + ") " + DateTime.Now.ToLongTimeString() + " [" + DateTime.Today.ToShortDateString() + "]"; ;
                          dr["UserName"] = "";
                          dr["InUse"] = false;
                          dr["Standing"] = false;
@@ -503,15 +505,15 @@ namespace NorraRix
                     bool to_continue = true;
                     // The global flag is reset first, so a value left from an earlier opening
                     // journal does not carry over.
-                    Utilities.GlobalVar._opening_finance_journal = false;
+                    Landaro.Utilities.GlobalVar._opening_finance_journal = false;
                     // Opening journals are recognised only by this name prefix. After
                     // confirmation, the fixed offset account is cleared for them.
                     if (gridKasseKladder.ActiveRow.Cells["Kladdenavn"].Value.ToString().StartsWith("#-Åbningskladde"))
                     {
                         if (MessageBoxLandaroUtil.Show("#-Åbningskladde", "Den valgte kladde er en åbningskladde!\n\nEr du sikker du vil åbne den type kladde?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-                        { mTypeValue = ""; mKontoValue = ""; to_continue = true; Utilities.GlobalVar._opening_finance_journal = true; }
+                        { mTypeValue = ""; mKontoValue = ""; to_continue = true; Landaro.Utilities.GlobalVar._opening_finance_journal = true; }
                         else 
-                        { this.Enabled = true; to_continue = false; Utilities.GlobalVar._opening_finance_journal = false; }
+                        { this.Enabled = true; to_continue = false; Landaro.Utilities.GlobalVar._opening_finance_journal = false; }
                     }
                     if (to_continue)
                     {
@@ -522,8 +524,8 @@ namespace NorraRix
 
                         // MasterStatus decides which journal window type is shown. Both receive
                         // only the journal id.
-                        if (Utilities.GlobalVar.MasterInfo.MasterStatus)
-						{	JournalEntry opret = new JournalEntry(_KladdeId);
+                        if (Landaro.Utilities.GlobalVar.MasterInfo.MasterStatus)
+						{	JournalEntry2023 opret = new JournalEntry2023(_KladdeId);
                             opret.Text = "Kassekladde: " + kladdeNavn; opret.MdiParent = MdiParent; opret.Top = 0; opret.Left = 0; opret.Show();	}
 						else
 						{	FinansKassekladde_3_2 opret = new FinansKassekladde_3_2(_KladdeId);
@@ -746,7 +748,7 @@ namespace NorraRix
                     // Takeover writes the lock for the current user. Only the grid cell's UserName
                     // is updated locally, and InUse stays true.
                     functions.LockOnLockKladde(true, iKladdeId);
-                    gridKasseKladder.ActiveRow.Cells["UserName"].Value = Utilities.GlobalVar._CurrentUser;
+                    gridKasseKladder.ActiveRow.Cells["UserName"].Value = Landaro.Utilities.GlobalVar._CurrentUser;
                 }
             }
         }

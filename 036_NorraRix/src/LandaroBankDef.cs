@@ -18,6 +18,7 @@ using ToolLib;
 
 using Functions = Landaro.Functions;
 using Utilities = Landaro.Utilities;
+using ImportFixedBankFileTypes = Landaro.Utilities.LandaroBankFormater;
 namespace NorraRix
 {
     public partial class LandaroBankDef : Form
@@ -540,7 +541,7 @@ namespace NorraRix
             for (int i = 0; i <= band0.Columns.Count - 1; i++)
             {
                 band0.Columns[i].Hidden = true;
-                Utilities.GridFilter.PrepareGridColumnNumeric(band0.Columns[i]);
+                Landaro.Utilities.GridFilter.PrepareGridColumnNumeric(band0.Columns[i]);
             }
 
 
@@ -565,7 +566,7 @@ namespace NorraRix
             e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
 
-            Functions.ultragrid.set_grid_override_settings(this.gridImportDef, true, true, true, false, null, null);
+            Landaro.Functions.ultragrid.set_grid_override_settings(this.gridImportDef, true, true, true, false, null, null);
         }
         #endregion
 

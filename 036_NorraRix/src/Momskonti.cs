@@ -15,6 +15,7 @@ using MenuToolLib;
 using GlobalCacheAll;
 using ToolLib;
 using SplashScreen;
+using MenuClass = MenuToolLib.MenuClass;
 
 
 namespace NorraRix

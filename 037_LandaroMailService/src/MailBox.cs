@@ -13,7 +13,8 @@ using Landaro.Parameters;
 using MenuToolLib;
 using ToolLib;
 using SplashScreen;
-using mail_service_enums = Landaro.MailService.MailserviceEnums;
+using mail_service_enums = Landaro.MailService.mail_service_enums;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 using System.Data;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win;
@@ -285,7 +286,7 @@ namespace Landaro.MailService
                     }
                     
                 }
-                GridFilter.@default = col;
+                GridFilter.set_default(col);
             }
 
             int_pos++;

@@ -219,6 +219,19 @@ namespace Landaro.MailService
         }
 
         //===========================================================================================================
+        /// <summary>
+        /// Removes the mails marked as deleted ("Slettet") from the queue before a run.
+        /// </summary>
+        public void Delete()
+        {
+            using (db_conn conn = new db_conn("QueueRunner **Delete()**", false))
+            {
+                if (DB_ToolBox.check_database_connection(conn))
+                    db_mailservice_func.delete_email_on_status((int)mail_service_enums.mail_queue_status.deleted, conn.da, conn.cn);
+            }
+        }
+
+        //===========================================================================================================
         public void Run()
         {
             try

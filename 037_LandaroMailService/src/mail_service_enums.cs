@@ -24,7 +24,10 @@ namespace Landaro.MailService
             [Description("Sendt")]
             sent = 4,
             [Description("Slettet")]
-            deleted = 5
+            deleted = 5,
+            [Description("Forsøgt")]
+            tried = 6,
+            sending_active = sending
         }
 
         /// <summary>

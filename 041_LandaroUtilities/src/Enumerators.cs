@@ -3,7 +3,24 @@ using System.ComponentModel;
 namespace Landaro.Utilities
 {
     //----01 Features
-    public enum active_status { [Description("aktiv")] active = 0, [Description("inaktiv")] inactive = 1, [Description("begge")] both = 2 }
+    public enum active_status { [Description("aktiv")] active = 0, [Description("inaktiv")] inactive = 1, [Description("begge")] both = 2,
+        [Description("aktiv")] A = active,
+        [Description("aktiv")] Active = active,
+        [Description("aktiv")] Aktiv = active,
+        [Description("aktiv")] aktiv = active,
+        [Description("begge")] Both = both,
+        [Description("begge")] all = both,
+        [Description("begge")] ALL = both,
+        [Description("begge")] ALLE = both,
+        [Description("Udefineret")] Undefined = 3,
+        [Description("begge")] All = both,
+        [Description("begge")] Alle = both,
+        AKTIV = active,
+        Aktive = active,
+        [Description("kun oplyste")] kun_oplyste = 4,
+        [Description("Vis_kun_dem_der_ikke_er_arkiverede")] Vis_kun_dem_der_ikke_er_arkiverede = 5,
+        [Description("Ingen")] None = 6,
+    }
     public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2 }
     /// <summary>
     /// DebitorFakKre and KreKontoudtog share the same Description. A list built from the texts
@@ -12,54 +29,160 @@ namespace Landaro.Utilities
     public enum report_names { [Description("Rapport")] report = 0, [Description("Faktura / Kreditnota")] DebitorFakKre = 1, [Description("Faktura / Kreditnota")] KreKontoudtog = 2, [Description("Salgsjournal")] Sales_Journal = 3 }
 
     //----02 Databaser
-    public enum vat_types { [Description(" ")]vat_none = 0, [Description("Indgående (Køb)")]vat_in = 1, [Description("Udgående (Salg)")]vat_out = 2 }
+    public enum vat_types { [Description(" ")]vat_none = 0, [Description("Indgående (Køb)")]vat_in = 1, [Description("Udgående (Salg)")]vat_out = 2,
+        [Description("Salg")] Salg = 3,
+        salg = Salg,
+        _Salg = Salg,
+        [Description("DebitCredit")] DebitCredit = 4,
+        SalesCode = vat_out,
+        SalesItem = vat_out,
+        SalesVAT = vat_out,
+        sales = vat_out,
+        sales_vat = vat_out,
+        normal_vat = vat_out,
+    }
     /// <summary>
     /// income_statement is 0, so a stored 0 means a result account and not a balance account.
     /// </summary>
-    public enum finance_balance_account_type { [Description("Resultatopgørelse")]income_statement = 0, [Description("Balance")]balance = 1 }
-    public enum finance_account_type { [Description("Konto")]account = 0, [Description("Overskrift")]heading = 1, [Description("Sammentælling")]counting = 2, [Description("Sideskift")] page_break = 3 }
+    public enum finance_balance_account_type { [Description("Resultatopgørelse")]income_statement = 0, [Description("Balance")]balance = 1,
+        [Description("Ingen")]none = 2 }
+    public enum finance_account_type { [Description("Konto")]account = 0, [Description("Overskrift")]heading = 1, [Description("Sammentælling")]counting = 2, [Description("Sideskift")] page_break = 3,
+        [Description("Debet")] debit = 4 }
     public enum finance_period_status { [Description("Åben")]open = 0, [Description("Spærret")]blocked = 1, [Description("Lukket")]closed = 2 }
     /// <summary>
     /// A line moves through these steps in ascending order, from Created (0) to Booked (5).
     /// </summary>
     public enum sale_purch_line_action { [Description("Oprettet")] Created = 0, [Description("Reserveret")] Reserved = 1, [Description("Bestilt")] Ordered = 2, [Description("Leveret")] Delivered = 3, [Description("Modtaget")] Received = 4, [Description("Bogført")] Booked = 5 }
     public enum coverage_type { [Description("Manuel")]manual = 0, [Description("Behov")]need = 1, [Description("Periode")]period = 2, [Description("Min/Max")]minmax = 3 }
-    public enum VareKostPrisModel { [Description("Uændret")] Unchanged = 0, [Description("Sidste kostpris")] SidsteKostpris = 1, [Description("Gennemsnit")] Gennemsnit = 2 }
+    public enum VareKostPrisModel { [Description("Uændret")] Unchanged = 0, [Description("Sidste kostpris")] SidsteKostpris = 1, [Description("Gennemsnit")] Gennemsnit = 2,
+        [Description("None")] None = 3,
+        [Description("Fixed")] Fixed = 4,
+        [Description("Average")] Average = 5,
+        [Description("Faste_Priser")] Faste_Priser = 6,
+        [Description("LatestCost")] LatestCost = 7
+    }
     /// <summary>
     /// There is no member with value 1. A stored 1 therefore casts to an unnamed Roles value and
     /// has no Description text.
     /// </summary>
     public enum Roles { [Description("Administrator")] administrator = 0, [Description("Tilpasset")] customized = 2, [Description("Deaktiveret")] deactivated = 3 }
-    public enum ShowDBType { [Description("Salg Ordre")] SaleOrder = 0, [Description("Salg Faktura")] SaleInvoice = 1, [Description("Arbejdsordre")] Arbejdsordre = 2, [Description("Projekt")] Project = 3, [Description("Afsluttet Arbejdsordre")] Afsluttetarbejdsordre = 4, [Description("Afsluttet Projekt")] Afsluttetproject = 5, [Description("Afsluttet Salg Ordre")] Afsluttet_salg_ordre = 6 }
+    public enum ShowDBType { [Description("Salg Ordre")] SaleOrder = 0, [Description("Salg Faktura")] SaleInvoice = 1, [Description("Arbejdsordre")] Arbejdsordre = 2, [Description("Projekt")] Project = 3, [Description("Afsluttet Arbejdsordre")] Afsluttetarbejdsordre = 4, [Description("Afsluttet Projekt")] Afsluttetproject = 5, [Description("Afsluttet Salg Ordre")] Afsluttet_salg_ordre = 6,
+        [Description("Money")] Money = 7,
+        [Description("tmp")] tmp = 8
+    }
     /// <summary>
     /// For mailto, the Description holds a mailto target rather than a display name.
     /// </summary>
-    public enum user_mail_type { [Description("POP3")] pop3 = 0, [Description("IMAP")] imap = 1, [Description("MS Exchange")] msexchange = 2, [Description("Office 365 EWS Service")] office365ews = 3, [Description("Google mail")] googlemail = 4, [Description("Andet")] other = 5, [Description("mailto:MS-OUTLOOK")] mailto = 6 }
+    public enum user_mail_type { [Description("POP3")] pop3 = 0, [Description("IMAP")] imap = 1, [Description("MS Exchange")] msexchange = 2, [Description("Office 365 EWS Service")] office365ews = 3, [Description("Google mail")] googlemail = 4, [Description("Andet")] other = 5, [Description("mailto:MS-OUTLOOK")] mailto = 6,
+        Outlook = mailto,
+        [Description("Grid")] grid = 7,
+        [Description("Standard")] default_ = 8,
+        [Description("Aktivitet lukket (intern)")] activity_closed_internal = 9,
+    }
 
-    public enum inven_batch_or_seriel_no_from { [Description("Salgsordre")] sales_order = 0, [Description("Salgsfaktura")] sales_invoice = 1, [Description("Købsordre")] purch_order = 2, [Description("Købsfaktura")] purch_invoice = 3, [Description("Arbejdsordre")] work_order_open = 4, [Description("Arbejdsordre arkiveret")] work_order_closed = 5, [Description("MPS")] MPS = 6 }
-    public enum inven_batch_or_seriel_no_type { [Description("Batchnummer")] Batch = 0, [Description("Serienummer")] Serie = 1 }
+    public enum inven_batch_or_seriel_no_from { [Description("Salgsordre")] sales_order = 0, [Description("Salgsfaktura")] sales_invoice = 1, [Description("Købsordre")] purch_order = 2, [Description("Købsfaktura")] purch_invoice = 3, [Description("Arbejdsordre")] work_order_open = 4, [Description("Arbejdsordre arkiveret")] work_order_closed = 5, [Description("MPS")] MPS = 6,
+        [Description("Ingen")] Blank = 7,
+        [Description("Finans lagerkøb")] FinanceInvenPurch = 8,
+        [Description("Ingen")] _ = Blank,
+    }
+    public enum inven_batch_or_seriel_no_type { [Description("Batchnummer")] Batch = 0, [Description("Serienummer")] Serie = 1,
+        [Description("Ingen")] _ = 2,
+    }
 
     //----03 Lager
-    public enum batch_seriel_line_type { [Description("Batch -nr.")] batch = 0, [Description("Serie -nr.")] seriel = 1, [Description("Batch/Serie -nr.")] batch_seriel = 2 }
+    public enum batch_seriel_line_type { [Description("Batch -nr.")] batch = 0, [Description("Serie -nr.")] seriel = 1, [Description("Batch/Serie -nr.")] batch_seriel = 2,
+        [Description("IntetBatch")] IntetBatch = 3,
+        [Description("KunBatch")] KunBatch = 4,
+        [Description("None")] None = 5,
+        [Description("SeriesOnBatch")] SeriesOnBatch = 6,
+        [Description("SingleSerieNoOnly")] SingleSerieNoOnly = 7,
+        [Description("inventory_transactions")] inventory_transactions = 8,
+        [Description("only_serie")] only_serie = 9,
+        [Description("no_serie")] no_serie = 10,
+        [Description("Blank")] Blank = 11,
+        [Description("Batch_no")] Batch_no = 12,
+        [Description("Serie_Only")] Serie_Only = 13,
+        [Description("Batch_only")] Batch_only = 14,
+        [Description("Serie -nr.")] batch_no = seriel,
+        [Description("Serie -nr.")] BATCH_NO = seriel,
+        [Description("Batch -nr.")] Batch = batch,
+        [Description("Batch/Serie -nr.")] serie_no = batch_seriel,
+        [Description("Batch/Serie -nr.")] SERIE_NO = batch_seriel,
+        [Description("Serie -nr.")] Serie = seriel,
+        [Description("Batch -nr.")] blank = batch,
+        [Description("Batch -nr.")] No_set = blank,
+    }
 
     //-----04 Sale
     public enum mobile_work_order_action { [Description("Oprette")] create = 0, [Description("Opdatere")] update = 1 }
     public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5 }
-    public enum order_processing { [Description("I Ordre")] InOrderLine = 0, [Description("Reserveret/Bestilt")] ReservedOrOrdered = 1 }
+    public enum order_processing { [Description("I Ordre")] InOrderLine = 0, [Description("Reserveret/Bestilt")] ReservedOrOrdered = 1,
+        [Description("Ordre")] Ordre = 2,
+        [Description("Credit_note")] Credit_note = 3,
+        [Description("FRA_ORDRE_TIL_FØLGESEDDEL")] FRA_ORDRE_TIL_FØLGESEDDEL = 4,
+        [Description("Lav_faktura")] Lav_faktura = 5,
+        [Description("none")] none = 6,
+        [Description("Use_no_order")] Use_no_order = 7,
+        Reservation = ReservedOrOrdered,
+        order_reservation = ReservedOrOrdered,
+        [Description("Create_find_products_balance_or_cost")]Create_find_products_balance_or_cost = 8,
+        [Description("Delivery")]Delivery = 9,
+        [Description("Ingen")]Ingen = 10,
+        [Description("InvoicingOrders")]InvoicingOrders = 11,
+        [Description("Manual")]Manual = 12,
+        [Description("None")]None = 13,
+        [Description("Normal")]Normal = 14,
+        [Description("Tilbud")]Tilbud = 15,
+        [Description("Web")]Web = 16,
+        [Description("no_ordre")]no_ordre = 17,
+        [Description("output_in_order")]output_in_order = 18,
+    }
 
     //-----07 MultiPlusSystem (MPS)
-    public enum mps_status { [Description("Oprettet")] created = 0, [Description("Planlagt")] planned = 1, [Description("Forkalkuleret")] before_calculated = 2, [Description("Igangværende")] on_going = 3, [Description("Færdigmeldt")] ready_reported = 4, [Description("Efterkalkuleret")] after_calculated = 5, [Description("Afsluttet")] finished = 6 }
+    public enum mps_status { [Description("Oprettet")] created = 0, [Description("Planlagt")] planned = 1, [Description("Forkalkuleret")] before_calculated = 2, [Description("Igangværende")] on_going = 3, [Description("Færdigmeldt")] ready_reported = 4, [Description("Efterkalkuleret")] after_calculated = 5, [Description("Afsluttet")] finished = 6,
+        Færdigmeldt = ready_reported,
+        [Description("nonstarted")] nonstarted = 7,
+    }
     /// <summary>
     /// The Descriptions repeat the member names and are not Danish display texts.
     /// </summary>
-    public enum line_type_more { [Description("detail_line")]detail_line = 0, [Description("not_detail_diff_line")]not_detail_diff_line = 1, [Description("excise_tax_line")]excise_tax_line = 2, [Description("not_detail_print_line")]not_detail_print_line = 3 }
-    public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1 }
-    public enum book_diff_type { [Description("Ingen diff.")]no_diff = 0, [Description("Kurs diff.")]exchange_diff = 1, [Description("Pay diff.")]pay_diff = 2 }
+    public enum line_type_more { [Description("detail_line")]detail_line = 0, [Description("not_detail_diff_line")]not_detail_diff_line = 1, [Description("excise_tax_line")]excise_tax_line = 2, [Description("not_detail_print_line")]not_detail_print_line = 3,
+        [Description("AddOnLine")] AddOnLine = 4,
+        [Description("FREE_TEXT")] FREE_TEXT = 5,
+        [Description("Kommentar")] Kommentar = 6,
+        [Description("LngSalePrice")] LngSalePrice = 7,
+        [Description("NONE")] NONE = 8,
+        [Description("Normally")] Normally = 9,
+        [Description("Tom_linje")] Tom_linje = 10,
+        [Description("Undefined")] Undefined = 11,
+        [Description("empty")] empty = 12,
+        [Description("is_detail_item")] is_detail_item = 13,
+        [Description("is_detail_item_for_not_detail_invoice")] is_detail_item_for_not_detail_invoice = 14,
+        [Description("kursus_forside")] kursus_forside = 15,
+        [Description("normal_line")] normal_line = 16,
+        [Description("ordreline")] ordreline = 17,
+        [Description("product")] product = 18,
+        [Description("rabat")] rabat = 19
+    }
+    public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1,
+        Debitor = debtor,
+        Creditor = creditor,
+    }
+    public enum book_diff_type { [Description("Ingen diff.")]no_diff = 0, [Description("Kurs diff.")]exchange_diff = 1, [Description("Pay diff.")]pay_diff = 2,
+        Udlign = pay_diff,
+        [Description("Debit")]Debit = 3,
+        DiffNone = no_diff,
+        [Description("DiffRVDifferent")] DiffRVDifferent = 4,
+        [Description("DiffValDifferent")] DiffValDifferent = 5,
+    }
     /// <summary>
     /// "L:Kladde afgang" uses a colon where journal_add uses a period.
     /// </summary>
     public enum proposal_type { [Description("Forslag")]proposal = 0, [Description("Beholdning")]inventory = 1, [Description("Indkøbs ordre")]purch_order = 2, [Description("Salg ordre")]sales_order = 3, [Description("Arbejdsordre")]work_order = 4, [Description("Projekt")]project_order = 5, [Description("L.Kladde tilgang")]journal_add = 6, [Description("L:Kladde afgang")]journal_sub = 7 }
-    public enum variant_type { [Description("Lager")]product = 0, [Description("Produktion")]production = 1 }
+    public enum variant_type { [Description("Lager")]product = 0, [Description("Produktion")]production = 1,
+        [Description("Lager")] variant = product,
+        [Description("Produktion")] mps = production,
+    }
 
     //----PROJ
     public enum ProjektInvoiceAmountType { [Description("Alle linjer")]AllLines = 0, [Description("Markeret linjer")]SomeLines = 1, [Description("Angivet beløb")]Amount = 2, [Description("Ingen faktura")]NoInvoice = 3, [Description("Blank faktura")]EmtyInvoice = 4 }
@@ -92,7 +215,17 @@ namespace Landaro.Utilities
     /// <summary>
     /// These numbers are one lower than the matching members of bookkeeping_types.
     /// </summary>
-    public enum UdligningsPostType { [Description("Debitor")]Debitor = 0, [Description("Kreditor")]Kreditor = 1 }
+    public enum UdligningsPostType { [Description("Debitor")]Debitor = 0, [Description("Kreditor")]Kreditor = 1,
+        Receivables = Debitor,
+        Debet = Debitor,
+        Kredit = Kreditor,
+        [Description("Udlign debitor")]udlignDebitor = 2,
+        [Description("Udlign kreditor")]udlignKreditor = 3,
+        [Description("Kassekladdelinje debitor")]kassekladdelinje_debitor = 4,
+        DEBITOR = Debitor,
+        KREDITOR = Kreditor,
+        [Description("Debitorpost")]debitorpost = 5,
+    }
     public enum apacta_work_order_detail { [Description("Manuelt")]manually = 0, [Description("Sags hovede")]get_case = 1, [Description("Sags linjer")]get_lines = 2, [Description("Sags hovede og linjer")]get_case_and_lines = 3 }
     public enum apacta_work_order_start { [Description("Manuelt")]manually = 0, [Description("Sags hoveder")]get_cases = 1, [Description("Kun nye sager")]get_new_cases = 2, [Description("Sager og linjer")]get_cases_and_lines = 3 }
 
@@ -100,11 +233,21 @@ namespace Landaro.Utilities
     /// <summary>
     /// Variants 2 and 3 show "/####" in their texts.
     /// </summary>
-    public enum own_batch_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("B-Varenummer-tæller")]b_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("B-Varenummer-tæller/####")]b_item_no_counter_with0 = 3 }
+    public enum own_batch_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("B-Varenummer-tæller")]b_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("B-Varenummer-tæller/####")]b_item_no_counter_with0 = 3,
+        VareNr_Lbnr = item_no_counter,
+        B_Lbnr_VareNr = b_item_no_counter,
+        VareNr_4CifretLBNr = item_no_counter_with0,
+        B_4CifretLBNr_VareNr = b_item_no_counter_with0,
+    }
     /// <summary>
     /// This follows the same layout as own_batch_no_type but uses an S prefix instead of B.
     /// </summary>
-    public enum own_serie_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("S-Varenummer-tæller")]s_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("S-Varenummer-tæller/####")]s_item_no_counter_with0 = 3 }
+    public enum own_serie_no_type { [Description("Varenummer-tæller")]item_no_counter = 0, [Description("S-Varenummer-tæller")]s_item_no_counter = 1, [Description("Varenummer-tæller/####")]item_no_counter_with0 = 2, [Description("S-Varenummer-tæller/####")]s_item_no_counter_with0 = 3,
+        VareNr_Lsnr = item_no_counter,
+        S_Lsnr_VareNr = s_item_no_counter,
+        VareNr_4CifretSerieNr = item_no_counter_with0,
+        S_4CifretSerieNr_VareNr = s_item_no_counter_with0,
+    }
     public enum calculation_proposal_method { [Description("Angivet Lagersted + Bevægelse i angivet periode")]location_and_movement = 0, [Description("Angivet Lagersted")]location = 1 }
 
     /// <summary>
@@ -116,7 +259,21 @@ namespace Landaro.Utilities
     /// The stages run from 0 (created) to 5 (booked invoice), and each value is higher than the one
     /// before it. Code that compares statuses numerically relies on that order.
     /// </summary>
-    public enum OrdreStatus { [Description("Oprettet")] Oprettet = 0, [Description("Tilbud")] Tilbud = 1, [Description("Ordre")] Ordre = 2, [Description("Følgeseddel")] Følgeseddel = 3, [Description("Udlæst faktura")] Udlæst = 4, [Description("Bogført faktura")] Bogført = 5 }
+    public enum OrdreStatus { [Description("Oprettet")] Oprettet = 0, [Description("Tilbud")] Tilbud = 1, [Description("Ordre")] Ordre = 2, [Description("Følgeseddel")] Følgeseddel = 3, [Description("Udlæst faktura")] Udlæst = 4, [Description("Bogført faktura")] Bogført = 5,
+        [Description("Aktiv")] Aktiv = 6,
+        [Description("afsluttet")] afsluttet = 7,
+        [Description("Faktureret")] Faktureret = 8,
+        Afsluttet = afsluttet,
+        [Description("Private")] Private = 9,
+        [Description("Faktura")] Faktura = 10,
+        Order = Ordre,
+        [Description("FaktureretIkkeAfsluttet")]FaktureretIkkeAfsluttet = 11,
+        [Description("Invoiced")]Invoiced = 12,
+        [Description("konverteret")]konverteret = 13,
+        [Description("ready_to_book")]ready_to_book = 14,
+        [Description("Aaben")] Aaben = 15,
+        [Description("Ingen")] Ingen = 16,
+    }
     /// <summary>
     /// FAKTURA = 4, KREDITNOTA = 5 and FØLGESEDDEL = 6 share their numbers with ReportDocTyper, so
     /// the two enums can be cast into each other for those three values. For 7 the meanings differ
@@ -131,30 +288,175 @@ namespace Landaro.Utilities
 
     public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5 }
     public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4 }
-    public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2 }
+    public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2,
+        [Description("FROM_ITEM")]FROM_ITEM = 3,
+        [Description("SUM_OF_INVENTORYITEMS")]SUM_OF_INVENTORYITEMS = 4,
+        [Description("user_entry")]user_entry = 5,
+    }
     public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2 }
     /// <summary>
     /// Each value pairs with the WorkOrdreCreatedFrom_Short member of the same number.
     /// </summary>
-    public enum WorkOrdreCreatedFrom { [Description("Arbejdsordre")]ArbejdsOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("IndkøbsOrdre")]PurchOrdre = 4 }
+    public enum WorkOrdreCreatedFrom { [Description("Arbejdsordre")]ArbejdsOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("IndkøbsOrdre")]PurchOrdre = 4,
+        [Description("Forsikringssag")] Forsikringssag = 5,
+        Projekt = Project,
+        Salgsordre = SalgsOrdre,
+        Serviceordre = Service,
+        [Description("Projekt_wo")]Projekt_wo = 6,
+        [Description("Salgsordre_wo")]Salgsordre_wo = 7,
+        [Description("Serviceordre_wo")]Serviceordre_wo = 8,
+    }
     /// <summary>
     /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
     /// changed together.
     /// </summary>
-    public enum WorkOrdreCreatedFrom_Short { [Description("AO")]AO = 0, [Description("SO")] SO = 1, [Description("SER")] SER = 2, [Description("PRO")] PRO = 3, [Description("KO")] KO = 4 }
+    public enum WorkOrdreCreatedFrom_Short { [Description("AO")]AO = 0, [Description("SO")] SO = 1, [Description("SER")] SER = 2, [Description("PRO")] PRO = 3, [Description("KO")] KO = 4,
+        [Description("ANDET")]ANDET = 5,
+    }
 
-    public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2 }
-    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4 }
+    public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2, AUTOMATIC = Sammenlaeg, ASK = AskSammenlaeg }
+    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4, PreView = Preview, EMail = Email, Mail = Email, Print = Printer, [Description("PDF")]PDF = 5, Pdf = PDF, [Description("Excel")]Excel = 6, [Description("Viser")]Viewer = 7, [Description("GoBD rapport")]GoBD_Report = 8,
+        [Description("Mailservice")] MailService = Email,
+        [Description("Mailservice")] MAIL = Email,
+        [Description("Skærm")] Normal = Screen,
+        [Description("Vis udskrift")] Prompt = Preview,
+        [Description("Mail som Excel")] EmailAsXls = 9,
+        [Description("Mail som PDF")] EmailAsPdf = 10,
+        [Description("CsvFile")] CsvFile = 11,
+        [Description("E_trans_GetFileLocation")] E_trans_GetFileLocation = 12,
+        [Description("EmailOutlookSelectFile")] EmailOutlookSelectFile = 13,
+        [Description("Export")] Export = 14,
+        [Description("Export_ToExcel")] Export_ToExcel = 15,
+        [Description("Export_ToPDF")] Export_ToPDF = 16,
+        [Description("Export_ToRTF")] Export_ToRTF = 17,
+        [Description("FastReportView")] FastReportView = 18,
+        [Description("Fax")] Fax = 19,
+        [Description("Image")] Image = 20,
+        [Description("MailAsPDF")] MailAsPDF = 21,
+        [Description("MdiView")] MdiView = 22,
+        [Description("PDF_Arkiv")] PDF_Arkiv = 23,
+        [Description("Pdf_NoDialog")] Pdf_NoDialog = 24,
+        [Description("PreviewTilMDI")] PreviewTilMDI = 25,
+        [Description("PrintDirectlyToPrinter")] PrintDirectlyToPrinter = 26,
+        [Description("PrintPrev")] PrintPrev = 27,
+        [Description("PrintPreview")] PrintPreview = 28,
+        [Description("PrintPreviewToFile")] PrintPreviewToFile = 29,
+        [Description("RepOutputType_Email")] RepOutputType_Email = 30,
+        [Description("RepOutputType_OpenReport")] RepOutputType_OpenReport = 31,
+        [Description("RepOutputType_Pdf")] RepOutputType_Pdf = 32,
+        [Description("SaveAsPDFFile")] SaveAsPDFFile = 33,
+        [Description("Show")] Show = 34,
+        [Description("TilMDI")] TilMDI = 35,
+        [Description("TilPDF")] TilPDF = 36,
+        [Description("ToFile")] ToFile = 37,
+        [Description("ToQue")] ToQue = 38,
+        [Description("ViewOnScreen")] ViewOnScreen = 39,
+        [Description("Vis")] Vis = 40,
+        [Description("XmlFile")] XmlFile = 41,
+        [Description("preview")] preview = Preview,
+        [Description("store")] store = 42,
+        [Description("view")] view = 43,
+        email = Email,
+        pdf = PDF,
+        [Description("Fax")] fax = 44,
+    }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
     /// </summary>
-    public enum SqlConnectTranactionsType { [Description("WithOutTranactionsBegin")]WithOutTranactionsBegin = 0, [Description("WithTranactionsBegin")]WithTranactionsBegin = 1 }
+    public enum SqlConnectTranactionsType { [Description("WithOutTranactionsBegin")]WithOutTranactionsBegin = 0, [Description("WithTranactionsBegin")]WithTranactionsBegin = 1,
+        [Description("classic")] classic = 2,
+        [Description("Transactional")] Transactional = 3,
+        [Description("SqlCon")] SqlCon = 4,
+        [Description("sqlTransactions")] sqlTransactions = 5,
+        [Description("Transaction")] Transaction = 6,
+        [Description("Transaction_tracking")] Transaction_tracking = 7,
+        [Description("SqlDataAdapter")] SqlDataAdapter = 8,
+        [Description("_sqlConn")] _sqlConn = 9,
+        [Description("_sqlTA")] _sqlTA = 10,
+        [Description("Normal_Connection")] Normal_Connection = 11,
+        [Description("Transaction_Connection")] Transaction_Connection = 12,
+        [Description("Normal")] Normal = 13,
+        [Description("Transactions")] Transactions = 14,
+        [Description("No_Transactions_used")] No_Transactions_used = 15,
+        [Description("Transactions_used")] Transactions_used = 16,
+        [Description("nonTransaction")] nonTransaction = 17,
+        [Description("transactiontracking")] transactiontracking = 18,
+        [Description("NoType")] NoType = 19,
+        A = WithOutTranactionsBegin,
+        T = WithTranactionsBegin,
+        normal = WithOutTranactionsBegin,
+        NoTransaction = WithOutTranactionsBegin,
+        noTransaction = WithOutTranactionsBegin,
+        None = WithOutTranactionsBegin,
+        SingleConnect = WithOutTranactionsBegin,
+        Single = WithOutTranactionsBegin,
+        Connect = WithOutTranactionsBegin,
+        SqlConnect = WithOutTranactionsBegin,
+        SQLConnectType = WithOutTranactionsBegin,
+        NoTACreateCommandAndDataAdapter = WithOutTranactionsBegin,
+        sqlDataAdapter = WithOutTranactionsBegin,
+        Standard = WithOutTranactionsBegin,
+        txStandard = WithOutTranactionsBegin,
+        Regular = WithOutTranactionsBegin,
+        NormalHardConn = WithOutTranactionsBegin,
+        normal_connect = WithOutTranactionsBegin,
+        Old = WithOutTranactionsBegin,
+        ToRegnskab = WithOutTranactionsBegin,
+        without_transaction = WithOutTranactionsBegin,
+        ta = WithTranactionsBegin,
+        TransactionTracking = WithTranactionsBegin,
+        Transactiontracking = WithTranactionsBegin,
+        Tracking = WithTranactionsBegin,
+        TransactionSql = WithTranactionsBegin,
+        SQLTransaction = WithTranactionsBegin,
+        SqlTransaction = WithTranactionsBegin,
+        SQLTransactionType = WithTranactionsBegin,
+        BeginTransaction = WithTranactionsBegin,
+        MultiConnectTA = WithTranactionsBegin,
+        TACreateCommandAndDataAdapter = WithTranactionsBegin,
+        sqlTransactionConnection = WithTranactionsBegin,
+        ToTransaction = WithTranactionsBegin,
+        TransactionAccess = WithTranactionsBegin,
+        txTransaction = WithTranactionsBegin,
+        use_transaction = WithTranactionsBegin,
+        with_transaction = WithTranactionsBegin,
+        NewNewAndInsertNotSql = WithTranactionsBegin,
+        [Description("From_Order_Line_Insert_reeft")]From_Order_Line_Insert_reeft = 20,
+        SqlConn = SqlCon,
+        [Description("TransactionOpenIfNotOpen")] TransactionOpenIfNotOpen = 21,
+    }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2 }
     public enum copyDataToOrFromType { [Description("Kopier TIL/FRA")]CopyToFrom = 0, [Description("Kopier FRA/TIL")]CopyFromTo = 1 }
     public enum copyDataToType { [Description("Dette regnskab")]ThisAccounting = 0, [Description("Andet regnskab")]OtherAccounting = 1 }
 
-    public enum annex_added_from { [Description("Landaro")]Landaro = 0, [Description("Lemvigh Müller")]LMe = 1, [Description("Solar")]Solar = 2, [Description("AO")]AO = 3, [Description("Bilagscan")]Bilagscan = 4, [Description("Jens A")]Jens_A = 5, [Description("Apacta")]Apacta = 6 }
-    public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2 }
+    public enum annex_added_from { [Description("Landaro")]Landaro = 0, [Description("Lemvigh Müller")]LMe = 1, [Description("Solar")]Solar = 2, [Description("AO")]AO = 3, [Description("Bilagscan")]Bilagscan = 4, [Description("Jens A")]Jens_A = 5, [Description("Apacta")]Apacta = 6,
+        [Description("Auto")]Auto = 7,
+        [Description("NaN")]NaN = 8,
+    }
+    public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2,
+        [Description("Salgsbilag")] Salgsbilag = 3,
+        [Description("Salg")] Sales = sales,
+        [Description("Køb")] KOEB = purch,
+        [Description("CreatePurchaseOrder")] CreatePurchaseOrder = 4,
+        [Description("EMPTY")] EMPTY = 5,
+        [Description("InvenSalesWorkOrderTempLine")] InvenSalesWorkOrderTempLine = 6,
+        [Description("Invoice")] Invoice = 7,
+        [Description("MiliageSalesInvoice")] MiliageSalesInvoice = 8,
+        [Description("No_stock")] No_stock = 9,
+        [Description("ORDRE")] ORDRE = 10,
+        [Description("OrderLinie")] OrderLinie = 11,
+        [Description("both")] both = 12,
+        [Description("creditor_inven_purch_line")] creditor_inven_purch_line = 13,
+        [Description("is_cash_register")] is_cash_register = 14,
+        [Description("is_workorder")] is_workorder = 15,
+        [Description("salesline")] salesline = 16,
+        [Description("salesline_return")] salesline_return = 17,
+        [Description("wo_line")] wo_line = 18,
+        [Description("work_order")] work_order = 19,
+        Work_Order = work_order,
+        Work_order = work_order,
+        [Description("work_order_line")] work_order_line = 20,
+    }
     /// <summary>
     /// Nej is 0 and Ja is 1, so a stored boolean-like 0 or 1 casts directly to this enum.
     /// </summary>
@@ -162,31 +464,58 @@ namespace Landaro.Utilities
     /// <summary>
     /// OriginalRapport, value 0, is labelled as not editable.
     /// </summary>
-    public enum ReportInUse { [Description("Original (ikke editerbar)")]OriginalRapport = 0, [Description("Standard")]StandardRapport = 1, [Description("Særligt tilpasset")]TilpassetRapport = 2 }
+    public enum ReportInUse { [Description("Original (ikke editerbar)")]OriginalRapport = 0, [Description("Standard")]StandardRapport = 1, [Description("Særligt tilpasset")]TilpassetRapport = 2,
+        [Description("No")] No = 3,
+        [Description("None")] None = 4
+    }
     /// <summary>
     /// Numbering starts at 1 so a value casts directly to and from a calendar month number. Value 0
     /// is not defined.
     /// </summary>
     public enum Months { [Description("Januar")]Januar = 1, [Description("Februar")]Februar = 2, [Description("Marts")]Marts = 3, [Description("April")]April = 4, [Description("Maj")]Maj = 5, [Description("Juni")]Juni = 6, [Description("Juli")]Juli = 7, [Description("August")]August = 8, [Description("September")]September = 9, [Description("Oktober")]Oktober = 10, [Description("November")]November = 11, [Description("December")]December = 12 }
-    public enum ReportGroups { [Description("Ingen gruppe")]IngenGruppe = 0, [Description("Salgsbilag")]Salgsbilag = 1, [Description("Købsbilag")]Købsbilag = 2, [Description("Ordre salg")]Ordre = 3, [Description("Printliste Arbejdsordre")]ArbejdsordrePrintListe = 4, [Description("Arbejdsordre")]Arbejdsordre = 5, [Description("Printliste Projekt")]ProjektPrintListe = 6, [Description("Projekt")]Projekt = 7, [Description("Ordre køb")]PurchOrdre = 8, [Description("MPS")]MPS = 9 }
+    public enum ReportGroups { [Description("Ingen gruppe")]IngenGruppe = 0, [Description("Salgsbilag")]Salgsbilag = 1, [Description("Købsbilag")]Købsbilag = 2, [Description("Ordre salg")]Ordre = 3, [Description("Printliste Arbejdsordre")]ArbejdsordrePrintListe = 4, [Description("Arbejdsordre")]Arbejdsordre = 5, [Description("Printliste Projekt")]ProjektPrintListe = 6, [Description("Projekt")]Projekt = 7, [Description("Ordre køb")]PurchOrdre = 8, [Description("MPS")]MPS = 9,
+        [Description("None")] None = 10
+    }
     /// <summary>
     /// Value 0 means no document type. Values 4 to 6 line up with doc_type and must keep those
     /// numbers.
     /// </summary>
-    public enum ReportDocTyper { [Description("Ingen type")]IngenType = 0, [Description("Tilbud")]TILBUD = 1, [Description("Ordre")]ORDRE = 2, [Description("Arbejdskort")]ARBEJDSKORT = 3, [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Følgeseddel")]FØLGESEDDEL = 6, [Description("Oversigt")]OVERSIGT = 7 }
-    public enum ReportTypes { [Description("Balance")]Balance = 0, [Description("System")]System = 1, [Description("Egne")]User = 2 }
-    public enum OutputMetodeRenteRykker { [Description("Debitor opsætning")]DebitorOpsat = 0, [Description("Valgt (Denne opsætning)")]ValgtHer = 1, [Description("Ingen udskrivning (Kun bogfør)")]IngenUdskrivning = 2 }
+    public enum ReportDocTyper { [Description("Ingen type")]IngenType = 0, [Description("Tilbud")]TILBUD = 1, [Description("Ordre")]ORDRE = 2, [Description("Arbejdskort")]ARBEJDSKORT = 3, [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Følgeseddel")]FØLGESEDDEL = 6, [Description("Oversigt")]OVERSIGT = 7,
+        [Description("ArbejdsOrdreLabel")] ArbejdsOrdreLabel = 8,
+        [Description("Faktura")] Faktura = FAKTURA,
+        [Description("HAR_INGEN_DOC_TYPE")] HAR_INGEN_DOC_TYPE = 9,
+        [Description("Instruks")] Instruks = 10,
+        [Description("NONE")] NONE = 11,
+        [Description("None")] None = NONE,
+        [Description("ProjektUdskrift")] ProjektUdskrift = 12,
+        [Description("Purchase_Bilag")] Purchase_Bilag = 13,
+        [Description("Undefined")] Undefined = 14
+    }
+    public enum ReportTypes { [Description("Balance")]Balance = 0, [Description("System")]System = 1, [Description("Egne")]User = 2,
+        [Description("Materialeliste")] Materialeliste = 3,
+        [Description("None")] None = 4
+    }
+    public enum OutputMetodeRenteRykker { [Description("Debitor opsætning")]DebitorOpsat = 0, [Description("Valgt (Denne opsætning)")]ValgtHer = 1, [Description("Ingen udskrivning (Kun bogfør)")]IngenUdskrivning = 2,
+        [Description("Rykker pr. mail")] Rykker_Mail = 3,
+    }
 
     /// <summary>
     /// These values follow the same 0 to 5 progression as OrdreStatus, from created to booked
     /// invoice.
     /// </summary>
-    public enum PurchStatus { [Description("Oprettet")]PurchCreatedNote = 0, [Description("Forespørgsel")]PurchRequestNote = 1, [Description("Rekvisition")]PurchOrderNote = 2, [Description("Følgeseddel")]PurchDeliveryNote = 3, [Description("Udlæst faktura")]PurchOutputInvoice = 4, [Description("Bogført faktura")]PurchBookedInvoice = 5 }
+    public enum PurchStatus { [Description("Oprettet")]PurchCreatedNote = 0, [Description("Forespørgsel")]PurchRequestNote = 1, [Description("Rekvisition")]PurchOrderNote = 2, [Description("Følgeseddel")]PurchDeliveryNote = 3, [Description("Udlæst faktura")]PurchOutputInvoice = 4, [Description("Bogført faktura")]PurchBookedInvoice = 5,
+        Oprettet = PurchCreatedNote,
+        Created = PurchCreatedNote,
+        [Description("Faktureret")]Faktureret = 6,
+    }
     /// <summary>
     /// This uses the same sources as WorkOrdreCreatedFrom, but 0 and 4 are swapped between the two
     /// enums, so they must not be cast into each other.
     /// </summary>
-    public enum PurchOrdreCreatedFrom { [Description("IndkøbsOrdre")]PurchOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("Arbejdsordre")]ArbejdsOrdre = 4 }
+    public enum PurchOrdreCreatedFrom { [Description("IndkøbsOrdre")]PurchOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("Arbejdsordre")]ArbejdsOrdre = 4,
+        Projekt = Project,
+        [Description("Søgning")]Søgning = 5,
+    }
     /// <summary>
     /// PurchOrder, value 0, likewise shows a single space.
     /// </summary>
@@ -202,7 +531,30 @@ namespace Landaro.Utilities
     /// before Igang, while the stored value still follows the numbers. Reordering the lines changes
     /// only the display order; changing the numbers changes what stored statuses mean.
     /// </summary>
-    public enum OpgaveStatusTypes { [Description("Oprettet")]Oprettet = 0, [Description("Planlagt")]Planlagt = 1, [Description("Afventer")]Afventer = 3, [Description("Igang")]Igang = 2, [Description("Udskudt")]Udskudt = 4, [Description("Færdig")]Færdig = 5, [Description("Afsluttet")]Afsluttet = 6 }
+    public enum OpgaveStatusTypes { [Description("Oprettet")]Oprettet = 0, [Description("Planlagt")]Planlagt = 1, [Description("Afventer")]Afventer = 3, [Description("Igang")]Igang = 2, [Description("Udskudt")]Udskudt = 4, [Description("Færdig")]Færdig = 5, [Description("Afsluttet")]Afsluttet = 6,
+        [Description("Ubehandlet")]Ubehandlet = 7,
+        [Description("Kun udført")]KunUdført = 8,
+        [Description("Henstilling af arbejdsordre")]HenstillingAfArbejdsordre = 9,
+        [Description("Fakturaklar")]Fakturaklar = 10,
+        [Description("Ingen")]none = 11,
+        Ingen = none,
+        [Description("Ordre sendt")]OrdreSendt = 12,
+        Ny = Oprettet,
+        Aktiv = Igang,
+        Active = Igang,
+        [Description("Asku")]Asku = 13,
+        [Description("Draft")]Draft = 14,
+        [Description("Ingenting")]Ingenting = 15,
+        [Description("NotPlanned")]NotPlanned = 16,
+        [Description("Temp")]Temp = 17,
+        [Description("AfsluttetFaktureret")] AfsluttetFaktureret = 18,
+        [Description("Normal")] Normal = 19,
+        [Description("Nyoprettet")] Nyoprettet = 20,
+        [Description("Ordreseddel_Oprettet")] Ordreseddel_Oprettet = 21,
+        [Description("Tilbud")] Tilbud = 22,
+        [Description("_0")] _0 = 23,
+        [Description("arkiveret")] arkiveret = 24,
+    }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into
     /// each other.
@@ -214,7 +566,7 @@ namespace Landaro.Utilities
     /// is cast to.
     /// </summary>
     public enum ReminderCode { [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Inkasso")] ReminderCode4 = 4 }
-    public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1 }
+    public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1, [Description("Købsordre")]PurchaseOrder = 2 }
 
     /// <summary>
     /// Value 0 is the empty-text entry. Values 4 and 5 do not mean the same as in ReminderCode.

@@ -57,6 +57,9 @@ namespace Landaro.Utilities
         Paaregning = 21,
         [Description("Andre moduler uden varepris")]
         create_or_edit_invoice_from_other_modules_avoid_product_price = 22,
+        [Description("Aftale")]
+        Aftale = 23,
+        Billing = Aftale,
 
         // 0: order (sales office)
         Order = Ordre, SalgsOrdreFra = Ordre, SalgsordreFra = Ordre, FromOrder = Ordre, FromOrdrer = Ordre,
@@ -73,7 +76,7 @@ namespace Landaro.Utilities
         // 2: subscription
         abonnement = Abonnement, abonement = Abonnement, ABB = Abonnement, Subscription = Abonnement,
         AbonnementsOrdre = Abonnement, AbonnementOrdre = Abonnement, from_service_subscription = Abonnement,
-        Billing = Abonnement, RulleRegning = Abonnement, Yes_one_time_bill = Abonnement, Aftale = Abonnement,
+        RulleRegning = Abonnement, Yes_one_time_bill = Abonnement,
         AftaleOrdreFra = Abonnement, Momentant = Abonnement, Rental = Abonnement,
         // 3: point of sale
         Pos = POS, pos = POS, Kasse = POS, Kassesalg = POS, from_pos = POS, Point_of_Sale = POS, PointOfSales = POS,

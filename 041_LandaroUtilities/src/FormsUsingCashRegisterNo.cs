@@ -11,6 +11,9 @@ namespace Landaro.Utilities
         CashRegister = 0,
 
         [Description("Kasseopgørelse")]
-        DailyCashStatements = 1
+        DailyCashStatements = 1,
+
+        LandaroPosCashRegister = CashRegister,
+        LandaroDailyCashStatements = DailyCashStatements
     }
 }

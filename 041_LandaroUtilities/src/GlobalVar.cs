@@ -206,6 +206,11 @@ namespace Landaro.Utilities
 
          #region POS
         public static string _posVersionCertifikat = "";
+        public static bool PaperflowImport = false;
+        public static bool IDSolutionImport = false;
+        public static string LastSelectedMdiTab = "";
+        public static bool IsBetaVers = false;
+        public static string BetaVersLabel = "";
         /// <summary>
         /// A fixed date shown with the point-of-sale certificate, not computed.
         /// </summary>
@@ -447,7 +452,10 @@ namespace Landaro.Utilities
         public static List<EF.BETALBET> TermsOfPayment;
         public static List<EF.Debitor> CustomerList;
         public static List<EF.Kreditor> SupplierList;
-        public static List<EF.Vare> ProductList;
+        public static List<ProductEnities.product_static_list> ProductList;
+        /// <summary>Font family and background colour that the screens' controls are given.</summary>
+        public static string FontName = "Microsoft Sans Serif";
+        public static System.Drawing.Color DefaultBackgroundColor = System.Drawing.SystemColors.Control;
         public static List<ReportNames> ReportNameList;
         public static List<BusinessAuthorityStandard_DK.VATcodes> Standard_DK_VATcodes;
         public static List<BusinessAuthorityStandard_DK.ChartOfAccounts> Standard_DK_ChartOfAccounts;

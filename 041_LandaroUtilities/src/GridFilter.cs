@@ -24,11 +24,149 @@ namespace Landaro.Utilities
             _column.CellActivation = Activation.NoEdit;
         }
 
+        /// <summary>
+        /// Setting a column gives it the default filter settings (set_default). Typed object, as
+        /// its setter would otherwise have the same signature as the set_default method.
+        /// </summary>
+        public static object @default
+        {
+            get { return _default; }
+            set { _default = (UltraGridColumn)value; set_default(_default); }
+        }
+        private static UltraGridColumn _default;
+
+        public static UltraGridColumn DefaultColumn
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
+
+        public static UltraGridColumn FilterColumn
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
+
+        public static UltraGridColumn ColumnHandler
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
+
+        public static void GridFilter_Set(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        public static void filter(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        /// <summary>
+        /// The filter follows the column's data type, as set_default does.
+        /// </summary>
+        public static void setValueFilterGridColumnAsType(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        /// <summary>
+        /// A hidden column takes no part in the filter row.
+        /// </summary>
+        public static void HideColumnFilter(UltraGridColumn _column)
+        {
+            _column.AllowRowFiltering = Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        public static void RemoveColumnFromFilterRowDropdownList(UltraGridColumn _column)
+        {
+            HideColumnFilter(_column);
+        }
+
         public static void clear_all_filters(UltraGrid _grid)
         {
             foreach (UltraGridBand band in _grid.DisplayLayout.Bands)
             {
                 band.ColumnFilters.ClearAllFilters();
+            }
+        }
+
+        /// <summary>
+        /// Removes the filter conditions set on the column.
+        /// </summary>
+        public static void clear_grid_col_filter(UltraGridColumn _column)
+        {
+            _column.Band.ColumnFilters[_column].ClearFilterConditions();
+        }
+
+
+        /// <summary>
+        /// Hides the filter of the column, for grids used as drop-down lists.
+        /// </summary>
+        public static void SetColumnsFilterNotVisible(UltraGridColumn _column)
+        {
+            _column.AllowRowFiltering = Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        /// <summary>
+        /// Gives the column the default filter settings (set_default).
+        /// </summary>
+        public static void AddFilter(ref UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        public static void Set_Filter_Settings(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        /// <summary>
+        /// Text columns are filtered on what they contain, other columns keep their operator.
+        /// </summary>
+        public static void filter_on_columns_with_text(UltraGridColumn _column)
+        {
+            if (_column.DataType == typeof(string))
+            {
+                _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            }
+        }
+
+        /// <summary>
+        /// The column sorts by its values when its header is clicked.
+        /// </summary>
+        public static void sort(UltraGridColumn _column)
+        {
+            _column.SortComparisonType = SortComparisonType.CaseInsensitive;
+        }
+
+        /// <summary>
+        /// The filter setup of set_default without making the column read-only: filtering by
+        /// "contains", and the amount format on decimal columns. The names below are the ones
+        /// the grids' InitializeLayout handlers call it by.
+        /// </summary>
+        private static void set_filter_and_format(UltraGridColumn _column)
+        {
+            _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            CheckDisplayFormat(_column);
+        }
+
+        public static void ApplySortingAndFilteringOn(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void ApplyFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void SetFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void filter_trim(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void GG(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_grid_filter_column_style(UltraGridColumn _column) { set_filter_and_format(_column); }
+
+        /// <summary>
+        /// Gives a decimal column the amount format.
+        /// </summary>
+        public static void CheckDisplayFormat(UltraGridColumn _column)
+        {
+            if (_column.DataType == typeof(decimal))
+            {
+                GridValues.amount_2_decimal_column(_column, false);
             }
         }
     }

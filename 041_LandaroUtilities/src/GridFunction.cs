@@ -13,12 +13,12 @@ namespace Landaro.Utilities
     /// Static helpers that move focus between grid cells and rows from key handlers; each move
     /// leaves edit mode first and re-enters it afterwards.
     /// </summary>
-    public class GridFunction
+    public static class GridFunction
     {
         /// <summary>
         /// Gå til næste inputfelt i griddet
         /// </summary>
-        public static void select_next_cell_by_tab(UltraGrid grid, bool open_dropdown)
+        public static void select_next_cell_by_tab(UltraGrid grid, bool open_dropdown = false)
         {
             try
             {
@@ -292,7 +292,7 @@ namespace Landaro.Utilities
             grid.PerformAction(UltraGridAction.EnterEditMode, false, false);
         }
 
-        public static void select_last_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        public static void select_last_row(this UltraGrid grid, System.Windows.Forms.KeyEventArgs e = null)
         {
             grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
 
@@ -321,7 +321,7 @@ namespace Landaro.Utilities
         /// Does nothing unless some row is already active, so it cannot take the first focus in a
         /// grid with no active row.
         /// </summary>
-        public static void select_cell(UltraGrid grid, UltraGridCell cell, bool open_dropdown)
+        public static void select_cell(this UltraGrid grid, UltraGridCell cell, bool open_dropdown = false)
         {
 
             if (grid.ActiveRow != null)

@@ -173,5 +173,23 @@ namespace Landaro.Utilities
             _column.CellDisplayStyle = CellDisplayStyle.FormattedText;
         }
 
+
+        /// <summary>
+        /// amount_decimal_column with the normal settings.
+        /// </summary>
+        public static void amount_decimal_column(UltraGridColumn _column)
+        {
+            amount_decimal_column(_column, false);
+        }
+
+        /// <summary>
+        /// amount_decimal_column; a non-empty _format replaces the settings' display format.
+        /// </summary>
+        public static void amount_decimal_column(UltraGridColumn _column, Boolean _use_default, string _format)
+        {
+            amount_decimal_column(_column, _use_default);
+            if (!string.IsNullOrEmpty(_format))
+                _column.Format = _format;
+        }
     }
 }

@@ -19,7 +19,13 @@ namespace Landaro.Utilities
         [Description("Stykliste")]
         BillOfMaterials,
         [Description("Arbejdsordre")]
-        WorkOrder
+        WorkOrder,
+        vare = Vare,
+        tekst = Tekst,
+        [Description("overskrift")] overskrift = 5,
+        [Description("Sale")] Sale = 6,
+        [Description("Ingen")] Ingen = 7,
+        [Description("_0")] _0 = 0
     }
 
     public enum SortLineMethod
@@ -52,7 +58,20 @@ namespace Landaro.Utilities
         [Description("CO2-afgift")]
         CO2,
         [Description("Vandafgift")]
-        Water
+        Water,
+        [Description("Bygasognaturgas")] Bygasognaturgas = 7,
+        [Description("Elektricitet")] Elektricitet = 8,
+        [Description("Kul")] Kul = 9,
+        [Description("Olieogbundgas")] Olieogbundgas = 10,
+        [Description("Tjenesteydelse")] Tjenesteydelse = 11,
+        [Description("Vand")] Vand = 12,
+        [Description("Vare")] Vare = 13,
+        [Description("_1")] _1 = 1,
+        [Description("_2")] _2 = 2,
+        [Description("_3")] _3 = 3,
+        [Description("_4")] _4 = 4,
+        [Description("_5")] _5 = 5,
+        [Description("_6")] _6 = 6
     }
 
     /// <summary>
@@ -71,7 +90,11 @@ namespace Landaro.Utilities
         [Description("Customer")]
         Customer,
         [Description("Supplier")]
-        Supplier
+        Supplier,
+        [Description("Undefined")]
+        Undefined,
+        [Description("Debitor")] Debitor = 0,
+        [Description("Kreditor")] Kreditor = 1,
     }
 
     /// <summary>
@@ -82,7 +105,9 @@ namespace Landaro.Utilities
         [Description("RV")]
         StandardCurrency,
         [Description("VAL")]
-        ForeignCurrency
+        ForeignCurrency,
+        BelobRV = StandardCurrency,
+        BelobVAL = ForeignCurrency,
     }
 
     public enum TypesOfPrices
@@ -107,7 +132,11 @@ namespace Landaro.Utilities
         [Description("PSupplierCatalog")]
         SupplierCatalog,
         [Description("WorkOrder")]
-        WorkOrder
+        WorkOrder,
+        varekartotek = ProductCatalog,
+        debitorkartotek = CustomerCatalog,
+        kreditorkartotek = SupplierCatalog,
+        woList = WorkOrder,
     }
 
     public enum VatGeographic
@@ -157,7 +186,21 @@ namespace Landaro.Utilities
         [Description("Rubrik B - Ydelser. Værdien af visse ydelsessalg uden moms til andre EU-lande. Skal også indberettes til EU-salg uden moms.")]
         RubricBService = 7,
         [Description("Rubrik C - Værdien af andre varer og ydelser, der leveres uden afgift her i landet, i andre EU-lande og i lande uden for EU.")]
-        RubricCProductService = 8
+        RubricCProductService = 8,
+        [Description("Købsmoms")] Købsmoms = 201,
+        [Description("Købtvarefraudlandet")] Købtvarefraudlandet = 202,
+        [Description("Købtydelsefraudlandet")] Købtydelsefraudlandet = 203,
+        [Description("RubricAProductSalg")] RubricAProductSalg = 204,
+        [Description("RubricAServiceSalg")] RubricAServiceSalg = 205,
+        [Description("RubricBProductSalg")] RubricBProductSalg = 206,
+        [Description("RubricBServiceSalg")] RubricBServiceSalg = 207,
+        [Description("RubricBVaresalgEUuMoms")] RubricBVaresalgEUuMoms = 208,
+        [Description("RubricCVaresalgEUuMoms")] RubricCVaresalgEUuMoms = 209,
+        [Description("Salgsmoms")] Salgsmoms = 210,
+        [Description("_1")] _1 = 1,
+        [Description("_100")] _100 = 100,
+        [Description("_2")] _2 = 2,
+        [Description("_200")] _200 = 200
     }
 
     /// <summary>
@@ -226,6 +269,8 @@ namespace Landaro.Utilities
         AcontoInvoice,
         [Description("Slutfaktura")]
         EndInvoice,
+        [Description("Undefined")] Undefined = 3,
+        [Description("_0")] _0 = 0
     }
 
     /// <summary>
@@ -237,7 +282,9 @@ namespace Landaro.Utilities
         /// Takes the implicit value 0, so it is this enum's default.
         /// </summary>
         total,
-        avance
+        avance,
+        c_hanged_lineammount = 2,
+        c_hanged_price_lineammous_changed = 3,
     }
 
     public enum employee_type

@@ -727,5 +727,10 @@ namespace Landaro.Utilities
         /// assigned.
         /// </summary>
         public String Search_content { get; set; }
+        public string name_02 { get; set; }
+        public int Gruppe { get; set; }
+        public int VareType { get; set; }
+        public int LagerKode { get; set; }
+        public string VareMrk { get; set; }
     }
 }

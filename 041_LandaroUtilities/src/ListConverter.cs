@@ -18,13 +18,13 @@ namespace Landaro.Utilities
         /// Columns come from the TypeDescriptor properties of T, not from each item's runtime type.
         /// An error is logged, and the table as built up to then is returned.
         /// </summary>
-        public static DataTable ListConverter_ToDataTable<T>(this IList<T> data)
+        public static DataTable ListConverter_ToDataTable<T>(this IList<T> data, string tableName = "")
         {
             PropertyDescriptorCollection properties =  TypeDescriptor.GetProperties(typeof(T));
             int countproperties = properties.Count;
 
             object[] values_1600 = new object[countproperties];
-            using (DataTable table = new DataTable())
+            using (DataTable table = new DataTable(tableName))
             {
                 string prop_name = "";
                 string prop_PropertyType = "" ;

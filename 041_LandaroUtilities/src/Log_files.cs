@@ -76,6 +76,14 @@ namespace Landaro.Utilities
             { }
         }
 
+        /// <summary>
+        /// Writes the error to the log file only; no error mail is sent.
+        /// </summary>
+        public static void Debug_log_without_fs_error_log_email(String folder, String filename, String from, Exception err, String text = "")
+        {
+            Error_log_file(folder, filename, from, err, text);
+        }
+
         public static void Error_log_email(String folder, String filename, String from, Exception err, String text = "")
         {
             String content = gen_error_msg(from, err, text);

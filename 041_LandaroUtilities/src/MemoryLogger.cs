@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
-namespace Landaro.Utilities
+namespace Landaro.Utilities.Diagnostics
 {
     /// <summary>
     /// Call ActionBefore, optionally Tag the returned state, then pass that same state to

@@ -11,6 +11,8 @@ namespace Landaro.Utilities
         Shop = 0,
 
         [Description("Salgsfaktura")]
-        SalesInvoice = 1
+        SalesInvoice = 1,
+        [Description("Normal")]
+        Normal = 2
     }
 }

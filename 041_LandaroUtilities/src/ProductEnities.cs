@@ -14,6 +14,7 @@ namespace Landaro.Utilities
     /// </summary>
     public class ProductEnities
     {
+        public class components_structure { }
         /// <summary>
         /// This entiies is used in F5 Search and simple sales price list.
         /// </summary>

@@ -5,14 +5,16 @@ using System.Linq;
 
 namespace Landaro.Utilities
 {
-    public class SystemEnums
+    public static class SystemEnums
     {
+        public enum Status { }
+
         /// <summary>
         /// Returns the Description attribute of the value if it has one, otherwise its name. A
         /// value that is not a defined member, such as a combined flags value, finds no field and
         /// falls back to ToString.
         /// </summary>
-        public static string GetDescription(Enum value)
+        public static string GetDescription(this Enum value)
         {
             System.ComponentModel.DescriptionAttribute attribute = null;
             System.Reflection.FieldInfo fieldInfo = value.GetType().GetField(value.ToString());
@@ -65,7 +67,8 @@ namespace Landaro.Utilities
             dTable.Columns.Add("Name", typeof(string));
             dTable.Columns.Add("Description", typeof(string));
 
-            Array itemValues = System.Enum.GetValues(ThisEnum);
+            // One row per value: a member that is another name of an earlier one (an alias) adds no row.
+            Array itemValues = System.Enum.GetValues(ThisEnum).Cast<Enum>().Distinct().ToArray();
 
 
             foreach (Enum item in itemValues)
@@ -88,7 +91,7 @@ namespace Landaro.Utilities
             List<EnumValueClass> list = new List<EnumValueClass>();
             int position = 0;
 
-            foreach (Enum item in System.Enum.GetValues(ThisEnum))
+            foreach (Enum item in System.Enum.GetValues(ThisEnum).Cast<Enum>().Distinct())
             {
                 EnumValueClass value = new EnumValueClass();
                 value.Id = Convert.ToInt32(item);
@@ -108,7 +111,7 @@ namespace Landaro.Utilities
         }
 
         //EnumType myType = SystemEnums.GetEnumFromDescription<EnumType>("What you're looking for");
-        public static T GetEnumFromDescription<T>(string description)
+        public static T GetEnumFromDescription<T>(this string description)
         {
 
             var type = typeof(T);

@@ -38,6 +38,7 @@ namespace Landaro.Utilities
         Delivery = 3,
         [Description("Fast levering")]
         FixedDelivery = 4,
+        Levering = Delivery,
     }
 
     public enum LandaroBankFormater
@@ -66,6 +67,9 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Avance = Specific,
+        [Description("Grp.Vare/Deb")] Gruppe = GroupItemDeb,
+        [Description("Alle")] Total = All,
     }
 
     /// <summary>
@@ -82,6 +86,9 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Customer = Specific,
+        [Description("Avancegruppe")] DebitorAvanceGroup = Group,
+        [Description("Debitorgruppe")] Gruppe = GroupItemDeb,
     }
 
     /// <summary>
@@ -98,12 +105,16 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Product = Specific,
+        [Description("Avancegruppe")] VareAvanceGroup = Group,
+        [Description("Varegruppe")] Department = GroupItemDeb,
     }
 
     public enum AvanceType
     {
         [Description("Procent")]
         Procent = 0,
+        [Description("Vare")] Vare = 1,
     }
 
     public enum BasisEnhed
@@ -163,6 +174,10 @@ namespace Landaro.Utilities
         Uge = 2,
         [Description("Måned")]
         Måned = 3,
+        None = Nej,
+        NextDay = Dag,
+        NextWeek = Uge,
+        NextMonth = Måned,
     }
 
     public enum BetalingsForm
@@ -236,6 +251,12 @@ namespace Landaro.Utilities
         Lines = 0,
         [Description("Varekartotek")]
         Items = 1,
+        Varekort = Items,
+        VareKøbsPris = Lines,
+        [Description("Costprices")] Costprices = 2,
+        [Description("Faktura_og_salgsbilag_ej_Debitorkartotek")] Faktura_og_salgsbilag_ej_Debitorkartotek = 3,
+        [Description("Kadaver")] Kadaver = 4,
+        [Description("NoCostPrices")] NoCostPrices = 5,
     }
 
     public enum CrmTypes
@@ -258,6 +279,9 @@ namespace Landaro.Utilities
         bonsale = 0,
         [Description("Administration")]
         administration = 1,
+        [Description("cancel")] cancel = 2,
+        [Description("payment")] payment = 3,
+        BetalingsKort = payment,
     }
 
     /// <summary>
@@ -273,6 +297,15 @@ namespace Landaro.Utilities
         shpfile = 2,
         [Description("xml")]
         xmlfile = 3,
+        Receipt = bonfile,
+        Ticket = krtfile,
+        Shipping_FS = shpfile,
+        XmlResult = xmlfile,
+        [Description("bon")] bon = 4,
+        [Description("kort")] kort = 5,
+        [Description("shop")] shop = 6,
+        [Description("xml")] xml = 7,
+        [Description("Payment")] Payment = 8,
     }
 
     /// <summary>
@@ -329,6 +362,18 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Item = Specific,
+        [Description("Specifik")] Debit = Specific,
+        [Description("Gruppe")] Item_Group_Discount = Group,
+        [Description("Gruppe")] Debit_Group_Discount = Group,
+        [Description("Grp.Vare/Deb")] Item_Group = GroupItemDeb,
+        [Description("Grp.Vare/Deb")] Debit_Group = GroupItemDeb,
+        [Description("Alle")] Everybody = All,
+        [Description("Debitor")]Debitor = 4,
+        [Description("DebitorCust")]DebitorCust = 5,
+        [Description("DebitorDisc")]DebitorDisc = 6,
+        [Description("DebitorGrp")]DebitorGrp = 7,
+        [Description("ItemGrp")]ItemGrp = 8,
     }
 
     /// <summary>
@@ -344,6 +389,10 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Debit = Specific,
+        [Description("Rabatgruppe")] Debit_Group_Discount = Group,
+        [Description("Debitorgruppe")] Debit_Group = GroupItemDeb,
+        [Description("Alle")] Everybody = All,
     }
 
     /// <summary>
@@ -359,6 +408,10 @@ namespace Landaro.Utilities
         GroupItemDeb = 2,
         [Description("Alle")]
         All = 3,
+        [Description("Specifik")] Item = Specific,
+        [Description("Rabatgruppe")] Item_Group_Discount = Group,
+        [Description("Varegruppe")] Item_Group = GroupItemDeb,
+        [Description("Alle")] Everybody = All,
     }
 
     public enum DiscountType
@@ -369,6 +422,8 @@ namespace Landaro.Utilities
         Amount = 1,
         [Description("Pris")]
         Price = 2,
+        FixedPrice = Price,
+        LinieBelob = Amount,
     }
 
     public enum DocHistoryLinkFromModule
@@ -377,6 +432,9 @@ namespace Landaro.Utilities
         Debitor = 0,
         [Description("Kreditor")]
         Creditor = 1,
+        [Description("Debitor_Bilag")] Debitor_Bilag = 2,
+        [Description("Kreditor")] Kreditor = 3,
+        [Description("Kreditor_Bilag")] Kreditor_Bilag = 4
     }
 
     public enum DocumentDoCreateType
@@ -423,6 +481,46 @@ namespace Landaro.Utilities
         Vare = 1,
         [Description("Finans")]
         Finans = 2,
+        [Description("Free_text")] Free_text = 3,
+        [Description("Product")] Product = 4,
+        [Description("Finance_account")] Finance_account = 5,
+        TEXT = Tekst,
+        VARE = Vare,
+        Text = Tekst,
+        Finanskonto = Finans,
+        _Vare = Vare,
+        _Tekst = Tekst,
+        _FinansKonto = Finans,
+        [Description("Konto")] Konto = 6,
+        [Description("Ingen")]
+        None = 7,
+        [Description("Ingen")]
+        N = None,
+        [Description("Lagervare")]
+        LAGERVARE = Vare,
+        tekst = Tekst,
+        Comment = Tekst,
+        Kommentar = Tekst,
+        Freetext = Tekst,
+        TextLine = Tekst,
+        Normal = Tekst,
+        Standard = Tekst,
+        tomLinie = Tekst,
+        Item = Vare,
+        Article = Vare,
+        ProductLine = Vare,
+        Products = Vare,
+        VareNr = Vare,
+        Goodsaccount = Vare,
+        Text_Produktlinie = Vare,
+        Account = Finans,
+        Finance = Finans,
+        FinanceAccountLine = Finans,
+        FinansKonto = Finans,
+        Linie = Finans,
+        Text_KontoLinie = Finans,
+        empty = None,
+        [Description("Almindlig")] Almindlig = 8,
     }
 
     /// <summary>
@@ -437,6 +535,12 @@ namespace Landaro.Utilities
         Drift0Status0 = 1,
         [Description("Drift=Ultimo, Status=Ultimo")]
         DriftUStatusU = 2,
+        [Description("Overfør")]
+        Over = 3,
+        [Description("Primosaldo")]
+        PrimoSaldo = 4,
+        [Description("Akkumuleret")]
+        Akkumuleret = 5,
     }
 
     public enum FinansPeriodeStatus
@@ -466,6 +570,11 @@ namespace Landaro.Utilities
         Slette = 3,
         [Description("Opret")]
         KunOprette = 4,
+        none = 5,
+        InsertOnly = 6,
+        InsertAndUpdateAll = 7,
+        InsertAndKOACurrentPrice = 8,
+        UpdateExisitng = 9,
     }
 
     /// <summary>
@@ -497,6 +606,7 @@ namespace Landaro.Utilities
         Excel1 = 3,
         [Description("MS Excel (xlsx)")]
         Excel2 = 4,
+        CSVFile = Comma,
     }
 
     /// <summary>
@@ -582,6 +692,7 @@ namespace Landaro.Utilities
         Måned2 = 7,
         [Description("4. måned")]
         Måned4 = 8,
+        Month = Måned,
     }
 
     /// <summary>
@@ -596,6 +707,13 @@ namespace Landaro.Utilities
         Moving = 1,
         [Description("Optælling")]
         Counting = 2,
+        [Description("Til_lager")] Til_lager = 3,
+        [Description("Fra_lager")] Fra_lager = 4,
+        [Description("Mellem_lagre")] Mellem_lagre = 5,
+        [Description("Ny")] Ny = 6,
+        [Description("Flyt")] Flyt = 7,
+        [Description("Korsel")] Korsel = 8,
+        [Description("required")] required = 9
     }
 
     /// <summary>
@@ -648,6 +766,56 @@ namespace Landaro.Utilities
         mpsLine = 9,
         [Description("MPS.Forbrug [MPS]")]
         mpsline_consumption = 10,
+        [Description("hos_kunde_bestilt")] hos_kunde_bestilt = 11,
+        [Description("Solgt")] Solgt = 12,
+        [Description("fra_kunde_bestilt")] fra_kunde_bestilt = 13,
+        [Description("Købt")] Købt = 14,
+        [Description("manuelt")] manuelt = 15,
+        [Description("credn_line_completed")] credn_line_completed = 16,
+        [Description("sales_line_completed")] sales_line_completed = 17,
+        [Description("preceded_credn_line_completed")] preceded_credn_line_completed = 18,
+        [Description("preceded_line_completed")] preceded_line_completed = 19,
+        [Description("workord_line_completed")] workord_line_completed = 20,
+        [Description("orders_line_completed")] orders_line_completed = 21,
+        [Description("Udleveret")] Udleveret = 22,
+        [Description("Modtaget")] Modtaget = 23,
+        [Description("Nyt_køb_retur")] Nyt_køb_retur = 24,
+        [Description("Nyt_salg_faktura")] Nyt_salg_faktura = 25,
+        [Description("Nyt_salg")] Nyt_salg = 26,
+        [Description("Nyt_køb_faktura")] Nyt_køb_faktura = 27,
+        [Description("Nyt_køb")] Nyt_køb = 28,
+        [Description("Nyt_salg_retur")] Nyt_salg_retur = 29,
+        [Description("Ordrebekræftelse")] Ordrebekræftelse = 30,
+        [Description("Ordreforslag")] Ordreforslag = 31,
+        [Description("Open")] Open = 32,
+        [Description("ORDER_OUT")] ORDER_OUT = 33,
+        [Description("INVOICE_OUT")] INVOICE_OUT = 34,
+        [Description("ORDER_IN")] ORDER_IN = 35,
+        [Description("INVOICE_IN")] INVOICE_IN = 36,
+        [Description("ORDER_IN_PURCHASE")] ORDER_IN_PURCHASE = 37,
+        [Description("INVOICE_OUT_PROJECT_INTERN")] INVOICE_OUT_PROJECT_INTERN = 38,
+        [Description("Forbrugt")] Forbrugt = 39,
+        [Description("DispatchNo")]DispatchNo = 40,
+        [Description("Good")]Good = 41,
+        [Description("InvoiceNo")]InvoiceNo = 42,
+        [Description("Kontraktfaktura")]Kontraktfaktura = 43,
+        [Description("Kontrakttilbudsfaktura")]Kontrakttilbudsfaktura = 44,
+        [Description("OrderNo")]OrderNo = 45,
+        [Description("PurchNo")]PurchNo = 46,
+        [Description("PurchaseInvoice")]PurchaseInvoice = 47,
+        [Description("SalesInCharges")]SalesInCharges = 48,
+        [Description("SalesInvoice")]SalesInvoice = 49,
+        [Description("SalesInvoiceOrder")]SalesInvoiceOrder = 50,
+        [Description("SalesOrderCancel")]SalesOrderCancel = 51,
+        [Description("SalesOrderDelivery")]SalesOrderDelivery = 52,
+        Salgsfaktura = SalesInvoice,
+        [Description("Salgsreturvarer")]Salgsreturvarer = 53,
+        [Description("SetDeposit")]SetDeposit = 54,
+        [Description("TIS")]TIS = 55,
+        [Description("Tilbudsfaktura")]Tilbudsfaktura = 56,
+        [Description("TransferOrder")]TransferOrder = 57,
+        [Description("produceret")]produceret = 58,
+        [Description("produceret_for")]produceret_for = 59,
     }
 
     /// <summary>
@@ -662,6 +830,14 @@ namespace Landaro.Utilities
         Flg = 1,
         [Description("Lever Nu")]
         Levernu = 2,
+        [Description("ShipmentNote")] ShipmentNote = 3,
+        [Description("Full")] Full = 4,
+        [Description("Leveringsordre")] Leveringsordre = 5,
+        [Description("FromSalesIn")] FromSalesIn = 6,
+        [Description("OrderList")] OrderList = 7,
+        [Description("Manuel")] Manual = 8,
+        [Description("Email")] Email = 9,
+        [Description("DescriptionText")] DescriptionText = 10,
     }
 
     /// <summary>
@@ -706,6 +882,11 @@ namespace Landaro.Utilities
         MPS_og_salg = 6,
         [Description("Køb/MPS og Salg")]
         Køb_og_MPS_og_salg = 7,
+        [Description("Aldrig")] Ingen = Aldrig,
+        [Description("only_batch")]only_batch = 8,
+        [Description("med_lokation_serie")]med_lokation_serie = 9,
+        [Description("lokation_lot_serie")]lokation_lot_serie = 10,
+        [Description("vareNr_lokation_kampagne_serie")]vareNr_lokation_kampagne_serie = 11,
     }
 
     /// <summary>
@@ -720,6 +901,9 @@ namespace Landaro.Utilities
         Incl_moms = 1,
         [Description("Uden moms")]
         Uden_moms = 2,
+        [Description("Frit")] Frit = 3,
+        [Description("Fritaget")] Fritaget = 4,
+        [Description("Standard")] Standard = 5
     }
 
     /// <summary>
@@ -745,6 +929,10 @@ namespace Landaro.Utilities
         Købsordre = 7,
         [Description("Varemodtagelse")]
         Varemodtagelse = 8,
+        [Description("Salg")] Salg = 9,
+        [Description("Køb")] Køb = 10,
+        [Description("Finans")] Finans = 11,
+        [Description("Vare")] Vare = 12
     }
 
     public enum LagerPostModulTypes
@@ -818,6 +1006,60 @@ namespace Landaro.Utilities
         Samlevare = 4,
         [Description("Stykliste")]
         Stykliste = 5,
+        [Description("Bom")] Bom = 6,
+        [Description("Service")] Service = 7,
+        [Description("Goods")] Goods = 8,
+        [Description("MenuItem")] MenuItem = 9,
+        [Description("Assembly")] Assembly = 10,
+        [Description("Tekst")] Tekst = 11,
+        [Description("Kommentar")] Kommentar = 12,
+        [Description("FragtGebyr")] FragtGebyr = 13,
+        [Description("Tom")] Tom = 14,
+        [Description("Stykvare")] Stykvare = 15,
+        [Description("Normal")] Normal = 16,
+        [Description("ProcurementMaterial")] ProcurementMaterial = 17,
+        [Description("DistribMaterial")] DistribMaterial = 18,
+        [Description("Ledger")] Ledger = 19,
+        [Description("Serie")] Serie = 20,
+        [Description("Batch")] Batch = 21,
+        [Description("Batch_Serie")] Batch_Serie = 22,
+        [Description("Salgsvarer")] Salgsvarer = 23,
+        [Description("Montagevarer")] Montagevarer = 24,
+        [Description("Handelsvarer")] Handelsvarer = 25,
+        [Description("Almindlig")] Almindlig = 26,
+        [Description("Kit")] Kit = 27,
+        [Description("Lagervare")] Lagervare = 28,
+        [Description("Serienummervare")] Serienummervare = 29,
+        [Description("Lotus")] Lotus = 30,
+        [Description("Bortfaldsvare")] Bortfaldsvare = 31,
+        [Description("Arbejdsressource")] Arbejdsressource = 32,
+        [Description("Engangsomkostning")] Engangsomkostning = 33,
+        [Description("Tjeneste")] Tjeneste = 34,
+        [Description("Produktion")] Produktion = 35,
+        [Description("VareKit")] VareKit = 36,
+        [Description("Ressource")] Ressource = 37,
+        [Description("Engros")] Engros = 38,
+        [Description("N_åben")] N_åben = 39,
+        [Description("Produkt")] Produkt = 40,
+        [Description("Tjenesteydelse")] Tjenesteydelse = 41,
+        [Description("Styklistevare")] Styklistevare = 42,
+        [Description("Servicevare")] Servicevare = 43,
+        [Description("Pakkevare")] Pakkevare = 44,
+        [Description("Sammensatvare")] Sammensatvare = 45,
+        [Description("Serviceomkostning")] Serviceomkostning = 46,
+        [Description("Styret_Lagerkode")] Styret_Lagerkode = 47,
+        [Description("Byttevarenummer")] Byttevarenummer = 48,
+        [Description("Bundvare")]Bundvare = 49,
+        [Description("None")]None = 50,
+        [Description("Ingen")] Ingen = 51,
+        [Description("Samle")] Samle = 52,
+        [Description("Samleordre")] Samleordre = 53,
+        [Description("Samlevarenummer")] Samlevarenummer = 54,
+        [Description("Sammenlagt")] Sammenlagt = 55,
+        [Description("Ydelser")] Ydelser = 56,
+        [Description("_0")] _0 = 57,
+        [Description("sammensatvare")] sammensatvare = Sammensatvare,
+        [Description("ydelse")] ydelse = Ydelse,
     }
 
     public enum Lagerkoder
@@ -828,6 +1070,72 @@ namespace Landaro.Utilities
         Styk = 1,
         [Description("Styk og Kostpris")]
         Styk_og_værdi = 2,
+        [Description("Stock")] Stock = 3,
+        [Description("Indkøb")] Indkøb = 4,
+        [Description("Salg")] Salg = 5,
+        [Description("Unspecified")] Unspecified = 6,
+        [Description("Lager")] Lager = 7,
+        [Description("Tom")] Tom = 8,
+        [Description("Sammensætningsvarer")] Sammensætningsvarer = 9,
+        [Description("LagerVarer")] LagerVarer = 10,
+        [Description("Varer")] Varer = 11,
+        [Description("Service")] Service = 12,
+        [Description("Default")] Default = 13,
+        [Description("Indkøbsvare")] Indkøbsvare = 14,
+        [Description("Lagervare")] Lagervare = 15,
+        [Description("Delvis_på_lager")] Delvis_på_lager = 16,
+        [Description("Lagerfort")] Lagerfort = 17,
+        [Description("Seriekontrolleret")] Seriekontrolleret = 18,
+        [Description("Lagerførte")] Lagerførte = 19,
+        [Description("IkkeLagerførte")] IkkeLagerførte = 20,
+        [Description("konsignation")] konsignation = 21,
+        [Description("Lagerstyret")] Lagerstyret = 22,
+        [Description("avance")] avance = 23,
+        [Description("fifo")] fifo = 24,
+        [Description("Intet")] Intet = 25,
+        [Description("Beholdningsfort")] Beholdningsfort = 26,
+        [Description("Dagsafstemt")] Dagsafstemt = 27,
+        [Description("Bogføring_ved_både_køb_og_salg")] Bogføring_ved_både_køb_og_salg = 28,
+        [Description("Bogføring_ved_salg")] Bogføring_ved_salg = 29,
+        [Description("Bogføring_ved_køb")] Bogføring_ved_køb = 30,
+        [Description("BESTILLINGSVARE")] BESTILLINGSVARE = 31,
+        [Description("LAGERFØRT")] LAGERFØRT = 32,
+        [Description("Andre")] Andre = 33,
+        [Description("Lagerfort_ikke_pristillæg")] Lagerfort_ikke_pristillæg = 34,
+        [Description("lagervare_info")] lagervare_info = 35,
+        [Description("Dummy")] Dummy = 36,
+        [Description("Batch")] Batch = 37,
+        [Description("Serienr")] Serienr = 38,
+        [Description("Produktion")] Produktion = 39,
+        [Description("StandardAfgang")] StandardAfgang = 40,
+        [Description("NormalAfgang")] NormalAfgang = 41,
+        [Description("EjLaget")] EjLaget = 42,
+        [Description("Selvbåret")] Selvbåret = 43,
+        [Description("Ikke_lagerstyret")] Ikke_lagerstyret = 44,
+        [Description("LagerOgFinans")] LagerOgFinans = 45,
+        [Description("LIFO")] LIFO = 46,
+        FIFO = fifo,
+        [Description("Transfer")] Transfer = 47,
+        [Description("Ingen_beholdning")] Ingen_beholdning = 48,
+        IngenLagerstyring = Ingen,
+        Ingen_lager = Ingen,
+        Nonstok = Ingen,
+        Ei_lagerfort_vare = Ingen,
+        S = Styk,
+        Lagerfort_vare = Styk,
+        Fysisk_lager = Styk,
+        VareBeholdning = Styk,
+        StykOgKostpris = Styk_og_værdi,
+        K = Styk_og_værdi,
+        [Description("ByOrder")]ByOrder = 49,
+        [Description("Gennemsnitspris")]Gennemsnitspris = 50,
+        [Description("Lagersaet")]Lagersaet = 51,
+        [Description("Lokation_lager")]Lokation_lager = 52,
+        [Description("Serie_nummer_vare")]Serie_nummer_vare = 53,
+        [Description("Stadspris")]Stadspris = 54,
+        [Description("kladde")] kladde = 55,
+        [Description("IngenLager")] IngenLager = 56,
+        [Description("Indkøbsforslagsstyret")] Indkøbsforslagsstyret = 57,
     }
 
     /// <summary>
@@ -866,6 +1174,20 @@ namespace Landaro.Utilities
         Finans = 2,
         [Description("Ressource")]
         Ressource = 3,
+        Finanskonto = Finans,
+        [Description("Empty")] Empty = 4,
+        [Description("Produkt")] Produkt = 5,
+        [Description("Account")] Account = 6,
+        [Description("Item")] Item = 7,
+        [Description("Hæftelse")] Hæftelse = 8,
+        [Description("Tom")] Tom = 9,
+        [Description("Product")] Product = 10,
+        [Description("Blank")] Blank = 11,
+        [Description("DebitorAccount")] DebitorAccount = 12,
+        [Description("Kommentar")] Kommentar = 13,
+        [Description("Kontokontering")] Kontokontering = 14,
+        Text = Tekst,
+        [Description("None")]None = 15,
     }
 
     public enum MPSCreatedFrom
@@ -876,6 +1198,7 @@ namespace Landaro.Utilities
         sales_line = 1,
         [Description("A.linje")]
         work_line = 2,
+        SalesLinie = sales_line,
     }
 
     public enum MailCreatedFrom
@@ -900,6 +1223,8 @@ namespace Landaro.Utilities
         Medarbkladde = 8,
         [Description("CRM")]
         CRM = 9,
+        [Description("Salg emails")]
+        SalgEmails = 10,
     }
 
     public enum MailSendBy
@@ -908,6 +1233,10 @@ namespace Landaro.Utilities
         User = 0,
         [Description("Landaro Mailservice")]
         Mailservice = 1,
+        [Description("Landaro")]
+        Landaro = 2,
+        [Description("Normal")]
+        Normal = 3,
     }
 
     public enum MailSystemAcount
@@ -946,6 +1275,11 @@ namespace Landaro.Utilities
         Dallelix = 7,
         [Description("CRM")]
         CRM = 8,
+        [Description("Ingen")] None = 9,
+        [Description("LandaroSalesOrders")]
+        LandaroSalesOrders = 10,
+        [Description("Regnskab")] Accounting = 11,
+        [Description("Klient")] Client = 12,
     }
 
     /// <summary>
@@ -971,6 +1305,22 @@ namespace Landaro.Utilities
         Invoice = 1,
         [Description("Arbejdsordre")]
         Arbejdsordre = 2,
+        [Description("FH_FF")] FH_FF = 3,
+        [Description("Ingen")] Ingen = 4,
+        [Description("hours")] hours = 5,
+        INTERN = Intern,
+        [Description("Arbejdsopgave")] Arbejdsopgave = 6,
+        [Description("EFFaktureres")] EFFaktureres = 7,
+        [Description("Faktura")] Faktura = 8,
+        [Description("Fakturainclude")] Fakturainclude = 9,
+        [Description("Faktureres_evt")] Faktureres_evt = 10,
+        [Description("HOVED")] HOVED = 11,
+        [Description("IkkeFaktureres")] IkkeFaktureres = 12,
+        [Description("Ingen_Afregning")] Ingen_Afregning = 13,
+        [Description("OPGAVE")] OPGAVE = 14,
+        [Description("Produktion")] Produktion = 15,
+        [Description("Projekt")] Projekt = 16,
+        [Description("Synkroniseret")] Synkroniseret = 17,
     }
 
     /// <summary>
@@ -985,6 +1335,9 @@ namespace Landaro.Utilities
         Vare = 1,
         [Description("Ressource")]
         Ressource = 3,
+        [Description("FH_AO")] FH_AO = 4,
+        [Description("Tid")] Tid = 5,
+        [Description("timeTask")] timeTask = 6
     }
 
     public enum MenuDailyTypes

@@ -10,6 +10,15 @@ namespace Landaro.Utilities
 
     public class grid_tools
     {
+        /// <summary>
+        /// Sets the column's filter up (see GridFilter) and returns the band's filter of it.
+        /// </summary>
+        public static ColumnFilter GridFilter(UltraGridColumn _column)
+        {
+            Landaro.Utilities.GridFilter.filter_trim(_column);
+            return _column.Band.ColumnFilters[_column];
+        }
+
         public grid_tools()
         {
 

@@ -109,7 +109,8 @@ namespace Landaro.Utilities
                 email_s_offer = row.Field<string>("email_s_offer"),
                 email_s_order = row.Field<string>("email_s_order"),
                 email_s_delivery_note = row.Field<string>("email_s_delivery_note"),
-                email_s_book = row.Field<string>("email_s_book")
+                email_s_book = row.Field<string>("email_s_book"),
+                delivery_id = row.Field<int?>("delivery_id")
             }).ToList();
             // The list is built in full before it is returned, so later changes to the table do
             // not affect it.

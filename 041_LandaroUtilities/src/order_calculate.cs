@@ -6,7 +6,7 @@ namespace Landaro.Utilities
     /// line it is given, and most catch and log any exception rather than throw it, so a failed
     /// step leaves the fields it had not reached unchanged.
     /// </summary>
-    public static class order_calculate
+    public static partial class order_calculate
     {
         
         /// <summary>

@@ -12,6 +12,7 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
 using MenuToolLib;
+using MenuClass = MenuToolLib.MenuClass;
 using Landaro.DAL;
 using System.Data.SqlClient;
 using Landaro.Parameters;

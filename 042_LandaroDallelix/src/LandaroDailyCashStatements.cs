@@ -149,7 +149,7 @@ namespace Landaro.Dallelix
         private decimal _turnOverIn = 0.00m;
         private decimal _turnOverOut = 0.00m;
         private decimal _turnOverSaleCash = 0.00m;
-        private decimal _turnOverAll = 0.00m;
+        private static decimal _turnOverAll = 0.00m;
         private decimal _turnOverRoundedAll = 0.00m;
         private decimal _turnOverCardBankAll = 0.00m;
         private decimal _turnOverCardOtherAll = 0.00m;
@@ -167,19 +167,19 @@ namespace Landaro.Dallelix
 
         private bool _BookedForced = true;
         private decimal _morgenBeholdning = 0.00m;
-        private decimal _StartCashBalance = 0.00m;
-        private decimal _CountOfDay = 0.00m;
-        private decimal _SaleOfDay = 0.00m;
-        private decimal _EndCashBalance = 0.00m;
-        private decimal _CardSale = 0.00m;
-        private decimal _CardSaleOther = 0.00m;
-        private decimal _CashSale = 0.00m;
-        private decimal _CashInBank = 0.00m;
-        private decimal _CashDiff = 0.00m;
-        private decimal _PennyDiff = 0.00m;
-        private decimal _CashPayOut = 0.00m;
-        private decimal _CashPayIn = 0.00m;
-        private string _CoinCountString = "";
+        private static decimal _StartCashBalance = 0.00m;
+        private static decimal _CountOfDay = 0.00m;
+        private static decimal _SaleOfDay = 0.00m;
+        private static decimal _EndCashBalance = 0.00m;
+        private static decimal _CardSale = 0.00m;
+        private static decimal _CardSaleOther = 0.00m;
+        private static decimal _CashSale = 0.00m;
+        private static decimal _CashInBank = 0.00m;
+        private static decimal _CashDiff = 0.00m;
+        private static decimal _PennyDiff = 0.00m;
+        private static decimal _CashPayOut = 0.00m;
+        private static decimal _CashPayIn = 0.00m;
+        private static string _CoinCountString = "";
         private string BilagsNummerSerie = "";
 
         private bool _loggedIn = false;
@@ -190,6 +190,21 @@ namespace Landaro.Dallelix
 
         private System.ComponentModel.IContainer components = null;
         
+        /// <summary>
+        /// The register counted; the main menu sets it after opening the form without a number.
+        /// </summary>
+        public int CashRegister
+        {
+            get { return _kasseNummerUsedInt; }
+            set { _kasseNummerUsedInt = value; _kasseNummerUsed = value.ToString(); }
+        }
+
+        public UltraCalendarCombo cbDateForStatement { get { return cbDatoForStatement; } }
+
+        public LandaroDailyCashStatements() : this("0")
+        {
+        }
+
         public LandaroDailyCashStatements(string _kasseNummer)
         {
             InitializeComponent();

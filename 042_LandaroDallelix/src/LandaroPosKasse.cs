@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Landaro.BusinessLogic;
 using Landaro.DAL;
 using Landaro.Functions;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

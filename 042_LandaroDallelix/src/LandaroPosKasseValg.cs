@@ -13,6 +13,7 @@ namespace Landaro.Dallelix
 
         private DataTable _dtPosKasseKart = new DataTable();
         public int _kasseNummer = 0;
+        public FormsUsingCashRegisterNo CameFrom = FormsUsingCashRegisterNo.CashRegister;
         #endregion Private / Public variable(s) and constant(s), etc...
 
         #region ##### CONSTRUCTORS AND DESTRUCTORS #####

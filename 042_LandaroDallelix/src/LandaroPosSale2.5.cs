@@ -7,6 +7,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.BusinessLogic;
 using Landaro.Functions;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Utilities;

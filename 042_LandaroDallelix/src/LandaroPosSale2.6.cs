@@ -19,6 +19,7 @@ using Landaro.Utilities;
 using Landaro.BusinessLogic;
 
 using Landaro.Functions;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 using SplashScreen;
 
@@ -323,7 +324,7 @@ namespace Landaro.Dallelix
             // The invoice type 4 and the receipt number go into the invoice. int.Parse throws if
             // _nextBonNumber is not numeric. The _bundrabatProcent value passed is the one set by
             // the payment dialog.
-            if (GlobalFunctionsFunc.CreateInvoiceFromDebitor((int)4, ref newInvNo, _dtDebitorToFak, _dtFakturaAvanceLines, _dtFakturaLines, FakturaCreatedFrom.Kasse, int.Parse(_nextBonNumber), this._bundrabatProcent, SqlConnectTranactionsType.SqlConn, ref FakHvd_id, GlobalVar.sqlTransactiontrackingSqlDataAdapter, GlobalVar.sqlTransactiontrackingConnection))
+            if (GlobalFunctionsFunc.CreateInvoiceFromDebitor((int)4, out newInvNo, _dtDebitorToFak, _dtFakturaAvanceLines, _dtFakturaLines, FakturaCreatedFrom.Kasse, int.Parse(_nextBonNumber), this._bundrabatProcent, SqlConnectTranactionsType.SqlConn, out FakHvd_id, GlobalVar.sqlTransactiontrackingSqlDataAdapter, GlobalVar.sqlTransactiontrackingConnection))
             {
                 SqlTracking.CommitTransAction();
 
@@ -757,7 +758,7 @@ namespace Landaro.Dallelix
                 // lines is allowed through the same dialog without the line discount.
                 if (_total != 0.00M && this._dsPos.Tables["PosLine"].Rows.Count > 0)
                 {
-                    NorroNixShow fPaSho = new NorroNixShow(AllowZero);
+                    Shared_forms.NorroNixShow fPaSho = new Shared_forms.NorroNixShow(AllowZero);
                     fPaSho._dtPayKart = _dsPos.Tables[0].Copy();
                     fPaSho._dtPosLines = _dsPos.Tables[1].Copy();
                     fPaSho._dtPosPayLines = _dsPos.Tables[2].Copy();
@@ -829,7 +830,7 @@ namespace Landaro.Dallelix
                 }
                 else if (_total == 0.00M && this._dsPos.Tables["PosLine"].Rows.Count > 0)
                 {
-                    NorroNixShow fPaSho = new NorroNixShow(AllowZero);
+                    Shared_forms.NorroNixShow fPaSho = new Shared_forms.NorroNixShow(AllowZero);
                     fPaSho._dtPayKart = _dsPos.Tables[0].Copy();
                     fPaSho._dtPosLines = _dsPos.Tables[1].Copy();
                     fPaSho._dtPosPayLines = _dsPos.Tables[2].Copy();

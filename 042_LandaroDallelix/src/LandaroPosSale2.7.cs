@@ -800,7 +800,7 @@ namespace Landaro.Dallelix
 
         private void buDagenSalg_Click(object sender, System.EventArgs e)
         {
-            PosTurnover posTO = new PosTurnover();
+            Shared_forms.PosTurnover posTO = new Shared_forms.PosTurnover();
             posTO.ShowDialog();
             tbDisplay.Focus();
         }

@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinSchedule.Layout;
 
 using SplashScreen;
 using MenuToolLib;
+using MenuClass = MenuToolLib.MenuClass;
 
 using Landaro.DAL;
 using Landaro.Utilities;

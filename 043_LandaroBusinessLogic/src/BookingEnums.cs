@@ -103,6 +103,7 @@ namespace Landaro.BusinessLogic
     {
         [Description("Disponibel")]
         available = 0,
+        [Description("line_is_new")]line_is_new = 1,
     }
 
     /// <summary>

@@ -165,7 +165,7 @@ namespace Landaro.BusinessLogic
                                         // failure rolls back only that line, and the loop
                                         // continues with the next one.
                                         SqlTracking.StartTracking();
-                                        if(GlobalFunctionsFunc.CreateProjectLinesFromModule(dtproject, dt, dtTemptSalesLines, WorkOrdreCreatedFrom.Forsikringssag, _projekt_nr, id, SqlConnectTranactionsType.NoType, ref _change_price, true))
+                                        if(GlobalFunctionsFunc.CreateProjectLinesFromModule(dtproject, dt, dtTemptSalesLines, WorkOrdreCreatedFrom.Forsikringssag, _projekt_nr, id, SqlConnectTranactionsType.NoType, out _change_price, true))
                                         {
                                             SqlTracking.CommitTransAction();
                                         }

@@ -629,7 +629,7 @@ namespace Landaro.BusinessLogic
         /// This method builds an empty table used for totalling postings per account: the balance
         /// and VAT per KontoNr, with optional text and dimension.
         /// </summary>
-        private static DataTable CreateTableToSamlingAfPoster()
+        internal static DataTable CreateTableToSamlingAfPoster()
         {
             DataTable samlingPostertable = new DataTable();
             samlingPostertable.Clear();

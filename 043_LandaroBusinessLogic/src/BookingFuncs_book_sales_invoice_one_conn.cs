@@ -226,7 +226,7 @@ namespace Landaro.BusinessLogic
                     // The header VAT code is only kept when its rate matches the header VAT
                     // percentage. In every other case the standard VAT code is used for stock
                     // movements.
-                    if (Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
+                    if (Landaro.Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
                     {
                         int.TryParse(_hvd["tax_code"].ToString(), out _vatCode);
                         if (_vatCode > 0)
@@ -694,7 +694,7 @@ namespace Landaro.BusinessLogic
                             bool _harMomsKonto = false;
                             int _taxCodeId = 0;
                             _taxCode = new DataTable("tax_code_tmp");
-                            if (Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
+                            if (Landaro.Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
                             {
                                 int.TryParse(_hvd["tax_code"].ToString(), out _taxCodeId);
                                 if (_taxCodeId > 0)
@@ -736,7 +736,7 @@ namespace Landaro.BusinessLogic
                             string _momsFinansKonto = "";
                             int _taxCodeId = 0;
                             _taxCode = new DataTable("tax_code_tmp");
-                            if (Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
+                            if (Landaro.Functions.GlobalFunctionsFunc.ContainColumn("tax_code", _FakHvd))
                             {
                                 int.TryParse(_hvd["tax_code"].ToString(), out _taxCodeId);
                                 if (_taxCodeId > 0)

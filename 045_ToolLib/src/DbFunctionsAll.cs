@@ -20,6 +20,25 @@ namespace ToolLib
         public static bool supresserrormessages = false;
 
         /// <summary>
+        /// Makes the editors in a group box editable ("enable") or read-only (any other status).
+        /// Controls without ReadOnly are enabled or disabled; containers are walked through.
+        /// </summary>
+        public static void SetMemGroupEnable(Control group, string status)
+        {
+            bool enable = status == "enable";
+            foreach (Control c in group.Controls)
+            {
+                System.Reflection.PropertyInfo ro = c.GetType().GetProperty("ReadOnly", typeof(bool));
+                if (ro != null && ro.CanWrite)
+                    ro.SetValue(c, !enable, null);
+                else if (c.Controls.Count > 0)
+                    SetMemGroupEnable(c, status);
+                else if (!(c is Label) && !(c is Infragistics.Win.Misc.UltraLabel))
+                    c.Enabled = enable;
+            }
+        }
+
+        /// <summary>
         /// Get Field from table with no lenth or datatype checks
         /// </summary>
         /// <param name="row">tablename.rows[...]  Name of the table e.g _PcFilterDataSet.Records.Rows[_no]</param>
@@ -774,6 +793,50 @@ namespace ToolLib
 
         }
 
+
+        /// <summary>
+        /// Inserts row _noRow (the first row when none is given) with all its columns. A key
+        /// column of int type is taken as an identity and left to the database; a text key (the
+        /// POS tables' guid Id) is written with the row.
+        /// </summary>
+        public static int DoInsert(DataTable _dtToDB, int _noRow = 0)
+        {
+            bool _isIdentity = _dtToDB.Columns[0].DataType == typeof(int) || _dtToDB.Columns[0].AutoIncrement;
+            return DoInsert(_dtToDB, _noRow, _isIdentity ? 1 : 0, _isIdentity);
+        }
+
+        /// <summary>
+        /// The named-argument forms (ShowException, UpdateField, sqlConnection, sqlTrans) of
+        /// DoInsert, DoInsertTA, DoUpdate and DoUpdateTA; errors are shown and logged as there.
+        /// </summary>
+        public static int DoInsert(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool _isIdentity = true, bool ShowException = true)
+        {
+            return DoInsert(_dtToDB, _noRow, _fromFieldNo, _isIdentity);
+        }
+
+        public static int DoInsertTA(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool showException, SqlConnection sqlConnection, SqlTransaction sqlTrans, bool _isIdentity = true)
+        {
+            return DoInsertTA(_dtToDB, _noRow, _fromFieldNo, _isIdentity, sqlConnection, sqlTrans);
+        }
+
+        public static int DoUpdate(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool ShowException, string UpdateField, bool _isIdentity = true)
+        {
+            return DoUpdate(_dtToDB, _noRow, _fromFieldNo, _isIdentity, UpdateField);
+        }
+
+        public static int DoUpdateTA(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool ShowException, string UpdateField, SqlConnection sqlConnection, SqlTransaction sqlTrans, bool _isIdentity = true)
+        {
+            return DoUpdateTA(_dtToDB, _noRow, _fromFieldNo, _isIdentity, UpdateField, sqlConnection, sqlTrans);
+        }
+
+        /// <summary>
+        /// DO Update Record in database, keyed on the table's first column (the id before
+        /// _fromFieldNo).
+        /// </summary>
+        public static int DoUpdate(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool _isIdentity)
+        {
+            return DoUpdate(_dtToDB, _noRow, _fromFieldNo, _isIdentity, _dtToDB.Columns[0].ColumnName);
+        }
 
         /// <summary>
         /// DO Update Record in database records is fetch from datatable
@@ -2541,6 +2604,7 @@ namespace ToolLib
         }
 
         #endregion
+
 
 
     }

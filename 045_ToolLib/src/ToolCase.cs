@@ -35,20 +35,20 @@ namespace ToolLib
         }
 
         /// <summary>The text with its first letter in upper case.</summary>
-        public static string FirstCharToUpper(string value)
+        public static string FirstCharToUpper(this string value)
         {
             if (string.IsNullOrEmpty(value)) return value;
             return char.ToUpper(value[0]) + value.Substring(1);
         }
 
         /// <summary>The enum member with that name (case is ignored).</summary>
-        public static T StringToEnum<T>(string value)
+        public static T StringToEnum<T>(this string value)
         {
             return (T)Enum.Parse(typeof(T), value.Trim(), true);
         }
 
         /// <summary>The enum member with that number.</summary>
-        public static T IntToEnum<T>(int value)
+        public static T IntToEnum<T>(this int value)
         {
             return (T)Enum.ToObject(typeof(T), value);
         }

@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.Win32;
+using static Landaro.Functions.SAFT;
 
 namespace Landaro.Shared_forms.Finance
 {
@@ -64,7 +65,7 @@ namespace Landaro.Shared_forms.Finance
                     },
                     Contact = new Contact
                     {
-                        ContactPerson = new ContactPerson
+                        ContactPerson = new Landaro.Functions.SAFT.ContactPerson
                         {
                             FirstName = CurrentMedarbejder != null ? CurrentMedarbejder.first_name : "",
                             Initials = CurrentMedarbejder != null ? CurrentMedarbejder.Initials : "",
@@ -89,7 +90,7 @@ namespace Landaro.Shared_forms.Finance
                     }
                 },
                 DefaultCurrencyCode = "",
-                SelectionCriteria = new SelectionCriteria
+                SelectionCriteria = new Landaro.Functions.SAFT.SelectionCriteria
                 {
                     SelectionStartDate = GlobalVar.FromYear,
                     SelectionEndDate = GlobalVar.ToYear

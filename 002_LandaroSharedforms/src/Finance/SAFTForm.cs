@@ -31,7 +31,7 @@ namespace Landaro.Shared_forms.Finance
         private void generateButton_Click(object sender, EventArgs e)
         {
             // The text box value is never read here; the export takes no input from this form.
-            var saft = SAFT.ExportToSAFT();
+            var saft = Landaro.Functions.SAFT.ExportToSAFT();
             // The relative path resolves against the process's current working directory, so the
             // file lands wherever that directory points, and each click overwrites the previous
             // export.

@@ -215,6 +215,18 @@ namespace Landaro.DAL.LedgerJournal_ClassLibrary
             set { _annex_no_max = value; }
         }
         //---------------------------------------------------
+        /// <summary>The journal looks accounts up as they are typed (Auto_F5).</summary>
+        public bool account_autocomplete
+        {
+            get { return _Auto_F5; }
+            set { _Auto_F5 = value; }
+        }
+        /// <summary>The same for the offset account (Auto_F5_MKonto).</summary>
+        public bool offset_account_autocomplete
+        {
+            get { return _Auto_F5_MKonto; }
+            set { _Auto_F5_MKonto = value; }
+        }
         public bool Auto_F5_MKonto
         {
             get { return _Auto_F5_MKonto; }

@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.Linq.SqlClient;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 
 namespace Landaro.Functions.Search
 {

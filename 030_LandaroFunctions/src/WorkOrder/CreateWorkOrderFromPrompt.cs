@@ -535,7 +535,7 @@ namespace Landaro.Functions.WorkOrder
             object objEmp = Cb_responsible.Value;
             int employee_id = 0;
             int.TryParse(System.Convert.ToString(objEmp), out employee_id);
-            dim = Landaro.Functions.Generelt.global.get_dim_from_employee(employee_id);
+            dim = Landaro.Functions.global.get_dim_from_employee(employee_id);
 
             if (!string.IsNullOrEmpty(dim))
             {

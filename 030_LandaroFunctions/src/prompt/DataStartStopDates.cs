@@ -8,16 +8,6 @@ using Infragistics.Win.Misc;
 using Landaro.Utilities;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Parameters;
-using DB_LANDARODataContext = Landaro.DAL.LinqCreatedSql.DB_LANDARODataContext;
-using Customtype = Landaro.Utilities.NormalFunction.Customertype;
-using SupplierType = Landaro.Utilities.NormalFunction.Suppliertype;
-using DataWarehouseType = Landaro.Utilities.NormalFunction.DataWarehousetype;
-using LandaroSubsidiary_type = Landaro.Utilities.NormalFunction.Subsidiary_type;
-using LandaroLang = Landaro.Utilities.Language.Lang;
-using RegistryFunction = Landaro.Utilities.RegistryFunction;
-using EditFucntion = Landaro.Utilities.EditFucntion;
-using NormalFunction = Landaro.Utilities.NormalFunction;
-using Zip = Landaro.Utilities.Zip;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 
@@ -340,6 +330,15 @@ namespace Landaro.Functions.prompt
         #endregion
 
         #endregion
+
+        /// <summary>
+        /// Start of the fiscal year (GlobalVar.FromYear)
+        /// </summary>
+        public DateTime start_of_year { get; set; }
+        /// <summary>
+        /// End of the fiscal year (GlobalVar.ToYear)
+        /// </summary>
+        public DateTime end_of_year { get; set; }
     }
     #endregion
 }

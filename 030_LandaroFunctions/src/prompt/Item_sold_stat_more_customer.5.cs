@@ -1,6 +1,5 @@
 using Landaro.DAL;
 using Landaro.Reports;
-using Landaro.Report;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities.SlpPoolClass;
 using Landaro.Utilities.Enities.SlpPoolClass.feciliti;
@@ -22,7 +21,6 @@ using Landaro.Utilities.Enities.GeneralClass.accounting;
 using Landaro.Utilities.Enities.GeneralClass.TemplateRows;
 using LandaroERP;
 using static Landaro.Utilities.Enities.inven_class;
-using static Landaro.Utilities.Const_Statics;
 using Infragistics.Win.UltraWinEditors.Misc;
 using Landaro.Utilities.Enities.SlpPoolClass.selling;
 

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using _Utilities = Landaro.Utilities;
 using _DAL = Landaro.DAL;
 using MenuToolLib;
-using _MenuClass = MenuToolLib.Common;
 using ToolLib;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -22,8 +21,8 @@ namespace Landaro.Functions.prompt
         /// Product groups loaded at start-up. They are converted from _dt_item_groups and bound to
         /// grid_varegruppe_all in Load.
         /// </summary>
-        List<_Utilities.Enities.inven_class.VARGRP_Enities> _VARGRP_list_all = new List<_Utilities.Enities.inven_class.VARGRP_Enities>();
-        List<_Utilities.Enities.inven_class.VARGRP_Enities> _VARGRP_list = new List<_Utilities.Enities.inven_class.VARGRP_Enities>();
+        List<_Utilities.Enities.inven_class.VARGRP> _VARGRP_list_all = new List<_Utilities.Enities.inven_class.VARGRP>();
+        List<_Utilities.Enities.inven_class.VARGRP> _VARGRP_list = new List<_Utilities.Enities.inven_class.VARGRP>();
         DataTable _dt_item_statistics = new DataTable();
         DataTable _dt_item_groups = new DataTable();
         DataTable _dt_item_customer_groups = new DataTable();

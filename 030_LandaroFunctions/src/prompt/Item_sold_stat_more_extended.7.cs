@@ -18,10 +18,6 @@ namespace Landaro.Functions.prompt
 {
     public partial class Item_sold_stat_more_extended : Form
     {
-        public SplashScreen.CWaitFormSmall _runWaitForm;
-        private Infragistics.Win.UltraWinGrid.UltraGrid GridResult;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor Cbx_Quarters;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor Cbx_Months;
 
         /// <summary>
         /// Creates a row with no group, subgroup or LineType set, used as a blank spacer between
@@ -34,11 +30,6 @@ namespace Landaro.Functions.prompt
             return combineItem;
         }
 
-        /// <summary>
-        /// Lookup list of subgroup ids and names, read by AddProductLine when it resolves subgroup
-        /// names.
-        /// </summary>
-        private List<varegrp_item_statistics_combo> _varegrp_item_statistics_list_all;
 
         /// <summary>
         /// Creates a heading row that carries only the group name. LineType is "GroupHeader", and
@@ -350,10 +341,6 @@ namespace Landaro.Functions.prompt
 
         #region GridColumnChooser
 
-        /// <summary>
-        /// Saved grid layout bytes that are passed to the column chooser.
-        /// </summary>
-        private byte[] grid_display;
 
         #endregion GridColumnChooser
 
@@ -366,11 +353,6 @@ namespace Landaro.Functions.prompt
             GridColumnChooser.BeforeColumnChooserDisplayed(grid_display, GridResult, this.Name, e, df_grid_display);
         }
 
-        /// <summary>
-        /// Default grid layout bytes, passed to the column chooser alongside the current layout.
-        /// </summary>
-        private byte[] df_grid_display;
-        private System.ComponentModel.IContainer components;
 
         /// <summary>
         /// Standard Windows Forms dispose pattern. Designer components are released only when

@@ -2,10 +2,6 @@ namespace Landaro.Functions.prompt
 {
     public partial class Item_sold_stat_more_extended
     {
-        /// <summary>
-        ///Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components;
 
         private void InitializeComponent()
         {

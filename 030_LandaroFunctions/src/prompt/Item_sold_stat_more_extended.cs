@@ -28,8 +28,8 @@ namespace Landaro.Functions.prompt
         private UltraPanel Item_sold_stat_more_extended_Fill_Panel;
 
         System.Data.DataTable _dt_item_groups = new System.Data.DataTable();
-        System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP_Enities> _VARGRP_list_all = new System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP_Enities>();
-        System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP_Enities> _VARGRP_list = new System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP_Enities>();
+        System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP> _VARGRP_list_all = new System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP>();
+        System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP> _VARGRP_list = new System.Collections.Generic.List<Utilities.Enities.inven_class.VARGRP>();
         private UltraCheckEditor cb_product_group_all;
         private Infragistics.Win.Misc.UltraGroupBox gb_item_statistics;
         private UltraCheckEditor cb_product_item_statistics_all;

@@ -514,7 +514,7 @@ namespace Landaro.Functions.prompt
                                                             // so the sign is flipped before comparing with the
                                                             // invoice line quantity. For example, a movement of
                                                             // -5 matches a line with Antal 5.
-                                                            if (_antal_inv_line != new Decimal(0, 0, 0, false, 2)) _antal_inv_line = _antal_inv_line * (Decimal)-1.00;
+                                                            if (_antal_inv_line != new Decimal(0, 0, 0, false, 2)) _antal_inv_line = _antal_inv_line * (Decimal)(-1.00);
 
                                                             // The first transaction with the same item number
                                                             // and equal quantity is taken. Two identical lines

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing.Imaging;
 using System.Linq;
 using System.Windows.Forms;
-using static Landaro.Utilities.Enities.inven_class.inven_class;
 
 namespace Landaro.Functions.prompt
 {

@@ -10,6 +10,16 @@ namespace Landaro.Utilities.EF
     /// </summary>
     public class OPGHVD_TMP
     {
+        public OPGHVD_TMP()
+        {
+            this.WoLineTmp = new System.Collections.Generic.HashSet<OPGLIN_TMP>();
+        }
+
+        /// <summary>
+        /// Lines of this work order (OPGLIN_TMP.wo_head_id).
+        /// </summary>
+        public virtual System.Collections.Generic.ICollection<OPGLIN_TMP> WoLineTmp { get; set; }
+
         /// <summary>
         /// Non-nullable int. It defaults to 0 on a new instance, as in OPGHVD.
         /// </summary>

@@ -108,6 +108,11 @@ namespace Landaro.Utilities.EF
         /// Nullable flag; null and false must both be read as no pending mobile update.
         /// </summary>
         public Nullable<bool> mobil_needs_upd { get; set; }
+        /// <summary>
+        /// The line's work order head (OPGHVD_TMP with Id = wo_head_id). It is no column of the
+        /// model: the caller that holds the head sets it.
+        /// </summary>
+        public virtual OPGHVD_TMP WoHeaderTmp { get; set; }
     
     }
     

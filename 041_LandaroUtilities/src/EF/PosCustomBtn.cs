@@ -11,6 +11,10 @@ namespace Landaro.Utilities.EF
         public int id { get; set; }
         public Nullable<int> company { get; set; }
         public Nullable<int> group_id { get; set; }
+        /// <summary>
+        /// The group the button is placed in (group_id).
+        /// </summary>
+        public Nullable<int> placement { get { return group_id; } set { group_id = value; } }
         public Nullable<int> position { get; set; }
         public string label { get; set; }
         public string product { get; set; }

@@ -41,6 +41,10 @@ namespace Landaro.Utilities.Enities
             public string Telefon { get; set; }
             [Column(Name = "SECVR")]
             public string SECVR { get; set; }
+            [Column(Name = "sales_person")]
+            public int? sales_person { get; set; }
+            [Column(Name = "delivery_id")]
+            public int? delivery_id { get; set; }
             [Column(Name = "Email")]
             public string Email { get; set; }
             [Column(Name = "Homepage")]

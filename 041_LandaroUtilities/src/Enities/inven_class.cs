@@ -2,7 +2,7 @@ using System;
 
 namespace Landaro.Utilities.Enities
 {
-    public class inven_class
+    public partial class inven_class
     {
         public class inven_serie_no_Enities : inven_serie_no { }
         /// <summary>

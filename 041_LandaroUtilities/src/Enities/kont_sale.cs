@@ -10,6 +10,8 @@ namespace Landaro.Utilities.Enities
     /// </summary>
     public class kont_sale
     {
+        public class orders { }
+
         public class kont_sale_line
         {
             public int Id { get; set; }

@@ -188,6 +188,7 @@ namespace Landaro.Utilities.Enities
             public string VareNr_org { get; set; }
             public Int32? hvd_id { get; set; }
             public Int32? line_id { get; set; }
+            public string settings { get; set; }
         }
 
         public class VareSamle

@@ -19,6 +19,12 @@ namespace Landaro.Utilities.Enities
             public Int32 BilagsType { get; set; }
             public Int32 BilagsNr { get; set; }
             public bool? Locked { get; set; }
+            public int? sales_person { get; set; }
+            public string SECVR { get; set; }
+            public string LevSECVR { get; set; }
+            public decimal? NetWeight { get; set; }
+            public decimal? GrossWeight { get; set; }
+            public int? ProFormaNo { get; set; }
             public string LockedBy { get; set; }
             public DateTime? BilagsDato { get; set; }
             public DateTime? ForfaldsDato { get; set; }

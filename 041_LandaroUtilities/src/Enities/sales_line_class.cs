@@ -7,6 +7,29 @@ namespace Landaro.Utilities.Enities
     /// </summary>
     public class sales_line_class
     {
+        /// <summary>
+        /// A line as given to the invoice builder (SalesFunctions.create_sales_line_list) before it
+        /// is made into a sales_line_data.
+        /// </summary>
+        public class sales_line_data_tmp
+        {
+            public DateTime? lineDate {get;set;}
+            public Int16? LinieType {get;set;}
+            public string VareNr {get;set;}
+            public string Betegnelse {get;set;}
+            public decimal? Antal {get;set;}
+            public decimal? Pris {get;set;}
+            public decimal? RabatPct {get;set;}
+            public decimal? KostPris {get;set;}
+            public decimal? avance {get;set;}
+            public decimal? list_price {get;set;}
+            public string note {get;set;}
+            public string came_from {get;set;}
+            public string EkspNr {get;set;}
+            public string Dim {get;set;}
+            public Int32? time_entry_id {get;set;}
+            public int location_id {get;set;}
+        }
         public class sales_line_data
         {
             public int id {get;set;}

@@ -92,6 +92,7 @@ namespace Landaro.Utilities.Enities
             public int? c_by { get; set; }
             public DateTime? m_date { get; set; }
             public int? m_by { get; set; }
+            public int? variant_type_id { get; set; }
         }
 
         /// <summary>
@@ -109,6 +110,7 @@ namespace Landaro.Utilities.Enities
             public int? c_by { get; set; }
             public DateTime? m_date { get; set; }
             public int? m_by { get; set; }
+            public int? variant_type_id { get; set; }
         }
 
         /// <summary>
@@ -128,6 +130,18 @@ namespace Landaro.Utilities.Enities
             public int? c_by { get; set; }
             public DateTime? m_date { get; set; }
             public int? m_by { get; set; }
+            public int? variant_type_id { get; set; }
+            public bool default_value { get; set; }
+            public string item_no { get; set; }
+        }
+
+        /// <summary>
+        /// A value's text as edited by the user, held until it is saved.
+        /// </summary>
+        public class variant_values_edit_tmp
+        {
+            public long id { get; set; }
+            public string variant_value { get; set; }
         }
 
     }

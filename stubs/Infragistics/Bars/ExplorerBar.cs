@@ -88,6 +88,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public DefaultableBoolean UseMnemonics { get; set; }
         public DefaultableBoolean AllowEdit { get; set; }
         public DefaultableBoolean ShowExpansionIndicator { get; set; }
+        public DefaultableBoolean HeaderVisible { get; set; }
     }
 
     public class UltraExplorerBarItemSettings
@@ -277,6 +278,46 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         public void BeginInit() { }
         public void EndInit() => OnContentChanged();
+
+        /// <summary>Writes the groups and their items (key, text, tag as text) as XML.</summary>
+        public void SaveAsXml(System.IO.Stream stream)
+        {
+            using (var w = System.Xml.XmlWriter.Create(stream, new System.Xml.XmlWriterSettings { CloseOutput = false }))
+            {
+                w.WriteStartElement("ExplorerBar");
+                foreach (UltraExplorerBarGroup g in Groups)
+                {
+                    w.WriteStartElement("Group");
+                    w.WriteAttributeString("Key", g.Key ?? "");
+                    w.WriteAttributeString("Text", g.Text ?? "");
+                    foreach (UltraExplorerBarItem i in g.Items)
+                    {
+                        w.WriteStartElement("Item");
+                        w.WriteAttributeString("Key", i.Key ?? "");
+                        w.WriteAttributeString("Text", i.Text ?? "");
+                        w.WriteAttributeString("Tag", Convert.ToString(i.Tag) ?? "");
+                        w.WriteEndElement();
+                    }
+                    w.WriteEndElement();
+                }
+                w.WriteEndElement();
+            }
+        }
+
+        /// <summary>Replaces the groups and items with those of XML written by SaveAsXml.</summary>
+        public void LoadFromXml(System.IO.Stream stream)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(stream);
+            Groups.Clear();
+            foreach (System.Xml.XmlElement ge in doc.DocumentElement.SelectNodes("Group"))
+            {
+                UltraExplorerBarGroup g = Groups.Add(ge.GetAttribute("Key"), ge.GetAttribute("Text"));
+                foreach (System.Xml.XmlElement ie in ge.SelectNodes("Item"))
+                    g.Items.Add(ie.GetAttribute("Key"), ie.GetAttribute("Text")).Tag = ie.GetAttribute("Tag");
+            }
+            OnContentChanged();
+        }
 
         public UltraExplorerBarItem ActiveItem
         {

@@ -65,6 +65,7 @@ namespace Infragistics.Win.UltraWinEditors
             }
         }
         public bool UseAppStyling { get; set; } = true;
+        public string StyleLibraryName { get; set; }
         public DefaultableBoolean UseOsThemes { get; set; }
         public DefaultableBoolean UseFlatMode { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }

@@ -273,6 +273,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public AutoCompleteMode AutoCompleteMode { get; set; }
 		public AutoSuggestFilterMode AutoSuggestFilterMode { get; set; }
 		public IComparer SortComparer { get; set; }
+		public SortComparisonType SortComparisonType { get; set; }
 		public Appearance CellAppearance { get; set; } = new Appearance();
 		public Appearance CellButtonAppearance { get; set; } = new Appearance();
 		public Appearance FilterCellAppearance { get; set; } = new Appearance();

@@ -11,6 +11,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public enum SelectType { Default, None, Single, Extended, SingleAutoDrag, ExtendedAutoDrag }
 	public enum ExcludeFromColumnChooser { Default, False, True, Always, Never, Yes, No, Exclude_Already_Added_In_Grid }
 	public enum FilterOperatorDefaultValue { Equals, NotEquals, LessThan, LessThanOrEqualTo, GreaterThan, GreaterThanOrEqualTo, Like, Match, StartsWith, Contains, EndsWith, StartsWithWild }
+	public enum SortComparisonType { Default, CaseSensitive, CaseInsensitive }
 	public enum FilterOperatorLocation { Default, WithOperand, AboveOperand, Hidden }
 	public enum HeaderClickAction { Default, Select, SortSingle, SortMulti, ExternalSortSingle, ExternalSortMulti }
 	public enum GridRowType { DataRow, GroupByRow }

@@ -214,6 +214,7 @@ namespace Infragistics.Win.Misc
         public UIElementBorderStyle BorderStyleOuter { get; set; } = UIElementBorderStyle.None;
         public UIElementBorderStyle BorderStyleInner { get; set; } = UIElementBorderStyle.None;
         public bool WrapText { get; set; } = true;
+        public string StyleLibraryName { get; set; }
 
         protected override void OnPaint(PaintEventArgs e)
         {
@@ -262,6 +263,7 @@ namespace Infragistics.Win.Misc
 
         /// <summary>The inner panel that holds the panel's controls.</summary>
         public ClientAreaPanel ClientArea => clientArea;
+        public string StyleLibraryName { get; set; }
         public Appearance Appearance
         {
             get { if (appearance == null) Appearance = new Appearance(); return appearance; }

@@ -323,6 +323,7 @@ namespace Infragistics.Win.UltraWinChart
 
     public class AxisAppearance
     {
+        public System.Drawing.Color BackColor { get; set; }
         public AxisItem X { get; } = new AxisItem();
         public AxisItem Y { get; } = new AxisItem();
         public AxisItem Z { get; } = new AxisItem();

@@ -12,7 +12,6 @@ namespace Infragistics.Win.UltraWinComboDropButton { internal static class Names
 namespace Infragistics.Win.UltraWinCalculator { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UltraListBar { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.UIElementDrawFilters { internal static class NamespaceMarker { } }
-namespace Infragistics.Win.Notifications { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.HtmlEditor { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.EmbeddableEditors { internal static class NamespaceMarker { } }
 namespace Infragistics.Win.EditorButtons { internal static class NamespaceMarker { } }

@@ -8,7 +8,7 @@ namespace Landaro.Utilities.Data_class.WO
 	using System;
 
 	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.OPGHVD_TMP")]
-	public class Work_order_tmp_list : INotifyPropertyChanging, INotifyPropertyChanged
+	public partial class Work_order_tmp_list : INotifyPropertyChanging, INotifyPropertyChanged
 	{
 		
 		/// <summary>

@@ -1,0 +1,51 @@
+using System;
+using Landaro.DAL;
+using Landaro.Utilities;
+
+namespace Landaro.Functions
+{
+    public partial class FinanceFunctions
+    {
+        /// <summary>
+        /// Opretter udgående moms: the posting as given, on the company's output VAT account
+        /// (FasteKonti.UdgMoms).
+        /// </summary>
+        public static void Sys_OutgoingVATPost(FinanceTransActions FinansPost)
+        {
+            VATPost(FinansPost, "UdgMoms");
+        }
+
+        /// <summary>
+        /// Opretter indgående moms on the company's input VAT account (FasteKonti.IndgMoms).
+        /// </summary>
+        public static void Sys_IngoingVATPost(FinanceTransActions FinansPost)
+        {
+            VATPost(FinansPost, "IndgMoms");
+        }
+
+        /// <summary>
+        /// The caller's KontoNr is put back afterwards, since the callers reuse one record for the
+        /// following postings. Without a VAT account no posting is made and the error is logged.
+        /// </summary>
+        private static void VATPost(FinanceTransActions FinansPost, string _kontoKolonne)
+        {
+            string _momsKonto = Landaro.BusinessLogic.BookingFuncs.GetFasteKonto(_kontoKolonne);
+            if (_momsKonto == "")
+            {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("VATPost: ingen " + _kontoKolonne + " konto i FasteKonti");
+                return;
+            }
+
+            string _kontoNr = FinansPost.KontoNr;
+            FinansPost.KontoNr = _momsKonto;
+            try
+            {
+                new DBFinansposter().OpretFinansPost(FinansPost);
+            }
+            finally
+            {
+                FinansPost.KontoNr = _kontoNr;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// The grid column an auto-complete search was started from; LineSearch picks the list to
+    /// search by it.
+    /// </summary>
+    public enum AutoCompleteColumn
+    {
+        VareNr = 0,
+        LandaroItemNumber = 1,
+        LevVareNr = 2,
+        fb_financial = 3,
+        fb_def = 4,
+        KreditorNr = 5,
+    }
+}

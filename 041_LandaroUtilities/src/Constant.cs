@@ -1,0 +1,7 @@
+namespace Landaro.Utilities
+{
+    // Shared constants, imported with "using static".
+    public static class Constant
+    {
+    }
+}
