@@ -6,8 +6,8 @@
 -- ExecuteScalar returns its value as the function's single column.
 
 -- dbo.NummerSerie_Next_No(@company int, @navn nvarchar, @Modul varchar) -> next number of the series.
--- Bilag holds the last number given; the series is advanced and the new number returned (no row: NULL,
--- which the callers turn into 0).
+-- Bilag holds the next number to give (as NummerSerie_Next_No_TA reads it); that number is returned and the
+-- series advanced (no row: NULL, which the callers turn into 0).
 CREATE OR REPLACE FUNCTION nummerserie_next_no(company integer, navn varchar, modul varchar)
 RETURNS integer
 LANGUAGE plpgsql AS $$
@@ -21,7 +21,7 @@ BEGIN
                       AND lower(x.serienavn) = lower(nummerserie_next_no.navn)
                       AND lower(x.modul) = lower(nummerserie_next_no.modul)
                     ORDER BY x.id LIMIT 1)
-    RETURNING s.bilag INTO next_no;
+    RETURNING s.bilag - 1 INTO next_no;
     RETURN next_no;
 END $$;
 
@@ -43,9 +43,9 @@ BEGIN
     IF sid IS NULL THEN
         RETURN NULL;
     END IF;
-    IF last_no = thisno THEN
-        UPDATE nummerserie SET bilag = thisno - 1 WHERE id = sid;
-        last_no := thisno - 1;
+    IF last_no - 1 = thisno THEN
+        UPDATE nummerserie SET bilag = thisno WHERE id = sid;
+        last_no := thisno;
     END IF;
     RETURN last_no;
 END $$;

@@ -2,7 +2,7 @@
 -- Tables the program reads and writes, with the columns and types its entity classes, LINQ to SQL mappings,
 -- parameters and casts use. Applied by Database/setup.sh through the SQL Server replacement;
 -- each table is dropped first, so that running it again starts afresh.
--- 241 tables.
+-- 242 tables.
 
 IF OBJECT_ID(N'[dbo].[AbbKart]', N'U') IS NOT NULL DROP TABLE [dbo].[AbbKart];
 CREATE TABLE [dbo].[AbbKart] (
@@ -833,6 +833,16 @@ CREATE TABLE [dbo].[EmployeeGroups] (
 );
 GO
 
+IF OBJECT_ID(N'[dbo].[FAKEDI]', N'U') IS NOT NULL DROP TABLE [dbo].[FAKEDI];
+CREATE TABLE [dbo].[FAKEDI] (
+    [id] [int] IDENTITY(1,1) NOT NULL,
+    [Company] [int] NOT NULL DEFAULT 0,
+    [BilagsType] [int] NOT NULL DEFAULT 0,
+    [BilagsNr] [int] NOT NULL DEFAULT 0,
+    CONSTRAINT [PK_FAKEDI] PRIMARY KEY ([id])
+);
+GO
+
 IF OBJECT_ID(N'[dbo].[FAKHVD]', N'U') IS NOT NULL DROP TABLE [dbo].[FAKHVD];
 CREATE TABLE [dbo].[FAKHVD] (
     [id] [int] IDENTITY(1,1) NOT NULL,
@@ -985,7 +995,7 @@ CREATE TABLE [dbo].[FAKHVD_TMP] (
     [Company] [int] NOT NULL DEFAULT 0,
     [BilagsType] [int] NOT NULL DEFAULT 0,
     [BilagsNr] [int] NOT NULL DEFAULT 0,
-    [Locked] [bit] NULL,
+    [Locked] [bit] NULL DEFAULT 0,
     [LockedBy] [varchar](255) NULL,
     [BilagsDato] [datetime] NULL,
     [ForfaldsDato] [datetime] NULL,
@@ -4694,6 +4704,19 @@ CREATE TABLE [dbo].[SystemKladde] (
     [Belob] [decimal](18,2) NULL,
     [DKontoNr] [varchar](255) NULL,
     [Balance] [decimal](18,2) NULL,
+    [LineNo] [int] NOT NULL DEFAULT 0,
+    [Dato] [datetime] NOT NULL DEFAULT (getdate()),
+    [BilagsNr] [int] NOT NULL DEFAULT 0,
+    [doc_type] [int] NULL,
+    [DType] [nvarchar](255) NULL,
+    [Tekst] [nvarchar](max) NULL,
+    [MomsKode] [nvarchar](255) NULL,
+    [MType] [nvarchar](255) NULL,
+    [Mkonto] [nvarchar](255) NULL,
+    [Dim] [nvarchar](255) NULL,
+    [Moms] [decimal](18,2) NULL,
+    [Valuta] [nvarchar](255) NULL,
+    [Kurs] [decimal](18,5) NULL,
     CONSTRAINT [PK_SystemKladde] PRIMARY KEY ([id])
 );
 GO

@@ -431,56 +431,56 @@ GO
 INSERT INTO [dbo].[ZIP] ([PostNr], [By], [IsEnable]) VALUES (N'8000', N'Aarhus C', 1);
 
 GO
--- Number series of company 1 (Bilag holds the last number given; NummerSerie_Next_No adds one).
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Salgsordre', 0, NULL, N'Salg');
+-- Number series of company 1 (Bilag holds the next number to give; NummerSerie_Next_No gives it and adds one).
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Salgsordre', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'tilbud', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'tilbud', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'ordre', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'ordre', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'følgeseddel', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'følgeseddel', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Faktura', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Faktura', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Proforma', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Proforma', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Opgave', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Opgave', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Subscription', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Subscription', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Abonnement', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Abonnement', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Proj', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Proj', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'PosGaveKort', 0, NULL, N'Salg');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'PosGaveKort', 1, NULL, N'Salg');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Købsordre', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Købsordre', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Rekvisition', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Rekvisition', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Forespørgsel', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Forespørgsel', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Følgeseddel', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Følgeseddel', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Faktura', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Faktura', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 0, NULL, N'Køb');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 1, NULL, N'Køb');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 0, NULL, N'Købsordre');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Temp', 1, NULL, N'Købsordre');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Arbejdsordre', 0, NULL, N'Arbejdsordre');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Arbejdsordre', 1, NULL, N'Arbejdsordre');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Service', 0, NULL, N'Arbejdsordre');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Service', 1, NULL, N'Arbejdsordre');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Vare', 0, NULL, N'Lager');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Vare', 1, NULL, N'Lager');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Gavekort', 0, NULL, N'Dallelix');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Gavekort', 1, NULL, N'Dallelix');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Kassekladde', 0, NULL, N'Finans');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Kassekladde', 1, NULL, N'Finans');
 GO
-INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Kassekladeid', 0, NULL, N'Finans');
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Kassekladeid', 1, NULL, N'Finans');
 GO
 
 INSERT INTO [dbo].[Bilag] ([Name], [Bilag]) VALUES (N'PosBon', 0);

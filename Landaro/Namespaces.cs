@@ -1164,7 +1164,6 @@ namespace Landaro.Utilities.message_queue { }
 namespace Landaro.Utilities.model { }
 namespace Landaro.Utilities.order { }
 namespace Landaro.Utilities.report_builder { }
-namespace Landaro.Utilities.table_entries { }
 namespace Landaro.Utilities.webservice { }
 namespace Landaro.Valuta.Reports { }
 namespace Landaro.Vare.LandaroDataSetTableAdapters { }

@@ -239,12 +239,12 @@ namespace Landaro
                                                     Guid customerId;
                                                     // If CustomerId is missing or not a valid Guid,
                                                     // TryParse leaves Guid.Empty. The lookup then only
-                                                    // matches customers whose guid_id is Guid.Empty.
+                                                    // matches customers whose api_id is Guid.Empty.
                                                     // Otherwise it falls through to the lookup by
                                                     // number.
                                                     Guid.TryParse(invoiceData.CustomerId, out customerId);
                                                     customerRef = Convert.ToString(customerId);
-                                                    customer = InMemoryLists.Customers().FirstOrDefault((Debitor w) => w.Company == GlobalVar.ActiveId && w.guid_id == customerId);
+                                                    customer = InMemoryLists.Customers().FirstOrDefault((Debitor w) => w.Company == GlobalVar.ActiveId && w.api_id == customerId);
                                                     if (customer == null)
                                                     {
                                                         // When the Guid does not match, the reference shown

@@ -24,7 +24,7 @@ namespace Landaro
                         case "CRM Aktiviteter":
                             // The activities screen opens for the current employee. The 0 and
                             // false arguments are passed exactly as the screen expects them.
-                            new Landaro.Shared_forms.CRMActivitys(0, GlobalVar._CurrentMedarbejderId, false)
+                            new Landaro.CRM.CRMActivitys(0, GlobalVar._CurrentMedarbejderId, false)
                             {
                                 Text = ItemKey,
                                 MdiParent = this,
@@ -41,7 +41,7 @@ namespace Landaro
                     switch (ItemKey)
                     {
                         case "CRM kontakter":
-                            new Shared_forms.CRMContacts()
+                            new Landaro.CRM.CRMContacts()
                             {
                                 Text = ItemKey,
                                 MdiParent = this,

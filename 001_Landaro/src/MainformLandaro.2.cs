@@ -31,6 +31,7 @@ using Landaro.Opgaver;
 using Landaro.Dallelix;
 using Landaro.Salg;
 using Landaro.EDI;
+using Modules = Landaro.Utilities.EF.Modules;
 
 namespace Landaro
 {

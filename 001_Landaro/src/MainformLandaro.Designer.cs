@@ -507,7 +507,7 @@ namespace Landaro
                     switch (ItemKey)
                     {
                         case "Landaro settings":
-                            landaro_settings_form frm0 = new landaro_settings_form(GlobalVar.ActiveId, 0)
+                            Shared_forms.landaro_settings_form frm0 = new Shared_forms.landaro_settings_form(GlobalVar.ActiveId, 0)
                             {
                                 Text = "Landaro opsætning",
                                 StartPosition = FormStartPosition.CenterScreen

@@ -156,7 +156,7 @@ namespace Landaro
                                                                                         }
                                                                                         else
                                                                                         {
-                                                                                            LandaroPosSale2 LandaroPosSale = new LandaroPosSale2();
+                                                                                            Shared_forms.LandaroPosSale2 LandaroPosSale = new Shared_forms.LandaroPosSale2();
                                                                                             LandaroPosSale.CashRegister = _kasseNummer;
                                                                                             LandaroPosSale.Text = "Landaro POS [ Kasse" + _kasseNummer.ToString() + " ]";
                                                                                             LandaroPosSale.MdiParent = this;

@@ -37,6 +37,12 @@ namespace Landaro.DAL
             using (db_conn conn = new db_conn()) return get_all_fakhvd_tmp_by_id(FakHvd_tmp_id, conn.da);
         }
 
+        /// <summary>The posted sales header with the given id, read on its own connection.</summary>
+        public static DataTable get_all_fakhvd_by_id(int FakHvd_id)
+        {
+            using (db_conn conn = new db_conn()) return get_all_fakhvd_by_id(FakHvd_id, conn.da);
+        }
+
         /// <summary>The posted sales lines of the given header, read on their own connection.</summary>
         public static DataTable get_all_faklin_by_FakHvd_id(int FakHvd_id)
         {

@@ -20,6 +20,14 @@ namespace Landaro.Functions
         { }
 
         /// <summary>
+        /// The account dialog over a list of accounts; the list is shown as a table.
+        /// </summary>
+        public static string search_of_accounts(System.Collections.Generic.List<Landaro.Utilities.EF.FinansKonti> accounts, string selected_value, ref DialogResult dialog_return, string return_column)
+        {
+            return search_of_accounts(accounts.ListConverter_ToDataTable(), selected_value, ref dialog_return, return_column);
+        }
+
+        /// <summary>
         /// Shows the account dialog and returns the return_column value of the chosen row. It
         /// returns "" on cancel or on any logged exception. dialog_return is set only once the
         /// dialog has been shown, so after an earlier failure it keeps the value the caller passed
@@ -119,6 +127,45 @@ namespace Landaro.Functions
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_creditors (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
+        /// Same contract as search_of_creditors, over the companies (regnskaber): number and name.
+        /// </summary>
+        public static string search_of_financial_accounting(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = _dtSearch.Copy();
+                _F._field1_name = "id";
+                _F._field1_title = "Nr";
+                _F._field1_search = true;
+                _F._field1_width = 150;
+                _F._field2_name = "NAME";
+                _F._field2_title = "Regnskab";
+                _F._field2_search = true;
+                _F._field2_width = 450;
+                _F.tbx_search_col1.Text = selected_value;
+
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = false;
+                _F.form_width = 670;
+                _F.use_single_search_field = generally_settings.F5_single_search_field;
+                dialog_return = _F.ShowDialog();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells[return_column].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_financial_accounting (#F5_search)", ex, "");
             }
             return return_value;
         }

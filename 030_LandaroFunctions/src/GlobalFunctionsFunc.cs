@@ -1465,6 +1465,19 @@ namespace Landaro.Functions
         }
         #endregion "public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime)"
 
+        #region "public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, ref DateTime _delivery_date)"
+        /// <summary>
+        /// Default start og slut som ovenfor; leveringsdato er dagen efter slut.
+        /// </summary>
+        public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, ref DateTime _delivery_date)
+        {
+            bool _return_bol = create_default_start_and_end_time_workorder(ref _start_this_datetime, ref _end_this_datetime);
+            if (_return_bol)
+                _delivery_date = _end_this_datetime.AddDays(1.00);
+            return _return_bol;
+        }
+        #endregion "public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, ref DateTime _delivery_date)"
+
         #region "public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, TimeSpan _start_time, TimeSpan _work_order_duration_parm)"
         /// <summary>
         /// Default - start now & end - end of next day
@@ -4917,6 +4930,26 @@ namespace Landaro.Functions
             return isok;
         }
         #endregion "public static bool ExistValuta(string _Valuta, DataTable _dtSearch, out DataTable _dtValuta, out decimal _kurs, out decimal _kursDec, SqlDataAdapter da)"
+
+        #region "public static bool GetConversionRate(string _from_valuta, string _to_valuta, string _date, SqlDataAdapter da, out decimal _conv_rate)"
+        /// <summary>
+        /// Omregningsfaktor fra en valuta til en anden (beløb i _from_valuta * faktor = beløb i _to_valuta).
+        /// VALUTA holder kun den aktuelle kurs, så _date bruges ikke til opslag.
+        /// </summary>
+        public static bool GetConversionRate(string _from_valuta, string _to_valuta, string _date, SqlDataAdapter da, out decimal _conv_rate)
+        {
+            _conv_rate = 1;
+            if (_from_valuta == _to_valuta) return true;
+
+            DataTable dtValuta = new DataTable();
+            decimal _kurs_from, _kurs_to, _kursDec;
+            bool isok = ExistValutaGetKurs(_from_valuta, dtValuta, out dtValuta, out _kurs_from, out _kursDec, da);
+            isok = ExistValutaGetKurs(_to_valuta, dtValuta, out dtValuta, out _kurs_to, out _kursDec, da) && isok;
+            if (_kurs_to != 0)
+                _conv_rate = _kurs_from / _kurs_to;
+            return isok;
+        }
+        #endregion "public static bool GetConversionRate(string _from_valuta, string _to_valuta, string _date, SqlDataAdapter da, out decimal _conv_rate)"
 
         #region "public static decimal GetValutaKurs(string _Valuta, DataTable _dtSearch)"
         /// <summary>

@@ -187,7 +187,7 @@ namespace Landaro.Functions
         /// <summary>
         /// Get Debitor list
         /// </summary>
-        public static List<Landaro.Utilities.EF.Debitor> Customers(Boolean ForceUpdate)
+        public static List<Landaro.Utilities.EF.Debitor> Customers(Boolean ForceUpdate = false)
         {
             // ForceUpdate reloads even a filled list; without it the cached list is kept, even if
             // it belongs to a different GlobalVar.ActiveId than the current one.
@@ -215,7 +215,7 @@ namespace Landaro.Functions
         /// <summary>
         /// Get Kreditor list
         /// </summary>
-        public static List<Landaro.Utilities.EF.Kreditor> Suppliers(Boolean ForceUpdate)
+        public static List<Landaro.Utilities.EF.Kreditor> Suppliers(Boolean ForceUpdate = false)
         {
             // ForceUpdate reloads even a filled list; without it the cached list is kept, even if
             // it belongs to a different GlobalVar.ActiveId than the current one.

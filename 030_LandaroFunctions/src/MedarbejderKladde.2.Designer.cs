@@ -734,5 +734,200 @@ namespace Landaro.Functions
 
 
         }
+
+        /// <summary>
+        /// Finishes InitializeComponent: the toolbar with the tools the ToolClick handler knows,
+        /// the dock areas, the timer, the form itself, then ends the inits and layouts.
+        /// </summary>
+        private void InitializeComponentPart4()
+        {
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_add = new Infragistics.Win.UltraWinToolbars.ButtonTool("add");
+            tool_add.SharedProps.Caption = "Opret";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_edit = new Infragistics.Win.UltraWinToolbars.ButtonTool("edit");
+            tool_edit.SharedProps.Caption = "Ret";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_save = new Infragistics.Win.UltraWinToolbars.ButtonTool("save");
+            tool_save.SharedProps.Caption = "Gem";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_cancel = new Infragistics.Win.UltraWinToolbars.ButtonTool("cancel");
+            tool_cancel.SharedProps.Caption = "Fortryd";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_delete = new Infragistics.Win.UltraWinToolbars.ButtonTool("delete");
+            tool_delete.SharedProps.Caption = "Slet";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_refresh = new Infragistics.Win.UltraWinToolbars.ButtonTool("refresh");
+            tool_refresh.SharedProps.Caption = "Opdater";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_quickstart = new Infragistics.Win.UltraWinToolbars.ButtonTool("quickstart");
+            tool_quickstart.SharedProps.Caption = "Start tid";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_quickstop = new Infragistics.Win.UltraWinToolbars.ButtonTool("quickstop");
+            tool_quickstop.SharedProps.Caption = "Stop tid";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_book = new Infragistics.Win.UltraWinToolbars.ButtonTool("book");
+            tool_book.SharedProps.Caption = "Bogfør";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_print = new Infragistics.Win.UltraWinToolbars.ButtonTool("print");
+            tool_print.SharedProps.Caption = "Udskriv";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_oversigt = new Infragistics.Win.UltraWinToolbars.ButtonTool("oversigt");
+            tool_oversigt.SharedProps.Caption = "Oversigt";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_create_work_order = new Infragistics.Win.UltraWinToolbars.ButtonTool("create_work_order");
+            tool_create_work_order.SharedProps.Caption = "Opret arbejdsordre";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_end_work_order = new Infragistics.Win.UltraWinToolbars.ButtonTool("end_work_order");
+            tool_end_work_order.SharedProps.Caption = "Afslut arbejdsordre";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_localmenu = new Infragistics.Win.UltraWinToolbars.ButtonTool("localmenu");
+            tool_localmenu.SharedProps.Caption = "Menu";
+            Infragistics.Win.UltraWinToolbars.ButtonTool tool_exitform = new Infragistics.Win.UltraWinToolbars.ButtonTool("exitform");
+            tool_exitform.SharedProps.Caption = "Luk";
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("UltraToolbar1");
+            // 
+            // ultraToolbarsManager1
+            // 
+            this.ultraToolbarsManager1.DesignerFlags = 1;
+            this.ultraToolbarsManager1.DockWithinContainer = this;
+            this.ultraToolbarsManager1.DockWithinContainerBaseType = typeof(System.Windows.Forms.Form);
+            this.ultraToolbarsManager1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            tool_add, tool_edit, tool_save, tool_cancel, tool_delete, tool_refresh, tool_quickstart, tool_quickstop, tool_book, tool_print, tool_oversigt, tool_create_work_order, tool_end_work_order, tool_localmenu, tool_exitform});
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 0;
+            ultraToolbar1.Text = "Medarbejderkladde";
+            ultraToolbar1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("add"), new Infragistics.Win.UltraWinToolbars.ButtonTool("edit"), new Infragistics.Win.UltraWinToolbars.ButtonTool("save"), new Infragistics.Win.UltraWinToolbars.ButtonTool("cancel"), new Infragistics.Win.UltraWinToolbars.ButtonTool("delete"), new Infragistics.Win.UltraWinToolbars.ButtonTool("refresh"), new Infragistics.Win.UltraWinToolbars.ButtonTool("quickstart"), new Infragistics.Win.UltraWinToolbars.ButtonTool("quickstop"), new Infragistics.Win.UltraWinToolbars.ButtonTool("book"), new Infragistics.Win.UltraWinToolbars.ButtonTool("print"), new Infragistics.Win.UltraWinToolbars.ButtonTool("oversigt"), new Infragistics.Win.UltraWinToolbars.ButtonTool("create_work_order"), new Infragistics.Win.UltraWinToolbars.ButtonTool("end_work_order"), new Infragistics.Win.UltraWinToolbars.ButtonTool("localmenu"), new Infragistics.Win.UltraWinToolbars.ButtonTool("exitform")});
+            this.ultraToolbarsManager1.Toolbars.Add(ultraToolbar1);
+            this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
+            // 
+            // _MedarbejderKladde_Toolbars_Dock_Area_Left
+            // 
+            this._MedarbejderKladde_Toolbars_Dock_Area_Left.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Left.Name = "_MedarbejderKladde_Toolbars_Dock_Area_Left";
+            this._MedarbejderKladde_Toolbars_Dock_Area_Left.ToolbarsManager = this.ultraToolbarsManager1;
+            // 
+            // _MedarbejderKladde_Toolbars_Dock_Area_Right
+            // 
+            this._MedarbejderKladde_Toolbars_Dock_Area_Right.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Right.Name = "_MedarbejderKladde_Toolbars_Dock_Area_Right";
+            this._MedarbejderKladde_Toolbars_Dock_Area_Right.ToolbarsManager = this.ultraToolbarsManager1;
+            // 
+            // _MedarbejderKladde_Toolbars_Dock_Area_Top
+            // 
+            this._MedarbejderKladde_Toolbars_Dock_Area_Top.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Top.Name = "_MedarbejderKladde_Toolbars_Dock_Area_Top";
+            this._MedarbejderKladde_Toolbars_Dock_Area_Top.ToolbarsManager = this.ultraToolbarsManager1;
+            // 
+            // _MedarbejderKladde_Toolbars_Dock_Area_Bottom
+            // 
+            this._MedarbejderKladde_Toolbars_Dock_Area_Bottom.AccessibleRole = System.Windows.Forms.AccessibleRole.Grouping;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
+            this._MedarbejderKladde_Toolbars_Dock_Area_Bottom.Name = "_MedarbejderKladde_Toolbars_Dock_Area_Bottom";
+            this._MedarbejderKladde_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ultraToolbarsManager1;
+            // 
+            // timer1
+            // 
+            this.timer1.Interval = 1000;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // MedarbejderKladde
+            // 
+            this.ClientSize = new System.Drawing.Size(1200, 750);
+            this.Controls.Add(this.MedarbejderKladde_Fill_Panel);
+            this.Controls.Add(this._MedarbejderKladde_Toolbars_Dock_Area_Left);
+            this.Controls.Add(this._MedarbejderKladde_Toolbars_Dock_Area_Right);
+            this.Controls.Add(this._MedarbejderKladde_Toolbars_Dock_Area_Bottom);
+            this.Controls.Add(this._MedarbejderKladde_Toolbars_Dock_Area_Top);
+            this.Name = "MedarbejderKladde";
+            this.Text = "Medarbejderkladde";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MedarbejderKladde_FormClosing);
+            this.Load += new System.EventHandler(this.MedarbejderKladde_Load);
+            this.Shown += new System.EventHandler(this.MedarbejderKladde_Shown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MedarbejderKladde_KeyDown);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Tb_hvd_company)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbLineTypes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbLineInvoiceTypes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbMedarbejder)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeTotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeTotalDD)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeTotalDag)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeFaktura)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeArbejdsOrdre)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeProjekt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeIntern)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeVareBelob)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeVareAntal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeTotalUge)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPeriodeTotalUgeThis)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbPeriodeTotaler)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbShowBookedLines)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.Tb_hvd_id)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbLineTop)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraExplorerBarLeft)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tcLinjeInfo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbValgAfProjekt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbFakKundeNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbLinjeFinans)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakNavn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAtt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAdr1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAdr2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakPostNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakBy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbBundRabatPct)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFragt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomspligtigt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomsPct)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMoms)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbSubtotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbTotaler)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbDebinfo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tcLinjeInfoType)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridKladde)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAntal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbVareBeskrivelse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbVareDato)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbVareNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbVarePris)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbVareBeløb)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbLineVare)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbLineVareInfo)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbDateEnd)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbCountTimeReal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbCountTime)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTimeStart)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbQuantityTimespan)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbText)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbDateStart)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDateTimeEditor1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTextMore)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTimeEnd)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbInternaNote)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbLineRes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gbLineResInfo)).EndInit();
+            this.pStreg1.ResumeLayout(false);
+            this.ultraPanel1.ResumeLayout(false);
+            this.ultraPanel2.ResumeLayout(false);
+            this.ultraPanel3.ResumeLayout(false);
+            this.ultraPanel4.ResumeLayout(false);
+            this.gbPeriodeTotaler.ResumeLayout(false);
+            this.gbLineTop.ResumeLayout(false);
+            this.pTop.ResumeLayout(false);
+            this.pTop.ClientArea.ResumeLayout(false);
+            this.panelRight.ResumeLayout(false);
+            this.panelRight.ClientArea.ResumeLayout(false);
+            this.tcLinjeInfo.ResumeLayout(false);
+            this.MedarbejderKladde_Fill_Panel.ResumeLayout(false);
+            this.MedarbejderKladde_Fill_Panel.ClientArea.ResumeLayout(false);
+            this.gbTotaler.ResumeLayout(false);
+            this.gbDebinfo.ResumeLayout(false);
+            this.ultraTabPageControl3.ResumeLayout(false);
+            this.tcLinjeInfoType.ResumeLayout(false);
+            this.ultraTabPageControl2.ResumeLayout(false);
+            this.Context_menu_lines.ResumeLayout(false);
+            this.ultraTabPageControl1.ResumeLayout(false);
+            this.gbLineVare.ResumeLayout(false);
+            this.gbLineVareInfo.ResumeLayout(false);
+            this.ultraTabPageControl8.ResumeLayout(false);
+            this.gbLineRes.ResumeLayout(false);
+            this.gbLineResInfo.ResumeLayout(false);
+            this.ultraTabPageControl7.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
     }
 }

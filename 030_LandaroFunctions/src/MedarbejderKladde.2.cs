@@ -865,7 +865,7 @@ namespace Landaro.Functions
                                     dtImport.Clear();
 
                                     DataTable dtDebitorKartotek = db_debitor_func.get_all_debitor(active_status.Aktiv, null, conn.da);
-                                    CreateWorkOrderFromPrompt prompt = new CreateWorkOrderFromPrompt();
+                                    WorkOrder.CreateWorkOrderFromPrompt prompt = new WorkOrder.CreateWorkOrderFromPrompt();
                                     DataTable dtAnsvarlig = _dtMedarbejdere.Copy();
                                     prompt.cbAnsvarlig.DataSource = dtAnsvarlig;
                                     prompt.cbAnsvarlig.DisplayMember = "Name";

@@ -1100,7 +1100,7 @@ namespace Landaro.Functions
                     {
                         //opdatering invensum for den gamle vare (på den gamle vare er der blevet sat transaktion, men fjernet igen)
                         if (_with_invensum_update)
-                            update_invensum_from_inven_transactions_one_product(_old_item_no, da: da, cn: cn, _show_messagebox: false);
+                            update_invensum_from_inven_transactions_one_product(_old_item_no, da: da, cn: cn, _with_loader: false);
                     }
                 }
                 else
@@ -1111,7 +1111,7 @@ namespace Landaro.Functions
                     {
                         //opdatering invensum for den gamle vare (på den gamle vare er der blevet sat transaktion, men fjernet igen)
                         if (_with_invensum_update)
-                            update_invensum_from_inven_transactions_one_product(_old_item_no, da: da, cn: cn, _show_messagebox: false);
+                            update_invensum_from_inven_transactions_one_product(_old_item_no, da: da, cn: cn, _with_loader: false);
                     }
                 }
                 #endregion
@@ -1300,7 +1300,7 @@ namespace Landaro.Functions
                     // After an insert only the new item's totals are refreshed. An old item is not
                     // involved, because an earlier record did not exist.
                     if (_with_invensum_update)
-                        update_invensum_from_inven_transactions_one_product(_item_no, da: da, cn: cn, _show_messagebox: false);
+                        update_invensum_from_inven_transactions_one_product(_item_no, da: da, cn: cn, _with_loader: false);
                 }
                 #endregion
 

@@ -324,7 +324,7 @@ namespace Landaro.Functions
                 // if the search finds nothing.
                 Infragistics.Win.UltraWinGrid.UltraGridRow row = gridValgFrom.ActiveRow;
 
-                InputBoxResult vReturn = InputBox.Show(" Tast søgeord\n\n Tast ( 1/ ) + Søg i kolonne 1\n Tast ( 2/ ) + Søg i kolonne 2\n Tast ( 3/ ) + Søg i kolonne 3\n, og tryk derefter på OK ( ESC=Cancel )", "Søg efter", "");
+                TOOLLib.InputBoxResult vReturn = TOOLLib.InputBox.Show(" Tast søgeord\n\n Tast ( 1/ ) + Søg i kolonne 1\n Tast ( 2/ ) + Søg i kolonne 2\n Tast ( 3/ ) + Søg i kolonne 3\n, og tryk derefter på OK ( ESC=Cancel )", "Søg efter", "");
                 if (vReturn.ReturnCode == DialogResult.OK)
                 {
                     _searchMoreRow = -1;

@@ -29,8 +29,7 @@ namespace Landaro.Functions
 
                 _return_hvd_id = 0;
 
-                var WO_Settings_1 =
-                        workorder_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                workorder_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
 
                 if (_reeft_data.Debitorkonto == "")
                 {

@@ -4036,6 +4036,12 @@ namespace Landaro.Functions
         // 
         //|--------------------------------------------------------------------------------------------------------------------
       
+        // Callers that hold an open connection; the update runs on its own connection.
+        public static void SetFinance_KontoNr_to_AccountNo(db_conn _conn_caller)
+        {
+            SetFinance_KontoNr_to_AccountNo();
+        }
+
         public static void SetFinance_KontoNr_to_AccountNo()
         {
             int _step = 0;

@@ -248,6 +248,43 @@ namespace Landaro.Functions
         }
 
 
+
+        /// <summary>
+        /// The override settings with filter and sort from the header, row selection, row numbers
+        /// and the colour of negative numbers as the caller asks.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid gridElement, bool ignore_required, bool menu_Filter, bool menu_SortAsc, bool menu_SortDesc, int width, Nullable<AutoFitStyle> autofitstyle, Nullable<CellClickAction> cellclickaction, Nullable<SelectType> rowselecttype = null, Nullable<RowSelectorNumberStyle> rowselectornumberstyle = null, int fixedrowindicatationcount = 0, bool menuChooseColumns = false, GridNumberColorStyle GridNumberColorStyle = GridNumberColorStyle.NegativeRed, object appearance = null)
+        {
+            set_grid_override_settings(gridElement, true, true, true, menuChooseColumns, autofitstyle, cellclickaction);
+
+            gridElement.DisplayLayout.Override.AllowRowFiltering = menu_Filter ? DefaultableBoolean.True : DefaultableBoolean.False;
+            gridElement.DisplayLayout.Override.HeaderClickAction = (menu_SortAsc || menu_SortDesc) ? HeaderClickAction.SortMulti : HeaderClickAction.Select;
+            if (width > 0)
+                gridElement.DisplayLayout.Override.RowSelectorWidth = width;
+            if (rowselecttype.HasValue)
+                gridElement.DisplayLayout.Override.SelectTypeRow = rowselecttype.Value;
+            if (rowselectornumberstyle.HasValue)
+                gridElement.DisplayLayout.Override.RowSelectorNumberStyle = rowselectornumberstyle.Value;
+
+            if (GridNumberColorStyle == GridNumberColorStyle.NegativeRed)
+                gridElement.InitializeRow += (sender, e) =>
+                {
+                    foreach (UltraGridCell cell in e.Row.Cells)
+                    {
+                        if (cell.Value is decimal || cell.Value is double || cell.Value is int || cell.Value is long || cell.Value is float)
+                            cell.Appearance.ForeColor = Convert.ToDecimal(cell.Value) < 0 ? Color.Red : Color.Black;
+                    }
+                };
+        }
+    }
+
+
+    /// <summary>
+    /// How a grid colours its numbers.
+    /// </summary>
+    public enum GridNumberColorStyle
+    {
+        NegativeRed = 0,
     }
 
 }

@@ -98,6 +98,7 @@ namespace Landaro.Utilities
         [Description("SingleSerieNoOnly")] SingleSerieNoOnly = 7,
         [Description("inventory_transactions")] inventory_transactions = 8,
         [Description("only_serie")] only_serie = 9,
+        [Description("En")] En = 10,
         [Description("no_serie")] no_serie = 10,
         [Description("Blank")] Blank = 11,
         [Description("Batch_no")] Batch_no = 12,
@@ -382,6 +383,7 @@ namespace Landaro.Utilities
         [Description("nonTransaction")] nonTransaction = 17,
         [Description("transactiontracking")] transactiontracking = 18,
         [Description("NoType")] NoType = 19,
+        [Description("Open")] Open = 20,
         A = WithOutTranactionsBegin,
         T = WithTranactionsBegin,
         normal = WithOutTranactionsBegin,
@@ -537,6 +539,7 @@ namespace Landaro.Utilities
         [Description("Henstilling af arbejdsordre")]HenstillingAfArbejdsordre = 9,
         [Description("Fakturaklar")]Fakturaklar = 10,
         [Description("Ingen")]none = 11,
+        [Description("AKTIV")]AKTIV = 12,
         Ingen = none,
         [Description("Ordre sendt")]OrdreSendt = 12,
         Ny = Oprettet,
@@ -572,4 +575,5 @@ namespace Landaro.Utilities
     /// Value 0 is the empty-text entry. Values 4 and 5 do not mean the same as in ReminderCode.
     /// </summary>
     public enum ReminderCodeOLD { [Description("")] ReminderCode0 = 0, [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Rykker 4")] ReminderCode4 = 4, [Description("Inkasso")] ReminderCode5 = 5 }
+    public enum work_task_lines_invoiceType { [Description("Ikke fakturerbar")] not_invoiceable = 0, [Description("Kørsel")] travel = 1, [Description("Viderefakturerbar")] re_invoiceable = 2 }
 }

@@ -324,6 +324,8 @@ namespace Landaro.Utilities
         [Description("sub")]
         sub,
         [Description("load")]
-        load
+        load,
+        [Description("Select")]
+        Select
     }
 }

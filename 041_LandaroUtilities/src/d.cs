@@ -1176,12 +1176,12 @@ namespace Landaro.Utilities
         Ressource = 3,
         Finanskonto = Finans,
         [Description("Empty")] Empty = 4,
-        [Description("Produkt")] Produkt = 5,
+        [Description("Produkt")] Produkt = Vare,
         [Description("Account")] Account = 6,
-        [Description("Item")] Item = 7,
+        [Description("Item")] Item = Vare,
         [Description("Hæftelse")] Hæftelse = 8,
         [Description("Tom")] Tom = 9,
-        [Description("Product")] Product = 10,
+        [Description("Product")] Product = Vare,
         [Description("Blank")] Blank = 11,
         [Description("DebitorAccount")] DebitorAccount = 12,
         [Description("Kommentar")] Kommentar = 13,
@@ -1337,7 +1337,11 @@ namespace Landaro.Utilities
         Ressource = 3,
         [Description("FH_AO")] FH_AO = 4,
         [Description("Tid")] Tid = 5,
-        [Description("timeTask")] timeTask = 6
+        [Description("timeTask")] timeTask = 6,
+        [Description("Medarbejder")] Medarbejder = 7,
+        [Description("Fri")] Fri = 8,
+        VARELINJE = Vare,
+        [Description("TIMER")] TIMER = 9,
     }
 
     public enum MenuDailyTypes

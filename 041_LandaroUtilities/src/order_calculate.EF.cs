@@ -44,6 +44,15 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
+        /// Same conversion as the overload above, rounded to 2 decimals; returns the line.
+        /// </summary>
+        public static EF.FAKLIN_TMP calc_sales_line_price_RV(EF.FAKHVD_TMP _this_head, EF.FAKLIN_TMP _this_line)
+        {
+            calc_sales_line_price_RV(_this_head, _this_line, 2);
+            return _this_line;
+        }
+
+        /// <summary>
         /// Computes the line totals Ialt and IaltRV for the quantity not yet invoiced (Antal minus
         /// FakAntal), after the percentage discount. PrisRV must already be set, so call
         /// calc_sales_line_price_RV first.

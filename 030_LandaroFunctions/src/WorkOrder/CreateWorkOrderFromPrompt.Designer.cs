@@ -1127,6 +1127,21 @@ namespace Landaro.Functions.WorkOrder
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1055, 365);
+            this.cbAnsvarlig = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.cbAnsvarlig.Name = "cbAnsvarlig";
+            this.Controls.Add(this.cbAnsvarlig);
+            this.cbOpgaveType = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.cbOpgaveType.Name = "cbOpgaveType";
+            this.Controls.Add(this.cbOpgaveType);
+            this.cbOpgaveStatus = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.cbOpgaveStatus.Name = "cbOpgaveStatus";
+            this.Controls.Add(this.cbOpgaveStatus);
+            this.cbDebitor = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.cbDebitor.Name = "cbDebitor";
+            this.Controls.Add(this.cbDebitor);
+            this.tbProjBeskrivelse = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.tbProjBeskrivelse.Name = "tbProjBeskrivelse";
+            this.Controls.Add(this.tbProjBeskrivelse);
             this.Controls.Add(this.ProjWorkorderPrompt_Fill_Panel);
             this.Controls.Add(this._FakPrompt_UltraFormManager_Dock_Area_Left);
             this.Controls.Add(this._FakPrompt_UltraFormManager_Dock_Area_Right);
@@ -1227,5 +1242,11 @@ namespace Landaro.Functions.WorkOrder
         private Infragistics.Win.Misc.UltraButton buOk;
         private Infragistics.Win.UltraWinGrid.UltraCombo cb_SalesPerson;
         private System.Windows.Forms.Label label36;
+        public Infragistics.Win.UltraWinEditors.UltraComboEditor cbAnsvarlig;
+        public Infragistics.Win.UltraWinEditors.UltraComboEditor cbOpgaveType;
+        public Infragistics.Win.UltraWinEditors.UltraComboEditor cbOpgaveStatus;
+        public Infragistics.Win.UltraWinEditors.UltraComboEditor cbDebitor;
+        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbProjBeskrivelse;
+        public System.Data.DataTable _dtDebitor;
     }
 }
