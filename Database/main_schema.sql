@@ -4717,6 +4717,7 @@ CREATE TABLE [dbo].[SystemKladde] (
     [Moms] [decimal](18,2) NULL,
     [Valuta] [nvarchar](255) NULL,
     [Kurs] [decimal](18,5) NULL,
+    [cdate] [datetime] NULL,
     CONSTRAINT [PK_SystemKladde] PRIMARY KEY ([id])
 );
 GO
