@@ -4697,8 +4697,10 @@ CREATE TABLE [dbo].[SuppBank] (
 GO
 
 IF OBJECT_ID(N'[dbo].[SystemKladde]', N'U') IS NOT NULL DROP TABLE [dbo].[SystemKladde];
+-- The booking code writes every column of a journal row, the first included (DbFunctionsAll.DoInsert from column
+-- 0, no identity), so id is a plain column here.
 CREATE TABLE [dbo].[SystemKladde] (
-    [id] [int] IDENTITY(1,1) NOT NULL,
+    [id] [int] NULL,
     [UserId] [int] NULL,
     [Company] [int] NULL,
     [Belob] [decimal](18,2) NULL,
@@ -4717,8 +4719,7 @@ CREATE TABLE [dbo].[SystemKladde] (
     [Moms] [decimal](18,2) NULL,
     [Valuta] [nvarchar](255) NULL,
     [Kurs] [decimal](18,5) NULL,
-    [cdate] [datetime] NULL,
-    CONSTRAINT [PK_SystemKladde] PRIMARY KEY ([id])
+    [cdate] [datetime] NULL
 );
 GO
 
