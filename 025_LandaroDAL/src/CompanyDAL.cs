@@ -219,15 +219,15 @@ namespace Landaro.DAL
             }
         }
 
-        /// <summary>
-        /// Renames the company with this id. It returns true even when no row matched, because the
-        /// affected row count is not checked.
-        /// </summary>
         public bool UpdateCompany(Utilities.EF.Companies Company)
         {
             return UpdateCompany(new Utilities.Companies { id = Company.id, Name = Company.NAME });
         }
 
+        /// <summary>
+        /// Renames the company with this id. It returns true even when no row matched, because the
+        /// affected row count is not checked.
+        /// </summary>
         public bool UpdateCompany(Utilities.Companies Company)
         {
             SqlCommand cmd = new SqlCommand();

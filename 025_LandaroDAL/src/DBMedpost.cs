@@ -10,11 +10,6 @@ namespace Landaro.DAL
         Landaro.Utilities.Database.clsConnectSqlServer sqlconnect = new Landaro.Utilities.Database.clsConnectSqlServer();
         Landaro.Utilities.clsSingleQuote objSQ = new Landaro.Utilities.clsSingleQuote();
         /// <summary>
-        /// Inserts one ledger posting through the global transaction connection and transaction.
-        /// The caller owns the transaction and must commit or roll it back; this method never opens
-        /// or closes the connection.
-        /// </summary>
-        /// <summary>
         /// Posts an employee entry; its fields are the same as a member entry's.
         /// </summary>
         public static bool OpretMedlemsPost(Landaro.Utilities.Medarbejderpost Medpost)
@@ -28,6 +23,11 @@ namespace Landaro.DAL
             });
         }
 
+        /// <summary>
+        /// Inserts one ledger posting through the global transaction connection and transaction.
+        /// The caller owns the transaction and must commit or roll it back; this method never opens
+        /// or closes the connection.
+        /// </summary>
         public bool OpretMedlemsPost(Landaro.Utilities.Medpost Medpost)
         {
 

@@ -579,10 +579,6 @@ namespace Landaro.DAL
                 return false;
             }
         }
-        /// <summary>
-        /// Writes every field of the given object over the row whose id matches. It returns false
-        /// only on a SqlException.
-        /// </summary>
         #region Spærring af serienumre pr. vare (inven_serie_no_closed)
 
         // Spærringer på varen i det aktive regnskab (en række pr. bruger der har valgt serienumre åbne)
@@ -670,6 +666,10 @@ namespace Landaro.DAL
             }
         }
 
+        /// <summary>
+        /// Writes every field of the given object over the row whose id matches. It returns false
+        /// only on a SqlException.
+        /// </summary>
         public static bool update_inven_serie_no_TA(inven_class.inven_serie_no _inven_serie_no)
         {
             object nullValue = DBNull.Value;

@@ -112,11 +112,7 @@ namespace Landaro.DAL
         /// </summary>
         public static DataTable get_creditor_post_open(string KontoNummer, bool OpenClosed, string OrderBy, SqlDataAdapter da)
         {
-            DataTable dt = get_creditor_post_open(KontoNummer, OpenClosed, da);
-            if (string.IsNullOrEmpty(OrderBy))
-                return dt;
-            dt.DefaultView.Sort = OrderBy;
-            return dt.DefaultView.ToTable();
+            return db_sql.sorted(get_creditor_post_open(KontoNummer, OpenClosed, da), OrderBy);
         }
 
         public static DataTable get_creditor_post_open(string KontoNummer, bool OpenClosed, SqlDataAdapter da)

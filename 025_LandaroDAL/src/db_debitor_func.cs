@@ -320,15 +320,7 @@ namespace Landaro.DAL
         /// </summary>
         public static DataTable get_debitor_overdue_items(string sel_product_from, string sel_product_to, string sel_product_group_from, string sel_product_group_to, bool ActiveOnly, System.Data.SqlClient.SqlDataAdapter da, decimal SelectTop)
         {
-            DataTable dt = get_debitor_overdue_items(sel_product_from, sel_product_to, sel_product_group_from, sel_product_group_to, da);
-            if (ActiveOnly && dt.Columns.Contains("is_active"))
-            {
-                foreach (DataRow row in dt.Select("is_active IS NULL OR is_active <> 1"))
-                    dt.Rows.Remove(row);
-            }
-            while (SelectTop > 0 && dt.Rows.Count > SelectTop)
-                dt.Rows.RemoveAt(dt.Rows.Count - 1);
-            return dt;
+            return db_sql.active_top(get_debitor_overdue_items(sel_product_from, sel_product_to, sel_product_group_from, sel_product_group_to, da), ActiveOnly, SelectTop);
         }
 
         /// <summary>

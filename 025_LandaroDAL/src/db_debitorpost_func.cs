@@ -473,22 +473,18 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// The OpenClosed flag is passed straight through to db_debitorpost.get_debitor_post_open,
-        /// which chooses between open and closed entries.
-        /// </summary>
-        /// <summary>
         /// The same entries sorted by OrderBy (a sort expression such as "Dato ASC"); empty keeps
         /// the query's order.
         /// </summary>
         public static DataTable get_debitor_posts_open(String KontoNummer, bool OpenClosed, string OrderBy, SqlDataAdapter da)
         {
-            DataTable debpostTable = get_debitor_posts_open(KontoNummer, OpenClosed, da);
-            if (string.IsNullOrEmpty(OrderBy))
-                return debpostTable;
-            debpostTable.DefaultView.Sort = OrderBy;
-            return debpostTable.DefaultView.ToTable();
+            return db_sql.sorted(get_debitor_posts_open(KontoNummer, OpenClosed, da), OrderBy);
         }
 
+        /// <summary>
+        /// The OpenClosed flag is passed straight through to db_debitorpost.get_debitor_post_open,
+        /// which chooses between open and closed entries.
+        /// </summary>
         public static DataTable get_debitor_posts_open(String KontoNummer, bool OpenClosed, SqlDataAdapter da)
         {
             DataTable debpostTable = new DataTable();

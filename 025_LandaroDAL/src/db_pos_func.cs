@@ -415,9 +415,6 @@ namespace Landaro.DAL
             return dt;
         }
 
-        /// <summary>
-        /// Takes no filter and passes only the adapter.
-        /// </summary>
         public static DataTable GetPosKartParkForId(string _id, SqlDataAdapter da)
         {
             using (db_pos db = new db_pos()) return db.GetPosKartParkForId(_id, da);
@@ -427,6 +424,9 @@ namespace Landaro.DAL
             using (db_pos db = new db_pos()) return db.GetPosLineParkForId(_id, da);
         }
 
+        /// <summary>
+        /// Takes no filter and passes only the adapter.
+        /// </summary>
         public static DataTable GetPosKasseKartAll(SqlDataAdapter da)
         {
             // Left empty if the query fails.

@@ -5,9 +5,9 @@ using System.Data.SqlClient;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Små hjælpere til parametriserede kommandoer, fælles for db_products og db_employees: fyld en
-    /// tabel gennem adapteren, kør en kommando eller hent én værdi på forbindelsen (åbnes og lukkes
-    /// kun hvis den var lukket).
+    /// Små hjælpere, fælles for DAL-klasserne: fyld en tabel gennem adapteren, kør en kommando eller
+    /// hent én værdi på forbindelsen (åbnes og lukkes kun hvis den var lukket), sortér eller afgræns
+    /// en hentet tabel.
     /// </summary>
     internal static class db_sql
     {
@@ -21,6 +21,28 @@ namespace Landaro.DAL
                 da.SelectCommand.Parameters.Add(p);
             da.Fill(dt);
             da.SelectCommand.Parameters.Clear();
+            return dt;
+        }
+
+        // Rækkerne sorteret efter orderBy (fx "Dato ASC"); tom orderBy beholder forespørgslens orden.
+        internal static DataTable sorted(DataTable dt, string orderBy)
+        {
+            if (string.IsNullOrEmpty(orderBy))
+                return dt;
+            dt.DefaultView.Sort = orderBy;
+            return dt.DefaultView.ToTable();
+        }
+
+        // Med activeOnly kun de aktive rækker (is_active = 1), og med selectTop over 0 kun de første selectTop.
+        internal static DataTable active_top(DataTable dt, bool activeOnly, decimal selectTop)
+        {
+            if (activeOnly && dt.Columns.Contains("is_active"))
+            {
+                foreach (DataRow row in dt.Select("is_active IS NULL OR is_active <> 1"))
+                    dt.Rows.Remove(row);
+            }
+            while (selectTop > 0 && dt.Rows.Count > selectTop)
+                dt.Rows.RemoveAt(dt.Rows.Count - 1);
             return dt;
         }
 

@@ -96,18 +96,32 @@ namespace Landaro.Functions
         /// </summary>
         public static string search_of_creditors(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column)
         {
+            return search_two_columns(_dtSearch, selected_value, ref dialog_return, return_column, "KreditorNr", "Kreditor", "Navn", "Navn", "search_of_creditors");
+        }
+
+        /// <summary>
+        /// Same contract as search_of_creditors, over the companies (regnskaber): number and name.
+        /// </summary>
+        public static string search_of_financial_accounting(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column)
+        {
+            return search_two_columns(_dtSearch, selected_value, ref dialog_return, return_column, "id", "Nr", "NAME", "Regnskab", "search_of_financial_accounting");
+        }
+
+        private static string search_two_columns(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column,
+            string field1_name, string field1_title, string field2_name, string field2_title, string caller)
+        {
             string return_value = "";
             try
             {
                 generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
                 SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
                 _F._dtValgFra = _dtSearch.Copy();
-                _F._field1_name = "KreditorNr";
-                _F._field1_title = "Kreditor";
+                _F._field1_name = field1_name;
+                _F._field1_title = field1_title;
                 _F._field1_search = true;
                 _F._field1_width = 150;
-                _F._field2_name = "Navn";
-                _F._field2_title = "Navn";
+                _F._field2_name = field2_name;
+                _F._field2_title = field2_title;
                 _F._field2_search = true;
                 _F._field2_width = 450;
                 _F.tbx_search_col1.Text = selected_value;
@@ -126,46 +140,7 @@ namespace Landaro.Functions
             }
             catch (Exception ex)
             {
-                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_creditors (#F5_search)", ex, "");
-            }
-            return return_value;
-        }
-
-        /// <summary>
-        /// Same contract as search_of_creditors, over the companies (regnskaber): number and name.
-        /// </summary>
-        public static string search_of_financial_accounting(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column)
-        {
-            string return_value = "";
-            try
-            {
-                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
-                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
-                _F._dtValgFra = _dtSearch.Copy();
-                _F._field1_name = "id";
-                _F._field1_title = "Nr";
-                _F._field1_search = true;
-                _F._field1_width = 150;
-                _F._field2_name = "NAME";
-                _F._field2_title = "Regnskab";
-                _F._field2_search = true;
-                _F._field2_width = 450;
-                _F.tbx_search_col1.Text = selected_value;
-
-                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
-                _F.empty_grid = false;
-                _F.form_width = 670;
-                _F.use_single_search_field = generally_settings.F5_single_search_field;
-                dialog_return = _F.ShowDialog();
-                if (dialog_return == DialogResult.OK)
-                {
-                    return_value = _F.gridValgFrom.ActiveRow.Cells[return_column].Value.ToString();
-                }
-                _F.Dispose();
-            }
-            catch (Exception ex)
-            {
-                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_financial_accounting (#F5_search)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs " + caller + " (#F5_search)", ex, "");
             }
             return return_value;
         }

@@ -210,11 +210,6 @@ namespace Landaro.Functions
         }
 
         /// <summary>
-        /// Every column starts hidden, excluded from the column chooser and at least 85 wide; only
-        /// keys listed in the arrays are made choosable or visible. Key matching is exact and
-        /// case-sensitive, and null arrays are not handled.
-        /// </summary>
-        /// <summary>
         /// The override settings with fixed headers, the group-by box, column moving and header
         /// images as the caller asks.
         /// </summary>
@@ -227,6 +222,11 @@ namespace Landaro.Functions
             ultra_grid.DisplayLayout.Override.HeaderAppearance.ImageAlpha = ShowImage ? Alpha.Opaque : Alpha.Transparent;
         }
 
+        /// <summary>
+        /// Every column starts hidden, excluded from the column chooser and at least 85 wide; only
+        /// keys listed in the arrays are made choosable or visible. Key matching is exact and
+        /// case-sensitive, and null arrays are not handled.
+        /// </summary>
         public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array)
         {
             for (int i = 0; i <= b.Columns.Count - 1; i++)

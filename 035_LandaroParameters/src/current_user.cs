@@ -49,14 +49,14 @@ namespace Landaro.Parameters
         static int _ColorTheme = 0;
 
 
+        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
+        public static object settings { set { set_settings((int)value); } }
+
         /// <summary>
         /// Reads the user row and its settings XML through a connection that is disposed on return.
         /// When no row matches user_id, every preference falls back to its default, but _user_id
         /// keeps the requested id.
         /// </summary>
-        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
-        public static object settings { set { set_settings((int)value); } }
-
         public static void set_settings(int user_id)
         {
             using (DAL.db_conn dbConn = new DAL.db_conn())

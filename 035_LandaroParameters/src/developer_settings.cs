@@ -176,13 +176,13 @@ namespace Landaro.Parameters
 
         #endregion
 
+        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
+        public static object settings { set { set_settings((int)value); } }
+
         /// <summary>
         /// Get settings
         /// </summary>
         /// <param name="company">company</param>
-        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
-        public static object settings { set { set_settings((int)value); } }
-
         public static void set_settings(int company)
         {
             // Only the static company is set from the argument; the FIRMINFO row is looked up by

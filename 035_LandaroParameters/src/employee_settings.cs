@@ -138,13 +138,13 @@ namespace Landaro.Parameters
         private static int _default_departments = 0;
         private static System.Collections.Generic.List<int> _departments = new System.Collections.Generic.List<int>();
 
+        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
+        public static object settings { set { set_settings((int)value); } }
+
         /// <summary>
         /// default_departments is set from the row before it is passed on, so the overload receives
         /// this row's department.
         /// </summary>
-        /// <summary>Setting it loads the settings of that id (set_settings).</summary>
-        public static object settings { set { set_settings((int)value); } }
-
         public static void set_settings(int employee_id)
         {
             using (var conn = new Landaro.DAL.db_conn())
