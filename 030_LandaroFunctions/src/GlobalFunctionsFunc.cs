@@ -522,6 +522,20 @@ namespace Landaro.Functions
         }
         #endregion "public static void cal_data(DataRow _newRow, int show_doc_type, int show_doc_no, bool get_open_lines)"
 
+        /// <summary>
+        /// As cal_data, with the turnover of an order in another currency turned into the company's currency
+        /// (kurs per 100 units, as on the order); the cost prices are the company's own.
+        /// </summary>
+        public static void cal_data(DataRow _newRow, int show_doc_type, int show_doc_no, bool get_open_lines, decimal kurs)
+        {
+            cal_data(_newRow, show_doc_type, show_doc_no, get_open_lines);
+            decimal omsaetning = Math.Round((decimal)_newRow["turnover"] * kurs / 100, 2);
+            decimal db = omsaetning - (decimal)_newRow["material_cost"] - (decimal)_newRow["salary_cost"];
+            _newRow["turnover"] = omsaetning;
+            _newRow["DB"] = db;
+            _newRow["DG"] = omsaetning != 0 ? db / omsaetning * new decimal(100) : omsaetning;
+        }
+
         #region "public static void sum_sales_cost_price_by_item_type(DataTable _dtLinjer, ref decimal _salesVare, ref decimal _costVare, ref decimal _salesYdelse, ref decimal _costYdelse, ref decimal _salesFinans, ref decimal _costFinans)"
         /// <summary>
         /// Summerer salg og kostpris for varer, ydelser og finanslinjer

@@ -22,6 +22,9 @@ namespace Landaro.Functions
         public Infragistics.Win.Misc.UltraLabel lbl_debkre_from;
         public Infragistics.Win.UltraWinGrid.UltraCombo cb_group_to;
         public Infragistics.Win.UltraWinGrid.UltraCombo cb_group_from;
+        public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor Cal_StartDate;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor CB_UseStartDate;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor CbActiveOnly;
 
         protected override void Dispose(bool disposing)
         {
@@ -85,6 +88,9 @@ namespace Landaro.Functions
             this.tbx_debkre_from = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.buCancel = new Infragistics.Win.Misc.UltraButton();
             this.buOk = new Infragistics.Win.Misc.UltraButton();
+            this.Cal_StartDate = new Infragistics.Win.UltraWinEditors.UltraDateTimeEditor();
+            this.CB_UseStartDate = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.CbActiveOnly = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this._FakPrompt_UltraFormManager_Dock_Area_Left = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
             this._FakPrompt_UltraFormManager_Dock_Area_Right = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
             this._FakPrompt_UltraFormManager_Dock_Area_Top = new Infragistics.Win.UltraWinForm.UltraFormDockArea();
@@ -117,6 +123,9 @@ namespace Landaro.Functions
             this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.tbx_debkre_from);
             this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.buCancel);
             this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.buOk);
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.Cal_StartDate);
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.CB_UseStartDate);
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.CbActiveOnly);
             this.FakPrompt_Fill_Panel.Cursor = System.Windows.Forms.Cursors.Default;
             this.FakPrompt_Fill_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.FakPrompt_Fill_Panel.Location = new System.Drawing.Point(8, 32);

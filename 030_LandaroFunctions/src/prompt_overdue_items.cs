@@ -15,6 +15,7 @@ namespace Landaro.Functions
     {
         public CWaitFormSmall _runWaitForm;
         private DataTable dt_search = new DataTable();
+        public string type = "";
 
         public prompt_overdue_items()
         {

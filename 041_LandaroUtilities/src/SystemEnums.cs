@@ -59,7 +59,7 @@ namespace Landaro.Utilities
 
         }
 
-        public static DataTable EnumToDataTable(Type ThisEnum)
+        public static DataTable EnumToDataTable(this Type ThisEnum)
         {
 
             DataTable dTable = new DataTable();

@@ -94,65 +94,7 @@ namespace Landaro.BusinessLogic
                             int.TryParse(SysKladde.Rows[r]["MomsKode"].ToString().Trim(), out _moms_kode);
                         }
 
-                        // A Finans row is written here through create_finance_record and again in
-                        // the VAT block further down through Sys_Nettopost.
-                        if (dtype == "Finans")
-                        {
-                    
-                            _moms_kode = 0;
-                            int.TryParse(SysKladde.Rows[r]["MomsKode"].ToString().Trim(), out _moms_kode);
-
-                            ft_Finans.Company = GlobalVar.ActiveId;
-                            ft_Finans.Dato = (DateTime)SysKladde.Rows[r]["Dato"];
-                            ft_Finans.BilagsNr = (int)SysKladde.Rows[r]["BilagsNr"];
-                            ft_Finans.doc_type = (int)SysKladde.Rows[r]["doc_type"];
-                            ft_Finans.KontoNr = (string)SysKladde.Rows[r]["DKontoNr"];
-                            ft_Finans.Tekst = (string)SysKladde.Rows[r]["Tekst"];
-
-                            ft_Finans.Valuta = (string)SysKladde.Rows[r]["Valuta"];
-                            ft_Finans.Kurs = (decimal)SysKladde.Rows[r]["Kurs"];
-
-
-                            String _valuta = (string)SysKladde.Rows[r]["Valuta"];
-                            double _kurs = Convert.ToDouble((decimal)SysKladde.Rows[r]["Kurs"]);
-                            // Kurs is stated per 100 units of the row currency. For example,
-                            // 745.50 becomes 7.4550 as a multiplier.
-                            _kurs = _kurs / 100.0;
-
-                            ft_Finans.PostType = transtype;
-
-                            ft_Finans.PosteringsListeNr = plist;
-                            ft_Finans.Dim = (string)SysKladde.Rows[r]["Dim"];
-                            // In a foreign currency both stored amounts are used. In the company's
-                            // standard currency the home-currency amount is copied into the
-                            // currency fields, so the two always match.
-                            if (_valuta != GlobalVar.ActiveStdValuta)
-                            {
-                                ft_Finans.BelobRV = (decimal)SysKladde.Rows[r]["BelobRV"] ;
-                                ft_Finans.BelobVAL = (decimal)SysKladde.Rows[r]["BelobVAL"];
-                                ft_Finans.MomsbelobRV = (decimal)SysKladde.Rows[r]["MomsRV"] ;
-                                ft_Finans.MomsbelobVAL = (decimal)SysKladde.Rows[r]["MomsVAL"] ;
-                            }
-                            else if (_valuta == GlobalVar.ActiveStdValuta)
-                            {
-                                ft_Finans.BelobRV = (decimal)SysKladde.Rows[r]["BelobRV"] ;
-                                ft_Finans.BelobVAL = (decimal)SysKladde.Rows[r]["BelobRV"] ;
-                                ft_Finans.MomsbelobRV = (decimal)SysKladde.Rows[r]["MomsRV"] ;
-                                ft_Finans.MomsbelobVAL = (decimal)SysKladde.Rows[r]["MomsRV"] ;
-                            }
-                            ft_Finans.Dim = (string)SysKladde.Rows[r]["Dim"];
-                            ft_Finans.EksterntBilagsNr = _eksternBilagNo;
-                            ft_Finans.TransAkt = _transAktNo;
-                            ft_Finans.MomsKode = _moms_kode;
-                            ft_Finans.MomsPct = _moms_procent;
-                            ft_Finans.unique_guid = _unique_guid;
-                            ft_Finans.AppUsers_id = GlobalVar._CurrentUserId;
-                            ft_Finans.line_post_type = "";
-
-                            create_finance_record(ft_Finans);
-                        }                    // stop
-
-                        else if (dtype == "Debitor")
+                        if (dtype == "Debitor")
                         {
                             _moms_kode = 0;
                             int.TryParse(SysKladde.Rows[r]["MomsKode"].ToString().Trim(), out _moms_kode);

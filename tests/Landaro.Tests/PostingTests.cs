@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -24,14 +25,21 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
             GlobalVar._CurrentUserId = 1;
             DbFunctionsAll.supresserrormessages = true;
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1;"
-                + " DELETE FROM Debitor WHERE DebitorNr = 'PT-D1'; DELETE FROM Vare WHERE VareNr = 'PT-1';"
+            // The user's system journal starts empty, as after a finished booking.
+            Exec("DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1; DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1;"
+                + " DELETE FROM Debitor WHERE DebitorNr = 'PT-D1'; DELETE FROM Kreditor WHERE KreditorNr = 'PT-K1'; DELETE FROM Vare WHERE VareNr = 'PT-1';"
                 + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
                 + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
-                + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1;"
+                + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1; UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
+                + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode) VALUES (1, 'PT-D1', 'Posting Kunde', 1, 'DKK', 1);"
+                + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta) VALUES (1, 'PT-K1', 'Posting Leverandør', 1, 'DKK');"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, is_active) VALUES (1, 'PT-1', 1, 'Posting vare', 40, 100, 40, 10, 2, 1);");
+            // The chart accounts the posting rules name (an account missing from the chart is posted to the error account).
+            Exec("DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '14100', '5600', '99999');"
+                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES"
+                + " (1, '1010', 'Salg', 'Drift', 1010), (1, '14100', 'Udgående moms', 'Status', 14100), (1, '5600', 'Debitorer', 'Status', 5600), (1, '99999', 'Fejl', 'Status', 99999)");
         }
 
         public void Dispose()
@@ -54,6 +62,12 @@ namespace Landaro.Tests
             }
         }
 
+        private static decimal Sum(string sql, int bilagsNr) => Convert.ToDecimal(Exec(sql, new SqlParameter("@nr", bilagsNr)));
+
+        // The item's stock movements and the creditor's balance, over the test's own numbers.
+        private static decimal Stock() => Convert.ToDecimal(Exec("SELECT COALESCE(SUM(quantity), 0) FROM InvenTransactions WHERE Company = 1 AND item_number = 'PT-1'"));
+        private static decimal Due() => Convert.ToDecimal(Exec("SELECT COALESCE(SUM(BelobRV), 0) FROM Krepost WHERE Company = 1 AND KontoNr = 'PT-K1'"));
+
         // A sales invoice (type 4) on FAKHVD_TMP/FAKLIN_TMP for PT-D1 with one line of item PT-1: antal x 100, 25 % VAT.
         private static int MakeSalesInvoice(decimal antal)
         {
@@ -67,8 +81,8 @@ namespace Landaro.Tests
                 + " 0, 0, 0, 0, 0, 0, @net, @vat, @ialt, 0, 0, 0, 0, 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
                 new SqlParameter("@d", Day), new SqlParameter("@net", net), new SqlParameter("@vat", vat), new SqlParameter("@ialt", net + vat)));
             Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, Antal, Enhed, RabatPct, Pris, Ialt, VareMomsKode, VareGruppe, VareKøbsPris,"
-                + " VareSalgsFinansNr, VareForbrugFinansNr, LagerFinansNr, LeveringsDato, MomsPct, Moms, OrdreAntal, LevAntal, RestAntal, FakAntal, FakHvd_id, PrisRV, IaltRV, MomsRV, tax_code)"
-                + " VALUES (1, 4, 0, 1, @type, 'PT-1', 'Posting vare', @antal, 'stk', 0, 100, @net, 1, 1, 40, '1010', '1310', '5500', @d, 25, @vat, @antal, @antal, 0, @antal, @id, 100, @net, @vat, 1)",
+                + " VareSalgsFinansNr, VareForbrugFinansNr, LagerFinansNr, LeveringsDato, MomsPct, Moms, OrdreAntal, LevAntal, RestAntal, FakAntal, FakHvd_id, PrisRV, IaltRV, MomsRV, tax_code, AfgiftPrLine, AfgiftPrLineRV, came_from)"
+                + " VALUES (1, 4, 0, 1, @type, 'PT-1', 'Posting vare', @antal, 'stk', 0, 100, @net, 1, 1, 40, '1010', '1310', '5500', @d, 25, @vat, @antal, @antal, 0, @antal, @id, 100, @net, @vat, 1, 0, 0, '')",
                 new SqlParameter("@type", (int)FakturaLineTypes.Vare), new SqlParameter("@antal", antal), new SqlParameter("@net", net), new SqlParameter("@vat", vat),
                 new SqlParameter("@d", Day), new SqlParameter("@id", id));
             return id;
@@ -111,6 +125,71 @@ namespace Landaro.Tests
 
             Assert.Equal(before, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter")));
             Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", tmpId))));
+        }
+        [Fact]
+        public void A_sales_invoice_with_an_item_line_posts_revenue_vat_and_the_debtor_and_leaves_the_temporary_order()
+        {
+            int tmpId = MakeSalesInvoice(2m);
+            int bilagsType = 4, bilagsNr = 0;
+            string error = "";
+
+            Assert.True(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error), error);
+
+            DataTable fp = Rows("SELECT KontoNr, SUM(BelobRV) AS Belob FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr GROUP BY KontoNr ORDER BY KontoNr",
+                new SqlParameter("@nr", bilagsNr));
+            string posts = "";
+            foreach (DataRow r in fp.Rows) posts += r["KontoNr"] + "=" + Convert.ToDecimal(r["Belob"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " ";
+            Assert.Equal("1010=-200.00 14100=-50.00 5600=250.00 ", posts);
+            Assert.Equal(250m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", tmpId))));
+        }
+
+        [Fact]
+        public void A_negative_invoice_posts_as_a_credit_note_with_the_entries_reversed()
+        {
+            int tmpId = MakeSalesInvoice(-1m);
+            int bilagsType = 4, bilagsNr = 0;
+            string error = "";
+
+            Assert.True(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error), error);
+
+            Assert.Equal(5, bilagsType);
+            Assert.Equal(100m, Sum("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND KontoNr = '1010' AND BilagsNr = @nr", bilagsNr));
+            Assert.Equal(-125m, Sum("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", bilagsNr));
+        }
+
+        [Fact]
+        public void A_purchase_invoice_posts_the_creditor_entry_and_balanced_finance_lines_and_receives_the_stock()
+        {
+            // The purchase VAT code (2) names the input VAT account.
+            Exec("DELETE FROM tax_code WHERE Company = 1 AND id = 2; INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1)");
+            int id = Convert.ToInt32(Exec("INSERT INTO PurchTable_TMP (Company, BilagsType, BilagsNr, BilagsDato, ForfaldsDato, LeveringsDato, MomsKode, FakKundeNr, FakKundeNavn, FakKundeGruppe,"
+                + " Valuta, Kurs, Subtotal, BundRabatPct, Fragt, Momspligtigt, MomsPct, Moms, Ialt, KontantRabat) VALUES (1, 4, 0, @d, @d, @d, 2, 'PT-K1', 'Posting Leverandør', 1, 'DKK', 100, 120, 0, 0, 120, 25, 30, 150, 0);"
+                + " SELECT CAST(SCOPE_IDENTITY() AS int)", new SqlParameter("@d", Day)));
+            // The line as the purchase screen fills it: the item's accounts from KONTBUY, its type and cost, 25 % VAT.
+            Exec("INSERT INTO PurchLine_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Antal, Pris, Ialt, VareGruppe, Hvd_id, Dim,"
+                + " Varetype, ItemPrics, RabatPct, MomsPct, Moms, VareSalgsFinansNr, VareForbrugFinansNr, LagerFinansNr)"
+                + " VALUES (1, 4, 0, 1, @type, 'PT-1', 3, 40, 120, 1, @id, '', 0, 40, 0, 25, 30, '1310', '5510', '5500')", new SqlParameter("@type", (int)LineTypes.Vare), new SqlParameter("@id", id));
+            DataTable syskladde = new DataTable();
+            int newId = 0;
+            var errors = new List<string>();
+            decimal stock = Stock(), due = Due();
+
+            // As the purchase order screen books (buy_order): the invoice number its prompt gives, the booking inside the
+            // tracked transaction, then commit or roll back.
+            int bilagsNr = Convert.ToInt32(Exec("SELECT COALESCE(MAX(BilagsNr), 0) + 1 FROM PurchTable WHERE Company = 1"));
+            bool ok;
+            BookingFuncs.StartTracking();
+            using (var c = new db_conn("PostingTests", false))
+                ok = new BookingFuncs().book_purch_invoice(id, 4, bilagsNr, 0, false, false, 0m, ref syskladde, true, ref newId, ref errors, c.da, c.cn);
+            if (ok) BookingFuncs.CommitTransAction(); else BookingFuncs.RollBackTracking();
+
+            Assert.True(ok, string.Join("\n", errors));
+            Assert.Equal(-150m, Due() - due);
+            Assert.Equal(0m, Sum("SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr", bilagsNr));
+            Assert.Equal(30m, Sum("SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = '14200' AND BilagsNr = @nr", bilagsNr));
+            Assert.Equal(3m, Stock() - stock);
+            Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable WHERE id = @id AND BilagsNr = @nr", new SqlParameter("@id", newId), new SqlParameter("@nr", bilagsNr))));
         }
     }
 }
