@@ -604,6 +604,7 @@ IF OBJECT_ID(N'[dbo].[DebitorAvanceGroup]', N'U') IS NOT NULL DROP TABLE [dbo].[
 CREATE TABLE [dbo].[DebitorAvanceGroup] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [DebitorAvanceGroup] [varchar](255) NULL,
     CONSTRAINT [PK_DebitorAvanceGroup] PRIMARY KEY ([id])
 );
 GO
@@ -612,6 +613,7 @@ IF OBJECT_ID(N'[dbo].[DebitorDiscountGroup]', N'U') IS NOT NULL DROP TABLE [dbo]
 CREATE TABLE [dbo].[DebitorDiscountGroup] (
     [Id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [DebitorDiscountGroup] [varchar](255) NULL,
     CONSTRAINT [PK_DebitorDiscountGroup] PRIMARY KEY ([Id])
 );
 GO
@@ -686,6 +688,7 @@ CREATE TABLE [dbo].[DebRykkerText] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [ReminderCode] [int] NULL,
+    [ReminderText] [nvarchar](max) NULL,
     CONSTRAINT [PK_DebRykkerText] PRIMARY KEY ([id])
 );
 GO

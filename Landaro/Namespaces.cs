@@ -65,6 +65,7 @@ namespace HessDatNormalOrdre { }
 namespace Hotmail.EDI.Service { }
 namespace Htmlcom.Net.WinForm { }
 namespace ImportData.calculated_work_hours { }
+namespace ImportDef { }
 namespace InfoLib { }
 namespace InfragisticsWinViewToolLib { }
 namespace Invoice.Model { }
@@ -281,6 +282,8 @@ namespace Landaro.DAL.SqlDbDataAccess.Administration.CompanySetting { }
 namespace Landaro.DAL.Tax_codes { }
 namespace Landaro.DAL.UDLIGNING_CBClassLibrary { }
 namespace Landaro.DAL.UDLIGNING_ClassLibrary { }
+namespace Landaro.DAL.Utility_helper.Acs_application { }
+namespace Landaro.DAL.ViewContext { }
 namespace Landaro.DAL.WS_Dynamics_CRM_2015 { }
 namespace Landaro.DAL.Year_ClassLibrary { }
 namespace Landaro.DAL.all_modules { }
@@ -338,6 +341,7 @@ namespace Landaro.EDI.PaymentNodes { }
 namespace Landaro.EDI.Peppol { }
 namespace Landaro.EDI.PriceEnvelopeFunctions { }
 namespace Landaro.EDI.SFTP { }
+namespace Landaro.EDI.SQLs { }
 namespace Landaro.EDI.Send.Tools { }
 namespace Landaro.EDI.StreamWriters { }
 namespace Landaro.EDI.Utilities { }
@@ -392,9 +396,11 @@ namespace Landaro.Functions.Enums.Activities { }
 namespace Landaro.Functions.Events { }
 namespace Landaro.Functions.ExcelExport { }
 namespace Landaro.Functions.Extensions { }
+namespace Landaro.Functions.F { }
 namespace Landaro.Functions.FilesManager { }
 namespace Landaro.Functions.Finance { }
 namespace Landaro.Functions.Finance_Functions_ClassLibrary { }
+namespace Landaro.Functions.Fixtures { }
 namespace Landaro.Functions.Forms { }
 namespace Landaro.Functions.Func_DB.Sql_Parameters { }
 namespace Landaro.Functions.FunctionClasses { }
@@ -405,6 +411,7 @@ namespace Landaro.Functions.GridFunctions { }
 namespace Landaro.Functions.HVD_time_func { }
 namespace Landaro.Functions.Helpers { }
 namespace Landaro.Functions.Importers { }
+namespace Landaro.Functions.Input_Validation { }
 namespace Landaro.Functions.JSON { }
 namespace Landaro.Functions.Journalising_tools { }
 namespace Landaro.Functions.KundeForm { }
@@ -440,6 +447,7 @@ namespace Landaro.Functions.Resources.Warehouse { }
 namespace Landaro.Functions.SMTP { }
 namespace Landaro.Functions.Salg { }
 namespace Landaro.Functions.Salgsbilag { }
+namespace Landaro.Functions.Search { }
 namespace Landaro.Functions.SqlDbAccesLayer { }
 namespace Landaro.Functions.StatusBarFunc { }
 namespace Landaro.Functions.StockCount { }
@@ -452,7 +460,9 @@ namespace Landaro.Functions.Varer { }
 namespace Landaro.Functions.WebService { }
 namespace Landaro.Functions.Xml { }
 namespace Landaro.Functions.arStemplerCsharpFile { }
+namespace Landaro.Functions.bankgiro { }
 namespace Landaro.Functions.barcode { }
+namespace Landaro.Functions.db_funtions { }
 namespace Landaro.Functions.global_function3 { }
 namespace Landaro.Functions.gridsearch { }
 namespace Landaro.Functions.invoice { }
@@ -462,6 +472,7 @@ namespace Landaro.Functions.messages { }
 namespace Landaro.Functions.mout { }
 namespace Landaro.Functions.prices { }
 namespace Landaro.Functions.procedures { }
+namespace Landaro.Functions.stock_item_functions { }
 namespace Landaro.Functions.system { }
 namespace Landaro.Functions.templates { }
 namespace Landaro.Functions.update { }
@@ -477,6 +488,7 @@ namespace Landaro.Global.Utility { }
 namespace Landaro.GlobalCacheALL { }
 namespace Landaro.GlobalForm { }
 namespace Landaro.Global_Result_Rowsets { }
+namespace Landaro.Global_cons.global_cons_style { }
 namespace Landaro.Global_rowsets { }
 namespace Landaro.Globalization { }
 namespace Landaro.Globals { }
@@ -528,6 +540,7 @@ namespace Landaro.Manufact { }
 namespace Landaro.Master { }
 namespace Landaro.Med_forms { }
 namespace Landaro.MoCa { }
+namespace Landaro.Modules { }
 namespace Landaro.MultiLanguage { }
 namespace Landaro.Name { }
 namespace Landaro.NemHandelApi { }
@@ -569,10 +582,18 @@ namespace Landaro.Parameters.MessageBoxCustom { }
 namespace Landaro.Parameters.Para { }
 namespace Landaro.Parameters.ParamTypes { }
 namespace Landaro.Parameters.RelationsHelper { }
+namespace Landaro.Parameters.SQLs { }
 namespace Landaro.Parameters.Segmenter { }
 namespace Landaro.Parameters.SeqSplit { }
+namespace Landaro.Parameters.Template { }
 namespace Landaro.Parameters.all_modules { }
+namespace Landaro.Parameters.constants { }
+namespace Landaro.Parameters.creditor { }
 namespace Landaro.Parameters.dropdowns { }
+namespace Landaro.Parameters.finance { }
+namespace Landaro.Parameters.folder { }
+namespace Landaro.Parameters.forms { }
+namespace Landaro.Parameters.generally_settings_more { }
 namespace Landaro.Parameters.sales_settings_func { }
 namespace Landaro.Partners.Classes { }
 namespace Landaro.PayingAgents { }
@@ -580,7 +601,6 @@ namespace Landaro.Preference.dsBilagKontrolTableAdapters { }
 namespace Landaro.Print { }
 namespace Landaro.ProductDataAccess { }
 namespace Landaro.ProductDataAccess.MSSQL2005DAL { }
-namespace Landaro.Produktion.DAL { }
 namespace Landaro.Produktion.Materiale_opgørelse { }
 namespace Landaro.Produktion.Order.Main { }
 namespace Landaro.Provider { }
@@ -660,12 +680,14 @@ namespace Landaro.Shared_forms.GBL { }
 namespace Landaro.Shared_forms.Global_forms { }
 namespace Landaro.Shared_forms.Globals { }
 namespace Landaro.Shared_forms.Mail { }
+namespace Landaro.Shared_forms.NorraRix_Start { }
 namespace Landaro.Shared_forms.OrderModels { }
 namespace Landaro.Shared_forms.OrderModels.DTO { }
 namespace Landaro.Shared_forms.Orders { }
 namespace Landaro.Shared_forms.POS { }
 namespace Landaro.Shared_forms.Post { }
 namespace Landaro.Shared_forms.Sales { }
+namespace Landaro.Shared_forms.Service_and_Customer_relations.CRM { }
 namespace Landaro.Shared_forms.Services { }
 namespace Landaro.Shared_forms.Tools { }
 namespace Landaro.Shared_forms.UserControls.sales_UC { }
@@ -713,6 +735,8 @@ namespace Landaro.ThirdParty.EF { }
 namespace Landaro.ThirdParty.Eu { }
 namespace Landaro.ThirdParty.FastReport { }
 namespace Landaro.ThirdParty.Foraaja { }
+namespace Landaro.ThirdParty.LandaroKomOgGaa { }
+namespace Landaro.ThirdParty.LandaroMobile { }
 namespace Landaro.ThirdParty.MechanicalMethodValue { }
 namespace Landaro.ThirdParty.Microsoft { }
 namespace Landaro.ThirdParty.MobileField.Apis.Interface { }
@@ -730,6 +754,8 @@ namespace Landaro.ThirdParty.TmK { }
 namespace Landaro.ThirdParty.Token { }
 namespace Landaro.ThirdParty.Urlfiler { }
 namespace Landaro.ThirdParty.WiseErp { }
+namespace Landaro.ThirdParty.landaro_functions { }
+namespace Landaro.ThirdParty.landaro_functions_W { }
 namespace Landaro.Thirdparty { }
 namespace Landaro.Time { }
 namespace Landaro.Translation { }
@@ -1211,6 +1237,7 @@ namespace LandaroWindows.Forms { }
 namespace LandaroWindows.Functions { }
 namespace Landaro_Advance.GlobalForms { }
 namespace Landaro_Advance.Shared_UI { }
+namespace Landaro_COMMON_lib.XL15 { }
 namespace Landaro_DAL { }
 namespace Landaro_Library { }
 namespace Landaro_forms.Landaro_forms._CRM_Servicedesk._Faktura { }
@@ -1235,6 +1262,7 @@ namespace NotificationObjects { }
 namespace Opgaver.Data_classes.Opgave { }
 namespace OrgLandaro4020_fin { }
 namespace PO.Lib { }
+namespace Parameters { }
 namespace Portal_integration.PmiApi { }
 namespace PrisanixDsTableAdapters { }
 namespace PrototypeReport { }
@@ -1244,6 +1272,7 @@ namespace RoundingFunctions { }
 namespace SettingsLib { }
 namespace Shared.Utilities { }
 namespace Shared_GUI_Classes { }
+namespace Shared_forms { }
 namespace StartConsole { }
 namespace System.Windows.Media.Media3D { }
 namespace TOOLLib { }

@@ -351,7 +351,7 @@ namespace Landaro
 
                 MenuDailyTypes DailyTypes = 0;
                 DataTable DailyTypesEnum = SystemEnums.EnumToDataTable(DailyTypes.GetType());
-                List<Modules> modules = new List<Modules>();
+                List<Utilities.EF.Modules> modules = new List<Utilities.EF.Modules>();
                 List<Module_Items> items = new List<Module_Items>();
                 // All modules and items are loaded once into memory, and each group is then
                 // filtered from these lists instead of querying per group.

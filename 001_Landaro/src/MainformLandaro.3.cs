@@ -697,7 +697,7 @@ namespace Landaro
                             case "Samlefaktura":
                                 if (LicenseUtils.CollectiveInvoicing)
                                 {
-                                    Salg.Forms.SamleFakPrompt samle_fakt = new Salg.Forms.SamleFakPrompt();
+                                    Salg.SamleFakPrompt samle_fakt = new Salg.SamleFakPrompt();
                                     // No license, no MDI parent: this prompt is shown modally and
                                     // its result is not used.
                                     System.Windows.Forms.DialogResult dialogResult4 = samle_fakt.ShowDialog();

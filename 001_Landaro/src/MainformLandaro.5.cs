@@ -51,7 +51,7 @@ namespace Landaro
 
                             break;
                         case "Kalender":
-                            Shared_forms.Schedule.wo_calendar_view calender = new Shared_forms.Schedule.wo_calendar_view();
+                            Schedule.wo_calendar_view calender = new Schedule.wo_calendar_view();
                             calender.Text = ItemKey;
                             calender.MdiParent = this;
                             calender.StartPosition = FormStartPosition.Manual;
@@ -279,7 +279,7 @@ namespace Landaro
                                         if (dateSelectResult == DialogResult.OK)
                                         {
 
-                                            Functions.WorkOrder_realized workOrder_Realized = new Functions.WorkOrder_realized();
+                                            Function.WorkOrder_realized workOrder_Realized = new Function.WorkOrder_realized();
                                             workOrder_Realized.Text = "Oversigt (Realiseret)";
                                             DialogResult saveResult3 = workOrder_Realized.ShowDialog();
                                             if (saveResult3 == DialogResult.OK)
@@ -687,7 +687,7 @@ namespace Landaro
                                 DateTime dateFrom = dateSelectEmp.dtpListStartDate.DateTime;
                                 DateTime dateTo = dateSelectEmp.dtpListSlutDate.DateTime;
 
-                                Functions.employee_draft_promt employee_Draft_Promt = new Functions.employee_draft_promt();
+                                Function.employee_draft_promt employee_Draft_Promt = new Function.employee_draft_promt();
                                 employee_Draft_Promt.Date_Start = dateFrom;
                                 employee_Draft_Promt.Date_End = dateTo;
                                 employee_Draft_Promt.opt_select_output = true;

@@ -402,7 +402,7 @@ namespace Landaro.Shared_forms
             DataTable enum_dt = SystemEnums.EnumToDataTable(md.GetType());
 
             /*db*/
-            DataTable dt_modules = DBExplorerMenuFunc.modules;
+            DataTable dt_modules = DBExplorerMenuFunc.get_modules();
             List<Module_Items> _Module_Items = new List<Module_Items>();
             using (LandaroMenusEntities _dbMenu = new LandaroMenusEntities(EF_Tools.ChangeConnStr("LandaroMenusEntities")))
             {

@@ -285,7 +285,7 @@ namespace Landaro.Shared_forms
                 #region CompanyGridFill
                 using (LandaroGeneralDataEntities context_landaro = new LandaroGeneralDataEntities(EF_Tools.ChangeConnStr("LandaroGeneralDataEntities")))
                 {
-                    List<Companies> compayList = context_landaro.Companies.ToList();
+                    List<Landaro.Utilities.EF.Companies> compayList = context_landaro.Companies.ToList();
                     System.Data.DataTable dtCompayList = ListConverter.ListConverter_ToDataTable(compayList, "Companies");
                     cbActiveCompany.DataSource = dtCompayList;
                     cbActiveCompany.DisplayMember = "Name";
@@ -482,9 +482,14 @@ namespace Landaro.Shared_forms
         #endregion
 
         #region RoleSettings
+        private void RoleSettings()
+        {
+            RoleSettings(true, true);
+        }
+
         private void RoleSettings(bool Menu, bool control)
         {
-            if (GlobalVar._UserRole == (int)Roles.Master)
+            if (GlobalVar._UserRole == ((int)Roles.Master).ToString())
             {
                 if (Menu)
                 {

@@ -136,7 +136,7 @@ namespace Landaro.Shared_forms
 		}
 		private void BtnSaveSettings_Click(object sender, EventArgs e)
 		{
-			BuildCustomSettings(update: true);
+			BuildCustomSettings(true);
 			ImportCustomSettings.save_BankReconciliationSettings(_BankReconciliationSettings);
 		}
 		private void BtnCalendar_Click(object sender, EventArgs e)
@@ -376,7 +376,7 @@ namespace Landaro.Shared_forms
 		{
 			try
 			{
-				BuildCustomSettings(update: false);
+				BuildCustomSettings(false);
 				// allow_BuildCustomSettings stays false while the profile values are copied into
 				// the controls. It is set back to true only when every value has been copied, and
 				// it stays false if an exception occurs partway through.

@@ -48,7 +48,7 @@ namespace Landaro.Shared_forms
             {
                 // The detached entity is attached as Modified, so every mapped column is written
                 // back, not just the changed ones.
-                DataContext.Entry(editedFinansposter).State = EntityState.Modified;
+                DataContext.Entry(editedFinansposter).State = System.Data.Entity.EntityState.Modified;
                 Console.WriteLine("Start SaveFinansposter...");
                 await DataContext.SaveChangesAsync();
                 Console.WriteLine("Finished SaveFinansposter...");

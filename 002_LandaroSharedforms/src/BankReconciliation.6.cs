@@ -93,7 +93,7 @@ namespace Landaro.Shared_forms
                 if ((tbFileName.Text != "") && File.Exists(tbFileName.Text))
                 {//læser data i import file
 
-                    Landaro.Functions.SettingCSV GlobalCachSCV = new Landaro.Functions.SettingCSV();
+                    Landaro.GemDocuments.SettingCSV GlobalCachSCV = new Landaro.GemDocuments.SettingCSV();
                     GlobalCachSCV.TypeSCV = (CsvType)_FileSettings.TypeSCV;
                     GlobalCachSCV.CodePage = _FileSettings.CodePage;
                     // The file definition is not applied at this point: zero definition lines are

@@ -16,6 +16,7 @@ using Landaro.DAL.LedgerJournal_ClassLibrary;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class BankReconciliation : Form
@@ -55,7 +56,7 @@ namespace Landaro.Shared_forms
                         BETALBET _payment_term = PaymentTermsList.Where(w => w.id == payment_id).FirstOrDefault();
                         if (_payment_term != null)
                         {
-                            _due_date = GlobalFunctionsFunc.GetdueDate(_payment_term, _item.Dato);
+                            _due_date = GlobalFunctionsFunc.GetdueDate(_payment_term.Nr, _item.Dato);
                         }
                     }
 
@@ -264,7 +265,7 @@ namespace Landaro.Shared_forms
                                 _arkafinEntites = new LandaroFinanceEntities(EF_Tools.ChangeConnStr("LandaroFinanceEntities"));
                             }
 
-                            string bilagsnr = _item.BilagsNr;
+                            string bilagsnr = Convert.ToString(_item.BilagsNr);
                         }
                         // Saves whatever is left after the last full batch of 500; with an exact
                         // multiple of 500 this context holds no new rows.

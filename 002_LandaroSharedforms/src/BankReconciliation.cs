@@ -159,7 +159,7 @@ namespace Landaro.Shared_forms
 
 
         private List<Debitor> CustomerList = new List<Debitor>();
-        private List<Kreditor> SupplierList = new List<Kreditor>();
+        private List<Landaro.Utilities.EF.Kreditor> SupplierList = new List<Landaro.Utilities.EF.Kreditor>();
         private List<FinansKonti> AccountList = new List<FinansKonti>();
         private List<FinansKonti> BankAccountList = new List<FinansKonti>();
         private List<BETALBET> PaymentTermsList = new List<BETALBET>();

@@ -12,7 +12,7 @@ using System.Data.Entity.Validation;
 
 namespace Landaro.Shared_forms
 {
-    public class BookPurchaseOrder
+    public partial class BookPurchaseOrder
     {
         public static void MoveBatchSerieNoLocation(int WorkOrderId, int New_hvd_id)
         {

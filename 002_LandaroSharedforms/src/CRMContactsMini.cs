@@ -370,7 +370,7 @@ namespace Landaro.Shared_forms
                     else if (_selected == 2) // Kreditor
                     {
                         DialogResult _ok = DialogResult.None;
-                        Kreditor dim_kreditor = new Kreditor();
+                        Landaro.Utilities.EF.Kreditor dim_kreditor = new Landaro.Utilities.EF.Kreditor();
 
                         if (string.IsNullOrEmpty(AccountNo))
                         {

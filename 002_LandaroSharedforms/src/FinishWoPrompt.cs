@@ -10,6 +10,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
+using EF = Landaro.Utilities.EF;
 namespace Landaro.Shared_forms
 {
     public partial class FinishWoPrompt : Form

@@ -90,7 +90,7 @@ namespace Landaro.Shared_forms
                     // a reload.
                     if (ThisRowId == 0)
                     {
-                        GridFunction.select_first_row(GridGroups);
+                        GridFunction.select_first_row(GridGroups, null);
                     }
                     else
                     {
@@ -254,7 +254,7 @@ namespace Landaro.Shared_forms
                 // Deletion is refused while any supplier in the in-memory list still has this
                 // group number. This keeps suppliers from pointing at a group that no longer
                 // exists.
-                List<Kreditor> tmpItem = InMemoryLists.Suppliers(false).Where(w => w.Gruppe == GroupNo).ToList();
+                List<Landaro.Utilities.EF.Kreditor> tmpItem = InMemoryLists.Suppliers(false).Where(w => w.Gruppe == GroupNo).ToList();
 
                 if (!tmpItem.Any())
                 {

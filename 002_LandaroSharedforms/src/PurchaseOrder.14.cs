@@ -41,12 +41,20 @@ namespace Landaro.Shared_forms
         LandaroPurchaseOrdersEntities PurchaseOrderContext;
 
         public string SingleCreditorNo = string.Empty;
+        // The opening form sets these; the list reads them as IsArchive, SingleCreditorNo and SingleAnnexNo.
+        public OrderFormType OrderFormType { get; set; }
+        public bool FormIsArchive { get { return IsArchive; } set { IsArchive = value; } }
+        public string FormSupplierNo { get { return SingleCreditorNo; } set { SingleCreditorNo = value; } }
+        public int FormPurchaseOrderNo { get { return SingleAnnexNo; } set { SingleAnnexNo = value; } }
         private List<PurchaseOrder_HeaderList> PurchaseOrderList;
         private BindingSource PurchaseOrderBindingSource;
 
         private PurchTable_TMP OrderDetail;
         private PurchTable OrderDetailArchive;
         private BindingSource BsDetailHeader;
+        private BindingSource BsDetailLines;
+        private DataTable _dt_inven_transact;
+        private Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
         PurchTable_TMP bsHeaderItem;
         PurchTable bsHeaderItemArchive;
         private DataTable dt_appusers;
@@ -159,6 +167,8 @@ namespace Landaro.Shared_forms
         #endregion
 
         #region Binding Data
+
+        public enum SelectRowOn { id = 0, indexno = 1, firstrow = 2, lastrow = 3, rowid = id }
 
         private void MainListData(bool SelectRow, int Select, SelectRowOn SelectType)
         {

@@ -37,15 +37,12 @@ using Landaro.Business.ModelExtension;
 using Landaro.Router.Shared.Settings.Models;
 using Landaro.Router.Shared.Settings.Interfaces.V1;
 using Landaro.Reports.DataSources;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
 namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {
-        /// <summary>
-        /// When true, InsertThisItem returns false at once and leaves the line untouched.
-        /// </summary>
-        public bool IsArchive = false;
         UltraGridCell CurrentCell;
         LagerBatch_SerieNrkoder _item_batch_no_code;
         LagerBatch_SerieNrkoder _item_serie_no_code;
@@ -55,7 +52,6 @@ namespace Landaro.Shared_forms
         private UltraTextEditor tbMomsPct;
         private UltraTextEditor TbxRequisitionNumber;
 
-        PurchTable_TMP bsHeaderItem;
         PurchLine_TMP bsLineItem;
         /// <summary>
         /// Fallback ledger account written to the posting accounts when the purchase account setup

@@ -16,18 +16,12 @@ namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {
-        public bool IsArchive;
-        int BilagsNr;
 
         public Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
 
-        private UltraGrid GridOrders;
 
-        private UltraGrid GridLines;
 
-        PurchTable_TMP bsHeaderItem;
 
-        DataTable dt_appusers;
 
         string ThisName;
         byte[] df_grid_display;

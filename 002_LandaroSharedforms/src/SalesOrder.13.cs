@@ -32,11 +32,6 @@ namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : Form
     {
-        private List<sales_head_data> _head_list;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl mcTabMain;
-        private Infragistics.Win.UltraWinGrid.UltraGrid GridOrders;
-        private Infragistics.Win.UltraWinGrid.UltraGrid GridLines;
-        private List<SalesOrder_HeaderList> SalesOrderList;
         /// <summary>
         /// Runs the search for the current tab. Tab 0 searches orders, tab 1 searches the lines of
         /// the loaded order, and any other tab switches back to the order list and reloads it.

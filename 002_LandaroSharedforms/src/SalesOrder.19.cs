@@ -18,16 +18,9 @@ namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : Form
     {
-        SalesLineTypes _FakturaLineTypes_before = SalesLineTypes._____;
-        SalesLineTypes _FakturaLineTypes_now = SalesLineTypes._____;
 
-        List<sales_line_data> _line_list = new List<sales_line_data>();
 
-        bool _product_active_if_not_active = false;
 
-        DataTable _product = null;
-        DataTable _dt_account = null;
-        bool _cell_is_ok = false;
         /// <summary>
         /// Validates one edited cell against the line's type and returns the result, which is also
         /// kept in _cell_is_ok. It only runs when exactly one line is in _line_list and the cell

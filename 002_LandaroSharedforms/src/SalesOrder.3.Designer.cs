@@ -2,11 +2,6 @@ namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : System.Windows.Forms.Form
     {
-        private Infragistics.Win.UltraWinGrid.UltraCombo cb_vat_code;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDepartments;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDimension;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbPrisKode;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbBetaling;
 
         private void cbBetaling_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
         {

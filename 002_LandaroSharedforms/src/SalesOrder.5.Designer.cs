@@ -643,32 +643,6 @@ namespace Landaro.Shared_forms
             this.cbPrisKode.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
         }
 
-        private Infragistics.Win.Misc.UltraButton BtnCrmContacts;
 
-        private System.Windows.Forms.GroupBox GbDebinfo;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxSecondWoNo;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel70;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_BookBy;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor TbxProForma;
-        public Infragistics.Win.UltraWinGrid.UltraCombo CbTaskType;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbAlfa5;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbValutaInvoice;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbAlfa4;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cb_SalesPerson;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cb_land;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDepartments;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cb_invoice_type;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbAlfa3;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDimension;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbAlfa2;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cbGruppe;
-        private Infragistics.Win.Misc.UltraButton btn_change_debitor;
-        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cbBilagsDato;
-        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cbForfald;
-        private Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cbLevDato;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbAlfa1;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor tbEanFinKonto;
-        public Infragistics.Win.UltraWinEditors.UltraTextEditor TbCustomerRef;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbPrisKode;
     }
 }

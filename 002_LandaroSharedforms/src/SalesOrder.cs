@@ -1,7 +1,7 @@
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
-using Landaro.Utilities.Enities.crm_class;
+using static Landaro.Utilities.Enities.crm_class;
 using Infragistics.Win.FormattedLinkLabel;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
@@ -19,6 +19,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using tax_code = Landaro.Utilities.EF.tax_code;
 namespace Landaro.Shared_forms
 {
     public partial class SalesOrder : System.Windows.Forms.Form

@@ -523,7 +523,7 @@ namespace Landaro.Shared_forms
             qtLinje.Columns["longtext"].Hidden = false;
             qtLinje.Columns["longtext"].CellAppearance.TextHAlign = HAlign.Center;
 
-            ultragrid.set_grid_override_settings(grid_notes, false, true, true, false, cellClickAction: CellClickAction.CellSelect);
+            ultragrid.set_grid_override_settings(grid_notes, false, true, true, false, cell_click_action: CellClickAction.CellSelect);
              
         }
 

@@ -41,7 +41,7 @@ namespace Landaro.Shared_forms
                         if (tbDebitorNr.Text == string.Empty)
                         {
                             DialogResult dlgResult = DialogResult.None;
-                            dtDebitor = db_debitor_func.get_debitor_by_debitor_no(F5_search.search_of_debitor("", ref dlgResult, "work_order_cs ToolClick_add", false), conn.da);
+                            dtDebitor = db_debitor_func.get_debitor_by_debitor_no(F5_search.search_of_debitor("", ref dlgResult, "work_order_cs ToolClick_add"), conn.da);
                         }
                         else
                         {
@@ -73,7 +73,7 @@ namespace Landaro.Shared_forms
                     // number is taken even if the user cancels later.
                     DataRow drAdd = this._dsAbbCard.Tables["AbbKart"].NewRow();
 
-                    drAdd["AbbNr"] = BookingFuncs.NummerSerie_Next_No("Abonnement", "Salg");
+                    drAdd["AbbNr"] = GlobalFunctions.NummerSerie_Next_No("Abonnement", "Salg");
                     drAdd["Company"] = GlobalVar.ActiveId;
                     drAdd["DebitorNr"] = dtDebitor.Rows[0]["DebitorNr"].ToString();
                     drAdd["KontaktId"] = 0;

@@ -391,7 +391,7 @@ namespace Landaro.Shared_forms
                     DbFunctionsAll.SetMemGroupEnable(gb_explorer_menu, "enable");
                     // Only a SuperUser gets the menu group box enabled, so only a SuperUser can
                     // change the menu ticks.
-                    if (Landaro.Utilities.GlobalVar._CurrentUserRole == Landaro.Utilities.Roles.SuperUser)
+                    if (Landaro.Utilities.GlobalVar._CurrentUserRole == (int)Landaro.Utilities.Roles.SuperUser)
                     {
                         gb_explorer_menu.Enabled = true;
                     }
@@ -429,7 +429,7 @@ namespace Landaro.Shared_forms
                     //Enable GroupBox Controls
                     DbFunctionsAll.SetMemGroupEnable(gbUserTemplates, "enable");
                     DbFunctionsAll.SetMemGroupEnable(gb_explorer_menu, "enable");
-                    if (Landaro.Utilities.GlobalVar._CurrentUserRole == Landaro.Utilities.Roles.SuperUser)
+                    if (Landaro.Utilities.GlobalVar._CurrentUserRole == (int)Landaro.Utilities.Roles.SuperUser)
                     {
                         gb_explorer_menu.Enabled = true;
                     }
@@ -761,7 +761,7 @@ namespace Landaro.Shared_forms
             Landaro.Utilities.MenuDailyTypes type = default(Landaro.Utilities.MenuDailyTypes);
             DataTable menuDaily_dt = Utilities.SystemEnums.EnumToDataTable(type.GetType());
 
-            foreach (DataRow module_row in Landaro.DAL.DBExplorerMenuFunc.modules.Rows)
+            foreach (DataRow module_row in Landaro.DAL.DBExplorerMenuFunc.get_modules().Rows)
             {
                 int module_id = 0;
                 int.TryParse(module_row["Module_Id"].ToString(), out module_id);

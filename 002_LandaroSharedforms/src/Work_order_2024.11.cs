@@ -39,15 +39,6 @@ namespace Landaro.Shared_forms
         
         #region variable
 
-        bool _change_vare = false;
-        int BilagsNr;
-        OPGHVD_TMP CurrentWo_TmpHeader;
-        List<OPGLIN_TMP> CurrentWo_TmpLines;        
-        Infragistics.Win.UltraWinGrid.UltraGrid GridLines;
-        string last_line_col = string.Empty;
-        string _change_vareNr = string.Empty;
-        bool _show_noshow_invoiced_lines = true;
-        public List<Landaro.Utilities.Enities.WorkOrderEnities.WorkOrder_HeaderList> wo_HeaderList = [];
 
         #endregion
 

@@ -21,10 +21,6 @@ namespace Landaro.Shared_forms
     {
         #region líneas WO
 
-        private async void GridLines_AfterRowUpdate(object sender, RowEventArgs e)
-        {
-        }
-
         /// <summary>
         /// Cancelling a cell edit saves the context, leaves edit mode, makes sure at least one line
         /// exists, then clears and reselects the row that was active so the row-activation handler

@@ -17,6 +17,7 @@ using System.Linq.Expressions;
 using System.Windows.Forms;
 using LicensLib;
 using ToolLib;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 #endregion //Using directives
 

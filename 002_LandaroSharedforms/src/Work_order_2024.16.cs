@@ -26,7 +26,7 @@ namespace Landaro.Shared_forms
     public partial class Work_order_2024 : Form
     {
         // opdater linjer i grid
-        private void InsertNewLine(int? insert_at_line_no)
+        private void InsertNewLine(int? insert_at_line_no = null)
         {
             // error_step is raised as the method advances and goes into the error log, so a logged
             // failure shows how far the insert got before it failed.
@@ -242,7 +242,7 @@ namespace Landaro.Shared_forms
         }
 
         // slet tidligere tmp linjer (*)
-        private bool RemoveTmpLine(bool DoNotCheckAddedCount)
+        private bool RemoveTmpLine(bool DoNotCheckAddedCount = false)
         {
 
             // Returns true only if at least one line was removed.

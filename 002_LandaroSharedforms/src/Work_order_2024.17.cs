@@ -22,6 +22,7 @@ using System.Data;
 using System.Net.Mail;
 using System.Drawing;
 using Newtonsoft.Json;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 
 namespace Landaro.Shared_forms

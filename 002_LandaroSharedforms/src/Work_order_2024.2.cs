@@ -78,11 +78,11 @@ namespace Landaro.Shared_forms
         decimal CustomerCurrencyRate = 100.00M; // might be different from question
         string DisplayCurrency = GlobalVar.ActiveStdValuta;
 
-        private readonly Utilities.EF.LandaroStdDirectoriesEntities WorkOrdersContext = new Utilities.EF.LandaroStdDirectoriesEntities(Utilities.EF.EF_Tools.ChangeConnStr("RaldaNiasEntities"));
+        private Utilities.EF.LandaroStdDirectoriesEntities WorkOrdersContext = new Utilities.EF.LandaroStdDirectoriesEntities(Utilities.EF.EF_Tools.ChangeConnStr("RaldaNiasEntities"));
         private readonly BindingSource bs_wo_HeaderList = new BindingSource();
         public List<WorkOrder_HeaderList> wo_HeaderList = new List<WorkOrder_HeaderList>();
-        private readonly BindingList<WorkOrder_HeaderList> wo_HeaderBindingList = new BindingList<WorkOrder_HeaderList>();
-        private readonly System.Windows.Forms.BindingSource wo_HeaderBindingSource = new BindingSource();
+        private BindingList<WorkOrder_HeaderList> wo_HeaderBindingList = new BindingList<WorkOrder_HeaderList>();
+        private System.Windows.Forms.BindingSource wo_HeaderBindingSource = new BindingSource();
 
         BindingSource bs_CurrentWo_Header = new BindingSource();
         BindingSource bs_CurrentWo_Lines = new BindingSource();

@@ -30,6 +30,7 @@ using System.Windows.Forms;
 using static Landaro.Utilities.SystemEnums;
 using Label = System.Windows.Forms.Label;
 using Template = Landaro.Parameters.Template;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {
@@ -96,7 +97,7 @@ namespace Landaro.Shared_forms
 
                             str_error_step = "error_step: 5.2";
 
-                            MCTab.Focus();
+                            mcTab.Focus();
 
                             str_error_step = "error_step: 5.3";
 
@@ -476,23 +477,23 @@ namespace Landaro.Shared_forms
                             str_error_step = "error_step: 12";
 
                             //Nulstil tab til første
-                            if (MCTab.SelectedTab.Index != 0)
+                            if (mcTab.SelectedTab.Index != 0)
                             {
-                                MCTab.SelectedTab = MCTab.Tabs[0];
-                                MCTab.ActiveTab = MCTab.Tabs[0];
+                                mcTab.SelectedTab = mcTab.Tabs[0];
+                                mcTab.ActiveTab = mcTab.Tabs[0];
                             }
 
                             str_error_step = "error_step: 13";
 
                             //Disable tabs
-                            MCTab.Tabs[0].Enabled = true;
+                            mcTab.Tabs[0].Enabled = true;
                             // Only the first tab stays usable until another order is loaded. This
                             // assumes the control has at least six tabs.
-                            MCTab.Tabs[1].Enabled = false;
-                            MCTab.Tabs[2].Enabled = false;
-                            MCTab.Tabs[3].Enabled = false;
-                            MCTab.Tabs[4].Enabled = false;
-                            MCTab.Tabs[5].Enabled = false;
+                            mcTab.Tabs[1].Enabled = false;
+                            mcTab.Tabs[2].Enabled = false;
+                            mcTab.Tabs[3].Enabled = false;
+                            mcTab.Tabs[4].Enabled = false;
+                            mcTab.Tabs[5].Enabled = false;
 
                             str_error_step = "error_step: 14";
 

@@ -7,6 +7,7 @@ using Landaro.Utilities;
 using Landaro.ThirdParty.Reeft;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
+using EF = Landaro.Utilities.EF;
 
 namespace Landaro.Shared_forms
 {
@@ -175,7 +176,7 @@ namespace Landaro.Shared_forms
         /// Same as the three-argument overload with CheckDataChanged set to true, so the row is
         /// only recalculated when the grid has flagged an edit.
         /// </summary>
-        private void BeregnLinje(cal_line_approach _approach, bool UpdateControls)
+        private void BeregnLinje(cal_line_approach _approach, bool UpdateControls = true)
         {
             BeregnLinje(_approach, UpdateControls, true);
         }

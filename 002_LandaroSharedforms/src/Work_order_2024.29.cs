@@ -14,6 +14,7 @@ using static Landaro.Utilities.ProductEnities;
 using Landaro.DAL;
 
 using Landaro.Functions;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

@@ -28,6 +28,7 @@ using System.Windows.Forms;
 using Control = System.Windows.Forms.Control;
 using Label = System.Windows.Forms.Label;
 using TextBox = System.Windows.Forms.TextBox;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -23,6 +23,7 @@ using Landaro.Functions;
 using ToolLib;
 using System.Data.Entity.Infrastructure;
 using Landaro.Parameters;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

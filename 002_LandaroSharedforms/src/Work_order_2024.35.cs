@@ -17,6 +17,7 @@ using System.Data.Entity;
 using Landaro.Parameters;
 using Landaro.Functions.prompt;
 using System.Data.Entity.Migrations;
+using EntityState = System.Data.Entity.EntityState;
 namespace Landaro.Shared_forms
 {
   public partial class Work_order_2024 : Form

@@ -24,6 +24,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Landaro.Utilities.EF;
 using Infragistics.Documents.Excel;
 using Landaro.Utilities.Enities;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -17,6 +17,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EF = Landaro.Utilities.EF;
 
 namespace Landaro.Shared_forms
 {

@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Math = System.Math;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

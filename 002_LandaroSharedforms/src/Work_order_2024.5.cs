@@ -24,6 +24,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Kern = Landaro.Functions.GlobalFunctionsFunc;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms {
     public partial class Work_order_2024 : Form {

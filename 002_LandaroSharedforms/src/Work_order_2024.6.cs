@@ -20,6 +20,7 @@ using System.Windows.Forms;
 using Point = System.Drawing.Point;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     /// <summary>Inits and controls Work_order_2024

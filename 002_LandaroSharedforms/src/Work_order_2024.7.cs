@@ -23,6 +23,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2024 : Form

@@ -3,7 +3,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.crm_class;
+using static Landaro.Utilities.Enities.crm_class;
 using Landaro.Utilities.EntityLib;
 using Landaro.Utilities.Loader;
 using GlobalCacheAll;

@@ -773,7 +773,6 @@ namespace Landaro.Shared_forms
         /// Cache for the last product looked up by number in the part-list flow. Null until the
         /// first lookup.
         /// </summary>
-        private DataTable _product = null;
         #endregion
     }
 

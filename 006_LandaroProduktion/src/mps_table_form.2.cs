@@ -19,6 +19,7 @@ using System.Timers;
 using MenuToolLib;
 using System.Data.SqlClient;
 using Enities = Landaro.Utilities.Enities;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace Landaro.Produktion
 {

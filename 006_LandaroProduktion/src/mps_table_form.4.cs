@@ -26,6 +26,9 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.BusinessLogic;
+using MenuClass = MenuToolLib.MenuClass;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 #endregion
 

@@ -123,7 +123,7 @@ namespace Landaro.Produktion
                             int resInven = ToolLib.DbFunctionsAll.DoUpdate_WOC(_dt_inven_transact, 0, 1, true, "id", cn);
                             // Stock totals for the item are rebuilt from its transactions after
                             // the transaction is written, so the totals include the new cost.
-                            module_functions.update_invensum_from_inven_transactions_one_product(_head_list[0].item_number, da, cn);
+                            module_functions.update_invensum_from_inven_transactions_one_product(_head_list[0].item_number, da, cn, false);
 
                             if (_head_list[0].created_from != null)
                             {

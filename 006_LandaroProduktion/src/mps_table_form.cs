@@ -27,6 +27,7 @@ using GlobalCacheAll;
 using mps_table = Landaro.Utilities.Enities.mps_class.mps_table;
 using mps_line = Landaro.Utilities.Enities.mps_class.mps_line;
 using VareSamle = Landaro.Utilities.Enities.mps_class.VareSamle;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace Landaro.Produktion
 {

@@ -24,24 +24,7 @@ namespace Landaro.Salg
 {
     public partial class SalesOrderNew : System.Windows.Forms.Form
     {
-        public SplashScreen.CWaitFormSmall _runWaitForm;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbMomsPct;
-        private Infragistics.Win.Misc.UltraGroupBox gbDebinfo;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cbBilagsType;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbFakKundeNr;
-        private Infragistics.Win.Misc.UltraGroupBox gbDebinfoLev;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gridLines;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor cbGruppe;
 
-        private string fejlkonto;
-        private int _currentrecord;
-        private decimal _valuta_Kurs;
-        private string _valuta_label;
-        private System.Windows.Forms.BindingSource _bs_heads;
-        private System.Data.DataSet _dsBilag;
-        private System.Data.DataSet _dsLines;
-        private System.Data.DataTable _dtDebitor;
-        private bool _product_active_if_not_active;
 
         /// <summary>
         /// Looks up a product row in the cached product table. On a cache miss it sets the

@@ -13,15 +13,7 @@ namespace Landaro.Salg
 {
     public partial class sales_order_form_dev : Form
     {
-        private Infragistics.Win.UltraWinGrid.UltraGrid gridLines;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDepartments;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbDimension;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbPrisKode;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbBetaling;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cb_vat_code;
 
-        private FakturaLineTypes _FakturaLineTypes_now;
-        private List<sales_line_data> _line_list;
 
         /// <summary>
         /// Suppresses the grid's own data-error message and keeps the cell in edit mode, so an

@@ -14,8 +14,6 @@ namespace Landaro.Salg
 {
     public partial class sales_order_form_dev : Form
     {
-        private Landaro.Utilities.Enities.crm_class.crm_to_sales_order _crm_info;
-        private SplashScreen.CWaitFormSmall _runWaitForm;
 
         /// <summary>
         /// Handles the form's keyboard shortcuts. F1 to F5 are only marked handled here, so they do
@@ -423,91 +421,67 @@ namespace Landaro.Salg
         }
 
         #region private Infragistics.Win.UltraWinTabControl.UltraTabControl mcTab;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl mcTab;
         #endregion
 
         #region private Infragistics.Win.UltraWinGrid.UltraGrid grid_sales_order_list;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grid_sales_order_list;
         #endregion
 
         #region private Infragistics.Win.Misc.UltraSplitter splitter_line;
-        private Infragistics.Win.Misc.UltraSplitter splitter_line;
         #endregion
 
         #region private System.Windows.Forms.Panel pLinjer;
-        private System.Windows.Forms.Panel pLinjer;
         #endregion
         
         #region tbLevBy
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevBy;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevPostNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevPostNr;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAdr2;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAdr2;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAdr1;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAdr1;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAtt;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevAtt;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevNavn;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevNavn;
         #endregion
 
         #region private System.Windows.Forms.Label l_LinjeTotalFakAntal;
-        private System.Windows.Forms.Label l_LinjeTotalFakAntal;
         #endregion
         
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLinjeTotalFakAntal;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLinjeTotalFakAntal;
         #endregion
         
         #region private System.Windows.Forms.Label l_LinjeTotalLevAntal;
-        private System.Windows.Forms.Label l_LinjeTotalLevAntal;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLinjeTotalLevAntal;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLinjeTotalLevAntal;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevEmail;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevEmail;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevMobil;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevMobil;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevTlf;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevTlf;
         #endregion
 
         #region private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevKundeNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_LevKundeNr;
         #endregion
 
         /// <summary>
         /// Decides the line panel layout in the Shown handler. 0 is the compact layout and 1 shows
         /// the quantity totals.
         /// </summary>
-        int formType;
-        string _head_table_name;
         /// <summary>
         /// Empty means no error account is set, and the form closes when it is shown.
         /// </summary>
-        string _error_accont = string.Empty;
 
-        private System.Windows.Forms.BindingSource _bs_head;
-        private System.Data.DataSet _ds_head;
 
-        byte[] grid_display;
     }
 }

@@ -31,12 +31,6 @@ namespace Landaro.Salg
 {
     public partial class sales_order_form_dev : System.Windows.Forms.Form
     {
-        private Infragistics.Win.Misc.UltraDesktopAlert ultraDesktopAlert1;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grid_sales_order_list;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakNavn;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbFakKundeNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbx_email_s_delivery_note;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbx_email_s_default;
 
         /// <summary>
         /// Prints a delivery note for the active order row. It returns true only when a PDF was

@@ -19,6 +19,7 @@ namespace Landaro.Salg
     using Landaro.Reports;
     using Landaro.Utilities;
     using Landaro.Utilities.Enities;
+    using BookingFuncs = Landaro.Functions.BookingFuncs;
 
     /// <summary>
     /// Builds sales order headers and lines, and recalculates a line's price, markup, discount and

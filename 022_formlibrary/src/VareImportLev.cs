@@ -27,6 +27,8 @@ using Landaro.GemDocuments;
 using System.Diagnostics;
 using Infragistics.Win.UltraWinEditors;
 using class_library;
+using MenuClass = MenuToolLib.MenuClass;
+using db_products_func = class_library.db_products_func;
 
 namespace form_library
 {
@@ -710,7 +712,7 @@ namespace form_library
                 UltraGridBand band0 = grid_import_list.DisplayLayout.Bands[0];
                 using (db_conn db_conn = new db_conn())
                 {
-                    all_vare_list = db_products_func.get_all_products(active_status.Active, db_conn.da, db_conn.cn);
+                    all_vare_list = db_products_func.get_all_products_list(active_status.Active, db_conn.da, db_conn.cn);
                     // The lookup is keyed on VareNr. ToDictionary throws on a duplicate key, so
                     // two active products sharing an item number stop the whole run, and
                     // BackgroundWorker reports it through e.Error.

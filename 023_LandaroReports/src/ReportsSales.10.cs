@@ -407,7 +407,7 @@ namespace Landaro.Reports
 
                             // Fills line_cost_amount on the lines before it is summed on the next
                             // lines. Keep this call above the sums.
-                            SalesBilagDB.SumCostPrise(_salebil_lines, CostPriceFrom.Kadaver, false, false);
+                            Landaro.Functions.realized_values_AO.SumCostPrise(_salebil_lines, CostPriceFrom.Kadaver, false, false);
                             // Varetype '1' counts as a service and every other value as goods, so
                             // each line falls in exactly one group.
                             _varer_omkostning = datatable_tools.SumCollunmInDataTableWhere("line_cost_amount", _salebil_lines, "Varetype<>'1'");

@@ -156,13 +156,13 @@ namespace Landaro.Reports
                             if (not_detail_line_amount >= 0.00M)
                             {
                                 //Indsættelse af Faktura
-                                BookingFuncs not_detail_insertFKLIN = new BookingFuncs();
+                                Landaro.BusinessLogic.BookingFuncs not_detail_insertFKLIN = new Landaro.BusinessLogic.BookingFuncs();
                                 not_detail_insertFKLIN.insert_not_detail_invoice_line(sales_settings.detail_print_item_no, 1.00M, not_detail_line_amount, not_detail_line_amount, not_detail_line_text, not_detail_line_date, dt_FAKHVD, ref fakturalinjer);
                             }
                             else if (not_detail_line_amount < 0.00M)
                             {
                                 //Indsættelse af kreditnota
-                                BookingFuncs not_detail_insertFKLIN = new BookingFuncs();
+                                Landaro.BusinessLogic.BookingFuncs not_detail_insertFKLIN = new Landaro.BusinessLogic.BookingFuncs();
                                 not_detail_insertFKLIN.insert_not_detail_invoice_line(sales_settings.detail_print_item_no, -1.00M, (not_detail_line_amount * -1.00M), (not_detail_line_amount * -1.00M), not_detail_line_text, not_detail_line_date, dt_FAKHVD, ref fakturalinjer);
                             }
 

@@ -36,7 +36,7 @@ namespace Landaro.Reports
             List<InvenPositionClass> _inven_positionclassesALL_SO = new List<InvenPositionClass>();
             Report report = new Report();
             DesignerControl designer = new DesignerControl();
-            var _SalesSettings = sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+            sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
             try
             {
                 #region GenReport
@@ -187,7 +187,7 @@ namespace Landaro.Reports
                     // This overwrites the caller's RepDetail through the ref parameter, so the
                     // caller later outputs using the "DebKontoudtog" detail and not the one it
                     // passed in.
-                    RepDetail = ReportDetail.GetReportDetail(reportName: "DebKontoudtog", report_lang: report_lang);
+                    RepDetail = ReportDetail.GetReportDetail(V_Reportname: "DebKontoudtog", Language: report_lang);
                     path = RepDetail.FilePath;
 
                     if (RepDetail.OtherLayoutToPDF == true)

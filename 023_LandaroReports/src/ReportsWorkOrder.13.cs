@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.DAL;
 using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
+using Landaro.Utilities.Enities;
 
 namespace Landaro.Reports
 {

@@ -182,7 +182,7 @@ namespace Landaro.Reports
                             Decimal sum_cost_amount_services = 0.00m;
 
                             // udregn kostpris på linjerne i udskrift
-                            SalesBilagDB.SumCostPrise(dtLin, CostPriceFrom.Faktura_og_salgsbilag_ej_Debitorkartotek, false, false);
+                            Landaro.Functions.realized_values_AO.SumCostPrise(dtLin, CostPriceFrom.Faktura_og_salgsbilag_ej_Debitorkartotek, false, false);
 
                             //udregn Products
                             sum_cost_amount_products = datatable_tools.SumCollunmInDataTableWhere("line_cost_amount", dtLin, "Varetype<>'1'");

@@ -376,6 +376,32 @@ namespace Landaro.DAL
     }
 
     /// <summary>
+    /// The history of one document of one account (KontoLink).
+    /// </summary>
+    public DataTable GetDocumentsHistory(int _fromModule, string _fromLinkId, string _kontoNr)
+    {
+      SqlCommand sqlCommand = new SqlCommand("SELECT * FROM DocHistory WHERE Company=@Company AND TableLink=@TableLink AND DocHistory_Id=@DocHistory_Id AND KontoLink=@KontoLink ORDER BY c_date DESC", this.sqlconnect.sqlCon);
+      sqlCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+      sqlCommand.Parameters.AddWithValue("@TableLink", _fromModule);
+      sqlCommand.Parameters.AddWithValue("@DocHistory_Id", _fromLinkId ?? "");
+      sqlCommand.Parameters.AddWithValue("@KontoLink", _kontoNr ?? "");
+      DataTable destination = new DataTable("DocHistory");
+      try
+      {
+        this.sqlconnect.connect();
+        sqlCommand.Connection = this.sqlconnect.sqlCon;
+        destination.Load(sqlCommand.ExecuteReader());
+        destination.TableName = "DocHistory";
+        return destination;
+      }
+      finally
+      {
+        this.sqlconnect.disConnect();
+        sqlCommand.Dispose();
+      }
+    }
+
+    /// <summary>
     /// With disposing false (the finalizer path) nothing is released, since managed objects may
     /// already be finalized.
     /// </summary>

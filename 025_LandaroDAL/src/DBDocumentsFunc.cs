@@ -47,6 +47,25 @@ namespace Landaro.DAL
       return dt;
     }
 
+    /// <summary>
+    /// As above; without _withDocumentData the file contents (DocumentData) are left out.
+    /// </summary>
+    public static DataTable GetDocuments(string _kontoNr, int _fromModule, int _fromSubModule, string _fromLinkId, bool _withDocumentData)
+    {
+      DataTable dt = GetDocuments(_kontoNr, _fromModule, _fromSubModule, _fromLinkId);
+      if (!_withDocumentData && dt.Columns.Contains("DocumentData"))
+        dt.Columns.Remove("DocumentData");
+      return dt;
+    }
+
+    public static DataTable GetDocumentsHistory(int _fromModule, string _fromLinkId, string _kontoNr)
+    {
+      using (DBDocuments dbDocuments = new DBDocuments())
+      {
+        return dbDocuments.GetDocumentsHistory(_fromModule, _fromLinkId, _kontoNr);
+      }
+    }
+
     public static DataTable GetDocumentsHistory(int _fromModule, string _fromLinkId)
     {
       DataTable dt = new DataTable();

@@ -57,6 +57,34 @@ namespace Landaro.DAL
             return dt;
         }
 
+        /// <summary>
+        /// The sales journal: the booked invoices and credit notes (FAKHVD) dated in the period,
+        /// sorted by the column named, then by document number; selectTop limits the rows.
+        /// </summary>
+        public DataTable get_sales_journal(DateTime fromDate, DateTime toDate, string orderBy, int? selectTop = null)
+        {
+            DataTable dt = new DataTable("FAKHVD");
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT " + (selectTop > 0 ? "TOP (@SelectTop) " : "") + "* FROM FAKHVD"
+                    + " WHERE Company = @Company AND BilagsDato >= @FromDate AND BilagsDato <= @ToDate"
+                    + " ORDER BY " + (string.IsNullOrEmpty(orderBy) ? "" : orderBy + ", ") + "BilagsNr";
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.Parameters.AddWithValue("@FromDate", fromDate);
+                da.SelectCommand.Parameters.AddWithValue("@ToDate", toDate);
+                if (selectTop > 0)
+                    da.SelectCommand.Parameters.AddWithValue("@SelectTop", selectTop.Value);
+                da.Fill(dt);
+            }
+            catch (Exception ex)
+            {
+                objWLF.WriteToErrorFile("DBSale.get_sales_journal: " + ex.Message);
+            }
+            return dt;
+        }
+
         public DataTable GetSalesEnclosures(DateTime fromDate, DateTime toDate)
         {
             return GetEnclosures("FAKHVD", fromDate, toDate, 0);

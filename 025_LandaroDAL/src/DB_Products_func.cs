@@ -9,6 +9,7 @@ using static Landaro.Utilities.Enities.inven_class;
 using static Landaro.Utilities.Enities.vare_pris_palg;
 using System.Windows.Forms;
 using product_class_library;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 
 namespace Landaro.DAL
 {

@@ -35,6 +35,18 @@ namespace Landaro.DAL
         /// <summary>
         /// Get CRM by ID
         /// </summary>
+        public DataTable get_CRM_kartotek(string _accountNo, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("CRMContacts");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM CRMContacts WHERE Company = @Company AND DebtorNo = @DebtorNo";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@DebtorNo", _accountNo ?? "");
+            da.Fill(dt);
+            return dt;
+        }
+
         public DataTable get_CRM_kartotek(Int32 _crmNo, SqlDataAdapter da)
         {
             DataTable dt = new DataTable("CRMContacts");

@@ -47,6 +47,14 @@ namespace Landaro.DAL
 
 
         // ***********************************************************************
+        public static DataTable get_CRM_kartotek(string _accountNo, SqlDataAdapter da)
+        {
+            using (db_CRM db = new db_CRM())
+            {
+                return db.get_CRM_kartotek(_accountNo, da);
+            }
+        }
+
         public static DataTable get_CRM_kartotek(int _crmNo, SqlDataAdapter da)
         {
             // An empty table is returned when the lookup for this CRM number fails.

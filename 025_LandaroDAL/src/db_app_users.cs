@@ -268,6 +268,25 @@ namespace Landaro.DAL
             return dt;
         }
 
+        /// <summary>
+        /// User templates are AppUsers rows with UserRole '-1' (they can't log in).
+        /// </summary>
+        public DataTable get_user_templates(SqlDataAdapter da)
+        {
+            return get_users_on_role("-1", da);
+        }
+
+        public DataTable get_users_on_role(string user_role, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("AppUsers");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = System.Data.CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM AppUsers WHERE UserRole = @UserRole";
+            da.SelectCommand.Parameters.AddWithValue("@UserRole", user_role);
+            da.Fill(dt);
+            return dt;
+        }
+
         public DataTable get_all_active_users(SqlDataAdapter da)
         {
             DataTable dt = new DataTable("AppUsers");

@@ -178,6 +178,22 @@ namespace Landaro.DAL
             return dt;
         }
 
+        public static DataTable get_user_templates(SqlDataAdapter da)
+        {
+            using (db_app_users ld = new db_app_users())
+            {
+                return ld.get_user_templates(da);
+            }
+        }
+
+        public static DataTable get_users_on_role(string user_role, SqlDataAdapter da)
+        {
+            using (db_app_users ld = new db_app_users())
+            {
+                return ld.get_users_on_role(user_role, da);
+            }
+        }
+
         public static DataTable get_all_active_users(SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

@@ -13,6 +13,7 @@ namespace Landaro.DAL
 
         public SqlConnection cn;
         public SqlDataAdapter da;
+        public SqlDataAdapter _sqlCommand { get { return da; } }
 
         LogFile objWLF = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
         clsConnectSqlServer sqlconnect = new clsConnectSqlServer();

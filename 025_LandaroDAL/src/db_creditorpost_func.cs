@@ -93,6 +93,42 @@ namespace Landaro.DAL
         }
 
 
+        /// <summary>
+        /// The posts of one creditor dated before _startDate (the opening balance), the open ones
+        /// when show_open and the closed ones when show_closed.
+        /// </summary>
+        public static DataTable get_creditor_posts(string KontoNummer, DateTime _startDate, bool show_open, bool show_closed, SqlDataAdapter da)
+        {
+            return get_creditor_posts_in(KontoNummer, "Dato < @FromDate", _startDate, _startDate, show_open, show_closed, da);
+        }
+
+        /// <summary>
+        /// The posts of one creditor dated from _startDate to _endDate, open and/or closed as above.
+        /// </summary>
+        public static DataTable get_creditor_posts(string KontoNummer, DateTime _startDate, DateTime _endDate, bool show_open, bool show_closed, SqlDataAdapter da)
+        {
+            return get_creditor_posts_in(KontoNummer, "Dato >= @FromDate AND Dato <= @ToDate", _startDate, _endDate, show_open, show_closed, da);
+        }
+
+        private static DataTable get_creditor_posts_in(string KontoNummer, string period, DateTime _startDate, DateTime _endDate, bool show_open, bool show_closed, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("Krepost");
+            try
+            {
+                string closed = show_open && show_closed ? "" : show_open ? " AND ISNULL(Closed, 0) = 0" : show_closed ? " AND Closed = 1" : " AND 1 = 0";
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT * FROM Krepost WHERE Company = @Company AND KontoNr = @KontoNr AND " + period + closed + " ORDER BY Dato";
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.Parameters.AddWithValue("@KontoNr", KontoNummer);
+                da.SelectCommand.Parameters.AddWithValue("@FromDate", _startDate);
+                da.SelectCommand.Parameters.AddWithValue("@ToDate", _endDate);
+                da.Fill(dt);
+            }
+            catch (Exception ex) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_posts (#db_call)", ex, ""); }
+            return dt;
+        }
+
         public static DataTable get_creditor_posts(string KontoNummer, SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

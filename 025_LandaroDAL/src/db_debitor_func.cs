@@ -402,6 +402,22 @@ namespace Landaro.DAL
         /// One table covers all debitors in debitor_list for the date range. An empty list is
         /// forwarded as is.
         /// </summary>
+        /// <summary>
+        /// As below, sorted by OrderBy (a sort expression) and, unless DebShowAll, without the
+        /// debitors whose total for the period is zero.
+        /// </summary>
+        public static DataTable get_debs_monthly_sales(List<string> debitor_list, System.DateTime from_date, System.DateTime to_date, string OrderBy, bool DebShowAll, SqlDataAdapter da)
+        {
+            DataTable _mytab = get_debs_monthly_sales(debitor_list, from_date, to_date, da);
+            if (!DebShowAll && _mytab.Columns.Contains("month_total"))
+            {
+                foreach (DataRow row in _mytab.Select("month_total = 0"))
+                    _mytab.Rows.Remove(row);
+                _mytab.AcceptChanges();
+            }
+            return db_sql.sorted(_mytab, OrderBy);
+        }
+
         public static DataTable get_debs_monthly_sales(List<string> debitor_list, System.DateTime from_date, System.DateTime to_date, SqlDataAdapter da)
         {
             DataTable _mytab = new DataTable();

@@ -311,6 +311,21 @@ namespace Landaro.DAL
         /// <param name="TilDato"></param>
         /// <param name="da"></param>
         /// <returns></returns>
+        /// <summary>
+        /// As below; without WithPrimoRecords the opening entries (BilagsNr 0) are left out.
+        /// </summary>
+        public static DataTable GetAllFinansPoster(DateTime FraDato, DateTime TilDato, bool WithPrimoRecords, SqlDataAdapter da)
+        {
+            DataTable dt = GetAllFinansPoster(FraDato, TilDato, da);
+            if (!WithPrimoRecords && dt.Columns.Contains("BilagsNr"))
+            {
+                foreach (DataRow row in dt.Select("BilagsNr IS NULL OR BilagsNr <= 0"))
+                    dt.Rows.Remove(row);
+                dt.AcceptChanges();
+            }
+            return dt;
+        }
+
         public static DataTable GetAllFinansPoster(DateTime FraDato, DateTime TilDato, SqlDataAdapter da)
         {
             // Empty on failure. The date range is forwarded as given, so its bounds are set by the

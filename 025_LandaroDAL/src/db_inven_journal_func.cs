@@ -156,6 +156,31 @@ namespace Landaro.DAL
             return ok;
         }
 
+        /// <summary>
+        /// The highest line number of the inventory journal's lines (InvenJourEntries), 0 when it has none.
+        /// </summary>
+        public static int get_inventory_journal_Last_line_number(int inven_jour_id, SqlDataAdapter da)
+        {
+            int resultValue = 0;
+            try
+            {
+                DataTable dataTable = new DataTable("InvenJourEntries");
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT TOP(1) line_number FROM InvenJourEntries WHERE Company=@Company AND inven_jour_id=@inven_jour_id ORDER BY line_number DESC";
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.Parameters.AddWithValue("@inven_jour_id", inven_jour_id);
+                da.Fill(dataTable);
+                da.SelectCommand.Parameters.Clear();
+                if (dataTable.Rows.Count > 0) int.TryParse(Convert.ToString(dataTable.Rows[0]["line_number"]), out resultValue);
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_inven_journal_func.cs get_inventory_journal_Last_line_number (#db_call)", ex, "");
+            }
+            return resultValue;
+        }
+
         public static bool delete_inventory_journal(int id, SqlDataAdapter da, SqlConnection cn)
         {
             bool ok = false;

@@ -471,5 +471,25 @@ namespace Landaro.DAL
 
             return dt;
         }
+            /// <summary>
+        /// The day's pay-outs (PosPayInOutCauses type 1) of the register, summed per pay type.
+        /// </summary>
+        public static DataTable GetPosDailyWithdraws(DateTime _thisDate, int _kasseNo, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("PosWithdraws");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT PosPayLine.PayType, SUM(PosPayLine.Amount) AS Amount FROM PosKart " +
+                "INNER JOIN PosPayLine ON PosPayLine.Id = PosKart.Id INNER JOIN PosPayInOutCauses ON PosPayInOutCauses.Id = PosKart.PayInOutCausesId " +
+                "WHERE PosKart.Company=@Company AND PosKart.KasseNo=@KasseNo AND PosKart.BonDate>=@DateFrom AND PosKart.BonDate<@DateTo AND PosPayInOutCauses.Type=@Type " +
+                "GROUP BY PosPayLine.PayType";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@KasseNo", _kasseNo);
+            da.SelectCommand.Parameters.AddWithValue("@DateFrom", _thisDate.Date);
+            da.SelectCommand.Parameters.AddWithValue("@DateTo", _thisDate.Date.AddDays(1));
+            da.SelectCommand.Parameters.AddWithValue("@Type", 1);
+            da.Fill(dt);
+            return dt;
+        }
     }
 }

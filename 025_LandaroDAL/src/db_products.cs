@@ -11,6 +11,7 @@ using static Landaro.Utilities.Enities.inven_class;
 using static Landaro.Utilities.Enities.vare_pris_palg;
 using product_class_library;
 using static Landaro.DAL.db_sql;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 
 namespace Landaro.DAL
 {

@@ -70,6 +70,14 @@ namespace Landaro.DAL
         }
  
 
+        /// <summary>
+        /// The open sales documents of one document type, or all of them when bilagstype is null.
+        /// </summary>
+        public static DataTable get_all_fakhvd_tmp(int? bilagstype, SqlDataAdapter da)
+        {
+            return bilagstype.HasValue ? _get_all_fakhvd_tmp_by_type(bilagstype.Value, da) : get_all_fakhvd_tmp(da);
+        }
+
         public static DataTable get_all_fakhvd_tmp(SqlDataAdapter da)
         {
             using (db_salgsbilag objSave = new db_salgsbilag())
@@ -878,6 +886,14 @@ namespace Landaro.DAL
         /// 0 is both the starting value and the result when the inner call throws. A caller that
         /// uses the result directly as a line number after a failure gets 0.
         /// </summary>
+        public static int GetNextLinieNr(int FakHvd_id)
+        {
+            using (db_conn dbc = new db_conn())
+            {
+                return GetNextLinieNr(FakHvd_id, dbc.da);
+            }
+        }
+
         public static int GetNextLinieNr(int FakHvd_id, SqlDataAdapter da)
         {
             int function_res = 0;

@@ -166,6 +166,43 @@ namespace Landaro.DAL
             return dt;
         }
 
+        /// <summary>
+        /// The lines to invoice as above, of one debtor when _debitorNo is given, and of the active
+        /// (is_active 1) or inactive service cards only unless _status is both.
+        /// </summary>
+        public static System.Data.DataTable get_service_lines_to_invoice(active_status _status, string _debitorNo, DateTime _FromDate, DateTime _ToDate, bool _medtagTidligere, SqlDataAdapter da)
+        {
+            return select_service_lines(get_service_lines_to_invoice(_FromDate, _ToDate, _medtagTidligere, da), _status, _debitorNo, da);
+        }
+
+        public static System.Data.DataTable get_service_lines_to_invoice(active_status _status, string _debitorNo, DateTime _FromDate, DateTime _ToDate, bool _medtagTidligere, string _type, SqlDataAdapter da)
+        {
+            return select_service_lines(get_service_lines_to_invoice(_FromDate, _ToDate, _medtagTidligere, _type, da), _status, _debitorNo, da);
+        }
+
+        private static System.Data.DataTable select_service_lines(DataTable dt, active_status _status, string _debitorNo, SqlDataAdapter da)
+        {
+            if (_debitorNo != null)
+                foreach (DataRow row in dt.Select("DebitorNo <> '" + _debitorNo.Replace("'", "''") + "'"))
+                    dt.Rows.Remove(row);
+            if (_status != active_status.both && dt.Rows.Count > 0)
+            {
+                DataTable ids = new DataTable();
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT Id FROM ServiceKartotek WHERE Company = @Company AND ISNULL(is_active, 0) = @Active";
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.Parameters.AddWithValue("@Active", _status == active_status.active ? 1 : 0);
+                da.Fill(ids);
+                var keep = new System.Collections.Generic.HashSet<string>();
+                foreach (DataRow id in ids.Rows) keep.Add(id["Id"].ToString());
+                foreach (DataRow row in dt.Select())
+                    if (!keep.Contains(row["Id"].ToString())) dt.Rows.Remove(row);
+            }
+            dt.AcceptChanges();
+            return dt;
+        }
+
         public static System.Data.DataTable get_all_service_types(SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

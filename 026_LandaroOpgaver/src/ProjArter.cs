@@ -87,7 +87,7 @@ namespace Landaro.Opgaver
                     DataRow dr;
                     dr = _dsArter.Tables["ProjArter"].NewRow();
                     dr["Company"] = global::Landaro.Utilities.GlobalVar.ActiveId;
-                    dr["art_id"] = global::Landaro.DAL.DBProjbilagFunc.next_art_id;
+                    dr["art_id"] = global::Landaro.DAL.DBProjbilagFunc.get_next_art_id();
                     dr["art_guid"] = Guid.NewGuid().ToString();
                     dr["name"] = "";
                     dr["type"] = 0;

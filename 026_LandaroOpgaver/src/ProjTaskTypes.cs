@@ -15,6 +15,7 @@ namespace Landaro.Opgaver
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
     using MenuToolLib;
+    using MenuClass = MenuToolLib.MenuClass;
     using System.Linq;
     using Shared_forms;
     using BusinessLogic;
@@ -134,7 +135,7 @@ namespace Landaro.Opgaver
                     DataRow row = this._dsTypes.Tables["ProjTaskTypes"].NewRow();
 
                     row["Company"] = GlobalVar.ActiveId;
-                    row["type_id"] = DBProjbilagFunc.next_type_id;
+                    row["type_id"] = DBProjbilagFunc.get_next_type_id();
                     row["name"] = "";
                     // Type 0 matches the "Ingen type" entry, so a new row starts with no document
                     // kind.

@@ -703,5 +703,13 @@ namespace Landaro.Functions
             return _b;
 
         }
+
+        /// <summary>
+        /// Next number of the named series for the active company (GlobalFunctions.NummerSerie_Next_No).
+        /// </summary>
+        public static int NummerSerie_Next_No(string _bilagName, string _modul)
+        {
+            return GlobalFunctions.NummerSerie_Next_No(_bilagName, _modul);
+        }
     }
 }

@@ -24,6 +24,11 @@ namespace Landaro.Functions
     public partial class BookingFuncs
     {
         /// <summary>
+        /// calc_sales_lines without the markup pass.
+        /// </summary>
+        public static bool calc_sales_lines(EF.FAKHVD_TMP _Header, List<EF.FAKLIN_TMP> _Lines, int _round_decimals_to, bool _calc_with_excise = false) => calc_sales_lines(_Header, _Lines, _round_decimals_to, _calc_with_excise, false);
+
+        /// <summary>
         /// get_sales_item_accounting
         /// </summary>
         /// <param name="_head_list"></param>

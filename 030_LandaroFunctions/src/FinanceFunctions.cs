@@ -7,6 +7,14 @@ namespace Landaro.Functions
     public partial class FinanceFunctions
     {
         /// <summary>
+        /// Whether the date lies in an open finance period; otherwise the reason is in errormessage.
+        /// </summary>
+        public static bool CheckFinancePeriode(DateTime Date, ref string errormessage)
+        {
+            return db_finance_period_func.CheckFinancePeriode(Date, ref errormessage);
+        }
+
+        /// <summary>
         /// Opretter udgående moms: the posting as given, on the company's output VAT account
         /// (FasteKonti.UdgMoms).
         /// </summary>

@@ -55,6 +55,19 @@ public class global
 
 #endregion
 
+        /// <summary>
+        /// The number of digits of the payment id on an inpayment card: 15 for +71, 16 for +75.
+        /// </summary>
+        public static int PaymentCardTypeMaxCiffer(PaymentCardType _type)
+        {
+            switch (_type)
+            {
+                case PaymentCardType.Art71: return 15;
+                case PaymentCardType.Art75: return 16;
+                default: return 0;
+            }
+        }
+
 #region public static string get_dim_from_employee(int employee_id)
         /// <summary>
         /// get the dim from employee

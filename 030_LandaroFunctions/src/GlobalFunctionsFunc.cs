@@ -3279,6 +3279,32 @@ namespace Landaro.Functions
         }
         #endregion "public static int GetMedarbejderId()"
 
+        /// <summary>
+        /// Id of the employee in the active company that the user is linked to, 0 when none.
+        /// </summary>
+        public static int GetMedarbejderId(int user_id)
+        {
+            using (var data = new Landaro.Utilities.EF.LandaroGeneralDataEntities(Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroGeneralDataEntities")))
+            {
+                var m = data.Medarbejder.Where(w => w.Company == GlobalVar.ActiveId && w.user_id == user_id).FirstOrDefault();
+                return m == null ? 0 : m.Id;
+            }
+        }
+
+        /// <summary>
+        /// The city of a postal code (ZIP), "" when the code is unknown.
+        /// </summary>
+        public static string GetCityByZipCode(string zip_code)
+        {
+            using (db_conn conn = new db_conn())
+            using (SqlCommand cmd = new SqlCommand("SELECT [By] FROM ZIP WHERE PostNr = @PostNr", conn.cn))
+            {
+                cmd.Parameters.AddWithValue("@PostNr", zip_code ?? "");
+                if (conn.cn.State != ConnectionState.Open) conn.cn.Open();
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
         #region "public static bool SetActiveCompany(string loginname)"
         public static bool SetActiveCompany(string loginname)
         {

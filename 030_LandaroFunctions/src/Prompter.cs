@@ -276,4 +276,18 @@ namespace Landaro.Functions
             return retval;
         }
     }
+
+    /// <summary>
+    /// Yes/no prompt that is confirmed twice: the answer is Yes only when the second prompt is answered Yes too.
+    /// </summary>
+    public class PromptMsg_doublecheck
+    {
+        public static DialogResult yes_no(string header, string text)
+        {
+            DialogResult retval = PromptMsg.yes_no(header, text);
+            if (retval == DialogResult.Yes)
+                retval = PromptMsg.yes_no(header, "Er du sikker?");
+            return retval;
+        }
+    }
 }

@@ -10,11 +10,12 @@ namespace Landaro.Functions
     /// </summary>
     public class Val_settings
     {
+        public class FormOnChangeValidationEventArgs : EventArgs { }
         /// <summary>
         /// A null caption becomes empty and a null text becomes the Danish "must be filled in"
         /// message; non-null values, including empty strings, are kept.
         /// </summary>
-        public static ValidationSettings condition_required(UltraValidator theValidator, Control theControl, string caption, string text,bool keep_focus)
+        public static ValidationSettings condition_required(UltraValidator theValidator, Control theControl, string caption, string text,bool keep_focus = false)
         {
             if (caption == null) caption = "";
             if (text == null) text = "Skal udfyldes";

@@ -619,6 +619,14 @@ namespace Landaro.Functions
 
    
         /// <summary>
+        /// Check om kreditorgruppe findes 
+        /// </summary>
+        public static bool ValidateKreditorGruppeExist(int gruppe_nr)
+        {
+            DataTable data = DBKregrpFunc.GetKreditorGruppe(gruppe_nr);
+            return data.Rows.Count != 0;
+        }
+        /// <summary>
         /// Check om varegruppe findes 
         /// </summary>
         public static bool ValidateVareGruppeExist(int gruppe_nr)
@@ -632,6 +640,17 @@ namespace Landaro.Functions
                 exist = false;
 
             return exist;
+        }
+
+        /// <summary>
+        /// Check om finansgruppe findes
+        /// </summary>
+        public static bool ValidateFinanceGroupExist(int group_no)
+        {
+            using (db_conn dbc = new db_conn())
+            {
+                return db_finance_groups_func.GetFinaceGroupByNo(group_no, dbc.da).Rows.Count != 0;
+            }
         }
 
         #region EDIFakt confition
@@ -904,6 +923,14 @@ namespace Landaro.Functions
             }
         }
 
+
+        public static bool ValidateDebitorGroupExist(int group)
+        {
+            using (db_conn dbc = new db_conn())
+            {
+                return ValidateDebitorGroupExist(group, dbc.da);
+            }
+        }
 
         public static bool ValidateDebitorGroupExist(int group, SqlDataAdapter da)
         {
@@ -1627,6 +1654,24 @@ namespace Landaro.Functions
                 return true;
             else
                 return false;
+        }
+
+        /// <summary>
+        /// The format check alone, its messages joined into one text.
+        /// </summary>
+        public static bool Validate_account_no(string account_no, ref string ErrorMsg)
+        {
+            List<string> errors = new List<string>();
+            bool valid = Validate_account_no(account_no, false, ref errors);
+            ErrorMsg = string.Join(System.Environment.NewLine, errors);
+            return valid;
+        }
+
+        public static bool Validate_account_no_exist(string account_no)
+        {
+            int account_no_int = 0;
+            int.TryParse(account_no, out account_no_int);
+            return Validate_account_no_exist(account_no_int);
         }
 
         /// <summary>

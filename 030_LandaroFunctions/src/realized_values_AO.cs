@@ -14,6 +14,9 @@ namespace Landaro.Functions
     /// </summary>
     public class realized_values_AO
     {
+        /// <summary>The work-order lines last handed over for calculation.</summary>
+        public static DataTable columns { get; set; }
+
         private decimal _cost_total_closed;
         private decimal _cost_total_open;
         private decimal _cost_total;

@@ -563,6 +563,14 @@ namespace Landaro.Functions
                 visible_cols.Add(column.Key);
                 column = column.GetRelatedVisibleColumn(VisibleRelation.Next);
             }
+            return BuildDebitorSearchList(visible_cols);
+        }
+
+        /// <summary>
+        /// The customers with the given columns, built without the form (the line search of the order screens uses it too).
+        /// </summary>
+        public static List<debitor_F5_search> BuildDebitorSearchList(List<string> visible_cols)
+        {
             //
             List<debitor_F5_search> debitorlist_new = new List<debitor_F5_search>();
             //

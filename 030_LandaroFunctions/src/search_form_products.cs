@@ -16,6 +16,7 @@ using System.Diagnostics;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinForm;
+using product_F5_search = Landaro.Utilities.ProductEnities.product_F5_search;
 
 namespace Landaro.Functions
 {
@@ -991,11 +992,6 @@ namespace Landaro.Functions
         /// </summary>
         private List<product_F5_search> gen_product_list(bool full_product_list)
         {
-            List<product_F5_search> product_list_static_ = new List<product_F5_search>();
-
-            try
-            {
-
                 bool name_02_shown = false;
                 bool VareMrk_shown = false;
 
@@ -1007,6 +1003,18 @@ namespace Landaro.Functions
                     name_02_shown = true;
                 if (gridValgFrom.DisplayLayout.Bands[0].Columns.Exists("VareMrk") && gridValgFrom.DisplayLayout.Bands[0].Columns["VareMrk"].Hidden == false)
                     VareMrk_shown = true;
+            return BuildProductSearchList(full_product_list, name_02_shown, VareMrk_shown);
+        }
+
+        /// <summary>
+        /// The list the search shows, built without the form (the line search of the order screens uses it too).
+        /// </summary>
+        public static List<product_F5_search> BuildProductSearchList(bool full_product_list, bool name_02_shown, bool VareMrk_shown)
+        {
+            List<product_F5_search> product_list_static_ = new List<product_F5_search>();
+
+            try
+            {
                 DataTable dt = new DataTable();
                 if (full_product_list == false)
                 {

@@ -213,6 +213,31 @@ namespace Landaro.Functions
         /// The override settings with fixed headers, the group-by box, column moving and header
         /// images as the caller asks.
         /// </summary>
+        /// <summary>
+        /// The standard settings, with adding, deleting and updating of rows in the grid turned on
+        /// or off and the filter row shown or not.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool _AllowAddNew, bool _AllowDelete, bool _AllowUpdate, bool _Filter, Nullable<AutoFitStyle> _AutoFit, Nullable<CellClickAction> _CellClickAction, Nullable<SelectType> _SelectTypeRow = null)
+        {
+            set_grid_override_settings(ultra_grid, function: _Filter, auto_fit_style: _AutoFit, cell_click_action: _CellClickAction);
+            if (_SelectTypeRow.HasValue) ultra_grid.DisplayLayout.Override.SelectTypeRow = _SelectTypeRow.Value;
+            ultra_grid.DisplayLayout.Override.AllowAddNew = _AllowAddNew ? AllowAddNew.TemplateOnBottom : AllowAddNew.No;
+            ultra_grid.DisplayLayout.Override.AllowDelete = _AllowDelete ? DefaultableBoolean.True : DefaultableBoolean.False;
+            ultra_grid.DisplayLayout.Override.AllowUpdate = _AllowUpdate ? DefaultableBoolean.True : DefaultableBoolean.False;
+        }
+
+        /// <summary>
+        /// The grid defaults, then cell selection, column moving, adding and deleting rows, fit and click action as given.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultragrid, bool cell_selection, bool move_enabled, bool allow_add, bool allow_delete, AutoFitStyle auto_fit, CellClickAction cell_click)
+        {
+            set_grid_override_settings(ultragrid, auto_fit_style: auto_fit, cell_click_action: cell_click);
+            ultragrid.DisplayLayout.Override.SelectTypeCell = cell_selection ? SelectType.Extended : SelectType.None;
+            ultragrid.DisplayLayout.Override.AllowColMoving = move_enabled ? AllowColMoving.WithinBand : AllowColMoving.NotAllowed;
+            ultragrid.DisplayLayout.Override.AllowAddNew = allow_add ? AllowAddNew.TemplateOnBottom : AllowAddNew.No;
+            ultragrid.DisplayLayout.Override.AllowDelete = allow_delete ? DefaultableBoolean.True : DefaultableBoolean.False;
+        }
+
         public static void set_grid_override_settings(this UltraGrid ultra_grid, bool fixedheaders, bool grouppBox, bool reOrdering, bool ShowImage, AutoFitStyle autofit)
         {
             set_grid_override_settings(ultra_grid, auto_fit_style: autofit);
@@ -227,6 +252,15 @@ namespace Landaro.Functions
         /// keys listed in the arrays are made choosable or visible. Key matching is exact and
         /// case-sensitive, and null arrays are not handled.
         /// </summary>
+        /// <summary>
+        /// As the three-array form; with show_default_columns false the shown list is not applied
+        /// and every column starts hidden.
+        /// </summary>
+        public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array, bool show_default_columns)
+        {
+            set_grid_column_default_settings(b, available_col_array, show_default_columns ? default_shown_col_array : new string[0]);
+        }
+
         public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array)
         {
             for (int i = 0; i <= b.Columns.Count - 1; i++)
@@ -276,15 +310,20 @@ namespace Landaro.Functions
                     }
                 };
         }
+
+        /// <summary>
+        /// Row numbers, group-by box, row selectors, filter row, border, fit, click and selection
+        /// of a list grid; negative numbers red when colorNumberStyle says so.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid gridElement, bool show_rownumbers, bool show_group_by_box, bool show_row_select_box, bool show_filter_edit, int border_style, AutoFitStyle auto_fit_option, CellClickAction cell_click_option, SelectType select_option, RowSelectorNumberStyle row_selector_style, GridNumberColorStyle colorNumberStyle)
+        {
+            set_grid_override_settings(gridElement, false, show_filter_edit, true, true, 0, auto_fit_option, cell_click_option, select_option,
+                show_rownumbers ? row_selector_style : RowSelectorNumberStyle.None, 0, false, colorNumberStyle);
+            gridElement.DisplayLayout.GroupByBox.Hidden = !show_group_by_box;
+            gridElement.DisplayLayout.Override.RowSelectors = (show_rownumbers || show_row_select_box) ? DefaultableBoolean.True : DefaultableBoolean.False;
+            gridElement.DisplayLayout.BorderStyle = (UIElementBorderStyle)border_style;
+        }
     }
 
-
-    /// <summary>
-    /// How a grid colours its numbers.
-    /// </summary>
-    public enum GridNumberColorStyle
-    {
-        NegativeRed = 0,
-    }
 
 }

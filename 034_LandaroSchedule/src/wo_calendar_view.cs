@@ -14,6 +14,7 @@ using System.Windows.Forms;
 using Shortcut = Landaro.Utilities.shortcuts;
 using Landaro.Functions;
 using MenuToolLib;
+using MenuClass = MenuToolLib.MenuClass;
 
 #endregion
 

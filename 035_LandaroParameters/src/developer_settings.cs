@@ -34,6 +34,7 @@ namespace Landaro.Parameters
         private static bool _CustomerSettingLormebexGenerelt;
         private static bool _CustomerSettingLormebexAltNo;
         private static bool _CustomerSettingLormebexDocFolder;
+        private static bool _CustomerSettingLormebexWo2024;
 
         #endregion
 
@@ -174,6 +175,15 @@ namespace Landaro.Parameters
             set { _CustomerSettingLormebexDocFolder = value; }
         }
 
+        /// <summary>
+        ///  CustomerSettingLormebexWo2024
+        /// </summary>
+        public static bool CustomerSettingLormebexWo2024
+        {
+            get { return _CustomerSettingLormebexWo2024; }
+            set { _CustomerSettingLormebexWo2024 = value; }
+        }
+
         #endregion
 
         /// <summary>Setting it loads the settings of that id (set_settings).</summary>
@@ -240,6 +250,7 @@ namespace Landaro.Parameters
                         CustomerSettingLormebexGenerelt = item_single.Element("CustomerSettingLormebexGenerelt") != null ? item_single.Element("CustomerSettingLormebexGenerelt").Value : "false",
                         CustomerSettingLormebexAltNo = item_single.Element("CustomerSettingLormebexAltNo") != null ? item_single.Element("CustomerSettingLormebexAltNo").Value : "false",
                         CustomerSettingLormebexDocFolder = item_single.Element("CustomerSettingLormebexDocFolder") != null ? item_single.Element("CustomerSettingLormebexDocFolder").Value : "false",
+                        CustomerSettingLormebexWo2024 = item_single.Element("CustomerSettingLormebexWo2024") != null ? item_single.Element("CustomerSettingLormebexWo2024").Value : "false",
                     })
                 .FirstOrDefault();
 
@@ -262,6 +273,7 @@ namespace Landaro.Parameters
                         bool.TryParse(item.CustomerSettingLormebexGenerelt, out _CustomerSettingLormebexGenerelt);
                         bool.TryParse(item.CustomerSettingLormebexAltNo, out _CustomerSettingLormebexAltNo);
                         bool.TryParse(item.CustomerSettingLormebexDocFolder, out _CustomerSettingLormebexDocFolder);
+                        bool.TryParse(item.CustomerSettingLormebexWo2024, out _CustomerSettingLormebexWo2024);
                     }
                     else set_defaults();
                 }
@@ -301,6 +313,7 @@ namespace Landaro.Parameters
             CustomerSettingLormebexGenerelt = false;
             CustomerSettingLormebexAltNo = false;
             CustomerSettingLormebexDocFolder = false;
+            CustomerSettingLormebexWo2024 = false;
         }
 
         /// <summary>
@@ -325,6 +338,7 @@ namespace Landaro.Parameters
                                     , new XElement("CustomerSettingLormebexGenerelt", CustomerSettingLormebexGenerelt)
                                     , new XElement("CustomerSettingLormebexAltNo", CustomerSettingLormebexAltNo)
                                     , new XElement("CustomerSettingLormebexDocFolder", CustomerSettingLormebexDocFolder)
+                                    , new XElement("CustomerSettingLormebexWo2024", CustomerSettingLormebexWo2024)
                                        ));
 
             using (var db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))

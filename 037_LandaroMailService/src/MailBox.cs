@@ -63,7 +63,7 @@ namespace Landaro.MailService
 
             // The ribbon tab is built from the form's Name. Renaming the form changes which tab
             // MenuClass creates.
-            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            Landaro.Functions.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
             ultraToolbarsManager1.Ribbon.DisplayMode = RibbonDisplayMode.ShowTabsOnly;
         }
 

@@ -194,7 +194,7 @@ namespace Landaro.MailService
 			InitializeComponent();
 			GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
 			GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
-			MenuClass.CreateTab(Name, ultraToolbarsManager1);
+			Landaro.Functions.MenuClass.CreateTab(Name, ultraToolbarsManager1);
 			ultraToolbarsManager1.Ribbon.DisplayMode = Infragistics.Win.UltraWinToolbars.RibbonDisplayMode.Full;
 		}
 
@@ -644,7 +644,7 @@ namespace Landaro.MailService
 				dataRow["FromEmail"] = "";
 				dataRow["TimerPrompt"] = 50000;
 				dt_settings.Rows.Add(dataRow);
-				DbFunctionsAll.DoInsert(dt_settings, dt_settings.Rows.Count - 1, 1, InsertAfterSave: true);
+				DbFunctionsAll.DoInsert(dt_settings, dt_settings.Rows.Count - 1, 1, true);
 			}
 			ds_settings.Tables.Add(dt_settings);
 			ds_settings.AcceptChanges();

@@ -6,8 +6,10 @@ namespace Landaro.Utilities
     public enum active_status { [Description("aktiv")] active = 0, [Description("inaktiv")] inactive = 1, [Description("begge")] both = 2,
         [Description("aktiv")] A = active,
         [Description("aktiv")] Active = active,
+        [Description("aktiv")] _Active = active,
         [Description("aktiv")] Aktiv = active,
         [Description("aktiv")] aktiv = active,
+        [Description("aktiv")] only_active = active,
         [Description("begge")] Both = both,
         [Description("begge")] all = both,
         [Description("begge")] ALL = both,
@@ -20,8 +22,13 @@ namespace Landaro.Utilities
         [Description("kun oplyste")] kun_oplyste = 4,
         [Description("Vis_kun_dem_der_ikke_er_arkiverede")] Vis_kun_dem_der_ikke_er_arkiverede = 5,
         [Description("Ingen")] None = 6,
+        [Description("NoAction")] NoAction = 7,
+        [Description("inaktiv")] Inactive = inactive,
+        [Description("start")] start = 8,
     }
-    public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2 }
+    public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2,
+        Add = add,
+        Edit = edit }
     /// <summary>
     /// DebitorFakKre and KreKontoudtog share the same Description. A list built from the texts
     /// shows two identical entries, which can only be told apart by their value.
@@ -40,6 +47,8 @@ namespace Landaro.Utilities
         sales = vat_out,
         sales_vat = vat_out,
         normal_vat = vat_out,
+        Sales = vat_out,
+        Salgsmoms = vat_out,
     }
     /// <summary>
     /// income_statement is 0, so a stored 0 means a result account and not a balance account.
@@ -53,7 +62,7 @@ namespace Landaro.Utilities
     /// A line moves through these steps in ascending order, from Created (0) to Booked (5).
     /// </summary>
     public enum sale_purch_line_action { [Description("Oprettet")] Created = 0, [Description("Reserveret")] Reserved = 1, [Description("Bestilt")] Ordered = 2, [Description("Leveret")] Delivered = 3, [Description("Modtaget")] Received = 4, [Description("Bogført")] Booked = 5 }
-    public enum coverage_type { [Description("Manuel")]manual = 0, [Description("Behov")]need = 1, [Description("Periode")]period = 2, [Description("Min/Max")]minmax = 3 }
+    public enum coverage_type { [Description("Manuel")]manual = 0, [Description("Behov")]need = 1, [Description("Periode")]period = 2, [Description("Min/Max")]minmax = 3, [Description("Manuel")]none = 0, [Description("Behov")]physical_below_minimum = 1, [Description("Periode")]minimum_to_maximum = 2, [Description("Min/Max")]below_minimum = 3 }
     public enum VareKostPrisModel { [Description("Uændret")] Unchanged = 0, [Description("Sidste kostpris")] SidsteKostpris = 1, [Description("Gennemsnit")] Gennemsnit = 2,
         [Description("None")] None = 3,
         [Description("Fixed")] Fixed = 4,
@@ -65,7 +74,17 @@ namespace Landaro.Utilities
     /// There is no member with value 1. A stored 1 therefore casts to an unnamed Roles value and
     /// has no Description text.
     /// </summary>
-    public enum Roles { [Description("Administrator")] administrator = 0, [Description("Tilpasset")] customized = 2, [Description("Deaktiveret")] deactivated = 3 }
+    public enum Roles { [Description("Administrator")] administrator = 0, [Description("Tilpasset")] customized = 2, [Description("Deaktiveret")] deactivated = 3,
+        Admin = administrator,
+        Master = administrator,
+        SuperUser = administrator,
+        [Description("Medarbejder")] Medarbejder = 4,
+        [Description("Skabelon")] Fallback = -1,
+    }
+    /// <summary>
+    /// Role numbers as ints; None is the unrestricted (administrator) role.
+    /// </summary>
+    public static class Roller { public const int None = (int)Roles.administrator; }
     public enum ShowDBType { [Description("Salg Ordre")] SaleOrder = 0, [Description("Salg Faktura")] SaleInvoice = 1, [Description("Arbejdsordre")] Arbejdsordre = 2, [Description("Projekt")] Project = 3, [Description("Afsluttet Arbejdsordre")] Afsluttetarbejdsordre = 4, [Description("Afsluttet Projekt")] Afsluttetproject = 5, [Description("Afsluttet Salg Ordre")] Afsluttet_salg_ordre = 6,
         [Description("Money")] Money = 7,
         [Description("tmp")] tmp = 8
@@ -78,12 +97,21 @@ namespace Landaro.Utilities
         [Description("Grid")] grid = 7,
         [Description("Standard")] default_ = 8,
         [Description("Aktivitet lukket (intern)")] activity_closed_internal = 9,
+        [Description("Ikke angivet")] nonspecefied = 10,
+        [Description("Office 365")] office365 = 11,
+        [Description("Exchange 2010")] exchange_2010 = 12,
+        [Description("Outlook.com")] outlook_com = 13,
+        [Description("SMTP SSL")] smtp_ssl = 14,
+        [Description("SMTP STARTTLS")] smtp_starttls = 15,
+        [Description("SMTP uden kryptering")] smtp_none = 16,
+        [Description("SMTP TLS")] smtp_tls = 17,
     }
 
     public enum inven_batch_or_seriel_no_from { [Description("Salgsordre")] sales_order = 0, [Description("Salgsfaktura")] sales_invoice = 1, [Description("Købsordre")] purch_order = 2, [Description("Købsfaktura")] purch_invoice = 3, [Description("Arbejdsordre")] work_order_open = 4, [Description("Arbejdsordre arkiveret")] work_order_closed = 5, [Description("MPS")] MPS = 6,
         [Description("Ingen")] Blank = 7,
         [Description("Finans lagerkøb")] FinanceInvenPurch = 8,
         [Description("Ingen")] _ = Blank,
+        [Description("MPS")] MpsFrm = MPS,
     }
     public enum inven_batch_or_seriel_no_type { [Description("Batchnummer")] Batch = 0, [Description("Serienummer")] Serie = 1,
         [Description("Ingen")] _ = 2,
@@ -115,7 +143,15 @@ namespace Landaro.Utilities
     }
 
     //-----04 Sale
-    public enum mobile_work_order_action { [Description("Oprette")] create = 0, [Description("Opdatere")] update = 1 }
+    public enum mobile_work_order_action { [Description("Oprette")] create = 0, [Description("Opdatere")] update = 1,
+        Add = create,
+        CreateWorkOrder = create,
+        Edit = update,
+        [Description("STANDARD")] STANDARD = 2,
+        UPDATE = update,
+        UpdateWorkOrder = update,
+        edit = Edit,
+    }
     public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5 }
     public enum order_processing { [Description("I Ordre")] InOrderLine = 0, [Description("Reserveret/Bestilt")] ReservedOrOrdered = 1,
         [Description("Ordre")] Ordre = 2,
@@ -143,6 +179,16 @@ namespace Landaro.Utilities
     public enum mps_status { [Description("Oprettet")] created = 0, [Description("Planlagt")] planned = 1, [Description("Forkalkuleret")] before_calculated = 2, [Description("Igangværende")] on_going = 3, [Description("Færdigmeldt")] ready_reported = 4, [Description("Efterkalkuleret")] after_calculated = 5, [Description("Afsluttet")] finished = 6,
         Færdigmeldt = ready_reported,
         [Description("nonstarted")] nonstarted = 7,
+        [Description("Oprettet")] Kladde = created,
+        [Description("Oprettet")] Udkast = created,
+        [Description("Oprettet")] NotMade = created,
+        [Description("Oprettet")] ikke_planlagt = created,
+        [Description("Oprettet")] not_scheduled = created,
+        [Description("Oprettet")] edit = created,
+        [Description("Planlagt")] Planlagt = planned,
+        [Description("Forkalkuleret")] Ikke_påbegyndt = before_calculated,
+        [Description("Igangværende")] Igangværende = on_going,
+        [Description("Efterkalkuleret")] Bogført = after_calculated,
     }
     /// <summary>
     /// The Descriptions repeat the member names and are not Danish display texts.
@@ -163,7 +209,9 @@ namespace Landaro.Utilities
         [Description("normal_line")] normal_line = 16,
         [Description("ordreline")] ordreline = 17,
         [Description("product")] product = 18,
-        [Description("rabat")] rabat = 19
+        [Description("rabat")] rabat = 19,
+        DETAIL = detail_line,
+        [Description("DETAIL_PACK")] DETAIL_PACK = 20
     }
     public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1,
         Debitor = debtor,
@@ -239,6 +287,10 @@ namespace Landaro.Utilities
         B_Lbnr_VareNr = b_item_no_counter,
         VareNr_4CifretLBNr = item_no_counter_with0,
         B_4CifretLBNr_VareNr = b_item_no_counter_with0,
+        [Description("Varenummer-tæller")] VareNr_lbn = item_no_counter,
+        [Description("B-Varenummer-tæller")] BatixVareNr_lbn = b_item_no_counter,
+        [Description("Varenummer-tæller/####")] VareNr_Fyld4lbn = item_no_counter_with0,
+        [Description("B-Varenummer-tæller/####")] BatixVareNr_Fyld4lbn = b_item_no_counter_with0,
     }
     /// <summary>
     /// This follows the same layout as own_batch_no_type but uses an S prefix instead of B.
@@ -248,8 +300,16 @@ namespace Landaro.Utilities
         S_Lsnr_VareNr = s_item_no_counter,
         VareNr_4CifretSerieNr = item_no_counter_with0,
         S_4CifretSerieNr_VareNr = s_item_no_counter_with0,
+        [Description("Varenummer-tæller")] VareNr_bst_bands_DefaultSerie = item_no_counter,
+        [Description("S-Varenummer-tæller")] SbstVareNr_bandA = s_item_no_counter,
+        [Description("Varenummer-tæller/####")] VareNr_bandA_Fyld4la = item_no_counter_with0,
+        [Description("S-Varenummer-tæller/####")] SbstVareNr_bandA_Fyld4la = s_item_no_counter_with0,
+        [Description("Varenummer-tæller")] GenOwnSerieTypeOne = item_no_counter,
+        [Description("S-Varenummer-tæller")] GenOwnSerieTypeOne_S = s_item_no_counter,
+        [Description("Varenummer-tæller/####")] GenOwnSerieTypeOneWith4Pad = item_no_counter_with0,
+        [Description("S-Varenummer-tæller/####")] GenOwnSerieTypeOneWith4Pad_S = s_item_no_counter_with0,
     }
-    public enum calculation_proposal_method { [Description("Angivet Lagersted + Bevægelse i angivet periode")]location_and_movement = 0, [Description("Angivet Lagersted")]location = 1 }
+    public enum calculation_proposal_method { [Description("Angivet Lagersted + Bevægelse i angivet periode")]location_and_movement = 0, [Description("Angivet Lagersted")]location = 1, [Description("Angivet Lagersted + Bevægelse i angivet periode")] at_given_period = location_and_movement, [Description("Angivet Lagersted")] at_stocklevel = location }
 
     /// <summary>
     /// The numbers are explicit and have gaps, with nothing at 132 or 133, so they must not be
@@ -274,6 +334,12 @@ namespace Landaro.Utilities
         [Description("ready_to_book")]ready_to_book = 14,
         [Description("Aaben")] Aaben = 15,
         [Description("Ingen")] Ingen = 16,
+        [Description("Vedligeholdelse")] Vedligeholdelse = 17,
+        Kunde_ordre = Ordre,
+        Booket = Bogført,
+        Offer = Tilbud,
+        Delivery_Note = Følgeseddel,
+        Invoice = Faktura,
     }
     /// <summary>
     /// FAKTURA = 4, KREDITNOTA = 5 and FØLGESEDDEL = 6 share their numbers with ReportDocTyper, so
@@ -285,16 +351,49 @@ namespace Landaro.Utilities
     /// <summary>
     /// none is the only member with an empty Description.
     /// </summary>
-    public enum fixed_texts { [Description("")]none = 0, [Description("Finanskladde")]finanskladde = 1, [Description("Salgsordre")]salgsordre = 2, [Description("Købsordre")]købsordre = 3, [Description("Arbejdsordre")]arbejdsordre = 4, [Description("Abonnement")]abonnement = 5, [Description("Service")]service = 6 }
+    public enum fixed_texts { [Description("")]none = 0, [Description("Finanskladde")]finanskladde = 1, [Description("Salgsordre")]salgsordre = 2, [Description("Købsordre")]købsordre = 3, [Description("Arbejdsordre")]arbejdsordre = 4, [Description("Abonnement")]abonnement = 5, [Description("Service")]service = 6,
+        [Description("OrderLongText")] OrderLongText = 7,
+        [Description("Kommentar")] Kommentar = 8,
+    }
 
-    public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5 }
-    public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4 }
+    public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5,
+        Antal = quantity,
+        Pris_på_RV = price,
+        Rabat = discount_procent,
+        kostpris = cost_price,
+        listepris = list_price,
+        antal = quantity,
+        pris = price,
+        Sale_price = price,
+        Cost_price = cost_price,
+        avance_pct = avance,
+        linediscount_pct = discount_procent,
+        Discount = discount_procent,
+    }
+    public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4,
+        alle_typer = all,
+        All = all,
+        Alle = all,
+        all_item_types = all,
+        all_types = all,
+    }
     public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2,
         [Description("FROM_ITEM")]FROM_ITEM = 3,
         [Description("SUM_OF_INVENTORYITEMS")]SUM_OF_INVENTORYITEMS = 4,
         [Description("user_entry")]user_entry = 5,
+        [Description("Set_allowed_disc_oneline")] Set_allowed_disc_oneline = 6,
+        [Description("assemblies_subparts")] assemblies_subparts = 7,
+        [Description("none")] none = 8,
+        [Description("set_to_0")] set_to_0 = 9,
+        [Description("show_assemble_price")] show_assemble_price = 10,
+        [Description("dont_consider")] dont_consider = 11,
+        [Description("Default")] Default = 12,
+        combined = priceOnlyHead,
+        product_item = priceOnlyHead,
+        components = priceNotHead,
+        [Description("sales_price_development_page")] sales_price_development_page = 13,
     }
-    public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2 }
+    public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2, [Description("Kostpris")]KostPris = Kostpris, [Description("Salgspris")]SalgsPris = SalgPrisStd, [Description("Leverance rate")]LeveranceRate = 3 }
     /// <summary>
     /// Each value pairs with the WorkOrdreCreatedFrom_Short member of the same number.
     /// </summary>
@@ -360,6 +459,17 @@ namespace Landaro.Utilities
         email = Email,
         pdf = PDF,
         [Description("Fax")] fax = 44,
+        [Description("CloseRep")] CloseRep = 45,
+        [Description("Ikke gyldig")] _Not_valid = 46,
+        [Description("Mail som PDF")] Email_PDF = EmailAsPdf,
+        [Description("Database")] Database = 47,
+        print = Print,
+        [Description("HTML")] html = 48,
+        [Description("PrintPreview")] Print_preview = PrintPreview,
+        [Description("Arkiv")] Arkiv = 49,
+        [Description("FTP")] FTP = 50,
+        [Description("Label")] Label = 51,
+        [Description("Separat vindue")] Separate_window = 52,
     }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
@@ -426,6 +536,7 @@ namespace Landaro.Utilities
         [Description("From_Order_Line_Insert_reeft")]From_Order_Line_Insert_reeft = 20,
         SqlConn = SqlCon,
         [Description("TransactionOpenIfNotOpen")] TransactionOpenIfNotOpen = 21,
+        [Description("ExternalConnection")] ExternalConnection = 22,
     }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2 }
     public enum copyDataToOrFromType { [Description("Kopier TIL/FRA")]CopyToFrom = 0, [Description("Kopier FRA/TIL")]CopyFromTo = 1 }
@@ -434,6 +545,7 @@ namespace Landaro.Utilities
     public enum annex_added_from { [Description("Landaro")]Landaro = 0, [Description("Lemvigh Müller")]LMe = 1, [Description("Solar")]Solar = 2, [Description("AO")]AO = 3, [Description("Bilagscan")]Bilagscan = 4, [Description("Jens A")]Jens_A = 5, [Description("Apacta")]Apacta = 6,
         [Description("Auto")]Auto = 7,
         [Description("NaN")]NaN = 8,
+        [Description("header")] header = 9,
     }
     public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2,
         [Description("Salgsbilag")] Salgsbilag = 3,
@@ -482,6 +594,14 @@ namespace Landaro.Utilities
     /// Value 0 means no document type. Values 4 to 6 line up with doc_type and must keep those
     /// numbers.
     /// </summary>
+    /// <summary>
+    /// Kind of document a print is made for; its number is the ReportDocTyper it prints as.
+    /// </summary>
+    /// <summary>
+    /// line_status of the stock transactions a document makes (see Inven_trans_line_status).
+    /// </summary>
+    public enum InvenTransType { [Description("Faktura udgående")] investransFakturaUdgående = 0 }
+    public enum DocType { [Description("Faktura")] PurchBill = 4 }
     public enum ReportDocTyper { [Description("Ingen type")]IngenType = 0, [Description("Tilbud")]TILBUD = 1, [Description("Ordre")]ORDRE = 2, [Description("Arbejdskort")]ARBEJDSKORT = 3, [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Følgeseddel")]FØLGESEDDEL = 6, [Description("Oversigt")]OVERSIGT = 7,
         [Description("ArbejdsOrdreLabel")] ArbejdsOrdreLabel = 8,
         [Description("Faktura")] Faktura = FAKTURA,
@@ -526,7 +646,8 @@ namespace Landaro.Utilities
     /// Ja is 2 and Nej is 3, so the values do not follow NejJa; do not cast between them.
     /// </summary>
     public enum Rykkerkoder { [Description("Ingen")]Ingen = 0, [Description("Ja, Uden gebyr")]Ja_Uden_Gebyr = 1, [Description("Ja")]Ja = 2, [Description("Nej")]Nej = 3 }
-    public enum ProjOpg_Types { [Description("Projekt")]Projekt = 0, [Description("Arbejdsordre/Service")]Arbejdsordre = 1, [Description("Projekt/Arbejdsordre/Service")]Begge = 2 }
+    public enum ProjOpg_Types { [Description("Projekt")]Projekt = 0, [Description("Arbejdsordre/Service")]Arbejdsordre = 1, [Description("Projekt/Arbejdsordre/Service")]Begge = 2,
+        [Description("Ingen type")]Ingen_type = 3 }
     /// <summary>
     /// Members are declared out of numeric order: Afventer is 3 and Igang is 2, the same numbers
     /// ProjStatusTypes uses. Anything that lists the members in declaration order shows Afventer
@@ -557,6 +678,25 @@ namespace Landaro.Utilities
         [Description("Tilbud")] Tilbud = 22,
         [Description("_0")] _0 = 23,
         [Description("arkiveret")] arkiveret = 24,
+        [Description("Annulleret")] Annulleret = 25,
+        [Description("Arbejdsseddel")] Arbejdsseddel = 26,
+        [Description("Archived")] Archived = 27,
+        [Description("Final_done_and_send")] Final_done_and_send = 28,
+        [Description("InvoiceSent")] InvoiceSent = 29,
+        [Description("Kladde")] Kladde = 30,
+        [Description("NotStarted")] NotStarted = 31,
+        [Description("ReadyForInvoicing")] ReadyForInvoicing = 32,
+        [Description("ReadyForInvoicingPartly")] ReadyForInvoicingPartly = 33,
+        [Description("StatusBetalt")] StatusBetalt = 34,
+        [Description("StatusErstatning")] StatusErstatning = 35,
+        [Description("StatusKreditnota")] StatusKreditnota = 36,
+        [Description("StatusOrdre")] StatusOrdre = 37,
+        [Description("StatusReservation")] StatusReservation = 38,
+        [Description("StatusTilbud")] StatusTilbud = 39,
+        [Description("TilSlutSeddel")] TilSlutSeddel = 40,
+        [Description("Ukendt")] Ukendt = 41,
+        [Description("WaitingOnCustomer")] WaitingOnCustomer = 42,
+        [Description("WorkInProcess")] WorkInProcess = 43,
     }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into
@@ -569,11 +709,19 @@ namespace Landaro.Utilities
     /// is cast to.
     /// </summary>
     public enum ReminderCode { [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Inkasso")] ReminderCode4 = 4 }
-    public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1, [Description("Købsordre")]PurchaseOrder = 2 }
+    public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1, [Description("Købsordre")]PurchaseOrder = 2,
+        [Description("Faktura")] Faktura = Invoice,
+        [Description("Bevilling")] Bevilling = 3,
+        [Description("Posteringsliste")] PostingsList = 4 }
 
     /// <summary>
     /// Value 0 is the empty-text entry. Values 4 and 5 do not mean the same as in ReminderCode.
     /// </summary>
     public enum ReminderCodeOLD { [Description("")] ReminderCode0 = 0, [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Rykker 4")] ReminderCode4 = 4, [Description("Inkasso")] ReminderCode5 = 5 }
+    /// <summary>
+    /// The int results of the table helpers: On (1) is success, Off (0) failure; as a field
+    /// number On skips the identity column.
+    /// </summary>
+    public enum GeneralDatabaseIntegerReturnValue { Off = 0, On = 1 }
     public enum work_task_lines_invoiceType { [Description("Ikke fakturerbar")] not_invoiceable = 0, [Description("Kørsel")] travel = 1, [Description("Viderefakturerbar")] re_invoiceable = 2 }
 }

@@ -47,13 +47,38 @@ namespace Landaro.Utilities
             set { @default = value; }
         }
 
+        public static UltraGridColumn Column
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
+
         public static UltraGridColumn ColumnHandler
         {
             get { return _default; }
             set { @default = value; }
         }
 
+        /// <summary>
+        /// The filter settings of set_default for a grid whose cells stay editable.
+        /// </summary>
+        public static void SetColumnEdit(UltraGridColumn _column)
+        {
+            _column.ResetFilterOperatorDefaultValue();
+            _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+        }
+
+        public static void SetGridColumnFeaturesColumn(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
         public static void GridFilter_Set(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        public static void SetColumnFilter(UltraGridColumn _column)
         {
             set_default(_column);
         }
@@ -158,6 +183,28 @@ namespace Landaro.Utilities
         public static void filter_trim(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void GG(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void set_grid_filter_column_style(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void disable_space_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void DefaultGridMethod_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void get_glob_missing_column_names(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_grid_filter_props(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void SetColumn_Properties_Layout(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void default_settings(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void Filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+
+        /// <summary>
+        /// The column shows and edits its value as plain text.
+        /// </summary>
+        public static void Convert_To_Text(ref UltraGridColumn _column)
+        {
+            _column.Style = ColumnStyle.Text;
+        }
+        public static void set_grid_multi_filter_type(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void PrepareGridColumnNumeric(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void FormatColumnMultiSelectStandard(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void Set_Grid_ColumnAppearanceAndFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static UltraGridColumn SetColumnIndexChangedExclude { get { return _default; } set { _default = value; set_filter_and_format(value); } }
+        public static void filter_not_allowed(UltraGridColumn _column) { HideColumnFilter(_column); }
+        public static void set_grid_column_ordinary_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
 
         /// <summary>
         /// Gives a decimal column the amount format.

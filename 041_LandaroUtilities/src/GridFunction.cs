@@ -105,7 +105,7 @@ namespace Landaro.Utilities
         /// <param name="grid"></param>
         /// <param name="e"></param>
         /// <param name="open_dropdown"></param>
-        public static void select_next_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, bool open_dropdown)
+        public static void select_next_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e = null, bool open_dropdown = false)
         {
             // Moves within the current row only, unlike the tab variants, which may wrap to the
             // next row.
@@ -142,7 +142,7 @@ namespace Landaro.Utilities
         /// <param name="grid"></param>
         /// <param name="e"></param>
         /// <param name="open_dropdown"></param>
-        public static void select_previous_cell(UltraGrid grid, KeyEventArgs e, bool open_dropdown)
+        public static void select_previous_cell(UltraGrid grid, KeyEventArgs e = null, bool open_dropdown = false)
         {
             // There is no try/catch here, so grid exceptions reach the caller, unlike the tab
             // helpers above.
@@ -266,7 +266,7 @@ namespace Landaro.Utilities
         /// Selects the first top-level row as a whole row and drops cell focus, so the trailing
         /// EnterEditMode has no active cell to edit.
         /// </summary>
-        public static void select_first_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        public static void select_first_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e = null)
         {
             grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
 

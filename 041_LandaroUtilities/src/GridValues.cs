@@ -125,6 +125,14 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
+        /// Gives a decimal column the amount format (amount_2_decimal_column); other columns are left as they are.
+        /// </summary>
+        public static void SetColumnEdit_decimal_amount(UltraGridColumn _column, Boolean _use_default)
+        {
+            if (_column.DataType == typeof(decimal)) amount_2_decimal_column(_column, _use_default);
+        }
+
+        /// <summary>
         /// Sets only the display format, with no input mask, alignment or null handling.
         /// </summary>
         public static void discount_2_decimal_column(UltraGridColumn _column)

@@ -25,7 +25,27 @@ namespace Landaro.Utilities
         [Description("overskrift")] overskrift = 5,
         [Description("Sale")] Sale = 6,
         [Description("Ingen")] Ingen = 7,
-        [Description("_0")] _0 = 0
+        [Description("_0")] _0 = 0,
+        Work_order = WorkOrder,
+        [Description("Normal")] Normal = 8,
+        [Description("Intern")] Internal = 9,
+        [Description("Kommentar")] Comment = 10,
+        [Description("Note")] Note = 11,
+        [Description("Beløb")] Amount = 12,
+        [Description("Lagervarer")] LagerVarer = 13,
+        Product = Vare,
+        VareItem = Vare,
+        TextItem = Tekst,
+        Text = Tekst,
+        FinansKonto = Finans,
+        Finanskonto = Finans,
+        ACCOUNT = Finans,
+        PRODUCT = Vare,
+        Produkt = Vare,
+        Header = overskrift,
+        OverskriftLinie = overskrift,
+        None = Ingen,
+        Salg = Sale,
     }
 
     public enum SortLineMethod
@@ -242,6 +262,23 @@ namespace Landaro.Utilities
         NoInvoice = 3,
         [Description("Blank faktura")]
         EmtyInvoice = 4,
+        [Description("Samle linjer til én")]
+        Samle_linjer_til_en = 5,
+        [Description("Samle linjer pr. enhed")]
+        Samle_linjer_pr_enhed = 6,
+        [Description("Faktura indestående")]
+        Faktura_indestå = 7,
+        [Description("Overfør til salgsordre")]
+        Overfør_sælg_ordre = 8,
+        [Description("Ingen beløb total")]
+        Ingen_beløb_total = 9,
+        [Description("None")] None = 10,
+        [Description("Hele_Arbejdsordren")] Hele_Arbejdsordren = 11,
+        Intet_valgt = None,
+        [Description("KontantBilagsLinjer")] KontantBilagsLinjer = 12,
+        [Description("LineAndLineInvAccount")] LineAndLineInvAccount = 13,
+        [Description("SumToInvoice")] SumToInvoice = 14,
+        [Description("ValgFraPrompten")] ValgFraPrompten = 15,
     }
 
     public enum WorkOrderInvoiceLineType
@@ -256,6 +293,13 @@ namespace Landaro.Utilities
         Finansline,
         [Description("Varelinje")]
         Vareline,
+        Angiv_Intet = EmtyValue,
+        Konto_nr = Finansline,
+        Varenr = Vareline,
+        Account = Finansline,
+        Intet_valgt = EmtyValue,
+        None = EmtyValue,
+        Produkt = Vareline,
     }
 
     public enum WorkOrderInvoiceType
@@ -270,7 +314,16 @@ namespace Landaro.Utilities
         [Description("Slutfaktura")]
         EndInvoice,
         [Description("Undefined")] Undefined = 3,
-        [Description("_0")] _0 = 0
+        [Description("_0")] _0 = 0,
+        Aconto_Faktura = AcontoInvoice,
+        Slut_Faktura = EndInvoice,
+        [Description("Antal stk. auto salgsordre")] ANTAL_STK_AUTO_SALGSORDRE = 4,
+        [Description("None")] None = 5,
+        SlutFaktura = EndInvoice,
+        Slutfaktura = EndInvoice,
+        Aconto = AcontoInvoice,
+        Intet_valgt = None,
+        none = None,
     }
 
     /// <summary>
@@ -285,6 +338,19 @@ namespace Landaro.Utilities
         avance,
         c_hanged_lineammount = 2,
         c_hanged_price_lineammous_changed = 3,
+        PCT = 4,
+        Price_approach = 5,
+        RV = 6,
+        Recalc_profit_pct = 7,
+        StartFromDB = 8,
+        StartFromMargin = 9,
+        cal_to_avance = 10,
+        cal_to_qty = 11,
+        cost_and_discount = 12,
+        on_cash = 13,
+        preset = 14,
+        profit_and_cost_stdprice = 15,
+        profit_and_discount = 16,
     }
 
     public enum employee_type
@@ -303,7 +369,8 @@ namespace Landaro.Utilities
         /// </summary>
         next,
         previous,
-        mouseclick = 3
+        mouseclick = 3,
+        prvious = previous,
     }
 
     public enum run_intrastat_or_eu_tax

@@ -1294,7 +1294,7 @@ namespace Landaro.Utilities
         /// inspect the row, and true or false is returned as given. _dt is passed by ref, but the
         /// method never reassigns it.
         /// </summary>
-        public static bool update_datatable_from_sales_line_list<sales_line_data>(List<sales_line_data> dataList, ref DataTable _dt, int _row_index, bool? has_changes) where sales_line_data : class
+        public static bool update_datatable_from_sales_line_list<sales_line_data>(List<sales_line_data> dataList, ref DataTable _dt, int _row_index, bool? has_changes = null) where sales_line_data : class
         {
 
             bool value_changed = false;

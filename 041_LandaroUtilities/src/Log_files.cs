@@ -10,6 +10,7 @@ namespace Landaro.Utilities
 {
     public class Log_files
     {
+        public static StreamWriter create_log_file(String folder, String filename) { return create_log_file(folder, filename, ""); }
         /// <summary>
         /// Appends to log\&lt;folder&gt;\&lt;filename&gt;.txt under the app path and returns the
         /// open writer, or null if creating it failed. The caller owns the writer and must dispose

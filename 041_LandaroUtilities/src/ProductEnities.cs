@@ -15,6 +15,7 @@ namespace Landaro.Utilities
     public class ProductEnities
     {
         public class components_structure { }
+        public class Billof_material_datatables { }
         /// <summary>
         /// This entiies is used in F5 Search and simple sales price list.
         /// </summary>

@@ -39,6 +39,7 @@ namespace Landaro.Utilities
         [Description("Fast levering")]
         FixedDelivery = 4,
         Levering = Delivery,
+        AddresseLevering = Delivery,
     }
 
     public enum LandaroBankFormater
@@ -70,6 +71,9 @@ namespace Landaro.Utilities
         [Description("Specifik")] Avance = Specific,
         [Description("Grp.Vare/Deb")] Gruppe = GroupItemDeb,
         [Description("Alle")] Total = All,
+        [Description("Alle")] Blank = All,
+        [Description("Specifik")] Number = Specific,
+        [Description("Grp.Vare/Deb")] Alle = GroupItemDeb,
     }
 
     /// <summary>
@@ -89,6 +93,9 @@ namespace Landaro.Utilities
         [Description("Specifik")] Customer = Specific,
         [Description("Avancegruppe")] DebitorAvanceGroup = Group,
         [Description("Debitorgruppe")] Gruppe = GroupItemDeb,
+        [Description("Alle")] Blank = All,
+        [Description("Specifik")] Number = Specific,
+        [Description("Debitorgruppe")] Alle = GroupItemDeb,
     }
 
     /// <summary>
@@ -108,6 +115,9 @@ namespace Landaro.Utilities
         [Description("Specifik")] Product = Specific,
         [Description("Avancegruppe")] VareAvanceGroup = Group,
         [Description("Varegruppe")] Department = GroupItemDeb,
+        [Description("Alle")] Blank = All,
+        [Description("Specifik")] Number = Specific,
+        [Description("Varegruppe")] Alle = GroupItemDeb,
     }
 
     public enum AvanceType
@@ -143,6 +153,7 @@ namespace Landaro.Utilities
         Belob = 1,
         [Description("Avance")]
         Avance = 2,
+        [Description("Beløb")] Beløb = Belob,
     }
 
     /// <summary>
@@ -267,6 +278,7 @@ namespace Landaro.Utilities
         Debitor = 1,
         [Description("Kreditor")]
         Kreditor = 2,
+        [Description("Customer")] Customer = 3,
     }
 
     /// <summary>
@@ -334,6 +346,8 @@ namespace Landaro.Utilities
         OpdaterInsert = 1,
         [Description("Slet")]
         Slet = 2,
+        [Description("Opdater")] Update = Opdater,
+        [Description("Opdater/Opret")] UpdateOrInsert = OpdaterInsert,
     }
 
     /// <summary>
@@ -434,7 +448,8 @@ namespace Landaro.Utilities
         Creditor = 1,
         [Description("Debitor_Bilag")] Debitor_Bilag = 2,
         [Description("Kreditor")] Kreditor = 3,
-        [Description("Kreditor_Bilag")] Kreditor_Bilag = 4
+        [Description("Kreditor_Bilag")] Kreditor_Bilag = 4,
+        [Description("Udefineret")] Undefined = 5
     }
 
     public enum DocumentDoCreateType
@@ -521,6 +536,9 @@ namespace Landaro.Utilities
         Text_KontoLinie = Finans,
         empty = None,
         [Description("Almindlig")] Almindlig = 8,
+        FinansPost = Finans,
+        Tekstlinie = Tekst,
+        Produktlinie = Vare,
     }
 
     /// <summary>
@@ -575,6 +593,14 @@ namespace Landaro.Utilities
         InsertAndUpdateAll = 7,
         InsertAndKOACurrentPrice = 8,
         UpdateExisitng = 9,
+        [Description("Ingen")] Unselected = Ingen,
+        [Description("Ændre")] Update = Opdatere,
+        [Description("Ændre/Opret")] Insert = Oprette,
+        [Description("Opret")] Create = KunOprette,
+        UpdateWtCntrlCase = 10,
+        UpdateCollumn = 11,
+        UpdateRows = 12,
+        UpdateMissingRows = 13,
     }
 
     /// <summary>
@@ -607,6 +633,9 @@ namespace Landaro.Utilities
         [Description("MS Excel (xlsx)")]
         Excel2 = 4,
         CSVFile = Comma,
+        [Description("Tegn separator")] CSV = Comma,
+        [Description("Tegn separator")] SCV_file = Comma,
+        [Description("Tabulator separator")] VARE = (int)ImportDefType.VareImport,
     }
 
     /// <summary>
@@ -713,7 +742,11 @@ namespace Landaro.Utilities
         [Description("Ny")] Ny = 6,
         [Description("Flyt")] Flyt = 7,
         [Description("Korsel")] Korsel = 8,
-        [Description("required")] required = 9
+        [Description("required")] required = 9,
+        [Description("Flytning")] Lager_til_lager = Moving,
+        [Description("Regulering")] Lager_justering = Regulation,
+        [Description("Optælling")] Lager_optælling = Counting,
+        [Description("Ingen")] none = 10,
     }
 
     /// <summary>
@@ -816,6 +849,17 @@ namespace Landaro.Utilities
         [Description("TransferOrder")]TransferOrder = 57,
         [Description("produceret")]produceret = 58,
         [Description("produceret_for")]produceret_for = 59,
+        [Description("Erstatning")] Erstatning = 60,
+        [Description("Faktura")] Faktura = 61,
+        [Description("Kreditnota")] Kreditnota = 62,
+        [Description("Ordre")] Ordre = 63,
+        [Description("Reservation")] Reservation = 64,
+        [Description("Tilbud")] Tilbud = 65,
+        [Description("MPS.Linje [MPS]")] MPS_created = mpsLine,
+        [Description("MPS.Forbrug [MPS]")] MPS_Line_Created = mpsline_consumption,
+        [Description("Økonomisk")] Endelig = Financial,
+        [Description("Slettet")] Deleted = 66,
+        [Description("Ikke brugt")] notused = 67,
     }
 
     /// <summary>
@@ -838,6 +882,13 @@ namespace Landaro.Utilities
         [Description("Manuel")] Manual = 8,
         [Description("Email")] Email = 9,
         [Description("DescriptionText")] DescriptionText = 10,
+        AllInvoice = Alt,
+        Manually = Levernu,
+        Delivered = Levernu,
+        Sepperate_delivery = Alt,
+        Invoice = Alt,
+        DeliveryNote = Flg,
+        Lever_nu = Levernu,
     }
 
     /// <summary>
@@ -887,6 +938,16 @@ namespace Landaro.Utilities
         [Description("med_lokation_serie")]med_lokation_serie = 9,
         [Description("lokation_lot_serie")]lokation_lot_serie = 10,
         [Description("vareNr_lokation_kampagne_serie")]vareNr_lokation_kampagne_serie = 11,
+        [Description("Usaet")] Usaet = 12,
+        [Description("Aldrig")] IngenBatchserie = Aldrig,
+        [Description("Batch kode")] KodeBatch = 13,
+        [Description("Batch stregkode")] StregkodeBatch = 14,
+        [Description("Eget batchnr.")] OwnNoBatch = 15,
+        [Description("Batch QR-kode")] QrCodeBatch = 16,
+        [Description("Serienr. kode")] KodeSerieNr = 17,
+        [Description("Serienr. stregkode")] StregkodeSerieNr = 18,
+        [Description("Eget serienr.")] OwnNoSerieNr = 19,
+        [Description("Serienr. QR-kode")] QrCodeSerieNr = 20,
     }
 
     /// <summary>
@@ -1060,6 +1121,16 @@ namespace Landaro.Utilities
         [Description("_0")] _0 = 57,
         [Description("sammensatvare")] sammensatvare = Sammensatvare,
         [Description("ydelse")] ydelse = Ydelse,
+        [Description("Materiale")] Materiale = 58,
+        [Description("Medarbejder")] Medarbejder = 59,
+        [Description("ProduktionMaskine")] ProduktionMaskine = 60,
+        [Description("Timer")] Timer = 61,
+        produkt_samlet = Assembly,
+        [Description("Vare")] Fysisk = Vare,
+        [Description("Handelsvarer")] Handling = Handelsvarer,
+        [Description("Salgsvarer")] Salgslager = Salgsvarer,
+        [Description("Ydelse")] Servicè = Ydelse,
+        [Description("Serienummervare")] Serienummer = Serienummervare,
     }
 
     public enum Lagerkoder
@@ -1136,6 +1207,8 @@ namespace Landaro.Utilities
         [Description("kladde")] kladde = 55,
         [Description("IngenLager")] IngenLager = 56,
         [Description("Indkøbsforslagsstyret")] Indkøbsforslagsstyret = 57,
+        [Description("Ex")] Ex = 58,
+        [Description("Standard")] Standard = 59,
     }
 
     /// <summary>
@@ -1158,6 +1231,8 @@ namespace Landaro.Utilities
         se = 5,
         [Description("Polsk")]
         pl = 6,
+        English = en,
+        [Description("Engelsk")] GB = en,
     }
 
     /// <summary>
@@ -1199,6 +1274,14 @@ namespace Landaro.Utilities
         [Description("A.linje")]
         work_line = 2,
         SalesLinie = sales_line,
+        [Description("Produktion")] MpsPlan = MPS,
+        [Description("Produktion")] ProductList = MPS,
+        [Description("S.linje")] Sales = sales_line,
+        [Description("S.linje")] FromSO = sales_line,
+        [Description("S.linje")] KredsegenskabsSalg = sales_line,
+        [Description("A.linje")] WorkOrder = work_line,
+        [Description("A.linje")] FromWO = work_line,
+        [Description("A.linje")] ArbejdsOrdre = work_line,
     }
 
     public enum MailCreatedFrom
@@ -1225,6 +1308,8 @@ namespace Landaro.Utilities
         CRM = 9,
         [Description("Salg emails")]
         SalgEmails = 10,
+        [Description("Landaro Business Plus")] LandaroBusinessPlus = 11,
+        [Description("Debitor")] Debitor = 12,
     }
 
     public enum MailSendBy
@@ -1237,6 +1322,8 @@ namespace Landaro.Utilities
         Landaro = 2,
         [Description("Normal")]
         Normal = 3,
+        [Description("Service")] Service = 4,
+        [Description("IP")] Ip = 5,
     }
 
     public enum MailSystemAcount
@@ -1280,6 +1367,10 @@ namespace Landaro.Utilities
         LandaroSalesOrders = 10,
         [Description("Regnskab")] Accounting = 11,
         [Description("Klient")] Client = 12,
+        [Description("order")] order = 13,
+        Sales = Salg,
+        [Description("Køb")] Purchase = Køb,
+        [Description("Arbejdsordre")] WorkOrder = Arbejdsordre,
     }
 
     /// <summary>

@@ -280,6 +280,13 @@ namespace Landaro.Utilities
             return _updated;
         }
         /// <summary>
+        /// The order lines of the table with this id (the list is empty when no line has it).
+        /// </summary>
+        public static List<mps_line> make_mps_line_list_from_table(DataTable _dt, int _id)
+        {
+            return make_mps_line_list_from_table(_dt).Where(w => w.id == _id).ToList();
+        }
+        /// <summary>
         /// Builds order lines with the same defaults as the order head. hvd_id is the link to the
         /// head row and becomes 0 when null. line_no keeps the value from the table, and the list
         /// keeps the table's row order without any sorting.

@@ -85,11 +85,11 @@ namespace Landaro.Dallelix
         private UltraNumericEditor tbOptael1krBelob;
         private UltraNumericEditor tbOptael1kr;
         private System.Windows.Forms.Label label8;
-        private System.Windows.Forms.Button buGodkendKasseOptaelling;
+        private Infragistics.Win.Misc.UltraButton buGodkendKasseOptaelling;
         private UltraTouchProvider ultraTouchProvider1;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Button buFortrydKasseOptaelling;
+        private Infragistics.Win.Misc.UltraButton buFortrydKasseOptaelling;
         private System.Windows.Forms.Label label26;
         private System.Windows.Forms.RichTextBox tbDisplay;
         private TouchKeyBoard.TouchKeyBoardNumTal touchKeyBoardNumTal1;
@@ -103,7 +103,7 @@ namespace Landaro.Dallelix
         private System.Windows.Forms.Label label24;
         private UltraNumericEditor tbAftenBeholdning;
         private System.Windows.Forms.Label label25;
-        private System.Windows.Forms.Button buSkuffeOpKasseOptaelling;
+        private Infragistics.Win.Misc.UltraButton buSkuffeOpKasseOptaelling;
         private UltraPanel paMedArbejderLogin;
         private UltraGroupBox gbMedarbejderTop;
         private UltraPictureBox pbLandaroLogo;
@@ -114,7 +114,7 @@ namespace Landaro.Dallelix
         private System.Windows.Forms.Button buLukKasse;
         private UltraGroupBox gbBelobOptaelling;
         private UltraLabel ultraLabel1;
-        private System.Windows.Forms.Button buPrintVareListe;
+        private Infragistics.Win.Misc.UltraButton buPrintVareListe;
         private UltraFormDockArea _LandaroDailyCashStatements_UltraFormManager_Dock_Area_Left;
         private UltraFormManager ultraFormManager1;
         private UltraFormDockArea _LandaroDailyCashStatements_UltraFormManager_Dock_Area_Right;
@@ -126,7 +126,7 @@ namespace Landaro.Dallelix
         private UltraNumericEditor tbTurnOverIn;
         private System.Windows.Forms.Label label32;
         private UltraNumericEditor tbSalgKontDD;
-        public UltraCalendarCombo cbDatoForStatement;
+        public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cbDatoForStatement;
 
         private DataTable _dtBetalType = new DataTable();
         private DataTable _dtPosKart = new DataTable();
@@ -199,7 +199,7 @@ namespace Landaro.Dallelix
             set { _kasseNummerUsedInt = value; _kasseNummerUsed = value.ToString(); }
         }
 
-        public UltraCalendarCombo cbDateForStatement { get { return cbDatoForStatement; } }
+        public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cbDateForStatement { get { return cbDatoForStatement; } }
 
         public LandaroDailyCashStatements() : this("0")
         {

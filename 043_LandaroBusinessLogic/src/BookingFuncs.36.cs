@@ -1052,5 +1052,34 @@ namespace Landaro.BusinessLogic
             // False means the transaction table held more than one row and nothing was done.
             return is_handled;
         }
+
+        /// <summary>
+        /// Next number of the named series for the active company (GlobalFunctions.NummerSerie_Next_No).
+        /// </summary>
+        public static int NummerSerie_Next_No(string _bilagName, string _modul)
+        {
+            return GlobalFunctions.NummerSerie_Next_No(_bilagName, _modul);
+        }
+
+        /// <summary>
+        /// Passes the journal to DBKassekladde; _kladdeId holds the new id that its lines refer to.
+        /// </summary>
+        public bool CreateKasseKladde(LandaroKasseKladde _kasseKladde, bool _withTransAkt, out int _kladdeId)
+        {
+            return new DBKassekladde().CreateKasseKladde(_kasseKladde, _withTransAkt, out _kladdeId);
+        }
+
+        public bool CreateKasseKladdeLinje(LandaroKasseKladdePost _kasseKladdePost, bool _withTransAkt)
+        {
+            return new DBKassekladde().CreateKasseKladdeLinie(_kasseKladdePost, _withTransAkt);
+        }
+
+        /// <summary>
+        /// Stores the next voucher number for the named series and module.
+        /// </summary>
+        public bool SetNummerSerieBilag(string _serieNavn, int _nextBilag, string _modul, bool _withTransAkt)
+        {
+            return new DBKassekladde().SetNummerSerieBilag(_serieNavn, _nextBilag, _modul, _withTransAkt);
+        }
     }
 }

@@ -19,6 +19,14 @@ namespace Landaro.BusinessLogic
         /// </summary>
         public bool insert_not_detail_invoice_line(string _vareNr, decimal _antal, decimal _priceVAL, decimal _priceRV, string _line_text, DataTable _fakHvd, ref DataTable _fakLin)
         {
+            return insert_not_detail_invoice_line(_vareNr, _antal, _priceVAL, _priceRV, _line_text, System.DateTime.Now, _fakHvd, ref _fakLin);
+        }
+
+        /// <summary>
+        /// As above, with the line's delivery date given.
+        /// </summary>
+        public bool insert_not_detail_invoice_line(string _vareNr, decimal _antal, decimal _priceVAL, decimal _priceRV, string _line_text, DateTime _line_date, DataTable _fakHvd, ref DataTable _fakLin)
+        {
             bool x = false;
             try
             {
@@ -49,7 +57,7 @@ namespace Landaro.BusinessLogic
                         // price into the base-currency price.
                         GlobalFunctionsFunc.ExistValutaGetKurs(_valuta, _valuta_tab, out _valuta_tab, out _lASTkURS, out _lASTfAKTOR);
                         //OrdreDato
-                        DateTime _dato = System.DateTime.Now; ;
+                        DateTime _dato = _line_date;
                         //OrdreBilagsNr
                         int _bilNR = 0;
                         // BilagsNr and BilagsType tie the new line to the header's voucher; a

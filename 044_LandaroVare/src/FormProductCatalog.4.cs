@@ -12,6 +12,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using table_entries = Landaro.Utilities.table_entries;
 using static Landaro.Utilities.ProductEnities;
 using static Landaro.Utilities.Enities.inven_class;
 

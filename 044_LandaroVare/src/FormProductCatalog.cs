@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
+using table_entries = Landaro.Utilities.table_entries;
 using Infragistics.Win;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinGrid;

@@ -11,6 +11,7 @@ using ToolLib;
 using MenuToolLib;
 using Landaro.Functions;
 using Infragistics.Win;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace Landaro.Vare {
     public partial class InvenJourName : Form {
@@ -723,7 +724,7 @@ namespace Landaro.Vare {
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
 
             //Kalder de fælles standard grid indstillinger
-            Functions.ultragrid.set_grid_override_settings(gridInvenJourName, true, true, true, default(bool?), default(AutoFitStyle?), default(CellClickAction?)); 
+            Functions.ultragrid.set_grid_override_settings(gridInvenJourName, true, true, true, default(bool), default(AutoFitStyle?), default(CellClickAction?)); 
         }
         #endregion
 

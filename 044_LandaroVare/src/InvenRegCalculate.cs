@@ -9,6 +9,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using SplashScreen;
 using GlobalCacheAll;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace Landaro.Vare
 {

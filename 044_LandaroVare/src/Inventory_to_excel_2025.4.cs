@@ -10,6 +10,7 @@ using Landaro.DAL;
 using Landaro.Labels;
 using Landaro.Utilities.EF;
 using Landaro.Utilities;
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 
 
 

@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using VareImportLev = form_library.VareImportLev;
 namespace Landaro.Vare
 {
     public class VareImportLev_EF : Form

@@ -25,6 +25,7 @@ using GlobalCacheAll;
 using MenuToolLib;
 using DataTable = System.Data.DataTable;
 using ToolLib;
+using MenuClass = MenuToolLib.MenuClass;
 
 #endregion
 

@@ -22,8 +22,9 @@ namespace ToolLib
         /// <summary>
         /// Makes the editors in a group box editable ("enable") or read-only (any other status).
         /// Controls without ReadOnly are enabled or disabled; containers are walked through.
+        /// Returns true once the group is set.
         /// </summary>
-        public static void SetMemGroupEnable(Control group, string status)
+        public static bool SetMemGroupEnable(Control group, string status)
         {
             bool enable = status == "enable";
             foreach (Control c in group.Controls)
@@ -36,6 +37,7 @@ namespace ToolLib
                 else if (!(c is Label) && !(c is Infragistics.Win.Misc.UltraLabel))
                     c.Enabled = enable;
             }
+            return true;
         }
 
         /// <summary>
@@ -415,6 +417,14 @@ namespace ToolLib
         /// <param name="_isIdentity"></param>
         /// <param name="_whereField"></param>
         /// <returns></returns>
+        /// <summary>
+        /// For a table whose key is the identity column "id".
+        /// </summary>
+        public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName, int _fromFieldNo)
+        {
+            return DoInsertUpdateCancel(_toDo, _bs, _ds, _tableName, _fromFieldNo, true, "id");
+        }
+
         public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName, int _fromFieldNo, bool _isIdentity, string _whereField)
         {
             int _retVal = 0;
@@ -1023,6 +1033,11 @@ namespace ToolLib
         /// <param name="_noRow">Current row number or original row noRow.IndexOf(_row,DataRowVersion.Original).ToString()</param>
         /// <param name="_whereField">The name of the field in database containing the uniqe record number e.g. RecordID, F_Bpid</param>
         /// <returns>Returns on success 1 otherwise 0</returns>
+        public static int DoDelete(DataTable _dtToDB, int _noRow)
+        {
+            return DoDelete(_dtToDB, _noRow, "id");
+        }
+
         public static int DoDelete(DataTable _dtToDB, int _noRow, string _whereField)
         {
             int _retVal = 0;

@@ -14,7 +14,7 @@ namespace ToolLib
     public static class ToolCase
     {
         /// <summary>True when the text is a number (current culture, thousand separators allowed).</summary>
-        public static bool IsNumeric(string value)
+        public static bool IsNumeric(this string value)
         {
             if (string.IsNullOrWhiteSpace(value)) return false;
             double d;

@@ -120,7 +120,7 @@ namespace Landaro.Shared_forms.Customer
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                Utilities.GridFilter.@default(band.Columns[i]);
+                Utilities.GridFilter.@default = band.Columns[i];
             }
             #region Indbetaling id 1
             // colNumber starts at 0, so Navn gets position 1, Beskrivelse 2 and the account 3.

@@ -750,7 +750,7 @@ namespace Landaro.Shared_forms.Customer
 							{
 								try
 								{
-									FastReport.Report _report_selected_ext = null;
+									global::FastReport.Report _report_selected_ext = null;
 									_report_selected_ext = ReportsSales.Build_DebKontoudtog_external(ref _thisReport, item.Item1, OverrideFromDate, OverrideToDate, showClosed, showOpen, _report_invoice);
 									if (_report_selected_ext != null)
 									{

@@ -118,7 +118,7 @@ public class DebitorRykkerText : Form
 				// Each row is accepted before DoInsert. Because the table started empty, index i
 				// is the row just added.
 				_dtDebRykkerText.AcceptChanges();
-				DbFunctionsAll.DoInsert(_dtDebRykkerText, i, 1, checkSQLAutoNumbering: true);
+				DbFunctionsAll.DoInsert(_dtDebRykkerText, i, 1, _isIdentity: true);
 			}
 			_dtDebRykkerText.AcceptChanges();
 		}
@@ -245,7 +245,7 @@ public class DebitorRykkerText : Form
 		ultraGridBand.Columns["ReminderText"].Header.VisiblePosition = visiblePosition;
 		ultraGridBand.Columns["ReminderText"].Hidden = false;
 		ultraGridBand.Columns["ReminderText"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
-		Landaro.Functions.ultragrid.set_grid_override_settings(gridRykkerText, allow_row_editing: true, allow_column_editing: true, allow_row_moving: true, enable_autofit_columns: false);
+		Landaro.Functions.ultragrid.set_grid_override_settings(gridRykkerText, auto_fit_style: AutoFitStyle.None, cell_click_action: CellClickAction.Edit);
 		Landaro.Functions.ultragrid.sel_displaylayout(gridRykkerText, Name);
 	}
 

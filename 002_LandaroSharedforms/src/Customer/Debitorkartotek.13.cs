@@ -12,7 +12,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using System;
 using System.Windows.Forms;
-using Landaro.Shared_forms.Functions;
+using Landaro.Functions;
 using Write = Landaro.Functions.Write;
 using Landaro.Main_Modules;
 using Landaro.EDI.OIOUBL;

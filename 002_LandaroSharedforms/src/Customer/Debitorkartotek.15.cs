@@ -31,7 +31,7 @@ using ToolLib;
 using Landaro.Shares.Resources;
 using Landaro.Functions.Dinero;
 using Infragistics.Win.Misc;
-using static Landaro.DAL.db_globale_func;
+using static Landaro.DAL.db_global_func;
 using Landaro.DAL.GlobalModels;
 using Landaro.Functions.Currency;
 using Infragistics.Documents.Excel;

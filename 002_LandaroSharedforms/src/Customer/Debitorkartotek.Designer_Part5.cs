@@ -11,7 +11,7 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Classes.Buttons;
-using Landaro.Shared_forms.Functions;
+using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.Enums;
 using Landaro.Utilities.Tooling;

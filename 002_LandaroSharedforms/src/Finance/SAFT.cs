@@ -78,7 +78,7 @@ namespace Landaro.Shared_forms.Finance
                         Website = InMemoryLists.CompanyInfo().Homepage,
                         MobilePhone = InMemoryLists.CompanyInfo().Mobil
                     },
-                    TaxRegistration = new TaxRegistration
+                    TaxRegistration = new Landaro.Functions.SAFT.TaxRegistration
                     {
                         TaxRegistrationNumber = InMemoryLists.CompanyInfo().CvrNr
                     },

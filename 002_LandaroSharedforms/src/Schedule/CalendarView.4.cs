@@ -22,8 +22,6 @@ namespace Landaro.Shared_forms.Schedule
 {
     public partial class CalendarView : Form
     {
-        public IniFile Ini;
-
         /// <summary>
         /// Rebuilds the clocked-in employee grid from the mobile app's clocking list. The grid is
         /// unbound first, so if the API returns null the grid stays empty rather than showing stale

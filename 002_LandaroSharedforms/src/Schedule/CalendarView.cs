@@ -26,6 +26,7 @@ using System.Windows.Forms;
 using ToolLib;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using MedarbInternType = Landaro.Utilities.EF.MedarbInternType;
 namespace Landaro.Shared_forms.Schedule
 {
     public partial class CalendarView : System.Windows.Forms.Form

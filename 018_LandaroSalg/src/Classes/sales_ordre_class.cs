@@ -11,6 +11,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
+using BookingFuncs = Landaro.Functions.BookingFuncs;
 
 namespace Landaro.Salg.Classes
 {

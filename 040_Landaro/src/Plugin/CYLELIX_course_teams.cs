@@ -33,7 +33,7 @@ namespace Landaro.Plugin
         {
             this.grid_course_teams.DataSource = null;
             ds_course_teams = new DataSet();
-            dt_course_teams = LandaroDAL.DB_CYLELIX_Func.select_all_course_teams("no", "");
+            dt_course_teams = DB_CYLELIX_Func.select_all_course_teams("no", "");
             ds_course_teams.Tables.Add(dt_course_teams);
             // Rows start as Unchanged, so only the user's later edits count as changes.
             ds_course_teams.AcceptChanges();

@@ -407,6 +407,7 @@ namespace Landaro.Utilities.EF
         public string RunActionName { get; set; }
         public bool RunAction { get; set; }
         public string LKey { get; set; }
+        public int Menu_Id { get { return Module_Id; } }
     }
     /// <summary>
     /// Production plan line. The quantity fields are nullable decimals; arithmetic on them yields

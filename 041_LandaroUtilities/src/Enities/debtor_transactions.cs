@@ -104,5 +104,16 @@ namespace Landaro.Utilities.Enities
             public int tax_code { get; set; }
 
         }
+
+        /// <summary>
+        /// A ledger entry as the customer card shows it: the entry with its line guid, its note
+        /// and the running balance up to and including it.
+        /// </summary>
+        public class DebtorTransaction : debtor_transaction
+        {
+            public string unique_guid_line { get; set; }
+            public string note { get; set; }
+            public decimal RunningTotal { get; set; }
+        }
     }
 }

@@ -255,8 +255,14 @@ namespace Infragistics.Win.UltraWinSchedule
         }
         public bool IsSelected { get { return Selected; } }
 
-        /// <summary>Writes the appointment back to the bound row it came from.</summary>
-        public void Save() { Info?.DataBindingsForAppointments.WriteBack(this); }
+        /// <summary>Writes the appointment back to the bound row it came from and returns its properties as bytes (kept in a bound AllProperties column).</summary>
+        public byte[] Save()
+        {
+            Info?.DataBindingsForAppointments.WriteBack(this);
+            var text = string.Join("\n", "Subject=" + Subject, "Description=" + Description, "StartDateTime=" + StartDateTime.ToString("o"),
+                "EndDateTime=" + EndDateTime.ToString("o"), "OwnerKey=" + OwnerKey, "AllDayEvent=" + AllDayEvent);
+            return System.Text.Encoding.UTF8.GetBytes(text);
+        }
     }
 
     public class AppointmentReminder

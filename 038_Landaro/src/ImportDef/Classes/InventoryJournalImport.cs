@@ -19,6 +19,7 @@ using System.Windows.Forms;
 using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
 using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;
+using SettingCSV = Landaro.GemDocuments.SettingCSV;
 namespace Landaro.ImportDef.Classes
 {
     /// <summary>

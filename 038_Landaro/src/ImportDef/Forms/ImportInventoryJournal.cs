@@ -25,6 +25,7 @@ using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.ImportDef.Forms
 {
     public partial class ImportInventoryJournal : Form

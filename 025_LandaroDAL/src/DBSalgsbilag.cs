@@ -1,0 +1,40 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using Landaro.Utilities;
+using Landaro.Utilities.Database;
+
+namespace Landaro.DAL
+{
+    /// <summary>
+    /// Updates of one booked sales document (FAKHVD) on a connection of its own.
+    /// </summary>
+    public class DBSalgsbilag : IDisposable
+    {
+        SqlConnection cn;
+        SqlDataAdapter da;
+
+        private string defaultSQL = "SELECT * FROM FAKHVD WHERE 1 = 0";
+
+        public DBSalgsbilag()
+        {
+            DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DBSalgsbilag.cs DBSalgsbilag");
+        }
+
+        public void Dispose()
+        {
+            if (da != null)
+                da.Dispose();
+            if (cn != null)
+                cn.Close();
+        }
+
+        /// <summary>
+        /// Links the stored report file to the sales document.
+        /// </summary>
+        public bool Upd_FakHvd_ReportFile(int ReportFile_Id, int FakHvd_id)
+        {
+            return db_salgsbilag_func.Upd_FakHvd_ReportFile(ReportFile_Id, FakHvd_id, da, cn);
+        }
+    }
+}

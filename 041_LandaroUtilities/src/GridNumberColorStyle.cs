@@ -1,0 +1,16 @@
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// How a grid colours its numbers.
+    /// </summary>
+    public enum GridNumberColorStyle
+    {
+        NegativeRed = 0,
+        OnlyMinusInRed = NegativeRed,
+        CellFormatFullColor = 1,
+        NegativeReadOnlyPositiveEditable = 2,
+        None = 3,
+        OnlyColorOnPositiveAndNegativeNumbers = 4,
+        AllNegativeRed = NegativeRed,
+    }
+}

@@ -1,0 +1,13 @@
+using System.ComponentModel;
+
+namespace Landaro.Utilities
+{
+    /// <summary>
+    /// The report group a document report is looked up in, by the numbers of ReportGroups.
+    /// </summary>
+    public enum ReportType
+    {
+        [Description("Salgstilbud")]
+        Salgstilbud = ReportGroups.Salgsbilag,
+    }
+}
