@@ -5325,9 +5325,11 @@ CREATE TABLE [dbo].[VARGRP] (
     [LagRegFinansNrAfgang] [nvarchar](255) NULL,
     [LagRegFinansNrTilgang] [nvarchar](255) NULL,
     [Avance] [decimal](18,5) NULL,
-    [Id] [int] IDENTITY(1,1) NOT NULL,
-    [api_id] [uniqueidentifier] NOT NULL DEFAULT (newid()),
-    CONSTRAINT [PK_VARGRP] PRIMARY KEY ([Id])
+    -- The product groups screen writes every column of a group row, the first included (DbFunctionsAll.DoInsert
+    -- from column 0, no identity), so Id and api_id are plain columns here and the key is Company and GruppeNr.
+    [Id] [int] NULL,
+    [api_id] [uniqueidentifier] NULL DEFAULT (newid()),
+    CONSTRAINT [PK_VARGRP] PRIMARY KEY ([Company], [GruppeNr])
 );
 GO
 

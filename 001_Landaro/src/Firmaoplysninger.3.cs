@@ -1,5 +1,5 @@
 using Landaro.DAL;
-using Landaro.Debitor;
+using Landaro.Shared_forms.Customer; // Landaro.Debitor: its forms are built in Shared_forms.Customer
 using Landaro.Functions;
 using Landaro.Kreditor;
 using Landaro.Parameters;

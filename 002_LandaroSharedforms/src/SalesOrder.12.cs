@@ -27,6 +27,8 @@ using Landaro.Utilities.EF;
 using ToolLib;
 using System.Xml.Linq;
 using Newtonsoft.Json;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using CreateWorkOrderFromPrompt = Landaro.Functions.WorkOrder.CreateWorkOrderFromPrompt;
 
 namespace Landaro.Shared_forms
 {

@@ -432,5 +432,7 @@ namespace Landaro.Shared_forms
             }
             return _cell_is_ok;
         }
+
+        private bool validate_cell_if_changed() => validate_cell_if_changed(true);
     }
 }

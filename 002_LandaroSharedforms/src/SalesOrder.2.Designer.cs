@@ -28,6 +28,7 @@ using Landaro.Functions;
 using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.ThirdParty;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

@@ -12,6 +12,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities;
 using ToolLib;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
 namespace Landaro.Shared_forms
 {

@@ -17,6 +17,9 @@ using Landaro.Utilities.Enities;
 using Landaro.Utilities.Loader;
 using System.Windows.Forms;
 using System.Drawing;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using tax_code = Landaro.Utilities.EF.tax_code;
+using FaerdigmeldStyklistePrompt = Landaro.Produktion.FaerdigmeldStyklistePrompt;
 
 namespace Landaro.Shared_forms
 {

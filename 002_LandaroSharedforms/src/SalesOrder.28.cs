@@ -1,3 +1,4 @@
+using SalesLineType = Landaro.Utilities.SalesLineTypes;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.MailService;

@@ -23,6 +23,7 @@ using static Landaro.Utilities.GlobalVar;
 using sales_line_data = Landaro.Utilities.Enities.sales_line_class.sales_line_data;
 
 using Loader = Landaro.Utilities.Loader;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms;
 
 public partial class SalesOrder : Form

@@ -445,7 +445,7 @@ namespace Landaro.Shared_forms
             band.Columns["VareNr"].Width = 150;
             band.Columns["VareNr"].Header.VisiblePosition = i;
             band.Columns["VareNr"].Hidden = false;
-            band.Columns["VareNr"].FilterOperatorDefaultValue = Contains;
+            band.Columns["VareNr"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["VareNr"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -453,7 +453,7 @@ namespace Landaro.Shared_forms
             band.Columns["QuickNr"].Width = 100;
             band.Columns["QuickNr"].Header.VisiblePosition = i;
             band.Columns["QuickNr"].Hidden = false;
-            band.Columns["QuickNr"].FilterOperatorDefaultValue = Contains;
+            band.Columns["QuickNr"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["QuickNr"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -461,7 +461,7 @@ namespace Landaro.Shared_forms
             band.Columns["Navn"].Width = 200;
             band.Columns["Navn"].Header.VisiblePosition = i;
             band.Columns["Navn"].Hidden = false;
-            band.Columns["Navn"].FilterOperatorDefaultValue = Contains;
+            band.Columns["Navn"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["Navn"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -471,7 +471,7 @@ namespace Landaro.Shared_forms
             // name_02, VareMrk, Gruppe, VareType and LagerKode still take a position, so they keep
             // their order when turned on from the column chooser.
             band.Columns["name_02"].Hidden = true;
-            band.Columns["name_02"].FilterOperatorDefaultValue = Contains;
+            band.Columns["name_02"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["name_02"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -479,7 +479,7 @@ namespace Landaro.Shared_forms
             band.Columns["VareMrk"].Width = 100;
             band.Columns["VareMrk"].Header.VisiblePosition = i;
             band.Columns["VareMrk"].Hidden = true;
-            band.Columns["VareMrk"].FilterOperatorDefaultValue = Contains;
+            band.Columns["VareMrk"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["VareMrk"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -487,7 +487,7 @@ namespace Landaro.Shared_forms
             band.Columns["Barcode"].Width = 100;
             band.Columns["Barcode"].Header.VisiblePosition = i;
             band.Columns["Barcode"].Hidden = false;
-            band.Columns["Barcode"].FilterOperatorDefaultValue = Contains;
+            band.Columns["Barcode"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["Barcode"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -495,7 +495,7 @@ namespace Landaro.Shared_forms
             band.Columns["Gruppe"].Width = 75;
             band.Columns["Gruppe"].Header.VisiblePosition = i;
             band.Columns["Gruppe"].Hidden = true;
-            band.Columns["Gruppe"].FilterOperatorDefaultValue = Contains;
+            band.Columns["Gruppe"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["Gruppe"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -503,7 +503,7 @@ namespace Landaro.Shared_forms
             band.Columns["VareType"].Width = 100;
             band.Columns["VareType"].Header.VisiblePosition = i;
             band.Columns["VareType"].Hidden = true;
-            band.Columns["VareType"].FilterOperatorDefaultValue = Contains;
+            band.Columns["VareType"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["VareType"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -511,7 +511,7 @@ namespace Landaro.Shared_forms
             band.Columns["LagerKode"].Width = 100;
             band.Columns["LagerKode"].Header.VisiblePosition = i;
             band.Columns["LagerKode"].Hidden = true;
-            band.Columns["LagerKode"].FilterOperatorDefaultValue = Contains;
+            band.Columns["LagerKode"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["LagerKode"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -519,7 +519,7 @@ namespace Landaro.Shared_forms
             band.Columns["Inventory"].Width = 100;
             band.Columns["Inventory"].Header.VisiblePosition = i;
             band.Columns["Inventory"].Hidden = false;
-            band.Columns["Inventory"].FilterOperatorDefaultValue = Contains;
+            band.Columns["Inventory"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["Inventory"].Format = GlobalVar.use_decimals_format;
             band.Columns["Inventory"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
             band.Columns["Inventory"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
@@ -534,7 +534,7 @@ namespace Landaro.Shared_forms
                 band.Columns["StdKost"].Width = 100;
                 band.Columns["StdKost"].Header.VisiblePosition = i;
                 band.Columns["StdKost"].Hidden = false;
-                band.Columns["StdKost"].FilterOperatorDefaultValue = Contains;
+                band.Columns["StdKost"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
                 band.Columns["StdKost"].Format = GlobalVar.use_decimals_format;
                 band.Columns["StdKost"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
                 band.Columns["StdKost"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
@@ -553,7 +553,7 @@ namespace Landaro.Shared_forms
                 band.Columns["StdKostDiscount"].Width = 100;
                 band.Columns["StdKostDiscount"].Header.VisiblePosition = i;
                 band.Columns["StdKostDiscount"].Hidden = false;
-                band.Columns["StdKostDiscount"].FilterOperatorDefaultValue = Contains;
+                band.Columns["StdKostDiscount"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
                 band.Columns["StdKostDiscount"].Format = GlobalVar.use_decimals_format;
                 band.Columns["StdKostDiscount"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
                 band.Columns["StdKostDiscount"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
@@ -572,7 +572,7 @@ namespace Landaro.Shared_forms
                 band.Columns["StdSalg"].Width = 100;
                 band.Columns["StdSalg"].Header.VisiblePosition = i;
                 band.Columns["StdSalg"].Hidden = false;
-                band.Columns["StdSalg"].FilterOperatorDefaultValue = Contains;
+                band.Columns["StdSalg"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
                 band.Columns["StdSalg"].Format = GlobalVar.use_decimals_format;
                 band.Columns["StdSalg"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
                 band.Columns["StdSalg"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
@@ -619,7 +619,7 @@ namespace Landaro.Shared_forms
             band.Columns["account_no"].Width = 80;
             band.Columns["account_no"].Header.VisiblePosition = i;
             band.Columns["account_no"].Hidden = false;
-            band.Columns["account_no"].FilterOperatorDefaultValue = Contains;
+            band.Columns["account_no"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["account_no"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -627,7 +627,7 @@ namespace Landaro.Shared_forms
             band.Columns["Beskrivelse"].Width = 250;
             band.Columns["Beskrivelse"].Header.VisiblePosition = i;
             band.Columns["Beskrivelse"].Hidden = false;
-            band.Columns["Beskrivelse"].FilterOperatorDefaultValue = Contains;
+            band.Columns["Beskrivelse"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["Beskrivelse"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             i++;
@@ -635,7 +635,7 @@ namespace Landaro.Shared_forms
             band.Columns["KontoType"].Width = 100;
             band.Columns["KontoType"].Header.VisiblePosition = i;
             band.Columns["KontoType"].Hidden = false;
-            band.Columns["KontoType"].FilterOperatorDefaultValue = Contains;
+            band.Columns["KontoType"].FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
             band.Columns["KontoType"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;

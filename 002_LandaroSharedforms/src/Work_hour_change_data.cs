@@ -28,6 +28,7 @@ using Newtonsoft.Json;
 
 #endregion
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
+using MedarbInternType = Landaro.Utilities.EF.MedarbInternType;
 namespace Landaro.Shared_forms
 {
   /// <summary>

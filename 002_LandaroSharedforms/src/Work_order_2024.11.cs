@@ -52,6 +52,7 @@ namespace Landaro.Shared_forms
             // Cell writes below would otherwise fire AfterCellUpdate for every row as it is
             // initialised, so the handler stays detached until the row is fully set up.
             GridLines.AfterCellUpdate -= GridLines_AfterCellUpdate;
+            _isAllLinesOk = true;
             if (e.Row.Cells.Exists("LinieType"))
             {                
                 // StatusTxt is cleared first so a reinitialised row never keeps a status from an

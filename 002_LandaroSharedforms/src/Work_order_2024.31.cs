@@ -430,7 +430,7 @@ namespace Landaro.Shared_forms
 					// Moves the order under the chosen parent, then reloads the list so the new
 					// parent and level show.
 					WoFunctions.MoveToParent(workOrderId, newParentId, newParentAnnexNo, true);
-					ToolClick_refresh(refresh_first_instance: true, refresh_list_data: true);
+					ToolClick_refresh(true, true);
 				}
 				// The dialog is disposed only after OK; when it is cancelled it is not disposed
 				// here.

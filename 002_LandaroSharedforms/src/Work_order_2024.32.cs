@@ -88,7 +88,7 @@ namespace Landaro.Shared_forms
                         tmpCntx.SaveChanges();
                         // The list is reloaded only after a save that worked; any exception is
                         // swallowed and the grid keeps its old state.
-                        ToolClick_refresh(whereissue: true, first_time: true);
+                        ToolClick_refresh(true, true);
                     }
                 }
                 catch (Exception)
@@ -114,7 +114,7 @@ namespace Landaro.Shared_forms
                     // wo_hvd_id is expected to hold the order that ToolClick_add has just created,
                     // so that the new order is attached under the row read above.
                     WoFunctions.MoveToParent(wo_hvd_id, parent_id, parent_no, true);
-                    ToolClick_refresh(whereissue: true, first_time: true);
+                    ToolClick_refresh(true, true);
                 }
                 catch (Exception)
                 {

@@ -694,36 +694,5 @@ namespace Landaro.Shared_forms
         private System.Windows.Forms.Label label127;
         #endregion
 
-        /// <summary>
-        /// Builds the extra text for error logs. The order id and number are 0 when there is no
-        /// current header.
-        /// </summary>
-        private string Get_error_detail(string exstra_msg)
-        {
-            int wo_id = 0, wo_no = 0;
-            bool DAL_debitor_is_null = false;
-
-            try
-            {
-                if (CurrentWo_TmpHeader != null)
-                {
-                    int.TryParse(Convert.ToString(CurrentWo_TmpHeader.Id), out wo_id);
-                    int.TryParse(Convert.ToString(CurrentWo_TmpHeader.BilagsNr), out wo_no);
-                }
-                else
-                {
-                    DAL_debitor_is_null = true;
-                }
-            }
-            catch { }
-
-            return
-                Environment.NewLine +
-              "wo_id: " + wo_id.ToString() + Environment.NewLine +
-              "wo_no: " + wo_no.ToString() + Environment.NewLine +
-              "DC_is_null: " + DAL_debitor_is_null.ToString() + Environment.NewLine +
-                exstra_msg +
-                Environment.NewLine;
-        }
     }
 }

@@ -226,7 +226,7 @@ namespace Landaro.Shared_forms
                 using (var my_db_class = new db_conn(this.Name))
                 {
                     // No-VAT list: only codes with vat_type 0.
-                    DataTable data_view_tax_no_vat = ListConverter.ListConverter_ToDataTable<tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && w.vat_type == 0).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
+                    DataTable data_view_tax_no_vat = ListConverter.ListConverter_ToDataTable<Landaro.Utilities.EF.tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && w.vat_type == 0).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
                     cb_finance_default_no_vat.DataSource = data_view_tax_no_vat;
                     cb_finance_default_no_vat.DisplayMember = ("vat_short_code");
                     cb_finance_default_no_vat.ValueMember = ("id");
@@ -234,7 +234,7 @@ namespace Landaro.Shared_forms
                     DataTable data_view_tax_sales_vat = new DataTable();
                     // Sales list: codes with vat_type 0 or 1, so the no-VAT codes can also be
                     // picked as the sales default.
-                    data_view_tax_sales_vat = ListConverter.ListConverter_ToDataTable<tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && (w.vat_type == 0 || w.vat_type == 1)).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
+                    data_view_tax_sales_vat = ListConverter.ListConverter_ToDataTable<Landaro.Utilities.EF.tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && (w.vat_type == 0 || w.vat_type == 1)).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
                     cb_finance_default_sales_vat.DataSource = data_view_tax_sales_vat;
                     cb_finance_default_sales_vat.DisplayMember = ("vat_short_code");
                     cb_finance_default_sales_vat.ValueMember = ("id");
@@ -242,7 +242,7 @@ namespace Landaro.Shared_forms
                     DataTable data_view_tax_purchases_vat = new DataTable();
                     // Purchase list: codes with vat_type 0 or 2, so the no-VAT codes can also be
                     // picked as the purchase default.
-                    data_view_tax_purchases_vat = ListConverter.ListConverter_ToDataTable<tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && (w.vat_type == 0 || w.vat_type == 2)).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
+                    data_view_tax_purchases_vat = ListConverter.ListConverter_ToDataTable<Landaro.Utilities.EF.tax_code>(InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && (w.vat_type == 0 || w.vat_type == 2)).OrderBy(ob => ob.vat_code_txt).ToList(), "tax_code");
                     // Binding these combos here is what lets the finance section select their
                     // stored defaults. That section runs later in this method, but only finds rows
                     // to match if this group was visible.

@@ -145,7 +145,7 @@ namespace Landaro.Shared_forms
 
                     // This search gets only the typed text. It does not take _dt_service_products,
                     // so the table loaded above is not passed to it here.
-                    matchtxt = F5_search.search_of_products(cb.Text, ref result);
+                    matchtxt = F5_search.search_of_products(cb.Text, ref result, this.Name);
 
                     if (result == DialogResult.OK && matchtxt != "")
                     {

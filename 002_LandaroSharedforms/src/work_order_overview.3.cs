@@ -19,6 +19,7 @@ using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
 using System.ComponentModel;
 using System.Drawing;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

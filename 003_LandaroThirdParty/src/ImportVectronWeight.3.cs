@@ -24,6 +24,7 @@ using Landaro.DAL.LedgerJournal_ClassLibrary;
 using LicensLib;
 using Landaro.ImportDef;
 
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 namespace Landaro.ThirdParty
 {
     public partial class ImportVectronWeight : Form

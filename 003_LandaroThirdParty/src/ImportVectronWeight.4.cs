@@ -15,6 +15,7 @@ using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinGrid;
 
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 namespace Landaro.ThirdParty
 {
     public partial class ImportVectronWeight : Form

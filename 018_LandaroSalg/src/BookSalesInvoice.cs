@@ -9,6 +9,8 @@ using Landaro.Functions;
 using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.BusinessLogic;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
+using SalesOrderLineType = Landaro.Utilities.SalesLineTypes;
 
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
@@ -466,7 +468,7 @@ namespace Landaro.Salg
                                     if (_boo_optimize_and_skip_invensum)
                                     {
                                         //########  opdater lager beholdning
-                                        Functions.module_functions.update_inventory_from_inven_transactions(FakHvd_id, "FAKLIN", da);
+                                        Landaro.Functions.module_functions.update_inventory_from_inven_transactions(FakHvd_id, "FAKLIN", da);
                                     }
                                     else if (!_boo_optimize_and_skip_invensum)
                                     {
@@ -502,7 +504,7 @@ namespace Landaro.Salg
                                                     if (lagerkode == Lagerkoder.Hovedlager || lagerkode == Lagerkoder.Reserveret)
                                                     {
                                                         //########  opdater INVSUM
-                                                        Functions.module_functions.update_invensum_from_inven_transactions_one_product(varenr, da, false);
+                                                        Landaro.Functions.module_functions.update_invensum_from_inven_transactions_one_product(varenr, da, false);
                                                     }
                                                 }
                                             }

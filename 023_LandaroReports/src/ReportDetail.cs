@@ -326,6 +326,30 @@ namespace Landaro.Reports
             };
         }
 
+        /// <summary>
+        /// The same report row as a plain ReportDetailData, for the callers that hold a ReportDetail.
+        /// </summary>
+        public static implicit operator ReportDetailData(ReportDetail rd)
+        {
+            return new ReportDetailData
+            {
+                status = rd.status,
+                Report_id = rd.Report_id,
+                Company = rd.Company,
+                ReportType = rd.ReportType,
+                ReportGroup = rd.ReportGroup,
+                DocumentType = rd.DocumentType,
+                ReportName = rd.ReportName,
+                NumCopies = rd.NumCopies,
+                AllowEdit = rd.AllowEdit,
+                FileInUse = rd.FileInUse,
+                RaportDefaultPrinter = rd.RaportDefaultPrinter,
+                printer_dialog = rd.printer_dialog,
+                FilePath = rd.FilePath,
+                OtherLayoutToPDF = rd.OtherLayoutToPDF
+            };
+        }
+
         #region RapportDetail
         #region constructor
 

@@ -29,7 +29,7 @@ namespace Landaro.Reports
         /// <summary>
         /// Rapport klassse til at udskrive, gemme og mailrapporter i
         /// </summary>
-        public ReportFunctions(ReportDetailData RepDetail, Boolean edit, Boolean create)
+        public ReportFunctions(ReportDetailData RepDetail, Boolean edit = false, Boolean create = false)
         {
             try
             {
@@ -45,7 +45,7 @@ namespace Landaro.Reports
         /// </summary>
         /// <param name="reports">Her sendes rapportfilen "Reports"</param>
         /// <param name="file_type">Typen af fil ( pdf, ... )</param>
-        public int ReportToDatabase(Report reports, string doc_id, string doc_group, string doc_name, int doc_copies, string file_type, string sent_to, int from_id, string from_id_tablename, int mailform_id)
+        public int ReportToDatabase(Report reports, string doc_id, string doc_group, string doc_name, int doc_copies, string file_type, string sent_to, int from_id = 0, string from_id_tablename = "", int mailform_id = 0)
         {
             // CopyNames holds the captions for each printed copy: slot 0 is the original name, or
             // "" when doc_name is null, and slot 1 is the same name plus " KOPI". Slot 2 is left

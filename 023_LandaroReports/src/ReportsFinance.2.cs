@@ -103,7 +103,7 @@ namespace Landaro.Reports
                         _runWaitForm.SetLoaderText("Indlæser.. [ Dimensioner ]..");
 
 
-                        var dim_check_prompt = new Prompt_checklist();
+                        var dim_check_prompt = new Landaro.Function.Prompt_checklist();
                         dim_check_prompt.Text = "Dimensioner";
 
 

@@ -71,7 +71,7 @@ namespace Landaro.Reports
                 // Only the from-date is used to look up the financial year; the to-date is checked
                 // against that same year afterwards, so a period spanning two years is rejected
                 // below rather than split.
-                if (!FinanceFunctions.check_finance_periode_primo_ultimo(_fromDate, ref _YearStart, ref _YearEnd, ref msg))
+                if (!db_finance_period_func.check_finance_periode_primo_ultimo(_fromDate, ref _YearStart, ref _YearEnd, ref msg))
                 {
                     _runWaitForm.SetLoaderText("Indlæsning.. Fejl..  [ 'Fejl' ]", 200);
                     _runWaitForm.CloseWaitForm(200);

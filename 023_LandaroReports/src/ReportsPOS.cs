@@ -226,7 +226,7 @@ namespace Landaro.Reports
                 // block ends. All reads that need da.da must stay inside it.
                 using (Landaro.DAL.db_conn da = new Landaro.DAL.db_conn()) //Using because of lots of connections in SQL otherwise
                 {
-                    _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da.da);
+                    _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrundning(id, da.da);
                     // The end is the start plus one day, so the range covers exactly one calendar
                     // day when _thisDate is a midnight date. If _thisDate carries a time of day,
                     // the range is shifted by that time.
@@ -430,7 +430,7 @@ namespace Landaro.Reports
 
                 using (Landaro.DAL.db_conn da = new Landaro.DAL.db_conn()) //Using because of lots of connections in SQL otherwise
                 {
-                    _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da.da);
+                    _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrundning(id, da.da);
                     _posPosCountedTable = Landaro.DAL.db_pos_func.GetPosCounted(FromDate, ToDate, CashRegister, da.da);
                     _posKartTable = Landaro.DAL.db_pos_func.GetPosKartForToday(FromDate, ToDate, CashRegister, da.da);
                     // An empty id gives the PosLine table that the lines of every bon in the range
@@ -708,7 +708,7 @@ namespace Landaro.Reports
 
                 _posKartTable = Landaro.DAL.db_pos_func.GetPosKartForId(id, da);
                 _posLineTable = Landaro.DAL.db_pos_func.GetPosLineForId(id, da);
-                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da);
+                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrundning(id, da);
 
                 // report_exist creates the stored layout when it is missing. If it returns false,
                 // nothing is printed and the method returns false without a message.
@@ -805,7 +805,7 @@ namespace Landaro.Reports
 
                 _posKartTable = Landaro.DAL.db_pos_func.GetPosKartForId(id, da);
                 _posLineTable = Landaro.DAL.db_pos_func.GetPosLineForId(id, da);
-                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da);
+                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrundning(id, da);
 
                 if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                 {
@@ -894,7 +894,7 @@ namespace Landaro.Reports
 
                 _posKartTable = Landaro.DAL.db_pos_func.GetPosKartForId(id, da);
                 _posLineTable = Landaro.DAL.db_pos_func.GetPosLineForId(id, da);
-                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrunding(id, da);
+                _posPayLineTable = Landaro.DAL.db_pos_func.GetPosPayLineForIdUdenAfrundning(id, da);
 
                 if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))     //Creates the database-raport-version if not exist
                 {

@@ -547,7 +547,7 @@ namespace Landaro.Reports
         /// A variant of PrintDebKontoudtog that passes ShowLoader to Build_DebKontoudtog_external.
         /// On failure it logs all the input arguments with the error.
         /// </summary>
-        public Boolean PrintDebKontoudtog_external(ReportDetailData RepDetail, Int32 id, String DebitorNr, DateTime _startDate, DateTime _endDate, Boolean show_open, Boolean show_closed, String report_lang, Boolean ShowLoader)
+        public Boolean PrintDebKontoudtog_external(ReportDetailData RepDetail, Int32 id, String DebitorNr, DateTime _startDate, DateTime _endDate, Boolean show_open, Boolean show_closed, String report_lang, Boolean ShowLoader = false)
         {
 
             try

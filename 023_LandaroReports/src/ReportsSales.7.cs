@@ -23,7 +23,7 @@ namespace Landaro.Reports
         /// foreign currency. RepDetail is replaced by the loaded report details. Returns null on
         /// any error, after showing a message and logging it.
         /// </summary>
-        public static Report Build_DebKontoudtog_external(ref Utilities.ReportDetailData RepDetail, string DebitorNr, DateTime _startDate, DateTime _endDate, Boolean show_open, Boolean show_closed, string report_lang, bool ShowLoader)
+        public static Report Build_DebKontoudtog_external(ref Utilities.ReportDetailData RepDetail, string DebitorNr, DateTime _startDate, DateTime _endDate, Boolean show_open, Boolean show_closed, string report_lang, bool ShowLoader = false)
         {
             using (Landaro.DAL.db_conn db_c = new DAL.db_conn())
             {

@@ -30,11 +30,15 @@ namespace Landaro.Reports
 
         public static Loader.WaitFormSmall _runWaitForm;
 
+        public ReportsSales(ReportDetailData RepDetail) : this(RepDetail, false, false)
+        {
+        }
+
         /// <summary>
         /// Only the report type is kept, in a static field shared by every instance; the edit and
         /// create flags are not used.
         /// </summary>
-        public ReportsSales(ReportDetailData RepDetail, bool edit, bool create)
+        public ReportsSales(ReportDetailData RepDetail, bool edit = false, bool create = false)
         {
             try
             {

@@ -811,12 +811,12 @@ namespace Landaro.Reports
                             }
                         }
 
-                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> BatchNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
-                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> SerialNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
-                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> BatchSerialNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
+                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no> BatchNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
+                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no> SerialNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
+                        List<Landaro.Utilities.Enities.inven_class.inven_serie_no> BatchSerialNoList = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
                         using (db_conn conn = new db_conn())
                         {
-                            List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> temp_batch_serie_list = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
+                            List<Landaro.Utilities.Enities.inven_class.inven_serie_no> temp_batch_serie_list = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no>();
                             DataTable dt_batch_serie = db_batch_serie_func.get_all_inven_serial_no(conn.da);
                             temp_batch_serie_list = Landaro.Utilities.list_converter.make_inven_serie_no_list_from_table(dt_batch_serie);
 

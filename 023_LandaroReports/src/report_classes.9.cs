@@ -635,7 +635,7 @@ namespace Landaro.Reports
                                 decimal cost_material = 0.00M;
                                 // The result of SumCostPrise is not used. The split below is
                                 // recalculated directly from line_cost_amount.
-                                Landaro.Functions.Sales_overview.SumCostPrise(dt_for_cal, CostPriceFrom.NoCostPrices, false, false, 0, ShowDBType.Money);
+                                Landaro.Functions.realized_values_AO.SumCostPrise(dt_for_cal, CostPriceFrom.NoCostPrices, false, false);
 
 
                                 // The split follows Varetype and is_hours. Material is every line

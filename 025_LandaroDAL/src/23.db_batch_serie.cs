@@ -196,6 +196,19 @@ namespace Landaro.DAL
             return dt1;
         }
 
+        public DataTable get_all_inven_serial_no(SqlDataAdapter da)
+        {
+            DataTable dt1 = new DataTable("inven_serie_no");
+
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM inven_serie_no WHERE Company=@Company";
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = Landaro.Utilities.GlobalVar.ActiveId;
+            da.Fill(dt1);
+
+            return dt1;
+        }
+
         public DataTable get_inven_serie_no(int _id, SqlDataAdapter da)
         {
             DataTable dt1 = new DataTable("inven_serie_no");

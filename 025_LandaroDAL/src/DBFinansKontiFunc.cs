@@ -253,6 +253,28 @@ namespace Landaro.DAL
                 return tblFinansKonti;
             }
             /// <summary>
+            /// The balance as above; with account groups on the reports and groups chosen, only the
+            /// accounts whose FinanceGroup is one of them are kept.
+            /// </summary>
+            public static DataTable GetBalance(DateTime FraDato, DateTime TilDato, string Dim, System.Collections.Generic.List<string> FinanceGroup_list, bool account_groups_on_repports)
+            {
+                DataTable tblFinansKonti = GetBalance(FraDato, TilDato, Dim);
+                if (!account_groups_on_repports || FinanceGroup_list == null || FinanceGroup_list.Count == 0)
+                    return tblFinansKonti;
+                DataTable tblAccounts;
+                using (db_conn conn = new db_conn())
+                    tblAccounts = db_finance_accounts_func.get_all_finance_accounts(true, true, true, conn.da);
+                System.Collections.Generic.HashSet<string> keep = new System.Collections.Generic.HashSet<string>();
+                foreach (DataRow row in tblAccounts.Rows)
+                    if (FinanceGroup_list.Contains(Convert.ToString(row["FinanceGroup"])))
+                        keep.Add(Convert.ToString(row["KontoNr"]));
+                foreach (DataRow row in tblFinansKonti.Select())
+                    if (!keep.Contains(Convert.ToString(row["KontoNr"])))
+                        row.Delete();
+                tblFinansKonti.AcceptChanges();
+                return tblFinansKonti;
+            }
+            /// <summary>
             /// Returns 0.00m on failure, which cannot be told apart from a period that really nets
             /// to zero.
             /// </summary>

@@ -313,6 +313,25 @@ namespace Landaro.DAL
             return dt;
         }
         /// <summary>
+        /// All serial and batch records of the company. Errors are logged and give an empty table.
+        /// </summary>
+        public static DataTable get_all_inven_serial_no(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_batch_serie db = new db_batch_serie())
+            {
+                try
+                {
+                    dt = db.get_all_inven_serial_no(da);
+                }
+                catch (Exception Ex)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs get_all_inven_serial_no (#get_all_inven_serial_no)", Ex, "");
+                }
+            }
+            return dt;
+        }
+        /// <summary>
         /// Looks up serial records by id. Errors are logged and give an empty table.
         /// </summary>
         public static DataTable get_inven_serie_no(int _id, SqlDataAdapter da)

@@ -561,6 +561,11 @@ namespace Landaro.DAL
         /// Same silent failure handling as get_debitor_settings: an empty table on error, with no
         /// log entry.
         /// </summary>
+        /// <summary>
+        /// As get_debitor_indbetal_all(da); the payment methods are those of the active company.
+        /// </summary>
+        public static DataTable get_debitor_indbetal_all(SqlDataAdapter da, int company) => get_debitor_indbetal_all(da);
+
         public static DataTable get_debitor_indbetal_all(SqlDataAdapter da)
         {
             DataTable _mytab = new DataTable();

@@ -67,6 +67,21 @@ namespace Landaro.DAL
             return debpostTable;
         }
 
+        /// <summary>
+        /// As get_all_debitor_posts; with only_open the settled entries (Closed) are left out.
+        /// </summary>
+        public static DataTable get_all_debitor_posts(SqlDataAdapter da, bool only_open)
+        {
+            DataTable debpostTable = get_all_debitor_posts(da);
+            if (only_open)
+            {
+                DataTable openTable = debpostTable.Clone();
+                foreach (DataRow row in debpostTable.Select("Closed = false")) openTable.ImportRow(row);
+                return openTable;
+            }
+            return debpostTable;
+        }
+
         public static DataTable get_all_debitor_posts_in_period(DateTime from_date, DateTime to_date, SqlDataAdapter da)
         {
             DataTable debpostTable = new DataTable();
@@ -691,6 +706,19 @@ namespace Landaro.DAL
             return is_updated;
         }
 
+
+        /// <summary>
+        /// The entries of the account posted from _fromDate through the whole day of _toDate, newest first.
+        /// </summary>
+        public static DataTable get_debitor_poster_on_account_no(DateTime _fromDate, DateTime _toDate, string account_no, SqlDataAdapter da)
+        {
+            DataTable allTable = get_debitor_poster_on_account_no(account_no, da);
+            DataTable periodTable = allTable.Clone();
+            foreach (DataRow row in allTable.Rows)
+                if (row["Dato"] != DBNull.Value && (DateTime)row["Dato"] >= _fromDate.Date && (DateTime)row["Dato"] < _toDate.Date.AddDays(1))
+                    periodTable.ImportRow(row);
+            return periodTable;
+        }
 
         public static DataTable get_debitor_poster_on_account_no(string account_no, SqlDataAdapter da)
         {

@@ -126,6 +126,15 @@ namespace Landaro.DAL
         }
 
         /// <summary>
+        /// As document_exist, and gives the number of documents found in _count.
+        /// </summary>
+        public static bool document_exist(string _kontoNr, int _fromModule, int _fromSubModule, string _fromLinkId, SqlDataAdapter da, ref int _count)
+        {
+            _count = get_documents(_kontoNr, _fromModule, _fromSubModule, _fromLinkId, da).Rows.Count;
+            return _count > 0;
+        }
+
+        /// <summary>
         /// On error the caller gets an empty table with no columns. Code that reads DocHistory
         /// columns by name must check for this before it indexes rows.
         /// </summary>

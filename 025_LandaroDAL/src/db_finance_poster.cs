@@ -334,6 +334,31 @@ namespace Landaro.DAL
         /// Entries of one transaction for the active company, with a fixed column list. A constant
         /// TmpPostType column set to 'Finans' is added to every row.
         /// </summary>
+        /// <summary>
+        /// Postings of the period with their account's tax code beside the posting's own, and the
+        /// VAT code the posting carries; for the VAT settlement per account.
+        /// </summary>
+        public DataTable Get_VatDetailAccountList(DateTime FromDate, DateTime ToDate, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("VatDetailAccount");
+
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = System.Data.CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT Finansposter.tax_code, ISNULL(FinansKonti.tax_code, 0) AS tax_code_account, ISNULL(Finansposter.tax_code, 0) AS tax_code_post, " +
+                "tax_code.vat_type AS VatType, tax_code.vat_geographic AS VatGeographic, Finansposter.KontoNr AS AccountNo, FinansKonti.Beskrivelse AS AccountName, " +
+                "ISNULL(Finansposter.BelobRV, 0) AS Amount, tax_code.vat_rate AS VatPct, tax_code.vat_short_code AS VatCode, ISNULL(Finansposter.MomsbelobRV, 0) AS VatAmount, " +
+                "tax_code.vat_in_report AS VatInReport " +
+                "FROM Finansposter INNER JOIN FinansKonti ON Finansposter.Company = FinansKonti.Company AND Finansposter.KontoNr = FinansKonti.KontoNr " +
+                "LEFT JOIN tax_code ON Finansposter.Company = tax_code.Company AND Finansposter.tax_code = tax_code.id " +
+                "WHERE Finansposter.Company=@Company AND (Finansposter.Dato Between @FraDato AND @TilDato) ORDER BY Finansposter.KontoNr";
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = Landaro.Utilities.GlobalVar.ActiveId;
+            da.SelectCommand.Parameters.Add("@FraDato", SqlDbType.Date).Value = FromDate;
+            da.SelectCommand.Parameters.Add("@TilDato", SqlDbType.Date).Value = ToDate;
+            da.Fill(dt);
+
+            return dt;
+        }
+
         public DataTable GetAllFinansPosterByTransAktId(long _transAktId, SqlDataAdapter da)
         {
             DataTable dt = new DataTable("Finansposter");

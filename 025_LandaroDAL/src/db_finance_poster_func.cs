@@ -151,6 +151,27 @@ namespace Landaro.DAL
         }
 
         /// <summary>
+        /// The period's postings per account with the account's and the posting's tax codes. An empty
+        /// table on failure, with the error logged.
+        /// </summary>
+        public static DataTable Get_VatDetailAccountList(DateTime FromDate, DateTime ToDate, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_finance_poster db_finance_poster1 = new db_finance_poster())
+            {
+                try
+                {
+                    dt = db_finance_poster1.Get_VatDetailAccountList(FromDate, ToDate, da);
+                }
+                catch (Exception caught)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_finance_poster_func.cs Get_VatDetailAccountList (#db_finance_poster_func)", caught, "");
+                }
+            }
+            return dt;
+        }
+
+        /// <summary>
         /// Same contract as GetAllFinansPosterByTransAktId: an empty table on failure, never null,
         /// with the error logged.
         /// </summary>

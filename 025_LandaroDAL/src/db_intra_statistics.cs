@@ -86,6 +86,41 @@ namespace Landaro.DAL
             da.Fill(dt);
             return dt;
         }
+        /// <summary>
+        /// The intra-EU sales invoices of the period (as get_all_sales_invoice_period) that carry the
+        /// VAT-free tax code.
+        /// </summary>
+        public DataTable get_all_sales_EU_with_VATfree(DateTime _from_date, DateTime _to_date, int _tax_code, SqlDataAdapter da)
+        {
+            DataTable dt = get_all_sales_invoice_period(_from_date, _to_date, da);
+            return with_tax_code(dt, "FAKHVD", _tax_code, da);
+        }
+
+        /// <summary>
+        /// The intra-EU purchase invoices of the period that carry the VAT-free tax code.
+        /// </summary>
+        public DataTable get_all_purch_EU_with_VATfree(DateTime _from_date, DateTime _to_date, int _tax_code, SqlDataAdapter da)
+        {
+            DataTable dt = get_all_purch_invoice_period(_from_date, _to_date, da);
+            return with_tax_code(dt, "PurchTable", _tax_code, da);
+        }
+
+        // Keeps the rows whose invoice header has the tax code.
+        private DataTable with_tax_code(DataTable dt, string _table, int _tax_code, SqlDataAdapter da)
+        {
+            DataTable ids = new DataTable();
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandText = "SELECT id FROM " + _table + " WHERE Company=@Company AND tax_code=@tax_code";
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
+            da.SelectCommand.Parameters.Add("@tax_code", SqlDbType.Int).Value = _tax_code;
+            da.Fill(ids);
+            System.Collections.Generic.HashSet<int> keep = new System.Collections.Generic.HashSet<int>();
+            foreach (DataRow r in ids.Rows) keep.Add(Convert.ToInt32(r["id"]));
+            foreach (DataRow r in dt.Select())
+                if (!keep.Contains(Convert.ToInt32(r["id"]))) r.Delete();
+            dt.AcceptChanges();
+            return dt;
+        }
         //-----------------------------------------------------------------------
         public void Dispose()
         {
@@ -106,6 +141,40 @@ namespace Landaro.DAL
 
     public class db_intra_statistics_func
     {
+        public static DataTable get_all_sales_EU_with_VATfree(DateTime _from_date, DateTime _to_date, int _tax_code, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_intra_statistics rg = new db_intra_statistics())
+            {
+                try
+                {
+                    dt = rg.get_all_sales_EU_with_VATfree(_from_date, _to_date, _tax_code, da);
+                }
+                catch (Exception er)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs get_all_sales_EU_with_VATfree (#get_all_sales_EU_with_VATfree)", er, "");
+                }
+            }
+            return dt;
+        }
+
+        public static DataTable get_all_purch_EU_with_VATfree(DateTime _from_date, DateTime _to_date, int _tax_code, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_intra_statistics rg = new db_intra_statistics())
+            {
+                try
+                {
+                    dt = rg.get_all_purch_EU_with_VATfree(_from_date, _to_date, _tax_code, da);
+                }
+                catch (Exception er)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs get_all_purch_EU_with_VATfree (#get_all_purch_EU_with_VATfree)", er, "");
+                }
+            }
+            return dt;
+        }
+
         /// <summary>
         /// Any exception is logged and an empty table is returned, so callers cannot tell a failure
         /// from a period with no invoices.

@@ -512,6 +512,11 @@ namespace Landaro.DAL
         /// <summary>
         /// All debtor discount groups, with the same swallow-and-log error handling as above.
         /// </summary>
+        /// <summary>
+        /// As get_debtor_discount_groups(da); the groups are those of the active company.
+        /// </summary>
+        public static DataTable get_debtor_discount_groups(SqlDataAdapter da, int company) => get_debtor_discount_groups(da);
+
         public static DataTable get_debtor_discount_groups(SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

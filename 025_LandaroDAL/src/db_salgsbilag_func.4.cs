@@ -19,6 +19,21 @@ namespace Landaro.DAL
         /// today, null flags become false, null user ids become the current user, and delivery_id
         /// and tax_code become NULL.
         /// </summary>
+        /// <summary>
+        /// As update_fakhvd_tmp, in a tracked transaction of its own that is committed when the
+        /// statement ran and rolled back when it failed.
+        /// </summary>
+        public static bool update_fakhvd_tmp(Utilities.Enities.sales_head_class.sales_head_data fakhvd_Record, db_conn cnn)
+        {
+            Utilities.SqlTracking.StartTrackingOpen();
+            bool _ok = update_fakhvd_tmp(fakhvd_Record);
+            if (_ok)
+                Utilities.SqlTracking.CommitTransAction();
+            else
+                Utilities.SqlTracking.RollBackTracking();
+            return _ok;
+        }
+
         public static bool update_fakhvd_tmp(Utilities.Enities.sales_head_class.sales_head_data fakhvd_Record)
         {
 			// tax_code_db holds DBNull.Value, and it is the only fallback in this method that

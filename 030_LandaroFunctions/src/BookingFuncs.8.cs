@@ -636,7 +636,7 @@ namespace Landaro.Functions
         /// Same as the overload above, but also stores _FileData and links the row to
         /// _docHistory_Id.
         /// </summary>
-        public static Boolean CreateDocHistory(DocHistoryLinkFromModule _linkFrom, string _kontoLink, DocHistoryDocTypes _docType, string _docTextShort, string _docTextLong, byte[] _FileData, int _docHistory_Id)
+        public static Boolean CreateDocHistory(DocHistoryLinkFromModule _linkFrom, string _kontoLink, DocHistoryDocTypes _docType, string _docTextShort, string _docTextLong, byte[] _FileData, int _docHistory_Id = 0)
         {
             #region Create Tabel
 

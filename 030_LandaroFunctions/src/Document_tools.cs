@@ -13,7 +13,6 @@ using System.Diagnostics;
 using System.Transactions;
 using System.Linq;
 using System.Text.RegularExpressions;
-using Documents = Landaro.Utilities.EF.Documents;
 
 namespace Landaro.Functions
 {
@@ -655,7 +654,7 @@ namespace Landaro.Functions
             return doc_path_wo_folder;
         }
 
-        public static bool MoveDocToDatabase(string FilePath, Documents Document)
+        public static bool MoveDocToDatabase(string FilePath, Landaro.Utilities.EF.Documents Document)
         {
             bool IsOpen = true;
             System.IO.FileInfo file_info = new System.IO.FileInfo(FilePath);
@@ -680,7 +679,7 @@ namespace Landaro.Functions
 
                 using (LandaroStdDirectoriesEntities LandaroStdDirectories = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                 {
-                    Documents DocWrite = new Documents();
+                    Landaro.Utilities.EF.Documents DocWrite = new Landaro.Utilities.EF.Documents();
 
                     if (Document.DocumentId > 0)
                     {
@@ -694,7 +693,7 @@ namespace Landaro.Functions
                     } 
                     else if (Document.DocumentId == 0)
                     {
-                        DocWrite = new Documents()
+                        DocWrite = new Landaro.Utilities.EF.Documents()
                         {
                             DocumentId = 0,
                             Company = GlobalVar.ActiveId,
@@ -746,7 +745,7 @@ namespace Landaro.Functions
                 {
                     // The lookup is limited to the active company, so another company's document
                     // id finds nothing.
-                    Documents DocumentsDto = LandaroStdDirectories.Documents.FirstOrDefault(w => w.Company == GlobalVar.ActiveId && w.DocumentId == DocumentId);
+                    Landaro.Utilities.EF.Documents DocumentsDto = LandaroStdDirectories.Documents.FirstOrDefault(w => w.Company == GlobalVar.ActiveId && w.DocumentId == DocumentId);
                     // Check if the directory to save the file exists, if not, create it
                     if (!Directory.Exists(FolderPath))
                         Directory.CreateDirectory(FolderPath);

@@ -599,6 +599,14 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// The debtor search called with a flag; the debtor form lists the same debtors either way.
+        /// </summary>
+        public static string search_of_debitor(string search_txt, ref DialogResult dialog_return, string came_from, bool all_debitors)
+        {
+            return search_of_debitor(search_txt, ref dialog_return, came_from);
+        }
+
+        /// <summary>
         /// Debtor search on the dedicated debtor form. It returns sel_debitor_no on OK and ""
         /// otherwise.
         /// </summary>

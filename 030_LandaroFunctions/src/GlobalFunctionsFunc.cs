@@ -644,6 +644,34 @@ namespace Landaro.Functions
         }
         #endregion "public static void sum_sales_cost_price_by_item_type(List<sales_line_class.sales_line_data> _list_fak_line_book, ref decimal _salesVare, ref decimal _costVare, ref decimal _salesYdelse, ref decimal _costYdelse, ref decimal _salesFinans, ref decimal _costFinans)"
 
+        /// <summary>
+        /// Summerer salg og kostpris for varer, ydelser og finanslinjer (kladdens linjer)
+        /// </summary>
+        public static void sum_sales_cost_price_by_item_type(List<Landaro.Utilities.EF.FAKLIN_TMP> _lines, ref decimal _salesVare, ref decimal _costVare, ref decimal _salesYdelse, ref decimal _costYdelse, ref decimal _salesFinans, ref decimal _costFinans)
+        {
+            foreach (var line in _lines)
+            {
+                decimal antal = line.Antal ?? 0m;
+                decimal koebspris = Math.Abs(line.VareKøbsPris ?? 0m);
+                decimal ialt = line.Ialt ?? 0m;
+                if (line.LinieType == 1 && line.Varetype == 1)
+                {
+                    _costYdelse = _costYdelse + antal * koebspris;
+                    _salesYdelse = _salesYdelse + ialt;
+                }
+                else if (line.LinieType == 1)
+                {
+                    _costVare = _costVare + antal * koebspris;
+                    _salesVare = _salesVare + ialt;
+                }
+                else if (line.LinieType == 2)
+                {
+                    _costFinans = _costFinans + antal * koebspris;
+                    _salesFinans = _salesFinans + ialt;
+                }
+            }
+        }
+
         #region "public static decimal RoundUpOrDownToNearestPOS(decimal passednumber, decimal roundto)"
         /// <summary>
         /// Afrunder beløb op eller ned ud fra decimalerne (kasseafrunding)
@@ -1519,6 +1547,17 @@ namespace Landaro.Functions
             return _return_bol;
         }
         #endregion "public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, TimeSpan _start_time, TimeSpan _work_order_duration_parm)"
+
+        /// <summary>
+        /// Start and end from the start time and duration; the delivery date is the day after the end.
+        /// </summary>
+        public static bool create_default_start_and_end_time_workorder(ref DateTime _start_this_datetime, ref DateTime _end_this_datetime, TimeSpan _start_time, TimeSpan _work_order_duration_parm, ref DateTime _delivery_date)
+        {
+            bool _return_bol = create_default_start_and_end_time_workorder(ref _start_this_datetime, ref _end_this_datetime, _start_time, _work_order_duration_parm);
+            if (_return_bol)
+                _delivery_date = _end_this_datetime.AddDays(1.00);
+            return _return_bol;
+        }
 
         #region "public static DataTable create_wo_from_reeft(reeft_ordre _reeft_data, ref int _hvd_id_return, ref string line_error, string procesing_directory, string file)"
         /// <summary>

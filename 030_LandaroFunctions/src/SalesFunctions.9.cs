@@ -455,6 +455,18 @@ namespace Landaro.Functions
         /// transaction, then updates stock after the commit. It returns false on any failure, and
         /// FakHvdTmp_id and _annex_no are set only as far as the steps got.
         /// </summary>
+        /// <summary>
+        /// As the form below, for callers that do not read the error list.
+        /// </summary>
+        public static bool create_invoice(string _debtor_no, out int FakHvdTmp_id, out int _annex_no, DateTime _delivery_date, decimal _bottom_discount_percentage,
+            string _dimension, int _department, int _project_no, FakturaCreatedFrom _created_from, List<sales_line_class.sales_line_data_tmp> _sales_Line_Data_Tmp_list,
+            List<sales_line_class.sales_line_data> _sales_Line_data_list, out List<sales_head_class.sales_head_data> invoice_head_list, SqlDataAdapter da, SqlConnection cn)
+        {
+            List<string> _error_list;
+            return create_invoice(_debtor_no, out FakHvdTmp_id, out _annex_no, _delivery_date, _bottom_discount_percentage, _dimension, _department, _project_no, _created_from,
+                _sales_Line_Data_Tmp_list, _sales_Line_data_list, out invoice_head_list, out _error_list, da, cn);
+        }
+
         public static bool create_invoice(string _debtor_no,
             out int FakHvdTmp_id,
             out int _annex_no,

@@ -1024,6 +1024,50 @@ namespace Landaro.Functions
         #endregion
         #region Validate_InvoiceLines
         /// <summary>
+        /// Validates the lines of one invoice before posting, as the DataTable overload does, and
+        /// returns one ERROR message for each line that can't be posted.
+        /// </summary>
+        public static List<MsgList> Validate_InvoiceLines(Landaro.Utilities.Enities.sales_head_class.sales_head_data _head, List<Landaro.Utilities.Enities.sales_line_class.sales_line_data> _lines, SqlDataAdapter da)
+        {
+            List<MsgList> list_error = new List<MsgList>();
+            foreach (var line in _lines)
+            {
+                string LineErrorMessage = "";
+                string VareNr = (line.VareNr ?? "").Trim();
+                string Betegnelse = line.Betegnelse ?? "";
+                decimal antal = line.Antal ?? 0M;
+                decimal IJ = line.Pris ?? 0M;
+                decimal rabat = line.RabatPct ?? 0M;
+                decimal ialt = line.Ialt ?? 0M;
+
+                if (line.LinieType == (short)SalesLineTypes.Tekst)
+                {
+                    if (Betegnelse.Length <= 0)
+                        LineErrorMessage = " - Mangler en beskrivelse";
+                }
+                else if (line.LinieType == (short)SalesLineTypes.Vare && !(VareNr == "" && Betegnelse == "" && IJ == 0.00M))
+                {
+                    if (Betegnelse == "")
+                        LineErrorMessage += " - Mangler en beskrivelse";
+                    else if (db_products_func.get_product_by_product_no(VareNr, true, da).Rows.Count <= 0)
+                        LineErrorMessage += " - Vare findes ikke";
+                    if (antal == 0M)
+                        LineErrorMessage += " - Antal må ikke være 0";
+                    if (Math.Round((antal * IJ * (1.00M - (rabat / 100.00M))), 2, MidpointRounding.AwayFromZero) != ialt)
+                        LineErrorMessage += " - Fejl i rabatten";
+                }
+                if (LineErrorMessage != "")
+                {
+                    MsgList me = new MsgList();
+                    me.Type = "ERROR";
+                    me.Annex_no = _head.BilagsNr;
+                    me.Text = "Linje " + line.LinieNr + ": [" + VareNr + " - " + Betegnelse + "]" + LineErrorMessage;
+                    list_error.Add(me);
+                }
+            }
+            return list_error;
+        }
+        /// <summary>
         /// Validates invoice lines before posting and fills in missing sales, consumption and stock
         /// accounts from the sales accounting rules. Uses the caller's adapter for lookups.
         /// </summary>

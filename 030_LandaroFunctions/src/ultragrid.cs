@@ -323,6 +323,20 @@ namespace Landaro.Functions
             gridElement.DisplayLayout.Override.RowSelectors = (show_rownumbers || show_row_select_box) ? DefaultableBoolean.True : DefaultableBoolean.False;
             gridElement.DisplayLayout.BorderStyle = (UIElementBorderStyle)border_style;
         }
+
+        public static void set_grid_column_default_settings(UltraGridBand grid_band, System.Collections.Generic.IEnumerable<string> gridcolumnwidth, System.Collections.Generic.IEnumerable<string> defaultshow)
+        {
+            set_grid_column_default_settings(grid_band, gridcolumnwidth.ToArray(), defaultshow.ToArray());
+        }
+
+        public static void set_grid_override_settings(this UltraGrid grid_notes, bool borderStyle, bool rowSelectors, bool filterHide, bool aRow, CellClickAction cellClickAction)
+        {
+            grid_notes.DisplayLayout.BorderStyle = borderStyle ? UIElementBorderStyle.Solid : UIElementBorderStyle.None;
+            grid_notes.DisplayLayout.Override.RowSelectors = rowSelectors ? DefaultableBoolean.True : DefaultableBoolean.False;
+            grid_notes.DisplayLayout.Override.AllowRowFiltering = filterHide ? DefaultableBoolean.False : DefaultableBoolean.True;
+            grid_notes.DisplayLayout.Override.AllowAddNew = aRow ? AllowAddNew.TemplateOnBottom : AllowAddNew.No;
+            grid_notes.DisplayLayout.Override.CellClickAction = cellClickAction;
+        }
     }
 
 

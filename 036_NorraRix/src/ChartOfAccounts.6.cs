@@ -6,7 +6,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Windows.Forms;
 using Landaro.Library;
 using Landaro.Library.Collections;
-using Landaro.Report;
+using Landaro.Reports;
 using Landaro.Library.TableInfo;
 using Landaro.Library.Provider;
 using Landaro.Library.Provider.Cacher;
@@ -26,6 +26,8 @@ namespace NorraRix
             public string ValueMember { get; set; }
             public string DisplayMember { get; set; }
         }
+        // The accounts grid.
+        private Infragistics.Win.UltraWinGrid.UltraGrid ultraGrid1 { get { return gridKonti; } }
         public void Active_Records(string _finans_no)
         {
 

@@ -260,7 +260,6 @@ namespace NorraRix
             }
         }
 
-        class combobox_values { public string DisplayMember { get; set; } public string ValueMember { get; set; } }
         /// <summary>
         /// Builds one entry per month from the financial-year start up to, but not including, the
         /// end date. When the budget module is on, the whole range is moved to the year picked in

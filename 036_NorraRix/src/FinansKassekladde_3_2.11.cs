@@ -17,6 +17,7 @@ using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.DAL.DepreciationJournal_Functions;
 using Landaro.Add_data;
 using Landaro.Export;
+using BILAGSART = Landaro.Utilities.doc_type;
 
 namespace NorraRix
 {

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Reports;
 
 using Landaro.Parameters;
 
@@ -481,7 +482,7 @@ namespace NorraRix
 
                 // get report name
 
-                var _rd = ReportDetail.GetReportDetail(param_type: "Kassekladde", report_types_id: 1, lang: lang);
+                var _rd = ReportDetail.GetReportDetail(V_Reportname: "Kassekladde", Report_Type: 1, Language: lang);
 
                 var _rep = new ReportsFinance(_rd);
 

@@ -606,5 +606,15 @@ namespace NorraRix
 
 
 
+	
+
+		/// <summary>
+		/// Picks the VAT code whose id is tax_code.
+		/// </summary>
+		class t
+		{
+			public int tax_code;
+			public bool et(tax_code x) { return x.id == tax_code; }
+		}
 	}
 }

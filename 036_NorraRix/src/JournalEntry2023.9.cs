@@ -228,7 +228,7 @@ public partial class JournalEntry2023 : Form
                                     DBTransactionTracking.StartTracking();
                                     for (num3 = 0; num3 < _dtFinansUltimoKonti.Rows.Count; num3++)
                                     {
-                                        DbFunctionsAll.DoUpdateTA(_dtFinansUltimoKonti, num3, 1, isactive: true, "id", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                        DbFunctionsAll.DoUpdateTA(_dtFinansUltimoKonti, num3, 1, true, "id", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                                     }
 
                                     DBTransactionTracking.CommitTransAction();

@@ -34,6 +34,7 @@ namespace Landaro.Utilities {
             public string NumberSerieName { get; set; }
             public bool AllowOioOrEmail { get; set; }
             public System.Collections.Generic.List<string> SelectedDocumentIdOrPath { get; set; }
+            public bool OutPut2PrintOioPDF { get; set; }
         }
         /// <summary>
         /// The enum-typed members take the enum's zero value unless set explicitly.

@@ -12,5 +12,7 @@ namespace Landaro.Utilities
         fb_financial = 3,
         fb_def = 4,
         KreditorNr = 5,
+        Account_no = 6,
+        OffsetAccount_no = 7,
     }
 }

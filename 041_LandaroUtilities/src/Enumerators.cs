@@ -25,6 +25,10 @@ namespace Landaro.Utilities
         [Description("NoAction")] NoAction = 7,
         [Description("inaktiv")] Inactive = inactive,
         [Description("start")] start = 8,
+        [Description("begge")] Begge = both,
+        [Description("aktiv")] Kun_aktive = active,
+        [Description("aktiv")] aktive = active,
+        [Description("aktiv")] IsActiveChecked = active,
     }
     public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2,
         Add = add,
@@ -87,7 +91,8 @@ namespace Landaro.Utilities
     public static class Roller { public const int None = (int)Roles.administrator; }
     public enum ShowDBType { [Description("Salg Ordre")] SaleOrder = 0, [Description("Salg Faktura")] SaleInvoice = 1, [Description("Arbejdsordre")] Arbejdsordre = 2, [Description("Projekt")] Project = 3, [Description("Afsluttet Arbejdsordre")] Afsluttetarbejdsordre = 4, [Description("Afsluttet Projekt")] Afsluttetproject = 5, [Description("Afsluttet Salg Ordre")] Afsluttet_salg_ordre = 6,
         [Description("Money")] Money = 7,
-        [Description("tmp")] tmp = 8
+        [Description("tmp")] tmp = 8,
+        _ARBEJDSORDRE = Arbejdsordre,
     }
     /// <summary>
     /// For mailto, the Description holds a mailto target rather than a display name.
@@ -216,6 +221,7 @@ namespace Landaro.Utilities
     public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1,
         Debitor = debtor,
         Creditor = creditor,
+        [Description("Ingen")]ingen = 2,
     }
     public enum book_diff_type { [Description("Ingen diff.")]no_diff = 0, [Description("Kurs diff.")]exchange_diff = 1, [Description("Pay diff.")]pay_diff = 2,
         Udlign = pay_diff,
@@ -274,6 +280,8 @@ namespace Landaro.Utilities
         DEBITOR = Debitor,
         KREDITOR = Kreditor,
         [Description("Debitorpost")]debitorpost = 5,
+        [Description("Begge")]Begge = 6,
+        Creditor = Kreditor,
     }
     public enum apacta_work_order_detail { [Description("Manuelt")]manually = 0, [Description("Sags hovede")]get_case = 1, [Description("Sags linjer")]get_lines = 2, [Description("Sags hovede og linjer")]get_case_and_lines = 3 }
     public enum apacta_work_order_start { [Description("Manuelt")]manually = 0, [Description("Sags hoveder")]get_cases = 1, [Description("Kun nye sager")]get_new_cases = 2, [Description("Sager og linjer")]get_cases_and_lines = 3 }
@@ -369,6 +377,9 @@ namespace Landaro.Utilities
         avance_pct = avance,
         linediscount_pct = discount_procent,
         Discount = discount_procent,
+        [Description("DB_avance")] DB_avance = 6,
+        [Description("DG_avance")] DG_avance = 7,
+        [Description("DG_cost_price")] DG_cost_price = 8,
     }
     public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4,
         alle_typer = all,
@@ -376,6 +387,11 @@ namespace Landaro.Utilities
         Alle = all,
         all_item_types = all,
         all_types = all,
+        [Description("both")] both = 5,
+        [Description("none")] none = 6,
+        [Description("bundle_types")] bundle_types = 7,
+        [Description("dimension_types")] dimension_types = 8,
+        [Description("nonstock_types")] nonstock_types = 9,
     }
     public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2,
         [Description("FROM_ITEM")]FROM_ITEM = 3,
@@ -392,6 +408,17 @@ namespace Landaro.Utilities
         product_item = priceOnlyHead,
         components = priceNotHead,
         [Description("sales_price_development_page")] sales_price_development_page = 13,
+        header_no_price = priceNotHead,
+        items_no_price = priceOnlyHead,
+        [Description("Only_use_salesprice")] Only_use_salesprice = 14,
+        [Description("calc_from_parts")] calc_from_parts = 15,
+        [Description("LineSpecification")] LineSpecification = 16,
+        [Description("SalesLine")] SalesLine = 17,
+        [Description("None")] None = 18,
+        [Description("use_qty")] use_qty = 19,
+        [Description("items_seperate")] items_seperate = 20,
+        [Description("Totalpris_inkl_tilkoblede_linkvarer")] Totalpris_inkl_tilkoblede_linkvarer = 21,
+        [Description("no_info")] no_info = 22,
     }
     public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2, [Description("Kostpris")]KostPris = Kostpris, [Description("Salgspris")]SalgsPris = SalgPrisStd, [Description("Leverance rate")]LeveranceRate = 3 }
     /// <summary>
@@ -405,6 +432,7 @@ namespace Landaro.Utilities
         [Description("Projekt_wo")]Projekt_wo = 6,
         [Description("Salgsordre_wo")]Salgsordre_wo = 7,
         [Description("Serviceordre_wo")]Serviceordre_wo = 8,
+        [Description("SalesOrder")] SalesOrder = 9,
     }
     /// <summary>
     /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
@@ -470,6 +498,20 @@ namespace Landaro.Utilities
         [Description("FTP")] FTP = 50,
         [Description("Label")] Label = 51,
         [Description("Separat vindue")] Separate_window = 52,
+        [Description("EjLaast")] EjLaast = 53,
+        eMail = Email,
+        emaily = Email,
+        mailservice = Email,
+        MailOutlook = Outlook,
+        [Description("Documents")] Documents = 54,
+        [Description("File")] File = 55,
+        [Description("TextFile")] TextFile = 56,
+        [Description("cancel")] cancel = 57,
+        [Description("edi")] edi = 58,
+        [Description("Ingen")] None = 59,
+        [Description("Skærm")] Skaerm = Screen,
+        [Description("PDF og email")] PDF_Email = EmailAsPdf,
+        [Description("Fil")] Fil = 60,
     }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
@@ -537,6 +579,10 @@ namespace Landaro.Utilities
         SqlConn = SqlCon,
         [Description("TransactionOpenIfNotOpen")] TransactionOpenIfNotOpen = 21,
         [Description("ExternalConnection")] ExternalConnection = 22,
+        [Description("SaveBeforeTransaction")] SaveBeforeTransaction = 23,
+        Update = WithTranactionsBegin,
+        [Description("Own")] Own = 24,
+        [Description("Default")] Default = 25,
     }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2 }
     public enum copyDataToOrFromType { [Description("Kopier TIL/FRA")]CopyToFrom = 0, [Description("Kopier FRA/TIL")]CopyFromTo = 1 }
@@ -546,6 +592,8 @@ namespace Landaro.Utilities
         [Description("Auto")]Auto = 7,
         [Description("NaN")]NaN = 8,
         [Description("header")] header = 9,
+        [Description("app_full_update")]app_full_update = 10,
+        [Description("process_worder_fromothersources")]process_worder_fromothersources = 11,
     }
     public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2,
         [Description("Salgsbilag")] Salgsbilag = 3,
@@ -619,6 +667,12 @@ namespace Landaro.Utilities
     }
     public enum OutputMetodeRenteRykker { [Description("Debitor opsætning")]DebitorOpsat = 0, [Description("Valgt (Denne opsætning)")]ValgtHer = 1, [Description("Ingen udskrivning (Kun bogfør)")]IngenUdskrivning = 2,
         [Description("Rykker pr. mail")] Rykker_Mail = 3,
+        [Description("OIO")] OIO = 4,
+        [Description("Standard")] Standard = 5,
+        [Description("Tvungen")] Forced = 6,
+        [Description("Skal debitors udskrives manuelt pr. mail")] Skal_debitors_udskrives_manuelt_pr_mail = 7,
+        [Description("Udskriv debitors manuelt, gem til email")] Udskriv_debitors_manuelt_gem_til_email = 8,
+        [Description("Vis kun oversigten, ingen udskrift, gem til email")] Vis_kun_oversigten_ingen_udskrift_gem_til_email = 9,
     }
 
     /// <summary>
@@ -697,6 +751,20 @@ namespace Landaro.Utilities
         [Description("Ukendt")] Ukendt = 41,
         [Description("WaitingOnCustomer")] WaitingOnCustomer = 42,
         [Description("WorkInProcess")] WorkInProcess = 43,
+        [Description("Undefined")] Undefined = 44,
+        TakenOver = Planlagt,
+        Start = Igang,
+        Dormant = Udskudt,
+        Finish = Færdig,
+        Afslutter = Afsluttet,
+        Done = Færdig,
+        Created = Oprettet,
+        Sendt = OrdreSendt,
+        Venter = Afventer,
+        [Description("Deleted")] Deleted = 45,
+        [Description("InvoiceOrder")] InvoiceOrder = 46,
+        [Description("Rekvireret")] Rekvireret = 47,
+        [Description("Udfoert")] Udfoert = 48,
     }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into
@@ -708,7 +776,8 @@ namespace Landaro.Utilities
     /// "Rykker 4" and Inkasso is 5, so a stored number reads differently depending on which enum it
     /// is cast to.
     /// </summary>
-    public enum ReminderCode { [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Inkasso")] ReminderCode4 = 4 }
+    public enum ReminderCode { [Description("Rykker 1")] ReminderCode1 = 1, [Description("Rykker 2")] ReminderCode2 = 2, [Description("Rykker 3")] ReminderCode3 = 3, [Description("Inkasso")] ReminderCode4 = 4,
+        Rykker1 = ReminderCode1 }
     public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1, [Description("Købsordre")]PurchaseOrder = 2,
         [Description("Faktura")] Faktura = Invoice,
         [Description("Bevilling")] Bevilling = 3,

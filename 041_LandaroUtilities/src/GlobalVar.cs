@@ -27,6 +27,9 @@ namespace Landaro.Utilities
         public static string _CurrentUser;
         public static int _CurrentUserId;
         public static int _CurrentUserRole;
+        // First column (after the identity Id) that DoInsert_WOC/DoUpdate_WOC write for work order and other tables.
+        public static int tabWoda_Sql = 1;
+        public static int tabOeda_Sql = 1;
         public static int _CurrentMedarbejderId;
         /// <summary>
         /// Bounds of the current accounting year, paired with FromYear and ToYear further down.
@@ -34,6 +37,7 @@ namespace Landaro.Utilities
         public static DateTime _YearStartDate;
         public static DateTime _YearEndDate;
         public static MenuType _MenuTypeActive;
+        public static bool BatchSerie_new_way = true;
 
         public static string SelectedNavCompany;
         public static int SelectedReportId;

@@ -59,6 +59,12 @@ namespace Landaro.Utilities
             set { @default = value; }
         }
 
+        public static UltraGridColumn _columns
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
+
         /// <summary>
         /// The filter settings of set_default for a grid whose cells stay editable.
         /// </summary>
@@ -84,6 +90,11 @@ namespace Landaro.Utilities
         }
 
         public static void filter(UltraGridColumn _column)
+        {
+            set_default(_column);
+        }
+
+        public static void setFilterColumns(UltraGridColumn _column)
         {
             set_default(_column);
         }
@@ -205,6 +216,13 @@ namespace Landaro.Utilities
         public static UltraGridColumn SetColumnIndexChangedExclude { get { return _default; } set { _default = value; set_filter_and_format(value); } }
         public static void filter_not_allowed(UltraGridColumn _column) { HideColumnFilter(_column); }
         public static void set_grid_column_ordinary_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void ApplyFilterRowToGrid(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void gridFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void default_column_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void filter_and_more(UltraGridColumn _column, bool _format) { if (_format) set_filter_and_format(_column); else SetColumnEdit(_column); }
+        public GridFilter() { }
+        public GridFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void generate(int _band_index, UltraGridColumn _column) { set_filter_and_format(_column); }
 
         /// <summary>
         /// Gives a decimal column the amount format.

@@ -44,6 +44,10 @@ namespace Landaro.Utilities
 
         }
 
+        public static void select_next_cell_by_tab(UltraGrid grid, System.Windows.Forms.KeyEventArgs e) => select_next_cell_by_tab(grid, e, false);
+
+        public static void select_previous_cell_by_tab(UltraGrid grid, System.Windows.Forms.KeyEventArgs e) => select_previous_cell_by_tab(grid, e, false);
+
         /// <summary>
         /// Same move as the overload above, but it also marks the key event handled so the grid
         /// does not apply its own handling of the same key afterwards.

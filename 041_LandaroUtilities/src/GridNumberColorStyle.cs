@@ -12,5 +12,8 @@ namespace Landaro.Utilities
         None = 3,
         OnlyColorOnPositiveAndNegativeNumbers = 4,
         AllNegativeRed = NegativeRed,
+        Indefinite = 5,
+        Positive_Negative = OnlyColorOnPositiveAndNegativeNumbers,
+        RowString = 6,
     }
 }

@@ -46,6 +46,25 @@ namespace Landaro.Utilities
         OverskriftLinie = overskrift,
         None = Ingen,
         Salg = Sale,
+        Salespost = Vare,
+        Blank = Ingen,
+        [Description("PakkeVarerLinje")] PakkeVarerLinje = 14,
+        [Description("PakkeVarerService")] PakkeVarerService = 15,
+        [Description("Vareres")] Vareres = 16,
+        Kommentar = Comment,
+        Items = Vare,
+        [Description("ProductGroup")] ProductGroup = 17,
+        [Description("Vareopslag_salg")] Vareopslag_salg = 18,
+        [Description("TextManual")] TextManual = 19,
+        [Description("w_rest")] w_rest = 20,
+        [Description("VareMontage")] VareMontage = 21,
+        [Description("Description")] Description = 22,
+        [Description("w_vare")] w_vare = 23,
+        [Description("EDB_udstyr")] EDB_udstyr = 24,
+        [Description("Installation")] Installation = 25,
+        [Description("Standard")] Standard = 26,
+        [Description("Undrelinje")] Undrelinje = 27,
+        Finance = Finans,
     }
 
     public enum SortLineMethod
@@ -279,6 +298,11 @@ namespace Landaro.Utilities
         [Description("LineAndLineInvAccount")] LineAndLineInvAccount = 13,
         [Description("SumToInvoice")] SumToInvoice = 14,
         [Description("ValgFraPrompten")] ValgFraPrompten = 15,
+        AllLine = AllLines,
+        [Description("AmountOfWorkOrder")] AmountOfWorkOrder = 16,
+        [Description("InvoiceAll")] InvoiceAll = 17,
+        [Description("JustSelectedLine")] JustSelectedLine = 18,
+        [Description("ManualInvoice")] ManualInvoice = 19,
     }
 
     public enum WorkOrderInvoiceLineType
@@ -300,6 +324,8 @@ namespace Landaro.Utilities
         Intet_valgt = EmtyValue,
         None = EmtyValue,
         Produkt = Vareline,
+        FinanceAccount = Finansline,
+        Product = Vareline,
     }
 
     public enum WorkOrderInvoiceType
@@ -324,6 +350,8 @@ namespace Landaro.Utilities
         Aconto = AcontoInvoice,
         Intet_valgt = None,
         none = None,
+        [Description("Invoice")] Invoice = 6,
+        [Description("Invoice_WO_is_active")] Invoice_WO_is_active = 7,
     }
 
     /// <summary>
@@ -351,6 +379,8 @@ namespace Landaro.Utilities
         preset = 14,
         profit_and_cost_stdprice = 15,
         profit_and_discount = 16,
+        from_price = 17,
+        from_profit = 18,
     }
 
     public enum employee_type

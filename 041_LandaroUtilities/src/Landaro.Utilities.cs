@@ -14,6 +14,40 @@ namespace Landaro.Utilities
     {
         public class InvenTransactions_Entity : InvenTransactions { }
         /// <summary>
+        /// A stock transaction with the country of its supplier or customer, for the quantity report.
+        /// </summary>
+        public class InventoryQuantityReporting
+        {
+            public Int32 Company { get; set; }
+            public DateTime trans_date { get; set; }
+            public String item_number { get; set; }
+            public Int32? line_type { get; set; }
+            public Int32? line_status { get; set; }
+            public Int32? annex_no { get; set; }
+            public String currency { get; set; }
+            public decimal? exchange_rate { get; set; }
+            public decimal? quantity { get; set; }
+            public String account { get; set; }
+            public String account_name { get; set; }
+            public String account_country { get; set; }
+            public Int32? line_action { get; set; }
+        }
+        /// <summary>
+        /// One product's row of the quantity report file; the names are the file's column headers
+        /// with '(', ')' and '/' written as their character codes 0040, 0041 and 0047.
+        /// </summary>
+        public class InventoryQuantityReportingFile
+        {
+            public String Produkt_nummer { get; set; }
+            public String Handelsnavn { get; set; }
+            public Int32 Produceret_0040Kg0041 { get; set; }
+            public Int32 Importeret_0040Kg0041 { get; set; }
+            public Int32 Leveret_til_Danmark_0040Kg0041 { get; set; }
+            public Int32 Eget_brug_0040Kg0041 { get; set; }
+            public Int32 Eksporteret_0040Kg0041 { get; set; }
+            public String Vil_blive_annulleret0047ophævet { get; set; }
+        }
+        /// <summary>
         /// Plain property bag with no validation. Values are whatever the builders or the caller
         /// assign.
         /// </summary>

@@ -1289,6 +1289,14 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
+        /// Writes one record into row _row_index; see the list overload below.
+        /// </summary>
+        public static bool update_datatable_from_sales_line_list<sales_line_data>(sales_line_data data, DataTable _dt, int _row_index) where sales_line_data : class
+        {
+            return update_datatable_from_sales_line_list(new List<sales_line_data> { data }, ref _dt, _row_index);
+        }
+
+        /// <summary>
         /// Writes each record into row _row_index. null property values become DBNull.Value, so
         /// nullable properties clear the cell. has_changes overrides change detection: null means
         /// inspect the row, and true or false is returned as given. _dt is passed by ref, but the

@@ -9,6 +9,12 @@ namespace Landaro.Utilities
     public class MessageBoxLandaro_popup
     {
         /// <summary>
+        /// Shorthand overload with the usual 300 x 200 alert size.
+        /// </summary>
+        public static void Show(UltraDesktopAlert ctrl_deskTop_alert, string caption, string text, string footer, string key)
+            => Show(ctrl_deskTop_alert, caption, text, footer, key, new System.Drawing.Size(300, 200));
+
+        /// <summary>
         /// Shorthand overload that always uses the fixed size, saves to the database, auto-closes
         /// after 3000 ms, uses a light grey gradient and a 14 pt caption.
         /// </summary>

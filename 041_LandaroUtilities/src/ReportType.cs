@@ -9,5 +9,7 @@ namespace Landaro.Utilities
     {
         [Description("Salgstilbud")]
         Salgstilbud = ReportGroups.Salgsbilag,
+        [Description("Rykker")]
+        deb_rykker = ReportGroups.Salgsbilag,
     }
 }

@@ -20,6 +20,7 @@ namespace Landaro.Utilities
         Aktiv = 2,
         [Description("Inaktiv")]
         Inaktiv = 3,
+        Active = Aktiv,
     }
 
     /// <summary>
@@ -40,6 +41,8 @@ namespace Landaro.Utilities
         FixedDelivery = 4,
         Levering = Delivery,
         AddresseLevering = Delivery,
+        Leveringsaddresse = Delivery,
+        Forsendelses = Delivery,
     }
 
     public enum LandaroBankFormater
@@ -135,6 +138,16 @@ namespace Landaro.Utilities
         STK = 1,
         [Description("KM")]
         KM = 2,
+    }
+
+    /// <summary>
+    /// PosKart.BonSalesType. FinishPOS writes 0 for a sale, 1 for a credit note and 2 for a pay-in or
+    /// pay-out; an order proposal takes the next number.
+    /// </summary>
+    public enum BonSalesTypeEnum
+    {
+        [Description("Ordreforslag")]
+        Ordreforslag = 3,
     }
 
     public enum BeregnPlusMinus
@@ -449,7 +462,9 @@ namespace Landaro.Utilities
         [Description("Debitor_Bilag")] Debitor_Bilag = 2,
         [Description("Kreditor")] Kreditor = 3,
         [Description("Kreditor_Bilag")] Kreditor_Bilag = 4,
-        [Description("Udefineret")] Undefined = 5
+        [Description("Udefineret")] Undefined = 5,
+        [Description("Debitor")] Customer = Debitor,
+        [Description("Kontokort")] Kontokort = 6,
     }
 
     public enum DocumentDoCreateType
@@ -695,6 +710,8 @@ namespace Landaro.Utilities
         År2 = 9,
         [Description("3 år")]
         År3 = 10,
+        [Description("Aldrig")]
+        Aldrig = 11,
     }
 
     /// <summary>
@@ -722,6 +739,8 @@ namespace Landaro.Utilities
         [Description("4. måned")]
         Måned4 = 8,
         Month = Måned,
+        [Description("Ingen")]
+        Ingen = 9,
     }
 
     /// <summary>
@@ -747,6 +766,9 @@ namespace Landaro.Utilities
         [Description("Regulering")] Lager_justering = Regulation,
         [Description("Optælling")] Lager_optælling = Counting,
         [Description("Ingen")] none = 10,
+        [Description("Lager")] lager = 11,
+        [Description("refil_text")] refil_text = 12,
+        [Description("Optælling")] optalt = Counting,
     }
 
     /// <summary>
@@ -769,6 +791,25 @@ namespace Landaro.Utilities
         Mps = 5,
         [Description("MPS Stykliste")]
         MpsPartList = 6,
+        [Description("Unchanged")] Unchanged = 7,
+    }
+
+    /// <summary>
+    /// InvenTransactions.line_type as the stock quantity report reads it: 0 for goods bought by a
+    /// customer line, 1 for a supplier adjustment.
+    /// </summary>
+    public enum inven_trans_lineType
+    {
+        Varekøb = 0,
+        Leverandørregulering = 1,
+    }
+
+    /// <summary>
+    /// InvenTransactions.line_status of a posted line.
+    /// </summary>
+    public enum inven_trans_postedType
+    {
+        Bogført = 0,
     }
 
     /// <summary>
@@ -860,6 +901,12 @@ namespace Landaro.Utilities
         [Description("Økonomisk")] Endelig = Financial,
         [Description("Slettet")] Deleted = 66,
         [Description("Ikke brugt")] notused = 67,
+        [Description("Locked_from_work_order")] Locked_from_work_order = 68,
+        [Description("Work_Order_Cancelled")] Work_Order_Cancelled = 69,
+        [Description("Work_Order_Completed")] Work_Order_Completed = 70,
+        [Description("Work_Order_InProgress")] Work_Order_InProgress = 71,
+        [Description("Work_Order_Requisitioned")] Work_Order_Requisitioned = 72,
+        [Description("Work_Order_Waiting")] Work_Order_Waiting = 73,
     }
 
     /// <summary>
@@ -889,6 +936,11 @@ namespace Landaro.Utilities
         Invoice = Alt,
         DeliveryNote = Flg,
         Lever_nu = Levernu,
+        [Description("Ingen")] None = 11,
+        [Description("Levering")] dellivery = 12,
+        [Description("Fordeling")] allocation = 13,
+        [Description("Rykkerfaktura")] ReminderInvoice = 14,
+        Rest_leveres_p_accept = Alt,
     }
 
     /// <summary>
@@ -948,6 +1000,7 @@ namespace Landaro.Utilities
         [Description("Serienr. stregkode")] StregkodeSerieNr = 18,
         [Description("Eget serienr.")] OwnNoSerieNr = 19,
         [Description("Serienr. QR-kode")] QrCodeSerieNr = 20,
+        [Description("by_item")] by_item = 21,
     }
 
     /// <summary>
@@ -1131,6 +1184,25 @@ namespace Landaro.Utilities
         [Description("Salgsvarer")] Salgslager = Salgsvarer,
         [Description("Ydelse")] Servicè = Ydelse,
         [Description("Serienummervare")] Serienummer = Serienummervare,
+        Styklit = Stykliste,
+        [Description("Opgave")] Opgave = 62,
+        [Description("TekstLinje")] TekstLinje = 63,
+        [Description("Variant")] Variant = 64,
+        [Description("Standard")] Standard = 65,
+        [Description("LocalNewstts")] LocalNewstts = 66,
+        [Description("Salg")] Salg = 67,
+        [Description("Alm_vare")] Alm_vare = 68,
+        [Description("Bundle")] Bundle = 69,
+        [Description("Dele_vare")] Dele_vare = 70,
+        [Description("Dimension")] Dimension = 71,
+        [Description("Grule")] Grule = 72,
+        [Description("Hovedvare_med_tilkoblede_linkvarer_ved__indlæggelse")] Hovedvare_med_tilkoblede_linkvarer_ved__indlæggelse = 73,
+        [Description("IniAssembled")] IniAssembled = 74,
+        [Description("Intern")] Intern = 75,
+        [Description("Levør")] Levør = 76,
+        [Description("NonStock")] NonStock = 77,
+        [Description("Varegruppe")] Varegruppe = 78,
+        [Description("Ydelsegruppe")] Ydelsegruppe = 79,
     }
 
     public enum Lagerkoder
@@ -1209,6 +1281,15 @@ namespace Landaro.Utilities
         [Description("Indkøbsforslagsstyret")] Indkøbsforslagsstyret = 57,
         [Description("Ex")] Ex = 58,
         [Description("Standard")] Standard = 59,
+        [Description("Hovedlager")] Hovedlager = 60,
+        [Description("Reserveret")] Reserveret = 61,
+        [Description("Salgslager")] Salgslager = 62,
+        [Description("LagerAdvarsel")] LagerAdvarsel = 63,
+        [Description("Best")] Best = 64,
+        [Description("Flyt")] Flyt = 65,
+        [Description("Konsignationslager")] Konsignationslager = 66,
+        [Description("iFIFO")] iFIFO = 67,
+        [Description("iGennemsnit")] iGennemsnit = 68,
     }
 
     /// <summary>
@@ -1282,6 +1363,7 @@ namespace Landaro.Utilities
         [Description("A.linje")] WorkOrder = work_line,
         [Description("A.linje")] FromWO = work_line,
         [Description("A.linje")] ArbejdsOrdre = work_line,
+        [Description("Salgslinje")] Salgslinje = 3,
     }
 
     public enum MailCreatedFrom
@@ -1371,6 +1453,11 @@ namespace Landaro.Utilities
         Sales = Salg,
         [Description("Køb")] Purchase = Køb,
         [Description("Arbejdsordre")] WorkOrder = Arbejdsordre,
+        Work_order = Arbejdsordre,
+        _Work_Module = Arbejdsordre,
+        [Description("Fælles")] CommenGlobal = 14,
+        [Description("Fælles skærme")] shared_forms = 15,
+        [Description("Orders")] Orders = 16,
     }
 
     /// <summary>
@@ -1428,6 +1515,7 @@ namespace Landaro.Utilities
         Ressource = 3,
         [Description("FH_AO")] FH_AO = 4,
         [Description("Tid")] Tid = 5,
+        Time = Tid,
         [Description("timeTask")] timeTask = 6,
         [Description("Medarbejder")] Medarbejder = 7,
         [Description("Fri")] Fri = 8,

@@ -70,7 +70,8 @@ namespace Landaro.Utilities
                                                      CTo = row.Field<int?>("CTo") ?? 0,
                                                      LineText = row.Field<string>("LineText"),
                                                      Valuta = row.Field<string>("Valuta"),
-                                                     account_no = row.Field<int?>("account_no") ?? 0
+                                                     account_no = row.Field<int?>("account_no") ?? 0,
+                                                     tax_code = row.Field<int?>("tax_code") ?? 0
                                                  }).ToList();
 
             return c;

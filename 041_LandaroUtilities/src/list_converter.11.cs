@@ -167,7 +167,8 @@ namespace Landaro.Utilities
                                       mps_no = row.Field<int?>("mps_no"),
                                       mps_id = row.Field<int?>("mps_id"),
                                       mps_date = row.Field<DateTime?>("mps_date"),
-                                      mps_quantity = row.Field<decimal?>("mps_quantity")
+                                      mps_quantity = row.Field<decimal?>("mps_quantity"),
+                                      in_stock_date = _dt.Columns.Contains("in_stock_date") ? row.Field<DateTime?>("in_stock_date") : null
                                   }).ToList();
             return _list;
         }

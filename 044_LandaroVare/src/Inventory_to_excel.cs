@@ -23,6 +23,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
+using MenuClass = MenuToolLib.MenuClass;
 using Landaro.Reports;
 
 #endregion

@@ -14,6 +14,7 @@ using Landaro.DAL;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
+using MenuClass = MenuToolLib.MenuClass;
 
 namespace Landaro.Vare
 {
@@ -282,13 +283,13 @@ namespace Landaro.Vare
             gridSalgPrisKode.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
 
             UltraGridBand _band0 = e.Layout.Bands[0];
-            GridFilter.@default _gridDefault;
+            object _gridDefault;
             for (int i = 0; i <= _band0.Columns.Count - 1; i++)
             {
                 _band0.Columns[i].Hidden = true;
                 // A filter default object is made for each column while it is hidden; the variable
                 // keeps only the last one.
-                _gridDefault = new GridFilter.@default(_band0.Columns[i]);
+                _gridDefault = GridFilter.@default = _band0.Columns[i];
             }
 
             #region grid columns

@@ -840,6 +840,14 @@ namespace ToolLib
         }
 
         /// <summary>
+        /// DO Update one DataRow in database on an open connection, keyed on UpdateField.
+        /// </summary>
+        public static int DoUpdate_DataRow(DataRow _row, int _fromFieldNo, bool ShowException, string UpdateField, SqlConnection sqlConnection)
+        {
+            return DoUpdateTA(_row.Table, _row.Table.Rows.IndexOf(_row), _fromFieldNo, ShowException, UpdateField, sqlConnection, null);
+        }
+
+        /// <summary>
         /// DO Update Record in database, keyed on the table's first column (the id before
         /// _fromFieldNo).
         /// </summary>

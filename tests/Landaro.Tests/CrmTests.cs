@@ -30,7 +30,7 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
             // The save reads its connection from DbConnectAll.xml next to the program, as the start writes it.
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM CRMKeywords");
             try
             {
@@ -64,7 +64,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM CRMActionTypes");
             try
             {

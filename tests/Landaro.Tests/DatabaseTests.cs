@@ -23,12 +23,19 @@ namespace Landaro.Tests
 
         public DatabaseTests()
         {
-            File.WriteAllText(_file, "<settings><add key=\"Database\" value=\"" + Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(_file, Conn);
         }
 
         public void Dispose() => File.Delete(_file);
 
         // Runs a statement of a test's own on a connection of its own and gives the first value it selects.
+        // The connection file as the start writes it (key DBCON), read under the name the main form sets.
+        internal static void WriteConnectionFile(string file, string conn)
+        {
+            File.WriteAllText(file, "<settings><add key=\"DBCON\" value=\"" + conn + "\" /></settings>");
+            ToolLib.DatabaseAll.DatabaseName = "DBCON";
+        }
+
         internal static object Exec(string sql, params SqlParameter[] parameters)
         {
             using (var cn = new SqlConnection(Conn))

@@ -27,7 +27,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM PosKasseKart");
             // A register is set up for a customer, so the screen lists the active ones.
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'POS-1', 'Kontantkunde', 1)");

@@ -156,7 +156,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             DbFunctionsAll.supresserrormessages = true;
             try
             {

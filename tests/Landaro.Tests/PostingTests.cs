@@ -20,7 +20,7 @@ namespace Landaro.Tests
 
         public PostingTests()
         {
-            File.WriteAllText(_file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(_file, DatabaseTests.Conn);
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             GlobalVar._CurrentUserId = 1;

@@ -21,7 +21,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM mps_table WHERE item_number IN ('P-100', 'P-200')");
             Exec("INSERT INTO mps_table (Company, annex_no, mps_status, item_number, item_name) VALUES (1, 9001, 1, 'P-100', 'Stol')");
             Exec("INSERT INTO mps_table (Company, annex_no, mps_status, item_number, item_name) VALUES (2, 9002, 1, 'P-200', 'Bord')");

@@ -29,7 +29,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM DebRykkerText");
             try
             {
@@ -67,7 +67,7 @@ namespace Landaro.Tests
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
-            File.WriteAllText(file, "<settings><add key=\"Database\" value=\"" + DatabaseTests.Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
             Exec("DELETE FROM DebIndbetal");
             try
             {

@@ -2,10 +2,13 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.ImportDef.Forms;
 using Landaro.Utilities;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 using static Landaro.Tests.DatabaseTests;
 
@@ -22,7 +25,7 @@ namespace Landaro.Tests
         {
             GlobalVar.ConnectionString = Conn;
             GlobalVar.ActiveId = 1;
-            File.WriteAllText(_file, "<settings><add key=\"Database\" value=\"" + Conn + "\" /></settings>");
+            DatabaseTests.WriteConnectionFile(_file, Conn);
         }
 
         public void Dispose() => File.Delete(_file);
@@ -125,6 +128,124 @@ namespace Landaro.Tests
                 Assert.Contains((int)ImportDefType.FinancialAccounts, offered);
                 Assert.DoesNotContain((int)ImportDefType.ITengross, offered);
                 Assert.DoesNotContain((int)ImportDefType.UNDEFINED, offered);
+            }
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        // Raises the screen's ribbon handler for a tool key, as a click on the tool does.
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        // "Landaro settings": the dispatch opens the settings screen for the active company and user 0.
+        private static string SaveRoundingLimit(int user_id)
+        {
+            using (var form = new Landaro.Shared_forms.landaro_settings_form(GlobalVar.ActiveId, user_id) { Text = "Landaro opsætning", StartPosition = FormStartPosition.CenterScreen })
+            {
+                form.Show();
+                Application.DoEvents();
+                Field<UltraNumericEditor>(form, "tb_max_amount_to_round").Value = 37m;
+                // The save ends with a confirmation box: a timer on this thread presses it away.
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms)
+                            if (f != form && f.Modal) { timer.Stop(); f.DialogResult = DialogResult.OK; return; }
+                    };
+                    timer.Start();
+                    Tool(form, "save");
+                }
+            }
+            return Convert.ToString(Exec("SELECT ParmIniFile FROM Parameters WHERE ParmName = 'finance_settings' AND Company = 1"));
+        }
+
+        [Fact]
+        public void Landaro_settings_screen_saves_the_finance_settings_of_the_company()
+        {
+            Exec("DELETE FROM Parameters WHERE ParmName = 'finance_settings' AND Company = 1");
+            try
+            {
+                string stored = System.Xml.Linq.XElement.Parse(SaveRoundingLimit(0)).Element("settings").Element("general").Element("max_amount_to_round").Value;
+                Assert.Equal(37m, decimal.Parse(stored, System.Globalization.CultureInfo.InvariantCulture));
+            }
+            finally
+            {
+                Exec("DELETE FROM Parameters WHERE ParmName = 'finance_settings' AND Company = 1");
+            }
+        }
+
+        [Fact]
+        public void Landaro_settings_screen_of_a_restricted_user_leaves_the_finance_settings_alone()
+        {
+            Exec("DELETE FROM Parameters WHERE ParmName = 'finance_settings' AND Company = 1");
+            // A user id above 0 hides every group but inventory and production, and only visible groups are saved.
+            Assert.Equal("", SaveRoundingLimit(5));
+        }
+
+        // "Brugere": the dispatch opens AppUsersForm; a new user with a password is saved, tied to a new employee
+        // of the company, and then logs in.
+        [Fact]
+        public void Users_screen_creates_a_user_whose_password_then_logs_in()
+        {
+            // The server the program's entity connections and the login use, as the start sets it.
+            var cs = new System.Data.SqlClient.SqlConnectionStringBuilder(Conn);
+            GlobalVar.Datasource = cs.DataSource;
+            GlobalVar.Database = cs.InitialCatalog;
+            GlobalVar.DBUser_ID = cs.UserID;
+            GlobalVar.DBPassword = cs.Password;
+            Exec("DELETE FROM Medarbejder WHERE Username = 'tstbruger'");
+            Exec("DELETE FROM AppUsers WHERE Loginname = 'tstbruger'");
+            try
+            {
+                using (var form = new Landaro.Shared_forms.AppUsersForm { Text = "Brugere", StartPosition = FormStartPosition.Manual })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Tool(form, "add");
+                    foreach (var box in new[] { new[] { "tbAppUserLoginName", "tstbruger" }, new[] { "tbAppUserName", "Test Bruger" }, new[] { "TbxAppUserPassword", "hemmelig" } })
+                    {
+                        var editor = Field<UltraTextEditor>(form, box[0]);
+                        editor.Text = box[1];
+                        editor.DataBindings["Text"].WriteValue();
+                    }
+                    // The user has no employee in the company yet: the prompt that follows is answered by creating one.
+                    using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                    {
+                        timer.Tick += (s, e) =>
+                        {
+                            foreach (Form f in Application.OpenForms)
+                                if (f is Prompt_select_employee prompt)
+                                {
+                                    prompt.cbx_auto_create_employee.CheckState = CheckState.Checked;
+                                    prompt.DialogResult = DialogResult.OK;
+                                    return;
+                                }
+                                else if (f != form && f.Modal) { f.DialogResult = DialogResult.OK; return; }
+                        };
+                        timer.Start();
+                        Tool(form, "save");
+                    }
+                }
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Medarbejder m JOIN AppUsers a ON a.Id = m.user_id WHERE a.Loginname = 'tstbruger' AND m.Company = 1")));
+
+                using (var login = new UserLogin.LoginForm())
+                {
+                    login.Show();
+                    Application.DoEvents();
+                    Field<Infragistics.Win.UltraWinGrid.UltraCombo>(login, "CbLoginUsers").Value = login.AppUserList.Find(u => u.LoginName == "tstbruger").Id;
+                    Field<UltraTextEditor>(login, "TbxLoginPassword").Text = "hemmelig";
+                    Field<Button>(login, "buLogin").PerformClick();
+                    Assert.Equal(DialogResult.OK, login.DialogResult);
+                    Assert.Equal("tstbruger", login.LoginName);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM Medarbejder WHERE Username = 'tstbruger'");
+                Exec("DELETE FROM AppUsers WHERE Loginname = 'tstbruger'");
             }
         }
     }

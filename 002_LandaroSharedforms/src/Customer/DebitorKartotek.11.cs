@@ -20,6 +20,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Security.AccessControl;
 using System.Windows.Forms;
+using SelectFromGridForm = GlobalFormLib.SelectFromGridForm;
 
 namespace Landaro.Shared_forms.Customer
 {
@@ -237,7 +238,7 @@ namespace Landaro.Shared_forms.Customer
 
         private void Debitorkartotek_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Landaro.Functions.user_info_func.closing_form_user_info(Landaro.Utilities.GlobalVar.debitor_kartotek_user_info_name, this._user_Info_this_form, this.gridDebitor);
+            Landaro.Functions.user_info_func.closing_form_user_info(Utilities.UserInfoForm.debitorkartotek, this._user_Info_this_form, this.gridDebitor);
         }
 
         private string rapport_file_exits(string report, string report_name)
@@ -416,7 +417,7 @@ namespace Landaro.Shared_forms.Customer
                                                 Landaro.Reports.ReportFunctions reportFunctions = new Landaro.Reports.ReportFunctions(reportDetail, false, false);
                                                 try
                                                 {
-                                                    FastReport.Report report = reportsSales.Build_DebRykkerPDF(reportDetail, this.eDebitorNr.Text, num2, dateTime, dateTime2, num3, num4, false, text);
+                                                    global::FastReport.Report report = reportsSales.Build_DebRykkerPDF(reportDetail, this.eDebitorNr.Text, num2, dateTime, dateTime2, num3, num4, false, text);
                                                     if (report != null)
                                                     {
                                                         // The rendered report is stored first, and the id

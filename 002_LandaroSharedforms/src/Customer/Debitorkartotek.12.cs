@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using ToolLib;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms.Customer
 {
     public partial class Debitorkartotek : Form
@@ -29,7 +30,7 @@ namespace Landaro.Shared_forms.Customer
             try
             {
                 string lang = "dk";
-                Utilities.ReportDetailData sRepDt = ReportDetail.GetReportDetail(_thisReport: "DebKontoudtog", lang: lang);
+                Utilities.ReportDetailData sRepDt = ReportDetail.GetReportDetail(V_Reportname: "DebKontoudtog", Language: lang);
                 debitor_settings Dset = new Parameters.debitor_settings(eDebitorNr.Text);
                 string rep_file = "";
                 rep_file = "DebKontoudtog_dk.frx";
@@ -102,7 +103,7 @@ namespace Landaro.Shared_forms.Customer
                             // The print call returns false when nothing was printed. The history
                             // entry is written only on true, and false shows the "no entries in
                             // the period" popup instead.
-                            if (Rsale.PrintDebKontoudtog(sRepDt, PrintDestintation: 6, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang))
+                            if (Rsale.PrintDebKontoudtog(sRepDt, id: 6, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang))
                                 BookingFuncs.CreateDocHistory(DocHistoryLinkFromModule.Customer, eDebitorNr.Text, DocHistoryDocTypes.Information, "Udskrevet kontoudtog",
                                     "Periode " + vDateStart.ToShortDateString() + "-" + vDateEnd.ToShortDateString() + "\n" +
                                     "Til:" + printto);
@@ -133,7 +134,7 @@ namespace Landaro.Shared_forms.Customer
                                 {
                                     // A null report is treated the same as an empty period and
                                     // gets the same popup as the screen and printer branch.
-                                    FastReport.Report report = RS_mail.Build_DebKontoudtog(sRepDt: ref sRepDt, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang);
+                                    global::FastReport.Report report = RS_mail.Build_DebKontoudtog(RepDetail: ref sRepDt, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang);
                                     if (report != null)
                                     {
                                         // The returned package number is the only link to the
@@ -253,7 +254,7 @@ namespace Landaro.Shared_forms.Customer
             try
             {
                 string lang = "dk";
-                Utilities.ReportDetailData sRepDt = ReportDetail.GetReportDetail(_thisReport: "DebKontoudtogEkstern", lang: lang);
+                Utilities.ReportDetailData sRepDt = ReportDetail.GetReportDetail(V_Reportname: "DebKontoudtogEkstern", Language: lang);
                 debitor_settings Dset = new Parameters.debitor_settings(eDebitorNr.Text);
                 string rep_file = "";
                 rep_file = "DebKontoudtogEkstern_dk.frx";
@@ -310,7 +311,7 @@ namespace Landaro.Shared_forms.Customer
                         if (GlobalVar.PrintOutputTo == 0 || GlobalVar.PrintOutputTo == 1)
                         {
                             string printto = GlobalVar.PrintOutputTo == 0 ? "Skærm" : "Printer";
-                            if (Rsale.PrintDebKontoudtog_external(sRepDt, PrintDestintation: 6, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang, true))
+                            if (Rsale.PrintDebKontoudtog_external(sRepDt, id: 6, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang, true))
                                 BookingFuncs.CreateDocHistory(DocHistoryLinkFromModule.Customer, eDebitorNr.Text, DocHistoryDocTypes.Information, "Udskrevet kontoudtog",
                                     "Periode " + vDateStart.ToShortDateString() + "-" + vDateEnd.ToShortDateString() + "\n" +
                                     "Til:" + printto);
@@ -335,7 +336,7 @@ namespace Landaro.Shared_forms.Customer
                                 ReportFunctions RepFncs = new ReportFunctions(sRepDt);
                                 try
                                 {
-                                    FastReport.Report report = ReportsSales.Build_DebKontoudtog_external(sRepDt: ref sRepDt, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang, true);
+                                    global::FastReport.Report report = ReportsSales.Build_DebKontoudtog_external(RepDetail: ref sRepDt, eDebitorNr.Text, vDateStart, vDateEnd, Open, Closed, lang, true);
                                     if (report != null)
                                     {
                                         // Stored under the external report name and title, so the
@@ -452,7 +453,7 @@ namespace Landaro.Shared_forms.Customer
                 DateTime vDateStart = frmFromTo.dtpListStartDate.DateTime;
                 DateTime vDateEnd = frmFromTo.dtpListSlutDate.DateTime;
                 string lang = "dk";
-                Utilities.ReportDetailData rdd = ReportDetail.GetReportDetail(_thisReport: "Deb_sales_specifics", lang: lang);
+                Utilities.ReportDetailData rdd = ReportDetail.GetReportDetail(V_Reportname: "Deb_sales_specifics", Language: lang);
 
                 ReportsSales rs = new ReportsSales(rdd);
                 // A false return is reported to the user as a failed print of the statistics.
@@ -475,7 +476,7 @@ namespace Landaro.Shared_forms.Customer
                 {
                     DataTable dt = db_debitor_func.get_debitor_by_debitor_no(eDebitorNr.Text, conn.da);
                     string lang = "dk";
-                    Utilities.ReportDetailData rdd = ReportDetail.GetReportDetail(_thisReport: "Deb_Labels", lang: lang);
+                    Utilities.ReportDetailData rdd = ReportDetail.GetReportDetail(V_Reportname: "Deb_Labels", Language: lang);
                     ReportsSales rs = new ReportsSales(rdd);
                     rs.Print_Deb_labels(rdd, dt, false, lang);
                 }

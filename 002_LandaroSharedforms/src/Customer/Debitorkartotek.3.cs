@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using static Landaro.Functions.ultragrid_valuelist;
 using System.Linq;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms.Customer
 {

@@ -12,6 +12,7 @@ using Landaro.DAL;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Utilities.Enities;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms.Customer
 {

@@ -21,6 +21,7 @@ using System.IO;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using System.Linq;
 using Landaro.Utilities.EF;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms.Customer {
     public partial class Debitorkartotek : Form {

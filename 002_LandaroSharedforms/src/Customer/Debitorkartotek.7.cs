@@ -38,7 +38,7 @@ namespace Landaro.Shared_forms.Customer
         /// false, only the customer list, the notes and the grid layout are refreshed, and the
         /// combo data sources from an earlier call stay as they are.
         /// </summary>
-        private void LoadFormData(System.Data.SqlClient.SqlDataAdapter da, Boolean _with_help_data)
+        private void LoadFormData(System.Data.SqlClient.SqlDataAdapter da, Boolean _with_help_data = true)
         {
             #region Var Settings
             Settings _settings = sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);

@@ -417,7 +417,7 @@ namespace Landaro.Shared_forms.Customer
                 // otherwise the grid keeps the layout captured above.
                 if (_user_Info_this_form != null)
                 {
-                    user_info_func.show_form_user_info(GlobalVar.debitor_kartotek_user_info_name, _user_Info_this_form, this.gridDebitor, this._ds_debitor_list.Tables["Debitor"], ref _bs_debitor_list);
+                    Functions.user_info_func.show_form_user_info(Utilities.UserInfoForm.debitorkartotek, _user_Info_this_form, this.gridDebitor, this._ds_debitor_list.Tables["Debitor"], ref _bs_debitor_list);
                     this.fill_settings();
                 }
 				

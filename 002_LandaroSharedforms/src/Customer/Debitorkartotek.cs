@@ -331,7 +331,7 @@ namespace Landaro.Shared_forms.Customer
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
             Functions.MenuClass.CreateTab(Name, ultraToolbarsManager1);
             //userInfo set on form
-            this._user_Info_this_form = Functions.user_info_func.init_form_user_info(Utilities.GlobalVar.debitor_kartotek_user_info_name);
+            this._user_Info_this_form = Functions.user_info_func.init_form_user_info(Utilities.UserInfoForm.debitorkartotek, "DebitorNr");
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ namespace Landaro.Shared_forms.Customer
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinToolbars;
     using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+    using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
     public partial class Rentekørsel : Form
     {
@@ -605,7 +606,7 @@ namespace Landaro.Shared_forms.Customer
                                                     // result overwrites the column rather than adding to
                                                     // it. The running debtor total only receives this
                                                     // run's figure.
-                                                    decimal debitorRenteRow = BookingFuncs.CalculateInterestAmount(amountDue, cal_InterestRV, cal_RenteSats, debitorRenteRow_start_date, _dtp_rente_rykke_date, _interestMethod);
+                                                    decimal debitorRenteRow = BusinessLogic.BookingFuncs.CalculateInterestAmount(amountDue, cal_InterestRV, cal_RenteSats, debitorRenteRow_start_date, _dtp_rente_rykke_date, _interestMethod);
                                                     // Rounds to cents with halves away from zero.
                                                     // Example: 12.345 becomes 12.35, and -12.345 becomes
                                                     // -12.35.

@@ -14,6 +14,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms.Customer
 {

@@ -30,6 +30,7 @@ namespace Landaro.Shared_forms.Customer
         string gebyrSalgkonto = "";
         int progresscount;
         InterestMethod _interestMethod;
+        bool _printpreview = false;
         bool _runBefore = false;
         int FakHvd_id;
         int FakHvdTmp_id;

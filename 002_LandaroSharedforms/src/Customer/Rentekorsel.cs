@@ -10,6 +10,7 @@ using Landaro.Utilities.Loader;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
+using BookSalesInvoice = Landaro.Salg.BookSalesInvoice;
 
 namespace Landaro.Shared_forms.Customer
 {

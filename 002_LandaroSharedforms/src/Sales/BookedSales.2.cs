@@ -20,6 +20,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 
 using Landaro.DAL;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms.Sales
 {

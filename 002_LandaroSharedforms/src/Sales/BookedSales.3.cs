@@ -23,6 +23,7 @@ using Infragistics.Documents.Excel;
 using System.Linq;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms.Sales
 {
   public partial class BookedSales : Form

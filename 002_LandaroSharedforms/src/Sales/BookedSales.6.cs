@@ -18,6 +18,7 @@ using System.Windows.Forms;
 using Landaro.Utilities.EF;
 using Landaro.Reports;
 using System.Drawing;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 #endregion
 

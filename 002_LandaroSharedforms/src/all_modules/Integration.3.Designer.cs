@@ -181,24 +181,24 @@ namespace Landaro.Shared_forms.all_modules
             // 
             this.ToolTips.ContainingControl = this;
             // 
-            // GbDravezaMobileWo
+            // GbArkeMobileWo
             // 
-            this.GbDravezaMobileWo.Controls.Add(this.BtnDravezaMobileUpdWo);
-            this.GbDravezaMobileWo.Location = new System.Drawing.Point(284, 147);
-            this.GbDravezaMobileWo.Name = "GbDravezaMobileWo";
-            this.GbDravezaMobileWo.Size = new System.Drawing.Size(274, 66);
-            this.GbDravezaMobileWo.TabIndex = 592;
-            this.GbDravezaMobileWo.Text = "Arbejdsordre";
+            this.GbArkeMobileWo.Controls.Add(this.BtnArkeMobileUpdWo);
+            this.GbArkeMobileWo.Location = new System.Drawing.Point(284, 147);
+            this.GbArkeMobileWo.Name = "GbArkeMobileWo";
+            this.GbArkeMobileWo.Size = new System.Drawing.Size(274, 66);
+            this.GbArkeMobileWo.TabIndex = 592;
+            this.GbArkeMobileWo.Text = "Arbejdsordre";
             // 
-            // BtnDravezaMobileUpdWo
+            // BtnArkeMobileUpdWo
             // 
-            this.BtnDravezaMobileUpdWo.Enabled = false;
-            this.BtnDravezaMobileUpdWo.Location = new System.Drawing.Point(19, 25);
-            this.BtnDravezaMobileUpdWo.Name = "BtnDravezaMobileUpdWo";
-            this.BtnDravezaMobileUpdWo.Size = new System.Drawing.Size(100, 23);
-            this.BtnDravezaMobileUpdWo.TabIndex = 16;
-            this.BtnDravezaMobileUpdWo.Text = "Opdater/opret alle";
-            this.BtnDravezaMobileUpdWo.Click += new System.EventHandler(this.BtnDravezaMobileUpdWo_Click);
+            this.BtnArkeMobileUpdWo.Enabled = false;
+            this.BtnArkeMobileUpdWo.Location = new System.Drawing.Point(19, 25);
+            this.BtnArkeMobileUpdWo.Name = "BtnArkeMobileUpdWo";
+            this.BtnArkeMobileUpdWo.Size = new System.Drawing.Size(100, 23);
+            this.BtnArkeMobileUpdWo.TabIndex = 16;
+            this.BtnArkeMobileUpdWo.Text = "Opdater/opret alle";
+            this.BtnArkeMobileUpdWo.Click += new System.EventHandler(this.BtnArkeMobileUpdWo_Click);
             // 
             // Integration
             // 
@@ -225,10 +225,10 @@ namespace Landaro.Shared_forms.all_modules
             ((System.ComponentModel.ISupportInitialize)(this.cb_mobil_app_status)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.cb_mobil_app_provider)).EndInit();
             this.ultraTabPageControl9.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.GbDravezaMobileProduct)).EndInit();
-            this.GbDravezaMobileProduct.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.GbDravezaMobileCustomer)).EndInit();
-            this.GbDravezaMobileCustomer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.GbArkeMobileProduct)).EndInit();
+            this.GbArkeMobileProduct.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.GbArkeMobileCustomer)).EndInit();
+            this.GbArkeMobileCustomer.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.GbArkemobileAuth)).EndInit();
             this.GbArkemobileAuth.ResumeLayout(false);
             this.GbArkemobileAuth.PerformLayout();
@@ -386,8 +386,8 @@ namespace Landaro.Shared_forms.all_modules
             this.Integration_Fill_Panel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.TcMain)).EndInit();
             this.TcMain.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.GbDravezaMobileWo)).EndInit();
-            this.GbDravezaMobileWo.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.GbArkeMobileWo)).EndInit();
+            this.GbArkeMobileWo.ResumeLayout(false);
             this.ResumeLayout(false);
         }
     }

@@ -41,7 +41,7 @@ namespace Landaro.Shared_forms.all_modules
                 {
                     // Only customers with is_active == 1 are sent. Inactive ones are left as they
                     // are on the Apacta side.
-                    DataTable dataTable = InMemoryLists.Customers(dtType: false).Where((Utilities.EF.Debitor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Debitor");
+                    DataTable dataTable = InMemoryLists.Customers(ForceUpdate: false).Where((Utilities.EF.Debitor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Debitor");
                     int counter = 0;
                     foreach (DataRow item in dataTable.Rows)
                     {
@@ -238,7 +238,7 @@ namespace Landaro.Shared_forms.all_modules
             if (e.KeyCode == Keys.F5 && tb_wo_reeft_default_debitor.Focused)
             {
                 string text = "";
-                DataTable datatable_org = InMemoryLists.Customers(dtType: false).Where((Utilities.EF.Debitor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Debitor");
+                DataTable datatable_org = InMemoryLists.Customers(ForceUpdate: false).Where((Utilities.EF.Debitor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Debitor");
                 SelectSearchFromGridForm selectSearchFromGridForm = new SelectSearchFromGridForm();
                 selectSearchFromGridForm._dtValgFra = datatable_org;
                 selectSearchFromGridForm._field1 = 2;
@@ -316,7 +316,7 @@ namespace Landaro.Shared_forms.all_modules
             {
                 e.Handled = true;
                 DialogResult DialogResult = DialogResult.None;
-                string text = F5_search.search_of_creditors(InMemoryLists.Suppliers(dtType: false).Where((Utilities.EF.Kreditor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Kreditor"), TbxDocScanDefaultSupplier.Text, ref DialogResult, "KreditorNr");
+                string text = F5_search.search_of_creditors(InMemoryLists.Suppliers(ForceUpdate: false).Where((Utilities.EF.Kreditor w) => w.is_active == 1).ToList().ListConverter_ToDataTable("Kreditor"), TbxDocScanDefaultSupplier.Text, ref DialogResult, "KreditorNr");
                 if (DialogResult == DialogResult.OK && text != "")
                 {
                     TbxDocScanDefaultSupplier.Text = text;

@@ -168,7 +168,7 @@ namespace Landaro.Shared_forms.all_modules
 
             // The cached list is used without refreshing, so customers added since the last load
             // are skipped.
-            var customersLandaro = Landaro.Functions.InMemoryLists.Customers(refresh_list: false).Where(w => w.is_active == 1).ToList();  // Hent alle debitor på firmaet
+            var customersLandaro = Landaro.Functions.InMemoryLists.Customers(ForceUpdate: false).Where(w => w.is_active == 1).ToList();  // Hent alle debitor på firmaet
             var customersMobile = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetCustomersCompany(loader_with_text: true);
             // Only the company id is used from this lookup. The call throws if the employee has no
             // department or company.
@@ -235,7 +235,7 @@ namespace Landaro.Shared_forms.all_modules
             }
             // The cache is refreshed after the push, so mobile ids written during the transfer are
             // seen by the next run.
-            Landaro.Functions.InMemoryLists.Customers(refresh_list: true);  // Hent alle debitor på firmaet igen
+            Landaro.Functions.InMemoryLists.Customers(ForceUpdate: true);  // Hent alle debitor på firmaet igen
             _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(extra_wait: 200);
             _runWaitForm.Dispose();

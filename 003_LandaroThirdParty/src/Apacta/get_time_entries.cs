@@ -91,4 +91,33 @@ namespace Landaro.ThirdParty.Apacta
         public string deleted { get; set; }
 
     }
+    /// <summary>
+    /// Element of the time_entry_types list; the same fields as get_time_entry_type.
+    /// </summary>
+    public class get_time_entry_types : get_time_entry_type
+    {
+    }
+
+    public class get_time_entry_intervals
+    {
+        public string id { get; set; }
+        public string name { get; set; }
+    }
+
+    public class get_time_entry_unit_types
+    {
+        public string id { get; set; }
+        public string name { get; set; }
+    }
+
+    /// <summary>
+    /// Value type of a time entry type: identifier names it, type is its unit.
+    /// </summary>
+    public class get_time_entry_value_types
+    {
+        public string id { get; set; }
+        public string name { get; set; }
+        public string identifier { get; set; }
+        public string type { get; set; }
+    }
 }

@@ -12,13 +12,12 @@ namespace Landaro.ThirdParty.Apacta
     using System.Linq;
     using System.Net;
 
-    public class runs
+    public partial class runs
     {
         /// <summary>
         /// This field is static and shared by both entry points, so a later call with ShowLoader
         /// true replaces the form used by an earlier one.
         /// </summary>
-        public static WaitFormSmall? loader_runWaitForm;
 
         /// <summary>
         /// Soeger igennem alle aktive og finder hvilke der er lukket hos Apacta

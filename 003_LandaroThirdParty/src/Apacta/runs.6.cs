@@ -20,6 +20,7 @@ using System.Text.RegularExpressions;
 using Landaro.Functions.Clases.Api;
 using Landaro.Functions;
 
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 namespace Landaro.ThirdParty.Apacta
 {
     #region Arkas lastmaskine

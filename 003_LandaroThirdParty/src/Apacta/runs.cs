@@ -17,11 +17,11 @@ using System.IO;
 
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 namespace Landaro.ThirdParty.Apacta
 {
-    public class runs
+    public partial class runs
     {
-        public static WaitFormSmall loader_runWaitForm;
          
         public static void SetHeaderMobilIdFromForms(WaitFormSmall _runWaitForm, bool ShowLoader)
         {            

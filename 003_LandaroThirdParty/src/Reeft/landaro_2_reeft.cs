@@ -2768,7 +2768,7 @@ namespace Landaro.ThirdParty.Reeft
                         QuickNr = row.QuickNr,
                         VareMrk = row.VareMrk,
                         LagerKode = row.Lagerkode,
-                        is_active = row.is_active,
+                        is_active = row.is_active == null ? (int?)null : (row.is_active == true ? 1 : 0),
                         c_date = row.c_date,
                         c_by = row.c_by,
                         m_date = row.m_date,

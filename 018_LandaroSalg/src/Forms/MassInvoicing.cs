@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using BookingFuncs = Landaro.Functions.BookingFuncs;
 
 namespace Landaro.Salg.Forms
 {
@@ -549,7 +550,7 @@ namespace Landaro.Salg.Forms
             string str_err = "";
 
             // BETALINGSBETINGELSER
-            if (GlobalVar.terms_of_payment.Count == 0)
+            if (GlobalVar.TermsOfPayment.Count == 0)
                 str_err = str_err + "Mangler betalingsbetingelse oprettet i Landaro Business+!" + Environment.NewLine + Environment.NewLine + "Handling:" + Environment.NewLine + "Gå til Generelt/Kartotek/Betalingbetingelser og opret mindst en betalingsbetingelse" + Environment.NewLine;
 
             // TJEK PERIODE

@@ -14,6 +14,7 @@ using static Landaro.Utilities.Enities.SalesOrderEnities;
 using Landaro.Utilities.EF;
 using System.Data.Entity;
 using Landaro.Reports;
+using grid_to_excel = Landaro.Reports.grid_to_excel;
 
 namespace Landaro.Salg.Forms
 {
@@ -377,8 +378,8 @@ namespace Landaro.Salg.Forms
                             var invData_CustomerPlanning = Lists.CreateOnTheFlyList(
                                 new
                                 {
-                                    LineType = 0,
-                                    CustomerGroup = 0,
+                                    LineType = (short)0,
+                                    CustomerGroup = (short)0,
                                     CustomerNo = string.Empty,
                                     CustomerName = string.Empty,
                                     CostPriceCalc = 0.00M,

@@ -99,5 +99,9 @@ namespace db_finance_poster_CL
             get { return _VatInReport; }
             set { _VatInReport = value; }
         }//public int VatInReport
+         //
+        public string AccountVatCode { get; set; } = "";
+        public decimal AmountVatCode { get; set; } = 0;
+        public int VatGeographic { get; set; } = 0;
     }//public class VatDetailAccount
 }//namespace db_finance_poster_CL

@@ -57,6 +57,8 @@ namespace Landaro.Utilities.Enities
             public string Valuta { get; set; }
             [Column(Name = "account_no")]
             public int? account_no { get; set; }
+            [Column(Name = "tax_code")]
+            public int tax_code { get; set; }
         }
     }
 }

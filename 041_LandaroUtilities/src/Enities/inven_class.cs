@@ -61,6 +61,7 @@ namespace Landaro.Utilities.Enities
             public Nullable<int> mps_id { get; set; }
             public Nullable<DateTime> mps_date { get; set; }
             public Nullable<decimal> mps_quantity { get; set; }
+            public Nullable<DateTime> in_stock_date { get; set; }
         }
     }
 }

@@ -8,6 +8,40 @@ namespace Landaro.Utilities.Enities
     public class sales_line_class
     {
         /// <summary>
+        /// A booked invoice line with its invoice's date, number and currency, for the export of
+        /// the period's invoice lines.
+        /// </summary>
+        public class BookedInvoiceLines
+        {
+            public int Company { get; set; }
+            public Nullable<DateTime> Bilagsdato { get; set; }
+            public int Bilagsnummer { get; set; }
+            public string Valuta { get; set; }
+            public Nullable<decimal> Kurs { get; set; }
+            public short Linjenummer { get; set; }
+            public Nullable<DateTime> Leveringsdato { get; set; }
+            public string Linietype { get; set; }
+            public string Nummer { get; set; }
+            public string Betegnelse { get; set; }
+            public Nullable<decimal> Antal { get; set; }
+            public Nullable<decimal> Lever_nu { get; set; }
+            public string Lagersted { get; set; }
+            public string Dimension { get; set; }
+            public Nullable<int> Varegruppe { get; set; }
+            public Nullable<decimal> Kostpris { get; set; }
+            public Nullable<decimal> Listepris { get; set; }
+            public Nullable<decimal> Avance { get; set; }
+            public Nullable<decimal> Pris { get; set; }
+            public Nullable<decimal> Pris_valuta { get; set; }
+            public Nullable<decimal> Linjerabat_pct { get; set; }
+            public Nullable<decimal> Ialt { get; set; }
+            public Nullable<decimal> Ialt_valuta { get; set; }
+            public string Enhed { get; set; }
+            public string Intern_note { get; set; }
+            public string Batchnummer { get; set; }
+            public string Serienummer { get; set; }
+        }
+        /// <summary>
         /// A line as given to the invoice builder (SalesFunctions.create_sales_line_list) before it
         /// is made into a sales_line_data.
         /// </summary>

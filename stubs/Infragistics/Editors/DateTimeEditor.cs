@@ -88,6 +88,8 @@ namespace Infragistics.Win.UltraWinEditors
         public void BeginInit() { }
         public void EndInit() { ApplyFormat(); }
         public void SelectAll() { Focus(); }
+        // The drop-down calendar of the picker is already shut when AfterCloseUp is raised.
+        public new void CloseUp() { }
 
         /// <summary>A change made in the picker (not through Value) ends the empty state and is reported once.</summary>
         protected override void OnValueChanged(EventArgs eventargs)

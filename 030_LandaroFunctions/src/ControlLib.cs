@@ -1,0 +1,8 @@
+using System;
+
+namespace PublicFunctions.Controls
+{
+    public static class ControlLib
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Landaro.Functions
+{
+    public static class DatagridFunc
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Landaro.Utilities
+{
+    public static class AltiusDate
+    {
+    }
+}
