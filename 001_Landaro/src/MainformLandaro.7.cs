@@ -153,6 +153,7 @@ namespace Landaro
                                                 // the previous company's values.
                                                 GlobalVar.FromYear = Convert.ToString((DateTime)dt_dates.Rows[0]["StartDate"]);
                                                 GlobalVar.ToYear = Convert.ToString((DateTime)dt_dates.Rows[0]["EndDate"]);
+                                                GlobalVar.LastActiveFinancialYearId = ((DateTime)dt_dates.Rows[0]["StartDate"]).Year;
 
                                             }
                                             catch (System.Exception ex)

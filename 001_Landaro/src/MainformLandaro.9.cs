@@ -464,6 +464,7 @@ namespace Landaro
 														DateTime.TryParse(Convert.ToString(dt_account_year.Rows[0]["EndDate"]), out d_res_to);
 														GlobalVar.FromYear = Convert.ToString(d_res_from);
 														GlobalVar.ToYear = Convert.ToString(d_res_to);
+														GlobalVar.LastActiveFinancialYearId = d_res_from.Year;
 														GlobalVar.LandaroLoad = "Error_ step 6.1324_1";
 														if (LicenseUtils.Pos)
 														{

@@ -597,7 +597,7 @@ namespace Landaro.Shared_forms
                     {
                         // With no active creditor row, the ActiveRow access throws. The catch
                         // reports this as the generic error.
-                        var rc_form = new Functions.Udligninger_2021(gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), Utilities.UdligningsPostType.Kreditor, false)
+                        var rc_form = new Functions.Udligninger_2(gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), Utilities.UdligningsPostType.Kreditor, false)
                         {
                             Text = "Udligninger ( " + gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() + " )",
                             StartPosition = FormStartPosition.CenterScreen

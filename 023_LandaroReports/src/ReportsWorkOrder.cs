@@ -232,7 +232,7 @@ namespace Landaro.Reports
                                 else
                                      _dt = db_work_order_func.get_opglin_in_period(start_date, end_date, BilagsType, BilagsNr, conn.da); // global                                                                       
    
-                                Landaro.Functions.realized_values_AO.columns += _dt;
+                                Landaro.Functions.realized_values_AO.add_columns(_dt);
 
                                 decimal _total = new decimal(000.00);                                
                                 decimal total_service = new decimal(000.00);
@@ -240,7 +240,7 @@ namespace Landaro.Reports
                                 decimal total_material = new decimal(000.00);
                                 // The result of SumCostPrise is not read again here; the totals
                                 // below are summed straight from _dt.
-                                DataTable _dataTable_sales_overview_data = Sales_overview.SumCostPrise(_dt, CostPriceFrom.Costprices, false, false, 0, ShowDBType.tmp);
+                                Landaro.Functions.realized_values_AO.SumCostPrise(_dt, CostPriceFrom.Costprices, false, false);
 
                                 // Material is every line whose Varetype is not '1', and Varetype
                                 // '1' is split by is_hours into service (0) and hours (1). For

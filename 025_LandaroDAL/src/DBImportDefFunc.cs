@@ -66,6 +66,7 @@ namespace Landaro.DAL
             return dt;
         }
 
+        public static DataTable GetImportDefBy_id(int id) { return GetImportDefBy_id(id, ""); }
         public static DataTable GetImportDefBy_id(int id, String sort_by)
         {
             DataTable dt = new DataTable();

@@ -91,5 +91,29 @@ namespace Landaro.DAL
 
 
 
+        /// <summary>
+        /// The company's time entry types as table "TimeEntryTypes", filtered on is_active; a
+        /// failure is logged and an empty table is returned.
+        /// </summary>
+        public static DataTable GetAllTimeEntries(active_status status, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("TimeEntryTypes");
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "SELECT * FROM TimeEntryTypes WHERE Company = @Company"
+                    + (status == active_status.active ? " AND is_active = 1" : status == active_status.inactive ? " AND ISNULL(is_active, 0) = 0" : "")
+                    + " ORDER BY id;";
+                da.Fill(dt);
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_time_entries_func.cs GetAllTimeEntries() (#db_call)", ex, "");
+            }
+
+            return dt;
+        }
     }
 }

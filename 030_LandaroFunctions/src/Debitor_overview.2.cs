@@ -13,7 +13,7 @@ using System.Data.SqlClient;
 
 namespace Landaro.Functions
 {
-	public partial class Debitor_overview : Form
+	public partial class Sales_overview : Form
 	{
 		private void gridVarelinjer_InitializeLayout(object sender, InitializeLayoutEventArgs e)
 		{
@@ -287,7 +287,7 @@ namespace Landaro.Functions
                 cbCheckVareTyper.CheckState = System.Windows.Forms.CheckState.Unchecked;
                 cbCheckVareTyper.CheckedChanged += new EventHandler(cbCheckVareTyper_CheckedChanged);
             }
-            GetData();
+            GetData(_showThisType);
         }
 
 		private void gridVarelinjer_InitializeRow(object sender, InitializeRowEventArgs e)
@@ -351,172 +351,12 @@ namespace Landaro.Functions
             {
                 _checkVareType = false;
             }
-            GetData();
+            GetData(_showThisType);
         }
 
         private void grid_overview_list_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             grid_overview_list_reset_displaylayout();
-        }
-
-        /// <summary>
-        /// The layout is kept in its own method so it can be reapplied outside InitializeLayout. It
-        /// assumes all the listed source columns exist in band 0, and a missing key fails at the
-        /// first lookup.
-        /// </summary>
-        private void grid_overview_list_reset_displaylayout()
-        {
-            int position = 0;
-
-            var band = grid_overview_list.DisplayLayout.Bands[0];
-
-            position++;
-            band.Columns["quantity"].Width = 40;
-            band.Columns["quantity"].MinWidth = 40;
-            band.Columns["quantity"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["quantity"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["quantity"].Header.VisiblePosition = position;
-            band.Columns["quantity"].Hidden = false;
-            band.Columns["quantity"].CellAppearance.TextHAlign = HAlign.Center;
-            band.Columns["quantity"].Style = ColumnStyle.Default;
-            band.Columns["quantity"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["quantity"].CellActivation = Activation.Disabled;
-
-            position++;
-            band.Columns["product_no"].Width = 70;
-            band.Columns["product_no"].MinWidth = 70;
-            band.Columns["product_no"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["product_no"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["product_no"].Header.VisiblePosition = position;
-            band.Columns["product_no"].Hidden = false;
-            band.Columns["product_no"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["product_no"].Style = ColumnStyle.Default;
-            band.Columns["product_no"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["product_no"].CellActivation = Activation.Disabled;
-
-            position++;
-            band.Columns["product_type"].Width = 70;
-            band.Columns["product_type"].MinWidth = 70;
-            band.Columns["product_type"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["product_type"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["product_type"].Header.VisiblePosition = position;
-            // The raw product_type code stays hidden. Users see product_type_display, which
-            // grid_overview_list_InitializeRow fills from the code.
-            band.Columns["product_type"].Hidden = true;
-            band.Columns["product_type"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["product_type"].Style = ColumnStyle.Default;
-            band.Columns["product_type"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["product_type"].CellActivation = Activation.Disabled;
-
-            position++;
-            // The column is added only if missing, because this method may run more than once on
-            // the same band.
-            if (!band.Columns.Exists("product_type_display")) band.Columns.Add("product_type_display");
-            band.Columns["product_type_display"].Width = 70;
-            band.Columns["product_type_display"].MinWidth = 70;
-            band.Columns["product_type_display"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["product_type_display"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["product_type_display"].Header.VisiblePosition = position;
-            band.Columns["product_type_display"].Hidden = false;
-            band.Columns["product_type_display"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["product_type_display"].Style = ColumnStyle.Default;
-            band.Columns["product_type_display"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["product_type_display"].DataType = typeof(string);
-            band.Columns["product_type_display"].CellActivation = Activation.Disabled;
-
-            position++;
-            band.Columns["text"].Width = 150;
-            band.Columns["text"].MinWidth = 150;
-            band.Columns["text"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["text"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["text"].Header.VisiblePosition = position;
-            band.Columns["text"].Hidden = false;
-            band.Columns["text"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["text"].Style = ColumnStyle.Default;
-            band.Columns["text"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["text"].CellActivation = Activation.Disabled;
-
-            position++;
-            band.Columns["purchase_price"].Width = 40;
-            band.Columns["purchase_price"].MinWidth = 40;
-            band.Columns["purchase_price"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["purchase_price"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["purchase_price"].Header.VisiblePosition = position;
-            band.Columns["purchase_price"].Hidden = false;
-            band.Columns["purchase_price"].CellAppearance.TextHAlign = HAlign.Right;
-            band.Columns["purchase_price"].Style = ColumnStyle.Default;
-            band.Columns["purchase_price"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["purchase_price"].CellActivation = Activation.Disabled;
-            // Every digit in this format is optional, so a value below 1 has no leading zero. For
-            // example, 0.5 shows as ".50", 0 shows as ".00", and 1234.5 shows as "1,234.50".
-            band.Columns["purchase_price"].Format = "###,###,###,###.00";
-
-            position++;
-            band.Columns["Debitor_price"].Width = 40;
-            band.Columns["Debitor_price"].MinWidth = 40;
-            band.Columns["Debitor_price"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["Debitor_price"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["Debitor_price"].Header.VisiblePosition = position;
-            band.Columns["Debitor_price"].Hidden = false;
-            band.Columns["Debitor_price"].CellAppearance.TextHAlign = HAlign.Right;
-            band.Columns["Debitor_price"].Style = ColumnStyle.Default;
-            band.Columns["Debitor_price"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["Debitor_price"].CellActivation = Activation.Disabled;
-            band.Columns["Debitor_price"].Format = "###,###,###,###.00";
-
-            position++;
-            band.Columns["purchase_price_total"].Width = 60;
-            band.Columns["purchase_price_total"].MinWidth = 60;
-            band.Columns["purchase_price_total"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["purchase_price_total"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["purchase_price_total"].Header.VisiblePosition = position;
-            band.Columns["purchase_price_total"].Hidden = false;
-            band.Columns["purchase_price_total"].CellAppearance.TextHAlign = HAlign.Right;
-            band.Columns["purchase_price_total"].Style = ColumnStyle.Default;
-            band.Columns["purchase_price_total"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["purchase_price_total"].CellActivation = Activation.Disabled;
-            band.Columns["purchase_price_total"].Format = "###,###,###,###.00";
-
-            position++;
-            band.Columns["Debitor_price_total"].Width = 60;
-            band.Columns["Debitor_price_total"].MinWidth = 60;
-            band.Columns["Debitor_price_total"].FilterClearButtonVisible = DefaultableBoolean.False;
-            band.Columns["Debitor_price_total"].FilterOperatorLocation = FilterOperatorLocation.WithOperand;
-            band.Columns["Debitor_price_total"].Header.VisiblePosition = position;
-            band.Columns["Debitor_price_total"].Hidden = false;
-            band.Columns["Debitor_price_total"].CellAppearance.TextHAlign = HAlign.Right;
-            band.Columns["Debitor_price_total"].Style = ColumnStyle.Default;
-            band.Columns["Debitor_price_total"].CellDisplayStyle = CellDisplayStyle.PlainText;
-            band.Columns["Debitor_price_total"].CellActivation = Activation.Disabled;
-            band.Columns["Debitor_price_total"].Format = "###,###,###,###.00";
-
-            // Captions are set after all the columns are configured. product_type gets no caption
-            // because it is never shown.
-            band.Columns["quantity"].Header.Caption = "Antal";
-            band.Columns["product_no"].Header.Caption = "Varenr.";
-            band.Columns["product_type_display"].Header.Caption = "Varetype";
-            band.Columns["text"].Header.Caption = "Beskrivelse";
-            band.Columns["purchase_price"].Header.Caption = "Købspris";
-            band.Columns["Debitor_price"].Header.Caption = "Salgspris";
-            band.Columns["purchase_price_total"].Header.Caption = "Samlet købspris";
-            band.Columns["Debitor_price_total"].Header.Caption = "Samlet salgspris";
-
-            ultragrid.set_grid_override_settings(grid_overview_list, filter_row: true, area_sum: true, no_edit: true);
-        }
-
-        private void grid_overview_list_InitializeRow(object sender, InitializeRowEventArgs e)
-        {
-            // DBNull is not null, so a DBNull cell passes this check. Its empty string fails
-            // TryParse, varetype stays 0, and the row shows the description for LagerVareTyper
-            // value 0. Only a true null leaves the display cell empty.
-            if (e.Row.Cells["product_type"].Value != null)
-            {
-                int varetype = 0;
-                int.TryParse(e.Row.Cells["product_type"].Value.ToString(), out varetype);
-                // Any integer is cast to LagerVareTyper, including values with no named member.
-                // What GetDescription returns for those depends on SystemEnums.
-                e.Row.Cells["product_type_display"].Value = SystemEnums.GetDescription((LagerVareTyper)varetype);
-            }
         }
 	}
 }

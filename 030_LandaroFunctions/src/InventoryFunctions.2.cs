@@ -10,6 +10,15 @@ namespace Landaro.Functions
     public partial class InventoryFunctions
     {
         /// <summary>
+        /// The work-order form of the call: the batch, the order status and the two flags go with
+        /// it; the stock transaction is made as for any order line.
+        /// </summary>
+        public static bool inven_transactions_from_order_lines(int company, DataRow _dr_fak_tmp, bool _is_sales_line_row_added, order_processing _this_order_processing, object _batch, int _wo_head_status, decimal _bundrabatPct, ref Int64 _identification_id, string _account, string _account_name, int _from_module, Int32 _tax_code, SqlDataAdapter da, SqlConnection cn, bool _update_inventory, bool _recount)
+        {
+            return inven_transactions_from_order_lines(company, _dr_fak_tmp, _is_sales_line_row_added, _this_order_processing, _bundrabatPct, ref _identification_id, _account, _account_name, _from_module, _tax_code, da, cn);
+        }
+
+        /// <summary>
         /// Mirrors one invoice line into the stock transaction table. _from_module picks the
         /// document type: 0 sales invoice, 1 credit note, 2 manual invoice. _identification_id
         /// links the line to its transaction and is passed by ref. The caller gets back a new id

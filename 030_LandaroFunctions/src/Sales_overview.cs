@@ -12,6 +12,7 @@ using SplashScreen;
 using Infragistics.Win.UltraWinChart;
 using Landaro.DAL;
 using System.Threading;
+using product_type = Landaro.Utilities.LagerVareTyper;
 
 namespace Landaro.Functions
 {

@@ -641,6 +641,40 @@ namespace Landaro.Functions
             this.ultraToolbarsManager1.MdiMergeable = false;
             this.ultraToolbarsManager1.Office2007UICompatibility = false;
             this.ultraToolbarsManager1.Ribbon.Visible = true;
+            Infragistics.Win.UltraWinToolbars.RibbonTab ribbon1 = new Infragistics.Win.UltraWinToolbars.RibbonTab("ribbon1");
+            Infragistics.Win.UltraWinToolbars.RibbonGroup ribbonGroup1 = new Infragistics.Win.UltraWinToolbars.RibbonGroup("ribbonGroup1");
+            ribbonGroup1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("udforudligning"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("ophaevudligning"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("ophaevudligning_all"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("refresh"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("selectandexitform"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("backtokladde"),
+            new Infragistics.Win.UltraWinToolbars.ButtonTool("exitform")});
+            ribbon1.Groups.AddRange(new Infragistics.Win.UltraWinToolbars.RibbonGroup[] { ribbonGroup1 });
+            this.ultraToolbarsManager1.Ribbon.NonInheritedRibbonTabs.AddRange(new Infragistics.Win.UltraWinToolbars.RibbonTab[] { ribbon1 });
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("udforudligning");
+            buttonTool1.SharedPropsInternal.Caption = "Udfør udligning";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ophaevudligning");
+            buttonTool2.SharedPropsInternal.Caption = "Ophæv udligning";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("ophaevudligning_all");
+            buttonTool3.SharedPropsInternal.Caption = "Ophæv alle udligninger";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("refresh");
+            buttonTool4.SharedPropsInternal.Caption = "Opdater";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool5 = new Infragistics.Win.UltraWinToolbars.ButtonTool("selectandexitform");
+            buttonTool5.SharedPropsInternal.Caption = "Vælg og luk";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool6 = new Infragistics.Win.UltraWinToolbars.ButtonTool("backtokladde");
+            buttonTool6.SharedPropsInternal.Caption = "Tilbage til kladde";
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool7 = new Infragistics.Win.UltraWinToolbars.ButtonTool("exitform");
+            buttonTool7.SharedPropsInternal.Caption = "Luk";
+            this.ultraToolbarsManager1.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            buttonTool1,
+            buttonTool2,
+            buttonTool3,
+            buttonTool4,
+            buttonTool5,
+            buttonTool6,
+            buttonTool7});
             this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
             // 
             // _Udligninger_2_Toolbars_Dock_Area_Right

@@ -1395,6 +1395,7 @@ namespace Landaro.Functions
                                     }
                                 }
 
+                                this.DialogResult = DialogResult.OK;
                                 this.Close();
                             }
                             else

@@ -148,6 +148,7 @@ namespace Landaro.Functions
                             {
                                 GlobalVar.FromYear = Convert.ToString(objTable.Rows[0]["StartDate"]);
                                 GlobalVar.ToYear = Convert.ToString(objTable.Rows[0]["EndDate"]);
+                                GlobalVar.LastActiveFinancialYearId = Convert.ToDateTime(objTable.Rows[0]["StartDate"]).Year;
                             }
                             catch (Exception ex)
                             {

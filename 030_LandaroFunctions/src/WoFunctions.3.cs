@@ -24,7 +24,7 @@ namespace Landaro.Functions
         /// ref parameters return the order number and the currency code, label and rate that were
         /// applied, so the caller can show them without reloading the order.
         /// </summary>
-        public static int CreateWorkOrder(Debitor single_debitor, List<BETALBET> list_payments, List<Medarbejder> list_employees, ref int annex_no, ref string DebitorValuta, ref string CurrencyLabel, ref decimal CurrencyRate, string CameFrom)
+        public static int CreateWorkOrder(Debitor single_debitor, List<BETALBET> list_payments, List<Medarbejder> list_employees, ref int annex_no, ref string DebitorValuta, ref string CurrencyLabel, ref decimal CurrencyRate, string CameFrom, bool askAddress = true, WorkOrdreCreatedFrom? createdFrom = null)
         {
             int id = 0;
 
@@ -55,7 +55,7 @@ namespace Landaro.Functions
                     if (dt_address.Rows.Count >= 1)
                     {
                         //Vis form med liste med debitors adresser
-                        if (dt_address.Rows.Count > 1)
+                        if (dt_address.Rows.Count > 1 && askAddress)
                         {
                             // The address picker only appears when the debtor has more than one
                             // delivery address. It blocks until the user closes it.
@@ -471,6 +471,7 @@ namespace Landaro.Functions
                 
                 w.is_critical = false; 
 
+                w.CreatedFrom = (int?)createdFrom;
                 w.ParentId = 0;
                 w.ParentNo = 0;
 

@@ -11,6 +11,110 @@ namespace Landaro.Functions
     public partial class WoFunctions
     {
         /// <summary>
+        /// Finds a work order of the active company by its number: among the open orders first, then,
+        /// when alsoClosed, among the closed ones. What is not found stays null.
+        /// </summary>
+        public static void GetWorkorderOnNo(ref OPGHVD_TMP woOpen, ref OPGHVD woClosed, int workOrderNo, LandaroStdDirectoriesEntities entities, bool alsoClosed)
+        {
+            woOpen = entities.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.BilagsNr == workOrderNo).FirstOrDefault();
+            if (woOpen == null && alsoClosed)
+                woClosed = entities.OPGHVD.Where(w => w.Company == GlobalVar.ActiveId && w.BilagsNr == workOrderNo).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// As GetWorkorderOnNo, found by the order's id in the mobile app.
+        /// </summary>
+        public static void GetWorkorderOnMobilId(ref OPGHVD_TMP woOpen, ref OPGHVD woClosed, string mobilId, LandaroStdDirectoriesEntities entities, bool alsoClosed)
+        {
+            woOpen = entities.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.mobil_id == mobilId).FirstOrDefault();
+            if (woOpen == null && alsoClosed)
+                woClosed = entities.OPGHVD.Where(w => w.Company == GlobalVar.ActiveId && w.mobil_id == mobilId).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Moves a closed work order back among the open ones: the header, and with withLines its
+        /// lines, are copied to OPGHVD_TMP/OPGLIN_TMP; with deleteClosed the closed copy is removed.
+        /// False when the order is already open or nothing was moved.
+        /// </summary>
+        public static bool Workorder_MoveToOpen(OPGHVD closedWo, bool withLines, bool deleteClosed)
+        {
+            if (closedWo == null) return false;
+            using (LandaroStdDirectoriesEntities entities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                if (entities.OPGHVD_TMP.Any(w => w.Company == closedWo.Company && w.BilagsType == closedWo.BilagsType && w.BilagsNr == closedWo.BilagsNr))
+                    return false;
+                OPGHVD_TMP openWo = CopyValues(closedWo, new OPGHVD_TMP());
+                openWo.Id = 0;
+                entities.OPGHVD_TMP.Add(openWo);
+                entities.SaveChanges();
+
+                List<OPGLIN> closedLines = entities.OPGLIN.Where(w => w.Company == closedWo.Company && w.BilagsType == closedWo.BilagsType && w.BilagsNr == closedWo.BilagsNr).ToList();
+                if (withLines)
+                {
+                    foreach (OPGLIN closedLine in closedLines)
+                    {
+                        OPGLIN_TMP openLine = CopyValues(closedLine, new OPGLIN_TMP());
+                        openLine.Id = 0;
+                        openLine.wo_head_id = openWo.Id;
+                        entities.OPGLIN_TMP.Add(openLine);
+                    }
+                }
+                if (deleteClosed)
+                {
+                    entities.OPGLIN.RemoveRange(closedLines);
+                    OPGHVD closedRow = entities.OPGHVD.FirstOrDefault(w => w.Id == closedWo.Id);
+                    if (closedRow != null) entities.OPGHVD.Remove(closedRow);
+                }
+                entities.SaveChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// CreateWorkOrder for the EF rows of the debtor, payments and employees.
+        /// </summary>
+        public static int CreateWorkOrder(Debitor single_debitor, List<BETALBET> list_payments, List<Medarbejder> list_employees, ref int annex_no, ref string DebitorValuta, ref string CurrencyLabel, ref decimal CurrencyRate, string CameFrom, bool askAddress, WorkOrdreCreatedFrom createdFrom)
+        {
+            return CreateWorkOrder(single_debitor == null ? null : CopyValues(single_debitor, new Landaro.Utilities.Data_class.WO.Debitor()),
+                list_payments.Select(p => CopyValues(p, new Landaro.Utilities.Data_class.WO.BETALBET())).ToList(),
+                list_employees.Select(m => CopyValues(m, new Landaro.Utilities.Data_class.WO.Medarbejder())).ToList(),
+                ref annex_no, ref DebitorValuta, ref CurrencyLabel, ref CurrencyRate, CameFrom, askAddress, createdFrom);
+        }
+
+        // Copies the plain column values that both rows hold under the same name.
+        private static T CopyValues<T>(object from, T to)
+        {
+            foreach (var toProp in typeof(T).GetProperties().Where(p => p.CanWrite && (p.PropertyType.IsValueType || p.PropertyType == typeof(string))))
+            {
+                var fromProp = from.GetType().GetProperty(toProp.Name);
+                if (fromProp != null && fromProp.PropertyType == toProp.PropertyType)
+                    toProp.SetValue(to, fromProp.GetValue(from));
+            }
+            return to;
+        }
+
+        /// <summary>
+        /// Tells the responsible employee of a work order, through the users' message popup, that
+        /// the order is now theirs.
+        /// </summary>
+        public static void SendWoResponsibleNotify(OPGHVD_TMP wo)
+        {
+            if (wo == null || wo.OpgAnsvarlig.GetValueOrDefault() <= 0) return;
+            using (db_conn conn = new db_conn())
+            {
+                db_dialog_popup_func.add_dialog_popup("Arbejdsordre", "Du er ansvarlig for arbejdsordre " + wo.BilagsNr, "", Convert.ToString(wo.OpgAnsvarlig), conn.da, conn.cn);
+            }
+        }
+
+        /// <summary>
+        /// The time cut to whole seconds, so that times read back from the app compare equal.
+        /// </summary>
+        public static DateTime NormalizeToSecond(DateTime value)
+        {
+            return new DateTime(value.Ticks - value.Ticks % TimeSpan.TicksPerSecond, value.Kind);
+        }
+
+        /// <summary>
         /// Sales price of a work order line: the product's price for the customer's price code,
         /// currency and rate. The discount is left as the caller holds it.
         /// </summary>
@@ -26,12 +130,12 @@ namespace Landaro.Functions
         /// <summary>
         /// Recalculates the profit of an open work order line and saves it through the given context.
         /// </summary>
-        public static bool OpenWoLineCalcProfit(LandaroStdDirectoriesEntities entities, OPGHVD_TMP current_wo_tmp_header, OPGLIN_TMP line_item)
+        public static bool OpenWoLineCalcProfit(LandaroStdDirectoriesEntities entities, OPGHVD_TMP current_wo_tmp_header, OPGLIN_TMP line_item, bool saveChanges = true)
         {
             using (db_conn conn = new db_conn())
             {
                 bool rValue = LineCalcProfit(null, current_wo_tmp_header, line_item, conn, false);
-                entities.SaveChanges();
+                if (saveChanges) entities.SaveChanges();
                 return rValue;
             }
         }

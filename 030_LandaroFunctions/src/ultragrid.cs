@@ -227,6 +227,17 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// The grid defaults, then the filter row, the row summaries and editing turned on or off.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool? filter_row, bool? area_sum, bool? no_edit)
+        {
+            set_grid_override_settings(ultra_grid);
+            ultra_grid.DisplayLayout.Override.FilterUIType = filter_row == true ? FilterUIType.FilterRow : FilterUIType.Default;
+            ultra_grid.DisplayLayout.Override.AllowRowSummaries = area_sum == true ? AllowRowSummaries.True : AllowRowSummaries.False;
+            ultra_grid.DisplayLayout.Override.AllowUpdate = no_edit == true ? DefaultableBoolean.False : DefaultableBoolean.True;
+        }
+
+        /// <summary>
         /// The grid defaults, then cell selection, column moving, adding and deleting rows, fit and click action as given.
         /// </summary>
         public static void set_grid_override_settings(this UltraGrid ultragrid, bool cell_selection, bool move_enabled, bool allow_add, bool allow_delete, AutoFitStyle auto_fit, CellClickAction cell_click)

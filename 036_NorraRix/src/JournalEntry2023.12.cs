@@ -44,7 +44,7 @@ namespace NorraRix
                         decimal _dResult = new decimal();
 
                         // Show Udligninger_2021 form
-                        Landaro.Functions.Udligninger_2021 frm = new Udligninger_2021(_kontoNr, UdligningsPostType.Debitor, true);
+                        Landaro.Functions.Udligninger_2 frm = new Udligninger_2(_kontoNr, UdligningsPostType.Debitor, true);
                         // For customers, a line id that does not parse leaves 0. The supplier
                         // branch uses Convert.ToInt32, which throws on the same input.
                         Int32 _kladdeLinjeIdValue = 0;
@@ -97,7 +97,7 @@ namespace NorraRix
                         decimal _dResult = new decimal();
 
                         // Show Udligninger_2021 form
-                        Landaro.Functions.Udligninger_2021 frm = new Udligninger_2021(_kontoNr, UdligningsPostType.Kreditor, true);
+                        Landaro.Functions.Udligninger_2 frm = new Udligninger_2(_kontoNr, UdligningsPostType.Kreditor, true);
                         frm._kasseKladeLinjeId = Convert.ToInt32(_kladdeLinjeId);
                         frm._beløbTilKasseKladde = 0.00M;
                         frm._kasseKladdeId = Convert.ToInt32(_kladdeId);

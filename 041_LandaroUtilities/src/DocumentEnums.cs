@@ -122,6 +122,7 @@ namespace Landaro.Utilities
         BUY_ORDER = Indkoebsordre, PurchOrder = Indkoebsordre, PurchsOrder = Indkoebsordre,
         IndkobsordreHvd = Indkoebsordre, IndkobsOrdreTmp = Indkoebsordre,
         Finans_kasekladde = Kassekladde,
+        [Description("Mobil")] Mobil = 28,
     }
 
     /// <summary>

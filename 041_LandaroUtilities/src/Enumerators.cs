@@ -93,6 +93,18 @@ namespace Landaro.Utilities
         [Description("Money")] Money = 7,
         [Description("tmp")] tmp = 8,
         _ARBEJDSORDRE = Arbejdsordre,
+        [Description("Faktura")] Faktura = 9,
+        [Description("Fakturakladde")] kladdetype_faktura = 10,
+        [Description("Ordrer")] Ordrer = 11,
+        [Description("Arbejdssedler (opgavetype)")] opgavetype_arbejdssedler = 12,
+        [Description("Serviceaftaler")] Serviceaftaler = 13,
+        [Description("Opgaver")] Opgaver = 14,
+        [Description("Indkøbsbilag")] Indkøbsbilag = 15,
+        [Description("DB fra opgave (kladde)")] DB_FromTMPOpgave = 16,
+        [Description("DB fra opgave")] DB_FromORGOpgave = 17,
+        [Description("DB fra faktura (kladde)")] DB_FromTMPInvoice = 18,
+        [Description("DB fra faktura")] DB_FromOrgInvoice = 19,
+        [Description("Arbejdssedler")] Arbejdssedler = 20,
     }
     /// <summary>
     /// For mailto, the Description holds a mailto target rather than a display name.
@@ -221,6 +233,7 @@ namespace Landaro.Utilities
     public enum book_exchange_diff_type { [Description("Debitor")]debtor = 0, [Description("Kreditor")]creditor = 1,
         Debitor = debtor,
         Creditor = creditor,
+        Debtor = debtor,
         [Description("Ingen")]ingen = 2,
     }
     public enum book_diff_type { [Description("Ingen diff.")]no_diff = 0, [Description("Kurs diff.")]exchange_diff = 1, [Description("Pay diff.")]pay_diff = 2,
@@ -419,6 +432,8 @@ namespace Landaro.Utilities
         [Description("items_seperate")] items_seperate = 20,
         [Description("Totalpris_inkl_tilkoblede_linkvarer")] Totalpris_inkl_tilkoblede_linkvarer = 21,
         [Description("no_info")] no_info = 22,
+        based_on_product = product_item,
+        based_on_components = components,
     }
     public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2, [Description("Kostpris")]KostPris = Kostpris, [Description("Salgspris")]SalgsPris = SalgPrisStd, [Description("Leverance rate")]LeveranceRate = 3 }
     /// <summary>
@@ -433,6 +448,7 @@ namespace Landaro.Utilities
         [Description("Salgsordre_wo")]Salgsordre_wo = 7,
         [Description("Serviceordre_wo")]Serviceordre_wo = 8,
         [Description("SalesOrder")] SalesOrder = 9,
+        [Description("LandaroMobileApp")] LandaroMobileApp = 10,
     }
     /// <summary>
     /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
@@ -583,8 +599,13 @@ namespace Landaro.Utilities
         Update = WithTranactionsBegin,
         [Description("Own")] Own = 24,
         [Description("Default")] Default = 25,
+        [Description("ThisUser")] ThisUser = 26,
     }
-    public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2 }
+    public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2,
+        from_sales = salesPrice,
+        from_cost_prices = costPrice,
+        [Description("Fordel efter faktureret salg")] total_sales = 3,
+    }
     public enum copyDataToOrFromType { [Description("Kopier TIL/FRA")]CopyToFrom = 0, [Description("Kopier FRA/TIL")]CopyFromTo = 1 }
     public enum copyDataToType { [Description("Dette regnskab")]ThisAccounting = 0, [Description("Andet regnskab")]OtherAccounting = 1 }
 
@@ -793,4 +814,5 @@ namespace Landaro.Utilities
     /// </summary>
     public enum GeneralDatabaseIntegerReturnValue { Off = 0, On = 1 }
     public enum work_task_lines_invoiceType { [Description("Ikke fakturerbar")] not_invoiceable = 0, [Description("Kørsel")] travel = 1, [Description("Viderefakturerbar")] re_invoiceable = 2 }
+    public enum TypesCSV { Komma = 0, Semikolon = 1, Tabstop = 2 }
 }

@@ -66,6 +66,7 @@ namespace Landaro.Utilities
         public static int MKonto_Width;
         public static string FromYear;
         public static string ToYear;
+        public static int LastActiveFinancialYearId;
 
         // CACHING - GlobalNavigation.cs
         public static List<user_info_class.user_info> user_info_list = null;

@@ -177,6 +177,7 @@ namespace Landaro.Utilities
         }
 
 
+        public static void next_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name) { next_row_select_cell(grid, e, column_name, false); }
         public static void next_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
         {
             // Commit any edit before leaving the row so its value is written before the row
@@ -202,6 +203,7 @@ namespace Landaro.Utilities
         /// <summary>
         /// Mirror of next_row_select_cell, moving one row up and landing on the same named column.
         /// </summary>
+        public static void previous_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name) { previous_row_select_cell(grid, e, column_name, false); }
         public static void previous_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
         {
             grid.PerformAction(UltraGridAction.ExitEditMode, false, false);

@@ -65,6 +65,7 @@ namespace Landaro.Utilities
         [Description("Standard")] Standard = 26,
         [Description("Undrelinje")] Undrelinje = 27,
         Finance = Finans,
+        LagerVare_salg = LagerVarer,
     }
 
     public enum SortLineMethod

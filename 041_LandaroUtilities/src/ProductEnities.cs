@@ -257,6 +257,7 @@ namespace Landaro.Utilities
             /// No.
             /// </summary>
             public string VareNr { get; set; }
+            public string prod_no { get => VareNr; set => VareNr = value; }
             /// <summary>
             /// Product No. (Sortby)
             /// </summary>

@@ -277,6 +277,7 @@ namespace Landaro.Utilities
         Items = 1,
         Varekort = Items,
         VareKøbsPris = Lines,
+        CurrentCostPrice = Items,
         [Description("Costprices")] Costprices = 2,
         [Description("Faktura_og_salgsbilag_ej_Debitorkartotek")] Faktura_og_salgsbilag_ej_Debitorkartotek = 3,
         [Description("Kadaver")] Kadaver = 4,
@@ -1521,6 +1522,8 @@ namespace Landaro.Utilities
         [Description("Fri")] Fri = 8,
         VARELINJE = Vare,
         [Description("TIMER")] TIMER = 9,
+        [Description("Arbejde")] Arbejde = 10,
+        Timer = TIMER,
     }
 
     public enum MenuDailyTypes

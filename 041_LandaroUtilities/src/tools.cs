@@ -122,7 +122,7 @@ namespace Landaro.Utilities
         }
 
         /// <summary>True when the text is one mail address.</summary>
-        public static bool IsValidEmail(string email)
+        public static bool IsValidEmail(this string email)
         {
             if (string.IsNullOrWhiteSpace(email)) return false;
             try

@@ -41,6 +41,7 @@ namespace Landaro.Vare
             this.pnl_buttom = new Infragistics.Win.Misc.UltraPanel();
             this.cb_run_work_order = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.cb_run_sales_order = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.cbx_without_location = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.ultraLabel12 = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel5 = new Infragistics.Win.Misc.UltraLabel();
             this.buCancel = new Infragistics.Win.Misc.UltraButton();
@@ -110,6 +111,7 @@ namespace Landaro.Vare
             this.pnl_buttom.ClientArea.Controls.Add(this.ultraLabel5);
             this.pnl_buttom.ClientArea.Controls.Add(this.buCancel);
             this.pnl_buttom.ClientArea.Controls.Add(this.buOk);
+            this.pnl_buttom.ClientArea.Controls.Add(this.cbx_without_location);
             this.pnl_buttom.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnl_buttom.Location = new System.Drawing.Point(3, 373);
             this.pnl_buttom.Name = "pnl_buttom";
@@ -137,6 +139,13 @@ namespace Landaro.Vare
             this.cb_run_sales_order.Name = "cb_run_sales_order";
             this.cb_run_sales_order.Size = new System.Drawing.Size(14, 13);
             this.cb_run_sales_order.TabIndex = 746;
+            // 
+            // cbx_without_location
+            // 
+            this.cbx_without_location.AutoSize = true;
+            this.cbx_without_location.Location = new System.Drawing.Point(279, 48);
+            this.cbx_without_location.Name = "cbx_without_location";
+            this.cbx_without_location.Text = "Varer uden lokation";
             // 
             // ultraLabel12
             // 
@@ -357,6 +366,7 @@ namespace Landaro.Vare
         private Infragistics.Win.Misc.UltraPanel pnl_buttom;
         private Infragistics.Win.Misc.UltraButton buCancel;
         private Infragistics.Win.Misc.UltraButton buOk;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor cbx_without_location;
         private Infragistics.Win.Misc.UltraLabel ultraLabel12;
         private Infragistics.Win.Misc.UltraLabel ultraLabel5;
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_run_work_order;

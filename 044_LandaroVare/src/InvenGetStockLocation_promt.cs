@@ -277,6 +277,7 @@ namespace Landaro.Vare
         private void close_form_ok()
             {
             fill_list_location_ids();
+            fill_lists();
             DialogResult = DialogResult.OK;
             Close();
             }

@@ -534,7 +534,7 @@ namespace Landaro.Vare
                     object ct = cbLevValgt.ActiveRow.Cells["id"].Value;
                     int.TryParse(Convert.ToString(ct), out id_to_update);
 
-                    ImportFileFunc.AddFileData(FileName, _dtFileSetting, _dt_inven_counting, id_to_update, mySeperater, true);
+                    Landaro.Functions.ImportFileFunc.AddFileData(FileName, _dtFileSetting, _dt_inven_counting, id_to_update, mySeperater, true);
 
                     using (db_conn g = new db_conn())
                     {

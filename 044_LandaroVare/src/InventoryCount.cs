@@ -220,7 +220,7 @@ namespace Landaro.Vare
                 RefreshGrid(dB.da);
             }
 
-            _dtVareBeholdning = BookingFuncs.CreateTableToSamlingAfVarePoster();
+            _dtVareBeholdning = Landaro.BusinessLogic.BookingFuncs.CreateTableToSamlingAfVarePoster();
 
             ultraToolbarsManager1.Tools["VisFejllog"].SharedProps.Enabled = false;
             // Fetching stock is allowed whether or not a draft exists; printing is only allowed

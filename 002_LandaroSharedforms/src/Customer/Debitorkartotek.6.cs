@@ -171,7 +171,7 @@ namespace Landaro.Shared_forms.Customer
             {
                 // Settlements open modally for the selected customer, with both posting types
                 // (Begge). The form is disposed as soon as it closes.
-                var _sf = new Functions.Udligninger_2021(
+                var _sf = new Functions.Udligninger_2(
                     gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString(), Utilities.UdligningsPostType.Begge, false)
                 {
                     Text = @"Udligninger ( " + gridDebitor.ActiveRow.Cells["DebitorNr"].Value + @" )",

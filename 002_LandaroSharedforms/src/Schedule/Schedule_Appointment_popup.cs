@@ -110,6 +110,11 @@ namespace Landaro.Shared_forms.Schedule
 
         public int internal_type { get; set; } = 0;  // The internal type: Looook svc_internal_times in db
         public string internal_type_name { get; set; } = "";
+        public int internal_type_id { get => internal_type; set => internal_type = value; }
+        public string internal_type_mobil_id { get; set; } = "";
+        public string internal_note { get; set; } = "";
+        public string mobil_id { get; set; } = "";
+        public string mobil_timereg_id { get; set; } = "";
 
         /// <summary>
         /// The tooltip only recognises "workorder" and "internal", compared case-sensitively; any

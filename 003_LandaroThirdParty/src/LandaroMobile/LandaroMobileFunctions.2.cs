@@ -13,6 +13,8 @@ using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 
 using Landaro.Parameters;
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
+using EntityState = System.Data.Entity.EntityState;
 
 #endregion
 

@@ -18,9 +18,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.ThirdParty.LandaroMobile
 {
+    using Vare = Landaro.Utilities.EF.Vare;
 
     public partial class LandaroMobileFunctions
     {

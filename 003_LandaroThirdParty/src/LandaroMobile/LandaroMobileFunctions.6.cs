@@ -17,6 +17,7 @@ using OPOVER_TMP = Landaro.Utilities.EF.OPOVER_TMP;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 
 namespace Landaro.ThirdParty.LandaroMobile
 {

@@ -53,3 +53,24 @@ namespace Landaro.ThirdParty.LandaroMobile
     {
     }
 }
+
+namespace Landaro.ThirdParty.LandaroMobile
+{
+    /// <summary>
+    /// The work order's status in the app (WorkOrderSimple.Status).
+    /// </summary>
+    public enum LandaroMobile_Workorderstatus { completed = 6 }
+
+    /// <summary>
+    /// A product's sales VAT code (Salgsmomskode): 0 VAT on top, 1 VAT included, 2 no VAT.
+    /// </summary>
+    public enum moms_code { ingen = 0, standart = 1, momsfri = 2 }
+
+    /// <summary>
+    /// The work order's document sub modules.
+    /// </summary>
+    public class MWWd_work_order
+    {
+        public enum ts_3_sub_modules { mobil = Landaro.Utilities.DocumentFromSubModule.Mobil }
+    }
+}

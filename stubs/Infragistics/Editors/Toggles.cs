@@ -132,6 +132,8 @@ namespace Infragistics.Win.UltraWinEditors
         {
             FlowDirection = FlowDirection.TopDown;
             WrapContents = true;
+            // An item added with CheckState Checked is the checked one, as the designer sets it.
+            items.Changed += (s, e) => { if (checkedIndex < 0) for (int i = items.Count - 1; i >= 0; i--) if (items[i].CheckState == CheckState.Checked) checkedIndex = i; };
             items.Changed += (s, e) => Build();
         }
 

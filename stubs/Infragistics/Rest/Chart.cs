@@ -330,6 +330,7 @@ namespace Infragistics.Win.UltraWinChart
         public AxisItem X2 { get; } = new AxisItem();
         public AxisItem Y2 { get; } = new AxisItem();
         public AxisItem Z2 { get; } = new AxisItem();
+        public PaintElement PE { get; set; } = new PaintElement();
     }
 
     public class ColorAppearance

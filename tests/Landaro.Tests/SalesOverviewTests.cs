@@ -1,0 +1,61 @@
+using System;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Landaro.Functions;
+using Landaro.Utilities;
+using Xunit;
+
+namespace Landaro.Tests
+{
+    // Behind the licence: the cost/margin overview (030 Sales_overview), which the sales and work-order screens open
+    // for a posted invoice, sums cost and sales of the invoice lines the test makes in the seeded database.
+    [Collection("Database")]
+    public class SalesOverviewTests : IDisposable
+    {
+        private const int No = 990601;
+
+        public SalesOverviewTests()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            Cleanup();
+        }
+
+        public void Dispose() => Cleanup();
+
+        private static void Cleanup()
+        {
+            DatabaseTests.Exec("DELETE FROM FAKLIN WHERE Company = 1 AND BilagsNr = @no", new SqlParameter("@no", No));
+            DatabaseTests.Exec("DELETE FROM FAKHVD WHERE Company = 1 AND BilagsNr = @no", new SqlParameter("@no", No));
+        }
+
+        private static string Text(Sales_overview form, string name) =>
+            ((Control)typeof(Sales_overview).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text;
+
+        [Fact]
+        public void Posted_invoice_shows_its_cost_and_sales_totals()
+        {
+            DatabaseTests.Exec(
+                "INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn) VALUES (1, 4, @no, @d, 'SO-1', 'Kunde SO')",
+                new SqlParameter("@no", No), new SqlParameter("@d", new DateTime(2024, 3, 1)));
+            int id = Convert.ToInt32(DatabaseTests.Exec("SELECT id FROM FAKHVD WHERE Company = 1 AND BilagsNr = @no", new SqlParameter("@no", No)));
+            DatabaseTests.Exec(
+                "INSERT INTO FAKLIN (Company, BilagsType, FakHvd_id, BilagsNr, VareNr, LinieType, Antal, VareKøbsPris, Ialt, IaltRV, Varetype) " +
+                "VALUES (1, 4, @id, @no, 'SO-V1', 1, 2, 60, 200, 200, 0)",
+                new SqlParameter("@id", id), new SqlParameter("@no", No));
+
+            // As sales_order_form opens it for a posted invoice.
+            using (var form = new Sales_overview(ShowDBType.kladdetype_faktura, No, 4, id))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("SO-1", Text(form, "tbDebitorNr"));
+                Assert.Equal(120m, decimal.Parse(Text(form, "tbKostPrisTotal")));
+                Assert.Equal(200m, decimal.Parse(Text(form, "tbSalgsPrisTotal")));
+                Assert.Equal(80m, decimal.Parse(Text(form, "tbDBTotal")));
+            }
+        }
+    }
+}
