@@ -725,6 +725,7 @@ CREATE TABLE [dbo].[Delivery] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [Name] [nvarchar](255) NULL,
+    [delevery_name] [nvarchar](255) NULL,
     [Att] [nvarchar](255) NULL,
     [Address] [nvarchar](255) NULL,
     [Zip] [nvarchar](255) NULL,
@@ -1851,6 +1852,22 @@ CREATE TABLE [dbo].[InvenRegCalculate_settings] (
     [Company] [int] NULL,
     [item_no_from] [varchar](255) NULL,
     [item_no_to] [varchar](255) NULL,
+    [last_run_date] [datetime] NULL,
+    [last_run_by] [int] NULL,
+    [run_sales_order] [bit] NULL,
+    [run_purch_order] [bit] NULL,
+    [run_work_order] [bit] NULL,
+    [run_project_order] [bit] NULL,
+    [run_to_default_location] [bit] NULL,
+    [minimize_proposal] [bit] NULL,
+    [delete_proposal] [bit] NULL,
+    [location_ids_run] [varchar](max) NULL,
+    [run_from_date] [datetime] NULL,
+    [run_to_date] [datetime] NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
+    [m_date] [datetime] NULL,
+    [m_by] [int] NULL,
     CONSTRAINT [PK_InvenRegCalculate_settings] PRIMARY KEY ([id])
 );
 GO
@@ -4669,6 +4686,7 @@ CREATE TABLE [dbo].[ServiceProduktLine] (
     [Company] [int] NULL,
     [ServiceNo] [int] NULL,
     [VareNr] [varchar](255) NULL,
+    [Antal] [decimal](18,2) NULL,
     CONSTRAINT [PK_ServiceProduktLine] PRIMARY KEY ([id])
 );
 GO
@@ -4804,6 +4822,8 @@ CREATE TABLE [dbo].[TextArchiv] (
     [text] [nvarchar](max) NULL,
     [category] [int] NULL,
     [longtext] [nvarchar](max) NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
     [m_date] [datetime] NULL,
     [m_by] [int] NULL,
     [mobil_id] [nvarchar](255) NULL,

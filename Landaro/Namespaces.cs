@@ -424,6 +424,7 @@ namespace Landaro.Functions.Licens_tools { }
 namespace Landaro.Functions.LogAll { }
 namespace Landaro.Functions.LöneFunctions { }
 namespace Landaro.Functions.Mail { }
+namespace Landaro.Functions.Medarbejdere.leader_functions { }
 namespace Landaro.Functions.MessageBus { }
 namespace Landaro.Functions.MessageHub { }
 namespace Landaro.Functions.Model { }
@@ -674,11 +675,9 @@ namespace Landaro.Shared_forms.Data_classes.TimeSchedule { }
 namespace Landaro.Shared_forms.Dialog { }
 namespace Landaro.Shared_forms.EDGE { }
 namespace Landaro.Shared_forms.Extensions { }
-namespace Landaro.Shared_forms.FastReport.Data { }
 namespace Landaro.Shared_forms.Frm_customer { }
 namespace Landaro.Shared_forms.GBL { }
 namespace Landaro.Shared_forms.Global_forms { }
-namespace Landaro.Shared_forms.Globals { }
 namespace Landaro.Shared_forms.Mail { }
 namespace Landaro.Shared_forms.NorraRix_Start { }
 namespace Landaro.Shared_forms.OrderModels { }

@@ -25,6 +25,9 @@ namespace Landaro
     /// </summary>
     public partial class Firmaoplysninger : Form
     {
+        /// <summary>Set once the company information has been saved; the main form then refreshes its company data.</summary>
+        public bool SaveHasBeMade = false;
+
         // ===============================>
         // toolbar event
         // ===============================>
@@ -180,6 +183,7 @@ namespace Landaro
 
                             GlobalVar.ActiveStdValuta = cbValuta.Text;
                             GlobalVar.ActiveColor = cp_companycolor.Color;
+                            SaveHasBeMade = true;
                             #endregion
 
                             // The toolbar goes back to the view state here: edit and exit are on,

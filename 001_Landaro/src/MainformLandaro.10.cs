@@ -633,7 +633,7 @@ namespace Landaro
                                                                     // back through the same ref values.
                                                                     if (Landaro.Parameters.developer_settings.Setting00020)
                                                                     {
-                                                                        BookSalesOrder.BookOnId(bookOrder, ref bookMessages, ref bookStatus, ref bookMessage, ref bookedInvoiceId, false, true);
+                                                                        BookSalesOrder.BookOnId(bookOrder, ref bookMessages, ref bookStatus, ref bookMessage, ref bookedInvoiceId, false);
                                                                     }
                                                                     else
                                                                     {
@@ -809,7 +809,7 @@ namespace Landaro
                                     autoProcess = false;
                                 }
 
-                                List<get_vouchers_list> voucherList = BilagScan_APIs.get_all_organization_vouchers(Landaro.Parameters.company_settings.paperflow_organization, false, include_ai_result: true);
+                                List<get_vouchers_list> voucherList = BilagScan_APIs.get_all_organization_vouchers(Landaro.Parameters.company_settings.paperflow_organization, false, status_successful: true);
                                 if (voucherList.Count > 0)
                                 {
                                     // The PaperflowImport flag is set before the fetch and cleared
@@ -819,7 +819,7 @@ namespace Landaro
                                     SetStatusBarInfoText("AutoBooking", "Importere scannet købsordre");
                                     List<string> vouchers = (from s in voucherList
                                                              select s.id).ToList();
-                                    paperflow_add_annex.GetPaperflowVoucher(vouchers, null, GES: false, autoProcess);
+                                    paperflow_add_annex.GetPaperflowVoucher(vouchers, null, WithLoader: false, autoProcess);
                                 }
                             }
 

@@ -36,6 +36,7 @@ using MenuFormToolLib;
 using GlobalCacheAll;
 using ToolLib;
 using Landaro.Utilities.Loader;
+using ProductClasses = Landaro.Shared_forms.ProductClasses;
 
 namespace Landaro
 {

@@ -702,7 +702,7 @@ namespace Landaro
                                     // non-numeric parts are skipped. The Contains check is only
                                     // applied to split ids, so an item's own Id can still appear
                                     // twice.
-                                    foreach (Functions.List_of_selected_items item in employee_Draft_Promt.list_items)
+                                    foreach (Function.List_of_selected_items item in employee_Draft_Promt.list_items)
                                     {
                                         if (string.IsNullOrEmpty(item.Work_task_lines_Temp_id))
                                         {

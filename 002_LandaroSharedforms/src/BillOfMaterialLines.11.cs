@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities.EF;
+using LineType = Landaro.Utilities.SalesLineTypes;
 
 namespace Landaro.Shared_forms
 {
@@ -25,7 +26,7 @@ namespace Landaro.Shared_forms
             // the line.
             SaveLine();
             BillOfMaterialLines frmBOMlines = new BillOfMaterialLines();
-            if (!_head_list.Any())
+            if (_head_list.Any())
             {
                 using (db_conn conn = new db_conn(Name))
                 {
@@ -134,7 +135,7 @@ namespace Landaro.Shared_forms
 
                     // Runs only after SaveChanges, with the totals already stored, and keeps the
                     // discount computed above.
-                    BookingFuncs.calc_sales_line(Head, BlgLine, GlobalVar.round_decimals_to, recalc_discount: false);
+                    BookingFuncs.calc_sales_line(Head, BlgLine, GlobalVar.round_decimals_to, false);
 
                     GridLines.ActiveRow.Cells["Antal"].Value = 1.00m;
                     GridLines.ActiveRow.Cells["VareKøbsPris"].Value = BlgLine.VareKøbsPris;
@@ -152,7 +153,7 @@ namespace Landaro.Shared_forms
                         // keeps RabatPct.
                         GridLines.ActiveRow.Cells["RabatPct"].Value = 0.00m;
                     }
-                    GridFunction.active_row_select_cell(GridLines, activecell: "Betegnelse");
+                    GridFunction.active_row_select_cell(GridLines, null, "Betegnelse");
                     GridLines.ActiveRow.Update();
                     GridLines.ActiveRow.Refresh();
                     // Persists the grid row again after the cells have been updated.

@@ -206,10 +206,10 @@ namespace Landaro.Shared_forms
 
                                                     if (q != new decimal(0, 0, 0, false, 2))
                                                     {
-                                                        var batchserfrm = new batch_serie_no_choose_form(module_type: MainModuls.Salg, item_no: _line_list[0].VareNr,
-                                                                                                    item_desc: _line_list[0].Betegnelse, inven_qty: q,
-                                                                                                    Subscription_id: _head_list[0].id, sales_id: line_id,
-                                                                                                    order_no: _head_list[0].BilagsNr, batch_no: batch_no, serie_no: serie_no, batch_no_code: _item_batch_no_code, serie_no_code: _item_serie_no_code);
+                                                        var batchserfrm = new batch_serie_no_choose_form(MainModuls.Salg, _line_list[0].VareNr,
+                                                                                                    _line_list[0].Betegnelse, q,
+                                                                                                    _head_list[0].id, line_id,
+                                                                                                    _head_list[0].BilagsNr, batch_no, serie_no, _item_batch_no_code, _item_serie_no_code);
                                                         // Only OK applies the selection. On cancel, the line
                                                         // keeps its batch and serial numbers, but the closed
                                                         // reservation is still released and the dialog is
@@ -274,7 +274,7 @@ namespace Landaro.Shared_forms
                                                                 string ref_no = _head_list[0].BilagsNr.ToString() + "|" + line_id.ToString();
                                                                 int sid = _head_list[0].id;
                                                                 DataTable dt_tmp = new DataTable();
-                                                                db_batch_serie_func.delete_inven_serie_no_tmp(ref_no: ref_no, Subscription_id: sid, da: inst.da);
+                                                                db_batch_serie_func.delete_inven_serie_no_tmp(ref_no, sid, inst.da);
                                                             }
 
                                                             // batch/serie data at accept close (vejledende restlager)
@@ -639,8 +639,8 @@ namespace Landaro.Shared_forms
                                                                         // The stock transaction belonging to this line gets
                                                                         // the same batch and serial numbers as the saved
                                                                         // line, so both stay in step.
-                                                                        db_inven_transactions_func.update_inven_transaction_batch_and_serie_no_by_identification_id(identification_id: identi_id, serie_no: _line_list[0].serial_number,
-                                                                                                                                                                batch_no: _line_list[0].batch_number, inst.cn);
+                                                                        db_inven_transactions_func.update_inven_transaction_batch_and_serie_no_by_identification_id(identi_id, _line_list[0].serial_number,
+                                                                                                                                                                _line_list[0].batch_number, inst.cn);
                                                                     }
                                                                 }
                                                                 GridLines.AfterCellUpdate += new CellEventHandler(GridLines_AfterCellUpdate);
@@ -697,7 +697,7 @@ namespace Landaro.Shared_forms
                         assemble_product_salesprice_method setsum = default;
                         setsum = (assemble_product_salesprice_method)inventory_settings.assemble_product_salesprice_method;
 
-                        insert_samlelist_items(salg_head: _head_list[0], salg_lin: _line_list[0], sales_price: setsum, inst: inst);
+                        insert_samlelist_items(_head_list[0], _line_list[0], setsum, inst);
 
                         Cursor.Current = Cursors.Default;
                     }
@@ -776,7 +776,7 @@ namespace Landaro.Shared_forms
                                         _identification_id = 0;
 
                                         //inventory_updator - her opdateres altid indefra opdateres invertory_sum, ved Trigger er det for langsommt
-                                        InventoryFunctions.update_invensum_from_inven_transactions_one_product(item_no: this_vareno, da: inst.da, update_item_cost: false, update_has_stock: false);
+                                        InventoryFunctions.update_invensum_from_inven_transactions_one_product(this_vareno, inst.da, false, false);
                                     }
                                 }
                             }

@@ -735,7 +735,7 @@ namespace Landaro.Shared_forms
                 List<string> list_column_names = new List<string>();
                 // Only a row with changed columns is written. With no changes there is no database
                 // work, but totals are still recalculated.
-                list_column_names = list_converter.GetChangedColumns(dataRow);
+                list_column_names = list_converter.GetChangedColumns(dataRow).Select(c => c.ColumnName).ToList();
 
                 if (list_column_names.Count() > 0)
                 {

@@ -15,7 +15,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static Landaro.Utilities.Enities.order_class;
+using Landaro.Utilities.Enities.order_class;
 using static Landaro.Utilities.Enities.sales_line_class;
 using static Landaro.Utilities.Enities.sales_head_class;
 using static Landaro.Utilities.Enities.sales_release_order_class;

@@ -287,7 +287,7 @@ namespace Landaro.Shared_forms
                             // looked up in the table to find which table row to update.
                             int rowIndex = _ds_lines.Tables[_line_table_name].Rows.IndexOf(dataRow);
                             _ds_lines.Tables[_line_table_name].Rows[rowIndex]["LinieNr"] = dr.Index;
-                            DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], rowIndex, 1, true, keyFieldName: "Id", dbc.cn);
+                            DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], rowIndex, 1, true, "Id", dbc.cn);
                         }
                         _ds_lines.Tables[_line_table_name].AcceptChanges();
                         // After saving, the dataset and binding source are rebuilt and the lines

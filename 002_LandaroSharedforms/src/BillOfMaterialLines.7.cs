@@ -16,6 +16,7 @@ using Landaro.Utilities.EF;
 using Landaro.Functions;
 using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Parameters;
+using LinieTypeMore = Landaro.Utilities.SalesLineTypes_more;
 
 namespace Landaro.Shared_forms
 {

@@ -18,6 +18,7 @@ using System.Drawing;
 using Infragistics.Documents.Excel;
 using Landaro.Functions;
 using Landaro.Parameters;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {
@@ -30,7 +31,7 @@ namespace Landaro.Shared_forms
         SalesLineTypes _FakturaLineTypes_now = SalesLineTypes.Vare;
         bool _product_active_if_not_active = false;
         public Guid LineGroupId;
-        string _line_table_name = "sales_line";
+        string _line_table_name = "FAKLIN_TMP";
         DataTable _dt_account;
         DataTable _dt_accounting;
         BindingSource _bs_lines;

@@ -17,6 +17,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {
@@ -227,7 +228,7 @@ namespace Landaro.Shared_forms
             #endregion
 
             //ultragrid_change_settings
-            Landaro.Functions.ultragrid.set_grid_override_settings(gridKreditor, true, true, true, true, 0);
+            Landaro.Functions.ultragrid.set_grid_override_settings(gridKreditor, true, true, true, true, auto_fit_style: 0);
             // The default layout is captured before the saved user layout is applied, so the
             // column chooser can go back to these defaults.
             df_grid_display_kre = Landaro.Functions.ultragrid.get_displaylayout(gridKreditor);

@@ -23,6 +23,7 @@ using StartConsole;
 using ToolLib;
 using static Landaro.DAL.DataTableService;
 using GlobalCacheAll;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -235,7 +235,7 @@ namespace Landaro.Shared_forms
         /// fallback order is: the same KreditorNr, then the same visible position, then the last
         /// visible row, then the first row.
         /// </summary>
-        private void refresh_grid(bool reselect_row, bool reload_layout)
+        private void refresh_grid(bool reselect_row, bool reload_layout = false)
         {
             try
             {

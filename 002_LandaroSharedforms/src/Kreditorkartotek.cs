@@ -42,6 +42,8 @@ using Infragistics.Shared;
 using _folder = Landaro.Parameters.folder;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using user_info_func = Landaro.Utilities.user_info_func;
+using user_info = Landaro.Utilities.Enities.user_info_class.user_info;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form

@@ -25,6 +25,7 @@ using Infragistics.Documents.Excel;
 using System.Security.AccessControl;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class Kreditorkartotek : Form
@@ -275,7 +276,7 @@ namespace Landaro.Shared_forms
                 case "merge_creditor":
                     {
                         string mergeTo_supply_no = "";
-                        Kreditor mergeTo_creditor = null;
+                        Utilities.EF.Kreditor mergeTo_creditor = null;
                         // A merge target is pre-filled only when exactly one supplier row is
                         // selected. Otherwise SubSupplier is null and the merge form must choose
                         // both suppliers itself.

@@ -211,7 +211,7 @@ namespace Landaro.Shared_forms
 
                         // If the system journal check fails, booking is skipped, but a new bon is
                         // still started below.
-                        if (!(Landaro.Functions.BookingFuncs.SysKladdeBookAllowedSales(true, da)))
+                        if (!(Landaro.BusinessLogic.BookingFuncs.SysKladdeBookAllowedSales(true, da)))
                         {
                             OkToBook = false;
                             Landaro.Utilities.LandaroMessageBox.Show("Fejl i systemkladde, kontakt forhandler", "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -235,7 +235,7 @@ namespace Landaro.Shared_forms
                                         Int32 AntalPoster = 0;
                                         // Only ERROR messages are kept. The invoice is booked with
                                         // today's date and no time part.
-                                        IEnumerable<Landaro.Functions.MsgList> messages = BookSalesInvoice.book_Invoice_WithOutPrint(FakHvdTmp_id, ref AntalPoster, DateTime.Now.Date, Landaro.Utilities.InvoiceMethod.Email, conn.da, conn.cn).Where(o => o.Type == "ERROR");
+                                        IEnumerable<Landaro.Functions.MsgList> messages = Landaro.Salg.BookSalesInvoice.book_Invoice_WithOutPrint(FakHvdTmp_id, ref AntalPoster, DateTime.Now.Date, Landaro.Utilities.InvoiceMethod.Email, conn.da, conn.cn).Where(o => o.Type == "ERROR");
 
                                         if (messages.Count() != 0)
                                         {

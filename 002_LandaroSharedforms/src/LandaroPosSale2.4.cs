@@ -239,7 +239,7 @@ namespace Landaro.Shared_forms
                 _dtSearchId = ListConverter.ListConverter_ToDataTable<SalesOrder_HeaderList>(_list, "FAKHVD");
 
                 System.Windows.Forms.DialogResult _dr = new System.Windows.Forms.DialogResult();
-                string _returnId = F5_search.search_of_sales_order_pos(_dtSearchId, "", ref _dr, "id");
+                string _returnId = F5_search.search_of_sales_order(_dtSearchId, "", ref _dr, "id");
 
                 if (_dr == System.Windows.Forms.DialogResult.OK)
                 {

@@ -901,7 +901,7 @@ namespace Landaro.Shared_forms
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("Opretter Posfaktura.", 10);
 
-            inventory_settings inv_s = Landaro.Parameters.inventory_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+            Landaro.Parameters.inventory_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
 
 
             List<Utilities.Enities.sales_line_class.sales_line_data_tmp> sale_line_class_s = new List<Utilities.Enities.sales_line_class.sales_line_data_tmp>();

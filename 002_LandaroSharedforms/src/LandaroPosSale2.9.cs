@@ -203,7 +203,7 @@ namespace Landaro.Shared_forms
                         OkToBook = true;
                         // Booking needs the system journal check to pass. If it fails, the invoice
                         // stays unbooked and the sale still closes.
-                        if (!BookingFuncs.SysKladdeBookAllowedSales(true, da))
+                        if (!Landaro.BusinessLogic.BookingFuncs.SysKladdeBookAllowedSales(true, da))
                         {
                             OkToBook = false;
                             LandaroMessageBox.Show("Fejl i systemkladde, kontakt forhandler", "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -223,7 +223,7 @@ namespace Landaro.Shared_forms
                                     // into a local variable and does not change BogfBilagsNr.
                                     int someINT = 0;
                                     // BogfBilagsNr is not used, it is replaced by someINT
-                                    var cc = BookSalesInvoice.book_Invoice_WithOutPrint(FakHvdTmp_id, ref someINT, DateTime.Now.Date, InvoiceMethod.DescriptionText, db.da, db.cn).Where(o => o.Type == "ERROR");
+                                    var cc = Landaro.Salg.BookSalesInvoice.book_Invoice_WithOutPrint(FakHvdTmp_id, ref someINT, DateTime.Now.Date, InvoiceMethod.DescriptionText, db.da, db.cn).Where(o => o.Type == "ERROR");
                                     // Only ERROR entries are collected. Any other message types
                                     // from booking are ignored.
                                     if (cc.Count() != 0)

@@ -5,6 +5,10 @@ namespace Landaro.Shared_forms
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
+            this.is_active_CheckBox = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.is_active_CheckBox.Name = "is_active_CheckBox";
+            this.is_active_CheckBox.Text = "Kun aktive";
+            this.Controls.Add(this.is_active_CheckBox);
             Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance23 = new Infragistics.Win.Appearance();
@@ -662,5 +666,7 @@ namespace Landaro.Shared_forms
             InitializeComponentPart3();
             InitializeComponentPart4();
         }
+
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor is_active_CheckBox;
     }
 }

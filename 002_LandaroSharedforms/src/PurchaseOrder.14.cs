@@ -48,16 +48,280 @@ namespace Landaro.Shared_forms
         public int FormPurchaseOrderNo { get { return SingleAnnexNo; } set { SingleAnnexNo = value; } }
         private List<PurchaseOrder_HeaderList> PurchaseOrderList;
         private BindingSource PurchaseOrderBindingSource;
+        private System.ComponentModel.BindingList<PurchaseOrder_HeaderList> PurchaseOrderBindingList;
+        private Landaro.Utilities.order_processing this_order_processing;
+        private object CurrentCellOrgValue;
+        private Utilities.EF.PurchLine bsLineItemArchive;
+
+        /// <summary>
+        /// Editing and the order list are mutually exclusive: editable disables tab 0 and enables
+        /// tabs 1 to 3, and the reverse when not editable.
+        /// </summary>
+        public void setcontrols(bool editable)
+        {
+            mcTab.Tabs[0].Enabled = !editable;
+            mcTab.Tabs[1].Enabled = editable;
+            mcTab.Tabs[2].Enabled = editable;
+            mcTab.Tabs[3].Enabled = editable;
+        }
+
+        private int _currentStatus = -1;
+
+        /// <summary>
+        /// Keeps the order processing from the first time the combo is entered.
+        /// </summary>
+        private void cb_order_processing_Enter(object sender, EventArgs e)
+        {
+            if (_currentStatus == -1)
+            {
+                _currentStatus = cb_order_processing.SelectedIndex;
+            }
+        }
+
+        /// <summary>
+        /// The order processing can not change once lines are entered: the combo is set back.
+        /// </summary>
+        private void cb_order_processing_ValueChanged(object sender, EventArgs e)
+        {
+            if (GridLines.Rows.Count > 0 & !cb_order_processing.ReadOnly)
+            {
+                if (_currentStatus >= 0)
+                {
+                    MessageBoxLandaro.Show("Advarsel", "Ordre process kan ikke ændres, når der er tastet linjer!");
+                    this.cb_order_processing.ValueChanged -= new System.EventHandler(this.cb_order_processing_ValueChanged);
+                    cb_order_processing.SelectedIndex = _currentStatus;
+                    this.cb_order_processing.ValueChanged += new System.EventHandler(this.cb_order_processing_ValueChanged);
+                }
+            }
+        }
+
+        private void tbBundRabatPct_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Enter moves focus on to the lines grid.
+            if (e.KeyCode == Keys.Enter)
+            {
+                GridLines.Focus();
+            }
+        }
+
+        private void tbBundRabatPct_Leave(object sender, EventArgs e)
+        {
+            UpdateHeaderTotals();
+        }
+
+        private void tbRound_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Enter moves focus on to the lines grid.
+            if (e.KeyCode == Keys.Enter)
+            {
+                GridLines.Focus();
+            }
+        }
+
+        private void tbRound_Leave(object sender, EventArgs e)
+        {
+            UpdateHeaderTotals();
+        }
+
+        /// <summary>
+        /// The splitter widens while the mouse is over it so it is easier to hit, and narrows again
+        /// on leave.
+        /// </summary>
+        private void local_menu_splitter_MouseEnter(object sender, EventArgs e)
+        {
+            this.local_menu_splitter.Width = 15;
+        }
+
+        private void local_menu_splitter_MouseLeave(object sender, EventArgs e)
+        {
+            this.local_menu_splitter.Width = 6;
+        }
+
+        /// <summary>
+        /// The dimension combo shows only the dimension text.
+        /// </summary>
+        private void cbDim_InitializeLayout(object sender, InitializeLayoutEventArgs e)
+        {
+            int n = 0;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Disabled;
+
+            UltraGridBand band = e.Layout.Bands[0];
+            for (int i = 0; i <= band.Columns.Count - 1; i++)
+            {
+                band.Columns[i].Hidden = true;
+            }
+            n++;
+            band.Columns["Value"].Header.Caption = "Dimension";
+            band.Columns["Value"].Width = 180;
+            band.Columns["Value"].Header.VisiblePosition = n;
+            band.Columns["Value"].Hidden = false;
+            band.Columns["Value"].CellAppearance.TextHAlign = HAlign.Left;
+
+            e.Layout.Override.SelectTypeRow = SelectType.Single;
+            e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
+        }
+
+        /// <summary>
+        /// The work order combo shows the work order number, customer number and customer name.
+        /// </summary>
+        private void CbWorkOrderId_InitializeLayout(object sender, InitializeLayoutEventArgs e)
+        {
+            int i = 0;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            UltraGridBand band = e.Layout.Bands[0];
+            for (int j = 0; j <= (band.Columns.Count - 1); j++)
+            {
+                band.Columns[j].CellActivation = Activation.NoEdit;
+                band.Columns[j].Hidden = true;
+            }
+            ++i;
+            band.Columns["BilagsNr"].Header.Caption = "Projekt";
+            band.Columns["BilagsNr"].Width = 80;
+            band.Columns["BilagsNr"].Header.VisiblePosition = i;
+            band.Columns["BilagsNr"].Hidden = false;
+            ++i;
+            band.Columns["FakKundeNr"].Header.Caption = "KundeNr";
+            band.Columns["FakKundeNr"].Width = 80;
+            band.Columns["FakKundeNr"].Header.VisiblePosition = i;
+            band.Columns["FakKundeNr"].Hidden = false;
+            ++i;
+            band.Columns["FakKundeNavn"].Header.Caption = "Kunde";
+            band.Columns["FakKundeNavn"].Header.VisiblePosition = i;
+            band.Columns["FakKundeNavn"].Hidden = false;
+        }
+
+        /// <summary>
+        /// Reloads the order list and reselects the active order (the last row when none is active).
+        /// </summary>
+        private void ToolClick_refresh()
+        {
+            int current_row_id = -1;
+            if (GridOrders.ActiveRow != null && GridOrders.Selected.Rows.Count == 1)
+                int.TryParse(Convert.ToString(GridOrders.ActiveRow.Cells["id"].Value), out current_row_id);
+            MainListData(current_row_id);
+        }
+
+        private void tbFIK_ID_Leave(object sender, EventArgs e)
+        {
+            set_FIKLeadingZero();
+        }
+
+        private void tbFIK_ID_EnabledChanged(object sender, EventArgs e)
+        {
+            set_FIKLeadingZero();
+        }
+
+        /// <summary>
+        /// Pads the FIK number with leading zeros to the length of its payment type (1: 15, 3: 16),
+        /// keeping the rightmost digits of an overlong entry, and saves it on the order.
+        /// </summary>
+        private void set_FIKLeadingZero()
+        {
+            if (tbFIK_ID.Enabled && bsHeaderItem != null)
+            {
+                string cleanFIK = tbFIK_ID.Text;
+                if (!String.IsNullOrEmpty(cleanFIK))
+                {
+                    int indbetalArt;
+                    int.TryParse(Convert.ToString(cbIndbetalArt.Value), out indbetalArt);
+                    string newFIK = cleanFIK;
+                    int FIKLength = 0;
+                    if (indbetalArt == 1) FIKLength = 15;
+                    else if (indbetalArt == 3) FIKLength = 16;
+                    if (FIKLength != 0)
+                    {
+                        if (cleanFIK.Length > FIKLength) cleanFIK = cleanFIK.Substring(cleanFIK.Length - FIKLength, FIKLength);
+                        newFIK = cleanFIK.Trim().PadLeft(FIKLength, '0');
+                    }
+                    if (newFIK != cleanFIK)
+                    {
+                        tbFIK_ID.Text = newFIK;
+                        bsHeaderItem.FIK_ID = newFIK;
+                        SavePurchaseOrderContext();
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Description of a ledger account from the loaded account table (_dtFinans); "" when not found.
+        /// </summary>
+        private string GetFinanskontoNavn(string _kontoNr)
+        {
+            string _kontoNavn = "";
+            foreach (DataRow fr in _dtFinans.Select("KontoNr='" + (_kontoNr ?? "").Replace("'", "''") + "'"))
+            {
+                _kontoNavn = fr["Beskrivelse"].ToString();
+            }
+            return _kontoNavn;
+        }
+
+        /// <summary>
+        /// Account type of a ledger account; "" when not found.
+        /// </summary>
+        private string GetFinanskontoKontoType(string _kontoNr)
+        {
+            string _KontoType = "";
+            foreach (DataRow fr in _dtFinans.Select("KontoNr='" + (_kontoNr ?? "").Replace("'", "''") + "'"))
+            {
+                _KontoType = fr["KontoType"].ToString();
+            }
+            return _KontoType;
+        }
+
+        /// <summary>
+        /// Whether a ledger account is blocked; false when not found.
+        /// </summary>
+        private bool GetFinanskontoBlocked(string _kontoNr)
+        {
+            bool _blocked = false;
+            foreach (DataRow fr in _dtFinans.Select("KontoNr='" + (_kontoNr ?? "").Replace("'", "''") + "'"))
+            {
+                bool.TryParse(Convert.ToString(fr["Blocked"]), out _blocked);
+            }
+            return _blocked;
+        }
 
         private PurchTable_TMP OrderDetail;
         private PurchTable OrderDetailArchive;
         private BindingSource BsDetailHeader;
         private BindingSource BsDetailLines;
         private DataTable _dt_inven_transact;
-        private Landaro.Utilities.Loader.WaitFormSmall _runWaitForm;
         PurchTable_TMP bsHeaderItem;
         PurchTable bsHeaderItemArchive;
         private DataTable dt_appusers;
+        private List<Functions.MsgList> ErrorMsgList = new List<Functions.MsgList>();
+        private UltraGridCell CameFromCell;
+        private DataTable _dtCurrency = new DataTable();
+        private DataTable _dtOpgaver = new DataTable();
+        private DataTable _dtFinans = new DataTable();
+        private DataTable _dtBetaling = new DataTable();
+        private DataTable _dt_dimensions = new DataTable();
+        private DataTable _dt_tax_code = new DataTable();
+        private DataTable _dt_inven_locations = new DataTable();
+        private DataTable _dtFakturaLineTypes = new DataTable();
+        private FakturaLineTypes _FakturaLineTypes;
+        private PurchaseLineTypes _FakturaLineTypes_now;
+        private List<BETALBET> _TermsOfPayment = new List<BETALBET>();
+        private bool below_lines_clicked = false;
+        private bool enter_pressed = false;
+        private bool LineCellClicked = false;
+        private bool _loadFormOk = false;
+        private bool _product_active_if_not_active = false;
+        private int grid_row_id = -1;
+        private string OriginalProductNo = "";
+        private string LastLineColumn = "";
+        private string FormTitleText = "";
+        private string fejlkonto = "";
+        private DateTime LastCheck = DateTime.Now;
+        private DateTime Addrow_date = DateTime.Today;
+        private CellUIElement currentCell;
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipInfo infoRow;
+        private byte[] grid_display = new byte[] { };
+        private Image _image_documents;
+        private Image _image_documents_exits;
 
         private List<EmployeeJournal_WorkOrderHeader> _WorkOrders_TMP;
 
@@ -67,6 +331,14 @@ namespace Landaro.Shared_forms
         #endregion
 
         #region Drag And Drop Linier
+
+        /// <summary>
+        /// Dragging selected lines starts a move of them (dropped in GridLines_DragDrop).
+        /// </summary>
+        private void GridLines_SelectionDrag(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            GridLines.DoDragDrop(GridLines.Selected.Rows, DragDropEffects.Move);
+        }
 
         private void GridLines_DragOver(object sender, DragEventArgs e)
         {
@@ -169,6 +441,17 @@ namespace Landaro.Shared_forms
         #region Binding Data
 
         public enum SelectRowOn { id = 0, indexno = 1, firstrow = 2, lastrow = 3, rowid = id }
+
+        /// <summary>
+        /// Reloads the order list and selects the order with the given id, or the last row for -1.
+        /// </summary>
+        private void MainListData(int Select)
+        {
+            if (Select > -1)
+                MainListData(true, Select, SelectRowOn.rowid);
+            else
+                MainListData(true, -1, SelectRowOn.lastrow);
+        }
 
         private void MainListData(bool SelectRow, int Select, SelectRowOn SelectType)
         {

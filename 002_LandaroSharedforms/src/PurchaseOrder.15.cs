@@ -27,7 +27,7 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Indsætter en ny linje i ordren.
         /// </summary>
-        private void InsertNewLine(int? insert_at_line_no)
+        private void InsertNewLine(int? insert_at_line_no = null)
         {
             // Archived orders are read-only, so no line is added.
             if (this.IsArchive)

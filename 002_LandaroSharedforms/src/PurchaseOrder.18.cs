@@ -27,6 +27,7 @@ using Infragistics.Win.Misc;
 using System.Collections;
 using System.Net.Mail;
 using Landaro.Reports;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

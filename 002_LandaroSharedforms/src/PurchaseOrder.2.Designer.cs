@@ -807,8 +807,14 @@ namespace Landaro.Shared_forms
             InitializeComponentPart4();
             InitializeComponentPart5();
             InitializeComponentPart6();
+            lKeyPressed = new System.Windows.Forms.Label();
+            lKeyPressed.AutoSize = true;
+            lKeyPressed.ForeColor = System.Drawing.SystemColors.Control;
+            lKeyPressed.Name = "lKeyPressed";
+            Controls.Add(lKeyPressed);
         }
         private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.Label lKeyPressed;
         private Infragistics.Win.UltraWinGrid.UltraCombo CbDimension;
         private Infragistics.Win.UltraWinGrid.UltraCombo CbProductsOnLines;
         private Infragistics.Win.UltraWinGrid.UltraCombo CbWorkOrderId;

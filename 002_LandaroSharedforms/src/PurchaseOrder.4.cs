@@ -13,6 +13,7 @@ using Landaro.Shared_forms;
 using System.Collections.Concurrent;
 using Infragistics.Documents.Excel;
 using System.Data.SqlClient;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Shared_forms
 {

@@ -194,7 +194,7 @@ namespace Landaro.Shared_forms
                                     // The supplier table is rebuilt from active suppliers on every
                                     // item line. The group is looked up by the invoice supplier
                                     // number in cbFakKundeNr.
-                                    _dtKreditor = (from w in InMemoryLists.Suppliers(false) where w.is_active == 1 select w).ToList().ToDataTable("Kreditor");
+                                    _dtKreditor = (from w in InMemoryLists.Suppliers(false) where w.is_active == 1 select w).ToList().ListConverter_ToDataTable("Kreditor");
                                     var IsValidDebGrp = int.TryParse(GetKreditorGruppe(_dtKreditor, cbFakKundeNr.Text).ToString(), out var CreditorGroup02);
 
                                     // The first rule whose inclusive item-group and supplier-group

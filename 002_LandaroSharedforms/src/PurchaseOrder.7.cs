@@ -19,6 +19,7 @@ using Landaro.Utilities.EF;
 using Infragistics.Win;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -11,6 +11,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
+using StatusSortComparer = Landaro.Kob.StatusSortComparer;
 
 namespace Landaro.Shared_forms
 {

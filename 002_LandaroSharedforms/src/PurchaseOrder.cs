@@ -10,6 +10,8 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Landaro.Utilities.EF;
 using System.Collections.Generic;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using tax_code = Landaro.Utilities.EF.tax_code;
 namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form

@@ -473,7 +473,7 @@ namespace Landaro.Shared_forms
 
                                     // The dialog's context is saved before the sub work orders are
                                     // updated from the parent, so they read the confirmed header.
-                                    frm.WorkOrdersContext.SaveChanges();
+                                    frm.wo_detail.SubmitChanges();
                                     WoFunctions.UpdSubWorkOrdersFromParent(frm.current_wo_tmp_header);
                                     if (frm.current_wo_tmp_header.sync_to_clocking_system.GetValueOrDefault())
                                     {

@@ -329,7 +329,7 @@ namespace Landaro.Shared_forms
         /// total boxes. When the customer setting and UpdEstimatedWorkHours are both true, it first
         /// refreshes the estimated work hours on every data row.
         /// </summary>
-        private void calc_head_totals(SqlConnection cn, bool UpdEstimatedWorkHours)
+        private void calc_head_totals(SqlConnection cn, bool UpdEstimatedWorkHours = false)
         {
             if (developer_settings.CustomerSettingLormebexGenerelt && UpdEstimatedWorkHours)
             {

@@ -85,7 +85,7 @@ namespace Landaro.Shared_forms
                 }
             }
         }
-        private void DeleteKey_Pressed(bool _show_MessageBox, Infragistics.Win.UltraWinGrid.UltraGridRow sel_row)
+        private void DeleteKey_Pressed(bool _show_MessageBox, Infragistics.Win.UltraWinGrid.UltraGridRow sel_row = null)
         {
             // With no row passed in, the grid's active row is used. With neither one, nothing
             // happens.

@@ -2252,7 +2252,7 @@ namespace Landaro.Shared_forms
 
                         int.TryParse(Convert.ToString(this.GridLines.ActiveRow.Cells["tax_code"].Value), out int tax_code);
 
-                        Landaro.Utilities.EF.tax_code tax_element = VatCodeList.FirstOrDefault(cmk => cmk.tax_code == tax_code);
+                        Landaro.Utilities.EF.tax_code tax_element = VatCodeList.FirstOrDefault(cmk => cmk.id == tax_code);
 
                         // A tax code that is unknown, or that has an import offset account, gives
                         // 0 % VAT on the line. Otherwise the code's rate is used.

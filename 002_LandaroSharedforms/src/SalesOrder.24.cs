@@ -476,7 +476,7 @@ namespace Landaro.Shared_forms
                             _line_list_samle_list[item_no].Company = GlobalVar.ActiveId;
                             // The header fields are rewritten here. BilagsType is forced to Order
                             // regardless of the value taken from _this_head earlier.
-                            _line_list_samle_list[item_no].BilagsType = Convert.ToInt16((int)BilagsType.Order);
+                            _line_list_samle_list[item_no].BilagsType = Convert.ToInt16((int)_varEnums.EnumBilagsTypes.Order_DB);
                             _line_list_samle_list[item_no].BilagsNr = _head_list[0].BilagsNr;
                             _line_list_samle_list[item_no].LinieType = Convert.ToInt16(SalesLineTypes.w_rest);
                             _line_list_samle_list[item_no].came_from = "";

@@ -661,7 +661,7 @@ namespace Landaro.Shared_forms
                                                         {
                                                             // Booking is allowed only if the system journal
                                                             // permits it. If not, nothing is posted.
-                                                            if (BookingFuncs.SysKladdeBookAllowed(true) == false)
+                                                            if (BusinessLogic.BookingFuncs.SysKladdeBookAllowed(true) == false)
                                                             {
                                                                 _StklCheckOk = false;
                                                                 LandaroMessageBox.Show("Fejl i systemkladde, kontakt forhandler", "Systemkladde fejl!", MessageBoxButtons.OK, MessageBoxIcon.Hand);

@@ -1,3 +1,4 @@
+using prompt = Landaro.Functions.prompt;
 using SalesLineType = Landaro.Utilities.SalesLineTypes;
 using Landaro.DAL;
 using Landaro.Functions;

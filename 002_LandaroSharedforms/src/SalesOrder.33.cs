@@ -22,6 +22,7 @@ using Infragistics.Win.UltraWinEditors;
 using Landaro.Utilities.DevEx_Base;
 using Landaro.DAL;
 using Landaro.Functions.MessageBus;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 
 namespace Landaro.Shared_forms

@@ -83,7 +83,7 @@ public partial class SalesOrder : Form
                         using db_conn db_conn = new db_conn(Name);
                         // Inactive products are included so lines on products that have since been
                         // deactivated still get refreshed.
-                        DataTable product_by_no = db_products_func.get_product_by_no(list[0].VareNr, get_only_active: false, db_conn.da, db_conn.cn);
+                        DataTable product_by_no = db_products_func.get_product_by_no(list[0].VareNr, false, db_conn.da, db_conn.cn);
                         if (product_by_no.Rows.Count > 0)
                         {
                             new List<DataColumn>();
@@ -165,7 +165,7 @@ public partial class SalesOrder : Form
                             // which are worked out from the line values.
                             order_calculate.calc_sales_line_total(list[0]);
                             order_calculate.calc_sales_line_excise_total(_head_list[0], list[0]);
-                            order_calculate.calc_sales_line_vat_total(list[0], incl_VAT: true);
+                            order_calculate.calc_sales_line_vat_total(list[0], true);
                             // The cell-update handler is detached while the dataset row is
                             // written, so the programmatic changes do not trigger the handler's
                             // own recalculation; it must be reattached even when nothing is saved.
@@ -174,7 +174,7 @@ public partial class SalesOrder : Form
                             {
                                 // Only rows the converter reports as changed are written back,
                                 // keyed on the id column.
-                                DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], row.Index, 1, DBkey: true, "id", db_conn.cn);
+                                DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], row.Index, 1, true, "id", db_conn.cn);
                             }
                             GridLines.AfterCellUpdate += GridLines_AfterCellUpdate;
                             Line.Refresh();
@@ -242,7 +242,7 @@ public partial class SalesOrder : Form
         // passed the row index explicitly.
         _ds_head.AcceptChanges();
         SaveHeader(db_conn, rowIndex);
-        calc_head_totals(db_conn.cn, set_totals: false);
+        calc_head_totals(db_conn.cn, false);
     }
 
     private void tbBundRabatPct_Enter(object sender, EventArgs e)

@@ -694,7 +694,7 @@ namespace Landaro.Shared_forms
 
         private void BtnCrmContacts_Click(object sender, EventArgs e)
         {
-            var frm = new CRMContacts();
+            var frm = new CRMContactsMini();
             {
                 frm.Text = "Kontakter";
                 // The contact list is filtered by the text of the customer box, as debtor

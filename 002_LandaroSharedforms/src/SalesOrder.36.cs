@@ -302,5 +302,40 @@ namespace Landaro.Shared_forms
             // Persists the work-hour cells written after the last save.
             SaveLine();
         }
+
+        /// <summary>
+        /// Opens the bill of materials of the active assembly line as a modal dialog, then totals
+        /// its lines onto that line.
+        /// </summary>
+        private void OpenBillOfMaterials()
+        {
+            // Saves the line first so the dialog reads the stored line.
+            SaveLine();
+            Guid LineGroupId = Guid.Parse(Convert.ToString(GridLines.ActiveRow.Cells["group_id"].Value));
+            BillOfMaterialLines frmBOMlines = new BillOfMaterialLines();
+            frmBOMlines._head_list = _head_list;
+            frmBOMlines.LineGroupId = LineGroupId;
+            frmBOMlines.StartPosition = FormStartPosition.Manual;
+            frmBOMlines.Location = new System.Drawing.Point(Location.X + 30, Location.Y + 30);
+            frmBOMlines.Text = String.IsNullOrEmpty(_line_list[0].Betegnelse) ? "Ny stykliste" : _line_list[0].Betegnelse;
+            frmBOMlines.TbxLinetext.Text = String.IsNullOrEmpty(_line_list[0].Betegnelse) ? "" : _line_list[0].Betegnelse;
+            DialogResult SubResult = frmBOMlines.ShowDialog();
+
+            if (SubResult == DialogResult.OK ||
+                SubResult == DialogResult.Cancel ||
+                SubResult == DialogResult.Ignore)
+            {
+                GridLines.ActiveRow.Cells["Betegnelse"].Value = frmBOMlines.TbxLinetext.Text;
+                _line_list[0].Betegnelse = frmBOMlines.TbxLinetext.Text;
+                Decimal.TryParse(Convert.ToString(frmBOMlines.TbxEstWorkHoursPct.Text), out Decimal BOM_EstWorkHoursPct);
+                Decimal.TryParse(Convert.ToString(frmBOMlines.TbxEstWorkHours.Text), out Decimal BOM_EstWorkHours);
+                UpdBillOfMaterialsLine(_head_list[0].id, LineGroupId, BOM_EstWorkHoursPct, BOM_EstWorkHours, true);
+            }
+        }
+
+        private void BillOfMaterials_Click(object sender, EventArgs e)
+        {
+            OpenBillOfMaterials();
+        }
     }
 }

@@ -434,6 +434,8 @@ namespace Landaro.Shared_forms
 			GbDetailInvoice.Controls.Add(tb_invoice_amount);
 			GbDetailInvoice.Controls.Add(tb_invoice_text);
 			GbDetailInvoice.Controls.Add(rbNotDetailInvoice);
+			GbDetailInvoice.Controls.Add(rbStandingInvoice);
+			GbDetailInvoice.Controls.Add(radioTransaction);
 			GbDetailInvoice.Controls.Add(ultraLabel31);
 			GbDetailInvoice.Controls.Add(ultraLabel32);
 			GbDetailInvoice.Dock = DockStyle.Left;
@@ -529,6 +531,14 @@ namespace Landaro.Shared_forms
 			rbNotDetailInvoice.Tag = "Faktura på kun en linje.";
 			rbNotDetailInvoice.Text = "Faktura med kun denne linje.";
 			rbNotDetailInvoice.CheckStateChanged += rbNotDetailInvoice_CheckStateChanged;
+			rbStandingInvoice.AutoSize = true;
+			rbStandingInvoice.Name = "rbStandingInvoice";
+			rbStandingInvoice.Text = "Fast faktura";
+			rbStandingInvoice.CheckStateChanged += rbStandingInvoice_CheckStateChanged;
+			radioTransaction.AutoSize = true;
+			radioTransaction.Name = "radioTransaction";
+			radioTransaction.Text = "Transaktion";
+			radioTransaction.CheckStateChanged += radioTransaction_CheckStateChanged;
 			ultraLabel31.AutoSize = true;
 			ultraLabel31.Location = new Point(9, 76);
 			ultraLabel31.Name = "ultraLabel31";

@@ -79,6 +79,8 @@ namespace Landaro.Shared_forms {
             this.tb_invoice_amount = new Infragistics.Win.UltraWinEditors.UltraNumericEditor();
             this.tb_invoice_text = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.rbNotDetailInvoice = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.rbStandingInvoice = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.radioTransaction = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.ultraLabel31 = new Infragistics.Win.Misc.UltraLabel();
             this.ultraLabel32 = new Infragistics.Win.Misc.UltraLabel();
             this.GbDebinfo = new Infragistics.Win.Misc.UltraGroupBox();

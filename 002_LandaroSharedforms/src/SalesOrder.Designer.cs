@@ -28,7 +28,7 @@ namespace Landaro.Shared_forms
 {
 	public partial class SalesOrder : Form
 	{
-		private void MainListData(bool SelectRow, int _selectSpecifikRow)
+		private void MainListData(bool SelectRow = false, int _selectSpecifikRow = -1)
 		{
 			DateTime startDate = new DateTime();
 			DateTime endDate = new DateTime();
@@ -37,7 +37,7 @@ namespace Landaro.Shared_forms
 
 			SalesOrderBindingSource = new() { DataSource = null };
 			SalesOrderList = new();
-			SalesOrderList = SalesOrder_HeaderList.BuildSalesOrder_HeaderList(check_dates, this.IsArchive, startDate, endDateNext);
+			SalesOrderList = Utilities.Enities.SalesOrderEnities.BuildSalesOrder_HeaderList(check_dates, this.IsArchive, startDate, endDateNext);
 
 			if (_BilagsNr <= 0 && !String.IsNullOrEmpty(_debitor_no))
 			{
@@ -128,7 +128,7 @@ namespace Landaro.Shared_forms
 			}
 		}
 
-		private void GetDataDetails(int _hvd_id, db_conn conn, bool UpdateTotals)
+		private void GetDataDetails(int _hvd_id, db_conn conn, bool UpdateTotals = true)
 		{
 			try
 			{

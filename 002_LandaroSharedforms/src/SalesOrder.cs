@@ -177,6 +177,8 @@ namespace Landaro.Shared_forms
         private UltraNumericEditor tb_invoice_amount;
         private UltraTextEditor tb_invoice_text;
         private UltraCheckEditor rbNotDetailInvoice;
+        private UltraCheckEditor rbStandingInvoice;
+        private UltraCheckEditor radioTransaction;
         private UltraCombo cb_inven_locations;
         private UltraGroupBox GbDebinfo;
         private UltraTextEditor tbAlfa5;
@@ -481,6 +483,13 @@ namespace Landaro.Shared_forms
         /// LastCheck also starts at the moment the form is constructed.
         /// </summary>
         DateTime LastCheck = DateTime.Now;
+
+        /// <summary>
+        /// Opens the sales order form from the menu: an invoice form with no debitor preset.
+        /// </summary>
+        public SalesOrder() : this("Faktura", "")
+        {
+        }
 
         /// <summary>
         /// Builds the sales order form for a given form type and debitor. Either parameter may be

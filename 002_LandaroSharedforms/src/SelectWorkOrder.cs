@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win.UltraWinGrid;
+using Landaro.Functions.WorkOrder;
 
 namespace Landaro.Shared_forms
 {
@@ -233,7 +234,7 @@ namespace Landaro.Shared_forms
                         form.current_wo_tmp_header.Locked = false;
                         form.current_wo_tmp_header.LockedBy = "";
 
-                        form.WorkOrdersContext.SaveChanges();
+                        form.wo_detail.SubmitChanges();
                         form.Dispose();
                     }
                 }

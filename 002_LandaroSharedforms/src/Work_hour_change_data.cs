@@ -69,6 +69,16 @@ namespace Landaro.Shared_forms
     /// 
     /// </summary>
     /// <param name="_action"></param>
+    // The work order the dialog opens on (its number), and the dialog's fields as a caller reads them.
+    public int SelectedWorkOrder { get; set; }
+    public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cb_date => TbxDate;
+    public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cb_start_time => TbxStartTime;
+    public Infragistics.Win.UltraWinEditors.UltraDateTimeEditor cb_end_time => TbxEndTime;
+    public Infragistics.Win.UltraWinGrid.UltraCombo cb_work_orders => CbxWorkOrders;
+    public Infragistics.Win.UltraWinGrid.UltraCombo cb_employees => CbxEmployees;
+    public string work_hours_subject => TbxSubject.Text;
+    public string work_hours_description => TbxDescription.Text;
+
     public Work_hour_change_data(add_edit_delete _action, bool AutoWoSearchPopup)
     {
       InitializeComponent();
@@ -86,7 +96,7 @@ namespace Landaro.Shared_forms
         ThisAppointmentDetails = new AppointmentDetails
         {
           data_key = 0,
-          work_order_no = 0,
+          work_order_no = SelectedWorkOrder,
           work_order_title = "",
           appointment_type = "workorder",
           start_date = ThisAppointment.StartDateTime.Date,

@@ -46,7 +46,7 @@ namespace Landaro.Shared_forms
         /// code. The result is false only when the outer try fails; errors raised inside the
         /// calculation are logged and the method still returns true.
         /// </summary>
-        private bool Calc_and_upd_header_total(string CameFrom, bool UpdEstimatedWorkHours)
+        private bool Calc_and_upd_header_total(string CameFrom, bool UpdEstimatedWorkHours = false)
         {
             decimal employeeHours = 0.00m;
             decimal calculatedHours = 0.00m;

@@ -182,7 +182,7 @@ namespace Landaro.Shared_forms
             }
         }
 
-        private void SetCellColors(UltraGridCell Cell, GridLineCellStatus StatusEnable, bool TabStop)
+        private void SetCellColors(UltraGridCell Cell, GridLineCellStatus StatusEnable, bool TabStop = false)
         {
             // This overload defaults to Normal, so a Disnabled cell gets GridCellLineDisabled and
             // not the text-line style.

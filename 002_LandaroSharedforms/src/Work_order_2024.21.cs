@@ -614,19 +614,19 @@ namespace Landaro.Shared_forms
                 {
                     if (current_employee.all_departments)
                     {
-                        wo_HeaderList = WorkOrder_HeaderList.BuildWorkOrder_HeaderList().ToList();
+                        wo_HeaderList = WorkOrderEnities.BuildWorkOrder_HeaderList().ToList();
                     }
                     else
                     {
                         //Limit by selected departments
-                        wo_HeaderList = WorkOrder_HeaderList.BuildWorkOrder_HeaderList().Where(wo => current_employee.departments.Any() && wo.Company == GlobalVar.ActiveId).OrderBy(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
+                        wo_HeaderList = WorkOrderEnities.BuildWorkOrder_HeaderList().Where(wo => current_employee.departments.Any() && wo.Company == GlobalVar.ActiveId).OrderBy(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
                     }
                 }
                 else
                 {
                     // A debtor filter shows only that customer in the active company, with the
                     // newest planned start first.
-                    wo_HeaderList = WorkOrder_HeaderList.BuildWorkOrder_HeaderList().Where(wo => wo.Company == GlobalVar.ActiveId && wo.FakKundeNr == _debitor_no).OrderByDescending(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
+                    wo_HeaderList = WorkOrderEnities.BuildWorkOrder_HeaderList().Where(wo => wo.Company == GlobalVar.ActiveId && wo.FakKundeNr == _debitor_no).OrderByDescending(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
                 }
 
                 // The list is never left null after a successful build. If the build throws, the

@@ -297,5 +297,10 @@ namespace Landaro.Shared_forms
         {
             Refresh_wo_listview(true, true, came_from, true, true, true, false);
         }
+
+        private void Refresh_wo_listview(bool reselect_row, bool reload_layout, string came_from)
+        {
+            Refresh_wo_listview(reselect_row, reload_layout, came_from, true, true, true, false);
+        }
     }
 }

@@ -3,11 +3,11 @@ using Landaro.Design;
 using Landaro.EDI.eMobilePurchasing;
 using Landaro.Functions;
 using Landaro.ImportDef;
-using Landaro.Language;
+//using Landaro.Language; (would hide Landaro.Utilities.Language)
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Reports.Create;
-using Landaro.Reports.Parameters;
+//using Landaro.Reports.Parameters; (would hide Landaro.Parameters in Landaro.Reports)
 using Landaro.ThirdParty.MobileField.Apis.Interface;
 using Landaro.ThirdParty.MobileField.Functions.GetData;
 using Landaro.Utilities;
@@ -31,7 +31,7 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using Landaro.Reports.Parameters.Properties;
+//using Landaro.Reports.Parameters.Properties; (no such namespace)
 using Landaro.Utilities.ValueTypes;
 using Landaro.Utilities.Common;
 using Microsoft.Extensions.Configuration;
@@ -186,7 +186,7 @@ namespace Landaro.Shared_forms
                         }
                         else if (activeTab != 0)
                         {
-                            Unload_wo(FormIsClosing: false, "refresh_wo_listview");
+                            Unload_wo(false, "refresh_wo_listview");
                         }
 
 

@@ -520,7 +520,7 @@ namespace Landaro.Shared_forms
                         // If a product number is not found in the static list, FirstOrDefault
                         // gives null and reading it throws. The catch then ends the loop, and the
                         // sums gathered so far are kept.
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             retValBase += item.Total;
                         }
@@ -529,7 +529,7 @@ namespace Landaro.Shared_forms
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO)
+                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             int vareType = 0;
@@ -589,7 +589,7 @@ namespace Landaro.Shared_forms
                     // its product type.
                     foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
                     {
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             sales_priceVAL += item.TotalVAL;
                             sales_priceRV += item.TotalRV;
@@ -601,7 +601,7 @@ namespace Landaro.Shared_forms
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO)
+                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             int vareType = 0;
@@ -666,7 +666,7 @@ namespace Landaro.Shared_forms
                     // read directly from each line.
                     foreach (var item in WoLines.Where(o => o.LinieType == LinieType).Select(o => new { ProductNo = o.VareNr, TotalVAL = o.Ialt, TotalRV = o.IaltRV }).ToList())
                     {
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO)
+                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             sales_priceVAL += item.TotalVAL;
                             sales_priceRV += item.TotalRV;
@@ -676,7 +676,7 @@ namespace Landaro.Shared_forms
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO)
+                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             short vareType = 0;

@@ -626,7 +626,7 @@ namespace Landaro.Shared_forms
                 if (Grid_list.ActiveRow != null && Grid_list.Selected.Rows.Count == 1)
                 {
                     // Calc to total amt.
-                    Calc_and_upd_header_total("send_to_reeft", AvoidPostUpdateGrid: false);
+                    Calc_and_upd_header_total("send_to_reeft");
                 }
 
                 int db_id = 0;

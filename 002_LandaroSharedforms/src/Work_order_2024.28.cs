@@ -17,7 +17,7 @@ namespace Landaro.Shared_forms
         /// Sends the current work order to Reeft when mobile sync is ticked. It returns _error_out,
         /// which no path in this method changes.
         /// </summary>
-        private bool Send_to_reeft_optimized(mobile_work_order_action _action, bool _only_lines, bool _show_message_box)
+        private bool Send_to_reeft_optimized(mobile_work_order_action _action, bool _only_lines, bool _show_message_box = false)
         {
             bool _error_out = false;
 

@@ -5,7 +5,7 @@ using Landaro.Functions.prompt;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;
-using Landaro.Shared_forms.Globals;
+//using Landaro.Shared_forms.Globals; (would hide the Globals class)
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
@@ -288,7 +288,7 @@ namespace Landaro.Shared_forms
 			band.Columns["invIalt"].CellActivation = Activation.NoEdit;
 			e.Layout.Override.SelectTypeRow = SelectType.Single;
 			e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
-			ultragrid.set_grid_override_settings(gridInvoices, allow_edit: true, allow_add_new: true, allow_delete: true, allow_resize: false, null, null);
+			ultragrid.set_grid_override_settings(gridInvoices, true, true, true, false, null, null);
 		}
 
 		private void GridInvoices_InitializeRow(object sender, InitializeRowEventArgs e)
@@ -363,7 +363,7 @@ namespace Landaro.Shared_forms
 					CurrentWo_TmpHeader.fixed_price = fixedPrice;
 					// The header total is recalculated here, but budget figures are not, so the
 					// user is asked to run the recalculation on the overview tab.
-					Calc_and_upd_header_total("tb_material_price_Leave", display_msg_1: false);
+					Calc_and_upd_header_total("tb_material_price_Leave");
 					LandaroMessageBox.Show("Hvis budget tal er ændret/oprettet, bør du foretage en genberegning på fanen [Oversigt (Opgave)]", "Information!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
@@ -393,7 +393,7 @@ namespace Landaro.Shared_forms
 					CurrentWo_TmpHeader.ydelser_price = ydelserPrice;
 					decimal fixedPrice = materialPrice + ydelserPrice;
 					CurrentWo_TmpHeader.fixed_price = fixedPrice;
-					Calc_and_upd_header_total("tb_ydelser_price_Leave", display_msg_1: false);
+					Calc_and_upd_header_total("tb_ydelser_price_Leave");
 					LandaroMessageBox.Show("Hvis budget tal er ændret/oprettet, bør du foretage en genberegning på fanen [Oversigt (Opgave)]", "Information!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
@@ -401,7 +401,7 @@ namespace Landaro.Shared_forms
 
 		private void BuGenberegn_Click(object sender, EventArgs e)
 		{
-			Calc_and_upd_header_total("buGenberegn_Click", display_msg_1: true);
+			Calc_and_upd_header_total("buGenberegn_Click");
 			LandaroMessageBox.Show("Genberegning udført!", "Information!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 		}
 

@@ -7,8 +7,9 @@ using Landaro.Efapp.App.Resources.Utilities;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 using Landaro.Utilities.Enities;
-using Landaro.Utilities.Enities.inven_class.location_class;
+//using Landaro.Utilities.Enities.inven_class.location_class; (a class, not a namespace)
 using Landaro.Utilities.GlobalEFVariables;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities.Settings;
@@ -90,6 +91,33 @@ namespace Landaro.Shared_forms
 
         private void cbLevDato_ValueChanged(object sender, EventArgs e)
         {
+        }
+
+        private void cbLevDato_AfterCloseUp(object sender, EventArgs e)
+        {
+            cbLevDato_Leave(sender, e);
+        }
+
+        private void Cb_planned_end_date_AfterCloseUp(object sender, EventArgs e)
+        {
+            Cb_planned_end_date_ValueChanged(sender, e);
+        }
+
+        private void Cb_planned_end_time_Enter(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// The end time picked is put on the end date; an end before the start is not taken.
+        /// </summary>
+        private void Cb_planned_end_time_Leave(object sender, EventArgs e)
+        {
+            if (CurrentWo_TmpHeader == null || !tools.IsDate(Cb_planned_end_date.Value) || !tools.IsDate(Cb_planned_end_time.Value)) return;
+            DateTime DtEnd = Convert.ToDateTime(Cb_planned_end_date.Value).Date.Add(Convert.ToDateTime(Cb_planned_end_time.Value).TimeOfDay);
+            if (CurrentWo_TmpHeader.OpgPlanStartDate == null || DtEnd >= CurrentWo_TmpHeader.OpgPlanStartDate)
+            {
+                CurrentWo_TmpHeader.OpgPlanSlutDate = DtEnd;
+            }
         }
 
         /// <summary>

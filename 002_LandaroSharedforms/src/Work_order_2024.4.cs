@@ -1224,7 +1224,7 @@ namespace Landaro.Shared_forms
                                                             int work_order_id_new = 0;
 
                                                             // Sletter Tmp opgave
-                                                            if (DBOpgavebilagFunc.MoveToFinishToArcive(HeaderIdText, isAdmin: true, ref work_order_id_new))
+                                                            if (DBOpgavebilagFunc.MoveToFinishToArcive(HeaderIdText, true, ref work_order_id_new))
                                                             {
                                                                 #region apacta
 

@@ -39,7 +39,7 @@ namespace Landaro.Shared_forms
             StartOfField
         }
 
-        public async Task<int> SaveWorkOrderContext()
+        public int SaveWorkOrderContext()
         {
             int result = 0;
             int countUpdate = 0;
@@ -58,7 +58,7 @@ namespace Landaro.Shared_forms
                         // context.
                         if ((CurrentWo_TmpHeader != null) && CurrentWo_TmpHeader.ParentId > 0)
                         {
-                            var auditLogs = GetAuditLogData(WorkOrdersContext);
+                            var auditLogs = work_order_overview.GetAuditLogData(WorkOrdersContext);
                             if (auditLogs.Any(w => w.TableName == "OPGHVD_TMP" || w.TableName == "OPGLIN_TMP"))
                             {
                                 WoFunctions.UpdWorkorderLine(CurrentWo_TmpHeader);
@@ -69,7 +69,7 @@ namespace Landaro.Shared_forms
                         {
                             // SaveChangesAsync only runs when an entry is Added or Modified, so a
                             // context holding only deletions is not saved and the result stays 0.
-                            result = await WorkOrdersContext.SaveChangesAsync().ConfigureAwait(false);
+                            result = WorkOrdersContext.SaveChanges();
                         }
                     }
                     catch (DbUpdateConcurrencyException ex)

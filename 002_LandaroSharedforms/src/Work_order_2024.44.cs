@@ -1,5 +1,6 @@
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Functions.prompt;
 using Landaro.Parameters;
 using Landaro.ThirdParty.LandaroMobile;
 using Landaro.Utilities;
@@ -14,6 +15,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using System.IO;
+using Landaro.Reports;
+using Landaro.MailService;
+using Landaro.ThirdParty.Apacta;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 using Size = System.Drawing.Size;
@@ -100,6 +105,91 @@ namespace Landaro.Shared_forms
             NewRemark_form.ShowDialog();
             NewRemark_form.Dispose();
             // Always returns an empty string.
+            return strRetVal;
+        }
+
+        // The line's description; the edited text is written to the active line on OK.
+        private string Description_dialog_popup()
+        {
+            return LineText_dialog_popup("Beskrivelse", "description", CurrentWo_TmpLine.description);
+        }
+
+        // The line's internal note; the edited text is written to the active line on OK.
+        private string InternalNote_dialog_popup()
+        {
+            return LineText_dialog_popup("Intern note", "note", CurrentWo_TmpLine.note);
+        }
+
+        // Gives the lines of the order the numbers 1, 2, 3 ... in their present order.
+        private void Renumber_lines(int _bilagsNo)
+        {
+            using (var a = new Landaro.DAL.db_conn(this.Name))
+            {
+                string _sql_command = "With cte As ( " +
+                    "SELECT *, ROW_NUMBER() OVER (ORDER BY LinieNr) AS RN FROM OPGLIN_TMP " +
+                    "WHERE (BilagsNr = @bilagsnr) AND (Company = @company) ) " +
+                    "UPDATE cte SET LinieNr = RN;";
+                a.da.UpdateCommand = a.cn.CreateCommand();
+                a.da.UpdateCommand.CommandText = _sql_command;
+                a.da.UpdateCommand.Parameters.AddWithValue("@bilagsnr", _bilagsNo);
+                a.da.UpdateCommand.Parameters.AddWithValue("@company", GlobalVar.ActiveId);
+                try
+                {
+                    a.da.UpdateCommand.ExecuteNonQuery();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        // Prints the picking list of the active order; true when it was printed.
+        private bool Print_wo_order_pluk_list()
+        {
+            bool result = false;
+            if (Grid_list.ActiveRow == null) return result;
+
+            string currentCountryCode = "dk";
+            ReportDetailData reportDetail = ReportDetail.GetReportDetail(null, "AO_plukliste", 0, null, 0, currentCountryCode);
+            PromptPrint_picklist promptPrint_picklist_dialog = new PromptPrint_picklist(false);
+            promptPrint_picklist_dialog.tbNumberOfCopies.Value = reportDetail.NumCopies;
+            DialogResult dialogResult = promptPrint_picklist_dialog.ShowDialog();
+            GlobalVar.PrintOutputTo = dialogResult == DialogResult.OK ? promptPrint_picklist_dialog.cbPrintTypeOutput.SelectedIndex : -1;
+            int.TryParse(Convert.ToString(promptPrint_picklist_dialog.tbNumberOfCopies.Value), out int copies);
+            GlobalVar.PrintCopies = copies;
+            promptPrint_picklist_dialog.Dispose();
+
+            // Only output types 0 and 1 are printed.
+            if (GlobalVar.PrintOutputTo > -1 && GlobalVar.PrintOutputTo < 2)
+            {
+                int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value), out var voucherNo);
+                try
+                {
+                    ReportsWorkOrder reportsWorkOrder = new ReportsWorkOrder(reportDetail);
+                    result = reportsWorkOrder.print_work_order_pick_list(reportDetail, voucherNo,
+                        GlobalVar.PrintCopies, currentCountryCode, "Plukliste", true, 3, true, true, false);
+                }
+                catch (Exception ex)
+                {
+                    LandaroMessageBox.Show("Fejl i arbejdsordre plukliste udskrivning [ Fejl: " + ex.Message + " ]");
+                }
+            }
+            return result;
+        }
+
+        private string LineText_dialog_popup(string caption, string column_key, string text)
+        {
+            string strRetVal = "";
+            var NewText_form = new NotatForm { Text = caption };
+            NewText_form.tbNotat.Text = text;
+            NewText_form.tbNotat.Select(0, 0);
+            if (NewText_form.ShowDialog() == DialogResult.OK && GridLines.ActiveRow != null)
+            {
+                strRetVal = NewText_form.tbNotat.Text;
+                GridLines.ActiveRow.Cells[column_key].Value = strRetVal;
+                GridLines.UpdateData();
+            }
+            NewText_form.Dispose();
             return strRetVal;
         }
 
@@ -334,6 +424,10 @@ namespace Landaro.Shared_forms
             e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
             e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
 
+        }
+
+        private void Cb_responsible_AfterCloseUp(object sender, EventArgs e)
+        {
         }
 
         private void Cb_responsible_ValueChanged(object sender, EventArgs e)
@@ -944,8 +1038,8 @@ namespace Landaro.Shared_forms
 
                                     if (LicenseUtils.MailService)
                                     {
-                                        // Files are queued only with the MailService licence. A
-                                        // send attempt count of 30 is passed to the queue.
+                                        // Files are queued only with the MailService licence, under
+                                        // the queue form type 30.
                                         Landaro.MailService.mail_service_functions.Create_mail_to_queue(GlobalVar.files_to_mail, tbPDFMail.Text, true, 30, "Arbejdsordre");
                                     }
                                     // The files are deleted and the list is reset even without the
@@ -1976,6 +2070,44 @@ namespace Landaro.Shared_forms
             {
                 InsertNewLine(Convert.ToInt32(CurrentWo_TmpLine.LinieNr));
             }
+        }
+
+        /// <summary>
+        /// Creates a new work order for the same customer and copies the selected lines (else the
+        /// active line) to it; lines sent to invoice are not copied.
+        /// </summary>
+        private void create_wo_with_lines_Click(object sender, EventArgs e)
+        {
+            if (CurrentWo_TmpHeader == null || GridLines.ActiveRow == null) return;
+            var customer = InMemoryLists.Customers(false).Where(w => w.Company == GlobalVar.ActiveId && w.DebitorNr == CurrentWo_TmpHeader.FakKundeNr).FirstOrDefault();
+            if (customer == null) return;
+
+            List<int> line_ids = GridLines.Selected.Rows.Count > 0
+                ? GridLines.Selected.Rows.Cast<UltraGridRow>().Select(r => Convert.ToInt32(r.Cells["Id"].Value)).ToList()
+                : new List<int> { Convert.ToInt32(GridLines.ActiveRow.Cells["Id"].Value) };
+
+            SaveWorkOrderContext();
+            string currency = CustomerCurrency;
+            decimal rate = CustomerCurrencyRate;
+            OPGHVD_TMP new_wo = WoFunctions.CreateWorkOrderHeaderFromInvoiceHeader(customer, list_employees, list_payments, ref currency, ref rate, false, annex_added_from.AO, CurrentWo_TmpHeader.OpgTitle);
+
+            using (var entities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                short line_no = 0;
+                foreach (OPGLIN_TMP line in entities.OPGLIN_TMP.AsNoTracking().Where(w => line_ids.Contains(w.Id)).OrderBy(o => o.LinieNr).ToList())
+                {
+                    if (line.is_sendt_to_invoice.GetValueOrDefault()) continue;
+                    line.Id = 0;
+                    line.BilagsNr = new_wo.BilagsNr;
+                    line.wo_head_id = new_wo.Id;
+                    line.LinieNr = ++line_no;
+                    line.identification_id = 0;
+                    entities.OPGLIN_TMP.Add(line);
+                }
+                entities.SaveChanges();
+            }
+            Landaro.Utilities.MessageBoxLandaro_popup.Show(DesktopAlert_header, "Opret arbejdsordre", "Arbejdsordre " + new_wo.BilagsNr + " er oprettet med linjerne.", "OpretMedLinjer", "Arbejdsordre", new System.Drawing.Size(300, 200));
+            Refresh_wo_listview("create_wo_with_lines_Click");
         }
 
         private void Move_line_to_another_wo_Click(object sender, EventArgs e)

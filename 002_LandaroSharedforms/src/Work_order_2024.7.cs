@@ -116,7 +116,7 @@ namespace Landaro.Shared_forms
                     int ImportType = 12;
                     // Import type 12 picks this company's work-order line profile. If no profile
                     // exists, nothing is imported, but the earlier removal of lines still stands.
-                    ImportDef ImportDef = DataContext.ImportDef
+                    Landaro.Utilities.EF.ImportDef ImportDef = DataContext.ImportDef
                         .Where(w => w.Company == GlobalVar.ActiveId && w.ImportType == ImportType)
                         .FirstOrDefault();
                     if (ImportDef != null)

@@ -69,6 +69,10 @@ namespace Landaro.Shared_forms
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1766, 800);
+            this.Pline_mini_project_browser = new System.Windows.Forms.Panel();
+            this.Pline_mini_project_browser.Name = "Pline_mini_project_browser";
+            this.Pline_mini_project_browser.Visible = false;
+            this.Controls.Add(this.Pline_mini_project_browser);
             this.Controls.Add(this.Work_order_2024_Fill_Panel);
             this.Controls.Add(this._Work_order_2024_Toolbars_Dock_Area_Left);
             this.Controls.Add(this._Work_order_2024_Toolbars_Dock_Area_Right);

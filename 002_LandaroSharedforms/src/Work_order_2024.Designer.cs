@@ -437,8 +437,8 @@ namespace Landaro.Shared_forms
 
 			lLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
 			Landaro.Functions.ultragrid.set_grid_override_settings(this.GridLines, true, true, false, true, 0, Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn, Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText, null,
-					Infragistics.Win.UltraWinGrid.RowSelectorNumberStyle.SelectedRowIndex, onScreenRows: 0, VisibleRows: true,
-					lColorStyle: Utilities.GridNumberColorStyle.Row, null);
+					Infragistics.Win.UltraWinGrid.RowSelectorNumberStyle.SelectedRowIndex, 0, true,
+					Utilities.GridNumberColorStyle.Row, null);
 
 			df_grid_display_lines = Landaro.Functions.ultragrid.get_displaylayout(GridLines);
 			Landaro.Functions.ultragrid.sel_displaylayout(GridLines, this.Name);

@@ -483,6 +483,8 @@ namespace Landaro.Shared_forms
         private System.Windows.Forms.Label label125;
         private UltraNumericEditor TbxHoursTotalSum;
         private ToolStripMenuItem create_wo_with_lines;
+        private System.Windows.Forms.Panel Pline_mini_project_browser;
+        private System.Data.DataTable _dt_inven_locations = new System.Data.DataTable();
         /// <summary>
         /// Tab control for the document itself, holding the invoice address, delivery address and
         /// related order tabs.

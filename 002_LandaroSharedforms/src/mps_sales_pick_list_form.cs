@@ -272,7 +272,7 @@ namespace Landaro.Shared_forms
                     {
                         using (Landaro.DAL.db_conn _db = new DAL.db_conn())
                         {
-                            Landaro.Utilities.ProductEnities.full_product _head_rec = Landaro.DAL.db_products_func.get_full_product_by_product_no(
+                            Landaro.Utilities.full_product _head_rec = Landaro.DAL.db_products_func.get_full_product_by_product_no(
                                 _mps_Inven_Pick_List_Mores_List_one[0].SamleVareNr_more, _db.da, _db.cn);
 
                             int _grupId = -1;

@@ -13,12 +13,11 @@ namespace Landaro.Shared_forms
     /// Work-order list form; the grid layout below is rebuilt from code on every InitializeLayout,
     /// so any user layout is applied on top of it.
     /// </summary>
-    public class work_order : Form
+    public partial class work_order : Form
     {
         private int BilagsNr;
         private Infragistics.Win.UltraWinGrid.UltraGrid grid_list;
         private byte[] df_grid_display;
-        private bool is_archive;
 
         /// <summary>
         /// Rebuilds the default grid layout, stores a snapshot of it in df_grid_display, then loads

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Landaro.Utilities;
 
 namespace Landaro.ThirdParty
 {
@@ -20,7 +21,7 @@ namespace Landaro.ThirdParty
                 // The lookup returns a list. Each entry repeats the whole fill, so when there are
                 // several, the controls show the last entry and every entry's lines are appended
                 // to dt_lines.
-                List<Bilagscan.get_vouchers_list> list = Bilagscan.BilagScan_APIs.get_voucher_on_id(voucher_id);
+                List<Bilagscan.get_vouchers_list> list = ThirdParty.Bilagscan.BilagScan_APIs.get_voucher_on_id(voucher_id);
                 // One connection serves every creditor, product and account lookup below. It is
                 // disposed when the loop ends.
                 using (DAL.db_conn con = new DAL.db_conn())
@@ -29,7 +30,7 @@ namespace Landaro.ThirdParty
                     {
                         // This fetches the same voucher_id on every pass, so the PDF bytes do not
                         // depend on item.
-                        voucher_file_byte = Bilagscan.BilagScan_APIs.get_voucher_as_pdf(voucher_id);
+                        voucher_file_byte = ThirdParty.Bilagscan.BilagScan_APIs.get_voucher_as_pdf(voucher_id);
                         tbx_bilascan_status.Text = item.status;
                         status_translate(item.status);
                         // A failed scan disables OK, and a scan still in HDR processing disables

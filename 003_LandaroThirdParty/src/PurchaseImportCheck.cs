@@ -326,7 +326,7 @@ namespace Landaro.ThirdParty
                 #region Definition of F5 og autocomplete
                 if (creditor_settings.buy_product_lines_auto_complete)
                 {
-                    Product_LineSearch.ProductSearchList = ProductAutoCompleteIndex.Get();
+                    Product_LineSearch.ProductSearchList = LineSearch.ProductLineSearch();
                     Product_LineSearch.FinancialAccountSearchList = LineSearch.FinancialAccountsLineSearch();
                     Product_LineSearch.Grid = GridFinalLines;
                     Product_LineSearch.Combo = CbProductsOnLines;

@@ -7,8 +7,9 @@ using Landaro.Parameters;
 using Landaro.Utilities.EF;
 using Landaro.Utilities;
 
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
+    using Vare = Landaro.Utilities.EF.Vare;
     public partial class PurchaseOrder : Form
     {
         #region Events
@@ -339,7 +340,7 @@ namespace Landaro.Kob
         /// In archive mode nothing is written and 0 is returned. Otherwise the result is the number
         /// of rows SaveChanges reports.
         /// </summary>
-        private int SavePurchaseOrderContext()
+        private int SavePurchaseOrderContext(bool HeaderChanged = false)
         {
             var entities = PurchaseOrderContext.ChangeTracker.Entries().Where(x => x.State != System.Data.Entity.EntityState.Unchanged && x.State == System.Data.Entity.EntityState.Added).ToList();
             var entities1 = PurchaseOrderContext.ChangeTracker.Entries().Where(x => x.State != System.Data.Entity.EntityState.Unchanged && x.State == System.Data.Entity.EntityState.Modified).ToList();
@@ -357,7 +358,7 @@ namespace Landaro.Kob
         /// outside archive mode, and only when the matching creditor setting allows that kind of
         /// price. It returns true only when a row was actually saved.
         /// </summary>
-        private bool UpdateProductPrice(TypesOfPrices ChangeType)
+        private bool UpdateProductPrice(TypesOfPrices ChangeType = TypesOfPrices.KostPris)
         {
             bool retval = false;
 

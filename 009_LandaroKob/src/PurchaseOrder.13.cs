@@ -16,8 +16,9 @@ using Landaro.Utilities.EF;
 using System.Data.Entity;
 using Landaro.BusinessLogic;
 using Landaro.Functions.BooleanParms;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {
@@ -424,7 +425,7 @@ namespace Landaro.Kob
                                 // the progress text, which adds 1, reads "1/N" for the first line.
                                 _cnt_linjer = -1;
 
-                                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                                 _runWaitForm.Show();
                                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 50);
                                 _runWaitForm.settext1("Retter linjer... [ Købsmodul ]..");

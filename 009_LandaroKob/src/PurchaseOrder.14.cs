@@ -13,7 +13,7 @@ using Landaro.Shared_forms;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {

@@ -1,4 +1,4 @@
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
     using Landaro.BusinessLogic;
     using Landaro.DAL;
@@ -24,219 +24,17 @@ namespace Landaro.Kob
         #region Private Methods
         #region GridLines
         /// <summary>
-        /// Refreshes the line panel for the newly active row: discount amount, total including tax,
-        /// and the purchase remark popup on a click. Does nothing while an archived order is shown.
-        /// </summary>
-        private void GridLines_AfterRowActivate(object sender, EventArgs e)
-        {
-            if (!IsArchive)
-            {
-                // This check is always false inside the outer !IsArchive block, so the current
-                // item is always taken as PurchLine_TMP into bsLineItem.
-                if (IsArchive)
-                    bsLineItemArchive = (PurchLine)this.BsDetailLines.Current;
-                else
-                    bsLineItem = (PurchLine_TMP)this.BsDetailLines.Current;
-                decimal rabatAmount = 0.00M;
-                decimal totalAmount = 0.00M;
-                decimal orderQty = 0.00M;
-                decimal unitPrice = 0.00M;
-                decimal invDiscPct = 0.00M;
-                // Runs before the tax text boxes are read further down, because the total
-                // including tax is built from tbLinjeMomsPligtigBelob and tbLinjeMomsBelob as
-                // CalculateLine leaves them.
-                this.CalculateLine(cal_line_approach.subtotal);
-                this.GridLines.Selected.Rows.Clear();
-                // Needs an active row to exist; if ActiveRow is null this throws before any of the
-                // try blocks below can catch it.
-                this.GridLines.ActiveCell = GridLines.DisplayLayout.ActiveRow.Cells["LeveringsDato"];
-                this.OriginalProductNo = GridLines.ActiveRow.Cells["VareNr"].Text;
-                // Line types are matched on the cell's display text ("Vare", "Finans"), not on the
-                // stored numeric value.
-                if (GridLines.ActiveRow.Cells["LinieType"].Text == "Vare")
-                {
-                    try
-                    {
-                        try
-                        {
-                            _item_batch_no_code = 0;
-                            _item_batch_no_code = new LagerBatch_SerieNrkoder();
-                            int iBatchKode = 0;
-                            // A null or non-numeric cell leaves the code at 0, so the cast below
-                            // gives the enum member whose value is 0.
-                            if (GridLines.ActiveRow.Cells["BatchNr"].Value != null)
-                                int.TryParse(GridLines.ActiveRow.Cells["BatchNr"].Value.ToString(), out iBatchKode);
-                            _item_batch_no_code = (LagerBatch_SerieNrkoder)iBatchKode;
-                            _item_serie_no_code = 0;
-                            _item_serie_no_code = new LagerBatch_SerieNrkoder();
-                            int iSerieNrKode = 0;
-                            if (GridLines.ActiveRow.Cells["SnBnKode"].Value != null)
-                                int.TryParse(GridLines.ActiveRow.Cells["SnBnKode"].Value.ToString(), out iSerieNrKode);
-                            _item_serie_no_code = (LagerBatch_SerieNrkoder)iSerieNrKode;
-
-                            invDiscPct = 0.00M;
-                            // Value.ToString() throws on a null cell. The inner catch logs it and
-                            // the discount stays 0.
-                            decimal.TryParse(GridLines.ActiveRow.Cells["RabatPct"].Value.ToString(), out invDiscPct);
-                            orderQty = 0.00M;
-                            decimal.TryParse(GridLines.ActiveRow.Cells["Antal"].Value.ToString(), out orderQty);
-                            unitPrice = 0.00M;
-                            decimal.TryParse(GridLines.ActiveRow.Cells["Pris"].Value.ToString(), out unitPrice);
-                            // Discount amount is quantity times price times percent / 100, e.g. 4
-                            // x 25.00 at 10% gives 100.00 / 100 x 10 = 10.00. Zero or negative
-                            // percentages leave it at 0.
-                            if (invDiscPct > (decimal)0.00M)
-                            {
-                                rabatAmount = ((orderQty * unitPrice) / (decimal)100.00M) * invDiscPct;
-                            }
-                            // The remark popup is shown only when the row was activated by a cell
-                            // click, and the flag is reset so it shows once per click.
-                            if (this.LineCellClicked)
-                            {
-                                using (db_conn dc = new db_conn(Name))
-                                {
-                                    // Looks up the product by bsLineItem.VareNr, which was set
-                                    // from BsDetailLines.Current above, so the popup follows the
-                                    // bound item rather than the grid cell text.
-                                    DataTable dtProduct = db_products_func.get_product_by_no(bsLineItem.VareNr, _product_active_if_not_active, dc.da, dc.cn);
-                                    if (dtProduct.Rows.Count != 0)
-                                    {
-                                        bool bShowPopupRemark;
-                                        // A missing or unparsable VisPopupBem value parses as
-                                        // false. The remark is still passed on, and
-                                        // ShowLineRemarkPopup decides what to do with the flag.
-                                        bool.TryParse(Convert.ToString(dtProduct.Rows[0]["VisPopupBem"]), out bShowPopupRemark);
-                                        ShowLineRemarkPopup(bsLineItem.VareNr, bsLineItem.Betegnelse, bsLineItem.remark, bShowPopupRemark);
-                                    }
-                                }
-                                LineCellClicked = false;
-                            }
-                        }
-                        catch (Exception ex)
-                        {
-                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs GridLines_AfterRowActivate (#Vare)", ex, "");
-                        }
-                        // rabatAmount is already formatted by ToString, so the {0:F2} format has
-                        // no further effect on this string.
-                        this.tbLinjeRabatBelob.Text = string.Format("{0:F2}", rabatAmount.ToString("#,##0.00"));
-                        // Convert.ToDecimal throws when either tax box is empty or not numeric.
-                        // The outer catch then shows 0,00 as the total while keeping the discount
-                        // amount.
-                        this.tbLinjeTotalBelobInklMoms.Text = string.Format("{0:F2}", (Convert.ToDecimal(this.tbLinjeMomsPligtigBelob.Text) + Convert.ToDecimal(this.tbLinjeMomsBelob.Text)).ToString("#,##0.00"));
-                    }
-                    catch
-                    {
-                        // Fallback for any failure in the block above: the discount is kept and
-                        // the total shown as 0,00.
-                        this.tbLinjeRabatBelob.Text = string.Format("{0:F2}", rabatAmount.ToString("#,##0.00"));
-                        this.tbLinjeTotalBelobInklMoms.Text = "0,00";
-                    }
-                }
-                else if (GridLines.ActiveRow.Cells["LinieType"].Text == "Finans")
-                {
-                    // Finance lines get the same discount and total handling as product lines, but
-                    // without batch/serial codes or the remark popup.
-                    try
-                    {
-                        try
-                        {
-                            invDiscPct = 0.00M;
-                            decimal.TryParse(GridLines.ActiveRow.Cells["RabatPct"].Value.ToString(), out invDiscPct);
-                            orderQty = 0.00M;
-                            decimal.TryParse(GridLines.ActiveRow.Cells["Antal"].Value.ToString(), out orderQty);
-                            unitPrice = 0.00M;
-                            decimal.TryParse(GridLines.ActiveRow.Cells["Pris"].Value.ToString(), out unitPrice);
-                            if (invDiscPct > (decimal)0.00M)
-                            {
-                                rabatAmount = ((orderQty * unitPrice) / (decimal)100.00M) * invDiscPct;
-                            }
-                        }
-                        catch (Exception ex)
-                        {
-                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs GridLines_AfterRowActivate (#Finans)", ex, "");
-                        }
-                        this.tbLinjeRabatBelob.Text = string.Format("{0:F2}", rabatAmount.ToString("#,##0.00"));
-                        this.tbLinjeTotalBelobInklMoms.Text = string.Format("{0:F2}", (Convert.ToDecimal(this.tbLinjeMomsPligtigBelob.Text) + Convert.ToDecimal(this.tbLinjeMomsBelob.Text)).ToString("#,##0.00"));
-                    }
-                    catch
-                    {
-                        this.tbLinjeRabatBelob.Text = string.Format("{0:F2}", rabatAmount.ToString("#,##0.00"));
-                        this.tbLinjeTotalBelobInklMoms.Text = "0,00";
-                    }
-                }
-                else
-                {
-                    // Other line types, such as text lines, show the discount (always 0 here) and
-                    // a zero total.
-                    this.tbLinjeRabatBelob.Text = string.Format("{0:F2}", rabatAmount.ToString("#,##0.00"));
-                    this.tbLinjeTotalBelobInklMoms.Text = "0,00";
-                }
-            }
-        }
-        /// <summary>
-        /// After a row is committed, clears the temporary line, recalculates and repaints the row:
-        /// text lines in orange, other lines in alternating gray and white by row index.
-        /// </summary>
-        private void GridLines_AfterRowUpdate(object sender, RowEventArgs e)
-        {
-            if (!IsArchive)
-            {
-                // Runs before recalculation so that the temporary placeholder line is gone before
-                // subtotals are computed.
-                this.RemoveTmpLine(false);
-                this.CalculateLine(cal_line_approach.subtotal);
-                GridLines.DisplayLayout.Override.SelectTypeRow = SelectType.Single;
-                int lineType = 0;
-                try
-                {
-                    if (GridLines.ActiveRow != null)
-                    {
-                        // Here LinieType is read as a numeric Value, unlike the display-text
-                        // checks in the other handlers.
-                        int.TryParse(GridLines.ActiveRow.Cells["LinieType"].Value.ToString(), out lineType);
-                        if (lineType == (int)UltraWinParameter.LinieType.Tekst)
-                        {
-                            GridLines.ActiveRow.Appearance.StyleResourceName = "Rainbow 17 Light Orange";
-                            GridLines.ActiveRow.Cells["LinieType"].Appearance.StyleResourceName = "Rainbow 17 Orange";
-                        }
-                        else
-                        {
-                            // Odd row indexes are gray and even ones white, matching the
-                            // alternating row pattern. The LinieType cell is styled separately
-                            // because text lines give it its own colour.
-                            if (GridLines.ActiveRow.Index % 2 != 0)
-                            {
-                                GridLines.ActiveRow.Appearance.StyleResourceName = "color gray light 1";
-                                GridLines.ActiveRow.Cells["LinieType"].Appearance.StyleResourceName = "color gray light 1";
-                            }
-                            else
-                            {
-                                GridLines.ActiveRow.Appearance.StyleResourceName = "Rainbow 01 White";
-                                GridLines.ActiveRow.Cells["LinieType"].Appearance.StyleResourceName = "Rainbow 01 White";
-                            }
-                        }
-                    }
-                }               
-                catch (Exception ex)
-                {
-                    // The message text names a different handler. GridLines.ActiveRow.Index here
-                    // throws again if ActiveRow is null.
-                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs GridLines_AfterRowEditTemplateClosed (#RowColor)", ex, "_linjeType: " + lineType + Environment.NewLine + "GridLines.ActiveRow.Index: " + GridLines.ActiveRow.Index);
-                }
-            }
-        }
-        /// <summary>
         /// Reacts to edits of a single cell by column key. Product-number edits fetch product data
         /// and defaults, and numeric edits recalculate the line.
         /// </summary>
-        private void GridLines_AfterCellUpdate(object sender, CellEventArgs e)
+        private void AfterCellUpdate(UltraGridCell cell)
         {
             if (!IsArchive)
                 if (this.GridLines.ActiveCell != null)
                 {
                     decimal rabatAmount = 0.00M;
                     // Keys are compared in lower case, so the case labels must stay lower case.
-                    switch (e.Cell.Column.Key.ToLower())
+                    switch (cell.Column.Key.ToLower())
                     {
                         case "leveringsdato":
                             break;

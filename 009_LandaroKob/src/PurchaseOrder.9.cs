@@ -30,7 +30,7 @@ using Landaro.Reports;
 using Landaro.Functions;
 
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {
@@ -471,7 +471,7 @@ namespace Landaro.Kob
             // finance accounts use the grid picker below.
             if (bsLineItem.LinieType == (int)LinesType.Type.Item)
             {
-                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " +
                                  ToolLib.MyAssemblyInfo.Copyright, 100);
@@ -516,7 +516,7 @@ namespace Landaro.Kob
 
             if (bsLineItem.LinieType == (int)LinesType.Type.Finance_account)
             {
-                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " +
                                  ToolLib.MyAssemblyInfo.Copyright, 100);
@@ -594,7 +594,7 @@ namespace Landaro.Kob
             string newValue = "";
             SelectSearchFromGridForm_3 valgFraForm = new SelectSearchFromGridForm_3();
 
-            _runWaitForm = new SplashScreen.CWaitFormSmall();
+            _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
             _runWaitForm.Show();
             _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " +
                              ToolLib.MyAssemblyInfo.Copyright, 100);

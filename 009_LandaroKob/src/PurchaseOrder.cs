@@ -27,10 +27,12 @@ using System.Net.Mail;
 using Landaro.Functions.Search;
 using Infragistics.Win.UltraWinExplorerBar;
 
-namespace Landaro.Kob
+namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder
     {
+        private LineSearch Product_LineSearch = new LineSearch(new List<finance_account_F5_search>(), new List<ProductEnities.product_F5_search>(), new List<debitor_F5_search>(), new List<creditor_F5_search>(), new UltraGrid(), new UltraCombo());
+
         /// <summary>
         /// Loads settings and lookup data, sets up the form for archive or editing mode, then fills
         /// the grid value lists and combos. Any exception during loading clears _loadFormOk, so the
@@ -64,7 +66,7 @@ namespace Landaro.Kob
             KeyPreview = true;
             tbx_total_check_error.Text = "";
 
-            _runWaitForm = new SplashScreen.CWaitFormSmall();
+            _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
             _runWaitForm.Show();
             _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
             _runWaitForm.settext1("Indlæser.. [ Fastekonti ]..");

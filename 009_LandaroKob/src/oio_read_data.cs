@@ -21,6 +21,11 @@ namespace Landaro.Kob
     public class oio_read_data
     {
         /// <summary>
+        /// Clears what an earlier document left in the shared oio_* settings (oio_toolbox).
+        /// </summary>
+        public static void reset_purchase_invoice() => oio_toolbox.reset_purchase_invoice();
+
+        /// <summary>
         /// Stores the root element's local name without its namespace, for example "Invoice" or
         /// "CreditNote". A document with no root throws here and is only logged.
         /// </summary>

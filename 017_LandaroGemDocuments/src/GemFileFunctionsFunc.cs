@@ -162,6 +162,36 @@ namespace Landaro.GemDocuments
             return dtData;
         }
 
+        /// <summary>
+        /// Reads with the settings in the first row of _dtSetting, but with the header flag and
+        /// number parsing given here; UseLineLimit takes at most CountLinesToDef rows, else all.
+        /// </summary>
+        public static DataTable ReadCsvFileAndCreateDataTable(string _fileName, DataTable _dtSetting, bool HasColumnHeader, bool ParseNumbers, bool UseLineLimit)
+        {
+            DataTable dtData = new DataTable();
+            using (GemFileFunctions _fileFunc = new GemFileFunctions())
+            {
+                try
+                {
+                    SettingCSV _setting = new SettingCSV();
+                    _setting.TypeSCV = (GemBox.Spreadsheet.CsvType)Convert.ToInt32(_dtSetting.Rows[0]["TypeSCV"]);
+                    _setting.CodePage = int.Parse(_dtSetting.Rows[0]["CodePage"].ToString());
+                    _setting.CountLinesToDef = UseLineLimit ? Convert.ToInt32(_dtSetting.Rows[0]["CountLinesToDef"]) : 0;
+                    _setting.ReadToTable = _dtSetting.Rows[0]["ReadToTable"].ToString();
+                    _setting.DecimalSeperator = _dtSetting.Rows[0]["DecimalSeperator"].ToString();
+                    _setting.ParseNumbers = ParseNumbers;
+                    _setting.ColumnHeaders = HasColumnHeader;
+                    _setting.FileToRead = _fileName;
+                    dtData = _fileFunc.ReadCsvFileAndCreateDataTable(_fileName, _setting, HasColumnHeader);
+                }
+                catch (Exception er)
+                {
+                    string message = er.Message;
+                }
+            }
+            return dtData;
+        }
+
         public static DataTable ReadSEK2FileAndCreateDataTable(string _fileName, SettingCSV _setting, string _lineFormat)
         {
             DataTable dtData = new DataTable();

@@ -1032,7 +1032,7 @@ namespace Landaro.Salg
         /// Collects every problem instead of stopping at the first one. An empty head list returns
         /// no errors.
         /// </summary>
-        static private List<MsgList> ValidateInvoice(List<sales_head_class.sales_head_data> _list_fak_head, List<sales_line_class.sales_line_data> _list_fak_line, SqlDataAdapter da)
+        static internal List<MsgList> ValidateInvoice(List<sales_head_class.sales_head_data> _list_fak_head, List<sales_line_class.sales_line_data> _list_fak_line, SqlDataAdapter da)
         {
             List<MsgList> list_error = new List<MsgList>();
             MsgList me = new MsgList();

@@ -902,7 +902,7 @@ namespace Landaro.ABB
         {
             string culture = "dk";
 
-            Reports.EditReport.ReportDetail _pf = new Reports.EditReport.ReportDetail(null, "AbbLinesToCharging", null, null, null, culture);
+            Reports.ReportDetail _pf = new Reports.ReportDetail(null, "AbbLinesToCharging", null, null, null, culture);
 
             PromptPrint frmPP = new PromptPrint(false);
 
@@ -1600,7 +1600,7 @@ namespace Landaro.ABB
                                 // _debid1 is returned by reference and is the number shown as
                                 // "Bilag" in the messages. Zero paid amount and minimum dates are
                                 // passed for every subscription invoice.
-                                if (GlobalFunctionsFunc.CreateInvoiceFromDebitor(4, ref _debid1, _funcdebtable1, OrderLines, NewFakturaLines, FakturaCreatedFrom.ABB, ItemAbbNr, _paidAmount, SqlConnectTranactionsType.Own, ref created_fak_id, DateTime.MinValue, DateTime.MinValue, _fdim1))
+                                if (GlobalFunctionsFunc.CreateInvoiceFromDebitor(4, out _debid1, _funcdebtable1, OrderLines, NewFakturaLines, FakturaCreatedFrom.ABB, ItemAbbNr, _paidAmount, SqlConnectTranactionsType.Own, out created_fak_id, DateTime.MinValue, DateTime.MinValue, _fdim1))
                                 {
                                     // Commit comes before the dates move. If advancing a line
                                     // fails, the invoice stays and that line is still due on its

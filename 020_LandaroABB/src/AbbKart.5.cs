@@ -681,7 +681,7 @@ namespace Landaro.ABB
             string _return = "";
             // Assumes grid_notes has an active row. With no active row this throws before the
             // dialog opens.
-            var object_popup = new Landaro.Functions.NotatForm(fixed_texts.types.AccessKort);
+            var object_popup = new Landaro.Functions.NotatForm(fixed_texts.Kommentar);
             // Only Text field can be edit
 
             object_popup.tbNotat.Text = grid_notes.ActiveRow.Cells["longtext"].Value.ToString();

@@ -26,6 +26,108 @@ namespace Landaro.ABB
     {
     public partial class AbbKart : Form
         {
+        private DataTable _dtAbbCard = new DataTable();
+        private DataTable _dtAbbLine = new DataTable();
+        private DataTable _dtAbbTypes = new DataTable();
+        private DataTable _dt_dimesions = new DataTable();
+        private AbbStatus _abbStatus;
+        private DataTable _dtDebitor = new DataTable();
+        private DataTable _dtDebKontakt = new DataTable();
+        private DataTable _dtDebitorOne = new DataTable();
+        public DataSet _dsAbbCard = new DataSet();
+        private BindingSource _bsAbbCard = new BindingSource();
+        private BindingSource _bsAbbLine = new BindingSource();
+        private BindingSource _bsDebitor = new BindingSource();
+        private BindingSource _bsDebKontakt = new BindingSource();
+        private System.Collections.Generic.List<EnumValueClass> IntervalList = new System.Collections.Generic.List<EnumValueClass>();
+        private DataRelation _AbbLineRelation;
+        private DataRelation _debitorRelation;
+        private DataRelation _debKontaktRelation;
+        DataTable _dtnotes = new DataTable();
+        DataSet _dsnotes = new DataSet();
+        BindingSource _bsnotes = new BindingSource();
+        public SplashScreen.CWaitFormSmall _runWaitForm = null;
+        public string dNr = string.Empty;
+        public string accepted_product_no = "";
+        public string accepted_product_text = "";
+
+        byte[] grid_display_Abb = new byte[0];
+        byte[] df_grid_display_Abb = new byte[0];
+        byte[] grid_display_lines = new byte[0];
+        byte[] df_grid_display_lines = new byte[0];
+
+        /// <summary>
+        /// debnr limits the cards to one customer; string.Empty shows them all.
+        /// </summary>
+        public AbbKart(string debnr)
+        {
+            this.InitializeComponent();
+            StyleLayout.InitializeControlsLayout(this.Controls);
+            this.dNr = debnr;
+
+            MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCache.Instance._appPath;
+            GlobalCache.Instance.LanguagePriFix = "GB";
+            MenuClass.CreateTab(this.Name, this.ultraToolbarsManager1);
+            this.ultraToolbarsManager1.Ribbon.DisplayMode = RibbonDisplayMode.Maximized;
+        }
+
+        private void AbbCard_Load(object sender, EventArgs e)
+        {
+            val_Lines.SetValidationSettings(cbType,
+                Functions.Val_settings.condition_required(val_Lines, this.cbType, "Abb.Type", "Type på linjen skal udfyldes"));
+            val_Lines.SetValidationSettings(cbInterval,
+                Functions.Val_settings.condition_required(val_Lines, this.cbInterval, "Intervalg", "Intervalg på linjen skal udfyldes"));
+
+            this.KeyPreview = true;
+            getdata(-1);
+            // With one customer and exactly one card, the card tab opens by itself.
+            if (dNr != string.Empty && _dsAbbCard.Tables["AbbKart"].Rows.Count == 1)
+            {
+                mcTab.SelectedTab = mcTab.Tabs[1];
+                mcTab.ActiveTab = mcTab.Tabs[1];
+            }
+
+            _dtnotes = new DataTable();
+            _dsnotes = new DataSet();
+            _bsnotes = new BindingSource();
+            load_notes();
+        }
+
+        private void AbbKart_Shown(object sender, EventArgs e)
+        {
+            // The layouts as the user first sees them.
+            this.grid_display_Abb = ultragrid.get_displaylayout(this.gridAbbList);
+            this.grid_display_lines = ultragrid.get_displaylayout(this.gridLinjer);
+        }
+
+        private void AbbKart_KeyDown(object sender, KeyEventArgs e)
+        {
+            // Ctrl+K exports the list to Excel (master users only).
+            if (GlobalVar.MasterInfo.MasterStatus && e.Control == true && e.KeyCode == Keys.K)
+            {
+                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm.Show();
+                _runWaitForm.settext1("Eksporter til Excel", 5);
+                string path = "";
+                if (Grid_export.excel(this.gridAbbList, ref path) == true)
+                {
+                    _runWaitForm.settext1("Eksporter til Excel.. Udført");
+                    if (LandaroMessageBox.Show("Ønsker du at åbne filen i Excel?", "Åbne fil i Excel", MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
+                    {
+                        System.Diagnostics.Process.Start(path);
+                    }
+                }
+                else
+                {
+                    _runWaitForm.settext1("Eksport [ 'Fejl' ]", 500);
+                }
+                _runWaitForm.CloseWaitForm(100);
+                _runWaitForm.Dispose();
+            }
+
+            shortcuts.run_general_shortcuts(new shortcuts() { name = this.Name, keys_pressed = e });
+        }
+
         #region ===================   Code from toolbar events
 
         /// <summary>

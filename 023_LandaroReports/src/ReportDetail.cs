@@ -298,10 +298,20 @@ namespace Landaro.Reports
         }
         #endregion
 
+        public static ReportDetailData GetReportDetail(string _report_name, int _report_type_Id, string _langcode)
+        {
+            return GetReportDetail(null, _report_name, null, _report_type_Id, null, _langcode);
+        }
+
         /// <summary>
         /// The report's row (see the constructor) as a plain ReportDetailData, with the language
         /// it was asked in.
         /// </summary>
+        public static ReportDetailData GetReportDetail(string rapportnavn, string language)
+        {
+            return GetReportDetail(null, rapportnavn, null, null, null, language);
+        }
+
         public static ReportDetailData GetReportDetail(int? Report_Id = null, string V_Reportname = null, int? Report_DocumentType = null,
             int? Report_Type = null, int? Report_Group = null, string Language = "dk")
         {

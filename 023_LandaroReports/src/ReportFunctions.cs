@@ -936,5 +936,14 @@ namespace Landaro.Reports
             _toData = _lastDay;
         }
         #endregion
+        /// <summary>
+        /// Archives a document built by the print version (ReportsSales.PrintSalgsBilag_*Email) as
+        /// ReportToDatabaseOrderDoc does with a report, and returns the id of the archived file.
+        /// _files_saved_to is not used by the archive.
+        /// </summary>
+        public int ReportToDatabaseOrderDoc2(PrintVersionFiles.DocumentContainer document, int doc_id, string doc_group, string doc_name, int doc_copies, string file_type, string sent_to, int from_id, string from_id_tablename, int mailform_id, string _konto_link, int _FakHvd_id, bool _saveToMail, DocHistoryDocTypes _DocHistoryDocTypes, int _bilagsNr, string _files_saved_to)
+        {
+            return ReportToDatabaseOrderDoc(document.Report, doc_id.ToString(), doc_group, doc_name, doc_copies, file_type, sent_to, from_id, from_id_tablename, mailform_id, _konto_link, _FakHvd_id, _saveToMail, _DocHistoryDocTypes, _bilagsNr.ToString());
+        }
     }
 }

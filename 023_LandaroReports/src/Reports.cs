@@ -20,6 +20,11 @@ namespace Landaro.Reports
 
     public partial class Reports : Form
     {
+        /// <summary>
+        /// The employee reports (named by the employee screen).
+        /// </summary>
+        public static class Medarbejde { }
+
         #region Fields
 
         public string _thisFormText = string.Empty;

@@ -148,6 +148,71 @@ namespace Landaro.Reports
         }
 
         /// <summary>
+        /// print_AO_realiseret: realized cost, sales and margin per work order for the period, on the
+        /// orders of the selected statuses and dimensions that report_classes.build_AO_realiseret builds.
+        /// </summary>
+        public bool print_AO_realiseret(ReportDetailData RepDetail, DateTime start_date, DateTime end_date, List<int> ListSelStatus, List<int> ListSelDim, bool WithNullDim, int numberofcopies, string _shortlang, int _finishTasks)
+        {
+            try
+            {
+                Report report = new Report();
+                DesignerControl DC = new DesignerControl();
+                RepOutputType OutputType = (RepOutputType)GlobalVar.PrintOutputTo;
+
+                _runWaitForm = new WaitFormSmall();
+                _runWaitForm.Show();
+                _runWaitForm.SetLoaderText("Udskriver AO oversigt.");
+
+                DataTable _dtMedarbejder = DBMedarbejderFunc.GetMedarbejdere(active_status.Aktiv);
+                OpgaveStatusTypes statusType = new OpgaveStatusTypes();
+                DataTable _dtOpgStatusTypes = SystemEnums.EnumToDataTable(statusType.GetType());
+                DataTable _dtOpgHoved = new DataTable();
+                DataTable _dtOpgLinjer = new DataTable();
+                DataTable _dtDimensioner = DBDimensionerFunc.GetDimensioner();
+
+                if (!report_classes.build_AO_realiseret(start_date, end_date, _finishTasks, ListSelStatus, ListSelDim, WithNullDim, ref _dtOpgHoved, ref _dtOpgLinjer))
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                    return false;
+                }
+
+                ReportFunctions.GenerateReport(ref report, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref DC, RepDetail.OtherLayoutToPDF, false);
+                report.SetParameterValue("DataConnection", GlobalVar.ConnectionString);
+                report.SetParameterValue("StartDato", start_date);
+                report.SetParameterValue("SlutDato", end_date);
+                report.SetParameterValue("ByUser", GlobalVar._CurrentUser);
+
+                List<Landaro.Utilities.EF.FIRMINFO> _firmaOplysninger = new List<Landaro.Utilities.EF.FIRMINFO>();
+                _firmaOplysninger.Add(InMemoryLists.CompanyInfo());
+                report.RegisterData(ListConverter.ListConverter_ToDataTable(_firmaOplysninger), "Firmaoplysninger");
+                report.RegisterData(_dtOpgHoved, "Opgaver");
+                report.RegisterData(_dtOpgLinjer, "OpgaveLinjer");
+                report.RegisterData(_dtMedarbejder, "Medarbejder");
+                report.RegisterData(_dtOpgStatusTypes, "OpgaveStatus");
+                report.RegisterData(_dtDimensioner, "Dimension");
+                foreach (string source in new[] { "Firmaoplysninger", "Opgaver", "OpgaveLinjer", "Medarbejder", "OpgaveStatus", "Dimension" })
+                    report.GetDataSource(source).Enabled = true;
+                report.SetParameterValue("Lic_Dimension", _dtDimensioner.Rows.Count != 0 && LicenseUtils.Dimensions);
+
+                _runWaitForm.CloseWaitForm();
+                _runWaitForm.Dispose();
+                DC.RefreshLayout();
+                report.PrintSettings.Copies = numberofcopies;
+                ReportFunctions.OutPutReport_Mdi(report, OutputType, RepDetail);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                _runWaitForm.CloseWaitForm();
+                _runWaitForm.Dispose();
+                LandaroMessageBox.Show("Fejl: " + ex.Message);
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportsWorkOrder.cs print_AO_realiseret (#AO_realiseret)", ex, "");
+                return false;
+            }
+        }
+
+        /// <summary>
         /// build_AO_cost_prices_overview: used for costprice overview report and feeds datatables for report
         /// build from v1 - original in v1 is called Build_KreKontoudtog() method - refactored version both main- and lines use other cast off
         /// since the seperation of service/hours usage in lin elevel.

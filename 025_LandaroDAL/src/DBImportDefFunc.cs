@@ -27,6 +27,8 @@ namespace Landaro.DAL
             return dt;
         }
 
+        public static DataTable GetImportDefByType(Landaro.Utilities.ImportDefType _type) => GetImportDefByType(_type, "");
+
         public static DataTable GetImportDefByType(int _type, String sort_by)
         {
             DataTable dt = new DataTable();

@@ -79,6 +79,16 @@ namespace Landaro.DAL
             }
             return dt;
         }
+
+        /// <summary>
+        /// As GetAllOpgavebilagHovederByType(bilagstype), its rows in the order given (e.g. "BilagsNr DESC").
+        /// </summary>
+        public static DataTable GetAllOpgavebilagHovederByType(int bilagstype, string sort)
+        {
+            DataTable dt = GetAllOpgavebilagHovederByType(bilagstype);
+            dt.DefaultView.Sort = sort;
+            return dt.DefaultView.ToTable();
+        }
        
         /// <summary>
         /// Uses the active company from GlobalVar.ActiveId; call the three-argument overload to
@@ -559,6 +569,28 @@ namespace Landaro.DAL
                 }
 
                 return retur;
+            }
+        }
+
+        /// <summary>
+        /// As MoveToFinishToArcive; new_wo_head_id is set to the Id of the archive header made from
+        /// the order (0 when nothing was moved).
+        /// </summary>
+        public static Boolean MoveToFinishToArcive(int wo_head_id, Boolean lines_as_endt_to_invoice, ref int new_wo_head_id)
+        {
+            new_wo_head_id = 0;
+            using (DBOpgavebilag dbfunction = new DBOpgavebilag())
+            {
+                DataTable dt_head = dbfunction.get_all_OPGHVD_TMP_by_type_and_id(0, wo_head_id);
+                if (!MoveToFinishToArcive(wo_head_id, lines_as_endt_to_invoice) || dt_head.Rows.Count != 1) return false;
+                using (db_conn conn = new db_conn("DBOpgavebilagFunc MoveToFinishToArcive"))
+                {
+                    SqlCommand cmd = new SqlCommand("SELECT MAX(Id) FROM OPGHVD WHERE Company = @Company AND BilagsNr = @BilagsNr", conn.cn);
+                    cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                    cmd.Parameters.AddWithValue("@BilagsNr", dt_head.Rows[0]["BilagsNr"]);
+                    int.TryParse(Convert.ToString(cmd.ExecuteScalar()), out new_wo_head_id);
+                }
+                return true;
             }
         }
 

@@ -36,5 +36,21 @@ namespace Landaro.DAL
         {
             return db_salgsbilag_func.Upd_FakHvd_ReportFile(ReportFile_Id, FakHvd_id, da, cn);
         }
+
+        /// <summary>
+        /// Sets the printed flag of the sales document.
+        /// </summary>
+        public bool Upd_FakHvd_IsPrinted(int _IsPrinted, int FakHvd_id)
+        {
+            return db_salgsbilag_func.Upd_FakHvd_IsPrinted(_IsPrinted, FakHvd_id, da, cn);
+        }
+
+        /// <summary>
+        /// Sets whether the sales document goes out as a PDF by email.
+        /// </summary>
+        public bool Upd_FakHvd_PDFviaEmail(int _PDFviaEmail, int FakHvd_id)
+        {
+            return db_salgsbilag_func.Upd_FakHvd_PDFviaEmail(_PDFviaEmail, FakHvd_id, da, cn);
+        }
     }
 }

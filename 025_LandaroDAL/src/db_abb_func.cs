@@ -105,6 +105,22 @@ namespace Landaro.DAL
             return ret_dataTable;
         }
 
+        /// <summary>
+        /// The subscription lines of the customer whose subscription (AbbKart) has the given status.
+        /// </summary>
+        public static DataTable get_abb_lines_by_debitor(string debitor_no, AbbStatus status, SqlDataAdapter da)
+        {
+            DataTable ret_dataTable = new DataTable("AbbLines");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT l.* FROM AbbLines l INNER JOIN AbbKart k ON k.AbbNr = l.AbbNr AND k.Company = l.Company WHERE l.Company = @Company AND l.DebitorNr = @DebitorNr AND k.Status = @Status ORDER BY l.NextFaktura ASC, l.AbbNr, l.Interval";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@DebitorNr", debitor_no ?? "");
+            da.SelectCommand.Parameters.AddWithValue("@Status", (int)status);
+            da.Fill(ret_dataTable);
+            return ret_dataTable;
+        }
+
         public static DataTable get_abb_lines_by_debitor(string debitor_no, SqlDataAdapter da)
         {
             DataTable ret_dataTable = new DataTable();

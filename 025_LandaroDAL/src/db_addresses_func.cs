@@ -185,6 +185,8 @@ namespace Landaro.DAL
             return MissingDt_new;
         }
 
+        public static DataTable get_address_by_type(string owner_id, string Addr_type, int _AddresseTypes, SqlDataAdapter da) => get_address_by_type(owner_id, Addr_type, (Landaro.Utilities.AddresseTypes)_AddresseTypes, da);
+
         public static DataTable get_all_default_addresses(string Addr_type, SqlDataAdapter da)
         {
             DataTable MissingDt_new = new DataTable();

@@ -294,6 +294,64 @@ namespace Landaro.DAL
         #region get_inven_serie_no
 
         /// <summary>
+        /// The serial/batch records of an item held by a sales line (debitor_no holds the line's
+        /// key, sales_id the order head) in the given line modules.
+        /// </summary>
+        public static DataTable get_inven_serie_no_to_line(string item_no, string debitor_no, int sales_id, System.Collections.Generic.List<int> line_modules, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("inven_serie_no");
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                string modules = "";
+                for (int i = 0; i < line_modules.Count; i++)
+                {
+                    modules += (i > 0 ? ", " : "") + "@m" + i;
+                    da.SelectCommand.Parameters.Add("@m" + i, SqlDbType.SmallInt).Value = line_modules[i];
+                }
+                da.SelectCommand.CommandText = "SELECT * FROM inven_serie_no WHERE Company=@Company AND item_no=@item_no AND debitor_no=@debitor_no AND sales_id=@sales_id"
+                    + (modules != "" ? " AND line_module IN (" + modules + ")" : "");
+                da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
+                da.SelectCommand.Parameters.Add("@item_no", SqlDbType.NVarChar).Value = item_no ?? "";
+                da.SelectCommand.Parameters.Add("@debitor_no", SqlDbType.NVarChar).Value = debitor_no ?? "";
+                da.SelectCommand.Parameters.Add("@sales_id", SqlDbType.Int).Value = sales_id;
+                da.Fill(dt);
+            }
+            catch (Exception Ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs get_inven_serie_no_to_line", Ex, "");
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Removes the records a sales line reserved while it was edited (line module 0, tagged
+        /// with the line key "BilagsNr|line id" and the order head id). Returns the rows left for
+        /// that key, normally none.
+        /// </summary>
+        public static DataTable delete_inven_serie_no_tmp(string line_key, int sales_id, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("inven_serie_no");
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = "DELETE FROM inven_serie_no WHERE Company=@Company AND line_module=0 AND debitor_no=@line_key AND sales_id=@sales_id; "
+                    + "SELECT * FROM inven_serie_no WHERE Company=@Company AND line_module=0 AND debitor_no=@line_key AND sales_id=@sales_id";
+                da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
+                da.SelectCommand.Parameters.Add("@line_key", SqlDbType.NVarChar).Value = line_key ?? "";
+                da.SelectCommand.Parameters.Add("@sales_id", SqlDbType.Int).Value = sales_id;
+                da.Fill(dt);
+            }
+            catch (Exception Ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_batch_serie_func.cs delete_inven_serie_no_tmp", Ex, "");
+            }
+            return dt;
+        }
+
+        /// <summary>
         /// Looks up serial records by item number. Errors are logged and give an empty table.
         /// </summary>
         public static DataTable get_inven_serie_no_by_item_no(string item_no, SqlDataAdapter da)

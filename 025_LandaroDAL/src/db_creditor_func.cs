@@ -163,6 +163,20 @@ namespace Landaro.DAL
             }
             return temp_dt;
         }
+        /// <summary>
+        /// As get_creditor, keeping only the rows of the given status (is_active: 1 active, 0 inactive; both keeps all).
+        /// </summary>
+        public static DataTable get_creditor(string no, bool Check_VAT, active_status status, SqlDataAdapter da)
+        {
+            DataTable temp_dt = get_creditor(no, Check_VAT, da);
+            if (status == active_status.active || status == active_status.inactive)
+            {
+                string want = status == active_status.active ? "1" : "0";
+                foreach (DataRow dr in temp_dt.Select())
+                    if (Convert.ToString(dr["is_active"]) != want) temp_dt.Rows.Remove(dr);
+            }
+            return temp_dt;
+        }
         public static DataTable get_creditor_by_no(string _kreditornr, SqlDataAdapter da)
         {
             DataTable temp_dt = new DataTable();

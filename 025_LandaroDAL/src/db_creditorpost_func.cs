@@ -12,6 +12,23 @@ namespace Landaro.DAL
     public class db_creditorpost_func
     {
         /// <summary>
+        /// The creditor numbers that have posts.
+        /// </summary>
+        public static System.Collections.Generic.List<string> CreditorHasPostList(SqlDataAdapter da)
+        {
+            var list = new System.Collections.Generic.List<string>();
+            DataTable dt = new DataTable("Krepost");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT DISTINCT KontoNr FROM Krepost WHERE Company = @Company";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            foreach (DataRow dr in dt.Rows)
+                list.Add(Convert.ToString(dr["KontoNr"]));
+            return list;
+        }
+
+        /// <summary>
         /// Returns false on failure. The inner method already catches execution errors, so the
         /// e-mail here only fires for failures raised before execution, such as a null Krepost.
         /// </summary>

@@ -12,6 +12,24 @@ namespace Landaro.DAL
     /// </summary>
     public class db_documents_func
     {
+        /// <summary>
+        /// The account numbers of the module that the list belongs to which have documents, with their number of documents.
+        /// </summary>
+        public static System.Collections.Generic.List<NumberAndCount> HasDocumentList(DocListArchivType list_type, SqlDataAdapter da)
+        {
+            var list = new System.Collections.Generic.List<NumberAndCount>();
+            DataTable dt = new DataTable("Documents");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT KontoNr, COUNT(*) AS Antal FROM Documents WHERE Company = @Company AND FromModule = @FromModule GROUP BY KontoNr";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@FromModule", (int)DocumentFromModule.Kreditor);
+            da.Fill(dt);
+            foreach (DataRow dr in dt.Rows)
+                list.Add(new NumberAndCount() { Number = Convert.ToString(dr["KontoNr"]), Count = Convert.ToInt32(dr["Antal"]) });
+            return list;
+        }
+
 
         public static bool mobil_document_exist(string mobil_id, SqlDataAdapter da)
         {
@@ -123,6 +141,19 @@ namespace Landaro.DAL
                 }
             }
             return b;
+        }
+
+        /// <summary>
+        /// As document_exist for the account and module, and gives the number of documents found
+        /// in _count.
+        /// </summary>
+        public static bool document_exist(string _kontoNr, int _fromModule, SqlDataAdapter da, ref int _count)
+        {
+            using (db_documents ld = new db_documents())
+            {
+                _count = ld.get_documents(_kontoNr, _fromModule, da).Rows.Count;
+            }
+            return _count > 0;
         }
 
         /// <summary>

@@ -1022,5 +1022,46 @@ namespace Landaro.DAL
             }
             return dtable;
         }
+        /// <summary>
+        /// Stock totals per item and location of the company's transactions before _to_date, one
+        /// column per line_status as get_inven_sum_to_update counts them (0 inventory, 1 delivered,
+        /// 2 received, 5 reserved, 6 ordered), the order lines (3 sales, 4 purchase, 7 work order)
+        /// split by the stage in order_status. Errors return an empty table, as in the other reads.
+        /// </summary>
+        public static DataTable GetInventorySumOnStatus_Small(int company, SqlDataAdapter da, DateTime _to_date)
+        {
+            DataTable dtable = new DataTable("InventorySumOnStatus");
+            string[] sales = { "SalesLinesCreated", "SalesLinesOffer", "SalesLinesOrder", "SalesLinesDeliveryNote", "SalesLinesInvoice" };
+            string[] purch = { "PurchaseOrderCreated", "PurchaseOrderRequest", "PurchaseOrderRequisition", "PurchaseOrderDeliveryNote", "PurchaseOrderInvoice" };
+            string[] work = { "WorkOrderLinesCreated", "WorkOrderLinesPlanned", "WorkOrderLinesInProgress", "WorkOrderLinesAwaiting", "WorkOrderLinesPostponed", "WorkOrderLinesDone" };
+            string SQL = "SELECT [item_number], [location_id], " +
+                "ISNULL(SUM(CASE WHEN [line_status]=0 THEN [quantity] END), 0) AS Inventory, " +
+                "ISNULL(SUM(CASE WHEN [line_status]=1 THEN [quantity] END), 0) AS Delivered, " +
+                "ISNULL(SUM(CASE WHEN [line_status]=2 THEN [quantity] END), 0) AS Received, " +
+                "ISNULL(SUM(CASE WHEN [line_status]=5 THEN [quantity] END), 0) AS Reserved, " +
+                "ISNULL(SUM(CASE WHEN [line_status]=6 THEN [quantity] END), 0) AS Ordered";
+            for (int i = 0; i < sales.Length; i++)
+                SQL += ", ISNULL(SUM(CASE WHEN [line_status]=3 AND [order_status]=" + i + " THEN [quantity] END), 0) AS " + sales[i];
+            for (int i = 0; i < purch.Length; i++)
+                SQL += ", ISNULL(SUM(CASE WHEN [line_status]=4 AND [order_status]=" + i + " THEN [quantity] END), 0) AS " + purch[i];
+            for (int i = 0; i < work.Length; i++)
+                SQL += ", ISNULL(SUM(CASE WHEN [line_status]=7 AND [order_status]=" + i + " THEN [quantity] END), 0) AS " + work[i];
+            SQL += " FROM [InvenTransactions] WHERE [Company]=@Company AND [trans_date]<@to_date " +
+                "GROUP BY [item_number], [location_id] ORDER BY [item_number], [location_id]";
+            try
+            {
+                da.SelectCommand.Parameters.Clear();
+                da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = company;
+                da.SelectCommand.Parameters.Add("@to_date", SqlDbType.DateTime).Value = _to_date;
+                da.SelectCommand.CommandType = CommandType.Text;
+                da.SelectCommand.CommandText = SQL;
+                da.Fill(dtable);
+            }
+            catch (Exception err)
+            {
+                Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_inven_sum_func.cs GetInventorySumOnStatus_Small (#db_inven_sum_func)", err, "");
+            }
+            return dtable;
+        }
     }
 }

@@ -126,6 +126,14 @@ namespace Landaro.DAL
         /// This overload scopes the query to GlobalVar.ActiveId. Use the overload that takes a
         /// company to query another company.
         /// </summary>
+        /// <summary>
+        /// Newest first (the default order).
+        /// </summary>
+        public static DataTable get_inven_transactions_by_item_no(SqlDataAdapter da, string _item_number)
+        {
+            return get_inven_transactions_by_item_no(da, _item_number, "");
+        }
+
         public static DataTable get_inven_transactions_by_item_no(SqlDataAdapter da, string _item_number, string _ordred_by)
         {
             DataTable dt = new DataTable();
@@ -398,6 +406,36 @@ namespace Landaro.DAL
             return dt;
         }
 
+
+        /// <summary>
+        /// Deletes the stock movements of one document number for the listed document types; the
+        /// movements table keeps no document type, so every movement of the number goes. A
+        /// moms_code other than 0 limits it to that tax code.
+        /// </summary>
+        public static bool delete_inven_transactions_by_annex_no(int annex_no, System.Collections.Generic.List<int> bilagstyper, int moms_code, SqlDataAdapter da, SqlConnection cn)
+        {
+            bool _success = false;
+            try
+            {
+                using (SqlCommand cmd = cn.CreateCommand())
+                {
+                    cmd.CommandText = "DELETE FROM InvenTransactions WHERE Company = @company AND annex_no = @annex_no"
+                        + (moms_code != 0 ? " AND tax_code = @tax_code" : "");
+                    cmd.Parameters.AddWithValue("@company", GlobalVar.ActiveId);
+                    cmd.Parameters.AddWithValue("@annex_no", annex_no);
+                    cmd.Parameters.AddWithValue("@tax_code", moms_code);
+                    if (da != null && da.SelectCommand != null && da.SelectCommand.Transaction != null)
+                        cmd.Transaction = da.SelectCommand.Transaction;
+                    cmd.ExecuteNonQuery();
+                    _success = true;
+                }
+            }
+            catch (Exception e)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_inven_transactions_func.cs delete_inven_transactions_by_annex_no() (#db_call)", e, "");
+            }
+            return _success;
+        }
 
         /// <summary>
         /// Returns false when the delete reports failure and also when it throws. The connection

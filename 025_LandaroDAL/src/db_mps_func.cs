@@ -974,5 +974,41 @@ namespace Landaro.DAL
             }
             return b;
         }
+
+        /// <summary>
+        /// Inserts one pick-list row of a sales line, in GlobalVar.Transaction like create_mps_table:
+        /// the caller commits or rolls back. Returns false only for a SqlException, after logging it.
+        /// </summary>
+        public static bool create_mps_sales_pick_list(mps_class.mps_sales_pick_list _item)
+        {
+            SqlCommand cm = new SqlCommand("INSERT INTO mps_sales_pick_list ([Company], [SamleVareNr], [VareNr], [Navn], [Antal], [StdKost], [Enhed], [LinieNr], [StdSalg], [VareNr_org], [hvd_id], [line_id], [settings]) " +
+                "VALUES (@Company, @SamleVareNr, @VareNr, @Navn, @Antal, @StdKost, @Enhed, @LinieNr, @StdSalg, @VareNr_org, @hvd_id, @line_id, @settings)",
+                GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+            cm.Parameters.Add("@Company", SqlDbType.Int).Value = _item.Company;
+            cm.Parameters.Add("@SamleVareNr", SqlDbType.NVarChar).Value = (object)_item.SamleVareNr ?? DBNull.Value;
+            cm.Parameters.Add("@VareNr", SqlDbType.NVarChar).Value = (object)_item.VareNr ?? DBNull.Value;
+            cm.Parameters.Add("@Navn", SqlDbType.NVarChar).Value = (object)_item.Navn ?? DBNull.Value;
+            cm.Parameters.Add("@Antal", SqlDbType.Decimal).Value = (object)_item.Antal ?? DBNull.Value;
+            cm.Parameters.Add("@StdKost", SqlDbType.Decimal).Value = (object)_item.StdKost ?? DBNull.Value;
+            cm.Parameters.Add("@Enhed", SqlDbType.NVarChar).Value = (object)_item.Enhed ?? DBNull.Value;
+            cm.Parameters.Add("@LinieNr", SqlDbType.SmallInt).Value = (object)_item.LinieNr ?? DBNull.Value;
+            cm.Parameters.Add("@StdSalg", SqlDbType.Decimal).Value = (object)_item.StdSalg ?? DBNull.Value;
+            cm.Parameters.Add("@VareNr_org", SqlDbType.NVarChar).Value = (object)_item.VareNr_org ?? DBNull.Value;
+            cm.Parameters.Add("@hvd_id", SqlDbType.Int).Value = (object)_item.hvd_id ?? DBNull.Value;
+            cm.Parameters.Add("@line_id", SqlDbType.Int).Value = (object)_item.line_id ?? DBNull.Value;
+            cm.Parameters.Add("@settings", SqlDbType.NVarChar).Value = (object)_item.settings ?? DBNull.Value;
+            try
+            {
+                cm.ExecuteNonQuery();
+                return true;
+            }
+            catch (SqlException ex)
+            {
+                Log_files.Error_log_email("TryCatch",
+                    DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                    "db_mps_func.cs create_mps_sales_pick_list()", ex);
+                return false;
+            }
+        }
     }
 }

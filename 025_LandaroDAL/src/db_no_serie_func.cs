@@ -42,6 +42,37 @@ namespace Landaro.DAL
         }
         #endregion function get_nummer_serie_by_modul(da)
 
+        /// <summary>
+        /// Makes sure the company has the number series (name and module); a missing one is
+        /// created starting at 1 when create_if_missing is set. Returns whether it exists now.
+        /// </summary>
+        public static bool Check_NumberSerie(int company, string _bilagName, string _modul, bool create_if_missing)
+        {
+            bool exists = false;
+            try
+            {
+                using (db_conn conn = new db_conn("db_no_serie_func.Check_NumberSerie"))
+                using (SqlCommand cmd = conn.cn.CreateCommand())
+                {
+                    cmd.CommandText = "SELECT COUNT(*) FROM NummerSerie WHERE Company = @Company AND SerieNavn = @SerieNavn AND Modul = @Modul";
+                    cmd.Parameters.AddWithValue("@Company", company);
+                    cmd.Parameters.AddWithValue("@SerieNavn", _bilagName);
+                    cmd.Parameters.AddWithValue("@Modul", _modul);
+                    exists = System.Convert.ToInt32(cmd.ExecuteScalar()) > 0;
+                    if (!exists && create_if_missing)
+                    {
+                        cmd.CommandText = "INSERT INTO NummerSerie (Company, SerieNavn, Bilag, Modul) VALUES (@Company, @SerieNavn, 1, @Modul)";
+                        exists = cmd.ExecuteNonQuery() == 1;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_no_serie_func.cs Check_NumberSerie() (#db_call)", ex, "");
+            }
+            return exists;
+        }
+
         #region function NummerSerie_Next_No(int company, string bilagName, string modul, SqlDataAdapter da)
 
         ///<summary>
@@ -69,6 +100,9 @@ namespace Landaro.DAL
             return _bilag;
         }
         #endregion function NummerSerie_Next_No(company, bilagName, modul, da)
+
+        public static int NummerSerie_Next_No(string _bilagName, string _modul) => DBNummerSerieFunc.NummerSerie_Next_No(_bilagName, _modul);
+        public static int NummerSerie_Next_No(string _bilagName, string _modul, SqlDataAdapter da) => NummerSerie_Next_No(Landaro.Utilities.GlobalVar.ActiveId, _bilagName, _modul, da);
 
         /// <summary>
         /// Reads the current Bilag of a series and writes back Bilag + 1 inside the shared

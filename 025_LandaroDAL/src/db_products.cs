@@ -258,7 +258,8 @@ namespace Landaro.DAL
         // Samlelister/styklister som varen indgår i
         public DataTable get_product_BelongToPickList(string product_no, SqlDataAdapter da)
         {
-            return fill(da, "VareSamle", "SELECT * FROM VareSamle WHERE Company = @Company AND VareNr = @VareNr ORDER BY SamleVareNr", company(GlobalVar.ActiveId), text("@VareNr", product_no));
+            // With the assembly's own product type (VareType), which the list shows.
+            return fill(da, "VareSamle", "SELECT s.*, v.VareType FROM VareSamle s LEFT JOIN Vare v ON v.Company = s.Company AND v.VareNr = s.SamleVareNr WHERE s.Company = @Company AND s.VareNr = @VareNr ORDER BY s.SamleVareNr", company(GlobalVar.ActiveId), text("@VareNr", product_no));
         }
 
         // En vare kan slettes når den ikke har lagerposter og ikke indgår i en samleliste

@@ -17,6 +17,23 @@ namespace Landaro.DAL
     public partial class db_purchase_func
     {
         /// <summary>
+        /// The creditor numbers that have purchase orders.
+        /// </summary>
+        public static System.Collections.Generic.List<string> CreditorHasPurchaseList(SqlDataAdapter da)
+        {
+            var list = new System.Collections.Generic.List<string>();
+            DataTable dt = new DataTable("PurchTable");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT DISTINCT FakKundeNr FROM PurchTable WHERE Company = @Company";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            foreach (DataRow dr in dt.Rows)
+                list.Add(Convert.ToString(dr["FakKundeNr"]));
+            return list;
+        }
+
+        /// <summary>
         /// Returns an empty DataTable when the query fails, so callers cannot tell a failure apart
         /// from a result with no rows.
         /// </summary>
@@ -169,6 +186,53 @@ namespace Landaro.DAL
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_purchase_func.cs get_PurchTable_TMP_on_requisition_number() (#db_call)", ex, "");
                 }
             }
+            return ret_dataTable;
+        }
+        /// <summary>
+        /// As above, keeping only the temporary purchases of the supplier.
+        /// </summary>
+        public static DataTable get_PurchTable_TMP_on_requisition_number(string requisition_number, string FakKundeNr, SqlDataAdapter da)
+        {
+            int _requisition_number = 0;
+            int.TryParse(requisition_number, out _requisition_number);
+            DataTable ret_dataTable = get_PurchTable_TMP_on_requisition_number(_requisition_number, da);
+            foreach (DataRow dr in ret_dataTable.Select())
+                if (Convert.ToString(dr["FakKundeNr"]) != (FakKundeNr ?? "")) ret_dataTable.Rows.Remove(dr);
+            return ret_dataTable;
+        }
+
+        /// <summary>
+        /// As above, in the purchases that are not temporary.
+        /// </summary>
+        public static DataTable get_PurchTable_on_requisition_number(string requisition_number, string FakKundeNr, SqlDataAdapter da)
+        {
+            int _requisition_number = 0;
+            int.TryParse(requisition_number, out _requisition_number);
+            DataTable ret_dataTable = get_PurchTable_on_requisition_number(_requisition_number, da);
+            foreach (DataRow dr in ret_dataTable.Select())
+                if (Convert.ToString(dr["FakKundeNr"]) != (FakKundeNr ?? "")) ret_dataTable.Rows.Remove(dr);
+            return ret_dataTable;
+        }
+
+        /// <summary>
+        /// The temporary purchases of the supplier that carry its invoice number (KreBilagsNr).
+        /// </summary>
+        public static DataTable get_PurchTable_TMP_on_supplier_invoice_number(string supplier_invoice_number, string FakKundeNr, SqlDataAdapter da)
+        {
+            DataTable ret_dataTable = get_PurchTable_TMP_by_kreditor_no(FakKundeNr, da);
+            foreach (DataRow dr in ret_dataTable.Select())
+                if (Convert.ToString(dr["KreBilagsNr"]) != (supplier_invoice_number ?? "")) ret_dataTable.Rows.Remove(dr);
+            return ret_dataTable;
+        }
+
+        /// <summary>
+        /// As above, in the purchases that are not temporary.
+        /// </summary>
+        public static DataTable get_PurchTable_on_supplier_invoice_number(string supplier_invoice_number, string FakKundeNr, SqlDataAdapter da)
+        {
+            DataTable ret_dataTable = get_PurchTable_by_kreditor_no(FakKundeNr, da);
+            foreach (DataRow dr in ret_dataTable.Select())
+                if (Convert.ToString(dr["KreBilagsNr"]) != (supplier_invoice_number ?? "")) ret_dataTable.Rows.Remove(dr);
             return ret_dataTable;
         }
         public static DataTable get_PurchTable_on_requisition_number(int requisition_number, SqlDataAdapter da)

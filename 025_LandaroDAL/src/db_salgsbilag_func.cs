@@ -913,6 +913,17 @@ namespace Landaro.DAL
 
 
         /// <summary>
+        /// A standing invoice is kept as the template of the next ones, so its draft is not
+        /// deleted; any other draft is.
+        /// </summary>
+        public static bool SletTempBilag(int FakHvd_tmp_id, bool standing_invoice, SqlDataAdapter da)
+        {
+            if (standing_invoice)
+                return true;
+            return SletTempBilag(FakHvd_tmp_id, da);
+        }
+
+        /// <summary>
         /// Failure returns false and is logged under the "(#db_call)" tag, like the ReportFile,
         /// IsPrinted and PDFviaEmail updates.
         /// </summary>

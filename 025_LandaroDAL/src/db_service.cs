@@ -31,6 +31,41 @@ namespace Landaro.DAL
       return dtCustomers;
     }
 
+    /// <summary>
+    /// The active company's agreements by status (db_products.status_filter), ordered by OrderBY
+    /// or by ServiceNo.
+    /// </summary>
+    public DataTable get_all_service_kart(active_status status, string OrderBY, SqlDataAdapter da)
+    {
+      return fill_service(da, "SELECT * FROM ServiceKartotek WHERE Company = @Company" + db_products.status_filter(status, ""), OrderBY, null);
+    }
+
+    public DataTable get_all_service_kart_by_debitor_no(active_status status, string OrderBY, string _debitor_no, SqlDataAdapter da)
+    {
+      return fill_service(da, "SELECT * FROM ServiceKartotek WHERE Company = @Company AND DebitorNo = @DebitorNo" + db_products.status_filter(status, ""), OrderBY, _debitor_no ?? string.Empty);
+    }
+
+    /// <summary>
+    /// The agreements marked use_for_template, which a new agreement can be made from.
+    /// </summary>
+    public DataTable get_all_service_templates(active_status status, string OrderBY, SqlDataAdapter da)
+    {
+      return fill_service(da, "SELECT * FROM ServiceKartotek WHERE Company = @Company AND use_for_template = 1" + db_products.status_filter(status, ""), OrderBY, null);
+    }
+
+    private static DataTable fill_service(SqlDataAdapter da, string sql, string OrderBY, string _debitor_no)
+    {
+      var dtService = new DataTable("ServiceKartotek");
+      da.SelectCommand.Parameters.Clear();
+      da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+      if (_debitor_no != null)
+        da.SelectCommand.Parameters.AddWithValue("@DebitorNo", _debitor_no);
+      da.SelectCommand.CommandType = System.Data.CommandType.Text;
+      da.SelectCommand.CommandText = sql + (string.IsNullOrEmpty(OrderBY) ? " ORDER BY ServiceNo" : " ORDER BY " + db_debitor.build_order_by(OrderBY));
+      da.Fill(dtService);
+      return dtService;
+    }
+
     public DataTable get_all_service_kart_by_debitor_no(string _debitor_no, SqlDataAdapter da)
     {
       var dtCustomers = new DataTable("ServiceKartotek");

@@ -44,6 +44,45 @@ namespace Landaro.DAL
         /// Same contract as get_all_service_kart: a failure yields an empty table, not an
         /// exception.
         /// </summary>
+        /// <summary>
+        /// The agreements by status; same contract: a failure yields an empty table.
+        /// </summary>
+        public static System.Data.DataTable get_all_service_kart(active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_service db = new db_service())
+            {
+                try { dt = db.get_all_service_kart(status, OrderBY, da); }
+                catch (Exception ex) { Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_kart (#db_service)", ex, ""); }
+            }
+            return dt;
+        }
+
+        public static System.Data.DataTable get_all_service_kart_by_debitor_no(active_status status, string OrderBY, string _debitor_no, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_service db = new db_service())
+            {
+                try { dt = db.get_all_service_kart_by_debitor_no(status, OrderBY, _debitor_no, da); }
+                catch (Exception ex) { Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_kart_by_debitor_no (#db_service)", ex, ""); }
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// The agreements marked as templates; a failure yields an empty table.
+        /// </summary>
+        public static System.Data.DataTable get_all_service_templates(active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_service db = new db_service())
+            {
+                try { dt = db.get_all_service_templates(status, OrderBY, da); }
+                catch (Exception ex) { Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_service_func.css get_all_service_templates (#db_service)", ex, ""); }
+            }
+            return dt;
+        }
+
         public static System.Data.DataTable get_all_service_kart_by_debitor_no(string _debitor_no, SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

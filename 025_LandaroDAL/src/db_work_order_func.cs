@@ -604,10 +604,10 @@ namespace Landaro.DAL
         #endregion
 
         #region employees on the order (OPGMedarbejder)
-        /// <summary>The employees on the work order; only_active leaves out archived ones.</summary>
-        public static DataTable get_work_order_employees_by_hvd_id(int wo_head_id, bool only_active, SqlDataAdapter da)
+        /// <summary>The employees on the work order; active_only leaves out archived ones.</summary>
+        public static DataTable get_work_order_employees_by_hvd_id(int wo_head_id, bool active_only, SqlDataAdapter da)
         {
-            return Fill("get_work_order_employees_by_hvd_id", da, "OPGMedarbejder", "SELECT om.*, m.Name, m.Initials, m.mobil_id FROM OPGMedarbejder om LEFT JOIN Medarbejder m ON m.Id = om.MedarbejderId WHERE om.Company = @Company AND om.OpgaveId = @Id" + (only_active ? " AND ISNULL(om.Archived, 0) = 0" : "") + " ORDER BY om.Id", "@Id", wo_head_id);
+            return Fill("get_work_order_employees_by_hvd_id", da, "OPGMedarbejder", "SELECT om.*, m.Name, m.Initials, m.mobil_id FROM OPGMedarbejder om LEFT JOIN Medarbejder m ON m.Id = om.MedarbejderId WHERE om.Company = @Company AND om.OpgaveId = @Id" + (active_only ? " AND ISNULL(om.Archived, 0) = 0" : "") + " ORDER BY om.Id", "@Id", wo_head_id);
         }
 
         public static DataTable get_work_order_employees_by_hvd_id(int wo_head_id, SqlDataAdapter da)

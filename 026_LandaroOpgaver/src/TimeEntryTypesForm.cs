@@ -15,6 +15,7 @@ using Landaro.Utilities.EF;
 using Infragistics.Win.UltraWinGrid;
 using GlobalCacheAll;
 using ToolLib;
+using ConvertDataType = Landaro.Utilities.ConvertDataType;
 
 namespace Landaro.Opgaver
 {

@@ -219,6 +219,11 @@ namespace Landaro.Functions
             return ret_value;
         }
 
+        public static bool calc_sales_line(EF.FAKHVD_TMP _Header, EF.FAKLIN_TMP _Line, int _round_decimals_to, bool GemFakturaER)
+        {
+            return calc_sales_line(_Header, _Line, _round_decimals_to, true, GemFakturaER);
+        }
+
         /// <summary>
         /// calc_sales_line
         /// </summary>
@@ -256,6 +261,11 @@ namespace Landaro.Functions
                 ret_value = false;
             }
             return ret_value;
+        }
+
+        public static bool calc_head_totals(SqlConnection cn, List<sales_head_class.sales_head_data> _head_list, List<sales_line_class.sales_line_data> _line_list_calc, DataTable _dt_head)
+        {
+            return calc_head_totals(cn, _head_list, _line_list_calc, _dt_head, true);
         }
 
         /// <summary>

@@ -590,6 +590,11 @@ namespace Landaro.Functions
             return doc_path_so_folder;
         }
 
+        public static string BuildWoDocPath(string CustomerNo, int WorkOrderNo, string WoTitel, bool CreateFolder)
+        {
+            return BuildWoDocPath(CustomerNo, WorkOrderNo, "", WoTitel, CreateFolder);
+        }
+
         public static string BuildWoDocPath(string CustomerNo, int WorkOrderNo, string CaseNo, string WoTitel, bool CreateFolder)
         {
             string CustomerFolderName = "";

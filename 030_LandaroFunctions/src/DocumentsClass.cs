@@ -19,6 +19,14 @@ namespace Landaro.Functions
 
     public static class DocumentsClass
     {
+        /// <summary>
+        /// add_files of a document of no set type, kept in the database.
+        /// </summary>
+        public static bool add_files(string file_sPath, string _fromLinkId, DocumentFromModule FromModule, DocumentFromSubModule FromSubModule, string _item_no, string DocDescription, ref DocumentsEntities _newDoc)
+        {
+            return add_files(file_sPath, _fromLinkId, FromModule, FromSubModule, _item_no, DocDescription, ref _newDoc, DocumentType.Unknown, null);
+        }
+
         public static bool add_files(string file_sPath, string _fromLinkId, DocumentFromModule FromModule, DocumentFromSubModule FromSubModule, string _item_no, string DocDescription, ref DocumentsEntities _newDoc, DocumentType DocType, string DocFolderPath, string Prefix =null)
         {
             // Read the files 

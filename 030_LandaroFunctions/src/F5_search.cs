@@ -200,6 +200,58 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Service agreement dialog with five searchable columns. It returns the return_column
+        /// value of the chosen row, or "".
+        /// </summary>
+        public static string search_of_service(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = _dtSearch.Copy();
+                _F._field1_name = "ServiceNo";
+                _F._field1_title = "Service nr";
+                _F._field1_search = true;
+                _F._field1_width = 100;
+                _F._field2_name = "Text";
+                _F._field2_title = "Tekst";
+                _F._field2_search = true;
+                _F._field2_width = 200;
+                _F._field3_name = "DebitorNo";
+                _F._field3_title = "Debitor";
+                _F._field3_search = true;
+                _F._field3_width = 100;
+                _F._field4_name = "ProduktNavn";
+                _F._field4_title = "Produkt";
+                _F._field4_search = true;
+                _F._field4_width = 150;
+                _F._field5_name = "LevKundeNavn";
+                _F._field5_title = "Leveres til";
+                _F._field5_search = true;
+                _F._field5_width = 150;
+                _F.tbx_search_col1.Text = selected_value;
+
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = false;
+                _F.form_width = 768;
+                _F.use_single_search_field = generally_settings.F5_single_search_field;
+                dialog_return = _F.ShowDialog();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells[return_column].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_service (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
         /// Work-order dialog. The log label below matches the debtor search, so log entries from
         /// here carry that name.
         /// </summary>
@@ -255,6 +307,130 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Work-order dialog as above, with the grid start, the alternative list's alert texts and
+        /// the single search box given by the caller.
+        /// </summary>
+        public static string search_of_work_orders(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return, string return_column, bool _empty_grid, string _alert_alt_list_header, string _alert_alt_list_text, bool _single_search_field = false)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = _dtSearch.Copy();
+                _F._field1_name = "BilagsNr";
+                _F._field1_title = "BilagsNr";
+                _F._field1_search = true;
+                _F._field1_width = 100;
+                _F._field2_name = "OpgTitle";
+                _F._field2_title = "Title";
+                _F._field2_search = true;
+                _F._field2_width = 150;
+                _F._field3_name = "FakKundeNr";
+                _F._field3_title = "DebitorNr";
+                _F._field3_search = true;
+                _F._field3_width = 80;
+                _F._field4_name = "FakKundeNavn";
+                _F._field4_title = "DebitorNavn";
+                _F._field4_search = true;
+                _F._field4_width = 100;
+                _F._field5_name = "OpgBeskrivelse";
+                _F._field5_title = "Beskrivelse";
+                _F._field5_search = true;
+                _F._field5_width = 270;
+                _F.tbx_search_col1.Text = selected_value;
+                // Both search boxes are seeded with the same starting text.
+                _F.tbSearchText.Text = selected_value;
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = _empty_grid;
+                // Columns 100 + 150 + 80 + 100 + 270 = 700, plus 68, gives 768.
+                _F.form_width = 768;
+                _F.use_single_search_field = generally_settings.F5_single_search_field || _single_search_field;
+                _F.alert_alt_list_header = _alert_alt_list_header;
+                _F.alert_alt_list_text = _alert_alt_list_text;
+                dialog_return = _F.ShowDialog();
+                _F.BringToFront();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells[return_column].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_debitors (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
+        /// Dialog over the lines of the open work order; returns the chosen line's Id.
+        /// </summary>
+        public static string search_of_work_order_tmp_lines(System.Collections.Generic.List<Landaro.Utilities.EF.OPGLIN_TMP> lines, string selected_value, ref DialogResult dialog_return)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = ListConverter.ListConverter_ToDataTable(lines);
+                _F._field1_name = "LinieNr";
+                _F._field1_title = "Linje";
+                _F._field1_search = true;
+                _F._field1_width = 60;
+                _F._field2_name = "VareNr";
+                _F._field2_title = "Varenr";
+                _F._field2_search = true;
+                _F._field2_width = 120;
+                _F._field3_name = "Betegnelse";
+                _F._field3_title = "Betegnelse";
+                _F._field3_search = true;
+                _F._field3_width = 300;
+                _F._field4_name = "Antal";
+                _F._field4_title = "Antal";
+                _F._field4_search = false;
+                _F._field4_width = 80;
+                _F._field5_name = "Ialt";
+                _F._field5_title = "I alt";
+                _F._field5_search = false;
+                _F._field5_width = 100;
+                _F.tbx_search_col1.Text = selected_value;
+                _F.tbSearchText.Text = selected_value;
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = false;
+                _F.form_width = 728;
+                _F.use_single_search_field = generally_settings.F5_single_search_field;
+                dialog_return = _F.ShowDialog();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells["Id"].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_work_order_tmp_lines (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
+        /// Work-order dialog; gives the chosen row's values by column name (empty when nothing is chosen).
+        /// </summary>
+        public static System.Collections.Generic.Dictionary<string, object> search_of_work_orders(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return)
+        {
+            var values = new System.Collections.Generic.Dictionary<string, object>();
+            string id = search_of_work_orders(_dtSearch, selected_value, ref dialog_return, "BilagsNr");
+            if (dialog_return == DialogResult.OK)
+            {
+                DataRow row = System.Linq.Enumerable.FirstOrDefault(_dtSearch.Select(), r => Convert.ToString(r["BilagsNr"]) == id);
+                if (row != null)
+                    foreach (DataColumn c in _dtSearch.Columns) values[c.ColumnName] = row[c];
+            }
+            return values;
+        }
+
+        /// <summary>
         /// Purchase-order dialog. The customer columns use the same FakKunde fields as the sales
         /// and work orders.
         /// </summary>
@@ -304,6 +480,58 @@ namespace Landaro.Functions
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_debitors (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
+        /// Line dialog of one sales order: item, text, quantity, price and total are searchable;
+        /// the chosen line's id is returned.
+        /// </summary>
+        public static string search_of_sales_order_lines(System.Collections.Generic.List<Landaro.Utilities.EF.FAKLIN_TMP> _lines, string selected_value, ref DialogResult dialog_return)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = _lines.ListConverter_ToDataTable("FAKLIN_TMP");
+                _F._field1_name = "VareNr";
+                _F._field1_title = "VareNr";
+                _F._field1_search = true;
+                _F._field1_width = 100;
+                _F._field2_name = "Betegnelse";
+                _F._field2_title = "Tekst";
+                _F._field2_search = true;
+                _F._field2_width = 270;
+                _F._field3_name = "Antal";
+                _F._field3_title = "Antal";
+                _F._field3_search = true;
+                _F._field3_width = 100;
+                _F._field4_name = "Pris";
+                _F._field4_title = "Pris";
+                _F._field4_search = true;
+                _F._field4_width = 100;
+                _F._field5_name = "Ialt";
+                _F._field5_title = "I alt";
+                _F._field5_search = true;
+                _F._field5_width = 100;
+                _F.tbx_search_col1.Text = selected_value;
+                _F.tbSearchText.Text = selected_value;
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = false;
+                _F.form_width = 738;
+                _F.use_single_search_field = generally_settings.F5_single_search_field;
+                dialog_return = _F.ShowDialog();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells["id"].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_sales_order_lines (#F5_search)", ex, "");
             }
             return return_value;
         }

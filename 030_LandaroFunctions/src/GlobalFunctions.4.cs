@@ -107,6 +107,7 @@ namespace Landaro.Functions
             }
             return _returnDt;
         }
+        public decimal GetPrisVare(string _vareNr, string _prisKode) { return GetPrisVare(_vareNr, _prisKode, ""); }
         public decimal GetPrisVare(string _vareNr, string _prisKode, string _momsProcent)
         {
             // An empty item number returns 0 without any database lookup.

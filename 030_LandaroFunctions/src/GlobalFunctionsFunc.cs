@@ -981,6 +981,11 @@ namespace Landaro.Functions
         }
         #endregion "public static bool CalculateUpdateInvoice(DataTable _dtFakHoved, DataTable _dtFakLines, SqlConnectTranactionsType _sqlType)"
 
+        public static bool mark_work_order_lines(System.Collections.Generic.List<Landaro.Utilities.EF.OPGLIN_TMP> _linesFrom)
+        {
+            return mark_work_order_lines(Landaro.Utilities.ListConverter.ListConverter_ToDataTable(_linesFrom));
+        }
+
         #region "public static bool mark_work_order_lines(DataTable _dtLineFrom)"
         /// <summary>
         /// For each work-order line, deletes its open stock transactions when it has an
@@ -2191,6 +2196,15 @@ namespace Landaro.Functions
         }
         #endregion "public static decimal GetPriceItem(string _vareNr, string _prisKode, decimal _kurs, string _valuta, decimal _momsProcent, out decimal _prisRV, SqlDataAdapter da)"
 
+        /// <summary>
+        /// As GetPriceItem with the product's row, taken from the product in the static list.
+        /// </summary>
+        public static decimal GetPriceItem(string _vareNr, string _prisKode, decimal _kurs, string _valuta, decimal _momsProcent, out decimal _prisRV, Landaro.Utilities.ProductEnities.product_static_list _product, SqlDataAdapter da)
+        {
+            DataTable _dtVaren = Landaro.Utilities.ListConverter.ListConverter_ToDataTable(new System.Collections.Generic.List<Landaro.Utilities.ProductEnities.product_static_list> { _product });
+            return GetPriceItem(_vareNr, _prisKode, _kurs, _valuta, _momsProcent, out _prisRV, _dtVaren, da);
+        }
+
         #region "public static decimal GetPriceItem(string _vareNr, string _prisKode, decimal _kurs, string _valuta, decimal _momsProcent, out decimal _prisRV, DataTable _dtVaren, SqlDataAdapter da)"
         /// <summary>
         /// Beregn Pris til Varelinie
@@ -2796,6 +2810,18 @@ namespace Landaro.Functions
         }
         #endregion "public static void CalcTotalLine_excise_tax(decimal _quantity, decimal _excise_tax_RV, decimal _kurs, string _valuta, ref decimal _excise_tax_VAL, ref decimal _total_excise_tax_VAL, ref decimal _total_excise_tax_RV)"
 
+        /// <summary>
+        /// As CalcVatAmountSalesItem; _vatFactor is what the amount without VAT is multiplied by
+        /// to give the amount with VAT (1 when the line bears no VAT).
+        /// </summary>
+        public static void CalcVatAmountSalesItem(decimal _totalVAL, decimal _totalRV, decimal _totalVAL_excise, decimal _totalRV_excise, int _itemVatCode, decimal _vatProcent,
+            out decimal _vatFactor, out decimal _vatAmountVAL, out decimal _vatAmountRV, out decimal _vatAmountVAL_W_excise, out decimal _vatAmountRV_W_excise)
+        {
+            _vatAmountVAL = 0.00m; _vatAmountRV = 0.00m; _vatAmountVAL_W_excise = 0.00m; _vatAmountRV_W_excise = 0.00m;
+            CalcVatAmountSalesItem(_totalVAL, _totalRV, _totalVAL_excise, _totalRV_excise, _itemVatCode, _vatProcent, ref _vatAmountVAL, ref _vatAmountRV, ref _vatAmountVAL_W_excise, ref _vatAmountRV_W_excise);
+            _vatFactor = (_itemVatCode == 0 || _itemVatCode == 1) && _vatProcent > 0.00m ? 1 + _vatProcent / 100 : 1;
+        }
+
         #region "public static void CalcVatAmountSalesItem(decimal _totalVAL, decimal _totalRV, decimal _totalVAL_excise, decimal _totalRV_excise, int _itemVatCode, decimal _vatProcent, ref decimal _vatAmountVAL, ref decimal _vatAmountRV, ref decimal _vatAmountVAL_W_excise, ref decimal _vatAmountRV_W_excise)"
         /// <summary>
         /// Udregner moms for varelinie
@@ -3075,6 +3101,17 @@ namespace Landaro.Functions
             return _tax_code_data_item;
         }
         #endregion "public static tax_code_data GetTaxCodeData(int _TaxCode, bool GetDefaultFallback, bool reload_tax_code_list)"
+
+        /// <summary>
+        /// Finder momskoden (tax_code) for det aktive regnskab, evt. med standardmomskoden som fallback
+        /// </summary>
+        public static Landaro.Utilities.EF.tax_code GetTaxCodeData(int _TaxCode, bool GetDefaultFallback)
+        {
+            Landaro.Utilities.EF.tax_code _tax_code = InMemoryLists.VatCodes().Where(x => x.Company == GlobalVar.ActiveId && x.id == _TaxCode).FirstOrDefault();
+            if (_tax_code == null && GetDefaultFallback)
+                _tax_code = InMemoryLists.VatCodes().Where(x => x.Company == GlobalVar.ActiveId && x.id == Landaro.Parameters.finance_settings.default_sales_vat).FirstOrDefault();
+            return _tax_code;
+        }
 
         #region "public static void CalcVatAmountSalesAccount_(decimal _totalVAL, decimal _totalRV, int _itemVatCode, decimal _vatProcent, ref decimal _vatAmountVAL, ref decimal _vatAmountRV)"
         /// <summary>
@@ -3900,6 +3937,11 @@ namespace Landaro.Functions
         #endregion "public static DataTable get_one_payment_from_table(int _payment_no, DataTable _dt_from_table)"
 
         #region "public static DateTime get_due_date(int _payId, DateTime _fromDate, DataTable _dt_payment, SqlDataAdapter da)"
+        public static DateTime get_due_date(int _payId, DateTime _fromDate, SqlDataAdapter da)
+        {
+            return get_due_date(_payId, _fromDate, null, da);
+        }
+
         /// <summary>
         /// Beregner forfaldsdato ud fra betalingsbetingelse
         /// </summary>

@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -52,6 +54,12 @@ namespace Landaro.Functions
             report = _report;
             to_email = _to_email;
         }
+
+        /// <summary>Without mail: the layout and, when printing, the output and copies.</summary>
+        public PromptPrint_booked_invoice(string _report, bool to_print) : this(false, _report, to_print) { }
+
+        /// <summary>Outputs that are not offered in the output list.</summary>
+        public List<Landaro.Utilities.RepOutputType> RemoveFromList { get; set; } = new List<Landaro.Utilities.RepOutputType>();
         #endregion
         #region Fields
 
@@ -78,6 +86,9 @@ namespace Landaro.Functions
             }
 
 
+            foreach (DataRow row in _dtRepOutputType.Select().Where(r => RemoveFromList.Any(o => Convert.ToString((int)o) == Convert.ToString(r["ID"]))))
+                row.Delete();
+            _dtRepOutputType.AcceptChanges();
             this.cbPrintTypeOutput.DataSource = _dtRepOutputType;
             this.cbPrintTypeOutput.DisplayMember = "Description";
             this.cbPrintTypeOutput.ValueMember = "ID";

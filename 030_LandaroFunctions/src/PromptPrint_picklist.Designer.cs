@@ -19,6 +19,9 @@ namespace Landaro.Functions {
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_print_level_total;
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_print_level_2;
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_print_level_1;
+        public Infragistics.Win.UltraWinEditors.UltraNumericEditor TbxNumbersOfLevels;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor CbxDetailList;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor CbxPickList;
 
 
         private System.ComponentModel.IContainer components = null; 
@@ -281,6 +284,25 @@ namespace Landaro.Functions {
             this.Load += new System.EventHandler(this.PromptPrint_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PromptPrint_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.ultraFormManager1)).EndInit();
+            // TbxNumbersOfLevels, CbxDetailList, CbxPickList
+            this.TbxNumbersOfLevels = new Infragistics.Win.UltraWinEditors.UltraNumericEditor();
+            this.TbxNumbersOfLevels.Location = new System.Drawing.Point(225, 114);
+            this.TbxNumbersOfLevels.Name = "TbxNumbersOfLevels";
+            this.TbxNumbersOfLevels.Size = new System.Drawing.Size(40, 21);
+            this.TbxNumbersOfLevels.Value = 3;
+            this.CbxDetailList = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.CbxDetailList.Checked = true;
+            this.CbxDetailList.Location = new System.Drawing.Point(225, 137);
+            this.CbxDetailList.Name = "CbxDetailList";
+            this.CbxDetailList.Text = "Detaljeliste";
+            this.CbxPickList = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.CbxPickList.Checked = true;
+            this.CbxPickList.Location = new System.Drawing.Point(225, 160);
+            this.CbxPickList.Name = "CbxPickList";
+            this.CbxPickList.Text = "Plukliste";
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.TbxNumbersOfLevels);
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.CbxDetailList);
+            this.FakPrompt_Fill_Panel.ClientArea.Controls.Add(this.CbxPickList);
             this.FakPrompt_Fill_Panel.ClientArea.ResumeLayout(false);
             this.FakPrompt_Fill_Panel.ClientArea.PerformLayout();
             this.FakPrompt_Fill_Panel.ResumeLayout(false);

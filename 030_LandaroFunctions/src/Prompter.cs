@@ -282,6 +282,18 @@ namespace Landaro.Functions
     /// </summary>
     public class PromptMsg_doublecheck
     {
+        /// <summary>
+        /// The double-checked prompt with a check option (check_text) whose answer comes back in
+        /// is_checked; show_checked_only_on_yes is kept for the callers' form of the call.
+        /// </summary>
+        public static DialogResult yes_no(string header, string text, string check_text, bool show_checked_only_on_yes, ref bool is_checked)
+        {
+            DialogResult retval = yes_no(header, text);
+            if (retval == DialogResult.Yes && !string.IsNullOrEmpty(check_text))
+                is_checked = PromptMsg.yes_no(header, check_text) == DialogResult.Yes;
+            return retval;
+        }
+
         public static DialogResult yes_no(string header, string text)
         {
             DialogResult retval = PromptMsg.yes_no(header, text);

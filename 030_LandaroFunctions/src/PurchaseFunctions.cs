@@ -16,6 +16,36 @@ namespace Landaro.Functions
 {
     public class PurchaseFunctions
     {
+        /// <summary>
+        /// The text of a purchase line from the supplier's PoDescriptionTags, whose tags ([KreditorNr], [KreditorNavn],
+        /// [EkstFaktura], [KreditorRef], [RekvNr], [VareNr], [VareNavn], [VareNavn2], [QuickNr]) are replaced by the
+        /// values of the voucher and the product; without tags the given description is kept.
+        /// </summary>
+        public static string BuildProductlineDescription(string creditor_no, string invoice_no, string creditor_ref, string requisition_number, int line_type, string product_no, string description)
+        {
+            using (db_conn conn = new db_conn())
+            {
+                System.Data.DataTable dtCreditor = db_creditor_func.get_creditor_by_no(creditor_no, conn.da);
+                string tags = dtCreditor.Rows.Count == 0 ? "" : Convert.ToString(dtCreditor.Rows[0]["PoDescriptionTags"]);
+                if (string.IsNullOrEmpty(tags))
+                    return description;
+                string name = "", name2 = "", quick_no = "";
+                if (line_type == (int)FakturaLineTypes.Vare && !string.IsNullOrEmpty(product_no))
+                {
+                    System.Data.DataTable dtProduct = db_products_func.get_product_by_product_no(product_no, false, conn.da);
+                    if (dtProduct.Rows.Count != 0)
+                    {
+                        name = Convert.ToString(dtProduct.Rows[0]["Navn"]);
+                        name2 = Convert.ToString(dtProduct.Rows[0]["name_02"]);
+                        quick_no = Convert.ToString(dtProduct.Rows[0]["QuickNr"]);
+                    }
+                }
+                return tags.Replace("[KreditorNr]", creditor_no).Replace("[KreditorNavn]", Convert.ToString(dtCreditor.Rows[0]["Navn"]))
+                    .Replace("[EkstFaktura]", invoice_no).Replace("[KreditorRef]", creditor_ref).Replace("[RekvNr]", requisition_number)
+                    .Replace("[VareNr]", product_no).Replace("[VareNavn]", name).Replace("[VareNavn2]", name2).Replace("[QuickNr]", quick_no);
+            }
+        }
+
         public PurchaseFunctions()
         {
         }

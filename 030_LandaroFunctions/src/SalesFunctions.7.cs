@@ -189,6 +189,61 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Module flow with a reusable draft. With createOuter false and var_sub_code naming an existing
+        /// FAKHVD_TMP draft, the lines are added to that draft; otherwise, when canCreateNewDraft allows
+        /// it, a new sales order is created. var_FromLinkId and var_sub_code return the order's number
+        /// and id. ePenStatus above 0 becomes the order's status.
+        /// </summary>
+        public static bool create_invoice_from_module(int eFromModule, ref int var_FromLinkId, DataTable dt_From, DataTable dt_lines,
+            DataTable dt_to_lines, FakturaCreatedFrom eCreatedFrom, int sales_annex_from_previous, decimal bundrabatPct,
+            WorkOrderInvoiceType wo_invoice_type, string fak_linje_free_text, SqlConnectTranactionsType eSqlTransType,
+            DateTime RequestedDeliveryDate, ref int var_sub_code, bool canCreateNewDraft, int ePenStatus, bool createOuter)
+        {
+            bool _noError = false;
+            int _bilagsNr = 0;
+            int _postId = 0;
+            DataTable dtHeadFak = null;
+            if (!createOuter && var_sub_code > 0)
+            {
+                using (db_conn db = new db_conn())
+                {
+                    dtHeadFak = db_salgsbilag_func.get_all_fakhvd_tmp_by_id(var_sub_code, db.da);
+                }
+                if (dtHeadFak.Rows.Count == 1)
+                {
+                    _bilagsNr = Convert.ToInt32(dtHeadFak.Rows[0]["BilagsNr"]);
+                    _postId = var_sub_code;
+                }
+            }
+            if (_postId == 0)
+            {
+                if (!canCreateNewDraft) { return false; }
+                dtHeadFak = create_invoice_head_from_module(0, out _bilagsNr, dt_From, eCreatedFrom, sales_annex_from_previous, bundrabatPct,
+                    (ProjectInvoiceType)(int)wo_invoice_type, fak_linje_free_text, eSqlTransType, out _postId, false);
+            }
+            if (_postId > 0 && dtHeadFak.Rows.Count == 1)
+            {
+                DataTable dtLineFak = create_invoice_line_from_module(dtHeadFak, dt_lines, dt_to_lines, eCreatedFrom, 0, _bilagsNr, _postId,
+                    eSqlTransType, out _noError, RequestedDeliveryDate, false);
+                if (_noError)
+                {
+                    if (ePenStatus > 0)
+                    {
+                        dtHeadFak.Rows[0]["OrdreStatus"] = SystemEnums.GetDescription((OrdreStatus)ePenStatus);
+                        dtHeadFak.Rows[0]["OrdreStatus_id"] = ePenStatus;
+                    }
+                    _noError = calculate_and_update_invoice_head(dtHeadFak, dtLineFak, eSqlTransType, false);
+                }
+                if (_noError)
+                {
+                    var_FromLinkId = _bilagsNr;
+                    var_sub_code = _postId;
+                }
+            }
+            return _noError;
+        }
+
+        /// <summary>
         /// Creates and saves one FAKHVD_TMP header from a single source header row. Returns the
         /// table, holding one row on success and none otherwise. The new id goes to _postId, which
         /// is 0 when nothing was saved.

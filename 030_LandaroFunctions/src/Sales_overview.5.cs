@@ -22,7 +22,7 @@ namespace Landaro.Functions
 
         private CostPriceFrom _costPriceFrom = CostPriceFrom.VareKøbsPris;
         private bool _checkVareType = false;
-        private bool _checkVareTypeFejl = false;
+        public bool _checkVareTypeFejl = false;
 
         private DataTable _dtHoved = new DataTable();
         private DataTable _dtLinjer = new DataTable();

@@ -26,5 +26,10 @@ namespace Landaro.Functions
             //إعادة ضبط مؤقت
             waitingTimer.Change(WaitingMilliSeconds, Timeout.Infinite);
         }
+
+        public void Dispose()
+        {
+            waitingTimer.Dispose();
+        }
     }
 }

@@ -19,6 +19,14 @@ namespace Landaro.Functions
     public class Validatecontent
     {
         /// <summary>
+        /// True when every line that carries a tax code has the same one (no lines: true).
+        /// </summary>
+        public static bool Check_AllLineVatAreTheSame(List<Landaro.Utilities.Enities.sales_line_class.sales_line_data> lines)
+        {
+            return lines.Where(w => w.tax_code.HasValue).Select(s => s.tax_code.Value).Distinct().Count() <= 1;
+        }
+
+        /// <summary>
         /// Validerer debitor oplysning, bruges ved debitor oprettelse
         /// </summary>
         public static bool ValidateDebitor(string debnr, string grp, string valuta, string cvr, ref string error)
@@ -476,6 +484,27 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Validerer kreditor oplysning som ovenfor; en valgt momskode skal have en finanskonto til bogføring
+        /// </summary>
+        public static bool ValidateKreditor(string krenr, string grp, string valuta, string cvr, string _vat_code, ref string error, DataTable _dt_tax_code_all)
+        {
+            bool valid = ValidateKreditor(krenr, grp, valuta, cvr, ref error);
+            int ivatic = 0;
+            int.TryParse(_vat_code, out ivatic);
+            if (valid && ivatic > 0)
+            {
+                DataRow[] tax = _dt_tax_code_all.Select("id='" + ivatic.ToString() + "'");
+                decimal _vatrate = 0.00M;
+                if (tax.Count() == 1 && decimal.TryParse(tax[0]["vat_rate"].ToString(), out _vatrate) && _vatrate > 0.00M && tax[0]["vat_account"].ToString() == "")
+                {
+                    valid = false;
+                    error = "Valgt Momskode: Finanskonto til bogføring ikke opsat";
+                }
+            }
+            return valid;
+        }
+
+        /// <summary>
         /// Validering af vare 
         /// </summary>
         public static bool ValidateVare(string varenr, string grp, ref string error, SqlDataAdapter da)
@@ -788,6 +817,23 @@ namespace Landaro.Functions
             return ErrorFound;
         }
 
+
+        /// <summary>
+        /// Same checks as the first overload, with the invoice country as one more required
+        /// header field.
+        /// </summary>
+        public static bool Validate_EAN_faktura(string EAN, string EANkontakt, string EanFinKonto, string KundeRef, string FakKundeNr, string FakNavn, string FakAdr1, string FakPostNr, string FakBy, string FakLand, string Betaling, bool show_msg, ref string error_msg)
+        {
+            bool ok = Validate_EAN_faktura(EAN, EANkontakt, EanFinKonto, KundeRef, FakKundeNr, FakNavn, FakAdr1, FakPostNr, FakBy, Betaling, show_msg && !string.IsNullOrEmpty(FakLand), ref error_msg);
+            if (LicenseUtils.ModEDI && string.IsNullOrEmpty(FakLand))
+            {
+                error_msg = "Land skal være udfyldt " + error_msg;
+                if (show_msg)
+                    MessageBox.Show(error_msg, "Advarsel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            return ok;
+        }
 
         /// <summary>
         /// Same checks as the overload above, but reads the OIOUBL setup through the caller's

@@ -152,7 +152,7 @@ namespace Landaro.Functions
             }
             return rValue;
         }
-        public static bool LoopLinesCalcProfit(RaldaNiasEntities WorkOrdersContext, OPGHVD_TMP current_wo_tmp_header, int wo_head_id, CWaitFormSmall _runWaitForm)
+        public static bool LoopLinesCalcProfit(System.Data.Entity.DbContext WorkOrdersContext, OPGHVD_TMP current_wo_tmp_header, int wo_head_id, CWaitFormSmall _runWaitForm)
         {
             bool rValue = true;
             // A context is created from the converted connection string only when the caller
@@ -161,7 +161,7 @@ namespace Landaro.Functions
                 WorkOrdersContext = new RaldaNiasEntities(EF_Tools.ChangeConnStr("RaldaNiasEntities"));
             //hent head data  ( current_wo_tmp_header )
             if (current_wo_tmp_header == null)
-                current_wo_tmp_header = WorkOrdersContext.OPGHVD_TMP.Where(wo => wo.Id == wo_head_id).FirstOrDefault();
+                current_wo_tmp_header = WorkOrdersContext.Set<OPGHVD_TMP>().Where(wo => wo.Id == wo_head_id).FirstOrDefault();
 
             if (current_wo_tmp_header != null)
             {
@@ -193,7 +193,7 @@ namespace Landaro.Functions
             }
             return rValue;
         }
-        public static bool LineCalcProfit(RaldaNiasEntities WorkOrdersContext, OPGHVD_TMP current_wo_tmp_header, OPGLIN_TMP line_item, db_conn conn, bool SaveLine)
+        public static bool LineCalcProfit(System.Data.Entity.DbContext WorkOrdersContext, OPGHVD_TMP current_wo_tmp_header, OPGLIN_TMP line_item, db_conn conn, bool SaveLine)
         {
              bool rValue = true;
             bool is_sendt_to_invoice = false;

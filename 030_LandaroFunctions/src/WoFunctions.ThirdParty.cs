@@ -11,6 +11,22 @@ namespace Landaro.Functions
     public partial class WoFunctions
     {
         /// <summary>
+        /// Reads the two numbers of an order reference such as "A123/45": the start character is
+        /// dropped, the rest split on the split character; the first number goes to first, the
+        /// second to second. What can't be read stays as it was.
+        /// </summary>
+        public static void GetWorkOrderValues(ref int first, ref int second, string startChar, string splitChar, string reference)
+        {
+            if (string.IsNullOrWhiteSpace(reference)) return;
+            string text = reference.Trim();
+            if (!string.IsNullOrEmpty(startChar) && text.StartsWith(startChar, StringComparison.OrdinalIgnoreCase))
+                text = text.Substring(startChar.Length);
+            string[] parts = string.IsNullOrEmpty(splitChar) ? new[] { text } : text.Split(new[] { splitChar }, StringSplitOptions.None);
+            if (parts.Length > 0 && int.TryParse(parts[0].Trim(), out int a)) first = a;
+            if (parts.Length > 1 && int.TryParse(parts[1].Trim(), out int b)) second = b;
+        }
+
+        /// <summary>
         /// Finds a work order of the active company by its number: among the open orders first, then,
         /// when alsoClosed, among the closed ones. What is not found stays null.
         /// </summary>
@@ -73,7 +89,7 @@ namespace Landaro.Functions
         /// <summary>
         /// CreateWorkOrder for the EF rows of the debtor, payments and employees.
         /// </summary>
-        public static int CreateWorkOrder(Debitor single_debitor, List<BETALBET> list_payments, List<Medarbejder> list_employees, ref int annex_no, ref string DebitorValuta, ref string CurrencyLabel, ref decimal CurrencyRate, string CameFrom, bool askAddress, WorkOrdreCreatedFrom createdFrom)
+        public static int CreateWorkOrder(Debitor single_debitor, List<BETALBET> list_payments, List<Medarbejder> list_employees, ref int annex_no, ref string DebitorValuta, ref string CurrencyLabel, ref decimal CurrencyRate, string CameFrom, bool askAddress = true, WorkOrdreCreatedFrom? createdFrom = null)
         {
             return CreateWorkOrder(single_debitor == null ? null : CopyValues(single_debitor, new Landaro.Utilities.Data_class.WO.Debitor()),
                 list_payments.Select(p => CopyValues(p, new Landaro.Utilities.Data_class.WO.BETALBET())).ToList(),

@@ -13,5 +13,8 @@ namespace Landaro.Functions
         {
             return _list != null && _list.Any(x => x != null && string.Equals(x.batch_no ?? "", _batch_no ?? "", StringComparison.OrdinalIgnoreCase));
         }
+
+        /// <summary>True when the product list is in memory for the active company.</summary>
+        public static bool is_static_product_loaeded() => Landaro.Utilities.ProductTools.is_static_product_loaeded();
     }
 }

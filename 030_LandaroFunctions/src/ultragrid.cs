@@ -15,6 +15,44 @@ namespace Landaro.Functions
 
     public static class ultragrid
     {
+        /// <summary>
+        /// Line-grid settings: editing, sorting, row moving, row numbers, fit and click action;
+        /// max_rows, max_row_height and max_group_bys of 0 or null leave the grid's own limits.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool respect_right_left, bool enable_hand_cursor, bool automate_editing, bool grid_sortable,
+            int max_row_height, Nullable<AutoFitStyle> auto_fit_style, Nullable<CellClickAction> cell_click_action, Nullable<SelectType> select_type,
+            RowSelectorNumberStyle row_selector_number_style, int max_rows, bool allow_rows_to_move, GridNumberColorStyle number_color_style, Nullable<int> max_group_bys)
+        {
+            UltraGridLayout layout = ultra_grid.DisplayLayout;
+            ultra_grid.RightToLeft = respect_right_left ? ultra_grid.RightToLeft : RightToLeft.No;
+            if (enable_hand_cursor)
+                ultra_grid.Cursor = Cursors.Hand;
+            layout.Override.AllowUpdate = automate_editing ? DefaultableBoolean.False : DefaultableBoolean.True;
+            layout.Override.HeaderClickAction = grid_sortable ? HeaderClickAction.SortMulti : HeaderClickAction.Select;
+            layout.Override.RowSizing = max_row_height > 0 ? RowSizing.Fixed : RowSizing.Default;
+            layout.AutoFitStyle = auto_fit_style ?? AutoFitStyle.ResizeAllColumns;
+            layout.Override.CellClickAction = cell_click_action ?? CellClickAction.RowSelect;
+            if (select_type.HasValue)
+                layout.Override.SelectTypeRow = select_type.Value;
+            layout.Override.RowSelectorNumberStyle = row_selector_number_style;
+            layout.Override.AllowColMoving = allow_rows_to_move ? AllowColMoving.WithinBand : AllowColMoving.NotAllowed;
+            layout.Override.AllowGroupBy = (max_group_bys.HasValue && max_group_bys.Value == 0) ? DefaultableBoolean.False : DefaultableBoolean.Default;
+        }
+
+        /// <summary>
+        /// List-grid settings: data error display, filtering, copying, fit and click action.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool DataErrorDisplay, bool ShowFilterInFindDialog, bool Copiable, bool Filterable,
+            Nullable<AutoFitStyle> autofitstyle, CellClickAction CellClickAction)
+        {
+            UltraGridLayout layout = ultra_grid.DisplayLayout;
+            layout.Override.SupportDataErrorInfo = DataErrorDisplay ? SupportDataErrorInfo.RowsAndCells : SupportDataErrorInfo.None;
+            layout.Override.AllowRowFiltering = (Filterable || ShowFilterInFindDialog) ? DefaultableBoolean.True : DefaultableBoolean.False;
+            layout.Override.SelectTypeCell = Copiable ? SelectType.Extended : SelectType.Default;
+            layout.AutoFitStyle = autofitstyle ?? AutoFitStyle.ResizeAllColumns;
+            layout.Override.CellClickAction = CellClickAction;
+        }
+
 
 
         /// <summary>
@@ -22,7 +60,7 @@ namespace Landaro.Functions
         /// NextCell; with null, activates the filter row itself. A name not found in the filter row
         /// changes nothing beyond giving the grid focus.
         /// </summary>
-        public static void set_filter_focus(UltraGrid ultra_grid, string column_name)
+        public static void set_filter_focus(this UltraGrid ultra_grid, string column_name)
         {
             ultra_grid.Focus();
             UltraGridFilterRow filter_row = ultra_grid.Rows.FilterRow;
@@ -79,10 +117,14 @@ namespace Landaro.Functions
                 DBGridLayoutFunc.upd_GridLayout(bytes, Form_name, ultra_grid.Name);
         }
 
-        /// <summary>
-        /// Saves the current layout whether or not it changed, e.g. when no stored layout existed
-        /// yet.
-        /// </summary>
+        public static void upd_displaylayout(byte[] old_layout, UltraGrid ultra_grid, string Form_name, bool force)
+        {
+            if (force)
+                force_upd_displaylayout(ultra_grid, Form_name);
+            else
+                upd_displaylayout(old_layout, ultra_grid, Form_name);
+        }
+
         public static void force_upd_displaylayout(UltraGrid ultra_grid, string Form_name)
         {
             byte[] bytes = get_displaylayout(ultra_grid);
@@ -93,6 +135,16 @@ namespace Landaro.Functions
         public static void del_displaylayout(string ultra_grid_name, string Form_name)
         {
             DBGridLayoutFunc.del_GridLayout(ultra_grid_name, Form_name);
+        }
+
+        /// <summary>
+        /// Loads the layout stored for another grid (grid_name) of a form onto this grid.
+        /// </summary>
+        public static void sel_displaylayout(this UltraGridBase ultra_grid, string grid_name, string Form_name)
+        {
+            byte[] bytes = DBGridLayoutFunc.sel_GridLayout(Form_name, grid_name);
+            if (bytes != null && bytes.Length != 0)
+                ultra_grid.DisplayLayout.Load(new MemoryStream(bytes), PropertyCategories.All);
         }
 
         /// <summary>
@@ -114,6 +166,18 @@ namespace Landaro.Functions
             }
         }
 
+
+        /// <summary>
+        /// A drop-down takes the layout stored for the grid ultra_grid_name of Form_name, so it
+        /// shows its rows as that grid does.
+        /// </summary>
+        public static void sel_displaylayout(this UltraCombo ultra_combo, string ultra_grid_name, string Form_name)
+        {
+            byte[] bytes = DBGridLayoutFunc.sel_GridLayout(Form_name, ultra_grid_name);
+
+            if (bytes != null && bytes.Length != 0)
+                ultra_combo.DisplayLayout.Load(new MemoryStream(bytes), PropertyCategories.All);
+        }
 
         /// <summary>
         /// Serialises the whole display layout to a byte array for storage and for comparison in
@@ -298,14 +362,14 @@ namespace Landaro.Functions
         /// The override settings with filter and sort from the header, row selection, row numbers
         /// and the colour of negative numbers as the caller asks.
         /// </summary>
-        public static void set_grid_override_settings(this UltraGrid gridElement, bool ignore_required, bool menu_Filter, bool menu_SortAsc, bool menu_SortDesc, int width, Nullable<AutoFitStyle> autofitstyle, Nullable<CellClickAction> cellclickaction, Nullable<SelectType> rowselecttype = null, Nullable<RowSelectorNumberStyle> rowselectornumberstyle = null, int fixedrowindicatationcount = 0, bool menuChooseColumns = false, GridNumberColorStyle GridNumberColorStyle = GridNumberColorStyle.NegativeRed, object appearance = null)
+        public static void set_grid_override_settings(this UltraGrid gridElement, bool ignore_required, bool menu_Filter, bool menu_SortAsc, bool menu_SortDesc, int? width, Nullable<AutoFitStyle> autofitstyle, Nullable<CellClickAction> cellclickaction, Nullable<SelectType> rowselecttype = null, Nullable<RowSelectorNumberStyle> rowselectornumberstyle = null, int? fixedrowindicatationcount = 0, bool menuChooseColumns = false, GridNumberColorStyle GridNumberColorStyle = GridNumberColorStyle.NegativeRed, object appearance = null)
         {
             set_grid_override_settings(gridElement, true, true, true, menuChooseColumns, autofitstyle, cellclickaction);
 
             gridElement.DisplayLayout.Override.AllowRowFiltering = menu_Filter ? DefaultableBoolean.True : DefaultableBoolean.False;
             gridElement.DisplayLayout.Override.HeaderClickAction = (menu_SortAsc || menu_SortDesc) ? HeaderClickAction.SortMulti : HeaderClickAction.Select;
             if (width > 0)
-                gridElement.DisplayLayout.Override.RowSelectorWidth = width;
+                gridElement.DisplayLayout.Override.RowSelectorWidth = width.Value;
             if (rowselecttype.HasValue)
                 gridElement.DisplayLayout.Override.SelectTypeRow = rowselecttype.Value;
             if (rowselectornumberstyle.HasValue)
@@ -333,6 +397,19 @@ namespace Landaro.Functions
             gridElement.DisplayLayout.GroupByBox.Hidden = !show_group_by_box;
             gridElement.DisplayLayout.Override.RowSelectors = (show_rownumbers || show_row_select_box) ? DefaultableBoolean.True : DefaultableBoolean.False;
             gridElement.DisplayLayout.BorderStyle = (UIElementBorderStyle)border_style;
+        }
+
+        /// <summary>
+        /// Deleting, the add-new row, the filter row, row summaries (SummaryRow above 0), fit,
+        /// click, selection, row numbers, sorting and number colours of an editable grid.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid grid, bool AllowDelete, bool AddNewBox_bool, bool RowFilterAction, bool FilterUIType, int SummaryRow, AutoFitStyle AutoFitStyle, CellClickAction CellClickAction, Nullable<SelectType> SelectTypeRow, RowSelectorNumberStyle RowSelect, int ExportExcel, bool SortColumns, GridNumberColorStyle NumberColoringStyle)
+        {
+            set_grid_override_settings(grid, false, RowFilterAction, SortColumns, SortColumns, (int?)0, AutoFitStyle, CellClickAction, SelectTypeRow, RowSelect, 0, false, NumberColoringStyle);
+            grid.DisplayLayout.Override.AllowDelete = AllowDelete ? DefaultableBoolean.True : DefaultableBoolean.False;
+            grid.DisplayLayout.Override.AllowAddNew = AddNewBox_bool ? AllowAddNew.TemplateOnBottom : AllowAddNew.No;
+            grid.DisplayLayout.Override.FilterUIType = FilterUIType ? Infragistics.Win.UltraWinGrid.FilterUIType.FilterRow : Infragistics.Win.UltraWinGrid.FilterUIType.Default;
+            grid.DisplayLayout.Override.AllowRowSummaries = SummaryRow > 0 ? AllowRowSummaries.True : AllowRowSummaries.False;
         }
 
         public static void set_grid_column_default_settings(UltraGridBand grid_band, System.Collections.Generic.IEnumerable<string> gridcolumnwidth, System.Collections.Generic.IEnumerable<string> defaultshow)

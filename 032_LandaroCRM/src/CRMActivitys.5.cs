@@ -82,7 +82,7 @@ namespace Landaro.CRM {
 
                                 // The order is opened as "Faktura" for the debtor number read from
                                 // the sales row.
-                                Landaro.Salg.sales_order_form x = new Landaro.Salg.sales_order_form("Faktura", debtorNr, 1, cs);
+                                Landaro.Shared_forms.SalesOrder x = new Landaro.Shared_forms.SalesOrder("Faktura", debtorNr, 1, cs);
                                 // Caption example: debtor 10025 and firm "Hansen" give "Ordre
                                 // (Salg) [10025] Hansen".
                                 x.Text = "Ordre (Salg) [" + debtorNr + "] " + firma;
@@ -144,7 +144,7 @@ namespace Landaro.CRM {
                                     cs.sales_tmp_bilagsnr = bilagsNr;
 
 
-                                Landaro.Salg.sales_order_form x = new Landaro.Salg.sales_order_form("Faktura", debtorNr, 1, cs);
+                                Landaro.Shared_forms.SalesOrder x = new Landaro.Shared_forms.SalesOrder("Faktura", debtorNr, 1, cs);
                                 x.Text = "Ordre (Salg) [" + debtorNr + "] " + firma;
                                 x.MdiParent = this.MdiParent;
                                 x.StartPosition = FormStartPosition.CenterScreen;

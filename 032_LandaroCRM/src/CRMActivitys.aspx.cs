@@ -403,7 +403,7 @@ namespace Landaro.CRM
                                         _createorder.ZipCode = gridSales.ActiveRow.Cells["PostNr"].Value.ToString();
                                         _createorder.sales_tmp_bilagsnr = 0;
                                         _createorder.crm_type = debitor_lockup ? "D" : "E";
-                                        Salg.sales_order_form _newsalesForm = new Salg.sales_order_form("Faktura", _debitorNr, 1, _createorder);
+                                        Shared_forms.SalesOrder _newsalesForm = new Shared_forms.SalesOrder("Faktura", _debitorNr, 1, _createorder);
                                         _newsalesForm.Text = "Ordre (Salg) [" + _debitorNr + "] " + _Navn;
 
                                             // Top and Left are set after CenterScreen, so the
@@ -462,7 +462,7 @@ namespace Landaro.CRM
                                         _createorder.ZipCode = gridSales.ActiveRow.Cells["PostNr"].Value.ToString();
                                         _createorder.sales_tmp_bilagsnr = 0;
                                         _createorder.crm_type = debitor_lockup ? "D" : "E";
-                                        Salg.sales_order_form _newsalesForm = new Salg.sales_order_form("Faktura", _debitorNr, 1, _createorder);
+                                        Shared_forms.SalesOrder _newsalesForm = new Shared_forms.SalesOrder("Faktura", _debitorNr, 1, _createorder);
 
                                             _newsalesForm.Text = "Ordre (Salg) [" + _debitorNr + "] " + _Navn;
                                             _newsalesForm.MdiParent = this.MdiParent;

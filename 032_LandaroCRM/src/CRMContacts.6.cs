@@ -161,7 +161,7 @@ namespace Landaro.CRM
                                 // order form; type "D" passes only the account.
                                 if (_item != null)
                                 {
-                                    Salg.sales_order_form _order_form = new Landaro.Salg.sales_order_form("Faktura", _contact, 1, _item);
+                                    Shared_forms.SalesOrder _order_form = new Landaro.Shared_forms.SalesOrder("Faktura", _contact, 1, _item);
                                     _order_form.Text = "Ordre (Salg) [" + _contact + "] " + _name;
                                     // The order form is opened as a sibling in the same MDI parent
                                     // as this screen, placed at the top-left corner.
@@ -174,7 +174,7 @@ namespace Landaro.CRM
                                 }
                                 else
                                 {
-                                    Salg.sales_order_form _order_form = new Landaro.Salg.sales_order_form("Faktura", _contact, 1);
+                                    Shared_forms.SalesOrder _order_form = new Landaro.Shared_forms.SalesOrder("Faktura", _contact, 1);
                                     _order_form.Text = "Ordre (Salg) [" + _contact + "] " + _name;
                                     _order_form.MdiParent = this.MdiParent;
                                     _order_form.StartPosition = FormStartPosition.CenterScreen;
@@ -234,7 +234,7 @@ namespace Landaro.CRM
                             {
                                 if (_item != null)
                                 {
-                                    Salg.sales_order_form _order_form = new Landaro.Salg.sales_order_form("Faktura", _contact, 1, _item);
+                                    Shared_forms.SalesOrder _order_form = new Landaro.Shared_forms.SalesOrder("Faktura", _contact, 1, _item);
                                     _order_form.Text = "Ordre (Salg) [" + _contact + "] " + _name;
                                     _order_form.MdiParent = this.MdiParent;
                                     _order_form.StartPosition = FormStartPosition.CenterScreen;
@@ -245,7 +245,7 @@ namespace Landaro.CRM
                                 }
                                 else
                                 {
-                                    Salg.sales_order_form _order_form = new Landaro.Salg.sales_order_form("Faktura", _contact, 1);
+                                    Shared_forms.SalesOrder _order_form = new Landaro.Shared_forms.SalesOrder("Faktura", _contact, 1);
                                     _order_form.Text = "Ordre (Salg) [" + _contact + "] " + _name;
                                     _order_form.MdiParent = this.MdiParent;
                                     _order_form.StartPosition = FormStartPosition.CenterScreen;
@@ -363,7 +363,7 @@ namespace Landaro.CRM
                             {
                                 // The service form is modal, so this screen is blocked until it
                                 // closes.
-                                Service.LandaroServiceKartotek _service_form = new Service.LandaroServiceKartotek(_contact);
+                                Shared_forms.LandaroServiceKartotek _service_form = new Shared_forms.LandaroServiceKartotek(_contact);
                                 _service_form.Text = "Service kartotek [" + _contact + "] " + _name;
                                 _service_form.StartPosition = FormStartPosition.CenterScreen;
                                 _service_form.ShowDialog();

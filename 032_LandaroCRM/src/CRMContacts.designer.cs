@@ -50,7 +50,7 @@ namespace Landaro.CRM
                             if ( newModel != null )
                             {
                                 /* SALG - DEBITOR MED DATA */
-                                var newForm = new sales_order_form("Faktura", acct_nr, 1, newModel);
+                                var newForm = new Shared_forms.SalesOrder("Faktura", acct_nr, 1, newModel);
                                 newForm.Text = "Ordre (Salg) [" + acct_nr + "] " + acct_name;
                                 newForm.MdiParent = this.MdiParent;
                                 newForm.StartPosition = FormStartPosition.CenterScreen;
@@ -61,7 +61,7 @@ namespace Landaro.CRM
                             else
                             {
                                 /* SALG - DEBITOR */
-                                var newForm = new sales_order_form("Faktura", acct_nr, 1);
+                                var newForm = new Shared_forms.SalesOrder("Faktura", acct_nr, 1);
                                 newForm.Text = "Ordre (Salg) [" + acct_nr + "] " + acct_name;
                                 newForm.MdiParent = this.MdiParent;
                                 newForm.StartPosition = FormStartPosition.CenterScreen;
@@ -109,7 +109,7 @@ namespace Landaro.CRM
                             if (newModel != null)
                             {
                                 /* SALG - DEBITOR MED DATA */
-                                var newForm = new sales_order_form("Faktura", acct_nr, 1, newModel);
+                                var newForm = new Shared_forms.SalesOrder("Faktura", acct_nr, 1, newModel);
                                 newForm.Text = "Ordre (Salg) [" + acct_nr + "] " + acct_name;
                                 newForm.MdiParent = this.MdiParent;
                                 newForm.StartPosition = FormStartPosition.CenterScreen;
@@ -120,7 +120,7 @@ namespace Landaro.CRM
                             else
                             {
                                 /* SALG - DEBITOR */
-                                var newForm = new sales_order_form("Faktura", acct_nr, 1);
+                                var newForm = new Shared_forms.SalesOrder("Faktura", acct_nr, 1);
                                 newForm.Text = "Ordre (Salg) [" + acct_nr + "] " + acct_name;
                                 newForm.MdiParent = this.MdiParent;
                                 newForm.StartPosition = FormStartPosition.CenterScreen;

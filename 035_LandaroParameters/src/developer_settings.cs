@@ -21,6 +21,7 @@ namespace Landaro.Parameters
         #region private values
 
         private static int _company;
+        private static bool _Setting01;
         private static bool _Setting05;
         private static bool _Setting00012;
         private static bool _Setting00013;
@@ -56,6 +57,15 @@ namespace Landaro.Parameters
         {
             get { return _company; }
             set { _company = value; }
+        }
+
+        /// <summary>
+        /// Setting01 (the product catalogue binds its grid to the small product list)
+        /// </summary>
+        public static bool Setting01
+        {
+            get { return _Setting01; }
+            set { _Setting01 = value; }
         }
 
         /// <summary>
@@ -235,6 +245,7 @@ namespace Landaro.Parameters
                     // ignored.
                     var item = xelo.Elements("dev_settings").Select(item_single => new
                     {
+                        Setting01 = item_single.Element("Setting01") != null ? item_single.Element("Setting01").Value : "false",
                         Setting05 = item_single.Element("Setting05") != null ? item_single.Element("Setting05").Value : "false",
 
                         Setting00012 = item_single.Element("Setting00012") != null ? item_single.Element("Setting00012").Value : "false",
@@ -260,6 +271,7 @@ namespace Landaro.Parameters
                     {
                         // TryParse accepts "True" and "false" in any case, the form XElement
                         // writes for bool values, but not "1" or "0".
+                        bool.TryParse(item.Setting01, out _Setting01);
                         bool.TryParse(item.Setting05, out _Setting05);
                         bool.TryParse(item.Setting00012, out _Setting00012);
                         bool.TryParse(item.Setting00013, out _Setting00013);

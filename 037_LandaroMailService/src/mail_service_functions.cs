@@ -841,6 +841,26 @@ namespace Landaro.MailService
         }
 
         /// <summary>
+        /// Queues one mail to email_to with the given files attached, under the given queue formtype.
+        /// </summary>
+        public static void Create_mail_to_queue(List<string> files, string email_to, bool save_for_queue, int formtype, string came_from)
+        {
+            AtpNet.AttachmentCollection attachments = new AtpNet.AttachmentCollection();
+            foreach (string file in files)
+            {
+                attachments.Add(file);
+            }
+            AtpNet.MailMessage atp_net_mail = create_email_AtpNet_from_sendform(email_to, "", false, came_from, came_from, "", "", "", attachments);
+            if (save_for_queue)
+            {
+                using (db_conn conn = new db_conn())
+                {
+                    db_mailservice_func.create_email(atp_net_mail.ToByteArray(), formtype, came_from, atp_net_mail.Subject, conn.da, conn.cn);
+                }
+            }
+        }
+
+        /// <summary>
         /// The queue formtype follows the source name rule in create_email_AtpNet_from_sendform:
         /// 200 for "CRM…", otherwise -1.
         /// </summary>

@@ -7,6 +7,7 @@ namespace Landaro.Utilities
     public enum AutoCompleteColumn
     {
         VareNr = 0,
+        Value1 = VareNr,
         LandaroItemNumber = 1,
         LevVareNr = 2,
         fb_financial = 3,
@@ -14,5 +15,7 @@ namespace Landaro.Utilities
         KreditorNr = 5,
         Account_no = 6,
         OffsetAccount_no = 7,
+        ProductNo = VareNr,
+        Product_no = VareNr,
     }
 }

@@ -3,6 +3,14 @@ using System.ComponentModel;
 namespace Landaro.Utilities
 {
     /// <summary>
+    /// The card lists that show which accounts have documents.
+    /// </summary>
+    public enum DocListArchivType
+    {
+        PO_Kreditorkartotek = 0,
+    }
+
+    /// <summary>
     /// The module a document (file) is attached from; the number is stored in Documents.FromModule.
     /// Documents of the finance journal have module 0. Other names the code uses for the same module
     /// are aliases of these values.

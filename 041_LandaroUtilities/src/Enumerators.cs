@@ -16,6 +16,7 @@ namespace Landaro.Utilities
         [Description("begge")] ALLE = both,
         [Description("Udefineret")] Undefined = 3,
         [Description("begge")] All = both,
+        [Description("begge")] Enhver = both,
         [Description("begge")] Alle = both,
         AKTIV = active,
         Aktive = active,
@@ -28,7 +29,12 @@ namespace Landaro.Utilities
         [Description("begge")] Begge = both,
         [Description("aktiv")] Kun_aktive = active,
         [Description("aktiv")] aktive = active,
+        [Description("begge")] Falsk = both,
         [Description("aktiv")] IsActiveChecked = active,
+        [Description("begge")] not_active_too = both,
+        [Description("aktiv")] onlyText = active,
+        [Description("aktiv")] ACTIVE = active,
+        Only_active = active,
     }
     public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2,
         Add = add,
@@ -53,6 +59,7 @@ namespace Landaro.Utilities
         normal_vat = vat_out,
         Sales = vat_out,
         Salgsmoms = vat_out,
+        input = vat_in,
     }
     /// <summary>
     /// income_statement is 0, so a stored 0 means a result account and not a balance account.
@@ -72,7 +79,9 @@ namespace Landaro.Utilities
         [Description("Fixed")] Fixed = 4,
         [Description("Average")] Average = 5,
         [Description("Faste_Priser")] Faste_Priser = 6,
-        [Description("LatestCost")] LatestCost = 7
+        [Description("LatestCost")] LatestCost = 7,
+        [Description("None")] Ingen = None,
+        F_Kostpris = Fixed,
     }
     /// <summary>
     /// There is no member with value 1. A stored 1 therefore casts to an unnamed Roles value and
@@ -105,6 +114,12 @@ namespace Landaro.Utilities
         [Description("DB fra faktura (kladde)")] DB_FromTMPInvoice = 18,
         [Description("DB fra faktura")] DB_FromOrgInvoice = 19,
         [Description("Arbejdssedler")] Arbejdssedler = 20,
+        Invoice = Faktura,
+        WorkOrder_tmp = opgavetype_arbejdssedler,
+        NotComme = Faktura,
+        wo = opgavetype_arbejdssedler,
+        invoicetype = kladdetype_faktura,
+        invoiceondeliverytype = Faktura,
     }
     /// <summary>
     /// For mailto, the Description holds a mailto target rather than a display name.
@@ -129,9 +144,13 @@ namespace Landaro.Utilities
         [Description("Finans lagerkøb")] FinanceInvenPurch = 8,
         [Description("Ingen")] _ = Blank,
         [Description("MPS")] MpsFrm = MPS,
+        purchase_order = purch_order,
+        Purchase = purch_order,
+        [Description("purchase_order_line")] purchase_order_line = 9,
     }
     public enum inven_batch_or_seriel_no_type { [Description("Batchnummer")] Batch = 0, [Description("Serienummer")] Serie = 1,
         [Description("Ingen")] _ = 2,
+        [Description("batch_no_input")] batch_no_input = 3,
     }
 
     //----03 Lager
@@ -169,7 +188,19 @@ namespace Landaro.Utilities
         UpdateWorkOrder = update,
         edit = Edit,
     }
-    public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5 }
+    public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5,
+        LMe = lme,
+        [Description("Jens A UBL 2.0")] JensA_Ubl2 = 6,
+        [Description("Jens A UBL 2.1")] JensA_Ubl21 = 7,
+        [Description("IDSolution")] IDSolution = 8,
+        [Description("ERP Solutions")] ERPSolutions = 9,
+        [Description("Standard")] Default = 10,
+        [Description("OIO import")] OIO_import_format = 11,
+        [Description("OIO generel")] oio_general = 12,
+        [Description("OIO xml")] OIO_xml = 13,
+        [Description("OIOUBL factoring faktura")] oiubl_factoring_invoice = 14,
+        [Description("Nemhandel køb")] nemhandel_purchase = 15,
+    }
     public enum order_processing { [Description("I Ordre")] InOrderLine = 0, [Description("Reserveret/Bestilt")] ReservedOrOrdered = 1,
         [Description("Ordre")] Ordre = 2,
         [Description("Credit_note")] Credit_note = 3,
@@ -190,6 +221,8 @@ namespace Landaro.Utilities
         [Description("Web")]Web = 16,
         [Description("no_ordre")]no_ordre = 17,
         [Description("output_in_order")]output_in_order = 18,
+        [Description("to_processing")]to_processing = 19,
+        eNone = none,
     }
 
     //-----07 MultiPlusSystem (MPS)
@@ -361,6 +394,7 @@ namespace Landaro.Utilities
         Offer = Tilbud,
         Delivery_Note = Følgeseddel,
         Invoice = Faktura,
+        [Description("Dummie")] Dummie = 18,
     }
     /// <summary>
     /// FAKTURA = 4, KREDITNOTA = 5 and FØLGESEDDEL = 6 share their numbers with ReportDocTyper, so
@@ -375,6 +409,9 @@ namespace Landaro.Utilities
     public enum fixed_texts { [Description("")]none = 0, [Description("Finanskladde")]finanskladde = 1, [Description("Salgsordre")]salgsordre = 2, [Description("Købsordre")]købsordre = 3, [Description("Arbejdsordre")]arbejdsordre = 4, [Description("Abonnement")]abonnement = 5, [Description("Service")]service = 6,
         [Description("OrderLongText")] OrderLongText = 7,
         [Description("Kommentar")] Kommentar = 8,
+        [Description("Linje langtekst")] line_longtext = 9,
+        [Description("notatfrm_kobsfak")] notatfrm_kobsfak = 10,
+        [Description("Betegnelse")] Betegnelse = 11,
     }
 
     public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5,
@@ -398,13 +435,14 @@ namespace Landaro.Utilities
         alle_typer = all,
         All = all,
         Alle = all,
-        all_item_types = all,
+        [Description("all_item_types")] all_item_types = 10,
         all_types = all,
         [Description("both")] both = 5,
         [Description("none")] none = 6,
         [Description("bundle_types")] bundle_types = 7,
         [Description("dimension_types")] dimension_types = 8,
         [Description("nonstock_types")] nonstock_types = 9,
+        [Description("lines")] lines = 11,
     }
     public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2,
         [Description("FROM_ITEM")]FROM_ITEM = 3,
@@ -434,6 +472,8 @@ namespace Landaro.Utilities
         [Description("no_info")] no_info = 22,
         based_on_product = product_item,
         based_on_components = components,
+        [Description("NoCalc")] NoCalc = 23,
+        [Description("SalesPriceIsItem")] SalesPriceIsItem = 24,
     }
     public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2, [Description("Kostpris")]KostPris = Kostpris, [Description("Salgspris")]SalgsPris = SalgPrisStd, [Description("Leverance rate")]LeveranceRate = 3 }
     /// <summary>
@@ -461,6 +501,7 @@ namespace Landaro.Utilities
     public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2, AUTOMATIC = Sammenlaeg, ASK = AskSammenlaeg }
     public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4, PreView = Preview, EMail = Email, Mail = Email, Print = Printer, [Description("PDF")]PDF = 5, Pdf = PDF, [Description("Excel")]Excel = 6, [Description("Viser")]Viewer = 7, [Description("GoBD rapport")]GoBD_Report = 8,
         [Description("Mailservice")] MailService = Email,
+        [Description("PDF")] PDF_file = PDF,
         [Description("Mailservice")] MAIL = Email,
         [Description("Skærm")] Normal = Screen,
         [Description("Vis udskrift")] Prompt = Preview,
@@ -528,6 +569,21 @@ namespace Landaro.Utilities
         [Description("Skærm")] Skaerm = Screen,
         [Description("PDF og email")] PDF_Email = EmailAsPdf,
         [Description("Fil")] Fil = 60,
+        eExcelXls = Excel,
+        eExcelXlsX = Excel,
+        ePDF = PDF,
+        [Description("ToBackgroundPrinter")] ToBackgroundPrinter = 61,
+        Print2Pdf = PDF,
+        Print2Xls = Excel,
+        [Description("Web")] Web = 62,
+        ToScreen = Screen,
+        ToPrintOnly = Printer,
+        ToPdf = PDF,
+        Send_email = Email,
+        [Description("ToPdfAndEmail")] ToPdfAndEmail = 63,
+        [Description("PDF_Preview")] PDF_Preview = 64,
+        [Description("PDF_Preview_Email")] PDF_Preview_Email = 65,
+        [Description("OIOXML")] OIOXML = 66,
     }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
@@ -600,6 +656,7 @@ namespace Landaro.Utilities
         [Description("Own")] Own = 24,
         [Description("Default")] Default = 25,
         [Description("ThisUser")] ThisUser = 26,
+        [Description("OnlyCreateConnText")] OnlyCreateConnText = 27,
     }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2,
         from_sales = salesPrice,
@@ -615,6 +672,11 @@ namespace Landaro.Utilities
         [Description("header")] header = 9,
         [Description("app_full_update")]app_full_update = 10,
         [Description("process_worder_fromothersources")]process_worder_fromothersources = 11,
+        [Description("scan_untold")]scan_untold = 12,
+        [Description("OIO")]OIO = 13,
+        [Description("OIO factoring faktura")]OIO_factoring_invoice = 14,
+        [Description("Nemhandel OIO faktura")]Nemhandel_OIO_invoice = 15,
+        [Description("_UnKnow")] _UnKnow = 16,
     }
     public enum batch_seriel_line_module_type { [Description("Salg")]sales = 0, [Description("Køb")]purch = 1, [Description("Produktion")]mps = 2,
         [Description("Salgsbilag")] Salgsbilag = 3,
@@ -639,6 +701,8 @@ namespace Landaro.Utilities
         Work_Order = work_order,
         Work_order = work_order,
         [Description("work_order_line")] work_order_line = 20,
+        [Description("PurchaseOrder")] PurchaseOrder = 21,
+        salg = sales,
     }
     /// <summary>
     /// Nej is 0 and Ja is 1, so a stored boolean-like 0 or 1 casts directly to this enum.
@@ -670,7 +734,7 @@ namespace Landaro.Utilities
     /// line_status of the stock transactions a document makes (see Inven_trans_line_status).
     /// </summary>
     public enum InvenTransType { [Description("Faktura udgående")] investransFakturaUdgående = 0 }
-    public enum DocType { [Description("Faktura")] PurchBill = 4 }
+    public enum DocType { [Description("Faktura")] PurchBill = 4, [Description("Kredit")] Kredit = 5 }
     public enum ReportDocTyper { [Description("Ingen type")]IngenType = 0, [Description("Tilbud")]TILBUD = 1, [Description("Ordre")]ORDRE = 2, [Description("Arbejdskort")]ARBEJDSKORT = 3, [Description("Faktura")]FAKTURA = 4, [Description("Kreditnota")]KREDITNOTA = 5, [Description("Følgeseddel")]FØLGESEDDEL = 6, [Description("Oversigt")]OVERSIGT = 7,
         [Description("ArbejdsOrdreLabel")] ArbejdsOrdreLabel = 8,
         [Description("Faktura")] Faktura = FAKTURA,
@@ -704,6 +768,21 @@ namespace Landaro.Utilities
         Oprettet = PurchCreatedNote,
         Created = PurchCreatedNote,
         [Description("Faktureret")]Faktureret = 6,
+        Forespøgsel = PurchRequestNote,
+        Request = PurchRequestNote,
+        Rekvisition = PurchOrderNote,
+        Requisition = PurchOrderNote,
+        FolgeSeddel = PurchDeliveryNote,
+        Faktura = PurchOutputInvoice,
+        Invoiced = Faktureret,
+        Ordre = PurchOrderNote,
+        Order = PurchOrderNote,
+        OrderForReception = PurchOrderNote,
+        Nyoprettet = PurchCreatedNote,
+        Kladde = PurchCreatedNote,
+        Active = PurchCreatedNote,
+        [Description("Followups")] Followups = 7,
+        [Description("AllPurchase")] AllPurchase = 8,
     }
     /// <summary>
     /// This uses the same sources as WorkOrdreCreatedFrom, but 0 and 4 are swapped between the two
@@ -712,6 +791,12 @@ namespace Landaro.Utilities
     public enum PurchOrdreCreatedFrom { [Description("IndkøbsOrdre")]PurchOrdre = 0, [Description("SalgsOrdre")]SalgsOrdre = 1, [Description("Service")]Service = 2, [Description("Projekt")]Project = 3, [Description("Arbejdsordre")]ArbejdsOrdre = 4,
         Projekt = Project,
         [Description("Søgning")]Søgning = 5,
+        [Description("Manuel")]Manual = 6,
+        Direkte = Manual,
+        Landaro = Manual,
+        [Description("Ej manuelt")]Ejsmanuelt = 7,
+        [Description("Ikke oprettet")]NotCreatedYet = 8,
+        [Description("Disk")] Disk = 9,
     }
     /// <summary>
     /// PurchOrder, value 0, likewise shows a single space.
@@ -802,7 +887,10 @@ namespace Landaro.Utilities
     public enum OrderFormType { [Description("Faktura")]Invoice = 0, [Description("Ordre")]Order = 1, [Description("Købsordre")]PurchaseOrder = 2,
         [Description("Faktura")] Faktura = Invoice,
         [Description("Bevilling")] Bevilling = 3,
-        [Description("Posteringsliste")] PostingsList = 4 }
+        [Description("Posteringsliste")] PostingsList = 4,
+        purchaseorder = PurchaseOrder,
+        [Description("Arbejdsordre")] workorder = 5,
+    }
 
     /// <summary>
     /// Value 0 is the empty-text entry. Values 4 and 5 do not mean the same as in ReminderCode.
@@ -815,4 +903,5 @@ namespace Landaro.Utilities
     public enum GeneralDatabaseIntegerReturnValue { Off = 0, On = 1 }
     public enum work_task_lines_invoiceType { [Description("Ikke fakturerbar")] not_invoiceable = 0, [Description("Kørsel")] travel = 1, [Description("Viderefakturerbar")] re_invoiceable = 2 }
     public enum TypesCSV { Komma = 0, Semikolon = 1, Tabstop = 2 }
+    public enum ConvertFileTypes { Comma = TypesCSV.Komma, SemiColon = TypesCSV.Semikolon, Tab = TypesCSV.Tabstop }
 }

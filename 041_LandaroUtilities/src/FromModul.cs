@@ -15,5 +15,7 @@ namespace Landaro.Utilities
 
         [Description("Arbejdsordre")]
         WorkOrder = 2,
+        eDebitor = SalesOrder,
+        [Description("from_purch_invoice")] from_purch_invoice = 3,
     }
 }

@@ -17,6 +17,8 @@ namespace Landaro.Utilities
     /// </summary>
     public class GlobalVar
     {
+        /// <summary>The shared pop-up loader that screens show while they load.</summary>
+        public static Loader.PopupLoader PopupLoader { get; } = new Loader.PopupLoader();
         // Images
         public static Image _menuLogoImages32;
         /// <summary>
@@ -38,6 +40,10 @@ namespace Landaro.Utilities
         public static DateTime _YearEndDate;
         public static MenuType _MenuTypeActive;
         public static bool BatchSerie_new_way = true;
+        /// <summary>
+        /// The list filter last chosen on the service agreement screen.
+        /// </summary>
+        public static active_status show_on_service_list_static = active_status.aktive;
 
         public static string SelectedNavCompany;
         public static int SelectedReportId;
@@ -192,6 +198,8 @@ namespace Landaro.Utilities
 
         public static DataTable _dtStaticVare = new DataTable();
         public static DataSet _dsStaticVare = new DataSet();
+        // The product list last read by ProductTools.GetSmallProductList.
+        public static DataTable SmallProductList = new DataTable();
 
         public static active_status show_on_vare_list_static = active_status.active;
         public static active_status show_on_deb_list_static = active_status.active;

@@ -25,6 +25,61 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
+        /// Filter "contains", text to the left.
+        /// </summary>
+        public static void default_logical_left_column(UltraGridColumn _column)
+        {
+            _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            _column.CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
+        }
+
+        /// <summary>
+        /// As default_logical_left_column, text at the top of the cell.
+        /// </summary>
+        public static void default_logical_left_top_column(UltraGridColumn _column)
+        {
+            default_logical_left_column(_column);
+            _column.CellAppearance.TextVAlign = Infragistics.Win.VAlign.Top;
+        }
+
+        /// <summary>
+        /// Filter "contains", numbers to the right at the top of the cell.
+        /// </summary>
+        public static void default_logical_right_top_column(UltraGridColumn _column)
+        {
+            _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+            _column.CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
+            _column.CellAppearance.TextVAlign = Infragistics.Win.VAlign.Top;
+        }
+
+        /// <summary>
+        /// Header text of the column in red.
+        /// </summary>
+        public static void Header_Appearance_red_font(UltraGridColumn _column)
+        {
+            _column.Header.Appearance.ForeColor = System.Drawing.Color.Red;
+        }
+
+        /// <summary>
+        /// set_default; without ChangeCellActivation the column keeps its own cell activation.
+        /// </summary>
+        public static void set_default(UltraGridColumn _column, bool ChangeCellActivation)
+        {
+            Activation activation = _column.CellActivation;
+            set_default(_column);
+            if (!ChangeCellActivation)
+                _column.CellActivation = activation;
+        }
+
+        /// <summary>
+        /// The column gets no filter in the grid's filter row.
+        /// </summary>
+        public static void disable_row_filter(UltraGridColumn _column)
+        {
+            _column.AllowRowFiltering = Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        /// <summary>
         /// Setting a column gives it the default filter settings (set_default). Typed object, as
         /// its setter would otherwise have the same signature as the set_default method.
         /// </summary>
@@ -34,6 +89,16 @@ namespace Landaro.Utilities
             set { _default = (UltraGridColumn)value; set_default(_default); }
         }
         private static UltraGridColumn _default;
+
+        /// <summary>
+        /// Setting a column makes it filterable in the filter row (Contains).
+        /// </summary>
+        public static UltraGridColumn FilterValue
+        {
+            get { return _filterValue; }
+            set { _filterValue = value; _filterValue.Filterable(); }
+        }
+        private static UltraGridColumn _filterValue;
 
         public static UltraGridColumn DefaultColumn
         {
@@ -72,6 +137,14 @@ namespace Landaro.Utilities
         {
             _column.ResetFilterOperatorDefaultValue();
             _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
+        }
+
+        /// <summary>
+        /// The contains-filter of a list column; the cells keep their activation.
+        /// </summary>
+        public static void CellFilter(UltraGridColumn _column)
+        {
+            SetColumnEdit(_column);
         }
 
         public static void SetGridColumnFeaturesColumn(UltraGridColumn _column)
@@ -188,6 +261,18 @@ namespace Landaro.Utilities
             CheckDisplayFormat(_column);
         }
 
+        public static void init_col_grid(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void getColumnFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static UltraGridColumn default_filter { get { return _default; } set { @default = value; } }
+        public static UltraGridColumn _column { get { return _default; } set { @default = value; } }
+        public static void InitializeColumn(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void rel_filter_default_columns(UltraGridColumn _column) { set_default(_column); }
+
+        public static UltraGridColumn active_filter
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
         public static void ApplySortingAndFilteringOn(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void ApplyFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void SetFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
@@ -201,6 +286,12 @@ namespace Landaro.Utilities
         public static void SetColumn_Properties_Layout(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void default_settings(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void Filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+
+        public static UltraGridColumn text
+        {
+            get { return _default; }
+            set { @default = value; }
+        }
 
         /// <summary>
         /// The column shows and edits its value as plain text.
@@ -219,10 +310,17 @@ namespace Landaro.Utilities
         public static void ApplyFilterRowToGrid(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void gridFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void default_column_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void setcolumn_header_func(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void filter_and_more(UltraGridColumn _column, bool _format) { if (_format) set_filter_and_format(_column); else SetColumnEdit(_column); }
         public GridFilter() { }
         public GridFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void generate(int _band_index, UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void SetFilterSettings(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void default_find(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void Create(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_header_style(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void UltraDropdown_SetFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void common(UltraGridColumn _column) { set_filter_and_format(_column); }
 
         /// <summary>
         /// Gives a decimal column the amount format.

@@ -16,5 +16,13 @@ namespace Landaro.Utilities
             _column.AllowRowFiltering = DefaultableBoolean.True;
             _column.FilterOperatorDefaultValue = FilterOperatorDefaultValue.Contains;
         }
+
+        /// <summary>
+        /// The default filter settings (GridFilter.set_default), called on GridFilter.@default.
+        /// </summary>
+        public static void FilterCols(this object _default, UltraGridColumn _column)
+        {
+            GridFilter.set_default(_column);
+        }
     }
 }

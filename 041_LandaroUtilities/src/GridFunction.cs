@@ -15,6 +15,19 @@ namespace Landaro.Utilities
     /// </summary>
     public static class GridFunction
     {
+        private static readonly string[] _database_column_names = { "KreditorNr", "Navn", "Telefon", "Adresse1", "Bynavn" };
+        private static readonly string[] _database_column_names_captions = { "Kreditor Nr", "Navn", "Telefon", "Adresse", "By" };
+
+        /// <summary>
+        /// Kolonnenavn nr. index i vælgerlisten over kreditorer
+        /// </summary>
+        public static string Database_column_names(int index) { return _database_column_names[index]; }
+
+        /// <summary>
+        /// Overskrift til kolonne nr. index i vælgerlisten over kreditorer
+        /// </summary>
+        public static string Database_column_names_captions(int index) { return _database_column_names_captions[index]; }
+
         /// <summary>
         /// Gå til næste inputfelt i griddet
         /// </summary>
@@ -178,6 +191,7 @@ namespace Landaro.Utilities
 
 
         public static void next_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name) { next_row_select_cell(grid, e, column_name, false); }
+        public static void next_row_select_cell(UltraGrid grid, string KeyColumn) { next_row_select_cell(grid, null, KeyColumn, false); }
         public static void next_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
         {
             // Commit any edit before leaving the row so its value is written before the row
@@ -204,6 +218,7 @@ namespace Landaro.Utilities
         /// Mirror of next_row_select_cell, moving one row up and landing on the same named column.
         /// </summary>
         public static void previous_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name) { previous_row_select_cell(grid, e, column_name, false); }
+        public static void previous_row_select_cell(UltraGrid grid, string KeyColumn) { previous_row_select_cell(grid, null, KeyColumn, false); }
         public static void previous_row_select_cell(UltraGrid grid, System.Windows.Forms.KeyEventArgs e, string column_name, bool open_dropdown)
         {
             grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
@@ -224,7 +239,7 @@ namespace Landaro.Utilities
         /// </summary>
         /// <param name="grid"></param>
         /// <param name="e"></param>
-        public static void select_active_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e)
+        public static void select_active_row(UltraGrid grid, System.Windows.Forms.KeyEventArgs e = null)
         {
             // Deactivating the cell switches the grid from cell focus to whole-row selection.
             if (grid.ActiveCell != null && grid.ActiveCell.IsActiveCell)

@@ -15,5 +15,12 @@ namespace Landaro.Utilities
         Indefinite = 5,
         Positive_Negative = OnlyColorOnPositiveAndNegativeNumbers,
         RowString = 6,
+        ColorZeroValues = 7,
+        RedNumberInBrackets = 8,
+        Row = RowString,
+        Both = OnlyColorOnPositiveAndNegativeNumbers,
+        ColorBasedOnText = 9,
+        NoColor = None,
+        AlternatingRow = 10,
     }
 }

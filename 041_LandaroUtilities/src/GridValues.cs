@@ -71,7 +71,7 @@ namespace Landaro.Utilities
         /// Same as amount_decimal_column, but when not using defaults it reads the separate *_purch
         /// settings.
         /// </summary>
-        public static void amount_decimal_column_purch(UltraGridColumn _column, Boolean _use_default)
+        public static void amount_decimal_column_purch(UltraGridColumn _column, Boolean _use_default = false)
         {
 
             if (_use_default)

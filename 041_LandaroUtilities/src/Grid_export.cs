@@ -18,6 +18,8 @@ namespace Landaro.Utilities
         private string fileName = string.Empty;
         private FileStream logStream = null;
         private bool hasErrors = false;
+        // True while a grid is being written out, so row handlers can skip their work.
+        public static bool IsExporting = false;
 
         public Grid_export(UltraGrid grid, string fileName)
         {
@@ -91,6 +93,7 @@ namespace Landaro.Utilities
                 if (this.logStream != null)
                     this.WriteToLog("<HTML><BODY>");
 
+                IsExporting = true;
                 excelExporter.Export(this.grid, fileName, workbookFormat);
 
                 if (this.logStream != null)
@@ -104,6 +107,7 @@ namespace Landaro.Utilities
             }
             finally
             {
+                IsExporting = false;
                 excelExporter.FormulaExporting -= new EventHandler<FormulaExportingEventArgs>(excelExporter_FormulaExporting);
                 excelExporter.FormulaExported -= new EventHandler<FormulaExportedEventArgs>(excelExporter_FormulaExported);
                 excelExporter.FormulaExportError -= new EventHandler<FormulaExportErrorEventArgs>(excelExporter_FormulaExportError);

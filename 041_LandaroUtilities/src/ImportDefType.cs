@@ -72,7 +72,7 @@ namespace Landaro.Utilities
         FinansKonti = FinancialAccounts,
         KassekladdeFil = KasseKladde, FinanceVoucher = KasseKladde,
         Sales = SalesOrders, ImportSalesOrder = SalesOrders, SalgsFaktura = SalesOrders, SalesInvoiceFile = SalesOrders,
-        FileScanner = FilesFromScanner,
+        FileScanner = 25,
         PriceCode = ProductPriceCode, import_PriceCode_Vare = ProductPriceCode,
         ImportFileSelect_InventoryJournal = InventoryRecord,
     }

@@ -66,6 +66,21 @@ namespace Landaro.Utilities
         [Description("Undrelinje")] Undrelinje = 27,
         Finance = Finans,
         LagerVare_salg = LagerVarer,
+        eVaren = Vare,
+        Konto = Finans,
+        Varelinie = Vare,
+        Produktlinie = Vare,
+        products = Vare,
+        GLAccount = Finans,
+        Produktpakke = BillOfMaterials,
+        [Description("TekstKotant")] TekstKotant = 28,
+        [Description("Opbygger")] Opbygger = 29,
+        [Description("Other")] Other = 30,
+        [Description("Retur")] Retur = 31,
+        [Description("DirFaktura")] DirFaktura = 32,
+        [Description("Wage")] Wage = 33,
+        [Description("masters")] masters = 34,
+        [Description("actions")] actions = 35,
     }
 
     public enum SortLineMethod
@@ -157,7 +172,10 @@ namespace Landaro.Utilities
         [Description("Listpris")]
         ListPrice,
         [Description("Salgspris")]
-        SalesPrice
+        SalesPrice,
+        SalesPris = SalesPrice,
+        ListPris = ListPrice,
+        KostPris = CostPrice,
     }
 
     /// <summary>
@@ -382,6 +400,11 @@ namespace Landaro.Utilities
         profit_and_discount = 16,
         from_price = 17,
         from_profit = 18,
+        subtotal = 19,
+        use_zero = 20,
+        use_cell_text = 21,
+        cal_when_row_change = 22,
+        cal_line_everything = 23,
     }
 
     public enum employee_type
@@ -402,6 +425,14 @@ namespace Landaro.Utilities
         previous,
         mouseclick = 3,
         prvious = previous,
+        left = 4,
+        right = 5,
+        up = 6,
+        down = 7,
+        Left = left,
+        Right = right,
+        ThisCell = 8,
+        up_key = 9,
     }
 
     public enum run_intrastat_or_eu_tax

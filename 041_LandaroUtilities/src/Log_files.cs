@@ -85,6 +85,15 @@ namespace Landaro.Utilities
             Error_log_file(folder, filename, from, err, text);
         }
 
+        /// <summary>
+        /// Writes an error given as text (e.g. an exception's ToString) to the log file.
+        /// </summary>
+        public static void ErrorLog(String folder, String filename, String from, String err, String text)
+        {
+            using (StreamWriter writer = create_log_file(folder, filename, from + Environment.NewLine + err + Environment.NewLine + text))
+            { }
+        }
+
         public static void Error_log_email(String folder, String filename, String from, Exception err, String text = "")
         {
             String content = gen_error_msg(from, err, text);

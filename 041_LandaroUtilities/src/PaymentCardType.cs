@@ -11,6 +11,9 @@ namespace Landaro.Utilities
         Art71 = 1,
 
         [Description("+75")]
-        Art75 = 3
+        Art75 = 3,
+
+        [Description("")]
+        Undef = 0
     }
 }

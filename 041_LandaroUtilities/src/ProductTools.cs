@@ -134,7 +134,8 @@ namespace Landaro.Utilities
         public static DataTable GetSmallProductList(bool reload, active_status status)
         {
             GetStaticProductsList(reload, status, null);
-            return StaticTable();
+            GlobalVar.SmallProductList = StaticTable();
+            return GlobalVar.SmallProductList;
         }
 
         /// <summary>The products for the "new product" pick list, read from the database.</summary>

@@ -14,6 +14,21 @@ namespace Landaro.Utilities
         Vare = 1,
 
         [Description("Finans")]
-        Finans = 2
+        Finans = 2,
+        Product = Vare,
+        Products = Vare,
+        Financial = Finans,
+        Account = Finans,
+        [Description("Faktura")]
+        Faktura = 3,
+
+        [Description("Tekst")] Kommentar = Tekst,
+        [Description("Tekst")] Column = Tekst,
+        [Description("Vare")] Varelinje = Vare,
+        [Description("Vare")] Produkt = Vare,
+        [Description("Finans")] Konto = Finans,
+        [Description("Finans")] Finanslinje = Finans,
+        [Description("Finans")] Wage = Finans,
+        [Description("Finans")] Aktiv = Finans
     }
 }

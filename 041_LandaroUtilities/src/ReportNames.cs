@@ -5,5 +5,6 @@ namespace Landaro.Utilities {
     public class ReportNames {
         public string ReportName { get; set; }
         public string ReportDisplayName { get; set; }
+        public static readonly string LabelSalesOrderLine = "LabelSalesOrderLine";
     }
 }

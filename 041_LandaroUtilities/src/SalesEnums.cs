@@ -19,5 +19,6 @@ namespace Landaro.Utilities
     public enum SalesLineTypes_more
     {
         PriceRegulationLine = 1,
+        Udlaeg = 2,
     }
 }

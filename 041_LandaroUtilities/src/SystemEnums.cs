@@ -8,6 +8,7 @@ namespace Landaro.Utilities
     public static class SystemEnums
     {
         public enum Status { }
+        public enum VatTypes { FritVat = 0, InTotal = 1, NotInTotal = 2 }
 
         /// <summary>
         /// Returns the Description attribute of the value if it has one, otherwise its name. A
@@ -33,6 +34,7 @@ namespace Landaro.Utilities
         }
 
 
+        public static string[] EnumToStringArray(Enum _Enum) { return EnumToStringArray(_Enum, false); }
         public static string[] EnumToStringArray(Enum _Enum, bool showDescription)
         {
 

@@ -43,6 +43,8 @@ namespace Landaro.Utilities
         AddresseLevering = Delivery,
         Leveringsaddresse = Delivery,
         Forsendelses = Delivery,
+        Shipaddre = Delivery,
+        Leveringsadresse = Delivery,
     }
 
     public enum LandaroBankFormater
@@ -555,6 +557,7 @@ namespace Landaro.Utilities
         FinansPost = Finans,
         Tekstlinie = Tekst,
         Produktlinie = Vare,
+        ChartOfAccount = Finans,
     }
 
     /// <summary>
@@ -617,6 +620,11 @@ namespace Landaro.Utilities
         UpdateCollumn = 11,
         UpdateRows = 12,
         UpdateMissingRows = 13,
+        NONE = Ingen,
+        OPD = Opdatere,
+        INDS_UPD = Oprette,
+        INDS = KunOprette,
+        SKIP = 14,
     }
 
     /// <summary>
@@ -652,6 +660,7 @@ namespace Landaro.Utilities
         [Description("Tegn separator")] CSV = Comma,
         [Description("Tegn separator")] SCV_file = Comma,
         [Description("Tabulator separator")] VARE = (int)ImportDefType.VareImport,
+        delimited = Comma,
     }
 
     /// <summary>
@@ -793,6 +802,7 @@ namespace Landaro.Utilities
         [Description("MPS Stykliste")]
         MpsPartList = 6,
         [Description("Unchanged")] Unchanged = 7,
+        [Description("oprettet")] oprettet = 8,
     }
 
     /// <summary>
@@ -908,6 +918,19 @@ namespace Landaro.Utilities
         [Description("Work_Order_InProgress")] Work_Order_InProgress = 71,
         [Description("Work_Order_Requisitioned")] Work_Order_Requisitioned = 72,
         [Description("Work_Order_Waiting")] Work_Order_Waiting = 73,
+        [Description("Kreditorfaktura")] Kreditorfaktura_17 = 74,
+        eOpenSalesFak = InOrderSalesLine,
+        [Description("counted")] counted = 85,
+        [Description("underbearbejdning")] underbearbejdning = 75,
+        [Description("tilbud_afgivet")] tilbud_afgivet = 76,
+        [Description("ordre_aktiv")] ordre_aktiv = 77,
+        [Description("ordre")] ordre = 78,
+        [Description("ikke_noteret")] ikke_noteret = 79,
+        [Description("hovedtilbud")] hovedtilbud = 80,
+        [Description("OrderRequisition")] OrderRequisition = 81,
+        [Description("OrderRequest")] OrderRequest = 82,
+        [Description("OrderInvoice")] OrderInvoice = 83,
+        [Description("OrderDelevery")] OrderDelevery = 84,
     }
 
     /// <summary>
@@ -962,6 +985,7 @@ namespace Landaro.Utilities
         Standardkostpris = 0,
         [Description("Avance af sidste kost")]
         Sidstekost = 1,
+        [Description("Intet valg")] Intet_valg = 2,
     }
 
     /// <summary>
@@ -1002,6 +1026,7 @@ namespace Landaro.Utilities
         [Description("Eget serienr.")] OwnNoSerieNr = 19,
         [Description("Serienr. QR-kode")] QrCodeSerieNr = 20,
         [Description("by_item")] by_item = 21,
+        [Description("Aldrig")] None = Aldrig,
     }
 
     /// <summary>
@@ -1018,7 +1043,8 @@ namespace Landaro.Utilities
         Uden_moms = 2,
         [Description("Frit")] Frit = 3,
         [Description("Fritaget")] Fritaget = 4,
-        [Description("Standard")] Standard = 5
+        [Description("Standard")] Standard = 5,
+        [Description("Ingen")] None = 6,
     }
 
     /// <summary>
@@ -1103,7 +1129,13 @@ namespace Landaro.Utilities
         Faste_Installationer = 6,
         [Description("Egen fremdrift")]
         Egen_fremdrift = 7,
+        [Description("")] None = Ingen,
     }
+
+    /// <summary>
+    /// The product types under the names the sales order uses; the numbers are those of LagerVareTyper.
+    /// </summary>
+    public enum ProductTypes { PACKAGE_STRUCTURE = (int)LagerVareTyper.Stykliste }
 
     /// <summary>
     /// No member has value 2; the numbers run 0, 1, 3, 4, 5. New members should not reuse 2 without
@@ -1204,6 +1236,19 @@ namespace Landaro.Utilities
         [Description("NonStock")] NonStock = 77,
         [Description("Varegruppe")] Varegruppe = 78,
         [Description("Ydelsegruppe")] Ydelsegruppe = 79,
+        Alm_Vare = Vare,
+        l_assamble_parent = Samlevare,
+        KitItem = Kit,
+        [Description("Hovedvare Variant")] Varianter = VariantHovedVare,
+        [Description("Stykliste")] StyklisteVare = Stykliste,
+        [Description("VareNr")] VareNr = 80,
+        [Description("SupplierVareNr")] SupplierVareNr = 81,
+        [Description("GroupVareNr")] GroupVareNr = 82,
+        [Description("CustomerVareNr")] CustomerVareNr = 83,
+        LagerVare = Lagervare,
+        Montagevare = Montagevarer,
+        [Description("IkkeLagerVare")] IkkeLagerVare = 84,
+        [Description("Tegning")] Tegning = 85,
     }
 
     public enum Lagerkoder
@@ -1265,6 +1310,8 @@ namespace Landaro.Utilities
         Ingen_lager = Ingen,
         Nonstok = Ingen,
         Ei_lagerfort_vare = Ingen,
+        Nothingselected = Ingen,
+        l_assembly = Sammensætningsvarer,
         S = Styk,
         Lagerfort_vare = Styk,
         Fysisk_lager = Styk,
@@ -1291,6 +1338,21 @@ namespace Landaro.Utilities
         [Description("Konsignationslager")] Konsignationslager = 66,
         [Description("iFIFO")] iFIFO = 67,
         [Description("iGennemsnit")] iGennemsnit = 68,
+        eNone = Ingen,
+        eLagerfort = Lagerfort_vare,
+        eLagerfri = Styk_og_værdi,
+        Lager_1 = Styk,
+        Lager_2 = Styk_og_værdi,
+        [Description("Ingen")] None = Ingen,
+        [Description("Forbrug")] Forbrug = 69,
+        StockedItem = Lagervare,
+        Undefined = Unspecified,
+        Konsignation = konsignation,
+        [Description("Andet")] Andet = 70,
+        [Description("Finanslager")] Finanslager = 71,
+        [Description("Normal")] Normal = 72,
+        [Description("Produktionslager")] Produktionslager = 73,
+        [Description("Vejl")] Vejl = 74,
     }
 
     /// <summary>
@@ -1459,6 +1521,10 @@ namespace Landaro.Utilities
         [Description("Fælles")] CommenGlobal = 14,
         [Description("Fælles skærme")] shared_forms = 15,
         [Description("Orders")] Orders = 16,
+        [Description("Kreditor")] Kreditor = 17,
+        [Description("Kreditor")] Creditor = Kreditor,
+        [Description("purchaseorder")] purchaseorder = 18,
+        [Description("Samlevarer")] Samlevarer = 19,
     }
 
     /// <summary>
@@ -1580,5 +1646,13 @@ namespace Landaro.Utilities
         Udgående_moms_Salgsmoms = 1,
         [Description("Indgående moms (Købsmoms)")]
         Indgående_moms_køb = 2,
+    }
+
+    /// <summary>
+    /// How a line was added, stored in line_action; UI is a line added through a screen.
+    /// </summary>
+    public enum AddType
+    {
+        UI = 0,
     }
 }

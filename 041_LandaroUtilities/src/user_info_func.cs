@@ -75,6 +75,50 @@ namespace Landaro.Utilities
             return return_value;
         }
 
+        /// <summary>
+        /// An entry for a form opened on one item from another window: form_field is VareNr and id
+        /// 0 marks it as not stored.
+        /// </summary>
+        public static user_info_class.user_info init_form_user_info_jump(String _from_form, string _field_value)
+        {
+            user_info_class.user_info return_value = new user_info_class.user_info();
+            return_value.AppUsers_id = GlobalVar._CurrentUserId;
+            return_value.Company = GlobalVar.ActiveId;
+            return_value.form_name = _from_form;
+            return_value.form_field = "VareNr";
+            return_value.field_value = _field_value;
+            return_value.id = 0;
+            return return_value;
+        }
+
+        /// <summary>
+        /// Selects the entry's item in the grid like show_form_user_info, but also with
+        /// GlobalVar.use_user_info off.
+        /// </summary>
+        public static void show_form_user_info_jump(String _from_form, user_info_class.user_info _u_i_this_form, UltraGrid _this_grid, DataTable _dt, ref BindingSource _bs)
+        {
+            try
+            {
+                string search_select_load = _u_i_this_form.field_value;
+                string search_in_field_load = _u_i_this_form.form_field;
+                if (String.IsNullOrEmpty(search_select_load)) return;
+                int _new_pos = 0;
+                DataRow[] dr = _dt.Select(search_in_field_load + "='" + search_select_load.Replace("'", "''") + "'");
+                if (dr.Length > 0) _new_pos = _dt.Rows.IndexOf(dr[0]);
+                _bs.Position = _new_pos;
+                UltraGridRow _ugr = _this_grid.Rows.FirstOrDefault(_row => _row.Cells.Exists(search_in_field_load)
+                    && Convert.ToString(_row.Cells[search_in_field_load].Value) == search_select_load);
+                if (_ugr != null)
+                {
+                    _ugr.Activate();
+                    _this_grid.ActiveRow.Selected = true;
+                    ScrollRowToMiddle(_this_grid.ActiveRow);
+                }
+            }
+            catch
+            { }
+        }
+
         public static void closing_form_user_info(String _from_form, user_info_class.user_info _u_i_this_form, UltraGrid _this_grid)
         {
             if (GlobalVar.use_user_info)

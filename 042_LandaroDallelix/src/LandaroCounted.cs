@@ -238,7 +238,7 @@ namespace Landaro.Dallelix
                         Int32.TryParse((gridPosCounted.ActiveRow.Cells["KasseNo"].Value).ToString(), out _kasseNo);
 
                         String _button_key = "dk";
-                        Landaro.Reports.EditReport.ReportDetail dk_report_detail = new Landaro.Reports.EditReport.ReportDetail(null, "PosCount", null, null, null, _button_key);
+                        Landaro.Reports.ReportDetail dk_report_detail = new Landaro.Reports.ReportDetail(null, "PosCount", null, null, null, _button_key);
 
                         Landaro.Reports.ReportEditor r_editor = new Landaro.Reports.ReportEditor(false, true, 6, false, "", "System");
 

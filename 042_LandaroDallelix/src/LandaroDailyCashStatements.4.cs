@@ -219,7 +219,7 @@ namespace Landaro.Dallelix
                                 string culture = "dk";
                                 // reportDetail is built with the "PosCount" report name and the
                                 // "dk" culture, but it is not passed to PrintPosCounted below.
-                                Landaro.Reports.EditReport.ReportDetail reportDetail = new Landaro.Reports.EditReport.ReportDetail(null, "PosCount", null, null, null, culture);
+                                Landaro.Reports.ReportDetail reportDetail = new Landaro.Reports.ReportDetail(null, "PosCount", null, null, null, culture);
                                 Landaro.Reports.ReportEditor reportEditor = new Landaro.Reports.ReportEditor(false, true, 6, false, "", "System");
                                 // The printout is selected by statement date and register number.
                                 // It goes to the default receipt printer. The bool result is not
@@ -838,7 +838,7 @@ namespace Landaro.Dallelix
                                 if (Landaro.Utilities.MessageBoxLandaro.Show("Kasseoptælling " + this._kasseNummerUsedInt.ToString() + " er godkendt!", "Vil du udskrive en kasseoptælling?", "www.pos-vendor.example", "Kasseoptælling kan genudskrives!", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Asterisk) == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     string culture2 = "dk";
-                                    Landaro.Reports.EditReport.ReportDetail reportDetail2 = new Landaro.Reports.EditReport.ReportDetail(null, "PosCount", null, null, null, culture2);
+                                    Landaro.Reports.ReportDetail reportDetail2 = new Landaro.Reports.ReportDetail(null, "PosCount", null, null, null, culture2);
                                     Landaro.Reports.ReportEditor reportEditor2 = new Landaro.Reports.ReportEditor(false, true, 6, false, "", "System");
                                     if (reportEditor2.PrintPosCounted("", this._defaultBonPrinter, "", d, this._kasseNummerUsedInt))
                                     {

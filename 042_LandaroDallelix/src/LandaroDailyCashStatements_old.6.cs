@@ -465,7 +465,7 @@ namespace Landaro.Dallelix
             ReportDetailData repDet = Landaro.Reports.ReportDetail.GetReportDetail(null, "PosCount", null, null, null, langCodeTemp);
 
             ReportsPOS repP = new ReportsPOS(repDet, false, false);
-            if (repP.PrintPosCounted_old("", _defaultBonPrinter, thisDate, CashRegister, repDet, PaymentDetailList, WithDrawDetailList))
+            if (repP.PrintPosCounted_old("", _defaultBonPrinter, thisDate, CashRegister, repDet, PaymentDetailList.ConvertAll(t => t.ToValueTuple()), WithDrawDetailList.ConvertAll(t => t.ToValueTuple())))
             {
             }
         }

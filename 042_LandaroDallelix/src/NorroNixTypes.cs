@@ -825,7 +825,7 @@ namespace Landaro.Dallelix
                 this.richTextBox1.Text = dt.Rows[0]["FileDataText"].ToString();
 
                 string reportType = "dk";
-                Landaro.Reports.EditReport.ReportDetail reportDetail = new Reports.EditReport.ReportDetail(null, "PosBetalingsKort", null, null, null, reportType);
+                Landaro.Reports.ReportDetail reportDetail = new Reports.ReportDetail(null, "PosBetalingsKort", null, null, null, reportType);
                 DataTable _dt1 = Landaro.DAL.DBPosFunc.GetPosBonPayData("Test");
 
                 foreach (DataRow dr in _dt1.Rows)

@@ -236,7 +236,7 @@ namespace Landaro.Dallelix
                                 // "dk" alias culture.
                                 ReportDetailData rptdtl = ReportDetail.GetReportDetail(null, "PosCount", null, null, null, aliasCultureCode);
                                 ReportsPOS reports = new ReportsPOS(rptdtl, false, false);
-                                if (reports.PrintPosCounted_old("", _defaultBonPrinter, dt, CashRegister, rptdtl, PaymentDetailList, WithDrawDetailList))
+                                if (reports.PrintPosCounted_old("", _defaultBonPrinter, dt, CashRegister, rptdtl, PaymentDetailList.ConvertAll(t => t.ToValueTuple()), WithDrawDetailList.ConvertAll(t => t.ToValueTuple())))
                                 {
                                 }
                             }
@@ -875,7 +875,7 @@ namespace Landaro.Dallelix
                                     string aliasCultureCode = "dk";
                                     ReportDetailData rptdtl = ReportDetail.GetReportDetail(null, "PosCount", null, null, null, aliasCultureCode);
                                     ReportsPOS reports = new ReportsPOS(rptdtl, false, false);
-                                    if (reports.PrintPosCounted_old("", _defaultBonPrinter, dt, CashRegister, rptdtl, PaymentDetailList, WithDrawDetailList))
+                                    if (reports.PrintPosCounted_old("", _defaultBonPrinter, dt, CashRegister, rptdtl, PaymentDetailList.ConvertAll(t => t.ToValueTuple()), WithDrawDetailList.ConvertAll(t => t.ToValueTuple())))
                                     {
 
                                     }

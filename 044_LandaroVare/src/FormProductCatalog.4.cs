@@ -15,6 +15,9 @@ using Landaro.Utilities;
 using table_entries = Landaro.Utilities.table_entries;
 using static Landaro.Utilities.ProductEnities;
 using static Landaro.Utilities.Enities.inven_class;
+using Documents = Landaro.Functions.Documents;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
+using full_product = Landaro.Utilities.full_product;
 
 namespace Landaro.Vare
 {

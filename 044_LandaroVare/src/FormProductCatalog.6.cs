@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolTip;
 using ToolLib;
 using static Landaro.Functions.global;
+using user_info_func = Landaro.Utilities.user_info_func;
 
 namespace Landaro.Vare
 {

@@ -24,7 +24,7 @@ namespace Landaro.Vare
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                GridFilter.Column(band.Columns[i]);
+                GridFilter.Column = band.Columns[i];
             }
             _count = _count + 1;
             band.Columns["categorie_name"].Header.Caption = "Kategori";
@@ -45,7 +45,7 @@ namespace Landaro.Vare
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                GridFilter.Column(band.Columns[i]);                
+                GridFilter.Column = band.Columns[i];                
                 // Every notes cell is read-only in the grid. The long text is edited through the
                 // note dialog instead.
                 band.Columns[i].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
@@ -224,7 +224,7 @@ namespace Landaro.Vare
             UltraGridBand band = e.Layout.Bands[0];
             for (int i = 0; i <= band.Columns.Count - 1; ++i)
             {
-                Landaro.Utilities.GridFilter.Column(band.Columns[i]);
+                Landaro.Utilities.GridFilter.Column = band.Columns[i];
                 band.Columns[i].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
                 // Columns are auto-sized from the visible rows, headers and summaries before
                 // captions and the fixed VareType width are set.
@@ -284,7 +284,7 @@ namespace Landaro.Vare
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                GridFilter.Column(band.Columns[i]);
+                GridFilter.Column = band.Columns[i];
             }
             _count = _count + 1;
             band.Columns["Name"].Header.Caption = "Navn";

@@ -17,6 +17,7 @@ using Infragistics.Documents.Excel;
 using SplashScreen;
 using Landaro.Utilities.Enities;
 using System.ComponentModel;
+using user_info_func = Landaro.Utilities.user_info_func;
 
 namespace Landaro.Vare
 {

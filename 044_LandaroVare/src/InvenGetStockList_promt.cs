@@ -30,7 +30,7 @@ namespace Landaro.Vare
         public CWaitFormSmall _runWaitForm;
 
         DataTable _dtInvenRegCalculate_settings = new DataTable();
-        DataSet _dsInvenRegCalculate_settings = new DataSet();
+        public DataSet _dsInvenRegCalculate_settings = new DataSet();
         BindingSource _bsInvenRegCalculate_settings = new BindingSource();
         
         DataTable _dt_product = new DataTable();
@@ -38,11 +38,11 @@ namespace Landaro.Vare
         DateTime _start_date = new DateTime();
         DateTime _end_date = new DateTime();
 
-        List<Vare> list_products;
-        List<InvenSum> list_invenSum;
-        List<inven_counting> list_inven_counting;
-        List<string> list_location_ids = new List<string>();
-        List<Int32> int_list_location_ids = new List<int>();
+        public List<Vare> list_products;
+        public List<InvenSum> list_invenSum;
+        public List<inven_counting> list_inven_counting;
+        public List<string> list_location_ids = new List<string>();
+        public List<Int32> int_list_location_ids = new List<int>();
         Int32 inven_counting_count = 0;
 
         DataContext dc_inventories = new DataContext(GlobalVar.ConnectionString);
@@ -729,8 +729,8 @@ namespace Landaro.Vare
                         if (cb_Select_from_Query.Checked) //Set selection one by one
                         {
                             QueryForm_list frmQuery = new QueryForm_list("VareNr", true, false);
-                            frmQuery.list_1 = list_products;
-                            frmQuery.list_2 = new List<Vare>();
+                            frmQuery.list_1 = CopyList.To<Landaro.Utilities.EF.Vare>(list_products);
+                            frmQuery.list_2 = new List<Landaro.Utilities.EF.Vare>();
                             frmQuery.Name = "Vare aktiv/inaktiv";
                             frmQuery.lbl_list1.Text = "Aktive vare";
                             frmQuery.lbl_list2.Text = "Inaktive vare";
@@ -740,7 +740,7 @@ namespace Landaro.Vare
                             {
                                 // The products the user moved to the second list are the ones
                                 // counted.
-                                list_products = frmQuery.list_2;
+                                list_products = list_products.Where(w => frmQuery.list_2.Any(a => a.VareNr == w.VareNr)).ToList();
                                 mayRunThis = true;
                             }
                             else
@@ -1565,14 +1565,14 @@ namespace Landaro.Vare
         private Infragistics.Win.Misc.UltraPanel pnl_debitor_top;
         private Infragistics.Win.Misc.UltraButton buUnmarkAllFrom;
         private Infragistics.Win.Misc.UltraButton buMarkAllFrom;
-        private Infragistics.Win.Misc.UltraGroupBox ugb_existing_data;
+        public Infragistics.Win.Misc.UltraGroupBox ugb_existing_data;
         private Infragistics.Win.Misc.UltraLabel lbl_draft_01;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_restore_draft;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_restore_draft;
         private Infragistics.Win.Misc.UltraLabel lbl_draft_03;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_update_draft;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_update_draft;
         private Infragistics.Win.Misc.UltraLabel lbl_draft_02;
         private Infragistics.Win.Misc.UltraGroupBox ugb_progress;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_Select_from_Query;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_Select_from_Query;
         private Infragistics.Win.Misc.UltraLabel ultraLabel8;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor cb_not_active_products;
         private Infragistics.Win.Misc.UltraLabel ultraLabel14;
@@ -1591,7 +1591,7 @@ namespace Landaro.Vare
         private Infragistics.Win.Misc.UltraLabel lbl_draft_04;
         private Infragistics.Win.Misc.UltraButton buCancel;
         private Infragistics.Win.Misc.UltraButton buOk;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cbx_without_location;
+        public Infragistics.Win.UltraWinEditors.UltraCheckEditor cbx_without_location;
         private Infragistics.Win.Misc.UltraLabel lbl_progressbar;
     }
 }

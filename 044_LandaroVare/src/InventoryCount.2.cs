@@ -559,9 +559,9 @@ namespace Landaro.Vare
                     this.cb_Select_from_Query = invenGetStockList_promt.cb_Select_from_Query.Checked;
                     this.cb_update_draft = invenGetStockList_promt.cb_update_draft.Checked;
                     this.ugb_existing_data_Enabled = invenGetStockList_promt.ugb_existing_data.Enabled;
-                    this.list_products = invenGetStockList_promt.list_products;
-                    this.list_invenSum = invenGetStockList_promt.list_invenSum;
-                    this.list_inven_counting = invenGetStockList_promt.list_inven_counting;
+                    this.list_products = CopyList.To<Landaro.Utilities.EF.Vare>(invenGetStockList_promt.list_products);
+                    this.list_invenSum = CopyList.To<InvenSum>(invenGetStockList_promt.list_invenSum);
+                    this.list_inven_counting = CopyList.To<inven_counting>(invenGetStockList_promt.list_inven_counting);
                     this._dsInvenRegCalculate_settings = invenGetStockList_promt._dsInvenRegCalculate_settings;
                     close_form_ok();
                     // Runs inside the using block so the connection's adapter is still available.

@@ -107,7 +107,7 @@ namespace Landaro.Vare
                             ProductCategoriesList = context.ProductCategories.Where(w => w.Company == Utilities.GlobalVar.ActiveId).ToList();
                         }
 
-                        products = prompt.list_products_to_return;
+                        products = CopyList.To<Utilities.EF.Vare>(prompt.list_products_to_return);
 
                         GridInventory.DataSource = null;
                         GridInventory.SetDataBinding(products, "");

@@ -115,6 +115,27 @@ namespace Landaro.Vare
         }
 
         /// <summary>
+        /// Builds list_products from the company's stock items (VareType 0, 4 or 5, Lagerkode 1 or
+        /// 2): with zero lines every item, else the items with stock in list_invenSum; only active
+        /// items when ticked.
+        /// </summary>
+        private void fill_list_products()
+        {
+            List<string> items = list_invenSum.Where(w => w.inventory.GetValueOrDefault(0.00m) != 0).Select(s => s.item_number).Distinct().ToList();
+            using (Utilities.EF.LandaroInventoryEntities context = new Utilities.EF.LandaroInventoryEntities(Utilities.EF.EF_Tools.ChangeConnStr("LandaroInventoryEntities", "Inventory_to_excel_2025: fill_list_products")))
+            {
+                List<Utilities.EF.Vare> products = context.Vare.Where(w => w.Company == GlobalVar.ActiveId
+                                    && (w.VareType == 5 || w.VareType == 0 || w.VareType == 4)
+                                    && (w.Lagerkode == 1 || w.Lagerkode == 2)).ToList();
+                if (!cb_run_null.Checked)
+                    products = products.Where(w => items.Contains(w.VareNr)).ToList();
+                if (cb_only_active_products.Checked)
+                    products = products.Where(w => w.is_active == true).ToList();
+                list_products = CopyList.To<ProductEnities.product_inventory>(products);
+            }
+        }
+
+        /// <summary>
         /// Shallow copy by property name. A readable source property is copied only when the target
         /// has a writable property with the same name. Property types are not compared, so an
         /// incompatible value makes SetValue throw ArgumentException. Reference values end up

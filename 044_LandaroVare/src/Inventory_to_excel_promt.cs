@@ -458,8 +458,8 @@ namespace Landaro.Vare
                     if (cb_Select_from_Query.Checked)
                     {
                         QueryForm_list _form = new QueryForm_list("VareNr");
-                        _form.list_1 = list_products;
-                        _form.list_2 = new List<Vare>();
+                        _form.list_1 = CopyList.To<Landaro.Utilities.EF.Vare>(list_products);
+                        _form.list_2 = new List<Landaro.Utilities.EF.Vare>();
                         _form.Name = "Vare aktiv/inaktiv";
                         _form.lbl_list1.Text = "Aktive vare";
                         _form.lbl_list2.Text = "Inaktive vare";
@@ -468,7 +468,7 @@ namespace Landaro.Vare
                         {
                             // The items the user moved to the second list become the export set.
                             // The first list is dropped.
-                            list_products = _form.list_2;
+                            list_products = list_products.Where(w => _form.list_2.Any(a => a.VareNr == w.VareNr)).ToList();
                             OK2Close = true;
                         }
                         else

@@ -182,7 +182,7 @@ namespace Landaro.Vare
                                 {
                                     // The remote id comes back through apacta_product_id and is
                                     // stored on the row only after a create.
-                                    Apacta.runs.add_upd_product(id, product_json, web_method_type, ref apacta_product_id, DbConn.da, DbConn.cn);
+                                    ThirdParty.Apacta.runs.add_upd_product(id, product_json, web_method_type, ref apacta_product_id, DbConn.da, DbConn.cn);
                                     if (web_method_type == "POST")
                                     {
                                         // Only the in-memory row is set here; saving it to the

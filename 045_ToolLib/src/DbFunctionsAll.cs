@@ -425,6 +425,8 @@ namespace ToolLib
             return DoInsertUpdateCancel(_toDo, _bs, _ds, _tableName, _fromFieldNo, true, "id");
         }
 
+        public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName) { return DoInsertUpdateCancel(_toDo, _bs, _ds, _tableName, 1); }
+
         public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName, int _fromFieldNo, bool _isIdentity, string _whereField)
         {
             int _retVal = 0;
@@ -854,6 +856,14 @@ namespace ToolLib
         public static int DoUpdate(DataTable _dtToDB, int _noRow, int _fromFieldNo, bool _isIdentity)
         {
             return DoUpdate(_dtToDB, _noRow, _fromFieldNo, _isIdentity, _dtToDB.Columns[0].ColumnName);
+        }
+
+        /// <summary>
+        /// DO Update Record in database, keyed on the identity in the table's first column.
+        /// </summary>
+        public static int DoUpdate(DataTable _dtToDB, int _noRow)
+        {
+            return DoUpdate(_dtToDB, _noRow, 1, true);
         }
 
         /// <summary>

@@ -56,10 +56,10 @@ public partial class Kreditorkartotek : Form
 
         #region KontoudtogPrint
 
-        private void buPrintKontoudtog_Click(object sender, EventArgs e)
+        private void bu_internal_account_statement_Click(object sender, EventArgs e)
         {
             var copy_name = "dk";
-            var rd = new ReportDetail(null, "KreKontoudtog", null, null, null, copy_name);
+            var rd = new ReportDetail(null, sender == bu_external_account_statement ? "KreKontoudtogEkstern" : "KreKontoudtog", null, null, null, copy_name);
             using (var prompt = new PromptPrint(false))
             {
                 prompt.tbNumberOfCopies.Value = rd.NumCopies;
@@ -68,7 +68,7 @@ public partial class Kreditorkartotek : Form
                 {
                     case DialogResult.OK:
                         GlobalVar.PrintOutputTo = prompt.cbPrintTypeOutput.SelectedIndex;
-                        GlobalVar.PrintCopies = prompt.tbNumberOfCopies.Value;
+                        GlobalVar.PrintCopies = (int)prompt.tbNumberOfCopies.Value;
                         break;
                     case DialogResult.Cancel:
                         GlobalVar.PrintOutputTo = -1;

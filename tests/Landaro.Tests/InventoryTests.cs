@@ -1,8 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using Landaro.Vare;
@@ -58,6 +60,86 @@ namespace Landaro.Tests
             {
                 File.Delete(file);
                 Exec("DELETE FROM VARGRP WHERE GruppeNr = 917");
+            }
+        }
+
+        [Fact]
+        public void Product_catalog_lists_the_company_products_and_shows_the_chosen_one()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM Vare WHERE VareNr = 'PC-917'");
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, is_active) VALUES (1, 'PC-917', 1, 'Katalogvare', 40, 100, 1)");
+            try
+            {
+                // The "Produkter" key opens the catalogue once the product list is in memory.
+                ProductTools.GetStaticProductsList(true);
+                Assert.True(ProductTools.is_static_product_loaeded());
+                using (var form = new FormProductCatalog(0, 0) { Text = "Produkter", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    UltraGridRow row = Field<UltraGrid>(form, "gridVare_new").Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == "PC-917");
+                    row.Activate();
+                    form.GetType().GetMethod("load_detail", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+                    Assert.Equal("PC-917", Field<UltraTextEditor>(form, "eVareNr").Text);
+                    Assert.Equal("Katalogvare", Field<UltraTextEditor>(form, "eVarenavn").Text);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM Vare WHERE VareNr = 'PC-917'");
+            }
+        }
+
+        [Fact]
+        public void Stock_list_reports_the_stock_of_the_chosen_location_with_average_cost_and_open_sales_lines()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM Vare WHERE VareNr = 'IS-917'");
+            Exec("DELETE FROM InvenTransactions WHERE item_number = 'IS-917'");
+            int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory) VALUES (1, 'IS-917', 1, 'Lagervare', 0, 1, 10, 1, 8)");
+            string trans = "INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, 'IS-917', " + location + ", @s, @o, @q, @c)";
+            Func<int, int, int, decimal, decimal, System.Data.SqlClient.SqlParameter[]> row = (days, status, order, qty, cost) => new[] {
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-days)), new System.Data.SqlClient.SqlParameter("@s", status),
+                new System.Data.SqlClient.SqlParameter("@o", order), new System.Data.SqlClient.SqlParameter("@q", qty), new System.Data.SqlClient.SqlParameter("@c", cost) };
+            Exec(trans, row(9, 2, 0, 5, 20));   // older receipt
+            Exec(trans, row(3, 2, 0, 5, 12));   // newer receipt
+            Exec(trans, row(3, 0, 0, 8, 0));    // on hand
+            Exec(trans, row(1, 3, 2, -2, 0));   // sales order line
+            Exec(trans, row(1, 3, 1, -4, 0));   // sales offer line: holds no stock
+            try
+            {
+                // As the "Lagerbeholdning" key opens it.
+                using (var form = new Inventory_to_excel_2025 { Text = "Lagerbeholdning", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    Field<UltraGrid>(form, "Grid_location").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == location).Cells["MakeThis"].Value = true;
+                    Field<UltraCheckEditor>(form, "cb_Select_from_Query").Checked = false;
+                    form.GetType().GetMethod("buOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                    var line = form.list_products_to_return.Single(r => r.VareNr == "IS-917" && r.LineType == "");
+                    Assert.Equal(8m, line.inventory);
+                    // The 8 on hand: 5 of the newest receipt at 12 and 3 of the older one at 20.
+                    Assert.Equal(15m, line.AvgCostPrice);
+                    Assert.Equal(2m, line.sales_line);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM InvenTransactions WHERE item_number = 'IS-917'");
+                Exec("DELETE FROM Vare WHERE VareNr = 'IS-917'");
             }
         }
     }

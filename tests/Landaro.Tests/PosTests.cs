@@ -53,5 +53,69 @@ namespace Landaro.Tests
                 Exec("DELETE FROM Debitor WHERE DebitorNr = 'POS-1'");
             }
         }
+
+        [Fact]
+        public void Pay_types_screen_adds_a_pay_type_inactive_for_the_active_company()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM PosPayType");
+            try
+            {
+                // As the "Betalingstyper" key opens it.
+                using (var form = new NorroNixTypes { Text = "Betalingstyper", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    Tool(form, "add");
+                    var text = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "tbText");
+                    text.Text = "Kontant";
+                    // Leaving the field writes it to the bound row.
+                    text.DataBindings["text"].WriteValue();
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("Kontant|1|0", Convert.ToString(Exec(
+                    "SELECT PayType + '|' + CAST(Company AS varchar(10)) + '|' + CAST(CAST(IsActive AS int) AS varchar(10)) FROM PosPayType")));
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM PosPayType");
+            }
+        }
+
+        [Fact]
+        public void Count_history_lists_the_counts_of_the_active_company_oldest_first()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM PosCounted");
+            Exec("INSERT INTO PosCounted (Company, CountDate, KasseNo, CountOfDay) VALUES (1, '2026-01-02', 1, 100), (1, '2026-01-05', 2, 250), (2, '2026-01-06', 1, 999)");
+            try
+            {
+                // As the "Historik optælling" key opens it.
+                using (var form = new LandaroCounted { Text = "Historik optælling", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridPosCounted");
+                    Assert.Equal(2, grid.Rows.Count);
+                    Assert.Equal(1, Convert.ToInt32(grid.Rows[0].Cells["KasseNo"].Value));
+                    Assert.Equal(2, Convert.ToInt32(grid.Rows[1].Cells["KasseNo"].Value));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM PosCounted");
+            }
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace Landaro.Shared_forms.Customer
         {
             int _orderNo = 0;
             Int32.TryParse(e.Row.Cells["BilagsNr"].Value.ToString(), out _orderNo);
-            sales_order_form _thename = new sales_order_form("Faktura", e.Row.Cells["FakKundeNr"].Value.ToString(), _orderNo)
+            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", e.Row.Cells["FakKundeNr"].Value.ToString(), _orderNo)
             {
                 Text = "Faktura (Salg) [" + e.Row.Cells["FakKundeNr"].Value + "] " + e.Row.Cells["FakKundeNavn"].Value,
                 MdiParent = this.MdiParent,
@@ -89,6 +89,37 @@ namespace Landaro.Shared_forms.Customer
         private void grid_workorders_BeforeColumnChooserDisplayed(object sender, BeforeColumnChooserDisplayedEventArgs e)
         {
             GridColumnChooser.BeforeColumnChooserDisplayed(grid_display_workorder, grid_workorders, this.Name, e, df_grid_display_workorder);
+        }
+
+        private void grid_service_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
+        {
+            // Opens the service card of the selected customer, as the local menu's service item does.
+            if (gridDebitor.ActiveRow != null && gridDebitor.Selected.Rows.Count == 1)
+            {
+                string debtor_no = gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString();
+                LandaroServiceKartotek frm = new LandaroServiceKartotek(debtor_no);
+                frm.Text = "Service kartotek [" + debtor_no + "] " + gridDebitor.ActiveRow.Cells["Navn"].Value;
+                frm.StartPosition = FormStartPosition.CenterScreen;
+                frm.ShowDialog();
+            }
+        }
+
+        private void grid_workorders_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
+        {
+            // Opens the clicked work order for the selected customer.
+            if (gridDebitor.ActiveRow != null)
+            {
+                string debtor_no = gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString();
+                Work_order_2021 f = new Work_order_2021(Convert.ToString(e.Row.Cells["BilagsNr"].Value), debtor_no, true)
+                {
+                    Text = "Arbejdsordre (" + debtor_no + ") " + gridDebitor.ActiveRow.Cells["Navn"].Value,
+                    MdiParent = this.MdiParent,
+                    StartPosition = FormStartPosition.CenterScreen,
+                    Top = 0,
+                    Left = 0,
+                };
+                f.Show();
+            }
         }
     }
 }

@@ -500,6 +500,26 @@ namespace Landaro.Shared_forms.Customer
             CheckContainDocument();
         }
 
+        /// <summary>
+        /// Sets the ribbon's posting documents tool to show whether the active invoice posting
+        /// ("F") has documents, found by customer and voucher number as the documents tool finds
+        /// them.
+        /// </summary>
+        private void CheckContainDocument()
+        {
+            if (!LicenseUtils.Documents || gridPoster.ActiveRow == null || gridPoster.ActiveRow.Index < 0)
+                return;
+            using (db_conn conn = new db_conn(this.Name))
+            {
+                bool contains = false;
+                int numberDocs = 0;
+                string ThisDocType = Convert.ToString(gridPoster.ActiveRow.Cells["BilagsType"].Value);
+                if (ThisDocType == "F")
+                    contains = db_documents_func.document_exist(Convert.ToString(gridPoster.ActiveRow.Cells["KontoNr"].Value), (int)DocumentFromModule.Debitor, (int)DocumentFromSubModule.Salgsbilag, Convert.ToString(gridPoster.ActiveRow.Cells["BilagsNr"].Value), conn.da, ref numberDocs);
+                RibbonMenu.Documents(ultraToolbarsManager1, "records_documents", contains, numberDocs, _image_documents_exits, _image_documents);
+            }
+        }
+
 
         private void _gridPoster_MouseDown(object sender, MouseEventArgs e)
         {

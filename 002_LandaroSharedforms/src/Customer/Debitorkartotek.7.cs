@@ -41,7 +41,7 @@ namespace Landaro.Shared_forms.Customer
         private void LoadFormData(System.Data.SqlClient.SqlDataAdapter da, Boolean _with_help_data = true)
         {
             #region Var Settings
-            Settings _settings = sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+            sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
             #endregion Var Settings
 
             #region var table

@@ -316,7 +316,7 @@ namespace Landaro.Shared_forms.Customer
 
                         if (_searchterm_kontonr != "")
                         {
-                            sales_order_form _thename = new sales_order_form("Orders", _orderNo)
+                            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Orders", _orderNo)
                             {
                                 Text = "Ordre (Salg) [" + _searchterm_kontonr + "] " + _searchterm_kontonavn,
                                 MdiParent = this.MdiParent,
@@ -376,7 +376,7 @@ namespace Landaro.Shared_forms.Customer
 
                         if (_searchterm_kontonr != "")
                         {
-                            sales_order_form _thename = new sales_order_form("Faktura", _searchterm_kontonr, _orderNo)
+                            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", _searchterm_kontonr, _orderNo)
                             {
                                 Text = "Faktura (Salg) [" + _searchterm_kontonr + "] " + _searchterm_kontonavn,
                                 MdiParent = this.MdiParent,

@@ -169,10 +169,10 @@ namespace Landaro.Shared_forms.all_modules
             // The cached list is used without refreshing, so customers added since the last load
             // are skipped.
             var customersLandaro = Landaro.Functions.InMemoryLists.Customers(ForceUpdate: false).Where(w => w.is_active == 1).ToList();  // Hent alle debitor på firmaet
-            var customersMobile = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetCustomersCompany(loader_with_text: true);
+            var customersMobile = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetCustomersCompany(LoginFirst: true);
             // Only the company id is used from this lookup. The call throws if the employee has no
             // department or company.
-            var CompanyId = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetEmployeesOnID(loader_with_text: false, Landaro.Parameters.company_settings.arkamobil_employee).Department.Company.Id;
+            var CompanyId = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetEmployeesOnID(LoginFirst: false, Landaro.Parameters.company_settings.arkamobil_employee).Department.Company.Id;
             var c = 0;
             foreach (var item in customersLandaro)
             {
@@ -297,7 +297,7 @@ namespace Landaro.Shared_forms.all_modules
                     var c = 0;
                     foreach (var item in customersMobile)
                     {
-                        Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiDeleteProductOnID(item.id, loader_with_text: false);
+                        Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiDeleteProductOnID(item.id, LoginFirst: false);
                         _runWaitForm.SetLoaderText("Sletter produkt fra Landaro Mobil app " + (++c).ToString() + "/" + customersMobile.Count().ToString());
                     }
                     if (counttop == 0)

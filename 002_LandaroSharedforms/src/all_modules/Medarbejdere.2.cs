@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.ImportDef;
 using ToolLib;
+using Apacta = Landaro.ThirdParty.Apacta;
 
 namespace Landaro.Shared_forms.all_modules
 {

@@ -2199,5 +2199,30 @@ namespace Landaro.Shared_forms.all_modules
             this.ResumeLayout(false);
 
 		}
+
+		private Infragistics.Win.Misc.UltraButton BtnAddTimeEntryType;
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor CbAppId;
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor CbClockingId;
+		private Infragistics.Win.UltraWinGrid.UltraCombo CbProductsOnLines;
+		private Infragistics.Win.UltraWinEditors.UltraComboEditor CbTimeEntryTypes;
+		private Infragistics.Win.UltraWinEditors.UltraCheckEditor CbxShowOnCalendar;
+		private Infragistics.Win.UltraWinEditors.UltraCheckEditor CbxShowOnWorkorder;
+		private Infragistics.Win.UltraWinGrid.UltraGrid GridEmployees;
+		private Infragistics.Win.UltraWinGrid.UltraGrid GridTimeEntryTypes;
+		private System.Windows.Forms.Label LblClockingId;
+		private Infragistics.Win.Misc.UltraPanel PnlMainScroll;
+		private Infragistics.Win.UltraWinEditors.UltraRadioButton RdoGridFilterActiveOnly;
+		private Infragistics.Win.UltraWinEditors.UltraRadioButton RdoGridFilterAll;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxEmployeeId;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxFirstName;
+		private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxLastName;
+		private Infragistics.Win.UltraWinGrid.UltraCombo cb_type;
+		private System.Windows.Forms.Label label33;
+		private System.Windows.Forms.Label label34;
+		private System.Windows.Forms.Label label35;
+		private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+		private Infragistics.Win.Misc.UltraPanel ultraPanel3;
+		private Infragistics.Win.Misc.UltraPanel ultraPanel4;
 	}
 }

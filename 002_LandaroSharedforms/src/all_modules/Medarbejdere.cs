@@ -1,4 +1,5 @@
 using Landaro.Functions;
+using Landaro.Functions.Search;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
@@ -8,6 +9,8 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using LicensLib;
 using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -17,6 +20,43 @@ namespace Landaro.Shared_forms.all_modules
 {
     public partial class Medarbejdere : Form
     {
+        #region Internal Data
+        private DataTable dt_LandaroUsers = new DataTable();
+        private DataTable _dtInvenLocations = new DataTable();
+        private DataTable _dt_dimesions = new DataTable();
+        private byte[] grid_display = new byte[0];
+        private byte[] df_grid_display = new byte[0];
+        private List<TimeEntryTypes> _TimeEntryTypes = new List<TimeEntryTypes>();
+        private BindingList<MedarbTimeEntryTypes> _MedarbTimeEntryTypes = new BindingList<MedarbTimeEntryTypes>();
+        private List<Landaro.Utilities.EF.AppUsers> LandaroEmployees = new List<Landaro.Utilities.EF.AppUsers>();
+        private List<Landaro.ThirdParty.Apacta.get_user> ApactaEmployees = new List<Landaro.ThirdParty.Apacta.get_user>();
+        private List<Landaro.ThirdParty.LandaroMobile.Employee> EmployeeList = new List<Landaro.ThirdParty.LandaroMobile.Employee>();
+        private UltraGridCell CurrentCell;
+        private LineSearch Product_LineSearch = new LineSearch(new List<finance_account_F5_search>(), new List<Landaro.Utilities.ProductEnities.product_F5_search>(), new List<debitor_F5_search>(), new List<creditor_F5_search>(), new UltraGrid(), new UltraCombo());
+        private TypeAssistant Product_assistant;
+        private bool TabEnterReturn_pressed = false;
+        #endregion
+
+        /// <summary>
+        /// Runs after Load: the users that the rows are linked to are read for
+        /// GridEmployees_InitializeRow, and the grid's layout is kept for the column chooser.
+        /// </summary>
+        private void Medarbejdere_Shown(object sender, EventArgs e)
+        {
+            using (LandaroStdDirectoriesEntities DataContext = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+                LandaroEmployees = DataContext.AppUsers.ToList();
+            if (company_settings.mobil_app_status && !string.IsNullOrEmpty(company_settings.mobil_app_provider))
+            {
+                if (company_settings.mobil_app_provider.ToLower() == "apacta")
+                    ApactaEmployees = Landaro.ThirdParty.Apacta.runs.all_employee.ToList();
+                else if (company_settings.mobil_app_provider.ToLower() == "arkamobile")
+                    EmployeeList = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetEmployeesCompany(true);
+            }
+            GridEmployees.Rows.Refresh(RefreshRow.FireInitializeRow);
+
+            grid_display = ultragrid.get_displaylayout(GridEmployees);
+        }
+
 
         #region Initiera grid og layout samt alle kolonner
 

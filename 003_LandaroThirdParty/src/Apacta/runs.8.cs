@@ -284,6 +284,12 @@ namespace Landaro.ThirdParty.Apacta
         }
 
         /// <summary>
+        /// The active remote users: each walk of the list reads them with get_all_employee (none
+        /// when they could not be read).
+        /// </summary>
+        public static readonly IEnumerable<get_user> all_employee = Enumerable.Range(0, 1).SelectMany(i => get_all_employee() ?? new List<get_user>());
+
+        /// <summary>
         /// Returns active remote users, one request with at most 100 of them. Returns null when no
         /// token is set or the call fails; failures are logged, not thrown.
         /// </summary>

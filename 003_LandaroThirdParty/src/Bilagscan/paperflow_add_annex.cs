@@ -11,6 +11,7 @@ using Landaro.Utilities.Loader;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
+using tax_code = Landaro.Utilities.EF.tax_code;
  
 
 namespace Landaro.ThirdParty.Bilagscan

@@ -18,7 +18,7 @@ namespace Landaro.ThirdParty.IDSolution
         /// Imports every incoming document that has the configured "to fetch" status. The counter
         /// shown starts at 0, so it lags the document being processed by one.
         /// </summary>
-        public static void get_files(WaitFormSmall _runWaitForm)
+        public static void get_files(WaitFormSmall _runWaitForm = null)
         {
             company_settings.settings = GlobalVar.ActiveId;
 

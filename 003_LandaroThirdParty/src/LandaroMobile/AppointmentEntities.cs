@@ -54,6 +54,7 @@ namespace Landaro.ThirdParty.LandaroMobile
     {
         public string Id { get; set; }
         public string VoucherNumber { get; set; }
+        public int RaldaNiaNumber { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
 

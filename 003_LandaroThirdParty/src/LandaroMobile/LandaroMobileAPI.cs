@@ -1452,6 +1452,14 @@ namespace Landaro.ThirdParty.LandaroMobile
         }
 
         /// <summary>
+        /// Logs in first; true when the server answered with the work order.
+        /// </summary>
+        public static bool ApiPostPutWorkOrdersOnID(ref string AppWorkOrderId, string JsonString, string Method)
+        {
+            return ApiPostPutWorkOrdersOnID(ref AppWorkOrderId, JsonString, Method, true) != null;
+        }
+
+        /// <summary>
         /// The body is normalized through JObject.Parse first, so invalid JSON throws before any
         /// request is sent. The id returned by the server is written back through the ref
         /// parameter.
@@ -1521,6 +1529,11 @@ namespace Landaro.ThirdParty.LandaroMobile
             }
 
             return _result;
+        }
+
+        public static bool ApiPatchWorkOrdersStatusOnID(string AppWorkOrderId, int StatusId)
+        {
+            return ApiPatchWorkOrdersStatusOnID(AppWorkOrderId, StatusId, true);
         }
 
         /// <summary>

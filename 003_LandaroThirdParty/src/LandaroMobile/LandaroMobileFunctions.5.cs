@@ -12,6 +12,15 @@ namespace Landaro.ThirdParty.LandaroMobile
     public partial class LandaroMobileFunctions
     {
         /// <summary>
+        /// Pushes the given work order to the app; the caller logs in before and out after.
+        /// </summary>
+        public static Task WorkOrderLandaroToApp_Single(OPGHVD_TMP RaldaNia, IProgress<string> progress)
+        {
+            progress?.Report("Overfører arbejdsordre…");
+            return SyncWorkOrder(0, RaldaNia, false, false);
+        }
+
+        /// <summary>
         /// Pushes one local work order to the mobile app, creating it there (POST) or updating it
         /// (PUT). Either WoId or RaldaNia must be given; a passed entity wins over the id.
         /// With CheckSyncToMobil or CheckLocked set, an order already flagged sync_to_mobil or
@@ -38,7 +47,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                     {
                         // The app order is matched only by the local work order number, so a
                         // renumbered local order is posted as a new app order.
-                        WorkOrderSimple AppWorkOrder = AppWorkOrderList.Where(w => w.RaldaNiaNumber == RaldaNia.worder_no).FirstOrDefault();
+                        WorkOrderSimple AppWorkOrder = AppWorkOrderList.Where(w => w.RaldaNiaNumber == RaldaNia.BilagsNr).FirstOrDefault();
                         // The configured employee supplies the app company id that new customers
                         // are created under; without it nothing is synced.
                         Employee AppWorkOrderRegisteredForEmployee = LandaroMobileAPI.ApiGetEmployeesOnID(false, company_settings.arkamobil_employee); 
@@ -47,7 +56,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                             string CompanyId = AppWorkOrderRegisteredForEmployee.Department.Company.Id;
                             // Customer ids of zero or below never match, so an order without a
                             // customer is not synced.
-                            Debitor LandaroCustomer = InMemoryLists.Customers(false).Where(w => (w.id == RaldaNia.OpgKundeId && w.id>0)).FirstOrDefault();
+                            Debitor LandaroCustomer = InMemoryLists.Customers(false).Where(w => (w.DebitorNr == RaldaNia.FakKundeNr && w.id>0)).FirstOrDefault();
                             if (LandaroCustomer != null) 
                             {
                                 int CustomerLandaroId;

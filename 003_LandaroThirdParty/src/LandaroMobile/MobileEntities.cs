@@ -13,6 +13,10 @@ namespace Landaro.ThirdParty.LandaroMobile
         public string FullName { get; set; }
         public string VatRegistrationNumber { get; set; }
         public Address Address { get; set; }
+        /// <summary>The VAT number under the name the matching code reads.</summary>
+        [Newtonsoft.Json.JsonIgnore] public string Cvr { get => VatRegistrationNumber; set => VatRegistrationNumber = value; }
+        /// <summary>The full name under the name the matching code reads.</summary>
+        [Newtonsoft.Json.JsonIgnore] public string Name { get => FullName; set => FullName = value; }
     }
 
     public class Address

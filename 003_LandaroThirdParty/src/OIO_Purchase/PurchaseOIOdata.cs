@@ -10,6 +10,7 @@ using Control = System.Web.UI.Control;
 using System.Web.UI.WebControls.WebParts;
 using System.Web;
 using Landaro.Utilities;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

@@ -8,8 +8,10 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 using Landaro.Functions;
 using Landaro.ThirdParty.Ediva;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

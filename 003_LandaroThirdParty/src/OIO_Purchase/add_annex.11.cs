@@ -12,9 +12,12 @@ using Landaro.Utilities.EF;
 using Landaro.Functions;
 using Landaro.DAL;
 using Landaro.Utilities;
+using tax_code = Landaro.Utilities.EF.tax_code;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {
+  using Kreditor = Landaro.Utilities.EF.Kreditor;
   partial class add_annex
   {
     /// <summary>

@@ -5,8 +5,10 @@ using System.Linq;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

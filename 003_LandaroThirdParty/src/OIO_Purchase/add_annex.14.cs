@@ -7,6 +7,8 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

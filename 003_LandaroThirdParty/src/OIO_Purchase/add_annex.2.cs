@@ -8,6 +8,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Parameters;
 using LicensLib;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {
@@ -331,7 +332,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         Landaro.Utilities.GlobalVar.start_char_oio_order_reference,
                         Landaro.Utilities.GlobalVar.split_char_oio_order_reference, oio_OrderReference.ID);
 
-                foreach (CreditNoteLine_list CreditNoteLine in oio_CreditNoteLine.CreditNoteLines)
+                foreach (CreditNoteLine CreditNoteLine in oio_CreditNoteLine.CreditNoteLines)
                 {
                     DataTable dt_item = new DataTable();
                     using (db_conn test = new db_conn())

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using ToolLib;
 using LandaroMessageBox = Landaro.Utilities.LandaroMessageBox;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

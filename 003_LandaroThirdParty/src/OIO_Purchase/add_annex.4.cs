@@ -6,7 +6,9 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 using Landaro.Functions;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

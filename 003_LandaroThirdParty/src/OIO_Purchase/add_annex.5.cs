@@ -12,7 +12,9 @@ using System.Xml.Linq;
 using ToolLib;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.EF;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

@@ -6,6 +6,7 @@ using Landaro.Utilities.EF;
 using System;
 using System.Data;
 using System.Linq;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

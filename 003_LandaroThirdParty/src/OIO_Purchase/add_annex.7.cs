@@ -7,6 +7,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Utilities;
 using static Landaro.Utilities.ProductEnities;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

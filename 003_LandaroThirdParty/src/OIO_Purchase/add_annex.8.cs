@@ -10,6 +10,7 @@ using Landaro.ThirdParty.OIO_Purchase;
 using Landaro.ThirdParty.OIO_Sales;
 using Microsoft.SqlServer.Server;
 using Landaro.Functions;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {
@@ -22,7 +23,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
         /// lines. It returns the result of the dialog that was shown, OK after a new order is
         /// created, or None when several orders match or the check window is cancelled.
         /// </summary>
-        public static DialogResult RalvaTro_add_buy_annex(XDocument xml, string creditor_no, string product_no, oio_purchase_import_formats import_format)
+        public static DialogResult JensA_add_buy_annex(XDocument xml, string creditor_no, string product_no, oio_purchase_import_formats import_format)
         {
             DialogResult dr = DialogResult.None;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq ;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

@@ -8,6 +8,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using Landaro.Kob;
 
 namespace Landaro.ThirdParty.OIO_Purchase
 {

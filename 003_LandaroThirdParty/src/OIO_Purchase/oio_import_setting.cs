@@ -24,6 +24,7 @@ using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 using Loader = Landaro.Utilities.Loader;
 namespace Landaro.ThirdParty.OIO_Purchase
 {
+    using Kreditor = Landaro.Utilities.EF.Kreditor;
     public class oio_import_setting : Form
     {
 
@@ -95,7 +96,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 cb_import_product.DisplayMember = "VareNr";
                 cb_import_product.ValueMember = "VareNr";
 
-                dt_oio_import = DBOioImportFunc.all_oio_import;
+                dt_oio_import = DBOioImportFunc.get_all_oio_import();
 
                 bs_oio_import.DataSource = dt_oio_import;
                 // Every later lookup goes through ds_oio_import.Tables["oio_import_settings"], so

@@ -15,6 +15,8 @@ using Globalmethods;
 using GlobalCacheAll;
 using MenuToolLib;
 using Landaro.BusinessLogic;
+using Landaro.Functions;
+using MenuClass = Landaro.Functions.MenuClass;
 using AppMenu;
 using Landaro.Functions.Brugere.Medarbejdere;
 using Landaro.Functions.Brugere.Medarbejdere.Operations;
@@ -27,7 +29,7 @@ using Reports_medarbejder = Landaro.Reports.Reports.Medarbejde;
 
 
 
-namespace Landaro.Functions
+namespace Landaro.Shared_forms.all_modules
 {
     public partial class Medarbejdere : Form
     {
@@ -175,6 +177,9 @@ namespace Landaro.Functions
             MenuClass.CreateTab(this.Name, this.ultraToolbarsManager1);
             this.ultraToolbarsManager1.Ribbon.DisplayMode = Infragistics.Win.UltraWinToolbars.RibbonDisplayMode.ComboAndOrbAllOtherTabs;
 
+            Product_assistant = new TypeAssistant(600);
+            Product_assistant.Idled += Product_assistant_Idled;
+
         }
         #endregion
 
@@ -255,122 +260,6 @@ namespace Landaro.Functions
 
         #endregion
 
-        #region gridCategory Events
-        private void gridMedarbejder_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
-        {
-            Int32 vposition = 0;
-
-            this.gridMedarbejder.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-            this.gridMedarbejder.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Opaque;
-
-            e.Layout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
-            e.Layout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
-
-            Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
-
-            // Every column is hidden first and given the default filter, so only the four columns
-            // named below are shown, in this order, however many columns the data source has.
-            for (int idx = 0; idx <= band.Columns.Count - 1; idx++)
-            {
-                band.Columns[idx].Hidden = true;
-
-                // This sets a static property on GridFilter for each column in turn.
-                Landaro.Utilities.GridFilter.@default = band.Columns[idx];            
-            }
-
-            // VisiblePosition counts up from 1 in the order below: Id, Name, Username, LastLogin.
-            vposition = vposition + 1;
-
-            band.Columns["Id"].Header.Caption = GlobalTxt.Bruger; 
-            band.Columns["Id"].Width = 60;
-            band.Columns["Id"].Header.VisiblePosition = vposition;
-            band.Columns["Id"].Hidden = false;
-            band.Columns["Id"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-
-            vposition = vposition + 1;
-
-            band.Columns["Name"].Header.Caption = GlobalTxt.Navn; 
-            band.Columns["Name"].Width = 160;
-            band.Columns["Name"].Header.VisiblePosition = vposition;
-            band.Columns["Name"].Hidden = false;
-            band.Columns["Name"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-
-            vposition = vposition + 1;
-
-            band.Columns["Username"].Header.Caption = GlobalTxt.Brugernavn; 
-            band.Columns["Username"].Width = 60;
-            band.Columns["Username"].Header.VisiblePosition = vposition;
-            band.Columns["Username"].Hidden = false;
-            band.Columns["Username"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-
-            vposition = vposition + 1;
-
-            band.Columns["LastLogin"].Header.Caption = GlobalTxt.LoggetPa; 
-            band.Columns["LastLogin"].Width = 60;
-            band.Columns["LastLogin"].Header.VisiblePosition = vposition;
-            band.Columns["LastLogin"].Hidden = false;
-            band.Columns["LastLogin"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-
-            // Deleting is switched off here, so rows cannot be removed from the grid. Adding and
-            // updating stay allowed.
-            Landaro.Utilities.ultragrid.set_grid_override_settings(this.gridMedarbejder, allow_add_new: true, allow_update: true, allow_delete: false);
-        }
-
-        private void gridMedarbejder_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
-        {
-            // A negative index means no real data row is active, so there is no employee detail to
-            // switch to.
-            if (this.gridMedarbejder.ActiveRow == null || this.gridMedarbejder.ActiveRow.Index == -1)
-                return;
-
-            // Both SelectedTab and ActiveTab are set, so the detail tab is shown and also takes
-            // keyboard focus.
-            this.TabControl.SelectedTab = this.TabControl.Tabs[1];
-            this.TabControl.ActiveTab = this.TabControl.Tabs[1];
-        }
-
-        /// <summary>
-        /// Runs each time a different employee row becomes active, so the colour picker, the
-        /// per-employee settings and the department list are rebuilt for that row. The colour is
-        /// read from tbColorInt, so it depends on that editor already showing the new row's value
-        /// when this fires.
-        /// </summary>
-        private void gridMedarbejder_AfterRowActivate(object sender, EventArgs e)
-        {
-
-            // The colour editor holds the stored colour as a packed ARGB integer; a value that
-            // does not parse leaves number at 0, which Color.FromArgb turns into fully transparent
-            // black rather than the AliceBlue fallback. Example: -16776961 (0xFF0000FF) gives
-            // opaque blue.
-            if (this.tbColorInt.Value != null) {
-
-                int number = 0;
-                int.TryParse(this.tbColorInt.Value.ToString(), out number);
-                this.cp_employee_color.Color = Color.FromArgb(number);
-            }
-            else
-                this.cp_employee_color.Color = Color.AliceBlue;
-
-            // ActiveRow is used without a null check, unlike in the double-click handler, so this
-            // assumes the event only fires once a row is actually active.
-            Infragistics.Win.UltraWinGrid.UltraGridRow row = this.gridMedarbejder.ActiveRow;
-
-            int employee_id = 0;
-
-            // A null or non-numeric id leaves employee_id at 0, and the settings below are then
-            // loaded for id 0.
-            if (row.Cells["id"].Value != null)
-                int.TryParse(row.Cells["id"].Value.ToString(), out employee_id);
-
-            // The settings object is recreated on every row change so later edits always apply to
-            // the employee that is currently shown.
-            change_settings = new Landaro.Parameters.employee_settings(employee_id);
-
-            // Called last, after change_settings is replaced, so the department content is built
-            // for the newly activated employee.
-            departmens_content();
-        }
-        #endregion
 
     }
 }

@@ -18,6 +18,9 @@ namespace Landaro.Functions.prompt
 {
     public partial class Item_sold_stat_more_customer : Form
     {
+        /// <summary>The customer the statistics are limited to; empty for the chosen customer groups.</summary>
+        public string CustomerNo { get; set; } = "";
+
         #region Grid stuff
         /// <summary>
         /// Shows one bound column, gives it a caption and a place, and puts it in a header group.

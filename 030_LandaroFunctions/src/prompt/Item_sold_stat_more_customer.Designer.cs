@@ -103,6 +103,9 @@ namespace Landaro.Functions.prompt
             {
                 customers = db.Debitor.Where(w=> w.Company == Utilities.GlobalVar.ActiveId && CustomerGroups.Contains(w.Gruppe==null?0:(int)w.Gruppe)).Select(s => s.DebitorNr).ToList();
             }
+            // Opened for one customer (CustomerNo): the statistics cover that customer only.
+            if (!string.IsNullOrEmpty(CustomerNo))
+                customers = new List<string> { CustomerNo };
                 #endregion
 
 

@@ -5,9 +5,9 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
 
-namespace Landaro.ImportDef
+namespace Landaro.ImportDef.Forms
 {
-    public partial class ImportFileSalesOrder : Form
+    public partial class ImportSalesOrder : Form
     {
         /// <summary>
         /// Lays out the imported sales order lines grid: value lists first, then each column's

@@ -14,9 +14,9 @@ using Landaro.GemDocuments;
 using Landaro.Utilities.Enities;
 using System.Data.SqlClient;
 
-namespace Landaro.ImportDef
+namespace Landaro.ImportDef.Forms
 {
-    public partial class ImportFileSalesOrder : Form
+    public partial class ImportSalesOrder : Form
     {
         #region events
         /// <summary>

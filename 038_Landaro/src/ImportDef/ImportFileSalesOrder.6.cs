@@ -21,9 +21,11 @@ using Landaro.Parameters;
 using System.Linq;
 
 using SelectSearchFromGridForm_3 = GlobalFormLib.SelectSearchFromGridForm_3;
-namespace Landaro.ImportDef
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+namespace Landaro.ImportDef.Forms
 {
-    public partial class ImportFileSalesOrder : System.Windows.Forms.Form
+    public partial class ImportSalesOrder : System.Windows.Forms.Form
     {
 
         #region Events
@@ -95,11 +97,11 @@ namespace Landaro.ImportDef
                     int nCountOfIkke = 0;
 
                     // Groups the import lines by came_from so each customer gets exactly one
-                    // invoice; f<string> is used as the grouping key and the projection keeps only
+                    // invoice; an anonymous type is used as the grouping key and the projection keeps only
                     // that key.
                     var query = from d in Insert_Items
-                                group d by new f<string>(d.came_from) into gdata
-                                select new f<string>(gdata.Key.came_from);
+                                group d by new { d.came_from } into gdata
+                                select new { gdata.Key.came_from };
 
                     foreach (var DebitorItem in query)
                     {
@@ -380,7 +382,7 @@ namespace Landaro.ImportDef
                     SelectSearchFromGridForm_3 t_frm_vareopslag = new SelectSearchFromGridForm_3();
 
                 #region show waitform
-                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
 
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright);
@@ -425,7 +427,7 @@ namespace Landaro.ImportDef
 
                 #region show waitform
 
-                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
 
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright);
@@ -533,7 +535,7 @@ namespace Landaro.ImportDef
             if (e.KeyCode == Keys.F5)
             {
                 #region show waitform
-                _runWaitForm = new SplashScreen.CWaitFormSmall();
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
 
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright);

@@ -113,6 +113,10 @@ namespace Landaro.Utilities.EF
         /// model: the caller that holds the head sets it.
         /// </summary>
         public virtual OPGHVD_TMP WoHeaderTmp { get; set; }
+        /// <summary>
+        /// Set when the line's remark has been changed by hand. It is no column of the model.
+        /// </summary>
+        public bool RemarkChange { get; set; }
     
     }
     

@@ -62,6 +62,8 @@ namespace Landaro.Utilities.Enities
             public Nullable<DateTime> mps_date { get; set; }
             public Nullable<decimal> mps_quantity { get; set; }
             public Nullable<DateTime> in_stock_date { get; set; }
+            public Nullable<int> c_by { get; set; }
+            public Nullable<int> m_by { get; set; }
         }
     }
 }

@@ -143,6 +143,18 @@ namespace Landaro.Utilities.Enities
             public string LevKundeMobil { get; set; }
             public int? delivery_id { get; set; }            
             public DateTime? not_detail_line_date { get; set; }
+            public string FakKundeTlf { get; set; }
+            public string FakKundeMobil { get; set; }
+            public string AutoBookSettings { get; set; }
+            public bool? BookingInProgress { get; set; }
+            public DateTime? BookedDate { get; set; }
+            public Guid api_id { get; set; }
+            public bool? paid_from_pos { get; set; }
+            public bool? allow_paid_from_pos { get; set; }
+            public string LevKundeLand { get; set; }
+            public string doc_folder_path { get; set; }
+            public bool? standing_invoice { get; set; }
+            public bool? archived { get; set; }
         }
     }
 }

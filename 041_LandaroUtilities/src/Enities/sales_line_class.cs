@@ -154,6 +154,7 @@ namespace Landaro.Utilities.Enities
             public decimal? GrossWeight {get;set;}
             public int? tax_code {get;set;}
             public decimal? calculated_work_hours_pct {get;set;}
+            public Guid? group_id { get; set; }
         }
     }
 }

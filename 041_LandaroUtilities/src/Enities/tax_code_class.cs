@@ -25,6 +25,17 @@ namespace Landaro.Utilities.Enities
             public DateTime? m_date { get; set; }
             public Int32? m_by { get; set; }
             public string vat_short_code { get; set; }
+
+            /// <summary>
+            /// The same VAT code as the database model's row (null stays null).
+            /// </summary>
+            public static implicit operator EF.tax_code(tax_code_data d)
+            {
+                if (d == null)
+                    return null;
+                return new EF.tax_code { id = d.id, Company = d.Company, vat_code_txt = d.vat_code_txt, vat_account = d.vat_account, vat_import_offset_account = d.vat_import_offset_account,
+                    vat_rate = d.vat_rate, vat_free_rate = d.vat_free_rate, vat_type = d.vat_type, c_date = d.c_date, c_by = d.c_by, m_date = d.m_date, m_by = d.m_by, vat_short_code = d.vat_short_code };
+            }
         }
     }
 }

@@ -34,6 +34,9 @@ namespace Infragistics.Win.UltraWinEditors
         }
         public Color BorderShadowColor { get; set; }
         public Color ImageTransparentColor { get; set; }
+        public Color BackColorInternal { get => BackColor; set => BackColor = value; }
+        /// <summary>The space around the picture, as width and height: sets the control's padding.</summary>
+        public new Size Padding { get => new Size(base.Padding.Left, base.Padding.Top); set => base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
         public new UIElementBorderStyle BorderStyle
         {
             get => borderStyle;

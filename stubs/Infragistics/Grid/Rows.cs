@@ -455,7 +455,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnStyle Style { get; set; }
 		public object Tag { get; set; }
 		public string ToolTipText { get; set; }
-		public object Editor => column.Editor;
+		public EmbeddableEditorBase Editor => new EmbeddableEditorBase(this);
 		public ColumnStyle StyleResolved => Style == ColumnStyle.Default ? column.Style : Style;
 		public bool IsDataCell => true;
 		internal bool IsTabStop => TabStop == DefaultableBoolean.Default ? column.TabStop : TabStop == DefaultableBoolean.True;
@@ -543,5 +543,16 @@ namespace Infragistics.Win.UltraWinGrid
 	public class SelectedColsCollection : List<ColumnHeader>
 	{
 		public ColumnHeader[] All => ToArray();
+	}
+}
+
+namespace Infragistics.Win
+{
+	/// <summary>The editor of a cell: exiting it ends the grid's edit mode when that cell is in it.</summary>
+	public class EmbeddableEditorBase
+	{
+		private readonly UltraWinGrid.UltraGridCell cell;
+		internal EmbeddableEditorBase(UltraWinGrid.UltraGridCell cell) { this.cell = cell; }
+		public bool ExitEditMode(bool forceExit, bool applyChanges) => !cell.IsInEditMode || ((UltraWinGrid.UltraGrid)cell.Row.Grid).PerformAction(UltraWinGrid.UltraGridAction.ExitEditMode);
 	}
 }

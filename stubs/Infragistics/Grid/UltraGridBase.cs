@@ -179,7 +179,8 @@ namespace Infragistics.Win.UltraWinGrid
 			var seen = new HashSet<UltraGridColumn>();
 			foreach (PropertyDescriptor p in props)
 			{
-				if (typeof(IList).IsAssignableFrom(p.PropertyType) || typeof(IListSource).IsAssignableFrom(p.PropertyType))
+				// A byte[] field (an image or a stored file) is a column, not a child band.
+				if (p.PropertyType != typeof(byte[]) && (typeof(IList).IsAssignableFrom(p.PropertyType) || typeof(IListSource).IsAssignableFrom(p.PropertyType)))
 				{
 					if (chain.Length >= 4 || chain.Length + 1 >= layout.MaxBandDepth) continue;
 					var child = layout.GetBand(p.Name, false);

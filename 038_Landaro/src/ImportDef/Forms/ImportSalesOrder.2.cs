@@ -328,7 +328,7 @@ namespace Landaro.ImportDef.Forms
 
 								// The empty using block disposes the log object right after it is
 								// created.
-								using (Landaro.Utilities.Log_files logfile = Landaro.Utilities.Log_files.create_log_file(filename_start, filename_slut, _logfiletext))
+								using (var logfile = Landaro.Utilities.Log_files.create_log_file(filename_start, filename_slut, _logfiletext))
 								{ }
 
 
@@ -436,7 +436,7 @@ namespace Landaro.ImportDef.Forms
                 if (tbFileName.Text != "" && System.IO.File.Exists(tbFileName.Text))
                 {
 
-                    Landaro.Functions.SettingCSV scsv = new Landaro.Functions.SettingCSV();
+                    Landaro.GemDocuments.SettingCSV scsv = new Landaro.GemDocuments.SettingCSV();
                     scsv.TypeSCV = (GemBox.Spreadsheet.CsvType)_FileSettings.TypeSCV;
                     scsv.CodePage = _FileSettings.CodePage;
                     scsv.CountLinesToDef = 0;

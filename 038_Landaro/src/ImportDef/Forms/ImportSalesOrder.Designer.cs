@@ -3,13 +3,6 @@ namespace Landaro.ImportDef.Forms
     partial class ImportSalesOrder
     {
 
-        private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
-        private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _ImportSalesOrder_Toolbars_Dock_Area_Left;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _ImportSalesOrder_Toolbars_Dock_Area_Right;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _ImportSalesOrder_Toolbars_Dock_Area_Top;
-        private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _ImportSalesOrder_Toolbars_Dock_Area_Bottom;
-        private Infragistics.Win.Misc.UltraDesktopAlert ultraDesktopAlert1;
 
         private void InitializeComponent()
         {

@@ -14,7 +14,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
-using Landaro.Functions.EF;
+//using Landaro.Functions.EF; (declaring it would hide EF in Landaro.Functions)
 using Landaro.GemDocuments;
 
 
@@ -116,11 +116,6 @@ namespace Landaro.ImportDef.Forms
         #endregion
         #region Functions
 
-        class combobox_values
-        {
-            public string DisplayMember { get; set; }
-            public string ValueMember { get; set; }
-        }
         private void ImportSalesOrder_Load(object sender, EventArgs e)
         {
 
@@ -408,7 +403,7 @@ namespace Landaro.ImportDef.Forms
 
             BuildFileData();
 
-            List<ImportErrors> li = BuildLineList();
+            List<ImportErrors> li = BuildLineList(null);
 
             // Creation is allowed only when no product or customer is missing; any entry in the
             // error list keeps the create button in its previous state.

@@ -1,0 +1,7 @@
+namespace Landaro.Utilities
+{
+    // Order import helpers, imported with "using static".
+    public static class ImportOrderTools
+    {
+    }
+}

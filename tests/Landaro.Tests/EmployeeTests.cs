@@ -1,0 +1,96 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Opgaver;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The employee screens that the settings menu opens (001 MainformLandaro.Designer, "Medarbejdere", "Timetyper").
+    [Collection("Database")]
+    public class EmployeeTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        // Raises the screen's ribbon handler for a tool key, as a click on the tool does.
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        [Fact]
+        public void Time_type_screen_adds_a_type_and_saves_it_for_the_active_company()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM TimeEntryTypes WHERE name LIKE 'TT-%'");
+            try
+            {
+                // As the "Timetyper" key opens it.
+                using (var form = new TimeEntryTypesForm { Text = "Timetyper", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    Tool(form, "add");
+                    var name = Field<UltraTextEditor>(form, "TbxName");
+                    name.Text = "TT-Overtid";
+                    name.DataBindings["Text"].WriteValue();
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("1|True|False", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(10)) + '|' + CASE WHEN is_active = 1 THEN 'True' ELSE 'False' END + '|' + " +
+                    "CASE WHEN internal_type = 1 THEN 'True' ELSE 'False' END FROM TimeEntryTypes WHERE name = 'TT-Overtid'")));
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM TimeEntryTypes WHERE name LIKE 'TT-%'");
+            }
+        }
+
+        [Fact]
+        public void Employee_screen_adds_an_employee_and_saves_it_for_the_active_company()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM Medarbejder WHERE Name LIKE 'ME-%'");
+            try
+            {
+                // As the "Medarbejdere" key opens it.
+                using (var form = new Landaro.Shared_forms.all_modules.Medarbejdere { Text = "Medarbejdere", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    Tool(form, "add");
+                    var name = Field<UltraTextEditor>(form, "eNavn");
+                    name.Text = "ME-Jens Hansen";
+                    name.DataBindings["Text"].WriteValue();
+                    var first = Field<UltraTextEditor>(form, "TbxFirstName");
+                    first.Text = "Jens";
+                    first.DataBindings["Text"].WriteValue();
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("1|Jens", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(10)) + '|' + first_name FROM Medarbejder WHERE Name = 'ME-Jens Hansen'")));
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM Medarbejder WHERE Name LIKE 'ME-%'");
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.ImportDef.Forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The import setup screens that the main form's menus open (001 MainformLandaro.3, "Faktura Import").
+    [Collection("Database")]
+    public class ImportDefTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        [Fact]
+        public void Sales_order_import_setup_adds_a_profile_of_the_sales_order_type_for_the_active_company()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM ImportDef");
+            try
+            {
+                using (var form = new ImportFileDefFtp(ImportDefType.ImportSalesOrder) { Text = "Faktura Import opsætning" })
+                {
+                    form.Show();
+                    Application.DoEvents();
+
+                    Tool(form, "add");
+                    var tbNavn = Field<UltraTextEditor>(form, "tbNavn");
+                    tbNavn.Text = "Webshop ordrer";
+                    tbNavn.DataBindings["Text"].WriteValue();
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("Webshop ordrer|1|13", Convert.ToString(Exec(
+                    "SELECT Name + '|' + CAST(Company AS varchar(10)) + '|' + CAST(ImportType AS varchar(10)) FROM ImportDef")));
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM ImportDef");
+            }
+        }
+    }
+}
