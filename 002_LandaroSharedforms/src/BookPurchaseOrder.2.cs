@@ -15,6 +15,8 @@ using Landaro.Functions;
 using static Landaro.Utilities.Enities.inven_class;
 using static Landaro.Utilities.ProductEnities;
 using PostingAnnex = Landaro.Utilities.PostingAnnex;
+using tax_code = Landaro.Utilities.EF.tax_code;
+using inven_serie_no_Enities = Landaro.Utilities.Enities.inven_class.inven_serie_no;
 
 
 namespace Landaro.Shared_forms
@@ -70,8 +72,8 @@ namespace Landaro.Shared_forms
                 KontoDebetFakBareMoms = Landaro.Functions.InMemoryLists.FixedAccounts().Fejlkonto;
                 LinjeRabatKonto = Landaro.Functions.InMemoryLists.FixedAccounts().LinjeRabatKob;
                 AfrundingKonto = Landaro.Functions.InMemoryLists.FixedAccounts().RoundingAccount;
-                List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> list_inven_Serie_no = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
-                List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> list_inven_Serie_no_new = new List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities>();
+                List<inven_serie_no_Enities> list_inven_Serie_no = new List<inven_serie_no_Enities>();
+                List<inven_serie_no_Enities> list_inven_Serie_no_new = new List<inven_serie_no_Enities>();
 
                 // A missing rounding account is redirected to the error account and only produces
                 // a warning, so the document can still be posted.

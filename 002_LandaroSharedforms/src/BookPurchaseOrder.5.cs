@@ -354,7 +354,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private static void Sys_Nettopost(FinanceTransActions FinansPost)
         {
-            DBFinansposter.OpretFinansPost(FinansPost);
+            new DBFinansposter().OpretFinansPost(FinansPost);
         }
         private static void Sys_DebNettopost(DebitorPost DebPost)
         {
@@ -371,7 +371,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private static void Sys_KreditorNettopost(KreditorPost KrePost)
         {
-            DBKreditorpost.OpretKreditorPost(KrePost);
+            using (DBKreditorpost _dbKreditorpost = new DBKreditorpost()) _dbKreditorpost.OpretKreditorPost(KrePost);
         }
 
         /// <summary>

@@ -13,6 +13,8 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using InvenJourEntries = Landaro.Utilities.Enities.inven_jour_entries.InvenJourEntries;
 using SalesLineData = Landaro.Utilities.Enities.sales_line_class.sales_line_data;
+using BilagsType = Landaro.Utilities.BilagsTyper;
+using OpgaveCreatedFrom = Landaro.Utilities.WorkOrdreCreatedFrom;
 
 namespace Landaro.Shared_forms
 {

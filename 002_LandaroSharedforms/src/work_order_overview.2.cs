@@ -79,7 +79,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#sales_person)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#sales_person)", ex, "");
             }
             // set OpgStatus color
             try
@@ -134,7 +134,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#OpgStatus color)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#OpgStatus color)", ex, "");
             }
             // set reponsible caption
             try
@@ -148,7 +148,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#AnsvarligInit)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#AnsvarligInit)", ex, "");
             }
             // set ProjType
             try
@@ -194,7 +194,7 @@ namespace Landaro.Shared_forms
                 catch
                 {
                 }
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#TypeTxt)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#TypeTxt)", ex, "");
             }
             // deparment
             try
@@ -236,7 +236,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#department_str)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#department_str)", ex, "");
             }
             // displayformat
             try
@@ -358,7 +358,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#department_str)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs grid_list_InitializeRow (#department_str)", ex, "");
             }
             // Row.Update() commits the derived values to the bound object while AfterCellUpdate is
             // still unhooked, so they are not saved.
@@ -476,7 +476,7 @@ namespace Landaro.Shared_forms
                         // After a status is picked from the dropdown, focus moves to
                         // hours_estimated and the grid is refreshed, so the new colour and sort
                         // key show at once.
-                        _ = GridFunction.active_row_select_cell(Grid_list, null, "hours_estimated");
+                        GridFunction.active_row_select_cell(Grid_list, null, "hours_estimated");
                         TimerGridRefresh_Tick(sender, null);
                         break;
                 }
@@ -506,9 +506,9 @@ namespace Landaro.Shared_forms
                             // A header can only be set to Faerdig when none of its direct children
                             // (rows whose ParentId is this Id) has any other status. Otherwise the
                             // user is told and the method returns before anything is saved.
-                            if (NewOpgStatus == (int)WorkOrderStatus.Faerdig)
+                            if (NewOpgStatus == (int)OpgaveStatusTypes.Færdig)
                             {
-                                OkToChange = !LandaroEntity.OPGHVD_TMP.Where(w => w.ParentId == UpdWoHeader.Id && w.OpgStatus != (int)WorkOrderStatus.Faerdig).Any();
+                                OkToChange = !LandaroEntity.OPGHVD_TMP.Where(w => w.ParentId == UpdWoHeader.Id && w.OpgStatus != (int)OpgaveStatusTypes.Færdig).Any();
                             }
                             if (!OkToChange)
                             {
@@ -524,7 +524,7 @@ namespace Landaro.Shared_forms
                             // Moving a header to Igangværende also moves every ancestor listed in
                             // ParentHierarchy to Igangværende. This keeps parent orders in
                             // progress whenever a child is being worked on.
-                            if (NewOpgStatus == (int)WorkOrderStatus.Igangværende && !string.IsNullOrEmpty(UpdWoHeader.ParentHierarchy))
+                            if (NewOpgStatus == (int)OpgaveStatusTypes.Igang && !string.IsNullOrEmpty(UpdWoHeader.ParentHierarchy))
                             {
                                 // ParentHierarchy is a '|' separated list of BilagsNr values, not
                                 // Ids. Empty or non-numeric parts parse to 0 and are skipped, so
@@ -545,7 +545,7 @@ namespace Landaro.Shared_forms
                                             OPGHVD_TMP HierarchyHead = LandaroEntity.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.BilagsNr == RefrenceNo).FirstOrDefault();
                                             if (HierarchyHead != null)
                                             {
-                                                HierarchyHead.OpgStatus = (int)WorkOrderStatus.Igangværende;
+                                                HierarchyHead.OpgStatus = (int)OpgaveStatusTypes.Igang;
                                             }
                                         }
                                     }
@@ -586,7 +586,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs get_wo_listview (#FULL)", ex, Get_error_detail(""));
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs get_wo_listview (#FULL)", ex, Get_error_detail(""));
             }
         }
         private void MainListData()
@@ -620,7 +620,7 @@ namespace Landaro.Shared_forms
                 // The from-date is inclusive and the to-date is exclusive. Orders with no
                 // responsible employee (0) are always included, whatever employees are checked. If
                 // no status is checked, the list is empty.
-                wo_HeaderList = WorkOrder_HeaderList.BuildWorkOrder_HeaderList().Where(w => w.LeveringsDato >= ShowFromDate &&
+                wo_HeaderList = BuildWorkOrder_HeaderList().Where(w => w.LeveringsDato >= ShowFromDate &&
                                                                                        w.LeveringsDato < ShowToDate &&
                                                                                       SelectedStatus.Contains(w.OpgStatus) &&
                                                                                       (w.OpgAnsvarlig == 0 || SelectedResponsible.Contains(w.OpgAnsvarlig))).ToList();
@@ -632,7 +632,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                _ = Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs get_wo_listview (#FULL)", ex, "");
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs get_wo_listview (#FULL)", ex, "");
             }
         }
     }

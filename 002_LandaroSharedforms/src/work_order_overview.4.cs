@@ -544,7 +544,7 @@ namespace Landaro.Shared_forms
             // Reached only when the order was not opened. It tells the user who holds the lock.
             if (Row != null && GlobalVar._CurrentUser != Row.LockedBy)
             {
-                MessageBoxLandaro_popup.Show(DesktopAlert_header, "Opgave " + Row.BilagsNr.ToString() + " information!", "Arbejdsordre " + Row.BilagsNr.ToString() + " er låst af " + Row.LockedBy + "!", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
+                Landaro.Utilities.MessageBoxLandaro_popup.Show(DesktopAlert_header, "Opgave " + Row.BilagsNr.ToString() + " information!", "Arbejdsordre " + Row.BilagsNr.ToString() + " er låst af " + Row.LockedBy + "!", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
             }
         }
         #endregion

@@ -244,6 +244,20 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// The module flow as the work order booking calls it: a new draft may always be made, and
+        /// createOuter false adds the lines to the draft var_sub_code names. The flow shows no wait
+        /// form, so _with_loader changes nothing.
+        /// </summary>
+        public static bool create_invoice_from_module(int eFromModule, ref int var_FromLinkId, DataTable dt_From, DataTable dt_lines,
+            DataTable dt_to_lines, FakturaCreatedFrom eCreatedFrom, int sales_annex_from_previous, decimal bundrabatPct,
+            WorkOrderInvoiceType wo_invoice_type, string fak_linje_free_text, SqlConnectTranactionsType eSqlTransType,
+            DateTime RequestedDeliveryDate, ref int var_sub_code, int ePenStatus, bool _with_loader, bool createOuter)
+        {
+            return create_invoice_from_module(eFromModule, ref var_FromLinkId, dt_From, dt_lines, dt_to_lines, eCreatedFrom, sales_annex_from_previous, bundrabatPct,
+                wo_invoice_type, fak_linje_free_text, eSqlTransType, RequestedDeliveryDate, ref var_sub_code, true, ePenStatus, createOuter);
+        }
+
+        /// <summary>
         /// Creates and saves one FAKHVD_TMP header from a single source header row. Returns the
         /// table, holding one row on success and none otherwise. The new id goes to _postId, which
         /// is 0 when nothing was saved.

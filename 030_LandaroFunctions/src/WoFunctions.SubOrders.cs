@@ -38,5 +38,19 @@ namespace Landaro.Functions
                 db.SaveChanges();
             }
         }
+
+        /// <summary>
+        /// Removes the sub work order lines (LinieType PakkeVarer, VareNr the work order's number)
+        /// that point at this work order from the open work orders of the active company.
+        /// </summary>
+        public static void RemoveTypeWorkOrderLine(int WorkOrderNo)
+        {
+            string _wo_no = WorkOrderNo.ToString();
+            using (LandaroStdDirectoriesEntities db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                db.OPGLIN_TMP.RemoveRange(db.OPGLIN_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.LinieType == (int)SalesWorkOrderLineTypes.PakkeVarer && w.VareNr == _wo_no).ToList());
+                db.SaveChanges();
+            }
+        }
     }
 }

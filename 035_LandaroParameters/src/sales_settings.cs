@@ -163,6 +163,7 @@ namespace Landaro.Parameters
         private static int _orderflow_status_invoice = 2;
         private static string _ls_payment_creditor_no = "";
         private static bool _sale_book_salesorder_background = true;
+        private static bool _customer_direct_accounting = false;
 
 
         public sales_settings()
@@ -1700,6 +1701,12 @@ namespace Landaro.Parameters
         {
             get { return _sale_book_salesorder_background; }
             set { _sale_book_salesorder_background = value; }
+        }
+
+        public static bool customer_direct_accounting
+        {
+            get { return _customer_direct_accounting; }
+            set { _customer_direct_accounting = value; }
         }
     }
 }

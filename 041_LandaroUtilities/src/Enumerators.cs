@@ -82,6 +82,8 @@ namespace Landaro.Utilities
         [Description("LatestCost")] LatestCost = 7,
         [Description("None")] Ingen = None,
         F_Kostpris = Fixed,
+        [Description("ProduktFaktura")] ProduktFaktura = 8,
+        [Description("Average2")] Average2 = 9,
     }
     /// <summary>
     /// There is no member with value 1. A stored 1 therefore casts to an unnamed Roles value and
@@ -223,6 +225,7 @@ namespace Landaro.Utilities
         [Description("output_in_order")]output_in_order = 18,
         [Description("to_processing")]to_processing = 19,
         eNone = none,
+        [Description("BookBatch")]BookBatch = 20,
     }
 
     //-----07 MultiPlusSystem (MPS)
@@ -489,6 +492,7 @@ namespace Landaro.Utilities
         [Description("Serviceordre_wo")]Serviceordre_wo = 8,
         [Description("SalesOrder")] SalesOrder = 9,
         [Description("LandaroMobileApp")] LandaroMobileApp = 10,
+        FaktFraSag = Service,
     }
     /// <summary>
     /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
@@ -584,6 +588,8 @@ namespace Landaro.Utilities
         [Description("PDF_Preview")] PDF_Preview = 64,
         [Description("PDF_Preview_Email")] PDF_Preview_Email = 65,
         [Description("OIOXML")] OIOXML = 66,
+        [Description("Send_Mail")] Send_Mail = 67,
+        [Description("Peppol")] Peppol = 68,
     }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
@@ -657,6 +663,7 @@ namespace Landaro.Utilities
         [Description("Default")] Default = 25,
         [Description("ThisUser")] ThisUser = 26,
         [Description("OnlyCreateConnText")] OnlyCreateConnText = 27,
+        [Description("Internal")] Internal = 28,
     }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2,
         from_sales = salesPrice,
@@ -764,6 +771,10 @@ namespace Landaro.Utilities
     /// These values follow the same 0 to 5 progression as OrdreStatus, from created to booked
     /// invoice.
     /// </summary>
+    /// <summary>
+    /// Purchase document type (BilagsType) as booked: 4 invoice, 5 credit note.
+    /// </summary>
+    public enum PurchReceipttype { Delevering = 4, Retur = 5 }
     public enum PurchStatus { [Description("Oprettet")]PurchCreatedNote = 0, [Description("Forespørgsel")]PurchRequestNote = 1, [Description("Rekvisition")]PurchOrderNote = 2, [Description("Følgeseddel")]PurchDeliveryNote = 3, [Description("Udlæst faktura")]PurchOutputInvoice = 4, [Description("Bogført faktura")]PurchBookedInvoice = 5,
         Oprettet = PurchCreatedNote,
         Created = PurchCreatedNote,
@@ -783,6 +794,7 @@ namespace Landaro.Utilities
         Active = PurchCreatedNote,
         [Description("Followups")] Followups = 7,
         [Description("AllPurchase")] AllPurchase = 8,
+        [Description("Bogført faktura")] Bogført = PurchBookedInvoice,
     }
     /// <summary>
     /// This uses the same sources as WorkOrdreCreatedFrom, but 0 and 4 are swapped between the two

@@ -29,6 +29,8 @@ namespace Landaro.Utilities
         [Description("Finans")] Konto = Finans,
         [Description("Finans")] Finanslinje = Finans,
         [Description("Finans")] Wage = Finans,
-        [Description("Finans")] Aktiv = Finans
+        [Description("Finans")] Aktiv = Finans,
+        vare = Vare,
+        konto = Konto
     }
 }

@@ -51,4 +51,79 @@ namespace Landaro.Utilities
     {
         Workorder = 3,
     }
+
+    /// <summary>
+    /// LockedBy of a work order header waiting for background booking ("0": free for the booking).
+    /// </summary>
+    public enum Opgave_Lock_Status
+    {
+        Free = 0,
+    }
+
+    /// <summary>
+    /// Varetype of a work order line (the numbers of LagerVareTyper: 0 a product, 1 a service,
+    /// 4 an assembled product); the part lines of an assembly or packet are 6 and 7.
+    /// </summary>
+    public enum WorkOrderLineTypes
+    {
+        Product = 0,
+        Service = 1,
+        Assemble_product = 4,
+        VareNrPartAssembly = 6,
+        VarenrPartPacket = 7,
+    }
+
+    /// <summary>
+    /// The kind of line a surcharge is worked out for (the Varetype numbers of WorkOrderLineTypes;
+    /// 2, which no product type uses, a material taken from stock).
+    /// </summary>
+    public enum WOProductLineType
+    {
+        Product = 0,
+        Service = 1,
+        MaterialFromInventory = 2,
+    }
+
+    /// <summary>
+    /// LinieType of a work order line as the invoice sees it: 4 a sub work order (packet) line.
+    /// </summary>
+    public enum SalesWorkOrderLineTypes
+    {
+        PakkeVarer = 4,
+    }
+
+    /// <summary>
+    /// line_module of a serial/batch number taken on a part line of a work order packet.
+    /// </summary>
+    public enum SalesWorkOrderPackLineTypes
+    {
+        PackPartLine = 7,
+        PackPartService = 8,
+    }
+
+    /// <summary>
+    /// line_module of a serial/batch number moved to an invoice line.
+    /// </summary>
+    public enum SalesLineTypesSub
+    {
+        OrderEntry_WorkOrder = 9,
+        Services = 10,
+    }
+
+    /// <summary>
+    /// The module an invoice is made from (create_invoice_from_module's eFromModule; 4 a work order).
+    /// </summary>
+    public enum Faktura_linje_type
+    {
+        From_work_order = 4,
+    }
+
+    /// <summary>
+    /// The _from_module of create_inven_transactions_from_order_lines: 0 an order line, as a
+    /// work order line is booked.
+    /// </summary>
+    public enum Faktura_linje_cou
+    {
+        WorkOrderLine = 0,
+    }
 }

@@ -1249,6 +1249,8 @@ namespace Landaro.Utilities
         Montagevare = Montagevarer,
         [Description("IkkeLagerVare")] IkkeLagerVare = 84,
         [Description("Tegning")] Tegning = 85,
+        [Description("Fri_vare")] Fri_vare = 86,
+        [Description("Lager")] Lager = 87,
     }
 
     public enum Lagerkoder
@@ -1353,6 +1355,11 @@ namespace Landaro.Utilities
         [Description("Normal")] Normal = 72,
         [Description("Produktionslager")] Produktionslager = 73,
         [Description("Vejl")] Vejl = 74,
+        [Description("Nej")] Nej = 75,
+        [Description("Ja")] Ja = 76,
+        [Description("Serie")] Serie = 77,
+        [Description("PerBog")] PerBog = 78,
+        [Description("Lagerirk")] Lagerirk = 79,
     }
 
     /// <summary>

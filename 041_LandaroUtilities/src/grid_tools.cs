@@ -117,6 +117,32 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
+        /// The grid's rows as shown (sorted, filtered-out rows left out), every column as the
+        /// cell's display text.
+        /// </summary>
+        public static DataTable GridToDataTable_AllColumnString(UltraGrid _thisGrid)
+        {
+            DataTable table = new DataTable();
+            var band = _thisGrid.DisplayLayout.Bands[0];
+
+            foreach(var col in band.Columns)
+            {
+                if(!col.IsChaptered)
+                    table.Columns.Add(col.Key, typeof(string));
+            }
+
+            foreach(var row in _thisGrid.Rows.GetFilteredInNonGroupByRows())
+            {
+                DataRow newRow = table.NewRow();
+                foreach(DataColumn col in table.Columns)
+                    newRow[col.ColumnName] = row.Cells[col.ColumnName].Text;
+                table.Rows.Add(newRow);
+            }
+
+            return table;
+        }
+
+        /// <summary>
         /// Unlike the overload without the flag, exceptions here are not caught.
         /// </summary>
         public static DataTable GridToDataTable(UltraGrid _thisGrid, bool _onlyVisibleRows)

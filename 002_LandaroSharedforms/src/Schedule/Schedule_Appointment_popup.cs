@@ -86,6 +86,7 @@ namespace Landaro.Shared_forms.Schedule
         public bool all_day_event { get; set; } = false;
 
         public string owner_key { get; set; } = "";
+        public string owner_name { get; set; } //name of the owner.
 
         public byte[] all_properties { get; set; } = null;
 

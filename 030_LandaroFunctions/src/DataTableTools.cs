@@ -1,9 +1,9 @@
 using System.Data;
 
-namespace Landaro.Utilities
+namespace Landaro.Functions
 {
     /// <summary>
-    /// DataTable helpers beside datatable_tools.
+    /// DataTable helpers.
     /// </summary>
     public static class DataTableTools
     {
