@@ -2013,29 +2013,9 @@ namespace Landaro.Shared_forms
                         }
                         Landaro.Utilities.SqlTracking.CommitTransAction();
                         // Renumber lines ;
-                        using (var a = new Landaro.DAL.db_conn(this.Name))
-                        {
-                            _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                            string _sql_command = "";
-                            _sql_command = "With cte As ( ";
-                            _sql_command = _sql_command + "SELECT *, ROW_NUMBER() OVER (ORDER BY LinieNr) AS RN ";
-                            _sql_command = _sql_command + "FROM OPGLIN_TMP ";
-                            _sql_command = _sql_command + "WHERE (wo_head_id = @wo_head_id) AND(Company = @company) ";
-                            _sql_command = _sql_command + ")";
-                            _sql_command = _sql_command + "UPDATE cte SET LinieNr = RN;";
-                            a.da.UpdateCommand = a.cn.CreateCommand();
-                            a.da.UpdateCommand.CommandText = _sql_command;
-                            a.da.UpdateCommand.Parameters.AddWithValue("@wo_head_id", CurrentWo_TmpHeader.Id);
-                            a.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
-                            try
-                            {
-                                a.da.UpdateCommand.ExecuteNonQuery();
-                            }
-                            catch
-                            {
-                            }
-                            Refresh_wo_listview("collect_lines_Click 01");
-                        }
+                        _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
+                        Renumber_lines_of_open_order("ORDER BY LinieNr");
+                        Refresh_wo_listview("collect_lines_Click 01");
                     }
                 }
                 catch (Exception ex)
@@ -2202,158 +2182,76 @@ namespace Landaro.Shared_forms
             }
         }
 
-        private void Sort_lines_date_Click(object sender, EventArgs e)
+        // Asks, then numbers the lines of the open order 1, 2, 3 ... in the order orderBy gives and shows them again.
+        private void Sort_lines(string question, string title, string orderBy, string caller)
         {
-            if (Landaro.Utilities.LandaroMessageBox.Show("Ønsker du at sortere linjerne efter dato?", "Sorter linjer efter dato", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (Landaro.Utilities.LandaroMessageBox.Show(question, title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
-                using (var a = new Landaro.DAL.db_conn(this.Name))
+                _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
+                _runWaitForm.Show();
+                _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
+                Renumber_lines_of_open_order(orderBy);
+                _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
+                Refresh_wo_listview(caller);
+                _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+            }
+        }
+
+        // Numbers the lines of the open order 1, 2, 3 ... in the order orderBy gives.
+        private void Renumber_lines_of_open_order(string orderBy)
+        {
+            using (var a = new Landaro.DAL.db_conn(this.Name))
+            {
+                a.da.UpdateCommand = a.cn.CreateCommand();
+                a.da.UpdateCommand.CommandText = "With cte As ( SELECT *, ROW_NUMBER() OVER (" + orderBy + ") AS RN FROM OPGLIN_TMP "
+                    + "WHERE (wo_head_id = @wo_head_id) AND(Company = @company) )UPDATE cte SET LinieNr = RN;";
+                a.da.UpdateCommand.Parameters.AddWithValue("@wo_head_id", CurrentWo_TmpHeader.Id);
+                a.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
+                try
                 {
-                    _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
-                    _runWaitForm.Show();
-                    _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                    string _sql_command = "";
-                    _sql_command = "With cte As ( ";
-                    _sql_command = _sql_command + "SELECT *, ROW_NUMBER() OVER (ORDER BY LeveringsDato, LinieNr) AS RN ";
-                    _sql_command = _sql_command + "FROM OPGLIN_TMP ";
-                    _sql_command = _sql_command + "WHERE (wo_head_id = @wo_head_id) AND(Company = @company) ";
-                    _sql_command = _sql_command + ")";
-                    _sql_command = _sql_command + "UPDATE cte SET LinieNr = RN;";
-                    a.da.UpdateCommand = a.cn.CreateCommand();
-                    a.da.UpdateCommand.CommandText = _sql_command;
-                    a.da.UpdateCommand.Parameters.AddWithValue("@wo_head_id", CurrentWo_TmpHeader.Id);
-                    a.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
-                    try
-                    {
-                        a.da.UpdateCommand.ExecuteNonQuery();
-                    }
-                    catch
-                    {
-                    }
-                    _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
-                    Refresh_wo_listview("sort_lines_date_Click");
-                    _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    a.da.UpdateCommand.ExecuteNonQuery();
+                }
+                catch
+                {
                 }
             }
+        }
+
+        private void Sort_lines_date_Click(object sender, EventArgs e)
+        {
+            Sort_lines("Ønsker du at sortere linjerne efter dato?", "Sorter linjer efter dato",
+                "ORDER BY LeveringsDato, LinieNr",
+                "sort_lines_date_Click");
         }
 
         private void Sort_lines_type_01_Click(object sender, EventArgs e)
         {
-            if (Landaro.Utilities.LandaroMessageBox.Show("Ønsker du at sortere linjerne efter tekst/vare/ydelser?", "Sorter linjer efter tekst/vare/ydelser", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                using (var a = new Landaro.DAL.db_conn(this.Name))
-                {
-                    _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
-                    _runWaitForm.Show();
-                    _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                    string _sql_command = "";
-                    _sql_command = "With cte As ( ";
-                    _sql_command = _sql_command + "SELECT *, ROW_NUMBER() OVER ( ";
-                    _sql_command = _sql_command + "ORDER BY ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 0 THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 0 THEN LeveringsDato ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LeveringsDato ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND VareType = 1 THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND VareType = 1 THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) ";
-                    _sql_command = _sql_command + "		END ";
-                    _sql_command = _sql_command + ") AS RN ";
-                    _sql_command = _sql_command + "FROM OPGLIN_TMP ";
-                    _sql_command = _sql_command + "WHERE (wo_head_id = @wo_head_id) AND(Company = @company) ";
-                    _sql_command = _sql_command + ")";
-                    _sql_command = _sql_command + "UPDATE cte SET LinieNr = RN;";
-                    a.da.UpdateCommand = a.cn.CreateCommand();
-                    a.da.UpdateCommand.CommandText = _sql_command;
-                    a.da.UpdateCommand.Parameters.AddWithValue("@wo_head_id", CurrentWo_TmpHeader.Id);
-                    a.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
-                    try
-                    {
-                        a.da.UpdateCommand.ExecuteNonQuery();
-                    }
-                    catch
-                    {
-                    }
-                    _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
-                    Refresh_wo_listview("sort_lines_type_Click");
-                    _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
-                }
-            }
+            Sort_lines("Ønsker du at sortere linjerne efter tekst/vare/ydelser?", "Sorter linjer efter tekst/vare/ydelser",
+                " ORDER BY "
+                + "\t\tCASE \t\t\tWHEN LinieType = 0 THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 0 THEN LeveringsDato \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LeveringsDato \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND VareType = 1 THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND VareType = 1 THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) \t\tEND ",
+                "sort_lines_type_Click");
         }
 
         private void Sort_lines_type_02_Click(object sender, EventArgs e)
         {
-            if (Landaro.Utilities.LandaroMessageBox.Show("Ønsker du at sortere linjerne efter tekst/ydelser/vare?", "Sorter linjer efter tekst/ydelser/vare", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                using (var a = new Landaro.DAL.db_conn(this.Name))
-                {
-                    _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
-                    _runWaitForm.Show();
-                    _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                    string _sql_command = "";
-                    _sql_command = "With cte As ( ";
-                    _sql_command = _sql_command + "SELECT *, ROW_NUMBER() OVER ( ";
-                    _sql_command = _sql_command + "ORDER BY ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 0 THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 0 THEN LeveringsDato ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND VareType = 1 THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND VareType = 1 THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LinieType ";
-                    _sql_command = _sql_command + "		END DESC, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) ";
-                    _sql_command = _sql_command + "		END, ";
-                    _sql_command = _sql_command + "		CASE ";
-                    _sql_command = _sql_command + "			WHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LeveringsDato ";
-                    _sql_command = _sql_command + "		END ";
-                    _sql_command = _sql_command + "	) AS RN ";
-                    _sql_command = _sql_command + "FROM OPGLIN_TMP ";
-                    _sql_command = _sql_command + "WHERE (wo_head_id = @wo_head_id) AND(Company = @company) ";
-                    _sql_command = _sql_command + ")";
-                    _sql_command = _sql_command + "UPDATE cte SET LinieNr = RN;";
-                    a.da.UpdateCommand = a.cn.CreateCommand();
-                    a.da.UpdateCommand.CommandText = _sql_command;
-                    a.da.UpdateCommand.Parameters.AddWithValue("@wo_head_id", CurrentWo_TmpHeader.Id);
-                    a.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
-                    try
-                    {
-                        a.da.UpdateCommand.ExecuteNonQuery();
-                    }
-                    catch
-                    {
-                    }
-                    _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
-                    Refresh_wo_listview("sort_lines_type_Click");
-                    _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
-                }
-            }
+            Sort_lines("Ønsker du at sortere linjerne efter tekst/ydelser/vare?", "Sorter linjer efter tekst/ydelser/vare",
+                " ORDER BY "
+                + "\t\tCASE \t\t\tWHEN LinieType = 0 THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 0 THEN LeveringsDato \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND VareType = 1 THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND VareType = 1 THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LinieType \t\tEND DESC, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN RIGHT(space(20)+ISNULL(VareNr, ''),20) \t\tEND, "
+                + "\t\tCASE \t\t\tWHEN LinieType = 1 AND (VareType = 0 OR VareType = 3 OR VareType = 4 OR VareType = 5) THEN LeveringsDato \t\tEND \t",
+                "sort_lines_type_Click");
         }
 
         private void Checkbox_sync_to_mobil_CheckedChanged(object sender, EventArgs e)
