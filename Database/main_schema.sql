@@ -341,7 +341,23 @@ IF OBJECT_ID(N'[dbo].[CRMContacts]', N'U') IS NOT NULL DROP TABLE [dbo].[CRMCont
 CREATE TABLE [dbo].[CRMContacts] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [Name] [varchar](255) NULL,
+    [Address1] [varchar](255) NULL,
+    [Address2] [varchar](255) NULL,
+    [ZipCode] [varchar](50) NULL,
+    [City] [varchar](255) NULL,
+    [Phone] [varchar](50) NULL,
+    [Email] [varchar](255) NULL,
+    [Homepage] [varchar](255) NULL,
+    [Contact] [varchar](255) NULL,
+    [Comments] [varchar](max) NULL,
+    [Blocked] [bit] NULL,
     [DebtorNo] [varchar](255) NULL,
+    [CreditorNo] [varchar](255) NULL,
+    [MemberNo] [varchar](255) NULL,
+    [OurSellerID] [int] NULL,
+    [Valuta] [varchar](10) NULL,
+    [job_title_id] [int] NULL,
     CONSTRAINT [PK_CRMContacts] PRIMARY KEY ([id])
 );
 GO
@@ -350,6 +366,8 @@ IF OBJECT_ID(N'[dbo].[CRMContactsKeywords]', N'U') IS NOT NULL DROP TABLE [dbo].
 CREATE TABLE [dbo].[CRMContactsKeywords] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [CRMContactsID] [int] NULL,
+    [KeywordID] [int] NULL,
     CONSTRAINT [PK_CRMContactsKeywords] PRIMARY KEY ([id])
 );
 GO
@@ -784,6 +802,8 @@ CREATE TABLE [dbo].[DocHistory] (
     [c_date] [datetime] NULL,
     [DocType] [int] NULL,
     [DocHistory_Id] [varchar](max) NULL,
+    [DocTextShort] [varchar](max) NULL,
+    [DocTextLong] [varchar](max) NULL,
     CONSTRAINT [PK_DocHistory] PRIMARY KEY ([id])
 );
 GO

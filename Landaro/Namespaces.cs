@@ -1093,6 +1093,7 @@ namespace Landaro.Utilities.Globalization { }
 namespace Landaro.Utilities.Globals { }
 namespace Landaro.Utilities.Grid { }
 namespace Landaro.Utilities.Grids { }
+namespace Landaro.Utilities.Hashtable { }
 namespace Landaro.Utilities.HelpFunctions { }
 namespace Landaro.Utilities.Helpers { }
 namespace Landaro.Utilities.IO { }
@@ -1144,6 +1145,7 @@ namespace Landaro.Utilities.SAL { }
 namespace Landaro.Utilities.SAL.Bev { }
 namespace Landaro.Utilities.SQL { }
 namespace Landaro.Utilities.SQLFunc { }
+namespace Landaro.Utilities.ScheduleEntities { }
 namespace Landaro.Utilities.SellOrder { }
 namespace Landaro.Utilities.ServiceOrder { }
 namespace Landaro.Utilities.Session { }

@@ -8,7 +8,7 @@ bash scripts/install-deps.sh
 dotnet build Landaro.sln -v q -clp:NoSummary
 out=Landaro/bin/Debug/net48
 if [ ! -f "$out/Landaro.exe" ]; then
-  echo "Landaro.exe is not built yet: the main form (MainformLandaro) and 001_Landaro/src/Program.cs are still left out (see README)."
+  echo "Landaro.exe was not built (see the build output above)."
   exit 1
 fi
 bash stubs/SqlServer/start.sh

@@ -58,7 +58,7 @@ namespace Landaro.Shared_forms
 
         private void BtnContacts_Click(object sender, EventArgs e)
         {
-            var frm = new CRMContacts() { Text = "Kontakter", AccountNo = eKreditorNr.Text, CrmContactTypes = CrmTypes.Kreditor, MdiParent = GlobalVar.MainForm, StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 };
+            var frm = new CRMContactsMini() { Text = "Kontakter", AccountNo = eKreditorNr.Text, CrmContactTypes = CrmTypes.Kreditor, MdiParent = GlobalVar.MainForm, StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 };
             frm.Show();
         }
 

@@ -413,7 +413,7 @@ namespace Landaro.Shared_forms
 
             // Grid-wide overrides are applied after the columns are arranged and before any saved
             // layout is brought in.
-            ultragrid.set_grid_override_settings(GridLines, ApplyAppearance: true, ApplyBehavior: true, ApplyColumnAppearance: false, ApplyHeaderAppearance: true, NumberOfRows: 0, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText, RowSelectorNumbers: RowSelectorNumberStyle.VisibleIndex, RowSelectorImageSet: 0, RowSelectors_visible: true, NumberColumnColor: GridNumberColorStyle.NoColor);
+            ultragrid.set_grid_override_settings(GridLines, true, true, false, true, 0, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText, null, RowSelectorNumberStyle.VisibleIndex, 0, true, GridNumberColorStyle.NoColor);
 
             // The bytes held in df_grid_display_lines are what the comparison below loads as the
             // saved layout. The live grid layout set up above serves as the reference.

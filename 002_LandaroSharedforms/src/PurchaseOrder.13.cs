@@ -228,7 +228,7 @@ namespace Landaro.Shared_forms
                                             // truncated toward zero. For example, 2.7 gives 2 and
                                             // 0.5 gives 0.
                                             no_of_batch_and_serie = (int)item_qty;
-                                            batch_serie_no_create batch_serie_no_create = new batch_serie_no_create(productNo, serialNo, batchNo, no_of_batch_and_serie, item_qty, false, inven_batch_or_seriel_no_from.Purchase);
+                                            batch_serie_no_create batch_serie_no_create = new batch_serie_no_create(productNo, batchNo, serialNo, no_of_batch_and_serie, item_qty, false, inven_batch_or_seriel_no_from.Purchase);
                                             batch_serie_no_create.Text = batch_serie_no_create.Text + " KØB: " + bilagsNo.ToString() + " Vare: " + productNo;
                                             if (batch_serie_no_create.ShowDialog() == DialogResult.OK)
                                             {
@@ -237,26 +237,24 @@ namespace Landaro.Shared_forms
                                                 string newBatchNo = "";
                                                 // The first entry of the batch list becomes the
                                                 // line's batch number. An empty result clears a
-                                                // previous value and counts as a change. The
-                                                // comparisons here are made against the variable
-                                                // holding the serial number.
+                                                // previous value and counts as a change.
                                                 if (batch_serie_no_create._batch_no_list.Count()>0)
                                                 {
                                                     if (batch_serie_no_create._batch_no_list[0] != "")
                                                     {
                                                         newBatchNo = batch_serie_no_create._batch_no_list[0];
-                                                        if (newBatchNo != serialNo)
+                                                        if (newBatchNo != batchNo)
                                                         {
                                                             changed = true;
                                                         }
                                                     }
-                                                    else if (serialNo != "")
+                                                    else if (batchNo != "")
                                                     {
                                                         newBatchNo = "";
                                                         changed = true;
                                                     }
                                                 }
-                                                else if (serialNo != "")
+                                                else if (batchNo != "")
                                                 {
                                                     newBatchNo = "";
                                                     changed = true;
@@ -268,12 +266,12 @@ namespace Landaro.Shared_forms
                                                 {
                                                     newSerialNo = "";
                                                     newSerialNo = module_functions.serie_no_list_to_string(batch_serie_no_create._serie_no_list);
-                                                    if (newSerialNo != batchNo)
+                                                    if (newSerialNo != serialNo)
                                                     {
                                                         changed = true;
                                                     }
                                                 }
-                                                else if (batchNo != "")
+                                                else if (serialNo != "")
                                                 {
                                                     newSerialNo = "";
                                                     changed = true;

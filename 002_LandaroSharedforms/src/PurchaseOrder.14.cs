@@ -53,6 +53,24 @@ namespace Landaro.Shared_forms
         private object CurrentCellOrgValue;
         private Utilities.EF.PurchLine bsLineItemArchive;
 
+        TypeAssistant Product_assistant;
+
+        public PurchaseOrder()
+        {
+            InitializeComponent();
+
+            // The Idled handler is attached once here, so the product autocomplete runs once for
+            // each pause in typing.
+            Product_assistant = new TypeAssistant(600);
+            Product_assistant.Idled += Product_assistant_Idled;
+
+            // The context that a new order is added to before any order of the list is opened (DetailData renews it).
+            PurchaseOrderContext = new LandaroPurchaseOrdersEntities(EF_Tools.ChangeConnStr("LandaroPurchaseOrdersEntities"));
+
+            // The ribbon's tabs, groups and tools are read for the form's Name ("PurchaseOrder").
+            Landaro.Functions.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+        }
+
         /// <summary>
         /// Editing and the order list are mutually exclusive: editable disables tab 0 and enables
         /// tabs 1 to 3, and the reverse when not editable.
@@ -135,6 +153,29 @@ namespace Landaro.Shared_forms
         private void local_menu_splitter_MouseLeave(object sender, EventArgs e)
         {
             this.local_menu_splitter.Width = 6;
+        }
+
+        /// <summary>
+        /// Any temporary line is removed whenever the side menu starts to open or close.
+        /// </summary>
+        private void local_menu_splitter_CollapsedChanging(object sender, EventArgs e)
+        {
+            RemoveTmpLine(true);
+        }
+
+        /// <summary>
+        /// An order this user still holds open is released (udlæs) on close, so other users can
+        /// open it.
+        /// </summary>
+        private void PurchaseOrder_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!IsArchive && bsHeaderItem != null && bsHeaderItem.Locked == true && bsHeaderItem.LockedBy == GlobalVar._CurrentUser)
+            {
+                using (db_conn conn = new db_conn(Name))
+                {
+                    ToolClick_udlaes(false, conn);
+                }
+            }
         }
 
         /// <summary>

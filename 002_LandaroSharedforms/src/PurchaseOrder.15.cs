@@ -276,7 +276,7 @@ namespace Landaro.Shared_forms
                 // up in the grid.
                 BsDetailLines.Clear();
                 BsDetailLines = new BindingSource();
-                BsDetailLines.DataSource = (bsHeaderItem.PurchLine_TMP.OrderBy(ob => ob.LinieNr)); ;
+                BsDetailLines.DataSource = (bsHeaderItem.PurchLine_TMP.OrderBy(ob => ob.LinieNr).ToList()); ;
 
 
                 // Clearing the data source first makes the grid rebuild its rows and sorting from

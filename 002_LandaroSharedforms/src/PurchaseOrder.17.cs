@@ -27,6 +27,22 @@ namespace Landaro.Shared_forms
     public partial class PurchaseOrder : Form 
     {
         /// <summary>
+        /// Validates every cell of the row with ValidateDataCellInGrid and stops at the first one
+        /// rejected, whose reason is left in errormessage.
+        /// </summary>
+        private bool ValidateDataRowInGrid(UltraGridRow _row, ref string errormessage, bool showNotificationPopup)
+        {
+            if (_row == null)
+                return true;
+            foreach (UltraGridCell _cell in _row.Cells)
+            {
+                if (!ValidateDataCellInGrid(_cell, ref errormessage, showNotificationPopup))
+                    return false;
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Runs when the user leaves a line by key. The line is recalculated and validated first;
         /// only when validation passes, or the key is Escape, does it go on to two passes: the
         /// first commits or reverts the current row, the second moves to another row or adds a new
@@ -544,7 +560,7 @@ namespace Landaro.Shared_forms
                     {
                         PurchaseFunctions.SetLineVAT(OrderDetail, bsLineItem);
                         decimal lineRabatLbl = 0.00M;
-                        PurchaseFunctions.CalculateLine(OrderDetail, bsLineItem, _approach, ref lineRabatLbl, CurrencyLabel);
+                        PurchaseFunctions.CalculateLine(OrderDetail, bsLineItem, _approach, ref lineRabatLbl);
 
                         decimal LineMomsPligtigAmount = 0.00M;
                         // Values that cannot be parsed show as 0.00. The total incl. VAT is the

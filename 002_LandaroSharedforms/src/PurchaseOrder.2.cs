@@ -20,6 +20,132 @@ namespace Landaro.Shared_forms
 {
     public partial class PurchaseOrder : Form
     {
+        /// <summary>
+        /// Every toolbar button lands here and is routed by its key, compared in lower case. The
+        /// toolbar stays disabled while an action runs; errors are logged and the form stays open.
+        /// </summary>
+        private void ultraToolbarsManager1_ToolClick(object sender, Infragistics.Win.UltraWinToolbars.ToolClickEventArgs e)
+        {
+            try
+            {
+                ultraToolbarsManager1.Enabled = false;
+                using (db_conn conn = new db_conn(Name))
+                    switch (e.Tool.Key.ToLower())
+                    {
+                        case "add":
+                        case "addrequest":
+                        case "addrequisition":
+                        case "adddeliverynote":
+                        case "addinvoice":
+                            ToolClick_add(e.Tool.Key.ToLower(), conn);
+                            break;
+                        case "copy":
+                            ToolClick_copy(conn);
+                            break;
+                        case "period":
+                            ToolClick_Periode();
+                            break;
+                        case "indlæs":
+                            ToolClick_indlaes();
+                            break;
+                        case "udlæs":
+                            ToolClick_udlaes(true, conn);
+                            break;
+                        case "book":
+                            ToolClick_book();
+                            break;
+                        case "delline":
+                            ToolClick_delline();
+                            break;
+                        case "refresh":
+                            ToolClick_refresh();
+                            break;
+                        case "transakt":
+                            ToolClick_Transakt();
+                            break;
+                        case "purchrequest":
+                            ToolClick_Request(conn);
+                            break;
+                        case "purchrequisition":
+                            ToolClick_Requisition(conn);
+                            break;
+                        case "purchdeliverynote":
+                            ToolClick_DeliveryNote(conn);
+                            break;
+                        case "purchreadyinvoice":
+                            ToolClick_Invoice(conn);
+                            break;
+                        case "localmenu":
+                            if (local_menu_splitter.Collapsed)
+                            {
+                                local_menu_splitter.Collapsed = false;
+                                local_menu.Focus();
+                            }
+                            else
+                            {
+                                local_menu_splitter.Collapsed = true;
+                                GridOrders.Focus();
+                            }
+                            break;
+                        case "exitform":
+                            Close();
+                            break;
+                    }
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs ultraToolbarsManager1_ToolClick (#FULL)", ex, "");
+            }
+            finally
+            {
+                ultraToolbarsManager1.Enabled = true;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the selected unsent order when it is not locked by another user and holds no
+        /// lines; its documents go with it. The list is reloaded afterwards.
+        /// </summary>
+        private void ToolClick_delline()
+        {
+            if (GridOrders.ActiveRow == null || GridOrders.Selected.Rows.Count != 1)
+                return;
+            int purchId = 0;
+            int.TryParse(Convert.ToString(GridOrders.ActiveRow.Cells["id"].Value), out purchId);
+            using (Landaro.Utilities.EF.LandaroPurchaseOrdersEntities Context = new Landaro.Utilities.EF.LandaroPurchaseOrdersEntities(Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroPurchaseOrdersEntities")))
+            {
+                Landaro.Utilities.EF.PurchTable_TMP Head = Context.PurchTable_TMP.Where(w => w.Company == GlobalVar.ActiveId && w.id == purchId).FirstOrDefault();
+                if (Head == null)
+                    return;
+                if (Head.Locked == true && !string.IsNullOrEmpty(Head.LockedBy) && Head.LockedBy != GlobalVar._CurrentUser)
+                {
+                    LandaroMessageBox.Show("Købsordre [ " + Head.BilagsNr.ToString() + " ] er låst af " + Head.LockedBy + ", og kan ikke slettes!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+                if (Context.PurchLine_TMP.Any(w => w.Company == GlobalVar.ActiveId && w.BilagsType == Head.BilagsType && w.BilagsNr == Head.BilagsNr))
+                {
+                    LandaroMessageBox.Show("Købsordre [ " + Head.BilagsNr.ToString() + " ] indeholder linjer, og kan ikke slettes!" + "\n\n" + "Slet linjer først!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+                if (LandaroMessageBox.Show("Vil du slette " + Head.BilagsNr.ToString() + " til kreditor: ( " + Head.FakKundeNavn + " ) ?", "www.vendor.example", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                    return;
+                string fakKundeNr = Head.FakKundeNr;
+                string bilagsNr = Head.BilagsNr.ToString();
+                Context.PurchTable_TMP.Remove(Head);
+                Context.SaveChanges();
+                using (db_conn conn = new db_conn(Name))
+                {
+                    if (db_documents_func.document_exist(fakKundeNr, 2, 1, bilagsNr, conn.da))
+                    {
+                        DataTable dtDocs = db_documents_func.get_documents(fakKundeNr, 2, 1, bilagsNr, conn.da);
+                        for (int y = 0; y <= dtDocs.Rows.Count - 1; y++)
+                            ToolLib.DbFunctionsAll.DoDelete(dtDocs, y, "DocumentId");
+                    }
+                }
+            }
+            MainListData(-1);
+        }
+
         #region javakode for PurchOrders
         /// <summary>
         /// Lets the user pick a new list period, then reloads the order list and tries to keep the

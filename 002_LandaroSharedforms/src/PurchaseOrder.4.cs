@@ -221,6 +221,21 @@ namespace Landaro.Shared_forms
             _runWaitForm.Dispose();
         }
 
+        /// <summary>
+        /// Validates the header's lines afresh (ValidateLines) and returns true when no error was
+        /// found; otherwise the first error is shown. er_txtbox_in_edit_mode tells whether a line
+        /// cell was still being edited.
+        /// </summary>
+        private bool Validate_InvoiceLines(bool _validate, bool _validateVare, ref bool er_txtbox_in_edit_mode, SqlDataAdapter da)
+        {
+            er_txtbox_in_edit_mode = GridLines.ActiveCell != null && GridLines.ActiveCell.IsInEditMode;
+            ErrorMsgList = new System.Collections.Generic.List<Functions.MsgList>();
+            ValidateLines(_validate, _validateVare, da);
+            if (ErrorMsgList.Count > 0)
+                LandaroMessageBox.Show("Der skal laves en ændring i købsordren" + System.Environment.NewLine + System.Environment.NewLine + ErrorMsgList[0].Text + System.Environment.NewLine + ErrorMsgList[0].ExtraText, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None);
+            return ErrorMsgList.Count == 0;
+        }
+
 
         #endregion
     }

@@ -946,7 +946,7 @@ namespace Landaro.Shared_forms
         {
             // Fetches every waiting voucher for the organization. Here the fetch is outside the
             // try, so a failing call is not logged by the handler below.
-            List<get_vouchers_list> __vouchers = BilagScan_APIs.get_all_organization_vouchers(company_settings.paperflow_organization);
+            List<get_vouchers_list> __vouchers = BilagScan_APIs.get_all_organization_vouchers(company_settings.paperflow_organization, false, false);
 
             try
             {
@@ -955,10 +955,10 @@ namespace Landaro.Shared_forms
                 if (__vouchers.Count != 0)
                 {
                     paperflow_add_annex.GetPaperflowVoucher(
-                        id_list: __vouchers.Select(s => s.id).ToList(),
-                        _runWaitForm: _runWaitForm,
-                        completion_screen: true,
-                        confirm: true
+                        __vouchers.Select(s => s.id).ToList(),
+                        _runWaitForm,
+                        WithLoader: true,
+                        SetAsSeen: true
                         );
                 }
                 else
@@ -983,17 +983,17 @@ namespace Landaro.Shared_forms
                 // Same as fetching all vouchers, but restricted to those the service reports as
                 // processed successfully.
                 List<get_vouchers_list> __vouchers = BilagScan_APIs.get_all_organization_vouchers(
-                    org_id: company_settings.paperflow_organization,
-                    successfully: true
+                    company_settings.paperflow_organization, false,
+                    status_successful: true
                     );
 
                 if (__vouchers.Count != 0)
                 {
                     paperflow_add_annex.GetPaperflowVoucher(
-                        id_list: __vouchers.Select(s => s.id).ToList(),
-                        _runWaitForm: _runWaitForm,
-                        completion_screen: true,
-                        confirm: true
+                        __vouchers.Select(s => s.id).ToList(),
+                        _runWaitForm,
+                        WithLoader: true,
+                        SetAsSeen: true
                         );
                 }
                 else
@@ -1024,10 +1024,10 @@ namespace Landaro.Shared_forms
                     string id = _propmt.TbxData.Text;
 
                     paperflow_add_annex.GetPaperflowVoucher(
-                    id_list: _propmt.TbxData.Text.Replace(" ", "").Split(',').ToList(),
-                    _runWaitForm: _runWaitForm,
-                    completion_screen: true,
-                    confirm: true
+                    _propmt.TbxData.Text.Replace(" ", "").Split(',').ToList(),
+                    _runWaitForm,
+                    WithLoader: true,
+                    SetAsSeen: true
                     );
                 }
             }

@@ -137,7 +137,7 @@ namespace Landaro.Shared_forms
             {
                 if (OrderDetailArchive.PurchLine.Count > 0)
                 {
-                    BsDetailLines.DataSource = OrderDetailArchive.PurchLine.OrderBy(ob => ob.LinieNr);
+                    BsDetailLines.DataSource = OrderDetailArchive.PurchLine.OrderBy(ob => ob.LinieNr).ToList();
                 }
                 else
                 {
@@ -148,7 +148,7 @@ namespace Landaro.Shared_forms
             {
                 if (OrderDetail.PurchLine_TMP.Count > 0)
                 {
-                    BsDetailLines.DataSource = OrderDetail.PurchLine_TMP.OrderBy(ob => ob.LinieNr);
+                    BsDetailLines.DataSource = OrderDetail.PurchLine_TMP.OrderBy(ob => ob.LinieNr).ToList();
                 }
                 else
                 {

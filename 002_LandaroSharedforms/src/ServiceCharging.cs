@@ -26,6 +26,7 @@ using System.Data.Entity;
 using Landaro.Utilities.EF;
 using Landaro.Shared_forms.Schedule;
 using Loader = Landaro.Utilities.Loader;
+using CreateServiceInvoice = Landaro.Service.CreateServiceInvoice;
 namespace Landaro.Shared_forms
 {
     public class ServiceCharging : Form

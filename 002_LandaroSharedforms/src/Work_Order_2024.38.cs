@@ -491,7 +491,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void UltraButton3_Click(object sender, EventArgs e)
         {
-            CRMContacts CRM = new CRMContacts
+            CRMContactsMini CRM = new CRMContactsMini
             {
                 Text = "Kontakter",
                 AccountNo = CurrentWo_TmpHeader.FakKundeNr,

@@ -565,7 +565,7 @@ namespace Landaro.Shared_forms
 			// This override call runs after the column defaults, so any column-chooser or
 			// visibility setting it applies wins over the per-column values set above; that is why
 			// the two lines after it set the chooser flag again.
-			ultragrid.set_grid_override_settings( Grid_list, true, true, true, true, 0, Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn, Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect, selecttype: null, Infragistics.Win.UltraWinGrid.RowSelectorNumberStyle.SelectedRowSequentialNumber, BandNo, true, GridNumberColorStyle.Both );
+			ultragrid.set_grid_override_settings( Grid_list, true, true, true, true, 0, Infragistics.Win.UltraWinGrid.AutoFitStyle.ExtendLastColumn, Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect, null, Infragistics.Win.UltraWinGrid.RowSelectorNumberStyle.SelectedRowSequentialNumber, BandNo, true, GridNumberColorStyle.Both );
 			// Re-enabled after the override call so these display-text columns can still be picked
 			// in the column chooser even though they start hidden.
 			VG_list.Columns["time_entry_types_id_str"].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;

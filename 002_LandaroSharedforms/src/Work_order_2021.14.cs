@@ -24,6 +24,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Infragistics.Win.Misc;
 using Newtonsoft.Json;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -22,6 +22,11 @@ using System.Windows.Forms;
 using static GlobalFormLib.GL_CustomerMyCompany_Functions;
 using static GlobalFormLib.GL_InventoryFunctions;
 using static GlobalFormLib.GL_ItemFunctions;
+using EntityState = System.Data.Entity.EntityState;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using InventoryTypes = Landaro.Utilities.LagerVareTyper;
+using Varetype_orculate = Landaro.Utilities.LagerVareTyper;
+using arkaplus_module_type = Landaro.Utilities.batch_seriel_line_module_type;
 
 namespace Landaro.Shared_forms
 {

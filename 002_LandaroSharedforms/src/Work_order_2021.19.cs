@@ -20,7 +20,7 @@ namespace Landaro.Shared_forms
         /// used. The row's stock transactions are removed and inventory totals recalculated for its
         /// product.
         /// </summary>
-        private void DeleteLineFunc(bool AskFirst, int wo_line_id, bool DeleteRowInGrid, bool CalcHeader)
+        private void DeleteLineFunc(bool AskFirst, int wo_line_id, bool DeleteRowInGrid = true, bool CalcHeader = true)
         {
             // The temporary blank line is removed first so the active row and its index refer to a
             // real line.
@@ -197,7 +197,7 @@ namespace Landaro.Shared_forms
                 MessageBoxLandaro_popup.Show(DesktopAlert_header, "Vare BEMÆRK!", Remark, "(" + ProductNo + ")  " + ProductName, "Nr." + ProductNo, false, new Size(300, 200), true, DefaultableBoolean.False, 5000, Color.FromArgb(181, 239, 254), Color.FromArgb(223, 241, 252), 12);
             }
         }
-        private void Update_line(Keys KeyCode, ref string message, string goto_column)
+        private void Update_line(Keys KeyCode, ref string message, string goto_column = "")
         {
             // error_step is updated as the method advances, only for the log written in the outer
             // catch.
@@ -366,7 +366,7 @@ namespace Landaro.Shared_forms
                                         }
                                         else
                                         {
-                                            Landaro.Utilities.GridFunction.next_row_select_cell(GridLines, goto_column: goto_column);
+                                            Landaro.Utilities.GridFunction.next_row_select_cell(GridLines, goto_column);
                                         }
                                     }
                                     break;
@@ -381,7 +381,7 @@ namespace Landaro.Shared_forms
                                         }
                                         else
                                         {
-                                            Landaro.Utilities.GridFunction.next_row_select_cell(GridLines, goto_column: goto_column);
+                                            Landaro.Utilities.GridFunction.next_row_select_cell(GridLines, goto_column);
                                         }
                                     }
                                     break;
@@ -412,7 +412,7 @@ namespace Landaro.Shared_forms
                                         }
                                         else
                                         {
-                                            Landaro.Utilities.GridFunction.previous_row_select_cell(GridLines, goto_column: goto_column);
+                                            Landaro.Utilities.GridFunction.previous_row_select_cell(GridLines, goto_column);
                                         }
                                     }
                                     break;

@@ -483,7 +483,7 @@ namespace Landaro.Shared_forms
                 // Hidden at start. Other code decides when moving back to open is offered.
                 this.ultraToolbarsManager1.Tools["movetoopen"].SharedProps.Visible = false;
 
-                Refresh_wo_listview();
+                Refresh_wo_listview(false, false, "Work_order_2021_Load", false, true, true, false);
                 _runWaitForm.SetLoaderText(TranslationManager.Translate("WAITFORM_TITLE_LOAD") + ".. [ " + TranslationManager.Translate("WAITFORM_TITLE_NOTES") + "]..");
                 // Notes are loaded on the same connection before it is disposed.
                 Load_notes(DataAccess.da);
@@ -491,7 +491,7 @@ namespace Landaro.Shared_forms
                 //Check if we need to autoload a work order
                 if (find_WO_no > 0)
                 {
-                    Load_wo();
+                    Load_wo("Work_order_2021_Load", true, false);
                 }
 
             }
@@ -510,7 +510,7 @@ namespace Landaro.Shared_forms
                 // The first row is selected only when no row is active, so an existing selection
                 // is kept.
                 if (Grid_list.ActiveRow == null) { Utilities.GridFunction.select_first_row(Grid_list); }
-                Load_wo();
+                Load_wo("Work_order_2021_Load", true, false);
             }
 
             local_menu_splitter.Collapsed = true;

@@ -543,7 +543,7 @@ namespace Landaro.Shared_forms
                         // eligibility.
                         bool ExcludeSurchargeProduct = ProductTools.GetStaticProductToList(line.ProductNo).Select(p => new
                         {
-                            ExcludeSurchargeWO = ((p.exclude_overhead_sats_wo ?? 0) == 1)
+                            ExcludeSurchargeWO = (p.ExcludeSurchargeWO ?? false)
                         }).FirstOrDefault().ExcludeSurchargeWO;
                         if (!ExcludeSurchargeProduct)
                             CalcProductSum += line.Total;
@@ -561,7 +561,7 @@ namespace Landaro.Shared_forms
                         var ProductData = ProductTools.GetStaticProductToList(line.ProductNo).Select(p => new
                         {
                             VareType = p.VareType,
-                            ExcludeSurchargeWO = ((p.exclude_overhead_sats_wo ?? 0) == 1)
+                            ExcludeSurchargeWO = (p.ExcludeSurchargeWO ?? false)
                         }).FirstOrDefault();
                         if (!ProductData.ExcludeSurchargeWO)
                         {

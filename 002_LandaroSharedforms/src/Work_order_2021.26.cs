@@ -803,11 +803,7 @@ namespace Landaro.Shared_forms
         {
             if (mcTab.SelectedTab != null && mcTab.SelectedTab.Index == 0)
             {
-                Refresh_wo_listview(mc_toolbartotal: true,
-                   mci_total: true,
-                   computername: "mcTab_SelectedTabChanged",
-                   udskafprogram: false,
-                   reload_lines: true, expand_all: true, read_statuslog: false);
+                Refresh_wo_listview(true, true, "mcTab_SelectedTabChanged", false, true, true, false);
             }
             else if (mcTab.SelectedTab != null && mcTab.SelectedTab.Key == "WoSettings")
             {

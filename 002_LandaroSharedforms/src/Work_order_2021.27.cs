@@ -30,7 +30,7 @@ namespace Landaro.Shared_forms
         {
             // The temporary line is removed before the loop so it is not recalculated along with
             // the real lines.
-            RemoveTmpLine(skipconfirm: false);
+            RemoveTmpLine(false);
             bool value = true;
             if (this.CurrentWo_TmpHeader != null && (AvoidValueCheck || (this.CurrentWo_TmpHeader.UseCalcLineProfit.Value && (this.CalcLineProfitPriceTypeCheck != this.CurrentWo_TmpHeader.CalcLineProfitPriceType || this.CalcLineProfitProductCheck != this.CurrentWo_TmpHeader.CalcLineProfitProduct.Value || this.CalcLineProfitServicesCheck != this.CurrentWo_TmpHeader.CalcLineProfitServices.Value || this.CalcLineProfitCollectionCheck != this.CurrentWo_TmpHeader.CalcLineProfitCollection.Value || this.CalcLineProfitBOMCheck != this.CurrentWo_TmpHeader.CalcLineProfitBOM.Value)) || this.UseCalcLineProfitProductCheck != this.CurrentWo_TmpHeader.UseCalcLineProfitProduct.Value || this.UseCalcLineProfitServicesCheck != this.CurrentWo_TmpHeader.UseCalcLineProfitServices.Value || this.UseCalcLineProfitCollectionCheck != this.CurrentWo_TmpHeader.UseCalcLineProfitCollection.Value || this.UseCalcLineProfitBOMCheck != this.CurrentWo_TmpHeader.UseCalcLineProfitBOM.Value))
             {
@@ -102,7 +102,7 @@ namespace Landaro.Shared_forms
             bool sent_to_reeft = false;
             if (this.checkbox_sync_to_mobil.Checked)
             {
-                this.RemoveTmpLine(skipconfirm: false);
+                this.RemoveTmpLine(false);
                 this.tcThisBilag.Focus();
                 this.SaveWorkOrderContext();
                 if ((this.Grid_list.ActiveRow != null) && (this.Grid_list.Selected.Rows.Count == 1))
@@ -219,7 +219,7 @@ namespace Landaro.Shared_forms
             bool sent_to_reeft = false;
             if (this.checkbox_sync_to_mobil.Checked)
             {
-                this.RemoveTmpLine(skipconfirm: false);
+                this.RemoveTmpLine(false);
                 this.tcThisBilag.Focus();
                 this.SaveWorkOrderContext();
                 if ((this.Grid_list.ActiveRow != null) && (this.Grid_list.Selected.Rows.Count == 1))
@@ -343,7 +343,7 @@ namespace Landaro.Shared_forms
         /// markup, while avance_profit derives the markup from the price. After that it refreshes
         /// excise, VAT and totals, and optionally the summary text boxes.
         /// </summary>
-        private void BeregnLinje(cal_line_approach _approach, bool UpdateControls)
+        private void BeregnLinje(cal_line_approach _approach, bool UpdateControls = true)
         {
             decimal Rabat = 0.00M;
             decimal VareAntal = 0.00M;

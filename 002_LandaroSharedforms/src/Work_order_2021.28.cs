@@ -12,6 +12,7 @@ using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
 using System.Windows.Forms;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

@@ -576,7 +576,7 @@ namespace Landaro.Shared_forms
                                 // This call sets the customer currency and rate through ref
                                 // parameters, so both fields are updated before the order is
                                 // loaded.
-                                OPGHVD_TMP tmpHeader = Landaro.Functions.WoFunctions.CreateWorkOrderHeaderFromInvoiceHeader(c, list_employees, list_payments, ref CustomerCurrency, ref CustomerCurrencyRate);
+                                OPGHVD_TMP tmpHeader = Landaro.Functions.WoFunctions.CreateWorkOrderHeaderFromInvoiceHeader(c, list_employees, list_payments, ref CustomerCurrency, ref CustomerCurrencyRate, false, annex_added_from.header);
 
                                 // The new header is added to the binding list before the list
                                 // refresh, so the refresh can find and select the new row by its

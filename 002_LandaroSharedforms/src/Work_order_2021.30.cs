@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using Landaro.Utilities.EF;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {
@@ -109,8 +110,8 @@ namespace Landaro.Shared_forms
                 int iMaxDetail = 3;
                 bool blDetailList = false;
                 bool blPickList = false;
-                PromptPrint_picklist ShowPrintTypeOptions = new PromptPrint_picklist();
-                ShowPrintTypeOptions.TbxNumberOfCopies.Value = rdetail.NumCopies;
+                PromptPrint_picklist ShowPrintTypeOptions = new PromptPrint_picklist(false);
+                ShowPrintTypeOptions.tbNumberOfCopies.Value = rdetail.NumCopies;
                 // Without this license, only a one-level detail list can be printed. The pick list
                 // option and the level count are locked.
                 if (!LicenseUtils.ProductStatisticsGroups)
@@ -124,8 +125,8 @@ namespace Landaro.Shared_forms
                 DialogResult dResult = ShowPrintTypeOptions.ShowDialog();
                 if (dResult == DialogResult.OK)
                 {
-                    GlobalVar.PrintOutputTo = ShowPrintTypeOptions.CbPrintTypeOutput.SelectedIndex;
-                    GlobalVar.PrintCopies = (int)ShowPrintTypeOptions.TbxNumberOfCopies.Value;
+                    GlobalVar.PrintOutputTo = ShowPrintTypeOptions.cbPrintTypeOutput.SelectedIndex;
+                    GlobalVar.PrintCopies = (int)ShowPrintTypeOptions.tbNumberOfCopies.Value;
                     // If the levels value does not parse, iMaxDetail becomes 0, not the default 3.
                     int.TryParse(System.Convert.ToString(ShowPrintTypeOptions.TbxNumbersOfLevels.Value), out iMaxDetail);
                     blDetailList = ShowPrintTypeOptions.CbxDetailList.Checked;
@@ -155,7 +156,7 @@ namespace Landaro.Shared_forms
                 {
                     int pOrder_no = 0;
                     pOrder_no = this.CurrentWo_TmpHeader.BilagsNr;
-                    int pKontoNr = CurrentWo_TmpHeader.FakKundeNr;
+                    string pKontoNr = CurrentWo_TmpHeader.FakKundeNr;
                     
                     DBReports Get_Reports = new DBReports();
                     
@@ -169,10 +170,10 @@ namespace Landaro.Shared_forms
                             if (WoOrder.print_work_order_pick_list(rdetail, pOrder_no,
                                                                     GlobalVar.PrintCopies,
                                                                     pCountry_Code, "Plukliste",
-                                                                    preview: true,
-                                                                    max_details: iMaxDetail,
+                                                                    true,
+                                                                    iMaxDetail,
                                                                     blDetailList,
-                                                                    blPickList))
+                                                                    blPickList, false))
                             {
                                 blRetVal = true;
                             }

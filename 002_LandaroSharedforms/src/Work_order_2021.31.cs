@@ -230,7 +230,7 @@ namespace Landaro.Shared_forms
             for (int i = 0; i <= band0.Columns.Count - 1; i++)
             {
                 band0.Columns[i].Hidden = true;
-                GridFilter.SetColumnDefaults(band0.Columns[i]);
+                GridFilter.set_default(band0.Columns[i]);
             }
 
 

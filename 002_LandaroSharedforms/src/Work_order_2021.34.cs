@@ -20,6 +20,7 @@ using static Landaro.Utilities.ProductEnities;
 using Landaro.Utilities.message_queue;
 using System.Data.SqlClient;
 using System.Data.Entity.Core.Objects;
+using EntityState = System.Data.Entity.EntityState;
 
 namespace Landaro.Shared_forms
 {

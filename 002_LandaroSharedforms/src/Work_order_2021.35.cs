@@ -19,6 +19,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Landaro.Parameters;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

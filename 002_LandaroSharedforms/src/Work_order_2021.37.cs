@@ -510,7 +510,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void UltraButton3_Click(object sender, EventArgs e)
         {
-            CRMContacts frm = new CRMContacts
+            CRMContactsMini frm = new CRMContactsMini
             {
                 Text = "Kontakter",
                 AccountNo = CurrentWo_TmpHeader.FakKundeNr,

@@ -27,6 +27,8 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using System.Data.Common;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using OPGLIN_TMP_LinieType = Landaro.Utilities.FakturaLineTypes;
 
 namespace Landaro.Shared_forms
 {
@@ -131,7 +133,7 @@ namespace Landaro.Shared_forms
             using (var c = new Landaro.DAL.db_conn())
             {
 
-                using (var workHourForm = new Work_hour_change_data(add_edit_delete.empty_add))
+                using (var workHourForm = new Work_hour_change_data(add_edit_delete.empty_add, false))
                 {
                     workHourForm.SelectedWorkOrder = CurrentWo_TmpHeader.BilagsNr;
                     workHourForm.cb_date.Value = date;

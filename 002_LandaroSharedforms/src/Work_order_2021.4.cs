@@ -27,6 +27,11 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTree;
 using Microsoft.Win32;
 using Landaro.Utilities.Loader;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using OpgaveLinjetype = Landaro.Utilities.WorkOrderLineTypes;
+using InvSendFromModule = Landaro.Utilities.Faktura_linje_type;
+using WorkOrderType = Landaro.Utilities.BilagsTyper;
+using DocumentTypeFunctions = Landaro.Functions.DocumentType;
 
 
 namespace Landaro.Shared_forms
@@ -955,13 +960,13 @@ namespace Landaro.Shared_forms
                                                     AnnexNoServer,
                                                     Bundrabat,
                                                     InvoiceType,
-                                                    InvoiceComment: WoInfoToThisInvoiceTxt,
-                                                    TransactionsType: SqlConnectTranactionsType.NoTransactions,
-                                                    Fak_printed_date: DateTime.MinValue,
-                                                    link_id: ref link_id,
-                                                    invoice_status: InvoiceStatus,
-                                                    booking_row_from_Wo: true,
-                                                    recreate: checkRecreate)
+                                                    WoInfoToThisInvoiceTxt,
+                                                    SqlConnectTranactionsType.NoTransactions,
+                                                    DateTime.MinValue,
+                                                    ref link_id,
+                                                    InvoiceStatus,
+                                                    true,
+                                                    checkRecreate)
                                                     )
                                                     {
                                                         // With no order lines, as in the amount modes, there
@@ -983,9 +988,9 @@ namespace Landaro.Shared_forms
                                                                 {
                                                                     // Stock is updated first from the new invoice lines
                                                                     // and then from the marked order lines.
-                                                                    InventoryFunctions.update_inventory_from_inven_transactions(link_id, "FAKLIN_TMP", follow_inventory: true, db_conn: db1.da);
+                                                                    InventoryFunctions.update_inventory_from_inven_transactions(link_id, "FAKLIN_TMP", true, db1.da);
 
-                                                                    InventoryFunctions.update_inventory_from_inven_transactions(ListConverter.ListConverter_ToDataTable<OPGLIN_TMP>(WoLineUseToMarked, "OPGLIN_TMP"), follow_inventory: true, db_conn: db1.da);
+                                                                    InventoryFunctions.update_inventory_from_inven_transactions(ListConverter.ListConverter_ToDataTable<OPGLIN_TMP>(WoLineUseToMarked, "OPGLIN_TMP"), true, db1.da);
                                                                 }
 
                                                                 sizeIsOk = true;
@@ -1263,7 +1268,7 @@ namespace Landaro.Shared_forms
                                                             }
                                                         }
 
-                                                        InventoryFunctions.update_inventory_from_inven_transactions(dtInvTrans, follow_inventory: true, db_conn: db1.da);
+                                                        InventoryFunctions.update_inventory_from_inven_transactions(dtInvTrans, true, db1.da);
                                                     }
 
 

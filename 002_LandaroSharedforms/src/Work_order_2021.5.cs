@@ -29,6 +29,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -18,6 +18,7 @@ using System.Linq;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {
@@ -151,7 +152,7 @@ namespace Landaro.Shared_forms
                                 // single-layout path. Whatever the report calls add to it, and
                                 // whatever an earlier print left in it, is what the mail branches
                                 // see.
-                                ReportsWorkOrder.print_work_order(_RepValues, BilagsNr, 1, _language, _show_noshow_invoiced_lines:_show_noshow_invoiced_lines, conn: conn.da);
+                                ReportsWorkOrder.print_work_order(_RepValues, BilagsNr, 1, _language, false, _show_noshow_invoiced_lines, false, conn.da);
                             }
 
 
@@ -179,7 +180,7 @@ namespace Landaro.Shared_forms
                                         string[] _emails = _emails_to_send.Split(delimiterChars[0]);
                                         foreach (string _email in _emails)
                                         {
-                                            if (!EmailValidation.IsValidEmail(_email))
+                                            if (!GlobalFunctionsFunc.IsValidEmailAdresse(_email))
                                             {
                                                 _Flag_Send_Ok = false;
                                                 _error_message += string.Format("Den eller de indtastet email-adr er ikke gyldig{0}", Environment.NewLine);
@@ -237,7 +238,7 @@ namespace Landaro.Shared_forms
                                         string[] _emails = _emails_to_send.Split(delimiterChars[0]);
                                         foreach (string _email in _emails)
                                         {
-                                            if (!EmailValidation.IsValidEmail(_email))
+                                            if (!GlobalFunctionsFunc.IsValidEmailAdresse(_email))
                                             {
                                                 _Flag_Send_Ok = false;
                                                 _error_message += string.Format("Den eller de indtastet email-adr er ikke gyldig{0}", Environment.NewLine);
@@ -392,7 +393,7 @@ namespace Landaro.Shared_forms
                                         else
                                         {
                                             //Sender sig selv
-                                            Landaro.MailService.SendEmailForm emailForm = new Landaro.MailService.SendEmailForm(MailCreatedFrom.ArOrder, Felter, MailSendBy.Outlook) { Text = "Sendemail" };
+                                            Landaro.MailService.SendEmailForm emailForm = new Landaro.MailService.SendEmailForm(MailCreatedFrom.ArOrder, Felter, MailSendBy.Outlook, new List<string>()) { Text = "Sendemail" };
                                             // The caption uses the EDI description as the sender
                                             // label and names the invoice name from tbFakNavn as
                                             // the recipient.
@@ -420,7 +421,7 @@ namespace Landaro.Shared_forms
                                         string[] _emails = _emails_to_send.Split(delimiterChars[0]);
                                         foreach (string _email in _emails)
                                         {
-                                            if (!EmailValidation.IsValidEmail(_email))
+                                            if (!GlobalFunctionsFunc.IsValidEmailAdresse(_email))
                                             {
                                                 _Flag_Send_Ok = false;
                                                 _error_message += string.Format("Den eller de indtastet email-adr er ikke gyldig{0}", Environment.NewLine);
@@ -570,7 +571,7 @@ namespace Landaro.Shared_forms
                         if (GlobalVar.PrintOutputTo > -1)
                         {
                             _RepValues.NumCopies = GlobalVar.PrintCopies;
-                            ReportsWorkOrder.print_work_order(_RepValues, BilagsNr, 1, _language, _show_noshow_invoiced_lines: _show_noshow_invoiced_lines, conn: conn.da);
+                            ReportsWorkOrder.print_work_order(_RepValues, BilagsNr, 1, _language, false, _show_noshow_invoiced_lines, false, conn.da);
                             //Mail
                             #region afsend mail
                             if (isDocument)
@@ -593,7 +594,7 @@ namespace Landaro.Shared_forms
                                         string[] _emails = _emails_to_send.Split(delimiterChars[0]);
                                         foreach (string _email in _emails)
                                         {
-                                            if (!EmailValidation.IsValidEmail(_email))
+                                            if (!GlobalFunctionsFunc.IsValidEmailAdresse(_email))
                                             {
                                                 _Flag_Send_Ok = false;
                                                 _error_message += string.Format("Den eller de indtastet email-adr er ikke gyldig{0}", Environment.NewLine);

@@ -148,7 +148,7 @@ namespace Landaro.Shared_forms {
     }
     try  {
      foreach(var workorder_line in workorder_lines) {
-      var vk=new vk() {
+      var vk=new {
        wo_debitor_no=CurrentWo_TmpHeader.BilagsNr.ToString()+"|"+workorder_line.Id.ToString(),
        wo_item_no=workorder_line.VareNr,
        wo_sales_id=workorder_line.wo_head_id,
@@ -206,7 +206,7 @@ namespace Landaro.Shared_forms {
        string item_no=workorder_line.VareNr;
        int sale_id=workorder_line.wo_head_id;
        List<int> lines=new List<int>() { 5,6 };
-       List<Landaro.Utilities.Enities.inven_class.inven_serie_no_Enities> inven_serie_no_Enities_list=Landaro.Utilities.list_converter.make_inven_serie_no_list_from_table(Landaro.DAL.db_batch_serie_func.get_inven_serie_no_to_line(item_no,debitor_no,sale_id,lines,cn.da));
+       List<Landaro.Utilities.Enities.inven_class.inven_serie_no> inven_serie_no_Enities_list=Landaro.Utilities.list_converter.make_inven_serie_no_list_from_table(Landaro.DAL.db_batch_serie_func.get_inven_serie_no_to_line(item_no,debitor_no,sale_id,lines,cn.da));
        Landaro.Utilities.SqlTracking.StartTrackingOpen();
        foreach(var row in inven_serie_no_Enities_list) {
         if(row!=null) {

@@ -108,6 +108,15 @@ namespace Landaro.Shared_forms
 
         #region Constructor
 
+        // Fra menuen: ingen arbejdsordre eller debitor valgt, listen indlæses
+        public Work_order_2024() : this("", "", false, true)
+        {
+        }
+
+        public Work_order_2024(string _bilagsNo, string _debitor_no_parm, bool _auto_load_wo) : this(_bilagsNo, _debitor_no_parm, _auto_load_wo, true)
+        {
+        }
+
         public Work_order_2024(string _bilagsNo, string _debitor_no_parm, bool _auto_load_wo, bool _LoadDataOnLoad)
         {
             this.InitializeComponent();

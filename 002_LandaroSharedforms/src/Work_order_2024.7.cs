@@ -275,7 +275,7 @@ namespace Landaro.Shared_forms
                 // These calls are not awaited and run on the UI thread, so the screen blocks until
                 // the pull finishes.
                 LandaroMobileFunctions.ApiLogin(progress);
-                LandaroMobileFunctions.WorkOrderAppToLandaro_Single(CurrentWo_TmpHeader.mobil_id, progress);
+                LandaroMobileFunctions.WorkOrderAppToLandaro_Single(CurrentWo_TmpHeader.mobil_id, false, progress);
                 LandaroMobileFunctions.ApiLogout(progress);
                 // The refresh comes after the pull so the list shows the app's changes.
                 Refresh_wo_listview("localmenu apacta_refresh_single");

@@ -28,7 +28,7 @@ namespace Landaro.Shared_forms
             {
                 grid_list.Focus();
                 DialogResult dr = new DialogResult();
-                string search_select = F5_search.search_of_work_orders(dt_headers, "", ref dr);
+                string search_select = F5_search.search_of_work_orders(dt_headers, "", ref dr, "id");
                 if (dr == DialogResult.OK && !string.IsNullOrEmpty(search_select))
                 {
                     try
@@ -306,40 +306,6 @@ namespace Landaro.Shared_forms
             }
         }
 
-        /// <summary>
-        /// Scrolls the grid so the given row sits roughly mid-view, by making the row half a screen
-        /// above it the first row of the active scroll region. For example, a 400-pixel area with
-        /// 20-pixel rows fits 20 rows, so it walks back 10 siblings. The row must be non-null, and
-        /// this method has no null check for it.
-        /// </summary>
-        private void ScrollRowToMiddle(UltraGridRow row)
-        {
-            // Get the grid
-            UltraGrid grid = (UltraGrid)row.Band.Layout.Grid;
-
-            UIElement gridUIElement = grid.DisplayLayout.UIElement;
-            // Before the grid has been laid out there is no UI element to measure, so no scrolling
-            // is done.
-            if (gridUIElement == null) return;
-
-            // Get the areas of the grid
-            UIElement areasElem = gridUIElement.GetDescendant(typeof(RowColRegionIntersectionUIElement));
-            if (areasElem == null) return;
-            // Integer division; if the area is shorter than one row, rowsThatFit is 0, the loop
-            // below does nothing, and the row itself becomes the first visible row.
-            int rowsThatFit = areasElem.Rect.Height / row.Height;
-
-            // Walk back half a screen of rows
-            UltraGridRow targetRow = row;
-            // Near the top of the list there are fewer than half a screen of previous siblings, so
-            // the walk stops at the first row and the target row ends up above the middle.
-            for (int n = 0, windowRows = rowsThatFit / 2; n < windowRows; n++)
-                if (targetRow.HasPrevSibling(false, true) == true)
-                    targetRow = targetRow.GetSibling(SiblingRow.Previous, false, true);
-
-            // Scroll to the row that will put our target row in the middle
-            grid.ActiveRowScrollRegion.FirstRow = targetRow;
-        }
     }
     #endregion
 }

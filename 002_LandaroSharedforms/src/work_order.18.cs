@@ -254,7 +254,7 @@ namespace Landaro.Shared_forms
                 band.Columns[i].CellActivation = Activation.NoEdit;
                 band.Columns[i].Hidden = true;
 
-                Landaro.Utilities.GridFilter.RemoveExcelFilterDropDown(band.Columns[i]);
+                Landaro.Utilities.GridFilter.disable_row_filter(band.Columns[i]);
 
                 band.Columns[i].SortIndicator = SortIndicator.Disabled;
             }
@@ -291,7 +291,7 @@ namespace Landaro.Shared_forms
                 band.Columns[i].CellActivation = Activation.NoEdit;
                 band.Columns[i].Hidden = true;
 
-                Landaro.Utilities.GridFilter.RemoveExcelFilterDropDown(band.Columns[i]);
+                Landaro.Utilities.GridFilter.disable_row_filter(band.Columns[i]);
 
                 band.Columns[i].SortIndicator = SortIndicator.Disabled;
             }
@@ -516,7 +516,7 @@ namespace Landaro.Shared_forms
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                Landaro.Utilities.GridFilter.RemoveExcelFilterDropDown(band.Columns[i]);
+                Landaro.Utilities.GridFilter.disable_row_filter(band.Columns[i]);
             }
 
             colVisPos += 1;

@@ -14,7 +14,8 @@ namespace Landaro.Shared_forms
             /// Values are fixed integers, so renumbering changes any stored or compared option.
             /// </summary>
             total = 0,
-            avance = 1
+            avance = 1,
+            discounts = 2
         }
 
         public enum SearchContentEnum

@@ -65,7 +65,7 @@ namespace Landaro.Shared_forms
                         // AcceptChanges clears the pending changes, so the update must happen
                         // first.
                         DbFunctionsAll.DoUpdate(ds_lines.Tables[lines_tbl_name], num, 1,
-                            blank_val_allowed: true, "Id");
+                            true, "Id");
                     }
 
                     // Clears the row states after the writes so the later save does not send the
@@ -162,7 +162,7 @@ namespace Landaro.Shared_forms
         {
             // Every finished row edit saves the note straight away by "id".
             DbFunctionsAll.DoInsertUpdateCancel("save", _bsnotes, _dsnotes, "TextArchiv", 1,
-                blank_val_allowed: true, "id");
+                true, "id");
         }
 
         private void grid_notes_BeforeRowActivate(object sender, RowEventArgs e)
@@ -313,7 +313,7 @@ namespace Landaro.Shared_forms
                 bool detailList = false;
                 bool pickList = false;
                 PromptPrint_picklist promptPrint_picklist_dialog = new PromptPrint_picklist(false);
-                promptPrint_picklist_dialog.TbxNumberOfCopies.Value = reportDetail.NumCopies;
+                promptPrint_picklist_dialog.tbNumberOfCopies.Value = reportDetail.NumCopies;
                 // Without the statistics-groups license, printing is fixed to one level with the
                 // detail list only, and those options are locked.
                 if (!LicenseUtils.ProductStatisticsGroups)
@@ -328,8 +328,8 @@ namespace Landaro.Shared_forms
                 DialogResult dialogResult = promptPrint_picklist_dialog.ShowDialog();
                 if (dialogResult == DialogResult.OK)
                 {
-                    GlobalVar.PrintOutputTo = promptPrint_picklist_dialog.CbPrintTypeOutput.SelectedIndex;
-                    GlobalVar.PrintCopies = (int)promptPrint_picklist_dialog.TbxNumberOfCopies.Value;
+                    GlobalVar.PrintOutputTo = promptPrint_picklist_dialog.cbPrintTypeOutput.SelectedIndex;
+                    GlobalVar.PrintCopies = (int)promptPrint_picklist_dialog.tbNumberOfCopies.Value;
                     // A levels value that does not parse gives 0, not the default of 3.
                     int.TryParse(Convert.ToString(promptPrint_picklist_dialog.TbxNumbersOfLevels.Value), out numberOfLevels);
                     detailList = promptPrint_picklist_dialog.CbxDetailList.Checked;
@@ -371,8 +371,8 @@ namespace Landaro.Shared_forms
                         // leave the result false.
                         if (GlobalVar.PrintOutputTo < 2 &&
                             reportsWorkOrder.print_work_order_pick_list(reportDetail, voucherNo,
-                                GlobalVar.PrintCopies, currentCountryCode, "Plukliste", print_with_det_lines: true,
-                                numberOfLevels, detailList, pickList, HideThousSep: false))
+                                GlobalVar.PrintCopies, currentCountryCode, "Plukliste", true,
+                                numberOfLevels, detailList, pickList, false))
                         {
                             result = true;
                         }

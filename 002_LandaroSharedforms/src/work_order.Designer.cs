@@ -2,6 +2,18 @@ namespace Landaro.Shared_forms
 {
     public partial class work_order
     {
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor Tbx_BookBy;
+        private Infragistics.Win.UltraWinGrid.UltraCombo cb_SalesPerson;
+        private System.Windows.Forms.Label label101;
+        private System.Windows.Forms.Label LblAlfa1;
+        private System.Windows.Forms.Label LblAlfa2;
+        private System.Windows.Forms.Label LblAlfa3;
+        private System.Windows.Forms.Label LblAlfa4;
+        private System.Windows.Forms.Label LblAlfa5;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakMobil;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakPhone;
+        private Infragistics.Win.UltraWinEditors.UltraTextEditor TbxProForma;
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
@@ -733,6 +745,416 @@ namespace Landaro.Shared_forms
             this.InitializeComponentPart6();
             this.InitializeComponentPart7();
             this.InitializeComponentPart8();
+        }
+
+        /// <summary>
+        /// Continues the layout: the task texts' tabs, the handlers of the task info pickers, the
+        /// invoice information and the customer's other orders.
+        /// </summary>
+        private void InitializeComponentPart3()
+        {
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab7 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab8 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            // 
+            // tcOpgaveTekster
+            // 
+            this.tcOpgaveTekster.Controls.Add(this.ultraTabSharedControlsPage3);
+            this.tcOpgaveTekster.Controls.Add(this.ultraTabPageControl8);
+            this.tcOpgaveTekster.Controls.Add(this.ultraTabPageControl4);
+            this.tcOpgaveTekster.Name = "tcOpgaveTekster";
+            this.tcOpgaveTekster.SharedControlsPage = this.ultraTabSharedControlsPage3;
+            ultraTab7.TabPage = this.ultraTabPageControl8;
+            ultraTab7.Text = "Beskrivelse";
+            ultraTab8.TabPage = this.ultraTabPageControl4;
+            ultraTab8.Text = "Løsning";
+            this.tcOpgaveTekster.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
+            ultraTab7,
+            ultraTab8});
+            this.ultraTabSharedControlsPage3.Name = "ultraTabSharedControlsPage3";
+            // 
+            // task info pickers
+            // 
+            this.cbType.InitializeLayout += this.cbType_InitializeLayout;
+            this.cbType.AfterCloseUp += this.cbType_AfterCloseUp;
+            this.cbResponsible.InitializeLayout += this.cbResponsible_InitializeLayout;
+            this.cbResponsible.ValueChanged += this.cbResponsible_ValueChanged;
+            this.cbOpgaveStatus.AfterCloseUp += this.cbOpgaveStatus_AfterCloseUp;
+            this.cbOpgaveStatus.Enter += this.cbOpgaveStatus_Enter;
+            this.cbPlanlagtStart_date.ValueChanged += this.cbPlanlagtStart_date_ValueChanged;
+            this.cbPlanlagtSlut_date.ValueChanged += this.cbPlanlagtSlut_date_ValueChanged;
+            this.cbProjArter.InitializeLayout += this.cbProjArter_InitializeLayout;
+            this.tbOpgInternTxt.KeyDown += this.tbOpgInternTxt_KeyDown;
+            this.tbBundRabatPct.AfterExitEditMode += this.tbBundRabatPct_AfterExitEditMode;
+            this.tbBundRabatPct.Leave += this.tbBundRabatPct_Leave;
+            this.lbcMedarbejder.ItemCheck += this.lbcMedarbejder_ItemCheck;
+            // 
+            // ultraTabPageControl9
+            // 
+            this.ultraTabPageControl9.Controls.Add(this.lbcMedarbejder);
+            this.ultraTabPageControl9.Name = "ultraTabPageControl9";
+            this.lbcMedarbejder.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.lbcMedarbejder.Name = "lbcMedarbejder";
+            // 
+            // ultraTabPageControl5
+            // 
+            this.ultraTabPageControl5.Controls.Add(this.gbDebinfo);
+            this.ultraTabPageControl5.Name = "ultraTabPageControl5";
+            // 
+            // gbDebinfo
+            // 
+            this.gbDebinfo.Controls.Add(this.btn_change_debitor);
+            this.gbDebinfo.Controls.Add(this.cbBetaling);
+            this.gbDebinfo.Controls.Add(this.cbBilagsDato);
+            this.gbDebinfo.Controls.Add(this.cbBilagsType);
+            this.gbDebinfo.Controls.Add(this.cbFakKundeNr);
+            this.gbDebinfo.Controls.Add(this.cbForfald);
+            this.gbDebinfo.Controls.Add(this.cbLevDato);
+            this.gbDebinfo.Controls.Add(this.cbLocked);
+            this.gbDebinfo.Controls.Add(this.cbPrisKode);
+            this.gbDebinfo.Controls.Add(this.cb_EFak);
+            this.gbDebinfo.Controls.Add(this.cb_PDFFak);
+            this.gbDebinfo.Controls.Add(this.cb_PrintFak);
+            this.gbDebinfo.Controls.Add(this.label1);
+            this.gbDebinfo.Controls.Add(this.label10);
+            this.gbDebinfo.Controls.Add(this.label11);
+            this.gbDebinfo.Controls.Add(this.label13);
+            this.gbDebinfo.Controls.Add(this.label16);
+            this.gbDebinfo.Controls.Add(this.label2);
+            this.gbDebinfo.Controls.Add(this.label23);
+            this.gbDebinfo.Controls.Add(this.label25);
+            this.gbDebinfo.Controls.Add(this.label3);
+            this.gbDebinfo.Controls.Add(this.label33);
+            this.gbDebinfo.Controls.Add(this.label34);
+            this.gbDebinfo.Controls.Add(this.label35);
+            this.gbDebinfo.Controls.Add(this.label38);
+            this.gbDebinfo.Controls.Add(this.label4);
+            this.gbDebinfo.Controls.Add(this.label41);
+            this.gbDebinfo.Controls.Add(this.label5);
+            this.gbDebinfo.Controls.Add(this.label51);
+            this.gbDebinfo.Controls.Add(this.label52);
+            this.gbDebinfo.Controls.Add(this.label53);
+            this.gbDebinfo.Controls.Add(this.label54);
+            this.gbDebinfo.Controls.Add(this.label55);
+            this.gbDebinfo.Controls.Add(this.label6);
+            this.gbDebinfo.Controls.Add(this.label74);
+            this.gbDebinfo.Controls.Add(this.label75);
+            this.gbDebinfo.Controls.Add(this.label8);
+            this.gbDebinfo.Controls.Add(this.label9);
+            this.gbDebinfo.Controls.Add(this.tbAlfa1);
+            this.gbDebinfo.Controls.Add(this.LblAlfa1);
+            this.gbDebinfo.Controls.Add(this.tbBilagsNr);
+            this.gbDebinfo.Controls.Add(this.tbEAN);
+            this.gbDebinfo.Controls.Add(this.tbEanFinKonto);
+            this.gbDebinfo.Controls.Add(this.tbEankontakt);
+            this.gbDebinfo.Controls.Add(this.tbFakAdr1);
+            this.gbDebinfo.Controls.Add(this.tbFakAdr2);
+            this.gbDebinfo.Controls.Add(this.tbFakAtt);
+            this.gbDebinfo.Controls.Add(this.tbFakBy);
+            this.gbDebinfo.Controls.Add(this.tbFakLand);
+            this.gbDebinfo.Controls.Add(this.tbFakMobil);
+            this.gbDebinfo.Controls.Add(this.tbFakNavn);
+            this.gbDebinfo.Controls.Add(this.tbFakPhone);
+            this.gbDebinfo.Controls.Add(this.tbFakPostNr);
+            this.gbDebinfo.Controls.Add(this.tbKundeRef);
+            this.gbDebinfo.Controls.Add(this.tbLockedBy);
+            this.gbDebinfo.Controls.Add(this.tbOrdreReference);
+            this.gbDebinfo.Controls.Add(this.tbPDFMail);
+            this.gbDebinfo.Controls.Add(this.tbRabatblb);
+            this.gbDebinfo.Controls.Add(this.tb_fixed_price);
+            this.gbDebinfo.Controls.Add(this.tb_material_price);
+            this.gbDebinfo.Controls.Add(this.tb_ydelser_price);
+            this.gbDebinfo.Controls.Add(this.ultraButton1);
+            this.gbDebinfo.Controls.Add(this.TbxProForma);
+            this.gbDebinfo.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gbDebinfo.Name = "gbDebinfo";
+            // 
+            // ultraTabPageControl6
+            // 
+            this.ultraTabPageControl6.Controls.Add(this.gbAndreOpgaver);
+            this.ultraTabPageControl6.Name = "ultraTabPageControl6";
+            this.gbAndreOpgaver.Controls.Add(this.gridAndreOpgaver);
+            this.gbAndreOpgaver.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gbAndreOpgaver.Name = "gbAndreOpgaver";
+            this.gridAndreOpgaver.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridAndreOpgaver.Name = "gridAndreOpgaver";
+            this.gridAndreOpgaver.InitializeLayout += this.gridAndreOpgaver_InitializeLayout;
+            this.gridAndreOpgaver.InitializeRow += this.gridAndreOpgaver_InitializeRow;
+        }
+
+        /// <summary>
+        /// Ends the layout: the main tabs (list, order, notes, contribution), the local menu, the
+        /// toolbars and the form itself.
+        /// </summary>
+        private void InitializeComponentPart8()
+        {
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab9 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab10 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab11 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            Infragistics.Win.UltraWinTabControl.UltraTab ultraTab12 = new Infragistics.Win.UltraWinTabControl.UltraTab();
+            // 
+            // mcTab
+            // 
+            this.mcTab.Controls.Add(this.ultraTabSharedControlsPage1);
+            this.mcTab.Controls.Add(this.ultraTabPageControl1);
+            this.mcTab.Controls.Add(this.ultraTabPageControl2);
+            this.mcTab.Controls.Add(this.ultraTabPageControl10);
+            this.mcTab.Controls.Add(this.ultraTabPageControl12);
+            this.mcTab.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.mcTab.Name = "mcTab";
+            this.mcTab.SharedControlsPage = this.ultraTabSharedControlsPage1;
+            ultraTab9.TabPage = this.ultraTabPageControl1;
+            ultraTab9.Text = "Arbejdsordrer";
+            ultraTab10.TabPage = this.ultraTabPageControl2;
+            ultraTab10.Text = "Arbejdsordre";
+            ultraTab11.TabPage = this.ultraTabPageControl10;
+            ultraTab11.Text = "Noter";
+            ultraTab12.TabPage = this.ultraTabPageControl12;
+            ultraTab12.Text = "Dækningsbidrag";
+            this.mcTab.Tabs.AddRange(new Infragistics.Win.UltraWinTabControl.UltraTab[] {
+            ultraTab9,
+            ultraTab10,
+            ultraTab11,
+            ultraTab12});
+            this.mcTab.SelectedTabChanging += this.mcTab_SelectedTabChanging;
+            this.mcTab.SelectedTabChanged += this.mcTab_SelectedTabChanged;
+            this.ultraTabSharedControlsPage1.Name = "ultraTabSharedControlsPage1";
+            // 
+            // local_menu
+            // 
+            this.local_menu.Dock = System.Windows.Forms.DockStyle.Left;
+            this.local_menu.Name = "local_menu";
+            this.local_menu.ItemClick += this.local_menu_ItemClick;
+            this.local_menu.Leave += this.local_menu_Leave;
+            this.local_menu_splitter.Dock = System.Windows.Forms.DockStyle.Left;
+            this.local_menu_splitter.Name = "local_menu_splitter";
+            // 
+            // work_order_Fill_Panel
+            // 
+            this.work_order_Fill_Panel.ClientArea.Controls.Add(this.mcTab);
+            this.work_order_Fill_Panel.ClientArea.Controls.Add(this.local_menu_splitter);
+            this.work_order_Fill_Panel.ClientArea.Controls.Add(this.local_menu);
+            this.work_order_Fill_Panel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.work_order_Fill_Panel.Name = "work_order_Fill_Panel";
+            // 
+            // ultraToolbarsManager1
+            // 
+            this.ultraToolbarsManager1.DesignerFlags = 1;
+            this.ultraToolbarsManager1.DockWithinContainer = this;
+            this.ultraToolbarsManager1.DockWithinContainerBaseType = typeof(System.Windows.Forms.Form);
+            this.ultraToolbarsManager1.ToolClick += this.ultraToolbarsManager1_ToolClick;
+            this.ultraToolbarsManager1.BeforeShortcutKeyProcessed += this.ultraToolbarsManager1_BeforeShortcutKeyProcessed;
+            this._work_order_Toolbars_Dock_Area_Top.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Top;
+            this._work_order_Toolbars_Dock_Area_Top.Name = "_work_order_Toolbars_Dock_Area_Top";
+            this._work_order_Toolbars_Dock_Area_Top.ToolbarsManager = this.ultraToolbarsManager1;
+            this._work_order_Toolbars_Dock_Area_Bottom.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Bottom;
+            this._work_order_Toolbars_Dock_Area_Bottom.Name = "_work_order_Toolbars_Dock_Area_Bottom";
+            this._work_order_Toolbars_Dock_Area_Bottom.ToolbarsManager = this.ultraToolbarsManager1;
+            this._work_order_Toolbars_Dock_Area_Left.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Left;
+            this._work_order_Toolbars_Dock_Area_Left.Name = "_work_order_Toolbars_Dock_Area_Left";
+            this._work_order_Toolbars_Dock_Area_Left.ToolbarsManager = this.ultraToolbarsManager1;
+            this._work_order_Toolbars_Dock_Area_Right.DockedPosition = Infragistics.Win.UltraWinToolbars.DockedPosition.Right;
+            this._work_order_Toolbars_Dock_Area_Right.Name = "_work_order_Toolbars_Dock_Area_Right";
+            this._work_order_Toolbars_Dock_Area_Right.ToolbarsManager = this.ultraToolbarsManager1;
+            // 
+            // work_order
+            // 
+            this.ClientSize = new System.Drawing.Size(1435, 800);
+            this.Controls.Add(this.work_order_Fill_Panel);
+            this.Controls.Add(this._work_order_Toolbars_Dock_Area_Left);
+            this.Controls.Add(this._work_order_Toolbars_Dock_Area_Right);
+            this.Controls.Add(this._work_order_Toolbars_Dock_Area_Bottom);
+            this.Controls.Add(this._work_order_Toolbars_Dock_Area_Top);
+            this.KeyPreview = true;
+            this.Name = "work_order";
+            this.Text = "Arbejdsordre";
+            this.FormClosing += this.work_order_FormClosing;
+            this.KeyDown += this.work_order_KeyDown;
+            this.Load += this.work_order_Load;
+            this.Shown += this.work_order_Shown;
+            this.ultraTabPageControl8.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbOpgBeskrivelse)).EndInit();
+            this.ultraTabPageControl4.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbOpgLoesning)).EndInit();
+            this.ultraTabPageControl3.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gbOpgaveInfo)).EndInit();
+            this.gbOpgaveInfo.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.Tbx_BookBy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbDimension)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cb_SalesPerson)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbKundeRef_fp)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbDepartments)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbDim)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cb_inven_locations)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbPlanlagtSlut_time)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbPlanlagtStart_time)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbx_opg_title)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAlfa5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAlfa4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAlfa3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAlfa2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbProjArterLinjer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbProjektNummer)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbBilagsDato_info)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbType)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).EndInit();
+            this.ultraGroupBox1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.cbPlanlagtSlut_date)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbOpgInternTxt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbPlanlagtStart_date)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbResponsible)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbOprettetAf)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbOprettetDato)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbOpgaveStatus)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tcOpgaveTekster)).EndInit();
+            this.tcOpgaveTekster.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.cbProjArter)).EndInit();
+            this.ultraTabPageControl9.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox2)).EndInit();
+            this.ultraTabPageControl6.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gbAndreOpgaver)).EndInit();
+            this.gbAndreOpgaver.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gridAndreOpgaver)).EndInit();
+            this.ultraTabPageControl5.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gbDebinfo)).EndInit();
+            this.gbDebinfo.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakMobil)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakPhone)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_ydelser_price)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_material_price)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_fixed_price)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbEanFinKonto)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakLand)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbKundeRef)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbBilagsDato)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAlfa1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbRabatblb)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbPDFMail)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLockedBy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbBilagsType)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbPrisKode)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbEankontakt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbEAN)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbOrdreReference)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbLevDato)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbBilagsNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakBy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakPostNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAdr2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAdr1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakAtt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFakNavn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbForfald)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbBetaling)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbFakKundeNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.TbxProForma)).EndInit();
+            this.ultraTabPageControl7.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gbDebinfoLev)).EndInit();
+            this.gbDebinfoLev.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevBy)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevPostNr)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevAdr2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevAdr1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevAtt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLevNavn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cbLevNr)).EndInit();
+            this.ultraTabPageControl11.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox3)).EndInit();
+            this.ultraGroupBox3.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gridInvoices)).EndInit();
+            this.context_realiseret_fak.ResumeLayout(false);
+            this.ultraTabPageControl1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grid_list)).EndInit();
+            this.ultraTabPageControl2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grid_lines)).EndInit();
+            this.context_menu_lines.ResumeLayout(false);
+            this.pLinjer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeSubtotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAfgiftPrLinje)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAfgiftPrEnhed)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeVareType)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeKostPris)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeRabatBelob)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeTotalBelobInklMoms)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeMomsBelob)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeMomsProcent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbLinjeMomsPligtigBelob)).EndInit();
+            this.pBund.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.gbTotaler)).EndInit();
+            this.gbTotaler.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tbAfgiftPrFaktura)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbAmountIsInvoiced)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbSubtotalRest)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTotalRest)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomsRest)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomspligtigtRest)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbSubtotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbTotal)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMoms)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomsPct)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbMomspligtigt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbFragt)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbBundRabatPct)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tcThisBilag)).EndInit();
+            this.tcThisBilag.ResumeLayout(false);
+            this.ultraTabPageControl10.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.grid_notes)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbx_full_text)).EndInit();
+            this.ultraTabPageControl12.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox4)).EndInit();
+            this.ultraGroupBox4.ResumeLayout(false);
+            this.ultraPanel7.ResumeLayout(false);
+            this.ultraPanel3.ResumeLayout(false);
+            this.ultraPanel6.ResumeLayout(false);
+            this.ultraPanel5.ResumeLayout(false);
+            this.ultraPanel2.ResumeLayout(false);
+            this.ultraPanel4.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansDG)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareDG)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseDG)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor18)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoDG)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor8)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansDB)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseDB)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareDB)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoDB)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansCost)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseCost)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareCost)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoCost)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor11)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansAfvigelse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseAfvigelse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareAfvigelse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor10)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansSales)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseSales)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareSales)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansAfvProcent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invFinansBudget)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareAfvProcent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseAfvProcent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor6)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraNumericEditor3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoAfvProcent)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoAfvigelse)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invYdelseBudget)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoBudget)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tb_invVareBudget)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tbNettoRealiseret)).EndInit();
+            this.work_order_Fill_Panel.ClientArea.ResumeLayout(false);
+            this.work_order_Fill_Panel.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.mcTab)).EndInit();
+            this.mcTab.ResumeLayout(false);
+            this.ultraPanel1.ClientArea.ResumeLayout(false);
+            this.ultraPanel1.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.local_menu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDesktopAlert1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraToolbarsManager1)).EndInit();
+            this.context_menu_employees.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
         }
     }
 }

@@ -15,9 +15,6 @@ namespace Landaro.Shared_forms
     /// </summary>
     public partial class work_order : Form
     {
-        private int BilagsNr;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grid_list;
-        private byte[] df_grid_display;
 
         /// <summary>
         /// Rebuilds the default grid layout, stores a snapshot of it in df_grid_display, then loads

@@ -20,6 +20,7 @@ using System.Windows.Forms;
 
 using FilProfileSettings = Landaro.GemDocuments.FilProfileSettings;
 using ColumnSettings = Landaro.GemDocuments.ColumnSettings;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2021 : Form
@@ -281,7 +282,7 @@ namespace Landaro.Shared_forms
                 {
                     // Check if profile id exist's
                     int ImportType = 12;
-                    ImportDef ProfileDef = EntTmpTable.ImportDef.Where(w => w.Company == GlobalVar.ActiveId && w.ImportType == ImportType).FirstOrDefault();
+                    Utilities.EF.ImportDef ProfileDef = EntTmpTable.ImportDef.Where(w => w.Company == GlobalVar.ActiveId && w.ImportType == ImportType).FirstOrDefault();
 
                     if (ProfileDef != null)
                     {
@@ -319,8 +320,8 @@ namespace Landaro.Shared_forms
                                 bool b_RunAutoPO = false;
                                 // Settings are reloaded for the active company before any line is
                                 // created, so lines use current work order and sales settings.
-                                Parameters.workorder_settings.get_settings(GlobalVar.ActiveId);
-                                Parameters.sales_settings.get_settings(GlobalVar.ActiveId);
+                                Parameters.workorder_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                                Parameters.sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
 
                                 _runWaitForm = new WaitFormSmall();
                                 _runWaitForm.Show();
@@ -444,7 +445,7 @@ namespace Landaro.Shared_forms
                 // login, fetch and logout run on the UI thread, in order.
                 LandaroMobileFunctions.ApiLogin(progress);
 
-                LandaroMobileFunctions.WorkOrderAppToLandaro_Single(CurrentWo_TmpHeader.mobil_id, progress);
+                LandaroMobileFunctions.WorkOrderAppToLandaro_Single(CurrentWo_TmpHeader.mobil_id, false, progress);
 
                 LandaroMobileFunctions.ApiLogout(progress);
 

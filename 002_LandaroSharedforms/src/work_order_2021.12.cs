@@ -426,7 +426,7 @@ namespace Landaro.Shared_forms
                             tcThisBilag.ActiveTab = tcThisBilag.Tabs[0];
                         }
 
-                        Load_wo("grid_list_DoubleClickRow");
+                        Load_wo("grid_list_DoubleClickRow", true, true);
                     }
 
                     InsertNewLine();

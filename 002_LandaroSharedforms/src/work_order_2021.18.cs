@@ -10,6 +10,7 @@ using System.Data.Entity.Infrastructure;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 
 namespace Landaro.Shared_forms
@@ -269,7 +270,7 @@ namespace Landaro.Shared_forms
         /// Adds a blank line to the temporary work order. When insert_at_line_no is null, the line
         /// goes at the end. Otherwise it goes directly after the line with that LinieNr.
         /// </summary>
-        void InsertNewLine(int? insert_at_line_no)
+        void InsertNewLine(int? insert_at_line_no = null)
         {
             // error_result records the last step reached and is written to the error log if an
             // exception occurs.

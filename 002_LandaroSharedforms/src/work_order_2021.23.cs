@@ -36,7 +36,7 @@ namespace Landaro.Shared_forms
         /// the order detail on the other tabs. Every failure is logged and swallowed, so callers
         /// never see an exception.
         /// </summary>
-        private void Refresh_wo_listview(bool reselect_row, bool reload_layout, String came_from, bool with_refresh, bool AddLineIfNone, bool ScrollToSelectedRow, bool ReloadFromMobil)
+        private void Refresh_wo_listview(bool reselect_row, bool reload_layout, String came_from, bool with_refresh = true, bool AddLineIfNone = true, bool ScrollToSelectedRow = true, bool ReloadFromMobil = false)
         {
             Int32 current_tab = 0;
             Int32 BilagsType = 0;
@@ -609,14 +609,14 @@ namespace Landaro.Shared_forms
 
                                 try
                                 {
-                                    if (!string.IsNullOrEmpty(CurrentWo_TmpHeader.debitor_person)
-                                        && !string.IsNullOrEmpty(CurrentWo_TmpHeader.debitor_email)
-                                        && !string.IsNullOrEmpty(CurrentWo_TmpHeader.debitor_phone1))
+                                    if (!string.IsNullOrEmpty(CurrentWo_TmpHeader.FakKundeAtt)
+                                        && !string.IsNullOrEmpty(CurrentWo_TmpHeader.LevKundeEmail)
+                                        && !string.IsNullOrEmpty(CurrentWo_TmpHeader.FakKundeTlf))
                                     {
                                         // The combo value is the composite "person,email,phone1".
                                         // It is only set when all three parts are non-empty, and
                                         // any error while setting it is ignored.
-                                        cbContactName.Value = CurrentWo_TmpHeader.debitor_person + "," + CurrentWo_TmpHeader.debitor_email + "," + CurrentWo_TmpHeader.debitor_phone1;
+                                        cbContactName.Value = CurrentWo_TmpHeader.FakKundeAtt + "," + CurrentWo_TmpHeader.LevKundeEmail + "," + CurrentWo_TmpHeader.FakKundeTlf;
                                     }
                                 }
                                 catch (Exception)

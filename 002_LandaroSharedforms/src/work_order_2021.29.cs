@@ -18,6 +18,7 @@ using static Landaro.Shared_forms.GlobalForms;
 using static Landaro.Utilities.Log_files;
 
 using Loader = Landaro.Utilities.Loader;
+using Apacta = Landaro.ThirdParty.Apacta;
 namespace Landaro.Shared_forms
 {
     public partial class Work_order_2021 : Form

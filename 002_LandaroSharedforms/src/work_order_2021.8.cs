@@ -19,6 +19,7 @@ using Infragistics.Win.UltraWinToolbars;
 using LicensLib;
 using Newtonsoft.Json.Linq;
 using MenuClass = Landaro.Functions.MenuClass;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

@@ -17,6 +17,7 @@ using System.Windows.Forms;
 using ToolLib;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
 	public partial class Work_order_2021 : Form
@@ -508,7 +509,7 @@ namespace Landaro.Shared_forms
 									// Margin over cost price as a percentage: sales 125 over cost
 									// 100 gives (125 / 100 - 1) * 100 = 25. A cost price of zero
 									// or below never divides here and gives a fixed 100 instead.
-									num = (item.PrisRV ?? 0m) / (vareKøbsPris ?? 0m) - 1m;
+									num = item.PrisRV / (vareKøbsPris ?? 0m) - 1m;
 									num *= new decimal(100);
 								}
 								else

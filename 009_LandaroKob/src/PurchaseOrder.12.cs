@@ -413,7 +413,7 @@ namespace Landaro.Shared_forms
                                     {
                                         using (var conn = new DAL.db_conn(this.Name))
                                         {
-                                            DAL.db_products_func.AddUpd_StaticProductsToList_No(bsLineItem.VareNr, conn);
+                                            Landaro.Utilities.ProductTools.AddUpdStaticProductsToList(bsLineItem.VareNr, false);
                                         }
                                         retval = true;
                                     }

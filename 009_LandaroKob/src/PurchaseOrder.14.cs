@@ -511,10 +511,10 @@ namespace Landaro.Shared_forms
             if (GridLines.ActiveRow != null && GridLines.ActiveCell != null)
             {
                 // Also kept in _FakturaLineTypes_now for use outside this handler.
-                _FakturaLineTypes_now = SystemEnums.GetEnumFromDescription<FakturaLineTypes>(GridLines.ActiveRow.Cells["LinieType"].Text);
-                if (_FakturaLineTypes_now == FakturaLineTypes.Product)
+                _FakturaLineTypes_now = SystemEnums.GetEnumFromDescription<PurchaseLineTypes>(GridLines.ActiveRow.Cells["LinieType"].Text);
+                if (_FakturaLineTypes_now == PurchaseLineTypes.Product)
                     ProductsOnLines_InitializeLayout(e);
-                else if (_FakturaLineTypes_now == FakturaLineTypes.ChartOfAccount)
+                else if (_FakturaLineTypes_now == PurchaseLineTypes.ChartOfAccount)
                     FinancialOnLines_InitializeLayout(e);
             }
         }

@@ -464,6 +464,73 @@ namespace Landaro.Shared_forms
             }
         }
 
+        /// <summary>
+        /// Ctrl+N on the description opens the note editor for the line.
+        /// </summary>
+        private void GridLine_Ctrl_N(KeyEventArgs e)
+        {
+            e.SuppressKeyPress = true;
+            if (GridLines.ActiveRow != null && GridLines.ActiveCell != null && GridLines.ActiveCell.Column.Key == "Betegnelse")
+                note_dialog_popup();
+        }
+
+        /// <summary>
+        /// Ctrl+F on the description picks one of the purchase order's fixed texts, which goes on
+        /// a new line after the description.
+        /// </summary>
+        private void GridLine_Ctrl_F(KeyEventArgs e)
+        {
+            e.SuppressKeyPress = true;
+            if (GridLines.ActiveRow != null && GridLines.ActiveCell != null && GridLines.ActiveCell.Column.Key == "Betegnelse")
+            {
+                using (db_conn conn = new db_conn(this.Name))
+                {
+                    DataTable FixedText = db_text_archiv_func.Get_form_fixed_texts((int)fixed_texts.købsordre, conn.da);
+                    DialogResult result_dialog_res = DialogResult.None;
+                    string SelectedFixedText = F5_search.search_of_fixed_text(FixedText, "", ref result_dialog_res, "Text");
+                    if (result_dialog_res == DialogResult.OK && SelectedFixedText != "")
+                    {
+                        GridLines.ActiveRow.Cells["Betegnelse"].Activate();
+                        GridLines.ActiveRow.Cells["Betegnelse"].Value = GridLines.ActiveRow.Cells["Betegnelse"].Value + Environment.NewLine + SelectedFixedText;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+Shift on the price opens the calculator, started from the line's price; OK puts the
+        /// result in the price.
+        /// </summary>
+        private void GridLine_Ctrl_Shift()
+        {
+            if (GridLines.ActiveRow != null && GridLines.ActiveCell != null && GridLines.ActiveCell.Column.Key.ToLower() == "pris")
+            {
+                decimal start_value = 0;
+                decimal.TryParse(Convert.ToString(GridLines.ActiveRow.Cells["Pris"].Value), out start_value);
+                Landaro_calculator frm_calculator = new Landaro_calculator();
+                if (start_value != 0)
+                    frm_calculator.ultraCalculator1.ParseString(start_value.ToString());
+                if (frm_calculator.ShowDialog() == DialogResult.OK)
+                {
+                    decimal new_value = 0;
+                    decimal.TryParse(Convert.ToString(frm_calculator.ultraCalculator1.DisplayValue), out new_value);
+                    GridLines.ActiveRow.Cells["Pris"].Value = new_value;
+                }
+                frm_calculator.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// F3 ends the edit of the cell first, so the value typed is in the line that update_line
+        /// then saves.
+        /// </summary>
+        private void GridLine_F3(KeyEventArgs e)
+        {
+            e.SuppressKeyPress = true;
+            if (GridLines.ActiveCell != null && GridLines.ActiveCell.IsInEditMode)
+                GridLines.PerformAction(UltraGridAction.ExitEditMode);
+        }
+
         private void GridLine_F5_Vare()
         {
             SelectSearchFromGridForm_3 valgFraForm = new SelectSearchFromGridForm_3();

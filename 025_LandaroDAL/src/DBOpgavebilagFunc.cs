@@ -616,6 +616,24 @@ namespace Landaro.DAL
             }
         }
 
+        /// <summary>
+        /// As Move_archive_to_active; new_wo_head_id is set to the Id of the active header made
+        /// from the archive (0 when nothing was moved).
+        /// </summary>
+        public static Boolean Move_archive_to_active(int bilagsnr, ref int new_wo_head_id)
+        {
+            new_wo_head_id = 0;
+            if (!Move_archive_to_active(bilagsnr)) return false;
+            using (db_conn conn = new db_conn("DBOpgavebilagFunc Move_archive_to_active"))
+            {
+                SqlCommand cmd = new SqlCommand("SELECT MAX(Id) FROM OPGHVD_TMP WHERE Company = @Company AND BilagsNr = @BilagsNr", conn.cn);
+                cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                cmd.Parameters.AddWithValue("@BilagsNr", bilagsnr);
+                int.TryParse(Convert.ToString(cmd.ExecuteScalar()), out new_wo_head_id);
+            }
+            return true;
+        }
+
         public static Boolean SletArkivBilagOpgave(int bilagstype, int bilagsnr)
         {
             Boolean retur = false;

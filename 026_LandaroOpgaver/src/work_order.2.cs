@@ -17,7 +17,7 @@ using Infragistics.Win.UltraWinGrid;
 
 
 
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     public partial class work_order : Form
     {
@@ -246,9 +246,9 @@ namespace Landaro.Opgaver
                 var dtDim = DBDimensionerFunc.GetDimensioner();
                 if (LicenseUtils.ModDim == true)
                 {
-                    this.dimensionCombo.DataSource = dtDim;
-                    this.dimensionCombo.DisplayMember = "Value";
-                    this.dimensionCombo.ValueMember = "id";
+                    this.cbDim.DataSource = dtDim;
+                    this.cbDim.DisplayMember = "Value";
+                    this.cbDim.ValueMember = "id";
 
                     this.cbDimension.DataSource = dtDim;
                     this.cbDimension.DisplayMember = "Value";
@@ -289,6 +289,12 @@ namespace Landaro.Opgaver
                 this.cbResponsible.DisplayMember = "Name";
                 this.cbResponsible.ValueMember = "Id";
 
+                dt_appusers = db_app_users_func.get_all_active_users(conn.da);
+                _dt_SalesPersons = db_employees_func.get_sales_persons("Name", conn.da);
+                this.cb_SalesPerson.DataSource = _dt_SalesPersons;
+                this.cb_SalesPerson.DisplayMember = "Name";
+                this.cb_SalesPerson.ValueMember = "Id";
+
 
                 // Get VareSalgPris
                 this._dtSalgPrisKode = Landaro.DAL.DBPrisKodeFunc.GetAllVareSalgPrisKode();
@@ -307,6 +313,12 @@ namespace Landaro.Opgaver
 
                 // This comes after all the pickers are bound, so the grid rows can resolve their
                 // customer, payment, type and price code values.
+                // The list period reaches back show_in_accounting_periods years from the fiscal year.
+                Parameters.generally_settings.set_settings(GlobalVar.ActiveId);
+                DateTime.TryParse(GlobalVar.FromYear, out DateTime fromYear);
+                StartDate = fromYear.AddYears(-Parameters.generally_settings.show_in_accounting_periods + 1);
+                EndDate = fromYear.AddYears(1);
+                if (EndDate < DateTime.Now) EndDate = EndDate.AddYears(1);
                 refresh_grid(false, false, "work_order_Load");
                 load_notes(conn.da);
 

@@ -19,7 +19,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 #endregion Name spaces
 
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     public partial class work_order : Form
     {
@@ -194,15 +194,6 @@ namespace Landaro.Opgaver
                     load_notes(wo.da);
                 }
             }
-        }
-
-        /// <summary>
-        /// The column chooser is handled by GridColumnChooser, which receives grid_display,
-        /// grid_list, this form's name and df_grid_display.
-        /// </summary>
-        private void gridBilag_BeforeColumnChooserDisplayed(object sender, Infragistics.Win.UltraWinGrid.BeforeColumnChooserDisplayedEventArgs e)
-        {
-            GridColumnChooser.BeforeColumnChooserDisplayed(grid_display, grid_list, this.Name, e, df_grid_display);
         }
 
         /// <summary>
@@ -398,8 +389,8 @@ namespace Landaro.Opgaver
                 band.Columns["Dim"].Header.VisiblePosition = pos;
                 band.Columns["Dim"].Hidden = false;
                 band.Columns["Dim"].CellAppearance.TextHAlign = HAlign.Left;
-                // The values are taken from dimensionCombo.
-                band.Columns["Dim"].ValueList = dimensionCombo as IValueList;
+                // The values are taken from cbDim.
+                band.Columns["Dim"].ValueList = cbDim as IValueList;
                 band.Columns["Dim"].Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
                 band.Columns["Dim"].NullText = " ";
                 band.Columns["Dim"].SortIndicator = SortIndicator.Disabled;
@@ -591,14 +582,6 @@ namespace Landaro.Opgaver
                 _UltraDisplayLayout.Override.AllowDelete = DefaultableBoolean.False;
             }
             else ultragrid.set_grid_override_settings(grid_lines, true, true, true, false, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText);
-        }
-        /// <summary>
-        /// This handler has an empty body, so any InitializeRow event wired to it leaves rows
-        /// unchanged.
-        /// </summary>
-        private void gridFakLin_InitializeRow_empty(object sender, InitializeRowEventArgs e)
-        {
-
         }
     }
 }

@@ -32,7 +32,7 @@ using Landaro.Parameters;
 #endregion
 
 
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     #region Form
     public partial class work_order : System.Windows.Forms.Form
@@ -74,30 +74,8 @@ namespace Landaro.Opgaver
             }
         }
         #region gridFakLin_ClickCell
-        private void gridFakLin_ClickCell(object sender, ClickCellEventArgs e)
-        {
-            // Clicking any row except the last removes the temporary row.
-            if (e.Cell.Row.Index + 1 < grid_lines.Rows.Count)
-            {
-                remove_tmp_row();
-            }
-        }
         #endregion gridFakLin_ClickCell
         #region gridFakLin_ClickCellButton
-        private void gridFakLin_ClickCellButton(object sender, CellEventArgs e)
-        {
-            // Rows with a negative index are ignored, so the delete button only acts on real data
-            // rows.
-            if (e.Cell.Row.Index >= 0)
-            {
-                grid_lines.Rows[e.Cell.Row.Index].Activate();
-                // The row is activated and selected first, because the delete routine works on the
-                // selected row.
-                grid_lines.ActiveRow.Selected = true;
-
-                if (e.Cell.Column.Key == "DeleteButton") DeleteKey_Pressed();
-            }
-        }
         #endregion gridFakLin_ClickCellButton
 
 

@@ -1,4 +1,4 @@
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     using System;
     using System.Data;
@@ -30,139 +30,6 @@ namespace Landaro.Opgaver
     public partial class work_order : Form
     {
         #region public функции
-        void refresh_detail(SqlDataAdapter da)
-        {
-            // where_step records how far the load got. It is written to the error log, so a
-            // failure can be placed between the numbered steps.
-            int where_step = 0;
-            try
-            {
-                int bilags_nr = 0, id = 0;
-
-                // Nothing loads when there is no active row. An id of 0 or less, including a value
-                // that fails to parse, also leaves the current lines in place.
-                if (grid_list.ActiveRow != null && grid_list.ActiveRow.Index > -1)
-                {
-                    where_step = 1;
-                    if (grid_list.ActiveRow.Cells["BilagsNr"].Value != null)
-                        int.TryParse(grid_list.ActiveRow.Cells["BilagsNr"].Value.ToString(), out bilags_nr);
-
-                    if (grid_list.ActiveRow.Cells["id"].Value != null)
-                        int.TryParse(grid_list.ActiveRow.Cells["id"].Value.ToString(), out id);
-
-                    where_step = 2;
-                    if (id > 0)
-                    {
-                        int worder_type = 0;
-                        if (grid_list.ActiveRow.Cells["BilagsType"].Value != null)
-                            int.TryParse(grid_list.ActiveRow.Cells["BilagsType"].Value.ToString(), out worder_type);
-
-                        // A new BindingSource and DataSet are created on each load. The grid is
-                        // unbound first so that it does not keep pointing at the old lines table
-                        // while the new one is attached.
-                        bs_lines = new BindingSource();
-                        ds_lines = new DataSet();
-
-                        grid_lines.DataSource = null;
-
-                        // Archive orders read the archived lines, and all others read the working
-                        // (tmp) lines.
-                        if (is_archive) { dt_lines = db_work_order_func.get_opglin_on_id(worder_type, id, da); }
-                        else { dt_lines = db_work_order_func.get_opglin_tmp_on_id(worder_type, id, da); }
-
-                        where_step = 3;
-                        ds_lines.Tables.Add(dt_lines);
-                        ds_lines.AcceptChanges();
-
-                        bs_lines.DataSource = ds_lines;
-                        // lines_tbl_name has to match the name of the table returned by the query,
-                        // or the binding finds no member.
-                        bs_lines.DataMember = lines_tbl_name;
-                        grid_lines.SetDataBinding(bs_lines, "");
-
-                        int CreatedFrom = -1;
-                        // CreatedFrom stays -1 when it cannot be parsed, and is then treated as
-                        // Manually. The art_id column is shown only for orders created from a
-                        // barcode.
-                        int.TryParse(grid_list.ActiveRow.Cells["CreatedFrom"].Value.ToString(), out CreatedFrom);
-                        WorkOrdreCreatedFrom from = new WorkOrdreCreatedFrom();
-
-                        from = WorkOrdreCreatedFrom.Manually;
-                        if (CreatedFrom > -1) { from = (WorkOrdreCreatedFrom)CreatedFrom; }
-                        if (from == WorkOrdreCreatedFrom.FromWithBarCode)
-                        { 
-                            grid_lines.DisplayLayout.Bands[0].Columns["art_id"].Hidden = false; 
-                        }
-                        else { grid_lines.DisplayLayout.Bands[0].Columns["art_id"].Hidden = true; }
-
-                        where_step = 4;
-                        cbFakKundeNr.DataSource = this._dtDebitor;
-                        cbFakKundeNr.DisplayMember = "DebitorNr";
-                        cbFakKundeNr.ValueMember = "DebitorNr";
-
-                        cbLevNr.DataSource = this._dtDebitor;
-                        cbLevNr.DisplayMember = "DebitorNr";
-                        cbLevNr.ValueMember = "DebitorNr";
-
-                        grid_lines.Selected.Rows.Clear();
-                        grid_lines.ActiveRow = null;
-
-                        if (grid_lines.Rows.Count > 0)
-                        {
-                            grid_lines.Rows[0].Activate();
-                            grid_lines.Rows[0].Selected = true;
-                        }
-
-                        // With no headers, the only actions offered are add and refresh. Otherwise
-                        // the list tab and the detail tab each enable a different set of actions.
-                        if (ds_headers.Tables[0].Rows.Count == 0)
-                        {
-                            MenuClass.ToolbarManagerEnableDisable("add|refresh", "indlæs|delline|book|udlæs|print draft|printoversigt|printlabel|arkivere", ultraToolbarsManager1);
-                        }
-                        else
-                        {
-                            if (mcTab.SelectedTab.Index == 0)
-                                MenuClass.ToolbarManagerEnableDisable("add|indlæs|delline|refresh|printoversigt", "book|udlæs|print draft|printlabel|arkivere", ultraToolbarsManager1);
-                            else
-                                MenuClass.ToolbarManagerEnableDisable("book|udlæs|refresh|print draft|printlabel|arkivere", "add|delline|indlæs|printoversigt", ultraToolbarsManager1);
-                        }
-
-                        where_step = 5;
-                        clear_set_data_bindings();
-
-                        where_step = 6;
-                        // The delete and drag columns may not exist in every layout, so each one
-                        // is checked before it is shown.
-                        if (grid_lines.DisplayLayout.Bands[0].Columns.Exists("DeleteButton")) grid_lines.DisplayLayout.Bands[0].Columns["DeleteButton"].Hidden = false;
-
-                        if (grid_lines.DisplayLayout.Bands[0].Columns.Exists("DragButton")) grid_lines.DisplayLayout.Bands[0].Columns["DragButton"].Hidden = false;
-
-                        where_step = 7;
-                    }
-                }
-            }
-            catch (Exception Ex)
-            {
-                // Logging must not throw while a failure is already being reported. If the active
-                // row is null, both ids are logged as 0.
-                int o_work_order = 0, bilags_nr = 0;
-                try
-                {
-                    int.TryParse(grid_list.ActiveRow.Cells["id"].Value.ToString(), out o_work_order);
-                    int.TryParse(grid_list.ActiveRow.Cells["BilagsNr"].Value.ToString(), out bilags_nr);
-                }
-                catch
-                { }
-
-                // The timestamp is turned into a file-name-safe key by removing slashes, spaces
-                // and colons.
-                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs refresh_detail (#FULL)", Ex,
-                    "is_archive: " + is_archive.ToString() + Environment.NewLine +  
-                    "wo_id: " + o_work_order + Environment.NewLine + 
-                    "wo_no: " + bilags_nr + Environment.NewLine + 
-                    "error_step: " + where_step + Environment.NewLine);
-            }
-        }
 
         private void IndlaesBilag(SqlDataAdapter da)
         {
@@ -475,7 +342,7 @@ namespace Landaro.Opgaver
                             // A new unique stamp is set on each load.
                             this.Tag = tools.UnikFormStamp().ToString();
 
-                            MenuClass.ToolbarManagerEnableDisable(
+                            MenuToolLib.MenuClass.ToolbarManagerEnableDisable(
                                 "book|udlæs|refresh|print draft|printlabel|arkivere|exitform|salesdb", "add|delline|indlæs|printoversigt", ultraToolbarsManager1
                                 );
 

@@ -20,7 +20,7 @@ using Landaro.BusinessLogic.Projects;
 using Landaro.BusinessLogic.Employees;
 using Landaro.BusinessLogic.OpenSales;
 
-namespace Landaro.Opgaver {
+namespace Landaro.Shared_forms {
     public partial class work_order : Form {
         private System.Drawing.Image _imageDeleteLine = null;
         private System.Drawing.Image _imageMoveLine = null;
@@ -469,6 +469,14 @@ namespace Landaro.Opgaver {
         string current_cell_key = "";
 
         /// <summary>
+        /// The list period of the order list; set on load and by the period tool.
+        /// </summary>
+        DateTime StartDate;
+        DateTime EndDate;
+        DataTable _dt_SalesPersons = new DataTable();
+        DataTable dt_appusers = new DataTable();
+
+        /// <summary>
         /// Search settings start as searching all records, matching from the start of a field, and
         /// ignoring case.
         /// </summary>
@@ -564,7 +572,7 @@ namespace Landaro.Opgaver {
 
             // Builds the toolbar tab from this.Name. It has to come after InitializeComponent,
             // because this.Name and ultraToolbarsManager1 are only set up there.
-            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            MenuToolLib.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
         }
     }
 }

@@ -15,6 +15,7 @@ namespace Landaro.Functions
     public enum DocumentType
     {
         Unknown = 0,
+        Documents = 1,
     }
 
     public static class DocumentsClass

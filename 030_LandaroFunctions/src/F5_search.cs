@@ -415,6 +415,57 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Dialog over the lines of an archived work order; returns the chosen line's Id.
+        /// </summary>
+        public static string search_of_work_order_lines(System.Collections.Generic.List<Landaro.Utilities.EF.OPGLIN> lines, string selected_value, ref DialogResult dialog_return)
+        {
+            string return_value = "";
+            try
+            {
+                generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+                SelectSearchFromGridForm_3 _F = new SelectSearchFromGridForm_3();
+                _F._dtValgFra = ListConverter.ListConverter_ToDataTable(lines);
+                _F._field1_name = "LinieNr";
+                _F._field1_title = "Linje";
+                _F._field1_search = true;
+                _F._field1_width = 60;
+                _F._field2_name = "VareNr";
+                _F._field2_title = "Varenr";
+                _F._field2_search = true;
+                _F._field2_width = 120;
+                _F._field3_name = "Betegnelse";
+                _F._field3_title = "Betegnelse";
+                _F._field3_search = true;
+                _F._field3_width = 300;
+                _F._field4_name = "Antal";
+                _F._field4_title = "Antal";
+                _F._field4_search = false;
+                _F._field4_width = 80;
+                _F._field5_name = "Ialt";
+                _F._field5_title = "I alt";
+                _F._field5_search = false;
+                _F._field5_width = 100;
+                _F.tbx_search_col1.Text = selected_value;
+                _F.tbSearchText.Text = selected_value;
+                _F.searchtext_method.Value = generally_settings.F5_searchtext_method;
+                _F.empty_grid = false;
+                _F.form_width = 728;
+                _F.use_single_search_field = generally_settings.F5_single_search_field;
+                dialog_return = _F.ShowDialog();
+                if (dialog_return == DialogResult.OK)
+                {
+                    return_value = _F.gridValgFrom.ActiveRow.Cells["Id"].Value.ToString();
+                }
+                _F.Dispose();
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "F5_search.cs search_of_work_order_lines (#F5_search)", ex, "");
+            }
+            return return_value;
+        }
+
+        /// <summary>
         /// Work-order dialog; gives the chosen row's values by column name (empty when nothing is chosen).
         /// </summary>
         public static System.Collections.Generic.Dictionary<string, object> search_of_work_orders(DataTable _dtSearch, string selected_value, ref DialogResult dialog_return)

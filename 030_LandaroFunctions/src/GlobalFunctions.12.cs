@@ -888,6 +888,8 @@ namespace Landaro.Functions
                                 newRow["AfgiftPrLine"] = 0.00d;
                                 newRow["AfgiftPrLineRV"] = 0.00d;
                                 newRow["wo_head_id"] = wohead_id;
+                                // The line's amounts in the order's currency (the RV twins, NOT NULL in the table) as the newer WoFunctions copy sets them.
+                                newRow["PrisRV"] = newRow["Pris"]; newRow["IaltRV"] = newRow["Ialt"]; newRow["MomsRV"] = newRow["Moms"];
                                 newRow["Dim"] = row["Dim"];
 
                                 // The row must be in the table before the inventory call, so

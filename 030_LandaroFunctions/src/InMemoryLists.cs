@@ -213,6 +213,14 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// Get the contact person of each customer (Kontakt, Email, Telefon) as "person,email,phone"
+        /// </summary>
+        public static List<DebitorKontakt> DebitorKontakts()
+        {
+            return Customers().Where(d => !string.IsNullOrEmpty(d.Kontakt)).Select(d => new DebitorKontakt { Company = d.Company, DebitorNr = d.DebitorNr, ContactName = d.Kontakt + "," + d.Email + "," + d.Telefon }).ToList();
+        }
+
+        /// <summary>
         /// Get Kreditor list
         /// </summary>
         public static List<Landaro.Utilities.EF.Kreditor> Suppliers(Boolean ForceUpdate = false)

@@ -317,6 +317,32 @@ string _account, string _account_name, string _valuta, decimal _kurs, int _tax_c
         }
 
 /// <summary>
+/// The purchase order's form: as above, then the line's transaction takes the order's line status
+/// (when given), order status and closed flag.
+/// </summary>
+public static bool InvenTransactionsFromPurchaseOrderLines(Landaro.Utilities.EF.PurchLine_TMP _PurchLine_TMP, string OriginalProductNo,
+    Landaro.Utilities.order_processing _this_order_processing, Landaro.Utilities.Inven_trans_line_status? _line_status, int _order_status,
+decimal _bundrabatPct, ref Int64 _identification_id,
+string _account, string _account_name, string _valuta, decimal _kurs, int _tax_code, SqlDataAdapter da, SqlConnection cn, bool _closed = false)
+        {
+            bool InvenTransactions_OK = InvenTransactionsFromPurchaseOrderLines(_PurchLine_TMP, OriginalProductNo, _this_order_processing, _bundrabatPct, ref _identification_id, _account, _account_name, _valuta, _kurs, _tax_code, da, cn);
+            if (_identification_id > 0)
+            {
+                DataTable _dt_inven_transactions = Landaro.DAL.db_inven_transactions_func.get_inven_transactions_by_identification_id(da, _identification_id);
+                if (_dt_inven_transactions.Rows.Count == 1)
+                {
+                    if (_line_status != null)
+                        _dt_inven_transactions.Rows[0]["line_status"] = (int)_line_status;
+                    _dt_inven_transactions.Rows[0]["order_status"] = _order_status;
+                    _dt_inven_transactions.Rows[0]["closed"] = _closed;
+                    _dt_inven_transactions.AcceptChanges();
+                    DbFunctionsAll.DoUpdate_WOC(_dt_inven_transactions, 0, (int)Landaro.Utilities.RecordStatus.Ny_post, true, "id", cn);
+                }
+            }
+            return InvenTransactions_OK;
+        }
+
+/// <summary>
 /// Returns the transaction rows for one location as a new table named "InvenTransactions". If there
 /// is no match or the filter throws, it returns an empty table named "temp" with no columns.
 /// </summary>

@@ -435,6 +435,12 @@ namespace Landaro.Functions
                 }
             }
         }
+
+        /// <summary>Posts one journal line for the employee journal (EmployeeJournal), as book_single_row does here.</summary>
+        internal void BookSingleRow(DataRow _drBook, ref bool _BogforOK, ref bool _BogforOKSomeLinesFail, ref string error_msg)
+        {
+            book_single_row(_drBook, ref _BogforOK, ref _BogforOKSomeLinesFail, ref error_msg);
+        }
         #endregion
 
         #region Events

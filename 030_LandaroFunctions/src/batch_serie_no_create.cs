@@ -46,6 +46,12 @@ namespace Landaro.Functions
             _is_archive = _is_archive_parm;
         }
 
+        public batch_serie_no_create(string _vare_nummer_parm, string _batch_no_parm, string _serie_no_parm, int _quantity_int_parm, decimal _antal_line_parm, bool _is_archive_parm, Landaro.Utilities.inven_batch_or_seriel_no_from _inven_batch_or_seriel_no_from_parm)
+            : this(_vare_nummer_parm, _batch_no_parm, _serie_no_parm, _quantity_int_parm, _is_archive_parm, _inven_batch_or_seriel_no_from_parm)
+        {
+            _antal_line = _antal_line_parm;
+        }
+
         public batch_serie_no_create(inven_batch_or_seriel_no_type _inven_batch_or_seriel_no_type_parm, decimal _antal_line_parm, int _current_id_parm, int _current_head_id_parm, inven_batch_or_seriel_no_from _inven_batch_or_seriel_no_from_parm)
         {
             InitializeComponent();

@@ -290,7 +290,7 @@ namespace Landaro.CRM
                                 // The account is passed as the last argument and the first three
                                 // are fixed; the form is shown modelessly and is not given an MDI
                                 // parent.
-                                Opgaver.work_order_2019 _work_order = new Opgaver.work_order_2019("", "", false, _contact);
+                                Shared_forms.work_order _work_order = new Shared_forms.work_order("", "", false, _contact);
                                 _work_order.Text = "Arbejdsordre (" + _contact + ") " + _name;
                                 _work_order.StartPosition = FormStartPosition.CenterScreen;
                                 _work_order.Show();

@@ -17,5 +17,6 @@ namespace Landaro.Utilities
         OffsetAccount_no = 7,
         ProductNo = VareNr,
         Product_no = VareNr,
+        id = 8,
     }
 }

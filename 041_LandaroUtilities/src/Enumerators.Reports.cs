@@ -4,7 +4,8 @@ namespace Landaro.Utilities
     /// Document types (BilagsType) as the work order and order tables hold them: work orders
     /// are type 0, orders type 2 (as bilags_typer).
     /// </summary>
-    public enum BilagsTyper { Opgave = 0, Ordrer = 2 }
+    public enum BilagsTyper { Opgave = 0, Ordrer = 2,
+        WorkOrder = Opgave }
 
     /// <summary>
     /// The type of a work order document (OPGHVD.BilagsType); work orders are type 0.

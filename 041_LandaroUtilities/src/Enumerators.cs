@@ -38,7 +38,8 @@ namespace Landaro.Utilities
     }
     public enum add_edit_delete { [Description("Tilføj")] add = 0, [Description("Rediger")] edit = 1, [Description("Slet")] delete = 2,
         Add = add,
-        Edit = edit }
+        Edit = edit,
+        [Description("empty_add")] empty_add = 3 }
     /// <summary>
     /// DebitorFakKre and KreKontoudtog share the same Description. A list built from the texts
     /// shows two identical entries, which can only be told apart by their value.
@@ -122,6 +123,8 @@ namespace Landaro.Utilities
         wo = opgavetype_arbejdssedler,
         invoicetype = kladdetype_faktura,
         invoiceondeliverytype = Faktura,
+        Sales = DB_FromTMPOpgave,
+        Arwork = DB_FromORGOpgave,
     }
     /// <summary>
     /// For mailto, the Description holds a mailto target rather than a display name.
@@ -189,6 +192,10 @@ namespace Landaro.Utilities
         UPDATE = update,
         UpdateWorkOrder = update,
         edit = Edit,
+        [Description("append_new_line")] append_new_line = 3,
+        [Description("update_line")] update_line = 4,
+        CreateWorkorder = CreateWorkOrder,
+        UpdateWorkorder = UpdateWorkOrder,
     }
     public enum oio_purchase_import_formats { [Description("Lemvigh-Müller")] lme = 0, [Description("Solar")] Solar = 1, [Description("Truelink")] Truelink = 2, [Description("Sproom")] Sproom = 3, [Description("AO")] AO = 4, [Description("Jens A")] JensA = 5,
         LMe = lme,
@@ -226,6 +233,7 @@ namespace Landaro.Utilities
         [Description("to_processing")]to_processing = 19,
         eNone = none,
         [Description("BookBatch")]BookBatch = 20,
+        [Description("no_detail_here_yet")] no_detail_here_yet = 21,
     }
 
     //-----07 MultiPlusSystem (MPS)
@@ -415,6 +423,9 @@ namespace Landaro.Utilities
         [Description("Linje langtekst")] line_longtext = 9,
         [Description("notatfrm_kobsfak")] notatfrm_kobsfak = 10,
         [Description("Betegnelse")] Betegnelse = 11,
+        Description = Betegnelse,
+        [Description("About_line_note")] About_line_note = 12,
+        [Description("salgslinjebeskrivelse")] salgslinjebeskrivelse = 13,
     }
 
     public enum change_value_on_this_field { [Description("Antal")]quantity = 0, [Description("Pris")]price = 1, [Description("Kostpris")]cost_price = 2, [Description("Listepris")]list_price = 3, [Description("Avance")]avance = 4, [Description("Rabat procent")]discount_procent = 5,
@@ -433,6 +444,12 @@ namespace Landaro.Utilities
         [Description("DB_avance")] DB_avance = 6,
         [Description("DG_avance")] DG_avance = 7,
         [Description("DG_cost_price")] DG_cost_price = 8,
+        quantity_field = quantity,
+        sales_price_field = price,
+        list_price_field = list_price,
+        cost_price_field = cost_price,
+        avance_field = avance,
+        line_discount_field = discount_procent,
     }
     public enum change_item_type { [Description("Alle")]all = 0, [Description("Vare")]items = 1, [Description("Ydelse")]ydelse = 2, [Description("Samleliste")]assembly_list = 3, [Description("Stykliste")]part_list = 4,
         alle_typer = all,
@@ -446,6 +463,7 @@ namespace Landaro.Utilities
         [Description("dimension_types")] dimension_types = 8,
         [Description("nonstock_types")] nonstock_types = 9,
         [Description("lines")] lines = 11,
+        all_items = all,
     }
     public enum assemble_product_salesprice_method { [Description("Alle Vare")]priceAll = 0, [Description("Kun Hovedvare")]priceOnlyHead = 1, [Description("Kun Undervare")]priceNotHead = 2,
         [Description("FROM_ITEM")]FROM_ITEM = 3,
@@ -477,6 +495,11 @@ namespace Landaro.Utilities
         based_on_components = components,
         [Description("NoCalc")] NoCalc = 23,
         [Description("SalesPriceIsItem")] SalesPriceIsItem = 24,
+        individual_items_header = header_no_price,
+        [Description("SalesPriceCollection")] SalesPriceCollection = 25,
+        [Description("StdCostPrice")] StdCostPrice = 26,
+        [Description("all_move_to_mother_and_move_cost_and_price_as_well")] all_move_to_mother_and_move_cost_and_price_as_well = 27,
+        [Description("netina_list_cost")] netina_list_cost = 28,
     }
     public enum SalgsPrisMetode { [Description("Kostpris")]Kostpris = 0, [Description("Salgspris")]SalgPrisStd = 1, [Description("Prisgruppe")]SalgPrisGruppe = 2, [Description("Kostpris")]KostPris = Kostpris, [Description("Salgspris")]SalgsPris = SalgPrisStd, [Description("Leverance rate")]LeveranceRate = 3 }
     /// <summary>
@@ -493,6 +516,7 @@ namespace Landaro.Utilities
         [Description("SalesOrder")] SalesOrder = 9,
         [Description("LandaroMobileApp")] LandaroMobileApp = 10,
         FaktFraSag = Service,
+        proj_hvd = Project,
     }
     /// <summary>
     /// These are short codes for WorkOrdreCreatedFrom, value for value, so the two enums must be
@@ -590,6 +614,9 @@ namespace Landaro.Utilities
         [Description("OIOXML")] OIOXML = 66,
         [Description("Send_Mail")] Send_Mail = 67,
         [Description("Peppol")] Peppol = 68,
+        Udskriv = Printer,
+        Skærm = Screen,
+        [Description("MailOwn")] MailOwn = 69,
     }
     /// <summary>
     /// The Descriptions equal the member names. Value 1 means a transaction is begun.
@@ -613,7 +640,7 @@ namespace Landaro.Utilities
         [Description("nonTransaction")] nonTransaction = 17,
         [Description("transactiontracking")] transactiontracking = 18,
         [Description("NoType")] NoType = 19,
-        [Description("Open")] Open = 20,
+        Open = WithTranactionsBegin,
         A = WithOutTranactionsBegin,
         T = WithTranactionsBegin,
         normal = WithOutTranactionsBegin,
@@ -664,6 +691,7 @@ namespace Landaro.Utilities
         [Description("ThisUser")] ThisUser = 26,
         [Description("OnlyCreateConnText")] OnlyCreateConnText = 27,
         [Description("Internal")] Internal = 28,
+        NoTransactions = NoTransaction,
     }
     public enum calc_distribution_DB_DG_From { [Description("Fordel %vis efter Salgspris")]salesPrice = 0, [Description("Fordel %vis efter Kostpris")]costPrice = 1, [Description("Fordel %vis efter Ingen")]noDistribution = 2,
         from_sales = salesPrice,
@@ -883,6 +911,18 @@ namespace Landaro.Utilities
         [Description("InvoiceOrder")] InvoiceOrder = 46,
         [Description("Rekvireret")] Rekvireret = 47,
         [Description("Udfoert")] Udfoert = 48,
+        [Description("ClosedAndInvoice")] ClosedAndInvoice = 49,
+        [Description("Dagsorden_Klar")] Dagsorden_Klar = 50,
+        [Description("Fakturabar")] Fakturabar = 51,
+        [Description("Godkendt")] Godkendt = 52,
+        [Description("GodkendtDETAIL")] GodkendtDETAIL = 53,
+        [Description("IKKE_OPRETTEDE_OPGAVER")] IKKE_OPRETTEDE_OPGAVER = 54,
+        [Description("Intern")] Intern = 55,
+        [Description("New")] New = 56,
+        [Description("Stoppet_afventer_indberetning")] Stoppet_afventer_indberetning = 57,
+        [Description("Udfyldt_udskriv")] Udfyldt_udskriv = 58,
+        [Description("Udskrevet")] Udskrevet = 59,
+        [Description("Ændret")] Ændret = 60,
     }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into
@@ -916,4 +956,5 @@ namespace Landaro.Utilities
     public enum work_task_lines_invoiceType { [Description("Ikke fakturerbar")] not_invoiceable = 0, [Description("Kørsel")] travel = 1, [Description("Viderefakturerbar")] re_invoiceable = 2 }
     public enum TypesCSV { Komma = 0, Semikolon = 1, Tabstop = 2 }
     public enum ConvertFileTypes { Comma = TypesCSV.Komma, SemiColon = TypesCSV.Semikolon, Tab = TypesCSV.Tabstop }
+    public enum LandaroLastUsedTable { serviceCall = 0 }
 }

@@ -22,5 +22,7 @@ namespace Landaro.Utilities
         ColorBasedOnText = 9,
         NoColor = None,
         AlternatingRow = 10,
+        NumberPositiveRed = 11,
+        SortedValues = 12,
     }
 }

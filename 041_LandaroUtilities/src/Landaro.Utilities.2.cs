@@ -81,6 +81,7 @@ namespace Landaro.Utilities
         [Description("Wage")] Wage = 33,
         [Description("masters")] masters = 34,
         [Description("actions")] actions = 35,
+        [Description("Services")] Services = 36,
     }
 
     public enum SortLineMethod
@@ -322,6 +323,11 @@ namespace Landaro.Utilities
         [Description("InvoiceAll")] InvoiceAll = 17,
         [Description("JustSelectedLine")] JustSelectedLine = 18,
         [Description("ManualInvoice")] ManualInvoice = 19,
+        [Description("AmountFromOneLine")] AmountFromOneLine = 20,
+        [Description("SowAmount")] SowAmount = 21,
+        [Description("SowProsents")] SowProsents = 22,
+        [Description("Table")] Table = 23,
+        [Description("ToLine")] ToLine = 24,
     }
 
     public enum WorkOrderInvoiceLineType
@@ -345,6 +351,7 @@ namespace Landaro.Utilities
         Produkt = Vareline,
         FinanceAccount = Finansline,
         Product = Vareline,
+        [Description("Text")] Text = 3,
     }
 
     public enum WorkOrderInvoiceType
@@ -371,6 +378,12 @@ namespace Landaro.Utilities
         none = None,
         [Description("Invoice")] Invoice = 6,
         [Description("Invoice_WO_is_active")] Invoice_WO_is_active = 7,
+        [Description("Requisition")] Requisition = 8,
+        Final = EndInvoice,
+        [Description("FinalPartial")] FinalPartial = 9,
+        Finishing = EndInvoice,
+        [Description("Konto")] Konto = 10,
+        OnAccount = AcontoInvoice,
     }
 
     /// <summary>
@@ -405,6 +418,18 @@ namespace Landaro.Utilities
         use_cell_text = 21,
         cal_when_row_change = 22,
         cal_line_everything = 23,
+        ChangeInRVLine = 24,
+        Normal = 25,
+        Overall_from_PrisRV = 26,
+        UsePriceRV = 27,
+        UseStdLineProfit = 28,
+        avance_profit = 29,
+        cal_avance = 30,
+        cal_profit = 31,
+        line_sum = 32,
+        profit_rate_amount = 33,
+        use_avance = 34,
+        use_salesprice = 35,
     }
 
     public enum employee_type
@@ -433,6 +458,8 @@ namespace Landaro.Utilities
         Right = right,
         ThisCell = 8,
         up_key = 9,
+        Next = next,
+        Previous = previous,
     }
 
     public enum run_intrastat_or_eu_tax

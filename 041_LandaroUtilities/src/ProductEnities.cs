@@ -258,6 +258,7 @@ namespace Landaro.Utilities
             /// </summary>
             public string VareNr { get; set; }
             public string prod_no { get => VareNr; set => VareNr = value; }
+            public string ProductNo { get => VareNr; set => VareNr = value; }
             /// <summary>
             /// Product No. (Sortby)
             /// </summary>
@@ -370,6 +371,7 @@ namespace Landaro.Utilities
             /// Reg.Based on: Inventory / Non Inventory
             /// </summary>
             public int? VareType { get; set; }
+            public int? ProductType { get => VareType; set => VareType = value; }
             /// <summary>
             /// Main Supplier (Vendor No.)
             /// </summary>

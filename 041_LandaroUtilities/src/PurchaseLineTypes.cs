@@ -30,6 +30,7 @@ namespace Landaro.Utilities
         [Description("Finans")] Finanslinje = Finans,
         [Description("Finans")] Wage = Finans,
         [Description("Finans")] Aktiv = Finans,
+        ChartOfAccount = Finans,
         vare = Vare,
         konto = Konto
     }

@@ -116,6 +116,8 @@ namespace Landaro.Utilities
     public enum Faktura_linje_type
     {
         From_work_order = 4,
+        WorkOrder = From_work_order,
+        CashInvoice = 5,
     }
 
     /// <summary>

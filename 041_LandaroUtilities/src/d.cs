@@ -294,7 +294,7 @@ namespace Landaro.Utilities
         Debitor = 1,
         [Description("Kreditor")]
         Kreditor = 2,
-        [Description("Customer")] Customer = 3,
+        [Description("Customer")] Customer = Debitor,
     }
 
     /// <summary>
@@ -931,6 +931,12 @@ namespace Landaro.Utilities
         [Description("OrderRequest")] OrderRequest = 82,
         [Description("OrderInvoice")] OrderInvoice = 83,
         [Description("OrderDelevery")] OrderDelevery = 84,
+        [Description("Dagens_arbejdsordre_behandlet")] Dagens_arbejdsordre_behandlet = 86,
+        [Description("Igang")] Igang = 87,
+        [Description("Intern")] Intern = 88,
+        [Description("Stoppet_Afventer_indberetning")] Stoppet_Afventer_indberetning = 89,
+        [Description("Udfyldt_Udskriv")] Udfyldt_Udskriv = 90,
+        [Description("Udskrevet")] Udskrevet = 91,
     }
 
     /// <summary>
@@ -1027,6 +1033,7 @@ namespace Landaro.Utilities
         [Description("Serienr. QR-kode")] QrCodeSerieNr = 20,
         [Description("by_item")] by_item = 21,
         [Description("Aldrig")] None = Aldrig,
+        Nej = Aldrig,
     }
 
     /// <summary>
@@ -1251,6 +1258,13 @@ namespace Landaro.Utilities
         [Description("Tegning")] Tegning = 85,
         [Description("Fri_vare")] Fri_vare = 86,
         [Description("Lager")] Lager = 87,
+        Samlepakke = Samlevare,
+        [Description("Fremmed")] Fremmed = 88,
+        [Description("Manufacture")] Manufacture = 89,
+        [Description("Phantom")] Phantom = 90,
+        [Description("Stock")] Stock = 91,
+        [Description("empty")] empty = 92,
+        styklister = Stykliste,
     }
 
     public enum Lagerkoder
@@ -1360,6 +1374,7 @@ namespace Landaro.Utilities
         [Description("Serie")] Serie = 77,
         [Description("PerBog")] PerBog = 78,
         [Description("Lagerirk")] Lagerirk = 79,
+        [Description("Stykliste_lager")] Stykliste_lager = 80,
     }
 
     /// <summary>
@@ -1434,6 +1449,7 @@ namespace Landaro.Utilities
         [Description("A.linje")] FromWO = work_line,
         [Description("A.linje")] ArbejdsOrdre = work_line,
         [Description("Salgslinje")] Salgslinje = 3,
+        Work_order = WorkOrder,
     }
 
     public enum MailCreatedFrom
@@ -1462,6 +1478,8 @@ namespace Landaro.Utilities
         SalgEmails = 10,
         [Description("Landaro Business Plus")] LandaroBusinessPlus = 11,
         [Description("Debitor")] Debitor = 12,
+        [Description("ArOrder")] ArOrder = 13,
+        [Description("EDI")] EDI = 14,
     }
 
     public enum MailSendBy
@@ -1476,6 +1494,8 @@ namespace Landaro.Utilities
         Normal = 3,
         [Description("Service")] Service = 4,
         [Description("IP")] Ip = 5,
+        [Description("Outlook")] Outlook = 6,
+        [Description("Self")] Self = 7,
     }
 
     public enum MailSystemAcount
@@ -1532,6 +1552,8 @@ namespace Landaro.Utilities
         [Description("Kreditor")] Creditor = Kreditor,
         [Description("purchaseorder")] purchaseorder = 18,
         [Description("Samlevarer")] Samlevarer = 19,
+        [Description("Ordreapp")] Ordreapp = 20,
+        workorder = WorkOrder,
     }
 
     /// <summary>
@@ -1564,14 +1586,14 @@ namespace Landaro.Utilities
         [Description("Arbejdsopgave")] Arbejdsopgave = 6,
         [Description("EFFaktureres")] EFFaktureres = 7,
         [Description("Faktura")] Faktura = 8,
-        [Description("Fakturainclude")] Fakturainclude = 9,
+        [Description("Fakturainclude")] Fakturainclude = Invoice,
         [Description("Faktureres_evt")] Faktureres_evt = 10,
         [Description("HOVED")] HOVED = 11,
         [Description("IkkeFaktureres")] IkkeFaktureres = 12,
         [Description("Ingen_Afregning")] Ingen_Afregning = 13,
         [Description("OPGAVE")] OPGAVE = 14,
         [Description("Produktion")] Produktion = 15,
-        [Description("Projekt")] Projekt = 16,
+        [Description("Projekt")] Projekt = Arbejdsordre,
         [Description("Synkroniseret")] Synkroniseret = 17,
     }
 
@@ -1591,10 +1613,10 @@ namespace Landaro.Utilities
         [Description("Tid")] Tid = 5,
         Time = Tid,
         [Description("timeTask")] timeTask = 6,
-        [Description("Medarbejder")] Medarbejder = 7,
+        Medarbejder = Ressource,
         [Description("Fri")] Fri = 8,
         VARELINJE = Vare,
-        [Description("TIMER")] TIMER = 9,
+        [Description("TIMER")] TIMER = Ressource,
         [Description("Arbejde")] Arbejde = 10,
         Timer = TIMER,
     }

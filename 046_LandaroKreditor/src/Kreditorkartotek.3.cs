@@ -181,11 +181,11 @@ public partial class Kreditorkartotek : Form
             }
             #region hlavni sloupce
             columnCounter++;
-            band.Columns["ArtEnumDesc"].Header.Caption = "B.Art";
-            band.Columns["ArtEnumDesc"].Width = 60;
-            band.Columns["ArtEnumDesc"].Header.VisiblePosition = columnCounter;
-            band.Columns["ArtEnumDesc"].Hidden = false;
-            band.Columns["ArtEnumDesc"].CellAppearance.TextHAlign = HAlign.Left;
+            band.Columns["Description"].Header.Caption = "B.Art";
+            band.Columns["Description"].Width = 60;
+            band.Columns["Description"].Header.VisiblePosition = columnCounter;
+            band.Columns["Description"].Hidden = false;
+            band.Columns["Description"].CellAppearance.TextHAlign = HAlign.Left;
             #endregion
             e.Layout.Override.SelectTypeRow = SelectType.Single;
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;

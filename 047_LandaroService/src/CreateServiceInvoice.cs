@@ -1072,6 +1072,29 @@ namespace Landaro.Service
         }
 
         /// <summary>
+        /// The last day of the period that starts on StartDato: the day before the next start that
+        /// SetNextPeriod gives for the same interval code. An unknown code gives StartDato.
+        /// </summary>
+        public static DateTime GetPeriodEndDate(int Interval, DateTime StartDato)
+        {
+            switch (Interval)
+            {
+                case 0: return StartDato.AddMonths(1).AddDays(-1);
+                case 1: return StartDato.AddMonths(3).AddDays(-1);
+                case 2: return StartDato.AddMonths(6).AddDays(-1);
+                case 3: return StartDato.AddYears(1).AddDays(-1);
+                case 4: return StartDato.AddDays(6);
+                case 5: return StartDato.AddDays(13);
+                case 6: return StartDato.AddDays(20);
+                case 7: return StartDato.AddMonths(2).AddDays(-1);
+                case 8: return StartDato.AddMonths(4).AddDays(-1);
+                case 9: return StartDato.AddYears(2).AddDays(-1);
+                case 10: return StartDato.AddYears(3).AddDays(-1);
+                default: return StartDato;
+            }
+        }
+
+        /// <summary>
         /// Maps payment codes 0, 1, 2 and 3 to 4, 6, 7 and 3. Any other code gives -1.
         /// </summary>
         private int AdmiralBetalingADMCRMConvert(int ADMBetalEnum)

@@ -659,6 +659,9 @@ namespace SqlServerStandIn
                     c = new ColInfo { Type = PgMeta.MapType(tn, tn, fields[i].typmod) };
                     c.Name = _batchNames != null && _batchNames.TryGetValue(pgName, out var bn) ? bn : names.TryGetValue(pgName, out var dn) ? dn : pgName;
                 }
+                // a computed date before 1753 fits only datetime2, as SQL Server types a CASE with a datetime2 branch
+                if (c.Type.Type == SqlType.DateTime && !c.FromTable && rows.Any(row => row[i] is DateTime d && d.Year < 1753))
+                    c.Type = new TdsType(SqlType.DateTime2, 0, 0, 7);
                 // decimals of unknown scale: take it from the data
                 if (c.Type.Type == SqlType.Decimal && c.Type.Scale == 255)
                 {

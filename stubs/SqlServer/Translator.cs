@@ -214,7 +214,16 @@ namespace SqlServerStandIn
                     var inner = t.GetRange(i + 2, close - i - 2);
                     switch (u)
                     {
-                        case "ISNULL": r.Add(Raw("COALESCE")); r.Add(t[i + 1]); r.AddRange(Expressions(inner)); r.Add(t[close]); i = close; continue;
+                        case "ISNULL":
+                            {
+                                // ISNULL(x, ''): the blank converted to x's type, as SQL Server does ('' is 1900-01-01 for a date, 0 for a number)
+                                var args = SplitTop(inner);
+                                if (args.Count == 2 && args[1].Count == 1 && args[1][0].Kind == TK.Str && args[1][0].Text == "")
+                                {
+                                    r.Add(Raw("tds_sys.isnull_blank(")); r.AddRange(Expressions(args[0])); r.Add(Raw(")")); i = close; continue;
+                                }
+                            }
+                            r.Add(Raw("COALESCE")); r.Add(t[i + 1]); r.AddRange(Expressions(inner)); r.Add(t[close]); i = close; continue;
                         case "COUNT": case "COUNT_BIG":
                             if (u == "COUNT") r.Add(Raw("CAST("));
                             r.Add(Raw("count(")); r.AddRange(Expressions(inner)); r.Add(Raw(")"));

@@ -51,6 +51,15 @@ BEGIN
   END LOOP;
 END $$;
 
+-- ISNULL(x, ''): the blank string converted to x's type
+CREATE OR REPLACE FUNCTION tds_sys.isnull_blank(v anyelement) RETURNS anyelement LANGUAGE plpgsql IMMUTABLE AS $f$
+BEGIN
+  IF v IS NOT NULL THEN RETURN v; END IF;
+  IF pg_typeof(v) IN ('timestamp'::regtype, 'timestamptz'::regtype, 'date'::regtype) THEN RETURN '1900-01-01'; END IF;
+  IF pg_typeof(v) IN ('smallint'::regtype, 'integer'::regtype, 'bigint'::regtype, 'numeric'::regtype, 'real'::regtype, 'double precision'::regtype) THEN RETURN 0; END IF;
+  RETURN '';
+END $f$;
+
 -- a time as SQL Server's datetime holds it: in steps of 1/300 second (.000, .003, .007)
 CREATE OR REPLACE FUNCTION tds_sys.datetime_round(t timestamp) RETURNS timestamp(3) LANGUAGE sql IMMUTABLE AS $f$
   SELECT (date_trunc('second', t) + make_interval(secs => round(round(extract(epoch FROM t - date_trunc('second', t)) * 300) * 10 / 3.0) / 1000.0))::timestamp(3)$f$;

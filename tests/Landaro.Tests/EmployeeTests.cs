@@ -33,11 +33,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM TimeEntryTypes WHERE name LIKE 'TT-%'");
             try
             {
-                // As the "Timetyper" key opens it.
-                using (var form = new TimeEntryTypesForm { Text = "Timetyper", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<TimeEntryTypesForm>("Settings", "Timetyper", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     var name = Field<UltraTextEditor>(form, "TbxName");
@@ -67,11 +64,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM Medarbejder WHERE Name LIKE 'ME-%'");
             try
             {
-                // As the "Medarbejdere" key opens it.
-                using (var form = new Landaro.Shared_forms.all_modules.Medarbejdere { Text = "Medarbejdere", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.all_modules.Medarbejdere>("Settings", "Medarbejdere", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     var name = Field<UltraTextEditor>(form, "eNavn");

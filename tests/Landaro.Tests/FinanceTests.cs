@@ -34,11 +34,8 @@ namespace Landaro.Tests
             Exec("INSERT INTO tax_code (Company, vat_short_code, vat_code_txt, vat_rate, vat_type, id, is_active) VALUES (1, 'TST25', 'Test moms', 25, 1, 9901, 1)");
             try
             {
-                // As the "Momskoder" key opens it.
-                using (var form = new VatCodesForm { Text = "Momskoder", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<VatCodesForm>("Settings", "Momskoder", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     var grid = Field<UltraGrid>(form, "GridVatCodes");
                     grid.ActiveRow = grid.Rows.First(r => Convert.ToString(r.Cells["vat_short_code"].Value) == "TST25");

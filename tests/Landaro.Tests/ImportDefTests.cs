@@ -32,10 +32,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM ImportDef");
             try
             {
-                using (var form = new ImportFileDefFtp(ImportDefType.ImportSalesOrder) { Text = "Faktura Import opsætning" })
+                using (var form = MainFormHost.Open<ImportFileDefFtp>("Sales", "Faktura Import", "", 4))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     var tbNavn = Field<UltraTextEditor>(form, "tbNavn");

@@ -41,11 +41,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM VARGRP WHERE GruppeNr = 917");
             try
             {
-                // As the "ProductGroups" key opens it.
-                using (var form = new VareGrupper { Text = "Produkt grupper opsætning", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<VareGrupper>("Inventory", "ProductGroups", "", 4))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     Type(Field<UltraTextEditor>(form, "eNr"), "917");
@@ -77,10 +74,8 @@ namespace Landaro.Tests
                 // The "Produkter" key opens the catalogue once the product list is in memory.
                 ProductTools.GetStaticProductsList(true);
                 Assert.True(ProductTools.is_static_product_loaeded());
-                using (var form = new FormProductCatalog(0, 0) { Text = "Produkter", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<FormProductCatalog>("Inventory", "Produkter", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     UltraGridRow row = Field<UltraGrid>(form, "gridVare_new").Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == "PC-917");
                     row.Activate();
@@ -119,11 +114,8 @@ namespace Landaro.Tests
             Exec(trans, row(1, 3, 1, -4, 0));   // sales offer line: holds no stock
             try
             {
-                // As the "Lagerbeholdning" key opens it.
-                using (var form = new Inventory_to_excel_2025 { Text = "Lagerbeholdning", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<Inventory_to_excel_2025>("Inventory", "Lagerbeholdning", "", 2))
                 {
-                    form.Show();
-                    Application.DoEvents();
                     Field<UltraGrid>(form, "Grid_location").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == location).Cells["MakeThis"].Value = true;
                     Field<UltraCheckEditor>(form, "cb_Select_from_Query").Checked = false;
                     form.GetType().GetMethod("buOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });

@@ -33,11 +33,8 @@ namespace Landaro.Tests
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'POS-1', 'Kontantkunde', 1)");
             try
             {
-                // As the "Kasse" key opens it.
-                using (var form = new LandaroPosKasse { Text = "Kasse opsætning", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<LandaroPosKasse>("Pos", "Kasse", "", 4))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     Tool(form, "save");
@@ -64,11 +61,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM PosPayType");
             try
             {
-                // As the "Betalingstyper" key opens it.
-                using (var form = new NorroNixTypes { Text = "Betalingstyper", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<NorroNixTypes>("Pos", "Betalingstyper", "", 4))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     var text = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "tbText");
@@ -99,11 +93,8 @@ namespace Landaro.Tests
             Exec("INSERT INTO PosCounted (Company, CountDate, KasseNo, CountOfDay) VALUES (1, '2026-01-02', 1, 100), (1, '2026-01-05', 2, 250), (2, '2026-01-06', 1, 999)");
             try
             {
-                // As the "Historik optælling" key opens it.
-                using (var form = new LandaroCounted { Text = "Historik optælling", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<LandaroCounted>("Pos", "Historik optælling", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridPosCounted");
                     Assert.Equal(2, grid.Rows.Count);

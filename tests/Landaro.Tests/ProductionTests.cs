@@ -27,10 +27,8 @@ namespace Landaro.Tests
             Exec("INSERT INTO mps_table (Company, annex_no, mps_status, item_number, item_name) VALUES (2, 9002, 1, 'P-200', 'Bord')");
             try
             {
-                using (var form = new Landaro.Produktion.mps_table_form(true) { Text = "Produktions arkiv", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<Landaro.Produktion.mps_table_form>("Production", "Produktions arkiv", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
 
                     var heads = (DataTable)typeof(Landaro.Produktion.mps_table_form)
                         .GetField("_dt_heads_list", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);

@@ -20,12 +20,10 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
         }
 
-        private static DataTable OpenList(int type, string content)
+        private static DataTable OpenList(string key)
         {
-            using (var form = new Reports.Reports(type, content) { Text = "Balance", Tag = "r1" })
+            using (var form = MainFormHost.Open<Reports.Reports>("Settings", key, "", 2))
             {
-                form.Show();
-                Application.DoEvents();
                 var table = (DataTable)typeof(Reports.Reports)
                     .GetField("_dtRapporter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 form.Close();
@@ -42,7 +40,7 @@ namespace Landaro.Tests
                 Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 0, 4, 0, 'OrdreOversigt', 0, 0, 0, 0, 0, 1)");
                 Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 1, 0, 'TestSystemRap', 0, 0, 0, 0, 0, 1)");
 
-                DataTable list = OpenList(0, "");
+                DataTable list = OpenList("Balance");
 
                 var names = list.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
                 Assert.Contains("OrdreOversigt", names);
@@ -64,7 +62,7 @@ namespace Landaro.Tests
                 Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 1, 2, 'TestBilagRap', 0, 0, 0, 0, 0, 1)");
                 Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 3, 1, 0, 'TestRapUdenBilag', 0, 0, 0, 0, 0, 1)");
 
-                var names = OpenList(3, "Bilagsrapporter").Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
+                var names = OpenList("Bilag").Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
 
                 Assert.Contains("TestBilagRap", names);
                 Assert.DoesNotContain("TestRapUdenBilag", names);

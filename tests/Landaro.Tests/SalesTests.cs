@@ -33,12 +33,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM DebRykkerText");
             try
             {
-                // "Rykkertekster" opens the screen as below (without the main form as MDI parent).
-                using (var form = new DebitorRykkerText { Text = "Rykkertekster opsætning" })
+                using (var form = MainFormHost.Open<DebitorRykkerText>("Sales", "Rykkertekster", "", 4))
                 {
-                    form.StartPosition = FormStartPosition.Manual;
-                    form.Show();
-                    Application.DoEvents();
 
                     Assert.Equal(4, Convert.ToInt32(Exec("SELECT COUNT(*) FROM DebRykkerText WHERE Company = 1")));
 
@@ -71,12 +67,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM DebIndbetal");
             try
             {
-                // "Indbetalings måder" opens the screen as below (without the main form as MDI parent).
-                using (var form = new DebIndbetaling { Text = "Indbetalings måder opsætning" })
+                using (var form = MainFormHost.Open<DebIndbetaling>("Sales", "Indbetalings måder", "", 4))
                 {
-                    form.StartPosition = FormStartPosition.Manual;
-                    form.Show();
-                    Application.DoEvents();
 
                     Tool(form, "add");
                     var tbDebIndbMaade = Field<UltraTextEditor>(form, "tbDebIndbMaade");

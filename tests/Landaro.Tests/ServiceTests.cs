@@ -35,11 +35,8 @@ namespace Landaro.Tests
                 + " (1, 9901, '1000', 'SK-Aktiv', 1), (1, 9902, '1000', 'SK-Inaktiv', 0), (2, 9903, '1000', 'SK-Andet firma', 1)");
             try
             {
-                // As the "Service kartotek" key opens it.
-                using (var form = new LandaroServiceKartotek("") { Text = "Service kartotek", StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 })
+                using (var form = MainFormHost.Open<LandaroServiceKartotek>("WorkOrder", "Service kartotek", "", 1))
                 {
-                    form.Show();
-                    Application.DoEvents();
                     Assert.Equal(new[] { "SK-Aktiv" }, Listed(form));
                 }
             }

@@ -30,20 +30,13 @@ namespace Landaro.Tests
 
         public void Dispose() => File.Delete(_file);
 
-        private static T Open<T>(T form) where T : RegisterForm
-        {
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         [Fact]
         public void Payment_terms_screen_saves_a_new_term_for_the_active_company()
         {
             Exec("DELETE FROM BETALBET WHERE Tekst = 'Netto 14 test'");
             try
             {
-                using (var form = Open(new Betalingsbetingelser { Text = "Betalingsbetingelser", Tag = "t1" }))
+                using (var form = MainFormHost.Open<Betalingsbetingelser>("Settings", "Betalingsbetingelser", "", 1))
                 {
                     DataRow row = form.dtRegister.NewRow();
                     row["Nr"] = 914;
@@ -70,7 +63,7 @@ namespace Landaro.Tests
             Exec("INSERT INTO TextArchiv (Company, modul, Form, shortcut, text) VALUES (1, 'Salg', 'Ordre', 'tst-other', 'Anden form')");
             try
             {
-                using (var form = Open(new TextArchiv("Finans", "Kassekladde") { Text = "Faste tekster" }))
+                using (var form = MainFormHost.Open<TextArchiv>("Settings", "Faste tekster", "", 1))
                 {
                     Assert.DoesNotContain(form.dtRegister.Rows.Cast<DataRow>(), r => Convert.ToString(r["shortcut"]) == "tst-other");
                     DataRow row = form.dtRegister.NewRow();
@@ -95,7 +88,7 @@ namespace Landaro.Tests
             Exec("INSERT INTO ZIP (PostNr, [By], IsEnable) VALUES ('99901', 'Testby', 1)");
             try
             {
-                using (var form = Open(new zipcodes { Text = "Byer / postnr" }))
+                using (var form = MainFormHost.Open<zipcodes>("Settings", "Byer / postnr", "", 1))
                 {
                     DataRow row = form.dtRegister.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["PostNr"]) == "99901");
                     row["PostNr"] = "99902";
@@ -200,10 +193,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM AppUsers WHERE Loginname = 'tstbruger'");
             try
             {
-                using (var form = new Landaro.Shared_forms.AppUsersForm { Text = "Brugere", StartPosition = FormStartPosition.Manual })
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.AppUsersForm>("Settings", "Brugere"))
                 {
-                    form.Show();
-                    Application.DoEvents();
                     Tool(form, "add");
                     foreach (var box in new[] { new[] { "tbAppUserLoginName", "tstbruger" }, new[] { "tbAppUserName", "Test Bruger" }, new[] { "TbxAppUserPassword", "hemmelig" } })
                     {
@@ -212,22 +203,18 @@ namespace Landaro.Tests
                         editor.DataBindings["Text"].WriteValue();
                     }
                     // The user has no employee in the company yet: the prompt that follows is answered by creating one.
-                    using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                    MainFormHost.OnDialog = f =>
                     {
-                        timer.Tick += (s, e) =>
+                        if (f is Prompt_select_employee prompt)
                         {
-                            foreach (Form f in Application.OpenForms)
-                                if (f is Prompt_select_employee prompt)
-                                {
-                                    prompt.cbx_auto_create_employee.CheckState = CheckState.Checked;
-                                    prompt.DialogResult = DialogResult.OK;
-                                    return;
-                                }
-                                else if (f != form && f.Modal) { f.DialogResult = DialogResult.OK; return; }
-                        };
-                        timer.Start();
-                        Tool(form, "save");
-                    }
+                            prompt.cbx_auto_create_employee.CheckState = CheckState.Checked;
+                            prompt.DialogResult = DialogResult.OK;
+                        }
+                        else f.DialogResult = DialogResult.OK;
+                        return true;
+                    };
+                    try { Tool(form, "save"); }
+                    finally { MainFormHost.OnDialog = null; }
                 }
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Medarbejder m JOIN AppUsers a ON a.Id = m.user_id WHERE a.Loginname = 'tstbruger' AND m.Company = 1")));
 

@@ -36,14 +36,8 @@ namespace Landaro.Tests
                 new System.Data.SqlClient.SqlParameter("@first", first));
             try
             {
-                // As the main form's dispatch opens it.
-                using (var frm = new AbbCharging())
+                using (var frm = MainFormHost.Open<AbbCharging>("Sales", "Abonnementskørsel"))
                 {
-                    frm.Text = "Abonnementskørsel";
-                    frm.Top = 0;
-                    frm.Left = 0;
-                    frm.Show();
-                    Application.DoEvents();
                     var lines = (DataTable)typeof(AbbCharging).GetField("InvLines", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
                     var abbNrs = lines.AsEnumerable().Where(r => r["DebitorNr"].ToString() == "QS-1").Select(r => Convert.ToInt32(r["AbbNr"])).ToList();
                     Assert.Equal(new[] { 9901 }, abbNrs);

@@ -574,7 +574,7 @@ namespace Landaro.Shared_forms.Customer
         {
             // The contacts window opens non-modally as an MDI child for the customer number in
             // eDebitorNr.
-            var frm = new CRMContacts() { Text = "Kontakter", AccountNo = eDebitorNr.Text, CrmContactTypes = CrmTypes.Customer, MdiParent = GlobalVar.MainForm, StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 };
+            var frm = new CRMContactsMini() { Text = "Kontakter", AccountNo = eDebitorNr.Text, CrmContactTypes = CrmTypes.Customer, MdiParent = GlobalVar.MainForm, StartPosition = FormStartPosition.Manual, Top = 0, Left = 0 };
             frm.Show();
         }
         #endregion standard 

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -13,7 +14,7 @@ namespace Landaro.Shared_forms.Customer
         {
             switch (e.Tool.Key)
             {
-                case "add": case "Opret": ToolClick_add(""); break;
+                case "add": case "Opret": Add_debitor(); break;
                 case "edit": case "Ret": ToolClick_edit(); break;
                 case "save": case "Gem": ToolClick_save(); break;
                 case "delete": case "Slet": ToolClick_delete(); break;
@@ -28,6 +29,19 @@ namespace Landaro.Shared_forms.Customer
                 case "period": ToolClick_Periode(); break;
                 case "records_documents": ToolClick_records_documents(); break;
             }
+        }
+
+        // A new customer starts as a blank row of the list, activated so that the customer table is loaded (empty), in
+        // edit mode with the customer number open for typing; then the customer row itself is added.
+        private void Add_debitor()
+        {
+            DataRow dr = _ds_debitor_list.Tables["Debitor"].NewRow();
+            ToolLib.DbFunctionsAll.InitRecord(_ds_debitor_list.Tables["Debitor"], dr);
+            _ds_debitor_list.Tables["Debitor"].Rows.Add(dr);
+            gridDebitor.Rows[gridDebitor.Rows.Count - 1].Activate();
+            ToolClick_edit();
+            eDebitorNr.ReadOnly = false;
+            ToolClick_add("");
         }
 
         private void ultraExplorerBarLeft_ItemClick(object sender, Infragistics.Win.UltraWinExplorerBar.ItemEventArgs e)

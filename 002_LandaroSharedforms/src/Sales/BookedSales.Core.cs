@@ -41,6 +41,8 @@ namespace Landaro.Shared_forms.Sales
         public BookedSales(string debitor_no, int annex_no)
         {
             InitializeComponent();
+            // The ribbon is built from the screen's rows (ToolRibbonTab/Group/Tool) under its form name.
+            Functions.MenuClass.CreateTab(Name, ultraToolbarsManager1);
             _debitor_no = debitor_no ?? "";
             _annex_no = annex_no;
         }

@@ -27,6 +27,16 @@ namespace Landaro.ThirdParty.Apacta
   public partial class runs
   {
     /// <summary>
+    /// As below, with the caller's small wait form: progress shows on it when it is the loader's
+    /// wait form.
+    /// </summary>
+    public static void get_apacta_projects(SplashScreen.CWaitFormSmall _runWaitForm, string mobil_app_project_id, bool refresh_one, bool new_only, bool header_only, int days_back)
+    {
+      var loader = _runWaitForm as Landaro.Utilities.Loader.WaitFormSmall;
+      get_apacta_projects(loader, loader != null, mobil_app_project_id, refresh_one, new_only, header_only, days_back);
+    }
+
+    /// <summary>
     /// Imports projects from the mobile app as work orders. With refresh_one the single project
     /// mobil_app_project_id is fetched; otherwise every status listed in mobil_app_data_01 is paged
     /// through. header_only skips lines, wall posts and documents, and days_back &gt; 0 limits form

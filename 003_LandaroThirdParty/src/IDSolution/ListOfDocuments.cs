@@ -390,7 +390,7 @@ namespace Landaro.ThirdParty.IDSolution
                         // empty, the first lookup is skipped and the later ones, which require
                         // null, are skipped too, so the invoice-number check runs against this
                         // empty instance.
-                        Kreditor Supplier = new Kreditor();
+                        Landaro.Utilities.EF.Kreditor Supplier = new Landaro.Utilities.EF.Kreditor();
 
                         // Supplier lookup order: sender ident as given, then with "DK" removed,
                         // then the XML supplier party id, then that id with "DK" removed. Each id

@@ -156,6 +156,13 @@ namespace Landaro.ThirdParty.LandaroMobile
                 await Task.Run(() => ApiLogout(progress));
             }
         }
+        /// <summary>
+        /// The work order screens pull one order with its time and product registrations.
+        /// </summary>
+        public static Task WorkOrderAppToLandaro_Single(string mobil_id, IProgress<string> progress)
+        {
+            return WorkOrderAppToLandaro_Single(mobil_id, false, progress);
+        }
         public static async Task WorkOrderAppToLandaro_Single(string mobil_id, bool WoOnly, IProgress<string> progress)
         {
             WorkOrderSimple WoItem = LandaroMobileAPI.ApiGetWorkordersSimpleOnID(mobil_id);

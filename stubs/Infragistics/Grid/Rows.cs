@@ -195,7 +195,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnFiltersCollection ColumnFilters => rows.ColumnFilters;
 	}
 
-	public class UltraGridRow
+	// The base type of the rows: selection and activation reached through it act on the row.
+	public abstract class GridItemBase
+	{
+		public bool Selected { get => ((UltraGridRow)this).Selected; set => ((UltraGridRow)this).Selected = value; }
+		public bool Activated { get => ((UltraGridRow)this).Activated; set => ((UltraGridRow)this).Activated = value; }
+	}
+
+	public class UltraGridRow : GridItemBase
 	{
 		private readonly RowsCollection parentCollection;
 		private CellsCollection cells;
@@ -279,6 +286,8 @@ namespace Infragistics.Win.UltraWinGrid
 				try { return column.property.GetValue(ListObject); }
 				catch (RowNotInTableException) { return DBNull.Value; }
 				catch (DeletedRowInaccessibleException) { return DBNull.Value; }
+				// A row of a table that replaced the one the columns were bound to: read it by the column's name.
+				catch (ArgumentException) { var own = TypeDescriptor.GetProperties(ListObject)[column.property.Name]; if (own != null) return own.GetValue(ListObject); throw; }
 			}
 			return unbound.TryGetValue(column, out var v) ? v : column.DefaultCellValue;
 		}

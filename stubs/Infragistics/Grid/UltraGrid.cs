@@ -410,7 +410,9 @@ namespace Infragistics.Win.UltraWinGrid
 				bool rowSelect = ov.CellClickAction == CellClickAction.RowSelect || (band != null && band.Override.CellClickAction == CellClickAction.RowSelect);
 				view.MultiSelect = ov.SelectTypeRow != SelectType.Single && ov.SelectTypeRow != SelectType.SingleAutoDrag && ov.SelectTypeRow != SelectType.None;
 				view.ColumnHeadersVisible = band == null || band.ColHeadersVisible;
-				view.RowHeadersVisible = ov.RowSelectors != DefaultableBoolean.False;
+				// Without columns no row selectors: Mono's DataGridView reads its first column for the horizontal
+				// scroll bar that row selectors wider than the grid call for.
+				view.RowHeadersVisible = ov.RowSelectors != DefaultableBoolean.False && cols.Count > 0;
 				for (int i = 0; i < cols.Count; i++)
 				{
 					var dc = view.Columns[i];

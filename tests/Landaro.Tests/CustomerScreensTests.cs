@@ -1,0 +1,157 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.CRM;
+using Landaro.Shared_forms.Customer;
+using Landaro.Shared_forms.Sales;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The customer screens that SalesMenuClicked opens (001 MainformLandaro.3) and the CRM contacts of CrmMenuClicked
+    // (001 MainformLandaro.2.2), each opened through the main form's dispatch.
+    [Collection("Database")]
+    public class CustomerScreensTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        private static void Type(Control editor, object value)
+        {
+            var v = editor.GetType().GetProperty("Value");
+            if (v != null && v.CanWrite) v.SetValue(editor, value); else editor.Text = Convert.ToString(value);
+            foreach (Binding b in editor.DataBindings) b.WriteValue();
+        }
+
+        private static MainformLandaro Main()
+        {
+            MainFormHost.Errors.Clear();
+            return MainFormHost.Main;
+        }
+
+        [Fact]
+        public void Customer_card_refuses_a_customer_whose_group_has_no_collective_account()
+        {
+            Main();
+            Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-5'; DELETE FROM DEBGRP WHERE GruppeNr = 918");
+            Exec("INSERT INTO DEBGRP (GruppeNr, Company, Navn) VALUES (918, 1, 'Uden samlekonto')");
+            try
+            {
+                using (var form = MainFormHost.Open<Debitorkartotek>("Sales", "Debitorer", "", 1))
+                {
+                    MainFormHost.Dialogs.Clear();
+                    Tool(form, "add");
+                    Type(Field<UltraTextEditor>(form, "eDebitorNr"), "CS-5");
+                    Type(Field<UltraTextEditor>(form, "eNavn"), "Kunde Fem");
+                    Type(Field<Control>(form, "eGruppe"), 918);
+                    Type(Field<Control>(form, "eBetalingskode"), 1);
+                    Type(Field<Control>(form, "cb_vat_code"), 1);
+                    Tool(form, "save");
+                    Application.DoEvents();
+                    Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("Advarsel!"));
+                    Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Debitor WHERE DebitorNr = 'CS-5'")));
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-5'; DELETE FROM DEBGRP WHERE GruppeNr = 918");
+            }
+        }
+
+        [Fact]
+        public void Booked_sales_lists_a_posted_invoice_of_the_year_and_opens_its_lines()
+        {
+            Main();
+            Exec("DELETE FROM FAKLIN WHERE VareNr = 'CS-V'; DELETE FROM FAKHVD WHERE BilagsNr = 917001");
+            Exec("INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn) VALUES (1, 1, 917001, @d, 'CS-2', 'Fakturakunde')",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
+            Exec("INSERT INTO FAKLIN (Company, FakHvd_id, VareNr, Betegnelse) SELECT 1, id, 'CS-V', 'Fakturalinje' FROM FAKHVD WHERE BilagsNr = 917001");
+            try
+            {
+                using (var form = MainFormHost.Open<BookedSales>("Sales", "Bogførte salgsordre", "", 1))
+                {
+                    Assert.NotNull(form);
+                    var grid = Field<UltraGrid>(form, "gridBookedSales");
+                    UltraGridRow row = grid.Rows.Single(r => Convert.ToString(r.Cells["BilagsNr"].Value) == "917001");
+                    grid.ActiveRow = row;
+                    form.GetType().GetMethod("gridBookedSales_DoubleClickRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { grid, null });
+                    Application.DoEvents();
+                    var lines = Field<UltraGrid>(form, "gridVarelinjer");
+                    Assert.Equal(new[] { "CS-V" }, lines.Rows.Select(r => Convert.ToString(r.Cells["VareNr"].Value)));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM FAKLIN WHERE VareNr = 'CS-V'; DELETE FROM FAKHVD WHERE BilagsNr = 917001");
+            }
+        }
+
+        [Fact]
+        public void Search_in_sales_finds_a_posted_invoice_by_its_customer_name()
+        {
+            Main();
+            Exec("DELETE FROM FAKHVD WHERE BilagsNr = 917002");
+            Exec("INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn) VALUES (1, 1, 917002, @d, 'CS-3', 'Sogekunde Unik')",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroSearchInSale>("Sales", "Søg i salg", "", 0))
+                {
+                    Assert.NotNull(form);
+                    Field<UltraTextEditor>(form, "tbFaqSearch").Text = "Sogekunde";
+                    form.GetType().GetMethod("uBuSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    var grid = Field<UltraGrid>(form, "gridFaq");
+                    Assert.Equal(new[] { "917002" }, grid.Rows.Select(r => Convert.ToString(r.Cells["BilagsNr"].Value)));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM FAKHVD WHERE BilagsNr = 917002");
+            }
+        }
+
+        [Fact]
+        public void Crm_contacts_lists_a_customer_contact_and_opens_a_new_work_order_for_it()
+        {
+            Main();
+            Exec("DELETE FROM CRMContacts WHERE DebtorNo = 'CS-4'");
+            Exec("INSERT INTO CRMContacts (Company, Name, DebtorNo, CreditorNo, MemberNo, Blocked) VALUES (1, 'Kontakt Fire', 'CS-4', '', '', 0)");
+            try
+            {
+                using (var form = MainFormHost.Open<CRMContacts>("Crm", "CRM kontakter", "", 1))
+                {
+                    Assert.NotNull(form);
+                    var grid = Field<UltraGrid>(form, "gridCrm");
+                    UltraGridRow row = grid.Rows.Single(r => Convert.ToString(r.Cells["DebtorNo"].Value) == "CS-4");
+                    Assert.Equal("D", Convert.ToString(row.Cells["CrmType"].Value));
+                    grid.ActiveRow = row;
+                    row.Selected = true;
+                    Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                    form.GetType().GetMethod("grid_workorders_DoubleClickRow", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { null, null });
+                    Application.DoEvents();
+                    var wo = Application.OpenForms.Cast<Form>().Except(before).OfType<Landaro.Shared_forms.work_order>().Single();
+                    Assert.Equal("Arbejdsordre (CS-4) Kontakt Fire", wo.Text);
+                    wo.Close();
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM CRMContacts WHERE DebtorNo = 'CS-4'");
+            }
+        }
+    }
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Landaro.DAL;
+using Landaro.Shared_forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The work-order screens that WorkOrderMenuClicked opens (001 MainformLandaro.5).
+    [Collection("Database")]
+    public class WorkOrderTests : IDisposable
+    {
+        public WorkOrderTests()
+        {
+            var main = MainFormHost.Main;
+            // The account year that the company choice of the start leaves (MainformLandaro.7).
+            using (var conn = new db_conn("test"))
+            {
+                DataTable years = db_account_year_func.get_account_year(conn.da);
+                GlobalVar.FromYear = Convert.ToString((DateTime)years.Rows[0]["StartDate"]);
+                GlobalVar.ToYear = Convert.ToString((DateTime)years.Rows[0]["EndDate"]);
+            }
+            ProductTools.GetStaticProductsList(true);
+            // The screens close at once when the company's fixed accounts name no error account.
+            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');");
+            GlobalVar.FixedAccounts = null;
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            Exec("DELETE FROM FasteKonti WHERE Company = 1");
+            GlobalVar.FixedAccounts = null;
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static object Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        [Fact]
+        public void Work_order_screen_creates_an_order_for_the_chosen_customer()
+        {
+            Exec("DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WO-D1'; DELETE FROM Debitor WHERE DebitorNr = 'WO-D1';"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'WO-D1', 'Værksted Kunde', 1, 'DKK', 1, 1);");
+            Landaro.Functions.InMemoryLists.Customers(true);
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    // The add tool with the customer chosen (the tool itself asks for it in the debtor search).
+                    Call(form, "ToolClick_add", "WO-D1");
+                    Assert.Empty(MainFormHost.Errors);
+                }
+                Assert.Equal("Værksted Kunde", Convert.ToString(Exec("SELECT FakKundeNavn FROM OPGHVD_TMP WHERE Company = 1 AND FakKundeNr = 'WO-D1'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WO-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WO-D1';"
+                    + " DELETE FROM Debitor WHERE DebitorNr = 'WO-D1';");
+            }
+        }
+
+        [Fact]
+        public void Search_finds_orders_by_their_text_in_open_and_archived_orders_once_each()
+        {
+            Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);"
+                + " INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato) VALUES (1, 9, 990101, 0, 'Skift af pumpe', '2026-03-01'), (1, 9, 990102, 0, 'Pumpe og ventil', '2026-03-02');"
+                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato) VALUES (1, 9, 990102, 5, 'Pumpe og ventil', '2026-03-02'), (1, 9, 990103, 5, 'Ny pumpe', '2026-03-03');");
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroSearchInWorkOrder>("WorkOrder", "Søg i arbejdsordre", "", 0))
+                {
+                    Field<UltraTextEditor>(form, "tbFaqSearch").Text = "pumpe";
+                    Call(form, "uBuSearch_Click", null, EventArgs.Empty);
+
+                    var found = Field<UltraGrid>(form, "gridFaq").Rows.Select(r => Convert.ToInt32(r.Cells["BilagsNr"].Value)).OrderBy(n => n).ToList();
+                    Assert.Equal(new[] { 990101, 990102, 990103 }, found);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);");
+            }
+        }
+
+        [Fact]
+        public void Archive_screen_lists_the_archived_orders_of_the_accounting_periods()
+        {
+            Exec("DELETE FROM OPGHVD WHERE BilagsNr = 990201;"
+                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 990201, 5, 'Arkiveret opgave', @d, @d);",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
+            try
+            {
+                using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+                {
+                    Assert.Empty(MainFormHost.Errors);
+                    Assert.Contains(Field<UltraGrid>(form, "grid_list").Rows, r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == 990201);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGHVD WHERE BilagsNr = 990201;");
+            }
+        }
+
+        [Fact]
+        public void Overview_opens_over_the_accounting_periods_with_its_ribbon()
+        {
+            using (var form = MainFormHost.Open<work_order_overview>("WorkOrder", "work order overview", "", 0))
+            {
+                Assert.Empty(MainFormHost.Errors);
+                Assert.NotNull(form);
+            }
+        }
+    }
+}
