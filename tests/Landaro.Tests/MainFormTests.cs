@@ -107,5 +107,30 @@ namespace Landaro.Tests
                 tabbed.Enabled = before;
             }
         }
+
+        [Fact]
+        public void Global_search_box_opens_the_results_of_its_text_and_clears_the_box()
+        {
+            var main = MainFormHost.Main;
+            DatabaseTests.Exec("DELETE FROM FAKHVD WHERE BilagsNr = 917101; INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, FakKundeNr, FakKundeNavn) VALUES (1, 1, 917101, 'GS-1', 'Globalsøg Kunde')");
+            try
+            {
+                var box = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(main, "TbxGlobalSearch");
+                box.Text = "Globalsøg";
+                typeof(MainformLandaro).GetMethod("TbxLandaroGlobalSearch_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(main, new object[] { box, new KeyEventArgs(Keys.Return) });
+                Application.DoEvents();
+
+                var search = main.MdiChildren.OfType<LandaroGlobalSearch>().Last();
+                var sales = (System.Data.DataTable)typeof(LandaroGlobalSearch).GetField("_dtSearchSale", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search);
+                Assert.Contains(sales.Rows.Cast<System.Data.DataRow>(), r => Convert.ToInt32(r["BilagsNr"]) == 917101);
+                Assert.Equal("", box.Text);
+                search.Close();
+            }
+            finally
+            {
+                DatabaseTests.Exec("DELETE FROM FAKHVD WHERE BilagsNr = 917101");
+            }
+        }
     }
 }
