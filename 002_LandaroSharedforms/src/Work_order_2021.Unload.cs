@@ -262,9 +262,10 @@ namespace Landaro.Shared_forms
                                     // statuses 0 and 1 take this branch.
                                     ReferenceStatus = (OpgaveStatusTypes)workorder_settings.wo_reeft_send_status_less_than_or_equal_to;
 
-                                    //Kun hvis statussen er mindre eller lig med referencen
-                                    if (OpgaveStatus <= ReferenceStatus)
+                                    // Up to the reference status the sends pass false; above it, short of cancelled, they pass true.
+                                    if (OpgaveStatus <= ReferenceStatus || OpgaveStatus < OpgaveStatusTypes.Annulleret)
                                     {
+                                        bool above_reference = OpgaveStatus > ReferenceStatus;
                                         bool sync2discardMessage = false;
                                         int iBilagsNr = 0;
                                         bool b_sync_to_mobil = false;
@@ -328,13 +329,13 @@ namespace Landaro.Shared_forms
                                                 {
                                                     // The result is not used. A failed send does not
                                                     // stop the unload.
-                                                    if (Send_to_reeft_optimized(mobile_work_order_action.CreateWorkOrder, false, false))
+                                                    if (Send_to_reeft_optimized(mobile_work_order_action.CreateWorkOrder, above_reference, false))
                                                     {
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (Send_to_reeft(null, null, mobile_work_order_action.CreateWorkOrder, false, false))
+                                                    if (Send_to_reeft(null, null, mobile_work_order_action.CreateWorkOrder, above_reference, false))
                                                     {
                                                     }
                                                 }
@@ -344,97 +345,14 @@ namespace Landaro.Shared_forms
                                                 //Send til Reeft
                                                 if (GlobalVar._CurrentUser.ToUpper() == "ADMIN" && GlobalVar.MasterInfo.MasterStatus)
                                                 {
-                                                    if (Send_to_reeft_optimized(mobile_work_order_action.UpdateWorkOrder, false, workorder_settings.update_wo_mobile_by_save_message))
+                                                    if (Send_to_reeft_optimized(mobile_work_order_action.UpdateWorkOrder, above_reference, workorder_settings.update_wo_mobile_by_save_message))
                                                     {
                                                     }
                                                 }
                                                 else
                                                 {
-                                                    if (Send_to_reeft(null, null, mobile_work_order_action.UpdateWorkOrder, false, workorder_settings.update_wo_mobile_by_save_message))
+                                                    if (Send_to_reeft(null, null, mobile_work_order_action.UpdateWorkOrder, above_reference, workorder_settings.update_wo_mobile_by_save_message))
                                                     {
-                                                    }
-                                                }
-                                            }
-                                        }
-                                    }
-                                    else if (OpgaveStatus > ReferenceStatus && OpgaveStatus < OpgaveStatusTypes.Annulleret)
-                                    {
-                                        // This branch repeats the checks above. The only
-                                        // difference is that true is passed to the send calls.
-                                        bool sync2discardMessage = false;
-                                        int iBilagsNr = 0;
-                                        bool b_sync_to_mobil = false;
-                                        bool b_is_sync_to_mobil = false;
-                                        iBilagsNr = CurrentWo_TmpHeader.BilagsNr;
-                                        int projectId = CurrentWo_TmpHeader.Id;
-
-                                        if (CurrentWo_TmpHeader.sync_to_mobil != null)
-                                        {
-                                            bool.TryParse(CurrentWo_TmpHeader.sync_to_mobil.ToString(), out b_sync_to_mobil);
-                                        }
-                                        else b_sync_to_mobil = false;
-                                        if (CurrentWo_TmpHeader.is_sync_to_mobil != null)
-                                        {
-                                            bool.TryParse(CurrentWo_TmpHeader.is_sync_to_mobil.ToString(), out b_is_sync_to_mobil);
-                                        }
-                                        else b_is_sync_to_mobil = false;
-
-                                        string mask = "SBS_" + iBilagsNr.ToString() + "-*.txt";
-                                        string maskLocked = "locked_SBS_" + iBilagsNr.ToString() + "-*.txt";
-
-                                        // The same folder order applies as above: Locked,
-                                        // Processing, then root. One warning at most.
-                                        if (Directory.Exists(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\Locked\\") && !landaro_2_reeft.IsDirectoryEmpty(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\Locked\\", maskLocked))
-                                        {
-                                            sync2discardMessage = true;
-                                            LandaroMessageBox.Show("Reeft Mobile synkronisering har en eller flere ventende filer!.\nBilag " + iBilagsNr + " mangler indlæsning fra Reeft til Landaro Business+.\nLandaro2Reeft synkronicering vil inden for kort tid, automatisk indlæse disse filer.\n\nHandling: Vent et øjeblik, for at prøve igen!\n\nBemærk: Hvis problemet fortsætter\nTjek om Landaro2Reeft synkronicering er startet!.\nellers kontakt din Landaro Business+ administrator og\noplys [ Reeft synkronicering, mangler at indlæse filer ]", "Advarsel udlæsning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                        }
-
-                                        if (!sync2discardMessage && Directory.Exists(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\Processing\\") && !landaro_2_reeft.IsDirectoryEmpty(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\Processing\\", mask))
-                                        {
-                                            sync2discardMessage = true;
-                                            LandaroMessageBox.Show("Reeft Mobile synkronisering har en eller flere ventende filer!.\nBilag " + iBilagsNr + " mangler indlæsning fra Reeft til Landaro Business+.\nLandaro2Reeft synkronicering vil inden for kort tid, automatisk indlæse disse filer.\n\nHandling: Vent et øjeblik, for at prøve igen!\n\nBemærk: Hvis problemet fortsætter\nTjek om Landaro2Reeft synkronicering er startet!.\nellers kontakt din Landaro Business+ administrator og\noplys [ Reeft synkronicering, mangler at indlæse filer ]", "Advarsel udlæsning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                        }
-
-                                        if (!sync2discardMessage && Directory.Exists(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\") && !landaro_2_reeft.IsDirectoryEmpty(Landaro.Parameters.workorder_settings.wo_reeft_2_landaro_folder + "\\", mask))
-                                        {
-                                            sync2discardMessage = true;
-                                            LandaroMessageBox.Show("Reeft Mobile synkronisering har en eller flere ventende filer!.\nBilag " + iBilagsNr + " mangler indlæsning fra Reeft til Landaro Business+.\nLandaro2Reeft synkronicering vil inden for kort tid, automatisk indlæse disse filer.\n\nHandling: Vent et øjeblik, for at prøve igen!\n\nBemærk: Hvis problemet fortsætter\nTjek om Landaro2Reeft synkronicering er startet!.\nellers kontakt din Landaro Business+ administrator og\noplys [ Reeft synkronicering, mangler at indlæse filer ]", "Advarsel udlæsning!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                        }
-
-                                        if (!sync2discardMessage)
-                                        {
-                                            if (b_sync_to_mobil == false)
-                                            {
-                                                //Send til Reeft
-                                                if (GlobalVar._CurrentUser.ToUpper() == "ADMIN" && GlobalVar.MasterInfo.MasterStatus)
-                                                {
-                                                    if (Send_to_reeft_optimized(mobile_work_order_action.CreateWorkOrder, true, false))
-                                                    {
-                                                    }
-                                                }
-                                                else
-                                                {
-                                                    if (Send_to_reeft(null, null, mobile_work_order_action.CreateWorkOrder, true, false))
-                                                    {
-                                                    }
-                                                }
-                                            }
-                                            else if (b_sync_to_mobil == true && workorder_settings.update_wo_mobile_by_save == true)
-                                            {
-                                                //Send til Reeft
-                                                if (GlobalVar._CurrentUser.ToUpper() == "ADMIN" && GlobalVar.MasterInfo.MasterStatus)
-                                                {
-                                                    if (Send_to_reeft_optimized(mobile_work_order_action.UpdateWorkOrder, true, workorder_settings.update_wo_mobile_by_save_message))
-                                                    {
-
-                                                    }
-                                                }
-                                                else
-                                                {
-                                                    if (Send_to_reeft(null, null, mobile_work_order_action.UpdateWorkOrder, true, workorder_settings.update_wo_mobile_by_save_message))
-                                                    {
-
                                                     }
                                                 }
                                             }

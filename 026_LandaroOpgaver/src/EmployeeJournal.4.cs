@@ -905,29 +905,25 @@ namespace Landaro.Opgaver
             CalcTime();
         }
 
-        private void cbMedarbejder_InitializeLayout(object sender, InitializeLayoutEventArgs e)
+        // A combo's drop-down: only the given columns shown, with their captions and widths; a row is picked whole.
+        private static void ComboColumns(InitializeLayoutEventArgs e, params (string key, string caption, int width)[] columns)
         {
             UltraGridBand band = e.Layout.Bands[0];
             for (int i = 0; i <= band.Columns.Count - 1; i++)
                 band.Columns[i].Hidden = true;
-            band.Columns["Name"].Header.Caption = "Navn";
-            band.Columns["Name"].Width = 160;
-            band.Columns["Name"].Hidden = false;
+            foreach (var c in columns)
+            {
+                band.Columns[c.key].Header.Caption = c.caption;
+                band.Columns[c.key].Width = c.width;
+                band.Columns[c.key].Hidden = false;
+            }
             e.Layout.Override.SelectTypeRow = SelectType.Single;
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
         }
 
-        private void cbLineTypes_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            UltraGridBand band = e.Layout.Bands[0];
-            for (int i = 0; i <= band.Columns.Count - 1; i++)
-                band.Columns[i].Hidden = true;
-            band.Columns["Description"].Header.Caption = "Type";
-            band.Columns["Description"].Width = 150;
-            band.Columns["Description"].Hidden = false;
-            e.Layout.Override.SelectTypeRow = SelectType.Single;
-            e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
-        }
+        private void cbMedarbejder_InitializeLayout(object sender, InitializeLayoutEventArgs e) => ComboColumns(e, ("Name", "Navn", 160));
+
+        private void cbLineTypes_InitializeLayout(object sender, InitializeLayoutEventArgs e) => ComboColumns(e, ("Description", "Type", 150));
 
         /// <summary>An item line (Vare) shows the item tab, any other line the hours tab.</summary>
         private void cbLineTypes_AfterCloseUp(object sender, EventArgs e)
@@ -944,20 +940,7 @@ namespace Landaro.Opgaver
             tcLinjeInfoType.SelectedTab = tcLinjeInfoType.Tabs[vare ? 1 : 0];
         }
 
-        private void cbVareNr_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            UltraGridBand band = e.Layout.Bands[0];
-            for (int i = 0; i <= band.Columns.Count - 1; i++)
-                band.Columns[i].Hidden = true;
-            band.Columns["VareNr"].Header.Caption = "Varenr.";
-            band.Columns["VareNr"].Width = 150;
-            band.Columns["VareNr"].Hidden = false;
-            band.Columns["Navn"].Header.Caption = "Navn";
-            band.Columns["Navn"].Width = 250;
-            band.Columns["Navn"].Hidden = false;
-            e.Layout.Override.SelectTypeRow = SelectType.Single;
-            e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
-        }
+        private void cbVareNr_InitializeLayout(object sender, InitializeLayoutEventArgs e) => ComboColumns(e, ("VareNr", "Varenr.", 150), ("Navn", "Navn", 250));
 
         private void cbVareNr_AfterCloseUp(object sender, EventArgs e)
         {
