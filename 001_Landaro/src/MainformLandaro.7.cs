@@ -234,6 +234,8 @@ namespace Landaro
                                         // The in-memory lists are refreshed before CompanyInfo is
                                         // read, so currency and colour come from the new company.
                                         Set_InMemory(true);
+                                        using (var CONN = new db_conn(this.Name))
+                                            run_globale_value(CONN.da);
 
                                         GlobalVar.ActiveStdValuta = Convert.ToString(InMemoryLists.CompanyInfo().Valuta);
                                         int vals;

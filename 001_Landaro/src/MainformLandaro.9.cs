@@ -592,6 +592,8 @@ namespace Landaro
 											// Settings are read for the active id and the
 											// logged-in user, so this must run after the login.
 											Landaro.Parameters.generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
+											GlobalVar.LandaroLoad = "Error_ step 6.134";
+											run_globale_value(c01.da);
 											GlobalVar.LandaroLoad = "Error_ step 6.135";
 											if (Landaro.Parameters.generally_settings.use_user_info)
 												GlobalVar.use_user_info = true;
@@ -859,6 +861,128 @@ namespace Landaro
 			SetWindowLong(mdiclient.Handle, GWL_EXSTYLE, exStyle);
 			SetWindowPos(mdiclient.Handle, IntPtr.Zero, 0, 0, 0, 0,
 				SWP_NOACTIVATE | SWP_NOMOVE | SWP_NOSIZE | SWP_NOZORDER | SWP_NOOWNERZORDER | SWP_FRAMECHANGED);
+		}
+
+		/// <summary>
+		/// Global lookup lists are always reset to empty first. A query that returns no rows then
+		/// leaves an empty list, not data from the previously active company.
+		/// </summary>
+		private void run_globale_value(System.Data.SqlClient.SqlDataAdapter da)
+		{
+			// This is called from the background loop as well as from the UI thread, so these
+			// globals can be replaced while forms are reading them.
+			Utilities.GlobalVar.user_info_list = new List<Utilities.Enities.user_info_class.user_info>();
+			if (Utilities.GlobalVar.use_user_info)
+			{
+				DataTable user_info = DAL.db_app_users_func.get_user_info_current_user(Utilities.GlobalVar._CurrentUserId, da);
+
+				if (user_info.Rows.Count > 0)
+				{
+					Utilities.GlobalVar.user_info_list = Utilities.list_converter.create_user_info_list_from_table(user_info);
+				}
+			}
+
+			Utilities.GlobalVar.finance_period_list = new List<Utilities.Enities.finance_period_class.finance_period_data>();
+
+			DataTable finance_period = DAL.db_finance_period_func.get_finance_period(da);
+
+			if (finance_period.Rows.Count > 0)
+			{
+				Utilities.GlobalVar.finance_period_list = Utilities.list_converter.make_finance_period_list_from_table(finance_period);
+			}
+
+			Utilities.GlobalVar.zip_code_list = new List<Utilities.Enities.zip_class>();
+
+			DataTable tmp_zip_list = DAL.db_addresses_func.get_all_zip_codes(da);
+
+			if (tmp_zip_list.Rows.Count > 0)
+			{
+				Utilities.GlobalVar.zip_code_list = Utilities.list_converter.create_zip_list_from_table(tmp_zip_list);
+			}
+
+			Utilities.GlobalVar.tax_code_list = new List<Utilities.Enities.tax_code_class.tax_code_data>();
+			DataTable tmp_tax_code_list = DAL.db_tax_code_func.get_all_tax_code(da);
+
+			if (tmp_tax_code_list.Rows.Count > 0)
+			{
+				Utilities.GlobalVar.tax_code_list = Utilities.list_converter.create_tax_code_list_from_table(tmp_tax_code_list);
+			}
+
+			Utilities.GlobalVar.currency_list = new List<Utilities.Enities.currency_class.currency_data>();
+			DataTable tmp_currency_list = DAL.db_currency_func.get_all_currency(da);
+
+			if (tmp_currency_list.Rows.Count > 0)
+			{
+				Utilities.GlobalVar.currency_list = Utilities.list_converter.create_currency_list_from_table(tmp_currency_list);
+			}
+
+			Utilities.GlobalVar.momskont_list_to_book = new List<Utilities.Enities.kont_sale.KONTMOMS>();
+			DataTable dt_VAT = DAL.db_VAT_accounts_func.get_all_VAT_accounts(da);
+
+			if (dt_VAT.Rows.Count > 0)
+			{
+				Utilities.GlobalVar.momskont_list_to_book = Utilities.Enities.kont_sale.gen_kont_moms_list(dt_VAT);
+			}
+
+			// load and save settings
+			Landaro.Parameters.company_settings.settings = Utilities.GlobalVar.ActiveId;
+
+			Landaro.Parameters.generally_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.inventory_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.pos_settings.set_settings(Utilities.GlobalVar.ActiveId,0);
+
+			Landaro.Parameters.workorder_settings.get_settings(Utilities.GlobalVar.ActiveId, 0, Utilities.GlobalVar._CurrentUserId);
+
+			Landaro.Parameters.sales_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.finance_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.creditor_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.mailservice_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.mps_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Landaro.Parameters.crm_settings.set_settings(Utilities.GlobalVar.ActiveId, 0);
+
+			Utilities.GlobalVar.use_decimals_format_default = "#,##0.00";
+			Utilities.GlobalVar.use_decimals_maskinput_default = "{double:-9.2}";
+			Utilities.GlobalVar.use_double_maskinput_default = "{double:-9.2}";
+			Utilities.GlobalVar.use_currency_format_default = "#,##0.00";
+			Utilities.GlobalVar.use_decimals_format = "#,##0.00";
+			Utilities.GlobalVar.use_decimals_maskinput = "{double:-9.2}";
+			Utilities.GlobalVar.use_double_maskinput = "{double:-9.2}";
+			Utilities.GlobalVar.use_currency_format = "#,##0.00";
+			int round_decimals = 2;
+			int.TryParse(Landaro.Parameters.generally_settings.use_decimals.ToString(), out round_decimals);
+			// The format pattern is only ever padded, never cut. With 3 decimals, "#,##0.00" (8
+			// chars) is padded to 9, giving "#,##0.000". With 2 or fewer decimals it stays
+			// "#,##0.00".
+			Utilities.GlobalVar.use_decimals_format = Utilities.GlobalVar.use_decimals_format.PadRight(6 + round_decimals, '0');
+			// Example: 3 decimals gives the mask "{double:-9.3}", meaning 9 integer digits with 3
+			// decimals.
+			Utilities.GlobalVar.use_decimals_maskinput = "{double:-9." + round_decimals.ToString() + "}";
+			Utilities.GlobalVar.use_double_maskinput = "{double:-9." + round_decimals.ToString() + "}";
+			// The currency pattern is padded to 16 + decimals characters. With 2 decimals,
+			// "#,##0.00" gets 10 extra zeros, giving 18 characters.
+			Utilities.GlobalVar.use_currency_format = Utilities.GlobalVar.use_currency_format.PadRight(16 + round_decimals, '0');
+			Utilities.GlobalVar.round_decimals_to = round_decimals;
+
+			Utilities.GlobalVar.use_decimals_format_purch = "#,##0.00###";
+			Utilities.GlobalVar.use_decimals_maskinput_purch = "{double:-9.2}";
+			Utilities.GlobalVar.use_double_maskinput_purch = "{double:-9.2}";
+			Utilities.GlobalVar.use_currency_format_purch = "#,##0.00###";
+			int round_decimals_purch = 2;
+			int.TryParse(Landaro.Parameters.generally_settings.use_decimals_purch.ToString(), out round_decimals_purch);
+			// The purchase pattern "#,##0.00###" is already 11 characters, so only 6 or more
+			// decimals lengthen it. For example, 6 pads it to 12.
+			Utilities.GlobalVar.use_decimals_format_purch = Utilities.GlobalVar.use_decimals_format_purch.PadRight(6 + round_decimals_purch, '0');
+			Utilities.GlobalVar.use_decimals_maskinput_purch = "{double:-9." + round_decimals_purch.ToString() + "}";
+			Utilities.GlobalVar.use_double_maskinput_purch = "{double:-9." + round_decimals_purch.ToString() + "}";
+			Utilities.GlobalVar.use_currency_format_purch = Utilities.GlobalVar.use_currency_format_purch.PadRight(16 + round_decimals_purch, '0');
+			Utilities.GlobalVar.round_decimals_purch_to = round_decimals_purch;
 		}
 		#endregion
 

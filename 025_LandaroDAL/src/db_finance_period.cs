@@ -546,7 +546,7 @@ namespace Landaro.DAL
 
             // Uses the same lazy global cache as check_finance_periode_primo_ultimo, so whichever
             // check runs first fills the list for both.
-            if (GlobalVar.finance_period_list == null || GlobalVar.finance_period_list.Count() == 0)
+            if (GlobalVar.finance_period_list.Count() == 0)
             {
                 using (db_conn conn = new db_conn("db_finance_period_func CheckFinancePeriode"))
                 {

@@ -259,9 +259,9 @@ namespace Landaro.Functions
             int HeaderVATCode = 0;
             int.TryParse(Convert.ToString(PurchaseHeader.MomsKode), out HeaderVATCode);
 
-            // The tax code list is a process-wide cache that is filled only when missing or empty. Later
+            // The tax code list is a process-wide cache that is filled only when empty. Later
             // changes to tax codes are not picked up until the list is cleared.
-            if (GlobalVar.tax_code_list == null || GlobalVar.tax_code_list.Count() == 0)
+            if (GlobalVar.tax_code_list.Count() == 0)
             {
                 using (Landaro.DAL.db_conn DB = new db_conn("PurchaseFunctions.cs CalcTotals_EF()"))
                 {

@@ -81,6 +81,9 @@ namespace Landaro.Tests
                     // The company's lists and settings, as the end of Mainform_Load loads them.
                     typeof(MainformLandaro).GetMethod("Set_InMemory", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, new object[] { true });
                     GlobalVar.ActiveStdValuta = Convert.ToString(Landaro.Functions.InMemoryLists.CompanyInfo().Valuta);
+                    // The lookup lists and settings that Mainform_Load loads after the login.
+                    using (var db = new Landaro.DAL.db_conn("MainFormHost"))
+                        typeof(MainformLandaro).GetMethod("run_globale_value", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, new object[] { db.da });
                 }
                 return _main;
             }
