@@ -416,6 +416,7 @@ namespace Landaro
                     BigTasksStatus.LastHeartbeat = DateTime.Now;
                     WorkOrderToBook();
                     PurchaseOrdersToBook();
+                    RunQueues();
                 }
                 catch (Exception ex)
                 {
@@ -424,6 +425,52 @@ namespace Landaro
                 Thread.Sleep(5000);
             }
             e.Cancel = true;
+        }
+
+        /// <summary>
+        /// Works off the queues that the screens and the scans above fill: the orders set to be posted
+        /// in the background, then the reports queued for output and the products whose stock sums
+        /// are to be updated. An entry leaves its queue before it is handled; the posting routines
+        /// pass over an order that is already being posted.
+        /// </summary>
+        private void RunQueues()
+        {
+            List<MsgList> messages = new List<MsgList>();
+            int number = 0, newId = 0;
+            string text = "";
+            while (GlobalVar.SalesOrderToBook.Count > 0)
+            {
+                BookSalesOrderList order = GlobalVar.SalesOrderToBook[0];
+                GlobalVar.SalesOrderToBook.RemoveAt(0);
+                if (Landaro.Parameters.developer_settings.Setting00020)
+                    Shared_forms.BookSalesOrder.BookOnId(order, ref messages, ref number, ref text, ref newId, false);
+                else
+                    Shared_forms.BookSalesOrder.BookOnId_VATLines(order, ref messages, ref number, ref text, ref newId, false, true);
+            }
+            while (GlobalVar.WorkOrderToBook.Count > 0)
+            {
+                BookWorkOrderList order = GlobalVar.WorkOrderToBook[0];
+                GlobalVar.WorkOrderToBook.RemoveAt(0);
+                Shared_forms.BookWorkOrder.BookOnId(order, ref messages, ref number, ref text, ref newId, false);
+            }
+            while (GlobalVar.PurchaseOrderToBook.Count > 0)
+            {
+                BookPurchaseOrderList order = GlobalVar.PurchaseOrderToBook[0];
+                GlobalVar.PurchaseOrderToBook.RemoveAt(0);
+                using (DAL.db_conn conn = new DAL.db_conn(this.Name + " **PurchaseOrderToBook**"))
+                    Shared_forms.BookPurchaseOrder.BookOnId(order, conn, ref messages, ref number, ref text, ref newId);
+            }
+            while (GlobalVar.ReportPrintQueue.Count > 0)
+            {
+                ReportOutputClass.OutputSettings report = GlobalVar.ReportPrintQueue[0];
+                GlobalVar.ReportPrintQueue.RemoveAt(0);
+                this.Invoke((MethodInvoker)(() => Reports.ReportFunctions.OutPutReport_Mdi(report)));
+            }
+            List<string> products = GlobalVar.ProductToUpdInventory.Distinct().ToList();
+            GlobalVar.ProductToUpdInventory.RemoveAll(products.Contains);
+            using (DAL.db_conn db = new DAL.db_conn(this.Name + " **ProductToUpdInventory**"))
+                foreach (string product in products)
+                    InventoryFunctions.update_invensum_from_inven_transactions_one_product(product, db.da);
         }
 
         private void bw_BigTasksLoop_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
