@@ -1427,6 +1427,7 @@ CREATE TABLE [dbo].[finance_budget] (
     [Company] [int] NULL,
     [account_no] [int] NULL,
     [period_value] [nvarchar](255) NULL,
+    [budget_amount] [decimal](18,2) NULL,
     CONSTRAINT [PK_finance_budget] PRIMARY KEY ([id])
 );
 GO
@@ -1808,6 +1809,7 @@ CREATE TABLE [dbo].[InvenJourEntries] (
     [amount_total] [decimal](18,2) NULL,
     [location_to_id] [int] NULL,
     [force_location] [bit] NULL,
+    [quantity] [decimal](18,5) NULL,
     CONSTRAINT [PK_InvenJourEntries] PRIMARY KEY ([id])
 );
 GO
@@ -1820,6 +1822,13 @@ CREATE TABLE [dbo].[InvenJourName] (
     [annex_no_current] [int] NULL,
     [InUse] [bit] NULL,
     [Username] [varchar](255) NULL,
+    [Keep] [bit] NULL,
+    [LastBookedDate] [datetime] NULL,
+    [Auto_F5] [bit] NULL,
+    [annex_no_min] [int] NULL,
+    [annex_no_max] [int] NULL,
+    [unique_guid_tmp] [varchar](255) NULL,
+    [data_In] [bit] NULL,
     CONSTRAINT [PK_InvenJourName] PRIMARY KEY ([id])
 );
 GO

@@ -58,7 +58,7 @@ namespace Landaro
                     DataTable _db_Debitor = Landaro.DAL.db_debitor_func.get_debitor_by_debitor_no(InvoiceHead.FakKundeNr, db_conn.da);
 
                     WorkOrderHead.Company = Landaro.Utilities.GlobalVar.ActiveId;                    
-                    WorkOrderHead.BilagsType = (int)Utilities.DocumemtTypes.WORK_ORDER;
+                    WorkOrderHead.BilagsType = (int)Utilities.BilagsTyper.WorkOrder;
                     WorkOrderHead.BilagsNr = WorkordreNo;
                     WorkOrderHead.Locked = false;
                     WorkOrderHead.LockedBy = "";

@@ -372,7 +372,7 @@ namespace Landaro
                     string strWoTitel = Convert.ToString(WorkOrderHead.OpgTitle);
                     // The folder path depends on the customer number, the work order number and
                     // the title set above, so the title has to be built first.
-                    string doc_folder_path = Document_tools.BuildWoDocPath(strCustomerID, WorkordreNo, "", strWoTitel);
+                    string doc_folder_path = Document_tools.BuildWoDocPath(strCustomerID, WorkordreNo, "", strWoTitel, false);
 
                     WorkOrderHead.doc_folder_path = doc_folder_path;
                     WorkOrderHead.link_id = InvoiceHead.link_id;

@@ -13,7 +13,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 using Landaro.Utilities;
 
-namespace Landaro.Shared_forms
+namespace Landaro.Bank
 {
     public partial class CreditorPayments : Form
     {

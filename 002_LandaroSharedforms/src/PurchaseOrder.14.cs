@@ -605,9 +605,8 @@ namespace Landaro.Shared_forms
                         OrderDetailArchive = new PurchTable();
                 }
 
-                // Only OrderDetail is checked. When the header is missing the list is reloaded and
-                // the first row is selected.
-                if (OrderDetail == null)
+                // When the header is missing the list is reloaded and the first row is selected.
+                if (IsArchive ? OrderDetailArchive == null : OrderDetail == null)
                 {
                     MainListData(true, 0, SelectRowOn.firstrow);
                 }

@@ -493,10 +493,10 @@ namespace Landaro.Shared_forms
         {
             int HeaderId = 0;
             int id = 0;
-            int tmpId = bsHeaderItem.id;
+            int tmpId = IsArchive ? bsHeaderItemArchive.id : bsHeaderItem.id;
             Int32.TryParse(tmpId.ToString(), out id);
             int Bilagsnr = 0;
-            int tmpBilagsnr = bsHeaderItem.BilagsNr;
+            int tmpBilagsnr = IsArchive ? bsHeaderItemArchive.BilagsNr : bsHeaderItem.BilagsNr;
             Int32.TryParse(tmpBilagsnr.ToString(), out Bilagsnr);
             decimal Subtotal = 0.00M, SubTotalMoms = 0.00M, Ialt = 0.00M, Momspligtigt = 0.00M, KontantRabat = 0.00M;
             decimal BundRabatPct = 0.00M;

@@ -15,6 +15,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
 namespace Landaro.ThirdParty
 {

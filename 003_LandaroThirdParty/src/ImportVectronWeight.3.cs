@@ -542,7 +542,7 @@ namespace Landaro.ThirdParty
                         int payment_id_ = 0;
                         int.TryParse(payment_id, out payment_id_);
                         Landaro.Utilities.EF.BETALBET _betalbet = PaymentTermsList.Where(w => w.id == payment_id_).FirstOrDefault();
-                        if (_betalbet != null) _due_date = Landaro.Functions.GlobalFunctionsFunc.GetdueDate(_betalbet, _item.Dato);
+                        if (_betalbet != null) _due_date = Landaro.Functions.GlobalFunctionsFunc.GetdueDate(_betalbet.id, _item.Dato);
                     }
                 }
                 else if (_item.post_type == "deposit" || _item.post_type == "payout" || _item.post_type == "")

@@ -16,6 +16,7 @@ using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinGrid;
 
 using ConvertDataType = Landaro.Utilities.ConvertDataType;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.ThirdParty
 {
     public partial class ImportVectronWeight : Form

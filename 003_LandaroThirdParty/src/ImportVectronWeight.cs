@@ -284,7 +284,7 @@ namespace Landaro.ThirdParty
             {
                 band.Columns[i].Hidden = true;
 
-                GridFilter.col = band.Columns[i];
+                GridFilter.@default = band.Columns[i];
 
                 band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
                 band.Columns[i].CellActivation = Activation.NoEdit;

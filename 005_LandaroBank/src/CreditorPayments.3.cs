@@ -265,15 +265,7 @@ namespace Landaro.Bank
             band.Columns["ForfaldenDebSaldo"].CellAppearance.TextHAlign = HAlign.Right;
 
 
-            ultragrid.set_grid_override_settings(
-                gridDebitor: gridDebitor, 
-                showRowSelekters: true, 
-                showColumnHeader: true, 
-                showRowFilters: true, 
-                showGroupByBox: false, 
-                groupByBoxPrompt: null, 
-                autFitStyle: null, 
-                cellClickAction: null);
+            ultragrid.set_grid_override_settings(gridDebitor, true, true, true, false, null, null);
         }
         private void gridDebitor_InitializeRow(object sender, InitializeRowEventArgs e)
         {

@@ -90,5 +90,24 @@ namespace Landaro.DAL
 
             return (ok);
         }
+
+        /// <summary>
+        /// All FinansPeriode rows of the active company, by StartDate.
+        /// </summary>
+        public static DataTable GetFinansPerioder()
+        {
+            using (db_conn conn = new db_conn("DBFinansPerioderFunc GetFinansPerioder"))
+            using (db_finance_period db = new db_finance_period())
+                return db.get_old_finance_period(conn.da, Landaro.Utilities.GlobalVar.ActiveId);
+        }
+        /// <summary>
+        /// The opening (Month 0) FinansPeriode rows of the active company, by StartDate.
+        /// </summary>
+        public static DataTable GetAllPrimoPerioder()
+        {
+            using (db_conn conn = new db_conn("DBFinansPerioderFunc GetAllPrimoPerioder"))
+            using (db_finance_period db = new db_finance_period())
+                return db.get_old_finance_primo_period(conn.da, Landaro.Utilities.GlobalVar.ActiveId);
+        }
     }
 }

@@ -95,6 +95,25 @@ namespace Landaro.DAL
             return dt;
         }
 
+        /// <summary>
+        /// The entries of the period (get_all_creditor_posts_in_period) with the supplier's name in CreditorName.
+        /// </summary>
+        public static DataTable get_all_creditor_posts_in_period_with_name(DateTime from_date, DateTime to_date, SqlDataAdapter da)
+        {
+            DataTable dt = get_all_creditor_posts_in_period(from_date, to_date, da);
+            DataTable names = new DataTable();
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandText = "SELECT KreditorNr, Navn FROM Kreditor WHERE Company = @Company";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(names);
+            var byNo = new System.Collections.Generic.Dictionary<string, object>();
+            foreach (DataRow name in names.Rows) byNo[Convert.ToString(name["KreditorNr"])] = name["Navn"];
+            dt.Columns.Add("CreditorName", typeof(string));
+            foreach (DataRow row in dt.Rows)
+                if (byNo.TryGetValue(Convert.ToString(row["KontoNr"]), out object navn)) row["CreditorName"] = navn;
+            return dt;
+        }
+
 
         public static bool creditor_has_poster(string _creditor_no, SqlDataAdapter da)
         {

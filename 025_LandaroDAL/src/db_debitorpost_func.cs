@@ -104,6 +104,25 @@ namespace Landaro.DAL
             return debpostTable;
         }
 
+        /// <summary>
+        /// The entries of the period (get_all_debitor_posts_in_period) with the customer's name in CustomerName.
+        /// </summary>
+        public static DataTable get_all_debitor_posts_in_period_with_name(DateTime from_date, DateTime to_date, SqlDataAdapter da)
+        {
+            DataTable dt = get_all_debitor_posts_in_period(from_date, to_date, da);
+            DataTable names = new DataTable();
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandText = "SELECT DebitorNr, Navn FROM Debitor WHERE Company = @Company";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(names);
+            var byNo = new System.Collections.Generic.Dictionary<string, object>();
+            foreach (DataRow name in names.Rows) byNo[Convert.ToString(name["DebitorNr"])] = name["Navn"];
+            dt.Columns.Add("CustomerName", typeof(string));
+            foreach (DataRow row in dt.Rows)
+                if (byNo.TryGetValue(Convert.ToString(row["KontoNr"]), out object navn)) row["CustomerName"] = navn;
+            return dt;
+        }
+
         public static DataTable get_debitor_posts(String KontoNummer, SqlDataAdapter da)
         {
             DataTable debpostTable = new DataTable();

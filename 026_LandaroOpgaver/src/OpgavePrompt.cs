@@ -19,6 +19,7 @@ namespace Landaro.Opgaver {
     using Landaro.Functions;
     using Landaro.Parameters;
     using Landaro.Utilities;
+    using Landaro.Shared_forms;
 
     /// <summary>
     /// Spørgsmålet til afslutning på opgave prompten.

@@ -12,7 +12,7 @@ using System.Drawing.Imaging;
 
 namespace Landaro.Opgaver
 {
-    public class ProjListe : System.Windows.Forms.Form
+    public partial class ProjListe : System.Windows.Forms.Form
     {
         private Infragistics.Win.UltraWinGrid.UltraGrid grid_proj_lines;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLinjeKostPris;

@@ -66,4 +66,21 @@ namespace Landaro.Functions
             }
         }
     }
+
+    /// <summary>
+    /// The same copy dialog under its older name and control names, as the purchase screens use it.
+    /// </summary>
+    public class CopyVoucher : CopyInvoice
+    {
+        public UltraComboEditor cb_copy_type => CbCopyType;
+        public UltraCheckEditor cb_TextLineInfo => CbTextLineInfo;
+        public UltraCheckEditor cbSerieNr => CbSerieNo;
+        public UltraCheckEditor cbBatchNr => CbBatchNo;
+        public UltraCheckEditor cbKreditorNr => CbSupplierNo;
+
+        public CopyVoucher()
+        {
+            SetInvoiceStatus = FromModul.from_purch_invoice;
+        }
+    }
 }

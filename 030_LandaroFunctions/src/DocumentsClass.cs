@@ -16,6 +16,15 @@ namespace Landaro.Functions
     {
         Unknown = 0,
         Documents = 1,
+        KreditorNr = 2,
+    }
+
+    /// <summary>
+    /// What a document is about, as DocumentFromSubModule numbers it.
+    /// </summary>
+    public enum DocumentRegarding
+    {
+        PurchInvoice = (int)DocumentFromSubModule.Indkoebsfaktura,
     }
 
     public static class DocumentsClass

@@ -35,6 +35,21 @@ namespace Landaro.Functions
             }
         }
 
+        // The work order's employee link (OPGMedarbejder) moves from the old owner to the new one; one already there stays once.
+        public static void ChangeWorkOrderEmployee(int OldEmployeeId, int NewEmployeeId, int WorkOrderId)
+        {
+            using (LandaroStdDirectoriesEntities db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                if (OldEmployeeId == NewEmployeeId) return;
+                OPGMedarbejder OldLink = db.OPGMedarbejder.FirstOrDefault(w => w.Company == GlobalVar.ActiveId && w.OpgaveId == WorkOrderId && w.MedarbejderId == OldEmployeeId);
+                bool NewLinked = db.OPGMedarbejder.Any(w => w.Company == GlobalVar.ActiveId && w.OpgaveId == WorkOrderId && w.MedarbejderId == NewEmployeeId);
+                if (OldLink != null && NewLinked) db.OPGMedarbejder.Remove(OldLink);
+                else if (OldLink != null) { OldLink.MedarbejderId = NewEmployeeId; OldLink.m_date = DateTime.Now; OldLink.m_by = GlobalVar._CurrentUserId; }
+                else if (!NewLinked) db.OPGMedarbejder.Add(new OPGMedarbejder { Company = GlobalVar.ActiveId, OpgaveId = WorkOrderId, MedarbejderId = NewEmployeeId, Archived = false, c_date = DateTime.Now, c_by = GlobalVar._CurrentUserId, m_date = DateTime.Now, m_by = GlobalVar._CurrentUserId });
+                db.SaveChanges();
+            }
+        }
+
         // The owner key is the employee id as text; the row keeps the full start and end time.
         private static void SetScheduleAppointment(OPG_employee_work_hours Item, AppointmentDetails Appointment)
         {

@@ -425,6 +425,21 @@ namespace Landaro.Functions
             grid_notes.DisplayLayout.Override.AllowAddNew = aRow ? AllowAddNew.TemplateOnBottom : AllowAddNew.No;
             grid_notes.DisplayLayout.Override.CellClickAction = cellClickAction;
         }
+        /// <summary>
+        /// Tab keys, row selectors, fit, click, selection and row numbers of a grid; the other
+        /// arguments only touch its look.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool TabKeyNavigation, bool RowSelectorsAsTabStops, bool RowSelectorsAllowEdit, bool HotTrackingOn, int ColumnMinWidth,
+            AutoFitStyle ColAutoFitAs, CellClickAction cellClickAction, SelectType RowSelectType, RowSelectorNumberStyle RowSelectorNumberStyle, int HeaderTextSize, bool AlternateRowShading, GridNumberColorStyle GridNumberColor)
+        {
+            UltraGridLayout layout = ultra_grid.DisplayLayout;
+            layout.TabNavigation = TabKeyNavigation ? TabNavigation.NextCell : TabNavigation.NextControl;
+            layout.AutoFitStyle = ColAutoFitAs;
+            layout.Override.CellClickAction = cellClickAction;
+            layout.Override.SelectTypeRow = RowSelectType;
+            layout.Override.RowSelectorNumberStyle = RowSelectorNumberStyle;
+            layout.Override.RowSelectors = RowSelectorsAsTabStops ? DefaultableBoolean.True : DefaultableBoolean.Default;
+        }
     }
 
 

@@ -86,6 +86,7 @@ namespace Landaro.Parameters
         private static bool _wo_prompt_description = true;
         private static bool _wo_prompt_files = false;
         private static bool _wo_prompt_zeroinvoice = true;
+        private static bool _wo_prompt_no_1_line = false;
         private static bool _wo_prompt_assembly_lines = false;
         private static bool _wo_prompt_assembly_service_lines = false;
         private static string _wo_prompt_assembly_service_product = "";
@@ -268,6 +269,7 @@ namespace Landaro.Parameters
                                                        wo_prompt_description = item_general.Element("wo_prompt_description") != null ? item_general.Element("wo_prompt_description").Value : "true",
                                                        wo_prompt_files = item_general.Element("wo_prompt_files") != null ? item_general.Element("wo_prompt_files").Value : "false",
                                                        wo_prompt_zeroinvoice = item_general.Element("wo_prompt_zeroinvoice") != null ? item_general.Element("wo_prompt_zeroinvoice").Value : "true",
+                                                       wo_prompt_no_1_line = item_general.Element("wo_prompt_no_1_line") != null ? item_general.Element("wo_prompt_no_1_line").Value : "false",
                                                        wo_prompt_assembly_lines = item_general.Element("wo_prompt_assembly_lines") != null ? item_general.Element("wo_prompt_assembly_lines").Value : "false",
                                                        wo_prompt_assembly_service_lines = item_general.Element("wo_prompt_assembly_service_lines") != null ? item_general.Element("wo_prompt_assembly_service_lines").Value : "false",
                                                        wo_prompt_assembly_service_product = item_general.Element("wo_prompt_assembly_service_product") != null ? item_general.Element("wo_prompt_assembly_service_product").Value : "",
@@ -406,6 +408,7 @@ namespace Landaro.Parameters
                                 bool.TryParse(general_setting.wo_prompt_description, out _wo_prompt_description);
                                 bool.TryParse(general_setting.wo_prompt_files, out _wo_prompt_files);
                                 bool.TryParse(general_setting.wo_prompt_zeroinvoice, out _wo_prompt_zeroinvoice);
+                                bool.TryParse(general_setting.wo_prompt_no_1_line, out _wo_prompt_no_1_line);
                                 bool.TryParse(general_setting.wo_prompt_assembly_lines, out _wo_prompt_assembly_lines);
                                 bool.TryParse(general_setting.wo_prompt_assembly_service_lines, out _wo_prompt_assembly_service_lines);
                                 // String settings are taken exactly as stored, with no trimming.
@@ -671,6 +674,7 @@ namespace Landaro.Parameters
                                                    wo_prompt_description = item_general.Element("wo_prompt_description") != null ? item_general.Element("wo_prompt_description").Value : "true",
                                                    wo_prompt_files = item_general.Element("wo_prompt_files") != null ? item_general.Element("wo_prompt_files").Value : "false",
                                                    wo_prompt_zeroinvoice = item_general.Element("wo_prompt_zeroinvoice") != null ? item_general.Element("wo_prompt_zeroinvoice").Value : "true",
+                                                   wo_prompt_no_1_line = item_general.Element("wo_prompt_no_1_line") != null ? item_general.Element("wo_prompt_no_1_line").Value : "false",
                                                    wo_prompt_assembly_lines = item_general.Element("wo_prompt_assembly_lines") != null ? item_general.Element("wo_prompt_assembly_lines").Value : "false",
                                                    wo_prompt_assembly_service_lines = item_general.Element("wo_prompt_assembly_service_lines") != null ? item_general.Element("wo_prompt_assembly_service_lines").Value : "false",
                                                    wo_prompt_assembly_service_product = item_general.Element("wo_prompt_assembly_service_product") != null ? item_general.Element("wo_prompt_assembly_service_product").Value : "",
@@ -806,6 +810,7 @@ namespace Landaro.Parameters
                             bool.TryParse(general_setting.wo_prompt_description, out _wo_prompt_description);
                             bool.TryParse(general_setting.wo_prompt_files, out _wo_prompt_files);
                             bool.TryParse(general_setting.wo_prompt_zeroinvoice, out _wo_prompt_zeroinvoice);
+                            bool.TryParse(general_setting.wo_prompt_no_1_line, out _wo_prompt_no_1_line);
                             bool.TryParse(general_setting.wo_prompt_assembly_lines, out _wo_prompt_assembly_lines);
                             bool.TryParse(general_setting.wo_prompt_assembly_service_lines, out _wo_prompt_assembly_service_lines);
                             _wo_prompt_assembly_service_product = general_setting.wo_prompt_assembly_service_product;
@@ -1022,6 +1027,7 @@ namespace Landaro.Parameters
             _wo_prompt_description = true;
             _wo_prompt_files = false;
             _wo_prompt_zeroinvoice = true;
+            _wo_prompt_no_1_line = false;
             _wo_prompt_assembly_lines = false;
             _wo_prompt_assembly_service_lines = false;
             _wo_prompt_assembly_service_product = "";
@@ -1193,6 +1199,7 @@ namespace Landaro.Parameters
                         new XElement("wo_prompt_description", wo_prompt_description),
                         new XElement("wo_prompt_files", wo_prompt_files),
                         new XElement("wo_prompt_zeroinvoice", wo_prompt_zeroinvoice),
+                        new XElement("wo_prompt_no_1_line", wo_prompt_no_1_line),
                         new XElement("wo_prompt_assembly_lines", wo_prompt_assembly_lines),
                         new XElement("wo_prompt_assembly_service_lines", wo_prompt_assembly_service_lines),
                         new XElement("wo_prompt_assembly_service_product", wo_prompt_assembly_service_product),
@@ -1405,6 +1412,7 @@ namespace Landaro.Parameters
         public static bool wo_prompt_description { get => _wo_prompt_description; set => _wo_prompt_description = value; }
         public static bool wo_prompt_files { get => _wo_prompt_files; set => _wo_prompt_files = value; }
         public static bool wo_prompt_zeroinvoice { get => _wo_prompt_zeroinvoice; set => _wo_prompt_zeroinvoice = value; }
+        public static bool wo_prompt_no_1_line { get => _wo_prompt_no_1_line; set => _wo_prompt_no_1_line = value; }
         public static bool wo_prompt_assembly_lines { get => _wo_prompt_assembly_lines; set => _wo_prompt_assembly_lines = value; }
         public static bool wo_prompt_assembly_service_lines { get => _wo_prompt_assembly_service_lines; set => _wo_prompt_assembly_service_lines = value; }
         public static string wo_prompt_assembly_service_product { get => _wo_prompt_assembly_service_product; set => _wo_prompt_assembly_service_product = value; }

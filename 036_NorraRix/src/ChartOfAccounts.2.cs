@@ -374,7 +374,7 @@ namespace NorraRix
                                 // chosen year is 2022, the shift is 2 and the period becomes
                                 // 2022-07-01 to 2023-06-30.
                                 int yearAddNr = YearAccount - FromYear.Year;
-                                if (yearAddNr != 0)
+                                if (YearAccount != 0 && yearAddNr != 0)
                                 {
                                     FromYear = FromYear.AddYears(yearAddNr);
                                     ToYear = ToYear.AddYears(yearAddNr); ;

@@ -250,6 +250,12 @@ namespace Landaro.Utilities
         [Description("Forkalkuleret")] Ikke_påbegyndt = before_calculated,
         [Description("Igangværende")] Igangværende = on_going,
         [Description("Efterkalkuleret")] Bogført = after_calculated,
+        Oprettet = created,
+        [Description("Tilbud")] Tilbud = 8,
+        [Description("Ordre")] Ordre = 9,
+        [Description("Faktura")] Faktura = 10,
+        [Description("Lukket")] Lukket = 11,
+        [Description("Aflyst")] Aflyst = 12,
     }
     /// <summary>
     /// The Descriptions repeat the member names and are not Danish display texts.
@@ -297,15 +303,15 @@ namespace Landaro.Utilities
     }
 
     //----PROJ
-    public enum ProjektInvoiceAmountType { [Description("Alle linjer")]AllLines = 0, [Description("Markeret linjer")]SomeLines = 1, [Description("Angivet beløb")]Amount = 2, [Description("Ingen faktura")]NoInvoice = 3, [Description("Blank faktura")]EmtyInvoice = 4 }
+    public enum ProjektInvoiceAmountType { [Description("Alle linjer")]AllLines = 0, [Description("Markeret linjer")]SomeLines = 1, [Description("Angivet beløb")]Amount = 2, [Description("Ingen faktura")]NoInvoice = 3, [Description("Blank faktura")]EmtyInvoice = 4, [Description("Alle linjer")]FuldtBeloeb = AllLines, [Description("Markeret linjer")]FuldtBeloebEtterSalgsOrdrelinjer = SomeLines, [Description("Angivet beløb")]OenketBeloeb = Amount, [Description("Ingen faktura")]IngenFaktura = NoInvoice }
     /// <summary>
     /// EmtyValue, value 0, is shown as "Alm. faktura", an ordinary invoice.
     /// </summary>
-    public enum ProjectInvoiceType { [Description("Alm. faktura")]EmtyValue = 0, [Description("Aconto faktura")]AcontoInvoice = 1, [Description("Slut faktura")]EndInvoice = 2, [Description("Projekt færdigmeld")]EndProjekt = 3 }
+    public enum ProjectInvoiceType { [Description("Alm. faktura")]EmtyValue = 0, [Description("Aconto faktura")]AcontoInvoice = 1, [Description("Slut faktura")]EndInvoice = 2, [Description("Projekt færdigmeld")]EndProjekt = 3, [Description("Alm. faktura")]none = EmtyValue, [Description("Aconto faktura")]invoice = AcontoInvoice, [Description("Slut faktura")]fastpris = EndInvoice }
     /// <summary>
     /// EmtyValue, value 0, also uses a single-space text for the same reason.
     /// </summary>
-    public enum ProjectInvoiceLineType { [Description(" ")]EmtyValue = 0, [Description("Finanslinje")]Finansline = 1, [Description("Varelinje")]Vareline = 2 }
+    public enum ProjectInvoiceLineType { [Description(" ")]EmtyValue = 0, [Description("Finanslinje")]Finansline = 1, [Description("Varelinje")]Vareline = 2, [Description(" ")]Ingen = EmtyValue, [Description("Finanslinje")]Konto = Finansline, [Description("Varelinje")]Vare = Vareline }
 
     //-----POS
     public enum PosBilagsTyper { [Description("Kontantnota")]Kontantnota = 50, [Description("Debetnota")]Debetnota = 51, [Description("Udvalgsnota")]Udvalgsnota = 52, [Description("Gavekort")]Gavekort = 53, [Description("Indbetaling")]Indbetaling = 54, [Description("Udbetaling")]Udbetaling = 55, [Description("Kontantretur")]Kontantretur = 56, [Description("Debetretur")]Debetretur = 57 }
@@ -406,6 +412,8 @@ namespace Landaro.Utilities
         Delivery_Note = Følgeseddel,
         Invoice = Faktura,
         [Description("Dummie")] Dummie = 18,
+        [Description("Leveret")] Leveret = 19,
+        [Description("Slettet")] Slettet = 20,
     }
     /// <summary>
     /// FAKTURA = 4, KREDITNOTA = 5 and FØLGESEDDEL = 6 share their numbers with ReportDocTyper, so
@@ -558,7 +566,7 @@ namespace Landaro.Utilities
         [Description("RepOutputType_OpenReport")] RepOutputType_OpenReport = 31,
         [Description("RepOutputType_Pdf")] RepOutputType_Pdf = 32,
         [Description("SaveAsPDFFile")] SaveAsPDFFile = 33,
-        [Description("Show")] Show = 34,
+        [Description("Skærm")] Show = Screen,
         [Description("TilMDI")] TilMDI = 35,
         [Description("TilPDF")] TilPDF = 36,
         [Description("ToFile")] ToFile = 37,
@@ -823,6 +831,11 @@ namespace Landaro.Utilities
         [Description("Followups")] Followups = 7,
         [Description("AllPurchase")] AllPurchase = 8,
         [Description("Bogført faktura")] Bogført = PurchBookedInvoice,
+        [Description("Tilbud")] Tilbud = 9,
+        [Description("Leveret")] Leveret = 10,
+        [Description("Slettet")] Slettet = 11,
+        oprettet = PurchCreatedNote,
+        Bogføres = PurchOutputInvoice,
     }
     /// <summary>
     /// This uses the same sources as WorkOrdreCreatedFrom, but 0 and 4 are swapped between the two
@@ -923,6 +936,20 @@ namespace Landaro.Utilities
         [Description("Udfyldt_udskriv")] Udfyldt_udskriv = 58,
         [Description("Udskrevet")] Udskrevet = 59,
         [Description("Ændret")] Ændret = 60,
+        AFSLUTTET = Afsluttet,
+        Invoiced = AfsluttetFaktureret,
+        [Description("Ordre")] Ordre = 61,
+        [Description("Faktura")] Faktura = 62,
+        [Description("Lukket")] Lukket = 63,
+        [Description("Aflyst")] Aflyst = 64,
+        [Description("FaerdigMeldt")] FaerdigMeldt = 65,
+        KLADDE = Kladde,
+        UDFORT = Udfoert,
+        [Description("Exporteret")] EXPORTERET = 66,
+        [Description("Afventer virksomhed")] AFVENTE_VIRKSOMHED = 67,
+        [Description("Afventer anden VVS virksomhed")] AFVENTER_ANDEN_VVS_VIRKSOMHED = 68,
+        [Description("Afventer kunde")] AFVENTER_KUNDE = 69,
+        [Description("Afventer materiale")] AFVENTER_MATERIALE = 70,
     }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into

@@ -17,5 +17,6 @@ namespace Landaro.Utilities
         WorkOrder = 2,
         eDebitor = SalesOrder,
         [Description("from_purch_invoice")] from_purch_invoice = 3,
+        [Description("Poster")] Poster = 4,
     }
 }

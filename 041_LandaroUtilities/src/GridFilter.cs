@@ -7,6 +7,8 @@ namespace Landaro.Utilities
     /// </summary>
     public class GridFilter
     {
+        // The column the caller last handed over.
+        public static UltraGridColumn get_ultra_column;
         public static void set_default(UltraGridColumn _column)
         {
             _column.ResetFilterOperatorDefaultValue();
@@ -321,6 +323,8 @@ namespace Landaro.Utilities
         public static void set_header_style(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void UltraDropdown_SetFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void common(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void CreateFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void gridFilterHiddenColumns(UltraGridColumn _column) { set_filter_and_format(_column); }
 
         /// <summary>
         /// Gives a decimal column the amount format.

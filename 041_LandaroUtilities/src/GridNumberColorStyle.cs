@@ -24,5 +24,6 @@ namespace Landaro.Utilities
         AlternatingRow = 10,
         NumberPositiveRed = 11,
         SortedValues = 12,
+        Black = 13,
     }
 }

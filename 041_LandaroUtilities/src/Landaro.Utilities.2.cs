@@ -282,7 +282,9 @@ namespace Landaro.Utilities
         [Description("Udgående (Salg)")]
         vat_out,
         [Description("Indgående (Køb)")]
-        vat_in
+        vat_in,
+        SALES = vat_out,
+        PURCHACE = vat_in,
     }
 
     /// <summary>

@@ -113,6 +113,7 @@ namespace Landaro.Utilities
                 GlobalVar._dsStaticVare.Tables.Remove(TableName);
             GlobalVar._dsStaticVare.Tables.Add(dt);
             GlobalVar._dtStaticVare = dt;
+            GlobalVar.ProductList = dt.Rows.Cast<DataRow>().Select(ToProduct).ToList();
             _loadedStatus = status;
             _loadedCompany = GlobalVar.ActiveId;
             return true;

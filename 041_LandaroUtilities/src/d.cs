@@ -216,6 +216,10 @@ namespace Landaro.Utilities
         Udland = 2,
         [Description("FI indbetalingskort")]
         FI = 3,
+        [Description("Indbetaling/Kreditnota")] KUN_SEDLE = Indbetaling,
+        [Description("Kontooverførsel indland")] KUN_BETALS = Indland,
+        [Description("Kontooverførsel udland")] KUN_BETALS_UDLAND = Udland,
+        [Description("FI indbetalingskort")] FIK = FI,
     }
 
     public enum BetalingsForslagKreditor
@@ -224,6 +228,7 @@ namespace Landaro.Utilities
         MedtagIkke = 0,
         [Description("Medtag denne kreditor")]
         Medtag = 1,
+        [Description("Medtag denne kreditor")] Inkludere_i_alle_forslag = Medtag,
     }
 
     /// <summary>
@@ -803,6 +808,8 @@ namespace Landaro.Utilities
         MpsPartList = 6,
         [Description("Unchanged")] Unchanged = 7,
         [Description("oprettet")] oprettet = 8,
+        [Description("Udført")] Udført = 9,
+        [Description("Udfør flyttning")] Udfør_flyttning = 10,
     }
 
     /// <summary>
@@ -937,6 +944,28 @@ namespace Landaro.Utilities
         [Description("Stoppet_Afventer_indberetning")] Stoppet_Afventer_indberetning = 89,
         [Description("Udfyldt_Udskriv")] Udfyldt_Udskriv = 90,
         [Description("Udskrevet")] Udskrevet = 91,
+        [Description("Kladde")] Kladde = 92,
+        [Description("Leveret")] Leveret = 93,
+        [Description("Slettet")] Slettet = 94,
+        [Description("Faktureret")] Faktureret = 95,
+        [Description("Aflyst")] Aflyst = 96,
+        [Description("Købs Tilbud")] Købs_Tilbud = 97,
+        [Description("Købs Ordre")] Købs_Ordre = 98,
+        [Description("Købs Leveret")] Købs_Leveret = 99,
+        [Description("Købs Slettet")] Købs_Slettet = 100,
+        [Description("Købs Faktureret")] Købs_Faktureret = 101,
+        [Description("PO kladde")] PO_kladde = 102,
+        [Description("PO tilbud")] PO_tilbud = 103,
+        [Description("PO ordre")] PO_ordre = 104,
+        [Description("PO Faktura")] PO_Faktura = 105,
+        [Description("PO Leveret")] PO_Leveret = 106,
+        [Description("PO Aflyst")] PO_Aflyst = 107,
+        [Description("INTERN kladde")] INTERN_kladde = 108,
+        [Description("INTERN tilbud")] INTERN_tilbud = 109,
+        [Description("INTERN ordre")] INTERN_ordre = 110,
+        [Description("INTERN Faktura")] INTERN_Faktura = 111,
+        [Description("INTERN Leveret")] INTERN_Leveret = 112,
+        [Description("INTERN Aflyst")] INTERN_Aflyst = 113,
     }
 
     /// <summary>
@@ -1675,6 +1704,8 @@ namespace Landaro.Utilities
         Udgående_moms_Salgsmoms = 1,
         [Description("Indgående moms (Købsmoms)")]
         Indgående_moms_køb = 2,
+        UdgaendeMoms = Udgående_moms_Salgsmoms,
+        IndgaaendeMoms = Indgående_moms_køb,
     }
 
     /// <summary>

@@ -225,5 +225,19 @@ namespace Landaro.Utilities
             return desiredString;
 
         }
+
+        /// <summary>
+        /// The encoding of a text file: by its byte order mark, else UTF-8 when the bytes are valid
+        /// UTF-8, else Windows-1252 (a file saved as ANSI).
+        /// </summary>
+        public static System.Text.Encoding DetectEncoding(string path)
+        {
+            byte[] b = File.ReadAllBytes(path);
+            if (b.Length >= 3 && b[0] == 0xEF && b[1] == 0xBB && b[2] == 0xBF) return System.Text.Encoding.UTF8;
+            if (b.Length >= 2 && b[0] == 0xFF && b[1] == 0xFE) return System.Text.Encoding.Unicode;
+            if (b.Length >= 2 && b[0] == 0xFE && b[1] == 0xFF) return System.Text.Encoding.BigEndianUnicode;
+            try { new System.Text.UTF8Encoding(false, true).GetString(b); return System.Text.Encoding.UTF8; }
+            catch (System.Text.DecoderFallbackException) { return System.Text.Encoding.GetEncoding(1252); }
+        }
     }
 }

@@ -310,7 +310,7 @@ namespace Landaro.Vare
                     // Despite the checkbox name, a checked box keeps only active products
                     // (is_active == 1). Its label reads "Kun aktive vare".
                     if (iqProducts != null && cb_not_active_products.Checked)
-                        iqProducts = iqProducts.Where(isa => isa.is_active == 1);
+                        iqProducts = iqProducts.Where(isa => isa.is_active == true);
 
                     // Only product types 0, 4 and 5 with stock code 1 or 2 are ever counted,
                     // whatever branch produced the list.

@@ -550,8 +550,10 @@ namespace Landaro.Vare
 
 
 
-                    // The dialog's choices are copied into fields before close_form_ok and
-                    // RefreshGrid run. On Cancel nothing is copied and the grid is left as it was.
+                    // The dialog's choices are copied into fields before RefreshGrid runs. The
+                    // prompt has made the count lines itself (its OK runs the selection), so
+                    // close_form_ok is not run again here: it would add every line twice. On
+                    // Cancel nothing is copied and the grid is left as it was.
                     this.list_location_ids = invenGetStockList_promt.list_location_ids;
                     this.int_list_location_ids = invenGetStockList_promt.int_list_location_ids;
                     this.cbx_without_location = invenGetStockList_promt.cbx_without_location.Checked;
@@ -563,7 +565,6 @@ namespace Landaro.Vare
                     this.list_invenSum = CopyList.To<InvenSum>(invenGetStockList_promt.list_invenSum);
                     this.list_inven_counting = CopyList.To<inven_counting>(invenGetStockList_promt.list_inven_counting);
                     this._dsInvenRegCalculate_settings = invenGetStockList_promt._dsInvenRegCalculate_settings;
-                    close_form_ok();
                     // Runs inside the using block so the connection's adapter is still available.
                     RefreshGrid(db_co.da);
 

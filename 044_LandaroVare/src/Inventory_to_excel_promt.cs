@@ -220,7 +220,7 @@ namespace Landaro.Vare
 
                     // When checked, only items with is_active == 1 are kept.
                     if (query_item != null && cb_not_active_products.Checked) //Hvis ja tages kun aktive vare med i query
-                        query_item = query_item.Where(isa => isa.is_active == 1);
+                        query_item = query_item.Where(isa => isa.is_active == true);
 
                     if (query_item != null) //Varer skal være VareType = 0, 4 eller 5 og Lagerkode = 1 eller 2
                     {

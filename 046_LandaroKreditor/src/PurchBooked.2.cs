@@ -512,7 +512,7 @@ namespace Landaro.Kreditor
                             }
                             if (selectedRow == true)
                             {
-                                Documents dlg2 = new Documents(DocumentFromModule.kreditor, DocumentFromSubModule.Ordre,
+                                Landaro.Functions.Documents dlg2 = new Landaro.Functions.Documents(DocumentFromModule.kreditor, DocumentFromSubModule.Ordre,
                                                               gridBookedBuy.ActiveRow.Cells["FakKundeNr"].Value.
                                                                   ToString(),
                                                               gridBookedBuy.ActiveRow.Cells["BilagsNr"].Value.
@@ -678,7 +678,7 @@ namespace Landaro.Kreditor
             int id = 0;
             // If the id cell does not parse, the check runs with id 0.
             Int32.TryParse(gridBookedBuy.ActiveRow.Cells["id"].Value.ToString(), out id);
-            Landaro.BusinessLogic.Check_finansposter.check_single_purchases_order(id);
+            Landaro.Functions.Check_finansposter.check_single_purchases_order(id);
         }
 
         private void btn_find_invoice_error_all_Click(object sender, EventArgs e)
@@ -696,7 +696,7 @@ namespace Landaro.Kreditor
                 DateTime todate = dlg.dtpListSlutDate.DateTime;
 
                 // The check covers the range picked in the dialog, and runs only after OK.
-                Landaro.BusinessLogic.Check_finansposter.check_all_purchases_order(fromdate, todate);
+                Landaro.Functions.Check_finansposter.check_all_purchases_order(fromdate, todate);
             }
             dlg.Dispose();
         }

@@ -22,6 +22,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Newtonsoft.Json;
 using Landaro.Shared_forms.Schedule;
+using MedarbInternType = Landaro.Utilities.EF.MedarbInternType;
 
 namespace Landaro.Shared_forms.Schedule
 {

@@ -113,7 +113,7 @@ namespace Landaro.Shared_forms.Schedule
                 Appointment ThisAppointment = selectedAppointments[0];
 
                 // launch the edit form for the appointment
-                AppointmentEdit(ThisAppointment);
+                AppointmentToolTipShowingHandler(ThisAppointment);
             }
         }
 

@@ -67,7 +67,7 @@ namespace Landaro.Shared_forms.Schedule
                                             var ThisWork_order = ScheduleFunctions.UpdScheduleAppointment(AppointmentId, change_data.ThisAppointmentDetails);
                                             if (ThisWork_order != null) change_data.ThisAppointmentDetails.data_key = ThisWork_order.id;
 
-                                            await LandaroMobile.LandaroMobileFunctions.CalendarLandaroToApp_Single(change_data.ThisAppointmentDetails);
+                                            await ThirdParty.LandaroMobile.LandaroMobileFunctions.CalendarLandaroToApp_Single(change_data.ThisAppointmentDetails);
 
                                             var getwork_order = work.OPGHVD_TMP.FirstOrDefault(w => w.Company == GlobalVar.ActiveId
                                                 && w.BilagsNr == change_data.ThisAppointmentDetails.work_order_no);
@@ -78,7 +78,7 @@ namespace Landaro.Shared_forms.Schedule
                                                 // this still holds the previous owner after the user
                                                 // picks a new employee.
                                                 ScheduleFunctions.ChangeWorkOrderEmployee(OrgEmployeeId, employee_id, getwork_order.Id);
-                                                await LandaroMobile.LandaroMobileFunctions.WorkOrderLandaroToApp_RunSingle(getwork_order);
+                                                await ThirdParty.LandaroMobile.LandaroMobileFunctions.WorkOrderLandaroToApp_RunSingle(getwork_order, true, true, null);
                                             }
                                         }
                                         catch

@@ -16,6 +16,8 @@ using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
+using Documents = Landaro.Utilities.Documents;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 #endregion
 
 namespace Landaro.ImportDef

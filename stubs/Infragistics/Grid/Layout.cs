@@ -154,7 +154,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal readonly UltraGridLayout layout;
 		internal BandsCollection(UltraGridLayout layout) { this.layout = layout; }
 		public int Count => list.Count;
-		public UltraGridBand this[int index] => list[index];
+		public UltraGridBand this[int index] => index == 0 && list.Count == 0 ? layout.GetBand("Band 0", true) : list[index]; // an unbound grid has its root band
 		public UltraGridBand this[string key] => layout.GetBand(key, false) ?? throw new ArgumentException("Key not found: " + key);
 		public bool Exists(string key) => layout.GetBand(key, false) != null;
 		public int IndexOf(UltraGridBand band) => list.IndexOf(band);

@@ -78,7 +78,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public object DataSource
 		{
 			get => dataSource;
-			set { dataSource = value; if (value is DataSet && dataMember.Length == 0) bindPending = true; else Bind(); }
+			set { if (inLayout && ReferenceEquals(value, dataSource)) return; dataSource = value; if (value is DataSet && dataMember.Length == 0) bindPending = true; else Bind(); }
 		}
 		[DefaultValue("")]
 		public string DataMember { get => dataMember; set { dataMember = value ?? ""; if (dataSource != null) Bind(); else bindPending = false; } }
@@ -113,6 +113,7 @@ namespace Infragistics.Win.UltraWinGrid
 			return AsList(list);
 		}
 
+		private bool inLayout;
 		private void Bind() => Bind(false);
 		private void Bind(bool hideNewColumns)
 		{
@@ -131,7 +132,9 @@ namespace Infragistics.Win.UltraWinGrid
 			rows = new RowsCollection(this, band0, null) { source = list };
 			if (list is IBindingList bl && bl.SupportsChangeNotification) { notifying = bl; bl.ListChanged += OnListChanged; }
 			// A grid whose data source is cleared has no layout to initialize.
-			if (list != null) OnInitializeLayout(new InitializeLayoutEventArgs(layout));
+			// The same data source set again from InitializeLayout does not bind again.
+			inLayout = true;
+			try { if (list != null) OnInitializeLayout(new InitializeLayoutEventArgs(layout)); } finally { inLayout = false; }
 			rows.Sync(false);
 			HookCurrency();
 			OnDataBound();

@@ -45,6 +45,7 @@ namespace Infragistics.Win.UltraWinGanttView
     {
         private readonly Dictionary<string, GanttColumnSettings> _items = new Dictionary<string, GanttColumnSettings>(StringComparer.OrdinalIgnoreCase);
         public GanttColumnSettings GetValue(string key) { GanttColumnSettings c; if (!_items.TryGetValue(key, out c)) _items[key] = c = new GanttColumnSettings(); return c; }
+        public GanttColumnSettings this[TaskField field] => GetValue(field.ToString());
     }
     public class GanttGridSettings { public GanttColumnSettingsCollection ColumnSettings { get; } = new GanttColumnSettingsCollection(); }
     public class GanttBarSettings

@@ -255,7 +255,7 @@ namespace Infragistics.Win.IGControls
     public class IGContextMenu : ContextMenu
     {
         public MenuStyle Style { get; set; }
-        public float ZoomFactor { get; set; } = 1f;
+        public float? ZoomFactor { get; set; } = 1f;
         public bool TouchMetricsEnabled { get; set; }
         public ImageList ImageList { get; set; }
     }

@@ -841,7 +841,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public TimeSpan LogicalDayOffset { get; set; }
         public TimeSpan LogicalDayDuration { get; set; } = TimeSpan.FromDays(1);
         public object Tag { get; set; }
-        public IEnumerable<Owner> VisibleOwners { get { return Owners.Where(o => o.Visible); } }
+        public List<Owner> VisibleOwners { get { return Owners.Where(o => o.Visible).ToList(); } }
 
         public event AppointmentEventHandler AfterAppointmentAdded;
         public event EventHandler AfterAppointmentRemoved;
@@ -1184,4 +1184,20 @@ namespace Infragistics.Win.UltraWinSchedule
         public Infragistics.Win.Appearance SelectedDateTimeRangeAppearance { get; set; } = new Infragistics.Win.Appearance();
 
     }
+}
+namespace Infragistics.Win.UltraWinSchedule
+{
+    // The database-support base of the schedule samples: the screens hold a field of it and call no member.
+    public abstract class WinScheduleDatabaseSupportBase { }
+    public enum TimelineViewOwnerScrollBarVisibility { ShowAlways }
+    public enum TimelineViewOwnerSizing { ExpandOwners }
+    public enum TimelineViewBarColorIndicatorVisibility { ShowAlways }
+    public enum TimelineViewDateTimeContinuationIndicatorVisibility { ShowBoth }
+    public enum TimelineViewRecurrenceIndicatorVisibility { ShowRegular }
+    public enum TimelineViewReminderIndicatorVisibility { ShowAll }
+    public enum TimelineViewAppointmentDragMode { Activities }
+    public enum TimelineViewActivityToolTipVisibility { ShowOnHover, Hide }
+    public enum TimelineViewAppointmentVisibility { ShowActivity }
+    public enum TimelineViewHolidayVisibility { Never }
+    public enum TaskField { RowNumber, Title, Duration, StartDateTime, EndDateTime, PercentComplete, Resources, Dependencies, Deadline, Constraint, ConstraintDateTime, Milestone, Notes }
 }

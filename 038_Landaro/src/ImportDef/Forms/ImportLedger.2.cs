@@ -598,7 +598,7 @@ namespace Landaro.ImportDef.Forms
                         // Beregner returdate fra items DueDate and Payment id..
                         BETALBET _Payment_details = PaymentTermsList.Where(w => w.id == _payment_id).FirstOrDefault();
                         if (_Payment_details != null)
-                            _returndate = GlobalFunctionsFunc.GetdueDate(_Payment_details, _item.Dato);
+                            _returndate = GlobalFunctionsFunc.GetdueDate(_Payment_details.id, _item.Dato);
 
                     }
                         

@@ -18,6 +18,7 @@ using GlobalCacheAll;
 using System.Collections.Generic;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 
+using LandaroStatus = Landaro.Utilities.GlobalVar;
 namespace Landaro.ImportDef.Forms
 {
 

@@ -10,7 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.DAL;
 using Landaro.Utilities.GlobalECommerce;
 using Infragistics.Win.Misc;
-using Landaro.utilities;
+using Landaro.Utilities;
 using Infragistics.Win.UltraWinEditors;
 using System.Diagnostics.Eventing.Reader;
 

@@ -69,7 +69,7 @@ namespace Landaro.ImportDef.Forms
         DataTable dt_Currentcy = new DataTable();
 
         List<Debitor> CustomerList = new List<Debitor>();
-        List<Kreditor> SupplierList = new List<Kreditor>();
+        List<Landaro.Utilities.EF.Kreditor> SupplierList = new List<Landaro.Utilities.EF.Kreditor>();
         List<FinansKonti> AccountList = new List<FinansKonti>();
         List<BETALBET> PaymentTermsList = new List<BETALBET>();
 

@@ -193,7 +193,7 @@ namespace Landaro.Utilities.Data_class.Products
 		
 		private System.Nullable<int> _AvanceGroupId;
 		
-		private System.Nullable<int> _is_active;
+		private System.Nullable<bool> _is_active;
 		
 		private System.Nullable<int> _show_in_POS;
 		
@@ -1992,12 +1992,12 @@ namespace Landaro.Utilities.Data_class.Products
 		}
 		
 		/// <summary>
-		/// is_active and the show_ and negativ_sale_POS flags are nullable Int, not bit. Any
+		/// is_active is a nullable bit, as the Vare entity has it. The show_ and negativ_sale_POS flags are nullable Int. Any
 		/// integer can be stored, and null is a separate state from 0. Code that treats them as
 		/// booleans must handle values other than 0 and 1, and null.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_is_active", DbType="Int")]
-		public System.Nullable<int> is_active
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_is_active", DbType="Bit")]
+		public System.Nullable<bool> is_active
 		{
 			get
 			{

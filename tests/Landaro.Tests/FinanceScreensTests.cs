@@ -1,0 +1,219 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Functions;
+using Landaro.Utilities;
+using NorraRix;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The finance start-up screens (001 MainformLandaro.OpenSetStartUpForms): "kassekladder" opens the journal
+    // picker (036 SelectJournalEntry, a KladdeOpretVaelg) and the picked journal (FinansKassekladde_3_2).
+    [Collection("Database")]
+    public class FinanceScreensTests
+    {
+        // The text a dialog shows: its controls' texts and its own text fields (a message box draws its text itself).
+        private static string Text(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Text));
+        private static string DialogText(Form f) => Text(f) + " " + string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+            .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string));
+
+        private static FieldInfo FieldInfoOf(Type t, string name)
+        {
+            for (; t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return f;
+            }
+            return null;
+        }
+
+        private static T Field<T>(object form, string name) => (T)FieldInfoOf(form.GetType(), name).GetValue(form);
+
+        private static void Tool(Form form, string key)
+        {
+            Type t = form.GetType();
+            MethodInfo m = null;
+            for (; m == null && t != null; t = t.BaseType)
+                m = t.GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            m.Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+            Application.DoEvents();
+        }
+
+        // Runs the start-up screens for a user whose settings name the one given, and returns the window it opened.
+        private static T StartUp<T>(string setting) where T : Form
+        {
+            var main = MainFormHost.Main;
+            // The company's standard VAT code, as the company choice sets it (MainformLandaro.9).
+            GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            object saved = Exec("SELECT settings FROM AppUsers WHERE Id = 1");
+            Exec("UPDATE AppUsers SET settings = '<root><settings><accounts /><explorer_menu /><" + setting + ">true</" + setting + "></settings></root>' WHERE Id = 1");
+            try
+            {
+                Form[] before = main.MdiChildren;
+                typeof(MainformLandaro).GetMethod("OpenSetStartUpForms", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                Application.DoEvents();
+                return main.MdiChildren.Except(before).OfType<T>().Single();
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new System.Data.SqlClient.SqlParameter("@s", saved ?? DBNull.Value));
+                Parameters.current_user.set_settings(1);
+            }
+        }
+
+        private static void CleanJournals()
+        {
+            Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn LIKE 'FST %');"
+                + " DELETE FROM KasseKladder WHERE Kladdenavn LIKE 'FST %';"
+                + " DELETE FROM KasseKladdeBogf WHERE DKontoNr IN ('97101', '97102'); DELETE FROM KasseKladderBogf WHERE name LIKE 'FST %';"
+                + " DELETE FROM Finansposter WHERE KontoNr IN ('97101', '97102', '97109');"
+                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97101', '97102');"
+                + " DELETE FROM finance_period WHERE Company = 1 AND year_text = 'FST';"
+                + " DELETE FROM FasteKonti WHERE Company = 1 AND Fejlkonto = '97109'");
+            GlobalVar.finance_period_list = null;
+        }
+
+        // Opens the picked journal from the picker that the start-up screens show.
+        private static FinansKassekladde_3_2 OpenJournal(int journal)
+        {
+            var picker = StartUp<SelectJournalEntry>("StartupFinanceJournal");
+            var grid = Field<UltraGrid>(picker, "gridKasseKladder");
+            grid.ActiveRow = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["Id"].Value) == journal);
+            Form[] before = MainFormHost.Main.MdiChildren;
+            Tool(picker, "vaelgkladde");
+            return MainFormHost.Main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
+        }
+
+        // A journal with two lines on two accounts, of the amounts given.
+        private static int JournalWithLines(decimal first, decimal second)
+        {
+            Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
+                + " (1, '97101', 'Salg', 'Drift', 'Konto', 0, 0), (1, '97102', 'Bank', 'Status', 'Konto', 0, 0)");
+            // The fixed accounts that posting needs (error, rounding and stock accounts).
+            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, LagRegFinansKontoAfgang, LagFinansKontoAfgang, LagRegFinansKontoTilgang, LagFinansKontoTilgang)"
+                + " VALUES (1, '97109', '97109', '97109', '97109', '97109', '97109')");
+            // The open posting period of the lines' month.
+            Exec("INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, 3, '2026-03-01', '2026-03-31', 'FST', 2026, 2026, 0, 0)");
+            int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
+                + " VALUES (1, 'FST Bank', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Exec("INSERT INTO KasseKladde (Company, KladdeId, Dato, BilagsNr, DType, DKontoNr, Tekst, Belob, BelobRV, Valuta, Kurs, line_no, post_type, due_date) VALUES"
+                + " (1, @j, '2026-03-02', 1, 'Finans', '97102', 'Indbetaling', @a, @a, 'DKK', 100, 1, 'Finance', '2026-03-02'),"
+                + " (1, @j, '2026-03-02', 1, 'Finans', '97101', 'Indbetaling', @b, @b, 'DKK', 100, 2, 'Finance', '2026-03-02')",
+                new System.Data.SqlClient.SqlParameter("@j", journal), new System.Data.SqlClient.SqlParameter("@a", first), new System.Data.SqlClient.SqlParameter("@b", second));
+            return journal;
+        }
+
+        [Fact]
+        public void Start_up_journal_picker_creates_a_journal_and_opens_it_locked()
+        {
+            CleanJournals();
+            try
+            {
+                var picker = StartUp<SelectJournalEntry>("StartupFinanceJournal");
+                Assert.Equal("Kassekladder", picker.Text);
+                Tool(picker, "add");
+                Field<UltraTextEditor>(picker, "tbKladdeNavn").Text = "FST Kasse";
+                Tool(picker, "save");
+                int journal = Convert.ToInt32(Exec("SELECT id FROM KasseKladder WHERE Company = 1 AND Kladdenavn = 'FST Kasse'"));
+
+                var grid = Field<UltraGrid>(picker, "gridKasseKladder");
+                grid.ActiveRow = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["Id"].Value) == journal);
+                Form[] before = MainFormHost.Main.MdiChildren;
+                Tool(picker, "vaelgkladde");
+                var form = MainFormHost.Main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
+                Assert.Equal(journal, form.current_id);
+                Assert.Equal("Kassekladde: FST Kasse", form.Text);
+                // The journal is locked to the user who opened it.
+                Assert.True(Convert.ToBoolean(Exec("SELECT InUse FROM KasseKladder WHERE id = " + journal)));
+                Assert.Equal("admin", Convert.ToString(Exec("SELECT UserName FROM KasseKladder WHERE id = " + journal)));
+                form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
+        [Fact]
+        public void Balanced_journal_is_posted_to_the_ledger()
+        {
+            CleanJournals();
+            int journal = JournalWithLines(250m, -250m);
+            try
+            {
+                var form = OpenJournal(journal);
+                Assert.Equal("0,00", Field<UltraTextEditor>(form, "tbBalanceSaldo").Text.Replace(".", ","));
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is PromptMessage) { f.DialogResult = DialogResult.Yes; return true; }
+                    return false;
+                };
+                try { Tool(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+
+                var posted = new DataTable();
+                new System.Data.SqlClient.SqlDataAdapter("SELECT KontoNr, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr", Conn).Fill(posted);
+                Assert.Equal(new[] { "97101|-250.00", "97102|250.00" },
+                    posted.Rows.Cast<DataRow>().Select(r => r["KontoNr"] + "|" + Convert.ToDecimal(r["BelobRV"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
+                if (!form.IsDisposed) form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
+        [Fact]
+        public void Unbalanced_journal_is_refused_and_nothing_is_posted()
+        {
+            CleanJournals();
+            int journal = JournalWithLines(250m, -200m);
+            var shown = new System.Collections.Generic.List<string>();
+            try
+            {
+                var form = OpenJournal(journal);
+                MainFormHost.OnDialog = f => { shown.Add(DialogText(f)); return false; };
+                try { Tool(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.Contains(shown, d => d.Contains("ubalance på 50,00") || d.Contains("ubalance på 50.00"));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter WHERE KontoNr IN ('97101', '97102')")));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
+                form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
+        // "kontoplan": the chart of accounts shows each account with its balance, the sum of its ledger entries
+        // of the account year (entries of other years left out).
+        [Fact]
+        public void Start_up_chart_of_accounts_shows_the_balance_of_the_account_year()
+        {
+            CleanJournals();
+            Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, account_no, Blocked) VALUES (1, '97101', 'Salg test', 'Drift', 'Konto', 97101, 0);"
+                + " INSERT INTO Finansposter (Company, Dato, BilagsNr, Tekst, KontoNr, BelobRV) VALUES"
+                + " (1, '2026-02-01', 1, 'Salg', '97101', -300), (1, '2026-04-01', 2, 'Salg', '97101', -120.50), (1, '2025-12-31', 3, 'Salg', '97101', -1000)");
+            try
+            {
+                var form = StartUp<ChartOfAccounts>("StartupAccountChart");
+                var row = Field<UltraGrid>(form, "gridKonti").Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "97101");
+                Assert.Equal(-420.50m, Convert.ToDecimal(row.Cells["Saldo"].Value));
+                form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+    }
+}
