@@ -158,6 +158,62 @@ namespace Landaro.Tests
                 Exec("DELETE FROM MailService_queue WHERE id = " + id);
             }
         }
+
+        [Fact]
+        public void Choose_company_switches_the_active_company_its_year_and_status_bar()
+        {
+            var main = MainFormHost.Main;
+            int company = Convert.ToInt32(Exec("INSERT INTO Companies (NAME) VALUES ('Skift 917 ApS'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Exec("INSERT INTO FIRMINFO (Company, Navn, Valuta) VALUES (" + company + ", 'Skift 917 ApS', 'DKK')");
+            Exec("INSERT INTO AccountYear (Company, StartDate, EndDate, ClosedYear) VALUES (" + company + ", '2025-07-01', '2026-06-30', 0)");
+            Exec("INSERT INTO Medarbejder (Company, Username, Name, IsActive, user_id) VALUES (" + company + ", 'admin', 'Administrator', 1, 1)");
+            string fromYear = GlobalVar.FromYear;
+            try
+            {
+                Tool(main, "vælgregnskab", Choose(company));
+
+                Assert.Equal(company, GlobalVar.ActiveId);
+                Assert.Equal("Skift 917 ApS", GlobalVar.ActiveCompanyName);
+                Assert.Equal(new DateTime(2025, 7, 1), Convert.ToDateTime(GlobalVar.FromYear));
+                Assert.Equal("Regnskab: Skift 917 ApS", main.statusbar1.Panels["Company"].Text);
+                Assert.Equal("Skift 917 ApS", Landaro.Functions.InMemoryLists.CompanyInfo().Navn);
+
+                // Cancelling the list, or choosing the company already active, leaves everything as it is.
+                main.statusbar1.Panels["Company"].Text = "uændret";
+                Tool(main, "vælgregnskab", Choose(null));
+                Tool(main, "vælgregnskab", Choose(company));
+                Assert.Equal(company, GlobalVar.ActiveId);
+                Assert.Equal("uændret", main.statusbar1.Panels["Company"].Text);
+            }
+            finally
+            {
+                if (GlobalVar.ActiveId != 1) Tool(main, "vælgregnskab", Choose(1));
+                GlobalVar.ActiveId = 1;
+                GlobalVar.FromYear = fromYear;
+                Exec("DELETE FROM Medarbejder WHERE Company = " + company + "; DELETE FROM AccountYear WHERE Company = " + company
+                    + "; DELETE FROM FIRMINFO WHERE Company = " + company + "; DELETE FROM Companies WHERE id = " + company);
+            }
+            Assert.Equal(1, GlobalVar.ActiveId);
+            Assert.Equal("Demo ApS", Landaro.Functions.InMemoryLists.CompanyInfo().Navn);
+        }
+
+        // Agrees to close the open windows (earlier tests leave some), then answers the company list with the
+        // company id (OK), or cancels it with none.
+        private static Func<Form, bool> Choose(int? company) => f =>
+        {
+            if (f.Text == "www.landaro.example")
+            {
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            }
+            if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && company.HasValue)
+            {
+                search.gridValgFrom.Rows.Cast<UltraGridRow>().First(r => Convert.ToInt32(r.Cells["id"].Value) == company.Value).Activate();
+                search.DialogResult = DialogResult.OK;
+                return true;
+            }
+            return false;
+        };
     }
 }
 
