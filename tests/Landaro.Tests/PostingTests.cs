@@ -159,6 +159,27 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void A_sales_order_queued_for_background_posting_is_posted_by_the_main_forms_task_loop()
+        {
+            var main = MainFormHost.Main;
+            // As SalesOrder queues it when sales are posted in the background: locked by the queue, its settings in memory.
+            int tmpId = MakeSalesInvoice(1m);
+            Exec("UPDATE FAKHVD_TMP SET BilagsNr = 9101, Locked = 1, LockedBy = '0', m_by = 1, BetalBetNr = 1 WHERE id = @id; UPDATE FAKLIN_TMP SET BilagsNr = 9101, FakAntal = 0, NetWeight = 0, GrossWeight = 0, AfgiftPrEnhed = 0, AfgiftPrEnhedRV = 0, VægtPrEnhed = 0 WHERE FakHvd_id = @id", new SqlParameter("@id", tmpId));
+            GlobalVar.SalesOrderToBook.Add(new AutoBookEntities.BookSalesOrderList { Id = tmpId, NumberSerieName = "Faktura", ReportLanguage = "dk", Printer = "" });
+            decimal due = Convert.ToDecimal(Exec("SELECT COALESCE(SUM(BelobRV), 0) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'"));
+            int invoices = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD WHERE Company = 1 AND FakKundeNr = 'PT-D1'"));
+
+            // On a thread of its own, as the task loop runs it; the message boxes it raises are closed meanwhile.
+            var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null));
+            loop.Start();
+            while (!loop.Join(50)) System.Windows.Forms.Application.DoEvents();
+
+            Assert.Empty(GlobalVar.SalesOrderToBook);
+            Assert.Equal(invoices + 1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD WHERE Company = 1 AND FakKundeNr = 'PT-D1'")));
+            Assert.Equal(125m, Convert.ToDecimal(Exec("SELECT COALESCE(SUM(BelobRV), 0) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")) - due);
+        }
+
+        [Fact]
         public void A_purchase_invoice_posts_the_creditor_entry_and_balanced_finance_lines_and_receives_the_stock()
         {
             // The purchase VAT code (2) names the input VAT account.
