@@ -324,6 +324,31 @@ CREATE TABLE [dbo].[CRMActivitys] (
     [Company] [int] NULL,
     [MedarbejderId] [int] NULL,
     [CrmContactsId] [int] NULL,
+    [Firma] [nvarchar](255) NULL,
+    [Adresse1] [nvarchar](255) NULL,
+    [Adresse2] [nvarchar](255) NULL,
+    [PostNr] [nvarchar](50) NULL,
+    [Bynavn] [nvarchar](255) NULL,
+    [Telefon] [nvarchar](50) NULL,
+    [Mobil] [nvarchar](50) NULL,
+    [Email] [nvarchar](255) NULL,
+    [Att] [nvarchar](255) NULL,
+    [Valuta] [nvarchar](50) NULL,
+    [Tekst] [nvarchar](255) NULL,
+    [Beskrivelse] [nvarchar](max) NULL,
+    [Afsluttet] [bit] NULL,
+    [AnsIndtaegt] [decimal](18,2) NULL,
+    [Faktisksalg] [decimal](18,2) NULL,
+    [Ialt] [decimal](18,2) NULL,
+    [Fastpris] [decimal](18,2) NULL,
+    [Sansynlighed] [int] NULL,
+    [Klasse] [int] NULL,
+    [Followup] [datetime] NULL,
+    [AnsSlut] [datetime] NULL,
+    [DebitorNr] [nvarchar](255) NULL,
+    [Created] [datetime] NULL,
+    [CreatedBy] [int] NULL,
+    [ActivityTypeID] [int] NULL,
     CONSTRAINT [PK_CRMActivitys] PRIMARY KEY ([id])
 );
 GO
@@ -804,6 +829,8 @@ CREATE TABLE [dbo].[DocHistory] (
     [DocHistory_Id] [varchar](max) NULL,
     [DocTextShort] [varchar](max) NULL,
     [DocTextLong] [varchar](max) NULL,
+    [CurrentUserId] [int] NULL,
+    [FileData] [varbinary](max) NULL,
     CONSTRAINT [PK_DocHistory] PRIMARY KEY ([id])
 );
 GO
@@ -2007,6 +2034,7 @@ IF OBJECT_ID(N'[dbo].[job_title]', N'U') IS NOT NULL DROP TABLE [dbo].[job_title
 CREATE TABLE [dbo].[job_title] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [job_title] [nvarchar](255) NULL,
     CONSTRAINT [PK_job_title] PRIMARY KEY ([id])
 );
 GO
@@ -3923,7 +3951,7 @@ CREATE TABLE [dbo].[PosPayLine] (
     [Valuta] [nvarchar](255) NULL,
     [BonId] [int] NULL,
     [ImmediateSale] [bit] NULL,
-    CONSTRAINT [PK_PosPayLine] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_PosPayLine] PRIMARY KEY ([Id], [LineNumber])
 );
 GO
 

@@ -324,6 +324,7 @@ namespace Landaro
 										}
 
 										GlobalVar.LandaroLoad = "Error_ step 6.5";
+										LandaroIsActiveted = !abort;
 
 										// The database version is read here but only evaluated
 										// after the splash is shown.

@@ -162,6 +162,7 @@ namespace Landaro.Reports
                 _runWaitForm = new WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.SetLoaderText("Udskriver AO oversigt.");
+                report_classes._runWaitForm = new SplashScreen.CWaitFormSmall(); // build_AO_realiseret reports its progress on it
 
                 DataTable _dtMedarbejder = DBMedarbejderFunc.GetMedarbejdere(active_status.Aktiv);
                 OpgaveStatusTypes statusType = new OpgaveStatusTypes();
@@ -197,6 +198,7 @@ namespace Landaro.Reports
 
                 _runWaitForm.CloseWaitForm();
                 _runWaitForm.Dispose();
+                report_classes._runWaitForm.Dispose();
                 DC.RefreshLayout();
                 report.PrintSettings.Copies = numberofcopies;
                 ReportFunctions.OutPutReport_Mdi(report, OutputType, RepDetail);

@@ -181,6 +181,10 @@ namespace Landaro.Functions
                 newOrderRow.c_date = DateTime.Now;
                 newOrderRow.c_by = GlobalVar._CurrentUserId;
                 newOrderRow.invoice_type = 0;
+                newOrderRow.ReportFile_Id = 0;
+                newOrderRow.excise_tax_hvd = 0.00M;
+                newOrderRow.excise_tax_hvd_RV = 0.00M;
+                newOrderRow.no_excise_tax = false;
                 newOrderRow.popuptext_invoice = invoiceData?.orderText ?? "";
                 newOrderRow.is_not_detail_invoice = false;
                 newOrderRow.not_detail_line_text = "";

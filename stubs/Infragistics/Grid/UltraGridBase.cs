@@ -126,6 +126,7 @@ namespace Infragistics.Win.UltraWinGrid
 			var band0 = layout.Bands.Count > 0 ? layout.Bands[0] : layout.GetBand(key, true);
 			band0.Key = key;
 			foreach (var b in layout.Bands.Where(b => b != band0).ToList()) layout.Bands.Remove(b);
+			if (list == null) foreach (var c in band0.Columns.Where(c => c.property == null).ToList()) band0.Columns.Remove(c); // a cleared data source takes the code's unbound columns with its layout
 			BindBand(band0, list, props, hideNewColumns, new PropertyDescriptor[0]);
 			activeRow = null; activeCell = null;
 			Selected.Rows.Clear();

@@ -204,6 +204,7 @@ namespace Infragistics.Win.UltraWinGauge
     /// <summary>A plain control holding its gauges.</summary>
     public class UltraGauge : Control, ISupportInitialize
     {
+        public UltraGauge() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
         public Infragistics.UltraGauge.Resources.GaugeCollection Gauges { get; } = new Infragistics.UltraGauge.Resources.GaugeCollection();
         public Infragistics.UltraGauge.Resources.GaugeAnnotationCollection Annotations { get; } = new Infragistics.UltraGauge.Resources.GaugeAnnotationCollection();
         public Infragistics.UltraGauge.Resources.GaugeEffectCollection Effects { get; } = new Infragistics.UltraGauge.Resources.GaugeEffectCollection();

@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using Landaro.Vare;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // Inventory and production jobs that InventoryMenuClicked and ProductionMenuClicked (001 MainformLandaro.3/.4)
+    // open: an inventory journal (Lagerkladder) posted to stock, stock sums recomputed from the stock transactions
+    // (Efterberegn beholdning), a price update run on chosen products (Prisopdatering) and a production order
+    // made for a product with a bill of materials (Produktioner).
+    [Collection("Database")]
+    public class InventoryJobsTests
+    {
+        private const string Item = "IJ-917";
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private static void Tool(Form form, string key) =>
+            Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
+
+        // Runs act while its modal dialogs are answered as the user would: the stock list prompt takes the
+        // location and runs, a question is answered Yes, the posting date is taken as offered, a print is cancelled.
+        private static void Answering(int location, Action act)
+        {
+            var answered = new HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!answered.Add(f)) return true;
+                if (f is InvenGetStockList_promt prompt)
+                {
+                    Field<UltraGrid>(prompt, "Grid_location").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == location).Cells["MakeThis"].Value = true;
+                    prompt.BeginInvoke((Action)(() => { try { Call(prompt, "buOk_Click", prompt, EventArgs.Empty); } catch { prompt.Close(); throw; } }));
+                }
+                else if (f is GlobalFormLib.SelectToDate)
+                    f.DialogResult = DialogResult.OK;
+                else
+                    f.DialogResult = f.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.Cancel;
+                return true;
+            };
+            try { act(); }
+            finally { MainFormHost.OnDialog = null; }
+        }
+
+        // A stocked product (stock code Styk) with 8 on hand at the company's first location.
+        private static int NewStockedItem()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory) VALUES (1, '" + Item + "', 1, 'Kladdevare', 0, 1, 12, 1, 8)");
+            Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, '" + Item + "', " + location + ", 0, 0, 8, 12)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-5)));
+            Exec("INSERT INTO InvenSum (Company, item_number, location_id, inventory) VALUES (1, '" + Item + "', " + location + ", 8)");
+            ProductTools.GetStaticProductsList(true);
+            return location;
+        }
+
+        // Through the count screen: 5 counted of 8, booked into an inventory journal. Returns that journal's id.
+        private static int CountFive(int location)
+        {
+            using (var form = MainFormHost.Open<InventoryCount>("Inventory", "Lageroptælling", "", 3))
+            {
+                Answering(location, () => Tool(form, "Hent aktuelt lager"));
+                UltraGridRow row = Field<UltraGrid>(form, "gridVare").Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == Item);
+                row.Cells["OptaltAntal"].Value = 5m;
+                row.Update();
+                Answering(location, () => Call(form, "btn_book_Click", form, EventArgs.Empty));
+            }
+            return Convert.ToInt32(Exec("SELECT MAX(inven_jour_id) FROM InvenJourEntries WHERE item_number = '" + Item + "'"));
+        }
+
+        private static void CleanUp()
+        {
+            Exec("DELETE FROM InvenJourName WHERE id IN (SELECT inven_jour_id FROM InvenJourEntries WHERE item_number = '" + Item + "') OR JourName LIKE 'Optælling (admin)%'");
+            Exec("DELETE FROM InvenJourEntries WHERE item_number = '" + Item + "'");
+            Exec("DELETE FROM inven_counting WHERE VareNr = '" + Item + "'");
+            Exec("DELETE FROM InvenTransactions WHERE item_number = '" + Item + "'");
+            Exec("DELETE FROM InvenSum WHERE item_number = '" + Item + "'");
+            Exec("DELETE FROM Vare WHERE VareNr = '" + Item + "'");
+            Exec("DELETE FROM FasteKonti WHERE Company = 1");
+            Exec("DELETE FROM dialog_popup_messages WHERE caption LIKE 'Lagerkladde%'");
+        }
+
+        // The company's fixed accounts that posting an inventory journal requires (error account, stock regulation).
+        private static void FixedAccounts() =>
+            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, LagFinansKontoAfgang, LagFinansKontoTilgang, LagRegFinansKontoAfgang, LagRegFinansKontoTilgang)"
+                + " VALUES (1, '99999', '5510', '5520', '2210', '2220')");
+
+        // Opens the journal through "Lagerkladder" (the journal list), picks it, and posts it.
+        private static void PostJournal(int journal, int location)
+        {
+            using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
+            {
+                Assert.NotNull(names);
+                Field<UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
+                Tool(names, "vaelgkladde");
+            }
+            InvenJourEntries entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal);
+            using (entries)
+                Answering(location, () => Tool(entries, "bookjournal"));
+        }
+
+        [Fact]
+        public void Inventory_journal_of_a_count_posts_the_difference_to_stock_and_is_removed()
+        {
+            int location = NewStockedItem();
+            try
+            {
+                int journal = CountFive(location);
+                FixedAccounts();
+                MainFormHost.Errors.Clear();
+                PostJournal(journal, location);
+
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item + "'")));
+                Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourName WHERE id = " + journal)));
+            }
+            finally { CleanUp(); }
+        }
+
+        [Fact]
+        public void Inventory_journal_without_the_fixed_stock_accounts_posts_nothing_and_is_kept()
+        {
+            int location = NewStockedItem();
+            try
+            {
+                int journal = CountFive(location);
+                PostJournal(journal, location);
+
+                Assert.Equal(8m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item + "'")));
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
+                Assert.Contains("Fejlkonto mangler", Convert.ToString(Exec("SELECT MAX(text) FROM dialog_popup_messages WHERE footer = 'Lagerkladde " + journal + "'")));
+            }
+            finally { CleanUp(); }
+        }
+
+        [Fact]
+        public void Recalculate_stock_sums_the_chosen_product_transactions_into_its_stock()
+        {
+            int location = NewStockedItem();
+            Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, '" + Item + "', " + location + ", 0, 0, -3, 12)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
+            var answered = new HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is GlobalFormLib.QueryForm q) || !answered.Add(f)) return answered.Contains(f);
+                Field<UltraGrid>(q, "gridFrom").Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == Item).Activate();
+                Call(q, "gridFrom_DoubleClickRow", q, null);
+                Call(q, "buOk_Click", q, EventArgs.Empty);
+                return true;
+            };
+            try
+            {
+                MainFormHost.Open<Form>("Inventory", "Efterberegn beholdning", "", 3);
+                Assert.Single(answered);
+                // The sums are written by a background worker.
+                for (int i = 0; i < 100 && Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "'")) != 5m; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT inventory FROM Vare WHERE VareNr = '" + Item + "'")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                CleanUp();
+            }
+        }
+
+        [Fact]
+        public void Price_update_raises_the_cost_price_of_the_chosen_product_by_the_percentage()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, StdSalg, is_active) VALUES (1, '" + Item + "', 1, 'Prisvare', 0, 1, 200, 300, 1)");
+            try
+            {
+                using (var form = MainFormHost.Open<VarePrisOpdatering>("Inventory", "Prisopdatering", "", 3))
+                {
+                    Field<UltraGrid>(form, "gridVareAll").Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == Item).Activate();
+                    Call(form, "gridVareAll_DoubleClickRow", form, null);
+                    Field<Control>(form, "cbMetode").Text = "Kostpris";
+                    Field<Control>(form, "cbMetodeTo").Text = "Kostpris";
+                    Field<Control>(form, "cbBeregning").Text = "Procent";
+                    Field<Control>(form, "cbPlusOrMinus").Text = "Plus";
+                    Field<Control>(form, "cbHandling").Text = "Opdater";
+                    Field<Control>(form, "tbProcentTal").Text = "10";
+                    Tool(form, "add");
+                }
+                Assert.Equal(220m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = '" + Item + "'")));
+                Assert.Equal(300m, Convert.ToDecimal(Exec("SELECT StdSalg FROM Vare WHERE VareNr = '" + Item + "'")));
+            }
+            finally { CleanUp(); }
+        }
+
+        [Fact]
+        public void Production_order_for_a_product_takes_its_bill_of_materials_times_the_quantity()
+        {
+            _ = MainFormHost.Main;
+            Action cleanUp = () =>
+            {
+                Exec("DELETE FROM mps_line_tmp WHERE hvd_id IN (SELECT id FROM mps_table_tmp WHERE item_number = 'P-917')");
+                Exec("DELETE FROM mps_table_tmp WHERE item_number = 'P-917'");
+                Exec("DELETE FROM InvenSum WHERE item_number IN ('P-917', 'C-917')");
+                Exec("DELETE FROM InvenTransactions WHERE item_number IN ('P-917', 'C-917')");
+                Exec("DELETE FROM VareSamle WHERE SamleVareNr = 'P-917'");
+                Exec("DELETE FROM Vare WHERE VareNr IN ('P-917', 'C-917')");
+            };
+            cleanUp();
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, 'P-917', 1, 'Stol', 5, 1, 50, 1), (1, 'C-917', 1, 'Ben', 0, 1, 5, 1)");
+            Exec("INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, StdKost, LinieNr) VALUES (1, 'P-917', 'C-917', 'Ben', 4, 5, 1)");
+            ProductTools.GetStaticProductsList(true);
+            var answered = new HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!answered.Add(f)) return true;
+                if (f is Landaro.Functions.search_form_products search)
+                {
+                    search.sel_product_no = "P-917";
+                    Field<UltraGrid>(search, "gridValgFrom").Rows.FirstOrDefault(r => Convert.ToString(r.Cells["VareNr"].Value) == "P-917")?.Activate();
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is Landaro.Produktion.FaerdigmeldStyklistePrompt prompt)
+                {
+                    prompt.tbAntalFaerdig.Text = "3";
+                    f.DialogResult = DialogResult.OK;
+                }
+                else
+                    f.DialogResult = DialogResult.Cancel;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Produktion.mps_table_form>("Production", "Produktioner", "", 0))
+                {
+                    Tool(form, "add");
+                    Assert.Equal(3m, Convert.ToDecimal(Exec("SELECT quantity FROM mps_table_tmp WHERE item_number = 'P-917'")));
+                    Assert.Equal(12m, Convert.ToDecimal(Exec("SELECT l.quantity FROM mps_line_tmp l JOIN mps_table_tmp h ON h.id = l.hvd_id WHERE h.item_number = 'P-917' AND l.item_number = 'C-917'")));
+                }
+                // The order's stock lines: one for the product and one for its component.
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenTransactions WHERE item_number IN ('P-917', 'C-917')")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                cleanUp();
+            }
+        }
+    }
+}

@@ -1,0 +1,226 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Dallelix;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The POS jobs of PosMenuClicked (001 MainformLandaro.6) that PosTests does not take.
+    [Collection("Database")]
+    public class PosJobsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        // Typing into a bound editor and leaving it writes the value to the row.
+        private static void Type(Control editor, string text)
+        {
+            editor.Text = text;
+            foreach (Binding b in editor.DataBindings) b.WriteValue();
+        }
+
+        // The text of a message box (Mono's message box draws it, so it is no control's Text).
+        private static string MessageText(Form f) =>
+            Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
+
+        // Opens a key whose register picker comes first: the picker is answered with the register number,
+        // the messages that follow are recorded and closed.
+        private static T OpenWithRegister<T>(string key, int register, System.Collections.Generic.List<string> messages) where T : Form
+        {
+            bool picked = false;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is LandaroPosKasseValg valg && !picked)
+                {
+                    picked = true;
+                    valg.tbKasseNo.Text = register.ToString();
+                    // Clicked from the picker's own message loop, so that a message it shows is seen in turn.
+                    valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                    return true;
+                }
+                if (MessageText(f) != "") messages.Add(MessageText(f));
+                return false;
+            };
+            try { return MainFormHost.Open<T>("Pos", key, "", 0); }
+            finally { MainFormHost.OnDialog = null; }
+        }
+
+        private static void MakeRegister(bool locked, bool useFinance = false) =>
+            Exec("INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, UseFinance, MorgenBeholdning, BookedForced, FinansKontoBehold) " +
+                 "VALUES (1, 1, 'Kasse 1', @l, 'POS-1', @f, 500, 1, '58917')", new System.Data.SqlClient.SqlParameter("@l", locked), new System.Data.SqlClient.SqlParameter("@f", useFinance));
+
+        [Fact]
+        public void Receipts_report_key_only_says_it_is_not_available()
+        {
+            var main = MainFormHost.Main;
+            var messages = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f => { messages.Add(MessageText(f)); return false; };
+            Form[] before = main.MdiChildren;
+            try { MainFormHost.Open<Form>("Pos", "Bonér", "", 2); }
+            finally { MainFormHost.OnDialog = null; }
+            Assert.Equal(new[] { "Ikke tilgængelig i denne version" }, messages);
+            Assert.Equal(before.Length, main.MdiChildren.Length);
+        }
+
+        [Fact]
+        public void Cash_statement_counts_the_days_cash_of_the_chosen_register_and_locks_it()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKasseKart");
+            Exec("DELETE FROM PosPayType");
+            Exec("DELETE FROM PosKart WHERE BonNo IN (9911, 9912, 9913)");
+            Exec("DELETE FROM PosPayLine WHERE Id LIKE 'pj-%'");
+            MakeRegister(false);
+            Exec("INSERT INTO PosPayType (Company, PayType, IsCountType, IsActive) VALUES (1, 'Kontant', 1, 1)");
+            // Today on register 1: paid 120 in cash, 20 back; yesterday's and register 2's sales are not this count's.
+            Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES " +
+                 "('pj-1', 1, 1, 9911, GETDATE(), 0, 100, 20), ('pj-2', 1, 1, 9912, DATEADD(day, -1, GETDATE()), 0, 40, 0), ('pj-3', 1, 2, 9913, GETDATE(), 0, 50, 0)");
+            Exec("INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES " +
+                 "('pj-1', 1, 1, 'Kontant', 120, 0), ('pj-2', 1, 1, 'Kontant', 40, 0), ('pj-3', 1, 1, 'Kontant', 50, 0)");
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                using (var form = OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages))
+                {
+                    Assert.True(form != null, string.Join("\n", messages));
+                    Assert.Equal(100m, Convert.ToDecimal(Field<UltraNumericEditor>(form, "tbOptaelDagSalg").Value));
+                    Assert.Equal(500m, Convert.ToDecimal(Field<UltraNumericEditor>(form, "tbMorgenBeholdning").Value));
+                    Assert.Equal(true, Exec("SELECT Locked FROM PosKasseKart WHERE KasseNo = 1"));
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKasseKart");
+                Exec("DELETE FROM PosPayType");
+                Exec("DELETE FROM PosKart WHERE BonNo IN (9911, 9912, 9913)");
+                Exec("DELETE FROM PosPayLine WHERE Id LIKE 'pj-%'");
+            }
+        }
+
+        [Fact]
+        public void Cash_statement_of_a_register_kept_in_the_ledger_starts_from_the_cash_accounts_balance()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKasseKart");
+            Exec("DELETE FROM Finansposter WHERE KontoNr = '58917'");
+            MakeRegister(false, true);
+            // The balance of the register's cash account up to the statement's day, not the register's fixed 500.
+            Exec("INSERT INTO Finansposter (Company, Dato, BilagsNr, KontoNr, BelobRV) VALUES " +
+                 "(1, @d, 1, '58917', 300), (1, @d, 2, '58917', -50), (2, @d, 3, '58917', 1000)",
+                 new System.Data.SqlClient.SqlParameter("@d", Convert.ToDateTime(GlobalVar.FromYear)));
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                using (var form = OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages))
+                    Assert.Equal(250m, Convert.ToDecimal(Field<UltraNumericEditor>(form, "tbMorgenBeholdning").Value));
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKasseKart");
+                Exec("DELETE FROM Finansposter WHERE KontoNr = '58917'");
+            }
+        }
+
+        [Fact]
+        public void Register_picker_refuses_a_register_in_use_and_an_unknown_one()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKasseKart");
+            MakeRegister(true);
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                Assert.Null(OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages));
+                Assert.Null(OpenWithRegister<Form>("Dallelix Kasse", 7, messages));
+                Assert.Equal(new[] { "Kasse er i brug, og kan ikke benyttes!", "Kasse findes ikke!" }, messages);
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKasseKart");
+            }
+        }
+
+        [Fact]
+        public void Sales_history_lists_the_receipts_of_today_for_the_active_company()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKart WHERE BonNo IN (9901, 9902, 9903)");
+            Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, UserName, Amount, AmountVat, AmountTotal) VALUES " +
+                 "('pj-1', 1, 1, 9901, GETDATE(), 0, 'admin', 80, 20, 100), ('pj-2', 1, 1, 9902, DATEADD(day, -2, GETDATE()), 0, 'admin', 8, 2, 10), " +
+                 "('pj-3', 2, 1, 9903, GETDATE(), 0, 'admin', 8, 2, 10)");
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroPosBoner>("Pos", "Historik salg", "", 1))
+                {
+                    var grid = Field<UltraGrid>(form, "gridBetalType");
+                    Assert.Equal(new[] { 9901 }, grid.Rows.Cast<UltraGridRow>().Select(r => Convert.ToInt32(r.Cells["BonNo"].Value)).Where(b => b >= 9901).ToArray());
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKart WHERE BonNo IN (9901, 9902, 9903)");
+            }
+        }
+
+        [Fact]
+        public void Pay_causes_screen_adds_a_cause_with_its_account()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'");
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroPosInOuCauses>("Pos", "Betalings årsager", "", 4))
+                {
+                    Tool(form, "add");
+                    Type(Field<UltraTextEditor>(form, "TbxTypeText"), "Byttepenge");
+                    Type(Field<UltraTextEditor>(form, "TbxTypeDesc"), "Byttepenge til kassen");
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("1|Byttepenge til kassen", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(10)) + '|' + TypeDesc FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'");
+            }
+        }
+
+        [Fact]
+        public void Pos_settings_screen_makes_the_company_default_and_saves_an_edit()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosSettings");
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroPosSettings>("Pos", "Dallelix", "", 4))
+                {
+                    // No settings yet: the screen saves the company's default row at once.
+                    Assert.Equal("Tak for besøget, og på gensyn!", Convert.ToString(Exec("SELECT BonTextDownLine1 FROM PosSettings WHERE Company = 1")));
+                    Tool(form, "edit");
+                    Type(Field<UltraTextEditor>(form, "tbTextBon1"), "Tak for handlen");
+                    Tool(form, "save");
+                }
+
+                Assert.Equal("1|Tak for handlen", Convert.ToString(Exec(
+                    "SELECT CAST(COUNT(*) AS varchar(10)) + '|' + MAX(BonTextDownLine1) FROM PosSettings WHERE Company = 1")));
+            }
+            finally
+            {
+                Exec("DELETE FROM PosSettings");
+            }
+        }
+    }
+}

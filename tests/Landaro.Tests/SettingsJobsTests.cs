@@ -1,0 +1,186 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Functions;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The settings and CRM jobs that SettingsMenuClicked and CrmMenuClicked open (001 MainformLandaro.Designer.cs,
+    // MainformLandaro.2.2.cs), each opened through the dispatch, run on rows made through the screen and read back.
+    [Collection("Database")]
+    public class SettingsJobsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        // Raises the screen's ribbon handler for a tool key, as a click on the tool does.
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        private static void Type(Form form, string box, string text)
+        {
+            var editor = Field<UltraTextEditor>(form, box);
+            editor.Text = text;
+            editor.DataBindings["Text"].WriteValue();
+        }
+
+        // A screen with an add/save ribbon and one bound name box: a row added, named and saved.
+        private static void AddAndSave(Form form, string box, string text)
+        {
+            using (form)
+            {
+                Assert.NotNull(form);
+                Tool(form, "add");
+                Type(form, box, text);
+                Tool(form, "save");
+            }
+        }
+
+        [Theory]
+        [InlineData("Settings", "Afdelinger", 1, "tb_name", "Departments", "name", "Company")]
+        [InlineData("Settings", "EmployeeGroups", 1, "tbAvanceGruppeNavn", "EmployeeGroups", "group_name", "company")]
+        [InlineData("Crm", "CRM Jobbeskrivelse", 4, "tbActivityType", "job_title", "job_title", "Company")]
+        public void Name_register_screen_adds_a_row_and_saves_it_for_the_active_company(string module, string key, int sub, string box, string table, string column, string company)
+        {
+            MainFormHost.Main.ToString();
+            Exec($"DELETE FROM {table} WHERE {column} = 'SJ-Ny'");
+            try
+            {
+                AddAndSave(MainFormHost.Open<Form>(module, key, "", sub), box, "SJ-Ny");
+                Assert.Equal(1, Convert.ToInt32(Exec($"SELECT {company} FROM {table} WHERE {column} = 'SJ-Ny'")));
+            }
+            finally
+            {
+                Exec($"DELETE FROM {table} WHERE {column} = 'SJ-Ny'");
+            }
+        }
+
+        // The register screens of one table (030 RegisterScreens.cs): a row added in the grid and saved lands in
+        // the screen's table, with the active company where the table has one.
+        [Theory]
+        [InlineData("Lande", "Countries", "Name", "1")]
+        [InlineData("Nummerserier", "NummerSerie", "SerieNavn", "Company")]
+        [InlineData("Salgskontering", "KONTSALE", "VareSalgFinansNr", "Company")]
+        [InlineData("DocTemplates", "Documents", "FileName", "FromModule")]
+        [InlineData("Valuta", "VALUTA", "Valuta", "Company")]
+        public void Register_screen_saves_a_new_row_to_its_table(string key, string table, string column, string check)
+        {
+            MainFormHost.Main.ToString();
+            Exec($"DELETE FROM {table} WHERE {column} = 'SJ-R'");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", key, "", 1))
+                {
+                    DataRow row = form.dtRegister.NewRow();
+                    row[column] = "SJ-R";
+                    form.dtRegister.Rows.Add(row);
+                    Assert.Equal(1, form.Save());
+                }
+                int expected = key == "DocTemplates" ? (int)DocumentFromModule.modMasterData : 1;
+                Assert.Equal(expected, Convert.ToInt32(Exec($"SELECT {check} FROM {table} WHERE {column} = 'SJ-R'")));
+            }
+            finally
+            {
+                Exec($"DELETE FROM {table} WHERE {column} = 'SJ-R'");
+            }
+        }
+            // "Data mellem regnskaber": with a second company the screen offers it and copies the chosen register from it;
+        // with one company only a message opens and no screen.
+        [Fact]
+        public void Data_between_companies_copies_from_the_company_chosen_and_needs_a_second_company()
+        {
+            MainFormHost.Main.ToString();
+            MainFormHost.Dialogs.Clear();
+            Assert.Null(MainFormHost.Open<Sync_between_companies>("Settings", "Data mellem regnskaber", "", 3));
+            Assert.Contains("Data mellem regnskaber: OK", MainFormHost.Dialogs);
+            int other = Convert.ToInt32(Exec("INSERT INTO Companies (NAME) VALUES ('SJ andet'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            var c = new System.Data.SqlClient.SqlParameter("@c", other);
+            Exec("DELETE FROM Kreditor WHERE KreditorNr = 'SJ-K1'; INSERT INTO Kreditor (Company, KreditorNr, Navn) VALUES (@c, 'SJ-K1', 'Leverandør')", c);
+            try
+            {
+                using (var form = MainFormHost.Open<Sync_between_companies>("Settings", "Data mellem regnskaber", "", 3))
+                {
+                    Assert.Equal(other, Convert.ToInt32(form.cb_from_company.SelectedValue));
+                    form.cl_registers.SetItemChecked(form.cl_registers.Items.IndexOf("Kreditorer"), true);
+                    Field<Button>(form, "bu_copy").PerformClick();
+                }
+                Assert.Equal("Leverandør", Convert.ToString(Exec("SELECT Navn FROM Kreditor WHERE Company = 1 AND KreditorNr = 'SJ-K1'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM Kreditor WHERE KreditorNr = 'SJ-K1'; DELETE FROM Companies WHERE id = @c", new System.Data.SqlClient.SqlParameter("@c", other));
+            }
+        }
+            // "Mail service": an SMTP server added on the settings screen and saved with its own button.
+        [Fact]
+        public void Mail_service_screen_adds_an_smtp_server_for_the_active_company()
+        {
+            MainFormHost.Main.ToString();
+            Exec("DELETE FROM MailService_smtp WHERE Name = 'smtp.sj.test'");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.MailService.MailService_settings>("Settings", "Mail service", "", 4))
+                {
+                    Click(form, "buAddSmtpServer_Click");
+                    Field<UltraTextEditor>(form, "tbx_ServerName").Text = "smtp.sj.test";
+                    Field<UltraTextEditor>(form, "tbx_Port").Text = "2525";
+                    Click(form, "buSaveSmtpServer_Click");
+                }
+                Assert.Equal("1|2525", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(10)) + '|' + CAST(Port AS varchar(10)) FROM MailService_smtp WHERE Name = 'smtp.sj.test'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM MailService_smtp WHERE Name = 'smtp.sj.test'");
+            }
+        }
+
+        // "Landaro2Reeft stamdata": the customer export writes its file to the folder of the work-order settings;
+        // with no folder set it warns and writes nothing.
+        [Fact]
+        public void Reeft_customer_export_writes_a_file_to_the_set_folder_and_warns_without_one()
+        {
+            MainFormHost.Main.ToString();
+            // The server the program's entity connections use, as the start sets it.
+            var cs = new System.Data.SqlClient.SqlConnectionStringBuilder(Conn);
+            GlobalVar.Datasource = cs.DataSource; GlobalVar.Database = cs.InitialCatalog; GlobalVar.DBUser_ID = cs.UserID; GlobalVar.DBPassword = cs.Password;
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "sj-reeft-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            Exec("DELETE FROM Parameters WHERE ParmName = 'workorder_settings' AND Company = 1");
+            Exec("DELETE FROM Debitor WHERE DebitorNr = 'SJ-D1'; INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'SJ-D1', 'Reeft kunde', 1)");
+            InMemoryLists.Customers(true);
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.ThirdParty.Reeft.landaro_to_reeft>("Settings", "Landaro2Reeft stamdata", "", 4))
+                {
+                    MainFormHost.Dialogs.Clear();
+                    Click(form, "btn_debitor_Click");
+                    Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("Advarsel!"));
+                    Exec("INSERT INTO Parameters (Company, ParmName, ParmUserId, ParmIniFile) VALUES (1, 'workorder_settings', 0, @x)",
+                        new System.Data.SqlClient.SqlParameter("@x", "<root><settings><general><wo_landaro_2_reeft_folder>" + dir + "</wo_landaro_2_reeft_folder></general></settings></root>"));
+                    Click(form, "btn_debitor_Click");
+                }
+                string file = System.IO.Directory.GetFiles(dir, "cu_*.txt").Single();
+                Assert.Contains("\"SJ-D1\";\"Reeft kunde\"", System.IO.File.ReadAllText(file, System.Text.Encoding.GetEncoding(1252)));
+            }
+            finally
+            {
+                Exec("DELETE FROM Parameters WHERE ParmName = 'workorder_settings' AND Company = 1; DELETE FROM Debitor WHERE DebitorNr = 'SJ-D1'");
+                Landaro.Parameters.workorder_settings.get_settings(1, 0, 1);
+                InMemoryLists.Customers(true);
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
+        private static void Click(Form form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+    }
+}
