@@ -302,6 +302,12 @@ CREATE TABLE [dbo].[CRMActions] (
     [CRMActivitysId] [int] NULL,
     [Created] [datetime] NULL,
     [CRMActionTypeId] [int] NULL,
+    [MedarbejderId] [int] NULL,
+    [Text] [nvarchar](255) NULL,
+    [Notat] [nvarchar](max) NULL,
+    [Modified] [datetime] NULL,
+    [ModifiedById] [int] NULL,
+    [addresse_id] [int] NULL,
     CONSTRAINT [PK_CRMActions] PRIMARY KEY ([id])
 );
 GO
@@ -428,6 +434,21 @@ CREATE TABLE [dbo].[CYLELIX_student_book] (
     [teacher_no] [varchar](255) NULL,
     [category] [varchar](255) NULL,
     [instructor_no] [varchar](255) NULL,
+    [name] [varchar](255) NULL,
+    [address] [varchar](255) NULL,
+    [zip_code] [varchar](255) NULL,
+    [city] [varchar](255) NULL,
+    [teacher_text] [varchar](255) NULL,
+    [instructor_text] [varchar](255) NULL,
+    [instructor_type] [varchar](255) NULL,
+    [course_group] [varchar](255) NULL,
+    [created_date] [datetime] NULL,
+    [course_starttime] [datetime] NULL,
+    [course_endtime] [datetime] NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
+    [m_date] [datetime] NULL,
+    [m_by] [int] NULL,
     CONSTRAINT [PK_CYLELIX_student_book] PRIMARY KEY ([id])
 );
 GO
@@ -1924,6 +1945,7 @@ CREATE TABLE [dbo].[InvenRegCalculate_settings] (
     [c_by] [int] NULL,
     [m_date] [datetime] NULL,
     [m_by] [int] NULL,
+    [run_calculation_method] [int] NULL,
     CONSTRAINT [PK_InvenRegCalculate_settings] PRIMARY KEY ([id])
 );
 GO
@@ -2966,6 +2988,29 @@ CREATE TABLE [dbo].[oioubl] (
     [DirectDebitID] [nvarchar](255) NULL,
     [AdviseringsTekst] [nvarchar](max) NULL,
     CONSTRAINT [PK_oioubl] PRIMARY KEY ([id])
+);
+GO
+
+IF OBJECT_ID(N'[dbo].[OIOUBL]', N'U') IS NOT NULL DROP TABLE [dbo].[OIOUBL];
+CREATE TABLE [dbo].[OIOUBL] (
+    [Company] [int] NOT NULL,
+    [Protocol] [nvarchar](50) NOT NULL,
+    [EndPointID] [nvarchar](255) NULL,
+    [MomsNr] [nvarchar](50) NULL,
+    [Firmanavn] [nvarchar](255) NULL,
+    [Gade] [nvarchar](255) NULL,
+    [PostNr] [nvarchar](50) NULL,
+    [ByNavn] [nvarchar](255) NULL,
+    [PostBoks] [nvarchar](50) NULL,
+    [BankRegNr] [nvarchar](50) NULL,
+    [BankKontoNr] [nvarchar](50) NULL,
+    [FIKKreditorID] [nvarchar](50) NULL,
+    [DirectDebitID] [nvarchar](50) NULL,
+    [DocLen] [int] NULL,
+    [DebLen] [int] NULL,
+    [DocFirst] [bit] NULL,
+    [AdviseringsTekst] [nvarchar](max) NULL,
+    CONSTRAINT [PK_OIOUBL] PRIMARY KEY ([Company], [Protocol])
 );
 GO
 
@@ -4613,6 +4658,7 @@ CREATE TABLE [dbo].[Rapporter] (
     [UseOnListe] [bit] NULL,
     [OtherLayoutToPDF] [bit] NULL,
     [UseWindowsDefault] [bit] NULL,
+    [Systemstype] [int] NULL,
     CONSTRAINT [PK_Rapporter] PRIMARY KEY ([Report_id])
 );
 GO
@@ -5230,6 +5276,7 @@ IF OBJECT_ID(N'[dbo].[VareAvanceGroup]', N'U') IS NOT NULL DROP TABLE [dbo].[Var
 CREATE TABLE [dbo].[VareAvanceGroup] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
+    [VareAvanceGroup] [varchar](255) NULL,
     CONSTRAINT [PK_VareAvanceGroup] PRIMARY KEY ([id])
 );
 GO

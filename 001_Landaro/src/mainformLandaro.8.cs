@@ -31,7 +31,7 @@ namespace Landaro
                     {
                         var workorder = context.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && 
                                                                       w.Locked == true && 
-                                                                      w.LockedBy == Convert.ToString(0) && 
+                                                                      w.LockedBy == "0" && 
                                                                       w.m_by == GlobalVar._CurrentUserId)
                                                           .Select(p => new { p.Id, p.print_invoice, p.OIO_invoice, p.PDFviaEmail, p.AutoBookSettings }).ToList();
                         if (workorder.Any())
@@ -93,7 +93,7 @@ namespace Landaro
                     {
                         var purchaseorders = context.PurchTable_TMP.Where(w => w.Company == GlobalVar.ActiveId && 
                                                                                w.Locked == true && 
-                                                                               w.LockedBy == Convert.ToString(0) && 
+                                                                               w.LockedBy == "0" && 
                                                                                w.m_by == GlobalVar._CurrentUserId)
                                                                    .Select(p => new { p.id, p.IsPrinted, p.AutoBookSettings }).ToList();
 

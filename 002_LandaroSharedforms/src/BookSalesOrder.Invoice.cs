@@ -15,7 +15,7 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Posts the draft order through the sales posting (Landaro.Salg.BookSalesInvoice) on the
         /// voucher date of the order. On success the new FAKHVD id, its voucher number and type
-        /// (4 invoice, 5 credit note) are handed back; the posting's messages go to ErrorMsgList.
+        /// (4 invoice, 5 credit note) are handed back; the posting's error messages go to ErrorMsgList.
         /// </summary>
         private static bool BookSalesInvoice(EF.FAKHVD_TMP InvoiceHeader, List<EF.FAKLIN_TMP> InvoiceLines, ref int invoiceTypeId, ref int invoice_no, ref int invoice_id,
             ref List<MsgList> ErrorMsgList, ref string message, int OldBilagsNr, BookSalesOrderList BookData, db_conn conn, EF.LandaroSalesOrdersEntities efsalesOrders)
@@ -27,7 +27,7 @@ namespace Landaro.Shared_forms
 
             DateTime annex_date = InvoiceHeader.BilagsDato ?? DateTime.Now.Date;
             List<MsgList> msgs = Landaro.Salg.BookSalesInvoice.book_Invoice_WithOutPrint(InvoiceHeader.id, ref invoice_id, annex_date, (InvoiceMethod)BookData.InvoiceMethod, conn.da, conn.cn);
-            ErrorMsgList.AddRange(msgs);
+            ErrorMsgList.AddRange(msgs.Where(w => w.Type != "SUCCESS"));
             message = string.Join(Environment.NewLine, msgs.Where(w => w.Type == "ERROR").Select(s => s.Text));
 
             if (invoice_id <= 0 || msgs.Any(w => w.Type == "ERROR"))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Xml.Linq;
@@ -223,13 +224,13 @@ namespace Landaro.Shared_forms
                     _FakturaLineTypes = new FakturaLineTypes();
                     _dtFakturaLineTypes = SystemEnums.EnumToDataTable(_FakturaLineTypes.GetType());
                     ValueList vlc = GridLines.DisplayLayout.ValueLists.Add("VL_LineType");
-                    // Every enum member becomes a list item whose stored value is the integer and
-                    // whose display text is the member name.
-                    foreach (int i in Enum.GetValues(typeof(FakturaLineTypes)))
+                    // Every value of the enum becomes a list item whose stored value is the integer and
+                    // whose display text is the name it is declared under first (its other names are aliases).
+                    foreach (int i in Enum.GetValues(typeof(FakturaLineTypes)).Cast<int>().Distinct())
                     {
                         // Add DataValue=i and DisplayText=Description               
                         ValueListItem vitem = new ValueListItem();
-                        vitem.DataValue = i; vitem.DisplayText = ((FakturaLineTypes)i).ToString(); vitem.Tag = i; vlc.ValueListItems.Add(vitem);
+                        vitem.DataValue = i; vitem.DisplayText = typeof(FakturaLineTypes).GetFields().First(f => f.IsLiteral && (int)f.GetValue(null) == i).Name; vitem.Tag = i; vlc.ValueListItems.Add(vitem);
                     }
 
 

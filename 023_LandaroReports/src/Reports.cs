@@ -380,8 +380,10 @@ namespace Landaro.Reports
                     // null in any of them throws.
                     DataRow dataRowNew = this._dsRapporter.Tables["Rapporter"].NewRow();
                     dataRowNew["Company"] = GlobalVar.ActiveId;
+                    dataRowNew["ReportType"] = this.Show_ReportType;
                     dataRowNew["DocumentType"] = 0;
                     dataRowNew["Systemstype"] = 0;
+                    dataRowNew["FileInUse"] = 0;
                     dataRowNew["ReportGroup"] = 0;
                     dataRowNew["Reportname"] = "";
                     dataRowNew["Numcopies"] = 1;

@@ -109,5 +109,36 @@ namespace Landaro.DAL
             using (db_finance_period db = new db_finance_period())
                 return db.get_old_finance_primo_period(conn.da, Landaro.Utilities.GlobalVar.ActiveId);
         }
+        /// <summary>
+        /// The closing (Month 100) FinansPeriode rows of the active company, by StartDate.
+        /// </summary>
+        public static DataTable GetAllUltimoPerioder()
+        {
+            return Fill("FinansPeriode", "SELECT * FROM FinansPeriode WHERE Company=@Company AND Month=100 ORDER BY StartDate ASC", DateTime.MinValue, DateTime.MinValue);
+        }
+        /// <summary>
+        /// The stored opening rows (FinansPrimo) of the active company for the year from _primoDate
+        /// to _ultimoDate.
+        /// </summary>
+        public static DataTable GetFinansPerioderPrimo(DateTime _primoDate, DateTime _ultimoDate)
+        {
+            return Fill("FinansPrimo", "SELECT * FROM FinansPrimo WHERE Company=@Company AND StartDate >= @Primo AND StartDate <= @Ultimo", _primoDate, _ultimoDate);
+        }
+
+        private static DataTable Fill(string _table, string _query, DateTime _primoDate, DateTime _ultimoDate)
+        {
+            DataTable dt = new DataTable(_table);
+            using (db_conn conn = new db_conn("DBFinansPerioderFunc " + _table))
+            {
+                conn.da.SelectCommand.Parameters.Clear();
+                conn.da.SelectCommand.CommandType = CommandType.Text;
+                conn.da.SelectCommand.CommandText = _query;
+                conn.da.SelectCommand.Parameters.AddWithValue("@Company", Landaro.Utilities.GlobalVar.ActiveId);
+                conn.da.SelectCommand.Parameters.Add("@Primo", SqlDbType.Date).Value = _primoDate.Date;
+                conn.da.SelectCommand.Parameters.Add("@Ultimo", SqlDbType.Date).Value = _ultimoDate.Date;
+                conn.da.Fill(dt);
+            }
+            return dt;
+        }
     }
 }

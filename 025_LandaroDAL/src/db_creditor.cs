@@ -141,6 +141,8 @@ namespace Landaro.DAL
                                     ",[invoice_line_number] " +
                                     ",[invoice_line_action] " +
                                     ",[use_for_template] " +
+                                    ",[PoDescriptionTags] " +
+                                    ",[tags] " +
                                      ",(SELECT ISNULL(SUM(BelobRV), 0) FROM [Krepost] WHERE [Krepost].[Company]=" + GlobalVar.ActiveId + " AND [Krepost].[KontoNr]=[Kreditor].[KreditorNr]) AS KreSaldo " +
                                      ",(SELECT ISNULL(SUM(BelobRV), 0)-ISNULL(SUM(UdlignetBelobRV), 0) FROM [Krepost] WHERE [Krepost].[Company]=" + GlobalVar.ActiveId + " AND [Krepost].[Closed]=0 AND [Krepost].[KontoNr]=[Kreditor].[KreditorNr] AND [Krepost].[Forfaldsdato]<=CONVERT(DATE, '" + sForfaldsdato + "', 102)) AS ForfaldenKreSaldo " +
                                      ",(SELECT TOP 1 ISNULL([Krepost].Dato, '') FROM [Krepost] WHERE [Krepost].[Company]=" + GlobalVar.ActiveId + " AND [Krepost].[KontoNr]=[Kreditor].[KreditorNr] ORDER BY [Krepost].Dato DESC) AS SidsteBevaegelse " +

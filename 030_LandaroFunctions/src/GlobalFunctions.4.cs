@@ -240,6 +240,23 @@ namespace Landaro.Functions
                 _dc.AllowDBNull = false;
                 _dc.DefaultValue = 0.00M;
                 dtb.Columns.Add(_dc);
+                // The price in the order's currency, the discount kind (0 a percentage) and the order handling
+                // (0 in the order) of a line, which the work order booking writes and the invoice lines read.
+                _dc = new DataColumn("PrisRV");
+                _dc.DataType = typeof(decimal);
+                _dc.AllowDBNull = false;
+                _dc.DefaultValue = 0.00M;
+                dtb.Columns.Add(_dc);
+                _dc = new DataColumn("line_disc_type_more");
+                _dc.DataType = typeof(int);
+                _dc.AllowDBNull = false;
+                _dc.DefaultValue = 0;
+                dtb.Columns.Add(_dc);
+                _dc = new DataColumn("order_editing_type");
+                _dc.DataType = typeof(int);
+                _dc.AllowDBNull = false;
+                _dc.DefaultValue = 0;
+                dtb.Columns.Add(_dc);
                 _dc = new DataColumn("RabatPct");
                 _dc.DataType = typeof(decimal);
                 _dc.AllowDBNull = false;

@@ -526,6 +526,13 @@ namespace Landaro.Functions
                     dr["Moms"] = 0.00m;
                     dr["Ialt"] = 0.00m;
                     dr["Alfa1"] = "";
+                    // The links, the report, the excise choice and the API id that the sales order screen and the
+                    // posting read from every draft (a project invoice sets its link below).
+                    dr["hvd_id"] = 0;
+                    dr["hvd_id_tmp"] = 0;
+                    dr["ReportFile_Id"] = 0;
+                    dr["no_excise_tax"] = false;
+                    dr["api_id"] = Guid.NewGuid();
 
                     dr["SubtotalRV"] = 0.00m;
                     dr["MomspligtigtRV"] = 0.00m;

@@ -320,6 +320,7 @@ namespace Landaro.Functions
             new_header.TransaktionsArt = "F";
             new_header.ProjNr = 0;
             new_header.KontantRabat = 0.00M;
+            new_header.VægtIalt = 0.00M;
             new_header.EDato = DateTime.Now;
             new_header.PDFEmail = _debitor.PDFMail;
             new_header.EANNr = _debitor.EANNr;

@@ -72,6 +72,7 @@ namespace NorraRix
             newRow["CTo"] = 0;
             newRow["Perioden"] = 0.0m;
             newRow["Saldo"] = 0.00m;
+            newRow["Standard_DK_Account"] = 0;
 
             _dsFinans.Tables["FinansKonti"].Rows.Add(newRow);
             // The new row is appended at the end of the table, so it is activated as the last grid

@@ -14,6 +14,7 @@ namespace NorraRix
     using Infragistics.Win.UltraWinSchedule;
     using Infragistics.Win.UltraWinTabControl;
     using Infragistics.Win.UltraWinToolbars;
+    using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
     public partial class FinansOpenKladde : Form
     {

@@ -72,6 +72,9 @@ namespace Landaro.Utilities
         public static int MKonto_Width;
         public static string FromYear;
         public static string ToYear;
+        // The dates a journal line may be posted on: the active account year.
+        public static string BookingAllowedFromDate => FromYear;
+        public static string BookingAllowedToDate => ToYear;
         public static int LastActiveFinancialYearId;
 
         // CACHING - GlobalNavigation.cs

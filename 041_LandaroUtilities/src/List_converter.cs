@@ -27,8 +27,8 @@ namespace Landaro.Utilities
             (from row in dt_lines.AsEnumerable()
              select new sales_head_class.sales_head_data
              {
-                 // Only the ForfaldsDato, LeveringsDato, EDato, m_date and c_date date fields are
-                 // read as nullable. Every other value-type column must hold a value in every row.
+                 // The date fields and the columns that a new draft leaves empty (MomsKode, ReportFile_Id,
+                 // the excise tax and no_excise_tax) are read as nullable, as the head data holds them.
                  id = row.Field<int>("id"),
                  Company = row.Field<Int32>("Company"),
                  BilagsType = row.Field<int>("BilagsType"),
@@ -38,7 +38,7 @@ namespace Landaro.Utilities
                  BilagsDato = row.Field<DateTime>("BilagsDato"),
                  ForfaldsDato = row.Field<DateTime?>("ForfaldsDato"),
                  LeveringsDato = row.Field<DateTime?>("LeveringsDato"),
-                 MomsKode = row.Field<int>("MomsKode"),
+                 MomsKode = row.Field<int?>("MomsKode"),
                  StdMomsKtoNr = row.Field<int?>("StdMomsKtoNr"),
                  FakKundeNr = row.Field<string>("FakKundeNr"),
                  FakKundeNavn = row.Field<string>("FakKundeNavn"),
@@ -90,7 +90,7 @@ namespace Landaro.Utilities
                  email_s_order = row.Field<string>("email_s_order"),
                  email_s_delivery_note = row.Field<string>("email_s_delivery_note"),
                  email_s_book = row.Field<string>("email_s_book"),
-                 ReportFile_Id = row.Field<int>("ReportFile_Id"),
+                 ReportFile_Id = row.Field<int?>("ReportFile_Id"),
                  Betalingskontrol = row.Field<string>("Betalingskontrol"),
                  FIK_ID = row.Field<string>("FIK_ID"),
                  EANNr = row.Field<string>("EANNr"),
@@ -118,8 +118,8 @@ namespace Landaro.Utilities
                  oio_filename = row.Field<string>("oio_filename"),
                  invoice_type = row.Field<int>("invoice_type"),
                  popuptext_invoice = row.Field<string>("popuptext_invoice"),
-                 excise_tax_hvd = row.Field<decimal>("excise_tax_hvd"),
-                 excise_tax_hvd_RV = row.Field<decimal>("excise_tax_hvd_RV"),
+                 excise_tax_hvd = row.Field<decimal?>("excise_tax_hvd"),
+                 excise_tax_hvd_RV = row.Field<decimal?>("excise_tax_hvd_RV"),
                  is_not_detail_invoice = row.Field<bool>("is_not_detail_invoice"),
                  not_detail_line_text = row.Field<string>("not_detail_line_text"),
                  not_detail_line_amount = row.Field<decimal>("not_detail_line_amount"),
@@ -127,7 +127,7 @@ namespace Landaro.Utilities
                  Dim = row.Field<string>("Dim"),
                  department = row.Field<int?>("department"),
                  tax_code = row.Field<int?>("tax_code"),
-                 no_excise_tax = row.Field<bool>("no_excise_tax"),
+                 no_excise_tax = row.Field<bool?>("no_excise_tax"),
                  LevKundeEmail = row.Field<string>("LevKundeEmail"),
                  LevKundeTlf = row.Field<string>("LevKundeTlf"),
                  LevKundeMobil = row.Field<string>("LevKundeMobil"),

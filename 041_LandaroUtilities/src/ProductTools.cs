@@ -251,6 +251,8 @@ namespace Landaro.Utilities
                     // A column whose value does not fit the property is left at its default.
                 }
             }
+            // Vare.Categories holds the category ids as "1|2"; the list holds them as ints (empty when none).
+            p.Categories = Landaro.Vare.Inventory_to_excel_2025.CategoriesToList(row.Table.Columns.Contains("Categories") ? Convert.ToString(row["Categories"]) : null, false);
             return p;
         }
     }

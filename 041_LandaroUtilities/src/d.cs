@@ -981,7 +981,7 @@ namespace Landaro.Utilities
         [Description("Lever Nu")]
         Levernu = 2,
         [Description("ShipmentNote")] ShipmentNote = 3,
-        [Description("Full")] Full = 4,
+        Full = Alt,
         [Description("Leveringsordre")] Leveringsordre = 5,
         [Description("FromSalesIn")] FromSalesIn = 6,
         [Description("OrderList")] OrderList = 7,

@@ -510,7 +510,7 @@ namespace SqlServerStandIn
                 for (int k = 0; k < refs.Count && tname != null; k++)
                 {
                     var (tbl, alias, _) = refs[k];
-                    if ((alias != null && alias.Equals(tname, StringComparison.OrdinalIgnoreCase)) || (alias == null && tbl.Count == 1 && tbl[0].Text.Equals(tname, StringComparison.OrdinalIgnoreCase)))
+                    if ((alias != null && alias.Equals(tname, StringComparison.OrdinalIgnoreCase)) || (tbl.Count == 1 && tbl[0].Text.Equals(tname, StringComparison.OrdinalIgnoreCase)))
                     { hit = k; break; }
                 }
                 if (hit >= 0)

@@ -145,8 +145,8 @@ namespace Landaro.Tests
             {
                 RunDataImport(_main, id);
 
-                // The posting's own message ("Bogført") is what the row keeps.
-                Assert.StartsWith("1|0|1 SUCCESS:", Row(id));
+                // A posted order leaves no error text on the row, and the row stays imported.
+                Assert.Equal("1|0|", Row(id));
                 Assert.Equal(250m, Convert.ToDecimal(Exec("SELECT SUM(d.BelobRV) FROM Debpost d JOIN FAKHVD h ON h.BilagsNr = d.BilagsNr AND h.Company = d.Company"
                     + " WHERE h.Company = 1 AND h.BilagsType = 4 AND h.FakKundeNr = 'IJ-D1' AND d.KontoNr = 'IJ-D1'")));
             }

@@ -177,6 +177,7 @@ namespace Landaro.Tests
             Assert.Empty(GlobalVar.SalesOrderToBook);
             Assert.Equal(invoices + 1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD WHERE Company = 1 AND FakKundeNr = 'PT-D1'")));
             Assert.Equal(125m, Convert.ToDecimal(Exec("SELECT COALESCE(SUM(BelobRV), 0) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")) - due);
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", tmpId))));
         }
 
         [Fact]

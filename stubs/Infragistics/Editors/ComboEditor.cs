@@ -219,6 +219,21 @@ namespace Infragistics.Win.UltraWinEditors
 
         private void RememberReadOnly() { readOnlyIndex = base.SelectedIndex; readOnlyText = base.Text; }
 
+        // Read-only keeps the user from changing the choice; the code and data binding still set it.
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                if (!readOnly) { base.Text = value; return; }
+                rebuilding = true;
+                try { base.Text = value; }
+                finally { rebuilding = false; }
+                RememberReadOnly();
+                CheckValueChanged();
+            }
+        }
+
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             if (readOnly && !rebuilding && base.SelectedIndex != readOnlyIndex)

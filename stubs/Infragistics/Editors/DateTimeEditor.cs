@@ -47,7 +47,8 @@ namespace Infragistics.Win.UltraWinEditors
         /// <summary>The date shown (today's date when the editor is empty).</summary>
         public DateTime DateTime { get => base.Value; set => Value = value; }
 
-        public override string Text { get => isNull ? "" : base.Text; set { if (string.IsNullOrEmpty(value)) Value = null; else Value = value; } }
+        // The text is the value in the shown format, also once the editor's window is gone (a closed prompt).
+        public override string Text { get => isNull ? "" : base.Value.ToString(CustomFormat, CultureInfo.CurrentCulture); set { if (string.IsNullOrEmpty(value)) Value = null; else Value = value; } }
 
         public bool ReadOnly { get => readOnly; set { readOnly = value; readOnlyValue = base.Value; } }
         public string NullText { get => nullText; set { nullText = value; ApplyFormat(); } }

@@ -32,8 +32,12 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBand Band => band;
 		public UltraGridRow ParentRow => parentRow;
 		public UltraGridBase Grid => grid;
-		public override int Count => rows.Count;
-		public UltraGridRow this[int index] => rows[index];
+		public override int Count { get { Missed(); return rows.Count; } }
+		public UltraGridRow this[int index] { get { Missed(); return rows[index]; } }
+		// A list change whose notice did not come (Mono's data classes drop it for the listeners after one that
+		// throws, such as a control bound to a null field; .NET reports that as the binding's DataError) is taken
+		// up when the rows are next read.
+		private void Missed() { if (parentRow == null && source != null && sourceCount >= 0 && source.Count != sourceCount) Sync(false); }
 		public UltraGridRow GetItem(int index) => rows[index];
 		public int IndexOf(UltraGridRow row) => rows.IndexOf(row);
 		public bool Contains(UltraGridRow row) => rows.Contains(row);

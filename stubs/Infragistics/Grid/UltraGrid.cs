@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly DataGridView view;
 		private List<UltraGridColumn> viewColumns = new List<UltraGridColumn>();
 		private List<UltraGridRow> viewRows = new List<UltraGridRow>();
-		private bool syncing, resyncAfterEdit;
+		private bool syncing, resyncAfterEdit, userInput;
 
 		public UltraGrid()
 		{
@@ -95,6 +95,10 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellEndEdit += (s, e) => { InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); if (resyncAfterEdit) { resyncAfterEdit = false; RequestSync(); } };
 			view.CancelRowEdit += (s, e) => { if (ActiveRow != null && ActiveRow.IsAddRow) ActiveRow.CancelUpdate(); };
 			view.SelectionChanged += (s, e) => SelectionFromView();
+			// Rows are selected by the user or the code, not by becoming the current row: the view's selection of
+			// its current row (as it takes a current cell when bound or shown) is taken only from mouse and keys.
+			view.MouseDown += (s, e) => userInput = true; view.MouseUp += (s, e) => userInput = false;
+			view.PreviewKeyDown += (s, e) => userInput = true; view.KeyUp += (s, e) => userInput = false;
 			view.ColumnHeaderMouseClick += (s, e) => HeaderClicked(e.ColumnIndex);
 			view.UserDeletingRow += (s, e) => { e.Cancel = true; BeginInvoke((MethodInvoker)(() => DeleteSelectedRows(true))); };
 			view.Scroll += (s, e) =>
@@ -234,7 +238,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void SelectionFromView()
 		{
-			if (syncing) return;
+			if (syncing || !userInput) return;
 			var picked = view.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(i => i < viewRows.Count).Select(i => viewRows[i]).ToList();
 			var be = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
 			BeforeSelectChange?.Invoke(this, be);

@@ -123,6 +123,10 @@ namespace Infragistics.Win.UltraWinGrid
 			var list = ResolveList();
 			string key = dataMember.Length > 0 ? dataMember : (list as DataView)?.Table?.TableName ?? (list as ITypedList)?.GetListName(null) ?? "Band 0";
 			var props = list == null ? new PropertyDescriptorCollection(null) : ListBindingHelper.GetListItemProperties(list);
+			// A list of strings or numbers shows its items themselves, in one column "Value".
+			var itemType = list == null ? null : ListBindingHelper.GetListItemType(list);
+			if (itemType != null && (itemType == typeof(string) || itemType.IsPrimitive || itemType == typeof(decimal)))
+				props = new PropertyDescriptorCollection(new PropertyDescriptor[] { new ItemValueDescriptor(itemType) });
 			var band0 = layout.Bands.Count > 0 ? layout.Bands[0] : layout.GetBand(key, true);
 			band0.Key = key;
 			foreach (var b in layout.Bands.Where(b => b != band0).ToList()) layout.Bands.Remove(b);
@@ -468,5 +472,20 @@ namespace Infragistics.Win.UltraWinGrid
 		BeforeSortChange, AfterRowFilterChanged, BeforeRowFilterChanged, ClickCellButton, AfterCellCancelUpdate, AfterRowCancelUpdate,
 		InitializeTemplateAddRow, BeforeRowDeactivate, RowSelected, ValueChanged, AfterColPosChanged, SummaryValueChanged,
 		RowUpdating, CellDataChanged, CellChangingInformActiveCell
+	}
+
+	// The "Value" column of a list of strings or numbers: the item itself, read-only.
+	internal sealed class ItemValueDescriptor : PropertyDescriptor
+	{
+		private readonly Type type;
+		internal ItemValueDescriptor(Type type) : base("Value", null) { this.type = type; }
+		public override Type ComponentType => typeof(object);
+		public override Type PropertyType => type;
+		public override bool IsReadOnly => true;
+		public override object GetValue(object component) => component;
+		public override void SetValue(object component, object value) => throw new NotSupportedException("The items of the list are read-only.");
+		public override bool CanResetValue(object component) => false;
+		public override void ResetValue(object component) { }
+		public override bool ShouldSerializeValue(object component) => false;
 	}
 }

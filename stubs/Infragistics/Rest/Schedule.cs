@@ -171,6 +171,8 @@ namespace Infragistics.Win.UltraWinSchedule
         }
 
         public DateTime DateTime { get { return base.Value; } set { Value = value; } }
+        /// <summary>Text set (a bound date as text) is parsed as a date, with or without its time.</summary>
+        public override string Text { get { return base.Text; } set { Value = value; } }
         /// <summary>When set, the user cannot change the date (the code still can).</summary>
         public bool ReadOnly { get; set; }
         public int NonAutoSizeHeight { get; set; }

@@ -1,0 +1,209 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using NorraRix;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // Finance jobs that the main form's start-up screens reach (001 MainformLandaro.OpenSetStartUpForms):
+    // "kontoplan" opens the chart of accounts (ChartOfAccounts).
+    [Collection("Database")]
+    public class FinanceJobsTests
+    {
+        private static T Field<T>(object form, string name)
+        {
+            for (Type t = form.GetType(); t != null; t = t.BaseType)
+            {
+                var f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(form);
+            }
+            return default(T);
+        }
+
+        private static void Tool(Form form, string key)
+        {
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+            Application.DoEvents();
+        }
+
+        // The start-up screens for a user whose settings name the one given, as the main form runs them.
+        private static T StartUp<T>(string setting) where T : Form
+        {
+            var main = MainFormHost.Main;
+            GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            object saved = Exec("SELECT settings FROM AppUsers WHERE Id = 1");
+            Exec("UPDATE AppUsers SET settings = '<root><settings><accounts /><explorer_menu /><" + setting + ">true</" + setting + "></settings></root>' WHERE Id = 1");
+            try
+            {
+                Form[] before = main.MdiChildren;
+                typeof(MainformLandaro).GetMethod("OpenSetStartUpForms", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+                Application.DoEvents();
+                return main.MdiChildren.Except(before).OfType<T>().Single();
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new System.Data.SqlClient.SqlParameter("@s", saved ?? DBNull.Value));
+                Landaro.Parameters.current_user.set_settings(1);
+            }
+        }
+
+        // "kontoplan": a new account is added, typed in and saved through the screen's toolbar.
+        [Fact]
+        public void Chart_of_accounts_creates_an_account()
+        {
+            Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201');"
+                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, account_no, Blocked) VALUES (1, '97200', 'Salg', 'Resultatopgørelse', 'Konto', 97200, 0)");
+            try
+            {
+                var form = StartUp<ChartOfAccounts>("StartupAccountChart");
+                MainFormHost.Errors.Clear();
+                Tool(form, "add");
+                Field<UltraTextEditor>(form, "tKontoNr").Text = "97201";
+                Field<UltraTextEditor>(form, "tBeskrivelse").Text = "Husleje";
+                // As the user leaves the fields: their bindings write the typed values to the row.
+                form.ValidateChildren();
+                Tool(form, "save");
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("Husleje|Resultatopgørelse", Convert.ToString(Exec("SELECT Beskrivelse + '|' + Type FROM FinansKonti WHERE Company = 1 AND KontoNr = '97201'")));
+                Assert.Contains(Field<UltraGrid>(form, "gridKonti").Rows.Cast<UltraGridRow>(), r => Convert.ToString(r.Cells["KontoNr"].Value) == "97201");
+                form.Close();
+            }
+            finally
+            {
+                Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201')");
+            }
+        }
+
+        private static void CleanOpeningJournal()
+        {
+            Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT');"
+                + " DELETE FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT';"
+                + " DELETE FROM KasseKladdeBogf WHERE DKontoNr IN ('97301', '97302');"
+                + " DELETE FROM Finansposter WHERE KontoNr IN ('97301', '97302', '97309');"
+                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97301', '97302');"
+                + " DELETE FROM finance_period WHERE Company = 1 AND year_text = 'FJT';"
+                + " DELETE FROM FasteKonti WHERE Company = 1 AND Fejlkonto = '97309';"
+                + " DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'Kassekladde'");
+            System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", "Kassekladde_dk.frx"));
+            GlobalVar.finance_period_list = null;
+        }
+
+        // The opening journal ("Åbningskladde ...") of the new year with two opening lines of the amounts given.
+        private static int OpeningJournal(decimal equity, decimal bank)
+        {
+            Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
+                + " (1, '97301', 'Egenkapital', 'Balance', 'Konto', 0, 0), (1, '97302', 'Bank', 'Balance', 'Konto', 0, 0);"
+                + " DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, LagRegFinansKontoAfgang, LagFinansKontoAfgang, LagRegFinansKontoTilgang, LagFinansKontoTilgang)"
+                + " VALUES (1, '97309', '97309', '97309', '97309', '97309', '97309');"
+                + " INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, 1, '2026-01-01', '2026-01-31', 'FJT', 2026, 2026, 0, 0)");
+            int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
+                + " VALUES (1, 'Åbningskladde FJT', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            // The lines as the journal's grid writes them (its new-line defaults).
+            Exec("INSERT INTO KasseKladde (Company, KladdeId, Dato, BilagsNr, DType, DKontoNr, Tekst, MomsKode, MType, Mkonto, Dim, Eksternt_BilagsNr, Belob, BelobRV, Moms, Netto, Valuta, Kurs, line_no, post_type, due_date) VALUES"
+                + " (1, @j, '2026-01-01', 1, 'Finans', '97301', 'Primo', '', '', '', '', '', @a, @a, 0, 0, 'DKK', 100, 1, 'Finance', '2026-01-01'),"
+                + " (1, @j, '2026-01-01', 1, 'Finans', '97302', 'Primo', '', '', '', '', '', @b, @b, 0, 0, 'DKK', 100, 2, 'Finance', '2026-01-01')",
+                new System.Data.SqlClient.SqlParameter("@j", journal), new System.Data.SqlClient.SqlParameter("@a", equity), new System.Data.SqlClient.SqlParameter("@b", bank));
+            // The journal print's report row and layout (a single page), which the posting prints first.
+            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'Kassekladde', 1, 0, 0, 0, 0, 1)");
+            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System");
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Kassekladde_dk.frx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
+            return journal;
+        }
+
+        // Opens the opening journal as the close-year screen does once the year is closed (FinansCloseYear:
+        // "Bogføre åbningskladde"): posted at once when it balances.
+        private static FinansOpenKladde OpenOpeningJournal(int journal, Func<Form, bool> onDialog)
+        {
+            var main = MainFormHost.Main;
+            GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            var form = new FinansOpenKladde("", false, false, true, journal);
+            // The output the user chose at an earlier print: the screen preview.
+            int output = GlobalVar.PrintOutputTo;
+            GlobalVar.PrintOutputTo = (int)RepOutputType.Preview;
+            MainFormHost.OnDialog = onDialog;
+            try
+            {
+                form.Show();
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            }
+            finally { MainFormHost.OnDialog = null; GlobalVar.PrintOutputTo = output; }
+            return form;
+        }
+
+        [Fact]
+        public void Close_year_opening_journal_is_posted_when_it_balances()
+        {
+            CleanOpeningJournal();
+            int journal = OpeningJournal(-1500m, 1500m);
+            try
+            {
+                var form = OpenOpeningJournal(journal, f => false);
+                Assert.True(form.AutomatiskBogfoert);
+                var posted = new System.Data.DataTable();
+                new System.Data.SqlClient.SqlDataAdapter("SELECT KontoNr, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97301', '97302') ORDER BY KontoNr", Conn).Fill(posted);
+                Assert.Equal(new[] { "97301|-1500.00", "97302|1500.00" },
+                    posted.Rows.Cast<System.Data.DataRow>().Select(r => r["KontoNr"] + "|" + Convert.ToDecimal(r["BelobRV"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
+                // Neither kept nor standing: the journal is removed once posted.
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladder WHERE id = " + journal)));
+                if (!form.IsDisposed) form.Close();
+            }
+            finally
+            {
+                CleanOpeningJournal();
+            }
+        }
+
+        [Fact]
+        public void Close_year_opening_journal_out_of_balance_is_not_posted()
+        {
+            CleanOpeningJournal();
+            int journal = OpeningJournal(-1500m, 1200m);
+            var shown = new System.Collections.Generic.List<string>();
+            try
+            {
+                var form = OpenOpeningJournal(journal, f => { shown.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string))); return false; });
+                Assert.Contains(shown, d => d.Contains("ubalance på -300,00") || d.Contains("ubalance på -300.00"));
+                Assert.False(form.AutomatiskBogfoert);
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter WHERE KontoNr IN ('97301', '97302')")));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
+                form.Close();
+            }
+            finally
+            {
+                CleanOpeningJournal();
+            }
+        }
+
+        // Settings "Dimensioner": a dimension is added, typed in and saved through the screen's toolbar.
+        [Fact]
+        public void Dimensions_screen_adds_a_dimension()
+        {
+            Exec("DELETE FROM Dimensioner WHERE Value = 'FJT-AFD'");
+            try
+            {
+                using (var form = MainFormHost.Open<Dimension>("Settings", "Dimensioner", "", 1))
+                {
+                    Tool(form, "add");
+                    Field<TextBox>(form, "eDim").Text = "FJT-AFD";
+                    form.ValidateChildren();
+                    Tool(form, "save");
+                }
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Dimensioner WHERE Company = 1 AND Value = 'FJT-AFD'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM Dimensioner WHERE Value = 'FJT-AFD'");
+            }
+        }
+    }
+}

@@ -1,0 +1,210 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using Landaro.Vare;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The inventory and production set-up registers and functions that InventoryMenuClicked and
+    // ProductionMenuClicked (001 MainformLandaro.4, .3.2) open: a row added through the screen's toolbar and
+    // saved, read back from the database.
+    [Collection("Database")]
+    public class InventoryRegisterJobsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        // Typing into a bound editor and leaving it writes the value to the row.
+        private static void Type(Control editor, string text)
+        {
+            editor.Text = text;
+            foreach (Binding b in editor.DataBindings) b.WriteValue();
+        }
+
+        // Opens the register through its menu key, adds a row, types its name into the bound editor, saves,
+        // and returns what the table holds for that name ("Company|<extra>").
+        private static string AddThroughRegister<T>(string module, string key, int subGroup, string editor, string name,
+            string table, string nameColumn, string extra = "0") where T : Form
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            Exec("DELETE FROM " + table + " WHERE " + nameColumn + " = @n", new System.Data.SqlClient.SqlParameter("@n", name));
+            using (var form = MainFormHost.Open<T>(module, key, "", subGroup))
+            {
+                Assert.True(form != null, string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
+                Tool(form, "add");
+                Type(Field<Control>(form, editor), name);
+                Tool(form, "save");
+            }
+            Assert.Empty(MainFormHost.Errors);
+            return Convert.ToString(Exec("SELECT CAST(Company AS varchar(10)) + '|' + CAST(" + extra + " AS varchar(10)) FROM " + table + " WHERE " + nameColumn + " = @n",
+                new System.Data.SqlClient.SqlParameter("@n", name)));
+        }
+
+        private static void Delete(string table, string nameColumn, string name) =>
+            Exec("DELETE FROM " + table + " WHERE " + nameColumn + " = @n", new System.Data.SqlClient.SqlParameter("@n", name));
+
+        [Fact]
+        public void Stock_locations_screen_adds_a_location_for_the_active_company()
+        {
+            try { Assert.Equal("1|1", AddThroughRegister<InvenLocation>("Inventory", "Lagersteder", 4, "tbBeskrivelse", "Lager 917", "InvenLocation", "LocationName", "c_by")); }
+            finally { Delete("InvenLocation", "LocationName", "Lager 917"); }
+        }
+
+        [Fact]
+        public void Product_margin_groups_screen_adds_a_group()
+        {
+            try { Assert.Equal("1|0", AddThroughRegister<Landaro.Functions.VareAvanceGroup>("Inventory", "Avancegrupper", 4, "tbAvanceGruppeNavn", "Avance 917", "VareAvanceGroup", "VareAvanceGroup")); }
+            finally { Delete("VareAvanceGroup", "VareAvanceGroup", "Avance 917"); }
+        }
+
+        [Fact]
+        public void Product_discount_groups_screen_adds_a_group()
+        {
+            try { Assert.Equal("1|0", AddThroughRegister<Landaro.Functions.VareDiscountGroup>("Inventory", "Rabatgrupper", 4, "tbRabatGruppeNavn", "Rabat 917", "VareDiscountGroup", "VareDiscountGroup")); }
+            finally { Delete("VareDiscountGroup", "VareDiscountGroup", "Rabat 917"); }
+        }
+
+        [Fact]
+        public void Statistics_groups_screen_adds_a_group()
+        {
+            try { Assert.Equal("1|0", AddThroughRegister<Landaro.Functions.item_statistics_form>("Inventory", "Statistik grupper", 4, "tb_item_statistics_name", "Statistik 917", "item_statistics", "Name")); }
+            finally { Delete("item_statistics", "Name", "Statistik 917"); }
+        }
+
+        [Fact]
+        public void Product_categories_screen_saves_a_category_through_the_inventory_context()
+        {
+            try { Assert.Equal("1|1", AddThroughRegister<Landaro.Functions.AddCategories>("Inventory", "ProductCategories", 4, "tb_name", "Kategori 917", "ProductCategories", "name", "c_by")); }
+            finally { Delete("ProductCategories", "name", "Kategori 917"); }
+        }
+
+        [Fact]
+        public void Inventory_journal_import_setup_adds_a_profile_of_the_inventory_type()
+        {
+            try { Assert.Equal("1|18", AddThroughRegister<Landaro.ImportDef.Forms.ImportFileDefFtp>("Inventory", "Lagerkladde Import", 4, "tbNavn", "Lagerfil 917", "ImportDef", "Name", "ImportType")); }
+            finally { Delete("ImportDef", "Name", "Lagerfil 917"); }
+        }
+
+        [Fact]
+        public void Product_import_setup_adds_a_supplier_profile()
+        {
+            try { Assert.Equal("1|0", AddThroughRegister<VareImportLevDef>("Inventory", "ProductImport", 4, "tbNavn", "Leverandør 917", "ImportDef", "Name", "ImportType")); }
+            finally { Delete("ImportDef", "Name", "Leverandør 917"); }
+        }
+
+        [Fact]
+        public void Production_variants_screen_closes_without_a_production_variant_type_and_adds_a_category_with_one()
+        {
+            try
+            {
+                Assert.Null(MainFormHost.Open<Landaro.Functions.variant_categories_form>("Production", "Varianter (MPS)", "", 4));
+
+                Exec("INSERT INTO variant_types (Company, type_name, type) VALUES (1, 'Farve 917', 1)");
+                Assert.Equal("1|1", AddThroughRegister<Landaro.Functions.variant_categories_form>("Production", "Varianter (MPS)", 4, "tb_categories_categorie_name", "Variant 917", "variant_categories", "categorie_name", "type"));
+            }
+            finally
+            {
+                Delete("variant_categories", "categorie_name", "Variant 917");
+                Delete("variant_types", "type_name", "Farve 917");
+            }
+        }
+
+        [Fact]
+        public void Production_variant_types_screen_adds_a_type_of_its_kind()
+        {
+            try { Assert.Equal("1|1", AddThroughRegister<Landaro.Functions.category_group_value_types>("Production", "Variant typer (MPS)", 4, "tbType", "Type 917", "variant_types", "type_name", "type")); }
+            finally { Delete("variant_types", "type_name", "Type 917"); }
+        }
+
+        // "Efterberegn styklister": the prompt answered OK (its box checked, as it opens); each bill of materials
+        // (product type 5) gets the cost of its components, one without components the cost 0.
+        [Fact]
+        public void Recalculating_bills_of_materials_costs_each_from_its_components_and_zeroes_an_empty_one()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            const string clean = "DELETE FROM VareSamle WHERE SamleVareNr = 'BOM-917'; DELETE FROM Vare WHERE VareNr IN ('BOM-917', 'DEL-917', 'TOM-917')";
+            Exec(clean);
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, StdKost, StdSalg, is_active) VALUES (1, 'DEL-917', 1, 'Del', 0, 4, 6, 1)");
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, StdKost, is_active) VALUES (1, 'BOM-917', 1, 'Samlet', 5, 0, 1), (1, 'TOM-917', 1, 'Tom', 5, 7, 1)");
+            Exec("INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, LinieNr) VALUES (1, 'BOM-917', 'DEL-917', 'Del', 3, 1)");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Landaro.Functions.Prompt_single_checkbox)) return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                MainFormHost.Open<Form>("Inventory", "Efterberegn styklister", "", 3);
+
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(12m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = 'BOM-917'")));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = 'TOM-917'")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+                ProductTools.GetStaticProductsList(true);
+            }
+        }
+
+        // "MPS Oversigt": the print prompt answered with the screen, the status question with "Åbne" (the open
+        // production orders); the list report shows the open orders of the company.
+        [Fact]
+        public void Mps_overview_shows_the_open_production_orders_on_the_screen()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            string layout = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", "MpsListe_dk.frx");
+            const string clean = "DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'MpsListe'; DELETE FROM mps_table_tmp WHERE annex_no = 917";
+            Exec(clean);
+            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 9, 0, 'MpsListe', 1, 0, 0, 0, 0, 1)");
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(layout));
+            System.IO.File.WriteAllText(layout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
+            Exec("INSERT INTO mps_table_tmp (Company, annex_no, mps_status, item_number, item_name, quantity) VALUES (1, 917, 0, 'MPS-917', 'Produceret', 4)");
+            int output = GlobalVar.PrintOutputTo, copies = GlobalVar.PrintCopies;
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!answered.Add(f)) return true;
+                if (f is Landaro.Functions.PromptPrint print)
+                {
+                    print.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.Screen;
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
+                else return false;
+                return true;
+            };
+            try
+            {
+                var preview = MainFormHost.Open<Landaro.Reports.PreviewReport>("Production", "MPS Oversigt", "", 2);
+                Assert.True(preview != null, string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
+                var orders = (System.Data.DataTable)preview.previewControl.Report.GetDataSource("Produktion").Data;
+                preview.Close();
+                Assert.Contains(orders.Rows.Cast<System.Data.DataRow>(), r => Convert.ToString(r["item_number"]) == "MPS-917");
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                GlobalVar.PrintOutputTo = output;
+                GlobalVar.PrintCopies = copies;
+                Exec(clean);
+                System.IO.File.Delete(layout);
+            }
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Shared_forms;
+using Landaro.Parameters;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The creditor jobs that the main form's start-up screens open (001 MainformLandaro.OpenSetStartUpForms, the
+    // purchase module's route): the creditor card.
+    [Collection("Database")]
+    public class KreditorJobsTests : IDisposable
+    {
+        // The group's collective account, the company's VAT account set-up (KONTMOMS Nr 0) and a purchase VAT code.
+        private const string Setup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM KONTMOMS WHERE Company = 1 AND Nr = 0; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
+            + " INSERT INTO KONTMOMS (Company, Valuta, Nr, Tekst, MomsPct, IndgåendeFinansNr, UdgåendeFinansNr) VALUES (1, 'DKK', 0, 'Moms', 25, '14200', '14100');"
+            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
+            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1";
+
+        private const string Cleanup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM KONTMOMS WHERE Company = 1 AND Nr = 0; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
+            + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
+
+        public KreditorJobsTests()
+        {
+            var main = MainFormHost.Main;
+            Exec(Setup);
+            GlobalVar.VatCodeList = null;
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            MainFormHost.OnDialog = null;
+            Exec(Cleanup);
+            GlobalVar.VatCodeList = null;
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private static void Tool(Form form, string key) =>
+            Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
+
+        private static void Type(object form, string editor, object value)
+        {
+            var c = Field<Control>(form, editor);
+            var v = c.GetType().GetProperty("Value");
+            if (v != null && v.CanWrite) v.SetValue(c, value); else c.Text = Convert.ToString(value);
+            foreach (Binding b in c.DataBindings) b.WriteValue();
+        }
+
+        // The user's start-up flag saved as the users screen saves it, then the main form's start-up screens.
+        private static T OpenAtStartUp<T>(Action<user_settings> flag) where T : Form
+        {
+            var main = MainFormHost.Main;
+            string saved = Convert.ToString(Exec("SELECT settings FROM AppUsers WHERE Id = 1"));
+            var settings = new user_settings(GlobalVar._CurrentUserId);
+            flag(settings);
+            user_settings.save_settings(settings);
+            Form[] before = main.MdiChildren;
+            try
+            {
+                Call(main, "OpenSetStartUpForms");
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new SqlParameter("@s", saved == "" ? (object)DBNull.Value : saved));
+            }
+            Application.DoEvents();
+            var form = main.MdiChildren.Except(before).OfType<T>().SingleOrDefault();
+            Assert.True(form != null, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+            return form;
+        }
+
+        private static void AddCreditor(Form form, string no, int group)
+        {
+            Tool(form, "add");
+            Type(form, "eKreditorNr", no);
+            Type(form, "eNavn", "Kreditor Et");
+            Type(form, "eGruppe", group);
+            Type(form, "eValuta", "DKK");
+            Type(form, "eBetalingskode", 1);
+            Type(form, "cb_vat_code", 2);
+            Tool(form, "save");
+            Application.DoEvents();
+        }
+
+        // "Kreditorer": Tilføj with the creditor's number, name, group, currency, payment terms and VAT code typed in,
+        // Gem stores it for the company; found again in the list, Ret and Gem change its name on the same row.
+        [Fact]
+        public void Creditor_card_adds_a_creditor_and_edits_it()
+        {
+            using (var form = OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
+            {
+                AddCreditor(form, "KJ-1", 1);
+                Assert.Equal("Kreditor Et|1|DKK|1|2", Convert.ToString(Exec("SELECT Navn + '|' + CAST(Gruppe AS varchar(5)) + '|' + Valuta + '|' + CAST(Betalingskode AS varchar(5)) + '|' + CAST(vat_code AS varchar(5)) FROM Kreditor WHERE Company = 1 AND KreditorNr = 'KJ-1'")));
+
+                var grid = Field<UltraGrid>(form, "gridKreditor");
+                grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "KJ-1");
+                Tool(form, "edit");
+                Type(form, "eNavn", "Kreditor To");
+                Tool(form, "save");
+                Application.DoEvents();
+                Assert.True(MainFormHost.Errors.Count == 0 && MainFormHost.Dialogs.Count == 0, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+                Assert.Equal("Kreditor To|1", Convert.ToString(Exec("SELECT MAX(Navn) + '|' + CAST(COUNT(*) AS varchar(5)) FROM Kreditor WHERE Company = 1 AND KreditorNr = 'KJ-1'")));
+            }
+        }
+
+        // Gem checks the creditor first: a group without a collective account is refused with a message and nothing
+        // is stored.
+        [Fact]
+        public void Creditor_card_refuses_a_creditor_whose_group_has_no_collective_account()
+        {
+            Exec("UPDATE KREGRP SET SamleFinansNr = '' WHERE Company = 1 AND GruppeNr = 1");
+            using (var form = OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
+            {
+                AddCreditor(form, "KJ-2", 1);
+                Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("Datakontrol"));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Kreditor WHERE KreditorNr = 'KJ-2'")));
+            }
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The keys of PosMenuClicked (the payment terminal, 001 MainformLandaro.6), CrmMenuClicked (the CRM type
+    // registers, MainformLandaro.2.2) and WorkOrderMenuClicked ("Service typer", MainformLandaro.5) that the other
+    // tests leave, each opened through the main form's dispatch.
+    [Collection("Database")]
+    public class PosCrmServiceJobsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        // A register screen's add, its text typed into the bound box (written to the row as on leaving it), save.
+        private static void AddAndSave(Form form, string box, string text)
+        {
+            Assert.NotNull(form);
+            Tool(form, "add");
+            Control editor = Field<Control>(form, box);
+            editor.Text = text;
+            editor.DataBindings[0].WriteValue();
+            Tool(form, "save");
+        }
+
+        // Runs a terminal key and returns the texts of the messages it showed.
+        private static List<string> RunTerminalKey(string key)
+        {
+            var messages = new List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                messages.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)));
+                return false;
+            };
+            try { MainFormHost.Open<Form>("Pos", key, "", 3); }
+            finally { MainFormHost.OnDialog = null; }
+            return messages;
+        }
+
+        public PosCrmServiceJobsTests()
+        {
+            var main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        // No terminal program on the machine and no reply: the key runs through, shows nothing and stores no receipt.
+        [Theory]
+        [InlineData("Terminal administration")]
+        [InlineData("Terminal åben")]
+        [InlineData("Terminal luk")]
+        [InlineData("Terminal luk nulstil")]
+        public void Terminal_key_without_the_terminal_shows_nothing_and_stores_no_receipt(string key)
+        {
+            int before = Convert.ToInt32(Exec("SELECT COUNT(*) FROM PosBonPayData"));
+            Assert.Empty(RunTerminalKey(key));
+            Assert.Empty(MainFormHost.Errors);
+            Assert.Equal(before, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PosBonPayData")));
+        }
+
+        [Theory]
+        [InlineData("CRM Aktivitetstyper", "tbActivityType", "CRMActivityType", "TypeText")]
+        [InlineData("CRM Handlingstyper", "tbActionType", "CRMActionTypes", "Text")]
+        public void Crm_type_register_adds_a_type_and_saves_it_for_the_active_company(string key, string box, string table, string column)
+        {
+            Exec($"DELETE FROM {table} WHERE {column} = 'PC Messe'");
+            try
+            {
+                using (var form = MainFormHost.Open<Form>("Crm", key, "", 4))
+                    AddAndSave(form, box, "PC Messe");
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(1, Convert.ToInt32(Exec($"SELECT Company FROM {table} WHERE {column} = 'PC Messe'")));
+            }
+            finally { Exec($"DELETE FROM {table} WHERE {column} = 'PC Messe'"); }
+        }
+
+        // "Service typer" opens the task-type register: a service type saved there gets the company's next type number.
+        [Fact]
+        public void Service_types_screen_saves_a_new_type_with_the_next_type_number()
+        {
+            Exec("DELETE FROM ProjTaskTypes WHERE name = 'PC Eftersyn'");
+            int next = Convert.ToInt32(Exec("SELECT COALESCE(MAX(type_id), 0) + 1 FROM ProjTaskTypes WHERE Company = 1"));
+            try
+            {
+                using (var form = MainFormHost.Open<Opgaver.ProjTaskTypes>("WorkOrder", "Service typer", "", 4))
+                    AddAndSave(form, "tb_text", "PC Eftersyn");
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(next, Convert.ToInt32(Exec("SELECT type_id FROM ProjTaskTypes WHERE Company = 1 AND name = 'PC Eftersyn'")));
+            }
+            finally { Exec("DELETE FROM ProjTaskTypes WHERE name = 'PC Eftersyn'"); }
+        }
+
+        // Only the work-order types key waits for the company's product list; the service types key opens without it.
+        [Fact]
+        public void Service_types_open_without_the_product_list_that_work_order_types_wait_for()
+        {
+            var main = MainFormHost.Main;
+            var dispatch = typeof(MainformLandaro).GetMethod("WorkOrderMenuClicked", BindingFlags.NonPublic | BindingFlags.Instance);
+            int before = main.MdiChildren.Length;
+            // Another company chosen: the list loaded is the first company's.
+            GlobalVar.ActiveId = 2;
+            try
+            {
+                Assert.False(Utilities.ProductTools.is_static_product_loaeded());
+                dispatch.Invoke(main, new object[] { "Arbejdsordre typer", "", 4 });
+                Assert.Equal(before, main.MdiChildren.Length);
+                dispatch.Invoke(main, new object[] { "Service typer", "", 4 });
+                using (var form = main.MdiChildren.OfType<Opgaver.ProjTaskTypes>().Single())
+                    Assert.Equal("Service typer opsætning", form.Text);
+            }
+            finally { GlobalVar.ActiveId = 1; }
+        }
+    }
+}

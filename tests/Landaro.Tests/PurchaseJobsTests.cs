@@ -1,0 +1,137 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Parameters;
+using Landaro.Shared_forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The purchase jobs that the main form's start-up screens open (001 MainformLandaro.OpenSetStartUpForms, the
+    // purchase module's route): the purchase order screen's line entry.
+    [Collection("Database")]
+    public class PurchaseJobsTests : IDisposable
+    {
+        private const string Setup =
+            "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
+            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2; DELETE FROM finance_period WHERE Company = 1;"
+            + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end) VALUES (1, @m, @first, @last, @y, @y);"
+            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
+            + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
+            + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
+            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
+            + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
+            + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PJ-K1', 'Job Leverandør', 1, 'DKK', 2, 2, 1, 1);"
+            + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PJ-1', 1, 'Jobvare', 40, 100, 40, 2, 1);"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200');"
+            + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310),"
+            + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800), (1, '14200', 'Indgående moms', 'Status', 14200)";
+
+        private const string Cleanup =
+            "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1';"
+            + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PJ-K1';"
+            + " DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200');"
+            + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM finance_period WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
+
+        public PurchaseJobsTests()
+        {
+            var main = MainFormHost.Main;
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            Exec(Setup, new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+            GlobalVar.FixedAccounts = null;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            GlobalVar.VatCodeList = null;
+            GlobalVar.FinancialAccountList = null;
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            MainFormHost.OnDialog = null;
+            Exec(Cleanup);
+            GlobalVar.FixedAccounts = null;
+            GlobalVar.FinancialAccountList = null;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private static void Tool(Form form, string key) =>
+            Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
+
+        // The user's start-up flag saved as the users screen saves it, then the main form's start-up screens.
+        private static T OpenAtStartUp<T>(Action<user_settings> flag) where T : Form
+        {
+            var main = MainFormHost.Main;
+            string saved = Convert.ToString(Exec("SELECT settings FROM AppUsers WHERE Id = 1"));
+            var settings = new user_settings(GlobalVar._CurrentUserId);
+            flag(settings);
+            user_settings.save_settings(settings);
+            Form[] before = main.MdiChildren;
+            try
+            {
+                Call(main, "OpenSetStartUpForms");
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new SqlParameter("@s", saved == "" ? (object)DBNull.Value : saved));
+            }
+            Application.DoEvents();
+            var form = main.MdiChildren.Except(before).OfType<T>().SingleOrDefault();
+            Assert.True(form != null, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+            return form;
+        }
+
+        // A cell typed into as its user does: the cell made active, its value entered, then Enter.
+        private static void Type(Form form, UltraGrid grid, string column, object value)
+        {
+            grid.ActiveCell = grid.ActiveRow.Cells[column];
+            grid.ActiveCell.Value = value;
+            Call(form, "GridLines_KeyDown", grid, new KeyEventArgs(Keys.Enter));
+        }
+
+        private static bool Pick(UltraGrid grid, string column, string value)
+        {
+            var row = grid.Rows.FirstOrDefault(r => Convert.ToString(r.Cells[column].Value) == value);
+            if (row != null) grid.ActiveRow = row;
+            return row != null;
+        }
+
+        // "Købsordre": a line typed into the order's grid as its user types it (item number, Enter, quantity, Enter, Down)
+        // takes the item's name, price and posting accounts (KONTBUY) and its total (3 x 40), and is stored with the order.
+        [Fact]
+        public void Purchase_order_line_typed_into_the_grid_takes_the_item_its_accounts_and_total()
+        {
+            using (var form = OpenAtStartUp<PurchaseOrder>(s => s.StartupPurchaseOrder = true))
+            {
+                MainFormHost.OnDialog = f => f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PJ-K1")
+                    && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+                Tool(form, "add");
+                var lines = Field<UltraGrid>(form, "GridLines");
+                Type(form, lines, "VareNr", "PJ-1");
+                Type(form, lines, "Antal", 3m);
+                Call(form, "GridLines_KeyDown", lines, new KeyEventArgs(Keys.Down));
+
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.Equal("Vare", lines.Rows[0].Cells["LinieType"].Text);
+                Assert.Equal("Jobvare|1|3|40|120|1310|5510|5500", Convert.ToString(Exec(
+                    "SELECT l.Betegnelse + '|' + CAST(l.LinieType AS varchar(5)) + '|' + CAST(CAST(l.Antal AS int) AS varchar(10)) + '|' + CAST(CAST(l.Pris AS int) AS varchar(10)) + '|' + CAST(CAST(l.Ialt AS int) AS varchar(10))"
+                    + " + '|' + l.VareSalgsFinansNr + '|' + l.VareForbrugFinansNr + '|' + l.LagerFinansNr FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PJ-K1' AND l.VareNr = 'PJ-1'")));
+            }
+        }
+    }
+}

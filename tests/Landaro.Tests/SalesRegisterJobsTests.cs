@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Functions;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The sales keys of SalesMenuClicked (001 MainformLandaro.3) that open registers, set-ups and lists, each opened
+    // through the main form's dispatch and run on rows the test makes.
+    [Collection("Database")]
+    public class SalesRegisterJobsTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        private static void Type(Control editor, object value)
+        {
+            var v = editor.GetType().GetProperty("Value");
+            if (v != null && v.CanWrite) v.SetValue(editor, value); else editor.Text = Convert.ToString(value);
+            foreach (Binding b in editor.DataBindings) b.WriteValue();
+        }
+
+        private static MainformLandaro Main()
+        {
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            return MainFormHost.Main;
+        }
+
+        // "Avancegrupper" and "Rabatgrupper" (group 4) open the customer margin and discount group registers: a group
+        // added in the grid and saved lands in its table for the active company.
+        [Theory]
+        [InlineData("Avancegrupper", "DebitorAvanceGroup")]
+        [InlineData("Rabatgrupper", "DebitorDiscountGroup")]
+        public void Customer_group_register_saves_a_new_group(string key, string table)
+        {
+            Main();
+            Exec($"DELETE FROM {table} WHERE {table} = 'SR-G'");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Sales", key, "", 4))
+                {
+                    DataRow row = form.dtRegister.NewRow();
+                    row[table] = "SR-G";
+                    form.dtRegister.Rows.Add(row);
+                    Assert.Equal(1, form.Save());
+                }
+                Assert.Equal(1, Convert.ToInt32(Exec($"SELECT Company FROM {table} WHERE {table} = 'SR-G'")));
+            }
+            finally
+            {
+                Exec($"DELETE FROM {table} WHERE {table} = 'SR-G'");
+            }
+        }
+
+        // "OIO salg": with no OIOUBL set-up the company gets one; what the set-up dialog saves is stored and told.
+        [Fact]
+        public void Oio_setup_creates_the_company_row_and_saves_the_dialog()
+        {
+            Main();
+            Exec("DELETE FROM OIOUBL WHERE Company = 1");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is com.landaro.oio.ui.UIConfiguration)) return false;
+                var fields = Controls(f).ToList();
+                int i = fields.FindIndex(c => c is Label && c.Text == "MomsNr");
+                fields[i + 1].Text = "DK11223344";
+                fields.OfType<Button>().First(b => b.Text == "Gem").PerformClick();
+                return true;
+            };
+            try
+            {
+                MainFormHost.Open<Form>("Sales", "OIO salg", "", 4);
+                Assert.Equal("DK11223344", Exec("SELECT MomsNr FROM OIOUBL WHERE Company = 1"));
+                Assert.Equal(6, Convert.ToInt32(Exec("SELECT DebLen FROM OIOUBL WHERE Company = 1")));
+                Assert.Contains("Info: OK", MainFormHost.Dialogs);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM OIOUBL WHERE Company = 1");
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> Controls(Control parent) =>
+            parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
+
+        // "Elevkartotek": a student added through the toolbar gets the next student number and is saved.
+        [Fact]
+        public void Student_book_saves_a_new_student_with_the_next_number()
+        {
+            Main();
+            Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            Exec("INSERT INTO CYLELIX_student_book (company, student_no) VALUES ('1', '41')");
+            try
+            {
+                using (var form = MainFormHost.Open<Plugin.CYLELIX_student_book>("Sales", "Elevkartotek", "", 0))
+                {
+                    Tool(form, "add");
+                    Type(Field<Control>(form, "tbx_student_name"), "Elev Et");
+                    Tool(form, "save");
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("Elev Et", Exec("SELECT name FROM CYLELIX_student_book WHERE company = '1' AND student_no = '42'"));
+            }
+            finally
+            {
+                Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            }
+        }
+    }
+}

@@ -1,0 +1,239 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The main form's company tools (create and delete a company), the favourites of the module menu and the
+    // error mail of its background work (MainformLandaro.7, .2, mainformLandaro.8).
+    [Collection("Database")]
+    public class StartJobsTests
+    {
+        private static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+
+        private static void Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+
+        // A dialog's texts; a message box (Mono's MessageBoxForm) keeps its message in a field of its own.
+        private static string Texts(Control c) => c.Text + " " + c.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(c)
+            + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+
+        // Clicks a tool of the main form's toolbar; dialog sees each modal dialog first (false: closed as cancelled).
+        // The warning that the open windows will be closed is agreed to. Returns the texts of the dialogs.
+        private static string Tool(MainformLandaro main, string key, Func<Form, bool> dialog)
+        {
+            var seen = new System.Collections.Generic.HashSet<Form>();
+            string shown = "";
+            MainFormHost.OnDialog = f =>
+            {
+                if (!seen.Add(f)) return true;
+                shown += Texts(f) + "|";
+                if (f.Text == "ADVARSEL") { f.DialogResult = DialogResult.Yes; return true; }
+                return dialog(f);
+            };
+            try { Call(main, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(main, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key))); }
+            finally { MainFormHost.OnDialog = null; }
+            return shown;
+        }
+
+        // The user's role, as the login sets it, and the user's right to the company tools (access: given, else none;
+        // null: the role cleared again, as the host leaves it).
+        private static void Right(bool? access)
+        {
+            GlobalVar._UserRole = access.HasValue ? Convert.ToString(Exec("SELECT UserRole FROM AppUsers WHERE Id = 1")) : null;
+            Exec("DELETE FROM AppUsersRigths WHERE UserId = 1 AND Module = 'Opretregnskab'"
+                + (access == true ? "; INSERT INTO AppUsersRigths (UserId, Module, Access, CreateRec, ChangeRec, DeleteRec) VALUES (1, 'Opretregnskab', 1, 1, 1, 1)" : ""));
+        }
+
+        [Fact]
+        public void Create_company_makes_the_company_and_its_company_info_for_a_user_with_the_right()
+        {
+            var main = MainFormHost.Main;
+            try
+            {
+                // Without the right the dialog is not offered.
+                Right(false);
+                bool offered = false;
+                Assert.Contains("Utilstrækkelig rettighedder", Tool(main, "opretregnskab", f => offered |= f is Landaro.Functions.OpretRegnskab));
+                Assert.False(offered);
+
+                Right(true);
+                Tool(main, "opretregnskab", f =>
+                {
+                    if (!(f is Landaro.Functions.OpretRegnskab create)) return false;
+                    Field<UltraTextEditor>(create, "txtName").Text = "Ny 917 ApS";
+                    create.BeginInvoke((Action)(() => Call(create, "buOk_Click", create, EventArgs.Empty)));
+                    return true;
+                });
+
+                int company = Convert.ToInt32(Exec("SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS'"));
+                Assert.Equal("DKK", Convert.ToString(Exec("SELECT Valuta FROM FIRMINFO WHERE Company = " + company + " AND Navn = 'Ny 917 ApS'")));
+                Assert.Equal(1, GlobalVar.ActiveId);
+            }
+            finally
+            {
+                Right(null);
+                Exec("DELETE FROM FIRMINFO WHERE Company IN (SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS'); DELETE FROM Companies WHERE NAME = 'Ny 917 ApS'");
+            }
+        }
+
+        [Fact]
+        public void Delete_company_removes_the_chosen_companys_rows_and_keeps_the_others()
+        {
+            var main = MainFormHost.Main;
+            int company = Convert.ToInt32(Exec("INSERT INTO Companies (NAME) VALUES ('Slet 917 ApS'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Exec("INSERT INTO FIRMINFO (Company, Navn, Valuta) VALUES (" + company + ", 'Slet 917 ApS', 'DKK');"
+                + " INSERT INTO AccountYear (Company, StartDate, EndDate, ClosedYear) VALUES (" + company + ", '2025-01-01', '2025-12-31', 0);"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta) VALUES (" + company + ", 'SJ-D1', 'Slet kunde', 1, 'DKK')");
+            int firmInfo = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FIRMINFO WHERE Company = 1"));
+            try
+            {
+                Right(true);
+                string shown = Tool(main, "sletregnskab", f =>
+                {
+                    if (f.Text == "Slet regnskab" && !(f is Landaro.Functions.SletRegnskab))
+                    {
+                        f.DialogResult = DialogResult.Yes;
+                        return true;
+                    }
+                    if (!(f is Landaro.Functions.SletRegnskab delete)) return false;
+                    Field<UltraComboEditor>(delete, "cbRegnskab").Value = company;
+                    delete.BeginInvoke((Action)(() => Call(delete, "buOk_Click", delete, EventArgs.Empty)));
+                    return true;
+                });
+
+                Assert.True(shown.Contains("Slet 917 ApS er nu slettet"), shown);
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Companies WHERE id = " + company)));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT (SELECT COUNT(*) FROM FIRMINFO WHERE Company = " + company + ") + (SELECT COUNT(*) FROM AccountYear WHERE Company = "
+                    + company + ") + (SELECT COUNT(*) FROM Debitor WHERE Company = " + company + ")")));
+                Assert.Equal(firmInfo, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FIRMINFO WHERE Company = 1")));
+            }
+            finally
+            {
+                Right(null);
+                Exec("DELETE FROM Debitor WHERE Company = " + company + "; DELETE FROM AccountYear WHERE Company = " + company
+                    + "; DELETE FROM FIRMINFO WHERE Company = " + company + "; DELETE FROM Companies WHERE id = " + company);
+            }
+        }
+
+        [Fact]
+        public void Favourites_take_a_menu_item_once_keep_it_for_the_user_open_its_screen_and_let_it_go()
+        {
+            var main = MainFormHost.Main;
+            void CreateMainMenu() => Call(main, "CreateMainMenu", true);
+            UltraExplorerBarGroup Favourites() => Field<UltraExplorerBarGroup>(main, "FavGroup02");
+            string Saved() => Convert.ToString(Exec("SELECT FavoritesMenu FROM AppUsers WHERE Id = 1"));
+            var menu = Field<ContextMenuStrip>(main, "LandaroContextMenu");
+            try
+            {
+                Exec("UPDATE AppUsers SET FavoritesMenu = NULL WHERE Id = 1");
+                CreateMainMenu();
+                Assert.False(Field<UltraExplorerBarGroup>(main, "FavGroup").Visible);
+                var item = Field<UltraExplorerBar>(main, "TelneDexMenuCtrl").Groups["Inventory"].Container.Controls.OfType<UltraExplorerBar>().Single()
+                    .Groups.Cast<UltraExplorerBarGroup>().SelectMany(g => g.Items.Cast<UltraExplorerBarItem>()).Single(i => i.Key == "ProductGroups");
+
+                // The context menu's entry carries the item's tag, as a right click on it leaves it; a second add does nothing.
+                var add = (ToolStripMenuItem)menu.Items["AddToFavorites"];
+                add.Tag = item.Tag;
+                Call(main, "AddToFavorites_Click", add, EventArgs.Empty);
+                Call(main, "AddToFavorites_Click", add, EventArgs.Empty);
+                Assert.Single(Favourites().Items.Cast<UltraExplorerBarItem>());
+                Assert.True(Field<UltraExplorerBarGroup>(main, "FavGroup").Visible);
+                Assert.Contains("ProductGroups", Saved());
+
+                // Built again (as at the next start) the menu shows the saved favourite, and it opens its screen.
+                CreateMainMenu();
+                var favourite = Favourites().Items["ProductGroups"];
+                favourite.PerformClick();
+                Application.DoEvents();
+                main.MdiChildren.OfType<Landaro.Vare.VareGrupper>().Single().Close();
+
+                var remove = (ToolStripMenuItem)menu.Items["RemoveFromFavorites"];
+                remove.Tag = favourite.Tag;
+                Call(main, "RemoveFromFavorites_Click", remove, EventArgs.Empty);
+                Assert.Empty(Favourites().Items.Cast<UltraExplorerBarItem>());
+                Assert.False(Field<UltraExplorerBarGroup>(main, "FavGroup").Visible);
+                Assert.DoesNotContain("ProductGroups", Saved());
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET FavoritesMenu = NULL WHERE Id = 1");
+                CreateMainMenu();
+            }
+        }
+
+        // A minimal SMTP server on the port the settings name (ErrorMailSmtpPort): it takes one mail and keeps its text.
+        private static System.Threading.Tasks.Task<string> ReceiveOneMail(TcpListener listener) => System.Threading.Tasks.Task.Run(() =>
+        {
+            using (var client = listener.AcceptTcpClient())
+            using (var stream = client.GetStream())
+            using (var reader = new StreamReader(stream))
+            using (var writer = new StreamWriter(stream) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                var mail = new System.Text.StringBuilder();
+                writer.WriteLine("220 localhost");
+                string line;
+                while ((line = reader.ReadLine()) != null)
+                {
+                    if (line.StartsWith("DATA", StringComparison.OrdinalIgnoreCase))
+                    {
+                        writer.WriteLine("354 go on");
+                        while ((line = reader.ReadLine()) != null && line != ".") mail.AppendLine(line);
+                        writer.WriteLine("250 OK");
+                    }
+                    else if (line.StartsWith("QUIT", StringComparison.OrdinalIgnoreCase)) { writer.WriteLine("221 bye"); break; }
+                    else writer.WriteLine("250 OK");
+                }
+                return mail.ToString();
+            }
+        });
+
+        [Fact]
+        public void An_error_of_the_background_work_is_mailed_to_the_settings_smtp_server_or_else_logged_to_a_file()
+        {
+            var main = MainFormHost.Main;
+            bool background = Landaro.Parameters.workorder_settings.wo_to_so_background;
+            // A work order queued for background posting whose settings can't be read.
+            int id = Convert.ToInt32(Exec("INSERT INTO OPGHVD_TMP (Company, Locked, LockedBy, m_by, AutoBookSettings) VALUES (1, 1, '0', 1, 'ikke xml'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            var listener = new TcpListener(IPAddress.Loopback, int.Parse(System.Xml.Linq.XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
+                .Descendants("add").First(a => (string)a.Attribute("key") == "ErrorMailSmtpPort").Attribute("value").Value));
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            try
+            {
+                Landaro.Parameters.workorder_settings.wo_to_so_background = true;
+                listener.Start();
+                var mail = ReceiveOneMail(listener);
+                Call(main, "WorkOrderToBook");
+                Assert.True(mail.Wait(30000));
+                Assert.Contains("MainFormLandaro.cs WorkOrderToBook (#FULL)", mail.Result);
+                // The queue's rows are read; it is the order's settings that can't be.
+                Assert.Contains("error in XML document", mail.Result);
+                Assert.Contains("error@support.example", mail.Result);
+                listener.Stop();
+
+                // With no SMTP server the error goes to the log file, marked as not mailed.
+                Call(main, "WorkOrderToBook");
+                Assert.Contains(Directory.GetFiles(GlobalCacheAll.GlobalCache.Instance._appPath + "log", "*.txt", SearchOption.AllDirectories),
+                    f => File.GetLastWriteTime(f) >= start && File.ReadAllText(f).Contains("WorkOrderToBook (#FULL)(error email blev ikke sendt !!! )"));
+            }
+            finally
+            {
+                listener.Stop();
+                Landaro.Parameters.workorder_settings.wo_to_so_background = background;
+                GlobalVar.WorkOrderToBook.Clear();
+                Exec("DELETE FROM OPGHVD_TMP WHERE Id = " + id);
+            }
+        }
+    }
+}

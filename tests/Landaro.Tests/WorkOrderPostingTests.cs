@@ -1,0 +1,144 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.DAL;
+using Landaro.Shared_forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The work order from its menu key to its invoice (WorkOrderMenuClicked "Arbejdsordre": Work_order_2024, its book
+    // tool and finish prompt, and BookWorkOrder run by the main form's task loop, as background posting does).
+    [Collection("Database")]
+    public class WorkOrderPostingTests : IDisposable
+    {
+        private const string Customer = "WP-D1", Item = "WP-1", Hour = "WP-T";
+
+        public WorkOrderPostingTests()
+        {
+            var main = MainFormHost.Main;
+            GlobalVar.WorkOrderToBook.Clear();
+            GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            Clean();
+            Exec("INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
+                + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
+                + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WP-D1', 'Værkstedskunde', 1, 'DKK', 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, 1);");
+            GlobalVar.FixedAccounts = null;
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            MainFormHost.OnDialog = null;
+            GlobalVar.WorkOrderToBook.Clear();
+            Clean();
+            GlobalVar.FixedAccounts = null;
+        }
+
+        private static void Clean()
+        {
+            Exec("DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1';"
+                + " DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1';"
+                + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WP-D1';"
+                + " DELETE FROM InvenTransactions WHERE item_number IN ('WP-1', 'WP-T');"
+                + " DELETE FROM Debitor WHERE DebitorNr = 'WP-D1'; DELETE FROM Vare WHERE VareNr IN ('WP-1', 'WP-T');"
+                + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1;");
+        }
+
+        internal static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        internal static object Call(object form, string name, params object[] args) =>
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        internal static void Tool(Form form, string key) =>
+            Call(form, "UltraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
+
+        // A new line at the bottom with the item typed in its number cell and the quantity in its own.
+        internal static void AddLine(Work_order_2024 form, string item, decimal quantity)
+        {
+            Call(form, "InsertNewLine", new object[] { null });
+            UltraGrid lines = Field<UltraGrid>(form, "GridLines");
+            lines.ActiveRow.Cells["VareNr"].Activate();
+            lines.ActiveRow.Cells["VareNr"].Value = item;
+            lines.ActiveRow.Cells["Antal"].Activate();
+            lines.ActiveRow.Cells["Antal"].Value = quantity;
+        }
+
+        // The main form's task loop, on a thread of its own as it runs it (the message boxes it raises are closed meanwhile).
+        internal static void RunQueues()
+        {
+            var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainFormHost.Main, null));
+            loop.Start();
+            while (!loop.Join(50)) Application.DoEvents();
+        }
+
+        private static decimal Sum(string sql) => Convert.ToDecimal(Exec(sql));
+
+        // The finish prompt confirmed as it opens: a final invoice of the lines not yet invoiced, with its description line.
+        internal static void Confirming() => MainFormHost.OnDialog = f =>
+        {
+            if (!(f is FinishWoPrompt finish) || finish.DialogResult != DialogResult.None) return false;
+            finish.DialogResult = DialogResult.OK;
+            return true;
+        };
+
+        [Fact]
+        public void Work_order_with_a_material_and_an_hour_line_is_finished_into_an_invoice_and_archived()
+        {
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                AddLine(form, Item, 2);
+                AddLine(form, Hour, 3);
+                Confirming();
+                Tool(form, "book");
+            }
+            Assert.Empty(MainFormHost.Errors);
+            // Posting in the background is the setting's default: the book tool locks the order and queues it for the task loop.
+            Assert.Single(GlobalVar.WorkOrderToBook);
+            RunQueues();
+
+            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice.
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+            Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
+            int draft = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
+            Assert.Equal(1550m, Sum("SELECT SUM(Ialt) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft));
+            Assert.Equal(3m, Sum("SELECT SUM(Antal) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft + " AND VareNr = 'WP-T'"));
+
+            // The material line's stock goes out on the invoice's order line; the hour line moves no stock.
+            Assert.Equal(-2m, Sum("SELECT COALESCE(SUM(quantity), 0) FROM InvenTransactions WHERE Company = 1 AND item_number = 'WP-1'"));
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenTransactions WHERE item_number = 'WP-T'")));
+        }
+
+        [Fact]
+        public void Task_loop_leaves_a_queued_order_that_another_user_changed_since_it_was_booked()
+        {
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                AddLine(form, Item, 1);
+                Confirming();
+                Tool(form, "book");
+            }
+            Exec("UPDATE OPGHVD_TMP SET m_by = 2 WHERE FakKundeNr = 'WP-D1'");
+            RunQueues();
+
+            Assert.Empty(GlobalVar.WorkOrderToBook);
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+            Assert.True(Convert.ToBoolean(Exec("SELECT Locked FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+        }
+    }
+}
