@@ -111,10 +111,19 @@ namespace Landaro.Functions
         }
 
         /// <summary>
-        /// Sums BelobRV over income-statement postings (Type 'Resultatopgørelse', KontoType
-        /// 'Konto') dated within GlobalVar.FromYear to ToYear. Returns 0 on error.
+        /// The result of the account year GlobalVar.FromYear to ToYear. FromYear and ToYear go
+        /// through Convert.ToDateTime, so they must parse as dates.
         /// </summary>
         public decimal GetYearResult()
+        {
+            return GetYearResult(Convert.ToDateTime(GlobalVar.FromYear), Convert.ToDateTime(GlobalVar.ToYear));
+        }
+
+        /// <summary>
+        /// Sums BelobRV over income-statement postings (Type 'Resultatopgørelse', KontoType
+        /// 'Konto') dated within _fromDate to _toDate. Returns 0 on error.
+        /// </summary>
+        public decimal GetYearResult(DateTime _fromDate, DateTime _toDate)
         {
             #region Variables
 
@@ -146,13 +155,12 @@ namespace Landaro.Functions
 
             param = myCommand.Parameters.Add("@FraDato", SqlDbType.Date);
             param.Direction = ParameterDirection.Input;
-            // FromYear and ToYear go through Convert.ToDateTime, so they must parse as dates;
             // .Date drops any time part.
-            param.Value = Convert.ToDateTime(GlobalVar.FromYear).Date;
+            param.Value = _fromDate.Date;
 
             param = myCommand.Parameters.Add("@TilDato", SqlDbType.Date);
             param.Direction = ParameterDirection.Input;
-            param.Value = Convert.ToDateTime(GlobalVar.ToYear).Date;
+            param.Value = _toDate.Date;
 
 
             try
@@ -254,9 +262,9 @@ namespace Landaro.Functions
         /// <summary>
         /// Inserts one posting of Driftresultat to konto with voucher 0 and rate 100. If konto is
         /// an income-statement account and CloseYear runs afterwards, this posting is closed as
-        /// well.
+        /// well. Returns whether the posting was written.
         /// </summary>
-        public void PostYearResult(decimal Driftresultat, string konto, DateTime PostingDate)
+        public bool PostYearResult(decimal Driftresultat, string konto, DateTime PostingDate)
         {
             #region Variables
 
@@ -312,11 +320,13 @@ namespace Landaro.Functions
                 myCommand.Connection = cls_connect.sqlCon;
                 // The INSERT returns no result set; the value from ExecuteScalar is ignored.
                 myCommand.ExecuteScalar();
+                return true;
             }
             catch (System.Exception Ex)
             {
                 logFile.WriteToErrorFile("PostYearResult: " + Ex.Message);
                 logFile.WriteToErrorFile(myCommand.CommandText);
+                return false;
             }
             finally
             {

@@ -1086,63 +1086,12 @@ namespace Landaro.BusinessLogic
         // The year-end routines of the close-year screen: the result account (FasteKonti.OvfRes).
         public string GetResultAccount() => new Landaro.Functions.BookingFuncs().GetResultAccount();
 
-        /// <summary>
-        /// The result of the income statement between the two dates: the sum of the postings on
-        /// accounts of Type 'Resultatopgørelse' (0 when there are none).
-        /// </summary>
-        public decimal GetYearResult(DateTime _fromDate, DateTime _toDate)
-        {
-            using (db_conn db = new db_conn("BookingFuncs GetYearResult"))
-            {
-                SqlCommand cmd = new SqlCommand("SELECT ISNULL(SUM(P.BelobRV), 0) FROM Finansposter P INNER JOIN FinansKonti K ON K.Company = P.Company AND K.KontoNr = P.KontoNr"
-                    + " WHERE P.Company = @Company AND K.Type = 'Resultatopgørelse' AND K.KontoType = 'Konto' AND P.Dato BETWEEN @FraDato AND @TilDato", db.cn);
-                cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
-                cmd.Parameters.Add("@FraDato", SqlDbType.Date).Value = _fromDate.Date;
-                cmd.Parameters.Add("@TilDato", SqlDbType.Date).Value = _toDate.Date;
-                return Convert.ToDecimal(cmd.ExecuteScalar());
-            }
-        }
-
-        /// <summary>
-        /// Posts an opening amount on a balance account (the year's result on the result account
-        /// among them) at the first day of the new year.
-        /// </summary>
-        public bool PostYearResult(decimal _amount, string _konto, DateTime _postingDate)
-        {
-            return PostPrimo(_amount, _konto, _postingDate);
-        }
-
-        /// <summary>
-        /// Posts an opening amount on an operating (income statement) account at the first day of
-        /// the new year (the accumulated opening method).
-        /// </summary>
-        public bool PostYearResultDrift(decimal _amount, string _konto, DateTime _postingDate)
-        {
-            return PostPrimo(_amount, _konto, _postingDate);
-        }
-
-        // The posting of Landaro.Functions.BookingFuncs.PostYearResult (voucher 0, rate 100, the text that the
-        // close-year screen finds again when it runs once more); false when it is not written.
-        private bool PostPrimo(decimal _amount, string _konto, DateTime _postingDate)
-        {
-            try
-            {
-                using (db_conn db = new db_conn("BookingFuncs PostYearResult"))
-                {
-                    SqlCommand cmd = new SqlCommand("INSERT INTO Finansposter (Company, Dato, BilagsNr, Tekst, KontoNr, BelobRV, BelobVAL, Kurs) VALUES (@Company, @Dato, 0, @Tekst, @KontoNr, @Belob, @Belob, 100)", db.cn);
-                    cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
-                    cmd.Parameters.Add("@Dato", SqlDbType.Date).Value = _postingDate.Date;
-                    cmd.Parameters.AddWithValue("@Tekst", "Overført driftresultat til " + _postingDate.Month.ToString() + "-" + _postingDate.Year.ToString());
-                    cmd.Parameters.AddWithValue("@KontoNr", _konto);
-                    cmd.Parameters.Add("@Belob", SqlDbType.Decimal).Value = _amount;
-                    return cmd.ExecuteNonQuery() == 1;
-                }
-            }
-            catch (Exception)
-            {
-                return false;
-            }
-        }
+        // The result of the income statement between the two dates, and the opening postings of the new year:
+        // the balance accounts' (the year's result on the result account among them) and, with the accumulated
+        // opening method, the operating accounts' (Landaro.Functions.BookingFuncs); false when not written.
+        public decimal GetYearResult(DateTime _fromDate, DateTime _toDate) => new Landaro.Functions.BookingFuncs().GetYearResult(_fromDate, _toDate);
+        public bool PostYearResult(decimal _amount, string _konto, DateTime _postingDate) => new Landaro.Functions.BookingFuncs().PostYearResult(_amount, _konto, _postingDate);
+        public bool PostYearResultDrift(decimal _amount, string _konto, DateTime _postingDate) => new Landaro.Functions.BookingFuncs().PostYearResult(_amount, _konto, _postingDate);
 
         /// <summary>
         /// Passes the journal to DBKassekladde; _kladdeId holds the new id that its lines refer to.
