@@ -11,15 +11,17 @@ export MONO_IOMAP=all
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 out=$(mktemp)
 set +e
-(cd tests/Landaro.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Landaro.Tests.dll -parallel none -noshadow) 2>&1 | tee "$out"
+(cd tests/Landaro.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Landaro.Tests.dll -parallel none -noshadow -verbose) 2>&1 | tee "$out"
 set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
 skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+last=$(grep -E '\[STARTING\]' "$out" | tail -1)
 rm -f "$out"
-if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
+# A runner that ended without its summary (a crash) names the test it was running.
+if [ -z "$summary" ]; then echo "The run ended in: $last"; echo "0 passed, 1 failed"; exit 1; fi
 failed=$((failed + errors))
 echo "$((total - failed - skipped)) passed, $failed failed, $skipped skipped"
 [ "$failed" -eq 0 ]

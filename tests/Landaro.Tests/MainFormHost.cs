@@ -55,6 +55,7 @@ namespace Landaro.Tests
                         da.Fill(years);
                         GlobalVar.FromYear = Convert.ToString((DateTime)years.Rows[0]["StartDate"]);
                         GlobalVar.ToYear = Convert.ToString((DateTime)years.Rows[0]["EndDate"]);
+                        GlobalVar.LastActiveFinancialYearId = ((DateTime)years.Rows[0]["StartDate"]).Year;
                     }
                     if (_dialogCloser == null) Application.ThreadException += (s, e) => Errors.Add(e.Exception);
                     _main = new MainformLandaro();
@@ -67,7 +68,7 @@ namespace Landaro.Tests
                     _dialogCloser.Tick += (s, e) =>
                     {
                         Form[] open;
-                        // A wait form that opens on its own thread changes the list meanwhile: then the next tick looks again.
+                        // A form that opens on another thread changes the list meanwhile: then the next tick looks again.
                         try { open = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray(); }
                         catch (InvalidOperationException) { return; }
                         foreach (Form f in open)
@@ -81,6 +82,8 @@ namespace Landaro.Tests
                     // The company's lists and settings, as the end of Mainform_Load loads them.
                     typeof(MainformLandaro).GetMethod("Set_InMemory", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, new object[] { true });
                     GlobalVar.ActiveStdValuta = Convert.ToString(Landaro.Functions.InMemoryLists.CompanyInfo().Valuta);
+                    // The work date, as SetStatusBarInfos sets it after the login (its version panel reads the entry assembly, the runner here).
+                    GlobalVar.WorkDate = DateTime.Today;
                     // The lookup lists and settings that Mainform_Load loads after the login.
                     using (var db = new Landaro.DAL.db_conn("MainFormHost"))
                         typeof(MainformLandaro).GetMethod("run_globale_value", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, new object[] { db.da });

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 namespace SplashScreen
 {
     /// <summary>
-    /// A small borderless wait form that runs on its own UI thread, so it keeps painting while the
-    /// caller's thread does the work. The caller shows it, sets its texts while it works and closes
-    /// it again (CloseWaitForm, then Dispose). Texts set before Show are kept and shown. The int
+    /// A small borderless wait form, shown on the caller's thread: each text set repaints it at once,
+    /// while the caller's thread does the work. The caller shows it, sets its texts while it works and
+    /// closes it again (CloseWaitForm, then Dispose). Texts set before Show are kept and shown. The int
     /// argument of the text methods is a pause in milliseconds after the text is set, so the user
     /// can read it.
     /// </summary>
@@ -20,8 +20,6 @@ namespace SplashScreen
         public Label lWaitText2;
         public PictureBox pLogo;
 
-        private Thread _uiThread;
-        private readonly ManualResetEvent _shown = new ManualResetEvent(false);
         private Form _owner;
 
         public WaitFormBase()
@@ -57,60 +55,32 @@ namespace SplashScreen
             return new Label { Dock = DockStyle.Top, Height = height, Font = font, AutoSize = false, TextAlign = ContentAlignment.MiddleLeft, Padding = new Padding(8, 0, 8, 0) };
         }
 
-        /// <summary>The form given to Show(owner); the wait form itself runs on its own thread.</summary>
+        /// <summary>The form given to Show(owner).</summary>
         public new Form Owner
         {
             get { return _owner; }
             set { _owner = value; }
         }
 
-        /// <summary>Shows the form on its own thread and returns once it is on screen.</summary>
+        /// <summary>Shows the form and paints it at once.</summary>
         public new void Show()
         {
-            StartOwnThread();
+            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
+            base.Show();
+            Refresh();
         }
 
         public new void Show(IWin32Window owner)
         {
             _owner = owner as Form;
-            StartOwnThread();
+            Show();
         }
 
-        private void StartOwnThread()
-        {
-            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            if (_uiThread != null && _uiThread.IsAlive)
-            {
-                // Shown again after Hide.
-                OnUi(() => { base.Show(); });
-                return;
-            }
-            _shown.Reset();
-            Shown += (s, e) => _shown.Set();
-            _uiThread = new Thread(() =>
-            {
-                try { Application.Run(this); }
-                catch (ObjectDisposedException) { }
-                finally { _shown.Set(); }
-            });
-            _uiThread.Name = GetType().Name;
-            _uiThread.IsBackground = true;
-            _uiThread.SetApartmentState(ApartmentState.STA);
-            _uiThread.Start();
-            _shown.WaitOne(10000);
-        }
-
-        /// <summary>Runs the action on the form's own thread when it is shown, else right here.</summary>
+        /// <summary>Runs the action unless the form is gone.</summary>
         protected void OnUi(Action action)
         {
             if (IsDisposed) return;
-            try
-            {
-                if (InvokeRequired) Invoke(action);
-                else action();
-            }
-            catch (ObjectDisposedException) { }
-            catch (InvalidOperationException) { }
+            action();
         }
 
         private static void Pause(int wait)
@@ -172,16 +142,16 @@ namespace SplashScreen
             settext1(text, waitSpeed + setDelayBeforeClose);
         }
 
-        /// <summary>Waits extra_wait (or waitSpeed) milliseconds, then closes the form and ends its thread.</summary>
+        /// <summary>Waits extra_wait (or waitSpeed) milliseconds, then closes the form.</summary>
         public void CloseWaitForm(int extra_wait = 0, int waitSpeed = 0)
         {
             Pause(extra_wait + waitSpeed);
-            CloseOwnThread();
+            CloseForm();
         }
 
         public new void Close()
         {
-            CloseOwnThread();
+            CloseForm();
         }
 
         public new void Hide()
@@ -194,32 +164,9 @@ namespace SplashScreen
             OnUi(() => { base.BringToFront(); });
         }
 
-        private void CloseOwnThread()
+        private void CloseForm()
         {
-            Thread t = _uiThread;
-            if (t != null && t.IsAlive && Thread.CurrentThread != t)
-            {
-                OnUi(() => { base.Close(); });
-                t.Join(10000);
-            }
-            else if (!IsDisposed)
-            {
-                base.Close();
-            }
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                Thread t = _uiThread;
-                if (t != null && t.IsAlive && Thread.CurrentThread != t)
-                {
-                    // The handle belongs to the form's own thread: close it there first.
-                    CloseOwnThread();
-                }
-            }
-            base.Dispose(disposing);
+            if (!IsDisposed) base.Close();
         }
     }
 }
