@@ -660,6 +660,7 @@ CREATE TABLE [dbo].[Debitor] (
     [supplier_payment_service] [bit] NOT NULL DEFAULT 0,
     [doc_folder_name] [nvarchar](max) NULL,
     [tags] [nvarchar](255) NULL,
+    [DetailInvoice] [bit] NULL,
     CONSTRAINT [PK_Debitor] PRIMARY KEY ([id])
 );
 GO
@@ -1575,6 +1576,14 @@ CREATE TABLE [dbo].[FinansPeriode] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [StartDate] [datetime] NULL,
+    [EndDate] [datetime] NULL,
+    [Month] [int] NULL,
+    [YearText] [nvarchar](255) NULL,
+    [YearStart] [int] NULL,
+    [YearEnd] [int] NULL,
+    [BelobPrimo] [decimal](18,2) NULL,
+    [BelobUltimo] [decimal](18,2) NULL,
+    [StatusType] [nvarchar](255) NULL,
     CONSTRAINT [PK_FinansPeriode] PRIMARY KEY ([id])
 );
 GO
@@ -1623,10 +1632,21 @@ GO
 
 IF OBJECT_ID(N'[dbo].[FinansPrimo]', N'U') IS NOT NULL DROP TABLE [dbo].[FinansPrimo];
 CREATE TABLE [dbo].[FinansPrimo] (
-    [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [StartDate] [date] NULL,
-    CONSTRAINT [PK_FinansPrimo] PRIMARY KEY ([id])
+    [KontoNr] [varchar](255) NULL,
+    [EndDate] [date] NULL,
+    [BelobResultat] [decimal](18,2) NULL,
+    [BelobPrimo] [decimal](18,2) NULL,
+    [BelobUltimo] [decimal](18,2) NULL,
+    [Text] [nvarchar](255) NULL,
+    [KontoText] [nvarchar](max) NULL,
+    [Type] [nvarchar](255) NULL,
+    [KontoType] [nvarchar](255) NULL,
+    [CreatedDate] [datetime] NULL,
+    [ModifiedDate] [datetime] NULL,
+    [PrimoType] [int] NULL,
+    [IsClosed] [int] NULL
 );
 GO
 
@@ -1919,6 +1939,15 @@ CREATE TABLE [dbo].[InvenProposal] (
     [location_id] [int] NULL,
     [is_used_proposal] [bit] NULL,
     [use_proposal] [bit] NULL,
+    [item_text] [varchar](255) NULL,
+    [quantity] [decimal](18,5) NULL,
+    [vendor_name] [varchar](255) NULL,
+    [proposal_type] [int] NULL,
+    [coverage_type] [int] NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
+    [m_date] [datetime] NULL,
+    [m_by] [int] NULL,
     CONSTRAINT [PK_InvenProposal] PRIMARY KEY ([id])
 );
 GO
@@ -2370,6 +2399,7 @@ CREATE TABLE [dbo].[Krepost] (
     [tax_code] [int] NULL,
     [unique_guid_line] [nvarchar](255) NULL,
     [note] [nvarchar](max) NULL,
+    [ClosedDate] [datetime] NULL,
     CONSTRAINT [PK_Krepost] PRIMARY KEY ([id])
 );
 GO
@@ -2434,6 +2464,7 @@ CREATE TABLE [dbo].[LandaroLogMemory] (
     [delta_mb] [int] NOT NULL DEFAULT 0,
     [cpu_procent] [int] NOT NULL DEFAULT 0,
     [tags] [nvarchar](255) NULL,
+    [company] [int] NULL,
     CONSTRAINT [PK_LandaroLogMemory] PRIMARY KEY ([id])
 );
 GO
@@ -4843,6 +4874,7 @@ CREATE TABLE [dbo].[SystemKladde] (
     [Moms] [decimal](18,2) NULL,
     [Valuta] [nvarchar](255) NULL,
     [Kurs] [decimal](18,5) NULL,
+    [tax_code] [int] NULL,
     [cdate] [datetime] NULL
 );
 GO
@@ -4899,6 +4931,7 @@ CREATE TABLE [dbo].[tax_code] (
     [vat_product_service] [int] NOT NULL DEFAULT 0,
     [vat_rubric_in_report] [int] NOT NULL DEFAULT 0,
     [api_id] [uniqueidentifier] NOT NULL DEFAULT (newid()),
+    [reverse_tax_settings] [int] NULL,
     CONSTRAINT [PK_tax_code] PRIMARY KEY ([IDENTITY_Id])
 );
 GO
@@ -5043,6 +5076,8 @@ CREATE TABLE [dbo].[Udligninger] (
     [Ophaevet] [bit] NOT NULL DEFAULT 0,
     [PostRef] [bigint] NOT NULL DEFAULT 0,
     [IsDiffPost] [bit] NULL,
+    [OffsetRef] [int] NOT NULL DEFAULT 0,
+    [CreditNodeId] [int] NULL,
     CONSTRAINT [PK_Udligninger] PRIMARY KEY ([Id])
 );
 GO
@@ -5316,12 +5351,18 @@ IF OBJECT_ID(N'[dbo].[VareCustDiscount]', N'U') IS NOT NULL DROP TABLE [dbo].[Va
 CREATE TABLE [dbo].[VareCustDiscount] (
     [Id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
-    [ItemCode] [varchar](255) NULL,
-    [ItemRelation] [varchar](255) NULL,
-    [AccountCode] [varchar](255) NULL,
-    [AccountRelation] [varchar](255) NULL,
+    [ItemCode] [int] NULL,
+    [ItemRelation] [int] NULL,
+    [AccountCode] [int] NULL,
+    [AccountRelation] [int] NULL,
     [DiscType] [int] NULL,
     [Qty] [varchar](255) NULL,
+    [Rate] [decimal](18,5) NULL,
+    [FromDate] [datetime] NULL,
+    [ToDate] [datetime] NULL,
+    [SearchAgain] [bit] NULL,
+    [SearchSimilar] [bit] NULL,
+    [Currency] [nvarchar](255) NULL,
     CONSTRAINT [PK_VareCustDiscount] PRIMARY KEY ([Id])
 );
 GO

@@ -695,7 +695,7 @@ namespace Landaro
 
             da.Fill(dt_StockTransaction);
 
-            grid_to_excel grid_to_excel = new grid_to_excel();
+            Landaro.Reports.grid_to_excel grid_to_excel = new Landaro.Reports.grid_to_excel();
             grid_to_excel.Text = "Lagerbeholdning pr. dato";
             grid_to_excel.grid_display_name = "Lagerbeholdning pr. dato";
 

@@ -619,7 +619,6 @@ namespace Landaro.Shared_forms
                     if (LoadLineDetails || IsArchive)
                     {
                         BindingDetailLines();
-                        RemoveTmpLine(true);
                     }
 
                     if (IsArchive == true)
@@ -627,6 +626,8 @@ namespace Landaro.Shared_forms
                     else
                     {
                         bsHeaderItem = (PurchTable_TMP)BsDetailHeader.Current;
+                        if (LoadLineDetails)
+                            RemoveTmpLine(true);
 
                         if (UpdInventoryStatus)
                         {

@@ -62,6 +62,22 @@ namespace Landaro.DAL
         /// On failure the error is logged and an empty table with no columns is returned, so
         /// callers cannot tell a failure from no matching rows.
         /// </summary>
+        /// <summary>
+        /// As get_all_creditor, for the given company instead of the active one.
+        /// </summary>
+        public static DataTable get_all_creditor(int company, active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("Kreditor");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM Kreditor WHERE Company = @Company"
+                + (status == active_status.active ? " AND is_active = 1" : status == active_status.inactive ? " AND is_active = 0" : "")
+                + " ORDER BY " + (string.IsNullOrEmpty(OrderBY) ? "KreditorNr" : db_debitor.build_order_by(OrderBY));
+            da.SelectCommand.Parameters.AddWithValue("@Company", company);
+            da.Fill(dt);
+            return dt;
+        }
+
         public static DataTable get_all_creditor(active_status status, string OrderBY, SqlDataAdapter da)
         {
             DataTable temp_dt = new DataTable();

@@ -70,6 +70,20 @@ namespace Landaro.DAL
         }
 
 
+        /// <summary>
+        /// The account numbers (KontoNr) of the active company that have open (not closed) creditor entries.
+        /// </summary>
+        public static DataTable GetAllCreditorWithOpenPosts(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("Krepost");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT KontoNr FROM Krepost WHERE Company = @Company AND (Closed = 0 OR Closed IS NULL) GROUP BY KontoNr ORDER BY KontoNr";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            return dt;
+        }
+
         public static DataTable get_all_creditor_poster(SqlDataAdapter da)
         {
             DataTable dt = new DataTable();

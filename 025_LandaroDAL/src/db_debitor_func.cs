@@ -24,6 +24,22 @@ namespace Landaro.DAL
         /// The caller owns da and its connection. Only the db_debitor instance is disposed here, so
         /// the adapter can be reused for the next call.
         /// </summary>
+        /// <summary>
+        /// As get_all_debitor, for the given company instead of the active one.
+        /// </summary>
+        public static DataTable get_all_debitor(int company, active_status status, string OrderBY, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("Debitor");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT * FROM Debitor WHERE Company = @Company"
+                + (status == active_status.active ? " AND is_active = 1" : status == active_status.inactive ? " AND is_active = 0" : "")
+                + " ORDER BY " + (string.IsNullOrEmpty(OrderBY) ? "DebitorNr" : db_debitor.build_order_by(OrderBY));
+            da.SelectCommand.Parameters.AddWithValue("@Company", company);
+            da.Fill(dt);
+            return dt;
+        }
+
         public static DataTable get_all_debitor(active_status status, string OrderBY, SqlDataAdapter da)
         {
             DataTable _mytab = new DataTable();

@@ -43,6 +43,20 @@ namespace Landaro.DAL
             return got_result;
         }
 
+        /// <summary>
+        /// The account numbers (KontoNr) of the active company that have open (not closed) customer entries.
+        /// </summary>
+        public static DataTable GetAllDebitorWithOpenPosts(SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("Debpost");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText = "SELECT KontoNr FROM Debpost WHERE Company = @Company AND (Closed = 0 OR Closed IS NULL) GROUP BY KontoNr ORDER BY KontoNr";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.Fill(dt);
+            return dt;
+        }
+
         public static DataTable get_all_debitor_posts(SqlDataAdapter da)
         {
             // A fresh, empty table is returned if the call throws, so callers always get a

@@ -298,7 +298,7 @@ namespace Landaro.Functions
         /// Writes nothing unless the two amounts cancel exactly. Both entries share one transaction
         /// number.
         /// </summary>
-        private static void do_udlign_basic(DataTable _dtOffsets, DataRow dr_positiv, DataRow dr_negativ, decimal positiv_amount, decimal negativ_amount, UdligningsPostType _UdligningsType)
+        internal static void do_udlign_basic(DataTable _dtOffsets, DataRow dr_positiv, DataRow dr_negativ, decimal positiv_amount, decimal negativ_amount, UdligningsPostType _UdligningsType)
         {
             if (positiv_amount + negativ_amount == 0)
             {
@@ -1561,5 +1561,217 @@ namespace Landaro.Functions
 
         }
 
+            #region Offsets undone, entries reopened, the automatic loop
+
+        /// <summary>
+        /// Runs the automatic offset methods one after the other on the account's open entries;
+        /// each method reads the entries that the earlier ones left open. SkipFirst is passed to
+        /// the running-total method.
+        /// </summary>
+        public static void AutoOffSetLoop(DataTable _dtOffsets, string account_no, string OrderBy, CWaitFormSmall _runWaitForm, UdligningsPostType _UdligningsType, bool SkipFirst)
+        {
+            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            auto_udlign_sum_date(1, _dtOffsets, account_no, _runWaitForm, type);
+            auto_udlign_basic(2, _dtOffsets, account_no, _runWaitForm, type);
+            auto_udlign_LookingForCounterEntry(3, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
+            auto_udlign_zeros(4, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
+            auto_udlign_find_sum(5, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
+            auto_udlign_find_sum_DateForwards(6, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
+            auto_udlign_old2New_till_null(7, TypeOfAmount.StandardCurrency, _dtOffsets, SkipFirst, account_no, OrderBy, _runWaitForm, type);
+        }
+
+        /// <summary>Debpost holds the customer entries, Krepost the supplier entries.</summary>
+        private static string PostTable(UdligningsPostType type) { return type == UdligningsPostType.Kreditor ? "Krepost" : "Debpost"; }
+
+        /// <summary>A select with parameters (name, value pairs).</summary>
+        private static DataTable SelectTable(string sql, params object[] prms)
+        {
+            DataTable dt = new DataTable();
+            using (db_conn conn = new db_conn())
+            {
+                conn.da.SelectCommand.Parameters.Clear();
+                conn.da.SelectCommand.CommandType = CommandType.Text;
+                conn.da.SelectCommand.CommandText = sql;
+                for (int i = 0; i < prms.Length; i += 2) conn.da.SelectCommand.Parameters.AddWithValue((string)prms[i], prms[i + 1]);
+                conn.da.Fill(dt);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Opens the entry; its settled amount becomes what its remaining offset rows settle.
+        /// </summary>
+        private static void ReopenPost(int post_id, UdligningsPostType type)
+        {
+            DataTable dt = SelectTable("SELECT SUM(BelobRV) AS Settled FROM Udligninger WHERE Company = @Company AND PostType = @PostType AND PostRef = @PostRef",
+                "@Company", GlobalVar.ActiveId, "@PostType", (int)type, "@PostRef", (long)post_id);
+            decimal settled = dt.Rows.Count > 0 && dt.Rows[0]["Settled"] != DBNull.Value ? Convert.ToDecimal(dt.Rows[0]["Settled"]) : 0.00m;
+            if (type == UdligningsPostType.Kreditor) DBUdlignFunc.CloseOpenKrePostByUdligning(post_id, false, settled);
+            else DBUdlignFunc.CloseOpenDebPostByUdligning(post_id, false, settled);
+        }
+
+        /// <summary>
+        /// Reopens the account's closed entries that no offset row refers to (Udligninger.PostRef).
+        /// </summary>
+        public static void OpenClosedPostWithoutAnOffsetPost(string account_no, UdligningsPostType _UdligningsType)
+        {
+            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            DataTable dt = SelectTable("SELECT p.id FROM " + PostTable(type) + " p WHERE p.Company = @Company AND p.KontoNr = @KontoNr AND p.Closed = 1" +
+                " AND NOT EXISTS (SELECT 1 FROM Udligninger u WHERE u.Company = p.Company AND u.PostType = @PostType AND u.PostRef = p.id)",
+                "@Company", GlobalVar.ActiveId, "@KontoNr", account_no ?? "", "@PostType", (int)type);
+            foreach (DataRow row in dt.Rows) ReopenPost(Convert.ToInt32(row["id"]), type);
+        }
+
+        /// <summary>
+        /// The offsets (TransAkt) of the account that hold an entry that is still open, i.e. that
+        /// settled only part of it, but for the offset DebitTransId (-1: none) and the offset rows
+        /// on the overdue and rounding accounts.
+        /// </summary>
+        public static List<long> OpenPartOffsetPost(string account_no, int DebitTransId, string AccountOverdue, string AccountRounding, UdligningsPostType _UdligningsType)
+        {
+            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            DataTable dt = SelectTable("SELECT DISTINCT u.TransAkt FROM Udligninger u JOIN " + PostTable(type) + " p ON p.id = u.PostRef AND p.Company = u.Company" +
+                " WHERE u.Company = @Company AND u.PostType = @PostType AND u.KontoNr = @KontoNr AND (p.Closed = 0 OR p.Closed IS NULL)" +
+                " AND u.TransAkt <> @DebitTransId AND u.KontoNr <> @Overdue AND u.KontoNr <> @Rounding ORDER BY u.TransAkt",
+                "@Company", GlobalVar.ActiveId, "@PostType", (int)type, "@KontoNr", account_no ?? "", "@DebitTransId", (long)DebitTransId,
+                "@Overdue", AccountOverdue ?? "", "@Rounding", AccountRounding ?? "");
+            return dt.Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["TransAkt"])).ToList();
+        }
+
+        /// <summary>
+        /// Undoes the offset TransAkt of the account: its offset rows are deleted and the entries
+        /// they settled are reopened. The offset DebitTransId and the rows on the overdue and
+        /// rounding accounts are left. With reoffset the account is offset again automatically.
+        /// </summary>
+        public static void RemoveOffsetOnTransAkt(long TransAkt, string account_no, int DebitTransId, string AccountOverdue, string AccountRounding, UdligningsPostType _UdligningsType, bool reoffset)
+        {
+            if (TransAkt == DebitTransId) return;
+            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            DataTable dt = SelectTable("SELECT PostRef, KontoNr FROM Udligninger WHERE Company = @Company AND PostType = @PostType AND TransAkt = @TransAkt",
+                "@Company", GlobalVar.ActiveId, "@PostType", (int)type, "@TransAkt", TransAkt);
+            if (dt.Rows.Cast<DataRow>().Any(r => Convert.ToString(r["KontoNr"]) == AccountOverdue || Convert.ToString(r["KontoNr"]) == AccountRounding)) return;
+            DBUdlignFunc.del_Udligning_by_TransAkt(TransAkt);
+            foreach (DataRow row in dt.Rows) ReopenPost(Convert.ToInt32(row["PostRef"]), type);
+            if (reoffset)
+                AutoOffSetLoop(DBUdlignFunc.GetUdligningerByKontoType(account_no, (int)type), account_no, PostTable(type) + ".Dato", new CWaitFormSmall(), type, false);
+        }
+
+        /// <summary>
+        /// Undoes every offset of the given customer entries (closed entries of the period) and
+        /// reopens what they settled; with reoffset the customer is offset again automatically.
+        /// </summary>
+        public static void RemoveCustomerOffset(List<Landaro.Utilities.EF.Debpost> posts, DateTime _startDate, DateTime _endDate, string account_no, int group_no, CWaitFormSmall _runWaitForm, bool reoffset)
+        {
+            RemoveOffsets(posts.Select(p => (long)p.id), account_no, UdligningsPostType.Debitor, _runWaitForm, reoffset);
+        }
+
+        /// <summary>
+        /// As RemoveCustomerOffset, for the given supplier entries.
+        /// </summary>
+        public static void RemoveSupplierOffset(List<Landaro.Utilities.EF.Krepost> posts, DateTime _startDate, DateTime _endDate, string account_no, int group_no, CWaitFormSmall _runWaitForm, bool reoffset)
+        {
+            RemoveOffsets(posts.Select(p => (long)p.id), account_no, UdligningsPostType.Kreditor, _runWaitForm, reoffset);
+        }
+
+        private static void RemoveOffsets(IEnumerable<long> post_ids, string account_no, UdligningsPostType type, CWaitFormSmall _runWaitForm, bool reoffset)
+        {
+            _runWaitForm.SetLoaderText("Ophæver udligninger (" + account_no + ")");
+            foreach (long post_id in post_ids.ToList())
+                foreach (DataRow row in SelectTable("SELECT DISTINCT TransAkt FROM Udligninger WHERE Company = @Company AND PostType = @PostType AND PostRef = @PostRef",
+                    "@Company", GlobalVar.ActiveId, "@PostType", (int)type, "@PostRef", post_id).Rows)
+                    RemoveOffsetOnTransAkt(Convert.ToInt64(row["TransAkt"]), account_no, -1, null, null, type, false);
+            if (reoffset)
+                AutoOffSetLoop(DBUdlignFunc.GetUdligningerByKontoType(account_no, (int)type), account_no, PostTable(type) + ".Dato", _runWaitForm, type, false);
+        }
+
+        #endregion
+    }
+}
+
+namespace Landaro.Functions
+{
+    /// <summary>
+    /// Automatic offsetting of open entries two by two: an entry and an entry of the opposite
+    /// amount of the same account, both dated in the window, paired as the strategy says.
+    /// </summary>
+    public static class AutoOffSetRecords
+    {
+        public enum UdlignStrategy
+        {
+            /// <summary>Same amount, any dates.</summary>
+            SameAmount,
+            /// <summary>Same amount on the same date.</summary>
+            SameDate,
+            /// <summary>Same amount, the counter entry at most one month after the entry.</summary>
+            DatePlus1MonthSameAmount,
+            /// <summary>Same amount, the counter entry at most two months after the entry.</summary>
+            DatePlus2MonthsSameAmount,
+            /// <summary>Same amount, the counter entry dated from the entry up to its due date.</summary>
+            SameAmountAllPostsInDueDate,
+            /// <summary>Same amount, the counter entry dated at the latest on the entry's due date.</summary>
+            SameAmountAllRecordsInDueDate,
+            /// <summary>As SameAmountAllPostsInDueDate, counter entries that a user made.</summary>
+            SameAmountAllUserPostsInDueDate,
+            /// <summary>Same amount and the same voucher number.</summary>
+            ExtendedSameAmount,
+        }
+
+        /// <summary>
+        /// Offsets the open entries of the account (empty: every account with open entries) dated
+        /// from from_date to before to_date; returns the number of pairs offset.
+        /// </summary>
+        public static int AutoUdlign(string account_no, CWaitFormSmall _runWaitForm, UdligningsPostType _UdligningsType, UdlignStrategy strategy, DateTime from_date, DateTime to_date)
+        {
+            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            int count = 0;
+            using (db_conn conn = new db_conn())
+            {
+                List<string> accounts = new List<string>();
+                if (!string.IsNullOrEmpty(account_no)) accounts.Add(account_no);
+                else
+                    foreach (DataRow row in (type == UdligningsPostType.Kreditor ? db_creditorpost_func.GetAllCreditorWithOpenPosts(conn.da) : db_debitorpost_func.GetAllDebitorWithOpenPosts(conn.da)).Rows)
+                        accounts.Add(Convert.ToString(row["KontoNr"]));
+
+                foreach (string account in accounts)
+                {
+                    _runWaitForm.SetLoaderText("Auto udligning.. [ " + strategy + " " + account + " ]..");
+                    DataTable posts = type == UdligningsPostType.Kreditor ? db_creditorpost_func.get_creditor_post_open(account, false, conn.da) : db_debitorpost_func.get_debitor_posts_open(account, false, conn.da);
+                    DataTable offsets = DBUdlignFunc.GetUdligningerByKontoType(account, (int)type);
+                    List<DataRow> open = posts.Rows.Cast<DataRow>().Where(r => Dato(r, "Dato") >= from_date && Dato(r, "Dato") < to_date).OrderBy(r => Dato(r, "Dato")).ToList();
+                    foreach (DataRow entry in open.Where(r => Convert.ToDecimal(r["BelobRV"]) > 0).ToList())
+                    {
+                        decimal amount = Convert.ToDecimal(entry["BelobRV"]);
+                        DataRow counter = open.FirstOrDefault(r => Convert.ToDecimal(r["BelobRV"]) == -amount && Matches(strategy, entry, r));
+                        if (counter == null) continue;
+                        FinancialOffsetClasses.do_udlign_basic(offsets, entry, counter, amount, -amount, type);
+                        open.Remove(entry);
+                        open.Remove(counter);
+                        count++;
+                    }
+                }
+            }
+            return count;
+        }
+
+        private static DateTime Dato(DataRow row, string column)
+        {
+            return row.Table.Columns.Contains(column) && row[column] != DBNull.Value ? Convert.ToDateTime(row[column]) : DateTime.MinValue;
+        }
+
+        private static bool Matches(UdlignStrategy strategy, DataRow entry, DataRow counter)
+        {
+            DateTime date = Dato(entry, "Dato"), counter_date = Dato(counter, "Dato"), due = Dato(entry, "Forfaldsdato");
+            switch (strategy)
+            {
+                case UdlignStrategy.SameDate: return counter_date.Date == date.Date;
+                case UdlignStrategy.DatePlus1MonthSameAmount: return counter_date >= date && counter_date <= date.AddMonths(1);
+                case UdlignStrategy.DatePlus2MonthsSameAmount: return counter_date >= date && counter_date <= date.AddMonths(2);
+                case UdlignStrategy.SameAmountAllPostsInDueDate: return counter_date >= date && counter_date <= due;
+                case UdlignStrategy.SameAmountAllRecordsInDueDate: return counter_date <= due;
+                case UdlignStrategy.SameAmountAllUserPostsInDueDate: return counter_date >= date && counter_date <= due && counter.Table.Columns.Contains("AppUsers_id") && counter["AppUsers_id"] != DBNull.Value;
+                case UdlignStrategy.ExtendedSameAmount: return Convert.ToString(counter["BilagsNr"]) == Convert.ToString(entry["BilagsNr"]);
+                default: return true;
+            }
+        }
     }
 }

@@ -7,7 +7,7 @@ using Landaro.Utilities;
 namespace Landaro.Functions
 {
     /// <summary>
-    /// Asks where a report goes (screen, printer, mail service, Outlook) and how many copies. The
+    /// Asks where a report goes (screen, printer, mail service, Outlook, export) and how many copies. The
     /// caller reads cbPrintTypeOutput.SelectedIndex, which is the chosen RepOutputType value, and
     /// tbNumberOfCopies.Value after OK. Output types in RemoveFromList are not offered; with
     /// show_also_mail_print false the mail outputs are not offered either.
@@ -50,7 +50,7 @@ namespace Landaro.Functions
         {
             int selected = cbPrintTypeOutput.SelectedIndex;
             List<RepOutputType> offered = new List<RepOutputType>();
-            foreach (RepOutputType t in new[] { RepOutputType.Screen, RepOutputType.Printer, RepOutputType.Email, RepOutputType.Outlook, RepOutputType.Preview })
+            foreach (RepOutputType t in new[] { RepOutputType.Screen, RepOutputType.Printer, RepOutputType.Email, RepOutputType.Outlook, RepOutputType.Preview, RepOutputType.Export })
             {
                 if (_removeFromList.Contains(t)) continue;
                 if (!_showAlsoMailPrint && (t == RepOutputType.Email || t == RepOutputType.Outlook)) continue;

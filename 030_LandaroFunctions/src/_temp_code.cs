@@ -4089,5 +4089,98 @@ namespace Landaro.Functions
 
         #endregion
 
+            #region header ids, RV amounts and VAT on lines
+
+        /// <summary>
+        /// Sets the header id of the lines from their header (same company and keys); with
+        /// only_company only that company's lines. timeout_minutes is the command's time limit.
+        /// Returns the number of lines set.
+        /// </summary>
+        private static int SetLinesHeaderId(string line_table, string line_col, string head_table, string head_id, string keys, bool only_company, int company, int timeout_minutes)
+        {
+            string match = string.Join(" AND ", keys.Split(',').Select(k => "h." + k + " = " + line_table + "." + k));
+            string sql = "UPDATE " + line_table + " SET " + line_col + " = (SELECT MAX(h." + head_id + ") FROM " + head_table + " h WHERE " + match + ")" +
+                         " WHERE EXISTS (SELECT 1 FROM " + head_table + " h WHERE " + match + ")" + (only_company ? " AND Company = @Company" : "");
+            using (db_conn conn = new db_conn())
+            using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
+            {
+                cmd.CommandTimeout = timeout_minutes * 60;
+                cmd.Parameters.AddWithValue("@Company", company);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        public static int SetSoTmpHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("FAKLIN_TMP", "FakHvd_id", "FAKHVD_TMP", "id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetSoHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("FAKLIN", "FakHvd_id", "FAKHVD", "id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetPoTmpHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("PurchLine_TMP", "Hvd_id", "PurchTable_TMP", "id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetPoHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("PurchLine", "Hvd_id", "PurchTable", "id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetWoTmpHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("OPGLIN_TMP", "wo_head_id", "OPGHVD_TMP", "Id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetWoHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("OPGLIN", "wo_head_id", "OPGHVD", "Id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
+        public static int SetMpsTmpHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("mps_line_tmp", "hvd_id", "mps_table_tmp", "id", "Company,annex_no", only_company, company, timeout_minutes); }
+        public static int SetMpsHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("mps_line", "hvd_id", "mps_table", "id", "Company,annex_no", only_company, company, timeout_minutes); }
+
+        /// <summary>
+        /// Runs one statement with the active company as @Company; returns the rows changed.
+        /// </summary>
+        private static int ExecuteForActiveCompany(string sql)
+        {
+            using (db_conn conn = new db_conn())
+            using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
+            {
+                cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
+        /// The RV amounts (price, total, VAT) of the active company's work order lines that have
+        /// none: the line amounts at the order's exchange rate (Kurs per 100; none is 100).
+        /// </summary>
+        private static int SetRVOnWoLines(string line_table, string head_table)
+        {
+            string kurs = "(SELECT COALESCE(NULLIF(MAX(h.Kurs), 0), 100) FROM " + head_table + " h WHERE h.Company = " + line_table + ".Company AND h.BilagsType = " + line_table + ".BilagsType AND h.BilagsNr = " + line_table + ".BilagsNr)";
+            return ExecuteForActiveCompany("UPDATE " + line_table + " SET PrisRV = ROUND(Pris * " + kurs + " / 100, 2), IaltRV = ROUND(Ialt * " + kurs + " / 100, 2), MomsRV = ROUND(Moms * " + kurs + " / 100, 2)" +
+                                           " WHERE Company = @Company AND IaltRV = 0 AND Ialt <> 0");
+        }
+
+        public static int SetRVOnWoTmpLines() { return SetRVOnWoLines("OPGLIN_TMP", "OPGHVD_TMP"); }
+        public static int SetRVOnWoLines() { return SetRVOnWoLines("OPGLIN", "OPGHVD"); }
+
+        /// <summary>
+        /// The VAT of the active company's invoice lines from their total and VAT percent, and the
+        /// RV VAT at the invoice's exchange rate (Kurs per 100; none is 100).
+        /// </summary>
+        public static int UpdInvoiceVatOnLines()
+        {
+            string kurs = "(SELECT COALESCE(NULLIF(MAX(h.Kurs), 0), 100) FROM FAKHVD h WHERE h.Company = FAKLIN.Company AND h.BilagsType = FAKLIN.BilagsType AND h.BilagsNr = FAKLIN.BilagsNr)";
+            return ExecuteForActiveCompany("UPDATE FAKLIN SET Moms = ROUND(COALESCE(Ialt, 0) * COALESCE(MomsPct, 0) / 100, 2), MomsRV = ROUND(ROUND(COALESCE(Ialt, 0) * COALESCE(MomsPct, 0) / 100, 2) * " + kurs + " / 100, 2)" +
+                                           " WHERE Company = @Company");
+        }
+
+        /// <summary>
+        /// The order status of the company's stock transactions of order lines (3 sales, 4 purchase,
+        /// 7 work order) from their open order (annex_no is the order number); with only_null only
+        /// transactions without one.
+        /// </summary>
+        public static int Set_InvenTransactions_OrderStatus(int company, bool only_null)
+        {
+            int count = 0;
+            foreach (var (line_status, head_table, status_col) in new[] { (3, "FAKHVD_TMP", "OrdreStatus_id"), (4, "PurchTable_TMP", "OrdreStatus_id"), (7, "OPGHVD_TMP", "OpgStatus") })
+            {
+                string match = "h.Company = InvenTransactions.Company AND h.BilagsNr = InvenTransactions.annex_no";
+                string sql = "UPDATE InvenTransactions SET order_status = (SELECT MAX(h." + status_col + ") FROM " + head_table + " h WHERE " + match + ")" +
+                             " WHERE Company = @Company AND line_status = " + line_status + (only_null ? " AND order_status IS NULL" : "") +
+                             " AND EXISTS (SELECT 1 FROM " + head_table + " h WHERE " + match + ")";
+                using (db_conn conn = new db_conn())
+                using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
+                {
+                    cmd.Parameters.AddWithValue("@Company", company);
+                    count += cmd.ExecuteNonQuery();
+                }
+            }
+            return count;
+        }
+
+        #endregion
     }
 }

@@ -336,6 +336,27 @@ namespace Landaro.Functions
             set_grid_column_default_settings(b, available_col_array, show_default_columns ? default_shown_col_array : new string[0]);
         }
 
+        /// <summary>
+        /// As the four-argument form; decimal columns then take the amount format of the module.
+        /// </summary>
+        public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array, bool show_default_columns, FromModul CameFrom)
+        {
+            set_grid_column_default_settings(b, available_col_array, default_shown_col_array, show_default_columns);
+            foreach (UltraGridColumn column in b.Columns)
+                if (column.DataType == typeof(decimal)) GridValues.amount_2_decimal_column(column, false, CameFrom);
+        }
+
+        /// <summary>
+        /// The three-flag form (filter row, row summaries), then the group-by box shown or hidden and
+        /// the rows sized to their text or fixed.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool showGroupByInfo, bool heightDynAdjust, bool? filter_row, bool? area_sum)
+        {
+            set_grid_override_settings(ultra_grid, filter_row, area_sum, null);
+            ultra_grid.DisplayLayout.GroupByBox.Hidden = !showGroupByInfo;
+            ultra_grid.DisplayLayout.Override.RowSizing = heightDynAdjust ? RowSizing.AutoFree : RowSizing.Fixed;
+        }
+
         public static void set_grid_column_default_settings(UltraGridBand b, string[] available_col_array, string[] default_shown_col_array)
         {
             for (int i = 0; i <= b.Columns.Count - 1; i++)

@@ -36,6 +36,7 @@ namespace Landaro.Parameters
         private static bool _CustomerSettingLormebexAltNo;
         private static bool _CustomerSettingLormebexDocFolder;
         private static bool _CustomerSettingLormebexWo2024;
+        private static bool _LogMemory;
 
         #endregion
 
@@ -194,6 +195,15 @@ namespace Landaro.Parameters
             set { _CustomerSettingLormebexWo2024 = value; }
         }
 
+        /// <summary>
+        ///  LogMemory
+        /// </summary>
+        public static bool LogMemory
+        {
+            get { return _LogMemory; }
+            set { _LogMemory = value; }
+        }
+
         #endregion
 
         /// <summary>Setting it loads the settings of that id (set_settings).</summary>
@@ -262,6 +272,7 @@ namespace Landaro.Parameters
                         CustomerSettingLormebexAltNo = item_single.Element("CustomerSettingLormebexAltNo") != null ? item_single.Element("CustomerSettingLormebexAltNo").Value : "false",
                         CustomerSettingLormebexDocFolder = item_single.Element("CustomerSettingLormebexDocFolder") != null ? item_single.Element("CustomerSettingLormebexDocFolder").Value : "false",
                         CustomerSettingLormebexWo2024 = item_single.Element("CustomerSettingLormebexWo2024") != null ? item_single.Element("CustomerSettingLormebexWo2024").Value : "false",
+                        LogMemory = item_single.Element("LogMemory") != null ? item_single.Element("LogMemory").Value : "false",
                     })
                 .FirstOrDefault();
 
@@ -286,6 +297,7 @@ namespace Landaro.Parameters
                         bool.TryParse(item.CustomerSettingLormebexAltNo, out _CustomerSettingLormebexAltNo);
                         bool.TryParse(item.CustomerSettingLormebexDocFolder, out _CustomerSettingLormebexDocFolder);
                         bool.TryParse(item.CustomerSettingLormebexWo2024, out _CustomerSettingLormebexWo2024);
+                        bool.TryParse(item.LogMemory, out _LogMemory);
                     }
                     else set_defaults();
                 }
@@ -326,6 +338,7 @@ namespace Landaro.Parameters
             CustomerSettingLormebexAltNo = false;
             CustomerSettingLormebexDocFolder = false;
             CustomerSettingLormebexWo2024 = false;
+            LogMemory = false;
         }
 
         /// <summary>
@@ -351,6 +364,7 @@ namespace Landaro.Parameters
                                     , new XElement("CustomerSettingLormebexAltNo", CustomerSettingLormebexAltNo)
                                     , new XElement("CustomerSettingLormebexDocFolder", CustomerSettingLormebexDocFolder)
                                     , new XElement("CustomerSettingLormebexWo2024", CustomerSettingLormebexWo2024)
+                                    , new XElement("LogMemory", LogMemory)
                                        ));
 
             using (var db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))

@@ -466,6 +466,7 @@ namespace NorraRix
                         // they were before totalling.
                         MessageBox.Show("Fejl i sammentælling" + "\nGennemgå finanskonti for evt. fejl!" + "\n\nMeddelse: " + ex.Message, "www.ledger.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                }
 
                     try
                     {
@@ -499,7 +500,6 @@ namespace NorraRix
                     {
                         MessageBox.Show(ex.Message);
                     }
-                }
                 #endregion
 
                 #region bind

@@ -1055,9 +1055,9 @@ namespace NorraRix
                         tbRunText.ReadOnly = false;
                         tbRunText.Enabled = true;
                         cbSidsteYearPerioder.Enabled = true;
-                        GetData(((string)cbPrimoMetode.Text));
                         tbThisYearResult.Text = bookingdb.GetYearResult(dtmPrimoDateBefore.DateTime, dtmUltimoDateBefore.DateTime).ToString();
                         tbLastYearResult.Text = bookingdb.GetYearResult(dtmPrimoDate.DateTime, dtmUltimoDate.DateTime).ToString();
+                        GetData(((string)cbPrimoMetode.Text));
                         if (_beforeInDB == false && cbPrimoPeriode.SelectedIndex > 0)
                         {
                             tbRunText.ReadOnly = true;

@@ -124,9 +124,11 @@ namespace Landaro.MailService
 
                             int sm_o = 0;
                             int.TryParse(dr["SslProtocol_index"].ToString(), out sm_o);
-                            // SslMode_index is never read from the row, so it always stays 0 on
-                            // loaded entries.
                             smtp1.SslProtocol_index = sm_o;
+
+                            int sm_t = 0;
+                            int.TryParse(dr["SslMode_index"].ToString(), out sm_t);
+                            smtp1.SslMode_index = sm_t;
 
                             int sm_p = 0;
                             int.TryParse(dr["Priority"].ToString(), out sm_p);

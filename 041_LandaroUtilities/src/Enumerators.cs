@@ -950,6 +950,7 @@ namespace Landaro.Utilities
         [Description("Afventer anden VVS virksomhed")] AFVENTER_ANDEN_VVS_VIRKSOMHED = 68,
         [Description("Afventer kunde")] AFVENTER_KUNDE = 69,
         [Description("Afventer materiale")] AFVENTER_MATERIALE = 70,
+        [Description("Afventer planlægning")] WaitToPlan = 71,
     }
     /// <summary>
     /// These numbers match OpgaveStatusTypes member for member, so the two enums can be cast into

@@ -325,6 +325,10 @@ namespace Landaro.Utilities
         public static void common(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void CreateFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void gridFilterHiddenColumns(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void Set(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void SetFilters(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void HandleGridFilterHeaderClick(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_default(UltraGridColumn _column, bool ChangeCellActivation, Activation CellActivation, FromModul? CameFrom) { GridAutoReload.set_default(_column, ChangeCellActivation, CellActivation, CameFrom); }
 
         /// <summary>
         /// Gives a decimal column the amount format.

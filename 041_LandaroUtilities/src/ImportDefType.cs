@@ -74,6 +74,6 @@ namespace Landaro.Utilities
         Sales = SalesOrders, ImportSalesOrder = SalesOrders, SalgsFaktura = SalesOrders, SalesInvoiceFile = SalesOrders,
         FileScanner = 25,
         PriceCode = ProductPriceCode, import_PriceCode_Vare = ProductPriceCode,
-        ImportFileSelect_InventoryJournal = InventoryRecord,
+        ImportFileSelect_InventoryJournal = Inventory_serties,
     }
 }

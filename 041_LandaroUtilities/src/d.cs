@@ -330,14 +330,14 @@ namespace Landaro.Utilities
         shpfile = 2,
         [Description("xml")]
         xmlfile = 3,
-        Receipt = bonfile,
-        Ticket = krtfile,
+        Receipt = krtfile,
+        Ticket = bonfile,
         Shipping_FS = shpfile,
         XmlResult = xmlfile,
-        [Description("bon")] bon = 4,
-        [Description("kort")] kort = 5,
-        [Description("shop")] shop = 6,
-        [Description("xml")] xml = 7,
+        bon = bonfile,
+        kort = krtfile,
+        shop = shpfile,
+        xml = xmlfile,
         [Description("Payment")] Payment = 8,
     }
 
@@ -404,11 +404,11 @@ namespace Landaro.Utilities
         [Description("Grp.Vare/Deb")] Item_Group = GroupItemDeb,
         [Description("Grp.Vare/Deb")] Debit_Group = GroupItemDeb,
         [Description("Alle")] Everybody = All,
-        [Description("Debitor")]Debitor = 4,
-        [Description("DebitorCust")]DebitorCust = 5,
-        [Description("DebitorDisc")]DebitorDisc = 6,
-        [Description("DebitorGrp")]DebitorGrp = 7,
-        [Description("ItemGrp")]ItemGrp = 8,
+        [Description("Specifik")] Debitor = Specific,
+        [Description("Alle")] DebitorCust = All,
+        [Description("Grp.Vare/Deb")] DebitorDisc = GroupItemDeb,
+        [Description("Gruppe")] DebitorGrp = Group,
+        [Description("Gruppe")] ItemGrp = Group,
     }
 
     /// <summary>
@@ -578,11 +578,11 @@ namespace Landaro.Utilities
         [Description("Drift=Ultimo, Status=Ultimo")]
         DriftUStatusU = 2,
         [Description("Overfør")]
-        Over = 3,
+        Over = Drift0StatusU,
         [Description("Primosaldo")]
-        PrimoSaldo = 4,
+        PrimoSaldo = Drift0Status0,
         [Description("Akkumuleret")]
-        Akkumuleret = 5,
+        Akkumuleret = DriftUStatusU,
     }
 
     public enum FinansPeriodeStatus
@@ -664,7 +664,7 @@ namespace Landaro.Utilities
         CSVFile = Comma,
         [Description("Tegn separator")] CSV = Comma,
         [Description("Tegn separator")] SCV_file = Comma,
-        [Description("Tabulator separator")] VARE = (int)ImportDefType.VareImport,
+        [Description("Tegn separator")] VARE = Comma,
         delimited = Comma,
     }
 

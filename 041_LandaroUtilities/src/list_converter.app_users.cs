@@ -21,5 +21,38 @@ namespace Landaro.Utilities
                         UserRole = row.Field<string>("UserRole"),
                     }).ToList();
         }
+
+        /// <summary>
+        /// One GridLayouts per row of a GridLayouts table.
+        /// </summary>
+        public static List<GridLayouts> make_gridlayouts_list_from_table(DataTable dt_table)
+        {
+            return (from DataRow row in dt_table.AsEnumerable()
+                    select new GridLayouts()
+                    {
+                        GridLayout_id = row.Field<int?>("GridLayout_id") ?? default(int),
+                        Company = row.Field<int?>("Company"),
+                        AppUser_id = row.Field<int?>("AppUser_id"),
+                        Form_name = row.Field<string>("Form_name"),
+                        Grid_name = row.Field<string>("Grid_name"),
+                        Layout = row.Field<byte[]>("Layout"),
+                        cdate = row.Field<System.DateTime?>("cdate"),
+                        mdate = row.Field<System.DateTime?>("mdate"),
+                    }).ToList();
+        }
+
+        /// <summary>
+        /// One enum_class per row of an enum table (ID, Name, Description: SystemEnums.EnumToDataTable).
+        /// </summary>
+        public static List<enum_class> make_enum_list_from_table(DataTable dt_table)
+        {
+            return (from DataRow row in dt_table.AsEnumerable()
+                    select new enum_class()
+                    {
+                        ID = row.Field<int?>("ID") ?? default(int),
+                        Name = row.Field<string>("Name"),
+                        Description = row.Field<string>("Description"),
+                    }).ToList();
+        }
     }
 }

@@ -46,6 +46,7 @@ namespace SqlServerStandIn
                     _batchNames[t.Text.ToLowerInvariant()] = t.Text;
             }
             _bitAliases = BitAliases(toks);
+            _unionNames = toks.Any(t => t.Is("UNION")) ? toks.Where(t => t.IsIdent).Select(t => t.Text.ToLowerInvariant()).Distinct().ToArray() : null;
             List<Stmt> stmts;
             try { stmts = Splitter.Split(toks); }
             catch (Exception e) { Error(new SqlError(102, 15, "Incorrect syntax: " + e.Message)); return false; }
@@ -251,6 +252,15 @@ namespace SqlServerStandIn
                     }
             }
             // ANSI_NULLS, QUOTED_IDENTIFIER, XACT_ABORT, DATEFORMAT, LANGUAGE, TRANSACTION ISOLATION LEVEL, ROWCOUNT, ...
+        }
+
+        /// <summary>Whether a table that the UNION batch names has a bit column of this name.</summary>
+        bool UnionBitColumn(string column)
+        {
+            using var cmd = new NpgsqlCommand("SELECT EXISTS (SELECT 1 FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid WHERE a.atttypid = 'tbit'::regtype AND lower(a.attname) = lower(@c) AND lower(c.relname) = ANY (@t))", _pg);
+            cmd.Parameters.AddWithValue("c", column);
+            cmd.Parameters.AddWithValue("t", _unionNames);
+            return (bool)cmd.ExecuteScalar();
         }
 
         /// <summary>Select-list aliases whose expression casts to bit (e.g. EF's CASE .. THEN cast(0 as bit) ELSE col END AS [C1]).</summary>
@@ -656,6 +666,8 @@ namespace SqlServerStandIn
                     string tn = PgMeta.OidName(fields[i].typeOid);
                     // A computed bit (CAST(.. AS bit) kept as the tbit domain) comes back as its base type smallint.
                     if (tn == "int2" && _bitAliases != null && _bitAliases.Contains(pgName)) tn = "tbit";
+                    // A bit column of a table read through a UNION comes back as the domain's base type smallint too.
+                    if (tn == "int2" && _unionNames != null && pgName != "" && UnionBitColumn(pgName)) tn = "tbit";
                     c = new ColInfo { Type = PgMeta.MapType(tn, tn, fields[i].typmod) };
                     c.Name = _batchNames != null && _batchNames.TryGetValue(pgName, out var bn) ? bn : names.TryGetValue(pgName, out var dn) ? dn : pgName;
                 }

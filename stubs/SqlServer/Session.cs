@@ -62,6 +62,7 @@ namespace SqlServerStandIn
         int _fetchStatus = -1;
         Dictionary<string, string> _batchNames;
         HashSet<string> _bitAliases;
+        string[] _unionNames;
         int _lastError;
         string _errMessage; int _errNumber;
 

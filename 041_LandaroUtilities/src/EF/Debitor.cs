@@ -127,5 +127,6 @@ namespace Landaro.Utilities.EF
         public bool supplier_payment_service { get; set; }
         public string doc_folder_name { get; set; }
         public string tags { get; set; }
+        public bool? DetailInvoice { get; set; }
     }
 }

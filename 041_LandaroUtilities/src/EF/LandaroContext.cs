@@ -199,6 +199,7 @@ namespace Landaro.Utilities.EF
         public Nullable<int> tax_code { get; set; }
         public string unique_guid_line { get; set; }
         public string note { get; set; }
+        public Nullable<System.DateTime> ClosedDate { get; set; }
     }
     /// <summary>
     /// Outgoing mail queue row. The mail itself is held as raw bytes in mail_file, so each row

@@ -23,6 +23,7 @@ namespace Landaro.Utilities.EF
         public Int32 delta_mb { get; set; }
         public Int32 cpu_procent { get; set; }
         public string tags { get; set; }
+        public int? company { get; set; }
     }
 
 }

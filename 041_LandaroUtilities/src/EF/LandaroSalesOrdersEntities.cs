@@ -45,6 +45,9 @@ namespace Landaro.Utilities.EF
         public virtual DbSet<FAKHVD> FAKHVD { get; set; }
         public virtual DbSet<FAKHVD_TMP> FAKHVD_TMP { get; set; }
         public virtual DbSet<FAKLIN_TMP> FAKLIN_TMP { get; set; }
+        public virtual DbSet<Work_task_lines_Temp> Work_task_lines_Temp { get; set; }
+        public virtual DbSet<OPGHVD_TMP> OPGHVD_TMP { get; set; }
+        public virtual DbSet<OPGHVD> OPGHVD { get; set; }
 
         /// <summary>
         /// Needs an EF connection string with metadata, or model creation throws.

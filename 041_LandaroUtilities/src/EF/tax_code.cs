@@ -36,5 +36,6 @@ namespace Landaro.Utilities.EF
         /// Non-nullable Guid; a row created in code without setting it holds Guid.Empty.
         /// </summary>
         public System.Guid api_id { get; set; }
+        public int? reverse_tax_settings { get; set; }
     }
 }

@@ -56,7 +56,8 @@ namespace Infragistics.Win.UltraWinTabControl
         public int Index => Control == null ? -1 : Control.Tabs.IndexOf(this);
         public bool Selected { get => Control != null && Control.SelectedTab == this; set { if (value && Control != null) Control.SelectedTab = this; } }
 
-        public bool Enabled { get => enabled; set { enabled = value; Control?.Invalidate(); } }
+        // A tab's page (and the controls on it) is enabled and disabled with the tab.
+        public bool Enabled { get => enabled; set { enabled = value; if (tabPage != null) tabPage.Enabled = value; Control?.Invalidate(); } }
 
         public bool Visible
         {

@@ -37,6 +37,22 @@ namespace Infragistics.Win.UltraWinEditors
         public new string DisplayMember { get => displayMember; set { displayMember = value; if (dataSource != null) BindItems(); } }
         public new string ValueMember { get => valueMember; set { valueMember = value; if (dataSource != null) BindItems(); } }
         public string DataMember { get; set; }
+        /// <summary>The choice of the code and of data binding, also on a read-only combo; an index that no item holds (as when
+        /// a dialog's combo is filled in its Load) chooses nothing and throws nothing.</summary>
+        public override int SelectedIndex
+        {
+            get => base.SelectedIndex;
+            set
+            {
+                if (value < -1 || value >= base.Items.Count) return;
+                if (!readOnly) { base.SelectedIndex = value; return; }
+                rebuilding = true;
+                try { base.SelectedIndex = value; }
+                finally { rebuilding = false; }
+                RememberReadOnly();
+                CheckValueChanged();
+            }
+        }
 
         /// <summary>The stored value of the chosen item; for a free-text combo the typed text when it matches no item.</summary>
         public object Value

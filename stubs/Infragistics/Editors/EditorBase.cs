@@ -41,7 +41,7 @@ namespace Infragistics.Win.UltraWinEditors
         private object lastValue;
         private bool initializing, formatting;
 
-        protected EditorTextBox() { lastValue = null; }
+        protected EditorTextBox() { lastValue = null; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
         public Appearance Appearance
         {

@@ -293,7 +293,8 @@ namespace Infragistics.Win.UltraWinGrid
 				// A row of a table that replaced the one the columns were bound to: read it by the column's name.
 				catch (ArgumentException) { var own = TypeDescriptor.GetProperties(ListObject)[column.property.Name]; if (own != null) return own.GetValue(ListObject); throw; }
 			}
-			return unbound.TryGetValue(column, out var v) ? v : column.DefaultCellValue;
+			// An unbound check box column (DataType bool) reads false until its cell is set.
+			return unbound.TryGetValue(column, out var v) ? v : column.DefaultCellValue ?? (column.DataType == typeof(bool) ? (object)false : null);
 		}
 
 		// Writes a value into the bound item, converted to the field's type (empty text or null becomes DBNull/null).

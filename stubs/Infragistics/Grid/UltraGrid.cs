@@ -449,6 +449,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected override void OnActiveRowChanged() { }
 
+		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed when focus leaves the grid.
+		protected override void OnLeave(EventArgs e) { base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
+
 		internal override UIElement HitTest(Point point)
 		{
 			if (!IsHandleCreated) return null;

@@ -132,6 +132,7 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (var b in layout.Bands.Where(b => b != band0).ToList()) layout.Bands.Remove(b);
 			if (list == null) foreach (var c in band0.Columns.Where(c => c.property == null).ToList()) band0.Columns.Remove(c); // a cleared data source takes the code's unbound columns with its layout
 			BindBand(band0, list, props, hideNewColumns, new PropertyDescriptor[0]);
+			boundFields = FieldNames(props);
 			activeRow = null; activeCell = null;
 			Selected.Rows.Clear();
 			rows = new RowsCollection(this, band0, null) { source = list };
@@ -211,8 +212,16 @@ namespace Infragistics.Win.UltraWinGrid
 				if (c.property != null && !seen.Contains(c)) band.Columns.Remove(c);
 		}
 
+		// The field names the band was bound to: a child list that follows its parent's current row reports a
+		// metadata change with the same fields, which keeps its layout and only takes the new rows.
+		private string boundFields;
+		private static string FieldNames(PropertyDescriptorCollection props) => string.Join("|", props.Cast<PropertyDescriptor>().Select(p => p.Name));
+
 		private void OnListChanged(object sender, ListChangedEventArgs e)
 		{
+			if (e.ListChangedType == ListChangedType.PropertyDescriptorChanged && e.PropertyDescriptor == null
+				&& FieldNames(ListBindingHelper.GetListItemProperties(notifying)) == boundFields)
+				e = new ListChangedEventArgs(ListChangedType.Reset, -1);
 			switch (e.ListChangedType)
 			{
 				case ListChangedType.ItemChanged:

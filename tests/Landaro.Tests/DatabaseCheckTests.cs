@@ -1,0 +1,114 @@
+using System;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The database check/repair screen (001 DataBase_check): nothing opens it from a menu, so it is opened as an
+    // MDI child of the main form and its buttons' handlers are run as their clicks run them.
+    [Collection("Database")]
+    public class DatabaseCheckTests
+    {
+        private static DataBase_check OpenCheck()
+        {
+            var check = new DataBase_check { MdiParent = MainFormHost.Main };
+            check.Show();
+            Application.DoEvents();
+            return check;
+        }
+
+        private static void Click(Form form, string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        [Fact]
+        public void Header_id_repair_sets_the_sales_order_id_on_its_lines_of_the_active_company_only()
+        {
+            var check = OpenCheck();
+            try
+            {
+                int head = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr) VALUES (1, 0, 987651); SELECT SCOPE_IDENTITY()"));
+                int other = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr) VALUES (2, 0, 987651); SELECT SCOPE_IDENTITY()"));
+                int line = Convert.ToInt32(Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr) VALUES (1, 0, 987651); SELECT SCOPE_IDENTITY()"));
+                int otherLine = Convert.ToInt32(Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr) VALUES (2, 0, 987651); SELECT SCOPE_IDENTITY()"));
+
+                Click(check, "BtnCopyCompanySO_Click");
+
+                Assert.Equal(head, Convert.ToInt32(Exec("SELECT FakHvd_id FROM FAKLIN_TMP WHERE id = @id", new SqlParameter("@id", line))));
+                Assert.Equal(DBNull.Value, Exec("SELECT FakHvd_id FROM FAKLIN_TMP WHERE id = @id", new SqlParameter("@id", otherLine)));
+                Assert.NotEqual(0, other);
+            }
+            finally
+            {
+                Exec("DELETE FROM FAKLIN_TMP WHERE BilagsNr = 987651; DELETE FROM FAKHVD_TMP WHERE BilagsNr = 987651");
+                check.Close();
+            }
+        }
+        private static int Post(string account, decimal amount, bool closed) =>
+            Convert.ToInt32(Exec("INSERT INTO Debpost (Company, KontoNr, Dato, BelobRV, BelobVAL, Closed) VALUES (1, @k, @d, @b, @b, @c); SELECT SCOPE_IDENTITY()",
+                new SqlParameter("@k", account), new SqlParameter("@d", new DateTime(2024, 3, 1)), new SqlParameter("@b", amount), new SqlParameter("@c", closed)));
+
+        private static bool Closed(int post) => Convert.ToBoolean(Exec("SELECT Closed FROM Debpost WHERE id = @id", new SqlParameter("@id", post)));
+
+        [Fact]
+        public void Cancelling_offsets_with_a_difference_reopens_their_entries_and_closed_entries_without_an_offset()
+        {
+            const string account = "DBC-9001";
+            var check = OpenCheck();
+            try
+            {
+                int invoice = Post(account, 100m, true), payment = Post(account, -60m, true), lone = Post(account, 25m, true);
+                int paid = Post(account, 50m, true), payment2 = Post(account, -50m, true);
+                foreach (var (post, amount, trans) in new[] { (invoice, 100m, 987001L), (payment, -60m, 987001L), (paid, 50m, 987002L), (payment2, -50m, 987002L) })
+                    Exec("INSERT INTO Udligninger (Company, PostType, KontoNr, TransAkt, Dato, BelobRV, BelobVAL, PostRef) VALUES (1, 0, @k, @t, @d, @b, @b, @p)",
+                        new SqlParameter("@k", account), new SqlParameter("@t", trans), new SqlParameter("@d", new DateTime(2024, 3, 2)),
+                        new SqlParameter("@b", amount), new SqlParameter("@p", (long)post));
+                ((Control)typeof(DataBase_check).GetField("TbxOnlyThis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).Text = account;
+
+                Click(check, "ultraButton37_Click");
+
+                // The unbalanced offset (100 against -60) is undone and its entries are open again; the lone closed
+                // entry had no offset and is reopened; the balanced offset stays with its entries closed.
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Udligninger WHERE TransAkt = 987001")));
+                Assert.False(Closed(invoice));
+                Assert.False(Closed(payment));
+                Assert.False(Closed(lone));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Udligninger WHERE TransAkt = 987002")));
+                Assert.True(Closed(paid));
+                Assert.True(Closed(payment2));
+            }
+            finally
+            {
+                Exec("DELETE FROM Udligninger WHERE KontoNr = @k; DELETE FROM Debpost WHERE KontoNr = @k", new SqlParameter("@k", account));
+                check.Close();
+            }
+        }
+        [Fact]
+        public void Automatic_offset_of_receivables_closes_an_entry_and_its_counter_entry_as_one_offset()
+        {
+            const string account = "DBC-9002";
+            var check = OpenCheck();
+            try
+            {
+                int invoice = Post(account, 80m, false), payment = Post(account, -80m, false), other = Post(account, 15m, false);
+                ((Control)typeof(DataBase_check).GetField("TbxOnlyThis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).Text = account;
+
+                Click(check, "ultraButton48_Click");
+
+                Assert.True(Closed(invoice));
+                Assert.True(Closed(payment));
+                Assert.False(Closed(other));
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(DISTINCT TransAkt) FROM Udligninger WHERE KontoNr = @k", new SqlParameter("@k", account))));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Udligninger WHERE KontoNr = @k", new SqlParameter("@k", account))));
+            }
+            finally
+            {
+                Exec("DELETE FROM Udligninger WHERE KontoNr = @k; DELETE FROM Debpost WHERE KontoNr = @k", new SqlParameter("@k", account));
+                check.Close();
+            }
+        }
+    }
+}

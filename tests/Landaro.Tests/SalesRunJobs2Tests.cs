@@ -1,0 +1,181 @@
+using System;
+using System.Data;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Shared_forms.Customer;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // Sales jobs of SalesMenuClicked (001 MainformLandaro.3): the interest and reminder run, the order archive and the
+    // subscriptions, opened through the main form's dispatch and run on rows the test makes.
+    [Collection("Database")]
+    public class SalesRunJobs2Tests
+    {
+        private const string Customer = "SR2-D1";
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string name) =>
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        private static void CleanUp() =>
+            Exec("DELETE FROM Debpost WHERE KontoNr = @k; DELETE FROM AbbKart WHERE DebitorNr IN (@k, 'SR2-D0'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = @k;"
+                + " DELETE FROM Debitor WHERE DebitorNr IN (@k, 'SR2-D0')", new SqlParameter("@k", Customer));
+
+        // The main form with the test's customer (and SR2-D0) in the company's customer list.
+        private static MainformLandaro Main()
+        {
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            var main = MainFormHost.Main;
+            CleanUp();
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Valuta) VALUES (1, @k, 'Rykker Kunde', 1, 'DKK'), (1, 'SR2-D0', 'Anden Kunde', 1, 'DKK')", new SqlParameter("@k", Customer));
+            Landaro.Functions.InMemoryLists.Customers(true);
+            return main;
+        }
+
+        // An open customer entry of 1000 kr., due 40 days ago.
+        private static void OverdueEntry() =>
+            Exec("INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, Valuta, BilagsType, Closed, UdlignetBelobRV, InterestAmount, ReminderCode)"
+                + " VALUES (1, @d, @f, 99201, 'Faktura', @k, 1000, 'DKK', 'F', 0, 0, 0, 0)",
+                new SqlParameter("@d", DateTime.Today.AddDays(-50)), new SqlParameter("@f", DateTime.Today.AddDays(-40)), new SqlParameter("@k", Customer));
+
+        // "Rente / rykker": interest and a first reminder calculated for the overdue entry of the customer marked in the list.
+        [Fact]
+        public void Interest_run_calculates_interest_and_the_first_reminder_for_the_marked_customers_overdue_entry()
+        {
+            Main();
+            // The fixed accounts and chart of the posting tests, with a fee sales account.
+            var setup = new PostingTests();
+            try
+            {
+                Exec("UPDATE FasteKonti SET GebyrSalg = '1010' WHERE Company = 1");
+                OverdueEntry();
+                using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "gridDebitor");
+                    var row = grid.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer);
+                    Assert.Equal(1000m, Convert.ToDecimal(row.Cells["ForfaldenDebSaldo"].Value));
+                    row.Cells["MakeThisDebitor"].Value = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRente").Checked = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRykker").Checked = true;
+                    Call(form, "buBeregn_Click");
+
+                    DataRow entry = ((DataRowView)row.ListObject).Row.GetChildRows("Rel_Debitor_Poster").Single();
+                    decimal interest = Math.Round(BusinessLogic.BookingFuncs.CalculateInterestAmount(1000m, 0m, 1.5m, DateTime.Today.AddDays(-40), DateTime.Today, InterestMethod.Exact), 2, MidpointRounding.AwayFromZero);
+                    Assert.True(interest > 0m);
+                    Assert.Equal(interest, Convert.ToDecimal(entry["InterestAmount"]));
+                    Assert.Equal(DateTime.Today, Convert.ToDateTime(entry["LastInterestDate"]));
+                    Assert.Equal(1, Convert.ToInt32(entry["ReminderCode"]));
+                    Assert.Equal(interest, Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbRenteOverAll").Value));
+                    Assert.Equal(100m, Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbGebyrOverAll").Value));
+                    Assert.True(Field<Infragistics.Win.Misc.UltraButton>(form, "buGodkend").Enabled);
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { CleanUp(); setup.Dispose(); }
+        }
+
+        // Without a fee sales account in the fixed accounts the run can't book its fee: the screen says so and closes.
+        [Fact]
+        public void Interest_run_closes_at_its_start_without_a_fee_account()
+        {
+            Main();
+            var setup = new PostingTests();
+            try
+            {
+                var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0);
+                Application.DoEvents();
+                Assert.True(form == null || form.IsDisposed);
+                Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("www.company.example"));
+            }
+            finally { CleanUp(); setup.Dispose(); }
+        }
+
+        // "SalesOrderArchive": the order screen in archive mode lists the archived orders only and shows the active one's number.
+        [Fact]
+        public void Order_archive_lists_the_archived_orders_only()
+        {
+            Main();
+            ProductTools.GetStaticProductsList(true);
+            try
+            {
+                Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr, FakKundeNr, FakKundeNavn, archived, OrdreStatus_id, Valuta) VALUES"
+                    + " (1, 2, 99211, @k, 'Rykker Kunde', 1, 2, 'DKK'), (1, 2, 99212, @k, 'Rykker Kunde', 0, 2, 'DKK')", new SqlParameter("@k", Customer));
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "SalesOrderArchive", "", 1))
+                {
+                    var numbers = Field<UltraGrid>(form, "GridOrders").Rows.Select(r => Convert.ToInt32(r.Cells["BilagsNr"].Value)).ToList();
+                    Assert.Contains(99211, numbers);
+                    Assert.DoesNotContain(99212, numbers);
+                    Assert.Contains("99211", form.Text);
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { CleanUp(); }
+        }
+
+        // "Abonnementer": Tilføj takes the customer picked in the search and the next subscription number; Gem stores the card.
+        [Fact]
+        public void Subscriptions_add_a_card_for_the_customer_picked_in_the_search()
+        {
+            Main();
+            ProductTools.GetStaticProductsList(true);
+            object next = Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Abonnement' AND Modul = 'Salg'");
+            // A card of another customer stands in the list.
+            Exec("INSERT INTO AbbKart (AbbNr, Company, DebitorNr, KontaktId, Status) VALUES (99221, 1, 'SR2-D0', 0, 2)");
+            MainFormHost.OnDialog = f => f is Functions.search_form_debitor pick
+                && (pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer)) != null
+                && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
+                {
+                    Tool(form, "add");
+                    Assert.Equal("Abonnement: " + next + " [" + Customer + " (Rykker Kunde)]", form.Text);
+                    Tool(form, "save");
+                }
+                Assert.Equal(next + "|1|2|admin", Convert.ToString(Exec(
+                    "SELECT CAST(AbbNr AS varchar(10)) + '|' + CAST(Company AS varchar(5)) + '|' + CAST(Status AS varchar(5)) + '|' + OprettetAf FROM AbbKart WHERE DebitorNr = @k",
+                    new SqlParameter("@k", Customer))));
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("UPDATE NummerSerie SET Bilag = @n WHERE Company = 1 AND SerieNavn = 'Abonnement' AND Modul = 'Salg'", new SqlParameter("@n", next));
+                CleanUp();
+            }
+        }
+        // "Faktura import": Tilføj with no import profile chosen refuses with a message and makes no draft invoice.
+        [Fact]
+        public void Invoice_import_refuses_without_a_chosen_profile()
+        {
+            Main();
+            try
+            {
+                int before = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP"));
+                using (var form = MainFormHost.Open<ImportDef.Forms.ImportSalesOrder>("Sales", "Faktura import", "", 3))
+                {
+                    Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "tbFileName").Text = "";
+                    Tool(form, "add");
+                }
+                Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("www.vendor.example"));
+                Assert.Equal(before, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP")));
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { CleanUp(); }
+        }
+    }
+}
