@@ -22,6 +22,12 @@ namespace SplashScreen
 
         private Form _owner;
 
+        // One set of fonts for all wait forms: fonts made per form were finalized on the finalizer thread while the
+        // UI thread drew with others, which libgdiplus does not bear.
+        private static readonly Font TextFont = new Font(SystemFonts.DefaultFont, FontStyle.Regular);
+        private static readonly Font SmallFont = new Font(SystemFonts.DefaultFont.FontFamily, 7.5f);
+        private static readonly Font NameFont = new Font(SystemFonts.DefaultFont.FontFamily, 11f, FontStyle.Bold);
+
         public WaitFormBase()
         {
             SuspendLayout();
@@ -36,10 +42,10 @@ namespace SplashScreen
             ClientSize = new Size(420, 130);
             Text = "";
 
-            lWaitText2 = NewLabel(new Font(SystemFonts.DefaultFont, FontStyle.Regular), 24);
-            lWaitText1 = NewLabel(new Font(SystemFonts.DefaultFont, FontStyle.Regular), 40);
-            lAppText = NewLabel(new Font(SystemFonts.DefaultFont.FontFamily, 7.5f), 20);
-            lAppName = NewLabel(new Font(SystemFonts.DefaultFont.FontFamily, 11f, FontStyle.Bold), 26);
+            lWaitText2 = NewLabel(TextFont, 24);
+            lWaitText1 = NewLabel(TextFont, 40);
+            lAppText = NewLabel(SmallFont, 20);
+            lAppName = NewLabel(NameFont, 26);
             pLogo = new PictureBox { Dock = DockStyle.Right, Width = 0, SizeMode = PictureBoxSizeMode.Zoom, Visible = false };
 
             Controls.Add(lWaitText2);
