@@ -1570,7 +1570,7 @@ namespace Landaro.Functions
         /// </summary>
         public static void AutoOffSetLoop(DataTable _dtOffsets, string account_no, string OrderBy, CWaitFormSmall _runWaitForm, UdligningsPostType _UdligningsType, bool SkipFirst)
         {
-            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            UdligningsPostType type = FinancialOffsetClasses.PostSide(_UdligningsType);
             auto_udlign_sum_date(1, _dtOffsets, account_no, _runWaitForm, type);
             auto_udlign_basic(2, _dtOffsets, account_no, _runWaitForm, type);
             auto_udlign_LookingForCounterEntry(3, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
@@ -1579,6 +1579,9 @@ namespace Landaro.Functions
             auto_udlign_find_sum_DateForwards(6, _dtOffsets, account_no, OrderBy, _runWaitForm, type);
             auto_udlign_old2New_till_null(7, TypeOfAmount.StandardCurrency, _dtOffsets, SkipFirst, account_no, OrderBy, _runWaitForm, type);
         }
+
+        /// <summary>The side of the entries: supplier for Kreditor, else customer.</summary>
+        internal static UdligningsPostType PostSide(UdligningsPostType type) { return type == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor; }
 
         /// <summary>Debpost holds the customer entries, Krepost the supplier entries.</summary>
         private static string PostTable(UdligningsPostType type) { return type == UdligningsPostType.Kreditor ? "Krepost" : "Debpost"; }
@@ -1615,7 +1618,7 @@ namespace Landaro.Functions
         /// </summary>
         public static void OpenClosedPostWithoutAnOffsetPost(string account_no, UdligningsPostType _UdligningsType)
         {
-            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            UdligningsPostType type = FinancialOffsetClasses.PostSide(_UdligningsType);
             DataTable dt = SelectTable("SELECT p.id FROM " + PostTable(type) + " p WHERE p.Company = @Company AND p.KontoNr = @KontoNr AND p.Closed = 1" +
                 " AND NOT EXISTS (SELECT 1 FROM Udligninger u WHERE u.Company = p.Company AND u.PostType = @PostType AND u.PostRef = p.id)",
                 "@Company", GlobalVar.ActiveId, "@KontoNr", account_no ?? "", "@PostType", (int)type);
@@ -1629,7 +1632,7 @@ namespace Landaro.Functions
         /// </summary>
         public static List<long> OpenPartOffsetPost(string account_no, int DebitTransId, string AccountOverdue, string AccountRounding, UdligningsPostType _UdligningsType)
         {
-            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            UdligningsPostType type = FinancialOffsetClasses.PostSide(_UdligningsType);
             DataTable dt = SelectTable("SELECT DISTINCT u.TransAkt FROM Udligninger u JOIN " + PostTable(type) + " p ON p.id = u.PostRef AND p.Company = u.Company" +
                 " WHERE u.Company = @Company AND u.PostType = @PostType AND u.KontoNr = @KontoNr AND (p.Closed = 0 OR p.Closed IS NULL)" +
                 " AND u.TransAkt <> @DebitTransId AND u.KontoNr <> @Overdue AND u.KontoNr <> @Rounding ORDER BY u.TransAkt",
@@ -1646,7 +1649,7 @@ namespace Landaro.Functions
         public static void RemoveOffsetOnTransAkt(long TransAkt, string account_no, int DebitTransId, string AccountOverdue, string AccountRounding, UdligningsPostType _UdligningsType, bool reoffset)
         {
             if (TransAkt == DebitTransId) return;
-            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            UdligningsPostType type = FinancialOffsetClasses.PostSide(_UdligningsType);
             DataTable dt = SelectTable("SELECT PostRef, KontoNr FROM Udligninger WHERE Company = @Company AND PostType = @PostType AND TransAkt = @TransAkt",
                 "@Company", GlobalVar.ActiveId, "@PostType", (int)type, "@TransAkt", TransAkt);
             if (dt.Rows.Cast<DataRow>().Any(r => Convert.ToString(r["KontoNr"]) == AccountOverdue || Convert.ToString(r["KontoNr"]) == AccountRounding)) return;
@@ -1722,7 +1725,7 @@ namespace Landaro.Functions
         /// </summary>
         public static int AutoUdlign(string account_no, CWaitFormSmall _runWaitForm, UdligningsPostType _UdligningsType, UdlignStrategy strategy, DateTime from_date, DateTime to_date)
         {
-            UdligningsPostType type = _UdligningsType == UdligningsPostType.Kreditor ? UdligningsPostType.Kreditor : UdligningsPostType.Debitor;
+            UdligningsPostType type = FinancialOffsetClasses.PostSide(_UdligningsType);
             int count = 0;
             using (db_conn conn = new db_conn())
             {

@@ -4101,13 +4101,7 @@ namespace Landaro.Functions
             string match = string.Join(" AND ", keys.Split(',').Select(k => "h." + k + " = " + line_table + "." + k));
             string sql = "UPDATE " + line_table + " SET " + line_col + " = (SELECT MAX(h." + head_id + ") FROM " + head_table + " h WHERE " + match + ")" +
                          " WHERE EXISTS (SELECT 1 FROM " + head_table + " h WHERE " + match + ")" + (only_company ? " AND Company = @Company" : "");
-            using (db_conn conn = new db_conn())
-            using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
-            {
-                cmd.CommandTimeout = timeout_minutes * 60;
-                cmd.Parameters.AddWithValue("@Company", company);
-                return cmd.ExecuteNonQuery();
-            }
+            return ExecuteForCompany(sql, company, timeout_minutes);
         }
 
         public static int SetSoTmpHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("FAKLIN_TMP", "FakHvd_id", "FAKHVD_TMP", "id", "Company,BilagsType,BilagsNr", only_company, company, timeout_minutes); }
@@ -4120,17 +4114,21 @@ namespace Landaro.Functions
         public static int SetMpsHeaderId(bool only_company, int company, int timeout_minutes) { return SetLinesHeaderId("mps_line", "hvd_id", "mps_table", "id", "Company,annex_no", only_company, company, timeout_minutes); }
 
         /// <summary>
-        /// Runs one statement with the active company as @Company; returns the rows changed.
+        /// Runs one statement with the company as @Company (timeout_minutes 0: the default time limit);
+        /// returns the rows changed.
         /// </summary>
-        private static int ExecuteForActiveCompany(string sql)
+        private static int ExecuteForCompany(string sql, int company, int timeout_minutes = 0)
         {
             using (db_conn conn = new db_conn())
             using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
             {
-                cmd.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+                if (timeout_minutes > 0) cmd.CommandTimeout = timeout_minutes * 60;
+                cmd.Parameters.AddWithValue("@Company", company);
                 return cmd.ExecuteNonQuery();
             }
         }
+
+        private static int ExecuteForActiveCompany(string sql) { return ExecuteForCompany(sql, GlobalVar.ActiveId); }
 
         /// <summary>
         /// The RV amounts (price, total, VAT) of the active company's work order lines that have
@@ -4171,12 +4169,7 @@ namespace Landaro.Functions
                 string sql = "UPDATE InvenTransactions SET order_status = (SELECT MAX(h." + status_col + ") FROM " + head_table + " h WHERE " + match + ")" +
                              " WHERE Company = @Company AND line_status = " + line_status + (only_null ? " AND order_status IS NULL" : "") +
                              " AND EXISTS (SELECT 1 FROM " + head_table + " h WHERE " + match + ")";
-                using (db_conn conn = new db_conn())
-                using (SqlCommand cmd = new SqlCommand(sql, conn.cn))
-                {
-                    cmd.Parameters.AddWithValue("@Company", company);
-                    count += cmd.ExecuteNonQuery();
-                }
+                count += ExecuteForCompany(sql, company);
             }
             return count;
         }
