@@ -70,6 +70,7 @@ CREATE TABLE [dbo].[hourtypes] (
     [hourtype_name] [nvarchar](255) NULL,
     [priority] [int] NOT NULL DEFAULT 0,
     [active] [bit] NOT NULL DEFAULT 0,
+    [internal] [bit] NOT NULL DEFAULT 0,
     CONSTRAINT [PK_hourtypes] PRIMARY KEY ([id])
 );
 GO

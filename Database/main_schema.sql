@@ -828,6 +828,7 @@ CREATE TABLE [dbo].[dialog_popup_messages] (
     [m_by] [int] NULL,
     CONSTRAINT [PK_dialog_popup_messages] PRIMARY KEY ([id])
 );
+ALTER TABLE [dbo].[dialog_popup_messages] ADD CONSTRAINT [DF_dialog_popup_messages_c_date] DEFAULT (getdate()) FOR [c_date];
 GO
 
 IF OBJECT_ID(N'[dbo].[Dimensioner]', N'U') IS NOT NULL DROP TABLE [dbo].[Dimensioner];

@@ -69,7 +69,7 @@ namespace Landaro.Shared_forms
 						{
 							Reconciled = (item.Reconciled.HasValue && item.Reconciled.Value),
 							ReconciledId = item.ReconciledId,
-							ReconciledFileLines = item.ReconciledFileLines,
+							ReconciledFileLines = item.ReconciledFileLines ?? "",
 							id = item.id,
 							Dato = ((!item.Dato.HasValue) ? DateTime.Now.Date : item.Dato.Value),
 							Tekst = item.Tekst,

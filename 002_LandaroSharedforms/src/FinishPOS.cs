@@ -10,6 +10,7 @@ using TouchKeyBoard;
 using Landaro.Reports;
 using Landaro.Utilities.EF;
 using static Landaro.Utilities.PosEntities;
+using LedgerJournal_ClassLibrary = Landaro.DAL.LedgerJournal_ClassLibrary;
 
 namespace Landaro.Shared_forms
 {

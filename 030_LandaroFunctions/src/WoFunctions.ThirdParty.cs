@@ -371,5 +371,31 @@ namespace Landaro.Functions
             }
             return new_header;
         }
+
+        /// <summary>
+        /// Saves a new line on an open work order (OPGLIN_TMP); with calcProfit its profit is calculated
+        /// first. A failure comes back as its text in line_error, the caller named in the log.
+        /// </summary>
+        public static bool CreateOpenWoLine(OPGHVD_TMP woHead, ref OPGLIN_TMP line, ref string line_error, bool calcProfit, string cameFrom)
+        {
+            try
+            {
+                using (LandaroStdDirectoriesEntities entities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+                {
+                    if (calcProfit)
+                        using (db_conn conn = new db_conn())
+                            LineCalcProfit(null, woHead, line, conn, false);
+                    entities.OPGLIN_TMP.Add(line);
+                    entities.SaveChanges();
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                line_error = ex.Message;
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "WoFunctions.ThirdParty.cs CreateOpenWoLine (" + cameFrom + ")", ex, "");
+                return false;
+            }
+        }
     }
 }

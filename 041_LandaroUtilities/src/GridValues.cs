@@ -15,7 +15,7 @@ namespace Landaro.Utilities
         /// _use_default picks the *_default settings instead of the normal ones; both sets fall
         /// back to the same hard-coded patterns.
         /// </summary>
-        public static void currency_column(UltraGridColumn _column, Boolean _use_default)
+        public static void currency_column(UltraGridColumn _column, Boolean _use_default = false)
         {
             if (_use_default)
             {

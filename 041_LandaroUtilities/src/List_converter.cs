@@ -131,7 +131,7 @@ namespace Landaro.Utilities
                  LevKundeEmail = row.Field<string>("LevKundeEmail"),
                  LevKundeTlf = row.Field<string>("LevKundeTlf"),
                  LevKundeMobil = row.Field<string>("LevKundeMobil"),
-                 delivery_id = row.Field<int>("delivery_id"),
+                 delivery_id = row.Field<int?>("delivery_id"),
              }).ToList();
 
             // The list is already materialized by ToList, so later changes to dt_lines are not
@@ -256,7 +256,7 @@ namespace Landaro.Utilities
                  LevKundeEmail = row.Field<string>("LevKundeEmail"),
                  LevKundeTlf = row.Field<string>("LevKundeTlf"),
                  LevKundeMobil = row.Field<string>("LevKundeMobil"),
-                 delivery_id = row.Field<int>("delivery_id"),
+                 delivery_id = row.Field<int?>("delivery_id"),
              }).ToList().Where(x => x.id == _id).ToList();
 
             // Usually holds zero or one record when id is unique in the table.

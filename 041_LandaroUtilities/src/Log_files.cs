@@ -127,7 +127,7 @@ namespace Landaro.Utilities
             { }
         }
 
-        public static bool SendErrorMail(String FromEmail, String FromName, String ToEmail, String Subject, String content)
+        public static bool SendErrorMail(String FromEmail, String FromName, String ToEmail, String Subject, String content, bool IsBodyHtml = false)
         {
             try
             {
@@ -151,6 +151,7 @@ namespace Landaro.Utilities
                 msg.From = new MailAddress(FromEmail, FromName);
                 msg.Subject = Subject + " (" + Application.ProductVersion + ")";
                 msg.Body = content;
+                msg.IsBodyHtml = IsBodyHtml;
 
                 SmtpServer.Send(msg);
                 return true;

@@ -519,9 +519,9 @@ namespace Landaro.Utilities
         Vare = 1,
         [Description("Finans")]
         Finans = 2,
-        [Description("Free_text")] Free_text = 3,
-        [Description("Product")] Product = 4,
-        [Description("Finance_account")] Finance_account = 5,
+        Free_text = Tekst,
+        Product = Vare,
+        Finance_account = Finans,
         TEXT = Tekst,
         VARE = Vare,
         Text = Tekst,
@@ -1517,12 +1517,10 @@ namespace Landaro.Utilities
         User = 0,
         [Description("Landaro Mailservice")]
         Mailservice = 1,
-        [Description("Landaro")]
-        Landaro = 2,
-        [Description("Normal")]
-        Normal = 3,
-        [Description("Service")] Service = 4,
-        [Description("IP")] Ip = 5,
+        Landaro = Mailservice,
+        Normal = User,
+        Service = Mailservice,
+        Ip = User,
         [Description("Outlook")] Outlook = 6,
         [Description("Self")] Self = 7,
     }

@@ -1,6 +1,6 @@
 namespace Landaro.Vare
 {
-    partial class InvenSum
+    partial class InvenSumForm
     {
         private System.ComponentModel.IContainer components = null;
 

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace Landaro.Vare
 {
-    public partial class InvenSum : Form
+    public partial class InvenSumForm : Form
     {
         DataTable _dt_invenSum = new DataTable();
         DataSet _ds_invenSum = new DataSet();
@@ -35,7 +35,7 @@ namespace Landaro.Vare
         public decimal dec_mps_consumption = 0;
 
 
-        public InvenSum(string _item_number_parm, string _default_location_parm)
+        public InvenSumForm(string _item_number_parm, string _default_location_parm)
         {
             InitializeComponent();
             MenuToolLib.GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
@@ -198,6 +198,8 @@ namespace Landaro.Vare
                             dr_add["inventory_value"] = 0.00m;
                             dr_add["delivered_value"] = 0.00m;
                             dr_add["received_value"] = 0.00m;
+                            dr_add["mps_line"] = 0.00m;
+                            dr_add["mps_consumption"] = 0.00m;
 
                             dr_add["coverage_type"] = 0;
                             dr_add["period"] = 0;
@@ -594,6 +596,8 @@ namespace Landaro.Vare
                                         dr_add["inventory_value"] = 0.00m;
                                         dr_add["delivered_value"] = 0.00m;
                                         dr_add["received_value"] = 0.00m;
+                                        dr_add["mps_line"] = 0.00m;
+                                        dr_add["mps_consumption"] = 0.00m;
 
                                         dr_add["coverage_type"] = 0;
                                         dr_add["period"] = 0;
@@ -607,7 +611,7 @@ namespace Landaro.Vare
 
                                         dt_add_location_clone.Rows.Add(dr_add);
                                         dt_add_location_clone.AcceptChanges();
-                                        int x = ToolLib.DbFunctionsAll.DoInsert(dt_add_location_clone, 0, 1, true);
+                                        ToolLib.DbFunctionsAll.DoInsert(dt_add_location_clone, 0, 1, true);
                                         // Reloads so the new location appears with its joined name
                                         // and Id; the grid then starts on the first row.
                                         GetData(0, false);

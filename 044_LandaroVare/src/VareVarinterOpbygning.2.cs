@@ -34,7 +34,7 @@ namespace Landaro.Vare
             for (int col = 0; col <= band.Columns.Count - 1; col++)
             {
                 band.Columns[col].Hidden = true;
-                GridFilter.hideColumnFromFilter(band.Columns[col]);
+                GridFilter.disable_row_filter(band.Columns[col]);
             }
 
             // Display positions start at 1 and go up by one for each visible column.
@@ -131,7 +131,7 @@ namespace Landaro.Vare
             for (int col = 0; col <= band.Columns.Count - 1; col++)
             {
                 band.Columns[col].Hidden = true;
-                GridFilter.hideColumnFromFilter(band.Columns[col]);
+                GridFilter.disable_row_filter(band.Columns[col]);
             }
 
             new_col_pos++;

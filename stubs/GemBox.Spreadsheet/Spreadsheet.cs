@@ -409,7 +409,7 @@ namespace GemBox.Spreadsheet
                     int col = options.StartColumn + c;
                     if (col < header.Cells.AllocatedCount) name = Convert.ToString(header.Cells[col].Value, CultureInfo.CurrentCulture)?.Trim();
                 }
-                if (string.IsNullOrEmpty(name)) name = "Column" + (c + 1);
+                if (string.IsNullOrEmpty(name)) name = ExcelColumnName(options.StartColumn + c);
                 string unique = name;
                 for (int n = 2; names.Contains(unique); n++) unique = name + n;
                 names.Add(unique);
@@ -431,6 +431,14 @@ namespace GemBox.Spreadsheet
                 table.Rows.Add(dr);
             }
             return table;
+        }
+
+        // The sheet's own column name (A, B, ..., Z, AA, ...), which a column without a header takes.
+        private static string ExcelColumnName(int index)
+        {
+            string name = "";
+            for (int n = index + 1; n > 0; n = (n - 1) / 26) name = (char)('A' + (n - 1) % 26) + name;
+            return name;
         }
 
         private static Type ColumnType(List<object[]> values, int column, ColumnTypeResolution resolution)

@@ -51,5 +51,38 @@ namespace Landaro.Tests
                 Exec("DELETE FROM ImportDef");
             }
         }
+
+        // "Data import" (settings): the prompt's chosen type opens the import setup screen of that type.
+        [Fact]
+        public void Import_setup_of_the_type_chosen_in_the_prompt_adds_a_profile_of_that_type()
+        {
+            Exec("DELETE FROM ImportDef");
+            MainFormHost.OnDialog = f =>
+            {
+                var prompt = f as Prompt_data_import;
+                if (prompt == null) return false;
+                prompt.rdo_data_import.Value = (int)ImportDefType.DebitorDef;
+                prompt.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<ImportFileDef>("Settings", "Data import", "", 4))
+                {
+                    Tool(form, "add");
+                    var tbNavn = Field<UltraTextEditor>(form, "tbNavn");
+                    tbNavn.Text = "Kundefil";
+                    tbNavn.DataBindings["Text"].WriteValue();
+                    Tool(form, "save");
+                }
+                Assert.Equal("Kundefil|1|3", Convert.ToString(Exec(
+                    "SELECT Name + '|' + CAST(Company AS varchar(10)) + '|' + CAST(ImportType AS varchar(10)) FROM ImportDef")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM ImportDef");
+            }
+        }
     }
 }

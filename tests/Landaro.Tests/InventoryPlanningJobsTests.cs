@@ -108,7 +108,7 @@ namespace Landaro.Tests
             {
                 var c = columns.NewRow();
                 foreach (System.Data.DataColumn col in columns.Columns) c[col] = col.DataType == typeof(bool) ? (object)false : "";
-                c["FromFeltNavn"] = "Column" + (i + 1); c["ToFeltNavn"] = fields[i]; c["DataToColoumn"] = true;
+                c["FromFeltNavn"] = ((char)('A' + i)).ToString(); c["ToFeltNavn"] = fields[i]; c["DataToColoumn"] = true;
                 columns.Rows.Add(c);
             }
             return new[] { Xml("@s", settings), Xml("@d", columns) };

@@ -70,16 +70,31 @@ namespace Landaro.Tests
             }
         }
 
+        // "Data import": its prompt offers every import type but the removed IT engross; the chart of accounts chosen,
+        // its import adds the accounts of the file that the company lacks.
         [Fact]
         public void Chart_of_accounts_import_adds_the_accounts_of_the_file_that_the_company_lacks()
         {
             string csv = Path.GetTempFileName();
             File.WriteAllText(csv, "KontoNr;Beskrivelse;Blocked\n99801;Importkonto;0\n99801;Dublet;0\n");
             Exec("DELETE FROM FinansKonti WHERE KontoNr = '99801'");
+            var offered = new System.Collections.Generic.List<int>();
+            MainFormHost.OnDialog = f =>
+            {
+                var prompt = f as Prompt_data_import;
+                if (prompt == null) return false;
+                offered.AddRange(prompt.rdo_data_import.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => (int)i.DataValue));
+                prompt.rdo_data_import.Value = (int)ImportDefType.FinancialAccounts;
+                prompt.DialogResult = System.Windows.Forms.DialogResult.OK;
+                return true;
+            };
             try
             {
-                using (var form = new ImportFinancialAccounts())
+                using (var form = MainFormHost.Open<ImportFinancialAccounts>("Settings", "Data import", "", 3))
                 {
+                    Assert.Contains((int)ImportDefType.FinancialAccounts, offered);
+                    Assert.DoesNotContain((int)ImportDefType.ITengross, offered);
+                    Assert.DoesNotContain((int)ImportDefType.UNDEFINED, offered);
                     form.ReadFile(csv);
                     Assert.Equal(2, form.dtFile.Rows.Count);
                     Assert.Equal(1, form.ImportAccounts());
@@ -89,6 +104,7 @@ namespace Landaro.Tests
             }
             finally
             {
+                MainFormHost.OnDialog = null;
                 Exec("DELETE FROM FinansKonti WHERE KontoNr = '99801'");
                 File.Delete(csv);
             }

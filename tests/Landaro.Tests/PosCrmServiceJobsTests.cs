@@ -72,6 +72,7 @@ namespace Landaro.Tests
         [Theory]
         [InlineData("CRM Aktivitetstyper", "tbActivityType", "CRMActivityType", "TypeText")]
         [InlineData("CRM Handlingstyper", "tbActionType", "CRMActionTypes", "Text")]
+        [InlineData("CRM Nøgleord", "tbKeyWord", "CRMKeywords", "CrmKeyWord")]
         public void Crm_type_register_adds_a_type_and_saves_it_for_the_active_company(string key, string box, string table, string column)
         {
             Exec($"DELETE FROM {table} WHERE {column} = 'PC Messe'");

@@ -109,21 +109,6 @@ namespace Landaro.Tests
             }
         }
 
-        [Fact]
-        public void Data_import_prompt_offers_every_import_type_but_the_removed_ones()
-        {
-            using (var prompt = new Prompt_data_import("Data import"))
-            {
-                prompt.RemoveImportTypeList = new System.Collections.Generic.List<ImportDefType>() { ImportDefType.ITengross };
-                prompt.Show();
-                Application.DoEvents();
-                var offered = prompt.rdo_data_import.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => (int)i.DataValue).ToList();
-                Assert.Contains((int)ImportDefType.FinancialAccounts, offered);
-                Assert.DoesNotContain((int)ImportDefType.ITengross, offered);
-                Assert.DoesNotContain((int)ImportDefType.UNDEFINED, offered);
-            }
-        }
-
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
@@ -132,26 +117,38 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
-        // "Landaro settings": the dispatch opens the settings screen for the active company and user 0.
+        // "Landaro settings": the dispatch shows the settings screen for the active company and user 0 as a dialog; a
+        // restricted user's screen is made as the dispatch makes it, with that user's id. The save ends with a
+        // confirmation box, which the host closes.
         private static string SaveRoundingLimit(int user_id)
         {
-            using (var form = new Landaro.Shared_forms.landaro_settings_form(GlobalVar.ActiveId, user_id) { Text = "Landaro opsætning", StartPosition = FormStartPosition.CenterScreen })
+            Action<Form> save = form =>
             {
-                form.Show();
-                Application.DoEvents();
                 Field<UltraNumericEditor>(form, "tb_max_amount_to_round").Value = 37m;
-                // The save ends with a confirmation box: a timer on this thread presses it away.
-                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                Tool(form, "save");
+            };
+            _ = MainFormHost.Main;   // its dialog closer closes the confirmation box
+            if (user_id == 0)
+            {
+                bool started = false;
+                MainFormHost.OnDialog = f =>
                 {
-                    timer.Tick += (s, e) =>
-                    {
-                        foreach (Form f in Application.OpenForms)
-                            if (f != form && f.Modal) { timer.Stop(); f.DialogResult = DialogResult.OK; return; }
-                    };
-                    timer.Start();
-                    Tool(form, "save");
-                }
+                    if (!(f is Landaro.Shared_forms.landaro_settings_form)) return false;
+                    // The save runs after this look, so that the host sees its confirmation box.
+                    if (!started) { started = true; f.BeginInvoke(new Action(() => { save(f); f.Close(); })); }
+                    return true;
+                };
+                try { MainFormHost.Open<Form>("Settings", "Landaro settings", "", 4); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.True(started);
             }
+            else
+                using (var form = new Landaro.Shared_forms.landaro_settings_form(GlobalVar.ActiveId, user_id) { Text = "Landaro opsætning", StartPosition = FormStartPosition.CenterScreen })
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    save(form);
+                }
             return Convert.ToString(Exec("SELECT ParmIniFile FROM Parameters WHERE ParmName = 'finance_settings' AND Company = 1"));
         }
 

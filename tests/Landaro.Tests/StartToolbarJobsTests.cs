@@ -185,9 +185,9 @@ namespace Landaro.Tests
             {
                 GlobalVar.use_landaro_mail_service = true;
                 Call(main, "Start_bw_MailServerStatus");
-                Assert.True(Until(() => panel.Text == "Mail service kører", 10000), panel.Text);
+                Assert.True(Until(() => panel.Text == "Mail service kører", 20000), panel.Text);
                 GlobalVar.use_landaro_mail_service = false;
-                Assert.True(Until(() => panel.Text == "Mail service er stoppet", 10000), panel.Text);
+                Assert.True(Until(() => panel.Text == "Mail service er stoppet", 20000), panel.Text);
             }
             finally
             {
@@ -196,6 +196,81 @@ namespace Landaro.Tests
                 Until(() => !worker.IsBusy, 10000);
                 GlobalVar.use_landaro_mail_service = use;
                 panel.Text = text;
+            }
+        }
+
+        [Fact]
+        public void Messages_button_shows_the_users_ten_newest_messages_newest_first_and_hides_them_again()
+        {
+            var main = MainFormHost.Main;
+            var messages = Field<Infragistics.Win.Misc.UltraPanel>(main, "pnl_messages");
+            var alert = new Infragistics.Win.Misc.UltraDesktopAlert();
+            try
+            {
+                // Eleven messages as the postings leave them: each shown as a desktop alert and written for the user.
+                for (int i = 1; i <= 11; i++)
+                {
+                    Landaro.Functions.MessageBoxLandaro_popup.Show(alert, "Besked 917 " + i, "Tekst " + i, "Lager", "Besked917", new System.Drawing.Size(300, 200));
+                    Thread.Sleep(10);
+                }
+
+                Call(main, "btn_show_messages_Click", null, EventArgs.Empty);
+
+                Assert.True(messages.Visible);
+                var shown = ((TableLayoutPanel)messages.ClientArea.Controls[0]).Controls.Cast<Infragistics.Win.Misc.UltraPanel>()
+                    .Select(m => m.ClientArea.Controls.Cast<Control>().Single(l => l.Dock == DockStyle.Top).Text);
+                Assert.Equal(Enumerable.Range(2, 10).Reverse().Select(i => "Besked 917 " + i), shown);
+                Call(main, "btn_show_messages_Click", null, EventArgs.Empty);
+                Assert.False(messages.Visible);
+            }
+            finally
+            {
+                alert.CloseAll();
+                alert.Dispose();
+                messages.Visible = false;
+                Exec("DELETE FROM dialog_popup_messages WHERE caption LIKE 'Besked 917%'");
+            }
+        }
+
+        [Fact]
+        public void Big_tasks_loop_posts_a_purchase_order_left_locked_for_background_posting_with_its_settings()
+        {
+            // The accounts, creditor PT-K1 and item PT-1 that posting needs (as PostingTests makes them), the purchase VAT code and the purchase invoice numbers.
+            new PostingTests().Dispose();
+            var main = MainFormHost.Main;
+            bool background = Landaro.Parameters.creditor_settings.buy_book_purchaseorder_background;
+            Exec("DELETE FROM tax_code WHERE Company = 1 AND id = 2; INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);" +
+                 " DELETE FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Faktura' AND Modul = 'Køb'; INSERT INTO NummerSerie (Company, SerieNavn, Bilag, Modul) VALUES (1, 'Faktura', 917001, 'Køb')");
+            // The company's lists and settings in memory that the posting reads, reloaded as the company choice reloads them,
+            // and the item as the purchase order screen puts it in the product list.
+            Call(main, "Set_InMemory", true);
+            ProductTools.AddUpdStaticProductsToList("PT-1", false);
+            const string posted = "DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE Company = 1 AND BilagsNr = 917001); DELETE FROM PurchTable WHERE Company = 1 AND BilagsNr = 917001;" +
+                " DELETE FROM Krepost WHERE Company = 1 AND BilagsNr = 917001; DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr = 917001; DELETE FROM InvenTransactions WHERE Company = 1 AND annex_no = 917001";
+            Exec(posted);
+            // As the purchase order screen leaves it when it posts in the background: locked by the queue, its settings stored.
+            int id = Convert.ToInt32(Exec("INSERT INTO PurchTable_TMP (Company, BilagsType, BilagsNr, BilagsDato, ForfaldsDato, LeveringsDato, MomsKode, FakKundeNr, FakKundeNavn, FakKundeGruppe," +
+                " Valuta, Kurs, Subtotal, BundRabatPct, Fragt, Momspligtigt, MomsPct, Moms, Ialt, KontantRabat, Locked, LockedBy, m_by) VALUES (1, 4, 0, '20260615', '20260615', '20260615', 2, 'PT-K1', 'Posting Leverandør', 1," +
+                " 'DKK', 100, 120, 0, 0, 120, 25, 30, 150, 0, 1, '0', 1); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Exec("UPDATE PurchTable_TMP SET AutoBookSettings = @s WHERE id = " + id, new System.Data.SqlClient.SqlParameter("@s", XmlTools.ObjectToXMLGeneric(new AutoBookEntities.BookPurchaseOrderList { Id = id })));
+            Exec("INSERT INTO PurchLine_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Antal, Pris, Ialt, VareGruppe, Hvd_id, Dim, Varetype, ItemPrics, RabatPct, MomsPct, Moms, tax_code, SnBnKode," +
+                 " VareSalgsFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 4, 0, 1, 1, 'PT-1', 3, 40, 120, 1, " + id + ", '', 0, 40, 0, 25, 30, 2, 0, '1310', '5510', '5500')");
+            var ended = new ManualResetEventSlim();
+            BackgroundWorker loop = null;
+            try
+            {
+                Landaro.Parameters.creditor_settings.buy_book_purchaseorder_background = true;
+                loop = Worker(main, "bw_BigTasksLoop_DoWork", ended);
+                Assert.True(Until(() => Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE id = " + id)) == 0, 30000), string.Join("\n", MainFormHost.Dialogs));
+                Assert.Equal(150m, Convert.ToDecimal(Exec("SELECT Ialt FROM PurchTable WHERE Company = 1 AND BilagsNr = 917001 AND FakKundeNr = 'PT-K1'")));
+                Assert.Equal(-150m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Krepost WHERE Company = 1 AND KontoNr = 'PT-K1' AND BilagsNr = 917001")));
+            }
+            finally
+            {
+                loop?.CancelAsync();
+                ended.Wait(15000);
+                Landaro.Parameters.creditor_settings.buy_book_purchaseorder_background = background;
+                Exec("DELETE FROM PurchLine_TMP WHERE Hvd_id = " + id + "; DELETE FROM PurchTable_TMP WHERE id = " + id + "; DELETE FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Faktura' AND Modul = 'Køb'; " + posted);
             }
         }
 

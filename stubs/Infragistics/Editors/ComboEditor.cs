@@ -37,7 +37,8 @@ namespace Infragistics.Win.UltraWinEditors
         public new string DisplayMember { get => displayMember; set { displayMember = value; if (dataSource != null) BindItems(); } }
         public new string ValueMember { get => valueMember; set { valueMember = value; if (dataSource != null) BindItems(); } }
         public string DataMember { get; set; }
-        /// <summary>The choice of the code and of data binding, also on a read-only combo; an index that no item holds (as when
+        /// <summary>The choice of the code and of data binding, also on a read-only combo (whose choice by the code raises
+        /// SelectionChanged too); an index that no item holds (as when
         /// a dialog's combo is filled in its Load) chooses nothing and throws nothing.</summary>
         public override int SelectedIndex
         {
@@ -46,10 +47,12 @@ namespace Infragistics.Win.UltraWinEditors
             {
                 if (value < -1 || value >= base.Items.Count) return;
                 if (!readOnly) { base.SelectedIndex = value; return; }
+                int before = base.SelectedIndex;
                 rebuilding = true;
                 try { base.SelectedIndex = value; }
                 finally { rebuilding = false; }
                 RememberReadOnly();
+                if (base.SelectedIndex != before) SelectionChanged?.Invoke(this, EventArgs.Empty);
                 CheckValueChanged();
             }
         }

@@ -290,7 +290,7 @@ namespace Landaro.ImportDef.Classes
 
                 if (!string.IsNullOrEmpty(FilePath) && File.Exists(FilePath))
                 {
-                    Functions.SettingCSV _SettingCSV = new Functions.SettingCSV();
+                    Landaro.GemDocuments.SettingCSV _SettingCSV = new Landaro.GemDocuments.SettingCSV();
                     _SettingCSV.TypeSCV = (CsvType)_FileSettings.TypeSCV;
                     _SettingCSV.CodePage = _FileSettings.CodePage;
                     // CountLinesToDef and ParseNumbers are fixed here to 0 and false. Every cell
@@ -921,7 +921,7 @@ namespace Landaro.ImportDef.Classes
                                             // The price stays at StdSalg and only the total,
                                             // excise and VAT are calculated.
                                             order_calculate.calc_workorder_line_excise_total(WoHvd, Fak);
-                                            order_calculate.calc_workorder_line_vat_total(Fak, true);
+                                            order_calculate.calc_workorder_vat_total(Fak, true);
 
                                             string CreateOpenWoLineTxt = "";
                                             // Any text returned by CreateOpenWoLine is treated as
@@ -1179,8 +1179,8 @@ namespace Landaro.ImportDef.Classes
             {
                 DataTable dt = DBImportDefFunc.GetImportDefBy_id(_FilesFromScannerSettings.ImportProfil_Id);
 
-                List<Tuple<int, int, string, string, int, int, Byte[], Byte[], string, int, string>> RS_list =
-                    dt.AsEnumerable().Select(r => new Tuple<int, int, string, string, int, int, Byte[], Byte[], string, int, string>(r.Field<int?>("Id").HasValue ? r.Field<int>("Id") : 0,
+                List<(int, int, string, string, int, int, Byte[], Byte[], string, int, string)> RS_list =
+                    dt.AsEnumerable().Select(r => (r.Field<int?>("Id").HasValue ? r.Field<int>("Id") : 0,
                         r.Field<int?>("Company").HasValue ? r.Field<int>("Company") : 0,
                         r.Field<string>("Name"),
                         r.Field<string>("Text"),

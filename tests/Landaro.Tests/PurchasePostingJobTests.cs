@@ -1,0 +1,284 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Parameters;
+using Landaro.Shared_forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The purchase order posted through its screen (001 MainformLandaro.OpenSetStartUpForms, the purchase module's
+    // route): lines typed into the order's grid, the order received and invoiced, then Bogfør; the invoice number drawn
+    // from its series; the OIOUBL invoice (011) that the sales posting sends for a posted invoice.
+    [Collection("Database")]
+    public class PurchasePostingJobTests : IDisposable
+    {
+        private const string Setup =
+            "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
+            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2; DELETE FROM finance_period WHERE Company = 1;"
+            + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end) VALUES (1, @m, @first, @last, @y, @y);"
+            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
+            + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
+            + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
+            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
+            + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
+            + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PP-K1', 'Bogfør Leverandør', 1, 'DKK', 2, 2, 1, 1);"
+            + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PP-1', 1, 'Bogførvare', 40, 100, 40, 2, 1);"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200', '99999', '99990');"
+            + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310), (1, '5500', 'Lager', 'Status', 5500),"
+            + " (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800), (1, '14200', 'Indgående moms', 'Status', 14200),"
+            + " (1, '99999', 'Fejlkonto', 'Status', 99999), (1, '99990', 'Afrunding', 'Drift', 99990)";
+
+        // The ledger entries of the test's own invoice: its voucher number (which a sales invoice of other tests may
+        // share, each document type drawing from its own series) with the supplier's invoice number typed at Bogfør.
+        private const string OwnEntries = "Company = 1 AND Eksternt_BilagsNr = 'LF-4711' AND BilagsNr IN (SELECT BilagsNr FROM PurchTable WHERE FakKundeNr = 'PP-K1')";
+
+        private const string Cleanup =
+            "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1';"
+            + " DELETE FROM Finansposter WHERE " + OwnEntries + ";"
+            + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PP-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PP-K1';"
+            + " DELETE FROM Krepost WHERE KontoNr = 'PP-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1'; DELETE FROM InvenSum WHERE item_number = 'PP-1';"
+            + " DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200', '99999', '99990');"
+            + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM finance_period WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
+            + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
+
+        public PurchasePostingJobTests()
+        {
+            var main = MainFormHost.Main;
+            Exec(Cleanup);
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            Exec(Setup, new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+            GlobalVar.FixedAccounts = null;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            GlobalVar.VatCodeList = null;
+            GlobalVar.tax_code_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.tax_code_class.tax_code_data>();
+            GlobalVar.FinancialAccountList = null;
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            MainFormHost.OnDialog = null;
+            GlobalVar.PurchaseOrderToBook.Clear();
+            Exec(Cleanup);
+            GlobalVar.FixedAccounts = null;
+            GlobalVar.FinancialAccountList = null;
+            GlobalVar.tax_code_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.tax_code_class.tax_code_data>();
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
+        }
+
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static void Call(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+        private static void Tool(Form form, string key) =>
+            Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
+
+        private static void Key(Form form, Keys key) => Call(form, "GridLines_KeyDown", Field<UltraGrid>(form, "GridLines"), new KeyEventArgs(key));
+
+        // A cell typed into as its user does: the cell made active, its value entered, then Enter.
+        private static void Type(Form form, string column, object value)
+        {
+            var grid = Field<UltraGrid>(form, "GridLines");
+            grid.ActiveCell = grid.ActiveRow.Cells[column];
+            grid.ActiveCell.Value = value;
+            Key(form, Keys.Enter);
+        }
+
+        // The rows of a query, each as its values joined (numbers without trailing zeros), rows joined by '|'.
+        private static string Rows(string sql, string sep)
+        {
+            var table = new System.Data.DataTable();
+            new SqlDataAdapter(sql, Conn).Fill(table);
+            return string.Join("|", table.Rows.Cast<System.Data.DataRow>().Select(r => string.Join(sep, r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : Convert.ToString(v)))));
+        }
+
+        // The next number of the purchase invoice series.
+        private static int InvoiceSeries() => Convert.ToInt32(Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Faktura' AND Modul = 'Køb'"));
+
+        private static bool Pick(UltraGrid grid, string column, string value)
+        {
+            var row = grid.Rows.FirstOrDefault(r => Convert.ToString(r.Cells[column].Value) == value);
+            if (row != null) grid.ActiveRow = row;
+            return row != null;
+        }
+
+        // The user's start-up flag saved as the users screen saves it, then the main form's start-up screens.
+        private static PurchaseOrder OpenAtStartUp()
+        {
+            var main = MainFormHost.Main;
+            string saved = Convert.ToString(Exec("SELECT settings FROM AppUsers WHERE Id = 1"));
+            var settings = new user_settings(GlobalVar._CurrentUserId);
+            settings.StartupPurchaseOrder = true;
+            user_settings.save_settings(settings);
+            Form[] before = main.MdiChildren;
+            try
+            {
+                Call(main, "OpenSetStartUpForms");
+            }
+            finally
+            {
+                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new SqlParameter("@s", saved == "" ? (object)DBNull.Value : saved));
+            }
+            Application.DoEvents();
+            var form = main.MdiChildren.Except(before).OfType<PurchaseOrder>().SingleOrDefault();
+            Assert.True(form != null, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+            return form;
+        }
+
+        // Tilføj for the creditor chosen in its search; the prompt of Bogfør is accepted as its user accepts it.
+        private static void AddOrder(PurchaseOrder form)
+        {
+            MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PP-K1")
+                || f is Landaro.Functions.BookPurchaseOrderPrompt prompt && (prompt.tbEksterntBilagsNr.Value = "LF-4711") != null) && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+            Tool(form, "add");
+        }
+
+        // "Købsordre": an item line (3 x PP-1 at 40) and a text line typed into the grid, each left with Down; Opdater
+        // reloads the order (the empty line that Down left is dropped); the supplier's total typed into the check
+        // total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice number, posted by
+        // the main form's queue as the program is set by default: the posted invoice holds the two lines and no empty
+        // one, the creditor owes 150 (120 + 25% VAT), the ledger takes the purchase, the VAT and the collective
+        // account, and the item's stock movement of 3 is posted; the invoice takes the next number of its series.
+        [Fact]
+        public void Purchase_order_typed_received_invoiced_and_posted_through_its_screen()
+        {
+            var main = MainFormHost.Main;
+            using (var form = OpenAtStartUp())
+            {
+                AddOrder(form);
+                Type(form, "VareNr", "PP-1");
+                Type(form, "Antal", 3m);
+                Key(form, Keys.Down);
+                Type(form, "Betegnelse", "Leveres fredag");
+                Key(form, Keys.Down);
+                Tool(form, "refresh");
+                var check = Field<Control>(form, "tbx_total_check_value");
+                check.GetType().GetProperty("Value").SetValue(check, 150m);
+                foreach (Binding b in check.DataBindings) b.WriteValue();
+                Tool(form, "purchdeliverynote");
+                Tool(form, "purchreadyinvoice");
+                Tool(form, "book");
+                Assert.Single(GlobalVar.PurchaseOrderToBook);
+                int number = InvoiceSeries();
+
+                // The main form's task loop posts the queue, on a thread of its own as the loop runs it.
+                var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
+                loop.Start();
+                while (!loop.Join(50)) Application.DoEvents();
+
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'")));
+                Assert.Equal("1:PP-1:3:120|0::1:0", Rows("SELECT l.LinieType, l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.id", ":"));
+                // The invoice took the number its series held, and the series moved on.
+                Assert.Equal(number, Convert.ToInt32(Exec("SELECT BilagsNr FROM PurchTable WHERE FakKundeNr = 'PP-K1'")));
+                Assert.Equal(number + 1, InvoiceSeries());
+                Assert.Equal("-150:LF-4711", Rows("SELECT BelobRV, KreBilagsNr FROM Krepost WHERE KontoNr = 'PP-K1'", ":"));
+                Assert.Equal("1310:120|14200:30|6800:-150", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
+                Assert.Equal("3:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
+            }
+        }
+
+        // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked
+        // transaction, so a posting that is rolled back gives its number back to the series; a series the company
+        // lacks gives no number (0), which the posting reports instead of posting.
+        [Fact]
+        public void Invoice_number_of_a_rolled_back_posting_goes_back_to_its_series_and_a_missing_series_gives_none()
+        {
+            int number = InvoiceSeries();
+            Landaro.Functions.DBTransactionTracking.StartTracking();
+            try
+            {
+                Assert.Equal(number, Landaro.DAL.db_no_serie_func.NummerSerie_Next_No_TA(1, "Faktura", "Køb"));
+                Assert.Equal(0, Landaro.DAL.db_no_serie_func.NummerSerie_Next_No_TA(1, "Ingen serie", "Køb"));
+            }
+            finally
+            {
+                Landaro.Functions.DBTransactionTracking.RollBackTracking();
+            }
+            Assert.Equal(number, InvoiceSeries());
+        }
+
+        // A sales invoice posted by the main form's queue for a customer who pays by FI card 71 (BookSalesOrder.BookOnId,
+        // OIO on): the posting gives the invoice its FIK payment id (the customer and invoice numbers with a check digit)
+        // and sends the OIOUBL invoice (NES5Invoice on DataInvoice) through the connector that oioubl.config beside the
+        // program names, as <invoice number>_<ticks of its date>.xml: its number, the FI card's payment means and id.
+        [Fact]
+        public void Posted_sales_invoice_of_an_fi_card_71_customer_goes_out_as_an_oioubl_invoice_with_its_payment_id()
+        {
+            var main = MainFormHost.Main;
+            string dir = System.IO.Path.GetDirectoryName(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
+            string outbound = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pp-oio-" + Guid.NewGuid().ToString("N"));
+            string config = System.IO.Path.Combine(dir, "oioubl.config");
+            System.IO.File.WriteAllText(config, "<configuration><configSections><section name=\"diskfileconnector\" type=\"System.Configuration.AppSettingsSection\" /></configSections>"
+                + "<appSettings><add key=\"connector\" value=\"diskfileconnector\" /></appSettings><diskfileconnector><add key=\"outbound\" value=\"" + outbound + "\" /></diskfileconnector></configuration>");
+            const string Clean = "DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = '990771'); DELETE FROM FAKLIN WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = '990771'); DELETE FROM FAKHVD WHERE FakKundeNr = '990771';"
+                + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = '990771'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = '990771';"
+                + " DELETE FROM Finansposter WHERE Company = 1 AND Tekst LIKE '%D:990771 %'; DELETE FROM Debpost WHERE KontoNr = '990771'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1';"
+                + " DELETE FROM Debitor WHERE DebitorNr = '990771'; DELETE FROM DebIndbetal WHERE Navn = 'PP FI 71'; DELETE FROM IndbetalArtDef WHERE ArtEnumId = 990071; DELETE FROM OIOUBL WHERE Company = 1";
+            try
+            {
+                System.IO.Directory.CreateDirectory(outbound);
+                // The company's OIOUBL set-up and an EAN customer's head, as the posting checks them before it sends.
+                Exec(Clean + "; INSERT INTO OIOUBL (Company, Protocol, EndPointID, MomsNr, Firmanavn, Gade, PostNr, ByNavn, FIKKreditorID) VALUES (1, 'OIOUBL', '5790000000002', 'DK11223344', 'Demo ApS', 'Vej 1', '8000', 'Aarhus', '87654321');"
+                    + " INSERT INTO IndbetalArtDef (Company, ArtEnumId, ArtEnumDesc) VALUES (1, 990071, '+71');"
+                    + " INSERT INTO DebIndbetal (Company, Navn, AntalDebKonto, AntalFaktura, AntalMax, OcrArtId, OcrLinje, CreditorNoOCR) VALUES (1, 'PP FI 71', 6, 8, 14, 990071, 1, '87654321');"
+                    + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, IndBetalingsId) SELECT 1, '990771', 'OIO Kunde', 1, 'DKK', 1, Id FROM DebIndbetal WHERE Navn = 'PP FI 71'");
+                DateTime day = DateTime.Today;
+                int id = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr, BilagsDato, ForfaldsDato, LeveringsDato, MomsKode, FakKundeNr, FakKundeNavn, FakKundeGruppe, Valuta, Kurs,"
+                    + " Subtotal, BundRabatPct, Fragt, Momspligtigt, MomsPct, Moms, Ialt, SubtotalRV, tax_code, VægtIalt, KontantRabat, ReportFile_Id, OrdreStatus_id, hvd_id, hvd_id_tmp, MomspligtigtRV, MomsRV, IaltRV,"
+                    + " invoice_type, excise_tax_hvd, excise_tax_hvd_RV, is_not_detail_invoice, not_detail_line_amount, no_excise_tax, delivery_id, Locked, LockedBy, m_by, BetalBetNr, OIO_invoice,"
+                    + " EANNr, EANKontakt, FinansKontoNo, KundeReference, FakKundeAdr1, FakKundePostNr, FakKundeBy, FakKundeLand, BetalBetTxt)"
+                    + " VALUES (1, 4, 9907, @d, @d, @d, 1, '990771', 'OIO Kunde', 1, 'DKK', 100, 200, 0, 0, 200, 25, 50, 250, 200, 1, 0, 0, 0, 0, 0, 0, 200, 50, 250, 0, 0, 0, 0, 0, 0, 0, 1, '0', 1, 1, 1,"
+                    + " '5790000000001', 'Indkøb', '4711', 'Ref 1', 'Gade 1', '8000', 'Aarhus', 'DK', 'Netto 8 dage');"
+                    + " SELECT CAST(SCOPE_IDENTITY() AS int)", new SqlParameter("@d", day)));
+                Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, Antal, Enhed, RabatPct, Pris, Ialt, VareMomsKode, VareGruppe, VareKøbsPris, VareSalgsFinansNr,"
+                    + " VareForbrugFinansNr, LagerFinansNr, LeveringsDato, MomsPct, Moms, OrdreAntal, LevAntal, RestAntal, FakAntal, FakHvd_id, PrisRV, IaltRV, MomsRV, tax_code, AfgiftPrLine, AfgiftPrLineRV, came_from,"
+                    + " NetWeight, GrossWeight, AfgiftPrEnhed, AfgiftPrEnhedRV, VægtPrEnhed)"
+                    + " VALUES (1, 4, 9907, 1, 1, 'PP-1', 'Bogførvare', 2, 'stk', 0, 100, 200, 1, 1, 40, '1310', '5510', '5500', @d, 25, 50, 2, 2, 0, 0, @id, 100, 200, 50, 1, 0, 0, '', 0, 0, 0, 0, 0)",
+                    new SqlParameter("@d", day), new SqlParameter("@id", id));
+                GlobalVar.SalesOrderToBook.Add(new AutoBookEntities.BookSalesOrderList { Id = id, NumberSerieName = "Faktura", ReportLanguage = "dk", Printer = "", AllowOioOrEmail = true });
+
+                var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
+                loop.Start();
+                while (!loop.Join(50)) Application.DoEvents();
+
+                int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = '990771'"));
+                string fik = Convert.ToString(Exec("SELECT FIK_ID FROM FAKHVD WHERE FakKundeNr = '990771'"));
+                Assert.Matches("^\\+71< *990771" + number.ToString("D8") + "[0-9]\\+87654321<$", fik);
+                string file = System.IO.Path.Combine(outbound, number + "_" + day.Ticks + ".xml");
+                Assert.True(System.IO.File.Exists(file), string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+                var xml = new System.Xml.XmlDocument();
+                xml.Load(file);
+                var ns = new System.Xml.XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("i", "urn:oasis:names:specification:ubl:schema:xsd:Invoice-2");
+                ns.AddNamespace("cac", "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2");
+                ns.AddNamespace("cbc", "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2");
+                string Value(string path) => xml.SelectSingleNode(path, ns)?.InnerText;
+                Assert.Equal(number.ToString(), Value("/i:Invoice/cbc:ID"));
+                Assert.Equal("93:71:" + fik.Substring(4).Split('+')[0].Trim() + ":87654321", Value("/i:Invoice/cac:PaymentMeans/cbc:PaymentMeansCode") + ":" + Value("/i:Invoice/cac:PaymentMeans/cbc:PaymentID")
+                    + ":" + Value("/i:Invoice/cac:PaymentMeans/cbc:InstructionID") + ":" + Value("/i:Invoice/cac:PaymentMeans/cac:CreditAccount/cbc:AccountID"));
+                Assert.Equal("250.00", Value("/i:Invoice/cac:LegalMonetaryTotal/cbc:PayableAmount"));
+            }
+            finally
+            {
+                GlobalVar.SalesOrderToBook.Clear();
+                Exec(Clean);
+                System.IO.File.Delete(config);
+                if (System.IO.Directory.Exists(outbound)) System.IO.Directory.Delete(outbound, true);
+            }
+        }
+    }
+}

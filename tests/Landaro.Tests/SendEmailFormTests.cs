@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.CRM;
+using Landaro.MailService;
+using Landaro.Parameters;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The send form (037 SendEmailForm) as the CRM contacts screen opens it (032 CRMContacts.4, explorer-bar item "Mail"):
+    // the mail goes out through the SMTP server of the user's mail settings, with the file the user attached.
+    [Collection("Database")]
+    public class SendEmailFormTests
+    {
+        private static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+
+        private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+        // Answers the file dialog of the form's "Vælg fil" button as a user picks a file: its name typed, Open pressed.
+        private static bool PickFile(Form dialog, string file)
+        {
+            ComboBox name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
+            Button open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+            if (name == null || open == null) return false;
+            name.Text = file;
+            open.PerformClick();
+            return true;
+        }
+
+        // Saves the user's mail settings as the settings screen does (plain SMTP at this machine's port, no login),
+        // clicks "Mail" on a contact of the CRM contacts screen and, in the send form that opens, types the address
+        // and subject, attaches the file through "Vælg fil" and presses send. Returns the form once the send is done.
+        private static SendEmailForm MailFromCrm(int port, string file, List<string> messages)
+        {
+            _ = MainFormHost.Main;
+            Exec("INSERT INTO CRMContacts (Company, Name, DebtorNo, CreditorNo, MemberNo, Email, Blocked) VALUES (1, 'Mailkontakt 917', '', '', '', 'kontakt917@example.test', 0)");
+            user_mail_settings.mail_type = (int)user_mail_type.smtp_none;
+            user_mail_settings.sender_mail_adress = "salg@landaro.test";
+            user_mail_settings.smtp_name = "127.0.0.1";
+            user_mail_settings.smtp_account_name = "";
+            user_mail_settings.smtp_password = "";
+            user_mail_settings.smtp_port = port;
+            user_mail_settings.smtp_ssl_mode = 0;
+            user_mail_settings.smtp_authMethods = 0;
+            user_mail_settings.save_settings(1, 1, 1);
+            SendEmailForm sent = null;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.Text == "Select a file") return PickFile(f, file);
+                if (!(f is SendEmailForm mail))
+                {
+                    messages.Add(string.Join(" ", All(f).Select(c => c.Text)));
+                    return false;
+                }
+                if (sent == null)
+                {
+                    sent = mail;
+                    mail.FormClosing += (s, e) => mail.Tag = mail.Tag ?? "closed";
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        mail.tbMailTo.Text = "kontakt917@example.test";
+                        mail.tbMailSubject.Text = "Tilbud 917";
+                        Call(mail, "buValgAfFil_Click", null, EventArgs.Empty);
+                        Call(mail, "ultraToolbarsManager1_ToolClick", null, new ToolClickEventArgs(new ButtonTool("sendmail")));
+                        // The form as the send leaves it: the test reads it, then closes it as its user would.
+                        if (mail.Tag == null) { mail.Tag = "open"; mail.Close(); }
+                    }));
+                }
+                return true;
+            };
+            using (var form = MainFormHost.Open<CRMContacts>("Crm", "CRM kontakter", "", 1))
+            {
+                var grid = (UltraGrid)typeof(CRMContacts).GetField("gridCrm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["Name"].Value) == "Mailkontakt 917");
+                Call(form, "ultraExplorerBarLeft_ItemClick", null, new ItemEventArgs(new UltraExplorerBarItem("Mail")));
+            }
+            return sent;
+        }
+
+        private static void CleanUp(string file)
+        {
+            MainFormHost.OnDialog = null;
+            Exec("DELETE FROM CRMContacts WHERE Name = 'Mailkontakt 917'");
+            Exec("DELETE FROM Parameters WHERE ParmName = 'user_mail_settings' AND Company = 1");
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void Crm_contact_mail_goes_with_its_attachment_to_the_smtp_server_of_the_users_mail_settings()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tilbud-917.pdf");
+            File.WriteAllText(file, "%PDF-1.4");
+            using (var smtp = new SmtpListener())
+            {
+                try
+                {
+                    SendEmailForm form = MailFromCrm(smtp.Port, file, new List<string>());
+
+                    Assert.True(smtp.Received.Wait(10000), string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
+                    Assert.Equal(new[] { "<kontakt917@example.test>" }, smtp.Recipients);
+                    Assert.Contains("Subject: Tilbud 917", smtp.Data);
+                    Assert.Contains("tilbud-917.pdf", smtp.Data);
+                    Assert.Contains("From: salg@landaro.test", smtp.Data);
+                    // A mail that went out closes the form.
+                    Assert.Equal("closed", form.Tag);
+                }
+                finally { CleanUp(file); }
+            }
+        }
+
+        [Fact]
+        public void Mail_the_smtp_server_refuses_is_reported_and_the_form_stays_open_to_send_again()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tilbud-918.pdf");
+            File.WriteAllText(file, "%PDF-1.4");
+            int closedPort;
+            using (var gone = new SmtpListener()) closedPort = gone.Port;
+            var messages = new List<string>();
+            try
+            {
+                SendEmailForm form = MailFromCrm(closedPort, file, messages);
+
+                Assert.Equal("open", form.Tag);
+                Assert.Contains(messages, m => m.Contains("Din meddelse kunne ikke sendes"));
+            }
+            finally { CleanUp(file); }
+        }
+    }
+}
