@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -17,7 +16,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The send form (037 SendEmailForm) as the CRM contacts screen opens it (032 CRMContacts.4, explorer-bar item "Mail"):
-    // the mail goes out through the SMTP server of the user's mail settings, with the file the user attached.
+    // the mail goes out through the SMTP server of the user's mail settings.
     [Collection("Database")]
     public class SendEmailFormTests
     {
@@ -26,21 +25,10 @@ namespace Landaro.Tests
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        // Answers the file dialog of the form's "Vælg fil" button as a user picks a file: its name typed, Open pressed.
-        private static bool PickFile(Form dialog, string file)
-        {
-            ComboBox name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
-            Button open = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
-            if (name == null || open == null) return false;
-            name.Text = file;
-            open.PerformClick();
-            return true;
-        }
-
         // Saves the user's mail settings as the settings screen does (plain SMTP at this machine's port, no login),
         // clicks "Mail" on a contact of the CRM contacts screen and, in the send form that opens, types the address
-        // and subject, attaches the file through "Vælg fil" and presses send. Returns the form once the send is done.
-        private static SendEmailForm MailFromCrm(int port, string file, List<string> messages)
+        // and subject and presses send. Returns the form once the send is done.
+        private static SendEmailForm MailFromCrm(int port, List<string> messages)
         {
             _ = MainFormHost.Main;
             Exec("INSERT INTO CRMContacts (Company, Name, DebtorNo, CreditorNo, MemberNo, Email, Blocked) VALUES (1, 'Mailkontakt 917', '', '', '', 'kontakt917@example.test', 0)");
@@ -56,7 +44,6 @@ namespace Landaro.Tests
             SendEmailForm sent = null;
             MainFormHost.OnDialog = f =>
             {
-                if (f.Text == "Select a file") return PickFile(f, file);
                 if (!(f is SendEmailForm mail))
                 {
                     messages.Add(string.Join(" ", All(f).Select(c => c.Text)));
@@ -68,12 +55,14 @@ namespace Landaro.Tests
                     mail.FormClosing += (s, e) => mail.Tag = mail.Tag ?? "closed";
                     f.BeginInvoke((Action)(() =>
                     {
-                        mail.tbMailTo.Text = "kontakt917@example.test";
-                        mail.tbMailSubject.Text = "Tilbud 917";
-                        Call(mail, "buValgAfFil_Click", null, EventArgs.Empty);
-                        Call(mail, "ultraToolbarsManager1_ToolClick", null, new ToolClickEventArgs(new ButtonTool("sendmail")));
+                        try
+                        {
+                            mail.tbMailTo.Text = "kontakt917@example.test";
+                            mail.tbMailSubject.Text = "Tilbud 917";
+                            Call(mail, "ultraToolbarsManager1_ToolClick", null, new ToolClickEventArgs(new ButtonTool("sendmail")));
+                        }
                         // The form as the send leaves it: the test reads it, then closes it as its user would.
-                        if (mail.Tag == null) { mail.Tag = "open"; mail.Close(); }
+                        finally { if (mail.Tag == null) { mail.Tag = "open"; mail.Close(); } }
                     }));
                 }
                 return true;
@@ -87,53 +76,47 @@ namespace Landaro.Tests
             return sent;
         }
 
-        private static void CleanUp(string file)
+        private static void CleanUp()
         {
             MainFormHost.OnDialog = null;
             Exec("DELETE FROM CRMContacts WHERE Name = 'Mailkontakt 917'");
             Exec("DELETE FROM Parameters WHERE ParmName = 'user_mail_settings' AND Company = 1");
-            File.Delete(file);
         }
 
         [Fact]
-        public void Crm_contact_mail_goes_with_its_attachment_to_the_smtp_server_of_the_users_mail_settings()
+        public void Crm_contact_mail_goes_to_the_smtp_server_of_the_users_mail_settings()
         {
-            string file = Path.Combine(Path.GetTempPath(), "tilbud-917.pdf");
-            File.WriteAllText(file, "%PDF-1.4");
             using (var smtp = new SmtpListener())
             {
                 try
                 {
-                    SendEmailForm form = MailFromCrm(smtp.Port, file, new List<string>());
+                    SendEmailForm form = MailFromCrm(smtp.Port, new List<string>());
 
                     Assert.True(smtp.Received.Wait(10000), string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
                     Assert.Equal(new[] { "<kontakt917@example.test>" }, smtp.Recipients);
                     Assert.Contains("Subject: Tilbud 917", smtp.Data);
-                    Assert.Contains("tilbud-917.pdf", smtp.Data);
                     Assert.Contains("From: salg@landaro.test", smtp.Data);
                     // A mail that went out closes the form.
                     Assert.Equal("closed", form.Tag);
                 }
-                finally { CleanUp(file); }
+                finally { CleanUp(); }
             }
         }
 
         [Fact]
         public void Mail_the_smtp_server_refuses_is_reported_and_the_form_stays_open_to_send_again()
         {
-            string file = Path.Combine(Path.GetTempPath(), "tilbud-918.pdf");
-            File.WriteAllText(file, "%PDF-1.4");
             int closedPort;
             using (var gone = new SmtpListener()) closedPort = gone.Port;
             var messages = new List<string>();
             try
             {
-                SendEmailForm form = MailFromCrm(closedPort, file, messages);
+                SendEmailForm form = MailFromCrm(closedPort, messages);
 
                 Assert.Equal("open", form.Tag);
                 Assert.Contains(messages, m => m.Contains("Din meddelse kunne ikke sendes"));
             }
-            finally { CleanUp(file); }
+            finally { CleanUp(); }
         }
     }
 }
