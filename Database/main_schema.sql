@@ -1407,7 +1407,7 @@ GO
 
 IF OBJECT_ID(N'[dbo].[FasteKonti]', N'U') IS NOT NULL DROP TABLE [dbo].[FasteKonti];
 CREATE TABLE [dbo].[FasteKonti] (
-    [id] [int] IDENTITY(1,1) NOT NULL,
+    [id] [int] NOT NULL DEFAULT 0,
     [Company] [int] NOT NULL DEFAULT 0,
     [Kasse] [nvarchar](255) NULL,
     [Bank] [nvarchar](255) NULL,
@@ -1467,7 +1467,7 @@ CREATE TABLE [dbo].[FasteKonti] (
     [LagRegFinansKontoAfgang] [nvarchar](255) NULL,
     [LagRegFinansKontoTilgang] [nvarchar](255) NULL,
     [RoundingAccount] [nvarchar](255) NULL,
-    CONSTRAINT [PK_FasteKonti] PRIMARY KEY ([id])
+    CONSTRAINT [PK_FasteKonti] PRIMARY KEY ([id], [Company])
 );
 GO
 
@@ -2995,6 +2995,15 @@ CREATE TABLE [dbo].[oio_import_settings] (
     [name] [varchar](255) NULL,
     [creditor] [varchar](255) NULL,
     [product] [varchar](255) NULL,
+    [format] [int] NULL,
+    [path_import] [varchar](255) NULL,
+    [ftp_import] [bit] NULL,
+    [ParmXmlFile] [nvarchar](max) NULL,
+    [ftp_protocol_type] [varchar](10) NULL,
+    [ftp_address] [varchar](255) NULL,
+    [ftp_folder_invoice] [varchar](255) NULL,
+    [ftp_username] [varchar](255) NULL,
+    [ftp_password] [varchar](255) NULL,
     CONSTRAINT [PK_oio_import_settings] PRIMARY KEY ([id])
 );
 GO
@@ -3234,6 +3243,7 @@ CREATE TABLE [dbo].[OPGHVD] (
     [not_detail_line_amount] [decimal](18,2) NULL,
     [not_detail_line_date] [datetime] NULL,
     [LevKundeEANNr] [nvarchar](255) NULL,
+    [Lokation] [varchar](255) NULL,
     CONSTRAINT [PK_OPGHVD] PRIMARY KEY ([Id])
 );
 GO
@@ -3404,6 +3414,7 @@ CREATE TABLE [dbo].[OPGHVD_TMP] (
     [not_detail_line_amount] [decimal](18,2) NULL,
     [not_detail_line_date] [datetime] NULL,
     [LevKundeEANNr] [nvarchar](255) NULL,
+    [Lokation] [varchar](255) NULL,
     CONSTRAINT [PK_OPGHVD_TMP] PRIMARY KEY ([Id])
 );
 GO

@@ -302,9 +302,8 @@ namespace Landaro.Shared_forms
                 _loggedIn = false;
                 bool _vareInklMomsPos = false;
                 // The round trip through a string and TryParse is equivalent to copying the bool.
-                // The local variable is not used afterwards in this method, and neither is
-                // _TestRunPos below.
-                Boolean.TryParse(Convert.ToString(_PosSettings.ItemPriceInclVat), out _vareInklMomsPos);
+                // _TestRunPos below is not used afterwards in this method.
+                Boolean.TryParse(Convert.ToString(_PosSettings.ItemPriceInclVat), out _vareInklMoms);
                 AllowZero = false;
                 Boolean _TestRunPos = false;
                 Boolean.TryParse(Convert.ToString(_PosSettings.RunPosTestEnvironment), out _TestRunPos);

@@ -65,10 +65,9 @@ namespace Landaro.Shared_forms
                             }
                         }
 
-                        if (WorkOrdersContext.ChangeTracker.Entries().Where(x => x.State == EntityState.Modified || x.State == EntityState.Added).ToList().Any())
+                        if (WorkOrdersContext.ChangeTracker.Entries().Where(x => x.State == EntityState.Modified || x.State == EntityState.Added || x.State == EntityState.Deleted).ToList().Any())
                         {
-                            // SaveChangesAsync only runs when an entry is Added or Modified, so a
-                            // context holding only deletions is not saved and the result stays 0.
+                            // SaveChanges only runs when an entry is Added, Modified or Deleted.
                             result = WorkOrdersContext.SaveChanges();
                         }
                     }

@@ -34,7 +34,7 @@ namespace Landaro.ThirdParty
 					{
 						if (!string.IsNullOrEmpty(mobil_id))
 						{
-							var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users/" + mobil_id);
+							var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "users/" + mobil_id);
 							request.Accept = "application/json";
 							request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 							request.Method = "GET";
@@ -72,7 +72,7 @@ namespace Landaro.ThirdParty
 				{					
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
-						var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users/?erp_id=" + erp_id);
+						var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "users/?erp_id=" + erp_id);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 						request.Method = "GET";
@@ -114,7 +114,7 @@ namespace Landaro.ThirdParty
 				{					
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
-						var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/" + mobil_id);
+						var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "products/" + mobil_id);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 						request.Method = "GET";
@@ -162,7 +162,7 @@ namespace Landaro.ThirdParty
 				{					
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
-						var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/?erp_id=" + erp_id);
+						var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "products/?erp_id=" + erp_id);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 						request.Method = "GET";
@@ -218,7 +218,7 @@ namespace Landaro.ThirdParty
 					{
 						if (!string.IsNullOrEmpty(mobil_id))
 						{
-							var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + mobil_id);
+							var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "contacts/" + mobil_id);
 							request.Accept = "application/json";
 							request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 							request.Method = "GET";
@@ -267,7 +267,7 @@ namespace Landaro.ThirdParty
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
 						//unicode char "+"
-						string query_url = "https://app.apacta.com/api/v1/contacts/?erp_id=" + erp_id.Replace("+", "%2B");
+						string query_url = Apacta.runs.BaseUrl() + "contacts/?erp_id=" + erp_id.Replace("+", "%2B");
 						var request = (HttpWebRequest)WebRequest.Create(query_url);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
@@ -333,7 +333,7 @@ namespace Landaro.ThirdParty
 				{					
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
-						var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/projects/" + project_id);
+						var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "projects/" + project_id);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 						request.Method = "GET";
@@ -366,7 +366,7 @@ namespace Landaro.ThirdParty
 				{					
 					if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
 					{
-						var request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/stock_locations/" + location_id);
+						var request = (HttpWebRequest)WebRequest.Create(Apacta.runs.BaseUrl() + "stock_locations/" + location_id);
 						request.Accept = "application/json";
 						request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 						request.Method = "GET";

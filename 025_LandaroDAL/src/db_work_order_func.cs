@@ -250,15 +250,15 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Looks for a work order (open or archived) with that mobile id; exist tells whether one
-        /// was found. Returns false when the lookup itself failed.
+        /// Whether a work order (open or archived) has that mobile id; exist tells whether it is
+        /// archived (closed), as the callers make a header only for a mobile id that none has.
         /// </summary>
         public static bool mobil_work_order_exist(object mobil_id, ref bool exist, SqlDataAdapter da)
         {
-            DataTable dt = Fill("mobil_work_order_exist", da, "count", "SELECT (SELECT COUNT(*) FROM OPGHVD_TMP WHERE Company = @Company AND mobil_id = @mobil_id) + (SELECT COUNT(*) FROM OPGHVD WHERE Company = @Company AND mobil_id = @mobil_id)", "@mobil_id", Convert.ToString(mobil_id));
+            DataTable dt = Fill("mobil_work_order_exist", da, "count", "SELECT (SELECT COUNT(*) FROM OPGHVD_TMP WHERE Company = @Company AND mobil_id = @mobil_id), (SELECT COUNT(*) FROM OPGHVD WHERE Company = @Company AND mobil_id = @mobil_id)", "@mobil_id", Convert.ToString(mobil_id));
             if (dt.Rows.Count == 0) return false;
-            exist = Convert.ToInt32(dt.Rows[0][0]) > 0;
-            return true;
+            exist = Convert.ToInt32(dt.Rows[0][1]) > 0;
+            return Convert.ToInt32(dt.Rows[0][0]) + Convert.ToInt32(dt.Rows[0][1]) > 0;
         }
 
         /// <summary>Open work orders whose title, description or customer contains the text (table: OPGHVD_TMP or OPGHVD).</summary>

@@ -70,13 +70,14 @@ namespace Landaro.Tests
     // A small SMTP server on 127.0.0.1 for the tests: answers one client at a time and records each message.
     internal sealed class SmtpListener : IDisposable
     {
-        private readonly TcpListener _listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener _listener;
         public readonly List<string> Recipients = new List<string>();
         public string Data = "";
         public readonly ManualResetEventSlim Received = new ManualResetEventSlim();
 
-        public SmtpListener()
+        public SmtpListener(int port = 0)
         {
+            _listener = new TcpListener(IPAddress.Loopback, port);
             _listener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
         }

@@ -139,7 +139,8 @@ namespace Landaro.Tests
                 new SqlParameter("@nr", bilagsNr));
             string posts = "";
             foreach (DataRow r in fp.Rows) posts += r["KontoNr"] + "=" + Convert.ToDecimal(r["Belob"]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + " ";
-            Assert.Equal("1010=-200.00 14100=-50.00 5600=250.00 ", posts);
+            // The stock item's consumption and stock value (1310, 5500: not in this chart) go to the error account and net to 0.
+            Assert.Equal("1010=-200.00 14100=-50.00 5600=250.00 99999=0.00 ", posts);
             Assert.Equal(250m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
             Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", tmpId))));
         }
@@ -172,7 +173,7 @@ namespace Landaro.Tests
             // On a thread of its own, as the task loop runs it; the message boxes it raises are closed meanwhile.
             var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null));
             loop.Start();
-            while (!loop.Join(50)) System.Windows.Forms.Application.DoEvents();
+            for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) System.Windows.Forms.Application.DoEvents();
 
             Assert.Empty(GlobalVar.SalesOrderToBook);
             Assert.Equal(invoices + 1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD WHERE Company = 1 AND FakKundeNr = 'PT-D1'")));

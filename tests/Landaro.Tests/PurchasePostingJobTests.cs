@@ -177,7 +177,7 @@ namespace Landaro.Tests
                 // The main form's task loop posts the queue, on a thread of its own as the loop runs it.
                 var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
                 loop.Start();
-                while (!loop.Join(50)) Application.DoEvents();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
 
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'")));
@@ -253,7 +253,7 @@ namespace Landaro.Tests
 
                 var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
                 loop.Start();
-                while (!loop.Join(50)) Application.DoEvents();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
 
                 int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = '990771'"));
                 string fik = Convert.ToString(Exec("SELECT FIK_ID FROM FAKHVD WHERE FakKundeNr = '990771'"));

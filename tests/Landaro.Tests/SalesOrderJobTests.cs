@@ -103,7 +103,7 @@ namespace Landaro.Tests
                 // The main form's task loop posts the queue, on a thread of its own as the loop runs it.
                 var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
                 loop.Start();
-                while (!loop.Join(50)) Application.DoEvents();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
 
                 Assert.Equal("250.00|PT-1|200.00", Convert.ToString(Exec("SELECT CAST(h.Ialt AS varchar(20)) + '|' + l.VareNr + '|' + CAST(l.Ialt AS varchar(20)) FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1")));
                 int bilagsNr = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1'"));

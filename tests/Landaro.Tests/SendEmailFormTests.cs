@@ -25,14 +25,14 @@ namespace Landaro.Tests
 
         private static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
-        // Saves the user's mail settings as the settings screen does (plain SMTP at this machine's port, no login),
+        // Saves the user's mail settings as the settings screen does (the mail type given, plain SMTP unless told, at this machine's port, no login),
         // clicks "Mail" on a contact of the CRM contacts screen and, in the send form that opens, types the address
         // and subject and presses send. Returns the form once the send is done.
-        private static SendEmailForm MailFromCrm(int port, List<string> messages)
+        internal static SendEmailForm MailFromCrm(int port, List<string> messages, user_mail_type type = user_mail_type.smtp_none)
         {
             _ = MainFormHost.Main;
             Exec("INSERT INTO CRMContacts (Company, Name, DebtorNo, CreditorNo, MemberNo, Email, Blocked) VALUES (1, 'Mailkontakt 917', '', '', '', 'kontakt917@example.test', 0)");
-            user_mail_settings.mail_type = (int)user_mail_type.smtp_none;
+            user_mail_settings.mail_type = (int)type;
             user_mail_settings.sender_mail_adress = "salg@landaro.test";
             user_mail_settings.smtp_name = "127.0.0.1";
             user_mail_settings.smtp_account_name = "";
@@ -76,7 +76,7 @@ namespace Landaro.Tests
             return sent;
         }
 
-        private static void CleanUp()
+        internal static void CleanUp()
         {
             MainFormHost.OnDialog = null;
             Exec("DELETE FROM CRMContacts WHERE Name = 'Mailkontakt 917'");

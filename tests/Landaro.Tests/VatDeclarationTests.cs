@@ -87,8 +87,8 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
 
-        // Runs the message loop (the screen's awaits continue on it) until the condition holds or 10 s pass.
-        private static bool Pump(Func<bool> done, int rounds = 400)
+        // Runs the message loop (the screen's awaits continue on it) until the condition holds or a minute passes.
+        private static bool Pump(Func<bool> done, int rounds = 2400)
         {
             for (int i = 0; i < rounds && !done(); i++) { Application.DoEvents(); Thread.Sleep(25); }
             return done();

@@ -82,7 +82,7 @@ namespace Landaro.Tests
         {
             var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainFormHost.Main, null));
             loop.Start();
-            while (!loop.Join(50)) Application.DoEvents();
+            for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
         }
 
         private static decimal Sum(string sql) => Convert.ToDecimal(Exec(sql));

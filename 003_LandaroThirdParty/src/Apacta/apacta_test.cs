@@ -38,7 +38,7 @@ namespace Landaro.ThirdParty.Apacta
             try
             {
                 // show_all=false is sent as-is. This is the same query the work order import uses.
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/projects?show_all=false");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "projects?show_all=false");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -59,7 +59,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/?deleted:false");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/?deleted:false");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -79,7 +79,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "users");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -99,7 +99,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products");
                 httpWebRequest.Method = "GET";
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -123,7 +123,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 // The id is appended to the URL without encoding. The same box supplies ids to the
                 // project, contact and product lookups.
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/projects/" + tbx_get_project.Text);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "projects/" + tbx_get_project.Text);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                 httpWebRequest.Method = "GET";
@@ -144,7 +144,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + tbx_get_project.Text);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/" + tbx_get_project.Text);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                 httpWebRequest.Method = "GET";
@@ -165,7 +165,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/" + tbx_get_project.Text);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products/" + tbx_get_project.Text);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -187,7 +187,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 // Forms are requested with products and creator included, newest first. These are
                 // the fields get_ordre_line reads.
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -208,7 +208,7 @@ namespace Landaro.ThirdParty.Apacta
 
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contact_types");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contact_types");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -236,7 +236,7 @@ namespace Landaro.ThirdParty.Apacta
             try
             {
 
-                string postURL = "https://app.apacta.com/api/v1/projects";
+                string postURL = runs.BaseUrl() + "projects";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                 httpWebRequest.Accept = "application/json";
@@ -288,7 +288,7 @@ namespace Landaro.ThirdParty.Apacta
             json_str = JObject.Parse(json_str).ToString();
             try
             {
-                string postURL = "https://app.apacta.com/api/v1/contacts";
+                string postURL = runs.BaseUrl() + "contacts";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                 httpWebRequest.Accept = "application/json";
@@ -337,7 +337,7 @@ namespace Landaro.ThirdParty.Apacta
             try
             {
 
-                string postURL = "https://app.apacta.com/api/v1/users";
+                string postURL = runs.BaseUrl() + "users";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                 httpWebRequest.Accept = "application/json";
@@ -394,7 +394,7 @@ namespace Landaro.ThirdParty.Apacta
             try
             {
 
-                string postURL = "https://app.apacta.com/api/v1/products";
+                string postURL = runs.BaseUrl() + "products";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                 httpWebRequest.Accept = "application/json";
@@ -447,7 +447,7 @@ namespace Landaro.ThirdParty.Apacta
                     client.Headers[HttpRequestHeader.ContentType] = "application/json";
                     client.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                     // UploadString sends the body in the client's default encoding.
-                    strData = client.UploadString("https://app.apacta.com/api/v1/products", "POST", json_str);
+                    strData = client.UploadString(runs.BaseUrl() + "products", "POST", json_str);
                 }
                 ultraTextEditor1.Text = strData;
             }
@@ -474,7 +474,7 @@ namespace Landaro.ThirdParty.Apacta
 
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -557,7 +557,7 @@ namespace Landaro.ThirdParty.Apacta
                                 // before sending. A parse error is not a WebException.
                                 json_str = JObject.Parse(json_str).ToString();
 
-                                string postURL = "https://app.apacta.com/api/v1/users";
+                                string postURL = runs.BaseUrl() + "users";
                                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                                 httpWebRequest.Accept = "application/json";
@@ -673,7 +673,7 @@ namespace Landaro.ThirdParty.Apacta
                                                     @""", ""erp_id"": """ + cur_product_row["VareNr"].ToString().Replace(@"\", " - ").Replace(@"""", " ") + @""" }";
                                 json_str = JObject.Parse(json_str).ToString();
 
-                                string postURL = "https://app.apacta.com/api/v1/products";
+                                string postURL = runs.BaseUrl() + "products";
                                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                                 httpWebRequest.Accept = "application/json";
@@ -774,7 +774,7 @@ namespace Landaro.ThirdParty.Apacta
                                 string json_str = @"{""contact_types"": {""_ids"": [""63e83af4-9e83-462e-856b-440e2ef1e318""]},""city_id"": """",""name"": """ + cur_debitor_row["Navn"].ToString().Replace(@"\", " - ").Replace(@"""", " ") + @""",""description"": """",""address"": """ + cur_debitor_row["Adresse1"].ToString().Replace(@"\", " - ").Replace(@"""", " ") + @""",""email"": """ + cur_debitor_row["Email"] + @""",""website"": """ + cur_debitor_row["Homepage"].ToString().Replace(@"\", " - ").Replace(@"""", " ") + @""",""phone"": """ + cur_debitor_row["Telefon"] + @""",""cvr"": """ + cur_debitor_row["SECVR"] + @""",""erp_id"": """ + cur_debitor_row["DebitorNr"] + @"""}";
                                 json_str = JObject.Parse(json_str).ToString();
 
-                                string postURL = "https://app.apacta.com/api/v1/contacts";
+                                string postURL = runs.BaseUrl() + "contacts";
                                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                                 httpWebRequest.Accept = "application/json";
@@ -850,7 +850,7 @@ namespace Landaro.ThirdParty.Apacta
                 // return every record. The loop ends only when a GET returns an empty data list.
                 while (not_empty)
                 {
-                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users");
+                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "users");
                     httpWebRequest1.Method = "GET";
                     httpWebRequest1.Accept = "application/json";
                     httpWebRequest1.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -876,7 +876,7 @@ namespace Landaro.ThirdParty.Apacta
                     {
                         try
                         {
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users/" + _list.id);
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "users/" + _list.id);
                             httpWebRequest.Method = "DELETE";
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -909,7 +909,7 @@ namespace Landaro.ThirdParty.Apacta
                 bool not_empty = true;
                 while (not_empty)
                 {
-                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products");
+                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products");
                     httpWebRequest1.Method = "GET";
                     httpWebRequest1.Accept = "application/json";
                     httpWebRequest1.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -933,7 +933,7 @@ namespace Landaro.ThirdParty.Apacta
                     {
                         try
                         {
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/" + _list.id);
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products/" + _list.id);
                             httpWebRequest.Method = "DELETE";
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -966,7 +966,7 @@ namespace Landaro.ThirdParty.Apacta
                 bool not_empty = true;
                 while (not_empty)
                 {
-                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/");
+                    HttpWebRequest httpWebRequest1 = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/");
                     httpWebRequest1.Method = "GET";
                     httpWebRequest1.Accept = "application/json";
                     httpWebRequest1.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -990,7 +990,7 @@ namespace Landaro.ThirdParty.Apacta
                     {
                         try
                         {
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + _list.id);
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/" + _list.id);
                             httpWebRequest.Method = "DELETE";
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
@@ -1028,7 +1028,7 @@ namespace Landaro.ThirdParty.Apacta
             bool exist = false;
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users/" + user_id);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "users/" + user_id);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                 httpWebRequest.Method = "GET";
@@ -1054,7 +1054,7 @@ namespace Landaro.ThirdParty.Apacta
             bool exist = false;
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/" + product_id);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products/" + product_id);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                 httpWebRequest.Method = "GET";
@@ -1079,7 +1079,7 @@ namespace Landaro.ThirdParty.Apacta
             bool exist = false;
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + contact_id);
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/" + contact_id);
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                 httpWebRequest.Method = "GET";
@@ -1107,7 +1107,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/projects?show_all=false");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "projects?show_all=false");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -1415,7 +1415,7 @@ namespace Landaro.ThirdParty.Apacta
 
                             // The project id for the lines is read from the text box, not from the
                             // current project.
-                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
+                            HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
                             httpWebRequest.Accept = "application/json";
                             httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -1454,7 +1454,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "forms?project_id=" + tbx_get_project.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -2062,7 +2062,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -2086,7 +2086,7 @@ namespace Landaro.ThirdParty.Apacta
         {
             try
             {
-                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+                HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
                 httpWebRequest.Accept = "application/json";
                 // The tab1 handlers use the token typed in tbx_auth_id instead of the company
                 // setting, so they can test another account.
@@ -2133,7 +2133,7 @@ namespace Landaro.ThirdParty.Apacta
                 bool exist = false;
                 try
                 {
-                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/projects/" + tbx_id.Text);
+                    HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "projects/" + tbx_id.Text);
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", tbx_auth_id.Text);
                     httpWebRequest.Method = "GET";
@@ -2160,7 +2160,7 @@ namespace Landaro.ThirdParty.Apacta
                     {
                         page_no++;
                         // Page numbers start at 1.
-                        HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/forms?project_id=" + tbx_id.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true&page=" + page_no);
+                        HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "forms?project_id=" + tbx_id.Text + "&include=Products,CreatedBy&sort=Forms.created&direction=desc&extended=true&page=" + page_no);
                         httpWebRequest.Accept = "application/json";
                         httpWebRequest.Headers.Add("x-auth-token", tbx_auth_id.Text);
 
@@ -2207,7 +2207,7 @@ namespace Landaro.ThirdParty.Apacta
                 string login_str = "{'email': 'user@company.example', 'password':'<password>'}";
                 string json_str = JObject.Parse(login_str).ToString();
 
-                string postURL = "https://app.apacta.com/api/v1/apiKey";
+                string postURL = runs.BaseUrl() + "apiKey";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(new System.Uri(postURL));
 
                 httpWebRequest.Accept = "application/json";

@@ -652,7 +652,7 @@ public class get_added_id
                 {
                     if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id))
                     {
-                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + CheckContactId);
+                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/" + CheckContactId);
                         httpWebRequest_Contact.Accept = "application/json";
                         httpWebRequest_Contact.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                         HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
@@ -717,7 +717,7 @@ public class get_added_id
                     {
                         // The filter can match zero, one or several contacts; only the first one
                         // in the returned array is used.
-                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/?erp_id=" + CheckErpId);
+                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/?erp_id=" + CheckErpId);
                         httpWebRequest_Contact.Accept = "application/json";
                         httpWebRequest_Contact.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                         HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
@@ -788,7 +788,7 @@ public class get_added_id
                     if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id))
                     {
                        
-                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/products/" + ProductId);
+                        HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "products/" + ProductId);
                         httpWebRequest_Contact.Accept = "application/json";
                         httpWebRequest_Contact.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                         httpWebRequest_Contact.Method = "GET";
@@ -861,7 +861,7 @@ public class get_added_id
                 while (stop == false)
                 {
                     string url = "";
-                    url = "https://app.apacta.com/api/v1/products/?page=" + Page.ToString() + "&limit=" + limit.ToString();
+                    url = runs.BaseUrl() + "products/?page=" + Page.ToString() + "&limit=" + limit.ToString();
                     Page = Page + 1;
                     HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(url);
                     httpWebRequest_Contact.Accept = "application/json";
@@ -938,7 +938,7 @@ public class get_added_id
                 {
                     if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id))
                     {
-                        HttpWebRequest httpWebRequest_wall_posts = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/wall_posts?project_id=" + project_id);
+                        HttpWebRequest httpWebRequest_wall_posts = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "wall_posts?project_id=" + project_id);
                         httpWebRequest_wall_posts.Accept = "application/json";
                         httpWebRequest_wall_posts.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
                         // The response is disposed by the using block, which also closes its
@@ -1052,7 +1052,7 @@ public class get_added_id
                 if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id))
                 {
 
-                    string url = "https://app.apacta.com/api/v1/company_settings";
+                    string url = runs.BaseUrl() + "company_settings";
                     HttpWebRequest httpWebRequest_wall_posts = (HttpWebRequest)WebRequest.Create(url);
                     httpWebRequest_wall_posts.Accept = "application/json";
                     httpWebRequest_wall_posts.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id); 
@@ -1108,7 +1108,7 @@ public class get_added_id
                     {
 
                         // The trailing slash after users is part of the request path.
-                        string url = "https://app.apacta.com/api/v1/projects/" + project_id + "/users/";
+                        string url = runs.BaseUrl() + "projects/" + project_id + "/users/";
                         HttpWebRequest httpWebRequest_wall_posts = (HttpWebRequest)WebRequest.Create(url);
                         httpWebRequest_wall_posts.Accept = "application/json";
                         httpWebRequest_wall_posts.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id); 

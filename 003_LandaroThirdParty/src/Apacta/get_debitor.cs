@@ -50,7 +50,7 @@ namespace Landaro.ThirdParty.Apacta
                     if (String.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id) == false)
                     {
                         System.Net.HttpWebRequest my_request = (System.Net.HttpWebRequest)
-                            System.Net.WebRequest.Create("https://app.apacta.com/api/v1/contacts/" + contact_id);
+                            System.Net.WebRequest.Create(runs.BaseUrl() + "contacts/" + contact_id);
 
                         my_request.Accept = "application/json";
                         my_request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);

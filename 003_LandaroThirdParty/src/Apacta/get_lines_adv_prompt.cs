@@ -34,7 +34,7 @@ public partial class get_lines_adv_prompt : Form
         // stays empty.
         if (string.IsNullOrEmpty(company_settings.mobil_app_auth_id) == false)
         {
-            var wr_status = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+            var wr_status = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
             wr_status.Accept = "application/json";
             wr_status.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 

@@ -30,7 +30,7 @@ namespace Landaro.ThirdParty.Apacta
                 {
                     if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                     {
-                        string path = "https://app.apacta.com/api/v1/projects/" + project_id + "/files";
+                        string path = runs.BaseUrl() + "projects/" + project_id + "/files";
                         HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(path);
                         httpWebRequest.Accept = "application/json";
                         httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);

@@ -48,7 +48,7 @@ namespace Landaro.ThirdParty.Apacta
 
                     try
                     {
-                        HttpWebRequest _request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+                        HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
                         _request.Accept = "application/json";
                         _request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -101,7 +101,7 @@ namespace Landaro.ThirdParty.Apacta
                             #region HttpWebRequest
 
                             string _requset_url = "";
-                            _requset_url = "https://app.apacta.com/api/v1/projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + i.ToString() + "&limit=" + _foritems.ToString();
+                            _requset_url = runs.BaseUrl() + "projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + i.ToString() + "&limit=" + _foritems.ToString();
 
                             HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(_requset_url);
                             _request.Accept = "application/json";
@@ -208,7 +208,7 @@ namespace Landaro.ThirdParty.Apacta
                                                 // Forms are paged the same way as projects, with the
                                                 // same limit of 100, newest first. Only approved
                                                 // forms are requested.
-                                                string _requset_url = "https://app.apacta.com/api/v1/forms?project_id=" + item.id + "&include=Products,CreatedBy,form_fields.form_template_fields,forms_products&sort=Forms.created&direction=desc&extended=true&is_approved=true&page=" + _foritem1s.ToString() + "&limit=" + _foritems.ToString();
+                                                string _requset_url = runs.BaseUrl() + "forms?project_id=" + item.id + "&include=Products,CreatedBy,form_fields.form_template_fields,forms_products&sort=Forms.created&direction=desc&extended=true&is_approved=true&page=" + _foritem1s.ToString() + "&limit=" + _foritems.ToString();
 
                                                 HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(_requset_url);
                                                 _request.Accept = "application/json";
@@ -373,7 +373,7 @@ namespace Landaro.ThirdParty.Apacta
 
                     try
                     {
-                        HttpWebRequest _request = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+                        HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
                         _request.Accept = "application/json";
                         _request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
@@ -422,7 +422,7 @@ namespace Landaro.ThirdParty.Apacta
                             #region HttpWebRequest
 
                             string _requset_url = "";
-                            _requset_url = "https://app.apacta.com/api/v1/projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + i.ToString() + "&limit=" + _foritems.ToString();
+                            _requset_url = runs.BaseUrl() + "projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + i.ToString() + "&limit=" + _foritems.ToString();
 
                             HttpWebRequest _request = (HttpWebRequest)WebRequest.Create(_requset_url);
                             _request.Accept = "application/json";

@@ -221,7 +221,7 @@ namespace Landaro.ThirdParty.Apacta
                             else
                                 method = "PUT";
 
-                            string url = "https://app.apacta.com/api/v1/projects/" + work_order_mobil_id;
+                            string url = runs.BaseUrl() + "projects/" + work_order_mobil_id;
 
 
                             HttpWebRequest requestWith = (HttpWebRequest)WebRequest.Create(new Uri(url));
@@ -323,7 +323,7 @@ namespace Landaro.ThirdParty.Apacta
                     if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                     {
 
-                        string url = "https://app.apacta.com/api/v1/projects/" + work_order_mobil_id;
+                        string url = runs.BaseUrl() + "projects/" + work_order_mobil_id;
 
                         HttpWebRequest requestWith = (HttpWebRequest)WebRequest.Create(new Uri(url));
                         requestWith.Accept = "application/json";
@@ -390,7 +390,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
 
-                    string url = "https://app.apacta.com/api/v1/projects/" + mobil_id;
+                    string url = runs.BaseUrl() + "projects/" + mobil_id;
 
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                     request.Method = "DELETE";
@@ -436,7 +436,7 @@ namespace Landaro.ThirdParty.Apacta
                 {
 
                     // An empty id requests the projects collection rather than a single project.
-                    string url = "https://app.apacta.com/api/v1/projects/" + mobil_app_project_id;
+                    string url = runs.BaseUrl() + "projects/" + mobil_app_project_id;
 
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                     request.Accept = "application/json";

@@ -80,7 +80,7 @@ namespace Landaro.ThirdParty.Apacta
               {
                 page++;
                 string url = "";
-                url = "https://app.apacta.com/api/v1/projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + page + "&limit=" + limit + "";
+                url = runs.BaseUrl() + "projects?show_all=true&sort=projects.created&project_status_id=" + item + "&page=" + page + "&limit=" + limit + "";
 
                 HttpWebRequest request2 = (HttpWebRequest)WebRequest.Create(url);
 
@@ -121,7 +121,7 @@ namespace Landaro.ThirdParty.Apacta
             {
               string url = "";
               // The single-project endpoint returns one object under "data", not an array.
-              url = "https://app.apacta.com/api/v1/projects/" + mobil_app_project_id;
+              url = runs.BaseUrl() + "projects/" + mobil_app_project_id;
               HttpWebRequest request2 = (HttpWebRequest)WebRequest.Create(url);
 
               request2.Accept = @"application/json";
@@ -206,9 +206,8 @@ namespace Landaro.ThirdParty.Apacta
 
                     bool WO_exist = false;
 
-                    // The return value reports whether the check succeeded. WO_exist reports
-                    // whether the work order already exists. A failed check is handled like a
-                    // missing order, and a new header is created.
+                    // The return value reports whether a work order has the project's id. WO_exist
+                    // reports whether it is archived. Without one, a new header is created.
                     if (db_work_order_func.mobil_work_order_exist(work_data_header.id, ref WO_exist, conn.da))
                     {
                       if (WO_exist)
@@ -352,7 +351,7 @@ namespace Landaro.ThirdParty.Apacta
                                       page++;
                                       string url = "";
 
-                                      url = "https://app.apacta.com/api/v1/forms" +
+                                      url = runs.BaseUrl() + "forms" +
                                                                                "?project_id=" + work_data_header.id +
                                                                                "&include=Products,CreatedBy,form_fields.form_template_fields,forms_products" +
                                                                                "&sort=Forms.created" +

@@ -79,9 +79,9 @@ namespace Landaro.ThirdParty.Apacta
                 // A create has no remote id yet, so it posts to the collection; updates address
                 // the single record.
                 if (Method == "POST")
-                    url = "https://app.apacta.com/api/v1/products";
+                    url = runs.BaseUrl() + "products";
 
-                else url = "https://app.apacta.com/api/v1/products/" + mobil_id;
+                else url = runs.BaseUrl() + "products/" + mobil_id;
 
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 httpWebRequest.Accept = "application/json";
@@ -154,7 +154,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-                      "https://app.apacta.com/api/v1/products/" + mobil_id));
+                      runs.BaseUrl() + "products/" + mobil_id));
                     httpWebRequest.Method = "DELETE";
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
@@ -193,9 +193,9 @@ namespace Landaro.ThirdParty.Apacta
                 string url = "";
 
                 if (Method == "POST")
-                    url = "https://app.apacta.com/api/v1/users";
+                    url = runs.BaseUrl() + "users";
 
-                else url = "https://app.apacta.com/api/v1/users/" + mobil_id;
+                else url = runs.BaseUrl() + "users/" + mobil_id;
 
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 httpWebRequest.Accept = "application/json";
@@ -259,7 +259,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-     "https://app.apacta.com/api/v1/users/" + mobil_id));
+     runs.BaseUrl() + "users/" + mobil_id));
 
                     httpWebRequest.Method = "DELETE";
                     httpWebRequest.Accept = "application/json";
@@ -302,7 +302,7 @@ namespace Landaro.ThirdParty.Apacta
                 {
                     int limit = 100;
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-     "https://app.apacta.com/api/v1/users?is_active=true&limit=" + limit.ToString()));
+     runs.BaseUrl() + "users?is_active=true&limit=" + limit.ToString()));
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
@@ -338,7 +338,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-      "https://app.apacta.com/api/v1/users/" + apacta_user_id));
+      runs.BaseUrl() + "users/" + apacta_user_id));
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
@@ -375,7 +375,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-     "https://app.apacta.com/api/v1/projects/" + mobil_id + "/users/"));
+     runs.BaseUrl() + "projects/" + mobil_id + "/users/"));
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
@@ -416,7 +416,7 @@ namespace Landaro.ThirdParty.Apacta
 
                 string url = "";
 
-                url = "https://app.apacta.com/api/v1/projects/" + work_order_mobil_id + "/users/";
+                url = runs.BaseUrl() + "projects/" + work_order_mobil_id + "/users/";
 
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 httpWebRequest.Accept = "application/json";
@@ -464,7 +464,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-                 "https://app.apacta.com/api/v1/projects/" + work_order_mobil_id + "/users/" + employee_mobil_id));
+                 runs.BaseUrl() + "projects/" + work_order_mobil_id + "/users/" + employee_mobil_id));
 
                     httpWebRequest.Method = "DELETE";
                     httpWebRequest.Accept = "application/json";
@@ -501,9 +501,9 @@ namespace Landaro.ThirdParty.Apacta
                 string url = "";
 
                 if (Method == "POST")
-                    url = "https://app.apacta.com/api/v1/contacts";
+                    url = runs.BaseUrl() + "contacts";
 
-                else url = "https://app.apacta.com/api/v1/contacts/" + mobil_id;
+                else url = runs.BaseUrl() + "contacts/" + mobil_id;
 
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 httpWebRequest.Accept = "application/json";
@@ -567,7 +567,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-                     "https://app.apacta.com/api/v1/contacts/" + mobil_id));
+                     runs.BaseUrl() + "contacts/" + mobil_id));
 
                     httpWebRequest.Method = "DELETE";
                     httpWebRequest.Accept = "application/json";
@@ -607,7 +607,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 json_str = JObject.Parse(json_str).ToString();
 
-                string url = "https://app.apacta.com/api/v1/wall_posts" + mobil_id;
+                string url = runs.BaseUrl() + "wall_posts" + mobil_id;
 
                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 httpWebRequest.Accept = "application/json";
@@ -731,7 +731,7 @@ namespace Landaro.ThirdParty.Apacta
                                             {
                                                 string json_str = toolbox.build_employee_to_workorder_json_str(mobil_id);
                                                 json_str = Newtonsoft.Json.Linq.JObject.Parse(json_str).ToString();
-                                                var url = "https://app.apacta.com/api/v1/projects/" + project_mobil_id + "/users/";
+                                                var url = runs.BaseUrl() + "projects/" + project_mobil_id + "/users/";
 
                                                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(url));
                                                 httpWebRequest.Accept = "application/json";
@@ -793,7 +793,7 @@ namespace Landaro.ThirdParty.Apacta
                             if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_auth_id))
                             {
                                 // m.id is the remote user id, not the local employee id.
-                                var url = "https://app.apacta.com/api/v1/projects/" + project_mobil_id + "/users/" + m.id;
+                                var url = runs.BaseUrl() + "projects/" + project_mobil_id + "/users/" + m.id;
                                 var httpWebRequest = (HttpWebRequest)WebRequest.Create(url);
 
                                 httpWebRequest.Method = "DELETE";
@@ -825,7 +825,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-     "https://app.apacta.com/api/v1/cities?zip_code=" + zip));
+     runs.BaseUrl() + "cities?zip_code=" + zip));
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
                     httpWebRequest.Method = "GET";
@@ -877,7 +877,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(album))
                 {
                     var httpWebRequest = (HttpWebRequest)WebRequest.Create(new Uri(
-                     "https://app.apacta.com/api/v1/cities/" + city_id));
+                     runs.BaseUrl() + "cities/" + city_id));
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", album);
                     httpWebRequest.Method = "GET";

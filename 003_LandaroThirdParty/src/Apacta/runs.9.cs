@@ -41,7 +41,7 @@ namespace Landaro.ThirdParty.Apacta
                     // Parsing and reformatting rejects malformed JSON before any request is made.
                     // A parse failure lands in the catch block.
                     json_str = JObject.Parse(json_str).ToString();
-                    string url = "https://app.apacta.com/api/v1/apiKey";
+                    string url = runs.BaseUrl() + "apiKey";
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     httpRequest1.Accept = "application/json";
@@ -118,9 +118,9 @@ namespace Landaro.ThirdParty.Apacta
                 // "PUT", is used both as the HTTP verb and as a signal to address the existing
                 // mobil_id.
                 if (Method == "POST")
-                    url = "https://app.apacta.com/api/v1/stock_locations";
+                    url = runs.BaseUrl() + "stock_locations";
                 else
-                    url = "https://app.apacta.com/api/v1/stock_locations/" + mobil_id;
+                    url = runs.BaseUrl() + "stock_locations/" + mobil_id;
 
 
                 var httpRequest1 = (HttpWebRequest)WebRequest.Create(new Uri(url));
@@ -182,7 +182,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
-                    string url = "https://app.apacta.com/api/v1/time_entries?user_id="
+                    string url = runs.BaseUrl() + "time_entries?user_id="
                         + user_id
                         + "&form_id=" + form_id;
 
@@ -236,7 +236,7 @@ namespace Landaro.ThirdParty.Apacta
             { 
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
-                    string url = "https://app.apacta.com/api/v1/time_entry_intervals/" + time_entry_interval_id;
+                    string url = runs.BaseUrl() + "time_entry_intervals/" + time_entry_interval_id;
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(url);
                     httpRequest1.Accept = "application/json";
@@ -286,7 +286,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
-                    string url = "https://app.apacta.com/api/v1/time_entry_types";
+                    string url = runs.BaseUrl() + "time_entry_types";
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(url);
                     httpRequest1.Accept = "application/json";
@@ -332,7 +332,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
-                    string url = "https://app.apacta.com/api/v1/time_entry_unit_types/" + time_entry_unit_type_id;
+                    string url = runs.BaseUrl() + "time_entry_unit_types/" + time_entry_unit_type_id;
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(url);
                     httpRequest1.Accept = "application/json";
@@ -380,7 +380,7 @@ namespace Landaro.ThirdParty.Apacta
             {
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
-                    string url = "https://app.apacta.com/api/v1/time_entry_value_types/" + time_entry_value_type_id;
+                    string url = runs.BaseUrl() + "time_entry_value_types/" + time_entry_value_type_id;
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(url);
                     httpRequest1.Accept = "application/json";
@@ -437,7 +437,7 @@ namespace Landaro.ThirdParty.Apacta
                 if (!string.IsNullOrEmpty(company_settings.mobil_app_auth_id))
                 {
                     int limit = 100;
-                    string url = "https://app.apacta.com/api/v1/time_entry_types?include=TimeEntryValueTypes,TimeEntryRates&limit=" + limit.ToString();
+                    string url = runs.BaseUrl() + "time_entry_types?include=TimeEntryValueTypes,TimeEntryRates&limit=" + limit.ToString();
 
                     var httpRequest1 = (HttpWebRequest)WebRequest.Create(url);
                     httpRequest1.Accept = "application/json";

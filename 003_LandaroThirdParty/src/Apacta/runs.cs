@@ -23,6 +23,18 @@ namespace Landaro.ThirdParty.Apacta
     public partial class runs
     {
          
+        /// <summary>
+        /// The Apacta API's address: appSettings "ApactaUrl"; without it, the live API.
+        /// </summary>
+        internal static string BaseUrl()
+        {
+            string url = null;
+            try { url = System.Configuration.ConfigurationManager.AppSettings["ApactaUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
+            if (string.IsNullOrEmpty(url))
+                url = "https://app.apacta.com/api/v1/";
+            return url.EndsWith("/") ? url : url + "/";
+        }
+
         public static void SetHeaderMobilIdFromForms(WaitFormSmall _runWaitForm, bool ShowLoader)
         {            
             // The wait form is kept in a static field, so it stays set for later calls that pass
@@ -47,7 +59,7 @@ namespace Landaro.ThirdParty.Apacta
                     // fetched and the method ends without updates.
                     try
                     {
-                        var requestNr = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
+                        var requestNr = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "project_statuses");
                         requestNr.Accept = "application/json";
                         requestNr.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
@@ -87,7 +99,7 @@ namespace Landaro.ThirdParty.Apacta
                                 loader_runWaitForm.SetLoaderText(page.ToString());
                             page++;
                             string url = "";
-                            url = "https://app.apacta.com/api/v1/projects?show_all=true&sort=projects.created&project_status_id=" + status + "&page=" + page + "&limit=" + limit.ToString();
+                            url = runs.BaseUrl() + "projects?show_all=true&sort=projects.created&project_status_id=" + status + "&page=" + page + "&limit=" + limit.ToString();
                             var request = (HttpWebRequest)WebRequest.Create(url);
                             request.Accept = "application/json";
                             request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
@@ -194,7 +206,7 @@ namespace Landaro.ThirdParty.Apacta
                                             {
                                                 page++;
 
-                                                string url = "https://app.apacta.com/api/v1/forms?project_id="
+                                                string url = runs.BaseUrl() + "forms?project_id="
                                                     + Project.id
                                                     + "&include=Products,CreatedBy,form_fields.form_template_fields,forms_products&sort=Forms.created&direction=desc&extended=true&is_approved=true&page=" + page + "&limit=" + limit.ToString();
                                                 var request = (HttpWebRequest)WebRequest.Create(url);

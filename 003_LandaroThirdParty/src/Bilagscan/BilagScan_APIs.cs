@@ -296,11 +296,12 @@ namespace Landaro.ThirdParty.Bilagscan
                 var stream = WebResponse.GetResponseStream();
                 var sr = new System.IO.StreamReader(stream);
                 var content = sr.ReadToEnd();
-                JavaScriptSerializer jss = new JavaScriptSerializer();
-                var deserialized_result = jss.Deserialize<dynamic>(content);
+                // Read with Newtonsoft as the other calls are: under Mono, JavaScriptSerializer sets up
+                // System.Web's configuration, which hides the program's own connection strings after it.
+                var deserialized_result = Newtonsoft.Json.Linq.JObject.Parse(content);
                 // The token is stored and persisted with save_settings, so every API call
                 // afterwards reads it from company_settings.paperflow_auth_id.
-                access_token_return = deserialized_result["access_token"];
+                access_token_return = (string)deserialized_result["access_token"];
                 company_settings.paperflow_auth_id = access_token_return;
                 company_settings.save_settings();
 
@@ -382,9 +383,17 @@ namespace Landaro.ThirdParty.Bilagscan
 
 
         /// <summary>
-        /// Every endpoint path is appended to this root.
+        /// Every endpoint path is appended to this root: appSettings "BilagscanUrl", else the live API.
         /// </summary>
-        private static string base_API_url = "https://api.bilagscan.dk";
+        private static string base_API_url
+        {
+            get
+            {
+                string url = null;
+                try { url = System.Configuration.ConfigurationManager.AppSettings["BilagscanUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
+                return string.IsNullOrEmpty(url) ? "https://api.bilagscan.dk" : url.TrimEnd('/');
+            }
+        }
 
 
     }

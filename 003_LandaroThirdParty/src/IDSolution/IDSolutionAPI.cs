@@ -16,7 +16,16 @@ namespace Landaro.ThirdParty.IDSolution
 {
     public class IDSolutionAPI
     {
-        static string base_API_url = "https://api.edimondo.com/api";
+        // The API's root: appSettings "IDSolutionUrl", else the live API.
+        static string base_API_url
+        {
+            get
+            {
+                string url = null;
+                try { url = System.Configuration.ConfigurationManager.AppSettings["IDSolutionUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
+                return string.IsNullOrEmpty(url) ? "https://api.edimondo.com/api" : url.TrimEnd('/');
+            }
+        }
 
         /// <summary>
         /// Returns the documents with the given status code and direction. Any failure or an empty

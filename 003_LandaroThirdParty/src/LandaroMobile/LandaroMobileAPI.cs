@@ -34,6 +34,18 @@ namespace Landaro.ThirdParty.LandaroMobile
         /// </summary>
         public static WaitFormSmall loader_runWaitForm = new WaitFormSmall();
 
+        /// <summary>
+        /// The field-service API's address: appSettings "LandaroMobileApiUrl"; without it, the live API.
+        /// </summary>
+        internal static string BaseUrl()
+        {
+            string url = null;
+            try { url = System.Configuration.ConfigurationManager.AppSettings["LandaroMobileApiUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
+            if (string.IsNullOrEmpty(url))
+                url = "https://app.fieldmobile.example/api/";
+            return url.EndsWith("/") ? url : url + "/";
+        }
+
         #region Login
         /// <summary>
         /// Logs in with the stored credentials and caches the returned token and employee id in
@@ -57,7 +69,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Login";
+                string url = BaseUrl() + "Login";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -121,7 +133,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Logout";
+                string url = BaseUrl() + "Logout";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -185,7 +197,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Employees/Company";
+                string url = BaseUrl() + "Employees/Company";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -243,7 +255,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             {
                 try
                 {
-                    string url = "https://app.fieldmobile.example/api/Employees/" + AppEmployeesId;
+                    string url = BaseUrl() + "Employees/" + AppEmployeesId;
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -294,7 +306,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/HourTypes/Company";
+                string url = BaseUrl() + "HourTypes/Company";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -354,9 +366,9 @@ namespace Landaro.ThirdParty.LandaroMobile
                 string url = "";
 
                 if (Method == "POST")
-                    url = "https://app.fieldmobile.example/api/HourTypes";
+                    url = BaseUrl() + "HourTypes";
                 else
-                    url = "https://app.fieldmobile.example/api/HourTypes/" + AppHourTypeId;
+                    url = BaseUrl() + "HourTypes/" + AppHourTypeId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -425,7 +437,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/HourTypes/" + AppHourTypeId;
+                string url = BaseUrl() + "HourTypes/" + AppHourTypeId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -475,7 +487,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Customers/Company";
+                string url = BaseUrl() + "Customers/Company";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -523,7 +535,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Customers/" + AppCustomerId;
+                string url = BaseUrl() + "Customers/" + AppCustomerId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -582,9 +594,9 @@ namespace Landaro.ThirdParty.LandaroMobile
                 string url = "";
 
                 if (Method == "POST")
-                    url = "https://app.fieldmobile.example/api/Customers";
+                    url = BaseUrl() + "Customers";
                 else
-                    url = "https://app.fieldmobile.example/api/Customers/" + AppCustomerId;
+                    url = BaseUrl() + "Customers/" + AppCustomerId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -651,7 +663,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Products";
+                string url = BaseUrl() + "Products";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -704,7 +716,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Products/" + status + "/" + "1000";
+                string url = BaseUrl() + "Products/" + status + "/" + "1000";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -752,7 +764,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Products/" + AppProductId;
+                string url = BaseUrl() + "Products/" + AppProductId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -812,9 +824,9 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 // The POST URL ends with a slash, unlike the other collection URLs.
                 if (Method == "POST")
-                    url = "https://app.fieldmobile.example/api/Products/";
+                    url = BaseUrl() + "Products/";
                 else
-                    url = "https://app.fieldmobile.example/api/Products/" + AppProductId;
+                    url = BaseUrl() + "Products/" + AppProductId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -880,7 +892,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/ProductRegistrations/ProductRow/" + AppWoId;
+                string url = BaseUrl() + "ProductRegistrations/ProductRow/" + AppWoId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -939,7 +951,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 string url = "";
 
-                url = "https://app.fieldmobile.example/api/ProductRegistrations/ProductRow/";
+                url = BaseUrl() + "ProductRegistrations/ProductRow/";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1003,7 +1015,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                 ApiLogin();
             try
             {
-                string url = "https://app.fieldmobile.example/api/ProductRegistrations/ProductRow/" + AppProductRowId;
+                string url = BaseUrl() + "ProductRegistrations/ProductRow/" + AppProductRowId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "DELETE";
                 request.Accept = "application/json";
@@ -1025,7 +1037,7 @@ namespace Landaro.ThirdParty.LandaroMobile
         /// </summary>
         public static async Task ApiPutProductMassmigration__(string JsonString, bool LoginFirst)
         {
-            var baseAddress = "https://app.fieldmobile.example/api/Products/massmigration";
+            var baseAddress = BaseUrl() + "Products/massmigration";
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", company_settings.arkamobil_token);
@@ -1055,7 +1067,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                 ApiLogin();
 
             List<Product> AppProducts = new List<Product>();
-            var baseAddress = "https://app.fieldmobile.example/api/Products/massmigration";
+            var baseAddress = BaseUrl() + "Products/massmigration";
             using (var client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", company_settings.arkamobil_token);
@@ -1092,7 +1104,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             string result = "";
             try
             {
-                string url = "https://app.fieldmobile.example/api/Products/" + AppProductId;
+                string url = BaseUrl() + "Products/" + AppProductId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "DELETE";
                 request.Accept = "application/json";
@@ -1119,7 +1131,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
             try
             {
-                string url = "https://app.fieldmobile.example/api/Addresses/" + AppAddresseId;
+                string url = BaseUrl() + "Addresses/" + AppAddresseId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1174,9 +1186,9 @@ namespace Landaro.ThirdParty.LandaroMobile
             try
             {
                 if (Method == "POST")
-                    url = "https://app.fieldmobile.example/api/Addresses";
+                    url = BaseUrl() + "Addresses";
                 else
-                    url = "https://app.fieldmobile.example/api/Addresses/" + AppAddresseId;
+                    url = BaseUrl() + "Addresses/" + AppAddresseId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1248,7 +1260,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 if (!String.IsNullOrEmpty(company_settings.arkamobil_token))
                 {
-                    string url = "https://app.fieldmobile.example/api/WorkOrders/Company";
+                    string url = BaseUrl() + "WorkOrders/Company";
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -1302,7 +1314,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 if (!String.IsNullOrEmpty(company_settings.arkamobil_token))
                 {
-                    string url = "https://app.fieldmobile.example/api/WorkOrders/simple";
+                    string url = BaseUrl() + "WorkOrders/simple";
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -1360,7 +1372,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 if (!String.IsNullOrEmpty(company_settings.arkamobil_token))
                 {
-                    string url = "https://app.fieldmobile.example/api/WorkOrders/simple/" + ID;
+                    string url = BaseUrl() + "WorkOrders/simple/" + ID;
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -1411,7 +1423,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             WorkOrder _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/WorkOrders/" + AppWorkOrderId;
+                string url = BaseUrl() + "WorkOrders/" + AppWorkOrderId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1478,9 +1490,9 @@ namespace Landaro.ThirdParty.LandaroMobile
                 // The collection URL is used only for a POST with a non-empty AppWorkOrderId.
                 // Every other combination appends AppWorkOrderId to the path.
                 if (Method == "POST" && !string.IsNullOrEmpty(AppWorkOrderId))
-                    url = "https://app.fieldmobile.example/api/WorkOrders";
+                    url = BaseUrl() + "WorkOrders";
                 else
-                    url = "https://app.fieldmobile.example/api/WorkOrders/" + AppWorkOrderId;
+                    url = BaseUrl() + "WorkOrders/" + AppWorkOrderId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1557,7 +1569,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                     JsonString = JObject.Parse(JsonString).ToString();
 
-                    string url = "https://app.fieldmobile.example/api/WorkOrders/" + AppWorkOrderId + "/status";
+                    string url = BaseUrl() + "WorkOrders/" + AppWorkOrderId + "/status";
 
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                     request.Accept = "application/json";
@@ -1609,7 +1621,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             string result = "";
             try
             {
-                string url = "https://app.fieldmobile.example/api/WorkOrders/" + AppWorkOrderId;
+                string url = BaseUrl() + "WorkOrders/" + AppWorkOrderId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "DELETE";
                 request.Accept = "application/json";
@@ -1639,7 +1651,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 if (!String.IsNullOrEmpty(company_settings.arkamobil_token))
                 {
-                    string url = "https://app.fieldmobile.example/api/workorders/image/" + AppWorkOrderId;
+                    string url = BaseUrl() + "workorders/image/" + AppWorkOrderId;
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -1696,7 +1708,7 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 if (!String.IsNullOrEmpty(company_settings.arkamobil_token))
                 {
-                    string url = "https://app.fieldmobile.example/api/WorkOrders/calendar/company";
+                    string url = BaseUrl() + "WorkOrders/calendar/company";
                     HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                     request.Accept = "application/json";
                     request.ContentType = "application/json";
@@ -1756,7 +1768,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                 JsonString = JObject.Parse(JsonString).ToString();
 
                 string url = "";
-                url = "https://app.fieldmobile.example/api/WorkOrders/calendar";
+                url = BaseUrl() + "WorkOrders/calendar";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1847,7 +1859,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             string result = "";
             try
             {
-                string url = "https://app.fieldmobile.example/api/WorkOrders/calendar/" + AppAppointmentId;
+                string url = BaseUrl() + "WorkOrders/calendar/" + AppAppointmentId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "DELETE";
                 request.Accept = "application/json";
@@ -1876,7 +1888,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<TimeRegistrationSimple> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/TimeRegistrations/";
+                string url = BaseUrl() + "TimeRegistrations/";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1926,7 +1938,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<TimeRegistrationSimple> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/TimeRegistrations/Simple/";
+                string url = BaseUrl() + "TimeRegistrations/Simple/";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -1976,7 +1988,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<TimeRegistrationSimple> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/TimeRegistrations/Simple/Activities/Seen";
+                string url = BaseUrl() + "TimeRegistrations/Simple/Activities/Seen";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2026,7 +2038,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<TimeRegistrationSimple> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/TimeRegistrations/simple/workorder/" + AppWorkOrderId;
+                string url = BaseUrl() + "TimeRegistrations/simple/workorder/" + AppWorkOrderId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2078,7 +2090,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<TimeRegistrationClocking> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/TimeRegistrations/clocking/";
+                string url = BaseUrl() + "TimeRegistrations/clocking/";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2128,7 +2140,7 @@ namespace Landaro.ThirdParty.LandaroMobile
         /// </summary>
         public static void ApiPutTimeRegistrationsSetSeen(string TimeRegistrationId, bool SetSeenTo)
         {
-            string URL = "https://app.fieldmobile.example/api/TimeRegistrations/SetSeen/" + TimeRegistrationId + "/" + SetSeenTo;
+            string URL = BaseUrl() + "TimeRegistrations/SetSeen/" + TimeRegistrationId + "/" + SetSeenTo;
             try
             {
                 HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create(new Uri(URL));
@@ -2179,7 +2191,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                 ApiLogin();
 
             string Method = "PUT";
-            string url = "https://app.fieldmobile.example/api/TimeRegistrations/Activity/" + ActivityId;
+            string url = BaseUrl() + "TimeRegistrations/Activity/" + ActivityId;
             string JsonString = "";
 
             try
@@ -2247,7 +2259,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             if (LoginFirst || string.IsNullOrEmpty(company_settings.arkamobil_token))
                 ApiLogin();
 
-            string URL = "https://app.fieldmobile.example/api/TimeRegistrations/Activity/Lock/" + TimeRegistrationId;
+            string URL = BaseUrl() + "TimeRegistrations/Activity/Lock/" + TimeRegistrationId;
             try
             {
                 HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create(new Uri(URL));
@@ -2296,7 +2308,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             List<ProductRegistrationSimple> _result = null;
             try
             {
-                string url = "https://app.fieldmobile.example/api/ProductRegistrations/Simple/";
+                string url = BaseUrl() + "ProductRegistrations/Simple/";
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2347,7 +2359,7 @@ namespace Landaro.ThirdParty.LandaroMobile
         {
             try
             {
-                string URL = "https://app.fieldmobile.example/api/ProductRegistrations/SetSeen/" + ProductRegistrationId + "/true";
+                string URL = BaseUrl() + "ProductRegistrations/SetSeen/" + ProductRegistrationId + "/true";
                 HttpWebRequest httpWebRequest2 = (HttpWebRequest)WebRequest.Create(new Uri(URL));
                 httpWebRequest2.Accept = "*.*";
                 httpWebRequest2.KeepAlive = true;
@@ -2396,7 +2408,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                 ApiLogin();
             try
             {
-                string url = "https://app.fieldmobile.example/api/ProductRegistrations/" + AppTimeRegistrationsId;
+                string url = BaseUrl() + "ProductRegistrations/" + AppTimeRegistrationsId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "DELETE";
                 request.Accept = "application/json";
@@ -2429,9 +2441,9 @@ namespace Landaro.ThirdParty.LandaroMobile
 
                 string url = "";
                 if (Method == "POST")
-                    url = "https://app.fieldmobile.example/api/ProductRegistrations/ProductRow";
+                    url = BaseUrl() + "ProductRegistrations/ProductRow";
                 else
-                    url = "https://app.fieldmobile.example//api/ProductRegistrations/ProductRow/" + AppProductRowId;
+                    url = BaseUrl() + "ProductRegistrations/ProductRow/" + AppProductRowId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2493,7 +2505,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             string text = "";
             try
             {
-                string url = "https://app.fieldmobile.example/api/AnswerForms/" + AnswerFormId;
+                string url = BaseUrl() + "AnswerForms/" + AnswerFormId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new Uri(url));
                 request.Accept = "application/json";
                 request.ContentType = "application/json";
@@ -2547,7 +2559,7 @@ namespace Landaro.ThirdParty.LandaroMobile
             string _result = "";
             try
             {
-                string url = "https://app.fieldmobile.example/api/Answerforms/pdf/" + AnswerFormId;
+                string url = BaseUrl() + "Answerforms/pdf/" + AnswerFormId;
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(new System.Uri(url));
                 request.Accept = "*/*";
                 request.ContentType = "*/*";

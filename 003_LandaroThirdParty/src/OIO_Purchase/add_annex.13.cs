@@ -24,16 +24,6 @@ namespace Landaro.ThirdParty.OIO_Purchase
             DialogResult dr = DialogResult.None;
             using (DAL.db_conn db = new DAL.db_conn())
             {
-                DataTable dt_k = new DataTable();
-                // The first check always succeeds because the table is new and empty; the supplier
-                // ID is tried first as a creditor number, then as a VAT number.
-                if (dt_k.Rows.Count == 0) dt_k = DAL.DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
-                if (dt_k.Rows.Count == 0) dt_k = DAL.DBKreditorFunc.GetKreditorByVATNumber(oio_AccountingSupplierParty.ID);
-                string nr = "";
-                // An empty nr means the supplier was not found, which skips the duplicate lookup
-                // and routes the import to a new order.
-                if (dt_k.Rows.Count != 0) nr = dt_k.Rows[0]["KreditorNr"].ToString();
-
                 string std_valuta = GlobalVar.ActiveStdValuta;
 
                 int no_vat = 0;
@@ -64,6 +54,16 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     oio_read_data.set_InvoiceLines(xml);
                     oio_read_data.set_CreditNoteLines(xml);
                 }
+
+                DataTable dt_k = new DataTable();
+                // The first check always succeeds because the table is new and empty; the supplier
+                // ID is tried first as a creditor number, then as a VAT number.
+                if (dt_k.Rows.Count == 0) dt_k = DAL.DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
+                if (dt_k.Rows.Count == 0) dt_k = DAL.DBKreditorFunc.GetKreditorByVATNumber(oio_AccountingSupplierParty.ID);
+                string nr = "";
+                // An empty nr means the supplier was not found, which skips the duplicate lookup
+                // and routes the import to a new order.
+                if (dt_k.Rows.Count != 0) nr = dt_k.Rows[0]["KreditorNr"].ToString();
 
                 int requisition_number = 0;
                 // A non-numeric document ID leaves requisition_number at 0, while the duplicate
@@ -462,7 +462,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         {
                             // Rows are inserted one at a time by index, which is why the loop
                             // variable itself is not used.
-                            DataTable dt_lines = Default_add_lines_to_datatable(dt_exist, product_no);
+                            DataTable dt_lines = Default_add_lines_to_datatable(dt_format, product_no);
                             int ii = 0;
                             foreach (DataRow drline in dt_lines.Rows)
                             { 

@@ -221,5 +221,6 @@ namespace Landaro.Utilities.EF
         public Nullable<decimal> not_detail_line_amount { get; set; }
         public Nullable<System.DateTime> not_detail_line_date { get; set; }
         public string LevKundeEANNr { get; set; }
+        public string Lokation { get; set; }
     }
 }

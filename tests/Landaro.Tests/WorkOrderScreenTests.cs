@@ -1,0 +1,170 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Landaro.DAL;
+using Landaro.Shared_forms;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+using static Landaro.Tests.WorkOrderPostingTests;
+
+namespace Landaro.Tests
+{
+    // The work order screen (WorkOrderMenuClicked "Arbejdsordre": Work_order_2024): the header's flags as the screen
+    // loads and saves them, and its archive, delete and pick list tools.
+    [Collection("Database")]
+    public class WorkOrderScreenTests : IDisposable
+    {
+        private const string Customer = "WS-D1";
+
+        public WorkOrderScreenTests()
+        {
+            var main = MainFormHost.Main;
+            GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            Clean();
+            // The screen closes at once when the company's fixed accounts name no error account.
+            Exec("INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WS-D1', 'Skærmkunde', 1, 'DKK', 1, 1, 1);");
+            GlobalVar.FixedAccounts = null;
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+        }
+
+        public void Dispose()
+        {
+            MainFormHost.OnDialog = null;
+            Clean();
+            GlobalVar.FixedAccounts = null;
+        }
+
+        private static void Clean() =>
+            Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1';"
+                + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WS-D1';"
+                + " DELETE FROM Debitor WHERE DebitorNr = 'WS-D1'; DELETE FROM FasteKonti WHERE Company = 1;");
+
+        // The order of the test's customer loaded again through the load tool (as the screen finds an order by its number).
+        private static void Reload(Work_order_2024 form)
+        {
+            form.GetType().GetField("find_WO_no", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(form, Convert.ToInt32(Exec("SELECT BilagsNr FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+            Tool(form, "indlæs");
+        }
+
+        [Fact]
+        public void Clocking_and_mobile_flags_are_saved_from_the_screen_and_shown_as_the_order_holds_them()
+        {
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                Field<CheckBox>(form, "checkbox_sync_to_clocking_system").Checked = true;
+                Tool(form, "udlæs");
+                Assert.True(Convert.ToBoolean(Exec("SELECT sync_to_clocking_system FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+
+                Exec("UPDATE OPGHVD_TMP SET sync_to_mobil = 1, sync_to_clocking_system = 0 WHERE FakKundeNr = 'WS-D1'");
+                Reload(form);
+                Assert.True(Field<CheckBox>(form, "checkbox_sync_to_mobil").Checked);
+                Assert.False(Field<CheckBox>(form, "checkbox_sync_to_clocking_system").Checked);
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
+
+        [Fact]
+        public void Archive_tool_moves_a_finished_order_to_the_archive_and_keeps_an_unfinished_one()
+        {
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm" || f.DialogResult != DialogResult.None) return false;
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                // Not finished: the tool says so and leaves the order open.
+                Tool(form, "arkivere");
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+
+                Tool(form, "udlæs");
+                Exec("UPDATE OPGHVD_TMP SET OpgStatus = 5 WHERE FakKundeNr = 'WS-D1'");
+                Reload(form);
+                Tool(form, "arkivere");
+                Assert.Empty(MainFormHost.Errors);
+            }
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+            Assert.Equal(12, Convert.ToInt32(Exec("SELECT OpgStatus FROM OPGHVD WHERE FakKundeNr = 'WS-D1'")));
+        }
+
+        [Fact]
+        public void Delete_tool_removes_the_chosen_order_unless_another_user_holds_it()
+        {
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm" || f.DialogResult != DialogResult.None) return false;
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                Tool(form, "udlæs");
+                int id = Convert.ToInt32(Exec("SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'"));
+                var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "Grid_list");
+
+                Exec("UPDATE OPGHVD_TMP SET Locked = 1, LockedBy = 'ANDEN' WHERE Id = " + id);
+                GridFunction.select_row_from_id_MultiBands(list, id);
+                Tool(form, "delline");
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE Id = " + id)));
+
+                Exec("UPDATE OPGHVD_TMP SET Locked = 0, LockedBy = '' WHERE Id = " + id);
+                GridFunction.select_row_from_id_MultiBands(list, id);
+                Tool(form, "delline");
+                Assert.Empty(MainFormHost.Errors);
+            }
+            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+        }
+
+        [Fact]
+        public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
+        {
+            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System"), frx = System.IO.Path.Combine(dir, "AO_plukliste_dk.frx");
+            string clean = "DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'AO_plukliste'; DELETE FROM Vare WHERE VareNr = 'WS-1'; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM InvenTransactions WHERE item_number = 'WS-1';";
+            Exec(clean + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'AO_plukliste', 1, 0, 0, 0, 0, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-1', 1, 'Ventil', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);"
+                // The lines are checked against the sales posting rules before the list prints.
+                + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');");
+            ProductTools.GetStaticProductsList(true);
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(frx, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.PromptPrint_picklist print) || print.DialogResult != DialogResult.None) return false;
+                print.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.Screen;
+                print.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", Customer);
+                    AddLine(form, "WS-1", 2);
+                    var before = MainFormHost.Main.MdiChildren;
+                    Tool(form, "wo_orderpickinglist");
+                    Assert.Empty(MainFormHost.Errors);
+                    using (var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Reports.PreviewReport>().Single())
+                    {
+                        var lines = (System.Data.DataTable)preview.previewControl.Report.GetDataSource("OpgaveLinjer").Data;
+                        Assert.Contains(lines.Rows.Cast<System.Data.DataRow>(), r => Convert.ToString(r["VareNr"]) == "WS-1" && Convert.ToDecimal(r["Antal"]) == 2);
+                    }
+                }
+            }
+            finally
+            {
+                Exec(clean);
+                System.IO.File.Delete(frx);
+            }
+        }
+    }
+}
