@@ -300,7 +300,6 @@ namespace Landaro.Shared_forms
                     _dtVareList = DBVareFunc.GetVareByVareNr("");
                 }
                 _loggedIn = false;
-                bool _vareInklMomsPos = false;
                 // The round trip through a string and TryParse is equivalent to copying the bool.
                 // _TestRunPos below is not used afterwards in this method.
                 Boolean.TryParse(Convert.ToString(_PosSettings.ItemPriceInclVat), out _vareInklMoms);

@@ -26,14 +26,7 @@ namespace Landaro.ThirdParty.Apacta
         /// <summary>
         /// The Apacta API's address: appSettings "ApactaUrl"; without it, the live API.
         /// </summary>
-        internal static string BaseUrl()
-        {
-            string url = null;
-            try { url = System.Configuration.ConfigurationManager.AppSettings["ApactaUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
-            if (string.IsNullOrEmpty(url))
-                url = "https://app.apacta.com/api/v1/";
-            return url.EndsWith("/") ? url : url + "/";
-        }
+        internal static string BaseUrl() => ServiceSettings.Url("ApactaUrl", "https://app.apacta.com/api/v1/");
 
         public static void SetHeaderMobilIdFromForms(WaitFormSmall _runWaitForm, bool ShowLoader)
         {            

@@ -385,15 +385,7 @@ namespace Landaro.ThirdParty.Bilagscan
         /// <summary>
         /// Every endpoint path is appended to this root: appSettings "BilagscanUrl", else the live API.
         /// </summary>
-        private static string base_API_url
-        {
-            get
-            {
-                string url = null;
-                try { url = System.Configuration.ConfigurationManager.AppSettings["BilagscanUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
-                return string.IsNullOrEmpty(url) ? "https://api.bilagscan.dk" : url.TrimEnd('/');
-            }
-        }
+        private static string base_API_url => ServiceSettings.Url("BilagscanUrl", "https://api.bilagscan.dk").TrimEnd('/');
 
 
     }

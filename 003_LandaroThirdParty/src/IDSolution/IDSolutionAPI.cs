@@ -17,15 +17,7 @@ namespace Landaro.ThirdParty.IDSolution
     public class IDSolutionAPI
     {
         // The API's root: appSettings "IDSolutionUrl", else the live API.
-        static string base_API_url
-        {
-            get
-            {
-                string url = null;
-                try { url = System.Configuration.ConfigurationManager.AppSettings["IDSolutionUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
-                return string.IsNullOrEmpty(url) ? "https://api.edimondo.com/api" : url.TrimEnd('/');
-            }
-        }
+        static string base_API_url => ServiceSettings.Url("IDSolutionUrl", "https://api.edimondo.com/api").TrimEnd('/');
 
         /// <summary>
         /// Returns the documents with the given status code and direction. Any failure or an empty

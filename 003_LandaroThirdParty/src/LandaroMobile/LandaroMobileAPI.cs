@@ -37,14 +37,7 @@ namespace Landaro.ThirdParty.LandaroMobile
         /// <summary>
         /// The field-service API's address: appSettings "LandaroMobileApiUrl"; without it, the live API.
         /// </summary>
-        internal static string BaseUrl()
-        {
-            string url = null;
-            try { url = System.Configuration.ConfigurationManager.AppSettings["LandaroMobileApiUrl"]; } catch (System.Configuration.ConfigurationErrorsException) { }
-            if (string.IsNullOrEmpty(url))
-                url = "https://app.fieldmobile.example/api/";
-            return url.EndsWith("/") ? url : url + "/";
-        }
+        internal static string BaseUrl() => ServiceSettings.Url("LandaroMobileApiUrl", "https://app.fieldmobile.example/api/");
 
         #region Login
         /// <summary>

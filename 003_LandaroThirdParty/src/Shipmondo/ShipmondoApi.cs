@@ -125,14 +125,8 @@ namespace Landaro.ThirdParty.Shipmondo
     /// </summary>
     internal static class ShipmondoClient
     {
-        internal static string BaseUrl()
-        {
-            string url = null;
-            try { url = ConfigurationManager.AppSettings["ShipmondoUrl"]; } catch (ConfigurationErrorsException) { }
-            if (string.IsNullOrEmpty(url))
-                url = ShipmondoParameters.TestMode ? "https://sandbox.shipmondo.com/api/public/v3/" : "https://app.shipmondo.com/api/public/v3/";
-            return url.EndsWith("/") ? url : url + "/";
-        }
+        internal static string BaseUrl() =>
+            ServiceSettings.Url("ShipmondoUrl", ShipmondoParameters.TestMode ? "https://sandbox.shipmondo.com/api/public/v3/" : "https://app.shipmondo.com/api/public/v3/");
 
         internal static string Send(string method, string path, object body = null)
         {
