@@ -735,6 +735,30 @@ CREATE TABLE [dbo].[DebpostRykker] (
     [Company] [int] NULL,
     [ReminderCode] [int] NULL,
     [LastReminder] [date] NULL,
+    [Dato] [datetime] NULL,
+    [Forfaldsdato] [datetime] NULL,
+    [BilagsNr] [int] NULL,
+    [Tekst] [varchar](max) NULL,
+    [BelobRV] [decimal](18,2) NULL,
+    [MomsbelobRV] [decimal](18,2) NULL,
+    [Valuta] [varchar](255) NULL,
+    [BelobVAL] [decimal](18,2) NULL,
+    [MomsbelobVAL] [decimal](18,2) NULL,
+    [Kurs] [decimal](18,5) NULL,
+    [Dim] [varchar](255) NULL,
+    [BilagsType] [varchar](255) NULL,
+    [UdligningsID] [int] NULL,
+    [Closed] [bit] NULL,
+    [TransAkt] [bigint] NULL,
+    [doc_type] [int] NULL,
+    [cdate] [datetime] NULL,
+    [MomsKode] [int] NULL,
+    [MomsPct] [decimal](18,5) NULL,
+    [AppUsers_id] [int] NULL,
+    [unique_guid] [nvarchar](255) NULL,
+    [UdlignetBelobRV] [decimal](18,2) NULL,
+    [InterestAmount] [decimal](18,2) NULL,
+    [LastInterestDate] [datetime] NULL,
     CONSTRAINT [PK_DebpostRykker] PRIMARY KEY ([id])
 );
 GO
@@ -744,6 +768,18 @@ CREATE TABLE [dbo].[DebRenteRykkerHist] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [DebitorNr] [varchar](255) NULL,
+    [RunDate] [datetime] NULL,
+    [ReminderCode] [int] NULL,
+    [DocText] [nvarchar](255) NULL,
+    [DocType] [int] NULL,
+    [ThisInvoice] [nvarchar](max) NULL,
+    [ThisDebPostId] [nvarchar](max) NULL,
+    [FeeToThis] [decimal](18,2) NULL,
+    [FeeToThisByInvoice] [int] NULL,
+    [UserId] [int] NULL,
+    [c_date] [datetime] NULL,
+    [InterestAmount] [decimal](18,2) NULL,
+    [annex_date] [datetime] NULL,
     CONSTRAINT [PK_DebRenteRykkerHist] PRIMARY KEY ([id])
 );
 GO
@@ -3727,7 +3763,7 @@ CREATE TABLE [dbo].[PosCounted] (
     [CardSaleOther] [decimal](18,5) NULL,
     [CashIn] [decimal](18,5) NULL,
     [CashOut] [decimal](18,5) NULL,
-    [CountFromDate] [datetime] NOT NULL DEFAULT (getdate()),
+    [CountFromDate] [datetime] NULL DEFAULT (getdate()),
     CONSTRAINT [PK_PosCounted] PRIMARY KEY ([Id])
 );
 GO

@@ -7,6 +7,8 @@ dotnet build Landaro.sln -v q -clp:NoSummary
 # The database tests run against the SQL Server replacement with the seeded databases.
 bash stubs/SqlServer/start.sh
 bash Database/setup.sh
+# The EDI import over SFTP fetches from an SFTP server on this machine (sshd, its own config and account).
+bash stubs/Sftp/start.sh
 export MONO_IOMAP=all
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 out=$(mktemp)

@@ -7,6 +7,7 @@ using Landaro.ThirdParty;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
+using BusinessLogic;
 using Landaro.BusinessLogic;
 using Infragistics.Shared;
 using Infragistics.Win;

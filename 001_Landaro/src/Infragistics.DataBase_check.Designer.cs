@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.DAL;
 using GlobalCacheAll;
+using BCrypt.Net;
 using Newtonsoft.Json;
 
 namespace Landaro

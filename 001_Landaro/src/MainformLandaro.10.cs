@@ -10,6 +10,7 @@ using Landaro.ThirdParty.Bilagscan;
 using Landaro.ThirdParty.IDSolution;
 using Landaro.ThirdParty.SAM;
 using Landaro.Utilities;
+using Landaro.Utilities.Color;
 //using Landaro.Utilities.Color;
 using Landaro.Utilities.Diagnostics;
 using Landaro.Utilities.EF;

@@ -1,6 +1,7 @@
 using Landaro.DAL;
 using Landaro.EDI;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.Utilities;

@@ -21,6 +21,7 @@ using LicensLib;
 using ToolLib;
 using System.ComponentModel.Design;
 using Infragistics.Win;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.Net.Mail;
 using Landaro.Utilities.Enities;

@@ -22,7 +22,9 @@ using GlobalFormLib;
 using Landaro.Functions;
 using Landaro.MailService;
 using Landaro.Reports;
+using FastReport;
 using Landaro.Parameters;
+using Z.BulkOperations;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities.EF;
 

@@ -10,6 +10,7 @@ using Finance;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTree;
+using Microsoft.Extensions.Configuration;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using static Landaro.Shared_forms.VATController;

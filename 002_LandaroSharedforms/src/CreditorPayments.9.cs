@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Landaro.Functions.LöneFunctions;
 using Landaro.Print;
+using FastReport;
 using Landaro.DAL;
 
 

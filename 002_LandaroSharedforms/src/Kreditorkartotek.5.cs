@@ -21,6 +21,7 @@ using Landaro.Functions.procedures;
 using Landaro.Functions.prompt;
 using StartConsole;
 using ToolLib;
+using FastReport;
 using static Landaro.DAL.DataTableService;
 using GlobalCacheAll;
 using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using GemBox.Spreadsheet;
 
 using Infragistics.Documents.Excel;
 using Infragistics.Win;

@@ -28,6 +28,7 @@ using SQL = Landaro.Parameters.SQLs;
 using Fo = Landaro.Parameters.forms;
 using Fi = Landaro.Parameters.finance;
 using CM = Landaro.Parameters.creditor;
+using PurMod = Landaro.Utilities.Enum.Purchase_Modul;
 
 //using PurMod = Landaro.Utilities.Enum.Purchase_Modul;
 using Con = Landaro.Parameters.constants;

@@ -566,7 +566,11 @@ namespace Landaro.Shared_forms
                 // These casts require decimal values in the column. A DBNull or another numeric
                 // type throws here.
                 SalesTmpLinie.Antal = (decimal)dr["ItemQuantity"];
-                SalesTmpLinie.Pris = (decimal)dr["ItemPrice"];
+                // The till's price includes VAT on a line whose VAT is counted (CalcMoms), as the receipt's
+                // totals take it (UpdatePayKart); the invoice line's price is without it.
+                decimal _linePrice = (decimal)dr["ItemPrice"];
+                if (dr["CalcMoms"] is bool _calcMoms && _calcMoms) _linePrice = _linePrice / 1.25m;
+                SalesTmpLinie.Pris = _linePrice;
                 SalesTmpLinie.RabatPct = (decimal)dr["ItemDicountProcent"];
                 // Cost, margin and list price are sent as zero from the till.
                 SalesTmpLinie.KostPris = 0.00M;
@@ -583,7 +587,7 @@ namespace Landaro.Shared_forms
                 drrr2["LineType"] = 1;
                 drrr2["Tekst"] = dr["ItemDesc"];
                 drrr2["Antal"] = dr["ItemQuantity"];
-                drrr2["Pris"] = dr["ItemPrice"];
+                drrr2["Pris"] = _linePrice;
                 drrr2["RabatPct"] = dr["ItemDicountProcent"];
                 drrr2["avance"] = 0.00M;
                 drrr2["list_price"] = 0.00M;

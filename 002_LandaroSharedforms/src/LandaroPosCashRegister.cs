@@ -234,9 +234,8 @@ namespace Landaro.Shared_forms
 
                 _loggedIn = false;
 
-                bool _prisOK = false;
                 bool _isTest = false;
-                bool.TryParse(System.Convert.ToString(_PosSettings.ItemPriceInclVat), out _prisOK);
+                bool.TryParse(System.Convert.ToString(_PosSettings.ItemPriceInclVat), out _vareInklMoms);
                 AllowZero = false;
                 bool.TryParse(System.Convert.ToString(_PosSettings.RunPosTestEnvironment), out _isTest);
 

@@ -18,9 +18,12 @@ using GlobalCacheAll;
 
 
 using Landaro.Functions;
+using Z.BulkOperations;
 
 using TouchKeyBoard;
 using System.Windows.Forms.VisualStyles;
+using FastReport.Data;
+using GemBox.Spreadsheet;
 using System.Xml.Linq;
 
 namespace Landaro.Shared_forms

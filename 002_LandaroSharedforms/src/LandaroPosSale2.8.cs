@@ -19,6 +19,7 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.Misc;
 using GlobalFormLib;
 using Landaro.Utilities;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.DAL;
 using Landaro.Functions;
@@ -27,6 +28,7 @@ using Landaro.Reports;
 using Landaro.ThirdParty;
 using Landaro.Parameters;
 using Landaro.EDI;
+using Z.BulkOperations;
 
 
 namespace Landaro.Shared_forms
@@ -925,7 +927,11 @@ namespace Landaro.Shared_forms
                 sale_line_class_s_System.LinieType = 1;
                 sale_line_class_s_System.Betegnelse = _row["ItemDesc"].ToString();
                 sale_line_class_s_System.Antal = (decimal)_row["ItemQuantity"];
-                sale_line_class_s_System.Pris = (decimal)_row["ItemPrice"];
+                // The till's price includes VAT on a line whose VAT is counted (CalcMoms), as the receipt's
+                // totals take it (UpdatePayKart); the invoice line's price is without it.
+                decimal _linePrice = (decimal)_row["ItemPrice"];
+                if (_row["CalcMoms"] is bool _calcMoms && _calcMoms) _linePrice = _linePrice / 1.25m;
+                sale_line_class_s_System.Pris = _linePrice;
                 sale_line_class_s_System.RabatPct = (decimal)_row["ItemDicountProcent"];
                 sale_line_class_s_System.KostPris = 0.00m;
 
@@ -948,7 +954,7 @@ namespace Landaro.Shared_forms
                 _newRow["LineType"] = 1;
                 _newRow["Tekst"] = _row["ItemDesc"];
                 _newRow["Antal"] = _row["ItemQuantity"];
-                _newRow["Pris"] = _row["ItemPrice"];
+                _newRow["Pris"] = _linePrice;
                 _newRow["RabatPct"] = _row["ItemDicountProcent"];
                 _newRow["avance"] = 0.00m;
 

@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
+using FastReport;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using HAlign = Infragistics.Win.HAlign;

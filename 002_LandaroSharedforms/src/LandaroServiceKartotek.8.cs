@@ -1,5 +1,7 @@
 using Landaro.DAL;
 using Landaro.Shared_forms;
+using Z.BulkOperations;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.CodeDom;
 using System.Data.OleDb;

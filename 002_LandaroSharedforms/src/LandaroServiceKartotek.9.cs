@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinSchedule;
 using Newtonsoft.Json;
+using FastReport;
 using DataTable = System.Data.DataTable;
 
 namespace Landaro.Shared_forms {

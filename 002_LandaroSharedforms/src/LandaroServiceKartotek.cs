@@ -22,6 +22,7 @@ using GlobalCacheAll;
 using LicensLib;
 using Landaro;
 using Landaro.DAL;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.ThirdParty;
 using Landaro.Parameters;

@@ -16,6 +16,7 @@ using Newtonsoft.Json;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.ThirdParty;
 using Landaro.Utilities.Loader;
+using Landaro.Vare.Forms;
 
 namespace Landaro.Shared_forms
 {
@@ -1495,7 +1496,7 @@ namespace Landaro.Shared_forms
             {
                 band.Columns[i].Hidden = true;
                 band.Columns[i].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
-                GridFilter.filter = band.Columns[i];
+                GridFilter.filter(band.Columns[i]);
             }
 
             // visiblePosition counts up from 1, one step for each shown column, to fix their

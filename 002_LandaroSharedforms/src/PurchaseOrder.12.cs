@@ -19,6 +19,7 @@ using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.MPS;
 using Landaro.Utilities.RunningTimeLog;
+using GlobalCacheAll.FormsCache;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;

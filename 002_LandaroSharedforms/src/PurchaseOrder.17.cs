@@ -16,6 +16,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Shared_forms;
 using Landaro.DAL;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Infragistics.Win.UltraWinEditors;

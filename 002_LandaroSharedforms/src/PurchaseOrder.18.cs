@@ -25,6 +25,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinGanttView;
 using Infragistics.Win.Misc;
 using System.Collections;
+using WinFormHtmlEditor;
 using System.Net.Mail;
 using Landaro.Reports;
 using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;

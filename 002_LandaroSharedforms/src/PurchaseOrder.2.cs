@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win;
 using Landaro.DAL;

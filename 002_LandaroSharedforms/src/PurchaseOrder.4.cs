@@ -6,6 +6,7 @@ using Landaro.Parameters;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
+using Z.BulkOperations;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using Infragistics.Win.UltraWinToolbars;

@@ -26,6 +26,7 @@ using Landaro.ThirdParty.ContextMenus;
 
 using System.IO.Packaging;
 using Landaro.MailService;
+using GemBox.Spreadsheet;
 
 using Landaro.EDI;
 using Newtonsoft.Json;
@@ -564,7 +565,7 @@ namespace Landaro.Shared_forms
                                         printoutputprinter = true;
                                         try
                                         {
-                                            FastReport.Report _FReport = pr.Build_KrePurchDoc(_ReportDetails, ProcessId, orderId, 1, _ReportCountryCode, "Forespørgsel", TableNames.FR_ReportName_PurchRequest);
+                                            global::FastReport.Report _FReport = pr.Build_KrePurchDoc(_ReportDetails, ProcessId, orderId, 1, _ReportCountryCode, "Forespørgsel", TableNames.FR_ReportName_PurchRequest);
                                             if (_FReport != null)
                                             {
                                                 pd.ReportToDatabaseOrderDoc(_FReport, orderId.ToString(), TableNames.FR_ReportName_PurchRequest, "Forespørgsel", (int)LayOutTypes.PDF, "pdf",
@@ -593,7 +594,7 @@ namespace Landaro.Shared_forms
 
                                     try
                                     {
-                                        FastReport.Report _FReport = pr.Build_KrePurchDoc(_ReportDetails, ProcessId, orderId, 1, _ReportCountryCode, "TilbForespørgselud", TableNames.FR_ReportName_PurchRequest);
+                                        global::FastReport.Report _FReport = pr.Build_KrePurchDoc(_ReportDetails, ProcessId, orderId, 1, _ReportCountryCode, "TilbForespørgselud", TableNames.FR_ReportName_PurchRequest);
                                         if (_FReport != null)
                                         {
                                             // This call passes true where the PDF branch passes

@@ -221,7 +221,7 @@ namespace Landaro.Shared_forms
 
                                         try
                                         {
-                                            FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
+                                            global::FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
                                                                                                                       1, rep_language, "Rekvisition", "PurchRequisition");   ///Rekvisition
 
                                             if (rep != null)
@@ -261,7 +261,7 @@ namespace Landaro.Shared_forms
 
                                     try
                                     {
-                                        FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
+                                        global::FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
                                                                                                                   1, rep_language, "Rekvisition", "PurchRequisition");   ///Rekvisition
 
                                         if (rep != null)
@@ -531,7 +531,7 @@ namespace Landaro.Shared_forms
 
                                             try
                                             {
-                                                FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
+                                                global::FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
                                                                                                                           1, rep_language, "Følgeseddel", "PurchDeliverynote");   ///Følgeseddel
 
                                                 if (rep != null)
@@ -568,7 +568,7 @@ namespace Landaro.Shared_forms
 
                                         try
                                         {
-                                            FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
+                                            global::FastReport.Report rep = PrintInv.Build_KrePurchDoc(repdata, OrderId, numberassignedToDoc,
                                                                                                                       1, rep_language, "Følgeseddel", "PurchDeliverynote");   ///Følgeseddel
 
                                             if (rep != null)

@@ -5,6 +5,7 @@ using Landaro.Reports;
 using Landaro.Utilities;
 using static Landaro.Utilities.AutoBookEntities;
 using Landaro.Utilities.EF;
+using FastReport.Data;
 using GlobalFormLib;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

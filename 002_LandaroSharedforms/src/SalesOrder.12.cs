@@ -24,6 +24,7 @@ using Landaro.Reports;
 using Landaro.Shared_forms;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using Z.BulkOperations;
 using ToolLib;
 using System.Xml.Linq;
 using Newtonsoft.Json;

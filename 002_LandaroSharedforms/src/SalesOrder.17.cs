@@ -9,16 +9,19 @@ using static Landaro.Utilities.Enities.sales_head_class;
 using Landaro.Utilities.Enities.sales_head_more_class;
 using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Enities.sales_line_more_class;
+using FastReport;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
+using GemBox.Spreadsheet;
 
 namespace Landaro.Shared_forms
 {

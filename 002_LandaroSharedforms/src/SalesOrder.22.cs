@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 
 using Infragistics.Win;
+using FastReport;
 
 
 using Newtonsoft.Json;

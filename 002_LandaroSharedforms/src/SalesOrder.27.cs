@@ -16,6 +16,7 @@ namespace Landaro.Shared_forms
     using LandaroLabelPrint;
     using CommonControlsLib;
     using DM.SubStructs.Touchscreen;
+    using GemBox.Spreadsheet;
     using HessDatNormalOrdre;
     using Infragistics.Documents.Excel;
     using Infragistics.Win;
@@ -29,6 +30,7 @@ namespace Landaro.Shared_forms
     using Infragistics.Win.UltraWinTree.Search;
     using JunctExport;
     using LicensLib;
+    using Microsoft.Extensions.Configuration;
     using Newtonsoft.Json;
     using salesorderLandaro.vars;
     using System;

@@ -2,6 +2,7 @@ using prompt = Landaro.Functions.prompt;
 using SalesLineType = Landaro.Utilities.SalesLineTypes;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.ThirdParty;

@@ -10,6 +10,7 @@ using System.Data.SqlClient;
 using System.Data.Linq;
 using Landaro.DAL;
 using Landaro.EDI;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Newtonsoft.Json;
 

@@ -13,6 +13,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Reports;

@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolTip;
 using Landaro.DAL;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Functions;
 using TouchKeyBoard;

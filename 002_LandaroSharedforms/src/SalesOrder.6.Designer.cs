@@ -12,6 +12,7 @@ namespace Landaro.Shared_forms
     using System.Drawing;
     using System.Drawing.Printing;
     using System.Windows.Forms;
+    using Landaro.Mailservice;
     using Landaro.MailService;
     using Landaro.DAL;
     using Landaro.Functions;

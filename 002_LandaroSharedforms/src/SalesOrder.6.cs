@@ -5,6 +5,7 @@
 #pragma warning disable 0108 // hide inherted member
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.Utilities;

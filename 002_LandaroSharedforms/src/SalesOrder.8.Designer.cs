@@ -4,6 +4,7 @@ namespace Landaro.Shared_forms
     using Landaro.Shared_forms;
 	using Landaro.Controller;
 	using Landaro.Utilities;
+	using Landaro.Mailservice;
 	using Landaro.MailService;
 	using Landaro.ThirdParty;
 	using Infragistics.Documents.Excel;

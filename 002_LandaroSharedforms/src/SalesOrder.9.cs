@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 
 using Landaro.Utilities;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Functions;
 using Landaro.Shared_forms;

@@ -24,6 +24,7 @@ using Landaro.ThirdParty.LandaroMobile;
 using System.Linq.Expressions;
 using System.Data.Entity;
 using Landaro.Utilities.EF;
+using Landaro.Utilities.ScheduleEntities;
 using Landaro.Shared_forms.Schedule;
 using Loader = Landaro.Utilities.Loader;
 using CreateServiceInvoice = Landaro.Service.CreateServiceInvoice;
@@ -476,7 +477,7 @@ namespace Landaro.Shared_forms
                             var SelLines = from SelectedLines in InvLines.AsEnumerable()
                                            where SelectedLines.Field<bool>("MakeThisService") == true
                                            select SelectedLines;
-                            DataView view = SelLines.AsDataView();
+                            DataView view = SelLines.CopyToDataTable().DefaultView;
                             foreach (DataRowView SelectedRow in view)
                             {
                                 short itype = 0;

@@ -594,7 +594,7 @@ namespace Landaro.Shared_forms
             {
                 using (var cnn = new db_conn())
                 {
-                    InvenSumForm _frminv = new InvenSumForm(eVareNr.Text, eLokation.Text);
+                    Landaro.Vare.InvenSumForm _frminv = new Landaro.Vare.InvenSumForm(eVareNr.Text, eLokation.Text);
                     _frminv.Text = "Beholdning for varenummer " + eVareNr.Text;
                     _frminv.ShowDialog();
                     _frminv.Dispose();

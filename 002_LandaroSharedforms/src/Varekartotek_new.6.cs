@@ -64,7 +64,7 @@ namespace Landaro.Shared_forms
                 // left empty for the user to fill in.
                 try
                 {
-                    next_no = BookingFuncs.NummerSerie_Next_No("Vare", "Lager");
+                    next_no = Landaro.Functions.BookingFuncs.NummerSerie_Next_No("Vare", "Lager");
                 }
                 catch { }
 

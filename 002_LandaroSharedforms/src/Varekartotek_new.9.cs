@@ -20,6 +20,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Landaro.Functions;
 using Landaro.Reports;
@@ -74,7 +75,7 @@ namespace Landaro.Shared_forms {
                             // form, and an unselected grid silently does nothing.
                             if (LicenseUtils.ModAvance) {
                                 if (gridVare_new.ActiveRow != null) {
-                                    VareCustAvance f = new VareCustAvance(gridVare_new.ActiveRow.Cells["VareNr"].Value
+                                    Landaro.Functions.VareCustAvance f = new Landaro.Functions.VareCustAvance(gridVare_new.ActiveRow.Cells["VareNr"].Value
                                         .ToString(), "");
                                     f.Text = "(Lager) Avance ";
                                     f.MdiParent = MdiParent;
@@ -137,7 +138,7 @@ namespace Landaro.Shared_forms {
                             // The stock overview is opened with the item number and location shown
                             // in the editors, not with the grid row. It runs modal and is disposed
                             // as soon as it closes.
-                            InvenSumForm sform = new InvenSumForm(eVareNr.Text, eLokation.Text);
+                            Landaro.Vare.InvenSumForm sform = new Landaro.Vare.InvenSumForm(eVareNr.Text, eLokation.Text);
                             sform.Text = "Beholdning for varenummer " + eVareNr.Text;
                             sform.ShowDialog();
                             sform.Dispose();
@@ -445,7 +446,7 @@ namespace Landaro.Shared_forms {
                                         if (GlobalFunctionsFunc.CheckStyklisteLagerKode(productNr, LagerkodeProduct)) {
                                             Lagerkoder lagerkode = Lagerkoder.INGEN;
                                             lagerkode = (Lagerkoder)LagerkodeProduct;
-                                            FaerdigmeldStyklistePrompt sprompt = new FaerdigmeldStyklistePrompt();
+                                            Landaro.Produktion.FaerdigmeldStyklistePrompt sprompt = new Landaro.Produktion.FaerdigmeldStyklistePrompt();
                                             DialogResult result = sprompt.ShowDialog();
                                             if (result == DialogResult.OK) {
                                                 try {
@@ -544,7 +545,7 @@ namespace Landaro.Shared_forms {
                                                             // The system journal must allow booking before the
                                                             // posting starts. If it does not, the user is told
                                                             // to contact the dealer and nothing is posted.
-                                                            if (BookingFuncs.SysKladdeBookAllowed(true) == false) {
+                                                            if (Landaro.BusinessLogic.BookingFuncs.SysKladdeBookAllowed(true) == false) {
                                                                 OkToProcced = false;
                                                                 MessageBoxLandaroUtil.Show("Systemkladde fejl!",
                                                                     "Fejl i systemkladde, kontakt forhandler",
@@ -563,9 +564,9 @@ namespace Landaro.Shared_forms {
                                                                 // invoice series. It is drawn before the posting, so
                                                                 // it is consumed even if FardigmeldStykliste then
                                                                 // fails and is rolled back.
-                                                                int next_invoice_no = BookingFuncs
+                                                                int next_invoice_no = Landaro.Functions.BookingFuncs
                                                                     .NummerSerie_Next_No("Faktura", "Køb");
-                                                                BookingFuncs fmStyk = new BookingFuncs();
+                                                                Landaro.Functions.BookingFuncs fmStyk = new Landaro.Functions.BookingFuncs();
                                                                 // FardigmeldStykliste returns true on success. Only
                                                                 // a true result commits. A false result rolls back
                                                                 // and shows the setup error. An exception does
@@ -708,7 +709,7 @@ namespace Landaro.Shared_forms {
                                                                         MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                                     // The form is reloaded so the grid and editors show
                                                                     // the stock after posting.
-                                                                    refresh_form();
+                                                                    ToolClick_refresh(true, true);
                                                                 }
                                                                 else {
                                                                     DBTransactionTracking
@@ -1222,7 +1223,7 @@ namespace Landaro.Shared_forms {
                                                                             DbFunctionsAll.DoInsert(SamleStykliste_CopyTo, TableID, 1, true);
                                                                         }
 
-                                                                        refresh_form();
+                                                                        ToolClick_refresh(true, true);
                                                                         if (!newVareTo)
                                                                             MessageBoxLandaro.Show("Stykliste!",
                                                                                 "Kopiering er udført!");
@@ -1449,7 +1450,7 @@ namespace Landaro.Shared_forms {
                                                                 DBVareFunc.GetVareByVareNr(copyToVareNr,
                                                                     _regnskabCopyTo);
                                                             if (CopyLinie_CopyTo.Rows.Count > 0) {
-                                                                refresh_form();
+                                                                ToolClick_refresh(true, true);
                                                                 if (newVareTo == true)
                                                                 MessageBoxLandaro.Show("Oprettelse/kopiering!", "Vare oprettelse er udført!");
                                                             }

@@ -126,7 +126,7 @@ namespace Landaro.Shared_forms
 
         List<varegrp_item_statistics_combo> varegrp_Item_Statistics_Combo_list = new List<varegrp_item_statistics_combo>();
 
-        Language enum_language = Language.GB;
+        Utilities.Language enum_language = Utilities.Language.GB;
 
         List<Landaro.Utilities.EF.ProductCategories> ProductCategoriesList = new List<Landaro.Utilities.EF.ProductCategories>();
 

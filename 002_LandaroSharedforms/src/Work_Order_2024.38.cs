@@ -17,6 +17,8 @@ using System.Data.Entity.Core.Objects;
 using Infragistics.Win;
 using Landaro.Functions;
 using Landaro.Utilities.Loader;
+using Landaro.Mailservice;
+using GemBox.Spreadsheet;
 using Landaro.MailService;
 using System.Data;
 using Landaro.EDI;

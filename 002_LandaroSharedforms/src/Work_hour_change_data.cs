@@ -15,6 +15,7 @@ using Landaro.Parameters;
 using Landaro.Utilities.Loader;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Utilities.ScheduleEntities;
 using Landaro.Shared_forms.Schedule;
 
 using Infragistics.Win;

@@ -1,6 +1,7 @@
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities;
 using LicensLib;

@@ -17,6 +17,7 @@ using System.Data.Entity;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro.ThirdParty;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.Security.Cryptography.X509Certificates;
 using Landaro.Reports.Forms;

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using WinFormHtmlEditor;
 
 namespace Landaro.Shared_forms
 {

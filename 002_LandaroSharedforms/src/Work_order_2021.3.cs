@@ -15,8 +15,11 @@ namespace Landaro.Shared_forms
     using Landaro.Functions;
     using Landaro.Utilities.EF;
     using Landaro.DAL;
+    using GemBox.Spreadsheet;
+    using Z.EntityFramework.Extensions;
     using Landaro.Utilities.Loader;
     using Newtonsoft.Json;
+    using GemBox.Spreadsheet.Charts;
     using Landaro.Parameters;
     using Infragistics.Win.UltraWinTabControl;
     using Landaro.DAL.EF;

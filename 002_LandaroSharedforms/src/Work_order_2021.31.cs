@@ -9,6 +9,7 @@ using Landaro.Utilities.Loader;
 using Landaro.Utilities.PDF;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using Microsoft.Extensions.Configuration;
 using System;
 using System.Data;
 using System.Data.Entity;

@@ -10,6 +10,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Landaro.Reports;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities.EF;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

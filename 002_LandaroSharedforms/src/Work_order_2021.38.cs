@@ -23,6 +23,7 @@ using System.Data.Entity.Infrastructure;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Shared;
 using Infragistics.Win;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;

@@ -8,6 +8,7 @@ using Landaro.Utilities.Enities.dbLinq_customer_tables;
 using static Landaro.Utilities.Enities.sales_line_class;
 using Landaro.Utilities.Method_call_back;
 using Landaro.Utilities.model;
+using FastReport;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
@@ -21,6 +22,8 @@ using System.Drawing.Imaging;
 using System.Linq;
 using System.Net.Mail;
 using System.Windows.Forms;
+using Z.EntityFramework.Extensions;
+using Member = Infragistics.Win.UltraWinToolbars.Member;
 
 namespace Landaro.Shared_forms
 {

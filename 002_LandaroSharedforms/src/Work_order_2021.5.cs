@@ -4,6 +4,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.Enities.CommonEnities;
+using Landaro.Utilities.GlobalCache;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities.MemoryCacheMdl;

@@ -14,6 +14,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinLiveTileView;
 using Infragistics.Win.Misc;
+using GemBox.Spreadsheet;
 
 namespace Landaro.Shared_forms
 {

@@ -17,11 +17,16 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Infragistics.Shared;
+using FastReport;
+using FastReport.Data;
+using FastReport.Utils;
+using FastReport.Export.Xml;
 using System.Xml.Linq;
 using System.Data;
 using System.Net.Mail;
 using System.Drawing;
 using Newtonsoft.Json;
+using Microsoft.Extensions.Configuration;
 using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 

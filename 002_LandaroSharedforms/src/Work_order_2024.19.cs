@@ -9,6 +9,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinTabControl;
+using WinFormHtmlEditor;
 
 namespace Landaro.Shared_forms
 {

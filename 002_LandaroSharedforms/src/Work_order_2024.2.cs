@@ -15,6 +15,7 @@ using ToolLib;
 using System.Diagnostics.CodeAnalysis;
 using Landaro.Functions;
 using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
 using Landaro.ImportDef;
 using Landaro.EDI;
 using GlobalCacheAll;

@@ -16,6 +16,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Z.BulkOperations;
 
 namespace Landaro.Shared_forms
 {

@@ -14,6 +14,7 @@ using System;
 using System.Windows.Forms;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.ImportDef;
 using ToolLib;

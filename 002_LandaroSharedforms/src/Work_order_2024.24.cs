@@ -3,10 +3,12 @@ using Landaro.Design;
 using Landaro.EDI.eMobilePurchasing;
 using Landaro.Functions;
 using Landaro.ImportDef;
+using Landaro.Language;
 //using Landaro.Language; (would hide Landaro.Utilities.Language)
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Reports.Create;
+using Landaro.Reports.Parameters;
 //using Landaro.Reports.Parameters; (would hide Landaro.Parameters in Landaro.Reports)
 using Landaro.ThirdParty.MobileField.Apis.Interface;
 using Landaro.ThirdParty.MobileField.Functions.GetData;
@@ -16,6 +18,7 @@ using Landaro.Utilities.EF;
 using Landaro.Utilities.Enums;
 using Landaro.Utilities.Nav.Transactions;
 using Landaro.Utilities.ValidationFunc;
+using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinEditors;
@@ -23,6 +26,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Newtonsoft.Json;
+using Z.BulkOperations;
 
 using System;
 using System.Collections.Generic;
@@ -31,6 +35,7 @@ using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
+using Landaro.Reports.Parameters.Properties;
 //using Landaro.Reports.Parameters.Properties; (no such namespace)
 using Landaro.Utilities.ValueTypes;
 using Landaro.Utilities.Common;

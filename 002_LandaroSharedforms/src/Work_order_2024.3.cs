@@ -14,7 +14,9 @@ using Landaro.ThirdParty;
 using Landaro.ImportDef;
 using Landaro.Utilities.Licens;
 using Landaro.Reports;
+using Z.BulkOperations;
 using LandaroEdiEngine;
+using GemBox.Spreadsheet;
 using System.Linq.Expressions;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;

@@ -2,6 +2,7 @@ using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using Landaro.Functions;
 using Landaro.Functions.mdi_fjernstyring;
 using Landaro.Functions.prompt;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;

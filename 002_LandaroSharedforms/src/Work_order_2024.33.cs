@@ -14,6 +14,7 @@ using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
+using GemBox.Spreadsheet;
 using GlobalFormLib;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -11,6 +11,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using ToolLib;
 using System.ComponentModel;
+using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using System.Reflection;

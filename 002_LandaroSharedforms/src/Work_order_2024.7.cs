@@ -8,6 +8,8 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.EInvoice;
 using Landaro.Utilities.Loader;
+using FastReport;
+using FastReport.Export.Pdf;
 using static Landaro.Utilities.ProductEnities;
 using GlobalFormLib;
 using Infragistics.Win;

@@ -8,6 +8,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Shared;
 using System.Data.SqlClient;
+using Z.BulkOperations;
 using Landaro.DAL;
 using ToolLib;
 using System.Drawing.Imaging;

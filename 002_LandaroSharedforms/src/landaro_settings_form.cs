@@ -2,6 +2,7 @@ using Landaro.ImportDef.Controller;
 using Landaro.ImportDef.Controller.Inter;
 using Landaro.ImportDef.Controller.Read;
 using Landaro.Utilities.External.PostAdress;
+using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinExplorerBar;
@@ -9,6 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
+using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;
@@ -17,6 +19,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using WinFormHtmlEditor;
 
 namespace Landaro.Shared_forms
 {

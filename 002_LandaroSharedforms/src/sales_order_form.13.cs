@@ -25,6 +25,8 @@ using Landaro.DAL;
 using Landaro.Utilities.Enities;
 using Landaro.Functions;
 using ToolLib;
+using GemBox.Spreadsheet;
+using Z.BulkOperations;
 using System.Data.Entity.Core.Objects;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;

@@ -4,6 +4,8 @@ using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
 using Landaro_Advance.GlobalForms;
+using FastReport;
+using FastReport.Data;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

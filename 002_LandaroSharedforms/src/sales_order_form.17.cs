@@ -1,5 +1,6 @@
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Utilities;

@@ -10,10 +10,12 @@ using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using Landaro.Reports;
 using Landaro.Functions;
+using Z.BulkOperations;
 using Landaro.DAL;
 using Landaro.ThirdParty;
 using Landaro.EDI;
 using Landaro.ImportDef;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 

@@ -25,11 +25,14 @@ using TouchKeyBoard;
 using Landaro.Reports;
 
 using Landaro.Parameters;
+using Landaro.Mailservice;
 
 using Landaro.MailService;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
+using Z.BulkOperations;
+using Microsoft.Extensions.Configuration;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -53,6 +56,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using Landaro_forms.Landaro_forms._CRM_Servicedesk._Faktura;
+using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 
 using Infragistics.Shared;

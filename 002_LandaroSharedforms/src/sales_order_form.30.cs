@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Infragistics.Win;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Infragistics.Win.UltraWinEditors;

@@ -14,6 +14,7 @@ using Landaro.DAL;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
+using GemBox.Spreadsheet;
 using System.Linq.Expressions;
 using Landaro.Utilities.Enities.m_projectLog_class;
 using Landaro.Reports;

@@ -16,6 +16,7 @@ using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Landaro.Utilities.Enities.Bilag_Interface;
 using Infragistics.Win.UltraWinTabControl;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.DAL;
 using Infragistics.Win.Misc;

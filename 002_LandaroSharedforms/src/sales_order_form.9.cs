@@ -9,6 +9,7 @@ using Landaro.Functions;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using FastReport;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

@@ -1,11 +1,13 @@
 using Landaro.EDI;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.FastReport;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
+using GemBox.Spreadsheet;
 using GlobalCacheAll;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;

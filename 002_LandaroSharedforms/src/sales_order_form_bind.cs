@@ -1,3 +1,4 @@
+using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinToolbars;

@@ -23,6 +23,7 @@ namespace Landaro.Shared_forms {
     using Infragistics.Win.UltraWinGrid;
     using LicensLib;
     using ToolLib;
+    using Z.BulkOperations;
 
     #endregion
 

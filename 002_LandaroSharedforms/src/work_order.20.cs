@@ -4,6 +4,7 @@ using System.Data.Linq;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using LandaroDAL;
 using Landaro.DAL;
 using Landaro.DAL.Model;
 using System.ComponentModel;

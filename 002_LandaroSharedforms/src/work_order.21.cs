@@ -12,6 +12,8 @@ using Landaro.DAL;
 using Landaro.Library.GlobalCacheProxy;
 using System.Data.SqlClient;
 using System.Data.Entity.Infrastructure;
+using GemBox.Spreadsheet;
+using Z.BulkOperations;
 using Landaro_Library;
 using Landaro.Parameters;
 using Landaro.Functions;

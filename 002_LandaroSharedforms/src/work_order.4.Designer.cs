@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinMaskedEdit;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.DAL;
 using Landaro.Parameters;

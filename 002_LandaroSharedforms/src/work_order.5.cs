@@ -12,6 +12,7 @@ using System.Resources;
 using System.Xml.XPath;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
+using Z.BulkOperations;
 using Landaro.ImportDef;
 
 namespace Landaro.Shared_forms

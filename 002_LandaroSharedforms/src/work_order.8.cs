@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Linq;
 using System.Runtime.InteropServices;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using ToolLib;

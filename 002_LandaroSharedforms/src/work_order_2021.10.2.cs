@@ -4,6 +4,7 @@ using Landaro.DAL;
 using Landaro.EDI.NemHandel;
 using Landaro.EDI.NemHandel.GenerateXML;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;
@@ -11,7 +12,9 @@ using Landaro.ThirdParty;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using FastReport;
 using GlobalCacheAll;
+using GlobalCacheAll.CompanyProfile;
 using GlobalFormLib;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
@@ -24,6 +27,8 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using SplashScreen;
 using ToolLib;
+using WinFormHtmlEditor;
+using Z.BulkOperations;
 using DatesClass = ToolLib.DatesClass;
 using system_work_order_status = Landaro.BusinessLogic.Entities.system_work_order_status;
 
@@ -51,9 +56,9 @@ using GlobalFormLib.Customer;
 using Landaro.DAL.ProfilesContext;
 using Landaro.EDI.NemHandel.NemoBizModel;
 using Landaro.DAL.EFCore.Bulk;
-using Landaro.Functions.DAL;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form
@@ -572,7 +577,7 @@ namespace Landaro.Shared_forms
 
                 case "faqrun":
                     // Opened modeless in the same MDI parent as this form, at the top-left corner.
-                    LandaroSearchMore f = new LandaroSearchMore();
+                    LandaroSearchInWorkOrder f = new LandaroSearchInWorkOrder();
                     f.Text = "Udvidet søgning arbejdsordre"; // #0
                     f.MdiParent = this.MdiParent;
                     f.StartPosition = FormStartPosition.Manual;

@@ -28,6 +28,8 @@ using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.BusinessLogic;
 using Landaro.Utilities.EF;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
+using tax_code = Landaro.Utilities.EF.tax_code;
 
 namespace Landaro.Shared_forms
 {

@@ -15,8 +15,10 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Reports;
+using FastReport;
 
 using SendEmailForm = Landaro.MailService.SendEmailForm;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form

@@ -15,6 +15,8 @@ using Landaro.Functions;
 using SplashScreen;
 using Landaro.Parameters;
 using Infragistics.Win.UltraWinToolbars;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using OpgavePrompt = Landaro.Opgaver.OpgavePrompt;
 
 namespace Landaro.Shared_forms
 {
@@ -155,7 +157,7 @@ namespace Landaro.Shared_forms
 
                             // The closing prompt is built from the customer number and the
                             // document number as text.
-                            OpgavePrompt dialog2 = new OpgavePrompt(_custVendNo, _docNo);
+                            OpgavePrompt dialog2 = new OpgavePrompt(false, 0, _custVendNo, _docNo);
                             dialog2.cbBilagsDato.Value = GlobalVar.WorkDate;
 
                             #region ForfaldsDato
@@ -845,7 +847,7 @@ namespace Landaro.Shared_forms
                                                         // On success, it returns the invoice number and the
                                                         // new invoice id. Both are used below for documents,
                                                         // stock, sorting and the message.
-                                                        if (SalesFunctions.create_invoice_from_module(4, out invOut_FakturaNr, dt_OpgaveHvd, dt_OpgaveLinie, dtInvoiceLinewoLines, FakturaCreatedFrom.WorkOrderModule, invOut_OrderId, invOut_Discount_pct, _ProjectInvoiceType, _invInfo, SqlConnectTranactionsType.OpenAndCommit, DateTime.MinValue, out newWOProjectInvoiceId, true))
+                                                        if (SalesFunctions.create_invoice_from_module(4, out invOut_FakturaNr, dt_OpgaveHvd, dt_OpgaveLinie, dtInvoiceLinewoLines, FakturaCreatedFrom.WorkOrderModule, invOut_OrderId, invOut_Discount_pct, (ProjectInvoiceType)_ProjectInvoiceType, _invInfo, SqlConnectTranactionsType.OpenAndCommit, DateTime.MinValue, out newWOProjectInvoiceId, true))
                                                         {
                                                             // With lines, the work-order lines must be marked
                                                             // before the commit. A deposit or amount invoice has
@@ -865,7 +867,7 @@ namespace Landaro.Shared_forms
                                                                         // commit: first from the new invoice's lines, then
                                                                         // from the original work-order lines.
                                                                         InventoryFunctions.update_inventory_from_inven_transactions(newWOProjectInvoiceId, "FAKLIN_TMP", conn.da);
-                                                                        InventoryFunctions.update_inventory_from_inven_transactions(linesToInvoice, conn.da);
+                                                                        module_functions.update_inventory_from_inven_transactions(linesToInvoice, conn.da);
                                                                     }
                                                                     good = true;
                                                                 }
@@ -1477,7 +1479,7 @@ namespace Landaro.Shared_forms
                                                         newWOProjectInvoiceId = 0;
                                                         bool _openCreateFakturaSucc = false;
 
-                                                        _openCreateFakturaSucc = SalesFunctions.create_invoice_from_module(4, out invOut_FakturaNr, dt_OpgaveHvd, dt_OpgaveLinie, dtInvoiceLinewoLines, FakturaCreatedFrom.WorkOrderModule, invOut_OrderId, invOut_Discount_pct, _ProjectInvoiceType, _invInfo, SqlConnectTranactionsType.OpenAndCommit, DateTime.MinValue, out newWOProjectInvoiceId, true);
+                                                        _openCreateFakturaSucc = SalesFunctions.create_invoice_from_module(4, out invOut_FakturaNr, dt_OpgaveHvd, dt_OpgaveLinie, dtInvoiceLinewoLines, FakturaCreatedFrom.WorkOrderModule, invOut_OrderId, invOut_Discount_pct, (ProjectInvoiceType)_ProjectInvoiceType, _invInfo, SqlConnectTranactionsType.OpenAndCommit, DateTime.MinValue, out newWOProjectInvoiceId, true);
 
                                                         if (_openCreateFakturaSucc)
                                                         {
@@ -1663,7 +1665,7 @@ namespace Landaro.Shared_forms
                                                         // Moves the order's files to the archive. The mobile
                                                         // app update, stock changes and temp deletion happen
                                                         // only when this succeeds.
-                                                        if (DBOpgavebilagFunc.MoveToFinishToArcive(IDOpgave2, true, out _new_email_id))
+                                                        if (DBOpgavebilagFunc.MoveToFinishToArcive(IDOpgave2, true, ref _new_email_id))
                                                         {
                                                             #region Apacta - Afslut projekt
                                                             try
@@ -1711,7 +1713,7 @@ namespace Landaro.Shared_forms
 
                                                                 // Stock is recalculated for all the lines' items
                                                                 // once their transactions are gone.
-                                                                InventoryFunctions.update_inventory_from_inven_transactions(dtRet72, conn.da);
+                                                                module_functions.update_inventory_from_inven_transactions(dtRet72, conn.da);
                                                             }
                                                             // Deletes the temp order last, after the stock work
                                                             // has read its lines.

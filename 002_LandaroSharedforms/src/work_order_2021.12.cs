@@ -6,6 +6,7 @@ using Landaro.Enums;
 using Landaro.ErpIntegration;
 using Landaro.Forms;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.NemHandelApi;
 using Landaro.NewsSubscriptionService;

@@ -267,7 +267,7 @@ namespace Landaro.Shared_forms {
                                         // This reuses the temp-line table fetched before posting,
                                         // so stock is recalculated for the transactions that were
                                         // just deleted as well as for the new ones.
-                                        Landaro.Functions.InventoryFunctions.update_inventory_from_inven_transactions(_dt_opglin_to_reset, _conn.da);
+                                        Landaro.Functions.module_functions.update_inventory_from_inven_transactions(_dt_opglin_to_reset, _conn.da);
                                         // The temp order is deleted only after history, stock
                                         // transactions and stock levels are updated; deleting it
                                         // earlier would lose the source rows for the line loop.

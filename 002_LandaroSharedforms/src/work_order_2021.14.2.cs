@@ -8,6 +8,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Utilities.Enities;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 using Infragistics.Win;
@@ -37,7 +38,7 @@ namespace Landaro.Shared_forms
                 string search_select = "";                                
                 // dialogR is passed by ref and reports how the search dialog closed. The code
                 // continues only when it is OK and an id came back.
-                search_select = F5_search.search_of_work_orders(ListConverter.ListConverter_ToDataTable(wo_HeaderList), "", ref dialogR);                
+                search_select = F5_search.search_of_work_orders(ListConverter.ListConverter_ToDataTable(wo_HeaderList), "", ref dialogR, "id");                
                 grid_list.Focus();
 
                 if (dialogR == DialogResult.OK)

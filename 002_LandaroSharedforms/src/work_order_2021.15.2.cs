@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.ThirdParty;
 using System.Linq;

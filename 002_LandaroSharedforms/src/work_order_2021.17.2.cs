@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinEditors;
 using Entities = Landaro.Utilities.Enities;
 using Landaro.DAL;
 using Landaro.Utilities;
+using Register = GlobalCacheAll.RegistryParam.IConfiguration;
 using Landaro.Utilities.EF;
 using ToolLib.ExecuteResult;
 using static Landaro.Utilities.Enities.sales_line_class;
@@ -25,8 +26,11 @@ using Landaro.Shared_forms.UserControls.sales_UC;
 using OPGOPH = Landaro.Utilities.EF.OPGOPH_TMP;
 using static Landaro.Utilities.sales_definer;
 using static Landaro.Shared_forms.sales_invoice_2021;
+using Serilog;
 using Landaro.Utilities.Logging;
 using Landaro.Shared_forms.FastReport.Data;
+using FastReport;
+using FastReport.Export.PdfSimple;
 using Landaro.Utilities.C_Tools;
 using Buttons = Landaro.Utilities.GlobalListsVar.B_Buttons;
 using Landaro.Utilities.Enities.mails;
@@ -352,7 +356,7 @@ namespace Landaro.Shared_forms
                                 var _sales_id = workorder_line.wo_head_id;
                                 var _line_modules = new List<int> { 5, 6 };
                                 DataTable _tble = db_batch_serie_func.get_inven_serie_no_to_line(_item_no, _bilagsNr, _sales_id, _line_modules, connection.da);
-                                List<InvHelp.inven_serie_no_Enities> _inv_serie_list = list_converter.make_inven_serie_no_list_from_table(_tble);
+                                List<InvHelp.inven_serie_no> _inv_serie_list = list_converter.make_inven_serie_no_list_from_table(_tble);
 
                                 // One transaction is opened and committed per work order line. A
                                 // failure rolls back only the line in progress, and the remaining

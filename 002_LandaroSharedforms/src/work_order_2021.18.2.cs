@@ -11,6 +11,7 @@ using LicensLib;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.EF;
 using Landaro.DAL;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {

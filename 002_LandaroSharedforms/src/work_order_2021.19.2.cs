@@ -31,6 +31,7 @@ using Microsoft.Win32;
 
     using System.Net.Mail;
     using System.Net.Mime;
+    using Z.BulkOperations;
 
 
 
@@ -148,7 +149,7 @@ using Microsoft.Win32;
                             {
                                 grid_lines.ActiveRow.Cells["Betegnelse"].Value = "";
                             }
-                            else if (CurrentWo_TmpLine.LinieType == (int)LineType.vare)
+                            else if (CurrentWo_TmpLine.LinieType == (int)FakturaLineTypes.vare)
                             {
                                 // One connection serves all lookups for this edit and is disposed
                                 // when the block ends.

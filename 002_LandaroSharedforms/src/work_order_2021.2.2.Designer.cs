@@ -201,7 +201,7 @@ namespace Landaro.Shared_forms
 
         #region Workorer Functions
 
-        private void InsertNewLine(int? insert_at_line_no)
+        private void InsertNewLine(int? insert_at_line_no = null)
         {
             decimal error_waypoint = 0;
             int CreatedFrom = -1;
@@ -470,7 +470,7 @@ namespace Landaro.Shared_forms
             }
         }
 
-        private bool RemoveTmpLine(bool DoNotCheckAddedCount)
+        private bool RemoveTmpLine(bool DoNotCheckAddedCount = false)
         {
             bool gennemført = false;
             string error = "0";

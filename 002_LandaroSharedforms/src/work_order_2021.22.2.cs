@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Landaro.Utilities.EF;
 using Infragistics.Win.Misc;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
 namespace Landaro.Shared_forms
 {
@@ -165,11 +166,11 @@ namespace Landaro.Shared_forms
             this.ultraDesktopAlert1.CloseAll();
             if (!string.IsNullOrEmpty(Remark))
             {
-                Functions.MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Vare BEMÆRK!", Remark, "(" + ProductNo + ")  " + ProductName, "Nr." + ProductNo, false, new Size(300, 200), true, DefaultableBoolean.False, 5000, Color.FromArgb(0xB5, 0xEF, 0xFE), Color.FromArgb(0xDF, 0xF1, 0xFC), 12);
+                Utilities.MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Vare BEMÆRK!", Remark, "(" + ProductNo + ")  " + ProductName, "Nr." + ProductNo, false, new Size(300, 200), true, DefaultableBoolean.False, 5000, Color.FromArgb(0xB5, 0xEF, 0xFE), Color.FromArgb(0xDF, 0xF1, 0xFC), 12);
             }
         }
 
-        void update_line(Keys KeyCode, ref string message, string goto_column)
+        void update_line(Keys KeyCode, ref string message, string goto_column = null)
         {
             string error_step = "error_step 1";
             try

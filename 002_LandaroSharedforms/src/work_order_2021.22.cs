@@ -17,6 +17,7 @@ using static Landaro.Utilities.Enities.WorkOrderEnities;
 using System.Data.SqlClient;
 using Infragistics.Win.Misc;
 using System.IO;
+using Z.BulkOperations;
 using Landaro.ThirdParty.Apacta.v3;
 using Landaro.ThirdParty.Reeft;
 using Infragistics.Win;

@@ -112,7 +112,7 @@ namespace Landaro.Shared_forms
 
                         using (db_conn conn = new db_conn(Name))
                         {
-                            Landaro_databaseEntities da = conn.da;
+                            System.Data.SqlClient.SqlDataAdapter da = conn.da;
 
                             // Sum over an empty list gives 0, so an order with no lines gets zero
                             // totals. A null list throws and is logged by the inner catch.
@@ -354,7 +354,7 @@ namespace Landaro.Shared_forms
 
                         using (db_conn conn = new db_conn(Name))
                         {
-                            Landaro_databaseEntities da = conn.da;
+                            System.Data.SqlClient.SqlDataAdapter da = conn.da;
 
                             // These read the temporary lines of this header. The false flag gives
                             // the full figures and the true flag gives the rest figures shown in

@@ -1,6 +1,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.ImportDef;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.Reports;

@@ -20,6 +20,7 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinScrollBar;
 using SplashScreen;
+using Z.BulkOperations;
 
 namespace Landaro.Shared_forms {
     public partial class work_order_2021 : Form {
@@ -464,7 +465,7 @@ namespace Landaro.Shared_forms {
             UltraGridBand band = grid_notes.DisplayLayout.Bands[0];
             for (int i = 0; i <= band.Columns.Count - 1; i++) {
                 band.Columns[i].Hidden = true;
-                GridFilter.Hide_column_from_grid_filter(band.Columns[i]);
+                GridFilter.set_default(band.Columns[i]);
                 band.Columns[i].CellActivation = Activation.AllowEdit;
             }
 
@@ -498,7 +499,7 @@ namespace Landaro.Shared_forms {
         /// </summary>
         private void grid_notes_AfterRowUpdate(object sender, RowEventArgs e) {
             UltraGridRow row = e.Row;
-            ToolLib.DbFunctionsAll.DoInsertUpdateCancel("save", _bsnotes, _dsnotes, "TextArchiv", 1, true);
+            ToolLib.DbFunctionsAll.DoInsertUpdateCancel("save", _bsnotes, _dsnotes, "TextArchiv", 1, true, "id");
 
             if (checkbox_sync_to_mobil.Checked) {
                 if (company_settings.mobil_app_status && !string.IsNullOrEmpty(company_settings.mobil_app_provider)) {

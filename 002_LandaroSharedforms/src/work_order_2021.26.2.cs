@@ -4,6 +4,7 @@ namespace Landaro.Shared_forms
 
     using Landaro.DAL;
     using Landaro.Functions;
+    using Landaro.Mailservice;
     using Landaro.MailService;
     using Landaro.Reports;
     using Landaro.ThirdParty;
@@ -19,6 +20,7 @@ namespace Landaro.Shared_forms
     using System.Linq;
     using System.Windows.Forms;
     using ToolLib;
+    using Z.BulkOperations;
 
     #endregion
 
@@ -202,7 +204,7 @@ namespace Landaro.Shared_forms
                         // printing.
                         if (GlobalVar.PrintOutputTo < 2) //printer or viewer
                         {
-                            if (_rwo.print_work_order_pick_list(_rpt, _bilagsnr, GlobalVar.PrintCopies, python_path, "Plukliste", true, ao_pk_LevelSum, ao_pk_ParentSum, ao_pk_Total, false) == true)
+                            if (_rwo.print_work_order_pick_list(_rpt, _bilagsnr, GlobalVar.PrintCopies, python_path, "Plukliste", true, ao_pk_ParentSum ? 3 : 1, ao_pk_LevelSum, ao_pk_Total, false) == true)
                             {
                                 b_print = true;
                             }

@@ -1,73 +1,74 @@
 #region global using
 
-global using System;
-global using System.Collections.Generic;
-global using System.Collections;
-global using System.ComponentModel;
-global using System.Linq;
+using System;
+using System.Collections.Generic;
+using System.Collections;
+using System.ComponentModel;
+using System.Linq;
 
-global using System.IO;
-global using System.Windows.Forms;
-global using System.Runtime.Serialization;//global using ,at blive brugt til serialisering
-global using System.Reflection;
-global using System.Security.Cryptography;
-global using System.Drawing.Drawing2D;
-global using System.Drawing;
-global using System.Data;
-global using System.Diagnostics;
-global using System.Text.RegularExpressions; // til replace i search
+using System.IO;
+using System.Windows.Forms;
+using System.Runtime.Serialization;//global using ,at blive brugt til serialisering
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Drawing.Drawing2D;
+using System.Drawing;
+using System.Data;
+using System.Diagnostics;
+using System.Text.RegularExpressions; // til replace i search
 
-global using System.Globalization;
-global using System.Collections.Generic;
-global using System.Linq;
-global using System.Data.SqlClient;
-global using System.Data.OleDb;
-global using System.Runtime.InteropServices;
+using System.Globalization;
+using System.Collections.Generic;
+using System.Linq;
+using System.Data.SqlClient;
+using System.Data.OleDb;
+using System.Runtime.InteropServices;
+
+using FastReport;
+
+using FastReport.Data;
+using System.Threading.Tasks;
+
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.Printing;
+using Infragistics.Documents.Excel;
+using Infragistics.Documents.Excel.FormulaUtilities;
+using static Infragistics.Documents.Excel.CellReferenceMode;
+using System.Data.SqlTypes;
+
+using Infragistics.Win.UltraWinGrid.ExcelExport;
+
+using static Infragistics.Documents.Excel.WorkbookPaperSize;
+using static Infragistics.Documents.Excel.PageOrientation;
+using static Infragistics.Documents.Excel.MarginName;
+using static Infragistics.Documents.Excel.PageOrder;
+
+using System.Diagnostics;
+
+using Infragistics.Documents.Excel;//bruges til at importere data fra en excel/csv
+
+using Infragistics.Win.Printing;
+
+using Infragistics.Win.UltraWinListView;
+using Infragistics.Win.UltraWinTabControl;
+
+using Infragistics.Win.UltraWinToolbars;
+using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.Misc;
 
 
+using Landaro.DAL;
 
-global using System.Threading.Tasks;
+using System.Reflection;
+using Landaro.Utilities;
+using Landaro.Utilities.EF;
+using System.Security.Cryptography.X509Certificates;
 
-global using Infragistics.Win;
-global using Infragistics.Win.UltraWinGrid;
-global using Infragistics.Win.UltraWinEditors;
-global using Infragistics.Win.Printing;
-global using Infragistics.Documents.Excel;
-global using Infragistics.Documents.Excel.FormulaUtilities;
-global using static Infragistics.Documents.Excel.CellReferenceMode;
-global using System.Data.SqlTypes;
+using System.Net;
 
-global using Infragistics.Win.UltraWinGrid.ExcelExport;
-
-global using static Infragistics.Documents.Excel.WorkbookPaperSize;
-global using static Infragistics.Documents.Excel.PageOrientation;
-global using static Infragistics.Documents.Excel.MarginName;
-global using static Infragistics.Documents.Excel.PageOrder;
-
-global using System.Diagnostics;
-
-global using Infragistics.Documents.Excel;//bruges til at importere data fra en excel/csv
-
-global using Infragistics.Win.Printing;
-
-global using Infragistics.Win.UltraWinListView;
-global using Infragistics.Win.UltraWinTabControl;
-
-global using Infragistics.Win.UltraWinToolbars;
-global using Infragistics.Win.UltraWinExplorerBar;
-global using Infragistics.Win.Misc;
-
-
-global using Landaro.DAL;
-
-global using System.Reflection;
-global using Landaro.Utilities;
-global using Landaro.Utilities.EF;
-global using System.Security.Cryptography.X509Certificates;
-
-global using System.Net;
-
-global using Infragistics.Win.AppStyling;
+using Infragistics.Win.AppStyling;
 
 #endregion
 
@@ -682,7 +683,7 @@ namespace Landaro.Shared_forms
 
                         #endregion lav datatable med markerede rows i dataset.
 
-                        Landaro.Functions.wo_move_line wml = new Functions.wo_move_line(BilagsNr, tbx_opg_title.Text);
+                        wo_move_line wml = new wo_move_line(BilagsNr, tbx_opg_title.Text);
                         // The dialog gets its own copy, so edits there do not touch dt. The delete
                         // loop below reads wml._dtOpgLinjerMarked after the dialog closes, so it
                         // acts on whatever selection the dialog leaves.

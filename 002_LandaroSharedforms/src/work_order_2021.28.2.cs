@@ -19,6 +19,7 @@ using ToolLib;
 using Landaro.Functions;
 using Landaro.Functions.invoice;
 using Landaro.Functions.prompt;
+using Landaro.Mailservice.AE;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Functions.gridsearch;
 

@@ -22,6 +22,7 @@ using Landaro.BusinessLogic.LogTools;
 using Landaro.BusinessLogic.mapTools;
 using Landaro.BusinessLogic.MaterialTools;
 using Landaro.BusinessLogic.printerTools;
+using Landaro.BusinessLogic.ProductTools;
 using Landaro.BusinessLogic.ReportTools;
 using Landaro.BusinessLogic.ShipmentTools;
 using Landaro.BusinessLogic.SpeedTools;
@@ -36,6 +37,7 @@ using Landaro.Functions.Classes.WorkOrder;
 using Landaro.Functions.ExcelExport;
 using Landaro.Function.Functions;
 using Landaro.Office.Classes;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Office.Forms;
 using Landaro.Office.Functions;
@@ -67,6 +69,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ToolLib;
+using Z.BulkOperations;
 
 namespace Landaro.Shared_forms {
     public partial class work_order_2021: Form {

@@ -134,7 +134,7 @@ namespace Landaro.Shared_forms
                                 // search returns a customer who is not active, the filter gives
                                 // zero rows, Rows[0] throws, and the empty catch leaves the header
                                 // untouched.
-                                DataTable dt = ListConverter.ListConverter_ToDataTable<Debitor>(InMemoryLists.CustomerList()
+                                DataTable dt = ListConverter.ListConverter_ToDataTable<Debitor>(InMemoryLists.Customers()
                                     .Where(w => w.is_active == 1)
                                     .ToList()
                                     );

@@ -27,30 +27,6 @@ namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form
     {
-        private int BilagsNr;
-        private OPGHVD_TMP CurrentWo_TmpHeader;
-
-        private Infragistics.Win.UltraWinGrid.UltraGrid grid_list;
-        private Infragistics.Win.UltraWinGrid.UltraGrid grid_lines;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbBilagsNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakBy;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakPostNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbFakNavn;
-        private Infragistics.Win.UltraWinGrid.UltraCombo cbFakKundeNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbOpgBeskrivelse;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbOpgLoesning;
-        private Infragistics.Win.UltraWinSchedule.UltraCalendarCombo cbBilagsDato;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbOpgInternTxt;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gridAndreOpgaver;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevBy;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbLevPostNr;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbKundeRef;
-        private Infragistics.Win.UltraWinSchedule.UltraCalendarCombo cbBilagsDato_info;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbx_opg_title;
-        private UltraGrid gridInvoices;
-        private UltraCombo cb_inven_locations;
-        private UltraTextEditor tbKundeRef_fp;
-        private string _debitor_no;
 
         #region UltraWinGrid Events
         private void gridAndreOpgaver_InitializeLayout(object sender, InitializeLayoutEventArgs e)
@@ -66,7 +42,7 @@ namespace Landaro.Shared_forms
             for (int i = 0; i <= band.Columns.Count - 1; i++)
             {
                 band.Columns[i].Hidden = true;
-                GridFilter.setColFilter(band.Columns[i]);
+                GridFilter.set_default(band.Columns[i]);
             }
 
             visiblepos += 1;
@@ -338,16 +314,15 @@ namespace Landaro.Shared_forms
                 int.TryParse(tbBilagsNr.Text, out id);
 
                 var frm = new ChangeDebitor(
-                    fak_lb_nr: cbFakKundeNr.Text,
-                    fak_lb_navn: tbFakNavn.Text,
-                    opgave_nr: id,
-                    opgHeadTmp_id: CurrentWo_TmpHeader.Id,
-                    opgLinTxt: tbOpgBeskrivelse.Text,
-                    opgType: "Arbejdsordre",
-                    opgLinValuta: CurrentWo_TmpHeader.Valuta,
-                    linjeAntal: grid_lines.Rows.Count,
-                    from_: "work_order_2021",
-                    allow_pal: true)
+                    old_debitor_no: cbFakKundeNr.Text,
+                    old_debitor_name: tbFakNavn.Text,
+                    doc_no: id,
+                    doc_id: CurrentWo_TmpHeader.Id,
+                    doc_text: tbOpgBeskrivelse.Text,
+                    doc_type: "Arbejdsordre",
+                    currency: CurrentWo_TmpHeader.Valuta,
+                    line_count: grid_lines.Rows.Count,
+                    called_from: "work_order_2021")
                 {
                     Text = "Skift Debitor"
                 };
@@ -468,7 +443,7 @@ namespace Landaro.Shared_forms
             }
 
             DataTable _TabTask = new DataTable();
-            _TabTask = DALp.DBOpgavebilagFunc.Task_assembly_lines(wo_head_id: wo_head_id);
+            _TabTask = DALp.DBOpgavebilagFunc.Task_assembly_lines(0, wo_head_id);
 
             if (_TabTask.Rows.Count != 0)
             {
@@ -624,7 +599,7 @@ namespace Landaro.Shared_forms
 
 
                 band.Columns[i].Hidden = true;
-                GridFilter.setColFilter(band.Columns[i]);
+                GridFilter.set_default(band.Columns[i]);
                 band.Columns[i].SortIndicator = SortIndicator.None;
             }
 

@@ -273,7 +273,7 @@ namespace Landaro.Shared_forms
                                                 // for every matching line, whichever field was
                                                 // changed. The VAT code comes from the line's
                                                 // VareMomsKode, and an unparsable code gives 0.
-                                                wo.IaltRV = calculate_line_total(wo.Antal, wo.PrisRV, wo.RabatPct, num, out momspct, out varemoms);
+                                                wo.IaltRV = calculate_line_total(wo.Antal, wo.PrisRV, wo.RabatPct, num, ref momspct, ref varemoms);
                                                 wo.MomsPct = momspct;
                                                 wo.MomsRV = varemoms;
                                                 wo.Moms = Math.Round(varemoms / (CustomerCurrencyRate / 100), 2, MidpointRounding.AwayFromZero);
@@ -320,7 +320,7 @@ namespace Landaro.Shared_forms
                                 // inventory transactions are built, so the transactions use the
                                 // new line amounts.
                                 if (DoCommit)
-                                    Upded_summerts_and_inventra = Calc_and_upd_header_total(ref wos);
+                                    Upded_summerts_and_inventra = Calc_and_upd_header_total(wos);
 
                                 List<InvenTransactions_Entity> inventransactions = new List<InvenTransactions_Entity>();
 
@@ -630,7 +630,7 @@ namespace Landaro.Shared_forms
         /// Builds extra log text with the work order id and number. Both stay 0 when there is no
         /// current header, and the flag records that the header was null.
         /// </summary>
-        private string get_error_detail(string exstra_msg)
+        private string get_error_detail(string exstra_msg = "")
         {
             int wo_id = 0;
             int wo_no = 0;

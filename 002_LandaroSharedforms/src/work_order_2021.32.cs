@@ -9,6 +9,7 @@ using System.Drawing;
 using ToolLib;
 using LicensLib;
 using GlobalFormLib;
+using WinFormHtmlEditor;
 
 using Landaro.Utilities;
 using Landaro.Utilities.EF;

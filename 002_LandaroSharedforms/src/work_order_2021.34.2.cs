@@ -25,7 +25,7 @@ using static Landaro.Data.className.common_class;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Enities.purch_class;
 using Landaro.Utilities.Enities.invoice_class;
-using Landaro.Report;
+using FastReport;
 using static Landaro.Reports.Reports;
 using System.Data.SqlClient;
 

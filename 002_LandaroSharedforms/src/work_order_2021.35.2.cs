@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Landaro.Utilities.EDOC.Documents;
 using System.Data.Entity.Infrastructure;
 using Landaro.Utilities.EDOC;
+using Z.EntityFramework.Plus;
 using SplashScreen;
 using Landaro.DAL;
 using static Landaro.Functions.cash_seller_names_colors;
@@ -344,7 +345,7 @@ namespace Landaro.Shared_forms
             int.TryParse(Convert.ToString(grid_list.ActiveRow.Cells["id"].Text), out WoId);
             string wo_hier = grid_list.ActiveRow.Cells["ParentHierarchy"].Text;
             int.TryParse(Convert.ToString(grid_list.ActiveRow.Cells["ChildrenLevelCount"].Text), out int child_levels);
-            Functions.SelectWorkOrder fm = new Functions.SelectWorkOrder();
+            SelectWorkOrder fm = new SelectWorkOrder();
             // The form goes behind so the picker shows in front of it. It is brought back to the
             // front at the end, whatever the dialog result.
             SendToBack();
@@ -539,7 +540,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void ultraButton3_Click(object sender, EventArgs e)
         {
-            CRMContacts cRMContacts = new CRMContacts();
+            CRMContactsMini cRMContacts = new CRMContactsMini();
             cRMContacts.Text = "CRM - Kontakter";
             cRMContacts.AccountNo = CurrentWo_TmpHeader.FakKundeNr;
             cRMContacts.MdiParent = GlobalVar.MainForm;

@@ -55,54 +55,6 @@ namespace Landaro.Shared_forms
     public partial class work_order_2021 : Form
     {
 
-        #region Private Int, string properties
-        private int BilagsNr = 0;
-        #endregion
-
-        #region Private object properties
-        private Image _image_documents_exits;
-        private Image _image_documents;
-        private OPGHVD_TMP CurrentWo_TmpHeader;
-        private List<ProjTaskTypes> list_project_types;
-        private List<Departments> list_department;
-        private UltraTabControl mcTab;
-        private UltraGrid grid_list;
-        private UltraTabControl tcThisBilag;
-        private UltraToolbarsManager ultraToolbarsManager1;
-        private ContextMenuStrip context_menu_list;
-        private ToolStripMenuItem SelectParentWorkOrder;
-        private ToolStripMenuItem ChangeToParentWorkOrder;
-        #endregion
-
-        #region Private DataTable properties
-        /// <summary>
-        /// Rows are looked up by an int column "id", and the name is read from the "name" column.
-        /// </summary>
-        private DataTable dt_SalesPersons;
-        /// <summary>
-        /// Rows are looked up by an int column "id", and the login name is read from "Loginname".
-        /// </summary>
-        private DataTable dt_appusers;
-        #endregion
-
-        #region Private Byte[] properties
-        private byte[] grid_display;
-        private byte[] df_grid_display;
-        #endregion
-
-        #region Private Int, string properties
-        /// <summary>
-        /// Updated on every row activation with the active row's position among the visible rows.
-        /// </summary>
-        int activerow_visible_index;
-        #endregion
-
-        #region Private List properties
-        /// <summary>
-        /// The right-click menu looks up the clicked order here by its Id.
-        /// </summary>
-        List<WorkOrder_HeaderList> wo_HeaderList;
-        #endregion
 
 
         #region Grid Actions
@@ -453,9 +405,9 @@ namespace Landaro.Shared_forms
 
                     // antal is filled by reference with the number of attached documents. Together
                     // with exists, it picks which image the documents tool shows.
-                    exists = db_documents_func.document_exist(_kundenr, _program_nr: 1, _moduleno: 3, _bilag_text: _BillagNr.ToString(), sqlDataAdapter1: sql.da, ref antal);
+                    exists = db_documents_func.document_exist(_kundenr, 1, 3, _BillagNr.ToString(), sql.da, ref antal);
 
-                    Documents(ribbonPanel1_Toolbar: ultraToolbarsManager1, documents_tool_key: "documents", _exists: exists, _antal: antal, image_exits: _image_documents_exits, image_blank: _image_documents);
+                    Documents(ultraToolbarsManager1, "documents", exists, antal, _image_documents_exits, _image_documents);
                 }
             }
         }

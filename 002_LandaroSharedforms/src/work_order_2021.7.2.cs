@@ -16,6 +16,7 @@ namespace Landaro.Shared_forms {
     using Infragistics.Win.UltraWinSchedule;
     using LandaroUtil = Landaro.Utilities;
     using Landaro.EDI;
+    using EntityState = System.Data.Entity.EntityState;
 
     /// <summary>
     /// work_order_2021 Class
@@ -268,11 +269,11 @@ namespace Landaro.Shared_forms {
                                                 if (!_is_sync_to_mobil) {
                                                     //Ingen synkroninger er sket, først skal det gøres.
                                                     if (LandaroUtil.GlobalVar._CurrentUser.ToUpper() == "ADMIN" && Landaro.Utilities.GlobalVar.MasterInfo.MasterStatus) {
-                                                        if (this.send_to_reeft_optimized(LandaroUtil.mobile_work_order_action.CreateNew, false)) {
+                                                        if (this.send_to_reeft_optimized(LandaroUtil.mobile_work_order_action.CreateNew, false, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message)) {
                                                             //sendt..
                                                         }
                                                     } else {
-                                                        if (this.send_to_reeft(null, null, LandaroUtil.mobile_work_order_action.CreateNew , false)) {
+                                                        if (this.send_to_reeft(null, null, LandaroUtil.mobile_work_order_action.CreateNew , false, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message)) {
                                                             //sendt..
                                                         }
                                                     }
@@ -361,11 +362,11 @@ namespace Landaro.Shared_forms {
                                                 if (!_is_sync_to_mobil) {
                                                     //Ingen synkroninger er sket, først skal det gøres.
                                                     if (LandaroUtil.GlobalVar._CurrentUser.ToUpper() == "ADMIN" && Landaro.Utilities.GlobalVar.MasterInfo.MasterStatus) {
-                                                        if (this.send_to_reeft_optimized(LandaroUtil.mobile_work_order_action.CreateNew, true)) {
+                                                        if (this.send_to_reeft_optimized(LandaroUtil.mobile_work_order_action.CreateNew, true, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message)) {
                                                             //sendt..
                                                         }
                                                     } else {
-                                                        if (this.send_to_reeft(null, null, LandaroUtil.mobile_work_order_action.CreateNew, true)) {
+                                                        if (this.send_to_reeft(null, null, LandaroUtil.mobile_work_order_action.CreateNew, true, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message)) {
                                                             //sendt..
                                                         }
                                                     }

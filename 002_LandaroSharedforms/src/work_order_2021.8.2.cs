@@ -22,7 +22,7 @@ using Landaro.Utilities.Wrappers;
 
 namespace Landaro.Shared_forms
 {
-    public partial class work_order_2021 : GlobalFormLib.BaseFormMdi
+    public partial class work_order_2021 : Form
     {
 
         #region Methods

@@ -9,6 +9,8 @@ using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using FastReport;
+using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

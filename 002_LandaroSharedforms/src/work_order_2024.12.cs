@@ -18,11 +18,13 @@ using Landaro.Functions;
 using Landaro.Functions.StockCount;
 using Landaro.Shared;
 using Landaro.DAL;
+using Landaro.DAL.tools;
 
 using F = Landaro.Functions.F;
 using Landaro.Functions.barcode;
 
 using GlobalCacheAll;
+using Z.BulkOperations;
 
 using ImportData.calculated_work_hours;
 using ImportDef;

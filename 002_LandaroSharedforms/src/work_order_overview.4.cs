@@ -1,4 +1,5 @@
 using Landaro.Utilities;
+using GemBox.Spreadsheet;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -20,6 +20,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using ToolLib;
+using Z.BulkOperations;
 using Landaro.Utilities.EF;
 using GlobalFormLib;
 using System.Data.Entity;
@@ -566,7 +567,7 @@ namespace Landaro.Shared_forms
                     // cancelled.
                     RepDetail.NumCopies = GlobalVar.PrintCopies;
 
-                    FastReport.Report report = new FastReport.Report();
+                    global::FastReport.Report report = new global::FastReport.Report();
 
                     using (db_conn conn = new db_conn(Name))
                     {

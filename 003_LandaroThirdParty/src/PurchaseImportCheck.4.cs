@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
+using System.Text.Json;
 using System.Web;
 using System.Drawing;
 using Infragistics.Win;

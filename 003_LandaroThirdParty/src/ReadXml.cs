@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using System.Net.Http;
+using System.Text.Json;
 using System.Xml.Linq;
 using System.Web;
 using System.Security.Cryptography;

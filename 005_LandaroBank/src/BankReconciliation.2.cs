@@ -1,6 +1,7 @@
 namespace Landaro.Bank
 {
     #region Imports
+    using LandaroDAL;
 
     using Landaro.DAL;
     using Landaro.Functions;

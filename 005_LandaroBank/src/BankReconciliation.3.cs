@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Utilities;
+using Z.BulkOperations;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 using Landaro.Functions;
 using Landaro.ImportDef.Forms;

@@ -15,7 +15,9 @@ using Landaro.ImportDef.Forms;
 using System.Data;
 using Landaro.Functions;
 using Landaro.Utilities.ApplicationLog_Tables;
+using GemBox.Spreadsheet;
 using Landaro.Parameters;
+using Z.BulkOperations;
 using Landaro.ImportDef;
 
 using SelectFromToDates = GlobalFormLib.SelectFromToDates;

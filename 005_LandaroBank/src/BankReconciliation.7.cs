@@ -15,6 +15,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.ImportDef;
 using Landaro.ImportDef.DTO;
 using ToolLib;
+using GemBox.Spreadsheet;
 using System.Data.Entity;
 using System.Drawing;
 

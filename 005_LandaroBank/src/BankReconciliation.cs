@@ -6,6 +6,7 @@ using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
+using GemBox.Spreadsheet;
 using GlobalCacheAll;
 using Infragistics.Shared;
 using Infragistics.Win;

@@ -7,6 +7,7 @@ using System.IO;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
+using GemBox.Spreadsheet;
 
 namespace Landaro.Bank
 {

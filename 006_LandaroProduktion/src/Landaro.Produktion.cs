@@ -87,14 +87,14 @@ namespace Landaro.Produktion
 
       try
       {
-        DataTable _dt = DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
-        DataTable _dtInvenSum = DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
-        DataTable _dtInvenRegCalculate_settings = DAL.db_inven_reg_calculate_settings_func.get_inven_reg_calculate_settings(da);
+        DataTable _dt = Landaro.DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
+        DataTable _dtInvenSum = Landaro.DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
+        DataTable _dtInvenRegCalculate_settings = Landaro.DAL.db_inven_reg_calculate_settings_func.get_inven_reg_calculate_settings(da);
 
         // This table is used only as a schema for new proposal rows. Its contents are cleared
         // below, so the creditor filter passed here has no effect on the result.
-        DataTable _dt_inven_proposal = DAL.db_inven_proposal_func.get_inven_proposal_marked_to_create_by_creditor("", da);
-        DataTable _dt_creditor = DAL.db_creditor_func.get_all_creditor(active_status.all, null, da);
+        DataTable _dt_inven_proposal = Landaro.DAL.db_inven_proposal_func.get_inven_proposal_marked_to_create_by_creditor("", da);
+        DataTable _dt_creditor = Landaro.DAL.db_creditor_func.get_all_creditor(active_status.all, null, da);
 
         // The table is cleared so that only rows built in this call are counted and summed in the
         // minimise step.
@@ -687,8 +687,8 @@ namespace Landaro.Produktion
 
       try 
       {
-        DataTable _dt = DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
-        DataTable _dtInvenSum = DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
+        DataTable _dt = Landaro.DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
+        DataTable _dtInvenSum = Landaro.DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
 
         // The caller's table is cleared here, and that clearing is visible to the caller after the
         // call.
@@ -1215,12 +1215,12 @@ namespace Landaro.Produktion
 
       // The whole count table is loaded outside the try block and is used only as a schema. An
       // exception here reaches the caller without being logged.
-      _dt_inven_count = DAL.db_inven_counting_func.get_all_inven_count(da);
+      _dt_inven_count = Landaro.DAL.db_inven_counting_func.get_all_inven_count(da);
 
       try 
       {
-        DataTable _dt = DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
-        DataTable _dtInvenSum = DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
+        DataTable _dt = Landaro.DAL.db_products_func.get_product_by_product_no(_item_number, true, da);
+        DataTable _dtInvenSum = Landaro.DAL.db_inven_sum_func.get_inven_sum_list(da, _item_number);
 
         if (_dtInvenRegCalculate_settings.Rows.Count == 1)
         {

@@ -566,7 +566,7 @@ namespace Landaro.Produktion
             UltraGridRow targetRow = griduielement.GetContext(typeof(UltraGridRow), true) as UltraGridRow;
             if (targetRow != null)
             {
-                using (DAL.db_conn db = new DAL.db_conn(this.Name))
+                using (Landaro.DAL.db_conn db = new Landaro.DAL.db_conn(this.Name))
                 {
                     targetRowIndex = targetRow.Index;
                     SelectedRowsCollection srcRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));

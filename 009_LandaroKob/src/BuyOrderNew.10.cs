@@ -17,6 +17,7 @@ using Landaro.Functions;
 using System.Drawing.Printing;
 using ToolLib;
 using Landaro.ThirdParty;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 

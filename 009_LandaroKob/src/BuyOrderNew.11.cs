@@ -9,6 +9,8 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
+using FastReport;
+using FastReport.Data;
 
 
 namespace Landaro.Kob {

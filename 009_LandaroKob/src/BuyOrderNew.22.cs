@@ -10,6 +10,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Landaro.DAL;
 using Landaro.Reports;
 using Landaro.BusinessLogic;
+using FastReportNS;
 using Landaro.Manufact;
 using Landaro.ThirdParty;
 using Infragistics.Win.UltraWinExplorerBar;

@@ -1,4 +1,5 @@
 using Landaro.BusinessLogic;
+using Functions;
 using Landaro.Functions;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

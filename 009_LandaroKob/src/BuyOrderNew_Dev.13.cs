@@ -19,6 +19,7 @@ using System.Net.Mail;
 using Landaro.Functions;
 using Landaro.Reports;
 using ToolLib;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.Drawing.Imaging;
 

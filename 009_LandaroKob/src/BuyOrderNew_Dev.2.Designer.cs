@@ -7,6 +7,7 @@ using System.Data.SqlClient;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Parameters;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.Kob.Includes;

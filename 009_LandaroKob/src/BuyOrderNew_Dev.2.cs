@@ -2,6 +2,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.Landaro.ThirdParty;

@@ -6,6 +6,7 @@ namespace Landaro.Kob
     using Landaro.Reports;
     using Landaro.ThirdParty;
     using Landaro.Utilities;
+    using FastReport;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinExplorerBar;
     using Infragistics.Win.UltraWinGrid;

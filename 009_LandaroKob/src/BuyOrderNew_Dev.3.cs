@@ -18,12 +18,14 @@ using Infragistics.Win.UltraWinSchedule;
 using Landaro.BusinessLogic;
 using Landaro.ThirdParty.DotNetBarcode;
 using Landaro.ThirdParty.CustomMessage_and_sendOutlook;
+using FastReport;
 using GlobalCode;
 using ToolLib;
 using System.Net.Mail;
 using LandaroUtilitiesManager;
 using Landaro.Utilities;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 namespace Landaro.Kob

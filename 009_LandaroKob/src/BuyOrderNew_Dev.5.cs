@@ -8,6 +8,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Landaro.Parameters;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities;
 

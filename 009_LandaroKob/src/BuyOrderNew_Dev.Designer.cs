@@ -14,6 +14,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.User;
 using Landaro.ThirdParty;
+using FastReport;
 
 using Infragistics.Win.UltraWinGrid;
 

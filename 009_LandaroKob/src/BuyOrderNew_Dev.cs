@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using Landaro.Reports;
 using SplashScreen;
+using FastReport;
 using GlobalCacheAll;
 using MenuToolLib;
 using System.Data.OleDb;

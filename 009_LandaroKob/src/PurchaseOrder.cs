@@ -26,6 +26,7 @@ using GlobalCacheAll;
 using MenuToolLib;
 using System.Net.Mail;
 using Landaro.Functions.Search;
+using FastReport;
 using Infragistics.Win.UltraWinExplorerBar;
 
 namespace Landaro.Shared_forms

@@ -19,6 +19,7 @@ using global::Landaro.Parameters;
 
 using Landaro.ThirdParty;
 using System.Data.SqlClient;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 

@@ -29,6 +29,7 @@ using Landaro.Functions.Printing;
 using Landaro.ThirdParty.Urlfiler;
 using Landaro.Functions.Mouse;
 using System.Net.Mail;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 

@@ -8,6 +8,9 @@ using Landaro.BusinessLogic;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Reports;
+using FastReport;
+using FastReport.Data;
+using FastReport.Utils;
 
 
 using Infragistics.Shared;

@@ -20,6 +20,7 @@ using LandaroDAL = Landaro.DAL;
 using LandaroBL = Landaro.BusinessLogic;
 using LandaroParameters = Landaro.Parameters;
 using ToolLibAll = ToolLib;
+using GlobalCacheAllClass = GlobalCacheAll.GlobalCacheAllClass;
 
 namespace Landaro.Kob
 {

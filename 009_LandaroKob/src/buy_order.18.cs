@@ -9,6 +9,7 @@ using struct_Debtor;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
+using FastReport;
 
 using ReportFunction;
 using Landaro.Functions;

@@ -9,6 +9,7 @@ using Landaro.ThirdParty;
 using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Landaro.Parameters;
+using FastReport;
 using MenuToolLib;
 using GlobalCacheAll;
 using Infragistics.Win;

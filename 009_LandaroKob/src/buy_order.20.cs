@@ -1,6 +1,7 @@
 using System;
 using Landaro.BusinessLogic;
 using Landaro.DAL;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.Utilities;

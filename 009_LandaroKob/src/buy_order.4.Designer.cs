@@ -2,6 +2,8 @@ using Landaro.BusinessLogic;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using FastReport;
+using FastReport.Export.Pdf;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

@@ -15,6 +15,7 @@ using Landaro.DAL;
 using Landaro.Reports;
 using Landaro.Functions;
 using SplashScreen;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 namespace Landaro.Kob

@@ -10,6 +10,7 @@ using Landaro.DAL;
 using static Landaro.Reports.EditReport;
 using Landaro.ThirdParty;
 using Landaro.Reports;
+using FastReport;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
 

@@ -11,6 +11,7 @@ using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.Parameters;
 using Landaro.Utilities.EF;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using static Landaro.Kob.SalesOrder;
 using Infragistics.Win.UltraWinTabControl;
@@ -28,6 +29,7 @@ using System.Data.SqlClient;
 using GlobalFormLib;
 using MenuToolLib;
 using Infragistics.Win.UltraWinExplorerBar;
+using FastReport.Export.Mail;
 using GlobalCacheAll;
 
 namespace Landaro.Kob

@@ -5,6 +5,11 @@ using System.Windows.Forms;
 using System.Linq;
 using System.Data;
 using System.Drawing;
+using FastReport;
+using FastReport.Export.Html;
+using FastReport.Data;
+using FastReport.Utils;
+using FastReport.Preview;
 
  
 using SplashScreen;

@@ -5,6 +5,7 @@ using Infragistics.Win.UltraWinGrid;
 using Landaro.Salg;
 using ToolLib;
 using Landaro.Service;
+using FastReport;
 using System.Data.SqlClient;
 using Infragistics.Win;
 using System.Linq;
@@ -12,6 +13,7 @@ using Infragistics.Win.UltraWinTabControl;
 using SplashScreen;
 
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities;
 

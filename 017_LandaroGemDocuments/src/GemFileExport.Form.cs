@@ -12,6 +12,7 @@ using GemBox.Spreadsheet;
 using ToolLib;
 
 using MenuToolLib;
+using GemBox.Document;
 
 
 namespace Landaro.GemDocuments

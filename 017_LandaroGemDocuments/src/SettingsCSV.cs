@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Landaro.GemDocuments

@@ -26,6 +26,7 @@ using ToolLib;
 using FakPrompt = Landaro.Shared_forms.FakPrompt;
 using SelectSearchFromGridForm = GlobalFormLib.SelectSearchFromGridForm;
 using DocumentsHistory = Landaro.Shared_forms.DocumentsHistory;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 namespace Landaro.Salg
 {
     public partial class SalesOrderNew : System.Windows.Forms.Form
@@ -52,7 +53,7 @@ namespace Landaro.Salg
 
                     // Every toolbar action except the listed ones is turned off while the customer
                     // picker is open, so nothing can be booked or printed until a head row exists.
-                    MenuClass.ToolbarManagerEnableDisable("", "indlæs|add|delline|book|udlæs|refresh|print draft|exitform|salesdb|add_to_workorder|ordreflow", ultraToolbarsManager1);
+                    Functions.MenuClass.ToolbarManagerEnableDisable("", "indlæs|add|delline|book|udlæs|refresh|print draft|exitform|salesdb|add_to_workorder|ordreflow", ultraToolbarsManager1);
                     gridLines.Enabled = false;
                     SelectSearchFromGridForm MyParent = new SelectSearchFromGridForm();
                     MyParent._dtValgFra = _dtDebitor;
@@ -465,7 +466,7 @@ namespace Landaro.Salg
                         else
                         {
 
-                            MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
+                            Functions.MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
                             if (ultraDesktopAlert1.HasOpenWindows)
                             {
                                 ultraDesktopAlert1.CloseAll();
@@ -486,7 +487,7 @@ namespace Landaro.Salg
                     }
                     else
                     {
-                        MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
+                        Functions.MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
                         if (ultraDesktopAlert1.HasOpenWindows)
                         {
                             ultraDesktopAlert1.CloseAll();
@@ -1033,7 +1034,7 @@ namespace Landaro.Salg
                                                                         {
                                                                             try
                                                                             {
-                                                                                EditReport.ReportDetail _reportdetail = new EditReport.ReportDetail(null, "DebitorFakKre", bilagstype, null, (int)OperatingEnvironment.Salg, _report_filename);
+                                                                                ReportDetail _reportdetail = new ReportDetail(null, "DebitorFakKre", bilagstype, null, (int)OperatingEnvironment.Salg, _report_filename);
                                                                                 _tblRP = _repsdbconn.GetSystemFileReportToPrint(_reportdetail.DocumentType, _reportdetail.ReportType, _reportdetail.ReportGroup);
 
                                                                                 SalesDocDetails _salesdocdetails = new SalesDocDetails(dbHvd_id);
@@ -1181,7 +1182,7 @@ namespace Landaro.Salg
                                                                             // The popup appears only when at least one output
                                                                             // succeeded; failures are listed in the error box
                                                                             // below.
-                                                                            MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Faktura bogørt", "Faktura " + _fakno.ToString() + " er \n\r" + myResultOK,
+                                                                            Functions.MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Faktura bogørt", "Faktura " + _fakno.ToString() + " er \n\r" + myResultOK,
                                                                                 "Bogført", "fak" + _fakno, new Size(300, 200));
                                                                         }
                                                                     }
@@ -1411,7 +1412,7 @@ namespace Landaro.Salg
                                             // file actually printed is the one chosen in the
                                             // prompt.
                                             string report_filename_draft = "dk";
-                                            EditReport.ReportDetail _reportdetail = new EditReport.ReportDetail(null, "DebitorFakKre", bilagstype, null, (int)OperatingEnvironment.Salg, report_filename_draft);
+                                            ReportDetail _reportdetail = new ReportDetail(null, "DebitorFakKre", bilagstype, null, (int)OperatingEnvironment.Salg, report_filename_draft);
                                             _tblRP = myDb.GetSystemFileReportToPrint(_reportdetail.DocumentType, _reportdetail.ReportType, _reportdetail.ReportGroup);
 
                                             for (int _ia2 = 0; _ia2 < _tblRP.Rows.Count; _ia2++)
@@ -1616,7 +1617,7 @@ namespace Landaro.Salg
                             // tracked transaction; if either step fails, both roll back.
                             SqlTracking.StartTracking();
 
-                            if (GlobalFunctionsFunc.CreateWorkOrdreFromModule((int)WorkorderTab.None, ref _ow_doc_no, dt_fakhvd_tmp, dt_faklin_tmp, dt_sales_serienr, WorkOrdreCreatedFrom.SalesOrder, bilagsnr, SqlConnectTranactionsType.DataTable))
+                            if (GlobalFunctionsFunc.CreateWorkOrdreFromModule((int)WorkorderTab.None, out _ow_doc_no, dt_fakhvd_tmp, dt_faklin_tmp, dt_sales_serienr, WorkOrdreCreatedFrom.SalesOrder, bilagsnr, SqlConnectTranactionsType.DataTable))
                             {
 
                                 if (DBSalgsbilagFunc.Delete_Temp_SalesOrder(fakthvd_id_tmp))
@@ -1690,7 +1691,7 @@ namespace Landaro.Salg
                     {
                         if (this.gridBilag.ActiveRow != null && gridBilag.ActiveRow.Index >= 0)
                         {
-                            Documents MyParent = new Documents(DocumentFromModule.Salgsordre,
+                            Functions.Documents MyParent = new Functions.Documents(DocumentFromModule.Salgsordre,
                                 DocumentFromSubModule.Debitor,
                                 gridBilag.ActiveRow.Cells["FakKundeNr"].Value.ToString(),
                                 gridBilag.ActiveRow.Cells["BilagsNr"].Value.ToString(),

@@ -24,6 +24,7 @@ using Landaro.Salg;
 using static Landaro.Reports.EditReport;
 using Landaro.Reports;
 using Landaro.BusinessLogic;
+using FastReport;
 
 using Landaro.Produktion;
 

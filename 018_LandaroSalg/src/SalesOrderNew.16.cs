@@ -30,6 +30,7 @@ using ToolLib;
 using MenuToolLib;
 using System.Drawing.Printing;
 using System.Linq;
+using Posttype = Landaro.Utilities.LandaroLinjeTypeText;
 
 namespace Landaro.Salg
 {

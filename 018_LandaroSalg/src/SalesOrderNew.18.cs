@@ -13,6 +13,7 @@ using Landaro.Utilities;
 using Landaro.Reports;
 using System.Linq;
 using ToolLib;
+using FastReport;
 using Landaro.Parameters;
 using Landaro.EDI.PriceEnvelopeFunctions;
 using Landaro.Functions;

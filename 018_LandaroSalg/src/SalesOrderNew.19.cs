@@ -17,6 +17,7 @@ using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Produktion;
 using System.Diagnostics;
+using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 namespace Landaro.Salg
 {
@@ -389,7 +390,7 @@ namespace Landaro.Salg
                                                             // below therefore all belong to one tracked unit.
                                                             BookingFuncs.StartTracking();
                                                             int s_documentno = BookingFuncs.NummerSerie_Next_No("Faktura", "Køb");
-                                                            BookingFuncs _booking = new BookingFuncs();
+                                                            Functions.BookingFuncs _booking = new Functions.BookingFuncs();
                                                             if (_booking.FardigmeldStykliste(s_product_no, g_assemble_quantity, s_documentno, location_id))
                                                             {
                                                                 // Inventory summaries are rebuilt only after commit,

@@ -69,7 +69,7 @@ namespace Landaro.Salg
                 // [ REPORT SUFFIX ] 
                 string report_suffix = "dk";
 
-                Landaro.Reports.EditReport.ReportDetail rDetail = new Reports.EditReport.ReportDetail(null, "OrdreTilbud", 1, null, 3, report_suffix);
+                Landaro.Reports.ReportDetail rDetail = new Reports.ReportDetail(null, "OrdreTilbud", 1, null, 3, report_suffix);
 
                 Landaro.Parameters.debitor_settings ds = new Parameters.debitor_settings(cbFakKundeNr.Text);
 
@@ -283,7 +283,7 @@ namespace Landaro.Salg
                 // [ REPORT SUFFIX ] 
                 string report_suffix = "dk";
 
-                Landaro.Reports.EditReport.ReportDetail rDetail = new Reports.EditReport.ReportDetail(null, "OrdreOrdre", 2, null, 3, report_suffix);
+                Landaro.Reports.ReportDetail rDetail = new Reports.ReportDetail(null, "OrdreOrdre", 2, null, 3, report_suffix);
 
                 Landaro.Parameters.debitor_settings ds = new Parameters.debitor_settings(cbFakKundeNr.Text);
 
@@ -495,7 +495,7 @@ namespace Landaro.Salg
                 // [ REPORT SUFFIX ] 
                 string report_suffix = "dk";
 
-                Landaro.Reports.EditReport.ReportDetail rDetail = new Reports.EditReport.ReportDetail(null, "OrdreFolgeseddel", 6, null, 3, report_suffix);
+                Landaro.Reports.ReportDetail rDetail = new Reports.ReportDetail(null, "OrdreFolgeseddel", 6, null, 3, report_suffix);
 
                 Landaro.Parameters.debitor_settings ds = new Parameters.debitor_settings(cbFakKundeNr.Text);
 

@@ -15,6 +15,7 @@ using u = Landaro.Utilities.Utils;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinExplorerBar;
 using Landaro.BusinessLogic;
+using FastReport;
 using Landaro.EDI;
 using Landaro.DAL;
 using Landaro.Parameters;

@@ -193,7 +193,7 @@ namespace Landaro.Salg
                                 // GetPriceItem returns the price and sets PrisRV through the ref
                                 // argument; the result goes through ToString and TryParse, so an
                                 // unparsable value leaves Pris at 0.
-                                decimal.TryParse(GlobalFunctionsFunc.GetPriceItem(_VareNr, PrisKode, _valuta_Kurs, _valuta_label, _VareMomsPct_org, ref PrisRV, DbConn.da).ToString(), out Pris);
+                                decimal.TryParse(GlobalFunctionsFunc.GetPriceItem(_VareNr, PrisKode, _valuta_Kurs, _valuta_label, _VareMomsPct_org, out PrisRV, DbConn.da).ToString(), out Pris);
 
                                 _Avance = 0.00M;
 
@@ -399,7 +399,7 @@ namespace Landaro.Salg
                                 // transaction as the save below; its identification number is
                                 // stored on the line.
                                 if (GlobalFunctions.inven_transactions_from_order_lines(_LinesRow, fine, this_order_processing, _bundrabatPct_current, ref _identification_no, _account: _account,
-                                                                                                                                                             _account_name: _account_name, DbConn: DbConn.da, DbTrans: DbConn.cn)) { }
+                                                                                                                                                             _account_name: _account_name, 0, 0, DbConn.da, DbConn.cn)) { }
                             }
 
                             _dsLines.Tables["FAKLIN_TMP"].Rows[_lineNo]["identification_id"] = _identification_no;
@@ -407,7 +407,7 @@ namespace Landaro.Salg
 
                             // Saves the line with the same transaction as the stock booking, so
                             // both belong to one unit of work.
-                            _currentrecord = ToolLib.DbFunctionsAll.DoInsertUpdateCancel_WOC("save", _bsLines, _dsLines, "FAKLIN_TMP", 1, true, "Id", tran: DbConn.cn);
+                            _currentrecord = ToolLib.DbFunctionsAll.DoInsertUpdateCancel_WOC("save", _bsLines, _dsLines, "FAKLIN_TMP", 1, true, "Id", DbConn.cn);
 
                             gridLines.Refresh();
                         }

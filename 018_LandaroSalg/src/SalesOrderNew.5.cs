@@ -14,9 +14,11 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.EDI;
 using Landaro.Produktion;
+using FastReport;
 using ToolLib;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 // New Order
@@ -269,7 +271,7 @@ namespace Landaro.Salg
 
                     // Totals are recomputed from the RV columns just written above. Both loops
                     // must therefore finish before this call.
-                    sales_tools.CalcTotals(_dsBilag.Tables["FAKHVD_TMP"], this._dsLines.Tables["FAKLIN_TMP"], indexNumberHvd, FakHvd_tmp_id, false, ref _heads_calc_Subtotal, ref _heads_calc_MomspligtigtBeloeb, ref _heads_calc_MomsBeloeb, ref _heads_calc_UdenforMomsBeloeb, ref _heads_calc_IaltBeloeb, ref _heads_calc_FriBeloeb, "RV", _bund_rabat, null);
+                    sales_tools.CalcTotals(_dsBilag.Tables["FAKHVD_TMP"], this._dsLines.Tables["FAKLIN_TMP"], indexNumberHvd, FakHvd_tmp_id, false, out _heads_calc_Subtotal, out _heads_calc_MomspligtigtBeloeb, out _heads_calc_MomsBeloeb, out _heads_calc_UdenforMomsBeloeb, out _heads_calc_IaltBeloeb, out _heads_calc_FriBeloeb, "RV", _bund_rabat, null);
 
                     // The head RV totals are stored as text, already formatted with thousand
                     // separators using the current culture. The surrounding {0:F2} has no effect

@@ -17,6 +17,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Landaro.Functions;
+using Z.BulkOperations;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using UltraGrid = Infragistics.Win.UltraWinGrid.UltraGrid;
 using GlobalCacheAll;

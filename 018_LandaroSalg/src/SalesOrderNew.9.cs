@@ -243,7 +243,7 @@ namespace Landaro.Salg
                                 // The row is stored first and the DataSet changes are accepted
                                 // afterwards, so the stored row is no longer flagged as modified
                                 // for any later update.
-                                _currentrecord = DbFunctionsAll.DoUpdate(_dsLines.Tables["FAKLIN_TMP"], rowCurrentIndex, 1, true, primary_key_name: "Id");
+                                _currentrecord = DbFunctionsAll.DoUpdate(_dsLines.Tables["FAKLIN_TMP"], rowCurrentIndex, 1, true, "Id");
                                 _dsLines.EndInit();
                                 _dsLines.AcceptChanges();
                                 // The line total is recalculated after accepting, so it uses the
@@ -541,7 +541,7 @@ namespace Landaro.Salg
                         // (LinieNr 0, 1, 2…) and each row is saved. A move of k rows among n lines
                         // causes k×n updates.
                         _dsLines.Tables["FAKLIN_TMP"].Rows[currentrecord]["LinieNr"] = row.Index;
-                        int result = ToolLib.DbFunctionsAll.DoUpdate(_dsLines.Tables["FAKLIN_TMP"], currentrecord, 1, true, primary_key_name: "Id");
+                        int result = ToolLib.DbFunctionsAll.DoUpdate(_dsLines.Tables["FAKLIN_TMP"], currentrecord, 1, true, "Id");
                     }
                     // The changes are accepted only after the rows are stored, so the renumbering
                     // is not stored a second time later.

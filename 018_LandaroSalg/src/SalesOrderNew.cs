@@ -9,6 +9,7 @@ namespace Landaro.Salg
     using Landaro.EDI;
     using Landaro.Functions;
     using Landaro.Functions.Common;
+    using Landaro.Mailservice;
     using Landaro.MailService;
     using Landaro.Parameters;
     using Landaro.Produktion;
@@ -69,7 +70,7 @@ namespace Landaro.Salg
             this.handletype = type;
             // The tab is built from the "SalgsOrderNew" key, not from the class name, so renaming
             // the form does not change the menu it loads.
-            MenuClass.CreateTab("SalgsOrderNew", this.ultraToolbarsManager1);
+            Functions.MenuClass.CreateTab("SalgsOrderNew", this.ultraToolbarsManager1);
         }
 
         #region Controls

@@ -25,6 +25,7 @@ using ToolLib;
 
 using GlobalCacheAll;
 using Infragistics.Win.Misc;
+using Z.BulkOperations;
 
 namespace Landaro.Salg
 {

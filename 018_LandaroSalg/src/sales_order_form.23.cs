@@ -19,6 +19,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 
 using ToolLib;
+using FastReport;
+using FastReport.Data;
 
 
 using Landaro.DAL;
@@ -47,6 +49,7 @@ using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinExplorerBar;
+using Z.BulkOperations;
 
 
 #endregion

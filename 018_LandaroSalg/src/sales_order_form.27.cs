@@ -19,8 +19,10 @@ using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
 using MenuToolLib;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using GlobalCacheAll;
+using Z.BulkOperations;
 
 namespace Landaro.Salg {
   public partial class sales_order_form : Form {

@@ -1,3 +1,4 @@
+using FastReport.Data;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;

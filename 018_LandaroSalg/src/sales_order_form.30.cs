@@ -19,6 +19,7 @@ using Landaro.EDI;
 using Message_box = System.Windows.Forms.MessageBox;
 using Microsoft.Win32;
 using _SystemException = System.Exception;
+using FasterReport = FastReport;
 using System.Net.Mail;
 using System.Drawing.Printing;
 using Landaro.Produktion;

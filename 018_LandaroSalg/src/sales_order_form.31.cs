@@ -34,6 +34,7 @@ using Landaro.BusinessLogic.Invoice;
 using Landaro.EDI.Enities;
 using Landaro.EDI.DataPopulate;
 using Landaro.EDI.lib;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 namespace Landaro.Salg

@@ -30,6 +30,11 @@ using Landaro.MailService;
 using ToolLib;
 using MenuToolLib;
 using FastReport;
+using FastReport.Export;
+using FastReport.Export.Pdf;
+using GlobalCacheAll.Caching;
+using GlobalCacheAll.Datahandling;
+using Z.BulkOperations;
 
 
 namespace Landaro.Salg

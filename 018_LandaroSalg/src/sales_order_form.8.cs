@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using LandaroSplashScreen;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities.Enities;
 using LandaroMenuLib;

@@ -12,10 +12,13 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinToolbars;
 using ToolLib;
 using MenuToolLib;
+using FastReport;
+using FastReport.Utils;
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.BusinessLogic;
 using Landaro.Utilities;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 namespace Landaro.Salg

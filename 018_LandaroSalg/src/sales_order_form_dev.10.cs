@@ -21,6 +21,7 @@ using Landaro.Functions;
 using Landaro.BusinessLogic;
 
 using Landaro.Produktion;
+using Z.BulkOperations;
 
 namespace Landaro.Salg
 {

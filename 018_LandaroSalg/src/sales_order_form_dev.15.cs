@@ -13,6 +13,7 @@ using Landaro.Parameters;
 using Landaro.EDI;
 using Landaro.Functions;
 using Landaro.Produktion;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 

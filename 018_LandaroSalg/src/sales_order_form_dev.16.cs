@@ -5,6 +5,7 @@ using Landaro.BusinessLogic;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Utilities;
+using FastReport;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -14,6 +14,7 @@ using System.Data;
 using System.Linq;
 using ToolLib;
 using Landaro.Utilities.Enities;
+using Z.BulkOperations;
 using static Landaro.Utilities.Enities.mps_class;
 using System.ComponentModel;
 using Landaro.Parameters;

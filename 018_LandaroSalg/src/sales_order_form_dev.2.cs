@@ -16,12 +16,14 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.EDI;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 using Landaro.Forms;
 using LicensingManager;
 using GlobalCacheAll;
 using MenuToolLib;
+using Z.BulkOperations;
 using ToolLib;
 
 namespace Landaro.Salg

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinEditors;
 using Landaro.Salg.Classes;
 using Infragistics.Shared;
 using Infragistics.Win.Misc;
+using Landaro.Mailservice;
 using Landaro.MailService;
  
 

@@ -12,6 +12,7 @@ using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Reports;
 using Landaro.Produktion;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Utilities;
 using Landaro.EDI;

@@ -19,6 +19,7 @@ namespace Landaro.Salg
     using Landaro.Reports;
     using Landaro.Utilities;
     using Landaro.Utilities.Enities;
+    using Z.BulkOperations;
     using BookingFuncs = Landaro.Functions.BookingFuncs;
 
     /// <summary>

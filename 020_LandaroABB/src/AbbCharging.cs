@@ -1053,7 +1053,9 @@ namespace Landaro.ABB
                                 var abbview = InvLines.AsEnumerable()
                                                           .Where(SelLines => (bool)SelLines["MakeThisDebitor"] && (int)SelLines["AbbNr"] == ItemAbbNr);
 
-                                DataView abbview1 = abbview.AsDataView();
+                                // A table of the group's own rows: Mono does not support AsDataView of a row query, and the
+                                // rows are only read (the group is never empty, its number comes from a marked row).
+                                DataView abbview1 = abbview.CopyToDataTable().DefaultView;
 
                                 _debnr = "";
                                 foreach (DataRowView row in abbview1)

@@ -19,6 +19,7 @@ using Landaro.DAL;
 using SplashScreen;
 using Landaro.Utilities;
 using Landaro.Functions;
+using Z.BulkOperations;
 
 using ToolLib;
 using GlobalCacheAll;

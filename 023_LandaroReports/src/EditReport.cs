@@ -9,6 +9,8 @@ using Landaro.Functions;
 using Landaro.Utilities;
 using FastReport;
 using FastReport.Design;
+using FastReport.Design.StandardDesigner;
+using FastReport.Export.Pdf;
 using FastReport.Utils;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -1,11 +1,16 @@
 using System;
 using System.Data;
+using FastReport;
+using FastReport.Export.Pdf;
 using Landaro.DAL;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
+using FastReport.Design.StandardDesigner;
+using FastReport.Data;
 
 using System.Windows.Forms;
 using Landaro.Utilities;
+using FastReport.Export;
 using System.Timers;
 using Infragistics.Shared;
 using GlobalFormLib.Other;

@@ -8,8 +8,13 @@ namespace Landaro.Reports
     using GlobalFormLib;
     using Landaro.Utilities;
     using Infragistics.Win.UltraWinToolbars;
+    using FastReport.Design;
+    using FastReport.Utils;
+    using FastReport.Dialog;
+    using FastReport;
     using SplashScreen;
     using ToolLib;
+    using FastReport.Export.Pdf;
     using Landaro.Functions;
 
     public partial class ReportEditor : Form

@@ -2,8 +2,14 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using FastReport;
+using FastReport.Design;
+using FastReport.Export.Pdf;
 using Landaro.DAL;
 using Landaro.Utilities;
+using FastReport.Export;
+using FastReport.Export.Mail;
+using FastReport.Forms;
 using Landaro.BusinessLogic;
 using Landaro.Utilities.Enities;
 

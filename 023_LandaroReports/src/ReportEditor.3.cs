@@ -5,6 +5,9 @@ using System.Data.SqlClient;  //SqlConnection, SqlDataAdapter, SqlDataReader, Sq
 using System.IO; //StreamReader FilePath och Directory
 using System.Linq;
 using System.Windows.Forms;  //DataGridViewRow & DefaultValuesNeededEventArgs,
+using FastReport;   //FastReport
+using FastReport.Export.OoXML;
+using FastReport.Utils;
 using System.Text.RegularExpressions; //regular expressioner
 using Landaro.DAL;
 using Landaro.Functions;

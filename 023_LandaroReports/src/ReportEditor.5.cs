@@ -11,6 +11,7 @@ using ToolLib;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Functions;
+using FastReport;
 
 
 namespace Landaro.Reports

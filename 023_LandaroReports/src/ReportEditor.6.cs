@@ -30,6 +30,8 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
+using FastReport;
+using FastReport.Design;
 
 
 namespace Landaro.Reports

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
+using FastReport;
 
 namespace Landaro.Reports
 {

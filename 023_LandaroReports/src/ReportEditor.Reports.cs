@@ -8,6 +8,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using System.Windows.Forms;
 using FastReport;
+using FastReport.Utils;
 using Landaro.Functions;
 using Landaro.Functions.Enums;
 using Landaro.DAL;
@@ -150,12 +151,12 @@ namespace Landaro.Reports
                             if (_not_detail_line_amount >= new decimal(0.00))
                             {
                                 var o = new BookingFuncs();
-                                o.insert_not_detail_invoice_line(Parameters.sales_settings.detail_print_item_no, 1.00m, _not_detail_line_amount, _not_detail_line_amount, _not_detail_line_text, _not_detail_line_date, FakHvd, ref temp);
+                                o.insert_not_detail_invoice_line(Landaro.Parameters.sales_settings.detail_print_item_no, 1.00m, _not_detail_line_amount, _not_detail_line_amount, _not_detail_line_text, _not_detail_line_date, FakHvd, ref temp);
                             }
                             else if (_not_detail_line_amount < new decimal(0.00))
                             {
                                 var p = new BookingFuncs();
-                                p.insert_not_detail_invoice_line(Parameters.sales_settings.detail_print_item_no, -1.00m, (_not_detail_line_amount * (-1)), (_not_detail_line_amount * (-1)), _not_detail_line_text, _not_detail_line_date, FakHvd, ref temp);
+                                p.insert_not_detail_invoice_line(Landaro.Parameters.sales_settings.detail_print_item_no, -1.00m, (_not_detail_line_amount * (-1)), (_not_detail_line_amount * (-1)), _not_detail_line_text, _not_detail_line_date, FakHvd, ref temp);
                             }
 
                             foreach (DataRow dr in FakLin.Rows)
@@ -476,12 +477,12 @@ namespace Landaro.Reports
                         if (_not_detail_line_amount >= new decimal(0.00))
                         {
                             BookingFuncs bf1 = new BookingFuncs();
-                            bf1.insert_not_detail_invoice_line(Parameters.sales_settings.detail_print_item_no, 1.00m, _not_detail_line_amount, _not_detail_line_amount, _not_detail_line_text, _not_detail_line_date, FakturaHoved, ref temp);
+                            bf1.insert_not_detail_invoice_line(Landaro.Parameters.sales_settings.detail_print_item_no, 1.00m, _not_detail_line_amount, _not_detail_line_amount, _not_detail_line_text, _not_detail_line_date, FakturaHoved, ref temp);
                         }
                         else if (_not_detail_line_amount < new decimal(0.00))
                         {
                             BookingFuncs bf2 = new BookingFuncs();
-                            bf2.insert_not_detail_invoice_line(Parameters.sales_settings.detail_print_item_no, -1.00m, (_not_detail_line_amount * (-1)), (_not_detail_line_amount * (-1)), _not_detail_line_text, _not_detail_line_date, FakturaHoved, ref temp);
+                            bf2.insert_not_detail_invoice_line(Landaro.Parameters.sales_settings.detail_print_item_no, -1.00m, (_not_detail_line_amount * (-1)), (_not_detail_line_amount * (-1)), _not_detail_line_text, _not_detail_line_date, FakturaHoved, ref temp);
                         }
 
                         foreach (DataRow dr in FakturaLinjer.Rows)

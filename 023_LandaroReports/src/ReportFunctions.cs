@@ -6,6 +6,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using FastReport;
+using FastReport.Data;
+using FastReport.Utils;
 using FastReport.Export.Pdf;
 using Landaro.DAL;
 using Landaro.Functions;

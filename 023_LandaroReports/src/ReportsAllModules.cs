@@ -12,6 +12,9 @@ using Landaro;
 using Landaro.Functions;
 
 using FastReport;
+using FastReport.Export.Pdf;
+using FastReport.Design;
+using FastReport.Design.StandardDesigner;
 using Microsoft.Win32;
 using System.Drawing.Printing;
 

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System;
 using System.Data.Entity;
+using FastReport.Data;
 
 namespace Landaro.Reports
 {

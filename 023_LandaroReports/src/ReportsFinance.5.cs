@@ -9,7 +9,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using FastReport;
+using FastReport.Design;
 using FastReport.Design.StandardDesigner;
+using FastReport.Utils;
 using ToolLib;
 using db_finance_poster_CL;
 #endregion

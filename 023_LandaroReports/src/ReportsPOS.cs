@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 
 
 using FastReport;
+using FastReport.Utils;
 
 using FastReport.Design.StandardDesigner;
 

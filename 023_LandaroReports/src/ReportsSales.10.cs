@@ -10,6 +10,7 @@ using Landaro.Reports;
 using Landaro.DAL;
 using Landaro.Functions;
 using FastReport;
+using FastReport.Export.Pdf;
 using Landaro.Utilities;
 using Landaro.Parameters.Segmenter;
 using Landaro.Parameters.SeqSplit;

@@ -146,7 +146,7 @@ namespace Landaro.Reports
                     {
                         BookingFuncs bookingFuncs = new BookingFuncs();
                         bookingFuncs.insert_not_detail_invoice_line(
-                               Parameters.sales_settings.detail_print_item_no,
+                               Landaro.Parameters.sales_settings.detail_print_item_no,
                                1.00m,
                                amount_not_detail_invoice,
                                amount_not_detail_invoice,
@@ -159,7 +159,7 @@ namespace Landaro.Reports
                     {
                         BookingFuncs bookingFuncs = new BookingFuncs();
                         bookingFuncs.insert_not_detail_invoice_line(
-                               Parameters.sales_settings.detail_print_item_no,
+                               Landaro.Parameters.sales_settings.detail_print_item_no,
                                -1.00m,
                                amount_not_detail_invoice * -1,
                                amount_not_detail_invoice * -1,
@@ -501,7 +501,7 @@ namespace Landaro.Reports
                         {
                             BookingFuncs bookingFuncs = new BookingFuncs();
                             bookingFuncs.insert_not_detail_invoice_line(
-                                   Parameters.sales_settings.detail_print_item_no,
+                                   Landaro.Parameters.sales_settings.detail_print_item_no,
                                    1.00m,
                                    amount_not_detail_invoice,
                                    amount_not_detail_invoice,
@@ -514,7 +514,7 @@ namespace Landaro.Reports
                         {
                             BookingFuncs bookingFuncs = new BookingFuncs();
                             bookingFuncs.insert_not_detail_invoice_line(
-                                   Parameters.sales_settings.detail_print_item_no,
+                                   Landaro.Parameters.sales_settings.detail_print_item_no,
                                    -1.00m,
                                    amount_not_detail_invoice  * -1,
                                    amount_not_detail_invoice * -1,
@@ -548,7 +548,7 @@ namespace Landaro.Reports
 
 
                     //Er udskrift afgive
-                    if (Parameters.sales_settings.excise_tax_caculate && Parameters.sales_settings.excise_tax_item_no != "")
+                    if (Landaro.Parameters.sales_settings.excise_tax_caculate && Landaro.Parameters.sales_settings.excise_tax_item_no != "")
                     {
                         decimal IalHvd = 0.00m;
                         Decimal.TryParse(fakhvd.Rows[0]["excise_tax_hvd"].ToString(), out IalHvd);
@@ -569,7 +569,7 @@ namespace Landaro.Reports
                         {
 
                             BookingFuncs.InsertAfgiftLinje(
-                                    Parameters.sales_settings.excise_tax_item_no,
+                                    Landaro.Parameters.sales_settings.excise_tax_item_no,
                                     1.00m,
                                     IalHvd,
                                     IalRVHvd,
@@ -594,7 +594,7 @@ namespace Landaro.Reports
                             // price. For example, -40.00 becomes quantity -1 at price 40.00, and a
                             // subtotal of 1000.00 becomes 960.00.
                             BookingFuncs.InsertAfgiftLinje(
-                                   Parameters.sales_settings.excise_tax_item_no,
+                                   Landaro.Parameters.sales_settings.excise_tax_item_no,
                                    -1.00m,
                                    IalHvd * -1,
                                    IalRVHvd * -1,

@@ -1,4 +1,6 @@
 using FastReport;
+using FastReport.Export.Pdf;
+using FastReport.Export.Email;
 using System.IO;
 using System.Collections.Generic;
 using System;
@@ -18,6 +20,7 @@ using Landaro.Utilities.Enities.layout_scanning_class;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.Loader;
 using FastReport.Design.StandardDesigner;
+using FastReport.Utils;
 using Landaro.Parameters;
 using Landaro.Reports;
 

@@ -5,12 +5,14 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Parameters.Parameters;
 //using Landaro.Parameters.Parameters; (no such namespace)
 using Landaro.Utilities;
 using Landaro.Utilities.CheckValues;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
 using FastReport;
+using FastReport.Data;
 using FastReport.Design.StandardDesigner;
 
 namespace Landaro.Reports

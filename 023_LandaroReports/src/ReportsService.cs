@@ -10,6 +10,9 @@ using Landaro.Reports;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.EF;
+using FastReport;
+using FastReport.Design;
+using FastReport.Design.StandardDesigner;
 using Landaro.DAL;
 
 namespace Landaro.Reports

@@ -4,6 +4,7 @@ using System;
 using System.Data.Entity;
 using Landaro.DAL;
 using Landaro.Parameters;
+using FastReport.Data;
 using GlobalCacheAll;
 
 namespace Landaro.Reports {

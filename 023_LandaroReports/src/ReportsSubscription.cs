@@ -1,6 +1,8 @@
 using Landaro.DAL;
 using Landaro.Utilities;
 using FastReport;
+using FastReport.Data;
+using FastReport.Preview;
 using Infragistics.Win.UltraWinToolbars;
 using System;
 using System.Collections.Generic;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
+using FastReport;
 using static Landaro.Utilities.ReportOutputClass;
 using ToolLib;
 

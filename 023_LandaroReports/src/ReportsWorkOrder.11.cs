@@ -8,6 +8,7 @@ using Landaro.Utilities.EF;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using FastReport;
 using FastReport.Design.StandardDesigner;
+using FastReport.Engine;
 using Landaro.Utilities;
 using Landaro.Utilities.Loader;
 using Landaro.Functions;

@@ -13,6 +13,8 @@ using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using GlobalGridViewSettingLayoutPL;
 using Landaro.Functions;
+using FastReport;
+using Tools.CacheTool;
 //using Tools.CacheTool; (no such namespace)
 using Landaro.Utilities.Enities.OtherInvoice;
 using Landaro.Utilities.Helpers;

@@ -8,6 +8,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 using FastReport;
+using FastReport.Preview;
 using Landaro.DAL;
 using static Landaro.Utilities.Enities.WorkOrderEnities;
 using Landaro.Utilities.Loader;

@@ -6,6 +6,7 @@ using Landaro.Utilities;
 using static Landaro.Utilities.Enities.ReportWorkOrderDetails;
 using Landaro.Utilities.Loader;
 using FastReport;
+using FastReport.Design;
 using FastReport.Design.StandardDesigner;
 using System.Linq;
 using System.Collections.Generic;

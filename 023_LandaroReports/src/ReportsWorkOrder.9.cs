@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.Entity;
+using FastReport;
 using System.Linq;
 
 using Landaro.Utilities;

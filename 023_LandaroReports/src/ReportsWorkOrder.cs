@@ -21,6 +21,13 @@ namespace Landaro.Reports
         /// </summary>
         public static WaitFormSmall _runWaitForm = null;
 
+        /// <summary>
+        /// The descriptions of the line types and product types, in which the work order line
+        /// gathering looks up each line's type texts.
+        /// </summary>
+        private List<EnumValueClass> LineTypesList = SystemEnums.EnumToList(typeof(SalesLineTypes));
+        private List<EnumValueClass> ProductTypesList = SystemEnums.EnumToList(typeof(LagerVareTyper));
+
         #endregion --- Fields ---
 
         #region --- Constructors ---

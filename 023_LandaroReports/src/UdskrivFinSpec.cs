@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using FastReport;
 using ToolLib;
 using SplashScreen;
 

@@ -12,8 +12,10 @@ using Landaro.BusinessLogic.Customer;
 using System.Data;
 using System.Drawing;
 using FastReport;
+using FastReport.Data;
 using ToolLib;
 using Landaro.Parameters;
+using GC = GlobalCacheAll.CacheService;
 
 namespace Landaro.Reports
 {

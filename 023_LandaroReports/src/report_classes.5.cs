@@ -7,6 +7,8 @@ using ToolLib;
 
 using Landaro.DAL;
 using Landaro.Utilities;
+using FastReport;
+using FastReport.Design;
 
 
 namespace Landaro.Reports

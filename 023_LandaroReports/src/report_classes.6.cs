@@ -17,7 +17,10 @@ using System.Data;
 using System.Data.SqlClient;
 
 using FastReport;
+using FastReport.Data;
+using FastReport.Design;
 using FastReport.Design.StandardDesigner;
+using FastReport.Utils;
 using BookingFuncs = Landaro.BusinessLogic.BookingFuncs;
 
 #endregion Using directives

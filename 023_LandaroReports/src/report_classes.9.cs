@@ -4,6 +4,8 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using Landaro.Utilities;
+using FastReport;
+using FastReport.Export.Pdf;
 using SplashScreen;
 using ToolLib;
 

@@ -1,4 +1,5 @@
 using System;
+using Landaro.DTO;
 using System.Data;
 using System.Data.SqlClient;
 

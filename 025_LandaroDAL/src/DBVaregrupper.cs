@@ -3,6 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
 using Landaro.Utilities.Database;
+using Landaro.Utilities.DatabaseLogin;
 
 namespace Landaro.DAL
 {

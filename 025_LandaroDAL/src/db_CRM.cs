@@ -4,6 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
 using Landaro.Utilities.Database;
+using Landaro.Utilities.DatabaseLogin;
+using Landaro.Utilities.Licens;
 
 namespace Landaro.DAL
 {

@@ -178,6 +178,11 @@ namespace Landaro.DAL
                             ",[email_s_order] " +
                             ",[email_s_delivery_note] " +
                             ",[email_s_book] " +
+                            ",[DebitorNr_02] " +
+                            ",[budget] " +
+                            ",[sales_person] " +
+                            ",[tags] " +
+                            ",[supplier_payment_service] " +
                             ", (SELECT ISNULL(SUM(BelobRV), 0) FROM [Debpost] WHERE [Debpost].[Company]=" + GlobalVar.ActiveId + " AND [Debpost].[KontoNr]=[Debitor].[DebitorNr]) AS DebSaldo " +
                             ", (SELECT ISNULL(SUM(BelobRV), 0) - ISNULL(SUM(UdlignetBelobRV), 0) FROM [Debpost] WHERE[Debpost].[Company]=" + GlobalVar.ActiveId + " AND [Debpost].[Closed] = 0 AND [Debpost].[KontoNr]=[Debitor].[DebitorNr] AND [Debpost].[Forfaldsdato]<=CONVERT(DATE, '" + today + "', 102)) AS ForfaldenDebSaldo " +
                             ", (SELECT TOP 1 ISNULL([Debpost].Dato, '') FROM[Debpost] WHERE[Debpost].[Company]=" + GlobalVar.ActiveId + " AND [Debpost].[KontoNr]=[Debitor].[DebitorNr] ORDER BY [Debpost].Dato DESC) AS SidsteBevaegelse " +

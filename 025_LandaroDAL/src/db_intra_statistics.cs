@@ -47,6 +47,7 @@ namespace Landaro.DAL
             da.SelectCommand.CommandText = _sql;
             // Row order follows ORDER BY country, then customer number, then document date.
             da.Fill(dt);
+            add_invoice_selected(dt);
             return dt;
         }
 
@@ -84,8 +85,59 @@ namespace Landaro.DAL
 
             da.SelectCommand.CommandText = _sql;
             da.Fill(dt);
+            add_invoice_selected(dt);
             return dt;
         }
+
+        // The invoice's tick on the Intrastat screens (InvoiceSelected): every invoice found starts
+        // ticked, as its lines do.
+        private static void add_invoice_selected(DataTable dt)
+        {
+            dt.Columns.Add(new DataColumn("InvoiceSelected", typeof(bool)) { DefaultValue = true });
+        }
+        /// <summary>
+        /// The sales invoices of the period delivered to another EU country: the columns of
+        /// get_all_sales_invoice_period, with the country and VAT number of the delivery customer
+        /// (LevKundeNr) instead of the invoice customer's.
+        /// </summary>
+        public DataTable get_all_sales_invoice_period_delivery(DateTime _from_date, DateTime _to_date, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable("sales_intra_statistics");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText =
+                "SELECT Debitor.Land, 'export' AS record_type, Debitor.SECVR AS CVR, FAKHVD.FakKundeNavn AS Kundenavn, FAKHVD.FakKundeNr AS Kundenummer, FAKHVD.BilagsNr AS Faktura, FAKHVD.BilagsDato AS Dato, FAKHVD.Valuta, FAKHVD.Kurs, FAKHVD.MomsPct, FAKHVD.Subtotal, " +
+                "FAKHVD.Momspligtigt, FAKHVD.Moms, FAKHVD.Ialt, FAKHVD.id, FAKHVD.TransAkt, FAKHVD.SubtotalRV, FAKHVD.MomspligtigtRV, " +
+                "FAKHVD.MomsRV, FAKHVD.IaltRV " +
+                "FROM FAKHVD INNER JOIN Debitor ON FAKHVD.Company = Debitor.Company AND FAKHVD.LevKundeNr = Debitor.DebitorNr " +
+                "INNER JOIN Countries ON Debitor.Land=Countries.Country_ShortName " +
+                "WHERE (FAKHVD.BilagsDato>=@FromDate AND FAKHVD.BilagsDato<@ToDate) AND (FAKHVD.Company=@Company) " +
+                "AND (Debitor.Land <> N'DK') AND (Debitor.Land <> N'') AND (Debitor.Land IS NOT NULL) AND Countries.is_eu_member=1 ORDER BY Debitor.Land, FAKHVD.FakKundeNr, FAKHVD.BilagsDato";
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
+            da.SelectCommand.Parameters.Add("@FromDate", SqlDbType.DateTime).Value = _from_date;
+            da.SelectCommand.Parameters.Add("@ToDate", SqlDbType.DateTime).Value = _to_date.AddDays(1);
+            da.Fill(dt);
+            add_invoice_selected(dt);
+            return dt;
+        }
+
+        /// <summary>
+        /// True when the customer account lies in an EU country other than Denmark.
+        /// </summary>
+        public bool check_invoice_account_country_for_eu_tax(string _account, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            da.SelectCommand.CommandText =
+                "SELECT Debitor.Land FROM Debitor INNER JOIN Countries ON Debitor.Land=Countries.Country_ShortName " +
+                "WHERE Debitor.Company=@Company AND Debitor.DebitorNr=@Account AND Debitor.Land <> N'DK' AND Countries.is_eu_member=1";
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
+            da.SelectCommand.Parameters.Add("@Account", SqlDbType.VarChar, 20).Value = _account;
+            da.Fill(dt);
+            return dt.Rows.Count > 0;
+        }
+
         /// <summary>
         /// The intra-EU sales invoices of the period (as get_all_sales_invoice_period) that carry the
         /// VAT-free tax code.
@@ -173,6 +225,39 @@ namespace Landaro.DAL
                 }
             }
             return dt;
+        }
+
+        public static DataTable get_all_sales_invoice_period_delivery(DateTime _from_date, DateTime _to_date, SqlDataAdapter da)
+        {
+            DataTable dt = new DataTable();
+            using (db_intra_statistics rg = new db_intra_statistics())
+            {
+                try
+                {
+                    dt = rg.get_all_sales_invoice_period_delivery(_from_date, _to_date, da);
+                }
+                catch (Exception er)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs get_all_sales_invoice_period_delivery (#get_all_sales_invoice_period_delivery)", er, "");
+                }
+            }
+            return dt;
+        }
+
+        public static bool check_invoice_account_country_for_eu_tax(string _account, SqlDataAdapter da)
+        {
+            using (db_intra_statistics rg = new db_intra_statistics())
+            {
+                try
+                {
+                    return rg.check_invoice_account_country_for_eu_tax(_account, da);
+                }
+                catch (Exception er)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs check_invoice_account_country_for_eu_tax (#check_invoice_account_country_for_eu_tax)", er, "");
+                }
+            }
+            return false;
         }
 
         /// <summary>

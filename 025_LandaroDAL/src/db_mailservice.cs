@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using Landaro.Utilities;
+using ToolLib.Excel;
+using ToolLib.Word;
 using System.Text.RegularExpressions;
 
 namespace Landaro.DAL

@@ -118,7 +118,9 @@ namespace Landaro.DAL
 
         public DataTable get_product_list(active_status status, int _regnskabsId, SqlDataAdapter da)
         {
-            return fill(da, "Vare", "SELECT * FROM Vare WHERE Company = @Company" + status_filter(status, "") + " ORDER BY VareNr", company(_regnskabsId));
+            // The list carries the name of each item's group as Varegruppe, and the number right-aligned in
+            // 20 characters as Vare_nr (the sort key that the product grids and the catalogue's save read).
+            return fill(da, "Vare", "SELECT RIGHT(space(20)+ISNULL(Vare.VareNr, ''),20) AS Vare_nr, Vare.*, VARGRP.Navn AS Varegruppe FROM Vare LEFT OUTER JOIN VARGRP ON VARGRP.Company = Vare.Company AND VARGRP.GruppeNr = Vare.Gruppe WHERE Vare.Company = @Company" + status_filter(status, "Vare") + " ORDER BY Vare.VareNr", company(_regnskabsId));
         }
 
         public DataTable get_all_products(SqlDataAdapter da)

@@ -7,6 +7,7 @@ using System.Windows;
 
 
 using Landaro.Utilities;
+using Landaro.MainAccess;
 
 namespace Landaro.DAL
 {

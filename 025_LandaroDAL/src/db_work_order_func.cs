@@ -743,6 +743,9 @@ namespace Landaro.DAL
                 sql += " AND employee_id IN (" + InList("e", employee_ids.Cast<object>(), nv) + ")";
             if (line_ids != null && line_ids.Count > 0)
                 sql += " AND Id IN (" + InList("i", line_ids.Cast<object>(), nv) + ")";
+            // Each line with its work order's type, description and customer and its company's name.
+            sql = "SELECT t.*, h.ProjType AS workorder_type, h.OpgBeskrivelse AS external_description, h.FakKundeNr AS customer_no, h.FakKundeNavn AS customer_name, f.Navn AS Account FROM (" + sql
+                + ") t LEFT JOIN OPGHVD_TMP h ON h.Company = t.hvd_company AND h.BilagsNr = t.work_order_id LEFT JOIN FIRMINFO f ON f.Company = t.hvd_company";
             sql += " ORDER BY " + OrderBy(order_by);
             return Fill("Get_Work_task_lines_Temp", da, "Work_task_lines_Temp", sql, nv.ToArray());
         }

@@ -203,7 +203,7 @@ namespace Landaro.Opgaver
             band.Columns.Add("DayText");
             band.Columns["DayText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band.Columns["DayText"].CellDisplayStyle = CellDisplayStyle.FormattedText;
-            band.Columns["DayText"].DataType = Type.GetType("System.String");
+            band.Columns["DayText"].DataType = System.Type.GetType("System.String");
             band.Columns["DayText"].Hidden = false;
             band.Columns["DayText"].Header.VisiblePosition = pos;
             band.Columns["DayText"].Header.Caption = "Ugedag";
@@ -234,7 +234,7 @@ namespace Landaro.Opgaver
             band.Columns.Add("StatusTxt");
             band.Columns["StatusTxt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band.Columns["StatusTxt"].CellDisplayStyle = CellDisplayStyle.FormattedText;
-            band.Columns["StatusTxt"].DataType = Type.GetType("System.String");
+            band.Columns["StatusTxt"].DataType = System.Type.GetType("System.String");
             band.Columns["StatusTxt"].Hidden = false;
             band.Columns["StatusTxt"].Header.VisiblePosition = pos;
             band.Columns["StatusTxt"].Header.Caption = "Status";
@@ -246,7 +246,7 @@ namespace Landaro.Opgaver
             band.Columns.Add("AnsvarligInit");
             band.Columns["AnsvarligInit"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band.Columns["AnsvarligInit"].CellDisplayStyle = CellDisplayStyle.FormattedText;
-            band.Columns["AnsvarligInit"].DataType = Type.GetType("System.String");
+            band.Columns["AnsvarligInit"].DataType = System.Type.GetType("System.String");
             band.Columns["AnsvarligInit"].Hidden = false;
             band.Columns["AnsvarligInit"].Header.VisiblePosition = pos;
             band.Columns["AnsvarligInit"].Header.Caption = "Ansvarlig";

@@ -18,6 +18,7 @@ using Landaro.DAL;
 using SplashScreen;
 using Landaro.Reports;
 using Landaro.Functions;
+using MenuClass = Landaro.Functions.MenuClass;
 
 
 namespace Landaro.Opgaver
@@ -384,7 +385,7 @@ namespace Landaro.Opgaver
             int _retval = 0;
             // The header row is saved even when the calculation failed, so the text fields and the
             // stored row can disagree.
-            _retval = DbFunctionsAll.DoInsertUpdateCancel("save", _bsHead_proj, _ds_proj, "PROJHVD_TMP", 1, true, PrimaryKey: "id");
+            _retval = DbFunctionsAll.DoInsertUpdateCancel("save", _bsHead_proj, _ds_proj, "PROJHVD_TMP", 1, true, "id");
         }
 
 
@@ -462,7 +463,7 @@ namespace Landaro.Opgaver
                 int _saveRetval = 0;
                 // m_date and m_by are set before this save, so they are stored together with the
                 // release.
-                _saveRetval = DbFunctionsAll.DoInsertUpdateCancel("save", _bsHead_proj, _ds_proj, "PROJHVD_TMP", 1, true, PrimaryKey: "id");
+                _saveRetval = DbFunctionsAll.DoInsertUpdateCancel("save", _bsHead_proj, _ds_proj, "PROJHVD_TMP", 1, true, "id");
 
                 grid_proj_lines.Enabled = false;
                 grid_proj_lines.ActiveRow = null;

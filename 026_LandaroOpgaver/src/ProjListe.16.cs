@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.DAL;
 using Infragistics.Win;
+using Landaro.Mailservice;
 
 using Landaro.MailService;
 using Landaro.Functions.EDGE;

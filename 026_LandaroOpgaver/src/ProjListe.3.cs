@@ -17,6 +17,11 @@ using Landaro.BusinessLogic;
 using Landaro.Parameters;
 using MenuToolLib;
 using ToolLib;
+using MenuClass = Landaro.Functions.MenuClass;
+using Documents = Landaro.Functions.Documents;
+using BookingFuncs = Landaro.Functions.BookingFuncs;
+using LandaroSearchMore = Landaro.Shared_forms.LandaroSearchInWorkOrder;
+using SalesBilagDB = Landaro.Functions.Sales_overview;
 
 namespace Landaro.Opgaver
 {

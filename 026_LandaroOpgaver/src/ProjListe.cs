@@ -12,16 +12,23 @@ using Infragistics.Win.UltraWinGrid;
 using GlobalFormLib;
 
 using MenuToolLib;
+using Z.BulkOperations;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Landaro.DAL;
 using GlobalCacheAll;
+using MenuClass = Landaro.Functions.MenuClass;
 
 
 namespace Landaro.Opgaver
 {
     public partial class ProjListe : Form
     {
+        public ProjListe()
+        {
+            InitializeComponent();
+        }
+
         private void ProjListe_Load(object sender, EventArgs e)
         {
             using (DAL.db_conn dconn = new DAL.db_conn())

@@ -9,6 +9,7 @@ using Landaro.Functions;
 using SplashScreen;
 using ToolLib;
 using GlobalCacheAll;
+using Landaro.Mailservice;
 using Landaro.MailService;
 
 using Landaro.Utilities;

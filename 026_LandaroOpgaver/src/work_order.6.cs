@@ -11,6 +11,7 @@ namespace Landaro.Shared_forms
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinListView;
     using Infragistics.Win.UltraWinTabControl;
+    using Z.BulkOperations;
 
 
     using ToolLib;

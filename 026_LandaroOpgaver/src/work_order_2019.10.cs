@@ -10,6 +10,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
+using Z.BulkOperations;
 
 namespace Landaro.Opgaver
 {

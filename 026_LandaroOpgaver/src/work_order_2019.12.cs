@@ -13,9 +13,11 @@ namespace Landaro.Opgaver {
     using Landaro.Utilities.Enities;
     using Infragistics.Win.UltraWinToolbars;
     using Landaro.BusinessLogic;
+    using Z.BulkOperations;
     using Landaro.DAL;
     using ToolLib;
     using Infragistics.Win;
+    using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
 
     public partial class work_order_2019 : Form {
 

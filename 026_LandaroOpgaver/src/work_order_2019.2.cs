@@ -20,6 +20,7 @@ using Infragistics.Win.EditorButtons;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
+using StatusSortComparer = Landaro.Shared_forms.StatusSortComparer_wo;
 
 #endregion
 

@@ -20,6 +20,7 @@ using System.Threading;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Landaro.ThirdParty.Apacta;
+using Data_class = Landaro.Utilities.Data_class;
 
 namespace Landaro.Opgaver
 {

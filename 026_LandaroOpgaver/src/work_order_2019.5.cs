@@ -18,11 +18,16 @@ using MenuToolLib;
 using SplashScreen;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Opgaver.Common;
 using Landaro.Opgaver.Reports;
 using Droptions = Landaro.Functions.Common.Droptions;
+using MenuClass = MenuToolLib.MenuClass;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using GlobalCacheAll.Droptions;
 using Landaro.Shared_forms;
+using Z.BulkOperations;
 using Landaro.Utilities;
 using Landaro.Utilities.Data_class.WO;
 using Landaro.Parameters;
@@ -939,9 +944,9 @@ namespace Landaro.Opgaver
 																// param1 returns the new invoice number, and
 																// fakturaLineNo returns the line number used for
 																// inventory updates.
-																rOk1 = module_functions.create_invoice_from_module(4, ref param1,
+																rOk1 = module_functions.create_invoice_from_module(4, out param1,
 																	dtWoHead, dtOpgInvoiceLines, dtAfslutNy, FakturaCreatedFrom.CreatedFromWorkOrder, from_invoice_type, bundleRabatPct,
-																	(ProjectInvoiceType)_ProjectInvoiceType, sInvoiceInfoTxt, SqlConnectTranactionsType.Commit, DateTime.MinValue, ref fakturaLineNo, true);
+																	(ProjectInvoiceType)_ProjectInvoiceType, sInvoiceInfoTxt, SqlConnectTranactionsType.Commit, DateTime.MinValue, out fakturaLineNo, true);
 																if (rOk1)
 																{
 																	if (dtOpgInvoiceLines.Rows.Count > 0)
@@ -1270,7 +1275,7 @@ namespace Landaro.Opgaver
 															// transaction. A false result rolls everything back
 															// and leaves the order open.
 															if (GlobalFunctionsFunc.CreateProjectLinesFromModule(dtWoHead, dtWoLinjer, dtAfslutNy,
-																WorkOrdreCreatedFrom.AfslutOpgave, projektNr, projektDelNr, SqlConnectTranactionsType.Commit, ref bTimeRegistreringUsed, true))
+																WorkOrdreCreatedFrom.AfslutOpgave, projektNr, projektDelNr, SqlConnectTranactionsType.Commit, out bTimeRegistreringUsed, true))
 															{
 																SqlTracking.CommitTransAction();
 																canInvoice = true;
@@ -1717,9 +1722,9 @@ namespace Landaro.Opgaver
 																Cursor.Current = Cursors.WaitCursor;
 																SqlTracking.StartTracking();
 																var fakturaLineNo = 0;
-																bool rOk1 = Landaro.Functions.module_functions.create_invoice_from_module(4, ref param1, dtWoHead,
+																bool rOk1 = Landaro.Functions.module_functions.create_invoice_from_module(4, out param1, dtWoHead,
 																	dtOpgInvoiceLines, dtAfslutNy, FakturaCreatedFrom.CreatedFromWorkOrder, from_invoice_type,
-																	bundleRabatPct, (ProjectInvoiceType)_ProjectInvoiceType, sInvoiceInfoTxt, SqlConnectTranactionsType.Commit, DateTime.MinValue, ref fakturaLineNo, true);
+																	bundleRabatPct, (ProjectInvoiceType)_ProjectInvoiceType, sInvoiceInfoTxt, SqlConnectTranactionsType.Commit, DateTime.MinValue, out fakturaLineNo, true);
 																if (rOk1)
 																{
 																	// On this path nothing marks the order lines before
@@ -2107,7 +2112,7 @@ namespace Landaro.Opgaver
 
 														SqlTracking.StartTracking();
 														if (GlobalFunctionsFunc.CreateProjectLinesFromModule(dtWoHead, dtWoLinjer, dtAfslutNy,
-															WorkOrdreCreatedFrom.AfslutOpgave, projektNr, projektDelNr, SqlConnectTranactionsType.Commit, ref bTimeRegistreringUsed, true))
+															WorkOrdreCreatedFrom.AfslutOpgave, projektNr, projektDelNr, SqlConnectTranactionsType.Commit, out bTimeRegistreringUsed, true))
 														{
 															SqlTracking.CommitTransAction();
 															canInvoice = true;

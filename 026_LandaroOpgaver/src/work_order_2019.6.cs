@@ -38,6 +38,10 @@ using Infragistics.Win.Misc;
 using System.Diagnostics;
 using System.Diagnostics.Eventing;
 using System.Data.Linq;
+using document_upload = Landaro.Utilities.DocumentOverview;
+using MenuClass = MenuToolLib.MenuClass;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using Z.BulkOperations;
 using Landaro.MoCa;
 using Landaro.Shared_forms;
 

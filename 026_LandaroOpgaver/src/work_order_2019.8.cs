@@ -12,7 +12,9 @@ using Util = Landaro.Utilities;
 using fn = Landaro.Functions;
 using Landaro.DAL;
 using Landaro.ThirdParty.Resize;
+using Functions;
 using Landaro.Functions;
+using cal_line_approach = Landaro.Utilities.cal_line_approach;
 using GlobalCacheAll;
 
 namespace Landaro.Opgaver
@@ -211,7 +213,7 @@ namespace Landaro.Opgaver
             }
         }
 
-        private void Insert_new_line(int? insert_at_line_no)
+        private void Insert_new_line(int? insert_at_line_no = null)
         {
             // error_step records how far the method got, so the error log shows the last step
             // reached before an exception.

@@ -17,6 +17,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinSchedule;
 using Microsoft.Win32;
+using Z.BulkOperations;
 
 
 using SplashScreen;
@@ -34,6 +35,7 @@ using Landaro.Reports;
 using Landaro.Parameters;
 using Landaro.Functions;
 using Landaro.Shared_forms;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.ThirdParty.Reeft;
 

@@ -24,6 +24,8 @@ using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
 using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
+using FasteKonti = Landaro.Utilities.Data_class.WO.FasteKonti;
+using bilagsTyper = Landaro.Functions.bilags_typer;
 
 namespace Landaro.Opgaver
 {
@@ -78,7 +80,7 @@ namespace Landaro.Opgaver
         private Boolean _product_active_if_not_active = false;
 
         private OpgaveStatusTypes _OpgaveStatusTypes;
-        private readonly ProjectInvoiceType _ProjectInvoiceType;
+        private ProjectInvoiceType _ProjectInvoiceType;
         private string _thisFormText = string.Empty;
 
         #endregion 
@@ -111,7 +113,7 @@ namespace Landaro.Opgaver
         private bool _is_add_row = false;
         private int activerow_visible_index = -1;
 
-        private decimal _debitorValuta = GlobalVar.ActiveStdValuta;
+        private string _debitorValuta = GlobalVar.ActiveStdValuta;
         public Decimal kurs = 100.00m;
         public string kurs_label = "DKK";
         decimal _valuta_Kurs = 100.00m;

@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using ToolLib;
 using System.Windows.Forms;
+using Z.BulkOperations;
 using System.Data.Entity;
 using Landaro.Reports;
 using static Landaro.Functions.md5;

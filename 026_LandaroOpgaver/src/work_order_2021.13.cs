@@ -31,6 +31,7 @@ using Landaro.ThirdParty;
 using Landaro.Parameters;
 using MenuToolLib;
 using Landaro.Utilities.Data_class.WO;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.Data.SqlClient;
 using static Landaro.Utilities.Enities.WorkOrderEnities;

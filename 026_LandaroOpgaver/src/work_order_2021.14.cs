@@ -22,8 +22,11 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ToolLib;
+using MessageBoxLandaro_popup = Landaro.Utilities.MessageBoxLandaro_popup;
+using MenuClass = MenuToolLib.MenuClass;
+using Apacta = Landaro.ThirdParty.Apacta;
 
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form
     {

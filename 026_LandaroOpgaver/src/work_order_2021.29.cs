@@ -16,6 +16,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using System.Data.Entity;
 using System.Data.Entity.Validation;

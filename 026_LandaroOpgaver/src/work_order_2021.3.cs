@@ -1,6 +1,7 @@
 using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Functions.Search;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Parameters;
 using Landaro.ThirdParty.Apacta;
@@ -22,6 +23,7 @@ using Infragistics.Win.UltraWinListView;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
+using Mailservice;
 using Landaro.MailService;
 using MenuToolLib;
 using SplashScreen;

@@ -6,6 +6,7 @@ using Landaro.Functions.CRM;
 using Landaro.Functions.JSON;
 using Landaro.Functions.ws_mfn;
 using Landaro.Functions.Xml;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.MultiLanguage;
 using Landaro.Opgaver.WorkOrder.Serialization;

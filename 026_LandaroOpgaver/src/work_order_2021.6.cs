@@ -18,6 +18,7 @@ using Landaro.Utilities.Data_class.PriceList;
 using Landaro.Utilities.Data_class.Misc;
 using Landaro.Utilities.Data_class.WO;
 using Landaro.BusinessLogic;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Equipment = Landaro.Utilities.Data_class.Equipment;

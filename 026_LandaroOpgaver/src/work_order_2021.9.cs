@@ -16,7 +16,7 @@ using Landaro.BusinessLogic;
 using System.Data.Entity.Core.Objects;
 
 
-namespace Landaro.Opgaver
+namespace Landaro.Shared_forms
 {
     public partial class work_order_2021 : Form
     {

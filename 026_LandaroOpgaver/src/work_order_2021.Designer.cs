@@ -12,6 +12,8 @@ using Landaro.Services;
 using Landaro.Services.Integration;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
+using static Landaro.Mailservice.CloudMail;
+using static Landaro.Mailservice.Mail;
 using static Landaro.Functions.Weeks;
 using System.Data.SqlTypes;
 

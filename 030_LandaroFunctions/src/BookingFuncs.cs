@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Data;
 using System.Data.SqlClient;
 using ToolLib;
+using GemBox.Spreadsheet;
 using EF = Landaro.Utilities.EF;
 
 
@@ -26,7 +27,7 @@ namespace Landaro.Functions
         /// <summary>
         /// calc_sales_lines without the markup pass.
         /// </summary>
-        public static bool calc_sales_lines(EF.FAKHVD_TMP _Header, List<EF.FAKLIN_TMP> _Lines, int _round_decimals_to, bool _calc_with_excise = false) => calc_sales_lines(_Header, _Lines, _round_decimals_to, _calc_with_excise, false);
+        public static bool calc_sales_lines(Utilities.EF.FAKHVD_TMP _Header, List<Utilities.EF.FAKLIN_TMP> _Lines, int _round_decimals_to, bool _calc_with_excise = false) => calc_sales_lines(_Header, _Lines, _round_decimals_to, _calc_with_excise, false);
 
         /// <summary>
         /// get_sales_item_accounting
@@ -185,7 +186,7 @@ namespace Landaro.Functions
         /// <param name="_calc_with_excise"></param>
         /// <param name="_calc_avance"></param>
         /// <returns></returns>
-        public static bool calc_sales_lines(EF.FAKHVD_TMP _Header, List<EF.FAKLIN_TMP> _Lines, int _round_decimals_to, bool _calc_with_excise, bool _calc_avance)
+        public static bool calc_sales_lines(Utilities.EF.FAKHVD_TMP _Header, List<Utilities.EF.FAKLIN_TMP> _Lines, int _round_decimals_to, bool _calc_with_excise, bool _calc_avance)
         {
             bool ret_value = false;
             try
@@ -219,7 +220,7 @@ namespace Landaro.Functions
             return ret_value;
         }
 
-        public static bool calc_sales_line(EF.FAKHVD_TMP _Header, EF.FAKLIN_TMP _Line, int _round_decimals_to, bool GemFakturaER)
+        public static bool calc_sales_line(Utilities.EF.FAKHVD_TMP _Header, Utilities.EF.FAKLIN_TMP _Line, int _round_decimals_to, bool GemFakturaER)
         {
             return calc_sales_line(_Header, _Line, _round_decimals_to, true, GemFakturaER);
         }
@@ -233,7 +234,7 @@ namespace Landaro.Functions
         /// <param name="_calc_with_excise"></param>
         /// <param name="_calc_avance"></param>
         /// <returns></returns>
-        public static bool calc_sales_line(EF.FAKHVD_TMP _Header, EF.FAKLIN_TMP _Line, int _round_decimals_to, bool _calc_with_excise, bool _calc_avance)
+        public static bool calc_sales_line(Utilities.EF.FAKHVD_TMP _Header, Utilities.EF.FAKLIN_TMP _Line, int _round_decimals_to, bool _calc_with_excise, bool _calc_avance)
         {
             bool ret_value = false;
             try

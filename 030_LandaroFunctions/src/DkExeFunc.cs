@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Text;
 using System.Data;
 using System.IO;
@@ -15,6 +16,19 @@ namespace Landaro.Functions
         private LogFile objWLF = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
         private Landaro.Utilities.Database.clsConnectSqlServer sqlconnect = new Landaro.Utilities.Database.clsConnectSqlServer();
         private clsSingleQuote objSQ = new clsSingleQuote();
+
+        /// <summary>
+        /// The terminal's program: appSettings DkExePath, relative to the program's folder, else
+        /// C:\DKEXE\DKEXE.exe.
+        /// </summary>
+        private static string DkExePath()
+        {
+            string path = null;
+            try { path = ConfigurationManager.AppSettings["DkExePath"]; } catch (ConfigurationErrorsException) { }
+            if (string.IsNullOrEmpty(path))
+                return @"C:\DKEXE\DKEXE.exe";
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+        }
 
         /// <summary>
         /// Returns the absolute value with two decimals in the current culture, with any comma
@@ -62,7 +76,7 @@ namespace Landaro.Functions
                 string _amount = RemoveDecimal(_Amount);
                 if (_Amount > 0.00m)
                 {
-                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\DKEXE\DKEXE.exe", "/Func 1 /Amount " + _amount);
+                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(DkExePath(), "/Func 1 /Amount " + _amount);
                     using (System.Diagnostics.Process exeProcess = System.Diagnostics.Process.Start(startInfo))
                     {
                         exeProcess.WaitForExit();
@@ -72,7 +86,7 @@ namespace Landaro.Functions
                 }
                 else if (_Amount < 0.00m)
                 {
-                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\DKEXE\DKEXE.exe", "/Func 2 /Amount " + _amount);
+                    System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(DkExePath(), "/Func 2 /Amount " + _amount);
                     using (System.Diagnostics.Process exeProcess = System.Diagnostics.Process.Start(startInfo))
                     {
                         exeProcess.WaitForExit();
@@ -98,7 +112,7 @@ namespace Landaro.Functions
             bool gotreult = false;
             try
             {
-                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\DKEXE\DKEXE.exe", "/Func " + _funkNo.ToString());
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(DkExePath(), "/Func " + _funkNo.ToString());
                 using (System.Diagnostics.Process exeProcess = System.Diagnostics.Process.Start(startInfo))
                 {
                     exeProcess.WaitForExit();
@@ -124,7 +138,7 @@ namespace Landaro.Functions
             try
             {
                 string _amount = RemoveDecimal(_Amount);
-                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(@"C:\DKEXE\DKEXE.exe", "/Func " + _funkNo.ToString() + " /Amount " + _amount + " /" + _moreParametres);
+                System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo(DkExePath(), "/Func " + _funkNo.ToString() + " /Amount " + _amount + " /" + _moreParametres);
                 using (System.Diagnostics.Process exeProcess = System.Diagnostics.Process.Start(startInfo))
                 {
                     exeProcess.WaitForExit();

@@ -15,6 +15,15 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// The first and last day of the finance year that holds the date; otherwise the reason is
+        /// in errormessage.
+        /// </summary>
+        public static bool check_finance_periode_primo_ultimo(DateTime Date, ref DateTime _year_primo, ref DateTime _year_ultimo, ref string errormessage)
+        {
+            return db_finance_period_func.check_finance_periode_primo_ultimo(Date, ref _year_primo, ref _year_ultimo, ref errormessage);
+        }
+
+        /// <summary>
         /// Opretter udgående moms: the posting as given, on the company's output VAT account
         /// (FasteKonti.UdgMoms).
         /// </summary>

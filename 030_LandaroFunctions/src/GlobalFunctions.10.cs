@@ -6,8 +6,13 @@ using System.Data.SqlClient;
 using Landaro.DAL;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using Microsoft.Exchange.WebServices.Data;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
+using MailBee;
+using MailBee.ImapMail;
+using MailBee.Mime;
+using MailBee.SmtpMail;
 using ToolLib;
 namespace Landaro.Functions
 {

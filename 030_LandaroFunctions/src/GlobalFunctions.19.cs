@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using Microsoft.Win32;
+using Atp.Mail;
 
 
 

@@ -7,6 +7,7 @@ using Landaro.Utilities;
 using Landaro.DAL;
 using InfragisticsWinViewToolLib;
 using GlobalFormLib;
+using Microsoft.Exchange.WebServices.Data;
 using MenuToolLib;
 using Infragistics.Win.UltraWinListView;
 using System.Data.Linq.Mapping;

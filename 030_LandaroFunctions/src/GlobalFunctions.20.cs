@@ -4,7 +4,10 @@ using System.Data.SqlClient;
 using System.IO.Compression;
 using System.Security.Cryptography;
 using System.Security;
+using Microsoft.Exchange.WebServices.Data;
+using Ionic.Zip;
 using Infragistics.Win;
+using MailBee.Mime;
 
 
 using Landaro.Utilities;

@@ -20,6 +20,9 @@ using Landaro.Utilities;
 using Landaro.Parameters;
 using Landaro.DAL;
 using ToolLib;
+using MailBee.Mime;
+using MailBee.ImapMail;
+using MailBee.SmtpMail;
 
 namespace Landaro.Functions
 {

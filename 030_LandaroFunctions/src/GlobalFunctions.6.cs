@@ -387,6 +387,8 @@ namespace Landaro.Functions
             row["is_not_detail_invoice"] = false;
             row["not_detail_line_text"] = "";
             row["not_detail_line_amount"] = 0.00m;
+            // The API id that every draft carries (the column takes no null).
+            row["api_id"] = Guid.NewGuid();
 
             dtFakHvd.Rows.Add(row);
             // AcceptChanges marks the new row as unchanged before the insert helpers get the

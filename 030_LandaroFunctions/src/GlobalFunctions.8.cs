@@ -10,6 +10,7 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using ToolLib;
 using Landaro.Utilities.Enities;
+using Microsoft.Exchange.WebServices.Data;
 using System.Net.Mail;
 
 namespace Landaro.Functions

@@ -4,6 +4,10 @@ using System.Data.SqlClient;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Parameters;
+using Microsoft.Exchange.WebServices.Data;
+using MailBee.Mime;
+using MailBee.SmtpMail;
+using MailBee.ImapMail;
 
 
 using ToolLib;

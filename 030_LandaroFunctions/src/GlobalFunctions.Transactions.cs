@@ -22,6 +22,15 @@ namespace Landaro.Functions
         #region Inventory
 
         /// <summary>
+        /// Recalculates the stock sums of one item from its inventory transactions and writes them
+        /// through the given connection.
+        /// </summary>
+        public static bool inven_sum_update_from_inven_transactions(string _item_no, SqlDataAdapter da, SqlConnection cn)
+        {
+            return module_functions.update_invensum_from_inven_transactions_one_product(_item_no, da, cn, false);
+        }
+
+        /// <summary>
         /// Creates, updates or deletes the one inventory transaction linked to an order line
         /// through _identification_id, then refreshes the stock totals for the items involved.
         /// _from_module picks the document kind: 0 sales invoice, 1 rental contract, 2 TIS, 3 sales

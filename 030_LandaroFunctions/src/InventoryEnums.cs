@@ -66,6 +66,9 @@ namespace Landaro.Functions
         Salgsfaktura = 4,
         Salgskredit = 5,
         Påmindelser = 6,
+        Ingen = 0,
+        Faktura_bogføres = Salgsfaktura,
+        Kreditnota_bogføres = Salgskredit,
     }
 
     /// <summary>

@@ -31,6 +31,14 @@ namespace Landaro.Functions
             return inven_transactions_from_order_lines_list(WO_lines, _dt_inven_transact, _this_order_processing, ref _identification_id, _varenummer_original, _location_id_original, da, cn);
         }
 
+        /// <summary>
+        /// As above, for a line without its header.
+        /// </summary>
+        public static bool inven_transactions_from_order_lines_list(OPGLIN_TMP WO_lines, DataTable _dt_inven_transact, Landaro.Utilities.order_processing _this_order_processing, DataRow _line_row, int _wo_status, ref long _identification_id, string _varenummer_original, int _location_id_original, SqlDataAdapter da, SqlConnection cn)
+        {
+            return inven_transactions_from_order_lines_list(WO_lines, _dt_inven_transact, _this_order_processing, ref _identification_id, _varenummer_original, _location_id_original, da, cn);
+        }
+
         public static bool inven_transactions_from_order_lines_list(OPGLIN_TMP WO_lines, DataTable _dt_inven_transact, Landaro.Utilities.order_processing _this_order_processing, ref long _identification_id, string _varenummer_original, int _location_id_original, SqlDataAdapter da, SqlConnection cn)
         {
             bool _return_value = false;

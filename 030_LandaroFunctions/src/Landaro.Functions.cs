@@ -8,6 +8,7 @@ using System.Security.Cryptography;
 using System.ComponentModel;
 using System.Runtime.Serialization.Json;
 using Newtonsoft.Json;
+using Microsoft.Exchange.WebServices;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -28,6 +29,7 @@ using Noter_2 = Landaro.Functions.Noter_2;
 using KundeForm = Landaro.Functions.KundeForm;
 using ProjektForm = Landaro.Functions.ProjektForm;
 using Mail = Landaro.Functions.Mail;
+using MailBee = Landaro.Functions.MailBee;
 using Bilag_2 = Landaro.Functions.Bilag_2;
 using Landaro.Parameters;
 

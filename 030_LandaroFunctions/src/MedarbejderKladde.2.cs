@@ -17,6 +17,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using System.Net.Mail;
+using Ionic.Zip;
 using ToolLib;
 using MenuToolLib;
 using Infragistics.Win.UltraWinTabbedMdi;

@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
+using Microsoft.Exchange.WebServices;
 
 
 using ToolLib;
@@ -16,6 +17,7 @@ using ToolLib;
 
 using Landaro.Utilities;
 using Landaro.DAL;
+using Ionic.Zip;
 
 using Landaro.Parameters;
 

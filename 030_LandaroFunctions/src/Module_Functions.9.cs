@@ -13,6 +13,7 @@ using System.Xml.XPath;
 using Infragistics.Win.Printing;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinEditors;
+using Ionic.Zip;
 using Infragistics.Win.UltraWinExplorerBar;
 using Htmlcom.Net.WinForm;
 using Landaro.Utilities;

@@ -4,6 +4,7 @@ using Landaro.Utilities;
 using static Landaro.Utilities.Enities.kont_sale;
 using Landaro.Utilities.Enities.sale_order_class;
 using Infragistics.Win.UltraWinGrid;
+using Microsoft.Exchange.WebServices.Data;
 using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;

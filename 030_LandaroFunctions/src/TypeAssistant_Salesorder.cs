@@ -1,3 +1,5 @@
+using GemBox.Spreadsheet;
+using GemBox.Spreadsheet.Drawing;
 using GlobalCacheAll;
 using System;
 using System.Windows.Forms;

@@ -7,6 +7,7 @@ using Landaro.Parameters;
 using Infragistics.Win.UltraWinGrid;
 using System.Windows.Forms;
 using SplashScreen;
+using Microsoft.Exchange.WebServices.Data;
 using Landaro.Utilities;
 using System.Transactions;
 

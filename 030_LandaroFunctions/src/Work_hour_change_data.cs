@@ -6,7 +6,11 @@ using Infragistics.Win.UltraWinToolbars;
 using ToolLib;
 using SplashScreen;
 using GlobalFormLib;
+using MailBee;
+using MailBee.Mime;
+using MailBee.SmtpMail;
 using MenuToolLib;
+using Ionic.Zip;
 
 using Landaro.Utilities;
 using Landaro.DAL;

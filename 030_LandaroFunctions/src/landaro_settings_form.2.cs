@@ -21,6 +21,7 @@ using Landaro.Utilities.Log;
 using Landaro.Utilities.Mail.SenderMailAlias;
 using Landaro.Utilities.Revisions;
 using Landaro.Utilities.WebAppsUserRoles;
+using LandaroUtilities;
 using Landaro.Utilities;
 using GlobalCahceAllWindows;
 using Infragistics.Win;

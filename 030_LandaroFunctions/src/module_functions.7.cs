@@ -4,6 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
+using MailBee.Mime;
+using MailBee.SmtpMail;
+using MailBee.Pop3Mail;
 
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
@@ -14,6 +17,7 @@ using Infragistics.Win.UltraWinListView;
 using Landaro.Utilities;
 using SplashScreen;
 using ToolLib;
+using Ionic.Zip;
 using Infragistics.Win.UltraWinEditors;
 
 using Landaro.DAL;

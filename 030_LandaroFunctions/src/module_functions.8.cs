@@ -1,3 +1,4 @@
+using Atp.Mail;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.FormInterfaces;
@@ -12,6 +13,9 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
 using System.Drawing.Printing;
+using MailBee.Mime;
+using MailBee.NET;
+using Microsoft.Exchange.WebServices.Data;
 
 namespace Landaro.Functions
 {

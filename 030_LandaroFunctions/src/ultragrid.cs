@@ -291,6 +291,45 @@ namespace Landaro.Functions
         }
 
         /// <summary>
+        /// The grid defaults, then fixed headers, the rows numbered in their row selectors (the
+        /// record count) and InitializeRow raised again for the rows already bound.
+        /// InitializeRow is nullable so that calls with three plain booleans keep the defaults
+        /// overload.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool fixedheader, bool? InitializeRow, bool recordcount)
+        {
+            set_grid_override_settings(ultra_grid);
+            ultra_grid.DisplayLayout.UseFixedHeaders = fixedheader;
+            if (recordcount)
+                ultra_grid.DisplayLayout.Override.RowSelectorNumberStyle = RowSelectorNumberStyle.RowIndex;
+            if (InitializeRow == true)
+                ultra_grid.Rows.Refresh(RefreshRow.FireInitializeRow);
+        }
+
+        /// <summary>
+        /// The grid defaults with the cell click action given, then row filtering and row
+        /// selection turned on or off.
+        /// </summary>
+        public static void set_grid_override_settings(this UltraGrid ultra_grid, bool allow_row_filtering, bool row_select, Nullable<CellClickAction> cell_click_action)
+        {
+            set_grid_override_settings(ultra_grid, cell_click_action: cell_click_action);
+            ultra_grid.DisplayLayout.Override.AllowRowFiltering = allow_row_filtering ? DefaultableBoolean.True : DefaultableBoolean.False;
+            ultra_grid.DisplayLayout.Override.SelectTypeRow = row_select ? SelectType.Single : SelectType.None;
+        }
+
+        /// <summary>
+        /// The grid defaults with its auto fit (none when autoFit is false) and click action, then sorting by
+        /// header clicks, the filter row and the row summaries turned on or off.
+        /// </summary>
+        public static void set_grid_override_settings(UltraGrid grid, bool headerClickAction, bool filterRow, bool statusbar, bool? autoFit, Nullable<AutoFitStyle> AutoFitStyle, Nullable<CellClickAction> UltraWinGrid_clickAction)
+        {
+            set_grid_override_settings(grid, auto_fit_style: autoFit == false ? Infragistics.Win.UltraWinGrid.AutoFitStyle.None : AutoFitStyle, cell_click_action: UltraWinGrid_clickAction);
+            grid.DisplayLayout.Override.HeaderClickAction = headerClickAction ? HeaderClickAction.SortMulti : HeaderClickAction.Select;
+            grid.DisplayLayout.Override.FilterUIType = filterRow ? FilterUIType.FilterRow : FilterUIType.Default;
+            grid.DisplayLayout.Override.AllowRowSummaries = statusbar ? AllowRowSummaries.True : AllowRowSummaries.False;
+        }
+
+        /// <summary>
         /// The grid defaults, then the filter row, the row summaries and editing turned on or off.
         /// </summary>
         public static void set_grid_override_settings(this UltraGrid ultra_grid, bool? filter_row, bool? area_sum, bool? no_edit)

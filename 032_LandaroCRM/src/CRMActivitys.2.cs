@@ -16,6 +16,7 @@ using ToolLib;
 using MenuToolLib;
 using Landaro.Utilities;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Salg;
 

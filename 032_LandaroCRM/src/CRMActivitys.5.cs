@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.DAL;
+using Landaro.CRM.Properties;
 
 using Landaro.Utilities;
 using GlobalFormLib;

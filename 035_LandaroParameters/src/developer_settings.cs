@@ -22,6 +22,8 @@ namespace Landaro.Parameters
 
         private static int _company;
         private static bool _Setting01;
+        private static bool _Setting02;
+        private static bool _Setting04;
         private static bool _Setting05;
         private static bool _Setting00012;
         private static bool _Setting00013;
@@ -67,6 +69,24 @@ namespace Landaro.Parameters
         {
             get { return _Setting01; }
             set { _Setting01 = value; }
+        }
+
+        /// <summary>
+        /// Setting02 (the work order and the product card show the line-profit exclusion)
+        /// </summary>
+        public static bool Setting02
+        {
+            get { return _Setting02; }
+            set { _Setting02 = value; }
+        }
+
+        /// <summary>
+        /// Setting04 (the work order and the product card show the surcharge exclusion)
+        /// </summary>
+        public static bool Setting04
+        {
+            get { return _Setting04; }
+            set { _Setting04 = value; }
         }
 
         /// <summary>
@@ -256,6 +276,8 @@ namespace Landaro.Parameters
                     var item = xelo.Elements("dev_settings").Select(item_single => new
                     {
                         Setting01 = item_single.Element("Setting01") != null ? item_single.Element("Setting01").Value : "false",
+                        Setting02 = item_single.Element("Setting02") != null ? item_single.Element("Setting02").Value : "false",
+                        Setting04 = item_single.Element("Setting04") != null ? item_single.Element("Setting04").Value : "false",
                         Setting05 = item_single.Element("Setting05") != null ? item_single.Element("Setting05").Value : "false",
 
                         Setting00012 = item_single.Element("Setting00012") != null ? item_single.Element("Setting00012").Value : "false",
@@ -283,6 +305,8 @@ namespace Landaro.Parameters
                         // TryParse accepts "True" and "false" in any case, the form XElement
                         // writes for bool values, but not "1" or "0".
                         bool.TryParse(item.Setting01, out _Setting01);
+                        bool.TryParse(item.Setting02, out _Setting02);
+                        bool.TryParse(item.Setting04, out _Setting04);
                         bool.TryParse(item.Setting05, out _Setting05);
                         bool.TryParse(item.Setting00012, out _Setting00012);
                         bool.TryParse(item.Setting00013, out _Setting00013);
@@ -322,6 +346,8 @@ namespace Landaro.Parameters
         /// </summary>
         private static void set_defaults()
         {
+            Setting02 = false;
+            Setting04 = false;
             Setting05 = false;
 
             Setting00012 = false;
@@ -350,6 +376,8 @@ namespace Landaro.Parameters
             // read back as false on the next load.
             XElement xelo_main = new XElement("companyXml",
                                 new XElement("dev_settings"
+                                    , new XElement("Setting02", Setting02)
+                                    , new XElement("Setting04", Setting04)
                                     , new XElement("Setting05", Setting05)
                                     , new XElement("Setting00012", Setting00012)
                                     , new XElement("Setting00013", Setting00013)

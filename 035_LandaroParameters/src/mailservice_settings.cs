@@ -41,7 +41,7 @@ namespace Landaro.Parameters
             {
                 // This matches the user id exactly, with no fallback to the company row, unlike
                 // get_settings.
-                Parameters parm = ae.Parameters.Where(w => w.Company == _company && w.ParmName == _parmName && w.ParmUserId == _userId).FirstOrDefault();
+                Utilities.EF.Parameters parm = ae.Parameters.Where(w => w.Company == _company && w.ParmName == _parmName && w.ParmUserId == _userId).FirstOrDefault();
 
                 if (parm != null)
                 {

@@ -14,6 +14,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Functions;
 using Infragistics.Win.Printing;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinPrintPreviewDialog;
 using System.ComponentModel;
 

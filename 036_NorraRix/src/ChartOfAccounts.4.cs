@@ -14,6 +14,7 @@ using Landaro.BusinessLogic.Tables;
 using Landaro.Functions;
 using Landaro.Parameters;
 using ToolLib;
+using Z.BulkOperations;
 using System.Data.SqlClient;
 using System.Data.Common;
 

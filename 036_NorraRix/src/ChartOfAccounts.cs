@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Landaro.Utilities.Enities;
 using Landaro.Functions;
+using Z.BulkOperations;
 using ToolLib;
 
 namespace NorraRix

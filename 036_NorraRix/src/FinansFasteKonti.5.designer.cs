@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
+using LandaroFunctions;
 using Landaro.Functions;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -16,6 +16,7 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Reports;
 using Infragistics.Win.UltraWinEditors;
+using LandaroBusinessLogic;
 using Landaro.BusinessLogic;
 
 namespace NorraRix

@@ -18,6 +18,8 @@ using Landaro.Reports;
 using Landaro.Functions.FunctionClasses;
 using Landaro.Parameters;
 using Landaro.ImportDef;
+using Z.BulkOperations;
+using Z.BulkOperations.Log;
 using Landaro.GemDocuments;
 
 

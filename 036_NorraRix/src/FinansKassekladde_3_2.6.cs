@@ -14,6 +14,7 @@ using Landaro.BusinessLogic;
 using Infragistics.Documents.Excel;
 using Landaro.Utilities;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
+using Z.BulkOperations;
 
 using System.Data.SqlClient;
 

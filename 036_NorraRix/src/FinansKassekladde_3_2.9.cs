@@ -1,4 +1,5 @@
 using Landaro.Functions;
+using Z.BulkOperations;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;

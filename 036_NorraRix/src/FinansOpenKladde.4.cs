@@ -15,6 +15,7 @@ namespace NorraRix
     using Infragistics.Win.UltraWinEditors;
 
     using Landaro.Utilities;
+    using Z.BulkOperations;
 
     using System.Data.SqlClient;
 

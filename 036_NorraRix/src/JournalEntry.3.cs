@@ -13,6 +13,7 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using Landaro.Reports;
 using SplashScreen;
+using Z.BulkOperations;
 using Landaro.DAL;
 using ToolLib;
 using Landaro.DAL.LedgerJournal_ClassLibrary;

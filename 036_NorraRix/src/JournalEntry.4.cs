@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
 using Landaro.Functions;
+using Z.BulkOperations;
 using Landaro.Parameters;
 using Landaro.ImportDef;
 using system_data;

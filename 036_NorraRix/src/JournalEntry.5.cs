@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ToolLib;
+using Z.BulkOperations;
 using Landaro.BusinessLogic;
 using Landaro.BusinessLogic.Interfaces.ILedgerJournal;
 using Landaro.DataLayer.RepositoryPattern;

@@ -17,6 +17,7 @@ using Infragistics.Win.UltraWinEditors;
 using Landaro.BusinessLogic;
 using Landaro.DAL;
 using Landaro.DAL.Db_licens_func;
+using LandaroFunctions;
 using Landaro.Functions;
 using LandaroFunctions.classes;
 using GlobalCacheAll;

@@ -16,6 +16,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System;
 using System.Data;
 using System.Windows.Forms;
+using Z.BulkOperations;
 using Landaro.DAL.KKnote_ClassLibrary;
 using Landaro.DAL.Reminder_ClassLibrary;
 using static NorraRix.TaxOptionsAndRatesFuncDB;

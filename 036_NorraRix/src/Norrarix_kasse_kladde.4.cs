@@ -10,6 +10,7 @@ using Landaro.Parameters;
 using Landaro.ImportDef;
 using Landaro.Reports;
 using Landaro.GemDocuments;
+using Z.BulkOperations;
 using Landaro.DAL;
 
 namespace NorraRix

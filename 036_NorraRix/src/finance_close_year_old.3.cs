@@ -14,6 +14,7 @@ using Landaro.Reports.Finance;
 using Landaro.Utilities;
 using Landaro.Reports.Temp.Finance;
 using Landaro.Functions.Finance;
+using Z.BulkOperations;
 
 
 namespace NorraRix

@@ -8,6 +8,7 @@ using System.IO;
 using System.Windows.Forms;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice.Properties;
 using Landaro.MailService.Properties;
 using Landaro.Utilities;
 using MenuToolLib;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using MailBee;
 using MailBee.SmtpMail;
+using MailBee.Security;
 using MailBee.Mime;
 using Landaro.Utilities;
 using System.Data;

@@ -18,5 +18,6 @@ namespace Landaro.Utilities
         ProductNo = VareNr,
         Product_no = VareNr,
         id = 8,
+        ProductNo_GridLines = 9,
     }
 }

@@ -385,7 +385,7 @@ namespace Landaro.Utilities
             set { _ActiveId = value; }
         }
 
-        public static Color ActiveColor
+        public static System.Drawing.Color ActiveColor
         {
             get { return _ActiveColor; }
             set { _ActiveColor = value; }
@@ -426,7 +426,7 @@ namespace Landaro.Utilities
 
         #region Company
 
-        static Color _ActiveColor;
+        static System.Drawing.Color _ActiveColor;
 
         static DateTime _WorkDate;
 

@@ -1,6 +1,8 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using LicensLib;
+using Landaro.Bases;
+using Landaro.Libraries;
 using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinGrid;
 

@@ -288,6 +288,9 @@ namespace Landaro.Utilities
         public static void SetColumn_Properties_Layout(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void default_settings(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void Filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void setFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void default_column_settings(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void default_filter_settings(UltraGridColumn _column) { set_filter_and_format(_column); }
 
         public static UltraGridColumn text
         {
@@ -328,6 +331,10 @@ namespace Landaro.Utilities
         public static void Set(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void SetFilters(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void HandleGridFilterHeaderClick(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void Default(UltraGridColumn _column) { set_default(_column); }
+        public static void SetUltraGridFilter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_grid_standard_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
+        public static void set_ultragrid_filter(UltraGridColumn _column) { set_filter_and_format(_column); }
         public static void set_default(UltraGridColumn _column, bool ChangeCellActivation, Activation CellActivation, FromModul? CameFrom) { GridAutoReload.set_default(_column, ChangeCellActivation, CellActivation, CameFrom); }
 
         /// <summary>

@@ -183,6 +183,18 @@ namespace Landaro.Utilities
 
 
         /// <summary>
+        /// amount_decimal_column; with PriceDecimals the column shows the price (purchase)
+        /// decimals of amount_decimal_column_purch.
+        /// </summary>
+        public static void amount_decimal_column(UltraGridColumn _column, Boolean PriceDecimals, Boolean _use_default = false)
+        {
+            if (PriceDecimals)
+                amount_decimal_column_purch(_column, _use_default);
+            else
+                amount_decimal_column(_column, _use_default);
+        }
+
+        /// <summary>
         /// amount_decimal_column with the normal settings.
         /// </summary>
         public static void amount_decimal_column(UltraGridColumn _column)

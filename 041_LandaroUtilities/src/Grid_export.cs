@@ -69,6 +69,16 @@ namespace Landaro.Utilities
 
 
         /// <summary>
+        /// Exports to the given file with no dialog (an .xlsx name as Excel 2007, else Excel
+        /// 97-2003); true when the export ran without errors.
+        /// </summary>
+        public static Boolean excel(UltraGrid _grid, String file_path)
+        {
+            Grid_export _excel = new Grid_export(_grid, file_path);
+            return !_excel.Export(file_path.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? WorkbookFormat.Excel2007 : WorkbookFormat.Excel97To2003, "");
+        }
+
+        /// <summary>
         /// Returns true when anything failed, the opposite of excel(), where true means success. A
         /// null or empty log turns logging off.
         /// </summary>

@@ -5,7 +5,8 @@ namespace Landaro.Utilities
     /// <summary>
     /// The kind of an import profile; the number is stored in ImportDef.ImportType (12 is the work
     /// order line import, 14 the cash register journal import whose settings hold the card
-    /// accounts). Other names the code uses for the same kind are aliases of these values.
+    /// accounts, 3 the stock count profile that the count screens read by its number). Other names
+    /// the code uses for the same kind are aliases of these values.
     /// </summary>
     public enum ImportDefType
     {
@@ -16,7 +17,7 @@ namespace Landaro.Utilities
         [Description("Vare pris")]
         VarePris = 2,
         [Description("Debitor")]
-        DebitorDef = 3,
+        DebitorDef = 7,
         [Description("Kreditor / Leverandør")]
         KreditorDef = 4,
         [Description("Vare salgspris leverandør")]
@@ -24,9 +25,9 @@ namespace Landaro.Utilities
         [Description("Vare salgspris kunde")]
         VarePrisSalg_Cus = 6,
         [Description("Lager")]
-        Inventory = 7,
+        Inventory = 3,
         [Description("Optælling")]
-        InvenCount = 8,
+        InvenCount = Inventory,
         [Description("Finanskonti")]
         FinancialAccounts = 9,
         [Description("Kassekladde")]
@@ -63,17 +64,17 @@ namespace Landaro.Utilities
         None = UNDEFINED, NONE = UNDEFINED, Default = UNDEFINED,
         Product = VareImport, Vare = VareImport, ImportVare = VareImport, Import_Vare = VareImport,
         Debitor = DebitorDef, Customer = DebitorDef, Import_Debitor = DebitorDef, Import_Kunde = DebitorDef,
-        Kreditor = KreditorDef,
+        [Description("Kreditor / Leverandør")] Kreditor = KreditorDef,
         VarePrisSalg = VarePrisSalg_Lev, Vare_Pris_Salg = VarePrisSalg_Lev, ImportVarePrisSalg = VarePrisSalg_Lev,
-        SalesPriceRecord = VarePrisSalg_Lev,
-        Inventering = Inventory,
+        [Description("Vare salgspris leverandør")] SalesPriceRecord = VarePrisSalg_Lev,
+        [Description("Lager")] Inventering = Inventory,
         InventoryCount = InvenCount, Inven_Counting = InvenCount, InvenCounting = InvenCount,
         ImportInvenCountFile = InvenCount, Import_InvenCountingS = InvenCount,
-        FinansKonti = FinancialAccounts,
+        [Description("Finanskonti")] FinansKonti = FinancialAccounts,
         KassekladdeFil = KasseKladde, FinanceVoucher = KasseKladde,
         Sales = SalesOrders, ImportSalesOrder = SalesOrders, SalgsFaktura = SalesOrders, SalesInvoiceFile = SalesOrders,
         FileScanner = 25,
         PriceCode = ProductPriceCode, import_PriceCode_Vare = ProductPriceCode,
-        ImportFileSelect_InventoryJournal = Inventory_serties,
+        [Description("Serienumre")] ImportFileSelect_InventoryJournal = Inventory_serties,
     }
 }

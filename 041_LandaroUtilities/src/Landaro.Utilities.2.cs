@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
 using Newtonsoft.Json;
 using Infragistics.Win.UltraWinEditors;
 
@@ -20,8 +21,8 @@ namespace Landaro.Utilities
         BillOfMaterials,
         [Description("Arbejdsordre")]
         WorkOrder,
-        vare = Vare,
-        tekst = Tekst,
+        [Description("Vare")] vare = Vare,
+        [Description("Tekst")] tekst = Tekst,
         [Description("overskrift")] overskrift = 5,
         [Description("Sale")] Sale = 6,
         [Description("Ingen")] Ingen = 7,
@@ -34,25 +35,25 @@ namespace Landaro.Utilities
         [Description("Beløb")] Amount = 12,
         [Description("Lagervarer")] LagerVarer = 13,
         Product = Vare,
-        VareItem = Vare,
-        TextItem = Tekst,
-        Text = Tekst,
-        FinansKonto = Finans,
-        Finanskonto = Finans,
-        ACCOUNT = Finans,
-        PRODUCT = Vare,
-        Produkt = Vare,
-        Header = overskrift,
-        OverskriftLinie = overskrift,
-        None = Ingen,
-        Salg = Sale,
-        Salespost = Vare,
-        Blank = Ingen,
+        [Description("Vare")] VareItem = Vare,
+        [Description("Tekst")] TextItem = Tekst,
+        [Description("Tekst")] Text = Tekst,
+        [Description("Finans")] FinansKonto = Finans,
+        [Description("Finans")] Finanskonto = Finans,
+        [Description("Finans")] ACCOUNT = Finans,
+        [Description("Vare")] PRODUCT = Vare,
+        [Description("Vare")] Produkt = Vare,
+        [Description("overskrift")] Header = overskrift,
+        [Description("overskrift")] OverskriftLinie = overskrift,
+        [Description("Ingen")] None = Ingen,
+        [Description("Sale")] Salg = Sale,
+        [Description("Vare")] Salespost = Vare,
+        [Description("Ingen")] Blank = Ingen,
         [Description("PakkeVarerLinje")] PakkeVarerLinje = 14,
         [Description("PakkeVarerService")] PakkeVarerService = 15,
         Vareres = Vare,
-        Kommentar = Comment,
-        Items = Vare,
+        [Description("Kommentar")] Kommentar = Comment,
+        [Description("Vare")] Items = Vare,
         [Description("ProductGroup")] ProductGroup = 17,
         [Description("Vareopslag_salg")] Vareopslag_salg = 18,
         [Description("TextManual")] TextManual = 19,
@@ -65,14 +66,14 @@ namespace Landaro.Utilities
         [Description("Standard")] Standard = 26,
         [Description("Undrelinje")] Undrelinje = 27,
         Finance = Finans,
-        LagerVare_salg = LagerVarer,
-        eVaren = Vare,
-        Konto = Finans,
-        Varelinie = Vare,
-        Produktlinie = Vare,
-        products = Vare,
-        GLAccount = Finans,
-        Produktpakke = BillOfMaterials,
+        [Description("Lagervarer")] LagerVare_salg = LagerVarer,
+        [Description("Vare")] eVaren = Vare,
+        [Description("Finans")] Konto = Finans,
+        [Description("Vare")] Varelinie = Vare,
+        [Description("Vare")] Produktlinie = Vare,
+        [Description("Vare")] products = Vare,
+        [Description("Finans")] GLAccount = Finans,
+        [Description("Stykliste")] Produktpakke = BillOfMaterials,
         [Description("TekstKotant")] TekstKotant = 28,
         [Description("Opbygger")] Opbygger = 29,
         [Description("Other")] Other = 30,
@@ -82,6 +83,8 @@ namespace Landaro.Utilities
         [Description("masters")] masters = 34,
         [Description("actions")] actions = 35,
         [Description("Services")] Services = 36,
+        Item = Vare,
+        [Description("Ingen")] Tom = Ingen,
     }
 
     public enum SortLineMethod
@@ -162,8 +165,8 @@ namespace Landaro.Utilities
         StandardCurrency,
         [Description("VAL")]
         ForeignCurrency,
-        BelobRV = StandardCurrency,
-        BelobVAL = ForeignCurrency,
+        [Description("RV")] BelobRV = StandardCurrency,
+        [Description("VAL")] BelobVAL = ForeignCurrency,
     }
 
     public enum TypesOfPrices
@@ -174,9 +177,9 @@ namespace Landaro.Utilities
         ListPrice,
         [Description("Salgspris")]
         SalesPrice,
-        SalesPris = SalesPrice,
-        ListPris = ListPrice,
-        KostPris = CostPrice,
+        [Description("Salgspris")] SalesPris = SalesPrice,
+        [Description("Listpris")] ListPris = ListPrice,
+        [Description("Kostpris")] KostPris = CostPrice,
     }
 
     /// <summary>
@@ -192,10 +195,10 @@ namespace Landaro.Utilities
         SupplierCatalog,
         [Description("WorkOrder")]
         WorkOrder,
-        varekartotek = ProductCatalog,
-        debitorkartotek = CustomerCatalog,
-        kreditorkartotek = SupplierCatalog,
-        woList = WorkOrder,
+        [Description("ProductCatalog")] varekartotek = ProductCatalog,
+        [Description("CustomerCatalog")] debitorkartotek = CustomerCatalog,
+        [Description("PSupplierCatalog")] kreditorkartotek = SupplierCatalog,
+        [Description("WorkOrder")] woList = WorkOrder,
     }
 
     public enum VatGeographic
@@ -283,8 +286,8 @@ namespace Landaro.Utilities
         vat_out,
         [Description("Indgående (Køb)")]
         vat_in,
-        SALES = vat_out,
-        PURCHACE = vat_in,
+        [Description("Udgående (Salg)")] SALES = vat_out,
+        [Description("Indgående (Køb)")] PURCHACE = vat_in,
     }
 
     /// <summary>
@@ -307,9 +310,9 @@ namespace Landaro.Utilities
         Samle_linjer_til_en = 5,
         [Description("Samle linjer pr. enhed")]
         Samle_linjer_pr_enhed = 6,
-        Faktura_indestå = AllLines,
-        Overfør_sælg_ordre = SomeLines,
-        Ingen_beløb_total = Amount,
+        [Description("Alle linjer")] Faktura_indestå = AllLines,
+        [Description("Markeret linjer")] Overfør_sælg_ordre = SomeLines,
+        [Description("Angivet beløb")] Ingen_beløb_total = Amount,
         [Description("None")] None = 10,
         [Description("Hele_Arbejdsordren")] Hele_Arbejdsordren = 11,
         Intet_valgt = None,
@@ -318,7 +321,7 @@ namespace Landaro.Utilities
         [Description("SumToInvoice")] SumToInvoice = 14,
         [Description("ValgFraPrompten")] ValgFraPrompten = 15,
         AllLine = AllLines,
-        AmountOfWorkOrder = Amount,
+        [Description("Angivet beløb")] AmountOfWorkOrder = Amount,
         [Description("InvoiceAll")] InvoiceAll = 17,
         JustSelectedLine = SomeLines,
         [Description("ManualInvoice")] ManualInvoice = 19,
@@ -327,6 +330,10 @@ namespace Landaro.Utilities
         [Description("SowProsents")] SowProsents = 22,
         [Description("Table")] Table = 23,
         [Description("ToLine")] ToLine = 24,
+        LinesMarked = SomeLines,
+        [Description("Deposit")] Deposit = 25,
+        [Description("AllTimeAndExtLinesAndHeard")] AllTimeAndExtLinesAndHeard = 26,
+        [Description("AllExtLinesAndHeard")] AllExtLinesAndHeard = 27,
     }
 
     public enum WorkOrderInvoiceLineType
@@ -341,16 +348,17 @@ namespace Landaro.Utilities
         Finansline,
         [Description("Varelinje")]
         Vareline,
-        Angiv_Intet = EmtyValue,
-        Konto_nr = Finansline,
-        Varenr = Vareline,
-        Account = Finansline,
-        Intet_valgt = EmtyValue,
-        None = EmtyValue,
-        Produkt = Vareline,
-        FinanceAccount = Finansline,
-        Product = Vareline,
+        [Description(" ")] Angiv_Intet = EmtyValue,
+        [Description("Finanslinje")] Konto_nr = Finansline,
+        [Description("Varelinje")] Varenr = Vareline,
+        [Description("Finanslinje")] Account = Finansline,
+        [Description(" ")] Intet_valgt = EmtyValue,
+        [Description(" ")] None = EmtyValue,
+        [Description("Varelinje")] Produkt = Vareline,
+        [Description("Finanslinje")] FinanceAccount = Finansline,
+        [Description("Varelinje")] Product = Vareline,
         [Description("Text")] Text = 3,
+        FinancialItem = Finansline,
     }
 
     public enum WorkOrderInvoiceType
@@ -367,22 +375,25 @@ namespace Landaro.Utilities
         [Description("Undefined")] Undefined = 3,
         [Description("_0")] _0 = 0,
         Aconto_Faktura = AcontoInvoice,
-        Slut_Faktura = EndInvoice,
+        [Description("Slutfaktura")] Slut_Faktura = EndInvoice,
         [Description("Antal stk. auto salgsordre")] ANTAL_STK_AUTO_SALGSORDRE = 4,
         [Description("None")] None = 5,
         SlutFaktura = EndInvoice,
-        Slutfaktura = EndInvoice,
-        Aconto = AcontoInvoice,
-        Intet_valgt = None,
-        none = None,
-        Invoice = EndInvoice,
-        Invoice_WO_is_active = AcontoInvoice,
+        [Description("Slutfaktura")] Slutfaktura = EndInvoice,
+        [Description("Aconto faktura")] Aconto = AcontoInvoice,
+        [Description("None")] Intet_valgt = None,
+        [Description("None")] none = None,
+        [Description("Slutfaktura")] Invoice = EndInvoice,
+        [Description("Aconto faktura")] Invoice_WO_is_active = AcontoInvoice,
         [Description("Requisition")] Requisition = 8,
         Final = EndInvoice,
         [Description("FinalPartial")] FinalPartial = 9,
         Finishing = EndInvoice,
         [Description("Konto")] Konto = 10,
         OnAccount = AcontoInvoice,
+        [Description("TimeMaterialeInvoice")] TimeMaterialeInvoice = 11,
+        Normal = EmtyValue,
+        [Description("Billed")] Billed = 12,
     }
 
     /// <summary>
@@ -429,6 +440,17 @@ namespace Landaro.Utilities
         profit_rate_amount = 33,
         use_avance = 34,
         use_salesprice = 35,
+        undefined = 36,
+        price_discount = 37,
+        from_cost_price_or_sales_price_other = 38,
+        price = 39,
+        Using_PresetAvance = price,
+        Using_PresetPrice = avance,
+        from_first_cell = 40,
+        Avance = avance,
+        Rabat = 41,
+        not_from_db = 42,
+        none = 43,
     }
 
     public enum employee_type
@@ -466,7 +488,17 @@ namespace Landaro.Utilities
         [Description("EU moms")]
         eu_tax,
         [Description("Intrastat")]
-        intrastat
+        intrastat,
+        [Description("EU moms")]
+        EU_tax = eu_tax,
+        [Description("Intrastat")]
+        Intrastat = intrastat,
+        [Description("EU moms")]
+        EU_MOMS = eu_tax,
+        [Description("EU moms")]
+        EU_Moms = eu_tax,
+        [Description("EU moms")]
+        eu_moms_tax = eu_tax
     }
 
     /// <summary>

@@ -23,7 +23,7 @@ namespace Landaro.Utilities
             try
             {
                 //Folder path
-                String path = GlobalCache.Instance._appPath + "log\\" + folder;
+                String path = GlobalCacheAll.GlobalCache.Instance._appPath + "log\\" + folder;
 
                 //init folder if not exist
                 if (!Directory.Exists(path))

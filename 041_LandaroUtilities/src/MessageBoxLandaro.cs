@@ -43,6 +43,13 @@ namespace Landaro.Utilities
             }
         }
         /// <summary>
+        /// The caller picks the buttons; the icon stays Asterisk.
+        /// </summary>
+        public static System.Windows.Forms.DialogResult Show(string header, string message, MessageBoxButtons _MessageBoxButtons)
+        {
+            return Show(header, message, _MessageBoxButtons, MessageBoxIcon.Asterisk);
+        }
+        /// <summary>
         /// Same as the two-argument form, but the caller picks the buttons and icon. The first
         /// button is always the default.
         /// </summary>

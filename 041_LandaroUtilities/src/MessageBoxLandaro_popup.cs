@@ -19,7 +19,7 @@ namespace Landaro.Utilities
         /// after 3000 ms, uses a light grey gradient and a 14 pt caption.
         /// </summary>
         public static void Show(UltraDesktopAlert ctrl_deskTop_alert, string caption, string text, string footer, string key, System.Drawing.Size FixedSize)
-            => Show(ctrl_deskTop_alert, caption, text, footer, key, true, FixedSize, true, Infragistics.Win.DefaultableBoolean.True, 3000, Color.FromArgb(200, 200, 200), Color.FromArgb(250, 250, 250), 14);
+            => Show(ctrl_deskTop_alert, caption, text, footer, key, true, FixedSize, true, Infragistics.Win.DefaultableBoolean.True, 3000, System.Drawing.Color.FromArgb(200, 200, 200), System.Drawing.Color.FromArgb(250, 250, 250), 14);
 
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace Landaro.Utilities
         /// left by the one before. FixedSize also sets the on-screen position, even when
         /// UseFixedSize is false.
         /// </summary>
-        public static void Show(UltraDesktopAlert ctrl_deskTop_alert, string caption, string text, string footer, string key, bool UseFixedSize, System.Drawing.Size FixedSize, bool save2db, Infragistics.Win.DefaultableBoolean AutoClose, int AutoCloseDelay, Color BackColor, Color BackColor2,int FontSizeKey)
+        public static void Show(UltraDesktopAlert ctrl_deskTop_alert, string caption, string text, string footer, string key, bool UseFixedSize, System.Drawing.Size FixedSize, bool save2db, Infragistics.Win.DefaultableBoolean AutoClose, int AutoCloseDelay, System.Drawing.Color BackColor, System.Drawing.Color BackColor2,int FontSizeKey)
         {
 
             UltraDesktopAlertShowWindowInfo ShowInfo;
@@ -69,8 +69,8 @@ namespace Landaro.Utilities
 
             // Caption and grip areas always share this colour, whatever back colours are passed
             // in.
-            ctrl_deskTop_alert.CaptionAreaAppearance.BackColor = Color.FromArgb(5, 134, 202);
-            ctrl_deskTop_alert.GripAreaAppearance.BackColor = Color.FromArgb(5, 134, 202);
+            ctrl_deskTop_alert.CaptionAreaAppearance.BackColor = System.Drawing.Color.FromArgb(5, 134, 202);
+            ctrl_deskTop_alert.GripAreaAppearance.BackColor = System.Drawing.Color.FromArgb(5, 134, 202);
 
             ctrl_deskTop_alert.CaptionAreaImageSize = new System.Drawing.Size(12, 12);
 

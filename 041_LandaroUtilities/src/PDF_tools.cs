@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolTip;
+using PdfSharp;
 using PdfSharp.Pdf.IO;
 using PdfSharp.Pdf;
 

@@ -9,13 +9,14 @@ namespace Landaro.Utilities
     {
         public enum Status { }
         public enum VatTypes { FritVat = 0, InTotal = 1, NotInTotal = 2 }
+        public enum print_label_type_class { }
 
         /// <summary>
         /// Returns the Description attribute of the value if it has one, otherwise its name. A
         /// value that is not a defined member, such as a combined flags value, finds no field and
         /// falls back to ToString.
         /// </summary>
-        public static string GetDescription(this Enum value)
+        public static string GetDescription(this System.Enum value)
         {
             System.ComponentModel.DescriptionAttribute attribute = null;
             System.Reflection.FieldInfo fieldInfo = value.GetType().GetField(value.ToString());
@@ -29,13 +30,13 @@ namespace Landaro.Utilities
         public static string[] EnumToStringArray(Type inType)
         {
             
-            string[] sarray = Enum.GetNames(inType);
+            string[] sarray = System.Enum.GetNames(inType);
             return sarray;
         }
 
 
-        public static string[] EnumToStringArray(Enum _Enum) { return EnumToStringArray(_Enum, false); }
-        public static string[] EnumToStringArray(Enum _Enum, bool showDescription)
+        public static string[] EnumToStringArray(System.Enum _Enum) { return EnumToStringArray(_Enum, false); }
+        public static string[] EnumToStringArray(System.Enum _Enum, bool showDescription)
         {
 
             string[] names = null;
@@ -46,9 +47,9 @@ namespace Landaro.Utilities
 
                 // The descriptions come out in GetValues order, sorted by underlying value, while
                 // GetNames uses the same order. Either way the two arrays line up.
-                foreach (var fi in Enum.GetValues(_Enum.GetType()))
+                foreach (var fi in System.Enum.GetValues(_Enum.GetType()))
                 {
-                    namesList.Add(GetDescription((Enum)fi));
+                    namesList.Add(GetDescription((System.Enum)fi));
                 }
 
                 names = namesList.ToArray();
@@ -70,10 +71,10 @@ namespace Landaro.Utilities
             dTable.Columns.Add("Description", typeof(string));
 
             // One row per value: a member that is another name of an earlier one (an alias) adds no row.
-            Array itemValues = System.Enum.GetValues(ThisEnum).Cast<Enum>().Distinct().ToArray();
+            Array itemValues = System.Enum.GetValues(ThisEnum).Cast<System.Enum>().Distinct().ToArray();
 
 
-            foreach (Enum item in itemValues)
+            foreach (System.Enum item in itemValues)
             {
                 // Casting to int assumes an int-compatible underlying type. With duplicate values,
                 // GetName(i) may return a different alias than the item's own name.
@@ -93,7 +94,7 @@ namespace Landaro.Utilities
             List<EnumValueClass> list = new List<EnumValueClass>();
             int position = 0;
 
-            foreach (Enum item in System.Enum.GetValues(ThisEnum).Cast<Enum>().Distinct())
+            foreach (System.Enum item in System.Enum.GetValues(ThisEnum).Cast<System.Enum>().Distinct())
             {
                 EnumValueClass value = new EnumValueClass();
                 value.Id = Convert.ToInt32(item);
@@ -108,7 +109,7 @@ namespace Landaro.Utilities
 
         public static List<string> EnumToStringList(Type inType)
         {
-            string[] sarray = Enum.GetNames(inType);
+            string[] sarray = System.Enum.GetNames(inType);
             return sarray.ToList();
         }
 

@@ -15,7 +15,7 @@ namespace Landaro.Utilities
         {
             List<EnumValueClass> _goodsList = new List<EnumValueClass>();
 
-            foreach(Interval _intervalType in Enum.GetValues(typeof(Interval)))
+            foreach(Interval _intervalType in System.Enum.GetValues(typeof(Interval)))
             {
                 EnumValueClass _varemodtagelsetype = new EnumValueClass();
 
@@ -80,7 +80,7 @@ namespace Landaro.Utilities
         {
             List<EnumValueClass> _goodsList = new List<EnumValueClass>();
 
-            foreach(RepOutputType _repoutType in Enum.GetValues(typeof(RepOutputType)))
+            foreach(RepOutputType _repoutType in System.Enum.GetValues(typeof(RepOutputType)))
             {
                 EnumValueClass _varemodtagelsetype = new EnumValueClass();
 
@@ -118,7 +118,7 @@ namespace Landaro.Utilities
         {
             List<EnumValueClass> _goodsList = new List<EnumValueClass>();
 
-            foreach(CsvType _csvType in Enum.GetValues(typeof(CsvType)))
+            foreach(CsvType _csvType in System.Enum.GetValues(typeof(CsvType)))
             {
                 EnumValueClass _varemodtagelsetype = new EnumValueClass();
 

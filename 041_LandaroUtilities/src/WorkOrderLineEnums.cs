@@ -50,6 +50,7 @@ namespace Landaro.Utilities
     public enum DocumentOverview
     {
         Workorder = 3,
+        Arbejdsordre = Workorder,
     }
 
     /// <summary>

@@ -20,7 +20,7 @@ namespace Landaro.Utilities
         Aktiv = 2,
         [Description("Inaktiv")]
         Inaktiv = 3,
-        Active = Aktiv,
+        [Description("Aktiv")] Active = Aktiv,
     }
 
     /// <summary>
@@ -39,12 +39,14 @@ namespace Landaro.Utilities
         Delivery = 3,
         [Description("Fast levering")]
         FixedDelivery = 4,
-        Levering = Delivery,
-        AddresseLevering = Delivery,
-        Leveringsaddresse = Delivery,
-        Forsendelses = Delivery,
-        Shipaddre = Delivery,
-        Leveringsadresse = Delivery,
+        [Description("Levering")] Levering = Delivery,
+        [Description("Levering")] AddresseLevering = Delivery,
+        [Description("Levering")] Leveringsaddresse = Delivery,
+        [Description("Levering")] Forsendelses = Delivery,
+        [Description("Levering")] Shipaddre = Delivery,
+        [Description("Levering")] Leveringsadresse = Delivery,
+        [Description("Faktura mail")]
+        faktura = InvoiceMail,
     }
 
     public enum LandaroBankFormater
@@ -200,10 +202,10 @@ namespace Landaro.Utilities
         Uge = 2,
         [Description("Måned")]
         Måned = 3,
-        None = Nej,
-        NextDay = Dag,
-        NextWeek = Uge,
-        NextMonth = Måned,
+        [Description("Nej")] None = Nej,
+        [Description("Dag")] NextDay = Dag,
+        [Description("Uge")] NextWeek = Uge,
+        [Description("Måned")] NextMonth = Måned,
     }
 
     public enum BetalingsForm
@@ -282,9 +284,9 @@ namespace Landaro.Utilities
         Lines = 0,
         [Description("Varekartotek")]
         Items = 1,
-        Varekort = Items,
-        VareKøbsPris = Lines,
-        CurrentCostPrice = Items,
+        [Description("Varekartotek")] Varekort = Items,
+        [Description("Linjer")] VareKøbsPris = Lines,
+        [Description("Varekartotek")] CurrentCostPrice = Items,
         [Description("Costprices")] Costprices = 2,
         [Description("Faktura_og_salgsbilag_ej_Debitorkartotek")] Faktura_og_salgsbilag_ej_Debitorkartotek = 3,
         [Description("Kadaver")] Kadaver = 4,
@@ -330,14 +332,14 @@ namespace Landaro.Utilities
         shpfile = 2,
         [Description("xml")]
         xmlfile = 3,
-        Receipt = krtfile,
-        Ticket = bonfile,
-        Shipping_FS = shpfile,
-        XmlResult = xmlfile,
-        bon = bonfile,
-        kort = krtfile,
-        shop = shpfile,
-        xml = xmlfile,
+        [Description("krt")] Receipt = krtfile,
+        [Description("bon")] Ticket = bonfile,
+        [Description("shp")] Shipping_FS = shpfile,
+        [Description("xml")] XmlResult = xmlfile,
+        [Description("bon")] bon = bonfile,
+        [Description("krt")] kort = krtfile,
+        [Description("shp")] shop = shpfile,
+        [Description("xml")] xml = xmlfile,
         [Description("Payment")] Payment = 8,
     }
 
@@ -457,8 +459,8 @@ namespace Landaro.Utilities
         Amount = 1,
         [Description("Pris")]
         Price = 2,
-        FixedPrice = Price,
-        LinieBelob = Amount,
+        [Description("Pris")] FixedPrice = Price,
+        [Description("Beløb")] LinieBelob = Amount,
     }
 
     public enum DocHistoryLinkFromModule
@@ -519,16 +521,16 @@ namespace Landaro.Utilities
         Vare = 1,
         [Description("Finans")]
         Finans = 2,
-        Free_text = Tekst,
-        Product = Vare,
-        Finance_account = Finans,
-        TEXT = Tekst,
-        VARE = Vare,
-        Text = Tekst,
-        Finanskonto = Finans,
-        _Vare = Vare,
-        _Tekst = Tekst,
-        _FinansKonto = Finans,
+        [Description("Tekst")] Free_text = Tekst,
+        [Description("Vare")] Product = Vare,
+        [Description("Finans")] Finance_account = Finans,
+        [Description("Tekst")] TEXT = Tekst,
+        [Description("Vare")] VARE = Vare,
+        [Description("Tekst")] Text = Tekst,
+        [Description("Finans")] Finanskonto = Finans,
+        [Description("Vare")] _Vare = Vare,
+        [Description("Tekst")] _Tekst = Tekst,
+        [Description("Finans")] _FinansKonto = Finans,
         [Description("Konto")] Konto = 6,
         [Description("Ingen")]
         None = 7,
@@ -536,33 +538,47 @@ namespace Landaro.Utilities
         N = None,
         [Description("Lagervare")]
         LAGERVARE = Vare,
-        tekst = Tekst,
-        Comment = Tekst,
-        Kommentar = Tekst,
-        Freetext = Tekst,
-        TextLine = Tekst,
-        Normal = Tekst,
-        Standard = Tekst,
-        tomLinie = Tekst,
-        Item = Vare,
-        Article = Vare,
-        ProductLine = Vare,
-        Products = Vare,
-        VareNr = Vare,
-        Goodsaccount = Vare,
-        Text_Produktlinie = Vare,
-        Account = Finans,
-        Finance = Finans,
-        FinanceAccountLine = Finans,
-        FinansKonto = Finans,
-        Linie = Finans,
-        Text_KontoLinie = Finans,
-        empty = None,
+        [Description("Tekst")] tekst = Tekst,
+        [Description("Tekst")] Comment = Tekst,
+        [Description("Tekst")] Kommentar = Tekst,
+        [Description("Tekst")] Freetext = Tekst,
+        [Description("Tekst")] TextLine = Tekst,
+        [Description("Tekst")] Normal = Tekst,
+        [Description("Tekst")] Standard = Tekst,
+        [Description("Tekst")] tomLinie = Tekst,
+        [Description("Vare")] Item = Vare,
+        [Description("Vare")] Article = Vare,
+        [Description("Vare")] ProductLine = Vare,
+        [Description("Vare")] Products = Vare,
+        [Description("Vare")] VareNr = Vare,
+        [Description("Vare")] Goodsaccount = Vare,
+        [Description("Vare")] Text_Produktlinie = Vare,
+        [Description("Finans")] Account = Finans,
+        [Description("Finans")] Finance = Finans,
+        [Description("Finans")] FinanceAccountLine = Finans,
+        [Description("Finans")] FinansKonto = Finans,
+        [Description("Finans")] Linie = Finans,
+        [Description("Finans")] Text_KontoLinie = Finans,
+        [Description("Ingen")] empty = None,
         [Description("Almindlig")] Almindlig = 8,
         FinansPost = Finans,
-        Tekstlinie = Tekst,
-        Produktlinie = Vare,
-        ChartOfAccount = Finans,
+        [Description("Tekst")] Tekstlinie = Tekst,
+        [Description("Vare")] Produktlinie = Vare,
+        [Description("Finans")] ChartOfAccount = Finans,
+        [Description("Vare")]
+        _01_Vare = Vare,
+        [Description("Tekst")]
+        tekstLinie = Tekst,
+        [Description("Vare")]
+        vareLinie = Vare,
+        [Description("Vare")] Varelinie = Vare,
+        [Description("Vare")] vare = Vare,
+        [Description("Vare")] Inventory = Vare,
+        [Description("Tekst")] text = Tekst,
+        product = Product,
+        [Description("sub")] sub = 9,
+        [Description("nul")] nul = 10,
+        [Description("Tilbud")] Tilbud = 11,
     }
 
     /// <summary>
@@ -625,10 +641,10 @@ namespace Landaro.Utilities
         UpdateCollumn = 11,
         UpdateRows = 12,
         UpdateMissingRows = 13,
-        NONE = Ingen,
-        OPD = Opdatere,
-        INDS_UPD = Oprette,
-        INDS = KunOprette,
+        [Description("Ingen")] NONE = Ingen,
+        [Description("Ændre")] OPD = Opdatere,
+        [Description("Ændre/Opret")] INDS_UPD = Oprette,
+        [Description("Opret")] INDS = KunOprette,
         SKIP = 14,
     }
 
@@ -661,7 +677,7 @@ namespace Landaro.Utilities
         Excel1 = 3,
         [Description("MS Excel (xlsx)")]
         Excel2 = 4,
-        CSVFile = Comma,
+        [Description("Tegn separator")] CSVFile = Comma,
         [Description("Tegn separator")] CSV = Comma,
         [Description("Tegn separator")] SCV_file = Comma,
         [Description("Tegn separator")] VARE = Comma,
@@ -753,7 +769,7 @@ namespace Landaro.Utilities
         Måned2 = 7,
         [Description("4. måned")]
         Måned4 = 8,
-        Month = Måned,
+        [Description("Måned")] Month = Måned,
         [Description("Ingen")]
         Ingen = 9,
     }
@@ -810,6 +826,15 @@ namespace Landaro.Utilities
         [Description("oprettet")] oprettet = 8,
         [Description("Udført")] Udført = 9,
         [Description("Udfør flyttning")] Udfør_flyttning = 10,
+        [Description("Salg")] Sales = Sale,
+        [Description("Salg")] Salg = Sale,
+        [Description("Køb")] Purchase = Purch,
+        [Description("Køb")] Indkøb = Purch,
+        [Description("Regulering")] TransIn = Regulation,
+        [Description("Stykliste")] BillOfMaterials = PartsList,
+        [Description("Produktion")] Production = 11,
+        [Description("Produktion")] Produktion = Production,
+        [Description("Produktion Komponent")] ProduktionKomponent = 12,
     }
 
     /// <summary>
@@ -966,6 +991,79 @@ namespace Landaro.Utilities
         [Description("INTERN Faktura")] INTERN_Faktura = 111,
         [Description("INTERN Leveret")] INTERN_Leveret = 112,
         [Description("INTERN Aflyst")] INTERN_Aflyst = 113,
+        [Description("Økonomisk")] SalesOrderStatus_Invoiced = Financial,
+        [Description("A.Ordrelinje [Salg]")] None_Created = OrderedWorkSalesLine,
+        [Description("Reserveret")] Reserveret = Reserved_line,
+        [Description("Bestilt")] Bestilt = Ordered_line,
+        [Description("SalesOrderStatus_Delivered")] SalesOrderStatus_Delivered = 114,
+        [Description("SalesOrderStatus_InvoiceDelivered")] SalesOrderStatus_InvoiceDelivered = 115,
+        [Description("SalesOrderStatus_Canceled")] SalesOrderStatus_Canceled = 116,
+        [Description("SalesOrderStatus_Empty")] SalesOrderStatus_Empty = 117,
+        [Description("SalesOrderStatus_Packed")] SalesOrderStatus_Packed = 118,
+        [Description("None_PartInvoiced")] None_PartInvoiced = 119,
+        [Description("None_Delivered")] None_Delivered = 120,
+        [Description("None_InvoiceDelivered")] None_InvoiceDelivered = 121,
+        [Description("None_Canceled")] None_Canceled = 122,
+        [Description("None_JobInvoiced")] None_JobInvoiced = 123,
+        [Description("TransProd_New")] TransProd_New = 124,
+        [Description("TransProd_InProgress")] TransProd_InProgress = 125,
+        [Description("TransProd_Cancelled")] TransProd_Cancelled = 126,
+        [Description("TransProd_Delivered")] TransProd_Delivered = 127,
+        [Description("TransProd_Certified")] TransProd_Certified = 128,
+        [Description("TransProd_RigtingInProgress")] TransProd_RigtingInProgress = 129,
+        [Description("TransProd_RigtingDelivered")] TransProd_RigtingDelivered = 130,
+        [Description("TransProd_LinesCreated")] TransProd_LinesCreated = 131,
+        [Description("TransProd_LinesJobCreated")] TransProd_LinesJobCreated = 132,
+        [Description("TransProd_LinesDelivered")] TransProd_LinesDelivered = 133,
+        [Description("TransProd_LinesJobDelivered")] TransProd_LinesJobDelivered = 134,
+        [Description("TransProd_LinesRigtingCreated")] TransProd_LinesRigtingCreated = 135,
+        [Description("TransProd_LinesRigtingDelivered")] TransProd_LinesRigtingDelivered = 136,
+        [Description("PurchOrderStatus_New")] PurchOrderStatus_New = 137,
+        [Description("PurchOrderStatus_PartDelivered")] PurchOrderStatus_PartDelivered = 138,
+        [Description("PurchOrderStatus_Delivered")] PurchOrderStatus_Delivered = 139,
+        [Description("PurchOrderStatus_Canceled")] PurchOrderStatus_Canceled = 140,
+        [Description("PurchOrderStatus_ReceiveReady")] PurchOrderStatus_ReceiveReady = 141,
+        [Description("BekræftetPlukNegativ")] BekræftetPlukNegativ = 142,
+        [Description("BekræftetPlukPositiv")] BekræftetPlukPositiv = 143,
+        [Description("BekræftetSendt")] BekræftetSendt = 144,
+        [Description("Godkendt")] Godkendt = 145,
+        [Description("AfmeldtAfLager")] AfmeldtAfLager = 146,
+        [Description("HenstillNegativ")] HenstillNegativ = 147,
+        [Description("HenstillPositiv")] HenstillPositiv = 148,
+        [Description("Afventknsvar")] Afventknsvar = 149,
+        [Description("HastrerBekræft")] HastrerBekræft = 150,
+        [Description("ServiceTilslut")] ServiceTilslut = 151,
+        [Description("ServiceTilslutBekr")] ServiceTilslutBekr = 152,
+        [Description("ServAfcmeldt")] ServAfcmeldt = 153,
+        [Description("ServCmeldt")] ServCmeldt = 154,
+        [Description("BekræftetModtaget")] BekræftetModtaget = 155,
+        [Description("Cancellet")] Cancellet = 156,
+        [Description("Hastreret")] Hastreret = 157,
+        [Description("Returneret")] Returneret = 158,
+        [Description("Beregnet")] Beregnet = 159,
+        [Description("Afsluttet")] Afsluttet = 160,
+        [Description("Frigivet")] Frigivet = 161,
+        [Description("BekræftetAfsluttet")] BekræftetAfsluttet = 162,
+        [Description("BekræftetFrigivet")] BekræftetFrigivet = 163,
+        [Description("BekræftetIgang")] BekræftetIgang = 164,
+        [Description("BekræftetTidligstDen")] BekræftetTidligstDen = 165,
+        [Description("Blokeret")] Blokeret = 166,
+        [Description("Ikkestartet")] Ikkestartet = 167,
+        [Description("Planlagt")] Planlagt = 168,
+        [Description("PlanlagtVarsel")] PlanlagtVarsel = 169,
+        [Description("Startet")] Startet = 170,
+        [Description("Bogført_varesalg")] Bogført_varesalg = 171,
+        [Description("goods_received")] goods_received = 172,
+        [Description("goods_ordered")] goods_ordered = 173,
+        [Description("goods_issued")] goods_issued = 174,
+        [Description("goods_invoiced")] goods_invoiced = 175,
+        [Description("goods_delivered")] goods_delivered = 176,
+        [Description("Order_on_hold")] Order_on_hold = 177,
+        Order = Ordre,
+        [Description("Mending")] Mending = 178,
+        [Description("For_return")] For_return = 179,
+        [Description("Cancel")] Cancel = 180,
+        [Description("Await_parts")] Await_parts = 181,
     }
 
     /// <summary>
@@ -987,19 +1085,23 @@ namespace Landaro.Utilities
         [Description("OrderList")] OrderList = 7,
         [Description("Manuel")] Manual = 8,
         Email = Alt,
-        DescriptionText = Alt,
-        AllInvoice = Alt,
-        Manually = Levernu,
-        Delivered = Levernu,
-        Sepperate_delivery = Alt,
-        Invoice = Alt,
-        DeliveryNote = Flg,
-        Lever_nu = Levernu,
+        [Description("Alt")] DescriptionText = Alt,
+        [Description("Alt")] AllInvoice = Alt,
+        [Description("Lever Nu")] Manually = Levernu,
+        [Description("Lever Nu")] Delivered = Levernu,
+        [Description("Alt")] Sepperate_delivery = Alt,
+        [Description("Alt")] Invoice = Alt,
+        [Description("Følgeseddel")] DeliveryNote = Flg,
+        [Description("Lever Nu")] Lever_nu = Levernu,
         [Description("Ingen")] None = 11,
         [Description("Levering")] dellivery = 12,
         [Description("Fordeling")] allocation = 13,
-        [Description("Rykkerfaktura")] ReminderInvoice = 14,
-        Rest_leveres_p_accept = Alt,
+        ReminderInvoice = Alt,
+        [Description("Alt")] Rest_leveres_p_accept = Alt,
+        [Description("Alt")]
+        NoteMethod = Alt,
+        [Description("Følgeseddel")]
+        OrderMethod = Flg,
     }
 
     /// <summary>
@@ -1063,6 +1165,18 @@ namespace Landaro.Utilities
         [Description("by_item")] by_item = 21,
         [Description("Aldrig")] None = Aldrig,
         Nej = Aldrig,
+        [Description("Køb og Salg")]
+        indkoeb_og_salg = Køb_og_salg,
+        [Description("Salg")]
+        salg = Salg,
+        [Description("Ubetinget")] Ubetinget = 22,
+        [Description("Auto_advancement_tmp")] Auto_advancement_tmp = 23,
+        [Description("Auto_advancement")] Auto_advancement = 24,
+        [Description("Always_create_automatically")] Always_create_automatically = 25,
+        non = None,
+        [Description("Manual")] Manual = 26,
+        [Description("Create_automatically_choose_or_create_manually")] Create_automatically_choose_or_create_manually = 27,
+        ingen = Aldrig,
     }
 
     /// <summary>
@@ -1171,7 +1285,7 @@ namespace Landaro.Utilities
     /// <summary>
     /// The product types under the names the sales order uses; the numbers are those of LagerVareTyper.
     /// </summary>
-    public enum ProductTypes { PACKAGE_STRUCTURE = (int)LagerVareTyper.Stykliste }
+    public enum ProductTypes { PACKAGE_STRUCTURE = (int)LagerVareTyper.Stykliste, StdCost = (int)LagerVareTyper.Ressource }
 
     /// <summary>
     /// No member has value 2; the numbers run 0, 1, 3, 4, 5. New members should not reuse 2 without
@@ -1198,7 +1312,7 @@ namespace Landaro.Utilities
         [Description("Kommentar")] Kommentar = 12,
         [Description("FragtGebyr")] FragtGebyr = 13,
         Tom = Vare,
-        Stykvare = Vare,
+        [Description("Vare")] Stykvare = Vare,
         [Description("Normal")] Normal = 16,
         [Description("ProcurementMaterial")] ProcurementMaterial = 17,
         [Description("DistribMaterial")] DistribMaterial = 18,
@@ -1273,8 +1387,8 @@ namespace Landaro.Utilities
         [Description("Varegruppe")] Varegruppe = 78,
         [Description("Ydelsegruppe")] Ydelsegruppe = 79,
         Alm_Vare = Vare,
-        l_assamble_parent = Samlevare,
-        KitItem = Kit,
+        [Description("Samleliste")] l_assamble_parent = Samlevare,
+        [Description("Kit")] KitItem = Kit,
         [Description("Hovedvare Variant")] Varianter = VariantHovedVare,
         [Description("Stykliste")] StyklisteVare = Stykliste,
         [Description("VareNr")] VareNr = 80,
@@ -1282,7 +1396,7 @@ namespace Landaro.Utilities
         [Description("GroupVareNr")] GroupVareNr = 82,
         [Description("CustomerVareNr")] CustomerVareNr = 83,
         LagerVare = Lagervare,
-        Montagevare = Montagevarer,
+        [Description("Montagevarer")] Montagevare = Montagevarer,
         [Description("IkkeLagerVare")] IkkeLagerVare = 84,
         [Description("Tegning")] Tegning = 85,
         [Description("Fri_vare")] Fri_vare = 86,
@@ -1294,6 +1408,28 @@ namespace Landaro.Utilities
         [Description("Stock")] Stock = 91,
         [Description("empty")] empty = 92,
         styklister = Stykliste,
+        [Description("Vare")] FysiskVare = Fysisk,
+        [Description("Samleliste")] HoovedvareTilFlere = Samlevare,
+        [Description("Samleliste")] SamleVare = Samlevare,
+        [Description("Sammensatvare")] Sammensat = Sammensatvare,
+        [Description("Hovedvare Variant")] Varianthovedvare = VariantHovedVare,
+        [Description("Samleliste")] SAMLELISTE = Samlevare,
+        [Description("Samleliste")] Samlevarer = Samlevare,
+        [Description("Stykliste")] Stykliste_samlevarer = Stykliste,
+        [Description("Lagervare")] LAGERVARE = Lagervare,
+        [Description("Materiale")] MATERIALE = Materiale,
+        [Description("Servicevare")] SERVICEVARE = Servicevare,
+        [Description("Reservedelsliste")] RESERVEDELSLISTE = 93,
+        [Description("AutoStykliste")] AutoStykliste = 94,
+        Lagervarer = Lagervare,
+        [Description("Saet")] Saet = 95,
+        [Description("stykseddel")] stykseddel = 96,
+        [Description("Bundet_Stykliste")] Bundet_Stykliste = 97,
+        BOM = Bom,
+        [Description("nul")] nul = 98,
+        [Description("SetProdukt")] SetProdukt = 99,
+        [Description("Listepris")] Listepris = 100,
+        [Description("Driftvare")] Driftvare = 101,
     }
 
     public enum Lagerkoder
@@ -1352,17 +1488,17 @@ namespace Landaro.Utilities
         [Description("Transfer")] Transfer = 47,
         [Description("Ingen_beholdning")] Ingen_beholdning = 48,
         IngenLagerstyring = Ingen,
-        Ingen_lager = Ingen,
-        Nonstok = Ingen,
-        Ei_lagerfort_vare = Ingen,
-        Nothingselected = Ingen,
-        l_assembly = Sammensætningsvarer,
-        S = Styk,
-        Lagerfort_vare = Styk,
-        Fysisk_lager = Styk,
-        VareBeholdning = Styk,
-        StykOgKostpris = Styk_og_værdi,
-        K = Styk_og_værdi,
+        [Description("Ingen")] Ingen_lager = Ingen,
+        [Description("Ingen")] Nonstok = Ingen,
+        [Description("Ingen")] Ei_lagerfort_vare = Ingen,
+        [Description("Ingen")] Nothingselected = Ingen,
+        [Description("Sammensætningsvarer")] l_assembly = Sammensætningsvarer,
+        [Description("Styk")] S = Styk,
+        [Description("Styk")] Lagerfort_vare = Styk,
+        [Description("Styk")] Fysisk_lager = Styk,
+        [Description("Styk")] VareBeholdning = Styk,
+        [Description("Styk og Kostpris")] StykOgKostpris = Styk_og_værdi,
+        [Description("Styk og Kostpris")] K = Styk_og_værdi,
         [Description("ByOrder")]ByOrder = 49,
         [Description("Gennemsnitspris")]Gennemsnitspris = 50,
         [Description("Lagersaet")]Lagersaet = 51,
@@ -1385,14 +1521,14 @@ namespace Landaro.Utilities
         [Description("iGennemsnit")] iGennemsnit = 68,
         eNone = Ingen,
         eLagerfort = Lagerfort_vare,
-        eLagerfri = Styk_og_værdi,
-        Lager_1 = Styk,
-        Lager_2 = Styk_og_værdi,
+        [Description("Styk og Kostpris")] eLagerfri = Styk_og_værdi,
+        [Description("Styk")] Lager_1 = Styk,
+        [Description("Styk og Kostpris")] Lager_2 = Styk_og_værdi,
         [Description("Ingen")] None = Ingen,
         [Description("Forbrug")] Forbrug = 69,
         StockedItem = Lagervare,
-        Undefined = Unspecified,
-        Konsignation = konsignation,
+        [Description("Unspecified")] Undefined = Unspecified,
+        [Description("konsignation")] Konsignation = konsignation,
         [Description("Andet")] Andet = 70,
         [Description("Finanslager")] Finanslager = 71,
         [Description("Normal")] Normal = 72,
@@ -1404,6 +1540,14 @@ namespace Landaro.Utilities
         [Description("PerBog")] PerBog = 78,
         [Description("Lagerirk")] Lagerirk = 79,
         [Description("Stykliste_lager")] Stykliste_lager = 80,
+        [Description("Ingen")] Fri = Ingen,
+        [Description("Styk")] Fysisk = Styk,
+        [Description("Styk")] LAGER = Styk,
+        [Description("Ingen")] INGEN = Ingen,
+        [Description("Styk og Kostpris")] MANUELBEH = Styk_og_værdi,
+        [Description("Ingen")] Ej_på_lager = Ingen,
+        [Description("Eget_lager_uden_vareflyt")] Eget_lager_uden_vareflyt = 81,
+        [Description("Eget_Lager_med_vareflyt")] Eget_Lager_med_vareflyt = 82,
     }
 
     /// <summary>
@@ -1426,7 +1570,7 @@ namespace Landaro.Utilities
         se = 5,
         [Description("Polsk")]
         pl = 6,
-        English = en,
+        [Description("Engelsk")] English = en,
         [Description("Engelsk")] GB = en,
     }
 
@@ -1444,7 +1588,7 @@ namespace Landaro.Utilities
         Finans = 2,
         [Description("Ressource")]
         Ressource = 3,
-        Finanskonto = Finans,
+        [Description("Finans")] Finanskonto = Finans,
         [Description("Empty")] Empty = 4,
         [Description("Produkt")] Produkt = Vare,
         [Description("Account")] Account = 6,
@@ -1468,7 +1612,7 @@ namespace Landaro.Utilities
         sales_line = 1,
         [Description("A.linje")]
         work_line = 2,
-        SalesLinie = sales_line,
+        [Description("S.linje")] SalesLinie = sales_line,
         [Description("Produktion")] MpsPlan = MPS,
         [Description("Produktion")] ProductList = MPS,
         [Description("S.linje")] Sales = sales_line,
@@ -1479,6 +1623,8 @@ namespace Landaro.Utilities
         [Description("A.linje")] ArbejdsOrdre = work_line,
         [Description("Salgslinje")] Salgslinje = 3,
         Work_order = WorkOrder,
+        [Description("A.linje")] workorder = WorkOrder,
+        [Description("A.linje")] work_order_line = work_line,
     }
 
     public enum MailCreatedFrom
@@ -1509,6 +1655,8 @@ namespace Landaro.Utilities
         [Description("Debitor")] Debitor = 12,
         [Description("ArOrder")] ArOrder = 13,
         [Description("EDI")] EDI = 14,
+        Modul_Arbejdsordre = Arbejdsordre,
+        [Description("Arbejdsordre")] Projektopgave = Arbejdsordre,
     }
 
     public enum MailSendBy
@@ -1517,12 +1665,16 @@ namespace Landaro.Utilities
         User = 0,
         [Description("Landaro Mailservice")]
         Mailservice = 1,
-        Landaro = Mailservice,
-        Normal = User,
-        Service = Mailservice,
-        Ip = User,
+        [Description("Landaro Mailservice")] Landaro = Mailservice,
+        [Description("Bruger opsætning")] Normal = User,
+        [Description("Landaro Mailservice")] Service = Mailservice,
+        [Description("Bruger opsætning")] Ip = User,
         [Description("Outlook")] Outlook = 6,
         [Description("Self")] Self = 7,
+        [Description("SMTP")] SMTP = 8,
+        [Description("NoSend")] NoSend = 9,
+        Maskine = Mailservice,
+        [Description("Bruger opsætning")] Person = User,
     }
 
     public enum MailSystemAcount
@@ -1571,7 +1723,7 @@ namespace Landaro.Utilities
         [Description("Køb")] Purchase = Køb,
         [Description("Arbejdsordre")] WorkOrder = Arbejdsordre,
         Work_order = Arbejdsordre,
-        _Work_Module = Arbejdsordre,
+        [Description("Arbejdsordre")] _Work_Module = Arbejdsordre,
         [Description("Fælles")] CommenGlobal = 14,
         [Description("Fælles skærme")] shared_forms = 15,
         [Description("Orders")] Orders = 16,
@@ -1581,6 +1733,7 @@ namespace Landaro.Utilities
         [Description("Samlevarer")] Samlevarer = 19,
         [Description("Ordreapp")] Ordreapp = 20,
         workorder = WorkOrder,
+        [Description("Arbejdsordre")] Workorder = WorkOrder,
     }
 
     /// <summary>
@@ -1702,8 +1855,8 @@ namespace Landaro.Utilities
         Udgående_moms_Salgsmoms = 1,
         [Description("Indgående moms (Købsmoms)")]
         Indgående_moms_køb = 2,
-        UdgaendeMoms = Udgående_moms_Salgsmoms,
-        IndgaaendeMoms = Indgående_moms_køb,
+        [Description("Udgående moms (Salgsmoms)")] UdgaendeMoms = Udgående_moms_Salgsmoms,
+        [Description("Indgående moms (Købsmoms)")] IndgaaendeMoms = Indgående_moms_køb,
     }
 
     /// <summary>

@@ -9,5 +9,7 @@ namespace Landaro.Utilities
     {
         [Description("Faktura")]
         faktura = 4,
+        [Description("Kunde")]
+        Kunde = 1,
     }
 }

@@ -172,5 +172,6 @@ namespace Landaro.Utilities
         /// </summary>
         public decimal? mps_line { get; set; }
         public decimal? mps_consumption { get; set; }
+        public decimal GrossWeightPerUnit { get; set; }
     }
 }

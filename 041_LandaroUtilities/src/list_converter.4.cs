@@ -4,6 +4,10 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using static Landaro.Utilities.Enities.debitor_class;
+using static Landaro.Utilities.Enities.interfaceerbLib;
+using static Landaro.Utilities.Enities.inventory_class;
+using static Landaro.Utilities.Enities.kredjournal_class;
+using static Landaro.Utilities.Enities.Product_class;
 
 namespace Landaro.Utilities
 {

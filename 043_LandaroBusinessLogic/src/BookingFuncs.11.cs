@@ -4,6 +4,8 @@ using System.Data;
 using System.Data.SqlClient;
 
 using ToolLib;
+using Landaro.Utilities.Enities.system_kladde_purchase;
+using Landaro.Utilities.DatabaseConnections;
 using static Landaro.Utilities.Enities.system_kladde_sales;
 using static Landaro.Utilities.Enities.finance_transactions;
 using static Landaro.Utilities.Enities.debtor_transactions;

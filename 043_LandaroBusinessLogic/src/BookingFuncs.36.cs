@@ -1062,6 +1062,15 @@ namespace Landaro.BusinessLogic
         }
 
         /// <summary>
+        /// Next number of the named series, drawn inside the shared tracking transaction
+        /// (GlobalFunctions.NummerSerie_Next_No_TA).
+        /// </summary>
+        public static int NummerSerie_Next_No_TA(string _bilagName, string _modul)
+        {
+            return GlobalFunctions.NummerSerie_Next_No_TA(_bilagName, _modul);
+        }
+
+        /// <summary>
         /// Gives back a number of the named series that a journal line drew and did not use
         /// (GlobalFunctions.NummerSerie_NotUsed_No).
         /// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Landaro.Utilities;
 using Landaro.Utilities.Enities;
+using Landaro.Utilities.Func.Varer;
 using System.Windows.Forms;
 
 namespace Landaro.BusinessLogic

@@ -17,6 +17,7 @@ using Landaro.BusinessLogic;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Utilities.table_entries;
 using ToolLib;
+using Z.BulkOperations;
 using MenuToolLib;
 using Microsoft.VisualBasic;
 using Infragistics.Win;

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using ToolLib;
+using GemBox.Spreadsheet;
 using Infragistics.Win.UltraWinEditors;
 using MenuToolLib;
 using GlobalFormLib;

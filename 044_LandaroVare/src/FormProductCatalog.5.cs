@@ -24,6 +24,7 @@ using CruiseControl.Splash;
 using Landaro.Functions;
 using Landaro.Parameters;
 using System.IO;
+using Z.BulkOperations;
 using Landaro.ThirdParty;
 
 namespace Landaro.Vare

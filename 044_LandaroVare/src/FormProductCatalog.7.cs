@@ -5,8 +5,10 @@ using System.Windows.Forms;
 using Landaro.Utilities.table_entries; using Landaro.Utilities;
 using Landaro.BusinessLogic;
 using System.Data.SqlClient;
+using Z.BulkOperations;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
 
 namespace Landaro.Vare
 {

@@ -93,7 +93,7 @@ namespace Landaro.Vare
         DataTable _dt_varegrp_item_statistics_combo = new DataTable();
         List<inven_class.varegrp_item_statistics_combo> varegrp_Item_Statistics_Combo_list_all = new List<inven_class.varegrp_item_statistics_combo>();
         List<inven_class.varegrp_item_statistics_combo> varegrp_Item_Statistics_Combo_list = new List<inven_class.varegrp_item_statistics_combo>();
-        private Language enum_language = Language.GB;
+        private Landaro.Utilities.Language enum_language = Landaro.Utilities.Language.GB;
 
         //Controls in UltragridCells
         UltraGridCell _current_cell_vare_pris = null;

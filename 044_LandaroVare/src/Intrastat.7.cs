@@ -4,6 +4,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Infragistics.Win.UltraWinToolbars;
+using GemBox.Spreadsheet;
 
 using System.Windows.Forms;
 

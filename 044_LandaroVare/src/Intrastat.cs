@@ -14,6 +14,7 @@ using Landaro.Functions;
 using Landaro.Utilities.Enities;
 
 using _print_label_type_class = Landaro.Utilities.SystemEnums.print_label_type_class;
+using GemBox.Spreadsheet;
 
 
 namespace Landaro.Vare

@@ -13,6 +13,7 @@ using Landaro.DAL;
 using System.Security.AccessControl;
 using Infragistics.Documents.Excel;
 using Landaro.Functions;
+using GemBox.Spreadsheet;
 using LandaroReports;
 
 namespace Landaro.Vare

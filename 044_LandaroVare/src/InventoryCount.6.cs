@@ -16,6 +16,7 @@ using Landaro.Functions;
 using GlobalCacheAll;
 using Landaro.Utilities.Loader;
 using ToolLib;
+using Z.BulkOperations;
 using System.Data.OleDb;
 
 namespace Landaro.Vare

@@ -9,6 +9,7 @@ using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinGrid;
+using Z.BulkOperations;
 using System.Data.Linq;
 using ToolLib;
 using System.Drawing;
@@ -24,6 +25,7 @@ using GlobalFormLib.PromtFields;
 using static ToolLib.ToolCase;
 using static ToolLib.DbFunctionsAll;
 using Infragistics.Win.UltraWinEditors;
+using GemBox.Spreadsheet;
 
 
 

@@ -15,6 +15,7 @@ using System.Data.SqlClient;
 using Landaro.Utilities.EF;
 using System.Linq;
 using Infragistics.Win.Misc;
+using Z.BulkOperations;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 using GemFileFunctionsFunc = Landaro.GemDocuments.GemFileFunctionsFunc;

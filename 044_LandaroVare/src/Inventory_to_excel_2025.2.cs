@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 using System.Data.Linq.SqlClient;
+using Z.BulkOperations;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinListView;

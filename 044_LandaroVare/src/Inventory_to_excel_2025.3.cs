@@ -15,6 +15,7 @@ using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using System.Data.Entity;
 using Landaro.Reports;
+using GemBox.Spreadsheet;
 using Landaro.BLL;
 using System.Data.SqlClient;
 using Landaro.Vare;

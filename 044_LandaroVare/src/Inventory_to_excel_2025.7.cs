@@ -2,6 +2,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using GemBox.Spreadsheet;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.Layout;

@@ -18,6 +18,7 @@ using GlobalCacheAll;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
+using Z.BulkOperations;
 
 using GlobalCacheMenu = MenuToolLib.GlobalCacheMenu;
 using VareImportLev = form_library.VareImportLev;

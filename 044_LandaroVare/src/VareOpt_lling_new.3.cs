@@ -12,6 +12,8 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using SplashScreen;
 using ToolLib;
+using GemBox.Spreadsheet;
+using Z.BulkOperations;
 
 using Landaro.Vare;
 using Landaro.Utilities;

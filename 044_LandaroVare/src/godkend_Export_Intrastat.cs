@@ -16,6 +16,9 @@ using Landaro.Vare;
 using Infragistics.Shared;
 using Path = System.IO.Path;
 using Infragistics.Documents.Excel;
+using GemBox.Spreadsheet;
+using Workbook = GemBox.Spreadsheet.ExcelFile;
+using Worksheet = GemBox.Spreadsheet.ExcelRow;
 
 namespace Landaro.Vare
 {

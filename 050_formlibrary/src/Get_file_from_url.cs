@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Landaro.DAL;
 using System;
 using System.Data.SqlClient;
+using Landaro.class_library;
 using class_library;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

@@ -19,10 +19,10 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class ApactaReeftTests
     {
-        private const string Key = "apacta-test-key";
+        internal const string Key = "apacta-test-key";
 
         // The company's mobile app settings as the company screen saves them for Apacta; the old ones are given back.
-        private static Action UseApacta(string statusToGet, string statusAfterGet)
+        internal static Action UseApacta(string statusToGet, string statusAfterGet)
         {
             bool status = company_settings.mobil_app_status;
             string provider = company_settings.mobil_app_provider, auth = company_settings.mobil_app_auth_id, get = company_settings.mobil_app_data_01, after = company_settings.mobil_app_data_02;
@@ -50,7 +50,7 @@ namespace Landaro.Tests
             form.GetType().GetMethod("Local_menu_ItemClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(form, new object[] { null, new ItemEventArgs(new UltraExplorerBarItem(key)) });
 
-        private static string Project(ApactaService apacta, string name, string contactId, string status) =>
+        internal static string Project(ApactaService apacta, string name, string contactId, string status) =>
             (string)apacta.Add("projects", new { name, description = name, contact_id = contactId, project_status_id = status, created = "2026-03-02T08:00:00", modified = "2026-03-02T08:00:00" })["id"];
 
         [Fact]

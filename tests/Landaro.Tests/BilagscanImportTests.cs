@@ -22,7 +22,7 @@ namespace Landaro.Tests
         private static readonly byte[] Pdf = { 0x25, 0x50, 0x44, 0x46, 0x2d, 0x31, 0x2e, 0x34, 0x0a };
 
         private readonly MainformLandaro _main = MainFormHost.Main;
-        private readonly Bilagscan.PaperflowService _paperflow = new Bilagscan.PaperflowService() { Email = "bogholder@demo.dk", Password = "scan&1" };
+        internal readonly Bilagscan.PaperflowService _paperflow = new Bilagscan.PaperflowService() { Email = "bogholder@demo.dk", Password = "scan&1" };
         private readonly IDSolution.DocumentService _idsolution = new IDSolution.DocumentService() { ApiKey = ApiKey };
         private readonly string _settings = Convert.ToString(Exec("SELECT settings FROM FIRMINFO WHERE Company = 1"));
         private readonly bool _paperflowImport = creditor_settings.buy_paperflow_background_import, _paperflowCheck = creditor_settings.buy_paperflow_import_check_window,
@@ -57,7 +57,7 @@ namespace Landaro.Tests
         }
 
         // The company's document scan set-up, saved as the integration screen saves it (the imports reload it).
-        private static void ScanSetup(string provider)
+        internal static void ScanSetup(string provider)
         {
             company_settings.settings = 1;
             company_settings.doc_scan_status = true;
@@ -94,7 +94,7 @@ namespace Landaro.Tests
         // One whole pass of the loop, run on its own thread as its worker runs it: a row of its first job (the API data
         // import, which claims every waiting row of the company) marks that the pass began; then the loop is cancelled
         // and ends after that pass.
-        private void RunImportPass()
+        internal void RunImportPass()
         {
             typeof(MainformLandaro).GetField("LandaroIsActiveted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_main, true);
             int marker = Convert.ToInt32(Exec("INSERT INTO DataImport (company, import_to, import_from, c_date, data, import_in_progress, imported) VALUES (1, 'none', 'bs-test', @d, '', 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
@@ -124,7 +124,7 @@ namespace Landaro.Tests
         }
 
         // The purchase made from a scan or document: supplier, supplier's invoice number and, per line, product, quantity and total.
-        private static string Purchase(string scanId) => string.Join(";", new[] { Convert.ToString(Exec(
+        internal static string Purchase(string scanId) => string.Join(";", new[] { Convert.ToString(Exec(
             "SELECT h.FakKundeNr + '|' + COALESCE(h.KreBilagsNr, '') + '|' + CAST(h.added_from AS varchar(5)) FROM PurchTable_TMP h WHERE h.Company = 1 AND h.scan_id = @s", new SqlParameter("@s", scanId))) }
             .Concat(Lines(scanId)));
 

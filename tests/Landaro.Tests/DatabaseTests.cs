@@ -29,6 +29,13 @@ namespace Landaro.Tests
         public void Dispose() => File.Delete(_file);
 
         // Runs a statement of a test's own on a connection of its own and gives the first value it selects.
+        // The tax codes as the main form holds them after its start (a test that changed the tax_code rows puts them back so).
+        internal static void LoadTaxCodes()
+        {
+            using (var conn = new db_conn())
+                Landaro.Utilities.GlobalVar.tax_code_list = Landaro.Utilities.list_converter.create_tax_code_list_from_table(db_tax_code_func.get_all_tax_code(conn.da));
+        }
+
         // The connection file as the start writes it (key DBCON), read under the name the main form sets.
         internal static void WriteConnectionFile(string file, string conn)
         {

@@ -75,7 +75,7 @@ namespace Landaro.Tests
                     tbNavn.DataBindings["Text"].WriteValue();
                     Tool(form, "save");
                 }
-                Assert.Equal("Kundefil|1|3", Convert.ToString(Exec(
+                Assert.Equal("Kundefil|1|7", Convert.ToString(Exec(
                     "SELECT Name + '|' + CAST(Company AS varchar(10)) + '|' + CAST(ImportType AS varchar(10)) FROM ImportDef")));
             }
             finally

@@ -95,7 +95,7 @@ namespace Landaro.Tests
         // An import profile's file settings (@s: semicolon separated, decimal comma, no header line) and its
         // columns (@d: the file's columns 1-3 into the given fields), written with the CSV definition's own tables
         // as its set-up screen stores them.
-        private static System.Data.SqlClient.SqlParameter[] ProfileFiles(string table, params string[] fields)
+        internal static System.Data.SqlClient.SqlParameter[] ProfileFiles(string table, params string[] fields)
         {
             var settings = new Landaro.GemDocuments.SettingCSVFile().CreteSettingCSVFile();
             var row = settings.NewRow();

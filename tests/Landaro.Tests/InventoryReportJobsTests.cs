@@ -18,9 +18,9 @@ namespace Landaro.Tests
     public class InventoryReportJobsTests
     {
         // Sorts first, so that reports that take the first products of the list hold it.
-        private const string Item = "0IR-917";
+        internal const string Item = "0IR-917";
 
-        private static T Field<T>(object form, string name)
+        internal static T Field<T>(object form, string name)
         {
             for (Type t = form.GetType(); ; t = t.BaseType)
             {
@@ -33,7 +33,7 @@ namespace Landaro.Tests
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
         // A stocked product of group 1 with 5 on hand: 8 received a year ago, 3 sold today.
-        private static void NewItem()
+        internal static void NewItem()
         {
             _ = MainFormHost.Main;
             CleanUp();
@@ -46,7 +46,7 @@ namespace Landaro.Tests
             ProductTools.GetStaticProductsList(true);
         }
 
-        private static void CleanUp()
+        internal static void CleanUp()
         {
             Exec("DELETE FROM FAKLIN WHERE Company = 1 AND VareNr = '" + Item + "'");
             Exec("DELETE FROM FAKHVD WHERE Company = 1 AND BilagsNr = 991701");
@@ -248,7 +248,7 @@ namespace Landaro.Tests
         }
 
         // An invoice of 3 for 90 to a customer of group 917, a month into the company's account year; returns that date.
-        private static DateTime Invoice()
+        internal static DateTime Invoice()
         {
             DateTime start = (DateTime)Exec("SELECT StartDate FROM AccountYear WHERE Company = 1 AND ClosedYear = 0");
             DateTime date = start.AddMonths(1);
@@ -260,7 +260,7 @@ namespace Landaro.Tests
         }
 
         // ProductSalesStatistics: the picker is answered with the report id, then the screen or dialog it opens is handled.
-        private static T SalesStatistics<T>(string id, Func<Form, bool> other = null) where T : Form
+        internal static T SalesStatistics<T>(string id, Func<Form, bool> other = null) where T : Form
         {
             var answered = new HashSet<Form>();
             MainFormHost.OnDialog = f =>

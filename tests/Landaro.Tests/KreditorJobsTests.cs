@@ -44,13 +44,13 @@ namespace Landaro.Tests
             GlobalVar.VatCodeList = null;
         }
 
-        private static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Call(object form, string method, params object[] args) =>
+        internal static void Call(object form, string method, params object[] args) =>
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
-        private static void Tool(Form form, string key) =>
+        internal static void Tool(Form form, string key) =>
             Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
         private static void Type(object form, string editor, object value)
@@ -62,7 +62,7 @@ namespace Landaro.Tests
         }
 
         // The user's start-up flag saved as the users screen saves it, then the main form's start-up screens.
-        private static T OpenAtStartUp<T>(Action<user_settings> flag) where T : Form
+        internal static T OpenAtStartUp<T>(Action<user_settings> flag) where T : Form
         {
             var main = MainFormHost.Main;
             string saved = Convert.ToString(Exec("SELECT settings FROM AppUsers WHERE Id = 1"));

@@ -26,7 +26,7 @@ namespace Landaro.Tests
             Call(main, "statusbar1_ButtonClick", main.statusbar1, new Infragistics.Win.UltraWinStatusBar.PanelEventArgs(main.statusbar1.Panels[key]));
 
         // The main form with a company of the test's own made the active one; undone by the returned action.
-        private static Action OwnCompany(out MainformLandaro main)
+        internal static Action OwnCompany(out MainformLandaro main)
         {
             main = MainFormHost.Main;
             int company = Convert.ToInt32(Exec("INSERT INTO Companies (NAME) VALUES ('Mail 917'); SELECT CAST(SCOPE_IDENTITY() AS int)"));

@@ -55,7 +55,8 @@ namespace Landaro.Tests
             MainFormHost.Dialogs.Clear();
         }
 
-        // No terminal program on the machine and no reply: the key runs through, shows nothing and stores no receipt.
+        // No terminal program on the machine (the one that appSettings DkExePath names moved away) and no reply: the key
+        // runs through, shows nothing and stores no receipt.
         [Theory]
         [InlineData("Terminal administration")]
         [InlineData("Terminal åben")]
@@ -64,7 +65,10 @@ namespace Landaro.Tests
         public void Terminal_key_without_the_terminal_shows_nothing_and_stores_no_receipt(string key)
         {
             int before = Convert.ToInt32(Exec("SELECT COUNT(*) FROM PosBonPayData"));
-            Assert.Empty(RunTerminalKey(key));
+            string terminal = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["DkExePath"]);
+            System.IO.File.Move(terminal, terminal + ".away");
+            try { Assert.Empty(RunTerminalKey(key)); }
+            finally { System.IO.File.Move(terminal + ".away", terminal); }
             Assert.Empty(MainFormHost.Errors);
             Assert.Equal(before, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PosBonPayData")));
         }

@@ -19,14 +19,14 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class PosInvoicePostingTests
     {
-        private static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Call(object form, string method, params object[] args) =>
+        internal static void Call(object form, string method, params object[] args) =>
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
         // The text of a message box (Mono's message box draws it, so it is no control's Text).
-        private static string MessageText(Form f) =>
+        internal static string MessageText(Form f) =>
             Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
 
         private static string Row(string sql) => Convert.ToString(Exec(sql));
@@ -45,7 +45,7 @@ namespace Landaro.Tests
 
         // Register 92 selling to customer PP-1 (paying net 8 days unless terms is null), item PP-V1 at 100 on its card, the
         // chart and posting rules of a sale, and the till settings (the item card's prices include VAT or not).
-        private static void MakeShop(bool pricesInclVat, int? terms = 1)
+        internal static void MakeShop(bool pricesInclVat, int? terms = 1)
         {
             CleanUp();
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PP-1', 'Kontantkunde', 1, 'DKK', 1, 1, @t, 1);"
@@ -69,7 +69,7 @@ namespace Landaro.Tests
         // Opens the till of register 92 through the menu key, logs clerk 92 in and rings up one PP-V1 at the price the till
         // gives it; then (unless pay is 0) pays that price in cash and finishes the sale. Returns the till's price; the texts
         // of the messages shown go to messages.
-        private static decimal Sell(decimal pay, List<string> messages)
+        internal static decimal Sell(decimal pay, List<string> messages)
         {
             // The company's standard VAT code, as the company choice sets it (the host does not).
             int stdVat = GlobalVar.ActiveStdMomsKode;
@@ -139,7 +139,7 @@ namespace Landaro.Tests
 
         // Runs a test and puts back what it changed: its rows, the customer group's account and the till's settings (the
         // till saves the company's defaults when it finds none).
-        private static void Run(Action test)
+        internal static void Run(Action test)
         {
             _ = MainFormHost.Main;
             string group = Row("SELECT SamleFinansNr FROM DEBGRP WHERE Company = 1 AND GruppeNr = 1");
@@ -172,7 +172,8 @@ namespace Landaro.Tests
                 int voucher = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PP-1'"));
                 decimal net = Convert.ToDecimal(Exec("SELECT Subtotal FROM FAKHVD WHERE FakKundeNr = 'PP-1'"));
                 decimal total = Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PP-1'"));
-                Assert.Equal(net * 1.25m, total);
+                // The line is priced without VAT and the VAT is added once: the customer owes the 100 that was paid.
+                Assert.Equal(new[] { 80m, 80m, 100m }, new[] { Convert.ToDecimal(Exec("SELECT l.Pris FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PP-1'")), net, total });
                 // The customer owes the invoice; the sale and its VAT are credited, the customers' collective account debited.
                 Assert.Equal(voucher + "|" + total.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "|P-Salg", Row("SELECT CAST(BilagsNr AS varchar(10)) + '|' + CAST(BelobRV AS varchar(20)) + '|' + LEFT(Tekst, 6) FROM Debpost WHERE KontoNr = 'PP-1'"));
                 string vat = Row("SELECT UdgåendeFinansNr FROM KONTMOMS WHERE Company = 1 AND Nr = 1 AND Valuta = 'DKK'");

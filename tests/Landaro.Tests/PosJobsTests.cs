@@ -37,7 +37,7 @@ namespace Landaro.Tests
 
         // Opens a key whose register picker comes first: the picker is answered with the register number,
         // the messages that follow are recorded and closed.
-        private static T OpenWithRegister<T>(string key, int register, System.Collections.Generic.List<string> messages) where T : Form
+        internal static T OpenWithRegister<T>(string key, int register, System.Collections.Generic.List<string> messages) where T : Form
         {
             bool picked = false;
             MainFormHost.OnDialog = f =>
@@ -57,7 +57,7 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; }
         }
 
-        private static void MakeRegister(bool locked, bool useFinance = false) =>
+        internal static void MakeRegister(bool locked, bool useFinance = false) =>
             Exec("INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, UseFinance, MorgenBeholdning, BookedForced, FinansKontoBehold) " +
                  "VALUES (1, 1, 'Kasse 1', @l, 'POS-1', @f, 500, 1, '58917')", new System.Data.SqlClient.SqlParameter("@l", locked), new System.Data.SqlClient.SqlParameter("@f", useFinance));
 

@@ -73,7 +73,7 @@ namespace Landaro.Tests
             Exec(Cleanup);
             GlobalVar.FixedAccounts = null;
             GlobalVar.FinancialAccountList = null;
-            GlobalVar.tax_code_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.tax_code_class.tax_code_data>();
+            LoadTaxCodes();
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
         }
 

@@ -20,10 +20,10 @@ namespace Landaro.Tests
     {
         private static readonly string OrgLayout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "System", "DebitorFakKre_dk.frx");
 
-        private static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Tool(Form form, string key) =>
+        internal static void Tool(Form form, string key) =>
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
+using Landaro.Functions;
 using Landaro.Shared_forms.Customer;
 using Landaro.Utilities;
 using Xunit;
@@ -32,6 +33,8 @@ namespace Landaro.Tests
 
         private static void CleanUp() =>
             Exec("DELETE FROM Debpost WHERE KontoNr = @k; DELETE FROM AbbKart WHERE DebitorNr IN (@k, 'SR2-D0'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = @k;"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = @k); DELETE FROM FAKHVD WHERE FakKundeNr = @k; DELETE FROM DebpostRykker WHERE KontoNr = @k;"
+                + " DELETE FROM DebRenteRykkerHist WHERE DebitorNr = @k; DELETE FROM Finansposter WHERE Tekst LIKE '%(D:SR2-D1 %';"
                 + " DELETE FROM Debitor WHERE DebitorNr IN (@k, 'SR2-D0')", new SqlParameter("@k", Customer));
 
         // The main form with the test's customer (and SR2-D0) in the company's customer list.
@@ -86,6 +89,70 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
             }
             finally { CleanUp(); setup.Dispose(); }
+        }
+
+        // "Rente / rykker" approved: the interest and the fee are booked as an invoice to the customer, whose entry carries
+        // them, and the overdue entry keeps its first reminder.
+        [Fact]
+        public void Interest_run_approval_books_the_interest_and_fee_invoice_and_marks_the_overdue_entry_reminded()
+        {
+            Main();
+            var setup = new PostingTests();
+            try
+            {
+                // The fee sales account, without VAT, and a customer in group 1 with payment terms.
+                Exec("UPDATE FasteKonti SET GebyrSalg = '1010' WHERE Company = 1; UPDATE FinansKonti SET Momskode = '' WHERE Company = 1 AND KontoNr = '1010'; UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr = @k", new SqlParameter("@k", Customer));
+                OverdueEntry();
+                // The approval's prompt is answered OK, the interest note booked without printing it.
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is PromptRenteRykker prompt)) return false;
+                    prompt.cbPrintTypeOutputRente.SelectedIndex = (int)OutputMetodeRenteRykker.IngenUdskrivning;
+                    prompt.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                decimal interest;
+                using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
+                {
+                    var row = Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer);
+                    row.Cells["MakeThisDebitor"].Value = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRente").Checked = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRykker").Checked = true;
+                    Call(form, "buBeregn_Click");
+                    interest = Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbRenteOverAll").Value);
+                    Call(form, "buGodkend_Click");
+                }
+                // Booked: the draft is gone; the invoice holds the fee line and the interest line of the overdue invoice.
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = @k", new SqlParameter("@k", Customer))));
+                DataTable Rows(string sql, int voucher = 0)
+                {
+                    var table = new DataTable();
+                    using (var da = new SqlDataAdapter(sql, Conn))
+                    {
+                        da.SelectCommand.Parameters.AddWithValue("@k", Customer);
+                        da.SelectCommand.Parameters.AddWithValue("@v", voucher);
+                        da.Fill(table);
+                    }
+                    return table;
+                }
+                var lines = Rows("SELECT l.Betegnelse, l.Pris FROM FAKLIN l JOIN FAKHVD h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = @k ORDER BY l.LinieNr");
+                Assert.Equal(new[] { "Gebyr tilskrivning", "Rentetilskrivning vedrørende faktura: 99201" }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["Betegnelse"])));
+                Assert.Equal(new[] { 100m, interest }, lines.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["Pris"])));
+                DataRow head = Rows("SELECT BilagsNr, Ialt, Moms FROM FAKHVD WHERE FakKundeNr = @k").Rows.Cast<DataRow>().Single();
+                Assert.Equal(100m + interest, Convert.ToDecimal(head["Ialt"]) - Convert.ToDecimal(head["Moms"]));
+                // The customer owes the invoice: its entry carries the interest and the reminder code of the overdue entry,
+                // which keeps its first reminder of today.
+                DataRow entry = Rows("SELECT BelobRV, InterestAmount, ReminderCode FROM Debpost WHERE KontoNr = @k AND BilagsNr = @v", Convert.ToInt32(head["BilagsNr"])).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new[] { Convert.ToDecimal(head["Ialt"]), interest, 1m }, new[] { entry["BelobRV"], entry["InterestAmount"], entry["ReminderCode"] }.Select(o => Convert.ToDecimal(o)));
+                DataRow overdue = Rows("SELECT ReminderCode, LastReminder FROM Debpost WHERE KontoNr = @k AND BilagsNr = 99201").Rows.Cast<DataRow>().Single();
+                Assert.Equal(1, Convert.ToInt32(overdue["ReminderCode"]));
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(overdue["LastReminder"]).Date);
+                // The interest note's history row is committed, and the run leaves no tracked transaction open.
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM DebRenteRykkerHist WHERE DebitorNr = @k AND DocType = 0", new SqlParameter("@k", Customer))));
+                Assert.NotEqual(ConnectionState.Open, GlobalVar.sqlTransactiontrackingConnection.State);
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { MainFormHost.OnDialog = null; CleanUp(); setup.Dispose(); }
         }
 
         // Without a fee sales account in the fixed accounts the run can't book its fee: the screen says so and closes.

@@ -194,7 +194,7 @@ namespace Landaro.Tests
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new SqlParameter("@s", saved == "" ? (object)DBNull.Value : saved));
                 Exec(Clean + (vatCode ? "; DELETE FROM tax_code WHERE Company = 1 AND id = 2" : ""));
-                GlobalVar.tax_code_list = new System.Collections.Generic.List<Utilities.Enities.tax_code_class.tax_code_data>();
+                LoadTaxCodes();
                 Directory.Delete(folder, true);
             }
         }

@@ -35,7 +35,7 @@ namespace Landaro.Tests
             Call(main, "statusbar1_ButtonClick", main.statusbar1, new Infragistics.Win.UltraWinStatusBar.PanelEventArgs(main.statusbar1.Panels[key]));
 
         // A worker's DoWork run on a worker of its own (a thread of the pool, as RunWorkerAsync runs it); the event is set when it ends.
-        private static BackgroundWorker Worker(MainformLandaro main, string doWork, ManualResetEventSlim ended)
+        internal static BackgroundWorker Worker(MainformLandaro main, string doWork, ManualResetEventSlim ended)
         {
             var work = (DoWorkEventHandler)Delegate.CreateDelegate(typeof(DoWorkEventHandler), main, doWork);
             var worker = new BackgroundWorker { WorkerSupportsCancellation = true, WorkerReportsProgress = true };
@@ -45,7 +45,7 @@ namespace Landaro.Tests
         }
 
         // Pumps the main form's messages until the condition holds or the time is out.
-        private static bool Until(Func<bool> condition, int ms)
+        internal static bool Until(Func<bool> condition, int ms)
         {
             DateTime end = DateTime.Now.AddMilliseconds(ms);
             while (!condition())
@@ -171,6 +171,30 @@ namespace Landaro.Tests
                 second.Close();
                 tabbed.Enabled = enabled;
                 tabbed.Orientation = orientation;
+            }
+        }
+
+        [Fact]
+        public void Mail_service_panel_turns_the_mail_service_off_and_on_again()
+        {
+            var main = MainFormHost.Main;
+            bool use = GlobalVar.use_landaro_mail_service;
+            var panel = main.statusbar1.Panels["MailService_on_off"];
+            string text = panel.Text;
+            try
+            {
+                GlobalVar.use_landaro_mail_service = true;
+                Panel(main, "MailService_on_off");
+                Assert.False(GlobalVar.use_landaro_mail_service);
+                Assert.Equal("Mail service: Fra", panel.Text);
+                Panel(main, "MailService_on_off");
+                Assert.True(GlobalVar.use_landaro_mail_service);
+                Assert.Equal("Mail service: Til", panel.Text);
+            }
+            finally
+            {
+                GlobalVar.use_landaro_mail_service = use;
+                panel.Text = text;
             }
         }
 

@@ -13,6 +13,7 @@ using Landaro.Update;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
+using BCrypt.Net;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 

@@ -1,5 +1,6 @@
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using FastReport.Barcode;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;

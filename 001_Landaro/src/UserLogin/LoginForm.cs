@@ -1,4 +1,5 @@
 using DockedPosition = Infragistics.Win.UltraWinForm.DockedPosition;
+using BCrypt.Net;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using static Landaro.Utilities.LoginClass;

@@ -7,6 +7,7 @@ using System.Data;
 
 using Landaro.DAL;
 using Landaro.Utilities.EF;
+using BCrypt.Net;
 
 namespace UserLogin
 {

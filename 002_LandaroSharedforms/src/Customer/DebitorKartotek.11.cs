@@ -3,6 +3,7 @@ using Landaro.Functions;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
+using Microsoft.Extensions.Configuration;
 using System;
 using System.CodeDom;
 using System.CodeDom.Compiler;

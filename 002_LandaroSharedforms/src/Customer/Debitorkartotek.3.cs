@@ -14,6 +14,7 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
+using GemBox.Spreadsheet;
 
 
 using Infragistics.Win.UltraWinEditors;

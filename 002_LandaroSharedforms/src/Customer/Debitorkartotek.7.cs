@@ -18,6 +18,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
+using GemBox.Spreadsheet;
 
 using Infragistics.Documents.Excel;
 using Landaro.Shared_Forms.Helpers;

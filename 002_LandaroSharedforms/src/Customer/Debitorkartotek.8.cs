@@ -16,6 +16,8 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinSchedule;
+using GemBox;
+using GemBox.Spreadsheet;
 using Landaro.Utilities.EF;
 using Landaro.Functions.Tables;
 using Landaro.DAL.Repositories;

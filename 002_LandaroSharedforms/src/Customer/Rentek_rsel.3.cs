@@ -413,7 +413,7 @@ namespace Landaro.Shared_forms.Customer
                                         // selected and the net interest after the fee is not zero.
                                         if (cbRente.CheckState == CheckState.Checked && _InterestAmount != 0.00m)
                                         {
-                                            // Each history insert starts its own tracking.
+                                            // Each history insert starts its own tracking and commits it.
                                             SqlTracking.StartTracking();
                                             _TmpRenteRykkerHist.Rows.Clear();
                                             DataRow _dr2 = _TmpRenteRykkerHist.NewRow();
@@ -438,6 +438,7 @@ namespace Landaro.Shared_forms.Customer
                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                             _TmpRenteRykkerHist.AcceptChanges();
                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                            SqlTracking.CommitTransAction();
                                         }
 
                                         _isErrorRykker = 0;
@@ -558,6 +559,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -597,6 +599,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -636,6 +639,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -675,6 +679,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -759,6 +764,7 @@ namespace Landaro.Shared_forms.Customer
                                                                 _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                                 _TmpRenteRykkerHist.AcceptChanges();
                                                                 DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                                SqlTracking.CommitTransAction();
                                                             }
                                                             else
                                                             {
@@ -844,6 +850,7 @@ namespace Landaro.Shared_forms.Customer
                                                                 _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                                 _TmpRenteRykkerHist.AcceptChanges();
                                                                 DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                                SqlTracking.CommitTransAction();
                                                             }
                                                             else
                                                             {
@@ -888,6 +895,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -951,6 +959,7 @@ namespace Landaro.Shared_forms.Customer
                                                                 _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                                 _TmpRenteRykkerHist.AcceptChanges();
                                                                 DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                                SqlTracking.CommitTransAction();
                                                             }
                                                             else
                                                             {
@@ -995,6 +1004,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1058,6 +1068,7 @@ namespace Landaro.Shared_forms.Customer
                                                                 _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                                 _TmpRenteRykkerHist.AcceptChanges();
                                                                 DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                                SqlTracking.CommitTransAction();
                                                             }
                                                             else
                                                             {
@@ -1102,6 +1113,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1308,6 +1320,7 @@ namespace Landaro.Shared_forms.Customer
                                                     _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                     _TmpRenteRykkerHist.AcceptChanges();
                                                     DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                    SqlTracking.CommitTransAction();
                                                 }
                                                 else
                                                 {
@@ -1347,6 +1360,7 @@ namespace Landaro.Shared_forms.Customer
                                                     _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                     _TmpRenteRykkerHist.AcceptChanges();
                                                     DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                    SqlTracking.CommitTransAction();
                                                 }
                                                 else
                                                 {
@@ -1386,6 +1400,7 @@ namespace Landaro.Shared_forms.Customer
                                                     _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                     _TmpRenteRykkerHist.AcceptChanges();
                                                     DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                    SqlTracking.CommitTransAction();
                                                 }
                                                 else
                                                 {
@@ -1425,6 +1440,7 @@ namespace Landaro.Shared_forms.Customer
                                                     _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                     _TmpRenteRykkerHist.AcceptChanges();
                                                     DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                    SqlTracking.CommitTransAction();
                                                 }
                                                 else
                                                 {
@@ -1489,6 +1505,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1539,6 +1556,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -1602,6 +1620,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1652,6 +1671,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -1715,6 +1735,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1765,6 +1786,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {
@@ -1828,6 +1850,7 @@ namespace Landaro.Shared_forms.Customer
                                                             _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                             _TmpRenteRykkerHist.AcceptChanges();
                                                             DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                            SqlTracking.CommitTransAction();
                                                         }
                                                         else
                                                         {
@@ -1878,6 +1901,7 @@ namespace Landaro.Shared_forms.Customer
                                                         _TmpRenteRykkerHist.Rows.Add(_dr2);
                                                         _TmpRenteRykkerHist.AcceptChanges();
                                                         DbFunctionsAll.DoInsertTA(_TmpRenteRykkerHist, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                                        SqlTracking.CommitTransAction();
                                                     }
                                                     else
                                                     {

@@ -11,6 +11,7 @@ using Infragistics.Documents.Excel;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using Z.BulkOperations;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinToolbars;
 

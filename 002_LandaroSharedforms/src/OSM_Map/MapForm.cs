@@ -3,6 +3,7 @@ using GMap.NET.WindowsForms;
 using GMap.NET.WindowsForms.Markers;
 using GMap.NET.MapProviders;
 using System.Windows.Forms;
+using GMap.NET.WindowsForms.ToolTips;
 
 namespace OSM_Map
 {

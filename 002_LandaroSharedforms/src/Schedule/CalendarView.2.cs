@@ -1,6 +1,7 @@
 using Task = System.Threading.Tasks.Task;
 using Landaro.DAL;
 using Landaro.Utilities;
+using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using System;

@@ -3,6 +3,7 @@ using Landaro.Functions;
 using Landaro.ThirdParty;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -8,6 +8,7 @@ using Landaro.Utilities;
 using System.Text;
 using System.IO;
 using System.Data.SqlClient;
+using Landaro.Utilities.ScheduleEntities;
 using Infragistics.Win.UltraWinTabControl;
 using System.Collections.Generic;
 using Landaro.Parameters;

@@ -5,6 +5,7 @@ using Landaro.Parameters;
 using Landaro.ThirdParty;
 using Landaro.ThirdParty.LandaroMobile;
 using Landaro.Utilities;
+using Landaro.Utilities.ScheduleEntities;
 using Landaro.Utilities.EF;
 using GlobalCacheAll;
 using Infragistics.Shared;

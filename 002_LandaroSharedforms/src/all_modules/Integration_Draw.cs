@@ -1,9 +1,11 @@
 using Landaro.DAL;
 using Landaro.ImportDef;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.Reports;
 using Landaro.ThirdParty.Apacta;
 using Landaro.Utilities;
+using GemBox.Spreadsheet;
 using GlobalCacheAll;
 using GlobalForm;
 using Infragistics.Documents.Excel;

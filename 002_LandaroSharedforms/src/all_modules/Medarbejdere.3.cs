@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Landaro.Utilities;
 using Landaro.DAL;
 using Landaro.Functions;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -3,6 +3,7 @@ using Landaro.Functions.Search;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
+using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

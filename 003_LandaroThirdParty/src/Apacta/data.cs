@@ -7,6 +7,7 @@ using System.IO;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using System.Net.Http;
+using System.Text.Json;
 using Landaro.Utilities;
 using System.Net.Http.Headers;
 

@@ -7,6 +7,7 @@ using Landaro.Utilities;
 using Landaro.Functions;
 using System.Net.Http;
 using Landaro.Parameters;
+using System.Text.Json;
 using Infragistics.Win;
 using System.Threading.Tasks;
 using System.Data.Entity.Core.EntityClient;

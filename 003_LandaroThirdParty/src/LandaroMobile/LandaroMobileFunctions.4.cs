@@ -1,6 +1,7 @@
 using Landaro.Utilities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
+using Landaro.Utilities.ScheduleEntities;
 using static Landaro.Utilities.ProductEnities;
 using Landaro.Shared_forms.Schedule;
 using Infragistics.Win;

@@ -12,11 +12,14 @@ using System.Web.Script.Serialization;
 using Landaro.Utilities.DataSets;
 using System.Net.Http;
 using System.Security.Policy;
+using System.Text.Json;
 using System.Windows.Forms;
 using OPOVER_TMP = Landaro.Utilities.EF.OPOVER_TMP;
 using System.Data.Entity;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
+using FastReport.Import.OpenDocument;
+using FastReport.Barcode;
 using ConvertDataType = Landaro.Utilities.ConvertDataType;
 
 namespace Landaro.ThirdParty.LandaroMobile

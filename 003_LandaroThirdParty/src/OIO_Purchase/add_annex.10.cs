@@ -54,10 +54,10 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     {
                         // The duplicate check only runs when the supplier is found, so an unknown
                         // supplier is never warned about.
-                        purch_tmp_dt = db_purchase_func.get_PurchTable_TMP_on_requisition_number(oio_document_settings.ID, InvoiceEdivaData.Field2_Leverandørnummer, conn.da);
+                        purch_tmp_dt = db_purchase_func.get_PurchTable_TMP_on_requisition_number(_requisition_number.ToString(), InvoiceEdivaData.Field2_Leverandørnummer, conn.da);
                         if (purch_tmp_dt.Rows.Count == 0)
                         {
-                            purch_tmp_dt = db_purchase_func.get_PurchTable_on_requisition_number(oio_document_settings.ID, InvoiceEdivaData.Field2_Leverandørnummer, conn.da);
+                            purch_tmp_dt = db_purchase_func.get_PurchTable_on_requisition_number(_requisition_number.ToString(), InvoiceEdivaData.Field2_Leverandørnummer, conn.da);
                             if (purch_tmp_dt.Rows.Count != 0) request_nr_used = true;
                         }
                         else request_nr_used = false;

@@ -9,6 +9,7 @@ using System.Data.Entity.Core.EntityClient;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using FastReport;
 using ToolLib;
 using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities.EF;

@@ -3198,6 +3198,41 @@ namespace Landaro.ThirdParty.Reeft
 
         }
         /// <summary>
+        /// wo_head_optimized with the order's own lines, read in line order.
+        /// </summary>
+        public static bool wo_head_optimized(OPGHVD_TMP WorkOrderDetail, List<Debitor> list_debtors, List<Medarbejder> list_employees, List<Departments> list_department, bool _lines_only)
+        {
+            List<OPGLIN_TMP> WorkOrderLines;
+            using (var stdContext = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                WorkOrderLines = stdContext.OPGLIN_TMP.Where(w => w.wo_head_id == WorkOrderDetail.Id && w.Company == GlobalVar.ActiveId).OrderBy(ob => ob.LinieNr).ToList();
+            }
+            return wo_head_optimized(WorkOrderDetail, WorkOrderLines, list_debtors, list_employees, list_department, _lines_only);
+        }
+
+        /// <summary>
+        /// wo_head_optimized for an order read through LINQ to SQL (work_order_2019): the order, its
+        /// lines and the listed customers, employees and departments are read by their keys from the
+        /// entity model, and the order is written as the entity version writes it.
+        /// </summary>
+        public static bool wo_head_optimized(Landaro.Utilities.Data_class.WO.Work_order_tmp_detail WorkOrderDetail, List<Landaro.Utilities.Data_class.WO.Debitor> list_debtors, List<Landaro.Utilities.Data_class.WO.Medarbejder> list_employees, List<Landaro.Utilities.Data_class.WO.Department> list_department, bool _lines_only)
+        {
+            List<string> debtor_nos = list_debtors.Select(d => d.DebitorNr).ToList();
+            List<int> employee_ids = list_employees.Select(m => m.Id).ToList();
+            List<int> department_ids = list_department.Select(d => d.id).ToList();
+
+            using (var context = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            {
+                OPGHVD_TMP header = context.OPGHVD_TMP.FirstOrDefault(h => h.Id == WorkOrderDetail.Id);
+                List<OPGLIN_TMP> lines = context.OPGLIN_TMP.Where(l => l.wo_head_id == WorkOrderDetail.Id).ToList();
+                return wo_head_optimized(header, lines,
+                    context.Debitor.Where(d => d.Company == GlobalVar.ActiveId && debtor_nos.Contains(d.DebitorNr)).ToList(),
+                    context.Medarbejder.Where(m => employee_ids.Contains(m.Id)).ToList(),
+                    context.Departments.Where(d => department_ids.Contains(d.id)).ToList(), _lines_only);
+            }
+        }
+
+        /// <summary>
         /// One-order version of wo_head that uses preloaded lists. WorkOrderDetail is used before
         /// its null check, so null is not supported.
         /// </summary>

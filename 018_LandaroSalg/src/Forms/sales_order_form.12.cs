@@ -18,6 +18,7 @@ using Keys = System.Windows.Forms.Keys;
 using Landaro.Functions;
 using ToolLib;
 using System.Net.Mail;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using MenuToolLib;
 

@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinToolTip;
 using Landaro.DAL;
 using System.Data;
 using ToolLib;
+using DAL;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Parameters;

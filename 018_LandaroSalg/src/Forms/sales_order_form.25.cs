@@ -38,6 +38,7 @@ using IContainer = System.ComponentModel.IContainer;
 using Kontakt = Landaro.Utilities.Kontakt;
 using Point = System.Drawing.Point;
 using Size = System.Drawing.Size;
+using StandardButton = FastReport.Forms.StandardButton;
 
 namespace Landaro.Salg.Forms
 {

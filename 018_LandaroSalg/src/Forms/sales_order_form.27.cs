@@ -21,12 +21,14 @@ using Landaro.Utilities.Enities.reminder_class;
 using static Landaro.Utilities.Enities.inven_class;
 using System.Data.OleDb;
 using Landaro.DAL;
+using LandaroBusinessLogic;
 using Landaro.BusinessLogic;
 using ToolLib;
 using Landaro.Functions;
 using Landaro.Reports;
 using Landaro.ThirdParty;
 using Landaro.Produktion;
+using Z.Data.EntityFramework.Classic;
 using Landaro.BusinessLogic.Forms;
 
 namespace Landaro.Salg.Forms

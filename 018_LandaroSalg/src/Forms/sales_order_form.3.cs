@@ -9,6 +9,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using System.Linq;
 using System.Data.Entity;
+using Z.BulkOperations;
 
 namespace Landaro.Salg.Forms
 {

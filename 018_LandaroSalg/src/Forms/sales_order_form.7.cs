@@ -6,6 +6,7 @@ using Landaro.DAL;
 using Landaro.Functions;
 using Landaro.Parameters;
 using Landaro.Utilities;
+using FastReport;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinExplorerBar;

@@ -8,6 +8,7 @@ namespace Landaro.Projekt
     using Landaro.DAL;
 
     using Landaro.Parameters;
+    using LandaroUtilities;
     using Landaro.Utilities;
     using Infragistics.Win.UltraWinGrid;
     using GlobalFormLib;

@@ -8,6 +8,15 @@ using Infragistics.Win.Misc;
 using Landaro.Utilities;
 using static Landaro.Utilities.Enities.inven_class;
 using Landaro.Parameters;
+using DB_LANDARODataContext = Landaro.DAL.LinqCreatedSql.DB_LANDARODataContext;
+using Customtype = Landaro.Utilities.NormalFunction.Customertype;
+using SupplierType = Landaro.Utilities.NormalFunction.Suppliertype;
+using DataWarehouseType = Landaro.Utilities.NormalFunction.DataWarehousetype;
+using LandaroSubsidiary_type = Landaro.Utilities.NormalFunction.Subsidiary_type;
+using RegistryFunction = Landaro.Utilities.RegistryFunction;
+using EditFucntion = Landaro.Utilities.EditFucntion;
+using NormalFunction = Landaro.Utilities.NormalFunction;
+using Zip = Landaro.Utilities.Zip;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 

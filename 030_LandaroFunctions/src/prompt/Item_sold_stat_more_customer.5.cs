@@ -20,6 +20,7 @@ using Landaro.Utilities.Enities.GeneralClass.ContractRows;
 using Landaro.Utilities.Enities.GeneralClass.accounting;
 using Landaro.Utilities.Enities.GeneralClass.TemplateRows;
 using LandaroERP;
+using static Landaro.Utilities.Const_Statics;
 using static Landaro.Utilities.Enities.inven_class;
 using Infragistics.Win.UltraWinEditors.Misc;
 using Landaro.Utilities.Enities.SlpPoolClass.selling;

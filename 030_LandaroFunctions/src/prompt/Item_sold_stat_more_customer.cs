@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using _Utilities = Landaro.Utilities;
 using _DAL = Landaro.DAL;
 using MenuToolLib;
+using _MenuClass = MenuToolLib.Common;
 using ToolLib;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

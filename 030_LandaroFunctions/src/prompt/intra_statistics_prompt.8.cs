@@ -5,6 +5,7 @@ using Landaro.DAL;
 using Landaro.Parameters;
 using LicensLib;
 using ToolLib;
+using Microsoft.Exchange.WebServices.Data;
 
 namespace Landaro.Functions.prompt
 {

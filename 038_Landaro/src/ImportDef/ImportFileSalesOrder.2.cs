@@ -24,6 +24,8 @@ using Infragistics.Win.UltraWinGrid;
 using MenuToolLib;
 using SplashScreen;
 using ToolLib;
+using Z.BulkOperations;
+using GlobalCacheAll = Landaro.Parameters.GlobalCacheAll;
 using gemEnum = Landaro.Utilities.GlobalEnum;
 using GlobalVar = Landaro.Utilities.GlobalVar;
 #endregion

@@ -9,6 +9,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Landaro.DAL;
+using GemBox.Spreadsheet;
 
 
 using Landaro.Utilities;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Landaro.Parameters;
 using Landaro.Utilities;
 using Landaro.Functions;
+using GemBox.Spreadsheet;
 
 namespace Landaro.ImportDef.Forms
 {

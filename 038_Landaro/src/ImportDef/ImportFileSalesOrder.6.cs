@@ -12,6 +12,7 @@ using Landaro.Controllers;
 using Infragistics.Win;
 using Landaro.Functions;
 using System.Collections.Generic;
+using GemBox.Spreadsheet;
 using System.Data.OleDb;
 using Excel_fileformat;
 using ToolLib;

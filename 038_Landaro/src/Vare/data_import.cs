@@ -17,7 +17,9 @@ using Landaro.DAL;
 using Landaro.BusinessLogic;
 using Landaro.Utilities;
 using Landaro.GemDocuments;
+using GemBox.Spreadsheet;
 using MenuToolLib;
+using GemBox.Spreadsheet.Charts;
 
 namespace Landaro.Vare
 {

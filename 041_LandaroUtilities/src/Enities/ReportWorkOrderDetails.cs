@@ -110,11 +110,14 @@ namespace Landaro.Utilities.Enities
 
 
         /// <summary>
-        /// WoLinesId holds only the line Id.
+        /// WoLinesId holds the line Id, or a work order's header Id with its document type and
+        /// number (Type, No) from which its lines are read.
         /// </summary>
         public class WoLinesId
         {
             public int Id { get; set; }
+            public int Type { get; set; }
+            public int No { get; set; }
         }
     }
 }

@@ -3,6 +3,7 @@ using Infragistics.Win.UltraWinGrid;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static Landaro.Utilities.Enities.ProjektEnities;
 
 namespace Landaro.Utilities.Enities
 {

@@ -7,6 +7,8 @@ namespace Landaro.Vare.Forms
     /// </summary>
     public class ProductStatistics_Item
     {
+        public int Position { get; set; }
+
         public string Description { get; set; }
 
         public string Action { get; set; }

@@ -1,3 +1,4 @@
+using Landaro.Code;
 using Landaro.DAL;
 using Landaro.Utilities;
 using Landaro.Utilities.Database;

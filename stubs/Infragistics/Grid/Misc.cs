@@ -19,9 +19,10 @@ namespace Infragistics.Win.UltraWinGrid
 	public class RowScrollRegion
 	{
 		internal Action<int> scrollTo;   // set by the grid: shows the row at this visible index first
+		internal Func<int, UltraGridRow> rowAt;   // set by the grid: its row at this visible index
 		private UltraGridRow firstRow;
 		private int scrollPosition;
-		public UltraGridRow FirstRow { get => firstRow; set { firstRow = value; if (value != null) ScrollPosition = Math.Max(0, value.VisibleIndex); } }
+		public UltraGridRow FirstRow { get => rowAt?.Invoke(scrollPosition) ?? firstRow; set { firstRow = value; if (value != null) ScrollPosition = Math.Max(0, value.VisibleIndex); } }
 		public int ScrollPosition { get => scrollPosition; set { scrollPosition = Math.Max(0, value); scrollTo?.Invoke(scrollPosition); } }
 		internal void Scrolled(int position) => scrollPosition = Math.Max(0, position);
 		public bool IsActiveScrollRegion => true;

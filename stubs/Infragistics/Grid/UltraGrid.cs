@@ -126,6 +126,7 @@ namespace Infragistics.Win.UltraWinGrid
 			view.Click += (s, e) => OnClick(e);
 			view.Enter += (s, e) => OnEnter(e);
 			Controls.Add(view);
+			ActiveRowScrollRegion.rowAt = i => Rows.GetRowAtVisibleIndex(i);
 			ActiveRowScrollRegion.scrollTo = i => { if (IsHandleCreated && i < view.RowCount) try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } };
 		}
 

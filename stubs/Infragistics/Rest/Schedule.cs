@@ -183,6 +183,7 @@ namespace Infragistics.Win.UltraWinSchedule
         public bool UseAppStyling { get; set; }
         public Infragistics.Win.DefaultableBoolean UseOsThemes { get; set; }
         public Infragistics.Win.DefaultableBoolean UseFlatMode { get; set; }
+        public Infragistics.Win.ShowInkButton ShowInkButton { get; set; }
         public UltraCalendarInfo CalendarInfo { get; set; }
         public UltraCalendarLook CalendarLook { get; set; }
         public DateButtonsCollection DateButtons { get; } = new DateButtonsCollection();

@@ -6,6 +6,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.IO;
 using System.Security.Cryptography;
+using Landaro.Mailservice;
 using Landaro.MailService;
 using Landaro.ThirdParty;
 using System.Windows.Forms;

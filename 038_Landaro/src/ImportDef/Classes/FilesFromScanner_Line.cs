@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Utilities;
 using Landaro.Utilities;
 
 namespace Landaro.ImportDef.Classes

@@ -16,6 +16,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Renci.SshNet;
 
 using Landaro.DAL;
 using GlobalCacheAll;

@@ -15,6 +15,8 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using GlobalCacheAll;
+using Z.BulkOperations;
+using GemBox.Spreadsheet;
 using System.Collections.Generic;
 using Nullable = Infragistics.Win.UltraWinGrid.Nullable;
 

@@ -12,6 +12,7 @@ using Landaro.Utilities.GlobalECommerce;
 using Infragistics.Win.Misc;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinEditors;
+using GemBox.Spreadsheet;
 using System.Diagnostics.Eventing.Reader;
 
 namespace Landaro.ImportDef.Forms

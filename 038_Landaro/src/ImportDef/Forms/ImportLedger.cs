@@ -14,6 +14,7 @@ using Landaro.GemDocuments;
 using Landaro.Utilities.Loader;
 using Landaro.Utilities;
 using Infragistics.Win.UltraWinGrid;
+using GemBox.Spreadsheet;
 using Landaro.Parameters;
 using Landaro.DAL.LedgerJournal_ClassLibrary;
 

@@ -12,6 +12,7 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.Misc;
 using Landaro.DAL;
 using Landaro.Utilities.EF;
+using Z.BulkOperations;
 using static Landaro.Utilities.Enities.crm_class;
 using static Landaro.Utilities.Enities.sales_head_class;
 using static Landaro.Utilities.Enities.sales_line_class;

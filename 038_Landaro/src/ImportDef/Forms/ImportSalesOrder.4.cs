@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.GemDocuments;
 using Landaro.Utilities;
+using GemBox.Spreadsheet;
 using Infragistics.Win;
 using Utilities.Classes;
 using Landaro.Utilities.EF;

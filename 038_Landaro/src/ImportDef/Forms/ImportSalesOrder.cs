@@ -14,15 +14,19 @@ using Landaro.Utilities;
 using Landaro.Utilities.Enities;
 using Landaro.Utilities.EF;
 using Landaro.Utilities.Loader;
+using Landaro.Functions.EF;
 //using Landaro.Functions.EF; (declaring it would hide EF in Landaro.Functions)
 using Landaro.GemDocuments;
+using Z.BulkOperations;
 
 
 using ToolLib;
+using GemBox.Spreadsheet;
 
 
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
+using Renci.SshNet;
 
 using LicenseManager = Z.BulkOperations.LicenseManager;
 #endregion

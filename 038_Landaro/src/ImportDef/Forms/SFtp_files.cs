@@ -1,3 +1,4 @@
+using GemBox.Spreadsheet;
 using Renci.SshNet;
 using Renci.SshNet.Common;
 using Renci.SshNet.Sftp;
