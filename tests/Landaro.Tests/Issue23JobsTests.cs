@@ -131,6 +131,21 @@ namespace Landaro.Tests
         }
     
 
+        // The sender starts itself again whenever it ends: stopped here without that restart.
+        private static void StopMailWorkers(MainformLandaro main)
+        {
+            var sender = Field<BackgroundWorker>(main, "bw_MailServerSender");
+            var status = Field<BackgroundWorker>(main, "bw_MailServerStatus");
+            if (sender != null)
+            {
+                sender.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), main, "bw_MailServerSender_RunWorkerCompleted");
+                if (sender.WorkerSupportsCancellation) sender.CancelAsync();
+            }
+            if (status != null && status.WorkerSupportsCancellation) status.CancelAsync();
+            for (var until = DateTime.Now.AddSeconds(30); ((sender?.IsBusy ?? false) || (status?.IsBusy ?? false)) && DateTime.Now < until; System.Threading.Thread.Sleep(50))
+                System.Windows.Forms.Application.DoEvents();
+        }
+
         // The mail service as the main form starts it after the login (StartMailService): its sender worker sends a mail
         // queued in the company, with its attachment, through the SMTP server of the company's mail service settings.
         [Fact]
@@ -152,6 +167,8 @@ namespace Landaro.Tests
                     attachments.Add(pdf);
                     mail_service_functions.Create_mail_to_queue_from_sendform("kunde923@example.test", "faktura@landaro.test", "test", "Faktura 923", "<p>Faktura 923.</p>", "", "", attachments);
                     generally_settings.mailservice_on_startup = true;
+                    // Mail workers that an earlier start of the service left running would take the queue with their own settings.
+                    StopMailWorkers(main);
                     Call(main, "StartMailService");
                     for (var until = DateTime.Now.AddSeconds(60); !smtp.Received.IsSet && DateTime.Now < until; System.Threading.Thread.Sleep(50))
                         System.Windows.Forms.Application.DoEvents();
@@ -161,17 +178,7 @@ namespace Landaro.Tests
                 }
                 finally
                 {
-                    // The sender starts itself again whenever it ends: stopped here without that restart.
-                    var sender = Field<BackgroundWorker>(main, "bw_MailServerSender");
-                    var status = Field<BackgroundWorker>(main, "bw_MailServerStatus");
-                    if (sender != null)
-                    {
-                        sender.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), main, "bw_MailServerSender_RunWorkerCompleted");
-                        sender.CancelAsync();
-                    }
-                    status?.CancelAsync();
-                    for (var until = DateTime.Now.AddSeconds(30); ((sender?.IsBusy ?? false) || (status?.IsBusy ?? false)) && DateTime.Now < until; System.Threading.Thread.Sleep(50))
-                        System.Windows.Forms.Application.DoEvents();
+                    StopMailWorkers(main);
                     GlobalVar.use_landaro_mail_service = use;
                     generally_settings.mailservice_on_startup = startup;
                     mail_service_functions.mail_service = service;
