@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Text;
 using System.Data;
 using System.IO;
@@ -23,11 +22,8 @@ namespace Landaro.Functions
         /// </summary>
         private static string DkExePath()
         {
-            string path = null;
-            try { path = ConfigurationManager.AppSettings["DkExePath"]; } catch (ConfigurationErrorsException) { }
-            if (string.IsNullOrEmpty(path))
-                return @"C:\DKEXE\DKEXE.exe";
-            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
+            string path = Landaro.ThirdParty.ServiceSettings.Value("DkExePath", null);
+            return path == null ? @"C:\DKEXE\DKEXE.exe" : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path);
         }
 
         /// <summary>
