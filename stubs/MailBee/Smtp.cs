@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Sockets;
 using System.Security.Authentication;
 using System.Threading;
 using MailBee.Mime;
@@ -435,7 +436,7 @@ namespace MailBee.SmtpMail
             }
             int port = s.Port > 0 ? s.Port : (ssl == SecureSocketOptions.SslOnConnect ? 465 : 25);
             Log.WriteLine("Connecting to " + s.Name + ":" + port);
-            client.Connect(s.Name, port, ssl);
+            client.Connect(ConnectSocket(s.Name, port, client.Timeout), s.Name, port, ssl);
             try
             {
                 if (!string.IsNullOrEmpty(s.AccountName) && s.AuthMethods != AuthenticationMethods.None && s.AuthMethods != AuthenticationMethods.Anonymous
@@ -458,6 +459,36 @@ namespace MailBee.SmtpMail
                 throw;
             }
             return client;
+        }
+
+        /// <summary>Opens the connection within the timeout by a connect that waits on the socket itself (Mono's
+        /// runtime can leave the completion of an asynchronous connect, which MailKit's own connect uses, waiting).</summary>
+        private static Socket ConnectSocket(string host, int port, int timeout)
+        {
+            Exception last = new SocketException((int)SocketError.HostNotFound);
+            foreach (IPAddress address in Dns.GetHostAddresses(host))
+            {
+                var socket = new Socket(address.AddressFamily, SocketType.Stream, ProtocolType.Tcp) { Blocking = false };
+                try
+                {
+                    try { socket.Connect(address, port); }
+                    catch (SocketException ex) when (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.InProgress) { }
+                    if (!socket.Poll(timeout * 1000, SelectMode.SelectWrite))
+                        throw new TimeoutException();
+                    // A refused connection also polls as writable: its error says so.
+                    int error = (int)socket.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+                    if (error != 0)
+                        throw new SocketException(error);
+                    socket.Blocking = true;
+                    return socket;
+                }
+                catch (Exception ex)
+                {
+                    socket.Dispose();
+                    last = ex;
+                }
+            }
+            throw last;
         }
 
         /// <summary>Leaves only the SASL mechanisms the settings allow.</summary>

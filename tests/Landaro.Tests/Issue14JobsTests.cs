@@ -129,6 +129,25 @@ namespace Landaro.Tests
             finally { Exec(clean); }
         }
 
+        // "Arbejdsordre arkiv" at start-up: the archive lists the archived orders.
+        [Fact]
+        public void Start_up_work_order_archive_lists_the_archived_order()
+        {
+            _ = MainFormHost.Main;
+            // The work order screen closes at once without the company's error account (FasteKonti).
+            bool fixedAccounts = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FasteKonti WHERE Company = 1")) == 0;
+            string clean = "DELETE FROM OPGHVD WHERE BilagsNr = 991401" + (fixedAccounts ? "; DELETE FROM FasteKonti WHERE Company = 1" : "");
+            GlobalVar.FixedAccounts = null;
+            Exec("DELETE FROM OPGHVD WHERE BilagsNr = 991401" + (fixedAccounts ? "; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999')" : "") + "; INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 991401, 5, 'Arkiveret start', @d, @d)",
+                new SqlParameter("@d", DateTime.Today));
+            try
+            {
+                using (var form = KreditorJobsTests.OpenAtStartUp<work_order>(s => s.StartupWorkOrderArchive = true))
+                    Assert.True(Lists(Field<UltraGrid>(form, "grid_list"), "BilagsNr", 991401));
+            }
+            finally { Exec(clean); GlobalVar.FixedAccounts = null; }
+        }
+
         // "Bogførte salgsordre" at start-up: the posted invoices of the year are listed.
         [Fact]
         public void Start_up_booked_sales_list_a_posted_invoice()

@@ -129,5 +129,61 @@ namespace Landaro.Tests
                     GlobalVar.FixedAccounts = null;
                 }
         }
+    
+
+        // The sender starts itself again whenever it ends: stopped here without that restart.
+        private static void StopMailWorkers(MainformLandaro main)
+        {
+            var sender = Field<BackgroundWorker>(main, "bw_MailServerSender");
+            var status = Field<BackgroundWorker>(main, "bw_MailServerStatus");
+            if (sender != null)
+            {
+                sender.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), main, "bw_MailServerSender_RunWorkerCompleted");
+                if (sender.WorkerSupportsCancellation) sender.CancelAsync();
+            }
+            if (status != null && status.WorkerSupportsCancellation) status.CancelAsync();
+            for (var until = DateTime.Now.AddSeconds(30); ((sender?.IsBusy ?? false) || (status?.IsBusy ?? false)) && DateTime.Now < until; System.Threading.Thread.Sleep(50))
+                System.Windows.Forms.Application.DoEvents();
+        }
+
+        // The mail service as the main form starts it after the login (StartMailService): its sender worker sends a mail
+        // queued in the company, with its attachment, through the SMTP server of the company's mail service settings.
+        [Fact]
+        public void Mail_service_started_by_the_main_form_sends_a_queued_mail_through_the_companys_smtp_server()
+        {
+            Action undo = MailJobsTests.OwnCompany(out MainformLandaro main);
+            bool use = GlobalVar.use_landaro_mail_service, startup = generally_settings.mailservice_on_startup;
+            mail_service_settings service = mail_service_functions.mail_service;
+            using (var smtp = new SmtpListener())
+                try
+                {
+                    // The company's mail service settings as its settings screen saves them: the listener, plain text, no login.
+                    Exec("INSERT INTO MailService_settings (Company, Logging_use, MaxThreadCount, FromEmail, TimerPrompt) VALUES (@c, 0, 1, 'faktura@landaro.test', 5000);"
+                        + " INSERT INTO MailService_smtp (Company, Name, Port, Timeout, AuthMethods_index, AccountName, Password, SslMode_index, MaxConnectionCount, MaxSendPerSessionCount)"
+                        + " VALUES (@c, '127.0.0.1', @p, 10000, 0, 'faktura@landaro.test', '', 2, 1, 10)", new SqlParameter("@c", GlobalVar.ActiveId), new SqlParameter("@p", smtp.Port));
+                    var attachments = new Atp.Net.Mail.AttachmentCollection();
+                    var pdf = new Atp.Net.Mail.Attachment();
+                    pdf.LoadContentFromStream(new MemoryStream(new byte[] { 0x25, 0x50, 0x44, 0x46 }), "faktura-923.pdf");
+                    attachments.Add(pdf);
+                    mail_service_functions.Create_mail_to_queue_from_sendform("kunde923@example.test", "faktura@landaro.test", "test", "Faktura 923", "<p>Faktura 923.</p>", "", "", attachments);
+                    generally_settings.mailservice_on_startup = true;
+                    // Mail workers that an earlier start of the service left running would take the queue with their own settings.
+                    StopMailWorkers(main);
+                    Call(main, "StartMailService");
+                    for (var until = DateTime.Now.AddSeconds(60); !smtp.Received.IsSet && DateTime.Now < until; System.Threading.Thread.Sleep(50))
+                        System.Windows.Forms.Application.DoEvents();
+                    Assert.Contains("<kunde923@example.test>", smtp.Recipients);
+                    Assert.Contains("Subject: Faktura 923", smtp.Data);
+                    Assert.Contains("faktura-923.pdf", smtp.Data);
+                }
+                finally
+                {
+                    StopMailWorkers(main);
+                    GlobalVar.use_landaro_mail_service = use;
+                    generally_settings.mailservice_on_startup = startup;
+                    mail_service_functions.mail_service = service;
+                    undo();
+                }
+        }
     }
 }

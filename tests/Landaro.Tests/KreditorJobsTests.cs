@@ -77,6 +77,8 @@ namespace Landaro.Tests
             finally
             {
                 Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new SqlParameter("@s", saved == "" ? (object)DBNull.Value : saved));
+                // The start-up flags that OpenSetStartUpForms read into the user in memory go back with the row.
+                current_user.set_settings(GlobalVar._CurrentUserId);
             }
             Application.DoEvents();
             var form = main.MdiChildren.Except(before).OfType<T>().SingleOrDefault();
