@@ -30,6 +30,10 @@ namespace Landaro.Tests
         private static void Tool(Form form, string key) =>
             Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
+        // Presses the key on the screen's own toolbar (built by MenuClass.CreateTab from the seeded ribbon rows).
+        internal static void Press(Form form, string key) =>
+            Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools[key].PerformClick();
+
         // Runs act while its modal dialogs are answered as the user would: the stock list prompt takes the
         // location and runs, a question is answered Yes, the posting date is taken as offered, a print is cancelled.
         private static void Answering(int location, Action act)
@@ -72,7 +76,7 @@ namespace Landaro.Tests
         {
             using (var form = MainFormHost.Open<InventoryCount>("Inventory", "Lageroptælling", "", 3))
             {
-                Answering(location, () => Tool(form, "Hent aktuelt lager"));
+                Answering(location, () => Press(form, "Hent aktuelt lager"));
                 UltraGridRow row = Field<UltraGrid>(form, "gridVare").Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == Item);
                 row.Cells["OptaltAntal"].Value = 5m;
                 row.Update();
@@ -105,11 +109,11 @@ namespace Landaro.Tests
             {
                 Assert.NotNull(names);
                 Field<UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
-                Tool(names, "vaelgkladde");
+                Press(names, "vaelgkladde");
             }
             InvenJourEntries entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal);
             using (entries)
-                Answering(location, () => Tool(entries, "bookjournal"));
+                Answering(location, () => Press(entries, "bookjournal"));
         }
 
         [Fact]
@@ -200,7 +204,7 @@ namespace Landaro.Tests
                     Field<Control>(form, "cbPlusOrMinus").Text = "Plus";
                     Field<Control>(form, "cbHandling").Text = "Opdater";
                     Field<Control>(form, "tbProcentTal").Text = "10";
-                    Tool(form, "add");
+                    Press(form, "add");
                 }
                 Assert.Equal(220m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = '" + Item + "'")));
                 Assert.Equal(300m, Convert.ToDecimal(Exec("SELECT StdSalg FROM Vare WHERE VareNr = '" + Item + "'")));

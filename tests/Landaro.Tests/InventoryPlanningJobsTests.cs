@@ -62,7 +62,7 @@ namespace Landaro.Tests
                 var sales = Field<UltraCheckEditor>(form, "cb_run_sales_order");
                 sales.Checked = salesOrders;
                 foreach (Binding b in sales.DataBindings) b.WriteValue();
-                Tool(form, "run");
+                InventoryJobsTests.Press(form, "run");
             }
             Assert.Empty(MainFormHost.Errors);
             return Exec("SELECT quantity FROM InvenProposal WHERE item_number = '" + Item + "' AND location_id = " + location);
@@ -242,11 +242,11 @@ namespace Landaro.Tests
                 using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
                 {
                     Field<Infragistics.Win.UltraWinGrid.UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
-                    Tool(names, "vaelgkladde");
+                    InventoryJobsTests.Press(names, "vaelgkladde");
                 }
                 MainFormHost.OnDialog = f => { if (f is GlobalFormLib.SelectToDate) f.DialogResult = DialogResult.OK; else f.DialogResult = f.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.Cancel; return true; };
                 using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
-                    Tool(entries, "bookjournal");
+                    InventoryJobsTests.Press(entries, "bookjournal");
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal(7m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + JournalItem + "' AND location_id = " + location)));
             }

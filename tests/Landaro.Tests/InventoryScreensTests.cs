@@ -26,9 +26,6 @@ namespace Landaro.Tests
         private static void Call(object form, string name, params object[] args) =>
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
-        private static void Tool(Form form, string key) =>
-            Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
-
         // Runs act while its modal dialogs are answered as the user would: the stock list prompt takes the
         // location and runs, a question is answered Yes, the posting date is taken as offered, a print is cancelled.
         private static void Answering(int location, Action act)
@@ -75,7 +72,7 @@ namespace Landaro.Tests
             using (var form = MainFormHost.Open<InventoryCount>("Inventory", "Lageroptælling", "", 3))
             {
                 Assert.NotNull(form);
-                Answering(location, () => Tool(form, "Hent aktuelt lager"));
+                Answering(location, () => InventoryJobsTests.Press(form, "Hent aktuelt lager"));
                 UltraGridRow row = Field<UltraGrid>(form, "gridVare").Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == Item);
                 Assert.Equal(8m, Convert.ToDecimal(row.Cells["Beholdning"].Value));
                 row.Cells["OptaltAntal"].Value = 5m;

@@ -19,9 +19,7 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Tool(Form form, string key) =>
-            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+        private static void Tool(Form form, string key) => InventoryJobsTests.Press(form, key);
 
         // A register screen's add, its text typed into the bound box (written to the row as on leaving it), save.
         private static void AddAndSave(Form form, string box, string text)

@@ -76,7 +76,8 @@ namespace Landaro.Tests
                 using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
                 {
                     var grid = Field<UltraGrid>(form, "GridLines");
-                    Tool(form, "addinvoice");
+                    // Faktura pressed on the screen's ribbon, as a user does.
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));

@@ -209,9 +209,10 @@ namespace Landaro.Tests
             {
                 using (var form = MainFormHost.Open<Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
                 {
-                    Tool(form, "add");
+                    // Pressed on the screen's ribbon, as a user does.
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["add"].PerformClick();
                     Assert.Equal("Abonnement: " + next + " [" + Customer + " (Rykker Kunde)]", form.Text);
-                    Tool(form, "save");
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["save"].PerformClick();
                 }
                 Assert.Equal(next + "|1|2|admin", Convert.ToString(Exec(
                     "SELECT CAST(AbbNr AS varchar(10)) + '|' + CAST(Company AS varchar(5)) + '|' + CAST(Status AS varchar(5)) + '|' + OprettetAf FROM AbbKart WHERE DebitorNr = @k",

@@ -59,7 +59,7 @@ namespace Landaro.Tests
                         {
                             mail.tbMailTo.Text = "kontakt917@example.test";
                             mail.tbMailSubject.Text = "Tilbud 917";
-                            Call(mail, "ultraToolbarsManager1_ToolClick", null, new ToolClickEventArgs(new ButtonTool("sendmail")));
+                            InventoryJobsTests.Press(mail, "sendmail");
                         }
                         // The form as the send leaves it: the test reads it, then closes it as its user would.
                         finally { if (mail.Tag == null) { mail.Tag = "open"; mail.Close(); } }

@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
+using Landaro.Utilities;
+using Xunit;
+using static Landaro.Tests.DatabaseTests;
+
+namespace Landaro.Tests
+{
+    // The screens of parts 032-052 that build their toolbar with MenuClass.CreateTab from the seeded ToolRibbon rows
+    // (by the form name each passes): opened through their menu key or as their caller makes them, each has the keys
+    // that its toolbar handler, its edit state and its Load name.
+    [Collection("Database")]
+    public class RibbonKeysTests
+    {
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+
+        private static Func<Form> Menu(string module, string key, int subGroup) => () => MainFormHost.Open<Form>(module, key, "", subGroup);
+
+        private static Func<Form> Made(Func<Form> make) => () =>
+        {
+            Form form = make();
+            form.MdiParent = MainFormHost.Main;
+            form.Show();
+            Application.DoEvents();
+            return form;
+        };
+
+        [Fact]
+        public void Screens_open_with_every_toolbar_key_their_code_names()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var screens = new List<(Func<Form> open, string keys)>
+            {
+                (Menu("Crm", "CRM Aktivitetstyper", 4), "add|edit|save|cancel|refresh|exitform"),
+                (Menu("Crm", "CRM Handlingstyper", 4), "add|edit|delete|save|cancel|refresh|exitform"),
+                (Menu("Crm", "CRM Nøgleord", 4), "add|edit|save|cancel|refresh|exitform"),
+                (Menu("Crm", "CRM Jobbeskrivelse", 4), "add|edit|save|cancel|refresh|exitform"),
+                (Menu("Crm", "CRM kontakter", 1), "add|edit|save|cancel|refresh|localmenu|exitform"),
+                (Menu("Crm", "CRM Aktiviteter", 0), "add|edit|delete|save|cancel|refresh|showall|showown|showended|localmenu|exitform"),
+                (Menu("WorkOrder", "Kalender", 0), "day|week|month|timeline|today|refresh|exitform"),
+                (Menu("Sales", "Elevkartotek", 0), "add|add_copy|edit|save|cancel|localmenu|exitform"),
+                (Menu("Pos", "Historik optælling", 1), "print|exitform"),
+                (Menu("Pos", "Historik salg", 1), "print|oversigt|printposturnover|exitform"),
+                (Menu("Pos", "Betalings årsager", 4), "add|edit|delete|save|cancel|refresh|exitform"),
+                (Menu("Pos", "Kasse", 4), "add|edit|save|cancel|exitform"),
+                (Menu("Pos", "Dallelix", 4), "edit|save|cancel|exitform"),
+                (Menu("Pos", "Betalingstyper", 4), "add|edit|save|cancel|exitform"),
+                (Menu("Inventory", "ProductCategories", 4), "add|edit|delete|save|cancel|refresh|exitform"),
+                (Menu("Inventory", "Lagerkladder", 0), "vaelgkladde|add|edit|delete|save|cancel|saveandvaelgkladde|refresh|exitform"),
+                (Menu("Inventory", "Behovsberegning", 3), "run|proposal|exitform"),
+                (Menu("Inventory", "Lageroptælling", 3), "Hent aktuelt lager|VisFejllog|PrintForm|nullbeholdning|deletekladde|localmenu|exitform"),
+                (Menu("Inventory", "Lagerbeholdning", 2), "hent aktuelt lager|localmenu|exitform"),
+                (Menu("Inventory", "Prisopdatering", 3), "add|markall|valgtoall|exitform"),
+                (Made(() => new Landaro.MailService.MailBox()), "refresh|exitform"),
+                (Made(() => new Landaro.MailService.SendEmailForm(MailCreatedFrom.SalgEmails, "", MailSendBy.Normal)), "sendmail|exitform"),
+                (Made(() => new Landaro.Vare.InvenJourEntries(0)), "bookjournal|print_journal|exitform"),
+                (Made(() => new Landaro.Vare.Inventory_to_excel()), "hent aktuelt lager|localmenu|exitform"),
+                (Made(() => new Landaro.Kreditor.PurchBooked("K-936", 0)), "print|copy|printgrid|documents|localmenu|exitform"),
+                (Made(() => new NorraRix.LandaroBankDef(-1)), "add|edit|delete|save|cancel|refresh|localmenu|exitform"),
+                (Made(() => new NorraRix.FormFinanceGroups()), "add|edit|delete|save|cancel|exitform"),
+                (Made(() => new NorraRix.Momskonti()), "add|edit|delete|save|cancel|exitform"),
+                (Made(() => new NorraRix.KladdeOpretVaelg()), "vaelgkladde|add|edit|delete|save|cancel|saveandvaelgkladde|refresh|exitform"),
+            };
+            var missing = new List<string>();
+            foreach (var (open, keys) in screens)
+            {
+                Form form = open();
+                Assert.True(form != null, keys);
+                using (form)
+                {
+                    // The calendar's toolbar manager is its Ribbon_menu.
+                    var tools = (form.GetType().GetField("Ribbon_menu", BindingFlags.NonPublic | BindingFlags.Instance) != null
+                        ? Field<UltraToolbarsManager>(form, "Ribbon_menu") : Field<UltraToolbarsManager>(form, "ultraToolbarsManager1")).Tools;
+                    missing.AddRange(keys.Split('|').Where(k => !tools.Exists(k)).Select(k => form.GetType().Name + ": " + k));
+                }
+            }
+            Assert.Empty(missing);
+            Assert.DoesNotContain(MainFormHost.Errors, e => e.GetBaseException() is KeyNotFoundException);
+        }
+
+        // "CRM kontakter": a contact's name changed after the toolbar's edit and stored by its save.
+        [Fact]
+        public void Crm_contact_is_edited_and_saved_through_the_toolbar()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM CRMContacts WHERE Name LIKE 'Kontakt 936%'");
+            Exec("INSERT INTO CRMContacts (Company, Name, DebtorNo, CreditorNo, MemberNo, Blocked) VALUES (1, 'Kontakt 936', '', '', '', 0)");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.CRM.CRMContacts>("Crm", "CRM kontakter", "", 1))
+                {
+                    Field<UltraGrid>(form, "gridCrm").Rows.Single(r => Convert.ToString(r.Cells["Name"].Value) == "Kontakt 936").Activate();
+                    InventoryJobsTests.Press(form, "edit");
+                    var name = Field<Control>(form, "tbNavn");
+                    name.Text = "Kontakt 936 ret";
+                    foreach (Binding b in name.DataBindings) b.WriteValue();
+                    InventoryJobsTests.Press(form, "save");
+                }
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM CRMContacts WHERE Name = 'Kontakt 936 ret'")));
+            }
+            finally { Exec("DELETE FROM CRMContacts WHERE Name LIKE 'Kontakt 936%'"); }
+        }
+    }
+}
