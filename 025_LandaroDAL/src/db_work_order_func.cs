@@ -268,12 +268,12 @@ namespace Landaro.DAL
             return Fill("GetAllArbejdsOpgaverFAQ", da, table, "SELECT * FROM " + table + " WHERE Company = @Company AND (OpgTitle LIKE @Text OR OpgBeskrivelse LIKE @Text OR OpgLoesning LIKE @Text OR FakKundeNavn LIKE @Text OR FakKundeNr LIKE @Text OR CAST(BilagsNr AS nvarchar(20)) LIKE @Text) ORDER BY BilagsNr DESC", "@Text", "%" + (search_text ?? "") + "%");
         }
 
-        /// <summary>Lines (with their order's number and title) whose text contains the search text.</summary>
+        /// <summary>Lines (with their order's number, date and title) whose text contains the search text.</summary>
         public static DataTable GetAllArbejdsOpgaverLinesFAQ(string search_text, string head_table, string line_table, SqlDataAdapter da)
         {
             string h = head_table == "OPGHVD" ? "OPGHVD" : "OPGHVD_TMP";
             string l = line_table == "OPGLIN" ? "OPGLIN" : "OPGLIN_TMP";
-            return Fill("GetAllArbejdsOpgaverLinesFAQ", da, l, "SELECT l.*, h.OpgTitle, h.FakKundeNr, h.FakKundeNavn FROM " + l + " l INNER JOIN " + h + " h ON h.Id = l.wo_head_id WHERE l.Company = @Company AND (l.Betegnelse LIKE @Text OR l.VareNr LIKE @Text) ORDER BY l.BilagsNr DESC, l.LinieNr", "@Text", "%" + (search_text ?? "") + "%");
+            return Fill("GetAllArbejdsOpgaverLinesFAQ", da, l, "SELECT l.*, h.BilagsDato, h.OpgTitle, h.FakKundeNr, h.FakKundeNavn FROM " + l + " l INNER JOIN " + h + " h ON h.Id = l.wo_head_id WHERE l.Company = @Company AND (l.Betegnelse LIKE @Text OR l.VareNr LIKE @Text) ORDER BY l.BilagsNr DESC, l.LinieNr", "@Text", "%" + (search_text ?? "") + "%");
         }
 
         private static string PeriodHeadSql(string h, string l, int? top, string extra)
@@ -615,9 +615,10 @@ namespace Landaro.DAL
             return get_work_order_employees_by_hvd_id(wo_head_id, false, da);
         }
 
+        /// <summary>The order's employee links as the table holds them, for the callers that insert or delete them.</summary>
         public static DataTable get_work_order_employees(int wo_head_id, SqlDataAdapter da)
         {
-            return get_work_order_employees_by_hvd_id(wo_head_id, false, da);
+            return Fill("get_work_order_employees", da, "OPGMedarbejder", "SELECT * FROM OPGMedarbejder WHERE Company = @Company AND OpgaveId = @Id ORDER BY Id", "@Id", wo_head_id);
         }
 
         /// <summary>The order's employees that have a mobile id (the ones the mobile app knows).</summary>

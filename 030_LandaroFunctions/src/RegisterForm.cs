@@ -117,7 +117,7 @@ namespace Landaro.Functions
         /// <summary>
         /// Writes the added, changed and deleted rows to the table; returns how many were written.
         /// </summary>
-        public int Save()
+        public virtual int Save()
         {
             gridRegister.UpdateData();
             int written = 0;

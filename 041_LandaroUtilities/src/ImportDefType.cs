@@ -42,12 +42,12 @@ namespace Landaro.Utilities
         KassekladdeFtp = 14,
         [Description("FTP import")]
         FTP_Import = 15,
-        [Description("Lagerposter FTP")]
+        [Description("Lagerkladde")]
         InvenEntriesFtp = 16,
         [Description("Filer fra scanner")]
         FilesFromScanner = 17,
-        [Description("Serienumre")]
-        Inventory_serties = 18,
+        [Description("Lagerkladde")]
+        Inventory_serties = InvenEntriesFtp,
         [Description("Lageropsætning")]
         InvenSetup = 19,
         [Description("Prisgruppe")]
@@ -75,6 +75,6 @@ namespace Landaro.Utilities
         Sales = SalesOrders, ImportSalesOrder = SalesOrders, SalgsFaktura = SalesOrders, SalesInvoiceFile = SalesOrders,
         FileScanner = 25,
         PriceCode = ProductPriceCode, import_PriceCode_Vare = ProductPriceCode,
-        [Description("Serienumre")] ImportFileSelect_InventoryJournal = Inventory_serties,
+        [Description("Lagerkladde")] ImportFileSelect_InventoryJournal = Inventory_serties,
     }
 }

@@ -41,9 +41,9 @@ namespace Landaro.Vare
                     // There was no active or selected row, so make the FirstRow active
                     gridVare_new.ActiveRow = gridVare_new.ActiveRowScrollRegion.FirstRow;
                 }
-                // An active row with Index -1 is not a data row, so nothing is loaded and the
-                // panels keep their earlier contents.
-                if (!(gridVare_new.ActiveRow.Index == -1))
+                // An empty list has no row, and an active row with Index -1 is not a data row, so
+                // nothing is loaded and the panels keep their earlier contents.
+                if (gridVare_new.ActiveRow != null && !(gridVare_new.ActiveRow.Index == -1))
                 {
                     _dtnotes = new DataTable();
                     _dsnotes = new DataSet();

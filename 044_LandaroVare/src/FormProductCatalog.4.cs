@@ -197,6 +197,9 @@ namespace Landaro.Vare
                                 // depends on the grid not sorting it elsewhere.
                                 gridVare_new.Rows[gridVare_new.Rows.Count - 1].Activate();
                                 gridVare_new.Rows[gridVare_new.Rows.Count - 1].Selected = true;
+                                // The detail of the new row is loaded, so _dsvare holds an empty
+                                // Vare table (also when the list was empty) for the row below.
+                                load_detail();
 
                                 _err_where_i_ma = "4";
                                 object currentVareNr = gridVare_new.ActiveRow.Cells["VareNr"].Value;

@@ -222,8 +222,22 @@ namespace Landaro.Vare
             FormRefresh.refresh_form(this, new FormProductCatalog(_defImport, show_on_list));
         }
 
+        /// <summary>
+        /// A new product number must not exist already.
+        /// </summary>
         private void val_vare_Validating(object sender, ValidatingEventArgs e)
         {
+            switch (e.Control.Name)
+            {
+                case "eVareNr":
+                    if (!eVareNr.ReadOnly && e.IsValid && Validatecontent.ValidateVareExist(eVareNr.Text))
+                    {
+                        e.IsValid = false;
+                        e.ValidationSettings.NotificationSettings.Caption = "Varenummer!";
+                        e.ValidationSettings.NotificationSettings.Text = "VareNr " + eVareNr.Text + " findes i forvejen, kan ikke oprettes igen!";
+                    }
+                    break;
+            }
         }
         #endregion
 

@@ -190,6 +190,39 @@ namespace Landaro.Tests
             }
         }
     
+        // The calendar's "Opret arbejdstid": the appointment of the employee on the order is saved, and the employee
+        // is linked to the order once.
+        [Fact]
+        public void Calendar_saves_a_new_appointment_and_links_its_employee_to_the_order()
+        {
+            _ = MainFormHost.Main;
+            string clean = "DELETE FROM OPG_employee_work_hours WHERE company = 1 AND work_order_no = " + WorkOrderNo + "; DELETE FROM OPGMedarbejder WHERE Company = 1 AND OpgaveId = " + WorkOrderNo
+                + "; DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = " + WorkOrderNo;
+            Exec(clean + "; INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, FakKundeNr, FakKundeGruppe, MomsPct) VALUES (1, 0, " + WorkOrderNo + ", 0, 'Montage', '1', 1, 25)");
+            MainFormHost.Dialogs.Clear();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.Work_hour_change_data hours) || hours.DialogResult != DialogResult.None) return false;
+                hours.cb_work_orders.Value = WorkOrderNo;
+                hours.cb_employees.Value = 1;
+                Call(hours, "buOk_Click", hours, EventArgs.Empty);
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Schedule.wo_calendar_view>("WorkOrder", "Kalender", "", 0))
+                    for (int i = 0; i < 2; i++) Call(form, "btn_add_appointment_Click", null, EventArgs.Empty);
+                Assert.Empty(MainFormHost.Dialogs);
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPG_employee_work_hours WHERE company = 1 AND employee_id = 1 AND work_order_no = " + WorkOrderNo)));
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGMedarbejder WHERE Company = 1 AND MedarbejderId = 1 AND OpgaveId = " + WorkOrderNo)));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+            }
+        }
+
         // "Kalender": the work orders' appointments of the employees (OPG_employee_work_hours), each under its
         // employee, who gets a colour of his own on first showing.
         [Fact]

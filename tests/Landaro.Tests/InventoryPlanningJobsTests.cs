@@ -197,16 +197,31 @@ namespace Landaro.Tests
             Exec("DELETE FROM FasteKonti WHERE Company = 1");
         }
 
-        // Imports a file of (item, quantity, location) lines through the journal import screen into a new
-        // journal, with the profile the "Lagerkladde Import" set-up stores; the lines are shown, then created
+        // Imports a file of two (item, quantity, location) lines through the journal import screen into a new
+        // journal, with the profile the "Lagerkladde Import" set-up stores (made there, or as it stores it); the lines are shown, then created
         // where the screen allows it. Returns the journal's id.
-        private static int ImportJournal(int location, string quantity, bool oppositeSign = false)
+        private static int ImportJournal(int location, string quantity, bool oppositeSign = false, bool throughSetup = false)
         {
             int journal = Convert.ToInt32(Exec("INSERT INTO InvenJourName (Company, JourName, annex_no_current, InUse, Keep) VALUES (1, 'Import 917', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-            int profile = Convert.ToInt32(Exec("INSERT INTO ImportDef (Company, Name, ImportType, ImportFileType, ImportSettingFile, ImportDefFile) VALUES (1, 'Lagerfil 917', @t, 0, @s, @d); SELECT CAST(SCOPE_IDENTITY() AS int)",
-                ProfileFiles("InvenJourEntries", "item_number", "quantity", "location_id").Append(new System.Data.SqlClient.SqlParameter("@t", (int)ImportDefType.Inventory_serties)).ToArray()));
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lagerkladde-917.csv");
-            System.IO.File.WriteAllText(file, JournalItem + ";" + quantity + ";" + location + "\r\n");
+            char separator = throughSetup ? ',' : ';';
+            System.IO.File.WriteAllText(file, JournalItem + separator + quantity + separator + location + "\r\n" + JournalItem + separator + quantity + separator + location + "\r\n");
+            if (throughSetup)
+                // Made in the "Lagerkladde Import" set-up from the file itself, its columns given the journal's fields.
+                ReportScreensTests.Define<Landaro.GemDocuments.ImportFileSettings>("Inventory", "Lagerkladde Import", "Lagerfil 917", definition =>
+                {
+                    var columns = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(definition, "gridFile").Rows;
+                    string[] fields = { "item_number", "quantity", "location_id" };
+                    for (int i = 0; i < fields.Length; i++)
+                    {
+                        columns[i].Cells["ToFeltNavn"].Value = fields[i];
+                        columns[i].Cells["DataToColoumn"].Value = true;
+                    }
+                }, file);
+            else
+                Exec("INSERT INTO ImportDef (Company, Name, ImportType, ImportFileType, ImportSettingFile, ImportDefFile) VALUES (1, 'Lagerfil 917', @t, 0, @s, @d)",
+                    ProfileFiles("InvenJourEntries", "item_number", "quantity", "location_id").Append(new System.Data.SqlClient.SqlParameter("@t", (int)ImportDefType.Inventory_serties)).ToArray());
+            int profile = Convert.ToInt32(Exec("SELECT Id FROM ImportDef WHERE Company = 1 AND Name = 'Lagerfil 917'"));
             using (var form = MainFormHost.Open<Landaro.ImportDef.Forms.ImportInventoryJournal>("Inventory", "Lagerkladde import", "", 3))
             {
                 Assert.NotNull(form);
@@ -233,9 +248,9 @@ namespace Landaro.Tests
                 Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, '" + JournalItem + "', 1, 'Importvare', 0, 1, 4, 1)");
                 ProductTools.GetStaticProductsList(true);
                 MainFormHost.Errors.Clear();
-                int journal = ImportJournal(location, "7");
+                int journal = ImportJournal(location, "7", throughSetup: true);
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal("7|4|" + location, Convert.ToString(Exec("SELECT CAST(CAST(quantity AS int) AS varchar(10)) + '|' + CAST(CAST(amount AS int) AS varchar(10)) + '|' + CAST(location_id AS varchar(10)) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
+                Assert.Equal("2|14|4|" + location, Convert.ToString(Exec("SELECT CAST(COUNT(*) AS varchar(10)) + '|' + CAST(CAST(SUM(quantity) AS int) AS varchar(10)) + '|' + CAST(CAST(MAX(amount) AS int) AS varchar(10)) + '|' + CAST(MAX(location_id) AS varchar(10)) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
 
                 // Posted through the journal list (Lagerkladder), with the fixed stock accounts that posting needs.
                 Exec("INSERT INTO FasteKonti (Company, Fejlkonto, LagFinansKontoAfgang, LagFinansKontoTilgang, LagRegFinansKontoAfgang, LagRegFinansKontoTilgang) VALUES (1, '99999', '5510', '5520', '2210', '2220')");
@@ -248,7 +263,7 @@ namespace Landaro.Tests
                 using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
                     InventoryJobsTests.Press(entries, "bookjournal");
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal(7m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + JournalItem + "' AND location_id = " + location)));
+                Assert.Equal(14m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + JournalItem + "' AND location_id = " + location)));
             }
             finally
             {
@@ -268,7 +283,7 @@ namespace Landaro.Tests
                 Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, '" + JournalItem + "', 1, 'Importvare', 0, 1, 4, 1)");
                 ProductTools.GetStaticProductsList(true);
                 int journal = ImportJournal(location, "7", oppositeSign: true);
-                Assert.Equal(-7m, Convert.ToDecimal(Exec("SELECT quantity FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
+                Assert.Equal(-14m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
                 CleanUpJournal();
                 Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, '" + JournalItem + "', 1, 'Importvare', 0, 1, 4, 1)");
                 journal = ImportJournal(location, "syv");

@@ -90,7 +90,7 @@ namespace Landaro.Tests
         [Fact]
         public void Inventory_journal_import_setup_adds_a_profile_of_the_inventory_type()
         {
-            try { Assert.Equal("1|18", AddThroughRegister<Landaro.ImportDef.Forms.ImportFileDefFtp>("Inventory", "Lagerkladde Import", 4, "tbNavn", "Lagerfil 917", "ImportDef", "Name", "ImportType")); }
+            try { Assert.Equal("1|16", AddThroughRegister<Landaro.ImportDef.Forms.ImportFileDefFtp>("Inventory", "Lagerkladde Import", 4, "tbNavn", "Lagerfil 917", "ImportDef", "Name", "ImportType")); }
             finally { Delete("ImportDef", "Name", "Lagerfil 917"); }
         }
 

@@ -364,7 +364,7 @@ namespace Landaro.Tests
         }
 
         [Fact]
-        public void Location_stock_shows_the_chosen_location_stock_and_saves_a_corrected_quantity()
+        public void Location_stock_shows_the_chosen_location_stock_and_posts_a_corrected_quantity()
         {
             NewItem();
             int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
@@ -388,7 +388,12 @@ namespace Landaro.Tests
                     row.Update();
                     form.Controls.OfType<ToolStrip>().Single().Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem").PerformClick();
                 }
+                // The 2 counted more are posted as a stock transaction at the location; the location's and the
+                // product's stock follow from the transactions.
+                Assert.Equal("2|" + location, Convert.ToString(Exec("SELECT CAST(CAST(quantity AS int) AS varchar(10)) + '|' + CAST(location_id AS varchar(10)) FROM InvenTransactions WHERE item_number = '" + Item + "' AND trans_date = @d AND quantity > 0",
+                    new System.Data.SqlClient.SqlParameter("@d", DateTime.Today))));
                 Assert.Equal(7m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(7m, Convert.ToDecimal(Exec("SELECT inventory FROM Vare WHERE VareNr = '" + Item + "'")));
             }
             finally
             {

@@ -31,52 +31,74 @@ namespace Landaro.Tests
             foreach (Binding b in editor.DataBindings) b.WriteValue();
         }
 
-        private const string Clean = "DELETE FROM Vare WHERE VareNr IN ('NY-917', 'GL-917'); DELETE FROM VARGRP WHERE GruppeNr = 917;"
+        private const string Clean = "DELETE FROM Vare WHERE VareNr IN ('NY-917', 'NY-918'); DELETE FROM VARGRP WHERE GruppeNr = 917;"
             + " DELETE FROM KONTSALE WHERE FraVareGruppe = 917; DELETE FROM KONTBUY WHERE FraVareGruppe = 917";
 
-        // "Produkter": a product added through the toolbar, in a group with its sales and purchase posting rules,
-        // is saved for the active company; edited and saved again, it keeps its number and takes the new name.
+        // Adds a product through the toolbar in group 917 and saves it.
+        private static void AddProduct(Form form, string number, string name)
+        {
+            Tool(form, "add");
+            Type(Field<UltraTextEditor>(form, "eVareNr"), number);
+            Type(Field<UltraTextEditor>(form, "eVarenavn"), name);
+            var group = Field<UltraCombo>(form, "eGruppe");
+            group.Value = 917;
+            foreach (Binding b in group.DataBindings) b.WriteValue();
+            Type(Field<UltraTextEditor>(form, "eStdSalg"), "150");
+            Tool(form, "save");
+        }
+
+        // A saved new product reopens the catalogue (refresh_form): the open one is worked on.
+        private static FormProductCatalog Catalog() =>
+            MainFormHost.Main.MdiChildren.OfType<FormProductCatalog>().Single(f => !f.IsDisposed);
+
+        // "Produkter": on an empty catalogue the screen opens without an error and a first product, added through
+        // the toolbar in a group with its sales and purchase posting rules, is saved for the active company; a
+        // second one with the same number is refused by the number's check, and saved under a number of its own;
+        // edited and saved again, it keeps its number and takes the new name.
         [Fact]
         public void Product_catalog_creates_a_product_and_saves_an_edit_of_it()
         {
             _ = MainFormHost.Main;
             MainFormHost.Errors.Clear();
             MainFormHost.Dialogs.Clear();
-            Exec(Clean);
-            // A catalogue that holds a product already (the screen shows the first one's detail as it opens).
-            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, is_active) VALUES (1, 'GL-917', 1, 'Gammel vare', 40, 100, 1)");
+            Exec(Clean + "; DELETE FROM Vare WHERE Company = 1");
             Exec("INSERT INTO VARGRP (Company, GruppeNr, Navn, Avance) VALUES (1, 917, 'Nye varer', 0);"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 917, 917, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 917, 917, 0, 999, '1310', '5510', '5500')");
             ProductTools.GetStaticProductsList(true);
+            var shown = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f => { shown.Add(f.Text + ": " + f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)); return false; };
             try
             {
-                using (var form = MainFormHost.Open<FormProductCatalog>("Inventory", "Produkter", "", 1))
-                {
-                    Assert.True(form != null, string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString())));
-                    Tool(form, "add");
-                    Type(Field<UltraTextEditor>(form, "eVareNr"), "NY-917");
-                    Type(Field<UltraTextEditor>(form, "eVarenavn"), "Ny vare");
-                    var group = Field<UltraCombo>(form, "eGruppe");
-                    group.Value = 917;
-                    foreach (Binding b in group.DataBindings) b.WriteValue();
-                    Type(Field<UltraTextEditor>(form, "eStdSalg"), "150");
-                    Tool(form, "save");
-                    Assert.Empty(MainFormHost.Errors);
-                    Assert.Equal("1|917|Ny vare|150", Convert.ToString(Exec(
-                        "SELECT CAST(Company AS varchar(10)) + '|' + CAST(Gruppe AS varchar(10)) + '|' + Navn + '|' + CAST(CAST(StdSalg AS int) AS varchar(10)) FROM Vare WHERE VareNr = 'NY-917'")));
+                Assert.True(MainFormHost.Open<FormProductCatalog>("Inventory", "Produkter", "", 1) != null, string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString())));
+                Application.DoEvents();
+                Assert.Empty(shown);
+                AddProduct(Catalog(), "NY-917", "Ny vare");
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("1|917|Ny vare|150", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(10)) + '|' + CAST(Gruppe AS varchar(10)) + '|' + Navn + '|' + CAST(CAST(StdSalg AS int) AS varchar(10)) FROM Vare WHERE VareNr = 'NY-917'")));
 
+                var form = Catalog();
+                AddProduct(form, "NY-917", "Anden vare");
+                Assert.Equal(new[] { "Varenummer!: VareNr NY-917 findes i forvejen, kan ikke oprettes igen!" }, shown);
+                Type(Field<UltraTextEditor>(form, "eVareNr"), "NY-918");
+                Tool(form, "save");
+
+                using (form = Catalog())
+                {
                     Tool(form, "edit");
                     Type(Field<UltraTextEditor>(form, "eVarenavn"), "Rettet vare");
                     Tool(form, "save");
                 }
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Empty(MainFormHost.Dialogs);
-                Assert.Equal("1|Rettet vare", Convert.ToString(Exec(
-                    "SELECT CAST(COUNT(*) AS varchar(10)) + '|' + MAX(Navn) FROM Vare WHERE VareNr = 'NY-917'")));
+                Assert.Single(shown);
+                Assert.Equal("2|Ny vare|Rettet vare", Convert.ToString(Exec("SELECT CAST(COUNT(*) AS varchar(10)) + '|'"
+                    + " + MAX(CASE WHEN VareNr = 'NY-917' THEN Navn END) + '|' + MAX(CASE WHEN VareNr = 'NY-918' THEN Navn END) FROM Vare WHERE Company = 1")));
             }
             finally
             {
+                MainFormHost.OnDialog = null;
+                foreach (var f in MainFormHost.Main.MdiChildren.OfType<FormProductCatalog>()) f.Dispose();
                 Exec(Clean);
                 ProductTools.GetStaticProductsList(true);
             }

@@ -47,7 +47,7 @@ namespace Landaro.Tests
         // A profile added through the import set-up screen that its key opens (its name and file type typed and
         // saved), then its file definition made in the definition screen (T) that the "file_definition" tool opens:
         // each sample file shown and approved (then `more` done on the screen), the definition saved.
-        private static void Define<T>(string module, string key, string name, Action<T> more, params string[] files) where T : Form
+        internal static void Define<T>(string module, string key, string name, Action<T> more, params string[] files) where T : Form
         {
             // The definition screen reads its code page lists from the program's folder as the program names it.
             string startupReports = Application.StartupPath + @"\Reports\";
@@ -132,7 +132,7 @@ namespace Landaro.Tests
         }
 
         // "Lagerkladde Import" (Inventory, options): the inventory journal profile's file definition
-        // (ImportFileSettings) is made the same way; approving another sample file asks first and, not
+        // (ImportFileSettings), read into the journal's lines, is made the same way; approving another sample file asks first and, not
         // confirmed, keeps the columns made before.
         [Fact]
         public void Inventory_journal_import_profile_keeps_its_file_definition_unless_a_new_one_is_confirmed()
@@ -145,6 +145,8 @@ namespace Landaro.Tests
                 Define<GemDocuments.ImportFileSettings>("Inventory", "Lagerkladde Import", name, null, first, second);
 
                 Assert.Equal(second, Convert.ToString(Blob("ImportSettingFile", name).Rows[0]["FileNameToRead"]));
+                // The file is read into the journal's lines.
+                Assert.Equal("InvenJourEntries", Convert.ToString(Blob("ImportSettingFile", name).Rows[0]["ReadToTable"]));
                 Assert.Equal(new[] { "H6-200", "5" }, Blob("ImportDefFile", name).Rows.Cast<DataRow>().Select(r => Convert.ToString(r["DataFromFile"])));
             }
             finally { Drop(name); File.Delete(first); File.Delete(second); }

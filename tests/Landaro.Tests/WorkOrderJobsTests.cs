@@ -101,7 +101,7 @@ namespace Landaro.Tests
             {
                 MainFormHost.Open<Form>("WorkOrder", "MassFinishWorkorders", "", 3);
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD WHERE Company = 1 AND BilagsNr = 990801")));
+                Assert.Equal((int)OpgaveStatusTypes.Afsluttet, Convert.ToInt32(Exec("SELECT OpgStatus FROM OPGHVD WHERE Company = 1 AND BilagsNr = 990801")));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE BilagsNr = 990801")));
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE BilagsNr = 990802")));
             }

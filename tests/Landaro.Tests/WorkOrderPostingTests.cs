@@ -31,7 +31,7 @@ namespace Landaro.Tests
                 + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WP-D1', 'Værkstedskunde', 1, 'DKK', 1, 1, 1);"
-                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, 1);");
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, '0', 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, '0', 1);");
             GlobalVar.FixedAccounts = null;
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
@@ -100,7 +100,18 @@ namespace Landaro.Tests
         {
             using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
             {
-                Call(form, "ToolClick_add", Customer);
+                // Two orders one after the other through the add tool and its debtor search, the first saved and left (udlæs) before the second.
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is Functions.search_form_debitor pick) || f.DialogResult != DialogResult.None) return false;
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer);
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                Tool(form, "add");
+                AddLine(form, Item, 1);
+                Tool(form, "udlæs");
+                Tool(form, "add");
                 AddLine(form, Item, 2);
                 AddLine(form, Hour, 3);
                 Confirming();
@@ -111,8 +122,9 @@ namespace Landaro.Tests
             Assert.Single(GlobalVar.WorkOrderToBook);
             RunQueues();
 
-            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice.
-            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first stays open.
+            Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+            Assert.Equal(1m, Sum("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'"));
             Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
             int draft = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
             Assert.Equal(1550m, Sum("SELECT SUM(Ialt) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft));

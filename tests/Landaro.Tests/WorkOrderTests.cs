@@ -73,9 +73,11 @@ namespace Landaro.Tests
         [Fact]
         public void Search_finds_orders_by_their_text_in_open_and_archived_orders_once_each()
         {
-            Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);"
+            Exec("DELETE FROM OPGLIN_TMP WHERE BilagsNr = 990101; DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);"
                 + " INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato) VALUES (1, 9, 990101, 0, 'Skift af pumpe', '2026-03-01'), (1, 9, 990102, 0, 'Pumpe og ventil', '2026-03-02');"
-                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato) VALUES (1, 9, 990102, 5, 'Pumpe og ventil', '2026-03-02'), (1, 9, 990103, 5, 'Ny pumpe', '2026-03-03');");
+                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato) VALUES (1, 9, 990102, 5, 'Pumpe og ventil', '2026-03-02'), (1, 9, 990103, 5, 'Ny pumpe', '2026-03-03');"
+                // A line hit beside its order's own hit: both rows are sorted by the order's date.
+                + " INSERT INTO OPGLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, wo_head_id) SELECT 1, 9, 990101, 1, 1, 'P1', 'Pumpe', Id FROM OPGHVD_TMP WHERE BilagsNr = 990101;");
             try
             {
                 using (var form = MainFormHost.Open<LandaroSearchInWorkOrder>("WorkOrder", "Søg i arbejdsordre", "", 0))
@@ -89,7 +91,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);");
+                Exec("DELETE FROM OPGLIN_TMP WHERE BilagsNr = 990101; DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990101, 990102); DELETE FROM OPGHVD WHERE BilagsNr IN (990102, 990103);");
             }
         }
 

@@ -63,6 +63,8 @@ namespace Landaro.Salg.Forms
                 if (row[SelectColumn] is bool selected && selected)
                 {
                     int woHeadId = Convert.ToInt32(row["Id"]);
+                    // Finished as a final invoice finishes a single work order (Work_order_2024).
+                    using (db_conn conn = new db_conn(Name)) db_work_order_func.upd_work_order_status(woHeadId, (int)Utilities.OpgaveStatusTypes.Afsluttet, conn.da, conn.cn);
                     if (DBOpgavebilagFunc.MoveToFinishToArcive(woHeadId, true) && DBOpgavebilagFunc.SletTempBilagOpgave(woHeadId))
                         finished++;
                 }
