@@ -1,7 +1,7 @@
 #!/bin/bash
 # Starts Landaro with what it needs: PostgreSQL and the SQL Server replacement (stubs/SqlServer), the databases
-# (seeded on the first start),
-# DbConnectAll.xml next to Landaro.exe, and a display (Xvfb when none is set).
+# (seeded on the first start), the licence service's stand-in (stubs/LicenseServer, on the address of appSettings
+# LicenseServerUrl; it refuses every key), DbConnectAll.xml next to Landaro.exe, and a display (Xvfb when none is set).
 set -e
 cd "$(dirname "$0")/.."
 bash scripts/install-deps.sh
@@ -17,5 +17,9 @@ state=${TDS_STATE:-/tmp/landaro-sqlserver}
 if [ ! -f "$state/seeded" ]; then bash Database/setup.sh && touch "$state/seeded"; fi
 echo "<settings><add key=\"DBCON\" value=\"Data Source=127.0.0.1,${TDS_PORT:-14330};Initial Catalog=Landaro;User ID=${TDS_USER:-landaro};Password=${TDS_PASSWORD:-Landaro-1}\" /></settings>" > "$out/DbConnectAll.xml"
 export MONO_IOMAP=all
+url=$(sed -n 's/.*key="LicenseServerUrl" value="\([^"]*\)".*/\1/p' "$out/Landaro.exe.config")
+mono stubs/LicenseServer/bin/Debug/net48/LicenseServer.exe "$url" </dev/null &
+license_server=$!
+trap 'kill $license_server 2>/dev/null' EXIT
 cd "$out"
-if [ -n "$DISPLAY" ]; then exec mono Landaro.exe; else exec xvfb-run -a mono Landaro.exe; fi
+if [ -n "$DISPLAY" ]; then mono Landaro.exe; else xvfb-run -a mono Landaro.exe; fi

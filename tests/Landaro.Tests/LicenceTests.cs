@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using LicensLib;
 using LicenseServer;
 using Xunit;
@@ -22,6 +25,48 @@ namespace Landaro.Tests
             Assert.Equal("", local.LicenseKey ?? "");
             string id = "";
             Assert.NotEqual(Environment.MachineName, client.GetMachineChk(local, ref id));
+        }
+
+        // The start without a licence (MainformLandaro.9: no LICENSE.SYS and no key, so LicenseAbo.CreateLicense): the key
+        // dialog opens, a typed key is refused by the licence service, and what the start writes holds no key, so the
+        // program, restarted on the dialog's answer, stops at the dialog again.
+        [Fact]
+        public void Start_without_a_licence_asks_for_a_key_that_the_service_refuses()
+        {
+            _ = MainFormHost.Main;
+            bool asked = false;
+            int shown = MainFormHost.Dialogs.Count;
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is EnterLicenseAboKey_WS)) return false;
+                asked = true;
+                f.Controls.OfType<TextBox>().Single().Text = "ABCD-1234";
+                f.Controls.OfType<Button>().Single().PerformClick();
+                return true;
+            };
+            try
+            {
+                using (var server = new RefusingLicenseServer())
+                {
+                    server.Start();
+                    var client = new LicenseAbo_WS();
+                    Assert.Equal("", client.GetLicense().LicenseKey ?? "");
+
+                    Task<DialogResult> created = client.CreateLicense();
+                    Assert.True(StartToolbarJobsTests.Until(() => created.IsCompleted && MainFormHost.Dialogs.Count > shown, 20000));
+
+                    Assert.True(asked);
+                    Assert.True(server.Refused >= 2);
+                    Assert.Equal(DialogResult.Yes, created.Result);
+                    Assert.Equal("", client.GetLicense().LicenseKey ?? "");
+                    Assert.False(File.Exists(Path.Combine(AppPath, "LICENSE.SYS")));
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                File.Delete(Path.Combine(AppPath, "LICENSE.LIS"));
+            }
         }
 
         [Fact]

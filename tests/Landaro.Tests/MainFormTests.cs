@@ -40,6 +40,34 @@ namespace Landaro.Tests
             form.Close();
         }
 
+        // Every screen of the program finds its resources: each Form and UserControl type of Landaro.exe made behind the
+        // licence (its shortest constructor, with empty arguments). A constructor that needs more state than the session
+        // holds may throw otherwise; a missing .resx (MissingManifestResourceException) fails.
+        [Fact]
+        public void Every_form_and_control_of_the_program_finds_its_resources()
+        {
+            _ = MainFormHost.Main;
+            var missing = new System.Collections.Generic.List<string>();
+            var screens = typeof(MainformLandaro).Assembly.GetTypes()
+                .Where(t => !t.IsAbstract && !t.ContainsGenericParameters && (typeof(Form).IsAssignableFrom(t) || typeof(UserControl).IsAssignableFrom(t)) && t != typeof(MainformLandaro));
+            foreach (Type t in screens)
+            {
+                ConstructorInfo ctor = t.GetConstructors(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                    .OrderBy(c => c.GetParameters().Length).FirstOrDefault();
+                if (ctor == null) continue;
+                try
+                {
+                    using ((IDisposable)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null).ToArray())) { }
+                }
+                catch (Exception e)
+                {
+                    for (Exception x = e; x != null; x = x.InnerException)
+                        if (x is System.Resources.MissingManifestResourceException) { missing.Add(t.FullName); break; }
+                }
+            }
+            Assert.True(missing.Count == 0, "No resources: " + string.Join(", ", missing));
+        }
+
         [Fact]
         public void Module_menu_hides_a_module_that_the_licence_lacks()
         {
