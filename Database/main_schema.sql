@@ -4735,7 +4735,7 @@ CREATE TABLE [dbo].[Rapporter] (
     [RaportNameShow] [nvarchar](255) NULL,
     [RaportDefaultPrinter] [nvarchar](255) NULL,
     [UseOnListe] [bit] NULL,
-    [OtherLayoutToPDF] [bit] NULL,
+    [OtherLayoutToPDF] [bit] NOT NULL DEFAULT 0,
     [UseWindowsDefault] [bit] NULL,
     [Systemstype] [int] NULL,
     CONSTRAINT [PK_Rapporter] PRIMARY KEY ([Report_id])

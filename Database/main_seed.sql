@@ -484,8 +484,94 @@ INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul
 GO
 INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Lager', 1, NULL, N'Lager');
 GO
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Bilagsnr', 1, NULL, N'Finans');
+GO
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Produktion', 1, NULL, N'Produktion');
+GO
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Produktion done', 1, NULL, N'Produktion');
+GO
+INSERT INTO [dbo].[NummerSerie] ([Company], [SerieNavn], [Bilag], [Type], [Modul]) VALUES (1, N'Udvalg', 1, NULL, N'Dallelix');
+GO
 
 INSERT INTO [dbo].[Bilag] ([Name], [Bilag]) VALUES (N'PosBon', 0);
+GO
+
+-- Set-up rows of company 1 that the jobs read and that no screen the program opens writes.
+-- Chart of accounts for the fixed accounts and VAT accounts below (Type, KontoType and Momskode as the
+-- chart of accounts screen stores them; a finance line's VAT follows its account's Momskode).
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1090', N'Gebyrer, salg', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1090);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1110', N'Rabatter, salg', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1110);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1320', N'Lagerregulering', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1320);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1390', N'Rabatter, køb', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1390);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1395', N'Gebyrer, køb', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1395);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1490', N'Øreafrunding', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1490);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '5520', N'Varelager', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 5520);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '5820', N'Bank', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 5820);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '13900', N'Overført resultat', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 13900);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '14100', N'Udgående moms', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 14100);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '14200', N'Indgående moms', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 14200);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '14300', N'Momsafregning', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 14300);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '99999', N'Fejlkonto', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 99999);
+GO
+-- Fixed accounts (FasteKonti, id 0): bank (the cash statement's card payments), error account, fees, VAT, year-end
+-- result, discounts, rounding and the stock accounts (drift = result side, status = balance side) that sales,
+-- purchase, work order, inventory journal, production and POS postings read.
+INSERT INTO [dbo].[FasteKonti] ([id], [Company], [Bank], [GebyrSalg], [GebyrKøb], [UdgMoms], [IndgMoms], [MomsAfr], [OvfRes], [Fejlkonto], [BundRabatSalg], [BundRabatKob], [LinjeRabatSalg], [LinjeRabatKob], [LagFinansKontoAfgang], [LagFinansKontoTilgang], [LagRegFinansKontoAfgang], [LagRegFinansKontoTilgang], [RoundingAccount], [BeholdKontoKasse], [BeholdKontoBank], [BeholdKontoGiro]) VALUES (0, 1, N'5820', N'1090', N'1395', N'14100', N'14200', N'14300', N'13900', N'99999', N'1110', N'1390', N'1110', N'1390', N'5520', N'5520', N'1320', N'1320', N'1490', 0, 0, 0);
+GO
+-- VAT accounts of the company's currency under number 0, which the creditor card's check looks up.
+INSERT INTO [dbo].[KONTMOMS] ([Company], [Valuta], [Nr], [Tekst], [MomsPct], [IndgåendeFinansNr], [UdgåendeFinansNr]) VALUES (1, N'DKK', 0, N'Moms', 25, N'14200', N'14100');
+GO
+-- Periods of the open accounting year 2026: opening (month 0), the twelve months, closing (month 100).
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 0, '2026-01-01T00:00:00', '2026-01-01T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 1, '2026-01-01T00:00:00', '2026-01-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 2, '2026-02-01T00:00:00', '2026-02-28T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 3, '2026-03-01T00:00:00', '2026-03-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 4, '2026-04-01T00:00:00', '2026-04-30T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 5, '2026-05-01T00:00:00', '2026-05-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 6, '2026-06-01T00:00:00', '2026-06-30T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 7, '2026-07-01T00:00:00', '2026-07-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 8, '2026-08-01T00:00:00', '2026-08-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 9, '2026-09-01T00:00:00', '2026-09-30T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 10, '2026-10-01T00:00:00', '2026-10-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 11, '2026-11-01T00:00:00', '2026-11-30T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 12, '2026-12-01T00:00:00', '2026-12-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 100, '2026-12-31T00:00:00', '2026-12-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+-- The administrator's right to create and delete companies (toolbar opretregnskab / sletregnskab).
+INSERT INTO [dbo].[AppUsersRigths] ([UserId], [UserRole], [Module], [Access], [CreateRec], [ChangeRec], [DeleteRec]) VALUES (1, N'0', N'Opretregnskab', 1, 1, 1, 1);
+GO
+-- Requirements run (Behovsberegning) settings: the screen's first-use defaults with the run's period (the open
+-- year), its method (0, the method list's first entry) and the company's stock location.
+INSERT INTO [dbo].[InvenRegCalculate_settings] ([Company], [item_no_from], [item_no_to], [last_run_date], [last_run_by], [run_sales_order], [run_purch_order], [run_work_order], [run_project_order], [run_to_default_location], [minimize_proposal], [delete_proposal], [location_ids_run], [run_from_date], [run_to_date], [c_date], [c_by], [m_date], [m_by], [run_calculation_method]) VALUES (1, '', '', '2026-01-01T00:00:00', 1, 0, 0, 0, 0, 0, 0, 1, '1;', '2026-01-01T00:00:00', '2026-12-31T00:00:00', '2026-01-01T00:00:00', 1, '2026-01-01T00:00:00', 1, 0);
+GO
+-- POS settings: the POS settings screen's first-use defaults with the till's secondary currency and its rate
+-- (per 100), which no screen sets.
+INSERT INTO [dbo].[PosSettings] ([Company], [PayType1OnSale], [PayType2OnSale], [PayType1OnSaleTxt], [PayType2OnSaleTxt], [BonTextDownLine1], [BonTextDownLine2], [BonTextDownLine3], [PosCardIntegration], [DKEXEDirectory], [ItemPriceInclVat], [RunPosTestEnvironment], [AllowEndDiscount], [AllowLineDiscount], [AllowEndDiscountWhen], [MaxEndDiscountProcent], [MaxLineDiscountProcent], [AlarmWhenLineDiscount], [PaymentInItemNo], [PaymentOutItemNo], [QuantityCheckOut], [QuantityMax], [SalesPriceCheckOut], [MaxSalesPrice], [SecondaryCurrencyName], [SecondaryCurrencyRate]) VALUES (1, N'', N'', N'', N'', N'Tak for besøget, og på gensyn!', N'Varer kan byttes inden 8 dagen.', N'Penge retur inden 3 dage.', 0, N'', 0, 0, 0, 0, 0, 0, 0, 0, N'', N'', 0, 0, 0, 0, N'EUR', 750);
 GO
 
 -- One employee and one user to log in with (user "admin", password "landaro"; role 0 = administrator).
@@ -1798,4 +1884,78 @@ INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Po
 INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Position], [ToolRibbonTool_Form], [ToolRibbonTool_ToolType], [ToolRibbonTool_PopUp], [ToolRibbonTool_Key], [ToolRibbonTool_Caption], [ToolRibbonTool_Image], [ToolRibbonTool_NewGroup], [ToolRibbonTool_Size], [ToolRibbonTool_ToolTip], [ToolRibbonTool_Enable], [ToolRibbonTool_Shortcut], [ToolRibbonTool_ImageName], [ToolRibbonTool_SizeText], [ToolRibbonTool_AppMenu]) SELECT [ToolRibbonGroup_ID], 3, N'BookedBuy', 0, 0, N'documents', N'Dokumenter', 0, 0, 0, N'', 1, N'', N'', N'', 0 FROM [dbo].[ToolRibbonGroup] WHERE [ToolRibbonGroup_Form] = N'BookedBuy';
 INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Position], [ToolRibbonTool_Form], [ToolRibbonTool_ToolType], [ToolRibbonTool_PopUp], [ToolRibbonTool_Key], [ToolRibbonTool_Caption], [ToolRibbonTool_Image], [ToolRibbonTool_NewGroup], [ToolRibbonTool_Size], [ToolRibbonTool_ToolTip], [ToolRibbonTool_Enable], [ToolRibbonTool_Shortcut], [ToolRibbonTool_ImageName], [ToolRibbonTool_SizeText], [ToolRibbonTool_AppMenu]) SELECT [ToolRibbonGroup_ID], 4, N'BookedBuy', 0, 0, N'localmenu', N'Menu', 0, 0, 0, N'', 1, N'', N'', N'', 0 FROM [dbo].[ToolRibbonGroup] WHERE [ToolRibbonGroup_Form] = N'BookedBuy';
 INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Position], [ToolRibbonTool_Form], [ToolRibbonTool_ToolType], [ToolRibbonTool_PopUp], [ToolRibbonTool_Key], [ToolRibbonTool_Caption], [ToolRibbonTool_Image], [ToolRibbonTool_NewGroup], [ToolRibbonTool_Size], [ToolRibbonTool_ToolTip], [ToolRibbonTool_Enable], [ToolRibbonTool_Shortcut], [ToolRibbonTool_ImageName], [ToolRibbonTool_SizeText], [ToolRibbonTool_AppMenu]) SELECT [ToolRibbonGroup_ID], 5, N'BookedBuy', 0, 0, N'exitform', N'Luk', 0, 0, 0, N'', 1, N'', N'', N'', 0 FROM [dbo].[ToolRibbonGroup] WHERE [ToolRibbonGroup_Form] = N'BookedBuy';
+GO
+-- The report rows of company 1 that the report keys, the document prints and the Settings report lists ask for by name,
+-- type, group or document type: the original layout (FileInUse 0, Reports/frx/_Org/<type>/<name>_dk.frx), one copy.
+INSERT INTO [dbo].[Rapporter] ([Company], [ReportType], [ReportGroup], [DocumentType], [ReportName], [NumCopies], [AllowEdit], [FileInUse], [UseOnListe], [OtherLayoutToPDF], [UseWindowsDefault]) VALUES
+(1, 0, 0, 0, N'Balance', 1, 1, 0, 0, 0, 0),
+(1, 0, 0, 0, N'LabelSalesOrderLine', 1, 1, 0, 0, 0, 0),
+(1, 1, 1, 4, N'DebitorFakKre', 1, 1, 0, 0, 0, 0),
+(1, 1, 1, 5, N'DebitorFakKre', 1, 1, 0, 0, 0, 0),
+(1, 1, 2, 4, N'KreditorFakKre', 1, 1, 0, 0, 0, 0),
+(1, 1, 2, 5, N'KreditorFakKre', 1, 1, 0, 0, 0, 0),
+(1, 1, 3, 1, N'OrdreTilbud', 1, 1, 0, 0, 0, 0),
+(1, 1, 3, 2, N'OrdreOrdre', 1, 1, 0, 0, 0, 0),
+(1, 1, 3, 6, N'OrdreFolgeseddel', 1, 1, 0, 0, 0, 0),
+(1, 1, 8, 1, N'PurchRequest', 1, 1, 0, 0, 0, 0),
+(1, 1, 8, 2, N'PurchRequisition', 1, 1, 0, 0, 0, 0),
+(1, 1, 8, 6, N'PurchDeliverynote', 1, 1, 0, 0, 0, 0),
+(1, 1, 9, 0, N'MpsListe', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebSaldoliste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebKre_Aldersopdelt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebKre_overdue_items', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'OrdreOversigt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'TurnoverListCustomer', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'TurnoverListSupplier', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Debs_monthly_sales', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Debs_monthly_sales_budget', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebKontoudtog', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebKontoudtogEkstern', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DebRykker', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Deb_Labels', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Deb_sales_specifics', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Sales_Journal', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'FakturaTransAkt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'KreKontoudtog', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'KreKontoudtogEkstern', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'KreSaldoliste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Kre_Labels', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'OrdrePlukliste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagKostPrisGr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagKostPrisGrPr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSaldoliste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSalgPris', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSalgPrisGr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSalgGruppePris', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSalgGruppePrisGr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagSalgStatGrPr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LagOptaltKladde', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Item_sold_stat', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'VareLabel', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'VareLabelMedPris', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Inventory_jounal', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'ArOrdreToDoOversigt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'AO_realiseret', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'AO_cost_prices_overview', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'AO_overview_lines', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'AO_plukliste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'ArOrdreLabel', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'ArOrdre_varegrupper_liste', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'DB_list', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'MedarbejOversigt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'WorkOrderCard', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'ServiceLinesToCharging', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'AbbLinesToCharging', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'FinKontoSpec', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'FinKontoStam', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Kassekladde', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'Momsafr', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosBetalingsKort', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosCount', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosTurnover', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosReceipt', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosGiftCard', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosCashDrawerOpen', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'PosCommittee', 1, 1, 0, 0, 0, 0),
+(1, 1, 0, 0, N'LandaroList', 1, 1, 0, 0, 0, 0);
 GO

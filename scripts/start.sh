@@ -21,5 +21,7 @@ url=$(sed -n 's/.*key="LicenseServerUrl" value="\([^"]*\)".*/\1/p' "$out/Landaro
 mono stubs/LicenseServer/bin/Debug/net48/LicenseServer.exe "$url" </dev/null &
 license_server=$!
 trap 'kill $license_server 2>/dev/null' EXIT
+# The program runs under the Danish culture of its users' systems (amounts with a decimal comma; Mono takes it from LANG).
+export LANG=da_DK.UTF-8
 cd "$out"
 if [ -n "$DISPLAY" ]; then mono Landaro.exe; else xvfb-run -a mono Landaro.exe; fi

@@ -10,6 +10,8 @@ bash Database/setup.sh
 # The EDI import over SFTP fetches from an SFTP server on this machine (sshd, its own config and account).
 bash stubs/Sftp/start.sh
 export MONO_IOMAP=all
+# The tests run under the Danish culture that the program runs under (scripts/start.sh).
+export LANG=da_DK.UTF-8
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 out=$(mktemp)
 set +e

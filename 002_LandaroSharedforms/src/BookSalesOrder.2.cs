@@ -359,7 +359,7 @@ namespace Landaro.Shared_forms
                                                     string Base64Invoice = "";
                                                     if (RunInBackground)
                                                     {
-                                                        Landaro.Utilities.ReportDetailData getrepdet = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", invoice_type, null, (int)Utilities.Language.English, BookData.ReportLanguage);
+                                                        Landaro.Utilities.ReportDetailData getrepdet = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", invoice_type, null, (int)Utilities.ReportGroups.Salgsbilag, BookData.ReportLanguage);
                                                         Landaro.Reports.ReportsSales Print = new Landaro.Reports.ReportsSales(getrepdet);
 
                                                         // Rendering runs on a new STA thread, and Join waits
@@ -377,7 +377,7 @@ namespace Landaro.Shared_forms
                                                     }
                                                     else
                                                     {
-                                                        Landaro.Utilities.ReportDetailData getrepdet = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", invoice_type, null, (int)Utilities.Language.English, BookData.ReportLanguage);
+                                                        Landaro.Utilities.ReportDetailData getrepdet = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", invoice_type, null, (int)Utilities.ReportGroups.Salgsbilag, BookData.ReportLanguage);
                                                         Landaro.Reports.ReportsSales Print = new Landaro.Reports.ReportsSales(getrepdet);
                                                         Base64Invoice = Print.Report_PdfToBase64_Invoice(getrepdet, invoice_id, true);
                                                     }
@@ -448,7 +448,7 @@ namespace Landaro.Shared_forms
                                                 // The report layout is chosen by the header's
                                                 // BilagsType, unlike the stored PDF above, which
                                                 // used invoice_type.
-                                                Landaro.Utilities.ReportDetailData GetRepDetail = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", InvoiceHeader.BilagsType, null, (int)Utilities.Language.English, BookData.ReportLanguage);
+                                                Landaro.Utilities.ReportDetailData GetRepDetail = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", InvoiceHeader.BilagsType, null, (int)Utilities.ReportGroups.Salgsbilag, BookData.ReportLanguage);
                                                 // Each row of this table is one print job with its
                                                 // own number of copies. Email, Outlook and printing
                                                 // run once for each row.

@@ -233,9 +233,7 @@ namespace Landaro.Reports
             switch (e.Tool.Key.ToLower())
             {
                 case "editreport":
-                    // The check VisibleIndex > 0 excludes the first visible row, so edit and
-                    // delete do nothing when that row is active.
-                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex > 0 && this.GridReports.ActiveRow.Index != -1)
+                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex >= 0 && this.GridReports.ActiveRow.Index != -1)
                     {
                         // "dk" is the default suffix; the dialog can replace it and the name when
                         // it returns OK.
@@ -314,7 +312,7 @@ namespace Landaro.Reports
                     break;
 
                 case "delete":
-                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex > 0 && this.GridReports.ActiveRow.Index != -1)
+                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex >= 0 && this.GridReports.ActiveRow.Index != -1)
                     {
                         DialogResult res = DialogResult.No;
 
@@ -345,8 +343,12 @@ namespace Landaro.Reports
                                 _dsRapporter.Tables["Rapporter"].Rows[plads].Delete();
                                 if (_Plads <= 0)
                                     _Plads = 0;
-                                this.GridReports.Rows[_Plads].Activate();
-                                this.GridReports.Rows[_Plads].Selected = true;
+                                // The list's only row leaves no row to activate.
+                                if (this.GridReports.Rows.Count > _Plads)
+                                {
+                                    this.GridReports.Rows[_Plads].Activate();
+                                    this.GridReports.Rows[_Plads].Selected = true;
+                                }
                                 // AcceptChanges makes the deleted row go away, so the binding does
                                 // not report it as a pending deletion.
                                 _dsRapporter.AcceptChanges();
@@ -390,6 +392,7 @@ namespace Landaro.Reports
                     dataRowNew["AllowEdit"] = true;
                     dataRowNew["RaportNameShow"] = "";
                     dataRowNew["UseOnListe"] = false;
+                    dataRowNew["OtherLayoutToPDF"] = false;
                     this._dsRapporter.Tables["Rapporter"].Rows.Add(dataRowNew);
 
                     // The new row is appended at the end of the table, so the last grid row is
@@ -438,7 +441,7 @@ namespace Landaro.Reports
                     break;
 
                 case "edit":
-                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex > 0 && this.GridReports.ActiveRow.Index != -1)
+                    if (this.GridReports.ActiveRow != null && this.GridReports.ActiveRow.VisibleIndex >= 0 && this.GridReports.ActiveRow.Index != -1)
                     {
                         ControlToolbar("edit", true);
 

@@ -89,15 +89,16 @@ namespace Landaro.DAL
             return dtKreditor;
         }
 
-        // Leverandør ud fra CVR/SE-nummer (SECVR)
+        // Leverandør ud fra CVR/SE-nummer (SECVR), som det står i filen (DK12345678) eller uden "DK"
         public DataTable GetKreditorByVATNumber(string _vatnr)
         {
             DataTable dtKreditor = new DataTable("Kreditor");
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
-            da.SelectCommand.CommandText = "SELECT * FROM Kreditor WHERE Company = @Company AND SECVR = @SECVR";
+            da.SelectCommand.CommandText = "SELECT * FROM Kreditor WHERE Company = @Company AND SECVR <> '' AND (SECVR = @SECVR OR SECVR = @CVR)";
             da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
             da.SelectCommand.Parameters.AddWithValue("@SECVR", (object)_vatnr ?? string.Empty);
+            da.SelectCommand.Parameters.AddWithValue("@CVR", (_vatnr ?? string.Empty).Replace("DK", ""));
             da.Fill(dtKreditor);
             return dtKreditor;
         }

@@ -20,6 +20,7 @@ namespace Landaro.Functions
 
             report_full_name = _report_full_name;
             report_suffix = _report_suffix;
+            report_name = _report_full_name;
         }
 
         /// <summary>
@@ -71,7 +72,7 @@ namespace Landaro.Functions
 
                 // Overwritten on every pass, so after the loop these fields hold the last file's
                 // values. With one file that is the variant accepted below. With no files the
-                // constructor's suffix and an empty name remain.
+                // constructor's name and suffix remain.
                 report_suffix = get_filename_suffix(filename);
                 this.report_name = get_report_name(filename);
             }

@@ -744,7 +744,7 @@ namespace Landaro.Utilities
              {
                  // Columns and types follow sales_line_data: id, Company, BilagsType, BilagsNr and
                  // LinieNr must be non-null in every row; every other column is read as nullable.
-                 id = row.Field<int>("id"),
+                 id = row.Field<int?>("id") ?? 0,
                  Company = row.Field<Int32>("Company"),
                  BilagsType = row.Field<Int32>("BilagsType"),
                  BilagsNr = row.Field<Int32>("BilagsNr"),
@@ -846,7 +846,7 @@ namespace Landaro.Utilities
              select new sales_line_class.sales_line_data
              {
                  // Same column mapping as make_sales_line_data_list_from_table.
-                 id = row.Field<int>("id"),
+                 id = row.Field<int?>("id") ?? 0,
                  Company = row.Field<Int32>("Company"),
                  BilagsType = row.Field<Int32>("BilagsType"),
                  BilagsNr = row.Field<Int32>("BilagsNr"),

@@ -1502,7 +1502,7 @@ namespace Landaro.Utilities
         [Description("ByOrder")]ByOrder = 49,
         [Description("Gennemsnitspris")]Gennemsnitspris = 50,
         [Description("Lagersaet")]Lagersaet = 51,
-        [Description("Lokation_lager")]Lokation_lager = 52,
+        [Description("Styk og Kostpris")] Lokation_lager = Styk_og_værdi,
         [Description("Serie_nummer_vare")]Serie_nummer_vare = 53,
         [Description("Stadspris")]Stadspris = 54,
         [Description("kladde")] kladde = 55,

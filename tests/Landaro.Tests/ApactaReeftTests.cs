@@ -58,9 +58,7 @@ namespace Landaro.Tests
         {
             Assert.NotNull(MainFormHost.Main);
             MainFormHost.Errors.Clear();
-            // The work orders open only with an error account among the fixed accounts.
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'AP-D1', 'Apacta kunde', 1, 'DKK', 1, 1);"
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'AP-D1', 'Apacta kunde', 1, 'DKK', 1, 1);"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'AP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, '', 1);"
                 + " INSERT INTO Medarbejder (Company, Username, Name, IsActive, mobil_id, Product_no) VALUES (1, 'aptest', 'Apacta Montør', 1, 'ap-user-1', 'AP-T')");
             Landaro.Utilities.ProductTools.GetStaticProductsList(true);
@@ -107,7 +105,7 @@ namespace Landaro.Tests
                     restore();
                     System.Net.ServicePointManager.DefaultConnectionLimit = connections;
                     Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b)); DELETE FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b);"
-                        + " DELETE FROM Debitor WHERE DebitorNr = 'AP-D1'; DELETE FROM Vare WHERE VareNr = 'AP-T'; DELETE FROM Medarbejder WHERE Username = 'aptest'; DELETE FROM FasteKonti WHERE Company = 1", new SqlParameter("@a", open ?? ""), new SqlParameter("@b", done ?? ""));
+                        + " DELETE FROM Debitor WHERE DebitorNr = 'AP-D1'; DELETE FROM Vare WHERE VareNr = 'AP-T'; DELETE FROM Medarbejder WHERE Username = 'aptest'", new SqlParameter("@a", open ?? ""), new SqlParameter("@b", done ?? ""));
                     Landaro.Functions.InMemoryLists.Customers(true);
                     Landaro.Utilities.GlobalVar.FixedAccounts = null;
                     Landaro.Utilities.ProductTools.GetStaticProductsList(true);

@@ -102,8 +102,6 @@ namespace Landaro.Tests
             var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
             var loop = new Thread(() =>
             {
-                // The program runs under the Danish culture of its users' machines (the imports read amounts with a decimal comma).
-                Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("da-DK");
                 typeof(MainformLandaro).GetMethod("bw_DataImport_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, new object[] { worker, new DoWorkEventArgs(null) });
             });
             loop.Start();

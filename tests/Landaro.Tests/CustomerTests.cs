@@ -27,8 +27,7 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
             DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
-            Exec("DELETE FROM Debpost WHERE KontoNr LIKE 'KU-%'; DELETE FROM Debitor WHERE DebitorNr LIKE 'KU-%'; DELETE FROM FasteKonti WHERE Company = 1;"
-                + " INSERT INTO FasteKonti (Company, Fejlkonto, GebyrSalg) VALUES (1, '99999', '1010');"
+            Exec("DELETE FROM Debpost WHERE KontoNr LIKE 'KU-%'; DELETE FROM Debitor WHERE DebitorNr LIKE 'KU-%';"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'KU-1', 'Kunde med poster', 1), (1, 'KU-2', 'Kunde uden poster', 1), (1, 'KU-3', 'Kunde i nul', 1)");
             DateTime today = DateTime.Today;
             string post = "INSERT INTO Debpost (Company, KontoNr, Dato, Forfaldsdato, BelobRV, UdlignetBelobRV, Closed) VALUES (1, @k, @d, @f, @b, @u, @c)";
@@ -68,7 +67,7 @@ namespace Landaro.Tests
             finally
             {
                 File.Delete(file);
-                Exec("DELETE FROM Debpost WHERE KontoNr LIKE 'KU-%'; DELETE FROM Debitor WHERE DebitorNr LIKE 'KU-%'; DELETE FROM FasteKonti WHERE Company = 1");
+                Exec("DELETE FROM Debpost WHERE KontoNr LIKE 'KU-%'; DELETE FROM Debitor WHERE DebitorNr LIKE 'KU-%'");
                 GlobalVar.FixedAccounts = null;
                 InMemoryLists.Customers(true);
             }

@@ -87,12 +87,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT');"
                 + " DELETE FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT';"
                 + " DELETE FROM KasseKladdeBogf WHERE DKontoNr IN ('97301', '97302');"
-                + " DELETE FROM Finansposter WHERE KontoNr IN ('97301', '97302', '97309');"
-                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97301', '97302');"
-                + " DELETE FROM finance_period WHERE Company = 1 AND year_text = 'FJT';"
-                + " DELETE FROM FasteKonti WHERE Company = 1 AND Fejlkonto = '97309';"
-                + " DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'Kassekladde'");
-            System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", "Kassekladde_dk.frx"));
+                + " DELETE FROM Finansposter WHERE KontoNr IN ('97301', '97302');"
+                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97301', '97302')");
             GlobalVar.finance_period_list = null;
         }
 
@@ -100,10 +96,7 @@ namespace Landaro.Tests
         private static int OpeningJournal(decimal equity, decimal bank)
         {
             Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
-                + " (1, '97301', 'Egenkapital', 'Balance', 'Konto', 0, 0), (1, '97302', 'Bank', 'Balance', 'Konto', 0, 0);"
-                + " DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, LagRegFinansKontoAfgang, LagFinansKontoAfgang, LagRegFinansKontoTilgang, LagFinansKontoTilgang)"
-                + " VALUES (1, '97309', '97309', '97309', '97309', '97309', '97309');"
-                + " INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, 1, '2026-01-01', '2026-01-31', 'FJT', 2026, 2026, 0, 0)");
+                + " (1, '97301', 'Egenkapital', 'Balance', 'Konto', 0, 0), (1, '97302', 'Bank', 'Balance', 'Konto', 0, 0)");
             int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
                 + " VALUES (1, 'Åbningskladde FJT', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             // The lines as the journal's grid writes them (its new-line defaults).
@@ -111,11 +104,6 @@ namespace Landaro.Tests
                 + " (1, @j, '2026-01-01', 1, 'Finans', '97301', 'Primo', '', '', '', '', '', @a, @a, 0, 0, 'DKK', 100, 1, 'Finance', '2026-01-01'),"
                 + " (1, @j, '2026-01-01', 1, 'Finans', '97302', 'Primo', '', '', '', '', '', @b, @b, 0, 0, 'DKK', 100, 2, 'Finance', '2026-01-01')",
                 new System.Data.SqlClient.SqlParameter("@j", journal), new System.Data.SqlClient.SqlParameter("@a", equity), new System.Data.SqlClient.SqlParameter("@b", bank));
-            // The journal print's report row and layout (a single page), which the posting prints first.
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'Kassekladde', 1, 0, 0, 0, 0, 1)");
-            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System");
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "Kassekladde_dk.frx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             return journal;
         }
 

@@ -59,9 +59,11 @@ namespace Landaro.Tests
         [Fact]
         public void Chart_of_accounts_creates_the_first_account_of_an_empty_chart()
         {
-            Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FinansKonti WHERE Company = 1")));
+            // The company's seeded accounts set aside (restored after), so that its chart is empty.
+            Exec("UPDATE FinansKonti SET Company = -1 WHERE Company = 1");
             try
             {
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FinansKonti WHERE Company = 1")));
                 MainFormHost.Errors.Clear();
                 var form = StartUp<ChartOfAccounts>("StartupAccountChart");
                 Tool(form, "add");
@@ -76,7 +78,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                Exec("DELETE FROM FinansKonti WHERE KontoNr = '97601'");
+                Exec("DELETE FROM FinansKonti WHERE KontoNr = '97601'; UPDATE FinansKonti SET Company = 1 WHERE Company = -1");
             }
         }
 
@@ -89,8 +91,7 @@ namespace Landaro.Tests
             Exec("DELETE FROM Finansposter WHERE KontoNr IN ('97701', '97702', '97709');"
                 + " DELETE FROM FinansKonti WHERE KontoNr IN ('97701', '97702', '97709');"
                 + " DELETE FROM FinansPrimo WHERE Company = 1 AND StartDate = '2024-01-01';"
-                + " DELETE FROM FinansPeriode WHERE Company = 1 AND YearText IN ('2023', '2024', '2025');"
-                + " DELETE FROM FasteKonti WHERE Company = 1 AND OvfRes = '97709'");
+                + " DELETE FROM FinansPeriode WHERE Company = 1 AND YearText IN ('2023', '2024', '2025')");
         }
 
         // Years are closed in order: with the year before not closed, the screen locks the run and warns.

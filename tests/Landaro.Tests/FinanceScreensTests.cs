@@ -73,10 +73,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn LIKE 'FST %');"
                 + " DELETE FROM KasseKladder WHERE Kladdenavn LIKE 'FST %';"
                 + " DELETE FROM KasseKladdeBogf WHERE DKontoNr IN ('97101', '97102'); DELETE FROM KasseKladderBogf WHERE name LIKE 'FST %';"
-                + " DELETE FROM Finansposter WHERE KontoNr IN ('97101', '97102', '97109');"
-                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97101', '97102');"
-                + " DELETE FROM finance_period WHERE Company = 1 AND year_text = 'FST';"
-                + " DELETE FROM FasteKonti WHERE Company = 1 AND Fejlkonto = '97109'");
+                + " DELETE FROM Finansposter WHERE KontoNr IN ('97101', '97102');"
+                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97101', '97102')");
             GlobalVar.finance_period_list = null;
         }
 
@@ -96,11 +94,6 @@ namespace Landaro.Tests
         {
             Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
                 + " (1, '97101', 'Salg', 'Drift', 'Konto', 0, 0), (1, '97102', 'Bank', 'Status', 'Konto', 0, 0)");
-            // The fixed accounts that posting needs (error, rounding and stock accounts).
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, LagRegFinansKontoAfgang, LagFinansKontoAfgang, LagRegFinansKontoTilgang, LagFinansKontoTilgang)"
-                + " VALUES (1, '97109', '97109', '97109', '97109', '97109', '97109')");
-            // The open posting period of the lines' month.
-            Exec("INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, 3, '2026-03-01', '2026-03-31', 'FST', 2026, 2026, 0, 0)");
             int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
                 + " VALUES (1, 'FST Bank', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             Exec("INSERT INTO KasseKladde (Company, KladdeId, Dato, BilagsNr, DType, DKontoNr, Tekst, Belob, BelobRV, Valuta, Kurs, line_no, post_type, due_date) VALUES"

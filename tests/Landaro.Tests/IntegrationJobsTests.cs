@@ -132,12 +132,11 @@ namespace Landaro.Tests
         public void Data_import_posts_an_order_that_asks_for_it_when_nothing_is_amiss()
         {
             // The accounts a sales posting needs (as PostingTests sets them), removed again after.
-            const string accounts = "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '14100', '5600', '99999');";
-            Exec(accounts + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-                + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990'); UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1;"
+            const string accounts = "DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '5600');";
+            Exec(accounts + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1;"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES"
-                + " (1, '1010', 'Salg', 'Drift', 1010), (1, '14100', 'Udgående moms', 'Status', 14100), (1, '5600', 'Debitorer', 'Status', 5600), (1, '99999', 'Fejl', 'Status', 99999)");
+                + " (1, '1010', 'Salg', 'Drift', 1010), (1, '5600', 'Debitorer', 'Status', 5600)");
             ApiInvoiceData invoice = Invoice("IJ-1");
             invoice.postInvoice = true;
             int id = Queue(invoice);

@@ -93,14 +93,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM InvenTransactions WHERE item_number = '" + Item + "'");
             Exec("DELETE FROM InvenSum WHERE item_number = '" + Item + "'");
             Exec("DELETE FROM Vare WHERE VareNr = '" + Item + "'");
-            Exec("DELETE FROM FasteKonti WHERE Company = 1");
             Exec("DELETE FROM dialog_popup_messages WHERE caption LIKE 'Lagerkladde%'");
         }
-
-        // The company's fixed accounts that posting an inventory journal requires (error account, stock regulation).
-        private static void FixedAccounts() =>
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, LagFinansKontoAfgang, LagFinansKontoTilgang, LagRegFinansKontoAfgang, LagRegFinansKontoTilgang)"
-                + " VALUES (1, '99999', '5510', '5520', '2210', '2220')");
 
         // Opens the journal through "Lagerkladder" (the journal list), picks it, and posts it.
         private static void PostJournal(int journal, int location)
@@ -123,7 +117,6 @@ namespace Landaro.Tests
             try
             {
                 int journal = CountFive(location);
-                FixedAccounts();
                 MainFormHost.Errors.Clear();
                 PostJournal(journal, location);
 
@@ -139,6 +132,9 @@ namespace Landaro.Tests
         public void Inventory_journal_without_the_fixed_stock_accounts_posts_nothing_and_is_kept()
         {
             int location = NewStockedItem();
+            // The company's fixed accounts set aside (restored after).
+            Exec("UPDATE FasteKonti SET Company = -1 WHERE Company = 1");
+            GlobalVar.FixedAccounts = null;
             try
             {
                 int journal = CountFive(location);
@@ -148,7 +144,7 @@ namespace Landaro.Tests
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
                 Assert.Contains("Fejlkonto mangler", Convert.ToString(Exec("SELECT MAX(text) FROM dialog_popup_messages WHERE footer = 'Lagerkladde " + journal + "'")));
             }
-            finally { CleanUp(); }
+            finally { Exec("UPDATE FasteKonti SET Company = 1 WHERE Company = -1"); GlobalVar.FixedAccounts = null; CleanUp(); }
         }
 
         [Fact]

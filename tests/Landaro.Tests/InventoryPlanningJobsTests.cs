@@ -30,14 +30,16 @@ namespace Landaro.Tests
         private static void CleanUp()
         {
             Exec("DELETE FROM InvenProposal WHERE Company = 1");
-            Exec("DELETE FROM InvenRegCalculate_settings WHERE Company = 1");
+            // The sales orders choice back as shipped (the run saves the screen's choices).
+            Exec("UPDATE InvenRegCalculate_settings SET run_sales_order = 0 WHERE Company = 1");
             Exec("DELETE FROM InvenSum WHERE item_number = '" + Item + "'");
+            Exec("DELETE FROM InvenTransactions WHERE item_number = '" + Item + "'");
             Exec("DELETE FROM Vare WHERE VareNr = '" + Item + "'");
         }
 
-        // A stocked product with 2 on hand and 3 on an open sales order at the company's first location, whose
-        // stock is to be kept at 10 to 20 (min/max); the requirements run at stock level on that location, the
-        // sales orders counted as set.
+        // A stocked product with 2 on hand (received today) and 3 on an open sales order at the company's first location, whose
+        // stock is to be kept at 10 to 20 (min/max); the requirements run on the screen's own settings (its period,
+        // method and location), the sales orders counted as set.
         private static object RunRequirements(bool salesOrders)
         {
             _ = MainFormHost.Main;
@@ -45,20 +47,14 @@ namespace Landaro.Tests
             int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
             Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, reg_calculate_this_item, inventory) VALUES (1, '" + Item + "', 1, 'Behovsvare', 0, 1, 12, 1, 1, 2)");
             Exec("INSERT INTO InvenSum (Company, item_number, location_id, inventory, sales_line, coverage_type, minimum, maximum) VALUES (1, '" + Item + "', " + location + ", 2, -3, "
-                + (int)coverage_type.minmax + ", 10, 20)");
+                + (int)coverage_type.minmax + ", 10, 20);"
+                + " INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, '" + Item + "', " + location + ", 0, 0, 2, 12)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
             ProductTools.GetStaticProductsList(true);
             MainFormHost.Errors.Clear();
-            // The first opening stores the screen's default settings; the run saves its choices onto that row.
-            MainFormHost.Open<InvenRegCalculate>("Inventory", "Behovsberegning", "", 3).Dispose();
             using (var form = MainFormHost.Open<InvenRegCalculate>("Inventory", "Behovsberegning", "", 3))
             {
                 Assert.NotNull(form);
-                Field<UltraDateTimeEditor>(form, "dt_run_from_date").Value = DateTime.Today.AddMonths(-1);
-                Field<UltraDateTimeEditor>(form, "dt_run_to_date").Value = DateTime.Today;
-                Field<UltraComboEditor>(form, "cb_metode").Value = (int)calculation_proposal_method.location;
-                var locations = Field<CheckedListBox>(form, "lbcLokationer");
-                var rows = Field<System.Data.DataTable>(form, "_dt_locations").Rows.Cast<System.Data.DataRow>().ToList();
-                locations.SetItemChecked(rows.FindIndex(r => Convert.ToInt32(r["id"]) == location), true);
                 var sales = Field<UltraCheckEditor>(form, "cb_run_sales_order");
                 sales.Checked = salesOrders;
                 foreach (Binding b in sales.DataBindings) b.WriteValue();
@@ -194,7 +190,6 @@ namespace Landaro.Tests
             Exec("DELETE FROM InvenSum WHERE item_number = '" + JournalItem + "'");
             Exec("DELETE FROM Vare WHERE VareNr = '" + JournalItem + "'");
             Exec("DELETE FROM ImportDef WHERE Name = 'Lagerfil 917'");
-            Exec("DELETE FROM FasteKonti WHERE Company = 1");
         }
 
         // Imports a file of two (item, quantity, location) lines through the journal import screen into a new
@@ -252,8 +247,7 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal("2|14|4|" + location, Convert.ToString(Exec("SELECT CAST(COUNT(*) AS varchar(10)) + '|' + CAST(CAST(SUM(quantity) AS int) AS varchar(10)) + '|' + CAST(CAST(MAX(amount) AS int) AS varchar(10)) + '|' + CAST(MAX(location_id) AS varchar(10)) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
 
-                // Posted through the journal list (Lagerkladder), with the fixed stock accounts that posting needs.
-                Exec("INSERT INTO FasteKonti (Company, Fejlkonto, LagFinansKontoAfgang, LagFinansKontoTilgang, LagRegFinansKontoAfgang, LagRegFinansKontoTilgang) VALUES (1, '99999', '5510', '5520', '2210', '2220')");
+                // Posted through the journal list (Lagerkladder).
                 using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
                 {
                     Field<Infragistics.Win.UltraWinGrid.UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();

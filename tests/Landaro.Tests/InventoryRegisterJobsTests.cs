@@ -166,12 +166,8 @@ namespace Landaro.Tests
         {
             _ = MainFormHost.Main;
             MainFormHost.Errors.Clear();
-            string layout = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", "MpsListe_dk.frx");
-            const string clean = "DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'MpsListe'; DELETE FROM mps_table_tmp WHERE annex_no = 917";
+            const string clean = "DELETE FROM mps_table_tmp WHERE annex_no = 917";
             Exec(clean);
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 9, 0, 'MpsListe', 1, 0, 0, 0, 0, 1)");
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(layout));
-            System.IO.File.WriteAllText(layout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             Exec("INSERT INTO mps_table_tmp (Company, annex_no, mps_status, item_number, item_name, quantity) VALUES (1, 917, 0, 'MPS-917', 'Produceret', 4)");
             int output = GlobalVar.PrintOutputTo, copies = GlobalVar.PrintCopies;
             var answered = new System.Collections.Generic.HashSet<Form>();
@@ -201,7 +197,6 @@ namespace Landaro.Tests
                 GlobalVar.PrintOutputTo = output;
                 GlobalVar.PrintCopies = copies;
                 Exec(clean);
-                System.IO.File.Delete(layout);
             }
         }
     }

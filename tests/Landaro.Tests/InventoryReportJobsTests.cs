@@ -52,7 +52,6 @@ namespace Landaro.Tests
             Exec("DELETE FROM FAKHVD WHERE Company = 1 AND BilagsNr = 991701");
             Exec("DELETE FROM Debitor WHERE Company = 1 AND DebitorNr = 'IR-D1'");
             Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr = 917");
-            Exec("DELETE FROM finance_period WHERE Company = 1 AND year_text = 'IRJ'");
             Exec("DELETE FROM ProductCategories WHERE Company = 1 AND name = 'IR-kategori'");
             Exec("DELETE FROM Vare WHERE VareNr = '0IR-918'");
             Exec("DELETE FROM InvenTransactions WHERE item_number = '" + Item + "'");
@@ -61,21 +60,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM Vare WHERE VareNr = '" + Item + "'");
         }
 
-        // The report's row and a one-page layout, as the report list and the layout folder hold them.
-        private static void Layout(string name, bool make = true)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", name + "_dk.frx");
-            File.Delete(file);
-            if (!make) return;
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, @n, 1, 0, 0, 0, 0, 1)",
-                new System.Data.SqlClient.SqlParameter("@n", name));
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
-        }
-
-        // Runs the key of the reports group with its layout: the print prompt takes the screen, a date prompt takes
-        // today, a year prompt this year; other dialogs go to other (else cancelled). Returns the report shown.
+        // Runs the key of the reports group on the seeded report row and layout: the print prompt takes the screen, a date
+        // prompt takes today, a year prompt this year; other dialogs go to other (else cancelled). Returns the report shown.
         private static FastReport.Report Show(string key, string layout, Func<Form, bool> other = null)
         {
             var answered = new HashSet<Form>();
@@ -105,13 +91,13 @@ namespace Landaro.Tests
                 }
                 return true;
             };
-            Layout(layout);
             try
             {
                 var preview = MainFormHost.Open<Reports.PreviewReport>("Inventory", key, "", 2);
                 Assert.True(preview != null, string.Join(" / ", shown));
                 FastReport.Report report = preview.previewControl.Report;
                 preview.Close();
+                Assert.EndsWith(layout + "_dk.frx", report.FileName);
                 return report;
             }
             finally
@@ -119,7 +105,6 @@ namespace Landaro.Tests
                 MainFormHost.OnDialog = null;
                 GlobalVar.PrintOutputTo = output;
                 GlobalVar.PrintCopies = copies;
-                Layout(layout, false);
             }
         }
 
@@ -282,12 +267,8 @@ namespace Landaro.Tests
             NewItem();
             DateTime date = Invoice();
             int year = GlobalVar.LastActiveFinancialYearId, output = GlobalVar.PrintOutputTo;
-            // The primo period of the account year, which the company choice makes the last active one.
-            DateTime start = date.AddMonths(-1);
-            Exec("INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, 0, @s, @s, 'IRJ', @y, @y, 0, 0)",
-                new System.Data.SqlClient.SqlParameter("@s", start), new System.Data.SqlClient.SqlParameter("@y", start.Year));
-            GlobalVar.LastActiveFinancialYearId = start.Year;
-            Layout("Item_sold_stat");
+            // The open account year, which the company choice makes the last active one (its start year).
+            GlobalVar.LastActiveFinancialYearId = ((DateTime)Exec("SELECT StartDate FROM AccountYear WHERE Company = 1 AND ClosedYear = 0")).Year;
             try
             {
                 var preview = SalesStatistics<Reports.PreviewReport>("FinancialYear", f =>
@@ -307,7 +288,6 @@ namespace Landaro.Tests
             {
                 GlobalVar.LastActiveFinancialYearId = year;
                 GlobalVar.PrintOutputTo = output;
-                Layout("Item_sold_stat", false);
                 CleanUp();
             }
         }

@@ -18,7 +18,6 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class Issue13JobsTests
     {
-        private static readonly string OrgLayout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "System", "DebitorFakKre_dk.frx");
 
         // The returned goods: an invoice of -2 x PT-1 at 100 becomes a credit note (type 5) that takes back the
         // revenue, the VAT and the customer's due, and puts the goods and their cost back in stock.
@@ -33,21 +32,16 @@ namespace Landaro.Tests
             const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
                 + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1') AND KontoNr IN (" + Accounts + ");"
                 + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'; DELETE FROM finance_period WHERE Company = 1 AND year_text = 'I13';"
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1';"
                 + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500')";
             object lastMove = Exec("SELECT COALESCE(MAX(id), 0) FROM InvenTransactions");
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             DateTime workDate = GlobalVar.WorkDate;
             Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1';"
-                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Vareforbrug', 'Drift', 1310), (1, '5500', 'Lager', 'Status', 5500);"
-                + " INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, @m, @first, @last, 'I13', @y, @y, 0, 0)",
-                new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Vareforbrug', 'Drift', 1310), (1, '5500', 'Lager', 'Status', 5500)");
             GlobalVar.WorkDate = DateTime.Today;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
-            Directory.CreateDirectory(Path.GetDirectoryName(OrgLayout));
-            File.WriteAllText(OrgLayout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -106,7 +100,6 @@ namespace Landaro.Tests
                 MainFormHost.OnDialog = null;
                 GlobalVar.SalesOrderToBook.Clear();
                 Exec("DELETE FROM InvenTransactions WHERE Company = 1 AND item_number = 'PT-1' AND id > @last; " + Clean, new SqlParameter("@last", lastMove));
-                File.Delete(OrgLayout);
                 GlobalVar.WorkDate = workDate;
                 GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
                 setup.Dispose();

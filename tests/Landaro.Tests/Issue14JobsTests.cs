@@ -134,11 +134,9 @@ namespace Landaro.Tests
         public void Start_up_work_order_archive_lists_the_archived_order()
         {
             _ = MainFormHost.Main;
-            // The work order screen closes at once without the company's error account (FasteKonti).
-            bool fixedAccounts = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FasteKonti WHERE Company = 1")) == 0;
-            string clean = "DELETE FROM OPGHVD WHERE BilagsNr = 991401" + (fixedAccounts ? "; DELETE FROM FasteKonti WHERE Company = 1" : "");
+            string clean = "DELETE FROM OPGHVD WHERE BilagsNr = 991401";
             GlobalVar.FixedAccounts = null;
-            Exec("DELETE FROM OPGHVD WHERE BilagsNr = 991401" + (fixedAccounts ? "; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999')" : "") + "; INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 991401, 5, 'Arkiveret start', @d, @d)",
+            Exec("DELETE FROM OPGHVD WHERE BilagsNr = 991401; INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 991401, 5, 'Arkiveret start', @d, @d)",
                 new SqlParameter("@d", DateTime.Today));
             try
             {

@@ -22,8 +22,8 @@ namespace Landaro.Tests
         public Issue16JobsTests()
         {
             var main = MainFormHost.Main;
-            // The creditors to search, and the error account without which the purchase order screen closes at its load.
-            Exec("DELETE FROM Kreditor WHERE KreditorNr LIKE 'I16-%'; DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
+            // The creditors to search.
+            Exec("DELETE FROM Kreditor WHERE KreditorNr LIKE 'I16-%';"
                 + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'I16-1', 'Første Leverandør', 1, 'DKK', 1, 1, 1, 1), (1, 'I16-2', 'Anden Leverandør', 1, 'DKK', 1, 1, 1, 1)");
             Landaro.Functions.InMemoryLists.Suppliers(true);
             GlobalVar.FixedAccounts = null;
@@ -34,7 +34,7 @@ namespace Landaro.Tests
         public void Dispose()
         {
             MainFormHost.OnDialog = null;
-            Exec("DELETE FROM Kreditor WHERE KreditorNr LIKE 'I16-%'; DELETE FROM FasteKonti WHERE Company = 1");
+            Exec("DELETE FROM Kreditor WHERE KreditorNr LIKE 'I16-%'");
             GlobalVar.FixedAccounts = null;
         }
 

@@ -25,13 +25,12 @@ namespace Landaro.Tests
         private const string Clean = "DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'I18-D1' OR BilagsNr IN (990821, 990822, 990831, 990832));"
             + " DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'I18-D1' OR BilagsNr IN (990821, 990822, 990831, 990832);"
             + " DELETE FROM ServiceProduktLine WHERE ServiceNo = 99821; DELETE FROM ServiceKartotek WHERE ServiceNo = 99821 OR DebitorNo = 'I18-D1';"
-            + " DELETE FROM Debitor WHERE DebitorNr = 'I18-D1'; DELETE FROM Vare WHERE VareNr = 'I18-1'; DELETE FROM FasteKonti WHERE Company = 1;";
+            + " DELETE FROM Debitor WHERE DebitorNr = 'I18-D1'; DELETE FROM Vare WHERE VareNr = 'I18-1';";
 
         public Issue18JobsTests()
         {
             _ = MainFormHost.Main;
-            // The work-order screens close at once when the company's fixed accounts name no error account.
-            Exec(Clean + " INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');");
+            Exec(Clean);
             GlobalVar.FixedAccounts = null;
             GlobalVar.WorkOrderToBook.Clear();
             MainFormHost.Errors.Clear();

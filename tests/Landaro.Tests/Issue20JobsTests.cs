@@ -191,7 +191,6 @@ namespace Landaro.Tests
         [Fact]
         public void Cash_statement_waiting_for_the_tills_invoices_queues_them_for_posting_first_and_counts_on_their_date()
         {
-            var month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             var messages = new List<string>();
             Run(() =>
             {
@@ -200,11 +199,8 @@ namespace Landaro.Tests
                 Landaro.Parameters.pos_settings.save_settings(1, 0, 1);
                 Sell(100m, messages);
                 int invoice = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PP-1'"));
-                // The till closed as its clerk closes it; the month's open period, as the finance year makes it.
-                Exec("UPDATE PosKasseKart SET Locked = 0 WHERE KasseNo = 92;"
-                    + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end, status_type) VALUES (1, @m, @s, @e, @y, @y, 0)",
-                    new System.Data.SqlClient.SqlParameter("@m", month.Month), new System.Data.SqlClient.SqlParameter("@s", month),
-                    new System.Data.SqlClient.SqlParameter("@e", month.AddMonths(1).AddDays(-1)), new System.Data.SqlClient.SqlParameter("@y", month.Year));
+                // The till closed as its clerk closes it.
+                Exec("UPDATE PosKasseKart SET Locked = 0 WHERE KasseNo = 92");
                 GlobalVar.finance_period_list.Clear();
                 GlobalVar.SalesOrderToBook.Clear();
                 LandaroDailyCashStatements form = null;
@@ -247,7 +243,6 @@ namespace Landaro.Tests
                     MainFormHost.OnDialog = null;
                     form?.Dispose();
                     GlobalVar.SalesOrderToBook.Clear();
-                    Exec("DELETE FROM finance_period WHERE Company = 1 AND start_date = @s", new System.Data.SqlClient.SqlParameter("@s", month));
                     GlobalVar.finance_period_list.Clear();
                 }
             });

@@ -33,10 +33,9 @@ namespace Landaro.Tests
             MainFormHost.Dialogs.Clear();
             string folder = Path.Combine(Path.GetTempPath(), "i23-ediva-" + Guid.NewGuid().ToString("N"));
             const string Clean = "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'I23-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'I23-K1';"
-                + " DELETE FROM Kreditor WHERE KreditorNr = 'I23-K1'; DELETE FROM FasteKonti WHERE Company = 1";
+                + " DELETE FROM Kreditor WHERE KreditorNr = 'I23-K1'";
             string settings = Convert.ToString(Exec("SELECT settings FROM FIRMINFO WHERE Company = 1"));
-            Exec(Clean + "; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'I23-K1', 'Ediva Leverandør', 1, 'DKK', 1, 1, 1, 1)");
+            Exec(Clean + "; INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'I23-K1', 'Ediva Leverandør', 1, 'DKK', 1, 1, 1, 1)");
             GlobalVar.FixedAccounts = null;
             Directory.CreateDirectory(folder);
             void Send() => File.WriteAllText(Path.Combine(folder, "ediva-4711.xml"), "<Export><Data><Id>4711</Id><Field1>1</Field1><Field2>I23-K1</Field2><Field3>Ediva Leverandør</Field3>"
@@ -44,8 +43,6 @@ namespace Landaro.Tests
                 + "<Field11>F-2301</Field11><Field12>0</Field12><Field22>Kontorartikler</Field22>"
                 + "<DataLine><Field1>K1</Field1><Field2>2710</Field2><Field3>Kontorartikler</Field3><Field5>I25</Field5><Field6>1000</Field6><Field7>Papir</Field7></DataLine></Data></Export>");
             Send();
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");
             try
             {
                 // The company's document scan set-up as the company screen saves it (the import reloads it).
@@ -77,7 +74,6 @@ namespace Landaro.Tests
             }
             finally
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 Exec("UPDATE FIRMINFO SET settings = @s WHERE Company = 1", new SqlParameter("@s", (object)settings ?? DBNull.Value));
                 company_settings.settings = 1;
                 Exec(Clean);
@@ -92,8 +88,7 @@ namespace Landaro.Tests
         public void Data_import_loop_fetches_the_apacta_projects_for_the_user_the_work_order_settings_name()
         {
             _ = MainFormHost.Main;
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'I23-D1', 'Apacta loop kunde', 1, 'DKK', 1, 1)");
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'I23-D1', 'Apacta loop kunde', 1, 'DKK', 1, 1)");
             GlobalVar.FixedAccounts = null;
             Landaro.Functions.InMemoryLists.Customers(true);
             bool background = workorder_settings.wo_apacta_background_import;
@@ -124,7 +119,7 @@ namespace Landaro.Tests
                     workorder_settings.wo_apacta_background_userid = user;
                     System.Net.ServicePointManager.DefaultConnectionLimit = connections;
                     Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE mobil_id = @m); DELETE FROM OPGHVD_TMP WHERE mobil_id = @m;"
-                        + " DELETE FROM Debitor WHERE DebitorNr = 'I23-D1'; DELETE FROM FasteKonti WHERE Company = 1", new SqlParameter("@m", project ?? ""));
+                        + " DELETE FROM Debitor WHERE DebitorNr = 'I23-D1'", new SqlParameter("@m", project ?? ""));
                     Landaro.Functions.InMemoryLists.Customers(true);
                     GlobalVar.FixedAccounts = null;
                 }

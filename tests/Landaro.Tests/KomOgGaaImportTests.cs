@@ -45,8 +45,7 @@ namespace Landaro.Tests
                 + " DELETE FROM MedarbTimeEntryTypes WHERE employee_id IN (SELECT Id FROM Medarbejder WHERE Username = 'kgtest');"
                 + " DELETE FROM MedarbKladde WHERE UserName = 'kgtest'; DELETE FROM Medarbejder WHERE Username = 'kgtest';"
                 + " DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'KG-D1');"
-                + " DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'KG-D1'; DELETE FROM Debitor WHERE DebitorNr = 'KG-D1';"
-                + " DELETE FROM FasteKonti WHERE Company = 1;");
+                + " DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'KG-D1'; DELETE FROM Debitor WHERE DebitorNr = 'KG-D1';");
             GlobalVar.FixedAccounts = null;
             Landaro.Functions.InMemoryLists.Customers(true);
             Exec("DELETE FROM TimeEntryTypes WHERE Company = 1 AND LOWER(name) LIKE 'kg %'");
@@ -76,8 +75,7 @@ namespace Landaro.Tests
         public void A_clocked_session_on_a_synced_work_order_becomes_an_hour_line_in_the_employees_journal_when_the_order_is_laid_back()
         {
             Guid order = Guid.NewGuid(), employee = Guid.NewGuid(), hourType = Guid.NewGuid(), clocking = Guid.NewGuid(), session = Guid.NewGuid();
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'KG-D1', 'Kom og gå kunde', 1, 'DKK', 1, 1);"
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'KG-D1', 'Kom og gå kunde', 1, 'DKK', 1, 1);"
                 + " INSERT INTO Medarbejder (Company, Username, Name, IsActive, clocking_id) VALUES (1, 'kgtest', 'KG Montør', 1, @e)",
                 new SqlParameter("@e", employee.ToString()));
             GlobalVar.FixedAccounts = null;

@@ -18,13 +18,12 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class KreditorJobsTests : IDisposable
     {
-        // The group's collective account, the company's VAT account set-up (KONTMOMS Nr 0) and a purchase VAT code.
-        private const string Setup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM KONTMOMS WHERE Company = 1 AND Nr = 0; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " INSERT INTO KONTMOMS (Company, Valuta, Nr, Tekst, MomsPct, IndgåendeFinansNr, UdgåendeFinansNr) VALUES (1, 'DKK', 0, 'Moms', 25, '14200', '14100');"
+        // The group's collective account and a purchase VAT code.
+        private const string Setup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
             + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1";
 
-        private const string Cleanup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM KONTMOMS WHERE Company = 1 AND Nr = 0; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
+        private const string Cleanup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
 
         public KreditorJobsTests()

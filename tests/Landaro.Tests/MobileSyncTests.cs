@@ -21,7 +21,7 @@ namespace Landaro.Tests
     public class MobileSyncTests
     {
         private static void Clean() =>
-            Exec("DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'MS-D1'; DELETE FROM Debitor WHERE DebitorNr = 'MS-D1'; DELETE FROM FasteKonti WHERE Company = 1;");
+            Exec("DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'MS-D1'; DELETE FROM Debitor WHERE DebitorNr = 'MS-D1';");
 
         [Fact]
         public void Saving_an_order_marked_for_the_app_sends_it_with_its_new_customer_and_keeps_their_app_ids()
@@ -29,8 +29,7 @@ namespace Landaro.Tests
             var main = MainFormHost.Main;
             GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
             Clean();
-            Exec("INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Adresse1, PostNr, Bynavn, Gruppe, Valuta, Momskode, Betalingskode, is_active, mobil_id)"
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Adresse1, PostNr, Bynavn, Gruppe, Valuta, Momskode, Betalingskode, is_active, mobil_id)"
                 + " VALUES (1, 'MS-D1', 'Mobilkunde', 'Servicevej 1', '8000', 'Aarhus', 1, 'DKK', 1, 1, 1, '');");
             GlobalVar.FixedAccounts = null;
             Functions.InMemoryLists.Customers(true);

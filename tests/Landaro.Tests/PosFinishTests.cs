@@ -32,16 +32,15 @@ namespace Landaro.Tests
 
         private static void CleanUp()
         {
-            Exec("DELETE FROM PosKart WHERE KasseNo = 91; DELETE FROM PosKasseKart WHERE KasseNo = 91; DELETE FROM Vare WHERE VareNr = 'PF-V1'; DELETE FROM Medarbejder WHERE PosUserId = 91; DELETE FROM PosSettings WHERE SecondaryCurrencyName = 'PF-EUR';"
+            Exec("DELETE FROM PosKart WHERE KasseNo = 91; DELETE FROM PosKasseKart WHERE KasseNo = 91; DELETE FROM Vare WHERE VareNr = 'PF-V1'; DELETE FROM Medarbejder WHERE PosUserId = 91;"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PF-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PF-1'; DELETE FROM InvenTransactions WHERE item_number = 'PF-V1'; DELETE FROM PosLine WHERE Company = 1 AND ItemNumber = 'PF-V1'; DELETE FROM PosPayLine WHERE PayType = 'PF-Kontant'");
             Exec("DELETE FROM PosKart WHERE Id = 'pf-1'; DELETE FROM PosLine WHERE Id = 'pf-1'; DELETE FROM PosPayLine WHERE Id = 'pf-1';"
                 + " DELETE FROM PosPayType WHERE PayType = 'PF-Kontant';"
                 + " DELETE FROM FAKHVD WHERE FakKundeNr = 'PF-1'; DELETE FROM Debpost WHERE KontoNr = 'PF-1'; DELETE FROM Debitor WHERE DebitorNr = 'PF-1';"
-                + " DELETE FROM Finansposter WHERE KontoNr IN ('97401', '97408', '97409') OR Tekst LIKE '%PF-1%';"
+                + " DELETE FROM Finansposter WHERE KontoNr IN ('97401', '1490') OR Tekst LIKE '%PF-1%';"
                 + " DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn LIKE 'Salgsordre/POS kladde (Kasse 91)%');"
                 + " DELETE FROM KasseKladder WHERE Kladdenavn LIKE 'Salgsordre/POS kladde (Kasse 91)%';"
-                + " DELETE FROM KasseKladdeBogf WHERE DKontoNr = 'PF-1'; DELETE FROM KasseKladderBogf WHERE name LIKE 'Salgsordre/POS kladde (Kasse 91)%'; DELETE FROM FinansKonti WHERE KontoNr IN ('97401', '97408', '97409');"
-                + " DELETE FROM FasteKonti WHERE Company = 1 AND Fejlkonto = '97409'");
+                + " DELETE FROM KasseKladdeBogf WHERE DKontoNr = 'PF-1'; DELETE FROM KasseKladderBogf WHERE name LIKE 'Salgsordre/POS kladde (Kasse 91)%'; DELETE FROM FinansKonti WHERE KontoNr = '97401'");
         }
 
         // The accounts, the cash pay type and customer PF-1, and (unless lines is 0) a receipt pf-1 of register 91 with
@@ -49,8 +48,7 @@ namespace Landaro.Tests
         private static void MakeSale(decimal lines, decimal paid, decimal rounded)
         {
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, is_active) VALUES (1, 'PF-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1);"
-                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES (1, '97401', 'Kasse', 'Balance', 'Konto', 0, 0), (1, '97408', 'Afrunding', 'Balance', 'Konto', 0, 0), (1, '97409', 'Fejl', 'Balance', 'Konto', 0, 0);"
-                + " DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount) VALUES (1, '97409', '97408');"
+                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES (1, '97401', 'Kasse', 'Balance', 'Konto', 0, 0);"
                 + " INSERT INTO PosPayType (Company, PayType, FinansKonto, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'PF-Kontant', '97401', 1, 0, 0, 1, 0.5, 0, 1)");
             if (lines == 0) return;
             Exec("INSERT INTO PosKart (Id, Company, KasseNo, AmountTotal) VALUES ('pf-1', 1, 91, 0);"
@@ -59,12 +57,13 @@ namespace Landaro.Tests
                 new SqlParameter("@l", lines), new SqlParameter("@p", paid), new SqlParameter("@r", rounded));
         }
 
-        // The register's receipt finished with the given end discount on the booked invoice 9401 of customer PF-1.
-        private static int Finish(decimal discount, decimal discountPct)
+        // The register's receipt finished with the given end discount on the booked invoice 9401 of customer PF-1 (the
+        // receipt printed when the register prints it at once, else the drawer opened).
+        private static int Finish(decimal discount, decimal discountPct, bool printReceipt = false)
         {
             int invoice = Convert.ToInt32(Exec("INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, FakKundeNr, Alfa1) VALUES (1, 0, 9401, 'PF-1', 'Kontantsalg'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             GlobalVar.FixedAccounts = null;
-            var register = new PosKasseKart { KasseNo = 91, PrintBonDirect = false, FinansKontoBehold = "97401", NummerSerieName = "Kassekladde" };
+            var register = new PosKasseKart { KasseNo = 91, PrintBonDirect = printReceipt, FinansKontoBehold = "97401", NummerSerieName = "Kassekladde" };
             FinishPOS.FinishPayment(new PosKart { Id = "pf-1", Company = 1, KasseNo = 91 }, new Landaro.Utilities.EF.PosSettings(), register,
                 new Medarbejder { PosUserName = "Ole", PosUserId = 7 }, false, discount, discountPct, new FAKHVD { id = invoice, BilagsNr = 9401, FakKundeNr = "PF-1" });
             return invoice;
@@ -80,7 +79,10 @@ namespace Landaro.Tests
             MakeSale(100m, 120m, 0m);
             try
             {
-                int invoice = Finish(0m, 0m);
+                MainFormHost.Dialogs.Clear();
+                int invoice = Finish(0m, 0m, true);
+                // The receipt went to the printer through its seeded report and layout: nothing asked or failed.
+                Assert.Empty(MainFormHost.Dialogs);
                 Assert.Equal("100.00|20.00|120.00|80.00|Ole|7", Convert.ToString(Exec(
                     "SELECT CAST(AmountTotal AS varchar(20)) + '|' + CAST(CAST(ByttePenge AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(PengeModtaget AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Amount AS varchar(20)) + '|' + UserName + '|' + CAST(UserPosId AS varchar(10)) FROM PosKart WHERE Id = 'pf-1'")));
                 int bon = Convert.ToInt32(Exec("SELECT BonNo FROM PosKart WHERE Id = 'pf-1'"));
@@ -112,7 +114,7 @@ namespace Landaro.Tests
                 Assert.Equal("99.80|124.80|79.84|19.96|0.00", Convert.ToString(Exec(
                     "SELECT CAST(AmountTotal AS varchar(20)) + '|' + CAST(AmountTotalBeforeDiscount AS varchar(20)) + '|' + CAST(Amount AS varchar(20)) + '|' + CAST(AmountVat AS varchar(20)) + '|' + CAST(CAST(ByttePenge AS decimal(18,2)) AS varchar(20)) FROM PosKart WHERE Id = 'pf-1'")));
                 Assert.Equal(100m, Sum("SELECT SUM(BelobRV) FROM Finansposter WHERE KontoNr = '97401'"));
-                Assert.Equal(-0.2m, Sum("SELECT SUM(BelobRV) FROM Finansposter WHERE KontoNr = '97408'"));
+                Assert.Equal(-0.2m, Sum("SELECT SUM(BelobRV) FROM Finansposter WHERE KontoNr = '1490'"));
                 Assert.Equal(-99.8m, Sum("SELECT SUM(BelobRV) FROM Debpost WHERE KontoNr = 'PF-1'"));
             }
             finally
@@ -132,8 +134,9 @@ namespace Landaro.Tests
             Exec("INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect, FinansKontoBehold) VALUES (1, 91, 'Kasse 91', 0, 'PF-1', 500, 0, '97401');"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PF-V1', 1, 'Kaffe', 40, 100, 2, 1);"
                 + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole', 1, 1, 91, 'Ole');"
-                // The settings' second currency, which the payment screen shows each amount in.
-                + " INSERT INTO PosSettings (Company, SecondaryCurrencyName, SecondaryCurrencyRate, ItemPriceInclVat, RunPosTestEnvironment, PosCardIntegration, QuantityCheckOut, SalesPriceCheckOut) VALUES (1, 'PF-EUR', 750, 1, 0, 0, 0, 0)");
+                // Prices rung up include VAT (the POS settings screen's choice); the payment screen shows each amount
+                // in the settings' second currency as well.
+                + " UPDATE PosSettings SET ItemPriceInclVat = 1 WHERE Company = 1");
             ProductTools.GetStaticProductsList(true);
             MainFormHost.Errors.Clear();
             var messages = new List<string>();
@@ -197,6 +200,7 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 till?.Dispose();
+                Exec("UPDATE PosSettings SET ItemPriceInclVat = 0 WHERE Company = 1");
                 CleanUp();
                 GlobalVar.FixedAccounts = null;
             }

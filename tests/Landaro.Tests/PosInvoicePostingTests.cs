@@ -34,13 +34,13 @@ namespace Landaro.Tests
         private static void CleanUp()
         {
             Exec("DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 92); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 92); DELETE FROM PosKart WHERE KasseNo = 92;"
-                + " DELETE FROM PosPayType WHERE PayType = 'PP-Kontant'; DELETE FROM PosKasseKart WHERE KasseNo = 92; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosSettings WHERE SecondaryCurrencyName = 'PP-EUR';"
+                + " DELETE FROM PosPayType WHERE PayType = 'PP-Kontant'; DELETE FROM PosKasseKart WHERE KasseNo = 92; DELETE FROM Medarbejder WHERE PosUserId = 92; UPDATE PosSettings SET ItemPriceInclVat = 0 WHERE Company = 1;"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PP-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PP-1';"
                 + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PP-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PP-1';"
                 + " DELETE FROM InvenTransactions WHERE item_number = 'PP-V1'; DELETE FROM Vare WHERE VareNr = 'PP-V1'; DELETE FROM Debpost WHERE KontoNr = 'PP-1'; DELETE FROM Debitor WHERE DebitorNr = 'PP-1';"
                 + " DELETE FROM Finansposter WHERE KontoNr IN ('97501', '97502', '97504', '97509') OR Tekst LIKE '%(D:PP-1 %';"
-                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97501', '97502', '97504', '97509') OR Beskrivelse = 'PP-Udgående moms';"
-                + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1");
+                + " DELETE FROM FinansKonti WHERE KontoNr IN ('97501', '97502', '97504', '97509');"
+                + " DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1");
         }
 
         // Register 92 selling to customer PP-1 (paying net 8 days unless terms is null), item PP-V1 at 100 on its card, the
@@ -51,17 +51,13 @@ namespace Landaro.Tests
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PP-1', 'Kontantkunde', 1, 'DKK', 1, 1, @t, 1);"
                 + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '97501', 'Kasse', 'Status', 97501), (1, '97502', 'Salg', 'Drift', 97502),"
                 + " (1, '97504', 'Debitorer', 'Status', 97504), (1, '97509', 'Fejl', 'Status', 97509);"
-                // The output VAT account of the standard VAT code, in the chart unless it is there.
-                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType) SELECT 1, UdgåendeFinansNr, 'PP-Udgående moms', 'Status' FROM KONTMOMS m WHERE Company = 1 AND Nr = 1 AND Valuta = 'DKK'"
-                + " AND NOT EXISTS (SELECT 1 FROM FinansKonti f WHERE f.Company = 1 AND f.KontoNr = m.UdgåendeFinansNr);"
-                + " INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, BundRabatSalg, LinjeRabatSalg) VALUES (1, '97509', '97509', '97502', '97502');"
                 + " UPDATE DEBGRP SET SamleFinansNr = '97504' WHERE Company = 1 AND GruppeNr = 1;"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '97502', '97502', '97502');"
                 + " INSERT INTO PosPayType (Company, PayType, FinansKonto, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'PP-Kontant', '97501', 1, 0, 0, 1, 0.5, 0, 1);"
                 + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect, FinansKontoBehold) VALUES (1, 92, 'Kasse 92', 0, 'PP-1', 500, 0, '97501');"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PP-V1', 1, 'Kaffe', 40, 100, 2, 1);"
                 + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole', 1, 1, 92, 'Ole');"
-                + " INSERT INTO PosSettings (Company, SecondaryCurrencyName, SecondaryCurrencyRate, ItemPriceInclVat, RunPosTestEnvironment, PosCardIntegration, QuantityCheckOut, SalesPriceCheckOut) VALUES (1, 'PP-EUR', 750, @v, 0, 0, 0, 0)",
+                + " UPDATE PosSettings SET ItemPriceInclVat = @v WHERE Company = 1",
                 new SqlParameter("@t", (object)terms ?? DBNull.Value), new SqlParameter("@v", pricesInclVat));
             ProductTools.GetStaticProductsList(true);
         }

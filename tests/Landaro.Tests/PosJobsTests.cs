@@ -202,7 +202,8 @@ namespace Landaro.Tests
         public void Pos_settings_screen_makes_the_company_default_and_saves_an_edit()
         {
             _ = MainFormHost.Main;
-            Exec("DELETE FROM PosSettings");
+            // The company's settings row set aside (restored after), so that the screen finds none.
+            Exec("UPDATE PosSettings SET Company = -1 WHERE Company = 1");
             try
             {
                 using (var form = MainFormHost.Open<LandaroPosSettings>("Pos", "Dallelix", "", 4))
@@ -219,7 +220,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                Exec("DELETE FROM PosSettings");
+                Exec("DELETE FROM PosSettings WHERE Company = 1; UPDATE PosSettings SET Company = 1 WHERE Company = -1");
             }
         }
     }

@@ -33,8 +33,9 @@ namespace Landaro.Tests
             Exec("DELETE FROM InvenTransactions WHERE item_number IN ('P-918', 'C-918')");
             Exec("DELETE FROM VareSamle WHERE SamleVareNr = 'P-918'");
             Exec("DELETE FROM Vare WHERE VareNr IN ('P-918', 'C-918')");
-            Exec("DELETE FROM FasteKonti WHERE Company = 1");
-            Exec("DELETE FROM Finansposter WHERE KontoNr IN ('97181', '97182')");
+            // The company's fixed accounts back in place after a run without them; the stock postings of the runs gone.
+            Exec("UPDATE FasteKonti SET Company = 1 WHERE Company = -1");
+            Exec("DELETE FROM Finansposter WHERE Company = 1 AND KontoNr IN ('5520', '1320')");
         }
 
         // Makes a production order of 3 chairs (4 legs each) through the screen's "add", then runs the given tools;
@@ -46,10 +47,9 @@ namespace Landaro.Tests
             // The chair costs what its legs cost, so that the posting balances.
             Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, 'P-918', 1, 'Stol', 5, 1, 20, 1), (1, 'C-918', 1, 'Ben', 0, 1, 5, 1)");
             Exec("INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, StdKost, LinieNr) VALUES (1, 'P-918', 'C-918', 'Ben', 4, 5, 1)");
-            // The fixed accounts that posting needs (error, rounding and stock accounts).
-            if (fixedAccounts)
-                Exec("INSERT INTO FasteKonti (Company, Fejlkonto, RoundingAccount, LagRegFinansKontoAfgang, LagFinansKontoAfgang, LagRegFinansKontoTilgang, LagFinansKontoTilgang)"
-                    + " VALUES (1, '97181', '97181', '97182', '97181', '97182', '97181')");
+            // Without the company's fixed accounts (error, rounding and stock accounts) the row is set aside until CleanUp.
+            if (!fixedAccounts)
+                Exec("UPDATE FasteKonti SET Company = -1 WHERE Company = 1");
             ProductTools.GetStaticProductsList(true);
             var messages = new List<string>();
             var answered = new HashSet<Form>();
@@ -93,17 +93,22 @@ namespace Landaro.Tests
             Convert.ToDecimal(Exec("SELECT COALESCE(SUM(inventory), 0) FROM InvenSum WHERE Company = 1 AND item_number = @i", new System.Data.SqlClient.SqlParameter("@i", item)));
 
         [Fact]
-        public void Production_order_posted_draws_its_materials_from_stock_and_receives_the_product()
+        public void Production_order_posted_draws_its_materials_from_stock_and_is_archived_under_its_document_number()
         {
             try
             {
+                int next = Convert.ToInt32(Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Produktion done' AND Modul = 'Produktion'"));
                 var messages = ProduceChairs(true, "mps_calc_after", "book");
                 Assert.Equal(new[] { "Færdigmelding Vil du færdigmelde P-918\nAntal: 3.00?" }, messages);
                 Assert.Equal(-12m, OnHand("C-918"));
                 Assert.Equal(3m, OnHand("P-918"));
-                // The posted order leaves the open orders for the archive.
+                // The posted order leaves the open orders for the archive, under the next number of its series.
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM mps_table_tmp WHERE item_number = 'P-918'")));
                 Assert.Equal(3m, Convert.ToDecimal(Exec("SELECT quantity FROM mps_table WHERE Company = 1 AND item_number = 'P-918'")));
+                using (var form = MainFormHost.Open<Landaro.Produktion.mps_table_form>("Production", "Produktions arkiv", "", 1))
+                    Assert.Equal(next, Convert.ToInt32(Field<System.Data.DataTable>(form, "_dt_heads_list").Rows.Cast<System.Data.DataRow>()
+                        .Single(r => Convert.ToString(r["item_number"]) == "P-918")["annex_no"]));
+                Assert.Equal(next + 1, Convert.ToInt32(Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Produktion done' AND Modul = 'Produktion'")));
             }
             finally { CleanUp(); }
         }

@@ -26,10 +26,8 @@ namespace Landaro.Tests
             GlobalVar._CurrentUserId = 1;
             DbFunctionsAll.supresserrormessages = true;
             // The user's system journal starts empty, as after a finished booking.
-            Exec("DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1; DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1;"
+            Exec("DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1;"
                 + " DELETE FROM Debitor WHERE DebitorNr = 'PT-D1'; DELETE FROM Kreditor WHERE KreditorNr = 'PT-K1'; DELETE FROM Vare WHERE VareNr = 'PT-1';"
-                + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-                + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
                 + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1; UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
@@ -37,9 +35,9 @@ namespace Landaro.Tests
                 + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta) VALUES (1, 'PT-K1', 'Posting Leverandør', 1, 'DKK');"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, is_active) VALUES (1, 'PT-1', 1, 'Posting vare', 40, 100, 40, 10, 2, 1);");
             // The chart accounts the posting rules name (an account missing from the chart is posted to the error account).
-            Exec("DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '14100', '5600', '99999');"
+            Exec("DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '5600');"
                 + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES"
-                + " (1, '1010', 'Salg', 'Drift', 1010), (1, '14100', 'Udgående moms', 'Status', 14100), (1, '5600', 'Debitorer', 'Status', 5600), (1, '99999', 'Fejl', 'Status', 99999)");
+                + " (1, '1010', 'Salg', 'Drift', 1010), (1, '5600', 'Debitorer', 'Status', 5600)");
         }
 
         public void Dispose()
@@ -115,10 +113,11 @@ namespace Landaro.Tests
             string error = "";
             int before = Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter"));
 
-            Assert.False(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error));
+            try { Assert.False(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error)); }
+            finally { Exec("UPDATE FasteKonti SET Fejlkonto = '99999' WHERE Company = 1"); }
             Assert.Contains("ingen fejlkonto", error);
 
-            Exec("UPDATE FasteKonti SET Fejlkonto = '99999' WHERE Company = 1; DELETE FROM FAKLIN_TMP WHERE FakHvd_id = @id", new SqlParameter("@id", tmpId));
+            Exec("DELETE FROM FAKLIN_TMP WHERE FakHvd_id = @id", new SqlParameter("@id", tmpId));
             error = "";
             Assert.False(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error));
             Assert.Contains("ingen linjer", error);

@@ -23,26 +23,10 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
         }
 
-        // The report's row and its layout (a single page), as the report list and the layout folder hold them.
-        private static void Layout(string name)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, @n, 1, 0, 0, 0, 0, 1)",
-                new System.Data.SqlClient.SqlParameter("@n", name));
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, name + "_dk.frx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
-        }
-
-        private static void Clean(params string[] reports)
+        private static void Clean()
         {
             Exec("DELETE FROM OPGLIN_TMP WHERE Company = 1 AND BilagsNr IN (990511, 990512)");
             Exec("DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr IN (990511, 990512)");
-            foreach (string name in reports)
-            {
-                Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
-                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", name + "_dk.frx"));
-            }
         }
 
         // An open work order (type 0) with one line delivered on the date given.
@@ -100,10 +84,9 @@ namespace Landaro.Tests
         [Fact]
         public void Overview_shows_the_open_work_orders_with_their_lines_on_screen()
         {
-            Clean("ArOrdreToDoOversigt");
+            Clean();
             try
             {
-                Layout("ArOrdreToDoOversigt");
                 WorkOrder(Order, "2026-03-10");
 
                 FastReport.Report report = Run("ArOrdreToDoOversigt", RepOutputType.Screen);
@@ -113,16 +96,15 @@ namespace Landaro.Tests
                 Assert.True(Holds(Data(report, "Opgaver"), Order));
                 Assert.True(Holds(Data(report, "OpgaveLinjer"), Order));
             }
-            finally { Clean("ArOrdreToDoOversigt"); }
+            finally { Clean(); }
         }
 
         [Fact]
         public void Overview_with_lines_prints_through_its_own_report_layout()
         {
-            Clean("AO_overview_lines");
+            Clean();
             try
             {
-                Layout("AO_overview_lines");
                 WorkOrder(Order, "2026-03-10");
 
                 FastReport.Report report = Run("AO_overview_lines", RepOutputType.Screen);
@@ -131,16 +113,15 @@ namespace Landaro.Tests
                 Assert.EndsWith("AO_overview_lines_dk.frx", report.FileName);
                 Assert.True(Holds(Data(report, "OpgaveLinjer"), Order));
             }
-            finally { Clean("AO_overview_lines"); }
+            finally { Clean(); }
         }
 
         [Fact]
         public void Cost_price_overview_takes_the_work_orders_with_lines_in_the_chosen_period()
         {
-            Clean("AO_cost_prices_overview");
+            Clean();
             try
             {
-                Layout("AO_cost_prices_overview");
                 WorkOrder(Order, "2026-03-10");
                 WorkOrder(OldOrder, "2026-01-10");
 
@@ -152,23 +133,22 @@ namespace Landaro.Tests
                 Assert.False(Holds(heads, OldOrder));
                 Assert.Equal(new DateTime(2026, 3, 1), report.GetParameterValue("StartDato"));
             }
-            finally { Clean("AO_cost_prices_overview"); }
+            finally { Clean(); }
         }
 
         [Fact]
         public void Cancelling_the_print_prompt_prints_nothing_and_marks_no_output()
         {
-            Clean("ArOrdreToDoOversigt");
+            Clean();
             try
             {
-                Layout("ArOrdreToDoOversigt");
                 WorkOrder(Order, "2026-03-10");
 
                 Assert.Null(Run("ArOrdreToDoOversigt", null));
                 Assert.Equal(-1, GlobalVar.PrintOutputTo);
                 Assert.Equal(-1, GlobalVar.PrintCopies);
             }
-            finally { Clean("ArOrdreToDoOversigt"); }
+            finally { Clean(); }
         }
     }
 }

@@ -19,32 +19,28 @@ namespace Landaro.Tests
     public class PurchaseJobsTests : IDisposable
     {
         private const string Setup =
-            "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2; DELETE FROM finance_period WHERE Company = 1;"
-            + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end) VALUES (1, @m, @first, @last, @y, @y);"
+            "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
+            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-            + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
             + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PJ-K1', 'Job Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PJ-1', 1, 'Jobvare', 40, 100, 40, 2, 1);"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200');"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
             + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310),"
-            + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800), (1, '14200', 'Indgående moms', 'Status', 14200)";
+            + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800)";
 
         private const string Cleanup =
             "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1';"
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PJ-K1';"
             + " DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200');"
-            + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM finance_period WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
+            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
 
         public PurchaseJobsTests()
         {
             var main = MainFormHost.Main;
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            Exec(Setup, new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+            Exec(Setup);
             GlobalVar.FixedAccounts = null;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
             Landaro.Functions.InMemoryLists.Suppliers(true);
@@ -99,9 +95,8 @@ namespace Landaro.Tests
         // A cell typed into as its user does: the cell made active, its value entered, then Enter.
         private static void Type(Form form, UltraGrid grid, string column, object value)
         {
-            grid.ActiveCell = grid.ActiveRow.Cells[column];
-            grid.ActiveCell.Value = value;
-            Call(form, "GridLines_KeyDown", grid, new KeyEventArgs(Keys.Enter));
+            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
+            SalesOrderJobTests.Press(grid, Keys.Enter);
         }
 
         private static bool Pick(UltraGrid grid, string column, string value)
@@ -124,7 +119,7 @@ namespace Landaro.Tests
                 var lines = Field<UltraGrid>(form, "GridLines");
                 Type(form, lines, "VareNr", "PJ-1");
                 Type(form, lines, "Antal", 3m);
-                Call(form, "GridLines_KeyDown", lines, new KeyEventArgs(Keys.Down));
+                SalesOrderJobTests.Press(lines, Keys.Down);
 
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                 Assert.Equal("Vare", lines.Rows[0].Cells["LinieType"].Text);

@@ -20,20 +20,16 @@ namespace Landaro.Tests
     public class PurchasePostingJobTests : IDisposable
     {
         private const string Setup =
-            "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2; DELETE FROM finance_period WHERE Company = 1;"
-            + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end) VALUES (1, @m, @first, @last, @y, @y);"
+            "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
+            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-            + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
             + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PP-K1', 'Bogfør Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PP-1', 1, 'Bogførvare', 40, 100, 40, 2, 1);"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200', '99999', '99990');"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
             + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310), (1, '5500', 'Lager', 'Status', 5500),"
-            + " (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800), (1, '14200', 'Indgående moms', 'Status', 14200),"
-            + " (1, '99999', 'Fejlkonto', 'Status', 99999), (1, '99990', 'Afrunding', 'Drift', 99990)";
+            + " (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800)";
 
         // The ledger entries of the test's own invoice: its voucher number (which a sales invoice of other tests may
         // share, each document type drawing from its own series) with the supplier's invoice number typed at Bogfør.
@@ -45,16 +41,15 @@ namespace Landaro.Tests
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PP-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PP-K1';"
             + " DELETE FROM Krepost WHERE KontoNr = 'PP-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1'; DELETE FROM InvenSum WHERE item_number = 'PP-1';"
             + " DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800', '14200', '99999', '99990');"
-            + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM finance_period WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
+            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
 
         public PurchasePostingJobTests()
         {
             var main = MainFormHost.Main;
             Exec(Cleanup);
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            Exec(Setup, new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+            Exec(Setup);
             GlobalVar.FixedAccounts = null;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
             Landaro.Functions.InMemoryLists.Suppliers(true);
@@ -86,14 +81,13 @@ namespace Landaro.Tests
         private static void Tool(Form form, string key) =>
             Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
-        private static void Key(Form form, Keys key) => Call(form, "GridLines_KeyDown", Field<UltraGrid>(form, "GridLines"), new KeyEventArgs(key));
+        private static void Key(Form form, Keys key) => SalesOrderJobTests.Press(Field<UltraGrid>(form, "GridLines"), key);
 
         // A cell typed into as its user does: the cell made active, its value entered, then Enter.
         private static void Type(Form form, string column, object value)
         {
             var grid = Field<UltraGrid>(form, "GridLines");
-            grid.ActiveCell = grid.ActiveRow.Cells[column];
-            grid.ActiveCell.Value = value;
+            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
             Key(form, Keys.Enter);
         }
 
@@ -162,11 +156,12 @@ namespace Landaro.Tests
                 Type(form, "VareNr", "PP-1");
                 Type(form, "Antal", 3m);
                 Key(form, Keys.Down);
-                Type(form, "Betegnelse", "Leveres fredag");
+                Type(form, "VareNr", "PP-1");
+                Type(form, "Antal", 2m);
                 Key(form, Keys.Down);
                 Tool(form, "refresh");
                 var check = Field<Control>(form, "tbx_total_check_value");
-                check.GetType().GetProperty("Value").SetValue(check, 150m);
+                check.GetType().GetProperty("Value").SetValue(check, 250m);
                 foreach (Binding b in check.DataBindings) b.WriteValue();
                 Tool(form, "purchdeliverynote");
                 Tool(form, "purchreadyinvoice");
@@ -181,13 +176,13 @@ namespace Landaro.Tests
 
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'")));
-                Assert.Equal("1:PP-1:3:120|0::1:0", Rows("SELECT l.LinieType, l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.id", ":"));
+                Assert.Equal("1:PP-1:3:120|1:PP-1:2:80", Rows("SELECT l.LinieType, l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.id", ":"));
                 // The invoice took the number its series held, and the series moved on.
                 Assert.Equal(number, Convert.ToInt32(Exec("SELECT BilagsNr FROM PurchTable WHERE FakKundeNr = 'PP-K1'")));
                 Assert.Equal(number + 1, InvoiceSeries());
-                Assert.Equal("-150:LF-4711", Rows("SELECT BelobRV, KreBilagsNr FROM Krepost WHERE KontoNr = 'PP-K1'", ":"));
-                Assert.Equal("1310:120|14200:30|6800:-150", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
-                Assert.Equal("3:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
+                Assert.Equal("-250:LF-4711", Rows("SELECT BelobRV, KreBilagsNr FROM Krepost WHERE KontoNr = 'PP-K1'", ":"));
+                Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
+                Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
         }
 

@@ -19,12 +19,9 @@ namespace Landaro.Tests
     public class PurchaseScreensTests : IDisposable
     {
         private const string Setup =
-            "DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PU-K1'; DELETE FROM Vare WHERE VareNr = 'PU-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2; DELETE FROM finance_period WHERE Company = 1;"
-            + " INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end) VALUES (1, @m, @first, @last, @y, @y);"
+            "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PU-K1'; DELETE FROM Vare WHERE VareNr = 'PU-1';"
+            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
             + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-            + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
             + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PU-K1', 'Indkøb Leverandør', 1, 'DKK', 2, 2, 1, 1);"
@@ -34,13 +31,12 @@ namespace Landaro.Tests
             "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1';"
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PU-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PU-K1';"
             + " DELETE FROM Krepost WHERE KontoNr = 'PU-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PU-1'; DELETE FROM Kreditor WHERE KreditorNr = 'PU-K1'; DELETE FROM Vare WHERE VareNr = 'PU-1';"
-            + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM finance_period WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
+            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
 
         public PurchaseScreensTests()
         {
             var main = MainFormHost.Main;
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            Exec(Setup, new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
+            Exec(Setup);
             GlobalVar.FixedAccounts = null;
             GlobalVar.finance_period_list = null;
             Landaro.Functions.InMemoryLists.Suppliers(true);
@@ -128,20 +124,25 @@ namespace Landaro.Tests
         [Fact]
         public void Posting_an_order_that_fails_its_check_names_the_fault_and_posts_nothing()
         {
+            string rounding = Convert.ToString(Exec("SELECT RoundingAccount FROM FasteKonti WHERE Company = 1"));
             Exec("UPDATE FasteKonti SET RoundingAccount = '' WHERE Company = 1");
             GlobalVar.FixedAccounts = null;
-            using (var form = OpenAtStartUp(s => s.StartupPurchaseOrder = true))
+            try
             {
-                AddOrderWithLine(form);
-                bool prompted = false;
-                MainFormHost.OnDialog = f => f is Landaro.Functions.BookPurchaseOrderPrompt && (prompted = true);
-                Tool(form, "book");
+                using (var form = OpenAtStartUp(s => s.StartupPurchaseOrder = true))
+                {
+                    AddOrderWithLine(form);
+                    bool prompted = false;
+                    MainFormHost.OnDialog = f => f is Landaro.Functions.BookPurchaseOrderPrompt && (prompted = true);
+                    Tool(form, "book");
 
-                Assert.False(prompted);
-                Assert.Contains(Field<System.Collections.Generic.List<Landaro.Functions.MsgList>>(form, "ErrorMsgList"), m => m.Text.Contains("AfrundingsKonto mangler"));
-                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1'")));
-                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable WHERE FakKundeNr = 'PU-K1'")));
+                    Assert.False(prompted);
+                    Assert.Contains(Field<System.Collections.Generic.List<Landaro.Functions.MsgList>>(form, "ErrorMsgList"), m => m.Text.Contains("AfrundingsKonto mangler"));
+                    Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1'")));
+                    Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable WHERE FakKundeNr = 'PU-K1'")));
+                }
             }
+            finally { Exec("UPDATE FasteKonti SET RoundingAccount = @r WHERE Company = 1", new SqlParameter("@r", rounding)); }
         }
 
         // "Bogførte købsordre": the same screen opened as the archive of posted orders: it lists the company's posted

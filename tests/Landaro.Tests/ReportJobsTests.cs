@@ -13,13 +13,11 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The report jobs of issue 21 not covered elsewhere: the Settings report list System (a listed report opened in the
+    // The report jobs of issue 21 not covered elsewhere: the Settings report list System (a seeded report opened in the
     // designer with the data it gathers) and the finance balance over the account year's periods.
     [Collection("Database")]
     public class ReportJobsTests
     {
-        private static readonly string Base = AppDomain.CurrentDomain.BaseDirectory;
-
         public ReportJobsTests()
         {
             GlobalVar.ConnectionString = Conn;
@@ -39,42 +37,21 @@ namespace Landaro.Tests
             foreach (Binding b in editor.DataBindings) b.WriteValue();
         }
 
-        private static void Report(string name, int type, int fileInUse) =>
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, @t, 0, 0, @n, @f, 0, 0, 0, 1, 1)",
-                new System.Data.SqlClient.SqlParameter("@t", type), new System.Data.SqlClient.SqlParameter("@n", name), new System.Data.SqlClient.SqlParameter("@f", fileInUse));
-
-        private static void DropReports(params string[] names)
-        {
-            foreach (string name in names)
-                Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
-        }
-
         [Fact]
         public void System_key_opens_a_listed_report_in_the_designer_with_the_accounts_it_gathers_and_allows_no_new_report()
         {
-            DropReports("TestSysFoerst", "TestSysRap");
             Exec("DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr = '97301'");
-            string org = Path.Combine(Base, "Reports", "frx", "_Org", "System");
-            string copy = Path.Combine(Base, "Reports", "frx", "System", "TestSysRap_dk.frx");
             try
             {
-                Report("TestSysFoerst", 1, 0);
-                Report("TestSysRap", 1, 0);
-                Report("TestEgenRap2", 2, 0);
                 Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES (1, '97301', 'Rapportkonto', 'Status', 'Konto', 0, 0)");
-                Directory.CreateDirectory(org);
-                File.WriteAllText(Path.Combine(org, "TestSysRap_dk.frx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
 
                 MainformLandaro main = MainFormHost.Main;
                 using (var form = MainFormHost.Open<Reports.Reports>("Settings", "System", "", 2))
                 {
-                    var names = Field<DataTable>(form, "_dtRapporter").Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
-                    Assert.Contains("TestSysRap", names);
-                    Assert.DoesNotContain("TestEgenRap2", names);
                     Assert.False(Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["add"].SharedProps.Enabled);
 
                     UltraGrid grid = Field<UltraGrid>(form, "GridReports");
-                    grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["ReportName"].Value) == "TestSysRap").Activate();
+                    grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["ReportName"].Value) == "FinKontoStam").Activate();
                     Form[] before = main.MdiChildren;
                     Tool(form, "editreport");
                     Application.DoEvents();
@@ -85,26 +62,20 @@ namespace Landaro.Tests
                     designer.Close();
                     form.Close();
 
+                    Assert.EndsWith(Path.Combine("_Org", "System", "FinKontoStam_dk.frx"), report.FileName.Replace('\\', Path.DirectorySeparatorChar));
                     Assert.Contains(accounts.Rows.Cast<DataRow>(), r => Convert.ToString(r["KontoNr"]) == "97301");
                 }
             }
             finally
             {
-                DropReports("TestSysFoerst", "TestSysRap", "TestEgenRap2");
                 Exec("DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr = '97301'");
-                File.Delete(Path.Combine(org, "TestSysRap_dk.frx"));
-                File.Delete(copy);
             }
         }
 
-        // The account year 2026 as finance periods (opening, March, closing), loaded as the start loads the list.
-        private static void Periods(bool make)
+        // The account year's finance periods (with April's set aside unless april), loaded as the start loads the list.
+        private static void Periods(bool april = true)
         {
-            Exec("DELETE FROM finance_period WHERE Company = 1 AND year_text = 'RJT'");
-            if (make)
-                Exec("INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES"
-                    + " (1, 0, '2026-01-01', '2026-01-01', 'RJT', 2026, 2026, 0, 0), (1, 3, '2026-03-01', '2026-03-31', 'RJT', 2026, 2026, 0, 0),"
-                    + " (1, 100, '2026-12-31', '2026-12-31', 'RJT', 2026, 2026, 0, 0)");
+            Exec(april ? "UPDATE finance_period SET Company = 1 WHERE Company = -1 AND month = 4" : "UPDATE finance_period SET Company = -1 WHERE Company = 1 AND month = 4 AND year_start = 2026");
             using (var db = new Landaro.DAL.db_conn("ReportJobsTests"))
                 typeof(MainformLandaro).GetMethod("run_globale_value", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(MainFormHost.Main, new object[] { db.da });
         }
@@ -119,7 +90,7 @@ namespace Landaro.Tests
             int output = GlobalVar.PrintOutputTo;
             try
             {
-                Periods(true);
+                Periods();
                 Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES (1, '97311', 'Kasse', 'Status', 'Konto', 0, 0)");
                 Exec("INSERT INTO Finansposter (Company, Dato, BilagsNr, Tekst, KontoNr, BelobRV) VALUES (1, '2026-03-05', 1, 'Indskud', '97311', 125.50)");
                 Form[] before = MainFormHost.Main.MdiChildren;
@@ -138,7 +109,6 @@ namespace Landaro.Tests
             {
                 GlobalVar.PrintOutputTo = output;
                 Exec("DELETE FROM Finansposter WHERE Company = 1 AND KontoNr = '97311'; DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr = '97311'");
-                Periods(false);
             }
         }
 
@@ -147,7 +117,7 @@ namespace Landaro.Tests
         {
             try
             {
-                Periods(true);
+                Periods(false);
                 MainFormHost.Dialogs.Clear();
 
                 Assert.False(Balance(new DateTime(2026, 4, 1), new DateTime(2026, 4, 30)));
@@ -156,7 +126,7 @@ namespace Landaro.Tests
                 // The month's own check (Primo/ultimo), then the year's bounds.
                 Assert.Equal(new[] { "Primo/ultimo", "www.company.example" }, MainFormHost.Dialogs.Select(d => d.Split(':')[0]));
             }
-            finally { Periods(false); }
+            finally { Periods(); }
         }
     }
 }

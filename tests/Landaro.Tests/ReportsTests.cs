@@ -1,8 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using Xunit;
 using static Landaro.Tests.DatabaseTests;
@@ -10,7 +14,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The report list that the Settings report keys open (001 MainformLandaro.Designer.cs, group 2: Balance,
-    // Bilag, Egne, System), opened with the dispatch's constructor arguments.
+    // Bilag, Egne, System), opened with the dispatch's constructor arguments, on the report rows the seed holds.
     [Collection("Database")]
     public class ReportsTests
     {
@@ -20,56 +24,101 @@ namespace Landaro.Tests
             GlobalVar.ActiveId = 1;
         }
 
-        private static DataTable OpenList(string key)
+        private static T Field<T>(object form, string name) =>
+            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+
+        private static void Tool(Form form, string key) =>
+            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+
+        private static List<string> Names(Reports.Reports form) =>
+            Field<DataTable>(form, "_dtRapporter").Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted).Select(r => Convert.ToString(r["ReportName"])).ToList();
+
+        private static List<string> OpenList(string key)
         {
             using (var form = MainFormHost.Open<Reports.Reports>("Settings", key, "", 2))
             {
-                var table = (DataTable)typeof(Reports.Reports)
-                    .GetField("_dtRapporter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var names = Names(form);
                 form.Close();
-                return table;
+                return names;
             }
         }
 
         [Fact]
-        public void Balance_key_lists_the_company_reports_of_its_type_and_moves_old_order_reports_to_group_1()
+        public void Balance_System_and_Bilag_keys_list_the_seeded_reports_of_their_type_or_with_a_document_type()
         {
-            Exec("DELETE FROM Rapporter WHERE ReportName IN ('OrdreOversigt', 'TestSystemRap')");
+            List<string> balance = OpenList("Balance"), system = OpenList("System"), bilag = OpenList("Bilag");
+
+            Assert.Contains("Balance", balance);
+            Assert.DoesNotContain("LagSaldoliste", balance);
+            Assert.Contains("LagSaldoliste", system);
+            Assert.DoesNotContain("Balance", system);
+            Assert.Equal(new[] { "DebitorFakKre", "KreditorFakKre", "OrdreFolgeseddel", "OrdreOrdre", "OrdreTilbud", "PurchDeliverynote", "PurchRequest", "PurchRequisition" },
+                bilag.Distinct().OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        [Fact]
+        public void Balance_key_moves_an_old_order_report_of_group_4_to_group_1()
+        {
+            Exec("UPDATE Rapporter SET ReportGroup = 4 WHERE Company = 1 AND ReportName = 'OrdreOversigt'");
             try
             {
-                Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 0, 4, 0, 'OrdreOversigt', 0, 0, 0, 0, 0, 1)");
-                Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 1, 0, 'TestSystemRap', 0, 0, 0, 0, 0, 1)");
+                OpenList("Balance");
 
-                DataTable list = OpenList("Balance");
-
-                var names = list.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
-                Assert.Contains("OrdreOversigt", names);
-                Assert.DoesNotContain("TestSystemRap", names);
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT ReportGroup FROM Rapporter WHERE Company = 1 AND ReportName = 'OrdreOversigt'")));
             }
-            finally
-            {
-                Exec("DELETE FROM Rapporter WHERE ReportName IN ('OrdreOversigt', 'TestSystemRap')");
-            }
+            finally { Exec("UPDATE Rapporter SET ReportGroup = 0 WHERE Company = 1 AND ReportName = 'OrdreOversigt'"); }
         }
 
+        // Egne: a report of the user's own added (its name typed and saved), opened in the designer (no layout of it
+        // yet: the blank layout is taken when asked) and removed again.
         [Fact]
-        public void Bilag_key_lists_the_document_reports_whatever_their_type()
+        public void Egne_key_adds_an_own_report_opens_it_in_the_designer_and_removes_it()
         {
-            Exec("DELETE FROM Rapporter WHERE ReportName IN ('TestBilagRap', 'TestRapUdenBilag')");
+            const string name = "TestEgenRapport";
+            string blank = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "User", name + "_dk.frx");
+            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm") return false;
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
             try
             {
-                Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 1, 2, 'TestBilagRap', 0, 0, 0, 0, 0, 1)");
-                Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 3, 1, 0, 'TestRapUdenBilag', 0, 0, 0, 0, 0, 1)");
+                using (var form = MainFormHost.Open<Reports.Reports>("Settings", "Egne", "", 2))
+                {
+                    Tool(form, "add");
+                    var editor = Field<Control>(form, "Tbx_ReportName");
+                    editor.Text = name;
+                    foreach (Binding b in editor.DataBindings) b.WriteValue();
+                    Tool(form, "save");
+                    Assert.Equal(2, Convert.ToInt32(Exec("SELECT ReportType FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name))));
 
-                var names = OpenList("Bilag").Rows.Cast<DataRow>().Select(r => Convert.ToString(r["ReportName"])).ToList();
+                    UltraGrid grid = Field<UltraGrid>(form, "GridReports");
+                    grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["ReportName"].Value) == name).Activate();
+                    Form[] before = main.MdiChildren;
+                    Tool(form, "editreport");
+                    Application.DoEvents();
+                    var designer = main.MdiChildren.Except(before).OfType<Reports.EditReport>().Single();
+                    Assert.Equal("Rapport designer - " + name + "_dk", designer.Text);
+                    Assert.EndsWith(name + "_dk.frx", Field<FastReport.Report>(designer, "ReportSYS").FileName);
+                    designer.Close();
 
-                Assert.Contains("TestBilagRap", names);
-                Assert.DoesNotContain("TestRapUdenBilag", names);
+                    Tool(form, "delete");
+                    Assert.DoesNotContain(name, Names(form));
+                    form.Close();
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name))));
             }
             finally
             {
-                Exec("DELETE FROM Rapporter WHERE ReportName IN ('TestBilagRap', 'TestRapUdenBilag')");
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new System.Data.SqlClient.SqlParameter("@n", name));
+                File.Delete(blank);
             }
         }
     }

@@ -60,25 +60,6 @@ namespace Landaro.Tests
             return MainFormHost.Main;
         }
 
-        // The report's row and a one-page layout, as the report list and the layout folder hold them.
-        private static string Layout(string name)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new SqlParameter("@n", name));
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, @n, 1, 0, 0, 0, 0, 1)",
-                new SqlParameter("@n", name));
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System");
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, name + "_dk.frx");
-            File.WriteAllText(file, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
-            return file;
-        }
-
-        private static void DropLayout(string name)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new SqlParameter("@n", name));
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", name + "_dk.frx"));
-        }
-
         // A customer of group 1 with its entries (date, due date, amount).
         private static void Customer(string no, params (string dato, string forfald, decimal belob)[] posts)
         {
@@ -136,7 +117,6 @@ namespace Landaro.Tests
             DropCustomer("SJ-D1");
             try
             {
-                Layout("DebSaldoliste");
                 // Overdue at 31 March: the January invoice; the March invoice falls due in April; the May one is later.
                 Customer("SJ-D1", ("2026-01-10", "2026-02-10", 500m), ("2026-03-20", "2026-04-20", 300m), ("2026-05-02", "2026-06-01", 1000m));
 
@@ -150,15 +130,14 @@ namespace Landaro.Tests
             finally
             {
                 DropCustomer("SJ-D1");
-                DropLayout("DebSaldoliste");
             }
         }
 
         [Fact]
-        public void Customer_group_screen_adds_a_group_with_its_collective_account_and_refuses_one_without()
+        public void Customer_group_screen_adds_groups_with_their_collective_accounts_and_refuses_one_without()
         {
             Main();
-            Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr IN (917, 918)");
+            Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr IN (917, 918, 919)");
             try
             {
                 using (var form = MainFormHost.Open<DebitorGrupper>("Sales", "Debitorgrupper", "", 4))
@@ -168,8 +147,15 @@ namespace Landaro.Tests
                     Type(Field<Control>(form, "eNavn"), "Eksport");
                     Type(Field<Control>(form, "eSamlekonto"), "5600");
                     Tool(form, "save");
+                    // A second new group in the same session is a row of its own.
+                    Tool(form, "add");
+                    Type(Field<Control>(form, "eNr"), 919);
+                    Type(Field<Control>(form, "eNavn"), "Udland");
+                    Type(Field<Control>(form, "eSamlekonto"), "5610");
+                    Tool(form, "save");
                 }
                 Assert.Equal("Eksport|5600", Convert.ToString(Exec("SELECT Navn + '|' + SamleFinansNr FROM DEBGRP WHERE Company = 1 AND GruppeNr = 917")));
+                Assert.Equal("Udland|5610", Convert.ToString(Exec("SELECT Navn + '|' + SamleFinansNr FROM DEBGRP WHERE Company = 1 AND GruppeNr = 919")));
 
                 using (var form = MainFormHost.Open<DebitorGrupper>("Sales", "Debitorgrupper", "", 4))
                 {
@@ -182,7 +168,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr IN (917, 918)");
+                Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr IN (917, 918, 919)");
             }
         }
 
@@ -249,7 +235,6 @@ namespace Landaro.Tests
             Exec(Clean);
             try
             {
-                Layout("OrdreOversigt");
                 int id = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr, FakKundeNr, FakKundeNavn, Dim) VALUES (1, 2, 990801, 'SJ-D2', 'Oversigt Kunde', '7'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
                 Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, VareNr, Betegnelse, Antal, Pris, Ialt, FakHvd_id) VALUES (1, 2, 990801, 1, 'SJ-1', 'Oversigtsvare', 2, 50, 100, " + id + ")");
 
@@ -263,11 +248,8 @@ namespace Landaro.Tests
             finally
             {
                 Exec(Clean);
-                DropLayout("OrdreOversigt");
             }
         }
-
-        private static readonly string OrgLayout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "System", "DebKontoudtog_dk.frx");
 
         // "Kontoudtog": the customers are listed with their balances; Godkend prints the statement of each marked customer
         // for the period chosen (here to the screen) and notes it in the customer's document history.
@@ -275,9 +257,9 @@ namespace Landaro.Tests
         public void Account_statement_prints_the_marked_customers_statement_and_notes_it_in_its_history()
         {
             Main();
-            const string Clean = "DELETE FROM DocHistory WHERE Company = 1 AND KontoLink = 'SJ-D3'; DELETE FROM FasteKonti WHERE Company = 1";
+            const string Clean = "DELETE FROM DocHistory WHERE Company = 1 AND KontoLink = 'SJ-D3'";
             DropCustomer("SJ-D3");
-            Exec(Clean + "; INSERT INTO FasteKonti (Company, Fejlkonto, GebyrSalg) VALUES (1, '99999', '1090')");
+            Exec(Clean);
             GlobalVar.FixedAccounts = null;
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
@@ -300,10 +282,6 @@ namespace Landaro.Tests
             };
             try
             {
-                Layout("DebKontoudtogEkstern");
-                // The statement layouts the print prompt offers (the original layout folder).
-                Directory.CreateDirectory(Path.GetDirectoryName(OrgLayout));
-                File.WriteAllText(OrgLayout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
                 Customer("SJ-D3", ("2026-01-10", "2026-02-10", 500m));
                 Exec("UPDATE Debitor SET is_active = 1 WHERE DebitorNr = 'SJ-D3'");
                 Landaro.Functions.InMemoryLists.Customers(true);
@@ -327,8 +305,6 @@ namespace Landaro.Tests
                 Exec(Clean);
                 GlobalVar.FixedAccounts = null;
                 Landaro.Functions.InMemoryLists.Customers(true);
-                DropLayout("DebKontoudtogEkstern");
-                File.Delete(OrgLayout);
             }
         }
     }

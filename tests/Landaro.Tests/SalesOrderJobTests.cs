@@ -18,7 +18,6 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class SalesOrderJobTests
     {
-        private static readonly string OrgLayout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "System", "DebitorFakKre_dk.frx");
 
         internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -30,6 +29,28 @@ namespace Landaro.Tests
         private static string Lines(UltraGrid grid) =>
             string.Join("|", grid.Rows.Where(r => Convert.ToString(r.Cells["id"].Value) != "").Select(r => r.Cells["LinieType"].Value + ":" + r.Cells["VareNr"].Value + ":" + r.Cells["Betegnelse"].Value));
 
+        // A cell typed into as its user types: the grid's cell made current, its editor opened, the text typed, the edit ended.
+        internal static void TypeCell(UltraGrid grid, string column, string text)
+        {
+            var view = grid.InnerView;
+            Application.DoEvents();
+            // The user clicks the cell as the grid shows it: the edit open elsewhere ends first, and the grid shows what it brought.
+            if (view.IsCurrentCellInEditMode && view.CurrentCell.OwningColumn.Name != column) { view.EndEdit(); Application.DoEvents(); }
+            view.Focus();
+            if (view.CurrentCell?.OwningColumn.Name != column) view.CurrentCell = view[column, grid.ActiveRow.VisibleIndex];
+            if (!view.IsCurrentCellInEditMode) Assert.True(view.BeginEdit(true), column);
+            view.EditingControl.Text = text;
+            view.EndEdit();
+            Application.DoEvents();
+        }
+
+        // A key pressed in the grid, as its view takes it from the keyboard.
+        internal static void Press(UltraGrid grid, Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { new KeyEventArgs(key) });
+            Application.DoEvents();
+        }
+
         [Fact]
         public void Sales_order_is_drafted_reopened_with_its_lines_and_booked_to_the_invoice_the_customer_and_the_ledger()
         {
@@ -39,20 +60,16 @@ namespace Landaro.Tests
             var setup = new PostingTests();
             const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
                 + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1') AND KontoNr IN ('1010', '14100', '5600');"
+                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
                 + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'; DELETE FROM finance_period WHERE Company = 1 AND year_text = 'SOJ'";
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
             DateTime workDate = GlobalVar.WorkDate;
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1';"
-                + " INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, @m, @first, @last, 'SOJ', @y, @y, 0, 0)",
-                new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
-            // What the login and the start leave: the work date, the period list to load, the lists in memory, the invoice layouts.
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            // What the login and the start leave: the work date, the period list to load, the lists in memory.
             GlobalVar.WorkDate = DateTime.Today;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
-            Directory.CreateDirectory(Path.GetDirectoryName(OrgLayout));
-            File.WriteAllText(OrgLayout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -81,20 +98,22 @@ namespace Landaro.Tests
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    // An item line (2 x 100, 25 % VAT) and a text line, as the line grid stores them.
-                    Exec("INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, Antal, Enhed, RabatPct, Pris, Ialt, VareMomsKode, VareGruppe, VareKøbsPris, VareSalgsFinansNr,"
-                        + " VareForbrugFinansNr, LagerFinansNr, LeveringsDato, MomsPct, Moms, OrdreAntal, LevAntal, RestAntal, FakAntal, FakHvd_id, PrisRV, IaltRV, MomsRV, tax_code, AfgiftPrLine, AfgiftPrLineRV, came_from, NetWeight, GrossWeight, LagerKode)"
-                        + " SELECT Company, BilagsType, BilagsNr, 1, 1, 'PT-1', 'Posting vare', 2, 'stk', 0, 100, 200, 1, 1, 40, '1010', '1310', '5500', LeveringsDato, 25, 50, 2, 2, 0, 0, id, 100, 200, 50, 1, 0, 0, '', 0, 0, 2 FROM FAKHVD_TMP WHERE id = @id;"
-                        + " INSERT INTO FAKLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, Antal, OrdreAntal, LevAntal, RestAntal, FakAntal, Pris, Ialt, FakHvd_id, tax_code, came_from, NetWeight, GrossWeight, MomsPct, Moms, RabatPct, AfgiftPrLine, AfgiftPrLineRV, PrisRV, IaltRV, MomsRV, LagerKode)"
-                        + " SELECT Company, BilagsType, BilagsNr, 2, 0, '', 'Levering aftalt', 0, 0, 0, 0, 0, 0, 0, id, 1, '', 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0 FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id));
+                    // Two item lines typed into the grid (product number, quantity), each left with Down.
+                    foreach (string quantity in new[] { "2", "1" })
+                    {
+                        TypeCell(grid, "VareNr", "PT-1");
+                        TypeCell(grid, "Antal", quantity);
+                        Press(grid, Keys.Down);
+                    }
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                     Tool(form, "udlæs");
 
                     // Opened again from the list: the head and both lines are bound.
                     var orders = Field<UltraGrid>(form, "GridOrders");
                     orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
                     Tool(form, "indlæs");
-                    Assert.Equal("1:PT-1:Posting vare|0::Levering aftalt", Lines(grid));
-                    Assert.Equal(250m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
+                    Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
 
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
@@ -106,10 +125,17 @@ namespace Landaro.Tests
                 loop.Start();
                 for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
 
-                Assert.Equal("250.00|PT-1|200.00", Convert.ToString(Exec("SELECT CAST(h.Ialt AS varchar(20)) + '|' + l.VareNr + '|' + CAST(l.Ialt AS varchar(20)) FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1")));
+                var posted = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT l.VareNr, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
+                Assert.Equal("375.00|PT-1:200.00|PT-1:100.00", Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)
+                    + "|" + string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
                 int bilagsNr = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1'"));
-                Assert.Equal(250m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
-                Assert.Equal("-200.00|-50.00|250.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
+                Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+                // The invoice printed through its seeded report row and layout to the PDF kept with it, titled as its document type.
+                string pdf = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString((byte[])Exec("SELECT base64 FROM DocInvoice WHERE invoice_no = @nr AND invoice_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1')", new SqlParameter("@nr", bilagsNr)));
+                Assert.StartsWith("%PDF", pdf);
+                Assert.Contains("/Title <FEFF" + string.Concat(System.Text.Encoding.BigEndianUnicode.GetBytes("Faktura").Select(b => b.ToString("X2"))) + ">", pdf);
+                Assert.Equal("-300.00|-75.00|375.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
                     "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = @nr", new SqlParameter("@k", k), new SqlParameter("@nr", bilagsNr)))
                     .ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
             }
@@ -118,7 +144,6 @@ namespace Landaro.Tests
                 MainFormHost.OnDialog = null;
                 GlobalVar.SalesOrderToBook.Clear();
                 Exec(Clean);
-                File.Delete(OrgLayout);
                 GlobalVar.WorkDate = workDate;
                 GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
                 setup.Dispose();

@@ -237,13 +237,9 @@ namespace Landaro.Tests
         {
             Main();
             ItemAndCustomer();
-            Exec(CleanInvoices + "; DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n;"
-                + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, @n, 1, 0, 0, 0, 0, 1);"
+            Exec(CleanInvoices + ";"
                 + " INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, MomsbelobRV, Valuta, BelobVAL, MomsbelobVAL, Kurs, BilagsType, Closed, UdlignetBelobRV)"
-                + " VALUES (1, '2026-02-10', '2026-03-10', 990503, 'Faktura', 'SP-D1', 250, 0, 'DKK', 250, 0, 100, '4', 0, 0)", new System.Data.SqlClient.SqlParameter("@n", report));
-            string layout = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", report + "_dk.frx");
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(layout));
-            System.IO.File.WriteAllText(layout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
+                + " VALUES (1, '2026-02-10', '2026-03-10', 990503, 'Faktura', 'SP-D1', 250, 0, 'DKK', 250, 0, 100, '4', 0, 0)");
             Invoice("SP-D1", 990501, new DateTime(2026, 1, 20), new DateTime(2026, 1, 20), 100m);
             Invoice("SP-D1", 990502, new DateTime(2026, 2, 10), new DateTime(2026, 2, 10), 250m);
             Invoice("SP-D1", 990503, new DateTime(2026, 2, 12), new DateTime(2026, 2, 12), 50m);
@@ -278,8 +274,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
-                System.IO.File.Delete(layout);
-                Exec(CleanInvoices + "; DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n; " + Clean, new System.Data.SqlClient.SqlParameter("@n", report));
+                Exec(CleanInvoices + "; " + Clean);
             }
         }
     }

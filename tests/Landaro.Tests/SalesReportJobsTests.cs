@@ -28,23 +28,6 @@ namespace Landaro.Tests
             return MainFormHost.Main;
         }
 
-        // The report's row and a one-page layout, as the report list and the layout folder hold them.
-        private static void Layout(string name)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new SqlParameter("@n", name));
-            Exec("INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, @n, 1, 0, 0, 0, 0, 1)",
-                new SqlParameter("@n", name));
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System");
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, name + "_dk.frx"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
-        }
-
-        private static void DropLayout(string name)
-        {
-            Exec("DELETE FROM Rapporter WHERE Company = 1 AND ReportName = @n", new SqlParameter("@n", name));
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System", name + "_dk.frx"));
-        }
-
         // An active customer of group 1 with its open entries (date, due date, amount).
         private static void Customer(string no, params (string dato, string forfald, decimal belob)[] posts)
         {
@@ -104,7 +87,6 @@ namespace Landaro.Tests
             DropCustomer("SR-D1");
             try
             {
-                Layout("DebKre_Aldersopdelt");
                 // At 31 March: due 20 March is 1-30 days overdue, due 10 January 61-90; the April invoice comes after the date.
                 Customer("SR-D1", ("2026-01-01", "2026-01-10", 500m), ("2026-03-01", "2026-03-20", 300m), ("2026-04-10", "2026-05-10", 1000m));
 
@@ -123,7 +105,6 @@ namespace Landaro.Tests
             finally
             {
                 DropCustomer("SR-D1");
-                DropLayout("DebKre_Aldersopdelt");
             }
         }
 
@@ -136,7 +117,6 @@ namespace Landaro.Tests
             DropCustomer("SR-D2");
             try
             {
-                Layout("DebKre_overdue_items");
                 Customer("SR-D2", ("2026-01-01", "2026-01-10", 500m), ("2026-03-01", "2026-03-20", 300m), ("2026-03-15", "2026-04-20", 1000m));
                 Exec("UPDATE Debpost SET UdlignetBelobRV = 200 WHERE KontoNr = 'SR-D2' AND BelobRV = 500");
 
@@ -157,7 +137,6 @@ namespace Landaro.Tests
             finally
             {
                 DropCustomer("SR-D2");
-                DropLayout("DebKre_overdue_items");
             }
         }
 
@@ -169,7 +148,6 @@ namespace Landaro.Tests
             DropCustomer("SR-D3");
             try
             {
-                Layout("TurnoverListCustomer");
                 Customer("SR-D3");
                 foreach (var (bilag, dato, belob) in new[] { (990951, "2026-02-10", 400m), (990952, "2026-03-05", 250m), (990953, "2026-05-01", 999m) })
                     Exec("INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn, Subtotal, SubtotalRV) VALUES (1, 4, @b, @d, 'SR-D3', 'Rapport Kunde', @a, @a)",
@@ -191,7 +169,6 @@ namespace Landaro.Tests
             finally
             {
                 DropCustomer("SR-D3");
-                DropLayout("TurnoverListCustomer");
             }
         }
 
@@ -203,7 +180,6 @@ namespace Landaro.Tests
             DropCustomer("SR-D4");
             try
             {
-                Layout("Sales_Journal");
                 Customer("SR-D4");
                 Landaro.Functions.InMemoryLists.Customers(true);
                 foreach (var (bilag, dato) in new[] { (990961, "2026-03-10"), (990962, "2026-06-10") })
@@ -236,7 +212,6 @@ namespace Landaro.Tests
             {
                 DropCustomer("SR-D4");
                 Landaro.Functions.InMemoryLists.Customers(true);
-                DropLayout("Sales_Journal");
             }
         }
     }

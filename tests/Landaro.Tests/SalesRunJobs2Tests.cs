@@ -60,11 +60,10 @@ namespace Landaro.Tests
         public void Interest_run_calculates_interest_and_the_first_reminder_for_the_marked_customers_overdue_entry()
         {
             Main();
-            // The fixed accounts and chart of the posting tests, with a fee sales account.
+            // The chart and posting rules of the posting tests; the fee account is the company's fixed one.
             var setup = new PostingTests();
             try
             {
-                Exec("UPDATE FasteKonti SET GebyrSalg = '1010' WHERE Company = 1");
                 OverdueEntry();
                 using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
                 {
@@ -100,8 +99,8 @@ namespace Landaro.Tests
             var setup = new PostingTests();
             try
             {
-                // The fee sales account, without VAT, and a customer in group 1 with payment terms.
-                Exec("UPDATE FasteKonti SET GebyrSalg = '1010' WHERE Company = 1; UPDATE FinansKonti SET Momskode = '' WHERE Company = 1 AND KontoNr = '1010'; UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr = @k", new SqlParameter("@k", Customer));
+                // A customer in group 1 with payment terms.
+                Exec("UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr = @k", new SqlParameter("@k", Customer));
                 OverdueEntry();
                 // The approval's prompt is answered OK, the interest note booked without printing it.
                 MainFormHost.OnDialog = f =>
@@ -161,6 +160,8 @@ namespace Landaro.Tests
         {
             Main();
             var setup = new PostingTests();
+            string fee = Convert.ToString(Exec("SELECT GebyrSalg FROM FasteKonti WHERE Company = 1"));
+            Exec("UPDATE FasteKonti SET GebyrSalg = NULL WHERE Company = 1");
             try
             {
                 var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0);
@@ -168,7 +169,7 @@ namespace Landaro.Tests
                 Assert.True(form == null || form.IsDisposed);
                 Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("www.company.example"));
             }
-            finally { CleanUp(); setup.Dispose(); }
+            finally { Exec("UPDATE FasteKonti SET GebyrSalg = @g WHERE Company = 1", new SqlParameter("@g", fee)); CleanUp(); setup.Dispose(); }
         }
 
         // "SalesOrderArchive": the order screen in archive mode lists the archived orders only and shows the active one's number.
@@ -194,8 +195,9 @@ namespace Landaro.Tests
         }
 
         // "Abonnementer": Tilføj takes the customer picked in the search and the next subscription number; Gem stores the card.
+        // A second Tilføj takes the number after it.
         [Fact]
-        public void Subscriptions_add_a_card_for_the_customer_picked_in_the_search()
+        public void Subscriptions_add_cards_under_the_series_next_numbers_for_the_customer_picked_in_the_search()
         {
             Main();
             ProductTools.GetStaticProductsList(true);
@@ -213,10 +215,14 @@ namespace Landaro.Tests
                     Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["add"].PerformClick();
                     Assert.Equal("Abonnement: " + next + " [" + Customer + " (Rykker Kunde)]", form.Text);
                     Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["save"].PerformClick();
+                    // A second card takes the series' following number.
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["add"].PerformClick();
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["save"].PerformClick();
                 }
-                Assert.Equal(next + "|1|2|admin", Convert.ToString(Exec(
-                    "SELECT CAST(AbbNr AS varchar(10)) + '|' + CAST(Company AS varchar(5)) + '|' + CAST(Status AS varchar(5)) + '|' + OprettetAf FROM AbbKart WHERE DebitorNr = @k",
-                    new SqlParameter("@k", Customer))));
+                foreach (int n in new[] { Convert.ToInt32(next), Convert.ToInt32(next) + 1 })
+                    Assert.Equal(n + "|1|2|admin", Convert.ToString(Exec(
+                        "SELECT CAST(AbbNr AS varchar(10)) + '|' + CAST(Company AS varchar(5)) + '|' + CAST(Status AS varchar(5)) + '|' + OprettetAf FROM AbbKart WHERE DebitorNr = @k AND AbbNr = @n",
+                        new SqlParameter("@k", Customer), new SqlParameter("@n", n))));
                 Assert.Empty(MainFormHost.Errors);
             }
             finally

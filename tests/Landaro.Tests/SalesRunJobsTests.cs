@@ -138,14 +138,14 @@ namespace Landaro.Tests
                 {
                     foreach (UltraListViewItem i in Field<UltraListView>(p, "lv_invoices").Items)
                         i.CheckState = Convert.ToString(i.Tag) == Convert.ToString(a) || Convert.ToString(i.Tag) == Convert.ToString(b) ? CheckState.Checked : CheckState.Unchecked;
-                    // No finance period holds the day: refused with a message, nothing locked or queued.
+                    // No finance period holds the day (the month's period set aside): refused with a message, nothing locked or queued.
+                    Exec("UPDATE finance_period SET Company = -1 WHERE Company = 1 AND month BETWEEN 1 AND 12 AND start_date = @s", new SqlParameter("@s", month));
                     GlobalVar.finance_period_list.Clear();
                     Call(p, "Btn_submit_Click", p, EventArgs.Empty);
                     Assert.Single(MainFormHost.Dialogs);
                     Assert.Empty(GlobalVar.SalesOrderToBook);
-                    // The month's open period, as the finance year makes it.
-                    Exec("INSERT INTO finance_period (Company, month, start_date, end_date, year_start, year_end, status_type) VALUES (1, @m, @s, @e, @y, @y, 0)",
-                        new SqlParameter("@m", month.Month), new SqlParameter("@s", month), new SqlParameter("@e", month.AddMonths(1).AddDays(-1)), new SqlParameter("@y", month.Year));
+                    // The month's open period back in place.
+                    Exec("UPDATE finance_period SET Company = 1 WHERE Company = -1");
                     GlobalVar.finance_period_list.Clear();
                     Call(p, "Btn_submit_Click", p, EventArgs.Empty);
                 });
@@ -158,7 +158,7 @@ namespace Landaro.Tests
             {
                 GlobalVar.WorkDate = workDate;
                 GlobalVar.SalesOrderToBook.Clear();
-                Exec("DELETE FROM finance_period WHERE Company = 1 AND start_date = @s", new SqlParameter("@s", month));
+                Exec("UPDATE finance_period SET Company = 1 WHERE Company = -1");
                 GlobalVar.finance_period_list.Clear();
                 CleanUp();
             }

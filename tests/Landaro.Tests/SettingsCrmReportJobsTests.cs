@@ -9,7 +9,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Settings, CRM and report jobs of issues 21 and 22 not covered elsewhere: the Egne report list's add and the CRM
+    // Settings and CRM jobs of issues 21 and 22 not covered elsewhere (the Egne report list in ReportsTests): the CRM
     // activity save, each opened through the main form's dispatch, run through the screen's ribbon and read back.
     [Collection("Database")]
     public class SettingsCrmReportJobsTests
@@ -25,29 +25,6 @@ namespace Landaro.Tests
         {
             editor.Text = text;
             foreach (Binding b in editor.DataBindings) b.WriteValue();
-        }
-
-        // "Egne": a user report added on the list and saved lands in Rapporter for the active company.
-        [Fact]
-        public void Own_report_list_adds_a_user_report_for_the_active_company()
-        {
-            MainFormHost.Main.ToString();
-            Exec("DELETE FROM Rapporter WHERE ReportName = 'SC-Egen'");
-            try
-            {
-                using (var form = MainFormHost.Open<Reports.Reports>("Settings", "Egne", "", 2))
-                {
-                    Tool(form, "add");
-                    Type(Field<Control>(form, "Tbx_ReportName"), "SC-Egen");
-                    Tool(form, "save");
-                }
-                Assert.Equal("1|1|0", Convert.ToString(Exec(
-                    "SELECT CAST(Company AS varchar(10)) + '|' + CAST(NumCopies AS varchar(10)) + '|' + CAST(Systemstype AS varchar(10)) FROM Rapporter WHERE ReportName = 'SC-Egen'")));
-            }
-            finally
-            {
-                Exec("DELETE FROM Rapporter WHERE ReportName = 'SC-Egen'");
-            }
         }
 
         // "CRM Aktiviteter": an activity added for a contact picked from the search list and saved is stored for

@@ -159,7 +159,8 @@ namespace Landaro.Tests
             try
             {
                 string stored = System.Xml.Linq.XElement.Parse(SaveRoundingLimit(0)).Element("settings").Element("general").Element("max_amount_to_round").Value;
-                Assert.Equal(37m, decimal.Parse(stored, System.Globalization.CultureInfo.InvariantCulture));
+                // Stored as the program writes and reads it back: in the culture it runs under.
+                Assert.Equal(37m, decimal.Parse(stored));
             }
             finally
             {

@@ -12,7 +12,7 @@ using static Landaro.Tests.KreditorJobsTests;
 
 namespace Landaro.Tests
 {
-    // EDI over SFTP: the purchase order screen's OIO import ("oio_import") of an oio_import_settings row that fetches
+    // The purchase order screen's OIO import ("oio_import") from a folder, and over SFTP: an oio_import_settings row that fetches
     // from an SFTP server (038 SFtp_files) before it reads its folder. The server is stubs/Sftp (sshd on 127.0.0.1:22,
     // started by scripts/test.sh), its account named by the row as the program's settings name it.
     [Collection("Database")]
@@ -30,19 +30,11 @@ namespace Landaro.Tests
             string remote = "edi-" + Guid.NewGuid().ToString("N");
             const string Clean = "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE KreBilagsNr = '77023'); DELETE FROM PurchTable_TMP WHERE KreBilagsNr = '77023';"
                 + " DELETE FROM oio_import_settings WHERE name = 'EDI'; DELETE FROM Kreditor WHERE Company = 1 AND KreditorNr = 'EDI-K1'";
-            bool vatCode = Convert.ToInt32(Exec("SELECT COUNT(*) FROM tax_code WHERE Company = 1 AND id = 2")) == 0;
-            // The purchase order screen closes at once without the company's error account (FasteKonti).
-            bool fixedAccounts = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FasteKonti WHERE Company = 1")) == 0;
-            Exec(Clean + (vatCode ? "; INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1)" : "")
-                + (fixedAccounts ? "; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999')" : "")
-                + "; INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, SECVR, vat_code, Momskode) VALUES (1, 'EDI-K1', 'Edi Grossist A/S', 1, 'DKK', 'DK29399023', 2, 1);"
+            Exec(Clean + "; INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, SECVR, vat_code, Momskode) VALUES (1, 'EDI-K1', 'Edi Grossist A/S', 1, 'DKK', '29399023', 1, 1);"
                 + " INSERT INTO oio_import_settings (Company, name, creditor, product, format, path_import, ftp_import, ftp_protocol_type, ftp_address, ftp_folder_invoice, ftp_username, ftp_password)"
                 + " VALUES (1, 'EDI', 'EDI-K1', '', @f, @p, 1, 'sftp', '127.0.0.1', @r, @u, @pw)",
                 new SqlParameter("@f", (int)oio_purchase_import_formats.Default), new SqlParameter("@p", folder),
                 new SqlParameter("@r", remote), new SqlParameter("@u", User), new SqlParameter("@pw", Password));
-            GlobalVar.VatCodeList = null;
-            GlobalVar.FixedAccounts = null;
-            GlobalVar.tax_code_list = new System.Collections.Generic.List<Utilities.Enities.tax_code_class.tax_code_data>();
             Directory.CreateDirectory(folder);
             const string Cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2", Cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
             string invoice = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>"
@@ -66,9 +58,6 @@ namespace Landaro.Tests
             sftp.Connect();
             sftp.CreateDirectory(remote);
             sftp.WriteAllText(remote + "/faktura-77023.xml", invoice);
-            // The program reads the document's amounts as a Danish Windows does (decimal comma).
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");
             try
             {
                 using (var form = OpenAtStartUp<PurchaseOrder>(s => s.StartupPurchaseOrder = true))
@@ -85,10 +74,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-                Exec(Clean + (vatCode ? "; DELETE FROM tax_code WHERE Company = 1 AND id = 2" : "") + (fixedAccounts ? "; DELETE FROM FasteKonti WHERE Company = 1" : ""));
-                GlobalVar.FixedAccounts = null;
-                LoadTaxCodes();
+                Exec(Clean);
                 foreach (string dir in new[] { remote + "/Done", remote }.Where(sftp.Exists))
                 {
                     foreach (var f in sftp.ListDirectory(dir).Where(f => !f.IsDirectory))
@@ -98,6 +84,78 @@ namespace Landaro.Tests
                 sftp.Dispose();
                 Directory.Delete(folder, true);
             }
+        }
+
+        // "oio_import" of the purchase order screen's menu (PurchaseOrder, opened as the main form opens it at start-up):
+        // each OIO import setting's folder is read, and an OIOUBL invoice that a supplier sent there becomes a draft
+        // purchase invoice for the creditor that holds the SE/CVR number the document names (stored as a user types it,
+        // with or without "DK"), with its lines, its amounts read with a decimal point under the program's Danish culture;
+        // the file goes to Done; an unknown sender's file and an empty file go to Ignore.
+        [Fact]
+        public void Received_oioubl_invoices_become_purchase_invoices_of_their_suppliers()
+        {
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            string folder = Path.Combine(Path.GetTempPath(), "landaro-oio-" + Guid.NewGuid().ToString("N"));
+            const string Docs = "('77001', '77002', '77003')";
+            const string Clean = "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE KreBilagsNr IN " + Docs + "); DELETE FROM PurchTable_TMP WHERE KreBilagsNr IN " + Docs + ";"
+                + " DELETE FROM oio_import_settings WHERE name = 'SSP'; DELETE FROM Kreditor WHERE Company = 1 AND KreditorNr IN ('SSP-K1', 'SSP-K2')";
+            Exec(Clean + "; INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, SECVR, vat_code, Momskode) VALUES (1, 'SSP-K1', 'Grossist A/S', 1, 'DKK', '29399018', 1, 1);"
+                + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, SECVR, vat_code, Momskode) VALUES (1, 'SSP-K2', 'Tømmerhandel ApS', 1, 'DKK', 'DK29399026', 1, 1);"
+                + " INSERT INTO oio_import_settings (Company, name, creditor, product, format, path_import, ftp_import) VALUES (1, 'SSP', 'SSP-K1', '', @f, @p, 0)",
+                new SqlParameter("@f", (int)oio_purchase_import_formats.Default), new SqlParameter("@p", folder));
+            Directory.CreateDirectory(folder);
+            const string Cbc = "urn:oasis:names:specification:ubl:schema:xsd:CommonBasicComponents-2", Cac = "urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2";
+            Action<string, string, string, string, string, string, string, string, string> invoice = (id, cvr, name, item, qty, price, amount, tax, total) => File.WriteAllText(Path.Combine(folder, "faktura-" + id + ".xml"),
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?><Invoice xmlns=\"urn:oasis:names:specification:ubl:schema:xsd:Invoice-2\" xmlns:cac=\"" + Cac + "\" xmlns:cbc=\"" + Cbc + "\">"
+                + "<cbc:UBLVersionID>2.0</cbc:UBLVersionID><cbc:CustomizationID>OIOUBL-2.02</cbc:CustomizationID><cbc:ID>" + id + "</cbc:ID><cbc:IssueDate>2026-03-02</cbc:IssueDate>"
+                + "<cbc:InvoiceTypeCode listAgencyID=\"320\" listID=\"urn:oioubl:codelist:invoicetypecode-1.1\">380</cbc:InvoiceTypeCode><cbc:DocumentCurrencyCode>DKK</cbc:DocumentCurrencyCode>"
+                + "<cac:OrderReference><cbc:ID>IO-" + id + "</cbc:ID></cac:OrderReference>"
+                + "<cac:AccountingSupplierParty><cac:Party><cbc:EndpointID schemeID=\"GLN\">5790000123456</cbc:EndpointID><cac:PartyIdentification><cbc:ID schemeID=\"DK:SE\">" + cvr + "</cbc:ID></cac:PartyIdentification>"
+                + "<cac:PartyName><cbc:Name>" + name + "</cbc:Name></cac:PartyName><cac:PostalAddress><cbc:StreetName>Havnevej</cbc:StreetName><cbc:CityName>Aarhus</cbc:CityName><cbc:PostalZone>8000</cbc:PostalZone>"
+                + "<cac:Country><cbc:IdentificationCode>DK</cbc:IdentificationCode></cac:Country></cac:PostalAddress><cac:PartyTaxScheme><cbc:CompanyID schemeID=\"DK:SE\">" + cvr + "</cbc:CompanyID>"
+                + "<cac:TaxScheme><cbc:ID>63</cbc:ID><cbc:Name>Moms</cbc:Name></cac:TaxScheme></cac:PartyTaxScheme><cac:PartyLegalEntity><cbc:RegistrationName>" + name + "</cbc:RegistrationName>"
+                + "<cbc:CompanyID schemeID=\"DK:CVR\">" + cvr + "</cbc:CompanyID></cac:PartyLegalEntity></cac:Party></cac:AccountingSupplierParty>"
+                + "<cac:AccountingCustomerParty><cac:Party><cbc:EndpointID schemeID=\"DK:CVR\">DK12345678</cbc:EndpointID><cac:PartyName><cbc:Name>Demo ApS</cbc:Name></cac:PartyName></cac:Party></cac:AccountingCustomerParty>"
+                + "<cac:TaxTotal><cbc:TaxAmount currencyID=\"DKK\">" + tax + "</cbc:TaxAmount><cac:TaxSubtotal><cbc:TaxableAmount currencyID=\"DKK\">" + amount + "</cbc:TaxableAmount><cbc:TaxAmount currencyID=\"DKK\">" + tax + "</cbc:TaxAmount>"
+                + "<cac:TaxCategory><cbc:ID>StandardRated</cbc:ID><cbc:Percent>25</cbc:Percent><cac:TaxScheme><cbc:ID>63</cbc:ID><cbc:Name>Moms</cbc:Name></cac:TaxScheme></cac:TaxCategory></cac:TaxSubtotal></cac:TaxTotal>"
+                + "<cac:LegalMonetaryTotal><cbc:LineExtensionAmount currencyID=\"DKK\">" + amount + "</cbc:LineExtensionAmount><cbc:TaxInclusiveAmount currencyID=\"DKK\">" + total + "</cbc:TaxInclusiveAmount>"
+                + "<cbc:PayableAmount currencyID=\"DKK\">" + total + "</cbc:PayableAmount></cac:LegalMonetaryTotal>"
+                + "<cac:InvoiceLine><cbc:ID>1</cbc:ID><cbc:InvoicedQuantity unitCode=\"EA\">" + qty + "</cbc:InvoicedQuantity><cbc:LineExtensionAmount currencyID=\"DKK\">" + amount + "</cbc:LineExtensionAmount>"
+                + "<cac:Item><cbc:Description>Vare " + item + "</cbc:Description><cbc:Name>Vare</cbc:Name><cac:SellersItemIdentification><cbc:ID>" + item + "</cbc:ID></cac:SellersItemIdentification></cac:Item>"
+                + "<cac:Price><cbc:PriceAmount currencyID=\"DKK\">" + price + "</cbc:PriceAmount><cbc:BaseQuantity unitCode=\"EA\">1</cbc:BaseQuantity></cac:Price></cac:InvoiceLine></Invoice>");
+            invoice("77001", "DK29399018", "Grossist A/S", "G-540", "12", "57.50", "690.00", "172.50", "862.50");
+            invoice("77002", "DK29399026", "Tømmerhandel ApS", "T-100", "3", "40.00", "120.00", "30.00", "150.00");
+            invoice("77003", "DK11111111", "Ukendt A/S", "U-1", "1", "10.00", "10.00", "2.50", "12.50");
+            // An empty file that lies beside them is set aside, not read.
+            File.WriteAllText(Path.Combine(folder, "tom.xml"), "");
+            try
+            {
+                using (var form = OpenAtStartUp<PurchaseOrder>(s => s.StartupPurchaseOrder = true))
+                    Call(form, "local_menu_ItemClick", null, new ItemEventArgs(Field<UltraExplorerBar>(form, "local_menu").Groups.Cast<UltraExplorerBarGroup>()
+                        .SelectMany(g => g.Items.Cast<UltraExplorerBarItem>()).Single(i => i.Key == "oio_import")));
+
+                string trail = string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString())).Concat(Directory.GetFiles(folder, "*", SearchOption.AllDirectories)));
+                Assert.True(File.Exists(Path.Combine(folder, "Done", "faktura-77001.xml")) && File.Exists(Path.Combine(folder, "Done", "faktura-77002.xml")), trail);
+                Assert.True(File.Exists(Path.Combine(folder, "Ignore", "faktura-77003.xml")) && File.Exists(Path.Combine(folder, "Ignore", "tom.xml")), trail);
+                Assert.Equal("SSP-K1|Grossist A/S|2026-03-02|IO-77001|862.50;SSP-K2|Tømmerhandel ApS|2026-03-02|IO-77002|150.00", string.Join(";", Rows("SELECT FakKundeNr + '|' + FakKundeNavn + '|' + CONVERT(varchar(10), BilagsDato, 120) + '|' + OrdreReference + '|' + CAST(Ialt AS varchar(20))"
+                    + " FROM PurchTable_TMP WHERE KreBilagsNr IN ('77001', '77002') ORDER BY KreBilagsNr")));
+                Assert.Equal("G-540|12.00000|57.50000|690.00;T-100|3.00000|40.00000|120.00", string.Join(";", Rows("SELECT l.VareNr + '|' + CAST(l.Antal AS varchar(20)) + '|' + CAST(l.Pris AS varchar(20)) + '|' + CAST(l.Ialt AS varchar(20))"
+                    + " FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.KreBilagsNr IN ('77001', '77002') ORDER BY h.KreBilagsNr")));
+            }
+            finally
+            {
+                Exec(Clean);
+                Directory.Delete(folder, true);
+            }
+        }
+
+        private static System.Collections.Generic.IEnumerable<string> Rows(string sql)
+        {
+            var t = new System.Data.DataTable();
+            using (var da = new SqlDataAdapter(sql, Conn))
+                da.Fill(t);
+            return t.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r[0]));
         }
     }
 }

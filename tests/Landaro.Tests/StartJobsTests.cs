@@ -47,13 +47,13 @@ namespace Landaro.Tests
             return shown;
         }
 
-        // The user's role, as the login sets it, and the user's right to the company tools (access: given, else none;
-        // null: the role cleared again, as the host leaves it).
+        // The user's role, as the login sets it, and the user's right to the company tools (access: the seeded right, else
+        // that right set aside; null: the role cleared again, as the host leaves it, and the right back in place).
         private static void Right(bool? access)
         {
             GlobalVar._UserRole = access.HasValue ? Convert.ToString(Exec("SELECT UserRole FROM AppUsers WHERE Id = 1")) : null;
-            Exec("DELETE FROM AppUsersRigths WHERE UserId = 1 AND Module = 'Opretregnskab'"
-                + (access == true ? "; INSERT INTO AppUsersRigths (UserId, Module, Access, CreateRec, ChangeRec, DeleteRec) VALUES (1, 'Opretregnskab', 1, 1, 1, 1)" : ""));
+            Exec(access == false ? "UPDATE AppUsersRigths SET UserId = -1 WHERE UserId = 1 AND Module = 'Opretregnskab'"
+                : "UPDATE AppUsersRigths SET UserId = 1 WHERE UserId = -1 AND Module = 'Opretregnskab'");
         }
 
         [Fact]

@@ -138,11 +138,8 @@ namespace Landaro.Tests
         [Fact]
         public void Realised_overview_prints_the_work_orders_with_lines_in_the_period_of_the_ticked_statuses()
         {
-            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System"), frx = System.IO.Path.Combine(dir, "AO_realiseret_dk.frx");
-            string clean = "DELETE FROM OPGLIN_TMP WHERE Company = 1 AND BilagsNr = 990811; DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = 990811; DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'AO_realiseret';";
-            Exec(clean + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'AO_realiseret', 1, 0, 0, 0, 0, 1)");
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.WriteAllText(frx, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
+            string clean = "DELETE FROM OPGLIN_TMP WHERE Company = 1 AND BilagsNr = 990811; DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = 990811;";
+            Exec(clean);
             int head = Convert.ToInt32(Exec("INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus) VALUES (1, 0, 990811, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             Exec("INSERT INTO OPGLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Antal, VareKøbsPris, Pris, Ialt, Varetype, LeveringsDato, wo_head_id) VALUES (1, 0, 990811, 1, 1, 'T4X', 2, 10, 25, 50, 2, '2026-03-10', " + head + ")");
             var answered = new System.Collections.Generic.HashSet<Form>();
@@ -179,7 +176,6 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 Exec(clean);
-                System.IO.File.Delete(frx);
             }
         }
     }

@@ -21,28 +21,22 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class WorkOrderLedgerTests : IDisposable
     {
-        private static readonly string OrgLayout = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "_Org", "System", "DebitorFakKre_dk.frx");
         private const string Clean = "DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1');"
             + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'WP-D1';"
-            + " DELETE FROM Debpost WHERE KontoNr = 'WP-D1'; DELETE FROM finance_period WHERE Company = 1 AND year_text = 'WOL';"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '14100', '5600')";
+            + " DELETE FROM Debpost WHERE KontoNr = 'WP-D1';"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '5600')";
         private readonly WorkOrderPostingTests _workOrder = new WorkOrderPostingTests();
         private readonly DateTime _workDate = GlobalVar.WorkDate;
 
         public WorkOrderLedgerTests()
         {
-            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
             Exec(Clean + "; UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1; UPDATE Debitor SET vat_code = 1 WHERE DebitorNr = 'WP-D1'; UPDATE Vare SET VareType = 0 WHERE VareNr = 'WP-T';"
-                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1010', 'Salg', 'Drift', 1010), (1, '14100', 'Udgående moms', 'Status', 14100), (1, '5600', 'Debitorer', 'Status', 5600);"
-                + " INSERT INTO finance_period (Company, month, start_date, end_date, year_text, year_start, year_end, status_type, is_closed) VALUES (1, @m, @first, @last, 'WOL', @y, @y, 0, 0)",
-                new SqlParameter("@m", first.Month), new SqlParameter("@first", first), new SqlParameter("@last", first.AddMonths(1).AddDays(-1)), new SqlParameter("@y", first.Year));
-            // What the login and the start leave: the work date, the lists to load afresh, the invoice layout.
+                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1010', 'Salg', 'Drift', 1010), (1, '5600', 'Debitorer', 'Status', 5600)");
+            // What the login and the start leave: the work date, the lists to load afresh.
             GlobalVar.WorkDate = DateTime.Today;
             GlobalVar.VatCodeList = null;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             Functions.InMemoryLists.Customers(true);
-            Directory.CreateDirectory(Path.GetDirectoryName(OrgLayout));
-            File.WriteAllText(OrgLayout, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
         }
 
         public void Dispose()
@@ -50,7 +44,6 @@ namespace Landaro.Tests
             MainFormHost.OnDialog = null;
             GlobalVar.SalesOrderToBook.Clear();
             Exec(Clean);
-            File.Delete(OrgLayout);
             GlobalVar.WorkDate = _workDate;
             GlobalVar.VatCodeList = null;
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();

@@ -27,9 +27,7 @@ namespace Landaro.Tests
             GlobalVar.WorkOrderToBook.Clear();
             GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
             Clean();
-            Exec("INSERT INTO FasteKonti (Company, UdgMoms, IndgMoms, Fejlkonto, BundRabatSalg, BundRabatKob, LinjeRabatSalg, LinjeRabatKob, RoundingAccount)"
-                + " VALUES (1, '14100', '14200', '99999', '1070', '2070', '1060', '2060', '99990');"
-                + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
+            Exec("INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WP-D1', 'Værkstedskunde', 1, 'DKK', 1, 1, 1);"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, '0', 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, '0', 1);");
             GlobalVar.FixedAccounts = null;
@@ -54,7 +52,7 @@ namespace Landaro.Tests
                 + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WP-D1';"
                 + " DELETE FROM InvenTransactions WHERE item_number IN ('WP-1', 'WP-T');"
                 + " DELETE FROM Debitor WHERE DebitorNr = 'WP-D1'; DELETE FROM Vare WHERE VareNr IN ('WP-1', 'WP-T');"
-                + " DELETE FROM FasteKonti WHERE Company = 1; DELETE FROM KONTSALE WHERE Company = 1;");
+                + " DELETE FROM KONTSALE WHERE Company = 1;");
         }
 
         internal static T Field<T>(object form, string name) =>

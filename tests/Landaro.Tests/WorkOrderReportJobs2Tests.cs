@@ -34,9 +34,8 @@ namespace Landaro.Tests
         [Fact]
         public void Contribution_margin_list_gathers_the_finished_work_orders_turnover_costs_and_margin()
         {
-            string clean = "DELETE FROM OPGLIN WHERE Company = 1 AND BilagsNr = 990921; DELETE FROM OPGHVD WHERE Company = 1 AND BilagsNr = 990921; DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'DB_list';";
-            Exec(clean + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'DB_list', 1, 0, 0, 0, 0, 1);"
-                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, BilagsDato, OpgStatus, FakKundeNr, FakKundeNavn, Alfa1, Kurs) VALUES (1, 0, 990921, @d, 12, 'DB-1', 'Dæk Kunde', 'Montage', 100);"
+            string clean = "DELETE FROM OPGLIN WHERE Company = 1 AND BilagsNr = 990921; DELETE FROM OPGHVD WHERE Company = 1 AND BilagsNr = 990921;";
+            Exec(clean + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, BilagsDato, OpgStatus, FakKundeNr, FakKundeNavn, Alfa1, Kurs) VALUES (1, 0, 990921, @d, 12, 'DB-1', 'Dæk Kunde', 'Montage', 100);"
                 + " INSERT INTO OPGLIN (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Antal, VareKøbsPris, Pris, Ialt, Varetype) VALUES"
                 + " (1, 0, 990921, 1, 1, 'DB-V', 2, 100, 250, 500, 0), (1, 0, 990921, 2, 1, 'DB-T', 3, 150, 100, 300, 1);",
                 new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
@@ -73,18 +72,14 @@ namespace Landaro.Tests
         [Fact]
         public void Employee_overview_prints_the_hours_registered_on_the_chosen_work_order()
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System"), frx = Path.Combine(dir, "MedarbejOversigt_dk.frx");
             string clean = "DELETE FROM Work_task_lines_Temp WHERE employee_id = 9917; DELETE FROM MedarbKladde WHERE MedarbejderId = 9917;"
-                + " DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = 990922; DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'MedarbejOversigt';";
+                + " DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = 990922;";
             DateTime day = DateTime.Today.AddDays(-1).AddHours(8);
-            Exec(clean + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'MedarbejOversigt', 1, 0, 0, 0, 0, 1);"
-                + " INSERT INTO MedarbKladde (Company, KladdeNavn, InUse, MedarbejderId, ShowBooked, is_active) VALUES (1, 'Kladde 9917', 0, 9917, 0, 1);"
+            Exec(clean + " INSERT INTO MedarbKladde (Company, KladdeNavn, InUse, MedarbejderId, ShowBooked, is_active) VALUES (1, 'Kladde 9917', 0, 9917, 0, 1);"
                 + " INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgTitle, OpgBeskrivelse, FakKundeNr) VALUES (1, 0, 990922, 0, 'Tag', 'Tagrende', 'MO-1');"
                 + " INSERT INTO Work_task_lines_Temp (Company, employee_id, work_order_id, hvd_company, line_type, line_invoiceType, start_datetime, end_datetime, description, quantity, registered) VALUES"
                 + " (1, 9917, 990922, 1, 1, 2, @s, @e, 'Tagrende skiftet', 3.5, 1), (1, 9917, 0, 1, 1, 0, @s, @e, 'Kursus', 2, 1);",
                 new System.Data.SqlClient.SqlParameter("@s", day), new System.Data.SqlClient.SqlParameter("@e", day.AddHours(3.5)));
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(frx, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             var answered = new HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -125,7 +120,6 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 Exec(clean);
-                File.Delete(frx);
             }
         }
 

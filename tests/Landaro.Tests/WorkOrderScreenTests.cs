@@ -22,9 +22,7 @@ namespace Landaro.Tests
             var main = MainFormHost.Main;
             GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
             Clean();
-            // The screen closes at once when the company's fixed accounts name no error account.
-            Exec("INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WS-D1', 'Skærmkunde', 1, 'DKK', 1, 1, 1);");
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WS-D1', 'Skærmkunde', 1, 'DKK', 1, 1, 1);");
             GlobalVar.FixedAccounts = null;
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
@@ -42,7 +40,7 @@ namespace Landaro.Tests
         private static void Clean() =>
             Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1';"
                 + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WS-D1';"
-                + " DELETE FROM Debitor WHERE DebitorNr = 'WS-D1'; DELETE FROM FasteKonti WHERE Company = 1;");
+                + " DELETE FROM Debitor WHERE DebitorNr = 'WS-D1';");
 
         // The order of the test's customer loaded again through the load tool (as the screen finds an order by its number).
         private static void Reload(Work_order_2024 form)
@@ -128,15 +126,11 @@ namespace Landaro.Tests
         [Fact]
         public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
         {
-            string dir = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "frx", "System"), frx = System.IO.Path.Combine(dir, "AO_plukliste_dk.frx");
-            string clean = "DELETE FROM Rapporter WHERE Company = 1 AND ReportName = 'AO_plukliste'; DELETE FROM Vare WHERE VareNr = 'WS-1'; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM InvenTransactions WHERE item_number = 'WS-1';";
-            Exec(clean + " INSERT INTO Rapporter (Company, ReportType, ReportGroup, DocumentType, ReportName, FileInUse, OtherLayoutToPDF, UseOnListe, UseWindowsDefault, AllowEdit, NumCopies) VALUES (1, 1, 0, 0, 'AO_plukliste', 1, 0, 0, 0, 0, 1);"
-                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-1', 1, 'Ventil', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);"
+            string clean = "DELETE FROM Vare WHERE VareNr = 'WS-1'; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM InvenTransactions WHERE item_number = 'WS-1';";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-1', 1, 'Ventil', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);"
                 // The lines are checked against the sales posting rules before the list prints.
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');");
             ProductTools.GetStaticProductsList(true);
-            System.IO.Directory.CreateDirectory(dir);
-            System.IO.File.WriteAllText(frx, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Report><ReportPage Name=\"Page1\"/></Report>");
             MainFormHost.OnDialog = f =>
             {
                 if (!(f is Functions.PromptPrint_picklist print) || print.DialogResult != DialogResult.None) return false;
@@ -163,7 +157,6 @@ namespace Landaro.Tests
             finally
             {
                 Exec(clean);
-                System.IO.File.Delete(frx);
             }
         }
     }

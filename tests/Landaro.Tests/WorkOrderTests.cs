@@ -28,8 +28,6 @@ namespace Landaro.Tests
                 GlobalVar.ToYear = Convert.ToString((DateTime)years.Rows[0]["EndDate"]);
             }
             ProductTools.GetStaticProductsList(true);
-            // The screens close at once when the company's fixed accounts name no error account.
-            Exec("DELETE FROM FasteKonti WHERE Company = 1; INSERT INTO FasteKonti (Company, Fejlkonto) VALUES (1, '99999');");
             GlobalVar.FixedAccounts = null;
             MainFormHost.Errors.Clear();
             MainFormHost.Dialogs.Clear();
@@ -37,7 +35,6 @@ namespace Landaro.Tests
 
         public void Dispose()
         {
-            Exec("DELETE FROM FasteKonti WHERE Company = 1");
             GlobalVar.FixedAccounts = null;
         }
 
@@ -115,13 +112,25 @@ namespace Landaro.Tests
             }
         }
 
+        // First use (no saved filters of the user yet): the overview opens over the accounting periods and lists the open order.
         [Fact]
-        public void Overview_opens_over_the_accounting_periods_with_its_ribbon()
+        public void Overview_opens_over_the_accounting_periods_and_lists_the_open_orders()
         {
-            using (var form = MainFormHost.Open<work_order_overview>("WorkOrder", "work order overview", "", 0))
+            System.IO.File.Delete(System.IO.Path.Combine(Application.StartupPath, "Landaro_WoOverview.INI"));
+            Exec("INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, LeveringsDato) VALUES (1, 0, 990202, 1, 'Åben', @d)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today));
+            try
             {
-                Assert.Empty(MainFormHost.Errors);
-                Assert.NotNull(form);
+                using (var form = MainFormHost.Open<work_order_overview>("WorkOrder", "work order overview", "", 0))
+                {
+                    Assert.Empty(MainFormHost.Errors);
+                    Assert.True(Convert.ToDateTime(Field<UltraDateTimeEditor>(form, "dtpFromDate").Value) <= Convert.ToDateTime(GlobalVar.FromYear));
+                    Assert.Contains(Field<UltraGrid>(form, "Grid_list").Rows, r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == 990202);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr = 990202");
             }
         }
     }

@@ -158,13 +158,13 @@ namespace Landaro.Shared_forms.Customer
                 // Clear databinding
                 DbFunctionsAll.ClearBindingInControl(GbGroup);
 
-                // An id of 0 skips the lookup and keeps the current CurrentItem and BindingSource.
-                // This is how a freshly added, unsaved row stays bound after Add switches to the
-                // detail tab.
+                // An id of 0 skips the lookup and keeps the current CurrentItem. This is how a
+                // freshly added, unsaved row stays bound after Add switches to the detail tab.
+                // The one BindingSource is pointed at each item in turn: a cleared binding can
+                // still write its editor's text back to the source it was made on (as Mono's do
+                // on validation), so that source must not go on holding an earlier group.
                 if (ItemId != 0)
                 {
-                    // Bind Data ItemList
-                    Bs = new BindingSource();
                     CurrentItem = DataContext.DEBGRP.Where(w => w.Id == ItemId).FirstOrDefault();
                 }
 

@@ -34,7 +34,8 @@ namespace Infragistics.Win.UltraWinEditors
                     else
                     {
                         DateTime d = value is DateTime dt ? dt : Convert.ToDateTime(value, CultureInfo.CurrentCulture);
-                        if (d < MinDate) d = MinDate; if (d > MaxDate) d = MaxDate;
+                        // As the real editor, a date outside MinDate..MaxDate is refused.
+                        if (d < MinDate || d > MaxDate) throw new ArgumentOutOfRangeException(nameof(Value), d, "The date is outside MinDate..MaxDate.");
                         isNull = false; base.Value = d;
                     }
                     ApplyFormat();

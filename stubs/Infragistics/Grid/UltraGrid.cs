@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private readonly DataGridView view;
 		private List<UltraGridColumn> viewColumns = new List<UltraGridColumn>();
 		private List<UltraGridRow> viewRows = new List<UltraGridRow>();
-		private bool syncing, resyncAfterEdit, userInput;
+		private bool syncing, resyncAfterEdit, userInput, pushing, fetching;
 
 		public UltraGrid()
 		{
@@ -28,8 +28,16 @@ namespace Infragistics.Win.UltraWinGrid
 				AllowUserToDeleteRows = true, RowHeadersWidth = 24, BackgroundColor = SystemColors.Window,
 				SelectionMode = DataGridViewSelectionMode.FullRowSelect, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2
 			};
-			view.CellValueNeeded += (s, e) => e.Value = CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c ? DisplayValue(c) : null;
+			// The view asks for the cell's own value (also to fill a cell's editor as it opens), not the text being typed.
+			view.CellValueNeeded += (s, e) => { fetching = true; try { e.Value = CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c ? DisplayValue(c) : null; } finally { fetching = false; } };
 			view.CellValuePushed += (s, e) =>
+			{
+				// The edit is being committed: the cell's update events that end the edit again do not commit it twice.
+				if (pushing) return;
+				pushing = true;
+				try { PushValue(e); } finally { pushing = false; }
+			};
+			void PushValue(DataGridViewCellValueEventArgs e)
 			{
 				if (e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed())
 				{
@@ -43,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
 				object v = e.Value;
 				if (vl != null && v is string text) v = vl.GetValue(text) ?? v;
 				c.Value = v;
-			};
+			}
 			view.CellClick += (s, e) =>
 			{
 				if (syncing || e.RowIndex < 0) return;
@@ -124,14 +132,13 @@ namespace Infragistics.Win.UltraWinGrid
 			view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
 			view.DoubleClick += (s, e) => OnDoubleClick(e);
 			view.Click += (s, e) => OnClick(e);
-			view.Enter += (s, e) => OnEnter(e);
 			Controls.Add(view);
 			ActiveRowScrollRegion.rowAt = i => Rows.GetRowAtVisibleIndex(i);
 			ActiveRowScrollRegion.scrollTo = i => { if (IsHandleCreated && i < view.RowCount) try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } };
 		}
 
 		public bool InEditMode { get; internal set; }
-		internal string EditText => InEditMode && view.EditingControl != null ? view.EditingControl.Text : null;
+		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
 		public IUIElementDrawFilter DrawFilter { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
 		public UltraGridPrintDocument PrintDocument { get; set; }
@@ -296,7 +303,8 @@ namespace Infragistics.Win.UltraWinGrid
 					if (ActiveCell == null || ActiveCell.IsReadOnly) return false;
 					var bee = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, bee); if (bee.Cancel) return false;
 					if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, ActiveRow)) return true;
-					InEditMode = true; if (IsHandleCreated) view.BeginEdit(true);
+					// The view shows the rows added meanwhile before the active cell's editor opens on them.
+					InEditMode = true; if (IsHandleCreated) { SyncView(); view.BeginEdit(true); }
 					AfterEnterEditMode?.Invoke(this, EventArgs.Empty); return true;
 				case UltraGridAction.ExitEditMode:
 					if (!InEditMode) return false;
@@ -451,7 +459,10 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnActiveRowChanged() { }
 
 		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed when focus leaves the grid.
-		protected override void OnLeave(EventArgs e) { base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
+		protected override void OnLeave(EventArgs e) { focusIn = false; base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
+		// Enter is raised once as focus comes into the grid, not again as it moves between the view and a cell's editor.
+		private bool focusIn;
+		protected override void OnEnter(EventArgs e) { if (focusIn) return; focusIn = true; base.OnEnter(e); }
 
 		internal override UIElement HitTest(Point point)
 		{

@@ -394,8 +394,10 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public void UpdateData()
 		{
+			// Each row edited so far is committed once, the active row first.
+			var edited = rows.Where(r => r.DataChanged && r != activeRow).ToList();
 			if (activeRow != null) UpdateRow(activeRow);
-			foreach (var r in rows.Where(r => r.DataChanged).ToList()) UpdateRow(r);
+			foreach (var r in edited) UpdateRow(r);
 		}
 
 		public void BeginUpdate() => updateDepth++;
