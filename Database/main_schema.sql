@@ -3988,7 +3988,7 @@ CREATE TABLE [dbo].[PosLine] (
     [ItemVatCode] [int] NULL,
     [DiscountGroupId] [int] NULL,
     [DiscountUsed] [bit] NULL,
-    CONSTRAINT [PK_PosLine] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_PosLine] PRIMARY KEY ([Id], [LineNumber])
 );
 GO
 
@@ -4012,7 +4012,7 @@ CREATE TABLE [dbo].[PosLineCommittee] (
     [ItemVatCode] [int] NULL,
     [DiscountGroupId] [int] NULL,
     [DiscountUsed] [bit] NULL,
-    CONSTRAINT [PK_PosLineCommittee] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_PosLineCommittee] PRIMARY KEY ([Id], [LineNumber])
 );
 GO
 
@@ -4036,7 +4036,7 @@ CREATE TABLE [dbo].[PosLinePark] (
     [ItemVatCode] [int] NULL,
     [DiscountGroupId] [int] NULL,
     [DiscountUsed] [bit] NULL,
-    CONSTRAINT [PK_PosLinePark] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_PosLinePark] PRIMARY KEY ([Id], [LineNumber])
 );
 GO
 

@@ -346,7 +346,7 @@ namespace Landaro.GemDocuments
                     // Use custom CreateDataTableOptions.
                     CreateDataTableOptions createDataTableOptions = new CreateDataTableOptions();
                     // True if the cells in the first row represent a column header; otherwise, false.
-                    createDataTableOptions.ColumnHeaders = false;
+                    createDataTableOptions.ColumnHeaders = HasColumnHeader;
                     // The number of columns to import in the data table.
                     createDataTableOptions.NumberOfColumns = headCount;
                     // The number of rows to import in the data table.
@@ -354,9 +354,7 @@ namespace Landaro.GemDocuments
                     // Gets or sets the resolution of column type.
                     createDataTableOptions.Resolution = ColumnTypeResolution.AutoPreserveWhiteSpace;
 
-                    // Skipping the header row still counts lineCount from the full sheet, so with
-                    // a header and no limit the range reaches one row past the data.
-                    createDataTableOptions.StartRow = HasColumnHeader ? 1 : 0;
+                    createDataTableOptions.StartRow = 0;
                     createDataTableOptions.StartColumn = 0;
                     dataTable = worksheet.CreateDataTable(createDataTableOptions);
 

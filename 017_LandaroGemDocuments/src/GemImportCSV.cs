@@ -653,6 +653,7 @@ namespace Landaro.GemDocuments
           _setting.ParseNumbers = (bool)rbBestemDataType.Value;
           _setting.FileToRead = tbFileName.Text;
           _setting.DecimalSeperator = cbDecimalAdskiller.Value.ToString();
+          _setting.ColumnHeaders = (bool)rbColumnNamesLineOne.Value;
           DataTable _dt = GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(_setting.FileToRead, _setting);
           _dsLocalSettings.Tables["FileDefTable"].Clear();
           _dsLocalSettings.AcceptChanges();

@@ -377,7 +377,7 @@ namespace Landaro.Reports
                             System.Data.DataTable _salebil_lines = Landaro.DAL.db_salgsbilag_func.get_all_faklin_by_FakHvd_id(_salebill_id, _db.da);
 
 
-                            // The three line columns must exist before SumCostPrise and the sums
+                            // The line columns must exist before SumCostPrise and the sums
                             // below, which read line_cost_amount.
                             DataColumn dc_costprice = new DataColumn("line_cost_amount");
                             dc_costprice.DataType = typeof(decimal);
@@ -397,6 +397,13 @@ namespace Landaro.Reports
                             dc_costprice.DataType = typeof(decimal);
                             dc_costprice.AllowDBNull = true;
                             dc_costprice.DefaultValue = 0.00M;
+                            _salebil_lines.Columns.Add(dc_costprice);
+                            _salebil_lines.AcceptChanges();
+
+                            dc_costprice = new DataColumn("is_hours");
+                            dc_costprice.DataType = typeof(bool);
+                            dc_costprice.AllowDBNull = true;
+                            dc_costprice.DefaultValue = false;
                             _salebil_lines.Columns.Add(dc_costprice);
                             _salebil_lines.AcceptChanges();
 

@@ -179,6 +179,13 @@ namespace Landaro.Reports
                             dtLin.Columns.Add(newcol);
                             dtLin.AcceptChanges();
 
+                            newcol = new DataColumn("is_hours");
+                            newcol.DataType = Type.GetType("System.Boolean");
+                            newcol.AllowDBNull = true;
+                            newcol.DefaultValue = false;
+                            dtLin.Columns.Add(newcol);
+                            dtLin.AcceptChanges();
+
                             Decimal sum_ialt_products = 0.00m;
                             Decimal sum_cost_amount_products = 0.00m;
                             Decimal sum_ialt_services = 0.00m;

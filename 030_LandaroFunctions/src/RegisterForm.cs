@@ -27,7 +27,7 @@ namespace Landaro.Functions
 
         public UltraGrid gridRegister;
         public DataTable dtRegister = new DataTable();
-        private ToolStrip toolStrip;
+        protected ToolStrip toolStrip;
 
         public RegisterForm() : this("", "id", true, true) { }
 
@@ -55,7 +55,7 @@ namespace Landaro.Functions
         private void gridRegister_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             UltraGridBand band = e.Layout.Bands[0];
-            foreach (string hidden in new[] { KeyField, "Company", "api_id" }.Concat(FixedValues.Keys))
+            foreach (string hidden in new[] { "Company", "api_id" }.Concat(FixedValues.Keys).Concat(IsIdentity ? new[] { KeyField } : new string[0]))
             {
                 if (band.Columns.Exists(hidden)) band.Columns[hidden].Hidden = true;
             }

@@ -70,6 +70,36 @@ namespace Landaro.Functions
             Name = "DocumentsTemplates";
             Text = "Dokumentskabeloner";
             FixedValues["FromModule"] = (int)Landaro.Utilities.DocumentFromModule.modMasterData;
+            toolStrip.Items.Add("Indlæs fil", null, (s, e) =>
+            {
+                using (System.Windows.Forms.OpenFileDialog dlg = new System.Windows.Forms.OpenFileDialog())
+                {
+                    if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK) LoadFile(dlg.FileName);
+                }
+            });
+            gridRegister.InitializeLayout += (s, e) =>
+            {
+                if (e.Layout.Bands[0].Columns.Exists("DocumentData")) e.Layout.Bands[0].Columns["DocumentData"].Hidden = true;
+            };
+        }
+
+        /// <summary>
+        /// Reads the file into the active template row (a new row when none is active): its bytes
+        /// as the document (DocumentData), its name, extension and size.
+        /// </summary>
+        public void LoadFile(string fileName)
+        {
+            System.Data.DataRow row = (gridRegister.ActiveRow?.ListObject as System.Data.DataRowView)?.Row;
+            if (row == null)
+            {
+                row = dtRegister.NewRow();
+                dtRegister.Rows.Add(row);
+            }
+            byte[] data = System.IO.File.ReadAllBytes(fileName);
+            row["DocumentData"] = data;
+            row["FileName"] = System.IO.Path.GetFileName(fileName);
+            row["FileExtension"] = System.IO.Path.GetExtension(fileName).Replace(".", "");
+            row["FileSize"] = System.Convert.ToString(data.Length);
         }
     }
 }

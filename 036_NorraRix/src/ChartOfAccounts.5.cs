@@ -1255,6 +1255,8 @@ namespace NorraRix
             // val_account
             // 
             this.val_account.Validating += new Infragistics.Win.Misc.ValidatingHandler(this.val_account_Validating);
+            this.val_account.SetValidationSettings(this.tKontoNr, new Infragistics.Win.Misc.ValidationSettings());
+            this.val_account.SetValidationSettings(this.eNytKontoNr, new Infragistics.Win.Misc.ValidationSettings());
             // 
             // ChartOfAccounts
             // 

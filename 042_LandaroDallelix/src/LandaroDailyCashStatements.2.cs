@@ -187,6 +187,8 @@ namespace Landaro.Dallelix
                                 // This is the only path besides the gap confirmation that sets
                                 // _loggedIn to true.
                                 _loggedIn = true;
+                                // Written back as on the gap confirmation, so the Enter below finds the number in the field.
+                                tbMedarbejderNo.Text = _medarbejderId.ToString();
                                 _medarbejderName = _dtMedarbejderOne.Rows[0]["PosUserName"].ToString();
                                 lMedarbejderLoggedIn.Text = "Medarbejder: (" + _medarbejderId.ToString() + ") " + _medarbejderName + ", Dato:" + DateTime.Parse(cbDatoForStatement.Value.ToString()).ToShortDateString();
                                 SendKeys.Send("{Enter}");

@@ -286,6 +286,8 @@ namespace Landaro.Dallelix
                         newrow["TypeText"] = "";
                         newrow["TypeDesc"] = "";
                         newrow["FinanceAcount"] = "";
+                        // The type starts as the first choice the screen shows, so a cause left at it is listed by the till.
+                        newrow["Type"] = (int)PosPayInOutCausesType.payments;
                         this._dsPosPayInOutCauses.Tables["PosPayInOutCauses"].Rows.Add(newrow);
 
                         // The new row is appended at the end, so the last grid row is taken to be

@@ -55,11 +55,11 @@ namespace Landaro.Tests
             }
         }
 
-        // "kontoplan": a new account is added, typed in and saved through the screen's toolbar.
+        // "kontoplan": a new account is added, typed in and saved through the screen's toolbar; a duplicate is refused.
         [Fact]
-        public void Chart_of_accounts_creates_an_account()
+        public void Chart_of_accounts_creates_an_account_and_refuses_a_duplicate_or_no_number()
         {
-            Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201');"
+            Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201') OR Beskrivelse = 'Dublet';"
                 + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, account_no, Blocked) VALUES (1, '97200', 'Salg', 'Resultatopgørelse', 'Konto', 97200, 0)");
             try
             {
@@ -74,11 +74,25 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal("Husleje|Resultatopgørelse", Convert.ToString(Exec("SELECT Beskrivelse + '|' + Type FROM FinansKonti WHERE Company = 1 AND KontoNr = '97201'")));
                 Assert.Contains(Field<UltraGrid>(form, "gridKonti").Rows.Cast<UltraGridRow>(), r => Convert.ToString(r.Cells["KontoNr"].Value) == "97201");
+
+                // A number that exists, or that is no number, is refused with the validator's message and not saved.
+                Tool(form, "add");
+                Field<UltraTextEditor>(form, "tBeskrivelse").Text = "Dublet";
+                foreach (string refused in new[] { "97200", "AB" })
+                {
+                    MainFormHost.Dialogs.Clear();
+                    Field<UltraTextEditor>(form, "tKontoNr").Text = refused;
+                    form.ValidateChildren();
+                    Tool(form, "save");
+                    Assert.Contains("Kontonummer!: OK", MainFormHost.Dialogs);
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FinansKonti WHERE Beskrivelse = 'Dublet'")));
                 form.Close();
             }
             finally
             {
-                Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201')");
+                Exec("DELETE FROM FinansKonti WHERE KontoNr IN ('97200', '97201') OR Beskrivelse = 'Dublet'");
             }
         }
 

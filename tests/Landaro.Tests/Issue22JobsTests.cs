@@ -23,33 +23,54 @@ namespace Landaro.Tests
 
         private static void CleanUpCustomerImport()
         {
-            Exec("DELETE FROM Debitor WHERE DebitorNr LIKE 'DI-9%'");
+            Exec("DELETE FROM Debitor WHERE DebitorNr LIKE 'DI-9%' OR DebitorNr = 'Nr'");
             Exec("DELETE FROM ImportDef WHERE Name = 'Kundefil DI'");
         }
 
-        // "Data import" (import group): the customer type chosen in the prompt opens the data import screen; a file run
-        // under a customer profile with "create" makes the file's new customers from the profile's default customer.
+        // "Data import": the customer profile made through the import set-up (the type chosen in the prompt), its file
+        // definition made from a file whose first line names the columns ("column names in line 1" on) and mapped there;
+        // the file run under the profile with "create" in the data import screen makes the file's two customers from the
+        // profile's default customer.
         [Fact]
-        public void Data_import_of_customers_creates_the_files_new_customers_from_the_default_customer()
+        public void Data_import_of_a_customer_file_with_a_header_line_creates_its_two_customers_from_the_default_customer()
         {
             _ = MainFormHost.Main;
             CleanUpCustomerImport();
             string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "kundeimport-922.csv");
-            System.IO.File.WriteAllText(file, "DI-901;Hansen ApS;Vej 1\r\nDI-902;Jensen A/S;Gade 2\r\n", System.Text.Encoding.GetEncoding(1252));
+            System.IO.File.WriteAllText(file, "Nr,Navn,Adresse\r\nDI-901,Hansen ApS,Vej 1\r\nDI-902,Jensen A/S,Gade 2\r\n", System.Text.Encoding.GetEncoding(1252));
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Valuta, Bem, is_active) VALUES (1, 'DI-900', 'Standardkunde', 'DKK', 'Fra standard', 1)");
-            var files = InventoryPlanningJobsTests.ProfileFiles("Debitor", "DebitorNr", "Navn", "Adresse1");
-            int profile = Convert.ToInt32(Exec("INSERT INTO ImportDef (Company, Name, ImportType, ImportFileType, ImportSettingFile, ImportDefFile, DefaultVareNr) VALUES (1, 'Kundefil DI', @t, 0, @s, @d, 'DI-900'); SELECT CAST(SCOPE_IDENTITY() AS int)",
-                new System.Data.SqlClient.SqlParameter("@t", (int)ImportDefType.DebitorDef), files[0], files[1]));
-            MainFormHost.OnDialog = f =>
+            Func<Form, bool> prompt = f =>
             {
-                var prompt = f as Prompt_data_import;
-                if (prompt == null) return false;
-                prompt.rdo_data_import.Value = (int)ImportDefType.DebitorDef;
-                prompt.DialogResult = DialogResult.OK;
+                var choose = f as Prompt_data_import;
+                if (choose == null) return false;
+                choose.rdo_data_import.Value = (int)ImportDefType.DebitorDef;
+                choose.DialogResult = DialogResult.OK;
                 return true;
             };
+            var fields = new System.Collections.Generic.Dictionary<string, string> { { "Nr", "DebitorNr" }, { "Navn", "Navn" }, { "Adresse", "Adresse1" } };
             try
             {
+                ReportScreensTests.Define<Landaro.GemDocuments.GemImportCSV>("Settings", "Data import", "Kundefil DI", prompt,
+                    csv =>
+                    {
+                        var header = Field<UltraOptionSet>(csv, "rbColumnNamesLineOne");
+                        header.Value = true;
+                        header.DataBindings["Value"].WriteValue();
+                    },
+                    csv =>
+                    {
+                        foreach (System.Data.DataRow column in csv._dsLocalSettings.Tables["FileDefTable"].Rows)
+                        {
+                            if (!fields.TryGetValue(Convert.ToString(column["FromFeltNavn"]), out string to)) continue;
+                            column["ToFeltNavn"] = to;
+                            column["DataToColoumn"] = true;
+                        }
+                    }, file);
+                // The profile's default customer (its search field) set for the run.
+                Exec("UPDATE ImportDef SET DefaultVareNr = 'DI-900' WHERE Name = 'Kundefil DI'");
+                int profile = Convert.ToInt32(Exec("SELECT Id FROM ImportDef WHERE Name = 'Kundefil DI'"));
+
+                MainFormHost.OnDialog = prompt;
                 MainFormHost.Errors.Clear();
                 using (var form = MainFormHost.Open<data_import>("Settings", "Data import", "", 3))
                 {
@@ -64,7 +85,7 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal("Hansen ApS|Vej 1|Fra standard|DKK", Convert.ToString(Exec(
                     "SELECT Navn + '|' + Adresse1 + '|' + Bem + '|' + Valuta FROM Debitor WHERE Company = 1 AND DebitorNr = 'DI-901'")));
-                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Debitor WHERE Company = 1 AND DebitorNr = 'DI-902'")));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Debitor WHERE Company = 1 AND DebitorNr IN ('DI-901', 'DI-902', 'Nr')")));
             }
             finally
             {

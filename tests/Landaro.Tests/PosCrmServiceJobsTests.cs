@@ -75,6 +75,7 @@ namespace Landaro.Tests
         [InlineData("CRM Aktivitetstyper", "tbActivityType", "CRMActivityType", "TypeText")]
         [InlineData("CRM Handlingstyper", "tbActionType", "CRMActionTypes", "Text")]
         [InlineData("CRM Nøgleord", "tbKeyWord", "CRMKeywords", "CrmKeyWord")]
+        [InlineData("CRM Jobbeskrivelse", "tbActivityType", "job_title", "job_title")]
         public void Crm_type_register_adds_a_type_and_saves_it_for_the_active_company(string key, string box, string table, string column)
         {
             Exec($"DELETE FROM {table} WHERE {column} = 'PC Messe'");
@@ -86,6 +87,58 @@ namespace Landaro.Tests
                 Assert.Equal(1, Convert.ToInt32(Exec($"SELECT Company FROM {table} WHERE {column} = 'PC Messe'")));
             }
             finally { Exec($"DELETE FROM {table} WHERE {column} = 'PC Messe'"); }
+        }
+
+        // "CRM kontakter": a new contact (a blank lead) saved with the job title picked for it, then a keyword ticked on it,
+        // which is linked to the contact at once.
+        [Fact]
+        public void Crm_contact_added_keeps_its_job_title_and_a_ticked_keyword()
+        {
+            const string clean = "DELETE FROM CRMContactsKeywords WHERE CRMContactsID IN (SELECT id FROM CRMContacts WHERE Name = 'PC Kontakt');"
+                + " DELETE FROM CRMContacts WHERE Name = 'PC Kontakt'; DELETE FROM CRMKeywords WHERE CrmKeyWord = 'PC Messe'; DELETE FROM job_title WHERE job_title = 'PC Indkøber'";
+            Exec(clean);
+            // The user's own type registers: a keyword and a job title.
+            Exec("INSERT INTO CRMKeywords (Company, ActiveNow, CrmKeyWord, DefaultInGrid) VALUES (1, 1, 'PC Messe', 1); INSERT INTO job_title (Company, job_title) VALUES (1, 'PC Indkøber')");
+            int title = Convert.ToInt32(Exec("SELECT id FROM job_title WHERE job_title = 'PC Indkøber'"));
+            int keyword = Convert.ToInt32(Exec("SELECT id FROM CRMKeywords WHERE CrmKeyWord = 'PC Messe'"));
+            // The kind of contact asked for: a lead (Emne).
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Landaro.CreateCrmContact create)) return false;
+                create.cbContactType.SelectedIndex = 0;
+                create.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.CRM.CRMContacts>("Crm", "CRM kontakter", "", 1))
+                {
+                    Tool(form, "add");
+                    MainFormHost.OnDialog = null;
+                    foreach (var edit in new[] { Field<Control>(form, "tbNavn"), Field<Control>(form, "cb_job_title_id") })
+                    {
+                        edit.Text = edit.Name == "tbNavn" ? "PC Kontakt" : "PC Indkøber";
+                        foreach (Binding b in edit.DataBindings) b.WriteValue();
+                    }
+                    Tool(form, "save");
+                    // The contact clicked in the list shows its keywords.
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridCrm");
+                    grid.Rows.Single(r => Convert.ToString(r.Cells["Name"].Value) == "PC Kontakt").Activate();
+                    form.GetType().GetMethod("gridCrm_AfterSelectChange", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { grid, new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventArgs(typeof(Infragistics.Win.UltraWinGrid.UltraGridRow)) });
+                    var keywords = Field<CheckedListBox>(form, "lbcMemberGroups");
+                    keywords.SelectedIndex = keywords.Items.IndexOf("PC Messe");
+                    keywords.SetItemChecked(keywords.SelectedIndex, true);
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(title + "|" + keyword, Convert.ToString(Exec("SELECT CAST(c.job_title_id AS varchar(10)) + '|' + CAST(k.KeywordID AS varchar(10))"
+                    + " FROM CRMContacts c JOIN CRMContactsKeywords k ON k.CRMContactsID = c.id WHERE c.Name = 'PC Kontakt' AND c.Company = 1")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+            }
         }
 
         // "Service typer" opens the task-type register: a service type saved there gets the company's next type number.

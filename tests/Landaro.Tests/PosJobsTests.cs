@@ -24,6 +24,9 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
+        private static void Call(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
         // Typing into a bound editor and leaving it writes the value to the row.
         private static void Type(Control editor, string text)
         {
@@ -109,6 +112,52 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kasseopgørelse": the clerk logs in on the keypad, counts the drawer (the morning's 500 and the day's cash sale of
+        // 100, in 100-kroner notes) and approves: the count is stored with the clerk's name and number, the register's
+        // morning balance moves to the evening's 600 and the register is freed.
+        [Fact]
+        public void Cash_statement_approved_stores_the_count_with_the_clerk_and_moves_the_registers_balance()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosPayType WHERE PayType = 'PJ-Kontant'; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
+            MakeRegister(false);
+            Exec("INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 92, 'Ole')");
+            // Yesterday's count, and today's sale of 100 paid in cash.
+            Exec("INSERT INTO PosCounted (Company, CountDate, KasseNo, CountOfDay) VALUES (1, DATEADD(day, -1, CAST(GETDATE() AS date)), 1, 100)");
+            Exec("INSERT INTO PosPayType (Company, PayType, IsCountType, IsActive) VALUES (1, 'PJ-Kontant', 1, 1)");
+            Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES ('pj-9', 1, 1, 9921, GETDATE(), 0, 100, 0)");
+            Exec("INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES ('pj-9', 1, 1, 'PJ-Kontant', 100, 0)");
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                var form = OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages);
+                Assert.True(form != null, string.Join("\n", messages));
+                using (form)
+                {
+                    Field<Control>(form, "tbDisplay").Text = "92";
+                    // Yesterday was counted, so the login asks nothing; a question would be answered Yes.
+                    MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+                    try { Call(form, "tbDisplay_KeyDown", form, new KeyEventArgs(Keys.Return)); }
+                    finally { MainFormHost.OnDialog = null; }
+                    // The keypad passes its Enter on to the employee field.
+                    Call(form, "tbMedarbejderNo_KeyDown", form, new KeyEventArgs(Keys.Return));
+                    Assert.False(Field<Control>(form, "paMedArbejderLogin").Visible);
+                    Field<UltraNumericEditor>(form, "tbOptael100krBelob").Value = 600m;
+                    Call(form, "tbOptael100krBelob_KeyDown", form, new KeyEventArgs(Keys.Return));
+                    MainFormHost.OnDialog = f => { messages.Add(MessageText(f)); f.DialogResult = DialogResult.No; return true; };
+                    try { Call(form, "buGodkendKasseOptaelling_Click", form, EventArgs.Empty); }
+                    finally { MainFormHost.OnDialog = null; }
+                }
+                Assert.Equal("Ole|92|600.00|600.00|100.00|0.00000", Convert.ToString(Exec(
+                    "SELECT UserName + '|' + CAST(UserPosId AS varchar(10)) + '|' + CAST(CAST(CountOfDay AS decimal(18,2)) AS varchar(20)) + '|' + CAST(EndCashBalance AS varchar(20)) + '|' + CAST(CAST(CashSale AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CashDiff AS varchar(20)) FROM PosCounted WHERE KasseNo = 1 AND CountOfDay <> 100")));
+                Assert.Equal("600.00|0", Convert.ToString(Exec("SELECT CAST(CAST(MorgenBeholdning AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(Locked AS int) AS varchar(5)) FROM PosKasseKart WHERE KasseNo = 1")));
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosPayType WHERE PayType = 'PJ-Kontant'; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
+            }
+        }
+
         [Fact]
         public void Cash_statement_of_a_register_kept_in_the_ledger_starts_from_the_cash_accounts_balance()
         {
@@ -174,27 +223,37 @@ namespace Landaro.Tests
             }
         }
 
+        // "Betalings årsager": a cause added keeps the type its screen shows (payments, unless another is picked), so the
+        // till lists it among its pay-ins or pay-outs.
         [Fact]
-        public void Pay_causes_screen_adds_a_cause_with_its_account()
+        public void Pay_causes_screen_adds_causes_with_their_type()
         {
             _ = MainFormHost.Main;
-            Exec("DELETE FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'");
+            Exec("DELETE FROM PosPayInOutCauses WHERE TypeText LIKE 'PJ %'");
             try
             {
                 using (var form = MainFormHost.Open<LandaroPosInOuCauses>("Pos", "Betalings årsager", "", 4))
                 {
-                    Tool(form, "add");
-                    Type(Field<UltraTextEditor>(form, "TbxTypeText"), "Byttepenge");
-                    Type(Field<UltraTextEditor>(form, "TbxTypeDesc"), "Byttepenge til kassen");
-                    Tool(form, "save");
+                    var type = Field<UltraComboEditor>(form, "CbType");
+                    foreach (var cause in new[] { "PJ Byttepenge", "PJ Udlæg" })
+                    {
+                        Tool(form, "add");
+                        Type(Field<UltraTextEditor>(form, "TbxTypeText"), cause);
+                        Type(Field<UltraTextEditor>(form, "TbxTypeDesc"), cause + " til kassen");
+                        if (cause == "PJ Udlæg") Type(type, "Udbetalinger");
+                        else Assert.Equal("Indbetalinger", type.Text);
+                        Tool(form, "save");
+                    }
                 }
 
-                Assert.Equal("1|Byttepenge til kassen", Convert.ToString(Exec(
-                    "SELECT CAST(Company AS varchar(10)) + '|' + TypeDesc FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'")));
+                Assert.Equal(new[] { "PJ Byttepenge|0|1", "PJ Udlæg|1|1" }, new[] { "PJ Byttepenge", "PJ Udlæg" }.Select(c => Convert.ToString(Exec(
+                    "SELECT TypeText + '|' + COALESCE(CAST(Type AS varchar(10)), 'null') + '|' + CAST(Company AS varchar(10)) FROM PosPayInOutCauses WHERE TypeText = @t",
+                    new System.Data.SqlClient.SqlParameter("@t", c)))).ToArray());
+                Assert.Equal(new[] { "PJ Udlæg" }, Landaro.DAL.DBPosFunc.GetPosPayInOutCauses(1).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToString(r["TypeText"])).Where(t => t.StartsWith("PJ ")).ToArray());
             }
             finally
             {
-                Exec("DELETE FROM PosPayInOutCauses WHERE TypeText = 'Byttepenge'");
+                Exec("DELETE FROM PosPayInOutCauses WHERE TypeText LIKE 'PJ %'");
             }
         }
 

@@ -99,7 +99,7 @@ namespace Landaro.Tests
             {
                 int next = Convert.ToInt32(Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Produktion done' AND Modul = 'Produktion'"));
                 var messages = ProduceChairs(true, "mps_calc_after", "book");
-                Assert.Equal(new[] { "Færdigmelding Vil du færdigmelde P-918\nAntal: 3.00?" }, messages);
+                Assert.Equal(new[] { "Færdigmelding Vil du færdigmelde P-918\nAntal: 3,00?" }, messages);
                 Assert.Equal(-12m, OnHand("C-918"));
                 Assert.Equal(3m, OnHand("P-918"));
                 // The posted order leaves the open orders for the archive, under the next number of its series.

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
 using Landaro.Dallelix;
 using Landaro.Shared_forms;
+using Landaro.Utilities;
 using Xunit;
 using static Landaro.Tests.DatabaseTests;
 
@@ -159,6 +160,97 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
             }
             finally { CleanUp(); }
+        }
+
+        // "Dallelix Kasse" as a clerk works it: logged in on the till, two items (100 and 50, the till adding the 25 % VAT) rung
+        // up on one receipt and paid in cash, then one item paid by card, which the terminal program charges; each receipt is
+        // numbered with its lines and payment.
+        [Fact(Skip = "The till binds its pay lines through a BindingSource chained to the lines of an empty receipt, which Mono refuses (LandaroPosSale2.2.cs:552)")]
+        public void Till_sells_two_items_for_cash_and_one_by_card_on_numbered_receipts()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 93); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 93);"
+                + " DELETE FROM PosKart WHERE KasseNo = 93; DELETE FROM PosKasseKart WHERE KasseNo = 93; DELETE FROM PosPayType WHERE PayType IN ('PS-Kontant', 'PS-Dankort');"
+                + " DELETE FROM Medarbejder WHERE PosUserId = 93; DELETE FROM Vare WHERE VareNr IN ('PS-V1', 'PS-V2'); DELETE FROM InvenTransactions WHERE item_number IN ('PS-V1', 'PS-V2');"
+                + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PS-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PS-1';"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PS-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PS-1'; DELETE FROM Debpost WHERE KontoNr = 'PS-1'; DELETE FROM Debitor WHERE DebitorNr = 'PS-1'";
+            string journal = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DKEXE.journal");
+            Exec(clean);
+            // The user's own records: the register's customer, the items, the clerk, the register and its pay types.
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, is_active) VALUES (1, 'PS-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PS-V1', 1, 'Kaffe', 40, 100, 2, 1), (1, 'PS-V2', 1, 'Te', 20, 50, 2, 1);"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 93, 'Ole');"
+                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 93, 'Kasse 93', 0, 'PS-1', 500, 0);"
+                + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES"
+                + " (1, 'PS-Kontant', 1, 0, 0, 1, 0.5, 0, 1), (1, 'PS-Dankort', 0, 1, 1, 0, 0, 0, 1)");
+            ProductTools.GetStaticProductsList(true);
+            System.IO.File.Delete(journal);
+            MainFormHost.Errors.Clear();
+            var messages = new List<string>();
+            string payWith = "PS-Kontant";
+            decimal payAmount = 187.5m;
+            bool picked = false;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is LandaroPosKasseValg valg && !picked)
+                {
+                    picked = true;
+                    valg.tbKasseNo.Text = "93";
+                    valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                    return true;
+                }
+                if (f is NorroNixShow pay)
+                {
+                    // The clerk picks the pay type, types the amount due and closes the payment.
+                    try
+                    {
+                        Field<Control>(pay, "ucbPayType").Text = payWith;
+                        Field<UltraNumericEditor>(pay, "TbxPayNow").Value = payAmount;
+                        Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
+                        Call(pay, "buOk_Click", pay, EventArgs.Empty);
+                        messages.Add("paid " + payWith + " " + pay.DialogResult);
+                    }
+                    finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                    return true;
+                }
+                messages.Add(MessageText(f));
+                return false;
+            };
+            LandaroPosSale2 till = null;
+            try
+            {
+                till = MainFormHost.Open<LandaroPosSale2>("Pos", "Dallelix Kasse", "", 0);
+                Assert.True(till != null, string.Join("\n", messages));
+                till._runWaitForm?.CloseWaitForm(0);
+                Field<RichTextBox>(till, "TbxEmployeeNo").Text = "93";
+                Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(till, "TabControlMain").SelectedTab.Index);
+                // An item number typed on the display and Enter pressed looks the item up; F3 puts it on the receipt.
+                foreach (var item in new[] { "PS-V1", "PS-V2", "", "PS-V1" })
+                {
+                    if (item == "") { Call(till, "buBetaling_Click", till, EventArgs.Empty); payWith = "PS-Dankort"; payAmount = 125m; continue; }
+                    Field<Control>(till, "tbDisplay").Text = item;
+                    Key(till, "tbDisplay_KeyDown", Keys.Return);
+                    Call(till, "buF3_Click", till, EventArgs.Empty);
+                }
+                Call(till, "buBetaling_Click", till, EventArgs.Empty);
+                Assert.Equal(new[] { "paid PS-Kontant OK", "paid PS-Dankort OK" }, messages.Where(m => m.StartsWith("paid")));
+                Assert.Empty(MainFormHost.Errors);
+                // The terminal charged the card sale's 125.
+                Assert.Equal(new[] { "/Func 1 /Amount " + Functions.DkExeFunc.RemoveDecimal(125m) }, System.IO.File.ReadAllLines(journal));
+                // Two numbered receipts by clerk Ole: the cash one with both lines, the card one with its line.
+                Assert.Equal(new[] { "187.50|Ole|2|PS-Kontant", "125.00|Ole|1|PS-Dankort" }, Enumerable.Range(0, 2).Select(i => Convert.ToString(Exec(
+                    "SELECT CAST(k.AmountTotal AS varchar(20)) + '|' + k.UserName + '|' + CAST((SELECT COUNT(*) FROM PosLine l WHERE l.Id = k.Id) AS varchar(5)) + '|' + (SELECT MAX(p.PayType) FROM PosPayLine p WHERE p.Id = k.Id)"
+                    + " FROM PosKart k WHERE k.KasseNo = 93 AND k.BonNo > 0 ORDER BY k.BonNo OFFSET @i ROWS FETCH NEXT 1 ROWS ONLY", new System.Data.SqlClient.SqlParameter("@i", i)))).ToArray());
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                till?.Dispose();
+                Exec(clean);
+                System.IO.File.Delete(@"C:\DKEXE\DKEXE.xml");
+                if (System.IO.Directory.Exists("C:")) System.IO.Directory.Delete("C:", true);
+            }
         }
 
         [Fact]

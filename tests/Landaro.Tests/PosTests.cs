@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
@@ -22,7 +23,7 @@ namespace Landaro.Tests
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
         [Fact]
-        public void Register_screen_adds_a_register_and_saves_it_for_the_active_company()
+        public void Register_screen_adds_two_registers_numbered_in_turn_for_the_active_company()
         {
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
@@ -35,13 +36,17 @@ namespace Landaro.Tests
             {
                 using (var form = MainFormHost.Open<LandaroPosKasse>("Pos", "Kasse", "", 4))
                 {
-
-                    Tool(form, "add");
-                    Tool(form, "save");
+                    // Two registers, each added and saved in turn.
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Tool(form, "add");
+                        Tool(form, "save");
+                    }
                 }
 
-                Assert.Equal("1|Kasse 1|1", Convert.ToString(Exec(
-                    "SELECT CAST(KasseNo AS varchar(10)) + '|' + KasseTekst + '|' + CAST(Company AS varchar(10)) FROM PosKasseKart")));
+                Assert.Equal(new[] { "1|Kasse 1|1", "2|Kasse 2|1" }, new[] { 1, 2 }.Select(n => Convert.ToString(Exec(
+                    "SELECT CAST(KasseNo AS varchar(10)) + '|' + KasseTekst + '|' + CAST(Company AS varchar(10)) FROM PosKasseKart WHERE KasseNo = @n",
+                    new System.Data.SqlClient.SqlParameter("@n", n)))).ToArray());
             }
             finally
             {
@@ -51,8 +56,18 @@ namespace Landaro.Tests
             }
         }
 
+        // Ticking a check box and leaving it writes its state to the bound row.
+        private static void Tick(Form form, string box)
+        {
+            var check = Field<CheckBox>(form, box);
+            check.Checked = true;
+            check.DataBindings["Checked"].WriteValue();
+        }
+
+        // "Betalingstyper": two types added in turn, each saved with its own flags (cash counted and rounded; the card
+        // automatic), inactive, for the active company.
         [Fact]
-        public void Pay_types_screen_adds_a_pay_type_inactive_for_the_active_company()
+        public void Pay_types_screen_adds_two_types_each_with_its_own_flags()
         {
             GlobalVar.ConnectionString = DatabaseTests.Conn;
             GlobalVar.ActiveId = 1;
@@ -63,17 +78,23 @@ namespace Landaro.Tests
             {
                 using (var form = MainFormHost.Open<NorroNixTypes>("Pos", "Betalingstyper", "", 4))
                 {
-
-                    Tool(form, "add");
                     var text = Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "tbText");
-                    text.Text = "Kontant";
-                    // Leaving the field writes it to the bound row.
-                    text.DataBindings["text"].WriteValue();
-                    Tool(form, "save");
+                    foreach (var type in new[] { new[] { "Kontant", "rbIsCountType", "rbIsRoundingType" }, new[] { "Dankort", "rbIsBetalingsKort", "rbIsAutomaticCard" } })
+                    {
+                        Tool(form, "add");
+                        text.Text = type[0];
+                        // Leaving the field writes it to the bound row.
+                        text.DataBindings["text"].WriteValue();
+                        Tick(form, type[1]);
+                        Tick(form, type[2]);
+                        Tool(form, "save");
+                    }
                 }
 
-                Assert.Equal("Kontant|1|0", Convert.ToString(Exec(
-                    "SELECT PayType + '|' + CAST(Company AS varchar(10)) + '|' + CAST(CAST(IsActive AS int) AS varchar(10)) FROM PosPayType")));
+                Func<string, string> flags = type => Convert.ToString(Exec("SELECT CAST(Company AS varchar(10)) + '|' + CAST(CAST(IsActive AS int) AS varchar(10))"
+                    + " + '|' + CAST(CAST(IsBetalingsKort AS int) AS varchar(10)) + '|' + CAST(CAST(IsAutomaticCard AS int) AS varchar(10)) + '|' + CAST(CAST(IsCountType AS int) AS varchar(10))"
+                    + " + '|' + CAST(CAST(IsRoundingType AS int) AS varchar(10)) FROM PosPayType WHERE PayType = @t", new System.Data.SqlClient.SqlParameter("@t", type)));
+                Assert.Equal(new[] { "1|0|0|0|1|1", "1|0|1|1|0|0" }, new[] { flags("Kontant"), flags("Dankort") });
             }
             finally
             {

@@ -47,7 +47,12 @@ namespace Landaro.Tests
         // A profile added through the import set-up screen that its key opens (its name and file type typed and
         // saved), then its file definition made in the definition screen (T) that the "file_definition" tool opens:
         // each sample file shown and approved (then `more` done on the screen), the definition saved.
-        internal static void Define<T>(string module, string key, string name, Action<T> more, params string[] files) where T : Form
+        internal static void Define<T>(string module, string key, string name, Action<T> more, params string[] files) where T : Form =>
+            Define(module, key, name, null, null, more, files);
+
+        // As above; `other` answers the other dialogs (a type prompt before the profile screen), `first` is done on the
+        // definition screen before its file is shown.
+        internal static void Define<T>(string module, string key, string name, Func<Form, bool> other, Action<T> first, Action<T> more, params string[] files) where T : Form
         {
             // The definition screen reads its code page lists from the program's folder as the program names it.
             string startupReports = Application.StartupPath + @"\Reports\";
@@ -62,7 +67,7 @@ namespace Landaro.Tests
             string file = null;
             MainFormHost.OnDialog = f =>
             {
-                if (!(f is T definition)) return false;
+                if (!(f is T definition)) return other != null && other(f);
                 if (!answered.Add(f)) return true;
                 // The definition is saved by its ribbon's save tool.
                 if (!Field<UltraToolbarsManager>(definition, "ultraToolbarsManager1").Tools.Exists("save")) return false;
@@ -70,6 +75,7 @@ namespace Landaro.Tests
                 // Clicked after this tick, so that a message the screen shows is closed by the next ones.
                 definition.BeginInvoke(new Action(() =>
                 {
+                    first?.Invoke(definition);
                     Call(definition, "buShowFile_Click");
                     Call(definition, "buGodkendFile_Click");
                     more?.Invoke(definition);

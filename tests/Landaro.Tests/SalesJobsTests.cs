@@ -201,7 +201,8 @@ namespace Landaro.Tests
             }
         }
 
-        // "Abonnement typer": Tilføj makes a type for the active company, stamped with its creator; Gem stores it as typed.
+        // "Abonnement typer": Tilføj makes a type for the active company, stamped with its creator; Gem stores it as typed,
+        // its "calculated" box with it.
         [Fact]
         public void Subscription_type_screen_adds_a_type_for_the_active_company()
         {
@@ -214,10 +215,13 @@ namespace Landaro.Tests
                 {
                     Tool(form, "add");
                     Type(Field<Control>(form, "tbText"), "Månedlig service");
+                    var calculated = Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbCalculated");
+                    calculated.Checked = true;
+                    foreach (Binding b in calculated.DataBindings) b.WriteValue();
                     Tool(form, "save");
                 }
-                Assert.Equal("1|" + Environment.UserName.ToUpper(), Convert.ToString(Exec(
-                    "SELECT CAST(Company AS varchar(5)) + '|' + OpretteAf FROM AbbType WHERE TypeBeskrivelse = 'Månedlig service'")));
+                Assert.Equal("1|" + Environment.UserName.ToUpper() + "|1", Convert.ToString(Exec(
+                    "SELECT CAST(Company AS varchar(5)) + '|' + OpretteAf + '|' + CAST(CAST(TypeIsCalculated AS int) AS varchar(1)) FROM AbbType WHERE TypeBeskrivelse = 'Månedlig service'")));
             }
             finally
             {
@@ -250,6 +254,45 @@ namespace Landaro.Tests
                 Exec(Clean);
             }
         }
+
+        // "Kontoudtog" on a ledger with no entries opens with the entries grid's columns (the customers' relation is bound
+        // with no current customer); once customers have entries, the entries grid shows those of the customer picked.
+        [Fact]
+        public void Account_statement_opens_on_an_empty_ledger_and_shows_the_picked_customers_entries()
+        {
+            Main();
+            Action drop = () => { DropCustomer("SJ-D4"); DropCustomer("SJ-D5"); Landaro.Functions.InMemoryLists.Customers(true); };
+            drop();
+            try
+            {
+                Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'SJ-D4', 'Uden poster', 1, 'DKK', 1, 1)");
+                Landaro.Functions.InMemoryLists.Customers(true);
+                using (var form = MainFormHost.Open<DebitorKontoudtog>("Sales", "Kontoudtog", "", 2))
+                {
+                    var poster = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridPoster");
+                    Assert.False(poster.DisplayLayout.Bands[0].Columns["Dato"].Hidden);
+                    Assert.True(Pick(Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridDebitor"), "DebitorNr", "SJ-D4"));
+                    Assert.Empty(poster.Rows);
+                }
+                DropCustomer("SJ-D4");
+                Customer("SJ-D4", ("2026-01-10", "2026-02-10", 300m));
+                Customer("SJ-D5", ("2026-01-12", "2026-02-12", 500m), ("2026-01-20", "2026-02-20", 70m));
+                Exec("UPDATE Debitor SET is_active = 1 WHERE DebitorNr IN ('SJ-D4', 'SJ-D5')");
+                Landaro.Functions.InMemoryLists.Customers(true);
+                using (var form = MainFormHost.Open<DebitorKontoudtog>("Sales", "Kontoudtog", "", 2))
+                {
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridDebitor");
+                    var poster = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridPoster");
+                    Assert.True(Pick(grid, "DebitorNr", "SJ-D5"));
+                    Assert.Equal(new[] { 70m, 500m }, poster.Rows.Select(r => Convert.ToDecimal(r.Cells["BelobRV"].Value)).OrderBy(v => v));
+                    Assert.True(Pick(grid, "DebitorNr", "SJ-D4"));
+                    Assert.Equal(new[] { 300m }, poster.Rows.Select(r => Convert.ToDecimal(r.Cells["BelobRV"].Value)));
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { drop(); }
+        }
+
 
         // "Kontoudtog": the customers are listed with their balances; Godkend prints the statement of each marked customer
         // for the period chosen (here to the screen) and notes it in the customer's document history.

@@ -172,7 +172,8 @@ namespace Landaro.Tests
             }
         }
 
-        // "Salgsjournal": the invoices of the customers marked in the journal screen, in the period chosen.
+        // "Salgsjournal": the invoices of the customers marked in the journal screen, in the period chosen, with their cost
+        // and contribution.
         [Fact]
         public void Sales_journal_prints_the_marked_customers_invoices_in_the_period()
         {
@@ -185,6 +186,8 @@ namespace Landaro.Tests
                 foreach (var (bilag, dato) in new[] { (990961, "2026-03-10"), (990962, "2026-06-10") })
                     Exec("INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn, Subtotal, SubtotalRV) VALUES (1, 4, @b, @d, 'SR-D4', 'Rapport Kunde', 100, 100)",
                         new SqlParameter("@b", bilag), new SqlParameter("@d", DateTime.Parse(dato)));
+                Exec("INSERT INTO FAKLIN (Company, BilagsType, BilagsNr, LinieNr, FakHvd_id, LinieType, VareNr, Varetype, Antal, VareKøbsPris, Ialt)"
+                    + " SELECT 1, 4, 990961, 1, id, 1, 'SR-V1', 0, 3, 50, 240 FROM FAKHVD WHERE Company = 1 AND BilagsNr = 990961");
 
                 FastReport.Report report = ShowReport("Salgsjournal", 2, f =>
                 {
@@ -207,9 +210,14 @@ namespace Landaro.Tests
 
                 Assert.NotNull(report);
                 Assert.Equal(new[] { 990961 }, Rows(report, "Sales_Journal").Where(r => (string)r["FakKundeNr"] == "SR-D4").Select(r => Convert.ToInt32(r["BilagsNr"])).ToArray());
+                // Its line's cost (3 × 50) and contribution (240 - 150), worked out with no error shown.
+                DataRow invoice = Rows(report, "Sales_Journal").Single(r => (string)r["FakKundeNr"] == "SR-D4");
+                Assert.Equal(new[] { 150m, 90m }, new[] { Convert.ToDecimal(invoice["cost_total"]), Convert.ToDecimal(invoice["DB_total"]) });
+                Assert.Empty(MainFormHost.Dialogs);
             }
             finally
             {
+                Exec("DELETE FROM FAKLIN WHERE Company = 1 AND BilagsNr = 990961");
                 DropCustomer("SR-D4");
                 Landaro.Functions.InMemoryLists.Customers(true);
             }

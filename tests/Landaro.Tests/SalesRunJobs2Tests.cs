@@ -32,9 +32,9 @@ namespace Landaro.Tests
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
         private static void CleanUp() =>
-            Exec("DELETE FROM Debpost WHERE KontoNr = @k; DELETE FROM AbbKart WHERE DebitorNr IN (@k, 'SR2-D0'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = @k;"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = @k); DELETE FROM FAKHVD WHERE FakKundeNr = @k; DELETE FROM DebpostRykker WHERE KontoNr = @k;"
-                + " DELETE FROM DebRenteRykkerHist WHERE DebitorNr = @k; DELETE FROM Finansposter WHERE Tekst LIKE '%(D:SR2-D1 %';"
+            Exec("DELETE FROM Debpost WHERE KontoNr IN (@k, 'SR2-D0'); DELETE FROM AbbKart WHERE DebitorNr IN (@k, 'SR2-D0'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr IN (@k, 'SR2-D0');"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr IN (@k, 'SR2-D0')); DELETE FROM FAKHVD WHERE FakKundeNr IN (@k, 'SR2-D0'); DELETE FROM DebpostRykker WHERE KontoNr IN (@k, 'SR2-D0');"
+                + " DELETE FROM DebRenteRykkerHist WHERE DebitorNr IN (@k, 'SR2-D0'); DELETE FROM Finansposter WHERE Tekst LIKE '%(D:SR2-D1 %' OR Tekst LIKE '%(D:SR2-D0 %';"
                 + " DELETE FROM Debitor WHERE DebitorNr IN (@k, 'SR2-D0')", new SqlParameter("@k", Customer));
 
         // The main form with the test's customer (and SR2-D0) in the company's customer list.
@@ -50,10 +50,10 @@ namespace Landaro.Tests
         }
 
         // An open customer entry of 1000 kr., due 40 days ago.
-        private static void OverdueEntry() =>
+        private static void OverdueEntry(string customer = Customer, int voucher = 99201) =>
             Exec("INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, Valuta, BilagsType, Closed, UdlignetBelobRV, InterestAmount, ReminderCode)"
-                + " VALUES (1, @d, @f, 99201, 'Faktura', @k, 1000, 'DKK', 'F', 0, 0, 0, 0)",
-                new SqlParameter("@d", DateTime.Today.AddDays(-50)), new SqlParameter("@f", DateTime.Today.AddDays(-40)), new SqlParameter("@k", Customer));
+                + " VALUES (1, @d, @f, @v, 'Faktura', @k, 1000, 'DKK', 'F', 0, 0, 0, 0)",
+                new SqlParameter("@d", DateTime.Today.AddDays(-50)), new SqlParameter("@f", DateTime.Today.AddDays(-40)), new SqlParameter("@k", customer), new SqlParameter("@v", voucher));
 
         // "Rente / rykker": interest and a first reminder calculated for the overdue entry of the customer marked in the list.
         [Fact]
@@ -90,8 +90,8 @@ namespace Landaro.Tests
             finally { CleanUp(); setup.Dispose(); }
         }
 
-        // "Rente / rykker" approved: the interest and the fee are booked as an invoice to the customer, whose entry carries
-        // them, and the overdue entry keeps its first reminder.
+        // "Rente / rykker" approved: the interest and the fee are booked as an invoice to each marked customer, whose entry
+        // carries them, and the overdue entry keeps its first reminder.
         [Fact]
         public void Interest_run_approval_books_the_interest_and_fee_invoice_and_marks_the_overdue_entry_reminded()
         {
@@ -99,9 +99,10 @@ namespace Landaro.Tests
             var setup = new PostingTests();
             try
             {
-                // A customer in group 1 with payment terms.
-                Exec("UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr = @k", new SqlParameter("@k", Customer));
+                // Customers in group 1 with payment terms.
+                Exec("UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr IN (@k, 'SR2-D0')", new SqlParameter("@k", Customer));
                 OverdueEntry();
+                OverdueEntry("SR2-D0", 99202);
                 // The approval's prompt is answered OK, the interest note booked without printing it.
                 MainFormHost.OnDialog = f =>
                 {
@@ -113,16 +114,18 @@ namespace Landaro.Tests
                 decimal interest;
                 using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
                 {
-                    var row = Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer);
-                    row.Cells["MakeThisDebitor"].Value = true;
+                    foreach (var row in Field<UltraGrid>(form, "gridDebitor").Rows.Where(r => Convert.ToString(r.Cells["DebitorNr"].Value).StartsWith("SR2-D")))
+                        row.Cells["MakeThisDebitor"].Value = true;
                     Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRente").Checked = true;
                     Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRykker").Checked = true;
                     Call(form, "buBeregn_Click");
-                    interest = Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbRenteOverAll").Value);
+                    interest = Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbRenteOverAll").Value) / 2;
                     Call(form, "buGodkend_Click");
                 }
                 // Booked: the draft is gone; the invoice holds the fee line and the interest line of the overdue invoice.
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = @k", new SqlParameter("@k", Customer))));
+                // The other marked customer, after the first, gets its own.
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD WHERE FakKundeNr = 'SR2-D0'")));
                 DataTable Rows(string sql, int voucher = 0)
                 {
                     var table = new DataTable();

@@ -97,9 +97,10 @@ namespace Landaro.Tests
         }
 
         // "Firmaoplysninger": the company data screen opens modally; the company name edited and saved (its question
-        // answered Yes) is written to the company info and the company, and the main form's status bar follows.
+        // answered Yes) is written to the company info and the company, and the main form's status bar follows; a later
+        // edit cancelled shows the saved name again.
         [Fact]
-        public void Company_data_saved_renames_the_company_and_the_status_bar_follows()
+        public void Company_data_saved_renames_the_company_and_the_status_bar_follows_and_a_cancelled_edit_is_undone()
         {
             MainformLandaro main = MainFormHost.Main;
             string name = GlobalVar.ActiveCompanyName, valuta = GlobalVar.ActiveStdValuta;
@@ -109,6 +110,8 @@ namespace Landaro.Tests
             var questions = new System.Collections.Generic.List<string>();
             var asked = new System.Collections.Generic.HashSet<Form>();
             Timer drive = null;
+            string shownAfterCancel = null;
+            MainFormHost.Errors.Clear();
             // The screen's modal loop runs on the test thread; a timer of the test's own edits and saves in it.
             MainFormHost.OnDialog = f =>
             {
@@ -125,7 +128,13 @@ namespace Landaro.Tests
                                 Tool(data, "edit");
                                 Type(Field<Control>(data, "eNavn"), "SC Firma");
                                 Tool(data, "save");
+                                // An edit cancelled: the fields are bound again and show the saved values.
+                                Tool(data, "edit");
+                                Type(Field<Control>(data, "eNavn"), "SC Fortrudt");
+                                Tool(data, "cancel");
+                                shownAfterCancel = Field<Control>(data, "eNavn").Text;
                             }
+                            catch (TargetInvocationException ex) { MainFormHost.Errors.Add(ex.InnerException); }
                             finally { data.Close(); }
                         };
                         drive.Start();
@@ -145,6 +154,8 @@ namespace Landaro.Tests
                 Assert.DoesNotContain("www.vendor.example: OK", questions);
                 Assert.Equal("SC Firma|SC Firma", Convert.ToString(Exec("SELECT f.Navn + '|' + c.NAME FROM FIRMINFO f JOIN Companies c ON c.id = f.Company WHERE f.Company = 1")));
                 Assert.Equal("Firma: SC Firma", main.statusbar1.Panels["Company"].Text);
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("SC Firma", shownAfterCancel);
             }
             finally
             {

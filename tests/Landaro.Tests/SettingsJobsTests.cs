@@ -92,6 +92,32 @@ namespace Landaro.Tests
                 Exec($"DELETE FROM {table} WHERE {column} = 'SJ-R'");
             }
         }
+
+        // "DocTemplates": a file loaded into a template row is saved as the row's document, as the readers of
+        // Documents take it (DocumentData, FileName).
+        [Fact]
+        public void Document_templates_screen_saves_a_loaded_file_as_the_template_document()
+        {
+            MainFormHost.Main.ToString();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "skabelon-sj.txt");
+            System.IO.File.WriteAllText(file, "Kære kunde");
+            Exec("DELETE FROM Documents WHERE FileName = 'skabelon-sj.txt'");
+            try
+            {
+                using (var form = MainFormHost.Open<DocumentsTemplates>("Settings", "DocTemplates", "", 1))
+                {
+                    form.LoadFile(file);
+                    Assert.Equal(1, form.Save());
+                }
+                Assert.Equal("Kære kunde", System.Text.Encoding.UTF8.GetString((byte[])Exec("SELECT DocumentData FROM Documents WHERE FileName = 'skabelon-sj.txt'")));
+                Assert.Equal("txt|12|1", Convert.ToString(Exec("SELECT FileExtension + '|' + CAST(FromModule AS varchar(10)) + '|' + CAST(Company AS varchar(10)) FROM Documents WHERE FileName = 'skabelon-sj.txt'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM Documents WHERE FileName = 'skabelon-sj.txt'");
+                System.IO.File.Delete(file);
+            }
+        }
             // "Data mellem regnskaber": with a second company the screen offers it and copies the chosen register from it;
         // with one company only a message opens and no screen.
         [Fact]

@@ -82,14 +82,21 @@ namespace Landaro.Tests
         }
 
         [Fact]
-        public void Zip_code_screen_changes_a_code_by_its_old_key_deletes_it_and_the_city_lookup_follows()
+        public void Zip_code_screen_takes_a_typed_code_changes_it_by_its_old_key_deletes_it_and_the_city_lookup_follows()
         {
             Exec("DELETE FROM ZIP WHERE PostNr IN ('99901', '99902')");
-            Exec("INSERT INTO ZIP (PostNr, [By], IsEnable) VALUES ('99901', 'Testby', 1)");
             try
             {
                 using (var form = MainFormHost.Open<zipcodes>("Settings", "Byer / postnr", "", 1))
                 {
+                    // The post code, the table's key, is a column the user types into (no identity).
+                    Assert.False(form.gridRegister.DisplayLayout.Bands[0].Columns["PostNr"].Hidden);
+                    var added = form.gridRegister.DisplayLayout.Bands[0].AddNew();
+                    added.Cells["PostNr"].Value = "99901";
+                    added.Cells["By"].Value = "Testby";
+                    form.Save();
+                    Assert.Equal("Testby", GlobalFunctionsFunc.GetCityByZipCode("99901"));
+
                     DataRow row = form.dtRegister.Rows.Cast<DataRow>().Single(r => Convert.ToString(r["PostNr"]) == "99901");
                     row["PostNr"] = "99902";
                     row["By"] = "Nyby";

@@ -56,10 +56,17 @@ namespace Landaro.Tests
                 : "UPDATE AppUsersRigths SET UserId = 1 WHERE UserId = -1 AND Module = 'Opretregnskab'");
         }
 
+        // The rows that a new company gets from the active one (OpretRegnskab), removed again.
+        private const string NewCompanyRows = "(SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS')";
+        private static void DeleteNewCompany() =>
+            Exec(string.Concat(new[] { "AccountYear", "FinansPeriode", "finance_period", "NummerSerie", "VALUTA", "KONTMOMS", "tax_code", "FinansKonti", "Medarbejder", "FIRMINFO" }
+                .Select(t => "DELETE FROM " + t + " WHERE Company IN " + NewCompanyRows + "; ")) + "DELETE FROM Companies WHERE NAME = 'Ny 917 ApS'");
+
         [Fact]
-        public void Create_company_makes_the_company_and_its_company_info_for_a_user_with_the_right()
+        public void Create_company_makes_a_company_that_the_switch_opens_with_its_year_currency_and_number_series()
         {
             var main = MainFormHost.Main;
+            string fromYear = GlobalVar.FromYear;
             try
             {
                 // Without the right the dialog is not offered.
@@ -80,11 +87,28 @@ namespace Landaro.Tests
                 int company = Convert.ToInt32(Exec("SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS'"));
                 Assert.Equal("DKK", Convert.ToString(Exec("SELECT Valuta FROM FIRMINFO WHERE Company = " + company + " AND Navn = 'Ny 917 ApS'")));
                 Assert.Equal(1, GlobalVar.ActiveId);
+
+                // Switched to, the new company has the active company's year, its currency and number series from 1.
+                string shown = Tool(main, "vælgregnskab", StartToolsTests.Choose(company));
+                Assert.Equal(company, GlobalVar.ActiveId);
+                Assert.DoesNotContain("Fejl", shown);
+                Assert.Equal(new DateTime(2026, 1, 1), Convert.ToDateTime(GlobalVar.FromYear));
+                using (var valuta = MainFormHost.Open<Landaro.Functions.RegisterForm>("Settings", "Valuta", "", 1))
+                    Assert.Contains(valuta.dtRegister.Rows.Cast<System.Data.DataRow>(), r => Convert.ToString(r["Valuta"]) == "DKK");
+                using (var series = MainFormHost.Open<Landaro.Functions.RegisterForm>("Settings", "Nummerserier", "", 1))
+                {
+                    var rows = series.dtRegister.Rows.Cast<System.Data.DataRow>().ToList();
+                    Assert.Equal(Convert.ToInt32(Exec("SELECT COUNT(*) FROM NummerSerie WHERE Company = 1")), rows.Count);
+                    Assert.Contains(rows, r => Convert.ToString(r["SerieNavn"]) == "Faktura" && Convert.ToInt32(r["Bilag"]) == 1);
+                }
             }
             finally
             {
                 Right(null);
-                Exec("DELETE FROM FIRMINFO WHERE Company IN (SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS'); DELETE FROM Companies WHERE NAME = 'Ny 917 ApS'");
+                if (GlobalVar.ActiveId != 1) Tool(main, "vælgregnskab", StartToolsTests.Choose(1));
+                GlobalVar.ActiveId = 1;
+                GlobalVar.FromYear = fromYear;
+                DeleteNewCompany();
             }
         }
 

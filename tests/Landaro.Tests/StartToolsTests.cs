@@ -199,7 +199,7 @@ namespace Landaro.Tests
 
         // Agrees to close the open windows (earlier tests leave some), then answers the company list with the
         // company id (OK), or cancels it with none.
-        private static Func<Form, bool> Choose(int? company) => f =>
+        internal static Func<Form, bool> Choose(int? company) => f =>
         {
             if (f.Text == "www.landaro.example")
             {

@@ -69,10 +69,8 @@ namespace Landaro.Tests
         {
             Call(form, "InsertNewLine", new object[] { null });
             UltraGrid lines = Field<UltraGrid>(form, "GridLines");
-            lines.ActiveRow.Cells["VareNr"].Activate();
-            lines.ActiveRow.Cells["VareNr"].Value = item;
-            lines.ActiveRow.Cells["Antal"].Activate();
-            lines.ActiveRow.Cells["Antal"].Value = quantity;
+            SalesOrderJobTests.TypeCell(lines, "VareNr", item);
+            SalesOrderJobTests.TypeCell(lines, "Antal", quantity.ToString());
         }
 
         // The main form's task loop, on a thread of its own as it runs it (the message boxes it raises are closed meanwhile).

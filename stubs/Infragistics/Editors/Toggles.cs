@@ -41,6 +41,8 @@ namespace Infragistics.Win.UltraWinEditors
                 else Checked = value is bool b ? b : Convert.ToBoolean(value, CultureInfo.CurrentCulture);
             }
         }
+        /// <summary>The checked state as a value, as the editor is bound: a bool, or null when indeterminate.</summary>
+        public object CheckedValue { get => Value; set => Value = value; }
         public event EventHandler CheckedValueChanged;
         public event EventHandler ValueChanged;
         public event UIElementEventHandler MouseEnterElement;

@@ -155,6 +155,8 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (var r in fresh) { var k = UltraGridBase.KeyOf(r.ListObject); if (k != null && !byKey.ContainsKey(k)) byKey[k] = r; }
 			sourceCount = n;
 			ApplyFilterAndSort();
+			// A row added to rows already shown is appended at the end, not sorted in, until the sort is applied again.
+			if (fresh.Count > added.Count && added.Count > 0 && band?.SortedColumns.Count > 0) { rows = rows.Except(added).Concat(added).ToList(); Reindex(); }
 			if (grid != null)
 				foreach (var r in rows.ToList())
 					if (added.Contains(r)) grid.FireInitializeRow(r, false);

@@ -97,7 +97,14 @@ namespace Infragistics.Win.UltraWinGrid
 			if (source == null) return null;
 			if (source is IList l) return l;
 			if (source is IListSource ls) return ls.GetList();
-			if (source is IEnumerable e && !(source is string)) return e.Cast<object>().ToList();
+			if (source is IEnumerable e && !(source is string))
+			{
+				// A typed sequence gives a list of its item type, whose properties are the columns even with no items.
+				var type = source.GetType().GetInterfaces().FirstOrDefault(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IEnumerable<>))?.GetGenericArguments()[0];
+				var typed = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(type ?? typeof(object)));
+				foreach (var item in e) typed.Add(item);
+				return typed;
+			}
 			return new ArrayList { source };
 		}
 
@@ -108,9 +115,77 @@ namespace Infragistics.Win.UltraWinGrid
 			if (dataSource == null) return null;
 			if (dataSource is DataSet ds && dataMember.Length == 0)
 				return ds.Tables.Count == 0 ? null : (ds.Tables.Cast<DataTable>().FirstOrDefault(t => t.ParentRelations.Count == 0) ?? ds.Tables[0]).DefaultView;
+			var related = RelationView();
+			if (related != null) return related;
 			object list = dataMember.Length == 0 ? ListBindingHelper.GetList(dataSource) : ListBindingHelper.GetList(dataSource, dataMember);
 			if (list is DataTable dt) list = dt.DefaultView;
 			return AsList(list);
+		}
+
+		// A data member that runs through a DataSet's relations ("table.relation.relation", or a BindingSource chained
+		// to another by a relation name) is resolved by the grid itself: each level shows the children of the level
+		// above's current row (its BindingSource's current item, else the binding context's, else the first row), and a
+		// level with no current row still gives the child table's columns, with no rows. The grid follows the parents.
+		private readonly List<BindingSource> relationParents = new List<BindingSource>();
+		private DataView relationView;
+		private DataView RelationView()
+		{
+			foreach (var p in relationParents) p.CurrentChanged -= OnRelationParentChanged;
+			relationParents.Clear();
+			relationView = null;
+			var names = new List<string>(dataMember.Length > 0 ? dataMember.Split('.') : new string[0]);
+			var owners = new List<BindingSource>(names.Select(n => (BindingSource)null));
+			object root = dataSource;
+			for (var bs = root as BindingSource; bs != null; root = bs.DataSource, bs = root as BindingSource)
+			{
+				var member = string.IsNullOrEmpty(bs.DataMember) ? new string[0] : bs.DataMember.Split('.');
+				names.InsertRange(0, member);
+				owners.InsertRange(0, member.Select((n, i) => i == member.Length - 1 && bs != dataSource ? bs : null));
+				if (bs != dataSource) relationParents.Add(bs);
+			}
+			if (!(root is DataSet ds) || names.Count < 2 || !ds.Tables.Contains(names[0])) return null;
+			var view = owners[0]?.List is DataView top && top.Table == ds.Tables[names[0]] ? top : ds.Tables[names[0]].DefaultView;
+			for (int i = 1; i < names.Count; i++)
+			{
+				var rel = view.Table.ChildRelations.Cast<DataRelation>().FirstOrDefault(r => string.Equals(r.RelationName, names[i], StringComparison.OrdinalIgnoreCase));
+				if (rel == null) return null;
+				var current = CurrentRow(owners[i - 1], ds, string.Join(".", names.Take(i)), view);
+				view = current != null ? current.CreateChildView(rel) : new DataView(rel.ChildTable, "1 = 0", null, DataViewRowState.CurrentRows);
+			}
+			foreach (var p in relationParents) p.CurrentChanged += OnRelationParentChanged;
+			// A BindingSource that already holds these rows is kept, so that its position follows the active row.
+			if (dataSource is BindingSource own && own.List is DataView same && same.Table == view.Table && same.Count == view.Count
+				&& Enumerable.Range(0, view.Count).All(i => same[i].Row == view[i].Row)) return null;
+			return relationView = view;
+		}
+
+		private DataRowView CurrentRow(BindingSource owner, DataSet ds, string path, DataView view)
+		{
+			if (view.Count == 0) return null;
+			object item = null;
+			try
+			{
+				var cm = owner != null ? owner.CurrencyManager : BindingContext?[ds, path];
+				if (cm != null && cm.Position >= 0 && cm.Position < cm.Count) item = cm.Current;
+			}
+			catch (Exception ex) when (ex is ArgumentException || ex is IndexOutOfRangeException || ex is InvalidOperationException) { }
+			return item is DataRowView drv && Enumerable.Range(0, view.Count).Any(i => view[i].Row == drv.Row) ? drv : view[0];
+		}
+
+		private void OnRelationParentChanged(object sender, EventArgs e)
+		{
+			if (inLayout || bindPending) return;
+			var list = ResolveList();
+			if (list is DataView a && rows.source is DataView b && a.Table == b.Table && a.Count == b.Count
+				&& Enumerable.Range(0, a.Count).All(i => a[i].Row == b[i].Row)) return;
+			if (notifying != null) notifying.ListChanged -= OnListChanged;
+			notifying = list as IBindingList;
+			if (notifying != null) notifying.ListChanged += OnListChanged;
+			rows.source = list;
+			rows.Sync(false);
+			if (activeRow != null && activeRow.detached) { activeRow = null; activeCell = null; }
+			HookCurrency();
+			RequestSync();
 		}
 
 		private bool inLayout;
@@ -160,7 +235,7 @@ namespace Infragistics.Win.UltraWinGrid
 				else if (BindingContext != null) currency = BindingContext[dataSource, dataMember] as CurrencyManager;
 			}
 			catch (ArgumentException) { currency = null; }
-			if (currency != null && !(dataSource is BindingSource) && !ReferenceEquals(currency.List, rows.source) &&
+			if (currency != null && !(dataSource is BindingSource && relationView == null) && !ReferenceEquals(currency.List, rows.source) &&
 				!(currency.List is DataView a && rows.source is DataView b && a.Table == b.Table)) currency = null;
 			if (currency == null) return;
 			currency.PositionChanged += OnCurrencyPositionChanged;
