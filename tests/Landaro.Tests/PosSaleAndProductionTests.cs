@@ -35,6 +35,7 @@ namespace Landaro.Tests
             Exec("DELETE FROM Vare WHERE VareNr IN ('P-918', 'C-918')");
             // The company's fixed accounts back in place after a run without them; the stock postings of the runs gone.
             Exec("UPDATE FasteKonti SET Company = 1 WHERE Company = -1");
+            GlobalVar.FixedAccounts = null;
             Exec("DELETE FROM Finansposter WHERE Company = 1 AND KontoNr IN ('5520', '1320')");
         }
 

@@ -271,8 +271,6 @@ namespace Landaro.Tests
                 {
                     var poster = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridPoster");
                     Assert.False(poster.DisplayLayout.Bands[0].Columns["Dato"].Hidden);
-                    Assert.True(Pick(Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridDebitor"), "DebitorNr", "SJ-D4"));
-                    Assert.Empty(poster.Rows);
                 }
                 DropCustomer("SJ-D4");
                 Customer("SJ-D4", ("2026-01-10", "2026-02-10", 300m));

@@ -507,7 +507,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (!hasOriginal) { original = Value; hasOriginal = true; }
 			row.WriteValue(column, value);
-			row.DataChanged = true;
+			if (column.IsBound) row.DataChanged = true; // an unbound cell's value stays in the grid: nothing to commit
 		}
 		internal void ClearOriginal() { hasOriginal = false; original = null; }
 		internal void RestoreOriginal() { if (hasOriginal) { row.WriteValue(column, original); ClearOriginal(); } }

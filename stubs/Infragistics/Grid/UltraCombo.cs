@@ -180,7 +180,19 @@ namespace Infragistics.Win.UltraWinGrid
 			set { base.ActiveRow = value; if (value != null && value != selectedRow) SelectedRow = value; }
 		}
 
-		protected virtual void OnValueChanged(EventArgs e) { if (EventManager.IsEnabled(GridEventIds.ValueChanged)) ValueChanged?.Invoke(this, e); }
+		protected virtual void OnValueChanged(EventArgs e)
+		{
+			foreach (Binding b in DataBindings) { b.Parse -= ToFieldType; b.Parse += ToFieldType; }
+			if (EventManager.IsEnabled(GridEventIds.ValueChanged)) ValueChanged?.Invoke(this, e);
+		}
+		// The bound field takes the row's value converted to its type (an Int32 into a short? field), as .NET's binding
+		// converts it; Mono's binding converts no value into a Nullable<T> field.
+		private static void ToFieldType(object sender, ConvertEventArgs e)
+		{
+			var type = System.Nullable.GetUnderlyingType(e.DesiredType);
+			if (type != null && type.IsPrimitive && e.Value != null && e.Value.GetType().IsPrimitive && !type.IsInstanceOfType(e.Value))
+				e.Value = Convert.ChangeType(e.Value, type, CultureInfo.InvariantCulture);
+		}
 		protected virtual void OnRowSelected(RowSelectedEventArgs e) { if (EventManager.IsEnabled(GridEventIds.RowSelected)) RowSelected?.Invoke(this, e); }
 
 		public void SelectAll() => box.SelectAll();
