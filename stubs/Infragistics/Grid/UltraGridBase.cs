@@ -154,10 +154,13 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			foreach (var p in relationParents) p.CurrentChanged += OnRelationParentChanged;
 			// A BindingSource that already holds these rows is kept, so that its position follows the active row.
-			if (dataSource is BindingSource own && own.List is DataView same && same.Table == view.Table && same.Count == view.Count
-				&& Enumerable.Range(0, view.Count).All(i => same[i].Row == view[i].Row)) return null;
+			if (dataSource is BindingSource own && own.List is DataView same && SameRows(same, view)) return null;
 			return relationView = view;
 		}
+
+		// Two views that show the same rows of one table, in the same order.
+		private static bool SameRows(DataView a, DataView b) =>
+			a.Table == b.Table && a.Count == b.Count && Enumerable.Range(0, a.Count).All(i => a[i].Row == b[i].Row);
 
 		private DataRowView CurrentRow(BindingSource owner, DataSet ds, string path, DataView view)
 		{
@@ -176,8 +179,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (inLayout || bindPending) return;
 			var list = ResolveList();
-			if (list is DataView a && rows.source is DataView b && a.Table == b.Table && a.Count == b.Count
-				&& Enumerable.Range(0, a.Count).All(i => a[i].Row == b[i].Row)) return;
+			if (list is DataView a && rows.source is DataView b && SameRows(a, b)) return;
 			if (notifying != null) notifying.ListChanged -= OnListChanged;
 			notifying = list as IBindingList;
 			if (notifying != null) notifying.ListChanged += OnListChanged;
