@@ -15,7 +15,20 @@ export LANG=da_DK.UTF-8
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
 out=$(mktemp)
 set +e
-(cd tests/Landaro.Tests/bin/Debug/net48 && xvfb-run -a mono "$runner" Landaro.Tests.dll -parallel none -noshadow -verbose) 2>&1 | tee "$out"
+setsid bash -c 'cd tests/Landaro.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$0" Landaro.Tests.dll -parallel none -noshadow -verbose' "$runner" > "$out" 2>&1 &
+pid=$!
+tail -n +1 -f --pid=$pid "$out" &
+# Mono can hang in its shutdown after the runner has printed its summary: the run is stopped a minute after it.
+while kill -0 $pid 2>/dev/null; do
+  if grep -qE "Total: [0-9]+" "$out"; then
+    for i in $(seq 60); do kill -0 $pid 2>/dev/null || break; sleep 1; done
+    kill -- -$pid 2>/dev/null
+    break
+  fi
+  sleep 5
+done
+wait $pid 2>/dev/null
+sleep 1
 set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
