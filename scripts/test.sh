@@ -18,6 +18,7 @@ set +e
 setsid bash -c 'cd tests/Landaro.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$0" Landaro.Tests.dll -parallel none -noshadow -verbose' "$runner" > "$out" 2>&1 &
 pid=$!
 tail -n +1 -f --pid=$pid "$out" &
+tailpid=$!
 # Mono can hang in its shutdown after the runner has printed its summary: the run is stopped a minute after it.
 while kill -0 $pid 2>/dev/null; do
   if grep -qE "Total: [0-9]+" "$out"; then
@@ -28,7 +29,7 @@ while kill -0 $pid 2>/dev/null; do
   sleep 5
 done
 wait $pid 2>/dev/null
-sleep 1
+wait $tailpid
 set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
