@@ -140,13 +140,14 @@ namespace Landaro.Tests
             Tool(form, "add");
         }
 
-        // "Købsordre": an item line (3 x PP-1 at 40) and a text line typed into the grid, each left with Down; Opdater
-        // reloads the order (the empty line that Down left is dropped); the supplier's total typed into the check
-        // total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice number, posted by
-        // the main form's queue as the program is set by default: the posted invoice holds the two lines and no empty
-        // one, the creditor owes 150 (120 + 25% VAT), the ledger takes the purchase, the VAT and the collective
-        // account, and the item's stock movement of 3 is posted; the invoice takes the next number of its series.
-        [Fact(Skip = "The second line typed is saved before its item is typed (the line grid is rebound by InsertNewLine and its row activated again), so it takes no price")]
+        // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after
+        // the first is stored; Opdater reloads the order (the empty line that Down left is dropped); the supplier's total
+        // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice
+        // number, posted by the main form's queue as the program is set by default: the posted invoice holds the two
+        // lines, each with its price and total, and no empty one, the creditor owes 250 (200 + 25% VAT), the ledger
+        // takes the purchase, the VAT and the collective account, and the item's stock movements of 3 and 2 are posted;
+        // the invoice takes the next number of its series.
+        [Fact]
         public void Purchase_order_typed_received_invoiced_and_posted_through_its_screen()
         {
             var main = MainFormHost.Main;

@@ -19,7 +19,7 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class WorkOrderPostingTests : IDisposable
     {
-        private const string Customer = "WP-D1", Item = "WP-1", Hour = "WP-T";
+        private const string Customer = "WP-D1", Item = "WP-1", Item2 = "WP-2", Hour = "WP-T";
 
         public WorkOrderPostingTests()
         {
@@ -28,8 +28,8 @@ namespace Landaro.Tests
             GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
             Clean();
             Exec("INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
-                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (1, 'WP-D1', 'Værkstedskunde', 1, 'DKK', 1, 1, 1);"
-                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, '0', 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, '0', 1);");
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'WP-D1', 'Værkstedskunde', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'WP-1', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, '0', 1), (1, 'WP-2', 1, 'Rør', 20, 50, 20, 20, 2, 0, 'stk', 0, '0', 1), (1, 'WP-T', 1, 'Montørtime', 300, 450, 300, 0, 0, 1, 'time', 0, '0', 1);");
             GlobalVar.FixedAccounts = null;
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
@@ -50,8 +50,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1';"
                 + " DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1';"
                 + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WP-D1';"
-                + " DELETE FROM InvenTransactions WHERE item_number IN ('WP-1', 'WP-T');"
-                + " DELETE FROM Debitor WHERE DebitorNr = 'WP-D1'; DELETE FROM Vare WHERE VareNr IN ('WP-1', 'WP-T');"
+                + " DELETE FROM InvenTransactions WHERE item_number IN ('WP-1', 'WP-2', 'WP-T');"
+                + " DELETE FROM Debitor WHERE DebitorNr = 'WP-D1'; DELETE FROM Vare WHERE VareNr IN ('WP-1', 'WP-2', 'WP-T');"
                 + " DELETE FROM KONTSALE WHERE Company = 1;");
         }
 
@@ -83,6 +83,14 @@ namespace Landaro.Tests
 
         private static decimal Sum(string sql) => Convert.ToDecimal(Exec(sql));
 
+        // The rows of a query, each as its values joined by ':' (numbers without trailing zeros), rows joined by '|'.
+        private static string Rows(string sql)
+        {
+            var table = new DataTable();
+            new SqlDataAdapter(sql, Conn).Fill(table);
+            return string.Join("|", table.Rows.Cast<DataRow>().Select(r => string.Join(":", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(v)))));
+        }
+
         // The finish prompt confirmed as it opens: a final invoice of the lines not yet invoiced, with its description line.
         internal static void Confirming() => MainFormHost.OnDialog = f =>
         {
@@ -109,7 +117,14 @@ namespace Landaro.Tests
                 Tool(form, "udlæs");
                 Tool(form, "add");
                 AddLine(form, Item, 2);
+                AddLine(form, Item2, 10);
                 AddLine(form, Hour, 3);
+                Field<UltraGrid>(form, "GridLines").UpdateData();
+                // While the order is open each typed line holds its item's type, stock code and group, and the
+                // header its totals: 200 + 500 + 1350 with the customer's 25 % VAT.
+                const string Open = "(SELECT MAX(Id) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1')";
+                Assert.Equal("WP-1:0:2:1|WP-2:0:2:1|WP-T:1:0:1", Rows("SELECT VareNr, Varetype, LagerKode, VareGruppe FROM OPGLIN_TMP WHERE wo_head_id = " + Open + " ORDER BY LinieNr"));
+                Assert.Equal("2050:512.5:2562.5", Rows("SELECT Subtotal, Moms, Ialt FROM OPGHVD_TMP WHERE Id = " + Open));
                 Confirming();
                 Tool(form, "book");
             }
@@ -121,9 +136,9 @@ namespace Landaro.Tests
             // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first stays open.
             Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
             Assert.Equal(1m, Sum("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'"));
-            Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
+            Assert.Equal(3, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
             int draft = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
-            Assert.Equal(1550m, Sum("SELECT SUM(Ialt) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft));
+            Assert.Equal(2050m, Sum("SELECT SUM(Ialt) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft));
             Assert.Equal(3m, Sum("SELECT SUM(Antal) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft + " AND VareNr = 'WP-T'"));
 
             // The material line's stock goes out on the invoice's order line; the hour line moves no stock.

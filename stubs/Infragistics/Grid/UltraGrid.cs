@@ -399,6 +399,7 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void SyncView()
 		{
 			if (!IsHandleCreated || syncing) return;
+			_ = ActiveRow; // the grid shown: its current row becomes active if none is
 			if (view.IsCurrentCellInEditMode) { resyncAfterEdit = true; view.Invalidate(); return; }
 			syncing = true;
 			try

@@ -26,6 +26,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool fromCurrency;
 		private bool syncPending;
 		private bool bindPending;   // a DataSet was set and its DataMember may follow: bind on first use
+		private bool activationPending;   // a grid's binding has left no row active: its current row is activated on first use
 
 		protected UltraGridBase()
 		{
@@ -195,6 +196,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private void Bind(bool hideNewColumns)
 		{
 			bindPending = false;
+			// The active row is left as the grid takes its new rows: its edits are committed, as on leaving a row.
+			if (activeRow != null && !activeRow.detached) UpdateRow(activeRow);
 			if (notifying != null) notifying.ListChanged -= OnListChanged;
 			notifying = null;
 			var list = ResolveList();
@@ -210,7 +213,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (list == null) foreach (var c in band0.Columns.Where(c => c.property == null).ToList()) band0.Columns.Remove(c); // a cleared data source takes the code's unbound columns with its layout
 			BindBand(band0, list, props, hideNewColumns, new PropertyDescriptor[0]);
 			boundFields = FieldNames(props);
-			activeRow = null; activeCell = null;
+			activeRow = null; activeCell = null; activationPending = false;
 			Selected.Rows.Clear();
 			rows = new RowsCollection(this, band0, null) { source = list };
 			if (list is IBindingList bl && bl.SupportsChangeNotification) { notifying = bl; bl.ListChanged += OnListChanged; }
@@ -241,7 +244,10 @@ namespace Infragistics.Win.UltraWinGrid
 				!(currency.List is DataView a && rows.source is DataView b && a.Table == b.Table)) currency = null;
 			if (currency == null) return;
 			currency.PositionChanged += OnCurrencyPositionChanged;
-			OnCurrencyPositionChanged(currency, EventArgs.Empty);
+			// A grid with no active row raises no activation as it binds: the current row becomes active, with its
+			// events, when the code or the screen first asks for the active row, unless the code activates a row first.
+			if (activeRow == null && this is UltraGrid) activationPending = true;
+			else OnCurrencyPositionChanged(currency, EventArgs.Empty);
 		}
 
 		private void OnCurrencyPositionChanged(object sender, EventArgs e)
@@ -420,9 +426,14 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public virtual UltraGridRow ActiveRow
 		{
-			get => activeRow;
+			get
+			{
+				if (activationPending) { activationPending = false; OnCurrencyPositionChanged(currency, EventArgs.Empty); }
+				return activeRow;
+			}
 			set
 			{
+				activationPending = false;
 				if (value == activeRow) return;
 				if (activeRow != null)
 				{
