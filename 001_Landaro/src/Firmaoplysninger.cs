@@ -277,6 +277,10 @@ namespace Landaro
             pbFirmaWatermark.DataBindings.Add("Image", Bs, "watermark").ReadValue();
             tbOCRCreditorNo.DataBindings.Add("Text", Bs, "OcrCreditorNo").ReadValue();
             tbColorInt.DataBindings.Add("Text", Bs, "color").ReadValue();
+            // Bound before the colour is set: its ColorChanged handler shows a message box, whose modal loop may
+            // reload the screen meanwhile.
+            tbEmail.DataBindings.Add("Text", Bs, "Email").ReadValue();
+            tbHomepage.DataBindings.Add("Text", Bs, "Homepage").ReadValue();
             // The colour is stored as a signed ARGB integer. For example, -16776961 is 0xFF0000FF,
             // opaque blue.
             int color;
@@ -284,8 +288,6 @@ namespace Landaro
             // A null colour shows AliceBlue. A value that can't be parsed leaves color at 0, which
             // is fully transparent black.
             cp_companycolor.Color = CurrentItem.color != null ? Color.FromArgb(color) : Color.AliceBlue;
-            tbEmail.DataBindings.Add("Text", Bs, "Email").ReadValue();
-            tbHomepage.DataBindings.Add("Text", Bs, "Homepage").ReadValue();
             // If the binding can't be created, it is skipped and cb_tax_code keeps the default tax
             // code set above.
             try

@@ -265,9 +265,11 @@ CREATE OR REPLACE VIEW tds_sys.sys_procedures AS
 CREATE OR REPLACE VIEW tds_sys.sys_schemas AS
   SELECT 'dbo'::varchar(128) COLLATE da_ci AS name, 1 AS schema_id;
 
+-- made afresh, as a view's column types can't be replaced; is_identity is a bit, as on SQL Server
+DROP VIEW IF EXISTS tds_sys.syscolumns, tds_sys.sys_columns;
 CREATE OR REPLACE VIEW tds_sys.sys_columns AS
   SELECT a.attrelid::int AS object_id, coalesce(col_description(a.attrelid, a.attnum), a.attname::text)::varchar(128) COLLATE da_ci AS name,
-         a.attnum::int AS column_id, (a.attidentity <> '')::boolean AS is_identity, (NOT a.attnotnull) AS is_nullable,
+         a.attnum::int AS column_id, (a.attidentity <> '')::int::tbit AS is_identity, (NOT a.attnotnull) AS is_nullable,
          (CASE WHEN a.atttypmod > 4 AND t.typname IN ('varchar', 'bpchar') THEN (a.atttypmod - 4) * 2 WHEN a.attlen > 0 THEN a.attlen ELSE -1 END)::smallint AS max_length,
          tds_sys.sql_type(a.atttypid)::varchar(128) AS type_name
   FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid JOIN pg_namespace n ON n.oid = c.relnamespace JOIN pg_type t ON t.oid = a.atttypid

@@ -96,9 +96,10 @@ namespace Landaro.Tests
             }
         }
 
-        // "Firmaoplysninger": the company data screen opens modally; the company name edited and saved (its question
-        // answered Yes) is written to the company info and the company, and the main form's status bar follows; a later
-        // edit cancelled shows the saved name again.
+        // "Firmaoplysninger": the company data screen opens modally; the company name and homepage edited and saved
+        // (its question answered Yes) are written to the company info and the company, and the main form's status bar
+        // follows; a later edit cancelled shows the saved name again; the screen opened again shows the e-mail and the
+        // homepage, bound to the company info.
         [Fact]
         public void Company_data_saved_renames_the_company_and_the_status_bar_follows_and_a_cancelled_edit_is_undone()
         {
@@ -109,16 +110,34 @@ namespace Landaro.Tests
             object settings = Exec("SELECT settings FROM FIRMINFO WHERE Company = 1"), colorInt = Exec("SELECT color FROM FIRMINFO WHERE Company = 1");
             var questions = new System.Collections.Generic.List<string>();
             var asked = new System.Collections.Generic.HashSet<Form>();
-            Timer drive = null;
-            string shownAfterCancel = null;
+            Timer drive = null, check = null;
+            Form first = null;
+            string shownAfterCancel = null, shownAgain = null;
+            bool reloaded = false;
             MainFormHost.Errors.Clear();
             // The screen's modal loop runs on the test thread; a timer of the test's own edits and saves in it.
             MainFormHost.OnDialog = f =>
             {
                 if (f is Firmaoplysninger data)
                 {
-                    if (drive == null)
+                    // Opened again: once no message box is open over it, what the e-mail and homepage fields show and
+                    // how many bindings each holds.
+                    if (first != null && data != first && check == null)
                     {
+                        check = new Timer { Interval = 50 };
+                        check.Tick += (s, e) =>
+                        {
+                            if (Application.OpenForms.Cast<Form>().Any(o => o.GetType().Name == "MessageBoxForm")) return;
+                            check.Stop();
+                            shownAgain = string.Join("|", new[] { "tbEmail", "tbHomepage" }.Select(n => Field<Control>(data, n))
+                                .Select(c => c.Text + ":" + c.DataBindings.Count));
+                            data.Close();
+                        };
+                        check.Start();
+                    }
+                    if (first == null)
+                    {
+                        first = data;
                         drive = new Timer { Interval = 50 };
                         drive.Tick += (s, e) =>
                         {
@@ -127,6 +146,7 @@ namespace Landaro.Tests
                             {
                                 Tool(data, "edit");
                                 Type(Field<Control>(data, "eNavn"), "SC Firma");
+                                Type(Field<Control>(data, "tbHomepage"), "www.sc.example");
                                 Tool(data, "save");
                                 // An edit cancelled: the fields are bound again and show the saved values.
                                 Tool(data, "edit");
@@ -143,6 +163,14 @@ namespace Landaro.Tests
                 }
                 if (f.GetType().Name != "MessageBoxForm") return false;
                 if (asked.Add(f)) questions.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                // The colour's message box, shown while the screen opened again loads its record: the screen is
+                // reloaded meanwhile (its cancel key), as a driver's timer may do while the box is open.
+                if (first != null && !reloaded && Application.OpenForms.OfType<Firmaoplysninger>().FirstOrDefault(o => o != first) is Firmaoplysninger loading)
+                {
+                    reloaded = true;
+                    try { Tool(loading, "cancel"); }
+                    catch (TargetInvocationException ex) { MainFormHost.Errors.Add(ex.InnerException); }
+                }
                 f.DialogResult = DialogResult.Yes;
                 return true;
             };
@@ -156,12 +184,18 @@ namespace Landaro.Tests
                 Assert.Equal("Firma: SC Firma", main.statusbar1.Panels["Company"].Text);
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal("SC Firma", shownAfterCancel);
+
+                MainFormHost.Open<Form>("Settings", "Firmaoplysninger", "", 0);
+                Assert.True(reloaded);
+                Assert.Equal("info@demo.example:1|www.sc.example:1", shownAgain);
+                Assert.Empty(MainFormHost.Errors);
             }
             finally
             {
                 MainFormHost.OnDialog = null;
                 drive?.Dispose();
-                Exec("UPDATE FIRMINFO SET Navn = 'Demo ApS', settings = @s, color = @c WHERE Company = 1; UPDATE Companies SET NAME = 'Demo ApS' WHERE id = 1",
+                check?.Dispose();
+                Exec("UPDATE FIRMINFO SET Navn = 'Demo ApS', Homepage = NULL, settings = @s, color = @c WHERE Company = 1; UPDATE Companies SET NAME = 'Demo ApS' WHERE id = 1",
                     new System.Data.SqlClient.SqlParameter("@s", settings ?? DBNull.Value) { SqlDbType = System.Data.SqlDbType.NVarChar },
                     new System.Data.SqlClient.SqlParameter("@c", colorInt ?? DBNull.Value) { SqlDbType = System.Data.SqlDbType.Int });
                 Landaro.Parameters.company_settings.set_settings(1);

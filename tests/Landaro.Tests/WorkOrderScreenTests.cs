@@ -38,7 +38,7 @@ namespace Landaro.Tests
         }
 
         private static void Clean() =>
-            Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1';"
+            Exec("DELETE FROM OPGLIN_DEL WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1';"
                 + " DELETE FROM OPGLIN WHERE wo_head_id IN (SELECT Id FROM OPGHVD WHERE FakKundeNr = 'WS-D1'); DELETE FROM OPGHVD WHERE FakKundeNr = 'WS-D1';"
                 + " DELETE FROM Debitor WHERE DebitorNr = 'WS-D1';");
 
@@ -121,6 +121,50 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
             }
             Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+        }
+
+        // A line's delete button clicked and its question answered Yes: the line leaves the order and is kept in
+        // OPGLIN_DEL.
+        [Fact]
+        public void Line_deleted_through_its_delete_button_is_kept_in_the_deleted_lines()
+        {
+            string clean = "DELETE FROM Vare WHERE VareNr = 'WS-2';";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-2', 1, 'Pakning', 5, 20, 5, 10, 2, 0, 'stk', 0, 1);");
+            ProductTools.GetStaticProductsList(true);
+            var questions = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm" || f.DialogResult != DialogResult.None) return false;
+                questions.Add(f.Text + ": " + string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", Customer);
+                    AddLine(form, "WS-2", 3);
+                    int head = Convert.ToInt32(Exec("SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'"));
+                    Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id = " + head + " AND VareNr = 'WS-2'")));
+
+                    // The user clicks the line's delete button cell as the grid shows it.
+                    var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridLines");
+                    var view = lines.InnerView;
+                    typeof(DataGridView).GetMethod("OnCellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(view, new object[] { new DataGridViewCellEventArgs(view.Columns["DeleteButton"].Index, lines.Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == "WS-2").VisibleIndex) });
+                    Application.DoEvents();
+
+                    Assert.Contains("?: Yes No", questions);
+                    Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id = " + head)));
+                    Assert.Equal("WS-2", Convert.ToString(Exec("SELECT VareNr FROM OPGLIN_DEL WHERE wo_head_id = " + head)));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
         }
 
         [Fact]
