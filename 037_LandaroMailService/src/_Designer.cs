@@ -27,8 +27,8 @@ namespace Landaro.MailService
         /// </summary>
         public LandaroData()
         {
-            path = System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName;
-            path = path.Substring(0, path.LastIndexOf("\\"));
+            // The program's folder (under Mono the process's main module is mono itself).
+            path = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\', '/');
 
             _dbConnection = GetParametre("DBCON", path);
 

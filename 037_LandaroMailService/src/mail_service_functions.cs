@@ -1373,23 +1373,23 @@ Microsoft.Office.Interop.Outlook.MailItem objEmail = (Microsoft.Office.Interop.O
         /// </summary>
         public static int Get_SslMode_ComboIndexByEnumValue(SslStartupMode sslMode)
         {
-            // A mode outside these four maps to index 0, the same as Implicit.
+            // A mode outside these four maps to index 1, the same as Implicit.
             switch (sslMode)
             {
-                case SslStartupMode.Implicit:
+                case SslStartupMode.PlainText:
                     return 0;
 
-                case SslStartupMode.Explicit:
+                case SslStartupMode.Implicit:
                     return 1;
 
-                case SslStartupMode.StartTls:
+                case SslStartupMode.Explicit:
                     return 2;
 
-                case SslStartupMode.PlainText:
+                case SslStartupMode.StartTls:
                     return 3;
 
                 default:
-                    return 0;
+                    return 1;
             }
         }
 
@@ -1402,13 +1402,13 @@ Microsoft.Office.Interop.Outlook.MailItem objEmail = (Microsoft.Office.Interop.O
             switch (comboIndex)
             {
                 case 0:
-                    return SslStartupMode.Implicit;
+                    return SslStartupMode.PlainText;
 
                 case 1:
-                    return SslStartupMode.Explicit;
+                    return SslStartupMode.Implicit;
 
                 case 2:
-                    return SslStartupMode.PlainText;
+                    return SslStartupMode.Explicit;
 
                 case 3:
                     return SslStartupMode.StartTls;

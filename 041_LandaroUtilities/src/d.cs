@@ -1649,10 +1649,10 @@ namespace Landaro.Utilities
         Medarbkladde = 8,
         [Description("CRM")]
         CRM = 9,
-        [Description("Salg emails")]
-        SalgEmails = 10,
+        // Other names of CRM: the CRM contacts screen passes SalgEmails, the send form reads Debitor.
+        [Description("CRM")] SalgEmails = CRM,
         [Description("Landaro Business Plus")] LandaroBusinessPlus = 11,
-        [Description("Debitor")] Debitor = 12,
+        [Description("CRM")] Debitor = CRM,
         [Description("ArOrder")] ArOrder = 13,
         [Description("EDI")] EDI = 14,
         Modul_Arbejdsordre = Arbejdsordre,

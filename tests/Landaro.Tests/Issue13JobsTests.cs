@@ -113,11 +113,8 @@ namespace Landaro.Tests
         public void Posted_credit_note_of_an_ean_customer_goes_out_as_an_oioubl_credit_note()
         {
             var main = MainFormHost.Main;
-            string dir = Path.GetDirectoryName(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
-            string outbound = Path.Combine(Path.GetTempPath(), "i13-oio-" + Guid.NewGuid().ToString("N"));
-            string config = Path.Combine(dir, "oioubl.config");
-            File.WriteAllText(config, "<configuration><configSections><section name=\"diskfileconnector\" type=\"System.Configuration.AppSettingsSection\" /></configSections>"
-                + "<appSettings><add key=\"connector\" value=\"diskfileconnector\" /></appSettings><diskfileconnector><add key=\"outbound\" value=\"" + outbound + "\" /></diskfileconnector></configuration>");
+            // The outbound folder that the shipped oioubl.config names, beside the program (the start makes it).
+            string outbound = Path.GetFullPath(Landaro.Functions.oio_config.GetSectionOIOConfig("diskfileconnector", "outbound"));
             const string Clean = "DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = '991371'); DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = '991371'); DELETE FROM FAKHVD WHERE FakKundeNr = '991371';"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = '991371'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = '991371';"
                 + " DELETE FROM Finansposter WHERE Company = 1 AND Tekst LIKE '%D:991371 %'; DELETE FROM Debpost WHERE KontoNr = '991371'; DELETE FROM Debitor WHERE DebitorNr = '991371'; DELETE FROM OIOUBL WHERE Company = 1";
@@ -166,8 +163,7 @@ namespace Landaro.Tests
                 {
                     GlobalVar.SalesOrderToBook.Clear();
                     Exec(Clean);
-                    File.Delete(config);
-                    if (Directory.Exists(outbound)) Directory.Delete(outbound, true);
+                    foreach (string sent in Directory.GetFiles(outbound)) File.Delete(sent);
                 }
         }
     }

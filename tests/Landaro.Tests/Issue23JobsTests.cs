@@ -152,10 +152,8 @@ namespace Landaro.Tests
             using (var smtp = new SmtpListener())
                 try
                 {
-                    // The company's mail service settings as its settings screen saves them: the listener, plain text, no login.
-                    Exec("INSERT INTO MailService_settings (Company, Logging_use, MaxThreadCount, FromEmail, TimerPrompt) VALUES (@c, 0, 1, 'faktura@landaro.test', 5000);"
-                        + " INSERT INTO MailService_smtp (Company, Name, Port, Timeout, AuthMethods_index, AccountName, Password, SslMode_index, MaxConnectionCount, MaxSendPerSessionCount)"
-                        + " VALUES (@c, '127.0.0.1', @p, 10000, 0, 'faktura@landaro.test', '', 2, 1, 10)", new SqlParameter("@c", GlobalVar.ActiveId), new SqlParameter("@p", smtp.Port));
+                    // The company's mail service settings entered on its settings screen: the listener, "No SSL", no login.
+                    MailJobsTests.MailServiceAt(smtp.Port);
                     var attachments = new Atp.Net.Mail.AttachmentCollection();
                     var pdf = new Atp.Net.Mail.Attachment();
                     pdf.LoadContentFromStream(new MemoryStream(new byte[] { 0x25, 0x50, 0x44, 0x46 }), "faktura-923.pdf");

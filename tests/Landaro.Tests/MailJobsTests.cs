@@ -39,6 +39,151 @@ namespace Landaro.Tests
             };
         }
 
+        private static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        private static void Type(Control editor, string text)
+        {
+            editor.Text = text;
+            foreach (Binding b in editor.DataBindings) b.WriteValue();
+        }
+
+        // The mail service settings screen ("Mail service") as a user fills it: edit, the sender address, a new SMTP
+        // server (this machine, the port given, "No SSL", no pause between mails) saved with its own button, then save.
+        // Undone by the returned action (the shipped seed holds no mail service settings).
+        internal static Action MailServiceAt(int port)
+        {
+            // Opened through the main form's menu dispatch in the active company (MainFormHost.Open makes company 1 active).
+            int company = GlobalVar.ActiveId;
+            MainformLandaro main = MainFormHost.Main;
+            GlobalVar.ActiveId = company;
+            Form[] before = main.MdiChildren;
+            Call(main, "SettingsMenuClicked", "Mail service", "", 4);
+            Application.DoEvents();
+            var settings = main.MdiChildren.Except(before).OfType<MailService_settings>().Last();
+            try
+            {
+                Action<string> tool = key => Call(settings, "ultraToolbarsManager1_ToolClick", null, new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(new Infragistics.Win.UltraWinToolbars.ButtonTool(key)));
+                Action<string> click = handler => Call(settings, handler, settings, EventArgs.Empty);
+                tool("edit");
+                Type(Field<Control>(settings, "tbEmailFrom"), "faktura@landaro.test");
+                click("buAddSmtpServer_Click");
+                Type(Field<Control>(settings, "tbx_ServerName"), "127.0.0.1");
+                Type(Field<Control>(settings, "tbx_Port"), port.ToString());
+                Type(Field<Control>(settings, "tbx_PauseInterval"), "0");
+                var mode = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(settings, "cb_SslMode");
+                mode.SelectedIndex = mode.Items.Cast<Infragistics.Win.ValueListItem>().ToList().FindIndex(i => i.DisplayText == "No SSL");
+                click("buSaveSmtpServer_Click");
+                tool("save");
+            }
+            finally { settings.Close(); }
+            return () => Exec("DELETE FROM MailService_smtp WHERE Company = @c; DELETE FROM MailService_settings WHERE Company = @c", new System.Data.SqlClient.SqlParameter("@c", company));
+        }
+
+        // One pass of the main form's mail sender (bw_MailServerSender_DoWork, on a worker thread as there) with the mail
+        // service switched on; given up after a minute.
+        internal static void SendQueue()
+        {
+            bool use = GlobalVar.use_landaro_mail_service;
+            mail_service_settings service = mail_service_functions.mail_service;
+            try
+            {
+                GlobalVar.use_landaro_mail_service = true;
+                mail_service_functions.mail_service = new mail_service_settings();
+                var pass = new Thread(() =>
+                {
+                    var runner = new QueueRunner(true);
+                    runner.Delete();
+                    runner.Run();
+                }) { IsBackground = true };
+                pass.Start();
+                pass.Join(60000);
+            }
+            finally
+            {
+                GlobalVar.use_landaro_mail_service = use;
+                mail_service_functions.mail_service = service;
+            }
+        }
+
+        // "Kontoudtog" with output Mailservice: the statement of each marked customer with a valid PDF mail address is
+        // made as a PDF and queued for the mail service, which sends it; a customer without one is reported.
+        [Fact]
+        public void Account_statements_to_the_mail_service_are_queued_and_sent_to_the_customers()
+        {
+            var main = MainFormHost.Main;
+            MainFormHost.Dialogs.Clear();
+            const string Clean = "DELETE FROM DocHistory WHERE Company = 1 AND KontoLink LIKE 'MJ-D%'; DELETE FROM MailService_queue WHERE Company = 1;"
+                + " DELETE FROM Debpost WHERE Company = 1 AND KontoNr LIKE 'MJ-D%'; DELETE FROM Debitor WHERE Company = 1 AND DebitorNr LIKE 'MJ-D%'";
+            Exec(Clean);
+            var customers = new[] { ("MJ-D1", "kunde1@example.test"), ("MJ-D2", "kunde2@example.test"), ("MJ-D3", "ingen adresse") };
+            foreach (var (no, mail) in customers)
+                Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active, PDFMail) VALUES (1, @no, 'Kontoudtog Kunde', 1, 'DKK', 1, 1, @m);"
+                    + " INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, MomsbelobRV, Valuta, BelobVAL, MomsbelobVAL, Kurs, BilagsType, Closed, UdlignetBelobRV)"
+                    + " VALUES (1, '2026-01-10', '2026-02-10', 990900, 'Faktura', @no, 500, 0, 'DKK', 500, 0, 100, '4', 0, 0)",
+                    new System.Data.SqlClient.SqlParameter("@no", no), new System.Data.SqlClient.SqlParameter("@m", mail));
+            Landaro.Functions.InMemoryLists.Customers(true);
+            GlobalVar.FixedAccounts = null;
+            var answered = new HashSet<Form>();
+            var shown = new List<string>();
+            using (var smtp = new SmtpListener())
+            {
+                Action undo = MailServiceAt(smtp.Port);
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!answered.Add(f)) return true;
+                    if (f is Landaro.Functions.PromptPrint_lang print)
+                    {
+                        print.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.MailService;
+                        print.DialogResult = DialogResult.OK;
+                    }
+                    else if (f is GlobalFormLib.SelectFromToDates dates)
+                    {
+                        dates.dtpListStartDate.DateTime = new DateTime(2026, 1, 1);
+                        dates.dtpListSlutDate.DateTime = new DateTime(2026, 3, 31);
+                        dates.DialogResult = DialogResult.OK;
+                    }
+                    else
+                    {
+                        // A message box draws its text itself: its text fields are read.
+                        shown.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
+                        return false;
+                    }
+                    return true;
+                };
+                try
+                {
+                    using (var form = MainFormHost.Open<Landaro.Shared_forms.Customer.DebitorKontoudtog>("Sales", "Kontoudtog", "", 2))
+                    {
+                        var grid = Field<UltraGrid>(form, "gridDebitor");
+                        foreach (var (no, _) in customers)
+                        {
+                            grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == no);
+                            Call(form, "ClickRow", grid.ActiveRow);
+                        }
+                        Call(form, "buGodkend_Click", null, EventArgs.Empty);
+                    }
+                    Assert.Contains(shown, d => d.Contains("PDF-mail: 2") && d.Contains("MJ-D3: Email-adr i \"PDF Email\" er ikke gyldig"));
+                    Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM MailService_queue WHERE Company = 1 AND status = 0")));
+
+                    SendQueue();
+
+                    Assert.True(smtp.Received.Wait(10000), string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
+                    for (var until = DateTime.Now.AddSeconds(10); smtp.Recipients.Count < 2 && DateTime.Now < until; Thread.Sleep(50)) { }
+                    Assert.Equal(new[] { "<kunde1@example.test>", "<kunde2@example.test>" }, smtp.Recipients.OrderBy(r => r));
+                    Assert.Contains("From: faktura@landaro.test", smtp.Data);
+                    Assert.Contains(".pdf", smtp.Data);
+                }
+                finally
+                {
+                    MainFormHost.OnDialog = null;
+                    undo();
+                    Exec(Clean);
+                    Landaro.Functions.InMemoryLists.Customers(true);
+                    GlobalVar.FixedAccounts = null;
+                }
+            }
+        }
+
         [Fact]
         public void Mailbox_lists_sent_and_queued_mails_apart_and_empties_the_sent_folder_only_after_yes()
         {

@@ -39,11 +39,11 @@ namespace Landaro.Tests
                     mail_service_functions.Create_mail_to_queue_from_sendform("kunde@example.test", "faktura@landaro.test", "test",
                         "Faktura 1001", "<p>Hermed faktura 1001.</p>", "bogholder@example.test", "", attachments);
 
-                    // The mail service's settings with one SMTP server: the listener, plain text, no login.
+                    // The mail service's settings with one SMTP server: the listener, "No SSL", no login.
                     mail_service_functions.mail_service = new mail_service_settings();
                     mail_service_functions.mail_service.smtp_list.Add(new smtp_settings
                     {
-                        Name = "127.0.0.1", Port = smtp.Port, Timeout = 10000, SslMode_index = 2, AuthMethods_index = 0,
+                        Name = "127.0.0.1", Port = smtp.Port, Timeout = 10000, SslMode_index = 0, AuthMethods_index = 0,
                         AccountName = "faktura@landaro.test", Password = "", MaxConnectionCount = 1, MaxSendPerSessionCount = 10
                     });
 

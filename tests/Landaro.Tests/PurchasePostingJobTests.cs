@@ -215,11 +215,8 @@ namespace Landaro.Tests
         public void Posted_sales_invoice_of_an_fi_card_71_customer_goes_out_as_an_oioubl_invoice_with_its_payment_id()
         {
             var main = MainFormHost.Main;
-            string dir = System.IO.Path.GetDirectoryName(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
-            string outbound = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pp-oio-" + Guid.NewGuid().ToString("N"));
-            string config = System.IO.Path.Combine(dir, "oioubl.config");
-            System.IO.File.WriteAllText(config, "<configuration><configSections><section name=\"diskfileconnector\" type=\"System.Configuration.AppSettingsSection\" /></configSections>"
-                + "<appSettings><add key=\"connector\" value=\"diskfileconnector\" /></appSettings><diskfileconnector><add key=\"outbound\" value=\"" + outbound + "\" /></diskfileconnector></configuration>");
+            // The outbound folder that the shipped oioubl.config names, beside the program (the start makes it).
+            string outbound = System.IO.Path.GetFullPath(Landaro.Functions.oio_config.GetSectionOIOConfig("diskfileconnector", "outbound"));
             const string Clean = "DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = '990771'); DELETE FROM FAKLIN WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = '990771'); DELETE FROM FAKHVD WHERE FakKundeNr = '990771';"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = '990771'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = '990771';"
                 + " DELETE FROM Finansposter WHERE Company = 1 AND Tekst LIKE '%D:990771 %'; DELETE FROM Debpost WHERE KontoNr = '990771'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1';"
@@ -272,8 +269,7 @@ namespace Landaro.Tests
             {
                 GlobalVar.SalesOrderToBook.Clear();
                 Exec(Clean);
-                System.IO.File.Delete(config);
-                if (System.IO.Directory.Exists(outbound)) System.IO.Directory.Delete(outbound, true);
+                foreach (string sent in System.IO.Directory.GetFiles(outbound)) System.IO.File.Delete(sent);
             }
         }
     }
