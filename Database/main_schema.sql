@@ -1234,6 +1234,10 @@ CREATE TABLE [dbo].[FAKHVD_TMP] (
     [follow_up_date] [datetime] NULL,
     [FakKundeNr_02] [nvarchar](255) NULL,
     [LevKundeEANNr] [nvarchar](255) NULL,
+    [Momspligtigt0] [decimal](18,2) NULL,
+    [MomsPct0] [decimal](18,5) NULL,
+    [Moms0] [decimal](18,2) NULL,
+    [IaltAfrundet] [decimal](18,2) NULL,
     CONSTRAINT [PK_FAKHVD_TMP] PRIMARY KEY ([id])
 );
 GO
@@ -1415,6 +1419,9 @@ CREATE TABLE [dbo].[FAKLIN_TMP] (
     [hidden] [bit] NULL,
     [product_sub_type] [int] NULL,
     [description] [nvarchar](max) NULL,
+    [FakKundeNr] [varchar](255) NULL,
+    [DebitorNr] [int] NULL,
+    [BilagsDato] [date] NULL,
     CONSTRAINT [PK_FAKLIN_TMP] PRIMARY KEY ([id])
 );
 GO

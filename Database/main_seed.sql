@@ -412,11 +412,13 @@ INSERT INTO [dbo].[KONTMOMS] ([Company], [Valuta], [Nr], [Tekst], [MomsPct], [In
 GO
 INSERT INTO [dbo].[tax_code] ([Company], [vat_code_txt], [vat_account], [vat_rate], [vat_free_rate], [vat_type], [vat_short_code], [vat_in_report], [id], [is_active], [vat_geographic], [vat_import_offset_in_report], [vat_product_service], [vat_rubric_in_report], [api_id]) VALUES (1, N'Salgsmoms 25%', N'14100', 25, 0, 1, N'S25', 1, 1, 1, 0, 0, 0, 0, '0b6d1e52-7c1e-4d4f-8a7e-2f1d3c4b5a60');
 GO
+INSERT INTO [dbo].[tax_code] ([Company], [vat_code_txt], [vat_account], [vat_rate], [vat_free_rate], [vat_type], [vat_short_code], [vat_in_report], [id], [is_active], [vat_geographic], [vat_import_offset_in_report], [vat_product_service], [vat_rubric_in_report], [api_id]) VALUES (1, N'Købsmoms 25%', N'14200', 25, 0, 2, N'K25', 1, 2, 1, 0, 0, 0, 0, '5e2a9c17-6d3b-4f81-b0c4-7a8e9f0d1c23');
+GO
 INSERT INTO [dbo].[BETALBET] ([Company], [Nr], [Tekst], [Løbende], [Dage], [RabatPct], [RespitDage], [LbRespit], [ImmediatePayment], [api_id]) VALUES (1, 1, N'Netto 8 dage', 0, 8, 0, 0, 0, 0, '1c9e7a40-2b5d-4e8f-9a1b-3c4d5e6f7a81');
 GO
 INSERT INTO [dbo].[DEBGRP] ([GruppeNr], [Company], [Navn]) VALUES (1, 1, N'Kunder');
 GO
-INSERT INTO [dbo].[KREGRP] ([Company], [GruppeNr], [Navn]) VALUES (1, 1, N'Leverandører');
+INSERT INTO [dbo].[KREGRP] ([Company], [GruppeNr], [Navn], [SamleFinansNr]) VALUES (1, 1, N'Leverandører', N'6800');
 GO
 INSERT INTO [dbo].[VARGRP] ([Company], [GruppeNr], [Navn], [Avance], [Id], [api_id]) VALUES (1, 1, N'Varer', 0, 1, '2d8f6b31-4c7e-4a9d-8b2c-4e5f6a7b8c92');
 GO
@@ -497,8 +499,9 @@ INSERT INTO [dbo].[Bilag] ([Name], [Bilag]) VALUES (N'PosBon', 0);
 GO
 
 -- Set-up rows of company 1 that the jobs read and that no screen the program opens writes.
--- Chart of accounts for the fixed accounts and VAT accounts below (Type, KontoType and Momskode as the
--- chart of accounts screen stores them; a finance line's VAT follows its account's Momskode).
+-- Chart of accounts for the fixed accounts, the VAT accounts and creditor group 1's collective account (Type,
+-- KontoType and Momskode as the chart of accounts screen stores them; a finance line's VAT follows its account's
+-- Momskode).
 INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1090', N'Gebyrer, salg', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1090);
 GO
 INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '1110', N'Rabatter, salg', N'Resultatopgørelse', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 1110);
@@ -514,6 +517,8 @@ GO
 INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '5520', N'Varelager', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 5520);
 GO
 INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '5820', N'Bank', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 5820);
+GO
+INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '6800', N'Kreditorer', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 6800);
 GO
 INSERT INTO [dbo].[FinansKonti] ([Company], [KontoNr], [Beskrivelse], [Type], [KontoType], [Momskode], [Perioden], [Saldo], [TvungenDim], [Blocked], [Valuta], [account_no]) VALUES (1, '13900', N'Overført resultat', N'Balance', N'Konto', N'Ingen', 0, 0, 0, 0, 'DKK', 13900);
 GO

@@ -59,7 +59,9 @@ namespace Landaro.Utilities
         [Description("DebitCredit")] DebitCredit = 4,
         SalesCode = vat_out,
         [Description("Udgående (Salg)")] SalesItem = vat_out,
-        [Description("Udgående (Salg)")] SalesVAT = vat_out,
+        // The customer's sales VAT codes that an invoice made from another document is given: vat_type 1, as the VAT
+        // code rows hold sales codes (the creditor card offers 0 and 2, the purchase codes).
+        SalesVAT = 1,
         [Description("Udgående (Salg)")] sales = vat_out,
         [Description("Udgående (Salg)")] sales_vat = vat_out,
         [Description("Udgående (Salg)")] normal_vat = vat_out,

@@ -18,18 +18,13 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class KreditorJobsTests : IDisposable
     {
-        // The group's collective account and a purchase VAT code.
-        private const string Setup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1";
-
-        private const string Cleanup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%'; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
+        // The group's collective account and the purchase VAT code are the seed's.
+        private const string Cleanup = "DELETE FROM Kreditor WHERE KreditorNr LIKE 'KJ-%' OR KreditorNr = ''";
 
         public KreditorJobsTests()
         {
             var main = MainFormHost.Main;
-            Exec(Setup);
+            Exec(Cleanup);
             GlobalVar.VatCodeList = null;
             Landaro.Functions.InMemoryLists.Suppliers(true);
             MainFormHost.Errors.Clear();
@@ -85,7 +80,7 @@ namespace Landaro.Tests
             return form;
         }
 
-        private static void AddCreditor(Form form, string no, int group)
+        internal static void AddCreditor(Form form, string no, int group)
         {
             Tool(form, "add");
             Type(form, "eKreditorNr", no);
@@ -98,15 +93,18 @@ namespace Landaro.Tests
             Application.DoEvents();
         }
 
-        // "Kreditorer": Tilføj with the creditor's number, name, group, currency, payment terms and VAT code typed in,
-        // Gem stores it for the company; found again in the list, Ret and Gem change its name on the same row.
+        // "Kreditorer" on the seed's creditor group and purchase VAT code: Tilføj with the creditor's number, name, group,
+        // currency, payment terms and VAT code typed in, Gem stores it for the company, and a second one beside it;
+        // found again in the list, Ret and Gem change its name on the same row.
         [Fact]
-        public void Creditor_card_adds_a_creditor_and_edits_it()
+        public void Creditor_card_adds_creditors_and_edits_one()
         {
             using (var form = OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
             {
                 AddCreditor(form, "KJ-1", 1);
+                AddCreditor(form, "KJ-3", 1);
                 Assert.Equal("Kreditor Et|1|DKK|1|2", Convert.ToString(Exec("SELECT Navn + '|' + CAST(Gruppe AS varchar(5)) + '|' + Valuta + '|' + CAST(Betalingskode AS varchar(5)) + '|' + CAST(vat_code AS varchar(5)) FROM Kreditor WHERE Company = 1 AND KreditorNr = 'KJ-1'")));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Kreditor WHERE Company = 1 AND KreditorNr IN ('KJ-1', 'KJ-3')")));
 
                 var grid = Field<UltraGrid>(form, "gridKreditor");
                 grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "KJ-1");
@@ -119,17 +117,16 @@ namespace Landaro.Tests
             }
         }
 
-        // Gem checks the creditor first: a group without a collective account is refused with a message and nothing
+        // Gem checks the creditor first: one without a number is refused with a message naming the field, and nothing
         // is stored.
         [Fact]
-        public void Creditor_card_refuses_a_creditor_whose_group_has_no_collective_account()
+        public void Creditor_card_refuses_a_creditor_without_a_number()
         {
-            Exec("UPDATE KREGRP SET SamleFinansNr = '' WHERE Company = 1 AND GruppeNr = 1");
             using (var form = OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
             {
-                AddCreditor(form, "KJ-2", 1);
-                Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("Datakontrol"));
-                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Kreditor WHERE KreditorNr = 'KJ-2'")));
+                AddCreditor(form, "", 1);
+                Assert.Contains(MainFormHost.Dialogs, d => d.StartsWith("Kreditor Nr."));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Kreditor WHERE Company = 1 AND Navn = 'Kreditor Et'")));
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Landaro.Tests
             // The user's system journal starts empty, as after a finished booking.
             Exec("DELETE FROM SystemKladde WHERE UserId = 1 AND Company = 1; DELETE FROM KONTSALE WHERE Company = 1; DELETE FROM KONTBUY WHERE Company = 1;"
                 + " DELETE FROM Debitor WHERE DebitorNr = 'PT-D1'; DELETE FROM Kreditor WHERE KreditorNr = 'PT-K1'; DELETE FROM Vare WHERE VareNr = 'PT-1';"
-                + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1; UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
+                + " UPDATE DEBGRP SET SamleFinansNr = '5600' WHERE Company = 1 AND GruppeNr = 1;"
                 + " INSERT INTO KONTSALE (Company, FraVareGruppe, TilVareGruppe, FraDebitorGruppe, TilDebitorGruppe, VareSalgFinansNr, VareForbrugFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1010', '1310', '5500');"
                 + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode) VALUES (1, 'PT-D1', 'Posting Kunde', 1, 'DKK', 1);"
@@ -183,8 +183,6 @@ namespace Landaro.Tests
         [Fact]
         public void A_purchase_invoice_posts_the_creditor_entry_and_balanced_finance_lines_and_receives_the_stock()
         {
-            // The purchase VAT code (2) names the input VAT account.
-            Exec("DELETE FROM tax_code WHERE Company = 1 AND id = 2; INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1)");
             int id = Convert.ToInt32(Exec("INSERT INTO PurchTable_TMP (Company, BilagsType, BilagsNr, BilagsDato, ForfaldsDato, LeveringsDato, MomsKode, FakKundeNr, FakKundeNavn, FakKundeGruppe,"
                 + " Valuta, Kurs, Subtotal, BundRabatPct, Fragt, Momspligtigt, MomsPct, Moms, Ialt, KontantRabat) VALUES (1, 4, 0, @d, @d, @d, 2, 'PT-K1', 'Posting Leverandør', 1, 'DKK', 100, 120, 0, 0, 120, 25, 30, 150, 0);"
                 + " SELECT CAST(SCOPE_IDENTITY() AS int)", new SqlParameter("@d", Day)));

@@ -20,22 +20,19 @@ namespace Landaro.Tests
     {
         private const string Setup =
             "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PJ-K1', 'Job Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PJ-1', 1, 'Jobvare', 40, 100, 40, 2, 1);"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
             + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310),"
-            + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800)";
+            + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510)";
 
         private const string Cleanup =
             "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1';"
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PJ-K1';"
             + " DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
-            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
+            + " DELETE FROM KONTBUY WHERE Company = 1";
 
         public PurchaseJobsTests()
         {

@@ -21,15 +21,12 @@ namespace Landaro.Tests
     {
         private const string Setup =
             "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PP-K1', 'Bogfør Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PP-1', 1, 'Bogførvare', 40, 100, 40, 2, 1);"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
             + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310), (1, '5500', 'Lager', 'Status', 5500),"
-            + " (1, '5510', 'Lagerregulering', 'Status', 5510), (1, '6800', 'Kreditorer', 'Status', 6800)";
+            + " (1, '5510', 'Lagerregulering', 'Status', 5510)";
 
         // The ledger entries of the test's own invoice: its voucher number (which a sales invoice of other tests may
         // share, each document type drawing from its own series) with the supplier's invoice number typed at Bogfør.
@@ -41,9 +38,8 @@ namespace Landaro.Tests
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PP-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PP-K1';"
             + " DELETE FROM Krepost WHERE KontoNr = 'PP-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1'; DELETE FROM InvenSum WHERE item_number = 'PP-1';"
             + " DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
-            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510', '6800');"
-            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " UPDATE KREGRP SET SamleFinansNr = NULL WHERE Company = 1 AND GruppeNr = 1";
+            + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
+            + " DELETE FROM KONTBUY WHERE Company = 1";
 
         public PurchasePostingJobTests()
         {
@@ -185,6 +181,39 @@ namespace Landaro.Tests
                 Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
                 Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
+        }
+
+        // A creditor saved through its card on the seed's creditor group and purchase VAT code takes an order of one
+        // line (3 x PP-1 at 40), received, invoiced and posted: the creditor owes 150 and the ledger takes the
+        // purchase, the VAT and the group's collective account.
+        [Fact]
+        public void Purchase_order_of_a_creditor_saved_through_its_card_is_posted()
+        {
+            var main = MainFormHost.Main;
+            Exec("DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'");
+            using (var card = KreditorJobsTests.OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
+                KreditorJobsTests.AddCreditor(card, "PP-K1", 1);
+            using (var form = OpenAtStartUp())
+            {
+                AddOrder(form);
+                Type(form, "VareNr", "PP-1");
+                Type(form, "Antal", 3m);
+                Key(form, Keys.Down);
+                Tool(form, "refresh");
+                var check = Field<Control>(form, "tbx_total_check_value");
+                check.GetType().GetProperty("Value").SetValue(check, 150m);
+                foreach (Binding b in check.DataBindings) b.WriteValue();
+                Tool(form, "purchdeliverynote");
+                Tool(form, "purchreadyinvoice");
+                Tool(form, "book");
+                Assert.Single(GlobalVar.PurchaseOrderToBook);
+                var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Assert.Equal("-150:LF-4711", Rows("SELECT BelobRV, KreBilagsNr FROM Krepost WHERE KontoNr = 'PP-K1'", ":"));
+            Assert.Equal("1310:120|14200:30|6800:-150", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
         }
 
         // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked

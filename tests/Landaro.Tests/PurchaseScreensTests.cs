@@ -20,9 +20,6 @@ namespace Landaro.Tests
     {
         private const string Setup =
             "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr = 'PU-K1'; DELETE FROM Vare WHERE VareNr = 'PU-1';"
-            + " DELETE FROM tax_code WHERE Company = 1 AND id = 2;"
-            + " INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);"
-            + " UPDATE KREGRP SET SamleFinansNr = '6800' WHERE Company = 1 AND GruppeNr = 1;"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
             + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PU-K1', 'Indkøb Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PU-1', 1, 'Indkøbsvare', 40, 100, 40, 2, 1)";
@@ -31,7 +28,7 @@ namespace Landaro.Tests
             "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PU-K1';"
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PU-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PU-K1';"
             + " DELETE FROM Krepost WHERE KontoNr = 'PU-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PU-1'; DELETE FROM Kreditor WHERE KreditorNr = 'PU-K1'; DELETE FROM Vare WHERE VareNr = 'PU-1';"
-            + " DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM tax_code WHERE Company = 1 AND id = 2";
+            + " DELETE FROM KONTBUY WHERE Company = 1";
 
         public PurchaseScreensTests()
         {

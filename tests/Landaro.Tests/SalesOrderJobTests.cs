@@ -138,6 +138,50 @@ namespace Landaro.Tests
                 Assert.Equal("-300.00|-75.00|375.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
                     "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = @nr", new SqlParameter("@k", k), new SqlParameter("@nr", bilagsNr)))
                     .ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+
+                // Bogførte salgsordre: the invoice copied as it is to a new draft, then as a credit note.
+                int copyType = 0;
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is Functions.CopyInvoice copy)) return false;
+                    copy.CbCopyType.Value = copyType;
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                using (var booked = MainFormHost.Open<Shared_forms.Sales.BookedSales>("Sales", "Bogførte salgsordre", "", 1))
+                {
+                    var invoices = Field<UltraGrid>(booked, "gridBookedSales");
+                    invoices.ActiveRow = invoices.Rows.Single(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == bilagsNr);
+                    Tool(booked, "copy");
+                    copyType = 1;
+                    Tool(booked, "copy");
+                }
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                var drafts = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT h.id, h.Ialt, COUNT(l.id) FROM FAKHVD_TMP h JOIN FAKLIN_TMP l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND h.Alfa1 = 'Kopi af " + bilagsNr + "' GROUP BY h.id, h.Ialt ORDER BY h.id", Conn).Fill(drafts);
+                Assert.Equal("375.00:2|-375.00:2", string.Join("|", drafts.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ":" + r[2])));
+
+                // The credit note opened in Salgsordre and booked: the customer's balance goes down by it.
+                int credit = Convert.ToInt32(drafts.Rows[1][0]);
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is Shared_forms.BookSalesOrderPrompt book)) return false;
+                    book.CbPayment.Value = 1;
+                    f.DialogResult = answered.Add(f) ? DialogResult.OK : DialogResult.Cancel;
+                    return true;
+                };
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == credit);
+                    Tool(form, "indlæs");
+                    Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == credit);
+                }
+                loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")));
             }
             finally
             {

@@ -33,6 +33,15 @@ namespace Landaro.Tests
             foreach (Binding b in editor.DataBindings) b.WriteValue();
         }
 
+        // Types a number into a relation box and presses Enter, whose handler looks it up and puts its id into the
+        // disabled bound box beside it.
+        private static void Press(Form form, string name, string text)
+        {
+            Control box = Field<Control>(form, name);
+            box.Text = text;
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyEventArgs(Keys.Enter) });
+        }
+
         private static void Main()
         {
             MainformLandaro main = MainFormHost.Main;
@@ -41,7 +50,7 @@ namespace Landaro.Tests
         }
 
         private const string Clean = "DELETE FROM VareCustDiscount WHERE Company = 1 AND (ItemRelation IN (SELECT id FROM Vare WHERE VareNr = 'SP-1') OR AccountRelation IN (SELECT id FROM Debitor WHERE DebitorNr = 'SP-D1'));"
-            + " DELETE FROM VareCustAvance WHERE Company = 1 AND ItemRelation IN (SELECT id FROM Vare WHERE VareNr = 'SP-1'); DELETE FROM Vare WHERE VareNr = 'SP-1'; DELETE FROM Debitor WHERE DebitorNr = 'SP-D1'";
+            + " DELETE FROM VareCustAvance WHERE Company = 1 AND ItemRelation IN (SELECT id FROM Vare WHERE VareNr = 'SP-1'); DELETE FROM Vare WHERE VareNr IN ('SP-1', 'SP-2'); DELETE FROM Debitor WHERE DebitorNr = 'SP-D1'";
 
         // An item and a customer; returns their ids (the relations the discount rows hold).
         private static (int item, int customer) ItemAndCustomer()
@@ -52,30 +61,32 @@ namespace Landaro.Tests
         }
 
         // What a sales order line of the item for the customer gets from the discount rules (SalesOrder's line pricing).
-        private static (decimal price, decimal amount, decimal pct) Discount(decimal qty)
+        private static (decimal price, decimal amount, decimal pct) Discount(decimal qty, string product = "SP-1")
         {
             decimal price = 0, amount = 0, pct = 0;
             using (var db = new Landaro.DAL.db_conn("SalesPriceJobsTests"))
-                ItemCustDiscount.GetFromDiscount("SP-1", "SP-D1", qty, "DKK", ref price, ref amount, ref pct, db.da);
+                ItemCustDiscount.GetFromDiscount(product, "SP-D1", qty, "DKK", ref price, ref amount, ref pct, db.da);
             return (price, amount, pct);
         }
 
-        // "Prisrabat": a 10 % discount of the item for the customer, added and saved through the screen, is stored and
-        // given to the customer's order line of the item.
+        // "Prisrabat": a 10 % discount of the item for the customer, chosen by number in the screen's relation boxes and
+        // saved, is stored with the item and the customer and given to the customer's order line of that item alone.
         [Fact]
         public void Discount_made_in_the_screen_is_given_on_the_customers_order_line()
         {
             Main();
             var (item, customer) = ItemAndCustomer();
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'SP-2', 1, 'Anden vare', 30, 60, 2, 1)");
+            ProductTools.GetStaticProductsList(true, active_status.A, null);   // read again, as after a product is saved
             try
             {
                 using (var form = MainFormHost.Open<VareCustDiscount>("Sales", "Prisrabat", "", 3))
                 {
                     Tool(form, "add");
                     Type(form, "cbItemCode", (int)DiscountCode.Specific);
-                    Type(form, "cbx_ItemRelation", item);
+                    Press(form, "cbx_ItemRelation_display", "SP-1");
                     Type(form, "cbAccountCode", (int)DiscountCode.Specific);
-                    Type(form, "cbx_AccountRelation", customer);
+                    Press(form, "cbx_AccountRelation_display", "SP-D1");
                     Type(form, "cbDiscType", (int)DiscountType.Procent);
                     Type(form, "tbRate", 10m);
                     Tool(form, "save");
@@ -84,6 +95,7 @@ namespace Landaro.Tests
                 Assert.Equal(10m, Convert.ToDecimal(Exec("SELECT Rate FROM VareCustDiscount WHERE Company = 1 AND ItemRelation = @i",
                     new System.Data.SqlClient.SqlParameter("@i", item))));
                 Assert.Equal((0m, 0m, 10m), Discount(1));
+                Assert.Equal((0m, 0m, 0m), Discount(1, "SP-2"));
             }
             finally
             {

@@ -56,10 +56,19 @@ namespace Landaro.Tests
                 : "UPDATE AppUsersRigths SET UserId = 1 WHERE UserId = -1 AND Module = 'Opretregnskab'");
         }
 
+        // A screen opened through the main form's dispatch in the company now active (MainFormHost.Open sets company 1).
+        private static T Open<T>(MainformLandaro main, string module, string key, int subGroup) where T : Form
+        {
+            Form[] before = main.MdiChildren;
+            Call(main, module + "MenuClicked", key, "", subGroup);
+            Application.DoEvents();
+            return main.MdiChildren.Except(before).OfType<T>().SingleOrDefault();
+        }
+
         // The rows that a new company gets from the active one (OpretRegnskab), removed again.
         private const string NewCompanyRows = "(SELECT id FROM Companies WHERE NAME = 'Ny 917 ApS')";
         private static void DeleteNewCompany() =>
-            Exec(string.Concat(new[] { "AccountYear", "FinansPeriode", "finance_period", "NummerSerie", "VALUTA", "KONTMOMS", "tax_code", "FinansKonti", "Medarbejder", "FIRMINFO" }
+            Exec(string.Concat(new[] { "AccountYear", "FinansPeriode", "finance_period", "NummerSerie", "VALUTA", "KONTMOMS", "tax_code", "FinansKonti", "FasteKonti", "OPGHVD_TMP", "Debitor", "Medarbejder", "FIRMINFO" }
                 .Select(t => "DELETE FROM " + t + " WHERE Company IN " + NewCompanyRows + "; ")) + "DELETE FROM Companies WHERE NAME = 'Ny 917 ApS'");
 
         [Fact]
@@ -93,9 +102,19 @@ namespace Landaro.Tests
                 Assert.Equal(company, GlobalVar.ActiveId);
                 Assert.DoesNotContain("Fejl", shown);
                 Assert.Equal(new DateTime(2026, 1, 1), Convert.ToDateTime(GlobalVar.FromYear));
-                using (var valuta = MainFormHost.Open<Landaro.Functions.RegisterForm>("Settings", "Valuta", "", 1))
+                // It has the active company's fixed accounts, so a work order is made there for its customer.
+                Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Betalingskode, is_active) VALUES (" + company + ", 'NY-D1', 'Ny kunde', 1, 'DKK', 1, 1, 1)");
+                Landaro.Functions.InMemoryLists.Customers(true);
+                using (var form = Open<Landaro.Shared_forms.Work_order_2024>(main, "WorkOrder", "Arbejdsordre", 0))
+                {
+                    Assert.True(form != null, string.Join("|", MainFormHost.Dialogs));
+                    WorkOrderPostingTests.Call(form, "ToolClick_add", "NY-D1");
+                    WorkOrderPostingTests.Tool(form, "udlæs");
+                }
+                Assert.Equal("NY-D1", Convert.ToString(Exec("SELECT FakKundeNr FROM OPGHVD_TMP WHERE Company = " + company)));
+                using (var valuta = Open<Landaro.Functions.RegisterForm>(main, "Settings", "Valuta", 1))
                     Assert.Contains(valuta.dtRegister.Rows.Cast<System.Data.DataRow>(), r => Convert.ToString(r["Valuta"]) == "DKK");
-                using (var series = MainFormHost.Open<Landaro.Functions.RegisterForm>("Settings", "Nummerserier", "", 1))
+                using (var series = Open<Landaro.Functions.RegisterForm>(main, "Settings", "Nummerserier", 1))
                 {
                     var rows = series.dtRegister.Rows.Cast<System.Data.DataRow>().ToList();
                     Assert.Equal(Convert.ToInt32(Exec("SELECT COUNT(*) FROM NummerSerie WHERE Company = 1")), rows.Count);

@@ -259,12 +259,11 @@ namespace Landaro.Tests
         [Fact]
         public void Big_tasks_loop_posts_a_purchase_order_left_locked_for_background_posting_with_its_settings()
         {
-            // The accounts, creditor PT-K1 and item PT-1 that posting needs (as PostingTests makes them), the purchase VAT code and the purchase invoice numbers.
+            // The accounts, creditor PT-K1 and item PT-1 that posting needs (as PostingTests makes them) and the purchase invoice numbers.
             new PostingTests().Dispose();
             var main = MainFormHost.Main;
             bool background = Landaro.Parameters.creditor_settings.buy_book_purchaseorder_background;
-            Exec("DELETE FROM tax_code WHERE Company = 1 AND id = 2; INSERT INTO tax_code (Company, vat_code_txt, vat_account, vat_rate, vat_type, id, is_active) VALUES (1, 'Købsmoms 25%', '14200', 25, 2, 2, 1);" +
-                 " DELETE FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Faktura' AND Modul = 'Køb'; INSERT INTO NummerSerie (Company, SerieNavn, Bilag, Modul) VALUES (1, 'Faktura', 917001, 'Køb')");
+            Exec("DELETE FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Faktura' AND Modul = 'Køb'; INSERT INTO NummerSerie (Company, SerieNavn, Bilag, Modul) VALUES (1, 'Faktura', 917001, 'Køb')");
             // The company's lists and settings in memory that the posting reads, reloaded as the company choice reloads them,
             // and the item as the purchase order screen puts it in the product list.
             Call(main, "Set_InMemory", true);
