@@ -1617,18 +1617,17 @@ GO
 
 IF OBJECT_ID(N'[dbo].[FinansPeriode]', N'U') IS NOT NULL DROP TABLE [dbo].[FinansPeriode];
 CREATE TABLE [dbo].[FinansPeriode] (
-    [id] [int] IDENTITY(1,1) NOT NULL,
-    [Company] [int] NULL,
+    [Company] [int] NOT NULL,
     [StartDate] [datetime] NULL,
     [EndDate] [datetime] NULL,
-    [Month] [int] NULL,
+    [Month] [int] NOT NULL,
     [YearText] [nvarchar](255) NULL,
-    [YearStart] [int] NULL,
-    [YearEnd] [int] NULL,
+    [YearStart] [int] NOT NULL,
+    [YearEnd] [int] NOT NULL,
     [BelobPrimo] [decimal](18,2) NULL,
     [BelobUltimo] [decimal](18,2) NULL,
     [StatusType] [nvarchar](255) NULL,
-    CONSTRAINT [PK_FinansPeriode] PRIMARY KEY ([id])
+    CONSTRAINT [PK_FinansPeriode] PRIMARY KEY ([Company], [Month], [YearStart], [YearEnd])
 );
 GO
 

@@ -130,6 +130,23 @@ INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id]
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 1, 2, N'Kontoplan', N'Kontoplan', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
 GO
+-- The finance screens, each under its own title (FinanceMenuClicked opens them).
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 0, 3, N'Kreditor betalinger', N'Kreditor betalinger', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 4, N'Finans afslut regnskabsår (Dan Primoposter)', N'Finans afslut regnskabsår (Dan Primoposter)', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 5, N'VatDeclarationApi', N'VatDeclarationApi', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 6, N'Bankafstemning', N'Bankafstemning', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 7, N'Kassekladde Import', N'Kassekladde Import', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 8, N'Finansperioder', N'Finansperioder', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 9, N'Finans Perioder (Opret regnskabsår)', N'Finans Perioder (Opret regnskabsår)', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 10, N'Finans Fastekonti opsætning', N'Finans Fastekonti opsætning', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (1, 0, 1, N'Salgsordre', N'Salgsordre', 0, 0, 1, 0, 0, NULL, 0, N'1|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (1, 0, 2, N'Abonnementskørsel', N'Abonnementskørsel', 0, 0, 1, 0, 0, NULL, 0, N'1|0');
@@ -566,6 +583,36 @@ GO
 INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 12, '2026-12-01T00:00:00', '2026-12-31T00:00:00', N'2026', 2026, 2026, 0, 0);
 GO
 INSERT INTO [dbo].[finance_period] ([Company], [month], [start_date], [end_date], [year_text], [year_start], [year_end], [status_type], [is_closed]) VALUES (1, 100, '2026-12-31T00:00:00', '2026-12-31T00:00:00', N'2026', 2026, 2026, 0, 0);
+GO
+-- The same account year as the year close and the year creation read it (FinansPeriode): opening row (Month 0),
+-- the months, closing row (Month 100), as FinansCreateYear writes them.
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-01-01T00:00:00', '2026-01-01T00:00:00', 0, N'2026', 2026, 2026, 0.00, 0.00, N'Lukket');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-01-01T00:00:00', '2026-01-31T00:00:00', 1, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-02-01T00:00:00', '2026-02-28T00:00:00', 2, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-03-01T00:00:00', '2026-03-31T00:00:00', 3, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-04-01T00:00:00', '2026-04-30T00:00:00', 4, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-05-01T00:00:00', '2026-05-31T00:00:00', 5, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-06-01T00:00:00', '2026-06-30T00:00:00', 6, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-07-01T00:00:00', '2026-07-31T00:00:00', 7, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-08-01T00:00:00', '2026-08-31T00:00:00', 8, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-09-01T00:00:00', '2026-09-30T00:00:00', 9, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-10-01T00:00:00', '2026-10-31T00:00:00', 10, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-11-01T00:00:00', '2026-11-30T00:00:00', 11, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-12-01T00:00:00', '2026-12-31T00:00:00', 12, N'2026', 2026, 2026, 0.00, 0.00, N'Åben');
+GO
+INSERT INTO [dbo].[FinansPeriode] ([Company], [StartDate], [EndDate], [Month], [YearText], [YearStart], [YearEnd], [BelobPrimo], [BelobUltimo], [StatusType]) VALUES (1, '2026-12-31T00:00:00', '2026-12-31T00:00:00', 100, N'2026', 2026, 2026, 0.00, 0.00, N'Lukket');
 GO
 -- The administrator's right to create and delete companies (toolbar opretregnskab / sletregnskab).
 INSERT INTO [dbo].[AppUsersRigths] ([UserId], [UserRole], [Module], [Access], [CreateRec], [ChangeRec], [DeleteRec]) VALUES (1, N'0', N'Opretregnskab', 1, 1, 1, 1);

@@ -580,8 +580,14 @@ namespace Landaro
             TelneDexMenu.Tag _tag = ExplorerBarItemTag(e.Item.Tag);
             switch (_tag.MainMenuGroupKey)
             {
+                case "Finance":
+                    FinanceMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
                 case "Sales":
                     SalesMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
+                    break;
+                case "Purchase":
+                    PurchaseMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);
                     break;
                 case "Inventory":
                     InventoryMenuClicked(_tag.ItemNameInCode, _tag.MainMenuGroupName, _tag.SubMenuGroup);

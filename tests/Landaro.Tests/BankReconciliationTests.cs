@@ -10,8 +10,8 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The bank reconciliation screen (002 Shared_forms.BankReconciliation): nothing in the program opens it, so it
-    // is made as its constructor is meant to be called and shown. A bank statement file, read through an import
+    // The bank reconciliation screen (002 Shared_forms.BankReconciliation), opened from its Finans menu item. A bank
+    // statement file, read through an import
     // profile of the "Bankafstemning" type, is matched against the bank account's ledger entries.
     [Collection("Database")]
     public class BankReconciliationTests
@@ -35,7 +35,7 @@ namespace Landaro.Tests
             Exec("DELETE FROM KasseKladder WHERE Kladdenavn = '" + Profile + "'");
         }
 
-        private static System.Data.SqlClient.SqlParameter Xml(string name, System.Data.DataTable table)
+        internal static System.Data.SqlClient.SqlParameter Xml(string name, System.Data.DataTable table)
         {
             var stream = new System.IO.MemoryStream();
             table.WriteXml(stream, System.Data.XmlWriteMode.WriteSchema);
@@ -72,9 +72,7 @@ namespace Landaro.Tests
         // Opens the screen, chooses the profile, the statement file, the account and the period, and loads the lists.
         private static Landaro.Shared_forms.BankReconciliation Open(int profile, string file, DateTime from, DateTime to)
         {
-            var form = new Landaro.Shared_forms.BankReconciliation();
-            form.Show();
-            Application.DoEvents();
+            var form = MainFormHost.Open<Landaro.Shared_forms.BankReconciliation>("Finance", "Bankafstemning", "", 3);
             Field<UltraCombo>(form, "CbImpoertProfile").Value = profile;
             Field<UltraTextEditor>(form, "tbFileName").Text = file;
             Field<UltraCombo>(form, "CbBankAcounts").Value = Account;

@@ -12,9 +12,8 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The year close (FinansCloseYear) and the fixed accounts it reads (FinansFasteKonti). Nothing in the program
-    // opens either screen: each is made as its constructor is meant to be called, as a child of the main form.
-    // They run in a company of their own (91), so the years, periods, accounts and fixed accounts that other
+    // The year close (FinansCloseYear) and the fixed accounts it reads (FinansFasteKonti), each opened from its Finans
+    // menu item. They run in a company of their own (91), so the years, periods, accounts and fixed accounts that other
     // tests leave in company 1 are not theirs.
     [Collection("Database")]
     public class FinanceCloseYearTests
@@ -38,16 +37,20 @@ namespace Landaro.Tests
             Application.DoEvents();
         }
 
-        private static T Show<T>(Func<T> make) where T : Form
+        // Clicks the Finans menu item (its key and sub-group) with company 91 active and returns the window it opened.
+        private static T Show<T>(string key, int subGroup) where T : Form
         {
             var main = MainFormHost.Main;
             GlobalVar.ActiveId = Company;
-            T form = make();
-            form.MdiParent = main;
-            form.Show();
+            Form[] before = main.MdiChildren;
+            typeof(MainformLandaro).GetMethod("FinanceMenuClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { key, "", subGroup });
             Application.DoEvents();
-            return form;
+            return main.MdiChildren.Except(before).OfType<T>().Single();
         }
+
+        private static FinansCloseYear CloseYear() => Show<FinansCloseYear>("Finans afslut regnskabsår (Dan Primoposter)", 3);
+
+        private static FinansFasteKonti FixedAccounts() => Show<FinansFasteKonti>("Finans Fastekonti opsætning", 4);
 
         private static void Clean()
         {
@@ -104,7 +107,7 @@ namespace Landaro.Tests
             try
             {
                 MainFormHost.Errors.Clear();
-                var form = Show(() => new FinansCloseYear());
+                var form = CloseYear();
                 Assert.Equal("2011", Field<UltraComboEditor>(form, "cbPrimoPeriode").Text);
                 Assert.Equal("97809", Field<UltraTextEditor>(form, "tbResultatKonto").Text);
                 Run(form);
@@ -129,7 +132,7 @@ namespace Landaro.Tests
             Year2011();
             try
             {
-                var form = Show(() => new FinansCloseYear());
+                var form = CloseYear();
                 Run(form);
                 Run(form);
                 Run(form);
@@ -154,7 +157,7 @@ namespace Landaro.Tests
             try
             {
                 MainFormHost.Errors.Clear();
-                var form = Show(() => new FinansFasteKonti());
+                var form = FixedAccounts();
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FasteKonti WHERE Company = 91 AND id = 0")));
                 Assert.True(Field<UltraCombo>(form, "cbResultatKonto").ReadOnly);
                 Tool(form, "edit");
@@ -190,7 +193,7 @@ namespace Landaro.Tests
                 + " INSERT INTO FasteKonti (id, Company, Fejlkonto) VALUES (0, 91, '97908')");
             try
             {
-                var form = Show(() => new FinansFasteKonti());
+                var form = FixedAccounts();
                 Assert.Equal("Fejlkonto", Field<UltraCombo>(form, "cbFejlNavn").Text);
                 Tool(form, "edit");
                 Field<UltraCombo>(form, "cbFejlKonto").Text = "97909";

@@ -91,9 +91,10 @@ namespace Landaro.Tests
                 var main = MainFormHost.Main;
                 MainFormHost.Errors.Clear();
                 GlobalVar.ActiveId = 93;
-                form = new FinansFasteKonti { MdiParent = main };
-                form.Show();
+                Form[] before = main.MdiChildren;
+                typeof(MainformLandaro).GetMethod("FinanceMenuClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "Finans Fastekonti opsætning", "", 4 });
                 Application.DoEvents();
+                form = main.MdiChildren.Except(before).OfType<FinansFasteKonti>().Single();
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FasteKonti WHERE Company = 93 AND id = 0")));
                 Tool(form, "edit");
                 Field<UltraCombo>(form, "cbFejlKonto").Text = "97608";

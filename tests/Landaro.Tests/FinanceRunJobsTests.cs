@@ -99,14 +99,11 @@ namespace Landaro.Tests
         public void Close_year_is_locked_while_the_year_before_is_not_closed()
         {
             CleanCloseYear();
-            Exec(Years("2023", "2024", "2025"));
+            Exec(Years("2024", "2025"));
             try
             {
-                var main = MainFormHost.Main;
-                var form = new FinansCloseYear { MdiParent = main };
-                form.Show();
-                Application.DoEvents();
-                Assert.Equal("2024", Field<UltraComboEditor>(form, "cbPrimoPeriode").Text);
+                var form = MainFormHost.Open<FinansCloseYear>("Finance", "Finans afslut regnskabsår (Dan Primoposter)", "", 3);
+                Assert.Equal("2025", Field<UltraComboEditor>(form, "cbPrimoPeriode").Text);
                 Assert.True(Field<UltraTextEditor>(form, "tbRunText").ReadOnly);
                 Assert.True(Field<Control>(form, "lAdvarselAarFor").Visible);
                 form.Close();

@@ -18,8 +18,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The VAT return screen (002 VatDeclarationApi): nothing in the program opens it, so it is made as its
-    // constructor is meant to be called. It fetches the company's filing calendar from the tax authority's service
+    // The VAT return screen (002 VatDeclarationApi), opened from its Finans menu item. It fetches the company's filing calendar from the tax authority's service
     // (stubs/MomsApi, named by the Endpoints__* settings), sends the preliminary return of the period chosen and
     // keeps it with the transaction id the service gives.
     [Collection("Database")]
@@ -96,9 +95,7 @@ namespace Landaro.Tests
 
         private static VatDeclarationApi OpenScreen(MainformLandaro main)
         {
-            var form = new VatDeclarationApi { MdiParent = main };
-            form.Show();
-            return form;
+            return MainFormHost.Open<VatDeclarationApi>("Finance", "VatDeclarationApi", "", 3);
         }
 
         [Fact]
