@@ -46,6 +46,13 @@ namespace Landaro.Tests
             Application.DoEvents();
         }
 
+        // Presses the key on the screen's own toolbar (built by MenuClass.CreateTab from the seeded ribbon rows).
+        private static void Press(Form form, string key)
+        {
+            Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools[key].PerformClick();
+            Application.DoEvents();
+        }
+
         // Runs the start-up screens for a user whose settings name the one given, and returns the window it opened.
         private static T StartUp<T>(string setting) where T : Form
         {
@@ -89,18 +96,30 @@ namespace Landaro.Tests
             return MainFormHost.Main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
         }
 
-        // A journal with two lines on two accounts, of the amounts given.
-        private static int JournalWithLines(decimal first, decimal second)
+        // Two accounts and an empty journal.
+        private static int JournalWithAccounts()
         {
             Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
                 + " (1, '97101', 'Salg', 'Drift', 'Konto', 0, 0), (1, '97102', 'Bank', 'Status', 'Konto', 0, 0)");
-            int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
+            return Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
                 + " VALUES (1, 'FST Bank', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-            Exec("INSERT INTO KasseKladde (Company, KladdeId, Dato, BilagsNr, DType, DKontoNr, Tekst, Belob, BelobRV, Valuta, Kurs, line_no, post_type, due_date) VALUES"
-                + " (1, @j, '2026-03-02', 1, 'Finans', '97102', 'Indbetaling', @a, @a, 'DKK', 100, 1, 'Finance', '2026-03-02'),"
-                + " (1, @j, '2026-03-02', 1, 'Finans', '97101', 'Indbetaling', @b, @b, 'DKK', 100, 2, 'Finance', '2026-03-02')",
-                new System.Data.SqlClient.SqlParameter("@j", journal), new System.Data.SqlClient.SqlParameter("@a", first), new System.Data.SqlClient.SqlParameter("@b", second));
-            return journal;
+        }
+
+        // Two lines of one voucher typed into the journal's grid as its user types them (on its new row: the voucher,
+        // the account, the text and the amount, then Enter on the offset account, the line's last column).
+        private static void TypeLines(FinansKassekladde_3_2 form, decimal first, decimal second)
+        {
+            var grid = Field<UltraGrid>(form, "gridFinansLinje");
+            foreach (var line in new[] { ("97102", first), ("97101", second) })
+            {
+                foreach (var cell in new[] { ("BilagsNr", "1"), ("DKontoNr", line.Item1), ("Tekst", "Indbetaling"), ("Belob", line.Item2.ToString()) })
+                {
+                    SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
+                    SalesOrderJobTests.Press(grid, Keys.Tab);
+                }
+                grid.InnerView.CurrentCell = grid.InnerView["Mkonto", grid.InnerView.CurrentCell.RowIndex];
+                SalesOrderJobTests.Press(grid, Keys.Enter);
+            }
         }
 
         [Fact]
@@ -138,17 +157,19 @@ namespace Landaro.Tests
         public void Balanced_journal_is_posted_to_the_ledger()
         {
             CleanJournals();
-            int journal = JournalWithLines(250m, -250m);
+            int journal = JournalWithAccounts();
             try
             {
                 var form = OpenJournal(journal);
+                TypeLines(form, 250m, -250m);
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
                 Assert.Equal("0,00", Field<UltraTextEditor>(form, "tbBalanceSaldo").Text.Replace(".", ","));
                 MainFormHost.OnDialog = f =>
                 {
                     if (f is PromptMessage) { f.DialogResult = DialogResult.Yes; return true; }
                     return false;
                 };
-                try { Tool(form, "bogforkladde"); }
+                try { Press(form, "bogforkladde"); }
                 finally { MainFormHost.OnDialog = null; }
 
                 var posted = new DataTable();
@@ -168,13 +189,14 @@ namespace Landaro.Tests
         public void Unbalanced_journal_is_refused_and_nothing_is_posted()
         {
             CleanJournals();
-            int journal = JournalWithLines(250m, -200m);
+            int journal = JournalWithAccounts();
             var shown = new System.Collections.Generic.List<string>();
             try
             {
                 var form = OpenJournal(journal);
+                TypeLines(form, 250m, -200m);
                 MainFormHost.OnDialog = f => { shown.Add(DialogText(f)); return false; };
-                try { Tool(form, "bogforkladde"); }
+                try { Press(form, "bogforkladde"); }
                 finally { MainFormHost.OnDialog = null; }
                 Assert.Contains(shown, d => d.Contains("ubalance på 50,00") || d.Contains("ubalance på 50.00"));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter WHERE KontoNr IN ('97101', '97102')")));

@@ -19,7 +19,7 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class InventoryJobsTests
     {
-        private const string Item = "IJ-917";
+        private const string Item = "IJ-917", Item2 = "IJ-918", Items = "('IJ-917', 'IJ-918')";
 
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -57,42 +57,56 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; }
         }
 
-        // A stocked product (stock code Styk) with 8 on hand at the company's first location.
+        // Two stocked products (stock code Styk) with 8 on hand each at the company's first location.
         private static int NewStockedItem()
         {
             _ = MainFormHost.Main;
             CleanUp();
             int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
-            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory) VALUES (1, '" + Item + "', 1, 'Kladdevare', 0, 1, 12, 1, 8)");
-            Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, '" + Item + "', " + location + ", 0, 0, 8, 12)",
-                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-5)));
-            Exec("INSERT INTO InvenSum (Company, item_number, location_id, inventory) VALUES (1, '" + Item + "', " + location + ", 8)");
+            foreach (string item in new[] { Item, Item2 })
+            {
+                Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory) VALUES (1, '" + item + "', 1, 'Kladdevare', 0, 1, 12, 1, 8)");
+                Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, '" + item + "', " + location + ", 0, 0, 8, 12)",
+                    new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-5)));
+                Exec("INSERT INTO InvenSum (Company, item_number, location_id, inventory) VALUES (1, '" + item + "', " + location + ", 8)");
+            }
             ProductTools.GetStaticProductsList(true);
             return location;
         }
 
-        // Through the count screen: 5 counted of 8, booked into an inventory journal. Returns that journal's id.
+        // A cell of the active row typed into as its user does, then Enter.
+        private static void Type(UltraGrid grid, string column, string text)
+        {
+            SalesOrderJobTests.TypeCell(grid, column, text);
+            SalesOrderJobTests.Press(grid, Keys.Enter);
+        }
+
+        // Through the count screen: 5 and 10 counted of 8, typed into the count column, booked into an inventory
+        // journal. Returns that journal's id.
         private static int CountFive(int location)
         {
             using (var form = MainFormHost.Open<InventoryCount>("Inventory", "Lageroptælling", "", 3))
             {
                 Answering(location, () => Press(form, "Hent aktuelt lager"));
-                UltraGridRow row = Field<UltraGrid>(form, "gridVare").Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == Item);
-                row.Cells["OptaltAntal"].Value = 5m;
-                row.Update();
-                Answering(location, () => Call(form, "btn_book_Click", form, EventArgs.Empty));
+                var grid = Field<UltraGrid>(form, "gridVare");
+                foreach (var count in new[] { (Item, "5"), (Item2, "10") })
+                {
+                    grid.Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == count.Item1).Activate();
+                    Type(grid, "OptaltAntal", count.Item2);
+                }
+                Answering(location, () => Field<Infragistics.Win.Misc.UltraButton>(form, "btn_book").PerformClick());
             }
             return Convert.ToInt32(Exec("SELECT MAX(inven_jour_id) FROM InvenJourEntries WHERE item_number = '" + Item + "'"));
         }
 
         private static void CleanUp()
         {
-            Exec("DELETE FROM InvenJourName WHERE id IN (SELECT inven_jour_id FROM InvenJourEntries WHERE item_number = '" + Item + "') OR JourName LIKE 'Optælling (admin)%'");
-            Exec("DELETE FROM InvenJourEntries WHERE item_number = '" + Item + "'");
-            Exec("DELETE FROM inven_counting WHERE VareNr = '" + Item + "'");
-            Exec("DELETE FROM InvenTransactions WHERE item_number = '" + Item + "'");
-            Exec("DELETE FROM InvenSum WHERE item_number = '" + Item + "'");
-            Exec("DELETE FROM Vare WHERE VareNr = '" + Item + "'");
+            Exec("DELETE FROM InvenJourName WHERE id IN (SELECT inven_jour_id FROM InvenJourEntries WHERE item_number IN " + Items + ") OR JourName LIKE 'Optælling (admin)%' OR JourName LIKE 'Lagerkladde (admin)%'");
+            Exec("DELETE FROM InvenJourEntries WHERE item_number IN " + Items);
+            Exec("DELETE FROM inven_counting WHERE VareNr IN " + Items);
+            Exec("DELETE FROM InvenTransactions WHERE item_number IN " + Items);
+            Exec("DELETE FROM InvenSum WHERE item_number IN " + Items);
+            Exec("DELETE FROM Vare WHERE VareNr IN " + Items);
             Exec("DELETE FROM dialog_popup_messages WHERE caption LIKE 'Lagerkladde%'");
         }
 
@@ -123,7 +137,52 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item + "'")));
                 Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(10m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item2 + "'")));
+                Assert.Equal(10m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item2 + "' AND location_id = " + location)));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourName WHERE id = " + journal)));
+            }
+            finally { CleanUp(); }
+        }
+
+        // Lagerkladder: a new journal added and picked, two lines typed into it (3 more of one product, 2 fewer of the
+        // other), posted: the stock and its sums move by the lines and the lines leave the journal (kept, as a new one is).
+        [Fact]
+        public void Inventory_journal_typed_with_two_lines_is_posted_to_stock()
+        {
+            int location = NewStockedItem();
+            try
+            {
+                int journal;
+                using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
+                {
+                    Press(names, "add");
+                    Press(names, "save");
+                    journal = Convert.ToInt32(Exec("SELECT MAX(id) FROM InvenJourName WHERE Company = 1 AND JourName LIKE 'Lagerkladde (admin)%'"));
+                    Field<UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
+                    Press(names, "vaelgkladde");
+                }
+                Application.DoEvents();
+                MainFormHost.Errors.Clear();
+                using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
+                {
+                    var grid = Field<UltraGrid>(entries, "grid");
+                    foreach (var line in new[] { (Item, "3"), (Item2, "-2") })
+                    {
+                        foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Hovedlager") })
+                        {
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
+                            SalesOrderJobTests.Press(grid, Keys.Tab);
+                        }
+                    }
+                    Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
+                    Answering(location, () => Press(entries, "bookjournal"));
+                }
+
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(11m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(6m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item2 + "' AND location_id = " + location)));
+                Assert.Equal(6m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item2 + "'")));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
             }
             finally { CleanUp(); }
         }
@@ -141,7 +200,7 @@ namespace Landaro.Tests
                 PostJournal(journal, location);
 
                 Assert.Equal(8m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item + "'")));
-                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
                 Assert.Contains("Fejlkonto mangler", Convert.ToString(Exec("SELECT MAX(text) FROM dialog_popup_messages WHERE footer = 'Lagerkladde " + journal + "'")));
             }
             finally { Exec("UPDATE FasteKonti SET Company = 1 WHERE Company = -1"); GlobalVar.FixedAccounts = null; CleanUp(); }

@@ -94,6 +94,8 @@ namespace Landaro.Tests
             MainFormHost.OnDialog = f => f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PU-K1")
                 && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
             Tool(form, "add");
+            // The header is bound to the new order without a fault (its payment code into the payment terms combo).
+            Assert.Empty(MainFormHost.Dialogs);
             var line = Field<UltraGrid>(form, "GridLines").Rows.Single();
             line.Cells["VareNr"].Value = "PU-1";
             line.Cells["Antal"].Value = 3m;

@@ -37,7 +37,8 @@ namespace Landaro.Tests
             // The user clicks the cell as the grid shows it: the edit open elsewhere ends first, and the grid shows what it brought.
             if (view.IsCurrentCellInEditMode && view.CurrentCell.OwningColumn.Name != column) { view.EndEdit(); Application.DoEvents(); }
             view.Focus();
-            if (view.CurrentCell?.OwningColumn.Name != column) view.CurrentCell = view[column, grid.ActiveRow.VisibleIndex];
+            // The template add row stands as the view's new row at the bottom.
+            if (view.CurrentCell?.OwningColumn.Name != column) view.CurrentCell = view[column, grid.ActiveRow.IsTemplateAddRow ? view.NewRowIndex : grid.ActiveRow.VisibleIndex];
             if (!view.IsCurrentCellInEditMode) Assert.True(view.BeginEdit(true), column);
             view.EditingControl.Text = text;
             view.EndEdit();

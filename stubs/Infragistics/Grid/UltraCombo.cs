@@ -182,7 +182,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected virtual void OnValueChanged(EventArgs e)
 		{
-			foreach (Binding b in DataBindings) { b.Parse -= ToFieldType; b.Parse += ToFieldType; }
+			// A binding being added reads its value in before it is in DataBindings: it is reached through its ValueChanged handler.
+			var bindings = DataBindings.Cast<Binding>().Concat((ValueChanged?.GetInvocationList() ?? new Delegate[0]).Select(d => d.Target).OfType<Binding>());
+			foreach (Binding b in bindings.Distinct().ToList()) { b.Parse -= ToFieldType; b.Parse += ToFieldType; }
 			if (EventManager.IsEnabled(GridEventIds.ValueChanged)) ValueChanged?.Invoke(this, e);
 		}
 		// The bound field takes the row's value converted to its type (an Int32 into a short? field), as .NET's binding

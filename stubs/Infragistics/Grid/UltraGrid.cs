@@ -45,11 +45,15 @@ namespace Infragistics.Win.UltraWinGrid
 					var added = Rows.AddNewRow();
 					if (added == null) return;
 					viewRows.Add(added);
+					// The cell typed into stays the active cell, now of the new row.
+					ActiveCell = added.Cells[viewColumns[e.ColumnIndex]];
 				}
 				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c)) return;
 				var vl = c.ValueList ?? c.Column.ValueList;
 				object v = e.Value;
 				if (vl != null && v is string text) v = vl.GetValue(text) ?? v;
+				// A combo that is the cell's list is its drop-down: the value picked in the cell is the combo's value.
+				if (vl is UltraCombo combo) combo.Value = v;
 				c.Value = v;
 			}
 			view.CellClick += (s, e) =>
@@ -284,6 +288,8 @@ namespace Infragistics.Win.UltraWinGrid
 			switch (action)
 			{
 				case UltraGridAction.NextRow: case UltraGridAction.BelowRow: case UltraGridAction.BelowCell: case UltraGridAction.NextRowByFilter:
+					// Below the last row stands the template add row, where the band has one.
+					if (i + 1 >= visible.Count && ActiveRow != null && !ActiveRow.IsTemplateAddRow && Rows.TemplateAddRow is UltraGridRow add) { MoveTo(add); return true; }
 					if (i + 1 >= visible.Count) return false;
 					MoveTo(visible[i + 1]); return true;
 				case UltraGridAction.PrevRow: case UltraGridAction.AboveRow: case UltraGridAction.AboveCell: case UltraGridAction.ActivateCellAbove:
@@ -421,7 +427,6 @@ namespace Infragistics.Win.UltraWinGrid
 					viewColumns = cols;
 				}
 				var ov = DisplayLayout.Override;
-				bool rowSelect = ov.CellClickAction == CellClickAction.RowSelect || (band != null && band.Override.CellClickAction == CellClickAction.RowSelect);
 				view.MultiSelect = ov.SelectTypeRow != SelectType.Single && ov.SelectTypeRow != SelectType.SingleAutoDrag && ov.SelectTypeRow != SelectType.None;
 				view.ColumnHeadersVisible = band == null || band.ColHeadersVisible;
 				// Without columns no row selectors: Mono's DataGridView reads its first column for the horizontal
@@ -432,7 +437,7 @@ namespace Infragistics.Win.UltraWinGrid
 					var dc = view.Columns[i];
 					dc.HeaderText = cols[i].Header.Caption;
 					dc.Width = Math.Max(cols[i].Width, 5);
-					dc.ReadOnly = rowSelect || cols[i].IsReadOnly || ov.AllowUpdate == DefaultableBoolean.False;
+					dc.ReadOnly = cols[i].IsReadOnly || ov.AllowUpdate == DefaultableBoolean.False;
 					dc.SortMode = DataGridViewColumnSortMode.Programmatic;
 					dc.HeaderCell.SortGlyphDirection = cols[i].SortIndicator == SortIndicator.Ascending ? System.Windows.Forms.SortOrder.Ascending : cols[i].SortIndicator == SortIndicator.Descending ? System.Windows.Forms.SortOrder.Descending : System.Windows.Forms.SortOrder.None;
 				}

@@ -442,7 +442,11 @@ namespace Infragistics.Win.UltraWinGrid
 					if (ce.Cancel) return;
 					UpdateRow(activeRow);
 				}
-				if (value != null) OnBeforeRowActivate(new RowEventArgs(value));
+				// The template add row becomes a row of the list, activated with its events, as a value is typed into it;
+				// a row added so is the data source's current item already as its activation begins.
+				bool events = value != null && !value.IsTemplateAddRow;
+				if (events && value.IsAddRow && currency != null && !fromCurrency && value.ListIndex < currency.Count) { fromCurrency = true; try { currency.Position = value.ListIndex; } finally { fromCurrency = false; } }
+				if (events) OnBeforeRowActivate(new RowEventArgs(value));
 				activeRow = value;
 				if (activeCell != null && activeCell.Row != value) activeCell = null;
 				OnActiveRowChanged();
@@ -451,7 +455,7 @@ namespace Infragistics.Win.UltraWinGrid
 					fromCurrency = true;
 					try { currency.Position = value.ListIndex; } finally { fromCurrency = false; }
 				}
-				if (value != null) OnAfterRowActivate(EventArgs.Empty);
+				if (events) OnAfterRowActivate(EventArgs.Empty);
 				RequestSync();
 			}
 		}
