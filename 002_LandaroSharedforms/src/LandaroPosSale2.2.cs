@@ -543,13 +543,13 @@ namespace Landaro.Shared_forms
             _dataPosPayLineRelation.Nested = true;
             _dsPos.Relations.Add(_dataPosPayLineRelation);
             // The binding sources are chained head to lines to pay lines through the relation
-            // names; these must match the names given to the relations above.
+            // names; these must match the names given to the relations above. While the head has
+            // no row, the pay lines are the table's own: those of this receipt, none yet.
             _bsPosKart.DataSource = _dsPos;
             _bsPosKart.DataMember = "PosKart";
             _bsPosLines.DataSource = _bsPosKart;
             _bsPosLines.DataMember = "Rel_PosKart_PosLine";
-            _bsPosPayLines.DataSource = _bsPosLines;
-            _bsPosPayLines.DataMember = "Rel_PosLine_PosPayLine";
+            RelationBinding.Chain(_bsPosPayLines, _bsPosLines, "Rel_PosLine_PosPayLine", _dsPos.Tables["PosPayLine"]);
 
             // The grid is rebound to the new line source, since the previous data set has just
             // been replaced.
@@ -587,8 +587,7 @@ namespace Landaro.Shared_forms
             _bsPosKart.DataMember = "PosKart";
             _bsPosLines.DataSource = _bsPosKart;
             _bsPosLines.DataMember = "Rel_PosKart_PosLine";
-            _bsPosPayLines.DataSource = _bsPosLines;
-            _bsPosPayLines.DataMember = "Rel_PosLine_PosPayLine";
+            RelationBinding.Chain(_bsPosPayLines, _bsPosLines, "Rel_PosLine_PosPayLine", _dsPos.Tables["PosPayLine"]);
             GridItems.SetDataBinding(_bsPosLines, "");
         }
         /// <summary>
@@ -622,8 +621,7 @@ namespace Landaro.Shared_forms
             _bsPosKart.DataMember = "PosKart";
             _bsPosLines.DataSource = _bsPosKart;
             _bsPosLines.DataMember = "Rel_PosKart_PosLine";
-            _bsPosPayLines.DataSource = _bsPosLines;
-            _bsPosPayLines.DataMember = "Rel_PosLine_PosPayLine";
+            RelationBinding.Chain(_bsPosPayLines, _bsPosLines, "Rel_PosLine_PosPayLine", _dsPos.Tables["PosPayLine"]);
             GridItems.SetDataBinding(_bsPosLines, "");
         }
         /// <summary>

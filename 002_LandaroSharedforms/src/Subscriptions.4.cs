@@ -686,9 +686,8 @@ namespace Landaro.Shared_forms
 
                 // The contact binding source hangs off the debitor binding source, which hangs off
                 // the card binding source, so the chain of current rows is card, then debitor,
-                // then default address.
-                _bsDebKontakt.DataSource = _bsDebitor;
-                _bsDebKontakt.DataMember = "Rel_Debitor_DebKontakt";
+                // then default address; with no card it is an empty list of addresses.
+                RelationBinding.Chain(_bsDebKontakt, _bsDebitor, "Rel_Debitor_DebKontakt", _dsAbbCard.Tables["Addresses"].Clone());
 
                 gridAbbList.SetDataBinding(_bsAbbCard, "");
                 gridLinjer.SetDataBinding(_bsAbbLine, "");

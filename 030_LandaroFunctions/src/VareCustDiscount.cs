@@ -426,12 +426,6 @@ namespace Landaro.Functions
 
                         int gridActiveRow = _bsVareCustDiscount.Position;
 
-                        // The relation boxes are disabled and filled by the key handlers, so they are never
-                        // validated; their ids are written into the row here, as EndEdit alone does not
-                        // take bound controls' values into the row under Mono.
-                        foreach (Control _relation in new Control[] { cbx_ItemRelation, cbx_AccountRelation })
-                            foreach (Binding _binding in _relation.DataBindings) _binding.WriteValue();
-
                         // Writes the pending changes of the "VareCustDiscount" table, with "Id" as
                         // the key column.
                         int _EntryExit = ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Save", _bsVareCustDiscount, _dsVareCustDiscount, "VareCustDiscount", 1, true, "Id");

@@ -20,8 +20,9 @@ namespace ToolLib
         public static bool supresserrormessages = false;
 
         /// <summary>
-        /// Makes the editors in a group box editable ("enable") or read-only (any other status).
-        /// Controls without ReadOnly are enabled or disabled; containers are walked through.
+        /// Makes the editors in a group box editable and enabled ("enable") or read-only (any other
+        /// status, which leaves them enabled or not as they are). Controls without ReadOnly are
+        /// enabled or disabled; containers are walked through.
         /// Returns true once the group is set.
         /// </summary>
         public static bool SetMemGroupEnable(Control group, string status)
@@ -31,7 +32,10 @@ namespace ToolLib
             {
                 System.Reflection.PropertyInfo ro = c.GetType().GetProperty("ReadOnly", typeof(bool));
                 if (ro != null && ro.CanWrite)
+                {
                     ro.SetValue(c, !enable, null);
+                    if (enable) c.Enabled = true;
+                }
                 else if (c.Controls.Count > 0)
                     SetMemGroupEnable(c, status);
                 else if (!(c is Label) && !(c is Infragistics.Win.Misc.UltraLabel))
@@ -427,12 +431,48 @@ namespace ToolLib
 
         public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName) { return DoInsertUpdateCancel(_toDo, _bs, _ds, _tableName, 1); }
 
+        /// <summary>
+        /// Writes into the current row the value of each control bound to it that the code or the
+        /// user changed from the row's (a total, a text filled in from a type): .NET's EndEdit writes
+        /// the bound controls changed since they were read, Mono's writes none. An empty control
+        /// (no text, unchecked, no chosen item), the zero of an empty number field, a value that the
+        /// field's type cannot take and a field that another of its controls shows as the row holds
+        /// it (Mono leaves the others as they were read) are left out.
+        /// </summary>
+        private static void WriteChangedBindings(BindingSource _bs)
+        {
+            DataRowView view = _bs.Current as DataRowView;
+            if (view == null) return;
+            var changed = new System.Collections.Generic.List<Binding>();
+            var shownAsHeld = new System.Collections.Generic.HashSet<string>();
+            foreach (Binding b in _bs.CurrencyManager.Bindings)
+            {
+                string field = b.BindingMemberInfo.BindingField;
+                if (!b.IsBinding || !view.Row.Table.Columns.Contains(field)) continue;
+                object shown = System.ComponentModel.TypeDescriptor.GetProperties(b.Control).Find(b.PropertyName, true)?.GetValue(b.Control);
+                if (shown == null || shown is DBNull || "".Equals(shown) || false.Equals(shown) || (b.PropertyName == "SelectedIndex" && (-1).Equals(shown))) continue;
+                Type type = view.Row.Table.Columns[field].DataType;
+                object value, held = view[field];
+                try { value = Convert.ChangeType(shown, type, System.Globalization.CultureInfo.CurrentCulture); }
+                catch (Exception) { continue; }
+                // A date shown as text without its time (or seconds) is the row's date.
+                if (held is DBNull ? !(type.IsValueType && value.Equals(Activator.CreateInstance(type)))
+                    : !value.Equals(held) && !(held is DateTime && shown is string && Convert.ToString(held).StartsWith((string)shown)))
+                    changed.Add(b);
+                else
+                    shownAsHeld.Add(field);
+            }
+            foreach (Binding b in changed)
+                if (!shownAsHeld.Contains(b.BindingMemberInfo.BindingField)) b.WriteValue();
+        }
+
         public static int DoInsertUpdateCancel(string _toDo, BindingSource _bs, DataSet _ds, string _tableName, int _fromFieldNo, bool _isIdentity, string _whereField)
         {
             int _retVal = 0;
 
             // EndEdit must run first. Until it does, edits in bound controls are not in the
             // DataRow and HasChanges would not see them.
+            WriteChangedBindings(_bs);
             _bs.EndEdit();
 
 
@@ -532,6 +572,7 @@ namespace ToolLib
         {
             int _retVal = 0;
 
+            WriteChangedBindings(_bs);
             _bs.EndEdit();
 
 

@@ -12,9 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The till (PosMenuClicked "Dallelix Kasse": the register picker, then LandaroPosSale2). Under Mono a sale can't be
-    // rung up: the till's receipt binding (MakeNewBon) throws in its Load and at the clerk's login, so these are its
-    // steps that run around it.
+    // The till (PosMenuClicked "Dallelix Kasse": the register picker, then LandaroPosSale2).
     [Collection("Database")]
     public class PosSaleJobTests
     {
@@ -66,15 +64,6 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; }
         }
 
-        // Mono's BindingSource refuses the pay lines bound through the lines' relation of an empty receipt (MakeNewBon), so
-        // the till's Load stops there and leaves its wait form open: it is closed, and no other error may be seen.
-        private static void CloseWaitForm(LandaroPosSale2 till)
-        {
-            till._runWaitForm?.CloseWaitForm(0);
-            Assert.All(MainFormHost.Errors, e => Assert.Contains("ListBindingHelper.GetList", e.StackTrace));
-            MainFormHost.Errors.Clear();
-        }
-
         [Fact]
         public void Till_holds_its_register_refuses_an_unknown_clerk_and_a_payment_without_lines_and_frees_it_on_close()
         {
@@ -86,7 +75,7 @@ namespace Landaro.Tests
             {
                 till = OpenTill(messages);
                 Assert.True(till != null, string.Join("\n", messages));
-                CloseWaitForm(till);
+                Assert.Empty(MainFormHost.Errors);
                 Assert.Equal(true, Exec("SELECT Locked FROM PosKasseKart WHERE KasseNo = 1"));
                 var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(till, "TabControlMain");
                 Assert.Equal(0, tabs.SelectedTab.Index);
@@ -136,7 +125,7 @@ namespace Landaro.Tests
             {
                 using (var till = OpenTill(messages))
                 {
-                    CloseWaitForm(till);
+                    Assert.Empty(MainFormHost.Errors);
                     var quantity = Field<UltraNumericEditor>(till, "tbAntal");
                     var price = Field<UltraNumericEditor>(till, "tbPris");
                     var percent = Field<UltraNumericEditor>(till, "tbRabatProcent");
@@ -162,24 +151,25 @@ namespace Landaro.Tests
             finally { CleanUp(); }
         }
 
-        // "Dallelix Kasse" as a clerk works it: logged in on the till, two items (100 and 50, the till adding the 25 % VAT) rung
-        // up on one receipt and paid in cash, then one item paid by card, which the terminal program charges; each receipt is
-        // numbered with its lines and payment.
-        [Fact(Skip = "The till binds its pay lines through a BindingSource chained to the lines of an empty receipt, which Mono refuses (LandaroPosSale2.2.cs:552)")]
+        // "Dallelix Kasse" as clerks work it: logged in on the till, two items (100 and 50, the till adding the 25 % VAT) rung
+        // up on one receipt and paid in cash with change, then one item paid by card, which the terminal program charges, then
+        // one by another clerk; each receipt is numbered with its lines and payment and invoiced to the register's customer.
+        [Fact]
         public void Till_sells_two_items_for_cash_and_one_by_card_on_numbered_receipts()
         {
             _ = MainFormHost.Main;
             const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 93); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 93);"
                 + " DELETE FROM PosKart WHERE KasseNo = 93; DELETE FROM PosKasseKart WHERE KasseNo = 93; DELETE FROM PosPayType WHERE PayType IN ('PS-Kontant', 'PS-Dankort');"
-                + " DELETE FROM Medarbejder WHERE PosUserId = 93; DELETE FROM Vare WHERE VareNr IN ('PS-V1', 'PS-V2'); DELETE FROM InvenTransactions WHERE item_number IN ('PS-V1', 'PS-V2');"
+                + " DELETE FROM Medarbejder WHERE PosUserId IN (93, 94); DELETE FROM Vare WHERE VareNr IN ('PS-V1', 'PS-V2'); DELETE FROM InvenTransactions WHERE item_number IN ('PS-V1', 'PS-V2');"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PS-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PS-1';"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PS-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PS-1'; DELETE FROM Debpost WHERE KontoNr = 'PS-1'; DELETE FROM Debitor WHERE DebitorNr = 'PS-1'";
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PS-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PS-1'; DELETE FROM Debpost WHERE KontoNr = 'PS-1';"
+                + " DELETE FROM Finansposter WHERE Tekst LIKE '%(D:PS-1 %'; DELETE FROM Debitor WHERE DebitorNr = 'PS-1'";
             string journal = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DKEXE.journal");
             Exec(clean);
             // The user's own records: the register's customer, the items, the clerk, the register and its pay types.
-            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, is_active) VALUES (1, 'PS-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1);"
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PS-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1);"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PS-V1', 1, 'Kaffe', 40, 100, 2, 1), (1, 'PS-V2', 1, 'Te', 20, 50, 2, 1);"
-                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 93, 'Ole');"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 93, 'Ole'), (1, 'Eva Berg', 1, 1, 94, 'Eva');"
                 + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 93, 'Kasse 93', 0, 'PS-1', 500, 0);"
                 + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES"
                 + " (1, 'PS-Kontant', 1, 0, 0, 1, 0.5, 0, 1), (1, 'PS-Dankort', 0, 1, 1, 0, 0, 0, 1)");
@@ -187,8 +177,8 @@ namespace Landaro.Tests
             System.IO.File.Delete(journal);
             MainFormHost.Errors.Clear();
             var messages = new List<string>();
-            string payWith = "PS-Kontant";
-            decimal payAmount = 187.5m;
+            string payWith = null;
+            decimal payAmount = 0;
             bool picked = false;
             MainFormHost.OnDialog = f =>
             {
@@ -221,27 +211,36 @@ namespace Landaro.Tests
             {
                 till = MainFormHost.Open<LandaroPosSale2>("Pos", "Dallelix Kasse", "", 0);
                 Assert.True(till != null, string.Join("\n", messages));
-                till._runWaitForm?.CloseWaitForm(0);
-                Field<RichTextBox>(till, "TbxEmployeeNo").Text = "93";
-                Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
-                Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(till, "TabControlMain").SelectedTab.Index);
-                // An item number typed on the display and Enter pressed looks the item up; F3 puts it on the receipt.
-                foreach (var item in new[] { "PS-V1", "PS-V2", "", "PS-V1" })
+                // Each sale: the clerk logs in with the POS user number, an item number typed on the display and Enter pressed looks
+                // the item up, F3 puts it on the receipt, the payment closes the sale and logs the clerk out.
+                foreach (var sale in new[] { ("93", new[] { "PS-V1", "PS-V2" }, "PS-Kontant", 200m), ("93", new[] { "PS-V1" }, "PS-Dankort", 125m), ("94", new[] { "PS-V2" }, "PS-Kontant", 62.5m) })
                 {
-                    if (item == "") { Call(till, "buBetaling_Click", till, EventArgs.Empty); payWith = "PS-Dankort"; payAmount = 125m; continue; }
-                    Field<Control>(till, "tbDisplay").Text = item;
-                    Key(till, "tbDisplay_KeyDown", Keys.Return);
-                    Call(till, "buF3_Click", till, EventArgs.Empty);
+                    Field<RichTextBox>(till, "TbxEmployeeNo").Text = sale.Item1;
+                    Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                    Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(till, "TabControlMain").SelectedTab.Index);
+                    foreach (var item in sale.Item2)
+                    {
+                        Field<Control>(till, "tbDisplay").Text = item;
+                        Key(till, "tbDisplay_KeyDown", Keys.Return);
+                        Call(till, "buF3_Click", till, EventArgs.Empty);
+                    }
+                    payWith = sale.Item3;
+                    payAmount = sale.Item4;
+                    Call(till, "buBetaling_Click", till, EventArgs.Empty);
                 }
-                Call(till, "buBetaling_Click", till, EventArgs.Empty);
-                Assert.Equal(new[] { "paid PS-Kontant OK", "paid PS-Dankort OK" }, messages.Where(m => m.StartsWith("paid")));
+                Assert.Equal(new[] { "paid PS-Kontant OK", "paid PS-Dankort OK", "paid PS-Kontant OK" }, messages.Where(m => m.StartsWith("paid")));
                 Assert.Empty(MainFormHost.Errors);
                 // The terminal charged the card sale's 125.
                 Assert.Equal(new[] { "/Func 1 /Amount " + Functions.DkExeFunc.RemoveDecimal(125m) }, System.IO.File.ReadAllLines(journal));
-                // Two numbered receipts by clerk Ole: the cash one with both lines, the card one with its line.
-                Assert.Equal(new[] { "187.50|Ole|2|PS-Kontant", "125.00|Ole|1|PS-Dankort" }, Enumerable.Range(0, 2).Select(i => Convert.ToString(Exec(
+                // Three receipts numbered in turn with their clerk, lines and payment; the cash paid 200 for 187.50 gave 12.50 back.
+                int bon = Convert.ToInt32(Exec("SELECT MIN(BonNo) FROM PosKart WHERE KasseNo = 93 AND BonNo > 0"));
+                Assert.Equal(new[] { "187.50|Ole|2|PS-Kontant|12.50000", "125.00|Ole|1|PS-Dankort|0.00000", "62.50|Eva|1|PS-Kontant|0.00000" }, Enumerable.Range(bon, 3).Select(b => Convert.ToString(Exec(
                     "SELECT CAST(k.AmountTotal AS varchar(20)) + '|' + k.UserName + '|' + CAST((SELECT COUNT(*) FROM PosLine l WHERE l.Id = k.Id) AS varchar(5)) + '|' + (SELECT MAX(p.PayType) FROM PosPayLine p WHERE p.Id = k.Id)"
-                    + " FROM PosKart k WHERE k.KasseNo = 93 AND k.BonNo > 0 ORDER BY k.BonNo OFFSET @i ROWS FETCH NEXT 1 ROWS ONLY", new System.Data.SqlClient.SqlParameter("@i", i)))).ToArray());
+                    + " + '|' + CAST(k.ByttePenge AS varchar(20)) FROM PosKart k WHERE k.KasseNo = 93 AND k.BonNo = @bon", new System.Data.SqlClient.SqlParameter("@bon", b)))).ToArray());
+                // Each is invoiced as "Pos <receipt>" to the register's customer with its lines and booked on the customer's account.
+                Assert.Equal(new[] { "2|187.50", "1|125.00", "1|62.50" }, Enumerable.Range(bon, 3).Select(b => Convert.ToString(Exec(
+                    "SELECT CAST((SELECT COUNT(*) FROM FAKLIN l WHERE l.FakHvd_id = h.id) AS varchar(5)) + '|' + CAST((SELECT SUM(d.BelobRV) FROM Debpost d WHERE d.KontoNr = 'PS-1' AND d.BilagsNr = h.BilagsNr) AS varchar(20))"
+                    + " FROM FAKHVD h WHERE h.FakKundeNr = 'PS-1' AND h.Alfa1 = @pos", new System.Data.SqlClient.SqlParameter("@pos", "Pos " + b)))).ToArray());
             }
             finally
             {
@@ -264,7 +263,7 @@ namespace Landaro.Tests
             {
                 var till = OpenTill(messages);
                 Application.DoEvents();
-                if (till != null) CloseWaitForm(till);
+                Assert.Empty(MainFormHost.Errors);
                 Assert.True(till == null || till.IsDisposed);
                 Assert.Contains(messages, m => m.Contains("Debitornummer mangler i opsætning."));
             }

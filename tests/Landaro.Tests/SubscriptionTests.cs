@@ -50,6 +50,13 @@ namespace Landaro.Tests
             }
         }
 
+        private static string[] Rows(string sql)
+        {
+            var rows = new DataTable();
+            new System.Data.SqlClient.SqlDataAdapter(sql, DatabaseTests.Conn).Fill(rows);
+            return rows.AsEnumerable().Select(r => Convert.ToString(r[0])).ToArray();
+        }
+
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
@@ -96,6 +103,93 @@ namespace Landaro.Tests
             finally
             {
                 File.Delete(file);
+                Exec(clean);
+            }
+        }
+
+        // "Abonnementer" (Sales) on an empty subscription table as its user works it: a card for each of two customers, picked
+        // in the debtor search and saved, with two lines of two subscription types typed and saved on each; deleting a line
+        // with none chosen is refused; then "Abonnementskørsel" for the month invoices each card with its lines.
+        [Fact]
+        public void Cards_and_lines_typed_in_Abonnementer_are_invoiced_by_the_subscription_run()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM AbbLines WHERE DebitorNr IN ('SA-1', 'SA-2'); DELETE FROM AbbKart WHERE DebitorNr IN ('SA-1', 'SA-2'); DELETE FROM AbbType WHERE TypeBeskrivelse IN ('SA-Service', 'SA-Licens');"
+                + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr IN ('SA-1', 'SA-2')); DELETE FROM FAKHVD_TMP WHERE FakKundeNr IN ('SA-1', 'SA-2');"
+                + " DELETE FROM Vare WHERE VareNr IN ('SA-V1', 'SA-V2'); DELETE FROM Debitor WHERE DebitorNr IN ('SA-1', 'SA-2')";
+            Exec(clean);
+            // The user's own records: the customers, the items and the subscription types that name them.
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'SA-1', 'Abonnent Et', 1, 'DKK', 1, 1, 1, 1), (1, 'SA-2', 'Abonnent To', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'SA-V1', 1, 'Service', 0, 100, 0, 0, '', 1), (1, 'SA-V2', 1, 'Licens', 0, 50, 0, 0, '', 1);"
+                + " INSERT INTO AbbType (Company, TypeBeskrivelse, VareNr) VALUES (1, 'SA-Service', 'SA-V1'), (1, 'SA-Licens', 'SA-V2')");
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            var messages = new System.Collections.Generic.List<string>();
+            string customer = null, type = null;
+            var opened = new System.Collections.Generic.Dictionary<Form, DateTime>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.DialogResult != DialogResult.None) return false;
+                // A search is picked from once its list has settled: its search pass, 200 ms after its text is set, activates the
+                // first row.
+                var (grid, column, value) = f is Functions.search_form_debitor debtor ? (debtor.gridValgFrom, "DebitorNr", customer)
+                    : f is Functions.SelectSearchFromGridForm_4 types ? (types.gridValgFrom, "TypeBeskrivelse", type) : (null, null, null);
+                if (grid != null)
+                {
+                    if (!opened.ContainsKey(f)) opened[f] = DateTime.Now;
+                    if (DateTime.Now - opened[f] < TimeSpan.FromMilliseconds(600)) return true;
+                    grid.ActiveRow = grid.Rows.First(r => Convert.ToString(r.Cells[column].Value) == value);
+                }
+                else if (f.Text == "Opkrævningskørsel") { f.DialogResult = DialogResult.Yes; return true; }
+                else { messages.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f))); return false; }
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
+                {
+                    foreach (var card in new[] { "SA-1", "SA-2" })
+                    {
+                        customer = card;
+                        Tool(form, "add");
+                        Tool(form, "save");
+                        // The new card has no line to delete.
+                        Tool(form, "deleteline");
+                        foreach (var (name, quantity) in new[] { ("SA-Service", 2m), ("SA-Licens", 1m) })
+                        {
+                            // The type is picked in the picker that the new line opens; leaving it fills in the text and price of
+                            // its item; the quantity is typed.
+                            type = name;
+                            Tool(form, "addline");
+                            form.GetType().GetMethod("cbType_Leave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+                            var antal = Field<Control>(form, "tbAntal");
+                            antal.Text = Convert.ToString(quantity);
+                            antal.DataBindings[0].WriteValue();
+                            Tool(form, "saveline");
+                        }
+                    }
+                }
+                Assert.Equal(new[] { "Linje er ikke markeret!\nMarker linje og prøv igen!", "Linje er ikke markeret!\nMarker linje og prøv igen!" }, messages);
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                // Each card with its two lines of the two types, their items' text and price and the line totals.
+                Assert.Equal(new[] { "SA-1|SA-Service|Service|2.00|100.00|200.00", "SA-1|SA-Licens|Licens|1.00|50.00|50.00", "SA-2|SA-Service|Service|2.00|100.00|200.00", "SA-2|SA-Licens|Licens|1.00|50.00|50.00" }, Rows(
+                    "SELECT k.DebitorNr + '|' + t.TypeBeskrivelse + '|' + l.Tekst + '|' + CAST(CAST(l.Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(l.Pris AS decimal(18,2)) AS varchar(20)) + '|' + CAST(l.Ialt AS varchar(20))"
+                    + " FROM AbbLines l JOIN AbbKart k ON k.AbbNr = l.AbbNr AND k.Company = l.Company JOIN AbbType t ON t.Id = l.AbbType WHERE k.DebitorNr IN ('SA-1', 'SA-2') ORDER BY k.AbbNr, l.line_no"));
+
+                // The run for this month lists the lines (they start today); all are marked and approved: one invoice a card,
+                // with a line for each type's item, 250 + 25 % VAT.
+                using (var run = MainFormHost.Open<AbbCharging>("Sales", "Abonnementskørsel"))
+                    foreach (var handler in new[] { "buMarkAllFrom_Click", "uBuGodkend_Click" })
+                        typeof(AbbCharging).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, new object[] { run, EventArgs.Empty });
+                Assert.Equal(new[] { "SA-1|312.50|SA-V1", "SA-1|312.50|SA-V2", "SA-2|312.50|SA-V1", "SA-2|312.50|SA-V2" }, Rows("SELECT h.FakKundeNr + '|' + CAST(h.Ialt AS varchar(20)) + '|' + l.VareNr"
+                    + " FROM FAKHVD_TMP h JOIN FAKLIN_TMP l ON l.FakHvd_id = h.id WHERE h.FakKundeNr IN ('SA-1', 'SA-2') ORDER BY h.FakKundeNr, l.LinieNr"));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
                 Exec(clean);
             }
         }
