@@ -14,7 +14,6 @@ namespace Landaro
         /// </summary>
         private void FinanceMenuClicked(string ItemKey, string MainMenuGroupName, int SubMenuGroup)
         {
-            string UnikFormStamp = tools.UnikFormStamp();
             Form form = null;
             switch (SubMenuGroup)
             {
@@ -49,14 +48,7 @@ namespace Landaro
                     }
                     break;
             }
-            if (form == null) return;
-            form.Text = ItemKey;
-            form.Tag = UnikFormStamp;
-            form.MdiParent = this;
-            form.StartPosition = FormStartPosition.Manual;
-            form.Top = 0;
-            form.Left = 0;
-            form.Show();
+            ShowMenuForm(form, ItemKey);
         }
 
         /// <summary>
@@ -66,7 +58,6 @@ namespace Landaro
         /// </summary>
         private void PurchaseMenuClicked(string ItemKey, string MainMenuGroupName, int SubMenuGroup)
         {
-            string UnikFormStamp = tools.UnikFormStamp();
             Form form = null;
             switch (SubMenuGroup)
             {
@@ -82,9 +73,18 @@ namespace Landaro
                     }
                     break;
             }
+            ShowMenuForm(form, ItemKey);
+        }
+
+        /// <summary>
+        /// Opens a menu item's window as an MDI child at the top-left corner with the menu text as its
+        /// title; no window (an unknown key) does nothing.
+        /// </summary>
+        private void ShowMenuForm(Form form, string ItemKey)
+        {
             if (form == null) return;
             form.Text = ItemKey;
-            form.Tag = UnikFormStamp;
+            form.Tag = tools.UnikFormStamp();
             form.MdiParent = this;
             form.StartPosition = FormStartPosition.Manual;
             form.Top = 0;

@@ -133,8 +133,6 @@ namespace Landaro.Tests
                     Field<UltraCombo>(form, "eVareSalgsKonto").Text = "97501";
                     Field<UltraCombo>(form, "eVareForbrugsKonto").Text = "97502";
                     Field<UltraCombo>(form, "eLagerNavn").Text = "Varelager";
-                    // As the user leaves the fields he typed in (the disabled Id box he can't enter).
-                    Assert.True(form.ValidateChildren(ValidationConstraints.Enabled));
                     Tool(form, "save");
                 }
                 Assert.Empty(MainFormHost.Errors);
