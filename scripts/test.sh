@@ -13,23 +13,40 @@ export MONO_IOMAP=all
 # The tests run under the Danish culture that the program runs under (scripts/start.sh).
 export LANG=da_DK.UTF-8
 runner="$(ls -d "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48)/xunit.console.exe"
-out=$(mktemp)
 set +e
-setsid bash -c 'cd tests/Landaro.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$0" Landaro.Tests.dll -parallel none -noshadow -verbose' "$runner" > "$out" 2>&1 &
-pid=$!
-tail -n +1 -f --pid=$pid "$out" &
-tailpid=$!
-# Mono can hang in its shutdown after the runner has printed its summary: the run is stopped a minute after it.
-while kill -0 $pid 2>/dev/null; do
-  if grep -qE "Total: [0-9]+" "$out"; then
-    for i in $(seq 60); do kill -0 $pid 2>/dev/null || break; sleep 1; done
-    kill -- -$pid 2>/dev/null
-    break
-  fi
-  sleep 5
-done
-wait $pid 2>/dev/null
-wait $tailpid
+# One run of the runner; its output goes to $out.
+run() {
+  out=$(mktemp)
+  setsid bash -c 'cd tests/Landaro.Tests/bin/Debug/net48 && exec xvfb-run -a mono "$0" Landaro.Tests.dll -parallel none -noshadow -verbose' "$runner" > "$out" 2>&1 &
+  pid=$!
+  tail -n +1 -f --pid=$pid "$out" &
+  tailpid=$!
+  # Mono can hang in its shutdown after the runner has printed its summary: the run is stopped a minute after it.
+  # After a native crash (libgdiplus) Mono's crash reporter can hang too: the run is stopped half a minute after it.
+  while kill -0 $pid 2>/dev/null; do
+    if grep -qE "Total: [0-9]+" "$out"; then
+      for i in $(seq 60); do kill -0 $pid 2>/dev/null || break; sleep 1; done
+      kill -- -$pid 2>/dev/null
+      break
+    fi
+    if grep -q "Native Crash Reporting" "$out"; then
+      sleep 30
+      kill -- -$pid 2>/dev/null
+      break
+    fi
+    sleep 5
+  done
+  wait $pid 2>/dev/null
+  wait $tailpid
+}
+run
+# A run that a native crash in Mono's libgdiplus ended is run once more on a fresh seed; the crashed test is named.
+if ! grep -qE "Total: [0-9]+" "$out" && grep -q "Native Crash Reporting" "$out"; then
+  echo "The run crashed in native code in: $(grep -E '\[STARTING\]' "$out" | tail -1); running it again"
+  rm -f "$out"
+  bash Database/setup.sh
+  run
+fi
 set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')

@@ -48,7 +48,7 @@ namespace Landaro
                     }
                     break;
             }
-            ShowMenuForm(form, ItemKey);
+            if (form != null) Landaro.Functions.JumpToForm.ShowInMain(form, ItemKey);
         }
 
         /// <summary>
@@ -73,23 +73,7 @@ namespace Landaro
                     }
                     break;
             }
-            ShowMenuForm(form, ItemKey);
-        }
-
-        /// <summary>
-        /// Opens a menu item's window as an MDI child at the top-left corner with the menu text as its
-        /// title; no window (an unknown key) does nothing.
-        /// </summary>
-        private void ShowMenuForm(Form form, string ItemKey)
-        {
-            if (form == null) return;
-            form.Text = ItemKey;
-            form.Tag = tools.UnikFormStamp();
-            form.MdiParent = this;
-            form.StartPosition = FormStartPosition.Manual;
-            form.Top = 0;
-            form.Left = 0;
-            form.Show();
+            if (form != null) Landaro.Functions.JumpToForm.ShowInMain(form, ItemKey);
         }
     }
 }

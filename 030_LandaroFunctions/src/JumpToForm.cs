@@ -12,7 +12,7 @@ namespace Landaro.Functions
     {
         private static Form MainForm => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.IsMdiContainer);
 
-        private static void ShowInMain(Form f, string text)
+        internal static void ShowInMain(Form f, string text)
         {
             f.Text = text;
             f.Tag = tools.UnikFormStamp();
