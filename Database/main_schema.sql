@@ -2274,13 +2274,13 @@ GO
 IF OBJECT_ID(N'[dbo].[KONTMOMS]', N'U') IS NOT NULL DROP TABLE [dbo].[KONTMOMS];
 CREATE TABLE [dbo].[KONTMOMS] (
     [Company] [int] NOT NULL,
-    [Valuta] [varchar](255) NULL,
+    [Valuta] [varchar](255) NOT NULL,
     [Nr] [int] NOT NULL,
     [Tekst] [nvarchar](max) NULL,
     [MomsPct] [decimal](18,5) NULL,
     [IndgåendeFinansNr] [nvarchar](255) NULL,
     [UdgåendeFinansNr] [nvarchar](255) NULL,
-    CONSTRAINT [PK_KONTMOMS] PRIMARY KEY ([Company], [Nr])
+    CONSTRAINT [PK_KONTMOMS] PRIMARY KEY ([Company], [Valuta], [Nr])
 );
 GO
 
@@ -3046,6 +3046,14 @@ CREATE TABLE [dbo].[oio_import_settings] (
     [ftp_folder_invoice] [varchar](255) NULL,
     [ftp_username] [varchar](255) NULL,
     [ftp_password] [varchar](255) NULL,
+    [ftp_folder_order] [varchar](255) NULL,
+    [path_export] [varchar](255) NULL,
+    [ftp_export] [bit] NULL,
+    [send_orders] [bit] NULL,
+    [receive_invoices] [bit] NULL,
+    [account_no] [varchar](255) NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
     CONSTRAINT [PK_oio_import_settings] PRIMARY KEY ([id])
 );
 GO

@@ -141,11 +141,25 @@ INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id]
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 7, N'Kassekladde Import', N'Kassekladde Import', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
 GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 0, 15, N'Udvidet opgave søgning finansposter', N'Udvidet opgave søgning finansposter', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 2, 16, N'Udskriv konto specifikationer', N'Udskriv konto specifikationer', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 3, 17, N'SAFT', N'SAFT', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 8, N'Finansperioder', N'Finansperioder', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 9, N'Finans Perioder (Opret regnskabsår)', N'Finans Perioder (Opret regnskabsår)', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 10, N'Finans Fastekonti opsætning', N'Finans Fastekonti opsætning', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 11, N'Momskonti', N'Momskonti', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 12, N'FinansTaxOther', N'FinansTaxOther', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 13, N'finance_groups', N'finance_groups', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (0, 4, 14, N'LandaroBankDef', N'LandaroBankDef', 0, 0, 0, 0, 0, NULL, 0, N'0|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (1, 0, 1, N'Salgsordre', N'Salgsordre', 0, 0, 1, 0, 0, NULL, 0, N'1|0');
 GO
@@ -218,6 +232,13 @@ GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (2, 1, 2, N'Bogførte købsordre', N'Bogførte købsordre', 0, 0, 2, 0, 0, NULL, 0, N'2|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (2, 1, 3, N'Kreditorer', N'Kreditorer', 0, 0, 2, 0, 0, NULL, 0, N'2|0');
+GO
+-- The purchase screens, each under its own title (PurchaseMenuClicked opens them); the search as Salg's.
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (2, 0, 4, N'Søg i køb', N'Søg i køb', 0, 0, 2, 0, 0, NULL, 0, N'2|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (2, 4, 5, N'Kreditor Grupper', N'Kreditor Grupper', 0, 0, 2, 0, 0, NULL, 0, N'2|0');
+GO
+INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (2, 4, 6, N'OIO Import', N'OIO Import', 0, 0, 2, 0, 0, NULL, 0, N'2|0');
 GO
 INSERT INTO [dbo].[Module_Items] ([Module_Id], [ModuleGroup_Id], [ModuleItem_Id], [ItemName], [ItemNameInCode], [ImageIndex], [SelectedImageIndex], [MainModule], [ModulePosition], [System], [RunActionName], [RunAction], [LKey]) VALUES (3, 0, 1, N'Lagerkladder', N'Lagerkladder', 0, 0, 3, 0, 0, NULL, 0, N'3|0');
 GO

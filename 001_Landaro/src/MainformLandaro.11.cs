@@ -22,12 +22,19 @@ namespace Landaro
                     {
                         case "Kassekladder": form = new SelectJournalEntry(); break;
                         case "Kreditor betalinger": form = new Landaro.Bank.CreditorPayments(); break;
+                        case "Udvidet opgave søgning finansposter": form = new LandaroSearchMoreFinPost(); break;
                     }
                     break;
                 case 1: // Kartotek
                     switch (ItemKey)
                     {
                         case "Kontoplan": form = new ChartOfAccounts(); break;
+                    }
+                    break;
+                case 2: // Udskrifter
+                    switch (ItemKey)
+                    {
+                        case "Udskriv konto specifikationer": form = new Landaro.Reports.UdskrivFinSpec(true); break;
                     }
                     break;
                 case 3: // Periodisk
@@ -37,6 +44,7 @@ namespace Landaro
                         case "VatDeclarationApi": form = new VatDeclarationApi(); break;
                         case "Bankafstemning": form = new BankReconciliation(); break;
                         case "Kassekladde Import": form = new Landaro.ImportDef.Forms.ImportLedger(); break;
+                        case "SAFT": form = new Landaro.Shared_forms.Finance.SAFTForm(); break;
                     }
                     break;
                 case 4: // Tilpasning
@@ -45,6 +53,10 @@ namespace Landaro
                         case "Finansperioder": form = new finance_period(); break;
                         case "Finans Perioder (Opret regnskabsår)": form = new FinansCreateYear(); break;
                         case "Finans Fastekonti opsætning": form = new FinansFasteKonti(); break;
+                        case "Momskonti": form = new Momskonti(); break;
+                        case "FinansTaxOther": form = new FinansTaxOther(); break;
+                        case "finance_groups": form = new FormFinanceGroups(); break;
+                        case "LandaroBankDef": form = new LandaroBankDef((int)ImportDefType.BankReconciliation); break;
                     }
                     break;
             }
@@ -53,8 +65,8 @@ namespace Landaro
 
         /// <summary>
         /// Routes a purchase menu click to its window, as the start-up screens open them: the
-        /// purchase orders, the booked purchase orders (the same window in archive mode) and the
-        /// creditors.
+        /// purchase orders, the purchase search, the booked purchase orders (the same window in archive
+        /// mode), the creditors, the creditor groups and the OIO import settings.
         /// </summary>
         private void PurchaseMenuClicked(string ItemKey, string MainMenuGroupName, int SubMenuGroup)
         {
@@ -62,14 +74,24 @@ namespace Landaro
             switch (SubMenuGroup)
             {
                 case 0: // Dagligt
-                    if (ItemKey == "Købsordre")
-                        form = new PurchaseOrder { OrderFormType = OrderFormType.PurchaseOrder, FormSupplierNo = "", FormPurchaseOrderNo = 0 };
+                    switch (ItemKey)
+                    {
+                        case "Købsordre": form = new PurchaseOrder { OrderFormType = OrderFormType.PurchaseOrder, FormSupplierNo = "", FormPurchaseOrderNo = 0 }; break;
+                        case "Søg i køb": form = new LandaroSearchInPurchase(); break;
+                    }
                     break;
                 case 1: // Kartotek
                     switch (ItemKey)
                     {
                         case "Bogførte købsordre": form = new PurchaseOrder { OrderFormType = OrderFormType.PurchaseOrder, FormSupplierNo = "", FormPurchaseOrderNo = 0, FormIsArchive = true }; break;
                         case "Kreditorer": form = new Kreditorkartotek(); break;
+                    }
+                    break;
+                case 4: // Tilpasning
+                    switch (ItemKey)
+                    {
+                        case "Kreditor Grupper": form = new KreditorGrupper(); break;
+                        case "OIO Import": form = new Landaro.ThirdParty.OIO_Purchase.oio_import_setting(); break;
                     }
                     break;
             }

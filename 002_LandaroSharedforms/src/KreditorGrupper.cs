@@ -135,11 +135,11 @@ namespace Landaro.Shared_forms
                 // An id of 0 keeps the current CurrentItem and binding source. This is the path
                 // for a row added but not yet saved, whose Id is still 0 and cannot be looked up
                 // in the database.
+                // The one BindingSource is pointed at each record in turn: a cleared binding can
+                // still write its editor's text back to the source it was made on (as Mono's do on
+                // validation), so that source must not go on holding an earlier group.
                 if (ItemId != 0)
                 {
-                    // A fresh BindingSource is created for each loaded record, so the bindings
-                    // added below never point at the previous record.
-                    Bs = new BindingSource();
                     CurrentItem = DataContext.KREGRP.Where(w => w.Id == ItemId).FirstOrDefault();
                 }
                 // FirstOrDefault gives null when the id is no longer in the database. In that case
@@ -354,7 +354,7 @@ namespace Landaro.Shared_forms
                         ultraToolbarsManager1.Tools["delete"].SharedProps.Enabled = true;
                         ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
                         ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
-                        MainTabControl.SelectedTab = MainTabControl.Tabs[1]; MainTabControl.ActiveTab = MainTabControl.Tabs[1];
+                        MainTabControl.SelectedTab = MainTabControl.Tabs[0]; MainTabControl.ActiveTab = MainTabControl.Tabs[0];
 
                         // Disable all controls on screen
                         DbFunctionsAll.SetMemGroupEnable(GbGroup, "");

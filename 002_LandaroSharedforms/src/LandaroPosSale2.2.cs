@@ -583,8 +583,9 @@ namespace Landaro.Shared_forms
             _dataPosPayLineRelation = new DataRelation("Rel_PosLine_PosPayLine", _dsPos.Tables["PosLine"].Columns["Id"], _dsPos.Tables["PosPayLine"].Columns["Id"], false);
             _dataPosPayLineRelation.Nested = true;
             _dsPos.Relations.Add(_dataPosPayLineRelation);
-            _bsPosKart.DataSource = _dsPos;
-            _bsPosKart.DataMember = "PosKart";
+            // A new head source: Mono's line source, chained to the old one, asks it for its current row at the old
+            // position while it moves from an empty list to the parked head, where .NET gives the parked head's lines.
+            _bsPosKart = new BindingSource(_dsPos, "PosKart");
             _bsPosLines.DataSource = _bsPosKart;
             _bsPosLines.DataMember = "Rel_PosKart_PosLine";
             RelationBinding.Chain(_bsPosPayLines, _bsPosLines, "Rel_PosLine_PosPayLine", _dsPos.Tables["PosPayLine"]);
@@ -617,8 +618,8 @@ namespace Landaro.Shared_forms
             _dataPosPayLineRelation = new DataRelation("Rel_PosLine_PosPayLine", _dsPos.Tables["PosLine"].Columns["Id"], _dsPos.Tables["PosPayLine"].Columns["Id"], false);
             _dataPosPayLineRelation.Nested = true;
             _dsPos.Relations.Add(_dataPosPayLineRelation);
-            _bsPosKart.DataSource = _dsPos;
-            _bsPosKart.DataMember = "PosKart";
+            // A new head source, as in MakeNewParkBon.
+            _bsPosKart = new BindingSource(_dsPos, "PosKart");
             _bsPosLines.DataSource = _bsPosKart;
             _bsPosLines.DataMember = "Rel_PosKart_PosLine";
             RelationBinding.Chain(_bsPosPayLines, _bsPosLines, "Rel_PosLine_PosPayLine", _dsPos.Tables["PosPayLine"]);

@@ -113,6 +113,7 @@ namespace Landaro.Shared_forms
                                     // not yet saved.
                                     var line_to_remove = WorkOrdersContext.OPGLIN_TMP.Where(wo => wo.Id == del_line.Id).First();
                                     WorkOrdersContext.OPGLIN_TMP.Remove(line_to_remove);
+                                    CurrentWo_TmpLines.Remove(line_to_remove);
                                     int save_respons = SaveWorkOrderContext();
 
                                     if (save_respons == 1)

@@ -309,7 +309,8 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Compares the header total with the typed control amount only while the check box is
         /// ticked, and clears the previous difference text first. Unparseable or null values count
-        /// as 0.
+        /// as 0. The header is the one the screen shows (bound while the header's bindings are added):
+        /// the posted order's in the archive.
         /// </summary>
         private bool check_total()
         {
@@ -318,9 +319,9 @@ namespace Landaro.Shared_forms
             if (cb_use_total_check.CheckState == CheckState.Checked)
             {
                 Decimal salgsværdi;
-                decimal.TryParse(Convert.ToString(bsHeaderItem.Ialt), out salgsværdi);
+                decimal.TryParse(Convert.ToString(IsArchive ? OrderDetailArchive.Ialt : OrderDetail.Ialt), out salgsværdi);
                 Decimal i_alt;
-                decimal.TryParse(Convert.ToString(bsHeaderItem.total_check_value), out i_alt);
+                decimal.TryParse(Convert.ToString(IsArchive ? OrderDetailArchive.total_check_value : OrderDetail.total_check_value), out i_alt);
 
                 if (salgsværdi != i_alt)
                 {

@@ -53,21 +53,23 @@ namespace Landaro.Utilities
 
     //----02 Databaser
     public enum vat_types { [Description(" ")]vat_none = 0, [Description("Indgående (Køb)")]vat_in = 1, [Description("Udgående (Salg)")]vat_out = 2,
-        [Description("Salg")] Salg = 3,
-        salg = Salg,
-        [Description("Salg")] _Salg = Salg,
-        [Description("DebitCredit")] DebitCredit = 4,
-        SalesCode = vat_out,
+        // The names below are the callers' own: the VAT code rows hold the sales codes as vat_type 1 and the purchase
+        // codes as 2 (the creditor card offers 0 and 2), so the sales names are 1 and the purchase line's names 2. Each
+        // takes the description of vat_in or vat_out, the member of its number, so that the VAT code screen's type list
+        // shows the same text for a number whichever of its names the runtime gives.
+        [Description("Indgående (Køb)")] Salg = 1,
+        [Description("Indgående (Køb)")] salg = Salg,
+        [Description("Indgående (Køb)")] _Salg = Salg,
+        [Description("Indgående (Køb)")] DebitCredit = Salg,
+        [Description("Indgående (Køb)")] SalesCode = Salg,
         [Description("Udgående (Salg)")] SalesItem = vat_out,
-        // The customer's sales VAT codes that an invoice made from another document is given: vat_type 1, as the VAT
-        // code rows hold sales codes (the creditor card offers 0 and 2, the purchase codes).
-        SalesVAT = 1,
-        [Description("Udgående (Salg)")] sales = vat_out,
-        [Description("Udgående (Salg)")] sales_vat = vat_out,
-        [Description("Udgående (Salg)")] normal_vat = vat_out,
-        [Description("Udgående (Salg)")] Sales = vat_out,
-        [Description("Udgående (Salg)")] Salgsmoms = vat_out,
-        [Description("Indgående (Køb)")] input = vat_in,
+        [Description("Indgående (Køb)")] SalesVAT = 1,
+        [Description("Indgående (Køb)")] sales = Salg,
+        [Description("Indgående (Køb)")] sales_vat = Salg,
+        [Description("Indgående (Køb)")] normal_vat = Salg,
+        [Description("Indgående (Køb)")] Sales = Salg,
+        [Description("Indgående (Køb)")] Salgsmoms = Salg,
+        [Description("Udgående (Salg)")] input = 2,
     }
     /// <summary>
     /// income_statement is 0, so a stored 0 means a result account and not a balance account.

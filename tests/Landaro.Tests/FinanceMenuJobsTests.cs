@@ -72,6 +72,8 @@ namespace Landaro.Tests
             var main = MainFormHost.Main;
             string[] made = Beside("Reports/CodepageLayout.xml", "Reports/CodePage.xml", "Landaro_Bank.INI");
             GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            // The periods, read again as after the login (the account period test leaves none).
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             MainFormHost.Errors.Clear();
             var opened = new System.Collections.Generic.List<string>();
             try
@@ -88,10 +90,13 @@ namespace Landaro.Tests
             }
             finally { Remove(made); }
             // The year close on the seed's one account year says that the next year is missing and closes.
-            Assert.Equal(new[] { "Kassekladder=SelectJournalEntry", "Kreditor betalinger=CreditorPayments", "Kontoplan=ChartOfAccounts",
+            Assert.Equal(new[] { "Kassekladder=SelectJournalEntry", "Kreditor betalinger=CreditorPayments", "Udvidet opgave søgning finansposter=LandaroSearchMoreFinPost",
+                "Kontoplan=ChartOfAccounts", "Udskriv konto specifikationer=UdskrivFinSpec",
                 "Finans afslut regnskabsår (Dan Primoposter)=", "VatDeclarationApi=VatDeclarationApi", "Bankafstemning=BankReconciliation",
-                "Kassekladde Import=ImportLedger", "Finansperioder=finance_period", "Finans Perioder (Opret regnskabsår)=FinansCreateYear",
-                "Finans Fastekonti opsætning=FinansFasteKonti", "Købsordre=PurchaseOrder", "Bogførte købsordre=PurchaseOrder", "Kreditorer=Kreditorkartotek" }, opened);
+                "Kassekladde Import=ImportLedger", "SAFT=SAFTForm", "Finansperioder=finance_period", "Finans Perioder (Opret regnskabsår)=FinansCreateYear",
+                "Finans Fastekonti opsætning=FinansFasteKonti", "Momskonti=Momskonti", "FinansTaxOther=FinansTaxOther", "finance_groups=FormFinanceGroups",
+                "LandaroBankDef=LandaroBankDef", "Købsordre=PurchaseOrder", "Søg i køb=LandaroSearchInPurchase", "Bogførte købsordre=PurchaseOrder", "Kreditorer=Kreditorkartotek",
+                "Kreditor Grupper=KreditorGrupper", "OIO Import=oio_import_setting" }, opened);
             Assert.Empty(MainFormHost.Errors);
         }
 

@@ -74,13 +74,13 @@ namespace Landaro.Tests
         private static void Call(object form, string method, params object[] args) =>
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
-        private static void Tool(Form form, string key) =>
+        internal static void Tool(Form form, string key) =>
             Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
-        private static void Key(Form form, Keys key) => SalesOrderJobTests.Press(Field<UltraGrid>(form, "GridLines"), key);
+        internal static void Key(Form form, Keys key) => SalesOrderJobTests.Press(Field<UltraGrid>(form, "GridLines"), key);
 
         // A cell typed into as its user does: the cell made active, its value entered, then Enter.
-        private static void Type(Form form, string column, object value)
+        internal static void Type(Form form, string column, object value)
         {
             var grid = Field<UltraGrid>(form, "GridLines");
             SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
@@ -129,7 +129,7 @@ namespace Landaro.Tests
         }
 
         // Tilføj for the creditor chosen in its search; the prompt of Bogfør is accepted as its user accepts it.
-        private static void AddOrder(PurchaseOrder form)
+        internal static void AddOrder(PurchaseOrder form)
         {
             MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PP-K1")
                 || f is Landaro.Functions.BookPurchaseOrderPrompt prompt && (prompt.tbEksterntBilagsNr.Value = "LF-4711") != null) && (f.DialogResult = DialogResult.OK) == DialogResult.OK;

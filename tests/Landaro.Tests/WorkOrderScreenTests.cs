@@ -124,12 +124,12 @@ namespace Landaro.Tests
         }
 
         // A line's delete button clicked and its question answered Yes: the line leaves the order and is kept in
-        // OPGLIN_DEL.
+        // OPGLIN_DEL, and the header shows and stores the remaining line's totals.
         [Fact]
-        public void Line_deleted_through_its_delete_button_is_kept_in_the_deleted_lines()
+        public void Line_deleted_through_its_delete_button_is_kept_in_the_deleted_lines_and_leaves_the_orders_totals()
         {
-            string clean = "DELETE FROM Vare WHERE VareNr = 'WS-2';";
-            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-2', 1, 'Pakning', 5, 20, 5, 10, 2, 0, 'stk', 0, 1);");
+            string clean = "DELETE FROM Vare WHERE VareNr IN ('WS-2', 'WS-3');";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-2', 1, 'Pakning', 5, 20, 5, 10, 2, 0, 'stk', 0, 1), (1, 'WS-3', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);");
             ProductTools.GetStaticProductsList(true);
             var questions = new System.Collections.Generic.List<string>();
             MainFormHost.OnDialog = f =>
@@ -145,6 +145,7 @@ namespace Landaro.Tests
                 {
                     Call(form, "ToolClick_add", Customer);
                     AddLine(form, "WS-2", 3);
+                    AddLine(form, "WS-3", 1);
                     int head = Convert.ToInt32(Exec("SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'"));
                     Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id = " + head + " AND VareNr = 'WS-2'")));
 
@@ -156,8 +157,10 @@ namespace Landaro.Tests
                     Application.DoEvents();
 
                     Assert.Contains("?: Yes No", questions);
-                    Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id = " + head)));
+                    Assert.Equal("1 WS-3", Convert.ToString(Exec("SELECT CAST(COUNT(*) AS varchar(5)) + ' ' + MAX(VareNr) FROM OPGLIN_TMP WHERE wo_head_id = " + head)));
                     Assert.Equal("WS-2", Convert.ToString(Exec("SELECT VareNr FROM OPGLIN_DEL WHERE wo_head_id = " + head)));
+                    Assert.Equal("100,00", Field<Control>(form, "tbSubtotal").Text);
+                    Assert.Equal(100m, Convert.ToDecimal(Exec("SELECT Subtotal FROM OPGHVD_TMP WHERE Id = " + head)));
                     Assert.Empty(MainFormHost.Errors);
                 }
             }
