@@ -91,10 +91,18 @@ namespace SqlServerStandIn
                         return;
                     }
                 case TryStmt t:
-                    try { RunStmt(t.Try); }
+                    try { _tryDepth++; try { RunStmt(t.Try); } finally { _tryDepth--; } }
                     catch (SqlError e) { _errMessage = e.Message; _errNumber = e.Number; RunStmt(t.Catch); }
                     return;
-                case SimpleStmt ss: Simple(ss.Toks); return;
+                case SimpleStmt ss:
+                    try { Simple(ss.Toks); }
+                    catch (SqlError e) when (_tryDepth == 0 && (e.Number == 515 || e.Number == 547 || e.Number == 2627))
+                    {
+                        // as SQL Server with XACT_ABORT off: the error ends this statement only, the batch goes on
+                        Error(e);
+                        Done(_doneToken, TdsWriter.DoneMore | TdsWriter.DoneError, 0, 0, false);
+                    }
+                    return;
             }
         }
 

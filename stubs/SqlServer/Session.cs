@@ -65,6 +65,7 @@ namespace SqlServerStandIn
         string[] _unionNames;
         int _lastError;
         string _errMessage; int _errNumber;
+        int _tryDepth;
 
         public Session(TcpClient c, Settings s)
         {

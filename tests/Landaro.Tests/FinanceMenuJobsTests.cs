@@ -18,7 +18,7 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class FinanceMenuJobsTests
     {
-        private static T Field<T>(object form, string name)
+        internal static T Field<T>(object form, string name)
         {
             for (Type t = form.GetType(); t != null; t = t.BaseType)
             {
@@ -28,7 +28,7 @@ namespace Landaro.Tests
             return default(T);
         }
 
-        private static void Call(object form, string method, params object[] args)
+        internal static void Call(object form, string method, params object[] args)
         {
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
             Application.DoEvents();
@@ -48,7 +48,7 @@ namespace Landaro.Tests
 
         // The files that ship next to the program, put next to the program that runs the tests (the runner) as the
         // screens name it; returns those that were not there, for Remove.
-        private static string[] Beside(params string[] files)
+        internal static string[] Beside(params string[] files)
         {
             var made = new System.Collections.Generic.List<string>();
             foreach (string file in files)
@@ -61,7 +61,7 @@ namespace Landaro.Tests
             return made.ToArray();
         }
 
-        private static void Remove(string[] made)
+        internal static void Remove(string[] made)
         {
             foreach (string file in made) System.IO.File.Delete(file);
         }
@@ -163,77 +163,6 @@ namespace Landaro.Tests
             {
                 Exec("UPDATE finance_period SET status_type = 0 WHERE Company = 1 AND year_start = 2026 AND month = 3");
                 GlobalVar.finance_period_list = null;
-            }
-        }
-
-        private static void CleanCreditor() =>
-            Exec("DELETE FROM Krepost WHERE KontoNr = '97851'; DELETE FROM Kreditor WHERE KreditorNr = '97851';"
-                + " DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn LIKE 'Kreditor betalinger%');"
-                + " DELETE FROM KasseKladder WHERE Kladdenavn LIKE 'Kreditor betalinger%'");
-
-        // The settings saved at one opening are read at the next; two open items of a creditor are marked for payment
-        // (each line double-clicked and its payment confirmed) and paid into a bank file and a payment journal.
-        [Fact]
-        public void Creditor_payments_pay_two_open_items_into_a_bank_file_and_a_journal()
-        {
-            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "kreditorbetalinger") + "/";
-            if (System.IO.Directory.Exists(dir)) System.IO.Directory.Delete(dir, true);
-            System.IO.Directory.CreateDirectory(dir);
-            CleanCreditor();
-            // A creditor of the user's own with its bank account, and two open invoices (the purchase posting's "L" items).
-            Exec("INSERT INTO Kreditor (Company, KreditorNr, Navn, VortNr, Valuta, BankForslag, BankOcrLinje, BankOcrArtId, BankRegNr, BankKontoNr) VALUES (1, '97851', 'Papir ApS', '4711', 'DKK', 1, 0, 0, '1234', '0001234567');"
-                + " INSERT INTO Krepost (Company, KontoNr, Dato, Forfaldsdato, BilagsNr, KreBilagsNr, Tekst, BilagsType, BelobVAL, BelobRV, UdlignetBelobRV, Valuta, Kurs, Closed) VALUES"
-                + " (1, '97851', '2026-03-01', '2026-03-31', 9701, 'F-1', 'Faktura 1', 'L', -500, -500, 0, 'DKK', 100, 0),"
-                + " (1, '97851', '2026-04-01', '2026-04-30', 9702, 'F-2', 'Faktura 2', 'L', -300, -300, 0, 'DKK', 100, 0)");
-            string[] made = Beside("Reports/CodepageLayout.xml", "Reports/CodePage.xml", "Landaro_Bank.INI");
-            try
-            {
-                MainFormHost.Errors.Clear();
-                var form = MainFormHost.Open<Landaro.Bank.CreditorPayments>("Finance", "Kreditor betalinger", "", 0);
-                Field<UltraTextEditor>(form, "tbOutPutDir").Text = dir;
-                Field<UltraComboEditor>(form, "cbPrisFilTegnAdskiller").SelectedIndex = 1;
-                Field<UltraComboEditor>(form, "cbPrisFilDecimal").Value = ",";
-                Field<UltraCombo>(form, "cbFinansKonto").Value = "5820";
-                Call(form, "buSaveOpsat_Click", null, EventArgs.Empty);
-                form.Close();
-
-                form = MainFormHost.Open<Landaro.Bank.CreditorPayments>("Finance", "Kreditor betalinger", "", 0);
-                Assert.Equal(dir, Field<UltraTextEditor>(form, "tbOutPutDir").Text);
-                Assert.Equal(1, Field<UltraComboEditor>(form, "cbPrisFilTegnAdskiller").SelectedIndex);
-                Assert.Equal(",", Convert.ToString(Field<UltraComboEditor>(form, "cbPrisFilDecimal").Value));
-                Assert.Equal("5820", Convert.ToString(Field<UltraCombo>(form, "cbFinansKonto").Value));
-
-                var creditors = Field<UltraGrid>(form, "gridDebitor");
-                creditors.ActiveRow = creditors.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "97851");
-                Application.DoEvents();
-                var lines = Field<UltraGrid>(form, "gridPoster");
-                Assert.Equal(2, lines.Rows.Count);
-                MainFormHost.OnDialog = f => { if (f.GetType().Name != "CreditorMakePayment") return false; f.DialogResult = DialogResult.OK; return true; };
-                try
-                {
-                    foreach (UltraGridRow line in lines.Rows.Cast<UltraGridRow>().ToArray())
-                    {
-                        lines.ActiveRow = line;
-                        Call(form, "gridPoster_DoubleClickRow", lines, new DoubleClickRowEventArgs(line, RowArea.Cells));
-                    }
-                    // "Vil du danne betalingskladde nu?": yes.
-                    MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; };
-                    Call(form, "buBeregn_Click", null, EventArgs.Empty);
-                }
-                finally { MainFormHost.OnDialog = null; }
-                if (!form.IsDisposed) form.Close();
-                Assert.Empty(MainFormHost.Errors);
-
-                string file = Assert.Single(System.IO.Directory.GetFiles(dir));
-                Assert.Equal(2, System.IO.File.ReadAllLines(file).Count(l => l.Contains("1234") && l.Contains("0001234567")));
-                Assert.Equal("500,00|300,00", string.Join("|", Rows("SELECT Belob FROM KasseKladde WHERE DKontoNr = '97851' AND KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn LIKE 'Kreditor betalinger%') ORDER BY Belob DESC")
-                    .Select(r => Convert.ToDecimal(r["Belob"]).ToString("0.00"))));
-            }
-            finally
-            {
-                Remove(made);
-                CleanCreditor();
-                System.IO.Directory.Delete(dir, true);
             }
         }
 

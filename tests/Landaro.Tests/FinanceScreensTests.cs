@@ -34,9 +34,9 @@ namespace Landaro.Tests
             return null;
         }
 
-        private static T Field<T>(object form, string name) => (T)FieldInfoOf(form.GetType(), name).GetValue(form);
+        internal static T Field<T>(object form, string name) => (T)FieldInfoOf(form.GetType(), name).GetValue(form);
 
-        private static void Tool(Form form, string key)
+        internal static void Tool(Form form, string key)
         {
             Type t = form.GetType();
             MethodInfo m = null;
@@ -47,7 +47,7 @@ namespace Landaro.Tests
         }
 
         // Presses the key on the screen's own toolbar (built by MenuClass.CreateTab from the seeded ribbon rows).
-        private static void Press(Form form, string key)
+        internal static void Press(Form form, string key)
         {
             Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools[key].PerformClick();
             Application.DoEvents();

@@ -47,7 +47,7 @@ namespace Landaro.Tests
         internal static void Tool(Form form, string key) =>
             Call(form, "ultraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
-        private static void Type(object form, string editor, object value)
+        internal static void Type(object form, string editor, object value)
         {
             var c = Field<Control>(form, editor);
             var v = c.GetType().GetProperty("Value");

@@ -68,7 +68,7 @@ namespace Landaro.Tests
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Landaro.Utilities.Enities.finance_period_class.finance_period_data>();
         }
 
-        private static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         private static void Call(object form, string method, params object[] args) =>
@@ -88,7 +88,7 @@ namespace Landaro.Tests
         }
 
         // The rows of a query, each as its values joined (numbers without trailing zeros), rows joined by '|'.
-        private static string Rows(string sql, string sep)
+        internal static string Rows(string sql, string sep)
         {
             var table = new System.Data.DataTable();
             new SqlDataAdapter(sql, Conn).Fill(table);
@@ -106,7 +106,7 @@ namespace Landaro.Tests
         }
 
         // The user's start-up flag saved as the users screen saves it, then the main form's start-up screens.
-        private static PurchaseOrder OpenAtStartUp()
+        internal static PurchaseOrder OpenAtStartUp()
         {
             var main = MainFormHost.Main;
             string saved = Convert.ToString(Exec("SELECT settings FROM AppUsers WHERE Id = 1"));
@@ -129,9 +129,9 @@ namespace Landaro.Tests
         }
 
         // Tilføj for the creditor chosen in its search; the prompt of Bogfør is accepted as its user accepts it.
-        internal static void AddOrder(PurchaseOrder form)
+        internal static void AddOrder(PurchaseOrder form, string creditor = "PP-K1")
         {
-            MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PP-K1")
+            MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", creditor)
                 || f is Landaro.Functions.BookPurchaseOrderPrompt prompt && (prompt.tbEksterntBilagsNr.Value = "LF-4711") != null) && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
             Tool(form, "add");
         }

@@ -22,7 +22,7 @@ namespace Landaro.Utilities.EF
         /// Nullable, so rows stored without this flag read as null rather than false.
         /// </summary>
         public bool? IsDiffPost { get; set; }
-        public int OffsetRef { get; set; }
+        public int? OffsetRef { get; set; }
         public int? CreditNodeId { get; set; }
         /// <summary>The settlement that the row belongs to: its TransAkt.</summary>
         public long UdligningRef { get { return TransAkt; } }

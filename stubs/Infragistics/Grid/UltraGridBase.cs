@@ -443,14 +443,21 @@ namespace Infragistics.Win.UltraWinGrid
 					UpdateRow(activeRow);
 				}
 				// The template add row becomes a row of the list, activated with its events, as a value is typed into it;
-				// a row added so is the data source's current item already as its activation begins.
+				// a row added so is the data source's current item already as its activation begins, and the active row
+				// while the bound controls take its values (as the template add row it came from is).
 				bool events = value != null && !value.IsTemplateAddRow;
-				if (events && value.IsAddRow && currency != null && !fromCurrency && value.ListIndex < currency.Count) { fromCurrency = true; try { currency.Position = value.ListIndex; } finally { fromCurrency = false; } }
+				if (events && value.IsAddRow && currency != null && !fromCurrency && value.ListIndex < currency.Count)
+				{
+					var was = activeRow;
+					fromCurrency = true; activeRow = value;
+					try { currency.Position = value.ListIndex; } finally { fromCurrency = false; activeRow = was; }
+				}
 				if (events) OnBeforeRowActivate(new RowEventArgs(value));
 				activeRow = value;
 				if (activeCell != null && activeCell.Row != value) activeCell = null;
 				OnActiveRowChanged();
-				if (value != null && currency != null && !fromCurrency && value.ParentRow == null && value.ListIndex < currency.Count && currency.Position != value.ListIndex)
+				// The template add row is no item of the list: the data source's current item stays where it is.
+				if (value != null && currency != null && !fromCurrency && value.ParentRow == null && value.ListIndex >= 0 && value.ListIndex < currency.Count && currency.Position != value.ListIndex)
 				{
 					fromCurrency = true;
 					try { currency.Position = value.ListIndex; } finally { fromCurrency = false; }
