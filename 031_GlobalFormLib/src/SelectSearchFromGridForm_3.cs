@@ -761,8 +761,10 @@ namespace GlobalFormLib
 
                 // Invoke runs the body on the thread that owns the form's controls, whichever
                 // thread raises Idled. An exception thrown inside the body comes back through
-                // Invoke and lands in the outer catch.
-                this.Invoke(new MethodInvoker(() =>
+                // Invoke and lands in the outer catch. The grid's Invoke: under Mono the form
+                // itself names no owning thread until its Load has returned, and would run the
+                // body here, beside Load's own binding.
+                gridValgFrom.Invoke(new MethodInvoker(() =>
                 {
 
                     // A DataTable can belong to only one DataSet at a time, and Tables.Add throws
