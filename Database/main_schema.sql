@@ -4943,7 +4943,6 @@ GO
 
 IF OBJECT_ID(N'[dbo].[SystemKladdeSales]', N'U') IS NOT NULL DROP TABLE [dbo].[SystemKladdeSales];
 CREATE TABLE [dbo].[SystemKladdeSales] (
-    [id] [int] IDENTITY(1,1) NOT NULL,
     [UserId] [int] NOT NULL DEFAULT 0,
     [Company] [int] NOT NULL DEFAULT 0,
     [BelobVAL] [decimal](18,2) NULL,
@@ -4964,8 +4963,7 @@ CREATE TABLE [dbo].[SystemKladdeSales] (
     [Kurs] [decimal](18,5) NULL,
     [doc_type] [int] NULL,
     [cdate] [datetime] NULL,
-    [tax_code] [int] NOT NULL DEFAULT 0,
-    CONSTRAINT [PK_SystemKladdeSales] PRIMARY KEY ([id])
+    [tax_code] [int] NULL
 );
 GO
 
@@ -5004,7 +5002,7 @@ CREATE TABLE [dbo].[TaxMore] (
     [Company] [int] NOT NULL DEFAULT 0,
     [KontoNr] [nvarchar](255) NULL,
     [Beskrivelse] [nvarchar](max) NULL,
-    [tax_in_report] [int] NOT NULL DEFAULT 0,
+    [tax_in_report] [int] NULL,
     CONSTRAINT [PK_TaxMore] PRIMARY KEY ([id])
 );
 GO

@@ -29,6 +29,13 @@ run() {
       kill -- -$pid 2>/dev/null
       break
     fi
+    # Mono can also hang as the runner unloads the tests' domain, before its summary: stopped 90 s after the last test.
+    if grep -q "Finished: *Landaro.Tests" "$out"; then
+      for i in $(seq 90); do kill -0 $pid 2>/dev/null || break; grep -qE "Total: [0-9]+" "$out" && break; sleep 1; done
+      grep -qE "Total: [0-9]+" "$out" && continue
+      kill -- -$pid 2>/dev/null
+      break
+    fi
     if grep -q "Native Crash Reporting" "$out"; then
       sleep 30
       kill -- -$pid 2>/dev/null
@@ -49,6 +56,10 @@ if ! grep -qE "Total: [0-9]+" "$out" && grep -q "Native Crash Reporting" "$out";
 fi
 set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
+# A run stopped in that hang is counted from its test lines.
+if [ -z "$summary" ] && grep -q "Finished: *Landaro.Tests" "$out"; then
+  summary="Total: $(grep -c '\[FINISHED\]' "$out"), Errors: 0, Failed: $(grep -c '\[FAIL\]' "$out"), Skipped: $(grep -c '\[SKIP\]' "$out")"
+fi
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

@@ -539,7 +539,8 @@ namespace Landaro.Salg
                                         {
                                             if (dt_wo.Rows.Count == 1)
                                             {
-                                                dt_wo.Rows[0]["invBilagNr"] = Annex_no;
+                                                // The number the invoice was posted with, as the booking handed it back.
+                                                dt_wo.Rows[0]["invBilagNr"] = Kundekonto_copy;
                                                 dt_wo.AcceptChanges();
                                                 int _rtncode = DbFunctionsAll.DoInsert_WOC(dt_wo, 0, 1, true, cn);
                                             }

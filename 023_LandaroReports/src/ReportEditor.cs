@@ -185,6 +185,7 @@ namespace Landaro.Reports
             {
                 switch (_typeOutput)
                 {
+                    case RepOutputType.Screen:
                     case RepOutputType.Preview:
                         ThisReport.PrintSettings.Copies = GlobalVar.PrintCopies; 
                         ThisReport.Show();

@@ -483,7 +483,7 @@ namespace Landaro.Reports
                                             {
                                                 ItemGroup = "TAX",
                                                 VatType = GetVatCode.vat_type ?? 0,
-                                                InReport = TaxMoreItem.tax_in_report,
+                                                InReport = TaxMoreItem.tax_in_report ?? 0,
                                                 AmountSum = GetAmountTotal,
                                                 VatAmountSum = GetVatTotalAmount,
                                                 AccountNo = AccountDetail.account_no ?? 0,

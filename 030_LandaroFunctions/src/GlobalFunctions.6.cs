@@ -294,6 +294,8 @@ namespace Landaro.Functions
             row["Moms"] = 0.00m;
             row["Ialt"] = 0.00m;
             row["Alfa1"] = "";
+            row["hvd_id"] = 0;
+            row["hvd_id_tmp"] = 0;
 
             row["SubtotalRV"] = 0.00m;
             row["MomspligtigtRV"] = 0.00m;

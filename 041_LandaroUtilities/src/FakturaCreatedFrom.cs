@@ -60,6 +60,8 @@ namespace Landaro.Utilities
         [Description("Aftale")]
         Aftale = 23,
         Billing = Aftale,
+        [Description("Arbejdsordre fra finans")]
+        finance_work_order = 24,
 
         // 0: order (sales office)
         Order = Ordre, SalgsOrdreFra = Ordre, SalgsordreFra = Ordre, FromOrder = Ordre, FromOrdrer = Ordre,
@@ -70,7 +72,7 @@ namespace Landaro.Utilities
         // 1: work order
         arbejdsordre = Arbejdsordre, ArbejdsOrdre = Arbejdsordre, arbOrdre = Arbejdsordre, WorkOrder = Arbejdsordre,
         Workorder = Arbejdsordre, Work_Order = Arbejdsordre, WorkOrderModule = Arbejdsordre, FromWorkOrdre = Arbejdsordre,
-        from_workorder = Arbejdsordre, CreatedFromWorkOrder = Arbejdsordre, finance_work_order = Arbejdsordre,
+        from_workorder = Arbejdsordre, CreatedFromWorkOrder = Arbejdsordre,
         WorkOrderCost = Arbejdsordre, FromJobs = Arbejdsordre, opretFTAfterAO = Arbejdsordre,
         create_or_edit_invoice_from_TimeEntry = Arbejdsordre, Kladde_arbejdsordre_Import = Arbejdsordre,
         // 2: subscription

@@ -226,6 +226,9 @@ namespace FastReport
         /// <summary>The preview control Show puts the report into, when the program gives one.</summary>
         public FastReport.Preview.PreviewControl Preview { get; set; }
 
+        /// <summary>The last report shown without a preview control (FastReport's own preview window; none is drawn).</summary>
+        public static Report LastShown { get; private set; }
+
         /// <summary>Drops the layout, the registered data and the prepared state: an empty report again.</summary>
         public void Clear()
         {
@@ -459,6 +462,7 @@ namespace FastReport
                 return;
             ShowCount++;
             if (Preview != null) Preview.Report = this;
+            else LastShown = this;
         }
 
         public void ShowPrepared()

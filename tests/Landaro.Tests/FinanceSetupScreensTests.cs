@@ -75,7 +75,8 @@ namespace Landaro.Tests
             }
         }
 
-        // Two duty accounts with their place in the VAT report; a third typed in error is cancelled and not written.
+        // Two duty accounts, one with its place in the VAT report and one saved without it; a third typed in error is
+        // cancelled and not written.
         [Fact]
         public void Other_duties_are_saved_and_a_cancelled_one_is_not()
         {
@@ -84,18 +85,18 @@ namespace Landaro.Tests
             {
                 MainFormHost.Errors.Clear();
                 var form = MainFormHost.Open<Landaro.Shared_forms.FinansTaxOther>("Finance", "FinansTaxOther", "", 4);
-                foreach (var duty in new[] { new object[] { "1320", "Elafgift", 2 }, new object[] { "1395", "Kulafgift", 4 }, new object[] { "1090", "Fejl", 1 } })
+                foreach (var duty in new[] { new object[] { "1320", "Elafgift", 2 }, new object[] { "1395", "Kulafgift", null }, new object[] { "1090", "Fejl", 1 } })
                 {
                     Tool(form, "add");
                     Field<UltraCombo>(form, "cbKonto").Text = (string)duty[0];
                     Field<UltraTextEditor>(form, "tbBeskrivelse").Text = (string)duty[1];
-                    Field<UltraCombo>(form, "Cb_InReport").Value = duty[2];
+                    if (duty[2] != null) Field<UltraCombo>(form, "Cb_InReport").Value = duty[2];
                     Tool(form, (string)duty[1] == "Fejl" ? "cancel" : "save");
                 }
                 Assert.Equal(2, Field<UltraGrid>(form, "gridTaxOrher").Rows.Count);
                 form.Close();
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal("1320|Elafgift|2 1395|Kulafgift|4", Read("SELECT KontoNr, Beskrivelse, tax_in_report FROM TaxMore WHERE Company = 1 ORDER BY KontoNr"));
+                Assert.Equal("1320|Elafgift|2 1395|Kulafgift|", Read("SELECT KontoNr, Beskrivelse, tax_in_report FROM TaxMore WHERE Company = 1 ORDER BY KontoNr"));
 
                 form = MainFormHost.Open<Landaro.Shared_forms.FinansTaxOther>("Finance", "FinansTaxOther", "", 4);
                 Assert.Equal("1320 1395", string.Join(" ", Field<UltraGrid>(form, "gridTaxOrher").Rows.Cast<UltraGridRow>().Select(r => r.Cells["KontoNr"].Value).OrderBy(v => v)));

@@ -36,7 +36,7 @@ namespace Landaro.Tests
 
         // Runs act while its modal dialogs are answered as the user would: the stock list prompt takes the
         // location and runs, a question is answered Yes, the posting date is taken as offered, a print is cancelled.
-        private static void Answering(int location, Action act)
+        internal static void Answering(int location, Action act)
         {
             var answered = new HashSet<Form>();
             MainFormHost.OnDialog = f =>
@@ -111,7 +111,7 @@ namespace Landaro.Tests
         }
 
         // Opens the journal through "Lagerkladder" (the journal list), picks it, and posts it.
-        private static void PostJournal(int journal, int location)
+        internal static void PostJournal(int journal, int location)
         {
             using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
             {

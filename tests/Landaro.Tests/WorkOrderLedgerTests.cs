@@ -21,7 +21,8 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class WorkOrderLedgerTests : IDisposable
     {
-        private const string Clean = "DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1');"
+        private const string Clean = "DELETE FROM OPGInvoice WHERE Company = 1 AND BilagsNr IN (SELECT ProjNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1');"
+            + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1');"
             + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'WP-D1';"
             + " DELETE FROM Debpost WHERE KontoNr = 'WP-D1';"
             + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1010', '5600')";
@@ -57,7 +58,7 @@ namespace Landaro.Tests
             "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = @nr", new SqlParameter("@k", account), new SqlParameter("@nr", bilagsNr)));
 
         // A material and an hour line typed in the work order's line grid (the grid has the focus, as the user typing
-        // leaves it), finished into its draft invoice by the task loop; returns the draft's id.
+        // leaves it), finished into its draft invoice by the task loop; returns the id of the newest draft.
         private static int FinishedWorkOrder()
         {
             using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
@@ -70,13 +71,12 @@ namespace Landaro.Tests
                 Tool(form, "book");
             }
             RunQueues();
-            return Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
+            return Convert.ToInt32(Exec("SELECT MAX(id) FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
         }
 
-        [Fact]
-        public void Work_orders_invoice_is_booked_from_the_sales_order_screen_to_the_ledger_and_the_customer()
+        // The draft loaded on "Salgsordre" and booked (the prompt accepted with payment terms), the queue posted by the task loop.
+        private static void Book(int draft)
         {
-            int draft = FinishedWorkOrder();
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -94,12 +94,48 @@ namespace Landaro.Tests
                 Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == draft);
             }
             RunQueues();
+        }
+
+        [Fact]
+        public void Work_orders_invoice_is_booked_from_the_sales_order_screen_to_the_ledger_and_the_customer()
+        {
+            Book(FinishedWorkOrder());
 
             Assert.Empty(MainFormHost.Errors);
             int bilagsNr = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1'"));
             // 2 x 100 material and 3 x 450 hours: 1550 revenue on the item group's sales account, 25 % VAT, 1937.50 due.
             Assert.Equal(1937.50m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'WP-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
             Assert.Equal("-1550.00|-387.50|1937.50", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Posted(k, bilagsNr).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+        }
+
+        // "Arbejdsordre arkiv": the order's invoice tab lists its posted invoice once, under the number it was posted with,
+        // and "Gå til faktura" opens that invoice. Two orders are finished and the second one's invoice posted first, so
+        // that its draft's number is not the invoice's.
+        [Fact]
+        public void Posted_work_orders_invoice_is_listed_once_in_its_archive_under_its_posted_number()
+        {
+            FinishedWorkOrder();
+            int draft = FinishedWorkOrder();
+            int draftNr = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", draft)));
+            Book(draft);
+            var invoice = new System.Data.DataTable();
+            new SqlDataAdapter("SELECT id, BilagsNr, ProjNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1'", Conn).Fill(invoice);
+            int invoiceId = Convert.ToInt32(invoice.Rows[0]["id"]), bilagsNr = Convert.ToInt32(invoice.Rows[0]["BilagsNr"]), order = Convert.ToInt32(invoice.Rows[0]["ProjNr"]);
+            Assert.NotEqual(draftNr, bilagsNr);
+
+            using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+            {
+                var orders = Field<UltraGrid>(form, "grid_list");
+                orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == order);
+                SalesTool(form, "indlæs");
+                var invoices = Field<UltraGrid>(form, "gridInvoices");
+                Assert.Equal(new[] { bilagsNr }, invoices.Rows.Select(r => Convert.ToInt32(r.Cells["invBilagNr"].Value)));
+                invoices.ActiveRow = invoices.Rows[0];
+                Form[] before = MainFormHost.Main.MdiChildren;
+                Call(form, "Goto_invoice_Click", null, EventArgs.Empty);
+                using (var opened = MainFormHost.Main.MdiChildren.Except(before).OfType<Shared_forms.Sales.BookedSales>().Single())
+                    Assert.Equal(new[] { invoiceId }, Field<UltraGrid>(opened, "gridBookedSales").Rows.Select(r => Convert.ToInt32(r.Cells["id"].Value)));
+            }
         }
     }
 }

@@ -453,7 +453,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridBand Band => row.Band;
 		public object Value { get => row.ReadValue(column); set => SetValue(value, false); }
 		public object OriginalValue => hasOriginal ? original : Value;
-		public bool DataChanged => hasOriginal;
+		public bool DataChanged => hasOriginal || (row.Grid is UltraGrid g && g.EditChanged(this));
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance ActiveAppearance { get; set; } = new Appearance();
 		public Activation Activation { get; set; }

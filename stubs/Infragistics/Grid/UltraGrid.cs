@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGrid()
 		{
-			view = new DataGridView
+			view = new GridView
 			{
 				Dock = DockStyle.Fill, VirtualMode = true, AutoGenerateColumns = false, AllowUserToAddRows = false,
 				AllowUserToDeleteRows = true, RowHeadersWidth = 24, BackgroundColor = SystemColors.Window,
@@ -48,7 +48,7 @@ namespace Infragistics.Win.UltraWinGrid
 					// The cell typed into stays the active cell, now of the new row.
 					ActiveCell = added.Cells[viewColumns[e.ColumnIndex]];
 				}
-				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c)) return;
+				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c) || Equals(e.Value, Shown(c))) return; // an edit ended with the text it opened with writes nothing
 				var vl = c.ValueList ?? c.Column.ValueList;
 				object v = e.Value;
 				if (vl != null && v is string text) v = vl.GetValue(text) ?? v;
@@ -143,6 +143,24 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public bool InEditMode { get; internal set; }
 		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
+		// The cell's editor holds a text other than the cell's own.
+		internal bool EditChanged(UltraGridCell c) => ActiveCell == c && EditText is string text && !Equals(text, Shown(c));
+		private object Shown(UltraGridCell c) { fetching = true; try { return DisplayValue(c); } finally { fetching = false; } }
+
+		// The view takes Enter as a dialog key, also from a cell's editor, so that it raises no KeyDown: here it goes
+		// through the view's KeyDown as the other keys do. A key that the grid's KeyDown handled gets no processing of
+		// the view's own, as the library gives it none.
+		private sealed class GridView : DataGridView
+		{
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				if ((keyData & Keys.KeyCode) != Keys.Enter) return base.ProcessDialogKey(keyData);
+				var e = new KeyEventArgs(keyData);
+				OnKeyDown(e);
+				return e.Handled || base.ProcessDialogKey(keyData);
+			}
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+		}
 		public IUIElementDrawFilter DrawFilter { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
 		public UltraGridPrintDocument PrintDocument { get; set; }
