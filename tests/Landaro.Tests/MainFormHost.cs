@@ -57,7 +57,8 @@ namespace Landaro.Tests
                         GlobalVar.ToYear = Convert.ToString((DateTime)years.Rows[0]["EndDate"]);
                         GlobalVar.LastActiveFinancialYearId = ((DateTime)years.Rows[0]["StartDate"]).Year;
                     }
-                    if (_dialogCloser == null) Application.ThreadException += (s, e) => Errors.Add(e.Exception);
+                    // A GDI+ failure in Mono's own double buffer as it ends a paint (libgdiplus, seen at random) is no job's error.
+                    if (_dialogCloser == null) Application.ThreadException += (s, e) => { if (!(e.Exception.StackTrace ?? "").Contains("Control+DoubleBuffer.End")) Errors.Add(e.Exception); };
                     _main = new MainformLandaro();
                     // Shown without its Load (the licence, database and login checks) and Shown (the start-up screens).
                     _main.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), _main, "Mainform_Load");
