@@ -1,9 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
 
@@ -13,19 +11,16 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class ReportScreenOutputTests
     {
-        private static T Field<T>(object form, string name) =>
-            (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-
         // Finans → Udskriv konto specifikationer, the seed's accounts 1090 to 5820 in December, the prompt left as it opens.
         [Fact]
         public void Account_specification_is_shown_with_the_print_prompts_default_output()
         {
             MainFormHost.Errors.Clear();
             var form = MainFormHost.Open<Reports.UdskrivFinSpec>("Finance", "Udskriv konto specifikationer", "", 2);
-            Field<UltraDateTimeEditor>(form, "dtpListStartDate").Value = new DateTime(2026, 12, 1);
-            Field<UltraDateTimeEditor>(form, "dtpListSlutDate").Value = new DateTime(2026, 12, 31);
-            Field<UltraCombo>(form, "cbFinansKontoFra").Text = "1090";
-            Field<UltraCombo>(form, "cbFinansKontoTil").Text = "5820";
+            form.dtpListStartDate.Value = new DateTime(2026, 12, 1);
+            form.dtpListSlutDate.Value = new DateTime(2026, 12, 31);
+            SalesOrderJobTests.Field<UltraCombo>(form, "cbFinansKontoFra").Text = "1090";
+            SalesOrderJobTests.Field<UltraCombo>(form, "cbFinansKontoTil").Text = "5820";
             FastReport.Report before = FastReport.Report.LastShown;
             string output = null;
             MainFormHost.OnDialog = f =>
@@ -37,8 +32,7 @@ namespace Landaro.Tests
             };
             try
             {
-                form.GetType().GetMethod("buOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
-                Application.DoEvents();
+                FinanceMenuJobsTests.Call(form, "buOk_Click", null, EventArgs.Empty);
             }
             finally { MainFormHost.OnDialog = null; }
 

@@ -44,15 +44,14 @@ namespace Landaro.Tests
                     InventoryJobsTests.Press(names, "add");
                     InventoryJobsTests.Press(names, "save");
                     journal = Convert.ToInt32(Exec("SELECT MAX(id) FROM InvenJourName WHERE Company = 1 AND JourName LIKE 'Lagerkladde (admin)%'"));
-                    ((UltraGrid)names.GetType().GetField("gridInvenJourName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(names))
-                        .Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
+                    SalesOrderJobTests.Field<UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
                     InventoryJobsTests.Press(names, "vaelgkladde");
                 }
                 Application.DoEvents();
                 MainFormHost.Errors.Clear();
                 using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
                 {
-                    var grid = (UltraGrid)entries.GetType().GetField("grid", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(entries);
+                    var grid = SalesOrderJobTests.Field<UltraGrid>(entries, "grid");
                     foreach (var line in new[] { ("SW-1101", "10", "30"), ("SW-1102", "5", "40"), ("SW-1101", "-2", "30") })
                         foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", line.Item3), ("location_to_id", "Hovedlager") })
                         {

@@ -29,7 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
 				SelectionMode = DataGridViewSelectionMode.FullRowSelect, EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2
 			};
 			// The view asks for the cell's own value (also to fill a cell's editor as it opens), not the text being typed.
-			view.CellValueNeeded += (s, e) => { fetching = true; try { e.Value = CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c ? DisplayValue(c) : null; } finally { fetching = false; } };
+			view.CellValueNeeded += (s, e) => e.Value = CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c ? Shown(c) : null;
 			view.CellValuePushed += (s, e) =>
 			{
 				// The edit is being committed: the cell's update events that end the edit again do not commit it twice.
@@ -145,6 +145,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
 		// The cell's editor holds a text other than the cell's own.
 		internal bool EditChanged(UltraGridCell c) => ActiveCell == c && EditText is string text && !Equals(text, Shown(c));
+		// The cell's value as the grid shows it, not its editor's text.
 		private object Shown(UltraGridCell c) { fetching = true; try { return DisplayValue(c); } finally { fetching = false; } }
 
 		// The view takes Enter as a dialog key, also from a cell's editor, so that it raises no KeyDown: here it goes
