@@ -903,7 +903,7 @@ namespace Landaro.Utilities
         [Description("Oprettet")] Nyoprettet = PurchCreatedNote,
         [Description("Oprettet")] Kladde = PurchCreatedNote,
         [Description("Oprettet")] Active = PurchCreatedNote,
-        [Description("Followups")] Followups = 7,
+        [Description("Følgeseddel")] Followups = PurchDeliveryNote,
         [Description("AllPurchase")] AllPurchase = 8,
         [Description("Bogført faktura")] Bogført = PurchBookedInvoice,
         [Description("Tilbud")] Tilbud = 9,

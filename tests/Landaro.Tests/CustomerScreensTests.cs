@@ -98,6 +98,45 @@ namespace Landaro.Tests
             }
         }
 
+        // "Bogførte salgsordre": an invoice posted in a year before the listed period is listed after the ribbon's
+        // Periode key takes its month, and its Transaktion key shows the ledger entries of the invoice's transaction.
+        [Fact]
+        public void Booked_sales_period_key_lists_an_older_invoice_and_its_transaction_key_shows_its_entries()
+        {
+            Main();
+            const string clean = "DELETE FROM Finansposter WHERE TransAkt = 917301; DELETE FROM FAKHVD WHERE BilagsNr = 917003";
+            Exec(clean + "; INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn, TransAkt) VALUES (1, 1, 917003, '2001-03-15', 'CS-2', 'Fakturakunde', 917301);"
+                + " INSERT INTO Finansposter (Company, KontoNr, Dato, Tekst, BelobRV, TransAkt) VALUES (1, '1010', '2001-03-15', 'Faktura 917003', -100, 917301)");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
+                dates.dtpListStartDate.DateTime = new DateTime(2001, 3, 1);
+                dates.dtpListSlutDate.DateTime = new DateTime(2001, 3, 31);
+                dates.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<BookedSales>("Sales", "Bogførte salgsordre", "", 1))
+                {
+                    var grid = Field<UltraGrid>(form, "gridBookedSales");
+                    Assert.DoesNotContain(grid.Rows, r => Convert.ToString(r.Cells["BilagsNr"].Value) == "917003");
+                    InventoryJobsTests.Press(form, "period");
+                    grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["BilagsNr"].Value) == "917003");
+                    Form[] before = MainFormHost.Main.MdiChildren;
+                    InventoryJobsTests.Press(form, "transakt");
+                    using (var shown = MainFormHost.Main.MdiChildren.Except(before).OfType<Landaro.Functions.TransAktShow>().Single())
+                        Assert.Equal(new object[] { "Faktura 917003" }, ((DataTable)shown.gridTransAkt.DataSource).Rows.Cast<DataRow>().Select(r => r["Tekst"]));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+            }
+        }
+
         [Fact]
         public void Search_in_sales_finds_a_posted_invoice_by_its_customer_name()
         {

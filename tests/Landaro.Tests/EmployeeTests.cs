@@ -86,5 +86,22 @@ namespace Landaro.Tests
                 Exec("DELETE FROM Medarbejder WHERE Name LIKE 'ME-%'");
             }
         }
+
+        // "Medarbejdere": the ribbon's Menu key opens the side menu (its work-hour templates), folded first at no width.
+        [Fact]
+        public void Employee_screen_opens_its_side_menu_from_the_ribbon()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.all_modules.Medarbejdere>("Settings", "Medarbejdere", "", 1))
+            {
+                var menu = Field<Control>(form, "local_menu");
+                InventoryJobsTests.Press(form, "localmenu");
+                Assert.False(menu.Visible);
+                InventoryJobsTests.Press(form, "localmenu");
+                Assert.True(menu.Visible && menu.Width > 0);
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
     }
 }

@@ -128,12 +128,31 @@ namespace Landaro.Tests
             return form;
         }
 
-        // Tilføj for the creditor chosen in its search; the prompt of Bogfør is accepted as its user accepts it.
-        internal static void AddOrder(PurchaseOrder form, string creditor = "PP-K1")
-        {
+        // The creditor chosen in Tilføj's search; the prompt of Bogfør is accepted as its user accepts it.
+        internal static void Answer(string creditor = "PP-K1") =>
             MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", creditor)
                 || f is Landaro.Functions.BookPurchaseOrderPrompt prompt && (prompt.tbEksterntBilagsNr.Value = "LF-4711") != null) && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+
+        internal static void AddOrder(PurchaseOrder form, string creditor = "PP-K1")
+        {
+            Answer(creditor);
             Tool(form, "add");
+        }
+
+        // "Købsordre": an order made directly as a delivery note and one made directly as an invoice by their keys on the
+        // screen's ribbon, the first closed with Udlæs: each is stored for the creditor chosen in its search, in its status.
+        [Fact]
+        public void Purchase_order_is_made_directly_as_a_delivery_note_and_as_an_invoice()
+        {
+            using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
+            {
+                Answer();
+                InventoryJobsTests.Press(form, "adddeliverynote");
+                InventoryJobsTests.Press(form, "udlæs");
+                InventoryJobsTests.Press(form, "addinvoice");
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Assert.Equal("3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after

@@ -112,6 +112,39 @@ namespace Landaro.Tests
             }
         }
 
+        // "Arbejdsordre arkiv": an order archived in a year before the listed periods is listed after the ribbon's
+        // Periode key takes its month.
+        [Fact]
+        public void Archive_lists_an_order_of_the_period_chosen_with_its_period_key()
+        {
+            Exec("DELETE FROM OPGHVD WHERE BilagsNr = 990204;"
+                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 990204, 5, 'Gammel opgave', '2001-03-15', '2001-03-15');");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
+                dates.dtpListStartDate.DateTime = new DateTime(2001, 3, 1);
+                dates.dtpListSlutDate.DateTime = new DateTime(2001, 3, 31);
+                dates.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+                {
+                    Func<bool> listed = () => Field<UltraGrid>(form, "grid_list").Rows.Any(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == 990204);
+                    Assert.False(listed());
+                    InventoryJobsTests.Press(form, "period");
+                    Assert.True(listed());
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM OPGHVD WHERE BilagsNr = 990204;");
+            }
+        }
+
         // First use (no saved filters of the user yet): the overview opens over the accounting periods and lists the open order.
         [Fact]
         public void Overview_opens_over_the_accounting_periods_and_lists_the_open_orders()
