@@ -31,12 +31,6 @@ namespace Landaro.Reports
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Ret");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Gem");
             Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool4 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Slet");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTooladd = new Infragistics.Win.UltraWinToolbars.ButtonTool("add");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTooledit = new Infragistics.Win.UltraWinToolbars.ButtonTool("edit");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTooldelete = new Infragistics.Win.UltraWinToolbars.ButtonTool("delete");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolsave = new Infragistics.Win.UltraWinToolbars.ButtonTool("save");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonToolcancel = new Infragistics.Win.UltraWinToolbars.ButtonTool("cancel");
-            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTooleditreport = new Infragistics.Win.UltraWinToolbars.ButtonTool("editreport");
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab1 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             Infragistics.Win.UltraWinTabControl.UltraTab ultraTab2 = new Infragistics.Win.UltraWinTabControl.UltraTab();
             this.ultraTabPageControl1 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
@@ -409,13 +403,7 @@ namespace Landaro.Reports
             buttonTool1,
             buttonTool2,
             buttonTool3,
-            buttonTool4,
-            buttonTooladd,
-            buttonTooledit,
-            buttonTooldelete,
-            buttonToolsave,
-            buttonToolcancel,
-            buttonTooleditreport});
+            buttonTool4});
             this.ultraToolbarsManager1.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.ultraToolbarsManager1_ToolClick);
             // 
             // _Bilagsudskrifter_Toolbars_Dock_Area_Top

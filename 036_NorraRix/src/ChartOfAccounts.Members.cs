@@ -27,6 +27,7 @@ namespace NorraRix
         public ChartOfAccounts()
         {
             InitializeComponent();
+            MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
         }
 
         private void ChartOfAccounts_Load(object sender, EventArgs e)

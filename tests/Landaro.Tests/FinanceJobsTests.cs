@@ -12,8 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Finance jobs that the main form's start-up screens reach (001 MainformLandaro.OpenSetStartUpForms):
-    // "kontoplan" opens the chart of accounts (ChartOfAccounts).
+    // Finance jobs: Finans "Kontoplan" opens the chart of accounts (ChartOfAccounts).
     [Collection("Database")]
     public class FinanceJobsTests
     {
@@ -29,33 +28,11 @@ namespace Landaro.Tests
 
         private static void Tool(Form form, string key)
         {
-            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+            RibbonKeysTests.Press(form, key);
             Application.DoEvents();
         }
 
-        // The start-up screens for a user whose settings name the one given, as the main form runs them.
-        private static T StartUp<T>(string setting) where T : Form
-        {
-            var main = MainFormHost.Main;
-            GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
-            object saved = Exec("SELECT settings FROM AppUsers WHERE Id = 1");
-            Exec("UPDATE AppUsers SET settings = '<root><settings><accounts /><explorer_menu /><" + setting + ">true</" + setting + "></settings></root>' WHERE Id = 1");
-            try
-            {
-                Form[] before = main.MdiChildren;
-                typeof(MainformLandaro).GetMethod("OpenSetStartUpForms", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
-                Application.DoEvents();
-                return main.MdiChildren.Except(before).OfType<T>().Single();
-            }
-            finally
-            {
-                Exec("UPDATE AppUsers SET settings = @s WHERE Id = 1", new System.Data.SqlClient.SqlParameter("@s", saved ?? DBNull.Value));
-                Landaro.Parameters.current_user.set_settings(1);
-            }
-        }
-
-        // "kontoplan": a new account is added, typed in and saved through the screen's toolbar; a duplicate is refused.
+        // "Kontoplan": a new account is added, typed in and saved through the keys of the screen's ribbon; a duplicate is refused.
         [Fact]
         public void Chart_of_accounts_creates_an_account_and_refuses_a_duplicate_or_no_number()
         {
@@ -63,7 +40,7 @@ namespace Landaro.Tests
                 + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, account_no, Blocked) VALUES (1, '97200', 'Salg', 'Resultatopgørelse', 'Konto', 97200, 0)");
             try
             {
-                var form = StartUp<ChartOfAccounts>("StartupAccountChart");
+                var form = MainFormHost.Open<ChartOfAccounts>("Finance", "Kontoplan", "", 1);
                 MainFormHost.Errors.Clear();
                 Tool(form, "add");
                 Field<UltraTextEditor>(form, "tKontoNr").Text = "97201";

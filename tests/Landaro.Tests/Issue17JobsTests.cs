@@ -20,9 +20,7 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Tool(Form form, string key) =>
-            form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
+        private static void Tool(Form form, string key) => RibbonKeysTests.Press(form, key);
 
         // Typing into a bound editor and leaving it writes the value to the row.
         private static void Type(Control editor, string text)

@@ -70,6 +70,27 @@ namespace Landaro.Tests
             finally { Exec("UPDATE Rapporter SET ReportGroup = 0 WHERE Company = 1 AND ReportName = 'OrdreOversigt'"); }
         }
 
+        // Balance: a listed report's copies and printer, changed after the ribbon's edit key and stored by its save key.
+        [Fact]
+        public void Balance_key_saves_a_reports_copies_and_printer_through_the_ribbon()
+        {
+            _ = MainFormHost.Main;
+            try
+            {
+                using (var form = MainFormHost.Open<Reports.Reports>("Settings", "Balance", "", 2))
+                {
+                    Field<UltraGrid>(form, "GridReports").Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["ReportName"].Value) == "Balance").Activate();
+                    RibbonKeysTests.Press(form, "edit");
+                    Field<Control>(form, "Tbx_NumCopies").Text = "2";
+                    Field<Control>(form, "tbRaportDefaultPrinter").Text = "Kontorprinter";
+                    RibbonKeysTests.Press(form, "save");
+                    form.Close();
+                }
+                Assert.Equal("2|Kontorprinter", Convert.ToString(Exec("SELECT CAST(NumCopies AS varchar(10)) + '|' + RaportDefaultPrinter FROM Rapporter WHERE Company = 1 AND ReportName = 'Balance'")));
+            }
+            finally { Exec("UPDATE Rapporter SET NumCopies = 1, RaportDefaultPrinter = NULL WHERE Company = 1 AND ReportName = 'Balance'"); }
+        }
+
         // Egne: a report of the user's own added (its name typed and saved), opened in the designer (no layout of it
         // yet: the blank layout is taken when asked) and removed again.
         [Fact]

@@ -20,6 +20,18 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
+        // The tool of this key that the screen's ribbon shows (in a shown group of one of its tabs), or null.
+        internal static ToolBase Shown(Form form, string key) => Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Ribbon.Tabs
+            .SelectMany(t => t.Groups).Where(g => g.Visible).SelectMany(g => g.Tools).FirstOrDefault(t => t.Key == key && t.SharedProps.Visible);
+
+        // A user's click on the key that the screen's ribbon shows.
+        internal static void Press(Form form, string key)
+        {
+            ToolBase tool = Shown(form, key);
+            Assert.True(tool != null, form.GetType().Name + " shows no " + key);
+            tool.PerformClick();
+        }
+
         private static Func<Form> Menu(string module, string key, int subGroup) => () => MainFormHost.Open<Form>(module, key, "", subGroup);
 
         private static Func<Form> Made(Func<Form> make) => () =>
@@ -58,6 +70,9 @@ namespace Landaro.Tests
                 (Menu("Inventory", "Lageroptælling", 3), "Hent aktuelt lager|VisFejllog|PrintForm|nullbeholdning|deletekladde|localmenu|exitform"),
                 (Menu("Inventory", "Lagerbeholdning", 2), "hent aktuelt lager|localmenu|exitform"),
                 (Menu("Inventory", "Prisopdatering", 3), "add|markall|valgtoall|exitform"),
+                (Menu("Inventory", "Produkter", 1), "add|edit|save|cancel|delete|refresh|search|documents|printform|transakt|batchserie|localmenu|exitform"),
+                (Menu("Finance", "Kontoplan", 1), "exitform|accountnochange|delete|add|save|edit|transakt|cancel|search|refresh|localmenu"),
+                (Menu("Settings", "System", 2), "add|edit|save|cancel|delete|editreport|exitform"),
                 (Made(() => new Landaro.MailService.MailBox()), "refresh|exitform"),
                 (Made(() => new Landaro.MailService.SendEmailForm(MailCreatedFrom.SalgEmails, "", MailSendBy.Normal)), "sendmail|exitform"),
                 (Made(() => new Landaro.Vare.InvenJourEntries(0)), "bookjournal|print_journal|exitform"),

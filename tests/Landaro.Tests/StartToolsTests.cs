@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The main form's toolbar and status-bar tools that open screens (MainformLandaro.7): licence information,
+    // The main form's toolbar and status-bar tools that open screens (MainformLandaro.7): licence information (System "Licensoplysninger"),
     // GDPR, NemHandel sign-up, the mailbox and the company switch.
     [Collection("Database")]
     public class StartToolsTests
@@ -37,7 +37,8 @@ namespace Landaro.Tests
         {
             var main = MainFormHost.Main;
             Shared_forms.LicenseAboInfo shown = null;
-            string holder = null, key = null;
+            string holder = null, key = null, keys = null;
+            bool closedByKey = false;
             try
             {
                 Tool(main, "licensoplysninger", f =>
@@ -47,6 +48,10 @@ namespace Landaro.Tests
                     Call(info, "FillLicense", false);
                     holder = Field<UltraTextEditor>(info, "tbLicenseHolder").Text;
                     key = Field<UltraTextEditor>(info, "tbSerieNumber").Text;
+                    // The keys its ribbon shows; its close key closes it.
+                    keys = string.Join("|", new[] { "updatelicense", "exitform" }.Where(k => RibbonKeysTests.Shown(info, k) != null));
+                    info.FormClosing += (s, e) => closedByKey = true;
+                    RibbonKeysTests.Shown(info, "exitform")?.PerformClick();
                     info.Close();
                     return true;
                 });
@@ -56,6 +61,8 @@ namespace Landaro.Tests
             catch (TargetInvocationException e) when (e.InnerException is NullReferenceException && e.InnerException.StackTrace.Contains("MyAssemblyInfo")) { }
 
             Assert.NotNull(shown);
+            Assert.Equal("updatelicense|exitform", keys);
+            Assert.True(closedByKey);
             // The licence stays in force: with no key nothing of a licence is filled in.
             Assert.Equal("", holder);
             Assert.Equal("", key);
