@@ -1959,7 +1959,9 @@ INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Po
 INSERT INTO [dbo].[ToolRibbonTool] ([ToolRibbonTool_GroupID], [ToolRibbonTool_Position], [ToolRibbonTool_Form], [ToolRibbonTool_ToolType], [ToolRibbonTool_PopUp], [ToolRibbonTool_Key], [ToolRibbonTool_Caption], [ToolRibbonTool_Image], [ToolRibbonTool_NewGroup], [ToolRibbonTool_Size], [ToolRibbonTool_ToolTip], [ToolRibbonTool_Enable], [ToolRibbonTool_Shortcut], [ToolRibbonTool_ImageName], [ToolRibbonTool_SizeText], [ToolRibbonTool_AppMenu]) SELECT [ToolRibbonGroup_ID], 5, N'BookedBuy', 0, 0, N'exitform', N'Luk', 0, 0, 0, N'', 1, N'', N'', N'', 0 FROM [dbo].[ToolRibbonGroup] WHERE [ToolRibbonGroup_Form] = N'BookedBuy';
 GO
 -- The report rows of company 1 that the report keys, the document prints and the Settings report lists ask for by name,
--- type, group or document type: the original layout (FileInUse 0, Reports/frx/_Org/<type>/<name>_dk.frx), one copy.
+-- type, group or document type: the original layout (FileInUse 0, Reports/frx/_Org/<type>/<name>_dk.frx), one copy. WorkOrderCard,
+-- the work order card, is the one report of the work orders' print list (type 1, group 4, UseOnListe 1);
+-- MpsPrint, the production order print, is in group 1, where Produktioner's print draft asks for it.
 INSERT INTO [dbo].[Rapporter] ([Company], [ReportType], [ReportGroup], [DocumentType], [ReportName], [NumCopies], [AllowEdit], [FileInUse], [UseOnListe], [OtherLayoutToPDF], [UseWindowsDefault]) VALUES
 (1, 0, 0, 0, N'Balance', 1, 1, 0, 0, 0, 0),
 (1, 0, 0, 0, N'LabelSalesOrderLine', 1, 1, 0, 0, 0, 0),
@@ -1974,6 +1976,7 @@ INSERT INTO [dbo].[Rapporter] ([Company], [ReportType], [ReportGroup], [Document
 (1, 1, 8, 2, N'PurchRequisition', 1, 1, 0, 0, 0, 0),
 (1, 1, 8, 6, N'PurchDeliverynote', 1, 1, 0, 0, 0, 0),
 (1, 1, 9, 0, N'MpsListe', 1, 1, 0, 0, 0, 0),
+(1, 1, 1, 0, N'MpsPrint', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'DebSaldoliste', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'DebKre_Aldersopdelt', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'DebKre_overdue_items', 1, 1, 0, 0, 0, 0),
@@ -2016,7 +2019,7 @@ INSERT INTO [dbo].[Rapporter] ([Company], [ReportType], [ReportGroup], [Document
 (1, 1, 0, 0, N'ArOrdre_varegrupper_liste', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'DB_list', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'MedarbejOversigt', 1, 1, 0, 0, 0, 0),
-(1, 1, 0, 0, N'WorkOrderCard', 1, 1, 0, 0, 0, 0),
+(1, 1, 4, 0, N'WorkOrderCard', 1, 1, 0, 1, 0, 0),
 (1, 1, 0, 0, N'ServiceLinesToCharging', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'AbbLinesToCharging', 1, 1, 0, 0, 0, 0),
 (1, 1, 0, 0, N'FinKontoSpec', 1, 1, 0, 0, 0, 0),

@@ -617,6 +617,8 @@ namespace Landaro
                                     toRemove6.Add(Utilities.RepOutputType.Viewer);
                                     toRemove6.Add(Utilities.RepOutputType.Mail);
                                     printPromt6.RemoveFromList = toRemove6;
+                                    // Print_DB_list prints the list or shows it in an exportable grid (Export).
+                                    printPromt6.cbPrintTypeOutput.SetOutputTypes(new List<Utilities.RepOutputType> { Utilities.RepOutputType.Printer, Utilities.RepOutputType.Export });
                                     printPromt6.tbNumberOfCopies.Value = repDetailDBList.NumCopies;
                                     DialogResult saveResult6 = printPromt6.ShowDialog();
                                     if (saveResult6 == DialogResult.OK)

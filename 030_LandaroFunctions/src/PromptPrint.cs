@@ -7,7 +7,7 @@ using Landaro.Utilities;
 namespace Landaro.Functions
 {
     /// <summary>
-    /// Asks where a report goes (screen, printer, mail service, Outlook, export) and how many copies. The
+    /// Asks where a report goes (screen, printer, mail service, Outlook, preview) and how many copies. The
     /// caller reads cbPrintTypeOutput.SelectedIndex, which is the chosen RepOutputType value, and
     /// tbNumberOfCopies.Value after OK. Output types in RemoveFromList are not offered; with
     /// show_also_mail_print false the mail outputs are not offered either.
@@ -50,7 +50,7 @@ namespace Landaro.Functions
         {
             int selected = cbPrintTypeOutput.SelectedIndex;
             List<RepOutputType> offered = new List<RepOutputType>();
-            foreach (RepOutputType t in new[] { RepOutputType.Screen, RepOutputType.Printer, RepOutputType.Email, RepOutputType.Outlook, RepOutputType.Preview, RepOutputType.Export })
+            foreach (RepOutputType t in new[] { RepOutputType.Screen, RepOutputType.Printer, RepOutputType.Email, RepOutputType.Outlook, RepOutputType.Preview })
             {
                 if (_removeFromList.Contains(t)) continue;
                 if (!_showAlsoMailPrint && (t == RepOutputType.Email || t == RepOutputType.Outlook)) continue;
@@ -85,7 +85,7 @@ namespace Landaro.Functions
 
             tbNumberOfCopies.Location = new Point(120, 42);
             tbNumberOfCopies.Size = new Size(70, 20);
-            tbNumberOfCopies.Minimum = 1;
+            tbNumberOfCopies.Minimum = 0;
             tbNumberOfCopies.Maximum = 999;
             tbNumberOfCopies.Value = 1;
 
@@ -134,6 +134,7 @@ namespace Landaro.Functions
                 Items.Clear();
                 foreach (RepOutputType t in types)
                     Items.Add(SystemEnums.GetDescription(t));
+                if (Items.Count > 0) base.SelectedIndex = 0;
             }
 
             public override int SelectedIndex

@@ -634,7 +634,7 @@ namespace Landaro.Utilities
         [Description("ToFile")] ToFile = 37,
         [Description("ToQue")] ToQue = 38,
         [Description("ViewOnScreen")] ViewOnScreen = 39,
-        [Description("Vis")] Vis = 40,
+        [Description("Skærm")] Vis = Screen,
         [Description("XmlFile")] XmlFile = 41,
         [Description("preview")] preview = Preview,
         [Description("store")] store = 42,

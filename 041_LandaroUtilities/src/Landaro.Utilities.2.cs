@@ -125,12 +125,12 @@ namespace Landaro.Utilities
         [Description("Tjenesteydelse")] Tjenesteydelse = 11,
         [Description("Vand")] Vand = 12,
         [Description("Vare")] Vare = 13,
-        [Description("_1")] _1 = 1,
-        [Description("_2")] _2 = 2,
-        [Description("_3")] _3 = 3,
-        [Description("_4")] _4 = 4,
-        [Description("_5")] _5 = 5,
-        [Description("_6")] _6 = 6
+        [Description("Olie- og flaskegasafgift")] _1 = 1,
+        [Description("Elafgift")] _2 = 2,
+        [Description("Naturgas- og bygasafgift")] _3 = 3,
+        [Description("Kulafgift")] _4 = 4,
+        [Description("CO2-afgift")] _5 = 5,
+        [Description("Vandafgift")] _6 = 6
     }
 
     /// <summary>

@@ -85,6 +85,9 @@ namespace Landaro.Tests
             {
                 MainFormHost.Errors.Clear();
                 var form = MainFormHost.Open<Landaro.Shared_forms.FinansTaxOther>("Finance", "FinansTaxOther", "", 4);
+                // The box of the duty's place in the VAT report names the six duties.
+                Assert.Equal(" |Olie- og flaskegasafgift|Elafgift|Naturgas- og bygasafgift|Kulafgift|CO2-afgift|Vandafgift",
+                    string.Join("|", ((System.Data.DataTable)Field<UltraCombo>(form, "Cb_InReport").DataSource).Rows.Cast<System.Data.DataRow>().Take(7).Select(r => r["Description"])));
                 foreach (var duty in new[] { new object[] { "1320", "Elafgift", 2 }, new object[] { "1395", "Kulafgift", null }, new object[] { "1090", "Fejl", 1 } })
                 {
                     Tool(form, "add");

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using Landaro.Utilities;
 using Xunit;
 using static Landaro.Tests.DatabaseTests;
@@ -41,6 +42,84 @@ namespace Landaro.Tests
             {
                 File.Delete(file);
                 Exec("DELETE FROM mps_table WHERE item_number IN ('P-100', 'P-200')");
+            }
+        }
+
+        // Produktioner: two orders of a product with a bill of materials (3 and 5 chairs, 4 legs each), each loaded
+        // with "indlæs" and printed with "print draft", the prompt left at its default: each order is shown with its
+        // item, quantity and lines.
+        [Fact]
+        public void Print_draft_shows_each_loaded_production_order_on_the_screen()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM mps_line_tmp WHERE hvd_id IN (SELECT id FROM mps_table_tmp WHERE item_number = 'P-919');"
+                + " DELETE FROM mps_table_tmp WHERE item_number = 'P-919'; DELETE FROM InvenSum WHERE item_number IN ('P-919', 'C-919');"
+                + " DELETE FROM InvenTransactions WHERE item_number IN ('P-919', 'C-919'); DELETE FROM VareSamle WHERE SamleVareNr = 'P-919';"
+                + " DELETE FROM Vare WHERE VareNr IN ('P-919', 'C-919');";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, 'P-919', 1, 'Stol', 5, 1, 20, 1), (1, 'C-919', 1, 'Ben', 0, 1, 5, 1);"
+                + " INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, StdKost, LinieNr) VALUES (1, 'P-919', 'C-919', 'Ben', 4, 5, 1);");
+            ProductTools.GetStaticProductsList(true);
+            string quantity = "3", offered = null;
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!answered.Add(f)) return true;
+                if (f is Landaro.Functions.search_form_products search)
+                {
+                    search.sel_product_no = "P-919";
+                    FinanceScreensTests.Field<UltraGrid>(search, "gridValgFrom").Rows.FirstOrDefault(r => Convert.ToString(r.Cells["VareNr"].Value) == "P-919")?.Activate();
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is Landaro.Produktion.FaerdigmeldStyklistePrompt prompt)
+                {
+                    prompt.tbAntalFaerdig.Text = quantity;
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is Landaro.Functions.PromptPrint print)
+                {
+                    offered = string.Join("|", print.cbPrintTypeOutput.Items.Cast<object>());
+                    print.DialogResult = DialogResult.OK;
+                }
+                else return false;
+                return true;
+            };
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Produktion.mps_table_form>("Production", "Produktioner", "", 0))
+                {
+                    InventoryJobsTests.Press(form, "add");
+                    InventoryJobsTests.Press(form, "udlæs");
+                    quantity = "5";
+                    InventoryJobsTests.Press(form, "add");
+                    InventoryJobsTests.Press(form, "udlæs");
+                    var list = FinanceScreensTests.Field<UltraGrid>(form, "grid_mps_table_list");
+                    foreach (string count in new[] { "3", "5" })
+                    {
+                        list.Rows.First(r => Convert.ToDecimal(r.Cells["quantity"].Value) == decimal.Parse(count)).Activate();
+                        InventoryJobsTests.Press(form, "indlæs");
+                        FastReport.Report before = FastReport.Report.LastShown;
+                        InventoryJobsTests.Press(form, "print draft");
+                        FastReport.Report shown = FastReport.Report.LastShown;
+                        Assert.NotSame(before, shown);
+                        DataRow order = ((DataTable)shown.GetDataSource("Produktion").Data).Rows.Cast<DataRow>().Single();
+                        Assert.Equal("P-919 " + count, order["item_number"] + " " + Convert.ToDecimal(order["quantity"]).ToString("0.##"));
+                        Assert.Equal("C-919 " + (4 * int.Parse(count)), string.Join(",", ((DataTable)shown.GetDataSource("Linjer").Data).Rows.Cast<DataRow>()
+                            .Select(r => r["item_number"] + " " + Convert.ToDecimal(r["quantity"]).ToString("0.##"))));
+                        InventoryJobsTests.Press(form, "udlæs");
+                    }
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Empty(MainFormHost.Dialogs);
+                // The prompt offers the screen first, and no output that its callers do not handle.
+                Assert.StartsWith("Skærm|", offered);
+                Assert.DoesNotContain("Export", offered);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
             }
         }
     }

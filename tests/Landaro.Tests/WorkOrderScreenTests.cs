@@ -170,6 +170,45 @@ namespace Landaro.Tests
             }
         }
 
+        // "print draft" of an order with two lines, the print prompt left at its default: the work orders' print list
+        // (the seed's WorkOrderCard) shows the order with its lines.
+        [Fact]
+        public void Print_draft_shows_the_order_with_its_lines_on_the_screen()
+        {
+            string clean = "DELETE FROM Vare WHERE VareNr IN ('WS-4', 'WS-5');";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-4', 1, 'Filter', 5, 20, 5, 10, 2, 0, 'stk', 0, 1), (1, 'WS-5', 1, 'Slange', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.PromptPrint print) || print.DialogResult != DialogResult.None) return false;
+                print.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", Customer);
+                    AddLine(form, "WS-4", 3);
+                    AddLine(form, "WS-5", 1);
+                    var before = MainFormHost.Main.MdiChildren;
+                    InventoryJobsTests.Press(form, "print draft");
+                    Assert.Empty(MainFormHost.Errors);
+                    using (var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Reports.PreviewReport>().Single())
+                    {
+                        Assert.EndsWith("WorkOrderCard_dk.frx", preview.previewControl.Report.FileName);
+                        var lines = (System.Data.DataTable)preview.previewControl.Report.GetDataSource("OpgaveLinjer").Data;
+                        Assert.Equal("WS-4 3,WS-5 1", string.Join(",", lines.Rows.Cast<System.Data.DataRow>().OrderBy(r => Convert.ToString(r["VareNr"]))
+                            .Select(r => r["VareNr"] + " " + Convert.ToDecimal(r["Antal"]).ToString("0.##"))));
+                    }
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
+
         [Fact]
         public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
         {
