@@ -114,8 +114,7 @@ namespace Landaro.Tests
             {
                 foreach (var cell in new[] { ("BilagsNr", "1"), ("DKontoNr", line.Item1), ("Tekst", "Indbetaling"), ("Belob", line.Item2.ToString()) })
                 {
-                    SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
-                    SalesOrderJobTests.Press(grid, Keys.Tab);
+                    SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
                 }
                 grid.InnerView.CurrentCell = grid.InnerView["Mkonto", grid.InnerView.CurrentCell.RowIndex];
                 SalesOrderJobTests.Press(grid, Keys.Enter);

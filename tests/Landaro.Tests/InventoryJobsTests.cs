@@ -77,8 +77,7 @@ namespace Landaro.Tests
         // A cell of the active row typed into as its user does, then Enter.
         private static void Type(UltraGrid grid, string column, string text)
         {
-            SalesOrderJobTests.TypeCell(grid, column, text);
-            SalesOrderJobTests.Press(grid, Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, column, text, Keys.Enter);
         }
 
         // Through the count screen: 5 and 10 counted of 8, typed into the count column, booked into an inventory
@@ -170,8 +169,7 @@ namespace Landaro.Tests
                     {
                         foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Hovedlager") })
                         {
-                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
-                            SalesOrderJobTests.Press(grid, Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
                         }
                     }
                     Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));

@@ -85,8 +85,7 @@ namespace Landaro.Tests
                 {
                     foreach (var cell in new[] { ("BilagsNr", "1"), ("DType", line.Item1), ("DKontoNr", line.Item2), ("Tekst", "JP betaling"), ("Belob", line.Item3) })
                     {
-                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
-                        SalesOrderJobTests.Press(grid, Keys.Tab);
+                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
                     }
                     grid.InnerView.CurrentCell = grid.InnerView["Mkonto", grid.InnerView.CurrentCell.RowIndex];
                     SalesOrderJobTests.Press(grid, Keys.Enter);

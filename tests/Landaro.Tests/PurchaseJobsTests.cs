@@ -92,8 +92,7 @@ namespace Landaro.Tests
         // A cell typed into as its user does: the cell made active, its value entered, then Enter.
         private static void Type(Form form, UltraGrid grid, string column, object value)
         {
-            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
-            SalesOrderJobTests.Press(grid, Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), Keys.Enter);
         }
 
         private static bool Pick(UltraGrid grid, string column, string value)

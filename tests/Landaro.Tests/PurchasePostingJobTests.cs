@@ -83,8 +83,7 @@ namespace Landaro.Tests
         internal static void Type(Form form, string column, object value)
         {
             var grid = Field<UltraGrid>(form, "GridLines");
-            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture));
-            Key(form, Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), Keys.Enter);
         }
 
         // The rows of a query, each as its values joined (numbers without trailing zeros), rows joined by '|'.

@@ -29,26 +29,33 @@ namespace Landaro.Tests
         private static string Lines(UltraGrid grid) =>
             string.Join("|", grid.Rows.Where(r => Convert.ToString(r.Cells["id"].Value) != "").Select(r => r.Cells["LinieType"].Value + ":" + r.Cells["VareNr"].Value + ":" + r.Cells["Betegnelse"].Value));
 
-        // A cell typed into as its user types: the grid's cell made current, its editor opened, the text typed, the edit ended.
-        internal static void TypeCell(UltraGrid grid, string column, string text)
+        // A cell typed into as its user types: the grid's cell made current, its editor opened, the text typed, the
+        // edit ended with the key given (as the message loop hands it to the editor), else by a click elsewhere.
+        internal static void TypeCell(UltraGrid grid, string column, string text, Keys end = Keys.None)
         {
             var view = grid.InnerView;
             Application.DoEvents();
             // The user clicks the cell as the grid shows it: the edit open elsewhere ends first, and the grid shows what it brought.
             if (view.IsCurrentCellInEditMode && view.CurrentCell.OwningColumn.Name != column) { view.EndEdit(); Application.DoEvents(); }
-            view.Focus();
+            if (!view.IsCurrentCellInEditMode) view.Focus();
             // The template add row stands as the view's new row at the bottom.
             if (view.CurrentCell?.OwningColumn.Name != column) view.CurrentCell = view[column, grid.ActiveRow.IsTemplateAddRow ? view.NewRowIndex : grid.ActiveRow.VisibleIndex];
             if (!view.IsCurrentCellInEditMode) Assert.True(view.BeginEdit(true), column);
             view.EditingControl.Text = text;
-            view.EndEdit();
-            Application.DoEvents();
+            if (end != Keys.None) Press(grid, end);
+            else { view.EndEdit(); Application.DoEvents(); }
         }
 
-        // A key pressed in the grid, as its view takes it from the keyboard.
+        // A key pressed in the grid as the message loop hands it to the focused control (the cell's editor while a
+        // cell is edited, else the grid's view): its PreProcessMessage (ProcessCmdKey, then ProcessDialogKey up through
+        // its parents), and a key that is left to the control its own handling (its KeyDown).
         internal static void Press(UltraGrid grid, Keys key)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { new KeyEventArgs(key) });
+            var view = grid.InnerView;
+            Control target = view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view;
+            var m = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            if (target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { m });
             Application.DoEvents();
         }
 

@@ -55,8 +55,7 @@ namespace Landaro.Tests
                     foreach (var line in new[] { ("SW-1101", "10", "30"), ("SW-1102", "5", "40"), ("SW-1101", "-2", "30") })
                         foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", line.Item3), ("location_to_id", "Hovedlager") })
                         {
-                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2);
-                            SalesOrderJobTests.Press(grid, Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
                         }
                     Assert.Equal(3, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
                     // Each message is noted; the posting's questions are answered Yes and its date taken as offered.

@@ -19,6 +19,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private List<UltraGridColumn> viewColumns = new List<UltraGridColumn>();
 		private List<UltraGridRow> viewRows = new List<UltraGridRow>();
 		private bool syncing, resyncAfterEdit, userInput, pushing, fetching;
+		private object opened; // the text the open editor opened with
 
 		public UltraGrid()
 		{
@@ -48,7 +49,7 @@ namespace Infragistics.Win.UltraWinGrid
 					// The cell typed into stays the active cell, now of the new row.
 					ActiveCell = added.Cells[viewColumns[e.ColumnIndex]];
 				}
-				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c) || Equals(e.Value, Shown(c))) return; // an edit ended with the text it opened with writes nothing
+				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c) || Equals(e.Value, opened)) return; // an edit ended with the text it opened with writes nothing
 				var vl = c.ValueList ?? c.Column.ValueList;
 				object v = e.Value;
 				if (vl != null && v is string text) v = vl.GetValue(text) ?? v;
@@ -73,18 +74,29 @@ namespace Infragistics.Win.UltraWinGrid
 				OnDoubleClickRow(new DoubleClickRowEventArgs(viewRows[e.RowIndex], e.ColumnIndex < 0 ? RowArea.RowSelectorArea : RowArea.Cells));
 				TemplateOn(e.ColumnIndex < 0 ? RowEditTemplateUIType.OnDoubleClickRowSelector | RowEditTemplateUIType.OnDoubleClickRow : RowEditTemplateUIType.OnDoubleClickRow, viewRows[e.RowIndex]);
 			};
-			// Each change of the text being typed raises CellChange; the cell's Text reads the typed text meanwhile.
-			EventHandler typed = (s, e) => { if (!syncing && view.CurrentCell != null && CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c) OnCellChange(new CellEventArgs(c)); };
+			// Each change of the text being typed raises CellChange; the cell's Text reads the typed text meanwhile. A row
+			// typed into the new row at the bottom is an item of the list from the first change of the text.
+			EventHandler typed = (s, e) =>
+			{
+				if (syncing || view.CurrentCell == null) return;
+				if (view.CurrentCell.RowIndex == viewRows.Count && view.CurrentCell.ColumnIndex < viewColumns.Count && AddAllowed())
+				{
+					pushing = true;
+					try { if (Rows.AddNewRow() is UltraGridRow added) { viewRows.Add(added); ActiveCell = added.Cells[viewColumns[view.CurrentCell.ColumnIndex]]; } }
+					finally { pushing = false; }
+				}
+				if (CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c) OnCellChange(new CellEventArgs(c));
+			};
 			view.EditingControlShowing += (s, e) => { e.Control.TextChanged -= typed; e.Control.TextChanged += typed; };
 			view.CurrentCellDirtyStateChanged += (s, e) => { if (view.IsCurrentCellDirty && view.CurrentCell is DataGridViewCheckBoxCell) typed(s, e); };
 			view.CellBeginEdit += (s, e) =>
 			{
 				var c = CellAt(e.RowIndex, e.ColumnIndex);
-				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; return; }
+				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; opened = null; return; }
 				if (c == null || c.IsReadOnly || c.Row.Activation == Activation.NoEdit || c.Row.Activation == Activation.Disabled) { e.Cancel = true; return; }
 				var be = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, be);
 				if (be.Cancel) { e.Cancel = true; return; }
-				InEditMode = true; AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
+				InEditMode = true; opened = Shown(c); AfterEnterEditMode?.Invoke(this, EventArgs.Empty);
 			};
 			view.CurrentCellChanged += (s, e) =>
 			{
@@ -119,7 +131,8 @@ namespace Infragistics.Win.UltraWinGrid
 				ActiveRowScrollRegion.Scrolled(view.FirstDisplayedScrollingRowIndex);
 				AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(ActiveRowScrollRegion));
 			};
-			view.KeyDown += (s, e) =>
+			view.KeyDown += (s, e) => ((GridView)view).Keyed(e);
+			((GridView)view).Keyed = e =>
 			{
 				OnKeyDown(e);
 				if (e.Handled) return;
@@ -148,19 +161,42 @@ namespace Infragistics.Win.UltraWinGrid
 		// The cell's value as the grid shows it, not its editor's text.
 		private object Shown(UltraGridCell c) { fetching = true; try { return DisplayValue(c); } finally { fetching = false; } }
 
-		// The view takes Enter as a dialog key, also from a cell's editor, so that it raises no KeyDown: here it goes
-		// through the view's KeyDown as the other keys do. A key that the grid's KeyDown handled gets no processing of
-		// the view's own, as the library gives it none.
+		// The view takes Enter, Tab and Esc as dialog keys, and a cell's editor takes them and the arrow keys before
+		// the view, so that they raise no KeyDown of the grid: here the keys the grid acts on raise its KeyDown first,
+		// and only a key that KeyDown left unhandled gets the view's (or the editor's) processing, as in the library.
 		private sealed class GridView : DataGridView
 		{
-			protected override bool ProcessDialogKey(Keys keyData)
+			internal Action<KeyEventArgs> Keyed;
+			private Keys raised;
+			private static bool GridKey(Keys k) => Array.IndexOf(new[] { Keys.Enter, Keys.Tab, Keys.Escape, Keys.Left, Keys.Right, Keys.Up, Keys.Down }, k & Keys.KeyCode) >= 0;
+			private bool Raise(Keys keyData) { raised = keyData; var e = new KeyEventArgs(keyData); Keyed(e); return e.Handled; }
+			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 			{
-				if ((keyData & Keys.KeyCode) != Keys.Enter) return base.ProcessDialogKey(keyData);
-				var e = new KeyEventArgs(keyData);
-				OnKeyDown(e);
-				return e.Handled || base.ProcessDialogKey(keyData);
+				raised = Keys.None;
+				return EditingControl != null && EditingControl.ContainsFocus && GridKey(keyData) && Raise(keyData) || base.ProcessCmdKey(ref msg, keyData);
 			}
+			protected override bool ProcessDialogKey(Keys keyData) =>
+				raised != keyData && GridKey(keyData) && Raise(keyData) || base.ProcessDialogKey(keyData);
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+		}
+
+		// Activating a cell or row by code ends the edit open on another cell; the view then moves there.
+		public override UltraGridCell ActiveCell { get => base.ActiveCell; set { EndEditFor(value?.Row, value); base.ActiveCell = value; } }
+		public override UltraGridRow ActiveRow { get => base.ActiveRow; set { EndEditFor(value, null); base.ActiveRow = value; } }
+		private void EndEditFor(UltraGridRow row, UltraGridCell cell)
+		{
+			if (syncing || pushing || !InEditMode || !view.IsCurrentCellInEditMode) return;
+			var editing = CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex);
+			if (editing == null ? row != null && row.IsTemplateAddRow && cell == null : editing.Row == row && (cell == null || cell == editing)) return;
+			PerformAction(UltraGridAction.ExitEditMode);
+		}
+		internal override void EndEditForBind() { if (InEditMode && IsHandleCreated && view.IsCurrentCellInEditMode) PerformAction(UltraGridAction.ExitEditMode); }
+		// A value that the code sets on the cell being edited is the editor's text, which ending the edit then keeps.
+		internal override void CellSet(UltraGridCell c)
+		{
+			if (pushing || !InEditMode || view.EditingControl == null || CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) != c) return;
+			syncing = true;
+			try { view.EditingControl.Text = Convert.ToString(opened = Shown(c)); } finally { syncing = false; }
 		}
 		public IUIElementDrawFilter DrawFilter { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
@@ -334,7 +370,8 @@ namespace Infragistics.Win.UltraWinGrid
 				case UltraGridAction.ExitEditMode:
 					if (!InEditMode) return false;
 					var bex = new CancelEventArgs(); BeforeExitEditMode?.Invoke(this, bex); if (bex.Cancel) return false;
-					if (IsHandleCreated) view.EndEdit();
+					// The keyboard focus stays on the grid as its editor closes.
+					if (IsHandleCreated) { bool focused = view.EditingControl?.ContainsFocus == true; view.EndEdit(); if (focused) view.Focus(); }
 					InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); return true;
 				case UltraGridAction.CommitRow: case UltraGridAction.UpdateData: case UltraGridAction.AcceptChanges:
 					if (InEditMode) PerformAction(UltraGridAction.ExitEditMode);
@@ -470,7 +507,7 @@ namespace Infragistics.Win.UltraWinGrid
 				view.RowCount = viewRows.Count + (view.AllowUserToAddRows ? 1 : 0);
 				view.ClearSelection();
 				for (int i = 0; i < viewRows.Count; i++) if (viewRows[i].Selected) view.Rows[i].Selected = true;
-				int ai = ActiveRow == null ? -1 : viewRows.IndexOf(ActiveRow);
+				int ai = ActiveRow == null ? -1 : ActiveRow.IsTemplateAddRow && view.AllowUserToAddRows ? viewRows.Count : viewRows.IndexOf(ActiveRow);
 				if (ai >= 0 && view.Columns.Count > 0)
 				{
 					int ci = ActiveCell == null ? 0 : Math.Max(0, viewColumns.IndexOf(ActiveCell.Column));

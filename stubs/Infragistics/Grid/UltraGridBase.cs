@@ -196,7 +196,8 @@ namespace Infragistics.Win.UltraWinGrid
 		private void Bind(bool hideNewColumns)
 		{
 			bindPending = false;
-			// The active row is left as the grid takes its new rows: its edits are committed, as on leaving a row.
+			// The active row is left as the grid takes its new rows: its open edit ends and its edits are committed, as on leaving a row.
+			EndEditForBind();
 			if (activeRow != null && !activeRow.detached) UpdateRow(activeRow);
 			if (notifying != null) notifying.ListChanged -= OnListChanged;
 			notifying = null;
@@ -339,6 +340,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		internal void FireAfterRowInsert(UltraGridRow row) => OnAfterRowInsert(new RowEventArgs(row));
 		internal virtual void FireBeforeRowInsert(BeforeRowInsertEventArgs e) { }
+		internal virtual void CellSet(UltraGridCell cell) { }
+		internal virtual void EndEditForBind() { }
 
 		// ---- cells and rows ----
 		internal bool SetCellValue(UltraGridCell cell, object value)
@@ -364,6 +367,7 @@ namespace Infragistics.Win.UltraWinGrid
 			// A list that does not report its changes still gets the row's InitializeRow, as a DataView's change does.
 			if (cell.Row.initCount == inits) FireInitializeRow(cell.Row, true);
 			OnAfterCellUpdate(new CellEventArgs(cell));
+			CellSet(cell);
 			RequestSync();
 			return true;
 		}
