@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Finans -> Kassekladder: a journal with a creditor line and a customer line against a finance account, typed
+    // Finans -> Kassekladder: a journal with a creditor voucher and a customer voucher against a finance account, typed
     // through the grid and booked to the creditor's and the customer's open items and the ledger.
     [Collection("Database")]
     public class JournalPartnerLinesTests
@@ -79,20 +79,20 @@ namespace Landaro.Tests
                 Tool(picker, "vaelgkladde");
                 var form = main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
 
-                // One voucher: the creditor paid, the customer's payment received, the bank account the other side.
+                // Two vouchers: the creditor paid from the bank account, the customer's payment received into it; each cell
+                // ended with Enter, and Enter through the line's last columns stores the line and opens the next one.
                 var grid = Field<UltraGrid>(form, "gridFinansLinje");
-                foreach (var line in new[] { ("Kreditor", "JP-K1", "1000"), ("Debitor", "JP-D1", "-400"), ("Finans", "5820", "-600") })
+                foreach (var line in new[] { ("1", "Kreditor", "JP-K1", "1000"), ("1", "Finans", "5820", "-1000"), ("2", "Debitor", "JP-D1", "-400"), ("2", "Finans", "5820", "400") })
                 {
-                    foreach (var cell in new[] { ("BilagsNr", "1"), ("DType", line.Item1), ("DKontoNr", line.Item2), ("Tekst", "JP betaling"), ("Belob", line.Item3) })
-                    {
-                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
-                    }
-                    grid.InnerView.CurrentCell = grid.InnerView["Mkonto", grid.InnerView.CurrentCell.RowIndex];
-                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                    foreach (var cell in new[] { ("BilagsNr", line.Item1), ("DType", line.Item2), ("DKontoNr", line.Item3), ("Tekst", "JP betaling"), ("Belob", line.Item4) })
+                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Enter);
+                    var row = grid.ActiveRow;
+                    for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    Assert.True(grid.ActiveRow.IsTemplateAddRow && grid.ActiveCell.Column.Key == "Dato");
                 }
-                // The journal holds the three lines typed, no empty line beside them.
-                Assert.Equal("Debitor|JP-D1|-400.00|deposit Finans|5820|-600.00|finance Kreditor|JP-K1|1000.00|payout",
-                    Amounts("SELECT DType, DKontoNr, Belob, post_type FROM KasseKladde WHERE KladdeId = " + journal + " ORDER BY DType"));
+                // The journal holds the four lines typed, no empty line beside them.
+                Assert.Equal("Debitor|JP-D1|-400.00|deposit Finans|5820|-1000.00|finance Finans|5820|400.00|finance Kreditor|JP-K1|1000.00|payout",
+                    Amounts("SELECT DType, DKontoNr, Belob, post_type FROM KasseKladde WHERE KladdeId = " + journal + " ORDER BY DType, Belob"));
 
                 // "Ønsker du at bogføre kladden ??": yes; any other box is kept to be shown.
                 var shown = new System.Collections.Generic.List<string>();
@@ -108,7 +108,7 @@ namespace Landaro.Tests
                 Assert.DoesNotContain(shown, d => d.Contains("fejl i kladden"));
                 Assert.Equal("1000.00", Amounts("SELECT BelobRV FROM Krepost WHERE KontoNr = 'JP-K1'"));
                 Assert.Equal("-400.00", Amounts("SELECT BelobRV FROM Debpost WHERE KontoNr = 'JP-D1'"));
-                Assert.Equal("-600.00", Amounts("SELECT BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr = '5820' AND Tekst LIKE 'JP betaling%'"));
+                Assert.Equal("-1000.00 400.00", Amounts("SELECT BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr = '5820' AND Tekst LIKE 'JP betaling%' ORDER BY BelobRV"));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
                 Assert.Empty(MainFormHost.Errors);
             }

@@ -79,11 +79,11 @@ namespace Landaro.Tests
 
         internal static void Key(Form form, Keys key) => SalesOrderJobTests.Press(Field<UltraGrid>(form, "GridLines"), key);
 
-        // A cell typed into as its user does: the cell made active, its value entered, then Enter.
-        internal static void Type(Form form, string column, object value)
+        // A cell typed into as its user does: the cell made active, its value entered, then Enter (or the key given).
+        internal static void Type(Form form, string column, object value, Keys key = Keys.Enter)
         {
             var grid = Field<UltraGrid>(form, "GridLines");
-            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), key);
         }
 
         // The rows of a query, each as its values joined (numbers without trailing zeros), rows joined by '|'.
@@ -195,8 +195,9 @@ namespace Landaro.Tests
             using (var form = OpenAtStartUp())
             {
                 AddOrder(form);
-                Type(form, "VareNr", "PP-1");
-                Type(form, "Antal", 3m);
+                // The line typed with Tab.
+                Type(form, "VareNr", "PP-1", Keys.Tab);
+                Type(form, "Antal", 3m, Keys.Tab);
                 Key(form, Keys.Down);
                 Tool(form, "refresh");
                 var check = Field<Control>(form, "tbx_total_check_value");

@@ -72,11 +72,12 @@ namespace Landaro.Tests
                     InventoryJobsTests.Answering(location, () => InventoryJobsTests.Press(form, "Hent aktuelt lager"));
                     var grid = SalesOrderJobTests.Field<UltraGrid>(form, "gridVare");
                     Assert.Equal(Items, grid.Rows.Select(r => Convert.ToString(r.Cells["VareNr"].Value)).Where(Items.Contains).ToArray());
-                    // The first two lines typed one after the other, then the last line (the third is left as it is).
+                    // The first two lines typed one after the other (a negative count is counted as 0), then the last line (the
+                    // third is left as it is).
                     TypeEnter(grid, Items[0], "18");
-                    TypeEnter(grid, Items[1], "5");
+                    TypeEnter(grid, Items[1], "-3");
                     TypeEnter(grid, Items[3], "3");
-                    Assert.Equal("SC-1001:18.00:1|SC-1002:5.00:1|SC-1101:0.00:0|SC-1102:3.00:1", string.Join("|", Items.Select(i => Convert.ToString(Exec(
+                    Assert.Equal("SC-1001:18.00:1|SC-1002:0.00:1|SC-1101:0.00:0|SC-1102:3.00:1", string.Join("|", Items.Select(i => Convert.ToString(Exec(
                         "SELECT VareNr + ':' + CAST(CAST(OptaltAntal AS decimal(18,2)) AS varchar(20)) + ':' + CAST(CAST(Opdateret AS int) AS varchar(1)) FROM inven_counting WHERE VareNr = '" + i + "'")))));
                     // Booked into a stock journal (the count is deleted and the grid bound again), which is posted.
                     InventoryJobsTests.Answering(location, () => SalesOrderJobTests.Field<Infragistics.Win.Misc.UltraButton>(form, "btn_book").PerformClick());
@@ -85,7 +86,7 @@ namespace Landaro.Tests
                 InventoryJobsTests.PostJournal(journal, location);
 
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal("18|5|8|3", string.Join("|", Items.Select(i => Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + i + "' AND location_id = " + location)).ToString("0"))));
+                Assert.Equal("18|0|8|3", string.Join("|", Items.Select(i => Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + i + "' AND location_id = " + location)).ToString("0"))));
             }
             finally { CleanUp(); }
         }

@@ -64,13 +64,13 @@ namespace Landaro.Tests
         internal static void Tool(Form form, string key) =>
             Call(form, "UltraToolbarsManager1_ToolClick", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)));
 
-        // A new line at the bottom with the item typed in its number cell and the quantity in its own.
+        // A new line at the bottom with the item typed in its number cell and the quantity in its own, each ended with Tab.
         internal static void AddLine(Work_order_2024 form, string item, decimal quantity)
         {
             Call(form, "InsertNewLine", new object[] { null });
             UltraGrid lines = Field<UltraGrid>(form, "GridLines");
-            SalesOrderJobTests.TypeCell(lines, "VareNr", item);
-            SalesOrderJobTests.TypeCell(lines, "Antal", quantity.ToString());
+            SalesOrderJobTests.TypeCell(lines, "VareNr", item, Keys.Tab);
+            SalesOrderJobTests.TypeCell(lines, "Antal", quantity.ToString(), Keys.Tab);
         }
 
         // The main form's task loop, on a thread of its own as it runs it (the message boxes it raises are closed meanwhile).

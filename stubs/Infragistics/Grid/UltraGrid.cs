@@ -40,15 +40,6 @@ namespace Infragistics.Win.UltraWinGrid
 			};
 			void PushValue(DataGridViewCellValueEventArgs e)
 			{
-				if (e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed())
-				{
-					// The user typed into the new row at the bottom: the list gets a new item for it.
-					var added = Rows.AddNewRow();
-					if (added == null) return;
-					viewRows.Add(added);
-					// The cell typed into stays the active cell, now of the new row.
-					ActiveCell = added.Cells[viewColumns[e.ColumnIndex]];
-				}
 				if (!(CellAt(e.RowIndex, e.ColumnIndex) is UltraGridCell c) || Equals(e.Value, opened)) return; // an edit ended with the text it opened with writes nothing
 				var vl = c.ValueList ?? c.Column.ValueList;
 				object v = e.Value;
@@ -139,6 +130,12 @@ namespace Infragistics.Win.UltraWinGrid
 				var special = (e.Shift ? SpecialKeys.Shift : 0) | (e.Control ? SpecialKeys.Ctrl : 0) | (e.Alt ? SpecialKeys.Alt : 0);
 				var m = KeyActionMappings.Find(e.KeyCode, CurrentState, special);
 				if (m != null) { e.Handled = true; PerformAction(m.ActionCode, e.Shift, e.Control); }
+				// Tab left unhandled moves to the next (Shift: previous) cell that is a tab stop, whose editor opens if one was open.
+				else if (e.KeyCode == Keys.Tab && !e.Control && ActiveCell != null)
+				{
+					bool edit = InEditMode;
+					if (e.Handled = PerformAction(e.Shift ? UltraGridAction.PrevCellByTab : UltraGridAction.NextCellByTab) && edit) PerformAction(UltraGridAction.EnterEditMode);
+				}
 			};
 			view.KeyUp += (s, e) => OnKeyUp(e);
 			view.KeyPress += (s, e) => OnKeyPress(e);
