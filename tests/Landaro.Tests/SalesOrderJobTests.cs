@@ -106,11 +106,12 @@ namespace Landaro.Tests
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    // Two item lines typed into the grid (product number, quantity), each left with Down.
-                    foreach (string quantity in new[] { "2", "1" })
+                    // Two item lines typed into the grid (product number, quantity), the first with Enter, the second with
+                    // Tab, each left with Down.
+                    foreach (var line in new[] { ("2", Keys.Enter), ("1", Keys.Tab) })
                     {
-                        TypeCell(grid, "VareNr", "PT-1");
-                        TypeCell(grid, "Antal", quantity);
+                        TypeCell(grid, "VareNr", "PT-1", line.Item2);
+                        TypeCell(grid, "Antal", line.Item1, line.Item2);
                         Press(grid, Keys.Down);
                     }
                     Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
