@@ -112,7 +112,7 @@ namespace Landaro.Shared_forms
                                                     // F5 is sent to the form so the product search opens
                                                     // after this dialog. The cell fails whichever answer
                                                     // is chosen.
-                                                    _cell_is_ok = false; SendKeys.Send("{F5}");
+                                                    _cell_is_ok = false; GridFunction.send_key(GridLines, Keys.F5);
                                                 }
                                                 else
                                                 {
@@ -129,7 +129,7 @@ namespace Landaro.Shared_forms
                                                 {
                                                     if (LandaroMessageBox.Show("Kontonummer " + _Product_No + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                                     {
-                                                        _cell_is_ok = false; SendKeys.Send("{F5}");
+                                                        _cell_is_ok = false; GridFunction.send_key(GridLines, Keys.F5);
                                                     }
                                                     else
                                                     {

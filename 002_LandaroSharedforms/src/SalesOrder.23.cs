@@ -550,7 +550,7 @@ namespace Landaro.Shared_forms
                                                         // DOWN moves past it.
                                                         if (_line_list[0].id == 0 && _line_list[0].HovedVareNr != "")
                                                         {
-                                                            SendKeys.Send("{ESCAPE}");
+                                                            GridFunction.send_key(GridLines, Keys.Escape);
                                                             if (GridLines.Rows.Count > 0)
                                                             {
                                                                 GridLines.Rows[GridLines.Rows.Count - 1].Activate();
@@ -866,7 +866,7 @@ namespace Landaro.Shared_forms
                                         {
                                             if (_line_list[0].id == 0)
                                             {
-                                                SendKeys.Send("{ESCAPE}");
+                                                GridFunction.send_key(GridLines, Keys.Escape);
                                             }
                                         }
                                     }
@@ -1409,7 +1409,7 @@ namespace Landaro.Shared_forms
                                     }
                                     else
                                     {
-                                        SendKeys.Send("{F3}");
+                                        GridFunction.send_key(GridLines, Keys.F3);
                                     }
                                     break;
                                 case "betegnelse":
@@ -1418,7 +1418,7 @@ namespace Landaro.Shared_forms
                                     // sideways.
                                     if (_current_cell.Column.Key.ToLower() == last_line_col.ToLower() || _FakturaLineTypes_now == SalesLineTypes.Text)
                                     {
-                                        SendKeys.Send("{F3}");
+                                        GridFunction.send_key(GridLines, Keys.F3);
                                     }
                                     else
                                     {
@@ -1431,7 +1431,7 @@ namespace Landaro.Shared_forms
                                     // cell and Tab is left to the grid.
                                     if (_current_cell.Column.Key.ToLower() == last_line_col.ToLower() && GridLines.DisplayLayout.ActiveRow.VisibleIndex == GridLines.DisplayLayout.Rows.VisibleRowCount - 1)
                                     {
-                                        SendKeys.Send("{F3}");
+                                        GridFunction.send_key(GridLines, Keys.F3);
                                     }
                                     else
                                     {

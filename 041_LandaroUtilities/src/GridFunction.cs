@@ -29,6 +29,23 @@ namespace Landaro.Utilities
         public static string Database_column_names_captions(int index) { return _database_column_names_captions[index]; }
 
         /// <summary>
+        /// Sends a key as SendKeys does: once the key being handled is done, it reaches the control that has the
+        /// focus (the grid or its cell's editor) as the message loop hands it on. Under Mono, SendKeys sends a key
+        /// that types no character (F3, F5, Esc) as the letter of its number.
+        /// </summary>
+        public static void send_key(UltraGrid grid, Keys key)
+        {
+            grid.BeginInvoke((MethodInvoker)(() =>
+            {
+                Control focused = grid.TopLevelControl ?? grid;
+                while (focused.Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus) is Control inner) focused = inner;
+                var m = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+                if (focused.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(focused, new object[] { m });
+            }));
+        }
+
+        /// <summary>
         /// Gå til næste inputfelt i griddet
         /// </summary>
         public static void select_next_cell_by_tab(UltraGrid grid, bool open_dropdown = false)

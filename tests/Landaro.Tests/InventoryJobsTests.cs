@@ -144,7 +144,8 @@ namespace Landaro.Tests
         }
 
         // Lagerkladder: a new journal added and picked, two lines typed into it (3 more of one product, 2 fewer of the
-        // other), posted: the stock and its sums move by the lines and the lines leave the journal (kept, as a new one is).
+        // other; each cell ended with Enter), posted: the stock and its sums move by the lines and the lines leave the journal
+        // (kept, as a new one is).
         [Fact]
         public void Inventory_journal_typed_with_two_lines_is_posted_to_stock()
         {
@@ -169,7 +170,7 @@ namespace Landaro.Tests
                     {
                         foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Hovedlager") })
                         {
-                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Enter);
                         }
                     }
                     Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));

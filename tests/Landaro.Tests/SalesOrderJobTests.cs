@@ -106,13 +106,17 @@ namespace Landaro.Tests
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    // Two item lines typed into the grid (product number, quantity), the first with Enter, the second with
-                    // Tab, each left with Down.
-                    foreach (var line in new[] { ("2", Keys.Enter), ("1", Keys.Tab) })
+                    // Two item lines typed into the grid (product number, quantity), each cell ended with Enter to the last
+                    // column, whose Enter saves the line (the screen sends itself F3) and opens the next.
+                    foreach (var quantity in new[] { "2", "1" })
                     {
-                        TypeCell(grid, "VareNr", "PT-1", line.Item2);
-                        TypeCell(grid, "Antal", line.Item1, line.Item2);
-                        Press(grid, Keys.Down);
+                        TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                        TypeCell(grid, "Antal", quantity, Keys.Enter);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" })
+                        {
+                            Assert.Equal(column, grid.ActiveCell.Column.Key);
+                            Press(grid, Keys.Enter);
+                        }
                     }
                     Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                     Tool(form, "udlæs");
