@@ -106,16 +106,16 @@ namespace Landaro.Tests
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    // Two item lines typed into the grid (product number, quantity), each cell ended with Enter to the last
-                    // column, whose Enter saves the line (the screen sends itself F3) and opens the next.
-                    foreach (var quantity in new[] { "2", "1" })
+                    // Two item lines typed into the grid (product number, quantity), each cell of the first ended with Enter,
+                    // of the second with Tab, to the last column, whose key saves the line (the screen sends itself F3).
+                    foreach (var (quantity, key) in new[] { ("2", Keys.Enter), ("1", Keys.Tab) })
                     {
-                        TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
-                        TypeCell(grid, "Antal", quantity, Keys.Enter);
+                        TypeCell(grid, "VareNr", "PT-1", key);
+                        TypeCell(grid, "Antal", quantity, key);
                         foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" })
                         {
                             Assert.Equal(column, grid.ActiveCell.Column.Key);
-                            Press(grid, Keys.Enter);
+                            Press(grid, key);
                         }
                     }
                     Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
