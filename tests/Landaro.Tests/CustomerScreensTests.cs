@@ -107,14 +107,7 @@ namespace Landaro.Tests
             const string clean = "DELETE FROM Finansposter WHERE TransAkt = 917301; DELETE FROM FAKHVD WHERE BilagsNr = 917003";
             Exec(clean + "; INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn, TransAkt) VALUES (1, 1, 917003, '2001-03-15', 'CS-2', 'Fakturakunde', 917301);"
                 + " INSERT INTO Finansposter (Company, KontoNr, Dato, Tekst, BelobRV, TransAkt) VALUES (1, '1010', '2001-03-15', 'Faktura 917003', -100, 917301)");
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
-                dates.dtpListStartDate.DateTime = new DateTime(2001, 3, 1);
-                dates.dtpListSlutDate.DateTime = new DateTime(2001, 3, 31);
-                dates.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = WorkOrderTests.March2001;
             try
             {
                 using (var form = MainFormHost.Open<BookedSales>("Sales", "Bogførte salgsordre", "", 1))

@@ -112,6 +112,16 @@ namespace Landaro.Tests
             }
         }
 
+        // The period prompt of a Periode key answered with March 2001, as its user picks it.
+        internal static bool March2001(Form f)
+        {
+            if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
+            dates.dtpListStartDate.DateTime = new DateTime(2001, 3, 1);
+            dates.dtpListSlutDate.DateTime = new DateTime(2001, 3, 31);
+            dates.DialogResult = DialogResult.OK;
+            return true;
+        }
+
         // "Arbejdsordre arkiv": an order archived in a year before the listed periods is listed after the ribbon's
         // Periode key takes its month.
         [Fact]
@@ -119,14 +129,7 @@ namespace Landaro.Tests
         {
             Exec("DELETE FROM OPGHVD WHERE BilagsNr = 990204;"
                 + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate) VALUES (1, 9, 990204, 5, 'Gammel opgave', '2001-03-15', '2001-03-15');");
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
-                dates.dtpListStartDate.DateTime = new DateTime(2001, 3, 1);
-                dates.dtpListSlutDate.DateTime = new DateTime(2001, 3, 31);
-                dates.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = March2001;
             try
             {
                 using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
