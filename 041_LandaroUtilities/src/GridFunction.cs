@@ -30,10 +30,10 @@ namespace Landaro.Utilities
 
         /// <summary>
         /// Sends a key as SendKeys does: once the key being handled is done, it reaches the control that has the
-        /// focus (the grid or its cell's editor) as the message loop hands it on. Under Mono, SendKeys sends a key
-        /// that types no character (F3, F5, Esc) as the letter of its number.
+        /// focus in the control's window (the grid or its cell's editor) as the message loop hands it on. Under Mono,
+        /// SendKeys sends a key that types no character (F3, F5, Esc) as the letter of its number.
         /// </summary>
-        public static void send_key(UltraGrid grid, Keys key)
+        public static void send_key(Control grid, Keys key)
         {
             grid.BeginInvoke((MethodInvoker)(() =>
             {
