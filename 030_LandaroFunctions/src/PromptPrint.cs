@@ -121,7 +121,8 @@ namespace Landaro.Functions
         /// <summary>
         /// A drop-down of output types whose SelectedIndex is the RepOutputType value of the chosen
         /// entry (not its position), so it stays right when some types are not offered. Setting a
-        /// value that is not offered selects the first entry.
+        /// value that is not offered selects the first entry. It hides ComboBox.SelectedIndex rather than
+        /// overriding it, as the box itself (drawing, arrow keys) reads that one as the list position.
         /// </summary>
         public class OutputTypeComboBox : ComboBox
         {
@@ -137,7 +138,7 @@ namespace Landaro.Functions
                 if (Items.Count > 0) base.SelectedIndex = 0;
             }
 
-            public override int SelectedIndex
+            public new int SelectedIndex
             {
                 get
                 {

@@ -433,7 +433,7 @@ namespace Landaro.Utilities
         [Description("Faktureret")] Faktureret = 8,
         Afsluttet = afsluttet,
         [Description("Private")] Private = 9,
-        [Description("Faktura")] Faktura = 10,
+        [Description("Udlæst faktura")] Faktura = Udlæst,
         Order = Ordre,
         [Description("FaktureretIkkeAfsluttet")]FaktureretIkkeAfsluttet = 11,
         [Description("Invoiced")]Invoiced = 12,
@@ -446,7 +446,7 @@ namespace Landaro.Utilities
         [Description("Bogført faktura")] Booket = Bogført,
         [Description("Tilbud")] Offer = Tilbud,
         [Description("Følgeseddel")] Delivery_Note = Følgeseddel,
-        [Description("Faktura")] Invoice = Faktura,
+        [Description("Udlæst faktura")] Invoice = Faktura,
         [Description("Dummie")] Dummie = 18,
         [Description("Leveret")] Leveret = 19,
         [Description("Slettet")] Slettet = 20,
@@ -597,7 +597,7 @@ namespace Landaro.Utilities
     }
 
     public enum PosPayMergeType { [Description("Sammenlæg")]Sammenlaeg = 0, [Description("Spørg om sammenlæg")]AskSammenlaeg = 1, [Description("Sammenlæg ikke")]NotSammenlaeg = 2, AUTOMATIC = Sammenlaeg, ASK = AskSammenlaeg }
-    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4, PreView = Preview, EMail = Email, Mail = Email, Print = Printer, [Description("PDF")]PDF = 5, Pdf = PDF, [Description("Excel")]Excel = 6, [Description("Viser")]Viewer = 7, [Description("GoBD rapport")]GoBD_Report = 8,
+    public enum RepOutputType { [Description("Skærm")]Screen = 0, [Description("Printer")]Printer = 1, [Description("Mailservice")]Email = 2, [Description("Outlook")]Outlook = 3, [Description("Vis udskrift")]Preview = 4, [Description("Vis udskrift")]PreView = Preview, [Description("Mailservice")]EMail = Email, [Description("Mailservice")]Mail = Email, [Description("Printer")]Print = Printer, [Description("PDF")]PDF = 5, [Description("PDF")]Pdf = PDF, [Description("Excel")]Excel = 6, [Description("Viser")]Viewer = 7, [Description("GoBD rapport")]GoBD_Report = 8,
         [Description("Mailservice")] MailService = Email,
         [Description("PDF")] PDF_file = PDF,
         [Description("Mailservice")] MAIL = Email,
@@ -890,7 +890,7 @@ namespace Landaro.Utilities
         Oprettet = PurchCreatedNote,
         [Description("Oprettet")] Created = PurchCreatedNote,
         [Description("Faktureret")]Faktureret = 6,
-        Forespøgsel = PurchRequestNote,
+        [Description("Forespørgsel")] Forespøgsel = PurchRequestNote,
         [Description("Forespørgsel")] Request = PurchRequestNote,
         [Description("Rekvisition")] Rekvisition = PurchOrderNote,
         [Description("Rekvisition")] Requisition = PurchOrderNote,

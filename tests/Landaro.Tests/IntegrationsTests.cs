@@ -52,7 +52,7 @@ namespace Landaro.Tests
 
             Assert.True(header.id > 0);
             var p = new SqlParameter("@id", header.id);
-            Assert.Equal("IT-D1|Import Kunde|4|REF-7|Lager Nord|Aarhus|Web|10",
+            Assert.Equal("IT-D1|Import Kunde|4|REF-7|Lager Nord|Aarhus|Web|4",
                 Convert.ToString(DatabaseTests.Exec("SELECT FakKundeNr + '|' + FakKundeNavn + '|' + CAST(BilagsType AS varchar(5)) + '|' + KundeReference + '|' + LevKundeNavn + '|' + LevKundeBy + '|' + Alfa1 + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", p)));
         }
 

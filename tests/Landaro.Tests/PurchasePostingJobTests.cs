@@ -138,20 +138,22 @@ namespace Landaro.Tests
             Tool(form, "add");
         }
 
-        // "Købsordre": an order made directly as a delivery note and one made directly as an invoice by their keys on the
-        // screen's ribbon, the first closed with Udlæs: each is stored for the creditor chosen in its search, in its status.
+        // "Købsordre": orders made directly as a request, a delivery note and an invoice by their keys on the screen's
+        // ribbon, each but the last closed with Udlæs: each is stored for the creditor chosen in its search, in its status.
         [Fact]
-        public void Purchase_order_is_made_directly_as_a_delivery_note_and_as_an_invoice()
+        public void Purchase_order_is_made_directly_as_a_request_a_delivery_note_and_an_invoice()
         {
             using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
             {
                 Answer();
+                InventoryJobsTests.Press(form, "addrequest");
+                InventoryJobsTests.Press(form, "udlæs");
                 InventoryJobsTests.Press(form, "adddeliverynote");
                 InventoryJobsTests.Press(form, "udlæs");
                 InventoryJobsTests.Press(form, "addinvoice");
             }
             Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
-            Assert.Equal("3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
+            Assert.Equal("1 Forespørgsel|3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after

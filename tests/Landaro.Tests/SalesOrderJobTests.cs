@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // "Salgsordre" (SalesMenuClicked): the SalesOrder screen makes a draft for the customer picked in its search, opens
-    // it again with its lines, and books it through its toolbar and BookSalesOrderPrompt; the main form's task loop
+    // it again with its lines, prints it with Udskriv kladde, and books it through its toolbar and BookSalesOrderPrompt; the main form's task loop
     // posts the queued order (BookSalesOrder, BookingFuncs). The chart and customer rows are those of PostingTests.
     [Collection("Database")]
     public class SalesOrderJobTests
@@ -52,7 +52,11 @@ namespace Landaro.Tests
         internal static void Press(UltraGrid grid, Keys key)
         {
             var view = grid.InnerView;
-            Control target = view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view;
+            Press(view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view, key);
+        }
+
+        internal static void Press(Control target, Keys key)
+        {
             var m = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
             if (target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { m });
@@ -94,8 +98,15 @@ namespace Landaro.Tests
                     f.DialogResult = answered.Add(f) ? DialogResult.OK : DialogResult.Cancel;
                     return true;
                 }
+                // Udskriv kladde's print prompt and invoice prompt, accepted as they open.
+                if (f is Functions.PromptPrint || f is Shared_forms.FakPrompt)
+                {
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                }
                 return false;
             };
+            int output = GlobalVar.PrintOutputTo;
             try
             {
                 using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
@@ -127,6 +138,18 @@ namespace Landaro.Tests
                     Tool(form, "indlæs");
                     Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
                     Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+
+                    // The Faktura key's draft is an invoice draft (Udlæst faktura, 4): with payment terms picked in its head,
+                    // Udskriv kladde, its prompts accepted as they open, shows the invoice layout with both lines.
+                    Assert.Equal("Udlæst faktura|4", Convert.ToString(Exec("SELECT OrdreStatus + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    FastReport.Report before = FastReport.Report.LastShown;
+                    var terms = Field<UltraCombo>(form, "cbBetaling");
+                    terms.Value = 1;
+                    foreach (Binding b in terms.DataBindings) b.WriteValue();
+                    Tool(form, "print draft");
+                    Assert.NotSame(before, FastReport.Report.LastShown);
+                    Assert.EndsWith("DebitorFakKre_dk.frx", FastReport.Report.LastShown.FileName);
+                    Assert.Equal("PT-1|PT-1", string.Join("|", ((System.Data.DataTable)FastReport.Report.LastShown.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"])));
 
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
@@ -199,6 +222,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
+                GlobalVar.PrintOutputTo = output;
                 GlobalVar.SalesOrderToBook.Clear();
                 Exec(Clean);
                 GlobalVar.WorkDate = workDate;
