@@ -164,6 +164,8 @@ namespace Landaro.Shared_forms
 
             //initalize tab
             MenuClass.CreateTab(Name.Replace("_2024", ""), ultraToolbarsManager1);
+            // The archive's period key, built from the same work_order rows, is not acted on here.
+            ultraToolbarsManager1.Tools["period"].SharedProps.Visible = false;
 
             
             // Setting05 switches between a tree view (MultiBand, with the parent work order menu

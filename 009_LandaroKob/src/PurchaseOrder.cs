@@ -93,6 +93,10 @@ namespace Landaro.Shared_forms
                 ultraToolbarsManager1.Tools["book"].SharedProps.Visible = false;
                 ultraToolbarsManager1.Tools["Print draft"].SharedProps.Visible = false;
                 ultraToolbarsManager1.Tools["orderflow"].SharedProps.Visible = false;
+                ultraToolbarsManager1.Tools["addrequest"].SharedProps.Visible = false;
+                ultraToolbarsManager1.Tools["addrequisition"].SharedProps.Visible = false;
+                ultraToolbarsManager1.Tools["adddeliverynote"].SharedProps.Visible = false;
+                ultraToolbarsManager1.Tools["addinvoice"].SharedProps.Visible = false;
                 // Archive mode opens tabs 0 to 3 for viewing and keeps tab 4 closed.
                 mcTab.Tabs[0].Enabled = true;
                 mcTab.Tabs[1].Enabled = true;

@@ -404,7 +404,10 @@ namespace MenuToolLib
                                         // only through GetAllToolPopup.
                                         if (int.Parse(dr3["ToolRibbonTool_ToolType"].ToString()) == 0 && int.Parse(dr3["ToolRibbonTool_PopUp"].ToString()) == 0)
                                         {
-                                            CreateButtonTool(dr3["ToolRibbonTool_Key"].ToString(), LanguageAll.GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix,1),
+                                            // An empty translation shows the seeded caption, as 030's CreateTab does.
+                                            string _thisCaption = LanguageAll.GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix,1);
+                                            if (string.IsNullOrEmpty(_thisCaption)) _thisCaption = dr3["ToolRibbonTool_Caption"].ToString();
+                                            CreateButtonTool(dr3["ToolRibbonTool_Key"].ToString(), _thisCaption,
                                                 _thisToolBar, dr3["ToolRibbonTool_Shortcut"].ToString(), dr3["ToolRibbonTool_ToolTip"].ToString(), dr3["ToolRibbonTool_ImageName"].ToString());
 
                                             // AddTool puts an instance of the tool registered by

@@ -100,6 +100,26 @@ namespace Landaro.Tests
             Assert.DoesNotContain(MainFormHost.Errors, e => e.GetBaseException() is KeyNotFoundException);
         }
 
+        // A screen hides the shared keys that its handler doesn't act on and shows each key with a caption: Arbejdsordre
+        // has no Periode (the archive's, with its caption), Bogførte købsordre none of the create keys, and every key
+        // of Produkter (built in English, whose labels lack most of them) shows its caption.
+        [Fact]
+        public void Screens_show_the_keys_they_act_on_with_their_captions()
+        {
+            _ = MainFormHost.Main;
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                Assert.Null(Shown(form, "period"));
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+                Assert.Equal("Periode", Shown(form, "period")?.SharedProps.Caption);
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
+                Assert.All(new[] { "addrequest", "addrequisition", "adddeliverynote", "addinvoice" }, k => Assert.Null(Shown(form, k)));
+            using (var form = MainFormHost.Open<Landaro.Vare.FormProductCatalog>("Inventory", "Produkter", "", 1))
+            {
+                var keys = "add|edit|save|cancel|delete|refresh|search|documents|printform|transakt|batchserie|localmenu|exitform".Split('|');
+                Assert.Empty(keys.Where(k => string.IsNullOrEmpty(Shown(form, k)?.SharedProps.Caption)));
+            }
+        }
+
         // "CRM kontakter": a contact's name changed after the toolbar's edit and stored by its save.
         [Fact]
         public void Crm_contact_is_edited_and_saved_through_the_toolbar()
