@@ -587,12 +587,12 @@ namespace Landaro.Shared_forms
                                                         // A line that is still unsaved (id 0) but has a main
                                                         // product number is left with a queued Escape. Focus
                                                         // then goes to the last row and a queued Down.
-                                                        // SendKeys only queues these keys, so they are
+                                                        // send_key and SendKeys only queue these keys, so they are
                                                         // handled by this method again after it returns, not
                                                         // inside this call.
                                                         if (_line_list[0].id == 0 && _line_list[0].HovedVareNr != "")
                                                         {
-                                                            SendKeys.Send("{ESCAPE}");
+                                                            GridFunction.send_key(GridLines, Keys.Escape);
 
                                                             if (GridLines.Rows.Count > 0)
                                                             {
@@ -852,7 +852,7 @@ namespace Landaro.Shared_forms
                                     // focus moves to the next cell.
                                     if (sales_settings.line_column_tax_code_tab == false || _current_cell.Column.Key.ToLower() == last_line_col.ToLower())
                                     {
-                                        SendKeys.Send("{F3}");
+                                        GridFunction.send_key(GridLines, Keys.F3);
                                     }
                                     else
                                     {
@@ -867,7 +867,7 @@ namespace Landaro.Shared_forms
                                     // here.
                                     if (_current_cell.Column.Key.ToLower() == last_line_col.ToLower() || _FakturaLineTypes_now == SalesLineTypes.Text)
                                     {
-                                        SendKeys.Send("{F3}");
+                                        GridFunction.send_key(GridLines, Keys.F3);
                                     }
                                     else
                                     {
@@ -883,7 +883,7 @@ namespace Landaro.Shared_forms
                                     {
                                         if (GridLines.DisplayLayout.ActiveRow.VisibleIndex == GridLines.DisplayLayout.Rows.VisibleRowCount - 1)
                                         {
-                                            SendKeys.Send("{F3}");
+                                            GridFunction.send_key(GridLines, Keys.F3);
                                         }
                                         else if (e.KeyCode != Keys.Tab)
                                         {
@@ -1102,7 +1102,7 @@ namespace Landaro.Shared_forms
                             // temporary line.
                             if (_line_list.Count == 1 && _line_list[0].id == 0)
                             {
-                                SendKeys.Send("{ESCAPE}");
+                                GridFunction.send_key(GridLines, Keys.Escape);
                             }
                         }
 

@@ -145,7 +145,7 @@ namespace Landaro.Shared_forms
                                                             // Answering Yes sends F5 to the focused control so
                                                             // that the product or account search opens. The cell
                                                             // stays invalid, so focus does not leave it.
-                                                            SendKeys.Send("{F5}");
+                                                            GridFunction.send_key(GridLines, Keys.F5);
                                                             return _cell_is_ok;
                                                         }
                                                         else
@@ -170,7 +170,7 @@ namespace Landaro.Shared_forms
                                                         if (LandaroMessageBox.Show("Kontonummer " + _cell_text + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                                         {
                                                             _cell_is_ok = false;
-                                                            SendKeys.Send("{F5}");
+                                                            GridFunction.send_key(GridLines, Keys.F5);
                                                             return _cell_is_ok;
                                                         }
                                                         else

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
@@ -52,6 +53,105 @@ namespace Landaro.Tests
                 Assert.Equal(300m, decimal.Parse(Field<UltraTextEditor>(frm, "tbSubtotal").Text));
                 Assert.Equal(75m, decimal.Parse(Field<UltraTextEditor>(frm, "tbMoms").Text));
                 Assert.Equal(375m, decimal.Parse(Field<UltraTextEditor>(frm, "tbTotal").Text));
+            }
+        }
+
+        // Salgsordre, a line's menu "Rediger stykliste": two lines typed into the empty Stykliste, each cell ended with
+        // Enter (the last column's Enter saves the line and opens the next, the screen sending itself F3), a number
+        // that no product has answered Ja to "Vil du søge …?" (the screen sends itself F5, which opens the search),
+        // then Ok: both lines are stored under the order line.
+        [Fact]
+        public void Bill_of_materials_typed_with_enter_keeps_each_line_and_its_unknown_number_opens_the_search()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+                + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
+            DateTime workDate = GlobalVar.WorkDate;
+            GlobalVar.WorkDate = DateTime.Today;
+            GlobalVar.finance_period_list = new List<finance_period_class.finance_period_data>();
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            var opened = new List<string>();
+            Form bom = null;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
+                {
+                    opened.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
+                    f.DialogResult = DialogResult.Yes;
+                }
+                else if (f is Functions.search_form_products)
+                {
+                    opened.Add(f.GetType().Name);
+                    f.DialogResult = DialogResult.Cancel;
+                }
+                else if (f is BillOfMaterialLines && bom == null)
+                {
+                    bom = f;
+                    // Typed from the dialog's own message loop, where the message box and the search it opens are answered.
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            var grid = Field<UltraGrid>(f, "GridLines");
+                            // A click on the empty grid starts the first line.
+                            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, grid.Height - 5, 0) });
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "9999", Keys.Enter);
+                            foreach (var (product, quantity) in new[] { ("1001", "1"), ("1002", "8") })
+                            {
+                                SalesOrderJobTests.TypeCell(grid, "VareNr", product, Keys.Enter);
+                                SalesOrderJobTests.TypeCell(grid, "Antal", quantity, Keys.Enter);
+                                foreach (var column in new[] { "VareKøbsPris", "Pris" })
+                                {
+                                    Assert.Equal(column, grid.ActiveCell.Column.Key);
+                                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                                }
+                            }
+                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                        }
+                        catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
+                    }));
+                }
+                else return f is BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    // The first line chosen (the new empty one is left, with the screen's word that it lacks a number).
+                    grid.ActiveRow = grid.Rows[0];
+                    opened.Clear();
+                    Guid group = Guid.Parse(Convert.ToString(grid.Rows[0].Cells["group_id"].Value));
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    var lines = new System.Data.DataTable();
+                    new SqlDataAdapter("SELECT VareNr, Antal FROM FAKLIN_TMP WHERE group_parent_id = @g ORDER BY LinieNr", Conn) { SelectCommand = { Parameters = { new SqlParameter("@g", group) } } }.Fill(lines);
+                    Assert.Equal("1001:1|1002:8", string.Join("|", lines.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0"))));
+                    Assert.Equal(new[] { "Vare 9999 findes ikke!" + Environment.NewLine + "Vil du søge i produktkartotek?", "search_form_products" }, opened);
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                GlobalVar.finance_period_list = new List<finance_period_class.finance_period_data>();
+                setup.Dispose();
             }
         }
     }
