@@ -106,7 +106,7 @@ namespace Landaro.Tests
         }
 
         // Two lines of one voucher typed into the journal's grid as its user types them (on its new row: the voucher,
-        // the account, the text and the amount, then Enter on the offset account, the line's last column).
+        // the account, the text and the amount), each cell ended with Tab, and Tab through the line's last columns.
         private static void TypeLines(FinansKassekladde_3_2 form, decimal first, decimal second)
         {
             var grid = Field<UltraGrid>(form, "gridFinansLinje");
@@ -116,8 +116,8 @@ namespace Landaro.Tests
                 {
                     SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
                 }
-                grid.InnerView.CurrentCell = grid.InnerView["Mkonto", grid.InnerView.CurrentCell.RowIndex];
-                SalesOrderJobTests.Press(grid, Keys.Enter);
+                var row = grid.ActiveRow;
+                for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Tab);
             }
         }
 

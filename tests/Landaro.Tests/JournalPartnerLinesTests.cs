@@ -54,8 +54,11 @@ namespace Landaro.Tests
             + " DELETE FROM Krepost WHERE KontoNr = 'JP-K1'; DELETE FROM Kreditor WHERE KreditorNr = 'JP-K1';"
             + " DELETE FROM Debpost WHERE KontoNr = 'JP-D1'; DELETE FROM Debitor WHERE DebitorNr = 'JP-D1'";
 
-        [Fact]
-        public void Journal_with_a_creditor_and_a_customer_line_is_booked_to_their_open_items()
+        // Every cell ended with Enter, or with Tab (which drops the post type's list down as it moves onto it).
+        [Theory]
+        [InlineData(Keys.Enter)]
+        [InlineData(Keys.Tab)]
+        public void Journal_with_a_creditor_and_a_customer_line_is_booked_to_their_open_items(Keys key)
         {
             var main = MainFormHost.Main;
             Exec(Clean);
@@ -80,14 +83,14 @@ namespace Landaro.Tests
                 var form = main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
 
                 // Two vouchers: the creditor paid from the bank account, the customer's payment received into it; each cell
-                // ended with Enter, and Enter through the line's last columns stores the line and opens the next one.
+                // ended with the key, and the key through the line's last columns stores the line and opens the next one.
                 var grid = Field<UltraGrid>(form, "gridFinansLinje");
                 foreach (var line in new[] { ("1", "Kreditor", "JP-K1", "1000"), ("1", "Finans", "5820", "-1000"), ("2", "Debitor", "JP-D1", "-400"), ("2", "Finans", "5820", "400") })
                 {
                     foreach (var cell in new[] { ("BilagsNr", line.Item1), ("DType", line.Item2), ("DKontoNr", line.Item3), ("Tekst", "JP betaling"), ("Belob", line.Item4) })
-                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Enter);
+                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, key);
                     var row = grid.ActiveRow;
-                    for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, key);
                     Assert.True(grid.ActiveRow.IsTemplateAddRow && grid.ActiveCell.Column.Key == "Dato");
                 }
                 // The journal holds the four lines typed, no empty line beside them.

@@ -106,13 +106,14 @@ namespace Landaro.Tests
                     // The new draft opens with its head and an empty line to type in.
                     Assert.Equal(1, grid.Rows.Count);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    // Two item lines typed into the grid (product number, quantity), each cell of the first ended with Enter,
-                    // of the second with Tab, to the last column, whose key saves the line (the screen sends itself F3).
-                    foreach (var (quantity, key) in new[] { ("2", Keys.Enter), ("1", Keys.Tab) })
+                    // Three item lines typed into the grid (product number, quantity), each cell of the first ended with Enter,
+                    // of the third with Tab, to the last column, whose key saves the line (the screen sends itself F3); the
+                    // second's quantity ended with Down, which saves the line and opens the next one.
+                    foreach (var (quantity, key) in new[] { ("2", Keys.Enter), ("3", Keys.Down), ("1", Keys.Tab) })
                     {
-                        TypeCell(grid, "VareNr", "PT-1", key);
+                        TypeCell(grid, "VareNr", "PT-1", key == Keys.Down ? Keys.Enter : key);
                         TypeCell(grid, "Antal", quantity, key);
-                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" })
+                        if (key != Keys.Down) foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" })
                         {
                             Assert.Equal(column, grid.ActiveCell.Column.Key);
                             Press(grid, key);
@@ -125,8 +126,8 @@ namespace Landaro.Tests
                     var orders = Field<UltraGrid>(form, "GridOrders");
                     orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
                     Tool(form, "indlæs");
-                    Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
-                    Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
+                    Assert.Equal(750m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
 
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
@@ -140,15 +141,15 @@ namespace Landaro.Tests
 
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.VareNr, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
-                Assert.Equal("375.00|PT-1:200.00|PT-1:100.00", Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)
+                Assert.Equal("750.00|PT-1:200.00|PT-1:300.00|PT-1:100.00", Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)
                     + "|" + string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
                 int bilagsNr = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1'"));
-                Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+                Assert.Equal(750m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
                 // The invoice printed through its seeded report row and layout to the PDF kept with it, titled as its document type.
                 string pdf = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString((byte[])Exec("SELECT base64 FROM DocInvoice WHERE invoice_no = @nr AND invoice_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1')", new SqlParameter("@nr", bilagsNr)));
                 Assert.StartsWith("%PDF", pdf);
                 Assert.Contains("/Title <FEFF" + string.Concat(System.Text.Encoding.BigEndianUnicode.GetBytes("Faktura").Select(b => b.ToString("X2"))) + ">", pdf);
-                Assert.Equal("-300.00|-75.00|375.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
+                Assert.Equal("-600.00|-150.00|750.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
                     "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = @nr", new SqlParameter("@k", k), new SqlParameter("@nr", bilagsNr)))
                     .ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
 
@@ -172,7 +173,7 @@ namespace Landaro.Tests
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                 var drafts = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT h.id, h.Ialt, COUNT(l.id) FROM FAKHVD_TMP h JOIN FAKLIN_TMP l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND h.Alfa1 = 'Kopi af " + bilagsNr + "' GROUP BY h.id, h.Ialt ORDER BY h.id", Conn).Fill(drafts);
-                Assert.Equal("375.00:2|-375.00:2", string.Join("|", drafts.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ":" + r[2])));
+                Assert.Equal("750.00:3|-750.00:3", string.Join("|", drafts.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + ":" + r[2])));
 
                 // The credit note opened in Salgsordre and booked: the customer's balance goes down by it.
                 int credit = Convert.ToInt32(drafts.Rows[1][0]);

@@ -370,7 +370,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool HasPrevSibling(bool spanBands) => HasPrevSibling();
 		public bool HasPrevSibling(bool spanBands, bool excludeHidden) => GetSibling(SiblingRow.Previous, spanBands, excludeHidden) != null;
 
-		public bool Update() => Grid?.UpdateRow(this) ?? true;
+		public bool Update() { Grid?.EndOpenEdit(this); return Grid?.UpdateRow(this) ?? true; }
 		public void CancelUpdate() { Grid?.CancelRowUpdate(this); }
 		public bool Delete() => Delete(true);
 		public bool Delete(bool displayPrompt) => Grid?.DeleteRows(new[] { this }, displayPrompt) ?? false;

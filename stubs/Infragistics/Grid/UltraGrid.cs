@@ -151,7 +151,8 @@ namespace Infragistics.Win.UltraWinGrid
 			ActiveRowScrollRegion.scrollTo = i => { if (IsHandleCreated && i < view.RowCount) try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } };
 		}
 
-		public bool InEditMode { get; internal set; }
+		private bool inEdit;
+		public bool InEditMode { get => inEdit; internal set { inEdit = value; if (!value && ActiveCell != null) ActiveCell.DroppedDown = false; } }
 		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
 		// The cell's editor holds a text other than the cell's own.
 		internal bool EditChanged(UltraGridCell c) => ActiveCell == c && EditText is string text && !Equals(text, Shown(c));
@@ -187,7 +188,8 @@ namespace Infragistics.Win.UltraWinGrid
 			if (editing == null ? row != null && row.IsTemplateAddRow && cell == null : editing.Row == row && (cell == null || cell == editing)) return;
 			PerformAction(UltraGridAction.ExitEditMode);
 		}
-		internal override void EndEditForBind() { if (InEditMode && IsHandleCreated && view.IsCurrentCellInEditMode) PerformAction(UltraGridAction.ExitEditMode); }
+		// The open cell edit ends, its editor's text written, as the grid binds, commits its rows or updates the row edited.
+		internal override void EndOpenEdit(UltraGridRow row) { if (InEditMode && !pushing && IsHandleCreated && view.IsCurrentCellInEditMode && (row == null || row == ActiveRow)) PerformAction(UltraGridAction.ExitEditMode); }
 		// A value that the code sets on the cell being edited is the editor's text, which ending the edit then keeps.
 		internal override void CellSet(UltraGridCell c)
 		{
@@ -386,9 +388,12 @@ namespace Infragistics.Win.UltraWinGrid
 				case UltraGridAction.ColumnFilterClear: foreach (UltraGridBand band in DisplayLayout.Bands) band.ColumnFilters.ClearAllFilters(); return true;
 				case UltraGridAction.AddNew: case UltraGridAction.AddNewRow: return DisplayLayout.Bands.Count > 0 && DisplayLayout.Bands[0].AddNew() != null;
 				case UltraGridAction.ReloadRow: case UltraGridAction.Refresh: Rows.Refresh(RefreshRow.ReloadData); return true;
+				// Dropping a cell's list down opens the cell's editor with its list; ending the edit closes it.
 				case UltraGridAction.ToggleDropdown: case UltraGridAction.ToggleCellDropdown: case UltraGridAction.DropDown: case UltraGridAction.CloseDropDown:
 					if (ActiveCell == null) return false;
-					ActiveCell.DroppedDown = !ActiveCell.DroppedDown; return true;
+					if (action == UltraGridAction.CloseDropDown || ActiveCell.DroppedDown && action != UltraGridAction.DropDown) { ActiveCell.DroppedDown = false; return true; }
+					if (!InEditMode && !PerformAction(UltraGridAction.EnterEditMode)) return false;
+					ActiveCell.DroppedDown = true; return true;
 			}
 			return false;
 		}

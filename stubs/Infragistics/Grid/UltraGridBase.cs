@@ -197,7 +197,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			bindPending = false;
 			// The active row is left as the grid takes its new rows: its open edit ends and its edits are committed, as on leaving a row.
-			EndEditForBind();
+			EndOpenEdit(null);
 			if (activeRow != null && !activeRow.detached) UpdateRow(activeRow);
 			if (notifying != null) notifying.ListChanged -= OnListChanged;
 			notifying = null;
@@ -341,7 +341,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void FireAfterRowInsert(UltraGridRow row) => OnAfterRowInsert(new RowEventArgs(row));
 		internal virtual void FireBeforeRowInsert(BeforeRowInsertEventArgs e) { }
 		internal virtual void CellSet(UltraGridCell cell) { }
-		internal virtual void EndEditForBind() { }
+		internal virtual void EndOpenEdit(UltraGridRow row) { }
 
 		// ---- cells and rows ----
 		internal bool SetCellValue(UltraGridCell cell, object value)
@@ -497,7 +497,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public void UpdateData()
 		{
-			// Each row edited so far is committed once, the active row first.
+			// Each row edited so far is committed once, the active row first, its open cell edit ended.
+			EndOpenEdit(null);
 			var edited = rows.Where(r => r.DataChanged && r != activeRow).ToList();
 			if (activeRow != null) UpdateRow(activeRow);
 			foreach (var r in edited) UpdateRow(r);
