@@ -49,10 +49,10 @@ namespace Landaro.Shared_forms
                     if (tbDisplay.Text != "")
                     {
                         TbxEmployeeNo.Focus();
-                        // Types the number into TbxEmployeeNo so the field shows what was entered.
-                        // The lookup below reads tbDisplay directly and does not depend on those
-                        // keystrokes.
-                        System.Windows.Forms.SendKeys.Send(tbDisplay.Text);
+                        // Types the number into TbxEmployeeNo at its caret, so the field shows what was
+                        // entered and the Enter sent to it below finds it. The lookup below reads
+                        // tbDisplay directly.
+                        TbxEmployeeNo.SelectedText = tbDisplay.Text;
                         this.lMedarbejderFindesIkke.Visible = false;
                         EmployeeNamePOS = "";
                         EmployeeIdPOS = -1;
@@ -72,7 +72,7 @@ namespace Landaro.Shared_forms
                             this.lMedarbejderLoggedIn.Text = "Medarbejder: (" + EmployeeIdPOS.ToString() + ") " + EmployeeNamePOS;
                             // Enter is sent after the login state is set, so the employee field's
                             // own Enter handling sees the new state.
-                            System.Windows.Forms.SendKeys.Send("{Enter}");
+                            GridFunction.send_key(TbxEmployeeNo, Keys.Enter);
                         }
                         else
                         {
@@ -84,13 +84,13 @@ namespace Landaro.Shared_forms
                             EmployeeIdPOS = -1;
                             lMedarbejderFindesIkke.Visible = true;
                             this.lMedarbejderLoggedIn.Text = "Medarbejder: (-) " + "Ikke lukket ind";
-                            System.Windows.Forms.SendKeys.Send("{Enter}");
+                            GridFunction.send_key(TbxEmployeeNo, Keys.Enter);
                         }
                     }
                     else
                     {
                         TbxEmployeeNo.Focus();
-                        System.Windows.Forms.SendKeys.Send("{Enter}");
+                        GridFunction.send_key(TbxEmployeeNo, Keys.Enter);
                     }
                 }
             }

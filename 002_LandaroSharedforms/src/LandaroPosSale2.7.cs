@@ -195,15 +195,15 @@ namespace Landaro.Shared_forms
                         e.SuppressKeyPress = true;
                         e.Handled = true;
                         EnterButton();
-                        // SendKeys only queues keystrokes, and they are delivered to the focused
+                        // send_key only queues the keys, and they are delivered to the focused
                         // control after this handler returns. F3 is skipped when _DirectSaleF3 is
                         // true, but F8 is always sent.
                         if ((_DirectSaleF3 == false))
                         {
-                            SendKeys.Send("{F3}");
+                            GridFunction.send_key(this, Keys.F3);
                         }
 
-                        SendKeys.Send("{F8}");
+                        GridFunction.send_key(this, Keys.F8);
 
                     }
                     else
@@ -304,10 +304,10 @@ namespace Landaro.Shared_forms
                         errStep = 7;
                         if (_DirectSaleF3 == false)
                         {
-                            SendKeys.Send("{F3}");
+                            GridFunction.send_key(this, Keys.F3);
                         }
 
-                        SendKeys.Send("{F8}");
+                        GridFunction.send_key(this, Keys.F8);
                         errStep = 8;
                     }
                     else
@@ -597,10 +597,10 @@ namespace Landaro.Shared_forms
                     EnterButton();
                     if (_DirectSaleF3 == false)
                     {
-                        SendKeys.Send("{F3}");
+                        GridFunction.send_key(this, Keys.F3);
                     }
 
-                    SendKeys.Send("{F8}");
+                    GridFunction.send_key(this, Keys.F8);
                 }
                 else
                 {

@@ -20,7 +20,7 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
-        private static void Tool(Form form, string key) =>
+        internal static void Tool(Form form, string key) =>
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
@@ -28,7 +28,7 @@ namespace Landaro.Tests
             form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
         // Typing into a bound editor and leaving it writes the value to the row.
-        private static void Type(Control editor, string text)
+        internal static void Type(Control editor, string text)
         {
             editor.Text = text;
             foreach (Binding b in editor.DataBindings) b.WriteValue();

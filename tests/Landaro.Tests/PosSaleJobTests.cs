@@ -252,6 +252,151 @@ namespace Landaro.Tests
             }
         }
 
+        // A key of the till's display pressed: its touch keyboard types the key's text into the display and ends it with
+        // Enter, which the message loop hands to the display (Mono's SendKeys types nothing where no window is active).
+        private static void Display(LandaroPosSale2 till, string text)
+        {
+            var display = Field<Control>(till, "tbDisplay");
+            display.Text = text;
+            GridFunction.send_key(display, Keys.Return);
+            Application.DoEvents();
+        }
+
+        // The display's pay-out (100 with its cause), pay-in (50) and gift card (200) keys: each amount typed in its dialog,
+        // its line stored on a receipt of its own and paid in cash; the day's cash statement shows them.
+        [Fact]
+        public void Display_pays_out_pays_in_and_sells_a_gift_card_each_on_its_paid_receipt()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 95); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 95);"
+                + " DELETE FROM PosKart WHERE KasseNo = 95; DELETE FROM PosKasseKart WHERE KasseNo = 95; DELETE FROM PosPayType WHERE PayType = 'PD-Kontant'; DELETE FROM PosGiftCards WHERE KasseNo = 95;"
+                + " DELETE FROM Medarbejder WHERE PosUserId = 95; DELETE FROM Vare WHERE VareNr IN ('PD-UD', 'PD-IND', 'PD-GK'); DELETE FROM PosPayInOutCauses WHERE TypeText LIKE 'PD %';"
+                + " DELETE FROM InvenTransactions WHERE item_number IN ('PD-UD', 'PD-IND', 'PD-GK'); DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PD-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PD-1';"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PD-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PD-1'; DELETE FROM Debpost WHERE KontoNr = 'PD-1';"
+                + " DELETE FROM Finansposter WHERE Tekst LIKE '%(D:PD-1 %'; DELETE FROM Debitor WHERE DebitorNr = 'PD-1';"
+                + " UPDATE PosSettings SET PaymentOutItemNo = '', PaymentInItemNo = '', GiftCardsItemNo = NULL WHERE Company = 1";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PD-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PD-UD', 1, 'Udbetaling', 0, 0, 0, 1), (1, 'PD-IND', 1, 'Indbetaling', 0, 0, 0, 1), (1, 'PD-GK', 1, 'Gavekort', 0, 0, 0, 1);"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Sara Holm', 1, 1, 95, 'Sara');"
+                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 95, 'Kasse 95', 0, 'PD-1', 500, 0);"
+                + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'PD-Kontant', 1, 0, 0, 0, 0, 0, 1)");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            var messages = new List<string>();
+            LandaroPosSale2 till = null;
+            try
+            {
+                // The till's item numbers in its settings, and the pay-out's cause, made on their screens.
+                using (var form = MainFormHost.Open<LandaroPosSettings>("Pos", "Dallelix", "", 4))
+                {
+                    PosJobsTests.Tool(form, "edit");
+                    foreach (var (combo, item) in new[] { ("cbPayOutItemNo", "PD-UD"), ("cbPayInItemNo", "PD-IND"), ("cbGiftCardsItemNo", "PD-GK") })
+                        PosJobsTests.Type(Field<Control>(form, combo), item);
+                    PosJobsTests.Tool(form, "save");
+                }
+                using (var form = MainFormHost.Open<LandaroPosInOuCauses>("Pos", "Betalings årsager", "", 4))
+                {
+                    PosJobsTests.Tool(form, "add");
+                    PosJobsTests.Type(Field<Control>(form, "TbxTypeText"), "PD Udlæg");
+                    PosJobsTests.Type(Field<Control>(form, "CbType"), "Udbetalinger");
+                    PosJobsTests.Tool(form, "save");
+                }
+                decimal amount = 0;
+                string key = null;
+                bool picked = false;
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is LandaroPosKasseValg valg && !picked)
+                    {
+                        picked = true;
+                        valg.tbKasseNo.Text = "95";
+                        valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                        return true;
+                    }
+                    if (f is Landaro.Shared_forms.LandaroPosPayOut payOut)
+                    {
+                        // The clerk types the amount and picks the pay-out's cause.
+                        payOut.tbPayOutAmount.Value = amount;
+                        if (key == "actionbutton_payout") payOut.cbPayOutType.Text = "PD Udlæg";
+                        payOut.DialogResult = DialogResult.OK;
+                        return true;
+                    }
+                    if (f is NorroNixShow pay)
+                    {
+                        try
+                        {
+                            Field<Control>(pay, "ucbPayType").Text = "PD-Kontant";
+                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = key == "actionbutton_payout" ? -amount : amount;
+                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
+                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
+                            messages.Add("paid " + pay.DialogResult);
+                        }
+                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        return true;
+                    }
+                    messages.Add(MessageText(f));
+                    return false;
+                };
+                till = MainFormHost.Open<LandaroPosSale2>("Pos", "Dallelix Kasse", "", 0);
+                Assert.True(till != null, string.Join("\n", messages));
+                foreach (var (button, sum) in new[] { ("actionbutton_payout", 100m), ("actionbutton_payment", 50m), ("actionbutton_giftcard", 200m) })
+                {
+                    Field<RichTextBox>(till, "TbxEmployeeNo").Text = "95";
+                    Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                    (key, amount) = (button, sum);
+                    Display(till, key);
+                }
+                Assert.Equal(new[] { "paid OK", "paid OK", "paid OK" }, messages);
+                Assert.Empty(MainFormHost.Errors);
+                // Each on a receipt of its own (sale type 1 pay-in or pay-out, 2 gift card) with its line and its cash payment.
+                int bon = Convert.ToInt32(Exec("SELECT MIN(BonNo) FROM PosKart WHERE KasseNo = 95 AND BonNo > 0"));
+                Assert.Equal(new[] { "1|PD-UD|PD Udlæg|-1.00000|-100.00", "1|PD-IND||1.00000|50.00", "2|PD-GK||1.00000|200.00" }, Enumerable.Range(bon, 3).Select(b => Convert.ToString(Exec(
+                    "SELECT CAST(k.BonSalesType AS varchar(5)) + '|' + l.ItemNumber + '|' + COALESCE(l.ItemDesc, '') + '|' + CAST(l.ItemQuantity AS varchar(20)) + '|' + CAST((SELECT SUM(p.Amount) FROM PosPayLine p WHERE p.Id = k.Id) AS varchar(20))"
+                    + " FROM PosKart k JOIN PosLine l ON l.Id = k.Id WHERE k.KasseNo = 95 AND k.BonNo = @bon", new System.Data.SqlClient.SqlParameter("@bon", b)))).ToArray());
+                // The gift card is issued with its 200.
+                Assert.Equal("200.00", Convert.ToString(Exec("SELECT CAST(StartAmount AS varchar(20)) FROM PosGiftCards WHERE KasseNo = 95")));
+                // The register closed (answered Yes): its day's cash statement shows the pay-out, the pay-in and the cash taken in all.
+                MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+                Call(till, "buLukKasse_Click", till, EventArgs.Empty);
+                using (var form = PosJobsTests.OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 95, messages))
+                    Assert.Equal(new[] { -100m, 50m, 150m }, new[] { "tbTurnOverOut", "tbTurnOverIn", "tbOptaelDagSalg" }.Select(n => Convert.ToDecimal(Field<UltraNumericEditor>(form, n).Value)));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                till?.Dispose();
+                Exec(clean);
+            }
+        }
+
+        // The clerk's number typed on the display and ended with its Enter: the clerk is logged in and the till opens its sales tab.
+        [Fact]
+        public void Clerk_logged_in_on_the_display_with_Enter_reaches_the_sales_tab()
+        {
+            MakeRegister();
+            Exec("DELETE FROM Medarbejder WHERE PosUserId = 96; INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Sara Holm', 1, 1, 96, 'Sara')");
+            MainFormHost.Errors.Clear();
+            try
+            {
+                using (var till = OpenTill(new List<string>()))
+                {
+                    // The display stands on the sales tab: its Enter reaches its handler as the existing keys' tests press it.
+                    Field<Control>(till, "tbDisplay").Text = "96";
+                    Key(till, "tbDisplay_KeyDown", Keys.Return);
+                    Application.DoEvents();
+                    Assert.Equal("Medarbejder: (96) Sara", Field<Infragistics.Win.Misc.UltraLabel>(till, "lMedarbejderLoggedIn").Text);
+                    Assert.Equal(1, Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(till, "TabControlMain").SelectedTab.Index);
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally
+            {
+                CleanUp();
+                Exec("DELETE FROM Medarbejder WHERE PosUserId = 96");
+            }
+        }
+
         [Fact]
         public void Till_of_a_register_whose_customer_is_missing_closes_at_once()
         {
