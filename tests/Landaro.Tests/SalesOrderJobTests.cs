@@ -133,7 +133,7 @@ namespace Landaro.Tests
                     Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                     Tool(form, "udlæs");
 
-                    // Opened again from the list: the head and both lines are bound.
+                    // Opened again from the list: the head and the three lines are bound.
                     var orders = Field<UltraGrid>(form, "GridOrders");
                     orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
                     Tool(form, "indlæs");
@@ -141,7 +141,7 @@ namespace Landaro.Tests
                     Assert.Equal(750m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
 
                     // The Faktura key's draft is an invoice draft (Udlæst faktura, 4): with payment terms picked in its head,
-                    // Udskriv kladde, its prompts accepted as they open, shows the invoice layout with both lines.
+                    // Udskriv kladde, its prompts accepted as they open, shows the invoice layout with its three lines.
                     Assert.Equal("Udlæst faktura|4", Convert.ToString(Exec("SELECT OrdreStatus + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
                     FastReport.Report before = FastReport.Report.LastShown;
                     var terms = Field<UltraCombo>(form, "cbBetaling");
@@ -150,7 +150,7 @@ namespace Landaro.Tests
                     Tool(form, "print draft");
                     Assert.NotSame(before, FastReport.Report.LastShown);
                     Assert.EndsWith("DebitorFakKre_dk.frx", FastReport.Report.LastShown.FileName);
-                    Assert.Equal("PT-1|PT-1", string.Join("|", ((System.Data.DataTable)FastReport.Report.LastShown.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"])));
+                    Assert.Equal("PT-1|PT-1|PT-1", string.Join("|", ((System.Data.DataTable)FastReport.Report.LastShown.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"])));
 
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
