@@ -573,6 +573,8 @@ namespace Landaro.Shared_forms {
             // Builds the toolbar tab from this.Name. It has to come after InitializeComponent,
             // because this.Name and ultraToolbarsManager1 are only set up there.
             MenuToolLib.MenuClass.CreateTab(this.Name, ultraToolbarsManager1);
+            // Work_order_2024's list/tree view key, built from the same rows, has no view switch here.
+            ultraToolbarsManager1.Tools["listview"].SharedProps.Visible = false;
         }
     }
 }

@@ -101,8 +101,9 @@ namespace Landaro.Tests
         }
 
         // A screen hides the shared keys that its handler doesn't act on and shows each key with a caption: Arbejdsordre
-        // has no Periode (the archive's, with its caption), Bogførte købsordre none of the create keys, and every key
-        // of Produkter (built in English, whose labels lack most of them) shows its caption.
+        // has no Periode (the archive's, with its caption), Arbejdsordre arkiv only keys its handler acts on (no Visning,
+        // Arbejdsordre's), Bogførte købsordre none of the create keys, and every key of Produkter (built in English,
+        // whose labels lack most of them) shows its caption.
         [Fact]
         public void Screens_show_the_keys_they_act_on_with_their_captions()
         {
@@ -110,7 +111,13 @@ namespace Landaro.Tests
             using (var form = MainFormHost.Open<Landaro.Shared_forms.Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
                 Assert.Null(Shown(form, "period"));
             using (var form = MainFormHost.Open<Landaro.Shared_forms.work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+            {
                 Assert.Equal("Periode", Shown(form, "period")?.SharedProps.Caption);
+                var acted = "indlæs|udlæs|refresh|exitform|print draft|printoversigt|printlabel|historik|documents|faqrun|salesdb|localmenu|movetoopen|wo_orderpickinglist|help|search|period".Split('|');
+                var shown = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Ribbon.Tabs.SelectMany(t => t.Groups).Where(g => g.Visible)
+                    .SelectMany(g => g.Tools).Where(t => t.SharedProps.Visible).Select(t => t.Key);
+                Assert.Empty(shown.Except(acted));
+            }
             using (var form = MainFormHost.Open<Landaro.Shared_forms.PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
                 Assert.All(new[] { "addrequest", "addrequisition", "adddeliverynote", "addinvoice" }, k => Assert.Null(Shown(form, k)));
             using (var form = MainFormHost.Open<Landaro.Vare.FormProductCatalog>("Inventory", "Produkter", "", 1))
@@ -118,6 +125,35 @@ namespace Landaro.Tests
                 var keys = "add|edit|save|cancel|delete|refresh|search|documents|printform|transakt|batchserie|localmenu|exitform".Split('|');
                 Assert.Empty(keys.Where(k => string.IsNullOrEmpty(Shown(form, k)?.SharedProps.Caption)));
             }
+        }
+
+        // Medarbejdergrupper: a group added and saved through the screen is removed by its Slet once the question is
+        // answered Yes.
+        [Fact]
+        public void Employee_group_made_through_the_screen_is_deleted_by_its_delete_key()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM EmployeeGroups WHERE group_name = 'Gruppe 80'");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Functions.Employee_Groups>("Settings", "EmployeeGroups", "", 1))
+                {
+                    Press(form, "add");
+                    var name = Field<Control>(form, "tbAvanceGruppeNavn");
+                    name.Text = "Gruppe 80";
+                    foreach (Binding b in name.DataBindings) b.WriteValue();
+                    Press(form, "save");
+                    Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM EmployeeGroups WHERE group_name = 'Gruppe 80' AND company = 1")));
+                    var row = Field<UltraGrid>(form, "gridAvanceGruppe").Rows.Single(r => Convert.ToString(r.Cells["group_name"].Value) == "Gruppe 80");
+                    row.Activate();
+                    row.Selected = true;
+                    MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; };
+                    try { Press(form, "delete"); }
+                    finally { MainFormHost.OnDialog = null; }
+                }
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM EmployeeGroups WHERE group_name = 'Gruppe 80'")));
+            }
+            finally { Exec("DELETE FROM EmployeeGroups WHERE group_name = 'Gruppe 80'"); }
         }
 
         // "CRM kontakter": a contact's name changed after the toolbar's edit and stored by its save.

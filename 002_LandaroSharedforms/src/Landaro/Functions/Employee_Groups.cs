@@ -119,7 +119,7 @@ namespace Landaro.Functions
                     // The grid stays disabled while editing, so the current row cannot be switched
                     // in the middle of an add or edit; save and cancel enable it again.
                     gridAvanceGruppe.Enabled = false;
-                    MenuClass.ToolbarManagerEnableDisable("save|cancel", "add|edit|exitform", ultraToolbarsManager1);
+                    MenuClass.ToolbarManagerEnableDisable("save|cancel", "add|edit|delete|exitform", ultraToolbarsManager1);
 
                     // The new row gets the active company and an empty group name before it is
                     // added, so it fits the same company filter GetData loads with and the bound
@@ -153,7 +153,7 @@ namespace Landaro.Functions
                         mcTab.ActiveTab = mcTab.Tabs[1];
                     }
                     gridAvanceGruppe.Enabled = false;
-                    MenuClass.ToolbarManagerEnableDisable("save|cancel", "add|edit|exitform", ultraToolbarsManager1);
+                    MenuClass.ToolbarManagerEnableDisable("save|cancel", "add|edit|delete|exitform", ultraToolbarsManager1);
                     DbFunctionsAll.SetMemGroupEnable(gbCustAvance, "enable");
                     tbAvanceGruppeNavn.Focus();
                     break;
@@ -161,7 +161,7 @@ namespace Landaro.Functions
                 case "save":  // Gem
                     // Toolbar state returns to browse mode before the save runs, and stays so even
                     // if the save call fails.
-                    MenuClass.ToolbarManagerEnableDisable("add|edit|exitform", "save|cancel", ultraToolbarsManager1);
+                    MenuClass.ToolbarManagerEnableDisable("add|edit|delete|exitform", "save|cancel", ultraToolbarsManager1);
                     Cursor.Current = Cursors.WaitCursor;
                     // The row under the binding source's current position is the one being saved;
                     // its index in the DataTable and the grid position are captured before
@@ -182,7 +182,7 @@ namespace Landaro.Functions
                     break;
 
                 case "cancel":  // fortryd
-                    MenuClass.ToolbarManagerEnableDisable("add|edit|exitform", "save|cancel", ultraToolbarsManager1);
+                    MenuClass.ToolbarManagerEnableDisable("add|edit|delete|exitform", "save|cancel", ultraToolbarsManager1);
                     // Cancel uses the same routine as save and table name, with "Cancel" as the
                     // mode.
                     DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bsEmployeeGroups, _dsEmployeeGroups, this._dsEmployeeGroups.Tables["EmployeeGroups"].ToString(), 1, true, "Id");
@@ -192,6 +192,28 @@ namespace Landaro.Functions
                     {
                         mcTab.SelectedTab = mcTab.Tabs[0];
                         mcTab.ActiveTab = mcTab.Tabs[0];
+                    }
+                    break;
+
+                case "delete":  // Slet
+                    // Only a single fully selected row is deleted: from the database first, and
+                    // from the local table only when that succeeds.
+                    if (gridAvanceGruppe.ActiveRow != null && gridAvanceGruppe.Selected.Rows.Count == 1)
+                    {
+                        if (LandaroMessageBox.Show("Vil du slette medarbejdergruppe ( " + gridAvanceGruppe.ActiveRow.Cells["group_name"].Value.ToString() + " ) ?", "www.vendor.example", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                        {
+                            DataRow drd = ((DataRowView)_bsEmployeeGroups.Current).Row;
+                            int posDelete = _dsEmployeeGroups.Tables["EmployeeGroups"].Rows.IndexOf(drd);
+                            if (DbFunctionsAll.DoDelete(_dsEmployeeGroups.Tables["EmployeeGroups"], posDelete, "Id") == 1)
+                            {
+                                _dsEmployeeGroups.Tables["EmployeeGroups"].Rows[posDelete].Delete();
+                                _dsEmployeeGroups.AcceptChanges();
+                                if (gridAvanceGruppe.Rows.Count == 0)
+                                {
+                                    MenuClass.ToolbarManagerEnableDisable("", "edit|delete", ultraToolbarsManager1);
+                                }
+                            }
+                        }
                     }
                     break;
 
