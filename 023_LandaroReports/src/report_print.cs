@@ -280,7 +280,7 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Sends an already loaded report to screen, printer or PDF. A null report does nothing.
-        /// RepOutputType values other than the four listed are ignored.
+        /// RepOutputType values other than the ones listed are ignored.
         /// </summary>
         public static void output_report(Report ThisReport, RepOutputType _typeOutput, report_detail _report_detail, string _doc_identification, bool _show_message_box)
         {
@@ -289,6 +289,7 @@ namespace Landaro.Reports
                 switch (_typeOutput)
                 {
                     case RepOutputType.Vis:
+                    case RepOutputType.Preview:
                         ThisReport.PrintSettings.Copies = GlobalVar.PrintCopies;
                         ThisReport.Show();
                         break;

@@ -455,7 +455,9 @@ namespace MenuToolLib
 
                                         else if (int.Parse(dr3["ToolRibbonTool_ToolType"].ToString()) == 1 && int.Parse(dr3["ToolRibbonTool_PopUp"].ToString()) == 0)
                                         {
-                                            CreatePopupTool(dr3["ToolRibbonTool_Key"].ToString(), LanguageAll.GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix,1),
+                                            string _popupCaption = LanguageAll.GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix,1);
+                                            if (string.IsNullOrEmpty(_popupCaption)) _popupCaption = dr3["ToolRibbonTool_Caption"].ToString();
+                                            CreatePopupTool(dr3["ToolRibbonTool_Key"].ToString(), _popupCaption,
                                                 _thisToolBar, dr3["ToolRibbonTool_Shortcut"].ToString(), dr3["ToolRibbonTool_ToolTip"].ToString(), dr3["ToolRibbonTool_ImageName"].ToString());
 
                                             PopupMenuTool _thisReferenceTool =
@@ -490,7 +492,9 @@ namespace MenuToolLib
                                                 // Popup children take their icon name from the
                                                 // parent row dr3, not from dr4, so every item in one
                                                 // popup gets the parent's icon.
-                                                CreateButtonTool(dr4["ToolRibbonTool_Key"].ToString(), LanguageAll.GetLang.GetLangLab(dr4["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix, 1),
+                                                string _entryCaption = LanguageAll.GetLang.GetLangLab(dr4["ToolRibbonTool_Caption"].ToString(), GlobalCacheAll.GlobalCache.Instance.LanguagePriFix, 1);
+                                                if (string.IsNullOrEmpty(_entryCaption)) _entryCaption = dr4["ToolRibbonTool_Caption"].ToString();
+                                                CreateButtonTool(dr4["ToolRibbonTool_Key"].ToString(), _entryCaption,
                                                 _thisToolBar, dr4["ToolRibbonTool_Shortcut"].ToString(), dr4["ToolRibbonTool_ToolTip"].ToString(), dr3["ToolRibbonTool_ImageName"].ToString());
 
                                                 // Each popup child is added to the shared

@@ -434,7 +434,9 @@ namespace Landaro.Functions
                                                   else if (int.Parse(dr2["ToolRibbonTool_ToolType"].ToString()) == 1 && int.Parse(dr2["ToolRibbonTool_PopUp"].ToString()) == 0)
                                                   {
 
-                                                       CreatePopupTool(dr2["ToolRibbonTool_Key"].ToString(), GetLang.GetLangLab(dr2["ToolRibbonTool_Caption"].ToString(), GlobalCache.Instance.LanguagePriFix), _thisToolBar,
+                                                       string _popupCaption = GetLang.GetLangLab(dr2["ToolRibbonTool_Caption"].ToString(), GlobalCache.Instance.LanguagePriFix);
+                                                       if (string.IsNullOrEmpty(_popupCaption)) _popupCaption = dr2["ToolRibbonTool_Caption"].ToString();
+                                                       CreatePopupTool(dr2["ToolRibbonTool_Key"].ToString(), _popupCaption, _thisToolBar,
                                                             dr2["ToolRibbonTool_Shortcut"].ToString(), dr2["ToolRibbonTool_ToolTip"].ToString(), dr2["ToolRibbonTool_ImageName"].ToString());
                                                        // The popup is placed by key just like a button. A
                                                        // key already registered as a button would fail this
@@ -469,7 +471,9 @@ namespace Landaro.Functions
                                                        {
                                                             // Child buttons are created with a null image name,
                                                             // so they are text only.
-                                                            CreateButtonTool(dr3["ToolRibbonTool_Key"].ToString(), GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCache.Instance.LanguagePriFix), _thisToolBar,
+                                                            string _entryCaption = GetLang.GetLangLab(dr3["ToolRibbonTool_Caption"].ToString(), GlobalCache.Instance.LanguagePriFix);
+                                                            if (string.IsNullOrEmpty(_entryCaption)) _entryCaption = dr3["ToolRibbonTool_Caption"].ToString();
+                                                            CreateButtonTool(dr3["ToolRibbonTool_Key"].ToString(), _entryCaption, _thisToolBar,
                                                                  dr3["ToolRibbonTool_Shortcut"].ToString(), dr3["ToolRibbonTool_ToolTip"].ToString(), null);
                                                             // The parent popup is fetched from the shared
                                                             // collection by key, because its children belong to

@@ -46,8 +46,9 @@ namespace Landaro.Tests
         }
 
         // Produktioner: two orders of a product with a bill of materials (3 and 5 chairs, 4 legs each), each loaded
-        // with "indlæs" and printed with "print draft", the prompt left at its default: each order is shown with its
-        // item, quantity and lines.
+        // with "indlæs" and printed with "print draft", the first with the prompt left at its default, the second with
+        // "Vis udskrift" chosen by the Down key: each order is shown with its item, quantity and lines; so is the first
+        // after each entry of its ordreflow.
         [Fact]
         public void Print_draft_shows_each_loaded_production_order_on_the_screen()
         {
@@ -60,6 +61,7 @@ namespace Landaro.Tests
                 + " INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, StdKost, LinieNr) VALUES (1, 'P-919', 'C-919', 'Ben', 4, 5, 1);");
             ProductTools.GetStaticProductsList(true);
             string quantity = "3", offered = null;
+            bool preview = false;
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -75,9 +77,12 @@ namespace Landaro.Tests
                     prompt.tbAntalFaerdig.Text = quantity;
                     f.DialogResult = DialogResult.OK;
                 }
+                else if (f is Landaro.Produktion.mps_status_back_prompt)
+                    f.DialogResult = DialogResult.OK;
                 else if (f is Landaro.Functions.PromptPrint print)
                 {
                     offered = string.Join("|", print.cbPrintTypeOutput.Items.Cast<object>());
+                    if (preview) { SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Down); SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Down); }
                     print.DialogResult = DialogResult.OK;
                 }
                 else return false;
@@ -99,16 +104,33 @@ namespace Landaro.Tests
                     {
                         list.Rows.First(r => Convert.ToDecimal(r.Cells["quantity"].Value) == decimal.Parse(count)).Activate();
                         InventoryJobsTests.Press(form, "indlæs");
+                        preview = count == "5";
                         FastReport.Report before = FastReport.Report.LastShown;
                         InventoryJobsTests.Press(form, "print draft");
                         FastReport.Report shown = FastReport.Report.LastShown;
                         Assert.NotSame(before, shown);
+                        Assert.Equal(preview ? (int)RepOutputType.Preview : 0, GlobalVar.PrintOutputTo);
                         DataRow order = ((DataTable)shown.GetDataSource("Produktion").Data).Rows.Cast<DataRow>().Single();
                         Assert.Equal("P-919 " + count, order["item_number"] + " " + Convert.ToDecimal(order["quantity"]).ToString("0.##"));
                         Assert.Equal("C-919 " + (4 * int.Parse(count)), string.Join(",", ((DataTable)shown.GetDataSource("Linjer").Data).Rows.Cast<DataRow>()
                             .Select(r => r["item_number"] + " " + Convert.ToDecimal(r["quantity"]).ToString("0.##"))));
                         InventoryJobsTests.Press(form, "udlæs");
                     }
+                    // The ordreflow entries pressed in turn on the first order, each followed by "print draft": the
+                    // draft shows the status that the entry sets (Status tilbage: one step back) with the order's lines.
+                    list.Rows.First(r => Convert.ToDecimal(r.Cells["quantity"].Value) == 3m).Activate();
+                    InventoryJobsTests.Press(form, "indlæs");
+                    var printed = new System.Collections.Generic.List<string>();
+                    foreach (var entry in ((Infragistics.Win.UltraWinToolbars.PopupMenuTool)RibbonKeysTests.Shown(form, "ordreflow")).Tools)
+                    {
+                        entry.PerformClick();
+                        InventoryJobsTests.Press(form, "print draft");
+                        FastReport.Report shown = FastReport.Report.LastShown;
+                        printed.Add(entry.Key + " " + ((DataTable)shown.GetDataSource("Produktion").Data).Rows[0]["mps_status"] + " " + string.Join(",",
+                            ((DataTable)shown.GetDataSource("Linjer").Data).Rows.Cast<DataRow>().Select(r => r["item_number"] + " " + Convert.ToDecimal(r["quantity"]).ToString("0.##"))));
+                    }
+                    Assert.Equal(new[] { "mps_plan 1 C-919 12", "mps_calc_before 2 C-919 12", "mps_go 3 C-919 12", "mps_done 4 C-919 12",
+                        "mps_calc_after 5 C-919 12", "mps_status_back 4 C-919 12" }, printed);
                 }
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Empty(MainFormHost.Dialogs);

@@ -120,6 +120,20 @@ namespace Landaro.Tests
             }
         }
 
+        // The Ordreflow popups, whose captions the labels lack, show their seeded captions and so do their entries:
+        // Købsordre's (030 CreateTab) and Produktioner's (024 CreateTab).
+        [Fact]
+        public void Ordreflow_popups_show_their_captions_and_their_entries()
+        {
+            _ = MainFormHost.Main;
+            Func<Form, string, string> captions = (form, key) => Shown(form, key) is PopupMenuTool menu
+                ? menu.SharedProps.Caption + ": " + string.Join("|", menu.Tools.Select(t => t.SharedProps.Caption)) : null;
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.PurchaseOrder>("Purchase", "Købsordre", "", 0))
+                Assert.Equal("Ordreflow: Forespørgsel|Rekvisition|Følgeseddel|Faktura", captions(form, "orderflow"));
+            using (var form = MainFormHost.Open<Landaro.Produktion.mps_table_form>("Production", "Produktioner", "", 0))
+                Assert.Equal("Ordreflow: Planlagt|Forkalkuleret|Igangværende|Færdigmeldt|Efterkalkuleret|Status tilbage", captions(form, "ordreflow"));
+        }
+
         // "CRM kontakter": a contact's name changed after the toolbar's edit and stored by its save.
         [Fact]
         public void Crm_contact_is_edited_and_saved_through_the_toolbar()
