@@ -64,6 +64,21 @@ namespace Landaro.Shared_forms
                         case "transakt":
                             ToolClick_Transakt();
                             break;
+                        case "print draft":
+                            PrintOrderStatusInvoice(conn);
+                            break;
+                        case "print":
+                            ToolClick_print();
+                            break;
+                        case "search":
+                            SearchItem();
+                            break;
+                        case "showposter":
+                            ToolClick_showposter();
+                            break;
+                        case "documents":
+                            ToolClick_documents();
+                            break;
                         case "purchrequest":
                             ToolClick_Request(conn);
                             break;

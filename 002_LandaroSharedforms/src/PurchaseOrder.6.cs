@@ -283,6 +283,73 @@ namespace Landaro.Shared_forms
 
 
         /// <summary>
+        /// Prints the posted invoice of the active order of the archive through the purchase
+        /// invoice layout, as its posting prints it, to the output and copies the prompt gives.
+        /// </summary>
+        private void ToolClick_print()
+        {
+            if (GridOrders.ActiveRow == null)
+                return;
+            ReportDetailData repdata = ReportDetail.GetReportDetail(null, "KreditorFakKre", 4, null, 2, "dk");
+            PromptPrint _Prompt = new PromptPrint();
+            _Prompt.tbNumberOfCopies.Value = repdata.NumCopies;
+            if (_Prompt.ShowDialog() == DialogResult.OK)
+            {
+                GlobalVar.PrintOutputTo = _Prompt.cbPrintTypeOutput.SelectedIndex;
+                GlobalVar.PrintCopies = (int)_Prompt.tbNumberOfCopies.Value;
+                DataTable dt = new DBReports().GetSystemFileReportToPrint(repdata.DocumentType, repdata.ReportType, repdata.ReportGroup);
+                for (int i = 0; i < dt.Rows.Count; i++)
+                    new ReportsPurchase(repdata).PrintPurchBilag(repdata, Convert.ToInt32(GridOrders.ActiveRow.Cells["id"].Value), Convert.ToInt32(GridOrders.ActiveRow.Cells["BilagsNr"].Value), (int)dt.Rows[i]["Numcopies"], "dk", false);
+            }
+            _Prompt.Dispose();
+        }
+
+        /// <summary>
+        /// Finds an order of the list through the purchase order search and makes it the active row.
+        /// </summary>
+        private void SearchItem()
+        {
+            DialogResult result = DialogResult.None;
+            string id = F5_search.search_of_purch_order(ListConverter.ListConverter_ToDataTable(PurchaseOrderList, "PurchTable"), "", ref result, "id");
+            GridOrders.Focus();
+            if (result == DialogResult.OK && !string.IsNullOrEmpty(id))
+                GridFunction.select_row_from_id(GridOrders, long.Parse(id));
+        }
+
+        /// <summary>
+        /// Shows the posted entries of the active order's creditor.
+        /// </summary>
+        private void ToolClick_showposter()
+        {
+            if (GridOrders.ActiveRow != null && Convert.ToString(GridOrders.ActiveRow.Cells["FakKundeNr"].Value) != "")
+            {
+                using (Form frm = new ShowPosterFormKladde(GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString(), "Kreditor") { Text = "Kreditor poster tilhørende konto " + GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString() })
+                    frm.ShowDialog();
+            }
+        }
+
+        /// <summary>
+        /// Opens the documents of the active order, under the module and sub-module that
+        /// BindingDocuments counts them by, and counts them again afterwards.
+        /// </summary>
+        private void ToolClick_documents()
+        {
+            if (!LicenseUtils.Documents)
+                LandaroMessageBox.Show("LANDARO Licens tjek!\nLicens til dokumenter kræves til dette menupunkt!\n\nKontakt din LANDARO forhandler for yderligere information", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else if (GridOrders.ActiveRow == null)
+                LandaroMessageBox.Show("Ordre ikke valgt!!", "Vælg en ordre, og prøv igen!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            else
+            {
+                using (DocumentsPopup Docs = new DocumentsPopup(DocumentFromModule.Kreditor, IsArchive ? DocumentFromSubModule.Indkoebsordre : DocumentFromSubModule.Salgsbilag, GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString(), GridOrders.ActiveRow.Cells["BilagsNr"].Value.ToString()) { AllowDelete = true })
+                {
+                    Docs.lNavnDocumentFrom.Text = "Dokumenter: Ordre nr. " + GridOrders.ActiveRow.Cells["BilagsNr"].Value.ToString() + "  - Kreditor: (" + GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + GridOrders.ActiveRow.Cells["FakKundeNavn"].Value.ToString();
+                    Docs.ShowDialog();
+                }
+                BindingDocuments();
+            }
+        }
+
+        /// <summary>
         /// Moves each stock line that belongs to the order to the given line status and order
         /// status. It matches lines to existing inventory transactions, and it creates a
         /// transaction where no match is found. Only lines whose LinieType equals InvenType.Vare
@@ -430,7 +497,7 @@ namespace Landaro.Shared_forms
                 #region get_reportDetails
 
                 string _ReportCountryCode = "dk";
-                ReportDetailData _ReportDetails = ReportDetail.GetReportDetail(null, "PurchRequest", (int)DocType.Kredit, null, (int)LayOutTypes.Printing, _ReportCountryCode);
+                ReportDetailData _ReportDetails = ReportDetail.GetReportDetail(null, "PurchRequest", 1, null, 8, _ReportCountryCode);
 
                 // The wait form is hidden while the modal prompt is open and shown again
                 // afterwards. The disposed check lets this method run without a live wait form.

@@ -32,6 +32,7 @@ namespace Landaro.Shared_forms
     {
         private void GridOrders_AfterRowActivate(object sender, EventArgs e)
         {
+            grid_row_id = GridOrders.ActiveRow != null ? GridOrders.ActiveRow.Index : -1;
             if (GridOrders.ActiveRow != null)
             {
                 // Copy the order status style from the active row into the band overrides, so the

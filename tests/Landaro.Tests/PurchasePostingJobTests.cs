@@ -156,6 +156,67 @@ namespace Landaro.Tests
             Assert.Equal("1 Forespørgsel|3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
+        // The key pressed on the screen's ribbon, its dialogs answered as its user answers them: a print prompt on Skærm and
+        // the invoice prompt accepted, the order of number `pick` chosen in the search; a window that only shows (the
+        // documents, the entries) is read by `seen` and closed. Returns the report that the key showed in its preview window:
+        // its layout and the item numbers of its lines.
+        private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null)
+        {
+            Form[] before = MainFormHost.Main.MdiChildren;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Landaro.Functions.PromptPrint_lang print) SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Up);
+                if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(search.gridValgFrom, "BilagsNr", pick)) return false;
+                if (f is DocumentsPopup || f is Landaro.Functions.ShowPosterFormKladde) { seen(f); return false; }
+                return (f is Landaro.Functions.PromptPrint_lang || f is Landaro.Functions.PromptPrint || f is FakPrompt || f is GlobalFormLib.SelectSearchFromGridForm_3)
+                    && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+            };
+            try { InventoryJobsTests.Press(form, key); }
+            finally { MainFormHost.OnDialog = null; }
+            var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Reports.PreviewReport>().SingleOrDefault();
+            if (preview == null) return "";
+            using (preview)
+                return System.IO.Path.GetFileName(preview.previewControl.Report.FileName) + ":" + string.Join("|",
+                    ((System.Data.DataTable)preview.previewControl.Report.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"]));
+        }
+
+        // "Købsordre": an order of one line (3 x PP-1); each entry of its Ordreflow shows the document it names with the
+        // order's line; Faktura readies it for the invoice, whose draft Udskriv kladde shows. With a second order made,
+        // Søg finds the first in the list, and Dokumenter (licensed) opens the first's documents.
+        [Fact]
+        public void Purchase_order_flow_entries_and_keys_print_search_and_open_its_documents()
+        {
+            using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
+            {
+                AddOrder(form);
+                Type(form, "VareNr", "PP-1");
+                Type(form, "Antal", 3m);
+                Key(form, Keys.Down);
+                Tool(form, "refresh");
+                Assert.Equal("PurchRequest_dk.frx:PP-1", Press(form, "purchrequest"));
+                Assert.Equal("PurchRequisition_dk.frx:PP-1", Press(form, "purchrequisition"));
+                Assert.Equal("PurchDeliverynote_dk.frx:PP-1", Press(form, "purchdeliverynote"));
+                Press(form, "purchreadyinvoice");
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "print draft"));
+
+                var orders = Field<UltraGrid>(form, "GridOrders");
+                string first = Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value);
+                Press(form, "udlæs");
+                AddOrder(form);
+                Press(form, "udlæs");
+                Assert.NotEqual(first, Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value));
+                Press(form, "search", first);
+                Assert.Equal(first, Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value));
+                // Documents, as a licence that holds them leaves the program.
+                string documents = null;
+                LicenseUtils.Documents = true;
+                try { Press(form, "documents", seen: f => documents = ((DocumentsPopup)f).lNavnDocumentFrom.Text); }
+                finally { LicenseUtils.Documents = false; }
+                Assert.Equal("Dokumenter: Ordre nr. " + first + "  - Kreditor: (PP-K1) Bogfør Leverandør", documents);
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+        }
+
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after
         // the first is stored; Opdater reloads the order (the empty line that Down left is dropped); the supplier's total
         // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice
