@@ -223,7 +223,7 @@ namespace Landaro.Tests
         // number, posted by the main form's queue as the program is set by default: the posted invoice holds the two
         // lines, each with its price and total, and no empty one, the creditor owes 250 (200 + 25% VAT), the ledger
         // takes the purchase, the VAT and the collective account, and the item's stock movements of 3 and 2 are posted;
-        // the invoice takes the next number of its series.
+        // the invoice takes the next number of its series. In the archive the posted invoice prints and shows its entry.
         [Fact]
         public void Purchase_order_typed_received_invoiced_and_posted_through_its_screen()
         {
@@ -262,6 +262,19 @@ namespace Landaro.Tests
                 Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
                 Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
+
+            // "Bogførte købsordre": the posted invoice picked, Udskriv shows it with its two lines, and Vis poster the
+            // creditor's entry of it.
+            using (var archive = MainFormHost.Open<PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
+            {
+                Assert.True(Pick(Field<UltraGrid>(archive, "GridOrders"), "FakKundeNr", "PP-K1"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1|PP-1", Press(archive, "print"));
+                string entries = null;
+                Press(archive, "showposter", seen: f => entries = string.Join("|", ((System.Data.DataTable)((Landaro.Functions.ShowPosterFormKladde)f).gridPoster.DataSource).Rows
+                    .Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r["BelobRV"]).ToString("0.##") + ":" + r["KreBilagsNr"])));
+                Assert.Equal("-250:LF-4711", entries);
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
         }
 
         // A creditor saved through its card on the seed's creditor group and purchase VAT code takes an order of one
