@@ -210,8 +210,8 @@ namespace Landaro.Shared_forms
             _runWaitForm.Dispose();
         }
         /// <summary>
-        /// Sets the order to Faktura and moves the stock lines to OrderInvoice. Unlike the other
-        /// steps, nothing is printed here.
+        /// Sets the order to Faktura, prints its invoice draft and moves the stock lines to
+        /// OrderInvoice.
         /// </summary>
         private void ToolClick_Invoice(db_conn conn)
         {
@@ -224,6 +224,7 @@ namespace Landaro.Shared_forms
             LblStatus.Text = bsHeaderItem.OrdreStatus;
 
             SavePurchaseOrderContext(true);
+            PrintOrderStatusInvoice(conn);
 
             _runWaitForm.SetLoaderText("Ordrestatus.. [ Skifter status på lagerposter ]..");
             SetInventoryLineStatus(Inven_trans_line_status.OrderInvoice, (int)PurchStatus.Faktura, conn);

@@ -181,7 +181,7 @@ namespace Landaro.Tests
         }
 
         // "Købsordre": an order of one line (3 x PP-1); each entry of its Ordreflow shows the document it names with the
-        // order's line; Faktura readies it for the invoice, whose draft Udskriv kladde shows. With a second order made,
+        // order's line, Faktura its invoice draft, which Udskriv kladde shows again. With a second order made,
         // Søg finds the first in the list, and Dokumenter (licensed) opens the first's documents.
         [Fact]
         public void Purchase_order_flow_entries_and_keys_print_search_and_open_its_documents()
@@ -196,7 +196,7 @@ namespace Landaro.Tests
                 Assert.Equal("PurchRequest_dk.frx:PP-1", Press(form, "purchrequest"));
                 Assert.Equal("PurchRequisition_dk.frx:PP-1", Press(form, "purchrequisition"));
                 Assert.Equal("PurchDeliverynote_dk.frx:PP-1", Press(form, "purchdeliverynote"));
-                Press(form, "purchreadyinvoice");
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "purchreadyinvoice"));
                 Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "print draft"));
 
                 var orders = Field<UltraGrid>(form, "GridOrders");
