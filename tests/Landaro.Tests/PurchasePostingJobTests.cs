@@ -156,13 +156,74 @@ namespace Landaro.Tests
             Assert.Equal("1 Forespørgsel|3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
+        // The key pressed on the screen's ribbon, its dialogs answered as its user answers them: a print prompt on Skærm and
+        // the invoice prompt accepted, the order of number `pick` chosen in the search; a window that only shows (the
+        // documents, the entries) is read by `seen` and closed. Returns the report that the key showed in its preview window:
+        // its layout and the item numbers of its lines.
+        private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null)
+        {
+            Form[] before = MainFormHost.Main.MdiChildren;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Landaro.Functions.PromptPrint_lang print) SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Up);
+                if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(search.gridValgFrom, "BilagsNr", pick)) return false;
+                if (f is DocumentsPopup || f is Landaro.Functions.ShowPosterFormKladde) { seen(f); return false; }
+                return (f is Landaro.Functions.PromptPrint_lang || f is Landaro.Functions.PromptPrint || f is FakPrompt || f is GlobalFormLib.SelectSearchFromGridForm_3)
+                    && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+            };
+            try { InventoryJobsTests.Press(form, key); }
+            finally { MainFormHost.OnDialog = null; }
+            var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Reports.PreviewReport>().SingleOrDefault();
+            if (preview == null) return "";
+            using (preview)
+                return System.IO.Path.GetFileName(preview.previewControl.Report.FileName) + ":" + string.Join("|",
+                    ((System.Data.DataTable)preview.previewControl.Report.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"]));
+        }
+
+        // "Købsordre": an order of one line (3 x PP-1); each entry of its Ordreflow shows the document it names with the
+        // order's line, Faktura its invoice draft, which Udskriv kladde shows again. With a second order made,
+        // Søg finds the first in the list, and Dokumenter (licensed) opens the first's documents.
+        [Fact]
+        public void Purchase_order_flow_entries_and_keys_print_search_and_open_its_documents()
+        {
+            using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
+            {
+                AddOrder(form);
+                Type(form, "VareNr", "PP-1");
+                Type(form, "Antal", 3m);
+                Key(form, Keys.Down);
+                Tool(form, "refresh");
+                Assert.Equal("PurchRequest_dk.frx:PP-1", Press(form, "purchrequest"));
+                Assert.Equal("PurchRequisition_dk.frx:PP-1", Press(form, "purchrequisition"));
+                Assert.Equal("PurchDeliverynote_dk.frx:PP-1", Press(form, "purchdeliverynote"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "purchreadyinvoice"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "print draft"));
+
+                var orders = Field<UltraGrid>(form, "GridOrders");
+                string first = Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value);
+                Press(form, "udlæs");
+                AddOrder(form);
+                Press(form, "udlæs");
+                Assert.NotEqual(first, Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value));
+                Press(form, "search", first);
+                Assert.Equal(first, Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value));
+                // Documents, as a licence that holds them leaves the program.
+                string documents = null;
+                LicenseUtils.Documents = true;
+                try { Press(form, "documents", seen: f => documents = ((DocumentsPopup)f).lNavnDocumentFrom.Text); }
+                finally { LicenseUtils.Documents = false; }
+                Assert.Equal("Dokumenter: Ordre nr. " + first + "  - Kreditor: (PP-K1) Bogfør Leverandør", documents);
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+        }
+
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after
         // the first is stored; Opdater reloads the order (the empty line that Down left is dropped); the supplier's total
         // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice
         // number, posted by the main form's queue as the program is set by default: the posted invoice holds the two
         // lines, each with its price and total, and no empty one, the creditor owes 250 (200 + 25% VAT), the ledger
         // takes the purchase, the VAT and the collective account, and the item's stock movements of 3 and 2 are posted;
-        // the invoice takes the next number of its series.
+        // the invoice takes the next number of its series. In the archive the posted invoice prints and shows its entry.
         [Fact]
         public void Purchase_order_typed_received_invoiced_and_posted_through_its_screen()
         {
@@ -201,6 +262,19 @@ namespace Landaro.Tests
                 Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
                 Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
+
+            // "Bogførte købsordre": the posted invoice picked, Udskriv shows it with its two lines, and Vis poster the
+            // creditor's entry of it.
+            using (var archive = MainFormHost.Open<PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
+            {
+                Assert.True(Pick(Field<UltraGrid>(archive, "GridOrders"), "FakKundeNr", "PP-K1"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1|PP-1", Press(archive, "print"));
+                string entries = null;
+                Press(archive, "showposter", seen: f => entries = string.Join("|", ((System.Data.DataTable)((Landaro.Functions.ShowPosterFormKladde)f).gridPoster.DataSource).Rows
+                    .Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r["BelobRV"]).ToString("0.##") + ":" + r["KreBilagsNr"])));
+                Assert.Equal("-250:LF-4711", entries);
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
         }
 
         // A creditor saved through its card on the seed's creditor group and purchase VAT code takes an order of one
