@@ -30,7 +30,8 @@ namespace Landaro.Utilities
 
         /// <summary>
         /// Sends a key as SendKeys does: once the key being handled is done, it reaches the control that has the
-        /// focus in the control's window (the grid or its cell's editor) as the message loop hands it on. Under Mono,
+        /// focus in the control's window (the grid or its cell's editor), or the control itself where none of the window
+        /// has the focus (a message box just closed), as the message loop hands it on. Under Mono,
         /// SendKeys sends a key that types no character (F3, F5, Esc) as the letter of its number.
         /// </summary>
         public static void send_key(Control grid, Keys key)
@@ -39,6 +40,7 @@ namespace Landaro.Utilities
             {
                 Control focused = grid.TopLevelControl ?? grid;
                 while (focused.Controls.Cast<Control>().FirstOrDefault(c => c.ContainsFocus) is Control inner) focused = inner;
+                if (focused == (grid.TopLevelControl ?? grid)) focused = grid;
                 var m = Message.Create(focused.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
                 if (focused.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
                     typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(focused, new object[] { m });

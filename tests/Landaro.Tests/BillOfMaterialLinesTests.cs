@@ -57,11 +57,14 @@ namespace Landaro.Tests
         }
 
         // Salgsordre, a line's menu "Rediger stykliste": two lines typed into the empty Stykliste, each cell ended with
-        // Enter (the last column's Enter saves the line and opens the next, the screen sending itself F3), a number
-        // that no product has answered Ja to "Vil du søge …?" (the screen sends itself F5, which opens the search),
-        // then Ok: both lines are stored under the order line.
-        [Fact]
-        public void Bill_of_materials_typed_with_enter_keeps_each_line_and_its_unknown_number_opens_the_search()
+        // Enter or Tab (the last column's key saves the line and opens the next, the screen sending itself F3, with Tab
+        // into the next cell's editor), a number that no product has answered Ja to "Vil du søge …?" (the screen sends
+        // itself F5, which opens the search), then Ok: both lines are stored under the order line. The user's own F5 in
+        // the open VareNr cell opens the search too.
+        [Theory]
+        [InlineData(Keys.Enter)]
+        [InlineData(Keys.Tab)]
+        public void Bill_of_materials_typed_keeps_each_line_and_its_unknown_number_opens_the_search(Keys end)
         {
             MainFormHost.Errors.Clear();
             var setup = new PostingTests();
@@ -104,15 +107,21 @@ namespace Landaro.Tests
                             var grid = Field<UltraGrid>(f, "GridLines");
                             // A click on the empty grid starts the first line.
                             typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, grid.Height - 5, 0) });
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "9999", Keys.Enter);
+                            if (end == Keys.Tab)
+                            {
+                                SalesOrderJobTests.TypeCell(grid, "VareNr", "", Keys.F5);
+                                Assert.Equal(new[] { "search_form_products" }, opened);
+                                opened.Clear();
+                            }
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "9999", end);
                             foreach (var (product, quantity) in new[] { ("1001", "1"), ("1002", "8") })
                             {
-                                SalesOrderJobTests.TypeCell(grid, "VareNr", product, Keys.Enter);
-                                SalesOrderJobTests.TypeCell(grid, "Antal", quantity, Keys.Enter);
+                                SalesOrderJobTests.TypeCell(grid, "VareNr", product, end);
+                                SalesOrderJobTests.TypeCell(grid, "Antal", quantity, end);
                                 foreach (var column in new[] { "VareKøbsPris", "Pris" })
                                 {
                                     Assert.Equal(column, grid.ActiveCell.Column.Key);
-                                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                                    SalesOrderJobTests.Press(grid, end);
                                 }
                             }
                             Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();

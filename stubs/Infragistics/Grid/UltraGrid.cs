@@ -159,9 +159,9 @@ namespace Infragistics.Win.UltraWinGrid
 		// The cell's value as the grid shows it, not its editor's text.
 		private object Shown(UltraGridCell c) { fetching = true; try { return DisplayValue(c); } finally { fetching = false; } }
 
-		// The view takes Enter, Tab and Esc as dialog keys, and a cell's editor takes them and the arrow keys before
-		// the view, so that they raise no KeyDown of the grid: here the keys the grid acts on raise its KeyDown first,
-		// and only a key that KeyDown left unhandled gets the view's (or the editor's) processing, as in the library.
+		// The view takes Enter, Tab and Esc as dialog keys, and a cell's editor takes every key before the view, so
+		// that they raise no KeyDown of the grid: here these keys and every key typed in a cell's editor raise its KeyDown
+		// first, and only a key that KeyDown left unhandled gets the view's (or the editor's) processing, as in the library.
 		private sealed class GridView : DataGridView
 		{
 			internal Action<KeyEventArgs> Keyed;
@@ -171,7 +171,7 @@ namespace Infragistics.Win.UltraWinGrid
 			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 			{
 				raised = Keys.None;
-				return EditingControl != null && EditingControl.ContainsFocus && GridKey(keyData) && Raise(keyData) || base.ProcessCmdKey(ref msg, keyData);
+				return EditingControl != null && EditingControl.ContainsFocus && Raise(keyData) || base.ProcessCmdKey(ref msg, keyData);
 			}
 			protected override bool ProcessDialogKey(Keys keyData) =>
 				raised != keyData && GridKey(keyData) && Raise(keyData) || base.ProcessDialogKey(keyData);
