@@ -252,6 +252,87 @@ namespace Landaro.Tests
             }
         }
 
+        // A sale of two items (100 and 50, 187.50 with VAT) paid with the payment window's preset pay type "Kontant": the clerk
+        // only types the amount, presses Betal and Godkende. The receipt is stored with its cash payment and the day's cash
+        // statement shows it.
+        [Fact]
+        public void Till_sale_paid_with_the_preset_Kontant_is_stored_paid_and_in_the_day_figures()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 97); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 97);"
+                + " DELETE FROM PosKart WHERE KasseNo = 97; DELETE FROM PosKasseKart WHERE KasseNo = 97; DELETE FROM PosPayType WHERE PayType = 'Kontant';"
+                + " DELETE FROM Medarbejder WHERE PosUserId = 97; DELETE FROM Vare WHERE VareNr IN ('PK-V1', 'PK-V2'); DELETE FROM InvenTransactions WHERE item_number IN ('PK-V1', 'PK-V2');"
+                + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PK-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PK-1';"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PK-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PK-1'; DELETE FROM Debpost WHERE KontoNr = 'PK-1';"
+                + " DELETE FROM Finansposter WHERE Tekst LIKE '%(D:PK-1 %'; DELETE FROM Debitor WHERE DebitorNr = 'PK-1'";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PK-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PK-V1', 1, 'Kaffe', 40, 100, 2, 1), (1, 'PK-V2', 1, 'Te', 20, 50, 2, 1);"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 97, 'Ole');"
+                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 97, 'Kasse 97', 0, 'PK-1', 500, 0);"
+                + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'Kontant', 1, 0, 0, 1, 0.5, 0, 1)");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            var messages = new List<string>();
+            LandaroPosSale2 till = null;
+            try
+            {
+                bool picked = false;
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is LandaroPosKasseValg valg && !picked)
+                    {
+                        picked = true;
+                        valg.tbKasseNo.Text = "97";
+                        valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                        return true;
+                    }
+                    if (f is NorroNixShow pay)
+                    {
+                        // The pay type is left as the window shows it.
+                        try
+                        {
+                            messages.Add("pay type " + Field<Control>(pay, "ucbPayType").Text);
+                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = 187.5m;
+                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
+                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
+                            messages.Add("paid " + pay.DialogResult);
+                        }
+                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        return true;
+                    }
+                    messages.Add(MessageText(f));
+                    return false;
+                };
+                till = MainFormHost.Open<LandaroPosSale2>("Pos", "Dallelix Kasse", "", 0);
+                Assert.True(till != null, string.Join("\n", messages));
+                Field<RichTextBox>(till, "TbxEmployeeNo").Text = "97";
+                Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                foreach (var item in new[] { "PK-V1", "PK-V2" })
+                {
+                    Field<Control>(till, "tbDisplay").Text = item;
+                    Key(till, "tbDisplay_KeyDown", Keys.Return);
+                    Call(till, "buF3_Click", till, EventArgs.Empty);
+                }
+                Call(till, "buBetaling_Click", till, EventArgs.Empty);
+                Assert.Equal(new[] { "pay type Kontant", "paid OK" }, messages);
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("187.50|2|Kontant|187.50", Convert.ToString(Exec("SELECT CAST(k.AmountTotal AS varchar(20)) + '|' + CAST((SELECT COUNT(*) FROM PosLine l WHERE l.Id = k.Id) AS varchar(5))"
+                    + " + '|' + (SELECT MAX(p.PayType) FROM PosPayLine p WHERE p.Id = k.Id) + '|' + CAST((SELECT SUM(p.Amount) FROM PosPayLine p WHERE p.Id = k.Id) AS varchar(20)) FROM PosKart k WHERE k.KasseNo = 97 AND k.BonNo > 0")));
+                // The register closed (answered Yes): its day's cash statement counts the sale's cash.
+                MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+                Call(till, "buLukKasse_Click", till, EventArgs.Empty);
+                using (var form = PosJobsTests.OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 97, messages))
+                    Assert.Equal(187.5m, Convert.ToDecimal(Field<UltraNumericEditor>(form, "tbOptaelDagSalg").Value));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                till?.Dispose();
+                Exec(clean);
+            }
+        }
+
         // A key of the till's display pressed: its touch keyboard types the key's text into the display and ends it with
         // Enter, which the message loop hands to the display (Mono's SendKeys types nothing where no window is active).
         private static void Display(LandaroPosSale2 till, string text)

@@ -202,14 +202,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public void Undo() { }
 		public new bool Focus() => box.Focus();
 
-		// After a new data source, the kept value is looked up again among the new rows.
+		// After a new data source, the kept value is looked up again among the new rows; the row found is the active row.
 		protected override void OnDataBound()
 		{
 			var v = value;
-			selectedRow = v == null ? null : FindRowByValue(v);
+			ActiveRow = selectedRow = v == null ? null : FindRowByValue(v);
 			ShowSelection();
 		}
-		protected override void OnMembersChanged() { if (value != null) selectedRow = FindRowByValue(value); ShowSelection(); }
+		protected override void OnMembersChanged() { if (value != null) ActiveRow = selectedRow = FindRowByValue(value); ShowSelection(); }
 
 		private void ShowSelection()
 		{
