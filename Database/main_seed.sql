@@ -646,6 +646,10 @@ GO
 -- (per 100), which no screen sets.
 INSERT INTO [dbo].[PosSettings] ([Company], [PayType1OnSale], [PayType2OnSale], [PayType1OnSaleTxt], [PayType2OnSaleTxt], [BonTextDownLine1], [BonTextDownLine2], [BonTextDownLine3], [PosCardIntegration], [DKEXEDirectory], [ItemPriceInclVat], [RunPosTestEnvironment], [AllowEndDiscount], [AllowLineDiscount], [AllowEndDiscountWhen], [MaxEndDiscountProcent], [MaxLineDiscountProcent], [AlarmWhenLineDiscount], [PaymentInItemNo], [PaymentOutItemNo], [QuantityCheckOut], [QuantityMax], [SalesPriceCheckOut], [MaxSalesPrice], [SecondaryCurrencyName], [SecondaryCurrencyRate]) VALUES (1, N'', N'', N'', N'', N'Tak for besøget, og på gensyn!', N'Varer kan byttes inden 8 dagen.', N'Penge retur inden 3 dage.', 0, N'', 0, 0, 0, 0, 0, 0, 0, 0, N'', N'', 0, 0, 0, 0, N'EUR', 750);
 GO
+-- The till's pay type "Kontant", which its payment window presets (NorroNixShow) and no screen writes: counted in the
+-- day's cash statement.
+INSERT INTO [dbo].[PosPayType] ([Company], [PayType], [IsBetalingsKort], [IsCountType], [IsRoundingType], [IsAutomaticCard], [IsActive], [MergeType]) VALUES (1, N'Kontant', 0, 1, 0, 0, 1, 0);
+GO
 
 -- One employee and one user to log in with (user "admin", password "landaro"; role 0 = administrator).
 INSERT INTO [dbo].[Medarbejder] ([Company], [Username], [Name], [IsActive], [Initials], [user_id]) VALUES (1, 'admin', 'Administrator', 1, 'ADM', 1);

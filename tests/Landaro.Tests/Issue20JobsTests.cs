@@ -119,13 +119,12 @@ namespace Landaro.Tests
             _ = MainFormHost.Main;
             bool master = GlobalVar.MasterInfo.MasterStatus;
             GlobalVar.MasterInfo.MasterStatus = dealer;
-            void CleanUp() => Exec("DELETE FROM PosKasseKart; DELETE FROM PosPayType WHERE PayType = 'Kontant'; DELETE FROM PosKart WHERE Id = 'i20-1';"
+            void CleanUp() => Exec("DELETE FROM PosKasseKart; DELETE FROM PosKart WHERE Id = 'i20-1';"
                 + " DELETE FROM PosPayLine WHERE Id = 'i20-1'; DELETE FROM PosCounted WHERE KasseNo = 1; DELETE FROM Medarbejder WHERE PosUserId = 7 AND Name = 'I20'");
             CleanUp();
             PosJobsTests.MakeRegister(false);
             // Today on register 1: 120 paid in cash for 100, 20 back.
-            Exec("INSERT INTO PosPayType (Company, PayType, IsCountType, IsActive) VALUES (1, 'Kontant', 1, 1);"
-                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'I20', 1, 1, 7, 'Ole');"
+            Exec("INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'I20', 1, 1, 7, 'Ole');"
                 + " INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES ('i20-1', 1, 1, 9921, GETDATE(), 0, 100, 20);"
                 + " INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES ('i20-1', 1, 1, 'Kontant', 120, 0)");
             var messages = new List<string>();

@@ -82,11 +82,9 @@ namespace Landaro.Tests
         {
             _ = MainFormHost.Main;
             Exec("DELETE FROM PosKasseKart");
-            Exec("DELETE FROM PosPayType");
             Exec("DELETE FROM PosKart WHERE BonNo IN (9911, 9912, 9913)");
             Exec("DELETE FROM PosPayLine WHERE Id LIKE 'pj-%'");
             MakeRegister(false);
-            Exec("INSERT INTO PosPayType (Company, PayType, IsCountType, IsActive) VALUES (1, 'Kontant', 1, 1)");
             // Today on register 1: paid 120 in cash, 20 back; yesterday's and register 2's sales are not this count's.
             Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES " +
                  "('pj-1', 1, 1, 9911, GETDATE(), 0, 100, 20), ('pj-2', 1, 1, 9912, DATEADD(day, -1, GETDATE()), 0, 40, 0), ('pj-3', 1, 2, 9913, GETDATE(), 0, 50, 0)");
@@ -106,7 +104,6 @@ namespace Landaro.Tests
             finally
             {
                 Exec("DELETE FROM PosKasseKart");
-                Exec("DELETE FROM PosPayType");
                 Exec("DELETE FROM PosKart WHERE BonNo IN (9911, 9912, 9913)");
                 Exec("DELETE FROM PosPayLine WHERE Id LIKE 'pj-%'");
             }

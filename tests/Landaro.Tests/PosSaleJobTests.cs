@@ -260,7 +260,7 @@ namespace Landaro.Tests
         {
             _ = MainFormHost.Main;
             const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 97); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 97);"
-                + " DELETE FROM PosKart WHERE KasseNo = 97; DELETE FROM PosKasseKart WHERE KasseNo = 97; DELETE FROM PosPayType WHERE PayType = 'Kontant';"
+                + " DELETE FROM PosKart WHERE KasseNo = 97; DELETE FROM PosKasseKart WHERE KasseNo = 97;"
                 + " DELETE FROM Medarbejder WHERE PosUserId = 97; DELETE FROM Vare WHERE VareNr IN ('PK-V1', 'PK-V2'); DELETE FROM InvenTransactions WHERE item_number IN ('PK-V1', 'PK-V2');"
                 + " DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PK-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PK-1';"
                 + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PK-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PK-1'; DELETE FROM Debpost WHERE KontoNr = 'PK-1';"
@@ -269,8 +269,7 @@ namespace Landaro.Tests
             Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PK-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1);"
                 + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active) VALUES (1, 'PK-V1', 1, 'Kaffe', 40, 100, 2, 1), (1, 'PK-V2', 1, 'Te', 20, 50, 2, 1);"
                 + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 97, 'Ole');"
-                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 97, 'Kasse 97', 0, 'PK-1', 500, 0);"
-                + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'Kontant', 1, 0, 0, 1, 0.5, 0, 1)");
+                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect) VALUES (1, 97, 'Kasse 97', 0, 'PK-1', 500, 0)");
             ProductTools.GetStaticProductsList(true);
             MainFormHost.Errors.Clear();
             var messages = new List<string>();
