@@ -163,9 +163,12 @@ namespace Landaro.Tests
         private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null)
         {
             Form[] before = MainFormHost.Main.MdiChildren;
+            int waited = 0;
             MainFormHost.OnDialog = f =>
             {
                 if (f is Landaro.Functions.PromptPrint_lang print) SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Up);
+                // The search's first pass (run 200 ms after it opens) selects its first row again: the order is picked after it.
+                if (f is GlobalFormLib.SelectSearchFromGridForm_3 && waited++ < 5) return true;
                 if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(search.gridValgFrom, "BilagsNr", pick)) return false;
                 if (f is DocumentsPopup || f is Landaro.Functions.ShowPosterFormKladde) { seen(f); return false; }
                 return (f is Landaro.Functions.PromptPrint_lang || f is Landaro.Functions.PromptPrint || f is FakPrompt || f is GlobalFormLib.SelectSearchFromGridForm_3)
