@@ -98,6 +98,7 @@ namespace Landaro.Dallelix
                         buSkuffeOpKasseOptaelling.Enabled = true;
                         buPrintVareListe.Enabled = true;
 
+                        gbOptaelling.Enabled = true;
                         gbBelobOptaelling.Enabled = true;
 
                         tbDisplay.Text = "";

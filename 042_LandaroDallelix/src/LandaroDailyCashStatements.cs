@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using SplashScreen;
 using System.Windows.Forms;
 using System.Data;
@@ -551,8 +552,8 @@ namespace Landaro.Dallelix
             if (_dtPosKart.Rows.Count > 0)
             {
                 // The loops run over each countable pay type, each receipt of the day and each pay
-                // line of that receipt. A pay line is therefore visited once for every countable
-                // pay type.
+                // line of that receipt. A line of a counted type counts as that type only; the other
+                // lines and the receipt's change are taken once, on the first counted type's pass.
                 foreach (DataRow _dr in _dtBetalTypeOptal.Rows)
                 {
                     foreach (DataRow _dr1 in _dtPosKart.Rows)
@@ -560,21 +561,22 @@ namespace Landaro.Dallelix
                         // The pay lines are fetched once per receipt for each countable pay type,
                         // so the number of queries grows with both counts.
                         DataTable _dt = DBPosFunc.GetPosPayLineForId(_dr1["Id"].ToString());
+                        int _ok = 0;
+                        int.TryParse(_dr1["BonSalesType"].ToString(), out _ok);
+                        bool _firstPass = _dr == _dtBetalTypeOptal.Rows[0];
                         foreach (DataRow _dr2 in _dt.Rows)
                         {
+                            // The change given back is paid out of the drawer once for the receipt, with its
+                            // first pay line, whatever it was paid with. Example: 200.00 cash with 12.50 change adds 187.50.
+                            decimal byttePenge = _firstPass && _dr2 == _dt.Rows[0] ? (decimal)_dr1["ByttePenge"] : 0.00m;
+                            _turnOver = _turnOver - byttePenge;
+                            if (_ok == 0) _turnOverSaleCash = _turnOverSaleCash - byttePenge;
                             if (_dr["PayType"].ToString() == _dr2["PayType"].ToString())
                             {
-                                int _ok = 0;
-                                int.TryParse(_dr1["BonSalesType"].ToString(), out _ok);
-
-                                // Change given back is taken off the amount tendered. Example: a
-                                // 200.00 cash line with 50.00 change adds 150.00.
                                 _turnOver = _turnOver + ((decimal)_dr2["Amount"]);
                                 // AmountRounded is stored with the opposite sign, so it is negated
                                 // here. A stored -0.25 adds 0.25 to the rounding total.
                                 _turnOverRounded = _turnOverRounded + ((decimal)(_dr2["AmountRounded"]) * (-1));
-                                decimal byttePenge = ((decimal)_dr1["ByttePenge"]);
-                                _turnOver = _turnOver - byttePenge;
 
                                 UpdatePayType(_dr2["PayType"].ToString(), _turnOver, _forThisDate);
 
@@ -584,8 +586,6 @@ namespace Landaro.Dallelix
                                 if (_ok == 0)
                                 {
                                     _turnOverSaleCash = _turnOverSaleCash + ((decimal)_dr2["Amount"]);
-                                    decimal byttePenge2 = ((decimal)_dr1["ByttePenge"]);
-                                    _turnOverSaleCash = _turnOverSaleCash - byttePenge2;
                                 }
                                 else
                                 {
@@ -598,11 +598,9 @@ namespace Landaro.Dallelix
                                     }
                                 }
                             }
-                            else
+                            else if (_firstPass && !_dtBetalTypeOptal.Rows.Cast<DataRow>().Any(t => t["PayType"].ToString() == _dr2["PayType"].ToString()))
                             {
                                 _turnOverRounded = _turnOverRounded + ((decimal)(_dr2["AmountRounded"]) * (-1));
-                                decimal byttePenge = ((decimal)_dr1["ByttePenge"]);
-                                _turnOver = _turnOver - byttePenge;
 
                                 string _finansKonto = DBPosFunc.GetPayTypeFinansKonto(_dr2["PayType"].ToString());
                                 // A pay line whose type books to the bank account counts as a bank

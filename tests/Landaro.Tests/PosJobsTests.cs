@@ -109,21 +109,63 @@ namespace Landaro.Tests
             }
         }
 
+        // The day's cash is what the drawer took: a receipt's change comes off once and a line of a counted pay type counts as
+        // that type only. With the seed's one counted type: 187,50 paid Dankort 100 + Kontant 100 (12,50 back) and 62,50 in
+        // cash; then with a second counted type "Euro" made on Betalingstyper: 187,50 paid 200 in cash (12,50 back) and 62,50.
+        [Fact]
+        public void Cash_statement_takes_a_receipts_change_once_and_a_counted_types_line_only_as_that_type()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosKasseKart; DELETE FROM PosKart WHERE Id LIKE 'pc-%'; DELETE FROM PosPayLine WHERE Id LIKE 'pc-%'; DELETE FROM PosPayType WHERE PayType = 'Euro'";
+            Exec(clean);
+            MakeRegister(false);
+            var messages = new System.Collections.Generic.List<string>();
+            // The day's cash, cash sales, bank card and other card totals the statement shows for the receipts and pay lines.
+            Func<string, decimal[]> day = lines =>
+            {
+                Exec("DELETE FROM PosKart WHERE Id LIKE 'pc-%'; DELETE FROM PosPayLine WHERE Id LIKE 'pc-%'; UPDATE PosKasseKart SET Locked = 0");
+                Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES ('pc-1', 1, 1, 9931, GETDATE(), 0, 187.5, 12.5), ('pc-2', 1, 1, 9932, GETDATE(), 0, 62.5, 0)");
+                Exec("INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES " + lines + ", ('pc-2', 1, 1, 'Kontant', 62.5, 0)");
+                using (var form = OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages))
+                    return new[] { "tbOptaelDagSalg", "tbSalgKontDD", "tbOptaelDagSalgBank", "tbOptaelDagSalgAndre" }.Select(f => Convert.ToDecimal(Field<UltraNumericEditor>(form, f).Value)).ToArray();
+            };
+            try
+            {
+                Assert.Equal(new[] { 150m, 150m, 0m, 100m }, day("('pc-1', 1, 1, 'Dankort', 100, 0), ('pc-1', 2, 1, 'Kontant', 100, 0)"));
+                using (var types = MainFormHost.Open<NorroNixTypes>("Pos", "Betalingstyper", "", 4))
+                {
+                    Tool(types, "add");
+                    Type(Field<UltraTextEditor>(types, "tbText"), "Euro");
+                    foreach (var box in new[] { "rbIsCountType", "rbIsActive" })
+                    {
+                        Field<CheckBox>(types, box).Checked = true;
+                        Field<CheckBox>(types, box).DataBindings["Checked"].WriteValue();
+                    }
+                    Tool(types, "save");
+                }
+                Assert.Equal(new[] { 250m, 250m, 0m, 0m }, day("('pc-1', 1, 1, 'Kontant', 200, 0)"));
+                Assert.Empty(messages);
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
+
         // "Kasseopgørelse": the clerk logs in on the keypad, counts the drawer (the morning's 500 and the day's cash sale of
-        // 100, in 100-kroner notes) and approves: the count is stored with the clerk's name and number, the register's
-        // morning balance moves to the evening's 600 and the register is freed.
+        // 100, six 100-kroner notes on the count's field) and presses Godkend: the count is stored with the clerk's name and
+        // number, the register's morning balance moves to the evening's 600 and the register is freed.
         [Fact]
         public void Cash_statement_approved_stores_the_count_with_the_clerk_and_moves_the_registers_balance()
         {
             _ = MainFormHost.Main;
-            Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosPayType WHERE PayType = 'PJ-Kontant'; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
+            Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
             MakeRegister(false);
             Exec("INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 92, 'Ole')");
             // Yesterday's count, and today's sale of 100 paid in cash.
             Exec("INSERT INTO PosCounted (Company, CountDate, KasseNo, CountOfDay) VALUES (1, DATEADD(day, -1, CAST(GETDATE() AS date)), 1, 100)");
-            Exec("INSERT INTO PosPayType (Company, PayType, IsCountType, IsActive) VALUES (1, 'PJ-Kontant', 1, 1)");
             Exec("INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES ('pj-9', 1, 1, 9921, GETDATE(), 0, 100, 0)");
-            Exec("INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES ('pj-9', 1, 1, 'PJ-Kontant', 100, 0)");
+            Exec("INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES ('pj-9', 1, 1, 'Kontant', 100, 0)");
             try
             {
                 var messages = new System.Collections.Generic.List<string>();
@@ -139,10 +181,13 @@ namespace Landaro.Tests
                     // The keypad passes its Enter on to the employee field.
                     Call(form, "tbMedarbejderNo_KeyDown", form, new KeyEventArgs(Keys.Return));
                     Assert.False(Field<Control>(form, "paMedArbejderLogin").Visible);
-                    Field<UltraNumericEditor>(form, "tbOptael100krBelob").Value = 600m;
-                    Call(form, "tbOptael100krBelob_KeyDown", form, new KeyEventArgs(Keys.Return));
+                    var notes = Field<UltraNumericEditor>(form, "tbOptael100kr");
+                    notes.Focus();
+                    notes.Text = "6";
+                    GridFunction.send_key(notes, Keys.Return);
+                    Application.DoEvents();
                     MainFormHost.OnDialog = f => { messages.Add(MessageText(f)); f.DialogResult = DialogResult.No; return true; };
-                    try { Call(form, "buGodkendKasseOptaelling_Click", form, EventArgs.Empty); }
+                    try { Field<Infragistics.Win.Misc.UltraButton>(form, "buGodkendKasseOptaelling").PerformClick(); }
                     finally { MainFormHost.OnDialog = null; }
                 }
                 Assert.Equal("Ole|92|600.00|600.00|100.00|0.00000", Convert.ToString(Exec(
@@ -151,7 +196,7 @@ namespace Landaro.Tests
             }
             finally
             {
-                Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosPayType WHERE PayType = 'PJ-Kontant'; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
+                Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
             }
         }
 
