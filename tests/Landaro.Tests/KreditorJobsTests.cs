@@ -117,6 +117,27 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kreditorer" as it opens (from its menu, creditors listed): Postliste opens the postings list of the creditor
+        // whose card is shown.
+        [Fact]
+        public void Postings_list_as_the_card_opens_is_the_shown_creditors()
+        {
+            Exec("INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'KJ-100', 'Kreditor Et', 1, 'DKK', 1, 1, 1, 1), (1, 'KJ-200', 'Kreditor To', 1, 'DKK', 1, 1, 1, 1)");
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            using (var form = MainFormHost.Open<Kreditorkartotek>("Purchase", "Kreditorer", "", 1))
+            {
+                string shown = Field<Control>(form, "eKreditorNr").Text;
+                Assert.StartsWith("Kreditor (" + shown + ")", form.Text);
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                RibbonKeysTests.Press(form, "booked");
+                Application.DoEvents();
+                var list = Application.OpenForms.Cast<Form>().Except(before).OfType<PurchaseOrder>().Single();
+                Assert.Equal(shown, list.SingleCreditorNo);
+                list.Close();
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
+
         // Gem checks the creditor first: one without a number is refused with a message naming the field, and nothing
         // is stored.
         [Fact]

@@ -156,6 +156,31 @@ namespace Landaro.Tests
             finally { Exec("DELETE FROM EmployeeGroups WHERE group_name = 'Gruppe 80'"); }
         }
 
+        // Medarbejdergrupper reopened with three groups: the first group, clicked as a user clicks it, is removed by Slet
+        // once the question is answered Yes.
+        [Fact]
+        public void Employee_group_clicked_after_reopening_is_deleted_by_its_delete_key()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 83%'");
+            Exec("INSERT INTO EmployeeGroups (company, group_name) VALUES (1, 'Gruppe 83a'), (1, 'Gruppe 83b'), (1, 'Gruppe 83c')");
+            int asked = 0;
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Functions.Employee_Groups>("Settings", "EmployeeGroups", "", 1))
+                {
+                    var grid = Field<UltraGrid>(form, "gridAvanceGruppe");
+                    SalesOrderJobTests.Click(grid, grid.Rows.Single(r => Convert.ToString(r.Cells["group_name"].Value) == "Gruppe 83a"), "group_name");
+                    MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; asked++; f.DialogResult = DialogResult.Yes; return true; };
+                    try { Press(form, "delete"); }
+                    finally { MainFormHost.OnDialog = null; }
+                }
+                Assert.Equal(1, asked);
+                Assert.Equal("0|2", Exec("SELECT COUNT(*) FROM EmployeeGroups WHERE group_name = 'Gruppe 83a'") + "|" + Exec("SELECT COUNT(*) FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 83%'"));
+            }
+            finally { Exec("DELETE FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 83%'"); }
+        }
+
         // The Ordreflow popups, whose captions the labels lack, show their seeded captions and so do their entries:
         // Købsordre's (030 CreateTab) and Produktioner's (024 CreateTab).
         [Fact]

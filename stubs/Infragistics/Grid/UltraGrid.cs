@@ -507,14 +507,15 @@ namespace Infragistics.Win.UltraWinGrid
 				viewRows = Rows.Where(r => r.IsVisible).ToList();
 				view.AllowUserToAddRows = AddAllowed();
 				view.RowCount = viewRows.Count + (view.AllowUserToAddRows ? 1 : 0);
-				view.ClearSelection();
-				for (int i = 0; i < viewRows.Count; i++) if (viewRows[i].Selected) view.Rows[i].Selected = true;
 				int ai = ActiveRow == null ? -1 : ActiveRow.IsTemplateAddRow && view.AllowUserToAddRows ? viewRows.Count : viewRows.IndexOf(ActiveRow);
 				if (ai >= 0 && view.Columns.Count > 0)
 				{
 					int ci = ActiveCell == null ? 0 : Math.Max(0, viewColumns.IndexOf(ActiveCell.Column));
 					view.CurrentCell = view.Rows[ai].Cells[ci];
 				}
+				// The view selects the row it makes current: its selection is the grid's selected rows, so that a click on the current row selects it.
+				view.ClearSelection();
+				for (int i = 0; i < viewRows.Count; i++) if (viewRows[i].Selected) view.Rows[i].Selected = true;
 				view.Invalidate();
 			}
 			finally { syncing = false; }

@@ -437,6 +437,8 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			set
 			{
+				// The grid shows no filter row: activating it (or a cell of it) leaves the active row as it is.
+				if (value is UltraGridFilterRow) return;
 				activationPending = false;
 				if (value == activeRow) return;
 				if (activeRow != null)
@@ -476,7 +478,7 @@ namespace Infragistics.Win.UltraWinGrid
 			get => activeCell;
 			set
 			{
-				if (value == activeCell) return;
+				if (value == activeCell || value?.Row is UltraGridFilterRow) return;
 				if (activeCell != null) { var de = new CancelEventArgs(); OnBeforeCellDeactivate(de); if (de.Cancel) return; }
 				if (value != null)
 				{
