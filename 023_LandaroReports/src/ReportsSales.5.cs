@@ -1038,7 +1038,7 @@ namespace Landaro.Reports
                                             // If VaegtPrEnhed does not parse as a decimal, the net
                                             // weight counts as 0.
                                             rowSamleVareTotal["NetWeight"] = _NetWeightTmpChild * _LevAmt;
-                                            rowSamleVareTotal["GrossWeight"] = _LevAmt * lagerVareMaster.GrossWeightPerUnit;
+                                            rowSamleVareTotal["GrossWeight"] = _LevAmt * (lagerVareMaster.GrossWeightPerUnit ?? 0);
 
                                             dataTableVareSamle3.Rows.Add(rowSamleVareTotal);
                                             dataTableVareSamle3.AcceptChanges();
@@ -1064,7 +1064,7 @@ namespace Landaro.Reports
                                                     decimal _GrossWeightTotal = 0.00M; decimal.TryParse(drTotal["GrossWeight"].ToString(), out _GrossWeightTotal);
                                                     decimal _NetWeightTmpChild = 0.00M; decimal.TryParse(lagerVareMaster.VaegtPrEnhed, out _NetWeightTmpChild);
                                                     dataTableVareSamle3.Rows[_row_index]["NetWeight"] = _NetWeightTotal + _NetWeightTmpChild * _LevAmt;
-                                                    dataTableVareSamle3.Rows[_row_index]["GrossWeight"] = _GrossWeightTotal +  _LevAmt * lagerVareMaster.GrossWeightPerUnit;
+                                                    dataTableVareSamle3.Rows[_row_index]["GrossWeight"] = _GrossWeightTotal +  _LevAmt * (lagerVareMaster.GrossWeightPerUnit ?? 0);
 
                                                     item_found = true;
                                                     break;
@@ -1092,7 +1092,7 @@ namespace Landaro.Reports
 
                                                 decimal _NetWeightTmpChild = 0.00M; decimal.TryParse(lagerVareMaster.VaegtPrEnhed, out _NetWeightTmpChild);
                                                 rowSamleVareTotal["NetWeight"] = _NetWeightTmpChild * _LevAmt;
-                                                rowSamleVareTotal["GrossWeight"] = lagerVareMaster.GrossWeightPerUnit * _LevAmt;
+                                                rowSamleVareTotal["GrossWeight"] = (lagerVareMaster.GrossWeightPerUnit ?? 0) * _LevAmt;
 
                                                 dataTableVareSamle3.Rows.Add(rowSamleVareTotal);
                                                 dataTableVareSamle3.AcceptChanges();

@@ -37,7 +37,7 @@ namespace Landaro.Tests
             + " DELETE FROM Finansposter WHERE " + OwnEntries + ";"
             + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PP-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PP-K1';"
             + " DELETE FROM Krepost WHERE KontoNr = 'PP-K1'; DELETE FROM InvenTransactions WHERE item_number = 'PP-1'; DELETE FROM InvenSum WHERE item_number = 'PP-1';"
-            + " DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1';"
+            + " DELETE FROM Kreditor WHERE KreditorNr = 'PP-K1'; DELETE FROM Vare WHERE VareNr = 'PP-1'; DELETE FROM Documents WHERE KontoNr = 'PP-K1';"
             + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
             + " DELETE FROM KONTBUY WHERE Company = 1";
 
@@ -220,13 +220,27 @@ namespace Landaro.Tests
             Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
         }
 
+        // A file attached to the shown order through its Dokumenter window, as a licence that holds documents leaves the program.
+        private static void Attach(PurchaseOrder form)
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Leverandørfaktura.txt");
+            System.IO.File.WriteAllText(file, "LF-4711");
+            var answers = MainFormHost.OnDialog;
+            MainFormHost.Dialogs.Clear();
+            LicenseUtils.Documents = true;
+            try { Press(form, "documents", seen: f => ((DocumentsPopup)f).AddDocument(file)); }
+            finally { LicenseUtils.Documents = false; MainFormHost.OnDialog = answers; }
+            MainFormHost.Dialogs.RemoveAll(d => d.StartsWith("Dokumenter:"));
+        }
+
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after
         // the first is stored; Opdater reloads the order (the empty line that Down left is dropped); the supplier's total
         // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice
         // number, posted by the main form's queue as the program is set by default: the posted invoice holds the two
         // lines, each with its price and total, and no empty one, the creditor owes 250 (200 + 25% VAT), the ledger
         // takes the purchase, the VAT and the collective account, and the item's stock movements of 3 and 2 are posted;
-        // the invoice takes the next number of its series. In the archive the posted invoice prints and shows its entry.
+        // the invoice takes the next number of its series. In the archive the posted invoice prints and shows its entry. A file
+        // attached to the order, and to the posted invoice, is counted on Dokumenter at each load without a message.
         [Fact]
         public void Purchase_order_typed_received_invoiced_and_posted_through_its_screen()
         {
@@ -241,13 +255,21 @@ namespace Landaro.Tests
                 Type(form, "Antal", 2m);
                 Key(form, Keys.Down);
                 Tool(form, "refresh");
+                // A file attached through Dokumenter (licensed): Opdater and Bogfør load the order without a message
+                // and the key's badge counts it.
+                Attach(form);
+                Tool(form, "refresh");
+                Assert.Empty(MainFormHost.Dialogs);
+                Assert.Equal("1", Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["documents"].SharedProps.NotificationBadgeText);
                 var check = Field<Control>(form, "tbx_total_check_value");
                 check.GetType().GetProperty("Value").SetValue(check, 250m);
                 foreach (Binding b in check.DataBindings) b.WriteValue();
                 Tool(form, "purchdeliverynote");
                 Tool(form, "purchreadyinvoice");
+                MainFormHost.Dialogs.Clear();
                 Tool(form, "book");
                 Assert.Single(GlobalVar.PurchaseOrderToBook);
+                Assert.Empty(MainFormHost.Dialogs);
                 int number = InvoiceSeries();
 
                 // The main form's task loop posts the queue, on a thread of its own as the loop runs it.
@@ -266,11 +288,18 @@ namespace Landaro.Tests
                 Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
 
-            // "Bogførte købsordre": the posted invoice picked, Udskriv shows it with its two lines, and Vis poster the
-            // creditor's entry of it.
+            // "Bogførte købsordre": the posted invoice picked, a file attached to it, Opdater and picked again: its badge counts the
+            // file without a message; Udskriv shows it with its two lines, and Vis poster the creditor's entry of it.
             using (var archive = MainFormHost.Open<PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
             {
-                Assert.True(Pick(Field<UltraGrid>(archive, "GridOrders"), "FakKundeNr", "PP-K1"));
+                var posted = Field<UltraGrid>(archive, "GridOrders");
+                Assert.True(Pick(posted, "FakKundeNr", "PP-K1"));
+                Attach(archive);
+                Tool(archive, "refresh");
+                Assert.True(Pick(posted, "FakKundeNr", "PP-K1"));
+                Application.DoEvents();
+                Assert.Empty(MainFormHost.Dialogs);
+                Assert.Equal("1", Field<UltraToolbarsManager>(archive, "ultraToolbarsManager1").Tools["documents"].SharedProps.NotificationBadgeText);
                 Assert.Equal("KreditorFakKre_dk.frx:PP-1|PP-1", Press(archive, "print"));
                 string entries = null;
                 Press(archive, "showposter", seen: f => entries = string.Join("|", ((System.Data.DataTable)((Landaro.Functions.ShowPosterFormKladde)f).gridPoster.DataSource).Rows

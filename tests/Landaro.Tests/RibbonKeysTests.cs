@@ -102,8 +102,8 @@ namespace Landaro.Tests
 
         // A screen hides the shared keys that its handler doesn't act on and shows each key with a caption: Arbejdsordre
         // has no Periode (the archive's, with its caption), Arbejdsordre arkiv only keys its handler acts on (no Visning,
-        // Arbejdsordre's), Bogførte købsordre none of the create keys, and every key of Produkter (built in English,
-        // whose labels lack most of them) shows its caption.
+        // Arbejdsordre's), Bogførte købsordre none of the create keys, Kreditorer no Udskriv (its case does nothing), and
+        // every key of Produkter (built in English, whose labels lack most of them) shows its caption.
         [Fact]
         public void Screens_show_the_keys_they_act_on_with_their_captions()
         {
@@ -120,6 +120,8 @@ namespace Landaro.Tests
             }
             using (var form = MainFormHost.Open<Landaro.Shared_forms.PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
                 Assert.All(new[] { "addrequest", "addrequisition", "adddeliverynote", "addinvoice" }, k => Assert.Null(Shown(form, k)));
+            using (var form = MainFormHost.Open<Landaro.Shared_forms.Kreditorkartotek>("Purchase", "Kreditorer", "", 1))
+                Assert.Null(Shown(form, "printform"));
             using (var form = MainFormHost.Open<Landaro.Vare.FormProductCatalog>("Inventory", "Produkter", "", 1))
             {
                 var keys = "add|edit|save|cancel|delete|refresh|search|documents|printform|transakt|batchserie|localmenu|exitform".Split('|');

@@ -152,6 +152,57 @@ namespace Landaro.Tests
                     Assert.EndsWith("DebitorFakKre_dk.frx", FastReport.Report.LastShown.FileName);
                     Assert.Equal("PT-1|PT-1|PT-1", string.Join("|", ((System.Data.DataTable)FastReport.Report.LastShown.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"])));
 
+                    // Ordreflow drops down the order's documents, enabled as Indlæs leaves them under the order flow licence that
+                    // the start holds (and disabled without it); each entry pressed in turn, its print prompt set to Skærm, shows
+                    // its document with the order's lines (Følgeseddel last sets the order's status), and Faktura makes the order
+                    // an invoice draft again.
+                    void Reopen()
+                    {
+                        Tool(form, "udlæs");
+                        orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                        Tool(form, "indlæs");
+                    }
+                    bool licensed = LicenseUtils.SalesOrderflow;
+                    LicenseUtils.SalesOrderflow = false;
+                    try
+                    {
+                        Reopen();
+                        Assert.False(RibbonKeysTests.Shown(form, "ordreflow").SharedProps.Enabled);
+                    }
+                    finally { LicenseUtils.SalesOrderflow = licensed; }
+                    Reopen();
+                    var flow = (PopupMenuTool)RibbonKeysTests.Shown(form, "ordreflow");
+                    Assert.True(flow.SharedProps.Enabled);
+                    var shown = new System.Collections.Generic.List<string>();
+                    var answers = MainFormHost.OnDialog;
+                    MainFormHost.OnDialog = f =>
+                    {
+                        if (f is Functions.PromptPrint_lang print) Press(print.cbPrintTypeOutput, Keys.Up);
+                        else if (f is Functions.PromptPrint_picklist list) { list.CbxPickList.Checked = true; list.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.Screen; }
+                        else return answers(f);
+                        f.DialogResult = DialogResult.OK;
+                        return true;
+                    };
+                    try
+                    {
+                        foreach (ToolBase entry in flow.Tools)
+                        {
+                            Form[] open = main.MdiChildren;
+                            entry.PerformClick();
+                            Application.DoEvents();
+                            var preview = main.MdiChildren.Except(open).OfType<Reports.PreviewReport>().SingleOrDefault();
+                            using (preview)
+                                shown.Add(entry.SharedProps.Caption + (preview == null ? "" : ":" + Path.GetFileName(preview.previewControl.Report.FileName) + ":" + string.Join("|",
+                                    ((System.Data.DataTable)preview.previewControl.Report.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"]))));
+                        }
+                    }
+                    finally { MainFormHost.OnDialog = answers; }
+                    Assert.Equal("Ordrebekræftelse:OrdreOrdre_dk.frx:PT-1|PT-1|PT-1;Tilbud:OrdreTilbud_dk.frx:PT-1|PT-1|PT-1;Faktura;"
+                        + "Følgeseddel:OrdreFolgeseddel_dk.frx:PT-1|PT-1|PT-1;Plukliste:OrdrePlukliste_dk.frx:PT-1|PT-1|PT-1", string.Join(";", shown));
+                    Assert.Equal("Følgeseddel|3", Convert.ToString(Exec("SELECT OrdreStatus + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    flow.Tools["orderreadyinvoice"].PerformClick();
+                    Assert.Equal("Udlæst faktura|4", Convert.ToString(Exec("SELECT OrdreStatus + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);

@@ -113,6 +113,8 @@ namespace Landaro.Tests
                     // The calendar of the account year 2026: its four quarters.
                     Assert.True(Pump(() => periods.Rows.Count == 4));
                     periods.ActiveRow = periods.Rows[0];
+                    // Opdater, whose case does nothing, is not shown.
+                    Assert.Null(RibbonKeysTests.Shown(form, "refresh"));
 
                     Field<UltraNumericEditor>(form, "Tbx_SalgsMomsBeloeb").Value = 1000;
                     Field<UltraNumericEditor>(form, "Tbx_KoebsMomsBeloeb").Value = 400;

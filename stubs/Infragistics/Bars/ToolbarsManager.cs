@@ -142,8 +142,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
     public class NotificationBadgeSettings
     {
-        public Infragistics.Win.Appearance Appearance { get; set; }
-        public Infragistics.Win.Appearance AppearanceLarge { get; set; }
+        public Infragistics.Win.Appearance Appearance { get; set; } = new Infragistics.Win.Appearance();
+        public Infragistics.Win.Appearance AppearanceLarge { get; set; } = new Infragistics.Win.Appearance();
         public UIElementBorderStyle BorderStyle { get; set; }
         public object PreferredDisplayArea { get; set; }
         public object PreferredDisplayPosition { get; set; }
