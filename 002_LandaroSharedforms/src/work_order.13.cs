@@ -150,7 +150,7 @@ namespace Landaro.Shared_forms {
                 tbRabatblb.DataBindings.Add("Text", bs_headers, "KontantRabat").ReadValue();
                 FormatBoundUltraTextEditor(tbRabatblb);
 
-                tbProjektNummer.DataBindings.Add("Text", bs_headers, "proj_no").ReadValue();
+                tbProjektNummer.DataBindings.Add("Text", bs_headers, "proj_no", true, DataSourceUpdateMode.OnPropertyChanged).ReadValue();
                 cbProjArter.DataBindings.Add("Value", bs_headers, "art_id").ReadValue();
                 cb_inven_locations.DataBindings.Add("Value", bs_headers, "Lokation").ReadValue();
                 cb_sync_to_mobil.DataBindings.Add("Checked", bs_headers, "sync_to_mobil", true, System.Windows.Forms.DataSourceUpdateMode.OnValidation).ReadValue();
@@ -199,6 +199,8 @@ namespace Landaro.Shared_forms {
             // unbound editor throws.
             _thisTextBox.DataBindings[0].FormattingEnabled = true;
             _thisTextBox.DataBindings[0].FormatString = "#,##0.00";
+            // Written back as it changes, as Arbejdsordre binds them, not on validation.
+            _thisTextBox.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
         }
 
         /// <summary>

@@ -69,6 +69,31 @@ namespace Landaro.Tests
             }
         }
 
+        // "Debitorer": Luk closes the screen as opened and with a customer clicked.
+        [Fact]
+        public void Customer_card_closes_with_its_close_key_as_opened_and_with_a_customer_clicked()
+        {
+            Main();
+            Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-6'; INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Valuta) VALUES (1, 'CS-6', 'Kunde Seks', 1, 'DKK')");
+            Functions.InMemoryLists.Customers(true);
+            try
+            {
+                foreach (bool clicked in new[] { false, true })
+                {
+                    var form = MainFormHost.Open<Debitorkartotek>("Sales", "Debitorer", "", 1);
+                    if (clicked) Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "CS-6").Activate();
+                    Application.DoEvents();
+                    RibbonKeysTests.Press(form, "exitform");
+                    Application.DoEvents();
+                    Assert.True(form.IsDisposed);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-6'");
+            }
+        }
+
         [Fact]
         public void Booked_sales_lists_a_posted_invoice_of_the_year_and_opens_its_lines()
         {

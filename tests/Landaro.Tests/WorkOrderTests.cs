@@ -112,6 +112,37 @@ namespace Landaro.Tests
             }
         }
 
+        // "Arbejdsordre arkiv": with an order of 1.000 or more and no project loaded, Luk closes the screen, and so does
+        // the window's own Close.
+        [Fact]
+        public void Archive_with_an_order_loaded_closes_with_its_close_key_and_its_close()
+        {
+            int id = Convert.ToInt32(Exec("DELETE FROM OPGLIN WHERE BilagsNr = 990205; DELETE FROM OPGHVD WHERE BilagsNr = 990205;"
+                + " INSERT INTO OPGHVD (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, BilagsDato, OpgPlanStartDate, MomsKode, MomsPct, BundRabatPct, Subtotal, Momspligtigt, Moms, Ialt)"
+                + " VALUES (1, 9, 990205, 5, 'Arkiveret opgave', @d, @d, 1, 25, 0, 1200, 1200, 300, 1500); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today)));
+            Exec("INSERT INTO OPGLIN (Company, BilagsType, BilagsNr, LinieNr, VareNr, Betegnelse, Antal, Pris, Ialt, MomsPct, wo_head_id) VALUES (1, 9, 990205, 1, 'A', 'Arbejde', 2, 600, 1200, 25, " + id + ")");
+            try
+            {
+                foreach (bool luk in new[] { true, false })
+                {
+                    var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1);
+                    var orders = Field<UltraGrid>(form, "grid_list");
+                    orders.ActiveRow = orders.Rows.Single(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == 990205);
+                    InventoryJobsTests.Press(form, "indlæs");
+                    Assert.Equal("1.500,00", Field<UltraTextEditor>(form, "tbTotal").Text);
+                    if (luk) RibbonKeysTests.Press(form, "exitform"); else form.Close();
+                    Application.DoEvents();
+                    Assert.True(form.IsDisposed);
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGLIN WHERE BilagsNr = 990205; DELETE FROM OPGHVD WHERE BilagsNr = 990205");
+            }
+        }
+
         // The period prompt of a Periode key answered with March 2001, as its user picks it.
         internal static bool March2001(Form f)
         {

@@ -28,6 +28,7 @@ namespace Landaro.Shared_forms.Customer
                 case "refresh": ToolClick_refresh(); break;
                 case "period": ToolClick_Periode(); break;
                 case "records_documents": ToolClick_records_documents(); break;
+                case "exitform": Close(); break;
             }
         }
 

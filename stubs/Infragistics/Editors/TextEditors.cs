@@ -8,10 +8,15 @@ using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-    /// <summary>A text editor; its Value is its text.</summary>
+    /// <summary>A text editor; its Value is the value it was given until its text is edited, then its text.</summary>
     public class UltraTextEditor : EditorTextBox, TextEditorControlBase
     {
+        private object given;
+        private string givenText;
+
         public UltraTextEditor() { }
+        protected override string FormatValue(object value, bool forEditing) => givenText = base.FormatValue(given = value, forEditing);
+        protected override object ParseText(string text) => text == givenText ? given : text;
         /// <summary>Numeric text editors are given a mask and prompt character; the text itself is kept.</summary>
         public string MaskInput { get; set; }
         public char PromptChar { get; set; } = '_';
