@@ -1482,9 +1482,9 @@ namespace Landaro.Shared_forms
             // Create a new database connection object
             using db_conn bs = new(Name);
             RemoveTmpLine(true); // Remove temporary line
-            // Unlike the other status actions, no print call is made before the invoice status
-            // change.
+            // Same save, print, status sequence as for the other status actions, here for the invoice.
             DbFunctionsAll.DoInsertUpdateCancel_WOC("save", _bs_head, _ds_head, _head_table_name, 1, true, "Id", bs.cn); // Save changes to database
+            PrintOrderStatusInvoice(); // Print invoice
             ChangeOrderStatusInvoice(bs); // Change order status to invoice
 
         }

@@ -200,16 +200,19 @@ namespace Landaro.Tests
                         foreach (ToolBase entry in flow.Tools)
                         {
                             Form[] open = main.MdiChildren;
+                            var printed = FastReport.Report.LastShown;
                             entry.PerformClick();
                             Application.DoEvents();
                             var preview = main.MdiChildren.Except(open).OfType<Reports.PreviewReport>().SingleOrDefault();
+                            // Faktura's invoice draft goes out as its prompts are accepted as they open (to the printer).
+                            var report = preview?.previewControl.Report ?? (FastReport.Report.LastShown == printed ? null : FastReport.Report.LastShown);
                             using (preview)
-                                shown.Add(entry.SharedProps.Caption + (preview == null ? "" : ":" + Path.GetFileName(preview.previewControl.Report.FileName) + ":" + string.Join("|",
-                                    ((System.Data.DataTable)preview.previewControl.Report.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"]))));
+                                shown.Add(entry.SharedProps.Caption + (report == null ? "" : ":" + Path.GetFileName(report.FileName) + ":" + string.Join("|",
+                                    ((System.Data.DataTable)report.GetDataSource("Fakturalinjer").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["VareNr"]))));
                         }
                     }
                     finally { MainFormHost.OnDialog = answers; }
-                    Assert.Equal("Ordrebekræftelse:OrdreOrdre_dk.frx:PT-1|PT-1|PT-1;Tilbud:OrdreTilbud_dk.frx:PT-1|PT-1|PT-1;Faktura;"
+                    Assert.Equal("Ordrebekræftelse:OrdreOrdre_dk.frx:PT-1|PT-1|PT-1;Tilbud:OrdreTilbud_dk.frx:PT-1|PT-1|PT-1;Faktura:DebitorFakKre_dk.frx:PT-1|PT-1|PT-1;"
                         + "Følgeseddel:OrdreFolgeseddel_dk.frx:PT-1|PT-1|PT-1;Plukliste:OrdrePlukliste_dk.frx:PT-1|PT-1|PT-1", string.Join(";", shown));
                     Assert.Equal("Følgeseddel|3", Convert.ToString(Exec("SELECT OrdreStatus + '|' + CAST(OrdreStatus_id AS varchar(5)) FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
                     flow.Tools["orderreadyinvoice"].PerformClick();
