@@ -31,7 +31,7 @@ namespace Landaro.Tests
 
         // A cell typed into as its user types: the grid's cell made current, its editor opened, the text typed, the
         // edit ended with the key given (as the message loop hands it to the editor), else by a click elsewhere.
-        internal static void TypeCell(UltraGrid grid, string column, string text, Keys end = Keys.None)
+        internal static void TypeCell(UltraGrid grid, string column, string text, Keys end = Keys.None, bool keyByKey = false)
         {
             var view = grid.InnerView;
             Application.DoEvents();
@@ -41,7 +41,8 @@ namespace Landaro.Tests
             // The template add row stands as the view's new row at the bottom.
             if (view.CurrentCell?.OwningColumn.Name != column) view.CurrentCell = view[column, grid.ActiveRow.IsTemplateAddRow ? view.NewRowIndex : grid.ActiveRow.VisibleIndex];
             if (!view.IsCurrentCellInEditMode) Assert.True(view.BeginEdit(true), column);
-            view.EditingControl.Text = text;
+            if (keyByKey) Type(grid, text);
+            else view.EditingControl.Text = text;
             if (end != Keys.None) Press(grid, end);
             else { view.EndEdit(); Application.DoEvents(); }
         }
@@ -55,11 +56,27 @@ namespace Landaro.Tests
             Press(view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view, key);
         }
 
-        internal static void Press(Control target, Keys key)
+        internal static bool Press(Control target, Keys key)
         {
             var m = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
-            if (target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
-                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { m });
+            bool dispatched = target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed;
+            if (dispatched) typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { m });
+            Application.DoEvents();
+            return dispatched;
+        }
+
+        // Text typed key by key in the grid: each key's WM_KEYDOWN handed to the focused control as Press hands it, then,
+        // where the message loop dispatched it, the WM_CHAR that it translates to, to the same control.
+        internal static void Type(UltraGrid grid, string text)
+        {
+            foreach (char ch in text)
+            {
+                var view = grid.InnerView;
+                Control target = view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view;
+                Keys key = char.IsLetterOrDigit(ch) ? (Keys)char.ToUpperInvariant(ch) : ch == ' ' ? Keys.Space : ch == '-' ? Keys.OemMinus : ch == ',' ? Keys.Oemcomma : Keys.OemPeriod;
+                if (Press(target, key) && !target.IsDisposed)
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) });
+            }
             Application.DoEvents();
         }
 
@@ -224,6 +241,84 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 GlobalVar.PrintOutputTo = output;
+                GlobalVar.SalesOrderToBook.Clear();
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                setup.Dispose();
+            }
+        }
+
+        // Salgsordre: an item picked in the product search into the open VareNr cell, once opened by F5 in the empty cell,
+        // once by Ja to "Vil du søge …?" after an unknown number ended with Tab, comes onto its line with its name and price;
+        // both lines are booked.
+        [Fact]
+        public void Item_picked_in_the_search_into_the_open_number_cell_comes_onto_the_line_and_is_booked()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
+            DateTime workDate = GlobalVar.WorkDate;
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            GlobalVar.WorkDate = DateTime.Today;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            var opened = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Functions.search_form_products search)
+                {
+                    // The item's row picked in the search.
+                    opened.Add(f.GetType().Name);
+                    search.sel_product_no = "PT-1";
+                    search.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == "PT-1").Activate();
+                }
+                else if (f.GetType().Name == "MessageBoxForm") opened.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
+                else if (f is Shared_forms.BookSalesOrderPrompt book) book.CbPayment.Value = 1;
+                else return false;
+                f.DialogResult = f.GetType().Name == "MessageBoxForm" ? DialogResult.Yes : DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                    // F5 in the empty number cell, then Enter; X997 ended with Tab, Ja, then Tab. The quantity and Enter or Tab through the line.
+                    foreach (var (number, key) in new[] { ("", Keys.Enter), ("X997", Keys.Tab) })
+                    {
+                        TypeCell(grid, "VareNr", number, number == "" ? Keys.F5 : key);
+                        Assert.Equal("PT-1:Posting vare:100", grid.ActiveRow.Cells["VareNr"].Text + ":" + grid.ActiveRow.Cells["Betegnelse"].Text + ":" + Convert.ToDecimal(grid.ActiveRow.Cells["Pris"].Value).ToString("0"));
+                        Press(grid, key);
+                        TypeCell(grid, "Antal", "2", key);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, key);
+                    }
+                    Assert.Equal(new[] { "search_form_products", "Vare X997 findes ikke!" + Environment.NewLine + "Vil du søge i produktkartotek?", "search_form_products" }, opened);
+                    Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
+                    Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                var posted = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT l.VareNr, l.Betegnelse, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
+                Assert.Equal("PT-1:Posting vare:200.00|PT-1:Posting vare:200.00", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1] + ":" + Convert.ToDecimal(r[2]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
                 GlobalVar.SalesOrderToBook.Clear();
                 Exec(Clean);
                 GlobalVar.WorkDate = workDate;

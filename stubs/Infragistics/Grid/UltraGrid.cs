@@ -162,19 +162,29 @@ namespace Infragistics.Win.UltraWinGrid
 		// The view takes Enter, Tab and Esc as dialog keys, and a cell's editor takes every key before the view, so
 		// that they raise no KeyDown of the grid: here these keys and every key typed in a cell's editor raise its KeyDown
 		// first, and only a key that KeyDown left unhandled gets the view's (or the editor's) processing, as in the library.
+		// As in Windows Forms, a key that KeyDown handled still types its character (only SuppressKeyPress stops that): it
+		// goes on to the editor it was typed in, which skips its own handling of the key.
 		private sealed class GridView : DataGridView
 		{
 			internal Action<KeyEventArgs> Keyed;
-			private Keys raised;
+			private Keys raised, typed;
 			private static bool GridKey(Keys k) => Array.IndexOf(new[] { Keys.Enter, Keys.Tab, Keys.Escape, Keys.Left, Keys.Right, Keys.Up, Keys.Down }, k & Keys.KeyCode) >= 0;
-			private bool Raise(Keys keyData) { raised = keyData; var e = new KeyEventArgs(keyData); Keyed(e); return e.Handled; }
+			private KeyEventArgs Raise(Keys keyData) { raised = keyData; var e = new KeyEventArgs(keyData); Keyed(e); return e; }
 			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 			{
-				raised = Keys.None;
-				return EditingControl != null && EditingControl.ContainsFocus && Raise(keyData) || base.ProcessCmdKey(ref msg, keyData);
+				raised = typed = Keys.None;
+				if (EditingControl == null || !EditingControl.ContainsFocus || !(Raise(keyData) is KeyEventArgs e && e.Handled)) return base.ProcessCmdKey(ref msg, keyData);
+				if (!e.SuppressKeyPress && !GridKey(keyData) && EditingControl?.Handle == msg.HWnd && EditingControl.ContainsFocus) typed = keyData;
+				return typed == Keys.None;
 			}
+			protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
+			{
+				e.Control.KeyDown -= TypedKeyDown; e.Control.KeyDown += TypedKeyDown;
+				base.OnEditingControlShowing(e);
+			}
+			private void TypedKeyDown(object sender, KeyEventArgs e) { if (e.KeyData == typed) e.Handled = true; typed = Keys.None; }
 			protected override bool ProcessDialogKey(Keys keyData) =>
-				raised != keyData && GridKey(keyData) && Raise(keyData) || base.ProcessDialogKey(keyData);
+				raised != keyData && GridKey(keyData) && Raise(keyData).Handled || base.ProcessDialogKey(keyData);
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
 		}
 

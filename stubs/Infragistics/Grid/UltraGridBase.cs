@@ -366,8 +366,9 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			// A list that does not report its changes still gets the row's InitializeRow, as a DataView's change does.
 			if (cell.Row.initCount == inits) FireInitializeRow(cell.Row, true);
-			OnAfterCellUpdate(new CellEventArgs(cell));
+			// The open editor takes the value first: AfterCellUpdate's handlers read the cell's Text, the editor's while it is open.
 			CellSet(cell);
+			OnAfterCellUpdate(new CellEventArgs(cell));
 			RequestSync();
 			return true;
 		}
