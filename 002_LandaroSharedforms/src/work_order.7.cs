@@ -372,7 +372,7 @@ namespace Landaro.Shared_forms
                         if (GlobalVar.PrintOutputTo < 2 &&
                             reportsWorkOrder.print_work_order_pick_list(reportDetail, voucherNo,
                                 GlobalVar.PrintCopies, currentCountryCode, "Plukliste", true,
-                                numberOfLevels, detailList, pickList, false))
+                                numberOfLevels, detailList, pickList, is_archive))
                         {
                             result = true;
                         }

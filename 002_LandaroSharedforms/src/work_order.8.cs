@@ -584,7 +584,7 @@ namespace Landaro.Shared_forms
                         if (GlobalVar.PrintOutputTo > -1)
                         {
                             ReportsWorkOrder rwo = new ReportsWorkOrder(rd);
-                            rwo.PrintArbejdsOrdreLabel(rd, BilagsNr, 1, lang_code, false);
+                            rwo.PrintArbejdsOrdreLabel(rd, BilagsNr, 1, lang_code, is_archive);
                         }
 
                         break;

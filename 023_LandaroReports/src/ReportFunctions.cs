@@ -598,6 +598,7 @@ namespace Landaro.Reports
                 string folderName, fileName, FileName_identification;
                 switch (_OutputClass.OutputType)
                 {
+                    case RepOutputType.Preview:
                     case RepOutputType.Show:
 
                         PreviewReport PreviewReportForm;

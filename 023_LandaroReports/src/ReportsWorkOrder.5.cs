@@ -67,7 +67,7 @@ namespace Landaro.Reports
                     var WorkOrderHeadList2 = new List<WorkOrder_HeaderList>();
                     var WorkOrderHeadList3 = new List<WorkOrder_HeaderList>();
 
-                    AllWorkOrderHeads1 = Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList();
+                    AllWorkOrderHeads1 = _finishTask ? Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_Archive_HeaderList() : Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList();
                     // The heads are copied into a second list so the filtering below works on one
                     // flat snapshot of every head.
                     AllWorkOrderHeads2.AddRange(AllWorkOrderHeads1);
@@ -127,7 +127,7 @@ namespace Landaro.Reports
 
                             // The query runs once per head, so N heads cause N round trips.
                             // AddRange enumerates the query while the context is still open.
-                            var HeadLines1 = context.OPGLIN_TMP
+                            IEnumerable<OPGLIN_TMP> HeadLines1 = _finishTask ? db_work_order_func.get_OPGLIN_by_wo_head_id(Item.Id, false, da).DataTableToList<OPGLIN_TMP>() : context.OPGLIN_TMP
                                 .Where(w => w.Company == GlobalVar.ActiveId && w.wo_head_id == Item.Id);
                             WorkOrder_HeadLines1.AddRange(HeadLines1);
                         }
@@ -135,7 +135,7 @@ namespace Landaro.Reports
                         foreach (var Item in WorkOrderHeadList2)
                         {
 
-                            var HeadLines1 = context.OPGLIN_TMP
+                            IEnumerable<OPGLIN_TMP> HeadLines1 = _finishTask ? db_work_order_func.get_OPGLIN_by_wo_head_id(Item.Id, false, da).DataTableToList<OPGLIN_TMP>() : context.OPGLIN_TMP
                                 .Where(w => w.Company == GlobalVar.ActiveId && w.wo_head_id == Item.Id);
                             WorkOrder_HeadLines2.AddRange(HeadLines1);
                         }
@@ -143,7 +143,7 @@ namespace Landaro.Reports
                         foreach (var Item in WorkOrderHeadList3)
                         {
 
-                            var HeadLines1 = context.OPGLIN_TMP
+                            IEnumerable<OPGLIN_TMP> HeadLines1 = _finishTask ? db_work_order_func.get_OPGLIN_by_wo_head_id(Item.Id, false, da).DataTableToList<OPGLIN_TMP>() : context.OPGLIN_TMP
                                 .Where(w => w.Company == GlobalVar.ActiveId && w.wo_head_id == Item.Id);
                             WorkOrder_HeadLines3.AddRange(HeadLines1);
                         }

@@ -156,17 +156,18 @@ namespace Landaro.Tests
             Assert.Equal("1 Forespørgsel|3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
-        // The key pressed on the screen's ribbon, its dialogs answered as its user answers them: a print prompt on Skærm and
-        // the invoice prompt accepted, the order of number `pick` chosen in the search; a window that only shows (the
-        // documents, the entries) is read by `seen` and closed. Returns the report that the key showed in its preview window:
+        // The key pressed on the screen's ribbon, its dialogs answered as its user answers them: a print prompt on Skærm (or
+        // `output`) and the invoice prompt accepted, the order of number `pick` chosen in the search; a window that only
+        // shows (the documents, the entries) is read by `seen` and closed. Returns the report that the key showed in its preview window:
         // its layout and the item numbers of its lines.
-        private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null)
+        private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null, RepOutputType output = RepOutputType.Screen)
         {
             Form[] before = MainFormHost.Main.MdiChildren;
             int waited = 0;
             MainFormHost.OnDialog = f =>
             {
                 if (f is Landaro.Functions.PromptPrint_lang print) SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Up);
+                if (f is Landaro.Functions.PromptPrint prompt) prompt.cbPrintTypeOutput.SelectedIndex = (int)output;
                 // The search's first pass (run 200 ms after it opens) selects its first row again: the order is picked after it.
                 if (f is GlobalFormLib.SelectSearchFromGridForm_3 && waited++ < 5) return true;
                 if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(search.gridValgFrom, "BilagsNr", pick)) return false;
@@ -184,8 +185,8 @@ namespace Landaro.Tests
         }
 
         // "Købsordre": an order of one line (3 x PP-1); each entry of its Ordreflow shows the document it names with the
-        // order's line, Faktura its invoice draft, which Udskriv kladde shows again. With a second order made,
-        // Søg finds the first in the list, and Dokumenter (licensed) opens the first's documents.
+        // order's line, Faktura its invoice draft, which Udskriv kladde shows again; both show it with Vis udskrift too.
+        // With a second order made, Søg finds the first in the list, and Dokumenter (licensed) opens the first's documents.
         [Fact]
         public void Purchase_order_flow_entries_and_keys_print_search_and_open_its_documents()
         {
@@ -201,6 +202,8 @@ namespace Landaro.Tests
                 Assert.Equal("PurchDeliverynote_dk.frx:PP-1", Press(form, "purchdeliverynote"));
                 Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "purchreadyinvoice"));
                 Assert.Equal("KreditorFakKre_dk.frx:PP-1", Press(form, "print draft"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1|KreditorFakKre_dk.frx:PP-1",
+                    Press(form, "purchreadyinvoice", output: RepOutputType.Preview) + "|" + Press(form, "print draft", output: RepOutputType.Preview));
 
                 var orders = Field<UltraGrid>(form, "GridOrders");
                 string first = Convert.ToString(orders.ActiveRow.Cells["BilagsNr"].Value);
@@ -266,12 +269,13 @@ namespace Landaro.Tests
                 Assert.Equal("3:" + (int)Inven_trans_line_status.Financial + "|2:" + (int)Inven_trans_line_status.Financial, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1'", ":"));
             }
 
-            // "Bogførte købsordre": the posted invoice picked, Udskriv shows it with its two lines, and Vis poster the
-            // creditor's entry of it.
+            // "Bogførte købsordre": the posted invoice picked, Udskriv shows it with its two lines (also with Vis udskrift), and
+            // Vis poster the creditor's entry of it.
             using (var archive = MainFormHost.Open<PurchaseOrder>("Purchase", "Bogførte købsordre", "", 1))
             {
                 Assert.True(Pick(Field<UltraGrid>(archive, "GridOrders"), "FakKundeNr", "PP-K1"));
                 Assert.Equal("KreditorFakKre_dk.frx:PP-1|PP-1", Press(archive, "print"));
+                Assert.Equal("KreditorFakKre_dk.frx:PP-1|PP-1", Press(archive, "print", output: RepOutputType.Preview));
                 string entries = null;
                 Press(archive, "showposter", seen: f => entries = string.Join("|", ((System.Data.DataTable)((Landaro.Functions.ShowPosterFormKladde)f).gridPoster.DataSource).Rows
                     .Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r["BelobRV"]).ToString("0.##") + ":" + r["KreBilagsNr"])));

@@ -146,6 +146,52 @@ namespace Landaro.Tests
             Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenTransactions WHERE item_number = 'WP-T'")));
         }
 
+        // "Arbejdsordre arkiv": an order of two lines set to Færdig on its screen and archived with its Arkivere key, then
+        // loaded in the archive and printed with each prompt on Skærm: Udskriv kladde shows the order with its lines,
+        // Udskriv label the order, Plukliste its lines.
+        [Fact]
+        public void Archived_order_prints_its_draft_label_and_pick_list_with_its_lines()
+        {
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.DialogResult != DialogResult.None) return false;
+                if (f is Functions.PromptPrint_picklist pick) pick.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.Screen;
+                else if (!(f is Functions.PromptPrint) && f.GetType().Name != "MessageBoxForm") return false;
+                f.DialogResult = f is Functions.PromptPrint || f is Functions.PromptPrint_picklist ? DialogResult.OK : DialogResult.Yes;
+                return true;
+            };
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                AddLine(form, Item, 2);
+                AddLine(form, Item2, 10);
+                Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "Cb_wo_status").Value = (int)OpgaveStatusTypes.Done;
+                Tool(form, "arkivere");
+            }
+            int order = Convert.ToInt32(Exec("SELECT BilagsNr FROM OPGHVD WHERE FakKundeNr = 'WP-D1'"));
+            using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+            {
+                var orders = Field<UltraGrid>(form, "grid_list");
+                orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == order);
+                InventoryJobsTests.Press(form, "indlæs");
+                var shown = new System.Collections.Generic.List<string>();
+                foreach (string key in new[] { "print draft", "printlabel", "wo_orderpickinglist" })
+                {
+                    var before = MainFormHost.Main.MdiChildren;
+                    InventoryJobsTests.Press(form, key);
+                    using (var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Reports.PreviewReport>().Single())
+                    {
+                        var report = preview.previewControl.Report;
+                        shown.Add(System.IO.Path.GetFileName(report.FileName) + ":" + ((DataTable)report.GetDataSource("Opgaver").Data).Rows[0]["BilagsNr"] + ":"
+                            + string.Join(",", ((DataTable)report.GetDataSource("OpgaveLinjer").Data).Rows.Cast<DataRow>()
+                                .Select(r => r["VareNr"] + " " + Convert.ToDecimal(r["Antal"]).ToString("0.##"))));
+                    }
+                }
+                Assert.Equal(new[] { "WorkOrderCard_dk.frx", "ArOrdreLabel_dk.frx", "AO_plukliste_dk.frx" }.Select(f => f + ":" + order + ":WP-1 2,WP-2 10"), shown);
+            }
+            Assert.Empty(MainFormHost.Errors);
+        }
+
         [Fact]
         public void Task_loop_leaves_a_queued_order_that_another_user_changed_since_it_was_booked()
         {
