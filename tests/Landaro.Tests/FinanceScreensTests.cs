@@ -184,6 +184,34 @@ namespace Landaro.Tests
             }
         }
 
+        // A stored line clicked in its text (the click selects the row), corrected and ended with Enter or Tab, the key
+        // pressed on through the line: the cursor leaves the corrected cell, and the line is stored as the row is left.
+        [Theory]
+        [InlineData(Keys.Enter)]
+        [InlineData(Keys.Tab)]
+        public void Stored_line_clicked_and_corrected_is_stored(Keys key)
+        {
+            CleanJournals();
+            int journal = JournalWithAccounts();
+            try
+            {
+                var form = OpenJournal(journal);
+                TypeLines(form, 250m, -250m);
+                var grid = Field<UltraGrid>(form, "gridFinansLinje");
+                var row = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["DKontoNr"].Value) == "97102");
+                SalesOrderJobTests.Click(grid, row, "Tekst");
+                SalesOrderJobTests.TypeCell(grid, "Tekst", "Husleje dec", key);
+                Assert.NotEqual("Dato", grid.ActiveCell?.Column.Key);
+                for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, key);
+                Assert.Equal("Husleje dec", Exec("SELECT Tekst FROM KasseKladde WHERE KladdeId = " + journal + " AND DKontoNr = '97102'"));
+                form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
         [Fact]
         public void Unbalanced_journal_is_refused_and_nothing_is_posted()
         {

@@ -152,7 +152,8 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		private bool inEdit;
-		public bool InEditMode { get => inEdit; internal set { inEdit = value; if (!value && ActiveCell != null) ActiveCell.DroppedDown = false; } }
+		// A cell entering edit mode clears the selected rows, as in the library.
+		public bool InEditMode { get => inEdit; internal set { inEdit = value; if (!value && ActiveCell != null) ActiveCell.DroppedDown = false; if (value && Selected.Rows.Count > 0) Selected.Rows.Clear(); } }
 		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
 		// The cell's editor holds a text other than the cell's own.
 		internal bool EditChanged(UltraGridCell c) => ActiveCell == c && EditText is string text && !Equals(text, Shown(c));
