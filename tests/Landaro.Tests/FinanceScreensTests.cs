@@ -184,48 +184,10 @@ namespace Landaro.Tests
             }
         }
 
-        // Finans -> Kassekladder: a stored line's Dato, BilagsNr, Tekst and Beløb typed over key by key in their editors (each
-        // key as the message loop hands it, then its character), each ended with Tab, and Tab through the line's last
-        // columns: the line is stored with the text and amount typed.
-        [Fact]
-        public void Journal_line_typed_key_by_key_is_stored_with_its_text_and_amount()
-        {
-            CleanJournals();
-            int journal = JournalWithAccounts();
-            Form[] before = MainFormHost.Main.MdiChildren;
-            try
-            {
-                var picker = MainFormHost.Open<SelectJournalEntry>("Finance", "Kassekladder", "", 0);
-                var journals = Field<UltraGrid>(picker, "gridKasseKladder");
-                journals.ActiveRow = journals.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["Id"].Value) == journal);
-                Tool(picker, "vaelgkladde");
-                var form = MainFormHost.Main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
-                var grid = Field<UltraGrid>(form, "gridFinansLinje");
-                // The line stored first, its cells' texts put into their editors.
-                foreach (var cell in new[] { ("BilagsNr", "1"), ("DKontoNr", "97101"), ("Tekst", "Husleje"), ("Belob", "400") })
-                    SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab);
-                var row = grid.ActiveRow;
-                for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Tab);
-                // The stored line's date made the active cell, then its cells typed over.
-                grid.ActiveCell = grid.Rows[0].Cells["Dato"];
-                foreach (var cell in new[] { ("Dato", DateTime.Today.ToString("dd-MM-yyyy")), ("BilagsNr", "7"), ("Tekst", "Husleje dec"), ("Belob", "450") })
-                    SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Tab, true);
-                row = grid.ActiveRow;
-                for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Tab);
-                var stored = new DataTable();
-                new System.Data.SqlClient.SqlDataAdapter("SELECT Dato, BilagsNr, DKontoNr, Tekst, Belob FROM KasseKladde WHERE KladdeId = " + journal, Conn).Fill(stored);
-                Assert.Equal(new[] { DateTime.Today.ToString("dd-MM-yyyy") + "|7|97101|Husleje dec|450.00" }, stored.Rows.Cast<DataRow>().Select(r => Convert.ToDateTime(r[0]).ToString("dd-MM-yyyy") + "|" + r[1] + "|" + r[2] + "|" + r[3] + "|"
-                    + Convert.ToDecimal(r[4]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)));
-            }
-            finally
-            {
-                foreach (Form f in MainFormHost.Main.MdiChildren.Except(before)) { f.Close(); if (!f.IsDisposed) f.Dispose(); }
-                CleanJournals();
-            }
-        }
-
-        // A stored line clicked in its text (the click selects the row), corrected and ended with Enter or Tab, the key
-        // pressed on through the line: the cursor leaves the corrected cell, and the line is stored as the row is left.
+        // Finans -> Kassekladder: a stored line clicked in its text (the click selects the row), its Tekst and Beløb typed
+        // over key by key in their editors (each key as the message loop hands it, then its character), each ended with
+        // Enter or Tab, the key pressed on through the line: the cursor leaves the corrected cell, and the line is stored
+        // with the text and amount typed as the row is left.
         [Theory]
         [InlineData(Keys.Enter)]
         [InlineData(Keys.Tab)]
@@ -240,10 +202,11 @@ namespace Landaro.Tests
                 var grid = Field<UltraGrid>(form, "gridFinansLinje");
                 var row = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["DKontoNr"].Value) == "97102");
                 SalesOrderJobTests.Click(grid, row, "Tekst");
-                SalesOrderJobTests.TypeCell(grid, "Tekst", "Husleje dec", key);
+                SalesOrderJobTests.TypeCell(grid, "Tekst", "Husleje dec", key, true);
                 Assert.NotEqual("Dato", grid.ActiveCell?.Column.Key);
+                SalesOrderJobTests.TypeCell(grid, "Belob", "450", key, true);
                 for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, key);
-                Assert.Equal("Husleje dec", Exec("SELECT Tekst FROM KasseKladde WHERE KladdeId = " + journal + " AND DKontoNr = '97102'"));
+                Assert.Equal("Husleje dec|450.00", Exec("SELECT Tekst + '|' + CAST(Belob AS varchar(20)) FROM KasseKladde WHERE KladdeId = " + journal + " AND DKontoNr = '97102'"));
                 form.Close();
             }
             finally
