@@ -81,7 +81,15 @@ namespace Infragistics.Win.UltraWinEditors
         public string NullText { get; set; }
         public bool IsInEditMode => Focused;
 
-        public event EventHandler ValueChanged;
+        private EventHandler valueChanged;
+        // A binding of the value listens for its changes: it gives a nullable field null for the DBNull the editor hands
+        // back, as .NET's binding does (Mono's writes DBNull as it is).
+        public event EventHandler ValueChanged
+        {
+            add { if (value?.Target is Binding b) b.Parse += NullForNullable; valueChanged += value; }
+            remove { valueChanged -= value; }
+        }
+        private static void NullForNullable(object sender, ConvertEventArgs e) { if (e.Value is DBNull && Nullable.GetUnderlyingType(e.DesiredType) != null) e.Value = null; }
         public event EventHandler AfterEnterEditMode;
         public event EventHandler AfterExitEditMode;
         public event UIElementEventHandler MouseEnterElement;
@@ -124,7 +132,7 @@ namespace Infragistics.Win.UltraWinEditors
             lastValue = v;
             OnValueChanged(EventArgs.Empty);
         }
-        protected virtual void OnValueChanged(EventArgs e) { ValueChanged?.Invoke(this, e); }
+        protected virtual void OnValueChanged(EventArgs e) { valueChanged?.Invoke(this, e); }
 
         protected override void OnEnter(EventArgs e)
         {
