@@ -123,6 +123,23 @@ namespace Landaro.Tests
             Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
         }
 
+        // Arbejdsordre opened with two open orders, on its list tab before Indlæs: Udlæs and Bogfør are off until an
+        // order is loaded.
+        [Fact]
+        public void Leave_and_book_keys_act_only_on_a_loaded_order()
+        {
+            Exec("INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus, OpgBeskrivelse, FakKundeNr, FakKundeGruppe, MomsPct) VALUES (1, 0, 990961, 0, 'Et', 'WS-D1', 1, 25), (1, 0, 990962, 0, 'To', 'WS-D1', 1, 25)");
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                var tools = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools;
+                Assert.Equal("False|False", tools["udlæs"].SharedProps.Enabled + "|" + tools["book"].SharedProps.Enabled);
+                Tool(form, "indlæs");
+                Assert.Equal("True|True", tools["udlæs"].SharedProps.Enabled + "|" + tools["book"].SharedProps.Enabled);
+                Tool(form, "udlæs");
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
+
         // A line's delete button clicked and its question answered Yes: the line leaves the order and is kept in
         // OPGLIN_DEL, and the header shows and stores the remaining line's totals.
         [Fact]

@@ -124,6 +124,7 @@ namespace Infragistics.Win.UltraWinTabControl
     {
         private const int HeaderHeight = 22;
         private UltraTab selectedTab, activeTab;
+        private bool shown;
         private UltraTabSharedControlsPage sharedControlsPage;
         private readonly ToolTip toolTip = new ToolTip();
 
@@ -172,9 +173,9 @@ namespace Infragistics.Win.UltraWinTabControl
         }
 
         /// <summary>Selects a tab as a click on it would; SelectedTabChanging may cancel.</summary>
-        private void Select(UltraTab tab)
+        private void Select(UltraTab tab, bool first = false)
         {
-            UltraTab previous = SelectedTab;
+            UltraTab previous = first ? null : SelectedTab;
             if (tab == previous || tab != null && tab.Control != this) { if (tab == previous) selectedTab = tab; return; }
             var changing = new SelectedTabChangingEventArgs(tab);
             SelectedTabChanging?.Invoke(this, changing);
@@ -183,6 +184,15 @@ namespace Infragistics.Win.UltraWinTabControl
             PerformLayout();
             Invalidate();
             SelectedTabChanged?.Invoke(this, new SelectedTabChangedEventArgs(previous, tab));
+        }
+
+        // As the control is first shown with no tab chosen by the code, its first visible tab is selected, with its events.
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (shown || !Visible || !IsHandleCreated) return;
+            shown = true;
+            if (selectedTab == null && SelectedTab != null) Select(SelectedTab, true);
         }
 
         internal void OnTabsChanged() { PerformLayout(); Invalidate(); }
