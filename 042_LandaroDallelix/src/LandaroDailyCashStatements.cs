@@ -554,6 +554,7 @@ namespace Landaro.Dallelix
                 // The loops run over each countable pay type, each receipt of the day and each pay
                 // line of that receipt. A line of a counted type counts as that type only; the other
                 // lines and the receipt's change are taken once, on the first counted type's pass.
+                var _countedTypes = new System.Collections.Generic.HashSet<string>(_dtBetalTypeOptal.Rows.Cast<DataRow>().Select(t => t["PayType"].ToString()));
                 foreach (DataRow _dr in _dtBetalTypeOptal.Rows)
                 {
                     foreach (DataRow _dr1 in _dtPosKart.Rows)
@@ -598,7 +599,7 @@ namespace Landaro.Dallelix
                                     }
                                 }
                             }
-                            else if (_firstPass && !_dtBetalTypeOptal.Rows.Cast<DataRow>().Any(t => t["PayType"].ToString() == _dr2["PayType"].ToString()))
+                            else if (_firstPass && !_countedTypes.Contains(_dr2["PayType"].ToString()))
                             {
                                 _turnOverRounded = _turnOverRounded + ((decimal)(_dr2["AmountRounded"]) * (-1));
 

@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinEditors
         // back, as .NET's binding does (Mono's writes DBNull as it is).
         public event EventHandler ValueChanged
         {
-            add { if (value?.Target is Binding b) b.Parse += NullForNullable; valueChanged += value; }
+            add { if (value?.Target is Binding b) { b.Parse -= NullForNullable; b.Parse += NullForNullable; } valueChanged += value; }
             remove { valueChanged -= value; }
         }
         private static void NullForNullable(object sender, ConvertEventArgs e) { if (e.Value is DBNull && Nullable.GetUnderlyingType(e.DesiredType) != null) e.Value = null; }
