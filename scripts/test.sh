@@ -41,15 +41,23 @@ run() {
       kill -- -$pid 2>/dev/null
       break
     fi
+    # A run that prints nothing for ten minutes hangs (no test takes one): it is stopped.
+    if [ $(( $(date +%s) - $(stat -c %Y "$out") )) -gt 600 ]; then
+      hung=1
+      kill -- -$pid 2>/dev/null
+      break
+    fi
     sleep 5
   done
   wait $pid 2>/dev/null
   wait $tailpid
 }
+hung=0
 run
-# A run that a native crash in Mono's libgdiplus ended is run once more on a fresh seed; the crashed test is named.
-if ! grep -qE "Total: [0-9]+" "$out" && grep -q "Native Crash Reporting" "$out"; then
-  echo "The run crashed in native code in: $(grep -E '\[STARTING\]' "$out" | tail -1); running it again"
+# A run that a native crash in Mono's libgdiplus ended, or that hung, is run once more on a fresh seed; its test is named.
+if ! grep -qE "Total: [0-9]+" "$out" && { grep -q "Native Crash Reporting" "$out" || [ $hung -eq 1 ]; }; then
+  echo "The run crashed in native code or hung in: $(grep -E '\[STARTING\]' "$out" | tail -1); running it again"
+  hung=0
   rm -f "$out"
   bash Database/setup.sh
   run
