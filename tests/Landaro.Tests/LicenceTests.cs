@@ -43,7 +43,7 @@ namespace Landaro.Tests
                 f.Controls.OfType<TextBox>().Single().Text = "ABCD-1234";
                 // Clicked from the dialog's own message loop, not inside the closing timer's tick: Mono fires no timer
                 // while its tick runs, so a message that the click shows at once (a refusal already at hand) would stay open.
-                f.BeginInvoke((Action)f.Controls.OfType<Button>().Single().PerformClick);
+                f.BeginInvoke(new Action(() => f.Controls.OfType<Button>().Single().PerformClick()));
                 return true;
             };
             try
