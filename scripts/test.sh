@@ -66,7 +66,8 @@ set -e
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 # A run stopped in that hang is counted from its test lines.
 if [ -z "$summary" ] && grep -q "Finished: *Landaro.Tests" "$out"; then
-  summary="Total: $(grep -c '\[FINISHED\]' "$out"), Errors: 0, Failed: $(grep -c '\[FAIL\]' "$out"), Skipped: $(grep -c '\[SKIP\]' "$out")"
+  # (grep -c prints 0 but fails where nothing matches; that is no error of the script's.)
+  summary="Total: $(grep -c '\[FINISHED\]' "$out"), Errors: 0, Failed: $(grep -c '\[FAIL\]' "$out" || true), Skipped: $(grep -c '\[SKIP\]' "$out" || true)"
 fi
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
