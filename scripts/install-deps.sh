@@ -15,3 +15,8 @@ fi
 if ! locale -a 2>/dev/null | grep -qi '^da_DK\.utf-\?8$'; then
   localedef -i da_DK -f UTF-8 da_DK.UTF-8
 fi
+# Mono plays the journals' beep (SystemSounds.Beep) on ALSA's default device; where the machine has no sound card its
+# player never ends and keeps a pool thread spinning, so ALSA's null device is the default there.
+if [ ! -e /dev/snd ] && [ ! -e /etc/asound.conf ]; then
+  echo 'pcm.!default { type null }' > /etc/asound.conf
+fi
