@@ -124,7 +124,16 @@ namespace Landaro.Shared_forms
 
         private void tbBundRabatPct_Leave(object sender, EventArgs e)
         {
-            UpdateHeaderTotals();
+            // An order gone to booking (LockedBy "0") is recalculated but not saved, as the booking
+            // removes its rows; any failure resets the field to 0.00.
+            try
+            {
+                UpdateHeaderTotals(bsHeaderItem?.LockedBy != "0");
+            }
+            catch
+            {
+                tbBundRabatPct.Text = "0.00";
+            }
         }
 
         private void tbRound_KeyDown(object sender, KeyEventArgs e)
@@ -138,7 +147,15 @@ namespace Landaro.Shared_forms
 
         private void tbRound_Leave(object sender, EventArgs e)
         {
-            UpdateHeaderTotals();
+            // As tbBundRabatPct_Leave.
+            try
+            {
+                UpdateHeaderTotals(bsHeaderItem?.LockedBy != "0");
+            }
+            catch
+            {
+                tbRound.Text = "0.00";
+            }
         }
 
         /// <summary>

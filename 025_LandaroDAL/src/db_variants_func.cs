@@ -266,8 +266,8 @@ namespace Landaro.DAL
 
         public static bool create_variant_categorie_groups(Utilities.Enities.variants.variant_categorie_groups item, SqlConnection cn)
         {
-            return execute(cn, "INSERT INTO variant_categorie_groups (Company, type, categorie_id, group_id, position, c_date, c_by, m_date, m_by) OUTPUT INSERTED.id VALUES (@Company, @type, @categorie_id, @group_id, @position, @c_date, @c_by, @m_date, @m_by)", "create_variant_categorie_groups",
-                cmd => set_common(cmd, item.type, item.categorie_id, item.group_id, null, item.position, item.c_date, item.c_by, item.m_date, item.m_by), id => item.id = Convert.ToInt32(id));
+            return execute(cn, "INSERT INTO variant_categorie_groups (Company, type, categorie_id, group_id, variant_type_id, position, c_date, c_by, m_date, m_by) OUTPUT INSERTED.id VALUES (@Company, @type, @categorie_id, @group_id, @variant_type_id, @position, @c_date, @c_by, @m_date, @m_by)", "create_variant_categorie_groups",
+                cmd => { set_common(cmd, item.type, item.categorie_id, item.group_id, null, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@variant_type_id", db_value(item.variant_type_id)); }, id => item.id = Convert.ToInt32(id));
         }
 
         public static bool update_variant_categorie_groups(Utilities.Enities.variants.variant_categorie_groups item, SqlConnection cn)
@@ -283,8 +283,8 @@ namespace Landaro.DAL
 
         public static bool create_variant_group_values(Utilities.Enities.variants.variant_group_values item, SqlConnection cn)
         {
-            return execute(cn, "INSERT INTO variant_group_values (Company, type, group_id, value_id, position, c_date, c_by, m_date, m_by) OUTPUT INSERTED.id VALUES (@Company, @type, @group_id, @value_id, @position, @c_date, @c_by, @m_date, @m_by)", "create_variant_group_values",
-                cmd => set_common(cmd, item.type, null, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by), id => item.id = Convert.ToInt32(id));
+            return execute(cn, "INSERT INTO variant_group_values (Company, type, group_id, value_id, variant_type_id, position, c_date, c_by, m_date, m_by) OUTPUT INSERTED.id VALUES (@Company, @type, @group_id, @value_id, @variant_type_id, @position, @c_date, @c_by, @m_date, @m_by)", "create_variant_group_values",
+                cmd => { set_common(cmd, item.type, null, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@variant_type_id", db_value(item.variant_type_id)); }, id => item.id = Convert.ToInt32(id));
         }
 
         public static bool update_variant_group_values(Utilities.Enities.variants.variant_group_values item, SqlConnection cn)
@@ -306,8 +306,8 @@ namespace Landaro.DAL
 
         public static bool update_variant_categorie_group_values(Utilities.Enities.variants.variant_categorie_group_values item, SqlConnection cn)
         {
-            return execute(cn, "UPDATE variant_categorie_group_values SET type = @type, categorie_id = @categorie_id, group_id = @group_id, value_id = @value_id, position = @position, m_date = @m_date, m_by = @m_by WHERE Company = @Company AND id = @id", "update_variant_categorie_group_values",
-                cmd => { set_common(cmd, item.type, item.categorie_id, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@id", item.id); }, null);
+            return execute(cn, "UPDATE variant_categorie_group_values SET type = @type, categorie_id = @categorie_id, group_id = @group_id, value_id = @value_id, position = @position, item_no = @item_no, m_date = @m_date, m_by = @m_by WHERE Company = @Company AND id = @id", "update_variant_categorie_group_values",
+                cmd => { set_common(cmd, item.type, item.categorie_id, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@item_no", db_value(item.item_no)); cmd.Parameters.AddWithValue("@id", item.id); }, null);
         }
 
         public static bool delete_variant_categorie_group_values_by_id(long _id, SqlConnection cn)

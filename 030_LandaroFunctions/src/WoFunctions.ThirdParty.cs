@@ -357,6 +357,14 @@ namespace Landaro.Functions
             new_header.is_sync_to_mobil = false;
             new_header.UseCalcLineProfit = Landaro.Parameters.workorder_settings.wo_use_calc_line_profit;
             new_header.CalcLineProfitPriceType = Landaro.Parameters.workorder_settings.wo_calc_line_profit_price_type;
+            new_header.CalcLineProfitProduct = Landaro.Parameters.workorder_settings.wo_calc_line_profit_product;
+            new_header.CalcLineProfitServices = Landaro.Parameters.workorder_settings.wo_calc_line_profit_services;
+            new_header.CalcLineProfitCollection = Landaro.Parameters.workorder_settings.wo_calc_line_profit_collection;
+            new_header.CalcLineProfitBOM = Landaro.Parameters.workorder_settings.wo_calc_line_profit_BOM;
+            new_header.UseCalcLineProfitProduct = Landaro.Parameters.workorder_settings.wo_use_calc_line_profit_product;
+            new_header.UseCalcLineProfitServices = Landaro.Parameters.workorder_settings.wo_use_calc_line_profit_services;
+            new_header.UseCalcLineProfitCollection = Landaro.Parameters.workorder_settings.wo_use_calc_line_profit_collection;
+            new_header.UseCalcLineProfitBOM = Landaro.Parameters.workorder_settings.wo_use_calc_line_profit_BOM;
             new_header.ParentId = 0;
             new_header.ParentNo = 0;
             new_header.ParentHierarchy = "";

@@ -150,7 +150,7 @@ namespace NorraRix
                                 // Dots and commas are turned into dashes so dates typed with
                                 // either separator still parse. Text that does not parse falls
                                 // back to the date of the last entered row instead of failing.
-                                _cell.Value = _cell.Value.ToString().Replace(".", "-");
+                                _cell.Value = _cell.Text.Replace(".", "-");
                                 _cell.Value = _cell.Value.ToString().Replace(",", "-");
                                 DateTime dd;
                                 if (DateTime.TryParse(_cell.Value.ToString(), out dd) == false)

@@ -65,6 +65,7 @@ namespace Landaro.Utilities
                                                                       c_by = row.Field<Int32?>("c_by") ?? 0,
                                                                       m_date = row.Field<DateTime?>("m_date") ?? DateTime.Today,
                                                                       m_by = row.Field<Int32?>("m_by") ?? 0,
+                                                                      variant_type_id = row.Field<Int32?>("variant_type_id") ?? 0,
                                                                   }).ToList();
             return _list_variant_values;
         }
@@ -88,6 +89,7 @@ namespace Landaro.Utilities
                                                                       c_by = row.Field<Int32?>("c_by") ?? 0,
                                                                       m_date = row.Field<DateTime?>("m_date") ?? DateTime.Today,
                                                                       m_by = row.Field<Int32?>("m_by") ?? 0,
+                                                                      variant_type_id = row.Field<Int32?>("variant_type_id") ?? 0,
                                                                   }).ToList();
             return _list_variant_values;
         }
@@ -112,6 +114,7 @@ namespace Landaro.Utilities
                                                                       c_by = row.Field<Int32?>("c_by") ?? 0,
                                                                       m_date = row.Field<DateTime?>("m_date") ?? DateTime.Today,
                                                                       m_by = row.Field<Int32?>("m_by") ?? 0,
+                                                                      item_no = row.Field<string>("item_no"),
                                                                   }).ToList();
             return _list_variant_values;
         }

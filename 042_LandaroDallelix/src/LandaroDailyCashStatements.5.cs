@@ -98,7 +98,6 @@ namespace Landaro.Dallelix
                         buSkuffeOpKasseOptaelling.Enabled = true;
                         buPrintVareListe.Enabled = true;
 
-                        gbOptaelling.Enabled = true;
                         gbBelobOptaelling.Enabled = true;
 
                         tbDisplay.Text = "";

@@ -240,8 +240,8 @@ namespace Landaro.Dallelix
         // 
         // 
         // 
-        this.ultraTabPageControl1.Controls.Add(this.gbOptaelling);
         this.ultraTabPageControl1.Controls.Add(this.paMedArbejderLogin);
+        this.ultraTabPageControl1.Controls.Add(this.gbOptaelling);
         // 
         // gbOptaelling
         // 
@@ -250,7 +250,6 @@ namespace Landaro.Dallelix
         this.gbOptaelling.Controls.Add(this.gbMedarbejderTop);
         this.gbOptaelling.Controls.Add(this.gbBelobOptaelling);
         this.gbOptaelling.Controls.Add(this.ultraCalculator1);
-        this.gbOptaelling.Enabled = false;
         this.gbOptaelling.Location = new System.Drawing.Point(0, 0);
         this.gbOptaelling.Name = "gbOptaelling";
         this.gbOptaelling.Size = new System.Drawing.Size(1069, 846);
@@ -331,7 +330,7 @@ namespace Landaro.Dallelix
         this.buSkuffeOpKasseOptaelling.Cursor = System.Windows.Forms.Cursors.Hand;
         this.buSkuffeOpKasseOptaelling.Enabled = false;
         this.buSkuffeOpKasseOptaelling.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
-        this.buSkuffeOpKasseOptaelling.Location = new System.Drawing.Point(10, 350);
+        this.buSkuffeOpKasseOptaelling.Location = new System.Drawing.Point(10, 392);
         this.buSkuffeOpKasseOptaelling.Name = "buSkuffeOpKasseOptaelling";
         this.buSkuffeOpKasseOptaelling.Padding = new System.Drawing.Size(5, 5);
         this.buSkuffeOpKasseOptaelling.Size = new System.Drawing.Size(140, 140);
@@ -347,7 +346,7 @@ namespace Landaro.Dallelix
         this.touchKeyBoardNumTal1.KeyboardLanguage = TouchKeyBoard.LanguageKeyBoardTal.Danish;
         this.touchKeyBoardNumTal1.Location = new System.Drawing.Point(6, 54);
         this.touchKeyBoardNumTal1.Name = "touchKeyBoardNumTal1";
-        this.touchKeyBoardNumTal1.Size = new System.Drawing.Size(355, 284);
+        this.touchKeyBoardNumTal1.Size = new System.Drawing.Size(330, 372);
         this.touchKeyBoardNumTal1.TabIndex = 651;
         this.touchKeyBoardNumTal1.UserKeyPressedTal += new TouchKeyBoard.KeyboardDelegateTal(this.touchKeyBoardNumTal1_UserKeyPressedTal);
         // 
@@ -364,7 +363,7 @@ namespace Landaro.Dallelix
         this.buGodkendKasseOptaelling.Cursor = System.Windows.Forms.Cursors.Hand;
         this.buGodkendKasseOptaelling.Enabled = false;
         this.buGodkendKasseOptaelling.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F);
-        this.buGodkendKasseOptaelling.Location = new System.Drawing.Point(223, 350);
+        this.buGodkendKasseOptaelling.Location = new System.Drawing.Point(223, 392);
         this.buGodkendKasseOptaelling.Name = "buGodkendKasseOptaelling";
         this.buGodkendKasseOptaelling.Padding = new System.Drawing.Size(5, 5);
         this.buGodkendKasseOptaelling.Size = new System.Drawing.Size(280, 140);
@@ -1762,7 +1761,8 @@ namespace Landaro.Dallelix
         this.buLukKasse = new System.Windows.Forms.Button();
         this.buLukKasse.Name = "buLukKasse";
         this.buLukKasse.Text = "Luk kasse";
-        this.buLukKasse.Size = new System.Drawing.Size(150, 50);
+        this.buLukKasse.Location = new System.Drawing.Point(363, 8);
+        this.buLukKasse.Size = new System.Drawing.Size(140, 45);
         this.buLukKasse.Click += new System.EventHandler(this.buLukKasse_Click);
         this.gbMedarbejderTop.Controls.Add(this.buLukKasse);
         this.pbLandaroLogo = new Infragistics.Win.UltraWinEditors.UltraPictureBox();

@@ -86,6 +86,15 @@ namespace Landaro.Vare
         }
 
         /// <summary>
+        /// Leaving the list tab shows the card of the product chosen in the list.
+        /// </summary>
+        private void tcVare_SelectedTabChanging(object sender, Infragistics.Win.UltraWinTabControl.SelectedTabChangingEventArgs e)
+        {
+            if (tcVare.SelectedTab != null && tcVare.SelectedTab.Index == 0)
+                load_detail();
+        }
+
+        /// <summary>
         /// Fields the user may never edit.
         /// </summary>
         private void NotChangeByUser()

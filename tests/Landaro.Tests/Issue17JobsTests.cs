@@ -32,7 +32,7 @@ namespace Landaro.Tests
         private const string Clean = "DELETE FROM Vare WHERE VareNr IN ('NY-917', 'NY-918'); DELETE FROM VARGRP WHERE GruppeNr = 917;"
             + " DELETE FROM KONTSALE WHERE FraVareGruppe = 917; DELETE FROM KONTBUY WHERE FraVareGruppe = 917";
 
-        // Adds a product through the toolbar in group 917 and saves it.
+        // Adds a product through the toolbar in group 917, its price typed on the card that add opens, and saves it.
         private static void AddProduct(Form form, string number, string name)
         {
             Tool(form, "add");
@@ -41,7 +41,7 @@ namespace Landaro.Tests
             var group = Field<UltraCombo>(form, "eGruppe");
             group.Value = 917;
             foreach (Binding b in group.DataBindings) b.WriteValue();
-            Type(Field<UltraTextEditor>(form, "eStdSalg"), "150");
+            Type(Field<UltraTextEditor>(form, "eStdSalg_generelt"), "150");
             Tool(form, "save");
         }
 

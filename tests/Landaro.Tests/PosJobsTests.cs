@@ -24,9 +24,6 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
-        private static void Call(object form, string method, params object[] args) =>
-            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-
         // Typing into a bound editor and leaving it writes the value to the row.
         internal static void Type(Control editor, string text)
         {
@@ -152,9 +149,9 @@ namespace Landaro.Tests
             }
         }
 
-        // "Kasseopgørelse": the clerk logs in on the keypad, counts the drawer (the morning's 500 and the day's cash sale of
-        // 100, six 100-kroner notes on the count's field) and presses Godkend: the count is stored with the clerk's name and
-        // number, the register's morning balance moves to the evening's 600 and the register is freed.
+        // "Kasseopgørelse": the clerk logs in with his number in the display and Enter, counts the drawer (the morning's 500
+        // and the day's cash sale of 100, six 100-kroner notes on the count's field) and presses Godkend: the count is stored
+        // with the clerk's name and number, the register's morning balance moves to the evening's 600 and the register is freed.
         [Fact]
         public void Cash_statement_approved_stores_the_count_with_the_clerk_and_moves_the_registers_balance()
         {
@@ -173,13 +170,10 @@ namespace Landaro.Tests
                 Assert.True(form != null, string.Join("\n", messages));
                 using (form)
                 {
-                    Field<Control>(form, "tbDisplay").Text = "92";
                     // Yesterday was counted, so the login asks nothing; a question would be answered Yes.
                     MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
-                    try { Call(form, "tbDisplay_KeyDown", form, new KeyEventArgs(Keys.Return)); }
+                    try { Login(form, "92"); }
                     finally { MainFormHost.OnDialog = null; }
-                    // The keypad passes its Enter on to the employee field.
-                    Call(form, "tbMedarbejderNo_KeyDown", form, new KeyEventArgs(Keys.Return));
                     Assert.False(Field<Control>(form, "paMedArbejderLogin").Visible);
                     var notes = Field<UltraNumericEditor>(form, "tbOptael100kr");
                     notes.Focus();
@@ -197,6 +191,49 @@ namespace Landaro.Tests
             finally
             {
                 Exec("DELETE FROM PosKasseKart; DELETE FROM PosCounted; DELETE FROM Medarbejder WHERE PosUserId = 92; DELETE FROM PosKart WHERE Id = 'pj-9'; DELETE FROM PosPayLine WHERE Id = 'pj-9'");
+            }
+        }
+
+        // The clerk's number typed into the display, which has the focus as the screen opens, and Enter: the login looks the
+        // clerk up and checks the day, then sends Enter on to the employee field it focused (by SendKeys, which types nothing
+        // under Mono where no window is active: the message loop hands it to the form's active control).
+        private static void Login(Form form, string number)
+        {
+            var display = Field<Control>(form, "tbDisplay");
+            Assert.True(display.Focused);
+            display.Text = number;
+            GridFunction.send_key(display, Keys.Return);
+            Application.DoEvents();
+            GridFunction.send_key(form.ActiveControl, Keys.Return);
+            Application.DoEvents();
+        }
+
+        // An unknown number is refused and the login stays open on the display; Luk kasse, pressed before any login,
+        // frees the register.
+        [Fact]
+        public void Cash_statement_refuses_an_unknown_clerk_and_closes_the_register_before_a_login()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM PosKasseKart");
+            MakeRegister(false);
+            try
+            {
+                var messages = new System.Collections.Generic.List<string>();
+                var form = OpenWithRegister<LandaroDailyCashStatements>("Kasseopgørelse", 1, messages);
+                Assert.True(form != null, string.Join("\n", messages));
+                // The message box's header, text and footer.
+                MainFormHost.OnDialog = f => { messages.Add(string.Join(" ", f.Controls[0].Controls.OfType<Label>().Select(l => l.Text))); return false; };
+                try { Login(form, "9999"); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.Contains("Det indtastede medarbejder nummer findes ikke!", Assert.Single(messages));
+                Assert.True(Field<Control>(form, "paMedArbejderLogin").Visible && Field<Control>(form, "tbDisplay").Focused);
+                Field<Button>(form, "buLukKasse").PerformClick();
+                Assert.True(form.IsDisposed);
+                Assert.Equal(false, Exec("SELECT Locked FROM PosKasseKart WHERE KasseNo = 1"));
+            }
+            finally
+            {
+                Exec("DELETE FROM PosKasseKart");
             }
         }
 

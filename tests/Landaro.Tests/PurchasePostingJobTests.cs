@@ -238,8 +238,9 @@ namespace Landaro.Tests
 
         // "Købsordre": two item lines (3 and 2 x PP-1 at 40) typed into the grid, each left with Down, the second after
         // the first is stored; Opdater reloads the order (the empty line that Down left is dropped); the supplier's total
-        // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør with the supplier's invoice
-        // number, posted by the main form's queue as the program is set by default: the posted invoice holds the two
+        // typed into the check total; received (Følgeseddel), invoiced (Faktura), then Bogfør (the cursor left in Bundrabat %)
+        // with the supplier's invoice number, posted by the main form's queue as the program is set by default, and Luk
+        // closes the screen without a fault: the posted invoice holds the two
         // lines, each with its price and total, and no empty one, the creditor owes 250 (200 + 25% VAT), the ledger
         // takes the purchase, the VAT and the collective account, and the item's stock movements of 3 and 2 are posted;
         // the invoice takes the next number of its series. In the archive the posted invoice prints and shows its entry. A file
@@ -270,6 +271,7 @@ namespace Landaro.Tests
                 Tool(form, "purchdeliverynote");
                 Tool(form, "purchreadyinvoice");
                 MainFormHost.Dialogs.Clear();
+                Field<Control>(form, "tbBundRabatPct").Focus();
                 Tool(form, "book");
                 Assert.Single(GlobalVar.PurchaseOrderToBook);
                 Assert.Empty(MainFormHost.Dialogs);
@@ -279,8 +281,11 @@ namespace Landaro.Tests
                 var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
                 loop.Start();
                 for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                Tool(form, "exitform");
+                Application.DoEvents();
 
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.True(form.IsDisposed);
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'")));
                 Assert.Equal("1:PP-1:3:120|1:PP-1:2:80", Rows("SELECT l.LinieType, l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.id", ":"));
                 // The invoice took the number its series held, and the series moved on.

@@ -192,6 +192,46 @@ namespace Landaro.Tests
             Assert.Empty(MainFormHost.Errors);
         }
 
+        // An order made on the screen, archived with Arkivere and moved back with Flyt til åbne in Arbejdsordre arkiv:
+        // loaded again, its Opsætning tab opens and is left for Liste, and the order keeps its profit flags.
+        [Fact]
+        public void Order_moved_back_from_the_archive_opens_and_leaves_its_settings_tab()
+        {
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm" || f.DialogResult != DialogResult.None) return false;
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "Cb_wo_status").Value = (int)OpgaveStatusTypes.Done;
+                Tool(form, "arkivere");
+            }
+            int order = Convert.ToInt32(Exec("SELECT BilagsNr FROM OPGHVD WHERE FakKundeNr = 'WP-D1'"));
+            using (var form = MainFormHost.Open<work_order>("WorkOrder", "Arbejdsordre arkiv", "", 1))
+            {
+                var archived = Field<UltraGrid>(form, "grid_list");
+                archived.ActiveRow = archived.Rows.First(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == order);
+                InventoryJobsTests.Press(form, "movetoopen");
+            }
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                var orders = Field<UltraGrid>(form, "Grid_list");
+                orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == order);
+                InventoryJobsTests.Press(form, "indlæs");
+                var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "mcTab");
+                tabs.SelectedTab = tabs.Tabs["WoSettings"];
+                tabs.SelectedTab = tabs.Tabs[0];
+                Assert.Equal(0, tabs.SelectedTab.Index);
+            }
+            Assert.Empty(MainFormHost.Errors);
+            Assert.Equal(string.Join(":", Parameters.workorder_settings.wo_use_calc_line_profit, Parameters.workorder_settings.wo_use_calc_line_profit_product,
+                    Parameters.workorder_settings.wo_use_calc_line_profit_services, Parameters.workorder_settings.wo_use_calc_line_profit_collection, Parameters.workorder_settings.wo_use_calc_line_profit_BOM),
+                Rows("SELECT UseCalcLineProfit, UseCalcLineProfitProduct, UseCalcLineProfitServices, UseCalcLineProfitCollection, UseCalcLineProfitBOM FROM OPGHVD_TMP WHERE BilagsNr = " + order));
+        }
+
         [Fact]
         public void Task_loop_leaves_a_queued_order_that_another_user_changed_since_it_was_booked()
         {

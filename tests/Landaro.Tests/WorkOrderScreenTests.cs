@@ -226,6 +226,38 @@ namespace Landaro.Tests
             }
         }
 
+        // An order loaded, its description typed and the lines grid left (the screen removes the order's empty line as the
+        // grid is left), then a click in the empty area below the grid's rows, through the view's own mouse path: the
+        // order gets a new line.
+        [Fact]
+        public void Click_below_the_lines_adds_a_line_to_an_order_whose_empty_line_was_removed()
+        {
+            using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+            {
+                Call(form, "ToolClick_add", Customer);
+                Tool(form, "udlæs");
+                Reload(form);
+                var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridLines");
+                var view = lines.InnerView;
+                var description = Field<Control>(form, "tbOpgBeskrivelse");
+                description.Focus();
+                description.Text = "Service";
+                view.Focus();
+                description.Focus();
+                Application.DoEvents();
+                string count = "SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1')";
+                Assert.Equal(0, Convert.ToInt32(Exec(count)));
+
+                var at = (IntPtr)(((view.Height - 10) << 16) | (view.Width / 2));
+                foreach (int msg in new[] { 0x201, 0x202 })
+                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+                Application.DoEvents();
+                Assert.Equal(1, Convert.ToInt32(Exec(count)));
+                Assert.Equal(1, lines.Rows.Count);
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
+
         [Fact]
         public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
         {

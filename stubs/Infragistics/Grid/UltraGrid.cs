@@ -72,9 +72,7 @@ namespace Infragistics.Win.UltraWinGrid
 				if (syncing || view.CurrentCell == null) return;
 				if (view.CurrentCell.RowIndex == viewRows.Count && view.CurrentCell.ColumnIndex < viewColumns.Count && AddAllowed())
 				{
-					pushing = true;
-					try { if (Rows.AddNewRow() is UltraGridRow added) { viewRows.Add(added); ActiveCell = added.Cells[viewColumns[view.CurrentCell.ColumnIndex]]; } }
-					finally { pushing = false; }
+					AddEdited(viewColumns[view.CurrentCell.ColumnIndex]);
 				}
 				if (CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c) OnCellChange(new CellEventArgs(c));
 			};
@@ -199,14 +197,26 @@ namespace Infragistics.Win.UltraWinGrid
 			if (editing == null ? row != null && row.IsTemplateAddRow && cell == null : editing.Row == row && (cell == null || cell == editing)) return;
 			PerformAction(UltraGridAction.ExitEditMode);
 		}
+		// A value set on the add-row's active cell adds the row as typing into the cell does: the new row's cell stays
+		// the active cell, its editor open, so that the typing goes on in it.
+		internal override UltraGridRow AddRowFrom(UltraGridCell cell) => cell == ActiveCell ? AddEdited(cell.Column) : base.AddRowFrom(cell);
+		private UltraGridRow AddEdited(UltraGridColumn col)
+		{
+			pushing = true;
+			try { if (Rows.AddNewRow() is UltraGridRow added) { viewRows.Add(added); ActiveCell = added.Cells[col]; return added; } return null; }
+			finally { pushing = false; }
+		}
 		// The open cell edit ends, its editor's text written, as the grid binds, commits its rows or updates the row edited.
 		internal override void EndOpenEdit(UltraGridRow row) { if (InEditMode && !pushing && IsHandleCreated && view.IsCurrentCellInEditMode && (row == null || row == ActiveRow)) PerformAction(UltraGridAction.ExitEditMode); }
-		// A value that the code sets on the cell being edited is the editor's text, which ending the edit then keeps.
+		// A value that the code sets on the cell being edited is the editor's text, which ending the edit then keeps; an
+		// editor whose whole text was selected (as it opens) has the new text selected, so that typing replaces it.
 		internal override void CellSet(UltraGridCell c)
 		{
 			if (pushing || !InEditMode || view.EditingControl == null || CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) != c) return;
 			syncing = true;
-			try { view.EditingControl.Text = Convert.ToString(opened = Shown(c)); } finally { syncing = false; }
+			var box = view.EditingControl as TextBoxBase;
+			bool all = box != null && box.SelectionLength == box.TextLength;
+			try { view.EditingControl.Text = Convert.ToString(opened = Shown(c)); if (all) box.SelectAll(); } finally { syncing = false; }
 		}
 		public IUIElementDrawFilter DrawFilter { get; set; }
 		public IUIElementCreationFilter CreationFilter { get; set; }
@@ -568,6 +578,9 @@ namespace Infragistics.Win.UltraWinGrid
 					var ce = new ColumnContextUIElement(root) { Context = viewColumns[hit.ColumnIndex], Rect = view.GetCellDisplayRectangle(hit.ColumnIndex, -1, false) };
 					return new HeaderUIElement(ce) { Context = viewColumns[hit.ColumnIndex].Header, Rect = ce.Rect };
 				}
+				// The empty area of the data (below the rows, beside the columns) is the row and column regions' intersection.
+				case DataGridViewHitTestType.None:
+					return new RowColRegionIntersectionUIElement(root) { Rect = view.DisplayRectangle };
 			}
 			return null;
 		}

@@ -342,6 +342,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal virtual void FireBeforeRowInsert(BeforeRowInsertEventArgs e) { }
 		internal virtual void CellSet(UltraGridCell cell) { }
 		internal virtual void EndOpenEdit(UltraGridRow row) { }
+		internal virtual UltraGridRow AddRowFrom(UltraGridCell cell) => cell.Row.ParentCollection.AddNewRow();
 
 		// ---- cells and rows ----
 		internal bool SetCellValue(UltraGridCell cell, object value)
@@ -349,7 +350,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (cell.Row.IsTemplateAddRow)
 			{
 				// A value typed into the add-row makes a new item in the list, which takes the value.
-				var added = cell.Row.ParentCollection.AddNewRow();
+				var added = AddRowFrom(cell);
 				return added != null && SetCellValue(added.Cells[cell.Column], value);
 			}
 			var before = new BeforeCellUpdateEventArgs(cell, value);
