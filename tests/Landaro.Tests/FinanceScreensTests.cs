@@ -215,15 +215,6 @@ namespace Landaro.Tests
             }
         }
 
-        // The rows a query gives, each its values joined by '|' (dates as yyyy-MM-dd, amounts with two decimals).
-        private static string Rows(string sql)
-        {
-            var table = new DataTable();
-            new System.Data.SqlClient.SqlDataAdapter(sql, Conn).Fill(table);
-            return string.Join(" ", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is DateTime d ? d.ToString("yyyy-MM-dd")
-                : v is decimal m ? m.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) : Convert.ToString(v)))));
-        }
-
         // Finans -> Kassekladder: a new line typed key by key from the add row with no click first (each key as the message
         // loop hands it to the grid or the cell's editor, then its character), each cell ended with Enter or Tab (the
         // type, posting type and VAT cells left as they are): the line is stored with the typed date, text and amount,
@@ -246,7 +237,7 @@ namespace Landaro.Tests
                     SalesOrderJobTests.Type(grid, text);
                     SalesOrderJobTests.Press(grid, key);
                 }
-                Assert.Equal("2026-03-15|7|97102|Husleje|250.00|97101", Rows("SELECT Dato, BilagsNr, DKontoNr, Tekst, Belob, Mkonto FROM KasseKladde WHERE KladdeId = " + journal));
+                Assert.Equal(new DateTime(2026, 3, 15) + "|7|97102|Husleje|250|97101", PurchasePostingJobTests.Rows("SELECT Dato, BilagsNr, DKontoNr, Tekst, Belob, Mkonto FROM KasseKladde WHERE KladdeId = " + journal, "|"));
                 MainFormHost.OnDialog = f =>
                 {
                     if (f is PromptMessage) { f.DialogResult = DialogResult.Yes; return true; }
@@ -254,8 +245,8 @@ namespace Landaro.Tests
                 };
                 try { Press(form, "bogforkladde"); }
                 finally { MainFormHost.OnDialog = null; }
-                Assert.Equal("97101|2026-03-15|-250.00 97102|2026-03-15|250.00",
-                    Rows("SELECT KontoNr, Dato, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr"));
+                Assert.Equal("97101 " + new DateTime(2026, 3, 15) + " -250|97102 " + new DateTime(2026, 3, 15) + " 250",
+                    PurchasePostingJobTests.Rows("SELECT KontoNr, Dato, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr", " "));
                 if (!form.IsDisposed) form.Close();
             }
             finally

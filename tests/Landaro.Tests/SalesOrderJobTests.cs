@@ -84,12 +84,17 @@ namespace Landaro.Tests
             foreach (char ch in text)
             {
                 var view = grid.InnerView;
-                Control target = view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view;
-                Keys key = char.IsLetterOrDigit(ch) ? (Keys)char.ToUpperInvariant(ch) : ch == ' ' ? Keys.Space : ch == '-' ? Keys.OemMinus : ch == ',' ? Keys.Oemcomma : Keys.OemPeriod;
-                if (Press(target, key) && !target.IsDisposed)
-                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) });
+                Key(view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view, ch);
             }
             Application.DoEvents();
+        }
+
+        // One character typed into a control: its key as the message loop hands it, then, unless suppressed, the character.
+        internal static void Key(Control target, char ch)
+        {
+            Keys key = char.IsLetterOrDigit(ch) ? (Keys)char.ToUpperInvariant(ch) : ch == ' ' ? Keys.Space : ch == '-' ? Keys.OemMinus : ch == ',' ? Keys.Oemcomma : Keys.OemPeriod;
+            if (Press(target, key) && !target.IsDisposed)
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { Message.Create(target.Handle, 0x102, (IntPtr)ch, IntPtr.Zero) });
         }
 
         [Fact]
