@@ -124,15 +124,22 @@ namespace Landaro.Shared_forms
 
         private void tbBundRabatPct_Leave(object sender, EventArgs e)
         {
-            // An order gone to booking (LockedBy "0") is recalculated but not saved, as the booking
-            // removes its rows; any failure resets the field to 0.00.
+            UpdateHeaderTotalsFrom(tbBundRabatPct);
+        }
+
+        /// <summary>
+        /// The totals after the field is left. An order gone to booking (LockedBy "0") is recalculated but not
+        /// saved, as the booking removes its rows; any failure resets the field to 0.00.
+        /// </summary>
+        private void UpdateHeaderTotalsFrom(Control field)
+        {
             try
             {
                 UpdateHeaderTotals(bsHeaderItem?.LockedBy != "0");
             }
             catch
             {
-                tbBundRabatPct.Text = "0.00";
+                field.Text = "0.00";
             }
         }
 
@@ -147,15 +154,7 @@ namespace Landaro.Shared_forms
 
         private void tbRound_Leave(object sender, EventArgs e)
         {
-            // As tbBundRabatPct_Leave.
-            try
-            {
-                UpdateHeaderTotals(bsHeaderItem?.LockedBy != "0");
-            }
-            catch
-            {
-                tbRound.Text = "0.00";
-            }
+            UpdateHeaderTotalsFrom(tbRound);
         }
 
         /// <summary>
