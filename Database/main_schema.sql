@@ -5578,6 +5578,7 @@ CREATE TABLE [dbo].[variant_categorie_group_values] (
     [position] [int] NULL,
     [value_id] [bigint] NULL,
     [item_no] [nvarchar](255) NULL,
+    [default_value] [bit] NULL,
     [c_date] [datetime] NULL,
     [c_by] [int] NULL,
     [m_date] [datetime] NULL,

@@ -306,8 +306,8 @@ namespace Landaro.DAL
 
         public static bool update_variant_categorie_group_values(Utilities.Enities.variants.variant_categorie_group_values item, SqlConnection cn)
         {
-            return execute(cn, "UPDATE variant_categorie_group_values SET type = @type, categorie_id = @categorie_id, group_id = @group_id, value_id = @value_id, position = @position, item_no = @item_no, m_date = @m_date, m_by = @m_by WHERE Company = @Company AND id = @id", "update_variant_categorie_group_values",
-                cmd => { set_common(cmd, item.type, item.categorie_id, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@item_no", db_value(item.item_no)); cmd.Parameters.AddWithValue("@id", item.id); }, null);
+            return execute(cn, "UPDATE variant_categorie_group_values SET type = @type, categorie_id = @categorie_id, group_id = @group_id, value_id = @value_id, position = @position, item_no = @item_no, default_value = @default_value, m_date = @m_date, m_by = @m_by WHERE Company = @Company AND id = @id", "update_variant_categorie_group_values",
+                cmd => { set_common(cmd, item.type, item.categorie_id, item.group_id, item.value_id, item.position, item.c_date, item.c_by, item.m_date, item.m_by); cmd.Parameters.AddWithValue("@item_no", db_value(item.item_no)); cmd.Parameters.AddWithValue("@default_value", item.default_value); cmd.Parameters.AddWithValue("@id", item.id); }, null);
         }
 
         public static bool delete_variant_categorie_group_values_by_id(long _id, SqlConnection cn)

@@ -114,7 +114,8 @@ namespace Landaro.Utilities
                                                                       c_by = row.Field<Int32?>("c_by") ?? 0,
                                                                       m_date = row.Field<DateTime?>("m_date") ?? DateTime.Today,
                                                                       m_by = row.Field<Int32?>("m_by") ?? 0,
-                                                                      item_no = row.Field<string>("item_no"),
+                                                                      item_no = row.Field<string>("item_no") ?? "",
+                                                                      default_value = row.Field<bool?>("default_value") ?? false,
                                                                   }).ToList();
             return _list_variant_values;
         }

@@ -95,6 +95,50 @@ namespace Landaro.Vare
         }
 
         /// <summary>
+        /// The card follows the product made active in the list (as the navigation bar moves it)
+        /// while a tab other than the list is shown.
+        /// </summary>
+        private void gridVare_new_AfterRowActivate(object sender, EventArgs e)
+        {
+            if (tcVare.SelectedTab != null && tcVare.SelectedTab.Index != 0)
+                load_detail();
+        }
+
+        /// <summary>
+        /// The component grid's band: the row edit template its lines are edited in, and the line
+        /// prices that InitializeRow writes (quantity times cost and sales price) as unbound columns.
+        /// </summary>
+        private void gridSamlevare_InitializeLayout(object sender, InitializeLayoutEventArgs e)
+        {
+            UltraGridBand band = e.Layout.Bands[0];
+            band.RowEditTemplate = rowEditTemplateStykliste;
+            foreach (string key in new[] { "KostPris", "SalgsPris" })
+                if (!band.Columns.Exists(key)) band.Columns.Add(key).DataType = typeof(decimal);
+        }
+
+        /// <summary>
+        /// Stores the component line of the row edit template: the template closes with its values,
+        /// a new line (numbered by its place) is inserted in VareSamle and a changed one updated,
+        /// and the change is accepted, so that the product's own save does not see the line.
+        /// </summary>
+        private void buStyklisteSave_Click(object sender, EventArgs e)
+        {
+            if (gridSamlevare.ActiveRow == null) return;
+            rowEditTemplateStykliste.Close(true);
+            DataRow dr = ((DataRowView)_bsSamleVare.Current).Row;
+            int drLev = _dsvare.Tables["VareSamle"].Rows.IndexOf(dr);
+            if (dr.RowState == DataRowState.Added)
+            {
+                dr["LinieNr"] = drLev;
+                DbFunctionsAll.DoInsert(_dsvare.Tables["VareSamle"], drLev, 1, true);
+            }
+            else if (dr.RowState == DataRowState.Modified)
+                DbFunctionsAll.DoUpdate(_dsvare.Tables["VareSamle"], drLev, 1, true, "Id");
+            _dsvare.Tables["VareSamle"].AcceptChanges();
+            gridSamlevare.Focus();
+        }
+
+        /// <summary>
         /// Fields the user may never edit.
         /// </summary>
         private void NotChangeByUser()

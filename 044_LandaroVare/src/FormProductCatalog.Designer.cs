@@ -127,7 +127,7 @@ namespace Landaro.Vare
             this.rb_own_production = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.rb_reg_calculate_this_item = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
             this.rowEditTemplateStykliste = new Infragistics.Win.UltraWinGrid.UltraGridRowEditTemplate();
-            this.tbStyklisteAntal = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.tbStyklisteAntal = new Infragistics.Win.UltraWinGrid.UltraGridCellProxy();
             this.tb_entrie_batch_no_counter = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.tb_entrie_serie_no_counter = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
             this.tb_production_variant_name = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
@@ -177,8 +177,8 @@ namespace Landaro.Vare
             this.btn_name_popup = new Infragistics.Win.Misc.UltraButton();
             this.btn_navn_popup = new Infragistics.Win.Misc.UltraButton();
             this.bu_make_default_with_categorie = new Infragistics.Win.Misc.UltraButton();
-            this.tbStyklisteNavn = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
-            this.tbStyklisteVareNr = new Infragistics.Win.UltraWinEditors.UltraTextEditor();
+            this.tbStyklisteNavn = new Infragistics.Win.UltraWinGrid.UltraGridCellProxy();
+            this.tbStyklisteVareNr = new Infragistics.Win.UltraWinGrid.UltraGridCellProxy();
             this._FormProductCatalog_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this._FormProductCatalog_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this._FormProductCatalog_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
@@ -474,6 +474,8 @@ namespace Landaro.Vare
             //
             // tab 1 Stamdata: the product card
             //
+            this.gridNavigator1._TitleColumnName = "Navn";
+            this.gridNavigator1._Ultragrid = this.gridVare_new;
             this.gridNavigator1.Location = new System.Drawing.Point(8, 8);
             this.gridNavigator1.Size = new System.Drawing.Size(400, 32);
             this.tcVare.Tabs[1].TabPage.Controls.Add(this.gridNavigator1);
@@ -1373,6 +1375,8 @@ namespace Landaro.Vare
             // tab 7 Samleliste / Stykliste: the components, the lists the product is in, the faulty lines
             //
             this.gbSamlevarelist.Text = "Komponenter";
+            this.gridSamlevare.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.TemplateOnBottom;
+            this.gridSamlevare.DisplayLayout.Override.RowEditTemplateUIType = Infragistics.Win.UltraWinGrid.RowEditTemplateUIType.OnEnterEditMode | Infragistics.Win.UltraWinGrid.RowEditTemplateUIType.OnDoubleClickRow;
             this.gridSamlevare.Dock = System.Windows.Forms.DockStyle.Fill;
             this.gbSamlevarelist.Controls.Add(this.gridSamlevare);
             this.gbSamlevarelist.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1424,6 +1428,9 @@ namespace Landaro.Vare
             //
             // rowEditTemplateStykliste
             //
+            this.tbStyklisteVareNr.ColumnKey = "VareNr";
+            this.tbStyklisteNavn.ColumnKey = "Navn";
+            this.tbStyklisteAntal.ColumnKey = "Antal";
             this.lbl_tbStyklisteVareNr.Location = new System.Drawing.Point(10, 13);
             this.lbl_tbStyklisteVareNr.Size = new System.Drawing.Size(100, 21);
             this.lbl_tbStyklisteVareNr.Text = "Vare Nr.";
@@ -1479,6 +1486,9 @@ namespace Landaro.Vare
             this.gridSamlevare.BeforeRowsDeleted += new Infragistics.Win.UltraWinGrid.BeforeRowsDeletedEventHandler(this.gridSamlevare_BeforeRowsDeleted);
             this.gridSamlevare.Leave += new System.EventHandler(this.gridSamlevare_Leave);
             this.gridSamlevare.InitializeRow += new Infragistics.Win.UltraWinGrid.InitializeRowEventHandler(this.gridSamlevare_InitializeRow);
+            this.gridSamlevare.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.gridSamlevare_InitializeLayout);
+            this.buStyklisteSave.Click += new System.EventHandler(this.buStyklisteSave_Click);
+            this.gridVare_new.AfterRowActivate += new System.EventHandler(this.gridVare_new_AfterRowActivate);
             this.tbStyklisteAntal.Leave += new System.EventHandler(this.tbStyklisteAntal_Leave);
             this.tbStyklisteAntal.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tbStyklisteAntal_KeyDown);
             this.grid_VareSalgPrisKode.KeyDown += new System.Windows.Forms.KeyEventHandler(this.grid_VareSalgPrisKode_KeyDown);
@@ -1631,7 +1641,7 @@ namespace Landaro.Vare
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor rb_own_production;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor rb_reg_calculate_this_item;
         private Infragistics.Win.UltraWinGrid.UltraGridRowEditTemplate rowEditTemplateStykliste;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbStyklisteAntal;
+        private Infragistics.Win.UltraWinGrid.UltraGridCellProxy tbStyklisteAntal;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor tb_entrie_batch_no_counter;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor tb_entrie_serie_no_counter;
         private Infragistics.Win.UltraWinEditors.UltraTextEditor tb_production_variant_name;
@@ -1681,8 +1691,8 @@ namespace Landaro.Vare
         private Infragistics.Win.Misc.UltraButton btn_name_popup;
         private Infragistics.Win.Misc.UltraButton btn_navn_popup;
         private Infragistics.Win.Misc.UltraButton bu_make_default_with_categorie;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbStyklisteNavn;
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor tbStyklisteVareNr;
+        private Infragistics.Win.UltraWinGrid.UltraGridCellProxy tbStyklisteNavn;
+        private Infragistics.Win.UltraWinGrid.UltraGridCellProxy tbStyklisteVareNr;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _FormProductCatalog_Toolbars_Dock_Area_Left;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _FormProductCatalog_Toolbars_Dock_Area_Right;
         private Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea _FormProductCatalog_Toolbars_Dock_Area_Top;

@@ -114,36 +114,39 @@ namespace Landaro.Tests
             }
         }
 
-        // Settings "Købskontering": a rule is added, its accounts picked in the combos and saved; it is read back.
+        // Settings "Købskontering": a rule is added, its accounts chosen with the keys in the account lists, and saved
+        // with the screen's save key; it is read back as the purchase posting looks it up.
         [Fact]
         public void Purchase_account_rule_is_saved_with_its_accounts()
         {
-            Exec("DELETE FROM KONTBUY WHERE Company = 1 AND FraKreditorGruppe = 91; DELETE FROM FinansKonti WHERE KontoNr IN ('97501', '97502', '97503');"
-                + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Blocked) VALUES (1, '97501', 'Varekøb', 'Resultatopgørelse', 'Konto', 0),"
-                + " (1, '97502', 'Lagerregulering', 'Resultatopgørelse', 'Konto', 0), (1, '97503', 'Varelager', 'Balance', 'Konto', 0);"
-                + " DELETE FROM KREGRP WHERE GruppeNr = 91; INSERT INTO KREGRP (Company, GruppeNr, Navn) VALUES (1, 91, 'Udland')");
+            Exec("DELETE FROM KONTBUY WHERE Company = 1");
             try
             {
                 MainFormHost.Errors.Clear();
                 using (var form = MainFormHost.Open<Købskontering>("Settings", "Købskontering", "", 1))
                 {
-                    Tool(form, "add");
-                    Field<UltraComboEditor>(form, "eFraKreditorGruppe").Text = "Udland";
-                    Field<UltraComboEditor>(form, "eTilKreditorGruppe").Text = "Udland";
-                    Field<UltraCombo>(form, "eVareSalgsKonto").Text = "97501";
-                    Field<UltraCombo>(form, "eVareForbrugsKonto").Text = "97502";
-                    Field<UltraCombo>(form, "eLagerNavn").Text = "Varelager";
-                    Tool(form, "save");
+                    RibbonKeysTests.Press(form, "add");
+                    Field<UltraComboEditor>(form, "eFraKreditorGruppe").Text = "Leverandører";
+                    Field<UltraComboEditor>(form, "eTilKreditorGruppe").Text = "Leverandører";
+                    // Each list focused and its account chosen with the keys: a first digit, then Down to the next
+                    // account down the list (the screen lists the accounts in descending order).
+                    foreach (var pick in new[] { ("eVareSalgsKonto", "1"), ("eVareForbrugsKonto", "6"), ("eLagerKonto", "5\n") })
+                    {
+                        Control list = Field<UltraCombo>(form, pick.Item1).Controls[0];
+                        Assert.True(list.Focus(), pick.Item1);
+                        foreach (char ch in pick.Item2)
+                            if (ch == '\n') SalesOrderJobTests.Press(list, Keys.Down); else SalesOrderJobTests.Key(list, ch);
+                    }
+                    RibbonKeysTests.Press(form, "save");
                 }
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal("97501|97502|97503", Convert.ToString(Exec("SELECT VareKøbFinansNr + '|' + LagerRegFinansNr + '|' + LagerFinansNr FROM KONTBUY WHERE Company = 1 AND FraKreditorGruppe = 91")));
-                // The rule as the purchase posting looks it up for a creditor of the group.
-                var rule = Landaro.DAL.DBKøbskonteringFunc.GetKøbskonteringskonti(0, 91);
-                Assert.Equal("97503", Convert.ToString(Assert.Single(rule.Rows.Cast<System.Data.DataRow>())["LagerFinansNr"]));
+                var rule = Landaro.DAL.DBKøbskonteringFunc.GetKøbskonteringskonti(0, 1);
+                var row = Assert.Single(rule.Rows.Cast<System.Data.DataRow>());
+                Assert.Equal("1490|6800|5520", row["VareKøbFinansNr"] + "|" + row["LagerRegFinansNr"] + "|" + row["LagerFinansNr"]);
             }
             finally
             {
-                Exec("DELETE FROM KONTBUY WHERE Company = 1 AND FraKreditorGruppe = 91; DELETE FROM FinansKonti WHERE KontoNr IN ('97501', '97502', '97503'); DELETE FROM KREGRP WHERE GruppeNr = 91");
+                Exec("DELETE FROM KONTBUY WHERE Company = 1");
             }
         }
     }

@@ -215,10 +215,10 @@ namespace Landaro.Tests
             }
         }
 
-        // Finans -> Kassekladder: a new line typed key by key from the add row with no click first (each key as the message
-        // loop hands it to the grid or the cell's editor, then its character), each cell ended with Enter or Tab (the
-        // type, posting type and VAT cells left as they are): the line is stored with the typed date, text and amount,
-        // and booked.
+        // Finans -> Kassekladder: new lines typed key by key from the add row (each key as the message loop hands it to the
+        // grid or the cell's editor, then its character), each cell ended with Enter or Tab (the type, posting type and VAT
+        // cells left as they are): the first with no click first, the second straight after it, the third after a click on
+        // a stored line and then on the add row's Dato. Each line is stored with its typed date, text and amount, and booked.
         [Theory]
         [InlineData(Keys.Enter)]
         [InlineData(Keys.Tab)]
@@ -232,12 +232,22 @@ namespace Landaro.Tests
             {
                 var form = OpenJournal(journal);
                 var grid = Field<UltraGrid>(form, "gridFinansLinje");
-                foreach (var text in new[] { "15-03-2026", "7", "", "97102", "Husleje", "250", "", "", "97101" })
+                var lines = new[] { (15, 7, 250), (16, 8, 300), (17, 9, 350) };
+                foreach (var line in lines)
                 {
-                    SalesOrderJobTests.Type(grid, text);
-                    SalesOrderJobTests.Press(grid, key);
+                    if (line.Item1 == 17)
+                    {
+                        SalesOrderJobTests.Click(grid, grid.Rows[0], "Tekst");
+                        SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "Dato");
+                    }
+                    foreach (var text in new[] { line.Item1 + "-03-2026", line.Item2.ToString(), "", "97102", "Husleje", line.Item3.ToString(), "", "", "97101" })
+                    {
+                        SalesOrderJobTests.Type(grid, text);
+                        SalesOrderJobTests.Press(grid, key);
+                    }
                 }
-                Assert.Equal(new DateTime(2026, 3, 15) + "|7|97102|Husleje|250|97101", PurchasePostingJobTests.Rows("SELECT Dato, BilagsNr, DKontoNr, Tekst, Belob, Mkonto FROM KasseKladde WHERE KladdeId = " + journal, "|"));
+                Assert.Equal(string.Join("|", lines.Select(l => new DateTime(2026, 3, l.Item1) + ";" + l.Item2 + ";97102;Husleje;" + l.Item3 + ";97101")),
+                    PurchasePostingJobTests.Rows("SELECT Dato, BilagsNr, DKontoNr, Tekst, Belob, Mkonto FROM KasseKladde WHERE KladdeId = " + journal + " ORDER BY Dato", ";"));
                 MainFormHost.OnDialog = f =>
                 {
                     if (f is PromptMessage) { f.DialogResult = DialogResult.Yes; return true; }
@@ -245,8 +255,8 @@ namespace Landaro.Tests
                 };
                 try { Press(form, "bogforkladde"); }
                 finally { MainFormHost.OnDialog = null; }
-                Assert.Equal("97101 " + new DateTime(2026, 3, 15) + " -250|97102 " + new DateTime(2026, 3, 15) + " 250",
-                    PurchasePostingJobTests.Rows("SELECT KontoNr, Dato, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr", " "));
+                Assert.Equal(string.Join("|", new[] { ("97101", -1), ("97102", 1) }.SelectMany(a => lines.Select(l => a.Item1 + ";" + new DateTime(2026, 3, l.Item1) + ";" + a.Item2 * l.Item3))),
+                    PurchasePostingJobTests.Rows("SELECT KontoNr, Dato, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr, Dato", ";"));
                 if (!form.IsDisposed) form.Close();
             }
             finally

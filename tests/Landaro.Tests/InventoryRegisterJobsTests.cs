@@ -119,13 +119,15 @@ namespace Landaro.Tests
         }
 
         // Varianter (MPS): values and a group holding them made on the screen, a category given the group (its
-        // type carried on the link), one value assigned and an item number set on it, read back from the database.
+        // type carried on the link), one value assigned, an item number set on it and made the default (Sæt default),
+        // read back from the database and from the screen reopened.
         [Fact]
         public void Production_variants_screen_gives_a_category_a_group_its_values_and_an_item_number()
         {
             const string clean = "DELETE FROM variant_categorie_group_values WHERE type = 1; DELETE FROM variant_categorie_groups WHERE type = 1;"
                 + " DELETE FROM variant_group_values WHERE type = 1; DELETE FROM variant_values WHERE type = 1; DELETE FROM variant_groups WHERE type = 1;"
                 + " DELETE FROM variant_categories WHERE type = 1; DELETE FROM variant_types WHERE type = 1; DELETE FROM Vare WHERE VareNr = 'V-918'";
+            _ = MainFormHost.Main;
             Exec(clean);
             Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, is_active) VALUES (1, 'V-918', 1, 'Rød stol', 0, 1)");
             ProductTools.GetStaticProductsList(true);
@@ -137,18 +139,18 @@ namespace Landaro.Tests
                 f.DialogResult = DialogResult.OK;
                 return true;
             };
+            void Pick(Form form, string grid, string column, string name)
+            {
+                var g = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, grid);
+                g.ActiveRow = null;
+                g.Rows.First(r => Convert.ToString(r.Cells[column].Value) == name).Activate();
+            }
             try
             {
                 Assert.Equal("1|1", AddThroughRegister<Landaro.Functions.category_group_value_types>("Production", "Variant typer (MPS)", 4, "tbType", "Farve 918", "variant_types", "type_name", "type"));
                 using (var form = MainFormHost.Open<Landaro.Functions.variant_categories_form>("Production", "Varianter (MPS)", "", 4))
                 {
                     void Add(string editor, string name) { Tool(form, "add"); Type(Field<Control>(form, editor), name); Tool(form, "save"); }
-                    void Pick(string grid, string column, string name)
-                    {
-                        var g = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, grid);
-                        g.ActiveRow = null;
-                        g.Rows.First(r => Convert.ToString(r.Cells[column].Value) == name).Activate();
-                    }
                     void Click(string button) => Field<Infragistics.Win.Misc.UltraButton>(form, button).PerformClick();
 
                     Tool(form, "change_to_values");
@@ -156,17 +158,26 @@ namespace Landaro.Tests
                     Add("tb_value_edit_variant_value", "Blå");
                     Tool(form, "change_to_groups");
                     Add("tb_group_edit_group_name", "Farver");
-                    Pick("grid_groups_edit", "group_name", "Farver");
-                    foreach (string value in new[] { "Rød", "Blå" }) { Pick("grid_groups_edit_values", "variant_value", value); Click("bu_group_value_add"); }
+                    Pick(form, "grid_groups_edit", "group_name", "Farver");
+                    foreach (string value in new[] { "Rød", "Blå" }) { Pick(form, "grid_groups_edit_values", "variant_value", value); Click("bu_group_value_add"); }
                     Tool(form, "change_to_categories");
                     Add("tb_categories_categorie_name", "Stole");
 
-                    Pick("grid_categories", "categorie_name", "Stole");
-                    Pick("grid_groups_all", "group_name", "Farver");
+                    Pick(form, "grid_categories", "categorie_name", "Stole");
+                    Pick(form, "grid_groups_all", "group_name", "Farver");
                     Click("bu_category_group_to_catetory");
                     Click("bu_category_group_value_add");
                     Field<ToolStripMenuItem>(form, "set_item_no").PerformClick();
+                    Field<ToolStripMenuItem>(form, "set_default").PerformClick();
                 }
+                string shown;
+                using (var form = MainFormHost.Open<Landaro.Functions.variant_categories_form>("Production", "Varianter (MPS)", "", 4))
+                {
+                    Pick(form, "grid_categories", "categorie_name", "Stole");
+                    shown = string.Join(",", Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "grid_categorie_group_values_x").Rows
+                        .Select(r => r.Cells["ValueNameX"].Value + "=" + r.Cells["default_value"].Value));
+                }
+                Assert.Equal("Rød=True", shown);
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join(" | ", MainFormHost.Errors.Select(e => e.ToString()).Concat(MainFormHost.Dialogs)));
                 Assert.Equal("Stole|Farver|Farve 918", Convert.ToString(Exec("SELECT c.categorie_name + '|' + g.group_name + '|' + t.type_name FROM variant_categorie_groups x"
                     + " JOIN variant_categories c ON c.id = x.categorie_id JOIN variant_groups g ON g.id = x.group_id JOIN variant_types t ON t.id = x.variant_type_id WHERE x.type = 1")));

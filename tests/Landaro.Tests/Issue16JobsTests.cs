@@ -45,7 +45,7 @@ namespace Landaro.Tests
             using (var form = OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
             {
                 MainFormHost.OnDialog = f => f is GlobalFormLib.SelectSearchFromGridForm_3 pick
-                    && (pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "I16-2")) != null
+                    && (StartToolsTests.AfterFilterPass(pick).gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "I16-2")) != null
                     && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
                 Tool(form, "search");
                 Application.DoEvents();

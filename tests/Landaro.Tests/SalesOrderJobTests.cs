@@ -56,12 +56,13 @@ namespace Landaro.Tests
             Press(view.IsCurrentCellInEditMode && view.EditingControl != null ? view.EditingControl : view, key);
         }
 
-        // A user's click on a row's cell through the view's own mouse path (its window's button down and up messages).
+        // A user's click on a row's cell (the template add row: the view's new row) through the view's own mouse path (its
+        // window's button down and up messages).
         internal static void Click(UltraGrid grid, UltraGridRow row, string column)
         {
             var view = grid.InnerView;
             Application.DoEvents();
-            var r = view.GetCellDisplayRectangle(view.Columns[column].Index, row.VisibleIndex, false);
+            var r = view.GetCellDisplayRectangle(view.Columns[column].Index, row.IsTemplateAddRow ? view.NewRowIndex : row.VisibleIndex, false);
             var at = (IntPtr)(((r.Top + r.Height / 2) << 16) | (r.Left + r.Width / 2));
             foreach (int msg in new[] { 0x201, 0x202 })
                 typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });

@@ -93,6 +93,36 @@ namespace Landaro.Tests
             }
         }
 
+        // A register screen with its seeded row (Valuta: DKK, Betalingsbetingelser: Netto 8 dage): a row added on the add
+        // row reached with Down from the last row, and one on the add row clicked, each typed key by key and ended with
+        // Enter, are stored by "Gem" as new rows beside the seeded row, which stays as it was.
+        [Theory]
+        [InlineData("Valuta", "VALUTA", "Id", "Valuta", "DKK", "USD", "EUR")]
+        [InlineData("Betalingsbetingelser", "BETALBET", "id", "Tekst", "Netto 8 dage", "Netto 30 dage", "Netto 60 dage")]
+        public void Register_screen_with_rows_adds_rows_from_its_add_row(string key, string table, string id, string column, string seeded, string byDown, string byClick)
+        {
+            MainFormHost.Main.ToString();
+            Exec($"DELETE FROM {table} WHERE {column} IN ('{byDown}', '{byClick}')");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", key, "", 1))
+                {
+                    var grid = form.gridRegister;
+                    SalesOrderJobTests.Click(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last(), column);
+                    SalesOrderJobTests.Press(grid, Keys.Down);
+                    SalesOrderJobTests.TypeCell(grid, column, byDown, Keys.Enter, true);
+                    SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, column);
+                    SalesOrderJobTests.TypeCell(grid, column, byClick, Keys.Enter, true);
+                    Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem").PerformClick();
+                }
+                Assert.Equal(string.Join("|", seeded, byDown, byClick), PurchasePostingJobTests.Rows($"SELECT {column} FROM {table} WHERE Company = 1 ORDER BY {id}", ""));
+            }
+            finally
+            {
+                Exec($"DELETE FROM {table} WHERE {column} IN ('{byDown}', '{byClick}')");
+            }
+        }
+
         // "DocTemplates": a file loaded into a template row is saved as the row's document, as the readers of
         // Documents take it (DocumentData, FileName).
         [Fact]

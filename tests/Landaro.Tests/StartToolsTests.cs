@@ -215,19 +215,25 @@ namespace Landaro.Tests
             }
             if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && company.HasValue)
             {
-                // The list runs its own filter pass 200 ms after it opens (its search option is set), which activates its
-                // first row again: the company is picked after that pass, as a user would.
-                var assistant = (GlobalFormLib.TypeAssistant_3)typeof(GlobalFormLib.SelectSearchFromGridForm_3).GetField("assistant", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search);
-                bool passed = false;
-                assistant.Idled += (s, e) => passed = true;
-                for (var until = DateTime.Now.AddSeconds(3); !passed && DateTime.Now < until; System.Threading.Thread.Sleep(20))
-                    Application.DoEvents();
+                AfterFilterPass(search);
                 search.gridValgFrom.Rows.Cast<UltraGridRow>().First(r => Convert.ToInt32(r.Cells["id"].Value) == company.Value).Activate();
                 search.DialogResult = DialogResult.OK;
                 return true;
             }
             return false;
         };
+
+        // The list runs its own filter pass 200 ms after it opens (its search option is set), which activates its first
+        // row again: a row is picked after that pass (the list is handed back), as a user would.
+        internal static GlobalFormLib.SelectSearchFromGridForm_3 AfterFilterPass(GlobalFormLib.SelectSearchFromGridForm_3 search)
+        {
+            var assistant = (GlobalFormLib.TypeAssistant_3)typeof(GlobalFormLib.SelectSearchFromGridForm_3).GetField("assistant", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(search);
+            bool passed = false;
+            assistant.Idled += (s, e) => passed = true;
+            for (var until = DateTime.Now.AddSeconds(3); !passed && DateTime.Now < until; System.Threading.Thread.Sleep(20))
+                Application.DoEvents();
+            return search;
+        }
     }
 }
 

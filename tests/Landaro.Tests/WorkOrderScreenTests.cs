@@ -258,6 +258,51 @@ namespace Landaro.Tests
             }
         }
 
+        // Opsætning: "Brug linje-avance" and "Produkter" ticked, 30 typed as the product profit and the tab left, then 50
+        // typed and Genberegn pressed: both product lines are priced from their cost with the profit, stored, and shown
+        // again after Indlæs.
+        [Fact]
+        public void Product_profit_set_on_the_settings_tab_prices_the_lines_from_their_cost()
+        {
+            string clean = "DELETE FROM Vare WHERE VareNr IN ('WS-6', 'WS-7');";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-6', 1, 'Rør', 20, 50, 20, 10, 2, 0, 'stk', 0, 1), (1, 'WS-7', 1, 'Pumpe', 40, 100, 40, 10, 2, 0, 'stk', 0, 1);");
+            ProductTools.GetStaticProductsList(true);
+            const string Prices = "SELECT VareNr, Pris FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1') ORDER BY LinieNr";
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", Customer);
+                    AddLine(form, "WS-6", 2);
+                    AddLine(form, "WS-7", 1);
+                    Assert.Equal("WS-6:50|WS-7:100", PurchasePostingJobTests.Rows(Prices, ":"));
+
+                    var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form, "mcTab");
+                    tabs.SelectedTab = tabs.Tabs["WoSettings"];
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "CbxUseCalcLineProfit").Checked = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "CbxCalcLineProfitProduct").Checked = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "TbxCalcLineProfitProduct").Value = 30m;
+                    tabs.SelectedTab = tabs.Tabs[1];
+                    Assert.Equal("WS-6:26|WS-7:52", PurchasePostingJobTests.Rows(Prices, ":"));
+
+                    tabs.SelectedTab = tabs.Tabs["WoSettings"];
+                    Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "TbxCalcLineProfitProduct").Value = 50m;
+                    Field<Infragistics.Win.Misc.UltraButton>(form, "BrnReCalcLineProfit").PerformClick();
+                    Assert.Equal("WS-6:30|WS-7:60", PurchasePostingJobTests.Rows(Prices, ":"));
+
+                    Reload(form);
+                    var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridLines");
+                    Assert.Equal("WS-6:30,00|WS-7:60,00", string.Join("|", lines.Rows.Where(r => Convert.ToString(r.Cells["VareNr"].Value) != "")
+                        .Select(r => r.Cells["VareNr"].Value + ":" + Convert.ToDecimal(r.Cells["Pris"].Value).ToString("0.00"))));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
+
         [Fact]
         public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
         {

@@ -188,8 +188,19 @@ namespace Infragistics.Win.UltraWinGrid
 			Text = cell?.Text ?? "";
 			ReadOnly = cell == null || cell.IsReadOnly;
 		}
-		internal void Commit() { if (cell != null && !ReadOnly && Text != cell.Text) cell.Value = Text; }
+		// The proxy shows its cell's value as the code sets it.
+		internal void ShowValue(UltraGridCell changed) { if (changed == cell) Text = cell.Text; }
+		internal void Commit()
+		{
+			if (cell == null || ReadOnly || Text == cell.Text) return;
+			var row = cell.Row;
+			cell.Value = Text;
+			// A value typed into the template add row adds the row, which the template then edits.
+			if (row.IsTemplateAddRow && Parent is UltraGridRowEditTemplate t) t.Follow(row.Band?.Grid?.ActiveRow);
+		}
 		protected override void OnValidated(EventArgs e) { base.OnValidated(e); Commit(); }
+		// Enter ends the cell's edit: the cell holds the typed text as the key's handlers read it.
+		protected override void OnKeyDown(KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Commit(); base.OnKeyDown(e); }
 	}
 
 	// A panel holding cell proxies that shows and edits one row of the grid; in a dialog form when it has a display mode.
@@ -218,8 +229,8 @@ namespace Infragistics.Win.UltraWinGrid
 			var before = new BeforeRowEditTemplateDisplayedEventArgs(this);
 			grid?.FireTemplateEvent(before);
 			if (before.Cancel) return false;
-			Row = row;
-			foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.Attach(row);
+			Follow(row);
+			if (grid != null) grid.AfterCellUpdate += CellUpdated;
 			IsShown = true;
 			if (DisplayMode != RowEditTemplateDisplayMode.Default && grid != null && grid.IsHandleCreated)
 			{
@@ -244,6 +255,14 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
+		internal void Follow(UltraGridRow row)
+		{
+			if (row == null) return;
+			Row = row;
+			foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.Attach(row);
+		}
+		private void CellUpdated(object sender, CellEventArgs e) { foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.ShowValue(e.Cell); }
+
 		public void Close() => Close(true);
 		public void Close(bool saveChanges)
 		{
@@ -255,6 +274,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (saveChanges) { foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.Commit(); Row?.Update(); }
 			else Row?.CancelUpdate();
 			IsShown = false; Visible = false;
+			if (grid != null) grid.AfterCellUpdate -= CellUpdated;
 			if (host != null)
 			{
 				var h = host; host = null;

@@ -90,7 +90,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraCombo()
 		{
 			box = new ComboBox { Dock = DockStyle.Fill, DropDownStyle = ComboBoxStyle.DropDown, FormattingEnabled = false };
-			box.SelectionChangeCommitted += (s, e) => { if (!syncing && box.SelectedIndex >= 0 && box.SelectedIndex < shown.Count) SelectedRow = shown[box.SelectedIndex]; };
+			box.SelectedIndexChanged += (s, e) => { if (!syncing && box.SelectedIndex >= 0 && box.SelectedIndex < shown.Count) SelectedRow = shown[box.SelectedIndex]; };
 			box.TextChanged += (s, e) =>
 			{
 				if (syncing) return;

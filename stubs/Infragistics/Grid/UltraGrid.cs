@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellClick += (s, e) =>
 			{
 				if (syncing || e.RowIndex < 0) return;
-				var c = CellAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
+				var c = CellOrAddAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
 				if (c == null) return;
 				ActiveCell = c;
 				OnClickCell(new ClickCellEventArgs(c));
@@ -81,6 +81,8 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellBeginEdit += (s, e) =>
 			{
 				var c = CellAt(e.RowIndex, e.ColumnIndex);
+				// Entering a cell of a row (the add row too) shows the band's row edit template instead, where the band shows it so.
+				if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, c?.Row ?? (e.RowIndex == viewRows.Count ? Rows.TemplateAddRow : null))) { e.Cancel = true; return; }
 				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; opened = null; return; }
 				if (c == null || c.IsReadOnly || c.Row.Activation == Activation.NoEdit || c.Row.Activation == Activation.Disabled) { e.Cancel = true; return; }
 				var be = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, be);
@@ -162,7 +164,8 @@ namespace Infragistics.Win.UltraWinGrid
 		// that they raise no KeyDown of the grid: here these keys and every key typed in a cell's editor raise its KeyDown
 		// first, and only a key that KeyDown left unhandled gets the view's (or the editor's) processing, as in the library.
 		// As in Windows Forms, a key that KeyDown handled still types its character (only SuppressKeyPress stops that): it
-		// goes on to the editor it was typed in, which skips its own handling of the key.
+		// goes on to the editor it was typed in, which skips its own handling of the key. Where KeyDown ended and opened the
+		// edit again, that editor is gone (Mono's view makes a new one) and the character goes to the editor that has the focus.
 		private sealed class GridView : DataGridView
 		{
 			internal Action<KeyEventArgs> Keyed;
@@ -173,8 +176,20 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				raised = typed = Keys.None;
 				if (EditingControl == null || !EditingControl.ContainsFocus || !(Raise(keyData) is KeyEventArgs e && e.Handled)) return base.ProcessCmdKey(ref msg, keyData);
-				if (!e.SuppressKeyPress && !GridKey(keyData) && EditingControl?.Handle == msg.HWnd && EditingControl.ContainsFocus) typed = keyData;
+				if (e.SuppressKeyPress || GridKey(keyData) || EditingControl?.ContainsFocus != true) return true;
+				if (EditingControl.Handle == msg.HWnd) typed = keyData;
+				else if (EditingControl is TextBoxBase box && CharOf(keyData) is string ch) box.SelectedText = ch;
 				return typed == Keys.None;
+			}
+			// The character a key types: letters, digits and the signs of numbers and dates.
+			private static string CharOf(Keys k)
+			{
+				Keys c = k & Keys.KeyCode; bool shift = (k & Keys.Shift) != 0;
+				if ((k & (Keys.Control | Keys.Alt)) != 0) return null;
+				if (c >= Keys.A && c <= Keys.Z) return shift ? c.ToString() : c.ToString().ToLowerInvariant();
+				if (c >= Keys.NumPad0 && c <= Keys.NumPad9 || c >= Keys.D0 && c <= Keys.D9 && !shift) return (c - (c >= Keys.NumPad0 ? Keys.NumPad0 : Keys.D0)).ToString();
+				int i = Array.IndexOf(new[] { Keys.Space, Keys.OemMinus, Keys.Subtract, Keys.OemPeriod, Keys.Oemcomma, Keys.Add }, c);
+				return i < 0 || shift && i > 0 ? null : " --.,+"[i].ToString();
 			}
 			protected override void OnEditingControlShowing(DataGridViewEditingControlShowingEventArgs e)
 			{
@@ -224,7 +239,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public Infragistics.Win.UltraWinGrid.UltraGridState CurrentState =>
 			(ActiveRow != null ? UltraGridState.Row | UltraGridState.HasActiveRow : 0) | (ActiveCell != null ? UltraGridState.Cell | UltraGridState.ActiveCell : 0) |
 			(InEditMode ? UltraGridState.InEdit : 0) | (ActiveRow?.DataChanged == true ? UltraGridState.RowDirty : 0) | (ActiveRow?.IsAddRow == true ? UltraGridState.InAddNewRow : 0);
-		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings();
+		// The library's default mappings that the grid's own handling of the keys does not give: Down moves to the row below.
+		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings { new GridKeyActionMapping(Keys.Down, UltraGridAction.NextRow, 0, UltraGridState.Row, SpecialKeys.All, 0) };
 		public DataGridView InnerView => view;
 
 		public event ClickCellEventHandler ClickCell;
@@ -303,6 +319,9 @@ namespace Infragistics.Win.UltraWinGrid
 		// ---- user actions ----
 		private UltraGridCell CellAt(int rowIndex, int colIndex) =>
 			rowIndex >= 0 && rowIndex < viewRows.Count && colIndex >= 0 && colIndex < viewColumns.Count && !viewRows[rowIndex].detached ? viewRows[rowIndex].Cells[viewColumns[colIndex]] : null;
+		// The view's new row at the bottom is the band's template add row, which the user clicks.
+		private UltraGridCell CellOrAddAt(int rowIndex, int colIndex) => CellAt(rowIndex, colIndex) ??
+			(rowIndex == viewRows.Count && colIndex >= 0 && colIndex < viewColumns.Count && view.AllowUserToAddRows ? Rows.TemplateAddRow?.Cells[viewColumns[colIndex]] : null);
 
 		private bool AddAllowed()
 		{
@@ -365,7 +384,7 @@ namespace Infragistics.Win.UltraWinGrid
 				case UltraGridAction.NextRow: case UltraGridAction.BelowRow: case UltraGridAction.BelowCell: case UltraGridAction.NextRowByFilter:
 					// Below the last row stands the template add row, where the band has one.
 					if (i + 1 >= visible.Count && ActiveRow != null && !ActiveRow.IsTemplateAddRow && Rows.TemplateAddRow is UltraGridRow add) { MoveTo(add); return true; }
-					if (i + 1 >= visible.Count) return false;
+					if (i + 1 >= visible.Count || ActiveRow?.IsTemplateAddRow == true) return false;
 					MoveTo(visible[i + 1]); return true;
 				case UltraGridAction.PrevRow: case UltraGridAction.AboveRow: case UltraGridAction.AboveCell: case UltraGridAction.ActivateCellAbove:
 					if (i <= 0) return false;
@@ -436,8 +455,10 @@ namespace Infragistics.Win.UltraWinGrid
 				if (ActiveRow.Cells[cols[ci]].IsTabStop) { ActiveCell = ActiveRow.Cells[cols[ci]]; return true; }
 			var visible = Rows.Where(r => r.IsVisible).ToList();
 			int ri = visible.IndexOf(ActiveRow) + step;
-			if (ri < 0 || ri >= visible.Count) return false;
-			ActiveRow = visible[ri];
+			// Past the last row stands the template add row, where the band has one.
+			var next = ri >= 0 && ri < visible.Count ? visible[ri] : ri == visible.Count && step > 0 ? Rows.TemplateAddRow : null;
+			if (next == null || next == ActiveRow) return false;
+			ActiveRow = next;
 			if (ActiveRow == null) return false;
 			var stops = cols.Where(c => ActiveRow.Cells[c].IsTabStop).ToList();
 			if (stops.Count > 0) ActiveCell = ActiveRow.Cells[stops[step > 0 ? 0 : stops.Count - 1]];
