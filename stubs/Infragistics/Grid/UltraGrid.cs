@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				var c = CellAt(e.RowIndex, e.ColumnIndex);
 				// Entering a cell of a row (the add row too) shows the band's row edit template instead, where the band shows it so.
-				if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, c?.Row ?? (e.RowIndex == viewRows.Count ? Rows.TemplateAddRow : null))) { e.Cancel = true; return; }
+				if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, CellOrAddAt(e.RowIndex, e.ColumnIndex)?.Row)) { e.Cancel = true; return; }
 				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; opened = null; return; }
 				if (c == null || c.IsReadOnly || c.Row.Activation == Activation.NoEdit || c.Row.Activation == Activation.Disabled) { e.Cancel = true; return; }
 				var be = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, be);
