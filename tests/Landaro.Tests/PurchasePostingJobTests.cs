@@ -129,7 +129,7 @@ namespace Landaro.Tests
 
         // The creditor chosen in Tilføj's search; the prompt of Bogfør is accepted as its user accepts it.
         internal static void Answer(string creditor = "PP-K1") =>
-            MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", creditor)
+            MainFormHost.OnDialog = f => (f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(StartToolsTests.AfterFilterPass(pick).gridValgFrom, "KreditorNr", creditor)
                 || f is Landaro.Functions.BookPurchaseOrderPrompt prompt && (prompt.tbEksterntBilagsNr.Value = "LF-4711") != null) && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
 
         internal static void AddOrder(PurchaseOrder form, string creditor = "PP-K1")
