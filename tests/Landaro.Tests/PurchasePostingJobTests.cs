@@ -163,14 +163,11 @@ namespace Landaro.Tests
         private static string Press(PurchaseOrder form, string key, string pick = null, Action<Form> seen = null, RepOutputType output = RepOutputType.Screen)
         {
             Form[] before = MainFormHost.Main.MdiChildren;
-            int waited = 0;
             MainFormHost.OnDialog = f =>
             {
                 if (f is Landaro.Functions.PromptPrint_lang print) SalesOrderJobTests.Press(print.cbPrintTypeOutput, Keys.Up);
                 if (f is Landaro.Functions.PromptPrint prompt) prompt.cbPrintTypeOutput.SelectedIndex = (int)output;
-                // The search's first pass (run 200 ms after it opens) selects its first row again: the order is picked after it.
-                if (f is GlobalFormLib.SelectSearchFromGridForm_3 && waited++ < 5) return true;
-                if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(search.gridValgFrom, "BilagsNr", pick)) return false;
+                if (f is GlobalFormLib.SelectSearchFromGridForm_3 search && !Pick(StartToolsTests.AfterFilterPass(search).gridValgFrom, "BilagsNr", pick)) return false;
                 if (f is DocumentsPopup || f is Landaro.Functions.ShowPosterFormKladde) { seen(f); return false; }
                 return (f is Landaro.Functions.PromptPrint_lang || f is Landaro.Functions.PromptPrint || f is FakPrompt || f is GlobalFormLib.SelectSearchFromGridForm_3)
                     && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
