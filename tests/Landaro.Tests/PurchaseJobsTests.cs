@@ -21,15 +21,16 @@ namespace Landaro.Tests
         private const string Setup =
             "DELETE FROM KONTBUY WHERE Company = 1; DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
             + " INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe, VareKøbFinansNr, LagerRegFinansNr, LagerFinansNr) VALUES (1, 0, 999, 0, 999, '1310', '5510', '5500');"
-            + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PJ-K1', 'Job Leverandør', 1, 'DKK', 2, 2, 1, 1);"
+            + " INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PJ-K1', 'Job Leverandør', 1, 'DKK', 2, 2, 1, 1),"
+            + " (1, 'PJ-K2', 'Anden Leverandør', 1, 'DKK', 2, 2, 1, 1);"
             + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, is_active) VALUES (1, 'PJ-1', 1, 'Jobvare', 40, 100, 40, 2, 1);"
             + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
             + " INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, KontoType, account_no) VALUES (1, '1310', 'Varekøb', 'Drift', 1310),"
             + " (1, '5500', 'Lager', 'Status', 5500), (1, '5510', 'Lagerregulering', 'Status', 5510)";
 
         private const string Cleanup =
-            "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable_TMP WHERE FakKundeNr = 'PJ-K1';"
-            + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr = 'PJ-K1'); DELETE FROM PurchTable WHERE FakKundeNr = 'PJ-K1';"
+            "DELETE FROM PurchLine_TMP WHERE Hvd_id IN (SELECT id FROM PurchTable_TMP WHERE FakKundeNr LIKE 'PJ-K%'); DELETE FROM PurchTable_TMP WHERE FakKundeNr LIKE 'PJ-K%';"
+            + " DELETE FROM PurchLine WHERE Hvd_id IN (SELECT id FROM PurchTable WHERE FakKundeNr LIKE 'PJ-K%'); DELETE FROM PurchTable WHERE FakKundeNr LIKE 'PJ-K%';"
             + " DELETE FROM Kreditor WHERE KreditorNr LIKE 'PJ-K%'; DELETE FROM Vare WHERE VareNr = 'PJ-1';"
             + " DELETE FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1310', '5500', '5510');"
             + " DELETE FROM KONTBUY WHERE Company = 1";
@@ -95,23 +96,24 @@ namespace Landaro.Tests
             SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), Keys.Enter);
         }
 
-        private static bool Pick(UltraGrid grid, string column, string value)
-        {
-            var row = grid.Rows.FirstOrDefault(r => Convert.ToString(r.Cells[column].Value) == value);
-            if (row != null) grid.ActiveRow = row;
-            return row != null;
-        }
-
-        // "Købsordre": a line typed into the order's grid as its user types it (item number, Enter, quantity, Enter, Down)
+        // "Købsordre": Tilføj with the creditor clicked in the search and taken with Enter (a creditor listed below it);
+        // a line typed into the order's grid as its user types it (item number, Enter, quantity, Enter, Down)
         // takes the item's name, price and posting accounts (KONTBUY) and its total (3 x 40), and is stored with the order.
         [Fact]
         public void Purchase_order_line_typed_into_the_grid_takes_the_item_its_accounts_and_total()
         {
             using (var form = OpenAtStartUp<PurchaseOrder>(s => s.StartupPurchaseOrder = true))
             {
-                MainFormHost.OnDialog = f => f is GlobalFormLib.SelectSearchFromGridForm_3 pick && Pick(pick.gridValgFrom, "KreditorNr", "PJ-K1")
-                    && (f.DialogResult = DialogResult.OK) == DialogResult.OK;
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 pick)) return false;
+                    var list = StartToolsTests.AfterFilterPass(pick).gridValgFrom;
+                    SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "PJ-K1"), "KreditorNr");
+                    SalesOrderJobTests.Press(list, Keys.Enter);
+                    return true;
+                };
                 Tool(form, "add");
+                Assert.Equal("PJ-K1", Convert.ToString(Exec("SELECT FakKundeNr FROM PurchTable_TMP WHERE FakKundeNr LIKE 'PJ-K%'")));
                 var lines = Field<UltraGrid>(form, "GridLines");
                 Type(form, lines, "VareNr", "PJ-1");
                 Type(form, lines, "Antal", 3m);

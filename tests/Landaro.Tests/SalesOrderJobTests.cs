@@ -149,8 +149,10 @@ namespace Landaro.Tests
                     var grid = Field<UltraGrid>(form, "GridLines");
                     // Faktura pressed on the screen's ribbon, as a user does.
                     Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
-                    // The new draft opens with its head and an empty line to type in.
+                    // The new draft opens with its head and an empty line to type in, and no add row below it (AllowAddNew.Yes:
+                    // the screen adds its lines itself).
                     Assert.Equal(1, grid.Rows.Count);
+                    Assert.Equal(1, grid.InnerView.RowCount);
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
                     // Three item lines typed into the grid (product number, quantity), each cell of the first ended with Enter,
                     // of the third with Tab, to the last column, whose key saves the line (the screen sends itself F3); the

@@ -93,16 +93,18 @@ namespace Landaro.Tests
             }
         }
 
-        // A register screen with its seeded row (Valuta: DKK, Betalingsbetingelser: Netto 8 dage): a row added on the add
-        // row reached with Down from the last row, and one on the add row clicked, each typed key by key and ended with
-        // Enter, are stored by "Gem" as new rows beside the seeded row, which stays as it was.
+        // A register screen with its seeded row (Valuta: Danske kroner, Betalingsbetingelser: Netto 8 dage): a row added on
+        // the add row reached with Down from the last row, one on the add row clicked, and one typed after Right from the
+        // add row's cell clicked (after Tab from its last cell has left the grid, the add row still active), each typed key
+        // by key and ended with Enter, are stored by "Gem" as new rows beside the seeded row, which stays as it was.
         [Theory]
-        [InlineData("Valuta", "VALUTA", "Id", "Valuta", "DKK", "USD", "EUR")]
-        [InlineData("Betalingsbetingelser", "BETALBET", "id", "Tekst", "Netto 8 dage", "Netto 30 dage", "Netto 60 dage")]
-        public void Register_screen_with_rows_adds_rows_from_its_add_row(string key, string table, string id, string column, string seeded, string byDown, string byClick)
+        [InlineData("Valuta", "VALUTA", "Id", "Kurs", "Beskrivelse", "Danske kroner", "Amerikanske dollar", "Euro", "Britiske pund")]
+        [InlineData("Betalingsbetingelser", "BETALBET", "id", "Nr", "Tekst", "Netto 8 dage", "Netto 30 dage", "Netto 60 dage", "Netto 14 dage")]
+        public void Register_screen_with_rows_adds_rows_from_its_add_row(string key, string table, string id, string left, string column, string seeded, string byDown, string byClick, string byRight)
         {
             MainFormHost.Main.ToString();
-            Exec($"DELETE FROM {table} WHERE {column} IN ('{byDown}', '{byClick}')");
+            string typed = $"'{byDown}', '{byClick}', '{byRight}'";
+            Exec($"DELETE FROM {table} WHERE {column} IN ({typed})");
             try
             {
                 using (var form = MainFormHost.Open<RegisterForm>("Settings", key, "", 1))
@@ -113,13 +115,53 @@ namespace Landaro.Tests
                     SalesOrderJobTests.TypeCell(grid, column, byDown, Keys.Enter, true);
                     SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, column);
                     SalesOrderJobTests.TypeCell(grid, column, byClick, Keys.Enter, true);
+                    SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, grid.InnerView.Columns[grid.InnerView.Columns.Count - 1].Name);
+                    SalesOrderJobTests.Press(grid, Keys.Tab);
+                    Assert.True(grid.ActiveRow.IsTemplateAddRow);
+                    SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, left);
+                    SalesOrderJobTests.Press(grid, Keys.Right);
+                    SalesOrderJobTests.Type(grid, byRight);
+                    SalesOrderJobTests.Press(grid, Keys.Enter);
                     Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem").PerformClick();
                 }
-                Assert.Equal(string.Join("|", seeded, byDown, byClick), PurchasePostingJobTests.Rows($"SELECT {column} FROM {table} WHERE Company = 1 ORDER BY {id}", ""));
+                Assert.Equal(string.Join("|", seeded, byDown, byClick, byRight), PurchasePostingJobTests.Rows($"SELECT {column} FROM {table} WHERE Company = 1 ORDER BY {id}", ""));
             }
             finally
             {
-                Exec($"DELETE FROM {table} WHERE {column} IN ('{byDown}', '{byClick}')");
+                Exec($"DELETE FROM {table} WHERE {column} IN ({typed})");
+            }
+        }
+
+        // Nummerserier (30 seeded rows) scrolled to its end with the mouse wheel: with the add row's cell open, a click on
+        // the row above it edits that row: the correction typed there is stored by "Gem", and no row is added.
+        [Fact]
+        public void Register_screen_scrolled_to_its_end_edits_the_row_clicked_while_a_cell_is_open()
+        {
+            MainFormHost.Main.ToString();
+            const string Series = "SELECT SerieNavn, Bilag FROM NummerSerie WHERE Company = 1 ORDER BY Id";
+            string before = PurchasePostingJobTests.Rows(Series, ":");
+            object bilag = Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Udvalg'");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", "Nummerserier", "", 1))
+                {
+                    var grid = form.gridRegister;
+                    var view = grid.InnerView;
+                    for (int i = 0; i < 10; i++)
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, 0x20A, (IntPtr)(-120 << 16), (IntPtr)((100 << 16) | 100)) });
+                    SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "SerieNavn");
+                    SalesOrderJobTests.Press(grid, Keys.F2);
+                    SalesOrderJobTests.Click(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last(), "Bilag");
+                    SalesOrderJobTests.Type(grid, "42");
+                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                    Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem").PerformClick();
+                }
+                Assert.Equal(before.Substring(0, before.LastIndexOf(':') + 1) + "42", PurchasePostingJobTests.Rows(Series, ":"));
+            }
+            finally
+            {
+                Exec("DELETE FROM NummerSerie WHERE Company = 1 AND Id > (SELECT Id FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Udvalg');"
+                    + " UPDATE NummerSerie SET Bilag = " + bilag + " WHERE Company = 1 AND SerieNavn = 'Udvalg'");
             }
         }
 

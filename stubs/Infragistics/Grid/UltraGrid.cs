@@ -92,7 +92,8 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CurrentCellChanged += (s, e) =>
 			{
 				if (syncing || view.CurrentCell == null) return;
-				var c = CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex);
+				// The arrows and Home move along the template add row, its cell active, as along any row.
+				var c = ActiveCell?.Row.IsTemplateAddRow == true ? CellOrAddAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) : CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex);
 				if (c != null && c != ActiveCell) ActiveCell = c;
 			};
 			view.CellFormatting += (s, e) =>
@@ -122,7 +123,8 @@ namespace Infragistics.Win.UltraWinGrid
 				ActiveRowScrollRegion.Scrolled(view.FirstDisplayedScrollingRowIndex);
 				AfterRowRegionScroll?.Invoke(this, new RowScrollRegionEventArgs(ActiveRowScrollRegion));
 			};
-			view.KeyDown += (s, e) => ((GridView)view).Keyed(e);
+			// Enter on a row that is not in edit moves no row (Mono's view would move down; the mappings decide other moves).
+			view.KeyDown += (s, e) => { ((GridView)view).Keyed(e); e.Handled |= e.KeyCode == Keys.Enter && !view.IsCurrentCellInEditMode; };
 			((GridView)view).Keyed = e =>
 			{
 				OnKeyDown(e);
@@ -134,7 +136,7 @@ namespace Infragistics.Win.UltraWinGrid
 				else if (e.KeyCode == Keys.Tab && !e.Control && ActiveCell != null)
 				{
 					bool edit = InEditMode;
-					if (e.Handled = PerformAction(e.Shift ? UltraGridAction.PrevCellByTab : UltraGridAction.NextCellByTab) && edit) PerformAction(UltraGridAction.EnterEditMode);
+					if ((e.Handled = PerformAction(e.Shift ? UltraGridAction.PrevCellByTab : UltraGridAction.NextCellByTab)) && edit) PerformAction(UltraGridAction.EnterEditMode);
 				}
 			};
 			view.KeyUp += (s, e) => OnKeyUp(e);
@@ -200,6 +202,16 @@ namespace Infragistics.Win.UltraWinGrid
 			protected override bool ProcessDialogKey(Keys keyData) =>
 				raised != keyData && GridKey(keyData) && Raise(keyData).Handled || base.ProcessDialogKey(keyData);
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+			// Mono's view ends the open edit before it finds the cell clicked, and an edit ended on its new row moves it to a
+			// next new row, scrolling a view that stands at its end: that edit ends first here, and the click goes to the row
+			// that was under the mouse, where it now stands.
+			protected override void OnMouseDown(MouseEventArgs e)
+			{
+				int row = HitTest(e.X, e.Y).RowIndex, top = row >= 0 ? GetRowDisplayRectangle(row, false).Top : 0;
+				if (row >= 0 && IsCurrentCellInEditMode && CurrentCell.RowIndex == NewRowIndex && EndEdit() && GetRowDisplayRectangle(row, false) is Rectangle r && !r.IsEmpty)
+					e = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y + r.Top - top, e.Delta);
+				base.OnMouseDown(e);
+			}
 		}
 
 		// Activating a cell or row by code ends the edit open on another cell; the view then moves there.
@@ -323,12 +335,10 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridCell CellOrAddAt(int rowIndex, int colIndex) => CellAt(rowIndex, colIndex) ??
 			(rowIndex == viewRows.Count && colIndex >= 0 && colIndex < viewColumns.Count && view.AllowUserToAddRows ? Rows.TemplateAddRow?.Cells[viewColumns[colIndex]] : null);
 
+		// Only the template and fixed add-row modes show the add row; with Yes the screen's own code adds the rows.
 		private bool AddAllowed()
 		{
-			var band = DisplayLayout.Bands.Count > 0 ? DisplayLayout.Bands[0] : null;
-			if (band == null) return false;
-			var mode = band.Override.AllowAddNew != AllowAddNew.Default ? band.Override.AllowAddNew : DisplayLayout.Override.AllowAddNew;
-			if (mode == AllowAddNew.Default || mode == AllowAddNew.No || DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False) return false;
+			if (Rows.TemplateAddRow == null || DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False) return false;
 			var list = Rows.source;
 			return list is System.ComponentModel.IBindingList bl ? bl.AllowNew : list != null && !list.IsReadOnly && !list.IsFixedSize;
 		}
@@ -454,7 +464,8 @@ namespace Infragistics.Win.UltraWinGrid
 			for (ci += step; ci >= 0 && ci < cols.Count; ci += step)
 				if (ActiveRow.Cells[cols[ci]].IsTabStop) { ActiveCell = ActiveRow.Cells[cols[ci]]; return true; }
 			var visible = Rows.Where(r => r.IsVisible).ToList();
-			int ri = visible.IndexOf(ActiveRow) + step;
+			// The template add row stands below the last row: Tab from its last cell leaves the grid.
+			int ri = (ActiveRow.IsTemplateAddRow ? visible.Count : visible.IndexOf(ActiveRow)) + step;
 			// Past the last row stands the template add row, where the band has one.
 			var next = ri >= 0 && ri < visible.Count ? visible[ri] : ri == visible.Count && step > 0 ? Rows.TemplateAddRow : null;
 			if (next == null || next == ActiveRow) return false;
