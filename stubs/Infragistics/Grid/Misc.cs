@@ -192,15 +192,27 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void ShowValue(UltraGridCell changed) { if (changed == cell) Text = cell.Text; }
 		internal void Commit()
 		{
-			if (cell == null || ReadOnly || Text == cell.Text) return;
+			// A template that has closed writes nothing more (its focus leaving it after a cancel).
+			if (cell == null || ReadOnly || Text == cell.Text || Parent is UltraGridRowEditTemplate { IsShown: false }) return;
 			var row = cell.Row;
 			cell.Value = Text;
 			// A value typed into the template add row adds the row, which the template then edits.
 			if (row.IsTemplateAddRow && Parent is UltraGridRowEditTemplate t) t.Follow(row.Band?.Grid?.ActiveRow);
 		}
 		protected override void OnValidated(EventArgs e) { base.OnValidated(e); Commit(); }
-		// Enter ends the cell's edit: the cell holds the typed text as the key's handlers read it.
-		protected override void OnKeyDown(KeyEventArgs e) { if (e.KeyCode == Keys.Enter) Commit(); base.OnKeyDown(e); }
+		// Tab raises KeyDown as the other keys do (a TextBox takes it as a dialog key). Enter and Tab end the cell's edit:
+		// the cell holds the typed text as the key's handlers read it; a Tab that KeyDown leaves unhandled moves to the
+		// next field (Shift: the previous one).
+		protected override bool IsInputKey(Keys keyData) => (keyData & ~Keys.Shift) == Keys.Tab || base.IsInputKey(keyData);
+		protected override void OnKeyDown(KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab) Commit();
+			base.OnKeyDown(e);
+			if (e.KeyCode != Keys.Tab || e.Control || e.Alt) return;
+			bool handled = e.Handled;
+			e.SuppressKeyPress = true;
+			if (!handled) Parent?.SelectNextControl(this, !e.Shift, true, true, true);
+		}
 	}
 
 	// A panel holding cell proxies that shows and edits one row of the grid; in a dialog form when it has a display mode.
@@ -230,7 +242,7 @@ namespace Infragistics.Win.UltraWinGrid
 			grid?.FireTemplateEvent(before);
 			if (before.Cancel) return false;
 			Follow(row);
-			if (grid != null) grid.AfterCellUpdate += CellUpdated;
+			if (grid != null) { grid.AfterCellUpdate += CellUpdated; grid.ActiveRowChanged += RowActivated; grid.KeyPress += Typed; }
 			IsShown = true;
 			if (DisplayMode != RowEditTemplateDisplayMode.Default && grid != null && grid.IsHandleCreated)
 			{
@@ -251,6 +263,8 @@ namespace Infragistics.Win.UltraWinGrid
 				return true;
 			}
 			Visible = true; BringToFront();
+			// The template takes the focus in its first field, so that the keys typed go to it and not to the grid's row.
+			SelectNextControl(null, true, true, true, false);
 			grid?.FireTemplateEvent(new AfterRowEditTemplateDisplayedEventArgs(this));
 			return true;
 		}
@@ -262,6 +276,22 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.Attach(row);
 		}
 		private void CellUpdated(object sender, CellEventArgs e) { foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.ShowValue(e.Cell); }
+		// The character of the key typed in the grid that showed the template goes to the template's field that has the focus.
+		private void Typed(object sender, KeyPressEventArgs e)
+		{
+			if (e.Handled || char.IsControl(e.KeyChar) || !(Controls.OfType<UltraGridCellProxy>().FirstOrDefault(p => p.Focused) is UltraGridCellProxy field) || field.ReadOnly) return;
+			field.SelectedText = e.KeyChar.ToString();
+			e.Handled = true;
+		}
+		// The template is not left on a row the grid moved away from: it goes on to the row added from the template add
+		// row it shows, and closes with its changes as the grid activates another row.
+		private void RowActivated(object sender, EventArgs e)
+		{
+			var active = ((UltraGridBase)sender).ActiveRow;
+			if (!IsShown || active == Row) return;
+			if (Row.IsTemplateAddRow && active != null && active.IsAddRow) Follow(active);
+			else Close(true);
+		}
 
 		public void Close() => Close(true);
 		public void Close(bool saveChanges)
@@ -273,8 +303,11 @@ namespace Infragistics.Win.UltraWinGrid
 			if (before.Cancel) return;
 			if (saveChanges) { foreach (var p in Controls.OfType<UltraGridCellProxy>()) p.Commit(); Row?.Update(); }
 			else Row?.CancelUpdate();
+			// The focus that the template had goes back to its grid.
+			bool focused = ContainsFocus;
 			IsShown = false; Visible = false;
-			if (grid != null) grid.AfterCellUpdate -= CellUpdated;
+			if (focused && grid != null && host == null) grid.Focus();
+			if (grid != null) { grid.AfterCellUpdate -= CellUpdated; grid.ActiveRowChanged -= RowActivated; grid.KeyPress -= Typed; }
 			if (host != null)
 			{
 				var h = host; host = null;

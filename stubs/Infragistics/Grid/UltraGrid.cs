@@ -149,6 +149,7 @@ namespace Infragistics.Win.UltraWinGrid
 			view.DoubleClick += (s, e) => OnDoubleClick(e);
 			view.Click += (s, e) => OnClick(e);
 			Controls.Add(view);
+			SetStyle(ControlStyles.ContainerControl, true); // the grid takes the focus for its view (UltraGridBase)
 			ActiveRowScrollRegion.rowAt = i => Rows.GetRowAtVisibleIndex(i);
 			ActiveRowScrollRegion.scrollTo = i => { if (IsHandleCreated && i < view.RowCount) try { view.FirstDisplayedScrollingRowIndex = i; } catch (InvalidOperationException) { } };
 		}
@@ -306,7 +307,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private bool TemplateOn(RowEditTemplateUIType trigger, UltraGridRow row)
 		{
 			var t = row?.Band?.RowEditTemplate;
-			if (t == null || t.IsShown) return false;
+			if (t == null) return false;
+			// The row that the shown template edits is not edited in the grid's cells.
+			if (t.IsShown) return t.Row == row;
 			var ui = row.Band.Override.RowEditTemplateUIType != RowEditTemplateUIType.Default ? row.Band.Override.RowEditTemplateUIType : DisplayLayout.Override.RowEditTemplateUIType;
 			if (ui == RowEditTemplateUIType.Default) ui = RowEditTemplateUIType.OnDoubleClickRow | RowEditTemplateUIType.RowSelectorImage;
 			return (ui & trigger) != 0 && t.Show(row);
@@ -577,7 +580,8 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnActiveRowChanged() { }
 
 		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed when focus leaves the grid.
-		protected override void OnLeave(EventArgs e) { focusIn = false; base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
+		// The cell edit open in the view ends first, as the view's own Leave ends it.
+		protected override void OnLeave(EventArgs e) { if (view.IsCurrentCellInEditMode) view.EndEdit(DataGridViewDataErrorContexts.LeaveControl); focusIn = false; base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
 		// Enter is raised once as focus comes into the grid, not again as it moves between the view and a cell's editor.
 		private bool focusIn;
 		protected override void OnEnter(EventArgs e) { if (focusIn) return; focusIn = true; base.OnEnter(e); }

@@ -12,7 +12,7 @@ using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinGrid
 {
-	public abstract class UltraGridBase : Control, UltraControlBase, ISupportInitialize
+	public abstract class UltraGridBase : Control, UltraControlBase, ISupportInitialize, IContainerControl
 	{
 		private object dataSource;
 		private string dataMember = "";
@@ -471,9 +471,12 @@ namespace Infragistics.Win.UltraWinGrid
 					try { currency.Position = value.ListIndex; } finally { fromCurrency = false; }
 				}
 				if (events) OnAfterRowActivate(EventArgs.Empty);
+				ActiveRowChanged?.Invoke(this, EventArgs.Empty);
 				RequestSync();
 			}
 		}
+		// Raised as any row (the template add row too) has become the active row: the row edit template follows it.
+		internal event EventHandler ActiveRowChanged;
 
 		public virtual UltraGridCell ActiveCell
 		{
@@ -561,6 +564,53 @@ namespace Infragistics.Win.UltraWinGrid
 		protected virtual void OnBeforeCellDeactivate(CancelEventArgs e) => BeforeCellDeactivate?.Invoke(this, e);
 		protected virtual void OnCellDataError(CellDataErrorEventArgs e) { }
 		protected virtual void OnError(ErrorEventArgs e) => Error?.Invoke(this, e);
+
+		// ---- focus ----
+		// A grid that shows its rows through a control of its own (ControlStyles.ContainerControl) is, as in the library,
+		// the one control that takes the focus: Windows Forms selects that control, or a cell's editor in it, through
+		// the grid, which leaves the grid as its form's ActiveControl (with the grid's Enter, Leave and validation) and
+		// hands the focus on to it; the focus given to the grid itself goes on to the control that had it last.
+		private Control focusedInside;
+		Control IContainerControl.ActiveControl
+		{
+			get => focusedInside;
+			set
+			{
+				var was = focusedInside;
+				focusedInside = value;
+				if (Parent?.GetContainerControl() is IContainerControl outer && !IsActiveOf(outer))
+				{
+					outer.ActiveControl = this;
+					// A control that failed its validation keeps the focus.
+					if (!IsActiveOf(outer)) { focusedInside = was; return; }
+				}
+				if (value != null && !value.Focused) value.Focus();
+			}
+		}
+		bool IContainerControl.ActivateControl(Control active) { ((IContainerControl)this).ActiveControl = active; return focusedInside == active; }
+
+		// The grid is the innermost active control of its form (or outer container), through the nested containers' own.
+		private bool IsActiveOf(IContainerControl outer)
+		{
+			Control active = (FindForm() ?? outer as Control as ContainerControl)?.ActiveControl;
+			while (active is ContainerControl c && c.ActiveControl != null) active = c.ActiveControl;
+			return active == this;
+		}
+
+		protected override void Select(bool directed, bool forward)
+		{
+			if (!GetStyle(ControlStyles.ContainerControl)) base.Select(directed, forward);
+			else if (Parent?.GetContainerControl() is IContainerControl outer) outer.ActiveControl = this;
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			const int WM_SETFOCUS = 7;
+			var to = m.Msg != WM_SETFOCUS || !GetStyle(ControlStyles.ContainerControl) ? null :
+				focusedInside != null && Contains(focusedInside) && focusedInside.CanFocus ? focusedInside : Controls.Count > 0 ? Controls[0] : null;
+			if (to != null) to.Focus();
+			else base.WndProc(ref m);
+		}
 
 		protected override void Dispose(bool disposing)
 		{
