@@ -85,7 +85,11 @@ namespace Landaro.Tests
                 Confirming();
                 Tool(form, "book");
             }
-            RunQueues();
+            // The task loop's thread opens no window of its own: its wait forms open on the UI thread (Mono's window state
+            // is not safe to share between threads).
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try { RunQueues(); }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
 
             Assert.Empty(MainFormHost.Errors);
             Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD WHERE FakKundeNr = 'WV-D1'")));

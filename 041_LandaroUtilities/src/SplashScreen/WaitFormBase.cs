@@ -6,11 +6,11 @@ using System.Windows.Forms;
 namespace SplashScreen
 {
     /// <summary>
-    /// A small borderless wait form, shown on the caller's thread: each text set repaints it at once,
-    /// while the caller's thread does the work. The caller shows it, sets its texts while it works and
-    /// closes it again (CloseWaitForm, then Dispose). Texts set before Show are kept and shown. The int
-    /// argument of the text methods is a pause in milliseconds after the text is set, so the user
-    /// can read it.
+    /// A small borderless wait form, shown on the caller's thread (on the UI thread when the caller is a worker
+    /// thread): each text set repaints it at once, while the caller's thread does the work. The caller shows it,
+    /// sets its texts while it works and closes it again (CloseWaitForm, then Dispose). Texts set before Show are
+    /// kept and shown. The int argument of the text methods is a pause in milliseconds after the text is set, so
+    /// the user can read it.
     /// </summary>
     public class WaitFormBase : Form
     {
@@ -72,8 +72,7 @@ namespace SplashScreen
         public new void Show()
         {
             if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
-            base.Show();
-            Refresh();
+            OnUi(() => { base.Show(); Refresh(); });
         }
 
         public new void Show(IWin32Window owner)
@@ -82,11 +81,37 @@ namespace SplashScreen
             Show();
         }
 
-        /// <summary>Runs the action unless the form is gone.</summary>
+        /// <summary>
+        /// The main form when this form is used on another thread than the main form's (the background posting loop):
+        /// Mono's X11 driver keeps one window state for all threads, and a window made and painted on a worker thread
+        /// races with the UI thread's event loop, so the wait form is shown, changed and closed on the UI thread.
+        /// </summary>
+        private static Form UiForm()
+        {
+            Form main = Landaro.Utilities.GlobalVar.MainForm;
+            return main != null && main.IsHandleCreated && main.InvokeRequired ? main : null;
+        }
+
+        /// <summary>Runs the action unless the form is gone, on the UI thread when it is called on another.</summary>
         protected void OnUi(Action action)
         {
+            Form ui = UiForm();
+            if (ui != null)
+            {
+                ui.BeginInvoke((MethodInvoker)(() => { if (!IsDisposed) action(); }));
+                return;
+            }
             if (IsDisposed) return;
             action();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Form ui = disposing ? UiForm() : null;
+            if (ui != null)
+                ui.BeginInvoke((MethodInvoker)(() => base.Dispose(true)));
+            else
+                base.Dispose(disposing);
         }
 
         private static void Pause(int wait)
@@ -172,7 +197,7 @@ namespace SplashScreen
 
         private void CloseForm()
         {
-            if (!IsDisposed) base.Close();
+            OnUi(() => { base.Close(); });
         }
     }
 }
