@@ -107,11 +107,10 @@ namespace SplashScreen
 
         protected override void Dispose(bool disposing)
         {
-            Form ui = disposing ? UiForm() : null;
-            if (ui != null)
-                ui.BeginInvoke((MethodInvoker)(() => base.Dispose(true)));
+            if (disposing)
+                OnUi(() => base.Dispose(true));
             else
-                base.Dispose(disposing);
+                base.Dispose(false);
         }
 
         private static void Pause(int wait)
