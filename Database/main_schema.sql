@@ -419,6 +419,13 @@ CREATE TABLE [dbo].[CYLELIX_course_teams] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [company] [varchar](255) NULL,
     [no] [varchar](255) NULL,
+    [name] [varchar](255) NULL,
+    [starttime] [datetime] NULL,
+    [endtime] [datetime] NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
+    [m_date] [datetime] NULL,
+    [m_by] [int] NULL,
     CONSTRAINT [PK_CYLELIX_course_teams] PRIMARY KEY ([id])
 );
 GO

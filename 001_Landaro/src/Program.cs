@@ -15,6 +15,9 @@ namespace Landaro
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
+            // An exception that an event handler lets out shows the error dialog, after which the user goes on (Abort
+            // quits), as .NET does with no handler set; Mono's default ends the program.
+            Application.ThreadException += (s, e) => { using (var d = new ThreadExceptionDialog(e.Exception)) if (d.ShowDialog() == DialogResult.Abort) Application.Exit(); };
             Application.Run(new MainformLandaro());
         }
     }

@@ -33,10 +33,10 @@ namespace Landaro.Shared_forms
         void Load_wo(string camefrom, bool AddLineIfNone, bool ReloadFromMobil)
         {
             bool subWaitSmall = false;
-            // A small wait form is created only when the shared one has already been disposed. The
+            // A small wait form is created only when the shared one is missing or disposed. The
             // subWaitSmall flag records this so the form is closed and disposed at the end, and a
             // wait form owned by the caller is left open.
-            if (_runWaitForm.IsDisposed)
+            if (_runWaitForm == null || _runWaitForm.IsDisposed)
             {
                 subWaitSmall = true;
                 _runWaitForm = new Utilities.Loader.WaitFormSmall();

@@ -262,9 +262,8 @@ namespace Landaro.Shared_forms
         {
             if (CurrentWo_TmpHeader != null)
             {
-                // The wait form is reused unless it has been disposed. This method relies on it
-                // having been created earlier.
-                if (_runWaitForm.IsDisposed) { _runWaitForm = new WaitFormSmall(); }
+                // The wait form is reused unless it is missing or has been disposed.
+                if (_runWaitForm == null || _runWaitForm.IsDisposed) { _runWaitForm = new WaitFormSmall(); }
                 _runWaitForm.Show();
                 String BilagsNr = Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value);
                 _runWaitForm.SetLoaderText("Opdater " + BilagsNr + " [ Mobil reg. ]..");

@@ -144,8 +144,8 @@ namespace Landaro.Tests
         }
 
         // Lagerkladder: a new journal added and picked, two lines typed into it (3 more of one product, 2 fewer of the
-        // other; each cell ended with Enter), posted: the stock and its sums move by the lines and the lines leave the journal
-        // (kept, as a new one is).
+        // other; each cell ended with Enter, a location not in the list first left with Tab), posted: the stock and its sums move
+        // by the lines and the lines leave the journal (kept, as a new one is).
         [Fact]
         public void Inventory_journal_typed_with_two_lines_is_posted_to_stock()
         {
@@ -168,9 +168,11 @@ namespace Landaro.Tests
                     var grid = Field<UltraGrid>(entries, "grid");
                     foreach (var line in new[] { (Item, "3"), (Item2, "-2") })
                     {
-                        foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Hovedlager") })
+                        foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Ukendt"), ("location_to_id", "Hovedlager") })
                         {
-                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, cell.Item2 == "Ukendt" ? Keys.Tab : Keys.Enter);
+                            // A location not in the list, left with Tab: the screen's error goes to the error dialog, and the journal stays open.
+                            if (cell.Item2 == "Ukendt") { Assert.IsType<NullReferenceException>(MainFormHost.Errors.Single()); MainFormHost.Errors.Clear(); }
                         }
                     }
                     Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));

@@ -96,7 +96,8 @@ namespace Landaro.Tests
             SalesOrderJobTests.TypeCell(grid, column, Convert.ToString(value, System.Globalization.CultureInfo.CurrentCulture), Keys.Enter);
         }
 
-        // "Købsordre": Tilføj with the creditor clicked in the search and taken with Enter (a creditor listed below it);
+        // "Købsordre": Tilføj with the creditor clicked in the search (its second row, the focus leaving the empty search
+        // box) and taken with Enter after the list's filter delay;
         // a line typed into the order's grid as its user types it (item number, Enter, quantity, Enter, Down)
         // takes the item's name, price and posting accounts (KONTBUY) and its total (3 x 40), and is stored with the order.
         [Fact]
@@ -108,12 +109,13 @@ namespace Landaro.Tests
                 {
                     if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 pick)) return false;
                     var list = StartToolsTests.AfterFilterPass(pick).gridValgFrom;
-                    SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "PJ-K1"), "KreditorNr");
+                    SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "PJ-K2"), "KreditorNr");
+                    for (var until = DateTime.Now.AddMilliseconds(400); DateTime.Now < until; System.Threading.Thread.Sleep(20)) Application.DoEvents();
                     SalesOrderJobTests.Press(list, Keys.Enter);
                     return true;
                 };
                 Tool(form, "add");
-                Assert.Equal("PJ-K1", Convert.ToString(Exec("SELECT FakKundeNr FROM PurchTable_TMP WHERE FakKundeNr LIKE 'PJ-K%'")));
+                Assert.Equal("PJ-K2", Convert.ToString(Exec("SELECT FakKundeNr FROM PurchTable_TMP WHERE FakKundeNr LIKE 'PJ-K%'")));
                 var lines = Field<UltraGrid>(form, "GridLines");
                 Type(form, lines, "VareNr", "PJ-1");
                 Type(form, lines, "Antal", 3m);
@@ -123,7 +125,7 @@ namespace Landaro.Tests
                 Assert.Equal("Vare", lines.Rows[0].Cells["LinieType"].Text);
                 Assert.Equal("Jobvare|1|3|40|120|1310|5510|5500", Convert.ToString(Exec(
                     "SELECT l.Betegnelse + '|' + CAST(l.LinieType AS varchar(5)) + '|' + CAST(CAST(l.Antal AS int) AS varchar(10)) + '|' + CAST(CAST(l.Pris AS int) AS varchar(10)) + '|' + CAST(CAST(l.Ialt AS int) AS varchar(10))"
-                    + " + '|' + l.VareSalgsFinansNr + '|' + l.VareForbrugFinansNr + '|' + l.LagerFinansNr FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PJ-K1' AND l.VareNr = 'PJ-1'")));
+                    + " + '|' + l.VareSalgsFinansNr + '|' + l.VareForbrugFinansNr + '|' + l.LagerFinansNr FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PJ-K2' AND l.VareNr = 'PJ-1'")));
             }
         }
     }

@@ -117,6 +117,7 @@ namespace Landaro.Tests
             GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
+            bool okShown = false;
             var answered = new System.Collections.Generic.HashSet<Form>();
             MainFormHost.OnDialog = f =>
             {
@@ -128,9 +129,12 @@ namespace Landaro.Tests
                 }
                 if (f is Shared_forms.BookSalesOrderPrompt book)
                 {
-                    // The user picks the payment terms (the customer has none) and accepts.
+                    // The user picks the payment terms (the customer has none) and clicks Ok, which lies inside its panel and the dialog.
                     book.CbPayment.Value = 1;
-                    f.DialogResult = answered.Add(f) ? DialogResult.OK : DialogResult.Cancel;
+                    var ok = Field<Infragistics.Win.Misc.UltraButton>(book, "buOk");
+                    var at = ok.RectangleToScreen(ok.ClientRectangle);
+                    okShown = new[] { Field<Control>(book, "PnlTblBottom"), book }.All(c => c.RectangleToScreen(c.ClientRectangle).Contains(at));
+                    if (answered.Add(f)) ok.PerformClick(); else f.DialogResult = DialogResult.Cancel;
                     return true;
                 }
                 // Udskriv kladde's print prompt and invoice prompt, accepted as they open.
@@ -245,6 +249,7 @@ namespace Landaro.Tests
 
                     // Bogfør: the prompt is accepted with payment terms; with background booking set the order is queued, locked by the queue.
                     Tool(form, "book");
+                    Assert.True(okShown);
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }
 

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Functions;
 using Landaro.Utilities;
@@ -117,6 +118,74 @@ namespace Landaro.Tests
             finally
             {
                 Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            }
+        }
+
+        // Elevkartotek's side menu "Hold": the company's teams listed with number, name and times; Down in the last row adds
+        // a team, typed into the row's edit template (a double click opens it) and saved with Gem: stored, and listed again
+        // with the times typed.
+        [Fact]
+        public void Course_teams_list_the_stored_teams_and_store_a_new_one()
+        {
+            Main();
+            Exec("DELETE FROM CYLELIX_course_teams WHERE company = '1'");
+            Exec("INSERT INTO CYLELIX_course_teams (company, no, name, starttime, endtime) VALUES ('1', '1', 'Morgenhold', '2024-01-01 08:00', '2024-01-01 10:30')");
+            var listed = new System.Collections.Generic.List<string>();
+            var seen = new System.Collections.Generic.HashSet<Form>();
+            bool add = true;
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Plugin.CYLELIX_course_teams hold)) return false;
+                if (!seen.Add(f)) return true;
+                var grid = Field<UltraGrid>(hold, "grid_course_teams");
+                listed.Add(string.Join(";", grid.Rows.Select(r => string.Join("|", new[] { "no", "name", "starttime", "endtime" }.Select(k => r.Cells[k].Text)))));
+                if (add)
+                {
+                    var view = grid.InnerView;
+                    view.Focus();
+                    view.CurrentCell = view["name", grid.Rows.Count - 1];
+                    Assert.True(view.BeginEdit(true));
+                    var down = Message.Create(view.EditingControl.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero);
+                    Assert.Equal(PreProcessControlState.MessageProcessed, view.EditingControl.PreProcessControlMessage(ref down));
+                    Assert.True(grid.ActiveRow.ShowEditTemplate());
+                    Application.DoEvents();
+                    Field<TextBox>(hold, "tb_no").Text = "2";
+                    Field<TextBox>(hold, "tb_name").Text = "Eftermiddag";
+                    // Each time typed key by key over the default its editor shows, and ended with Tab.
+                    foreach (var (editor, column, time) in new[] { ("tb_starttime_edit", "starttime", "1800"), ("tb_endtime_edit", "endtime", "2030") })
+                    {
+                        var box = Field<UltraDateTimeEditor>(hold, editor);
+                        Assert.Equal(grid.ActiveRow.Cells[column].Text, box.Text);
+                        box.Focus();
+                        foreach (char ch in time) SalesOrderJobTests.Key(box, ch);
+                        SalesOrderJobTests.Press(box, Keys.Tab);
+                    }
+                    Field<Infragistics.Win.Misc.UltraButton>(hold, "buPrisSave").PerformClick();
+                }
+                hold.Close();
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Plugin.CYLELIX_student_book>("Sales", "Elevkartotek", "", 0))
+                {
+                    var item = new Infragistics.Win.UltraWinExplorerBar.ItemEventArgs(Field<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(form, "ultraExplorerBarLeft").Groups[0].Items["course_teams"]);
+                    var click = form.GetType().GetMethod("ultraExplorerBarLeft_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    click.Invoke(form, new object[] { null, item });
+                    add = false;
+                    click.Invoke(form, new object[] { null, item });
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(2, listed.Count);
+                Assert.Equal("1|Morgenhold|08:00|10:30", listed[0]);
+                Assert.Equal("1|Morgenhold|08:00|10:30;2|Eftermiddag|18:00|20:30", listed[1]);
+                Assert.Equal("1|Eftermiddag|1|1", Exec("SELECT company + '|' + name + '|' + CAST(c_by AS varchar(5)) + '|' + CAST(m_by AS varchar(5)) FROM CYLELIX_course_teams"
+                    + " WHERE no = '2' AND starttime IS NOT NULL AND endtime IS NOT NULL AND c_date IS NOT NULL AND m_date IS NOT NULL"));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM CYLELIX_course_teams WHERE company = '1'");
             }
         }
     }

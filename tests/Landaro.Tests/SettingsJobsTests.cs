@@ -93,7 +93,8 @@ namespace Landaro.Tests
             }
         }
 
-        // A register screen with its seeded row (Valuta: Danske kroner, Betalingsbetingelser: Netto 8 dage): a row added on
+        // A register screen with its seeded row (Valuta: Danske kroner, Betalingsbetingelser: Netto 8 dage): a row started on
+        // the add row and taken back with Esc, Esc leaves no row and the focus in the grid; a row added on
         // the add row reached with Down from the last row, one on the add row clicked, and one typed after Right from the
         // add row's cell clicked (after Tab from its last cell has left the grid, the add row still active), each typed key
         // by key and ended with Enter, are stored by "Gem" as new rows beside the seeded row, which stays as it was.
@@ -110,6 +111,11 @@ namespace Landaro.Tests
                 using (var form = MainFormHost.Open<RegisterForm>("Settings", key, "", 1))
                 {
                     var grid = form.gridRegister;
+                    SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, column);
+                    SalesOrderJobTests.Type(grid, "PL");
+                    SalesOrderJobTests.Press(grid, Keys.Escape);
+                    SalesOrderJobTests.Press(grid, Keys.Escape);
+                    Assert.True(grid.ActiveRow.IsTemplateAddRow && grid.InnerView.Focused);
                     SalesOrderJobTests.Click(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last(), column);
                     SalesOrderJobTests.Press(grid, Keys.Down);
                     SalesOrderJobTests.TypeCell(grid, column, byDown, Keys.Enter, true);

@@ -105,13 +105,14 @@ namespace Landaro.Tests
             using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
             {
                 // Two orders one after the other through the add tool and its debtor search, the first saved and left (udlæs) before the second.
-                MainFormHost.OnDialog = f =>
+                Func<Form, bool> search = f =>
                 {
                     if (!(f is Functions.search_form_debitor pick) || f.DialogResult != DialogResult.None) return false;
                     pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer);
                     f.DialogResult = DialogResult.OK;
                     return true;
                 };
+                MainFormHost.OnDialog = search;
                 Tool(form, "add");
                 AddLine(form, Item, 1);
                 Tool(form, "udlæs");
@@ -127,14 +128,18 @@ namespace Landaro.Tests
                 Assert.Equal("2050:512.5:2562.5", Rows("SELECT Subtotal, Moms, Ialt FROM OPGHVD_TMP WHERE Id = " + Open));
                 Confirming();
                 Tool(form, "book");
+                // The same window adds the next order after the finish and shows it.
+                MainFormHost.OnDialog = search;
+                Tool(form, "add");
+                Assert.Equal(Convert.ToString(Exec("SELECT MAX(BilagsNr) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")), Field<Control>(form, "tbBilagsNr").Text);
             }
             Assert.Empty(MainFormHost.Errors);
             // Posting in the background is the setting's default: the book tool locks the order and queues it for the task loop.
             Assert.Single(GlobalVar.WorkOrderToBook);
             RunQueues();
 
-            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first stays open.
-            Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
+            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first and the one added after it stay open.
+            Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
             Assert.Equal(1m, Sum("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'"));
             Assert.Equal(3, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
             int draft = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));

@@ -169,6 +169,10 @@ namespace Landaro.Plugin
                 this.grid_course_teams.ActiveRow.Cells["c_by"].Value = GlobalVar._CurrentUserId;
                 this.grid_course_teams.ActiveRow.Cells["m_date"].Value = DateTime.Now;
                 this.grid_course_teams.ActiveRow.Cells["m_by"].Value = GlobalVar._CurrentUserId;
+                // The time editors bound to the row show its defaults (under Mono a value set on the current row reaches no
+                // binding, where under .NET it does).
+                this.tb_starttime_edit.DataBindings["Text"].ReadValue();
+                this.tb_endtime_edit.DataBindings["Text"].ReadValue();
 
                 this.tb_starttime_edit.TabStop = true;
                 this.tb_starttime_edit.Enabled = true;

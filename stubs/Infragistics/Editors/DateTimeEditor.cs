@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinMaskedEdit;
@@ -13,7 +14,7 @@ namespace Infragistics.Win.UltraWinEditors
     public class UltraDateTimeEditor : DateTimePicker, UltraControlBase, ISupportInitialize, UltraWinEditorMaskedControlBase, EditorButtonControlBase
     {
         private bool isNull, settingValue, readOnly;
-        private string maskInput, formatString, nullText;
+        private string maskInput, formatString, nullText, valueFormat, typed = "";
         private Appearance appearance;
         private UIElementBorderStyle borderStyle;
         private DateTime readOnlyValue;
@@ -27,7 +28,7 @@ namespace Infragistics.Win.UltraWinEditors
             set
             {
                 bool wasNull = isNull; DateTime old = base.Value;
-                settingValue = true;
+                settingValue = true; typed = "";
                 try
                 {
                     if (value == null || value is DBNull || (value is string s && s.Trim().Length == 0)) isNull = true;
@@ -49,7 +50,7 @@ namespace Infragistics.Win.UltraWinEditors
         public DateTime DateTime { get => base.Value; set => Value = value; }
 
         // The text is the value in the shown format, also once the editor's window is gone (a closed prompt).
-        public override string Text { get => isNull ? "" : base.Value.ToString(CustomFormat, CultureInfo.CurrentCulture); set { if (string.IsNullOrEmpty(value)) Value = null; else Value = value; } }
+        public override string Text { get => isNull ? "" : base.Value.ToString(valueFormat, CultureInfo.CurrentCulture); set { if (string.IsNullOrEmpty(value)) Value = null; else Value = value; } }
 
         public bool ReadOnly { get => readOnly; set { readOnly = value; readOnlyValue = base.Value; } }
         public string NullText { get => nullText; set { nullText = value; ApplyFormat(); } }
@@ -102,6 +103,23 @@ namespace Infragistics.Win.UltraWinEditors
             base.OnValueChanged(eventargs);
         }
 
+        /// <summary>As the library's masked input, the digits typed fill the mask's fields from its start, into an empty editor
+        /// as over a shown value; the value takes them (a time mask keeping the date) as the last field is filled, and the
+        /// editor left before that shows its value again.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            if (readOnly || !char.IsDigit(e.KeyChar)) { base.OnKeyPress(e); return; }
+            e.Handled = true;
+            typed += e.KeyChar;
+            if (typed.Length < valueFormat.Count(char.IsLetter)) { ApplyFormat(); return; }
+            bool timeOnly = valueFormat.IndexOfAny(new[] { 'd', 'M', 'y' }) < 0;
+            if (DateTime.TryParseExact(TypedText(), valueFormat, CultureInfo.CurrentCulture, DateTimeStyles.None, out DateTime d))
+                Value = timeOnly ? (isNull ? DateTime.Today : base.Value.Date) + d.TimeOfDay : d;
+            typed = ""; ApplyFormat();
+        }
+        protected override void OnLeave(EventArgs e) { if (typed.Length > 0) { typed = ""; ApplyFormat(); } base.OnLeave(e); }
+        private string TypedText() { int i = 0; return new string(valueFormat.Select(c => !char.IsLetter(c) ? c : i < typed.Length ? typed[i++] : '_').ToArray()); }
+
         private void RaiseValueChanged() { if (readOnly && !isNull) readOnlyValue = base.Value; base.OnValueChanged(EventArgs.Empty); }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -132,7 +150,6 @@ namespace Infragistics.Win.UltraWinEditors
         private void ApplyFormat()
         {
             Format = DateTimePickerFormat.Custom;
-            if (isNull) { CustomFormat = string.IsNullOrEmpty(nullText) ? " " : "'" + nullText.Replace("'", "") + "'"; return; }
             string mask = (maskInput ?? "").Replace("{LOC}", "").Trim();
             bool timeOnly = mask == "{time}" || mask == "{longtime}" || (mask.Length > 0 && !mask.Contains("d") && !mask.Contains("y") && mask.Contains("h"));
             ShowUpDown = timeOnly;
@@ -144,6 +161,10 @@ namespace Infragistics.Win.UltraWinEditors
                                     .Replace("tt", "tt");
             if (mask.Contains("h") && mask.Contains("d"))
                 CustomFormat = CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " HH:mm";
+            valueFormat = CustomFormat;
+            if (typed.Length > 0) CustomFormat = "'" + TypedText() + "'";
+            else if (isNull) CustomFormat = string.IsNullOrEmpty(nullText) ? " " : "'" + nullText.Replace("'", "") + "'";
+            Invalidate();
         }
 
         private void AppearanceChanged(object sender, EventArgs e)

@@ -41,7 +41,7 @@ namespace Infragistics.Win.UltraWinEditors
         private object lastValue;
         private bool initializing, formatting;
 
-        protected EditorTextBox() { lastValue = null; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
+        protected EditorTextBox() { lastValue = EmptyValue; SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
 
         public Appearance Appearance
         {

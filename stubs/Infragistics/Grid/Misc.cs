@@ -169,6 +169,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraGridCellProxy : TextBox, UltraControlBase, ISupportInitialize
 	{
 		private UltraGridCell cell;
+		private string shown;   // the cell's text as the proxy last showed it
 		public UltraGridCellProxy() { }
 		public string ColumnKey { get; set; }
 		public Appearance Appearance { get; set; } = new Appearance();
@@ -185,15 +186,16 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void Attach(UltraGridRow row)
 		{
 			cell = row != null && ColumnKey != null && row.Cells.Exists(ColumnKey) ? row.Cells[ColumnKey] : null;
-			Text = cell?.Text ?? "";
+			Text = shown = cell?.Text ?? "";
 			ReadOnly = cell == null || cell.IsReadOnly;
 		}
 		// The proxy shows its cell's value as the code sets it.
-		internal void ShowValue(UltraGridCell changed) { if (changed == cell) Text = cell.Text; }
+		internal void ShowValue(UltraGridCell changed) { if (changed == cell) Text = shown = cell.Text; }
 		internal void Commit()
 		{
-			// A template that has closed writes nothing more (its focus leaving it after a cancel).
-			if (cell == null || ReadOnly || Text == cell.Text || Parent is UltraGridRowEditTemplate { IsShown: false }) return;
+			// Only a text edited in the proxy is written (not one it showed before the cell took another value); a template
+			// that has closed writes nothing more (its focus leaving it after a cancel).
+			if (cell == null || ReadOnly || Text == shown || Text == cell.Text || Parent is UltraGridRowEditTemplate { IsShown: false }) return;
 			var row = cell.Row;
 			cell.Value = Text;
 			// A value typed into the template add row adds the row, which the template then edits.

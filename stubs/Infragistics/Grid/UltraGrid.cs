@@ -174,7 +174,14 @@ namespace Infragistics.Win.UltraWinGrid
 			internal Action<KeyEventArgs> Keyed;
 			private Keys raised, typed;
 			private static bool GridKey(Keys k) => Array.IndexOf(new[] { Keys.Enter, Keys.Tab, Keys.Escape, Keys.Left, Keys.Right, Keys.Up, Keys.Down }, k & Keys.KeyCode) >= 0;
-			private KeyEventArgs Raise(Keys keyData) { raised = keyData; var e = new KeyEventArgs(keyData); Keyed(e); return e; }
+			// The library raises KeyDown as the key's message is handled, where an exception that a handler lets out goes to
+			// Application.ThreadException and the key is spent; from the key's pre-processing, where this runs, Mono hands it to none.
+			private KeyEventArgs Raise(Keys keyData)
+			{
+				raised = keyData; var e = new KeyEventArgs(keyData);
+				try { Keyed(e); } catch (Exception ex) { e.SuppressKeyPress = true; Application.OnThreadException(ex); }
+				return e;
+			}
 			protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 			{
 				raised = typed = Keys.None;
@@ -200,8 +207,16 @@ namespace Infragistics.Win.UltraWinGrid
 				base.OnEditingControlShowing(e);
 			}
 			private void TypedKeyDown(object sender, KeyEventArgs e) { if (e.KeyData == typed) e.Handled = true; typed = Keys.None; }
-			protected override bool ProcessDialogKey(Keys keyData) =>
-				raised != keyData && GridKey(keyData) && Raise(keyData).Handled || base.ProcessDialogKey(keyData);
+			// Esc that takes back the open edit ends it with CellEndEdit, as in .NET (Mono's view raises none), and the focus
+			// stays in the grid as its editor closes (Mono's view leaves it nowhere).
+			protected override bool ProcessDialogKey(Keys keyData)
+			{
+				if (raised != keyData && GridKey(keyData) && Raise(keyData).Handled) return true;
+				bool open = keyData == Keys.Escape && EditingControl?.ContainsFocus == true;
+				bool done = base.ProcessDialogKey(keyData);
+				if (open && !IsCurrentCellInEditMode && CurrentCell != null) { OnCellEndEdit(new DataGridViewCellEventArgs(CurrentCell.ColumnIndex, CurrentCell.RowIndex)); Focus(); }
+				return done;
+			}
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
 			// Mono's view ends the open edit before it finds the cell clicked, and an edit ended on its new row moves it to a
 			// next new row, scrolling a view that stands at its end: that edit ends first here, and the click goes to the row
@@ -252,8 +267,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public Infragistics.Win.UltraWinGrid.UltraGridState CurrentState =>
 			(ActiveRow != null ? UltraGridState.Row | UltraGridState.HasActiveRow : 0) | (ActiveCell != null ? UltraGridState.Cell | UltraGridState.ActiveCell : 0) |
 			(InEditMode ? UltraGridState.InEdit : 0) | (ActiveRow?.DataChanged == true ? UltraGridState.RowDirty : 0) | (ActiveRow?.IsAddRow == true ? UltraGridState.InAddNewRow : 0);
-		// The library's default mappings that the grid's own handling of the keys does not give: Down moves to the row below.
-		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings { new GridKeyActionMapping(Keys.Down, UltraGridAction.NextRow, 0, UltraGridState.Row, SpecialKeys.All, 0) };
+		// The library's default mappings that the grid's own handling of the keys does not give: Down moves to the row below,
+		// and Esc on a new row with no cell in edit takes the row back.
+		public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings { new GridKeyActionMapping(Keys.Down, UltraGridAction.NextRow, 0, UltraGridState.Row, SpecialKeys.All, 0),
+			new GridKeyActionMapping(Keys.Escape, UltraGridAction.UndoRow, UltraGridState.InEdit, UltraGridState.InAddNewRow, SpecialKeys.All, 0) };
 		public DataGridView InnerView => view;
 
 		public event ClickCellEventHandler ClickCell;

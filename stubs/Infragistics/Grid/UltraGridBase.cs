@@ -388,13 +388,17 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
+		// A new row is taken back also where none of its cells was written: it leaves the list, and the template add
+		// row it was typed in is active again, in the same column.
 		internal void CancelRowUpdate(UltraGridRow row)
 		{
-			if (row == null || !row.DataChanged) return;
+			if (row == null || !row.DataChanged && !row.IsAddRow) return;
+			var col = activeCell?.Row == row ? activeCell.Column : null;
 			foreach (UltraGridCell c in row.Cells) c.RestoreOriginal();
 			if (row.ListObject is IEditableObject eo) eo.CancelEdit();
 			row.DataChanged = false;
 			OnAfterRowCancelUpdate(new RowEventArgs(row));
+			if (row.detached && row.ParentCollection.TemplateAddRow is UltraGridRow add) { ActiveRow = add; if (col != null) ActiveCell = add.Cells[col]; }
 			RequestSync();
 		}
 

@@ -298,6 +298,8 @@ namespace Infragistics.Win.Misc
             if (!appearance.BackColor.IsEmpty) { try { BackColor = appearance.BackColor; } catch (ArgumentException) { } }
             if (appearance.ImageBackground != null) BackgroundImage = appearance.ImageBackground;
         }
+        // The client area has the panel's size as that changes, also while its layout is suspended (its controls anchor to it).
+        protected override void OnClientSizeChanged(EventArgs e) { clientArea.Bounds = DisplayRectangle; base.OnClientSizeChanged(e); }
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); MouseEnterElement?.Invoke(this, new UIElementEventArgs(new UIElement { Rect = ClientRectangle, Control = this })); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); MouseLeaveElement?.Invoke(this, new UIElementEventArgs(new UIElement { Rect = ClientRectangle, Control = this })); }
 
