@@ -215,6 +215,36 @@ namespace Landaro.Tests
             }
         }
 
+        // Finans -> Kassekladder: a stored line's Tekst typed over and ended with Tab, then a click on the form's Eksternt
+        // bilagsnr, and Bogfør: the line is booked with the text typed (the grid commits its row as the focus leaves it).
+        [Fact]
+        public void Stored_line_corrected_then_a_click_on_the_form_is_booked_with_the_correction()
+        {
+            CleanJournals();
+            int journal = JournalWithAccounts();
+            try
+            {
+                var form = OpenJournal(journal);
+                TypeLines(form, 250m, -250m);
+                var grid = Field<UltraGrid>(form, "gridFinansLinje");
+                SalesOrderJobTests.Click(grid, grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["DKontoNr"].Value) == "97102"), "Tekst");
+                SalesOrderJobTests.TypeCell(grid, "Tekst", "Husleje dec", Keys.Tab, true);
+                var box = Field<UltraTextEditor>(form, "tb_eksternt_bilagsnr");
+                foreach (int msg in new[] { 0x201, 0x202 })
+                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { Message.Create(box.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)0x50005) });
+                Application.DoEvents();
+                MainFormHost.OnDialog = f => f is PromptMessage && (f.DialogResult = DialogResult.Yes) == DialogResult.Yes;
+                try { Press(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.StartsWith("Husleje dec (", Convert.ToString(Exec("SELECT Tekst FROM Finansposter WHERE Company = 1 AND KontoNr = '97102'")));
+                if (!form.IsDisposed) form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
         // Finans -> Kassekladder: new lines typed key by key from the add row (each key as the message loop hands it to the
         // grid or the cell's editor, then its character), each cell ended with Enter or Tab (the type, posting type and VAT
         // cells left as they are): the first with no click first, the second straight after it, the third after a click on
@@ -261,6 +291,68 @@ namespace Landaro.Tests
             }
             finally
             {
+                CleanJournals();
+            }
+        }
+
+        // Finans -> Kassekladder, a journal whose account list opens by itself at Konto: two lines typed key by key, each cell
+        // ended with Enter or Tab, each account picked in the list (Down to its row and Return; its row clicked and Return),
+        // and the main form activated again as the list closes (as the window manager does). Each line keeps its date,
+        // voucher and account, and both are booked.
+        [Theory]
+        [InlineData(Keys.Enter)]
+        [InlineData(Keys.Tab)]
+        public void Account_picked_from_the_list_keeps_the_line_and_is_booked(Keys key)
+        {
+            CleanJournals();
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            int journal = JournalWithAccounts();
+            Exec("UPDATE KasseKladder SET Auto_F5 = 1 WHERE id = " + journal);
+            try
+            {
+                var form = OpenJournal(journal);
+                var grid = Field<UltraGrid>(form, "gridFinansLinje");
+                string account = null;
+                var picked = new System.Collections.Generic.HashSet<Form>();
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 pick)) return false;
+                    if (!picked.Add(pick)) return true;
+                    var list = StartToolsTests.AfterFilterPass(pick).gridValgFrom;
+                    MainFormHost.ActivateAfter(pick);
+                    if (account == "97101")
+                    {
+                        SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KontoNr"].Value) == account), "KontoNr");
+                        // Return a moment later, as a user presses it: the click on the list has left the search box as it was.
+                        for (var until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                    }
+                    else while (Convert.ToString(list.ActiveRow.Cells["KontoNr"].Value) != account) SalesOrderJobTests.Press(list, Keys.Down);
+                    SalesOrderJobTests.Press(list, Keys.Enter);
+                    return true;
+                };
+                var lines = new[] { (15, "97102", 250), (16, "97101", -250) };
+                foreach (var line in lines)
+                {
+                    account = line.Item2;
+                    foreach (var text in new[] { line.Item1 + "-03-2026", "7", "", "Husleje", line.Item3.ToString(), "", "", "" })
+                    {
+                        SalesOrderJobTests.Type(grid, text);
+                        SalesOrderJobTests.Press(grid, key);
+                    }
+                }
+                MainFormHost.OnDialog = null;
+                Assert.Equal(string.Join("|", lines.Select(l => new DateTime(2026, 3, l.Item1) + ";7;" + l.Item2 + ";" + l.Item3)),
+                    PurchasePostingJobTests.Rows("SELECT Dato, BilagsNr, DKontoNr, Belob FROM KasseKladde WHERE KladdeId = " + journal + " ORDER BY Dato", ";"));
+                MainFormHost.OnDialog = f => f is PromptMessage && (f.DialogResult = DialogResult.Yes) == DialogResult.Yes;
+                try { Press(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.Equal("97101;-250|97102;250",
+                    PurchasePostingJobTests.Rows("SELECT KontoNr, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr", ";"));
+                if (!form.IsDisposed) form.Close();
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
                 CleanJournals();
             }
         }

@@ -93,6 +93,11 @@ namespace Landaro.Tests
             }
         }
 
+        // A modal dialog that closes has the window manager activate the main form again, which Mono's form takes as
+        // WM_ACTIVATE (Form.WmActivate gives the focus back to the active MDI child) once the dialog has returned.
+        internal static void ActivateAfter(Form dialog) => dialog.FormClosed += (s, e) => Main.BeginInvoke((MethodInvoker)(() =>
+            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Main, new object[] { Message.Create(Main.Handle, 6, (IntPtr)1, IntPtr.Zero) })));
+
         // Clicks a module menu item (its ItemNameInCode, group name and sub-group, as the Module_Items rows
         // give them) and returns the window of type T that it opened.
         internal static T Open<T>(string module, string key, string group = "", int subGroup = 0) where T : Form

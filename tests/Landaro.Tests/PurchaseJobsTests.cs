@@ -128,5 +128,48 @@ namespace Landaro.Tests
                     + " + '|' + l.VareSalgsFinansNr + '|' + l.VareForbrugFinansNr + '|' + l.LagerFinansNr FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PJ-K2' AND l.VareNr = 'PJ-1'")));
             }
         }
+
+        // "Købsordre": an item number that the register lacks, ended with Enter, asks "Vare findes ikke!"; Ja opens the
+        // product search, where the item is clicked and taken with Return. Each dialog, as it closes, has the main form
+        // activated again (as the window manager does): the line keeps the item, its name and price, and is stored.
+        [Fact]
+        public void Purchase_order_line_takes_the_item_picked_in_the_product_search()
+        {
+            using (var form = OpenAtStartUp<PurchaseOrder>(s => s.StartupPurchaseOrder = true))
+            {
+                var answered = new System.Collections.Generic.HashSet<Form>();
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 || f is Landaro.Functions.search_form_products || f.Text == "www.order-desk.example")) return false;
+                    if (!answered.Add(f)) return true;
+                    MainFormHost.ActivateAfter(f);
+                    if (f is GlobalFormLib.SelectSearchFromGridForm_3 creditors)
+                    {
+                        var list = StartToolsTests.AfterFilterPass(creditors).gridValgFrom;
+                        SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "PJ-K1"), "KreditorNr");
+                        SalesOrderJobTests.Press(list, Keys.Enter);
+                    }
+                    else if (f is Landaro.Functions.search_form_products products)
+                    {
+                        // The list shows the items that the search text (the number typed) finds, after its load and filter pass.
+                        for (var until = DateTime.Now.AddSeconds(5); DateTime.Now < until && products.gridValgFrom.Rows.Count != 1; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                        SalesOrderJobTests.Click(products.gridValgFrom, products.gridValgFrom.Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == "PJ-1"), "VareNr");
+                        // Return as the dialog's loop hands it: the search disposes itself as it closes.
+                        SalesOrderJobTests.Press(products.gridValgFrom.InnerView, Keys.Enter, false);
+                    }
+                    else f.DialogResult = DialogResult.Yes;
+                    return true;
+                };
+                Tool(form, "add");
+                var lines = Field<UltraGrid>(form, "GridLines");
+                Type(form, lines, "VareNr", "PJ");
+                Type(form, lines, "Antal", 3m);
+                SalesOrderJobTests.Press(lines, Keys.Down);
+
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.Equal("PJ-1|Jobvare|3|40|120", Convert.ToString(Exec("SELECT l.VareNr + '|' + l.Betegnelse + '|' + CAST(CAST(l.Antal AS int) AS varchar(10)) + '|' + CAST(CAST(l.Pris AS int) AS varchar(10))"
+                    + " + '|' + CAST(CAST(l.Ialt AS int) AS varchar(10)) FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PJ-K1'")));
+            }
+        }
     }
 }

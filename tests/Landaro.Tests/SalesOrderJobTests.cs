@@ -69,12 +69,13 @@ namespace Landaro.Tests
             Application.DoEvents();
         }
 
-        internal static bool Press(Control target, Keys key)
+        // (pump: the messages that the key leaves are handled then, not left to the loop that runs).
+        internal static bool Press(Control target, Keys key, bool pump = true)
         {
             var m = Message.Create(target.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
             bool dispatched = target.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed;
             if (dispatched) typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, new object[] { m });
-            Application.DoEvents();
+            if (pump) Application.DoEvents();
             return dispatched;
         }
 

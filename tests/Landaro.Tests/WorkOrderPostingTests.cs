@@ -138,9 +138,10 @@ namespace Landaro.Tests
             Assert.Single(GlobalVar.WorkOrderToBook);
             RunQueues();
 
-            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first and the one added after it stay open.
+            // The final invoice finishes the order: it moves to the archive, and its lines to a draft invoice; the first (its
+            // material line) and the one added after it (its empty line) stay open.
             Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE FakKundeNr = 'WP-D1'")));
-            Assert.Equal(1m, Sum("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'"));
+            Assert.Equal(1m, Sum("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1' AND l.VareNr = '" + Item + "'"));
             Assert.Equal(3, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGLIN l JOIN OPGHVD h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
             int draft = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'WP-D1'"));
             Assert.Equal(2050m, Sum("SELECT SUM(Ialt) FROM FAKLIN_TMP WHERE FakHvd_id = " + draft));

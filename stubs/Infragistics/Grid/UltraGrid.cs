@@ -596,9 +596,17 @@ namespace Infragistics.Win.UltraWinGrid
 
 		protected override void OnActiveRowChanged() { }
 
-		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed when focus leaves the grid.
-		// The cell edit open in the view ends first, as the view's own Leave ends it.
-		protected override void OnLeave(EventArgs e) { if (view.IsCurrentCellInEditMode) view.EndEdit(DataGridViewDataErrorContexts.LeaveControl); focusIn = false; base.OnLeave(e); if (ActiveRow != null) UpdateRow(ActiveRow); }
+		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed as focus leaves the grid,
+		// before its Leave. The cell edit open in the view ends first, as the view's own Leave ends it. Leave comes only as the
+		// focus moves to another control of the form, not as the form is activated again with the grid its active control.
+		protected override void OnLeave(EventArgs e)
+		{
+			if (!FocusMovesOn()) return;
+			if (view.IsCurrentCellInEditMode) view.EndEdit(DataGridViewDataErrorContexts.LeaveControl);
+			focusIn = false;
+			if (ActiveRow != null) UpdateRow(ActiveRow);
+			base.OnLeave(e);
+		}
 		// Enter is raised once as focus comes into the grid, not again as it moves between the view and a cell's editor.
 		private bool focusIn;
 		protected override void OnEnter(EventArgs e) { if (focusIn) return; focusIn = true; base.OnEnter(e); }

@@ -601,6 +601,16 @@ namespace Infragistics.Win.UltraWinGrid
 			return active == this;
 		}
 
+		// Mono raises Leave up from a form's active control also as the form, or its MDI parent, is activated again (after a
+		// modal dialog), with the focus staying where it was: the focus moves on only where the form, or a container in it
+		// beside the grid, now holds another active control (Mono clears a container's own as the focus leaves it).
+		internal bool FocusMovesOn()
+		{
+			IEnumerable<ContainerControl> Inner(Control c) => c.Controls.Cast<Control>().SelectMany(x => (x is ContainerControl cc ? new[] { cc } : new ContainerControl[0]).Concat(Inner(x)));
+			var form = FindForm();
+			return form == null || !IsActiveOf(form) || Inner(form).Any(c => c.ActiveControl != null && !c.Contains(this));
+		}
+
 		protected override void Select(bool directed, bool forward)
 		{
 			if (!GetStyle(ControlStyles.ContainerControl)) base.Select(directed, forward);
