@@ -324,7 +324,7 @@ namespace Landaro.Tests
                     {
                         SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KontoNr"].Value) == account), "KontoNr");
                         // Return a moment later, as a user presses it: the click on the list has left the search box as it was.
-                        for (var until = DateTime.Now.AddMilliseconds(500); DateTime.Now < until; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                        StartToolbarJobsTests.Until(() => false, 500);
                     }
                     else while (Convert.ToString(list.ActiveRow.Cells["KontoNr"].Value) != account) SalesOrderJobTests.Press(list, Keys.Down);
                     SalesOrderJobTests.Press(list, Keys.Enter);

@@ -110,7 +110,7 @@ namespace Landaro.Tests
                     if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 pick)) return false;
                     var list = StartToolsTests.AfterFilterPass(pick).gridValgFrom;
                     SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "PJ-K2"), "KreditorNr");
-                    for (var until = DateTime.Now.AddMilliseconds(400); DateTime.Now < until; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                    StartToolbarJobsTests.Until(() => false, 400);
                     SalesOrderJobTests.Press(list, Keys.Enter);
                     return true;
                 };
@@ -152,7 +152,7 @@ namespace Landaro.Tests
                     else if (f is Landaro.Functions.search_form_products products)
                     {
                         // The list shows the items that the search text (the number typed) finds, after its load and filter pass.
-                        for (var until = DateTime.Now.AddSeconds(5); DateTime.Now < until && products.gridValgFrom.Rows.Count != 1; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                        StartToolbarJobsTests.Until(() => products.gridValgFrom.Rows.Count == 1, 5000);
                         SalesOrderJobTests.Click(products.gridValgFrom, products.gridValgFrom.Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == "PJ-1"), "VareNr");
                         // Return as the dialog's loop hands it: the search disposes itself as it closes.
                         SalesOrderJobTests.Press(products.gridValgFrom.InnerView, Keys.Enter, false);
