@@ -188,5 +188,84 @@ namespace Landaro.Tests
                 Exec("DELETE FROM CYLELIX_course_teams WHERE company = '1'");
             }
         }
+
+        // Elevkartotek's side menu prints, each with its print prompt (the screen) and its selection answered with OK: a
+        // selection with no students prints nothing and says so, and the same print then shows its layout with the
+        // students of its selection.
+        [Fact]
+        public void Student_book_prints_show_the_students_of_their_selection()
+        {
+            Main();
+            Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            Exec("INSERT INTO CYLELIX_student_book (company, student_no, course_date, course_teams, has_driven, teacher_no, category, instructor_no, instructor_type, course_group) VALUES"
+                + " ('1', '41', '2024-03-05 09:00', '1', 1, '7', 'B', '3', 'H', '1'), ('1', '42', '2024-03-05 13:00', '2', 0, '8', 'A', '4', 'S', '2'),"
+                + " ('1', '43', '2024-03-20 09:00', '1', 1, '7', 'B', '3', 'K', '1')");
+            var prints = new (string key, string layout, Action<Form> select, string students)[]
+            {
+                ("attendance_list", "Deltagerliste.frx", f => ((print_attendance_list)f).tb_course_team_to.Value = "1", "41"),
+                ("students_pr_teacher", "Elever_kørt_pr_kørelærer.frx", f => ((print_students_pr_teacher_list)f).tb_teacher_no.Value = "7", "41"),
+                ("attendance_list_pr_instructor", "Deltagerliste_pr_instruktør.frx", f => ((print_attendance_list_pr_instructor)f).tb_course_teams.Value = "1,2", "41|42"),
+                ("monthly_settlement", "Månedlig_afregning.frx", f => ((print_monthly_settlement_list)f).tb_categories.Value = "B", "41"),
+                ("PrTeacherPrCategory", "Pr_kørelærer_pr_kategori.frx", f => ((print_monthly_settlement_list)f).tb_teacher_no_from.Value = "8", "42"),
+            };
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            DateTime from = default;
+            Action<Form> select = null;
+            var told = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                // A message is read and closed as its user would.
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    told.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
+                    return false;
+                }
+                if (!answered.Add(f)) return true;
+                if (f is PromptPrint print)
+                {
+                    print.cbPrintTypeOutput.SelectedIndex = (int)RepOutputType.Screen;
+                    print.btnOK.PerformClick();
+                    return true;
+                }
+                if (!f.GetType().Name.StartsWith("print_")) return false;
+                Field<UltraDateTimeEditor>(f, "cal_date_from").Value = from;
+                Field<UltraDateTimeEditor>(f, "cal_date_to").Value = from.AddDays(9);
+                select(f);
+                Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Plugin.CYLELIX_student_book>("Sales", "Elevkartotek", "", 0))
+                {
+                    var items = Field<Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar>(form, "ultraExplorerBarLeft").Groups[1].Items;
+                    foreach (var p in prints)
+                    {
+                        select = p.select;
+                        FastReport.Report before = FastReport.Report.LastShown;
+                        told.Clear();
+                        from = new DateTime(2023, 3, 1);
+                        items[p.key].PerformClick();
+                        Assert.Same(before, FastReport.Report.LastShown);
+                        Assert.Equal("Der blev ikke fundet nogen poster ud fra de valgte indstillinger", Assert.Single(told));
+
+                        from = new DateTime(2024, 3, 1);
+                        items[p.key].PerformClick();
+                        FastReport.Report shown = FastReport.Report.LastShown;
+                        Assert.NotSame(before, shown);
+                        Assert.EndsWith(p.layout, shown.FileName);
+                        Assert.Equal(p.students, string.Join("|", ((DataTable)shown.GetDataSource("Elever").Data).Rows.Cast<DataRow>().Select(r => r["student_no"])));
+                        Assert.Equal(from, shown.GetParameterValue("From_date"));
+                        Assert.Single(told);
+                    }
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            }
+        }
     }
 }
