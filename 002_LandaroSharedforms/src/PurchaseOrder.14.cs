@@ -255,7 +255,7 @@ namespace Landaro.Shared_forms
         private void ToolClick_refresh()
         {
             int current_row_id = -1;
-            if (GridOrders.ActiveRow != null && GridOrders.Selected.Rows.Count == 1)
+            if (GridOrders.ActiveRow != null)
                 int.TryParse(Convert.ToString(GridOrders.ActiveRow.Cells["id"].Value), out current_row_id);
             MainListData(current_row_id);
         }

@@ -133,7 +133,7 @@ namespace Landaro.Functions
                             var columns = dtRegister.Columns.Cast<DataColumn>()
                                 .Where(c => !(IsIdentity && c.ColumnName == KeyField) && row[c] != DBNull.Value).ToList();
                             cmd.CommandText = "INSERT INTO [" + TableName + "] (" + string.Join(", ", columns.Select(c => "[" + c.ColumnName + "]")) + ") VALUES ("
-                                + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")";
+                                + string.Join(", ", columns.Select((c, i) => "@p" + i)) + ")" + (IsIdentity ? "; SELECT SCOPE_IDENTITY()" : "");
                             for (int i = 0; i < columns.Count; i++) cmd.Parameters.AddWithValue("@p" + i, row[columns[i]]);
                         }
                         else if (row.RowState == DataRowState.Modified)
@@ -153,7 +153,11 @@ namespace Landaro.Functions
                         {
                             continue;
                         }
-                        written += cmd.ExecuteNonQuery();
+                        // A row written is saved (an added one takes its new key): after a refused row, when the
+                        // reload below is skipped, the next Gem writes only the rows still unsaved.
+                        if (IsIdentity && row.RowState == DataRowState.Added) { row[KeyField] = cmd.ExecuteScalar(); written++; }
+                        else written += cmd.ExecuteNonQuery();
+                        row.AcceptChanges();
                     }
                 }
             }

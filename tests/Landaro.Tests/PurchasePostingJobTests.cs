@@ -349,6 +349,36 @@ namespace Landaro.Tests
             Assert.Equal("1310:120|14200:30|6800:-150", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
         }
 
+        // "Købsordre" with two orders of one line (1 x PP-1), the newer shown (the list's first row): Opdater pressed twice
+        // keeps it shown, and Bogfør queues that order.
+        [Fact]
+        public void Purchase_order_shown_stays_through_two_refreshes_and_is_the_one_booked()
+        {
+            using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
+            {
+                var orders = Field<UltraGrid>(form, "GridOrders");
+                for (int i = 0; i < 2; i++)
+                {
+                    AddOrder(form);
+                    Type(form, "VareNr", "PP-1");
+                    Type(form, "Antal", 1m);
+                    Key(form, Keys.Down);
+                }
+                string shown = Convert.ToString(orders.ActiveRow.Cells["id"].Value);
+                Tool(form, "refresh");
+                Tool(form, "refresh");
+                Assert.Equal(shown, Convert.ToString(orders.ActiveRow.Cells["id"].Value));
+                var check = Field<Control>(form, "tbx_total_check_value");
+                check.GetType().GetProperty("Value").SetValue(check, 50m);
+                foreach (Binding b in check.DataBindings) b.WriteValue();
+                Tool(form, "purchdeliverynote");
+                Tool(form, "purchreadyinvoice");
+                Tool(form, "book");
+                Assert.Equal(shown, Convert.ToString(Assert.Single(GlobalVar.PurchaseOrderToBook).Id));
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+        }
+
         // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked
         // transaction, so a posting that is rolled back gives its number back to the series; a series the company
         // lacks gives no number (0), which the posting reports instead of posting.

@@ -138,6 +138,40 @@ namespace Landaro.Tests
             }
         }
 
+        // "Byer / postnr": a new row (9950) and one with a postal code already there (8000) typed on the add row; "Gem"
+        // stores the first and shows the database's refusal of the second; the second corrected (9951) and "Gem" pressed
+        // again stores it, the first stored once.
+        [Fact]
+        public void Register_screen_stores_a_refused_row_corrected_and_each_row_once()
+        {
+            MainFormHost.Main.ToString();
+            Exec("DELETE FROM ZIP WHERE PostNr IN ('9950', '9951')");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", "Byer / postnr", "", 1))
+                {
+                    var grid = form.gridRegister;
+                    var gem = Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem");
+                    foreach (string postNr in new[] { "9950", "8000" })
+                    {
+                        SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "PostNr");
+                        SalesOrderJobTests.TypeCell(grid, "PostNr", postNr, Keys.Tab, true);
+                        SalesOrderJobTests.TypeCell(grid, "By", "SJ-By", Keys.Enter, true);
+                    }
+                    Assert.ThrowsAny<System.Data.Common.DbException>(() => gem.PerformClick());
+                    var refused = grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last();
+                    SalesOrderJobTests.Click(grid, refused, "PostNr");
+                    SalesOrderJobTests.TypeCell(grid, "PostNr", "9951", Keys.Enter);
+                    gem.PerformClick();
+                }
+                Assert.Equal("8000:Aarhus C|9950:SJ-By|9951:SJ-By", PurchasePostingJobTests.Rows("SELECT PostNr, [By] FROM ZIP ORDER BY PostNr", ":"));
+            }
+            finally
+            {
+                Exec("DELETE FROM ZIP WHERE PostNr IN ('9950', '9951')");
+            }
+        }
+
         // Nummerserier (30 seeded rows) scrolled to its end with the mouse wheel: with the add row's cell open, a click on
         // the row above it edits that row: the correction typed there is stored by "Gem", and no row is added.
         [Fact]
