@@ -253,8 +253,8 @@ namespace Landaro.Tests
         }
 
         // A sale of two items (100 and 50, 187.50 with VAT) paid with the payment window's preset pay type "Kontant": the clerk
-        // only types the amount, presses Betal and Godkende. The receipt is stored with its cash payment and the day's cash
-        // statement shows it.
+        // clicks the line, presses F8, only types the amount, presses Betal and Godkende. The receipt is stored with its cash
+        // payment and the day's cash statement shows it.
         [Fact]
         public void Till_sale_paid_with_the_preset_Kontant_is_stored_paid_and_in_the_day_figures()
         {
@@ -313,7 +313,11 @@ namespace Landaro.Tests
                     Key(till, "tbDisplay_KeyDown", Keys.Return);
                     Call(till, "buF3_Click", till, EventArgs.Empty);
                 }
-                Call(till, "buBetaling_Click", till, EventArgs.Empty);
+                // A click on the sale's active line selects it (opens no editor), and F8 then opens the payment.
+                var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(till, "GridItems");
+                SalesOrderJobTests.Click(lines, lines.ActiveRow, "LineNumber");
+                Assert.False(lines.InnerView.IsCurrentCellInEditMode);
+                SalesOrderJobTests.Press(lines, Keys.F8);
                 Assert.Equal(new[] { "pay type Kontant", "paid OK" }, messages);
                 Assert.Empty(MainFormHost.Errors);
                 Assert.Equal("187.50|2|Kontant|187.50", Convert.ToString(Exec("SELECT CAST(k.AmountTotal AS varchar(20)) + '|' + CAST((SELECT COUNT(*) FROM PosLine l WHERE l.Id = k.Id) AS varchar(5))"

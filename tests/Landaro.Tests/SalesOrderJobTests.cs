@@ -329,6 +329,65 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre: with two orders made (each closed with Udlæs, which selects it in the list), the order picked in Søg
+        // is the one selected: Opdater then Indlæs opens it, and after the other is found, Slet asks about it and deletes it.
+        [Fact]
+        public void Order_found_by_search_is_the_one_opened_after_refresh_and_the_one_deleted()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'";
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            Functions.InMemoryLists.Customers(true);
+            string find = null;
+            var asked = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor customer)
+                    customer.gridValgFrom.ActiveRow = customer.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is GlobalFormLib.SelectSearchFromGridForm_3 search)
+                    StartToolsTests.AfterFilterPass(search).gridValgFrom.ActiveRow = search.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["id"].Value) == find);
+                else if (f.GetType().Name == "MessageBoxForm") { asked.Add(f.Text); f.DialogResult = DialogResult.Yes; return true; }
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    var made = new System.Collections.Generic.List<string>();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        Tool(form, "addorder");
+                        Tool(form, "udlæs");
+                        made.Add(Convert.ToString(orders.ActiveRow.Cells["id"].Value));
+                    }
+                    find = made[0];
+                    Tool(form, "search");
+                    Tool(form, "refresh");
+                    Tool(form, "indlæs");
+                    // The order opened is the one locked to its user.
+                    Assert.Equal(find, Convert.ToString(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1' AND Locked = 1")));
+                    Tool(form, "udlæs");
+                    find = made[1];
+                    Tool(form, "search");
+                    Tool(form, "delline");
+                    Assert.Single(asked);
+                    Assert.Equal(made[0], Convert.ToString(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'")));
+                }
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(Clean);
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre: an item picked in the product search into the open VareNr cell, once opened by F5 in the empty cell,
         // once by Ja to "Vil du søge …?" after an unknown number ended with Tab, comes onto its line with its name and price;
         // both lines are booked.

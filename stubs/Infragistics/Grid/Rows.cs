@@ -266,8 +266,11 @@ namespace Infragistics.Win.UltraWinGrid
 			set
 			{
 				if (selected == value) return;
-				selected = value;
 				var sel = Grid?.Selected.Rows;
+				// A row selected on a band that selects single rows unselects the others.
+				var type = Band == null ? SelectType.Default : Band.Override.SelectTypeRow != SelectType.Default ? Band.Override.SelectTypeRow : Band.Layout?.Override.SelectTypeRow ?? SelectType.Default;
+				if (value && (type == SelectType.Single || type == SelectType.SingleAutoDrag)) sel?.Clear();
+				selected = value;
 				if (sel != null) { if (value) sel.AddCore(this); else sel.RemoveCore(this); }
 			}
 		}

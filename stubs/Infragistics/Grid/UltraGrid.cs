@@ -81,6 +81,8 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellBeginEdit += (s, e) =>
 			{
 				var c = CellAt(e.RowIndex, e.ColumnIndex);
+				// A click on the current cell opens its editor only where the cell's click action edits.
+				if (((GridView)view).Clicking && !ClickEdits(CellOrAddAt(e.RowIndex, e.ColumnIndex)?.Column)) { e.Cancel = true; return; }
 				// Entering a cell of a row (the add row too) shows the band's row edit template instead, where the band shows it so.
 				if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, CellOrAddAt(e.RowIndex, e.ColumnIndex)?.Row)) { e.Cancel = true; return; }
 				if (c == null && e.RowIndex == viewRows.Count && e.ColumnIndex < viewColumns.Count && AddAllowed() && !viewColumns[e.ColumnIndex].IsReadOnly) { InEditMode = true; opened = null; return; }
@@ -218,6 +220,13 @@ namespace Infragistics.Win.UltraWinGrid
 				return done;
 			}
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
+			// Mono's view opens the editor of the current cell as it is clicked again (Clicking while it does).
+			internal bool Clicking;
+			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+			{
+				Clicking = throughMouseClick && CurrentCellAddress == new Point(columnIndex, rowIndex);
+				try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); } finally { Clicking = false; }
+			}
 			// Mono's view ends the open edit before it finds the cell clicked, and an edit ended on its new row moves it to a
 			// next new row, scrolling a view that stands at its end: that edit ends first here, and the click goes to the row
 			// that was under the mouse, where it now stands.
@@ -361,6 +370,15 @@ namespace Infragistics.Win.UltraWinGrid
 			if (Rows.TemplateAddRow == null || DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False) return false;
 			var list = Rows.source;
 			return list is System.ComponentModel.IBindingList bl ? bl.AllowNew : list != null && !list.IsReadOnly && !list.IsFixedSize;
+		}
+
+		// The click action of a column's cells: its own, else its band's, else the layout's; Edit where none is set.
+		private bool ClickEdits(UltraGridColumn col)
+		{
+			var a = col?.CellClickAction ?? CellClickAction.Default;
+			if (a == CellClickAction.Default) a = col?.Band?.Override.CellClickAction ?? CellClickAction.Default;
+			if (a == CellClickAction.Default) a = DisplayLayout.Override.CellClickAction;
+			return a != CellClickAction.CellSelect && a != CellClickAction.RowSelect;
 		}
 
 		private static Color FirstColor(params Color[] colors) => colors.FirstOrDefault(c => !c.IsEmpty && c.A > 0);
