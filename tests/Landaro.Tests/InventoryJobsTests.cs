@@ -143,13 +143,26 @@ namespace Landaro.Tests
             finally { CleanUp(); }
         }
 
-        // Lagerkladder: a new journal added and picked, two lines typed into it (3 more of one product, 2 fewer of the
-        // other; each cell ended with Enter, a location not in the list first left with Tab), posted: the stock and its sums move
-        // by the lines and the lines leave the journal (kept, as a new one is).
+        // Lagerkladder: a new journal added and picked, two lines entered (1 more of one product, 2 fewer of the other),
+        // posted with Bogfør at once: the stock and its sums move by the lines and the lines leave the journal (kept, as a new
+        // one is). The first line's product is picked from the list (F5, its row clicked and taken with Return), which sets
+        // the line's locations, and its Til lokation clicked and ended with Enter; the second is typed, its Til lokation a
+        // location from the list ended with Tab.
         [Fact]
-        public void Inventory_journal_typed_with_two_lines_is_posted_to_stock()
+        public void Inventory_journal_with_a_picked_and_a_typed_line_is_posted_to_stock()
         {
             int location = NewStockedItem();
+            var answered = new HashSet<Form>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Landaro.Functions.search_form_products products)) return false;
+                if (!answered.Add(f)) return true;
+                MainFormHost.ActivateAfter(f);
+                Assert.True(StartToolbarJobsTests.Until(() => products.gridValgFrom.Rows.Any(r => Convert.ToString(r.Cells["VareNr"].Value) == Item), 5000));
+                SalesOrderJobTests.Click(products.gridValgFrom, products.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == Item), "VareNr");
+                SalesOrderJobTests.Press(products.gridValgFrom.InnerView, Keys.Enter, false);
+                return true;
+            };
             try
             {
                 int journal;
@@ -166,26 +179,25 @@ namespace Landaro.Tests
                 using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
                 {
                     var grid = Field<UltraGrid>(entries, "grid");
-                    foreach (var line in new[] { (Item, "3"), (Item2, "-2") })
-                    {
-                        foreach (var cell in new[] { ("item_number", line.Item1), ("quantity", line.Item2), ("amount", "12"), ("location_to_id", "Ukendt"), ("location_to_id", "Hovedlager") })
-                        {
-                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, cell.Item2 == "Ukendt" ? Keys.Tab : Keys.Enter);
-                            // A location not in the list, left with Tab: the screen's error goes to the error dialog, and the journal stays open.
-                            if (cell.Item2 == "Ukendt") { Assert.IsType<NullReferenceException>(MainFormHost.Errors.Single()); MainFormHost.Errors.Clear(); }
-                        }
-                    }
+                    SalesOrderJobTests.Click(grid, grid.ActiveRow, "item_number");
+                    SalesOrderJobTests.Press(grid, Keys.F5);
+                    Assert.Equal(Item, Convert.ToString(grid.ActiveRow.Cells["item_number"].Value));
+                    SalesOrderJobTests.Click(grid, grid.ActiveRow, "location_to_id");
+                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                    foreach (var cell in new[] { ("item_number", Item2), ("quantity", "-2"), ("amount", "12"), ("location_to_id", "Hovedlager") })
+                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, cell.Item1 == "location_to_id" ? Keys.Tab : Keys.Enter);
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                     Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
                     Answering(location, () => Press(entries, "bookjournal"));
                 }
 
                 Assert.Empty(MainFormHost.Errors);
-                Assert.Equal(11m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(9m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
                 Assert.Equal(6m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item2 + "' AND location_id = " + location)));
                 Assert.Equal(6m, Convert.ToDecimal(Exec("SELECT SUM(quantity) FROM InvenTransactions WHERE item_number = '" + Item2 + "'")));
                 Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenJourEntries WHERE inven_jour_id = " + journal)));
             }
-            finally { CleanUp(); }
+            finally { MainFormHost.OnDialog = null; CleanUp(); }
         }
 
         [Fact]

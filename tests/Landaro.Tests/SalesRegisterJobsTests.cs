@@ -147,16 +147,24 @@ namespace Landaro.Tests
                     Assert.True(view.BeginEdit(true));
                     var down = Message.Create(view.EditingControl.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero);
                     Assert.Equal(PreProcessControlState.MessageProcessed, view.EditingControl.PreProcessControlMessage(ref down));
+                    // The new team's Navn cell edited in the grid as its edit template opens.
+                    Application.DoEvents();
+                    view.CurrentCell = view["name", grid.ActiveRow.VisibleIndex];
+                    Assert.True(view.BeginEdit(true));
                     Assert.True(grid.ActiveRow.ShowEditTemplate());
                     Application.DoEvents();
                     Field<TextBox>(hold, "tb_no").Text = "2";
                     Field<TextBox>(hold, "tb_name").Text = "Eftermiddag";
-                    // Each time typed key by key over the default its editor shows, and ended with Tab.
+                    // Each time field clicked (its Enter activates its cell in the grid, which ends the grid's open edit): the grid
+                    // behind takes no focus from it, and the time is typed key by key over the default it shows, and ended with Tab.
                     foreach (var (editor, column, time) in new[] { ("tb_starttime_edit", "starttime", "1800"), ("tb_endtime_edit", "endtime", "2030") })
                     {
                         var box = Field<UltraDateTimeEditor>(hold, editor);
                         Assert.Equal(grid.ActiveRow.Cells[column].Text, box.Text);
+                        bool gridFocused = false;
+                        view.GotFocus += (s, e) => gridFocused = true;
                         box.Focus();
+                        Assert.False(gridFocused, editor);
                         foreach (char ch in time) SalesOrderJobTests.Key(box, ch);
                         SalesOrderJobTests.Press(box, Keys.Tab);
                     }

@@ -74,7 +74,9 @@ namespace Infragistics.Win.UltraWinGrid
 				{
 					AddEdited(viewColumns[view.CurrentCell.ColumnIndex]);
 				}
-				if (CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c) OnCellChange(new CellEventArgs(c));
+				if (!(CellAt(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex) is UltraGridCell c)) return;
+				if (ListCombo(c) is UltraCombo combo && view.EditingControl != null) combo.Text = view.EditingControl.Text;
+				OnCellChange(new CellEventArgs(c));
 			};
 			view.EditingControlShowing += (s, e) => { e.Control.TextChanged -= typed; e.Control.TextChanged += typed; };
 			view.CurrentCellDirtyStateChanged += (s, e) => { if (view.IsCurrentCellDirty && view.CurrentCell is DataGridViewCheckBoxCell) typed(s, e); };
@@ -239,8 +241,10 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
-		// Activating a cell or row by code ends the edit open on another cell; the view then moves there.
-		public override UltraGridCell ActiveCell { get => base.ActiveCell; set { EndEditFor(value?.Row, value); base.ActiveCell = value; } }
+		// Activating a cell or row by code ends the edit open on another cell; the view then moves there. A combo that is
+		// the cell's list is its editor: it holds the cell's value as the cell is entered, and follows the text typed in it.
+		public override UltraGridCell ActiveCell { get => base.ActiveCell; set { EndEditFor(value?.Row, value); base.ActiveCell = value; if (value != null && value == ActiveCell && ListCombo(value) is UltraCombo combo) combo.Value = value.Value; } }
+		private static UltraCombo ListCombo(UltraGridCell c) => (c.ValueList ?? c.Column.ValueList) as UltraCombo;
 		public override UltraGridRow ActiveRow { get => base.ActiveRow; set { EndEditFor(value, null); base.ActiveRow = value; } }
 		private void EndEditFor(UltraGridRow row, UltraGridCell cell)
 		{
@@ -457,8 +461,9 @@ namespace Infragistics.Win.UltraWinGrid
 				case UltraGridAction.ExitEditMode:
 					if (!InEditMode) return false;
 					var bex = new CancelEventArgs(); BeforeExitEditMode?.Invoke(this, bex); if (bex.Cancel) return false;
-					// The keyboard focus stays on the grid as its editor closes.
-					if (IsHandleCreated) { bool focused = view.EditingControl?.ContainsFocus == true; view.EndEdit(); if (focused) view.Focus(); }
+					// The keyboard focus stays on the grid as its editor closes, and where it is if the editor had it not (an edit
+					// that Mono's view ends other than as its focus leaves takes the focus, also from another form).
+					if (IsHandleCreated) { bool focused = view.EditingControl?.ContainsFocus == true; view.EndEdit(focused ? DataGridViewDataErrorContexts.Commit : DataGridViewDataErrorContexts.LeaveControl); if (focused) view.Focus(); }
 					InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); return true;
 				case UltraGridAction.CommitRow: case UltraGridAction.UpdateData: case UltraGridAction.AcceptChanges:
 					if (InEditMode) PerformAction(UltraGridAction.ExitEditMode);
