@@ -41,7 +41,7 @@ namespace Landaro.Tests
         }
 
         // The text of a message box (Mono's message box draws it, so it is no control's Text).
-        private static string MessageText(Form f) =>
+        internal static string MessageText(Form f) =>
             Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
 
         // Opens the till through the menu key; the register picker is answered with register 1.

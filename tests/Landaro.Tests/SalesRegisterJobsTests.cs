@@ -225,7 +225,7 @@ namespace Landaro.Tests
                 // A message is read and closed as its user would.
                 if (f.GetType().Name == "MessageBoxForm")
                 {
-                    told.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
+                    told.Add(PosSaleJobTests.MessageText(f));
                     return false;
                 }
                 if (!answered.Add(f)) return true;
