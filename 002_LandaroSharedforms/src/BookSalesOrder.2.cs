@@ -445,10 +445,9 @@ namespace Landaro.Shared_forms
 
                                                 DBReports DBReps = new DBReports();
                                                 DataTable repselect = new DataTable();
-                                                // The report layout is chosen by the header's
-                                                // BilagsType, unlike the stored PDF above, which
-                                                // used invoice_type.
-                                                Landaro.Utilities.ReportDetailData GetRepDetail = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", InvoiceHeader.BilagsType, null, (int)Utilities.ReportGroups.Salgsbilag, BookData.ReportLanguage);
+                                                // The report layout is chosen by the booked
+                                                // document's type, as for the stored PDF above.
+                                                Landaro.Utilities.ReportDetailData GetRepDetail = Landaro.Reports.ReportDetail.GetReportDetail(null, "DebitorFakKre", invoice_type, null, (int)Utilities.ReportGroups.Salgsbilag, BookData.ReportLanguage);
                                                 // Each row of this table is one print job with its
                                                 // own number of copies. Email, Outlook and printing
                                                 // run once for each row.

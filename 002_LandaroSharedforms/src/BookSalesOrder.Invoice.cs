@@ -37,7 +37,7 @@ namespace Landaro.Shared_forms
             if (booked.Rows.Count == 0)
                 return false;
             invoice_no = Convert.ToInt32(booked.Rows[0]["BilagsNr"]);
-            // The posted head keeps its draft's type; the posting makes a negative total a credit note (5).
+            // The posted head is an invoice (4); the posting makes a negative total a credit note (5).
             invoiceTypeId = Convert.ToDecimal(booked.Rows[0]["Ialt"]) < 0 ? 5 : Convert.ToInt32(booked.Rows[0]["BilagsType"]);
             return true;
         }

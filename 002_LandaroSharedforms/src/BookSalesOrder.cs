@@ -374,9 +374,9 @@ namespace Landaro.Shared_forms
                                             DBReports _report = new DBReports();
                                             DataTable repselect = new DataTable();
 
-                                            // This report detail uses the header's BilagsType,
-                                            // unlike the stored PDF, which used invoiceTypeId.
-                                            var GetRepDetail = ReportDetail.GetReportDetail(null, "DebitorFakKre", InvoiceHeader.BilagsType, null, 1, BookData.ReportLanguage);
+                                            // This report detail uses the booked document's type,
+                                            // as the stored PDF does.
+                                            var GetRepDetail = ReportDetail.GetReportDetail(null, "DebitorFakKre", invoiceTypeId, null, 1, BookData.ReportLanguage);
                                             repselect = _report.GetSystemFileReportToPrint(GetRepDetail.DocumentType, GetRepDetail.ReportType, GetRepDetail.ReportGroup);
 
                                             ReportsSales Print = new ReportsSales(GetRepDetail, false, false);

@@ -39,7 +39,7 @@ namespace Landaro.Shared_forms
 
                 var LineType1 = 0;
                 // If LinieType does not parse, the line type becomes 0.
-                int.TryParse(e.Row.Cells["LinieType"].Value.ToString(), out LineType1);
+                int.TryParse(Convert.ToString(e.Row.Cells["LinieType"].Value), out LineType1);
                 var LineType = (Utilities.PurchaseLineTypes)0;
                 LineType = (Utilities.PurchaseLineTypes)LineType1;
 

@@ -560,14 +560,14 @@ namespace Landaro.Shared_forms
         }
 
         /// <summary>
-        /// Remembers the row being left and validates its item number before leaving. When the user
-        /// leaves the last visible row and the pending line list holds one unsaved line (id 0) with
-        /// no content, that temporary line is removed.
+        /// Remembers the row being left and validates its item number, if changed, before leaving.
+        /// When the user leaves the last visible row and the pending line list holds one unsaved
+        /// line (id 0) with no content, that temporary line is removed.
         /// </summary>
         private void GridLines_BeforeRowDeactivate(object sender, CancelEventArgs e)
         {
             LastSelectedRow = GridLines.ActiveRow;
-            validate_cell_if_changed(LastSelectedRow.Cells["VareNr"], true);
+            if (LastSelectedRow.Cells["VareNr"].DataChanged) validate_cell_if_changed(LastSelectedRow.Cells["VareNr"], true);
             // The ActiveRow read here is used without a null check. It is expected to be the row
             // being deactivated.
             if (GridLines.DisplayLayout.ActiveRow.VisibleIndex == GridLines.DisplayLayout.Rows.VisibleRowCount - 1)

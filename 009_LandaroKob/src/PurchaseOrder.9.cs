@@ -71,6 +71,15 @@ namespace Landaro.Shared_forms
         void GridLines_ClickCell(object sender, ClickCellEventArgs e)
         {
             string msg = "";
+            // A click on the lines' add row starts the order's own new line there, as Down on the last line does: the row
+            // that the grid added for the click is no line of the order.
+            if (e.Cell.Row.IsUnmodifiedTemplateAddRow)
+            {
+                InsertNewLine();
+                if (GridLines.ActiveRow != null)
+                    GridFunction.select_cell(GridLines, GridLines.ActiveRow.Cells[e.Cell.Column.Key]);
+                return;
+            }
             // The temporary line is removed when the current item has an Id, or when the click
             // lands on another row that is not the last one.
             if (bsLineItem.Id != 0 || (!e.Cell.Row.Activated && ((e.Cell.Row.Index+1) < GridLines.Rows.Count))) 

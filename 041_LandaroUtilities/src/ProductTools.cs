@@ -154,10 +154,11 @@ namespace Landaro.Utilities
 
         /// <summary>
         /// The product with that number (or barcode, or quick number). When it is not in the list
-        /// and read_from_db is set, it is read from the database and added to the list.
+        /// and read_from_db is set, it is read from the database and added to the list. An empty number finds none.
         /// </summary>
         public static ProductEnities.product_static_list GetStaticProductByNo(string product_no, bool read_from_db, string came_from)
         {
+            if (string.IsNullOrEmpty(product_no)) return null;
             DataRow row = FindRow("VareNr", product_no) ?? FindRow("Barcode", product_no) ?? FindRow("QuickNr", product_no);
             if (row != null) return ToProduct(row);
             return read_from_db ? AddUpdStaticProductsToList(product_no, false) : null;

@@ -3397,10 +3397,13 @@ namespace Landaro.BusinessLogic
                                             //ret nummer og status 
                                             temp_to_employ_fak_head[0].BilagsNr = _bogf_bilagsNr;
                                             // The archived head gets the real voucher number, the
-                                            // booked status 5 and the original order number in
-                                            // OrdreNr.
+                                            // booked status 5, the invoice's document type 4 (an
+                                            // order or offer booked is an invoice; a credit note
+                                            // is told by its sign) and the original order number
+                                            // in OrdreNr.
                                             temp_to_employ_fak_head[0].OrdreStatus = "Bogført faktura";
                                             temp_to_employ_fak_head[0].OrdreStatus_id = 5;
+                                            temp_to_employ_fak_head[0].BilagsType = 4;
                                             temp_to_employ_fak_head[0].FIK_ID = "";
 
                                             temp_to_employ_fak_head[0].OrdreNr = Convert.ToInt32(annex_no);

@@ -165,8 +165,8 @@ namespace Landaro.Vare
             // Builds the line-type list from the enum. The ID column holds each member's numeric
             // value, and the text shown is its Description.
             _dt_inven_jour_entries_line_action = Landaro.Utilities.SystemEnums.EnumToDataTable(_Inven_jour_entries_line_action.GetType());
-            // A counting journal offers only line type 2. Every other journal offers every type
-            // except 2, so the two kinds of line never mix in one journal.
+            // A counting journal offers only line type 2. Every other journal offers types 0 and 1,
+            // the other types Bogfør posts, so the two kinds of line never mix in one journal.
             if (_is_counting_jornal)
             {
                 for (int i = 0; i < _dt_inven_jour_entries_line_action.Rows.Count; i++)
@@ -189,7 +189,7 @@ namespace Landaro.Vare
                 {
                     int opt_lin = -1;
                     int.TryParse(_dt_inven_jour_entries_line_action.Rows[i]["ID"].ToString(), out opt_lin);
-                    if (opt_lin == 2)
+                    if (opt_lin > 1)
                     {
                         _dt_inven_jour_entries_line_action.Rows[i].Delete();
                         i--;

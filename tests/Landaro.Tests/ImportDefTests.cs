@@ -84,5 +84,29 @@ namespace Landaro.Tests
                 Exec("DELETE FROM ImportDef");
             }
         }
+
+        // "Lageroptælling opsætning" (Inventory, Tilpasning): Opdater reloads the set-ups, twice in a row, with no message.
+        [Fact]
+        public void Count_setup_refresh_reloads_its_list_twice()
+        {
+            MainFormHost.Dialogs.Clear();
+            Exec("DELETE FROM ImportDef");
+            try
+            {
+                using (var form = MainFormHost.Open<ImportFileDef>("Inventory", "Lageroptælling", "", 4))
+                {
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridImportDef");
+                    var refresh = Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["refresh"];
+                    Exec("INSERT INTO ImportDef (Company, Name, ImportType) VALUES (1, 'Optælling 118', @t)", new System.Data.SqlClient.SqlParameter("@t", (int)ImportDefType.Inventory));
+                    refresh.PerformClick();
+                    Assert.Equal(1, grid.Rows.Count);
+                    Exec("DELETE FROM ImportDef");
+                    refresh.PerformClick();
+                    Assert.Equal(0, grid.Rows.Count);
+                }
+                Assert.Empty(MainFormHost.Dialogs);
+            }
+            finally { Exec("DELETE FROM ImportDef"); }
+        }
     }
 }

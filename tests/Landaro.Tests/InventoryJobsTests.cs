@@ -200,6 +200,49 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; CleanUp(); }
         }
 
+        // Lagerkladder: Linietype offers only the types that Bogfør posts, and the types typed take them: `fl` a Flytning of 3
+        // from the first location to a second one, `r` a Regulering of 3 more; posted, the stock moves by them.
+        [Fact]
+        public void Inventory_journal_line_types_typed_take_the_types_that_are_posted()
+        {
+            int location = NewStockedItem();
+            Exec("INSERT INTO InvenLocation (Company, LocationName) VALUES (1, 'IJ-Fjernlager')");
+            int location2 = Convert.ToInt32(Exec("SELECT MAX(id) FROM InvenLocation WHERE LocationName = 'IJ-Fjernlager'"));
+            try
+            {
+                int journal;
+                using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
+                {
+                    Press(names, "add");
+                    Press(names, "save");
+                    journal = Convert.ToInt32(Exec("SELECT MAX(id) FROM InvenJourName WHERE Company = 1 AND JourName LIKE 'Lagerkladde (admin)%'"));
+                    Field<UltraGrid>(names, "gridInvenJourName").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == journal).Activate();
+                    Press(names, "vaelgkladde");
+                }
+                Application.DoEvents();
+                MainFormHost.Errors.Clear();
+                using (var entries = MainFormHost.Main.MdiChildren.OfType<InvenJourEntries>().Single(f => f.current_id == journal))
+                {
+                    var grid = Field<UltraGrid>(entries, "grid");
+                    Assert.Equal(new[] { "Flytning", "Regulering" }, Field<UltraCombo>(entries, "cb_inven_jour_entries_line_action").Rows.Select(r => Convert.ToString(r.Cells["Description"].Value)).OrderBy(d => d));
+                    foreach (var line in new[] { ("fl", Item, "-3", "IJ-Fjernlager"), ("r", Item2, "3", "Hovedlager") })
+                    {
+                        SalesOrderJobTests.TypeCell(grid, "line_type", line.Item1, Keys.Enter, true);
+                        foreach (var cell in new[] { ("item_number", line.Item2), ("quantity", line.Item3), ("amount", "12"), ("location_to_id", line.Item4) })
+                            SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, cell.Item1 == "location_to_id" ? Keys.Tab : Keys.Enter);
+                    }
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    Answering(location, () => Press(entries, "bookjournal"));
+                }
+
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(5m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location)));
+                Assert.Equal(3m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item + "' AND location_id = " + location2)));
+                Assert.Equal(11m, Convert.ToDecimal(Exec("SELECT inventory FROM InvenSum WHERE item_number = '" + Item2 + "' AND location_id = " + location)));
+            }
+            finally { CleanUp(); Exec("DELETE FROM InvenLocation WHERE id = " + location2); }
+        }
+
         [Fact]
         public void Inventory_journal_without_the_fixed_stock_accounts_posts_nothing_and_is_kept()
         {

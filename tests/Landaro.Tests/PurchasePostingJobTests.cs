@@ -379,6 +379,42 @@ namespace Landaro.Tests
             Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
         }
 
+        // "Købsordre": an order of two lines (3 and 2 x PP-1) stored and shown again by Opdater, the cursor on its first line;
+        // a click on Nummer of the lines' add row, PP-1 typed there with Return and the line gone through with Tab: the order
+        // holds three lines, the first two as they were, and received, invoiced and Bogfør book all three.
+        [Fact]
+        public void Purchase_order_line_added_by_a_click_on_the_add_row_keeps_the_other_lines_and_is_booked()
+        {
+            var main = MainFormHost.Main;
+            using (var form = OpenAtStartUp())
+            {
+                AddOrder(form);
+                foreach (var quantity in new[] { 3m, 2m })
+                {
+                    Type(form, "VareNr", "PP-1");
+                    Type(form, "Antal", quantity);
+                    Key(form, Keys.Down);
+                }
+                Tool(form, "refresh");
+                var grid = Field<UltraGrid>(form, "GridLines");
+                SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "VareNr");
+                SalesOrderJobTests.TypeCell(grid, "VareNr", "PP-1", Keys.Enter, true);
+                for (int i = 0; i < 10 && grid.ActiveRow?.Index == 2; i++) Key(form, Keys.Tab);
+                Tool(form, "refresh");
+                var check = Field<Control>(form, "tbx_total_check_value");
+                check.GetType().GetProperty("Value").SetValue(check, 300m);
+                foreach (Binding b in check.DataBindings) b.WriteValue();
+                Tool(form, "purchdeliverynote");
+                Tool(form, "purchreadyinvoice");
+                Tool(form, "book");
+                var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Assert.Equal("PP-1:3:120|PP-1:2:80|PP-1:1:40", Rows("SELECT l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.LinieNr", ":"));
+        }
+
         // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked
         // transaction, so a posting that is rolled back gives its number back to the series; a series the company
         // lacks gives no number (0), which the posting reports instead of posting.

@@ -329,6 +329,76 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre: an order made with the Ordre key (an order draft, type 2), its line typed, Bogfør and Ok: it is booked
+        // as an invoice, printed to the screen with the invoice's layout and title, and kept as a PDF titled as one.
+        [Fact]
+        public void Order_made_with_Ordre_is_booked_printed_and_kept_as_an_invoice()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
+            DateTime workDate = GlobalVar.WorkDate;
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            GlobalVar.WorkDate = DateTime.Today;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Shared_forms.BookSalesOrderPrompt book)
+                {
+                    // Payment terms picked, Udskriv ticked, to Skærm.
+                    book.CbPayment.Value = 1;
+                    book.CbxPrintInvoice.Checked = true;
+                    book.RdoPrintOutput.Value = (int)RepOutputType.Screen;
+                }
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            Form[] open = main.MdiChildren;
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addorder"].PerformClick();
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1' AND BilagsType = 2"));
+                    TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                    TypeCell(grid, "Antal", "3", Keys.Tab);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")));
+                using (var preview = main.MdiChildren.Except(open).OfType<Reports.PreviewReport>().Single())
+                    Assert.Equal("DebitorFakKre_dk.frx|Faktura", Path.GetFileName(preview.previewControl.Report.FileName) + "|" + preview.previewControl.Report.GetParameterValue("DocType"));
+                string pdf = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString((byte[])Exec("SELECT d.base64 FROM DocInvoice d JOIN FAKHVD h ON h.id = d.invoice_id WHERE h.FakKundeNr = 'PT-D1'"));
+                Assert.Contains("/Title <FEFF" + string.Concat(System.Text.Encoding.BigEndianUnicode.GetBytes("Faktura").Select(b => b.ToString("X2"))) + ">", pdf);
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                GlobalVar.SalesOrderToBook.Clear();
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre: a product line, a line whose Linietype is typed as Tekst (its text typed in the long-text dialog that
         // opens as the line's Betegnelse is entered, Ok), and a line typed as Finans with an account and a price: the draft
         // printed shows the text line, and the order booked holds it with no amount while the Finans line goes to its account.
@@ -548,6 +618,81 @@ namespace Landaro.Tests
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.VareNr, l.Betegnelse, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
                 Assert.Equal("PT-1:Posting vare:200.00|PT-1:Posting vare:200.00", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1] + ":" + Convert.ToDecimal(r[2]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                GlobalVar.SalesOrderToBook.Clear();
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                setup.Dispose();
+            }
+        }
+
+        // Salgsordre: a draft with two product lines, opened again with Indlæs, opens with no dialog or message; the empty
+        // new line that Down opens below them, left by a click on the first line, becomes no text line; the draft books.
+        [Fact]
+        public void Draft_opened_with_Indlaes_and_left_from_its_empty_new_line_makes_no_text_line_and_books()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            MainFormHost.Dialogs.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
+            DateTime workDate = GlobalVar.WorkDate;
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            GlobalVar.WorkDate = DateTime.Today;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Shared_forms.BookSalesOrderPrompt book) book.CbPayment.Value = 1;
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                    for (int i = 0; i < 2; i++)
+                    {
+                        TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                        TypeCell(grid, "Antal", "2", Keys.Tab);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    }
+                    Tool(form, "udlæs");
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                    // Any other dialog (the long-text dialog, a message) is closed as its user would cancel it, and noted.
+                    MainFormHost.Dialogs.Clear();
+                    Tool(form, "indlæs");
+                    Press(grid, Keys.Down);
+                    Assert.Equal("", Convert.ToString(grid.ActiveRow.Cells["VareNr"].Value));
+                    Click(grid, grid.Rows[0], "Antal");
+                    Assert.Empty(MainFormHost.Dialogs);
+                    Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(grid));
+                    Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                var posted = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT l.LinieType, l.VareNr FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", Conn).Fill(posted);
+                Assert.Equal("1:PT-1|1:PT-1", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1])));
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally

@@ -218,7 +218,7 @@ namespace Landaro.Tests
                         typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, 0x20A, (IntPtr)(-120 << 16), (IntPtr)((100 << 16) | 100)) });
                     SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "SerieNavn");
                     SalesOrderJobTests.Press(grid, Keys.F2);
-                    SalesOrderJobTests.Click(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last(), "Bilag");
+                    SalesOrderJobTests.Click(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Last(r => !r.IsAddRow), "Bilag");
                     SalesOrderJobTests.Type(grid, "42");
                     SalesOrderJobTests.Press(grid, Keys.Enter);
                     Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem").PerformClick();

@@ -303,6 +303,54 @@ namespace Landaro.Tests
             }
         }
 
+        // A new line: XX-999 typed as its number and the other line clicked, "Vare findes ikke!" answered No, the number
+        // cleared and the other line clicked again: the line holds no product and no amount, and Udlæs stores the order
+        // with the other line's subtotal.
+        [Fact]
+        public void Cleared_product_number_leaves_the_line_without_a_product()
+        {
+            string clean = "DELETE FROM Vare WHERE VareNr = 'WS-8';";
+            Exec(clean + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active) VALUES (1, 'WS-8', 1, 'Cirkulationspumpe', 400, 1000, 400, 10, 2, 0, 'stk', 0, 1);");
+            ProductTools.GetStaticProductsList(true);
+            var questions = new System.Collections.Generic.List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.GetType().Name != "MessageBoxForm" || f.DialogResult != DialogResult.None) return false;
+                questions.Add(PosSaleJobTests.MessageText(f));
+                f.DialogResult = DialogResult.No;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", Customer);
+                    AddLine(form, "WS-8", 2);
+                    Call(form, "InsertNewLine", new object[] { null });
+                    var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridLines");
+                    var line = lines.ActiveRow;
+                    var other = lines.Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == "WS-8");
+                    // XX-999 typed in the number cell, and the other line clicked.
+                    SalesOrderJobTests.Click(lines, line, "VareNr");
+                    SalesOrderJobTests.Type(lines, "XX-999");
+                    SalesOrderJobTests.Click(lines, other, "Antal");
+                    Assert.Contains(questions, q => q.StartsWith("Vare findes ikke!"));
+                    // The number cleared (Ctrl+A, BackSpace), and the other line clicked again.
+                    lines.InnerView.EditingControl.Text = "";
+                    SalesOrderJobTests.Click(lines, other, "Antal");
+
+                    Assert.Equal("||0|0", line.Cells["VareNr"].Text + "|" + line.Cells["Betegnelse"].Text + "|" + Convert.ToDecimal(line.Cells["Pris"].Value).ToString("0.##") + "|" + Convert.ToDecimal(line.Cells["Ialt"].Value).ToString("0.##"));
+                    Tool(form, "udlæs");
+                    Assert.Equal(2000m, Convert.ToDecimal(Exec("SELECT Subtotal FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1'")));
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
+
         [Fact]
         public void Pick_list_tool_prints_the_orders_material_lines_through_its_layout()
         {

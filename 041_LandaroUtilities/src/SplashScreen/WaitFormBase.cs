@@ -68,10 +68,9 @@ namespace SplashScreen
             set { _owner = value; }
         }
 
-        /// <summary>Shows the form and paints it at once.</summary>
+        /// <summary>Shows the form and paints it at once; one already disposed (callers show theirs again after it) shows nothing.</summary>
         public new void Show()
         {
-            if (IsDisposed) throw new ObjectDisposedException(GetType().Name);
             OnUi(() => { base.Show(); Refresh(); });
         }
 

@@ -198,6 +198,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (cell == null || ReadOnly || Text == shown || Text == cell.Text || Parent is UltraGridRowEditTemplate { IsShown: false }) return;
 			var row = cell.Row;
 			cell.Value = Text;
+			row.AddedUnmodified = false;
 			// A value typed into the template add row adds the row, which the template then edits.
 			if (row.IsTemplateAddRow && Parent is UltraGridRowEditTemplate t) t.Follow(row.Band?.Grid?.ActiveRow);
 		}

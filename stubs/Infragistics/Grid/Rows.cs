@@ -97,6 +97,7 @@ namespace Infragistics.Win.UltraWinGrid
 			var ins = new BeforeRowInsertEventArgs(band, parentRow);
 			grid?.FireBeforeRowInsert(ins);
 			if (ins.Cancel) return null;
+			grid?.DropUnmodified();
 			var list = source;
 			if (list == null) return null;
 			object item;
@@ -244,7 +245,9 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool IsAddRowCore { get; set; }
 		internal bool IsTemplateCore { get; set; }
 		public bool IsTemplateAddRow => IsTemplateCore;
-		public bool IsUnmodifiedTemplateAddRow => IsTemplateCore;
+		public bool IsUnmodifiedTemplateAddRow => IsTemplateCore || AddedUnmodified;
+		// An add-row that a click on the template add row added, not yet modified by the user.
+		internal bool AddedUnmodified { get; set; }
 		public bool IsDataRow => true;
 		public bool IsFilterRow => this is UltraGridFilterRow;
 		public bool IsActiveRow => Grid?.ActiveRow == this;

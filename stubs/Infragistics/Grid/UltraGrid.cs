@@ -54,7 +54,10 @@ namespace Infragistics.Win.UltraWinGrid
 				if (syncing || e.RowIndex < 0) return;
 				var c = CellOrAddAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
 				if (c == null) return;
-				ActiveCell = c;
+				// A click on a cell of the template add row adds its item to the list at once: the new row, the list's current
+				// item, is the row clicked, unmodified until the user types into it.
+				if (c.Row.IsTemplateAddRow && AddAllowed() && AddEdited(c.Column) is UltraGridRow added) { added.AddedUnmodified = true; c = added.Cells[c.Column]; }
+				else ActiveCell = c;
 				OnClickCell(new ClickCellEventArgs(c));
 				if (c.Column.Style == ColumnStyle.Button || c.Column.Style == ColumnStyle.EditButton) OnClickCellButton(new CellEventArgs(c));
 			};
@@ -71,6 +74,7 @@ namespace Infragistics.Win.UltraWinGrid
 			EventHandler typed = (s, e) =>
 			{
 				if (syncing || view.CurrentCell == null) return;
+				if (ActiveRow != null) ActiveRow.AddedUnmodified = false;
 				if (view.CurrentCell.RowIndex == viewRows.Count && view.CurrentCell.ColumnIndex < viewColumns.Count && AddAllowed())
 				{
 					AddEdited(viewColumns[view.CurrentCell.ColumnIndex]);

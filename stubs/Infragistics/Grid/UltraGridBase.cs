@@ -410,16 +410,28 @@ namespace Infragistics.Win.UltraWinGrid
 			OnBeforeRowsDeleted(e);
 			if (e.Cancel) return false;
 			if (e.DisplayPromptMsg && !PromptDelete(toDelete.Length)) return false;
-			foreach (var r in toDelete)
-			{
-				var list = r.ParentCollection.source;
-				if (r.ListObject is DataRowView drv) drv.Delete();
-				else if (list != null && !list.IsReadOnly && !list.IsFixedSize) list.Remove(r.ListObject);
-				r.ParentCollection.RemoveRow(r);
-			}
+			foreach (var r in toDelete) Drop(r);
 			OnAfterRowsDeleted(EventArgs.Empty);
 			RequestSync();
 			return true;
+		}
+
+		// An add-row that a click on the template add row added and that the user left unmodified is not committed: it
+		// leaves the list as another row is activated or added.
+		internal void DropUnmodified()
+		{
+			if (activeRow == null || !activeRow.AddedUnmodified) return;
+			fromCurrency = true;
+			try { Drop(activeRow); } finally { fromCurrency = false; }
+		}
+
+		// A row's item taken out of the bound list.
+		private static void Drop(UltraGridRow r)
+		{
+			var list = r.ParentCollection.source;
+			if (r.ListObject is DataRowView drv) drv.Delete();
+			else if (list != null && !list.IsReadOnly && !list.IsFixedSize) list.Remove(r.ListObject);
+			r.ParentCollection.RemoveRow(r);
 		}
 
 		protected virtual bool PromptDelete(int count) =>
@@ -452,11 +464,12 @@ namespace Infragistics.Win.UltraWinGrid
 					var ce = new CancelEventArgs();
 					OnBeforeRowDeactivate(ce);
 					if (ce.Cancel) return;
-					UpdateRow(activeRow);
+					if (activeRow?.AddedUnmodified == true) DropUnmodified();
+					else UpdateRow(activeRow);
 				}
-				// The template add row becomes a row of the list, activated with its events, as a value is typed into it;
-				// a row added so is the data source's current item already as its activation begins, and the active row
-				// while the bound controls take its values (as the template add row it came from is).
+				// The template add row becomes a row of the list, activated with its events, as a click lands on it or a value is
+				// typed into it; a row added so is the data source's current item already as its activation begins, and the active
+				// row while the bound controls take its values (as the template add row it came from is).
 				bool events = value != null && !value.IsTemplateAddRow;
 				if (events && value.IsAddRow && currency != null && !fromCurrency && value.ListIndex < currency.Count)
 				{
