@@ -26,6 +26,40 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
+        // What the login and the start leave for booking customer PT-D1's order (the customer active with its VAT code, the
+        // work date, the period list to load, the lists in memory), its orders deleted first; the action returned deletes
+        // them again and puts the work date and the period list back.
+        private static Action StartBooking()
+        {
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
+            DateTime workDate = GlobalVar.WorkDate;
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
+            GlobalVar.WorkDate = DateTime.Today;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            return () =>
+            {
+                GlobalVar.SalesOrderToBook.Clear();
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            };
+        }
+
+        // The main form's task loop (the queued bookings) run on its own thread, as the program runs it, the UI's messages
+        // pumped meanwhile (three minutes at most).
+        private static void RunQueues(MainformLandaro main)
+        {
+            var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
+            loop.Start();
+            for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+        }
+
         private static string Lines(UltraGrid grid) =>
             string.Join("|", grid.Rows.Where(r => Convert.ToString(r.Cells["id"].Value) != "").Select(r => r.Cells["LinieType"].Value + ":" + r.Cells["VareNr"].Value + ":" + r.Cells["Betegnelse"].Value));
 
@@ -255,9 +289,7 @@ namespace Landaro.Tests
                 }
 
                 // The main form's task loop posts the queue, on a thread of its own as the loop runs it.
-                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
 
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.VareNr, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
@@ -312,9 +344,7 @@ namespace Landaro.Tests
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == credit);
                 }
-                loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
                 Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")));
             }
             finally
@@ -338,17 +368,7 @@ namespace Landaro.Tests
             MainFormHost.Errors.Clear();
             MainFormHost.Dialogs.Clear();
             var setup = new PostingTests();
-            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
-            DateTime workDate = GlobalVar.WorkDate;
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
-            GlobalVar.WorkDate = DateTime.Today;
-            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
-            Functions.InMemoryLists.Customers(true);
-            ProductTools.GetStaticProductsList(true);
+            Action end = StartBooking();
             MainFormHost.OnDialog = f =>
             {
                 if (f is Functions.search_form_debitor pick)
@@ -378,9 +398,7 @@ namespace Landaro.Tests
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }
-                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
                 Assert.Equal(375m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")));
                 using (var preview = main.MdiChildren.Except(open).OfType<Reports.PreviewReport>().Single())
                     Assert.Equal("DebitorFakKre_dk.frx|Faktura", Path.GetFileName(preview.previewControl.Report.FileName) + "|" + preview.previewControl.Report.GetParameterValue("DocType"));
@@ -391,10 +409,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
-                GlobalVar.SalesOrderToBook.Clear();
-                Exec(Clean);
-                GlobalVar.WorkDate = workDate;
-                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                end();
                 setup.Dispose();
             }
         }
@@ -408,17 +423,7 @@ namespace Landaro.Tests
             MainformLandaro main = MainFormHost.Main;
             MainFormHost.Errors.Clear();
             var setup = new PostingTests();
-            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
-            DateTime workDate = GlobalVar.WorkDate;
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
-            GlobalVar.WorkDate = DateTime.Today;
-            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
-            Functions.InMemoryLists.Customers(true);
-            ProductTools.GetStaticProductsList(true);
+            Action end = StartBooking();
             bool okShown = false;
             MainFormHost.OnDialog = f =>
             {
@@ -470,9 +475,7 @@ namespace Landaro.Tests
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }
-                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.LinieType, l.VareNr, l.Betegnelse, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", Conn).Fill(posted);
                 Assert.Equal("1:PT-1:Posting vare:200.00|0::Levering fredag:0.00|2:1090:Gebyrer, salg:50.00", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r =>
@@ -486,10 +489,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
-                GlobalVar.SalesOrderToBook.Clear();
-                Exec(Clean);
-                GlobalVar.WorkDate = workDate;
-                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                end();
                 setup.Dispose();
             }
         }
@@ -562,17 +562,7 @@ namespace Landaro.Tests
             MainformLandaro main = MainFormHost.Main;
             MainFormHost.Errors.Clear();
             var setup = new PostingTests();
-            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
-            DateTime workDate = GlobalVar.WorkDate;
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
-            GlobalVar.WorkDate = DateTime.Today;
-            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
-            Functions.InMemoryLists.Customers(true);
-            ProductTools.GetStaticProductsList(true);
+            Action end = StartBooking();
             var opened = new System.Collections.Generic.List<string>();
             MainFormHost.OnDialog = f =>
             {
@@ -612,9 +602,7 @@ namespace Landaro.Tests
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }
-                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.VareNr, l.Betegnelse, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1 ORDER BY l.LinieNr", Conn).Fill(posted);
                 Assert.Equal("PT-1:Posting vare:200.00|PT-1:Posting vare:200.00", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1] + ":" + Convert.ToDecimal(r[2]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
@@ -623,10 +611,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
-                GlobalVar.SalesOrderToBook.Clear();
-                Exec(Clean);
-                GlobalVar.WorkDate = workDate;
-                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                end();
                 setup.Dispose();
             }
         }
@@ -640,17 +625,7 @@ namespace Landaro.Tests
             MainFormHost.Errors.Clear();
             MainFormHost.Dialogs.Clear();
             var setup = new PostingTests();
-            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
-                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Debpost WHERE KontoNr = 'PT-D1'";
-            DateTime workDate = GlobalVar.WorkDate;
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'");
-            GlobalVar.WorkDate = DateTime.Today;
-            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
-            Functions.InMemoryLists.Customers(true);
-            ProductTools.GetStaticProductsList(true);
+            Action end = StartBooking();
             MainFormHost.OnDialog = f =>
             {
                 if (f is Functions.search_form_debitor pick)
@@ -687,9 +662,7 @@ namespace Landaro.Tests
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }
-                var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
-                loop.Start();
-                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+                RunQueues(main);
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.LinieType, l.VareNr FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", Conn).Fill(posted);
                 Assert.Equal("1:PT-1|1:PT-1", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1])));
@@ -698,10 +671,7 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
-                GlobalVar.SalesOrderToBook.Clear();
-                Exec(Clean);
-                GlobalVar.WorkDate = workDate;
-                GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+                end();
                 setup.Dispose();
             }
         }
