@@ -177,10 +177,9 @@ namespace Landaro.Shared_forms
                         }
                         else
                         {
-                            // Types the display text into tbVareNo, which already has focus.
-                            // SendKeys is queued input, so that control receives it after this
-                            // handler returns.
-                            System.Windows.Forms.SendKeys.Send(tbDisplay.Text);
+                            // Types the display text into tbVareNo, which already has focus, at its
+                            // caret, before the Tab sent below moves on.
+                            tbVareNo.SelectedText = tbDisplay.Text;
                         }
 
                         // One connection serves every lookup and discount query in this block and
@@ -408,8 +407,9 @@ namespace Landaro.Shared_forms
                                     // The discount lookup below is keyed by item number, so the
                                     // barcode is swapped for the item's VareNr first.
                                     strVare = _dtVare.Rows[0]["VareNr"].ToString();
-                                    // Unlike the number branch, this branch does not write VareNr
-                                    // into tbVareNo. That field keeps the keystrokes sent earlier.
+                                    // As in the number branch, the line carries the stored VareNr,
+                                    // not the scanned code.
+                                    tbVareNo.Text = strVare;
                                     tbBeskrivelse.Text = _dtVare.Rows[0]["Navn"].ToString();
                                     if (TouchKeyCashRegisterWhite1.pbReturSale.Visible == true)
                                     {

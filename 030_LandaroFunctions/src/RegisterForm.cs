@@ -110,7 +110,7 @@ namespace Landaro.Functions
         {
             if (gridRegister.ActiveRow != null && gridRegister.ActiveRow.ListObject is DataRowView view)
             {
-                view.Row.Delete();
+                view.Delete();
             }
         }
 

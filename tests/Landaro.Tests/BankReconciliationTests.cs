@@ -119,7 +119,25 @@ namespace Landaro.Tests
         }
 
         [Fact]
-        public void The_statement_lines_left_open_become_lines_of_the_chosen_journal_against_the_bank_account()
+        public void The_statement_lines_left_open_become_lines_of_the_chosen_journal_against_the_bank_account() => JournalLinesWritten(null);
+
+        // The journal lines are a plain list, which offers the grid no add row: a click just below the last line (where a
+        // grid over a list that adds shows its add row), then one on line 1, leave the lines as they are to be written.
+        [Fact]
+        public void A_click_below_the_journal_lines_and_then_on_line_1_leaves_the_lines_to_be_written() => JournalLinesWritten(form =>
+        {
+            var grid = Field<UltraGrid>(form, "GridJournal");
+            Application.DoEvents();
+            var last = grid.InnerView.GetRowDisplayRectangle(grid.Rows.Count - 1, false);
+            foreach (int msg in new[] { 0x201, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView,
+                    new object[] { Message.Create(grid.InnerView.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(((last.Bottom + last.Height / 2) << 16) | (last.Left + 100))) });
+            SalesOrderJobTests.Click(grid, grid.Rows[0], "Tekst");
+        });
+
+        // "Opret kladde" goes to the journal-lines tab, where the journal and its account are chosen, "Vis kladde" shows the
+        // statement lines left open, the user's clicks are made there, and "Opret kladde" writes the lines.
+        private static void JournalLinesWritten(Action<Landaro.Shared_forms.BankReconciliation> clicks)
         {
             _ = MainFormHost.Main;
             CleanUp();
@@ -139,7 +157,9 @@ namespace Landaro.Tests
                     Call(form, "BtnReconcile_Click");
                     Field<UltraCombo>(form, "CbJournal").Value = journal;
                     Field<UltraCombo>(form, "CbJournalAccount").Value = Expense;
+                    Call(form, "BtnShowLedger_Click");
                     Call(form, "BtnShowJounalLines_Click");
+                    clicks?.Invoke(form);
                     Call(form, "BtnCreateJournal_Click");
                     // The reconciled posting's unawaited save ends before the rows are cleaned up.
                     for (int i = 0; i < 100 && Exec("SELECT Reconciled FROM Finansposter WHERE Company = 1 AND KontoNr = '" + Account + "' AND Tekst = 'Husleje'") is DBNull; i++)

@@ -36,7 +36,7 @@ namespace Landaro.Tests
         {
             _ = MainFormHost.Main;
             CleanUp();
-            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'POS-1', 'Kontantkunde', 1)");
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'POS-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1)");
             Exec("INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning) VALUES (1, 1, 'Kasse 1', 0, 'POS-1', 500)");
         }
 
@@ -451,6 +451,66 @@ namespace Landaro.Tests
                 MainFormHost.OnDialog = null;
                 till?.Dispose();
                 Exec(clean);
+            }
+        }
+
+        // An item scanned by its barcode ("2*" and the code on the display, ended with Enter), F3 and the payment: the line
+        // carries the item's number and quantity 2, and is stored, invoiced and booked as a sale by number is.
+        [Fact]
+        public void Item_scanned_by_its_barcode_is_sold_under_its_number()
+        {
+            MakeRegister();
+            const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 1); DELETE FROM PosPayLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 1);"
+                + " DELETE FROM PosKart WHERE KasseNo = 1; DELETE FROM Medarbejder WHERE PosUserId = 98; DELETE FROM Vare WHERE VareNr = 'PB-V1'; DELETE FROM InvenTransactions WHERE item_number = 'PB-V1';"
+                + " DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'POS-1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'POS-1'; DELETE FROM Debpost WHERE KontoNr = 'POS-1';"
+                + " DELETE FROM Finansposter WHERE Tekst LIKE '%(D:POS-1 %'";
+            Exec(clean);
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active, Barcode) VALUES (1, 'PB-V1', 1, 'Kaffe', 40, 100, 2, 1, '5701234567892');"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 98, 'Ole')");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            var messages = new List<string>();
+            LandaroPosSale2 till = null;
+            try
+            {
+                till = OpenTill(messages);
+                Field<RichTextBox>(till, "TbxEmployeeNo").Text = "98";
+                Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is NorroNixShow pay)
+                    {
+                        try
+                        {
+                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = 250m;
+                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
+                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
+                            messages.Add("paid " + pay.DialogResult);
+                        }
+                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        return true;
+                    }
+                    messages.Add(MessageText(f));
+                    return false;
+                };
+                Display(till, "2*5701234567892");
+                foreach (Keys key in new[] { Keys.F3, Keys.F8 })
+                {
+                    GridFunction.send_key(Field<Control>(till, "tbDisplay"), key);
+                    Application.DoEvents();
+                }
+                Assert.Equal(new[] { "paid OK" }, messages);
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("PB-V1|2.00000|1|250.00", Convert.ToString(Exec("SELECT l.ItemNumber + '|' + CAST(l.ItemQuantity AS varchar(20)) + '|' + CAST((SELECT COUNT(*) FROM FAKLIN x WHERE x.FakHvd_id = h.id) AS varchar(5))"
+                    + " + '|' + CAST((SELECT SUM(d.BelobRV) FROM Debpost d WHERE d.KontoNr = 'POS-1' AND d.BilagsNr = h.BilagsNr) AS varchar(20))"
+                    + " FROM PosKart k JOIN PosLine l ON l.Id = k.Id JOIN FAKHVD h ON h.Alfa1 = 'Pos ' + CAST(k.BonNo AS varchar(10)) AND h.FakKundeNr = 'POS-1' WHERE k.KasseNo = 1 AND k.BonNo > 0")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                till?.Dispose();
+                Exec(clean);
+                CleanUp();
             }
         }
 

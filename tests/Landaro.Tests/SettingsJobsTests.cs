@@ -199,6 +199,40 @@ namespace Landaro.Tests
             }
         }
 
+        // "Byer / postnr": a row typed on the add row (ended with Return) and "Slet" pressed before it was left, then another
+        // still in its editor and "Slet": both leave the screen, the editor with them, and "Gem" stores neither.
+        [Fact]
+        public void Register_screen_deletes_a_row_still_being_added()
+        {
+            MainFormHost.Main.ToString();
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", "Byer / postnr", "", 1))
+                {
+                    var grid = form.gridRegister;
+                    var tools = Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().ToList();
+                    foreach (Keys end in new[] { Keys.Enter, Keys.None })
+                    {
+                        SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "PostNr");
+                        SalesOrderJobTests.TypeCell(grid, "PostNr", "9964", Keys.Tab, true);
+                        SalesOrderJobTests.Type(grid, "SJ-C");
+                        Assert.True(grid.InnerView.IsCurrentCellInEditMode);
+                        if (end != Keys.None) SalesOrderJobTests.Press(grid, end);
+                        tools.Single(i => i.Text == "Slet").PerformClick();
+                        Application.DoEvents();
+                        Assert.False(grid.InnerView.IsCurrentCellInEditMode);
+                        Assert.Equal("8000", string.Join("|", grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Select(r => r.Cells["PostNr"].Value)));
+                    }
+                    tools.Single(i => i.Text == "Gem").PerformClick();
+                }
+                Assert.Equal("8000", PurchasePostingJobTests.Rows("SELECT PostNr FROM ZIP ORDER BY PostNr", ""));
+            }
+            finally
+            {
+                Exec("DELETE FROM ZIP WHERE PostNr = '9964'");
+            }
+        }
+
         // Nummerserier (30 seeded rows) scrolled to its end with the mouse wheel: with the add row's cell open, a click on
         // the row above it edits that row: the correction typed there is stored by "Gem", and no row is added.
         [Fact]

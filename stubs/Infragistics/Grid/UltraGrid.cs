@@ -378,12 +378,12 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridCell CellOrAddAt(int rowIndex, int colIndex) => CellAt(rowIndex, colIndex) ??
 			(rowIndex == viewRows.Count && colIndex >= 0 && colIndex < viewColumns.Count && view.AllowUserToAddRows ? Rows.TemplateAddRow?.Cells[viewColumns[colIndex]] : null);
 
-		// Only the template and fixed add-row modes show the add row; with Yes the screen's own code adds the rows.
+		// Only the template and fixed add-row modes show the add row; with Yes the screen's own code adds the rows. The add
+		// row adds through the binding list's AddNew: a plain list (List<T>, no IBindingList) offers none.
 		private bool AddAllowed()
 		{
 			if (Rows.TemplateAddRow == null || DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False) return false;
-			var list = Rows.source;
-			return list is System.ComponentModel.IBindingList bl ? bl.AllowNew : list != null && !list.IsReadOnly && !list.IsFixedSize;
+			return Rows.source is System.ComponentModel.IBindingList bl && bl.AllowNew;
 		}
 
 		// The click action of a column's cells: its own, else its band's, else the layout's; Edit where none is set.
@@ -444,8 +444,8 @@ namespace Infragistics.Win.UltraWinGrid
 			switch (action)
 			{
 				case UltraGridAction.NextRow: case UltraGridAction.BelowRow: case UltraGridAction.BelowCell: case UltraGridAction.NextRowByFilter:
-					// Below the last row stands the template add row, where the band has one.
-					if (i + 1 >= visible.Count && ActiveRow != null && !ActiveRow.IsTemplateAddRow && Rows.TemplateAddRow is UltraGridRow add) { MoveTo(add); return true; }
+					// Below the last row stands the template add row, where the grid offers one.
+					if (i + 1 >= visible.Count && ActiveRow != null && !ActiveRow.IsTemplateAddRow && AddAllowed() && Rows.TemplateAddRow is UltraGridRow add) { MoveTo(add); return true; }
 					if (i + 1 >= visible.Count || ActiveRow?.IsTemplateAddRow == true) return false;
 					MoveTo(visible[i + 1]); return true;
 				case UltraGridAction.PrevRow: case UltraGridAction.AboveRow: case UltraGridAction.AboveCell: case UltraGridAction.ActivateCellAbove:
@@ -519,8 +519,8 @@ namespace Infragistics.Win.UltraWinGrid
 			var visible = Rows.Where(r => r.IsVisible).ToList();
 			// The template add row stands below the last row: Tab from its last cell leaves the grid.
 			int ri = (ActiveRow.IsTemplateAddRow ? visible.Count : visible.IndexOf(ActiveRow)) + step;
-			// Past the last row stands the template add row, where the band has one.
-			var next = ri >= 0 && ri < visible.Count ? visible[ri] : ri == visible.Count && step > 0 ? Rows.TemplateAddRow : null;
+			// Past the last row stands the template add row, where the grid offers one.
+			var next = ri >= 0 && ri < visible.Count ? visible[ri] : ri == visible.Count && step > 0 && AddAllowed() ? Rows.TemplateAddRow : null;
 			if (next == null || next == ActiveRow) return false;
 			ActiveRow = next;
 			if (ActiveRow == null) return false;
@@ -570,6 +570,14 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (!IsHandleCreated || syncing) return;
 			_ = ActiveRow; // the grid shown: its current row becomes active if none is
+			// A row that left the list while its cell was edited takes its edit with it, unwritten; the focus stays on the grid.
+			if (view.IsCurrentCellInEditMode && view.CurrentCell.RowIndex < viewRows.Count && !Rows.Contains(viewRows[view.CurrentCell.RowIndex]))
+			{
+				bool focused = view.EditingControl?.ContainsFocus == true;
+				pushing = true;
+				try { view.CancelEdit(); view.EndEdit(); } finally { pushing = false; }
+				if (focused) view.Focus();
+			}
 			if (view.IsCurrentCellInEditMode) { resyncAfterEdit = true; view.Invalidate(); return; }
 			syncing = true;
 			try
