@@ -45,6 +45,20 @@ namespace Landaro.Tests
             Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
 
         // Opens the till through the menu key; the register picker is answered with register 1.
+        // The clerk picks the pay type (null: the one the payment window shows), types the amount and closes the payment.
+        private static DialogResult Pay(NorroNixShow pay, string payType, decimal amount)
+        {
+            try
+            {
+                if (payType != null) Field<Control>(pay, "ucbPayType").Text = payType;
+                Field<UltraNumericEditor>(pay, "TbxPayNow").Value = amount;
+                Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
+                Call(pay, "buOk_Click", pay, EventArgs.Empty);
+                return pay.DialogResult;
+            }
+            finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+        }
+
         private static LandaroPosSale2 OpenTill(List<string> messages)
         {
             bool picked = false;
@@ -192,15 +206,7 @@ namespace Landaro.Tests
                 if (f is NorroNixShow pay)
                 {
                     // The clerk picks the pay type, types the amount due and closes the payment.
-                    try
-                    {
-                        Field<Control>(pay, "ucbPayType").Text = payWith;
-                        Field<UltraNumericEditor>(pay, "TbxPayNow").Value = payAmount;
-                        Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
-                        Call(pay, "buOk_Click", pay, EventArgs.Empty);
-                        messages.Add("paid " + payWith + " " + pay.DialogResult);
-                    }
-                    finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                    messages.Add("paid " + payWith + " " + Pay(pay, payWith, payAmount));
                     return true;
                 }
                 messages.Add(MessageText(f));
@@ -289,15 +295,8 @@ namespace Landaro.Tests
                     if (f is NorroNixShow pay)
                     {
                         // The pay type is left as the window shows it.
-                        try
-                        {
-                            messages.Add("pay type " + Field<Control>(pay, "ucbPayType").Text);
-                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = 187.5m;
-                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
-                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
-                            messages.Add("paid " + pay.DialogResult);
-                        }
-                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        messages.Add("pay type " + Field<Control>(pay, "ucbPayType").Text);
+                        messages.Add("paid " + Pay(pay, null, 187.5m));
                         return true;
                     }
                     messages.Add(MessageText(f));
@@ -408,15 +407,7 @@ namespace Landaro.Tests
                     }
                     if (f is NorroNixShow pay)
                     {
-                        try
-                        {
-                            Field<Control>(pay, "ucbPayType").Text = "PD-Kontant";
-                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = key == "actionbutton_payout" ? -amount : amount;
-                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
-                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
-                            messages.Add("paid " + pay.DialogResult);
-                        }
-                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        messages.Add("paid " + Pay(pay, "PD-Kontant", key == "actionbutton_payout" ? -amount : amount));
                         return true;
                     }
                     messages.Add(MessageText(f));
@@ -480,14 +471,7 @@ namespace Landaro.Tests
                 {
                     if (f is NorroNixShow pay)
                     {
-                        try
-                        {
-                            Field<UltraNumericEditor>(pay, "TbxPayNow").Value = 250m;
-                            Call(pay, "buMakeBetaling_Click", pay, EventArgs.Empty);
-                            Call(pay, "buOk_Click", pay, EventArgs.Empty);
-                            messages.Add("paid " + pay.DialogResult);
-                        }
-                        finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
+                        messages.Add("paid " + Pay(pay, null, 250m));
                         return true;
                     }
                     messages.Add(MessageText(f));
