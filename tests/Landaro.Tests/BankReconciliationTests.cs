@@ -129,9 +129,7 @@ namespace Landaro.Tests
             var grid = Field<UltraGrid>(form, "GridJournal");
             Application.DoEvents();
             var last = grid.InnerView.GetRowDisplayRectangle(grid.Rows.Count - 1, false);
-            foreach (int msg in new[] { 0x201, 0x202 })
-                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView,
-                    new object[] { Message.Create(grid.InnerView.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)(((last.Bottom + last.Height / 2) << 16) | (last.Left + 100))) });
+            SalesOrderJobTests.ClickAt(grid.InnerView, last.Left + 100, last.Bottom + last.Height / 2);
             SalesOrderJobTests.Click(grid, grid.Rows[0], "Tekst");
         });
 

@@ -230,9 +230,7 @@ namespace Landaro.Tests
                 SalesOrderJobTests.Click(grid, grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["DKontoNr"].Value) == "97102"), "Tekst");
                 SalesOrderJobTests.TypeCell(grid, "Tekst", "Husleje dec", Keys.Tab, true);
                 var box = Field<UltraTextEditor>(form, "tb_eksternt_bilagsnr");
-                foreach (int msg in new[] { 0x201, 0x202 })
-                    typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { Message.Create(box.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)0x50005) });
-                Application.DoEvents();
+                SalesOrderJobTests.ClickAt(box, 5, 5);
                 MainFormHost.OnDialog = f => f is PromptMessage && (f.DialogResult = DialogResult.Yes) == DialogResult.Yes;
                 try { Press(form, "bogforkladde"); }
                 finally { MainFormHost.OnDialog = null; }

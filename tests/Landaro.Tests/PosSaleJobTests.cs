@@ -44,7 +44,6 @@ namespace Landaro.Tests
         internal static string MessageText(Form f) =>
             Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f));
 
-        // Opens the till through the menu key; the register picker is answered with register 1.
         // The clerk picks the pay type (null: the one the payment window shows), types the amount and closes the payment.
         private static DialogResult Pay(NorroNixShow pay, string payType, decimal amount)
         {
@@ -59,6 +58,7 @@ namespace Landaro.Tests
             finally { if (pay.DialogResult != DialogResult.OK) pay.Close(); }
         }
 
+        // Opens the till through the menu key; the register picker is answered with register 1.
         private static LandaroPosSale2 OpenTill(List<string> messages)
         {
             bool picked = false;

@@ -97,9 +97,14 @@ namespace Landaro.Tests
             var view = grid.InnerView;
             Application.DoEvents();
             var r = view.GetCellDisplayRectangle(column == null ? -1 : view.Columns[column].Index, row.IsTemplateAddRow ? view.NewRowIndex : row.VisibleIndex, false);
-            var at = (IntPtr)(((r.Top + r.Height / 2) << 16) | (r.Left + r.Width / 2));
+            ClickAt(view, r.Left + r.Width / 2, r.Top + r.Height / 2);
+        }
+
+        // A user's click at a point of a control, through its window's button down and up messages.
+        internal static void ClickAt(Control control, int x, int y)
+        {
             foreach (int msg in new[] { 0x201, 0x202 })
-                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), (IntPtr)((y << 16) | x)) });
             Application.DoEvents();
         }
 

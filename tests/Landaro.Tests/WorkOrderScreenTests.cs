@@ -248,10 +248,7 @@ namespace Landaro.Tests
                 string count = "SELECT COUNT(*) FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'WS-D1')";
                 Assert.Equal(0, Convert.ToInt32(Exec(count)));
 
-                var at = (IntPtr)(((view.Height - 10) << 16) | (view.Width / 2));
-                foreach (int msg in new[] { 0x201, 0x202 })
-                    typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x201 ? 1 : 0), at) });
-                Application.DoEvents();
+                SalesOrderJobTests.ClickAt(view, view.Width / 2, view.Height - 10);
                 Assert.Equal(1, Convert.ToInt32(Exec(count)));
                 Assert.Equal(1, lines.Rows.Count);
                 Assert.Empty(MainFormHost.Errors);
