@@ -233,6 +233,39 @@ namespace Landaro.Tests
             }
         }
 
+        // "Byer / postnr": a row typed on the add row, left by Tab from its last cell (the cursor on the add row) and stored
+        // by "Gem"; then a row typed on the add row and ended with Return stands right above the add row, and the add row
+        // clicked takes the next row: "Gem" stores each row with its own values.
+        [Fact]
+        public void Register_screen_adds_rows_on_its_add_row_after_gem()
+        {
+            MainFormHost.Main.ToString();
+            Exec("DELETE FROM ZIP WHERE PostNr IN ('9953', '9954', '9955')");
+            try
+            {
+                using (var form = MainFormHost.Open<RegisterForm>("Settings", "Byer / postnr", "", 1))
+                {
+                    var grid = form.gridRegister;
+                    var gem = Field<ToolStrip>(form, "toolStrip").Items.Cast<ToolStripItem>().Single(i => i.Text == "Gem");
+                    foreach (string postNr in new[] { "9953", "9954", "9955" })
+                    {
+                        Application.DoEvents();
+                        Assert.Equal(grid.Rows.Count, grid.InnerView.NewRowIndex);
+                        SalesOrderJobTests.Click(grid, grid.Rows.TemplateAddRow, "PostNr");
+                        SalesOrderJobTests.TypeCell(grid, "PostNr", postNr, Keys.Tab, true);
+                        SalesOrderJobTests.TypeCell(grid, "By", "SJ-" + postNr, postNr == "9953" ? Keys.Tab : Keys.Enter, true);
+                        if (postNr == "9953") { SalesOrderJobTests.Press(grid, Keys.Tab); gem.PerformClick(); }
+                    }
+                    gem.PerformClick();
+                }
+                Assert.Equal("8000:Aarhus C|9953:SJ-9953|9954:SJ-9954|9955:SJ-9955", PurchasePostingJobTests.Rows("SELECT PostNr, [By] FROM ZIP ORDER BY PostNr", ":"));
+            }
+            finally
+            {
+                Exec("DELETE FROM ZIP WHERE PostNr IN ('9953', '9954', '9955')");
+            }
+        }
+
         // Nummerserier (30 seeded rows) scrolled to its end with the mouse wheel: with the add row's cell open, a click on
         // the row above it edits that row: the correction typed there is stored by "Gem", and no row is added.
         [Fact]

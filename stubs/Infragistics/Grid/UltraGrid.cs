@@ -586,6 +586,8 @@ namespace Infragistics.Win.UltraWinGrid
 				var cols = band == null ? new List<UltraGridColumn>() : band.Columns.Where(c => !c.Hidden && !c.IsChaptered).OrderBy(c => c.Header.VisiblePosition).ToList();
 				if (!cols.SequenceEqual(viewColumns) || view.Columns.Count != cols.Count)
 				{
+					// Mono's view lets go of its new row being added only as its current cell leaves that row, not as its add row goes.
+					view.CurrentCell = null;
 					view.AllowUserToAddRows = false;
 					view.RowCount = 0;
 					view.Columns.Clear();
