@@ -243,6 +243,34 @@ namespace Landaro.Tests
             }
         }
 
+        // Finans -> Kassekladder: a journal with stored lines opened again (the cursor on the new line that the screen fills),
+        // a click on the form's Eksternt bilagsnr, and Bogfør: the new line nobody typed is not stored, the two lines are booked.
+        [Fact]
+        public void Journal_opened_and_left_for_the_form_stores_no_empty_line_and_is_booked()
+        {
+            CleanJournals();
+            int journal = JournalWithAccounts();
+            try
+            {
+                var form = OpenJournal(journal);
+                TypeLines(form, 250m, -250m);
+                form.Close();
+                form = OpenJournal(journal);
+                SalesOrderJobTests.ClickAt(Field<UltraTextEditor>(form, "tb_eksternt_bilagsnr"), 5, 5);
+                Assert.Equal(2, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
+                MainFormHost.OnDialog = f => f is PromptMessage && (f.DialogResult = DialogResult.Yes) == DialogResult.Yes;
+                try { Press(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+                Assert.Equal("97101;-250|97102;250",
+                    PurchasePostingJobTests.Rows("SELECT KontoNr, BelobRV FROM Finansposter WHERE Company = 1 AND KontoNr IN ('97101', '97102') ORDER BY KontoNr", ";"));
+                if (!form.IsDisposed) form.Close();
+            }
+            finally
+            {
+                CleanJournals();
+            }
+        }
+
         // Finans -> Kassekladder: a stored line's MK (a drop-down list of "", U and I) clicked, `i` typed in it (the screen's
         // key for incoming VAT) and ended with Enter, Tab on through the line: the line keeps "I", and Bogfør books its VAT.
         [Fact]

@@ -246,7 +246,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal bool IsTemplateCore { get; set; }
 		public bool IsTemplateAddRow => IsTemplateCore;
 		public bool IsUnmodifiedTemplateAddRow => IsTemplateCore || AddedUnmodified;
-		// An add-row that a click on the template add row added, not yet modified by the user.
+		// An add-row added from the template add row (by a click, or by a value the code set in its active cell), not yet modified by the user.
 		internal bool AddedUnmodified { get; set; }
 		public bool IsDataRow => true;
 		public bool IsFilterRow => this is UltraGridFilterRow;

@@ -158,7 +158,8 @@ namespace Infragistics.Win.UltraWinGrid
 			view.MouseUp += (s, e) => OnMouseUp(e);
 			view.MouseClick += (s, e) => OnMouseClick(e);
 			view.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
-			view.DoubleClick += (s, e) => OnDoubleClick(e);
+			// The grid's DoubleClick comes after the DoubleClickRow of a row double-clicked (the view raises its cell's after it).
+			view.DoubleClick += (s, e) => BeginInvoke((MethodInvoker)(() => OnDoubleClick(e)));
 			view.Click += (s, e) => OnClick(e);
 			Controls.Add(view);
 			SetStyle(ControlStyles.ContainerControl, true); // the grid takes the focus for its view (UltraGridBase)
@@ -264,8 +265,14 @@ namespace Infragistics.Win.UltraWinGrid
 			PerformAction(UltraGridAction.ExitEditMode);
 		}
 		// A value set on the add-row's active cell adds the row as typing into the cell does: the new row's cell stays
-		// the active cell, its editor open, so that the typing goes on in it.
-		internal override UltraGridRow AddRowFrom(UltraGridCell cell) => cell == ActiveCell ? AddEdited(cell.Column) : base.AddRowFrom(cell);
+		// the active cell, its editor open, so that the typing goes on in it. The value that the code set is no change by the user.
+		internal override UltraGridRow AddRowFrom(UltraGridCell cell)
+		{
+			if (cell != ActiveCell) return base.AddRowFrom(cell);
+			var added = AddEdited(cell.Column);
+			if (added != null) added.AddedUnmodified = true;
+			return added;
+		}
 		private UltraGridRow AddEdited(UltraGridColumn col)
 		{
 			pushing = true;
@@ -352,6 +359,9 @@ namespace Infragistics.Win.UltraWinGrid
 			if (t.IsShown) return t.Row == row;
 			var ui = row.Band.Override.RowEditTemplateUIType != RowEditTemplateUIType.Default ? row.Band.Override.RowEditTemplateUIType : DisplayLayout.Override.RowEditTemplateUIType;
 			if (ui == RowEditTemplateUIType.Default) ui = RowEditTemplateUIType.OnDoubleClickRow | RowEditTemplateUIType.RowSelectorImage;
+			// FixedHideUnused shows the template as the code enters edit mode on a row, in a window of its own (not in the form,
+			// whose grid keeps the focus and its active row behind it).
+			if (ui == RowEditTemplateUIType.FixedHideUnused) { ui = RowEditTemplateUIType.OnEnterEditMode; if (t.DisplayMode == RowEditTemplateDisplayMode.Default) t.DisplayMode = RowEditTemplateDisplayMode.Modeless; }
 			return (ui & trigger) != 0 && t.Show(row);
 		}
 		public event CancelableRowEventHandler BeforeRowExpanded;
@@ -462,7 +472,8 @@ namespace Infragistics.Win.UltraWinGrid
 					if (first != null) ActiveCell = ActiveRow.Cells[first];
 					return true;
 				case UltraGridAction.EnterEditMode: case UltraGridAction.EnterEditModeAndDropdown:
-					if (ActiveCell == null || ActiveCell.IsReadOnly) return false;
+					// An attempt to edit a read-only cell shows the row's template where the band shows it so (as a cell entered does).
+					if (ActiveCell == null || ActiveCell.IsReadOnly) return ActiveCell != null && TemplateOn(RowEditTemplateUIType.OnEnterEditMode, ActiveRow);
 					var bee = new CancelEventArgs(); BeforeEnterEditMode?.Invoke(this, bee); if (bee.Cancel) return false;
 					if (TemplateOn(RowEditTemplateUIType.OnEnterEditMode, ActiveRow)) return true;
 					// The view shows the rows added meanwhile before the active cell's editor opens on them.
@@ -642,12 +653,13 @@ namespace Infragistics.Win.UltraWinGrid
 		// The grid's default update mode (OnRowChangeOrLostFocus): the active row's edits are committed as focus leaves the grid,
 		// before its Leave. The cell edit open in the view ends first, as the view's own Leave ends it. Leave comes only as the
 		// focus moves to another control of the form, not as the form is activated again with the grid its active control.
+		// A row added from the add row and left unmodified by the user is not committed, as on activating another row.
 		protected override void OnLeave(EventArgs e)
 		{
 			if (!FocusMovesOn()) return;
 			if (view.IsCurrentCellInEditMode) view.EndEdit(DataGridViewDataErrorContexts.LeaveControl);
 			focusIn = false;
-			if (ActiveRow != null) UpdateRow(ActiveRow);
+			if (ActiveRow != null && !ActiveRow.AddedUnmodified) UpdateRow(ActiveRow);
 			base.OnLeave(e);
 		}
 		// Enter is raised once as focus comes into the grid, not again as it moves between the view and a cell's editor.

@@ -382,7 +382,7 @@ namespace Infragistics.Win.UltraWinGrid
 			if (e.Cancel) return false;
 			if (row.ListObject is IEditableObject eo) eo.EndEdit();
 			row.DataChanged = false;
-			row.IsAddRowCore = false;
+			row.IsAddRowCore = row.AddedUnmodified = false;
 			foreach (UltraGridCell c in row.Cells) c.ClearOriginal();
 			OnAfterRowUpdate(new RowEventArgs(row));
 			return true;
@@ -416,8 +416,8 @@ namespace Infragistics.Win.UltraWinGrid
 			return true;
 		}
 
-		// An add-row that a click on the template add row added and that the user left unmodified is not committed: it
-		// leaves the list as another row is activated or added.
+		// An add-row added from the template add row and left unmodified by the user is not committed: it leaves the list as
+		// another row is activated or added. A row committed (Update) is no add-row any more.
 		internal void DropUnmodified()
 		{
 			if (activeRow == null || !activeRow.AddedUnmodified) return;
