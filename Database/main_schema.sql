@@ -1526,8 +1526,13 @@ CREATE TABLE [dbo].[finance_budget] (
     [id] [int] IDENTITY(1,1) NOT NULL,
     [Company] [int] NULL,
     [account_no] [int] NULL,
-    [period_value] [nvarchar](255) NULL,
+    [period_type] [int] NULL,
+    [period_value] [datetime] NULL,
     [budget_amount] [decimal](18,2) NULL,
+    [c_date] [datetime] NULL,
+    [c_by] [int] NULL,
+    [m_date] [datetime] NULL,
+    [m_by] [int] NULL,
     CONSTRAINT [PK_finance_budget] PRIMARY KEY ([id])
 );
 GO

@@ -680,6 +680,17 @@ namespace Landaro.Shared_forms
                     }
                 }                
             }
+
+            // Opened for one voucher number, that order opens on its own, as a handed-over CRM order does.
+            if (_BilagsNr > 0 && GridOrders.Rows.Count == 1)
+            {
+                GridOrders.Rows[0].Activate();
+                GridOrders.Rows[0].Selected = true;
+                using (db_conn conn = new db_conn(this.Name))
+                {
+                    IndlaesBilag(conn);
+                }
+            }
         }
 
         /// <summary>

@@ -80,6 +80,11 @@ namespace Landaro.Shared_forms
 
 				SalesOrderList = SalesOrderList.OrderByDescending(ob => ob.BilagsDato).ThenBy(tb => tb.BilagsNr).ToList();
 			}
+			else if (_BilagsNr > 0)
+			{
+				// Opened for one voucher number: the list holds that order only.
+				SalesOrderList = SalesOrderList.Where(w => w.BilagsNr == _BilagsNr).ToList();
+			}
 
 			SalesOrderList = SalesOrderList.OrderByDescending(ob => ob.BilagsDato).ThenBy(tb => tb.BilagsNr).ToList();
 

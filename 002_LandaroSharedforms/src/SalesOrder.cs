@@ -365,6 +365,8 @@ namespace Landaro.Shared_forms
         /// </summary>
         int _OrdreStatus_id = -1;
         int _BilagsNr = -1;
+        // The opening form sets the one voucher number to show; the list reads it as _BilagsNr.
+        public int FormSalesOrderNo { get { return _BilagsNr; } set { _BilagsNr = value; } }
         string OrgDocFolderPath = "";
         /// <summary>
         /// Head and line data default to the FAKHVD_TMP and FAKLIN_TMP tables. Code that reads

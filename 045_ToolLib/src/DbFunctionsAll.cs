@@ -22,7 +22,7 @@ namespace ToolLib
         /// <summary>
         /// Makes the editors in a group box editable and enabled ("enable") or read-only (any other
         /// status, which leaves them enabled or not as they are). Controls without ReadOnly are
-        /// enabled or disabled; containers are walked through.
+        /// enabled or disabled (a grid too); containers are walked through.
         /// Returns true once the group is set.
         /// </summary>
         public static bool SetMemGroupEnable(Control group, string status)
@@ -36,7 +36,7 @@ namespace ToolLib
                     ro.SetValue(c, !enable, null);
                     if (enable) c.Enabled = true;
                 }
-                else if (c.Controls.Count > 0)
+                else if (c.Controls.Count > 0 && !(c is Infragistics.Win.UltraWinGrid.UltraGridBase))
                     SetMemGroupEnable(c, status);
                 else if (!(c is Label) && !(c is Infragistics.Win.Misc.UltraLabel))
                     c.Enabled = enable;

@@ -68,14 +68,15 @@ namespace Landaro.Tests
 
         private static string Rows(string sql) => PurchasePostingJobTests.Rows(sql, ":");
 
-        // "Kreditorer": Tilføj, then Ret with the bank details typed on the card and the creditor taken into all payment
-        // proposals, Gem.
+        // "Kreditorer": Tilføj, then Ret with its number as its name (Kreditor betalinger lists creditors by name), the bank
+        // details typed on the card and the creditor taken into all payment proposals, Gem.
         private static void AddCreditor(Kreditorkartotek card, string no, string reg, string account)
         {
             KreditorJobsTests.AddCreditor(card, no, 1);
             var grid = KreditorJobsTests.Field<UltraGrid>(card, "gridKreditor");
             grid.ActiveRow = grid.Rows.Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == no);
             KreditorJobsTests.Tool(card, "edit");
+            KreditorJobsTests.Type(card, "eNavn", no);
             KreditorJobsTests.Type(card, "tbBankRegNr", reg);
             KreditorJobsTests.Type(card, "tbBankkonto", account);
             KreditorJobsTests.Type(card, "cbBankThisCreditor", 1);
@@ -102,6 +103,32 @@ namespace Landaro.Tests
             }
         }
 
+        // Settings "Købskontering": the purchase account rule of the seed's creditor group, on the seed's accounts. The
+        // creditors (number, reg. no., account) saved through Kreditorer, and the purchase invoice of each order (creditor,
+        // quantity) posted by the main form's task loop.
+        private static void Bought(string[][] creditors, params (string creditor, decimal quantity)[] orders)
+        {
+            using (var rule = MainFormHost.Open<Købskontering>("Settings", "Købskontering", "", 1))
+            {
+                FinanceScreensTests.Tool(rule, "add");
+                FinanceScreensTests.Field<UltraComboEditor>(rule, "eFraKreditorGruppe").Text = "Leverandører";
+                FinanceScreensTests.Field<UltraComboEditor>(rule, "eTilKreditorGruppe").Text = "Leverandører";
+                FinanceScreensTests.Field<UltraCombo>(rule, "eVareSalgsKonto").Text = "1320";
+                FinanceScreensTests.Field<UltraCombo>(rule, "eVareForbrugsKonto").Text = "1320";
+                FinanceScreensTests.Field<UltraCombo>(rule, "eLagerNavn").Text = "Varelager";
+                FinanceScreensTests.Tool(rule, "save");
+            }
+            using (var card = KreditorJobsTests.OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
+                foreach (string[] creditor in creditors) AddCreditor(card, creditor[0], creditor[1], creditor[2]);
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            foreach (var order in orders) OrderAndBook(order.creditor, order.quantity);
+            Assert.True(GlobalVar.PurchaseOrderToBook.Count == orders.Length, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
+            var loop = new System.Threading.Thread(() => KreditorJobsTests.Call(MainFormHost.Main, "RunQueues"));
+            loop.Start();
+            for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+        }
+
         private static CreditorPayments OpenPayments() => MainFormHost.Open<CreditorPayments>("Finance", "Kreditor betalinger", "", 0);
 
         private static UltraGridRow[] Lines(CreditorPayments form, string creditor)
@@ -123,32 +150,7 @@ namespace Landaro.Tests
         [Fact]
         public void Creditor_payment_journal_booked_once_settles_the_paid_invoices()
         {
-            // Settings "Købskontering": the purchase account rule of the seed's creditor group, on the seed's accounts.
-            using (var rule = MainFormHost.Open<Købskontering>("Settings", "Købskontering", "", 1))
-            {
-                FinanceScreensTests.Tool(rule, "add");
-                FinanceScreensTests.Field<UltraComboEditor>(rule, "eFraKreditorGruppe").Text = "Leverandører";
-                FinanceScreensTests.Field<UltraComboEditor>(rule, "eTilKreditorGruppe").Text = "Leverandører";
-                FinanceScreensTests.Field<UltraCombo>(rule, "eVareSalgsKonto").Text = "1320";
-                FinanceScreensTests.Field<UltraCombo>(rule, "eVareForbrugsKonto").Text = "1320";
-                FinanceScreensTests.Field<UltraCombo>(rule, "eLagerNavn").Text = "Varelager";
-                FinanceScreensTests.Tool(rule, "save");
-            }
-            using (var card = KreditorJobsTests.OpenAtStartUp<Kreditorkartotek>(s => s.StartupCreditor = true))
-            {
-                AddCreditor(card, "CP-K1", "1234", "0001234567");
-                AddCreditor(card, "CP-K2", "5678", "0007654321");
-                AddCreditor(card, "CP-K3", "", "");
-            }
-            Landaro.Functions.InMemoryLists.Suppliers(true);
-            OrderAndBook("CP-K1", 3m);
-            OrderAndBook("CP-K2", 2m);
-            OrderAndBook("CP-K3", 1m);
-            Assert.True(GlobalVar.PurchaseOrderToBook.Count == 3, string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString()))));
-            var loop = new System.Threading.Thread(() => KreditorJobsTests.Call(MainFormHost.Main, "RunQueues"));
-            loop.Start();
-            for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
-            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Bought(new[] { new[] { "CP-K1", "1234", "0001234567" }, new[] { "CP-K2", "5678", "0007654321" }, new[] { "CP-K3", "", "" } }, ("CP-K1", 3m), ("CP-K2", 2m), ("CP-K3", 1m));
             Assert.Equal("CP-K1:-187,5:False|CP-K2:-125:False|CP-K3:-62,5:False", Rows("SELECT KontoNr, BelobRV, Closed FROM Krepost WHERE KontoNr LIKE 'CP-K%' ORDER BY KontoNr"));
 
             var form = OpenPayments();
@@ -224,6 +226,44 @@ namespace Landaro.Tests
             Assert.Equal(new[] { "CP-K3" }, FinanceMenuJobsTests.Field<UltraGrid>(again, "gridDebitor").Rows.Cast<UltraGridRow>()
                 .Select(r => Convert.ToString(r.Cells["KreditorNr"].Value)).Where(n => n.StartsWith("CP-K")).ToArray());
             again.Close();
+        }
+
+        // Kreditor betalinger with CP-K1 (187,50 owed) and, listed below it, CP-K2 with two purchase invoices (125,00 and
+        // 62,50): CP-K2 ticked by a double-click; its first open item double-clicked and paid with the payment dialog's OK,
+        // which moves the creditor list up to CP-K1; CP-K2 clicked again, its second open item paid so. No error comes up,
+        // and "Dan bankfil" writes both payments into the bank file and the journal.
+        [Fact]
+        public void Creditor_payment_pays_the_first_and_second_open_item_double_clicked()
+        {
+            Bought(new[] { new[] { "CP-K1", "1234", "0001234567" }, new[] { "CP-K2", "5678", "0007654321" } }, ("CP-K1", 3m), ("CP-K2", 2m), ("CP-K2", 1m));
+            var form = OpenPayments();
+            FinanceMenuJobsTests.Field<UltraTextEditor>(form, "tbOutPutDir").Text = _dir;
+            FinanceMenuJobsTests.Field<UltraComboEditor>(form, "cbPrisFilTegnAdskiller").SelectedIndex = 1;
+            FinanceMenuJobsTests.Field<UltraComboEditor>(form, "cbPrisFilDecimal").Value = ",";
+            FinanceMenuJobsTests.Field<UltraCombo>(form, "cbFinansKonto").Value = "5820";
+            var creditors = FinanceMenuJobsTests.Field<UltraGrid>(form, "gridDebitor");
+            var lines = FinanceMenuJobsTests.Field<UltraGrid>(form, "gridPoster");
+            Func<UltraGridRow> paid = () => creditors.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "CP-K2");
+            MainFormHost.OnDialog = f => { if (!(f is CreditorMakePayment)) return false; ((Button)f.AcceptButton).PerformClick(); return true; };
+            try
+            {
+                SalesOrderJobTests.DoubleClick(creditors, paid(), "KreditorNr");
+                for (int item = 0; item < 2; item++)
+                {
+                    SalesOrderJobTests.Click(creditors, paid(), "KreditorNr");
+                    Assert.Equal(2, lines.Rows.Count);
+                    SalesOrderJobTests.DoubleClick(lines, lines.Rows[item], "KreBilagsNr");
+                    Assert.Equal("CP-K1", Convert.ToString(creditors.ActiveRow.Cells["KreditorNr"].Value));
+                }
+                MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; };
+                SalesOrderJobTests.ClickAt(FinanceMenuJobsTests.Field<Control>(form, "buBeregn"), 5, 5);
+            }
+            finally { MainFormHost.OnDialog = null; }
+            if (!form.IsDisposed) form.Close();
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            string file = Assert.Single(System.IO.Directory.GetFiles(_dir));
+            Assert.Equal(2, System.IO.File.ReadAllLines(file).Count(l => l.Contains("5678") && l.Contains("0007654321")));
+            Assert.Equal("CP-K2:62,5:5820|CP-K2:125:5820", Rows("SELECT DKontoNr, Belob, MKonto FROM KasseKladde WHERE KladdeId IN " + Journals + " ORDER BY Belob"));
         }
     }
 }

@@ -73,6 +73,50 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kontoplan", Ret on an account: a click on its empty budget grid adds the account year's first month, an amount
+        // typed and ended with Enter is stored, Enter on the last line adds the next month, whose amount is stored too; a
+        // month that has a line already is refused with the screen's message, and after Gem the chart shows the budget.
+        [Fact]
+        public void Chart_of_accounts_stores_the_budget_typed_for_an_account()
+        {
+            Exec("DELETE FROM finance_budget WHERE Company = 1 AND account_no = 1090");
+            var told = new System.Collections.Generic.List<string>();
+            try
+            {
+                var form = MainFormHost.Open<ChartOfAccounts>("Finance", "Kontoplan", "", 1);
+                var accounts = Field<UltraGrid>(form, "gridKonti");
+                SalesOrderJobTests.Click(accounts, accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1090"), "KontoNr");
+                Tool(form, "edit");
+                var grid = Field<UltraGrid>(form, "grid_budget");
+                // A click reaches only a grid that takes input.
+                Assert.True(grid.InnerView.Enabled);
+                SalesOrderJobTests.ClickAt(grid.InnerView, 30, grid.InnerView.Height - 10);
+                foreach (string amount in new[] { "1000", "1500" })
+                {
+                    SalesOrderJobTests.Type(grid, amount);
+                    SalesOrderJobTests.Press(grid, Keys.Enter);
+                }
+                const string Stored = "SELECT account_no, period_value, budget_amount FROM finance_budget WHERE Company = 1 ORDER BY period_value";
+                string typed = "1090;" + new DateTime(2026, 1, 1) + ";1000|1090;" + new DateTime(2026, 2, 1) + ";1500";
+                Assert.Equal(typed, PurchasePostingJobTests.Rows(Stored, ";"));
+                MainFormHost.OnDialog = f => { told.Add(PosSaleJobTests.MessageText(f)); return false; };
+                SalesOrderJobTests.Click(grid, grid.Rows[2], "period_value");
+                SalesOrderJobTests.Type(grid, "Januar - 2026");
+                SalesOrderJobTests.Press(grid, Keys.Enter);
+                MainFormHost.OnDialog = null;
+                Assert.Contains("Der er allerede lagt et budget for Januar - 2026 !", told);
+                Assert.Equal(typed, PurchasePostingJobTests.Rows(Stored, ";"));
+                Tool(form, "save");
+                Assert.Equal(2500m, Convert.ToDecimal(accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1090").Cells["BUDGET_TOTAL"].Value));
+                form.Close();
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM finance_budget WHERE Company = 1 AND account_no = 1090");
+            }
+        }
+
         private static void CleanOpeningJournal()
         {
             Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT');"

@@ -100,6 +100,18 @@ namespace Landaro.Tests
             ClickAt(view, r.Left + r.Width / 2, r.Top + r.Height / 2);
         }
 
+        // A user's double-click on a row's cell, the mouse there: its button's down and up, then its double-click's down and up.
+        internal static void DoubleClick(UltraGrid grid, UltraGridRow row, string column)
+        {
+            var view = grid.InnerView;
+            Application.DoEvents();
+            var r = view.GetCellDisplayRectangle(view.Columns[column].Index, row.VisibleIndex, false);
+            Cursor.Position = view.PointToScreen(new System.Drawing.Point(r.Left + 5, r.Top + 5));
+            foreach (int msg in new[] { 0x201, 0x202, 0x203, 0x202 })
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), (IntPtr)(((r.Top + 5) << 16) | (r.Left + 5))) });
+            Application.DoEvents();
+        }
+
         // A user's click at a point of a control, through its window's button down and up messages.
         internal static void ClickAt(Control control, int x, int y)
         {
@@ -671,6 +683,80 @@ namespace Landaro.Tests
                 var posted = new System.Data.DataTable();
                 new SqlDataAdapter("SELECT l.LinieType, l.VareNr FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", Conn).Fill(posted);
                 Assert.Equal("1:PT-1|1:PT-1", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1])));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
+        // Salgsordre opened from a customer card (Debitorer, Generelt): a double-click on the second of the customer's two
+        // open orders opens Salgsordre with that order alone, loaded (its number in the title, its line in the line grid);
+        // its line's quantity typed again, it is booked as from the menu, and the other order stays open.
+        [Fact]
+        public void Order_double_clicked_on_a_customer_card_opens_alone_loaded_and_is_booked()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Shared_forms.BookSalesOrderPrompt book) book.CbPayment.Value = 1;
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                // Two orders made with Ordre, a line each (quantity 1 and 2), each closed with Udlæs; the menu's list holds both.
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    foreach (var quantity in new[] { "1", "2" })
+                    {
+                        Tool(form, "addorder");
+                        TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                        TypeCell(grid, "Antal", quantity, Keys.Tab);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                        Tool(form, "udlæs");
+                    }
+                    Assert.Equal(2, Field<UltraGrid>(form, "GridOrders").Rows.Count(r => Convert.ToString(r.Cells["FakKundeNr"].Value) == "PT-D1"));
+                }
+                int id = Convert.ToInt32(Exec("SELECT MAX(id) FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id)));
+                using (var card = MainFormHost.Open<Shared_forms.Customer.Debitorkartotek>("Sales", "Debitorer", "", 1))
+                {
+                    var customers = Field<UltraGrid>(card, "gridDebitor");
+                    Click(customers, customers.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1"), "DebitorNr");
+                    var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(card, "mcTab");
+                    tabs.SelectedTab = tabs.Tabs["general"];
+                    Application.DoEvents();
+                    var orders = Field<UltraGrid>(card, "grid_invoice");
+                    Form[] open = main.MdiChildren;
+                    DoubleClick(orders, orders.Rows.Single(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == number), "BilagsNr");
+                    using (var order = main.MdiChildren.Except(open).OfType<Shared_forms.SalesOrder>().Single())
+                    {
+                        Application.DoEvents();
+                        Assert.Equal(new[] { number }, Field<UltraGrid>(order, "GridOrders").Rows.Select(r => Convert.ToInt32(r.Cells["BilagsNr"].Value)));
+                        Assert.Contains("( " + number + " )", order.Text);
+                        var lines = Field<UltraGrid>(order, "GridLines");
+                        Assert.Equal("1:PT-1:Posting vare:2", string.Join("|", lines.Rows.Select(r => r.Cells["LinieType"].Value + ":" + r.Cells["VareNr"].Value + ":" + r.Cells["Betegnelse"].Value + ":" + Convert.ToDecimal(r.Cells["Antal"].Value).ToString("0"))));
+                        TypeCell(lines, "Antal", "3", Keys.Tab);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(lines, Keys.Tab);
+                        Tool(order, "book");
+                        Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                    }
+                }
+                RunQueues(main);
+                Assert.Equal("375.00|3", string.Join("|", Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture),
+                    Convert.ToDecimal(Exec("SELECT l.Antal FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1")).ToString("0")));
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'")));
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally

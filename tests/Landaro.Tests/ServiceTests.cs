@@ -107,13 +107,8 @@ namespace Landaro.Tests
                     type(quantity, "5");
                     gem();
 
-                    // A double-click on the second line, the mouse there: its button's down and up, then its double-click's down and up.
-                    var view = lines.InnerView;
-                    var at = view.GetCellDisplayRectangle(0, 1, false);
-                    Cursor.Position = view.PointToScreen(new System.Drawing.Point(at.Left + 5, at.Top + 5));
-                    foreach (int msg in new[] { 0x201, 0x202, 0x203, 0x202 })
-                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Message.Create(view.Handle, msg, (IntPtr)(msg == 0x202 ? 0 : 1), (IntPtr)(((at.Top + 5) << 16) | (at.Left + 5))) });
-                    Application.DoEvents();
+                    // A double-click on the second line.
+                    SalesOrderJobTests.DoubleClick(lines, lines.Rows[1], lines.InnerView.Columns[0].Name);
                     Assert.True(template.IsShown && template.Row == lines.Rows[1] && !quantity.ReadOnly);
                     SalesOrderJobTests.Press(item, Keys.Tab);
                     type(quantity, "3");

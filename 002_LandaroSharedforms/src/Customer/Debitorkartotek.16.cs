@@ -69,8 +69,9 @@ namespace Landaro.Shared_forms.Customer
         {
             int _orderNo = 0;
             Int32.TryParse(e.Row.Cells["BilagsNr"].Value.ToString(), out _orderNo);
-            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", e.Row.Cells["FakKundeNr"].Value.ToString(), _orderNo)
+            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", e.Row.Cells["FakKundeNr"].Value.ToString(), -1)
             {
+                FormSalesOrderNo = _orderNo,
                 Text = "Faktura (Salg) [" + e.Row.Cells["FakKundeNr"].Value + "] " + e.Row.Cells["FakKundeNavn"].Value,
                 MdiParent = this.MdiParent,
                 StartPosition = FormStartPosition.CenterScreen,

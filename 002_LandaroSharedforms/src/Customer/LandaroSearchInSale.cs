@@ -376,8 +376,9 @@ namespace Landaro.Shared_forms.Customer
 
                         if (_searchterm_kontonr != "")
                         {
-                            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", _searchterm_kontonr, _orderNo)
+                            Shared_forms.SalesOrder _thename = new Shared_forms.SalesOrder("Faktura", _searchterm_kontonr, -1)
                             {
+                                FormSalesOrderNo = _orderNo,
                                 Text = "Faktura (Salg) [" + _searchterm_kontonr + "] " + _searchterm_kontonavn,
                                 MdiParent = this.MdiParent,
                                 StartPosition = FormStartPosition.CenterScreen,

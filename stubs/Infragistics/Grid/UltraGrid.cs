@@ -64,10 +64,11 @@ namespace Infragistics.Win.UltraWinGrid
 			view.CellDoubleClick += (s, e) =>
 			{
 				if (e.RowIndex < 0 || e.RowIndex >= viewRows.Count) { if (e.RowIndex < 0 && e.ColumnIndex >= 0 && e.ColumnIndex < viewColumns.Count) OnDoubleClickHeader(new DoubleClickHeaderEventArgs(viewColumns[e.ColumnIndex].Header)); return; }
-				var c = CellAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
+				// The row double-clicked is the one its events and its template get, also where a handler rebinds the grid.
+				var row = viewRows[e.RowIndex]; var c = CellAt(e.RowIndex, Math.Max(0, e.ColumnIndex));
 				if (c != null) OnDoubleClickCell(new DoubleClickCellEventArgs(c));
-				OnDoubleClickRow(new DoubleClickRowEventArgs(viewRows[e.RowIndex], e.ColumnIndex < 0 ? RowArea.RowSelectorArea : RowArea.Cells));
-				TemplateOn(e.ColumnIndex < 0 ? RowEditTemplateUIType.OnDoubleClickRowSelector | RowEditTemplateUIType.OnDoubleClickRow : RowEditTemplateUIType.OnDoubleClickRow, viewRows[e.RowIndex]);
+				OnDoubleClickRow(new DoubleClickRowEventArgs(row, e.ColumnIndex < 0 ? RowArea.RowSelectorArea : RowArea.Cells));
+				TemplateOn(e.ColumnIndex < 0 ? RowEditTemplateUIType.OnDoubleClickRowSelector | RowEditTemplateUIType.OnDoubleClickRow : RowEditTemplateUIType.OnDoubleClickRow, row);
 			};
 			// Each change of the text being typed raises CellChange; the cell's Text reads the typed text meanwhile. A row
 			// typed into the new row at the bottom is an item of the list from the first change of the text.
