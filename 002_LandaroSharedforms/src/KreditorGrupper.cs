@@ -378,6 +378,7 @@ namespace Landaro.Shared_forms
             ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = true;
             ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = true;
             DbFunctionsAll.SetMemGroupEnable(GbGroup, "enable");
+            eNr.ReadOnly = true;
             MainTabControl.SelectedTab = MainTabControl.Tabs[1]; MainTabControl.ActiveTab = MainTabControl.Tabs[1];
 
             lSamlekonto.Text = DBFinansKontiFunc.GetFinansKontoNavn(eSamlekonto.Text);

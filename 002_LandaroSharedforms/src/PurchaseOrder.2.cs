@@ -590,6 +590,8 @@ namespace Landaro.Shared_forms
                 SavePurchaseOrderContext(false);
 
                 int purchOrder_Id = PurchOrders.id;
+                // A window opened for one order takes the new draft as its one order.
+                if (SingleAnnexNo > 0) { SingleAnnexNo = PurchOrders.BilagsNr; SingleCreditorNo = PurchOrders.FakKundeNr; }
                 // Reloads the list on the new id, selects that row, then opens it with
                 // ToolClick_indlaes so lines can be entered.
                 MainListData(true, purchOrder_Id, PurchaseOrder.SelectRowOn.rowid);

@@ -678,6 +678,8 @@ namespace Landaro.Shared_forms
                                     var newAid = newOrderRow.id;
                                     // The list is reloaded after the save so the new row exists in
                                     // GridOrders before it is selected by id and opened.
+                                    // A window opened for one order takes the new draft as its one order.
+                                    if (_BilagsNr > 0) _BilagsNr = newOrderRow.BilagsNr;
                                     MainListData();
                                     Landaro.Utilities.GridFunction.select_row_from_id(GridOrders, newAid);
                                     GridOrders.Refresh();
@@ -1200,6 +1202,7 @@ namespace Landaro.Shared_forms
                                 }
 
                                 var newAid = newOrderRow.id;
+                                if (_BilagsNr > 0) _BilagsNr = newOrderRow.BilagsNr;
                                 MainListData();
                                 Landaro.Utilities.GridFunction.select_row_from_id(GridOrders, newAid);
                                 GridOrders.Refresh();

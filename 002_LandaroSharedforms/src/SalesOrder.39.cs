@@ -1322,7 +1322,7 @@ namespace Landaro.Shared_forms
                     context_menu_lines.Items["show_serie"].Visible = false;
                     if (LicenseUtils.Production)
                     {
-                        context_menu_lines.Items["SeparatorMPS2"].Visible = true;
+                        context_menu_lines.Items["Separator6"].Visible = true;
                         context_menu_lines.Items["show_mps_category"].Visible = true;
                         context_menu_lines.Items["show_mps_partlist"].Visible = true;
                     }
@@ -1372,7 +1372,7 @@ namespace Landaro.Shared_forms
                     context_menu_lines.Items["Separator5"].Visible = false;
                     context_menu_lines.Items["show_batch"].Visible = false;
                     context_menu_lines.Items["show_serie"].Visible = false;
-                    context_menu_lines.Items["SeparatorMPS2"].Visible = false;
+                    context_menu_lines.Items["Separator6"].Visible = false;
                     context_menu_lines.Items["show_mps_category"].Visible = false;
                     context_menu_lines.Items["show_mps_partlist"].Visible = false;
                     context_menu_lines.Items["Separator7"].Visible = false;

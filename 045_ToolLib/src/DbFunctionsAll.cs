@@ -498,6 +498,9 @@ namespace ToolLib
 
 
                 }
+                // Under Mono the bound controls do not read the row again when RejectChanges puts it
+                // back (under .NET they do): the reset has them show the stored values.
+                _bs.ResetBindings(false);
 
 
 
@@ -591,6 +594,7 @@ namespace ToolLib
 
 
                 }
+                _bs.ResetBindings(false);
 
 
 

@@ -94,6 +94,33 @@ namespace Landaro.Tests
             }
         }
 
+        // "Debitorer": Ret, a name typed, Fortryd shows the stored name again; Ret + Gem then stores it unchanged.
+        [Fact]
+        public void Customer_card_cancel_shows_the_stored_name_and_the_next_save_keeps_it()
+        {
+            Main();
+            Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-7'; INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, Rykkerkode, is_active) VALUES (1, 'CS-7', 'Kunde Syv', 1, 'DKK', 1, 0, 1)");
+            Functions.InMemoryLists.Customers(true);
+            try
+            {
+                using (var form = MainFormHost.Open<Debitorkartotek>("Sales", "Debitorer", "", 1))
+                {
+                    Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "CS-7").Activate();
+                    Tool(form, "edit");
+                    Type(Field<UltraTextEditor>(form, "eNavn"), "Kunde Syv Y");
+                    Tool(form, "cancel");
+                    Assert.Equal("Kunde Syv", Field<UltraTextEditor>(form, "eNavn").Text);
+                    Tool(form, "edit");
+                    Tool(form, "save");
+                    Assert.Equal("Kunde Syv", Exec("SELECT Navn FROM Debitor WHERE DebitorNr = 'CS-7'"));
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'CS-7'");
+            }
+        }
+
         [Fact]
         public void Booked_sales_lists_a_posted_invoice_of_the_year_and_opens_its_lines()
         {

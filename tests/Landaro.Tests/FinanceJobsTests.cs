@@ -117,6 +117,38 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kontoplan", Ret on an account with stored budget lines: an amount changed on a line and ended with Enter, or
+        // with Tab, is stored on that line, not as a second line of its month (Enter on the last line still adds the next
+        // month), and after Gem the chart shows the new sum.
+        [Fact]
+        public void Chart_of_accounts_changes_a_stored_budget_amount()
+        {
+            Exec("DELETE FROM finance_budget WHERE Company = 1 AND account_no = 1090; INSERT INTO finance_budget (Company, account_no, period_type, period_value, budget_amount)"
+                + " VALUES (1, 1090, 0, '2026-01-01', 700), (1, 1090, 0, '2026-02-01', 800)");
+            try
+            {
+                var form = MainFormHost.Open<ChartOfAccounts>("Finance", "Kontoplan", "", 1);
+                var accounts = Field<UltraGrid>(form, "gridKonti");
+                SalesOrderJobTests.Click(accounts, accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1090"), "KontoNr");
+                Tool(form, "edit");
+                var grid = Field<UltraGrid>(form, "grid_budget");
+                foreach (var (row, amount, end) in new[] { (1, "850", Keys.Enter), (0, "750", Keys.Tab) })
+                {
+                    SalesOrderJobTests.Click(grid, grid.Rows[row], "budget_amount");
+                    SalesOrderJobTests.Type(grid, amount);
+                    SalesOrderJobTests.Press(grid, end);
+                }
+                Tool(form, "save");
+                Assert.Equal("1;750|2;850|3;0", PurchasePostingJobTests.Rows("SELECT MONTH(period_value), budget_amount FROM finance_budget WHERE Company = 1 AND account_no = 1090 ORDER BY period_value", ";"));
+                Assert.Equal(1600m, Convert.ToDecimal(accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1090").Cells["BUDGET_TOTAL"].Value));
+                form.Close();
+            }
+            finally
+            {
+                Exec("DELETE FROM finance_budget WHERE Company = 1 AND account_no = 1090");
+            }
+        }
+
         private static void CleanOpeningJournal()
         {
             Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn = 'Åbningskladde FJT');"

@@ -511,6 +511,74 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre, the line menu: a right-click on a line opens it with the line's items (the MPS items too, Production
+        // being licensed), each item clicked there: "Rediger stykliste" opens the bill of materials of that line, "Indsæt en
+        // linje" puts a line under it and "Slet linje" deletes it; a right-click below the lines opens it without them.
+        [Fact]
+        public void Line_menu_opened_by_a_right_click_works_on_the_line_clicked()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            Guid? bom = null;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is Shared_forms.BillOfMaterialLines lines) { bom = lines.LineGroupId; f.DialogResult = DialogResult.Cancel; }
+                else if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
+                else return false;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    var menu = Field<ContextMenuStrip>(form, "context_menu_lines");
+                    Tool(form, "addinvoice");
+                    foreach (var quantity in new[] { "2", "3" })
+                    {
+                        TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                        TypeCell(grid, "Antal", quantity, Keys.Tab);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    }
+                    // The right button pressed and let go on a line's cell (else below the lines), then the item clicked, the mouse moved onto it.
+                    void Menu(UltraGridRow row, string item)
+                    {
+                        var r = row == null ? new System.Drawing.Rectangle(5, grid.InnerView.Height - 10, 0, 0) : grid.InnerView.GetCellDisplayRectangle(grid.InnerView.Columns["Betegnelse"].Index, row.VisibleIndex, false);
+                        foreach (int msg in new[] { 0x204, 0x205 })
+                            typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { Message.Create(grid.InnerView.Handle, msg, (IntPtr)(msg == 0x204 ? 2 : 0), (IntPtr)(((r.Top + r.Height / 2) << 16) | (r.Left + r.Width / 2))) });
+                        Application.DoEvents();
+                        Assert.True(menu.Visible);
+                        Assert.Equal(row != null, menu.Items["delete_line"].Visible && menu.Items["show_mps_partlist"].Visible);
+                        if (item == null) { menu.Close(); return; }
+                        var b = menu.Items[item].Bounds;
+                        Cursor.Position = menu.PointToScreen(new System.Drawing.Point(b.Left + b.Width / 2, b.Top + b.Height / 2));
+                        Application.DoEvents();
+                        ClickAt(menu, b.Left + b.Width / 2, b.Top + b.Height / 2);
+                    }
+                    Guid group = Guid.Parse(Convert.ToString(grid.Rows[1].Cells["group_id"].Value));
+                    Menu(grid.Rows[1], "BillOfMaterials");
+                    Assert.Equal(group, bom);
+                    Menu(grid.Rows[0], "insert_line_under");
+                    Menu(grid.Rows[0], "delete_line");
+                    Menu(null, null);
+                    Assert.Equal(":1|PT-1:3", PurchasePostingJobTests.Rows("SELECT l.VareNr, l.Antal FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", ":"));
+                }
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre: with two orders made (each closed with Udlæs, which selects it in the list), the order picked in Søg
         // is the one selected: Opdater then Indlæs opens it, and after the other is found, Slet asks about it and deletes it.
         [Fact]
@@ -628,6 +696,78 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
+        // CRM Aktiviteter: an order made from an activity with its Ret/Opret tilbud button (Tilføj, two lines typed, ended with
+        // Enter and with Tab, Udlæs) is stored with the contact and the activity; the activity clicked again, a double-click
+        // on the order in its grid Faktura/Ordre opens Salgsordre with that order alone, loaded, and a line changed there is stored.
+        [Fact]
+        public void Order_made_from_a_crm_activity_opens_alone_and_loaded_from_the_activity()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            int employee = GlobalVar._CurrentMedarbejderId;
+            GlobalVar._CurrentMedarbejderId = Functions.GlobalFunctionsFunc.GetMedarbejderId();
+            // The user's own contact for customer PT-D1; two activities for it are added on the screen, the contact picked.
+            int contact = Convert.ToInt32(Exec("INSERT INTO CRMContacts (Company, Name, Address1, City, DebtorNo, Valuta) VALUES (1, 'PT Kontakt', 'Vej 1', 'Byen', 'PT-D1', 'DKK'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 search)) return false;
+                search.gridValgFrom.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == contact).Activate();
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var crm = MainFormHost.Open<Landaro.CRM.CRMActivitys>("Crm", "CRM Aktiviteter", "", 0))
+                {
+                    for (int i = 0; i < 2; i++) { Tool(crm, "add"); Tool(crm, "save"); }
+                    int activity = Convert.ToInt32(Exec("SELECT MIN(id) FROM CRMActivitys WHERE CrmContactsId = @c", new SqlParameter("@c", contact)));
+                    var activities = Field<UltraGrid>(crm, "gridSales");
+                    Form[] open = main.MdiChildren;
+                    Click(activities, activities.Rows.Single(r => Convert.ToInt32(r.Cells["id"].Value) == activity), "Firma");
+                    Field<Infragistics.Win.Misc.UltraButton>(crm, "bu_create_invoice").PerformClick();
+                    using (var order = main.MdiChildren.Except(open).OfType<Shared_forms.SalesOrder>().Single())
+                    {
+                        Field<UltraToolbarsManager>(order, "ultraToolbarsManager1").Tools["add"].PerformClick();
+                        var grid = Field<UltraGrid>(order, "GridLines");
+                        foreach (var key in new[] { Keys.Enter, Keys.Tab })
+                        {
+                            TypeCell(grid, "VareNr", "PT-1", key);
+                            TypeCell(grid, "Antal", "2", key);
+                            foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, key);
+                        }
+                        Tool(order, "udlæs");
+                    }
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1' AND hvd_id = @c AND hvd_id_tmp = @a", new SqlParameter("@c", contact), new SqlParameter("@a", activity)));
+                    var orders = Field<UltraGrid>(crm, "grid_invoice");
+                    foreach (bool mine in new[] { false, true })
+                        Click(activities, activities.Rows.Single(r => Convert.ToInt32(r.Cells["id"].Value) == activity == mine), "Firma");
+                    open = main.MdiChildren;
+                    DoubleClick(orders, orders.Rows.Single(r => Convert.ToInt32(r.Cells["id"].Value) == id), "BilagsNr");
+                    using (var order = main.MdiChildren.Except(open).OfType<Shared_forms.SalesOrder>().Single())
+                    {
+                        Assert.Equal(new[] { id }, Field<UltraGrid>(order, "GridOrders").Rows.Select(r => Convert.ToInt32(r.Cells["id"].Value)));
+                        var lines = Field<UltraGrid>(order, "GridLines");
+                        Assert.Equal("1:PT-1:Posting vare|1:PT-1:Posting vare", Lines(lines));
+                        TypeCell(lines, "Antal", "3", Keys.Tab);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(lines, Keys.Tab);
+                        Tool(order, "udlæs");
+                    }
+                    Assert.Equal("3|2", string.Join("|", new[] { "MAX", "MIN" }.Select(f => Convert.ToDecimal(Exec($"SELECT {f}(Antal) FROM FAKLIN_TMP WHERE FakHvd_id = @id", new SqlParameter("@id", id))).ToString("0"))));
+                }
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                GlobalVar._CurrentMedarbejderId = employee;
+                Exec("DELETE FROM CRMActivitys WHERE CrmContactsId = @c; DELETE FROM CRMContacts WHERE id = @c", new SqlParameter("@c", contact));
                 end();
                 setup.Dispose();
             }
@@ -757,6 +897,67 @@ namespace Landaro.Tests
                 Assert.Equal("375.00|3", string.Join("|", Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture),
                     Convert.ToDecimal(Exec("SELECT l.Antal FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.LinieType = 1")).ToString("0")));
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'")));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
+        // Salgsordre opened for one order from a customer card: Faktura there makes a new draft, its line typed, Udlæs; the
+        // window then lists the new draft alone, the draft holds the line, and the order opened keeps its own line.
+        [Fact]
+        public void Order_made_in_Salgsordre_opened_for_one_order_holds_its_lines_and_the_order_opened_keeps_its_own()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.search_form_debitor pick)) return false;
+                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            void AddLine(Form form, string quantity)
+            {
+                var grid = Field<UltraGrid>(form, "GridLines");
+                TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                TypeCell(grid, "Antal", quantity, Keys.Tab);
+                foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                Tool(form, "udlæs");
+            }
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    Tool(form, "addorder");
+                    AddLine(form, "2");
+                }
+                int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                using (var card = MainFormHost.Open<Shared_forms.Customer.Debitorkartotek>("Sales", "Debitorer", "", 1))
+                {
+                    var customers = Field<UltraGrid>(card, "gridDebitor");
+                    Click(customers, customers.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1"), "DebitorNr");
+                    var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(card, "mcTab");
+                    tabs.SelectedTab = tabs.Tabs["general"];
+                    Application.DoEvents();
+                    var orders = Field<UltraGrid>(card, "grid_invoice");
+                    Form[] open = main.MdiChildren;
+                    DoubleClick(orders, orders.Rows.Single(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == number), "BilagsNr");
+                    using (var order = main.MdiChildren.Except(open).OfType<Shared_forms.SalesOrder>().Single())
+                    {
+                        Application.DoEvents();
+                        Tool(order, "addinvoice");
+                        AddLine(order, "5");
+                        Assert.Equal(Exec("SELECT MAX(BilagsNr) FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"), Field<UltraGrid>(order, "GridOrders").Rows.Single().Cells["BilagsNr"].Value);
+                    }
+                }
+                Assert.Equal(number + ":2|" + (number + 1) + ":5", PurchasePostingJobTests.Rows("SELECT h.BilagsNr, l.Antal FROM FAKHVD_TMP h LEFT JOIN FAKLIN_TMP l ON l.FakHvd_id = h.id AND l.LinieType = 1 WHERE h.FakKundeNr = 'PT-D1' ORDER BY h.id", ":"));
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally

@@ -63,6 +63,30 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kreditor Grupper": the seeded group 1 double-clicked in the list (its card opens), Ret, its name changed and Gem:
+        // the group's own number is no duplicate, and the new name is stored.
+        [Fact]
+        public void Creditor_group_opened_by_double_click_is_changed_and_saved()
+        {
+            MainFormHost.Main.ToString();
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.KreditorGrupper>("Purchase", "Kreditor Grupper", "", 4))
+                {
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridGroups");
+                    SalesOrderJobTests.DoubleClick(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["GruppeNr"].Value) == 1), "Navn");
+                    Tool(form, "edit");
+                    Type(form, "eNavn", "SJ-Gruppe");
+                    Tool(form, "save");
+                }
+                Assert.Equal("SJ-Gruppe", Convert.ToString(Exec("SELECT Navn FROM KREGRP WHERE Company = 1 AND GruppeNr = 1")));
+            }
+            finally
+            {
+                Exec("UPDATE KREGRP SET Navn = N'Leverandører' WHERE Company = 1 AND GruppeNr = 1");
+            }
+        }
+
         // The register screens of one table (030 RegisterScreens.cs): a row added in the grid and saved lands in
         // the screen's table, with the active company where the table has one.
         [Theory]

@@ -86,8 +86,8 @@ namespace Landaro.Utilities.Enities
 						WoInternalText = p.WoInternalText,
 						WoSolution = p.WoSolution,
 						ProFormaNo = p.ProFormaNo ?? 0,
-						hvd_id = p.ProFormaNo ?? 0,
-						hvd_id_tmp = p.ProFormaNo ?? 0,
+						hvd_id = p.hvd_id ?? 0,
+						hvd_id_tmp = p.hvd_id_tmp ?? 0,
 						department = p.department ?? 0,
 						sales_person = p.sales_person ?? 0,
 						TaskType = p.TaskType ?? 0,
@@ -116,9 +116,7 @@ namespace Landaro.Utilities.Enities
                 try
                 {
 					// Unlike the booked branch, this projection also fills Locked, defaulting to
-					// false when null, and LockedBy. hvd_id and hvd_id_tmp are both taken from
-					// ProFormaNo, as in the booked branch, so all three carry the same value, 0
-					// when it is null.
+					// false when null, and LockedBy.
 					result = DataContext.FAKHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId).Select(p => new SalesOrder_HeaderList
 					{
 						id = p.id,
@@ -174,8 +172,8 @@ namespace Landaro.Utilities.Enities
 						WoInternalText = p.WoInternalText,
 						WoSolution = p.WoSolution,
 						ProFormaNo = p.ProFormaNo ?? 0,
-						hvd_id = p.ProFormaNo ?? 0,
-						hvd_id_tmp = p.ProFormaNo ?? 0,
+						hvd_id = p.hvd_id ?? 0,
+						hvd_id_tmp = p.hvd_id_tmp ?? 0,
 						department = p.department ?? 0,
 						sales_person = p.sales_person ?? 0,
 						TaskType = p.TaskType ?? 0,

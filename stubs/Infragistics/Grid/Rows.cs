@@ -233,7 +233,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public int ScrollPosition => VisibleIndex;
 		public CellsCollection Cells => cells ?? (cells = new CellsCollection(this));
 		internal UltraGridBase Grid => parentCollection.grid;
-		public bool DataChanged { get; internal set; }
+		// Also while one of its cells' editors holds a changed value, as that cell's DataChanged reads (the template add row
+		// never: what is typed there is a new row's).
+		private bool dataChanged;
+		public bool DataChanged { get => dataChanged || !IsTemplateCore && Grid is UltraGrid g && g.ActiveCell?.Row == this && g.EditChanged(g.ActiveCell); internal set => dataChanged = value; }
 		public bool IsFilteredOut => filteredOut;
 		public bool IsVisible => !hidden && !filteredOut && !detached;
 		public bool HiddenResolved => !IsVisible;
