@@ -358,7 +358,7 @@ namespace Landaro.Shared_forms
 
             // These settings apply after the per-column setup. They make row numbers follow the
             // list index and stretch the last column to fill the grid width.
-            ultragrid.set_grid_override_settings(this.GridLines, true, true, false, true, 0, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText, null,
+            ultragrid.set_grid_override_settings(this.GridLines, true, false, false, true, 0, AutoFitStyle.ExtendLastColumn, CellClickAction.EditAndSelectText, null,
                 RowSelectorNumberStyle.ListIndex, 0, true, GridNumberColorStyle.AlternatingRow);
 
             this.GridLines.DisplayLayout.ShowDeleteRowsPrompt = false;

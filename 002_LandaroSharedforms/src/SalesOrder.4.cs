@@ -59,7 +59,8 @@ namespace Landaro.Shared_forms
                 tbFakBy.DataBindings.Add("Text", _bs_head, "FakKundeBy").ReadValue();
                 cb_land.DataBindings.Add("Value", _bs_head, "FakKundeLand").ReadValue();
                 tbBilagsNr.DataBindings.Add("Text", _bs_head, "BilagsNr").ReadValue();
-                TbxProForma.DataBindings.Add("Text", _bs_head, "ProFormaNo").ReadValue();
+                // The pro forma number is only shown: its binding writes nothing back (a draft without one shows no text).
+                TbxProForma.DataBindings.Add("Text", _bs_head, "ProFormaNo", false, DataSourceUpdateMode.Never).ReadValue();
                 TbxSecondWoNo.DataBindings.Add("Text", _bs_head, "second_wo_no").ReadValue();
                 // This control's binding is cleared on its own so the Add below cannot clash with
                 // a binding left from an earlier load.

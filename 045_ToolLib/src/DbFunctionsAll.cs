@@ -434,10 +434,10 @@ namespace ToolLib
         /// <summary>
         /// Writes into the current row the value of each control bound to it that the code or the
         /// user changed from the row's (a total, a text filled in from a type): .NET's EndEdit writes
-        /// the bound controls changed since they were read, Mono's writes none. An empty control
-        /// (no text, unchecked, no chosen item), the zero of an empty number field, a value that the
-        /// field's type cannot take and a field that another of its controls shows as the row holds
-        /// it (Mono leaves the others as they were read) are left out.
+        /// the bound controls changed since they were read, Mono's writes none. An empty control of
+        /// an empty field (no text, unchecked), no chosen item, the zero of an empty number field, a
+        /// value that the field's type cannot take and a field that another of its controls shows as
+        /// the row holds it (Mono leaves the others as they were read) are left out.
         /// </summary>
         private static void WriteChangedBindings(BindingSource _bs)
         {
@@ -450,7 +450,7 @@ namespace ToolLib
                 string field = b.BindingMemberInfo.BindingField;
                 if (!b.IsBinding || !view.Row.Table.Columns.Contains(field)) continue;
                 object shown = System.ComponentModel.TypeDescriptor.GetProperties(b.Control).Find(b.PropertyName, true)?.GetValue(b.Control);
-                if (shown == null || shown is DBNull || "".Equals(shown) || false.Equals(shown) || (b.PropertyName == "SelectedIndex" && (-1).Equals(shown))) continue;
+                if (shown == null || shown is DBNull || (view[field] is DBNull && ("".Equals(shown) || false.Equals(shown))) || (b.PropertyName == "SelectedIndex" && (-1).Equals(shown))) continue;
                 Type type = view.Row.Table.Columns[field].DataType;
                 object value, held = view[field];
                 try { value = Convert.ChangeType(shown, type, System.Globalization.CultureInfo.CurrentCulture); }

@@ -163,5 +163,85 @@ namespace Landaro.Tests
                 setup.Dispose();
             }
         }
+
+        // Rediger stykliste for a line whose product has no bill of materials: a click on the empty grid, under its
+        // headers where the first line comes, starts that line; 1001 ended with Enter (the line saved with Enter on its last
+        // column), 1002 ended with Tab, Antal 3, then Ok: both lines stored once, and the dialog reopened shows them.
+        [Fact]
+        public void A_click_on_the_empty_bill_of_materials_starts_its_first_line_and_reopened_it_shows_its_lines_once()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+                + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
+            DateTime workDate = GlobalVar.WorkDate;
+            GlobalVar.WorkDate = DateTime.Today;
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            int opened = 0;
+            string reopened = null;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is BillOfMaterialLines && f.Tag == null)
+                {
+                    f.Tag = ++opened;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            var grid = Field<UltraGrid>(f, "GridLines");
+                            if (opened == 2) { reopened = string.Join("|", grid.Rows.Select(r => r.Cells["VareNr"].Value + ":" + Convert.ToDecimal(r.Cells["Antal"].Value).ToString("0"))); f.Close(); return; }
+                            var view = grid.InnerView;
+                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
+                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                        }
+                        catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
+                    }));
+                }
+                else return f is BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    grid.ActiveRow = grid.Rows[0];
+                    Guid group = Guid.Parse(Convert.ToString(grid.Rows[0].Cells["group_id"].Value));
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    var stored = new System.Data.DataTable();
+                    new SqlDataAdapter("SELECT VareNr, Antal FROM FAKLIN_TMP WHERE group_parent_id = @g ORDER BY LinieNr", Conn) { SelectCommand = { Parameters = { new SqlParameter("@g", group) } } }.Fill(stored);
+                    Assert.Equal("1001:1|1002:3", string.Join("|", stored.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0"))));
+                    Assert.Equal("1001:1|1002:3", reopened);
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                setup.Dispose();
+            }
+        }
     }
 }

@@ -121,6 +121,30 @@ namespace Landaro.Tests
             }
         }
 
+        // "Interne typer": Ret, "Aktiv" unticked with a click, a click straight on Gem stores it unticked and shows it so.
+        [Fact]
+        public void Intern_types_card_saves_Aktiv_unticked_in_Ret()
+        {
+            Main();
+            Exec("DELETE FROM MedarbInternType WHERE TypeText = 'CS Kursus'; INSERT INTO MedarbInternType (Company, TypeText, IsActiv) VALUES (1, 'CS Kursus', 1)");
+            try
+            {
+                using (var form = MainFormHost.Open<Functions.MedarbInternType>("WorkOrder", "Interne typer", "", 4))
+                {
+                    Field<UltraGrid>(form, "gridMedarbInternType").Rows.Single(r => Convert.ToString(r.Cells["TypeText"].Value) == "CS Kursus").Activate();
+                    Tool(form, "edit");
+                    SalesOrderJobTests.ClickAt(Field<UltraCheckEditor>(form, "rbIsActive"), 6, 8);
+                    Tool(form, "save");
+                    Assert.Equal(false, Exec("SELECT IsActiv FROM MedarbInternType WHERE TypeText = 'CS Kursus'"));
+                    Assert.False(Field<UltraCheckEditor>(form, "rbIsActive").Checked);
+                }
+            }
+            finally
+            {
+                Exec("DELETE FROM MedarbInternType WHERE TypeText = 'CS Kursus'");
+            }
+        }
+
         [Fact]
         public void Booked_sales_lists_a_posted_invoice_of_the_year_and_opens_its_lines()
         {

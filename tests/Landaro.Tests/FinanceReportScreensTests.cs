@@ -46,8 +46,8 @@ namespace Landaro.Tests
         // Two accounts of the user's and a journal of the rent paid from the bank, posted as the journal posts it.
         private static void Post()
         {
-            Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
-                + " (1, '97601', 'Bank FRS', 'Balance', 'Konto', 0, 0), (1, '97602', 'Husleje FRS', 'Drift', 'Konto', 0, 0)");
+            Exec("INSERT INTO FinansKonti (Company, KontoNr, account_no, Beskrivelse, Type, KontoType, Saldo, Blocked) VALUES"
+                + " (1, '97601', 97601, 'Bank FRS', 'Balance', 'Konto', 0, 0), (1, '97602', 97602, 'Husleje FRS', 'Drift', 'Konto', 0, 0)");
             int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
                 + " VALUES (1, 'Kladde FRS', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
             Exec("INSERT INTO KasseKladde (Company, KladdeId, Dato, BilagsNr, DType, DKontoNr, Tekst, MomsKode, MType, Mkonto, Dim, Eksternt_BilagsNr, Belob, BelobRV, Moms, Netto, Valuta, Kurs, line_no, post_type, due_date) VALUES"

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinExplorerBar;
+using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Utilities;
 using Xunit;
@@ -138,6 +141,72 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 Exec(clean);
+            }
+        }
+
+        // "CRM kontakter": a contact with one activity that has an order; the contact clicked, Menu → Aktiviteter opens with
+        // that activity selected, its order listed and Opret faktura on, and a double-click on the order opens it in Salgsordre.
+        [Fact]
+        public void Contact_with_one_activity_lists_its_order_and_opens_it_with_a_double_click()
+        {
+            var setup = new PostingTests();
+            Functions.InMemoryLists.Customers(true);
+            int employee = GlobalVar._CurrentMedarbejderId;
+            GlobalVar._CurrentMedarbejderId = Functions.GlobalFunctionsFunc.GetMedarbejderId();
+            // The user's own contact for customer PT-D1, its one activity and the activity's order, as the screens store them.
+            int contact = Convert.ToInt32(Exec("INSERT INTO CRMContacts (Company, Name, Address1, City, DebtorNo, Valuta) VALUES (1, 'PC Kontakt', 'Vej 1', 'Byen', 'PT-D1', 'DKK'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int activity = Convert.ToInt32(Exec("INSERT INTO CRMActivitys (Company, MedarbejderId, CreatedBy, CrmContactsId, Firma, DebitorNr, Valuta, Afsluttet, AnsIndtaegt, Faktisksalg, Ialt, Fastpris, Sansynlighed, Klasse, Followup, AnsSlut, Created)"
+                + " VALUES (1, @m, @m, @c, 'PC Kontakt', 'PT-D1', 'DKK', 0, 0, 0, 0, 0, 50, 0, @d, @d, @d); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new SqlParameter("@c", contact), new SqlParameter("@m", GlobalVar._CurrentMedarbejderId), new SqlParameter("@d", DateTime.Today.AddDays(7))));
+            int order = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn, Valuta, Kurs, Subtotal, BundRabatPct, Fragt, Momspligtigt, MomsPct, Moms, Ialt, VægtIalt, KontantRabat,"
+                + " OrdreStatus_id, hvd_id, hvd_id_tmp, SubtotalRV, MomspligtigtRV, MomsRV, IaltRV, invoice_type, is_not_detail_invoice, not_detail_line_amount)"
+                + " VALUES (1, 2, 991481, @d, 'PT-D1', 'Posting Kunde', 'DKK', 100, 0, 0, 0, 0, 25, 0, 0, 0, 0, 0, @c, @a, 0, 0, 0, 0, 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new SqlParameter("@d", DateTime.Today), new SqlParameter("@c", contact), new SqlParameter("@a", activity)));
+            int[] listed = null;
+            bool invoiceOn = false, started = false;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            // The screen, a dialog, as its user sees it (loaded, its wait window closed): its second tab shows the activity's orders.
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Landaro.CRM.CRMActivitys crm)) return false;
+                if (started || !crm.Visible || Application.OpenForms.Cast<Form>().Except(before).OfType<SplashScreen.CWaitFormSmall>().Any()) return true;
+                started = true;
+                crm.BeginInvoke((MethodInvoker)(() =>
+                {
+                    try
+                    {
+                        var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(crm, "tcSales");
+                        tabs.SelectedTab = tabs.Tabs[1];
+                        var orders = Field<UltraGrid>(crm, "grid_invoice");
+                        listed = orders.Rows.Select(r => Convert.ToInt32(r.Cells["id"].Value)).ToArray();
+                        invoiceOn = Field<Control>(crm, "bu_create_invoice").Enabled;
+                        if (listed.Length > 0) SalesOrderJobTests.DoubleClick(orders, orders.Rows[0], "BilagsNr");
+                    }
+                    finally { crm.Close(); }
+                }));
+                return true;
+            };
+            try
+            {
+                using (var contacts = MainFormHost.Open<Landaro.CRM.CRMContacts>("Crm", "CRM kontakter", "", 1))
+                {
+                    var grid = Field<UltraGrid>(contacts, "gridCrm");
+                    SalesOrderJobTests.Click(grid, grid.Rows.Single(r => Convert.ToInt32(r.Cells["id"].Value) == contact), "Name");
+                    Field<UltraExplorerBar>(contacts, "ultraExplorerBarLeft").Groups.Cast<UltraExplorerBarGroup>()
+                        .SelectMany(g => g.Items.Cast<UltraExplorerBarItem>()).Single(i => i.Key == "ThisAcvity").PerformClick();
+                }
+                Assert.Equal(new[] { order }, listed);
+                Assert.True(invoiceOn);
+                using (var opened = Application.OpenForms.Cast<Form>().Except(before).OfType<Shared_forms.SalesOrder>().Single())
+                    Assert.Equal(new[] { order }, Field<UltraGrid>(opened, "GridOrders").Rows.Select(r => Convert.ToInt32(r.Cells["id"].Value)));
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                GlobalVar._CurrentMedarbejderId = employee;
+                Exec("DELETE FROM FAKHVD_TMP WHERE hvd_id = @c; DELETE FROM CRMActivitys WHERE CrmContactsId = @c; DELETE FROM CRMContacts WHERE id = @c", new SqlParameter("@c", contact));
+                setup.Dispose();
             }
         }
 

@@ -967,5 +967,65 @@ namespace Landaro.Tests
                 setup.Dispose();
             }
         }
+
+        // Salgsordre opened for one order from a customer card: Faktura there makes a new draft for the customer, which
+        // has no proforma number; two lines typed (ended with Enter and with Tab), Udlæs, then Luk closes the window.
+        [Fact]
+        public void Salgsordre_opened_from_a_customer_card_closes_after_a_new_draft_is_made_there()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.search_form_debitor pick)) return false;
+                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    Tool(form, "addorder");
+                    Tool(form, "udlæs");
+                }
+                int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                using (var card = MainFormHost.Open<Shared_forms.Customer.Debitorkartotek>("Sales", "Debitorer", "", 1))
+                {
+                    var customers = Field<UltraGrid>(card, "gridDebitor");
+                    Click(customers, customers.Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1"), "DebitorNr");
+                    var tabs = Field<Infragistics.Win.UltraWinTabControl.UltraTabControl>(card, "mcTab");
+                    tabs.SelectedTab = tabs.Tabs["general"];
+                    Application.DoEvents();
+                    var orders = Field<UltraGrid>(card, "grid_invoice");
+                    Form[] open = main.MdiChildren;
+                    DoubleClick(orders, orders.Rows.Single(r => Convert.ToInt32(r.Cells["BilagsNr"].Value) == number), "BilagsNr");
+                    var order = main.MdiChildren.Except(open).OfType<Shared_forms.SalesOrder>().Single();
+                    Application.DoEvents();
+                    Tool(order, "addinvoice");
+                    var grid = Field<UltraGrid>(order, "GridLines");
+                    foreach (var key in new[] { Keys.Enter, Keys.Tab })
+                    {
+                        TypeCell(grid, "VareNr", "PT-1", key);
+                        TypeCell(grid, "Antal", "2", key);
+                        foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, key);
+                    }
+                    Tool(order, "udlæs");
+                    Tool(order, "exitform");
+                    Application.DoEvents();
+                    Assert.True(order.IsDisposed);
+                }
+                Assert.Equal("2", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1' AND h.BilagsNr > @n AND l.LinieType = 1", new SqlParameter("@n", number))));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
     }
 }

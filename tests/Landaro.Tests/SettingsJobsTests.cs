@@ -87,6 +87,38 @@ namespace Landaro.Tests
             }
         }
 
+        // "Debitorgrupper": a group added with Tilføj and saved, then double-clicked in the list (its card opens), Ret, its
+        // name changed and Gem: the group's own number is no duplicate, though Tilføj has hooked the duplicate check up.
+        [Fact]
+        public void Customer_group_added_then_opened_by_double_click_is_changed_and_saved()
+        {
+            MainFormHost.Main.ToString();
+            Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr = 2");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.Customer.DebitorGrupper>("Sales", "Debitorgrupper", "", 4))
+                {
+                    Tool(form, "add");
+                    Type(form, "eNr", "2");
+                    Type(form, "eNavn", "SJ-Ny");
+                    var box = Field<Control>(form, "eSamlekonto").Controls[0];
+                    box.Focus();
+                    foreach (char ch in "5520") SalesOrderJobTests.Key(box, ch);
+                    Tool(form, "save");
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridGroups");
+                    SalesOrderJobTests.DoubleClick(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["GruppeNr"].Value) == 2), "Navn");
+                    Tool(form, "edit");
+                    Type(form, "eNavn", "SJ-Rettet");
+                    Tool(form, "save");
+                }
+                Assert.Equal("SJ-Rettet|5520", Convert.ToString(Exec("SELECT Navn + '|' + SamleFinansNr FROM DEBGRP WHERE Company = 1 AND GruppeNr = 2")));
+            }
+            finally
+            {
+                Exec("DELETE FROM DEBGRP WHERE Company = 1 AND GruppeNr = 2");
+            }
+        }
+
         // The register screens of one table (030 RegisterScreens.cs): a row added in the grid and saved lands in
         // the screen's table, with the active company where the table has one.
         [Theory]

@@ -450,6 +450,7 @@ namespace Landaro.Shared_forms.Customer
 
             // Enable groupbox
             DbFunctionsAll.SetMemGroupEnable(GbGroup, "enable");
+            eNr.ReadOnly = true;
 
             // Change TaPage
             TcMain.SelectedTab = TcMain.Tabs[1];

@@ -271,7 +271,7 @@ namespace Infragistics.Win.UltraWinGrid
 			get => selected;
 			set
 			{
-				if (selected == value) return;
+				if (selected == value || Grid is UltraGrid g && g.SelectRows(() => Selected = value)) return;
 				var sel = Grid?.Selected.Rows;
 				// A row selected on a band that selects single rows unselects the others.
 				var type = Band == null ? SelectType.Default : Band.Override.SelectTypeRow != SelectType.Default ? Band.Override.SelectTypeRow : Band.Layout?.Override.SelectTypeRow ?? SelectType.Default;
@@ -550,7 +550,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public void AddRange(UltraGridRow[] rows) { foreach (var r in rows) Add(r); }
 		public void AddRange(UltraGridRow[] rows, bool ensureRowsOrdered, bool ensureNoDuplicates) => AddRange(rows);
 		public void Remove(UltraGridRow row) { if (row != null) row.Selected = false; }
-		public void Clear() { foreach (var r in list.ToList()) r.SetSelectedCore(false); list.Clear(); grid?.RequestSync(); }
+		public void Clear() { if (list.Count == 0 || !(grid is UltraGrid g && g.SelectRows(ClearCore))) ClearCore(); }
+		internal void ClearCore() { foreach (var r in list.ToList()) r.SetSelectedCore(false); list.Clear(); grid?.RequestSync(); }
 		public UltraGridRow[] All => list.ToArray();
 		public void Sort() => list.Sort((a, b) => a.Index.CompareTo(b.Index));
 		internal void AddCore(UltraGridRow row) { if (!list.Contains(row)) list.Add(row); grid?.RequestSync(); }

@@ -170,7 +170,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private bool inEdit;
 		// A cell entering edit mode clears the selected rows, as in the library.
-		public bool InEditMode { get => inEdit; internal set { inEdit = value; if (!value && ActiveCell != null) ActiveCell.DroppedDown = false; if (value && Selected.Rows.Count > 0) Selected.Rows.Clear(); } }
+		public bool InEditMode { get => inEdit; internal set { inEdit = value; if (!value && ActiveCell != null) ActiveCell.DroppedDown = false; if (value && Selected.Rows.Count > 0) Selected.Rows.ClearCore(); } }
 		internal string EditText => InEditMode && !fetching && view.EditingControl != null ? view.EditingControl.Text : null;
 		// The cell's editor holds a text other than the cell's own.
 		internal bool EditChanged(UltraGridCell c) => ActiveCell == c && EditText is string text && !Equals(text, Shown(c));
@@ -419,13 +419,27 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (syncing || !userInput) return;
 			var picked = view.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Where(i => i < viewRows.Count).Select(i => viewRows[i]).ToList();
+			SelectRows(() =>
+			{
+				Selected.Rows.Clear();
+				foreach (var r in picked) r.Selected = true;
+				if (view.CurrentCell != null && view.CurrentCell.RowIndex < viewRows.Count) ActiveRow = viewRows[view.CurrentCell.RowIndex];
+			});
+		}
+
+		// A selection made by the user or the code raises BeforeSelectChange (which may cancel it) and AfterSelectChange once:
+		// the steps it takes meanwhile raise none (false: such a step, which its caller takes itself).
+		private bool selecting;
+		internal bool SelectRows(Action change)
+		{
+			if (selecting) return false;
 			var be = new BeforeSelectChangeEventArgs(typeof(UltraGridRow), Selected);
 			BeforeSelectChange?.Invoke(this, be);
-			if (be.Cancel) return;
-			Selected.Rows.Clear();
-			foreach (var r in picked) r.Selected = true;
-			if (view.CurrentCell != null && view.CurrentCell.RowIndex < viewRows.Count) ActiveRow = viewRows[view.CurrentCell.RowIndex];
+			if (be.Cancel) return true;
+			selecting = true;
+			try { change(); } finally { selecting = false; }
 			OnAfterSelectChange(new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+			return true;
 		}
 
 		private void HeaderClicked(int colIndex)

@@ -215,7 +215,7 @@ namespace Infragistics.Win.UltraWinGrid
 			BindBand(band0, list, props, hideNewColumns, new PropertyDescriptor[0]);
 			boundFields = FieldNames(props);
 			activeRow = null; activeCell = null; activationPending = false;
-			Selected.Rows.Clear();
+			Selected.Rows.ClearCore();
 			rows = new RowsCollection(this, band0, null) { source = list };
 			if (list is IBindingList bl && bl.SupportsChangeNotification) { notifying = bl; bl.ListChanged += OnListChanged; }
 			// A grid whose data source is cleared has no layout to initialize.
