@@ -67,11 +67,11 @@ namespace Landaro.Opgaver
             this.gridProjTaskTypes.SetDataBinding(this._bsTypes, "");
 
             // The list built from ProjOpg_Types replaces the items set up in the designer. The
-            // "type" column is matched against type_id.
+            // "type" column is matched against the list's ID.
             this._dtProjType = SystemEnums.EnumToDataTable(this._ProjTaskTypes.GetType());
             this.cbProjArtTypes.DataSource = this._dtProjType;
             this.cbProjArtTypes.DisplayMember = "Description";
-            this.cbProjArtTypes.ValueMember = "type_id";
+            this.cbProjArtTypes.ValueMember = "ID";
             // Something is selected before binding, so an empty list would throw here.
             this.cbProjArtTypes.SelectedIndex = 0;
 

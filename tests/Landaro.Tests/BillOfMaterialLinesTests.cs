@@ -243,5 +243,106 @@ namespace Landaro.Tests
                 setup.Dispose();
             }
         }
+
+        // Rediger stykliste on an invoice's item line: each line typed takes its item's name, unit and price as a sales line
+        // for the customer does, 1001 ended with Enter (its total the price), its price typed over (the total follows), 1002
+        // ended with Tab, Antal 3 (the total 3 times the price); Ok stores both lines so; Udlæs, Indlæs, Bogfør books the
+        // invoice with the lines and their names, its ledger balanced.
+        [Fact]
+        public void Bill_of_materials_lines_take_their_items_name_and_price_and_the_invoice_is_booked_with_them()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action done = SalesOrderJobTests.StartBooking();
+            const string Clean = "DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
+            Exec(Clean + "; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+                + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'pk', 0, 1)");
+            ProductTools.GetStaticProductsList(true);
+            var shown = new List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is BookSalesOrderPrompt book)
+                {
+                    book.CbPayment.Value = 1;
+                    if (f.Tag == null) { f.Tag = f; Field<Infragistics.Win.Misc.UltraButton>(book, "buOk").PerformClick(); } else f.DialogResult = DialogResult.Cancel;
+                }
+                else if (f is BillOfMaterialLines && f.Tag == null)
+                {
+                    f.Tag = f;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            var grid = Field<UltraGrid>(f, "GridLines");
+                            string Line() => string.Join(":", new[] { "Betegnelse", "Enhed", "Pris", "Ialt" }.Select(c => Convert.ToString(grid.ActiveRow.Cells[c].Value)));
+                            var view = grid.InnerView;
+                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
+                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
+                            shown.Add(Line());
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                            SalesOrderJobTests.Press(grid, Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "Pris", "120", Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+                            shown.Add(Line());
+                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                        }
+                        catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
+                    }));
+                }
+                else if (f is Functions.PromptPrint || f is FakPrompt) f.DialogResult = DialogResult.OK;
+                else return f is BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    grid.ActiveRow = grid.Rows[0];
+                    Guid group = Guid.Parse(Convert.ToString(grid.Rows[0].Cells["group_id"].Value));
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    Assert.Equal(new[] { "Ramme:stk:100:100", "Skrue:pk:2:6" }, shown.Select(x => x.Replace(",00", "")));
+                    var stored = new System.Data.DataTable();
+                    new SqlDataAdapter("SELECT VareNr, Betegnelse, Antal, Pris, Ialt FROM FAKLIN_TMP WHERE group_parent_id = @g ORDER BY LinieNr", Conn) { SelectCommand = { Parameters = { new SqlParameter("@g", group) } } }.Fill(stored);
+                    Assert.Equal("1001:Ramme:1:120:120|1002:Skrue:3:2:6", string.Join("|", stored.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1] + ":" + string.Join(":", new[] { 2, 3, 4 }.Select(i => Convert.ToDecimal(r[i]).ToString("0.##"))))));
+
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                    SalesOrderJobTests.Tool(form, "udlæs");
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                    SalesOrderJobTests.Tool(form, "indlæs");
+                    SalesOrderJobTests.Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                SalesOrderJobTests.RunQueues(MainFormHost.Main);
+
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                var booked = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT l.VareNr, l.Betegnelse FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' AND l.VareNr IN ('1001', '1002') ORDER BY l.LinieNr", Conn).Fill(booked);
+                Assert.Equal("1001:Ramme|1002:Skrue", string.Join("|", booked.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + r[1])));
+                object bilagsNr = Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1'");
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                done();
+                Exec(Clean);
+                setup.Dispose();
+            }
+        }
     }
 }

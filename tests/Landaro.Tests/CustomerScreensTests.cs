@@ -10,6 +10,7 @@ using Landaro.CRM;
 using Landaro.Shared_forms.Customer;
 using Landaro.Shared_forms.Sales;
 using Landaro.Utilities;
+using NorraRix;
 using Xunit;
 using static Landaro.Tests.DatabaseTests;
 
@@ -142,6 +143,35 @@ namespace Landaro.Tests
             finally
             {
                 Exec("DELETE FROM MedarbInternType WHERE TypeText = 'CS Kursus'");
+            }
+        }
+
+        // "Kontoplan": Ret, Periodisering ticked with a click, Gem stores it; a seed account clicked next (accrual NULL)
+        // shows it unticked, and Ret + Gem leaves its accrual NULL.
+        [Fact]
+        public void Chart_of_accounts_card_shows_an_empty_accrual_unticked_and_Gem_leaves_it()
+        {
+            Main();
+            try
+            {
+                using (var form = MainFormHost.Open<ChartOfAccounts>("Finance", "Kontoplan", "", 1))
+                {
+                    var accounts = Field<UltraGrid>(form, "gridKonti");
+                    var accrual = Field<UltraCheckEditor>(form, "CbxAccrual");
+                    SalesOrderJobTests.Click(accounts, accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1395"), "KontoNr");
+                    Tool(form, "edit");
+                    SalesOrderJobTests.ClickAt(accrual, 6, 8);
+                    Tool(form, "save");
+                    SalesOrderJobTests.Click(accounts, accounts.Rows.Single(r => Convert.ToString(r.Cells["KontoNr"].Value) == "1090"), "KontoNr");
+                    Assert.False(accrual.Checked);
+                    Tool(form, "edit");
+                    Tool(form, "save");
+                    Assert.Equal("1395;True|1090;", PurchasePostingJobTests.Rows("SELECT KontoNr, accrual FROM FinansKonti WHERE Company = 1 AND KontoNr IN ('1395', '1090') ORDER BY KontoNr DESC", ";"));
+                }
+            }
+            finally
+            {
+                Exec("UPDATE FinansKonti SET accrual = NULL WHERE Company = 1 AND KontoNr IN ('1395', '1090')");
             }
         }
 

@@ -156,6 +156,24 @@ namespace Landaro.Tests
             Assert.Equal("1 Forespørgsel|3 Følgeseddel|6 Faktureret", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1' ORDER BY id", " "));
         }
 
+        // "Købsordre": Tilføj for a creditor with a popup note shows the note in a window that stays (the screen's alert
+        // does not close by itself); a click on its close button closes it, and Ordreflow's Følgeseddel receives the order.
+        [Fact]
+        public void Purchase_order_creditors_popup_note_closes_by_its_close_button_and_the_order_is_received()
+        {
+            Exec("UPDATE Kreditor SET PopupNotat = 'Ring før levering' WHERE KreditorNr = 'PP-K1'");
+            using (var form = MainFormHost.Open<PurchaseOrder>("Purchase", "Købsordre", "", 0))
+            {
+                AddOrder(form);
+                var note = Application.OpenForms.Cast<Form>().Single(f => f.Controls.OfType<Label>().Any(l => l.Text == "Kreditor BEMÆRK!") && f.Visible);
+                SalesOrderJobTests.ClickAt(note.Controls.OfType<Label>().SelectMany(l => l.Controls.OfType<Button>()).Single(), 10, 10);
+                Assert.False(!note.IsDisposed && note.Visible);
+                InventoryJobsTests.Press(form, "purchdeliverynote");
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Assert.Equal("3 Følgeseddel", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'", " "));
+        }
+
         // The key pressed on the screen's ribbon, its dialogs answered as its user answers them: a print prompt on Skærm (or
         // `output`) and the invoice prompt accepted, the order of number `pick` chosen in the search; a window that only
         // shows (the documents, the entries) is read by `seen` and closed. Returns the report that the key showed in its preview window:

@@ -29,7 +29,7 @@ namespace Landaro.Tests
         // What the login and the start leave for booking customer PT-D1's order (the customer active with its VAT code, the
         // work date, the period list to load, the lists in memory), its orders deleted first; the action returned deletes
         // them again and puts the work date and the period list back.
-        private static Action StartBooking()
+        internal static Action StartBooking()
         {
             const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
                 + " DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1');"
@@ -53,7 +53,7 @@ namespace Landaro.Tests
 
         // The main form's task loop (the queued bookings) run on its own thread, as the program runs it, the UI's messages
         // pumped meanwhile (three minutes at most).
-        private static void RunQueues(MainformLandaro main)
+        internal static void RunQueues(MainformLandaro main)
         {
             var loop = new System.Threading.Thread(() => typeof(MainformLandaro).GetMethod("RunQueues", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null));
             loop.Start();

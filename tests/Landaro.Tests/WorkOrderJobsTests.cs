@@ -57,6 +57,43 @@ namespace Landaro.Tests
             finally { Exec("DELETE FROM ProjTaskTypes WHERE name = 'WJ Servicebesøg'"); }
         }
 
+        // A type's Ret, its Type combo moved by Down twice, Gem: the chosen type's number is stored and shown again on
+        // reopening; Ret + Gem with nothing changed leaves the row as it is.
+        [Fact]
+        public void Work_order_types_screen_stores_the_type_chosen_in_its_combo()
+        {
+            const string Row = "SELECT * FROM ProjTaskTypes WHERE name = 'WJ Typevalg'";
+            Exec("DELETE FROM ProjTaskTypes WHERE name = 'WJ Typevalg'; INSERT INTO ProjTaskTypes (Company, type_id, name, type) VALUES (1, 9901, 'WJ Typevalg', 0)");
+            try
+            {
+                for (int pass = 0; pass < 2; pass++)
+                    using (var form = MainFormHost.Open<Opgaver.ProjTaskTypes>("WorkOrder", "Arbejdsordre typer", "", 4))
+                    {
+                        var grid = Field<UltraGrid>(form, "gridProjTaskTypes");
+                        SalesOrderJobTests.Click(grid, grid.Rows.Single(r => Convert.ToString(r.Cells["name"].Value) == "WJ Typevalg"), "name");
+                        var type = Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "cbProjArtTypes");
+                        Assert.Equal(pass == 0 ? "Projekt" : "Projekt/Arbejdsordre/Service", type.Text);
+                        Tool(form, "edit");
+                        if (pass == 0)
+                        {
+                            type.Focus();
+                            SalesOrderJobTests.Press(type, Keys.Down);
+                            SalesOrderJobTests.Press(type, Keys.Down);
+                            Tool(form, "save");
+                            Assert.Equal((int)ProjOpg_Types.Begge, Convert.ToInt32(Exec("SELECT type FROM ProjTaskTypes WHERE name = 'WJ Typevalg'")));
+                        }
+                        else
+                        {
+                            string before = PurchasePostingJobTests.Rows(Row, ";");
+                            Tool(form, "save");
+                            Assert.Equal(before, PurchasePostingJobTests.Rows(Row, ";"));
+                        }
+                    }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { Exec("DELETE FROM ProjTaskTypes WHERE name = 'WJ Typevalg'"); }
+        }
+
         [Fact]
         public void Intern_types_screen_saves_a_new_type_for_the_active_company()
         {

@@ -48,6 +48,22 @@ namespace Infragistics.Win.UltraWinEditors
         public event UIElementEventHandler MouseEnterElement;
         public event UIElementEventHandler MouseLeaveElement;
 
+        /// <summary>Checked bound to a field that holds NULL shows unticked, and the box left unticked keeps the field NULL.</summary>
+        public UltraToggleEditorBase()
+        {
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                if (e.Action != CollectionChangeAction.Add || !(e.Element is Binding b) || b.PropertyName != "Checked") return;
+                b.Format += (o, a) => { if (a.Value == null || a.Value is DBNull) a.Value = false; };
+                b.Parse += (o, a) =>
+                {
+                    object row = b.BindingManagerBase?.Current;
+                    if (false.Equals(a.Value) && row != null && TypeDescriptor.GetProperties(row).Find(b.BindingMemberInfo.BindingField, true)?.GetValue(row) is DBNull) a.Value = DBNull.Value;
+                };
+                if (b.IsBinding) b.ReadValue();
+            };
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
 

@@ -1,5 +1,6 @@
 // Stand-in for the Infragistics Windows Forms library: Infragistics.Win.Misc desktop alerts (small pop-up windows
-// near the screen edge that close themselves after a delay; clicking their caption, text or footer is reported).
+// near the screen edge that close themselves after a delay or by their close button; clicking their caption, text or
+// footer is reported).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -143,6 +144,9 @@ namespace Infragistics.Win.Misc
             footer.Font = FooterTextAppearance.FontData.ToFont(footer.Font);
             var text = new Label { Dock = DockStyle.Fill, Text = StripMarkup(info.Text), Padding = new Padding(6) };
             text.Font = TextAppearance.FontData.ToFont(text.Font);
+            var close = new Button { Dock = DockStyle.Right, Width = 28, Text = "X", FlatStyle = FlatStyle.Flat, Visible = ShowCloseButton != DefaultableBoolean.False };
+            close.Click += (s, e) => wi.Close();
+            caption.Controls.Add(close);
             if (info.Image != null) form.Controls.Add(new PictureBox { Dock = DockStyle.Left, Image = info.Image, SizeMode = PictureBoxSizeMode.Zoom, Width = ImageSize.Width > 0 ? ImageSize.Width + 8 : 40 });
             form.Controls.Add(text); form.Controls.Add(footer); form.Controls.Add(caption);
             text.BringToFront();
