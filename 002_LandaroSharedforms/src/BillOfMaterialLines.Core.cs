@@ -138,6 +138,18 @@ namespace Landaro.Shared_forms
                     }
                     return avance;
                 }
+                // A discount, cost or list price typed: a text line's is 0, an item's or account's is set and its margin worked out.
+                void Amount(decimal? current, Action<decimal> set)
+                {
+                    if (!GridLines.ActiveRow.DataChanged || value == current) return;
+                    if (text) set(0.00M);
+                    else if (item || finans)
+                    {
+                        set(value);
+                        line.avance = Margin(0.00M);
+                        Write(true);
+                    }
+                }
                 // Net and gross weight for the quantity.
                 void Weights()
                 {
@@ -358,36 +370,15 @@ namespace Landaro.Shared_forms
                         break;
 
                     case "rabatpct":
-                        if (!GridLines.ActiveRow.DataChanged || value == line.RabatPct) break;
-                        if (text) line.RabatPct = 0.00M;
-                        else if (item || finans)
-                        {
-                            line.RabatPct = value;
-                            line.avance = Margin(0.00M);
-                            Write(true);
-                        }
+                        Amount(line.RabatPct, v => line.RabatPct = v);
                         break;
 
                     case "varekøbspris":
-                        if (!GridLines.ActiveRow.DataChanged || value == line.VareKøbsPris) break;
-                        if (text) line.VareKøbsPris = 0.00M;
-                        else if (item || finans)
-                        {
-                            line.VareKøbsPris = value;
-                            line.avance = Margin(0.00M);
-                            Write(true);
-                        }
+                        Amount(line.VareKøbsPris, v => line.VareKøbsPris = v);
                         break;
 
                     case "list_price":
-                        if (!GridLines.ActiveRow.DataChanged || value == line.list_price) break;
-                        if (text) line.list_price = 0.00M;
-                        else if (item || finans)
-                        {
-                            line.list_price = value;
-                            line.avance = Margin(0.00M);
-                            Write(true);
-                        }
+                        Amount(line.list_price, v => line.list_price = v);
                         break;
 
                     case "betegnelse":
