@@ -187,8 +187,8 @@ namespace Landaro.Shared_forms
             }
         }
         /// <summary>
-        /// Sets the order to FolgeSeddel. Then it saves, prints the delivery note and moves the
-        /// stock lines to OrderDelevery.
+        /// Sets the order to FolgeSeddel. Then it drops the blank line left for typing, saves, prints
+        /// the delivery note and moves the stock lines to OrderDelevery.
         /// </summary>
         private void ToolClick_DeliveryNote(db_conn conn)
         {
@@ -200,6 +200,7 @@ namespace Landaro.Shared_forms
             bsHeaderItem.OrdreStatus_id = (int)PurchStatus.FolgeSeddel;
             LblStatus.Text = bsHeaderItem.OrdreStatus;
 
+            RemoveTmpLine(false);
             SavePurchaseOrderContext(true);
             PrintOrderStatusDeleveryNote();
 
@@ -210,8 +211,8 @@ namespace Landaro.Shared_forms
             _runWaitForm.Dispose();
         }
         /// <summary>
-        /// Sets the order to Faktura, prints its invoice draft and moves the stock lines to
-        /// OrderInvoice.
+        /// Sets the order to Faktura, drops the blank line left for typing, prints its invoice draft
+        /// and moves the stock lines to OrderInvoice.
         /// </summary>
         private void ToolClick_Invoice(db_conn conn)
         {
@@ -223,6 +224,7 @@ namespace Landaro.Shared_forms
             bsHeaderItem.OrdreStatus_id = (int)PurchStatus.Faktura;
             LblStatus.Text = bsHeaderItem.OrdreStatus;
 
+            RemoveTmpLine(false);
             SavePurchaseOrderContext(true);
             PrintOrderStatusInvoice(conn);
 

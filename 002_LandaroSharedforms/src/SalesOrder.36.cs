@@ -76,6 +76,12 @@ namespace Landaro.Shared_forms
                     CompanyFakLine.VareKøbsPris = sum_VareKøbsPris;
                     CompanyFakLine.list_price = sum_list_price;
 
+                    // Each cell written raises InitializeRow, which hooks AfterCellUpdate again: both stay off for the row's writes.
+                    // A line's edit hooks AfterCellUpdate twice (InitializeRow hooks it again between the edit's own detach and
+                    // attach), so it is detached twice, as in the Tekst case of GridLines_AfterCellUpdate.
+                    (GridLines).AfterCellUpdate -= GridLines_AfterCellUpdate;
+                    (GridLines).AfterCellUpdate -= GridLines_AfterCellUpdate;
+                    (GridLines).InitializeRow -= GridLines_InitializeRow;
                     ((UltraGridBase)GridLines).ActiveRow.Cells["Antal"].Value = 1.00m;
                     ((UltraGridBase)GridLines).ActiveRow.Cells["LevAntal"].Value = 1.00m;
                     ((UltraGridBase)GridLines).ActiveRow.Cells["VareKøbsPris"].Value = CompanyFakLine.VareKøbsPris;
@@ -145,8 +151,6 @@ namespace Landaro.Shared_forms
 
                     BookingFuncs.calc_sales_line(CompanyFak, CompanyFakLine, GlobalVar.round_decimals_to, GemFakturaER: true);
 
-                    (GridLines).AfterCellUpdate -= GridLines_AfterCellUpdate;
-
                     //Hvis salgslinien har en rabatsammenlining sker dette
 
                     decimal CalculatedIalt = CompanyFakLine.Ialt ?? 0.00m;
@@ -168,6 +172,7 @@ namespace Landaro.Shared_forms
 
                     (GridLines).AfterCellUpdate -= GridLines_AfterCellUpdate;
                     (GridLines).AfterCellUpdate += GridLines_AfterCellUpdate;
+                    (GridLines).InitializeRow += GridLines_InitializeRow;
 
                     // Only the first cached line gets the new VAT figures, and only when it has
                     // already been saved with a non-zero id.

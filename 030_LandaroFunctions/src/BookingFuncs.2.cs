@@ -297,8 +297,8 @@ namespace Landaro.Functions
 
                 for (int i = 0; i <= _Lines.Count() - 1; i++)
                 {
-                    // Heading and text lines carry no amounts and are left out of every sum, the
-                    // weights included.
+                    // Text lines and bill of materials lines (whose amounts are their own lines')
+                    // are left out of every sum, the weights included.
                     if (_Lines[i].LinieType != (byte)SalesLineTypes.overskrift && _Lines[i].LinieType != (byte)SalesLineTypes.tekst)
                     {
                         _Beløb += (decimal)_Lines[i].Ialt;

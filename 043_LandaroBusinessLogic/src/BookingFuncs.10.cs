@@ -466,10 +466,10 @@ namespace Landaro.BusinessLogic
                                     int.TryParse(_VareTmptabel.Rows[0]["Lagerkode"].ToString(), out _tLagerkode);
                                     _lagerkode = (Lagerkoder)_tLagerkode;
 
-                                    // Piece goods and lines with no item type are handled here.
+                                    // Piece goods, assembly and parts lists and lines with no item type are handled here.
                                     // These are the only ones that post consumption and stock
                                     // value, and only for serial-controlled items.
-                                    if (_VType == LagerVareTyper.Tom || _VType == LagerVareTyper.Stykvare)
+                                    if (_VType == LagerVareTyper.Tom || _VType == LagerVareTyper.Stykvare || _VType == LagerVareTyper.Samlevare || _VType == LagerVareTyper.Stykliste)
                                     {
                                         // Stocked and serial-controlled items. Their stock posts
                                         // use the system-currency cost computed above.

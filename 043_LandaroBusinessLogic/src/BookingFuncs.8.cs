@@ -11,9 +11,9 @@ namespace Landaro.BusinessLogic
     public partial class BookingFuncs
     {
         /// <summary>
-        /// Totals the non-zero LinieType lines into _head_list[0] for both the order amounts and
-        /// the RV amounts. Returns false and leaves the header untouched when either list is null;
-        /// an empty line list writes all-zero totals.
+        /// Totals the lines other than text and bill of materials lines into _head_list[0] for both
+        /// the order amounts and the RV amounts. Returns false and leaves the header untouched when
+        /// either list is null; an empty line list writes all-zero totals.
         /// </summary>
         public static bool calc_head_totals_tax_to_subtotal(ref List<sales_head_class.sales_head_data> _head_list, List<sales_line_class.sales_line_data> _line_list_calc)
         {
@@ -38,8 +38,9 @@ namespace Landaro.BusinessLogic
 
                 for (int i = 0; i <= _line_list_calc.Count() - 1; i++)
                 {
-                    // Lines with LinieType 0 add nothing to any total.
-                    if (_line_list_calc[i].LinieType != 0)
+                    // Text lines and bill of materials lines (whose amounts are their own lines')
+                    // add nothing to any total.
+                    if (_line_list_calc[i].LinieType != 0 && _line_list_calc[i].LinieType != (int)SalesLineTypes.BillOfMaterials)
                     {
                         // .Value throws if a counted line has a null amount, so every counted line
                         // must carry all six amounts.

@@ -344,5 +344,182 @@ namespace Landaro.Tests
                 setup.Dispose();
             }
         }
+
+        // Salgsordre: an item line, then a line whose Linietype is typed S and ended with Tab (Stykliste), its Rediger stykliste
+        // with 1001 x 1 and 1002 x 3, Ok (the line's price the lines' sum); Udlæs, Indlæs, Bogfør books the invoice at the item
+        // line and the bill's lines, the bill's line itself counted once: the invoice, the customer's entry and the ledger
+        // agree, and the bill's items leave the stock.
+        [Fact]
+        public void An_order_with_a_bill_of_materials_line_is_booked_at_its_lines_sum_once()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action done = SalesOrderJobTests.StartBooking();
+            const string Clean = "DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002'); DELETE FROM InvenTransactions WHERE item_number IN ('1001', '1002');"
+                + " DELETE FROM InvenSum WHERE item_number IN ('1001', '1002')";
+            Exec(Clean + "; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+                + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is BookSalesOrderPrompt book)
+                {
+                    book.CbPayment.Value = 1;
+                    if (f.Tag == null) { f.Tag = f; Field<Infragistics.Win.Misc.UltraButton>(book, "buOk").PerformClick(); } else f.DialogResult = DialogResult.Cancel;
+                }
+                else if (f is BillOfMaterialLines && f.Tag == null)
+                {
+                    f.Tag = f;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            var grid = Field<UltraGrid>(f, "GridLines");
+                            var view = grid.InnerView;
+                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
+                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                        }
+                        catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
+                    }));
+                }
+                else if (f is Functions.PromptPrint || f is FakPrompt) f.DialogResult = DialogResult.OK;
+                else return f is BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "LinieType", "S", Keys.Tab, true);
+                    Assert.Equal("Stykliste", grid.ActiveRow.Cells["LinieType"].Text);
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    Assert.Equal(106m, Convert.ToDecimal(grid.ActiveRow.Cells["Ialt"].Value));
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                    SalesOrderJobTests.Tool(form, "udlæs");
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                    SalesOrderJobTests.Tool(form, "indlæs");
+                    SalesOrderJobTests.Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                SalesOrderJobTests.RunQueues(MainFormHost.Main);
+
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                object bilagsNr = Exec("SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1'");
+                Assert.Equal("206.00|51.50|257.50", Convert.ToString(Exec("SELECT CAST(Subtotal AS varchar(20)) + '|' + CAST(Moms AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM FAKHVD WHERE FakKundeNr = 'PT-D1'")));
+                Assert.Equal(257.50m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
+                Assert.Equal("1001:-1|1002:-3", string.Join("|", new[] { "1001", "1002" }.Select(v => v + ":" + Convert.ToDecimal(Exec("SELECT SUM(inventory) FROM InvenSum WHERE Company = 1 AND item_number = @v", new SqlParameter("@v", v))).ToString("0"))));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                done();
+                Exec(Clean);
+                setup.Dispose();
+            }
+        }
+
+        // Rediger stykliste on a Stykliste line typed below an item line (S ended with Tab, Tab from Nummer into its Tekst cell):
+        // 1001 ended with Enter, 1002 with Tab, Antal 3, then Ok: no "Antal skal være …" message shows, and the line keeps its empty
+        // text, one unit, priced at its lines' sum (100 + 3 × 2).
+        [Fact]
+        public void Ok_in_a_bill_of_materials_line_prices_it_at_its_lines_sum_with_no_message_and_keeps_its_text()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
+                + " DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
+            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+                + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
+            DateTime workDate = GlobalVar.WorkDate;
+            GlobalVar.WorkDate = DateTime.Today;
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            var shown = new List<string>();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None)
+                {
+                    shown.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)));
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is BillOfMaterialLines && f.Tag == null)
+                {
+                    f.Tag = f;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            var grid = Field<UltraGrid>(f, "GridLines");
+                            var view = grid.InnerView;
+                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
+                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
+                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                        }
+                        catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
+                    }));
+                }
+                else return f is BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+                    SalesOrderJobTests.TypeCell(grid, "LinieType", "S", Keys.Tab, true);
+                    SalesOrderJobTests.Press(grid, Keys.Tab);
+                    Assert.Equal("Betegnelse", grid.ActiveCell.Column.Key);
+                    Guid group = Guid.Parse(Convert.ToString(grid.ActiveRow.Cells["group_id"].Value));
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+
+                    Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                    Assert.Empty(shown);
+                    var stored = new System.Data.DataTable();
+                    new SqlDataAdapter("SELECT Betegnelse, Antal, Pris FROM FAKLIN_TMP WHERE group_id = @g AND LinieType = 3", Conn) { SelectCommand = { Parameters = { new SqlParameter("@g", group) } } }.Fill(stored);
+                    Assert.Equal(":1:106", string.Join("|", stored.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.##") + ":" + Convert.ToDecimal(r[2]).ToString("0.##"))));
+                }
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(Clean);
+                GlobalVar.WorkDate = workDate;
+                setup.Dispose();
+            }
+        }
     }
 }

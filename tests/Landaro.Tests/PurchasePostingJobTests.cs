@@ -433,6 +433,48 @@ namespace Landaro.Tests
             Assert.Equal("PP-1:3:120|PP-1:2:80|PP-1:1:40", Rows("SELECT l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.LinieNr", ":"));
         }
 
+        // "Købsordre": two lines of a stock item typed (3 x PP-1 ended with Return, 2 x PP-1 with Tab, each through its last
+        // cell, so the next blank line opens), then at once Ordreflow's Følgeseddel: the order is received without a fault and
+        // its wait window closes, the blank line is not stored, the lines' stock moves to the delivery status; Faktura and
+        // Bogfør book the two lines.
+        [Fact]
+        public void Purchase_order_flow_right_after_typing_its_lines_stores_no_blank_line_and_is_booked()
+        {
+            var main = MainFormHost.Main;
+            Exec("UPDATE Vare SET Lagerkode = " + (int)Lagerkoder.LagerVarer + " WHERE VareNr = 'PP-1'");
+            using (var form = OpenAtStartUp())
+            {
+                AddOrder(form);
+                var grid = Field<UltraGrid>(form, "GridLines");
+                foreach (var line in new[] { (3m, Keys.Enter), (2m, Keys.Tab) })
+                {
+                    int row = grid.ActiveRow.Index;
+                    Type(form, "VareNr", "PP-1", line.Item2);
+                    Type(form, "Antal", line.Item1, line.Item2);
+                    for (int i = 0; i < 15 && grid.ActiveRow?.Index == row; i++) Key(form, line.Item2);
+                }
+                var waiting = Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().ToList();
+                Tool(form, "purchdeliverynote");
+                Assert.DoesNotContain(Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().Except(waiting), f => f.Visible);
+                Assert.Equal("3 Følgeseddel", Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1'", " "));
+                Assert.Equal("PP-1:3|PP-1:2", Rows("SELECT l.VareNr, l.Antal FROM PurchLine_TMP l JOIN PurchTable_TMP h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.LinieNr", ":"));
+                Assert.Equal("3:" + (int)Inven_trans_line_status.OrderDelevery + "|2:" + (int)Inven_trans_line_status.OrderDelevery, Rows("SELECT quantity, line_status FROM InvenTransactions WHERE item_number = 'PP-1' ORDER BY quantity DESC", ":"));
+                // Opdater shows the order's totals, which the supplier's total typed into the check total matches.
+                Tool(form, "refresh");
+                var check = Field<Control>(form, "tbx_total_check_value");
+                check.GetType().GetProperty("Value").SetValue(check, 250m);
+                foreach (Binding b in check.DataBindings) b.WriteValue();
+                Tool(form, "purchreadyinvoice");
+                Tool(form, "book");
+                var loop = new System.Threading.Thread(() => Call(main, "RunQueues"));
+                loop.Start();
+                for (DateTime until = DateTime.Now.AddMinutes(3); !loop.Join(50) && DateTime.Now < until;) Application.DoEvents();
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            Assert.Equal("PP-1:3:120|PP-1:2:80", Rows("SELECT l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.LinieNr", ":"));
+            Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
+        }
+
         // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked
         // transaction, so a posting that is rolled back gives its number back to the series; a series the company
         // lacks gives no number (0), which the posting reports instead of posting.

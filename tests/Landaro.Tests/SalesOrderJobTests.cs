@@ -431,6 +431,60 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre: an item of Varetype 4 (Samleliste) typed on a line, its list's item put on the line below it as the screen
+        // does; Bogfør and Ok: both lines are booked, their revenue and VAT posted and the customer's entry matching the head.
+        [Fact]
+        public void Samleliste_item_sold_on_a_line_is_booked_with_its_list_item()
+        {
+            MainformLandaro main = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            Exec("DELETE FROM VareSamle WHERE SamleVareNr = 'PT-4'; DELETE FROM Vare WHERE VareNr = 'PT-4';"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Lagerkode, VareType, is_active) VALUES (1, 'PT-4', 1, 'Posting samleliste', 0, 200, 0, 0, 4, 1);"
+                + " INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, LinieNr) VALUES (1, 'PT-4', 'PT-1', 'Posting vare', 2, 1)");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Shared_forms.BookSalesOrderPrompt book) book.CbPayment.Value = 1;
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["addinvoice"].PerformClick();
+                    int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                    TypeCell(grid, "VareNr", "PT-4", Keys.Tab);
+                    TypeCell(grid, "Antal", "1", Keys.Tab);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    Assert.Equal(500m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    Tool(form, "book");
+                    Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
+                }
+                RunQueues(main);
+                var posted = new System.Data.DataTable();
+                new SqlDataAdapter("SELECT l.VareNr, l.Ialt FROM FAKHVD h JOIN FAKLIN l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'PT-D1' ORDER BY l.LinieNr", Conn).Fill(posted);
+                Assert.Equal("PT-4:200.00|PT-1:200.00", string.Join("|", posted.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + ":" + Convert.ToDecimal(r[1]).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+                Assert.Equal("-400.00|-100.00|500.00|500.00", string.Join("|", new[] { "1010", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
+                    "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1')", new SqlParameter("@k", k)))
+                    .ToString("0.00", System.Globalization.CultureInfo.InvariantCulture)).Concat(new[] { Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) })));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                Exec("DELETE FROM VareSamle WHERE SamleVareNr = 'PT-4'; DELETE FROM Vare WHERE VareNr = 'PT-4'");
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre: a product line, a line whose Linietype is typed as Tekst (its text typed in the long-text dialog that
         // opens as the line's Betegnelse is entered, Ok), and a line typed as Finans with an account and a price: the draft
         // printed shows the text line, and the order booked holds it with no amount while the Finans line goes to its account.
@@ -501,6 +555,59 @@ namespace Landaro.Tests
                 Assert.Equal("-200.00|-50.00|-50.00|300.00", string.Join("|", new[] { "1010", "1090", "14100", "5600" }.Select(k => Convert.ToDecimal(Exec(
                     "SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND KontoNr = @k AND BilagsNr = (SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'PT-D1')", new SqlParameter("@k", k)))
                     .ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
+        // Salgsordre, a new line's Linietype: its first letter S ended with Enter makes it a Stykliste line (the drop-down list
+        // shows the item that the letters typed begin); Rediger stykliste then takes a line typed there, and the line's price
+        // is that line's total.
+        [Fact]
+        public void Line_type_typed_by_its_first_letter_and_ended_with_Enter_makes_a_bill_of_materials_line_priced_by_its_lines()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                {
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (f is Shared_forms.BillOfMaterialLines && f.Tag == null)
+                {
+                    // Typed from the dialog's own message loop: a click on its empty grid starts the line.
+                    f.Tag = f;
+                    f.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        var grid = Field<UltraGrid>(f, "GridLines");
+                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.InnerView, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, grid.Height - 5, 0) });
+                        TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                        TypeCell(grid, "Antal", "2", Keys.Tab);
+                        Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                    }));
+                }
+                else return f is Shared_forms.BillOfMaterialLines;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Tool(form, "addinvoice");
+                    TypeCell(grid, "LinieType", "S", Keys.Enter, true);
+                    Assert.Equal("3:Stykliste", grid.Rows[0].Cells["LinieType"].Value + ":" + grid.Rows[0].Cells["LinieType"].Text);
+                    Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+                    Assert.Equal(200m, Convert.ToDecimal(grid.Rows[0].Cells["Pris"].Value));
+                }
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally

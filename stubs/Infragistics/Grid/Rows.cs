@@ -491,7 +491,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			get
 			{
-				if (Row.Grid is UltraGrid g && g.ActiveCell == this && g.EditText != null) return g.EditText;
+				if (Row.Grid is UltraGrid g && g.ActiveCell == this && g.EditShown(this) is string typed) return typed;
 				object v = Value;
 				var vl = ValueList ?? column.ValueList;
 				if (vl != null && v != null && !(v is DBNull))

@@ -257,6 +257,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private static UltraCombo ListCombo(UltraGridCell c) => (c.ValueList ?? c.Column.ValueList) as UltraCombo;
 		private static object Begun(IValueList vl, string text) => vl is ValueList list ? list.ValueListItems.FirstOrDefault(i => i.DisplayText.StartsWith(text, StringComparison.CurrentCultureIgnoreCase))?.DataValue
 			: vl is UltraDropDownBase dd ? dd.ValueOf(dd.FindRowBegun(text)) : null;
+		// A drop-down list's open editor shows the item that the text typed begins, else the cell's own item (null).
+		internal string EditShown(UltraGridCell c) => !(EditText is string text) || c.StyleResolved != ColumnStyle.DropDownList || text.Length == 0 || !((c.ValueList ?? c.Column.ValueList) is IValueList vl) ? EditText
+			: (vl.GetValue(text) ?? Begun(vl, text)) is object v ? vl.GetText(v) : null;
 		public override UltraGridRow ActiveRow { get => base.ActiveRow; set { EndEditFor(value, null); base.ActiveRow = value; } }
 		private void EndEditFor(UltraGridRow row, UltraGridCell cell)
 		{
