@@ -52,8 +52,9 @@ namespace Landaro.Shared_forms
             bsHeaderItem.OrdreStatus_id = (int)PurchStatus.Forespøgsel;
             LblStatus.Text = bsHeaderItem.OrdreStatus;
 
-            // Saves the header before printing and before the stock update, so both see the new
-            // status.
+            // Drops the blank line left for typing, then saves the header before printing and
+            // before the stock update, so both see the new status.
+            RemoveTmpLine(false);
             SavePurchaseOrderContext(true);
             PrintOrderStatusRequest();
 
@@ -176,6 +177,7 @@ namespace Landaro.Shared_forms
                 bsHeaderItem.OrdreStatus_id = (int)PurchStatus.Rekvisition;
                 LblStatus.Text = bsHeaderItem.OrdreStatus;
 
+                RemoveTmpLine(false);
                 SavePurchaseOrderContext(true);
                 PrintOrderStatusRequisition();
 

@@ -933,7 +933,7 @@ namespace Landaro.Shared_forms
                         Lagerkoder _l_kode = 0;
 
                         int? _Lkode = _line_list[0].LagerKode;
-                        _l_kode = (Lagerkoder)(_Lkode.Value);
+                        _l_kode = (Lagerkoder)(_Lkode ?? 0);
 
                         #region 1 SalesLineTypes WH_INVEN_TRANSACTION Transefer
 

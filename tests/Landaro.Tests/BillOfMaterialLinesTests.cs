@@ -346,9 +346,10 @@ namespace Landaro.Tests
         }
 
         // Salgsordre: an item line, then a line whose Linietype is typed S and ended with Tab (Stykliste), its Rediger stykliste
-        // with 1001 x 1 and 1002 x 3, Ok (the line's price the lines' sum); Udlæs, Indlæs, Bogfør books the invoice at the item
-        // line and the bill's lines, the bill's line itself counted once: the invoice, the customer's entry and the ledger
-        // agree, and the bill's items leave the stock.
+        // with 1001 x 1 and 1002 x 3, Ok (the line's price the lines' sum); Udlæs, Indlæs, twice, shows the item line and the
+        // Stykliste line alone, the head at their sum on the screen and in the draft, and Rediger stykliste the bill's lines;
+        // Bogfør books the invoice at the item line and the bill's lines, the bill's line itself counted once: the invoice, the
+        // customer's entry and the ledger agree, and the bill's items leave the stock.
         [Fact]
         public void An_order_with_a_bill_of_materials_line_is_booked_at_its_lines_sum_once()
         {
@@ -360,6 +361,7 @@ namespace Landaro.Tests
             Exec(Clean + "; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
                 + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
             ProductTools.GetStaticProductsList(true);
+            string reopened = null;
             MainFormHost.OnDialog = f =>
             {
                 if (f is Functions.search_form_debitor pick)
@@ -380,6 +382,7 @@ namespace Landaro.Tests
                         try
                         {
                             var grid = Field<UltraGrid>(f, "GridLines");
+                            if (reopened == "") { reopened = string.Join("|", grid.Rows.Select(r => r.Cells["VareNr"].Value + ":" + Convert.ToDecimal(r.Cells["Antal"].Value).ToString("0"))); f.Close(); return; }
                             var view = grid.InnerView;
                             var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
                             SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
@@ -413,10 +416,20 @@ namespace Landaro.Tests
                     Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
                     Assert.Equal(106m, Convert.ToDecimal(grid.ActiveRow.Cells["Ialt"].Value));
                     int id = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
-                    SalesOrderJobTests.Tool(form, "udlæs");
                     var orders = Field<UltraGrid>(form, "GridOrders");
-                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
-                    SalesOrderJobTests.Tool(form, "indlæs");
+                    foreach (int pass in new[] { 1, 2 })
+                    {
+                        SalesOrderJobTests.Tool(form, "udlæs");
+                        orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                        SalesOrderJobTests.Tool(form, "indlæs");
+                        Assert.Equal("1|3", string.Join("|", grid.Rows.Select(r => r.Cells["LinieType"].Value)));
+                        Assert.Equal("206,00|51,50|257,50", string.Join("|", new[] { "tbSubtotal", "tbMoms", "tbTotal" }.Select(n => Field<UltraTextEditor>(form, n).Text)));
+                        Assert.Equal(257.50m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                        grid.ActiveRow = grid.Rows[1];
+                        reopened = "";
+                        Field<ToolStripMenuItem>(form, "BillOfMaterials").PerformClick();
+                        Assert.Equal("1001:1|1002:3", reopened);
+                    }
                     SalesOrderJobTests.Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
                 }

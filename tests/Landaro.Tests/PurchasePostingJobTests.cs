@@ -444,15 +444,7 @@ namespace Landaro.Tests
             Exec("UPDATE Vare SET Lagerkode = " + (int)Lagerkoder.LagerVarer + " WHERE VareNr = 'PP-1'");
             using (var form = OpenAtStartUp())
             {
-                AddOrder(form);
-                var grid = Field<UltraGrid>(form, "GridLines");
-                foreach (var line in new[] { (3m, Keys.Enter), (2m, Keys.Tab) })
-                {
-                    int row = grid.ActiveRow.Index;
-                    Type(form, "VareNr", "PP-1", line.Item2);
-                    Type(form, "Antal", line.Item1, line.Item2);
-                    for (int i = 0; i < 15 && grid.ActiveRow?.Index == row; i++) Key(form, line.Item2);
-                }
+                AddOrderTypedUpToItsBlankLine(form);
                 var waiting = Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().ToList();
                 Tool(form, "purchdeliverynote");
                 Assert.DoesNotContain(Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().Except(waiting), f => f.Visible);
@@ -473,6 +465,40 @@ namespace Landaro.Tests
             Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             Assert.Equal("PP-1:3:120|PP-1:2:80", Rows("SELECT l.VareNr, l.Antal, l.Ialt FROM PurchLine l JOIN PurchTable h ON h.id = l.Hvd_id WHERE h.FakKundeNr = 'PP-K1' ORDER BY l.LinieNr", ":"));
             Assert.Equal("1310:200|14200:50|6800:-250", Rows("SELECT KontoNr, SUM(BelobRV) FROM Finansposter WHERE " + OwnEntries + " GROUP BY KontoNr ORDER BY KontoNr", ":"));
+        }
+
+        // A new order's two item lines typed, one ended with Enter and one with Tab, so the next blank line is open.
+        private static void AddOrderTypedUpToItsBlankLine(PurchaseOrder form)
+        {
+            AddOrder(form);
+            var grid = Field<UltraGrid>(form, "GridLines");
+            foreach (var line in new[] { (3m, Keys.Enter), (2m, Keys.Tab) })
+            {
+                int row = grid.ActiveRow.Index;
+                Type(form, "VareNr", "PP-1", line.Item2);
+                Type(form, "Antal", line.Item1, line.Item2);
+                for (int i = 0; i < 15 && grid.ActiveRow?.Index == row; i++) Key(form, line.Item2);
+            }
+        }
+
+        // Købsordre's Ordreflow -> Forespørgsel and -> Rekvisition, each pressed right after an order's lines are typed:
+        // the order takes the step's status with its two lines and not the blank typing line, and no wait window stays.
+        [Fact]
+        public void Request_and_requisition_right_after_typing_store_no_blank_line()
+        {
+            Exec("UPDATE Vare SET Lagerkode = " + (int)Lagerkoder.LagerVarer + " WHERE VareNr = 'PP-1'");
+            using (var form = OpenAtStartUp())
+                foreach (var step in new[] { ("purchrequest", "1 Forespørgsel"), ("purchrequisition", "2 Rekvisition") })
+                {
+                    AddOrderTypedUpToItsBlankLine(form);
+                    var waiting = Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().ToList();
+                    Tool(form, step.Item1);
+                    Assert.DoesNotContain(Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().Except(waiting), f => f.Visible);
+                    const string order = "(SELECT MAX(id) FROM PurchTable_TMP WHERE FakKundeNr = 'PP-K1')";
+                    Assert.Equal(step.Item2, Rows("SELECT OrdreStatus_id, OrdreStatus FROM PurchTable_TMP WHERE id = " + order, " "));
+                    Assert.Equal("PP-1:3|PP-1:2", Rows("SELECT VareNr, Antal FROM PurchLine_TMP WHERE Hvd_id = " + order + " ORDER BY LinieNr", ":"));
+                }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
         }
 
         // The invoice number as the purchase posting draws it (BookPurchaseOrder.BookOnId): inside the tracked

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Landaro.Shared_forms;
@@ -47,6 +48,62 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 workOrder.Dispose();
+            }
+        }
+
+        // The work order's text line (no stock code) given its text in Salgsordre: its Nummer clicked and Tab to Betegnelse
+        // open the note window, the text typed, Ok; the draft then booked with its lines, the ledger balanced.
+        [Fact]
+        public void Work_orders_text_line_is_written_on_the_sales_order_screen_and_booked()
+        {
+            var setup = new PostingTests();
+            var workOrder = new WorkOrderPostingTests();
+            Action end = SalesOrderJobTests.StartBooking();
+            const string Booked = "(SELECT BilagsNr FROM FAKHVD WHERE FakKundeNr = 'WP-D1')";
+            try
+            {
+                using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
+                {
+                    Call(form, "ToolClick_add", "WP-D1");
+                    AddLine(form, "WP-1", 2);
+                    Call(form, "InsertNewLine", new object[] { null });
+                    SalesOrderJobTests.TypeCell(Field<UltraGrid>(form, "GridLines"), "LinieType", "Tekst", Keys.Tab, true);
+                    Confirming();
+                    Tool(form, "book");
+                }
+                RunQueues();
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is Functions.NotatForm text)
+                        foreach (char ch in "Montering") SalesOrderJobTests.Key(text.tbNotat, ch);
+                    else if (f is BookSalesOrderPrompt book) book.CbPayment.Value = 1;
+                    else if (!(f is Functions.PromptPrint || f is FakPrompt)) return false;
+                    f.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    Field<UltraGrid>(form, "GridOrders").Rows.First(r => Convert.ToString(r.Cells["FakKundeNr"].Value) == "WP-D1").Activate();
+                    SalesOrderJobTests.Tool(form, "indlæs");
+                    var lines = Field<UltraGrid>(form, "GridLines");
+                    SalesOrderJobTests.Click(lines, lines.Rows.Single(r => Convert.ToString(r.Cells["LagerKode"].Value) == "" && Convert.ToString(r.Cells["Betegnelse"].Value) == ""), "VareNr");
+                    SalesOrderJobTests.Press(lines, Keys.Tab);
+                    SalesOrderJobTests.Tool(form, "book");
+                }
+                SalesOrderJobTests.RunQueues(MainFormHost.Main);
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.Equal("1:200.00", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKLIN WHERE Betegnelse = 'Montering' AND FakHvd_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1')")) + ":"
+                    + Convert.ToDecimal(Exec("SELECT SUM(Ialt) FROM FAKLIN WHERE FakHvd_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1')")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND BilagsNr = " + Booked)));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                Exec("DELETE FROM Finansposter WHERE Company = 1 AND BilagsNr IN " + Booked + "; DELETE FROM Debpost WHERE KontoNr = 'WP-D1';"
+                    + " DELETE FROM DocInvoice WHERE invoice_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKLIN WHERE FakHvd_id IN (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1'); DELETE FROM FAKHVD WHERE FakKundeNr = 'WP-D1'");
+                workOrder.Dispose();
+                setup.Dispose();
             }
         }
     }
