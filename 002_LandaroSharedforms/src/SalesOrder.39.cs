@@ -1652,12 +1652,12 @@ namespace Landaro.Shared_forms
                     int currHeadId = 0;
                     int.TryParse(GridOrders.ActiveRow.Cells["id"].Value.ToString(), out currHeadId);
 
-                    ShowDBType headDBType = ShowDBType.invoicetype;
+                    ShowDBType headDBType = ShowDBType.Faktura;
                     _runWaitForm.SetLoaderText("Validering - [ Henter produktkartotek ]..", 10);
                     ProductTools.GetStaticProductsList(true);
-                    // The invoice overview is keyed by order number, document type and head id,
-                    // with all three read from the active row.
-                    Sales_overview SO2 = new Sales_overview(headDBType, currBilagsNr, (int)_varEnums.EnumBilagsTypes.Order_DB, currHeadId); // sales desk top //
+                    // The overview reads the order's draft (an invoice, type 4) by the order number
+                    // and head id of the active row.
+                    Sales_overview SO2 = new Sales_overview(headDBType, currBilagsNr, (int)SalesVisitEnum.SalesInvoice, currHeadId); // sales desk top //
                     SO2.ShowDialog();
 
                     SO2.Dispose();

@@ -284,6 +284,10 @@ namespace Landaro.Shared_forms
                     drLineAdd["PriceFromVare"] = false;
 
                     this._dsAbbCard.Tables["AbbLines"].Rows.Add(drLineAdd);
+                    // Mono's binding manager still holds the edit it began on a line of a card shown
+                    // before; ended here, the type's value written at Leave does not read the text,
+                    // item and price that cbType_Commit filled in back from the new row.
+                    this._bsAbbLine.EndEdit();
 
                     gridLinjer.Rows[gridLinjer.Rows.Count - 1].Activate();
                     gridLinjer.Rows[gridLinjer.Rows.Count - 1].Selected = true;

@@ -618,6 +618,45 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre, a stored product line's Linietype: `t` typed (the list shows Tekst) and taken back with Esc leaves the line
+        // a product line with its item, quantity and price, and Udlæs stores it so.
+        [Fact]
+        public void Line_type_typed_and_taken_back_with_Esc_leaves_the_product_line_as_it_was()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.search_form_debitor pick)) return false;
+                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Tool(form, "addinvoice");
+                    TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                    TypeCell(grid, "Antal", "2", Keys.Tab);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    Click(grid, grid.Rows[0], "LinieType");
+                    TypeCell(grid, "LinieType", "t", Keys.Escape, true);
+                    Tool(form, "udlæs");
+                }
+                Assert.Equal("1:PT-1:2:100", PurchasePostingJobTests.Rows("SELECT l.LinieType, l.VareNr, l.Antal, l.Pris FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1'", ":"));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre, the line menu: a right-click on a line opens it with the line's items (the MPS items too, Production
         // being licensed), each item clicked there: "Rediger stykliste" opens the bill of materials of that line, "Indsæt en
         // linje" puts a line under it and "Slet linje" deletes it; a right-click below the lines opens it without them.

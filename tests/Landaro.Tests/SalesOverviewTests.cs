@@ -1,8 +1,10 @@
 using System;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinGrid;
 using Landaro.Functions;
 using Landaro.Utilities;
 using Xunit;
@@ -55,6 +57,47 @@ namespace Landaro.Tests
                 Assert.Equal(120m, decimal.Parse(Text(form, "tbKostPrisTotal")));
                 Assert.Equal(200m, decimal.Parse(Text(form, "tbSalgsPrisTotal")));
                 Assert.Equal(80m, decimal.Parse(Text(form, "tbDBTotal")));
+            }
+        }
+
+        // Salgsordre: an order for PT-D1 with 3 x PT-1 (cost 40, price 100) stored by Udlæs, its row clicked, then the
+        // Salgsdatabase key: the overview (Dækningsbidrag) opens on the order's draft lines.
+        [Fact]
+        public void Stored_order_opened_from_Salgsordre_shows_its_cost_and_sales()
+        {
+            var setup = new PostingTests();
+            Action end = SalesOrderJobTests.StartBooking();
+            string cost = null, sale = null;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is Functions.search_form_debitor pick)
+                    pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                else if (f is Sales_overview so) { cost = Text(so, "tbKostPrisTotal"); sale = Text(so, "tbSalgsPrisTotal"); }
+                else return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = SalesOrderJobTests.Field<UltraGrid>(form, "GridLines");
+                    SalesOrderJobTests.Tool(form, "addorder");
+                    SalesOrderJobTests.TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                    SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) SalesOrderJobTests.Press(grid, Keys.Tab);
+                    SalesOrderJobTests.Tool(form, "udlæs");
+                    var orders = SalesOrderJobTests.Field<UltraGrid>(form, "GridOrders");
+                    SalesOrderJobTests.Click(orders, orders.Rows.Single(r => Convert.ToString(r.Cells["FakKundeNr"].Value) == "PT-D1"), "BilagsNr");
+                    SalesOrderJobTests.Tool(form, "salesdb");
+                }
+                Assert.Equal("120,00|300,00", cost + "|" + sale);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
             }
         }
     }

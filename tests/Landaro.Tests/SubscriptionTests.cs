@@ -195,5 +195,50 @@ namespace Landaro.Tests
                 Exec(clean);
             }
         }
+
+        // "Abonnementer": a stored card with no lines, chosen in the list after a card with a line; its first line's type picked
+        // in the picker and left for Antal takes the text, item and price of the type's item, and Gem linje stores them.
+        [Fact]
+        public void First_line_of_a_card_without_lines_takes_its_type_item_and_price()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM AbbLines WHERE DebitorNr = 'SB-1'; DELETE FROM AbbKart WHERE DebitorNr = 'SB-1'; DELETE FROM AbbType WHERE TypeBeskrivelse = 'SB-Service';"
+                + " DELETE FROM Vare WHERE VareNr = 'SB-V1'; DELETE FROM Debitor WHERE DebitorNr = 'SB-1'";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'SB-1', 'Abonnent', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'SB-V1', 1, 'Service', 0, 100, 0, 0, '', 1);"
+                + " INSERT INTO AbbType (Company, TypeBeskrivelse, VareNr) VALUES (1, 'SB-Service', 'SB-V1');"
+                + " INSERT INTO AbbKart (AbbNr, Company, DebitorNr, KontaktId, Status) VALUES (9801, 1, 'SB-1', 0, 0), (9802, 1, 'SB-1', 0, 0);"
+                + " INSERT INTO AbbLines (AbbNr, AbbType, Company, DebitorNr, Tekst, Antal, Pris, Ialt, VareNr) SELECT 9801, Id, 1, 'SB-1', 'Service', 1, 100, 100, 'SB-V1' FROM AbbType WHERE TypeBeskrivelse = 'SB-Service'");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.SelectSearchFromGridForm_4 types) || f.DialogResult != DialogResult.None) return false;
+                types.gridValgFrom.ActiveRow = types.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["TypeBeskrivelse"].Value) == "SB-Service");
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
+                {
+                    var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridAbbList");
+                    foreach (var card in new[] { "9801", "9802" })
+                        list.ActiveRow = list.Rows.First(r => Convert.ToString(r.Cells["AbbNr"].Value) == card);
+                    Tool(form, "addline");
+                    var antal = Field<Control>(form, "tbAntal");
+                    antal.Focus();
+                    Application.DoEvents();
+                    antal.Text = "3";
+                    Tool(form, "saveline");
+                }
+                Assert.Equal(new[] { "Service|SB-V1|3.00|100.00|300.00" }, Rows("SELECT Tekst + '|' + VareNr + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(Pris AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9802"));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+            }
+        }
     }
 }

@@ -522,7 +522,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal void RestoreOriginal() { if (hasOriginal) { row.WriteValue(column, original); ClearOriginal(); } }
 
 		public void Activate() { if (row.Grid != null) row.Grid.ActiveCell = this; }
-		public void CancelUpdate() { RestoreOriginal(); row.Grid?.RequestSync(); }
+		public void CancelUpdate() { row.Grid?.DropOpenEdit(row, this); RestoreOriginal(); row.Grid?.RequestSync(); }
 		public void Refresh() => row.Grid?.RequestSync();
 		public void SelectAll() { SelStart = 0; SelLength = Text.Length; }
 		public override string ToString() => Text;

@@ -285,6 +285,16 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 		// The open cell edit ends, its editor's text written, as the grid binds, commits its rows or updates the row edited.
 		internal override void EndOpenEdit(UltraGridRow row) { if (InEditMode && !pushing && IsHandleCreated && view.IsCurrentCellInEditMode && (row == null || row == ActiveRow)) PerformAction(UltraGridAction.ExitEditMode); }
+		// A row's or a cell's edits taken back (CancelUpdate) take the text of an editor open on it with them, unwritten; the focus stays on the grid.
+		internal override void DropOpenEdit(UltraGridRow row, UltraGridCell cell)
+		{
+			if (!view.IsCurrentCellInEditMode || view.CurrentCell.RowIndex >= viewRows.Count || viewRows[view.CurrentCell.RowIndex] != row || cell != null && cell.Column != viewColumns[view.CurrentCell.ColumnIndex]) return;
+			bool focused = view.EditingControl?.ContainsFocus == true;
+			pushing = true;
+			try { view.CancelEdit(); view.EndEdit(); } finally { pushing = false; }
+			if (focused) view.Focus();
+			if (InEditMode) { InEditMode = false; AfterExitEditMode?.Invoke(this, EventArgs.Empty); }
+		}
 		// A value that the code sets on the cell being edited is the editor's text, which ending the edit then keeps; an
 		// editor whose whole text was selected (as it opens) has the new text selected, so that typing replaces it.
 		internal override void CellSet(UltraGridCell c)
@@ -599,14 +609,8 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (!IsHandleCreated || syncing) return;
 			_ = ActiveRow; // the grid shown: its current row becomes active if none is
-			// A row that left the list while its cell was edited takes its edit with it, unwritten; the focus stays on the grid.
-			if (view.IsCurrentCellInEditMode && view.CurrentCell.RowIndex < viewRows.Count && !Rows.Contains(viewRows[view.CurrentCell.RowIndex]))
-			{
-				bool focused = view.EditingControl?.ContainsFocus == true;
-				pushing = true;
-				try { view.CancelEdit(); view.EndEdit(); } finally { pushing = false; }
-				if (focused) view.Focus();
-			}
+			// A row that left the list while its cell was edited takes its edit with it, unwritten.
+			if (view.IsCurrentCellInEditMode && view.CurrentCell.RowIndex < viewRows.Count && !Rows.Contains(viewRows[view.CurrentCell.RowIndex])) DropOpenEdit(viewRows[view.CurrentCell.RowIndex], null);
 			if (view.IsCurrentCellInEditMode) { resyncAfterEdit = true; view.Invalidate(); return; }
 			syncing = true;
 			try

@@ -342,6 +342,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal virtual void FireBeforeRowInsert(BeforeRowInsertEventArgs e) { }
 		internal virtual void CellSet(UltraGridCell cell) { }
 		internal virtual void EndOpenEdit(UltraGridRow row) { }
+		internal virtual void DropOpenEdit(UltraGridRow row, UltraGridCell cell) { }
 		internal virtual UltraGridRow AddRowFrom(UltraGridCell cell) => cell.Row.ParentCollection.AddNewRow();
 
 		// ---- cells and rows ----
@@ -394,6 +395,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (row == null || !row.DataChanged && !row.IsAddRow) return;
 			var col = activeCell?.Row == row ? activeCell.Column : null;
+			DropOpenEdit(row, null);
 			foreach (UltraGridCell c in row.Cells) c.RestoreOriginal();
 			if (row.ListObject is IEditableObject eo) eo.CancelEdit();
 			row.DataChanged = false;
