@@ -51,8 +51,8 @@ namespace Landaro.Tests
             }
         }
 
-        // The work order's text line (no stock code) given its text in Salgsordre: its Nummer clicked and Tab to Betegnelse
-        // open the note window, the text typed, Ok; the draft then booked with its lines, the ledger balanced.
+        // The work order's text line (no stock code) given its text in Salgsordre: its Betegnelse clicked opens the note window
+        // once, the text typed, Ok; the draft then booked with its lines, the ledger balanced.
         [Fact]
         public void Work_orders_text_line_is_written_on_the_sales_order_screen_and_booked()
         {
@@ -72,9 +72,10 @@ namespace Landaro.Tests
                     Tool(form, "book");
                 }
                 RunQueues();
+                int notes = 0;
                 MainFormHost.OnDialog = f =>
                 {
-                    if (f is Functions.NotatForm text)
+                    if (f is Functions.NotatForm text && ++notes > 0)
                         foreach (char ch in "Montering") SalesOrderJobTests.Key(text.tbNotat, ch);
                     else if (f is BookSalesOrderPrompt book) book.CbPayment.Value = 1;
                     else if (!(f is Functions.PromptPrint || f is FakPrompt)) return false;
@@ -86,8 +87,8 @@ namespace Landaro.Tests
                     Field<UltraGrid>(form, "GridOrders").Rows.First(r => Convert.ToString(r.Cells["FakKundeNr"].Value) == "WP-D1").Activate();
                     SalesOrderJobTests.Tool(form, "indlæs");
                     var lines = Field<UltraGrid>(form, "GridLines");
-                    SalesOrderJobTests.Click(lines, lines.Rows.Single(r => Convert.ToString(r.Cells["LagerKode"].Value) == "" && Convert.ToString(r.Cells["Betegnelse"].Value) == ""), "VareNr");
-                    SalesOrderJobTests.Press(lines, Keys.Tab);
+                    SalesOrderJobTests.Click(lines, lines.Rows.Single(r => Convert.ToString(r.Cells["LagerKode"].Value) == "" && Convert.ToString(r.Cells["Betegnelse"].Value) == ""), "Betegnelse");
+                    Assert.Equal(1, notes);
                     SalesOrderJobTests.Tool(form, "book");
                 }
                 SalesOrderJobTests.RunQueues(MainFormHost.Main);

@@ -57,7 +57,9 @@ namespace Infragistics.Win.UltraWinGrid
 				// A click on a cell of the template add row adds its item to the list at once: the new row, the list's current
 				// item, is the row clicked, unmodified until the user types into it.
 				if (c.Row.IsTemplateAddRow && AddAllowed() && AddEdited(c.Column) is UltraGridRow added) { added.AddedUnmodified = true; c = added.Cells[c.Column]; }
-				else ActiveCell = c;
+				// The cell that the button's down made the current cell was activated then (or refused it, or a handler moved on
+				// from it), as in the library: the click activates only a cell that was the current cell already.
+				else if (!((GridView)view).Moved) ActiveCell = c;
 				OnClickCell(new ClickCellEventArgs(c));
 				if (c.Column.Style == ColumnStyle.Button || c.Column.Style == ColumnStyle.EditButton) OnClickCellButton(new CellEventArgs(c));
 			};
@@ -232,11 +234,13 @@ namespace Infragistics.Win.UltraWinGrid
 				return done;
 			}
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e) => e.Handled || base.ProcessDataGridViewKey(e);
-			// Mono's view opens the editor of the current cell as it is clicked again (Clicking while it does).
-			internal bool Clicking;
+			// Mono's view opens the editor of the current cell as it is clicked again (Clicking while it does). Moved: the
+			// button's down being handled moved the current cell to the cell clicked (Mono raises CellClick after that).
+			internal bool Clicking, Moved;
 			protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
 			{
 				Clicking = throughMouseClick && CurrentCellAddress == new Point(columnIndex, rowIndex);
+				if (throughMouseClick) Moved = !Clicking;
 				try { return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick); } finally { Clicking = false; }
 			}
 			// Mono's view ends the open edit before it finds the cell clicked, and an edit ended on its new row moves it to a
@@ -247,7 +251,7 @@ namespace Infragistics.Win.UltraWinGrid
 				int row = HitTest(e.X, e.Y).RowIndex, top = row >= 0 ? GetRowDisplayRectangle(row, false).Top : 0;
 				if (row >= 0 && IsCurrentCellInEditMode && CurrentCell.RowIndex == NewRowIndex && EndEdit() && GetRowDisplayRectangle(row, false) is Rectangle r && !r.IsEmpty)
 					e = new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y + r.Top - top, e.Delta);
-				base.OnMouseDown(e);
+				try { base.OnMouseDown(e); } finally { Moved = false; }
 			}
 		}
 
