@@ -22,6 +22,21 @@ namespace Landaro.Tests
         private static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
+        // Rediger stykliste's lines typed as its user types them: a click below the header starts the first line, 1001 x 1
+        // ended with Enter through its cost and price, 1002 x 3 ended with Tab; then Ok.
+        private static void TypeFrameAndScrews(Form f, UltraGrid grid)
+        {
+            var view = grid.InnerView;
+            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
+            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
+            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
+            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
+            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
+            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
+            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+        }
+
         [Fact]
         public void The_screen_shows_the_lines_of_its_group_and_totals_them_with_vat()
         {
@@ -198,15 +213,7 @@ namespace Landaro.Tests
                         {
                             var grid = Field<UltraGrid>(f, "GridLines");
                             if (opened == 2) { reopened = string.Join("|", grid.Rows.Select(r => r.Cells["VareNr"].Value + ":" + Convert.ToDecimal(r.Cells["Antal"].Value).ToString("0"))); f.Close(); return; }
-                            var view = grid.InnerView;
-                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
-                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
-                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
-                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                            TypeFrameAndScrews(f, grid);
                         }
                         catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
                     }));
@@ -383,15 +390,7 @@ namespace Landaro.Tests
                         {
                             var grid = Field<UltraGrid>(f, "GridLines");
                             if (reopened == "") { reopened = string.Join("|", grid.Rows.Select(r => r.Cells["VareNr"].Value + ":" + Convert.ToDecimal(r.Cells["Antal"].Value).ToString("0"))); f.Close(); return; }
-                            var view = grid.InnerView;
-                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
-                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
-                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
-                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                            TypeFrameAndScrews(f, grid);
                         }
                         catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
                     }));
@@ -459,13 +458,10 @@ namespace Landaro.Tests
         {
             MainFormHost.Errors.Clear();
             var setup = new PostingTests();
-            const string Clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1';"
-                + " DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
-            Exec(Clean + "; UPDATE Debitor SET is_active = 1, vat_code = 1 WHERE DebitorNr = 'PT-D1'; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
+            Action done = SalesOrderJobTests.StartBooking();
+            const string Clean = "DELETE FROM Vare WHERE Company = 1 AND VareNr IN ('1001', '1002')";
+            Exec(Clean + "; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Sidstekost, Beholdning, Lagerkode, VareType, Enhedsalg, Salgsmomskode, is_active)"
                 + " VALUES (1, '1001', 1, 'Ramme', 50, 100, 50, 10, 2, 0, 'stk', 0, 1), (1, '1002', 1, 'Skrue', 1, 2, 1, 100, 2, 0, 'stk', 0, 1)");
-            DateTime workDate = GlobalVar.WorkDate;
-            GlobalVar.WorkDate = DateTime.Today;
-            Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
             var shown = new List<string>();
             MainFormHost.OnDialog = f =>
@@ -488,15 +484,7 @@ namespace Landaro.Tests
                         try
                         {
                             var grid = Field<UltraGrid>(f, "GridLines");
-                            var view = grid.InnerView;
-                            var nummer = view.GetCellDisplayRectangle(view.Columns["VareNr"].Index, -1, false);
-                            SalesOrderJobTests.ClickAt(view, nummer.Left + nummer.Width / 2, nummer.Bottom + 8);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1001", Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "1", Keys.Enter);
-                            foreach (var column in new[] { "VareKøbsPris", "Pris" }) SalesOrderJobTests.Press(grid, Keys.Enter);
-                            SalesOrderJobTests.TypeCell(grid, "VareNr", "1002", Keys.Tab);
-                            SalesOrderJobTests.TypeCell(grid, "Antal", "3", Keys.Tab);
-                            Field<Infragistics.Win.Misc.UltraButton>(f, "buOk").PerformClick();
+                            TypeFrameAndScrews(f, grid);
                         }
                         catch (Exception e) { MainFormHost.Errors.Add(e); f.Close(); }
                     }));
@@ -529,8 +517,8 @@ namespace Landaro.Tests
             finally
             {
                 MainFormHost.OnDialog = null;
+                done();
                 Exec(Clean);
-                GlobalVar.WorkDate = workDate;
                 setup.Dispose();
             }
         }
