@@ -248,8 +248,8 @@ namespace Landaro.Shared_forms
 					}
 				}
 
-				// A Stykliste line's own lines (group_parent_id) are Rediger stykliste's, read by it from the draft: the screen holds the Stykliste line alone.
-				foreach (DataRow dr in _dt_lines.Select("group_parent_id IS NOT NULL")) _dt_lines.Rows.Remove(dr);
+				// A Stykliste line's own lines (hidden) are Rediger stykliste's, read by it from the draft: the screen holds the Stykliste line alone.
+				foreach (DataRow dr in _dt_lines.Select("hidden = true")) _dt_lines.Rows.Remove(dr);
 				_ds_lines.Tables.Add(_dt_lines);
 				_ds_lines.AcceptChanges();
 				_bs_lines.DataSource = _ds_lines;

@@ -315,7 +315,9 @@ namespace Landaro.Dallelix
             this.label21.Text = "Beholdning";
             this.gbKasser.Controls.Add(this.label21);
             this.tbBeholdning.Location = new System.Drawing.Point(180, 351);
+            this.tbBeholdning.MaskInput = "n,nnn,nnn.nn";
             this.tbBeholdning.Name = "tbBeholdning";
+            this.tbBeholdning.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Decimal;
             this.tbBeholdning.Size = new System.Drawing.Size(190, 22);
             this.gbKasser.Controls.Add(this.tbBeholdning);
             this.label15.Location = new System.Drawing.Point(10, 382);

@@ -56,6 +56,53 @@ namespace Landaro.Tests
             }
         }
 
+        // The register's cash balance (Beholdning) keeps its øre: Ret, Gem keeps 787,50; Ret, 1.250,75 typed, Gem stores it;
+        // Ret, another amount typed, Fortryd shows the stored amount again.
+        [Fact]
+        public void Register_card_keeps_the_cash_balance_in_kroner_and_oere()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM PosKasseKart");
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active) VALUES (1, 'POS-1', 'Kontantkunde', 1)");
+            Exec("INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, PosCardIntegration, DirectSaleF3, AfterCalcSameItem, UsePriceDiscount, PrintBonDirect,"
+                + " UsePriceDiscountGroupOnly, UseFinance, BookedForced, MorgenBeholdning) VALUES (1, 1, 'Kasse 1', 0, 'POS-1', 0, 0, 0, 0, 0, 0, 1, 0, 787.50)");
+            Func<decimal> stored = () => Convert.ToDecimal(Exec("SELECT MorgenBeholdning FROM PosKasseKart WHERE KasseNo = 1"));
+            try
+            {
+                using (var form = MainFormHost.Open<LandaroPosKasse>("Pos", "Kasse", "", 4))
+                {
+                    var beholdning = Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbBeholdning");
+                    Action<string> type = text =>
+                    {
+                        beholdning.Focus();
+                        beholdning.SelectAll();
+                        foreach (char ch in text) SalesOrderJobTests.Key(beholdning, ch);
+                        SalesOrderJobTests.Press(beholdning, Keys.Tab);
+                    };
+                    Tool(form, "edit");
+                    Tool(form, "save");
+                    Assert.Equal(new object[] { 787.50m, "787,50" }, new object[] { stored(), beholdning.Text });
+                    Tool(form, "edit");
+                    type("1.250,75");
+                    Tool(form, "save");
+                    Assert.Equal(1250.75m, stored());
+                    Tool(form, "edit");
+                    type("99,25");
+                    Tool(form, "cancel");
+                    Assert.Equal("1.250,75", beholdning.Text);
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM PosKasseKart");
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'POS-1'");
+            }
+        }
+
         // Ticking a check box and leaving it writes its state to the bound row.
         private static void Tick(Form form, string box)
         {

@@ -432,7 +432,7 @@ namespace Landaro.Tests
         }
 
         // Salgsordre: an item of Varetype 4 (Samleliste) typed on a line, its list's item put on the line below it as the screen
-        // does; Bogfør and Ok: both lines are booked, their revenue and VAT posted and the customer's entry matching the head.
+        // does, both lines shown again and the head kept after Udlæs and Indlæs; Bogfør and Ok: both lines are booked, their revenue and VAT posted and the customer's entry matching the head.
         [Fact]
         public void Samleliste_item_sold_on_a_line_is_booked_with_its_list_item()
         {
@@ -463,6 +463,12 @@ namespace Landaro.Tests
                     TypeCell(grid, "VareNr", "PT-4", Keys.Tab);
                     TypeCell(grid, "Antal", "1", Keys.Tab);
                     foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    Assert.Equal(500m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    Tool(form, "udlæs");
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);
+                    Tool(form, "indlæs");
+                    Assert.Equal("PT-4|PT-1", string.Join("|", grid.Rows.Select(r => r.Cells["VareNr"].Value)));
                     Assert.Equal(500m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
                     Tool(form, "book");
                     Assert.Contains(GlobalVar.SalesOrderToBook, b => b.Id == id);
