@@ -376,7 +376,9 @@ namespace Landaro.Shared_forms
             // unsaved edits in the head and line grids, not earlier copies of the lists.
             _head_list = list_converter.make_sales_head_data_list_from_table(_ds_head.Tables[_head_table_name]);
             _line_list_calc = null;
-            _line_list_calc = list_converter.make_sales_line_data_list_from_table(_ds_lines.Tables[_line_table_name]);
+            // A Stykliste line (type 3) counts for its own lines, which the screen leaves out; one with no group (a booked
+            // invoice's copy) has them beside it as plain lines and is not counted beside them, as the booking counts it.
+            _line_list_calc = list_converter.make_sales_line_data_list_from_table(new DataView(_ds_lines.Tables[_line_table_name], "LinieType <> 3 OR group_id IS NOT NULL", "", DataViewRowState.CurrentRows).ToTable());
             if (_line_list_calc != null && _head_list != null)
             {
                 // The head table is passed along with the lists. The totals are then read back

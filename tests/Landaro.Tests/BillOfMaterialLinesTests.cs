@@ -356,7 +356,7 @@ namespace Landaro.Tests
         // with 1001 x 1 and 1002 x 3, Ok (the line's price the lines' sum); Udlæs, Indlæs, twice, shows the item line and the
         // Stykliste line alone, the head at their sum on the screen and in the draft, and Rediger stykliste the bill's lines;
         // Bogfør books the invoice at the item line and the bill's lines, the bill's line itself counted once: the invoice, the
-        // customer's entry and the ledger agree, and the bill's items leave the stock.
+        // customer's entry and the ledger agree, and the bill's items leave the stock; its credit note reads and books at minus that.
         [Fact]
         public void An_order_with_a_bill_of_materials_line_is_booked_at_its_lines_sum_once()
         {
@@ -396,6 +396,7 @@ namespace Landaro.Tests
                     }));
                 }
                 else if (f is Functions.PromptPrint || f is FakPrompt) f.DialogResult = DialogResult.OK;
+                else if (f is Functions.CopyInvoice copy) { copy.CbCopyType.Value = 1; f.DialogResult = DialogResult.OK; }
                 else return f is BillOfMaterialLines;
                 return true;
             };
@@ -440,6 +441,28 @@ namespace Landaro.Tests
                 Assert.Equal(257.50m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
                 Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr", new SqlParameter("@nr", bilagsNr))));
                 Assert.Equal("1001:-1|1002:-3", string.Join("|", new[] { "1001", "1002" }.Select(v => v + ":" + Convert.ToDecimal(Exec("SELECT SUM(inventory) FROM InvenSum WHERE Company = 1 AND item_number = @v", new SqlParameter("@v", v))).ToString("0"))));
+
+                // Bogførte salgsordre: the invoice copied as a credit note, its lines all plain; Indlæs in Salgsordre: the screen and
+                // the draft read minus the invoice, the Stykliste line not counted beside its lines, and Bogfør books it so.
+                using (var booked = MainFormHost.Open<Shared_forms.Sales.BookedSales>("Sales", "Bogførte salgsordre", "", 1))
+                {
+                    var invoices = Field<UltraGrid>(booked, "gridBookedSales");
+                    invoices.ActiveRow = invoices.Rows.Single(r => Convert.ToString(r.Cells["BilagsNr"].Value) == Convert.ToString(bilagsNr));
+                    SalesOrderJobTests.Tool(booked, "copy");
+                }
+                int credit = Convert.ToInt32(Exec("SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1'"));
+                using (var form = MainFormHost.Open<SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var orders = Field<UltraGrid>(form, "GridOrders");
+                    orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == credit);
+                    SalesOrderJobTests.Tool(form, "indlæs");
+                    Assert.Equal("-206,00|-51,50|-257,50", string.Join("|", new[] { "tbSubtotal", "tbMoms", "tbTotal" }.Select(n => Field<UltraTextEditor>(form, n).Text)));
+                    Assert.Equal(-257.50m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", credit))));
+                    SalesOrderJobTests.Tool(form, "book");
+                }
+                SalesOrderJobTests.RunQueues(MainFormHost.Main);
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1'")));
             }
             finally
             {

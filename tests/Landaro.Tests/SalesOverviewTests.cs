@@ -12,7 +12,8 @@ using Xunit;
 namespace Landaro.Tests
 {
     // Behind the licence: the cost/margin overview (030 Sales_overview), which the sales and work-order screens open
-    // for a posted invoice, sums cost and sales of the invoice lines the test makes in the seeded database.
+    // for a posted invoice, sums cost and sales of the invoice lines the test makes in the seeded database; a Stykliste
+    // line booked with its own lines (as plain lines, the booking keeping no group) is not counted beside them.
     [Collection("Database")]
     public class SalesOverviewTests : IDisposable
     {
@@ -45,7 +46,7 @@ namespace Landaro.Tests
             int id = Convert.ToInt32(DatabaseTests.Exec("SELECT id FROM FAKHVD WHERE Company = 1 AND BilagsNr = @no", new SqlParameter("@no", No)));
             DatabaseTests.Exec(
                 "INSERT INTO FAKLIN (Company, BilagsType, FakHvd_id, BilagsNr, VareNr, LinieType, Antal, VareKøbsPris, Ialt, IaltRV, Varetype) " +
-                "VALUES (1, 4, @id, @no, 'SO-V1', 1, 2, 60, 200, 200, 0)",
+                "VALUES (1, 4, @id, @no, 'SO-V1', 1, 2, 60, 200, 200, 0), (1, 4, @id, @no, '', 3, 1, 53, 106, 106, 0), (1, 4, @id, @no, 'SO-V2', 1, 1, 50, 100, 100, 0), (1, 4, @id, @no, 'SO-V3', 1, 3, 1, 6, 6, 0)",
                 new SqlParameter("@id", id), new SqlParameter("@no", No));
 
             // As sales_order_form opens it for a posted invoice.
@@ -54,9 +55,9 @@ namespace Landaro.Tests
                 form.Show();
                 Application.DoEvents();
                 Assert.Equal("SO-1", Text(form, "tbDebitorNr"));
-                Assert.Equal(120m, decimal.Parse(Text(form, "tbKostPrisTotal")));
-                Assert.Equal(200m, decimal.Parse(Text(form, "tbSalgsPrisTotal")));
-                Assert.Equal(80m, decimal.Parse(Text(form, "tbDBTotal")));
+                Assert.Equal(173m, decimal.Parse(Text(form, "tbKostPrisTotal")));
+                Assert.Equal(306m, decimal.Parse(Text(form, "tbSalgsPrisTotal")));
+                Assert.Equal(133m, decimal.Parse(Text(form, "tbDBTotal")));
             }
         }
 

@@ -51,8 +51,9 @@ namespace Landaro.Tests
             }
         }
 
-        // The work order's text line (no stock code) given its text in Salgsordre: its Betegnelse clicked opens the note window
-        // once, the text typed, Ok; the draft then booked with its lines, the ledger balanced.
+        // The work order's text line (no stock code, between two item lines) given its text in Salgsordre: its Betegnelse clicked
+        // (the editor open on the last line) opens the note window once with the line's own text, the text typed, Ok; the draft
+        // then booked with its lines, the ledger balanced.
         [Fact]
         public void Work_orders_text_line_is_written_on_the_sales_order_screen_and_booked()
         {
@@ -68,6 +69,7 @@ namespace Landaro.Tests
                     AddLine(form, "WP-1", 2);
                     Call(form, "InsertNewLine", new object[] { null });
                     SalesOrderJobTests.TypeCell(Field<UltraGrid>(form, "GridLines"), "LinieType", "Tekst", Keys.Tab, true);
+                    AddLine(form, "WP-2", 10);
                     Confirming();
                     Tool(form, "book");
                 }
@@ -93,7 +95,7 @@ namespace Landaro.Tests
                 }
                 SalesOrderJobTests.RunQueues(MainFormHost.Main);
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
-                Assert.Equal("1:200.00", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKLIN WHERE Betegnelse = 'Montering' AND FakHvd_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1')")) + ":"
+                Assert.Equal("1:700.00", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKLIN WHERE Betegnelse = 'Montering' AND FakHvd_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1')")) + ":"
                     + Convert.ToDecimal(Exec("SELECT SUM(Ialt) FROM FAKLIN WHERE FakHvd_id = (SELECT id FROM FAKHVD WHERE FakKundeNr = 'WP-D1')")).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture));
                 Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND BilagsNr = " + Booked)));
             }

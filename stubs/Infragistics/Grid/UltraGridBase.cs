@@ -511,6 +511,8 @@ namespace Infragistics.Win.UltraWinGrid
 					if (ce.Cancel) return;
 					ActiveRow = value.Row;
 					if (activeRow != value.Row) return;
+					// A cell of the row that a handler of its activation entered gives way to this one, the edit open on it ended.
+					if (activeCell != null && activeCell != value) EndOpenEdit(activeRow);
 				}
 				activeCell = value;
 				if (value != null) OnAfterCellActivate(EventArgs.Empty);
