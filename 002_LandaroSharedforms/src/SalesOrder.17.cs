@@ -378,7 +378,7 @@ namespace Landaro.Shared_forms
             _line_list_calc = null;
             // A Stykliste line (type 3) counts for its own lines, which the screen leaves out; one with no group (a booked
             // invoice's copy) has them beside it as plain lines and is not counted beside them, as the booking counts it.
-            _line_list_calc = list_converter.make_sales_line_data_list_from_table(new DataView(_ds_lines.Tables[_line_table_name], "LinieType <> 3 OR group_id IS NOT NULL", "", DataViewRowState.CurrentRows).ToTable());
+            _line_list_calc = list_converter.make_sales_line_data_list_from_table(new DataView(_ds_lines.Tables[_line_table_name], "ISNULL(LinieType, 0) <> 3 OR group_id IS NOT NULL", "", DataViewRowState.CurrentRows).ToTable());
             if (_line_list_calc != null && _head_list != null)
             {
                 // The head table is passed along with the lists. The totals are then read back

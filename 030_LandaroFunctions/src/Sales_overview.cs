@@ -226,13 +226,13 @@ namespace Landaro.Functions
                                 // Invoices sum sales from IaltRV, while work orders and open
                                 // invoices sum from Ialt at 336 and 600. A Stykliste line (type 3)
                                 // is left out beside its own lines, as the booking leaves it out.
-                                _sumSalesPrice_total = datatable_tools.SumCollunmInDataTableWhere("IaltRV", _dtLinjer, "LinieType<>3");
+                                _sumSalesPrice_total = datatable_tools.SumCollunmInDataTableWhere("IaltRV", _dtLinjer, "ISNULL(LinieType, 0)<>3");
 
                                 // The group filters compare Varetype as text. Everything other
                                 // than '1' is material, and type 1 is split by is_hours into
                                 // services (0) and hours (1).
                                 _sumCostPrice_material = datatable_tools.SumCollunmInDataTableWhere("line_cost_amount", _dtLinjer, "Varetype<>'1'");
-                                _sumSalesPrice_material = datatable_tools.SumCollunmInDataTableWhere("IaltRV", _dtLinjer, "Varetype<>'1' AND LinieType<>3");
+                                _sumSalesPrice_material = datatable_tools.SumCollunmInDataTableWhere("IaltRV", _dtLinjer, "Varetype<>'1' AND ISNULL(LinieType, 0)<>3");
 
                                 _sumCostPrice_service = datatable_tools.SumCollunmInDataTableWhere("line_cost_amount", _dtLinjer, "Varetype='1' AND is_hours = 0");
                                 _sumSalesPrice_service = datatable_tools.SumCollunmInDataTableWhere("IaltRV", _dtLinjer, "Varetype='1' AND is_hours = 0");
