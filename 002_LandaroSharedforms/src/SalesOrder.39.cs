@@ -1039,9 +1039,11 @@ namespace Landaro.Shared_forms
                 LineCellClicked = true;
             }
             // The temporary line is removed when the current line is already saved (id not 0), or
-            // when the click moves to another row that is not the last one.
+            // when the click moves to another row that is not the last one. The clicked line's own
+            // typed changes are stored first, as leaving the row stores them.
             if ((_line_list[0].id != 0) || (e.Cell.Row.Activated == false && e.Cell.Row.Index + 1 < GridLines.Rows.Count))
             {
+                if (e.Cell.Row.Activated) e.Cell.Row.Update();
                 RemoveTmpLine(true);
             }
         }

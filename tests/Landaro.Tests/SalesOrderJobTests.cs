@@ -663,6 +663,49 @@ namespace Landaro.Tests
             }
         }
 
+        // Salgsordre, a stored line's Antal: `4` typed and the same line's Pris clicked keeps 4 on the line, and a price typed
+        // there then beside it; Udlæs stores both.
+        [Fact]
+        public void Quantity_typed_on_a_stored_line_is_kept_when_its_price_is_clicked()
+        {
+            MainFormHost.Errors.Clear();
+            var setup = new PostingTests();
+            Action end = StartBooking();
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Functions.search_form_debitor pick)) return false;
+                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))
+                {
+                    var grid = Field<UltraGrid>(form, "GridLines");
+                    Tool(form, "addinvoice");
+                    TypeCell(grid, "VareNr", "PT-1", Keys.Tab);
+                    TypeCell(grid, "Antal", "1", Keys.Tab);
+                    foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
+                    Click(grid, grid.Rows[0], "Antal");
+                    Type(grid, "4");
+                    Click(grid, grid.Rows[0], "Pris");
+                    Assert.Equal("4:400", Convert.ToDecimal(grid.Rows[0].Cells["Antal"].Value).ToString("0") + ":" + Convert.ToDecimal(grid.Rows[0].Cells["Ialt"].Value).ToString("0"));
+                    Type(grid, "90");
+                    Click(grid, grid.Rows[0], "VareNr");
+                    Tool(form, "udlæs");
+                }
+                Assert.Equal("PT-1:4:90:360", PurchasePostingJobTests.Rows("SELECT l.VareNr, l.Antal, l.Pris, l.Ialt FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1'", ":"));
+                Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                end();
+                setup.Dispose();
+            }
+        }
+
         // Salgsordre, the line menu: a right-click on a line opens it with the line's items (the MPS items too, Production
         // being licensed), each item clicked there: "Rediger stykliste" opens the bill of materials of that line, "Indsæt en
         // linje" puts a line under it and "Slet linje" deletes it; a right-click below the lines opens it without them.

@@ -240,5 +240,46 @@ namespace Landaro.Tests
                 Exec(clean);
             }
         }
+
+        // "Abonnementer": after another card is clicked in the list and then the first again, each click on a line of the first
+        // card shows that line in the line fields, and Ret linje, Antal, Gem linje store the line clicked.
+        [Fact]
+        public void Line_clicked_after_picking_cards_is_the_line_Gem_linje_stores()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM AbbLines WHERE DebitorNr = 'SC-1'; DELETE FROM AbbKart WHERE DebitorNr = 'SC-1'; DELETE FROM Debitor WHERE DebitorNr = 'SC-1'";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'SC-1', 'Abonnent', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO AbbKart (AbbNr, Company, DebitorNr, KontaktId, Status) VALUES (9701, 1, 'SC-1', 0, 2), (9702, 1, 'SC-1', 0, 2);"
+                + " INSERT INTO AbbLines (AbbNr, Company, DebitorNr, Tekst, Antal, Pris, Ialt, line_no) VALUES (9701, 1, 'SC-1', 'Pumpe', 1, 1000, 1000, 0), (9701, 1, 'SC-1', 'Rør', 3, 50, 150, 1), (9702, 1, 'SC-1', 'Filter', 2, 10, 20, 0)");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
+                {
+                    var tabs = Field<UltraTabControl>(form, "mcTab");
+                    var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridAbbList");
+                    var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridLinjer");
+                    foreach (var card in new[] { "9702", "9701" })
+                        SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["AbbNr"].Value) == card), "AbbNr");
+                    tabs.SelectedTab = tabs.Tabs[2];
+                    foreach (var line in new[] { "Rør", "Pumpe" })
+                    {
+                        SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == line), "Tekst");
+                        Assert.Equal(line, Field<Control>(form, "tbTekst").Text);
+                    }
+                    Tool(form, "editline");
+                    var antal = Field<Control>(form, "tbAntal");
+                    antal.Focus();
+                    Application.DoEvents();
+                    antal.Text = "5";
+                    Tool(form, "saveline");
+                }
+                Assert.Equal(new[] { "Pumpe|5.00|5000.00", "Rør|3.00|150.00" }, Rows("SELECT Tekst + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9701 ORDER BY line_no"));
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
     }
 }

@@ -154,8 +154,9 @@ namespace Infragistics.Win.UltraWinGrid
 				view = current != null ? current.CreateChildView(rel) : new DataView(rel.ChildTable, "1 = 0", null, DataViewRowState.CurrentRows);
 			}
 			foreach (var p in relationParents) p.CurrentChanged += OnRelationParentChanged;
-			// A BindingSource that already holds these rows is kept, so that its position follows the active row.
-			if (dataSource is BindingSource own && own.List is DataView same && SameRows(same, view)) return null;
+			// A BindingSource that holds these rows, or takes them as it follows its parent (Mono's chained BindingSource does so
+			// only after the parent's CurrentChanged), is kept, so that its position follows the active row.
+			if (dataSource is BindingSource own && ListBindingHelper.GetList(own.DataSource, own.DataMember) is DataView same && SameRows(same, view)) return null;
 			return relationView = view;
 		}
 
