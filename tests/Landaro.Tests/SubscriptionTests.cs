@@ -281,5 +281,52 @@ namespace Landaro.Tests
                 Exec(clean);
             }
         }
+
+        // "Abonnementer": after the last line of a longer card is clicked, a card with fewer lines picked shows that card and its
+        // first line, and Gem linje stores the line clicked there.
+        [Fact]
+        public void Card_with_fewer_lines_picked_after_the_last_line_of_a_longer_card_shows_its_own_lines()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM AbbLines WHERE DebitorNr = 'SC-2'; DELETE FROM AbbKart WHERE DebitorNr = 'SC-2'; DELETE FROM Debitor WHERE DebitorNr = 'SC-2'";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'SC-2', 'Abonnent', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO AbbKart (AbbNr, Company, DebitorNr, KontaktId, Status) VALUES (9711, 1, 'SC-2', 0, 2), (9712, 1, 'SC-2', 0, 2);"
+                + " INSERT INTO AbbLines (AbbNr, Company, DebitorNr, Tekst, Antal, Pris, Ialt, line_no) VALUES (9711, 1, 'SC-2', 'Pumpe', 1, 1000, 1000, 0), (9711, 1, 'SC-2', 'Rør', 3, 50, 150, 1),"
+                + " (9712, 1, 'SC-2', 'Filter', 2, 10, 20, 0), (9712, 1, 'SC-2', 'Ventil', 1, 30, 30, 1), (9712, 1, 'SC-2', 'Slange', 4, 5, 20, 2)");
+            MainFormHost.Errors.Clear();
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Shared_forms.Subscriptions>("Sales", "Abonnementer", "", 1))
+                {
+                    var tabs = Field<UltraTabControl>(form, "mcTab");
+                    var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridAbbList");
+                    var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridLinjer");
+                    Action<string> pick = card => SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["AbbNr"].Value) == card), "AbbNr");
+                    pick("9712");
+                    tabs.SelectedTab = tabs.Tabs[2];
+                    SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == "Slange"), "Tekst");
+                    tabs.SelectedTab = tabs.Tabs[0];
+                    pick("9711");
+                    Application.DoEvents();
+                    Assert.Empty(MainFormHost.Errors);
+                    Assert.Equal("9711", Field<Control>(form, "tbAbbNr").Text);
+                    Assert.Equal("Pumpe", Field<Control>(form, "tbTekst").Text);
+                    tabs.SelectedTab = tabs.Tabs[2];
+                    SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == "Pumpe"), "Tekst");
+                    Tool(form, "editline");
+                    var antal = Field<Control>(form, "tbAntal");
+                    antal.Focus();
+                    Application.DoEvents();
+                    antal.Text = "8";
+                    Tool(form, "saveline");
+                }
+                Assert.Equal(new[] { "Pumpe|8.00|8000.00", "Rør|3.00|150.00" }, Rows("SELECT Tekst + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9711 ORDER BY line_no"));
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
     }
 }

@@ -179,6 +179,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void OnRelationParentChanged(object sender, EventArgs e)
 		{
+			// Mono's chained BindingSource keeps its position as it takes the parent's new rows: a position past them is brought
+			// to the first row first, so that its bindings read a row that exists.
+			if (dataSource is BindingSource own && own.Position > 0 && ListBindingHelper.GetList(own.DataSource, own.DataMember) is IList next && own.Position >= next.Count) own.Position = 0;
 			if (inLayout || bindPending) return;
 			var list = ResolveList();
 			if (list is DataView a && rows.source is DataView b && SameRows(a, b)) return;
