@@ -65,6 +65,17 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
+        // Ret linje, the quantity typed into Antal, Gem linje.
+        private static void SaveLineQuantity(Form form, string quantity)
+        {
+            Tool(form, "editline");
+            var antal = Field<Control>(form, "tbAntal");
+            antal.Focus();
+            Application.DoEvents();
+            antal.Text = quantity;
+            Tool(form, "saveline");
+        }
+
         [Fact]
         public void Card_opened_for_a_customer_with_one_subscription_shows_that_card_and_saves_its_status()
         {
@@ -267,12 +278,7 @@ namespace Landaro.Tests
                         SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == line), "Tekst");
                         Assert.Equal(line, Field<Control>(form, "tbTekst").Text);
                     }
-                    Tool(form, "editline");
-                    var antal = Field<Control>(form, "tbAntal");
-                    antal.Focus();
-                    Application.DoEvents();
-                    antal.Text = "5";
-                    Tool(form, "saveline");
+                    SaveLineQuantity(form, "5");
                 }
                 Assert.Equal(new[] { "Pumpe|5.00|5000.00", "Rør|3.00|150.00" }, Rows("SELECT Tekst + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9701 ORDER BY line_no"));
             }
@@ -314,12 +320,7 @@ namespace Landaro.Tests
                     Assert.Equal("Pumpe", Field<Control>(form, "tbTekst").Text);
                     tabs.SelectedTab = tabs.Tabs[2];
                     SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == "Pumpe"), "Tekst");
-                    Tool(form, "editline");
-                    var antal = Field<Control>(form, "tbAntal");
-                    antal.Focus();
-                    Application.DoEvents();
-                    antal.Text = "8";
-                    Tool(form, "saveline");
+                    SaveLineQuantity(form, "8");
                 }
                 Assert.Equal(new[] { "Pumpe|8.00|8000.00", "Rør|3.00|150.00" }, Rows("SELECT Tekst + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9711 ORDER BY line_no"));
             }
