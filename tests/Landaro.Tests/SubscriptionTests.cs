@@ -76,6 +76,10 @@ namespace Landaro.Tests
             Tool(form, "saveline");
         }
 
+        // A click on the row of a grid whose cell in the column shows the value.
+        private static void ClickRow(Infragistics.Win.UltraWinGrid.UltraGrid grid, string column, string value) =>
+            SalesOrderJobTests.Click(grid, grid.Rows.First(r => Convert.ToString(r.Cells[column].Value) == value), column);
+
         [Fact]
         public void Card_opened_for_a_customer_with_one_subscription_shows_that_card_and_saves_its_status()
         {
@@ -271,11 +275,11 @@ namespace Landaro.Tests
                     var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridAbbList");
                     var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridLinjer");
                     foreach (var card in new[] { "9702", "9701" })
-                        SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["AbbNr"].Value) == card), "AbbNr");
+                        ClickRow(list, "AbbNr", card);
                     tabs.SelectedTab = tabs.Tabs[2];
                     foreach (var line in new[] { "Rør", "Pumpe" })
                     {
-                        SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == line), "Tekst");
+                        ClickRow(lines, "Tekst", line);
                         Assert.Equal(line, Field<Control>(form, "tbTekst").Text);
                     }
                     SaveLineQuantity(form, "5");
@@ -308,18 +312,17 @@ namespace Landaro.Tests
                     var tabs = Field<UltraTabControl>(form, "mcTab");
                     var list = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridAbbList");
                     var lines = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridLinjer");
-                    Action<string> pick = card => SalesOrderJobTests.Click(list, list.Rows.First(r => Convert.ToString(r.Cells["AbbNr"].Value) == card), "AbbNr");
-                    pick("9712");
+                    ClickRow(list, "AbbNr", "9712");
                     tabs.SelectedTab = tabs.Tabs[2];
-                    SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == "Slange"), "Tekst");
+                    ClickRow(lines, "Tekst", "Slange");
                     tabs.SelectedTab = tabs.Tabs[0];
-                    pick("9711");
+                    ClickRow(list, "AbbNr", "9711");
                     Application.DoEvents();
                     Assert.Empty(MainFormHost.Errors);
                     Assert.Equal("9711", Field<Control>(form, "tbAbbNr").Text);
                     Assert.Equal("Pumpe", Field<Control>(form, "tbTekst").Text);
                     tabs.SelectedTab = tabs.Tabs[2];
-                    SalesOrderJobTests.Click(lines, lines.Rows.First(r => Convert.ToString(r.Cells["Tekst"].Value) == "Pumpe"), "Tekst");
+                    ClickRow(lines, "Tekst", "Pumpe");
                     SaveLineQuantity(form, "8");
                 }
                 Assert.Equal(new[] { "Pumpe|8.00|8000.00", "Rør|3.00|150.00" }, Rows("SELECT Tekst + '|' + CAST(CAST(Antal AS decimal(18,2)) AS varchar(20)) + '|' + CAST(Ialt AS varchar(20)) FROM AbbLines WHERE AbbNr = 9711 ORDER BY line_no"));
