@@ -42,6 +42,8 @@ namespace Landaro
                     lst.Add(new Tuple<string, bool, string>("OPGHVD_TMP", true, "sales_person"));
                     lst.Add(new Tuple<string, bool, string>("ServiceKartotek", true, "SalesPerson"));
 
+                    try
+                    {
                     using (Utilities.EF.LandaroStdDirectoriesEntities context = new Utilities.EF.LandaroStdDirectoriesEntities(Utilities.EF.EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                     {
                         // Only Medarbejder rows with Type "1" are read on both sides, so other
@@ -91,10 +93,14 @@ namespace Landaro
                         }
 
                     }
+                    }
+                    finally
+                    {
                     // The wait form is created only inside the guarded branch, so it is shown and
                     // closed only there.
                     _runWaitForm.SetLoaderText("Done..", 100);
                     _runWaitForm.CloseWaitForm(500);
+                    }
                 }
                 else
                     Utilities.LandaroMessageBox.Show("Fra regnskab og aktive regnskab skal være forskellig fra hinanden");
@@ -103,7 +109,7 @@ namespace Landaro
 
 
         /// <summary>
-        /// Pairs payment-method rows of the two companies by equal Id and rewrites
+        /// Pairs payment-method rows of the two companies by equal Navn and rewrites
         /// Debitor.IndBetalingsId for the active company.
         /// </summary>
         private void BtnChangePaymentMethod_Click(object sender, EventArgs e)
@@ -142,8 +148,8 @@ namespace Landaro
 
                         foreach (var Item in ListDebtorPaymentId_All_From)
                         {
-                            // Rows are matched on Id alone, and only the first match is used.
-                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(rr => rr.Id == Item.Id).FirstOrDefault();
+                            // Rows are matched on Navn alone, and only the first match is used.
+                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(rr => rr.Navn == Item.Navn).FirstOrDefault();
 
                             if (CurrentDebtorPaymentId_To != null)
                             {
@@ -156,6 +162,7 @@ namespace Landaro
                     }
                     catch (Exception ex)
                     {
+                        Utilities.LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 // This is reached only after the using block, so con1 is already disposed while
@@ -243,7 +250,7 @@ namespace Landaro
         }
 
         /// <summary>
-        /// Pairs debtor discount groups by Id and rewrites DiscountGroupId in both Debitor and Vare
+        /// Pairs debtor discount groups by DebitorDiscountGroup and rewrites DiscountGroupId in both Debitor and Vare
         /// for the active company.
         /// </summary>
         private void BtnChangeDiscountGroupId_Click(object sender, EventArgs e)
@@ -281,7 +288,7 @@ namespace Landaro
 
                         foreach (var item in ListDebtorPaymentId_All_From)
                         {
-                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(pm => pm.Id == item.Id).FirstOrDefault();
+                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(pm => pm.DebitorDiscountGroup == item.DebitorDiscountGroup).FirstOrDefault();
 
                             if (CurrentDebtorPaymentId_To != null)
                             {
@@ -302,6 +309,7 @@ namespace Landaro
                     }
                     catch (Exception ex)
                     {
+                        Utilities.LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 _runWaitForm.SetLoaderText("Done..", 100);
@@ -377,6 +385,7 @@ namespace Landaro
                 }
                 catch (Exception ex)
                 {
+                    Utilities.LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 _runWaitForm.SetLoaderText("Done..", 100);
                 _runWaitForm.CloseWaitForm(500);
@@ -384,7 +393,7 @@ namespace Landaro
         }
 
         /// <summary>
-        /// Pairs stock positions of the two companies by Id and rewrites Vare.InvenPosition_id for
+        /// Pairs stock positions of the two companies by name and rewrites Vare.InvenPosition_id for
         /// the active company.
         /// </summary>
         private void BtnChangeProductPosition_Click(object sender, EventArgs e)
@@ -430,9 +439,9 @@ namespace Landaro
 
                         foreach (var item in ListDebtorPaymentId_All_From)
                         {
-                            // Positions are matched on Id only. name and InvenLocation_id are not
+                            // Positions are matched on name only. Id and InvenLocation_id are not
                             // compared.
-                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(pn => pn.Id == item.Id).FirstOrDefault();
+                            var CurrentDebtorPaymentId_To = ListDebtorPaymentId_All_To.Where(pn => pn.name == item.name).FirstOrDefault();
 
 
 

@@ -578,9 +578,10 @@ namespace Landaro.DAL
         /// log entry.
         /// </summary>
         /// <summary>
-        /// As get_debitor_indbetal_all(da); the payment methods are those of the active company.
+        /// The payment methods of the given company.
         /// </summary>
-        public static DataTable get_debitor_indbetal_all(SqlDataAdapter da, int company) => get_debitor_indbetal_all(da);
+        public static DataTable get_debitor_indbetal_all(SqlDataAdapter da, int company) =>
+            db_sql.fill(da, "DebIndbetal", "SELECT * FROM DebIndbetal WHERE Company = @Company", new SqlParameter("@Company", SqlDbType.Int) { Value = company });
 
         public static DataTable get_debitor_indbetal_all(SqlDataAdapter da)
         {

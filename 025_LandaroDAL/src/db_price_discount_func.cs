@@ -513,9 +513,10 @@ namespace Landaro.DAL
         /// All debtor discount groups, with the same swallow-and-log error handling as above.
         /// </summary>
         /// <summary>
-        /// As get_debtor_discount_groups(da); the groups are those of the active company.
+        /// The debtor discount groups of the given company, ordered by group name.
         /// </summary>
-        public static DataTable get_debtor_discount_groups(SqlDataAdapter da, int company) => get_debtor_discount_groups(da);
+        public static DataTable get_debtor_discount_groups(SqlDataAdapter da, int company) =>
+            db_sql.fill(da, "DebitorDiscountGroup", "SELECT * FROM DebitorDiscountGroup WHERE Company = @Company ORDER BY DebitorDiscountGroup", new SqlParameter("@Company", SqlDbType.Int) { Value = company });
 
         public static DataTable get_debtor_discount_groups(SqlDataAdapter da)
         {
