@@ -384,8 +384,11 @@ namespace Landaro
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    _runWaitForm.CloseWaitForm(200);
+                Utilities.LandaroMessageBox.Show(ex.Message);
             }
         }
     }
