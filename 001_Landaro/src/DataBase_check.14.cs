@@ -84,9 +84,9 @@ namespace Landaro
                     GridOffsetList.DataSource = list2.ToList();
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                System.Windows.Forms.MessageBox.Show(this, ex.Message, Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
  
         }
