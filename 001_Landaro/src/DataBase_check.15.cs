@@ -132,8 +132,9 @@ namespace Landaro
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             _runWaitForm.CloseWaitForm(0);
             _runWaitForm.Dispose();
@@ -149,19 +150,25 @@ namespace Landaro
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
 
-            _runWaitForm.SetLoaderText("Ændre kreditorer");
-            using (var db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
+            try
             {
-                var krediotrs = db.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
-                foreach (var kreditor in krediotrs.ToList())
+                _runWaitForm.SetLoaderText("Ændre kreditorer");
+                using (var db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                 {
-                    kreditor.PoDescriptionTags = TbxPoDescriptionTags.Text;
+                    var krediotrs = db.Kreditor.Where(w => w.Company == GlobalVar.ActiveId).ToList();
+                    foreach (var kreditor in krediotrs.ToList())
+                    {
+                        kreditor.PoDescriptionTags = TbxPoDescriptionTags.Text;
+                    }
+                    _runWaitForm.SetLoaderText("Gemmer kreditorer");
+                    db.SaveChanges();
                 }
-                _runWaitForm.SetLoaderText("Gemmer kreditorer");
-                db.SaveChanges();
             }
-            _runWaitForm.CloseWaitForm(0);
-            _runWaitForm.Dispose();
+            finally
+            {
+                _runWaitForm.CloseWaitForm(0);
+                _runWaitForm.Dispose();
+            }
         }
 
         private void ultraButton39_Click(object sender, EventArgs e)
@@ -225,6 +232,7 @@ namespace Landaro
                 column.ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
                 column.Hidden = false;
             }
+            band.Columns["DeleteButton"].Hidden = false;
 
             vispostion += 1;
             band.Columns["AppUser_id"].Header.Caption = "Type";
