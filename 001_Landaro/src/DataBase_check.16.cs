@@ -81,10 +81,10 @@ namespace Landaro
                                     // replaced.
                                     grid_user_grid_layouts.DataSource = null;
                                     _gridlayouts_list = new List<GridLayouts>();
-                                    // This reload calls get_all_gridlayout with only the adapter,
-                                    // while FillGrid passes the company and user, so after a
-                                    // delete the grid can list different rows than FillGrid shows.
-                                    _dt_grid_layouts = DAL.db_grid_layout_func.get_all_gridlayout(db.da);
+                                    // This reload passes the active company and the row's user,
+                                    // as FillGrid does, so the grid keeps showing that user's
+                                    // layouts after a delete.
+                                    _dt_grid_layouts = DAL.db_grid_layout_func.get_all_gridlayout(Utilities.GlobalVar.ActiveId, _cur_user_id, db.da);
                                     // An empty result leaves the list empty, so the grid is bound
                                     // to zero rows instead of a list built from an empty table.
                                     if (_dt_grid_layouts.Rows.Count > 0) _gridlayouts_list = Utilities.list_converter.make_gridlayouts_list_from_table(_dt_grid_layouts);
@@ -167,7 +167,7 @@ namespace Landaro
 
                                         grid_user_grid_layouts.DataSource = null;
                                         _gridlayouts_list = new List<GridLayouts>();
-                                        _dt_grid_layouts = DAL.db_grid_layout_func.get_all_gridlayout(db.da);
+                                        _dt_grid_layouts = DAL.db_grid_layout_func.get_all_gridlayout(Utilities.GlobalVar.ActiveId, _cur_user_id, db.da);
                                         if (_dt_grid_layouts.Rows.Count > 0) _gridlayouts_list = Utilities.list_converter.make_gridlayouts_list_from_table(_dt_grid_layouts);
                                         grid_user_grid_layouts.SetDataBinding(_gridlayouts_list, "");
 
@@ -276,9 +276,9 @@ namespace Landaro
 
         private void cb_users_ValueChanged(object sender, EventArgs e)
         {
-            // The cast throws when the combo has no value, for example when the text matches no
-            // user.
-            FillGrid((int)cb_users.Value);
+            // When the combo has no value, for example when the text matches no user, the grid
+            // is left as it is.
+            if (cb_users.Value != null) FillGrid((int)cb_users.Value);
         }
 
         /// <summary>
