@@ -42,6 +42,8 @@ namespace Landaro
 
                 _runWaitForm.SetLoaderText("Sletter email i Sendt");
 
+                try
+                {
                 using (var MailDB = new LandaroGeneralDataEntities(EF_Tools.ChangeConnStr("LandaroGeneralDataEntities")))
                 {
 
@@ -70,9 +72,14 @@ namespace Landaro
                     }
                 }
 
-                // The wait form is closed only after the context is disposed.
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                LblDeleteEmailDone.Visible = true;
+                }
+                finally
+                {
+                    // The wait form is closed only after the context is disposed.
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
             }
         }
 
