@@ -245,6 +245,8 @@ namespace Landaro
                                 {
                                     WoLineItem.BilagsNr = WoBilagsnr;
                                 }
+
+                                ContextStd.SaveChanges();
                             }
 
                             if (WoBilagsnr > 0)
