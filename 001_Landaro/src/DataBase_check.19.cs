@@ -52,9 +52,8 @@ namespace Landaro
                 if (InvoiceHead != null)
                 {
 
-                    // The debitor lookup is used only for time_entry_types_id further down.
-                    // Rows[0] there throws when the customer number matches no debitor, so the
-                    // customer must exist.
+                    // The debitor lookup is used only for time_entry_types_id further down,
+                    // where Rows[0] is read only when a debitor row exists.
                     DataTable _db_Debitor = Landaro.DAL.db_debitor_func.get_debitor_by_debitor_no(InvoiceHead.FakKundeNr, db_conn.da);
 
                     WorkOrderHead.Company = Landaro.Utilities.GlobalVar.ActiveId;                    
@@ -108,10 +107,11 @@ namespace Landaro
                     WorkOrderHead.OrdreNr = InvoiceHead.OrdreNr;
                     WorkOrderHead.DebPrisKode = InvoiceHead.DebPrisKode;
                    
-                    int _time_entry_types_id;
+                    int _time_entry_types_id = 0;
                     // A missing, DBNull or non-numeric value leaves _time_entry_types_id at 0,
                     // because TryParse writes 0 on failure.
-                    int.TryParse(Convert.ToString(_db_Debitor.Rows[0]["time_entry_types_id"]), out _time_entry_types_id);
+                    if (_db_Debitor.Rows.Count > 0)
+                        int.TryParse(Convert.ToString(_db_Debitor.Rows[0]["time_entry_types_id"]), out _time_entry_types_id);
                     WorkOrderHead.time_entry_types_id = _time_entry_types_id;
 
 
@@ -169,11 +169,11 @@ namespace Landaro
                                             else
                                                 _tax_code_one_decimal = 0.00m;
 
-                                            // Rows[0] is read here even when the id lookup
-                                            // returned no rows, and an empty table throws at this
-                                            // point.
+                                            // Rows[0] is read here only when the id lookup
+                                            // returned at least one row, so an empty table leaves
+                                            // the text empty.
                                             string _tax_code_one_txt = "";
-                                            if (_tax_code_one_table.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                            if (_tax_code_one_table.Rows.Count > 0 && _tax_code_one_table.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                 _tax_code_one_txt = _tax_code_one_table.Rows[0]["vat_import_offset_account"].ToString();
 
                                             // A tax code with an import offset account gets a 0 %
