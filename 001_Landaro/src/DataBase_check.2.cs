@@ -215,6 +215,8 @@ namespace Landaro
       private void set_DataBase_check()
       {
          DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DataBase_check.cs set_DataBase_check");
+         try
+         {
 
          DataTable dt = new DataTable("DataBase_check");
          da.SelectCommand.Parameters.Clear();
@@ -233,11 +235,14 @@ namespace Landaro
          lbl_3.Text = dt.Rows[0]["Total_VAS_in_MB"].ToString();
          lbl_4.Text = dt.Rows[0]["process_physical_memory_low"].ToString();
          lbl_5.Text = dt.Rows[0]["process_virtual_memory_low"].ToString();
-
+         }
+         finally
+         {
          DB_ToolBox.Close_DBConnection(cn, da);
          // Closes the connection opened above so that bind_Db_table_sizes can open it again right
          // after.
          Dispose();
+         }
       }
 
       /// <summary>
@@ -246,6 +251,8 @@ namespace Landaro
       private void bind_Db_table_sizes()
       {
          DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DataBase_check.cs bind_Db_table_sizes");
+         try
+         {
 
          DataTable dt = new DataTable("db_tbl_sizes");
          da.SelectCommand.Parameters.Clear();
@@ -269,7 +276,11 @@ namespace Landaro
 
          grid_table_sizes.DataSource = ds;
          grid_table_sizes.DataMember = "db_tbl_sizes";
+         }
+         finally
+         {
          Dispose();
+         }
       }
 
 
@@ -289,6 +300,8 @@ namespace Landaro
       private void btn_debitor_Click(object sender, EventArgs e)
       {
          DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DataBase_check.cs btn_debitor_Click");
+         try
+         {
 
          DataTable dt = new DataTable("debitor");
          da.SelectCommand.Parameters.Clear();
@@ -311,7 +324,11 @@ namespace Landaro
 
          grid_dubletter.DataSource = ds;
          grid_dubletter.DataMember = "debitor";
+         }
+         finally
+         {
          Dispose();
+         }
 
          gb_dubletter.Text = "Debitor";
       }
@@ -319,6 +336,8 @@ namespace Landaro
       private void btn_kreditor_Click(object sender, EventArgs e)
       {
          DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DataBase_check.cs btn_kreditor_Click");
+         try
+         {
 
          DataTable dt = new DataTable("kreditor");
          da.SelectCommand.Parameters.Clear();
@@ -340,7 +359,11 @@ namespace Landaro
 
          grid_dubletter.DataSource = ds;
          grid_dubletter.DataMember = "kreditor";
+         }
+         finally
+         {
          Dispose();
+         }
 
          gb_dubletter.Text = "Kreditor";
       }
@@ -348,6 +371,8 @@ namespace Landaro
       private void btn_Vare_Click(object sender, EventArgs e)
       {
          DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "DataBase_check.cs btn_Vare_Click");
+         try
+         {
 
          DataTable dt = new DataTable("vare");
          da.SelectCommand.Parameters.Clear();
@@ -370,7 +395,11 @@ namespace Landaro
 
          grid_dubletter.DataSource = ds;
          grid_dubletter.DataMember = "vare";
+         }
+         finally
+         {
          Dispose();
+         }
 
          gb_dubletter.Text = "Vare";
       }
@@ -473,9 +502,9 @@ namespace Landaro
             BundRabatBelob = Math.Round(Belob / 100 * RabatPct, 2, MidpointRounding.AwayFromZero);
             RabatBelob = SamletBelob - BundRabatBelob;
             SamletBelob = RabatBelob;
-            // In this branch VAT is recalculated from the discounted VAT base, replacing the value
-            // set above.
-            MomsBelob = Math.Round(SamletBelob * MomsPct / 100, 2, MidpointRounding.AwayFromZero);
+            // For VAT code 1, VAT is recalculated in this branch from the discounted VAT base,
+            // replacing the value set above.
+            if (MomsKode == 1) MomsBelob = Math.Round(SamletBelob * MomsPct / 100, 2, MidpointRounding.AwayFromZero);
             BeloeDKK = Belob - BundRabatBelob;
             TotalBelob = BeloeDKK + MomsBelob;
          }
