@@ -31,8 +31,7 @@ namespace Landaro
                 if (InvoiceHead != null)
                 {
                     // The debtor is looked up by the invoice customer number. Row 0 is read below
-                    // without a count check, so an unknown customer throws here and the rest of
-                    // the header is not filled.
+                    // only when a debtor row exists.
                     DataTable DebitorDT = Landaro.DAL.db_debitor_func.get_debitor_by_debitor_no(InvoiceHead.FakKundeNr, sqlsCompID.da);
                     WorkOrderHead.Company = Landaro.Utilities.GlobalVar.ActiveId;
                     WorkOrderHead.BilagsType = 0;
@@ -85,7 +84,9 @@ namespace Landaro
                     WorkOrderHead.DebPrisKode = InvoiceHead.DebPrisKode;
                     // A missing or non-numeric time entry type leaves TryParse's 0 in place, not
                     // an error.
-                    int.TryParse(Convert.ToString(DebitorDT.Rows[0]["time_entry_types_id"]), out int _TimeEntryTypes_id);
+                    int _TimeEntryTypes_id = 0;
+                    if (DebitorDT.Rows.Count > 0)
+                        int.TryParse(Convert.ToString(DebitorDT.Rows[0]["time_entry_types_id"]), out _TimeEntryTypes_id);
                     WorkOrderHead.time_entry_types_id = _TimeEntryTypes_id;
                     WorkOrderHead.Valuta = InvoiceHead.Valuta;
                     string _Valuta = InvoiceHead.Valuta;
