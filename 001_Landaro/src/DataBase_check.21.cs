@@ -420,7 +420,7 @@ namespace Landaro
 
                     bool is_detail_invoice = false;
                     bool.TryParse(Convert.ToString(single_debitor.DetailInvoice), out is_detail_invoice);
-                    new_wo.is_not_detail_invoice = is_detail_invoice;
+                    new_wo.is_not_detail_invoice = !is_detail_invoice;
 
                     new_wo.not_detail_line_text = "";
                     new_wo.not_detail_line_amount = 0.00M;
@@ -452,6 +452,8 @@ namespace Landaro
             // after all of them have run.
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
+            try
+            {
 
             string only_this = Convert.ToString(TbxOnlyThis.Text);
 
@@ -492,10 +494,13 @@ namespace Landaro
 
             // Entries are ordered by Debpost.Dato for the remaining matching.
             FinancialOffsetClasses.AutoOffSetLoop(_dtOffsets, only_this, "Debpost.Dato", _runWaitForm, UdligningsPostType.Receivables, false);
-
-            // The wait form is closed with a delay of 200 and then disposed, so it is not reused.
-            _runWaitForm.CloseWaitForm(200);
-            _runWaitForm.Dispose();
+            }
+            finally
+            {
+                // The wait form is closed with a delay of 200 and then disposed, so it is not reused.
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+            }
         }
 
     }
