@@ -291,6 +291,7 @@ namespace Landaro
                             }
                             catch (Exception ex)
                             {
+                                count--;
                                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs btn_LorraTo_02_Click (#Click)", ex, "");
                             }
                             finally
@@ -334,11 +335,12 @@ namespace Landaro
 
                 sqlAdp.SelectCommand.CommandText = sqlQuery;
                 sqlAdp.Fill(dt);
+                WaitFormSmall waitFrm = null;
                 try
                 {
-                    // The wait form is closed only after the loop. An exception jumps to the catch
-                    // and leaves it open.
-                    WaitFormSmall waitFrm = new WaitFormSmall();
+                    // The wait form is closed only after the loop. An exception jumps to the catch,
+                    // which disposes it.
+                    waitFrm = new WaitFormSmall();
                     waitFrm.Show();
                     waitFrm.SetLoaderText("Running.. [ Tilføj Rabatgrupper til vare ]..", 10);
 
@@ -410,6 +412,7 @@ namespace Landaro
                                 }
                                 catch (Exception ex)
                                 {
+                                    count--;
                                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs btn_LorraTo_03_Click (#Click)", ex, "");
                                 }
                                 finally
@@ -430,6 +433,7 @@ namespace Landaro
                 }
                 catch (Exception ex)
                 {
+                    waitFrm?.Dispose();
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs btn_LorraTo_03_Click (#btn_LorraTo_03_Click)", ex, "");
                 }
             }
@@ -453,7 +457,15 @@ namespace Landaro
                         if (File.Exists(plugin_path + "\\XML_Import\\" + xmlImportfiles))
                         {
                             XElement doc = null;
-                            doc = XElement.Load(plugin_path + "\\XML_Import\\" + xmlImportfiles);
+                            try
+                            {
+                                doc = XElement.Load(plugin_path + "\\XML_Import\\" + xmlImportfiles);
+                            }
+                            catch (Exception ex)
+                            {
+                                Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs ultraButton7_Click (#XElement.Load)", ex, "");
+                                continue;
+                            }
 
                             WaitFormSmall waitFrm = new WaitFormSmall();
                             waitFrm.Show();
@@ -532,7 +544,7 @@ namespace Landaro
                                         
                                         string completeSqlString = sqlString + sqlString2 + sqlString3;
                                         SqlCommand sqlCommand = new SqlCommand(completeSqlString, connectSqlServer.sqlCon);
-                                        sqlCommand.Parameters.AddWithValue("@VareNr", SalesPrice.ItemNo);
+                                        sqlCommand.Parameters.AddWithValue("@VareNr", dt.Rows[0]["VareNr"]);
                                         // Commas are removed before the value is passed as a
                                         // string. For example, "1,234.50" becomes "1234.50". The
                                         // price used is the one without VAT.
