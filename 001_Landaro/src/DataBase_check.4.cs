@@ -196,6 +196,7 @@ namespace Landaro
         #region 05-09-2022 / Remove Customer Offsets
         private void BtnRemoveCustomerOffset_Click(object sender, EventArgs e)
         {
+            _runWaitForm = null;
             try
             {
                 SelectFromToDates SD = new SelectFromToDates();
@@ -258,14 +259,18 @@ namespace Landaro
             }
             catch (Exception ex)
             {
-                _runWaitForm.CloseWaitForm(0);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(0);
+                    _runWaitForm.Dispose();
+                }
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs BtnRemoveCustomerOffset_Click (#FULL)", ex, "");
             }
         }
 
         private void BtnRemoveCustomerOffset_Click_old(object sender, EventArgs e)
         {
+            _runWaitForm = null;
             try
             {
                 SelectFromToDates SD = new SelectFromToDates();
@@ -323,7 +328,7 @@ namespace Landaro
                                                                       {
                                                                           Gruppe = O.PostType,
                                                                           Dato = (DateTime?)P.Dato
-                                                                      }).Where(f => f.Dato < _startDate && f.Dato >= _endDate).ToList();
+                                                                      }).Where(f => f.Dato < _startDate || f.Dato >= _endDate).ToList();
 
                                             OffsetFount = OffsetInUdlignings.Count() <= 0;
                                         }
@@ -355,8 +360,11 @@ namespace Landaro
             }
             catch (Exception ex)
             {
-                _runWaitForm.CloseWaitForm(0);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(0);
+                    _runWaitForm.Dispose();
+                }
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DataBase_check.cs BtnRemoveCustomerOffset_Click (#FULL)", ex, "");
             }
         }
