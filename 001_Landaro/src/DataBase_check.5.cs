@@ -31,6 +31,7 @@ namespace Landaro
         /// </summary>
         private void BtnRemoveSupplierOffset_Click(object sender, EventArgs e)
         {
+            _runWaitForm = null;
             try
             {
                 SelectFromToDates f = new SelectFromToDates();
@@ -111,8 +112,11 @@ namespace Landaro
             {
                 // The wait form is closed here as well, so it does not stay on screen when the
                 // work fails part way.
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
                 // Builds a file-name-friendly timestamp by stripping slashes, spaces and colons
                 // from the culture-formatted current time for the error log.
                 string date = DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
@@ -125,6 +129,7 @@ namespace Landaro
         /// </summary>
         private void BtnRemoveSupplierOffset_Click_old(object sender, EventArgs e)
         {
+            _runWaitForm = null;
             try
             {
                 SelectFromToDates f = new SelectFromToDates();
@@ -225,8 +230,11 @@ namespace Landaro
             }
             catch (Exception ex)
             {
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
                 string date = DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", date, "DataBase_check.cs BtnRemoveCustomerOffset_Click (#FULL)", ex, "");
             }
