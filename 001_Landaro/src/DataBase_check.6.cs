@@ -42,7 +42,14 @@ namespace Landaro
                 // The command text is replaced before Fill, so only AppUsers is read. The first
                 // query only serves to open the connection and adapter.
                 da.SelectCommand.CommandText = sql;
-                da.Fill(dt);
+                try
+                {
+                    da.Fill(dt);
+                }
+                finally
+                {
+                    DB_ToolBox.Close_DBConnection(cn, da);
+                }
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -693,7 +700,15 @@ namespace Landaro
             da.SelectCommand.Parameters.AddWithValue("@date_text", date.Date.ToString());
 
 
-            da.Fill(dt_StockTransaction);
+            try
+            {
+                da.Fill(dt_StockTransaction);
+            }
+            catch
+            {
+                DB_ToolBox.Close_DBConnection(cn, da);
+                throw;
+            }
 
             Landaro.Reports.grid_to_excel grid_to_excel = new Landaro.Reports.grid_to_excel();
             grid_to_excel.Text = "Lagerbeholdning pr. dato";
