@@ -315,7 +315,7 @@ namespace Landaro
                 int.TryParse(Convert.ToString(CbInvenOrderStatusCompany.Value), out company_id);
 
             if (company_id != 0)
-                Landaro.Functions._temp_code.Set_InvenTransactions_OrderStatus(Landaro.Utilities.GlobalVar.ActiveId, CbxInvenOrderOnlyNull.Checked);
+                Landaro.Functions._temp_code.Set_InvenTransactions_OrderStatus(company_id, CbxInvenOrderOnlyNull.Checked);
         }
 
         /// <summary>
