@@ -20,7 +20,7 @@ namespace Landaro
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("Rydder op i Medarbejderkladde", 5);
 
-            LandaroSalesOrdersEntities ctxSalesOrders = new LandaroSalesOrdersEntities(EF_Tools.ChangeConnStr("LandaroSalesOrdersEntities"));
+            using (LandaroSalesOrdersEntities ctxSalesOrders = new LandaroSalesOrdersEntities(EF_Tools.ChangeConnStr("LandaroSalesOrdersEntities")))
             using (var LandaroStdDirectory = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
             {
                 int CompanyFrom = 0;
