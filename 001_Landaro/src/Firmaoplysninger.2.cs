@@ -154,6 +154,8 @@ namespace Landaro
 
                             #region Save
 
+                            int std_moms_kode = int.Parse(cbStdMomsKode.Text);
+
                             // The settings are stored and the context is saved before the company
                             // name is changed. If the name update below throws, the settings are
                             // already written and the session values stay as they were.
@@ -176,10 +178,9 @@ namespace Landaro
                             // returned without an exception.
                             GlobalVar.ActiveCompanyName = Convert.ToString(eNavn.Text);
 
-                            // int.Parse throws when the VAT code text is empty or not a number.
-                            // Control then goes to the catch below, which shows the error, but the
-                            // settings and the company name are already saved by then.
-                            GlobalVar.ActiveStdMomsKode = int.Parse(cbStdMomsKode.Text);
+                            // The VAT code was parsed before the save, so an empty or non-numeric
+                            // code reaches the catch below before anything is stored.
+                            GlobalVar.ActiveStdMomsKode = std_moms_kode;
 
                             GlobalVar.ActiveStdValuta = cbValuta.Text;
                             GlobalVar.ActiveColor = cp_companycolor.Color;
