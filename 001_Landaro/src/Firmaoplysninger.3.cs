@@ -111,10 +111,14 @@ namespace Landaro
                                         string responsetext = reader.ReadToEnd();
                                         // The text box is overwritten rather than appended, so
                                         // only the last web error survives. Errors that come with
-                                        // no response body leave it unchanged.
+                                        // no response body are appended with their message.
                                         ultraTextEditor1.Text = "code_1" + Environment.NewLine + responsetext;
                                     }
                                 }
+                            }
+                            else
+                            {
+                                ultraTextEditor1.Text = ultraTextEditor1.Text + webEx.Message + Environment.NewLine;
                             }
                         }
                     }
@@ -245,12 +249,15 @@ namespace Landaro
                         app_cost_hour = app_sale_hour = 0;
                         // The hourly sale and cost prices come from the linked product's StdSalg
                         // and StdKost. With no product number, or with values that don't parse,
-                        // both stay 0. The product lookup is expected to return at least one row.
+                        // both stay 0. When the product lookup returns no row, both also stay 0.
                         if (!string.IsNullOrEmpty(app_Product_no))
                         {
                             DataTable erp_product = db_products_func.get_product_by_no(app_Product_no, true, conn.da, conn.cn);
-                            decimal.TryParse(erp_product.Rows[0]["StdSalg"].ToString(), out app_sale_hour);
-                            decimal.TryParse(erp_product.Rows[0]["StdKost"].ToString(), out app_cost_hour);
+                            if (erp_product.Rows.Count > 0)
+                            {
+                                decimal.TryParse(erp_product.Rows[0]["StdSalg"].ToString(), out app_sale_hour);
+                                decimal.TryParse(erp_product.Rows[0]["StdKost"].ToString(), out app_cost_hour);
+                            }
                         }
 
                         string jsonPost = toolbox.build_employee_json_str(row["email"].ToString(), row["Password"].ToString(), app_Name, app_LastName,
@@ -549,8 +556,15 @@ namespace Landaro
                 // The stream is not disposed, because a GDI+ image made from a stream needs that
                 // stream for its whole lifetime.
                 MemoryStream ms = new MemoryStream(inData);
-                Image returnImage = Image.FromStream(ms);
-                pbFirmaLogo.Image = returnImage;
+                try
+                {
+                    Image returnImage = Image.FromStream(ms);
+                    pbFirmaLogo.Image = returnImage;
+                }
+                catch (ArgumentException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
@@ -572,8 +586,15 @@ namespace Landaro
                 // The stream stays open for the same reason as the logo: the image keeps reading
                 // from it.
                 MemoryStream ms = new MemoryStream(inData);
-                Image returnImage = Image.FromStream(ms);
-                pbFirmaWatermark.Image = returnImage;
+                try
+                {
+                    Image returnImage = Image.FromStream(ms);
+                    pbFirmaWatermark.Image = returnImage;
+                }
+                catch (ArgumentException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
         }
 
