@@ -52,9 +52,10 @@ namespace Landaro
                             var httpWebRequest_work_order = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/project_statuses");
                             httpWebRequest_work_order.Accept = "application/json";
                             httpWebRequest_work_order.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
-                            var response = (HttpWebResponse)httpWebRequest_work_order.GetResponse();
-                            var streamReader = new StreamReader(response.GetResponseStream());
-                            var result = streamReader.ReadToEnd();
+                            string result;
+                            using (var response = (HttpWebResponse)httpWebRequest_work_order.GetResponse())
+                            using (var streamReader = new StreamReader(response.GetResponseStream()))
+                                result = streamReader.ReadToEnd();
                             JObject obj_work_order = JObject.Parse(result);
 
                             // A response without a "data" property throws here and is handled by
@@ -149,18 +150,18 @@ namespace Landaro
                         cb_apacta_get_on_detail.SelectedIndex = 0;
                     }
 
-                    // A stored value above zero selects the first list entry. Zero or below is
-                    // assigned as the Value directly.
-                    if (company_settings.mobil_app_auto_get_start > 0)
+                    // A stored value of zero or below selects the first list entry. A value above
+                    // zero is assigned as the Value directly.
+                    if (company_settings.mobil_app_auto_get_start <= 0)
                         cb_apacta_get_on_start.SelectedIndex = 0;
                     else
                         cb_apacta_get_on_start.Value = company_settings.mobil_app_auto_get_start;
 
-                    if (company_settings.mobil_app_auto_get_detail > 0)
+                    if (company_settings.mobil_app_auto_get_detail <= 0)
                         cb_apacta_get_on_detail.SelectedIndex = 0;
                     else
                         cb_apacta_get_on_detail.Value = company_settings.mobil_app_auto_get_detail;
-                    if (company_settings.mobil_app_get_days_back > 0)
+                    if (company_settings.mobil_app_get_days_back <= 0)
                         cb_apacta_get_days_back.SelectedIndex = 0;
                     else
                         cb_apacta_get_days_back.Value = company_settings.mobil_app_get_days_back;
