@@ -161,7 +161,7 @@ namespace Landaro.Functions
 
                 }
         }
-            catch (Exception ) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
 
             _runWaitForm.CloseWaitForm();
             _runWaitForm.Dispose();
@@ -178,6 +178,8 @@ namespace Landaro.Functions
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
 
+            try
+            {
             _runWaitForm.SetLoaderText("Ændre kreditorer");
             using (var db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
             {
@@ -192,9 +194,12 @@ namespace Landaro.Functions
                 _runWaitForm.SetLoaderText("Gemmer kreditorer");
                 db.SaveChanges();
             }
-
+            }
+            finally
+            {
             _runWaitForm.CloseWaitForm();
             _runWaitForm.Dispose();
+            }
 
 
         }
@@ -241,7 +246,7 @@ namespace Landaro.Functions
             // loop.
             for (int j = 0; j <= ugb.Columns.Count - 1; j++)
             {
-                ugb.Columns[j].Hidden = true;
+                ugb.Columns[j].Hidden = ugb.Columns[j].Key != "DeleteButton";
                 ugb.Columns[j].SortIndicator = SortIndicator.Disabled;
                 ugb.Columns[j].ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.True;
 
