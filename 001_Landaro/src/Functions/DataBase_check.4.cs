@@ -433,6 +433,8 @@ namespace Landaro.Functions
         {
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
+            try
+            {
             var debtor_no = Convert.ToString(TbxOnlyThis.Text);
             var retval = 0;
             // Each year starts on 1 July.
@@ -466,9 +468,13 @@ namespace Landaro.Functions
             _dtOffsets = DBUdlignFunc.GetUdligningerByKontoType(debtor_no, (int)DebitorCreditorType.Debitor);
             // Works on the offsets that exist after all the runs above, ordered by "Debpost.Dato".
             FinancialOffsetClasses.AutoOffSetLoop(_dtOffsets, debtor_no, "Debpost.Dato", _runWaitForm, UdligningsPostType.FinansPoster, false);
-            // The wait form is closed only on the normal path. An exception above leaves it open.
-            _runWaitForm.CloseWaitForm(200);
-            _runWaitForm.Dispose();
+            }
+            finally
+            {
+                // The wait form is closed and disposed on every path, also when an exception is thrown above.
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+            }
         }
     }
 }
