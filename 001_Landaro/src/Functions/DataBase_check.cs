@@ -76,8 +76,9 @@ namespace Landaro.Functions
                     GridOffsetList.DataSource = FinalList;
                 }
             }
-            catch (Exception) 
+            catch (Exception ex) 
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
