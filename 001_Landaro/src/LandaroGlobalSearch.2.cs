@@ -232,11 +232,13 @@ namespace Landaro
                 // each search gets a fresh loader.
                 _runWaitForm.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 _runWaitForm.SetLoaderText("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroGlobalSearch.cs GetDataDoc", ex);
+                Utilities.LandaroMessageBox.Show("Error: " + ex.Message);
             }
         }
 
@@ -331,14 +333,14 @@ namespace Landaro
             band.Columns["DocTextLong"].Width = 150;
             band.Columns["DocTextLong"].Header.VisiblePosition = nextVisiblePosition;
             band.Columns["DocTextLong"].Hidden = false;
-            band.Columns["DocTextLong"].Header.Caption = "Kort beskrivelse";
+            band.Columns["DocTextLong"].Header.Caption = "Lang beskrivelse";
             band.Columns["DocTextLong"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             nextVisiblePosition++;
             band.Columns["DocTextShort"].Width = 200;
             band.Columns["DocTextShort"].Header.VisiblePosition = nextVisiblePosition;
             band.Columns["DocTextShort"].Hidden = false;
-            band.Columns["DocTextShort"].Header.Caption = "Lang beskrivelse";
+            band.Columns["DocTextShort"].Header.Caption = "Kort beskrivelse";
             band.Columns["DocTextShort"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left;
 
             nextVisiblePosition++;
@@ -472,6 +474,8 @@ namespace Landaro
                     // with text "Faktura 12" gives 7_Faktura_12.pdf after spaces are replaced.
                     string fileName = Utilities.GlobalVar._CurrentUserId + "_" + _dsDocuments.Tables["DocHistory"].Rows[currentRow]["DocTextShort"] + ".pdf";
                     fileName = fileName.Replace(" ", "_");
+                    foreach (char c in Path.GetInvalidFileNameChars())
+                        fileName = fileName.Replace(c, '_');
 
                     // A NULL FileData means only metadata was stored, so the user is told the
                     // document cannot be shown.
@@ -583,11 +587,13 @@ namespace Landaro
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
-            catch
+            catch (Exception ex)
             {
                 _runWaitForm.SetLoaderText("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroGlobalSearch.cs GetDataFinance", ex);
+                Utilities.LandaroMessageBox.Show("Error: " + ex.Message);
             }
         }
     }
