@@ -368,8 +368,9 @@ namespace Landaro
                 // "oprettet" colour rather than no colour.
                 int.TryParse(Convert.ToString(val), out var iStatus);
                 //DayName
-                e.Row.Cells["DayText"].Value =
-                    GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value =
+                        GlobalFunctions.GetDayNameThisDateDanish(planStart);
                 //set color acc. to status
                 switch (iStatus)
                 {

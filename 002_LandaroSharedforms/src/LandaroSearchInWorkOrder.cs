@@ -404,9 +404,10 @@ namespace Landaro.Shared_forms
                 // rows are styled as status 0.
                 int.TryParse(Convert.ToString(e.Row.Cells["OpgStatus"].Value), out status_nr);
 
-                // DateTime.Parse throws on an empty plan date. The catch below then skips the
-                // status colouring for that row as well, because both steps share one try block.
-                e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // An empty plan date leaves DayText empty; the status colouring below still runs
+                // for that row, although both steps share one try block.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // StatusSort gives the order used for sorting and does not always equal the status
                 // number. Status 2 sorts as 3 and status 3 sorts as 2, so "waiting" comes before
@@ -494,7 +495,8 @@ namespace Landaro.Shared_forms
 
             try
             {
-                e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
 
                 if ((int)e.Row.Cells["OpgStatus"].Value == 0)

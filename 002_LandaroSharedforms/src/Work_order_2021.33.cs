@@ -463,7 +463,8 @@ namespace Landaro.Shared_forms
 
             try
             {
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // The cast expects OpgStatus to hold a boxed int. Any other value type throws and
                 // is logged by the catch below.

@@ -181,9 +181,9 @@ namespace Landaro.Shared_forms
             try
             {
                 // The weekday is taken from the planned start date; if that date is empty or
-                // unparseable, the exception skips the status colouring as well, because both are
-                // in the same try block.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // unparseable, DayText stays empty and the status colouring still runs.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
                 // The unboxing casts require the cell to hold an int; any other stored type throws
                 // here and the cell keeps its default style.
                 if ((int) e.Row.Cells["OpgStatus"].Value == (int) OpgaveStatusTypes.NotStarted)

@@ -139,9 +139,10 @@ namespace Landaro.Shared_forms
             #region DayText
             try
             {
-                // If OpgPlanStartDate is null or not a date, this throws before the switch below
-                // runs. The row then keeps no StatusSort value and no status colour.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // If OpgPlanStartDate is null or not a date, DayText stays empty and the switch
+                // below still sets the StatusSort value and status colour.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
 
                 // StatusSort gives the order used when sorting by status, and it is not always the

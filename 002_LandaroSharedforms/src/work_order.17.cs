@@ -491,7 +491,8 @@ namespace Landaro.Shared_forms
 
             try
             {
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // The cast needs OpgStatus to hold an int. Any other type throws, and this block
                 // stops after DayText has been set.

@@ -222,7 +222,8 @@ namespace Landaro.Shared_forms
             {
                 // The weekday is read from the planned start date text. It is parsed with the
                 // current culture.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // The direct int cast requires the cell to hold an int. A null or other type
                 // throws, and the error is logged. Statuses 6 and above get no style.

@@ -142,10 +142,10 @@ namespace Landaro.Shared_forms
 
             try
             {
-                // DateTime.Parse throws on an empty or unparseable plan start date. When it
-                // throws, the status colouring below is skipped for that row, although StatusTxt
-                // was already set above.
-                e.Row.Cells["DayText"].Value = GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // An empty or unparseable plan start date leaves DayText empty; the status
+                // colouring below still runs for that row.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GetDayNameThisDateDanish(planStart);
 
                 // StatusSort does not follow the status number: status 2 sorts as 3 and status 3
                 // sorts as 2, so sorting by StatusSort puts status 3 before status 2. Status 6

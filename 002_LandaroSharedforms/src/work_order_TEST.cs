@@ -644,9 +644,10 @@ namespace Landaro.Shared_forms
 
             try
             {
-                // DateTime.Parse throws on an empty start date. Because it shares a try with the
-                // status switch below, such a row also gets no StatusSort and no colour.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse((e.Row.Cells["OpgPlanStartDate"].Value).ToString()));
+                // An empty start date leaves DayText empty; the status switch below still gives
+                // such a row its StatusSort and colour.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // StatusSort is the order used for sorting, not the status number. Statuses 2 and
                 // 3 swap places: status 2 gets sort 3 and status 3 gets sort 2, so 0,1,3,2,4,5,6
