@@ -194,13 +194,14 @@ namespace Landaro
             try
             {
                 // Open file for writing
-                var _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                using (var _FileStream = new System.IO.FileStream(_FileName, System.IO.FileMode.Create, System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // Writes a block of bytes to this stream using data from a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
-
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 return true;
             }
