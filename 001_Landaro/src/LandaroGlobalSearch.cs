@@ -389,11 +389,12 @@ namespace Landaro
                 #endregion
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 _runWaitForm.SetLoaderText($"Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                Log_files.Error_log_email("TryCatch", $"{DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")}", "LandaroGlobalSearch.cs GetDataSales", ex, "");
             }
         }
 
