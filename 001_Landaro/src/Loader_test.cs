@@ -198,7 +198,7 @@ namespace Landaro
 
             // _dtVareUpdate is a Copy of the template, so clearing it keeps the template's columns
             // but removes its rows.
-            _dtInsertVare.Rows.Clear();
+            _dtInsertVare = _dtVareDefault.Clone();
             _dtVareUpdate.Rows.Clear();
 
             speciel_wc_data = "Henter vare [START]";
@@ -383,20 +383,21 @@ namespace Landaro
                                             {
 
                                                 // NewRow needs _dtInsertVare to have the product
-                                                // columns that set_insert_default writes. Nothing
-                                                // shown adds columns to it, so an unknown column
-                                                // throws here and the catch hides it.
+                                                // columns that set_insert_default writes. They are
+                                                // taken from the template table at the start of the
+                                                // run, and an unknown column throws here and the
+                                                // catch hides it.
                                                 DataRow _newRow = _dtInsertVare.NewRow();
                                                 //Info tilknyttes og indsættes i vareinsert
                                                 _newRow = set_insert_default(_newRow);
+                                                _newRow["VareNr"] = _vareNr;
                                                 //Der bliver fjernet duplikater
                                                 DataView _view = new DataView(_dtInsertVare);
                                                 // The filter text is built by joining strings. A
                                                 // VareNr that contains a single quote makes the
                                                 // expression invalid, and the exception is then
-                                                // swallowed below. Because set_insert_default blanks
-                                                // VareNr, the filter here always matches Company
-                                                // plus an empty VareNr.
+                                                // swallowed below. The filter matches Company plus
+                                                // the VareNr copied from the source row.
                                                 _view.RowFilter = "Company= " + _newRow["Company"] + " AND VareNr = '" + _newRow["VareNr"] + "'";
 
                                                 String _currVareNr = _newRow["VareNr"].ToString();
@@ -428,6 +429,7 @@ namespace Landaro
                                             {
                                                 DataRow _newRow = _dtInsertVare.NewRow();
                                                 _newRow = set_insert_default(_newRow);
+                                                _newRow["VareNr"] = _vareNr;
 
                                                 String r01 = _newRow["StdKost"].ToString();
                                                 Type t01 = _newRow["StdKost"].GetType();
@@ -536,6 +538,7 @@ namespace Landaro
                         catch
                         {
                             Continue = false;
+                            throw;
                         }
                     }
 
