@@ -502,12 +502,13 @@ namespace Landaro
                 }
 
                 // Without visible favorites, the first entry of explorer_menu picks the module to
-                // open. Its leading number is used directly as a group index: with "4|2|7",
-                // Groups[4] is activated. When the list is empty or the number does not parse,
-                // index 0 is used.
+                // open. Its leading number is matched against the Module_Id held in each group's
+                // Tag: with "4|2|7", the group of module 4 is activated. When the list is empty or
+                // no group has that module id, index 0 is used.
                 if (FavGroup == null || !FavGroup.Visible)
                 {
                     int module_id = 0;
+                    UltraExplorerBarGroup _startGroup_ = null;
                     if (Parameters.current_user.explorer_menu.Count() > 0)
                     {
                         string moduleitem = Parameters.current_user.explorer_menu[0];
@@ -523,9 +524,11 @@ namespace Landaro
                                 module_id = 0;
                             }
                         }
+                        _startGroup_ = TelneDexMenuCtrl.Groups.Cast<UltraExplorerBarGroup>().FirstOrDefault(g => Convert.ToString(g.Tag) == module_id.ToString());
                     }
-                    TelneDexMenuCtrl.Groups[module_id].Active = true;
-                    TelneDexMenuCtrl.Groups[module_id].Selected = true;
+                    if (_startGroup_ == null) _startGroup_ = TelneDexMenuCtrl.Groups[0];
+                    _startGroup_.Active = true;
+                    _startGroup_.Selected = true;
                 }
 
                 // This runs last, so an empty favorites group can override the selection made
