@@ -232,11 +232,12 @@ namespace Landaro
 
                                         }
                                     }
+                                    objprinform.Dispose();
                                 }
                                 break;
                             case "Forfaldsliste":
                                 {
-                                // The overdue list dialog is disposed only on the non-OK path. On
+                                // The overdue list dialog is disposed on both paths. On
                                 // OK its control values are read after it closes, which is why it
                                 // must not be disposed before that.
                                 Functions.prompt_overdue_items objsel_day = new Functions.prompt_overdue_items();
@@ -278,6 +279,7 @@ namespace Landaro
                                     if (objReports.Print_overdue_items(Reportdata, "debitor", parseableDate, from_deb, to_deb, from_group, to_group, Use_startdate_in_top, parseableDate1, Act_only_debitor, "dk"))
                                     {
                                     }
+                                    objsel_day.Dispose();
                                 }
                                 else
                                     objsel_day.Dispose();
@@ -352,6 +354,7 @@ namespace Landaro
 
                                                 }
                                             }
+                                            objSel_deb.Dispose();
                                             break;
                                         case "Debs_monthly_sales_budget":
                                             Functions.prompt_select_debtor objSel_deb1 = new Functions.prompt_select_debtor("Debs_monthly_sales_budget");
@@ -379,6 +382,7 @@ namespace Landaro
 
                                                 }
                                             }
+                                            objSel_deb1.Dispose();
                                             break;
                                     }
                                 }
@@ -557,6 +561,7 @@ namespace Landaro
                                                     }
                                                 }
                                             }
+                                            objprinform.Dispose();
                                         }
                                         else
                                             objprinform.Dispose();
@@ -596,7 +601,9 @@ namespace Landaro
                                         {
 
                                         }
+                                        objsalesjournal.Dispose();
                                     }
+                                    objprinform.Dispose();
                                 }
                                 break;
                         }
