@@ -85,8 +85,8 @@ namespace Landaro
                     //Basic data
                     switch (ItemKey)
                     {
-                        // Any exception from building or showing the product catalog is swallowed,
-                        // so a failure here leaves the user with no window and no message.
+                        // Any exception from building or showing the product catalog is shown to
+                        // the user in a message.
                         case "Produkter":
                             // Varekort
                             try
@@ -103,7 +103,10 @@ namespace Landaro
                                     fi.Show();
                                 }
                             }
-                            catch (Exception) { }
+                            catch (Exception ex)
+                            {
+                                LandaroMessageBox.Show(ex.Message, ItemKey, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                             break;
                     }
                     break;
@@ -404,9 +407,9 @@ namespace Landaro
                                             GlobalVar.PrintOutputTo = f.cb_output.SelectedIndex;
                                             // The start date is taken from the period that matches
                                             // the last active financial year. If no period
-                                            // matches, FirstOrDefault returns null and reading
-                                            // start_date throws.
-                                            DateTime d = f.finance_period_list_primo.Where(w => w.period_year_id == GlobalVar.LastActiveFinancialYearId).FirstOrDefault().start_date;
+                                            // matches, the start date falls back to
+                                            // DateTime.MinValue.
+                                            DateTime d = f.finance_period_list_primo.Where(w => w.period_year_id == GlobalVar.LastActiveFinancialYearId).FirstOrDefault()?.start_date ?? DateTime.MinValue;
                                             DateTime dt_period;
                                             // The date is converted to a string and parsed back.
                                             // If parsing fails, dt_period stays at
@@ -546,6 +549,8 @@ namespace Landaro
                                     {
 
                                         WaitFormSmall waitform = new WaitFormSmall();
+                                        try
+                                        {
                                         waitform.Show();
                                         waitform.SetLoaderText("Efterberegner styklister..");
 
@@ -562,12 +567,12 @@ namespace Landaro
                                             int GpNr;
                                             int.TryParse(Convert.ToString(o_product_group), out GpNr);
                                             DataRow[] foundRows;
-                                            // The filter is built from the raw group value. An
-                                            // empty value produces an invalid filter expression. A
-                                            // group number with no matching row leaves foundRows
-                                            // empty, so indexing [0] throws.
-                                            foundRows = all_product_group.Select("GruppeNr = " + o_product_group);
-                                            string ProductGroup = Convert.ToString(foundRows[0]["Navn"]);
+                                            // The filter is built from the parsed group number, so
+                                            // an empty value becomes 0. A group number with no
+                                            // matching row leaves foundRows empty and the group
+                                            // name empty.
+                                            foundRows = all_product_group.Select("GruppeNr = " + GpNr);
+                                            string ProductGroup = foundRows.Length > 0 ? Convert.ToString(foundRows[0]["Navn"]) : "";
 
                                             object o_show_on_mobilapp = dr["show_on_mobilapp"];
                                             bool show_on_mobilapp;
@@ -603,8 +608,8 @@ namespace Landaro
                                             int GpNr;
                                             int.TryParse(Convert.ToString(o_product_group), out GpNr);
                                             DataRow[] foundRows;
-                                            foundRows = all_product_group.Select("GruppeNr = " + o_product_group);
-                                            string ProductGroup = Convert.ToString(foundRows[0]["Navn"]);
+                                            foundRows = all_product_group.Select("GruppeNr = " + GpNr);
+                                            string ProductGroup = foundRows.Length > 0 ? Convert.ToString(foundRows[0]["Navn"]) : "";
 
                                             object o_show_on_mobilapp = dr["show_on_mobilapp"];
                                             bool show_on_mobilapp;
@@ -631,7 +636,11 @@ namespace Landaro
                                         // The wait form closes after a short delay. It is then
                                         // disposed before the completion alert is shown.
                                         waitform.CloseWaitForm(1000);
-                                        waitform.Dispose();
+                                        }
+                                        finally
+                                        {
+                                            waitform.Dispose();
+                                        }
                                         Utilities.MessageBoxLandaro_popup.Show(DesktopAlert_MainForm, "Efterberegning udført", "Efterberegning af styklister er udført.", "Lager", "Efterberegning styklister", new Size(300, 200));
                                     }
                                 }
