@@ -71,7 +71,7 @@ namespace Landaro
                             {
                                 // The try makes sure the selection dialog is disposed even if the
                                 // journal form throws while it is built or shown. The exception
-                                // itself is swallowed without a message or log entry.
+                                // itself is written to the error log.
                                 try
                                 {
                                     if (Utilities.ProductTools.is_static_product_loaeded())
@@ -89,9 +89,10 @@ namespace Landaro
                                     }
                                     empSel.Dispose();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
                                     empSel.Dispose();
+                                    Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MainformLandaro WorkOrderMenuClicked (#EmployeeJournal)", ex, "");
                                 }
 
                             }
@@ -317,8 +318,10 @@ namespace Landaro
                                                 Utilities.GlobalVar.PrintOutputTo = 0;
                                                 Utilities.GlobalVar.PrintCopies = 1;
                                             }
+                                            workOrder_Realized.Dispose();
 
                                         }
+                                        dateSelect.Dispose();
 
                                         break;
                                     case "AO_cost_prices":
@@ -380,6 +383,7 @@ namespace Landaro
 
                                                 }
                                             }
+                                            dateSelect2.Dispose();
 
 
 
@@ -639,11 +643,13 @@ namespace Landaro
                                     }
 
                                     printPromt6.Dispose();
-                                    // Print_DB_list is called with no PrintOutputTo > -1 check.
-                                    // Cancelling the prompt still reaches this call, with -1 left
-                                    // in the globals.
-                                    Reports.ReportsWorkOrder reportWorkorderDB = new Reports.ReportsWorkOrder(repDetailDBList);
-                                    reportWorkorderDB.Print_DB_list(repDetailDBList, 1, "dk", dt_order);
+                                    // Print_DB_list is only called when PrintOutputTo > -1, so
+                                    // cancelling the prompt skips this call.
+                                    if (Utilities.GlobalVar.PrintOutputTo > -1)
+                                    {
+                                        Reports.ReportsWorkOrder reportWorkorderDB = new Reports.ReportsWorkOrder(repDetailDBList);
+                                        reportWorkorderDB.Print_DB_list(repDetailDBList, 1, "dk", dt_order);
+                                    }
 
 
 
@@ -858,7 +864,9 @@ namespace Landaro
 
 
                                 }
+                                employee_Draft_Promt.Dispose();
                             }
+                            dateSelectEmp.Dispose();
 
                             break;
                     }
@@ -868,10 +876,11 @@ namespace Landaro
                     {
                         case "MassFinishWorkorders":
                             // The result of the mass-finish dialog is not acted on, because the OK
-                            // branch is empty. The dialog is not disposed here.
+                            // branch is empty. The dialog is disposed once it has closed.
                             Salg.Forms.MassFinishWorkorders massF = new Salg.Forms.MassFinishWorkorders();
                             massF.Text = "Afslut arbejdsordrer";
                             DialogResult massFResult = massF.ShowDialog();
+                            massF.Dispose();
                             if (massFResult == DialogResult.OK)
                             {
 
