@@ -162,6 +162,7 @@ namespace Landaro
                                             {
                                                 // Cancelling the date prompt also unlocks the
                                                 // register.
+                                                _selDate.Dispose();
                                                 DAL.DBPosFunc lock_cashregister = new DAL.DBPosFunc();
                                                 lock_cashregister.LockOnLockKasse(false, nokasse1);
                                             }
@@ -175,11 +176,13 @@ namespace Landaro
                                     }
                                     catch (Exception ex)
                                     {
-                                        // An exception is only logged. The register is not
-                                        // unlocked on this path, so a failure here can leave it
-                                        // locked. The file-name stamp removes slashes, spaces and
-                                        // colons from the current time.
+                                        // An exception is logged, shown to the user, and the
+                                        // register is unlocked. The file-name stamp removes slashes,
+                                        // spaces and colons from the current time.
                                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), $"MasseFakPrompt.cs Btn_submit_Click (#massefak)", ex, "");
+                                        LandaroMessageBox.Show($"Der opstod en fejl:\n{ex.Message}");
+                                        DAL.DBPosFunc lock_cashregister = new DAL.DBPosFunc();
+                                        lock_cashregister.LockOnLockKasse(false, nokasse1);
                                     }
                                 }
                                 else
