@@ -226,13 +226,13 @@ namespace Landaro
 									GlobalVar.LandaroLoad = "Error_ step 5.1";
 									// Finder Datasource - Database - AppName
 									clsConnectSqlServer clsSQL = new clsConnectSqlServer();
-									// Each part of the connection string is split on '=' and only
-									// the listed keys are kept; a value that itself contains '='
-									// or ';' is cut at that character.
+									// Each part of the connection string is split at its first '='
+									// and only the listed keys are kept; a value that itself
+									// contains ';' is cut at that character.
 									string[] words = GlobalVar.ConnectionString.Split(';');
 									for (int i = 0; i < words.Count(); i++)
 									{
-										string[] words1 = words[i].Split('=');
+										string[] words1 = words[i].Split(new[] { '=' }, 2);
 										switch (words1[0])
 										{
 											case "Data Source":

@@ -32,15 +32,15 @@ namespace Landaro.Utilities.EF
                 // calls reuse the values cached in GlobalVar.
                 if (String.IsNullOrEmpty(GlobalVar.Database))
                 {
-                    // Plain split on ';' and '=': a password containing either character would be
-                    // cut short, and only the exact key spellings in the switch are recognised.
+                    // Split on ';', then each part at its first '=': a password containing ';' would
+                    // be cut short, and only the exact key spellings in the switch are recognised.
                     String[] arrConnections = GlobalVar.ConnectionString.Split(';');
 
                     for (int i = 0; i < arrConnections.Count(); i++)
                     {
                         // A segment without '=' (for example the empty piece after a trailing ';')
                         // gives a single part; its key matches no case, so parts[1] is never read.
-                        String[] parts = arrConnections[i].Split('=');
+                        String[] parts = arrConnections[i].Split(new[] { '=' }, 2);
                         switch (parts[0])
                         {
                             case "Data Source":
