@@ -629,7 +629,8 @@ namespace Landaro
 
         private void AppUsersForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            AppUsersFormClosed = true;
+            if (sender is AppUsersForm)
+                AppUsersFormClosed = true;
         }
 
         private void SetMainFormData()
