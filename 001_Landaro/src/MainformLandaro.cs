@@ -148,7 +148,7 @@ namespace Landaro
                                                                                             LandaroPosCashRegister.CashRegister = _kasseNummer;
                                                                                             LandaroPosCashRegister.Text = "Landaro POS [ Kasse" + _kasseNummer.ToString() + " ]";
                                                                                             LandaroPosCashRegister.MdiParent = this;
-                                                                                            LandaroPosCashRegister.StartPosition = FormStartPosition.CenterScreen;
+                                                                                            LandaroPosCashRegister.StartPosition = FormStartPosition.Manual;
                                                                                             LandaroPosCashRegister.Top = 0;
                                                                                             LandaroPosCashRegister.Left = 0;
 
@@ -160,7 +160,7 @@ namespace Landaro
                                                                                             LandaroPosSale.CashRegister = _kasseNummer;
                                                                                             LandaroPosSale.Text = "Landaro POS [ Kasse" + _kasseNummer.ToString() + " ]";
                                                                                             LandaroPosSale.MdiParent = this;
-                                                                                            LandaroPosSale.StartPosition = FormStartPosition.CenterScreen;
+                                                                                            LandaroPosSale.StartPosition = FormStartPosition.Manual;
                                                                                             LandaroPosSale.Top = 0;
                                                                                             LandaroPosSale.Left = 0;
                                                                                             LandaroPosSale.Show();
