@@ -76,6 +76,7 @@ namespace UserLogin
                     CbLoginUsers.DataSource = AppUserList;
                     CbLoginUsers.DisplayMember = "LoginName";
                     CbLoginUsers.ValueMember = "Id";
+                    CbLoginUsers.DisplayLayout.Bands[0].Columns["Password"].Hidden = true;
                     CbLoginUsers.Value = "";
                 }
             }
