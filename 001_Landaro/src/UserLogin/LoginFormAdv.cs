@@ -62,7 +62,7 @@ namespace UserLogin
                         {
                             AppUsers selectedUser = AppUserList.Where(w => w.Loginname == CbAppUsers.Text).FirstOrDefault();
                             string password = TbxPassword.Text;
-                            if (selectedUser != null && (password == selectedUser.Password  ||  MatchesHash(password, selectedUser.Password)))
+                            if (selectedUser != null && (MatchesHash(password, selectedUser.Password)  ||  (!(selectedUser.Password ?? "").StartsWith("$2") && password == selectedUser.Password)))
                             {
                                 LoginName = selectedUser.Loginname;
                                 UserRole = selectedUser.UserRole;
