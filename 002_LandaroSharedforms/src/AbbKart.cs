@@ -122,6 +122,7 @@ namespace Landaro.Shared_forms
                 if (_bsnotes.Contains("TextArchiv")) { _bsnotes.Remove("TextArchiv"); }
 
                 grid_notes.DataBindings.Clear();
+                grid_notes.DataSource = null;
 
                 // With no subscription number the grid is left unbound and no query runs.
                 if (tbAbbNr.Value != null)

@@ -265,6 +265,7 @@ namespace Landaro.Shared_forms
                     this._bsnotes.Remove("TextArchiv");
                 }
                 this.grid_notes.DataBindings.Clear();
+                this.grid_notes.DataSource = null;
 
                 // Notes are loaded and bound only when a subscription number is set, newest first
                 // by creation date. Otherwise the grid is left unbound.

@@ -642,6 +642,7 @@ namespace Landaro.ABB
 
                 //unbind grid
                 grid_notes.DataBindings.Clear();
+                grid_notes.DataSource = null;
 
 
                 // Without an AbbNr the grid is left unbound and _bsnotes has no data source, so
