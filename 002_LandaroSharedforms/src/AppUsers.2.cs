@@ -301,8 +301,8 @@ namespace Landaro.Shared_forms
                                 // A DBNull employee id becomes "" here, and then the current
                                 // global value is kept.
                                 if (gridAppUsers.ActiveRow.Cells["MedarbejderId"].Value.ToString() != "") GlobalVar._CurrentMedarbejderId = int.Parse(gridAppUsers.ActiveRow.Cells["MedarbejderId"].Value.ToString());
+                                GlobalVar.UseDebitCredit = (bool)gridAppUsers.ActiveRow.Cells["UseDebitCredit"].Value;
                             }
-                            GlobalVar.UseDebitCredit = (bool)gridAppUsers.ActiveRow.Cells["UseDebitCredit"].Value;
 
                             // Rens tidligere bruger valgte kolonner i finansdagbogs kladde
                             ultragrid.del_displaylayout("gridFinansLinje", "FinansKassekladde_2_0");
@@ -440,12 +440,13 @@ namespace Landaro.Shared_forms
                                         // because afterwards the active row no longer stands for a
                                         // live record. Deleting the first row gives -1, and then
                                         // no row is activated.
-                                        int ix = gridAppUsers.ActiveRow.ListIndex - 1;
+                                        int ix = gridAppUsers.ActiveRow.Index - 1;
+                                        RowsCollection ixRows = gridAppUsers.ActiveRow.ParentCollection;
                                         _dsAppUsers.Tables["AppUsers"].Rows[DBRowIndex].Delete();
                                         if (ix >= 0)
                                         {
-                                            gridAppUsers.Rows[ix].Activate();
-                                            gridAppUsers.Rows[ix].Selected = true;
+                                            ixRows[ix].Activate();
+                                            ixRows[ix].Selected = true;
                                         }
                                         // AcceptChanges drops the row marked Deleted from the
                                         // table, so the next save does not send the delete to the
@@ -489,7 +490,7 @@ namespace Landaro.Shared_forms
                             { Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "AppUsers.cs ultraToolbarsManager1_ToolClick (#refresh)", ex, ""); }
 
                             // Kald GetData - update
-                            this.GetData(this.gridAppUsers.ActiveRow.Index);
+                            this.GetData(active_row_index_before_refresh > -1 ? active_row_index_before_refresh : 0);
 
                             // Sorting is restored after GetData, because the reload brings in a
                             // fresh layout without the user's sort.
