@@ -197,9 +197,13 @@ namespace Landaro.Shared_forms
             {
                 // The wait form is disposed here because a failure inside GetData skips its normal
                 // close at the end of that method.
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 // Slashes and spaces in the timestamp become underscores and colons are removed,
                 // so the text contains no characters that are illegal in file names.
@@ -374,6 +378,7 @@ namespace Landaro.Shared_forms
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
         }
 

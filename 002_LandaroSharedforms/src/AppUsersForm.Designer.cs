@@ -70,9 +70,9 @@ namespace Landaro.Shared_forms
 			}
 			catch (Exception exc)
 			{
-				_runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-				_runWaitForm.CloseWaitForm(1000);
-				_runWaitForm.Dispose();
+				_runWaitForm?.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+				_runWaitForm?.CloseWaitForm(1000);
+				_runWaitForm?.Dispose();
 				Landaro.Utilities.LandaroMessageBox.Show("Fejl i load: " + exc.Message);
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "AppUsers.cs (#AppUsers_Load)", exc);
 				this.Close();
