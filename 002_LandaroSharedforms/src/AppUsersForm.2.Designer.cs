@@ -228,7 +228,8 @@ namespace Landaro.Shared_forms
 
                                 #endregion update GlobalVar._CurrentMedarbejderId
 
-                                GlobalVar.UseDebitCredit = (bool)gridAppUsers.ActiveRow.Cells["UseDebitCredit"].Value;
+                                if (gridAppUsers.ActiveRow.Cells["Id"].Value.ToString() == GlobalVar._CurrentUserId.ToString())
+                                    GlobalVar.UseDebitCredit = (bool)gridAppUsers.ActiveRow.Cells["UseDebitCredit"].Value;
                                 ultragrid.del_displaylayout("gridFinansLinje", "FinansKassekladde_2_0");
                             }
                             catch
@@ -355,13 +356,14 @@ namespace Landaro.Shared_forms
 
                             if (answer == 1)
                             {
-                                int i = gridAppUsers.ActiveRow.ListIndex - 1;
+                                int i = gridAppUsers.ActiveRow.Index - 1;
+                                Infragistics.Win.UltraWinGrid.RowsCollection _rows = gridAppUsers.ActiveRow.ParentCollection;
                                 _dsAppUsers.Tables["AppUsers"].Rows[_rowViewIndex].Delete();
 
                                 if (i >= 0)
                                 {
-                                    gridAppUsers.Rows[i].Activate();
-                                    gridAppUsers.Rows[i].Selected = true;
+                                    _rows[i].Activate();
+                                    _rows[i].Selected = true;
                                 }
                                 _dsAppUsers.AcceptChanges();
                             }
@@ -402,7 +404,7 @@ namespace Landaro.Shared_forms
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "AppUsers.cs ultraToolbarsManager1_ToolClick (#refresh)", e1, "");
                         }
 
-                        GetData(gridAppUsers.ActiveRow.Index);
+                        GetData(_rowIndex > -1 ? _rowIndex : 0);
 
                         if (_hasSortedColumn)
                         {
