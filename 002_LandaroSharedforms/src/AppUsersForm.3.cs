@@ -69,6 +69,7 @@ namespace Landaro.Shared_forms
             CbStartupWorkOrder.Enabled = false;
             CbStartupWorkOrderArchive.Enabled = false;
             CbStartupEmployeeJournal.Enabled = false;
+            CbStartupCashRegister.Enabled = false;
             
             CbStartupFinanceJournal.Checked = false;
             CbStartupAccountChart.Checked = false;
@@ -83,6 +84,7 @@ namespace Landaro.Shared_forms
             CbStartupWorkOrder.Checked = false;
             CbStartupWorkOrderArchive.Checked = false;
             CbStartupEmployeeJournal.Checked = false;
+            CbStartupCashRegister.Checked = false;
 
             //Search
             CbSearchFinance.Enabled = false;
@@ -434,7 +436,7 @@ namespace Landaro.Shared_forms
                 foreach (Infragistics.Win.UltraWinListView.UltraListViewItem Item in lv_explorer_menu.Items)
                 {
                     if (Item.Enabled.Equals(false)) { _false = _false + 1; }
-                    if (Item.CheckState == System.Windows.Forms.CheckState.Checked) { _true = _true + 1; }
+                    else if (Item.CheckState == System.Windows.Forms.CheckState.Checked) { _true = _true + 1; }
                 }
                 //All
                 if (lv_explorer_menu.Items.Count == _true + _false)
