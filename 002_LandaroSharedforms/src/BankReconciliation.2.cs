@@ -96,7 +96,7 @@ namespace Landaro.Shared_forms
 		{
 			try
 			{
-				if (GridSystemList.ActiveRow.Index != -1)
+				if (GridSystemList.ActiveRow != null && GridSystemList.ActiveRow.Index != -1)
 				{
 					// The id is created once and reused while it is not null, so every line ticked
 					// in a session shares the same reconciliation id.
