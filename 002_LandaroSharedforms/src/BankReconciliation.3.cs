@@ -471,14 +471,16 @@ namespace Landaro.Shared_forms
 
         private void BtnLocateFile_Click(object sender, EventArgs e)
         {
-            OpenFileDialog openFileDlg = new OpenFileDialog();
-            openFileDlg.Title = "Angiv sti og navn på import fil";
-            openFileDlg.InitialDirectory = this._FtpSettings.Ftp_LocalFolder;
-            openFileDlg.FileName = "";
-
-            if (openFileDlg.ShowDialog() == DialogResult.OK)
+            using (OpenFileDialog openFileDlg = new OpenFileDialog())
             {
-                this.tbFileName.Text = openFileDlg.FileName;
+                openFileDlg.Title = "Angiv sti og navn på import fil";
+                openFileDlg.InitialDirectory = this._FtpSettings.Ftp_LocalFolder;
+                openFileDlg.FileName = "";
+
+                if (openFileDlg.ShowDialog() == DialogResult.OK)
+                {
+                    this.tbFileName.Text = openFileDlg.FileName;
+                }
             }
         }
 
