@@ -285,12 +285,12 @@ namespace Landaro.Shared_forms
 					}
 				}
 			}
-			// Each selected posting is then saved with its link id and with the statement lines it
-			// was paired to.
+			// Each selected posting whose group balanced is then saved with its link id and with
+			// the statement lines it was paired to.
 			foreach (Finansposter Item in FinancialItems)
 			{
 				BankReconciliation_Line systemItem = SelectedSystemItems.Where(w => w.id == Item.id).FirstOrDefault();
-				if (systemItem == null)
+				if (systemItem == null || !systemItem.Reconciled)
 				{
 					continue;
 				}
@@ -308,8 +308,8 @@ namespace Landaro.Shared_forms
 					}
 					itemLines = string.Join(";", lines);
 				}
-				// This saves Reconciled = true for every selected posting, even one whose group
-				// failed the amount check above.
+				// This saves Reconciled = true only for postings whose group passed the amount
+				// check above.
 				Item.Reconciled = true;
 				Item.ReconciledId = systemItem.ReconciledId;
 				Item.ReconciledFileLines = itemLines;
@@ -472,10 +472,10 @@ namespace Landaro.Shared_forms
 			ValidateAddedSettings();
 			if (CbJournal.Value != null)
 			{
-				// The selected journal's id is written into every group-by row of the journal
+				// The selected journal's id is written into every data row of the journal
 				// grid.
 				kk_settings = new LedgerJournal_Header((int)CbJournal.Value);
-				foreach (UltraGridRow row in GridJournal.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.GroupByRow))
+				foreach (UltraGridRow row in GridJournal.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow))
 				{
 					row.Cells["KladdeId"].Value = kk_settings.Id;
 					row.Update();

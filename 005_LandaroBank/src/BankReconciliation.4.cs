@@ -304,12 +304,12 @@ namespace Landaro.Bank
                 }
             }
 
-            // This loop writes every selected system line back to its ledger entry, whether or not
-            // its group balanced above.
+            // This loop writes every selected system line whose group balanced above back to its
+            // ledger entry.
             foreach(Landaro.Utilities.EF.Finansposter Item in FinancialItems)
             {
                 BankReconciliation_Line systemItem = SelectedSystemItems.Where(w => w.id == Item.id).FirstOrDefault();
-                if (systemItem != null)
+                if (systemItem != null && systemItem.Reconciled)
                 {
                     List<BankReconciliation_Line> fileItems = SelectedFileItems.Where(w => w.ReconciledId == systemItem.ReconciledId).ToList();
                     string _ReconciledFileLines = "";
