@@ -64,6 +64,8 @@ namespace Landaro.Shared_forms
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
 
+            try
+            {
             using (db_conn db_connection = new db_conn())
             {
                 this.ColumnSettings_list = new List<ColumnSettings>();
@@ -80,12 +82,12 @@ namespace Landaro.Shared_forms
 
                     this.ColumnSettings_list = gen_ColumnSettings_list(dtFileSettings);
 
-                    // The column settings are built before this check, so an empty layout shows
-                    // the error but still produces an empty settings list. Every row then goes
-                    // through DataFromFileToDataRow_list with no columns.
+                    // The column settings are built before this check. An empty layout shows
+                    // the error and stops the build.
                     if (dtFileSettings.Rows.Count == 0)
                     {
                         LandaroMessageBox.Show("Opsætnings fejler/mangler!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
 
@@ -127,8 +129,7 @@ namespace Landaro.Shared_forms
 
                                     // A false return marks the row as not validated, so its raw
                                     // column values are written to the log. An exception thrown
-                                    // inside this inner try is swallowed, and the row then appears
-                                    // neither in the list nor in the log.
+                                    // inside this inner try marks the row the same way.
                                     if (DataFromFileToDataRow_list(dr, item, this.ColumnSettings_list, this._FileSettings, db_connection.da))
                                     {
                                         // Rows whose date stayed at DateTime.MinValue are dropped
@@ -200,6 +201,7 @@ namespace Landaro.Shared_forms
                                 }
                                 catch (Exception e)
                                 {
+                                    isvalidated = false;
                                 }
                             }
                             else { break; }
@@ -291,10 +293,13 @@ namespace Landaro.Shared_forms
                 }
             }
 
-            // The wait form is closed only on this path. An exception that escapes the loop, for
-            // example from binding or the log, leaves it open.
-            _runWaitForm.CloseWaitForm(0);
-            _runWaitForm.Dispose();
+            }
+            finally
+            {
+                // The wait form is closed on every path, also when an exception escapes the loop.
+                _runWaitForm.CloseWaitForm(0);
+                _runWaitForm.Dispose();
+            }
         }
         #endregion SkabLinjer.
 
