@@ -91,7 +91,7 @@ namespace Landaro.Shared_forms
             try
             {
                 // A blank path or a missing file leaves _dtFileData as it was; read errors are
-                // swallowed.
+                // shown to the user.
                 if ((tbFileName.Text != "") && File.Exists(tbFileName.Text))
                 {//læser data i import file
 
@@ -114,6 +114,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception e)
             {
+                LandaroMessageBox.Show("Import filen kunne ikke læses: " + e.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -127,6 +128,8 @@ namespace Landaro.Shared_forms
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();           
          
+            try
+            {
             using (var db_con = new db_conn())
             {
                 ColumnSettings_list = new List<ColumnSettings>();
@@ -262,6 +265,19 @@ namespace Landaro.Shared_forms
                                         //Ingen Momsberegning - Indlæs priser alt ut  inkl. moms
                                         insertLine.Belob = insertLine.Belob * ChangeSign;
                                     }                   
+                                    //handle currency settings
+                                    var currency = AccountList.Where(p => p.KontoNr == insertLine.DKontoNr).Select(p => p.Valuta).FirstOrDefault();
+                                    if (!string.IsNullOrEmpty(currency))
+                                    {
+                                        insertLine.Valuta = currency;                                        
+                                    }                                   
+
+                                    var valuta_kurs = InMemoryLists.Currencies().Where(w => w.Valuta == insertLine.Valuta).Select(s => s.Kurs).FirstOrDefault();
+                                    if (valuta_kurs != null)
+                                    {
+                                        insertLine.Kurs = valuta_kurs.Value;
+                                    }
+
                                     // A rate of 100 means the amount in the reporting currency
                                     // equals the line amount. Any other rate converts it as amount
                                     // * rate / 100, for example 200 at rate 745 gives 1490, and
@@ -283,19 +299,6 @@ namespace Landaro.Shared_forms
                                     // Each accepted line takes the next line number, so numbering
                                     // stays consecutive even though failed lines are skipped.
                                     insertLine.line_no = Last_line_No++;
-
-                                    //handle currency settings
-                                    var currency = AccountList.Where(p => p.KontoNr == insertLine.DKontoNr).Select(p => p.Valuta).FirstOrDefault();
-                                    if (!string.IsNullOrEmpty(currency))
-                                    {
-                                        insertLine.Valuta = currency;                                        
-                                    }                                   
-
-                                    var valuta_kurs = InMemoryLists.Currencies().Where(w => w.Valuta == insertLine.Valuta).Select(s => s.Kurs).FirstOrDefault();
-                                    if (valuta_kurs != null)
-                                    {
-                                        insertLine.Kurs = valuta_kurs.Value;
-                                    }
 
                                     //Forced date - for some reason may be empty
                                     if (insertLine.Dato == DateTime.MinValue) {
@@ -342,12 +345,16 @@ namespace Landaro.Shared_forms
                                 }
                                 catch (Exception e)
                                 {
+                                    import_has_error = true;
+                                    _import_error.Add(itemLine.Tekst + " " + e.Message);
                                 }
                             }
                             else { break; }
                         }
                         catch (Exception e)
                         {
+                            import_has_error = true;
+                            _import_error.Add(itemLine.Tekst + " " + e.Message);
                         }
                     }
 
@@ -355,9 +362,9 @@ namespace Landaro.Shared_forms
                     // the new list.
                     GridJournal.DataSource = null;
                     GridJournal.DataSource = Insert_Items;
-                    // The log is written only when file rows failed validation; on its own, a
-                    // non-empty _import_error never triggers it.
-                    if (ShowLogFile && _dtNotValFileLines.Rows.Count > 0)
+                    // The log is written when file rows failed validation or journal lines could
+                    // not be built.
+                    if (ShowLogFile && (_dtNotValFileLines.Rows.Count > 0 || _import_error.Count > 0))
                     {
                         string _text_errors = "";
                         foreach (DataRow row in _dtNotValFileLines.Rows)
@@ -402,8 +409,12 @@ namespace Landaro.Shared_forms
 
                 }
             }
-            _runWaitForm.CloseWaitForm(0);
-            _runWaitForm.Dispose();
+            }
+            finally
+            {
+                _runWaitForm.CloseWaitForm(0);
+                _runWaitForm.Dispose();
+            }
         }
 
         /// <summary>

@@ -222,6 +222,16 @@ namespace Landaro.Bank
                                         InsertLine.Belob = InsertLine.Belob * sign;
 
                                     }
+                                    string valuta = AccountList.Where(p => p.KontoNr == InsertLine.DKontoNr).Select(p => p.Valuta).FirstOrDefault();
+                                    if (!String.IsNullOrEmpty(valuta))
+                                        InsertLine.Valuta = valuta;
+
+                                    // The currency rate is looked up before the reporting amounts
+                                    // below are set, so BelobRV and NettoRV come from the rate
+                                    // found here.
+                                    decimal? kurs = InMemoryLists.Currencies().Where(w => w.Valuta == InsertLine.Valuta).Select(s => s.Kurs).FirstOrDefault();
+                                    if (kurs.HasValue)
+                                        InsertLine.Kurs = kurs.Value;
                                     // A rate of 100 means the line is already in the reporting
                                     // currency. Otherwise VAT is cleared and the amount is scaled
                                     // by Kurs/100; for example 1000 at Kurs 745 gives BelobRV
@@ -239,16 +249,6 @@ namespace Landaro.Bank
                                     }
                                     InsertLine.due_date = update_due_date(InsertLine);
                                     InsertLine.line_no = Line_no++;
-                                    string valuta = AccountList.Where(p => p.KontoNr == InsertLine.DKontoNr).Select(p => p.Valuta).FirstOrDefault();
-                                    if (!String.IsNullOrEmpty(valuta))
-                                        InsertLine.Valuta = valuta;
-
-                                    // The currency rate is looked up after the reporting amounts
-                                    // above are set, so BelobRV and NettoRV come from the rate on
-                                    // the default line, not the one found here.
-                                    decimal? kurs = InMemoryLists.Currencies().Where(w => w.Valuta == InsertLine.Valuta).Select(s => s.Kurs).FirstOrDefault();
-                                    if (kurs.HasValue)
-                                        InsertLine.Kurs = kurs.Value;
 
 
 
