@@ -37,13 +37,12 @@ namespace Landaro.Shared_forms
                     string payment_id_str = "";
                     if (_DType == "Debitor")
                     {
-                        // FirstOrDefault() followed by .Betalingskode throws if the account number
-                        // is not in the list.
-                        payment_id_str = Convert.ToString(CustomerList.Where(w => w.DebitorNr == account_no).FirstOrDefault().Betalingskode);
+                        // An account number that is not in the list gives an empty payment code.
+                        payment_id_str = Convert.ToString(CustomerList.Where(w => w.DebitorNr == account_no).FirstOrDefault()?.Betalingskode);
                     }
                     else if (_DType == "Kreditor")
                     {
-                        payment_id_str = Convert.ToString(SupplierList.Where(w => w.KreditorNr == account_no).FirstOrDefault().Betalingskode);
+                        payment_id_str = Convert.ToString(SupplierList.Where(w => w.KreditorNr == account_no).FirstOrDefault()?.Betalingskode);
                     }
                     // The line date is the fallback when there is no payment code or no matching
                     // term.
@@ -298,8 +297,10 @@ namespace Landaro.Shared_forms
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    _runWaitForm?.Dispose();
+                    LandaroMessageBox.Show(ex.Message, "Bankafstemning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
             }

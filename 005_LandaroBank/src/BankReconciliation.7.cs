@@ -39,9 +39,9 @@ namespace Landaro.Bank
                     string account_no = _item.DKontoNr;
                     string PaymentTermsId = "";
                     if (type == "Debitor")
-                        PaymentTermsId = Convert.ToString(CustomerList.Where(w => w.DebitorNr == account_no).FirstOrDefault().Betalingskode);
+                        PaymentTermsId = Convert.ToString(CustomerList.Where(w => w.DebitorNr == account_no).FirstOrDefault()?.Betalingskode);
                     else if (type == "Kreditor")
-                        PaymentTermsId = Convert.ToString(SupplierList.Where(w => w.KreditorNr == account_no).FirstOrDefault().Betalingskode);
+                        PaymentTermsId = Convert.ToString(SupplierList.Where(w => w.KreditorNr == account_no).FirstOrDefault()?.Betalingskode);
 
                     // Invoices and credit notes fall back to the entry date when the account has
                     // no payment terms or the terms id is not found.
