@@ -104,7 +104,7 @@ namespace Landaro.Shared_forms
                         if (_product.Rows[0]["StdKostDiscount"] != DBNull.Value)
                             _in_list_price = (decimal)_product.Rows[0]["StdKostDiscount"];
                         int _item_group_code = 0;
-                        int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out _item_group_code);
+                        int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out _item_group_code);
                         list_line.VareGruppe = _item_group_code;
                         list_line.FakAntal = 0;
                         list_line.Lokation = _storage_location.ToString();
@@ -150,7 +150,6 @@ namespace Landaro.Shared_forms
                         }
                         // A head with no tax code uses the finance default sales VAT code.
                         list_line.tax_code = _this_head.tax_code ?? finance_settings.default_sales_vat;
-                        _assemble_product_salesprice_method = assemble_product_salesprice_method.NoCalc;
                         decimal _result_now_price_RV = 0;
                         decimal _result_now_price = 0;
                         if (_assemble_product_salesprice_method != assemble_product_salesprice_method.SalesPriceIsItem)

@@ -106,7 +106,7 @@ namespace Landaro.Shared_forms
                             0.00M;
 
                         int _item_group;
-                        int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out _item_group);
+                        int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out _item_group);
 
                         _new_line.VareGruppe = _item_group;
 
