@@ -663,7 +663,7 @@ namespace Landaro.Shared_forms
                                                     else
                                                     {
                                                         //Vis error
-                                                        _ = LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                        _ = LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                     }
                                                 }
 

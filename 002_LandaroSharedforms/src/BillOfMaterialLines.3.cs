@@ -676,7 +676,7 @@ namespace Landaro.Shared_forms
                                                                 }
                                                                 else
                                                                 {
-                                                                    LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                                    LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                                 }
                                                             }
                                                         }

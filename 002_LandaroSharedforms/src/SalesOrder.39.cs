@@ -807,7 +807,7 @@ namespace Landaro.Shared_forms
                                                     }
                                                     else
                                                     {
-                                                        Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                                                        Landaro.Utilities.LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                                     }
                                                 }
                                             }

@@ -800,7 +800,7 @@ namespace Landaro.Shared_forms
                                                                 // The message tells the user the line quantity must
                                                                 // not be 0.00 before batch or serial numbers can be
                                                                 // chosen.
-                                                                LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                                LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                             }
                                                         }
                                                     }

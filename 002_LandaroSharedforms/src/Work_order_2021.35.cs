@@ -487,7 +487,7 @@ namespace Landaro.Shared_forms
                             }
                             else
                             {
-                                Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                Landaro.Utilities.LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                             }
                         }
