@@ -142,7 +142,7 @@ namespace Landaro.Shared_forms
             {
                 // Text lines keep only their description editable. Every listed column is disabled
                 // and also removed from the tab order.
-                var text_lock_columns = new List<string>() { "LinieType", "VareNr", "Antal", "LevAntal", "Lokation", "VareKøbsPris", "list_price", "avance", "RabatPct", "Enhed", "note", "tax_code" };
+                var text_lock_columns = new List<string>() { "LinieType", "VareNr", "Antal", "LevAntal", "Lokation", "Dim", "VareKøbsPris", "list_price", "avance", "Pris", "RabatPct", "Enhed", "note", "tax_code" };
                 foreach (var column_name in text_lock_columns)
                 {
                     e.Row.Cells[column_name].Activation = Activation.Disabled;
