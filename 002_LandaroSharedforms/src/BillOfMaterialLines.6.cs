@@ -279,7 +279,8 @@ namespace Landaro.Shared_forms
                         // row's LinieNr is rewritten to its new grid index and saved one row at a
                         // time.
                         GridLines.Rows.Move(row, dropIndex);
-
+                    }
+                    {
                         foreach (UltraGridRow dr in GridLines.Rows)
                         {
                             DataRow dataRow = (DataRow)((DataRowView)dr.ListObject).Row;
