@@ -272,11 +272,10 @@ namespace Landaro.Shared_forms
                                                 DateTime ld_dato = new DateTime(2000, 1, 1);
                                                 // The delivery date is read from the last grid row,
                                                 // not from the selected line. If parsing fails,
-                                                // TryParse sets ld_dato to DateTime.MinValue, whose
-                                                // year is not 2000, so that value would be taken as
-                                                // a real date. A null cell value would throw on
-                                                // ToString.
-                                                DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out ld_dato);
+                                                // ld_dato falls back to the year 2000 and is
+                                                // treated as unset. A null cell value would throw
+                                                // on ToString.
+                                                if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out ld_dato)) ld_dato = new DateTime(2000, 1, 1);
                                                 // Date precedence is: the line above, if the setting
                                                 // allows it and a date is set; then the head's
                                                 // delivery date, if that setting allows it and the

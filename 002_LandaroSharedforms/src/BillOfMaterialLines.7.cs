@@ -394,6 +394,20 @@ namespace Landaro.Shared_forms
 
                 }
               }
+              else
+              {
+                string zero = 0.00m.ToString(GlobalVar.use_decimals_format_default);
+                tbAfgiftPrFaktura.Text = zero;
+                tbSubtotal.Text = zero;
+                tbMomspligtigt.Text = zero;
+                tbMomsPct.Text = MomsPct.ToString(GlobalVar.use_decimals_format_default);
+                tbMoms.Text = zero;
+                tbTotal.Text = zero;
+                TbxCostPrice.Text = zero;
+                TbxListPrice.Text = zero;
+                TbxContributionMargin.Text = zero;
+                TbxContributionRatio.Text = zero;
+              }
             }
           }
         }
@@ -485,9 +499,9 @@ namespace Landaro.Shared_forms
                 if (this.GridLines.Rows.Count >= 1)
                 {
                     DateTime linedate = DateTime.Parse("01-01-2000");
-                    // A date that fails to parse becomes DateTime.MinValue, not the year 2000. Its
-                    // year is not 2000, so it is copied as the line date.
-                    DateTime.TryParse(this.GridLines.Rows[this.GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out linedate);
+                    // A date that fails to parse falls back to the year 2000 and is treated as
+                    // unset.
+                    if (!DateTime.TryParse(this.GridLines.Rows[this.GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out linedate)) linedate = DateTime.Parse("01-01-2000");
 
                     if (workorder_settings.set_new_line_date_from_line_over == true)
                     {

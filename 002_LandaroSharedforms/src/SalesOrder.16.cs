@@ -105,10 +105,9 @@ namespace Landaro.Shared_forms
                             if (GridLines.Rows.Count >= 1)
                             {
                                 DateTime prev_delivery;
-                                // A missing or unparsable date on the previous line leaves
-                                // DateTime.MinValue (year 1), which is not 2000, so that value is
-                                // copied as the delivery date.
-                                DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out prev_delivery);
+                                // A missing or unparsable date on the previous line falls back
+                                // to the year 2000 and is treated as unset.
+                                if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out prev_delivery)) prev_delivery = new DateTime(2000, 1, 1);
 
                                 // Date order of precedence: the previous line's date when that
                                 // setting is on and the date is not the year-2000 marker, then the
