@@ -707,9 +707,9 @@ namespace Landaro.Shared_forms
                                             GridLines.Rows[0].Selected = true;
                                         }
 
-                                        if (sel_row != null)
+                                        if (GridLines.ActiveRow != null)
                                         {
-                                            UltraGridRow _row = sel_row;
+                                            UltraGridRow _row = GridLines.ActiveRow;
                                             _row.Activate();
                                             _row.Selected = true;
                                             if (_row != null)
