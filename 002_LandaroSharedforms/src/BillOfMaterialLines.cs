@@ -239,7 +239,7 @@ namespace Landaro.Shared_forms
                 bn.Columns["calculated_work_hours_pct"].MinValue = 0;
                 bn.Columns["calculated_work_hours_pct"].MaxValue = 100;
 
-                if (Landaro.Parameters.sales_settings.line_column_est_work_hours_pct) last_line_col = "calculated_work_hours_pct";
+                if (Landaro.Parameters.sales_settings.line_column_est_work_hours_pct_tab) last_line_col = "calculated_work_hours_pct";
 
                 vp_pos = vp_pos + 1;
 
