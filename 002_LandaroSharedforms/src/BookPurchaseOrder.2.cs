@@ -485,10 +485,9 @@ namespace Landaro.Shared_forms
                                                     tmpKostPris = 0.00M;
                                                     decimal tmpAntal = 0.00M;
                                                     // The quantity passed in is the sum of Antal over
-                                                    // all lines of the order, not just this item's
-                                                    // lines. Lines with a null Antal are left out of
-                                                    // that sum.
-                                                    decimal.TryParse(Convert.ToString(ThisOrderLines.Where(w => w.Antal.HasValue).Sum(s => s.Antal)), out tmpAntal);
+                                                    // this item's lines of the order. Lines with a
+                                                    // null Antal are left out of that sum.
+                                                    decimal.TryParse(Convert.ToString(ThisOrderLines.Where(w => w.Antal.HasValue && w.VareNr == LineVareNr).Sum(s => s.Antal)), out tmpAntal);
 
                                                     tmpKostPris = Landaro.Functions.InventoryFunctions.CalcItemAverageCostPrice(conn.da, LineVareNr, FakNr, tmpAntal, true, false);
 
@@ -504,11 +503,11 @@ namespace Landaro.Shared_forms
                                                 {
                                                     tmpKostPris = 0.00M;
                                                     decimal tmpAntal = 0.00M;
-                                                    // This sum includes all lines, and Sum over nullable
-                                                    // decimals skips nulls. For the first occurrence of
-                                                    // an item it therefore gives the same total as the
-                                                    // found branch.
-                                                    decimal.TryParse(Convert.ToString(ThisOrderLines.Sum(s => s.Antal)), out tmpAntal);
+                                                    // This sum includes all of this item's lines, and Sum
+                                                    // over nullable decimals skips nulls. For the first
+                                                    // occurrence of an item it therefore gives the same
+                                                    // total as the found branch.
+                                                    decimal.TryParse(Convert.ToString(ThisOrderLines.Where(w => w.VareNr == LineVareNr).Sum(s => s.Antal)), out tmpAntal);
 
                                                     tmpKostPris = Landaro.Functions.InventoryFunctions.CalcItemAverageCostPrice(conn.da, LineVareNr, FakNr, tmpAntal, true, false);
 
@@ -1479,7 +1478,7 @@ namespace Landaro.Shared_forms
                             decimal _BeloebmomsOffSetVAT = 0.00M;
 
                             tax_code TaxCodeLineData = Landaro.Functions.InMemoryLists.VatCodes().Where(w => w.id == TaxCodeLine).FirstOrDefault();
-                            if (String.IsNullOrEmpty(TaxCodeLineData.vat_account) && !Landaro.Functions.InMemoryLists.FinancialAccounts().Where(w => w.KontoNr == TaxCodeLineData.vat_account).Any())
+                            if (TaxCodeLineData != null && String.IsNullOrEmpty(TaxCodeLineData.vat_account) && !Landaro.Functions.InMemoryLists.FinancialAccounts().Where(w => w.KontoNr == TaxCodeLineData.vat_account).Any())
                             {
                                 // This replaces the code's VAT account with the default VAT
                                 // account. The object comes from the in-memory VAT code list, so
@@ -1490,7 +1489,7 @@ namespace Landaro.Shared_forms
                             // A code without an import offset account is ordinary deductible VAT:
                             // one VAT line and no counter line. Credit is set per line, and the
                             // value passed on to posting is the one left by the last booked line.
-                            if (String.IsNullOrEmpty(TaxCodeLineData.vat_import_offset_account))
+                            if (String.IsNullOrEmpty(TaxCodeLineData?.vat_import_offset_account))
                             {
                                 Credit = true;
 
@@ -1531,7 +1530,7 @@ namespace Landaro.Shared_forms
                                     }
                                 }
 
-                                decimal vatRate2; decimal.TryParse(Convert.ToString(TaxCodeLineData.vat_rate), out vatRate2);
+                                decimal vatRate2; decimal.TryParse(Convert.ToString(TaxCodeLineData?.vat_rate), out vatRate2);
                                 // Example: Beloeb 27.00 at a rate of 25 gives 6.75. The amount is
                                 // left unrounded here and rounded only after summing per tax code.
                                 _BeloebmomsVAT = Beloeb * vatRate2 / 100;
@@ -2317,7 +2316,7 @@ namespace Landaro.Shared_forms
                                                 if (_idx >= 0)
                                                 {
                                                     int.TryParse(inven_serie_no_id, out _invoice_id);
-                                                    if (_invoice_id >= 0 && _invoice_id < list_inven_Serie_no_new.Count())
+                                                    if (_invoice_id > 0)
                                                     {
                                                         list_inven_Serie_no_new[_idx].invoice_id = _invoice_id;
                                                     }
