@@ -37,6 +37,7 @@ namespace Landaro.Shared_forms
         {
 
             int TempBilagsNr = 0;
+            bool TrackingOpen = false;
             try
             {
                 if (BookData != null)
@@ -87,6 +88,7 @@ namespace Landaro.Shared_forms
 
                                     TempBilagsNr = h.BilagsNr;
                                     DBTransactionTracking.StartTracking();
+                                    TrackingOpen = true;
 
                                     // The invoice number is drawn inside the tracked transaction,
                                     // so a rollback on failure also covers the number taken here.
@@ -119,6 +121,7 @@ namespace Landaro.Shared_forms
                                         if (BookPurchInvoice(h, PurchLine_TMP_List, InvoiceNoTMP,  ref headdata, true, ref New_hvd_id, conn, ref ErrorMsgList, false))
                                         {
                                             DBTransactionTracking.CommitTransAction();
+                                            TrackingOpen = false;
 
                                             // Stock totals are recomputed from the posted lines by
                                             // New_hvd_id, after the commit, so the inventory
@@ -171,6 +174,7 @@ namespace Landaro.Shared_forms
                                             }
                                             catch (Exception ex)
                                             {
+                                                ErrorMsgList.Add(new MsgList { Type = "ERROR", NameLabel = "Bogfør købsordre", Name = "Lageropdatering", ShortText = "Lagerbeholdning kunne ikke opdateres!", Text = "Lagerbeholdning kunne ikke opdateres!", ExtraText = "Købsordre: " + h.BilagsNr + " Bogførte Bilagsnr: " + InvoiceNo + Environment.NewLine + ex.Message, BreakSwitch = false });
                                             }
 
 
@@ -332,9 +336,11 @@ namespace Landaro.Shared_forms
                                                 Merged_List.AddRange(Ediva_Log_List);
 
                                                 DateTime NowDateTime_B = DateTime.Now;
-                                                // The file name uses the time down to the second, so
-                                                // two bookings in the same second produce the same
-                                                // name and the later one overwrites the earlier.
+                                                while (File.Exists(company_settings.ediva_export_folder + @"\vou" + NowDateTime_B.ToString("ddMMyyyyHHmmss") + ".xml"))
+                                                    NowDateTime_B = NowDateTime_B.AddSeconds(1);
+                                                // The file name uses the time down to the second; if
+                                                // that name is already taken, the time is moved on a
+                                                // second until the name is free.
                                                 string NowStr = NowDateTime_B.ToString("ddMMyyyyHHmmss");
                                                 string Filename = "vou" + NowStr;
 
@@ -395,9 +401,10 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                // Any exception ends up here as one collected error, with no rollback in this
-                // handler. If the failure comes after the commit, the invoice stays booked and the
+                // Any exception ends up here as one collected error; tracking still open is rolled
+                // back. If the failure comes after the commit, the invoice stays booked and the
                 // message shows the posted invoice number.
+                if (TrackingOpen) DBTransactionTracking.RollBackTracking();
                 ErrorMsgList.Add(new MsgList { Type = "ERROR", NameLabel = "Bogfør købsordre", Name = "Prompt opdatering", ShortText = "Bilaget kunne ikke opdateres, fejl i prompt opdatering!", Text = "Bilaget kunne ikke opdateres, fejl i prompt opdatering!", ExtraText = "Købsordre: id=" + BookData.Id + " Bilagsnr: " + TempBilagsNr + " Bogførte Bilagsnr: " + InvoiceNo + Environment.NewLine + ex.Message, BreakSwitch = false });
             }
         }
