@@ -309,6 +309,7 @@ namespace Landaro.Shared_forms
                             DebPost.tekst = (string)dt.Rows[i]["Tekst"];
                             DebPost.valuta = (string)dt.Rows[i]["Valuta"];
                             DebPost.kurs = (decimal)dt.Rows[i]["Kurs"];
+                            DebPost.tax_code = (int)dt.Rows[i]["tax_code"];
                             DebPost.dim = (string)dt.Rows[i]["Dim"];
                             DebPost.belobrv = (decimal)dt.Rows[i]["Belob"] * Convert.ToDecimal(_vk1) * (Decimal)(-1);
                             DebPost.belobval = (decimal)dt.Rows[i]["Belob"] * (Decimal)(-1);
@@ -633,6 +634,7 @@ namespace Landaro.Shared_forms
                             KrePost.krebilagsnr = _eksternBilagNo;
                             KrePost.TransAkt = _transAktNo;
                             KrePost.MomsKode = _momskode;
+                            KrePost.MomsPct = _momspct;
                             KrePost.unique_guid = _unique_guid;
                             KrePost.AppUsers_id = GlobalVar._CurrentUserId;
                             Sys_KreditorNettopost(KrePost);
