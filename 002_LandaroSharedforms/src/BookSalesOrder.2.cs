@@ -245,9 +245,10 @@ namespace Landaro.Shared_forms
                                             }
                                         }
                                         // This runs a second calculation so that the line and
-                                        // header totals include any inserted excise line. Its
-                                        // result replaces the earlier CalcSalesLine value.
-                                        CalcSalesLine = Landaro.Functions.BookingFuncs.calc_sales_lines(InvoiceHeader, Invoice_Lines, 5);
+                                        // header totals include any inserted excise line, only
+                                        // when the first pass succeeded.
+                                        if (CalcSalesLine)
+                                            CalcSalesLine = Landaro.Functions.BookingFuncs.calc_sales_lines(InvoiceHeader, Invoice_Lines, 5);
                                         if (CalcSalesLine)
                                             CalcSalesLine = Landaro.Functions.BookingFuncs.calc_head_totals_tax_to_subtotal(ref InvoiceHeader, Invoice_Lines);
                                     }

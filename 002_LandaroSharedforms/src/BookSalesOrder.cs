@@ -227,7 +227,8 @@ namespace Landaro.Shared_forms
 
                                     // The lines are recalculated because the inserted tax line
                                     // must be part of the lines and totals that get booked.
-                                    None0QuantityLevered = BookingFuncs.calc_sales_lines(InvoiceHeader, InvoiceLines, 5, false, false);
+                                    if (None0QuantityLevered == true)
+                                        None0QuantityLevered = BookingFuncs.calc_sales_lines(InvoiceHeader, InvoiceLines, 5, false, false);
                                     if (None0QuantityLevered == true)
                                     {
                                         None0QuantityLevered = BookingFuncs.calc_head_totals_tax_to_subtotal(ref InvoiceHeader, InvoiceLines);
