@@ -245,12 +245,11 @@ namespace Landaro.Shared_forms
                                                 }
 
                                                 // Kurs is taken as the rate per 100 units. For
-                                                // example, an amount of 750 at Kurs 750 gives 750 /
-                                                // 7.5 = 100.00 in the other price column. A Kurs of
-                                                // 0 or null makes this divide by zero, and the catch
-                                                // below turns that into a failed booking.
+                                                // example, an amount of 100 at Kurs 750 gives 100 *
+                                                // 7.5 = 750.00 in the other price column. A Kurs of
+                                                // 0 or null gives 0 in that column.
                                                 decimal.TryParse(Convert.ToString(WoHeader.Kurs), out decimal _cur_exchange);
-                                                decimal _total_amountRV = Math.Round((_total_amount / (_cur_exchange / 100)), 2, MidpointRounding.AwayFromZero);
+                                                decimal _total_amountRV = Math.Round((_total_amount * (_cur_exchange / 100)), 2, MidpointRounding.AwayFromZero);
 
                                                 DataRow _dr = _dt_faklin.NewRow();
                                                 _dr["VareNr"] = _item_no;
@@ -342,7 +341,7 @@ namespace Landaro.Shared_forms
                                                 {
                                                     // This match is looser than the grouping. Pris, VAT
                                                     // code and VAT % are not compared, and a line with a
-                                                    // null location or dimension matches any group.
+                                                    // null dimension matches any group.
                                                     // Because of that, the first line picked may belong
                                                     // to another group with the same item.
                                                     var AssemblyListItem = WoLinesToSo.Where(w => 
@@ -350,7 +349,7 @@ namespace Landaro.Shared_forms
                                                         && w.Betegnelse.Equals(LineItem.Betegnelse) 
                                                         && w.PrisRV.Equals(LineItem.PrisRV) 
                                                         && w.RabatPct.Equals(LineItem.RabatPct) 
-                                                        && (w.Lokation == null || w.Lokation.Equals(LineItem.Lokation))
+                                                        && string.Equals(w.Lokation, LineItem.Lokation)
                                                         && (w.Dim == null || w.Dim.Equals(LineItem.Dim)) 
                                                         && w.EkspNr.Equals(LineItem.EkspNr)).ToList();
 
@@ -387,6 +386,7 @@ namespace Landaro.Shared_forms
                                                                 // Pris currency, overwrites the VAT from the first,
                                                                 // so Moms ends up holding the VAT on the Pris total.
                                                                 h.IaltRV = Calculate_line_total(total_antal, _new_pris_rv, _new_rabat_pct, _new_tax_code, ref _new_tax_pct, ref _new_vat);
+                                                                h.MomsRV = _new_vat;
                                                                 h.Ialt = Calculate_line_total(total_antal, _new_pris, _new_rabat_pct, _new_tax_code, ref _new_tax_pct, ref _new_vat);
                                                                 h.Moms = _new_vat;
 
@@ -462,15 +462,13 @@ namespace Landaro.Shared_forms
 
                                                 foreach (var LineItem in Assemble2)
                                                 {
-                                                    // The match here checks only price, discount and
-                                                    // dimension; it does not check line type. A product
-                                                    // line with the same values is counted into
-                                                    // total_antal, and it can end up as the "first" line
-                                                    // that gets rewritten. A null Dim on a line makes
+                                                    // The match here checks line type, price, discount
+                                                    // and dimension. A null Dim on a service line makes
                                                     // Equals throw, and the outer catch then fails the
                                                     // booking.
                                                     var AssemblyListItem = WoLinesToSo.Where(
-                                                        w => w.PrisRV.Equals(LineItem.PrisRV)
+                                                        w => w.Varetype == (short)WorkOrderLineTypes.Service
+                                                        && w.PrisRV.Equals(LineItem.PrisRV)
                                                         && w.RabatPct.Equals(LineItem.RabatPct)
                                                         && w.Dim.Equals(LineItem.Dim)).ToList();
 
@@ -784,7 +782,7 @@ namespace Landaro.Shared_forms
                                                 WorkOrderStatus = false;
                                             }
                                         }
-                                        else
+                                        else if (BookData.WorkOrderInvoiceAmountType != WorkOrderInvoiceAmountType.ManualInvoice)
                                         {
                                             MsgList msgd = new MsgList { Type = "ERROR", NameLabel = "Arbejdsordre", Name = "", ShortText = "Opgave " + annex_no + " blev ikke afsluttet!", Text = "Opgave " + annex_no + " blev ikke afsluttet!", ExtraText = "Arbejdsordre: " + Convert.ToString(WoHeader.BilagsNr), BreakSwitch = false };
                                             ErrorMsgList.Add(msgd);
@@ -1439,10 +1437,9 @@ namespace Landaro.Shared_forms
                             r.VareType,
                             ExcludeSurchargeWO = (string.IsNullOrEmpty(Convert.ToString(r.ExcludeSurchargeWO)) ? false : r.ExcludeSurchargeWO.Value)
                         }).FirstOrDefault();
-                        // If an item number is missing from the product list, this dereferences
-                        // null, and the catch ends the loop. The totals gathered up to that point
-                        // are still returned.
-                        if (!product_static_list.ExcludeSurchargeWO)
+                        // A line whose item number is missing from the product list is counted as
+                        // not excluded.
+                        if (product_static_list == null || !product_static_list.ExcludeSurchargeWO)
                         {
                             sales_priceVAL = sales_priceVAL + product.Ialt;
                             sales_priceRV = sales_priceRV + product.IaltRV;
@@ -1467,7 +1464,7 @@ namespace Landaro.Shared_forms
                             r.VareType,
                             ExcludeSurchargeWO = (string.IsNullOrEmpty(Convert.ToString(r.ExcludeSurchargeWO)) ? false : r.ExcludeSurchargeWO.Value)
                         }).FirstOrDefault();
-                        if (!_item_static_list.ExcludeSurchargeWO)
+                        if (_item_static_list != null && !_item_static_list.ExcludeSurchargeWO)
                         {
                             short.TryParse(Convert.ToString(_item_static_list.VareType), out short _line_product_type);
                             if (ServiceArray.Contains(_line_product_type))

@@ -544,7 +544,7 @@ namespace Landaro.Shared_forms
                         bool ExcludeSurchargeProduct = ProductTools.GetStaticProductToList(line.ProductNo).Select(p => new
                         {
                             ExcludeSurchargeWO = (p.ExcludeSurchargeWO ?? false)
-                        }).FirstOrDefault().ExcludeSurchargeWO;
+                        }).FirstOrDefault()?.ExcludeSurchargeWO ?? false;
                         if (!ExcludeSurchargeProduct)
                             CalcProductSum += line.Total;
                     }
@@ -563,7 +563,7 @@ namespace Landaro.Shared_forms
                             VareType = p.VareType,
                             ExcludeSurchargeWO = (p.ExcludeSurchargeWO ?? false)
                         }).FirstOrDefault();
-                        if (!ProductData.ExcludeSurchargeWO)
+                        if (ProductData != null && !ProductData.ExcludeSurchargeWO)
                         {
                             int VareType;
                             int.TryParse(Convert.ToString(ProductData.VareType), out VareType);

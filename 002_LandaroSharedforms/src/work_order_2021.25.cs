@@ -52,7 +52,7 @@ namespace Landaro.Shared_forms
                         }).FirstOrDefault();
                         // The per-product ExcludeSurchargeWO flag removes a line from both the VAL
                         // and RV totals. The two currency totals are always adjusted together.
-                        if (!objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
+                        if (objVareTemp == null || !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
                     }
 
                     // This pass filters on the line's own type being 0. The test against the set
@@ -66,7 +66,7 @@ namespace Landaro.Shared_forms
                             VareType = s.ProductType,
                             ExcludeSurchargeWO = s.ExcludeSurchargeWO,
                         }).FirstOrDefault();
-                        if (!objVareTemp.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (objVareTemp != null && !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             int vareType = 0;
                             // The product's type is converted through its string form. If that
@@ -116,7 +116,7 @@ namespace Landaro.Shared_forms
                             VareType = s.ProductType,
                             ExcludeSurchargeWO = s.ExcludeSurchargeWO,
                         }).FirstOrDefault();
-                        if (!objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
+                        if (objVareTemp == null || !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
                     }
                     // As in the DataTable overload, this pass selects lines whose own Varetype is
                     // 0. A null Varetype does not match here.
@@ -129,7 +129,7 @@ namespace Landaro.Shared_forms
                             VareType = s.ProductType,
                             ExcludeSurchargeWO = s.ExcludeSurchargeWO,
                         }).FirstOrDefault();
-                        if (!objVareTemp.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (objVareTemp != null && !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             short vareType = 0;
                             // A product type that does not parse as a short leaves vareType at 0.

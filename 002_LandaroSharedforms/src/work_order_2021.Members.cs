@@ -1242,7 +1242,7 @@ namespace Landaro.Shared_forms
                     short LinieType = 1;
                     foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
                     {
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
+                        if (!(ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault()?.ExcludeSurchargeWO ?? false))
                         {
                             sales_priceVAL += item.TotalVAL;
                             sales_priceRV += item.TotalRV;
@@ -1251,7 +1251,7 @@ namespace Landaro.Shared_forms
                     foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
-                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (staticProduct != null && !staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
                             int vareType = 0;
                             int.TryParse(Convert.ToString(staticProduct.VareType), out vareType);
