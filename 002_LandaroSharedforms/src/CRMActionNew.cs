@@ -218,7 +218,7 @@ namespace Landaro.Shared_forms
 
         /// <summary>
         /// Picking a type unlocks OK and the text fields and stamps the current employee and time
-        /// as creator, even when editing an existing action, overwriting the loaded creator.
+        /// as creator for a new action; a loaded action keeps its creator.
         /// </summary>
         private void cbActionType_AfterCloseUp(object sender, EventArgs e)
         {
@@ -235,8 +235,11 @@ namespace Landaro.Shared_forms
                     tbTekst.Enabled = true;
                     tbBeskrivelse.Enabled = true;
 
-                    cbCreatedBy.Value = _medarbejderId;
-                    tbCreatedDate.Value = DateTime.Now;
+                    if (_dtActions.Rows.Count != 1)
+                    {
+                        cbCreatedBy.Value = _medarbejderId;
+                        tbCreatedDate.Value = DateTime.Now;
+                    }
 
                     tbTekst.Focus();
                 }
