@@ -136,12 +136,15 @@ using Infragistics.Win.UltraWinGrid;
                                      // DoInsertUpdateCancel.
                                      _dsCRMActivitys.Tables["CRMActivitys"].Rows.Add(newRow);
 
-                                     // The new row is assumed to be the last row in the grid. If
-                                     // the grid is sorted or grouped, the row at Count - 1 may be
-                                     // a different activity, and that one is the row that gets
-                                     // activated.
-                                     this.gridSales.Rows[this.gridSales.Rows.Count - 1].Activate();
-                                     this.gridSales.Rows[this.gridSales.Rows.Count - 1].Selected = true;
+                                     // The grid row is looked up from the list index of the new
+                                     // row, so sorting or grouping does not change which activity
+                                     // is activated.
+                                     UltraGridRow newGridRow = this.gridSales.Rows.GetRowWithListIndex(ListIndexOfRow(newRow));
+                                     if (newGridRow != null)
+                                     {
+                                         newGridRow.Activate();
+                                         newGridRow.Selected = true;
+                                     }
                                      this.gridSales.Refresh();
 
                                      // Tab 1 holds the detail fields, so focus moves there for
@@ -276,8 +279,12 @@ using Infragistics.Win.UltraWinGrid;
 
                                      _dsCRMActivitys.Tables["CRMActivitys"].Rows.Add(newRow);
 
-                                     this.gridSales.Rows[this.gridSales.Rows.Count - 1].Activate();
-                                     this.gridSales.Rows[this.gridSales.Rows.Count - 1].Selected = true;
+                                     UltraGridRow newGridRow = this.gridSales.Rows.GetRowWithListIndex(ListIndexOfRow(newRow));
+                                     if (newGridRow != null)
+                                     {
+                                         newGridRow.Activate();
+                                         newGridRow.Selected = true;
+                                     }
                                      this.gridSales.Refresh();
 
                                      if (this.tcSales.SelectedTab.Index != 1)
@@ -519,8 +526,8 @@ using Infragistics.Win.UltraWinGrid;
                                          // local row.
                                          if (DbFunctionsAll.DoDelete(_dsCRMActivitys.Tables["CRMActivitys"], SelectedIndex, "Id") != 1) break;
                                          // The row above the deleted one is chosen now, because
-                                         // ListIndex cannot be read once the row has been deleted.
-                                         int NewGridIndex = this.gridSales.ActiveRow.ListIndex - 1;
+                                         // its index cannot be read once the row has been deleted.
+                                         int NewGridIndex = this.gridSales.ActiveRow.Index - 1;
 
 
                                          // Delete followed by AcceptChanges removes the row
@@ -954,6 +961,16 @@ using Infragistics.Win.UltraWinGrid;
 
                 Landaro.Utilities.Log_files.Error_log_email(type, dtt, "CRMActivitys.cs ultraToolbarsManager1_ToolClick (#FULL)", ex, "");
             }
+        }
+
+        private int ListIndexOfRow(DataRow row)
+        {
+            for (int i = 0; i < this._bsCRMActivitys.Count; i++)
+            {
+                DataRowView view = this._bsCRMActivitys[i] as DataRowView;
+                if (view != null && view.Row == row) return i;
+            }
+            return -1;
         }
     }
 }

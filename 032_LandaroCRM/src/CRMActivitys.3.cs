@@ -103,12 +103,17 @@ namespace Landaro.CRM
                                     }
                                     _dsCRMActivitys.Tables["CRMActivitys"].Rows.Add(Row);
 
-                                    // Activation assumes the added row is shown last in the grid.
-                                    // If the grid is sorted, the last visible row may be a
-                                    // different activity, and the edits below then go to that
-                                    // row's bound fields.
-                                    gridSales.Rows[gridSales.Rows.Count - 1].Activate();
-                                    gridSales.Rows[gridSales.Rows.Count - 1].Selected = true;
+                                    // The grid row of the added data row is activated, so a sorted
+                                    // grid still puts the edits below on the new activity.
+                                    for (int i = 0; i < gridSales.Rows.Count; i++)
+                                    {
+                                        if (gridSales.Rows[i].ListObject is System.Data.DataRowView newRowView && newRowView.Row == Row)
+                                        {
+                                            gridSales.Rows[i].Activate();
+                                            gridSales.Rows[i].Selected = true;
+                                            break;
+                                        }
+                                    }
                                     gridSales.Refresh();
 
                                     // Tab 1 holds the detail fields; the new row is edited there,
@@ -254,8 +259,15 @@ namespace Landaro.CRM
                                     }
                                     _dsCRMActivitys.Tables["CRMActivitys"].Rows.Add(Row);
 
-                                    gridSales.Rows[gridSales.Rows.Count - 1].Activate();
-                                    gridSales.Rows[gridSales.Rows.Count - 1].Selected = true;
+                                    for (int i = 0; i < gridSales.Rows.Count; i++)
+                                    {
+                                        if (gridSales.Rows[i].ListObject is System.Data.DataRowView newRowView && newRowView.Row == Row)
+                                        {
+                                            gridSales.Rows[i].Activate();
+                                            gridSales.Rows[i].Selected = true;
+                                            break;
+                                        }
+                                    }
                                     gridSales.Refresh();
 
                                     if (tcSales.SelectedTab.Index != 1)
@@ -443,9 +455,9 @@ namespace Landaro.CRM
                                             if (returnCode2 == 1)
                                             {
                                                 // The row above the deleted one becomes active;
-                                                // deleting the first row (ListIndex 0) gives -1 and
+                                                // deleting the first row (index 0) gives -1 and
                                                 // leaves activation to the grid.
-                                                int newactiverow = gridSales.ActiveRow.ListIndex - 1;
+                                                int newactiverow = gridSales.ActiveRow.Index - 1;
                                                 _dsCRMActivitys.Tables["CRMActivitys"].Rows[rowindex].Delete();
                                                 if (newactiverow >= 0)
                                                 {
