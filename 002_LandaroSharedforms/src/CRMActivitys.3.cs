@@ -224,10 +224,10 @@ namespace Landaro.Shared_forms
                                 if (dtdno.Rows.Count == 1 && dtdno.Rows[0]["DebtorNo"].ToString() != "") {
                                     debicontact = true;
                                 }
-                                // This reads Rows[0] even when the lookup returned no rows, which
-                                // would throw. It is reached whenever the debtor check above did
+                                // This reads Rows[0] only when the lookup returned at least one
+                                // row. It is reached whenever the debtor check above did
                                 // not succeed.
-                                if ((!debicontact) && dtdno.Rows[0]["CreditorNo"].ToString() != "") {
+                                if ((!debicontact) && dtdno.Rows.Count > 0 && dtdno.Rows[0]["CreditorNo"].ToString() != "") {
                                     creicontact = true;
                                     debicontact = false;
                                 }
@@ -352,7 +352,7 @@ namespace Landaro.Shared_forms
                                     if (dtdno.Rows.Count == 1 && dtdno.Rows[0]["DebtorNo"].ToString() != "") {
                                         debicontact = true;
                                     }
-                                    if ((!debicontact) && dtdno.Rows[0]["CreditorNo"].ToString() != "") {
+                                    if ((!debicontact) && dtdno.Rows.Count > 0 && dtdno.Rows[0]["CreditorNo"].ToString() != "") {
                                         creicontact = true;
                                         debicontact = false;
                                     }

@@ -257,7 +257,7 @@ namespace Landaro.CRM
                                     if (myDt.Rows.Count == 1)
                                         if (myDt.Rows[0]["DebtorNo"].ToString() != "")
                                             kunde = true;
-                                    if (!kunde)
+                                    if (!kunde && myDt.Rows.Count > 0)
                                         if (myDt.Rows[0]["CreditorNo"].ToString() != "")
                                         {
                                             leverandoer = true;
@@ -439,7 +439,7 @@ namespace Landaro.CRM
                                             if (myDt.Rows.Count == 1)
                                                 if (myDt.Rows[0]["DebtorNo"].ToString() != "")
                                                     kunde = true;
-                                            if (!kunde)
+                                            if (!kunde && myDt.Rows.Count > 0)
                                                 if (myDt.Rows[0]["CreditorNo"].ToString() != "")
                                                 {
                                                     leverandoer = true;
