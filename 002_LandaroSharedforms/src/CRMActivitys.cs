@@ -187,6 +187,10 @@ namespace Landaro.Shared_forms
                 // the grid shows as a blank cell.
                 e.Row.Cells["Images"].Value = _imageDebBlocked;
             }
+            else
+            {
+                e.Row.Cells["Images"].Value = null;
+            }
         }
 
 

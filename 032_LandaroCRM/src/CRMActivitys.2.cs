@@ -193,6 +193,8 @@ namespace Landaro.CRM {
             //
             if (Convert.ToBoolean(e.Row.Cells["Afsluttet"].Value))
                 e.Row.Cells["Images"].Value = _imageDebBlocked;
+            else
+                e.Row.Cells["Images"].Value = null;
         }
 
         /// <summary>
