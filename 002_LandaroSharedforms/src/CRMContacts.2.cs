@@ -193,7 +193,7 @@ namespace Landaro.Shared_forms
                                     // process can be found next.
                                     if (user_mail_settings.outlook_path == "" && _outlook == false)
                                     {
-                                        LandaroMessageBox.Show("Opsætning af OUTLOOK", "Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide" + "\n" + "hvordan OUTLOOK er installeret på denne computer!" + "\n" + "\n" + "Start OUTLOOK, og tryk på OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        LandaroMessageBox.Show("Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide" + "\n" + "hvordan OUTLOOK er installeret på denne computer!" + "\n" + "\n" + "Start OUTLOOK, og tryk på OK", "Opsætning af OUTLOOK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     }
                                     // Outlook counts as available only while a process named
                                     // OUTLOOK is running at this moment.
@@ -232,23 +232,25 @@ namespace Landaro.Shared_forms
                                     {
                                         try
                                         {
-                                            Process _proc = new Process();
-                                            if (_outlook)
+                                            using (Process _proc = new Process())
                                             {
-                                                // The running process path is preferred over the
-                                                // stored one, so a moved Outlook installation is
-                                                // still found while it is running.
-                                                _proc.StartInfo.FileName = string.Format("{0}", Process.GetProcessesByName("OUTLOOK")[0].Modules[0].FileName);
+                                                if (_outlook)
+                                                {
+                                                    // The running process path is preferred over the
+                                                    // stored one, so a moved Outlook installation is
+                                                    // still found while it is running.
+                                                    _proc.StartInfo.FileName = string.Format("{0}", GetRunningOutlookPath());
+                                                }
+                                                else
+                                                {
+                                                    _proc.StartInfo.FileName = string.Format("{0}", Landaro.Parameters.user_mail_settings.outlook_path);
+                                                }
+                                                // Outlook's /c ipm.note switch opens a new mail item,
+                                                // and /m fills in the recipient. The address is
+                                                // wrapped in quotes.
+                                                _proc.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\"", _tmp_summary);
+                                                _proc.Start();
                                             }
-                                            else
-                                            {
-                                                _proc.StartInfo.FileName = string.Format("{0}", Landaro.Parameters.user_mail_settings.outlook_path);
-                                            }
-                                            // Outlook's /c ipm.note switch opens a new mail item,
-                                            // and /m fills in the recipient. The address is
-                                            // wrapped in quotes.
-                                            _proc.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\"", _tmp_summary);
-                                            _proc.Start();
                                         }
                                         catch (Exception ex)
                                         {
@@ -568,6 +570,22 @@ namespace Landaro.Shared_forms
 
         private void ultraExplorerBarLeft_Leave(object sender, EventArgs e)
         {
+        }
+
+        private static string GetRunningOutlookPath()
+        {
+            Process[] _procs = Process.GetProcessesByName("OUTLOOK");
+            try
+            {
+                return _procs[0].Modules[0].FileName;
+            }
+            finally
+            {
+                foreach (Process _p in _procs)
+                {
+                    _p.Dispose();
+                }
+            }
         }
     }
 }

@@ -290,7 +290,7 @@ namespace Landaro.Shared_forms
                                             //First time
                                             if (user_mail_settings.outlook_path == "" && !_processRuning)
                                             {
-                                                LandaroMessageBox.Show("Opsætning af OUTLOOK", "Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide\nhvordan OUTLOOK er installeret på denne computer!\n\nStart OUTLOOK, og tryk på OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                LandaroMessageBox.Show("Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide\nhvordan OUTLOOK er installeret på denne computer!\n\nStart OUTLOOK, og tryk på OK", "Opsætning af OUTLOOK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
 
                                             {
@@ -633,7 +633,7 @@ namespace Landaro.Shared_forms
                                             //First time
                                             if (user_mail_settings.outlook_path == "" && !_processRuning)
                                             {
-                                                LandaroMessageBox.Show("Opsætning af OUTLOOK", "Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide\nhvordan OUTLOOK er installeret på denne computer!\n\nStart OUTLOOK, og tryk på OK", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                LandaroMessageBox.Show("Da det er første gang du bruger denne funktion, så skal Landaro Business+ vide\nhvordan OUTLOOK er installeret på denne computer!\n\nStart OUTLOOK, og tryk på OK", "Opsætning af OUTLOOK", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
 
                                             {
