@@ -35,7 +35,7 @@ namespace Landaro.Shared_forms
         void ToolClick_add()
         {
             // Save and cancel are enabled at the start; each branch that ends without adding a row
-            // must switch the toolbar back, and the member branch (type 3) does not.
+            // switches the toolbar back.
             MenuClass.ToolbarManagerEnableDisable("save|cancel", "add|edit|refresh|exitform|localmenu", ultraToolbarsManager1);
 
             int CrmType = -1;
@@ -151,9 +151,8 @@ namespace Landaro.Shared_forms
                             f.form_width = 768;
                             f.use_single_search_field = Parameters.generally_settings.F5_single_search_field;
                             drV = f.ShowDialog();
-                            // ActiveRow is read whatever the dialog returned, so cancelling with
-                            // no active row throws here before drV is checked.
-                            string CustomerNo = Convert.ToString(f.gridValgFrom.ActiveRow.Cells["DebitorNr"].Value);
+                            // ActiveRow is read only when the dialog returned OK.
+                            string CustomerNo = drV == DialogResult.OK ? Convert.ToString(f.gridValgFrom.ActiveRow.Cells["DebitorNr"].Value) : "";
                             // FirstOrDefault gives null when the number is not among the
                             // customers, and dr2.DebitorNr below would then throw.
                             dr2 = InMemoryLists.Customers(false).Where(w => w.DebitorNr == CustomerNo).FirstOrDefault();
@@ -254,9 +253,9 @@ namespace Landaro.Shared_forms
                             f.empty_grid = false;
                             f.use_single_search_field = Parameters.generally_settings.F5_single_search_field;
                             drV = f.ShowDialog();
-                            // As for customers, ActiveRow is read before the dialog result is
-                            // checked, and the looked-up supplier may be null.
-                            string CustomerNo = Convert.ToString(f.gridValgFrom.ActiveRow.Cells["KreditorNr"].Value);
+                            // As for customers, ActiveRow is read only when the dialog returned
+                            // OK, and the looked-up supplier may be null.
+                            string CustomerNo = drV == DialogResult.OK ? Convert.ToString(f.gridValgFrom.ActiveRow.Cells["KreditorNr"].Value) : "";
                             dr2 = InMemoryLists.Suppliers(false).Where(w => w.KreditorNr == CustomerNo).FirstOrDefault();
                             f.Dispose();
                         }
@@ -321,9 +320,12 @@ namespace Landaro.Shared_forms
                     {
                         // Member noget 
                         LandaroMessageBox.Show("Medlemmer kan ikke oprettes som CRM kontakter!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        lbcMemberGroups.Enabled = true;
+                        MenuClass.ToolbarManagerEnableDisable("add|edit|refresh|exitform|localmenu", "save|cancel", ultraToolbarsManager1);
                         return;
                     }
                 }
+                MenuClass.ToolbarManagerEnableDisable("add|edit|refresh|exitform|localmenu", "save|cancel", ultraToolbarsManager1);
             }
             else
             {
@@ -462,10 +464,9 @@ namespace Landaro.Shared_forms
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CRMContact.cs GetData (#refresh)", ex, "");
                 }
 
-                // The index is read again here, not taken from AciveRow, so with no active row
-                // this line throws and the outer catch shows the load error; AciveRow only decides
-                // which row is reactivated after the sort is restored.
-                GetData(gridCrm.ActiveRow.Index);
+                // The saved index is passed on, so with no active row GetData gets the first row;
+                // AciveRow also decides which row is reactivated after the sort is restored.
+                GetData(AciveRow > -1 ? AciveRow : 0);
 
                 if (hassort)
                 {
