@@ -305,10 +305,15 @@ namespace Landaro.Shared_forms
                             _ok = valg.ShowDialog();
 
                             // Reads the active row of the picker after it has closed. That row is
-                            // used whatever result the dialog returned, and only _ok decides below
-                            // whether it is used.
-                            string CustomerNo = Convert.ToString(valg.gridValgFrom.ActiveRow.Cells["DebitorNr"].Value);
-                            dim_debitor = InMemoryLists.Customers(false).Where(w => w.DebitorNr == CustomerNo).FirstOrDefault();
+                            // only read when the dialog returned OK with an active row, and only _ok
+                            // decides below whether it is used.
+                            if (valg.gridValgFrom.ActiveRow == null)
+                                _ok = DialogResult.Cancel;
+                            if (_ok == DialogResult.OK)
+                            {
+                                string CustomerNo = Convert.ToString(valg.gridValgFrom.ActiveRow.Cells["DebitorNr"].Value);
+                                dim_debitor = InMemoryLists.Customers(false).Where(w => w.DebitorNr == CustomerNo).FirstOrDefault();
+                            }
                             valg.Dispose();
                         }
                         else
@@ -410,8 +415,13 @@ namespace Landaro.Shared_forms
                             // Vis valgform.
                             _ok = valg.ShowDialog();
 
-                            string CustomerNo = Convert.ToString(valg.gridValgFrom.ActiveRow.Cells["KreditorNr"].Value);
-                            dim_kreditor = InMemoryLists.Suppliers(false).Where(w => w.KreditorNr == CustomerNo).FirstOrDefault();
+                            if (valg.gridValgFrom.ActiveRow == null)
+                                _ok = DialogResult.Cancel;
+                            if (_ok == DialogResult.OK)
+                            {
+                                string CustomerNo = Convert.ToString(valg.gridValgFrom.ActiveRow.Cells["KreditorNr"].Value);
+                                dim_kreditor = InMemoryLists.Suppliers(false).Where(w => w.KreditorNr == CustomerNo).FirstOrDefault();
+                            }
                             valg.Dispose();
                         }
                         else
@@ -469,11 +479,13 @@ namespace Landaro.Shared_forms
                     }
                     else if (_selected == 3) // Medarbejder eller Medlem
                     {
-                        // Members cannot be added here. Note that this path does not restore the
-                        // toolbar from save/cancel.
+                        // Members cannot be added here. The toolbar is restored from save/cancel.
                         LandaroMessageBox.Show("Medlemmer kan ikke oprettes som CRM kontakter!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MenuClass.ToolbarManagerEnableDisable("add|edit|refresh|exitform|localmenu", "save|cancel", ultraToolbarsManager1);
                     }
                 } // if -1
+                else
+                    MenuClass.ToolbarManagerEnableDisable("add|edit|refresh|exitform|localmenu", "save|cancel", ultraToolbarsManager1);
             } // if ok
             else
             {
@@ -585,7 +597,7 @@ namespace Landaro.Shared_forms
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CRMContact.cs GetData (#refresh)", err, "");
                 }
 
-                GetData(this.gridCrm.ActiveRow.Index);
+                GetData(_currentRowIndex > -1 ? _currentRowIndex : 0);
 
                 if (_isSorted)
                 {
@@ -607,6 +619,11 @@ namespace Landaro.Shared_forms
             }
             catch (Exception exc)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(0);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl i load: " + exc.Message);
             }
 
