@@ -315,7 +315,7 @@ namespace Landaro.Shared_forms
 
                 if (e.KeyCode == Keys.Up)
                 {
-                    if (grid_budget.ActiveCell.Column.Key == "budget_amount")
+                    if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.Column.Key == "budget_amount")
                     {
                         if (!grid_budget.ActiveRow.Selected && grid_budget.ActiveCell != null)
                         {
@@ -334,7 +334,7 @@ namespace Landaro.Shared_forms
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
-                    if (grid_budget.ActiveCell.Column.Key == "budget_amount")
+                    if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.Column.Key == "budget_amount")
                     {
                         // With a dropdown open, Up/Down are left to the dropdown.
                         if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.DroppedDown)
@@ -419,9 +419,12 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void DeleteKey_Pressed()
         {
+            DataRowView activeView = grid_budget.ActiveRow != null ? grid_budget.ActiveRow.ListObject as DataRowView : null;
+            bool activeIsTmpRow = activeView != null && (activeView.IsNew || activeView.Row.RowState == DataRowState.Added);
+
             remove_tmp_row();
 
-            if (grid_budget.ActiveRow != null && grid_budget.ActiveRow.Index != -1)
+            if (!activeIsTmpRow && grid_budget.ActiveRow != null && grid_budget.ActiveRow.Index != -1)
             {
                 DialogResult result = LandaroMessageBox.Show("Ønsker du at slette linjen", "?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.Yes)
@@ -619,7 +622,7 @@ namespace Landaro.Shared_forms
             }
 
             // Only "konto" accounts take a currency and tax code. Defaults are filled in only when
-            // the fields are empty.
+            // the fields are empty, or the tax code is 0.
             if (Code.ToLower() == "konto")
             {
                 if (string.IsNullOrEmpty(Convert.ToString(cbValuta.Value)))
@@ -628,7 +631,7 @@ namespace Landaro.Shared_forms
                     cbValuta.Value = GlobalVar.ActiveStdValuta;
                 }
 
-                if (string.IsNullOrEmpty(Convert.ToString(CbxTaxCode.Value)))
+                if (string.IsNullOrEmpty(Convert.ToString(CbxTaxCode.Value)) || Convert.ToString(CbxTaxCode.Value) == "0")
                 {
                     CbxTaxCode.Enabled = true;
                     CbxTaxCode.Value = finance_settings.default_no_vat;
@@ -690,6 +693,7 @@ namespace Landaro.Shared_forms
             form.Text = "Skift finanskonto";
 
             var response = form.ShowDialog();
+            form.Dispose();
             // The account list is reloaded only when the move is confirmed with OK.
             if (response == DialogResult.OK)
             {

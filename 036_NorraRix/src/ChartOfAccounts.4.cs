@@ -205,7 +205,7 @@ namespace NorraRix
                 {
                     // Up and Down are handled only in budget_amount. Other columns keep the grid's
                     // default behaviour.
-                    if (grid_budget.ActiveCell.Column.Key == "budget_amount")
+                    if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.Column.Key == "budget_amount")
                     {
                         if (!grid_budget.ActiveRow.Selected && grid_budget.ActiveCell != null)
                         {
@@ -223,7 +223,7 @@ namespace NorraRix
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
-                    if (grid_budget.ActiveCell.Column.Key == "budget_amount")
+                    if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.Column.Key == "budget_amount")
                     {
                         if (grid_budget.ActiveCell != null && grid_budget.ActiveCell.DroppedDown)
                             e.Handled = false;
@@ -292,8 +292,12 @@ namespace NorraRix
         private void DeleteKey_Pressed()
         {
             // Any unsaved temporary row is dropped first, so the delete targets a persisted row.
+            // When that temporary row was the one to delete, dropping it is the whole delete.
+            DataRowView activeView = grid_budget.ActiveRow != null ? grid_budget.ActiveRow.ListObject as DataRowView : null;
+            bool activeIsTmpRow = activeView != null && (activeView.IsNew || activeView.Row.RowState == DataRowState.Added);
+
             remove_tmp_row();
-            if (grid_budget.ActiveRow != null && grid_budget.ActiveRow.Index != -1)
+            if (!activeIsTmpRow && grid_budget.ActiveRow != null && grid_budget.ActiveRow.Index != -1)
             {
                 
                 DialogResult dr = MessageBoxLandaroUtil.Show("?", "Ønsker du at slette linjen", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
@@ -493,14 +497,14 @@ namespace NorraRix
             // For any other type both are disabled and cleared.
             if (KontoType.ToLower() == "konto")
             {
-                // Defaults are filled only when empty, so an existing currency or tax code is
-                // never overwritten.
+                // Defaults are filled only when empty (a tax code of 0, as set for other types,
+                // counts as empty), so an existing currency or tax code is never overwritten.
                 if (string.IsNullOrEmpty(Convert.ToString(cbValuta.Value)))
                 {
                     cbValuta.Enabled = true;
                     cbValuta.Value = GlobalVar.ActiveStdValuta;
                 }
-                if (string.IsNullOrEmpty(Convert.ToString(cb_tax_code.Value)))
+                if (string.IsNullOrEmpty(Convert.ToString(cb_tax_code.Value)) || Convert.ToString(cb_tax_code.Value) == "0")
                 {
                     cb_tax_code.Enabled = true;
                     cb_tax_code.Value = finance_settings.default_tax_code;
