@@ -260,7 +260,7 @@ namespace Landaro.Shared_forms {
                                             if (msgRes == DialogResult.Yes) {
                                                 this.gridKonti.DataSource = null;
                                                 this.gridKonti.SetDataBinding(this._bsFinans, "");
-                                                selectedRow = this.gridKonti.Rows.FirstOrDefault(r => r.Cells["id"].Value.ToString() == search_select);
+                                                selectedRow = this.gridKonti.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["account_no"].Value) == search_select);
                                                 if (selectedRow != null) {
                                                     selectedRow.Activate();
                                                     this.gridKonti.ActiveRow.Selected = true;
@@ -295,7 +295,7 @@ namespace Landaro.Shared_forms {
                                         } else {
                                             this.gridKonti.DataSource = null;
                                             this.gridKonti.SetDataBinding(this._bsFinans, "");
-                                            selectedRow = this.gridKonti.Rows.FirstOrDefault(r => r.Cells["id"].Value.ToString() == search_select);
+                                            selectedRow = this.gridKonti.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["account_no"].Value) == search_select);
                                             if (selectedRow != null) {
                                                 selectedRow.Activate();
                                                 this.gridKonti.ActiveRow.Selected = true;
@@ -329,7 +329,7 @@ namespace Landaro.Shared_forms {
                                 } else {
                                     this.gridKonti.DataSource = null;
                                     this.gridKonti.SetDataBinding(this._bsFinans, "");
-                                    selectedRow = this.gridKonti.Rows.FirstOrDefault(r => r.Cells["id"].Value.ToString() == search_select);
+                                    selectedRow = this.gridKonti.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["account_no"].Value) == search_select);
                                     if (selectedRow != null) {
                                         selectedRow.Activate();
                                         this.gridKonti.ActiveRow.Selected = true;
@@ -341,7 +341,7 @@ namespace Landaro.Shared_forms {
                             } else {
                                 this.gridKonti.DataSource = null;
                                 this.gridKonti.SetDataBinding(this._bsFinans, "");
-                                selectedRow = this.gridKonti.Rows.FirstOrDefault(r => r.Cells["id"].Value.ToString() == search_select);
+                                selectedRow = this.gridKonti.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["account_no"].Value) == search_select);
                                 if (selectedRow != null) {
                                     selectedRow.Activate();
                                     this.gridKonti.ActiveRow.Selected = true;
@@ -351,7 +351,8 @@ namespace Landaro.Shared_forms {
                                 }
                             }
                         }
-                    } catch (Exception) {
+                    } catch (Exception ex) {
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ChartOfAccounts.cs SearchItem (#_rowIndex)", ex, "");
                     }
                 }
             } catch (Exception ex) {
@@ -440,6 +441,7 @@ namespace Landaro.Shared_forms {
 
             // Modal, so this form waits until the print form is closed.
             frmUdskrivFin.ShowDialog();
+            frmUdskrivFin.Dispose();
 
         }
         private void ToolClick_Periode() {
