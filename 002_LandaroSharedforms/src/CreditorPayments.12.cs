@@ -920,7 +920,7 @@ namespace Landaro.Shared_forms
                     // culture on the first run of a day, company 3 gives B_3_24-05-2024_1.tmp (an
                     // illustrative date). tbOutPutDir must end with a path separator, which
                     // buOutPutDir_Click adds.
-                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + _found.ToString() + ".tmp";
+                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _found.ToString() + ".tmp";
                     if (System.IO.File.Exists(_fileName))
                     {
                         // The counter rises until an unused name is found. If _1 and _2 already
@@ -930,12 +930,13 @@ namespace Landaro.Shared_forms
                             _found = _found + 1;
                             // The date part follows the current culture's short date pattern, so
                             // every character in that pattern must be valid in a file name.
-                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + _found.ToString() + ".tmp";
+                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _found.ToString() + ".tmp";
                         }
                     }
 
                     GemFileFunctionsFunc.CreateCsvFile(_fileName, _set, _dtSearch);
                     this.Enabled = true;
+                    _error = true;
                 }
                 else
                 {
@@ -952,10 +953,12 @@ namespace Landaro.Shared_forms
             }
             finally
             {
-                _error = true;
-                _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_error)
+                {
+                    _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
             return _error;
         }
@@ -970,6 +973,7 @@ namespace Landaro.Shared_forms
             // This builds the same unique daily name as CreateBankFile, but writes raw
             // concatenated lines instead of CSV.
             bool _error = false; _fileName = "";
+            TextWriter _writer = null;
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [START]", 500);
@@ -980,20 +984,20 @@ namespace Landaro.Shared_forms
                     this.Enabled = false;
                     //Count file if more than 1 this_day
                     int _found = 1;
-                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + _found.ToString() + ".tmp";
+                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _found.ToString() + ".tmp";
                     if (System.IO.File.Exists(_fileName))
                     {
                         while (System.IO.File.Exists(_fileName))
                         {
                             _found = _found + 1;
-                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + _found.ToString() + ".tmp";
+                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _found.ToString() + ".tmp";
                         }
                     }
                     //String
                     string _Row;
                     // Append mode only matters if the file already exists. The name chosen above
                     // does not exist yet, so in practice the file is created new.
-                    TextWriter _writer = new StreamWriter(_fileName, true);
+                    _writer = new StreamWriter(_fileName, true);
                     foreach (DataRow row in _dtSearch.Rows)
                     {
                         _Row = ""; //Row
@@ -1016,6 +1020,7 @@ namespace Landaro.Shared_forms
                     _writer.Close(); //Close file
                     _writer.Dispose(); //Dispose space file
                     this.Enabled = true;
+                    _error = true;
                 }
                 else
                 {
@@ -1025,6 +1030,10 @@ namespace Landaro.Shared_forms
             catch
             {
                 _error = false;
+                if (_writer != null)
+                {
+                    _writer.Dispose();
+                }
                 this.Enabled = true;
                 _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [ 'Fejl' ]", 1000);
                 _runWaitForm.CloseWaitForm(1000);
@@ -1032,10 +1041,12 @@ namespace Landaro.Shared_forms
             }
             finally
             {
-                _error = true;
-                _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_error)
+                {
+                    _runWaitForm.SetLoaderText("Skriver CSV fil...til bank [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
             return _error;
         }
@@ -1086,7 +1097,10 @@ namespace Landaro.Shared_forms
                 int _BilagInText = cbBilagInText.Checked == true ? 1 : 0;
                 Ini.IniWriteValue("SettingLandaroBank" + GlobalVar.ActiveId.ToString(), "BilagInText", _BilagInText.ToString());
             }
-            catch {}
+            catch (Exception ex)
+            {
+                MessageBox.Show("Opsætningen blev ikke gemt: " + ex.Message);
+            }
         }
 
         #endregion

@@ -596,7 +596,7 @@ namespace Landaro.Bank
                     // The folder text is prefixed as is, so it must end with a separator;
                     // buOutPutDir_Click adds one. Example: company 7 gives "B_7_<date>_1.tmp",
                     // then "_2", "_3" while the name exists.
-                    _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + tmpCount.ToString() + ".tmp";
+                    _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + tmpCount.ToString() + ".tmp";
                     if (File.Exists(_fileName))
                     {
                         // Counts up until an unused name is found, so an earlier file from the
@@ -604,11 +604,12 @@ namespace Landaro.Bank
                         while (File.Exists(_fileName))
                         {
                             tmpCount++;
-                            _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + tmpCount.ToString() + ".tmp";
+                            _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + tmpCount.ToString() + ".tmp";
                         }
                     }
                     GemFileFunctionsFunc.CreateCsvFile(_fileName, tmpSetting, _dtSearch);
                     this.Enabled = true;
+                    tmpRetval = true;
                 }
                 else
                 {
@@ -625,10 +626,12 @@ namespace Landaro.Bank
             }
             finally
             {
-                tmpRetval = true;
-                _runWaitForm.settext1("Skriver CSV fil...til bank [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (tmpRetval)
+                {
+                    _runWaitForm.settext1("Skriver CSV fil...til bank [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
 
             return tmpRetval;
@@ -642,6 +645,7 @@ namespace Landaro.Bank
             bool tmpRetval = false;
 
             _fileName = "";
+            TextWriter tw = null;
 
 
             _runWaitForm = new CWaitFormSmall();
@@ -657,20 +661,20 @@ namespace Landaro.Bank
                     //- create file
 
                     int tmpCount = 1;
-                    _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + tmpCount.ToString() + ".tmp";
+                    _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + tmpCount.ToString() + ".tmp";
                     if (File.Exists(_fileName))
                     {
                         while (File.Exists(_fileName))
                         {
                             tmpCount++;
-                            _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + tmpCount.ToString() + ".tmp";
+                            _fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + tmpCount.ToString() + ".tmp";
                         }
                     }
 
                     string thisLine = "";
                     // Opened in append mode on a name that was just found to be free, so the file
                     // starts out empty.
-                    TextWriter tw = new StreamWriter(_fileName, true);
+                    tw = new StreamWriter(_fileName, true);
                     foreach (DataRow dr in _dtSearch.Rows)
                     {
                         thisLine = "";
@@ -689,6 +693,7 @@ namespace Landaro.Bank
 
 
                     this.Enabled = true;
+                    tmpRetval = true;
                 }
                 else
                 {
@@ -698,6 +703,10 @@ namespace Landaro.Bank
             catch
             {
                 tmpRetval = false;
+                if (tw != null)
+                {
+                    tw.Dispose();
+                }
                 this.Enabled = true;
                 _runWaitForm.settext1("Skriver CSV fil...til bank [ 'Fejl' ]", 1000);
                 _runWaitForm.CloseWaitForm(1000);
@@ -705,10 +714,12 @@ namespace Landaro.Bank
             }
             finally
             {
-                tmpRetval = true;
-                _runWaitForm.settext1("Skriver CSV fil...til bank [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (tmpRetval)
+                {
+                    _runWaitForm.settext1("Skriver CSV fil...til bank [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
 
             return tmpRetval;
@@ -734,8 +745,8 @@ namespace Landaro.Bank
             }
         }
         /// <summary>
-        /// Saves every export setting to the current company's ini section. Any write failure is
-        /// ignored silently.
+        /// Saves every export setting to the current company's ini section. A write failure is
+        /// shown to the user.
         /// </summary>
         private void buSaveOpsat_Click(object sender, EventArgs e)
         {
@@ -756,7 +767,10 @@ namespace Landaro.Bank
                 tmpTemp = (this.cbBilagInText.Checked == true ? 1 : 0);
                 Ini.IniWriteValue("SettingLandaroBank" + GlobalVar.ActiveId, "BilagInText", tmpTemp.ToString());
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Opsætningen blev ikke gemt: " + ex.Message);
+            }
         }
         /// <summary>
         /// F5 opens the account search on the account number column. It does nothing when the combo
