@@ -94,7 +94,7 @@ namespace Landaro.Shared_forms
                 if (!marketForPayment)
                 {
 
-                    string textToReceiver = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString();
+                    string textToReceiver = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : (gridDebitor.ActiveRow != null ? gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString() : "");
 
                     string vort_nr = gridPoster.ActiveRow.Cells["KreBilagsNr"].Value.ToString();
 
@@ -114,6 +114,7 @@ namespace Landaro.Shared_forms
                     Decimal UdlignetAmount = 0.00m;
                     Decimal.TryParse(_thisRow.Cells["UdlignetAmountRV"].Value.ToString(), out UdlignetAmount);
                     UdlignetAmount = UdlignetAmount * -1;
+                    if (Kurs != 100.00m) UdlignetAmount = UdlignetAmount * 100.00m / Kurs;
 
                     int _BilagsNr = 0;
                     int.TryParse(gridPoster.ActiveRow.Cells["BilagsNr"].Value.ToString(), out _BilagsNr);

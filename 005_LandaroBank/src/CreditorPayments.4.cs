@@ -80,7 +80,7 @@ namespace Landaro.Bank
                     // Not STATE
 
 
-                    string _reskont = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString();
+                    string _reskont = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : (gridDebitor.ActiveRow != null ? gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString() : "");
                     string _kBilagNr = gridPoster.ActiveRow.Cells["KreBilagsNr"].Value.ToString();
 
                     /***********************************************************/
@@ -106,6 +106,7 @@ namespace Landaro.Bank
                     decimal _ssumToRestOTRV = 0.00M;
                     Decimal.TryParse(_thisRow.Cells["UdlignetBelobRV"].Value.ToString(), out _ssumToRestOTRV);
                     _ssumToRestOTRV *= -1;
+                    if (_exchangeRate != 100m) _ssumToRestOTRV = _ssumToRestOTRV * 100m / _exchangeRate;
 
 
                     /***********************************************************/
