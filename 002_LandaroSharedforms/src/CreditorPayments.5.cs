@@ -128,7 +128,7 @@ namespace Landaro.Shared_forms
                                         // result of zero or less sets ret to false, which skips
                                         // the line and leads to rollback at the end.
                                         aktuelBilagNr = DBKasseKladdeFunc.GetNummerSerieBilag(BilagsNummerSerie, "Finans");
-                                        if (aktuelBilagNr > 0)
+                                        if (ret && aktuelBilagNr > 0)
                                         {
                                             ret = newBFuncs.SetNummerSerieBilag(BilagsNummerSerie, aktuelBilagNr + 1, "Finans", false);
                                         }
@@ -161,9 +161,11 @@ namespace Landaro.Shared_forms
                                         _udlignAmountVal = _udlignAmountVal * Decimal.MinusOne;
                                         string _kontoNr = inRow["KontoNr"].ToString();
                                         DateTime _date = DateTime.Today;
-                                        // If PayDate cannot be parsed, TryParse sets _date to
-                                        // DateTime.MinValue, not to today.
-                                        DateTime.TryParse(inRow["PayDate"].ToString(), out _date);
+                                        // If PayDate cannot be parsed, today is used.
+                                        if (!DateTime.TryParse(inRow["PayDate"].ToString(), out _date))
+                                        {
+                                            _date = DateTime.Today;
+                                        }
                                         string _bilagsNr = inRow["KreBilagsNr"].ToString();
                                         string _tekst = "Betaling " + _bilagsNr;
                                         // An empty currency falls back to the active standard
@@ -267,6 +269,12 @@ namespace Landaro.Shared_forms
 
 
                         }
+                        else
+                        {
+                            DBTransactionTracking.RollBackTracking();
+                            retBool = false;
+                            LandaroMessageBox.Show("Betalingskladde fejlede!");
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -354,7 +362,7 @@ namespace Landaro.Shared_forms
                                     // voucher number and advances the series. A non-positive
                                     // number fails the run.
                                     aktuelBilagNr = DBKasseKladdeFunc.GetNummerSerieBilag(BilagsNummerSerie, "Finans");
-                                    if (aktuelBilagNr > 0)
+                                    if (ret && aktuelBilagNr > 0)
                                     {
                                         ret = newBFuncs.SetNummerSerieBilag(BilagsNummerSerie, aktuelBilagNr + 1, "Finans", false);
                                     }
@@ -364,18 +372,24 @@ namespace Landaro.Shared_forms
                                     }
                                     decimal _payBelobVal = 0.0M;
                                     decimal.TryParse(inRow["PayBelobVAL"].ToString(), out _payBelobVal);
+                                    decimal _payBelobRV = 0.0M;
+                                    decimal.TryParse(inRow["PayBelobRV"].ToString(), out _payBelobRV);
                                     // These amounts are parsed as double and converted to decimal
                                     // through their string form below.
                                     double _belobRV = 0.0;
                                     double.TryParse(inRow["BelobVAL"].ToString(), out _belobRV);
                                     _belobRV = _belobRV * -1;
                                     double _nettoAmountVal = 0.0;
-                                    // The settled amount is read from the RV column but is
-                                    // subtracted from the negated VAL amount.
-                                    double.TryParse(inRow["UdlignetAmountRV"].ToString(), out _nettoAmountVal);
+                                    // The settled amount is read from the VAL column and negated
+                                    // like the VAL amount.
+                                    double.TryParse(inRow["UdlignetAmountVAL"].ToString(), out _nettoAmountVal);
+                                    _nettoAmountVal = _nettoAmountVal * -1;
                                     string _kontoNr = inRow["KontoNr"].ToString();
                                     DateTime _date = DateTime.Today;
-                                    DateTime.TryParse(inRow["PayDate"].ToString(), out _date);
+                                    if (!DateTime.TryParse(inRow["PayDate"].ToString(), out _date))
+                                    {
+                                        _date = DateTime.Today;
+                                    }
                                     string _bilagsNr = inRow["KreBilagsNr"].ToString();
                                     string _tekst = "Betaling " + _bilagsNr;
                                     string _valuta = inRow["Valuta"].ToString() != "" ? inRow["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
@@ -404,9 +418,9 @@ namespace Landaro.Shared_forms
                                         tmpLandaroKladdePostHD.post_type = "payout";// payout for payment - debtor_transfer - creditor_transfer - cross_diff
                                         tmpLandaroKladdePostHD.tax_code = Landaro.Parameters.finance_settings.default_no_vat;
                                         tmpLandaroKladdePostHD.due_date = _date;
-                                        // Both RV fields take the VAL payment amount here.
-                                        tmpLandaroKladdePostHD.belobRV = _payBelobVal;
-                                        tmpLandaroKladdePostHD.nettoRV = _payBelobVal;
+                                        // Both RV fields take the RV payment amount here.
+                                        tmpLandaroKladdePostHD.belobRV = _payBelobRV;
+                                        tmpLandaroKladdePostHD.nettoRV = _payBelobRV;
                                         //make the kasseKladde_line
                                         ret = newBFuncs.CreateKasseKladdeLinje(tmpLandaroKladdePostHD, true);
                                         int _kasseFk = 0;
@@ -415,7 +429,7 @@ namespace Landaro.Shared_forms
                                         int.TryParse(new DB_ToolBox().GetIdentityFromTable("KasseKladde"), out _kasseFk);
                                         decimal _sum = 0.0M;
                                         // Worked example: BelobVAL -1000 becomes 1000, and
-                                        // UdlignetAmountRV 200 gives _sum 800. Paying 800 gives
+                                        // UdlignetAmountVAL -200 gives _sum 800. Paying 800 gives
                                         // _sum2 0, so ClosePost is true.
                                         decimal.TryParse((_belobRV - _nettoAmountVal).ToString(), out _sum);
                                         decimal _sum2 = 0.0M;
@@ -428,8 +442,8 @@ namespace Landaro.Shared_forms
                                         newRowTG["PostRefId"] = inRow["id"];
                                         newRowTG["PostType"] = (int)_UdligningsType;
                                         newRowTG["KontoNr"] = _kontoNr;
-                                        // Both settlement amounts are the negated VAL payment.
-                                        newRowTG["BelobRV"] = _payBelobVal * Decimal.MinusOne;
+                                        // Settlement amounts are the negated payment amounts.
+                                        newRowTG["BelobRV"] = _payBelobRV * Decimal.MinusOne;
                                         newRowTG["BelobVAL"] = _payBelobVal * Decimal.MinusOne;
                                         newRowTG["ClosePost"] = _sum2 <= 0.0M;
 
@@ -440,8 +454,7 @@ namespace Landaro.Shared_forms
                                 }
                             }
                         }
-                        // If CreateKasseKladde returns false, neither commit nor rollback is
-                        // called in this branch.
+                        // If CreateKasseKladde returns false, the else branch below rolls back.
                         if (ret)
                         {
                             DBTransactionTracking.CommitTransAction();
@@ -453,6 +466,12 @@ namespace Landaro.Shared_forms
                             retBool = false;
                             LandaroMessageBox.Show("Betalingskladde fejlede!");
                         }
+                    }
+                    else
+                    {
+                        DBTransactionTracking.RollBackTracking();
+                        retBool = false;
+                        LandaroMessageBox.Show("Betalingskladde fejlede!");
                     }
                 }
                 catch

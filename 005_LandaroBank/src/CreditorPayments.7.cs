@@ -61,8 +61,8 @@ namespace Landaro.Bank
                     int _kladdeID = 0;
 
                     // Only a successful create that also returns an id above zero opens the line
-                    // loop; if the create call fails, neither commit nor rollback runs here and
-                    // the method returns false without a message.
+                    // loop; if the create call fails, the work is rolled back and the method
+                    // returns false with a message.
                     if (bookF.CreateKasseKladde(_kkladde, true, out _kladdeID))
                     {
                         if (_kladdeID > 0)
@@ -86,7 +86,7 @@ namespace Landaro.Bank
                                     // rollback after the loop.
                                     _serieBilagsNummer = DBKasseKladdeFunc.GetNummerSerieBilag(BilagsNummerSerie, "Finans");
 
-                                    if (_serieBilagsNummer > 0)
+                                    if (_ok && _serieBilagsNummer > 0)
                                     {
                                         _ok = bookF.SetNummerSerieBilag(BilagsNummerSerie, _serieBilagsNummer + 1, "Finans", false);
                                     }
@@ -110,13 +110,16 @@ namespace Landaro.Bank
 
                                     string kontoNr = _row["KontoNr"].ToString();
                                     DateTime payDate = DateTime.Today;
-                                    DateTime.TryParse(_row["PayDate"].ToString(), out payDate);
+                                    if (!DateTime.TryParse(_row["PayDate"].ToString(), out payDate)) payDate = DateTime.Today;
                                     string kreBilagsNr = _row["KreBilagsNr"].ToString();
 
                                     string payText = "Betaling " + kreBilagsNr;
                                     string valuta = _row["Valuta"].ToString() != "" ? _row["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
                                     decimal kurs = 0;
                                     decimal.TryParse(_row["Kurs"].ToString(), out kurs);
+                                    // Settled amount and payment in own currency at the line's rate per 100.
+                                    if (kurs != 0 && kurs != 100) RestVal = RestVal * 100 / kurs;
+                                    decimal payBeloBRV = (kurs == 0 || kurs == 100 ? payBeloBVAL : payBeloBVAL * kurs / 100);
 
                                     if (_ok)
                                     {
@@ -143,8 +146,8 @@ namespace Landaro.Bank
                                         _kkladdePost.Valuta = valuta;
                                         _kkladdePost.post_type = "payout";
                                         _kkladdePost.due_date = payDate;
-                                        _kkladdePost.belobRV = payBeloBVAL;
-                                        _kkladdePost.nettoRV = payBeloBVAL;
+                                        _kkladdePost.belobRV = payBeloBRV;
+                                        _kkladdePost.nettoRV = payBeloBRV;
 
                                         // The id of the line just created is read back from the
                                         // table identity right after the insert. The settlement
@@ -180,7 +183,7 @@ namespace Landaro.Bank
                                         _newUdligRow["KontoNr"] = kontoNr;
                                         // The settlement row carries the payment with the opposite
                                         // sign to the journal line.
-                                        _newUdligRow["BelobRV"] = payBeloBVAL * decimal.MinusOne;
+                                        _newUdligRow["BelobRV"] = payBeloBRV * decimal.MinusOne;
                                         _newUdligRow["BelobVAL"] = payBeloBVAL * decimal.MinusOne;
                                         // The item closes when the remainder is zero or negative,
                                         // so overpaying also closes it.
@@ -212,6 +215,12 @@ namespace Landaro.Bank
                             _ret = false;
                             MessageBox.Show("Betalingskladde fejlede!");
                         }
+                    }
+                    else
+                    {
+                        BookingFuncs.RollBackTracking();
+                        _ret = false;
+                        MessageBox.Show("Betalingskladde fejlede!");
                     }
                 }
                 catch
@@ -288,7 +297,7 @@ namespace Landaro.Bank
                                 {
                                     _serieBilagsNummer = DBKasseKladdeFunc.GetNummerSerieBilag(BilagsNummerSerie, "Finans");
 
-                                    if (_serieBilagsNummer > 0)
+                                    if (_ok && _serieBilagsNummer > 0)
                                     {
                                         _ok = bookF.SetNummerSerieBilag(BilagsNummerSerie, _serieBilagsNummer + 1, "Finans", false);
                                     }
@@ -307,20 +316,24 @@ namespace Landaro.Bank
                                     double.TryParse(_row["BelobVAL"].ToString(), out beloBVAL);
                                     beloBVAL *= (-1);
 
-                                    // Unlike CreateKasseKladde, RestVal keeps its sign here, so
-                                    // the open amount works out as -BelobVAL - UdlignetBelobRV.
+                                    // As in CreateKasseKladde, RestVal is negated, so the open
+                                    // amount works out as -BelobVAL + UdlignetBelobRV.
                                     double RestVal = 0;
                                     double.TryParse(_row["UdlignetBelobRV"].ToString(), out RestVal);
+                                    RestVal *= (-1);
 
                                     string kontoNr = _row["KontoNr"].ToString();
                                     DateTime payDate = DateTime.Today;
-                                    DateTime.TryParse(_row["PayDate"].ToString(), out payDate);
+                                    if (!DateTime.TryParse(_row["PayDate"].ToString(), out payDate)) payDate = DateTime.Today;
                                     string kreBilagsNr = _row["KreBilagsNr"].ToString();
 
                                     string payText = "Betaling " + kreBilagsNr;
                                     string valuta = _row["Valuta"].ToString() != "" ? _row["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
                                     decimal kurs = 0;
                                     decimal.TryParse(_row["Kurs"].ToString(), out kurs);
+                                    // Settled amount and payment in own currency at the line's rate per 100.
+                                    if (kurs != 0 && kurs != 100) RestVal = RestVal * 100 / (double)kurs;
+                                    decimal payBeloBRV = (kurs == 0 || kurs == 100 ? payBeloBVAL : payBeloBVAL * kurs / 100);
                                     
                                     if (_ok)
                                     {
@@ -345,8 +358,8 @@ namespace Landaro.Bank
                                         _kkladdePost.Valuta = valuta;
                                         _kkladdePost.post_type = "payout";
                                         _kkladdePost.due_date = payDate;
-                                        _kkladdePost.belobRV = payBeloBVAL;
-                                        _kkladdePost.nettoRV = payBeloBVAL;
+                                        _kkladdePost.belobRV = payBeloBRV;
+                                        _kkladdePost.nettoRV = payBeloBRV;
                                         _ok = bookF.CreateKasseKladdeLinje(_kkladdePost, true);
                                         int _kkladdelinjeid = 0;
            
@@ -369,7 +382,7 @@ namespace Landaro.Bank
                                         _newUdligRow["PostRefId"] = _row["id"];
                                         _newUdligRow["PostType"] = (int)_UdligningsType;
                                         _newUdligRow["KontoNr"] = kontoNr;
-                                        _newUdligRow["BelobRV"] = payBeloBVAL * decimal.MinusOne;
+                                        _newUdligRow["BelobRV"] = payBeloBRV * decimal.MinusOne;
                                         _newUdligRow["BelobVAL"] = payBeloBVAL * decimal.MinusOne;
                                         _newUdligRow["ClosePost"] = ((restBeloBVAL > 0 ? 0 : 1) == 1 ? true : false);
 
@@ -393,6 +406,12 @@ namespace Landaro.Bank
                             _ret = false;
                             MessageBox.Show("Betalingskladde fejlede!");
                         }
+                    }
+                    else
+                    {
+                        BookingFuncs.RollBackTracking();
+                        _ret = false;
+                        MessageBox.Show("Betalingskladde fejlede!");
                     }
 
                 }
@@ -978,14 +997,14 @@ namespace Landaro.Bank
                         {
                             // The file name uses the short date, which is culture-formatted and
                             // may contain "/"; k is raised until the name is not taken.
-                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + k.ToString() + ".dat";
+                            _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + k.ToString() + ".dat";
 
                             if (System.IO.File.Exists(_fileName))
                             {
                                 while (System.IO.File.Exists(_fileName))
                                 {
                                     k++;
-                                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + k.ToString() + ".dat";
+                                    _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + k.ToString() + ".dat";
                                 }
                             }
 
