@@ -279,14 +279,14 @@ namespace Landaro.Bank {
                     {
                         // Temp-filer slettes efter danelse af .DAT-fil jf. merge-funktionen
                         int i = 1;
-                        this._fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + System.DateTime.Today.ToShortDateString() + "_" + i.ToString() + ".dat";
+                        this._fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + System.DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + i.ToString() + ".dat";
 
                         if (System.IO.File.Exists(this._fileName))
                         {
                             while (System.IO.File.Exists(this._fileName))
                             {
                                 i++;
-                                this._fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + System.DateTime.Today.ToShortDateString() + "_" + i.ToString() + ".dat";
+                                this._fileName = this.tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + System.DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + i.ToString() + ".dat";
                             }
                         }
 

@@ -205,24 +205,23 @@ namespace Landaro.Bank
 
                         }
 
-                        // If PayDate doesn't parse, TryParse sets pay_date to DateTime.MinValue,
-                        // not today. The record would then carry the date 00010101.
+                        // If PayDate doesn't parse, pay_date falls back to today.
                         DateTime pay_date = DateTime.Today;
 
-                        DateTime.TryParse(_row["PayDate"].ToString(), out pay_date);
+                        if (!DateTime.TryParse(_row["PayDate"].ToString(), out pay_date)) { pay_date = DateTime.Today; }
 
                         string vaLuta = _row["Valuta"].ToString();
 
                         decimal _PayBelobVAL = 0.0M;
                         decimal.TryParse(_row["PayBelobVAL"].ToString(), out _PayBelobVAL);
 
-                        // The amount is written with two decimals. The comma decimal separator is
+                        // The amount is written with two decimals. The decimal separator is
                         // removed, the result is zero-padded to 13 characters and followed by a
                         // "+" sign. For example, 1234.5 becomes "1234,50", then "123450", then
-                        // "0000000123450+". Only a comma is removed, so a culture that uses "."
-                        // leaves the dot in place.
+                        // "0000000123450+". Both a comma and a dot are removed, so either culture
+                        // gives the same digits.
                         string Formatted_PayBelobVAL = _PayBelobVAL.ToString("###0.00");
-                        Formatted_PayBelobVAL = Formatted_PayBelobVAL.Replace(",", "");
+                        Formatted_PayBelobVAL = Formatted_PayBelobVAL.Replace(",", "").Replace(".", "");
                         Formatted_PayBelobVAL = Formatted_PayBelobVAL.PadLeft(13, '0');
                         Formatted_PayBelobVAL = Formatted_PayBelobVAL + "+";
 
@@ -260,11 +259,15 @@ namespace Landaro.Bank
                                     // row carries the same key, it is skipped in the outer loop.
                                     with_pay_together.Add(pay_to_gether);
                                     // This sums every row in the whole table that shares the key,
-                                    // apart from this row. It does not check the other rows'
-                                    // MakeThisCreditorLine or MakeCreditorLineIsOk flags.
+                                    // apart from this row, counting only rows whose
+                                    // MakeThisCreditorLine and MakeCreditorLineIsOk flags are true.
                                     foreach (DataRow with_pay_row in _dtCreditorLines.Rows)
                                     {
-                                        if ((with_pay_row["pay_together"].ToString() == pay_to_gether) && (_id.ToString() != with_pay_row["id"].ToString()))
+                                        bool with_make = false;
+                                        bool.TryParse(with_pay_row["MakeThisCreditorLine"].ToString(), out with_make);
+                                        bool with_ok = false;
+                                        bool.TryParse(with_pay_row["MakeCreditorLineIsOk"].ToString(), out with_ok);
+                                        if (with_make && with_ok && (with_pay_row["pay_together"].ToString() == pay_to_gether) && (_id.ToString() != with_pay_row["id"].ToString()))
                                         {
                                             decimal _PayBelobVAL1 = 0.0M;
                                             decimal.TryParse(with_pay_row["PayBelobVAL"].ToString(), out _PayBelobVAL1);
@@ -284,7 +287,7 @@ namespace Landaro.Bank
                                     // The amount is formatted again because the group sum replaced
                                     // the single-line amount that was formatted earlier.
                                     Formatted_PayBelobVAL = _PayBelobVAL.ToString("###0.00");
-                                    Formatted_PayBelobVAL = Formatted_PayBelobVAL.Replace(",", "");
+                                    Formatted_PayBelobVAL = Formatted_PayBelobVAL.Replace(",", "").Replace(".", "");
                                     Formatted_PayBelobVAL = Formatted_PayBelobVAL.PadLeft(13, '0');
                                     Formatted_PayBelobVAL = Formatted_PayBelobVAL + "+";
                                 }
@@ -347,12 +350,11 @@ namespace Landaro.Bank
                             case 3:
                                 string Fasttekst = "";
 
-                                // If BankOcrArtId is missing or can't be parsed, TryParse leaves
-                                // 0. That falls into case 0 and selects the "04" slip type, not
-                                // -1.
+                                // If BankOcrArtId is missing or can't be parsed, the value is set
+                                // back to -1, so no slip type is selected.
                                 int _bankArtId = -1;
 
-                                int.TryParse(_row["BankOcrArtId"].ToString(), out _bankArtId);
+                                if (!int.TryParse(_row["BankOcrArtId"].ToString(), out _bankArtId)) { _bankArtId = -1; }
 
                                 string _bankCrediterNr = "";
 
@@ -456,7 +458,7 @@ namespace Landaro.Bank
                 // = 2599.95, which becomes "2599,95", then "259995", then "0000000259995+".
                 till_bel_tot = til_bel.ToString("###0.00");
 
-                till_bel_tot = till_bel_tot.Replace(",", "");
+                till_bel_tot = till_bel_tot.Replace(",", "").Replace(".", "");
                 till_bel_tot = till_bel_tot.PadLeft(13, '0');
                 till_bel_tot += "+";
 
@@ -527,8 +529,8 @@ namespace Landaro.Bank
                         // The file name is the output folder followed directly by "B_" with no
                         // separator added, so tbOutPutDir must end with a path separator. The date
                         // comes from ToShortDateString, so it follows the current culture's
-                        // format. If that format contains '/', it adds folders to the path.
-                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + i.ToString() + ".dat";
+                        // format. Any '/' in that format is replaced with '-' so it stays one file name.
+                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + i.ToString() + ".dat";
 
                         if (System.IO.File.Exists(_fileName))
                         {
@@ -537,7 +539,7 @@ namespace Landaro.Bank
                             while (System.IO.File.Exists(_fileName))
                             {
                                 i++;
-                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + i.ToString() + ".dat";
+                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + i.ToString() + ".dat";
                             }
                         }
 
