@@ -61,14 +61,14 @@ namespace Landaro.Shared_forms
                         bool _PayThis = true;
                         string _payTogether = "";
                         _payTogether = _dr["pay_together"].ToString();
-                        // Rows whose pay_together key was already used by an earlier row are
-                        // skipped here. Their amounts were added into that earlier row's record,
+                        // Rows whose pay_together key was already used by an earlier row of the
+                        // same payment type are skipped here. Their amounts were added into that earlier row's record,
                         // and this check stops them from being paid a second time.
                         if (_payTogether != "")
                         {
                             foreach (string _ser_nr in _lceditormfale)
                             {
-                                if (_payTogether == _ser_nr)
+                                if (_PayTyp + "|" + _payTogether == _ser_nr)
                                 {
                                     _PayThis = false;
                                     break;
@@ -160,13 +160,10 @@ namespace Landaro.Shared_forms
                                 if (_BankSWIFTT.Length > 11)
                                     _BankSWIFTT = _BankSWIFTT.Substring(0, 11);
 
-                                // This branch reads BankNavn from the creditor again, so a
-                                // fallback name taken from the item row is replaced by the
-                                // creditor value, which may be empty.
+                                // The bank name, including a fallback taken from the item row,
+                                // is cut to 35 characters.
                                 if (_BankNavn1.Length > 35)
-                                    _BankNavn1 = _drCreditor["BankNavn"].ToString().Substring(0, 35);
-                                else
-                                    _BankNavn1 = _drCreditor["BankNavn"].ToString();
+                                    _BankNavn1 = _BankNavn1.Substring(0, 35);
 
                                 if (_BankAdresse1.Length > 35)
                                     _BankAdresse1 = _drCreditor["BankAdr1"].ToString().Substring(0, 35);
@@ -180,18 +177,18 @@ namespace Landaro.Shared_forms
                             }
 
                             DateTime _dtPayDate = DateTime.Today;
-                            // If PayDate cannot be parsed, TryParse leaves DateTime.MinValue
-                            // rather than today's date.
-                            DateTime.TryParse(_dr["PayDate"].ToString(), out _dtPayDate);
+                            // If PayDate cannot be parsed, today's date is used.
+                            if (!DateTime.TryParse(_dr["PayDate"].ToString(), out _dtPayDate))
+                                _dtPayDate = DateTime.Today;
 
                             string _ChargesCode = _dr["Valuta"].ToString();
                             Decimal _decPrisFilBelob = (0).To2();
                             Decimal.TryParse(_dr["PayBelobVAL"].ToString(), out _decPrisFilBelob);
-                            // The amount is formatted with the current culture's decimal
+                            // The amount is formatted with a comma as decimal
                             // separator. The comma is replaced only when the chosen file separator
                             // differs. Domestic and giro amounts are zero-padded to 15 characters
                             // and foreign amounts to 14, e.g. 1234.5 becomes "000000001234,50".
-                            string sAmount = _decPrisFilBelob.ToString("###0.00");
+                            string sAmount = _decPrisFilBelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
 
 
                             //Kreditornr som skal betales.
@@ -226,16 +223,17 @@ namespace Landaro.Shared_forms
                                         // rows with the same key hit the skip check above. The key
                                         // is recorded only in cases 1 and 2. Giro rows in case 3
                                         // are never grouped.
-                                        _lceditormfale.Add(_payTogether);
+                                        _lceditormfale.Add(_PayTyp + "|" + _payTogether);
                                         foreach (DataRow _drCP in _dtCreditorLines.Rows)
                                         {
-                                          // Rows that share the pay_together key are folded into
+                                          // Selected, validated rows of the same payment type that
+                                          // share the pay_together key are folded into
                                           // this one payment. The current row is skipped by
                                           // comparing ids, so its own amount is not added twice.
                                           // Amounts add up and voucher numbers are joined with
                                           // "/", e.g. 100.00 + 250.50 gives one record of 350.50
                                           // with message "A12/A13".
-                                          if (_drCP["pay_together"].ToString() == _payTogether && _id.ToString() != _drCP["id"].ToString())
+                                          if (_drCP["pay_together"].ToString() == _payTogether && _id.ToString() != _drCP["id"].ToString() && _drCP["Betalingsform"].ToString() == _dr["Betalingsform"].ToString() && IsSelectedAndOk(_drCP))
                                           {
                                                 Decimal _TempdecPrisFilBelob = (0).To2();
                                                 Decimal.TryParse(_drCP["PayBelobVAL"].ToString(), out _TempdecPrisFilBelob);
@@ -249,7 +247,7 @@ namespace Landaro.Shared_forms
                                         // The amount string is rebuilt from the combined sum.
                                         // Without this the record would carry only the first row's
                                         // amount, which was padded above.
-                                        sAmount = _decPrisFilBelob.ToString("###0.00");
+                                        sAmount = _decPrisFilBelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
                                         if (_cPrisFilDecimal != ",")
                                             sAmount = sAmount.Replace(",", _cPrisFilDecimal);
 
@@ -269,7 +267,7 @@ namespace Landaro.Shared_forms
                                     _drCreate["Felt3"] = (_dtPayDate.Day <= 9 ? "0" + _dtPayDate.Day.ToString() : _dtPayDate.Day.ToString()) + (_dtPayDate.Month <= 9 ? "0" + _dtPayDate.Month.ToString() : _dtPayDate.Month.ToString()) + _dtPayDate.Year.ToString();
                                     _drCreate["Felt4"] = sAmount;
                                     _drCreate["Felt5"] = "N";
-                                    _drCreate["Felt6"] = _ReceiverNo.PadLeft(20, ' ');
+                                    _drCreate["Felt6"] = _ReceiverNo.PadRight(20, ' ');
                                     _drCreate["Felt7"] = "N";
                                     _drCreate["Felt8"] = _cEmpty.PadLeft(18, ' ');
                                     _drCreate["Felt9"] = _cEmpty.PadLeft(32, ' ');
@@ -292,10 +290,10 @@ namespace Landaro.Shared_forms
                                     int.TryParse(_dr["id"].ToString(), out _id);
                                     if (_payTogether != "")
                                     {
-                                        _lceditormfale.Add(_payTogether);
+                                        _lceditormfale.Add(_PayTyp + "|" + _payTogether);
                                         foreach (DataRow _drCP in _dtCreditorLines.Rows)
                                         {
-                                            if (_drCP["pay_together"].ToString() == _payTogether && _id.ToString() != _drCP["id"].ToString())
+                                            if (_drCP["pay_together"].ToString() == _payTogether && _id.ToString() != _drCP["id"].ToString() && _drCP["Betalingsform"].ToString() == _dr["Betalingsform"].ToString() && IsSelectedAndOk(_drCP))
                                             {
                                                 Decimal _TempdecPrisFilBelob = (0).To2();
                                                 Decimal.TryParse(_drCP["PayBelobVAL"].ToString(), out _TempdecPrisFilBelob);
@@ -306,7 +304,7 @@ namespace Landaro.Shared_forms
                                                     _cContactMessage = _cContactMessage + "/" + _drCP["KreBilagsNr"].ToString();
                                             }
                                         }
-                                        sAmount = _decPrisFilBelob.ToString("###0.00");
+                                        sAmount = _decPrisFilBelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
                                         if (_cPrisFilDecimal != ",")
                                             sAmount = sAmount.Replace(",", _cPrisFilDecimal);
 
@@ -543,14 +541,14 @@ namespace Landaro.Shared_forms
                         // The file name uses the current culture's short date format and a counter
                         // that starts at 1. The counter goes up until the name is free, so an
                         // earlier file from the same day is never overwritten.
-                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId + "_" + DateTime.Today.ToShortDateString() + "_" + _iFile + ".dat";
+                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _iFile + ".dat";
                         if (File.Exists(_fileName))
                         {
                             while (File.Exists(_fileName))
                             {
                                 //Look for another file
                                 _iFile++;
-                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId + "_" + DateTime.Today.ToShortDateString() + "_" + _iFile + ".dat";
+                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + _iFile + ".dat";
                             }
                         }
                         if (merge_files(_fileName, _alstFiles))
@@ -567,6 +565,15 @@ namespace Landaro.Shared_forms
                 }
 			}
 			return _OK;
+		}
+
+		private static bool IsSelectedAndOk(DataRow _drRow)
+		{
+			bool bMake = false;
+			bool bOk = false;
+			bool.TryParse(_drRow["MakeThisCreditorLine"].ToString(), out bMake);
+			bool.TryParse(_drRow["MakeCreditorLineIsOk"].ToString(), out bOk);
+			return bMake && bOk;
 		}
 
 	}

@@ -47,9 +47,9 @@ namespace Landaro.Bank
                 string fromAcount = CreateBankAcount(tbPayFromRegno.Value.ToString(),
                     tbPayFromKonto.Value.ToString());
 
-                // Group numbers already written. A later line with a number in this list is
-                // skipped, because the first line of its group already carried the whole group's
-                // amount.
+                // Payment type and group number of the groups already written. A later line of the
+                // same type with a number in this list is skipped, because the first line of its
+                // group already carried the whole group's amount.
                 List<string> payTogethernr = new List<string>();
 
                 foreach (DataRow drCreditorLine in _dtCreditorLines.Rows)
@@ -77,7 +77,7 @@ namespace Landaro.Bank
                     {
                         foreach (string list_items in payTogethernr)
                         {
-                            if (pay_together == list_items)
+                            if (payType + "|" + pay_together == list_items)
                             {
                                 pay_together_ok = false;
                                 break;
@@ -194,11 +194,7 @@ namespace Landaro.Bank
                             }
                             if (creditorBankName.Length > 35)
                             {
-                                creditorBankName = parentRow["BankNavn"].ToString().Substring(0, 35);
-                            }
-                            else
-                            {
-                                creditorBankName = parentRow["BankNavn"].ToString();
+                                creditorBankName = creditorBankName.Substring(0, 35);
                             }
                             if (creditorBankAdr1.Length > 35)
                             {
@@ -222,7 +218,7 @@ namespace Landaro.Bank
 
                         /* POST_FIK_OCR_DATO */
                         DateTime payDate = DateTime.Today;
-                        DateTime.TryParse(drCreditorLine["PayDate"].ToString(), out payDate);
+                        if (!DateTime.TryParse(drCreditorLine["PayDate"].ToString(), out payDate)) payDate = DateTime.Today;
 
 
                         /* POST_FIK_OCR_VALUTA */
@@ -231,9 +227,9 @@ namespace Landaro.Bank
                         /* POST_FIK_OCR_BELØB */
                         decimal paybelob = 0.00M;
                         decimal.TryParse(drCreditorLine["PayBelobVAL"].ToString(), out paybelob);
-                        // Gives two decimals with no thousands separator, for example 1234.5
-                        // becomes "1234.50". The decimal mark comes from the current culture.
-                        string paybelobTostring = paybelob.ToString("###0.00");
+                        // Gives two decimals with no thousands separator and a comma as decimal
+                        // mark, for example 1234.5 becomes "1234,50".
+                        string paybelobTostring = paybelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
 
                         /* CREDITOR INDLAND */
                         string toAcountIndland = "";
@@ -252,9 +248,8 @@ namespace Landaro.Bank
                         {
                             /* Indland */
                             case 1:
-                                // The replacement only has an effect when the culture has already
-                                // written a comma. The padded amount is 15 characters, so "150.25"
-                                // gets nine leading zeros.
+                                // The comma is replaced by the chosen decimal mark. The padded amount
+                                // is 15 characters, so "150,25" gets nine leading zeros.
                                 if (lineSeparater != ",")
                                     paybelobTostring = paybelobTostring.Replace(",", lineSeparater);
                                 paybelobTostring = paybelobTostring.PadLeft(15, '0');
@@ -264,18 +259,18 @@ namespace Landaro.Bank
                                 toBankAccountNo = drCreditorLine["BankKontoNr"].ToString().PadLeft(10, '0');
                                 int.TryParse(drCreditorLine["id"].ToString(), out idCreditorLine);
 
-                                // For a grouped line, add every other line with the same group
-                                // number to this line's amount. The line's own id is compared as
+                                // For a grouped line, add every other selected, checked line of the
+                                // same payment type and group number to this line's amount. The line's own id is compared as
                                 // text so that it is not counted twice.
                                 if (pay_together != "")
                                 {
 
                                     /* summeer the creditor lines that have the same sammenkoeres nr */
-                                    payTogethernr.Add(pay_together);
+                                    payTogethernr.Add(payType + "|" + pay_together);
 
                                     foreach (DataRow drpay_together in _dtCreditorLines.Rows)
                                     {
-                                        if (drpay_together["pay_together"].ToString() == pay_together && idCreditorLine.ToString() != drpay_together["id"].ToString())
+                                        if (drpay_together["pay_together"].ToString() == pay_together && idCreditorLine.ToString() != drpay_together["id"].ToString() && drpay_together["Betalingsform"].ToString() == drCreditorLine["Betalingsform"].ToString() && IsSelectedAndOk(drpay_together))
                                         {
                                             decimal PayBelobVAL_h = 0.00M;
                                             decimal.TryParse(drpay_together["PayBelobVAL"].ToString(), out PayBelobVAL_h );
@@ -299,7 +294,7 @@ namespace Landaro.Bank
                                     }
                                     // The amount must be rebuilt from the summed decimal, because
                                     // the string made earlier holds only this line's amount.
-                                    paybelobTostring = paybelob.ToString("###0.00");
+                                    paybelobTostring = paybelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
 
                                     if (lineSeparater != ",")
                                         paybelobTostring = paybelobTostring.Replace(",", lineSeparater);
@@ -321,9 +316,9 @@ namespace Landaro.Bank
                                 dr["Felt3"] = ((payDate.Day <= 9) ? "0" + payDate.Day.ToString() : payDate.Day.ToString()) + ((payDate.Month <= 9) ? "0" + payDate.Month.ToString() : payDate.Month.ToString()) + payDate.Year.ToString();
                                 dr["Felt4"] = paybelobTostring;
                                 dr["Felt5"] = "N";
-                                // Domestic names are left-padded with spaces. The card payment
-                                // records below pad names on the right.
-                                dr["Felt6"] = creditorName20.PadLeft(20, ' ');
+                                // Domestic names are right-padded with spaces, as in the card
+                                // payment records below.
+                                dr["Felt6"] = creditorName20.PadRight(20, ' ');
                                 dr["Felt7"] = "N";
                                 // temp is always empty, so these fields come out as runs of blanks
                                 // of the given width.
@@ -358,11 +353,11 @@ namespace Landaro.Bank
                                 if (pay_together != "")
                                 {
                                     /* summeer the creditor lines that have the same sammenkoeres nr */
-                                    payTogethernr.Add(pay_together);
+                                    payTogethernr.Add(payType + "|" + pay_together);
 
                                     foreach (DataRow drpay_together in _dtCreditorLines.Rows)
                                     {
-                                        if (drpay_together["pay_together"].ToString() == pay_together && idCreditorLine.ToString() != drpay_together["id"].ToString())
+                                        if (drpay_together["pay_together"].ToString() == pay_together && idCreditorLine.ToString() != drpay_together["id"].ToString() && drpay_together["Betalingsform"].ToString() == drCreditorLine["Betalingsform"].ToString() && IsSelectedAndOk(drpay_together))
                                         {
                                             decimal PayBelobVAL_h = 0.00M;
                                             decimal.TryParse(drpay_together["PayBelobVAL"].ToString(), out PayBelobVAL_h);
@@ -379,7 +374,7 @@ namespace Landaro.Bank
 
                                         }
                                     }
-                                    paybelobTostring = paybelob.ToString("###0.00");
+                                    paybelobTostring = paybelob.ToString("###0.00", System.Globalization.CultureInfo.InvariantCulture).Replace(".", ",");
 
                                     if (lineSeparater != ",")
                                         paybelobTostring = paybelobTostring.Replace(",", lineSeparater);
@@ -689,7 +684,7 @@ namespace Landaro.Bank
                         // joined by plain concatenation. The date part uses the culture's short
                         // date format.
                         _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" +
-                            DateTime.Today.ToShortDateString() + "_" + paatstempFileNamesNumber + ".dat";
+                            DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + paatstempFileNamesNumber + ".dat";
 
                         if (File.Exists(_fileName))
                         {
@@ -699,7 +694,7 @@ namespace Landaro.Bank
                             {
                                 paatstempFileNamesNumber++;
                                 _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" +
-                                           DateTime.Today.ToShortDateString() + "_" + paatstempFileNamesNumber + ".dat";
+                                           DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + paatstempFileNamesNumber + ".dat";
                             }
 
                         }
@@ -1025,6 +1020,15 @@ namespace Landaro.Bank
             dt.Columns.Add(dc);
 
             return dt;
+        }
+
+        private static bool IsSelectedAndOk(DataRow _drRow)
+        {
+            bool bMake = false;
+            bool bOk = false;
+            bool.TryParse(_drRow["MakeThisCreditorLine"].ToString(), out bMake);
+            bool.TryParse(_drRow["MakeCreditorLineIsOk"].ToString(), out bOk);
+            return bMake && bOk;
         }
         #endregion Private Methods
     }
