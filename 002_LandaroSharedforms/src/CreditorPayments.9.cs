@@ -192,15 +192,11 @@ namespace Landaro.Shared_forms
                             }
 
 
-                            // Both branches read BankNavn from the creditor row again, so the
-                            // payment-line fallback chosen at line 110 does not survive this step.
+                            // The bank name chosen above is only cut to 35 characters, so the
+                            // payment-line fallback chosen at line 110 survives this step.
                             if (AfsModBankName.Length > 35)
                             {
-                                AfsModBankName = _rwCreditor["BankNavn"].ToString().Substring(0, 35);
-                            }
-                            else
-                            {
-                                AfsModBankName = _rwCreditor["BankNavn"].ToString();
+                                AfsModBankName = AfsModBankName.Substring(0, 35);
                             }
 
                             if (AfsModBankAdresse.Length > 35)
@@ -226,7 +222,10 @@ namespace Landaro.Shared_forms
                         #endregion
                         #region Værdi data
                         DateTime _PayDate = DateTime.Today;
-                        DateTime.TryParse(_rwKreditorLines["PayDate"].ToString(), out _PayDate);
+                        if (!DateTime.TryParse(_rwKreditorLines["PayDate"].ToString(), out _PayDate))
+                        {
+                            _PayDate = DateTime.Today;
+                        }
                         string _Valuta = _rwKreditorLines["Valuta"].ToString();
                         decimal _PayBelobVAL = 0; ;
                         decimal.TryParse(_rwKreditorLines["PayBelobVAL"].ToString(), out _PayBelobVAL);
@@ -250,6 +249,10 @@ namespace Landaro.Shared_forms
                         switch (Betalingsform)
                         {
                             case 1: // Dansk bankkonto
+                                if (Decimalpointtt != ".")
+                                {
+                                    _PayBelobVAL_1 = _PayBelobVAL_1.Replace(".", Decimalpointtt);
+                                }
                                 // Builds the receiver account from registration and account
                                 // numbers. Only the padded forms below are 4 and 10 digits wide.
                                 PayToBankAcount = CreateBankAcount(_rwKreditorLines["BankRegNr"].ToString(), _rwKreditorLines["BankKontoNr"].ToString());
@@ -285,8 +288,8 @@ namespace Landaro.Shared_forms
                                     // Re-formats the amount after summing, because the string
                                     // built at line 197 holds only this row's amount.
                                     _PayBelobVAL_1 = _PayBelobVAL.ToString("###0.00");
-                                    // The amount string is reformatted here only for grouped
-                                    // lines. A single line keeps the text from line 197.
+                                    // The amount string is reformatted here for grouped
+                                    // lines. A single line was reformatted at the start of this case.
                                     if (Decimalpointtt != ".")
                                     {
                                         _PayBelobVAL_1 = _PayBelobVAL_1.Replace(".", Decimalpointtt);
@@ -444,6 +447,10 @@ namespace Landaro.Shared_forms
                                     if (Decimalpointtt != ",")
                                     {
                                         _PayBelobVAL_1 = _PayBelobVAL_1.Replace(",", Decimalpointtt);
+                                    }
+                                    else
+                                    {
+                                        _PayBelobVAL_1 = _PayBelobVAL_1.Replace(".", Decimalpointtt);
                                     }
                                     // For a grouped line the amount is left-padded with zeros to
                                     // 14 characters. For example, "350.50" becomes
@@ -663,13 +670,13 @@ namespace Landaro.Shared_forms
                         // culture and a counter. The counter is raised from 1 until the name is
                         // unused, so earlier exports are never overwritten.
                         int deb = 1;
-                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + deb.ToString() + ".dat";
+                        _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + deb.ToString() + ".dat";
                         if (File.Exists(_fileName))
                         {
                             while (File.Exists(_fileName))
                             {
                                 deb++;
-                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString() + "_" + deb.ToString() + ".dat";
+                                _fileName = tbOutPutDir.Text + "B_" + GlobalVar.ActiveId.ToString() + "_" + DateTime.Today.ToShortDateString().Replace("/", "-") + "_" + deb.ToString() + ".dat";
                             }
                         }
                         // The temporary files are deleted only after a successful merge. A failed
