@@ -81,7 +81,7 @@ namespace Landaro.Shared_forms
                     #region ### Fill in grid
                     // The screen's free text wins. Otherwise the supplier row's "VortNr" is used
                     // as the text to the receiver.
-                    string sTextToReceiver = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString();
+                    string sTextToReceiver = tbTextToReceiver.Text != "" ? tbTextToReceiver.Text : gridDebitor.ActiveRow != null ? gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString() : "";
                     string sKreBilagsNr = gridPoster.ActiveRow.Cells["KreBilagsNr"].Value.ToString();
                     
                     #region ### CellVal
@@ -326,9 +326,9 @@ namespace Landaro.Shared_forms
                             gridPoster.ActiveRow.Cells["MakeThisCreditorLine"].Appearance.StyleResourceName = "GridStatus 3";
 
                             gridPoster.ActiveRow.Cells["PayBelobRV"].Appearance.StyleResourceName = "GridStatus 3";
-                            // Both RV and VAL take the single amount from the dialog, so they are
-                            // equal from here on.
-                            gridPoster.ActiveRow.Cells["PayBelobRV"].Value = dCellVal;
+                            // RV takes the dialog amount converted at Kurs, the same amount the
+                            // all-creditor total takes. VAL takes it unconverted.
+                            gridPoster.ActiveRow.Cells["PayBelobRV"].Value = dKurs == 100.0000m ? dCellVal : dCellVal * (dKurs / 100);
 
                             gridPoster.ActiveRow.Cells["PayBelobVAL"].Appearance.StyleResourceName = "GridStatus 3";
                             gridPoster.ActiveRow.Cells["PayBelobVAL"].Value = dCellVal;
@@ -492,15 +492,15 @@ namespace Landaro.Shared_forms
                                 gridPoster.ActiveRow.Cells["MakeThisCreditorLine"].Appearance.StyleResourceName = "GridStatus 3";
 
                                 gridPoster.ActiveRow.Cells["PayBelobRV"].Appearance.StyleResourceName = "GridStatus 3";
-                                // On correction only VAL takes the new amount from the dialog. RV
-                                // keeps the value it had before.
-                                gridPoster.ActiveRow.Cells["PayBelobRV"].Value = cellValRV;
+                                // On correction VAL takes the new amount from the dialog. RV
+                                // takes it converted at Kurs.
+                                gridPoster.ActiveRow.Cells["PayBelobRV"].Value = dKurs == 100.0000m ? dCellVal : dCellVal * (dKurs / 100);
 
                                 gridPoster.ActiveRow.Cells["PayBelobVAL"].Appearance.StyleResourceName = "GridStatus 3";
                                 gridPoster.ActiveRow.Cells["PayBelobVAL"].Value = dCellVal;
 
                                 gridPoster.ActiveRow.Cells["Betalingsform"].Value = crp.cbBetalingsform.Value;
-                                gridPoster.ActiveRow.Cells["PayBelobRV"].Value = cellValRV;
+                                gridPoster.ActiveRow.Cells["PayBelobRV"].Value = dKurs == 100.0000m ? dCellVal : dCellVal * (dKurs / 100);
                                 gridPoster.ActiveRow.Cells["PayText"].Value = crp.tbCreditorPayText.Value;
                                 gridPoster.ActiveRow.Cells["PayDate"].Value = crp.dtpPaymentDate.Value;
 
@@ -648,8 +648,7 @@ namespace Landaro.Shared_forms
                                     gridPoster.ActiveRow.Cells["MakeThisCreditorLine"].Appearance.StyleResourceName = "GridStatus 3";
 
                                     gridPoster.ActiveRow.Cells["PayBelobRV"].Appearance.StyleResourceName = "GridStatus 3";
-                                    // As in the branch above, RV keeps its old value and VAL takes
-                                    // the dialog amount.
+                                    // RV keeps its old value and VAL takes the dialog amount.
                                     gridPoster.ActiveRow.Cells["PayBelobRV"].Value = cellValRV;
 
                                     gridPoster.ActiveRow.Cells["PayBelobVAL"].Appearance.StyleResourceName = "GridStatus 3";

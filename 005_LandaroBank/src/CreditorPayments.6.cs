@@ -87,8 +87,8 @@ namespace Landaro.Bank
                     if (!_ChakedForPaytoMySelf)
                     {
                         // The text to the receiver falls back to the creditor's VortNr when the
-                        // text box is empty. This needs an active row in gridDebitor.
-                        string _payText = (tbTextToReceiver.Text != "") ? tbTextToReceiver.Text : gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString();
+                        // text box is empty, and is empty when gridDebitor has no active row.
+                        string _payText = (tbTextToReceiver.Text != "") ? tbTextToReceiver.Text : (gridDebitor.ActiveRow != null ? gridDebitor.ActiveRow.Cells["VortNr"].Value.ToString() : "");
                         string _creditorInvoiceNo = gridPoster.ActiveRow.Cells["KreBilagsNr"].Value.ToString();
 
                         _oldPayBelob = 0;
@@ -100,6 +100,7 @@ namespace Landaro.Bank
                         decimal _oldPayBelobAmount = 0;
                         decimal.TryParse(gridPoster.ActiveRow.Cells["UdlignetBelobRV"].Value.ToString(), out _oldPayBelobAmount);
                         _oldPayBelobAmount *= -1;
+                        if (_creditorTransferValueInForeignCurrencyRate != 100.00m) _oldPayBelobAmount = _oldPayBelobAmount * 100.00m / _creditorTransferValueInForeignCurrencyRate;
                         int _purchPostID = 0;
                         int.TryParse(gridPoster.ActiveRow.Cells["BilagsNr"].Value.ToString(), out _purchPostID);
 
