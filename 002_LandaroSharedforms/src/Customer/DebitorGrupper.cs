@@ -135,13 +135,15 @@ namespace Landaro.Shared_forms.Customer
                 // Refresh
                 GridGroups.Focus();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
 
                 _runWaitForm.SetLoaderText("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
                 _closeForm = true;
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorGrupper.cs GetListData (#FULL)", ex, "");
+                LandaroMessageBox.Show("Fejl ved indlæsning af data!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -195,9 +197,10 @@ namespace Landaro.Shared_forms.Customer
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorGrupper.cs GetDetailData (#FULL)", ex, "");
+                LandaroMessageBox.Show("Fejl ved indlæsning af data!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -325,8 +328,8 @@ namespace Landaro.Shared_forms.Customer
             // Whether or not a delete happened, the toolbar returns to browse mode and the list
             // tab is shown.
             ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = true;
-            ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true;
-            ultraToolbarsManager1.Tools["delete"].SharedProps.Enabled = true;
+            ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = GridGroups.Rows.Count > 0;
+            ultraToolbarsManager1.Tools["delete"].SharedProps.Enabled = GridGroups.Rows.Count > 0;
             ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
             ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
 
