@@ -220,11 +220,11 @@ namespace Landaro.Shared_forms.Customer
 
         private void tbx_ValueChanged(object sender, EventArgs e)
         {
-            // Only the "ePDFMail" editor reacts. The PDF invoice box follows whether tbCiffercheck
-            // has text, not the edited field itself; a null value there throws.
+            // Only the "ePDFMail" editor reacts. The PDF invoice box follows whether that field
+            // has text.
             if (sender.GetType() == typeof(Infragistics.Win.UltraWinEditors.UltraTextEditor) && ((Infragistics.Win.UltraWinEditors.UltraTextEditor)sender).Name == "ePDFMail")
             {
-                if (!string.IsNullOrEmpty(this.tbCiffercheck.Value.ToString()))
+                if (!string.IsNullOrEmpty(((Infragistics.Win.UltraWinEditors.UltraTextEditor)sender).Text))
                 {
                     this.ePDFFak.Checked = true;
                     return;
@@ -364,12 +364,11 @@ namespace Landaro.Shared_forms.Customer
                                 // but matches no branch below, so nothing happens.
                                 if (Landaro.Utilities.GlobalVar.PrintOutputTo > -1)
                                 {
-                                    // The 2001-01-01 date is a sentinel. TryParse overwrites it
-                                    // with DateTime.MinValue on failure, not with the sentinel, so
-                                    // the check below only catches a stored date that equals
-                                    // 2001-01-01.
+                                    // The 2001-01-01 date is a sentinel. A run date that does not
+                                    // parse is reset to the sentinel, so the check below skips it.
                                     DateTime dateTime = new DateTime(2001, 1, 1, 0, 0, 0, 0);
-                                    DateTime.TryParse(selectFromGridForm.gridValgFrom.ActiveRow.Cells["RunDate"].Value.ToString(), out dateTime);
+                                    if (!DateTime.TryParse(selectFromGridForm.gridValgFrom.ActiveRow.Cells["RunDate"].Value.ToString(), out dateTime))
+                                        dateTime = new DateTime(2001, 1, 1, 0, 0, 0, 0);
                                     int num2 = 0;
                                     int.TryParse(selectFromGridForm.gridValgFrom.ActiveRow.Cells["ReminderCode"].Value.ToString(), out num2);
                                     // These decimals are zero with two decimal places. A failed
@@ -452,8 +451,10 @@ namespace Landaro.Shared_forms.Customer
                                                         Landaro.Utilities.MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Gensend rykker", "Valgte rykker kunne ikke gensendes på " + this.eDebitorNr.Text, "GensendRykker", "DebitorKartotek", new Size(300, 200));
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex2)
                                                 {
+                                                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs buPrintRykker_Click (#RykkerPDF)", ex2, "");
+                                                    Landaro.Utilities.MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Gensend rykker", "Valgte rykker kunne ikke gensendes på " + this.eDebitorNr.Text, "GensendRykker", "DebitorKartotek", new Size(300, 200));
                                                 }
                                             }
                                         }
