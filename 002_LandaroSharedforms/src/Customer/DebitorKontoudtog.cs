@@ -304,11 +304,12 @@ namespace Landaro.Shared_forms.Customer
 
                     DateTime postForfaldsdato;
                     DateTime td30next;
-                    // An empty or unparsable due date becomes DateTime.MinValue. That always
-                    // passes the "due today or earlier" test, so the entry ends up in the over-120
-                    // bucket. GetData instead uses the entry date for the same case, so the two
-                    // sums can disagree.
-                    DateTime.TryParse(item["Forfaldsdato"].ToString(), out postForfaldsdato);
+                    // An empty or unparsable due date is replaced by the entry date, as GetData
+                    // does for the same case, so the two sums agree.
+                    if (!DateTime.TryParse(item["Forfaldsdato"].ToString(), out postForfaldsdato))
+                    {
+                        DateTime.TryParse(item["Dato"].ToString(), out postForfaldsdato);
+                    }
                     td30next = postForfaldsdato.AddDays(30);
                     td61 = postForfaldsdato.AddDays(60);
                     td91 = postForfaldsdato.AddDays(90);
@@ -647,6 +648,8 @@ namespace Landaro.Shared_forms.Customer
 
                 _runWaitForm = new WaitFormSmall();
                 _runWaitForm.Show();
+                try
+                {
                 _runWaitForm.SetLoaderText("Generere Kontoudtog udskrifter.");
                 bool is_first_print = true;
 				List<Tuple<string, string>> _utilBillList = new List<Tuple<string, string>>();
@@ -783,11 +786,14 @@ namespace Landaro.Shared_forms.Customer
 									}
 									// The continue statements skip the print fallback below once a
 									// valid address has been handled. An exception while building
-									// the PDF skips the customer without adding to any counter.
+									// the PDF skips the customer and is counted as an error.
 									continue;
 								}
 								catch
 								{
+									ERROR++;
+									error_str = item.Item1 + ": Kontoudtog kunne ikke dannes som PDF!";
+									error_msg = error_msg + error_str + "----------------------------------------" + "\n\r";
 									continue;
 								}
 							}
@@ -824,8 +830,17 @@ namespace Landaro.Shared_forms.Customer
 					}
 				}
 
-				_runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                }
+                catch
+                {
+                    Enabled = true;
+                    throw;
+                }
+                finally
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 // The total counts outcomes, PDF plus PRINT plus ERROR, not the number of
                 // customers ticked.
                 string str = "Der er samlet behandlet/udskrevet " + (PDF + PRINT + ERROR).ToString() + " bilag." + Environment.NewLine + Environment.NewLine + "KONTOUDTOG:" + Environment.NewLine + "Kontoudtog PDF-mail: " + PDF.ToString() + " stk." + Environment.NewLine + "Kontoudtog print: " + PRINT.ToString() + " stk." + Environment.NewLine + Environment.NewLine + "ERROR KONTOUDTOG:" + Environment.NewLine + "Kontoudtog Ikke udførte: " + ERROR.ToString() + " stk." + Environment.NewLine;
@@ -970,9 +985,8 @@ namespace Landaro.Shared_forms.Customer
                                 DateTime dato;
                                 DateTime.TryParse(_row["Dato"].ToString(), out dato);
                                 // The balance adds every entry, closed ones included.
-                                // Convert.ToDecimal on a DBNull value turns it into an empty
-                                // string, which throws.
-                                _debitorSaldo = _debitorSaldo + Convert.ToDecimal(_row["BelobRV"].ToString());
+                                // A DBNull amount counts as zero.
+                                _debitorSaldo = _debitorSaldo + (_row["BelobRV"] == DBNull.Value ? 0.00m : Convert.ToDecimal(_row["BelobRV"].ToString()));
 
                                 DateTime postForfaldsdato;
                                 DateTime.TryParse(_row["Forfaldsdato"].ToString(), out postForfaldsdato);
