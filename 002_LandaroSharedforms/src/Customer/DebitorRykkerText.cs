@@ -163,9 +163,9 @@ public class DebitorRykkerText : Form
 			{
 				if (text == "cancel")
 				{
-					// Cancel resets the toolbar and returns to the list tab, but leaves the group
-					// box in whatever enabled state Edit set.
+					// Cancel resets the toolbar and the group box and returns to the list tab.
 					DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bsDebRykkerText, _dsDebRykkerText, "DebRykkerText", 1, true, "id");
+					DbFunctionsAll.SetMemGroupEnable(gbRykkerText, "");
 					ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true;
 					ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
 					ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
