@@ -222,7 +222,11 @@ namespace Landaro.Shared_forms.Customer
                                     else
                                         MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Udskriv kontoudtog!", "Der findes ingen poster på " + eDebitorNr.Text + " i den angivet periode!", "Kontoudtog", "DebitorKartotek", new Size(300, 200));
                                 }
-                                catch { }
+                                catch (Exception mailEx)
+                                {
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs buPrintKontoudtog_Click (#Mail)", mailEx);
+                                    MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Udskriv kontoudtog!", "Kontoudtog for debitor " + eDebitorNr.Text + " kunne ikke dannes!", "Kontoudtog", "DebitorKartotek", new Size(300, 200));
+                                }
                             }
                             else
                             {
@@ -405,7 +409,11 @@ namespace Landaro.Shared_forms.Customer
                                     else
                                         MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Udskriv kontoudtog!", "Der findes ingen poster på " + eDebitorNr.Text + " i den angivet periode!", "Kontoudtog", "DebitorKartotek", new Size(300, 200));
                                 }
-                                catch { }
+                                catch (Exception mailEx)
+                                {
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs bu_external_account_statement_Click (#Mail)", mailEx);
+                                    MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Udskriv kontoudtog!", "Kontoudtog for debitor " + eDebitorNr.Text + " kunne ikke dannes!", "Kontoudtog", "DebitorKartotek", new Size(300, 200));
+                                }
                             }
                             else
                             {
@@ -428,6 +436,8 @@ namespace Landaro.Shared_forms.Customer
         /// </summary>
         private void bu_sales_specifics_Click(object sender, EventArgs e)
         {
+            if (gridDebitor.ActiveRow == null)
+                return;
             string cus_no = Convert.ToString(gridDebitor.ActiveRow.Cells["DebitorNr"].Value);
 
             SelectFromToDates frmFromTo = new SelectFromToDates();
@@ -462,6 +472,7 @@ namespace Landaro.Shared_forms.Customer
                     LandaroMessageBox.Show("Statistik på " + cus_no + " kunne ikke udskrives \nPrøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
+            frmFromTo.Dispose();
         }
 
         /// <summary>
@@ -569,6 +580,7 @@ namespace Landaro.Shared_forms.Customer
             // active. It opens modally.
             AddressesForm addressfrm = new AddressesForm(gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString(), "debitor", -1);
             addressfrm.ShowDialog();
+            addressfrm.Dispose();
         }
         private void BtnContacts_Click(object sender, EventArgs e)
         {
