@@ -241,6 +241,8 @@ namespace Landaro.Shared_forms.Customer
 
                 if (!useOwnDno)
                 {
+                    dt_deb.Clear();
+                    dr_deb = dt_deb.NewRow();
                     // Standard defaults are used when there is no template, or when inserting from
                     // the template did not return a positive result. The currency comes from the
                     // active company's standard currency.
