@@ -461,7 +461,7 @@ namespace Landaro.Shared_forms.Customer {
                                 int.TryParse(Convert.ToString(Debitor.id), out var debitor_id);
                                 string MobilId = Debitor.mobil_id;
                                 string DebitorNo = Debitor.DebitorNr;
-                                string VatNo = Debitor.DebitorNr;
+                                string VatNo = Debitor.SECVR;
                                 string Name = Debitor.Navn;
 
 
@@ -480,8 +480,8 @@ namespace Landaro.Shared_forms.Customer {
                                         if (customer == null && !string.IsNullOrEmpty(DebitorNo))
                                             customer = customers.Where(w => w.ErpNumber == DebitorNo).FirstOrDefault();
 
-                                        // VatNo holds the customer number, so this step compares
-                                        // the customer number with the app's CVR field.
+                                        // VatNo holds the customer's CVR number, so this step
+                                        // compares it with the app's CVR field.
                                         if (customer == null && !string.IsNullOrEmpty(VatNo))
                                             customer = customers.Where(w => w.Cvr == VatNo).FirstOrDefault();
 

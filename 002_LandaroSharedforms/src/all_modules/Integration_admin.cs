@@ -185,9 +185,9 @@ namespace Landaro.Shared_forms.all_modules
                 int.TryParse(Convert.ToString(item.id), out tempint);
                 var MobilId = item.mobil_id;
                 var DebitorNo = item.DebitorNr;
-                // The VAT number is taken from the customer number, so the Cvr match below
-                // compares app VAT numbers against the customer number.
-                var VatNo = item.DebitorNr;
+                // The VAT number is the customer's CVR number, which the Cvr match below compares
+                // with the app's VAT numbers.
+                var VatNo = item.SECVR;
                 var Name = item.Navn;
                 {
                     // The matching order runs from most to least specific: mobile id, then
