@@ -218,7 +218,7 @@ namespace Landaro.Shared_forms.Customer
         {
             // An empty customer number shows a desktop alert instead of opening the booked sales
             // list.
-            if (gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
+            if (gridDebitor.ActiveRow != null && gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
             {
                 // The second argument is passed as 0. The window opens non-modally in the MDI
                 // parent at the top left corner.
@@ -275,6 +275,7 @@ namespace Landaro.Shared_forms.Customer
                 _runWaitForm.SetLoaderText("Indlæser.. [ 'Fejl' ]");
                 _runWaitForm.CloseWaitForm(500);
                 _runWaitForm.Dispose();
+                return;
             }
             _runWaitForm.SetLoaderText("Indlæst");
             _runWaitForm.CloseWaitForm(500);
@@ -346,6 +347,7 @@ namespace Landaro.Shared_forms.Customer
                         // Both views are read-only for deletion (AllowDelete = false), so
                         // documents cannot be removed from the ledger view.
                         doc.ShowDialog();
+                        doc.Dispose();
                     }
                     else if (ThisDocType == "F")
                     {
@@ -357,6 +359,7 @@ namespace Landaro.Shared_forms.Customer
                             Prefix = ""
                         };
                         doc.ShowDialog();
+                        doc.Dispose();
                     }
 
                     // This runs after any of the branches, including types that opened no window,
