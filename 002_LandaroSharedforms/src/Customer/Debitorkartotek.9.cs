@@ -104,7 +104,7 @@ namespace Landaro.Shared_forms.Customer
                                     if (_dcs_list.Contains(_dc.ColumnName))
                                     {
                                         _ds_debitor_list.Tables["Debitor"].Rows[_ind_list][_dc.ColumnName] =
-                                            _dsdebitor.Tables["Debitor"].Rows[0][_dc.ColumnName];
+                                            _dsdebitor.Tables["Debitor"].Rows[_ind][_dc.ColumnName];
                                     }
                                 }
                             }
