@@ -396,6 +396,12 @@ namespace Landaro.Shared_forms.Customer
 		
         private void Debitorkartotek_Shown(object sender, EventArgs e)
         {
+            // A failed load closes the form here, once it has finished opening.
+            if (_closeForm)
+            {
+                Close();
+                return;
+            }
             try
             {
 

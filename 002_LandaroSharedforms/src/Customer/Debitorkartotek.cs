@@ -46,6 +46,7 @@ namespace Landaro.Shared_forms.Customer
         private bool form_refresh = false;
         private Utilities.active_status show_on_list;
         public Utilities.Loader.WaitFormSmall _runWaitForm;
+        private bool _closeForm = false;
         /// <summary>
         /// Each grid has two byte arrays, and all of them start empty rather than null.
         /// </summary>
@@ -387,14 +388,17 @@ namespace Landaro.Shared_forms.Customer
                         LoadFormData(conn.da);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // Any exception during loading is caught here. The wait form shows an error
                     // text, closes after the 1000 delay passed to CloseWaitForm, and is then
-                    // disposed. The exception itself is not rethrown, so the form stays open.
+                    // disposed. The error is logged and shown, and the form closes once it is shown.
                     _runWaitForm.SetLoaderText("Indlæser.. [ 'Fejl' ]");
                     _runWaitForm.CloseWaitForm(1000);
                     _runWaitForm.Dispose();
+                    Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Debitorkartotek.cs DebitorKartotek_Load (#FULL)", ex, "");
+                    MessageBox.Show(this, "Fejl ved indlæsning af debitor: " + ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _closeForm = true;
                 }
             }
         }
