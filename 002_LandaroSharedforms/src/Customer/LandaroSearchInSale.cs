@@ -524,14 +524,14 @@ namespace Landaro.Shared_forms.Customer
             band.Columns["DocTextLong"].Width = 150;
             band.Columns["DocTextLong"].Header.VisiblePosition = pos;
             band.Columns["DocTextLong"].Hidden = false;
-            band.Columns["DocTextLong"].Header.Caption = "Kort beskrivelse";
+            band.Columns["DocTextLong"].Header.Caption = "Lang beskrivelse";
             band.Columns["DocTextLong"].CellAppearance.TextHAlign = HAlign.Left;
 
             pos = pos + 1;
             band.Columns["DocTextShort"].Width = 200;
             band.Columns["DocTextShort"].Header.VisiblePosition = pos;
             band.Columns["DocTextShort"].Hidden = false;
-            band.Columns["DocTextShort"].Header.Caption = "Lang beskrivelse";
+            band.Columns["DocTextShort"].Header.Caption = "Kort beskrivelse";
             band.Columns["DocTextShort"].CellAppearance.TextHAlign = HAlign.Left;
 
             //DocHistory_Id
@@ -643,6 +643,7 @@ namespace Landaro.Shared_forms.Customer
                     // "7_Faktura_1001.pdf". The .pdf extension is always added.
                     string FileName = GlobalVar._CurrentUserId + "_" + _dsDocuments.Tables["DocHistory"].Rows[BsPos]["DocTextShort"].ToString() + ".pdf";
                     FileName = FileName.Replace(" ", "_");
+                    FileName = string.Join("_", FileName.Split(System.IO.Path.GetInvalidFileNameChars()));
 
                     // Rows without FileData cannot be written and show a message instead.
                     if (_dsDocuments.Tables["DocHistory"].Rows[BsPos]["FileData"] != DBNull.Value)
@@ -941,8 +942,10 @@ namespace Landaro.Shared_forms.Customer
             System.IO.FileInfo oF = new System.IO.FileInfo(sPath);
             Int64 iSize = oF.Length;
             // The length is cast to int, so this reads at most int.MaxValue bytes.
-            System.IO.BinaryReader br = new System.IO.BinaryReader(new System.IO.FileStream(sPath, System.IO.FileMode.Open, System.IO.FileAccess.Read));
-            return br.ReadBytes((int)iSize);
+            using (System.IO.BinaryReader br = new System.IO.BinaryReader(new System.IO.FileStream(sPath, System.IO.FileMode.Open, System.IO.FileAccess.Read)))
+            {
+                return br.ReadBytes((int)iSize);
+            }
             // tager en fil og konvetere til byte
         }
     }
