@@ -456,6 +456,8 @@ namespace Landaro.Shared_forms.Customer
         /// </summary>
         private void BtnSave_Click(object sender, EventArgs e)
         {
+            if (position <= 0 || CurrentItem.id == 0)
+                return;
             using (var DataContext = new LandaroPOSEntities(EF_Tools.ChangeConnStr("LandaroPOSEntities")))
             {
                 // The picker colour is the source of truth. The text box is overwritten to mirror
