@@ -61,7 +61,7 @@ namespace Landaro.Shared_forms.Customer
                     DateTime dt_Forfaldsdato;
                     if (!DateTime.TryParse(opslag_row["Forfaldsdato"].ToString(), out dt_Forfaldsdato))
                     {
-
+                        DateTime.TryParse(opslag_row["Dato"].ToString(), out dt_Forfaldsdato);
                     }
                     // Aging limits are due date +30, +60, +90 and +120 days. Example: due 1 March
                     // and today 15 May (75 days) falls in the third bucket.
@@ -299,7 +299,7 @@ namespace Landaro.Shared_forms.Customer
             band.Columns["ReminderCode"].Header.Caption = "Rykkerkode";
             band.Columns["ReminderCode"].Width = 70;
             band.Columns["ReminderCode"].Header.VisiblePosition = _grid_column_index;
-            band.Columns["ReminderCode"].CellDisplayStyle = CellDisplayStyle.CheckBox;
+            band.Columns["ReminderCode"].CellDisplayStyle = CellDisplayStyle.Default;
             band.Columns["ReminderCode"].Hidden = false;
             band.Columns["ReminderCode"].CellAppearance.TextHAlign = HAlign.Right;
 
@@ -311,8 +311,8 @@ namespace Landaro.Shared_forms.Customer
             band.Columns["LastReminder"].CellAppearance.TextHAlign = HAlign.Left;
 
             _grid_column_index++;
-            band.Columns["InterestAmount"].Style = ColumnStyle.CheckBox;
-            band.Columns["InterestAmount"].CellDisplayStyle = CellDisplayStyle.CheckBox;
+            band.Columns["InterestAmount"].Style = ColumnStyle.Double;
+            band.Columns["InterestAmount"].CellDisplayStyle = CellDisplayStyle.Default;
             band.Columns["InterestAmount"].Header.Caption = "Rente";
             band.Columns["InterestAmount"].CellActivation = Activation.AllowEdit;
             band.Columns["InterestAmount"].Width = 100;
