@@ -33,6 +33,8 @@ namespace Landaro.Tests
             Exec("DELETE FROM ImportDef WHERE Name = '" + Profile + "'");
             Exec("DELETE FROM KasseKladde WHERE KladdeId IN (SELECT id FROM KasseKladder WHERE Kladdenavn = '" + Profile + "')");
             Exec("DELETE FROM KasseKladder WHERE Kladdenavn = '" + Profile + "'");
+            Exec("DELETE FROM VALUTA WHERE Company = 1 AND Valuta = 'USD'");
+            GlobalVar.CurrencyList = null;
         }
 
         internal static System.Data.SqlClient.SqlParameter Xml(string name, System.Data.DataTable table)
@@ -121,6 +123,11 @@ namespace Landaro.Tests
         [Fact]
         public void The_statement_lines_left_open_become_lines_of_the_chosen_journal_against_the_bank_account() => JournalLinesWritten(null);
 
+        // The journal account kept in another currency: the line's amount in the company's currency is reckoned at that
+        // currency's rate (-35 at 690 is -241.50).
+        [Fact]
+        public void A_journal_line_on_an_account_in_another_currency_is_reckoned_at_its_rate() => JournalLinesWritten(null, "USD");
+
         // The journal lines are a plain list, which offers the grid no add row: a click just below the last line (where a
         // grid over a list that adds shows its add row), then one on line 1, leave the lines as they are to be written.
         [Fact]
@@ -135,7 +142,7 @@ namespace Landaro.Tests
 
         // "Opret kladde" goes to the journal-lines tab, where the journal and its account are chosen, "Vis kladde" shows the
         // statement lines left open, the user's clicks are made there, and "Opret kladde" writes the lines.
-        private static void JournalLinesWritten(Action<Landaro.Shared_forms.BankReconciliation> clicks)
+        private static void JournalLinesWritten(Action<Landaro.Shared_forms.BankReconciliation> clicks, string currency = null)
         {
             _ = MainFormHost.Main;
             CleanUp();
@@ -146,7 +153,10 @@ namespace Landaro.Tests
                 int profile = Setup(new object[] { day, "Husleje", -1250m });
                 int journal = Convert.ToInt32(Exec("INSERT INTO KasseKladder (Company, Kladdenavn, UserName, InUse, Standing, Keep, NummerSerieName, UdligningerPopup, valuta_col, dim_col)"
                     + " VALUES (1, '" + Profile + "', '', 0, 0, 0, 'Bilagsnr', 0, 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
-                Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType) VALUES (1, '" + Expense + "', 'Gebyrer 958', 'Resultatopgørelse', 'Konto')");
+                Exec("INSERT INTO FinansKonti (Company, KontoNr, Beskrivelse, Type, KontoType, Valuta) VALUES (1, '" + Expense + "', 'Gebyrer 958', 'Resultatopgørelse', 'Konto', @v)",
+                    new System.Data.SqlClient.SqlParameter("@v", (object)currency ?? DBNull.Value));
+                if (currency != null)
+                    Exec("INSERT INTO VALUTA (Company, Valuta, Kurs, Beskrivelse, VarePrisIValuta) VALUES (1, @c, 690, 'Dollar', 0)", new System.Data.SqlClient.SqlParameter("@c", currency));
                 System.IO.File.WriteAllText(file, day.ToString("yyyy-MM-dd") + ";Husleje;-1250\r\n" + day.AddDays(2).ToString("yyyy-MM-dd") + ";Gebyr;-35\r\n");
                 MainFormHost.Errors.Clear();
                 using (var form = Open(profile, file, day.AddDays(-9), day.AddDays(15)))
@@ -168,6 +178,7 @@ namespace Landaro.Tests
                 Assert.Equal("Gebyr|" + Expense + "|" + Account + "|" + day.AddDays(2).ToString("yyyy-MM-dd"),
                     Convert.ToString(Exec("SELECT Tekst + '|' + DKontoNr + '|' + Mkonto + '|' + CONVERT(varchar(10), Dato, 120) FROM KasseKladde WHERE KladdeId = " + journal)));
                 Assert.Equal(-35m, Convert.ToDecimal(Exec("SELECT Belob FROM KasseKladde WHERE KladdeId = " + journal)));
+                Assert.Equal(currency == null ? -35m : -241.5m, Convert.ToDecimal(Exec("SELECT BelobRV FROM KasseKladde WHERE KladdeId = " + journal)));
             }
             finally { System.IO.File.Delete(file); CleanUp(); }
         }
@@ -198,6 +209,36 @@ namespace Landaro.Tests
                     var fileLines = Field<System.ComponentModel.BindingList<Landaro.Shared_forms.BankReconciliation_Line>>(form, "SelectedFileItems");
                     Assert.Equal(paired[0].ReconciledId, fileLines.Single().ReconciledId);
                 }
+            }
+            finally { System.IO.File.Delete(file); CleanUp(); }
+        }
+
+        // A statement line and a posting ticked by hand whose amounts differ do not balance: the posting stays open.
+        [Fact]
+        public void A_posting_ticked_by_hand_against_a_statement_line_of_another_amount_is_not_saved_as_reconciled()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "bankafstemning-958.csv");
+            try
+            {
+                DateTime day = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 10);
+                int profile = Setup(new object[] { day, "Husleje", -1250m });
+                System.IO.File.WriteAllText(file, day.ToString("yyyy-MM-dd") + ";Gebyr;-35\r\n");
+                string reconciled = "SELECT Reconciled FROM Finansposter WHERE Company = 1 AND KontoNr = '" + Account + "' AND Tekst = 'Husleje'";
+                using (var form = Open(profile, file, day.AddDays(-9), day.AddDays(15)))
+                {
+                    var system = Field<UltraGrid>(form, "GridSystemList");
+                    var statement = Field<UltraGrid>(form, "GridFileList");
+                    SalesOrderJobTests.Click(system, system.Rows[0], "Selected");
+                    SalesOrderJobTests.Click(statement, statement.Rows[0], "Selected");
+                    Assert.Single(Field<System.Collections.IList>(form, "SelectedSystemItems"));
+                    Assert.Single(Field<System.Collections.IList>(form, "SelectedFileItems"));
+                    Call(form, "BtnReconcile_Click");
+                    for (int i = 0; i < 40 && Exec(reconciled) is DBNull; i++)
+                    { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                }
+                Assert.False(Exec(reconciled) as bool? ?? false);
             }
             finally { System.IO.File.Delete(file); CleanUp(); }
         }

@@ -110,5 +110,78 @@ namespace Landaro.Tests
                 check.Close();
             }
         }
+
+        [Fact]
+        public void Payment_method_remap_points_copied_customers_at_the_active_company_method_of_the_same_name()
+        {
+            // A customer copied from another company still holds that company's payment method id.
+            int source = Convert.ToInt32(Exec("INSERT INTO Companies (NAME) VALUES (N'DBC Kilde ApS'); SELECT SCOPE_IDENTITY()"));
+            int own = Convert.ToInt32(Exec("INSERT INTO DebIndbetal (Company, Navn) VALUES (1, N'DBC-Giro'); SELECT SCOPE_IDENTITY()"));
+            int copied = Convert.ToInt32(Exec("INSERT INTO DebIndbetal (Company, Navn) VALUES (@c, N'DBC-Giro'); SELECT SCOPE_IDENTITY()", new SqlParameter("@c", source)));
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Valuta, IndBetalingsId) VALUES (1, 'DBC-9004', 'Kopieret kunde', 1, 'DKK', @p)", new SqlParameter("@p", copied));
+            var check = OpenCheck();
+            try
+            {
+                ((Infragistics.Win.UltraWinEditors.UltraComboEditor)typeof(DataBase_check).GetField("CbCopyCompanyFromCompany", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).Value = source;
+
+                Click(check, "BtnChangePaymentMethod_Click");
+
+                Assert.Equal(own, Convert.ToInt32(Exec("SELECT IndBetalingsId FROM Debitor WHERE Company = 1 AND DebitorNr = 'DBC-9004'")));
+            }
+            finally
+            {
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'DBC-9004'; DELETE FROM DebIndbetal WHERE Navn = N'DBC-Giro'; DELETE FROM Companies WHERE id = @c", new SqlParameter("@c", source));
+                check.Close();
+            }
+        }
+
+        private static int WorkOrderWithoutNumber()
+        {
+            int head = Convert.ToInt32(Exec("INSERT INTO OPGHVD (Company, BilagsType, BilagsNr) VALUES (1, 0, 0); SELECT SCOPE_IDENTITY()"));
+            Exec("INSERT INTO OPGLIN (Company, BilagsType, BilagsNr, wo_head_id) VALUES (1, 0, 0, @h)", new SqlParameter("@h", head));
+            return head;
+        }
+
+        [Fact]
+        public void Numbering_work_orders_without_a_number_keeps_the_drawn_number_when_no_invoice_matches()
+        {
+            var check = OpenCheck();
+            int head = WorkOrderWithoutNumber();
+            try
+            {
+                Click(check, "ultraButton46_Click");
+
+                int number = Convert.ToInt32(Exec("SELECT BilagsNr FROM OPGHVD WHERE Id = @h", new SqlParameter("@h", head)));
+                Assert.True(number > 0);
+                Assert.Equal(number, Convert.ToInt32(Exec("SELECT BilagsNr FROM OPGLIN WHERE wo_head_id = @h", new SqlParameter("@h", head))));
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGLIN WHERE wo_head_id = @h; DELETE FROM OPGHVD WHERE Id = @h", new SqlParameter("@h", head));
+                check.Close();
+            }
+        }
+
+        [Fact]
+        public void Refilling_work_orders_from_a_customer_with_detail_invoices_marks_them_as_detail_invoices()
+        {
+            var check = OpenCheck();
+            int head = WorkOrderWithoutNumber();
+            try
+            {
+                Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active, DetailInvoice) VALUES (1, 'DBC-9003', 'Detaljekunde', 1, 'DKK', 1, 1, 1)");
+                ((Control)typeof(DataBase_check).GetField("ultraTextEditor2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).Text = "DBC-9003";
+
+                Click(check, "ultraButton47_Click");
+
+                Assert.Equal("DBC-9003", Convert.ToString(Exec("SELECT FakKundeNr FROM OPGHVD WHERE Id = @h", new SqlParameter("@h", head))));
+                Assert.False(Convert.ToBoolean(Exec("SELECT is_not_detail_invoice FROM OPGHVD WHERE Id = @h", new SqlParameter("@h", head))));
+            }
+            finally
+            {
+                Exec("DELETE FROM OPGLIN WHERE wo_head_id = @h; DELETE FROM OPGHVD WHERE Id = @h; DELETE FROM Debitor WHERE DebitorNr = 'DBC-9003'", new SqlParameter("@h", head));
+                check.Close();
+            }
+        }
     }
 }

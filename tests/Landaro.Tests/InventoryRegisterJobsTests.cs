@@ -233,6 +233,38 @@ namespace Landaro.Tests
             }
         }
 
+        // "Efterberegn styklister" with a bill of materials that has no product group: it is costed like any other.
+        [Fact]
+        public void Recalculating_bills_of_materials_costs_one_without_a_product_group()
+        {
+            _ = MainFormHost.Main;
+            MainFormHost.Errors.Clear();
+            const string clean = "DELETE FROM VareSamle WHERE SamleVareNr = 'BOM-918'; DELETE FROM Vare WHERE VareNr IN ('BOM-918', 'DEL-918')";
+            Exec(clean);
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, StdKost, StdSalg, is_active) VALUES (1, 'DEL-918', 1, 'Del', 0, 5, 6, 1)");
+            Exec("INSERT INTO Vare (Company, VareNr, Navn, VareType, StdKost, is_active) VALUES (1, 'BOM-918', 'Samlet', 5, 0, 1)");
+            Exec("INSERT INTO VareSamle (Company, SamleVareNr, VareNr, Navn, Antal, LinieNr) VALUES (1, 'BOM-918', 'DEL-918', 'Del', 2, 1)");
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is Landaro.Functions.Prompt_single_checkbox)) return false;
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                MainFormHost.Open<Form>("Inventory", "Efterberegn styklister", "", 3);
+
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(10m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = 'BOM-918'")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+                ProductTools.GetStaticProductsList(true);
+            }
+        }
+
         // "MPS Oversigt": the print prompt answered with the screen, the status question with "Åbne" (the open
         // production orders); the list report shows the open orders of the company.
         [Fact]

@@ -85,5 +85,60 @@ namespace Landaro.Tests
                 }
             }
         }
+
+        // "Debitorer": saving a customer whose stored app id and number the app doesn't hold updates the app's customer of
+        // its CVR number.
+        [Fact]
+        public void Saving_a_customer_unknown_to_the_app_by_id_and_number_updates_the_app_customer_of_its_CVR_number()
+        {
+            var main = MainFormHost.Main;
+            GlobalVar.ActiveStdMomsKode = DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            GlobalVar.FixedAccounts = null;
+            Exec("DELETE FROM Debitor WHERE DebitorNr = 'MS-D2'; INSERT INTO Debitor (Company, DebitorNr, Navn, Adresse1, PostNr, Bynavn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, Rykkerkode, is_active, mobil_id, SECVR)"
+                + " VALUES (1, 'MS-D2', 'Cvr Kunde', 'Servicevej 2', '8000', 'Aarhus', 1, 'DKK', 1, 1, 1, 0, 1, 'gone', '12345678');");
+            Functions.InMemoryLists.Customers(true);
+            object settings = Exec("SELECT settings FROM FIRMINFO WHERE Company = 1");
+            MainFormHost.Errors.Clear();
+            using (var api = new MobileApiService(ConfigurationManager.AppSettings["LandaroMobileApiUrl"]))
+            {
+                JObject company = api.Add("Companies", new { name = "Servicefirma" });
+                JObject department = api.Add("Departments", new { name = "Service", companyId = company["id"] });
+                JObject employee = api.Add("Employees", new { name = "Montør", departmentId = department["id"] });
+                JObject address = api.Add("Addresses", new { streetName = "Gammel vej 1", companyId = company["id"] });
+                JObject appCustomer = api.Add("Customers", new { fullName = "Kunde i appen", vatRegistrationNumber = "12345678", addressId = address["id"], companyId = company["id"] });
+                api.Account("montor@servicefirma.dk", "hemmelig", (string)employee["id"]);
+                api.Start();
+                System.Net.ServicePoint connections = System.Net.ServicePointManager.FindServicePoint(new Uri(api.Prefix));
+                int limit = connections.ConnectionLimit;
+                connections.ConnectionLimit = 100;
+                company_settings.set_settings(1);
+                company_settings.mobil_app_status = true;
+                company_settings.mobil_app_provider = "arkamobile";
+                company_settings.arkamobil_username = "montor@servicefirma.dk";
+                company_settings.arkamobil_password = "hemmelig";
+                company_settings.save_settings();
+                try
+                {
+                    using (var form = MainFormHost.Open<Shared_forms.Customer.Debitorkartotek>("Sales", "Debitorer", "", 1))
+                    {
+                        Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "MS-D2").Activate();
+                        foreach (string key in new[] { "edit", "save" })
+                            Call(form, "ultraToolbarsManager1_ToolClick", Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>(form, "ultraToolbarsManager1"),
+                                new Infragistics.Win.UltraWinToolbars.ToolClickEventArgs(new Infragistics.Win.UltraWinToolbars.ButtonTool(key)));
+                    }
+                    JObject customer = Assert.Single(api.Items("Customers"));
+                    Assert.Equal((string)appCustomer["id"], (string)customer["id"]);
+                    Assert.Equal("MS-D2", (string)customer["erpNumber"]);
+                    Assert.Equal((string)customer["id"], Convert.ToString(Exec("SELECT mobil_id FROM Debitor WHERE DebitorNr = 'MS-D2'")));
+                }
+                finally
+                {
+                    Exec("UPDATE FIRMINFO SET settings = @s WHERE Company = 1", new System.Data.SqlClient.SqlParameter("@s", settings));
+                    company_settings.set_settings(1);
+                    connections.ConnectionLimit = limit;
+                    Exec("DELETE FROM Debitor WHERE DebitorNr = 'MS-D2'");
+                }
+            }
+        }
     }
 }

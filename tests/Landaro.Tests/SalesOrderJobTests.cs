@@ -464,6 +464,8 @@ namespace Landaro.Tests
                     TypeCell(grid, "Antal", "1", Keys.Tab);
                     foreach (var column in new[] { "VareKøbsPris", "Pris", "RabatPct" }) Press(grid, Keys.Tab);
                     Assert.Equal(500m, Convert.ToDecimal(Exec("SELECT Ialt FROM FAKHVD_TMP WHERE id = @id", new SqlParameter("@id", id))));
+                    // The list's item line is stored with its item's group (PT-1's Gruppe 1).
+                    Assert.Equal(1, Convert.ToInt32(Exec("SELECT VareGruppe FROM FAKLIN_TMP WHERE FakHvd_id = @id AND VareNr = 'PT-1'", new SqlParameter("@id", id))));
                     Tool(form, "udlæs");
                     var orders = Field<UltraGrid>(form, "GridOrders");
                     orders.ActiveRow = orders.Rows.First(r => Convert.ToInt32(r.Cells["id"].Value) == id);

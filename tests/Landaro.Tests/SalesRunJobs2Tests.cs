@@ -157,6 +157,28 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; CleanUp(); setup.Dispose(); }
         }
 
+        // "Rente / rykker": an open entry without a due date is aged from its date when its customer's row is activated.
+        [Fact]
+        public void Interest_run_ages_an_open_entry_without_due_date_from_its_date()
+        {
+            Main();
+            var setup = new PostingTests();
+            try
+            {
+                Exec("INSERT INTO Debpost (Company, Dato, BilagsNr, Tekst, KontoNr, BelobRV, Valuta, BilagsType, Closed, UdlignetBelobRV, InterestAmount, ReminderCode)"
+                    + " VALUES (1, @d, 99203, 'Faktura', @k, 1000, 'DKK', 'F', 0, 0, 0, 0)",
+                    new SqlParameter("@d", DateTime.Today.AddDays(-50)), new SqlParameter("@k", Customer));
+                using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
+                {
+                    Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer).Activate();
+                    Assert.Equal(1000m, Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbSaldo31").Value));
+                    Assert.Equal(0m, Convert.ToDecimal(Field<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "tbSaldo120").Value));
+                }
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { CleanUp(); setup.Dispose(); }
+        }
+
         // Without a fee sales account in the fixed accounts the run can't book its fee: the screen says so and closes.
         [Fact]
         public void Interest_run_closes_at_its_start_without_a_fee_account()
