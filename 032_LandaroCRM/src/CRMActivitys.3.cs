@@ -105,15 +105,7 @@ namespace Landaro.CRM
 
                                     // The grid row of the added data row is activated, so a sorted
                                     // grid still puts the edits below on the new activity.
-                                    for (int i = 0; i < gridSales.Rows.Count; i++)
-                                    {
-                                        if (gridSales.Rows[i].ListObject is System.Data.DataRowView newRowView && newRowView.Row == Row)
-                                        {
-                                            gridSales.Rows[i].Activate();
-                                            gridSales.Rows[i].Selected = true;
-                                            break;
-                                        }
-                                    }
+                                    ActivateGridRow(Row);
                                     gridSales.Refresh();
 
                                     // Tab 1 holds the detail fields; the new row is edited there,
@@ -259,15 +251,7 @@ namespace Landaro.CRM
                                     }
                                     _dsCRMActivitys.Tables["CRMActivitys"].Rows.Add(Row);
 
-                                    for (int i = 0; i < gridSales.Rows.Count; i++)
-                                    {
-                                        if (gridSales.Rows[i].ListObject is System.Data.DataRowView newRowView && newRowView.Row == Row)
-                                        {
-                                            gridSales.Rows[i].Activate();
-                                            gridSales.Rows[i].Selected = true;
-                                            break;
-                                        }
-                                    }
+                                    ActivateGridRow(Row);
                                     gridSales.Refresh();
 
                                     if (tcSales.SelectedTab.Index != 1)
@@ -720,6 +704,22 @@ namespace Landaro.CRM
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CRMActivitys.cs ultraToolbarsManager1_ToolClick (#FULL)", fe, "");
             }
         } // ultraToolbarsManager1_ToolClick
+
+        /// <summary>
+        /// Activates and selects the grid row that shows the given data row.
+        /// </summary>
+        private void ActivateGridRow(System.Data.DataRow row)
+        {
+            for (int i = 0; i < gridSales.Rows.Count; i++)
+            {
+                if (gridSales.Rows[i].ListObject is System.Data.DataRowView rowView && rowView.Row == row)
+                {
+                    gridSales.Rows[i].Activate();
+                    gridSales.Rows[i].Selected = true;
+                    break;
+                }
+            }
+        }
 
     }
 }
