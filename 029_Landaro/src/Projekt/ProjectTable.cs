@@ -394,6 +394,8 @@ namespace Landaro.Projekt
                             else
                             {
                                 okToConvert = false;
+                                this._runWaitForm.CloseWaitForm(200);
+                                this._runWaitForm.Dispose();
                             }
                         }
                         else
@@ -435,18 +437,21 @@ namespace Landaro.Projekt
                                     try
                                     {
                                         // A description line is added only when the project has a
-                                        // description. If the description is empty and only the
-                                        // project number was requested, the text is set on the row
-                                        // but the row is never added, so no reference line
-                                        // appears.
+                                        // description. If the description is empty and the
+                                        // project number was requested, a line with only the
+                                        // project reference is added.
                                         if (tempDescription)
                                         {
                                             DataRow tempRow = tempInvLineDataTable.NewRow();
                                             tempRow["VareNr"] = "";
                                             tempRow["LineType"] = (int)InvoiceLineType.Description;
-                                            if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() != "")
+                                            if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() != "" || tempProjno)
                                             {
-                                                if (tempProjno)
+                                                if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() == "")
+                                                {
+                                                    tempRow["Tekst"] = "Ref. Projekt: " + projNr.ToString();
+                                                }
+                                                else if (tempProjno)
                                                 {
                                                     // Example: project 1024 with description "Tag" gives
                                                     // the text "Ref. Projekt: 1024", a newline, then
@@ -466,13 +471,6 @@ namespace Landaro.Projekt
                                                 tempRow["came_from"] = "PRO";
                                                 tempInvLineDataTable.Rows.Add(tempRow);
                                                 tempInvLineDataTable.AcceptChanges();
-                                            }
-                                            else
-                                            {
-                                                if (tempProjno)
-                                                {
-                                                    tempRow["Tekst"] = "Ref. Projekt: " + projNr.ToString();
-                                                }
                                             }
                                         }
                                         else if (tempProjno)
@@ -647,9 +645,13 @@ namespace Landaro.Projekt
                                             DataRow tempRow = tempInvLineDataTable.NewRow();
                                             tempRow["VareNr"] = "";
                                             tempRow["LineType"] = (int)InvoiceLineType.Description;
-                                            if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() != "")
+                                            if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() != "" || tempProjno)
                                             {
-                                                if (tempProjno)
+                                                if (tempProjHvdTable.Rows[0]["ProjBeskrivelse"].ToString() == "")
+                                                {
+                                                    tempRow["Tekst"] = "Ref. Projekt: " + projNr.ToString();
+                                                }
+                                                else if (tempProjno)
                                                 {
                                                     tempRow["Tekst"] = "Ref. Projekt: " + projNr.ToString() + Environment.NewLine + tempProjHvdTable.Rows[0]["ProjBeskrivelse"];
                                                 }
@@ -666,13 +668,6 @@ namespace Landaro.Projekt
                                                 tempRow["came_from"] = "PRO";
                                                 tempInvLineDataTable.Rows.Add(tempRow);
                                                 tempInvLineDataTable.AcceptChanges();
-                                            }
-                                            else
-                                            {
-                                                if (tempProjno)
-                                                {
-                                                    tempRow["Tekst"] = "Ref. Projekt: " + projNr.ToString();
-                                                }
                                             }
                                         }
                                         else if (tempProjno)
@@ -793,6 +788,11 @@ namespace Landaro.Projekt
                                     MessageBox.Show("Faktura kunne ikke oprettes!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
                             }
+                            else
+                            {
+                                this._runWaitForm.CloseWaitForm(200);
+                                this._runWaitForm.Dispose();
+                            }
                         }                     
                     }
                     // The dialog is disposed whether it was confirmed or cancelled. The values
@@ -835,7 +835,7 @@ namespace Landaro.Projekt
                     dialog.cbOpgaveType.DataSource = temptypeTable;
                     dialog.cbOpgaveType.DisplayMember = "name";
                     dialog.cbOpgaveType.ValueMember = "type_id";
-                    dialog.cbAnsvarlig.SelectedIndex = -1;
+                    dialog.cbOpgaveType.SelectedIndex = -1;
 
                     int tempDebProjLinId = 0;
                     // The budget lookup is keyed on the grid row's "id", which is the project
@@ -882,6 +882,7 @@ namespace Landaro.Projekt
                             MessageBox.Show("Arbejdsordre kunne ikke oprettes!", "Projekt -> Arbejdsordre", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
                     }
+                    dialog.Dispose();
                 }
             }
             else if (e.Tool.Key.ToLower() == "annuller")
