@@ -115,6 +115,8 @@ namespace Landaro.Functions
             {
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();
+                try
+                {
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
                 _runWaitForm.settext1("Indlæsning.. [ Varianttyper ]..", 500);
 
@@ -166,8 +168,12 @@ namespace Landaro.Functions
                 #region close 'waitform'
 
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
+                }
+                finally
+                {
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                }
 
                 #endregion
             }
@@ -263,8 +269,8 @@ namespace Landaro.Functions
 
                 case "add":
                     // The new row gets the active company, an empty name, this window's kind and
-                    // no parent. It is added to the table the grid is bound to, so it shows up as
-                    // the last grid row.
+                    // no parent. It is added to the table the grid is bound to, so it shows up in
+                    // the grid.
                     _row_new = _ds_category_type.Tables["variant_types"].NewRow();
 
                     _row_new["Company"] = GlobalVar.ActiveId;
@@ -274,10 +280,17 @@ namespace Landaro.Functions
 
                     _ds_category_type.Tables["variant_types"].Rows.Add(_row_new);
 
-                    // The new row is taken to be the last grid row. With an active sort or filter
-                    // it may sit elsewhere, and another row would be activated.
-                    grid_types.Rows[grid_types.Rows.Count - 1].Activate();
-                    grid_types.Rows[grid_types.Rows.Count - 1].Selected = true;
+                    // The grid row bound to the new row is looked up, since with an active sort
+                    // or filter it need not be the last grid row.
+                    foreach (UltraGridRow _grid_row in grid_types.Rows)
+                    {
+                        if (_grid_row.ListObject is DataRowView && ((DataRowView)_grid_row.ListObject).Row == _row_new)
+                        {
+                            _grid_row.Activate();
+                            _grid_row.Selected = true;
+                            break;
+                        }
+                    }
                     grid_types.Refresh();
 
                     //Activate Default tab
