@@ -41,7 +41,7 @@ namespace Landaro.Functions
                 int k = 0;
                 while (k <= (_Lines.Count) - 1)
                 {
-                    if ((!(_Lines[k].LinieType == 0)) || (!(_Lines[k].LinieType == 3)))
+                    if ((!(_Lines[k].LinieType == 0)) && (!(_Lines[k].LinieType == 3)))
                     {
                         _TotalAmount = _TotalAmount + (decimal) _Lines[k].Ialt;
                         _TotalTax = _TotalTax + (decimal) _Lines[k].AfgiftPrLine;
