@@ -94,8 +94,7 @@ namespace Landaro.Functions
 
                     q_TempProductData.Clear();
                     // Exactly one matching product row is required. With zero or several matches,
-                    // nothing is built and the method still goes on to the save steps with empty
-                    // tables.
+                    // a message is shown and false is returned.
                     q_TempProductData = db_products_func.get_product_by_product_no(_vareNummer, true, _conn.da);
                     if (q_TempProductData.Rows.Count == 1)
                     {
@@ -385,9 +384,9 @@ namespace Landaro.Functions
                                             q_newRow_inven2["item_number"] = _childVarenummer;
                                             q_newRow_inven2["posting_text"] = "Færdigmeld-stykliste [" + _vareNummer + "] " + _bilagsnr;
                                             q_newRow_inven2["location_id"] = _location_id;
-                                            // The line type follows the sign of the per-unit
-                                            // quantity, not the sign of the finished quantity.
-                                            q_newRow_inven2["line_type"] = _vareAntal > 0.00m ? 0 : 1;
+                                            // The line type follows the sign of the component's
+                                            // movement, as for the finished item.
+                                            q_newRow_inven2["line_type"] = _antalFardig * _vareAntal * -1.00m > 0.00m ? 1 : 0;
                                             q_newRow_inven2["line_status"] = 0;
                                             q_newRow_inven2["annex_no"] = _bilagsnr;
                                             q_newRow_inven2["currency"] = GlobalVar.ActiveStdValuta;
@@ -476,7 +475,7 @@ namespace Landaro.Functions
                                             q_newRow_inven2["item_number"] = _childVarenummer;
                                             q_newRow_inven2["posting_text"] = "Færdigmeld-stykliste [" + _vareNummer + "] " + _bilagsnr;
                                             q_newRow_inven2["location_id"] = _location_id;
-                                            q_newRow_inven2["line_type"] = _vareAntal > 0.00m ? 0 : 1;
+                                            q_newRow_inven2["line_type"] = _antalFardig * _vareAntal * -1.00m > 0.00m ? 1 : 0;
                                             q_newRow_inven2["line_status"] = 0;
                                             q_newRow_inven2["annex_no"] = _bilagsnr;
                                             q_newRow_inven2["currency"] = GlobalVar.ActiveStdValuta;
@@ -513,7 +512,7 @@ namespace Landaro.Functions
                                             {
                                                 decimal _vareKost_3 = 0.00m;
                                                 if (inventory_settings.product_complete_BOM_without_calc)
-                                                    decimal.TryParse(Convert.ToString(dr["StdKost"]), out _vareKost);
+                                                    decimal.TryParse(Convert.ToString(dr["StdKost"]), out _vareKost_3);
                                                 else
                                                     decimal.TryParse(q_DelProductData.Rows[0]["StdKost"].ToString(), out _vareKost_3);
 
@@ -576,6 +575,16 @@ namespace Landaro.Functions
                             #endregion
                         }
                     }
+                    else
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Landaro.Utilities.LandaroMessageBox.Show("FEJL: Varenummer: [" + _vareNummer + "]!!\n\n" +
+                            "-Findes ikke, eller er dobbelt oprettet? antal fundet: (" + q_TempProductData.Rows.Count.ToString() + ")\n\n" +
+                            "Kontakt Landaro Systemadministrator, for yderligere information!", "www.vendor.example",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return false;
+                    }
 
                     // Journal lines are written only when the finished item is stock-tracked.
                     // Component lines collected for a non-stock finished item are never used.
@@ -593,9 +602,8 @@ namespace Landaro.Functions
                         foreach (System.Data.DataRow dr in q_Sys_kladde.Rows)
                         {
 
-                            // A failure on one line is swallowed and the loop moves on to the
-                            // next. In that case i is not advanced, so the next line reuses the
-                            // same line number.
+                            // A failure on any line stops the completion before posting, and
+                            // false is returned.
                             try
                             {
                                 _DSaldo = 0.00m;
@@ -652,7 +660,12 @@ namespace Landaro.Functions
                             catch
                             {
                                 string crashAc = dr["TextBogf"].ToString();
-                                string crashSald = dr["Belob"].ToString();
+                                string crashSald = dr["Saldo"].ToString();
+                                _runWaitForm.CloseWaitForm(200);
+                                _runWaitForm.Dispose();
+                                Landaro.Utilities.LandaroMessageBox.Show("Varen kunne ikke færdigmeldes!\nFejl ved tilføjelse til systemkladden.\n" +
+                                    "Kontakt Landaro Systemadministrator!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return false;
                             }
                         }
                         #endregion
@@ -731,6 +744,7 @@ namespace Landaro.Functions
                                 string tempDelAc = "";
                                 tempDelAc = q_inven_transactions_insert.Rows[j]["item_number"].ToString();
                                 q_inven_transactions_insert.Rows[j]["trans_akt"] = _transAkt;
+                                q_inven_transactions_insert.Rows[j]["identification_id"] = _transID;
                                 q_inven_transactions_insert.AcceptChanges();
 
                                 _updateResult = ToolLib.DbFunctionsAll.DoInsertTA(q_inven_transactions_insert, j, 1, true,
