@@ -162,25 +162,26 @@ namespace Landaro.Functions
                 {
                     while (_SQlRd.Read() == true)
                     {
-                        // SUM returns NULL when no line matches, and GetDecimal then throws; the
-                        // catch logs it and the method returns 0.
+                        // SUM returns NULL when no line matches; the balance then stays 0.
+                        if (_SQlRd.IsDBNull(_SQlRd.GetOrdinal("Balance")))
+                        {
+                            continue;
+                        }
                         _Temp = _SQlRd.GetDecimal(_SQlRd.GetOrdinal("Balance")).ToString();
                         // The value is turned into text and parsed back; if parsing fails,
                         // TryParse sets _DBBalance to 0.
                         decimal.TryParse(_Temp, out _DBBalance);
                     }
                 }
-                // Returns 0 when nothing was read; a real zero balance and a failed query give the
-                // same result.
+                // Returns 0 when nothing was read.
                 return _DBBalance;
             }
             catch (Exception ex)
             {
                 _LogFile.WriteToErrorFile("Get Kladde Balance: " + ex.Message);
                 _LogFile.WriteToErrorFile(SQlCmd.CommandText);
-                // Errors are logged and swallowed, so callers always get a decimal and cannot tell
-                // a failure from a zero total.
-                return _DBBalance;
+                // Errors are logged and passed on, so callers can tell a failure from a zero total.
+                throw;
             }
             finally
             {
