@@ -47,12 +47,14 @@ namespace Landaro.Functions
                 KreditorPost entityKreditor = new KreditorPost();
                 Medarbejderpost entityMedarbejder = new Medarbejderpost();
 
-                // The journal is read once. Rows added to it after this point are not posted in
-                // this run.
-                DataTable tableSysKladde = DBSysKladdeFunc.GetSysKladde();
+                DataTable tableSysKladde;
 
                 try
                 {
+                    // The journal is read once. Rows added to it after this point are not posted in
+                    // this run.
+                    tableSysKladde = DBSysKladdeFunc.GetSysKladde();
+
                     // The transaction number is fetched inside the try block, so a failure here
                     // also ends in the catch path and a false return. Every posting in this run
                     // gets this same number.
@@ -106,10 +108,10 @@ namespace Landaro.Functions
                                         // The split uses a fixed 25 % rate whatever the rest of
                                         // the VAT code says. The gross amount is taken to already
                                         // include VAT.
-                                        double Basis = dBelob / 1.25;
-                                        // Basis * 25 / 100 equals dBelob - Basis up to double
-                                        // rounding. For example, 125 gives 100 and 25.
-                                        double VatAmount = Basis * 25 / 100;
+                                        double Basis = Math.Round(dBelob / 1.25, 2);
+                                        // VatAmount is the rest of dBelob after Basis, so the two
+                                        // add up to the gross amount. For example, 125 gives 100 and 25.
+                                        double VatAmount = Math.Round(dBelob - Basis, 2);
 
                                         // The net part is cast back to decimal after it has been
                                         // computed in double. The RV amount is the double result
@@ -164,8 +166,8 @@ namespace Landaro.Functions
                                         double dBelob = Convert.ToDouble((decimal)tableSysKladde.Rows[i]["Belob"]);
                                         // Same split as the outgoing branch. For example, Belob
                                         // 250 gives Basis 200 and VatAmount 50.
-                                        double Basis = dBelob / 1.25;
-                                        double VatAmount = Basis * 25 / 100;
+                                        double Basis = Math.Round(dBelob / 1.25, 2);
+                                        double VatAmount = Math.Round(dBelob - Basis, 2);
 
                                         entity.BelobRV = (decimal)(Basis) * (decimal)kurs;
                                         entity.BelobVAL = (decimal)(Basis);
