@@ -31,7 +31,7 @@ namespace Landaro.Functions
                 byte[] data = null;
             // Images take the scaling path, which never touches isLocked. For them only the
             // IsFileLocked result above decides the branch below.
-            if (document_type == "BMP" || document_type == "JPG" || document_type == "JPEG" || document_type == "GIF" || document_type == "PNG") data = ScaleImage(file_sPath).ToArray();
+            if (document_type == "BMP" || document_type == "JPG" || document_type == "JPEG" || document_type == "GIF" || document_type == "PNG") { if (isLocked == false) data = ScaleImage(file_sPath).ToArray(); }
             else data = File_to_byte(file_sPath, ref isLocked);
             // isLocked can also have been set by File_to_byte if reading failed after the first
             // check passed.
@@ -64,8 +64,9 @@ namespace Landaro.Functions
             }
             else
             {
-                // ret is still true, so this path also returns true. _newDoc is not assigned here.
+                // ret is set to false, so this path returns false. _newDoc is not assigned here.
                 System.Windows.Forms.MessageBox.Show(fileName + " er åbnet fra et andet program", "Error");
+                ret = false;
                 return ret;
             }
         }
@@ -77,9 +78,9 @@ namespace Landaro.Functions
 
             try
             {
-                // Asking for ReadWrite with FileShare.None fails while any other handle is open. A
+                // Asking for Read with FileShare.None fails while any other handle is open. A
                 // missing file also throws an IOException, so it is reported as locked too.
-                stream = file.Open(FileMode.Open, FileAccess.ReadWrite, FileShare.None);
+                stream = file.Open(FileMode.Open, FileAccess.Read, FileShare.None);
             }
             catch (IOException)
             {
@@ -206,7 +207,7 @@ namespace Landaro.Functions
             int maxFileSize = 2097152;
             using (MemoryStream memoryStream = new MemoryStream())
             {
-                using (FileStream fileStream = new FileStream(file_sPath, FileMode.Open))
+                using (FileStream fileStream = new FileStream(file_sPath, FileMode.Open, FileAccess.Read))
                 {
                     Bitmap image = (Bitmap)Bitmap.FromStream(fileStream);
                     // Quality stays at 100 on every pass, so the size only shrinks by reducing
@@ -225,9 +226,12 @@ namespace Landaro.Functions
                         // would be appended and the length could never fall below the limit.
                         memoryStream.SetLength(0);
 
-                        image = ScaleImage(image, q);
+                        Bitmap scaled = ScaleImage(image, q);
+                        image.Dispose();
+                        image = scaled;
                         SaveTemporary(image, memoryStream, 100, file_sPath);
                     }
+                    image.Dispose();
                     // The stream is disposed when the usings end. The caller uses ToArray, which
                     // still returns the buffered bytes after a MemoryStream is closed.
                     return memoryStream;
