@@ -34,12 +34,15 @@ namespace Landaro.Functions
 
             try
             {
-                // Passing false ends tracking without rollback; this is the commit path.
-                Landaro.Utilities.GlobalVar.disConnectTracking(false);
+                // Passing false ends tracking without rollback; this is the commit path. It reports a
+                // failed commit as false, which is passed on as an exception.
+                if (!Landaro.Utilities.GlobalVar.disConnectTracking(false))
+                    throw new Exception("Commit failed");
             }
             catch (Exception ex)
             {
                 mLog.WriteToErrorFile("Commit Transactions: " + ex.Message);
+                throw;
             }
         }
 

@@ -41,13 +41,16 @@ namespace Landaro.Utilities
 
             try
             {
-                // False here means commit, and RollBackTracking passes true.
-                GlobalVar.disConnectTracking(false);
+                // False here means commit, and RollBackTracking passes true. A failed commit
+                // returns false, which is passed on as an exception.
+                if (!GlobalVar.disConnectTracking(false))
+                    throw new Exception("Commit failed");
             }
             catch (Exception ex)
             {
 
                 log.WriteToErrorFile("Commit Transactions: " + ex.Message);
+                throw;
             }
         }
 

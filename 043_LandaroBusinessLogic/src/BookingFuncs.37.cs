@@ -524,8 +524,8 @@ namespace Landaro.BusinessLogic
         }
 
         /// <summary>
-        /// disConnectTracking(false) commits and closes the tracking connection. Errors are logged,
-        /// not thrown.
+        /// disConnectTracking(false) commits and closes the tracking connection. Errors, and a
+        /// failed commit, are logged and thrown.
         /// </summary>
         public static void CommitTransAction()
         {
@@ -533,11 +533,13 @@ namespace Landaro.BusinessLogic
 
             try
             {
-                GlobalVar.disConnectTracking(false);
+                if (!GlobalVar.disConnectTracking(false))
+                    throw new Exception("Commit failed");
             }
             catch (Exception ex)
             {
                 x.WriteToErrorFile("Commit Transactions: " + ex.Message);
+                throw;
             }
         }
 
