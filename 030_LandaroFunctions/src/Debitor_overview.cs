@@ -94,6 +94,18 @@ namespace Landaro.Functions
                     tc_Debitor_overview.Tabs[1].Visible = false;
 
                     _dtHoved = DBSalgsbilagFunc.get_all_fakhvd_tmp_by_debitor_no(Debitor_no);
+
+                    _sumCostPrice_total = 0.00M;
+                    _sumDebitorPrice_total = 0.00M;
+
+                    _sumDebitorPrice_material = 0.00M;
+                    _sumCostPrice_material = 0.00M;
+
+                    _sumDebitorPrice_service = 0.00M;
+                    _sumCostPrice_service = 0.00M;
+
+                    _sumDebitorPrice_hours = 0.00M;
+                    _sumCostPrice_hours = 0.00M;
                     foreach (DataRow rowFakHvd in _dtHoved.Rows)
                     {
                         Int32.TryParse(Convert.ToString(rowFakHvd["id"]), out int fakhvd_id);
@@ -103,18 +115,6 @@ namespace Landaro.Functions
 
                         add_columns(_dtLinjer);
                         
-                        _sumCostPrice_total = 0.00M;
-                        _sumDebitorPrice_total = 0.00M;
-
-                        _sumDebitorPrice_material = 0.00M;
-                        _sumCostPrice_material = 0.00M;
-
-                        _sumDebitorPrice_service = 0.00M;
-                        _sumCostPrice_service = 0.00M;
-
-                        _sumDebitorPrice_hours = 0.00M;
-                        _sumCostPrice_hours = 0.00M;
-
                         // Runs before the item-type correction below, so it sees the line types as
                         // they came from the database. The sums further down read
                         // line_cost_amount, which must be filled by this call or it stays at its
@@ -137,10 +137,9 @@ namespace Landaro.Functions
                             }
 
                             DataRow drVareUpdate = null;
-                            // The item number is placed straight into the filter text, so a quote
-                            // character in VareNr breaks the expression and throws. Only the first
-                            // match is used.
-                            var vareUpdateRow = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + drLinie["VareNr"].ToString() + "'");
+                            // The item number is placed into the filter text with any quote
+                            // characters doubled. Only the first match is used.
+                            var vareUpdateRow = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + drLinie["VareNr"].ToString().Replace("'", "''") + "'");
                             if(vareUpdateRow.Length>0)
                             {
                                 drVareUpdate = vareUpdateRow[0];
