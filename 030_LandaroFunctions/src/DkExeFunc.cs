@@ -447,12 +447,13 @@ namespace Landaro.Functions
             bool fileExists = fi.Exists;
             if (fileExists)
             {
+                XmlTextReader xmlReader = null;
                 try
                 {
                     DataRow ndr = dtbl.NewRow();
                     String cat = "";
 
-                    XmlTextReader xmlReader = new XmlTextReader(@"C:\DKEXE\DKEXE.xml");
+                    xmlReader = new XmlTextReader(@"C:\DKEXE\DKEXE.xml");
                     xmlReader.XmlResolver = null;
 
                     while (xmlReader.Read())
@@ -488,6 +489,7 @@ namespace Landaro.Functions
                 }
                 catch
                 {
+                    if (xmlReader != null) xmlReader.Close();
                     dtbl.Rows.Clear();
                 }
             }
