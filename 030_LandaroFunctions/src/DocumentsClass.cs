@@ -78,6 +78,8 @@ namespace Landaro.Functions
                         _documentData = ScaleImage(file_sPath).ToArray();
                     else
                         _documentData = File_to_byte(file_sPath, ref isLocked);
+                    if (isLocked)
+                        return false;
 
                     _newDoc = new DocumentsEntities();
                     _newDoc.company = GlobalVar.ActiveId;
@@ -109,9 +111,7 @@ namespace Landaro.Functions
             else
             {
                 LandaroMessageBox.Show(_fileName + " er åbnet fra et andet program", "Error");
-                // isLocked is true here, so the caller gets true in both the locked and the
-                // attached case.
-                return isLocked;
+                return false;
             }
 
 
@@ -233,14 +233,16 @@ namespace Landaro.Functions
                 long numBytes = fInfo.Length;
 
                 //Open FileStream to read file
-                FileStream fStream = new FileStream(sPath, FileMode.Open, FileAccess.Read);
+                using (FileStream fStream = new FileStream(sPath, FileMode.Open, FileAccess.Read))
 
                 //Use BinaryReader to read file stream into byte array.
-                BinaryReader br = new BinaryReader(fStream);
+                using (BinaryReader br = new BinaryReader(fStream))
+                {
 
                 //When you use BinaryReader, you need to supply number of bytes to read from file.
                 //In this case we want to read entire file. So supplying total number of bytes.
                 data = br.ReadBytes((int)numBytes);
+                }
                 isLocked = false;
             }
             catch (IOException)
@@ -268,10 +270,12 @@ namespace Landaro.Functions
             using (MemoryStream inStream = new MemoryStream())
             {
 
-                using (FileStream fs = new FileStream(file_sPath, FileMode.Open))
+                using (FileStream fs = new FileStream(file_sPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
 
                     Bitmap image = (Bitmap)Image.FromStream(fs);
+                    try
+                    {
                     
                     // The first encode uses the original size at quality 100. Scaling happens only
                     // if that result is over the limit.
@@ -288,7 +292,9 @@ namespace Landaro.Functions
                         // Clears the buffer so the next encode replaces the oversized one instead
                         // of being appended to it.
                         inStream.SetLength(0);
-                        image = ScaleImage(image, scale);
+                        Bitmap scaled = ScaleImage(image, scale);
+                        image.Dispose();
+                        image = scaled;
 
                         SaveTemporary(image, inStream, 100, file_sPath);
                     }
@@ -297,6 +303,11 @@ namespace Landaro.Functions
                     // callers may only rely on calls that still work after disposal, such as
                     // ToArray.
                     return inStream;
+                    }
+                    finally
+                    {
+                        image.Dispose();
+                    }
 
                 }
 
