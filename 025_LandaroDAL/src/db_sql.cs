@@ -24,12 +24,13 @@ namespace Landaro.DAL
             return dt;
         }
 
-        // Rækkerne sorteret efter orderBy (fx "Dato ASC"); tom orderBy beholder forespørgslens orden.
+        // Rækkerne sorteret efter orderBy (fx "Dato ASC" eller "Debpost.Dato", hvor tabelnavnet foran kolonnen
+        // falder bort); tom orderBy beholder forespørgslens orden.
         internal static DataTable sorted(DataTable dt, string orderBy)
         {
             if (string.IsNullOrEmpty(orderBy))
                 return dt;
-            dt.DefaultView.Sort = orderBy;
+            dt.DefaultView.Sort = System.Text.RegularExpressions.Regex.Replace(orderBy, @"\b\w+\.", "");
             return dt.DefaultView.ToTable();
         }
 

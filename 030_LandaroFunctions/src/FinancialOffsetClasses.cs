@@ -603,6 +603,7 @@ namespace Landaro.Functions
 
 
                         SqlTracking.StartTracking();
+                        bool diffCommitted = false;
                         try
                         {
                             string newVLedgerNo = "";
@@ -618,6 +619,7 @@ namespace Landaro.Functions
                                 if (GlobalFunctionsFunc.book_exchange_diff(seqNo, amountDiff, RestAmount, Art_Diff, ref newVLedgerNo, account_no, book_text, sGlobPosCurrency, sGlobPosCrLedgerAccount, ldRoundingAccount, DiffPosTypeBook, my.da))
                                 {
                                     SqlTracking.CommitTransAction();
+                                    diffCommitted = true;
 
                                     // Nu kan udligning udføres, efter at kursdifference er bogført !
                                     long retka = 0;
@@ -675,11 +677,15 @@ namespace Landaro.Functions
                                 else
                                     SqlTracking.RollBackTracking();
                             }
+                            else
+                                SqlTracking.RollBackTracking();
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            SqlTracking.RollBackTracking();
+                            if (!diffCommitted)
+                                SqlTracking.RollBackTracking();
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2021.cs do_udlign_LookingForCounterEntry (#auto_udlign)", ex, "");
                         }
                     }
 
@@ -813,7 +819,7 @@ namespace Landaro.Functions
                 {
                     DataTable dtPosts = new DataTable();
                     if (_UdligningsType == UdligningsPostType.Debitor)
-                        dtPosts = db_debitorpost_func.get_debitor_posts_open(account_no, false, my.da);
+                        dtPosts = db_debitorpost_func.get_debitor_posts_open(account_no, false, OrderBy, my.da);
                     else if (_UdligningsType == UdligningsPostType.Kreditor)
                         dtPosts = db_creditorpost_func.get_creditor_post_open(account_no, false, OrderBy, my.da);
 
@@ -1065,7 +1071,7 @@ namespace Landaro.Functions
 
                                 if (subset.Count > 1)
                                 {
-                                    do_udlign_LookingForCounterEntry(_dtOffsets, account_no, subset, _UdligningsType, false, 0);
+                                    do_udlign_LookingForCounterEntry(_dtOffsets, account_no, with_currency_amounts(subset, dtPosts), _UdligningsType, false, 0);
 
                                     foreach (Tuple<DateTime, int, decimal, decimal> zw in subset)
                                     {
@@ -1152,7 +1158,7 @@ namespace Landaro.Functions
                             // continue recursion to add more values
                             var possibleValuesLeft = PossibleValueList
                                 .Take(i)
-                                .Where(n => n.Item3 <= amount)
+                                .Where(n => _UdligningsType == UdligningsPostType.Debitor ? n.Item3 >= amount : n.Item3 <= amount)
                                 .ToList();
 
                             if (possibleValuesLeft.Count() > 0)
@@ -1168,6 +1174,20 @@ namespace Landaro.Functions
 
 
         public static decimal amount_org = 0.00m;
+
+        private static List<Tuple<DateTime, int, decimal, decimal>> with_currency_amounts(List<Tuple<DateTime, int, decimal, decimal>> _list, DataTable dtPosts)
+        {
+            var result = new List<Tuple<DateTime, int, decimal, decimal>>();
+            foreach (Tuple<DateTime, int, decimal, decimal> tu in _list)
+            {
+                decimal BelobVAL = 0;
+                DataRow[] rows = dtPosts.Select("id = " + tu.Item2);
+                if (rows.Length > 0)
+                    decimal.TryParse(rows[0]["BelobVAL"].ToString(), out BelobVAL);
+                result.Add(new Tuple<DateTime, int, decimal, decimal>(tu.Item1, tu.Item2, tu.Item3, BelobVAL));
+            }
+            return result;
+        }
 
         /// <summary>
         /// Variant of GetCombinations that walks the list from its end and yields the shared List
@@ -1434,7 +1454,7 @@ namespace Landaro.Functions
                                     // BookDiff is true, so the leftover difference is booked
                                     // before the entries are closed. If it is zero, the entries
                                     // are closed directly instead.
-                                    do_udlign_LookingForCounterEntry(_dtOffsets, account_no, subset, _UdligningsType, true, AmountRemaining);
+                                    do_udlign_LookingForCounterEntry(_dtOffsets, account_no, with_currency_amounts(subset, dtPosts), _UdligningsType, true, AmountRemaining);
                                     // The matched entries are removed from FullList so later
                                     // searches cannot use them again.
                                     foreach (Tuple<DateTime, int, decimal, decimal> zw in subset)
@@ -1497,7 +1517,7 @@ namespace Landaro.Functions
 
                     if (_UdligningsType == UdligningsPostType.Kreditor)
                     {
-                        amountRemains_ok = PossibleValueList[i].Item3 <= amountRemains;
+                        amountRemains_ok = amountRemains + PossibleValueList[i].Item3 > -1.00m;
 
                         // For creditors the remainder starts positive and shrinks as negative
                         // entries are added; once it drops below 1, no further candidate is taken.
@@ -1510,7 +1530,7 @@ namespace Landaro.Functions
                     else if (_UdligningsType == UdligningsPostType.Debitor)
                     {
 
-                        amountRemains_ok = PossibleValueList[i].Item3 >= amountRemains;
+                        amountRemains_ok = amountRemains + PossibleValueList[i].Item3 < 1.00m;
 
                         // Mirror rule for debtors, where the remainder starts negative: once it
                         // rises above 1, the loop stops.
