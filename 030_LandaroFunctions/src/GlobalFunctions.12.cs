@@ -59,8 +59,7 @@ namespace Landaro.Functions
                 decimal.TryParse(s.ToString(), out momspligtigt);
 
 
-                // With a base discount the VAT is recomputed below whatever momskode holds. So a
-                // head with a discount gets VAT even when momskode is not 1.
+                // With a base discount the VAT is recomputed below, again only when momskode is 1.
                 if (momskode == 1)
                 {
                     moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
@@ -83,7 +82,10 @@ namespace Landaro.Functions
                     // base.
                     momspligtigt = subtotal_momspligtig;
 
-                    moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (momskode == 1)
+                    {
+                        moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    }
 
                     // The same variable is reused here for the discounted full subtotal, not the
                     // VAT-liable part.
@@ -211,7 +213,10 @@ namespace Landaro.Functions
                     subtotal_momspligtig = momspligtigt - bund_rabat_kr;
                     momspligtigt = subtotal_momspligtig;
 
-                    moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (momskode == 1)
+                    {
+                        moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    }
 
                     subtotal_momspligtig = subtotal - bund_rabat_kr;
 
@@ -308,7 +313,10 @@ namespace Landaro.Functions
                     subtotal_momspligtig = momspligtigt - bund_rabat_kr;
                     momspligtigt = subtotal_momspligtig;
 
-                    moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (momskode == 1)
+                    {
+                        moms = Math.Round((momspligtigt * momspct) / 100, 2, MidpointRounding.AwayFromZero);
+                    }
 
                     subtotal_momspligtig = subtotal - bund_rabat_kr;
 
@@ -790,28 +798,32 @@ namespace Landaro.Functions
 
 
 
+                                int salgsmomskode = (vareresult.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)vareresult.Rows[0]["Salgsmomskode"] : 0);
+                                decimal hvdMomsPct = 0.00M;
+                                decimal.TryParse(_dtWorkHvd.Rows[0]["MomsPct"].ToString(), out hvdMomsPct);
+
                                 // Code 0 adds VAT on top of the line total. Example: 270.00 at 25
                                 // % gives 67.50.
-                                if ((int)vareresult.Rows[0]["Salgsmomskode"] == 0)  //INKL
+                                if (salgsmomskode == 0)  //INKL
                                 {
-                                    newRow["MomsPct"] = Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString());
+                                    newRow["MomsPct"] = hvdMomsPct;
 
                                     // This uses d_total, not Ialt. If the total calculation threw,
                                     // d_total may still be 0 while Ialt is 0 too.
-                                    decimal momsberegning = Convert.ToDecimal(d_total.ToString()) * Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString()) / 100;
+                                    decimal momsberegning = Convert.ToDecimal(d_total.ToString()) * hvdMomsPct / 100;
                                     newRow["Moms"] = Math.Round(momsberegning, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)vareresult.Rows[0]["Salgsmomskode"] == 1) //EXKL
+                                else if (salgsmomskode == 1) //EXKL
                                 {
-                                    newRow["MomsPct"] = Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString());
+                                    newRow["MomsPct"] = hvdMomsPct;
 
                                     // Code 1 extracts the VAT already inside the total. Example:
                                     // 270.00 at 25 % gives 270 − 270 / 1.25 = 54.00.
-                                    decimal momsberegning = (Convert.ToDecimal(d_total.ToString()) - (Convert.ToDecimal(d_total.ToString()) / (1 + (Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString()) / 100))));
+                                    decimal momsberegning = (Convert.ToDecimal(d_total.ToString()) - (Convert.ToDecimal(d_total.ToString()) / (1 + (hvdMomsPct / 100))));
                                     newRow["Moms"] = Math.Round(momsberegning, 2, MidpointRounding.AwayFromZero);
 
                                 }
-                                else if ((int)vareresult.Rows[0]["Salgsmomskode"] == 2) //EU Eksport
+                                else if (salgsmomskode == 2) //EU Eksport
                                 {
                                     newRow["MomsPct"] = 0.00M;
                                     newRow["Moms"] = 0.00M;
