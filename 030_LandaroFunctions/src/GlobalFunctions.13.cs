@@ -32,8 +32,7 @@ namespace Landaro.Functions
             try
             {
                 _momskode = 0;
-                // A value that fails to parse stays 0. VAT is then only computed in the discount
-                // branch.
+                // A value that fails to parse stays 0. VAT is then not computed.
                 Int32.TryParse(_dtWorkHoved.Rows[0]["MomsKode"].ToString(), out _momskode);
 
                 _bundmoms = 0.00m;
@@ -62,7 +61,7 @@ namespace Landaro.Functions
                 }
                 // With a header discount, the discount is taken from the full subtotal but
                 // subtracted only from the liable amount. VAT is then recomputed on the reduced
-                // base, whatever MomsKode is. Example: subtotal 1000.00, liable 800.00, 5 % gives
+                // base when MomsKode is 1. Example: subtotal 1000.00, liable 800.00, 5 % gives
                 // discount 50.00 and liable 750.00. At 25 % VAT is 187.50, and the total is 950.00
                 // + 187.50 = 1137.50.
                 if (_bundrabat > 0.00m)
@@ -71,7 +70,7 @@ namespace Landaro.Functions
                     _rabat = Math.Round((_subtotal / 100.00m) * _bundrabat, 2, MidpointRounding.AwayFromZero);
                     _ialt0 = _momspligtigt - _rabat;
                     _momspligtigt = _ialt0;
-                    _momsBelob = Math.Round(_momspligtigt * _bundmoms / 100.00m, 2, MidpointRounding.AwayFromZero);
+                    _momsBelob = (_momskode == 1) ? Math.Round(_momspligtigt * _bundmoms / 100.00m, 2, MidpointRounding.AwayFromZero) : 0.00m;
 
                     // _moms here holds the net amount after discount, not VAT. The VAT amount is
                     // in _momsBelob.
@@ -276,7 +275,7 @@ namespace Landaro.Functions
                                 DataTable dtSalgsKonto = new DataTable();
                                 // The sales accounts depend on the item group and the header's
                                 // FakKundeGruppe.
-                                dtSalgsKonto = DBSalgskonteringFunc.GetSalgskonteringskonti(Convert.ToInt32(dtVare.Rows[0]["Gruppe"]), Convert.ToInt32(_dtWorkHvd.Rows[0]["FakKundeGruppe"]));
+                                dtSalgsKonto = DBSalgskonteringFunc.GetSalgskonteringskonti((dtVare.Rows[0]["Gruppe"] != System.DBNull.Value) ? Convert.ToInt32(dtVare.Rows[0]["Gruppe"]) : 0, Convert.ToInt32(_dtWorkHvd.Rows[0]["FakKundeGruppe"]));
 
                                 DataRow drLine = dtBilagProjLineTmp.NewRow();
                                 drLine["Company"] = GlobalVar.ActiveId;
@@ -424,9 +423,9 @@ namespace Landaro.Functions
                                     drLine["Ialt"] = 0.00m;
                                 }
                                 // Salgsmomskode selects how VAT is derived from the line total.
-                                // This read throws if the code is DBNull, even though VareMomsKode
-                                // above treats DBNull as 0.
-                                if ((int)dtVare.Rows[0]["Salgsmomskode"] == 0)
+                                // DBNull is treated as 0, as VareMomsKode above does.
+                                int vareMomsKode = (dtVare.Rows[0]["Salgsmomskode"] != System.DBNull.Value) ? (int)dtVare.Rows[0]["Salgsmomskode"] : 0;
+                                if (vareMomsKode == 0)
                                 {
                                     drLine["MomsPct"] = Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString());
                                     // Code 0: the price excludes VAT, so VAT is added on top.
@@ -434,7 +433,7 @@ namespace Landaro.Functions
                                     Decimal mom1 = Convert.ToDecimal(lin_ialt.ToString()) * Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString()) / 100.00m;
                                     drLine["Moms"] = Math.Round(mom1, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtVare.Rows[0]["Salgsmomskode"] == 1)
+                                else if (vareMomsKode == 1)
                                 {
                                     drLine["MomsPct"] = Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString());
                                     // Code 1: the price includes VAT, so VAT is taken out of it.
@@ -442,7 +441,7 @@ namespace Landaro.Functions
                                     Decimal mom1 = Convert.ToDecimal(lin_ialt.ToString()) - (Convert.ToDecimal(lin_ialt.ToString()) / (1.00m + (Convert.ToDecimal(_dtWorkHvd.Rows[0]["MomsPct"].ToString()) / 100.00m)));
                                     drLine["Moms"] = Math.Round(mom1, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtVare.Rows[0]["Salgsmomskode"] == 2)
+                                else if (vareMomsKode == 2)
                                 {
                                     // Code 2: VAT-free line. Any other code keeps MomsPct from
                                     // above and leaves Moms unset.
