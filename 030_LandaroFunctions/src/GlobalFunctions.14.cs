@@ -245,7 +245,7 @@ namespace Landaro.Functions
                                 DataTable dtSalgsKonti = new DataTable();
                                 // Ledger accounts are chosen from the item group combined with the
                                 // customer group on the head row.
-                                dtSalgsKonti = DBSalgskonteringFunc.GetSalgskonteringskonti(Convert.ToInt32(dtVare.Rows[0]["Gruppe"]), Convert.ToInt32(_dtFakHvd_tmp.Rows[0]["FakKundeGruppe"]));
+                                dtSalgsKonti = DBSalgskonteringFunc.GetSalgskonteringskonti((dtVare.Rows[0]["Gruppe"] != System.DBNull.Value) ? Convert.ToInt32(dtVare.Rows[0]["Gruppe"]) : 0, Convert.ToInt32(_dtFakHvd_tmp.Rows[0]["FakKundeGruppe"]));
 
 
                                 drProj_lin = dt_Proj_lin_tmp.NewRow();
@@ -419,15 +419,16 @@ namespace Landaro.Functions
                                     drProj_lin["Ialt"] = 0.00M;
                                 }
 
+                                int vareMomsKode = (dtVare.Rows[0]["Salgsmomskode"] != System.DBNull.Value) ? (int)dtVare.Rows[0]["Salgsmomskode"] : 0;
                                 // Code 0 adds VAT on top of the total. Example: 270.00 at 25 %
                                 // gives 67.50.
-                                if ((int)dtVare.Rows[0]["Salgsmomskode"] == 0)//Moms
+                                if (vareMomsKode == 0)//Moms
                                 {
                                     drProj_lin["MomsPct"] = Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString());
                                     decimal Linemoms = Convert.ToDecimal(tempIaltCre.ToString()) * Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString()) / 100;
                                     drProj_lin["Moms"] = Math.Round(Linemoms, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtVare.Rows[0]["Salgsmomskode"] == 1)//Udenmoms
+                                else if (vareMomsKode == 1)//Udenmoms
                                 {
                                     drProj_lin["MomsPct"] = Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString());
                                     // Code 1 treats the total as already including VAT and
@@ -435,7 +436,7 @@ namespace Landaro.Functions
                                     decimal UdenMoms = Convert.ToDecimal(tempIaltCre.ToString()) - (Convert.ToDecimal(tempIaltCre.ToString()) / (1.00M + Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString()) / 100));
                                     drProj_lin["Moms"] = Math.Round(UdenMoms, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtVare.Rows[0]["Salgsmomskode"] == 2)//Momsfri
+                                else if (vareMomsKode == 2)//Momsfri
                                 {
                                     // Code 2 carries no VAT. For any other code, MomsPct keeps the
                                     // header value set above and Moms is not set.
