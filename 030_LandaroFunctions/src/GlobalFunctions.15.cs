@@ -839,10 +839,9 @@ namespace Landaro.Functions
 
                             try
                             {
-                                // Split always gives at least one element, so this check is always
-                                // true and the else branch never runs. An empty Medarbejder
-                                // therefore assigns no employee, not even the responsible person.
-                                if (workstr_nrs.Length > 0)
+                                // The listed employees are assigned when Medarbejder has a value.
+                                // An empty Medarbejder assigns the responsible person instead.
+                                if (input != "")
                                 {
                                     foreach (string str1 in workstr_nrs)
                                     {
@@ -877,17 +876,22 @@ namespace Landaro.Functions
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                line_error = line_error + Environment.NewLine + ex.Message;
+                                if (workorder_settings.wo_reeft_logging_enable)
+                                    LogFile.WriteProcessLog("-> Read line Linjetype2 - Exporttype1 (OPRET) Medarbejder fejl: " + ex.Message + "<-", "Process_" + DateTime.Today.ToShortDateString() + ".txt", procesing_directory + "\\log_landaro\\");
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         // If the order insert throws, the rows are cleared so the caller gets an
                         // empty table, and _return_hvd_id stays 0.
                         pv_all_hvd_temp_rows.Rows.Clear();
+                        line_error = line_error + Environment.NewLine + ex.Message;
+                        if (workorder_settings.wo_reeft_logging_enable)
+                            LogFile.WriteProcessLog("-> Read line Linjetype2 - Exporttype1 (OPRET) Opgave fejl: " + ex.Message + "<-", "Process_" + DateTime.Today.ToShortDateString() + ".txt", procesing_directory + "\\log_landaro\\");
                     }
                 }
                 else

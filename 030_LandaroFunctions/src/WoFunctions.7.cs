@@ -576,7 +576,7 @@ namespace Landaro.Functions
                             try
                             {
                                 // Add more than one User IN reeft                     
-                                if (wo_user_id_array.Length > 0)
+                                if (myString != "")
                                 {
                                     foreach (string user_id in wo_user_id_array)
                                     {
@@ -617,15 +617,20 @@ namespace Landaro.Functions
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                line_error = line_error + Environment.NewLine + ex.Message;
+                                if (workorder_settings.wo_reeft_logging_enable)
+                                    LogFile.WriteProcessLog(@"-> Read line Linjetype2 - Exporttype1 (OPRET) Medarbejder fejl: " + ex.Message + "<-", "Process_" + DateTime.Today.ToShortDateString() + ".txt", procesing_directory + @"\log_landaro\");
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         dt.Rows.Clear(); // Error when posting...
+                        line_error = line_error + Environment.NewLine + ex.Message;
+                        if (workorder_settings.wo_reeft_logging_enable)
+                            LogFile.WriteProcessLog(@"-> Read line Linjetype2 - Exporttype1 (OPRET) Opgave fejl: " + ex.Message + "<-", "Process_" + DateTime.Today.ToShortDateString() + ".txt", procesing_directory + @"\log_landaro\");
                     }
 
                 }
