@@ -576,8 +576,8 @@ namespace Landaro.Functions
 
 
 
-                                // Exceptions from the stock posting are swallowed, so the line is
-                                // still inserted with identification_id 0 when the posting fails.
+                                // Exceptions from the stock posting are passed on, so the line is
+                                // not inserted and the creation error is reported.
                                 try
                                 {
                                     identification_id = 0;
@@ -589,6 +589,7 @@ namespace Landaro.Functions
                                 }
                                 catch
                                 {
+                                    throw;
 
                                 }
 

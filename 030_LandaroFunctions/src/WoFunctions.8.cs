@@ -725,15 +725,16 @@ namespace Landaro.Functions
                                         identification_id_ = 0;
 
                                         // Passing true books new stock movements for the new row
-                                        // and returns their identification id. Any failure is
-                                        // swallowed, and the line is then saved with id 0.
+                                        // and returns their identification id. A failure is
+                                        // passed on, so the line is not saved and the error is
+                                        // reported.
                                         if (InventoryFunctions.inven_transactions_from_order_lines(dttemp.Rows[dttemp.Rows.Count - 1], insert_transactions_from_web, _custPostType, cust_discountPct, ref identification_id_, orderCustomerNo, customerName, (int)LagerVareTyper.Vare, (int)InvenTransactionsType.Users_entry, deb.da, deb.cn))
                                         {
                                         }
                                     }
                                     catch
                                     {
-
+                                        throw;
                                     }
 
                                     // The identification id must be on the row before the insert,
