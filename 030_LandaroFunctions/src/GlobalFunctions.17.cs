@@ -507,6 +507,7 @@ namespace Landaro.Functions
                         catch
                         {
                             DT.Rows.Clear();
+                            throw;
                         }
 
                         #endregion
