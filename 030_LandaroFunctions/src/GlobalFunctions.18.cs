@@ -451,8 +451,8 @@ namespace Landaro.Functions
 
                         try
                         {
-                            // The returned id is not used. On any exception the rows are cleared,
-                            // so the caller gets an empty table instead of an error. The number
+                            // The returned id is not used. On any exception the rows are cleared
+                            // and the exception is passed on to the caller. The number
                             // already drawn from the series is not given back.
                             int opgavehvd = DbFunctionsAll.DoInsert(dt, 0, 1, true);
                         }
@@ -461,6 +461,7 @@ namespace Landaro.Functions
                             // Clears every row in the table, including any rows the initial select
                             // loaded for the same company, type and number.
                             dt.Rows.Clear();
+                            throw;
                         }
                     }
                 }
