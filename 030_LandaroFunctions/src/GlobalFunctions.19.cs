@@ -214,7 +214,7 @@ namespace Landaro.Functions
                         DataTable dt_sales_account = new DataTable();
                         // Sales accounts are looked up by the pair of item group and the invoice
                         // customer's group. Both values must convert to int.
-                        dt_sales_account = DBSalgskonteringFunc.GetSalgskonteringskonti(Convert.ToInt32(dt_item_account.Rows[0]["Gruppe"]), Convert.ToInt32(_dtFakHvd.Rows[0]["FakKundeGruppe"]));
+                        dt_sales_account = DBSalgskonteringFunc.GetSalgskonteringskonti((dt_item_account.Rows[0]["Gruppe"] != DBNull.Value) ? Convert.ToInt32(dt_item_account.Rows[0]["Gruppe"]) : 0, Convert.ToInt32(_dtFakHvd.Rows[0]["FakKundeGruppe"]));
 
 
 
@@ -360,9 +360,9 @@ namespace Landaro.Functions
                         catch { _dRow["Ialt"] = 0.00m; }
 
                         // Salgsmomskode 0 treats the total as net and adds VAT on top. Example:
-                        // 270.00 at 25% gives Moms 67.50. The code is cast directly, so a DBNull
-                        // here throws.
-                        if ((int)dt_item_account.Rows[0]["Salgsmomskode"] == 0)//Sælges med moms
+                        // 270.00 at 25% gives Moms 67.50. A DBNull code is taken as 0.
+                        int _itemMomsKode = (dt_item_account.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)dt_item_account.Rows[0]["Salgsmomskode"] : 0);
+                        if (_itemMomsKode == 0)//Sælges med moms
                         {
                             _dRow["MomsPct"] = System.Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
 
@@ -370,7 +370,7 @@ namespace Landaro.Functions
 
                             _dRow["Moms"] = Math.Round(l_ialt, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)dt_item_account.Rows[0]["Salgsmomskode"] == 1)//Sælges med moms
+                        else if (_itemMomsKode == 1)//Sælges med moms
                         {
                             _dRow["MomsPct"] = System.Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
 
@@ -381,7 +381,7 @@ namespace Landaro.Functions
 
                             _dRow["Moms"] = Math.Round(l_ialt, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)dt_item_account.Rows[0]["Salgsmomskode"] == 2)//Sælges momsfri
+                        else if (_itemMomsKode == 2)//Sælges momsfri
                         {
                             _dRow["MomsPct"] = 0.00m;
                             _dRow["Moms"] = 0.00m;
@@ -474,7 +474,7 @@ namespace Landaro.Functions
 
         /// <summary>
         /// Works the same way as CreateArbejdsOrdreLinje, but there are some differences. It always
-        /// uses a plain insert. It does not set wo_head_id or Dim. A date that fails to parse is
+        /// inserts inside GlobalVar.Transaction. It does not set wo_head_id or Dim. A date that fails to parse is
         /// logged and the previous line's date is kept instead of today. Lokation is cast directly,
         /// so a DBNull there throws.
         /// </summary>
@@ -600,7 +600,7 @@ namespace Landaro.Functions
                         _dtVare = DBVareFunc.GetVareByVareNr(_vareNr);
 
                         DataTable _dtKonteringSalg = new DataTable();
-                        _dtKonteringSalg = DBSalgskonteringFunc.GetSalgskonteringskonti(Convert.ToInt32(_dtVare.Rows[0]["Gruppe"]), Convert.ToInt32(_dtFakHvd.Rows[0]["FakKundeGruppe"]));
+                        _dtKonteringSalg = DBSalgskonteringFunc.GetSalgskonteringskonti((_dtVare.Rows[0]["Gruppe"] != DBNull.Value) ? Convert.ToInt32(_dtVare.Rows[0]["Gruppe"]) : 0, Convert.ToInt32(_dtFakHvd.Rows[0]["FakKundeGruppe"]));
 
                         DataRow _dRow1 = dt_bill_details.NewRow();
 
@@ -732,7 +732,8 @@ namespace Landaro.Functions
                         }
                         catch { _dRow1["Ialt"] = 0.00m; }
 
-                        if ((int)_dtVare.Rows[0]["Salgsmomskode"] == 0)//Sælges med moms
+                        int _vareMomsKode = (_dtVare.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)_dtVare.Rows[0]["Salgsmomskode"] : 0);
+                        if (_vareMomsKode == 0)//Sælges med moms
                         {
                             _dRow1["MomsPct"] = System.Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
 
@@ -740,7 +741,7 @@ namespace Landaro.Functions
 
                             _dRow1["Moms"] = Math.Round(_l_ialt, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)_dtVare.Rows[0]["Salgsmomskode"] == 1)//Sælges med moms
+                        else if (_vareMomsKode == 1)//Sælges med moms
                         {
                             _dRow1["MomsPct"] = System.Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
 
@@ -750,7 +751,7 @@ namespace Landaro.Functions
 
                             _dRow1["Moms"] = Math.Round(_l_ialt, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)_dtVare.Rows[0]["Salgsmomskode"] == 2)//Sælges momsfri
+                        else if (_vareMomsKode == 2)//Sælges momsfri
                         {
                             _dRow1["MomsPct"] = 0.00m;
                             _dRow1["Moms"] = 0.00m;
@@ -815,9 +816,10 @@ namespace Landaro.Functions
 
                 if (dt_bill_details.Rows.Count > 0)
                 {
-                    // This overload always inserts without the shared transaction, whatever
-                    // transaction the caller has open.
-                    int cnt = ToolLib.DbFunctionsAll.DoInsert(dt_bill_details, 0, 1, true);
+                    // This overload always inserts on the shared tracking connection and
+                    // transaction. Committing or rolling back is left to the caller.
+                    int cnt = ToolLib.DbFunctionsAll.DoInsertTA(dt_bill_details, 0, 1, true,
+                        GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                 }
 
             }
