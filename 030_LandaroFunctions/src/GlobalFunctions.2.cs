@@ -22,7 +22,7 @@ namespace Landaro.Functions
         /// <summary>
         /// Returns the customer's open balance in local currency up to _toDate, less the
         /// settlements that have not been cancelled. It opens its own connection. Any exception
-        /// gives zero, so a failure cannot be told apart from a zero balance.
+        /// is logged and passed on to the caller.
         /// </summary>
         public decimal CalculateForfaldDebitor( string _debitorNo, DateTime _toDate)
         {
@@ -70,9 +70,10 @@ namespace Landaro.Functions
                     }
 
                 }
-                catch
+                catch (Exception e)
                 {
-                    dcForfalden = new decimal(0, 0, 0, false, 2);
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalFunctions.cs CalculateForfaldDebitor", e, "");
+                    throw;
                 }
                 
                 return dcForfalden;
