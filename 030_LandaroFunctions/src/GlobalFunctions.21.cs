@@ -244,7 +244,7 @@ namespace Landaro.Functions
                                 DataTable dtFinansVareKonto = new DataTable();
                                 // Purchase posting accounts are chosen by product group together
                                 // with the supplier group from the header.
-                                dtFinansVareKonto = db_accounting_func.get_purch_accounting(Convert.ToInt32(dtProdOut_vare.Rows[0]["Gruppe"]), Convert.ToInt32(_dtFakHvd_tmp.Rows[0]["FakKundeGruppe"]), da);
+                                dtFinansVareKonto = db_accounting_func.get_purch_accounting((dtProdOut_vare.Rows[0]["Gruppe"] != System.DBNull.Value) ? Convert.ToInt32(dtProdOut_vare.Rows[0]["Gruppe"]) : 0, Convert.ToInt32(_dtFakHvd_tmp.Rows[0]["FakKundeGruppe"]), da);
 
                                 DataRow drNewVare = dtInsertSource.NewRow(); //Vi opretter en ny, tom række
                                 drNewVare["Company"] = GlobalVar.ActiveId;
@@ -424,22 +424,23 @@ namespace Landaro.Functions
                                 }
 
                                 //start moms
+                                int kobsMomsKode = dtProdOut_vare.Rows[0]["Kobsmomskode"] != System.DBNull.Value ? (int)dtProdOut_vare.Rows[0]["Kobsmomskode"] : 0;
 
-                                if ((int)dtProdOut_vare.Rows[0]["Kobsmomskode"] == 0)
+                                if (kobsMomsKode == 0)
                                 {
                                     drNewVare["MomsPct"] = vMomsPct;
                                     Decimal varemoms = (vBruttoDecimal * (vMomsPct/100.00M));
                                     Decimal varemoms_valuta = (vIalt * (vMomsPct / 100.00M));
                                     drNewVare["Moms"] = Math.Round(varemoms, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtProdOut_vare.Rows[0]["Kobsmomskode"] == 1)
+                                else if (kobsMomsKode == 1)
                                 {
                                     drNewVare["MomsPct"] = vMomsPct;
                                     Decimal varemoms = vBruttoDecimal - (vBruttoDecimal / (1.00M + (vMomsPct / 100.00M)));
                                     Decimal varemoms_valuta = vIalt - (vIalt / (1.00M + (vMomsPct / 100.00M)));
                                     drNewVare["Moms"] = Math.Round(varemoms, 2, MidpointRounding.AwayFromZero);
                                 }
-                                else if ((int)dtProdOut_vare.Rows[0]["Kobsmomskode"] == 2) //momsfri
+                                else if (kobsMomsKode == 2) //momsfri
                                 {
                                     drNewVare["MomsPct"] = 0.00M;
                                     drNewVare["Moms"] = 0.00M;
@@ -785,6 +786,9 @@ namespace Landaro.Functions
                         drNewVareModul["VareGruppe"] = _dtLinesFromModule.Rows[modRowNr]["VareGruppe"];
                         drNewVareModul["ItemPrics"] = _dtLinesFromModule.Rows[modRowNr]["ItemPrics"];
                         drNewVareModul["Lokation"] = _dtLinesFromModule.Rows[modRowNr]["Lokation"];
+                        drNewVareModul["VareSalgsFinansNr"] = _dtLinesFromModule.Rows[modRowNr]["VareSalgsFinansNr"];
+                        drNewVareModul["VareForbrugFinansNr"] = _dtLinesFromModule.Rows[modRowNr]["VareForbrugFinansNr"];
+                        drNewVareModul["LagerFinansNr"] = _dtLinesFromModule.Rows[modRowNr]["LagerFinansNr"];
                         
                         #region sales accounts
                         try
