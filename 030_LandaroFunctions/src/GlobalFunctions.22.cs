@@ -114,10 +114,10 @@ namespace Landaro.Functions
             {
                 // The receipt header is deleted first, then its lines, then its payment lines. All
                 // three tables are matched on the same receipt id for the active company.
-                DeletePosKart(CompanyId, _Id);
-                DeletePosLine(CompanyId, _Id);
-                DeletePosPayLine(CompanyId, _Id);
-                return true;
+                bool ok = DeletePosKart(CompanyId, _Id);
+                ok &= DeletePosLine(CompanyId, _Id);
+                ok &= DeletePosPayLine(CompanyId, _Id);
+                return ok;
             }
             catch (Exception ex)
             {
@@ -141,9 +141,9 @@ namespace Landaro.Functions
             {
                 // Parked receipts have no payment lines here, so only the parked header and lines
                 // are removed.
-                DeletePosKartPark(CompanyId, _Id);
-                DeletePosLinePark(CompanyId, _Id);
-                return true;
+                bool ok = DeletePosKartPark(CompanyId, _Id);
+                ok &= DeletePosLinePark(CompanyId, _Id);
+                return ok;
             }
             catch (Exception ex)
             {
@@ -167,10 +167,10 @@ namespace Landaro.Functions
             {
                 // Committee receipts also carry linked customers. Those are removed last and
                 // matched on BonId.
-                DeletePosKartCommittee(CompanyId, _Id);
-                DeletePosLineCommittee(CompanyId, _Id);
-                DeletePosCustomerCommittee(CompanyId, _Id);
-                return true;
+                bool ok = DeletePosKartCommittee(CompanyId, _Id);
+                ok &= DeletePosLineCommittee(CompanyId, _Id);
+                ok &= DeletePosCustomerCommittee(CompanyId, _Id);
+                return ok;
             }
             catch (Exception ex)
             {
