@@ -663,9 +663,10 @@ namespace Landaro.Functions
                             // state.
                             _dt_projbilag.AcceptChanges();
                             _lastBeskrivelsesLine = _dt_projbilag.Rows.IndexOf(_dr);
+                            vregstrlinnr++;
                             break;
                     }
-                    if (_dt_projbilag.Rows.Count > 0)
+                    if (_lineType == FakturaLineTypes.Normal && _dt_projbilag.Rows.Count > 0)
                     {
                         // DoInsert writes the last row of the table, which is the one just added.
                         int _insNr = DbFunctionsAll.DoInsert(_dt_projbilag, _dt_projbilag.Rows.Count - 1, 1, true);
