@@ -212,7 +212,7 @@ namespace Landaro.Functions
                                     // Fallback: the debtor's vat_code is copied to the header and
                                     // resolved the same way as a source code. A missing or
                                     // non-positive value leaves tax_code null.
-                                    if (dt_deb.Rows[0]["vat_code"] != System.DBNull.Value)
+                                    if (dt_deb.Rows.Count > 0 && dt_deb.Rows[0]["vat_code"] != System.DBNull.Value)
                                     {
                                         int.TryParse(dt_deb.Rows[0]["vat_code"].ToString(), out _find_id);
                                         if (_find_id > 0)
