@@ -198,10 +198,9 @@ namespace Landaro.Functions
 
                                         String strMomsImportbar = "";
 
-                                        // This indexes row 0 even when the count check above
-                                        // failed. An empty result throws here, and the exception
-                                        // leaves this method.
-                                        if (dtTax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value) strMomsImportbar = dtTax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                        // The import offset account is only read when exactly one
+                                        // matching tax code row is found.
+                                        if (dtTax_code_tmp.Rows.Count == 1 && dtTax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value) strMomsImportbar = dtTax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                         // A tax code with an import offset account forces MomsPct
                                         // to 0. This overrides the rate from the VAT account step.
                                         // Otherwise the tax code's own rate replaces it.
@@ -217,7 +216,7 @@ namespace Landaro.Functions
                     }
                 }
             }
-            else row["tax_code"] = DBNull.Value;
+            else if (GlobalFunctionsFunc.ContainColumn("tax_code", dtFakHvd)) row["tax_code"] = DBNull.Value;
 
             // If reading or looking up the payment terms throws, the fallback is payment code -1,
             // empty text, and annex_date as the due date.
