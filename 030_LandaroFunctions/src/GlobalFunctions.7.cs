@@ -105,7 +105,7 @@ namespace Landaro.Functions
                         _flyttebeloeb = Math.Round(_subtotal / 100m * _BundRabatPCT, 2, MidpointRounding.AwayFromZero);
                         _momspligtigtNetto = _momspligtigt - _flyttebeloeb;
                         _momspligtigt = _momspligtigtNetto;
-                        _moms = Math.Round(_momspligtigt * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero);
+                        _moms = _momsTypeId == 1 ? Math.Round(_momspligtigt * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero) : 0.00m;
                         _rIalt = _subtotal - _flyttebeloeb;
                         _ialt = _rIalt + _moms;
 
@@ -114,7 +114,7 @@ namespace Landaro.Functions
                         _flyttebeloebRV = Math.Round(_subtotalRV / 100m * _BundRabatPCT, 2, MidpointRounding.AwayFromZero);
                         _momspligtigtNettoRV = _momspligtigtRV - _flyttebeloebRV;
                         _momspligtigtRV = _momspligtigtNettoRV;
-                        _momsRV = Math.Round(_momspligtigtRV * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero);
+                        _momsRV = _momsTypeId == 1 ? Math.Round(_momspligtigtRV * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero) : 0.00m;
                         _rIaltRV = _subtotalRV - _flyttebeloebRV;
                         _ialtRV = _rIaltRV + _momsRV;
 
@@ -259,7 +259,7 @@ namespace Landaro.Functions
                     _flyttebeloeb = Math.Round(_subtotal / 100m * _BundRabatPCT, 2, MidpointRounding.AwayFromZero);
                     _momspligtigtNetto = _momspligtigt - _flyttebeloeb;
                     _momspligtigt = _momspligtigtNetto;
-                    _moms = Math.Round((_momspligtigt + _afgiftPrLine) * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero);
+                    _moms = _momsTypeId == 1 ? Math.Round((_momspligtigt + _afgiftPrLine) * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero) : 0.00m;
 
                     _rIalt = _subtotal - _flyttebeloeb;
                     // The fee is added separately because the subtotal sum is Ialt only and does
@@ -269,7 +269,7 @@ namespace Landaro.Functions
                     _flyttebeloebRV = Math.Round(_subtotalRV / 100m * _BundRabatPCT, 2, MidpointRounding.AwayFromZero);
                     _momspligtigtNettoRV = _momspligtigtRV - _flyttebeloebRV;
                     _momspligtigtRV = _momspligtigtNettoRV;
-                    _momsRV = Math.Round((_momspligtigtRV + _afgiftPrLineRV) * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero);
+                    _momsRV = _momsTypeId == 1 ? Math.Round((_momspligtigtRV + _afgiftPrLineRV) * _momsPCT / 100m, 2, MidpointRounding.AwayFromZero) : 0.00m;
 
 
                     _rIaltRV = _subtotalRV - _flyttebeloebRV;
@@ -672,11 +672,11 @@ namespace Landaro.Functions
                                             }
                                             else
                                             {
-                                                // A price given by the caller is used as-is for both
-                                                // Pris and PrisRV, with no currency conversion.
+                                                // A price given by the caller is converted by
+                                                // _kursFactor for PrisRV.
                                                 _newRow["Pris"] = _pris;
-                                                _newRow["PrisRV"] = _pris;
-                                                _PrisRV = _pris;
+                                                _newRow["PrisRV"] = _pris * _kursFactor;
+                                                _PrisRV = _pris * _kursFactor;
                                             }
 
                                         }
@@ -824,8 +824,8 @@ namespace Landaro.Functions
                                     decimal.TryParse(dr["list_price"].ToString(), out _linjeListPris2);
                                     _newRow["list_price"] = _linjeListPris2;
 
-                                    // A cast, not ToString, so a DBNull note throws here.
-                                    _newRow["note"] = (string)dr["note"];
+                                    // ToString turns a DBNull note into an empty string.
+                                    _newRow["note"] = dr["note"].ToString();
 
                                     _newRow["came_from"] = "";
 
