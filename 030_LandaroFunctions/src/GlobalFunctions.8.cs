@@ -551,13 +551,11 @@ namespace Landaro.Functions
                                                     }
                                                     else
                                                     {
-                                                        // An entered price is stored unchanged as PrisRV,
-                                                        // with no conversion by KursRet. For non-credit item
-                                                        // lines the home-currency amounts therefore equal
-                                                        // the invoice-currency amounts.
+                                                        // An entered price is converted by KursRet to get
+                                                        // PrisRV, as for credit and account lines.
                                                         dr2["Pris"] = Pris;
-                                                        dr2["PrisRV"] = Pris;
-                                                        _Prisref = Pris;
+                                                        dr2["PrisRV"] = Pris * KursRet;
+                                                        _Prisref = Pris * KursRet;
                                                     }
 
                                                 }
@@ -892,8 +890,8 @@ namespace Landaro.Functions
 
                                     try
                                     {
-                                        // Account lines always convert the entered price by
-                                        // KursRet, unlike item lines.
+                                        // Account lines convert the entered price by
+                                        // KursRet, as item lines do.
                                         dr3["Pris"] = Pris;
                                         dr3["PrisRV"] = Pris * KursRet;
                                         _Prisref = Pris * KursRet;
