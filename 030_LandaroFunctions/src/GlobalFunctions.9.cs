@@ -435,8 +435,8 @@ namespace Landaro.Functions
                                             {
                                                 // A price of 0 means look up the item's price for
                                                 // the customer's price group and currency. A price
-                                                // that was given is copied into PrisRV with no
-                                                // conversion.
+                                                // that was given is multiplied by the currency unit
+                                                // for PrisRV.
                                                 if (pris == 0.00M)
                                                 {
                                                     // GetPriceItem returns the price and also sets
@@ -451,8 +451,8 @@ namespace Landaro.Functions
                                                 else
                                                 {
                                                     myVareRow["Pris"] = pris;
-                                                    myVareRow["PrisRV"] = pris;
-                                                    pris_rv = pris;
+                                                    myVareRow["PrisRV"] = pris * valutaEnhed;
+                                                    pris_rv = pris * valutaEnhed;
                                                 }
                                             }
                                         }
@@ -986,12 +986,15 @@ namespace Landaro.Functions
                                 DataTable dtvareKonto = new DataTable();
 
                                 // If the module line's accounts differ from the current mapping,
-                                // the mapping wins. Matching fields, and a missing mapping row,
-                                // are left as they are or set to the empty fallback.
+                                // the mapping wins. Matching fields keep the module line's accounts,
+                                // and a missing mapping row sets the empty fallback.
                                 dtvareKonto = db_accounting_func.get_sales_accounting(Convert.ToInt32(_dtLinesFromModule.Rows[i]["Gruppe"].ToString()), Convert.ToInt32(_dtFakHvd_tmp.Rows[0]["FakKundeGruppe"]), da);
 
                                 if (dtvareKonto.Rows.Count > 0)
                                 {
+                                    myNewtLinesRow["VareSalgsFinansNr"] = _dtLinesFromModule.Rows[i]["VareSalgsFinansNr"];
+                                    myNewtLinesRow["VareForbrugFinansNr"] = _dtLinesFromModule.Rows[i]["VareForbrugFinansNr"];
+                                    myNewtLinesRow["LagerFinansNr"] = _dtLinesFromModule.Rows[i]["LagerFinansNr"];
                                     if (_dtLinesFromModule.Rows[i]["VareSalgsFinansNr"].ToString() != dtvareKonto.Rows[0]["VareSalgFinansNr"].ToString())
                                     {
                                         myNewtLinesRow["VareSalgsFinansNr"] = dtvareKonto.Rows[0]["VareSalgFinansNr"];
