@@ -414,8 +414,8 @@ namespace Landaro.Functions
                             v_sales_price_rv = v_cost_price_rv;
                         }
                         else
-                            v_sales_price_rv = v_sales_price *
-                                _kurs;
+                            v_sales_price_rv = (_valuta != GlobalVar.ActiveStdValuta && _kurs != 0.00M) ?
+                                v_sales_price * v_kurs : v_sales_price;
                     }
                     else
                     {
@@ -577,7 +577,8 @@ namespace Landaro.Functions
                             v_sales_price_rv = v_cost_price_rv;
                         }
                         else
-                            v_sales_price_rv = v_sales_price * _kurs;
+                            v_sales_price_rv = (_valuta != GlobalVar.ActiveStdValuta && _kurs != 0.00M) ?
+                                v_sales_price * v_kurs : v_sales_price;
                     }
                     else
                     {
@@ -1220,11 +1221,15 @@ namespace Landaro.Functions
                     _identification_id = 0;
 
                     // The stock total of the item the transaction used to belong to is refreshed
-                    // only when the item number has changed. When it has not, no total is
-                    // refreshed on this path.
+                    // when the item number has changed. When it has not, the current item's total
+                    // is refreshed instead.
                     if (v_item_number != v_old_item_number)
                     {
                         module_functions.update_invensum_from_inven_transactions_one_product(v_old_item_number, da, true);
+                    }
+                    else
+                    {
+                        module_functions.update_invensum_from_inven_transactions_one_product(v_item_number, da, true);
                     }
                 }
                 else
