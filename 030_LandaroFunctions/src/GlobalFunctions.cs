@@ -647,6 +647,10 @@ namespace Landaro.Functions
             }
             catch
             {
+                MessageBoxLandaro.Show("Stykliste fejl!",
+                            "Beregning af stykliste fejlede!" + "\n\n" +
+                            "Tjek styklisten, og prøv igen!", "www.vendor.example", "Fejl!", MessageBoxButtons.OK,
+                            MessageBoxIcon.Hand);
                 cres = 0.0m;
                 dts = new DataTable();
             }
