@@ -869,7 +869,7 @@ namespace Landaro.Functions
                 }
             }
 
-            return true;
+            return moveInvoice;
         }
         #endregion "public static bool MoveToFinishToProject(DataTable _TmpFaklin, int _bilagsnr, DataTable _dtBeskrivelse, bool _udskrivBeskrivelse)"
 
@@ -1748,7 +1748,8 @@ namespace Landaro.Functions
                 {
                     decimal _rabatBeloeb = Math.Round(((opgave_total / 100) * _BundRabatPct), 2, MidpointRounding.AwayFromZero);
                     opgave_momspligtig = opgave_momspligtig - _rabatBeloeb;
-                    opgave_date = Math.Round(((opgave_momspligtig * opg_Moms_pct) / 100), 2, MidpointRounding.AwayFromZero);
+                    if (opg_MomsKode == 1)
+                        opgave_date = Math.Round(((opgave_momspligtig * opg_Moms_pct) / 100), 2, MidpointRounding.AwayFromZero);
                     // The discount lowers both the taxable amount and the net total. VAT is
                     // recalculated from the reduced taxable amount.
                     opgave_exmoms = opgave_total - _rabatBeloeb;
@@ -1915,7 +1916,7 @@ namespace Landaro.Functions
                                     // value is derived only when _valuta is foreign.
                                     if (_valuta != GlobalVar.ActiveStdValuta)
                                     {
-                                        _prisRV = Math.Round((_returnPris / (_kurs / 100)), _round_decimals, MidpointRounding.AwayFromZero);
+                                        _prisRV = Math.Round((_returnPris * (_kurs / 100)), _round_decimals, MidpointRounding.AwayFromZero);
                                     }
                                     else
                                     {
@@ -2083,7 +2084,7 @@ namespace Landaro.Functions
                                     
                                     if (_valuta != GlobalVar.ActiveStdValuta)
                                     {
-                                        _prisRV = Math.Round((_returnPris / (_kurs / 100)), 2, MidpointRounding.AwayFromZero);
+                                        _prisRV = Math.Round((_returnPris * (_kurs / 100)), 2, MidpointRounding.AwayFromZero);
                                     }
                                     else
                                     {
@@ -2248,7 +2249,7 @@ namespace Landaro.Functions
                                     _returnPris = (decimal)_dtPris.Rows[0]["VarePris"];
                                     if (_valuta != GlobalVar.ActiveStdValuta)
                                     {
-                                        _prisRV = Math.Round((_returnPris / (_kurs / 100)), 2, MidpointRounding.AwayFromZero);
+                                        _prisRV = Math.Round((_returnPris * (_kurs / 100)), 2, MidpointRounding.AwayFromZero);
                                     }
                                     else
                                     {
@@ -2402,9 +2403,9 @@ namespace Landaro.Functions
                                     _returnPris = (decimal)_dtPris.Rows[0]["VarePris"];
                                     if (_valuta != GlobalVar.ActiveStdValuta)
                                     {
-                                        // This overload multiplies by kurs / 100 where the others
-                                        // divide, so _prisRV differs from them for a price row in
-                                        // a foreign currency.
+                                        // The price row is in the foreign currency, so the
+                                        // standard-currency value is found by multiplying by
+                                        // kurs / 100.
                                         _prisRV = Math.Round((_returnPris * (_kurs / 100)), _round_decimals, MidpointRounding.AwayFromZero);
                                     }
                                     else
