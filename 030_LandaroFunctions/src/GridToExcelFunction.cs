@@ -16,9 +16,11 @@ namespace Landaro.Functions
     {
         public static void SalesOnGoingInvoiceLinesOnDate(db_conn conn)
         {
+            Prompt_single_date _prompt_date = null;
+            grid_to_excel _test = null;
             try
             {
-                Prompt_single_date _prompt_date = new Prompt_single_date();
+                _prompt_date = new Prompt_single_date();
                 _prompt_date.cb_date.Value = System.DateTime.Now.Date;
                 System.Windows.Forms.DialogResult _prompt_date_result = _prompt_date.ShowDialog();
                 if (_prompt_date_result == System.Windows.Forms.DialogResult.OK)
@@ -32,7 +34,7 @@ namespace Landaro.Functions
                     // The query uses the connection's data adapter, so conn must be open and
                     // usable before this call.
                     System.Data.DataTable _ongoing_DataTable = db_salgsbilag_func.get_faklin_ongoing_from_date(_to_DateTime, conn.da);
-                    grid_to_excel _test = new grid_to_excel();
+                    _test = new grid_to_excel();
                     _test.Text = "Igangværende pr. dato";
                     _test.bs_grid_to_excel.DataSource = _ongoing_DataTable;
                     System.Windows.Forms.DialogResult _test_excel = _test.ShowDialog();
@@ -58,6 +60,11 @@ namespace Landaro.Functions
                 "GridToExcelFunction.cs SalesOnGoingInvoiceLinesOnDate (#FULL)",
                 ex,
                 "");
+            }
+            finally
+            {
+                _test?.Dispose();
+                _prompt_date?.Dispose();
             }
         }
 
@@ -91,6 +98,8 @@ namespace Landaro.Functions
 
         public static void BookedInvoiceLinesInPeriod()
         {
+            SelectFromToDates _select_dates = null;
+            grid_to_excel _test = null;
             try
             {
                 // If FromYear does not parse, StartDate stays DateTime.MinValue and the dialog
@@ -98,7 +107,7 @@ namespace Landaro.Functions
                 System.DateTime.TryParse(GlobalVar.FromYear, out System.DateTime StartDate);
                 System.DateTime EndDate = StartDate.AddYears(1);
 
-                SelectFromToDates _select_dates = new SelectFromToDates();
+                _select_dates = new SelectFromToDates();
                 _select_dates.dtpListStartDate.DateTime = StartDate;
                 _select_dates.dtpListSlutDate.DateTime = EndDate;
 
@@ -155,7 +164,7 @@ namespace Landaro.Functions
                                  Serienummer = lines.serial_number
                              };
 
-                        grid_to_excel _test = new grid_to_excel();
+                        _test = new grid_to_excel();
                         _test.Text = "Medarbejder oversigt";
 
                         // The filters are applied to the joined query before ToList, so the
@@ -178,8 +187,8 @@ namespace Landaro.Functions
                     }
                     //logic end
                 }
-                // Both forms are disposed only on the normal path. An exception skips these
-                // Dispose calls and leaves that to the garbage collector.
+                // Both forms are also disposed in the finally block, so an exception does not
+                // leave them to the garbage collector.
                 _select_dates.Dispose();
             }
             catch (Exception ex)
@@ -190,6 +199,11 @@ namespace Landaro.Functions
                 "GridToExcelFunction.cs BookedInvoiceLinesInPeriod (#FULL)",
                 ex,
                 "");
+            }
+            finally
+            {
+                _test?.Dispose();
+                _select_dates?.Dispose();
             }
         }
 
