@@ -204,14 +204,14 @@ namespace Landaro.Functions
                     {
                         location_id = 0;
                         // A location id that does not parse stays 0 and is skipped by the check
-                        // below, along with locations that have no transactions. Skipped locations
-                        // keep their stored values and add nothing to the item totals.
+                        // below; a skipped location keeps its stored values and adds nothing to the
+                        // item totals. A location with no transactions left is written as zero.
                         int.TryParse(db_temp.Rows[i]["location_id"].ToString(), out location_id);
 
                         // Only the transactions of this location are passed on. The filters below
                         // still repeat the location so each sum is limited to one line_status.
                         dt_inventr_transactions = get_inven_transactions_from_table(dtsukap, location_id);
-                        if (location_id > 0 && dt_inventr_transactions.Rows.Count > 0)
+                        if (location_id > 0)
                         {
                             dt_insert_temp = new DataTable();
                             // Picked from the unmodified copy, so the row has the stored columns
@@ -550,9 +550,8 @@ namespace Landaro.Functions
                     sum_modified_delivered_value = 0.00m;
                     sum_modified_received_value = 0.00m;
 
-                    // On this path mps_line, mps_consumption and available_inventory are not
-                    // written, either in the cache or in the item row, so they keep their previous
-                    // values.
+                    // On this path mps_line, mps_consumption and available_inventory are also
+                    // written as zero, both in the cache and in the item row.
                     if (dt_item.Rows.Count == 1)
                     {
                     if (GlobalVar.UseStaticVareDb == 1)
@@ -583,6 +582,9 @@ namespace Landaro.Functions
                                         GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["inventory_value"] = sum_modified_inventory_value;
                                         GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["delivered_value"] = sum_modified_delivered_value;
                                         GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["received_value"] = sum_modified_received_value;
+                                        GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["mps_line"] = sum_modified_mps_value;
+                                        GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["mps_consumption"] = sum_modified_mps_consumption;
+                                        GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["available_inventory"] = sum_modified_available_inventory;
                                         // As in the other branch, exceptions are swallowed below,
                                         // and the item row is written even if the cache update
                                         // failed.
@@ -622,6 +624,9 @@ namespace Landaro.Functions
                                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["inventory_value"] = sum_modified_inventory_value;
                                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["delivered_value"] = sum_modified_delivered_value;
                                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["received_value"] = sum_modified_received_value;
+                                            GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["mps_line"] = sum_modified_mps_value;
+                                            GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["mps_consumption"] = sum_modified_mps_consumption;
+                                            GlobalVar._dsStaticVare.Tables["Vare"].Rows[inrow]["available_inventory"] = sum_modified_available_inventory;
                                             GlobalVar._dsStaticVare.AcceptChanges();
                                         }
                                     }
@@ -643,6 +648,9 @@ namespace Landaro.Functions
                         dt_item.Rows[0]["inventory_value"] = sum_modified_inventory_value;
                         dt_item.Rows[0]["delivered_value"] = sum_modified_delivered_value;
                         dt_item.Rows[0]["received_value"] = sum_modified_received_value;
+                        dt_item.Rows[0]["mps_line"] = sum_modified_mps_value;
+                        dt_item.Rows[0]["mps_consumption"] = sum_modified_mps_consumption;
+                        dt_item.Rows[0]["available_inventory"] = sum_modified_available_inventory;
                         dt_item.AcceptChanges();
 
                         // The zeroed item totals are written in the same transaction as the zeroed
