@@ -820,7 +820,7 @@ namespace Landaro.Functions
                     }
                     _dt_inven_transact.Rows[0]["dimension"] = _this_Dim_new;
                     _dt_inven_transact.Rows[0]["closed"] = false;
-                    _dt_inven_transact.Rows[0]["cost_price"] = _this_Cost_new;
+                    _dt_inven_transact.Rows[0]["cost_price"] = _from_module == 0 ? _this_Cost_new : _this_Cost_old;
                     if (_from_module == 0)
                     {
                         _dt_inven_transact.Rows[0]["sales_price"] = _this_Pris_new;
@@ -915,7 +915,7 @@ namespace Landaro.Functions
                     _identification_id = 0;
 
                     // And update lagrold
-                    if (_this_item_number_new != _this_item_number_old && _this_item_number_old != "")
+                    if (_this_item_number_old != "")
                     {
                         // Each recalculation runs in its own tracked transaction. A failure rolls
                         // back that recalculation only and is swallowed: the transaction record
@@ -1053,7 +1053,7 @@ namespace Landaro.Functions
                     dr_inven_transac_add["serial_number"] = "";
                     dr_inven_transac_add["batch_number"] = "";
                     dr_inven_transac_add["closed"] = false;
-                    dr_inven_transac_add["cost_price"] = _this_Cost_new;
+                    dr_inven_transac_add["cost_price"] = _from_module == 0 ? _this_Cost_new : _this_Cost_old;
                     if (_from_module == 0)
                     {
                         dr_inven_transac_add["sales_price"] = _this_Pris_new;
