@@ -91,9 +91,8 @@ namespace Landaro.Functions
                     if (_posting_text == "") _dt_inven_transact.Rows[0]["posting_text"] = SystemEnums.GetDescription(_this_order_processing) + " (B:" + _bilags_nr.ToString() + ")";
                     else if (_posting_text != "") _dt_inven_transact.Rows[0]["posting_text"] = _posting_text + " (B:" + _bilags_nr.ToString() + ")";
                     _dt_inven_transact.Rows[0]["location_id"] = _location_id;
-                    // Set from the line type here, while a new row below sets it from the sign of
-                    // the quantity.
-                    _dt_inven_transact.Rows[0]["line_type"] = (_line_type > 0) ? 0 : 1;
+                    // Set from the sign of the quantity, as for a new row below.
+                    _dt_inven_transact.Rows[0]["line_type"] = (_antal > 0.00M) ? 0 : 1;
                     _dt_inven_transact.Rows[0]["line_status"] = (int)Landaro.Utilities.Inven_trans_line_status.Ordrebekræftelse;
                     _dt_inven_transact.Rows[0]["annex_no"] = _bilags_nr;
                     _dt_inven_transact.Rows[0]["currency"] = WO_lines.WoHeaderTmp.Valuta != "" ? WO_lines.WoHeaderTmp.Valuta : GlobalVar.ActiveStdValuta;
@@ -144,9 +143,9 @@ namespace Landaro.Functions
                     int _return_result_delete = ToolLib.DbFunctionsAll.DoDelete_WOC(_dt_inven_transact, 0, "id", cn);
                     // The transaction is gone, so the caller must no longer hold its id.
                     _identification_id = 0;
-                    // When the line's item number was changed, the previous item's totals still
-                    // count the removed transaction and are refreshed here.
-                    if ((_varenummer != _varenummer_original) && (_varenummer_original != ""))
+                    // The previous item's totals still count the removed transaction and are
+                    // refreshed here.
+                    if (_varenummer_original != "")
                     {
                         // I tilfælder hvor varenummeret er blevet ændret og der ikke er lavet en ny transaction så opdatere inventory for den tidligere vare
                         DBTransactionTracking.StartTracking();
