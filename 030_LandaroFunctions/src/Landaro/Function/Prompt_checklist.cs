@@ -182,9 +182,11 @@ namespace Landaro.Function
          private bool Select_row(UltraGridRow _thisRow)
          {
              bool RetVal = true;
-             // This works as a toggle: true becomes false and false becomes true. The direct cast
-             // needs a real bool in the cell, so the caller must set the value before calling.
-             if ((bool)_thisRow.Cells["MakeThis"].Value == false)
+             // This works as a toggle: true becomes false and false becomes true. A cell that
+             // holds no boolean, such as null or DBNull, counts as false.
+             bool ticked = false;
+             Boolean.TryParse(Convert.ToString(_thisRow.Cells["MakeThis"].Value), out ticked);
+             if (ticked == false)
              {
                  _thisRow.Cells["MakeThis"].Value = true;
                  _thisRow.Cells["MakeThis"].Appearance.ResetBackColor();
