@@ -60,6 +60,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridRow GetRowAtVisibleIndex(int visibleIndex) => rows.Where(r => r.IsVisible).ElementAtOrDefault(visibleIndex);
 		public UltraGridRow[] GetFilteredInNonGroupByRows() => rows.Where(r => !r.IsFilteredOut).ToArray();
+		public UltraGridRow[] GetAllNonGroupByRows() => rows.ToArray();
 		public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType rowType, UltraGridBand lowestBand, UltraGridBand highestBand) => Flatten(lowestBand).ToList();
 		public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType rowType) => rows.ToList();
 		private IEnumerable<UltraGridRow> Flatten(UltraGridBand onlyBand)

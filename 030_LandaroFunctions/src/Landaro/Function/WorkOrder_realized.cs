@@ -326,9 +326,9 @@ namespace Landaro.Function
         {
             bool approved = true;
 
-            // The cast requires MakeThis to hold a bool. The unbound column is typed bool in
-            // InitializeLayout, so a null value here would throw.
-            if ((bool)_thisRow.Cells["MakeThis"].Value == false)
+            // The unbound column is typed bool in InitializeLayout, but its value stays null until
+            // first set, so a null value is treated as false.
+            if (Convert.ToBoolean(_thisRow.Cells["MakeThis"].Value) == false)
             {
                 _thisRow.Cells["MakeThis"].Value = true;
                 _thisRow.Cells["MakeThis"].Appearance.ResetBackColor();
@@ -373,11 +373,11 @@ namespace Landaro.Function
 
                 bool state = false;
 
-                foreach (UltraGridRow row in GridDataStatus.Rows)
+                foreach (UltraGridRow row in GridDataStatus.Rows.GetAllNonGroupByRows())
                 {
                     // Only data rows are checked, so group-by and filter rows never count as a
                     // tick.
-                    if (row.IsDataRow && (bool)row.Cells["MakeThis"].Value)
+                    if (row.IsDataRow && Convert.ToBoolean(row.Cells["MakeThis"].Value))
                     {
                         state = true;
                         break;
@@ -394,9 +394,9 @@ namespace Landaro.Function
                     if (CbWithNullDim.Checked)
                         state2 = true;
                     else
-                        foreach (UltraGridRow row in GridDataDim.Rows)
+                        foreach (UltraGridRow row in GridDataDim.Rows.GetAllNonGroupByRows())
                         {
-                            if (row.IsDataRow && (bool)row.Cells["MakeThis"].Value)
+                            if (row.IsDataRow && Convert.ToBoolean(row.Cells["MakeThis"].Value))
                             {
                                 state2 = true;
                                 break;
