@@ -73,7 +73,7 @@ namespace Landaro.Function
 
             } catch (Exception exe)
             {
-
+                MessageBox.Show(exe.Message);
             }
 
             // Set the public flag before the form loads; changing it afterwards has no effect on
@@ -308,9 +308,9 @@ namespace Landaro.Function
         {
             bool result = true;
 
-            // The cast assumes MakeThis already holds a bool. InitializeLayout declares the column
-            // as bool, which gives it a false default.
-            if (!((bool)_thisRow.Cells["MakeThis"].Value))
+            // A MakeThis cell that does not yet hold true, including an unset one, counts as
+            // unmarked.
+            if (!true.Equals(_thisRow.Cells["MakeThis"].Value))
             {
                 _thisRow.Cells["MakeThis"].Value = true;
                 _thisRow.Cells["MakeThis"].Appearance.ResetBackColor();
@@ -345,9 +345,9 @@ namespace Landaro.Function
         {
             buRun.Enabled = false;
 
-            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow _thisRow in Grid_data.Rows)
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridRow _thisRow in Grid_data.Rows.GetAllNonGroupByRows())
             {
-                if (_thisRow.IsDataRow && ((bool)_thisRow.Cells["MakeThis"].Value))
+                if (_thisRow.IsDataRow && true.Equals(_thisRow.Cells["MakeThis"].Value))
                 {
                     buRun.Enabled = true;
                     break;
