@@ -140,7 +140,7 @@ namespace Landaro.Functions
 
                     MenuToolLib.MenuClass.ToolbarManagerEnableDisable("add|edit|exitform", "save|cancel", ultraToolbarsManager1);
                     Cursor.Current = Cursors.WaitCursor;
-                    DataRow rowx = ((DataRowView)_bsMedarbInternType.Current).Row;
+                    DataRow rowx = _bsMedarbInternType.Current != null ? ((DataRowView)_bsMedarbInternType.Current).Row : null;
                     int gridIndex = ((DataTable)_dsMedarbInternType.Tables["MedarbInternType"]).Rows.IndexOf(rowx);
                     int activeIndex = _bsMedarbInternType.Position;
                     // Save and cancel both pass through DoInsertUpdateCancel with the same table
