@@ -135,11 +135,11 @@ namespace Landaro.Functions
                     // Add row to datatable
                     _dsMedarbKladde.Tables["MedarbKladde"].Rows.Add(newRow);
 
-                    // The new row is assumed to appear last in the grid; if the grid is sorted so
-                    // the new row lands elsewhere, another row is activated and the editors show
-                    // that row instead.
-                    gridMedarbKladde.Rows[gridMedarbKladde.Rows.Count - 1].Activate();
-                    gridMedarbKladde.Rows[gridMedarbKladde.Rows.Count - 1].Selected = true;
+                    // The grid row bound to the new row is looked up wherever the sort places it,
+                    // so the editors show the new row.
+                    UltraGridRow addedRow = gridMedarbKladde.Rows.Cast<UltraGridRow>().First(r => r.ListObject is DataRowView && ((DataRowView)r.ListObject).Row == newRow);
+                    addedRow.Activate();
+                    addedRow.Selected = true;
 
                     gridMedarbKladde.Refresh();
 
@@ -186,7 +186,7 @@ namespace Landaro.Functions
                     Cursor.Current = Cursors.WaitCursor;
 
                     // Get current record and row
-                    DataRow cRow = ((DataRowView)_bsMedarbKladde.Current).Row;
+                    DataRow cRow = _bsMedarbKladde.Current == null ? null : ((DataRowView)_bsMedarbKladde.Current).Row;
                     int rowIdx = _dsMedarbKladde.Tables["MedarbKladde"].Rows.IndexOf(cRow);
                     int recIdx = _bsMedarbKladde.Position;
 
