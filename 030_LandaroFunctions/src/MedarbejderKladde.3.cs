@@ -141,7 +141,7 @@ namespace Landaro.Functions
                             // the name, so the same text does not appear twice.
                             if (_drBook["description"].ToString() != _Tekst)
                             {
-                                _Tekst += System.Environment.NewLine + _drBook["description"].ToString();
+                                _Tekst += (_Tekst == "" ? "" : System.Environment.NewLine) + _drBook["description"].ToString();
                             }
 
                             if (_drBook["descriptionMore"].ToString() != "")
@@ -290,7 +290,7 @@ namespace Landaro.Functions
                         string _desc = _drBook["description"].ToString();
                         if (_desc.StartsWith("* "))
                         {
-                            _desc = _desc.Replace("* ", "");
+                            _desc = _desc.Substring(2);
                         }
                         _drBook["description"] = "* " + _desc;
 
@@ -332,11 +332,12 @@ namespace Landaro.Functions
                                     if (_VareNr != "")
                                     {
                                         _dtVareTmp = DBVareFunc.GetVareByVareNr(_VareNr);
-                                        _Tekst = _dtVareTmp.Rows[0]["Navn"].ToString();
+                                        if (_dtVareTmp.Rows.Count != 0)
+                                            _Tekst = _dtVareTmp.Rows[0]["Navn"].ToString();
                                     }
                                 }
                                 if (_drBook["description"].ToString() != _Tekst)
-                                    _Tekst += System.Environment.NewLine + _drBook["description"].ToString();
+                                    _Tekst += (_Tekst == "" ? "" : System.Environment.NewLine) + _drBook["description"].ToString();
                                 if (_drBook["descriptionMore"].ToString() != "")
                                     _Tekst += System.Environment.NewLine + _drBook["descriptionMore"].ToString();
                                 // As in the work order branch, the employee price is used first
@@ -427,7 +428,7 @@ namespace Landaro.Functions
                             string _desc = _drBook["description"].ToString();
                             if (_desc.StartsWith("* "))
                             {
-                                _desc = _desc.Replace("* ", "");
+                                _desc = _desc.Substring(2);
                             }
                             _drBook["description"] = "* " + _desc;
 
