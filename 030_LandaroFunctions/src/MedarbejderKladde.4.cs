@@ -201,7 +201,7 @@ namespace Landaro.Functions
 
         /// <summary>
         /// Refreshes the day and week totals and the detail panel for the newly active row; the
-        /// outer catch silently ignores any failure, including a null ActiveRow.
+        /// outer catch shows any failure to the user, except when there is no ActiveRow.
         /// </summary>
         private void gridKladde_AfterRowActivate(object sender, EventArgs e)
         {
@@ -324,8 +324,11 @@ namespace Landaro.Functions
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                if (gridKladde.ActiveRow != null)
+                    MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void cbLineTypes_AfterCloseUp(object sender, EventArgs e)
