@@ -310,6 +310,7 @@ namespace Landaro.Functions
 			}
 			catch
 			{
+				e.Cancel = true; //Luk for Slet
 			} //Catch error and pass
 		}
 
