@@ -24,8 +24,8 @@ namespace Landaro.Functions
         private void cbValgAfProjekt_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             int kvSort = 0;
-            cbMedarbejder.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-            cbMedarbejder.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            cbValgAfProjekt.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            cbValgAfProjekt.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
             //grid properties
             UltraGridBand band = e.Layout.Bands[0];
             // Every column is hidden first, so only the ones named in the branch below become
@@ -571,11 +571,13 @@ namespace Landaro.Functions
 
                 SqlTracking.CommitTransAction();
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception rolls the tracked transaction back and is not shown, so the
-                // booking message below still reports only the booking result.
+                // Any exception rolls the tracked transaction back and is logged, and the line
+                // is then reported below as not booked.
                 SqlTracking.RollBackTracking();
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MedarbejderKladde.cs item_book_line_Click (#DoUpdateTA)", ex, "");
+                _isBooked = false;
             }
 
             if (_isBooked)
