@@ -960,6 +960,7 @@ namespace Landaro.Functions
                                             _runWaitForm.settext1("Bilag " + dtOpgHvd.Rows[0]["BilagsNr"].ToString() + " er oprettet!", 100);                                            
                                             _runWaitForm.CloseWaitForm(200);
                                             _runWaitForm.Dispose();
+                                            _runWaitForm = null;
 
                                             MessageBoxLandaro.Show("Ny arbejdsordre!", "Arbejdsordre " + dtOpgHvd.Rows[0]["BilagsNr"].ToString() + " er oprettet!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                         }

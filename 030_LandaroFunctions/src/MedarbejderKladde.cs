@@ -298,9 +298,13 @@ namespace Landaro.Functions
             {
                 // This handler relies on _runWaitForm having been created by GetData. If an
                 // exception is thrown before GetData runs, the field is still null here.
-                this._runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                this._runWaitForm.CloseWaitForm(1000);
-                this._runWaitForm.Dispose();
+                if (this._runWaitForm != null)
+                {
+                    this._runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    this._runWaitForm.CloseWaitForm(1000);
+                    this._runWaitForm.Dispose();
+                    this._runWaitForm = null;
+                }
 
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 this.Close();
@@ -574,13 +578,19 @@ namespace Landaro.Functions
                     _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    _runWaitForm = null;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                _runWaitForm.settext1("Indlæsning.. Prøv igen.. [ 'fejl' ]", 200);
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Prøv igen.. [ 'fejl' ]", 200);
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
+                MessageBox.Show("Fejl i indlæsning: " + ex.Message);
             }
         }
         #endregion
