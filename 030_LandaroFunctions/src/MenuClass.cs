@@ -28,7 +28,7 @@ namespace Landaro.Functions
                          {
                               dt = menuUtil.GetAllRibbonTab(_thisFormName);
                          }
-                         catch { }
+                         catch { throw; }
                     }
                }
                catch (SqlException sqle)
@@ -50,7 +50,10 @@ namespace Landaro.Functions
                     {
                          dt = menuUtil.GetAllRibbonGroup(_thisTabId);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                         LandaroMessageBox.Show(ex.Message);
+                    }
                }
 
                return dt;
@@ -66,7 +69,10 @@ namespace Landaro.Functions
                     {
                          dt = menuUtil.GetAllRibbonTool(_thisGroupId);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                         LandaroMessageBox.Show(ex.Message);
+                    }
                }
 
                return dt;
@@ -331,7 +337,7 @@ namespace Landaro.Functions
                     if (((_thisToolBar.Ribbon.Visible)) && (img != null))
                          _thisToolBar.Ribbon.ApplicationMenuButtonImage = img;
 
-                    // Errors while reading tabs are swallowed, leaving an empty table. The ribbon
+                    // Errors while reading tabs are reported, leaving an empty table. The ribbon
                     // then ends up visible with no tabs.
                     DataTable dt = GetAllTab(_thisFormName);
                     _thisToolBar.Ribbon.Visible = true;
@@ -1085,6 +1091,8 @@ namespace Landaro.Functions
                     _thisToolBar.Tools["cancel"].SharedProps.Enabled = _CancelEnabled;
                     _thisToolBar.Tools["refresh"].SharedProps.Enabled = _RefreshEnabled;
                     _thisToolBar.Tools["exitform"].SharedProps.Enabled = _ExitFormEnabled;
+                    _thisToolBar.Tools["delete"].SharedProps.Enabled = _DeleteEnabled;
+                    _result = true;
 
                }
                catch
