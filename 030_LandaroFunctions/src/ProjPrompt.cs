@@ -139,7 +139,8 @@ namespace Landaro.Functions
         #endregion
 
         /// <summary>
-        /// Checking zero invoice enables description and project number but keeps files disabled;
+        /// Checking zero invoice enables description but keeps project number (which follows
+        /// description) and files disabled;
         /// unchecking disables all three. Either way all three are cleared, so ticks from an
         /// earlier state never carry over.
         /// </summary>
@@ -147,7 +148,7 @@ namespace Landaro.Functions
         {
             if (cbOverforNulFaktura.Checked)
             {
-                cbProjNo.Enabled = true;
+                cbProjNo.Enabled = false;
                 cbBeskrivelse.Enabled = true;
                 cbFiles.Enabled = false;
 
