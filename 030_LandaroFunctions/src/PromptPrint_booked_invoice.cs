@@ -462,6 +462,7 @@ namespace Landaro.Functions
             this.Name = "PromptPrint_booked_invoice";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Print output";
+            this.KeyPreview = true;
             this.TopMost = true;
             this.Load += new System.EventHandler(this.PromptPrint_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PromptPrint_booked_invoice_KeyDown);
