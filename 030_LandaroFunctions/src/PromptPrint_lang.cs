@@ -193,9 +193,9 @@ namespace Landaro.Functions
             cbPrintTypeOutput.DisplayMember = "Description";
             cbPrintTypeOutput.ValueMember = "ID";
             // The output list has already lost the disabled entries, so index 1 is the second
-            // remaining entry, not a fixed output type. If only one entry remains, index 1 points
-            // past the end of the list.
-            cbPrintTypeOutput.SelectedIndex = 1;
+            // remaining entry, not a fixed output type. If only one entry remains, that entry is
+            // selected instead.
+            cbPrintTypeOutput.SelectedIndex = _dtRepOutputType.Rows.Count > 1 ? 1 : 0;
 
             //Indled layout til rapport
             //Navndt aktive folder
@@ -274,10 +274,11 @@ namespace Landaro.Functions
                 startTag = "_";
                 endTag = ".";
                 // The suffix starts after the first underscore and ends at the last dot. For
-                // "Invoice_uk.frx" that gives "uk". For a name with no dot the end index is -1 and
-                // Substring throws.
+                // "Invoice_uk.frx" that gives "uk". For a name with no dot the suffix runs to the
+                // end of the name.
                 int startIndex = filename.IndexOf(startTag) + startTag.Length;
                 int endIndex = filename.LastIndexOf(endTag);
+                if (endIndex < startIndex) endIndex = filename.Length;
 
                 return filename.Substring(startIndex, endIndex - startIndex);
             }
