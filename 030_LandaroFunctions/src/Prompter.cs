@@ -262,12 +262,14 @@ namespace Landaro.Functions
             DialogResult retval = DialogResult.None;
             try
             {
-                PromptMessage prompt = new PromptMessage();
+                using (PromptMessage prompt = new PromptMessage())
+                {
                 prompt.Text = header;
                 prompt.lbl_message.Text = text;
                 // Blocks until a button or key sets the result. Closing from the caption bar
                 // yields Cancel.
                 retval = prompt.ShowDialog();
+                }
             }
             catch (Exception fejl)
             {
