@@ -289,7 +289,11 @@ namespace Landaro.Functions
                     // per-line roundings can add up differently from discounting the whole sum
                     // once. Example: Ialt 200 at 10% becomes 200 - 20.00 = 180.
                     if (OverallDiscount > 0 && Ialt != 0)
-                        Ialt = Ialt - Math.Round(Ialt / 100 * OverallDiscount, 2, MidpointRounding.AwayFromZero);
+                    {
+                        decimal LineDiscount = Math.Round(Ialt / 100 * OverallDiscount, 2, MidpointRounding.AwayFromZero);
+                        AmountDiscount += LineDiscount;
+                        Ialt = Ialt - LineDiscount;
+                    }
 
                     decimal moms = 0;
                     decimal.TryParse(Convert.ToString(LineItem.Moms), out moms);
@@ -756,9 +760,9 @@ namespace Landaro.Functions
                             }
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            System.Windows.Forms.MessageBox.Show(ex.Message, "Landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }
@@ -915,10 +919,8 @@ namespace Landaro.Functions
             {
                 using (Landaro.DAL.db_conn DB = new db_conn("PurchaseFunctions - SetlineVAT"))
                 {
-                    // The cache is filled with sales-item codes only. Whichever method fills it
-                    // first decides its contents for everyone, because CalcTotals_EF loads all
-                    // codes.
-                    System.Data.DataTable dtTax = Landaro.DAL.db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.SalesItem, DB.da);
+                    // The cache is filled with all tax codes, the same as in CalcTotals_EF.
+                    System.Data.DataTable dtTax = Landaro.DAL.db_tax_code_func.get_all_tax_code(DB.da);
                     GlobalVar.tax_code_list = Landaro.Utilities.list_converter.create_tax_code_list_from_table(dtTax);
                 }
             }
