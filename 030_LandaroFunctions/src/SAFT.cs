@@ -270,6 +270,13 @@ namespace Landaro.Functions
             // object was assigned. In those cases nothing is written to the database.
             if (companyHeader.Company != null)
             {
+                // A missing or unparsable date stops the import before any row is saved. Parsing
+                // uses the current culture, so a date such as yyyy-MM-dd may be read
+                // differently than a culture-specific date format.
+                if (!DateTime.TryParse(Convert.ToString(companyHeader.SelectionCriteria?.SelectionStartDate), out DateTime selectionStartDate)
+                    || !DateTime.TryParse(Convert.ToString(companyHeader.SelectionCriteria?.SelectionEndDate), out DateTime selectionEndDate))
+                    throw new FormatException("SelectionStartDate or SelectionEndDate could not be read.");
+
                 using (var ctx = new Landaro.Utilities.EF.LandaroGeneralDataEntities(Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroGeneralDataEntities")))
                 {
                     // Opret firmaet i "Companies"
@@ -282,13 +289,6 @@ namespace Landaro.Functions
 
                     // Each SaveChanges commits separately. If a later step throws, the rows saved
                     // before it remain.
-                    DateTime.TryParse(Convert.ToString(companyHeader.SelectionCriteria.SelectionStartDate), out DateTime selectionStartDate);
-                    // A missing or unparsable date leaves TryParse's out value at
-                    // DateTime.MinValue, and the fiscal year is stored with that date. Parsing
-                    // uses the current culture, so a date such as yyyy-MM-dd may be read
-                    // differently than a culture-specific date format.
-                    DateTime.TryParse(Convert.ToString(companyHeader.SelectionCriteria.SelectionEndDate), out DateTime selectionEndDate);
-
                     Landaro.Utilities.EF.AccountYear newAccountYear = new Landaro.Utilities.EF.AccountYear
                     {
                         Company = newCompanyId,
@@ -492,9 +492,9 @@ namespace Landaro.Functions
                         SelectionEndDate = item_general.Element(ns + "SelectionEndDate") != null ? item_general.Element(ns + "SelectionEndDate").Value : ""
                     }).FirstOrDefault();
 
-                    // If a section is missing, its headChild is null and the next member access
-                    // throws. The catch then ends the parse, keeping only the fields assigned
-                    // before that point.
+                    // If a section is missing, its headChild is null. Header and Company must be
+                    // present, or the next member access throws and the catch ends the parse. The
+                    // optional Company sections fall back to empty strings.
                     header.AuditFileVersion = headChild1.AuditFileVersion ?? "";
                     header.AuditFileCountry = headChild1.AuditFileCountry ?? "";
                     header.AuditFileRegion = headChild1.AuditFileRegion ?? "";
@@ -510,40 +510,40 @@ namespace Landaro.Functions
                     company.Name = headChild2.Name ?? "";
 
                     Landaro.Functions.SAFT.Address address = new SAFT.Address();
-                    address.StreetName = headChild3.StreetName ?? "";
-                    address.Number = headChild3.Number ?? "";
-                    address.AdditionalAddressDetail = headChild3.AdditionalAddressDetail ?? "";
-                    address.Building = headChild3.Building ?? "";
-                    address.City = headChild3.City ?? "";
-                    address.PostalCode = headChild3.PostalCode ?? "";
-                    address.Region = headChild3.Region ?? "";
-                    address.Country = headChild3.Country ?? "";
-                    address.AddressType = headChild3.AddressType ?? "";
+                    address.StreetName = headChild3?.StreetName ?? "";
+                    address.Number = headChild3?.Number ?? "";
+                    address.AdditionalAddressDetail = headChild3?.AdditionalAddressDetail ?? "";
+                    address.Building = headChild3?.Building ?? "";
+                    address.City = headChild3?.City ?? "";
+                    address.PostalCode = headChild3?.PostalCode ?? "";
+                    address.Region = headChild3?.Region ?? "";
+                    address.Country = headChild3?.Country ?? "";
+                    address.AddressType = headChild3?.AddressType ?? "";
                     company.Address = address;
 
                     Landaro.Functions.SAFT.Contact contact = new SAFT.Contact();
                     Landaro.Functions.SAFT.ContactPerson contactPerson = new SAFT.ContactPerson();
-                    contactPerson.FirstName = headChild4.FirstName ?? "";
-                    contactPerson.Initials = headChild4.Initials ?? "";
-                    contactPerson.LastNamePrefix = headChild4.LastNamePrefix ?? "";
-                    contactPerson.LastName = headChild4.LastName ?? "";
+                    contactPerson.FirstName = headChild4?.FirstName ?? "";
+                    contactPerson.Initials = headChild4?.Initials ?? "";
+                    contactPerson.LastNamePrefix = headChild4?.LastNamePrefix ?? "";
+                    contactPerson.LastName = headChild4?.LastName ?? "";
                     contact.ContactPerson = contactPerson;
-                    contact.Telephone = headChild5.Telephone ?? "";
-                    contact.Fax = headChild5.Fax ?? "";
-                    contact.Email = headChild5.Email ?? "";
-                    contact.Website = headChild5.Website ?? "";
-                    contact.MobilePhone = headChild5.MobilePhone ?? "";
+                    contact.Telephone = headChild5?.Telephone ?? "";
+                    contact.Fax = headChild5?.Fax ?? "";
+                    contact.Email = headChild5?.Email ?? "";
+                    contact.Website = headChild5?.Website ?? "";
+                    contact.MobilePhone = headChild5?.MobilePhone ?? "";
                     company.Contact = contact;
 
                     Landaro.Functions.SAFT.TaxRegistration taxRegistration = new SAFT.TaxRegistration();
                     // TaxRegistrationNumber is the only tax field read from the file.
-                    taxRegistration.TaxRegistrationNumber = headChild6.TaxRegistrationNumber ?? "";
+                    taxRegistration.TaxRegistrationNumber = headChild6?.TaxRegistrationNumber ?? "";
                     company.TaxRegistration = taxRegistration;
 
                     Landaro.Functions.SAFT.BankAccount bankAccount = new SAFT.BankAccount();
-                    bankAccount.IBANNumber = headChild7.IBANNumber ?? "";
-                    bankAccount.BankAccountNumber = headChild7.Number ?? "";
-                    bankAccount.BankAccountName = headChild7.Name ?? "";
+                    bankAccount.IBANNumber = headChild7?.IBANNumber ?? "";
+                    bankAccount.BankAccountNumber = headChild7?.Number ?? "";
+                    bankAccount.BankAccountName = headChild7?.Name ?? "";
                     company.BankAccount = bankAccount;
 
                     // From here on the header counts as importable. An error in the remaining
