@@ -87,7 +87,7 @@ namespace Landaro.Functions
                             Salgsbelob_beregn = Salgsbelob_Lin_Vaerdi + momsbeloeb;
                         }
                     }
-                    catch { }
+                    catch { throw; }
 
                     // Subtotal stays the undiscounted line sum; the discount shows only in the
                     // taxable amount and total.
