@@ -62,11 +62,10 @@ namespace Landaro.Functions
                         // queries again.
                         if (GlobalVar.tax_code_list.Count() == 0)
                         {
-                            DataTable local_dt = new DataTable();
+                            DataTable local_dt = db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.Salg, da);
 
                             if (local_dt.Rows.Count > 0)
                             {
-                                local_dt = db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.Salg, da);
 
                                 GlobalVar.tax_code_list = list_converter.create_tax_code_list_from_table(local_dt);
 
@@ -155,11 +154,10 @@ namespace Landaro.Functions
 
                     if (GlobalVar.tax_code_list.Count() == 0)
                     {
-                        DataTable local_dt = new DataTable();
+                        DataTable local_dt = db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.Salg, conn.da);
 
                         if (local_dt.Rows.Count > 0)
                         {
-                            local_dt = db_tax_code_func.get_all_tax_code_by_vat_type(vat_types.Salg, conn.da);
 
                             GlobalVar.tax_code_list = list_converter.create_tax_code_list_from_table(local_dt);
 
@@ -626,7 +624,7 @@ namespace Landaro.Functions
 
             added_sales_head_data.SECVR = CDebitor[0].SECVR; 
             added_sales_head_data.LevSECVR = "";
-            added_sales_head_data.sales_person = CDebitor[0].sales_person;
+            added_sales_head_data.sales_person = CDebitor[0].sales_person.HasValue ? CDebitor[0].sales_person : 0;
 
             // The proforma number is drawn last, on a connection opened here rather than on the
             // caller's cn. The series is chosen by the active company and the names "Proforma" and
