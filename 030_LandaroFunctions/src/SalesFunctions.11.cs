@@ -100,6 +100,7 @@ namespace Landaro.Functions
             decimal _bund_rabat_pct = 0.00m;
             int _tax_code = 0;
             var _dato = DateTime.Today;
+            var _head_dato = DateTime.Today;
             int _debitor_group = 0;
             var debitor_group_ok = false;
             var _fakKundeNr = "";
@@ -252,13 +253,13 @@ namespace Landaro.Functions
 
                 }
 
-                // _dato is shared across all lines. A line with its own lineDate overwrites it,
-                // and later lines without a date reuse that value instead of the head's delivery
-                // date.
+                // _dato is reset to the head's delivery date for each line. A line with its own
+                // lineDate overwrites it for that line only.
                 if(_sales_head_data_list[0].LeveringsDato != null)
                     DateTime.TryParse(_sales_head_data_list[0].LeveringsDato.ToString(), out _dato);
                 else
                     _dato = DateTime.Today;
+                _head_dato = _dato;
 
                 _debitor_group = 0;
                 // debitor_group_ok gates the posting-rule lookup below. When the group does not
@@ -294,6 +295,7 @@ namespace Landaro.Functions
                                 _pris = Convert.ToDecimal(s.Pris.ToString());
                                 _rabat_pct = Convert.ToDecimal(s.RabatPct.ToString());
                                 _kostPris = Convert.ToDecimal(s.KostPris.ToString());
+                                _dato = _head_dato;
 
                                 // For service contracts, EkspNr carries the line's own value. For
                                 // every other source it is cleared. The variable name is reused
@@ -312,9 +314,8 @@ namespace Landaro.Functions
                                         // The real number is assigned when the invoice is saved.
                                         _free_text_data.BilagsType = 4;
                                         _free_text_data.BilagsNr = 0;
-                                    // The free-text line takes the current number, but _lineSum is
-                                    // not advanced here. The next priced line therefore gets the
-                                    // same number.
+                                    // The free-text line takes the current number, and _lineSum is
+                                    // advanced after the line is added.
                                     _free_text_data.LinieNr = (Int16)_lineSum;
                                     _free_text_data.LinieType = 0;
                                         _free_text_data.VareNr = "";
@@ -391,6 +392,7 @@ namespace Landaro.Functions
                                     Int32.TryParse(s.time_entry_id.ToString(), out _time_entry_id_text);
                                     _free_text_data.time_entry_id = _time_entry_id_text;
                                         _sales_Line_Data_list.Add(_free_text_data);
+                                        _lineSum += 1;
                                         break;
                                     case FakturaLineTypes.Product:
                                         var _product_data = new sales_line_data();
@@ -649,16 +651,21 @@ namespace Landaro.Functions
                                                     }
                                                     else
                                                     {
-                                                        // A given price is used as both Pris and PrisRV,
-                                                        // with no currency factor applied.
+                                                        // A given price is used as Pris, and PrisRV is
+                                                        // Pris times the currency factor.
                                                         _product_data.Pris = _pris;
-                                                        _product_data.PrisRV = _pris;
-                                                        _prisRV = _pris;
+                                                        _product_data.PrisRV = _pris * _factor;
+                                                        _prisRV = _pris * _factor;
                                                     }
                                                 }
                                             }
-                                            catch
+                                            catch (Exception _err)
                                             {
+                                                Log_files.Error_log_email("TryCatch",
+                                                    DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_")
+                                                        .Replace(":", ""),
+                                                    "module_functions.cs create_sales_line_list (#item_price)",
+                                                    _err, "");
                                                 _product_data.Pris = 0.00M;
                                                 _product_data.PrisRV = 0.00M;
                                                 _pris = 0.00M;
@@ -894,10 +901,9 @@ namespace Landaro.Functions
                                                 : finance_account_list[_kontoNr_fi_index].Beskrivelse;
                                             _finance_data.Antal = _antal;
                                             _finance_data.Enhed = "";
-                                            // Finance lines store a discount percentage of 0, but
-                                            // the total below still applies the temporary line's
-                                            // discount.
-                                            _finance_data.RabatPct = 0.00M;
+                                            // Finance lines store the temporary line's discount
+                                            // percentage, which the total below applies.
+                                            _finance_data.RabatPct = _rabat_pct;
                                             _finance_data.Ialt = 0.00M;
                                             _finance_data.VareMomsKode = 0;
                                             _finance_data.VareGruppe = 0;
@@ -1090,9 +1096,8 @@ namespace Landaro.Functions
                                             decimal _list_price_finance_line = 0.00M;
                                             Decimal.TryParse(s.list_price.ToString(), out _list_price_finance_line);
                                             _finance_data.list_price = _list_price_finance_line;
-                                            // note is dereferenced here, so a null note throws and
-                                            // stops all remaining lines.
-                                            _finance_data.note = s.note.ToString();
+                                            // note is copied as given, like on the other line types.
+                                            _finance_data.note = s.note;
                                             _finance_data.came_from = s.came_from;
                                             _finance_data.c_date = DateTime.Now;
                                             _finance_data.c_by = GlobalVar._CurrentUserId;
@@ -1115,9 +1120,14 @@ namespace Landaro.Functions
                                 }
                             }
                         }
-                        catch
+                        catch (Exception _err)
                         {
                             created = false;
+                            Log_files.Error_log_email("TryCatch",
+                                DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_")
+                                    .Replace(":", ""),
+                                "module_functions.cs create_sales_line_list (#tmp_lines)",
+                                _err, "");
                         }
                     }
                 }
