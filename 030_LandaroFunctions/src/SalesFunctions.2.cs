@@ -258,9 +258,9 @@ namespace Landaro.Functions
 
                     dr["BetalBetNr"] = betalingsbetnr_fi;
                     dr["BetalBetTxt"] = betalingskode;
-                    // The due date is computed from today, not from annex_date, so a back-dated
-                    // invoice still gets a due date counted from the current day.
-                    dr["ForfaldsDato"] = GlobalFunctionsFunc.GetdueDate(betalingsbetnr_fi, DateTime.Today);
+                    // The due date is computed from annex_date, so a back-dated invoice gets a
+                    // due date counted from the invoice date.
+                    dr["ForfaldsDato"] = GlobalFunctionsFunc.GetdueDate(betalingsbetnr_fi, annex_date);
                 }
             }
             catch
@@ -413,10 +413,9 @@ namespace Landaro.Functions
             bool.TryParse(_dtHvdFrom.Rows[0]["OIO_invoice"].ToString(), out OIO_invoice);
             dr["OIO_invoice"] = OIO_invoice;
 
-            // Defaults to printing, but a failed TryParse sets false, so an empty or non-boolean
-            // value disables printing.
+            // Defaults to printing; an empty or non-boolean value keeps printing enabled.
             bool print_invoice = true;
-            bool.TryParse(_dtHvdFrom.Rows[0]["print_invoice"].ToString(), out print_invoice);
+            if (!bool.TryParse(_dtHvdFrom.Rows[0]["print_invoice"].ToString(), out print_invoice)) print_invoice = true;
             dr["print_invoice"] = print_invoice;
 
             dr["excise_tax_hvd"] = new decimal(0, 0, 0, false, 2);
@@ -442,14 +441,12 @@ namespace Landaro.Functions
                 }
                 else if (_sqlType == SqlConnectTranactionsType.Transactional)
                 {
-                    // In transactional mode the insert result is not used; the id is read back
-                    // from the table's identity instead, parsed into _postId (0 if it does not
-                    // parse) and written into the row.
+                    // In transactional mode the id is read back as this connection's last
+                    // identity, once the insert succeeded, and written into the row.
                     int result_id = ToolLib.DbFunctionsAll.DoInsertTA(dt, 0, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                     _postId = 0;
-                    DB_ToolBox tool = new DB_ToolBox();
-                    string res = tool.GetIdentityFromTable("FAKHVD_TMP");
-                    int.TryParse(res, out _postId);
+                    if (result_id > 0)
+                        int.TryParse(Convert.ToString(new SqlCommand("SELECT @@IDENTITY", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction).ExecuteScalar()), out _postId);
                     dt.Rows[0]["id"] = _postId;
                     dt.AcceptChanges();
                 }
