@@ -346,13 +346,14 @@ namespace Landaro.Functions
             hvd_row["sales_person"] = 0;
 
             bool oioInvoice = false;
-            // An unparsable value gives false. For print_invoice a failed parse also gives false,
-            // not the initial true.
+            // An unparsable value gives false. For print_invoice a failed parse keeps the initial
+            // true.
             bool.TryParse(_dtHvdFrom.Rows[0]["OIO_invoice"].ToString(), out oioInvoice);
             hvd_row["OIO_invoice"] = oioInvoice;
 
             bool _print_inv = true;
-            bool.TryParse(_dtHvdFrom.Rows[0]["print_invoice"].ToString(), out _print_inv);
+            if (!bool.TryParse(_dtHvdFrom.Rows[0]["print_invoice"].ToString(), out _print_inv))
+                _print_inv = true;
             hvd_row["print_invoice"] = _print_inv;
 
             // Add the new row to the collection.
@@ -371,15 +372,14 @@ namespace Landaro.Functions
                 }
                 else if (_sqlType == SqlConnectTranactionsType.sqlTransactions)
                 {
-                    // The transaction path reads the new id back as the last identity of
-                    // FAKHVD_TMP and stores it in the row, so later updates by "Id" can find the
+                    // The transaction path reads the new id back as this connection's last
+                    // identity and stores it in the row, so later updates by "Id" can find the
                     // row.
                     int id = DbFunctionsAll.DoInsertTA(dtFromHvdTmp, 0, 1, showException: true, sqlConnection: GlobalVar.sqlTransactiontrackingConnection, sqlTrans: GlobalVar.Transaction);
 
                     _postId = 0;
-                    DB_ToolBox db_tbox = new DB_ToolBox();
-                    string __identity = db_tbox.GetIdentityFromTable("FAKHVD_TMP");
-                    int.TryParse(__identity, out _postId);
+                    if (id > 0)
+                        int.TryParse(Convert.ToString(new SqlCommand("SELECT @@IDENTITY", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction).ExecuteScalar()), out _postId);
 
                     dtFromHvdTmp.Rows[0]["id"] = _postId;
                     dtFromHvdTmp.AcceptChanges();
@@ -458,7 +458,7 @@ namespace Landaro.Functions
                     decimal.TryParse(sumSubtotalOb.ToString(), out flx_momspligtigtRV);
 
                     // VAT is computed here only when the VAT code is 1. With any other code, Moms
-                    // stays 0 unless the discount branch below sets it.
+                    // stays 0.
                     if (vatCode == 1)
                     {
                         flx_SumMoms = Math.Round((flx_momspligtigt) * vatPct / 100, 2, MidpointRounding.AwayFromZero);
@@ -477,9 +477,8 @@ namespace Landaro.Functions
 
                         flx_momspligtigt = slutRab2;
 
-                        // This line recomputes VAT whenever an end discount exists, regardless of
-                        // the VAT code.
-                        flx_SumMoms = Math.Round(flx_momspligtigt * vatPct / 100, 2, MidpointRounding.AwayFromZero);
+                        // This line recomputes VAT after an end discount, only for VAT code 1.
+                        flx_SumMoms = vatCode == 1 ? Math.Round(flx_momspligtigt * vatPct / 100, 2, MidpointRounding.AwayFromZero) : 0.00M;
 
                         flx_Subtotal2 = flx_Subtotal - slutRab;
                         flx_Ialt = flx_Subtotal2 + flx_SumMoms;
@@ -490,7 +489,7 @@ namespace Landaro.Functions
                         flx_momspligtigtRV = slutRab2RV;
 
 
-                        flx_SumMomsRV = Math.Round(flx_momspligtigtRV * vatPct / 100, 2, MidpointRounding.AwayFromZero);
+                        flx_SumMomsRV = vatCode == 1 ? Math.Round(flx_momspligtigtRV * vatPct / 100, 2, MidpointRounding.AwayFromZero) : 0.00M;
 
                         flx_Subtotal2RV = flx_SubtotalRV - slutRabRV;
                         flx_IaltRV = flx_Subtotal2RV + flx_SumMomsRV;
@@ -612,10 +611,8 @@ namespace Landaro.Functions
 
                     flx_momspligtigt = slutRab2;
 
-                    // This line recomputes VAT whenever an end discount exists, even when vatCode
-                    // is not 1. So a header with a non-1 code and a positive discount still gets
-                    // VAT charged.
-                    flx_SumMoms = Math.Round((flx_momspligtigt + _excise_tax_line) * vatPct / 100, 2, MidpointRounding.AwayFromZero);
+                    // This line recomputes VAT after an end discount, only for VAT code 1.
+                    flx_SumMoms = vatCode == 1 ? Math.Round((flx_momspligtigt + _excise_tax_line) * vatPct / 100, 2, MidpointRounding.AwayFromZero) : 0.00M;
 
                     flx_Subtotal2 = flx_Subtotal - slutRab;
                     flx_Ialt = flx_Subtotal2 + _excise_tax_line + flx_SumMoms;
@@ -626,7 +623,7 @@ namespace Landaro.Functions
                     flx_momspligtigtRV = slutRab2RV;
 
 
-                    flx_SumMomsRV = Math.Round((flx_momspligtigtRV + _excise_tax_line_RV) * vatPct / 100, 2, MidpointRounding.AwayFromZero);
+                    flx_SumMomsRV = vatCode == 1 ? Math.Round((flx_momspligtigtRV + _excise_tax_line_RV) * vatPct / 100, 2, MidpointRounding.AwayFromZero) : 0.00M;
 
                     flx_Subtotal2RV = flx_SubtotalRV - slutRabRV;
                     flx_IaltRV = flx_Subtotal2RV + _excise_tax_line_RV + flx_SumMomsRV;
