@@ -110,6 +110,8 @@ namespace Landaro.Functions
                     _kurs = 10000.00M;
                     _enhed_faktor = 100.00M;
                     GlobalFunctionsFunc.ExistValutaGetKurs(_valuta, _dtValuta, out _dtValuta, out _kurs, out _enhed_faktor);
+                    // Home-currency factor for typed lines; the module loop reuses the variable per line.
+                    _std_valuta_rv = _valuta == GlobalVar.ActiveStdValuta ? 1.00M : (_kurs / _enhed_faktor);
 
                     _prisKode = _dtFakHvd_tmp.Rows[0]["DebPrisKode"].ToString();
                     _Pct = 0.00M;
