@@ -411,8 +411,8 @@ namespace Landaro.Functions
                                             else
                                             {
                                                 drFaklin["Pris"] = PrisFak;
-                                                drFaklin["PrisRV"] = PrisFak;
-                                                PrisFakt = PrisFak;
+                                                drFaklin["PrisRV"] = PrisFak * faktor;
+                                                PrisFakt = PrisFak * faktor;
                                             }
                                         }
                                     }
@@ -497,7 +497,7 @@ namespace Landaro.Functions
                                     // rounded again. Code 0 adds VAT on top: 108.00 at 25 % gives
                                     // 27.00. Codes outside 0 to 2 leave Moms unset, and MomsPct
                                     // keeps the header value written above.
-                                    if ((int)dtVare_All.Rows[0]["Salgsmomskode"] == 0)
+                                    if (dtVare_All.Rows[0]["Salgsmomskode"] == DBNull.Value || (int)dtVare_All.Rows[0]["Salgsmomskode"] == 0)
                                     {
 
                                         drFaklin["MomsPct"] = MomsPct;
