@@ -289,6 +289,8 @@ namespace Landaro.Functions
 
                 _bilagsNr = 0;
                 _postId = 0;
+                try
+                {
                 DataTable dtHeadFak = db_get_empty_tables_func.get_empty_table(db.da, "FAKHVD_TMP");
                 // A header is built only from exactly one source row. With zero or several rows,
                 // an empty table comes back and _postId stays 0.
@@ -430,7 +432,7 @@ namespace Landaro.Functions
                                     if (dt_tax_code_tmp.Rows.Count == 1) decimal.TryParse(dt_tax_code_tmp.Rows[0]["vat_rate"].ToString(), out vat_rate);
                                     else vat_rate = 0;
                                     string reverseAccount = "";
-                                    if (dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) reverseAccount = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                    if (dt_tax_code_tmp.Rows.Count == 1 && dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) reverseAccount = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                     // A tax code with an import offset account is treated as
                                     // reverse charge, so the invoice carries 0 % VAT. For example,
                                     // a 25 % code with an offset account still gives MomsPct 0.
@@ -441,7 +443,7 @@ namespace Landaro.Functions
                             else if (tax_code_select <= 0)
                             {
                                 // then use debit information 
-                                if (dtDebitorFrom.Rows[0]["vat_code"] != System.DBNull.Value)
+                                if (dtDebitorFrom.Rows.Count > 0 && dtDebitorFrom.Rows[0]["vat_code"] != System.DBNull.Value)
                                 {
                                     int.TryParse(dtDebitorFrom.Rows[0]["vat_code"].ToString(), out tax_code_select);
                                     if (tax_code_select > 0)
@@ -454,7 +456,7 @@ namespace Landaro.Functions
                                             if (dt_tax_code_tmp.Rows.Count == 1) decimal.TryParse(dt_tax_code_tmp.Rows[0]["vat_rate"].ToString(), out vat_rate);
                                             else vat_rate = 0;
                                             string reverseAccount = "";
-                                            if (dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) reverseAccount = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                            if (dt_tax_code_tmp.Rows.Count == 1 && dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) reverseAccount = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                             if (reverseAccount != "") dr["MomsPct"] = 0.00m;
                                             else dr["MomsPct"] = vat_rate;
                                         }
@@ -622,7 +624,7 @@ namespace Landaro.Functions
                     }
 
                     dr["Alfa2"] = _dtHvdFrom.Rows[0]["Alfa2"].ToString();
-                    dr["Alfa3"] = _dtHvdFrom.Rows[0]["Alfa3"].ToString();
+                    if (_createdFrom != FakturaCreatedFrom.ArbejdsOrdre) dr["Alfa3"] = _dtHvdFrom.Rows[0]["Alfa3"].ToString();
                     dr["Alfa4"] = _dtHvdFrom.Rows[0]["Alfa4"].ToString();
                     dr["Alfa5"] = _dtHvdFrom.Rows[0]["Alfa5"].ToString();
                     dr["VægtIalt"] = _dtHvdFrom.Rows[0]["VægtIalt"].ToString();
@@ -712,14 +714,13 @@ namespace Landaro.Functions
                         else if (_sqlType == SqlConnectTranactionsType.Transaction_Connection)
                         {
                             // Inside the shared transaction, the insert's return value is not used
-                            // as the id. The id is read back as the identity of FAKHVD_TMP and
+                            // as the id. The id is read back as this connection's last identity and
                             // written into the row, so the line step gets the real header id.
                             int dkrNoStatus = DbFunctionsAll.DoInsertTA(dtHeadFak, 0, 1, true,
                                 GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                             _postId = 0;
-                            DB_ToolBox sToolbox = new DB_ToolBox();
-                            string id = sToolbox.GetIdentityFromTable("FAKHVD_TMP");
-                            int.TryParse(id, out _postId);
+                            if (dkrNoStatus > 0)
+                                int.TryParse(Convert.ToString(new SqlCommand("SELECT @@IDENTITY", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction).ExecuteScalar()), out _postId);
 
                             dtHeadFak.Rows[0]["id"] = _postId;
                             dtHeadFak.AcceptChanges();
@@ -732,14 +733,18 @@ namespace Landaro.Functions
                         dtHeadFak.Rows.Clear();
                     }
                 }
-                // The wait form is closed only when it was shown, because without the loader it
-                // was already disposed.
-                if (_with_loader)
-                {
-                    frm_win.CloseWaitForm(10);
-                    frm_win.Dispose();
-                }
                 return dtHeadFak;
+                }
+                finally
+                {
+                    // The wait form is closed only when it was shown, because without the loader it
+                    // was already disposed.
+                    if (_with_loader)
+                    {
+                        frm_win.CloseWaitForm(10);
+                        frm_win.Dispose();
+                    }
+                }
             }
         }
     }
