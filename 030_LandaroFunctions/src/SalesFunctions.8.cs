@@ -533,6 +533,7 @@ namespace Landaro.Functions
                                                         // zero or negative RabatPct applies no discount at
                                                         // all.
                                                         saAmount = saQty * saPrice;
+                                                        saPriceRVAddSec = saPriceRV;
                                                         saAmountRV = saQty * saPriceRVAddSec; //saAmount (with saPriceRVAddSec )
                                                         temp_cost_list_price = saQty * _list_price;
 
@@ -733,8 +734,8 @@ namespace Landaro.Functions
                                         // stored in both. Example: quantity 2 at list price 50.00
                                         // gives ListPrice 100.00, and with convfact_ 0.5
                                         // ListPriceRV 50.00. The rate is looked up for the c_date
-                                        // of dt's first row.
-                                        GlobalFunctionsFunc.GetConversionRate(GlobalVar.ActiveStdValuta, exchangeRate, dt.Rows[0]["c_date"].ToString(),
+                                        // of dt's first row, or of the new line when dt is empty.
+                                        GlobalFunctionsFunc.GetConversionRate(GlobalVar.ActiveStdValuta, exchangeRate, (dt.Rows.Count > 0 ? dt.Rows[0]["c_date"] : newrow["c_date"]).ToString(),
                                                 cn.da, out convfact_);
 
                                         newrow["ListPrice"] = temp_cost_list_price;
