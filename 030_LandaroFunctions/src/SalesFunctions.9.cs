@@ -668,10 +668,12 @@ namespace Landaro.Functions
                                     if (_OK_3)
                                         _OK_3 = module_functions.calc_head_totals(invoice_head_list, invoice_line_list);
 
-                                    // A failed head total or update does not clear _ok, so the
-                                    // transaction still commits.
+                                    // A failed head total or update clears _ok, so the
+                                    // transaction is rolled back.
                                     if (_OK_3)
                                         _OK_3 = db_salgsbilag_func.update_fakhvd_tmp(invoice_head_list[0]);
+
+                                    _ok = _OK_3;
 
                                 }
 
