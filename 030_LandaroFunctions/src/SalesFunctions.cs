@@ -318,12 +318,13 @@ namespace Landaro.Functions
                             dt_tax_code_tmp = dt_tax_code.Copy();
                             dt_tax_code_tmp.Clear();
 
-                            // An order-level tax_code takes priority. In that branch tax_code is
-                            // not written to the header, so the column keeps its default. The
+                            // An order-level tax_code takes priority and is written to the
+                            // header. The
                             // debitor's vat_code is only consulted when the order gives none (0,
                             // null or not a number).
                             if (tax_code > 0)
                             {
+                                newFakHvdRow["tax_code"] = tax_code;
                                 dt_tax_code_tmp = db_tax_code_func.get_tax_code_from_table(dt_tax_code, tax_code);
                                 if (dt_tax_code_tmp != null)
                                 {
@@ -333,10 +334,10 @@ namespace Landaro.Functions
                                         vat_rate = 0.00M;
 
                                     string import_offset_account = "";
-                                    // Rows[0] is read even when the lookup did not return exactly
+                                    // Rows[0] is read only when the lookup returned at least
                                     // one row. A non-empty import offset account forces MomsPct to
                                     // 0 whatever vat_rate was found.
-                                    if (dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                    if (dt_tax_code_tmp.Rows.Count > 0 && dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                         import_offset_account = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                     if (import_offset_account != "")
                                         newFakHvdRow["MomsPct"] = 0.00m;
@@ -364,7 +365,7 @@ namespace Landaro.Functions
                                                 vat_rate = 0.00M;
 
                                             string import_offset_account = "";
-                                            if (dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                            if (dt_tax_code_tmp.Rows.Count > 0 && dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                 import_offset_account = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                             if (import_offset_account != "")
                                                 newFakHvdRow["MomsPct"] = 0.00m;
@@ -565,9 +566,10 @@ namespace Landaro.Functions
                     }
                     
                     newFakHvdRow["Alfa2"] = _dtHvdFrom.Rows[0]["Alfa2"].ToString();
-                    // Alfa3 is set again here from the source row for every origin, so whatever
-                    // the switch above put in Alfa3 does not reach the saved header.
-                    newFakHvdRow["Alfa3"] = _dtHvdFrom.Rows[0]["Alfa3"].ToString();
+                    // Alfa3 is set again here from the source row for every origin except work
+                    // orders, whose Alfa3 from the switch above is kept.
+                    if (_createdFrom != FakturaCreatedFrom.Arbejdsordre)
+                        newFakHvdRow["Alfa3"] = _dtHvdFrom.Rows[0]["Alfa3"].ToString();
                     newFakHvdRow["Alfa4"] = _dtHvdFrom.Rows[0]["Alfa4"].ToString();
                     newFakHvdRow["Alfa5"] = _dtHvdFrom.Rows[0]["Alfa5"].ToString();
                     newFakHvdRow["VægtIalt"] = _dtHvdFrom.Rows[0]["VægtIalt"].ToString();
@@ -641,16 +643,15 @@ namespace Landaro.Functions
                         }
                         else if (_sqlType == SqlConnectTranactionsType.transactiontracking)
                         {
-                            // Under transaction tracking the id comes from a separate identity
-                            // lookup on FAKHVD_TMP, not from DoInsertTA's return value. It is then
+                            // Under transaction tracking the id is read back as this connection's
+                            // last identity, not from DoInsertTA's return value. It is then
                             // written back into the row so callers see the same id as in _postId.
                             int id = DbFunctionsAll.DoInsertTA(dtFakHvd, 0, 0, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                             // _postId is reset here so that a failed identity parse leaves it at
                             // 0.
                             _postId = 0;
-                            DB_ToolBox ldbtb = new DB_ToolBox();
-                            string strNewId = ldbtb.GetIdentityFromTable("FAKHVD_TMP");
-                            int.TryParse(strNewId, out _postId);
+                            if (id > 0)
+                                int.TryParse(Convert.ToString(new SqlCommand("SELECT @@IDENTITY", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction).ExecuteScalar()), out _postId);
                             dtFakHvd.Rows[0]["id"] = _postId;
                             dtFakHvd.AcceptChanges();
                         }
