@@ -214,20 +214,25 @@ namespace Landaro.Functions
 
             // The export helper fills file_name_with_path through the ref parameter. The path is
             // used only when excel returns true.
-            if (Grid_export.excel(grid_overview_list, ref file_name_with_path))
+            try
             {
-                _runWaitForm.settext1("Eksporter til Excel.. Udført");
-                if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?",
-                    MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
-                    System.Diagnostics.Process.Start(file_name_with_path);
+                if (Grid_export.excel(grid_overview_list, ref file_name_with_path))
+                {
+                    _runWaitForm.settext1("Eksporter til Excel.. Udført");
+                    if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?",
+                        MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
+                        System.Diagnostics.Process.Start(file_name_with_path);
+                }
+                else
+                    _runWaitForm.settext1("Eksport" + " [ " + "'" + "Fejl" + "'" + " ]", 500);
             }
-            else
-                _runWaitForm.settext1("Eksport" + " [ " + "'" + "Fejl" + "'" + " ]", 500);
-
-            // The wait form is closed and disposed on both the success and failure paths. An
-            // exception from the export or from Process.Start would skip this.
-            _runWaitForm.CloseWaitForm(100);
-            _runWaitForm.Dispose();
+            finally
+            {
+                // The wait form is closed and disposed on every path, including when the export
+                // or Process.Start throws.
+                _runWaitForm.CloseWaitForm(100);
+                _runWaitForm.Dispose();
+            }
         }
 
         /// <summary>
@@ -243,18 +248,23 @@ namespace Landaro.Functions
 
             String file_name_with_path = "";
 
-            if (Grid_export.excel(gridVarelinjer, ref file_name_with_path))
+            try
             {
-                _runWaitForm.settext1("Eksporter til Excel.. Udført");
-                if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?",
-                    MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
-                    System.Diagnostics.Process.Start(file_name_with_path);
+                if (Grid_export.excel(gridVarelinjer, ref file_name_with_path))
+                {
+                    _runWaitForm.settext1("Eksporter til Excel.. Udført");
+                    if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?",
+                        MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
+                        System.Diagnostics.Process.Start(file_name_with_path);
+                }
+                else
+                    _runWaitForm.settext1("Eksport" + " [ " + "'" + "Fejl" + "'" + " ]", 500);
             }
-            else
-                _runWaitForm.settext1("Eksport" + " [ " + "'" + "Fejl" + "'" + " ]", 500);
-
-            _runWaitForm.CloseWaitForm(100);
-            _runWaitForm.Dispose();
+            finally
+            {
+                _runWaitForm.CloseWaitForm(100);
+                _runWaitForm.Dispose();
+            }
         }
 
         private void cb_group_description_CheckedChanged(object sender, EventArgs e)
