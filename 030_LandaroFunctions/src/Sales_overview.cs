@@ -70,12 +70,21 @@ namespace Landaro.Functions
                     {
                         _runWaitForm.settext1("Indlæser - [ Henter varekartotek ]..", 10);
 
-                        GlobalVar._dsStaticVare = new DataSet();
-                        GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.Undefined);
-                        GlobalVar._dsStaticVare.Tables.Add(GlobalVar._dtStaticVare);
-                        // AcceptChanges leaves the freshly loaded catalogue with no pending
-                        // changes.
-                        GlobalVar._dsStaticVare.AcceptChanges();
+                        try
+                        {
+                            GlobalVar._dsStaticVare = new DataSet();
+                            GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(active_status.Undefined);
+                            GlobalVar._dsStaticVare.Tables.Add(GlobalVar._dtStaticVare);
+                            // AcceptChanges leaves the freshly loaded catalogue with no pending
+                            // changes.
+                            GlobalVar._dsStaticVare.AcceptChanges();
+                        }
+                        catch
+                        {
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            throw;
+                        }
                     }
                 }
 
@@ -174,12 +183,11 @@ namespace Landaro.Functions
                                     }
 
                                     DataRow row = null;
-                                    // The filter is built by concatenating VareNr inside quotes. A
-                                    // VareNr containing an apostrophe makes the expression
-                                    // invalid, and Select throws into the outer catch. When there
+                                    // The filter is built by concatenating VareNr inside quotes,
+                                    // with any quote characters doubled. When there
                                     // is no match the line keeps its own type. When there are
                                     // duplicates only the first catalogue row is used.
-                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"] + "'");
+                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"].ToString().Replace("'", "''") + "'");
 
                                     if (rows.Length > 0)
                                     {
@@ -385,7 +393,7 @@ namespace Landaro.Functions
                                     }
 
                                     DataRow row = null;
-                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"] + "'");
+                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"].ToString().Replace("'", "''") + "'");
 
                                     if (rows.Length > 0)
                                     {
@@ -530,10 +538,11 @@ namespace Landaro.Functions
                                     decimal distribution_from_actual_hours = 0.00M;
                                     decimal distribution_from_actual_material = 0.00M;
 
-                                    // When the line cost total is zero, all three shares stay 0.
+                                    // When the line cost total (or, spread by sales, the line
+                                    // sales total) is zero, all three shares stay 0.
                                     // The actual group sales and DB then show 0.00 while the
                                     // actual total still shows the invoiced amount.
-                                    if (_sumCostPrice_total != 0)
+                                    if (_sumCostPrice_total != 0 && (_sumSalesPrice_total != 0 || _calc_db_dg_from == calc_distribution_DB_DG_From.from_cost_prices))
                                     {
                                         if (_calc_db_dg_from == calc_distribution_DB_DG_From.from_sales)
                                         {
@@ -639,7 +648,7 @@ namespace Landaro.Functions
                                     decimal i_fak_total_m = 0.00M;
                                     decimal.TryParse(fak_sales_m, out i_fak_total_m);
 
-                                    i_fak_cost_r = i_fak_cost_r + i_fak_total_m;
+                                    i_fak_total_r = i_fak_total_r + i_fak_total_m;
 
                                     string fak_cost_m = db_work_order_func.get_amount_from_invoiced_workorder(_showThisBilagNo, "invFinansCost", dbconn.da).ToString("#,##0.00");
                                     decimal i_fak_cost_m = 0.00M;
@@ -704,7 +713,7 @@ namespace Landaro.Functions
                                                 foreach (DataRow dr in _dtLinjer_sales_open.Rows)
                                                 {
                                                     DataRow row = null;
-                                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"] + "'");
+                                                    DataRow[] rows = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + dr["VareNr"].ToString().Replace("'", "''") + "'");
 
                                                     if (rows.Length > 0)
                                                     {
