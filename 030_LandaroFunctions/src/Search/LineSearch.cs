@@ -395,7 +395,7 @@ namespace Landaro.Functions.Search
                 {
                     case "financial":
                         if (_LineSearch.FinancialAccountSearchList.Count == 0)
-                            _LineSearch.FinancialAccountSearchList = FinancialAccountsLineSearch();
+                            _LineSearch.FinancialAccountSearchList.AddRange(FinancialAccountsLineSearch());
 
                         _LineSearch.Combo.DataSource = null;
                         _LineSearch.Combo.DataSource = _LineSearch.FinancialAccountSearchList.Take(MaxResult).ToList();
@@ -405,7 +405,7 @@ namespace Landaro.Functions.Search
 
                     case "products":
                         if (_LineSearch.ProductSearchList.Count == 0)
-                            _LineSearch.ProductSearchList = ProductLineSearch();
+                            _LineSearch.ProductSearchList.AddRange(ProductLineSearch());
                         _LineSearch.Combo.DataSource = null;
                         _LineSearch.Combo.DataSource = _LineSearch.ProductSearchList.Take(MaxResult).ToList();
                         _LineSearch.Combo.DisplayMember = "VareNr";
@@ -414,7 +414,7 @@ namespace Landaro.Functions.Search
                     
                     case "debitor":
                         if (_LineSearch.DebitorSearchList.Count == 0)
-                            _LineSearch.DebitorSearchList = DebitorLineSearch();
+                            _LineSearch.DebitorSearchList.AddRange(DebitorLineSearch());
                         _LineSearch.Combo.DataSource = null;
                         _LineSearch.Combo.DataSource = _LineSearch.DebitorSearchList.Take(MaxResult).ToList();
                         _LineSearch.Combo.DisplayMember = "DebitorNr";
@@ -423,7 +423,7 @@ namespace Landaro.Functions.Search
 
                     case "creditor":
                         if (_LineSearch.CreditorSearchList.Count == 0)
-                            _LineSearch.CreditorSearchList = CreditorLineSearch();
+                            _LineSearch.CreditorSearchList.AddRange(CreditorLineSearch());
                         _LineSearch.Combo.DataSource = null;
                         _LineSearch.Combo.DataSource = _LineSearch.CreditorSearchList.Take(MaxResult).ToList();
                         _LineSearch.Combo.DisplayMember = "KreditorNr";
