@@ -503,6 +503,7 @@ namespace Landaro.Functions
                    
                 try
                 {
+                    if (empty_grid && gridValgFrom.DataSource == null) gridValgFrom.DataSource = list_grid;
                     // All filters are rebuilt from scratch on each search, so earlier words do not
                     // linger.
                     gridValgFrom.Rows.ColumnFilters.ClearAllFilters();
@@ -616,6 +617,7 @@ namespace Landaro.Functions
 
                 try
                 {
+                    if (empty_grid && gridValgFrom.DataSource == null) gridValgFrom.DataSource = list_grid;
                     gridValgFrom.Rows.ColumnFilters.ClearAllFilters();
 
                     FilterComparisionOperator filter_type = FilterComparisionOperator.Equals;
