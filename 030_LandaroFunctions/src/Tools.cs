@@ -49,9 +49,10 @@ namespace Landaro.Functions
 
                 if (n <= 0)
                 {
-                    // The day is the first part, so its placeholder is the only "__-" that is
-                    // followed by the month separator.
-                    _datovaerdi = _datovaerdi.Replace("__-", FallBackDate.Day.ToString() + "-");
+                    // The day is the first part, so only a "__-" at the very start is its
+                    // placeholder; the month placeholder also contains "__-".
+                    if (_datovaerdi.StartsWith("__-"))
+                        _datovaerdi = FallBackDate.Day.ToString() + _datovaerdi.Substring(2);
                 }
 
                 int m;
@@ -205,8 +206,8 @@ namespace Landaro.Functions
                 dt_hvd = DAL.db_salgsbilag_func.get_all_fakhvd_tmp_by_id(hvdId, da);
                 dt_lin = DAL.db_salgsbilag_func.get_all_faklin_tmp_by_FakHvd_id(hvdId, da);
 
-                decimal.TryParse(dt_hvd.Rows[indexHvd]["BundRabatPct"].ToString(), out overall_discount);
                 indexHvd = 0;
+                decimal.TryParse(dt_hvd.Rows[indexHvd]["BundRabatPct"].ToString(), out overall_discount);
             }
             decimal cFakturaBeloeb = 0.00M;
             subtotal = 0.00M;
@@ -268,9 +269,10 @@ namespace Landaro.Functions
 
                 rabatbeløb = Math.Round(((subtotal / 100) * overall_discount), 2, MidpointRounding.AwayFromZero);
 
-                // The VAT is recomputed only when some lines carry VAT. In that case the discount
+                // The VAT is recomputed only when some lines carry VAT and the invoice's VAT code
+                // is not 0 (Ingen). In that case the discount
                 // is taken off the line part of the base, and the excise tax is left in full.
-                if (momspligtigt != 0M)
+                if (momspligtigt != 0M && cMomsKode != 0)
                 {
                     momspligtigt = momspligtigt - excise_tax;
                     decimal tempMomsligtigt = momspligtigt - rabatbeløb;
@@ -384,7 +386,7 @@ namespace Landaro.Functions
 
                 _ialtRV = total;
             }
-            else _ialtRV = 0.00M;
+            else _ialtRV = (HvdTable == "FAKHVD_TMP") ? total : 0.00M;
 
         }
 
@@ -458,7 +460,7 @@ namespace Landaro.Functions
 
                 rabatbeløb = Math.Round(((subtotal / 100) * overall_discount), 2, MidpointRounding.AwayFromZero);
 
-                if (momspligtigt != 0M)
+                if (momspligtigt != 0M && cMomsKode != 0)
                 {
                     momspligtigt = momspligtigt - excise_tax;
                     decimal tempMomsligtigt = momspligtigt - rabatbeløb;
@@ -551,7 +553,7 @@ namespace Landaro.Functions
 
                 rabatbeløb = Math.Round(((subtotal / 100) * overall_discount), 2, MidpointRounding.AwayFromZero);
 
-                if (momspligtigt != 0M)
+                if (momspligtigt != 0M && cMomsKode != 0)
                 {
                     momspligtigt = momspligtigt - excise_tax;
                     decimal tempMomsligtigt = momspligtigt - rabatbeløb;
