@@ -38,16 +38,8 @@ namespace Landaro.Functions
                     // reverting the value would re-enter this method and ask the question again.
                     this.rbShowOpenAll.ValueChanged -= new System.EventHandler(this.rbShowOpenAll_ValueChanged);
 
-                    // The boolean value is flipped to undo the user's click. If the value is not a
-                    // bool, the cast throws.
-                    if ((bool)rbShowOpenAll.Value == true)
-                    {
-                        rbShowOpenAll.Value = false;
-                    }
-                    else if ((bool)rbShowOpenAll.Value == false)
-                    {
-                        rbShowOpenAll.Value = true;
-                    }
+                    // The list shown (post_status) is chosen again to undo the user's click.
+                    rbShowOpenAll.Value = post_status.ToString();
 
                     this.rbShowOpenAll.ValueChanged += new System.EventHandler(this.rbShowOpenAll_ValueChanged);
                 }
@@ -187,9 +179,13 @@ namespace Landaro.Functions
                             _continue = false;
                         }
                     }
+                    else if (_tastUdlignBelob != 0)
+                    {
+                        MessageBox.Show("Udligningsbeløb kan ikke udligne mere end restbeløb!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        _continue = false;
+                    }
 
-                    // When the remaining balance is exactly zero, neither sign branch runs, so any
-                    // entered amount passes and the balance goes past zero.
+                    // When the remaining balance is exactly zero, only an amount of zero passes.
                     if (_continue)
                     {
                         gridUdligninger_2.ActiveRow.Cells["UdlignBelobRV"].Value = _UdlignBelobRV;
@@ -252,6 +248,11 @@ namespace Landaro.Functions
                             _continue = false;
                         }
                     }
+                    else if (_tastUdlignBelob != 0)
+                    {
+                        MessageBox.Show("Udligningsbeløb kan ikke udligne mere end restbeløb!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        _continue = false;
+                    }
 
                     if (_continue)
                     {
@@ -275,8 +276,9 @@ namespace Landaro.Functions
                 }
 
             }
-            catch
+            catch (Exception x)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs VerifyDelUdligning", x, "");
                 retResult = false;
             }
 
