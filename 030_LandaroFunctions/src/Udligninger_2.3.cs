@@ -21,10 +21,13 @@ namespace Landaro.Functions
 {
     public partial class Udligninger_2 : Form
     {
+        private bool _autoUdlignFejl = false;
+
         void auto_udlign_basic(int method_no)
         {
             using (db_conn conn = new db_conn())
             {
+                bool fejl = false;
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
@@ -146,9 +149,11 @@ namespace Landaro.Functions
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs auto_udlign (#auto_udlign)", ex, "");
+                    fejl = true;
+                    _autoUdlignFejl = true;
                 }
 
-                _runWaitForm.settext1("Succesfuldt.. [ Metode " + method_no + ". ]", 200);
+                _runWaitForm.settext1((fejl ? "Fejl.. [ Metode " : "Succesfuldt.. [ Metode ") + method_no + ". ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
@@ -227,6 +232,7 @@ namespace Landaro.Functions
         {
             using (db_conn conn = new db_conn())
             {
+                bool fejl = false;
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
@@ -294,9 +300,11 @@ namespace Landaro.Functions
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs auto_udlign_sum_date (#auto_udlign)", ex, "");
+                    fejl = true;
+                    _autoUdlignFejl = true;
                 }
 
-                _runWaitForm.settext1("Succesfuldt.. [ Metode " + method_no + ". ]", 200);
+                _runWaitForm.settext1((fejl ? "Fejl.. [ Metode " : "Succesfuldt.. [ Metode ") + method_no + ". ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
@@ -386,6 +394,7 @@ namespace Landaro.Functions
         {
             using (db_conn conn = new db_conn())
             {
+                bool fejl = false;
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
@@ -460,9 +469,11 @@ namespace Landaro.Functions
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs auto_udlign_last_forward_till_null (#auto_udlign)", ex, "");
+                    fejl = true;
+                    _autoUdlignFejl = true;
                 }
 
-                _runWaitForm.settext1("Succesfuldt.. [ Metode " + method_no + ". ]", 200);
+                _runWaitForm.settext1((fejl ? "Fejl.. [ Metode " : "Succesfuldt.. [ Metode ") + method_no + ". ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
@@ -542,6 +553,7 @@ namespace Landaro.Functions
         /// </summary>
         private void ultraButton1_Click(object sender, EventArgs e)
         {
+            _autoUdlignFejl = false;
             auto_udlign_sum_date(1);
             auto_udlign_basic(2);
             auto_udlign_last_forward_till_null(3);
@@ -555,7 +567,10 @@ namespace Landaro.Functions
             rbShowOpenAll.Value = "all";
             GetData(0, post_status);
 
-            MessageBox.Show("Udligninger udført!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            if (_autoUdlignFejl)
+                MessageBox.Show("Der opstod en fejl under auto udligning. Ikke alle poster er udlignet.", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Udligninger udført!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         #region Enumerators
