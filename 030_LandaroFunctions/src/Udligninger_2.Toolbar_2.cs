@@ -167,15 +167,15 @@ namespace Landaro.Functions
                                                     if (_UdligningsType == UdligningsPostType.Debitor)
                                                     {
                                                         // An entry that stays open is given the settled
-                                                        // total in foreign currency, not the base total.
-                                                        if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                        // total in base currency.
+                                                        if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                         {
                                                             // Intet yderligere!
                                                         }
                                                     }
                                                     else if (_UdligningsType == UdligningsPostType.Creditor)
                                                     {
-                                                        if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                        if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                         {
                                                             // Intet yderligere!
                                                         }
@@ -448,14 +448,14 @@ namespace Landaro.Functions
                                                                                 // Open
                                                                                 if (_UdligningsType == UdligningsPostType.Debitor)
                                                                                 {
-                                                                                    if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                    if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                     {
                                                                                         // Intet yderligere!
                                                                                     }
                                                                                 }
                                                                                 else if (_UdligningsType == UdligningsPostType.Creditor)
                                                                                 {
-                                                                                    if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                    if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                     {
                                                                                         // Intet yderligere!
                                                                                     }
@@ -491,12 +491,13 @@ namespace Landaro.Functions
                                                             }
                                                         }
                                                     }
-                                                    catch
+                                                    catch (Exception err)
                                                     {
                                                         // Any exception during booking or settlement rolls
                                                         // back the tracking. Settlement rows inserted after
                                                         // the commit are not covered by that rollback.
                                                         SqlTracking.RollBackTracking();
+                                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs ultraToolbarsManager1_ToolClick (#udforudligning)", err, "");
                                                     }
                                                 }
                                             }
@@ -728,14 +729,14 @@ namespace Landaro.Functions
                                                                                     // Open
                                                                                     if (_UdligningsType == UdligningsPostType.Debitor)
                                                                                     {
-                                                                                        if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                        if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                         {
                                                                                             // Intet yderligere!
                                                                                         }
                                                                                     }
                                                                                     else if (_UdligningsType == UdligningsPostType.Creditor)
                                                                                     {
-                                                                                        if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                        if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                         {
                                                                                             // Intet yderligere!
                                                                                         }
@@ -766,9 +767,10 @@ namespace Landaro.Functions
                                                                 }
                                                             }
                                                         }
-                                                        catch
+                                                        catch (Exception err)
                                                         {
                                                             SqlTracking.RollBackTracking();
+                                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs ultraToolbarsManager1_ToolClick (#udforudligning)", err, "");
                                                         }
                                                     }
                                                     else
@@ -1060,14 +1062,14 @@ namespace Landaro.Functions
                                                                                         // Open
                                                                                         if (_UdligningsType == UdligningsPostType.Debitor)
                                                                                         {
-                                                                                            if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                            if (DBUdlignFunc.CloseOpenDebPostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                             {
                                                                                                 // Intet yderligere!
                                                                                             }
                                                                                         }
                                                                                         else if (_UdligningsType == UdligningsPostType.Creditor)
                                                                                         {
-                                                                                            if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobVAL))
+                                                                                            if (DBUdlignFunc.CloseOpenKrePostByUdligning(Convert.ToInt32(faUdlignPost.postRef.ToString()), false, sumUdlignetBelobRV))
                                                                                             {
                                                                                                 // Intet yderligere!
                                                                                             }
@@ -1098,9 +1100,10 @@ namespace Landaro.Functions
                                                                     }
                                                                 }
                                                             }
-                                                            catch
+                                                            catch (Exception err)
                                                             {
                                                                 SqlTracking.RollBackTracking();
+                                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Udligninger_2.cs ultraToolbarsManager1_ToolClick (#udforudligning)", err, "");
                                                             }
                                                         }
                                                         else
