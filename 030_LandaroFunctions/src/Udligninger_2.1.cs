@@ -164,7 +164,7 @@ namespace Landaro.Functions
                     }
 
                     bool closed = (bool)row["Closed"];
-                    row["LineMark"] = (!closed && udlagtRV != 0.00M && udlagtVAL != 0.00M) ? "<=del=>" : "";
+                    row["LineMark"] = (!closed && (udlagtRV != 0.00M || udlagtVAL != 0.00M)) ? "<=del=>" : "";
                     row["LineMarkKladde"] = kladdeMark;
                     row["RestBelobRV"] = closed ? 0.00M : belobRV - udlagtRV;
                     row["RestBelobVAL"] = closed ? 0.00M : belobVAL - udlagtVAL;

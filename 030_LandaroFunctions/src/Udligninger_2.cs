@@ -244,8 +244,8 @@ namespace Landaro.Functions
                             else
                             {
                                 // Any failure while reading earlier settlements, or in a cast
-                                // below, is swallowed. The line then keeps whatever values were
-                                // already written.
+                                // below, is shown to the user. The line then keeps whatever values
+                                // were already written.
                                 try
                                 {
                                     // The line already carries a mark, so the click unmarks it.
@@ -261,12 +261,10 @@ namespace Landaro.Functions
                                             udlagtBelob = SumUdlignetPostId("BelobRV", udlignetPostDetails);
                                             udlagtBelobVAL = SumUdlignetPostId("BelobVAL", udlignetPostDetails);
                                         }
-                                        // A line goes back to "<=del=>" only when both the local
-                                        // and the foreign sums of earlier settlements are nonzero.
-                                        // If either is zero the mark is cleared, even though the
-                                        // remaining amounts below still subtract the earlier
-                                        // settlements.
-                                        _thisRow.Cells["LineMark"].Value = (((udlagtBelobVAL != 0.00M) && (udlagtBelob != 0.00M))) ? "<=del=>" : "";
+                                        // A line goes back to "<=del=>" when either the local or
+                                        // the foreign sum of earlier settlements is nonzero. Only
+                                        // when both are zero is the mark cleared.
+                                        _thisRow.Cells["LineMark"].Value = (((udlagtBelobVAL != 0.00M) || (udlagtBelob != 0.00M))) ? "<=del=>" : "";
                                         // The remaining amount is recomputed from the original
                                         // amount rather than by adding back the marked amount.
                                         // Example: BelobRV 1000 with 300 settled earlier gives
@@ -301,8 +299,12 @@ namespace Landaro.Functions
                                         tbBelobTilUdligningVAL.Text = SumBelob("UdlignBelobVAL");
                                     }
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    tbLineCount.Text = CountMarkedLines();
+                                    tbBelobTilUdligningRV.Text = SumBelob("UdlignBelobRV");
+                                    tbBelobTilUdligningVAL.Text = SumBelob("UdlignBelobVAL");
+                                    MessageBox.Show(ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
                             }
                         }
