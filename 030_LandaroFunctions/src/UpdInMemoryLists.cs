@@ -433,8 +433,8 @@ namespace Landaro.Functions
 
         /// <summary>
         /// Rebuilds TblToList from the database's latest change times per table. On any exception
-        /// the error is logged and the list keeps whatever it held before the failure, possibly
-        /// partly filled, because it is replaced before reading.
+        /// the error is logged and the list keeps whatever it held before the failure, because it
+        /// is replaced only after reading.
         /// </summary>
         public static void FillTblToList()
         {
@@ -446,7 +446,7 @@ namespace Landaro.Functions
 
                     // Replaced rather than cleared, so code still holding the old list is not
                     // altered while it is being read.
-                    TblToList = new List<Tuple<string, DateTime>>();
+                    List<Tuple<string, DateTime>> list = new List<Tuple<string, DateTime>>();
 
                     DataTable dt = conn.GetLastestChangesInDb(conn);
 
@@ -456,8 +456,10 @@ namespace Landaro.Functions
                         // DBNull or another type throws, which ends the loop and lands in the
                         // catch.
                         Tuple<string, DateTime> tuple = Tuple.Create((string)row[0], (DateTime)row[1]);
-                        TblToList.Add(tuple);
+                        list.Add(tuple);
                     }
+
+                    TblToList = list;
 
                 }
             }
