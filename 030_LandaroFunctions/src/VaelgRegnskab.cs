@@ -118,6 +118,7 @@ namespace Landaro.Functions
         {
             if (this.gridRegnskaber.ActiveRow != null)
             {
+                int previousId = GlobalVar.ActiveId;
                 try
                 {
                     // The company globals are reloaded only when a different company is picked.
@@ -162,6 +163,7 @@ namespace Landaro.Functions
                 }
                 catch
                 {
+                    GlobalVar.ActiveId = previousId;
                     System.Windows.Forms.MessageBox.Show("Fejl i det valgte regnskab!\nkontakt din LANDARO administrator", "www.regnskab.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
