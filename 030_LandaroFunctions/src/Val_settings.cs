@@ -77,8 +77,8 @@ namespace Landaro.Functions
             local.NotificationSettings.Text = text;            
             local.DataType = typeof(int);
             local.IsRequired = true;
-            // Focus is always kept on error here, whatever keep_focus holds.
-            local.RetainFocusOnError = true;
+            // Focus is kept on error only when keep_focus is true.
+            local.RetainFocusOnError = keep_focus;
             return local;
 
         }
@@ -96,8 +96,8 @@ namespace Landaro.Functions
             local.Condition = new Infragistics.Win.OperatorCondition(Infragistics.Win.ConditionOperator.Matches, "^[a-zA-Z0-9]{8,20}$");
             local.DataType = typeof(string);
             local.IsRequired = true;
-            // As in condition_required_int, keep_focus is not read and focus is always retained.
-            local.RetainFocusOnError = true;
+            // As in condition_required_int, keep_focus decides whether focus is retained.
+            local.RetainFocusOnError = keep_focus;
             return local;
 
         }
