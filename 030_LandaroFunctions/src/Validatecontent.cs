@@ -1652,6 +1652,7 @@ namespace Landaro.Functions
             {
             }
 
+            _sf.Close();
             return valid;
         }
         #endregion
@@ -1723,9 +1724,9 @@ namespace Landaro.Functions
 
             // The round trip through int is what enforces the format. "007" parses to 7 and comes
             // back as "7", " 12" comes back as "12", and "12a" fails to parse, leaves 0 and comes
-            // back as "0". Each of these therefore differs from the input and is rejected. Because
-            // "0" round-trips to itself, it passes this test.
-            if (account_no != System.Convert.ToString(account_no_int))
+            // back as "0". Each of these therefore differs from the input and is rejected. "0" and
+            // negative numbers round-trip to themselves, so they are rejected by the value test.
+            if (account_no != System.Convert.ToString(account_no_int) || account_no_int <= 0)
                 ErrorMsg.Add("Kontonummer skal være et naturlige tal: " + System.Environment.NewLine +
                 " - Skal være større end 0 " + System.Environment.NewLine +
                 " - Må ikke starte med 0 " + System.Environment.NewLine +
