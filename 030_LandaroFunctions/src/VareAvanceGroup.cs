@@ -117,10 +117,16 @@ namespace Landaro.Functions
                     NyRow["Company"] = GlobalVar.ActiveId;
                     NyRow["VareAvanceGroup"]= "";
                     _dsAvanceGroup.Tables["VareAvanceGroup"].Rows.Add(NyRow);
-                    // The row just added is taken to be the last grid row and is made current so
-                    // the text box binds to it; with grid sorting active this need not hold.
-                    gridAvanceGruppe.Rows[gridAvanceGruppe.Rows.Count - 1].Activate();
-                    gridAvanceGruppe.Rows[gridAvanceGruppe.Rows.Count - 1].Selected = true;
+                    // The grid row holding the row just added is looked up and made current so
+                    // the text box binds to it, whatever order the grid is sorted in.
+                    foreach (UltraGridRow gridRow in gridAvanceGruppe.Rows)
+                    {
+                        if (gridRow.ListObject is DataRowView && ((DataRowView)gridRow.ListObject).Row == NyRow)
+                        {
+                            gridRow.Activate();
+                            gridRow.Selected = true;
+                        }
+                    }
                     gridAvanceGruppe.Refresh();
                     DbFunctionsAll.SetMemGroupEnable((Control)gbCustDiscount, "enable");
                     if (tcAvanceGroup.SelectedTab.Index == 0)
@@ -163,7 +169,7 @@ namespace Landaro.Functions
                     }
                     MenuClass.ToolbarManagerEnableDisable("add|edit|exitform", "save|cancel", ultraToolbarsManager1);
                     Cursor.Current = Cursors.WaitCursor;
-                    DataRow drv = ((DataRowView)_bsAvanceGroup.Current).Row;
+                    DataRow drv = _bsAvanceGroup.Current == null ? null : ((DataRowView)_bsAvanceGroup.Current).Row;
                     // Index of the current row within the table, taken before the save runs; it is
                     // not used after this point.
                     int rowIndex = _dsAvanceGroup.Tables["VareAvanceGroup"].Rows.IndexOf(drv);
