@@ -81,9 +81,9 @@ namespace Landaro.Functions
         int.TryParse((_dt_debitor.Rows[0]["id"].ToString()), out _id_debitor);
 
         int _id_vareGruppe = -1;
-        int.TryParse((_dt_vare.Rows[0]["DiscountGroupId"].ToString()), out _id_vareGruppe);
+        if (!int.TryParse((_dt_vare.Rows[0]["DiscountGroupId"].ToString()), out _id_vareGruppe)) _id_vareGruppe = -1;
         int _id_debitorGruppe = -1;
-        int.TryParse((_dt_debitor.Rows[0]["DiscountGroupId"].ToString()), out _id_debitorGruppe);
+        if (!int.TryParse((_dt_debitor.Rows[0]["DiscountGroupId"].ToString()), out _id_debitorGruppe)) _id_debitorGruppe = -1;
 
         // This query is used for its column layout only: Clear removes its rows, leaving an empty
         // table with the right schema that the merges below fill.
@@ -584,7 +584,7 @@ namespace Landaro.Functions
             int _gruppe = -1;
             // Row 0 is read without a count check, so a customer number that does not exist raises
             // an exception here.
-            int.TryParse(_dtDebitor.Rows[0]["Gruppe"].ToString(), out _gruppe);
+            if (!int.TryParse(_dtDebitor.Rows[0]["Gruppe"].ToString(), out _gruppe)) _gruppe = -1;
             int _avanceGruppeId = 0;
             int.TryParse(_dtDebitor.Rows[0]["AvanceGroupId"].ToString(), out _avanceGruppeId);
 
@@ -610,7 +610,7 @@ namespace Landaro.Functions
             int _gruppe = -1;
             // Row 0 is read without a count check, so an item number that does not exist raises an
             // exception here.
-            int.TryParse(_dtVare.Rows[0]["Gruppe"].ToString(), out _gruppe);
+            if (!int.TryParse(_dtVare.Rows[0]["Gruppe"].ToString(), out _gruppe)) _gruppe = -1;
 
             int _avanceGruppeId = 0;
             int.TryParse(_dtVare.Rows[0]["AvanceGroupId"].ToString(), out _avanceGruppeId);
