@@ -47,9 +47,9 @@ namespace Landaro.Tests
                 check.Close();
             }
         }
-        private static int Post(string account, decimal amount, bool closed) =>
+        private static int Post(string account, decimal amount, bool closed, int day = 1) =>
             Convert.ToInt32(Exec("INSERT INTO Debpost (Company, KontoNr, Dato, BelobRV, BelobVAL, Closed) VALUES (1, @k, @d, @b, @b, @c); SELECT SCOPE_IDENTITY()",
-                new SqlParameter("@k", account), new SqlParameter("@d", new DateTime(2024, 3, 1)), new SqlParameter("@b", amount), new SqlParameter("@c", closed)));
+                new SqlParameter("@k", account), new SqlParameter("@d", new DateTime(2024, 3, day)), new SqlParameter("@b", amount), new SqlParameter("@c", closed)));
 
         private static bool Closed(int post) => Convert.ToBoolean(Exec("SELECT Closed FROM Debpost WHERE id = @id", new SqlParameter("@id", post)));
 
@@ -103,10 +103,18 @@ namespace Landaro.Tests
                 Assert.False(Closed(other));
                 Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(DISTINCT TransAkt) FROM Udligninger WHERE KontoNr = @k", new SqlParameter("@k", account))));
                 Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(BelobRV) FROM Udligninger WHERE KontoNr = @k", new SqlParameter("@k", account))));
+
+                // A payment of 150 against invoices of 100, 30 and 50 on later days: it is offset with the two it sums up to.
+                int first = Post(account + "B", 100m, false, 1), small = Post(account + "B", 30m, false, 2), third = Post(account + "B", 50m, false, 3), paid = Post(account + "B", -150m, false, 4);
+                ((Control)typeof(DataBase_check).GetField("TbxOnlyThis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(check)).Text = account + "B";
+
+                Click(check, "ultraButton48_Click");
+
+                Assert.Equal(new[] { true, false, true, true }, new[] { Closed(first), Closed(small), Closed(third), Closed(paid) });
             }
             finally
             {
-                Exec("DELETE FROM Udligninger WHERE KontoNr = @k; DELETE FROM Debpost WHERE KontoNr = @k", new SqlParameter("@k", account));
+                Exec("DELETE FROM Udligninger WHERE KontoNr IN (@k, @k + 'B'); DELETE FROM Debpost WHERE KontoNr IN (@k, @k + 'B')", new SqlParameter("@k", account));
                 check.Close();
             }
         }

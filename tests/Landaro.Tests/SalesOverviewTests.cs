@@ -61,6 +61,27 @@ namespace Landaro.Tests
             }
         }
 
+        // A product number with an apostrophe (O'V1) is looked up in the catalogue as it is, and the totals still show.
+        [Fact]
+        public void Posted_invoice_with_an_apostrophe_in_a_product_number_shows_its_totals()
+        {
+            DatabaseTests.Exec(
+                "INSERT INTO FAKHVD (Company, BilagsType, BilagsNr, BilagsDato, FakKundeNr, FakKundeNavn) VALUES (1, 4, @no, @d, 'SO-1', 'Kunde SO')",
+                new SqlParameter("@no", No), new SqlParameter("@d", new DateTime(2024, 3, 1)));
+            int id = Convert.ToInt32(DatabaseTests.Exec("SELECT id FROM FAKHVD WHERE Company = 1 AND BilagsNr = @no", new SqlParameter("@no", No)));
+            DatabaseTests.Exec(
+                "INSERT INTO FAKLIN (Company, BilagsType, FakHvd_id, BilagsNr, VareNr, LinieType, Antal, VareKøbsPris, Ialt, IaltRV, Varetype) " +
+                "VALUES (1, 4, @id, @no, 'O''V1', 1, 2, 60, 200, 200, 0)",
+                new SqlParameter("@id", id), new SqlParameter("@no", No));
+
+            using (var form = new Sales_overview(ShowDBType.kladdetype_faktura, No, 4, id))
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("120,00|200,00", Text(form, "tbKostPrisTotal") + "|" + Text(form, "tbSalgsPrisTotal"));
+            }
+        }
+
         // Salgsordre: an order for PT-D1 with 3 x PT-1 (cost 40, price 100) stored by Udlæs, its row clicked, then the
         // Salgsdatabase key: the overview (Dækningsbidrag) opens on the order's draft lines.
         [Fact]

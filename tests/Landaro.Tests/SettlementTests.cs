@@ -68,5 +68,53 @@ namespace Landaro.Tests
                 Exec("DELETE FROM Debpost WHERE KontoNr = 'UD-1'; DELETE FROM Debitor WHERE DebitorNr = 'UD-1'; DELETE FROM UdlignKladde WHERE KontoNr = 'UD-1'");
             }
         }
+
+        // A euro invoice (1000 EUR at 745) partly settled by a 400 EUR credit note: the amount typed in the line's edit
+        // field, the settlement run; the invoice stays open with its settled amount in kroner (2980), not in euro.
+        [Fact]
+        public void Partly_settled_currency_entry_keeps_its_settled_amount_in_kroner()
+        {
+            // The main form's dialog closer answers the settlement's message.
+            Assert.NotNull(MainFormHost.Main);
+            Exec("DELETE FROM Debpost WHERE KontoNr = 'UD-2'; DELETE FROM Debitor WHERE DebitorNr = 'UD-2'; DELETE FROM Udligninger WHERE KontoNr = 'UD-2';"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Valuta, is_active) VALUES (1, 'UD-2', 'Udlign kunde EUR', 'EUR', 1);"
+                + " INSERT INTO Debpost (Company, KontoNr, Dato, BilagsNr, Tekst, Valuta, Kurs, BelobRV, BelobVAL, UdlignetBelobRV, Closed) VALUES"
+                + " (1, 'UD-2', '2026-01-05', 21, 'Faktura', 'EUR', 745, 7450, 1000, 0, 0), (1, 'UD-2', '2026-01-20', 22, 'Kreditnota', 'EUR', 745, -2980, -400, 0, 0)");
+            try
+            {
+                using (var form = new Udligninger_2("UD-2", UdligningsPostType.Debitor, false))
+                {
+                    form.StartPosition = FormStartPosition.Manual;
+                    form.Show();
+                    Application.DoEvents();
+
+                    var grid = Field<UltraGrid>(form, "gridUdligninger_2");
+                    var keyDown = form.GetType().GetMethod("Udligninger_2_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance);
+                    grid.ActiveRow = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToDecimal(r.Cells["BelobRV"].Value) == -2980m);
+                    keyDown.Invoke(form, new object[] { form, new KeyEventArgs(Keys.Space) });
+
+                    // 400 EUR of the invoice typed in its amount field and saved.
+                    var invoice = grid.Rows.Cast<UltraGridRow>().Single(r => Convert.ToDecimal(r.Cells["BelobRV"].Value) == 7450m);
+                    grid.ActiveRow = invoice;
+                    grid.ActiveCell = invoice.Cells["UdlignBelobVAL"];
+                    form.GetType().GetMethod("gridUdligninger_2_DoubleClickCell", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { grid, new DoubleClickCellEventArgs(invoice.Cells["UdlignBelobVAL"]) });
+                    Field<UltraGridCellProxy>(form, "tbUdlignBelobVAL").Text = "400";
+                    Field<Infragistics.Win.Misc.UltraButton>(form, "buSaveLine").PerformClick();
+                    Assert.Equal("2", Field<Infragistics.Win.UltraWinEditors.UltraTextEditor>(form, "tbLineCount").Text);
+
+                    Field<UltraToolbarsManager>(form, "ultraToolbarsManager1").Tools["udforudligning"].PerformClick();
+                }
+                Assert.Empty(MainFormHost.Errors);
+                var posts = new DataTable();
+                new System.Data.SqlClient.SqlDataAdapter("SELECT Closed, UdlignetBelobRV FROM Debpost WHERE KontoNr = 'UD-2' AND BilagsNr = 21", DatabaseTests.Conn).Fill(posts);
+                Assert.False(Convert.ToBoolean(posts.Rows[0]["Closed"]));
+                Assert.Equal(2980m, Convert.ToDecimal(posts.Rows[0]["UdlignetBelobRV"]));
+            }
+            finally
+            {
+                Exec("DELETE FROM Debpost WHERE KontoNr = 'UD-2'; DELETE FROM Debitor WHERE DebitorNr = 'UD-2'; DELETE FROM Udligninger WHERE KontoNr = 'UD-2'");
+            }
+        }
     }
 }

@@ -50,6 +50,50 @@ namespace Landaro.Tests
             }
         }
 
+        // "Abonnementskørsel": the line of a customer who pays in euro is invoiced at its price in euro, and in the home
+        // currency at that price by the euro's rate (100 at 745 is 745.00).
+        [Fact]
+        public void Subscription_run_converts_a_euro_customers_line_price_to_the_home_currency()
+        {
+            _ = MainFormHost.Main;
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            const string clean = "DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'SE-1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'SE-1';"
+                + " DELETE FROM AbbLines WHERE Company = 1 AND AbbNr = 9916; DELETE FROM AbbKart WHERE Company = 1 AND AbbNr = 9916; DELETE FROM AbbType WHERE TypeBeskrivelse = 'SE-Service';"
+                + " DELETE FROM Vare WHERE VareNr = 'SE-V1'; DELETE FROM Debitor WHERE DebitorNr = 'SE-1'; DELETE FROM VALUTA WHERE Company = 1 AND Valuta = 'EUR'";
+            Exec(clean);
+            // The user's own records: the euro and its rate, the customer who pays in it, the item and the card with its line.
+            Exec("INSERT INTO VALUTA (Company, Valuta, Kurs, Beskrivelse, VarePrisIValuta) VALUES (1, 'EUR', 745, 'Euro', 0);"
+                + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'SE-1', 'Abonnent Euro', 1, 'EUR', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, Salgsmomskode, Transportmaade, is_active) VALUES (1, 'SE-V1', 1, 'Service', 0, 100, 0, 0, '', 1);"
+                + " INSERT INTO AbbType (Company, TypeBeskrivelse, VareNr) VALUES (1, 'SE-Service', 'SE-V1');"
+                + " INSERT INTO AbbKart (AbbNr, Company, DebitorNr, KontaktId, Status) VALUES (9916, 1, 'SE-1', 0, 2);"
+                + " INSERT INTO AbbLines (AbbNr, AbbType, Company, DebitorNr, Tekst, Antal, Pris, Ialt, StartDato, NextFaktura, Interval, PriceFromVare, PrintTextLine, PrintTypeText, PrintPeriodText, line_no, VareNr)"
+                + " SELECT 9916, Id, 1, 'SE-1', 'Service', 1, 100, 100, @first, @first, 0, 0, 0, 0, 0, 1, 'SE-V1' FROM AbbType WHERE TypeBeskrivelse = 'SE-Service'",
+                new System.Data.SqlClient.SqlParameter("@first", first));
+            Functions.InMemoryLists.Customers(true);
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.OnDialog = f =>
+            {
+                if (f.Text != "Opkrævningskørsel") return false;
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            try
+            {
+                using (var run = MainFormHost.Open<AbbCharging>("Sales", "Abonnementskørsel"))
+                    foreach (var handler in new[] { "buMarkAllFrom_Click", "uBuGodkend_Click" })
+                        typeof(AbbCharging).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(run, new object[] { run, EventArgs.Empty });
+                Assert.Equal(new[] { "100.00|745.00|745.00" }, Rows("SELECT CAST(CAST(l.Pris AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(l.PrisRV AS decimal(18,2)) AS varchar(20)) + '|' + CAST(CAST(l.IaltRV AS decimal(18,2)) AS varchar(20))"
+                    + " FROM FAKHVD_TMP h JOIN FAKLIN_TMP l ON l.FakHvd_id = h.id WHERE h.FakKundeNr = 'SE-1' AND l.VareNr = 'SE-V1'"));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+                Functions.InMemoryLists.Customers(true);
+            }
+        }
+
         private static string[] Rows(string sql)
         {
             var rows = new DataTable();
