@@ -967,9 +967,9 @@ namespace Landaro.Functions
                             if (gridCustDiscount.ActiveRow != null)
                             {
                                 _discountCode = (Landaro.Utilities.DiscountCode)int.Parse(gridCustDiscount.ActiveRow.Cells["AccountCode"].Value.ToString());
-                                // Rewrites the grid's AccountCodeText cell from the DiscountCode
-                                // enum; InitializeRow filled it from DiscountCode_debitor_rel.
-                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_discountCode);
+                                // Rewrites the grid's AccountCodeText cell from the
+                                // DiscountCode_debitor_rel enum, as InitializeRow filled it.
+                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_DiscountCode_debitor_rel);
                                 tbDebitorNavn.Text = GetDebitorNavn(_discountCode, _idAccountRelation.ToString());
                                 cbx_AccountRelation.Value = _idAccountRelation; 
                             }
@@ -988,7 +988,7 @@ namespace Landaro.Functions
                             if (gridCustDiscount.ActiveRow != null)
                             {
                                 _discountCode = (Landaro.Utilities.DiscountCode)int.Parse(gridCustDiscount.ActiveRow.Cells["AccountCode"].Value.ToString());
-                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_discountCode);
+                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_DiscountCode_debitor_rel);
                                 tbDebitorNavn.Text = GetDebitorNavn(_discountCode, _idAccountRelation.ToString());
                                 cbx_AccountRelation.Value = _idAccountRelation;  
                             }
@@ -1006,7 +1006,7 @@ namespace Landaro.Functions
                             if (gridCustDiscount.ActiveRow != null)
                             {
                                 _discountCode = (Landaro.Utilities.DiscountCode)int.Parse(gridCustDiscount.ActiveRow.Cells["AccountCode"].Value.ToString());
-                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_discountCode);
+                                gridCustDiscount.ActiveRow.Cells["AccountCodeText"].Value = Landaro.Utilities.SystemEnums.GetDescription(_DiscountCode_debitor_rel);
                                 tbDebitorNavn.Text = GetDebitorNavn(_discountCode, _idAccountRelation.ToString());
                                 cbx_AccountRelation.Value = _idAccountRelation;  
                             }
@@ -1137,8 +1137,15 @@ namespace Landaro.Functions
             }
             else if (_DiscountCode == Landaro.Utilities.DiscountCode_product_rel.Item)
             {
-                // Reads the shared "VARE" table without loading it first; the table is looked up
-                // in the same DataSet that GetVareNavn fills.
+                // Loads the shared "VARE" table when it is missing, in the same DataSet that
+                // GetVareNavn fills.
+                if (!Landaro.Utilities.GlobalVar._dsStaticVare.Tables.Contains("VARE"))
+                {
+                    Landaro.Utilities.GlobalVar._dsStaticVare = new DataSet();
+                    Landaro.Utilities.GlobalVar._dtStaticVare = Landaro.DAL.DBVareFunc.GetVareNewList(Landaro.Utilities.active_status.A);
+                    Landaro.Utilities.GlobalVar._dsStaticVare.Tables.Add(Landaro.Utilities.GlobalVar._dtStaticVare);
+                    Landaro.Utilities.GlobalVar._dsStaticVare.AcceptChanges();
+                }
                 _navn = GetTextFromId("VareNr", _id, Landaro.Utilities.GlobalVar._dsStaticVare.Tables["VARE"]);
             }
             else if (_DiscountCode == Landaro.Utilities.DiscountCode_product_rel.Item_Group)
@@ -1869,7 +1876,7 @@ namespace Landaro.Functions
         }
 
         /// <summary>
-        /// F5 opens a picker over the DiscountCode list and writes the chosen Id into the combo.
+        /// F5 opens a picker over the DiscountCode_product_rel list and writes the chosen Id into the combo.
         /// ReadOnly is tested so the picker only opens while the form is in edit mode.
         /// </summary>
         private void cbItemCode_KeyDown(object sender, KeyEventArgs e)
@@ -1877,9 +1884,9 @@ namespace Landaro.Functions
             if (e.KeyCode == Keys.F5 && !cbItemCode.ReadOnly)
             {
                 GlobalFormLib.SelectSearchFromGridForm_2 _valgform = new GlobalFormLib.SelectSearchFromGridForm_2();
-                // The list comes from the DiscountCode enum, not from DiscountCode_product_rel
-                // that fills the combo, so the picked number is read against the combo's own list.
-                _valgform._dtValgFra = _dtDiscountCode.Copy();
+                // The list comes from DiscountCode_product_rel, the same enum that fills the
+                // combo, so the picked number is read against the combo's own list.
+                _valgform._dtValgFra = _dt_DiscountCode_product_rel.Copy();
 
 
                 _valgform._field1_name = "id";
@@ -1901,9 +1908,10 @@ namespace Landaro.Functions
                 {
                     try
                     {
-                        // Setting Value this way does not raise AfterCloseUp, so the relation
-                        // boxes are not reset as they are after a mouse choice.
+                        // Setting Value this way does not raise AfterCloseUp, so it is called
+                        // here to reset the relation boxes as after a mouse choice.
                         cbItemCode.Value = _valgform.gridValgFrom.ActiveRow.Cells["Id"].Value;
+                        cbItemCode_AfterCloseUp(cbItemCode, EventArgs.Empty);
                     }
                     catch
                     {
@@ -1916,7 +1924,7 @@ namespace Landaro.Functions
         }
 
         /// <summary>
-        /// Same picker for the customer code, also built from the DiscountCode list.
+        /// Same picker for the customer code, built from the DiscountCode_debitor_rel list that fills the combo.
         /// </summary>
         private void cbAccountCode_KeyDown(object sender, KeyEventArgs e)
         {
@@ -1924,7 +1932,7 @@ namespace Landaro.Functions
             {
                 GlobalFormLib.SelectSearchFromGridForm_2 _valgform = new GlobalFormLib.SelectSearchFromGridForm_2();
 
-                _valgform._dtValgFra = _dtDiscountCode.Copy();
+                _valgform._dtValgFra = _dt_DiscountCode_debitor_rel.Copy();
 
 
                 _valgform._field1_name = "id";
@@ -1946,6 +1954,7 @@ namespace Landaro.Functions
                     try
                     {
                         cbAccountCode.Value = _valgform.gridValgFrom.ActiveRow.Cells["Id"].Value;
+                        cbAccountCode_AfterCloseUp(cbAccountCode, EventArgs.Empty);
                     }
                     catch
                     {
