@@ -99,9 +99,9 @@ namespace Landaro.Functions
                     
 
             // Unbind data source
-            gridLogFilesErrorExport_detail_all.DataSource = null;
-            gridLogFilesErrorExport_detail_all.DataMember = null;
-            gridLogFilesErrorExport_detail_all.DataBindings.Clear();
+            gridLogFilesDoneExport_detail_all.DataSource = null;
+            gridLogFilesDoneExport_detail_all.DataMember = null;
+            gridLogFilesDoneExport_detail_all.DataBindings.Clear();
             
 			gridLogFilesErrorImport_detail_all.DataSource = null;
 			gridLogFilesErrorImport_detail_all.DataMember = null;
