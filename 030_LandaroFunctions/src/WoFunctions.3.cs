@@ -281,6 +281,7 @@ namespace Landaro.Functions
                         // rate of 745 would mean 100 units of currency equal 745 DKK.
                         CurrencyRate = 100.00m;
                         DebitorValuta = GlobalVar.ActiveStdValuta;
+                        w.Valuta = DebitorValuta;
                         w.Kurs = 100.00m;
                     }
                 }
@@ -477,13 +478,14 @@ namespace Landaro.Functions
 
                 // The insert goes through a separate DataContext on GlobalVar.ConnectionString,
                 // not through dbc, so it does not share dbc's connection.
-                DataContext con = new DataContext(GlobalVar.ConnectionString); 
-
+                using (DataContext con = new DataContext(GlobalVar.ConnectionString))
+                {
                 Table<Work_order_tmp_list> table =  null;
                  table = con.GetTable<Work_order_tmp_list>();
                 table.InsertOnSubmit(w);
 
                 Submit_Changes(con);
+                }
 
 
                 // Id is read after the submit because that is when the database assigns it. If the
