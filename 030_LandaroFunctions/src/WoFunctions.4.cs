@@ -344,20 +344,6 @@ namespace Landaro.Functions
                                 {
                                     Decimal.TryParse(_dr["Avance"].ToString(), out var_avance);
 
-                                    if (creditor_settings.cal_avance_from != sales_settings.cal_avance_from)
-                                    {
-                                        decimal _advance_base = 0;
-                                        if (sales_settings.cal_avance_from == "cost_price")
-                                            _advance_base = _cost;
-                                        else if (sales_settings.cal_avance_from == "list_price")
-                                            _advance_base = _list_price;
-
-                                        if (_advance_base != 0)
-                                            var_avance = ((_price / _advance_base) - 1) * 100;
-                                        else
-                                            var_avance = 0;
-                                    }
-
                                     // A price of 0 means the caller gave no price, so the
                                     // product's customer price is used.
                                     if (_price == 0.00M)
@@ -407,12 +393,27 @@ namespace Landaro.Functions
                                         }
                                     }
 
+                                    if (creditor_settings.cal_avance_from != sales_settings.cal_avance_from)
+                                    {
+                                        decimal _advance_base = 0;
+                                        if (sales_settings.cal_avance_from == "cost_price")
+                                            _advance_base = _cost;
+                                        else if (sales_settings.cal_avance_from == "list_price")
+                                            _advance_base = _list_price;
+
+                                        if (_advance_base != 0)
+                                            var_avance = ((_price / _advance_base) - 1) * 100;
+                                        else
+                                            var_avance = 0;
+                                    }
+
                                     _tmpDrLine1["Avance"] = var_avance;
                                 }
-                                catch (Exception)
+                                catch (Exception _exAvance)
                                 {
                                     // Any failure while working out the margin or the price leaves
                                     // the line with a price of 0 instead of dropping the line.
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalFunctions.cs CreateWorkTaksLines (#Avance)", _exAvance, "");
                                     _price = 0.00M;
                                 }
 
@@ -610,6 +611,7 @@ namespace Landaro.Functions
                 }
             }
 
+            _dc.Dispose();
             return _result;
         }
 
@@ -670,8 +672,9 @@ namespace Landaro.Functions
                 }
                 catch (Exception _Ex)
                 {
-                    // Any exception here is swallowed and reported only as a false result.
+                    // Any exception here is logged and reported to the caller only as a false result.
                     string _strEx = _Ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalFunctions.cs CreateArbejdsOrdreLinje", _Ex, "");
                     _result = false;
                 }
             }
