@@ -315,8 +315,7 @@ namespace Landaro.Functions
                                     SqW["Enhed"] = dt.Rows[0]["Enhedsalg"].ToString() != "" ? dt.Rows[0]["Enhedsalg"].ToString() : "";
                                     SqW["RabatPct"] = _pct;
                                     SqW["Ialt"] = new decimal(0, 0, 0, false, 2);
-                                    // A DBNull VAT code or group is stored as 0. Further down,
-                                    // Salgsmomskode is cast to int without a null check.
+                                    // A DBNull VAT code or group is stored as 0.
                                     SqW["VareMomsKode"] = dt.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)dt.Rows[0]["Salgsmomskode"] : 0;
                                     SqW["VareGruppe"] = dt.Rows[0]["Gruppe"] != DBNull.Value ? (int)dt.Rows[0]["Gruppe"] : 0;
 
@@ -403,7 +402,7 @@ namespace Landaro.Functions
                                     SqW["LagerKode"] = (int)dt.Rows[0]["Lagerkode"];
                                     SqW["Lokation"] = (string)dt.Rows[0]["Lokation"];
                                     SqW["TransaktionsArt"] = "F";
-                                    SqW["TransportMåde"] = (string)dt.Rows[0]["Transportmaade"];
+                                    SqW["TransportMåde"] = dt.Rows[0]["Transportmaade"].ToString();
                                     SqW["Lager"] = "";
                                     SqW["BatchNr"] = 0;
                                     SqW["SnBnKode"] = 0;
@@ -489,7 +488,8 @@ namespace Landaro.Functions
                                     // total 270.00 at MomsPct 25 gives 270 * 25 / 100 = 67.50. Any
                                     // code other than 0, 1 or 2 keeps the header MomsPct and
                                     // leaves Moms at its zero default.
-                                    if ((int)dt.Rows[0]["Salgsmomskode"] == 0)
+                                    int _salgsMomsKode = dt.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)dt.Rows[0]["Salgsmomskode"] : 0;
+                                    if (_salgsMomsKode == 0)
                                     {
                                         SqW["MomsPct"] = Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString());
 
@@ -498,7 +498,7 @@ namespace Landaro.Functions
                                          Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString())) / 100;
                                         SqW["Moms"] = Math.Round(_moms_amt, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    else if ((int)dt.Rows[0]["Salgsmomskode"] == 1)
+                                    else if (_salgsMomsKode == 1)
                                     {
                                         SqW["MomsPct"] = Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString());
 
@@ -508,7 +508,7 @@ namespace Landaro.Functions
                                         (1 + Convert.ToDecimal(_dtFakHvd_tmp.Rows[0]["MomsPct"].ToString()) / 100);
                                         SqW["Moms"] = Math.Round(_moms_amt, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    else if ((int)dt.Rows[0]["Salgsmomskode"] == 2)
+                                    else if (_salgsMomsKode == 2)
                                     {
                                         SqW["MomsPct"] = new decimal(0, 0, 0, false, 2);
                                         SqW["Moms"] = new decimal(0, 0, 0, false, 2);

@@ -339,13 +339,14 @@ namespace Landaro.Functions
                         decimal _momsAmt = 0.00m;
                         // Sales VAT code 0 adds VAT on top of the total. Example: 135.00 at 25 %
                         // gives 33.75.
-                        if ((int)dt1.Rows[0]["Salgsmomskode"] == 0)
+                        int _salgsMomsKode = dt1.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)dt1.Rows[0]["Salgsmomskode"] : 0;
+                        if (_salgsMomsKode == 0)
                         {
                             _momsPct = Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
                             decimal _momsC = (Convert.ToDecimal(_iAlt.ToString()) * Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString()) / 100.00M);
                             _momsAmt = Math.Round(_momsC, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)dt1.Rows[0]["Salgsmomskode"] == 1)
+                        else if (_salgsMomsKode == 1)
                         {
                             _momsPct = Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString());
                             // Code 1 treats the total as already including VAT and extracts it.
@@ -353,7 +354,7 @@ namespace Landaro.Functions
                             decimal _momsC = (Convert.ToDecimal(_iAlt.ToString()) - (Convert.ToDecimal(_iAlt.ToString()) / (1 + (Convert.ToDecimal(_dtFakHvd.Rows[0]["MomsPct"].ToString()) / 100.00M))));
                             _momsAmt = Math.Round(_momsC, 2, MidpointRounding.AwayFromZero);
                         }
-                        else if ((int)dt1.Rows[0]["Salgsmomskode"] == 2)
+                        else if (_salgsMomsKode == 2)
                         {
                             // Code 2 carries no VAT. Any other code also leaves the percentage and
                             // amount at 0.
@@ -456,6 +457,7 @@ namespace Landaro.Functions
                 catch (Exception ex)
                 {
                     string l_err = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalFunctions.cs CreateWoFromService", ex, "");
                 }
             }
             return _dtWoServiceFin;
