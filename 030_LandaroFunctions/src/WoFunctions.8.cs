@@ -220,6 +220,36 @@ namespace Landaro.Functions
 
                                         tempdt_annex.Rows[0]["Antal"] = _data.Antal;
 
+                                        decimal.TryParse(tempdt_annex.Rows[0]["Pris"].ToString(), out currentPris);
+                                        decimal.TryParse(tempdt_annex.Rows[0]["PrisRV"].ToString(), out currentPrisRV);
+                                        decimal.TryParse(tempdt_annex.Rows[0]["RabatPct"].ToString(), out currentRabatPct);
+                                        decimal.TryParse(tempdt_annex.Rows[0]["AfgiftPrEnhedRV"].ToString(), out exiseTax_VatRV);
+                                        decimal.TryParse(tempdt_annex.Rows[0]["MomsPct"].ToString(), out momspctInPct);
+                                        int.TryParse(tempdt_annex.Rows[0]["VareMomsKode"].ToString(), out varemomskode);
+
+                                        currentIalt = 0.00M;
+                                        currentIaltRV = 0.00M;
+                                        GlobalFunctionsFunc.CalcTotalLine(_data.Antal, currentPris, currentPrisRV, currentRabatPct, ref currentIalt, ref currentIaltRV);
+
+                                        exiseTaxVat = 0.00M;
+                                        afg_PrLine = 0.00M;
+                                        afg_PrLine_RV = 0.00M;
+                                        GlobalFunctionsFunc.CalcTotalLine_excise_tax(_data.Antal, exiseTax_VatRV, price_divider, valuta, ref exiseTaxVat, ref afg_PrLine, ref afg_PrLine_RV);
+
+                                        currentMoms = 0.00M;
+                                        currentMomsRV = 0.00M;
+                                        currentMomsPct = 0.00M;
+                                        currentMomsBeloeb = 0.00M;
+                                        GlobalFunctionsFunc.CalcVatAmountSalesItem(currentIalt, currentIaltRV, afg_PrLine, afg_PrLine_RV,
+                                        varemomskode, momspctInPct, ref currentMoms, ref currentMomsRV, ref currentMomsPct, ref currentMomsBeloeb);
+
+                                        tempdt_annex.Rows[0]["Ialt"] = currentIalt;
+                                        tempdt_annex.Rows[0]["IaltRV"] = currentIaltRV;
+                                        tempdt_annex.Rows[0]["Moms"] = currentMoms;
+                                        tempdt_annex.Rows[0]["MomsRV"] = currentMomsRV;
+                                        tempdt_annex.Rows[0]["AfgiftPrLine"] = afg_PrLine;
+                                        tempdt_annex.Rows[0]["AfgiftPrLineRV"] = afg_PrLine_RV;
+
                                         tempdt_annex.Rows[0]["wo_head_id"] = rec_wohead_id;
 
                                         int create_user = 0;
@@ -762,6 +792,7 @@ namespace Landaro.Functions
                                         Work_order_tmp_lines lineToUpdate = wo_detail_hand.GetTable<Work_order_tmp_lines>().Where(wo => wo.wo_head_id == wo_head_id).OrderByDescending(o => o.Id).FirstOrDefault();
 
                                         LineCalcProfit_WO2019(wo_detail_hand, current_wo_tmp_header, lineToUpdate, deb, true);
+                                        wo_detail_hand.Dispose();
 
                                         headwork.Rows[0]["m_date"] = DateTime.Now;
                                         headwork.AcceptChanges();
@@ -840,8 +871,10 @@ namespace Landaro.Functions
             catch (Exception ex)
             {
                 // The time is made file-name friendly by removing slashes, spaces and colons. The
-                // method then returns whatever b held when the exception was thrown.
+                // method then returns whatever b held when the exception was thrown, and the
+                // message is added to line_error.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "WoFunction.cs create_wo_line_from_reeft_run (#FULL)", ex, "");
+                line_error += Environment.NewLine + ex.Message;
             }
 
             return b;
@@ -856,6 +889,7 @@ namespace Landaro.Functions
         public static bool LoopLinesCalcProfit_WO2019(DataContext wo_detail, Work_order_tmp_detail current_wo_tmp_header, int wo_head_id, CWaitFormSmall _runWaitForm)
         {
             bool b = true;
+            bool own_context = wo_detail == null;
             if (wo_detail == null)
                 wo_detail = new DataContext(GlobalVar.ConnectionString);
 
@@ -870,6 +904,8 @@ namespace Landaro.Functions
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
 
+                try
+                {
                 using (db_conn dbec = new db_conn("Landaro.Functions LoopLinesCalclineProfit"))
                 {
 
@@ -889,10 +925,15 @@ namespace Landaro.Functions
 
                     Submit_Changes(wo_detail);
                 }
-
+                }
+                finally
+                {
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                }
             }
+            if (own_context)
+                wo_detail.Dispose();
             return b;
         }
     }
