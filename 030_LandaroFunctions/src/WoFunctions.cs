@@ -90,6 +90,8 @@ namespace Landaro.Functions
                     f_loader.settext1("Opretter arbejdsordre.");
                 }
                 else f_loader.Dispose();
+                try
+                {
 
                 _workordre_no = 0;
                 _postId = 0;
@@ -497,12 +499,16 @@ namespace Landaro.Functions
                     }
                 }
 
-                if (_with_loader)
-                {
-                    f_loader.CloseWaitForm(10);
-                    f_loader.Dispose();
-                }
                 return dtHead;
+                }
+                finally
+                {
+                    if (_with_loader)
+                    {
+                        f_loader.CloseWaitForm(10);
+                        f_loader.Dispose();
+                    }
+                }
             }
         }
     }
