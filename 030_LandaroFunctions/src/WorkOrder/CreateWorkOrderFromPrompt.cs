@@ -77,7 +77,8 @@ namespace Landaro.Functions.WorkOrder
 
             // Runs after build_wo_details, because it reads current_wo_tmp_header, which get_wo
             // loads.
-            lOpgaveOgKunde.Text = current_wo_tmp_header.BilagsNr + " ( " + current_wo_tmp_header.FakKundeNavn + " )"; ;
+            if (current_wo_tmp_header != null)
+                lOpgaveOgKunde.Text = current_wo_tmp_header.BilagsNr + " ( " + current_wo_tmp_header.FakKundeNavn + " )"; ;
         }
 
         private void CreateWorkOrderFromPrompt_KeyDown(object sender, KeyEventArgs e)
@@ -477,10 +478,11 @@ namespace Landaro.Functions.WorkOrder
 
 
             }
-            catch
+            catch (Exception ex)
             {
                 // Clears the guard on failure too, so later ticks are still saved.
                 employee_is_beeing_set = false;
+                Log_files.Error_log_email("TryCatch", (DateTime.Now.ToString()).Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CreateWorkOrderFromPrompt.cs SetMedarbejder (#FULL)", ex, get_error_detail("wo_head_id: " + this.wo_head_id));
             }
             employee_is_beeing_set = false;
         }
@@ -747,8 +749,9 @@ namespace Landaro.Functions.WorkOrder
                         }
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Log_files.Error_log_email("TryCatch", (DateTime.Now.ToString()).Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CreateWorkOrderFromPrompt.cs Lv_employees_ItemCheckStateChanged (#FULL)", ex, get_error_detail("employee_id: " + employee_id + Environment.NewLine + "wo_head_id: " + this.wo_head_id));
                     }
                 }
 
