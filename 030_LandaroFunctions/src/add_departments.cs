@@ -55,8 +55,7 @@ namespace Landaro.Functions
 			catch
 			{
 				// If loading fails, the wait form is closed and disposed here and _closeForm is
-				// set. Shown then skips touching the disposed wait form. The form itself still
-				// opens.
+				// set. Shown then skips touching the disposed wait form and closes the form.
 				_runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
 				_runWaitForm.CloseWaitForm(1000);
 				_runWaitForm.Dispose();
@@ -85,6 +84,10 @@ namespace Landaro.Functions
 				_runWaitForm.CloseWaitForm(200);
 				_runWaitForm.Dispose();
 			}
+			else
+			{
+				this.Close();
+			}
 		}
 		protected override CreateParams CreateParams
 		{
@@ -99,8 +102,8 @@ namespace Landaro.Functions
 		}
 		/// <summary>
 		/// Rebuilds the dataset and binding source from the database on every call. _thisRow is the
-		/// grid row to reselect, and it must be below the new row count when rows exist. Refresh
-		/// passes the old position, so fewer rows after a reload can push it out of range.
+		/// grid row to reselect. Refresh passes the old position; if fewer rows exist after a
+		/// reload, the last row is selected instead.
 		/// </summary>
 		private void GetData(int _thisRow)
 		{
@@ -135,6 +138,7 @@ namespace Landaro.Functions
 			grid_departments.ActiveRow = null;
 			if (grid_departments.Rows.Count > 0)
 			{
+				if (_thisRow >= grid_departments.Rows.Count) _thisRow = grid_departments.Rows.Count - 1;
 				grid_departments.Rows[_thisRow].Activate();
 				grid_departments.Rows[_thisRow].Selected = true;
 				// Edit and delete are only enabled when there is a row to act on.
