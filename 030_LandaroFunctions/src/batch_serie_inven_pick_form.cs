@@ -61,7 +61,7 @@ namespace Landaro.Functions
 
             get_data();
 
-            // Counted once, at load. Adding serials later does not change this label.
+            // Counted at load, and again each time a serial is added.
             _quantity_serie_int_done = list_inven_Serie_no.Count();
             // The "#,###" format turns 0 into an empty string, so zero is written out as a literal
             // "0". A count of 1234 shows as "1,234", with the group separator taken from the
@@ -686,12 +686,28 @@ namespace Landaro.Functions
 
         #region bu_add_batch
         /// <summary>
-        /// Clears the chosen batch so that another batch can be picked. Only the text box and
-        /// list_inven_Batch_no are reset here.
+        /// Clears the chosen batch so that another batch can be picked. The text box and
+        /// list_inven_Batch_no are reset, and the unit moved on the grid row is moved back.
         /// </summary>
         private void bu_remove_batch_Click(object sender, EventArgs e)
         {
             tb_batch_no_valgt.Text = "";
+            if (list_inven_Batch_no.Count() > 0 && list_inven_Batch_no[0].id > 0)
+            {
+                var _id_old = list_inven_Batch_no[0].id;
+                int index_find = list_inven_Batch_and_Serie_no_1.FindIndex(a => a.id == _id_old);
+                if (index_find >= 0)
+                {
+                    decimal sales_quantity = 0;
+                    decimal rest_quantity = 0;
+                    if (list_inven_Batch_and_Serie_no_1[index_find].sales_quantity != null) decimal.TryParse(list_inven_Batch_and_Serie_no_1[index_find].sales_quantity.ToString(), out sales_quantity);
+                    if (list_inven_Batch_and_Serie_no_1[index_find].rest_quantity != null) decimal.TryParse(list_inven_Batch_and_Serie_no_1[index_find].rest_quantity.ToString(), out rest_quantity);
+                    list_inven_Batch_and_Serie_no_1[index_find].sales_quantity = sales_quantity - 1;
+                    list_inven_Batch_and_Serie_no_1[index_find].rest_quantity = rest_quantity + 1;
+                    grid_batch_serie_no_1.DataSource = null;
+                    grid_batch_serie_no_1.SetDataBinding(list_inven_Batch_and_Serie_no_1, "");
+                }
+            }
             list_inven_Batch_no = new List<inven_serie_no>();
         }
 
@@ -959,6 +975,9 @@ namespace Landaro.Functions
                     grid_batch_serie_no_3.DataSource = null;
                     grid_batch_serie_no_3.SetDataBinding(list_inven_Serie_no, "");
                 }
+                _quantity_serie_int_done = list_inven_Serie_no.Count();
+                if (_quantity_serie_int_done == 0) l_angiv_batch_or_serie_count.Text = "Antal serienumre angivet: " + "0" + " af " + _quantity_int.ToString("#,###");
+                else l_angiv_batch_or_serie_count.Text = "Antal serienumre angivet: " + _quantity_serie_int_done.ToString("#,###") + " af " + _quantity_int.ToString("#,###");
             }
         }
         #endregion
