@@ -45,20 +45,24 @@ namespace Landaro.Functions
         {
             using (db_conn da = new db_conn(this.Name))
             {
-               // Any existing lock row for this item makes the item count as held by another user,
-               // even when that row was written by the current user. A row left behind after the
-               // form closes would block the user who wrote it.
+               // A lock row for this item written by another user makes the item count as held by
+               // another user. A row written by the current user, for example one left behind after
+               // the form closed, lets that user go on.
                DataTable dt=db_batch_serie_func.get_inven_serie_no_closed(_item_no, da.da);
 
                 list_inven_serie_no_closed = list_converter.make_inven_serie_no_closed_from_table(dt);
 
                 if (list_inven_serie_no_closed != null)
                 {
-                    if (list_inven_serie_no_closed.Count() > 0)
+                    if (list_inven_serie_no_closed.Count(x => x.closed_by_user != GlobalVar._CurrentUser) > 0)
                     {
                         // The lock belongs to someone else here, so no new lock row is written and
                         // all loading below is skipped.
                         _closed_by_another_user = true;
+                    }
+                    else if (list_inven_serie_no_closed.Count() > 0)
+                    {
+                        _closed_by_another_user = false;
                     }
 
                     else
