@@ -145,7 +145,7 @@ namespace Landaro.Functions
                     {
                         // A stored index is reused so the selection survives a reload. It must be
                         // below the row count, or the indexer throws.
-                        if (pick_batch_no_from_list_index >= 0)
+                        if (pick_batch_no_from_list_index >= 0 && pick_batch_no_from_list_index < grid_batch_no_choose_from.Rows.Count)
                         {
                             grid_batch_no_choose_from.Rows[pick_batch_no_from_list_index].Activate();
                             grid_batch_no_choose_from.Rows[pick_batch_no_from_list_index].Selected = true;
