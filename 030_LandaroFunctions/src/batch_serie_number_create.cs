@@ -494,7 +494,7 @@ namespace Landaro.Functions
 					}
 				}
 			}
-			else if (e.KeyCode == Keys.F6 || e.KeyCode == Keys.Return)
+			else if (e.KeyCode == Keys.F6 || (e.KeyCode == Keys.Return && !tb_batch_serie_no.Focused))
 			{
 				buOk.PerformClick();
 			}
@@ -776,7 +776,6 @@ namespace Landaro.Functions
 			// 
 			// batch_serie_number_create
 			// 
-			this.AcceptButton = this.buOk;
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.CancelButton = this.buCancel;
