@@ -94,10 +94,9 @@ public class employee_work_hours_tmp : System.Windows.Forms.Form
 
             grid_list.Refresh();
 
-            // The form is renamed only after CreateTab has already run with the designer name in
-            // the constructor. From here on, the keyboard shortcut handler receives this display
-            // name instead.
-            this.Name = "Arbejdstider (Skabeloner)";
+            // Only the window caption is set here. The form keeps the designer name that CreateTab
+            // used in the constructor, so the keyboard shortcut handler receives the same name.
+            this.Text = "Arbejdstider (Skabeloner)";
 
             statusbar_footer.Panels[0].Text = "Skabeloner for arbejdstider til medarbejder";
             statusbar_footer.Panels[1].Text = "";
@@ -236,7 +235,7 @@ public class employee_work_hours_tmp : System.Windows.Forms.Form
 
                     // The current row and binding position are read before DoInsertUpdateCancel
                     // runs, while the edited row is still current.
-                    DataRow dr = ((DataRowView)bs_work_hours_tmp.Current).Row;
+                    DataRow dr = bs_work_hours_tmp.Current == null ? null : ((DataRowView)bs_work_hours_tmp.Current).Row;
                     int currentrow = ds_work_hours_tmp.Tables["Medarb_work_hours_tmp"].Rows.IndexOf(dr);
                     int bindingsposition = bs_work_hours_tmp.Position;
 
