@@ -146,6 +146,7 @@ namespace Landaro.Reports
 
                     ExportGridToFlatFile f = new Landaro.Functions.ExportGridToFlatFile(strReportContent);
                     f.ShowDialog();
+                    f.Dispose();
                     break;
 
                 case "PrintPortrait":

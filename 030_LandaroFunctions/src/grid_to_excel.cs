@@ -154,6 +154,7 @@ namespace Landaro.Functions
                     if (res == DialogResult.OK)
                     {
                     }
+                    eg.Dispose();
 
 
                     #endregion
