@@ -7,8 +7,8 @@ namespace Landaro.Functions {
     /// </summary>
     public class item_statistics_form: System.Windows.Forms.Form {
         /// <summary>
-        /// Created anew on every GetData call and disposed at its end; the Load error handler also
-        /// uses it, so it must not be cleared before that handler runs.
+        /// Created anew on every GetData call and disposed and cleared at its end on success; the
+        /// Load and refresh error handlers close it when GetData fails.
         /// </summary>
         private SplashScreen.CWaitFormSmall _runWaitForm;
 
@@ -59,11 +59,13 @@ namespace Landaro.Functions {
             try {
                 GetData(0);
             } catch (System.Exception exc) {
-                // If GetData threw before its first line ran, _runWaitForm is still null and this
-                // line throws a new exception that is not caught.
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                // If GetData threw before the wait form was created, _runWaitForm is still null
+                // and there is no wait form to close.
+                if (_runWaitForm != null) {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
                 System.Windows.Forms.MessageBox.Show("Fejl i load: " + exc.Message);
                 Close();
             }
@@ -78,8 +80,8 @@ namespace Landaro.Functions {
         }
 
         /// <summary>
-        /// Reloads the table from the database and rebinds the grid and editors. _rowPos must be a
-        /// valid index in the new row set whenever at least one row comes back; with zero rows
+        /// Reloads the table from the database and rebinds the grid and editors. A _rowPos past the
+        /// end of the new row set is moved to the last row; with zero rows
         /// nothing is selected and the edit tool is disabled.
         /// </summary>
         private void GetData(int _rowPos) {
@@ -113,8 +115,10 @@ namespace Landaro.Functions {
                 grid_item_statistics.ActiveRow = null;
                 if (grid_item_statistics.Rows.Count > 0) {
                     // If the refresh position is larger than the new row count, for example row 5
-                    // after a reload that returns 3 rows, this indexer throws and the error
-                    // reaches the caller.
+                    // after a reload that returns 3 rows, the last row is used instead.
+                    if (_rowPos >= grid_item_statistics.Rows.Count) {
+                        _rowPos = grid_item_statistics.Rows.Count - 1;
+                    }
                     grid_item_statistics.Rows[_rowPos].Activate();
                     grid_item_statistics.Rows[_rowPos].Selected = true;
                     try {
@@ -135,8 +139,9 @@ namespace Landaro.Functions {
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 // On success the wait form is closed and disposed here. If an exception is thrown
-                // earlier it stays open until the Load handler closes it.
+                // earlier it stays open until the caller's error handler closes it.
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
         }
 
@@ -335,9 +340,9 @@ namespace Landaro.Functions {
                         } catch (System.Exception exc) {
                             Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "item_statistics_form.cs ultraToolbarsManager1_ToolClick (#refresh)", exc, "");
                         }
-                        // This reads ActiveRow again without the guard above, so a refresh with no
-                        // active row throws into the outer catch and shows the load error.
-                        GetData(grid_item_statistics.ActiveRow.Index);
+                        // With no active row, _row is still -1 here and the reload starts at the
+                        // first row.
+                        GetData(_row > -1 ? _row : 0);
 
                         if (_sortering_visible == true) {
                             foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn _column in _layout2.Bands[0].SortedColumns) {
@@ -350,6 +355,7 @@ namespace Landaro.Functions {
                             // The earlier position is activated again after sorting only when the
                             // grid was sorted, because the sort moves the row that GetData
                             // selected.
+                            if (_row >= grid_item_statistics.Rows.Count) _row = grid_item_statistics.Rows.Count - 1;
                             if (_row > -1) {
                                 grid_item_statistics.Rows[_row].Activate();
                                 grid_item_statistics.Rows[_row].Selected = true;
@@ -357,6 +363,11 @@ namespace Landaro.Functions {
                         }
                         grid_item_statistics.DisplayLayout.Bands[0].SortedColumns.RefreshSort(false);
                     } catch (System.Exception exc) {
+                        if (_runWaitForm != null) {
+                            _runWaitForm.CloseWaitForm(1000);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         System.Windows.Forms.MessageBox.Show("Fejl i load: " + exc.Message);
                     }
                     break;
