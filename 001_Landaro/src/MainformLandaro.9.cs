@@ -966,9 +966,8 @@ namespace Landaro
 			// decimals.
 			Utilities.GlobalVar.use_decimals_maskinput = "{double:-9." + round_decimals.ToString() + "}";
 			Utilities.GlobalVar.use_double_maskinput = "{double:-9." + round_decimals.ToString() + "}";
-			// The currency pattern is padded to 16 + decimals characters. With 2 decimals,
-			// "#,##0.00" gets 10 extra zeros, giving 18 characters.
-			Utilities.GlobalVar.use_currency_format = Utilities.GlobalVar.use_currency_format.PadRight(16 + round_decimals, '0');
+			// The currency pattern is padded as the decimal pattern above.
+			Utilities.GlobalVar.use_currency_format = Utilities.GlobalVar.use_currency_format.PadRight(6 + round_decimals, '0');
 			Utilities.GlobalVar.round_decimals_to = round_decimals;
 
 			Utilities.GlobalVar.use_decimals_format_purch = "#,##0.00###";
@@ -982,7 +981,7 @@ namespace Landaro
 			Utilities.GlobalVar.use_decimals_format_purch = Utilities.GlobalVar.use_decimals_format_purch.PadRight(6 + round_decimals_purch, '0');
 			Utilities.GlobalVar.use_decimals_maskinput_purch = "{double:-9." + round_decimals_purch.ToString() + "}";
 			Utilities.GlobalVar.use_double_maskinput_purch = "{double:-9." + round_decimals_purch.ToString() + "}";
-			Utilities.GlobalVar.use_currency_format_purch = Utilities.GlobalVar.use_currency_format_purch.PadRight(16 + round_decimals_purch, '0');
+			Utilities.GlobalVar.use_currency_format_purch = Utilities.GlobalVar.use_currency_format_purch.PadRight(6 + round_decimals_purch, '0');
 			Utilities.GlobalVar.round_decimals_purch_to = round_decimals_purch;
 		}
 		#endregion

@@ -816,10 +816,8 @@ namespace Landaro.Shared_forms
                                 // gives "{double:-9.3}". The display count is applied separately.
                                 GlobalVar.use_decimals_maskinput = "{double:-9." + Parameters.generally_settings.use_decimals_edit.ToString() + "}";
                                 GlobalVar.use_double_maskinput = "{double:-9." + Parameters.generally_settings.use_decimals_edit.ToString() + "}";
-                                // The pad width is 16 plus the count, so 2 decimals gives 18
-                                // characters. That appends 10 zeros, giving 12 decimal places in
-                                // the currency format.
-                                GlobalVar.use_currency_format = GlobalVar.use_currency_format.PadRight(16 + Parameters.generally_settings.use_decimals_display, '0');
+                                // The currency format is padded as the decimal format above.
+                                GlobalVar.use_currency_format = GlobalVar.use_currency_format.PadRight(6 + Parameters.generally_settings.use_decimals_display, '0');
                                 // Rounding follows the display count, not the edit count.
                                 GlobalVar.round_decimals_to = Parameters.generally_settings.use_decimals_display;
 
@@ -836,9 +834,7 @@ namespace Landaro.Shared_forms
                                 GlobalVar.use_decimals_format_purch = GlobalVar.use_decimals_format_purch.PadRight(6 + Parameters.generally_settings.use_decimals_purch_display, '0');
                                 GlobalVar.use_decimals_maskinput_purch = "{double:-9." + Parameters.generally_settings.use_decimals_purch_edit.ToString() + "}";
                                 GlobalVar.use_double_maskinput_purch = "{double:-9." + Parameters.generally_settings.use_decimals_purch_edit.ToString() + "}";
-                                // For 2 purchase decimals the width is 18, so 7 zeros are appended
-                                // after "#,##0.00###".
-                                GlobalVar.use_currency_format_purch = GlobalVar.use_currency_format_purch.PadRight(16 + Parameters.generally_settings.use_decimals_purch_display, '0');
+                                GlobalVar.use_currency_format_purch = GlobalVar.use_currency_format_purch.PadRight(6 + Parameters.generally_settings.use_decimals_purch_display, '0');
                                 GlobalVar.round_decimals_purch_to = Parameters.generally_settings.use_decimals_purch_display;
 
                                 // As with the decimal boxes, the 2 only survives a null value;

@@ -558,7 +558,7 @@ namespace Landaro.Functions
                                 // gives "{double:-9.3}".
                                 GlobalVar.use_decimals_maskinput = "{double:-9." + use_decimals + "}";
                                 GlobalVar.use_double_maskinput = "{double:-9." + use_decimals + "}";
-                                GlobalVar.use_currency_format = GlobalVar.use_currency_format.PadRight(16 + use_decimals, '0');
+                                GlobalVar.use_currency_format = GlobalVar.use_currency_format.PadRight(6 + use_decimals, '0');
                                 // The rounding precision follows the same decimal count as the
                                 // formats.
                                 GlobalVar.round_decimals_to = use_decimals;
@@ -580,7 +580,7 @@ namespace Landaro.Functions
                                 GlobalVar.use_decimals_format_purch = GlobalVar.use_decimals_format_purch.PadRight(6 + use_decimals_purch, '0');
                                 GlobalVar.use_decimals_maskinput_purch = "{double:-9." + use_decimals_purch + "}";
                                 GlobalVar.use_double_maskinput_purch = "{double:-9." + use_decimals_purch + "}";
-                                GlobalVar.use_currency_format_purch = GlobalVar.use_currency_format_purch.PadRight(16 + use_decimals_purch, '0');
+                                GlobalVar.use_currency_format_purch = GlobalVar.use_currency_format_purch.PadRight(6 + use_decimals_purch, '0');
                                 GlobalVar.round_decimals_purch_to = use_decimals_purch;
 
                                 generally_settings.save_settings(_company, _user_id, GlobalVar._CurrentUserId);
