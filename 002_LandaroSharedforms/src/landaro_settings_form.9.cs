@@ -137,7 +137,7 @@ namespace Landaro.Shared_forms
             this.tbSmtpPort.BackColor = System.Drawing.Color.White;
             this.tbSmtpPort.Location = new System.Drawing.Point(178, 32);
             this.tbSmtpPort.MaskInput = "nnnnnnnnn";
-            this.tbSmtpPort.MaxValue = 1000;
+            this.tbSmtpPort.MaxValue = 65535;
             this.tbSmtpPort.MinValue = 1;
             this.tbSmtpPort.Name = "tbSmtpPort";
             this.tbSmtpPort.Nullable = true;

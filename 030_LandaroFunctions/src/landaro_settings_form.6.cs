@@ -297,7 +297,7 @@ namespace Landaro.Functions
             this.tbSmtpPort.BackColor = Color.White;
             this.tbSmtpPort.Location = new Point(0x88, 0x31);
             this.tbSmtpPort.MaskInput = "nnnnnnnnn";
-            this.tbSmtpPort.MaxValue = 0x3e8;
+            this.tbSmtpPort.MaxValue = 0xffff;
             this.tbSmtpPort.MinValue = 1;
             this.tbSmtpPort.Name = "tbSmtpPort";
             this.tbSmtpPort.Nullable = true;
