@@ -186,9 +186,9 @@ namespace Landaro.Functions
                 cb_wo_emp_draft_refrence_type.Value = 0;
 
 
-                // The tax code list for cb_finance_default_tax_code is filled only here, inside
-                // the work order section. The finance section, group 0, runs later and sets this
-                // combo's Value, so its value only has a list to match when this group is visible.
+                // The tax code list for cb_finance_default_tax_code is filled here, inside the
+                // work order section. The finance section, group 0, runs later, sets this combo's
+                // Value, and fills the list itself when this group is hidden.
                 using (Landaro.DAL.db_conn conn = new Landaro.DAL.db_conn(this.Name))
                 {
                     System.Data.DataTable tax = Landaro.DAL.db_tax_code_func.get_all_tax_code(conn.da);
@@ -571,8 +571,18 @@ namespace Landaro.Functions
                 Landaro.Parameters.finance_settings.set_settings(_company, _user_id);//Load parameters
                 tb_max_amount_to_round.Value = Landaro.Parameters.finance_settings.max_amount_to_round;
 
-                // This combo's list was filled in the work order section, which runs earlier in
-                // this method.
+                // This combo's list is filled in the work order section, which runs earlier in
+                // this method, or here when that section did not run.
+                if (cb_finance_default_tax_code.DataSource == null)
+                {
+                    using (Landaro.DAL.db_conn conn = new Landaro.DAL.db_conn(this.Name))
+                    {
+                        System.Data.DataTable tax = Landaro.DAL.db_tax_code_func.get_all_tax_code(conn.da);
+                        cb_finance_default_tax_code.DataSource = tax;
+                        cb_finance_default_tax_code.DisplayMember = "vat_short_code";
+                        cb_finance_default_tax_code.ValueMember = "id";
+                    }
+                }
                 cb_finance_default_tax_code.Value = Landaro.Parameters.finance_settings.default_tax_code;
             }
 
