@@ -115,9 +115,10 @@ namespace Landaro.Functions
             }
             catch
             {
-                // An exception leaves _return as it was, which may still be true, so a caller can
-                // see true even though the work was rolled back.
+                // An exception marks the result as failed, so a caller sees false when the work
+                // was rolled back.
                 Utilities.SqlTracking.RollBackTracking();
+                _return = false;
             }
 
             return _return;
@@ -402,6 +403,7 @@ namespace Landaro.Functions
             catch
             {
                 Utilities.SqlTracking.RollBackTracking();
+                _return = false;
             }
 
             return _return;
@@ -475,8 +477,9 @@ namespace Landaro.Functions
             }
             catch
             {
-                // As in Change_Debitor, the result can still be true after this rollback.
+                // As in Change_Debitor, the result is false after this rollback.
                 Utilities.SqlTracking.RollBackTracking();
+                _return = false;
             }
 
             return _return;
