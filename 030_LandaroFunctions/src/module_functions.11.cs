@@ -44,6 +44,8 @@ namespace Landaro.Functions
             SplashScreen.CWaitFormSmall _wait_form = new SplashScreen.CWaitFormSmall();
 
             _wait_form.Show();
+            try
+            {
 
 
             #region  CWaitForm
@@ -115,6 +117,7 @@ namespace Landaro.Functions
 
             int _antal_products = 0;
             int _antal_line = 0;
+            bool _item_failed = false;
 
             int antal_lines = _DTS.Rows.Count;
 
@@ -189,9 +192,8 @@ namespace Landaro.Functions
                                     _std_kost = 0.00M;
                                 }
 
-                                // A failure here affects only the current item. _return is
-                                // overwritten for each processed item, so after the loop it holds
-                                // the outcome of the last item that reached this block.
+                                // A failure here is remembered in _item_failed, so after the loop
+                                // _return is false if any item that reached this block failed.
                                 try
                                 {
                                     //Get The TABLE 
@@ -462,14 +464,14 @@ namespace Landaro.Functions
 
                                     }
 
-                                    // Marks success for this item only. A failure on a later item
-                                    // sets it back to false.
-                                    _return = true; // completed everything
+                                    // Stays false once any item has failed.
+                                    _return = !_item_failed; // completed everything
 
                                 }
                                 catch (Exception)
                                 {
                                     _return = false;
+                                    _item_failed = true;
                                 }
                             }
                             else
@@ -587,10 +589,6 @@ namespace Landaro.Functions
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[_update.rowIndex]["received_value"] = _update.received_value;
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[_update.rowIndex]["mps_line"] = _update.mps_line;
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[_update.rowIndex]["mps_consumption"] = _update.mps_consumption;
-
-                            // Marks the cached changes as unchanged, so they are not later treated
-                            // as pending edits to the item list.
-                            GlobalVar._dsStaticVare.AcceptChanges();
                         }
                     }
 
@@ -598,6 +596,10 @@ namespace Landaro.Functions
                     // The commit comes after all product writes, so location sums and item totals
                     // are either saved together or not at all.
                     SqlTracking.CommitTransAction();
+
+                    // Marks the cached changes as unchanged, so they are not later treated
+                    // as pending edits to the item list.
+                    GlobalVar._dsStaticVare.AcceptChanges();
 
                     if (_debug)
                     {
@@ -613,14 +615,23 @@ namespace Landaro.Functions
                 {
                     _return = false;
                     SqlTracking.RollBackTracking();
+                    // Cached rows changed in this pass are restored to match the rolled back data.
+                    foreach (product_update_from_sum _update in _product_update_list)
+                    {
+                        if (_update.id > 0)
+                            GlobalVar._dsStaticVare.Tables["Vare"].Rows[_update.rowIndex].RejectChanges();
+                    }
                 }
             }
 
-
-            // The wait form is closed on both the success path and the failure path before the
-            // result is returned.
-            _wait_form.CloseWaitForm(10);
-            _wait_form.Dispose();
+            }
+            finally
+            {
+                // The wait form is closed on both the success path and the failure path before the
+                // result is returned.
+                _wait_form.CloseWaitForm(10);
+                _wait_form.Dispose();
+            }
 
             return _return;
         }
