@@ -24,6 +24,7 @@ namespace Landaro.Functions
         public static bool update_inventory_from_inven_transactions(DataTable _fakLIN, SqlDataAdapter da)
         {
             Boolean _hasError = false;
+            Boolean _itemFailed = false;
             // Setting this to true shows a message box with elapsed time at each stage. These
             // boxes block the run until they are dismissed.
             Boolean _showTime = false;
@@ -493,17 +494,15 @@ namespace Landaro.Functions
                                         product_update_list.Add(new_prod_update_body);
                                     }
                                     // Despite its name, _hasError is a success flag: true means
-                                    // the item was gathered without throwing. It is reset for each
-                                    // item, so only the last handled item decides the value. An
-                                    // earlier item that threw does not clear it if a later one
-                                    // succeeds.
-                                    _hasError = true;
+                                    // the items were gathered without throwing. Once any item has
+                                    // thrown, a later item that succeeds does not set it again.
+                                    _hasError = !_itemFailed;
                                 }
                                 catch (Exception)
                                 {
-                                    // A failure in the lookup or summing for one item only drops
-                                    // that item's flag. Entries already added to the two lists for
-                                    // earlier items stay and are still saved.
+                                    // A failure in the lookup or summing for one item marks the
+                                    // whole run as failed, so nothing collected is saved.
+                                    _itemFailed = true;
                                     _hasError = false;
                                 }
                             }
@@ -512,7 +511,7 @@ namespace Landaro.Functions
                 }
             }
 
-            // The save is skipped when the last item failed or when no location and no item
+            // The save is skipped when any item failed or when no location and no item
             // entries were collected. In that case the method returns false and nothing is
             // written.
             if (_hasError)
@@ -620,18 +619,15 @@ namespace Landaro.Functions
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[product_update.rowIndex]["received_value"] = product_update.received_value;
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[product_update.rowIndex]["mps_line"] = product_update.mps_line;
                             GlobalVar._dsStaticVare.Tables["Vare"].Rows[product_update.rowIndex]["mps_consumption"] = product_update.mps_consumption;
-
-                            // Each refreshed row is accepted at once, so the cached table holds no
-                            // pending changes afterwards. Note that this happens before the
-                            // commit: if the commit or a later item throws and the transaction is
-                            // rolled back, the cache keeps the new figures.
-                            GlobalVar._dsStaticVare.AcceptChanges();
                         }
                     }
                     _hasError = true;
                     // Commit comes after the cache update. An exception thrown by the commit
                     // itself is caught below and leads to a rollback and a false return.
                     Landaro.Utilities.SqlTracking.CommitTransAction();
+                    // The refreshed cached rows are accepted only after the commit, so the cached
+                    // table holds no pending changes afterwards.
+                    GlobalVar._dsStaticVare.AcceptChanges();
 
                     if (_showTime)
                     {
@@ -648,6 +644,13 @@ namespace Landaro.Functions
                 {
                     _hasError = false;
                     Landaro.Utilities.SqlTracking.RollBackTracking();
+                    // Only the cached rows changed in this pass are restored to match the rolled
+                    // back data.
+                    foreach (inven_sum.product_update_from_sum product_update in product_update_list)
+                    {
+                        if (product_update.id > 0)
+                            GlobalVar._dsStaticVare.Tables["Vare"].Rows[product_update.rowIndex].RejectChanges();
+                    }
                 }
             }
             // The wait form closes before the result is returned. Callers get only the flag, not
