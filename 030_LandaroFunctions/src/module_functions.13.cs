@@ -128,9 +128,9 @@ namespace Landaro.Functions
                     {
                         product_updated++;
                         DataRow[] foundRows;
-                        // The item number is placed inside quotes in the filter expression. An
-                        // item number that contains a single quote would break the filter.
-                        foundRows = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + current_item + "'");
+                        // The item number is placed inside quotes in the filter expression. Any
+                        // single quote in the item number is doubled so the filter stays valid.
+                        foundRows = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + current_item.Replace("'", "''") + "'");
                         // An item with no row in the cached product table is skipped entirely,
                         // pass stays false, and nothing is written.
                         if (foundRows.Length > 0)
