@@ -248,6 +248,8 @@ namespace Landaro.Functions
                                             _m_invensum_updated.sales_line = (_dr1["sales_line"] != DBNull.Value ? (decimal)_dr1["sales_line"] : 0.00M);
                                             _m_invensum_updated.sales_project_line = (_dr1["sales_project_line"] != DBNull.Value ? (decimal)_dr1["sales_project_line"] : 0.00M);
                                             _m_invensum_updated.sales_work_line = (_dr1["sales_work_line"] != DBNull.Value ? (decimal)_dr1["sales_work_line"] : 0.00M);
+                                            _m_invensum_updated.mps_line = (_dr1["mps_line"] != DBNull.Value ? (decimal)_dr1["mps_line"] : 0.00M);
+                                            _m_invensum_updated.mps_consumption = (_dr1["mps_consumption"] != DBNull.Value ? (decimal)_dr1["mps_consumption"] : 0.00M);
 
                                             _sum_inventory = (_sum_inventory + (_m_invensum_updated.inventory ?? 0.00M));
                                             _sum_delivered = (_sum_delivered + (_m_invensum_updated.delivered ?? 0.00M));
@@ -261,6 +263,8 @@ namespace Landaro.Functions
                                             _sum_inventory_value = (_sum_inventory_value + (_m_invensum_updated.inventory_value ?? 0.00M));
                                             _sum_delivered_value = (_sum_delivered_value + (_m_invensum_updated.delivered_value ?? 0.00M));
                                             _sum_received_value = (_sum_received_value + (_m_invensum_updated.received_value ?? 0.00M));
+                                            _sum_mps_line = (_sum_mps_line + (_m_invensum_updated.mps_line ?? 0.00M));
+                                            _sum_mps_consumption = (_sum_mps_consumption + (_m_invensum_updated.mps_consumption ?? 0.00M));
 
                                             _m_invensum_updated.m_date = null;
                                             _m_invensum_updated.m_by = null;
@@ -303,6 +307,8 @@ namespace Landaro.Functions
                                         _m_invensum_updated.sales_line = (_dr1["sales_line"] != DBNull.Value ? (decimal)_dr1["sales_line"] : 0.00M);
                                         _m_invensum_updated.sales_project_line = (_dr1["sales_project_line"] != DBNull.Value ? (decimal)_dr1["sales_project_line"] : 0.00M);
                                         _m_invensum_updated.sales_work_line = (_dr1["sales_work_line"] != DBNull.Value ? (decimal)_dr1["sales_work_line"] : 0.00M);
+                                        _m_invensum_updated.mps_line = (_dr1["mps_line"] != DBNull.Value ? (decimal)_dr1["mps_line"] : 0.00M);
+                                        _m_invensum_updated.mps_consumption = (_dr1["mps_consumption"] != DBNull.Value ? (decimal)_dr1["mps_consumption"] : 0.00M);
 
                                         _sum_inventory = (_sum_inventory + (_m_invensum_updated.inventory ?? 0.00M));
                                         _sum_delivered = (_sum_delivered + (_m_invensum_updated.delivered ?? 0.00M));
@@ -316,6 +322,8 @@ namespace Landaro.Functions
                                         _sum_inventory_value = (_sum_inventory_value + (_m_invensum_updated.inventory_value ?? 0.00M));
                                         _sum_delivered_value = (_sum_delivered_value + (_m_invensum_updated.delivered_value ?? 0.00M));
                                         _sum_received_value = (_sum_received_value + (_m_invensum_updated.received_value ?? 0.00M));
+                                        _sum_mps_line = (_sum_mps_line + (_m_invensum_updated.mps_line ?? 0.00M));
+                                        _sum_mps_consumption = (_sum_mps_consumption + (_m_invensum_updated.mps_consumption ?? 0.00M));
 
                                         _m_invensum_updated.m_date = null;
                                         _m_invensum_updated.m_by = null;
@@ -351,8 +359,8 @@ namespace Landaro.Functions
                                 _m_product_update.sales_line = _sum_sales_line;
                                 _m_product_update.sales_project_line = _sum_sales_project_line;
                                 _m_product_update.sales_work_line = _sum_sales_work_line;
-                                // The mps totals collect only from existing location records,
-                                // because the new-record branches do not add to them.
+                                // The mps totals collect from every location record, existing
+                                // and new.
                                 _m_product_update.mps_line = _sum_mps_line;
                                 _m_product_update.mps_consumption = _sum_mps_consumption;
 
