@@ -682,11 +682,8 @@ namespace Landaro.Functions
                             {
                                 _this_VareSalgPrisKode = _VareSalgPrisKode_list.FirstOrDefault(x => x.PrisKode.Equals(_prisKode, StringComparison.OrdinalIgnoreCase));
 
-                                // This comparison is case-sensitive, unlike the lookup above. A
-                                // row found by a case-insensitive match on a code of different
-                                // case takes neither branch, so both prices stay zero. Its VAT
-                                // step then only divides zero.
-                                if (_this_VarePrisSalg.Valuta == _valuta)
+                                // This comparison ignores case, like the lookup above.
+                                if (_this_VarePrisSalg.Valuta.Equals(_valuta, StringComparison.OrdinalIgnoreCase))
                                 {
                                     if (_this_VarePrisSalg.VarePris.HasValue)
                                         _calc_pris = _this_VarePrisSalg.VarePris.Value;
@@ -694,7 +691,7 @@ namespace Landaro.Functions
                                     if (_valuta != GlobalVar.ActiveStdValuta)
                                     {
                                         if (_calc_pris != decimal.Zero)
-                                            _prisRV = Math.Round(_calc_pris / (_kurs / 100), _round_decimals, MidpointRounding.AwayFromZero);
+                                            _prisRV = Math.Round(_calc_pris * (_kurs / 100), _round_decimals, MidpointRounding.AwayFromZero);
                                         else
                                             _prisRV = _calc_pris;
                                     }
@@ -704,7 +701,7 @@ namespace Landaro.Functions
                                     }
 
                                 }
-                                else if (_this_VarePrisSalg.Valuta != _valuta && _this_VarePrisSalg.Valuta == GlobalVar.ActiveStdValuta)
+                                else if (!_this_VarePrisSalg.Valuta.Equals(_valuta, StringComparison.OrdinalIgnoreCase) && _this_VarePrisSalg.Valuta.Equals(GlobalVar.ActiveStdValuta, StringComparison.OrdinalIgnoreCase))
                                 {
                                     _calc_pris = _this_VarePrisSalg.VarePris.Value;
 
