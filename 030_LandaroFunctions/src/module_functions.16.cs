@@ -748,8 +748,8 @@ namespace Landaro.Functions
 
                     }
 
-                    // Closes the wait form before commit or rollback on this path. It is not
-                    // closed when the product is missing or no order number was taken.
+                    // Closes the wait form before commit or rollback on this path. When the
+                    // product is missing, it is closed where that is reported.
                     if (show_loader)
                     {
                         _runWaitForm.CloseWaitForm(10);
@@ -789,6 +789,11 @@ namespace Landaro.Functions
             {
                 error_msg.Add("Varenummer findes ikke i varekartotek!");
                 _failed = false;
+                if (show_loader)
+                {
+                    _runWaitForm.CloseWaitForm(10);
+                    _runWaitForm.Dispose();
+                }
             }
             return _failed;
         }
