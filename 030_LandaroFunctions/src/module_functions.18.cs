@@ -433,7 +433,7 @@ namespace Landaro.Functions
                                                 // component records use 6.
                                                 _newrec.line_action = 5;
 
-                                                _newrec.identification_id = _thislocation;
+                                                _newrec.location_id = _thislocation;
                                                 _newrec.dimension = _pampo_dim;
 
                                                 _newrec.m_date = System.DateTime.Now;
@@ -934,9 +934,9 @@ namespace Landaro.Functions
                                                             _newrec.line_action = 6;
 
                                                             // As for the finished item, a reused component
-                                                            // record has identification_id overwritten with the
+                                                            // record has its location set to the
                                                             // resolved location id.
-                                                            _newrec.identification_id = _thislocation;
+                                                            _newrec.location_id = _thislocation;
                                                             _newrec.dimension = _pampo_dim_stykliste;  
 
                                                             _newrec.m_date = System.DateTime.Now;
@@ -967,11 +967,11 @@ namespace Landaro.Functions
                                                     _newrec.currency = GlobalVar.ActiveStdValuta;
                                                     _newrec.exchange_rate = _exchange_rate;
 
-                                                    // The stock quantity is scaled by the order quantity
-                                                    // and negated, because components leave stock. For
-                                                    // example, an order quantity of 5 and a line
-                                                    // quantity of 2 give -10.
-                                                    _newrec.quantity = _pampo_mængde * _pampo_mængde_stykliste * -1.00M;
+                                                    // The line quantity already holds the order quantity
+                                                    // times the quantity per unit, so it is only negated,
+                                                    // because components leave stock. For example, a line
+                                                    // quantity of 10 gives -10.
+                                                    _newrec.quantity = _pampo_mængde_stykliste * -1.00M;
                                                     _newrec.dimension = _pampo_dim_stykliste;
                                                     _newrec.serial_number = "";
                                                     _newrec.batch_number = _pampo_batch_no;
@@ -1033,7 +1033,7 @@ namespace Landaro.Functions
                                                 _newrec.currency = GlobalVar.ActiveStdValuta;
                                                 _newrec.exchange_rate = _exchange_rate;
 
-                                                _newrec.quantity = _pampo_mængde * _pampo_mængde_stykliste * -1.00M;
+                                                _newrec.quantity = _pampo_mængde_stykliste * -1.00M;
                                                 _newrec.dimension = _pampo_dim_stykliste;
                                                 _newrec.serial_number = "";
                                                 _newrec.batch_number = _pampo_batch_no;
@@ -1101,11 +1101,11 @@ namespace Landaro.Functions
                                                     _Bogfør_datatable_krediterings_lager.Add(_krediterings);
 
                                                     _debitorings.account_no = _DT_Forbrug_str_stykliste;
-                                                    // This debit amount uses the head cost price times
-                                                    // the line quantity, while the paired credit uses
-                                                    // the component's own cost price.
-                                                    _debitorings.amount_rv = Math.Round(_pampo_kostpris * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
-                                                    _debitorings.amount_val = Math.Round(_pampo_kostpris * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
+                                                    // This debit amount uses the component's own cost
+                                                    // price, the same as the paired credit, so the
+                                                    // pair nets to zero.
+                                                    _debitorings.amount_rv = Math.Round(_pampo_kostpris_stykliste * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
+                                                    _debitorings.amount_val = Math.Round(_pampo_kostpris_stykliste * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
                                                     _debitorings.dimension = "";
                                                     _debitorings.text_record = "Færdigmeld-stykliste [" + _pampo_varenr + " (" + _stykVarenr + ")] ";
                                                     _debitorings.vat_rv = 0.00M;
@@ -1142,8 +1142,8 @@ namespace Landaro.Functions
                                                 if (_pampo_mængde < 0.00M)
                                                 {
                                                     _debitorings.account_no = _DT_Forbrug_str_stykliste;
-                                                    _debitorings.amount_rv = Math.Round(_pampo_kostpris * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
-                                                    _debitorings.amount_val = Math.Round(_pampo_kostpris * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
+                                                    _debitorings.amount_rv = Math.Round(_pampo_kostpris_stykliste * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
+                                                    _debitorings.amount_val = Math.Round(_pampo_kostpris_stykliste * _pampo_mængde_stykliste * -1, 2, MidpointRounding.AwayFromZero);
                                                     _debitorings.dimension = "";
                                                     _debitorings.text_record = "Færdigmeld-stykliste [" + _pampo_varenr + " (" + _stykVarenr + ")] ";
                                                     _debitorings.vat_rv = 0.00M;
@@ -1170,6 +1170,7 @@ namespace Landaro.Functions
                                         {
                                             error_msg.Add("Stykliste indeholder linje med varetypen [samlevare]!!");
                                             error = false;
+                                            break;
                                         }
 
 
@@ -1178,6 +1179,7 @@ namespace Landaro.Functions
                                     {
                                         error_msg.Add("Stykliste indeholder fejl\n\nVarenummer " + _stykVarenr + " findes ikke!!");
                                         error = false;
+                                        break;
                                     }
                                 }
                             }
@@ -1804,9 +1806,10 @@ namespace Landaro.Functions
                                                 SqlTracking.RollBackTracking();
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
                                             _ok = false;
+                                            error_msg.Add(ex.Message);
 
                                             if(!_rollback)
                                                 SqlTracking.RollBackTracking();
@@ -1867,12 +1870,14 @@ namespace Landaro.Functions
                                 }
 
                                 _syskladde_error = _syskladde_error + "BilagsNr " + _annexno + " -> " + _pampo_varenr + " skal have lagermodel [Styk] eller [Styk og kostpris]\n\n";
+                                error_msg.Add(_syskladde_error);
                                 status = false;
                             }
                         }
                         else
                         {
                             _syskladde_error = _syskladde_error + "BilagsNr " + _annexno + " -> " + _pampo_varenr + " skal have lagermodel [Styk] eller [Styk og kostpris]\n\n";
+                            error_msg.Add(_syskladde_error);
                             status = false;
                         }
                     }
