@@ -407,7 +407,7 @@ namespace Landaro.Functions
                                         if (!(location > 0)) location = inventory_settings.default_location;
                                         newrow["Lokation"] = location.ToString();
                                         newrow["TransaktionsArt"] = FaktKladdeLines_TransaktionsArt.Leverance.ToString().Substring(0, 1);
-                                        newrow["TransportMåde"] = (string)dtProd.Rows[0]["Transportmaade"];
+                                        newrow["TransportMåde"] = dtProd.Rows[0]["Transportmaade"].ToString();
                                         newrow["Lager"] = "";
                                         newrow["BatchNr"] = 0;
                                         newrow["SnBnKode"] = 0;
@@ -460,8 +460,8 @@ namespace Landaro.Functions
                                                 // Pris takes the returned value and PrisRV the out
                                                 // value. saPrice is then replaced by the PrisRV
                                                 // value, so the line amounts below are computed from
-                                                // it. A non-zero price is used unchanged in both
-                                                // columns.
+                                                // it. A non-zero price is used as Pris, and PrisRV
+                                                // is that price times Faktor.
                                                 if (saPrice == 0.00M)
                                                 {
                                                     Decimal.TryParse(GlobalFunctionsFunc.GetPriceItem(prodNo, saController, ValutaKurs, exchangeRate, Faktor,
@@ -474,8 +474,8 @@ namespace Landaro.Functions
                                                 else
                                                 {
                                                     newrow["Pris"] = saPrice;
-                                                    newrow["PrisRV"] = saPrice;
-                                                    saPriceRVAddSec = saPrice;
+                                                    newrow["PrisRV"] = saPrice * Faktor;
+                                                    saPriceRVAddSec = saPrice * Faktor;
                                                 }
                                                 
                                             }//internal adjustments

@@ -354,7 +354,7 @@ namespace Landaro.Functions
                                             iLokation = inventory_settings.default_location;
                                         r2["Lokation"] = iLokation.ToString();
                                         r2["TransaktionsArt"] = "F"; // Normal salg, ved { H(ent), M(åned) A(ar) =Interval
-                                        r2["TransportMåde"] = (string)dt.Rows[0]["Transportmaade"];
+                                        r2["TransportMåde"] = dt.Rows[0]["Transportmaade"].ToString();
                                         r2["Lager"] = "";
                                         r2["BatchNr"] = 0;
                                         r2["SnBnKode"] = 0; // Intetta
@@ -412,12 +412,11 @@ namespace Landaro.Functions
                                                 }
                                                 else
                                                 {
-                                                    // A typed price is written to both Pris and PrisRV
-                                                    // with no bmVKurs conversion, unlike the branch
-                                                    // above.
+                                                    // A typed price is written to Pris, and PrisRV is
+                                                    // converted with bmVKurs, as in the branch above.
                                                     r2["Pris"] = dPris;
-                                                    r2["PrisRV"] = dPris;
-                                                    dPakPris = dPris;
+                                                    r2["PrisRV"] = dPris * bmVKurs;
+                                                    dPakPris = (dPris * bmVKurs);
                                                 }
                                             }
                                         }
