@@ -127,7 +127,8 @@ namespace Landaro.Functions
                     _total_momsplicgtcigt_tmp = _total_momsplicgtcigt - _share_from_bottom_in_felt_ialt;
                     _total_momsplicgtcigt = _total_momsplicgtcigt_tmp;
                     //med don_andel
-                    _moms = Decimal.Round(((_total_momsplicgtcigt + toiletPaper_fee) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (_has_moms == 1)
+                        _moms = Decimal.Round(((_total_momsplicgtcigt + toiletPaper_fee) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                     decimal _total_sum_tmp = 0;
                     _total_sum_tmp = _total_ialt_all - _share_from_bottom_in_felt_ialt;
@@ -144,7 +145,8 @@ namespace Landaro.Functions
                     _total_momsplicgtcigt_tmp_rv = _total_momsplicgtcigt_rv - _share_from_bottom_in_felt_ialt_rv;
                     _total_momsplicgtcigt_rv = _total_momsplicgtcigt_tmp_rv;
                     //med don_andel
-                    _moms_rv = Decimal.Round(((_total_momsplicgtcigt_rv + afgiftprLinerv_total) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (_has_moms == 1)
+                        _moms_rv = Decimal.Round(((_total_momsplicgtcigt_rv + afgiftprLinerv_total) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                     decimal _total_sum_tmp_rv = 0;
                     _total_sum_tmp_rv = _total_ialt_all_rv - _share_from_bottom_in_felt_ialt_rv;
@@ -286,7 +288,8 @@ namespace Landaro.Functions
                     _total_momsplicgtcigt_tmp = _total_momsplicgtcigt - _share_from_bottom_in_felt_ialt;
                     _total_momsplicgtcigt = _total_momsplicgtcigt_tmp;
                     //med don_andel
-                    _moms = Decimal.Round(((_total_momsplicgtcigt + toiletPaper_fee) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (_has_moms == 1)
+                        _moms = Decimal.Round(((_total_momsplicgtcigt + toiletPaper_fee) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                     decimal _total_sum_tmp = 0;
                     _total_sum_tmp = _total_ialt_all - _share_from_bottom_in_felt_ialt;
@@ -298,7 +301,8 @@ namespace Landaro.Functions
                     _total_momsplicgtcigt_tmp_rv = _total_momsplicgtcigt_rv - _share_from_bottom_in_felt_ialt_rv;
                     _total_momsplicgtcigt_rv = _total_momsplicgtcigt_tmp_rv;
                     //med don_andel
-                    _moms_rv = Decimal.Round(((_total_momsplicgtcigt_rv + afgiftprLinerv_total) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (_has_moms == 1)
+                        _moms_rv = Decimal.Round(((_total_momsplicgtcigt_rv + afgiftprLinerv_total) * _moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                     decimal _total_sum_tmp_rv = 0;
                     _total_sum_tmp_rv = _total_ialt_all_rv - _share_from_bottom_in_felt_ialt_rv;
@@ -540,8 +544,8 @@ namespace Landaro.Functions
                             {
                                 FakHoved_list[0].id = _id_from_FakHoved;
                                 // Lines are recalculated and the header totals recomputed only
-                                // after all lines exist. The outcome of this step does not affect
-                                // _functionret, so a failed header update is still committed.
+                                // after all lines exist. The outcome of this step sets
+                                // _functionret, so a failed header update is rolled back.
                                 bool _retvall = calc_sales_lines(FakHoved_list, invoice_line_list, GlobalVar.round_decimals_to, true, false);
                                 // faktura header is calc
                                 if (_retvall)
@@ -549,6 +553,7 @@ namespace Landaro.Functions
 
                                 if (_retvall)
                                     _retvall = db_salgsbilag_func.update_fakhvd_tmp(FakHoved_list[0]);
+                                _functionret = _retvall;
                             }
                         }
                         else _functionret = false;
