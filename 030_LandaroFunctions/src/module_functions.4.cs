@@ -300,8 +300,7 @@ namespace Landaro.Functions
             #region "MomsKode and MomsPct"
 
             // A cash note always gets VAT code 0 and 0 % VAT, whatever the customer's settings
-            // are. It also skips the tax code step below only in the sense that its MomsPct is set
-            // here first, and that step can still overwrite it.
+            // are. It also skips the tax code step below, so its MomsPct set here stands.
             if (_created_from == FakturaCreatedFrom.Order_R_NOTA) {
                 append_data.MomsKode = 0;
             } else {
@@ -333,10 +332,10 @@ namespace Landaro.Functions
 
             #region "TAX_Code Count"
 
-            // The tax code overrides the rate chosen above, and it does so even for cash notes. A
-            // vat_code that is null, zero, negative or not numeric leaves tax_code as null, and in
-            // that case the earlier rate stands.
-            if (GlobalVar.tax_code_list.Count() > 0)
+            // The tax code overrides the rate chosen above, except for cash notes, which get no
+            // tax code. A vat_code that is null, zero, negative or not numeric leaves tax_code as
+            // null, and in that case the earlier rate stands.
+            if (_created_from != FakturaCreatedFrom.Order_R_NOTA && GlobalVar.tax_code_list.Count() > 0)
             {
                 decimal real_vat = 0.00M;
                 int vat_code_int = -1;
