@@ -403,8 +403,8 @@ namespace Landaro.Functions
                                         if (full_product_list.Count == 0)
                                         {
                                             var _full_product_element = db_products_func.get_full_product_by_product_no(_vareNr, cn_tmp.da, cn_tmp.cn);
-                                            full_product_list.Add(_full_product_element);
-                                            _full_product_brick = 0;
+                                            if (_full_product_element?.VareNr != null) full_product_list.Add(_full_product_element);
+                                            _full_product_brick = full_product_list.FindIndex(a => a.VareNr.ToLower() == _vareNr.ToLower());
                                         }
                                         else if (full_product_list.Count > 0)
                                         {
@@ -415,7 +415,7 @@ namespace Landaro.Functions
                                             if (_full_product_brick < 0)
                                             {
                                                 var _full_product_element = db_products_func.get_full_product_by_product_no(_vareNr, cn_tmp.da, cn_tmp.cn);
-                                                full_product_list.Add(_full_product_element);
+                                                if (_full_product_element?.VareNr != null) full_product_list.Add(_full_product_element);
                                             }
 
                                             // The index is looked up again after a possible add,

@@ -292,6 +292,7 @@ namespace Landaro.Functions
                                             _tempRecord.time_entry_id = _temp_time_entry_id;
 
                                             _new_sales_line_data_list.Add(_tempRecord);
+                                            _linieNo = _linieNo + 1;
                                         }
                                         break;
                                     case FakturaLineTypes.Item: // case item line
@@ -305,8 +306,8 @@ namespace Landaro.Functions
                                             if (_productLookupArray.Count() == 0)
                                             {
                                                 full_product _full_product_data = DAL.db_products_func.get_full_product_by_product_no(_vareNr, conn2.da, conn2.cn);
-                                                _productLookupArray.Add(_full_product_data);
-                                                indexOflookUp = 0;
+                                                if (_full_product_data?.VareNr != null) _productLookupArray.Add(_full_product_data);
+                                                indexOflookUp = _productLookupArray.FindIndex(a => a.VareNr.ToLower() == _vareNr.ToLower());
                                             }
                                             else if (_productLookupArray.Count() > 0)
                                             {
@@ -315,7 +316,7 @@ namespace Landaro.Functions
                                                 if (indexOflookUp < 0)
                                                 {
                                                     full_product _full_product_data = DAL.db_products_func.get_full_product_by_product_no(_vareNr, conn2.da, conn2.cn);
-                                                    _productLookupArray.Add(_full_product_data);
+                                                    if (_full_product_data?.VareNr != null) _productLookupArray.Add(_full_product_data);
                                                 }
                                                 indexOflookUp = -1;
                                                 // The index is searched again after a possible add.
@@ -507,9 +508,9 @@ namespace Landaro.Functions
 
                                                             _tempRecord.Pris = _pris;
                                                             // A price typed on the line is used unchanged for
-                                                            // both Pris and PrisRV, with no _RV_factor applied.
-                                                            _tempRecord.PrisRV = _pris;
-                                                            _priceRV = _pris;
+                                                            // Pris, and PrisRV is that price times _RV_factor.
+                                                            _tempRecord.PrisRV = _pris * _RV_factor;
+                                                            _priceRV = _pris * _RV_factor;
                                                         }
                                                     }
                                                 }
@@ -898,7 +899,7 @@ namespace Landaro.Functions
                                                 _line_local_list_price = 0.00M;
                                                 decimal.TryParse(_tmp_lines.list_price.ToString(), out _line_local_list_price);
                                                 _tempRecord.list_price = _line_local_list_price;
-                                                _tempRecord.note = _tmp_lines.note.ToString();
+                                                _tempRecord.note = _tmp_lines.note;
                                                 _tempRecord.came_from = _tmp_lines.came_from;
                                                 _tempRecord.c_date = DateTime.Now;
                                                 _tempRecord.c_by = GlobalVar._CurrentUserId;
@@ -924,9 +925,11 @@ namespace Landaro.Functions
 
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             _action_ok = false;
+                            Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                                "module_functions.cs create_sales_line_list (#tmp_lines)", ex, "");
                         }
                     }
                 }
