@@ -78,6 +78,9 @@ namespace Landaro.Functions
                 else
                     wait_small.Dispose();
 
+                try
+                {
+
                 _workordre_no = 0;
                 _postId = 0;
                 DataTable dt_ophvd = new DataTable();
@@ -422,13 +425,16 @@ namespace Landaro.Functions
                     }
                 }  // if (_dtHeadFrom.Rows.Count == 1)
 
-                if (_with_loader)
-                {
-                    wait_small.CloseWaitForm(10);
-                    wait_small.Dispose();
-                }
-
                 return dt_ophvd;
+                }
+                finally
+                {
+                    if (_with_loader)
+                    {
+                        wait_small.CloseWaitForm(10);
+                        wait_small.Dispose();
+                    }
+                }
             }
         }//public DataTable create_workorder_head_from_module(int _workordre_type, out int _workordre_no, DataTable _dtHeadFrom, WorkOrdreCreatedFrom _createdFrom, int _projNr, SqlConnectTranactionsType _sqlType,out int _postId, bool _with_loader)
     }
