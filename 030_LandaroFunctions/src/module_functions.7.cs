@@ -280,6 +280,7 @@ namespace Landaro.Functions
                                         // name.
                                         Row["Betegnelse"] = _text != "" ? _text : (string)_dtVareTab.Rows[0]["Navn"];
                                         Row["Antal"] = vAntal;
+                                        Row["Pris"] = vPris;
                                         Row["Enhed"] = _dtVareTab.Rows[0]["Enhedsalg"].ToString() != "" ? _dtVareTab.Rows[0]["Enhedsalg"].ToString() : "";
                                         Row["RabatPct"] = vRabatPct;
                                         Row["Ialt"] = new Decimal(0) * new Decimal(100);
@@ -380,7 +381,7 @@ namespace Landaro.Functions
                                         Row["LagerKode"] = (int)_dtVareTab.Rows[0]["Lagerkode"];
                                         Row["Lokation"] = (string)_dtVareTab.Rows[0]["Lokation"];
                                         Row["TransaktionsArt"] = "F";
-                                        Row["TransportMåde"] = (string)_dtVareTab.Rows[0]["Transportmaade"];
+                                        Row["TransportMåde"] = _dtVareTab.Rows[0]["Transportmaade"].ToString();
                                         Row["Lager"] = "";
                                         Row["BatchNr"] = 0;
                                         Row["SnBnKode"] = 0;
