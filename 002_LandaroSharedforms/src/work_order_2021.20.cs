@@ -54,7 +54,7 @@ namespace Landaro.Shared_forms
                     {
                         em_momsdel = 0;
                         // When MomsKode does not parse, em_momsdel stays 0, and VAT is then never
-                        // added unless a bottom discount is applied.
+                        // added.
                         int.TryParse(OpenWorkorder.MomsKode.ToString(), out em_momsdel);
                         decimal _MomsPct = 0;
                         // MomsPct.Value throws when MomsPct is null. That lands in the inner
@@ -131,9 +131,9 @@ namespace Landaro.Shared_forms
                                 // from 800.00 liable, leaving 700.00.
                                 decimal _rabatValue = Math.Round((decimal)(_amount_sales / 100) * _discountpct, 2, MidpointRounding.AwayFromZero);
                                 _momspligt_sales -= _rabatValue;
-                                // With a discount, VAT is recomputed without checking em_momsdel,
-                                // so VAT appears even when MomsKode is not 1.
-                                _moms = Math.Round((_momspligt_sales + _excise_tax_hvd) * _MomsPct / 100, 2, MidpointRounding.AwayFromZero);
+                                // With a discount and MomsKode 1, VAT is recomputed.
+                                if (em_momsdel == 1)
+                                    _moms = Math.Round((_momspligt_sales + _excise_tax_hvd) * _MomsPct / 100, 2, MidpointRounding.AwayFromZero);
                                 _amount_sales_with_Discount = _amount_sales - _rabatValue + _excise_tax_hvd + _moms;
                             }
 
@@ -144,7 +144,8 @@ namespace Landaro.Shared_forms
                             {
                                 decimal _rabatValue_rest = Math.Round((decimal)(_amount_sales_rest / 100) * _discountpct, 2, MidpointRounding.AwayFromZero);
                                 _momspligt_sales_rest -= _rabatValue_rest;
-                                _total_momspligt_rest = Math.Round((_momspligt_sales_rest + _excise_tax_hvd_rest) * _MomsPct / 100, 2, MidpointRounding.AwayFromZero);
+                                if (em_momsdel == 1)
+                                    _total_momspligt_rest = Math.Round((_momspligt_sales_rest + _excise_tax_hvd_rest) * _MomsPct / 100, 2, MidpointRounding.AwayFromZero);
                                 _amount_sales_rest_with_Discount = _amount_sales_rest - _rabatValue_rest + _excise_tax_hvd_rest + _total_momspligt_rest;
                             }
 

@@ -417,10 +417,10 @@ namespace Landaro.Functions
                     cash_discount = Math.Round((subtotal / 100) * BundRabatPct, 2, MidpointRounding.AwayFromZero);
                     subtotal_after_discount = momspligtigt - cash_discount;
                     momspligtigt = subtotal_after_discount;
-                    // VAT is recalculated on the discounted VAT-liable amount, whatever the
-                    // MomsKode. With a discount, this replaces the amount set under moms_kode ==
-                    // 1.
-                    moms_beloeb = Math.Round(((momspligtigt) * MomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                    // With MomsKode 1, VAT is recalculated on the discounted VAT-liable amount and
+                    // replaces the amount set above.
+                    if (moms_kode == 1)
+                        moms_beloeb = Math.Round(((momspligtigt) * MomsPct / 100), 2, MidpointRounding.AwayFromZero);
 
                     SubtotalMomspligtig = subtotal - cash_discount;
                     // The grand total uses the whole subtotal less the discount, including lines
@@ -503,11 +503,12 @@ namespace Landaro.Functions
                     subtotal_after_discount = 0.00m;
                     // This uses the same discount rule as calculate_and_update_workorder_head: the
                     // percentage of the full subtotal comes off the VAT-liable amount, and VAT is
-                    // recalculated from that.
+                    // recalculated from that when MomsKode is 1.
                     cash_discount = Math.Round((subtotal / 100) * _CashPct, 2, MidpointRounding.AwayFromZero);
                     subtotal_after_discount = momspligtigt - cash_discount;
                     momspligtigt = subtotal_after_discount;
-                    moms_beloeb = Math.Round(((momspligtigt) * moms_pct / 100), 2, MidpointRounding.AwayFromZero);
+                    if (moms_kode == 1)
+                        moms_beloeb = Math.Round(((momspligtigt) * moms_pct / 100), 2, MidpointRounding.AwayFromZero);
 
                     ialt = (subtotal - cash_discount) + moms_beloeb;
                 }

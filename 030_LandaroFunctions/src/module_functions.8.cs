@@ -94,9 +94,9 @@ namespace Landaro.Functions
                     _sumkontantrabat = Math.Round(((_summomsfri/100)*_bundrabatpct), 2, MidpointRounding.AwayFromZero);
                     _momspligtigt2 = _summomspligtig - _sumkontantrabat;
                     _summomspligtig = _momspligtigt2;
-                    // VAT is recalculated here whatever the tax code is, so with a bundle
-                    // discount, VAT is charged even when MomsKode is not 1.
-                    _moms = Math.Round(((_summomspligtig*_taxPct)/100), 2, MidpointRounding.AwayFromZero);
+                    // VAT is recalculated here only when MomsKode is 1.
+                    if (_totTaxCode == 1)
+                        _moms = Math.Round(((_summomspligtig*_taxPct)/100), 2, MidpointRounding.AwayFromZero);
 
                     _subtotal = _summomsfri - _sumkontantrabat;
                     _ialt = _subtotal + _moms;
