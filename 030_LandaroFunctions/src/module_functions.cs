@@ -89,11 +89,14 @@ namespace Landaro.Functions
                 else
                     _dlg2.Dispose();
 
+                DataTable _dtHeadTemp;
+                try
+                {
                 _bilagsNr = 0;
                 _postId = 0;
                 // Starts from an empty table that has the FAKHVD_TMP schema, so the row below gets
                 // its columns from the table. Calling DoInsert needs exactly this shape.
-                DataTable _dtHeadTemp = db_get_empty_tables_func.get_empty_table(conn.da, "FAKHVD_TMP");
+                _dtHeadTemp = db_get_empty_tables_func.get_empty_table(conn.da, "FAKHVD_TMP");
 
                 // The source must hold exactly one row. Every field below reads Rows[0] without
                 // checking again.
@@ -233,21 +236,22 @@ namespace Landaro.Functions
 
                                 if (hvd_tax_code > 0)
                                 {
+                                    dr["tax_code"] = hvd_tax_code;
                                     tax_code_dt = db_tax_code_func.get_tax_code_from_table(get_all_tax_code_dt, hvd_tax_code);
 
                                     if (tax_code_dt != null)
                                     {
                                        
                                         // When the code does not match exactly one row, the rate
-                                        // falls back to 0. The next read of Rows[0] still assumes
-                                        // at least one row.
+                                        // falls back to 0. An offset account is read only when
+                                        // at least one row exists.
                                         if (tax_code_dt.Rows.Count == 1)
                                             decimal.TryParse(tax_code_dt.Rows[0]["vat_rate"].ToString(), out hvd_vat_rate);
                                         else
                                             hvd_vat_rate = 0.00m;
 
                                         string _vat_import_offset_account = "";
-                                        if (tax_code_dt.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                        if (tax_code_dt.Rows.Count > 0 && tax_code_dt.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                             _vat_import_offset_account = tax_code_dt.Rows[0]["vat_import_offset_account"].ToString();
 
                                         // When a tax code has an import offset account, the
@@ -282,7 +286,7 @@ namespace Landaro.Functions
                                                     hvd_vat_rate = 0.00m;
 
                                                 string _vat_import_offset_account = "";
-                                                if (tax_code_dt.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                                if (tax_code_dt.Rows.Count > 0 && tax_code_dt.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                     _vat_import_offset_account = tax_code_dt.Rows[0]["vat_import_offset_account"].ToString();
 
                                                 if (_vat_import_offset_account != "")
@@ -552,6 +556,16 @@ namespace Landaro.Functions
                         // failure. _postId keeps whatever value it had before the failure.
                         _dtHeadTemp.Rows.Clear();
                     }
+                }
+                }
+                catch
+                {
+                    if (_with_loader)
+                    {
+                        _dlg2.CloseWaitForm(10);
+                        _dlg2.Dispose();
+                    }
+                    throw;
                 }
 
                 // The wait form is closed only when it was shown. Otherwise it was already
