@@ -271,11 +271,10 @@ namespace Landaro.Functions
 
                 int _row_index = 0;
                 string _item_no = "";
+                string _this_value = "";
 
-                // A group with no values still adds an index and an item number, but adds no value
-                // text. When that happens, _list_variant_group_values_x_choosed ends up shorter
-                // than the other two lists, and later indexing by group position can go out of
-                // range.
+                // A group with no values still adds an index, an item number and an empty value
+                // text, so the three selection lists keep the same length.
                 if (_list != null)
                 {
                     if (_list.Count() > 0)
@@ -290,7 +289,7 @@ namespace Landaro.Functions
                         long _this_value_id = 0;
                         long.TryParse(_list[_row_index].value_id.ToString(), out _this_value_id);
                         //Find værdi ud fra id fra detalje liste
-                        string _this_value = "";
+                        _this_value = "";
                         // FirstOrDefault returns null when the value id is missing from the loaded
                         // values, and then reading .variant_value throws.
                         if (_this_value_id > 0)
@@ -298,10 +297,10 @@ namespace Landaro.Functions
                         else
                             _this_value = "";
 
-                        _list_variant_group_values_x_choosed.Add(_this_value);
                     }
                 }
 
+                _list_variant_group_values_x_choosed.Add(_this_value);
                 _list_variant_group_values_x_choosed_int.Add(_row_index);
                 _list_variant_group_values_x_choosed_item_no_org.Add(_item_no);
             }
@@ -958,9 +957,8 @@ namespace Landaro.Functions
 
                                                     // The after-prices are recalculated over the whole
                                                     // pick list, using the same quantity times price sum
-                                                    // as the defaults. The temporaries are not reset
-                                                    // between rows, so a row with a null field takes
-                                                    // that field's value from the row before it.
+                                                    // as the defaults. The temporaries are reset for
+                                                    // each row, so a null field counts as 0.
                                                     _cost_price_after_calc = 0.00M;
                                                     _sales_price_after_calc = 0.00M;
 
@@ -969,6 +967,10 @@ namespace Landaro.Functions
                                                     decimal _sales_tmp = 0.00M;
                                                     foreach (var item in _mps_Sales_Pick_List_List)
                                                     {
+                                                        _ant = 0.00M;
+                                                        _cost_tmp = 0.00M;
+                                                        _sales_tmp = 0.00M;
+
                                                         if (item.Antal != null)
                                                             decimal.TryParse(item.Antal.ToString(), out _ant);
                                                         if (item.StdKost != null)
