@@ -105,7 +105,7 @@ namespace Landaro.Functions
             oio_toolbox.ns.AddNamespace("udt", "urn:un:unece:uncefact:data:specification:UnqualifiedDataTypesSchemaModule:2");
             oio_toolbox.ns.AddNamespace("ext", "urn:oasis:names:specification:ubl:schema:xsd:CommonExtensionComponents-2");
             oio_toolbox.ns.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
-            oio_toolbox.ns.AddNamespace("schemaLocation", "urn:oasis:names:specification:ubl:schema:xsd:Order-2 " + "UBL-Invoice-2.0.xsd");
+            oio_toolbox.ns.AddNamespace("schemaLocation", "urn:oasis:names:specification:ubl:schema:xsd:Order-2 " + "UBL-Order-2.0.xsd");
 
             XmlDeclaration xmldecl = oio_toolbox.doc.CreateXmlDeclaration("1.0", "utf-8", null);
 
