@@ -37,7 +37,9 @@ namespace Landaro.Functions
                 // null.
                 if (dt_firmainfo.Rows.Count > 0)
                 {
-                    buyer_end_point_id = "DK12345678";
+                    buyer_end_point_id = dt_firmainfo.Rows[0]["CvrNr"].ToString();
+                    if (!buyer_end_point_id.Contains("DK"))
+                        buyer_end_point_id = "DK" + buyer_end_point_id;
                     buyer_name = dt_firmainfo.Rows[0]["Navn"].ToString();
                     buyer_postbox = "";
                     buyer_street = dt_firmainfo.Rows[0]["Adresse1"].ToString();
