@@ -355,32 +355,32 @@ namespace Landaro.Functions
             ftpReq.Method = "STOR";
             ftpReq.Credentials = new NetworkCredential(username, password);
 
-            Stream ftpStream = ftpReq.GetRequestStream();
-
-            FileStream fs = File.OpenRead(full_file_path);
-            int buffer_size = 1024;
-            byte[] buffer = new byte[buffer_size];
-            int bytesRead = 0;
-            // The last pass reads 0 bytes and writes 0 bytes, which has no effect and ends the
-            // loop.
-            do
+            using (Stream ftpStream = ftpReq.GetRequestStream())
+            using (FileStream fs = File.OpenRead(full_file_path))
             {
-                bytesRead = fs.Read(buffer, 0, buffer_size);
-                ftpStream.Write(buffer, 0, bytesRead);
-            }
-            while (bytesRead != 0);
+                int buffer_size = 1024;
+                byte[] buffer = new byte[buffer_size];
+                int bytesRead = 0;
+                // The last pass reads 0 bytes and writes 0 bytes, which has no effect and ends the
+                // loop.
+                do
+                {
+                    bytesRead = fs.Read(buffer, 0, buffer_size);
+                    ftpStream.Write(buffer, 0, bytesRead);
+                }
+                while (bytesRead != 0);
 
-            // The streams are closed only on success. An exception leaves the file and the FTP
-            // stream open.
-            fs.Close();
-            ftpStream.Close();
+                // The streams are closed here on success, and by the using blocks when an
+                // exception is thrown.
+                fs.Close();
+                ftpStream.Close();
+            }
 
         }
 
         /// <summary>
         /// Each file is downloaded and then renamed into the Done folder, so a file is not picked
-        /// up twice. A failed download is still moved, because download_file_from_ftp catches its
-        /// own errors.
+        /// up twice. A failed download is not moved, so it is fetched again on a later run.
         /// </summary>
         public static void download_from_ftp(string local_folder_path, string ftp_adr, string ftp_folder, string username, string password)
         {
@@ -394,7 +394,14 @@ namespace Landaro.Functions
                 foreach (string file in files)
                 {
 
-                    download_file_from_ftp(file, local_folder_path, ftp_adr, ftp_folder, username, password);
+                    try
+                    {
+                        download_file_from_ftp(file, local_folder_path, ftp_adr, ftp_folder, username, password);
+                    }
+                    catch (Exception)
+                    {
+                        continue;
+                    }
                     // The Done path is ftp_folder + "Done/" with no separator, so ftp_folder is
                     // expected to end in '/' for Done to sit inside it.
                     move_fil_on_ftp(file, ftp_folder, ftp_folder + "Done/", ftp_adr, username, password);
@@ -445,6 +452,8 @@ namespace Landaro.Functions
                 }
                 // to remove the trailing '\n'
                 result.Remove(result.ToString().LastIndexOf('\n'), 1);
+                reader.Close();
+                response.Close();
 
                 return result.ToString().Split('\n');
 
@@ -495,32 +504,36 @@ namespace Landaro.Functions
                 reqFTP.UseBinary = true;
                 reqFTP.Proxy = null;
                 reqFTP.UsePassive = true;
-                FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse();
-                Stream responseStream = response.GetResponseStream();
+                using (FtpWebResponse response = (FtpWebResponse)reqFTP.GetResponse())
                 // FileMode.Create overwrites a local file of the same name.
-                FileStream writer = new FileStream(local_file_path, FileMode.Create);
-                int Length = 2048;
-                Byte[] buffer = new Byte[Length];
-                int bytesRead = responseStream.Read(buffer, 0, Length);
-                while (bytesRead > 0)
+                using (FileStream writer = new FileStream(local_file_path, FileMode.Create))
                 {
+                    Stream responseStream = response.GetResponseStream();
+                    int Length = 2048;
+                    Byte[] buffer = new Byte[Length];
+                    int bytesRead = responseStream.Read(buffer, 0, Length);
+                    while (bytesRead > 0)
+                    {
 
-                    writer.Write(buffer, 0, bytesRead);
-                    bytesRead = responseStream.Read(buffer, 0, Length);
+                        writer.Write(buffer, 0, bytesRead);
+                        bytesRead = responseStream.Read(buffer, 0, Length);
+                    }
+
+                    writer.Close();
+                    response.Close();
                 }
-
-                writer.Close();
-                response.Close();
             }
             catch (System.Net.WebException we)
             {
-                // Errors are shown to the user instead of rethrown, so the caller carries on and
-                // still moves the file.
+                // Errors are shown to the user and then rethrown, so the caller leaves the file
+                // in place.
                 MessageBoxLandaro.Show(we.Message, "download_file_from_ftp");
+                throw;
             }
             catch (Exception e)
             {
                 MessageBoxLandaro.Show(e.Message, "download_file_from_ftp");
+                throw;
             }
 
         }
@@ -540,7 +553,7 @@ namespace Landaro.Functions
 
         /// <summary>
         /// A 550 reply, which is returned when the folder already exists, counts as success. If
-        /// there is no response at all, e.Response is null and the catch throws.
+        /// there is no response at all, e.Response is null and false is returned.
         /// </summary>
         private static bool create_ftp_directory(string directory, string ftp_adr, string ftp_folder, string username, string password)
         {
@@ -563,6 +576,8 @@ namespace Landaro.Functions
             catch (WebException e)
             {
                 FtpWebResponse response = (FtpWebResponse)e.Response;
+                if (response == null)
+                    return false;
                 if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                 {
                     response.Close();
@@ -603,6 +618,8 @@ namespace Landaro.Functions
             catch (WebException e)
             {
                 FtpWebResponse response = (FtpWebResponse)e.Response;
+                if (response == null)
+                    return false;
                 if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
                 {
                     response.Close();
