@@ -57,7 +57,7 @@ namespace Landaro.Functions
         /// </summary>
         public static Func<DataContext, string, IQueryable<Work_order_list>> getCustomers = CompiledQuery.Compile((DataContext db, string strCustCode)
                                          => db.GetTable<Work_order_list>()
-                                               .Where(objCustomer => objCustomer.Company == GlobalVar.ActiveId)
+                                               .Where(objCustomer => objCustomer.Company.ToString() == strCustCode)
                                   );
 
         /// <summary>
