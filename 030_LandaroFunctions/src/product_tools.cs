@@ -40,11 +40,13 @@ namespace Landaro.Functions
                 using (db_conn db_Conn = new db_conn())
                 {
                     // The shared set and table are replaced, not cleared. If the load throws, the
-                    // set stays new and empty.
-                    GlobalVar._dsStaticVare = new System.Data.DataSet();
-                    GlobalVar._dtStaticVare = DBVareFunc.GetVareNewList(status);
-                    GlobalVar._dsStaticVare.Tables.Add(GlobalVar._dtStaticVare);
-                    GlobalVar._dsStaticVare.AcceptChanges();
+                    // previous set and table are kept.
+                    var _dtNew = DBVareFunc.GetVareNewList(status);
+                    var _dsNew = new System.Data.DataSet();
+                    _dsNew.Tables.Add(_dtNew);
+                    _dsNew.AcceptChanges();
+                    GlobalVar._dsStaticVare = _dsNew;
+                    GlobalVar._dtStaticVare = _dtNew;
                 }
                 _isOk = true;
             }
