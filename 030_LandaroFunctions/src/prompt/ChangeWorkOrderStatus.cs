@@ -23,7 +23,7 @@ namespace Landaro.Functions.prompt
         private void FillComboBoxWoStatus(bool IsSubWorkOrder)
         {
             // Unhooked while the list is rebuilt so the data source swap and preset index do not
-            // fire the handler; rehooked at the end.
+            // fire the handler; rehooked at the end, then run once for the preset value.
             Cb_wo_status.ValueChanged -= Cb_wo_status_ValueChanged;
             var tempTbl = SystemEnums.EnumToDataTable(WorkOrderStatus.GetType());
             Cb_wo_status.DataSource = null;
@@ -40,6 +40,7 @@ namespace Landaro.Functions.prompt
             // remaining list rows.
             Cb_wo_status.SelectedIndex = (int)WorkOrderStatus;
             Cb_wo_status.ValueChanged += Cb_wo_status_ValueChanged;
+            Cb_wo_status_ValueChanged(Cb_wo_status, EventArgs.Empty);
         }
 
 
