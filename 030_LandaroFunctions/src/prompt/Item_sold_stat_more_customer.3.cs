@@ -21,6 +21,8 @@ namespace Landaro.Functions.prompt
     /// </summary>
     public partial class Item_sold_stat_more_customer : Form
     {
+        private bool _bulkProductGroupToggle = false;
+
         private void ORG_GridResult_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             // Visible positions start at 1, because x is incremented before each column is placed.
@@ -47,13 +49,13 @@ namespace Landaro.Functions.prompt
             //Hide Stop
 
             x += 1;
-            band_ivo.Columns["ProductGroup"].Header.Caption = "Varegruppe"; band_ivo.Columns["ProductGroup"].Header.VisiblePosition = x; band_ivo.Columns["ProductGroup"].Hidden = false; band_ivo.Columns["ProductGroup"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductGroup"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductGroup"].MinLength = 20; band_ivo.Columns["ProductGroup"].Width = 90;
+            band_ivo.Columns["ProductGroup"].Header.Caption = "Varegruppe"; band_ivo.Columns["ProductGroup"].Header.VisiblePosition = x; band_ivo.Columns["ProductGroup"].Hidden = false; band_ivo.Columns["ProductGroup"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductGroup"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductGroup"].MinWidth = 20; band_ivo.Columns["ProductGroup"].Width = 90;
             x += 1;
-            band_ivo.Columns["ProductSubGroup"].Header.Caption = "Stat.gruppe"; band_ivo.Columns["ProductSubGroup"].Header.VisiblePosition = x; band_ivo.Columns["ProductSubGroup"].Hidden = false; band_ivo.Columns["ProductSubGroup"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductSubGroup"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductSubGroup"].MinLength = 20; band_ivo.Columns["ProductSubGroup"].Width = 90;
+            band_ivo.Columns["ProductSubGroup"].Header.Caption = "Stat.gruppe"; band_ivo.Columns["ProductSubGroup"].Header.VisiblePosition = x; band_ivo.Columns["ProductSubGroup"].Hidden = false; band_ivo.Columns["ProductSubGroup"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductSubGroup"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductSubGroup"].MinWidth = 20; band_ivo.Columns["ProductSubGroup"].Width = 90;
             x += 1;
-            band_ivo.Columns["ProductNo"].Header.Caption = "Vare Nr."; band_ivo.Columns["ProductNo"].Header.VisiblePosition = x; band_ivo.Columns["ProductNo"].Hidden = false; band_ivo.Columns["ProductNo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductNo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductNo"].MinLength = 130; band_ivo.Columns["ProductNo"].Width = 150;
+            band_ivo.Columns["ProductNo"].Header.Caption = "Vare Nr."; band_ivo.Columns["ProductNo"].Header.VisiblePosition = x; band_ivo.Columns["ProductNo"].Hidden = false; band_ivo.Columns["ProductNo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductNo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductNo"].MinWidth = 130; band_ivo.Columns["ProductNo"].Width = 150;
             x += 1;
-            band_ivo.Columns["ProductName"].Header.Caption = "Vare"; band_ivo.Columns["ProductName"].Header.VisiblePosition = x; band_ivo.Columns["ProductName"].Hidden = false; band_ivo.Columns["ProductName"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductName"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductName"].MinLength = 20; band_ivo.Columns["ProductName"].Width = 250;
+            band_ivo.Columns["ProductName"].Header.Caption = "Vare"; band_ivo.Columns["ProductName"].Header.VisiblePosition = x; band_ivo.Columns["ProductName"].Hidden = false; band_ivo.Columns["ProductName"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Left; band_ivo.Columns["ProductName"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["ProductName"].MinWidth = 20; band_ivo.Columns["ProductName"].Width = 250;
 
             x += 1;
             band_ivo.Columns["SalesQuantity_Period"].Header.Caption = "Antal salg"; band_ivo.Columns["SalesQuantity_Period"].Header.VisiblePosition = x; band_ivo.Columns["SalesQuantity_Period"].Hidden = false; band_ivo.Columns["SalesQuantity_Period"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right; band_ivo.Columns["SalesQuantity_Period"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled; band_ivo.Columns["SalesQuantity_Period"].TabStop = workorder_settings.price_field_tab; GridValues.amount_decimal_column(band_ivo.Columns["SalesQuantity_Period"]); band_ivo.Columns["SalesQuantity_Period"].MinWidth = 20; band_ivo.Columns["SalesQuantity_Period"].Width = 90;
@@ -155,7 +157,9 @@ namespace Landaro.Functions.prompt
             // Only the product group toggle calls this, because changing product groups changes
             // which statistic groups may be offered. The statistic group and customer group
             // toggles do not rebuild any list.
-            AfterCheckBoxStatusChanged();
+            _bulkProductGroupToggle = true;
+            try { AfterCheckBoxStatusChanged(); }
+            finally { _bulkProductGroupToggle = false; }
         }
 
         private void cb_product_item_statistics_all_CheckedChanged(object sender, EventArgs e)
@@ -234,8 +238,9 @@ namespace Landaro.Functions.prompt
 
             // This flips the active product group row once more, as the inline comment describes,
             // so that row ends opposite to the value its MakeThis held when this method was
-            // called.
-            ClickRow(grid_varegruppe_all.ActiveRow); //metoden her nedenunder kan ikke få fat i den row der lige er blevet afviset til aktiv
+            // called. It is skipped during the select-all toggle and when no data row is active.
+            if (!_bulkProductGroupToggle && grid_varegruppe_all.ActiveRow != null && !grid_varegruppe_all.ActiveRow.IsFilterRow)
+                ClickRow(grid_varegruppe_all.ActiveRow); //metoden her nedenunder kan ikke få fat i den row der lige er blevet afviset til aktiv
             grid_varegruppe_all.Refresh(); //Til slut refresher vi gridden, så den aktive row vises som valgt.
             List<int> GroupNumbers = new List<int>(); //Denne liste indeholder gruppenumrene på de grupper der er valgt.
             foreach (UltraGridRow _thisRow in grid_varegruppe_all.Rows)
