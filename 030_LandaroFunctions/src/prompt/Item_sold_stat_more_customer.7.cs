@@ -60,12 +60,13 @@ namespace Landaro.Functions.prompt
         }
 
         /// <summary>
-        /// Builds a subgroup header row; only ProductGroup and LineType are filled in.
+        /// Builds a subgroup header row; only ProductGroup, ProductSubGroup and LineType are filled in.
         /// </summary>
         private varegrp_item_statistics_report_extended AddSubGroupHeader(string currentProductGroup, string currentProductSubGroup) {
             varegrp_item_statistics_report_extended expStats = new varegrp_item_statistics_report_extended();
 
             expStats.ProductGroup = currentProductGroup;
+            expStats.ProductSubGroup = currentProductSubGroup;
             expStats.LineType = "SubGroupHeader";
 
             return expStats;
@@ -95,7 +96,7 @@ namespace Landaro.Functions.prompt
                 // item_statistics_id is 12.
                 expStats.ProductSubGroup = (from w in this._varegrp_item_statistics_list_all
                     where w.item_statistics_id == ProductSubGroup_int
-                    select w).FirstOrDefault().name;
+                    select w).FirstOrDefault()?.name ?? "";
             }
             // Current period: quantity, then cost-price amount.
             expStats.SalesQuantity_Period = CombineItem.SalesQuantity_Period;
