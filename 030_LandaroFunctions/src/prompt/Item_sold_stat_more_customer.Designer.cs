@@ -99,9 +99,18 @@ namespace Landaro.Functions.prompt
             #region Fetch Customers
 
             List<string> customers = new List<string>();
-            using (var db = new Utilities.EF.LandaroInventoryEntities(Utilities.EF.EF_Tools.ChangeConnStr("LandaroInventoryEntities")))
+            try
             {
-                customers = db.Debitor.Where(w=> w.Company == Utilities.GlobalVar.ActiveId && CustomerGroups.Contains(w.Gruppe==null?0:(int)w.Gruppe)).Select(s => s.DebitorNr).ToList();
+                using (var db = new Utilities.EF.LandaroInventoryEntities(Utilities.EF.EF_Tools.ChangeConnStr("LandaroInventoryEntities")))
+                {
+                    customers = db.Debitor.Where(w=> w.Company == Utilities.GlobalVar.ActiveId && CustomerGroups.Contains(w.Gruppe==null?0:(int)w.Gruppe)).Select(s => s.DebitorNr).ToList();
+                }
+            }
+            catch
+            {
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+                throw;
             }
             // Opened for one customer (CustomerNo): the statistics cover that customer only.
             if (!string.IsNullOrEmpty(CustomerNo))
@@ -1221,8 +1230,9 @@ namespace Landaro.Functions.prompt
                     GridResult.DataSource = null;
                     GridResult.SetDataBinding(report_list, "");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 

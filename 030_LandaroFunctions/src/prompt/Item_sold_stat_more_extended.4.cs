@@ -971,8 +971,9 @@ namespace Landaro.Functions.prompt
                     // checkboxes.
                     this.GridResult.SetDataBinding(resultList, "");
                 }    
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
