@@ -508,6 +508,7 @@ namespace Landaro.Functions.prompt
             }
             catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
             // This call sits outside the try block, so it still runs when building the column

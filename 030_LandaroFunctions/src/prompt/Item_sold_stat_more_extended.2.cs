@@ -369,8 +369,9 @@ namespace Landaro.Functions.prompt
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             // This call sits after the try block, so the grid override settings and
             // ExtendLastColumn auto-fit still apply when building the layout throws part way.
