@@ -86,7 +86,7 @@ namespace Landaro.Functions.prompt
                 sale.ProductSubGroup =
                     _varegrp_item_statistics_list_all
                     .Where(w => w.item_statistics_id == ProductSubGroup_int)
-                    .FirstOrDefault().name;
+                    .FirstOrDefault()?.name ?? "";
             }
 
             sale.SalesQuantity_Period = CombineItem.SalesQuantity_Period;
