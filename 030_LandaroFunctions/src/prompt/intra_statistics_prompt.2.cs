@@ -86,15 +86,13 @@ namespace Landaro.Functions.prompt {
 
                     if(_import_get_køb || _import_eu_get_køb) {
                         // Purchases are merged into the sales table only when the sales table has
-                        // rows. When the sales table is empty, the purchase table replaces it
-                        // outright, with no currency conversion. The amounts in that case stay in
-                        // the invoice currency.
+                        // rows. When the sales table is empty, the converted purchase table
+                        // replaces it.
                         _runWaitForm.settext1("Søger data...til intrastat [IMPORT]", 100);
 
-                        if(_dt_intra_statistics.Rows.Count > 0) {
-                            // alle indkøbsfakturaer i periode
-                            _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, mydb.da);
-
+                        // alle indkøbsfakturaer i periode
+                        _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, mydb.da);
+                        if(_dt_intra_statistics.Rows.Count > 0 || _dt_purch_intra_statistics.Rows.Count > 0) {
                             if(_dt_purch_intra_statistics.Rows.Count > 0) {
                                 // omregn priser
                                 foreach(DataRow row in _dt_purch_intra_statistics.Rows) {
@@ -163,10 +161,13 @@ namespace Landaro.Functions.prompt {
                                 _dt_purch_intra_statistics.AcceptChanges();
 
                                 /// merge purch into all data record02
-                                DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                if(_dt_intra_statistics.Rows.Count > 0)
+                                    DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                else
+                                    _dt_intra_statistics = _dt_purch_intra_statistics;
                             }
                         } else
-                            _dt_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, mydb.da);
+                            _dt_intra_statistics = _dt_purch_intra_statistics;
                     }
 
                     #endregion
@@ -176,6 +177,7 @@ namespace Landaro.Functions.prompt {
                     // The four running totals are kept for the whole period. The per-invoice EU
                     // sums and _amount_triangle are reset for each invoice further down.
                     // _amount_triangle is never set to anything but 0 in this method.
+                    tb_total_export.Text = tb_total_import.Text = tb_total_export_eu_moms.Text = tb_total_import_eu_moms.Text = 0.00M.ToString(GlobalVar.use_decimals_format_default);
                     if(_dt_intra_statistics.Rows.Count > 0) {
                         _runWaitForm.settext1("Søger data...til intrastat [LINJER]", 500);
 
@@ -231,6 +233,9 @@ namespace Landaro.Functions.prompt {
                                 // convert purchase line totals (row_lin["Ialt"]). Export line
                                 // totals come from IaltRV.
                                 kurs = row["Kurs"] != DBNull.Value ? Convert.ToDecimal(row["Kurs"].ToString()) : 0.00M;
+
+                                line_sum_total_import_eu = 0.00M;
+                                line_sum_total_export_eu = 0.00M;
 
                                 // Lines are built only when the header has a transaction id, an
                                 // invoice number and an id, and the record type is import or
@@ -389,10 +394,11 @@ namespace Landaro.Functions.prompt {
                                                                     decimal.TryParse(row_lin["Ialt"].ToString(), out line_sum);
 
                                                                     // Converts to the standard currency when the rate is
-                                                                    // not 100, using the same per-100 quote as above.
+                                                                    // neither 100 nor 0 (no rate stored), using the same
+                                                                    // per-100 quote as above.
                                                                     // Example: 500.00 at Kurs 745.00 gives 3,725.00.
                                                                     // This value is not rounded.
-                                                                    if(kurs != 100.00M)
+                                                                    if(kurs != 100.00M && kurs != 0.00M)
                                                                         line_sum = line_sum * kurs / 100.00M;
 
                                                                     // Purchase line totals go into the import total
@@ -827,7 +833,7 @@ namespace Landaro.Functions.prompt {
                                         DateTime.TryParse(cb_to_date.Value.ToString(), out last_date);
 
 
-                                    if(record_type == "import") {
+                                    if(record_type == "import" && cb_import_eu_køb.Checked) {
                                         // The invoice subtotal minus the summed stock line amounts
                                         // is treated as the service amount. Example: SubtotalRV
                                         // 10,000 with stock lines 7,500 gives item 7,500 and
@@ -864,7 +870,7 @@ namespace Landaro.Functions.prompt {
                                         // subtotal was null. In that case service is the negative
                                         // of the item amount.
                                         total_import_subtotalrv += line_sum_total_import_eu + _amount_triangle + moms_import_eu_total;
-                                    } else if(record_type.ToLower() == "export") {
+                                    } else if(record_type.ToLower() == "export" && cb_export_eu_salg.Checked) {
                                         // Same split as on import: the service amount is
                                         // SubtotalRV minus the summed stock line amounts.
                                         moms_export_eu_total = row["SubtotalRV"] != DBNull.Value
@@ -1039,7 +1045,7 @@ namespace Landaro.Functions.prompt {
                         #region **** total sums ****
 
                         // The totals are shown only when the period had at least one invoice row.
-                        // Otherwise the text boxes keep their earlier contents.
+                        // Otherwise the text boxes keep the zero totals set before the loop.
                         tb_total_export.Text = total_export.ToString(GlobalVar.use_decimals_format_default);
                         tb_total_import.Text = total_import.ToString(GlobalVar.use_decimals_format_default);
 
