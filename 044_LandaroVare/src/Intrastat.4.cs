@@ -80,11 +80,10 @@ namespace Landaro.Vare
                             _runWaitForm.SetLoaderText("Søger data...til intrastat [IMPORT]", 100);
 
                             // If export rows exist, purchase rows are merged into that table.
-                            // Otherwise the purchase result becomes the table itself.
-                            if (_dt_intra_statistics.Rows.Count > 0)
+                            // Otherwise the converted purchase result becomes the table itself.
+                            _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, db.da);
+                            if (_dt_intra_statistics.Rows.Count > 0 || _dt_purch_intra_statistics.Rows.Count > 0)
                             {
-                                _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, db.da);
-
                                 if (_dt_purch_intra_statistics.Rows.Count > 0)
                                 {
                                     // KURS BEREGNING PÅ INDKØB (FOREIGN CURRENCY) :
@@ -157,14 +156,18 @@ namespace Landaro.Vare
                                     _dt_purch_intra_statistics.AcceptChanges();
 
                                     // MERGE TABLES :
-                                    DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    if (_dt_intra_statistics.Rows.Count > 0)
+                                        DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    else
+                                        _dt_intra_statistics = _dt_purch_intra_statistics;
                                 }
                             }
                             else
-                                _dt_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, db.da);
+                                _dt_intra_statistics = _dt_purch_intra_statistics;
                         }
 
                         // FIND LINE INFO :
+                        tb_total_export.Text = tb_total_import.Text = 0.00m.ToString(GlobalVar.use_decimals_format_default);
                         if (_dt_intra_statistics.Rows.Count > 0)
                         {
                             // From here each head row is expanded into report lines by matching
@@ -223,8 +226,8 @@ namespace Landaro.Vare
                                     _kundenr = (dr01["Kundenummer"] != DBNull.Value ? dr01["Kundenummer"].ToString().ToUpper() : "---");
                                     _kundecvr = (dr01["CVR"] != DBNull.Value ? dr01["CVR"].ToString().ToUpper() : "---");
                                     // Kurs is read as a rate per 10000, and 10000 means no
-                                    // conversion. A DBNull Kurs gives 0, and 0 zeroes every import
-                                    // amount of this head.
+                                    // conversion. A DBNull Kurs gives 0, which leaves the import
+                                    // amounts of this head unconverted.
                                     _kurs_base = (dr01["Kurs"] != DBNull.Value ? Convert.ToDecimal(dr01["Kurs"].ToString()) : 0.00m);
 
                                     // A head is only reported with a positive TransAkt, invoice
@@ -349,7 +352,7 @@ namespace Landaro.Vare
                                                                                 // For example, Ialt 1000 at Kurs 745 gives 1000 *
                                                                                 // 745 / 10000 = 74.5. A rate of exactly 10000 is
                                                                                 // skipped as 1:1.
-                                                                                if (_kurs_base != 10000.00m) _ialt_base *= _kurs_base / 10000.00m;
+                                                                                if (_kurs_base != 10000.00m && _kurs_base != 0.00m) _ialt_base *= _kurs_base / 10000.00m;
 
                                                                                 _total_import += _ialt_base;
                                                                                 _after_import += _ialt_base;
@@ -523,7 +526,7 @@ namespace Landaro.Vare
                                                                                 _ialt_base = 0.00m;
                                                                                 decimal.TryParse(dr02["Ialt"].ToString(), out _ialt_base);
 
-                                                                                if (_kurs_base != 10000.00m) _ialt_base *= _kurs_base / 10000.00m;
+                                                                                if (_kurs_base != 10000.00m && _kurs_base != 0.00m) _ialt_base *= _kurs_base / 10000.00m;
 
                                                                                 _total_import += _ialt_base;
                                                                                 _after_import += _ialt_base;
@@ -920,9 +923,8 @@ namespace Landaro.Vare
                                 }
                             }
 
-                            // The totals are shown in the default decimals format. If nothing was
-                            // matched, or the head table was empty, the text boxes keep their
-                            // earlier values.
+                            // The totals are shown in the default decimals format. If the head
+                            // table was empty, the text boxes keep the zero totals set above.
                             tb_total_export.Text = _total_export.ToString(GlobalVar.use_decimals_format_default);
                             tb_total_import.Text = _total_import.ToString(GlobalVar.use_decimals_format_default);
                         }

@@ -99,19 +99,16 @@ namespace Landaro.Vare
                         {
                             // The import handling depends on what the export step left behind. If
                             // _dt_intra_statistics already holds sales rows, purchases are
-                            // converted and merged into it. If it is empty, it is simply replaced
-                            // by the purchase rows, and those rows are not converted here.
+                            // converted and merged into it. If it is empty, it is replaced by the
+                            // converted purchase rows.
                             _runWaitForm.SetLoaderText("Søger data...til intrastat [IMPORT]", 100);
 
-                            // Currency conversion happens only on this merge path. In the replace
-                            // path further down, purchase header amounts stay in the invoice
-                            // currency.
-                            if (_dt_intra_statistics.Rows.Count > 0)
+                            // Holds the purchase invoices for the same period. Its amount
+                            // columns are overwritten with converted values in place before
+                            // the merge.
+                            _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
+                            if (_dt_intra_statistics.Rows.Count > 0 || _dt_purch_intra_statistics.Rows.Count > 0)
                             {
-                                // Holds the purchase invoices for the same period. Its amount
-                                // columns are overwritten with converted values in place before
-                                // the merge.
-                                _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
                                 // An empty purchase result leaves the sales rows untouched and
                                 // merges nothing.
                                 if (_dt_purch_intra_statistics.Rows.Count > 0)
@@ -236,14 +233,18 @@ namespace Landaro.Vare
                                     _dt_purch_intra_statistics.AcceptChanges();
                                     // Copies the purchase rows into the sales table, so one loop
                                     // can handle both kinds of row by record_type.
-                                    Funcs.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    if (_dt_intra_statistics.Rows.Count > 0)
+                                        Funcs.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    else
+                                        _dt_intra_statistics = _dt_purch_intra_statistics;
                                 }
                             }
                             else
-                                _dt_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
+                                _dt_intra_statistics = _dt_purch_intra_statistics;
                         }
 
                         //HENT LINJER
+                        tb_total_export.Text = tb_total_import.Text = 0.00M.ToString(GlobalVar.use_decimals_format_default);
                         if (_dt_intra_statistics.Rows.Count > 0)
                         {
                             // From here on both sales and purchase rows are walked line by line,
@@ -315,7 +316,7 @@ namespace Landaro.Vare
                                 decimal _amount = 0.00M;
                                 string _transaction_type = "";
                                 // The header's rate per 100. It stays 0 when Kurs is null, and in
-                                // that case the line amounts below are multiplied down to 0.
+                                // that case the line amounts below are left unconverted.
                                 decimal _valuta_rate = 0.00M;
                                 // The product's supplementary units value, copied as it is into
                                 // each Intrastat row.
@@ -415,6 +416,8 @@ namespace Landaro.Vare
                                     // Lines are built only for an import or export invoice with a
                                     // non-zero TransAkt, invoice number and id. Any other row goes
                                     // straight to the EU VAT step with zero goods amounts.
+                                    _subtotalRV_export_step = 0.00M;
+                                    _subtotalRV_import = 0.00M;
                                     if (_trans_akt > 0 && _faktura_no > 0 && _invoice_id > 0 && (_record_type == "import" || _record_type == "export"))
                                     {
                                         // Loads all stock movements under this TransAkt. Each
@@ -423,8 +426,7 @@ namespace Landaro.Vare
                                         _dt_invoice_lines_inven_transactions = db_inven_transactions_func.get_all_inven_transactions_by_trans_akt(conn.da, _trans_akt);
                                         // The per-invoice totals are reset here, before the lines
                                         // are read, so the EU VAT record only reflects this
-                                        // invoice. An invoice that fails the check above keeps the
-                                        // previous invoice's values in these variables.
+                                        // invoice.
                                         _subtotalRV_export_step = 0.00M;
                                         _subtotalRV_export_triangle = 0.00M;
                                         _subtotalRV_export_total = 0.00M;
@@ -556,9 +558,8 @@ namespace Landaro.Vare
                                                                                 decimal.TryParse(rr["Ialt"].ToString(), out _amount);
 
                                                                                 // Converts to standard currency unless the rate is
-                                                                                // exactly 100. A rate of 0 from a null Kurs sets the
-                                                                                // amount to 0.
-                                                                                if (_valuta_rate != 100.00M)
+                                                                                // exactly 100, or 0 from a null Kurs.
+                                                                                if (_valuta_rate != 100.00M && _valuta_rate != 0.00M)
                                                                                     _amount = (_amount * (_valuta_rate / 100.00M));
 
                                                                                 // Feeds this invoice's goods amount for EU VAT.
@@ -713,7 +714,7 @@ namespace Landaro.Vare
 
                                                                                 // Converted with the header rate, in the same way as
                                                                                 // in the identification branch.
-                                                                                if (_valuta_rate != 100.00M)
+                                                                                if (_valuta_rate != 100.00M && _valuta_rate != 0.00M)
                                                                                     _amount = (_amount * (_valuta_rate / 100.00M));
 
                                                                                 _subtotalRV_import += _amount;
@@ -1084,7 +1085,7 @@ namespace Landaro.Vare
 
                                         // Import goods are the matched lines. Services are
                                         // whatever remains of SubtotalRV.
-                                        if (_record_type == "import")
+                                        if (_record_type == "import" && cb_import_eu_køb.Checked == true)
                                         {
                                             // Convert.ToDecimal throws on a SubtotalRV that is not
                                             // a number.
@@ -1118,7 +1119,7 @@ namespace Landaro.Vare
                                             // amounts to the import total.
                                             _subtotalRV_import_to += _subtotalRV_import + _subtotalRV_export_total + _subtotalRV_import_total;
                                         }
-                                        else if (_record_type.ToLower() == "export")
+                                        else if (_record_type.ToLower() == "export" && cb_export_eu_salg.Checked == true)
                                         {
                                             // Export service is SubtotalRV minus the matched
                                             // export lines.
@@ -1331,15 +1332,15 @@ namespace Landaro.Vare
                         if (_import_get_køb == true || _import_eu_get_køb == true)
                         {
                             // Import only merges, with currency conversion, when sales rows are
-                            // already present. Otherwise the purchase rows replace the table
-                            // without conversion.
+                            // already present. Otherwise the converted purchase rows replace the
+                            // table.
                             _runWaitForm.SetLoaderText("Søger data...til EU Moms [IMPORT]", 100);
 
-                            if (_dt_intra_statistics.Rows.Count > 0)
+                            // Purchase invoices for the same period. Their amount columns are
+                            // overwritten with converted values in place.
+                            _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
+                            if (_dt_intra_statistics.Rows.Count > 0 || _dt_purch_intra_statistics.Rows.Count > 0)
                             {
-                                // Purchase invoices for the same period. Their amount columns are
-                                // overwritten with converted values in place.
-                                _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
                                 if (_dt_purch_intra_statistics.Rows.Count > 0)
                                 {
                                     //FIND BELØB FOR UDLAND
@@ -1441,14 +1442,18 @@ namespace Landaro.Vare
                                     _dt_purch_intra_statistics.AcceptChanges();
                                     // Adds the purchase rows to the sales rows so one loop can
                                     // handle both.
-                                    Funcs.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    if (_dt_intra_statistics.Rows.Count > 0)
+                                        Funcs.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                    else
+                                        _dt_intra_statistics = _dt_purch_intra_statistics;
                                 }
                             }
                             else
-                                _dt_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, conn.da);
+                                _dt_intra_statistics = _dt_purch_intra_statistics;
                         }
 
                         //HENT LINJER
+                        tb_total_export_eu_moms.Text = tb_total_import_eu_moms.Text = 0.00M.ToString(GlobalVar.use_decimals_format_default);
                         if (_dt_intra_statistics.Rows.Count > 0)
                         {
                             // Same text as in Intrastat mode, even though this is the EU VAT run.
@@ -1505,7 +1510,7 @@ namespace Landaro.Vare
                                 // The amount of the last matched line.
                                 decimal _amount = 0.00M;
                                 string _transaction_type = "";
-                                // Stays 0 if Kurs is null, and import line amounts then become 0.
+                                // Stays 0 if Kurs is null, and import line amounts then stay unconverted.
                                 decimal _valuta_rate = 0.00M;
                                 // Copied unchanged into each Intrastat row.
                                 decimal _supplementary_unit = 0;
@@ -1536,6 +1541,8 @@ namespace Landaro.Vare
                                     eu_moms_record_02 _eu_moms_record_02;
 
                                     // The same qualifying conditions as in Intrastat mode.
+                                    _subtotalRV_export_step = 0.00M;
+                                    _subtotalRV_import = 0.00M;
                                     if (_trans_akt > 0 && _faktura_no > 0 && _invoice_id > 0 && (_record_type == "import" || _record_type == "export"))
                                     {
                                         // All stock movements under this TransAkt.
@@ -1641,8 +1648,8 @@ namespace Landaro.Vare
                                                                         decimal.TryParse(rr["Ialt"].ToString(), out _amount);
 
                                                                         // Converted with the header rate per 100 unless the
-                                                                        // rate is 100. A rate of 0 sets the amount to 0.
-                                                                        if (_valuta_rate != 100.00M)
+                                                                        // rate is 100, or 0 from a null Kurs.
+                                                                        if (_valuta_rate != 100.00M && _valuta_rate != 0.00M)
                                                                             _amount = (_amount * (_valuta_rate / 100.00M));
 
                                                                         // Feeds this invoice's goods amount for EU VAT.
@@ -2002,7 +2009,7 @@ namespace Landaro.Vare
 
                                         // Import goods are the matched lines, and services are the
                                         // rest of SubtotalRV.
-                                        if (_record_type == "import")
+                                        if (_record_type == "import" && cb_import_eu_køb.Checked == true)
                                         {
                                             // Throws on a SubtotalRV that is not a number.
                                             _subtotalRV_import_total = (r["SubtotalRV"] != DBNull.Value ? Convert.ToDecimal(r["SubtotalRV"].ToString()) : 0.00M);
@@ -2031,7 +2038,7 @@ namespace Landaro.Vare
                                             // Adds to the import total that is shown.
                                             _subtotalRV_import_to += _subtotalRV_import + _subtotalRV_export_total + _subtotalRV_import_total;
                                         }
-                                        else if (_record_type.ToLower() == "export")
+                                        else if (_record_type.ToLower() == "export" && cb_export_eu_salg.Checked == true)
                                         {
                                             // Export service is SubtotalRV minus the matched
                                             // goods.

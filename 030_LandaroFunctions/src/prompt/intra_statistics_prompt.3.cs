@@ -84,9 +84,9 @@ namespace Landaro.Functions.prompt
                         // Purchase rows are merged into the sales table only when sales rows
                         // exist. Otherwise the purchase table becomes the whole result, so the
                         // table filled here always holds whichever kinds were requested.
-                        if (_dt_intra_statistics.Rows.Count > 0)
+                        _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, _d.da);
+                        if (_dt_intra_statistics.Rows.Count > 0 || _dt_purch_intra_statistics.Rows.Count > 0)
                         {
-                            _dt_purch_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, _d.da);
                             if (_dt_purch_intra_statistics.Rows.Count > 0)
                             {
                                 foreach (DataRow _purch_row in _dt_purch_intra_statistics.Rows)
@@ -126,13 +126,18 @@ namespace Landaro.Functions.prompt
                                 // Changes are accepted before the merge so the converted values
                                 // are carried into the sales table as unchanged rows.
                                 _dt_purch_intra_statistics.AcceptChanges();
-                                DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                if (_dt_intra_statistics.Rows.Count > 0)
+                                    DbFunctionsAll.DataTableMergeRows(_dt_purch_intra_statistics, _dt_intra_statistics);
+                                else
+                                    _dt_intra_statistics = _dt_purch_intra_statistics;
                             }
                         }
                         else
-                            _dt_intra_statistics = db_intra_statistics_func.get_all_purch_invoice_period(_from_date, _to_date, _d.da);
+                            _dt_intra_statistics = _dt_purch_intra_statistics;
                     }
 
+                    tb_total_export.Text = Decimal.Zero.ToString(GlobalVar.use_decimals_format_default);
+                    tb_total_import.Text = Decimal.Zero.ToString(GlobalVar.use_decimals_format_default);
                     if (_dt_intra_statistics.Rows.Count > 0)
                     {
                         _runWaitForm.settext1("Søger data...til intrastat [LINJER]", 500);
@@ -276,7 +281,7 @@ namespace Landaro.Functions.prompt
                                                                     // scaled to two decimals, so 100.00 means no
                                                                     // conversion. For example, Kurs 745.50 turns a line
                                                                     // total of 200.00 into 200.00 * 7.455 = 1491.00.
-                                                                    if (_kurs != new Decimal(10000, 0, 0, false, 2))
+                                                                    if (_kurs != new Decimal(10000, 0, 0, false, 2) && _kurs != new Decimal(0, 0, 0, false, 2))
                                                                         _readline_Beloeb = _readline_Beloeb * (_kurs / new Decimal(10000, 0, 0, false, 2));
 
                                                                     // The import total sums converted line amounts, one
@@ -605,7 +610,7 @@ namespace Landaro.Functions.prompt
                             }
                         }
                         // The totals are written only when any rows were found. Otherwise the
-                        // boxes keep the values from the previous search.
+                        // boxes keep the zero totals set before the search.
                         tb_total_export.Text = total_export.ToString(GlobalVar.use_decimals_format_default);
                         tb_total_import.Text = total_import.ToString(GlobalVar.use_decimals_format_default);
 
