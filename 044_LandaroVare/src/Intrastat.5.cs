@@ -603,7 +603,8 @@ namespace Landaro.Vare
 
                         string _tempLine = "";
 
-                        TextWriter tw = new StreamWriter(_fileName, true);
+                        using (TextWriter tw = new StreamWriter(_fileName, true))
+                        {
 
                         System.ComponentModel.PropertyDescriptorCollection props =
                              System.ComponentModel.TypeDescriptor.GetProperties(typeof(T));
@@ -626,6 +627,7 @@ namespace Landaro.Vare
                         }
                         tw.Close();
                         tw.Dispose();
+                        }
                     }
                     else
                         _ret_result = true;

@@ -631,7 +631,8 @@ namespace Landaro.Vare
                         }
                     }
                     string txtLine = "";
-                    System.IO.TextWriter tw = new System.IO.StreamWriter(_fileName, true);
+                    using (System.IO.TextWriter tw = new System.IO.StreamWriter(_fileName, true))
+                    {
                     foreach (DataRow dr in _dt_records.Rows)
                     {
                         txtLine = "";
@@ -646,6 +647,7 @@ namespace Landaro.Vare
                     }
                     tw.Close();
                     tw.Dispose();
+                    }
                     ok_flag = true;
                 }
                 else

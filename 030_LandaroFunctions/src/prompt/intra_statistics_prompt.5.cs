@@ -574,7 +574,8 @@ namespace Landaro.Functions.prompt
                     // Append mode; the free-name probe above means the file is new, so append only
                     // matters if another process creates the same name between the check and the
                     // open.
-                    TextWriter writer = new StreamWriter(_fileName, true);
+                    using (TextWriter writer = new StreamWriter(_fileName, true))
+                    {
                     foreach (DataRow row in _dt_records.Rows)
                     {
                         outPutString = "";
@@ -594,6 +595,7 @@ namespace Landaro.Functions.prompt
 
                     writer.Close();
                     writer.Dispose();
+                    }
                     rtn = true;
                 }
                 else
@@ -662,7 +664,8 @@ namespace Landaro.Functions.prompt
 
 
                         string outPutString = "";
-                        TextWriter writer = new StreamWriter(_fileName, true);
+                        using (TextWriter writer = new StreamWriter(_fileName, true))
+                        {
 
                         // Properties are read once for the type T, not for each item's runtime
                         // type, so properties that exist only on a derived class are left out of
@@ -685,6 +688,7 @@ namespace Landaro.Functions.prompt
 
                         writer.Close();
                         writer.Dispose();
+                        }
                         rtn = true;
                     }
                     else
@@ -759,7 +763,8 @@ namespace Landaro.Functions.prompt
 
 
                         string outPutString = "";
-                        TextWriter writer = new StreamWriter(_fileName, true);
+                        using (TextWriter writer = new StreamWriter(_fileName, true))
+                        {
 
                         // 00 linien
                         outPutString = "";
@@ -823,6 +828,7 @@ namespace Landaro.Functions.prompt
 
                         writer.Close();
                         writer.Dispose();
+                        }
                         rtn = true;
                     }
                     else
