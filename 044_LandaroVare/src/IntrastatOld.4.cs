@@ -59,7 +59,8 @@ namespace Landaro.Vare
                             }
                         }
                         string line = "";
-                        TextWriter writer = new StreamWriter(_fileName, true);
+                        using (TextWriter writer = new StreamWriter(_fileName, true))
+                        {
                         PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
                         foreach (T item in data)
                         {
@@ -73,6 +74,7 @@ namespace Landaro.Vare
                         }
                         writer.Close();
                         writer.Dispose();
+                        }
                     }
                     else
                         result = true;
@@ -125,7 +127,8 @@ namespace Landaro.Vare
                             }
                         }
                         string line = "";
-                        TextWriter writer = new StreamWriter(_fileName, true);
+                        using (TextWriter writer = new StreamWriter(_fileName, true))
+                        {
                         PropertyDescriptorCollection properties = TypeDescriptor.GetProperties(typeof(T));
                         foreach (T item in data)
                         {
@@ -139,6 +142,7 @@ namespace Landaro.Vare
                         }
                         writer.Close();
                         writer.Dispose();
+                        }
                     }
                     else
                         result = true;
@@ -201,7 +205,8 @@ namespace Landaro.Vare
                             }
                         }
                         string line = "";
-                        TextWriter writer = new StreamWriter(_fileName, true);
+                        using (TextWriter writer = new StreamWriter(_fileName, true))
+                        {
 
                         line = "";
                         foreach (var item in _record_00_list)
@@ -231,6 +236,7 @@ namespace Landaro.Vare
                         }
                         writer.Close();
                         writer.Dispose();
+                        }
                     }
                     else
                         result = true;
@@ -606,33 +612,21 @@ namespace Landaro.Vare
             {
                 _fileCreateSuccess = false;
 
-                // The flag is reset before each write, so only the result of the record 10 write
-                // decides whether the merge runs. Import tables are written before export tables.
+                // The merge runs only if every write succeeds. Import tables are written before
+                // export tables.
                 if (create_intrastat_file(dt_intra_record_00)) { _fileCreateSuccess = true; }
 
-                _fileCreateSuccess = false;
+                if (!create_intrastat_file(dt_intra_record_01)) { _fileCreateSuccess = false; }
 
-                if (create_intrastat_file(dt_intra_record_01)) { _fileCreateSuccess = true; }
+                if (!create_intrastat_file(dt_intra_record_02_import)) { _fileCreateSuccess = false; }
 
-                _fileCreateSuccess = false;
+                if (!create_intrastat_file(dt_intra_record_03_import)) { _fileCreateSuccess = false; }
 
-                if (create_intrastat_file(dt_intra_record_02_import)) { _fileCreateSuccess = true; }
+                if (!create_intrastat_file(dt_intra_record_02)) { _fileCreateSuccess = false; }
 
-                _fileCreateSuccess = false;
+                if (!create_intrastat_file(dt_intra_record_03)) { _fileCreateSuccess = false; }
 
-                if (create_intrastat_file(dt_intra_record_03_import)) { _fileCreateSuccess = true; }
-
-                _fileCreateSuccess = false;
-
-                if (create_intrastat_file(dt_intra_record_02)) { _fileCreateSuccess = true; }
-
-                _fileCreateSuccess = false;
-
-                if (create_intrastat_file(dt_intra_record_03)) { _fileCreateSuccess = true; }
-
-                _fileCreateSuccess = false;
-
-                if (create_intrastat_file(dt_intra_record_10)) { _fileCreateSuccess = true; }
+                if (!create_intrastat_file(dt_intra_record_10)) { _fileCreateSuccess = false; }
 
                 if (_fileCreateSuccess)
                 {
@@ -656,6 +650,7 @@ namespace Landaro.Vare
 
                         // The temp files are deleted only after a successful merge, so they remain
                         // on disk if merging fails.
+                        _fileCreateSuccess = false;
                         if (merge_files(_fileName, _fileArr))
                         {
                             if (delete_files(_fileArr))
@@ -664,7 +659,8 @@ namespace Landaro.Vare
                             }
                         }
 
-                        MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (_fileCreateSuccess)
+                            MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {

@@ -345,8 +345,7 @@ namespace Landaro.Functions.prompt {
             }
 
             // Each record set is written in this order: start, package, outgoing header and lines,
-            // incoming header and lines, end. The ok flag is reset before each step, so only the
-            // result of the last write decides whether merging starts.
+            // incoming header and lines, end. Merging starts only if every write succeeds.
             if (ok)
             {
                 ok = false;
@@ -355,42 +354,36 @@ namespace Landaro.Functions.prompt {
                     ok = true;
                 }
 
-                ok = false;
-                if (create_intrastat_file(dt_record_01))
+                if (!create_intrastat_file(dt_record_01))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
                 // Outgoing records are written before incoming ones, even though they are built
                 // after them.
-                if (create_intrastat_file(dt_record_02_u))
+                if (!create_intrastat_file(dt_record_02_u))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file(dt_record_03_u))
+                if (!create_intrastat_file(dt_record_03_u))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file(dt_record_02_i))
+                if (!create_intrastat_file(dt_record_02_i))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file(dt_record_03_i))
+                if (!create_intrastat_file(dt_record_03_i))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file(dt_record_10))
+                if (!create_intrastat_file(dt_record_10))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
                 if (ok)
@@ -418,14 +411,16 @@ namespace Landaro.Functions.prompt {
                         // The temporary files are deleted only after the merge reports success. If
                         // the merge fails they stay, and they would be picked up again by a later
                         // run.
+                        ok = false;
                         if (merge_files(_fileName, eFiles) == true)
                         {
                             if (delete_files(eFiles) == true)
                                 ok = true;
                         }
 
-                        // The confirmation is shown whether or not the merge and delete succeeded.
-                        MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        // The confirmation is shown only when the merge and delete succeeded.
+                        if (ok)
+                            MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
@@ -710,40 +705,34 @@ namespace Landaro.Functions.prompt {
                     ok = true;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_01>(dt_list_record_01))
+                if (!create_intrastat_file_class<create_class_record_01>(dt_list_record_01))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_02>(dt_list_record_02_u))
+                if (!create_intrastat_file_class<create_class_record_02>(dt_list_record_02_u))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_03>(dt_list_record_03_u))
+                if (!create_intrastat_file_class<create_class_record_03>(dt_list_record_03_u))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_02>(dt_list_record_02_i))
+                if (!create_intrastat_file_class<create_class_record_02>(dt_list_record_02_i))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_03>(dt_list_record_03_i))
+                if (!create_intrastat_file_class<create_class_record_03>(dt_list_record_03_i))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
-                ok = false;
-                if (create_intrastat_file_class<create_class_record_10>(dt_list_record_10))
+                if (!create_intrastat_file_class<create_class_record_10>(dt_list_record_10))
                 {
-                    ok = true;
+                    ok = false;
                 }
 
                 if (ok)
@@ -764,13 +753,15 @@ namespace Landaro.Functions.prompt {
 
                         // The merge and delete steps follow the same rules as in the DataTable
                         // version. The temporary files are removed only when the merge succeeds.
+                        ok = false;
                         if (merge_files(_fileName, eFiles) == true)
                         {
                             if (delete_files(eFiles) == true)
                                 ok = true;
                         }
 
-                        MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        if (ok)
+                            MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     else
                     {
