@@ -263,20 +263,21 @@ namespace Landaro.Functions.prompt
                 // are empty, nothing is written and no message is shown.
                 if (create_Class_Record_02_Eu_Moms_list_export.Count() > 0)
                 {
-                    // export_csv ends up holding the result of the last file attempted. For
+                    // export_csv ends up true only when every file attempted was written. For
                     // example, if the export file succeeds and the import file fails, it is false.
                     export_csv = false;
                     if (create_eu_moms_file_class(@"export", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_export, create_Class_Record_10_Eu_Moms_list_export)) export_csv = true;
                 }
                 if (create_Class_Record_02_Eu_Moms_list_import.Count() > 0)
                 {
+                    bool _export_ok = export_csv;
                     export_csv = false;
                     if (create_eu_moms_file_class(@"import", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_import, create_Class_Record_10_Eu_Moms_list_import)) 
 
-                        export_csv = true;
+                        export_csv = _export_ok;
                 }
 
-                // The confirmation names the chosen output folder and is shown only when the last
+                // The confirmation names the chosen output folder and is shown only when every
                 // file attempted was written.
                 if (export_csv)
                 {
