@@ -44,7 +44,7 @@ namespace Landaro.Functions.prompt
             band.Columns["ProductGroup"].Hidden = false;
             band.Columns["ProductGroup"].CellAppearance.TextHAlign = HAlign.Left;
             band.Columns["ProductGroup"].SortIndicator = SortIndicator.Descending;
-            band.Columns["ProductGroup"].MinLength = 20;
+            band.Columns["ProductGroup"].MinWidth = 20;
             band.Columns["ProductGroup"].Width = 90;
 
             visiblePosition++;
@@ -53,7 +53,7 @@ namespace Landaro.Functions.prompt
             band.Columns["ProductSubGroup"].Hidden = false;
             band.Columns["ProductSubGroup"].CellAppearance.TextHAlign = HAlign.Left;
             band.Columns["ProductSubGroup"].SortIndicator = SortIndicator.Descending;
-            band.Columns["ProductSubGroup"].MinLength = 20;
+            band.Columns["ProductSubGroup"].MinWidth = 20;
             band.Columns["ProductSubGroup"].Width = 90;
 
             visiblePosition++;
@@ -62,7 +62,7 @@ namespace Landaro.Functions.prompt
             band.Columns["ProductNo"].Hidden = false;
             band.Columns["ProductNo"].CellAppearance.TextHAlign = HAlign.Left;
             band.Columns["ProductNo"].SortIndicator = SortIndicator.Descending;
-            band.Columns["ProductNo"].MinLength = 130;
+            band.Columns["ProductNo"].MinWidth = 130;
             band.Columns["ProductNo"].Width = 150;
 
             visiblePosition++;
@@ -71,7 +71,7 @@ namespace Landaro.Functions.prompt
             band.Columns["ProductName"].Hidden = false;
             band.Columns["ProductName"].CellAppearance.TextHAlign = HAlign.Left;
             band.Columns["ProductName"].SortIndicator = SortIndicator.Descending;
-            band.Columns["ProductName"].MinLength = 20;
+            band.Columns["ProductName"].MinWidth = 20;
             band.Columns["ProductName"].Width = 250;
 
             visiblePosition++;
@@ -294,7 +294,7 @@ namespace Landaro.Functions.prompt
             #region LimitPostalCodeCriteria
             // This flips the tick on the active group row before the group numbers are read, so
             // that row's state is taken as the click has left it.
-            ClickRow(grid_varegruppe_all.ActiveRow);
+            if (grid_varegruppe_all.ActiveRow != null && !grid_varegruppe_all.ActiveRow.IsFilterRow) ClickRow(grid_varegruppe_all.ActiveRow);
             grid_varegruppe_all.Refresh();
 
             List<int> GroupNumbers = new List<int>();
