@@ -72,9 +72,10 @@ namespace Landaro.Functions.prompt
                         this.cb_row_select.DataSource = this.dt_data_templates;
                         this.cb_row_select.DisplayMember = "LocationName";
                         this.cb_row_select.ValueMember = "id";
-                        // Selecting index 0 assumes the query returned at least one row; an empty
-                        // table gives no valid first item.
-                        this.cb_row_select.SelectedIndex = 0;
+                        // Index 0 is selected only when the query returned at least one row; an
+                        // empty table gives no valid first item.
+                        if (this.dt_data_templates.Rows.Count > 0)
+                            this.cb_row_select.SelectedIndex = 0;
                         break;
 
 
