@@ -52,6 +52,8 @@ namespace Landaro.Functions
             dt.Columns.Add("display", typeof(string));
             dt.Columns.Add("value", typeof(string));
 
+            string requested_suffix = report_suffix;
+
             foreach (FileInfo fileInfo in files_customer_shape)
             {
                 string filename = fileInfo.Name;
@@ -63,7 +65,7 @@ namespace Landaro.Functions
                 }
                 else if (filename.Contains("KreKontoudtog"))
                 {
-                    dt.Rows.Add(filename, "Faktura (" + suffix + ")", filename);
+                    dt.Rows.Add(filename, "Kontoudtog (" + suffix + ")", filename);
                 }
                 else
                 {
@@ -91,7 +93,7 @@ namespace Landaro.Functions
 
                 // Preselects the entry whose file name is built from the constructor arguments,
                 // e.g. "Faktura" and "en" give "Faktura_en.frx".
-                cb_report.Value = report_full_name + "_" + report_suffix + ".frx";
+                cb_report.Value = report_full_name + "_" + requested_suffix + ".frx";
             }
         }
 
