@@ -141,7 +141,7 @@ namespace Landaro.Functions {
                 Datetime_from_date.DateTime = Datetime_to_date.DateTime.AddYears(-1).AddDays(1);
 
             } else if (dif <= 0) {
-                Datetime_from_date.DateTime = Datetime_to_date.DateTime.AddMonths(-1).AddDays(1);
+                Datetime_from_date.DateTime = new DateTime(Datetime_to_date.DateTime.Year, Datetime_to_date.DateTime.Month, 1);
             }
         }
 
@@ -308,7 +308,7 @@ namespace Landaro.Functions {
         /// </summary>
         private bool DoubleClickRow(Infragistics.Win.UltraWinGrid.UltraGridRow _thisRow) {
             bool success = true;
-            if (!(bool)_thisRow.Cells["MakeThiscreditor"].Value) {
+            if (!(_thisRow.Cells["MakeThiscreditor"].Value as bool? ?? false)) {
                 _thisRow.Cells["MakeThiscreditor"].Value = true;
                 _thisRow.Cells["MakeThiscreditor"].Appearance.ResetBackColor();
                 _thisRow.Cells["MakeThiscreditor"].Appearance.ResetForeColor();
