@@ -216,7 +216,8 @@ namespace Landaro.Functions
                 {
                     momsPligt = momspligtigt - rabatbeløb;
                     momspligtigt = momsPligt;
-                    moms = Math.Round((momspligtigt * heaedr_moms_pct / 100), 2, MidpointRounding.AwayFromZero);
+                    if (heaedr_moms_type == 1 || heaedr_moms_type == 2)
+                        moms = Math.Round((momspligtigt * heaedr_moms_pct / 100), 2, MidpointRounding.AwayFromZero);
                 }
                 netto = (subtotal - rabatbeløb);
                 Total = netto + moms;

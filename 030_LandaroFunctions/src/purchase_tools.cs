@@ -148,7 +148,8 @@ namespace Landaro.Functions
                     momspligtigt = tmpm;
 
                     //beregner Moms;
-                    moms = Math.Round(((momspligtigt * momspct) / 100), 2, MidpointRounding.AwayFromZero);
+                    if (tmpint == 1 || tmpint == 2)
+                        moms = Math.Round(((momspligtigt * momspct) / 100), 2, MidpointRounding.AwayFromZero);
 
 
 
