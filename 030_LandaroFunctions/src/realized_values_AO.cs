@@ -242,8 +242,9 @@ namespace Landaro.Functions
             {
                 // Any failure inside the loop stops the remaining lines and leaves them at their
                 // default cost. Lines already changed stay changed, because AcceptChanges is
-                // skipped.
+                // skipped. The error is then passed on, so no totals are made from those lines.
                 MessageBox.Show("_error: " + ex.Message);
+                throw;
             }
         }
 
