@@ -48,9 +48,9 @@ namespace Landaro.Functions
             if (check_reeft_folder(reeft_folder))
             {
                 // The name is built from the current time with slashes, spaces and colons
-                // replaced, so two calls within the same second yield the same name and the second
-                // overwrites the first.
-                string output_txt = "doc_" + System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
+                // replaced, followed by a unique suffix so two calls within the same second
+                // yield different names.
+                string output_txt = "doc_" + System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "") + "_" + Guid.NewGuid().ToString("N");
                 string output_path_wo = reeft_folder + @"\";
 
                 string line_seperator = ";";

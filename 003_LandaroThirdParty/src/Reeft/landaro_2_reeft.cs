@@ -1407,9 +1407,9 @@ namespace Landaro.ThirdParty.Reeft
             if (check_reeft_folder(strFolderPath))
             {
                 // The file name comes from the local date and time with '/', ' ' and ':' replaced
-                // or removed. The result depends on the machine's culture settings, and two files
-                // in the same second get the same name and overwrite each other.
-                string f_fileName = "doc_" + DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
+                // or removed, followed by a unique suffix so two files in the same second get
+                // different names. The result depends on the machine's culture settings.
+                string f_fileName = "doc_" + DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "") + "_" + Guid.NewGuid().ToString("N");
 
                 string strFileDir = strFolderPath + "\\";
                 string seperator = ";";
