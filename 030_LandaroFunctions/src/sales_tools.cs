@@ -272,9 +272,10 @@ namespace Landaro.Functions
                     momspligtigt = momspligtigt - _afgift;
                     _mompligt = momspligtigt - rabatbeløb;
                     momspligtigt = _mompligt + _afgift;
-                    // VAT is recomputed with moms_satz even when the code branch above left moms
-                    // at 0, as long as the taxable amount is nonzero.
-                    moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
+                    // VAT is recomputed with moms_satz only for VAT codes 1 and 2 with a positive
+                    // rate, as long as the taxable amount is nonzero.
+                    if (moms_satz > 0 && (_tmoms == 1 || _tmoms == 2))
+                        moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
                 }
                 _ialt = subtotal - rabatbeløb;
                 // For example, 900.00 + 50.00 + 237.50 = 1187.50.
@@ -355,8 +356,8 @@ namespace Landaro.Functions
                 ds_annex.Tables[_ds_annex_tableName].Rows[dsHvdIndex]["MomspligtigtRV"] = string.Format("{0:F2}", momsPligt.ToString("#,##0.00"));
                 ds_annex.Tables[_ds_annex_tableName].Rows[dsHvdIndex]["MomsRV"] = string.Format("{0:F2}", moms.ToString("#,##0.00"));
                 ds_annex.Tables[_ds_annex_tableName].Rows[dsHvdIndex]["excise_tax_hvd_RV"] = string.Format("{0:F2}", afgiftPrLin.ToString("#,##0.00"));
-                // This value is replaced by 0 in the else branch at the end, because that branch
-                // runs whenever the foreign-currency condition is false.
+                // The else branch at the end keeps this value for a FAKHVD_TMP header in the
+                // standard currency.
                 _ialtRV = ialt;
             }
 
@@ -399,7 +400,7 @@ namespace Landaro.Functions
                 #endregion
             }
             else
-                _ialtRV = 0.00M;
+                _ialtRV = (_ds_annex_tableName == "FAKHVD_TMP") ? ialt : 0.00M;
             #endregion
         }
 
@@ -487,7 +488,8 @@ namespace Landaro.Functions
                     momspligtigt = momspligtigt - _afgift;
                     _mompligt = momspligtigt - rabatbeløb;
                     momspligtigt = _mompligt + _afgift;
-                    moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
+                    if (moms_satz > 0 && (_tmoms == 1 || _tmoms == 2))
+                        moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
                 }
                 _ialt = subtotal - rabatbeløb;
 
@@ -593,7 +595,8 @@ namespace Landaro.Functions
                     momspligtigt = momspligtigt - _afgift;
                     _mompligt = momspligtigt - rabatbeløb;
                     momspligtigt = _mompligt + _afgift;
-                    moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
+                    if (moms_satz > 0 && (_tmoms == 1 || _tmoms == 2))
+                        moms = Math.Round((momspligtigt * moms_satz / 100), 2, MidpointRounding.AwayFromZero);
                 }
                 _ialt = subtotal - rabatbeløb;
 
