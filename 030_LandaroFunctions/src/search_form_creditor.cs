@@ -108,7 +108,11 @@ namespace Landaro.Functions
                 enter_pressed = true;
                 // KeyPreview routes Return here even while focus is in the search box. A row must
                 // be both selected and active before the dialog closes.
-                if (gridValgFrom.Selected.Rows.Count == 1 && gridValgFrom.ActiveRow != null)
+                if (gridValgFrom.Selected.Rows.Count == 1 && gridValgFrom.ActiveRow != null && !AllowSelectBlocked && active_row_blocked())
+                {
+                    Lbl_error.Text = "Kreditor er spærret!";
+                }
+                else if (gridValgFrom.Selected.Rows.Count == 1 && gridValgFrom.ActiveRow != null)
                 {
                     Lbl_error.Text = "";
                     DialogResult = DialogResult.OK;
@@ -366,8 +370,20 @@ namespace Landaro.Functions
             gridValgFrom.AfterColPosChanged += new AfterColPosChangedEventHandler(gridValgFrom_AfterColPosChanged);
         }
 
+        private bool active_row_blocked()
+        {
+            var blocked = false;
+            if (gridValgFrom.ActiveRow != null) bool.TryParse(Convert.ToString(gridValgFrom.ActiveRow.Cells["Blocked"].Value), out blocked);
+            return blocked;
+        }
+
         private void gridValgFrom_DoubleClickRow(object sender, DoubleClickRowEventArgs e)
         {
+            if (!AllowSelectBlocked && active_row_blocked())
+            {
+                Lbl_error.Text = "Kreditor er spærret!";
+                return;
+            }
             Lbl_error.Text = "";
             DialogResult = DialogResult.OK;
             Close();
