@@ -371,11 +371,11 @@ namespace Landaro.Functions
             gridValgFrom.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
             gridValgFrom.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
             //
-            string[] no_columnchooser = { "Adresse1", "PostNr", "Bynavn", "SECVR", "Mobil", "DebitorNr_02", "EANNr", "KundeReference" };
+            string[] no_columnchooser = { "Adresse1", "PostNr", "Bynavn", "secvr", "Mobil", "DebitorNr_02", "EANNr", "KundeReference" };
 
             // Every column starts hidden and excluded from the chooser. Only the names in
-            // no_columnchooser can be switched on by the user. Note the list uses "SECVR", while
-            // the search code reads the key "secvr".
+            // no_columnchooser can be switched on by the user. The list uses the key "secvr", as
+            // the search code does.
             for (int i=0; i<=(band.Columns.Count-1); i++)
             {
                 band.Columns[i].Hidden = true;
