@@ -932,6 +932,7 @@ namespace Landaro.Functions
                 MyIndicator.Location = new Point(0, 0);
                 MyIndicator.Image = stockImage;
                 MyIndicator.BackgroundImage = MakeFadeScale((Bitmap)bmp, Color.Azure);
+                bmp.Dispose();
                 MyIndicator.BackgroundImageLayout = ImageLayout.Stretch;
                 MyIndicator.SizeMode = PictureBoxSizeMode.CenterImage;
 
@@ -941,7 +942,7 @@ namespace Landaro.Functions
 
                 gridValgFrom.DataSource = null;
 
-                bw.RunWorkerAsync();
+                bw.RunWorkerAsync(cb_show_all_products.Checked);
             }
         }
         /// <summary>
@@ -999,10 +1000,17 @@ namespace Landaro.Functions
                 // Search_content includes name_02 and VareMrk only when those columns are visible
                 // at load time. Showing them later has no effect on contains-mode search until the
                 // list is rebuilt.
-                if (gridValgFrom.DisplayLayout.Bands[0].Columns.Exists("name_02") && gridValgFrom.DisplayLayout.Bands[0].Columns["name_02"].Hidden == false)
-                    name_02_shown = true;
-                if (gridValgFrom.DisplayLayout.Bands[0].Columns.Exists("VareMrk") && gridValgFrom.DisplayLayout.Bands[0].Columns["VareMrk"].Hidden == false)
-                    VareMrk_shown = true;
+                MethodInvoker read_columns = delegate
+                {
+                    if (gridValgFrom.DisplayLayout.Bands[0].Columns.Exists("name_02") && gridValgFrom.DisplayLayout.Bands[0].Columns["name_02"].Hidden == false)
+                        name_02_shown = true;
+                    if (gridValgFrom.DisplayLayout.Bands[0].Columns.Exists("VareMrk") && gridValgFrom.DisplayLayout.Bands[0].Columns["VareMrk"].Hidden == false)
+                        VareMrk_shown = true;
+                };
+                if (gridValgFrom.InvokeRequired)
+                    gridValgFrom.Invoke(read_columns);
+                else
+                    read_columns();
             return BuildProductSearchList(full_product_list, name_02_shown, VareMrk_shown);
         }
 
@@ -1129,6 +1137,7 @@ namespace Landaro.Functions
 
                             gridValgFrom.DataSource = null;
                             gridValgFrom.DataSource = product_list;
+                            gridValgFrom.Visible = true;
 
                             if (!cb_show_all_products.Enabled)
                                 cb_show_all_products.Enabled = true;
@@ -1155,8 +1164,8 @@ namespace Landaro.Functions
         void bw_DoWork(object sender, DoWorkEventArgs e)
         {
             bw.ReportProgress(0, GridState.BeiginUpdate);
-            // This reads the grid's band and the checkbox from the worker thread.
-            product_list = gen_product_list(cb_show_all_products.Checked);
+            // The checkbox state is passed in as the worker argument.
+            product_list = came_from_mps == "" ? gen_product_list((bool)e.Argument) : gen_product_list_mps((bool)e.Argument);
             bw.ReportProgress(0, GridState.Updating);
             bw.ReportProgress(1, GridState.EndUpdate);
             assistant.TextChanged();
@@ -1169,7 +1178,15 @@ namespace Landaro.Functions
             PictureBox indicator = (PictureBox)gridValgFrom.Controls["MyIndicator"];
             this.Controls.Remove(indicator);
             if (indicator != null)
+            {
+                Image img = indicator.Image;
+                Image bg = indicator.BackgroundImage;
                 indicator.Dispose();
+                if (img != null)
+                    img.Dispose();
+                if (bg != null)
+                    bg.Dispose();
+            }
 
             this.Refresh();
         }
