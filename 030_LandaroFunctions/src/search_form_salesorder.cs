@@ -955,12 +955,12 @@ namespace Landaro.Functions
                 if (ds_list.Tables.Contains("SearchList"))
                     ds_list.Tables.Remove("SearchList");
 
-                // The active row index is kept so that a refresh triggered by Enter puts the
-                // cursor back on the same position in the newly filtered rows.
-                int _srchRow = 0;
+                // The active record is kept so that a refresh triggered by Enter puts the
+                // cursor back on the same record in the newly filtered rows.
+                DataRow _srchRow = null;
 
-                if (gridValgFrom.ActiveRow != null)
-                    _srchRow = gridValgFrom.ActiveRow.Index;
+                if (gridValgFrom.ActiveRow != null && gridValgFrom.ActiveRow.ListObject is DataRowView)
+                    _srchRow = ((DataRowView)gridValgFrom.ActiveRow.ListObject).Row;
 
                 ds_list.Tables.Clear();
                 // A fresh DataSet and BindingSource are made for every search, so no filter or
@@ -987,13 +987,16 @@ namespace Landaro.Functions
                 }
                 else
                 {
-                    // The saved index is restored only if it still exists. For example, index 5
-                    // needs at least 6 rows; otherwise nothing is selected and Enter then shows
-                    // the no-selection message.
-                    if (gridValgFrom.Rows.Count >= _srchRow + 1)
+                    // The saved record is restored only if it is still among the filtered rows;
+                    // otherwise nothing is selected and Enter then shows the no-selection message.
+                    foreach (UltraGridRow _row in gridValgFrom.Rows)
                     {
-                        gridValgFrom.Rows[_srchRow].Activate();
-                        gridValgFrom.Rows[_srchRow].Selected = true;
+                        if (_srchRow != null && _row.ListObject is DataRowView && ((DataRowView)_row.ListObject).Row == _srchRow)
+                        {
+                            _row.Activate();
+                            _row.Selected = true;
+                            break;
+                        }
                     }
                 }
             }
@@ -1284,6 +1287,7 @@ namespace Landaro.Functions
                     {
                         dt_grid.Clear();
                         dt_grid = dt_select_list_alt.Copy();
+                        prepare_search_list(dt_grid);
                         alt_list = true;
                     }
                 }
@@ -1291,6 +1295,7 @@ namespace Landaro.Functions
                 {
                     dt_grid.Clear();
                     dt_grid = _dtValgFra.Copy();
+                    prepare_search_list(dt_grid);
                     alt_list = false;
                 }
 
@@ -1307,6 +1312,22 @@ namespace Landaro.Functions
                 catch (Exception ex)
                 {
                     string strEx = ex.Message;
+                }
+            }
+
+            private void prepare_search_list(DataTable dt)
+            {
+                dt.TableName = "SearchList";
+                dt.Columns.Add("SearchField", typeof(string));
+                string[] _names = { _field1_name, _field2_name, _field3_name, _field4_name, _field5_name, _field6_name, _field7_name, _field8_name, _field9_name, _field10_name };
+                bool[] _search = { _field1_search, _field2_search, _field3_search, _field4_search, _field5_search, _field6_search, _field7_search, _field8_search, _field9_search, _field10_search };
+                foreach (DataRow dr in dt.Rows)
+                {
+                    string _searchField = "";
+                    for (int i = 0; i < _names.Length; i++)
+                        if (!String.IsNullOrEmpty(_names[i]) && dt.Columns.Contains(_names[i]) && _search[i])
+                            _searchField += Convert.ToString(dr[_names[i]]);
+                    dr["SearchField"] = _searchField;
                 }
             }
 
