@@ -48,9 +48,10 @@ namespace Landaro.Functions
             // The table needs columns named Navn (shown) and KreditorNr (the value).
             cb_creditor_templates.DisplayMember = "Navn";
             cb_creditor_templates.ValueMember = "KreditorNr";
-            // Preselects the first row so OK alone still yields an entry; this needs at least one
-            // row.
-            cb_creditor_templates.SelectedIndex = 0;
+            // Preselects the first row so OK alone still yields an entry; this is done only when
+            // there is at least one row.
+            if (dt_creditor_templates.Rows.Count > 0)
+                cb_creditor_templates.SelectedIndex = 0;
         }
 
         private void select_creditor_template_KeyDown(object sender, KeyEventArgs e)
