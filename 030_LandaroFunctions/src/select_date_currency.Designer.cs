@@ -65,7 +65,7 @@ namespace Landaro.Functions
 
 		private void buLogin_Click(object sender, EventArgs e)
 		{
-			if (this.eValuta.SelectedIndex != 0)
+			if (this.eValuta.SelectedIndex > 0)
 			{
 				this.selected_currency = this.eValuta.SelectedItem.DisplayText;
 				this.eValuta.Value = this.eValuta.SelectedItem.DisplayText;
