@@ -36,8 +36,8 @@ namespace Landaro.Functions {
         private DataSet _ds_vat_code = new DataSet();
         private BindingSource _bs_vat_code = new BindingSource();
         /// <summary>
-        /// Set when loading fails inside Load; tax_code_Shown reads it and closes the form once it
-        /// has been shown.
+        /// Set when get_data fails; tax_code_Shown reads it and closes the form once it has been
+        /// shown, and the refresh tool closes the form when a reload fails.
         /// </summary>
         private bool _closeForm = false;
 
@@ -148,6 +148,7 @@ namespace Landaro.Functions {
 
                 // With no rows there is nothing to edit or delete, so those tools are disabled.
                 if (grid_vat_code.Rows.Count > 0) {
+                    if (_thisRow >= grid_vat_code.Rows.Count) _thisRow = grid_vat_code.Rows.Count - 1;
                     grid_vat_code.Rows[_thisRow].Activate();
                     grid_vat_code.Rows[_thisRow].Selected = true;
                     MenuToolLib.MenuClass.ToolbarManagerEnableDisable("edit|delete", "", this.ultraToolbarsManager1);
@@ -269,6 +270,9 @@ namespace Landaro.Functions {
             _cb.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
             _cb.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
 
+            _cb.InitializeLayout -= cb_InitializeLayout;
+            _cb.RowSelected -= cb_RowSelected;
+            _cb.Leave -= cb_Leave;
             _cb.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(cb_InitializeLayout);
             _cb.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(cb_RowSelected);
             _cb.Leave += new EventHandler(cb_Leave);
@@ -516,6 +520,11 @@ namespace Landaro.Functions {
                     // reselect the same row.
                     int _thisRow_2 = _bs_vat_code.Position;
                     get_data(_thisRow_2);
+                    // The form has already been shown, so a failed reload closes it here.
+                    if (this._closeForm) {
+                        this.Close();
+                        break;
+                    }
 
                     MenuToolLib.MenuClass.ToolbarManagerEnableDisable("save", true, this.ultraToolbarsManager1);
 
