@@ -324,8 +324,8 @@ namespace Landaro.Functions
 
         /// <summary>
         /// List-based variant. For products, the binding source position moves to the first item
-        /// whose VareNr contains the saved value, a substring match. So "12" can match "123" first.
-        /// The grid search below uses an exact match.
+        /// whose VareNr equals the saved value, an exact match.
+        /// The grid search below also uses an exact match.
         /// </summary>
         public static void show_form_user_info(string _from_form, user_info _u_i_this_form, UltraGrid _this_grid, ref BindingSource _bs)
         {
@@ -351,7 +351,7 @@ namespace Landaro.Functions
                                     // A DataSource of any other type gives null, and FindIndex
                                     // then throws into the catch before the grid search runs.
                                     var _list_ =_bs.DataSource  as System.Collections.Generic.List<Landaro.Utilities.ProductEnities.product_static_list>;
-                                     int _index_list_ = _list_.FindIndex(c => c.VareNr.Contains(_u_i_this_form.field_value));
+                                     int _index_list_ = _list_.FindIndex(c => c.VareNr == _u_i_this_form.field_value);
                                     if (_index_list_ >= 0)
                                         _bs.Position = _index_list_;
                                     break;
@@ -553,7 +553,7 @@ namespace Landaro.Functions
                                 break;
                             case "varekartotek":
                                 var _list_ = _bs.DataSource as System.Collections.Generic.List<Landaro.Utilities.ProductEnities.product_static_list>;
-                                int _index_list_ = _list_.FindIndex(c => c.VareNr.Contains(_u_i_this_form.field_value));
+                                int _index_list_ = _list_.FindIndex(c => c.VareNr == _u_i_this_form.field_value);
                                 if (_index_list_ >= 0)
                                     _bs.Position = _index_list_;
                                 break;
