@@ -254,9 +254,11 @@ namespace Landaro.Functions
                         DataRow dr = ((DataRowView)_bs_categories.Current).Row;
                         int currentrow = _ds_categories.Tables["variant_categories"].Rows.IndexOf(dr);
                         int current_index_ = _bs_categories.Position;
+                        dr["m_date"] = DateTime.Now;
+                        dr["m_by"] = GlobalVar._CurrentUserId;
 
-                        // Categories do not refresh m_date and m_by here, unlike groups and
-                        // values, so an edited category keeps the stamps set when it was added.
+                        // Categories refresh m_date and m_by on every save, like groups and
+                        // values.
                         int new_id_string = ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Save", _bs_categories, _ds_categories, "variant_categories", 1, true, "Id");
 
                         try
