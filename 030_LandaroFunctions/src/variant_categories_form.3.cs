@@ -54,11 +54,15 @@ namespace Landaro.Functions
                 }
                 else
                 {
-                    // With no group to activate, that handler never runs, so the assigned values
+                    // With no group to activate, that handler never runs, so both value grids
                     // are emptied here so they do not keep showing the previous category's values.
+                    grid_categorie_group_values_x_all.DataSource = null;
+                    _list_group_values_all_x.Clear();
+                    grid_categorie_group_values_x_all.SetDataBinding(_list_group_values_all_x, "");
                     _list_categorie_group_values_x.Clear();
                     grid_categorie_group_values_x.DataSource = null;
                     grid_categorie_group_values_x.SetDataBinding(_list_categorie_group_values_x, "");
+                    bu_category_group_value_remove.Enabled = false;
                 }
             }
         }
@@ -328,7 +332,7 @@ namespace Landaro.Functions
             string _variant_value = "";
             if (_this_value_id > 0) _variant_value = _list_values_all.Where(x => x.id.Equals(_this_value_id)).FirstOrDefault().variant_value;
             else _variant_value = "";
-            e.Row.Cells["ValueNameX"].Value = _variant_value;
+            if (e.Row.Band.Columns.Exists("ValueNameX")) e.Row.Cells["ValueNameX"].Value = _variant_value;
         }
         private void grid_categorie_group_values_x_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
