@@ -74,8 +74,11 @@ namespace Landaro.Functions
                 }
             }
             // Activates and selects the last row, where the new link is expected to appear.
-            this.grid_categorie_groups_x.Rows[this.grid_categorie_groups_x.Rows.Count - 1].Activate();
-            this.grid_categorie_groups_x.Rows[this.grid_categorie_groups_x.Rows.Count - 1].Selected = true;
+            if (this.grid_categorie_groups_x.Rows.Count > 0)
+            {
+                this.grid_categorie_groups_x.Rows[this.grid_categorie_groups_x.Rows.Count - 1].Activate();
+                this.grid_categorie_groups_x.Rows[this.grid_categorie_groups_x.Rows.Count - 1].Selected = true;
+            }
             this.grid_categorie_groups_x.Refresh();
             this.bu_category_group_to_catetory.Enabled = true;
             this.bu_category_group_from_catetory.Enabled = true;
@@ -208,8 +211,11 @@ namespace Landaro.Functions
                     grid_categorie_group_values_x.SetDataBinding(this._list_categorie_group_values_x, "");
                 }
             }
-            this.grid_categorie_group_values_x.Rows[this.grid_categorie_group_values_x.Rows.Count - 1].Activate();
-            this.grid_categorie_group_values_x.Rows[this.grid_categorie_group_values_x.Rows.Count - 1].Selected = true;
+            if (this.grid_categorie_group_values_x.Rows.Count > 0)
+            {
+                this.grid_categorie_group_values_x.Rows[this.grid_categorie_group_values_x.Rows.Count - 1].Activate();
+                this.grid_categorie_group_values_x.Rows[this.grid_categorie_group_values_x.Rows.Count - 1].Selected = true;
+            }
             this.grid_categorie_group_values_x.Refresh();
             this.bu_category_group_value_add.Enabled = true;
             this.bu_category_group_value_remove.Enabled = true;
