@@ -22,7 +22,7 @@ namespace Landaro.Functions
 
         private void grid_categorie_group_values_x_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            Infragistics.Win.UIElement objUIElement = grid_categorie_groups_x.DisplayLayout.UIElement.ElementFromPoint(e.Location);
+            Infragistics.Win.UIElement objUIElement = grid_categorie_group_values_x.DisplayLayout.UIElement.ElementFromPoint(e.Location);
 
             UltraGridColumn objCol = (UltraGridColumn)objUIElement.GetContext(typeof(UltraGridColumn));
             UltraGridRow objRow = (UltraGridRow)objUIElement.GetContext(typeof(UltraGridRow));
