@@ -119,8 +119,11 @@ namespace Landaro.Functions
 
             // The last row is activated after the reload. This is the row just added, since it has
             // the highest position.
-            grid_groups_edit_values_x.Rows[grid_groups_edit_values_x.Rows.Count - 1].Activate();
-            grid_groups_edit_values_x.Rows[grid_groups_edit_values_x.Rows.Count - 1].Selected = true;
+            if (grid_groups_edit_values_x.Rows.Count > 0)
+            {
+                grid_groups_edit_values_x.Rows[grid_groups_edit_values_x.Rows.Count - 1].Activate();
+                grid_groups_edit_values_x.Rows[grid_groups_edit_values_x.Rows.Count - 1].Selected = true;
+            }
 
             grid_groups_edit_values_x.Refresh();
             bu_group_value_add.Enabled = true;
@@ -228,7 +231,8 @@ namespace Landaro.Functions
             visible_position++;
             // TypeName is an unbound display column filled per row in
             // grid_values_all_InitializeRow, so it is set to NoEdit.
-            band1.Columns.Add("TypeName");
+            if (!band1.Columns.Exists("TypeName"))
+                band1.Columns.Add("TypeName");
             band1.Columns["TypeName"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band1.Columns["TypeName"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             band1.Columns["TypeName"].DataType = typeof(string);
@@ -505,13 +509,14 @@ namespace Landaro.Functions
                 grid_categorie_group_values_x.ActiveRow.Cells["default_value"].Value = _set_default_value;
 
                 int n = -1;
-                // The index is looked up before the list is re-sorted by position, so it refers to
-                // the list's earlier order. It is used against the sorted list two lines later.
-                n = _list_categorie_group_values_x.FindIndex(a => a.id.Equals(_line_id));
+                // The index is looked up after the list is re-sorted by position, so it refers to
+                // the sorted list it is used against.
                 grid_categorie_group_values_x.UpdateData();
 
                 _list_categorie_group_values_x = _list_categorie_group_values_x.OrderBy(o => o.position).ToList();
-                _list_categorie_group_values_x[n].default_value = _set_default_value;
+                n = _list_categorie_group_values_x.FindIndex(a => a.id.Equals(_line_id));
+                if (n >= 0)
+                    _list_categorie_group_values_x[n].default_value = _set_default_value;
 
 
                 using (db_conn my_db = new db_conn(this.Name))
