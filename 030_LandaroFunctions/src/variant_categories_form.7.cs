@@ -51,6 +51,7 @@ namespace Landaro.Functions
                     // is rebuilt in position order.
                     grid_categorie_group_values_x.UpdateData();
                     _list_categorie_group_values_x = _list_categorie_group_values_x.OrderBy(o => o.position).ToList();
+                    id = _list_categorie_group_values_x.FindIndex(a => a.id.Equals(_line_id));
 
                     // The active row's id must be present in the list. If it is missing, FindIndex
                     // gives -1 and this indexer throws.
@@ -107,6 +108,7 @@ namespace Landaro.Functions
                 // The list is re-sorted by position after the edit is committed, as in
                 // set_item_no_Click.
                 _list_categorie_group_values_x = _list_categorie_group_values_x.OrderBy(o => o.position).ToList();
+                id = _list_categorie_group_values_x.FindIndex(a => a.id.Equals(_line_id));
 
                 _list_categorie_group_values_x[id].item_no = varenummer;
 
