@@ -245,8 +245,8 @@ namespace Landaro.Functions
 
         /// <summary>
         /// Reads the whole selected log file into the detail list, one entry per line, numbered
-        /// from 1. The file is read with code page 1252. An exception while reading skips Close and
-        /// leaves the file open.
+        /// from 1. The file is read with code page 1252. The file is closed even if reading
+        /// fails.
         /// </summary>
         private void gridLogFilesDoneExport_AfterRowActivate(object sender, EventArgs e)
         {
@@ -265,6 +265,8 @@ namespace Landaro.Functions
                     _log_Class_Data_Type_1_list_done_export = new List<Landaro.Utilities.Enities.log_class.log_class_data_type_1>();
                     int counter = 0;
 
+                    try
+                    {
                     while ((line = file.ReadLine()) != null)
                     {
                         counter++;
@@ -288,7 +290,11 @@ namespace Landaro.Functions
 
                         _log_Class_Data_Type_1_list_done_export.Add(_log_Class_Data_Type_1);
                     }
-                    file.Close();
+                    }
+                    finally
+                    {
+                        file.Close();
+                    }
 
                     // The old binding is cleared before SetDataBinding so the grid takes up the
                     // new list. The detail InitializeLayout then runs again.
@@ -319,6 +325,8 @@ namespace Landaro.Functions
                     _log_Class_Data_Type_1_list_done_import = new List<Landaro.Utilities.Enities.log_class.log_class_data_type_1>();
                     int counter = 0;
 
+                    try
+                    {
                     while ((line = file.ReadLine()) != null)
                     {
                         counter++;
@@ -337,7 +345,11 @@ namespace Landaro.Functions
 
                         _log_Class_Data_Type_1_list_done_import.Add(_log_Class_Data_Type_1);
                     }
-                    file.Close();
+                    }
+                    finally
+                    {
+                        file.Close();
+                    }
 
                     gridLogFilesDoneImport_detail.DataSource = null;
                     gridLogFilesDoneImport_detail.DataMember = null;

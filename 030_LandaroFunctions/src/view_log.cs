@@ -286,8 +286,7 @@ namespace Landaro.Functions
                     char _seperator = '|';
                     string _file_name_locator = gridLogFiles.ActiveRow.Cells["FullName"].Value.ToString();
                     string line;
-                    // The reader is closed only after the loop; an exception while reading leaves
-                    // the file open until the reader is collected.
+                    // The reader is closed after the loop, even if reading fails.
                     System.IO.StreamReader sw_log = new System.IO.StreamReader(_file_name_locator);
                     string[] words = null;
 
@@ -295,6 +294,8 @@ namespace Landaro.Functions
                     // never mix into the detail grid.
                     _log_Class_Data_Type_1_list = new List<log_class_data_type_1>();
                     String _line_file_locked_direction = "";
+                    try
+                    {
                     while ((line = sw_log.ReadLine()) != null)
                     {
                         if (line.Contains("|"))
@@ -412,7 +413,11 @@ namespace Landaro.Functions
                             _log_Class_Data_Type_1_list.Add(_log_class_data_2);
                         }
                     }
-                    sw_log.Close();
+                    }
+                    finally
+                    {
+                        sw_log.Close();
+                    }
 
                     gridLogFilesDetail.DataSource = null;
                     gridLogFilesDetail.DataMember = null;
