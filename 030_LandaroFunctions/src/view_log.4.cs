@@ -164,6 +164,7 @@ namespace Landaro.Functions
 
                                         listCategories.Add(log_Type);
                                     }
+                                    stream.Close();
                                 }
 
                                 // The old binding is cleared first so that the new list replaces
@@ -280,6 +281,7 @@ namespace Landaro.Functions
 
                                         listCategories.Add(log_Type);
                                     }
+                                    stream.Close();
                                 }
 
                                 gridLogFilesDoneImport_detail_all.DataSource = null;
@@ -400,6 +402,7 @@ namespace Landaro.Functions
 
                                         listCategories.Add(log_Type);
                                     }
+                                    stream.Close();
                                 }
 
                                 gridLogFilesErrorExport_detail_all.DataSource = null;
@@ -511,6 +514,7 @@ namespace Landaro.Functions
 
                                         listCategories.Add(log_Type);
                                     }
+                                    stream.Close();
                                 }
 
                                 gridLogFilesErrorImport_detail_all.DataSource = null;
