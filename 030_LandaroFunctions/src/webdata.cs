@@ -36,8 +36,9 @@ namespace Landaro.Functions
             {
                 byte[] data = new byte[0];
                 System.Net.WebRequest request = System.Net.WebRequest.Create(URL + file);
-                System.Net.WebResponse response = request.GetResponse();
-                Stream responses = response.GetResponseStream();
+                using (System.Net.WebResponse response = request.GetResponse())
+                using (Stream responses = response.GetResponseStream())
+                {
                 byte[] buffer = new byte[1024];
                 // ContentLength is -1 when the server sends no length, so total can be -1.
                 int total = (int)response.ContentLength;
@@ -65,8 +66,8 @@ namespace Landaro.Functions
 
                     memoryStream.Write(buffer, 0, numBytesRead);
 
-                    // Holds the size of this chunk only, at most 1024, not a running count.
-                    byteArgs.downloaded = numBytesRead;
+                    // Holds the running count of bytes read so far.
+                    byteArgs.downloaded += numBytesRead;
                     byteArgs.total = total;
                     if (bytesDownloaded != null)
                         bytesDownloaded(byteArgs);
@@ -74,11 +75,14 @@ namespace Landaro.Functions
                 data = memoryStream.ToArray();
                 responses.Close();
                 memoryStream.Close();
+                }
 
                 // FileMode.Create overwrites any existing file of the same name.
-                FileStream fs = new FileStream(targetFolder + file, FileMode.Create);
-                fs.Write(data, 0, data.Length);
-                fs.Close();
+                using (FileStream fs = new FileStream(targetFolder + file, FileMode.Create))
+                {
+                    fs.Write(data, 0, data.Length);
+                    fs.Close();
+                }
 
                 return true;
             }
