@@ -103,7 +103,7 @@ namespace GlobalFormLib
                     {
                         try
                         {
-                            foundRows = this._dsTo.Tables[this._dsTo.Tables[0].TableName].Select(this._lFieldToCheckIn + " =" + row.Cells[this._lFieldToCheckIn].Value.ToString());
+                            foundRows = this._dsTo.Tables[this._dsTo.Tables[0].TableName].Select(this._lFieldToCheckIn + " = '" + row.Cells[this._lFieldToCheckIn].Value.ToString().Replace("'", "''") + "'");
                             _dtChek = foundRows.CopyToDataTable<System.Data.DataRow>();
                             
                             if (_dtChek.Rows.Count > 0)
@@ -154,7 +154,13 @@ namespace GlobalFormLib
             if (e.Cancelled)
                 MessageBox.Show("The task has been cancelled");
             else if (e.Error != null)
+            {
                 MessageBox.Show("Error. Details: " + e.Error);
+                this.gridTo.SetDataBinding(this._bsTo, "");
+                this.gridFrom.Enabled = true;
+                this.gridTo.Enabled = true;
+                this.Enabled = true;
+            }
             else
             {
                 if (this._workerType == "valgtoall")
