@@ -293,14 +293,17 @@ namespace GlobalFormLib
                         _searchMoreRow = -1;
                         _searchString = "";
                         System.Windows.Forms.MessageBox.Show("Findes ikke!");
-                        gridValgFrom.Rows[_tmpRow.Index].Activate();
-                        gridValgFrom.Rows[_tmpRow.Index].Selected = true;
-                        gridValgFrom.ActiveRowScrollRegion.ScrollRowIntoView(gridValgFrom.ActiveRow);
+                        if (_tmpRow != null && _tmpRow.IsDataRow)
+                        {
+                            gridValgFrom.Rows[_tmpRow.Index].Activate();
+                            gridValgFrom.Rows[_tmpRow.Index].Selected = true;
+                            gridValgFrom.ActiveRowScrollRegion.ScrollRowIntoView(gridValgFrom.ActiveRow);
+                        }
                     }
                     else
                     {
                         // Remembers where the hit was and what was typed.
-                        _searchMoreRow = gridValgFrom.ActiveRow.ListIndex;
+                        _searchMoreRow = gridValgFrom.ActiveRow.Index;
                         _searchString = result.Text;
                         gridValgFrom.Rows[_searchMoreRow].Activate();
                         gridValgFrom.Rows[_searchMoreRow].Selected = true;
