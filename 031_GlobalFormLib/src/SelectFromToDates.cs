@@ -209,7 +209,8 @@ namespace GlobalFormLib
 
                 // An empty date becomes today
                 tempStr = tempStr.Replace("00-00-0000", DateTime.Now.Date.ToString());
-                DateTime.TryParse(tempStr, out tempDate);
+                if (!DateTime.TryParse(tempStr, out tempDate))
+                    tempDate = DateTime.Today;
             }
             udt.Value = tempDate;
         }
