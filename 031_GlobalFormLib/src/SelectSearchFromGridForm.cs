@@ -569,6 +569,8 @@ namespace GlobalFormLib
                 catch (Exception ex)
                 {
                     string e1 = ex.Message;
+                    gridValgFrom.DataSource = _dtValgFra.Clone();
+                    MessageBox.Show(e1, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             else
