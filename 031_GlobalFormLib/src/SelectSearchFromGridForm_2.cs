@@ -678,9 +678,10 @@ namespace GlobalFormLib
             if (column.DataType == newtype) return true;
 
             //Try to convert
+            DataColumn newcolumn = null;
             try
             {
-                DataColumn newcolumn = new DataColumn("temporary", newtype);
+                newcolumn = new DataColumn("temporary", newtype);
                 table.Columns.Add(newcolumn);
                 foreach (DataRow row in table.Rows)
                 {
@@ -702,6 +703,8 @@ namespace GlobalFormLib
             }
             catch (System.Exception)
             {
+                if (newcolumn != null && newcolumn.Table == table)
+                    table.Columns.Remove(newcolumn);
                 //Fail 
                 return false;
             }
@@ -950,7 +953,6 @@ namespace GlobalFormLib
                         // The caller's table itself is placed in the set, so the BindingSource
                         // filters the live rows rather than a copy.
                         ds_list.Tables.Add(_dtValgFra);
-                        ds_list.AcceptChanges();
 
                         bs_list.DataSource = null;
                         bs_list.DataSource = ds_list;
