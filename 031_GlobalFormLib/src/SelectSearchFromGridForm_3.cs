@@ -683,11 +683,12 @@ namespace GlobalFormLib
             if (column.DataType == newtype)
                 return true;
 
+            DataColumn newcolumn = null;
             try
             {
                 // This name must not already exist in the table. If it does, Add throws and the
                 // method returns false.
-                DataColumn newcolumn = new DataColumn("temporary", newtype);
+                newcolumn = new DataColumn("temporary", newtype);
                 table.Columns.Add(newcolumn);
                 foreach (DataRow row in table.Rows)
                 {
@@ -706,6 +707,8 @@ namespace GlobalFormLib
             }
             catch (Exception)
             {
+                if (newcolumn != null && newcolumn.Table == table && table.Columns.Contains(columnname))
+                    table.Columns.Remove(newcolumn);
                 return false;
             }
 
@@ -1011,9 +1014,6 @@ namespace GlobalFormLib
                             string _sort_option = _field1_name + " DESC";
 
                             ds_list.Tables.Add(_dtValgFra);
-                            // This commits pending changes in the caller's own table: after any
-                            // filter pass, every row of _dtValgFra reads as Unchanged.
-                            ds_list.AcceptChanges();
 
                             bs_list.DataSource = null;
 
@@ -1033,6 +1033,8 @@ namespace GlobalFormLib
                         catch (Exception Ex)
                         {
                             String xmessage = Ex.Message;
+                            MessageBox.Show(xmessage, "www.landaro.example",
+                                            MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
 
                     }
