@@ -252,6 +252,7 @@ namespace GlobalFormLib
             this.Name = "SelectToDate";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Vælg dato";
+            this.KeyPreview = true;
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SelectToDate_KeyDown);
             this.SelectFromToDates_Fill_Panel.ClientArea.ResumeLayout(false);
             this.SelectFromToDates_Fill_Panel.ClientArea.PerformLayout();
