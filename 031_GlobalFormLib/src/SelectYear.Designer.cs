@@ -188,6 +188,7 @@ namespace GlobalFormLib
             this.Name = "SelectYear";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Vælg år";
+            this.KeyPreview = true;
             this.Load += new System.EventHandler(this.SelectYear_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SelectYear_KeyDown);
             this.SelectFromToDates_Fill_Panel.ClientArea.ResumeLayout(false);

@@ -58,8 +58,7 @@ namespace GlobalFormLib
         {
             if (e.KeyCode == Keys.F6 || e.KeyCode == Keys.Return)
             {
-                this.DialogResult = DialogResult.OK;
-                this.Close();
+                buLogin_Click(sender, e);
             }
             else if (e.KeyCode == Keys.F7)
             {
