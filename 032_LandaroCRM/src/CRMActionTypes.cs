@@ -47,11 +47,15 @@ namespace Landaro.CRM
             }
             catch (Exception fejl)
             {
-                // A failed load reports on the wait form, closes and disposes it, shows the
-                // message, then closes this form.
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                // A failed load reports on the wait form when one exists, closes and disposes it,
+                // shows the message, then closes this form.
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
                 MessageBox.Show("Fejl i load: " + fejl.Message);
                 this.Close();
             }
@@ -143,6 +147,7 @@ namespace Landaro.CRM
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
         }
         #endregion GetData
@@ -289,6 +294,7 @@ namespace Landaro.CRM
                     this.tcCRMActionType.Tabs[0].Enabled = true;
                     this.gridNavigator1.Enabled = true;
                     ToolLib.DbFunctionsAll.SetMemGroupEnable(this.gbCRMActionType, "");
+                    ToolLib.DbFunctionsAll.SetMemGroupEnable(this.gbIcon, "");
 
                     this.gridCRMActionType.Refresh();
                     Cursor.Current = Cursors.Default;
@@ -314,6 +320,7 @@ namespace Landaro.CRM
                     this.tcCRMActionType.Tabs[0].Enabled = true;
                     this.gridNavigator1.Enabled = true;
                     ToolLib.DbFunctionsAll.SetMemGroupEnable(this.gbCRMActionType, "");
+                    ToolLib.DbFunctionsAll.SetMemGroupEnable(this.gbIcon, "");
                     this.gbCRMActionType.Refresh();
                     break;
                 case "delete":
@@ -392,7 +399,7 @@ namespace Landaro.CRM
                                 "CRMActionTypes.cs ultraToolbarsManager1_ToolClick (#refresh)", fejl, "");
                         }
                         // The reload is asked to reactivate the row at the old active index.
-                        this.GetData(this.gridCRMActionType.ActiveRow.Index);
+                        this.GetData(_aktivcol > -1 ? _aktivcol : 0);
                         if (_sort)
                         {
                             foreach (UltraGridColumn column in layout.Bands[0].SortedColumns)
@@ -414,6 +421,12 @@ namespace Landaro.CRM
                     }
                     catch (Exception fejl)
                     {
+                        if (_runWaitForm != null)
+                        {
+                            _runWaitForm.CloseWaitForm(1000);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         MessageBox.Show("Fejl i load: " + fejl.Message);
                     }
                     break;
@@ -549,10 +562,18 @@ namespace Landaro.CRM
                 // The stream is not disposed. Image.FromStream needs its stream open for as long
                 // as the image is used.
                 MemoryStream _ms = new MemoryStream(_pic);
-                Image _image = Image.FromStream(_ms);
-                // Setting the picture box updates ImagesIcon through its binding, not the grid's
-                // unbound Images column.
-                this.pbTypeIcon.Image = _image;
+                try
+                {
+                    Image _image = Image.FromStream(_ms);
+                    // Setting the picture box updates ImagesIcon through its binding, not the grid's
+                    // unbound Images column.
+                    this.pbTypeIcon.Image = _image;
+                }
+                catch (ArgumentException fejl)
+                {
+                    _ms.Dispose();
+                    MessageBox.Show("Fejl i billede: " + fejl.Message);
+                }
             }
         }
 
