@@ -38,11 +38,15 @@ namespace Landaro.CRM
             }
             catch (Exception ex)
             {
-                // On a load failure the wait form is closed and disposed before the message box,
-                // and then the form closes.
-                this._runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                this._runWaitForm.CloseWaitForm(1000);
-                this._runWaitForm.Dispose();
+                // On a load failure the wait form, when one exists, is closed and disposed before
+                // the message box, and then the form closes.
+                if (this._runWaitForm != null)
+                {
+                    this._runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    this._runWaitForm.CloseWaitForm(1000);
+                    this._runWaitForm.Dispose();
+                    this._runWaitForm = null;
+                }
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 this.Close();
             }
@@ -115,6 +119,7 @@ namespace Landaro.CRM
                 this._runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 this._runWaitForm.CloseWaitForm(200);
                 this._runWaitForm.Dispose();
+                this._runWaitForm = null;
             }
         }
         /// <summary>
@@ -325,6 +330,12 @@ namespace Landaro.CRM
                     }
                     catch (Exception ex)
                     {
+                        if (this._runWaitForm != null)
+                        {
+                            this._runWaitForm.CloseWaitForm(200);
+                            this._runWaitForm.Dispose();
+                            this._runWaitForm = null;
+                        }
                         MessageBox.Show("Fejl i load: " + ex.Message);
                     }
                     break;
