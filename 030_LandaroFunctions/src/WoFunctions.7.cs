@@ -673,10 +673,10 @@ namespace Landaro.Functions
                 }
                 catch (Exception ex)
                 {
-                    // The exception is caught and its message is not passed on. Any failure makes
-                    // this method return false, and line_error is left to whatever the inner call
-                    // set.
+                    // The exception is caught and its message is added to line_error. Any
+                    // failure makes this method return false.
                     string exceptionMessage = ex.Message;
+                    line_error = line_error + Environment.NewLine + exceptionMessage;
                 }
             }
 
