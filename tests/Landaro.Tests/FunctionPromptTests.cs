@@ -141,6 +141,18 @@ namespace Landaro.Tests
             }
         }
         [Fact]
+        public void Item_sales_statistics_show_a_product_whose_statistics_group_is_gone_with_an_empty_statistics_group()
+        {
+            _ = MainFormHost.Main; // closes a message box the screen may show
+            DatabaseTests.Exec("UPDATE Vare SET item_statistics_id = 999301 WHERE Company = 1 AND VareNr = 'STAT-1'");
+            using (var form = new Item_sold_stat_more_extended())
+                Assert.Equal("", Run(form, "MakeThisDebitor", false, ("grid_varegruppe_all", Group)).Single(l => l.ProductNo == "STAT-1" && l.LineType == null).ProductSubGroup);
+            using (var form = new Item_sold_stat_more_customer())
+                Assert.Equal(new[] { "", "" }, Run(form, "MakeThis", false, ("grid_varegruppe_all", Group), ("grid_item_customer_groups", CustomerGroup))
+                    .Where(l => l.ProductNo == "STAT-1" && l.LineType == null).Select(l => l.ProductSubGroup));
+        }
+
+        [Fact]
         public void Realized_work_order_prompt_returns_the_ticked_statuses_and_runs_only_with_one_ticked()
         {
             using (var form = new Landaro.Function.WorkOrder_realized())

@@ -208,6 +208,26 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void Quarterly_sales_statistics_take_the_year_confirmed_with_F6()
+        {
+            NewItem();
+            try
+            {
+                // F6, the year dialog's Ok key, pressed in its year box as the message loop hands it.
+                FastReport.Report report = Show("Salgsstatistik (Kvartalsvis)", "LagSalgStatGrPr", f =>
+                {
+                    if (!(f is GlobalFormLib.SelectYear year)) return false;
+                    SalesOrderJobTests.Press(Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(year, "cbYear"), Keys.F6, false);
+                    if (year.DialogResult == DialogResult.None) year.DialogResult = DialogResult.Cancel;
+                    return true;
+                });
+                string column = ((DateTime.Today.Month - 1) / 3 + 1).ToString();
+                Assert.Equal(3m, Convert.ToDecimal(Row(report, "Vare")["stk" + column]));
+            }
+            finally { CleanUp(); }
+        }
+
+        [Fact]
         public void Stock_value_list_with_a_chosen_category_holds_only_the_products_of_that_category()
         {
             NewItem();

@@ -39,7 +39,9 @@ namespace Landaro.Tests
             Exec("DELETE FROM Finansposter WHERE Company = 1 AND KontoNr IN ('5520', '1320')");
         }
 
-        // Makes a production order of 3 chairs (4 legs each) through the screen's "add", then runs the given tools;
+        private static string chairs = "3";
+
+        // Makes a production order of `chairs` chairs (4 legs each) through the screen's "add", then runs the given tools;
         // the question to post is answered Yes and the texts of the messages shown are returned.
         private static List<string> ProduceChairs(bool fixedAccounts, params string[] tools)
         {
@@ -65,7 +67,7 @@ namespace Landaro.Tests
                 }
                 else if (f is Landaro.Produktion.FaerdigmeldStyklistePrompt prompt)
                 {
-                    prompt.tbAntalFaerdig.Text = "3";
+                    prompt.tbAntalFaerdig.Text = chairs;
                     f.DialogResult = DialogResult.OK;
                 }
                 else
@@ -112,6 +114,20 @@ namespace Landaro.Tests
                 Assert.Equal(next + 1, Convert.ToInt32(Exec("SELECT Bilag FROM NummerSerie WHERE Company = 1 AND SerieNavn = 'Produktion done' AND Modul = 'Produktion'")));
             }
             finally { CleanUp(); }
+        }
+
+        [Fact]
+        public void Production_order_of_a_negative_quantity_puts_its_materials_back_in_stock()
+        {
+            try
+            {
+                chairs = "-3";
+                var messages = ProduceChairs(true, "mps_calc_after", "book");
+                Assert.Equal(new[] { "Færdigmelding Vil du færdigmelde P-918\nAntal: -3,00?" }, messages);
+                Assert.Equal(12m, OnHand("C-918"));
+                Assert.Equal(-3m, OnHand("P-918"));
+            }
+            finally { chairs = "3"; CleanUp(); }
         }
 
         [Fact]

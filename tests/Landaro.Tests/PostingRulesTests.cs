@@ -62,6 +62,24 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void Invoice_head_with_an_order_discount_takes_vat_only_under_vat_code_1()
+        {
+            // 150.00 of lines, 100.00 VAT-liable, 10 % off: the liable base is 85.00, VAT 21.25 under code 1 only.
+            foreach (var (code, vat) in new[] { (1, 21.25m), (0, 0m) })
+            {
+                var head = new DataTable();
+                head.Columns.Add("MomsKode", typeof(int));
+                foreach (var col in new[] { "MomsPct", "BundRabatPct", "KontantRabat", "Subtotal", "Momspligtigt", "Moms", "Ialt", "SubtotalRV", "MomspligtigtRV", "MomsRV", "IaltRV" })
+                    head.Columns.Add(col, typeof(decimal));
+                head.Columns.Add("id", typeof(int));
+                head.Rows.Add(code, 25m, 10m);
+                Assert.True(Landaro.Functions.module_functions.calculate_and_update_invoice_head(head,
+                    new List<sales_line_class.sales_line_data> { Line(100m, 25m), Line(50m, 0m) }, SqlConnectTranactionsType.NoType, false));
+                Assert.Equal(new[] { vat, 135.00m + vat }, new[] { (decimal)head.Rows[0]["Moms"], (decimal)head.Rows[0]["Ialt"] });
+            }
+        }
+
+        [Fact]
         public void Head_total_variants_keep_their_own_vat_base_and_excise_rules()
         {
             // Sales order and invoice: the whole order discount comes off the VAT base; excise stays out of the base.
@@ -89,6 +107,28 @@ namespace Landaro.Tests
                 head = Head(25m, 0m, code);
                 Assert.True(BookingFuncs.calc_head_totals_no_tax(head, new List<sales_line_class.sales_line_data> { Line(800m, 200m, excise: 20m), Line(200m, 0m) }, dt));
                 Assert.Equal(new[] { vatBase, vat, total, total, total }, new[] { head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value, head[0].IaltRV.Value, (decimal)dt.Rows[0]["Ialt"] });
+            }
+        }
+
+        [Fact]
+        public void Purchase_totals_with_an_order_discount_take_no_vat_on_a_vat_free_head()
+        {
+            // 800 with VAT and 200 without, 10 % order discount: the whole discount comes off the VAT base; VAT code 0 has no VAT.
+            foreach (var (code, vat) in new[] { (1, 175m), (0, 0m) })
+            {
+                DataTable head = Rows("SELECT * FROM PurchTable_TMP WHERE id = @id", 0), lines = Rows("SELECT * FROM PurchLine_TMP WHERE Id = @id", 0);
+                head.Rows.Add(head.NewRow());
+                head.Rows[0]["MomsKode"] = code; head.Rows[0]["MomsPct"] = 25m;
+                foreach (var (amount, lineVat) in new[] { (800m, 200m), (200m, 0m) })
+                {
+                    DataRow line = lines.NewRow();
+                    line["Ialt"] = amount; line["Moms"] = lineVat;
+                    lines.Rows.Add(line);
+                }
+                Landaro.Functions.PurchaseFunctions.CalcTotals(head, lines, 0, 0, 0, false, out decimal sub, out decimal liable, out decimal moms, out decimal discount, out decimal total, 10m);
+                Assert.Equal(new[] { 1000m, 700m, vat, 100m, 900m + vat }, new[] { sub, liable, moms, discount, total });
+                Landaro.Functions.purchase_tools.CalcTotals(head, lines, 0, 0, 0, false, out sub, out liable, out moms, out discount, out total, 10m);
+                Assert.Equal(new[] { 1000m, 700m, vat, 100m, 900m + vat }, new[] { sub, liable, moms, discount, total });
             }
         }
 

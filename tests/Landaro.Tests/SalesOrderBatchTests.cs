@@ -102,6 +102,26 @@ namespace Landaro.Tests
             }
         }
 
+        [Fact]
+        public void Batch_dialog_loads_when_the_lock_left_on_the_item_is_the_users_own()
+        {
+            DatabaseTests.Exec("INSERT INTO inven_serie_no_closed (Company, item_no, closed, closed_date, closed_by_user) VALUES (1, @i, 1, GETDATE(), 'admin')",
+                new SqlParameter("@i", Item));
+            var dialog = new batch_serie_no_choose_form(MainModuls.Salg, Item, "Batchvare", 2m, 0, 0, 0, "", "",
+                LagerBatch_SerieNrkoder.Salg, LagerBatch_SerieNrkoder.Ingen);
+            try
+            {
+                typeof(batch_serie_no_choose_form).GetMethod("get_data", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+
+                Assert.False(dialog._closed_by_another_user);
+                Assert.Equal(new[] { "B-100" }, dialog.grid_batch_no_choose_from.Rows.Select(r => Convert.ToString(r.Cells["batch_no"].Value)).ToArray());
+            }
+            finally
+            {
+                dialog.Dispose();
+            }
+        }
+
         private static UltraButton Button(Form form, string name) =>
             (UltraButton)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
     }

@@ -63,6 +63,31 @@ namespace Landaro.Tests
             }
         }
 
+        // "Afdelinger": the last department active, another user removes it, Opdater: the list reloads on the row left.
+        [Fact]
+        public void Departments_refresh_after_the_active_last_row_was_removed_elsewhere_selects_the_row_left()
+        {
+            MainFormHost.Main.ToString();
+            const string clean = "DELETE FROM Departments WHERE name IN ('SJ-A1', 'SJ-A2')";
+            Exec(clean);
+            Exec("INSERT INTO Departments (Company, name) VALUES (1, 'SJ-A1'), (1, 'SJ-A2')");
+            try
+            {
+                using (var form = MainFormHost.Open<Form>("Settings", "Afdelinger", "", 1))
+                {
+                    var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "grid_departments");
+                    grid.Rows[grid.Rows.Count - 1].Activate();
+                    Exec("DELETE FROM Departments WHERE name = 'SJ-A2'");
+                    Tool(form, "refresh");
+                    Assert.Equal("SJ-A1", Convert.ToString(grid.ActiveRow.Cells["name"].Value));
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
+
         // "Kreditor Grupper": the seeded group 1 double-clicked in the list (its card opens), Ret, its name changed and Gem:
         // the group's own number is no duplicate, and the new name is stored.
         [Fact]
