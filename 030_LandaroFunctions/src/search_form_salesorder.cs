@@ -195,46 +195,7 @@ namespace Landaro.Functions
                 // touch _dtValgFra. The alternative-list toggle copies from its source again for
                 // the same reason.
                 dt_grid = _dtValgFra.Copy();
-                dt_grid.TableName = "SearchList";
-
-                // This column exists only in the working copy and is what the text filter reads.
-                // Its name must not clash with a column in the source table, or Add throws.
-                dt_grid.Columns.Add("SearchField", typeof(string));
-
-                // Builds one searchable string per row from the fields whose name is set, that
-                // exist in the table and whose _search flag is on, in field order 1 to 10. The
-                // values are joined with no separator, so a term is matched against the combined
-                // text. A DBNull value adds nothing, because Convert.ToString returns an empty
-                // string for it.
-                foreach (DataRow dr in dt_grid.Rows)
-                {
-                    string _searchField = "";
-                    if (!String.IsNullOrEmpty(_field1_name) && dt_grid.Columns.Contains(_field1_name) && _field1_search)
-                        _searchField += Convert.ToString(dr[_field1_name]);
-                    if (!String.IsNullOrEmpty(_field2_name) && dt_grid.Columns.Contains(_field2_name) && _field2_search)
-                        _searchField += Convert.ToString(dr[_field2_name]);
-                    if (!String.IsNullOrEmpty(_field3_name) && dt_grid.Columns.Contains(_field3_name) && _field3_search)
-                        _searchField += Convert.ToString(dr[_field3_name]);
-                    if (!String.IsNullOrEmpty(_field4_name) && dt_grid.Columns.Contains(_field4_name) && _field4_search)
-                        _searchField += Convert.ToString(dr[_field4_name]);
-                    if (!String.IsNullOrEmpty(_field5_name) && dt_grid.Columns.Contains(_field5_name) && _field5_search)
-                        _searchField += Convert.ToString(dr[_field5_name]);
-                    if (!String.IsNullOrEmpty(_field6_name) && dt_grid.Columns.Contains(_field6_name) && _field6_search)
-                        _searchField += Convert.ToString(dr[_field6_name]);
-                    if (!String.IsNullOrEmpty(_field7_name) && dt_grid.Columns.Contains(_field7_name) && _field7_search)
-                        _searchField += Convert.ToString(dr[_field7_name]);
-                    if (!String.IsNullOrEmpty(_field8_name) && dt_grid.Columns.Contains(_field8_name) && _field8_search)
-                        _searchField += Convert.ToString(dr[_field8_name]);
-                    if (!String.IsNullOrEmpty(_field9_name) && dt_grid.Columns.Contains(_field9_name) && _field9_search)
-                        _searchField += Convert.ToString(dr[_field9_name]);
-                    if (!String.IsNullOrEmpty(_field10_name) && dt_grid.Columns.Contains(_field10_name) && _field10_search)
-                        _searchField += Convert.ToString(dr[_field10_name]);
-
-
-                    dr["SearchField"] = _searchField;
-                  
-                }
-
+                prepare_search_list(dt_grid);
 
                 load_data_to_grid(dt_grid);
                 
@@ -1318,7 +1279,14 @@ namespace Landaro.Functions
             private void prepare_search_list(DataTable dt)
             {
                 dt.TableName = "SearchList";
+                // This column exists only in the working copy and is what the text filter reads.
+                // Its name must not clash with a column in the source table, or Add throws.
                 dt.Columns.Add("SearchField", typeof(string));
+                // Builds one searchable string per row from the fields whose name is set, that
+                // exist in the table and whose _search flag is on, in field order 1 to 10. The
+                // values are joined with no separator, so a term is matched against the combined
+                // text. A DBNull value adds nothing, because Convert.ToString returns an empty
+                // string for it.
                 string[] _names = { _field1_name, _field2_name, _field3_name, _field4_name, _field5_name, _field6_name, _field7_name, _field8_name, _field9_name, _field10_name };
                 bool[] _search = { _field1_search, _field2_search, _field3_search, _field4_search, _field5_search, _field6_search, _field7_search, _field8_search, _field9_search, _field10_search };
                 foreach (DataRow dr in dt.Rows)
