@@ -340,7 +340,7 @@ namespace Landaro.CRM
                                         gridHandlinger.DataSource = null;
 
                                         // Id must be a whole number by now; a row still without Id
-                                        // fails here, and the empty catch below hides it, leaving
+                                        // fails here, and the catch below logs it, leaving
                                         // the actions grid unbound.
                                         _dtActions = Landaro.DAL.db_CRM_func.get_CRM_actions(int.Parse(gridSales.ActiveRow.Cells["Id"].Value.ToString()), c.da);
                                         gbHandlinger.Text = "Handlinger på denne aktivitet " + gridSales.ActiveRow.Cells["Firma"].Value.ToString();
@@ -357,7 +357,10 @@ namespace Landaro.CRM
                                         gridHandlinger.SetDataBinding(_bsActions, "");
                                     }
                                 }
-                                catch { }
+                                catch (System.Exception fe)
+                                {
+                                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CRMActivitys.cs ultraToolbarsManager1_ToolClick (#save actions)", fe, "");
+                                }
 
                                 gridSales.Enabled = true;
                                 tcSales.Tabs[0].Enabled = true;
@@ -382,9 +385,9 @@ namespace Landaro.CRM
                                 break;
 
                             case "cancel":
-                                // The table name given here differs from the "CRMActivitys" name
+                                // The table name given here matches the "CRMActivitys" name
                                 // used on save.
-                                ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bsCRMActivitys, _dsCRMActivitys, "CRMActivityType", 1, true, "Id");
+                                ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bsCRMActivitys, _dsCRMActivitys, "CRMActivitys", 1, true, "Id");
 
                                 try
                                 {
