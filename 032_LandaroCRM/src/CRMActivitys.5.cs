@@ -178,7 +178,7 @@ namespace Landaro.CRM {
 					if (addresse_id > 0) {
                         // The contact type comes from the active sales row, not from the action
                         // row being activated.
-                        if (gridSales.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
+                        if (gridSales.ActiveRow != null && gridSales.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
                         {
                             crm_contact_id = 0;
                             if (gridSales.ActiveRow.Cells["CrmContactsId"].Value != null)
@@ -202,7 +202,7 @@ namespace Landaro.CRM {
                                                 is_debitor = true;
                                         // The creditor check runs only when no debtor number was
                                         // found.
-                                        if (!is_debitor)
+                                        if (!is_debitor && dtbl.Rows.Count == 1)
                                             if (dtbl.Rows[0]["CreditorNo"].ToString() != "")
                                             {
                                                 is_kreditor = true;
