@@ -168,8 +168,8 @@ namespace Landaro.CRM
         /// <summary>
         /// Saves or removes the keyword link for the active contact as soon as a box is ticked. It
         /// acts only while OkSelected is 0. The list index is used as a row index into
-        /// _dtCRMKeywords, so the list must hold the keywords in that table's order. Any exception
-        /// is swallowed and the box keeps its new state.
+        /// _dtCRMKeywords, so the list must hold the keywords in that table's order. On any exception
+        /// the box returns to its previous state.
         /// </summary>
         private void lbcMemberGroups_ItemCheck(object sender, ItemCheckEventArgs e)
         {
@@ -177,8 +177,8 @@ namespace Landaro.CRM
             {
                 if (OkSelected == 0)
                 {
-                    string KeywordID = _dtCRMKeywords.Rows[lbcMemberGroups.SelectedIndex]["Id"].ToString();
-                    string CRMKWord = _dtCRMKeywords.Rows[lbcMemberGroups.SelectedIndex]["CrmKeyWord"].ToString();
+                    string KeywordID = _dtCRMKeywords.Rows[e.Index]["Id"].ToString();
+                    string CRMKWord = _dtCRMKeywords.Rows[e.Index]["CrmKeyWord"].ToString();
                     string CRMContactsID = gridCrm.ActiveRow.Cells["Id"].Value.ToString();
 
                     if (e.NewValue == CheckState.Checked)
@@ -229,6 +229,7 @@ namespace Landaro.CRM
             }
             catch
             {
+                e.NewValue = e.CurrentValue;
             }
         }
 
@@ -300,7 +301,7 @@ namespace Landaro.CRM
                     e.Row.Cells["CrmType"].Appearance.BackColor = System.Drawing.Color.DarkGreen;
                     e.Row.Cells["CrmType"].Appearance.ForeColor = System.Drawing.Color.White;
                 }
-                else if (Type == "M")
+                else if (Type == "E" && e.Row.Cells["MemberNo"].Value.ToString() != "")
                 {
                     e.Row.Cells["CrmType"].Appearance.BackColor = System.Drawing.Color.DarkBlue;
                     e.Row.Cells["CrmType"].Appearance.ForeColor = System.Drawing.Color.White;
