@@ -239,6 +239,7 @@ namespace Landaro.CRM
                   MessageBoxLandaroUtil.Show( "Fejl i email", msgTo, MessageBoxButtons.OK, MessageBoxIcon.Hand );
                 }
               }
+              else MessageBoxLandaroUtil.Show( "Fejl i email", msgTo, MessageBoxButtons.OK, MessageBoxIcon.Hand );
             }
             else if ( blocked )
             {
@@ -541,9 +542,8 @@ namespace Landaro.CRM
     {
       if ( gridCrm.ActiveRow != null )
       {
-        // Row index 0 is skipped, so selecting it leaves the invoice button and tab in the state
-        // set by the previous row.
-        if ( gridCrm.ActiveRow.Index > 0 )
+        // Every row, including index 0, sets the invoice button and tab from its own values.
+        if ( gridCrm.ActiveRow.Index >= 0 )
         {
           bu_create_invoice.Enabled = false;
 
