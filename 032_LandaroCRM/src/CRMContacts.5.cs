@@ -34,7 +34,11 @@ namespace Landaro.CRM
                     if (tcCrmContacts.SelectedTab.Index == 2)
                     {
                         // Only contact types "D" and "E" load anything. For any other type the
-                        // grids keep their previous content.
+                        // grids are left empty.
+                        if (grid_workorders.DataSource is DataTable) ((DataTable)grid_workorders.DataSource).Rows.Clear();
+                        if (grid_invoice.DataSource is DataTable) ((DataTable)grid_invoice.DataSource).Rows.Clear();
+                        if (grid_service.DataSource is DataTable) ((DataTable)grid_service.DataSource).Rows.Clear();
+                        if (grid_abb.DataSource is DataTable) ((DataTable)grid_abb.DataSource).Rows.Clear();
                         if (gridCrm.ActiveRow.Cells["CrmType"].Value.ToString() == "D")
                         {
                             using (Landaro.DAL.db_conn db_conn = new Landaro.DAL.db_conn())
@@ -46,8 +50,7 @@ namespace Landaro.CRM
                                 if (gridCrm.ActiveRow.Cells["id"].Value != null)
                                     int.TryParse(gridCrm.ActiveRow.Cells["id"].Value.ToString(), out crmId);
 
-                                // With an empty number the grids are not rebound, so they keep
-                                // whatever the previously selected contact showed.
+                                // With an empty number the grids are not rebound and stay empty.
                                 if (debtorNo != "")
                                 {
                                     DataTable t_OPGHVD_TMP = new DataTable();
