@@ -170,11 +170,13 @@ namespace Landaro.CRM
             }
             catch (Exception ex)
             {
-                // Assumes GetData got far enough to create the wait form; if the failure came
-                // before that, _runWaitForm is still null and this handler throws.
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                // The wait form is only closed if GetData got far enough to create it.
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
 
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 this.Close();
