@@ -428,11 +428,15 @@ namespace Landaro.CRM
             }
             catch (Exception ex)
             {
-                // The wait form shown by GetData is closed here when loading fails, before the
-                // message and the form is closed.
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                // The wait form shown by GetData is closed here when loading fails and it is still
+                // open, before the message and the form is closed.
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 Close();
             }
@@ -489,6 +493,7 @@ namespace Landaro.CRM
                 //activate the selected row
                 if (gridCRMKeyWords.Rows.Count > 0)
                 {
+                    _RowPos = Math.Min(_RowPos, gridCRMKeyWords.Rows.Count - 1);
                     gridCRMKeyWords.Rows[_RowPos].Activate();
                     gridCRMKeyWords.Rows[_RowPos].Selected = true;
                     try
@@ -522,6 +527,7 @@ namespace Landaro.CRM
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
         }
 
@@ -549,7 +555,7 @@ namespace Landaro.CRM
             switch (e.Tool.Key.ToLower())
             {
                 // A new row gets the active company, an empty keyword and both flags set to true,
-                // then is appended as the last grid row and made current.
+                // then is appended to the table and its grid row is made current.
                 case "add":
                     //add new record...
                     DataRow newRow = _dsCRMKeyWords.Tables["CRMKeywords"].NewRow();
@@ -560,10 +566,16 @@ namespace Landaro.CRM
 
                     _dsCRMKeyWords.Tables["CRMKeywords"].Rows.Add(newRow);
 
-                    // The new row is the last one because it was just added to the end of the
-                    // table; activating it moves the binding source to it, so the editors show it.
-                    gridCRMKeyWords.Rows[gridCRMKeyWords.Rows.Count - 1].Activate();
-                    gridCRMKeyWords.Rows[gridCRMKeyWords.Rows.Count - 1].Selected = true;
+                    // The grid row bound to the new data row is looked up, since sorting can put
+                    // it anywhere; activating it moves the binding source to it, so the editors show it.
+                    UltraGridRow _newGridRow = gridCRMKeyWords.Rows[gridCRMKeyWords.Rows.Count - 1];
+                    foreach (UltraGridRow _gridRow in gridCRMKeyWords.Rows)
+                    {
+                        if (_gridRow.ListObject is DataRowView && ((DataRowView)_gridRow.ListObject).Row == newRow)
+                            _newGridRow = _gridRow;
+                    }
+                    _newGridRow.Activate();
+                    _newGridRow.Selected = true;
 
                     gridCRMKeyWords.Refresh();
                     
@@ -729,9 +741,9 @@ namespace Landaro.CRM
                                 DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CRMKeyWords.cs ultraToolbarsManager1_ToolClick (#refresh)", ex, "");
                         }
                         // The grid is reloaded at the row that was active before the refresh;
-                        // GetData activates that index in the new rows, so it must stay in range
-                        // of the reloaded table.
-                        GetData(gridCRMKeyWords.ActiveRow.Index);
+                        // GetData activates that index in the new rows, kept in range of the
+                        // reloaded table.
+                        GetData(Math.Max(_row, 0));
 
                         // Rebinding in GetData drops the sort, so the sorted columns copied into
                         // the temporary layout before the reload are added back here with the same
@@ -747,7 +759,7 @@ namespace Landaro.CRM
                             // The saved index is re-activated only when a sort was restored,
                             // because the sorted order can put a different row at the index
                             // GetData activated.
-                            if (_row > -1)
+                            if (_row > -1 && _row < gridCRMKeyWords.Rows.Count)
                             {
                                 gridCRMKeyWords.Rows[_row].Activate();
                                 gridCRMKeyWords.Rows[_row].Selected = true;
@@ -758,6 +770,12 @@ namespace Landaro.CRM
                     }
                     catch (Exception ex)
                     {
+                        if (_runWaitForm != null)
+                        {
+                            _runWaitForm.CloseWaitForm(1000);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         MessageBox.Show("Fejl i load: " + ex.Message);
                     }
                     break;
