@@ -71,9 +71,13 @@ namespace Landaro.CRM
             }
             catch (Exception ex)
             {
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
                 MessageBox.Show("Fejl i load: " + ex.Message);
                 this.Close();
             }
@@ -157,6 +161,7 @@ namespace Landaro.CRM
                 _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
         }
 
@@ -338,7 +343,7 @@ namespace Landaro.CRM
                     try
                     {
                         ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = true;
-                        ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true;
+                        ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = _bsCRM_job_title.Count > 0;
                         ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
                         ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
                         ultraToolbarsManager1.Tools["refresh"].SharedProps.Enabled = true;
@@ -412,6 +417,12 @@ namespace Landaro.CRM
                     }
                     catch(Exception ex)
                     {
+                        if (_runWaitForm != null)
+                        {
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         MessageBox.Show("Fejl i load: " + ex.Message);                        
                     }
                     break;
