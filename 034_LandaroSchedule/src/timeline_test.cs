@@ -759,8 +759,8 @@ namespace Landaro.Schedule
         private void Form1_Load( object sender, System.EventArgs e )
         {
             // Load up the data...
-            InitializeSampleControls();
             load_data();
+            InitializeSampleControls();
         }
 
         #endregion Initialization
@@ -892,12 +892,13 @@ namespace Landaro.Schedule
                     Color backColor;
                     // An empty colour makes update_random_color store a colour for this employee,
                     // and that returned value is used here.
-                    if (string.IsNullOrEmpty(dt_employee_color.Rows[0]["color"].ToString()))
+                    if (dt_employee_color.Rows.Count > 0 && string.IsNullOrEmpty(dt_employee_color.Rows[0]["color"].ToString()))
                         backColor = Color.FromArgb(db_employees_func.update_random_color(owner_key, conn.da, conn.cn));
                     else
                     {
                         int color_int = 0;
-                        int.TryParse(dt_employee_color.Rows[0]["color"].ToString(), out color_int);
+                        if (dt_employee_color.Rows.Count > 0)
+                            int.TryParse(dt_employee_color.Rows[0]["color"].ToString(), out color_int);
                         // Color.FromArgb(int) reads the stored integer as 32-bit ARGB, so its top
                         // byte is the alpha. A value that fails to parse leaves 0.
                         backColor = Color.FromArgb(color_int);
@@ -1019,7 +1020,8 @@ namespace Landaro.Schedule
                         int color_int = 0;
                         // An unparsable colour gives 0, the same value Calendar_data falls back
                         // to.
-                        int.TryParse(dt_employee_color.Rows[0]["color"].ToString(), out color_int);
+                        if (dt_employee_color.Rows.Count > 0)
+                            int.TryParse(dt_employee_color.Rows[0]["color"].ToString(), out color_int);
 
                         backColor_owner = Color.FromArgb(color_int);
 
@@ -1148,7 +1150,7 @@ namespace Landaro.Schedule
         {
             // When the ActiveOwner changes, select the owner in the combo
             //
-            this.cb_owners.SelectedItem = e.NewActiveOwner.Key;
+            this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
         }
 
         private void cmbOwners_SelectedValueChanged(object sender, EventArgs e)
