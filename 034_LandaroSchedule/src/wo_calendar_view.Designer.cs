@@ -28,15 +28,16 @@ namespace Landaro.Schedule
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             Infragistics.Win.UltraWinSchedule.TimeInterval timeInterval1 = new Infragistics.Win.UltraWinSchedule.TimeInterval();
             Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(wo_calendar_view));
             this.clean_landaro_form_Fill_Panel = new Infragistics.Win.Misc.UltraPanel();
             this.pnl_main = new Infragistics.Win.Misc.UltraPanel();
             this.week_view_work_order = new Infragistics.Win.UltraWinSchedule.UltraWeekView();
-            this.calendar_info_work_order = new Infragistics.Win.UltraWinSchedule.UltraCalendarInfo();
-            this.calendar_look_work_order = new Infragistics.Win.UltraWinSchedule.UltraCalendarLook();
-            this.contex_menu_edit_appointment = new System.Windows.Forms.ContextMenuStrip();
+            this.calendar_info_work_order = new Infragistics.Win.UltraWinSchedule.UltraCalendarInfo(this.components);
+            this.calendar_look_work_order = new Infragistics.Win.UltraWinSchedule.UltraCalendarLook(this.components);
+            this.contex_menu_edit_appointment = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.btn_edit_appointment = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.btn_add_appointment = new System.Windows.Forms.ToolStripMenuItem();
@@ -55,7 +56,7 @@ namespace Landaro.Schedule
             this.gb_calendar = new System.Windows.Forms.GroupBox();
             this.month_view_multi = new Infragistics.Win.UltraWinSchedule.UltraMonthViewMulti();
             this.this_form_Toolbars_Dock_Area_Top = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
-            this.Ribbon_menu = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager();
+            this.Ribbon_menu = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
             this.this_form_Toolbars_Dock_Area_Bottom = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this.this_form_Toolbars_Dock_Area_Left = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
             this.this_form_Toolbars_Dock_Area_Right = new Infragistics.Win.UltraWinToolbars.UltraToolbarsDockArea();
