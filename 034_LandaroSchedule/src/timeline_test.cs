@@ -1432,6 +1432,7 @@ namespace Landaro.Schedule
 
             using (Landaro.DAL.db_conn conn = new db_conn())
             {
+                bool reload = false;
                 // An empty selection shows a message instead of deleting anything.
                 if (curAppt.Count != 0)
                 {
@@ -1454,9 +1455,9 @@ namespace Landaro.Schedule
                             {
                                 db_work_order_func.delete_employee_work_hours_by_id(tag_int, conn.da, conn.cn);
 
-                                // Everything is reloaded from the database, so the deleted work
-                                // hour disappears from all views.
-                                load_data();
+                                // Everything is reloaded from the database after the loop, so the
+                                // deleted work hour disappears from all views.
+                                reload = true;
                             }
                         }
 
@@ -1465,6 +1466,8 @@ namespace Landaro.Schedule
                 else
                     MessageBox.Show("Der er ikke valgt nogen arbejdstid", "Slet arbejdstid",
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (reload)
+                    load_data();
             }
         }
     }

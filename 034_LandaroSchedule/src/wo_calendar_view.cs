@@ -211,9 +211,12 @@ namespace Landaro.Schedule
 
                     Color TaskColor = Color.White;
                     // Only the background colour is fixed by the employee; the text colour is
-                    // derived from it so entries stay readable. The "color" column is read from
-                    // row 0 even when the employee lookup returned no rows.
-                    Color ForeColor = get_employee_font_colors(ref TaskColor, dt_employees.Rows[0]["color"].ToString(), employee_id, conn);
+                    // derived from it so entries stay readable. An employee that was not found
+                    // gives an empty colour code.
+                    string employee_color_code = "";
+                    if (dt_employees.Rows.Count > 0)
+                        employee_color_code = dt_employees.Rows[0]["color"].ToString();
+                    Color ForeColor = get_employee_font_colors(ref TaskColor, employee_color_code, employee_id, conn);
 
                     string Subject = dr["subject"].ToString();
                     string Description = dr["description"].ToString();
@@ -466,6 +469,8 @@ namespace Landaro.Schedule
             // before their headers are coloured.
             this.Calendar_data();
             this.SetDataBindings();
+            this.cb_owners.DataSource = this.tbl_owners;
+            this.cb_owners.SelectedIndex = -1;
 
             this.owner_apperance();
 
@@ -554,9 +559,9 @@ namespace Landaro.Schedule
 
         private void ultraTimelineView1_ActiveOwnerChanged(object sender, ActiveOwnerChangedEventArgs e)
         {
-            // Assigns the owner key as SelectedItem even though the combo's items are bound
-            // DataRowViews.
-            this.cb_owners.SelectedItem = e.NewActiveOwner.Key;
+            // Assigns the owner key as SelectedValue, which the combo matches against its "Key"
+            // value member.
+            this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
         }
 
         #endregion
@@ -868,9 +873,8 @@ namespace Landaro.Schedule
             Point pt = new Point();
             Day calendar_day;
 
-            // If no view is visible (for example the timeline), the date stays at DateTime's
-            // default value.
-            DateTime work_hour_date = new DateTime();
+            // If no view is visible (for example the timeline), the date stays at today.
+            DateTime work_hour_date = System.DateTime.Now.Date;
 
             if (day_view_work_order.Visible)
             {
@@ -1033,6 +1037,7 @@ namespace Landaro.Schedule
 
             using (var conn = new db_conn())
             {
+                bool reload = false;
                 if (sel_app.Count != 0)
                 {
                     foreach (Appointment ap in sel_app)
@@ -1078,9 +1083,9 @@ namespace Landaro.Schedule
                                     int r = ToolLib.DbFunctionsAll.DoDelete(dt_owner, 0, "Id");
                                 }
 
-                                // load_data runs inside the loop over the selection, which
+                                // load_data runs after the loop over the selection, since it
                                 // rebuilds the collection being enumerated.
-                                load_data();
+                                reload = true;
                             }
 
 
@@ -1095,6 +1100,8 @@ namespace Landaro.Schedule
                 {
                     MessageBox.Show("Der er ikke valgt nogen arbejdstid", "Slet arbejdstid", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
+                if (reload)
+                    load_data();
             }
 
         }
