@@ -226,12 +226,9 @@ namespace Landaro.Parameters
                     if (!string.IsNullOrEmpty(xml))
                     {
 
-                        // Parse sits outside the try, so invalid XML throws instead of falling
-                        // back to defaults.
-                        XElement xElementSettings = XElement.Parse(xml);
-
                         try
                         {
+                            XElement xElementSettings = XElement.Parse(xml);
                             // Reads the "Translate" element directly under the root; save_settings
                             // writes the same name.
                             var LoadSettingsVar = from item_general in xElementSettings.Elements("Translate")
@@ -258,11 +255,12 @@ namespace Landaro.Parameters
                                 _LabelFormat = LoadSettingsVar.FirstOrDefault().LabelFormat;
 
                                 bool.TryParse(LoadSettingsVar.FirstOrDefault().Print, out _Print);
-                                // An empty PrintAt keeps the previous list instead of clearing it,
-                                // so entries from an earlier load can remain. Example: "a|b"
+                                // An empty PrintAt clears the list. Example: "a|b"
                                 // becomes ["a", "b"].
                                 if (LoadSettingsVar.FirstOrDefault().PrintAt != "")
-                                    _PrintAt = LoadSettingsVar.FirstOrDefault().PrintAt.Split('|').ToList(); ;
+                                    _PrintAt = LoadSettingsVar.FirstOrDefault().PrintAt.Split('|').ToList(); 
+                                else
+                                    _PrintAt = new List<string>();
 
                                 bool.TryParse(LoadSettingsVar.FirstOrDefault().AutomaticSelectServicePoint, out _AutomaticSelectServicePoint);
 
@@ -282,6 +280,8 @@ namespace Landaro.Parameters
                                 _CarrierCode = LoadSettingsVar.FirstOrDefault().CarrierCode;
                                 _ProductCode = LoadSettingsVar.FirstOrDefault().ProductCode;
                             }
+                            else
+                                set_defaults();
                         }
                         catch
                         {
@@ -352,10 +352,13 @@ namespace Landaro.Parameters
                                                 );
 
 
-            // Unlike loading, the token is rebuilt even when user or key is empty. Example: both
-            // empty give the Base64 of ":" which is "Og==".
-            byte[] data = Encoding.UTF8.GetBytes(_User + ":" + _Key);
-            _Token = Convert.ToBase64String(data);
+            // As in loading, the token is left empty when user or key is empty.
+            _Token = "";
+            if (!string.IsNullOrEmpty(_User) && !string.IsNullOrEmpty(_Key))
+            {
+                byte[] data = Encoding.UTF8.GetBytes(_User + ":" + _Key);
+                _Token = Convert.ToBase64String(data);
+            }
 
 
 
