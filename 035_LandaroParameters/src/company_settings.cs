@@ -253,9 +253,8 @@ namespace Landaro.Parameters
         /// <summary>
         /// Loads this company's settings from its FIRMINFO record into the static fields. The
         /// record is looked up by Utilities.GlobalVar.ActiveId, while the company argument only
-        /// sets _company. Any exception, including malformed XML thrown by the inner overload, is
-        /// logged here and not rethrown, so callers then see whatever values the fields held
-        /// before.
+        /// sets _company. Any exception is logged here and not rethrown, so callers then see
+        /// whatever values the fields held before.
         /// </summary>
         public static void set_settings(int company)
         {
@@ -297,13 +296,9 @@ namespace Landaro.Parameters
             _company = company;
             if (!string.IsNullOrEmpty(xml_str))
             {
-                // The parse sits outside the try below, so malformed XML throws to the caller
-                // instead of falling back to defaults. Only the parameterless-string overload's
-                // caller catches it.
-                var xmlData = System.Xml.Linq.XElement.Parse(xml_str);
-
                 try
                 {
+                    var xmlData = System.Xml.Linq.XElement.Parse(xml_str);
 
 
                     // Only the first "settings" child is read; any further ones are ignored. A

@@ -200,12 +200,9 @@ namespace Landaro.Parameters
                     string ini = parm.ParmIniFile;
                     if (!string.IsNullOrEmpty(ini))
                     {
-                        // Parsing sits outside the try block. Malformed XML throws to the caller
-                        // instead of falling back to set_defaults, and the fields keep their
-                        // previous values.
-                        var elements = XElement.Parse(ini);
                         try
                         {
+                            var elements = XElement.Parse(ini);
                             // Expects the layout
                             // <root><settings><general>…</general></settings></root> as written by
                             // save_settings; the root name itself is not checked. If there is no
@@ -487,11 +484,9 @@ namespace Landaro.Parameters
                 string ini = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!string.IsNullOrEmpty(ini))
                 {
-                    // As in set_settings, malformed XML throws here outside the try and leaves the
-                    // previous values in place.
-                    var elements = XElement.Parse(ini);
                     try
                     {
+                        var elements = XElement.Parse(ini);
                         // Same element names and fallback strings as set_settings. Both readers
                         // and save_settings must be changed together when a setting is added or
                         // renamed.

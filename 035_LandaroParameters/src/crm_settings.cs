@@ -68,11 +68,11 @@ namespace Landaro.Parameters
                     var settings_txt = item.ParmIniFile;
                     if (!string.IsNullOrEmpty(settings_txt))
                     {
-                        // XElement.Parse sits outside the try, so malformed XML throws to the
-                        // caller instead of falling back to defaults.
-                        XElement xelo = XElement.Parse(settings_txt);
+                        // XElement.Parse sits inside the try, so malformed XML falls back to
+                        // defaults.
                         try
                         {
+                            XElement xelo = XElement.Parse(settings_txt);
                             var item_2 = xelo.Elements("settings").Elements("general").Select(item_general => new
                             {
                                 //int
@@ -82,9 +82,8 @@ namespace Landaro.Parameters
 
                             if (item_2 != null)
                             {
-                                // If the text is not an integer, TryParse writes 0 into
-                                // _seconds_reminder_show rather than keeping 5.
-                                int.TryParse(item_2.seconds_reminder_show, out _seconds_reminder_show);
+                                // If the text is not an integer, the defaults are applied.
+                                if (!int.TryParse(item_2.seconds_reminder_show, out _seconds_reminder_show)) set_defaults();
                             }
                         }
                         catch
@@ -133,9 +132,9 @@ namespace Landaro.Parameters
                 var settings_txt = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!string.IsNullOrEmpty(settings_txt))
                 {
-                    XElement xelo = XElement.Parse(settings_txt);
                     try
                     {
+                        XElement xelo = XElement.Parse(settings_txt);
                         var item = xelo.Elements("settings").Elements("general").Select(item_general => new
                         {
                             //int
@@ -146,7 +145,7 @@ namespace Landaro.Parameters
 
                         if (item != null)
                         {
-                            int.TryParse(item.seconds_reminder_show, out _seconds_reminder_show);
+                            if (!int.TryParse(item.seconds_reminder_show, out _seconds_reminder_show)) set_defaults();
                         }
                     }
                     catch

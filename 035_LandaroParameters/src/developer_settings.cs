@@ -266,11 +266,9 @@ namespace Landaro.Parameters
             _company = company;
             if (!string.IsNullOrEmpty(xml_str))
             {
-                // Parse runs outside the try, so malformed XML throws to the caller instead of
-                // resetting to defaults.
-                XElement xelo = XElement.Parse(xml_str);
                 try
                 {
+                    XElement xelo = XElement.Parse(xml_str);
                     // Only the first dev_settings child of the root is read; any further ones are
                     // ignored.
                     var item = xelo.Elements("dev_settings").Select(item_single => new

@@ -34,9 +34,9 @@ namespace Landaro.Parameters
                     var str = dt_result.Rows[0]["settings"].ToString();
                     if (!string.IsNullOrEmpty(str))
                     {
-                        XElement x_el = XElement.Parse(str);
                         try
                         {
+                            XElement x_el = XElement.Parse(str);
                             // A missing all_departments element counts as "true". When there is no
                             // departments element, departments becomes null.
                             var settings = (from item_settings in x_el.Elements("settings")
@@ -175,9 +175,9 @@ namespace Landaro.Parameters
 
                 if (!string.IsNullOrEmpty(xml_str))
                 {
-                    XElement x_el = XElement.Parse(xml_str);
                     try
                     {
+                        XElement x_el = XElement.Parse(xml_str);
                         // A missing all_departments element counts as "true". A missing
                         // departments element makes the loop below throw, which resets everything
                         // to the defaults.

@@ -109,10 +109,9 @@ namespace Landaro.Parameters
                     // A row that exists but has an empty XML is treated like a missing row.
                     if (!String.IsNullOrEmpty(parmIniFile))
                     {
-                        XElement _xml = XElement.Parse(parmIniFile);
-
                         try
                         {
+                            XElement _xml = XElement.Parse(parmIniFile);
                             // Elements are read as children of the root, whatever the root's name,
                             // so this matches the "_Xml"-suffixed root that save_settings writes.
                             // The element names must stay identical to the ones written there.
@@ -286,10 +285,9 @@ namespace Landaro.Parameters
 
                     if (!String.IsNullOrEmpty(xml))
                     {
-                        XElement _xml = XElement.Parse(xml);
-
                         try
                         {
+                            XElement _xml = XElement.Parse(xml);
                             // Element names and defaults must match save_settings and
                             // set_defaults. Only the first general element is used, and any
                             // further ones are ignored.

@@ -78,11 +78,9 @@ namespace Landaro.Parameters
                     string xml_string = dt_settings_this_user_.ParmIniFile;
                     if (!string.IsNullOrEmpty(xml_string))
                     {
-                        // The XML is parsed before the try, so only errors raised while reading
-                        // elements lead to the catch below.
-                        XElement root = XElement.Parse(xml_string);
                         try
                         {
+                            XElement root = XElement.Parse(xml_string);
                             // Only the first settings/general element is read. A missing element
                             // gets the default as text, so it parses to the same value
                             // set_defaults would give.
@@ -204,9 +202,9 @@ namespace Landaro.Parameters
                 string xml_string = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!string.IsNullOrEmpty(xml_string))
                 {
-                    XElement root = XElement.Parse(xml_string);
                     try
                     {
+                        XElement root = XElement.Parse(xml_string);
                         // Same mapping as in set_settings, except that a missing
                         // autofill_EAN_number_serie gives an empty string. That fails TryParse and
                         // still yields 0.
@@ -271,9 +269,9 @@ namespace Landaro.Parameters
                     string xml_string_for_user_id = dt_settings.Rows[1]["ParmIniFile"].ToString();
                     if (!string.IsNullOrEmpty(xml_string_for_user_id))
                     {
-                        XElement root_for_user_id = XElement.Parse(xml_string_for_user_id);
                         try
                         {
+                            XElement root_for_user_id = XElement.Parse(xml_string_for_user_id);
                             // In this override, a flag missing from the second row's XML means
                             // false, not the first-row or default value.
                             var query_general_for_user_id = root_for_user_id.Elements("settings").Elements("general").

@@ -49,10 +49,9 @@ namespace Landaro.Parameters
 
                     if (!string.IsNullOrEmpty(strXml))
                     {
-                        XElement xElement = XElement.Parse(strXml);
-
                         try
                         {
+                            XElement xElement = XElement.Parse(strXml);
                             //general
                             var gen = (from item_general in xElement.Elements("settings").Elements("general")
                                        select new
@@ -125,10 +124,9 @@ namespace Landaro.Parameters
                 //parameter has xml doc
                 if (!string.IsNullOrEmpty(strXml))
                 {
-                    XElement xElement = XElement.Parse(strXml);
-
                     try
                     {
+                        XElement xElement = XElement.Parse(strXml);
                         var gen = (from item_general in xElement.Elements("settings").Elements("general")
                                    select new
                                    {

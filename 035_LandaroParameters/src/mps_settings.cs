@@ -91,12 +91,9 @@ public class mps_settings
                 string init_json = item.ParmIniFile;
                 if (!string.IsNullOrEmpty(init_json))
                 {
-                    // This parse sits outside the try block, so malformed XML throws to the caller
-                    // instead of falling back to defaults.
-                    XElement xgelen = XElement.Parse(init_json);
-
                     try
                     {
+                        XElement xgelen = XElement.Parse(init_json);
 
 
                         // The root element's name is not checked. Only the first settings/general
@@ -221,11 +218,9 @@ public class mps_settings
 
             if (!String.IsNullOrEmpty(init_json))
             {
-                // As in set_settings, a parse failure here throws to the caller rather than
-                // reaching the catch below.
-                XElement xgelen = XElement.Parse(init_json);
                 try
                 {
+                    XElement xgelen = XElement.Parse(init_json);
 
 
                     // Same mapping as in set_settings. Missing elements give the default text, and

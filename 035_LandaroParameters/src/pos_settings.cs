@@ -95,12 +95,9 @@ namespace Landaro.Parameters
                     if (!string.IsNullOrEmpty(xml))
                     {
 
-                        // Parse runs outside the try, so malformed XML throws to the caller
-                        // instead of resetting to defaults.
-                        XElement xElementSettings = XElement.Parse(xml);
-
                         try
                         {
+                            XElement xElementSettings = XElement.Parse(xml);
                             // Reads settings/general below the root element; a missing child
                             // element yields the string "false" rather than null.
                             var LoadSettingsVar = from item_general in xElementSettings.Elements("settings").Elements("general")
@@ -170,12 +167,9 @@ namespace Landaro.Parameters
                 if (!string.IsNullOrEmpty(xml))
                 {
 
-                    // As in set_settings, a parse failure here throws out of the method because it
-                    // sits before the try.
-                    XElement xElementSettings = XElement.Parse(xml);
-
                     try
                     {
+                        XElement xElementSettings = XElement.Parse(xml);
                         var LoadSettingsVar = from item_general in xElementSettings.Elements("settings").Elements("general")
                                               select new
                                               {

@@ -52,11 +52,9 @@ namespace Landaro.Parameters
                     String m_xml_general = dt_settings.Rows[0][db_parameters.c_ParmIniFile].ToString();
                     if (!string.IsNullOrEmpty(m_xml_general))
                     {
-                        // Parsing happens outside the try, so malformed XML throws to the caller
-                        // instead of falling back to the defaults.
-                        XElement xml_doc = XElement.Parse(m_xml_general);
                         try
                         {
+                            XElement xml_doc = XElement.Parse(m_xml_general);
                             // Only the first Translate element is read; any missing TextN child
                             // falls back to its default label on its own, so a partial document
                             // still loads.

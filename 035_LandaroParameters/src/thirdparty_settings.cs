@@ -62,10 +62,9 @@ namespace Landaro.Parameters
                 string settings_xml = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!string.IsNullOrEmpty(settings_xml))
                 {
-                    XElement xmlTree = XElement.Parse(settings_xml);
-
                     try
                     {
+                        XElement xmlTree = XElement.Parse(settings_xml);
                         // Reads only the first <general> element under <settings>. With no such
                         // element, attributes is null and the fields keep whatever values they
                         // already had.
@@ -140,10 +139,9 @@ namespace Landaro.Parameters
                 string settings_xml = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!string.IsNullOrEmpty(settings_xml))
                 {
-                    XElement xmlTree = XElement.Parse(settings_xml);
-
                     try
                     {
+                        XElement xmlTree = XElement.Parse(settings_xml);
                         var attributes = (from item_general in xmlTree.Elements("settings").Elements("general")
 
                                           select

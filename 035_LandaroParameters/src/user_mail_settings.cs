@@ -41,9 +41,9 @@ namespace Landaro.Parameters
 
                 if (!string.IsNullOrEmpty(str))
                 {
-                    XElement x_el = XElement.Parse(str);
                     try
                     {
+                        XElement x_el = XElement.Parse(str);
                         // A missing element takes the same default text that set_defaults uses.
                         // Only the first settings/general node is read, and any later ones are
                         // ignored.
@@ -143,10 +143,9 @@ namespace Landaro.Parameters
 
                 if (!string.IsNullOrEmpty(str))
                 {
-                    XElement x_el = XElement.Parse(str);
-
                     try
                     {
+                        XElement x_el = XElement.Parse(str);
                         var parm_general = (from item_general in x_el.Elements("settings").Elements("general")
                                       select new
                                       {

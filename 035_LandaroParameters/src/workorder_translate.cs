@@ -67,12 +67,9 @@ namespace Landaro.Parameters
                 if (!string.IsNullOrEmpty(xml))
                 {
 
-                    // Parse runs outside the try, so malformed XML reaches the caller instead of
-                    // restoring the default labels.
-                    XElement xElementSettings = XElement.Parse(xml);
-
                     try
                     {
+                        XElement xElementSettings = XElement.Parse(xml);
                         var LoadSettingsVar = from item_general in xElementSettings.Elements("Translate")
                                               select new
                                               {
