@@ -98,9 +98,9 @@ namespace Landaro.Parameters
 
 
             {
-                XElement xmlTree = XElement.Parse(xml_str);
                 try
                 {
+                    XElement xmlTree = XElement.Parse(xml_str);
 
 
 
@@ -111,9 +111,8 @@ namespace Landaro.Parameters
                     var attributes = (from item_settings in xmlTree.Elements("settings")
                                       select new
                                       {
-                                          // These two stay null when their element is absent. The
-                                          // loops below then throw, and the catch resets
-                                          // everything to defaults.
+                                          // These two stay null when their element is absent; the
+                                          // loops below then read an empty list.
                                           xml_accounts = item_settings.Elements("accounts").Any() ? item_settings.Elements("accounts") : null,
                                           xml_explorer_menu = item_settings.Elements("explorer_menu").Any() ? item_settings.Elements("explorer_menu") : null,
                                           AllowDeleteSO = item_settings.Element("AllowDeleteSO") != null ? item_settings.Element("AllowDeleteSO").Value : "true",
@@ -150,7 +149,7 @@ namespace Landaro.Parameters
                     // A fresh list is built and then assigned, so a reader of accounts never sees
                     // a half-filled list.
                     List<int> xml_accounts = new List<int>();
-                    foreach (XElement item in attributes.xml_accounts.Elements("id"))
+                    foreach (XElement item in (attributes.xml_accounts ?? Enumerable.Empty<XElement>()).Elements("id"))
                     {
                         int acc = 0;
                         Int32.TryParse(item.Value.ToString(), out acc);
@@ -163,7 +162,7 @@ namespace Landaro.Parameters
                     _accounts = xml_accounts;
 
                     List<string> xml_explorer_menu = new List<string>();
-                    foreach (XElement item in attributes.xml_explorer_menu.Elements("id"))
+                    foreach (XElement item in (attributes.xml_explorer_menu ?? Enumerable.Empty<XElement>()).Elements("id"))
                     {
                         // Empty <id> entries are skipped. Other text is kept as written, including
                         // duplicates.
@@ -213,6 +212,7 @@ namespace Landaro.Parameters
                 {
 
                     set_defaults();
+                    _user_role = user_role;
                 }
 
             }
@@ -221,6 +221,7 @@ namespace Landaro.Parameters
 
 
                 set_defaults();
+                _user_role = user_role;
             }
         }
         /// <summary>
@@ -230,8 +231,8 @@ namespace Landaro.Parameters
         /// </summary>
         static void set_defaults()
         {
-            // Resetting the role here means a user without a row, or with unreadable settings,
-            // ends up with role 0.
+            // Resetting the role here means a user without a row ends up with role 0; the
+            // settings overload restores the role it was given.
             _user_role = 0;
             // UserTemplate is never read from the XML. It only changes through this reset or
             // through its setter.
