@@ -97,12 +97,9 @@ namespace Landaro.Parameters
 
                     if (!String.IsNullOrEmpty(str_xml))
                     {
-                        // As in get_settings, Parse runs outside the try, so broken XML propagates
-                        // rather than falling back to defaults.
-                        XElement x_all = XElement.Parse(str_xml);
-
                         try
                         {
+                            XElement x_all = XElement.Parse(str_xml);
                             var ret = from settings in x_all.Elements("settings").Elements("general")
                                       select new
                                       {
@@ -141,6 +138,8 @@ namespace Landaro.Parameters
                                 Boolean.TryParse(itemDb.account_groups_on_repports, out ret5);
                                 _account_groups_on_repports = ret5;
                             }
+                            else
+                                set_defaults();
                         }
                         catch
                         {
@@ -189,12 +188,9 @@ namespace Landaro.Parameters
 
                 if (!String.IsNullOrEmpty(str_xml))
                 {
-                    // XElement.Parse sits outside the try, so malformed XML throws to the caller
-                    // instead of resetting to defaults.
-                    XElement x_all = XElement.Parse(str_xml);
-
                     try
                     {
+                        XElement x_all = XElement.Parse(str_xml);
                         // Only the first settings/general element counts; a missing child element
                         // takes the same default as set_defaults.
                         var ret = from settings in x_all.Elements("settings").Elements("general")
@@ -210,8 +206,7 @@ namespace Landaro.Parameters
                                   };
 
                         // If the XML has no settings/general element, itemDb is null and the
-                        // fields keep whatever an earlier load left in them instead of being
-                        // reset.
+                        // fields are reset to defaults.
                         var itemDb = ret.FirstOrDefault();
                         if (itemDb != null)
                         {
@@ -244,6 +239,8 @@ namespace Landaro.Parameters
                             Boolean.TryParse(itemDb.account_groups_on_repports, out ret5);
                             _account_groups_on_repports = ret5;
                         }
+                        else
+                            set_defaults();
                     }
                     catch
                     {
