@@ -5,6 +5,7 @@ using System.Data;
 using Landaro.DAL;
 using Landaro.Utilities;
 using System.Xml.Linq;
+using System.Globalization;
 using ToolLib;
 
 namespace Landaro.Parameters
@@ -198,12 +199,9 @@ namespace Landaro.Parameters
 
                     if (!String.IsNullOrEmpty(parm_prefs))
                     {
-                        // The parse happens before the try block. Only failures while reading the
-                        // parsed elements reach the catch below.
-                        XElement view_settings = XElement.Parse(parm_prefs);
-
                         try
                         {
+                            XElement view_settings = XElement.Parse(parm_prefs);
                             // Reads only the first settings/general element under the root. The
                             // root's own name is not checked. A missing element falls back to the
                             // same default as the field initializer. An element that is present
@@ -441,14 +439,14 @@ namespace Landaro.Parameters
                                 bool.TryParse(items.sales_archive_sales_order, out _sales_archive_sales_order);
                                 bool.TryParse(items.sales_show_vatcode_buy, out _sales_show_vatcode_buy);
                                 bool.TryParse(items.sales_invoice_upd_list, out _sales_invoice_upd_list);
-                                // The dot is replaced with a comma before parsing with the current
+                                // A comma is replaced with a dot before parsing with the invariant
                                 // culture. For example, "70.00" as written by save_settings
-                                // becomes "70,00", which gives 70.00 where the decimal separator
-                                // is a comma. If parsing fails, the field becomes 0.
-                                decimal.TryParse(items.calculated_work_hours_pct.Replace(".", ","), out _calculated_work_hours_pct);
+                                // gives 70.00 whatever the machine's decimal separator is.
+                                // If parsing fails, the field becomes 0.
+                                decimal.TryParse(items.calculated_work_hours_pct.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out _calculated_work_hours_pct);
                                 // Handled like calculated_work_hours_pct. For example, "650.00"
-                                // becomes "650,00" and is then parsed with the current culture.
-                                decimal.TryParse(items.estimated_hour_rate.Replace(".", ","), out _estimated_hour_rate);
+                                // is parsed with the invariant culture and gives 650.00.
+                                decimal.TryParse(items.estimated_hour_rate.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out _estimated_hour_rate);
                                 _BOM_product_price_regulation = items.BOM_product_price_regulation;
                                 bool.TryParse(items.sales_product_lines_auto_complete, out _sales_product_lines_auto_complete);
                                 int.TryParse(items.sales_default_linetype, out _sales_default_linetype);
@@ -549,11 +547,9 @@ namespace Landaro.Parameters
 
                 if (!String.IsNullOrEmpty(parm_prefs))
                 {
-                    // This parse is also outside the try block, as in set_settings.
-                    XElement view_settings = XElement.Parse(parm_prefs);
-
                     try
                     {
+                        XElement view_settings = XElement.Parse(parm_prefs);
                         // Has the same reading rules as set_settings. Only the first
                         // settings/general element is used. Missing elements fall back to the
                         // field-initializer defaults, and empty elements yield "".
@@ -777,10 +773,10 @@ namespace Landaro.Parameters
                             bool.TryParse(items.sales_archive_sales_order, out _sales_archive_sales_order);
                             bool.TryParse(items.sales_show_vatcode_buy, out _sales_show_vatcode_buy);
                             bool.TryParse(items.sales_invoice_upd_list, out _sales_invoice_upd_list);
-                            // The dot is replaced with a comma, then the text is parsed with the
-                            // current culture. For example, "70.00" becomes "70,00".
-                            decimal.TryParse(items.calculated_work_hours_pct.Replace(".", ","), out _calculated_work_hours_pct);
-                            decimal.TryParse(items.estimated_hour_rate.Replace(".", ","), out _estimated_hour_rate);
+                            // A comma is replaced with a dot, then the text is parsed with the
+                            // invariant culture. For example, "70,00" becomes "70.00".
+                            decimal.TryParse(items.calculated_work_hours_pct.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out _calculated_work_hours_pct);
+                            decimal.TryParse(items.estimated_hour_rate.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out _estimated_hour_rate);
                             _BOM_product_price_regulation = items.BOM_product_price_regulation;
                             bool.TryParse(items.sales_product_lines_auto_complete, out _sales_product_lines_auto_complete);
                             int.TryParse(items.sales_default_linetype, out _sales_default_linetype);
@@ -1591,8 +1587,8 @@ namespace Landaro.Parameters
             set { _sales_invoice_upd_list = value; }
         }
         /// <summary>
-        /// Saved with invariant formatting. Loading replaces the dot with a comma before parsing
-        /// with the current culture.
+        /// Saved with invariant formatting. Loading replaces a comma with a dot before parsing
+        /// with the invariant culture.
         /// </summary>
         public static decimal calculated_work_hours_pct
         {
@@ -1601,7 +1597,7 @@ namespace Landaro.Parameters
         }
         
         /// <summary>
-        /// Saved and loaded with the same dot-to-comma rule as calculated_work_hours_pct.
+        /// Saved and loaded with the same rule as calculated_work_hours_pct.
         /// </summary>
         public static decimal estimated_hour_rate
         {
