@@ -13,7 +13,7 @@ namespace Landaro.Parameters
 
         private int _user_id;
         private int _user_role;
-        private static int _UserTemplate;
+        private int _UserTemplate;
         private List<int> _accounts;
         private List<string> _explorer_menu;
         
@@ -120,10 +120,9 @@ namespace Landaro.Parameters
                         // The root element's name is never checked; only its direct "settings"
                         // children are read, so save_settings can name the root "app_user_Xml" and
                         // still load back.
-                        XElement xml_Items = XElement.Parse(xml_app_user);
-
                         try
                         {
+                            XElement xml_Items = XElement.Parse(xml_app_user);
                             // Only the first "settings" element is used and any later ones are
                             // ignored. A missing child element takes the same default as the
                             // constructor and set_defaults, so older XML without newer keys still
@@ -176,7 +175,7 @@ namespace Landaro.Parameters
                             // Only ids above zero are kept. For example, ids "4", "0", "-2" and
                             // "x" give the list [4], because the failed parse leaves 0 and zero is
                             // rejected.
-                            foreach (XElement Item in data.xml_accounts.Elements("id"))
+                            foreach (XElement Item in (data.xml_accounts ?? Enumerable.Empty<XElement>()).Elements("id"))
                             {
                                 int _account_id = 0;
                                 int.TryParse(Item.Value.ToString(), out _account_id);
@@ -190,7 +189,7 @@ namespace Landaro.Parameters
                             List<string> _menus = new List<string>();
                             // Empty ids are dropped, but duplicates and order are kept as stored.
                             // Items are compared as text and never trimmed.
-                            foreach (XElement Item in data.xml_explorer_menu.Elements("id"))
+                            foreach (XElement Item in (data.xml_explorer_menu ?? Enumerable.Empty<XElement>()).Elements("id"))
                             {
                                 if (!string.IsNullOrEmpty(Item.Value.ToString()))
                                     _menus.Add(Item.Value.ToString());
@@ -385,8 +384,8 @@ namespace Landaro.Parameters
         public List<int> accounts { get { return _accounts; } set { _accounts = value; } }
         public List<string> explorer_menu { get { return _explorer_menu; } set { _explorer_menu = value; } }
         /// <summary>
-        /// This property reads and writes a static field, so its value is shared by every
-        /// user_settings instance, and the latest constructor or set_defaults call decides it.
+        /// This property reads and writes a field of this instance only, set by its constructor
+        /// or set_defaults call.
         /// </summary>
         public int UserTemplate {get { return _UserTemplate; } set { _UserTemplate = value; } }
         public Boolean AllowDeleteSO { get { return _AllowDeleteSO; } set { _AllowDeleteSO = value; } }
