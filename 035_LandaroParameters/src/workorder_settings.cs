@@ -3,6 +3,7 @@ using Landaro.Utilities.EF;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -229,9 +230,9 @@ namespace Landaro.Parameters
                     // An empty ParmIniFile counts the same as no row.
                     if (!String.IsNullOrEmpty(ls_xmlData))
                     {
-                        XElement xdoc = XElement.Parse(ls_xmlData);
                         try
                         {
+                            XElement xdoc = XElement.Parse(ls_xmlData);
                             // FirstOrDefault takes only the first general element, so any further
                             // ones are ignored. Each field reads its element's text, or the
                             // fallback text when the element is absent.
@@ -535,9 +536,9 @@ namespace Landaro.Parameters
                                 bool.TryParse(general_setting.wo_booked_wo_lines_to_work_order, out _wo_booked_wo_lines_to_work_order);
                                 bool.TryParse(general_setting.wo_booked_wo_lines_allow_when_closed, out _wo_booked_wo_lines_allow_when_closed);
                                 bool.TryParse(general_setting.wo_booked_wo_lines_reopen_wo, out _wo_booked_wo_lines_reopen_wo);
-                                // Same dot-to-comma swap: the fallback "0.25" becomes "0,25" and
-                                // reads as 0.25 under a comma-decimal culture.
-                                decimal.TryParse(general_setting.wo_emp_time_roundup.Replace(".", ","), out _wo_emp_time_roundup);
+                                // A comma is taken as the decimal point and the text is read with
+                                // the invariant culture, so the fallback "0.25" reads as 0.25 under any culture.
+                                decimal.TryParse(general_setting.wo_emp_time_roundup.Replace(",", "."), NumberStyles.Number, CultureInfo.InvariantCulture, out _wo_emp_time_roundup);
                                 _wo_calendar_employee_removed = general_setting.wo_calendar_employee_removed;
                                 bool.TryParse(general_setting.wo_calendar_service_appointment, out _wo_calendar_service_appointment);
 
@@ -636,9 +637,9 @@ namespace Landaro.Parameters
                 string ls_xmlData = dt_settings.Rows[0]["ParmIniFile"].ToString();
                 if (!String.IsNullOrEmpty(ls_xmlData))
                 {
-                    XElement xdoc = XElement.Parse(ls_xmlData);
                     try
                     {
+                        XElement xdoc = XElement.Parse(ls_xmlData);
                         // Same query as in set_settings: only the first general element under
                         // settings is read.
                         var general_setting = (from item_general in xdoc.Elements("settings").Elements("general")
@@ -1350,15 +1351,15 @@ namespace Landaro.Parameters
             }
             catch (Exception ex)
             {
-                // A failed save resets the in-memory settings to defaults and mails the exception.
-                // Nothing is rethrown, so the caller is not told the save failed.
-                set_defaults();
+                // A failed save keeps the in-memory settings, mails the exception and rethrows it,
+                // so the caller is told the save failed.
                 // The file tag is built the same way as in get_settings_with_db_conn, from the
                 // current time with "/", " " and ":" replaced or removed.
                 Landaro.Utilities.Log_files.Error_log_email(
                                                            "TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                                                            "workorder_settings.cs save_settings (#FULL)",
                                                            ex, "");
+                throw;
 
             }
 
