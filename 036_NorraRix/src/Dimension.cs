@@ -150,7 +150,7 @@ namespace NorraRix
                                 //Du sletter noget i DS og derefter skal du navigere på BS ellers fejler det pga synkronisation læg mærke til ID = 0, dvs. der findes ikke data men du står i DS
                                 //Grid skal findes og lige sættes focus på
                                 // Evt gem position = hvis der er flere rekorder i DS og grid BUG
-                                int save = this.gridDimension.ActiveRow.ListIndex - 1;
+                                int save = this.gridDimension.ActiveRow.Index - 1;
 
                                 //Datarow.Delete - lukker rækken i DS og derved styber BS activrow på 0 tabel items
                                 this._ds.Tables["Dimensioner"].Rows[index].Delete();
@@ -198,10 +198,11 @@ namespace NorraRix
                     rowad["Sortering"] = 1;
                     this._ds.Tables["Dimensioner"].Rows.Add(rowad);
 
-                    // The new row is taken to be the last grid row. With sorting or a filter
-                    // active in the grid, a different row can be last and get focus instead.
-                    this.gridDimension.Rows[gridDimension.Rows.Count - 1].Activate();
-                    this.gridDimension.Rows[gridDimension.Rows.Count - 1].Selected = true;
+                    // The new row is the last item in the bound list; the grid row is looked up
+                    // by that list index, so sorting in the grid does not change which row gets focus.
+                    Infragistics.Win.UltraWinGrid.UltraGridRow newGridRow = this.gridDimension.Rows.GetRowWithListIndex(bs.Count - 1);
+                    newGridRow.Activate();
+                    newGridRow.Selected = true;
                     eDim.Focus();
                     break;
 

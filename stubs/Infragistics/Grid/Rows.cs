@@ -59,6 +59,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public UltraGridRow GetRowAtVisibleIndex(int visibleIndex) => rows.Where(r => r.IsVisible).ElementAtOrDefault(visibleIndex);
+		public UltraGridRow GetRowWithListIndex(int listIndex) { Missed(); return rows.FirstOrDefault(r => r.ListIndex == listIndex); }
 		public UltraGridRow[] GetFilteredInNonGroupByRows() => rows.Where(r => !r.IsFilteredOut).ToArray();
 		public UltraGridRow[] GetAllNonGroupByRows() => rows.ToArray();
 		public IEnumerable<UltraGridRow> GetRowEnumerator(GridRowType rowType, UltraGridBand lowestBand, UltraGridBand highestBand) => Flatten(lowestBand).ToList();
