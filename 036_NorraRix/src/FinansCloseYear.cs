@@ -828,15 +828,14 @@ namespace NorraRix
                         }
                         else if (((string)cbPrimoMetode.Text).GetEnumFromDescription<FinansDanPrimoPoster>() == FinansDanPrimoPoster.Akkumuleret)
                         {
-                            // For non-"K" rows under Akkumuleret this calls PostYearResultDrift
-                            // with temp = 0 and an empty account number, because temp and temp1
-                            // are not set in this branch.
+                            // For non-"K" rows under Akkumuleret temp stays 0, so no posting is
+                            // made for them.
                             if (_dsFinansKontiPrimo.Tables["FinansPrimo"].Rows[bbb]["KontoType"].ToString().StartsWith("K"))
                             {
                                 temp = _dsFinansKontiPrimo.Tables["FinansPrimo"].Rows[bbb]["BelobResultat"].ToString() != "" ? Convert.ToDecimal(_dsFinansKontiPrimo.Tables["FinansPrimo"].Rows[bbb]["BelobResultat"].ToString()) : new Decimal(0.00);
                                 temp1 = _dsFinansKontiPrimo.Tables["FinansPrimo"].Rows[bbb]["KontoNr"].ToString();
                             }
-                            else
+                            else if (temp != new decimal(0.00))
                             {
                                 _runWaitForm.settext1("Loading.. [ Opretter Primopost " + temp1 + " ]..", 500);
                                 Boolean pp = setting.PostYearResultDrift(temp, temp1, dtmPrimoDateAfter.DateTime);
@@ -1244,9 +1243,12 @@ namespace NorraRix
             }
             finally
             {
-                _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (!_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
             }
         }
 
@@ -1716,8 +1718,8 @@ namespace NorraRix
 
         private void buSaveLine_Click(object sender, EventArgs e)
         {
-            // Saving the edit template copies the result into the ultimo cell of the active row.
-            gridFinansPrimoUltimoBalance.ActiveRow.Cells["BelobUltimo"].Value = gridFinansPrimoUltimoBalance.ActiveRow.Cells["BelobResultat"].Value;
+            // Saving the edit template sets the ultimo cell of the active row to primo plus result.
+            gridFinansPrimoUltimoBalance.ActiveRow.Cells["BelobUltimo"].Value = Convert.ToDecimal(gridFinansPrimoUltimoBalance.ActiveRow.Cells["BelobPrimo"].Value) + Convert.ToDecimal(gridFinansPrimoUltimoBalance.ActiveRow.Cells["BelobResultat"].Value);
             rowEditTemplateLine.Close(true);
         }
 
