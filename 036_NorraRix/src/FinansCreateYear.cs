@@ -350,6 +350,7 @@ namespace NorraRix
                 r["BelobUltimo"] = 0.00m;
                 r["StatusType"] = "Lukket";
                 _dtNewYear.Rows.Add(r);
+                _retValue = true;
             }
             catch
             {
@@ -358,12 +359,13 @@ namespace NorraRix
             finally
             {
                 // Rows are inserted one by one by index into the table named "FinansPeriode".
-                for (int iCnt = 0; iCnt <= _dtNewYear.Rows.Count - 1; iCnt++)
+                if (_retValue)
                 {
-                    DbFunctionsAll.DoInsert(_dtNewYear, iCnt, 0, false);
+                    for (int iCnt = 0; iCnt <= _dtNewYear.Rows.Count - 1; iCnt++)
+                    {
+                        DbFunctionsAll.DoInsert(_dtNewYear, iCnt, 0, false);
+                    }
                 }
-
-                _retValue = true;
             }
             return _retValue;
         }
