@@ -132,7 +132,7 @@ namespace NorraRix
             _dsFinans.Tables["FinansKonti"].Columns.Remove("BUDGET_TOTAL");
             // The grid position is read before the save, because GetData below rebinds the grid
             // and the active row changes.
-            int _selRow = gridKonti.ActiveRow.ListIndex;
+            int _selRow = gridKonti.ActiveRow.Index;
             int updateReturn = DbFunctionsAll.DoInsertUpdateCancel("save", _bsFinans, _dsFinans,"FinansKonti", 0, false, "Company|KontoNr");
             _dsFinans.Tables["FinansKonti"].Columns.Add("BUDGET_PERIODE");
             _dsFinans.Tables["FinansKonti"].Columns.Add("BUDGET_TOTAL");
@@ -302,10 +302,11 @@ namespace NorraRix
                         _rowIndex = _dsFinans.Tables["FinansKonti"].Rows.IndexOf(dr[0]);
                     }
                     _bsFinans.Position = _rowIndex;
-                    if (_rowIndex >= 0)
+                    UltraGridRow gRow = gridKonti.Rows.GetRowWithListIndex(_rowIndex);
+                    if (gRow != null)
                     {
-                        gridKonti.Rows[_rowIndex].Activate();
-                        gridKonti.Rows[_rowIndex].Selected = true;
+                        gRow.Activate();
+                        gRow.Selected = true;
                     }
                 }
             }

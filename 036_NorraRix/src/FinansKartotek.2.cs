@@ -117,8 +117,12 @@ namespace NorraRix
                     _bsFinans.Position = iRow;
                     if (iRow >= 0)
                     {
-                        gridKonti.Rows[iRow].Activate();
-                        gridKonti.Rows[iRow].Selected = true;
+                        UltraGridRow gRow = gridKonti.Rows.GetRowWithListIndex(iRow);
+                        if (gRow != null)
+                        {
+                            gRow.Activate();
+                            gRow.Selected = true;
+                        }
                     }
                 }
             }
