@@ -329,7 +329,7 @@ namespace NorraRix
             string get_period_value = grid_budget.ActiveRow.Cells["period_value"].Text;
             // An empty period fails before the duplicate scan, because an empty text would match
             // any other empty row.
-            if (string.IsNullOrEmpty(get_period_value))
+            if (string.IsNullOrWhiteSpace(get_period_value))
             {
                 errormessage = "Der skal vælges en periode for budgettet";
                 return_bool = false;
@@ -402,8 +402,8 @@ namespace NorraRix
                             foundDRow["budget_amount"] = 0;
                             foundDRow["m_date"] = DateTime.Now;
                             foundDRow["c_date"] = DateTime.Now;
-                            foundDRow["m_by"] = GlobalVar.ActiveId;
-                            foundDRow["c_by"] = GlobalVar.ActiveId;
+                            foundDRow["m_by"] = GlobalVar._CurrentUserId;
+                            foundDRow["c_by"] = GlobalVar._CurrentUserId;
                             ds_budget.Tables["finance_budget"].Rows.Add(foundDRow);
                             GridFunction.select_last_row(grid_budget, null);
 

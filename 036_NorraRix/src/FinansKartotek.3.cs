@@ -514,7 +514,7 @@ namespace NorraRix
             DateTime result;
             DateTime.TryParse(Convert.ToString(value), out result);
             string text1 = this.grid_budget.ActiveRow.Cells["period_value"].Text;
-            if (string.IsNullOrEmpty(text1))
+            if (string.IsNullOrWhiteSpace(text1))
             {
                 errormessage = "Der skal vælges en periode for budgettet";
                 flag = false;
@@ -579,8 +579,8 @@ namespace NorraRix
                     row["budget_amount"] = (object)0;
                     row["m_date"] = (object)DateTime.Now;
                     row["c_date"] = (object)DateTime.Now;
-                    row["m_by"] = (object)GlobalVar.ActiveId;
-                    row["c_by"] = (object)GlobalVar.ActiveId;
+                    row["m_by"] = (object)GlobalVar._CurrentUserId;
+                    row["c_by"] = (object)GlobalVar._CurrentUserId;
                     this.ds_budget.Tables["finance_budget"].Rows.Add(row);
                     GridFunction.select_last_row(this.grid_budget, (KeyEventArgs)null);
                     UltraGridRow activeRow = this.grid_budget.ActiveRow;
