@@ -637,7 +637,7 @@ namespace NorraRix
             _dsFinans.Tables[DBFinansKonti.tableName].Columns.Remove("BUDGET_PERIODE");
             _dsFinans.Tables[DBFinansKonti.tableName].Columns.Remove("BUDGET_TOTAL");
 
-            int _row = gridKonti.ActiveRow.ListIndex;
+            int _row = gridKonti.ActiveRow.Index;
 
             int intSuccess = ToolLib.DbFunctionsAll.DoInsertUpdateCancel("save", _bsFinans, _dsFinans, "FinansKonti", 0, false, "Company|KontoNr");
 
@@ -662,7 +662,7 @@ namespace NorraRix
 
                 // The account number is read only when the field is editable, which is the case
                 // for a newly added account. Its row position after reload is unknown, so it is
-                // found again by number; otherwise the old list index is reused.
+                // found again by number; otherwise the old grid row index is reused.
                 if (tKontoNr.ReadOnly == false)
                 {
                     kontoNr = _dsFinans.Tables[DBFinansKonti.tableName].Rows[_RowNo][DfConstantsFixed.account_no].ToString();
