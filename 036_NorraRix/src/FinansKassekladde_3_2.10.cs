@@ -260,7 +260,7 @@ namespace NorraRix
             string mno = "";
             try
             {
-                DataRow[] row = _dtKreditor.Select("Navn like '" + _kreditorNavn + "%'");
+                DataRow[] row = _dtKreditor.Select("Navn like '" + _kreditorNavn.Replace("'", "''") + "%'");
                 DataTable tbl = row.CopyToDataTable<DataRow>();
                 DataView dv = new DataView(tbl);
                 dv.Sort = "Navn ASC";
@@ -444,7 +444,7 @@ namespace NorraRix
             string mno = "";
             try
             {
-                DataRow[] row = _dtDebitor.Select("Navn like '" + _debitorName + "%'");
+                DataRow[] row = _dtDebitor.Select("Navn like '" + _debitorName.Replace("'", "''") + "%'");
                 DataTable tbl = row.CopyToDataTable<DataRow>();
                 DataView dv = new DataView(tbl);
                 dv.Sort = "Navn ASC";
@@ -689,7 +689,7 @@ namespace NorraRix
             string mno = "";
             try
             {
-                DataRow[] row = _dtFinans.Select("Beskrivelse like '" + _kontoNavn + "%' AND KontoType='Konto'");
+                DataRow[] row = _dtFinans.Select("Beskrivelse like '" + _kontoNavn.Replace("'", "''") + "%' AND KontoType='Konto'");
                 DataTable tbl = row.CopyToDataTable<DataRow>();
                 DataView dv = new DataView(tbl);
                 dv.Sort = "KontoNr ASC";
@@ -842,6 +842,7 @@ namespace NorraRix
 
 
                 case "udligninger":
+                    if (gridFinansLinje.ActiveRow == null) break;
                     // The AfterCellActivate handler is detached while focus moves to the amount
                     // cell, so moving there does not trigger its own logic, and it is reattached
                     // afterwards. ActiveRow must not be null here.
