@@ -114,9 +114,10 @@ namespace NorraRix
                 }
                 catch (Exception ex)
                 {
-                    // Any exception is logged. The row keeps whatever result it had reached, so a
-                    // failure partway through can still return true.
+                    // Any exception is logged. Once a cell check has begun, the row is reported
+                    // as not valid because its validation did not finish.
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "FinansKassekladde_3_2.cs validate_row_data (#validate_row_data)", ex, "_cell_name: " + _cell_name);
+                    if (_cell_name != "") _thisIsOk = false;
                 }
             }
             return _thisIsOk;
@@ -306,14 +307,14 @@ namespace NorraRix
                                                     // positive invoice becomes a credit on the customer
                                                     // line. For example, an invoice total of 1250.00
                                                     // puts -1250.00 in Belob.
-                                                    gridFinansLinje.ActiveRow.Cells["Belob"].Value = _faktura_beloeb_val * -1;
-                                                    gridFinansLinje.ActiveRow.Cells["Tekst"].Value = "Faktura: " + _dt.Rows[0]["BilagsNr"].ToString();
+                                                    _cell.Row.Cells["Belob"].Value = _faktura_beloeb_val * -1;
+                                                    _cell.Row.Cells["Tekst"].Value = "Faktura: " + _dt.Rows[0]["BilagsNr"].ToString();
                                                     if (GlobalVar.UseDebitCredit)
                                                     {
                                                         if (_faktura_beloeb_val > 0)
-                                                            gridFinansLinje.ActiveRow.Cells["BelobKredit"].Value = _faktura_beloeb_val;
+                                                            _cell.Row.Cells["BelobKredit"].Value = _faktura_beloeb_val;
                                                         else
-                                                            gridFinansLinje.ActiveRow.Cells["BelobDebit"].Value = _faktura_beloeb_val;
+                                                            _cell.Row.Cells["BelobDebit"].Value = _faktura_beloeb_val * -1;
                                                     }
 
                                                     // A new line has no id until it is saved. The row is
@@ -321,10 +322,11 @@ namespace NorraRix
                                                     // point at its id. Row validation is switched off
                                                     // around the commit so committing does not run this
                                                     // validation again.
-                                                    if (grid.ActiveRow.Cells["id"].Value == null || string.IsNullOrEmpty(grid.ActiveRow.Cells["id"].Value.ToString()))
+                                                    if (_cell.Row.Cells["id"].Value == null || string.IsNullOrEmpty(_cell.Row.Cells["id"].Value.ToString()))
                                                     {
                                                         row_validate = false;
-                                                        cancel_update_addrow("Update");
+                                                        if (row_update)
+                                                            _cell.Row.Update();
                                                         row_validate = true;
                                                     }
 
@@ -348,8 +350,8 @@ namespace NorraRix
                                                             // changed item is left open.
                                                             if (_faktura_beloeb_val == _post_beloeb_val)
                                                             {
-                                                                string _kassekladdelinje_id = grid.ActiveRow.Cells["id"].Value.ToString();
-                                                                string _kassekladdelinje_kladdeid = grid.ActiveRow.Cells["KladdeId"].Value.ToString();
+                                                                string _kassekladdelinje_id = _cell.Row.Cells["id"].Value.ToString();
+                                                                string _kassekladdelinje_kladdeid = _cell.Row.Cells["KladdeId"].Value.ToString();
                                                                 UdligningsPostType _post_type = UdligningsPostType.kassekladdelinje_debitor;
 
                                                                 DataTable _udlign_dt = Landaro.DAL.DBUdlignFunc.GetUdlignKladdeByKontoType("", (int)_post_type);
@@ -377,8 +379,10 @@ namespace NorraRix
                                                                 }
                                                             }
                                                         }
-                                                        catch
+                                                        catch (Exception ex)
                                                         {
+                                                            Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "FinansKassekladde_3_2.cs validate_cell_data (#udlign)", ex);
+                                                            MessageBox.Show(ex.Message, "Udligning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                         }
                                                     }
                                                 }

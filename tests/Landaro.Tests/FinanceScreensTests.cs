@@ -82,7 +82,7 @@ namespace Landaro.Tests
                 + " DELETE FROM KasseKladdeBogf WHERE DKontoNr IN ('97101', '97102'); DELETE FROM KasseKladderBogf WHERE name LIKE 'FST %';"
                 + " DELETE FROM Finansposter WHERE KontoNr IN ('97101', '97102');"
                 + " DELETE FROM FinansKonti WHERE KontoNr IN ('97101', '97102')");
-            GlobalVar.finance_period_list = null;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
         }
 
         // Opens the picked journal from the picker that the start-up screens show.

@@ -66,7 +66,7 @@ namespace Landaro.Tests
             Exec("INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'JP-K1', 'Kladde Leverandør', 1, 'DKK', 1, 1, 1, 1);"
                 + " INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'JP-D1', 'Kladde Kunde', 1, 'DKK', 1, 1)");
             GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
-            GlobalVar.finance_period_list = null;
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
             InMemoryLists.Customers(true);
             Form[] before = main.MdiChildren;
             try
