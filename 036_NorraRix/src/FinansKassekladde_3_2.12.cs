@@ -698,14 +698,14 @@ namespace NorraRix
         /// <summary>
         /// Hides every column of the dropdown and then shows only shortcut and text, in that order.
         /// The positions start at 1 because i is incremented before each column. The first three
-        /// settings apply to cbValuta, not to the grid being laid out.
+        /// settings apply to the grid being laid out.
         /// </summary>
         private void cbTextArchiv_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             int i = 0;
-            cbValuta.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            cbValuta.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            cbValuta.DisplayLayout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FormattedText;
 
             e.Layout.Override.SelectTypeRow = SelectType.Single;
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
