@@ -560,7 +560,7 @@ namespace NorraRix
                 // built; a later change of standard currency or rate does not update it.
                 bg.Columns["Kurs"].DefaultCellValue = db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, db_c.da);
             }
-            bg.Columns["post_type"].DefaultCellValue = "Finance";
+            bg.Columns["post_type"].DefaultCellValue = "finance";
 
             //set grid
             Landaro.Functions.ultragrid.set_grid_override_settings(gridFinansLinje, true, true, true, false,
