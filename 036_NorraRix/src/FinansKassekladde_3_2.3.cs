@@ -151,7 +151,7 @@ namespace NorraRix
                         // Left inside the text cell moves the caret normally while text remains to
                         // its left and not all text is selected; only at the start does it leave
                         // the cell.
-                        if (e.KeyCode == Keys.Left && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.SelLength != grid.ActiveRow.Cells["Tekst"].Value.ToString().Length && grid.ActiveCell.SelStart != 0)
+                        if (e.KeyCode == Keys.Left && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.SelLength != grid.ActiveCell.Text.Length && grid.ActiveCell.SelStart != 0)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == ColumnStyle.DropDownList && grid.ActiveCell.DroppedDown)
                             e.Handled = false;
@@ -172,7 +172,7 @@ namespace NorraRix
                     {
                         // Right inside the text cell moves the caret until it is at the end of the
                         // text or the whole text is selected.
-                        if (e.KeyCode == Keys.Right && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelLength && grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelStart)
+                        if (e.KeyCode == Keys.Right && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.Text.Length != grid.ActiveCell.SelLength && grid.ActiveCell.Text.Length != grid.ActiveCell.SelStart)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == ColumnStyle.DropDownList && grid.ActiveCell.DroppedDown)
                             e.Handled = false;
@@ -208,9 +208,8 @@ namespace NorraRix
                                     MessageBox.Show("Bilags nr.må kun være bilags nr. 0", "Bilagsnr mangler", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 else
                                     MessageBox.Show("Bilagsnr. skal være udfyldt med et tal større end 0", "Bilagsnr mangler", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                // Focus is sent to the voucher cell of the add row, not the
-                                // current row, even when an existing line failed.
-                                GridFunction.select_cell(grid, grid.Rows.TemplateAddRow.Cells["BilagsNr"], false);
+                                // Focus is sent back to the voucher cell of the current row.
+                                GridFunction.select_cell(grid, grid.ActiveRow.Cells["BilagsNr"], false);
                             }
                             else
                             {
@@ -616,6 +615,8 @@ namespace NorraRix
                                 _runWaitForm.settext1("Sorter.. [ linjer ]..", 200);
 
                                 #endregion
+                                try
+                                {
 
                                 // The insert runs on the same connection the renumbering command
                                 // below is created from; the copy must exist before the
@@ -641,13 +642,14 @@ namespace NorraRix
                                 _dbc.da.UpdateCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
                                 try
                                 {
-                                    // A failure here is swallowed, so the journal can keep
-                                    // duplicate line_no values while the screen reloads as if it
-                                    // had succeeded.
+                                    // A failure here is logged and reported; the screen still
+                                    // reloads since the copied line is already inserted.
                                     _dbc.da.UpdateCommand.ExecuteNonQuery();
                                 }
-                                catch
+                                catch (Exception _error)
                                 {
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "FinansKassekladde_3_2.cs gridFinansLinje_KeyDown (#F2)", _error, "");
+                                    MessageBox.Show(_error.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                                 
                                 #region Splashscreen opdatering at gui
@@ -698,6 +700,13 @@ namespace NorraRix
                                 }
 
                                 #endregion
+                                }
+                                catch
+                                {
+                                    _runWaitForm.CloseWaitForm(200);
+                                    _runWaitForm.Dispose();
+                                    throw;
+                                }
                                 _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
