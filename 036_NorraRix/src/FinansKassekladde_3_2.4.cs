@@ -242,7 +242,7 @@ namespace NorraRix
                         {
                             // Lookup opens by itself only when the account cell is empty and
                             // Auto_F5 is set. Mkonto uses Auto_F5_MKonto in the same way.
-                            if ((kk_settings.Auto_F5) && (grid.ActiveCell.Column.Key == "DKontoNr" && string.IsNullOrEmpty(grid.ActiveRow.Cells["DKontoNr"].Value.ToString())))
+                            if ((kk_settings.Auto_F5) && (grid.ActiveCell.Column.Key == "DKontoNr" && string.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["DKontoNr"].Value))))
                                 ShowActiveCellValueList();
                         }
 
@@ -251,7 +251,7 @@ namespace NorraRix
                     case "Mkonto":
                         if (grid.ActiveCell.Value == null || string.IsNullOrEmpty(grid.ActiveCell.Value.ToString()))
                         {
-                            if ((kk_settings.Auto_F5_MKonto) && (grid.ActiveCell.Column.Key == "Mkonto" && string.IsNullOrEmpty(grid.ActiveRow.Cells["Mkonto"].Value.ToString())))
+                            if ((kk_settings.Auto_F5_MKonto) && (grid.ActiveCell.Column.Key == "Mkonto" && string.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["Mkonto"].Value))))
                                 ShowActiveCellValueList();
                         }
                         break;
@@ -377,7 +377,7 @@ namespace NorraRix
                     // The VAT code is reset unless the counter account was picked by hand on an
                     // existing finance row. New rows and template rows always get the default
                     // code.
-                    if (!mk_manuel_changed || ((row.Cells["MType"].Value != (object)"Finans" || row.IsAddRow) && !row.IsTemplateAddRow) || row.IsUnmodifiedTemplateAddRow)
+                    if (!mk_manuel_changed || ((Convert.ToString(row.Cells["MType"].Value) != "Finans" || row.IsAddRow) && !row.IsTemplateAddRow) || row.IsUnmodifiedTemplateAddRow)
                         update_VAT_code(row);
 
                     decimal _MomsKode_moms = 0;
@@ -396,20 +396,23 @@ namespace NorraRix
 
                 case "Tekst":
                     bool showed = false;
-                    // Text is replaced from the archive only when the typed text equals a shortcut
-                    // and the archive has an active row. That row's text is used, not necessarily
-                    // the one that matched.
+                    UltraGridRow matched_row = null;
+                    // Text is replaced from the archive only when the typed text equals a shortcut.
+                    // The text of the row whose shortcut matched is used.
                     foreach (UltraGridRow temp_row in cbTextArchiv.Rows)
                     {
                         foreach (UltraGridCell temp_cell in temp_row.Cells)
                         {
                             if (temp_cell.Column.Key == "shortcut" && temp_cell.Text == row.Cells["Tekst"].Text)
+                            {
                                 showed = true;
+                                if (matched_row == null) matched_row = temp_row;
+                            }
                         }
                     }
 
-                    if (row.Cells["Tekst"].IsActiveCell && cbTextArchiv.ActiveRow != null && showed)
-                        grid.ActiveCell.Value = cbTextArchiv.ActiveRow.Cells["text"].Value.ToString();
+                    if (row.Cells["Tekst"].IsActiveCell && matched_row != null && showed)
+                        grid.ActiveCell.Value = matched_row.Cells["text"].Value.ToString();
                     break;
 
                 case "MomsKode":
@@ -508,12 +511,11 @@ namespace NorraRix
                         // the local result.
                         if (row.Cells["Netto"].Value != null) Decimal.TryParse(row.Cells["Netto"].Value.ToString(), out _return_net);
 
-                        // The default rate of 100 means a factor of 1. If TryParse fails it sets
-                        // koursen to 0, so an unparsable rate gives BelobRV and NettoRV of 0, not
-                        // an unconverted amount.
+                        // The default rate of 100 means a factor of 1. A missing, blank or
+                        // unparsable rate keeps that default, so the amount is not converted.
                         decimal koursen = 100;
 
-                        if ((object)row.Cells["kurs"].Value.ToString() != null) Decimal.TryParse(row.Cells["kurs"].Value.ToString(), out koursen);
+                        if (row.Cells["kurs"].Value != null && !Decimal.TryParse(row.Cells["kurs"].Value.ToString(), out koursen)) koursen = 100;
 
                         // Rates are quoted per 100 units of the foreign currency, so kurs is
                         // divided by 100 before use. For example, with kurs 745.50 and Belob
