@@ -237,10 +237,10 @@ namespace NorraRix
                         if (active_row.Cells["line_no"].Value != null)
                             int.TryParse(active_row.Cells["line_no"].Value.ToString(), out line_no);
 
-                        // A missing or zero line_no is set from the grid index minus one; for
-                        // example the row at index 3 gets line_no 2.
+                        // A missing or zero line_no is set from the grid index; for
+                        // example the row at index 3 gets line_no 3.
                         if (active_row.Cells["line_no"].Value == null || line_no == 0)
-                            set_cell_value(active_row.Cells["line_no"], (active_row.Index - 1).ToString(), typeof(int));
+                            set_cell_value(active_row.Cells["line_no"], active_row.Index.ToString(), typeof(int));
 
                         //-- LINE NO -------------
 
@@ -339,7 +339,7 @@ namespace NorraRix
                             string.IsNullOrEmpty(active_row.Cells["Kurs"].Value.ToString())))
                         {
                             if (active_row.Cells["Valuta"].Value != null)
-                                set_cell_value(active_row.Cells["Kurs"], db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, dbc_row_update.da).ToString(), typeof(decimal));
+                                set_cell_value(active_row.Cells["Kurs"], db_currency_func.get_currency_rate(active_row.Cells["Valuta"].Value.ToString(), dbc_row_update.da).ToString(), typeof(decimal));
                             else
                                 set_cell_value(active_row.Cells["Kurs"], "100", typeof(decimal));
                         }
@@ -693,7 +693,7 @@ namespace NorraRix
                                     // date is set to the last used date.
                                     this._dsKasseKladde.Clear();
                                     this._dsKasseKladde.AcceptChanges();
-                                    if (grid.ActiveCell != null)
+                                    if (grid.ActiveCell == null)
                                     {
                                         GridFunction.select_cell(grid, grid.Rows.TemplateAddRow.Cells["Dato"], false);
                                         grid.ActiveCell.Value = last_row_date;
