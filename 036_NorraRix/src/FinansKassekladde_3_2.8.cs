@@ -324,12 +324,15 @@ namespace NorraRix
                                             catch
                                             {
                                                 // A failure while storing the opening lines is
-                                                // swallowed here and adds nothing to fs. The primo
+                                                // rolled back here and added to fs below. The primo
                                                 // update below still runs.
                                                 success = false;
                                                 if (!had_error)
                                                     Landaro.Utilities.SqlTracking.RollBackTracking();
                                             }
+
+                                            if (!success)
+                                                fs += "Der opstod en fejl under oprettelse af åbningsposter!\n Tjek åbning manuelt!\n";
                                         }
 
                                         #endregion
@@ -418,6 +421,7 @@ namespace NorraRix
                                             {
                                                 // faejl i opdaterin af primo finans ( er der udfoert kontokonto aktivering
                                                 Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
+                                                fs += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!\n";
                                             }
                                         }
                                         else
@@ -573,10 +577,10 @@ namespace NorraRix
                                     else
                                     {
                                         fl = false;
-                                        // This replaces fs with "=" instead of "+=", so earlier
-                                        // messages such as a settlement error are lost and only
-                                        // this one is shown.
-                                        fs = "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
+                                        // This adds to fs, so earlier messages such as a
+                                        // settlement error are kept and shown together with
+                                        // this one.
+                                        fs += "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
                                     }
                                 }
 
@@ -907,6 +911,9 @@ namespace NorraRix
                                                     if (!had_error)
                                                         Landaro.Utilities.SqlTracking.RollBackTracking();
                                                 }
+
+                                                if (!success)
+                                                    fs += "Der opstod en fejl under oprettelse af åbningsposter!\n Tjek åbning manuelt!\n";
                                             }
 
                                             // herefter opdater inforframtionsposter
@@ -978,6 +985,7 @@ namespace NorraRix
                                                 {
                                                     // faejl i opdaterin af primo finans ( er der udfoert kontokonto aktivering
                                                     Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
+                                                    fs += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!\n";
                                                 }
                                             }
                                             else
@@ -1102,9 +1110,9 @@ namespace NorraRix
                                         else
                                         {
                                             fl = false;
-                                            // Like the tracked path, this replaces fs and drops
-                                            // any earlier messages.
-                                            fs = "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
+                                            // Like the tracked path, this adds to fs, so earlier
+                                            // messages are kept.
+                                            fs += "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
                                         }
                                     } // keep && save
                                 }
