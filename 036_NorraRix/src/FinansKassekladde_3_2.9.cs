@@ -319,8 +319,8 @@ namespace NorraRix
                 // kurs cell is null.
                 Decimal exchangeRate = 100;
                 
-                if (_row.Cells["kurs"].Value != null)
-                    Decimal.TryParse(_row.Cells["kurs"].Value.ToString(), out exchangeRate);
+                if (_row.Cells["kurs"].Value != null && !Decimal.TryParse(_row.Cells["kurs"].Value.ToString(), out exchangeRate))
+                    exchangeRate = 100;
 
                 // Example: a rate of 745.50 and an amount of 100.00 give 745.50. Halves round away
                 // from zero to 2 decimals.
@@ -369,8 +369,8 @@ namespace NorraRix
             Decimal bs;
             bs = 0.00M;
             Decimal.TryParse(tbBalanceSaldo.Text, out bs);
-            // The balance turns red when it reads zero and black otherwise.
-            if (bs == 0.00M)
+            // The balance turns red when it is not zero and black otherwise.
+            if (bs != 0.00M)
             {
                 tbBalanceSaldo.Appearance.ForeColor = Color.Red;
                 tbBalanceSaldo.Appearance.ForeColorDisabled = Color.Red;
