@@ -480,7 +480,9 @@ namespace NorraRix
                         _changeForm = false;
                     }
                     catch
-                    { }
+                    {
+                        MessageBox.Show("Opsætning af grid fejlede!\nPrøv igen!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                 }
                 else if (!GlobalVar.UseDebitCredit)
                 {
@@ -587,12 +589,15 @@ namespace NorraRix
                     // held in _beforeBilagNummer is released.
                     if (tbSaldo == 0.00M)
                     {
-                        if (_moreRows == false)
+                        if (_moreRows == false && gridFinansLinje.ActiveRow != null)
                         {
                             _beforeBilagNummer = gridFinansLinje.ActiveRow.Cells["BilagsNr"].Text;
                             // int.Parse throws if BilagsNr is not a whole number. Only the branch
                             // below is wrapped in try/catch.
-                            int _ala = BookingFuncs.NummerSerie_NotUsed_No(NumberSerieToUse, "Finans", int.Parse(_beforeBilagNummer));
+                            if (_beforeBilagNummer != "")
+                            {
+                                int _ala = BookingFuncs.NummerSerie_NotUsed_No(NumberSerieToUse, "Finans", int.Parse(_beforeBilagNummer));
+                            }
                         }
                     }
                     else
