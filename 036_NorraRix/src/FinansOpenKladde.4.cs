@@ -595,7 +595,7 @@ namespace NorraRix
                         // divided by (1 + pct/100). Example: Belob 125.00 at 25 % gives net 125 /
                         // 1.25 = 100.00, and VAT is 100 * 25 / 100 = 25.00, so net plus VAT adds
                         // back to Belob.
-                        tmpNetto = System.Convert.ToDecimal(gridFinansLinje.ActiveRow.Cells["Belob"].Value) / (1 + (tmpMomsPct / 100)); //Netto 
+                        tmpNetto = (System.Convert.IsDBNull(gridFinansLinje.ActiveRow.Cells["Belob"].Value) ? 0.00M : System.Convert.ToDecimal(gridFinansLinje.ActiveRow.Cells["Belob"].Value)) / (1 + (tmpMomsPct / 100)); //Netto 
                         tmpMoms = tmpNetto * tmpMomsPct / 100; //Salgsmoms kr.
 
                         gridFinansLinje.ActiveRow.Cells["Moms"].Value = tmpMoms;
@@ -604,7 +604,7 @@ namespace NorraRix
                     // Indgående Moms til Købsmoms
                     else if ((gridFinansLinje.ActiveRow.Cells["MomsKode"].Value).ToString().Substring(0, 1) == "I")
                     {
-                        tmpNetto = System.Convert.ToDecimal(gridFinansLinje.ActiveRow.Cells["Belob"].Value) / (1 + (tmpMomsPct / 100)); //Netto 
+                        tmpNetto = (System.Convert.IsDBNull(gridFinansLinje.ActiveRow.Cells["Belob"].Value) ? 0.00M : System.Convert.ToDecimal(gridFinansLinje.ActiveRow.Cells["Belob"].Value)) / (1 + (tmpMomsPct / 100)); //Netto 
                         tmpMoms = tmpNetto * tmpMomsPct / 100; // Købsmoms kr.
 
                         gridFinansLinje.ActiveRow.Cells["Moms"].Value = tmpMoms;
