@@ -425,7 +425,11 @@ namespace NorraRix
                         {
                             db_ledger_journal_func.delete_ledger_journal(this.kassekladde_id, bs.da, bs.cn);
                         }
-                        else if (!db_ledger_journal_func.delete_ledger_journal_records(this.kassekladde_id, bs.da, bs.cn))
+                        else if (db_ledger_journal_func.delete_ledger_journal_records(this.kassekladde_id, bs.da, bs.cn))
+                        {
+                            db_ledger_journal_func.delete_ledger_journal(this.kassekladde_id, bs.da, bs.cn);
+                        }
+                        else
                         {
                             MessageBox.Show("Der opstod en fejl under sletning af\n Prøv igen!");
                         }
