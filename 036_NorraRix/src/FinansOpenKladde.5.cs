@@ -299,9 +299,9 @@ namespace NorraRix
             if (ToolCase.IsNumeric(tbBalanceSaldo.Text))
                 _saldi = Convert.ToDecimal(tbBalanceSaldo.Text);
 
-            // A balance of exactly 0.00 is shown in red and any other value in black.
+            // A balance other than 0.00 is shown in red and a zero balance in black.
             // ForeColorDisabled is set too, so the colour holds when the box is disabled.
-            if (_saldi == 0.00m)
+            if (_saldi != 0.00m)
             {
                 tbBalanceSaldo.Appearance.ForeColor = Color.Red;
                 tbBalanceSaldo.Appearance.ForeColorDisabled = Color.Red;

@@ -345,7 +345,7 @@ namespace NorraRix
                 if(ToolCase.IsNumeric(tbBalanceSaldo.Text))
                     _onlyDecimal = Convert.ToDecimal(tbBalanceSaldo.Text);
 
-                if (_onlyDecimal == 0.00M)
+                if (_onlyDecimal != 0.00M)
                 {
                     tbBalanceSaldo.Appearance.ForeColor = Color.Red;
                     tbBalanceSaldo.Appearance.ForeColorDisabled = Color.Red;
