@@ -31,11 +31,11 @@ namespace NorraRix
 				Int32 colNo = e.Cell.Column.Header.VisiblePosition;
 				string errormessage = "";
 				string fieldName = "";
-				// Columns are checked left to right, from visible position 1 up to the one before
+				// Columns are checked left to right, from the first column up to the one before
 				// the clicked column. The first failing column stops the loop, so only one message
 				// is shown.
-				if (colNo > 1) {
-					for (int cell = 1; cell < colNo; cell++) {
+				if (colNo > 0) {
+					for (int cell = 1; cell <= colNo; cell++) {
 						if (!ValidateDataCellInGrid(cell, ref fieldName, ref errormessage)) {
 							MessageBox.Show(errormessage, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							// Focus goes back to the failing column, named by the index overload
@@ -365,17 +365,19 @@ namespace NorraRix
 				Infragistics.Win.UltraWinGrid.UltraGridCell _cell = null;
 
 				int colCount = 0;
-				// The counting follows the order of the band's column collection and skips hidden
-				// columns. Index 1 maps to the first visible column.
+				// The index follows the columns' visible positions and skips hidden columns.
+				// Index 1 maps to visible position 0.
 				foreach (UltraGridColumn col in gridFinansLinje.DisplayLayout.Bands[0].Columns) {
 					if (!col.Hidden) {
-						colCount++;
-						if (colCount == _cellIndex) {
+						if (col.Header.VisiblePosition == _cellIndex - 1) {
 							_cell = gridFinansLinje.ActiveRow.Cells[col];
 							_fieldName = _cell.Column.Key;
 							break;
 						}
 					}
+				}
+				if (_cell == null) {
+					return true;
 				}
 
 				string _konto = "";
