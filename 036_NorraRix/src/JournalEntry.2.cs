@@ -481,7 +481,7 @@ namespace NorraRix
             ugb.Columns["post_type"].ValueList = grid.DisplayLayout.ValueLists["ValueListPostType"];
             ugb.Columns["post_type"].CellDisplayStyle = CellDisplayStyle.FormattedText;
             ugb.Columns["post_type"].SortIndicator = SortIndicator.Disabled;
-            // This DBNull default is replaced by "Finance" in the DEFAULTS block below, which runs
+            // This DBNull default is replaced by "finance" in the DEFAULTS block below, which runs
             // later in this method.
             ugb.Columns["post_type"].DefaultCellValue = DBNull.Value;
 
@@ -603,8 +603,8 @@ namespace NorraRix
             using (db_conn db_c = new db_conn(Name))
                 ugb.Columns["Kurs"].DefaultCellValue = db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, db_c.da);
 
-            // The value "Finance" differs in case from the value list key "finance".
-            ugb.Columns["post_type"].DefaultCellValue = "Finance";
+            // The default is the value list key "finance".
+            ugb.Columns["post_type"].DefaultCellValue = "finance";
             
             #endregion DEFAULTS
 
