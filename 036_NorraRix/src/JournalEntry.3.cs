@@ -57,7 +57,7 @@ namespace NorraRix
                         // Inside the Tekst editor, Left moves the caret as usual unless the caret
                         // is at the start or all the text is selected. Only then does it move to
                         // the previous cell.
-                        if (e.KeyCode == Keys.Left && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.SelLength != grid.ActiveRow.Cells["Tekst"].Value.ToString().Length && grid.ActiveCell.SelStart != 0)
+                        if (e.KeyCode == Keys.Left && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.SelLength != grid.ActiveCell.Text.Length && grid.ActiveCell.SelStart != 0)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList && grid.ActiveCell.DroppedDown == true)
                             e.Handled = false;
@@ -71,7 +71,7 @@ namespace NorraRix
                     {
                         // Inside the Tekst editor, Right moves the caret unless it is at the end
                         // or all the text is selected. Only then does it move to the next cell.
-                        if (e.KeyCode == Keys.Right && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelLength && grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelStart)
+                        if (e.KeyCode == Keys.Right && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode && grid.ActiveCell.Text.Length != grid.ActiveCell.SelLength && grid.ActiveCell.Text.Length != grid.ActiveCell.SelStart)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList && grid.ActiveCell.DroppedDown == true)
                             e.Handled = false;
@@ -418,6 +418,8 @@ namespace NorraRix
 
                                 _runWaitForm = new CWaitFormSmall();
                                 _runWaitForm.Show();
+                                try
+                                {
                                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion
                                 + " ... " + MyAssemblyInfo.Copyright, 100);
                                 _runWaitForm.settext1("Sorter.. [ linjer ]..", 200);
@@ -446,12 +448,13 @@ namespace NorraRix
                                 _dbconn.da.UpdateCommand.Parameters.AddWithValue("@Company", Landaro.Utilities.GlobalVar.ActiveId);
                                 try
                                 {
-                                    // If renumbering fails, the error is swallowed and the
+                                    // If renumbering fails, the user is told and the
                                     // inserted line keeps the duplicate line_no.
                                     _dbconn.da.UpdateCommand.ExecuteNonQuery();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    MessageBox.Show("Linjerne kunne ikke omnummereres: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
 
                                 _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -495,8 +498,12 @@ namespace NorraRix
                                 }
 
                                 _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                }
+                                finally
+                                {
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
+                                }
                             }
                         }
                     }

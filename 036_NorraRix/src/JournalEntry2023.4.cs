@@ -143,9 +143,9 @@ namespace NorraRix
                         vers = "5";
                         // Left arrow inside Tekst moves the text caret while there is text to its
                         // left, and leaves the cell only from position 0 or when all text is
-                        // selected. This relies on Tekst not being null when the cell is active.
+                        // selected.
                         if (e.KeyCode == Keys.Left && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode &&
-                            grid.ActiveCell.SelLength != grid.ActiveRow.Cells["Tekst"].Value.ToString().Length && grid.ActiveCell.SelStart != 0)
+                            grid.ActiveCell.SelLength != grid.ActiveCell.Text.Length && grid.ActiveCell.SelStart != 0)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == ColumnStyle.DropDown && grid.ActiveCell.DroppedDown)
                             e.Handled = false;
@@ -181,8 +181,8 @@ namespace NorraRix
                         // Right arrow inside Tekst mirrors the Left rule: it leaves the cell only
                         // when the caret is at the end or all text is selected.
                         if (e.KeyCode == Keys.Right && grid.ActiveRow.Cells["Tekst"].IsActiveCell && grid.ActiveCell.IsInEditMode &&
-                            grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelLength && 
-                            grid.ActiveRow.Cells["Tekst"].Value.ToString().Length != grid.ActiveCell.SelStart)
+                            grid.ActiveCell.Text.Length != grid.ActiveCell.SelLength && 
+                            grid.ActiveCell.Text.Length != grid.ActiveCell.SelStart)
                             e.Handled = false;
                         else if (grid.ActiveCell != null && grid.ActiveCell.Column.Style == ColumnStyle.DropDown && grid.ActiveCell.DroppedDown)
                             e.Handled = false;
@@ -595,7 +595,10 @@ namespace NorraRix
                                 {
                                     conn.da.UpdateCommand.ExecuteNonQuery();
                                 }
-                                catch { }
+                                catch (Exception ex)
+                                {
+                                    LandaroMessageBox.Show("Linjerne kunne ikke omnummereres: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
 
                                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                                 _dtKladde_lin = db_ledger_journal_func.get_ledger_journal_lines_w_debit_kredit(current_id, "line_no", conn.da);
