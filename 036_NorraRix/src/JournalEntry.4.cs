@@ -247,7 +247,7 @@ namespace NorraRix
                             // entered empty. Auto_F5_MKonto does the same for the offset account
                             // cell.
                             if(kk_settings.Auto_F5 && grid.ActiveCell.Column.Key == "DKontoNr" &&
-                                string.IsNullOrEmpty(grid.ActiveRow.Cells["DKontoNr"].Value.ToString())
+                                string.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["DKontoNr"].Value))
                                 )
                             this.ShowActiveCellValueList();
                         }
@@ -258,7 +258,7 @@ namespace NorraRix
                         if (grid.ActiveCell.Value == null || string.IsNullOrEmpty(grid.ActiveCell.Value.ToString()))
                         {
                             if (kk_settings.Auto_F5_MKonto && grid.ActiveCell.Column.Key == "Mkonto" &&
-                                string.IsNullOrEmpty(grid.ActiveRow.Cells["Mkonto"].Value.ToString())
+                                string.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["Mkonto"].Value))
                                 )
                                 this.ShowActiveCellValueList();
 
@@ -410,8 +410,8 @@ namespace NorraRix
 
                 case "tax_code":
                     string pt = "";
-                    if (this.cb_post_type.Value != null)
-                        pt = this.cb_post_type.Value.ToString();
+                    if (r.Cells["post_type"].Value != null)
+                        pt = r.Cells["post_type"].Value.ToString();
 
                     //Tjek af moms er angivet på en post som ikke må have moms
                     if (pt != "" && pt != "finance" && pt != "invoice" && pt != "credit note")
@@ -538,8 +538,8 @@ namespace NorraRix
                         }
 
                         string ptval_old = "";
-                        if (r.Cells["post_type"].Value != null)
-                            ptval_old = r.Cells["post_type"].Value.ToString();
+                        if (r.Cells["post_type"].OriginalValue != null)
+                            ptval_old = r.Cells["post_type"].OriginalValue.ToString();
 
                         //update belob til relevant columns hvis post_type er bkontering påvirker belørrene i gridden
                         line_update(r, JournalEntry.upd_line_approach.post_type, "grid");
