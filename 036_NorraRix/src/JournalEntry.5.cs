@@ -242,10 +242,10 @@ namespace NorraRix
                         if (row.Cells["line_no"].Value != null)
                             Int32.TryParse((row.Cells["line_no"].Value.ToString()), out line_no);
 
-                        // A missing or zero line_no becomes Index - 1. A new row at grid index 5
-                        // gets line_no 4.
+                        // A missing or zero line_no becomes the grid Index. A new row at grid index 5
+                        // gets line_no 5.
                         if (row.Cells["line_no"].Value == null || line_no == 0)
-                            set_cell_value(row.Cells["line_no"], (row.Index - 1).ToString(), typeof(int));
+                            set_cell_value(row.Cells["line_no"], (row.Index).ToString(), typeof(int));
 
                         #region Moms beregning
 
@@ -311,11 +311,11 @@ namespace NorraRix
                             set_cell_value(row.Cells["Kurs"]                , "100", typeof(decimal));
                         }
 
-                        // A missing rate is taken from the database rate of the standard currency,
-                        // not of the row's own currency.
+                        // A missing rate is taken from the database rate of the row's own
+                        // currency.
                         if (row.Cells["Kurs"].Value == null || (row.Cells["Kurs"].Value != null && string.IsNullOrEmpty(row.Cells["Kurs"].Value.ToString())))
                         {
-                            if (row.Cells["Valuta"].Value != null) set_cell_value(row.Cells["Kurs"], db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, db.da).ToString(), typeof(decimal));
+                            if (row.Cells["Valuta"].Value != null) set_cell_value(row.Cells["Kurs"], db_currency_func.get_currency_rate(row.Cells["Valuta"].Value.ToString(), db.da).ToString(), typeof(decimal));
                             else set_cell_value(row.Cells["Kurs"], "100", typeof(decimal));
                         }
 
@@ -436,6 +436,9 @@ namespace NorraRix
                     rowidx = droppedOnRow.Index;
 
                     SelectedRowsCollection sourceRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
+
+                    if (sourceRows == null)
+                        return;
 
                     using (var db = new db_conn(this.Name))
                     {
@@ -750,8 +753,10 @@ namespace NorraRix
                                 lbl_line_note.Text = "";
                             }
                         }
-                        catch
+                        catch(Exception _ex)
                         {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry.cs DeleteKey_Pressed (#Udligninger)", _ex, "");
+                            MessageBox.Show("Markering på udlignede linjer kunne ikke fjernes!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             
                         }
 
