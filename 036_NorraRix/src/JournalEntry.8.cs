@@ -159,10 +159,13 @@ namespace NorraRix
                     // does not trigger the cell-activation logic. It is attached again right
                     // after.
                     gridFinansLinje.AfterCellActivate -= new EventHandler(gridFinansLinje_AfterCellActivate);
-                    // Assumes an active row. In debit/credit mode the debit column stands in for
+                    // Only with an active row. In debit/credit mode the debit column stands in for
                     // the single amount column.
-                    if (Landaro.Utilities.GlobalVar.UseDebitCredit) Landaro.Utilities.GridFunction.select_cell(gridFinansLinje, gridFinansLinje.ActiveRow.Cells["BelobDebit"], false);
-                    else Landaro.Utilities.GridFunction.select_cell(gridFinansLinje, gridFinansLinje.ActiveRow.Cells["Belob"], false);
+                    if (gridFinansLinje.ActiveRow != null)
+                    {
+                        if (Landaro.Utilities.GlobalVar.UseDebitCredit) Landaro.Utilities.GridFunction.select_cell(gridFinansLinje, gridFinansLinje.ActiveRow.Cells["BelobDebit"], false);
+                        else Landaro.Utilities.GridFunction.select_cell(gridFinansLinje, gridFinansLinje.ActiveRow.Cells["Belob"], false);
+                    }
                     gridFinansLinje.AfterCellActivate += new EventHandler(gridFinansLinje_AfterCellActivate);
                     try
                     {
@@ -529,7 +532,7 @@ namespace NorraRix
                                                         if (fakture_VAL > Decimal.Zero)
                                                             gridFinansLinje.ActiveRow.Cells["BelobKredit"].Value = fakture_VAL;
                                                         else
-                                                            gridFinansLinje.ActiveRow.Cells["BelobDebit"].Value = fakture_VAL;
+                                                            gridFinansLinje.ActiveRow.Cells["BelobDebit"].Value = fakture_VAL*Decimal.MinusOne;
                                                     }
                                                     // A new line has no id yet. The row is committed
                                                     // first so the settlement record below can refer to

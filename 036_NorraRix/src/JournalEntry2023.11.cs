@@ -217,14 +217,13 @@ namespace NorraRix
                                                         gridFinansLinje.ActiveRow.Cells["Tekst"].Value = "Betaling af faktura " + dtfak.Rows[0]["BilagsNr"].ToString();
                                                         // With debit/credit columns in use, a positive
                                                         // invoice total goes to BelobKredit as the positive
-                                                        // total. Otherwise the total goes to BelobDebit
-                                                        // unchanged.
+                                                        // total. Otherwise the reversed total goes to BelobDebit.
                                                         if (GlobalVar.UseDebitCredit)
                                                         {
                                                             if (belob > 0)
                                                                 gridFinansLinje.ActiveRow.Cells["BelobKredit"].Value = belob;
                                                             else
-                                                                gridFinansLinje.ActiveRow.Cells["BelobDebit"].Value = belob;
+                                                                gridFinansLinje.ActiveRow.Cells["BelobDebit"].Value = belob * (-1);
                                                         }
                                                         // A new line has no id until it is inserted, and the
                                                         // settlement row needs that id as KasseKladdeLineId.
