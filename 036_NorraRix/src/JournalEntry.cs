@@ -333,7 +333,7 @@ namespace NorraRix
             _runWaitForm.settext1("Indlæser.. [ Kassekladde ]..", 500);
      
             // Tab moves to the next cell while a cell is in edit mode.
-            grid.KeyActionMappings.Add(new Infragistics.Win.UltraWinGrid.GridKeyActionMapping(Keys.Tab, UltraGridAction.NextCellByTab, UltraGridState.InEdit, 0, 0, 0));
+            grid.KeyActionMappings.Add(new Infragistics.Win.UltraWinGrid.GridKeyActionMapping(Keys.Tab, UltraGridAction.NextCellByTab, 0, UltraGridState.InEdit, 0, 0));
             foreach (Infragistics.Win.UltraWinGrid.GridKeyActionMapping gm in grid.KeyActionMappings)
             {
                 if (gm.KeyCode == Keys.Return || gm.KeyCode == Keys.Return) gm.Dispose();
@@ -541,7 +541,7 @@ namespace NorraRix
             // The balance is read back from the displayed text, so the parse follows the current
             // culture's separators.
             if (ToolCase.IsNumeric(tbBalanceSaldo.Text)) _balance = Convert.ToDecimal(tbBalanceSaldo.Text);
-            if (_balance == 0.00m)
+            if (_balance != 0.00m)
             {
                 tbBalanceSaldo.Appearance.ForeColor = Color.Red;
                 tbBalanceSaldo.Appearance.ForeColorDisabled = Color.Red;
