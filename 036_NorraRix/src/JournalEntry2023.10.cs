@@ -61,7 +61,7 @@ namespace NorraRix
 			// difference, so it follows the rounded value the user sees. If parsing fails,
 			// _DiffSaldo stays 0.
 			decimal.TryParse(tbBalanceSaldo.Text, out _DiffSaldo);
-			if (_DiffSaldo == 0)
+			if (_DiffSaldo != 0)
 			{
 				tbBalanceSaldo.Appearance.ForeColor = Color.Red;
 				tbBalanceSaldo.Appearance.ForeColorDisabled = Color.Red;
@@ -316,11 +316,19 @@ namespace NorraRix
 				catch (Exception exKD)
 				{
 					// Any exception is logged together with the last cell name reached. The method
-					// then returns whatever message was built up to that point, or null.
+					// then returns an error message for the row.
 					Landaro.Utilities.Log_files.Error_log_email("TryCatch",
 						 DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
 						 "JournalEntry2023.cs validate_row_data (#validate_row_data)",
 						 exKD, "_cell_name: " + _cell_name);
+					NoShowMsg = new Landaro.Functions.MsgList();
+					NoShowMsg.Type = "ERROR";
+					NoShowMsg.NameLabel = "Kassekladde";
+					NoShowMsg.Name = "";
+					NoShowMsg.ShortText = "fejl i linje " + (_row.Index + 1).ToString();
+					NoShowMsg.Text = exKD.Message;
+					NoShowMsg.ExtraText = "";
+					NoShowMsg.BreakSwitch = false;
 				}
 			}
 
