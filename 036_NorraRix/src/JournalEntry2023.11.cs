@@ -413,7 +413,8 @@ namespace NorraRix
                             {
                                 decimal _bKredit = 0.00M;
                                 decimal _bDebit = 0.00M;
-                                // The typed debit or credit value is copied into Belob. Both being
+                                // The typed debit value is copied into Belob, and a credit value
+                                // with its sign reversed. Both being
                                 // zero with blank text resets Belob to 0, and a zero typed next to
                                 // a non-zero Belob leaves Belob as it was.
                                 decimal.TryParse(Convert.ToString(_cell.Row.Cells[_cell.Column.Key].Text), out _bKredit);
@@ -422,7 +423,7 @@ namespace NorraRix
                                 if (_bKredit == 0.00M && _bDebit == 0.00M && string.IsNullOrEmpty(cell_value))
                                     _cell.Row.Cells["Belob"].Value = 0;
                                 else if (_bKredit != 0.00M)
-                                    _cell.Row.Cells["Belob"].Value = _bKredit;
+                                    _cell.Row.Cells["Belob"].Value = _cell.Column.Key == "BelobKredit" ? -_bKredit : _bKredit;
 
                                 decimal _belob = 0.00M, value = 0.00M;
                                 decimal.TryParse(Convert.ToString(_cell.Row.Cells["Belob"].Value), out _belob);
@@ -523,9 +524,9 @@ namespace NorraRix
             {
                 string errormessage = string.Empty;
                 lbl_error.Text = errormessage;
-                validate_cell_data(_cell, ref errormessage);
+                bool _cell_ok = string.IsNullOrEmpty(validate_cell_data(_cell, ref errormessage));
                 lbl_error.Text = errormessage;
-                if (string.IsNullOrEmpty(errormessage))
+                if (_cell_ok)
                 {
                     _cell.Appearance.StyleResourceName = "";
                     _cell.Row.Appearance.StyleResourceName = "";
@@ -569,6 +570,7 @@ namespace NorraRix
                         msglist.Add(_msg);
                     if (row.DataChanged)
                     {
+                        row.Update();
                         Int32 collec_index = 0;
                         DataRow drow = (row.ListObject as System.Data.DataRowView).Row;
                         collec_index = _dsKasseKladde.Tables["KasseKladde"].Rows.IndexOf(drow);
