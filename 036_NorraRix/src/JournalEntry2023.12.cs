@@ -408,7 +408,7 @@ namespace NorraRix
             {
                 // This is a prefix match on the name. Sorting by name returns the alphabetically
                 // first supplier. With no match, CopyToDataTable throws and "" is returned.
-                DataRow[] foundRows = _dtKreditor.Select("Navn like '" + _kreditorNavn + "%'");
+                DataRow[] foundRows = _dtKreditor.Select("Navn like '" + (_kreditorNavn ?? "").Replace("'", "''") + "%'");
                 DataTable _dt = foundRows.CopyToDataTable();
                 DataView view = new DataView(_dt);
                 view.Sort = "Navn ASC";
@@ -519,7 +519,7 @@ namespace NorraRix
             string _nr = "";
             try
             {
-                DataRow[] foundRows = _dtDebitor.Select("Navn like '" + _debitorName + "%'");
+                DataRow[] foundRows = _dtDebitor.Select("Navn like '" + _debitorName.Replace("'", "''") + "%'");
                 DataTable _dt = foundRows.CopyToDataTable();
                 DataView view = new DataView(_dt);
                 view.Sort = "Navn ASC";
@@ -710,7 +710,7 @@ namespace NorraRix
             {
                 // Only posting accounts (KontoType 'Konto') match, and the lowest KontoNr among
                 // the name-prefix matches is returned.
-                DataRow[] foundRows = _dtFinans.Select("Beskrivelse like '" + _kontoNavn + "%' AND KontoType='Konto'");
+                DataRow[] foundRows = _dtFinans.Select("Beskrivelse like '" + _kontoNavn.Replace("'", "''") + "%' AND KontoType='Konto'");
                 DataTable _dt = foundRows.CopyToDataTable();
                 DataView view = new DataView(_dt);
                 view.Sort = "KontoNr ASC";
