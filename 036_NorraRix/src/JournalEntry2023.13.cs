@@ -99,9 +99,9 @@ namespace NorraRix
                         // DivideByZeroException here, which the outer catch only logs.
                         decimal accrual_amount = Math.Abs(Math.Round(_total_amount / accrual_duration, 2, MidpointRounding.AwayFromZero));
                         // Remainder left by rounding; it is added to the last generated line so
-                        // the lines sum to _total_amount. It can be negative, e.g. 200 over 3
-                        // gives 66.67 each and a remainder of -0.01.
-                        decimal remain_amount = _total_amount - accrual_amount * accrual_duration;
+                        // the lines sum to the size of _total_amount. It can be negative, e.g. 200
+                        // over 3 gives 66.67 each and a remainder of -0.01.
+                        decimal remain_amount = Math.Abs(_total_amount) - accrual_amount * accrual_duration;
 
                         // A pending add row is cancelled first so a half-entered line is not saved
                         // along with the generated ones.
@@ -111,8 +111,8 @@ namespace NorraRix
                         {
                             int i = 0;
                             // The cell-update handler is detached while lines are filled in
-                            // programmatically and attached again after the loop. An exception
-                            // inside the loop skips the reattach and leaves the wait form open.
+                            // programmatically and attached again after the loop, and the wait
+                            // form is closed, also when the loop throws.
                             this.grid.AfterCellUpdate -= new Infragistics.Win.UltraWinGrid.CellEventHandler(this.gridFinansLinje_AfterCellUpdate);
                             this._runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                             this._runWaitForm.Show();
@@ -120,6 +120,8 @@ namespace NorraRix
                             string c0 = "";
                             // do/while runs at least once, so a negative duration still creates
                             // one line.
+                            try
+                            {
                             do
                             {
                                 c0 = c0 + ".";
@@ -204,12 +206,16 @@ namespace NorraRix
                                 i = i + 1;
                             }
                             while (i < accrual_duration);
-                            this.grid.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.gridFinansLinje_AfterCellUpdate);
                             // Ends on the template add row so the user can go on entering lines.
                             grid.ActiveRow = this.grid.Rows.TemplateAddRow;
                             _runWaitForm.SetLoaderText("Periodisering [ Færdig ]", 200);
-                            _runWaitForm.CloseWaitForm(200);
-                            _runWaitForm.Dispose();
+                            }
+                            finally
+                            {
+                                this.grid.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.gridFinansLinje_AfterCellUpdate);
+                                _runWaitForm.CloseWaitForm(200);
+                                _runWaitForm.Dispose();
+                            }
                         }
                     }
                 }
@@ -563,8 +569,9 @@ namespace NorraRix
 
                         cancel_update_addrow("Update");
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry2023.cs cb_post_type_ValueChanged (#FULL)", ex, "");
                     }
                 }
             }
