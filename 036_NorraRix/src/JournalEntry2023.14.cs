@@ -564,7 +564,7 @@ namespace NorraRix
                         // Amounts come before the due date because, on the "grid" path,
                         // update_amount_on_post_type copies the row's type into the combo that
                         // update_due_date reads.
-                        if (_row != null && cb_post_type.Value != null && cb_post_type.Value != _row.Cells["post_type"].Value)
+                        if (_row != null && cb_post_type.Value != null && !object.Equals(cb_post_type.Value, _row.Cells["post_type"].Value))
                         {
                             update_amount_on_post_type(_row, value);
                             update_due_date(_row);
@@ -663,9 +663,9 @@ namespace NorraRix
         private void cbTextArchiv_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             int _position = 0;
-            cbValuta.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-            cbValuta.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            cbValuta.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            e.Layout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
             e.Layout.Override.SelectTypeRow = SelectType.Single;
             e.Layout.Override.CellClickAction = CellClickAction.RowSelect;
 
