@@ -67,7 +67,7 @@ namespace NorraRix
                 OffsetAccount_LineSearch = new LineSearch(LineSearch.FinancialAccountsLineSearch(), new List<product_F5_search>(), new List<debitor_F5_search>(), new List<creditor_F5_search>(), grid, CbOffsetAccountOnLines);
 
             // Tab ends cell editing, so the edited value is committed before focus moves on.
-            grid.KeyActionMappings.Add(new GridKeyActionMapping(Keys.Tab, UltraGridAction.ExitEditMode, UltraGridState.InEdit, 0, SpecialKeys.None, SpecialKeys.None));
+            grid.KeyActionMappings.Add(new GridKeyActionMapping(Keys.Tab, UltraGridAction.ExitEditMode, 0, UltraGridState.InEdit, SpecialKeys.None, SpecialKeys.None));
 
             foreach (GridKeyActionMapping mapping in grid.KeyActionMappings)
             {
@@ -639,9 +639,10 @@ namespace NorraRix
             // Sæt til Beløbene og ikke til FakType da dette giver problemer med at slette titerende linje senere
             // ved bogføring.
 
-            if (gridFinansLinje.ActiveCell.Column.Key != "BelobDebit"
+            if (gridFinansLinje.ActiveRow != null && (gridFinansLinje.ActiveCell == null
+                || (gridFinansLinje.ActiveCell.Column.Key != "BelobDebit"
                 && gridFinansLinje.ActiveCell.Column.Key != "BelobKredit"
-                && gridFinansLinje.ActiveCell.Column.Key != "Belob")
+                && gridFinansLinje.ActiveCell.Column.Key != "Belob")))
             {
                 // false
                 gridFinansLinje.AfterCellActivate -= gridFinansLinje_AfterCellActivate;
