@@ -433,7 +433,7 @@ namespace NorraRix
 
 
 
-            groupLayout.Columns["post_type"].DefaultCellValue = "Finance";
+            groupLayout.Columns["post_type"].DefaultCellValue = "finance";
 
 
             //ret bredde på søjler udfra indhold
