@@ -208,8 +208,9 @@ namespace NorraRix
                                 }
                                 else GridFunction.select_cell(grid, cell_new_row);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
                         else if (grid.ActiveRow.Selected) GridFunction.active_row_select_cell(grid, e, first_column_name);
@@ -410,11 +411,10 @@ namespace NorraRix
                         // Space enters edit mode on non-text cells that are not selected as a row
                         // and not dropped down. In Tekst it does so only when the cell is empty or
                         // fully selected, so a space typed inside text stays a character.
-                        // ActiveCell is read before its null check, so a row with no active cell
-                        // throws into the outer catch.
-                        if ((grid.ActiveCell.Column.Key != "Tekst" && !grid.ActiveRow.Selected
-                            && grid.ActiveCell != null && !grid.ActiveCell.DroppedDown) ||
-                            (grid.ActiveCell.Column.Key == "Tekst" && (grid.ActiveCell.Text.Length == 0 || grid.ActiveCell.SelLength == grid.ActiveCell.Text.Length)))
+                        // A row with no active cell is left as it is.
+                        if ((grid.ActiveCell != null && grid.ActiveCell.Column.Key != "Tekst" && !grid.ActiveRow.Selected
+                            && !grid.ActiveCell.DroppedDown) ||
+                            (grid.ActiveCell != null && grid.ActiveCell.Column.Key == "Tekst" && (grid.ActiveCell.Text.Length == 0 || grid.ActiveCell.SelLength == grid.ActiveCell.Text.Length)))
                             grid.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.EnterEditMode, true, true);
                         vers = "28";
                     }
@@ -667,6 +667,7 @@ namespace NorraRix
             }
             catch (Exception ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed) _runWaitForm.Dispose();
                 // Collects the row's cell values and texts for the error report. This step has its
                 // own try so that a failure here cannot hide the original exception.
                 string validate_rows = "";
