@@ -46,7 +46,7 @@ namespace NorraRix
 					try
 					{
 						string post_type = "";
-						if (row.Cells["post_type"] != null) post_type = row.Cells["post_type"].Value.ToString();
+						if (row.Cells["post_type"].Value != null) post_type = row.Cells["post_type"].Value.ToString();
 						// Post type must agree with the account type. "finance" belongs only to
 						// Finans lines, and every other post type belongs only to Debitor/Kreditor
 						// lines. An empty post type is always recalculated.
@@ -58,9 +58,15 @@ namespace NorraRix
 							// must be restored after the call.
 							row_update = false;
 							row_validate = false;
-							update_post_type(row);
-							row_validate = true;
-							row_update = true;
+							try
+							{
+								update_post_type(row);
+							}
+							finally
+							{
+								row_validate = true;
+								row_update = true;
+							}
 						}
 					}
 					catch
@@ -278,7 +284,7 @@ namespace NorraRix
 							if (kk_settings.Auto_F5)
 								if (
 									grid.ActiveCell.Column.Key == "DKontoNr"
-									&& String.IsNullOrEmpty(grid.ActiveRow.Cells["DKontoNr"].Value.ToString()))
+									&& String.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["DKontoNr"].Value)))
 									ShowActiveCellValueList();
 
 						}
@@ -292,7 +298,7 @@ namespace NorraRix
 							if (kk_settings.Auto_F5_MKonto)
 								if (
 									grid.ActiveCell.Column.Key == "Mkonto" &&
-									String.IsNullOrEmpty(grid.ActiveRow.Cells["Mkonto"].Value.ToString()))
+									String.IsNullOrEmpty(Convert.ToString(grid.ActiveRow.Cells["Mkonto"].Value)))
 									ShowActiveCellValueList();
 						}
 						break;
@@ -480,6 +486,8 @@ namespace NorraRix
 
 						if (GlobalVar.UseDebitCredit)
 						{
+							if (col.Key == "BelobDebit" && row.Cells["BelobDebit"].IsActiveCell) belob = belobDebit;
+							else if (col.Key == "BelobKredit" && row.Cells["BelobKredit"].IsActiveCell) belob = belobKredit;
 							// A zero amount zeroes all three amount cells, so no stale value is
 							// left on either side.
 							if (belob == decimal.Zero)
@@ -574,7 +582,7 @@ namespace NorraRix
 
 					// The account type is checked again only when the post type has actually
 					// changed. A consistent existing row is then committed.
-					if (row.Cells["post_type"].Value != null && prev_val != new_post_type)
+					if (row.Cells["post_type"].Value != null && Convert.ToString(row.Cells["post_type"].OriginalValue) != new_post_type)
 					{
 						try
 						{
