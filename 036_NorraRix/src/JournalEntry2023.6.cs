@@ -304,6 +304,8 @@ namespace NorraRix
 
                 tar = targetRow.Index;
                 SelectedRowsCollection sourceRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
+                if (sourceRows == null)
+                    return;
 
                 using (db_conn cn = new db_conn(Name))
                 {
@@ -639,10 +641,10 @@ namespace NorraRix
                         if (_row.Cells["line_no"].Value != null)
                             _ = Int32.TryParse(_row.Cells["line_no"].Value.ToString(), out _lien_no);
 
-                        // A missing or 0 line_no is set to the row index minus 1. For example, row
-                        // index 5 gets line_no 4.
+                        // A missing or 0 line_no is set to the row index. For example, row
+                        // index 5 gets line_no 5.
                         if (_row.Cells["line_no"].Value == null || _lien_no == 0)
-                            set_cell_value(_row.Cells["line_no"], (_row.Index - 1).ToString(), typeof(Int32));
+                            set_cell_value(_row.Cells["line_no"], _row.Index.ToString(), typeof(Int32));
 
 
                         decimal _tax = 0, _taxpct = 0, _taxbase = 0, BelobN = 0;
@@ -699,12 +701,12 @@ namespace NorraRix
                             set_cell_value(_row.Cells["Kurs"], "100", typeof(decimal));
                         }
 
-                        // A blank Kurs takes the rate of the standard currency whenever Valuta is
-                        // non-null, even if the line's own currency is a different one.
+                        // A blank Kurs takes the rate of the line's own currency whenever Valuta is
+                        // non-null.
                         if (_row.Cells["Kurs"].Value == null || (_row.Cells["Kurs"].Value != null && string.IsNullOrEmpty(_row.Cells["Kurs"].Value.ToString())))
                         {
                             if (_row.Cells["Valuta"].Value != null)
-                                set_cell_value(_row.Cells["Kurs"], db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, cn.da).ToString(), typeof(decimal));
+                                set_cell_value(_row.Cells["Kurs"], db_currency_func.get_currency_rate(_valuta, cn.da).ToString(), typeof(decimal));
                             else
                                 set_cell_value(_row.Cells["Kurs"], "100", typeof(decimal));
                         }
