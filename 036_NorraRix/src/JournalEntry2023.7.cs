@@ -90,7 +90,10 @@ namespace NorraRix
                                 lbl_line_note.Text = "";
                             }
                         }
-                        catch { }
+                        catch (Exception exc)
+                        {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry2023.cs DeleteKey_Pressed (#DeleteUdligning)", exc, "");
+                        }
 
                         // delete documents
                         try
@@ -157,7 +160,7 @@ namespace NorraRix
                                 _dsKasseKladde.Clear();
                                 _dsKasseKladde.AcceptChanges();
                                                                 
-                                if (grid.ActiveCell != null) 
+                                if (grid.ActiveCell == null) 
                                 {
                                     GridFunction.select_cell(grid, (UltraGridCell)grid.Rows.TemplateAddRow.Cells["Dato"], false);
                                     grid.ActiveCell.Value = last_row_date;
