@@ -188,6 +188,11 @@ public partial class JournalEntry2023 : Form
                                         SqlTracking.RollBackTracking();
                                     }
                                 }
+
+                                if (!flag3)
+                                {
+                                    empty += "Der opstod en fejl under oprettelse af åbningsposter!\n Tjek åbning manuelt!";
+                                }
                             }
 
                             dataTable = db_finance_poster_func.get_all_finans_poster_by_transaktid(bookList.LastOrDefault().Item2, db_conn.da);
@@ -236,6 +241,7 @@ public partial class JournalEntry2023 : Form
                                 catch
                                 {
                                     DBTransactionTracking.RollBackTracking();
+                                    empty += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                                 }
                             }
                             else
@@ -291,7 +297,7 @@ public partial class JournalEntry2023 : Form
                             else
                             {
                                 flag = false;
-                                empty = "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
+                                empty += "Der opstod en fejl under sletning af bogførte poster og kladde\n Slet poster og kladde manuelt!";
                             }
                         }
                     }
