@@ -331,7 +331,7 @@ namespace NorraRix
                             {
                                 // The row above the deleted one becomes active. If the first row
                                 // is deleted, nothing is activated.
-                                int activeIndex = gridKøbskontering.ActiveRow.ListIndex - 1;
+                                int activeIndex = gridKøbskontering.ActiveRow.Index - 1;
                                 _ds.Tables["KONTBUY"].Rows[index].Delete();
                                 if (activeIndex >= 0)
                                 {
