@@ -301,6 +301,7 @@ namespace NorraRix
                          _selectedNow = -1;
                          if (gridKasseKladder.ActiveRow != null)
                          { _selectedNow = gridKasseKladder.ActiveRow.Index; }
+                         else break;
                          
 						 // The upper settings group is enabled only when the journal has no
 						 // entries. The entry settings group is enabled in both cases.
@@ -465,7 +466,7 @@ namespace NorraRix
 
 		private void OpenThisKladde()
         {
-			bool InUse = false; string hvd = ""; int _KladdeId = 0;
+			bool InUse = false; string hvd = ""; int _KladdeId = 0; bool lockWritten = false;
 			Int32.TryParse(gridKasseKladder.ActiveRow.Cells["Id"].Value.ToString(), out _KladdeId);
 			DataTable dt_haves = DBKassekladderFunc.GetKladde_Hvd(_KladdeId);
 			// Only exactly one row counts as a lock record. No row, or several rows, is treated as
@@ -521,6 +522,7 @@ namespace NorraRix
                         // The lock is written before the journal window is created, so other users
                         // see the journal as in use from then on.
                         functions.LockOnLockKladde(true, _KladdeId);
+                        lockWritten = true;
 
                         // MasterStatus decides which journal window type is shown. Both receive
                         // only the journal id.
@@ -531,13 +533,15 @@ namespace NorraRix
 						{	FinansKassekladde_3_2 opret = new FinansKassekladde_3_2(_KladdeId);
 							opret.Text = "Kassekladde: " + kladdeNavn; opret.MdiParent = MdiParent; opret.Top = 0; opret.Left = 0; opret.Show(); }
                         // This picker closes once the journal window is shown.
+                        lockWritten = false;
                         Close();
                     }
                 }
                 catch
                 {  
                     // Any failure while opening re-enables the form so another journal can be
-                    // chosen. The lock written above is not undone here.
+                    // chosen. The lock written above is released when no journal window was shown.
+                    if (lockWritten) new DBKassekladderFunc().LockOnLockKladde(false, _KladdeId);
                     MessageBox.Show("Den valgte kladde fejlede under opstart!" + Environment.NewLine + "Vælg en anden kladde");
                     this.Enabled = true;
                 }
@@ -654,7 +658,7 @@ namespace NorraRix
                 if (sender.GetType() == typeof(UltraCheckEditor))
                 {
                     UltraCheckEditor currMenuItem = (UltraCheckEditor)sender;
-                    if (currMenuItem.Name == "cbKladdeKeep") { first_click = false; cbKladdeStanding.Checked = false; }
+                    if (currMenuItem.Name == "cbKladdeKeep") { first_click = false; cbKladdeStanding.Checked = false; first_click = true; }
                 }
             }
             else first_click = true;
@@ -670,7 +674,7 @@ namespace NorraRix
 				if (sender.GetType() == typeof(UltraCheckEditor))
 				{
 					UltraCheckEditor currMenuItem = (UltraCheckEditor)sender;
-                    if (currMenuItem.Name == "cbKladdeStanding") { first_click = false; if(currMenuItem.Checked) cbKladdeKeep.Checked = true; }
+                    if (currMenuItem.Name == "cbKladdeStanding") { first_click = false; if(currMenuItem.Checked) cbKladdeKeep.Checked = true; first_click = true; }
                 }
             }
 			else first_click = true;
