@@ -25,7 +25,7 @@ namespace NorraRix
     {
         /// <summary>
         /// Created in GetData for each load and disposed there. The Load error handler also uses
-        /// it, so it must exist before anything in Load can throw.
+        /// it when it still exists.
         /// </summary>
         SplashScreen.CWaitFormSmall _runWaitForm;
 
@@ -124,9 +124,12 @@ namespace NorraRix
             catch (Exception fejl)
             {
         
-                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
                 MessageBox.Show("Fejl i load: " + fejl.Message);
                 this.Close();
             }
@@ -150,6 +153,9 @@ namespace NorraRix
             _runWaitForm.Show();
             _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
             _runWaitForm.settext1("Indlæsning.. [ Vareimport opsætninger ]..",500);
+
+            try
+            {
 
 
             // The grid is detached first so it does not paint or bind against the old table while
@@ -202,6 +208,14 @@ namespace NorraRix
             }
 
             gridImportDef.Focus();
+            }
+            catch
+            {
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+                _runWaitForm = null;
+                throw;
+            }
             _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
@@ -335,6 +349,11 @@ namespace NorraRix
                         // Save clears edit mode only on this branch. When the name is rejected,
                         // the form stays in edit mode so the user can correct it.
                         int o = DbFunctionsAll.DoInsertUpdateCancel("Save", this._bsImportDef, this._dsImportDef, "ImportDef", 1, true, "Id");
+                        if (o == 0)
+                        {
+                            Cursor.Current = Cursors.Default;
+                            break;
+                        }
 
                         try
                         {
@@ -460,7 +479,7 @@ namespace NorraRix
                         {
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroBankDef.cs ultraToolbarsManager1_ToolClick (#refresh)", ex, "");
                         }
-                        GetData(gridImportDef.ActiveRow.Index);
+                        GetData(nRow > -1 ? nRow : 0);
 
                         //Ordning tilbage
                         if (band1)
@@ -643,6 +662,8 @@ namespace NorraRix
 
 							GemImportCSV gemImportCSV = new GemImportCSV(_dtFileSetting, dtFile);
                             gemImportCSV.StartPosition = FormStartPosition.CenterParent;
+                            try
+                            {
 
                             DialogResult resultat = gemImportCSV.ShowDialog();
                             if (resultat == DialogResult.OK)
@@ -688,8 +709,12 @@ namespace NorraRix
                                 }
                             }
 
+                            }
+                            finally
+                            {
                             // The editor is disposed whether or not the user pressed OK.
                             gemImportCSV.Dispose();
+                            }
                         }
 
                     }
