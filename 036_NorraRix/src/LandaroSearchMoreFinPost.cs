@@ -177,11 +177,13 @@ namespace NorraRix
                 // it never stays open after an error.
                 _runWaitForm.Dispose();
             }
-            catch
+            catch (Exception x)
             {
                 _runWaitForm.settext1("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroSearchMoreFinPost.cs GetData", x, "");
+                MessageBox.Show(x.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
