@@ -108,6 +108,7 @@ namespace NorraRix
             orderbandx.Columns["Nr"].Header.VisiblePosition = intOrder;
             orderbandx.Columns["Nr"].Hidden = false;
             orderbandx.Columns["Nr"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Right;
+            intOrder++;
             orderbandx.Columns["Valuta"].Header.Caption = "Valuta";
             orderbandx.Columns["Valuta"].Width = 125;
             orderbandx.Columns["Valuta"].Header.VisiblePosition = intOrder;
@@ -247,6 +248,7 @@ namespace NorraRix
             ultraToolbarsManager1.Tools["delete"].SharedProps.Enabled = true;
             ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
             ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
+            eNr.ReadOnly = true;
         }
         #endregion
 
