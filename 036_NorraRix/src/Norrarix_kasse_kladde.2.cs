@@ -355,7 +355,7 @@ namespace NorraRix
                 band.Columns["Kurs"].DefaultCellValue = db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, dk.da);
             }
 
-            band.Columns["post_type"].DefaultCellValue = "Finance";
+            band.Columns["post_type"].DefaultCellValue = "finance";
             // Grid-wide overrides are applied after all column setup.
             ultragrid.set_grid_override_settings(grid_kladde_linjer, true, true, true, false);
         }
