@@ -228,6 +228,7 @@ namespace NorraRix
                             if (System.Convert.ToDecimal(grid_kladde_linjer.ActiveCell.Text) < 0)
                             {
                                 amount_correct = false;
+                                e.Handled = true;
 
                                 MessageBox.Show(grid_kladde_linjer.ActiveCell.Column.Key + " skal være et positivt tal");
                             }
@@ -285,15 +286,15 @@ namespace NorraRix
 
                         if (ToolLib.ToolCase.IsNumeric(grid_kladde_linjer.ActiveCell.Text))
                         {
-                            // Quantity may be negative, for returns, but never zero; note that a
-                            // refused quantity does not set e.Handled, so the key still reaches
-                            // the grid.
+                            // Quantity may be negative, for returns, but never zero; a refused
+                            // quantity sets e.Handled, so focus stays in the cell.
                             if (System.Convert.ToDecimal(grid_kladde_linjer.ActiveCell.Text) == 0) bCorrect = false;
                         }
                         else bCorrect = false;
 
                         if (!(bCorrect))
                         {
+                            e.Handled = true;
                             MessageBox.Show(grid_kladde_linjer.ActiveCell.Column.Key + " kan ikke være 0");
                         }
                         else
@@ -358,7 +359,7 @@ namespace NorraRix
                 }
             }
 
-            else if (e.KeyCode == Keys.Up)
+            else if (e.KeyCode == Keys.Up && grid_kladde_linjer.DisplayLayout.ActiveRow != null)
             {
                 // Going up from the last line sends Escape, which lets the grid cancel an
                 // untouched new line.
