@@ -47,7 +47,9 @@ namespace NorraRix
                 if (kk_settings.annex_current < last_BilagsNr + 1)
                     kk_settings.annex_current = last_BilagsNr + 1;
                 // --------------------------------------------
-                DateTime.TryParse(this.grid_kladde_linjer.Rows[grid_kladde_linjer.Rows.Count - 1].Cells["Dato"].Value.ToString(), out last_date);
+                DateTime parsed_date;
+                if (DateTime.TryParse(this.grid_kladde_linjer.Rows[grid_kladde_linjer.Rows.Count - 1].Cells["Dato"].Value.ToString(), out parsed_date))
+                    last_date = parsed_date;
             }
             else
             {
@@ -139,7 +141,7 @@ namespace NorraRix
             bool BActiveRowIsNotInUse = true;
             if (grid_kladde_linjer.ActiveRow != null)
             {
-                DialogResult result = MessageBox.Show("Ønsker du at slette linjen" + System.Environment.NewLine + "[ " + grid_kladde_linjer.ActiveRow.Cells["line_number"].Value.ToString() + " ] med varenummer: " + grid_kladde_linjer.ActiveRow.Cells["item_number"].Value.ToString(), "www.landaro.dk", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult result = MessageBox.Show("Ønsker du at slette linjen" + System.Environment.NewLine + "[ " + grid_kladde_linjer.ActiveRow.Cells["line_no"].Value.ToString() + " ] med bilagsnummer: " + grid_kladde_linjer.ActiveRow.Cells["BilagsNr"].Value.ToString(), "www.landaro.dk", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 // --------------------------------------------
                 if (result == DialogResult.Yes)
                 {
@@ -156,7 +158,7 @@ namespace NorraRix
                     int active_id;
                     int.TryParse(dr["id"].ToString(), out active_id);
                     string active_item_no = "";
-                    active_item_no = grid_kladde_linjer.ActiveRow.Cells["item_number"].Value.ToString();
+                    active_item_no = grid_kladde_linjer.ActiveRow.Cells["BilagsNr"].Value.ToString();
                     if (BActiveRowIsNotInUse)
                     {
                         grid_kladde_linjer.Refresh();
@@ -184,7 +186,7 @@ namespace NorraRix
                                     {
                                         DataRow row_value = (row.ListObject as DataRowView).Row;
                                         int location = _dsKasseKladde.Tables[lines_tbl_name].Rows.IndexOf(row_value);
-                                        _dsKasseKladde.Tables[lines_tbl_name].Rows[location]["line_number"] = row.Index + 1;
+                                        _dsKasseKladde.Tables[lines_tbl_name].Rows[location]["line_no"] = row.Index + 1;
                                         int result_ = ToolLib.DbFunctionsAll.DoUpdate(_dsKasseKladde.Tables[lines_tbl_name], location, 1, true, "Id");
                                     }
                                     _dsKasseKladde.Tables[lines_tbl_name].AcceptChanges();
