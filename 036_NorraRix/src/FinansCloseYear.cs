@@ -1235,11 +1235,12 @@ namespace NorraRix
                     tbNextYearPeriode.Text = "Mangler";
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
+                MessageBox.Show("Error " + ex.Message);
             }
             finally
             {
@@ -1362,7 +1363,7 @@ namespace NorraRix
                 myBand.Columns["BelobResultat"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             }
             myBand.Columns["BelobResultat"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobResultat"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobResultat"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobResultat"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobResultat"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1373,7 +1374,7 @@ namespace NorraRix
             myBand.Columns["BelobPrimo"].Hidden = false;
             myBand.Columns["BelobPrimo"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             myBand.Columns["BelobPrimo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobPrimo"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobPrimo"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobPrimo"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobPrimo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1384,7 +1385,7 @@ namespace NorraRix
             myBand.Columns["BelobUltimo"].Hidden = false;
             myBand.Columns["BelobUltimo"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             myBand.Columns["BelobUltimo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobUltimo"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobUltimo"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobUltimo"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobUltimo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1566,7 +1567,7 @@ namespace NorraRix
             myBand.Columns["BelobResultat"].Hidden = false;
             myBand.Columns["BelobResultat"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             myBand.Columns["BelobResultat"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobResultat"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobResultat"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobResultat"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobResultat"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1577,7 +1578,7 @@ namespace NorraRix
             myBand.Columns["BelobPrimo"].Hidden = false;
             myBand.Columns["BelobPrimo"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             myBand.Columns["BelobPrimo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobPrimo"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobPrimo"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobPrimo"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobPrimo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1588,7 +1589,7 @@ namespace NorraRix
             myBand.Columns["BelobUltimo"].Hidden = false;
             myBand.Columns["BelobUltimo"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             myBand.Columns["BelobUltimo"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
-            myBand.Columns["BelobUltimo"].Format = "###,###,###,###.00";
+            myBand.Columns["BelobUltimo"].Format = "###,###,###,##0.00";
             myBand.Columns["BelobUltimo"].FormatInfo = tools.NumberFormat(true);
             myBand.Columns["BelobUltimo"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
 
@@ -1662,12 +1663,12 @@ namespace NorraRix
                 case "opendraft":
                     #region opendraft
                     DataTable _kassekladder = Landaro.DAL.DBKassekladderFunc.GetKladder();
+                    this.kassekladde_id = 0;
                     foreach (DataRow row in _kassekladder.Rows)
                     {
                         if (row["Kladdenavn"].ToString().StartsWith("Åbningskladde"))
                         {
                             // A direct cast to int, unlike the TryParse used when the close runs.
-                            // kassekladde_id keeps any earlier value if no journal matches.
                             this.kassekladde_id = (int)row["Id"];
 
                             break;
@@ -1788,11 +1789,12 @@ namespace NorraRix
                     tbNextYearPeriode.Text = "Mangler";
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
+                MessageBox.Show("Error " + ex.Message);
             }
             finally
             {

@@ -115,6 +115,8 @@ namespace NorraRix
                         // example, with 3 periods and the last one (index 2) selected, index 3 is
                         // out of range.
                         tbNextYearPeriode.Text = finance_period_list_primo[(cbPrimoPeriode.SelectedIndex + 1)].year_text;
+                        tbRunText.Enabled = true;
+                        cbSidsteYearPerioder.Enabled = true;
                     }
                     catch
                     {
@@ -128,14 +130,17 @@ namespace NorraRix
                         cbSidsteYearPerioder.CheckState = CheckState.Unchecked;
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
                     // Any failure while loading closes the wait form and leaves the screen with
-                    // whatever values were already set, without telling the user.
+                    // whatever values were already set, then shows the error to the user.
                     _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
 
                     _runWaitForm.CloseWaitForm(1000);
                     _runWaitForm.Dispose();
+
+                    MessageBoxLandaroUtil.Show("Fejl", ex.Message,
+                           MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     // The finally block below still runs after this return, so it writes its text
                     // to, closes and disposes a wait form that the catch has already closed and
@@ -203,6 +208,7 @@ namespace NorraRix
                     // Looks for an existing journal whose name begins with "Åbningskladde" and
                     // creates one only when no such journal is found.
                     DataTable kassekladder  = DBKassekladderFunc.GetKladder();
+                    kassekladde_id = 0;
                     
                     foreach (DataRow row in kassekladder.Rows)
                     {
@@ -215,8 +221,8 @@ namespace NorraRix
                         }
                     }
 
-                    // kassekladde_id is not reset before the search, so a value left from an
-                    // earlier click also skips the insert.
+                    // kassekladde_id is reset before the search, so only a journal found above
+                    // skips the insert.
                     if (kassekladde_id == 0)
                     {
                         // The fetched journals are cleared so that the table holds only the new
@@ -380,9 +386,9 @@ namespace NorraRix
             band.Columns["amount"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
             band.Columns["amount"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
             band.Columns["amount"].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
-            // With this pattern a value below 1 shows without a leading zero, for example 0.5 as
-            // ",50" under Danish formatting; FormatInfo sets the separators.
-            band.Columns["amount"].Format = "###,###,###,###.00";
+            // With this pattern a value below 1 shows with a leading zero, for example 0.5 as
+            // "0,50" under Danish formatting; FormatInfo sets the separators.
+            band.Columns["amount"].Format = "###,###,###,##0.00";
             band.Columns["amount"].FormatInfo = tools.NumberFormat(true);
             x++;
             band.Columns["amount_primo"].Header.Caption = "Primo Beløb";
