@@ -45,6 +45,8 @@ namespace NorraRix
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(System.Windows.Forms.Application.ProductName, "Version: " + System.Windows.Forms.Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
                 _runWaitForm.settext1(@"Loading.. [ Skift regnskabsår ]..", 500);
+                try
+                {
 
                 if (_metode == FinansDanPrimoPoster.PrimoPoster)
                 {
@@ -68,7 +70,7 @@ namespace NorraRix
                         int _find_missing_year_close_index = 0;
                         for (int i = 0; i < finance_period_list_primo.Count(); i++)
                         {
-                            _is_year_close_when_it_was_closed = "";
+                            if (i == 0) _is_year_close_when_it_was_closed = "";
                             if (i == _thisIndex)
                             {
                                 _is_year_close_when_it_was_closed = finance_period_list_primo[i].year_text;
@@ -117,7 +119,7 @@ namespace NorraRix
                             // The transaction number of the earlier opening entries is taken from
                             // the first line that has one; all postings with that number are
                             // deleted before recomputing.
-                            prim_list = finance_primo_list_primo.Where(x => x.TransAkt != 0).ToList();
+                            prim_list = finance_primo_list_primo.Where(x => x.TransAkt != null && x.TransAkt != 0).ToList();
                             if (prim_list.Count() > 0)
                             {
                                 long _TrandAkt = 0;
@@ -178,9 +180,9 @@ namespace NorraRix
                                                 }
                                                 else
                                                 {
-                                                    // Convert.ToDecimal throws on text that is not a
-                                                    // number, unlike the accumulated branch above.
-                                                    _beloDK = (tbLastYearResult.Text != "") ? (Convert.ToDecimal(tbLastYearResult.Text)) : 0;
+                                                    // Non-numeric or empty text gives 0, as in the
+                                                    // accumulated branch above.
+                                                    decimal.TryParse(tbLastYearResult.Text, out _beloDK);
                                                     _beloVal = _beloDK;
                                                 }
                                             }
@@ -342,7 +344,7 @@ namespace NorraRix
 
                             for (int i = 0; i < finance_primo_list_primo.Count; i++)
                             {
-                                _kontoType = (finance_account_type)finance_primo_list_primo[i].account_type;
+                                _kontoType = finance_primo_list_primo[i].account_type != null ? (finance_account_type)finance_primo_list_primo[i].account_type : default(finance_account_type);
                                 _typeBalance = (finance_balance_account_type)finance_primo_list_primo[i].type;
 
                                 // Only debit balance accounts get an opening posting.
@@ -409,6 +411,7 @@ namespace NorraRix
                                 }
                             }
 
+                            bool _posteringer_ok = true;
                             if (_trans_list.Count() > 0)
                             {
                                 bool _fejlen_tjek = true;
@@ -443,8 +446,16 @@ namespace NorraRix
                                     if (!_rollback_is_done)
                                         SqlTracking.RollBackTracking();
                                 }
+                                _posteringer_ok = _fejlen_tjek;
                             }
 
+                            if (!_posteringer_ok)
+                            {
+                                _msgText = "Der opstod en fejl under bogføring af primoposter!\n Tjek åbning manuelt!";
+                                _cont = false;
+                            }
+                            else
+                            {
                             DataTable _PrimoDataFinansPoster;
                             // The stored postings are read back so each primo line gets the post
                             // id and the amounts as actually saved.
@@ -539,12 +550,22 @@ namespace NorraRix
                                 catch
                                 {
                                     BookingFuncs.RollBackTracking();
+                                    _msgText = "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
+                                    _cont = false;
                                 }
                             }
                             else
                                 _msgText += System.Environment.NewLine + "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
+                            }
                         }
                     }
+                }
+                }
+                catch
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    throw;
                 }
                 _runWaitForm.settext1(@"Loading.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
