@@ -202,6 +202,7 @@ namespace NorraRix
                                 {
                                     Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
                                     _bresult = false;
+                                    _error_load += "Der opstod en fejl under oprettelse af åbningsposter!\n Tjek åbning manuelt!";
                                 }
 
                                 if (_bresult)
@@ -503,6 +504,7 @@ namespace NorraRix
                                         }
                                     }
                                     catch { errorV = false; if(!_errorOpen)Landaro.Utilities.SqlTracking.RollBackTracking(); }
+                                    if (errorV)
                                     using (db_conn cn1 = new db_conn())
                                     {
                                         DataTable _dt_tmp = Landaro.DAL.db_finance_poster_func.get_all_finans_poster_by_transaktid(_transakt_tmp, cn1.da);
@@ -551,11 +553,14 @@ namespace NorraRix
                                             catch
                                             {
                                                 Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
+                                                _error_load += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                                             }
                                         }
                                         else
                                             _error_load += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                                     }
+                                    else
+                                        _error_load += "Der opstod en fejl under oprettelse af åbningsposter!\n Tjek åbning manuelt!";
                                 }
                             }
                             else if (!_reopen_bresult)
