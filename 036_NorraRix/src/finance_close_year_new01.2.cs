@@ -331,9 +331,9 @@ namespace NorraRix
                                     }
                                 }
 
-                                // This text is appended whenever the account list has entries,
-                                // whatever _ok ended up as.
-                                _error_load += "Danprimo poster: #Åbningskladde er nu oprettet,\n" +
+                                // This text is appended only when _ok is still true.
+                                if (_ok)
+                                    _error_load += "Danprimo poster: #Åbningskladde er nu oprettet,\n" +
                                                "men den skal bogføres inden regnskabsperioder afsluttes!\n\n" +
                                                "Gå til [Finans][Dagligt][Kassekladde] og vælg [#-Åbningskladde " + cbPrimoPeriode.Text + "]";
                             }
@@ -604,10 +604,11 @@ namespace NorraRix
                                 }
 
                                 // Posting runs only when at least one row qualified. The read-back
-                                // below runs either way.
+                                // below runs unless posting failed.
+                                bool _ok_post = true;
+
                                 if (_list2.Count() > 0)
                                 {
-                                    bool _ok_post = true;
 
                                     bool _hasError = false;
 
@@ -648,11 +649,12 @@ namespace NorraRix
                                 }
 
 
+                                if (_ok_post)
                                 using (db_conn db = new db_conn())
                                 {
                                     // Postings are read back by the shared TransAkt to learn the
-                                    // ids the database gave them. This read runs whether or not
-                                    // the posting above committed.
+                                    // ids the database gave them. This read runs only when the
+                                    // posting above did not fail.
                                     DataTable dt = db_finance_poster_func.get_all_finans_poster_by_transaktid(_transakt, db.da);
 
                                     foreach (DataRow _row in dt.Rows)
@@ -731,6 +733,8 @@ namespace NorraRix
                                     else
                                         _error_load += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                                 }
+                                else
+                                    _error_load += "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                             }
                             else if (_ok == false)
                                 _error_load = "#";
