@@ -66,10 +66,9 @@ namespace NorraRix
                         // is still open.
                         for (int i = 0; i < finance_period_list_primo.Count(); i++)
                         {
-                            // This is cleared on every pass, so after the loop it holds the
-                            // selected year's text only when the selected index was the last one
-                            // visited.
-                            _is_year_close_when_it_was_closed = "";
+                            // This is cleared once on the first pass, so after the loop it holds
+                            // the selected year's text.
+                            if (i == 0) _is_year_close_when_it_was_closed = "";
                             if (i == curr_selected_indx)
                             {
                                 _is_year_close_when_it_was_closed = finance_period_list_primo[i].year_text;
@@ -101,8 +100,8 @@ namespace NorraRix
                        else response = MessageBoxLandaroUtil.Show("Information", "Du er ved at årsafslutte en regnskabsperiode,\nsom tidligere er afsluttet!.\n\nEr du sikker på du vil fortsætte?", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                         if ( response == DialogResult.Yes)
                         {
-                            // first_close = false switches the save step to inserting the primo
-                            // rows instead of updating them.
+                            // first_close = false switches the save step to updating the primo
+                            // rows instead of inserting them.
                             first_close = false;
                             is_closed = true;
                             List<finance_primo_data> primo_TransAktS = new List<finance_primo_data>();
@@ -173,7 +172,7 @@ namespace NorraRix
                                         decimal konto_saldo_kurs = _konto_valuta != GlobalVar.ActiveStdValuta ? db_currency_func.get_currency_rate(_konto_valuta, da) : db_currency_func.get_currency_rate(GlobalVar.ActiveStdValuta, da);
 
                                         //Get saldo
-                                        if (_acc_type == finance_account_type.Balance )
+                                        if (_acc_type == finance_account_type.Balance || _acc_type == finance_account_type.PaymentAccount)
                                         {
                                             // The year-result account does not use its own
                                             // postings alone. When cbAkkumuleret is checked, the
@@ -193,10 +192,9 @@ namespace NorraRix
                                                 }
                                                 else
                                                 {
-                                                    // Convert.ToDecimal throws when tbLastYearResult
-                                                    // holds non-numeric text. The accumulated branch
-                                                    // uses TryParse and would treat such text as 0.
-                                                    konto_saldoRV = (tbLastYearResult.Text != "" ? Convert.ToDecimal(tbLastYearResult.Text) : 0.00M);
+                                                    // Non-numeric or empty text gives 0, as with the
+                                                    // TryParse of the accumulated branch.
+                                                    decimal.TryParse(tbLastYearResult.Text, out konto_saldoRV);
                                                     konto_saldoVAL = konto_saldoRV;
                                                 }
                                             }
@@ -348,7 +346,7 @@ namespace NorraRix
                                              
                             for (int i = 0; i < finance_primo_list_primo.Count; i++)
                             {
-                                _kontoType = (finance_account_type)finance_primo_list_primo[i].account_type;
+                                _kontoType = finance_primo_list_primo[i].account_type != null ? (finance_account_type)finance_primo_list_primo[i].account_type : finance_account_type.Balance;
                                 _kontoBalanceType = (finance_balance_account_type)finance_primo_list_primo[i].type;
                                 // Opening postings are created only for balance accounts of type
                                 // Assets. Other rows are still marked closed further down.
@@ -417,9 +415,9 @@ namespace NorraRix
                                 }
                             }
 
+                            bool NoErrors = true;
                             if (FinansTransactionsList.Count() > 0)
                             {
-                                bool NoErrors = true;
                                 bool transCancel = false;
                                 try
                                 {
@@ -500,7 +498,7 @@ namespace NorraRix
                             // Periods of the closed year are selected by start date, between the
                             // primo and ultimo dates.
                             _finance_period_list = (GlobalVar.finance_period_list.Where(x => x.start_date >= dtmPrimoDate.DateTime && x.start_date <= dtmUltimoDate.DateTime).OrderBy(o => o.month)).ToList();
-                            if (_finance_period_list.Count() > 0)
+                            if (NoErrors && _finance_period_list.Count() > 0)
                             {
                                 foreach (finance_period_data fp in _finance_period_list)
                                 {
@@ -530,11 +528,11 @@ namespace NorraRix
 
                                     for (int i=0; i < _dtFinansPrimoKonti.Rows.Count; i++)
                                     {
-                                        // On a re-close the primo rows are inserted, because their
-                                        // database rows were recalculated. On a first close they
-                                        // are updated by id.
-                                        if (!first_close) DbFunctionsAll.DoInsertTA(_dtFinansPrimoKonti, i, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
-                                        else if (first_close) DbFunctionsAll.DoUpdateTA(_dtFinansPrimoKonti, i, 1, true, "id", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                        // On a first close the primo rows are inserted, because
+                                        // they do not exist in the database yet. On a re-close
+                                        // they are updated by id.
+                                        if (first_close) DbFunctionsAll.DoInsertTA(_dtFinansPrimoKonti, i, 1, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                        else DbFunctionsAll.DoUpdateTA(_dtFinansPrimoKonti, i, 1, true, "id", GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                                     }
 
                                     for (int i = 0; i < dtFinance_Period.Rows.Count; i++)
@@ -547,6 +545,7 @@ namespace NorraRix
                                 catch
                                 {
                                     BookingFuncs.RollBackTracking();
+                                    closeYearStr = closeYearStr + Environment.NewLine + "Der opstod en fejl under opdatering af primoperiode!" + "\n Tjek åbning manuelt!";
                                 }
                             }
                             else closeYearStr = closeYearStr + Environment.NewLine + "Der opstod en fejl under opdatering af primoperiode!" + "\n Tjek åbning manuelt!";
