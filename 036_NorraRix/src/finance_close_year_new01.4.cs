@@ -31,7 +31,7 @@ namespace NorraRix
             }
             else
             {
-                if (this.tbNextYearPeriode.Text == "MANGLER")
+                if (this.tbNextYearPeriode.Text == "Mangler")
                 {
                     lAdvarselAarFor.Visible = false;
                     tbRunText.ReadOnly = false;
@@ -89,6 +89,7 @@ namespace NorraRix
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
                 _runWaitForm.settext1("Loading.. [ Dan Primoposter ] " + cbPrimoMetode.Text, 500);
+                bool loadFailed = false;
 
                 try
                 {
@@ -154,8 +155,10 @@ namespace NorraRix
 
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    loadFailed = true;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/","_").Replace(" ", "_").Replace(":", ""), "FinansCloseYear.cs cbPrimoPeriode_SelectionChangeCommitted", ex, "");
                     // The method returns here, but the finally block below still runs after this.
                     _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                     _runWaitForm.CloseWaitForm(1000);
@@ -164,9 +167,12 @@ namespace NorraRix
                 }
                 finally
                 {
-                    _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (!loadFailed)
+                    {
+                        _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                 }
             }
         }
