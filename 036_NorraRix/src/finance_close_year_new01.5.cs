@@ -384,10 +384,10 @@ namespace NorraRix
 								// The row is added to the list before saving, so it stays in the
 								// list even if the save below throws.
 								finance_primo_list_primo.Add(finance_Primo_Data);
-								// Only rows with at least one positive amount are saved. Rows
-								// whose amounts are all zero or negative stay in the grid list but
+								// Only rows with at least one non-zero amount are saved. Rows
+								// whose amounts are all zero stay in the grid list but
 								// are not written to the database.
-								if (finance_Primo_Data.amount > new decimal(0, 0, 0, false, 2) || finance_Primo_Data.amount_primo > new decimal(0, 0, 0, false, 2) || finance_Primo_Data.amount_ultimo > new decimal(0, 0, 0, false, 2))
+								if (finance_Primo_Data.amount != new decimal(0, 0, 0, false, 2) || finance_Primo_Data.amount_primo != new decimal(0, 0, 0, false, 2) || finance_Primo_Data.amount_ultimo != new decimal(0, 0, 0, false, 2))
 								{
 									using (LandaroFinanceEntities dbcontext = new LandaroFinanceEntities(EF_Tools.ChangeConnStr("LandaroFinanceEntities")))
 									{
