@@ -425,10 +425,10 @@ namespace NorraRix
 
                                 finance_primo_list_primo.Add(new_row);
 
-                                // Only rows with a positive result, opening or closing amount are
-                                // saved. Rows that are all zero or negative are shown in the grid
+                                // Only rows with a nonzero result, opening or closing amount are
+                                // saved. Rows that are all zero are shown in the grid
                                 // but never written.
-                                if (new_row.amount > 0.00M || new_row.amount_primo > 0.00M || new_row.amount_ultimo > 0.00M)
+                                if (new_row.amount != 0.00M || new_row.amount_primo != 0.00M || new_row.amount_ultimo != 0.00M)
                                 {
                                     // Each row is saved in its own context and call to
                                     // SaveChanges. A failure on one account does not undo the rows
