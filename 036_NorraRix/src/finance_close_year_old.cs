@@ -60,10 +60,10 @@ namespace NorraRix
                         // selected index are ignored.
                         for (int rowCtr = 0; rowCtr < finance_period_list_primo.Count(); rowCtr++)
                         {
-                            _is_year_close_when_it_was_closed = "";
-                            // Only the selected row sets _is_year_close_when_it_was_closed. Every
-                            // other row clears it first, so after the loop it holds the selected
-                            // year's text, or "" if the scan broke off before reaching it.
+                            if (rowCtr == 0) _is_year_close_when_it_was_closed = "";
+                            // Only the selected row sets _is_year_close_when_it_was_closed. It is
+                            // cleared once on the first row, so after the loop it holds the selected
+                            // year's text, or "" if the selected index is not in the list.
                             if (rowCtr == _init_start_row)//initialrow for udskrifter
                             {
                                 _is_year_close_when_it_was_closed = finance_period_list_primo[rowCtr].year_text;
@@ -103,7 +103,7 @@ namespace NorraRix
                             List<finance_primo_class.finance_primo_data> _finance_primo_list_primo_test = new List<finance_primo_class.finance_primo_data>();
                             // Only the first row with a non-zero TransAkt is used. All earlier
                             // opening entries are assumed to share that one transaction id.
-                            _finance_primo_list_primo_test = finance_primo_list_primo.Where(x => x.TransAkt != 0).ToList();
+                            _finance_primo_list_primo_test = finance_primo_list_primo.Where(x => x.TransAkt != null && x.TransAkt != 0).ToList();
 
                             if (_finance_primo_list_primo_test.Count()>0)
                             {
@@ -168,10 +168,9 @@ namespace NorraRix
                                                 }
                                                 else
                                                 {
-                                                    // Convert.ToDecimal throws on non-numeric text,
-                                                    // unlike the TryParse used above. An empty text
-                                                    // gives 0.
-                                                    _saldo = tbLastYearResult.Text != "" ? System.Convert.ToDecimal(this.tbLastYearResult.Text) : 0.00M;
+                                                    // Non-numeric or empty text gives 0, as with
+                                                    // the TryParse used above.
+                                                    decimal.TryParse(this.tbLastYearResult.Text, out _saldo);
                                                     _saldo_VAL = _saldo;
                                                 }
                                             }
@@ -332,7 +331,7 @@ namespace NorraRix
                             List<Enities.finance_transactions.finance_transaction> _fipl = new List<Enities.finance_transactions.finance_transaction>();
                             for (int i = 0; i < finance_primo_list_primo.Count; i++)
                             {
-                                _type = (finance_account_type)finance_primo_list_primo[i].account_type;
+                                _type = finance_primo_list_primo[i].account_type != null ? (finance_account_type)finance_primo_list_primo[i].account_type : finance_account_type.finance_account_type_balance;
                                 _bal_type = (finance_balance_account_type)finance_primo_list_primo[i].type;
 
 
@@ -430,6 +429,11 @@ namespace NorraRix
                                     if (!_rollbacked)
                                         SqlTracking.RollBackTracking();
                                 }
+                                if (!_ok_to_commit)
+                                {
+                                    _ok = false;
+                                    _msg = "";
+                                }
                             }
                             //2 Fetch new created Finans Posts for Update
                             DataTable _dt_fin_posts = db_finance_poster_func.get_all_finans_poster_by_transaktid(_TransAkt, da);
@@ -474,7 +478,7 @@ namespace NorraRix
                             // Selects the periods whose start date falls within the closed year,
                             // ordered by month.
                             _fpdl = GlobalVar.finance_period_list.Where(x => x.start_date >= dtmPrimoDate.DateTime && x.start_date <= dtmUltimoDate.DateTime).OrderBy(x => x.month).ToList();
-                            if (_fpdl.Count() > 0)
+                            if (_ok && _fpdl.Count() > 0)
                             {
                                 foreach (var _fpd in _fpdl)
                                 {
@@ -520,9 +524,11 @@ namespace NorraRix
                                 }
                                 catch
                                 {
-                                    // The exception is not rethrown, and the message built above
-                                    // is still shown.
+                                    // The exception is not rethrown; an error message is shown
+                                    // instead and the form stays open.
                                     BookingFuncs.RollBackTracking();
+                                    _ok = false;
+                                    _msg = "Der opstod en fejl under opdatering af primoperiode!\n Tjek åbning manuelt!";
                                 }
                             }
                             else
