@@ -90,9 +90,9 @@ namespace NorraRix
                                         "STATUS [Åben] => Periode er åben for bogføring.\n" +
                                         "STATUS [Spærret] => Periode er spærret for bogføring. Kan åbnes igen!";
 
-                // The hidden combo shares the status table and serves as the grid's value list.
-                // This way status_type shows its description, not the number.
-                this.cb_periode_status_value_list.DataSource = _dtPeriodeStatus;
+                // The hidden combo holds the full status table, closed included, and serves as the
+                // grid's value list. This way status_type shows its description, not the number.
+                this.cb_periode_status_value_list.DataSource = SystemEnums.EnumToDataTable(_periodeStatus.GetType());
                 this.cb_periode_status_value_list.DisplayMember = "Description";
                 this.cb_periode_status_value_list.ValueMember = "ID";
 
@@ -718,6 +718,7 @@ namespace NorraRix
                 dr["is_closed"] = 0;
                 _dtNewYear.Rows.Add(dr);
 
+                _success = true;
             }
             catch
             {
@@ -725,15 +726,14 @@ namespace NorraRix
             }
             finally
             {
-                // The insert loop is in finally, so rows built before any exception are still
-                // inserted. The method then returns true.
-                for (int i = 0; i <= _dtNewYear.Rows.Count - 1; i++)
+                // The insert loop is in finally, but it only runs when every row was built. A
+                // failed build inserts nothing and the method returns false.
+                for (int i = 0; _success && i <= _dtNewYear.Rows.Count - 1; i++)
                 {
                     // DoInsert is called here without a connection argument, unlike the _WOC calls
                     // in GetData.
                     DbFunctionsAll.DoInsert(_dtNewYear, i, 0, true);
                 }
-                _success = true;
             }
             return _success;
         }
