@@ -499,6 +499,8 @@ namespace NorraRix
 
             prompt.tbNumberOfCopies.Value = 1;
 
+            try
+            {
             DialogResult printResult = prompt.ShowDialog();
             if (printResult == DialogResult.OK)
             {
@@ -568,9 +570,13 @@ namespace NorraRix
 
             }
 
+            }
+            finally
+            {
             // The prompt is disposed on both paths, after its copy count has been read for the
             // report.
             prompt.Dispose();
+            }
             return erFejlet;
         }
     }
