@@ -84,11 +84,13 @@ namespace Landaro.MailService
             {
                 GetData();
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "MailBox.cs MailBox_Load", ex, "");
                 _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
+                this.Close();
             }
         }
 
@@ -331,7 +333,7 @@ namespace Landaro.MailService
             band.Columns["Came_from"].Header.VisiblePosition = int_pos;
             band.Columns["Came_from"].Hidden = false;
             band.Columns["Came_from"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["mailform_txt"].CellActivation = Activation.Disabled;
+            band.Columns["Came_from"].CellActivation = Activation.Disabled;
 
             int_pos++;
             band.Columns["note"].Header.Caption = "Note";
@@ -339,7 +341,7 @@ namespace Landaro.MailService
             band.Columns["note"].Header.VisiblePosition = int_pos;
             band.Columns["note"].Hidden = false;
             band.Columns["note"].CellAppearance.TextHAlign = HAlign.Left;
-            band.Columns["mailform_txt"].CellActivation = Activation.Disabled;
+            band.Columns["note"].CellActivation = Activation.Disabled;
 
 
             int_pos++;
@@ -363,7 +365,7 @@ namespace Landaro.MailService
             band.Columns["c_date"].Header.VisiblePosition = int_pos;
             band.Columns["c_date"].Hidden = false;
             band.Columns["c_date"].CellAppearance.TextHAlign = HAlign.Center;
-            band.Columns["mailform_txt"].CellActivation = Activation.Disabled;
+            band.Columns["c_date"].CellActivation = Activation.Disabled;
 
             // Sets override settings
             ultragrid.set_grid_override_settings(grid, true, true, true);
@@ -671,8 +673,8 @@ namespace Landaro.MailService
             if (grid_workgrid.ActiveRow != null)
             {
                 int queue_id = 0;
-                // The current row of the BindingSource is found by its index in the table. That
-                // index is then used to re-select the grid row.
+                // The current row of the BindingSource is found by its index in the table. The
+                // grid row is re-selected by the BindingSource position.
                 DataRow _current_row = ((DataRowView)bs_worksource.Current).Row;
                 int int_active_row_index = ds_workset.Tables["MailService_queue"].Rows.IndexOf(_current_row);
 
@@ -682,7 +684,7 @@ namespace Landaro.MailService
                 using (db_conn _conn = new db_conn())
                 {
                     grid_workgrid.Selected.Rows.Clear();
-                    grid_workgrid.Rows[int_active_row_index].Activate();
+                    grid_workgrid.Rows.GetRowWithListIndex(bs_worksource.Position).Activate();
                     grid_workgrid.ActiveRow.Selected = true;
 
                     string mailformstitle = "";
@@ -757,7 +759,7 @@ namespace Landaro.MailService
                 using (db_conn _conn = new db_conn())
                 {
                     grid_workgrid.Selected.Rows.Clear();
-                    grid_workgrid.Rows[int_active_row_index].Activate();
+                    grid_workgrid.Rows.GetRowWithListIndex(bs_worksource.Position).Activate();
                     grid_workgrid.ActiveRow.Selected = true;
 
                     string mailformstitle = "";
@@ -828,7 +830,7 @@ namespace Landaro.MailService
                 using (db_conn _conn = new db_conn())
                 {
                     grid_workgrid.Selected.Rows.Clear();
-                    grid_workgrid.Rows[int_active_row_index].Activate();
+                    grid_workgrid.Rows.GetRowWithListIndex(bs_worksource.Position).Activate();
                     grid_workgrid.ActiveRow.Selected = true;
 
                     string mailformstitle = "";
