@@ -145,7 +145,14 @@ namespace Landaro.MailService
                             // We want to re-install, but the service was already running.
                             // So, first try to stop it...
                             sc.Stop();
+                            sc.WaitForStatus(ServiceControllerStatus.Stopped);
                             sc.Close();
+                        }
+
+                        if (!needInstall)
+                        {
+                            installer.Uninstall(null);
+                            needInstall = true;
                         }
 
                         Console.WriteLine("The service stopped successfully");
@@ -211,10 +218,16 @@ namespace Landaro.MailService
                         else
                             sc.Start(new string[] { commandArg });
 
-                        // Waits with no timeout; if the service passes StartPending before this
-                        // poll, the wait may not return.
-                        sc.WaitForStatus(ServiceControllerStatus.StartPending);
                         TimeSpan timeout = TimeSpan.FromSeconds(5);
+                        // Waits at most one timeout; if the service passes StartPending before
+                        // this poll, the loop below still sees it settle.
+                        try
+                        {
+                            sc.WaitForStatus(ServiceControllerStatus.StartPending, timeout);
+                        }
+                        catch (System.ServiceProcess.TimeoutException)
+                        {
+                        }
                         // Loops in 5 second waits until the service settles in Running or falls
                         // back to Stopped after a failed start.
                         do
