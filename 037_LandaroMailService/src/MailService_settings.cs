@@ -224,11 +224,16 @@ namespace Landaro.MailService
 				_runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
 				_runWaitForm.CloseWaitForm(1000);
 				_runWaitForm.Dispose();
+				_runWaitForm = null;
 			}
 		}
 
 		private void MailService_settings_Shown(object sender, EventArgs e)
 		{
+			if (_runWaitForm == null)
+			{
+				return;
+			}
 			_runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
 			_runWaitForm.CloseWaitForm(200);
 			_runWaitForm.Dispose();
@@ -384,6 +389,7 @@ namespace Landaro.MailService
 			dataRow["MaxSendPerSessionCount"] = tbx_MaxSendPerSessionCount.Text;
 			dataRow["PauseInterval"] = tbx_PauseInterval.Text;
 			ds_smtp.Tables["MailService_smtp"].Rows.Add(dataRow);
+			bs_smtp.MoveLast();
 			SMTPServerMode = 1;
 			// Clears the combo selection so no existing server stays selected while the new row is
 			// being edited.
@@ -409,6 +415,11 @@ namespace Landaro.MailService
 
 		private void buSaveSmtpServer_Click(object sender, EventArgs e)
 		{
+			if (tbx_ServerName.Text.Length > 0 && (!int.TryParse(tbx_Port.Text, out _) || !int.TryParse(tbx_MaxConnectionCount.Text, out _) || !int.TryParse(tbx_MaxSendPerSessionCount.Text, out _) || !int.TryParse(tbx_PauseInterval.Text, out _)))
+			{
+				ShowError("Port, Max Simult. Connections, Max E-mails per Session and Pause Between Sessions must be whole numbers");
+				return;
+			}
 			DbFunctionsAll.SetMemGroupEnable(gb_smtp_settings, "");
 			ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = false;
 			ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = true;
@@ -429,8 +440,8 @@ namespace Landaro.MailService
 				{
 					ds_smtp.Tables["MailService_smtp"].Rows[rowIndex]["Name"] = tbx_ServerName.Text;
 					// int.Parse throws FormatException on an empty or non-numeric Port,
-					// MaxConnectionCount, MaxSendPerSessionCount or PauseInterval. That happens
-					// after the button and tab states above have already been switched back.
+					// MaxConnectionCount, MaxSendPerSessionCount or PauseInterval, so those fields
+					// are checked at the start of this handler.
 					ds_smtp.Tables["MailService_smtp"].Rows[rowIndex]["Port"] = int.Parse(tbx_Port.Text);
 					// The list index is stored rather than the item's value. The two agree because
 					// the DataValues 0 to 7 were added in list order: index 2 is "LOGIN" with
@@ -479,7 +490,9 @@ namespace Landaro.MailService
 			tab_control_waiting.ActiveTab = tab_control_waiting.Tabs[1];
 			tab_control_waiting.Tabs[0].Enabled = true;
 			check_cbSmtpServers();
-			// Cancel reloads the combo from the database and blanks the fields.
+			// Cancel drops pending server changes, reloads the combo from the database and blanks
+			// the fields.
+			ds_smtp.RejectChanges();
 			using (db_conn conn = new db_conn())
 			{
 				load_smtp_combobox(conn.da);
