@@ -120,7 +120,7 @@ namespace Landaro.MailService
                 {
                     // This relies on the mailer holding exactly one server, which Run keeps true
                     // before each batch.
-                    _eventLogService.WriteEntry("SMTP: " + _mailer.SmtpServers[0].Name + "Mail (" + e.MailMessage.Subject + ") er sendt til: " + e.MailMessage.To.ToString(), System.Diagnostics.EventLogEntryType.Warning, 200);
+                    if (_eventLogService != null) _eventLogService.WriteEntry("SMTP: " + _mailer.SmtpServers[0].Name + "Mail (" + e.MailMessage.Subject + ") er sendt til: " + e.MailMessage.To.ToString(), System.Diagnostics.EventLogEntryType.Warning, 200);
 
                     int email_id = 0;
                     // If the tag is not numeric, email_id stays 0 and the status update targets id
@@ -133,13 +133,16 @@ namespace Landaro.MailService
 			}
 			catch(IOException ioEx)
 			{
-				_eventLog.WriteEntry(ioEx.Message, System.Diagnostics.EventLogEntryType.Error);
 				// The flag limits this error entry to one per QueueRunner instance.
 				if (!_deleteExceptionAlreadyLogged && _eventLog != null)
 				{
 					_eventLog.WriteEntry(ioEx.Message, System.Diagnostics.EventLogEntryType.Error);
 					_deleteExceptionAlreadyLogged = true;
 				}
+			}
+			catch (Exception ex)
+			{
+				Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "QueueRunner.cs OnMessageSent (#FULL)", ex, "");
 			}
 		}
 
@@ -150,7 +153,7 @@ namespace Landaro.MailService
 			{
                 using (db_conn conn = new db_conn())
                 {
-                    _eventLogService.WriteEntry("SMTP: " + _mailer.SmtpServers[0].Name + "Mail (" + e.MailMessage.Subject + ") er IKKE sendt til: " + e.MailMessage.To.ToString() + " - " + e.Reason.Message, System.Diagnostics.EventLogEntryType.Error, 300);
+                    if (_eventLogService != null) _eventLogService.WriteEntry("SMTP: " + _mailer.SmtpServers[0].Name + "Mail (" + e.MailMessage.Subject + ") er IKKE sendt til: " + e.MailMessage.To.ToString() + " - " + e.Reason.Message, System.Diagnostics.EventLogEntryType.Error, 300);
 
                     int email_id = 0;
                     Int32.TryParse(e.Tag, out email_id);
@@ -167,6 +170,10 @@ namespace Landaro.MailService
 					_eventLog.WriteEntry(ioEx.Message, System.Diagnostics.EventLogEntryType.Error);
 					_notSentExceptionAlreadyLogged = true;
 				}
+			}
+			catch (Exception ex)
+			{
+				Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "QueueRunner.cs OnMessageNotSent (#FULL)", ex, "");
 			}
 		}
 
@@ -262,9 +269,9 @@ namespace Landaro.MailService
                                     // jobs and servers left from the previous server are not
                                     // carried over. The event handlers are attached again on the
                                     // new instance.
-                                    InitMailer();
                                     //Restart mail_service (vigtigt bliver siddende på det forkerte mailservice.xml):
                                     mail_service_functions.mail_service = new mail_service_settings();
+                                    InitMailer();
 
                                     smtp_loops++;
 
@@ -307,12 +314,12 @@ namespace Landaro.MailService
                                     //! Fjern sidste smtp først!
                                     if (_mailer.SmtpServers.Count == 1)
                                     {
-                                        _eventLogService.WriteEntry("Fjerner SMTP: " + _mailer.SmtpServers[0].Name, System.Diagnostics.EventLogEntryType.Warning, 101);
+                                        if (_eventLogService != null) _eventLogService.WriteEntry("Fjerner SMTP: " + _mailer.SmtpServers[0].Name, System.Diagnostics.EventLogEntryType.Warning, 101);
                                         _mailer.SmtpServers.RemoveAt(0);
                                     }
 
                                     _mailer.SmtpServers.Add(smtpr);
-                                        _eventLogService.WriteEntry("Sender med SMTP: " + smtpr.Name, System.Diagnostics.EventLogEntryType.Information, 100);
+                                        if (_eventLogService != null) _eventLogService.WriteEntry("Sender med SMTP: " + smtpr.Name, System.Diagnostics.EventLogEntryType.Information, 100);
 
                                         foreach (DataRow temp in emails.Rows)
                                         {
@@ -339,9 +346,10 @@ namespace Landaro.MailService
                                                         //Modtag parametre:
                                                         string mail_file_path = email_arr["mail_file"].ToString();
 
-                                                        // This cast throws when mail_file is null. The outer
-                                                        // catch then ends the whole run, including the
-                                                        // servers not yet reached.
+                                                        if (!(email_arr["mail_file"] is System.Byte[])) { continue; }
+
+                                                        // Rows without message data are skipped above, so
+                                                        // this cast does not throw.
                                                         byte[] data_blob_bytes = (System.Byte[])email_arr["mail_file"];
 
                                                         MailBee.Mime.MailMessage my_mail_bee_message = new MailBee.Mime.MailMessage();
