@@ -268,12 +268,13 @@ namespace Landaro.MailService
                         // are added to it, and recipients, subject and body are filled in only by
                         // SendMailOffice365.
                         email_office365 = new EmailMessage(_service);
-                        // An attachment that fails stops the loop without a message. Files
+                        // An attachment that fails stops the loop and its error is shown. Files
                         // attached before it stay attached.
                         try
                         {
                             if (files_to_mail.Count > 0)
                             {
+                                cbxAttachment.Items.Clear();
                                 foreach (var attachment_item in files_to_mail)
                                 {
                                     email_office365.Attachments.AddFileAttachment(Path.GetFileName(attachment_item), attachment_item);
@@ -286,8 +287,9 @@ namespace Landaro.MailService
                                 _changed = true;
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            System.Windows.Forms.MessageBox.Show(ex.Message);
                         }
                     }
                     else if (_user_mail_type == Landaro.Utilities.user_mail_type.exchange_2010)
@@ -310,9 +312,16 @@ namespace Landaro.MailService
                         {
                             if (files_to_mail.Count > 0)
                             {
+                                // This type is sent through SendMailBee, so the files go on the
+                                // MailBee message.
+                                if (email_mailbee == null)
+                                {
+                                    email_mailbee = new MailBee.Mime.MailMessage();
+                                }
+                                cbxAttachment.Items.Clear();
                                 foreach (var attachment_item in files_to_mail)
                                 {
-                                    email_office365.Attachments.AddFileAttachment(Path.GetFileName(attachment_item), attachment_item);
+                                    email_mailbee.Attachments.Add(attachment_item);
                                     cbxAttachment.Items.Add(Path.GetFileName(attachment_item));
                                 }
                                 cbxAttachment.SelectedIndex = cbxAttachment.Items.Count - 1;
@@ -320,8 +329,9 @@ namespace Landaro.MailService
                                 _changed = true;
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            System.Windows.Forms.MessageBox.Show(ex.Message);
                         }
                     }
                     else if (_user_mail_type == Landaro.Utilities.user_mail_type.outlook_com)
@@ -345,6 +355,7 @@ namespace Landaro.MailService
                             {
                                 if (files_to_mail.Count > 0)
                                 {
+                                    cbxAttachment.Items.Clear();
                                     foreach (var attachment_item in files_to_mail)
                                     {
                                         email_mailbee.Attachments.Add(attachment_item);
@@ -355,8 +366,9 @@ namespace Landaro.MailService
                                     _changed = true;
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                System.Windows.Forms.MessageBox.Show(ex.Message);
                             }
                         }
                     }
@@ -1029,6 +1041,10 @@ namespace Landaro.MailService
                 // authenticates to the server.
                 email_mailbee.From.Email = Landaro.Parameters.user_mail_settings.sender_mail_adress;
 
+                email_mailbee.To.Clear();
+                email_mailbee.Cc.Clear();
+                email_mailbee.Bcc.Clear();
+
                 foreach (string _EmailToAdress in tbMailTo.Text.Split(new Char[2] { ';', ',' }))
                 {
                     string _EmailToAdress_trim = _EmailToAdress.Trim();
@@ -1166,6 +1182,10 @@ namespace Landaro.MailService
 
             try
             {
+                email_office365.ToRecipients.Clear();
+                email_office365.CcRecipients.Clear();
+                email_office365.BccRecipients.Clear();
+
                 foreach (string _EmailToAdress in tbMailTo.Text.Split(new Char[2] { ';', ',' }))
                 {
                     string _EmailToAdress_trim = _EmailToAdress.Trim();
