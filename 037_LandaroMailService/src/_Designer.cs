@@ -43,6 +43,7 @@ namespace Landaro.MailService
             catch
             {
                 MessageBox.Show("Der er fejl i Databaseforbindelsen");
+                throw;
             }
 
         }
@@ -253,7 +254,7 @@ namespace Landaro.MailService
                 {
                     _table = _pdfmail.GetAllPDFMailAttacments(ReportFile_Id);
                 }
-                catch { }
+                catch { throw; }
             }
 
             return _table;
