@@ -30,8 +30,7 @@ namespace Landaro.ImportDef.Classes
     {
         /// <summary>
         /// Messages are added here after each file and nothing in this class clears the list.
-        /// Because of that, the mail sent for a file contains every message gathered so far in the
-        /// process, and each entry is labelled with the current file name.
+        /// The mail sent for a file contains only that file's messages, taken from SingleFileMsgList.
         /// </summary>
         public static List<Functions.MsgList> FullMsgList = new List<Functions.MsgList>();
         /// <summary>
@@ -205,13 +204,12 @@ namespace Landaro.ImportDef.Classes
                             }
                         }
 
-                        // The mail is checked against the list for the whole process, not only
-                        // this file. Once any file has produced a message, a mail is sent for
-                        // every later file as well.
-                        if (FullMsgList.Count > 0)
+                        // The mail holds only the messages for this file, and is sent only when
+                        // this file produced any.
+                        if (SingleFileMsgList.Count > 0)
                         {
                             StringBuilder MsgText = new StringBuilder();
-                            foreach (var item in FullMsgList)
+                            foreach (var item in SingleFileMsgList)
                             {
                                 MsgText.AppendLine("Filenavn: " + FileName + Environment.NewLine);
                                 MsgText.AppendLine(item.Type + " | " + item.NameLabel + " | " + item.Name +
@@ -311,6 +309,17 @@ namespace Landaro.ImportDef.Classes
             catch (Exception FEJLMSGEX)
             {
                 Log_files.DebugErrorDialoge("", FEJLMSGEX);
+
+                var _msr = new Landaro.Functions.MsgList();
+                _msr.Type = "ERROR";
+                _msr.NameLabel = "Import profil";
+                _msr.Name = _ImportProfil.Name;
+                _msr.ShortText = "Fil kunne ikke indlæses";
+                _msr.Text = "Filen kunne ikke indlæses via importprofil " + _ImportProfil.Name +
+                            Environment.NewLine + "Fejlbesked: " + Environment.NewLine + FEJLMSGEX.Message;
+                _msr.ExtraText = FilePath.Replace("Processing", "Error");
+                _msr.BreakSwitch = true;
+                SingleFileMsgList.Add(_msr);
             }
 
             return dtBuiledFileData;
@@ -483,6 +492,7 @@ namespace Landaro.ImportDef.Classes
 
             using (new DAL.db_conn())
             {
+                WaitFormSmall ownWaitForm = null;
                 try
                 {
 
@@ -492,6 +502,7 @@ namespace Landaro.ImportDef.Classes
                         // disposed here. The caller's form is left as it was, because the
                         // parameter is passed by value.
                         _runWaitForm = new WaitFormSmall();
+                        ownWaitForm = _runWaitForm;
                         _runWaitForm.Show();
                         _runWaitForm.SetLoaderText("Loading.. [ Opretter ]..", 500);
                     }
@@ -1023,7 +1034,25 @@ namespace Landaro.ImportDef.Classes
 
                 catch (Exception ex)
                 {
+                    if (ownWaitForm != null)
+                    {
+                        ownWaitForm.CloseWaitForm(200);
+                        ownWaitForm.Dispose();
+                    }
+
                     Log_files.DebugErrorDialoge("", ex);
+
+                    var _msr = new Landaro.Functions.MsgList();
+                    _msr.Type = "ERROR";
+                    _msr.NameLabel = "Linje import";
+                    _msr.Name = _ImportProfil.Name;
+                    _msr.ShortText = "Ukendt fejl";
+                    _msr.Text = "Der er sket en ukendt fejl ved oprettelse af linjer via importprofil " +
+                                _ImportProfil.Name + Environment.NewLine + "Fejlbesked: " +
+                                Environment.NewLine + ex.Message;
+                    _msr.ExtraText = "";
+                    _msr.BreakSwitch = true;
+                    SingleFileMsgList.Add(_msr);
                 }
             }
         }
