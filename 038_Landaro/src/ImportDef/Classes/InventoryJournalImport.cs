@@ -136,7 +136,7 @@ namespace Landaro.ImportDef.Classes
         }
         /// <summary>
         /// Each file ends in Done when lines were added, in Error when any message has BreakSwitch,
-        /// in Ignore on an exception, and in LocalFolder when AddToLinesJounal returned false.
+        /// in Ignore on an exception, and in LocalFolder when AddToLinesJounal returned false without one.
         /// </summary>
         private static void processing_files(WaitFormSmall _runWaitForm)
         {
@@ -172,6 +172,8 @@ namespace Landaro.ImportDef.Classes
                                 {
                                     if (AddToLinesJounal(LineList, _runWaitForm))
                                         userresult = DialogResult.OK;
+                                    else if (SingleFileMsgList.Any(w => w.BreakSwitch))
+                                        userresult = DialogResult.Cancel;
                                     else
                                         userresult = DialogResult.None;
                                 }
@@ -286,6 +288,15 @@ namespace Landaro.ImportDef.Classes
             catch (Exception exlof)
             {
                 Log_files.DebugErrorDialoge("", exlof);
+                MsgList m = new MsgList();
+                m.Type = "ERROR";
+                m.NameLabel = "Import profil";
+                m.Name = _ImportProfil.Name;
+                m.ShortText = "Fil";
+                m.Text = "Filen kunne ikke læses." + "\r\n" + exlof.Message;
+                m.ExtraText = FilePath.Replace("Processing", "Error");
+                m.BreakSwitch = true;
+                SingleFileMsgList.Add(m);
             }
             return res;
         }
@@ -464,15 +475,15 @@ namespace Landaro.ImportDef.Classes
                                                     // true, which sends the whole file to Error.
                                                     if (DataFromFileToDataRow_list(drImportFileData, using_data_to_edit, ColumnSettingsFromDB, fileSettings, FilePath, item_number, conn.da))
                                                     {
+                                                        // Only quantity is negated, before RowValuesUpdate
+                                                        // computes amount_total from it.
+                                                        if (_InventoryJournalSettings.OppositeSign)
+                                                            using_data_to_edit.quantity = using_data_to_edit.quantity * (decimal)(-1);
+
                                                         // Runs after the file values are mapped, so it only
                                                         // fills location and cost that the file left at zero
                                                         // or below.
                                                         RowValuesUpdate(ref using_data_to_edit);
-
-                                                        // Only quantity is negated, after RowValuesUpdate
-                                                        // has run.
-                                                        if (_InventoryJournalSettings.OppositeSign)
-                                                            using_data_to_edit.quantity = using_data_to_edit.quantity * (decimal)(-1);
 
                                                         BuildInsert_Items.Add(using_data_to_edit);
                                                         INSERTCount++;
@@ -528,11 +539,20 @@ namespace Landaro.ImportDef.Classes
             catch (Exception exlof)
             {
                 Log_files.DebugErrorDialoge("", exlof);
+                MsgList m = new MsgList();
+                m.Type = "ERROR";
+                m.NameLabel = "Import profil";
+                m.Name = _ImportProfil.Name;
+                m.ShortText = "Fil / Filopsætningen";
+                m.Text = "Der er sket en fejl i import af en fil via importprofil " + _ImportProfil.Name + "\r\n" + exlof.Message;
+                m.ExtraText = FilePath.Replace("Processing", "Error");
+                m.BreakSwitch = true;
+                SingleFileMsgList.Add(m);
             }
 
 
-            // On an exception the lines built so far are still returned; the exception is only
-            // logged.
+            // On an exception the lines built so far are still returned; the exception is logged
+            // and added as a message with BreakSwitch true.
             return BuildInsert_Items;
 
 
@@ -543,6 +563,8 @@ namespace Landaro.ImportDef.Classes
         public static bool AddToLinesJounal(List<InventoryJournal_Line> Insert_Items, Landaro.Utilities.Loader.WaitFormSmall _runWaitForm)
         {
             bool tmp = false;
+            WaitFormSmall ownWaitForm = null;
+            int insertedLines = 0;
             using (db_conn conn = new Landaro.DAL.db_conn())
             {
                 try
@@ -558,6 +580,7 @@ namespace Landaro.ImportDef.Classes
                         // The passed wait form is replaced by a new one that this method shows,
                         // closes and disposes; the caller's form is left as it was.
                         _runWaitForm = new WaitFormSmall();
+                        ownWaitForm = _runWaitForm;
                         _runWaitForm.Show();
                         _runWaitForm.SetLoaderText("Loading.. [ Opretter ]..", 500);
 
@@ -603,6 +626,7 @@ namespace Landaro.ImportDef.Classes
                             dt.AcceptChanges();
 
                             int result = DbFunctionsAll.DoInsert(dt, dt.Rows.Count - 1, 1, true);
+                            insertedLines++;
 
                             annex_no = _gi.annex_no;
 
@@ -622,6 +646,22 @@ namespace Landaro.ImportDef.Classes
                 catch (Exception ex)
                 {
                     Log_files.DebugErrorDialoge("", ex);
+                    if (ownWaitForm != null)
+                    {
+                        ownWaitForm.CloseWaitForm(200);
+                        ownWaitForm.Dispose();
+                    }
+                    if (insertedLines > 0)
+                    {
+                        MsgList m = new MsgList();
+                        m.Type = "ERROR";
+                        m.NameLabel = "Import profil";
+                        m.Name = _ImportProfil.Name;
+                        m.ShortText = "Delvis indlæst";
+                        m.Text = "Indlæsningen stoppede efter " + insertedLines + " linjer." + "\r\n" + ex.Message;
+                        m.BreakSwitch = true;
+                        SingleFileMsgList.Add(m);
+                    }
                     tmp = false;
                 }
 
