@@ -24,6 +24,8 @@ namespace Landaro.ImportDef
                 // The timestamp passed to the error log has '/' and ' ' replaced by '_' and ':'
                 // removed. This keeps the text usable in a file name.
                 Landaro.DAL.DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "VareImport.cs VareImport");
+                if (da != null) da.Dispose();
+                if (cn != null) cn.Close();
 
                 cn = new SqlConnection(GlobalVar.ConnectionString);
                 cn.Open();
@@ -143,7 +145,7 @@ namespace Landaro.ImportDef
                 {
                     da.Dispose();
                 }
-                cn.Close();
+                if (cn != null) cn.Close();
             }
         }
 

@@ -22,6 +22,8 @@ namespace Landaro.ImportDef.Classes
             try
             {
                 DB_ToolBox.Open_DBConnection(defaultSQL, ref cn, ref da, "VareImport.cs VareImport");
+                if (da != null) da.Dispose();
+                if (cn != null) cn.Close();
                 cn = new SqlConnection(GlobalVar.ConnectionString);
                 cn.Open();
                 da = new SqlDataAdapter(defaultSQL, cn);
@@ -135,7 +137,7 @@ namespace Landaro.ImportDef.Classes
             if (disposing)
             {
                 if (da != null) da.Dispose();
-                cn.Close();
+                if (cn != null) cn.Close();
             }
         }
 
