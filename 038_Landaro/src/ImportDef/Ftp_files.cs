@@ -24,7 +24,14 @@ namespace  Landaro.ImportDef
                counter = Ftpfiles.Count();
                foreach (string file in Ftpfiles)
                {
-                   download_file_from_ftp(file, _FtpSettings);
+                   try
+                   {
+                       download_file_from_ftp(file, _FtpSettings);
+                   }
+                   catch (Exception)
+                   {
+                       continue;
+                   }
                    move_fil_on_ftp(file, _FtpSettings.Ftp_ServerFolder, WorkAreaDirectory, _FtpSettings);
 
                }
@@ -126,10 +133,10 @@ namespace  Landaro.ImportDef
                request.UsePassive = true;
 
 
-               FtpWebResponse response = (FtpWebResponse)request.GetResponse();
-
+               using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+               using (FileStream writeStream = new FileStream(local_file, FileMode.Create))
+               {
                Stream responseStream = response.GetResponseStream();
-               FileStream writeStream = new FileStream(local_file, FileMode.Create);
                int Length = 2048;
                Byte[] buffer = new Byte[Length];
                int bytesRead = responseStream.Read(buffer, 0, Length);
@@ -140,15 +147,18 @@ namespace  Landaro.ImportDef
                }
                writeStream.Close();
                response.Close();
+               }
 
            }
            catch (WebException ex)
            {
                  Landaro.Utilities.MessageBoxLandaro.Show(ex.Message,"download_file_from_ftp");
+                 throw;
            }
            catch (Exception ex)
            {
               Landaro.Utilities.MessageBoxLandaro.Show(ex.Message,"download_file_from_ftp");
+              throw;
            }
 
 
@@ -175,6 +185,8 @@ namespace  Landaro.ImportDef
            catch (WebException webex)
            {
                FtpWebResponse response = (FtpWebResponse)webex.Response;
+               if (response == null)
+                   return false;
                if (response.StatusCode ==
                FtpStatusCode.ActionNotTakenFileUnavailable)
                {
@@ -210,6 +222,8 @@ namespace  Landaro.ImportDef
            catch (WebException webex)
            {
                FtpWebResponse response = (FtpWebResponse)webex.Response;
+               if (response == null)
+                   return false;
                if (response.StatusCode ==
                FtpStatusCode.ActionNotTakenFileUnavailable)
                {

@@ -51,7 +51,15 @@ namespace Landaro.ImportDef.Forms
                     }
 
                     // downloads files from ftp server and saves on ftp local folder
-                    download_file_from_ftp(strFile, _FtpSettings);
+                    try
+                    {
+                        download_file_from_ftp(strFile, _FtpSettings);
+                    }
+                    catch (Exception)
+                    {
+                        // already shown to the user; the file stays on the server for the next run
+                        continue;
+                    }
 
                     // Move file on ftp server
                     move_fil_on_ftp(strFile, _FtpSettings.Ftp_ServerFolder, ftpDoneDir, _FtpSettings);
@@ -157,33 +165,37 @@ namespace Landaro.ImportDef.Forms
                 req.Proxy = null;
                 req.UsePassive = true;
 
-                FtpWebResponse response = (FtpWebResponse)req.GetResponse();
-                Stream stream = response.GetResponseStream();
+                using (FtpWebResponse response = (FtpWebResponse)req.GetResponse())
+                using (Stream stream = response.GetResponseStream())
                 // FileMode.Create overwrites a local file of the same name from an earlier run.
-                FileStream fs = new FileStream(_FtpSettings.Ftp_LocalFolder + "\\" + file, FileMode.Create);
-                int BufferSize = 2048;
-                byte[] ByteBuffer = new byte[BufferSize];
-
-                int bytesRead = stream.Read(ByteBuffer, 0, BufferSize);
-                // Copies in 2048-byte blocks until Read returns 0 at end of stream.
-                while (bytesRead > 0)
+                using (FileStream fs = new FileStream(_FtpSettings.Ftp_LocalFolder + "\\" + file, FileMode.Create))
                 {
-                    fs.Write(ByteBuffer, 0, bytesRead);
-                    bytesRead = stream.Read(ByteBuffer, 0, BufferSize);
+                    int BufferSize = 2048;
+                    byte[] ByteBuffer = new byte[BufferSize];
+
+                    int bytesRead = stream.Read(ByteBuffer, 0, BufferSize);
+                    // Copies in 2048-byte blocks until Read returns 0 at end of stream.
+                    while (bytesRead > 0)
+                    {
+                        fs.Write(ByteBuffer, 0, bytesRead);
+                        bytesRead = stream.Read(ByteBuffer, 0, BufferSize);
+                    }
+                    fs.Close();
+                    response.Close();
                 }
-                fs.Close();
-                response.Close();
 
             }
             catch (WebException webex)
             {
-                // Errors are shown to the user and not rethrown, so the caller cannot tell the
+                // Errors are shown to the user and rethrown, so the caller can tell the
                 // download failed.
                 LandaroMessageBox.Show(webex.Message, "download_file_from_ftp");
+                throw;
             }
             catch (Exception ex)
             {
                 LandaroMessageBox.Show(ex.Message, "download_file_from_ftp");
+                throw;
             }
         }
 
@@ -213,9 +225,13 @@ namespace Landaro.ImportDef.Forms
             }
             catch (WebException ex)
             {
-                // ex.Response is null when no FTP reply came, such as a connect failure, and the
-                // cast member access then throws out of this method.
+                // ex.Response is null when no FTP reply came, such as a connect failure; that
+                // counts as a failed create.
                 FtpWebResponse response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                {
+                    return false;
+                }
                 // Code 550 is taken to mean the folder already exists, though the server sends the
                 // same code for other refusals.
                 if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
@@ -261,6 +277,10 @@ namespace Landaro.ImportDef.Forms
             catch (WebException ex)
             {
                 FtpWebResponse response = (FtpWebResponse)ex.Response;
+                if (response == null)
+                {
+                    return false;
+                }
                 // 550 is treated as success here too, so a file that was already moved or is
                 // missing does not count as an error.
                 if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
