@@ -292,6 +292,7 @@ namespace Landaro.ImportDef.Forms
                                                       PaymentTerms = (item_general.Element("PaymentTerms") != null ? item_general.Element("PaymentTerms").Value : "0"),
                                                       // så kom den nye ftp delen...
                                                       Ftp_UseFtpImport = (item_general.Element("Ftp_UseFtpImport") != null ? item_general.Element("Ftp_UseFtpImport").Value : "false"),
+                                                      Ftp_ProtocolType = (item_general.Element("Ftp_ProtocolType") != null ? item_general.Element("Ftp_ProtocolType").Value : ""),
                                                       Ftp_LocalFolder = (item_general.Element("Ftp_LocalFolder") != null ? item_general.Element("Ftp_LocalFolder").Value : ""),
                                                       Ftp_ServerAddress = (item_general.Element("Ftp_ServerAddress") != null ? item_general.Element("Ftp_ServerAddress").Value : ""),
                                                       Ftp_Username = (item_general.Element("Ftp_Username") != null ? item_general.Element("Ftp_Username").Value : ""),
@@ -326,14 +327,14 @@ namespace Landaro.ImportDef.Forms
                             settings.PaymentTerms = PaymentTerms;
 
 
-                            // Ftp_ProtocolType is not set in this block, so it keeps the value
-                            // that FtpSettings starts with.
+                            // Ftp_ProtocolType falls back to "" when the XML has no value for it.
                             var ftp = new FtpSettings();
 
                             bool Ftp_UseFtpImport;
                             bool.TryParse(setting_salesOrder.Ftp_UseFtpImport, out Ftp_UseFtpImport);
                             ftp.Ftp_UseFtpImport = Ftp_UseFtpImport;
 
+                            ftp.Ftp_ProtocolType = setting_salesOrder.Ftp_ProtocolType;
                             ftp.Ftp_LocalFolder = setting_salesOrder.Ftp_LocalFolder;
                             ftp.Ftp_ServerAddress = setting_salesOrder.Ftp_ServerAddress;
                             ftp.Ftp_Username = setting_salesOrder.Ftp_Username;
@@ -404,6 +405,7 @@ namespace Landaro.ImportDef.Forms
                                                         new XElement("general",
                                                                     new XElement("ImportProfil_Id", settings.ImportProfil_Id),
                                                                     new XElement("ImporFile", settings.ImporFile),
+                                                                    new XElement("OppositeSign", settings.OppositeSign),
                                                                     new XElement("Ftp_UseFtpImport", settings.FtpSettings.Ftp_UseFtpImport),
                                                                     new XElement("Ftp_ProtocolType", settings.FtpSettings.Ftp_ProtocolType),
                                                                     new XElement("Ftp_LocalFolder", settings.FtpSettings.Ftp_LocalFolder),
@@ -1100,9 +1102,9 @@ namespace Landaro.ImportDef.Forms
 
             ImportSettings.GeneralJournal = ((int?)generalElement.Element("GeneralJournal")).SafeConvertInt();
             ImportSettings.ImportFolder = ((string)generalElement.Element("ImportFolder")).SafeConvertString();
-            // Only GeneralJournal and ImportFolder are skipped here. Every other child of
-            // "general" goes through the loop as a scale entry.
-            var settingsElements = generalElement.Elements().Where(x => x.Name.LocalName != "GeneralJournal" && x.Name.LocalName != "ImportFolder");
+            // Only GeneralJournal, ImportFolder and ImportProfil_Id are skipped here. Every other
+            // child of "general" goes through the loop as a scale entry.
+            var settingsElements = generalElement.Elements().Where(x => x.Name.LocalName != "GeneralJournal" && x.Name.LocalName != "ImportFolder" && x.Name.LocalName != "ImportProfil_Id");
 
             foreach (XElement element in settingsElements)
             {
