@@ -231,7 +231,7 @@ namespace Landaro.ImportDef.Forms
         }
 
         /// <summary>
-        /// _rowPos is the grid row to activate after reload. It must be below the new row count.
+        /// _rowPos is the grid row to activate after reload. An index past the new rows falls back to the last row.
         /// Refresh passes the old index, which can be out of range if rows were removed elsewhere
         /// meanwhile.
         /// </summary>
@@ -270,6 +270,7 @@ namespace Landaro.ImportDef.Forms
             gridImportDef.ActiveRow = null;
             if (gridImportDef.Rows.Count > 0)
             {
+                if (_rowPos >= gridImportDef.Rows.Count) _rowPos = gridImportDef.Rows.Count - 1;
                 gridImportDef.Rows[_rowPos].Activate();
                 gridImportDef.Rows[_rowPos].Selected = true;
                 try { ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true; } catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFileDef.cs GetData (#EnabledTrue)", ex, ""); }
@@ -283,6 +284,7 @@ namespace Landaro.ImportDef.Forms
             _runWaitForm.SetLoaderText("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
+            _runWaitForm = null;
         }
 
         /// <summary>
@@ -804,6 +806,7 @@ namespace Landaro.ImportDef.Forms
                     _runWaitForm.SetLoaderText("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    _runWaitForm = null;
 
                     _search._dtValgFra = _dtDefValue.Copy();
                     _search._field1_name = "VareNr";
