@@ -102,6 +102,7 @@ namespace Landaro.CRM
                         // text.
                         if (row["MedarbejderId"].ToString() == GlobalVar._CurrentMedarbejderId.ToString())
                         {
+                            ultraDesktopAlert1.DesktopAlertLinkClicked -= new DesktopAlertLinkClickedHandler(OnDesktopAlertLinkClicked);
                             ultraDesktopAlert1.DesktopAlertLinkClicked += new DesktopAlertLinkClickedHandler(OnDesktopAlertLinkClicked);
 
                             UltraDesktopAlertShowWindowInfo mywindow = new UltraDesktopAlertShowWindowInfo();
