@@ -1,6 +1,7 @@
 // Stand-in for the Infragistics library: schedule controls. The calendar combo is a date picker holding a value;
-// the calendar info holds appointments and owners (filled from bound lists, saved back on Save); the views are
-// plain controls that list the calendar info's appointments in their date range.
+// the calendar info holds appointments and owners (filled from bound lists, an appointment's Tag from its bound
+// AllProperties bytes; saved back on Save); the views are plain controls that list the calendar info's appointments
+// in their date range.
 using System;
 using System.Collections;
 using System.Data;
@@ -258,12 +259,13 @@ namespace Infragistics.Win.UltraWinSchedule
         }
         public bool IsSelected { get { return Selected; } }
 
-        /// <summary>Writes the appointment back to the bound row it came from and returns its properties as bytes (kept in a bound AllProperties column).</summary>
+        /// <summary>Writes the appointment back to the bound row it came from and returns its properties and Tag (as text) as bytes
+        /// (kept in a bound AllProperties column, from which the bound appointment takes its Tag back).</summary>
         public byte[] Save()
         {
             Info?.DataBindingsForAppointments.WriteBack(this);
             var text = string.Join("\n", "Subject=" + Subject, "Description=" + Description, "StartDateTime=" + StartDateTime.ToString("o"),
-                "EndDateTime=" + EndDateTime.ToString("o"), "OwnerKey=" + OwnerKey, "AllDayEvent=" + AllDayEvent);
+                "EndDateTime=" + EndDateTime.ToString("o"), "OwnerKey=" + OwnerKey, "AllDayEvent=" + AllDayEvent) + (Tag == null ? "" : "\nTag=" + Tag);
             return System.Text.Encoding.UTF8.GetBytes(text);
         }
     }
@@ -596,6 +598,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     AllDayEvent = Read(row, AllDayEventMember) is bool b && b,
                     DataKey = Read(row, DataKeyMember),
                     BindingListObject = row,
+                    Tag = Read(row, AllPropertiesMember) is byte[] all ? System.Text.Encoding.UTF8.GetString(all).Split('\n').Where(l => l.StartsWith("Tag=")).Select(l => l.Substring(4)).LastOrDefault() : null,
                 };
                 items.Add(a);
             }
