@@ -253,5 +253,33 @@ namespace Landaro.Tests
                 Exec("UPDATE Medarbejder SET color = @c WHERE Id = 1", new System.Data.SqlClient.SqlParameter("@c", color ?? DBNull.Value));
             }
         }
+
+        // "Slet arbejdstid" with two appointments selected: both work hours are deleted, the employee's link to
+        // the order with the last of them.
+        [Fact]
+        public void Calendar_deletes_both_selected_appointments()
+        {
+            _ = MainFormHost.Main;
+            string clean = "DELETE FROM OPG_employee_work_hours WHERE company = 1 AND work_order_no = " + WorkOrderNo + "; DELETE FROM OPGMedarbejder WHERE Company = 1 AND OpgaveId = " + WorkOrderNo;
+            Exec(clean + "; INSERT INTO OPGMedarbejder (Company, OpgaveId, MedarbejderId) VALUES (1, " + WorkOrderNo + ", 1); INSERT INTO OPG_employee_work_hours (company, work_order_no, employee_id, start_date, end_date, subject, description) VALUES (1, "
+                + WorkOrderNo + ", 1, '2026-03-10T08:00:00', '2026-03-10T11:00:00', 'Montage', ''), (1, " + WorkOrderNo + ", 1, '2026-03-11T08:00:00', '2026-03-11T11:00:00', 'Montage', '')");
+            MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; };
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Schedule.wo_calendar_view>("WorkOrder", "Kalender", "", 0))
+                {
+                    var info = Field<Infragistics.Win.UltraWinSchedule.UltraCalendarInfo>(form, "calendar_info_work_order");
+                    foreach (var a in info.Appointments.Cast<Infragistics.Win.UltraWinSchedule.Appointment>().Where(a => a.Subject == "Montage").ToList()) a.Selected = true;
+                    Field<ToolStripMenuItem>(form, "btn_delete_appointment").PerformClick();
+                }
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPG_employee_work_hours WHERE company = 1 AND work_order_no = " + WorkOrderNo)));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGMedarbejder WHERE Company = 1 AND OpgaveId = " + WorkOrderNo)));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec(clean);
+            }
+        }
     }
 }

@@ -246,5 +246,30 @@ namespace Landaro.Tests
             }
             finally { GlobalVar.ActiveId = 1; }
         }
+
+        // "CRM Nøgleord": the last keyword active, another user removes it, Opdater: the list reloads on the row left.
+        [Fact]
+        public void Crm_keywords_refresh_after_the_active_last_row_was_removed_elsewhere_selects_the_row_left()
+        {
+            MainFormHost.Main.ToString();
+            const string clean = "DELETE FROM CRMKeywords WHERE CrmKeyWord IN ('CM-A1', 'CM-A2')";
+            Exec(clean);
+            Exec("INSERT INTO CRMKeywords (Company, ActiveNow, CrmKeyWord, DefaultInGrid) VALUES (1, 1, 'CM-A1', 1), (1, 1, 'CM-A2', 1)");
+            try
+            {
+                using (var form = MainFormHost.Open<Form>("Crm", "CRM Nøgleord", "", 4))
+                {
+                    var grid = FinanceScreensTests.Field<UltraGrid>(form, "gridCRMKeyWords");
+                    grid.Rows[grid.Rows.Count - 1].Activate();
+                    Exec("DELETE FROM CRMKeywords WHERE CrmKeyWord = 'CM-A2'");
+                    FinanceScreensTests.Press(form, "refresh");
+                    Assert.Equal("CM-A1", Convert.ToString(grid.ActiveRow.Cells["CrmKeyWord"].Value));
+                }
+            }
+            finally
+            {
+                Exec(clean);
+            }
+        }
     }
 }
