@@ -111,10 +111,10 @@ namespace Landaro.Parameters
                     var attributes = (from item_settings in xmlTree.Elements("settings")
                                       select new
                                       {
-                                          // These two stay null when their element is absent; the
-                                          // loops below then read an empty list.
-                                          xml_accounts = item_settings.Elements("accounts").Any() ? item_settings.Elements("accounts") : null,
-                                          xml_explorer_menu = item_settings.Elements("explorer_menu").Any() ? item_settings.Elements("explorer_menu") : null,
+                                          // These two are empty when their element is absent, so the
+                                          // loops below then read no ids.
+                                          xml_accounts = item_settings.Elements("accounts"),
+                                          xml_explorer_menu = item_settings.Elements("explorer_menu"),
                                           AllowDeleteSO = item_settings.Element("AllowDeleteSO") != null ? item_settings.Element("AllowDeleteSO").Value : "true",
                                           AllowBookSO = item_settings.Element("AllowBookSO") != null ? item_settings.Element("AllowBookSO").Value : "true",
                                           AllowDeletePO = item_settings.Element("AllowDeletePO") != null ? item_settings.Element("AllowDeletePO").Value : "true",
@@ -149,7 +149,7 @@ namespace Landaro.Parameters
                     // A fresh list is built and then assigned, so a reader of accounts never sees
                     // a half-filled list.
                     List<int> xml_accounts = new List<int>();
-                    foreach (XElement item in (attributes.xml_accounts ?? Enumerable.Empty<XElement>()).Elements("id"))
+                    foreach (XElement item in attributes.xml_accounts.Elements("id"))
                     {
                         int acc = 0;
                         Int32.TryParse(item.Value.ToString(), out acc);
@@ -162,7 +162,7 @@ namespace Landaro.Parameters
                     _accounts = xml_accounts;
 
                     List<string> xml_explorer_menu = new List<string>();
-                    foreach (XElement item in (attributes.xml_explorer_menu ?? Enumerable.Empty<XElement>()).Elements("id"))
+                    foreach (XElement item in attributes.xml_explorer_menu.Elements("id"))
                     {
                         // Empty <id> entries are skipped. Other text is kept as written, including
                         // duplicates.

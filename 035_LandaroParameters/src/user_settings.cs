@@ -134,8 +134,8 @@ namespace Landaro.Parameters
                                 // Each value is kept as a string here and converted below, so the
                                 // fallback literals must stay parseable: "true"/"false" for the
                                 // flags and whole numbers for the three integer settings.
-                                xml_accounts = item_settings.Elements("accounts").Any() ? item_settings.Elements("accounts") : null,
-                                xml_explorer_menu = item_settings.Elements("explorer_menu").Any() ? item_settings.Elements("explorer_menu") : null,
+                                xml_accounts = item_settings.Elements("accounts"),
+                                xml_explorer_menu = item_settings.Elements("explorer_menu"),
                                 AllowDeleteSO = item_settings.Element("AllowDeleteSO") != null ? item_settings.Element("AllowDeleteSO").Value : "true",
                                 AllowBookSO = item_settings.Element("AllowBookSO") != null ? item_settings.Element("AllowBookSO").Value : "true",
                                 AllowDeletePO = item_settings.Element("AllowDeletePO") != null ? item_settings.Element("AllowDeletePO").Value : "true",
@@ -175,7 +175,7 @@ namespace Landaro.Parameters
                             // Only ids above zero are kept. For example, ids "4", "0", "-2" and
                             // "x" give the list [4], because the failed parse leaves 0 and zero is
                             // rejected.
-                            foreach (XElement Item in (data.xml_accounts ?? Enumerable.Empty<XElement>()).Elements("id"))
+                            foreach (XElement Item in data.xml_accounts.Elements("id"))
                             {
                                 int _account_id = 0;
                                 int.TryParse(Item.Value.ToString(), out _account_id);
@@ -189,7 +189,7 @@ namespace Landaro.Parameters
                             List<string> _menus = new List<string>();
                             // Empty ids are dropped, but duplicates and order are kept as stored.
                             // Items are compared as text and never trimmed.
-                            foreach (XElement Item in (data.xml_explorer_menu ?? Enumerable.Empty<XElement>()).Elements("id"))
+                            foreach (XElement Item in data.xml_explorer_menu.Elements("id"))
                             {
                                 if (!string.IsNullOrEmpty(Item.Value.ToString()))
                                     _menus.Add(Item.Value.ToString());
