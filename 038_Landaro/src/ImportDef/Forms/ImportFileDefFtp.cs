@@ -186,9 +186,12 @@ namespace Landaro.ImportDef.Forms
             catch (Exception ex)
             {
                 // The wait form is closed before the error message and before the form closes.
-                _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
 
                 Landaro.Utilities.LandaroMessageBox.Show("Fejl i load: " + ex.Message);
                 Close();
@@ -482,6 +485,11 @@ namespace Landaro.ImportDef.Forms
 
 
             int resultInt = DbFunctionsAll.DoInsertUpdateCancel("Save", _bsImportDef, _dsImportDef, "ImportDef", 1, true, "Id");
+            if (resultInt == 0)
+            {
+                Cursor.Current = Cursors.Default;
+                return;
+            }
 
             // Other types store only the definition row.
             switch (def_type)
@@ -713,6 +721,12 @@ namespace Landaro.ImportDef.Forms
             }
             catch (Exception ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl i load: " + ex.Message);
             }
         }
@@ -875,9 +889,9 @@ namespace Landaro.ImportDef.Forms
 
         private void GetData(int _rowPos)
         {
-            // A wait form is created only when none is assigned. On the first load it is the one
-            // Load already shows.
-            if (_runWaitForm == null)
+            // A wait form is created only when none is assigned or the assigned one is disposed.
+            // On the first load it is the one Load already shows.
+            if (_runWaitForm == null || _runWaitForm.IsDisposed)
             {
                 _runWaitForm = new WaitFormSmall();
                 _runWaitForm.Show();
@@ -904,10 +918,12 @@ namespace Landaro.ImportDef.Forms
             BindingForm();
             gridImportDef.Selected.Rows.Clear();
             gridImportDef.ActiveRow = null;
-            // With no rows, Edit is disabled. _rowPos must be below the row count; a fresh load
-            // passes 0.
+            // With no rows, Edit is disabled. A _rowPos beyond the reloaded rows moves to the
+            // last row; a fresh load passes 0.
             if (gridImportDef.Rows.Count > 0)
             {
+                if (_rowPos >= gridImportDef.Rows.Count)
+                    _rowPos = gridImportDef.Rows.Count - 1;
                 gridImportDef.Rows[_rowPos].Activate();
                 gridImportDef.Rows[_rowPos].Selected = true;
                 try
