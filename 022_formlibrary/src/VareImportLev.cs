@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
@@ -382,14 +383,13 @@ namespace form_library
                                 string Header_ToGrp = _drDataTo[dr_setting["ToFeltNavn"].ToString()].ToString();
                                 Type myType = _drDataTo[dr_setting["ToFeltNavn"].ToString()].GetType();
                                 // When the file uses "." as its decimal separator, dots are
-                                // replaced with commas before the value is stored. For example,
-                                // "12.50" becomes "12,50", which a comma-decimal culture reads as
-                                // twelve and a half.
+                                // replaced with the current culture's decimal separator before
+                                // the value is stored, so "12.50" reads as twelve and a half.
                                 if (myType == typeof(decimal) && _dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
                                 {
                                     if (_drFromFile[FromFeltNavn].ToString().Contains("."))
                                     {
-                                        string GrpNavn = _drFromFile[FromFeltNavn].ToString().Replace(".", ",");
+                                        string GrpNavn = _drFromFile[FromFeltNavn].ToString().Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                        
                                             _drDataTo[ToFeltNavn] = GrpNavn;
                                        
@@ -509,7 +509,7 @@ namespace form_library
                                     if (_dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
                                     {
                                         if (_drFromFile[FromFeltNavn].ToString().Contains("."))
-                                            x = x.Replace(".", ",");
+                                            x = x.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
                                     decimal convertDecimal;
                                     // If TryParse fails, convertDecimal stays 0. An unreadable
@@ -597,7 +597,7 @@ namespace form_library
                         {
                             if (_drFromFile[dr_setting["FromFeltNavn"].ToString()].ToString().Contains("."))
                             {
-                                string GrpNavn = _drFromFile[dr_setting["FromFeltNavn"].ToString()].ToString().Replace(".", ",");
+                                string GrpNavn = _drFromFile[dr_setting["FromFeltNavn"].ToString()].ToString().Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                 _dsVareImport.Tables["Vare"].Rows[indexNo][dr_setting["ToFeltNavn"].ToString()] = GrpNavn;
                             }
                             else

@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -1211,13 +1212,13 @@ namespace Landaro.Functions
                                 if (_colType == typeof(decimal))
                                 {
                                     // With '.' configured as the decimal separator, dots become
-                                    // commas. decimal.TryParse uses the current culture, so "2.5"
-                                    // is read as 2,5 under a comma-decimal culture. Text that does
-                                    // not parse leaves the target value unchanged.
+                                    // the current culture's decimal separator, so "2.5" is read
+                                    // as 2.5. Text that does not parse leaves the target value
+                                    // unchanged.
                                     if (_dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
                                     {
                                         if (_drFromFile[FiledataRowCol].ToString().Contains("."))
-                                            tmp_str = tmp_str.Replace(".", ",");
+                                            tmp_str = tmp_str.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
                                     decimal df;
                                     if (decimal.TryParse(tmp_str, out df))

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.Entity.Infrastructure;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -405,14 +406,14 @@ namespace Landaro.Vare
                                         if (PropType == typeof(decimal))
                                         {
                                             // When the definition states "." as the decimal
-                                            // separator, dots are turned into commas before
-                                            // parsing with the current culture. Example: "12.50"
-                                            // becomes "12,50". With any other setting the text is
+                                            // separator, dots are turned into the current culture's
+                                            // decimal separator before parsing. Example: "12.50"
+                                            // reads as 12.50. With any other setting the text is
                                             // parsed as it stands.
                                             if (_dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
                                             {
                                                 if (_drFromFile[FromFeltNavn].ToString().Contains("."))
-                                                    str_replaceValue = str_replaceValue.Replace(".", ",");
+                                                    str_replaceValue = str_replaceValue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                             }
 
                                             decimal decimal_replaceValue;
@@ -536,7 +537,7 @@ namespace Landaro.Vare
                                     if (_dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
                                     {
                                         if (_drFromFile[FromFeltNavn].ToString().Contains("."))
-                                            str_replaceValue = str_replaceValue.Replace(".", ",");
+                                            str_replaceValue = str_replaceValue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
 
                                     decimal decimal_replaceValue;

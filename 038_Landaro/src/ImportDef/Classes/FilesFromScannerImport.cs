@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -397,13 +398,10 @@ namespace Landaro.ImportDef.Classes
                                             }
                                             else if (dt.Columns[i].ColumnName == "D")
                                             {
-                                                // The dot is swapped for a comma before parsing with
-                                                // the current culture. Under a culture that uses a
-                                                // comma for decimals, "2.5" becomes "2,5", which
-                                                // parses as 2.5. Under a culture that uses a dot for
-                                                // decimals, the comma is read as a group separator
-                                                // instead.
-                                                _FilesFromScanner_Line.quantity = decimal.Parse(Convert.ToString(dr.ItemArray[i]).Replace(".", ","));
+                                                // The dot is swapped for the current culture's
+                                                // decimal separator before parsing, so "2.5"
+                                                // parses as 2.5.
+                                                _FilesFromScanner_Line.quantity = decimal.Parse(Convert.ToString(dr.ItemArray[i]).Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator));
                                             }
                                             else if (dt.Columns[i].ColumnName == "E")
                                             {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Landaro.DAL;
@@ -972,16 +973,15 @@ namespace Landaro.ImportDef.Classes
 
 
                             // decimal.TryParse uses the current culture. When the profile's
-                            // separator is "." the dots are turned into commas, so under a culture
-                            // with comma as decimal separator "12.5" becomes "12,5" and parses as
-                            // 12.5.
+                            // separator is "." the dots are turned into the current culture's
+                            // decimal separator, so "12.5" parses as 12.5.
                             if (DataTableType == typeof(decimal)) //TYPE decimal
                             {
                                 if (ClassFileSetting.DecimalSeperator == ".")
                                 {
                                     if (_drImportFileData[Fromfeltnavn].ToString().Contains("."))
                                     {
-                                        myValue = myValue.Replace(".", ",");
+                                        myValue = myValue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
                                 }
                                 // A value that does not parse leaves the property as it was; the

@@ -2,6 +2,7 @@ using Landaro.DAL;
 using Landaro.Utilities;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using static Landaro.Functions.FE_Functions;
@@ -54,9 +55,9 @@ namespace Landaro.ImportDef.Forms
 								Type type;
 								if (_drDataTo.Table.Columns[item].DataType != typeof(decimal))
 								{
-									// short, int and long target columns are all parsed as int, so
-									// a long value beyond the int range fails TryParse and is not
-									// written. Any type not listed is copied as text.
+									// short, int and long target columns share the integer branch;
+									// long columns accept the full long range. Any type not listed
+									// is copied as text.
 									type = (_drDataTo.Table.Columns[item].DataType != typeof(short) ? (_drDataTo.Table.Columns[item].DataType != typeof(int) ? (_drDataTo.Table.Columns[item].DataType != typeof(long) ? (_drDataTo.Table.Columns[item].DataType != typeof(bool) ? (_drDataTo.Table.Columns[item].DataType != typeof(DateTime) ? typeof(string) : typeof(DateTime)) : typeof(bool)) : typeof(int)) : typeof(int)) : typeof(int));
 								}
 								else
@@ -66,15 +67,15 @@ namespace Landaro.ImportDef.Forms
 								validation_json_field = "4.2.2";
 								if (type == typeof(decimal))
 								{
-									// With "." as the file's separator, "12.50" becomes "12,50"
-									// before parsing, which suits a culture with a comma decimal.
+									// With "." as the file's separator, the "." in "12.50" becomes
+									// the current culture's decimal separator before parsing.
 									// Without that setting the text is parsed unchanged under the
 									// current culture.
 									if (_dtFileSetting.Rows[0]["DecimalSeperator"].ToString() == ".")
 									{
 										if (_drFromFile[valueTo].ToString().Contains("."))
 										{
-											valueSTR = valueSTR.Replace(".", ",");
+											valueSTR = valueSTR.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
 										}
 									}
 									// If parsing fails, the target column keeps its previous value
@@ -219,9 +220,9 @@ namespace Landaro.ImportDef.Forms
 										_drDataTo[item] = _datarow_item_VaelueSTR;
 									}
 								}
-								else if (int.TryParse(valueSTR, out int return_int))
+								else if (long.TryParse(valueSTR, out long return_int) && (_drDataTo.Table.Columns[item].DataType == typeof(long) || (return_int >= int.MinValue && return_int <= int.MaxValue)))
 								{
-									_drDataTo[item] = return_int;
+									_drDataTo[item] = _drDataTo.Table.Columns[item].DataType == typeof(long) ? (object)return_int : (int)return_int;
 								}
 								validation_json_field = "4.2.3";
 							}
