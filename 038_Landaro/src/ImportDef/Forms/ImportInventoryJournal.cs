@@ -524,8 +524,9 @@ namespace Landaro.ImportDef.Forms
             // Runs before the header is rebuilt, so the shared settings already hold the new
             // journal id.
             ValidateAddedSettings();
-            // The cast assumes a journal is selected. A null value would throw here.
-            JournalHeader = new InventoryJournal_Header((int)CbJournals.Value);
+            // The header is rebuilt only while a journal is selected.
+            if (CbJournals.Value != null)
+                JournalHeader = new InventoryJournal_Header((int)CbJournals.Value);
         }
 
 
@@ -564,6 +565,7 @@ namespace Landaro.ImportDef.Forms
 
         private void CbImpoertProfile_ValueChanged(object sender, EventArgs e)
         {
+            if (CbImportProfile.ActiveRow == null) { ValidateAddedSettings(); return; }
             // Loads the profile's custom settings into the shared settings object. This must run
             // before the FTP settings are read below, because it replaces that object.
             BuildCustomSettings(false);
@@ -590,7 +592,7 @@ namespace Landaro.ImportDef.Forms
                 Def_file = (byte[])CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value;
             int Def_filetype = 0;
             if (CbImportProfile.ActiveRow.Cells["ImportFileType"].Value != System.DBNull.Value)
-                int.TryParse(Convert.ToString((ImportFileTypes)CbImportProfile.ActiveRow.Cells["ImportFileType"].Value), out Def_filetype);
+                int.TryParse(Convert.ToString(CbImportProfile.ActiveRow.Cells["ImportFileType"].Value), out Def_filetype);
 
             _FileSettings = InventoryJournalImport.GetFilProfileSettings(
                 Settings_file, Def_file, Def_filetype, InventoryJournalImport._InventoryJournalSettings.ImporFile); ;
@@ -693,8 +695,8 @@ namespace Landaro.ImportDef.Forms
         private void cb_inven_jour_entries_line_action_InitializeLayout(object sender, InitializeLayoutEventArgs e)
         {
             int int_counter = 0;
-            cb_inven_locations.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            cb_inven_locations.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            cb_inven_jour_entries_line_action.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
+            cb_inven_jour_entries_line_action.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
 
             UltraGridBand band = e.Layout.Bands[0];
             for (int i = 0; i <= band.Columns.Count - 1; i++)
@@ -911,7 +913,7 @@ namespace Landaro.ImportDef.Forms
                         _FileSettings.SelectedFileToImport = Convert.ToString(this.tbFileName.Value);
                         int Def_filetype = 0;
                         int.TryParse(Convert.ToString((ImportFileTypes)this.CbImportProfile.ActiveRow.Cells["ImportFileType"].Value), out Def_filetype);
-                        if (CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != null)
+                        if (CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != System.DBNull.Value)
                             _FileSettings.ImportDefFile = (byte[])CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value;
 
 
