@@ -25,6 +25,8 @@ namespace Landaro.ImportDef.Forms
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
 
+            try
+            {
             using (var local_dbData = new db_conn())
             {
                 ColumnSettings_list = new List<ColumnSettings>();
@@ -166,8 +168,16 @@ namespace Landaro.ImportDef.Forms
                                         //Performance Counter Stop
                                         performance.stopwatch("File loop [ 6 ]", false, true);
 
-                                        // A rate of 100 means the line is in the home currency, as
-                                        // set in set_insert_default.
+                                        string ValutaCode = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
+
+                                        if (!string.IsNullOrEmpty(ValutaCode))
+                                            insertLine.Valuta = ValutaCode;
+
+                                        // A currency that is missing from dt_Currentcy gives 0 here.
+                                        decimal KursValutaCode = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
+                                        insertLine.Kurs = KursValutaCode;
+
+                                        // A rate of 100 means the line is in the home currency.
                                         if (insertLine.Kurs == 100.00m)
                                         {
                                             insertLine.BelobRV = insertLine.Belob;
@@ -201,20 +211,8 @@ namespace Landaro.ImportDef.Forms
                                             insertLine.Mkonto = "";
                                             insertLine.MType = "";
                                         }
-                                        string ValutaCode = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
-
-                                        if (!string.IsNullOrEmpty(ValutaCode))
-                                            insertLine.Valuta = ValutaCode;
-
                                         //Performance Counter Stop
                                         performance.stopwatch("File loop [ 9 ]", false, true);
-
-                                        // BelobRV and NettoRV above were worked out with the rate
-                                        // the line had before this lookup. Moving this earlier
-                                        // changes them. A currency that is missing from
-                                        // dt_Currentcy gives 0 here.
-                                        decimal KursValutaCode = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
-                                        insertLine.Kurs = KursValutaCode;
 
                                         //Performance Counter Stop
                                         performance.stopwatch("File loop [ 10 ]", false, true);
@@ -260,6 +258,7 @@ namespace Landaro.ImportDef.Forms
                                 }
                                 catch (Exception ex)
                                 {
+                                    _okline = false;
                                     Log_files.DebugErrorDialoge("", ex);
                                 }
                             }
@@ -312,10 +311,17 @@ namespace Landaro.ImportDef.Forms
                                 insertLine.Belob = total_sum * -1;
                                 // VAT is backed out of a gross amount. At rate 25 and Belob -1250:
                                 // -1250 / (125 / 25) = -250, so Netto is -1000. A rate of 0, which
-                                // includes no matching VAT code, throws a DivideByZeroException,
-                                // and the catch below then adds no balancing line.
-                                insertLine.Moms = insertLine.Belob / ((100 + _Vat_rate) / _Vat_rate);
+                                // includes no matching VAT code, gives no VAT.
+                                insertLine.Moms = _Vat_rate == 0.00m ? 0.00m : insertLine.Belob / ((100 + _Vat_rate) / _Vat_rate);
                                 insertLine.Netto = insertLine.Belob - insertLine.Moms;
+
+                                insertLine.DKontoNr = _LedgerSettings.OffsetAcount;
+                                string ValutaCode = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
+                                if (!string.IsNullOrEmpty(ValutaCode))
+                                    insertLine.Valuta = ValutaCode;
+
+                                decimal KursValutaCode = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
+                                insertLine.Kurs = KursValutaCode;
 
                                 if (insertLine.Kurs == 100.00m)
                                 {
@@ -332,21 +338,12 @@ namespace Landaro.ImportDef.Forms
                                 //Bestemmelse af momskategori fra finanskonti
                                 string mk = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Momskode")).FirstOrDefault();
                                 if (mk != null && mk != "" && mk != "Ingen") mk = mk.Substring(0, 1).ToUpper();
+                                if (mk == "Ingen") mk = "";
                                 insertLine.MomsKode = mk;
                                 insertLine.due_date = update_due_date(insertLine);
                                 insertLine.line_no = max_line_no++;
 
                                 if (CbxAvoidOffsetAcount.CheckState == CheckState.Checked) insertLine.Mkonto = "";
-                                // The account is switched to the offset account only now. VAT
-                                // category and due date above were therefore taken from the
-                                // default account in CbAcounts.
-                                insertLine.DKontoNr = _LedgerSettings.OffsetAcount;
-                                string ValutaCode = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
-                                if (!string.IsNullOrEmpty(ValutaCode))
-                                    insertLine.Valuta = ValutaCode;
-
-                                decimal KursValutaCode = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
-                                insertLine.Kurs = KursValutaCode;
 
 
                                 Insert_Items.Add(insertLine);
@@ -360,9 +357,8 @@ namespace Landaro.ImportDef.Forms
 
                     GridFileList.DataSource = Insert_Items;
 
-                    // The log is written only when _dtNotValFileLines has rows. Rows in _errorrows
-                    // alone do not open it.
-                    if (ShowLogFile && _dtNotValFileLines.Rows.Count > 0)
+                    // The log is written when _dtNotValFileLines or _errorrows has rows.
+                    if (ShowLogFile && (_dtNotValFileLines.Rows.Count > 0 || _errorrows.Count > 0))
                     {
                         string _logText = "";
                         // Linjer der ikke blev importeret
@@ -411,8 +407,12 @@ namespace Landaro.ImportDef.Forms
                     step = "Opretter vare [SLUT][OK]";
                 }
             }
+            }
+            finally
+            {
             _runWaitForm.CloseWaitForm(0);
             _runWaitForm.Dispose();
+            }
         }
 
         void CbLedgers_InitializeLayout(object sender, InitializeLayoutEventArgs e)
