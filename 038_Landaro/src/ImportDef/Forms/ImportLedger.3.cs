@@ -1,6 +1,7 @@
 using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,20 +97,20 @@ namespace Landaro.ImportDef.Forms
 
                                 if (ToValueType == typeof(decimal))
                                 {
-                                        // Parsing uses the current culture, so a "." decimal
-                                        // separator from the profile is turned into a comma first;
-                                        // "12.50" becomes "12,50". With any other separator the
-                                        // text is parsed as it stands.
+                                        // A "." decimal separator from the profile is parsed
+                                        // with the invariant culture, so "12.50" reads as 12.50.
+                                        // With any other separator the text is parsed with the
+                                        // current culture.
+                                        CultureInfo parseCulture = CultureInfo.CurrentCulture;
                                         if (ClassFileSetting.DecimalSeperator == ".")
                                         {
-                                            if (_drFromFile[fromfelt].ToString().Contains("."))
-                                                stringInput = stringInput.Replace(".", ",");
+                                            parseCulture = CultureInfo.InvariantCulture;
                                         }
                                         decimal valuetodecimal;
                                         // If the text does not parse, the property keeps its
                                         // earlier value. An empty cell gives "" here, because
                                         // Convert.ToString turns DBNull into an empty string.
-                                        if (decimal.TryParse(stringInput, out valuetodecimal))
+                                        if (decimal.TryParse(stringInput, NumberStyles.Number, parseCulture, out valuetodecimal))
                                         {
                                             PropertyInfo prop = Line.GetType().GetProperty(setting_col.ToFeltNavn);
                                             prop.SetValue(Line, Convert.ChangeType(valuetodecimal, prop.PropertyType), null);
@@ -207,7 +208,7 @@ namespace Landaro.ImportDef.Forms
                         int val = 0;
                         int.TryParse(Convert.ToString((ImportFileTypes)CbImpoertProfile.ActiveRow.Cells["ImportFileType"].Value), out val);
 
-                           if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != null)
+                           if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != null && CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != DBNull.Value)
                             _FileSettings.ImportDefFile = (byte[])CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value;
 
                         int val1 = 0;
