@@ -212,10 +212,10 @@ namespace Landaro.ImportDef.Forms
                     // tax_code leaves tax_code_str as it is.
                     if (kp_TaxCode > 0)
                     {
-                        // If no VAT code has this id, FirstOrDefault returns null and the next
-                        // line throws.
+                        // If no VAT code has this id, FirstOrDefault returns null and the cell
+                        // is cleared.
                         var _tax_code = Landaro.Functions.InMemoryLists.VatCodes().Where(w => w.id == kp_TaxCode).FirstOrDefault();
-                        string tax_code_str = _tax_code.vat_short_code;
+                        string tax_code_str = _tax_code != null ? _tax_code.vat_short_code : null;
                         set_cell_value(_cr.Cells["tax_code_str"], tax_code_str, typeof(string));
                     }
 
@@ -268,10 +268,10 @@ namespace Landaro.ImportDef.Forms
         {
             int position = 0;
 
-            // These settings apply to CbImpoertProfile, not to the control that raised the event.
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            this.CbImpoertProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            // These settings apply to the control that raised the event.
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
             var band = e.Layout.Bands[0];
             // All columns are hidden first, so columns added to the source later stay hidden
@@ -315,9 +315,9 @@ namespace Landaro.ImportDef.Forms
         {
             int position = 0;
 
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            this.CbImpoertProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
             var band = e.Layout.Bands[0];
             for (int n = 0; n <= band.Columns.Count - 1; n += 1)
@@ -511,9 +511,12 @@ namespace Landaro.ImportDef.Forms
                     // The stream is emptied so the next encoding replaces the old bytes instead of
                     // being appended.
                     ms.SetLength(0);
-                    image = ScaleImage(image, ratio);
+                    var scaled = ScaleImage(image, ratio);
+                    image.Dispose();
+                    image = scaled;
                     SaveTemporary(image, ms, 100);
                 }
+                image.Dispose();
                 // The stream position is at the end after saving. A reader must seek to 0 first.
                 return ms;
             }
