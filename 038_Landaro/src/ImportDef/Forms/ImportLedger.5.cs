@@ -35,9 +35,9 @@ namespace Landaro.ImportDef.Forms
                     bool _has_acc = DAL.DBFinansKontiFunc.FinansKontoFindes(_LedgerSettings.Acount);
                     bool _has_offset_acc = DAL.DBFinansKontiFunc.FinansKontoFindes(_LedgerSettings.OffsetAcount);
 
-                    // Lines are written only when a ledger id is set. The account lookups above do
-                    // not stop the import here.
-                    if (_LedgerSettings.Ledger_Id > 0)
+                    // Lines are written only when a ledger id is set and each account chosen on the
+                    // screen exists. An account left empty is not checked.
+                    if (_LedgerSettings.Ledger_Id > 0 && (_has_acc || string.IsNullOrEmpty(_LedgerSettings.Acount)) && (_has_offset_acc || string.IsNullOrEmpty(_LedgerSettings.OffsetAcount)))
                     {
                         var fieldRefields = Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroFinanceEntities");
                         LandaroFinanceEntities ecc = new LandaroFinanceEntities(fieldRefields);
@@ -103,6 +103,7 @@ namespace Landaro.ImportDef.Forms
                                 Landaro.Utilities.EF.EF_Save.LandaroFinanceContext(ecc);
                                 // The connection string is worked out again for each new context,
                                 // in the same way as for the first one.
+                                ecc.Dispose();
                                 ecc = new LandaroFinanceEntities(Landaro.Utilities.EF.EF_Tools.ChangeConnStr("LandaroFinanceEntities"));
                             }
 
@@ -216,6 +217,7 @@ namespace Landaro.ImportDef.Forms
                         // everything when there were fewer than 500 lines. Leaving this out would
                         // silently drop the tail of the import.
                         Landaro.Utilities.EF.EF_Save.LandaroFinanceContext(ecc);
+                        ecc.Dispose();
 
                         #region kun FTP
                         if (_FtpSettings.Ftp_UseFtpImport)
@@ -268,6 +270,11 @@ namespace Landaro.ImportDef.Forms
                 }
                 catch (Exception Ex)
                 {
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     Landaro.Utilities.Log_files.DebugErrorDialoge("", Ex);
                 }
             }
