@@ -199,10 +199,12 @@ namespace Landaro.ImportDef.Forms
             {
                 tbFileName.Text = openfiledlg.FileName;
             }
+            openfiledlg.Dispose();
         }
 
         private void CbImpoertProfile_ValueChanged(object sender, EventArgs e)
         {
+            if (CbImpoertProfile.ActiveRow == null) { ValidateAddedSettings(); return; }
             BuildCustomSettings(false);
             // The flag stays false while the controls below are filled from the loaded profile, so
             // these assignments are not treated as user changes that rebuild the settings. It is
