@@ -253,9 +253,10 @@ namespace Landaro.ImportDef.Forms
 										}
 										catch (System.Exception ex)
 										{
-											// The dialog is the only trace. row_success stays
-											// true, so this row is not added to the error log.
+											// The dialog is shown and the row is marked as
+											// failed, so it is added to the error log.
 											Landaro.Utilities.Log_files.DebugErrorDialoge("", ex);
+											row_success = false;
 
 										}
 									}
