@@ -226,7 +226,7 @@ namespace Landaro.ImportDef.Forms
                                     if (dt_tax_code_tmp.Rows.Count == 1) { decimal.TryParse(dt_tax_code_tmp.Rows[0]["vat_rate"].ToString(), out _one_pctmoms); } else { _one_pctmoms = 0; }
                                     var _td_vat_import_offset_account = "";
 
-                                    if (dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value) _td_vat_import_offset_account = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                    if (dt_tax_code_tmp.Rows.Count > 0 && dt_tax_code_tmp.Rows[0]["vat_import_offset_account"] != DBNull.Value) _td_vat_import_offset_account = dt_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
                                     // A VAT code with an import offset account puts 0 % VAT on the
                                     // header instead of the code's rate.
                                     if (_td_vat_import_offset_account != "")
@@ -487,7 +487,7 @@ namespace Landaro.ImportDef.Forms
                         _FileSettings.SelectedFileToImport = Convert.ToString(tbFileName.Value);
                         int _ImportFileType = 0;
                         Int32.TryParse(Convert.ToString((ImportFileTypes)CbImportProfile.ActiveRow.Cells["ImportFileType"].Value), out _ImportFileType);
-                        if (CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != null)
+                        if (CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value is byte[])
                             _FileSettings.ImportDefFile = (byte[])CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value;
                         Int32.TryParse(Convert.ToString(dt.Rows[0]["TypeSCV"]), out var _scvtype);
                         _FileSettings.TypeSCV = _scvtype;
