@@ -313,6 +313,7 @@ namespace Landaro.ImportDef.Forms
             // box.
             fs.ShowDialog(this);
             tbFileName.Text = fs.FileName;
+            fs.Dispose();
 
         }
 
@@ -322,6 +323,7 @@ namespace Landaro.ImportDef.Forms
         /// </summary>
         private void CbImportProfile_ValueChanged(object sender, EventArgs e)
         {
+            if (CbImportProfile.ActiveRow == null) { ValidateAddedSettings(); return; }
 
             // Hent de valgte indstillinger.
             GetFilProfileSettings();
@@ -410,13 +412,14 @@ namespace Landaro.ImportDef.Forms
             List<ImportErrors> li = BuildLineList(null);
 
             // Creation is allowed only when no product or customer is missing; any entry in the
-            // error list keeps the create button in its previous state.
+            // error list disables the create button.
             if (li.Count == 0)
             {
                 BtnCreate.Enabled = true;
             }
             else
             {
+                BtnCreate.Enabled = false;
                 string str = "";
                 foreach (var list in li)
                 {
