@@ -71,9 +71,8 @@ namespace Landaro.ImportDef.Forms
         {
             Console.WriteLine("Downloading {0}", file.FullName);
 
-            // OpenWrite does not truncate, so a shorter file over an older local copy keeps the
-            // old tail bytes.
-            using (Stream fileStream = File.OpenWrite(Path.Combine(_FtpSettings.Ftp_LocalFolder, file.Name)))
+            // Create truncates, so an older local copy with the same name is fully replaced.
+            using (Stream fileStream = File.Create(Path.Combine(_FtpSettings.Ftp_LocalFolder, file.Name)))
             {
                 try
                 {
@@ -92,6 +91,8 @@ namespace Landaro.ImportDef.Forms
 
                 // The rename happens only after DownloadFile returns without throwing, so a failed
                 // download leaves the file in place on the server.
+                if (client.Exists(_FtpSettings.Ftp_ServerFolder + "/Done/" + file.Name))
+                    client.DeleteFile(_FtpSettings.Ftp_ServerFolder + "/Done/" + file.Name);
                 client.RenameFile(file.FullName, _FtpSettings.Ftp_ServerFolder + "/Done/" + file.Name);
             }
         }
