@@ -172,10 +172,11 @@ namespace Landaro.ImportDef
             gridImportDef.ActiveRow = null;
             if (gridImportDef.Rows.Count > 0)
             {
-                // Restores the row that was active before reloading. _rowPos must be below the new
-                // row count, because the grid is rebuilt from the database and a row removed
-                // elsewhere makes a stale index out of range. A call with 0 is only reached after
-                // the count check above.
+                // Restores the row that was active before reloading. The grid is rebuilt from the
+                // database, so a stale _rowPos beyond the new row count is moved to the last row.
+                // A call with 0 is only reached after the count check above.
+                if (_rowPos >= gridImportDef.Rows.Count)
+                    _rowPos = gridImportDef.Rows.Count - 1;
                 gridImportDef.Rows[_rowPos].Activate();
                 gridImportDef.Rows[_rowPos].Selected = true;
                 try { ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true; }
@@ -456,9 +457,8 @@ namespace Landaro.ImportDef
                             try { selectedIndex = gridImportDef.ActiveRow.Index; }
                             catch (Exception ex) { Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFileDefFtp.cs ultraToolbarsManager1_ToolClick (#refresh)", ex, ""); }
 
-                            // This throws when there is no active row. The outer catch then
-                            // reports it as a load error.
-                            GetData(gridImportDef.ActiveRow.Index);
+                            // Without an active row the reload starts at the first row.
+                            GetData(selectedIndex > -1 ? selectedIndex : 0);
 
                             if (selected_col)
                             {
@@ -477,6 +477,12 @@ namespace Landaro.ImportDef
                         }
                         catch (Exception ex)
                         {
+                            if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                            {
+                                _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                                _runWaitForm.CloseWaitForm(1000);
+                                _runWaitForm.Dispose();
+                            }
                             MessageBox.Show("Fejl i load: " + ex.Message);
                         }
                         break;
