@@ -22,6 +22,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -114,6 +115,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception e)
             {
+                _dtFileData = new DataTable();
                 LandaroMessageBox.Show("Import filen kunne ikke læses: " + e.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -683,12 +685,11 @@ namespace Landaro.Shared_forms
                             if (_productPropertyType == typeof(decimal))
                             {
 
-                                // A dot decimal separator is turned into a comma before parsing,
-                                // so the parse depends on the current culture accepting a comma as
-                                // the decimal mark.
+                                // A dot decimal separator is turned into the current culture's
+                                // decimal mark before parsing.
                                 if (ClassFileSetting.DecimalSeperator == "." && _drFromFile[item.FromFeltNavn].ToString().Contains("."))
                                 {
-                                    Prepvalue = Prepvalue.Replace(".", ",");
+                                    Prepvalue = Prepvalue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                 }
 
                                 decimal myRowDecimalValue;

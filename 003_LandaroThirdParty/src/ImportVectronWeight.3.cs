@@ -48,9 +48,8 @@ namespace Landaro.ThirdParty
                     List<string> lines = new List<string>();
 
                     LineNo = Landaro.DAL.db_ledger_journal_func.get_ledger_journal_Last_line_number((int)CbGeneralJournal.Value, cn.da);
-                    // LineNo = LineNo++ assigns the value read before the increment, so LineNo
-                    // stays equal to the last line number returned for the journal.
-                    if (LineNo != 0) LineNo = LineNo++;
+                    // Line numbers continue after the last line number returned for the journal.
+                    if (LineNo != 0) LineNo++;
 
                     EntryNo = ConvertDataType.SafeConvertInt(CbGeneralJournal.ActiveRow.Cells["annex_no_current"].Value);
 

@@ -4,6 +4,7 @@ using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System.Collections.Generic;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -339,7 +340,7 @@ namespace Landaro.ImportDef
                     // Line numbers continue from the highest line number already in the journal.
                     // Each added line then takes the next value.
                     int LastLinieNo = db_ledger_journal_func.get_ledger_journal_Last_line_number((Int32)CbLedgers.Value, conn.da);
-                    if (LastLinieNo != 0) LastLinieNo = LastLinieNo++;
+                    if (LastLinieNo != 0) LastLinieNo++;
 
                     // Voucher numbering starts one above the journal's current annex number. A
                     // missing or non-numeric value parses as 0, so numbering then starts at 1.
@@ -473,6 +474,7 @@ namespace Landaro.ImportDef
                                 }
                                 catch (System.Exception)
                                 {
+                                    not_add = false;
                                 }
                                 #endregion
 
@@ -518,11 +520,17 @@ namespace Landaro.ImportDef
                                 // 25 % rate: Belob = -1250, Moms = -1250 / (125 / 25) = -250,
                                 // Netto = -1000.
                                 insertLine.Belob = _SumLinier * -1;
-                                insertLine.Moms = insertLine.Belob  / ((100 + moms) / moms);
+                                insertLine.Moms = moms != 0 ? insertLine.Belob  / ((100 + moms) / moms) : 0;
                                 insertLine.Netto = insertLine.Belob - insertLine.Moms;
-                                // Kurs is still 100 here, as set by set_insert_default. The
-                                // exchange rate for the offset account's currency is only assigned
-                                // further down.
+                                insertLine.DKontoNr = _LedgerSettings.OffsetAcount;
+
+                                string Valute = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
+                                if (!String.IsNullOrEmpty(Valute)) insertLine.Valuta = Valute;
+                                decimal kurs = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
+                                insertLine.Kurs = kurs;
+
+                                // Kurs here is the exchange rate for the offset account's
+                                // currency.
                                 if (insertLine.Kurs == 100)
                                 {
                                     insertLine.BelobRV = insertLine.Belob;
@@ -539,19 +547,12 @@ namespace Landaro.ImportDef
 
                                 string momskode = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Momskode")).FirstOrDefault();
                                 if (!string.IsNullOrEmpty(momskode) && momskode != "Ingen")  momskode = momskode.Substring(0, 1).ToUpper();
+                                if (momskode == "Ingen")  momskode = "";
                                 insertLine.MomsKode = momskode;
 
                                 insertLine.due_date = update_due_date(insertLine);
                                 insertLine.line_no = LastLinieNo++;
                                 if (CbxAvoidOffsetAcount.CheckState == CheckState.Checked) insertLine.Mkonto = "";
-                                // The account is set after the default has been built, so the VAT
-                                // code lookup above still uses the primary account from CbAcounts.
-                                insertLine.DKontoNr = _LedgerSettings.OffsetAcount;
-
-                                string Valute = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
-                                if (!String.IsNullOrEmpty(Valute)) insertLine.Valuta = Valute;
-                                decimal kurs = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
-                                insertLine.Kurs = kurs;
 
                                 Insert_Items.Add(insertLine);
                             }
@@ -677,8 +678,10 @@ namespace Landaro.ImportDef
                     _dtFileData = GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(_SettingCSV.FileToRead, _SettingCSV, _FileSettings.ColumnHeaders);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _dtFileData = new DataTable();
+                MessageBox.Show("Error: " + ex.Message);
             }
         }
 
@@ -808,7 +811,7 @@ namespace Landaro.ImportDef
         {
             ValidateAddedSettings();
 
-            kk_settings = new LedgerJournal_Header((Int32)CbLedgers.Value);
+            if (Int32.TryParse(Convert.ToString(CbLedgers.Value), out Int32 ledgerId)) kk_settings = new LedgerJournal_Header(ledgerId);
         }
         /// <summary>
         /// Due date rules: invoices and credit notes use the debtor's or creditor's payment code on
@@ -917,7 +920,7 @@ namespace Landaro.ImportDef
                         Int32 _ImportFileType = 0;
                         Int32.TryParse(Convert.ToString((ImportFileTypes)CbImpoertProfile.ActiveRow.Cells["ImportFileType"].Value), out _ImportFileType);
 
-                        if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != null) _FileSettings.ImportDefFile = (byte[])CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value;
+                        if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value is byte[] _defFile) _FileSettings.ImportDefFile = _defFile;
 
                         Int32 _TypeSCV;
                         Int32.TryParse(Convert.ToString(dt.Rows[0]["TypeSCV"]), out _TypeSCV);
@@ -1322,11 +1325,11 @@ namespace Landaro.ImportDef
                                 if (valueType == typeof(decimal))
                                 {
                                     // decimal.TryParse uses the current culture. A '.' separator
-                                    // from the file is turned into ',', which assumes a culture
-                                    // that uses a decimal comma.
+                                    // from the file is turned into the current culture's decimal
+                                    // separator.
                                     if (ClassFileSetting.DecimalSeperator == ".")
                                     {
-                                        if (_drFromFile[_Value].ToString().Contains(".")) value = value.Replace(".", ",");
+                                        if (_drFromFile[_Value].ToString().Contains(".")) value = value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                     }
                                     if (decimal.TryParse(value, out decimal decimals))
                                     {
@@ -1523,9 +1526,9 @@ namespace Landaro.ImportDef
         {
             Int32 col = 0;
 
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
-            this.CbImpoertProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            this.CbAcounts.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            this.CbAcounts.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            this.CbAcounts.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
             UltraGridBand band = e.Layout.Bands[0];
             for (Int32 i = 0; i <= band.Columns.Count - 1; i++)
@@ -1565,9 +1568,9 @@ namespace Landaro.ImportDef
         {
             Int32 col = 0;
 
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-            this.CbImpoertProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
-            this.CbImpoertProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            this.CbOffsetAcounts.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            this.CbOffsetAcounts.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+            this.CbOffsetAcounts.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
             UltraGridBand band = e.Layout.Bands[0];
             for (Int32 i = 0; i <= band.Columns.Count - 1; i++)
@@ -1743,9 +1746,12 @@ namespace Landaro.ImportDef
                 {
                     double scale = Math.Sqrt(maxLength / (double)ms.Length);
                     ms.SetLength(0);
-                    image = ScaleImage(image, scale);
+                    System.Drawing.Bitmap scaled = ScaleImage(image, scale);
+                    image.Dispose();
+                    image = scaled;
                     SaveTemporary(image, ms, 100);
                 }
+                image.Dispose();
                 return ms;
             }
         }
@@ -2025,7 +2031,15 @@ namespace Landaro.ImportDef
                         System.Windows.Forms.MessageBox.Show("Valg af kladde mangler!\neller\nmodkonto findes ikke", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
-                catch (System.Exception) { }
+                catch (System.Exception ex)
+                {
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
+                    MessageBox.Show("Error: " + ex.Message);
+                }
             }
 
         }

@@ -689,7 +689,7 @@ namespace Landaro.ImportDef.Forms
 
         /// <summary>
         /// Reads the chosen file into _dtFileData using the active profile's CSV settings. Read
-        /// errors are shown in a dialog, and _dtFileData is left as it was.
+        /// errors are shown in a dialog, and _dtFileData is left empty.
         /// </summary>
         private void BuildFileData()
         {
@@ -715,6 +715,7 @@ namespace Landaro.ImportDef.Forms
             }
             catch (Exception ex)
             {
+                _dtFileData = new DataTable();
                 Log_files.DebugErrorDialoge("", ex);
             }
         }
