@@ -332,6 +332,7 @@ namespace Landaro.ImportDef
                                         }
                                         catch (Exception)
                                         {
+                                            check = false;
                                         }
 
                                         #endregion
@@ -531,8 +532,8 @@ namespace Landaro.ImportDef
             }
         }
         /// <summary>
-        /// Loads the CSV into _dtFileData only when the file exists. A failed read is swallowed and
-        /// the previous table is left in place.
+        /// Loads the CSV into _dtFileData only when the file exists. A failed read is shown and
+        /// leaves an empty table in place.
         /// </summary>
         private void BuildFileData()
         {
@@ -557,9 +558,10 @@ namespace Landaro.ImportDef
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                _dtFileData = new DataTable();
+                MessageBox.Show(ex.Message, "Fejl i import", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void BuildFileColumnSettings()

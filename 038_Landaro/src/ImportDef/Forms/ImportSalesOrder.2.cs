@@ -428,7 +428,7 @@ namespace Landaro.ImportDef.Forms
             }
         }
         /// <summary>
-        /// Reads the file only when it exists. On an exception _dtFileData keeps its earlier value.
+        /// Reads the file only when it exists. On an exception _dtFileData is left empty.
         /// </summary>
         private void BuildFileData()
         {
@@ -453,6 +453,7 @@ namespace Landaro.ImportDef.Forms
             }
             catch (System.Exception ex)
             {
+                _dtFileData = new System.Data.DataTable();
                 Landaro.Utilities.Log_files.DebugErrorDialoge("", ex);
             }
         }
