@@ -479,9 +479,9 @@ namespace Landaro.ImportDef
             }
             catch (Exception err)
             {
-                // Any other exception is only logged, and the header built so far is still
-                // returned, possibly half filled.
+                // Any other exception is logged, and no header is returned.
                 Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFilesSalesOrder.cs BuildHeader (#FULL)", err, "");
+                _new_sales_order_data = null;
             }
             return _new_sales_order_data;
         }//Ends add header
@@ -603,7 +603,7 @@ namespace Landaro.ImportDef
                         // The file type is read but int_value is not used afterwards.
                         int.TryParse(Convert.ToString((Landaro.Utilities.ImportFileTypes)this.CbImportProfile.ActiveRow.Cells["ImportFileType"].Value), out int_value);
 
-                        if (this.CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != null)
+                        if (this.CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != null && this.CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value != DBNull.Value)
                             _FileSettings.ImportDefFile = (byte[])CbImportProfile.ActiveRow.Cells["ImportDefFile"].Value;
 
                         //Assign from dr the temp object variable values
@@ -660,12 +660,15 @@ namespace Landaro.ImportDef
                         _FileSettings.StartColumn = int_value_5;
                     }
                 }
-                catch (Exception)
+                catch (Exception err)
                 {
+                    Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFilesSalesOrder.cs GetFilProfileSettings (#FULL)", err, "");
+                    System.Windows.Forms.MessageBox.Show(err.Message,
+                                                            "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
-            // Any parse error is swallowed, so the returned settings may be only partly filled;
+            // Any parse error is logged and shown, and the returned settings may be only partly filled;
             // _FileSettings is replaced on every call.
             return _FileSettings;
         }

@@ -25,9 +25,8 @@ namespace Landaro.ImportDef.Forms
         /// <summary>
         /// Builds a sales order header for debitor number no, filling each field from the debitor
         /// row, the chosen ship address and the form's payment-term combo. It returns null when the
-        /// debitor is not found. If an exception is thrown partway, it is logged and the header is
-        /// still returned with only the fields set before the failure, so callers cannot treat a
-        /// non-null result as complete.
+        /// debitor is not found. If an exception is thrown partway, it is logged and null is
+        /// returned.
         /// </summary>
         private sales_head_data BuildHeader(string no, bool GetDocumentNo)
         {
@@ -387,6 +386,7 @@ namespace Landaro.ImportDef.Forms
                 // file-name-safe tag, for example "1/2/2000 3:04:05 PM" becomes
                 // "1_2_2000_30405_PM".
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFilesSalesOrder.cs BuildHeader (#FULL)", e9, "");
+                dd_header = null;
             }
             return dd_header;
         }
