@@ -352,19 +352,24 @@ namespace Landaro.ImportDef.Forms
 
                                         // The target type is taken from the current value of the
                                         // line property, not from its declared type. A property
-                                        // that currently holds null is treated as string, so a
-                                        // nullable number that has not been set yet goes through
-                                        // the string branch.
+                                        // that currently holds null is treated as string, except
+                                        // an unset nullable decimal, which goes through the
+                                        // decimal branch.
                                         object MyObject = ((IEnumerable<PropertyInfo>)Line.GetType().GetProperties()).Where(
                                             pi => pi.Name == colSetting.ToFeltNavn).Select(p => p.GetValue(Line, null))
                                             .FirstOrDefault();
                                         Type T;
 
-                                        // A null current value falls back to string, and
+                                        // A null current value falls back to string (a nullable
+                                        // decimal uses decimal), and
                                         // Convert.ChangeType into a numeric property may then
                                         // throw. That exception is caught below and makes the
                                         // whole row report failure.
-                                        if (MyObject == null) T = typeof(string);
+                                        if (MyObject == null)
+                                        {
+                                            PropertyInfo declaredProp = Line.GetType().GetProperty(ToCol);
+                                            T = (declaredProp != null && System.Nullable.GetUnderlyingType(declaredProp.PropertyType) == typeof(decimal)) ? typeof(decimal) : typeof(string);
+                                        }
                                         else T = MyObject.GetType();
 
                                         step = "6";
@@ -645,9 +650,9 @@ namespace Landaro.ImportDef.Forms
 
             
 
-            CbImportProfile.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            CbImportProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            CbImportProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = CellDisplayStyle.FormattedText;
 
             // define the ultragridband object
             Infragistics.Win.UltraWinGrid.UltraGridBand band = e.Layout.Bands[0];
