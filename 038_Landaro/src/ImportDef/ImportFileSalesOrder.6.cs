@@ -35,9 +35,9 @@ namespace Landaro.ImportDef.Forms
         {
             int nCol = 0;
 
-            CbImportProfile.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
-            CbImportProfile.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
-            CbImportProfile.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FullEditing;
+            e.Layout.Override.RowSelectors = DefaultableBoolean.True;
+            e.Layout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            e.Layout.Override.CellDisplayStyle = CellDisplayStyle.FullEditing;
 
             UltraGridBand band = e.Layout.Bands[0];
             // Hides every column first so that only the columns explicitly shown below appear, in
@@ -260,9 +260,9 @@ namespace Landaro.ImportDef.Forms
                                     
                                     LagerVareTyper _VareSystemType = LagerVareTyper.Alm_Vare;
                                     _VareSystemType = LagerVareTyper.Alm_Vare;
-                                    // Varetype.Value throws if the line has no Varetype, which
-                                    // aborts the whole import through the catch.
-                                    _VareSystemType = (LagerVareTyper)line.Varetype.Value;
+                                    // A line without Varetype keeps the default Alm_Vare type.
+                                    if (line.Varetype.HasValue)
+                                        _VareSystemType = (LagerVareTyper)line.Varetype.Value;
 
                                     // An assembly parent is rewritten to the variant type
                                     // configured in inventory settings, both on the line object
