@@ -413,7 +413,7 @@ namespace Landaro.ImportDef
                                 if (ReturnDb == 1)
                                 {
                                     // Slet dataset row.
-                                    Int32 returnValGridpos = gridImportDef.ActiveRow.ListIndex - 1;
+                                    Int32 returnValGridpos = gridImportDef.ActiveRow.Index - 1;
                                     _dsImportDef.Tables["ImportDef"].Rows[_rowNoSaved].Delete();
                                     if (returnValGridpos >= 0)
                                     {

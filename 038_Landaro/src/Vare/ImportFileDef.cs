@@ -164,7 +164,17 @@ namespace Landaro.Vare
             this.gridImportDef.DataSource = null;
             _dsImportDef = new DataSet();
             _bsImportDef = new BindingSource();
-            _dtImportDef = DAL_ImportDef.GetImportDefByType((int) def_type, "");
+            try
+            {
+                _dtImportDef = DAL_ImportDef.GetImportDefByType((int) def_type, "");
+            }
+            catch
+            {
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+                _runWaitForm = null;
+                throw;
+            }
             _dsImportDef.Tables.Add(_dtImportDef);
             _dsImportDef.AcceptChanges();
             _bsImportDef.DataSource = _dsImportDef;
@@ -411,7 +421,7 @@ namespace Landaro.Vare
                                 // The row above the deleted one is read before Delete, while
                                 // ActiveRow still points at it; deleting the first row gives -1
                                 // and no row is reactivated.
-                                int _delete_position = this.gridImportDef.ActiveRow.ListIndex - 1;
+                                int _delete_position = this.gridImportDef.ActiveRow.Index - 1;
 
                                 _dsImportDef.Tables["ImportDef"].Rows[_row_position].Delete();
                                 if (_delete_position >= 0)
@@ -461,9 +471,9 @@ namespace Landaro.Vare
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ImportFileDef.cs ultraToolbarsManager1_ToolClick (#refresh)", exp0, "");
                         }
 
-                        // Here ActiveRow is read without a guard, so with no active row this
-                        // throws and lands in the outer catch, unlike the guarded read above.
-                        GetData(this.gridImportDef.ActiveRow.Index);
+                        // The position saved above is used; with no active row the first row is
+                        // taken.
+                        GetData(pos > -1 ? pos : 0);
                         if (_isSorted)
                         {
                             foreach (UltraGridColumn col in layout.Bands[0].SortedColumns)

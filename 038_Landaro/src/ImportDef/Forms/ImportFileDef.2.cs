@@ -475,7 +475,7 @@ namespace Landaro.ImportDef.Forms
                             {
                                 // The row above becomes active after the delete. When the first
                                 // row is deleted, _row is -1 and nothing is activated.
-                                int _row = gridImportDef.ActiveRow.ListIndex - 1;
+                                int _row = gridImportDef.ActiveRow.Index - 1;
                                 // DoDelete must return 1 before the local row is deleted.
                                 // AcceptChanges then removes it for good, so it is not sent again
                                 // as a delete.
@@ -544,6 +544,13 @@ namespace Landaro.ImportDef.Forms
                     }
                     catch (Exception ex)
                     {
+                        if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                        {
+                            _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                            _runWaitForm.CloseWaitForm(1000);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         LandaroMessageBox.Show("Fejl i load: " + ex.Message);
                     }
                     break;

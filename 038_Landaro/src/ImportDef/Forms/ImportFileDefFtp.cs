@@ -643,7 +643,7 @@ namespace Landaro.ImportDef.Forms
                     {
                         // The position is read before Delete removes the row. Deleting the first
                         // row gives -1, so no row is activated afterwards.
-                        int _rowNew = gridImportDef.ActiveRow.ListIndex - 1;
+                        int _rowNew = gridImportDef.ActiveRow.Index - 1;
                         _dsImportDef.Tables["ImportDef"].Rows[_rowIndex].Delete();
                         if (_rowNew >= 0)
                         {
