@@ -51,10 +51,9 @@ namespace Landaro.Vare
                             }
                             else
                             {
-                                // The type is read from the value already in the target row, so a
-                                // DBNull there is not typeof(Decimal) and the separator swap is
-                                // skipped.
-                                Type dtp = _drDataTo[ToFeltNavn].GetType();
+                                // The type is read from the target column's declared type, so an
+                                // empty value in a new row still gets the separator swap.
+                                Type dtp = _drDataTo.Table.Columns[ToFeltNavn].DataType;
                                 // The file setting is read from the first row only; the table must
                                 // hold at least one row, or this throws and the catch ends
                                 // copying.
