@@ -269,7 +269,7 @@ namespace Landaro.Vare
                             _dt_action.ReadXml(SettingStream);
 
 
-                            if (_dt_file_setting.Rows.Count == 0)
+                            if (_dt_action.Rows.Count == 0)
                             {
                                 MessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -450,13 +450,14 @@ namespace Landaro.Vare
                                             product_price();
                                             break;
                                         case ImportDefType.VarePrisSalg_Lev:
-                                            product_price_code(_data_02, _data_03, _data_04, _do_this_action, _dr_data_import,
+                                            if (!product_price_code(_data_02, _data_03, _data_04, _do_this_action, _dr_data_import,
                                                 ref _tallerCountUpdate,
                                                 ref _tallerCountHasUpdate,
                                                 ref _tallerCountInsert,
                                                 ref _tallerCountHasInsert,
                                                 ref _tallerSave,
-                                                ref _rows_for_save, conn.da);
+                                                ref _rows_for_save, conn.da))
+                                                row_not_found_log.Add("Linje " + _tallerCount + ": VareNr " + _data_02);
                                             break;
                                     }
                                 }
@@ -472,6 +473,15 @@ namespace Landaro.Vare
                             }
                             catch (Exception ex)
                             {
+                                row_not_found_log.Add("Linje " + _tallerCount + ": " + ex.Message);
+                                if (def_type == ImportDefType.VarePrisSalg_Lev && _tallerSave == _rows_for_save)
+                                    product_price_code("", "", "", _do_this_action, _dr_data_import,
+                                        ref _tallerCountUpdate,
+                                        ref _tallerCountHasUpdate,
+                                        ref _tallerCountInsert,
+                                        ref _tallerCountHasInsert,
+                                        ref _tallerSave,
+                                        ref _rows_for_save, conn.da);
                             }
                         }
 
@@ -500,6 +510,12 @@ namespace Landaro.Vare
 
         private void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            bg.DoWork -= new DoWorkEventHandler(bg_DoWork);
+            bg.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
+            bg.ProgressChanged -= new ProgressChangedEventHandler(bg_ProgressChanged);
+
+            this.Enabled = true;
+
             if (e.Cancelled)
             {
                 MessageBox.Show("The task has been cancelled");
@@ -516,12 +532,6 @@ namespace Landaro.Vare
                     _endTime = DateTime.Now;
 
                     TimeSpan duration = _endTime.Subtract(_startTime);
-
-                    bg.DoWork -= new DoWorkEventHandler(bg_DoWork);
-                    bg.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
-                    bg.ProgressChanged -= new ProgressChangedEventHandler(bg_ProgressChanged);
-
-                    this.Enabled = true;
 
                     if (_dt_data_not_val.Rows.Count > 0)
                     {
@@ -616,7 +626,7 @@ namespace Landaro.Vare
                         }
                         catch (Exception ex)
                         {
-
+                            throw;
                         }
                     }
                 }
@@ -644,7 +654,7 @@ namespace Landaro.Vare
                         }
                         catch (Exception ex)
                         {
-
+                            throw;
                         }
                     }
                     else
@@ -666,6 +676,7 @@ namespace Landaro.Vare
                         }
                         catch (Exception ex)
                         {
+                            throw;
                         }
                     }
                 }
@@ -698,7 +709,7 @@ namespace Landaro.Vare
                             }
                             catch (Exception ex)
                             {
-
+                                throw;
                             }
                         }
                     }
@@ -715,6 +726,8 @@ namespace Landaro.Vare
                 {
 
                     SqlConnection _destinationConnection = new SqlConnection(GlobalVar.ConnectionString);
+                    try
+                    {
                     _destinationConnection.Open();                 
 
                     if (_tallerCountUpdate > 0)
@@ -816,7 +829,11 @@ namespace Landaro.Vare
                         }
                     }
 
-                    _destinationConnection.Close();
+                    }
+                    finally
+                    {
+                        _destinationConnection.Close();
+                    }
 
                     _HasToSaveToDatabase = -1;
                     _tallerSave = 0;

@@ -211,6 +211,7 @@ namespace Landaro.ImportDef.Forms
 
             // A cancelled dialog gives an empty FileName, which the add action rejects.
             tbFileName.Text = _open_file_dialog.FileName;
+            _open_file_dialog.Dispose();
         }
 
         private void cb_choose_import_def_InitializeLayout(object sender, InitializeLayoutEventArgs e)
@@ -407,7 +408,7 @@ namespace Landaro.ImportDef.Forms
 
                             _dt_action.ReadXml(SettingStream);
 
-                            if (_dt_file_setting.Rows.Count == 0)
+                            if (_dt_action.Rows.Count == 0)
                             {
                                 Utilities.LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
@@ -692,7 +693,7 @@ namespace Landaro.ImportDef.Forms
                                                 break;
 
                                             case ImportDefType.VarePris: // [ Vare Pris ]
-                                                product_price_code(_data_01, _data_02, _data_03,
+                                                if (!product_price_code(_data_01, _data_02, _data_03,
                                                         _action,
                                                         _dr_data_import,
                                                         ref _tallerCountUpdate,
@@ -701,13 +702,14 @@ namespace Landaro.ImportDef.Forms
                                                         ref _tallerCountHasInsert,
                                                         ref _taller,
                                                         ref _checkSaveToNext,
-                                                        _db.da);
+                                                        _db.da))
+                                                    _err_list.Add("Linje " + _tallerCountData + ": VareNr " + _data_01);
 
 
                                                 break;
 
                                             case ImportDefType.DebitorDef: // [ Debitor ]
-                                                this.Customers(_data_01,
+                                                if (!this.Customers(_data_01,
                                                         _action,
                                                         _dr_data_import,
                                                         ref _tallerCountUpdate,
@@ -716,12 +718,13 @@ namespace Landaro.ImportDef.Forms
                                                         ref _tallerCountHasInsert,
                                                         ref _taller,
                                                         ref _checkSaveToNext,
-                                                        _db.da);
+                                                        _db.da))
+                                                    _err_list.Add("Linje " + _tallerCountData + ": DebitorNr " + _data_01);
 
                                                 break;
 
                                             case ImportDefType.KreditorDef: // [ Kreditor / Leverandør ]
-                                                this.Suppliers(_data_01,
+                                                if (!this.Suppliers(_data_01,
                                                                         _action,
                                                                         _dr_data_import,
                                                                         ref _tallerCountUpdate,
@@ -730,7 +733,8 @@ namespace Landaro.ImportDef.Forms
                                                                         ref _tallerCountHasInsert,
                                                                         ref _taller,
                                                                         ref _checkSaveToNext,
-                                                                        _db.da);
+                                                                        _db.da))
+                                                    _err_list.Add("Linje " + _tallerCountData + ": KreditorNr " + _data_01);
 
                                                 break;
                                         }
@@ -740,9 +744,16 @@ namespace Landaro.ImportDef.Forms
                                         break;
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    _err_list.Add("Linje " + _tallerCountData + ": " + ex.Message);
+                                    // A failed row that closes a batch still writes the batch.
+                                    if (_taller == _checkSaveToNext && def_type == ImportDefType.VarePris)
+                                        product_price_code("", "", "", _action, _dr_data_import, ref _tallerCountUpdate, ref _tallerHasUpdate, ref _tallerCountInsert, ref _tallerCountHasInsert, ref _taller, ref _checkSaveToNext, _db.da);
+                                    else if (_taller == _checkSaveToNext && def_type == ImportDefType.DebitorDef)
+                                        this.Customers("", _action, _dr_data_import, ref _tallerCountUpdate, ref _tallerHasUpdate, ref _tallerCountInsert, ref _tallerCountHasInsert, ref _taller, ref _checkSaveToNext, _db.da);
+                                    else if (_taller == _checkSaveToNext && def_type == ImportDefType.KreditorDef)
+                                        this.Suppliers("", _action, _dr_data_import, ref _tallerCountUpdate, ref _tallerHasUpdate, ref _tallerCountInsert, ref _tallerCountHasInsert, ref _taller, ref _checkSaveToNext, _db.da);
                                 }
                             }
 
@@ -783,6 +794,14 @@ namespace Landaro.ImportDef.Forms
 
         private void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            // Removes the handlers attached when this worker was created, so the worker being
+            // released keeps no references to the form, and enables the form after any outcome.
+            bg.DoWork -= new System.ComponentModel.DoWorkEventHandler(bg_DoWork);
+            bg.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
+            bg.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(bg_ProgressChanged);
+
+            this.Enabled = true;
+
             if (e.Cancelled)
             {
                 Utilities.LandaroMessageBox.Show("The task has been cancelled");
@@ -799,15 +818,6 @@ namespace Landaro.ImportDef.Forms
                     {
                         _endTime = DateTime.Now;
                         TimeSpan _spGem = _endTime.Subtract(_startTime);
-
-
-                        // Removes the handlers attached when this worker was created, so the
-                        // worker being released keeps no references to the form.
-                        bg.DoWork -= new System.ComponentModel.DoWorkEventHandler(bg_DoWork);
-                        bg.RunWorkerCompleted -= new System.ComponentModel.RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
-                        bg.ProgressChanged -= new System.ComponentModel.ProgressChangedEventHandler(bg_ProgressChanged);
-
-                        this.Enabled = true;
 
                         if (_dt_data_not_val.Rows.Count > 0)
                         {
@@ -939,6 +949,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                 }
@@ -971,6 +982,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     else
@@ -992,7 +1004,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
-
+                            throw;
                         }
                     }
                 }
@@ -1014,6 +1026,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                 }
@@ -1033,7 +1046,8 @@ namespace Landaro.ImportDef.Forms
                                 
                 if (_dt_data_to_update.Rows.Count > 0 || _dt_data_to_insert.Rows.Count > 0)
                 {
-                    SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString);
+                    using (SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString))
+                    {
                     _sqlConnection1.Open();
                     
                     /* ** UPDATE ** */
@@ -1164,6 +1178,7 @@ namespace Landaro.ImportDef.Forms
                         }
                     }
                     _sqlConnection1.Close();
+                    }
 
                     // -1 tells the main loop to size a new batch on the next row, and _tallerSave
                     // restarts the row count for it.
@@ -1268,6 +1283,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     else
@@ -1287,7 +1303,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
-
+                            throw;
                         }
                     }
                 }
@@ -1308,7 +1324,7 @@ namespace Landaro.ImportDef.Forms
                                 _tallerCountUpdate = _tallerCountUpdate + 1;
                             }
                         }
-                        catch { }
+                        catch { throw; }
                     }
                 }
             }
@@ -1323,7 +1339,8 @@ namespace Landaro.ImportDef.Forms
 
                 if (_dt_data_to_update.Rows.Count > 0 || _dt_data_to_insert.Rows.Count > 0)
                 {
-                    SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString);
+                    using (SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString))
+                    {
                     _sqlConnection1.Open();
 
                     /* ** UPDATE ** */
@@ -1522,6 +1539,7 @@ namespace Landaro.ImportDef.Forms
                         }
                     }
                     _sqlConnection1.Close();
+                    }
 
                     _HasToSaveToDatabase = -1;
                     _tallerSave = 0;
@@ -1622,6 +1640,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                     else
@@ -1643,6 +1662,7 @@ namespace Landaro.ImportDef.Forms
                         }
                         catch
                         {
+                            throw;
                         }
                     }
                 }
@@ -1664,7 +1684,7 @@ namespace Landaro.ImportDef.Forms
                                 _tallerCountUpdate = _tallerCountUpdate + 1;
                             }
                         }
-                        catch { }
+                        catch { throw; }
                     }
                 }
             }
@@ -1678,7 +1698,8 @@ namespace Landaro.ImportDef.Forms
                 if (_dt_data_to_update.Rows.Count > 0 ||
                     _dt_data_to_insert.Rows.Count > 0)
                 {
-                    SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString);
+                    using (SqlConnection _sqlConnection1 = new System.Data.SqlClient.SqlConnection(Utilities.GlobalVar.ConnectionString))
+                    {
                     _sqlConnection1.Open();
 
                     /* ** UPDATE ** */
@@ -1862,6 +1883,7 @@ namespace Landaro.ImportDef.Forms
                         }
                     }
                     _sqlConnection1.Close();
+                    }
 
                     _HasToSaveToDatabase = -1;
                     _tallerSave = 0;
