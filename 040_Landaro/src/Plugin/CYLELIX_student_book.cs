@@ -309,14 +309,14 @@ namespace Landaro.Plugin {
             _runWaitForm.settext1("Indlæser.. [ Elever ]..", 500);
             // The wait form stays up only while the students are loaded. The search dialog opens
             // after it is disposed.
-            dt_students = DB_CYLELIX_Func.select_student_book("course_date", "DESC");
+            DataTable dt_search = DB_CYLELIX_Func.select_student_book("course_date", "DESC");
             _runWaitForm.settext1("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
 
             // The dialog needs the id column in this table. The chosen row's id is read from it on
             // OK.
-            selPrompt._dtValgFra = dt_students;
+            selPrompt._dtValgFra = dt_search;
 
             selPrompt._field1_name = "student_no";
             selPrompt._field1_title = "Elev Nr";
@@ -364,8 +364,16 @@ namespace Landaro.Plugin {
             // was.
             if (Id != "")
             {
-                grid_students.ActiveRow.Cells["id"].Activate();
-                grid_students.ActiveRow.Cells["id"].Value = Id;
+                foreach (UltraGridRow r in grid_students.Rows)
+                {
+                    if (Convert.ToString(r.Cells["id"].Value) == Id)
+                    {
+                        grid_students.Selected.Rows.Clear();
+                        r.Activate();
+                        r.Selected = true;
+                        break;
+                    }
+                }
             }
 
             selPrompt.Dispose();
@@ -1288,6 +1296,7 @@ namespace Landaro.Plugin {
             catch (Exception ex)
             {
                 MessageBox.Show("Fejl: " + ex.Message);
+                if (!allow_null_settings) ThisReport = null;
             }
             return ThisReport;
         }
@@ -1401,7 +1410,7 @@ namespace Landaro.Plugin {
 
                 DataTable dtFirminfo = new DataTable("FIRMINFO");
                 dtFirminfo = DBFirminfoFunc.GetFirmInfo();
-                DataTable students_pr_teacher_list_report = DB_CYLELIX_Func.students_pr_teacher_list(teacher_no.ToString(), date_from, date_to);
+                DataTable students_pr_teacher_list_report = DB_CYLELIX_Func.students_pr_teacher_list(teacher_no, date_from, date_to);
 
                 if (students_pr_teacher_list_report.Rows.Count != 0 | allow_null_settings)
                 {
@@ -1424,6 +1433,7 @@ namespace Landaro.Plugin {
             catch (Exception ex)
             {
                 MessageBox.Show("Fejl: " + ex.Message);
+                if (!allow_null_settings) ThisReport = null;
             }
             return ThisReport;
         }
@@ -1535,6 +1545,7 @@ namespace Landaro.Plugin {
             catch (Exception ex)
             {
                 MessageBox.Show("Fejl: " + ex.Message);
+                if (!allow_null_settings) ThisReport = null;
             }
             return ThisReport;
         }
@@ -1682,6 +1693,7 @@ namespace Landaro.Plugin {
             catch (Exception ex)
             {
                 MessageBox.Show("Fejl: " + ex.Message);
+                if (!allow_null_settings) ThisReport = null;
             }
             return ThisReport;
         }
@@ -1797,6 +1809,7 @@ namespace Landaro.Plugin {
             catch (Exception ex)
             {
                 MessageBox.Show("Fejl: " + ex.Message);
+                if (!allow_null_settings) ThisReport = null;
             }
             return ThisReport;
         }
@@ -1810,8 +1823,8 @@ namespace Landaro.Plugin {
             string[] systems = { "1", "2" };
             string[] instructor_types = { "H", "K", "S" };
 
-            EditReport frm_dokumenter = new EditReport(build_monthly_settlement_list(0, 0, categories, null, null, systems, DateTime.Now, DateTime.Now, instructor_types, true));
-            frm_dokumenter.Text = "Rapport designer - Månedlig_afregning.frx";
+            EditReport frm_dokumenter = new EditReport(build_pr_teacher_pr_category_list(0, 0, categories, null, null, systems, DateTime.Now, DateTime.Now, instructor_types, true));
+            frm_dokumenter.Text = "Rapport designer - Pr_kørelærer_pr_kategori.frx";
             frm_dokumenter.MdiParent = this.MdiParent;
             frm_dokumenter.StartPosition = FormStartPosition.Manual;
             frm_dokumenter.Top = 0;
@@ -1903,7 +1916,7 @@ namespace Landaro.Plugin {
                 // The folder of the chosen file is compared as a plain string with
                 // InitialDirectory. When they differ, the report is not loaded and a message names
                 // the folder.
-                if (System.IO.Path.GetDirectoryName(dlg1.FileName) == dlg1.InitialDirectory)
+                if (string.Equals(System.IO.Path.GetFullPath(System.IO.Path.GetDirectoryName(dlg1.FileName)).TrimEnd('\\'), System.IO.Path.GetFullPath(dlg1.InitialDirectory).TrimEnd('\\'), StringComparison.OrdinalIgnoreCase))
                 {
                     e.Report.Load(dlg1.FileName);
                 }
