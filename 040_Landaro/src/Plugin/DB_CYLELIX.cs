@@ -90,7 +90,7 @@ namespace Landaro.Plugin
             // previous call must be removed first.
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
-            da.SelectCommand.CommandText = "SELECT * FROM CYLELIX_student_book WHERE company = " + GlobalVar.ActiveId + " ORDER BY " + safe_order_by(sorted_by) + " " + safe_sort_direction(sort_direction) + ";";
+            da.SelectCommand.CommandText = "SELECT * FROM CYLELIX_student_book WHERE company = " + GlobalVar.ActiveId + (string.IsNullOrWhiteSpace(safe_order_by(sorted_by)) ? "" : " ORDER BY " + safe_order_by(sorted_by) + " " + safe_sort_direction(sort_direction)) + ";";
             da.Fill(dt);
 
             return dt;
@@ -102,7 +102,7 @@ namespace Landaro.Plugin
 
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
-            da.SelectCommand.CommandText = "SELECT * FROM CYLELIX_course_teams WHERE company = " + GlobalVar.ActiveId + " ORDER BY " + safe_order_by(sorted_by) + " " + safe_sort_direction(sort_direction) + ";";
+            da.SelectCommand.CommandText = "SELECT * FROM CYLELIX_course_teams WHERE company = " + GlobalVar.ActiveId + (string.IsNullOrWhiteSpace(safe_order_by(sorted_by)) ? "" : " ORDER BY " + safe_order_by(sorted_by) + " " + safe_sort_direction(sort_direction)) + ";";
             da.Fill(dt);
 
             return dt;
