@@ -22,15 +22,14 @@ namespace Landaro.Plugin
             {
                 try
                 {
-                    // On an exception the result is a new DataTable with no columns and no rows,
-                    // the same as an empty result.
+                    // On an exception the error is passed on to the caller.
                     dt = DB.select_student_book(sorted_by, sort_direction);
                 }
                 catch (Exception Ex)
                 {
-                    // The message is read but not logged or rethrown. A failed query is passed on
-                    // only as the default return value.
+                    // The message is read and the exception is rethrown.
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -48,6 +47,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -65,6 +65,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -77,13 +78,14 @@ namespace Landaro.Plugin
             {
                 try
                 {
-                    // A failure gives 0, the same value returned when the company has no bookings
-                    // yet.
+                    // A failure reaches the caller; 0 is returned only when the company has no
+                    // bookings yet.
                     no = DB.get_next_student_no();
                 }
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return no;
@@ -96,12 +98,13 @@ namespace Landaro.Plugin
             {
                 try
                 {
-                    // A failure gives false, the same as when the number does not exist.
+                    // A failure reaches the caller; false means the number does not exist.
                     exist = DB.exist_student_no(no);
                 }
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return exist;
@@ -119,6 +122,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -136,6 +140,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -149,12 +154,13 @@ namespace Landaro.Plugin
             {
                 try
                 {
-                    // Null arrays end up here as a NullReferenceException and give an empty table.
+                    // Null arrays end up here as a NullReferenceException that reaches the caller.
                     dt = DB.attendance_list_pr_instructor(student_no_from, student_no_to, instructor_no_from, instructor_no_to, intructor_types, date_from, date_to, course_teams);
                 }
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -173,6 +179,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -191,6 +198,7 @@ namespace Landaro.Plugin
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -203,12 +211,13 @@ namespace Landaro.Plugin
             {
                 try
                 {
-                    // A failure gives "", the same as when no teacher matches.
+                    // A failure reaches the caller; "" means no teacher matches.
                     email = DB.get_teacher_email(no);
                 }
                 catch (Exception Ex)
                 {
                     string ex = Ex.Message;
+                    throw;
                 }
             }
             return email;
