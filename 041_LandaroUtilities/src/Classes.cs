@@ -33,7 +33,7 @@ namespace Landaro.Utilities
 
         public void get_data(String CVR_No)
         {
-            Uri uri = new Uri("http://distribution.virk.dk/cvr-permanent/virksomhed/_search");
+            Uri uri = new Uri("https://distribution.virk.dk/cvr-permanent/virksomhed/_search");
 
             HttpWebRequest httpRequest = WebRequest.Create(uri) as HttpWebRequest;
             httpRequest.ContentType = "application/json"; //Structure of the request
@@ -45,6 +45,8 @@ namespace Landaro.Utilities
             encoded = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(encoded));
             httpRequest.Headers["Authorization"] = string.Format("{0} {1}", "Basic", encoded);
 
+            try
+            {
             using (StreamWriter streamWriter = new StreamWriter(httpRequest.GetRequestStream()))
             {
                 //For standard api
@@ -53,8 +55,6 @@ namespace Landaro.Utilities
                 streamWriter.Close();
             }
 
-            try
-            {
                 // SSL connection fail workaround
                 try
                 {
@@ -71,10 +71,18 @@ namespace Landaro.Utilities
                     }
 
                     HttpWebResponse httpResponse1 = httpRequest1.GetResponse() as HttpWebResponse;
+                    if (httpResponse1 != null)
+                        httpResponse1.Close();
                 }
                 catch (WebException e)
                 {
-                    String message = new StreamReader(e.Response.GetResponseStream()).ReadToEnd();
+                    if (e.Response != null)
+                    {
+                        using (StreamReader errorReader = new StreamReader(e.Response.GetResponseStream()))
+                        {
+                            String message = errorReader.ReadToEnd();
+                        }
+                    }
                 }
 
                 HttpWebResponse httpResponse = httpRequest.GetResponse() as HttpWebResponse;
