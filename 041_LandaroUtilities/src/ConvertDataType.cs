@@ -17,8 +17,8 @@ public class ConvertDataType
     private static readonly Dictionary<string, string> _stringPool = new(StringComparer.Ordinal);
 
     /// <summary>
-    /// Returns 0 for null, unparsable or unsupported types; a double outside the decimal range
-    /// throws on the cast.
+    /// Returns 0 for null, unparsable or unsupported types; a double that is NaN, infinite or
+    /// outside the decimal range also gives 0.
     /// </summary>
     public static decimal SafeConvertDecimal(object? val)
     {
@@ -26,7 +26,7 @@ public class ConvertDataType
 
         if (val is decimal d) return d;
         if (val is int i) return i;
-        if (val is double dbl) return (decimal)dbl;
+        if (val is double dbl) return Math.Abs(dbl) < (double)decimal.MaxValue ? (decimal)dbl : 0m;
 
         if (val is string s)
         {
