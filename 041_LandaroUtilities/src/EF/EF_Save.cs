@@ -28,9 +28,9 @@ namespace Landaro.Utilities.EF
                 int AtemptCounter = 0;
                 do
                 {
-                    // Leaving through this break after 10 failures returns the count from the last
-                    // successful save, normally 0, and nothing is logged.
-                    if (++AtemptCounter > 10) { break; }
+                    // After 10 failures the exception thrown here is caught and logged below,
+                    // and 0 is returned.
+                    if (++AtemptCounter > 10) { throw new InvalidOperationException("Save failed after 10 attempts."); }
                     saveFailed = false;
                     try
                     {
@@ -63,7 +63,7 @@ namespace Landaro.Utilities.EF
                 int AtemptCounter = 0;
                 do
                 {
-                    if (++AtemptCounter > 10) { break; }
+                    if (++AtemptCounter > 10) { throw new InvalidOperationException("Save failed after 10 attempts."); }
                     saveFailed = false;
                     try
                     {
@@ -95,7 +95,7 @@ namespace Landaro.Utilities.EF
                 int AtemptCounter = 0;
                 do
                 {
-                    if (++AtemptCounter > 10) { break; }
+                    if (++AtemptCounter > 10) { throw new InvalidOperationException("Save failed after 10 attempts."); }
                     saveFailed = false;
                     try
                     {
@@ -127,7 +127,7 @@ namespace Landaro.Utilities.EF
                 int AtemptCounter = 0;
                 do
                 {
-                    if (++AtemptCounter > 10) { break; }
+                    if (++AtemptCounter > 10) { throw new InvalidOperationException("Save failed after 10 attempts."); }
                     saveFailed = false;
                     try
                     {
