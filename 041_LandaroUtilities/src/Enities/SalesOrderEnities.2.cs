@@ -17,8 +17,8 @@ namespace Landaro.Utilities.Enities
         /// </summary>
         public static List<SalesOrderEnities.SalesOrder_HeaderList> BuildSalesOrder_HeaderList(bool IsBooked, bool IsArchive, DateTime StartDate, DateTime EndDateAddDay)
         {
-            // Starts as an empty list, so a failed query or an unmatched company returns an empty
-            // list rather than null.
+            // Starts as an empty list, so an unmatched company returns an empty list rather than
+            // null.
             List<SalesOrder_HeaderList> l_header = new List<SalesOrder_HeaderList>();
             // The context is built from the connection string that EF_Tools.ChangeConnStr returns
             // for this name, and it is disposed before the list is returned. Every query is
@@ -31,8 +31,7 @@ namespace Landaro.Utilities.Enities
                 // can't tell a stored zero or empty value from a missing one.
                 if (IsBooked)
                 {
-                    // Any exception from the query is swallowed, leaving l_header as the empty
-                    // list. Callers get no signal that the load failed.
+                    // Any exception from the query is passed on to the caller.
                     try
                     {
                         // The end bound is exclusive, so EndDateAddDay is the day after the last
@@ -121,13 +120,13 @@ namespace Landaro.Utilities.Enities
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
 
                 }
                 else
                 {
-                    // Same error handling as the booked branch: any failure leaves the list empty.
+                    // Same error handling as the booked branch: any failure is passed on to the caller.
                     try
                     {
 
@@ -220,14 +219,13 @@ namespace Landaro.Utilities.Enities
                     }
                     catch (Exception ex)
                     {
-
+                        throw;
                     }
 
                 }
 
             }
-            // Returns an empty list, never null, when there are no matches or an exception is
-            // swallowed.
+            // Returns an empty list, never null, when there are no matches.
             return l_header;
         }
     }
