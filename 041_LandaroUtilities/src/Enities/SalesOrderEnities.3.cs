@@ -11,12 +11,12 @@ namespace Landaro.Utilities.Enities
         /// Builds the header rows for documents the active company may settle at the point of sale.
         /// IsBooked picks the source: true reads FAKHVD, false reads FAKHVD_TMP. Both branches use
         /// the same filter and the same projection, so a change to one usually belongs in the
-        /// other. The result is never null; on any failure it is empty.
+        /// other. The result is never null; a failure is passed on to the caller as an exception.
         /// </summary>
         public static List<SalesOrderEnities.SalesOrder_HeaderList> BuildSalesOrder_HeaderList_InvoicePayment(bool IsBooked)
         {
-            // Start with an empty list so that a query that throws still leaves a valid, empty
-            // result for the caller. The catch blocks below do not assign it again.
+            // Start with an empty list. The catch blocks below rethrow, so a query that throws
+            // reaches the caller as an exception, not as an empty result.
             var list = new List<SalesOrderEnities.SalesOrder_HeaderList>();
 
             // The context connects through the connection string resolved by
@@ -29,8 +29,8 @@ namespace Landaro.Utilities.Enities
                 // and LockedBy. Rows from FAKHVD keep those properties at their type defaults.
                 if (IsBooked)
                 {
-                    // Any exception from the query or the projection is swallowed here. The caller
-                    // cannot tell a failure apart from the case where nothing is payable.
+                    // Any exception from the query or the projection is rethrown here, so the caller
+                    // can tell a failure apart from the case where nothing is payable.
                     try
                     {
                         // The filter keeps only rows for GlobalVar.ActiveId that allow payment
@@ -117,12 +117,12 @@ namespace Landaro.Utilities.Enities
 
                         }).ToList();
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                 }
                 else
                 {
                     // The failure handling is the same as in the booked branch: an exception
-                    // leaves the empty list from the start of the method.
+                    // is rethrown to the caller.
                     try
                     {
                         // This is the same filter and projection as the booked query, applied to
@@ -205,7 +205,7 @@ namespace Landaro.Utilities.Enities
 
                         }).ToList();
                     }
-                    catch (Exception) { }
+                    catch (Exception) { throw; }
                 }
             }
 
