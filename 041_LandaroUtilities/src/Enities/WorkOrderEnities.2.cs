@@ -97,7 +97,7 @@ namespace Landaro.Utilities.Enities
 										ChildDisplayNo = wo.ChildDisplayNo,
 										c_date = wo.c_date == null ? new DateTime() : (DateTime)wo.c_date,
 										c_by = wo.c_by == null ? 0 : (int)wo.c_by,
-										m_date = wo.c_date == null ? new DateTime() : (DateTime)wo.c_date,
+										m_date = wo.m_date == null ? new DateTime() : (DateTime)wo.m_date,
 										m_by = wo.m_by == null ? 0 : (int)wo.m_by,
 										Momspligtigt = wo.Momspligtigt == null ? 0 : (decimal)wo.Momspligtigt,
 										Moms = wo.Moms == null ? 0 : (decimal)wo.Moms,
