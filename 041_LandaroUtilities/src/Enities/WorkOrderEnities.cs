@@ -104,7 +104,7 @@ namespace Landaro.Utilities.Enities
                          ChildDisplayNo = p.ChildDisplayNo,
                          c_date = p.c_date == null ? new DateTime() : (DateTime)p.c_date,
                          c_by = p.c_by == null ? 0 : (int)p.c_by,
-                         m_date = p.c_date == null ? new DateTime() : (DateTime)p.c_date,
+                         m_date = p.m_date == null ? new DateTime() : (DateTime)p.m_date,
                          m_by = p.m_by == null ? 0 : (int)p.m_by,
                          Momspligtigt = p.Momspligtigt == null ? 0 : (decimal)p.Momspligtigt,
                          Moms = p.Moms == null ? 0 : (decimal)p.Moms,
