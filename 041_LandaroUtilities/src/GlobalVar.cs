@@ -515,6 +515,7 @@ namespace Landaro.Utilities
         /// </summary>
         public static bool ConnectWithTracking()//Transaction Start
         {//Transaction Start  
+            bool wasOpen = sqlTransactiontrackingConnection.State != ConnectionState.Closed;
             try//Transaction Start
             {         
                 // The connection string can only be set while the connection is closed, so a
@@ -526,7 +527,7 @@ namespace Landaro.Utilities
             }
             catch (Exception e)//Transaction Start
             {
-                if (sqlTransactiontrackingConnection != null)
+                if (sqlTransactiontrackingConnection != null && !wasOpen)
                     sqlTransactiontrackingConnection.Dispose();
                 // Rethrows with the message only; the original exception type and stack trace are
                 // lost.
@@ -539,17 +540,18 @@ namespace Landaro.Utilities
         /// </summary>
         public static bool ConnectWithTrackingOpen()//Transaction Start
         {//Transaction Start  
+            bool wasOpen = sqlTransactiontrackingConnection.State != ConnectionState.Closed;
             try//Transaction Start
             {         
                 sqlTransactiontrackingConnection.ConnectionString = ConnectionString;
                 sqlTransactiontrackingConnection.Open();
-                sqlTransactiontrackingSqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter(ConnectionString, sqlTransactiontrackingConnection.ConnectionString);
                 Transaction = sqlTransactiontrackingConnection.BeginTransaction();
+                sqlTransactiontrackingSqlDataAdapter = new System.Data.SqlClient.SqlDataAdapter(new SqlCommand(string.Empty, sqlTransactiontrackingConnection, Transaction));
                 return true;     
             }
             catch (Exception e)//Transaction Start
             {
-                if (sqlTransactiontrackingConnection != null)
+                if (sqlTransactiontrackingConnection != null && !wasOpen)
                 {
                     sqlTransactiontrackingConnection.Dispose();
                     sqlTransactiontrackingSqlDataAdapter.Dispose();
@@ -582,6 +584,7 @@ namespace Landaro.Utilities
                     // A failed commit or rollback is logged and reported as false, not thrown, so
                     // callers must check the result.
                     Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalVaribles.cs disConnectTracking (#Transaction)", x, "");//Transaction Start 
+                    sqlTransactiontrackingConnection.Close();
                     return false;//Transaction Start 
                 }//Transaction Start 
             }//Transaction Start 
