@@ -183,7 +183,10 @@ namespace Landaro.Utilities
             // There is no try/catch here, so grid exceptions reach the caller, unlike the tab
             // helpers above.
             grid.PerformAction(UltraGridAction.ExitEditMode, false, false);
-            grid.PerformAction(UltraGridAction.PrevCellByTab, false, false);
+            // On the row's first tab stop there is no previous field, and the cell stays active.
+            UltraGridColumn _prev = grid.ActiveCell == null ? null : grid.ActiveCell.Column.GetRelatedVisibleColumn(VisibleRelation.Previous);
+            while (_prev != null && !_prev.TabStop) _prev = _prev.GetRelatedVisibleColumn(VisibleRelation.Previous);
+            if (_prev != null) grid.PerformAction(UltraGridAction.PrevCellByTab, false, false);
 
             if (e != null) e.Handled = true;
 
