@@ -36,7 +36,8 @@ namespace Landaro.Utilities
         {
             try
             {
-                SaveFileDialog _saveFileDialog1 = new SaveFileDialog();
+                using (SaveFileDialog _saveFileDialog1 = new SaveFileDialog())
+                {
 
                 // FilterIndex is 1-based, so 2 preselects the Excel filter.
                 _saveFileDialog1.Filter = "All files (*.*)|*.*|Excel (*.xls)|*.xls";
@@ -54,6 +55,7 @@ namespace Landaro.Utilities
                     return true;
                 }
                 return false;
+                }
             }
             catch (Exception e)
             {
@@ -122,6 +124,7 @@ namespace Landaro.Utilities
                 excelExporter.FormulaExported -= new EventHandler<FormulaExportedEventArgs>(excelExporter_FormulaExported);
                 excelExporter.FormulaExportError -= new EventHandler<FormulaExportErrorEventArgs>(excelExporter_FormulaExportError);
                 excelExporter.InitializeSummary -= new EventHandler<InitializeSummaryEventArgs>(excelExporter_InitializeSummary);
+                excelExporter.Dispose();
 
                 if (this.logStream != null)
                 {
@@ -129,6 +132,7 @@ namespace Landaro.Utilities
                     // tags are never written.
                     this.logStream.Close();
                     this.logStream.Dispose();
+                    this.logStream = null;
                 }
 
             }
