@@ -68,7 +68,7 @@ namespace Landaro.Utilities
 
         /// <summary>
         /// Same mapping but into an ObservableCollection. The raw cell value is converted straight
-        /// to the property type, so a Nullable property or a DBNull cell throws and is skipped.
+        /// to the property type (or its underlying type for Nullable), so a DBNull cell throws and is skipped.
         /// </summary>
         public static ObservableCollection<T> DataTableToList_oc<T>(this DataTable table) where T : class, new()
         {
@@ -85,7 +85,7 @@ namespace Landaro.Utilities
                         try
                         {
                             PropertyInfo propertyInfo = obj.GetType().GetProperty(prop.Name);
-                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], propertyInfo.PropertyType), null);
+                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
                         }
                         catch
                         {
@@ -104,8 +104,8 @@ namespace Landaro.Utilities
         }
 
         /// <summary>
-        /// Identical to DataTableToList_oc apart from returning a List; the same Nullable and
-        /// DBNull limits apply.
+        /// Identical to DataTableToList_oc apart from returning a List; the same
+        /// DBNull limit applies.
         /// </summary>
         public static List<T> table_to_list<T>(this DataTable table) where T : class, new()
         {
@@ -122,7 +122,7 @@ namespace Landaro.Utilities
                         try
                         {
                             PropertyInfo propertyInfo = obj.GetType().GetProperty(prop.Name);
-                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], propertyInfo.PropertyType), null);
+                            propertyInfo.SetValue(obj, Convert.ChangeType(row[prop.Name], Nullable.GetUnderlyingType(propertyInfo.PropertyType) ?? propertyInfo.PropertyType), null);
                         }
                         catch
                         {
