@@ -1367,8 +1367,9 @@ namespace Landaro.Utilities
                 }
 
             }
-            catch (Exception)
+            catch (Exception er)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "list_converter.cs update_datatable_from_sales_line_list() 1 (#ColumnName: " + _colname + ")", er, "");
             }
 
             return value_changed;
@@ -1421,8 +1422,9 @@ namespace Landaro.Utilities
                 }
 
             }
-            catch (Exception)
+            catch (Exception er)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "list_converter.cs update_datatable_from_sales_line_list() 2 (#ColumnName: " + _colname + ")", er, "");
             }
 
             return value_changed;
