@@ -11,10 +11,9 @@ namespace Landaro.Utilities
     public class LogFile
     {
         /// <summary>
-        /// Static, yet set by each constructor call, so the most recently created LogFile decides
-        /// the folder used by every instance.
+        /// Set by the constructor; each LogFile writes to its own folder.
         /// </summary>
-        private static string StartupPath;
+        private string StartupPath;
 
         #region constructorLogFile
         public LogFile(string Path)
