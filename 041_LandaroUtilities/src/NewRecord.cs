@@ -66,7 +66,8 @@ namespace Landaro.Utilities
                             _datarow[i] = 0.0;
                             break;
                         default:
-                            _datarow[i] = "";
+                            Type columnType = PdtColumnsOfTable[i].DataType;
+                            _datarow[i] = columnType.IsValueType ? Activator.CreateInstance(columnType) : "";
                             break;
                     }
                 }
