@@ -59,16 +59,18 @@ namespace Landaro.Utilities
                            
                         }
                     }
-                    // The source file is deleted only after its pages have been copied and its
-                    // stream closed. If the merge fails later, files already deleted stay deleted
-                    // and no output is saved.
-                    if (delete_files) file.Delete();
                 }
                 // Example: folder "C:\x\", new_filename "merged" and prefix "job1" give
                 // "C:\x\merged_job1.pdf". If the prefix is empty, the output also matches the
                 // pattern on a later run.
                 string new_file_path = folder_path + new_filename + "_" + file_starts_with + ".pdf";
                 newPdfDocument.Save(new_file_path);
+                // The source files are deleted only after the merged output has been saved, and
+                // the output itself is kept if it was one of the matched files.
+                if (delete_files)
+                    foreach (var file in files)
+                        if (!string.Equals(file.FullName, Path.GetFullPath(new_file_path), System.StringComparison.OrdinalIgnoreCase))
+                            file.Delete();
                 return true;
             }
             catch
