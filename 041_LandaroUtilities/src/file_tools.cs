@@ -46,7 +46,7 @@ namespace Landaro.Utilities
             //stream cant exceed this size.
             long _streamMaxBytes = 2097152;  //2mb
 
-            using (MemoryStream ms = new MemoryStream())
+            MemoryStream ms = new MemoryStream();
             {
                 using (System.IO.FileStream _file = 
                     new System.IO.FileStream(_path, System.IO.FileMode.Open))
@@ -63,10 +63,13 @@ namespace Landaro.Utilities
                         // Clears the stream before re-encoding so the new image replaces the old
                         // one rather than following it.
                         ms.SetLength(0);
-                        bitmap = ScaleImage(bitmap, _scale);
+                        Bitmap scaled = ScaleImage(bitmap, _scale);
+                        bitmap.Dispose();
+                        bitmap = scaled;
                         SaveTemporary(bitmap, ms, 100, _path);
                     }
 
+                    bitmap.Dispose();
                     return ms;
                 }
             }
@@ -96,9 +99,11 @@ namespace Landaro.Utilities
                     msTemp.Close();
                 }
 
+                resized.Dispose();
                 _doublescalefactor -= .05000000074505806;
             }
 
+            _image1.Dispose();
             return _returnByte;
         }
 
@@ -169,12 +174,13 @@ namespace Landaro.Utilities
         public static Byte[] File_to_byte_path(string _path)
         {
             Byte[] rawData = null;
+            FileStream fs = null;
             
             try
             {
                 FileInfo fileInfo = new FileInfo(_path);
                 long imageFileLength = fileInfo.Length;
-                FileStream fs = new FileStream(_path, FileMode.Open, FileAccess.Read);
+                fs = new FileStream(_path, FileMode.Open, FileAccess.Read);
                 BinaryReader br = new BinaryReader(fs);
                 
                 rawData = br.ReadBytes((int)imageFileLength);
@@ -186,6 +192,8 @@ namespace Landaro.Utilities
             }
             catch
             {
+                if (fs != null)
+                    fs.Dispose();
                 return rawData;
             }
         }
