@@ -166,7 +166,7 @@ namespace Landaro.Utilities
                         List<Object> rowObject = new List<object>(row.Cells.Count);
                         foreach(var col in row.Cells)
                         {
-                            if(col.IsDataCell)
+                            if(col.IsDataCell && !col.Column.IsChaptered)
                                 rowObject.Add(col.Value);
                         }
 
@@ -178,7 +178,7 @@ namespace Landaro.Utilities
                     List<Object> rowObject = new List<object>(row.Cells.Count);
                     foreach(var col in row.Cells)
                     {
-                        if(col.IsDataCell)
+                        if(col.IsDataCell && !col.Column.IsChaptered)
                             rowObject.Add(col.Value);
                     }
 
