@@ -202,7 +202,7 @@ namespace Landaro.Utilities
                                 // returns null and the call throws. The error is logged and the
                                 // cell keeps its old value, while the remaining columns are still
                                 // copied.
-                                _dt.Rows[j][col.ColumnName] = dataList[j].GetType().GetProperty(col.ColumnName).GetValue(dataList[j], null);
+                                _dt.Rows[j][col.ColumnName] = dataList[j].GetType().GetProperty(col.ColumnName).GetValue(dataList[j], null) ?? System.DBNull.Value;
                             }
                             catch (System.Exception ex)
                             {
