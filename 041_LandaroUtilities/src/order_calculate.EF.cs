@@ -125,11 +125,11 @@ namespace Landaro.Utilities
                     if (line_cnt_to_be_invoiceCnt != 0.00m && _this_line.AfgiftPrEnhedRV > 0.00m)
                     {
                         // check om i utenlandsk valuta - og beregn
-                        if (_this_head.Valuta != "" && _this_head.Valuta != GlobalVar.ActiveStdValuta)
+                        if (_this_head.Valuta != "" && _this_head.Valuta != GlobalVar.ActiveStdValuta && _this_head.Kurs > 0.00m)
                         {
                             // This divides by the rate, where the price conversion multiplies by
                             // it. For example, AfgiftPrEnhedRV 74.50 with Kurs 745 gives 74.50 /
-                            // 7.45 = 10.00. A Kurs of 0 throws here, and the catch logs it,
+                            // 7.45 = 10.00. A Kurs of 0 or below skips the conversion,
                             // leaving AfgiftPrEnhed equal to the RV value.
                             _this_line.AfgiftPrEnhed = Math.Round((decimal)(_this_line.AfgiftPrEnhedRV / (_this_head.Kurs / procent)), 2, MidpointRounding.AwayFromZero);
                         }
