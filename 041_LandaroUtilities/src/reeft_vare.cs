@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 
 namespace Landaro.Utilities
 {
@@ -103,13 +104,12 @@ namespace Landaro.Utilities
             _Varenummer = line_array[2];
             _Beskrivelse = line_array[3];
 
-            // The dot is turned into a comma before parsing, so "2.5" is read as 2.5 only under a
-            // culture that uses a comma as the decimal separator. Under a dot culture the comma is
-            // treated as a group separator.
+            // A comma is turned into a dot and the quantity is parsed with the invariant culture,
+            // so "2.5" and "2,5" are both read as 2.5 whatever the machine culture.
             string qty = line_array[4];
-            if (qty.Contains("."))
-                qty = qty.Replace(".", ",");
-            decimal.TryParse(qty, out _Antal);
+            if (qty.Contains(","))
+                qty = qty.Replace(",", ".");
+            decimal.TryParse(qty, NumberStyles.Number, CultureInfo.InvariantCulture, out _Antal);
             _RecId = line_array[5];
             _Subnummer = line_array[6];
             Int32.TryParse(line_array[7], out _Reeft_ID);
