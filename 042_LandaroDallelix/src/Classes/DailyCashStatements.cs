@@ -68,8 +68,8 @@ namespace Landaro.Dallelix.Classes
                             decimal.TryParse(Convert.ToString(rowPayLines["AmountRounded"]), out roundedAmountFromString);
 
                             // A pay line counts as cash only when its own pay type equals the
-                            // current counted type's PayType. Every other pay line lands in the
-                            // else branch and adds to the card and other total.
+                            // current counted type's PayType. A pay line that matches no type is
+                            // handled once, in the else branch, and adds to the card and other total.
                             if (payType == paySubType)
                             {
                                 //de kontante salg til subbetalingerne
@@ -99,7 +99,7 @@ namespace Landaro.Dallelix.Classes
                                         _turnOverIn += _amountTotal;
                                 }
                             }
-                            else
+                            else if (rowSubTyper == dtSubTyper.Rows[0] && !MatchesAnyPayType(dtSubTyper, paySubType))
                             {
                                 //vi viser kort den er ikke kontant
                                 isCountType = false;
@@ -110,6 +110,8 @@ namespace Landaro.Dallelix.Classes
                                 _turnOverCardOther += pLAmountFromString;
                                 pLAmount = pLAmountFromString - _byttePenge;
                             }
+                            else
+                                continue;
 
                             Tuple<DateTime, string, decimal, bool> rLine = new Tuple<DateTime, string, decimal, bool>(ThisDate, paySubType, pLAmount, isCountType);
                             rWList.Add(rLine);
@@ -119,6 +121,14 @@ namespace Landaro.Dallelix.Classes
                 
             }
             return rWList;
+        }
+
+        private static bool MatchesAnyPayType(DataTable dtSubTyper, string paySubType)
+        {
+            foreach (DataRow r in dtSubTyper.Rows)
+                if (r["PayType"].ToString() == paySubType)
+                    return true;
+            return false;
         }
     }
 }
