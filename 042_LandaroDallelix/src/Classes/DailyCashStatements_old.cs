@@ -41,7 +41,7 @@ namespace Landaro.Dallelix.Classes
                 // Get alle PayTypes
                 DataTable result_payTypes = db_pos_func.GetPosPayTypesOptal(conn.da);
                 // Every pay type is paired with every pay line of every row. One entry is added
-                // per pairing, and the totals grow once per pairing.
+                // per pay line, and the totals grow once per pay line.
                 foreach (DataRow rpt in result_payTypes.Rows)
                 {
                     foreach (DataRow rpk in result_posKart.Rows)
@@ -104,10 +104,10 @@ namespace Landaro.Dallelix.Classes
                                         _turnOverIn += tmpAmountTotal;
                                 }
                             }
-                            else
+                            else if (rpt == result_payTypes.Rows[0] && !IsKnownPayType(result_payTypes, tmpPayType))
                             {
-                                // A pay line whose type differs from the current pay type is never
-                                // marked as cash.
+                                // A pay line whose type is no counted pay type is never marked as
+                                // cash, and is taken once, on the first pay type's pass.
                                 payWithCash = false;
                                 _turnOverRounded = _turnOverRounded + (tmpIndloesning_rounded * -1);
                                 _turnOver -= tmpByttePenge;
@@ -116,6 +116,8 @@ namespace Landaro.Dallelix.Classes
                                 // Indløsning i kassen skal justeres et den faktiske betaling.
                                 tmpIndloesningRounded = (tmpIndloesning - tmpByttePenge);
                             }
+                            else
+                                continue;
 
                             // Beskriv betalings data thing i Liste.
                             Tuple <DateTime, string, decimal, bool> tmpPaymentDetail = new Tuple<DateTime, string, decimal, bool>(
@@ -129,6 +131,14 @@ namespace Landaro.Dallelix.Classes
             }
 
             return paymentDetailList;
+        }
+
+        private static bool IsKnownPayType(DataTable payTypes, string payType)
+        {
+            foreach (DataRow row in payTypes.Rows)
+                if (row["PayType"].ToString() == payType)
+                    return true;
+            return false;
         }
     }
 }
