@@ -274,7 +274,7 @@ namespace Landaro.Shared_forms
                                         }
 
                                         decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                        decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                         // A percent is written only when it is non-zero and
                                         // l_curDiscountPct came out zero. TryParse also gives zero
                                         // when the text does not parse.
@@ -335,7 +335,7 @@ namespace Landaro.Shared_forms
                                         }
 
                                         decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                        decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                         if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                         {
                                             tbRabatProcent.Value = l_lineDiscountPct;
@@ -422,7 +422,7 @@ namespace Landaro.Shared_forms
                                             }
 
                                             decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                            decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                            decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                             if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                             {
                                                 tbRabatProcent.Value = l_lineDiscountPct;
@@ -475,7 +475,7 @@ namespace Landaro.Shared_forms
                                             }
 
                                             decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                            decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                            decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                             if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                             {
                                                 tbRabatProcent.Value = l_lineDiscountPct;
@@ -579,7 +579,7 @@ namespace Landaro.Shared_forms
                                                         }
 
                                                         decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                                        decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                                         if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                                         {
                                                             tbRabatProcent.Value = l_lineDiscountPct;
@@ -632,7 +632,7 @@ namespace Landaro.Shared_forms
                                                         }
 
                                                         decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                                        decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                                         if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                                         {
                                                             tbRabatProcent.Value = l_lineDiscountPct;
@@ -711,7 +711,7 @@ namespace Landaro.Shared_forms
                                                             }
 
                                                             decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                                            decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                                            decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                                             if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                                             {
                                                                 tbRabatProcent.Value = l_lineDiscountPct;
@@ -764,7 +764,7 @@ namespace Landaro.Shared_forms
                                                             }
 
                                                             decimal l_curDiscountPct = Convert.ToDecimal(0);
-                                                            Decimal.TryParse(tbRabatProcent.ToString(), out l_curDiscountPct);
+                                                            Decimal.TryParse(tbRabatProcent.Value.ToString(), out l_curDiscountPct);
                                                             if (l_curDiscountPct == Convert.ToDecimal(0) && l_lineDiscountPct != Convert.ToDecimal(0))
                                                             {
                                                                 tbRabatProcent.Value = l_lineDiscountPct;

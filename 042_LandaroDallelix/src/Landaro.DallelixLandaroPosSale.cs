@@ -267,7 +267,7 @@ namespace Landaro.Dallelix
                                         }
 
                                         var efterRabatPro = 0.00m;
-                                        decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                         // The combined percentage is written only when the parsed
                                         // discount value is 0, so a non-zero discount already
@@ -333,7 +333,7 @@ namespace Landaro.Dallelix
 
 
                                         var efterRabatPro = 0.00m;
-                                        decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                         if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                             tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -416,7 +416,7 @@ namespace Landaro.Dallelix
                                             }
 
                                             var efterRabatPro = 0.00m;
-                                            decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                            decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                             if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                 tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -472,7 +472,7 @@ namespace Landaro.Dallelix
                                             }
 
                                             var efterRabatPro = 0.00m;
-                                            decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                            decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                             if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                 tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -581,7 +581,7 @@ namespace Landaro.Dallelix
                                                     }
 
                                                     var efterRabatPro = 0.00m;
-                                                    decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                                    decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                                     if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                         tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -641,7 +641,7 @@ namespace Landaro.Dallelix
                                                     }
 
                                                     var efterRabatPro = 0.00m;
-                                                    decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                                    decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                                     if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                         tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -724,7 +724,7 @@ namespace Landaro.Dallelix
                                                         }
 
                                                         var efterRabatPro = 0.00m;
-                                                        decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                                         if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                             tbRabatProcent.Value = ProcentFraPrisGruppe;
@@ -784,7 +784,7 @@ namespace Landaro.Dallelix
                                                         }
 
                                                         var efterRabatPro = 0.00m;
-                                                        decimal.TryParse(tbRabatProcent.ToString(), out efterRabatPro);
+                                                        decimal.TryParse(tbRabatProcent.Value.ToString(), out efterRabatPro);
 
                                                         if (efterRabatPro == 0 && ProcentFraPrisGruppe != 0)
                                                             tbRabatProcent.Value = ProcentFraPrisGruppe;
