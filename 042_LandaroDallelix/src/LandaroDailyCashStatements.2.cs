@@ -100,11 +100,12 @@ namespace Landaro.Dallelix
                                 SendKeys.Send("{Enter}");
                             }
                             // Huller i kasseoptælling ...
-                            else if (dateCountLatest < dateFrom.AddDays(-1))
+                            else if (dateCountLatest < dateFrom.AddDays(-1) && !(_financeUsedBit == true && dBeholdningFinans < 0) && !(_beholdningMorgen < 0))
                             {
                                 // This is an else-if chain, so only the first matching condition
-                                // acts. Answering Yes here logs in without reaching the
-                                // already-counted, later-count or balance checks.
+                                // acts. This branch is taken only when both balances are valid,
+                                // and answering Yes logs in without reaching the
+                                // already-counted or later-count checks.
                                 if (MessageBoxLandaro.Show("Information: Dato tjek!", "Sidste Kasseoptælling er d. (" + dateCountLatest.ToShortDateString() + ")!\n\nHvis du udfører Kasseoptælling for d. (" + dateFrom.ToShortDateString() + "), kan det medfører huller i kasseoptællinger!\n\nEr det rigtigt?", "www.kassesystem.example", "Huller i kasseoptællinger!\nDenne meddelse er kun til information, og kan godt være rigtig\nhvis der har været lukket.", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
                                 {
                                     _loggedIn = true;
@@ -613,7 +614,9 @@ namespace Landaro.Dallelix
                 // total is left as it is.
                 CalculateAfterIndtastOptael();
 
-                this.buFortrydKasseOptaelling.Focus();
+                // Focus stays in this field, with its text selected, so a second Enter only
+                // recalculates.
+                this.tbIndsaetBank.SelectAll();
             }
         }
 
