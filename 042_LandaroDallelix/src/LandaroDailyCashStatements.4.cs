@@ -224,7 +224,13 @@ namespace Landaro.Dallelix
                                 // The printout is selected by statement date and register number.
                                 // It goes to the default receipt printer. The bool result is not
                                 // used, so a failed print does not change the outcome.
-                                if (reportEditor.PrintPosCounted("", this._defaultBonPrinter, "", d, this._kasseNummerUsedInt))
+                                try
+                                {
+                                    if (reportEditor.PrintPosCounted("", this._defaultBonPrinter, "", d, this._kasseNummerUsedInt))
+                                    {
+                                    }
+                                }
+                                catch
                                 {
                                 }
                             }
@@ -320,7 +326,8 @@ namespace Landaro.Dallelix
                             // CreateKasseKladde returns the new journal id in num2. Lines are
                             // posted only when the id is above 0. Every line and the count row
                             // refer to this id.
-                            if (bookingFuncs.CreateKasseKladde(landaroKasseKladde, true, out num2))
+                            flag2 = bookingFuncs.CreateKasseKladde(landaroKasseKladde, true, out num2) && num2 > 0;
+                            if (flag2)
                             {
                                 if (num2 > 0)
                                 {
@@ -599,11 +606,9 @@ namespace Landaro.Dallelix
                                                     landaroKasseKladdePost.due_date = d;
                                                     landaroKasseKladdePost.belobRV = num7;
                                                     landaroKasseKladdePost.nettoRV = num7;
-                                                    // A failed line clears flag2, but the loop goes on
-                                                    // over the remaining rows. Each later
-                                                    // CreateKasseKladdeLinje call overwrites flag2, so
-                                                    // only the result of the last posted row is kept.
-                                                    flag2 = bookingFuncs.CreateKasseKladdeLinje(landaroKasseKladdePost, true);
+                                                    // A failed line clears flag2, and no later row is
+                                                    // posted once that has happened.
+                                                    flag2 = flag2 && bookingFuncs.CreateKasseKladdeLinje(landaroKasseKladdePost, true);
                                                 }
                                             }
                                         }
@@ -830,8 +835,8 @@ namespace Landaro.Dallelix
                             }
                             // Commit happens only if the journal, every line, the count row and,
                             // unless forced, the opening balance all succeeded. If the journal
-                            // could not be created, no lines or row are written, flag2 stays true
-                            // and the commit still runs.
+                            // could not be created, flag2 is cleared and the transaction is
+                            // rolled back.
                             if (flag2)
                             {
                                 Landaro.BusinessLogic.BookingFuncs.CommitTransAction();
@@ -840,13 +845,19 @@ namespace Landaro.Dallelix
                                     string culture2 = "dk";
                                     Landaro.Reports.ReportDetail reportDetail2 = new Landaro.Reports.ReportDetail(null, "PosCount", null, null, null, culture2);
                                     Landaro.Reports.ReportEditor reportEditor2 = new Landaro.Reports.ReportEditor(false, true, 6, false, "", "System");
-                                    if (reportEditor2.PrintPosCounted("", this._defaultBonPrinter, "", d, this._kasseNummerUsedInt))
+                                    try
+                                    {
+                                        if (reportEditor2.PrintPosCounted("", this._defaultBonPrinter, "", d, this._kasseNummerUsedInt))
+                                        {
+                                        }
+                                    }
+                                    catch
                                     {
                                     }
                                 }
                                 // In this branch the register is unlocked after the print prompt
-                                // rather than before it. An exception while printing therefore
-                                // leaves the register locked.
+                                // rather than before it. An exception while printing is caught,
+                                // so the register is still unlocked.
                                 Landaro.DAL.DBPosFunc dbposFunc2 = new Landaro.DAL.DBPosFunc();
                                 dbposFunc2.LockOnLockKasse(false, this._kasseNummerUsedInt);
                                 base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
@@ -861,8 +872,8 @@ namespace Landaro.Dallelix
                         }
                         catch
                         {
-                            // Any exception in journal creation, posting, parsing or printing
-                            // rolls back the tracked transaction. The form stays open, so the user
+                            // Any exception in journal creation, posting or parsing rolls back
+                            // the tracked transaction. The form stays open, so the user
                             // can try again.
                             System.Windows.Forms.MessageBox.Show("Kasseoptælling skal fejlede!", "www.pos-vendor.example", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                             Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
