@@ -124,9 +124,9 @@ namespace Landaro.Dallelix
                 e.SuppressKeyPress = true;
                 e.Handled = true;
                 this.CalculateAfterIndtastOptael();
-                // Focus moves to the cancel button after the recalculation, so a second Enter does
-                // not run it again in this field.
-                this.buFortrydKasseOptaelling.Focus();
+                // Focus stays in this field after the recalculation, with its text selected, so a
+                // second Enter only recalculates.
+                this.tbIndsaetBank.SelectAll();
             }
         }
 	}
