@@ -564,9 +564,8 @@ namespace Landaro.Dallelix
         {
         }
         /// <summary>
-        /// Unlike the other count fields, the 50 øre count field does no calculation; it only moves
-        /// focus. A count typed here changes neither the amount nor the totals until the amount
-        /// field is confirmed.
+        /// Like the other count fields, the 50 øre count field computes the amount from the count
+        /// and updates the totals before moving focus.
         /// </summary>
         private void tbOptael50Ore_KeyDown(object sender, KeyEventArgs e)
         {
@@ -574,6 +573,9 @@ namespace Landaro.Dallelix
             {
                 e.SuppressKeyPress = true;
                 e.Handled = true;
+                CalculateAntal(tbOptael50Ore, tbOptael50OreBelob, "*0,50");
+                CalculateTotal();
+                CalculateAfterIndtastOptael();
                 if (e.KeyCode == Keys.Up)
                 {
                     // Up from the first count field goes to the currency count field, not to the
