@@ -299,9 +299,8 @@ namespace Landaro.Dallelix
                         
                         // The checks run in a fixed order: future date, gap, later counts,
                         // negative account balance, then negative opening balance. Only the first
-                        // failing check shows a message. The gap prompt comes before the
-                        // later-count check, so a user may confirm a gap and still be let in,
-                        // because the else-if chain skips the later checks.
+                        // failing check shows a message. The gap prompt is shown only when the
+                        // later checks would pass, so confirming a gap cannot skip them.
                         if (thisDate > DateTime.Today)
                         {
                             LandaroMessageBox.Show("Kasseoptælling for dato (" + thisDate.ToShortDateString() + ") må ikke være > d.d.!", "Advarsel: Ulovlig dato!!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -317,7 +316,7 @@ namespace Landaro.Dallelix
                             // handled synchronously.
                             SendKeys.Send("{Enter}");
                         }
-                        else if (SidsteKasseOpdateringsDato < thisDate.AddDays(-1))
+                        else if (SidsteKasseOpdateringsDato < thisDate.AddDays(-1) && dtExistingPosCount.Rows.Count == 0 && !(_financeUsedBit && kasseSaldoOld < 0.00M) && _beholdningMorgen >= 0.00M)
                         {
                             DialogResult dR = LandaroMessageBox.Show("Sidste Kasseoptælling er d. (" + SidsteKasseOpdateringsDato.ToShortDateString() + ")!\n\nHvis du udfører Kasseoptælling for d. (" + thisDate.ToShortDateString() + "), kan det medfører huller i kasseoptællinger!\n\nEr det rigtigt?" + Environment.NewLine + "Huller i kasseoptællinger!\nDenne meddelse er kun til information, og kan godt være rigtig\nhvis der har været lukket.", "Information: Dato tjek!", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                             if (dR == DialogResult.Yes)
