@@ -125,14 +125,15 @@ namespace Landaro.Shared_forms
 
         /// <summary>
         /// An empty display does nothing, so Enter with no digits keeps the dialog open. Text that
-        /// fails to parse still closes with OK and an amount of 0.
+        /// fails to parse keeps it open too.
         /// </summary>
         private void EnterButton()
         {
             if (tbDisplay.Text != "")
             {
                 decimal _AmountDecimal =0;
-                decimal.TryParse(tbDisplay.Text, out _AmountDecimal);
+                if (!decimal.TryParse(tbDisplay.Text, out _AmountDecimal))
+                    return;
                 tbPayOutAmount.Value = _AmountDecimal;
                 DialogResult = DialogResult.OK;
                     Close();

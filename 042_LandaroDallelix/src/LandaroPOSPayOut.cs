@@ -113,10 +113,10 @@ namespace Landaro.Dallelix
             {
                 Decimal _number = new decimal();
 
-                // The result of TryParse is not checked, so text that does not parse leaves
-                // _number at zero and still closes with OK. Parsing uses the current culture's
-                // decimal separator.
-                Decimal.TryParse(tbDisplay.Text, out _number);
+                // Text that does not parse leaves the dialog open. Parsing uses the current
+                // culture's decimal separator.
+                if (!Decimal.TryParse(tbDisplay.Text, out _number))
+                    return;
                 tbPayOutAmount.Value = _number;
    
                 this.DialogResult = DialogResult.OK;
