@@ -259,7 +259,11 @@ namespace Landaro.Shared_forms
 
         private void tbRabatBelob_Leave(object sender, EventArgs e)
         {
-            CalculateItemDicountAmount();
+            try
+            {
+                CalculateItemDicountAmount();
+            }
+            catch { }
             _discountAmountHasFocus = false;
         }
 

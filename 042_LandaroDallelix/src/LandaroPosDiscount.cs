@@ -235,7 +235,11 @@ namespace Landaro.Dallelix
         /// </summary>
         private void tbRabatBelob_Leave(object sender, EventArgs e)
         {
-            CalculateItemDicountAmount();
+            try
+            {
+                CalculateItemDicountAmount();
+            }
+            catch { }
             _discountAmountHasFocus = false;
         }
 
