@@ -104,6 +104,8 @@ namespace Landaro.Dallelix
                 _runWaitForm = new WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.SetLoaderText("Indlæsning.. [ Varianttyper ]..", 500);
+                try
+                {
 
                 // Accounts are sorted by account number before they become a DataTable, so the
                 // combo and the F5 searches list them in that order.
@@ -164,6 +166,12 @@ namespace Landaro.Dallelix
                     }
                 }
                 GridMainList.Focus();
+                }
+                catch
+                {
+                    _runWaitForm.Dispose();
+                    throw;
+                }
 
 
                 _runWaitForm.SetLoaderText("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
@@ -573,13 +581,16 @@ namespace Landaro.Dallelix
         }
 
         /// <summary>
-        /// Sets up an account combo. It also attaches the layout, row-sync and leave handlers, so
-        /// this must be called only once per combo, or the handlers fire more than once.
+        /// Sets up an account combo. It also attaches the layout, row-sync and leave handlers,
+        /// detaching them first, so each handler is attached only once per combo.
         /// </summary>
         private void BindUltraCombo(UltraCombo _cb, string _display, string _value)
         {
             _cb.DisplayLayout.Override.RowSelectors = DefaultableBoolean.True;
             _cb.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Alpha.Transparent;
+            _cb.InitializeLayout -= new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.cb_InitializeLayout);
+            _cb.RowSelected -= new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.cb_RowSelected);
+            _cb.Leave -= new System.EventHandler(this.cb_Leave);
             _cb.InitializeLayout += new Infragistics.Win.UltraWinGrid.InitializeLayoutEventHandler(this.cb_InitializeLayout);
             _cb.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.cb_RowSelected);
             _cb.Leave += new System.EventHandler(this.cb_Leave);
