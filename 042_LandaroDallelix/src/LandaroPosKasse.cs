@@ -354,12 +354,16 @@ namespace Landaro.Dallelix
                         }
                         else
                         {
-                            // The next till number is one more than the KasseNo of the last row in
-                            // table order, not the highest number; if that value does not parse,
-                            // TryParse leaves 0 and the new till gets number 1. Example: rows
-                            // numbered 1, 2, 5 give 6, while rows in the order 5, 2 give 3.
-                            int.TryParse(_dsKasser.Tables["PosKasseKart"].Rows[
-                                _dsKasser.Tables["PosKasseKart"].Rows.Count - 1]["KasseNo"].ToString(), out iKasseNo);
+                            // The next till number is one more than the highest KasseNo in the
+                            // table; values that do not parse are skipped, and if none parse the
+                            // new till gets number 1. Example: rows numbered 5, 2 give 6.
+                            iKasseNo = 0;
+                            foreach (DataRow drKasse in _dsKasser.Tables["PosKasseKart"].Rows)
+                            {
+                                int iNo;
+                                if (int.TryParse(drKasse["KasseNo"].ToString(), out iNo) && iNo > iKasseNo)
+                                    iKasseNo = iNo;
+                            }
                             iKasseNo++;
                         }
 
@@ -478,7 +482,7 @@ namespace Landaro.Dallelix
                         Cursor.Current = Cursors.WaitCursor;
                         // The row and position are read before DoInsertUpdateCancel runs, while
                         // the current row is still the one being edited.
-                        DataRow drSelected = ((DataRowView)_bsKasser.Current).Row;
+                        DataRow drSelected = _bsKasser.Current == null ? null : ((DataRowView)_bsKasser.Current).Row;
                         int iRowIndex = _dsKasser.Tables["PosKasseKart"].Rows.IndexOf(drSelected);
                         int iPosition = _bsKasser.Position;
                         // Saving goes through the shared insert/update helper for the
