@@ -177,6 +177,7 @@ namespace Landaro.Dallelix
         {
             if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Return)
             {
+                e.SuppressKeyPress = true;
                 buEnter.PerformClick();
             }
         }
