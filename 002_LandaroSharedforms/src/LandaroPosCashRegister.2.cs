@@ -613,6 +613,10 @@ namespace Landaro.Shared_forms
             ultraCalculator1.Clear();
             ultraCalculator1.ParseString(tbAntal.Value.ToString() + "*" + tbPris.Value.ToString());
             ultraCalculator1.PushButton("=");
+            if (Convert.ToDouble(tbAntal.Value.ToString()) < 0)
+            {
+                ultraCalculator1.PushButton("+/-");
+            }
             string val = Math.Round(Convert.ToDouble(ultraCalculator1.DisplayValue.ToString()), 2, MidpointRounding.AwayFromZero).ToString();
 
             ultraCalculator1.Clear();

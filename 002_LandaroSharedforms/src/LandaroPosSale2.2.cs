@@ -492,6 +492,10 @@ namespace Landaro.Shared_forms
             ultraCalculator1.Clear();
             ultraCalculator1.ParseString(tbAntal.Value.ToString() + "*" + tbPris.Value);
             ultraCalculator1.PushButton("=");
+            if (System.Convert.ToDouble(tbAntal.Value) < 0)
+            {
+                ultraCalculator1.PushButton("+/-");
+            }
             string loSum = Math.Round(Convert.ToDouble(ultraCalculator1.DisplayValue), 2, MidpointRounding.AwayFromZero).ToString();
 
             ultraCalculator1.Clear();

@@ -220,6 +220,7 @@ namespace Landaro.Dallelix
             ultraCalculator1.ParseString(tbAntal.Value.ToString() + "*" +
                 tbPris.Value.ToString());
             ultraCalculator1.PushButton("=");
+            if (Convert.ToDouble(tbAntal.Value.ToString()) < 0) ultraCalculator1.PushButton("+/-");
             string _sumvarelinie = Math.Round(Convert.ToDouble(ultraCalculator1.DisplayValue.ToString()), 2, MidpointRounding.AwayFromZero).ToString();
             ultraCalculator1.Clear();
 
