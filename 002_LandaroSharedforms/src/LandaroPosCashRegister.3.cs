@@ -260,7 +260,7 @@ namespace Landaro.Shared_forms
                         // line with the same item number is merged, because of the break below.
                         // Its quantity becomes old plus new, and its price and amount are worked
                         // out again.
-                        if (_AfterCalcSameItem)
+                        if (_AfterCalcSameItem && _dtVare.Rows.Count > 0)
                         {
                             foreach (DataRow _drOld in _dsPos.Tables["PosLine"].Rows)
                                 if (_drOld["ItemNumber"].ToString() == tbVareNo.Text)

@@ -148,7 +148,7 @@ namespace Landaro.Shared_forms
                         // When merging is on, a repeat scan of an item adds to that item's
                         // existing line instead of creating a second line. Only the first line
                         // with a matching item number is merged, because of the break below.
-                        if (_AfterCalcSameItem)
+                        if (_AfterCalcSameItem && _dtVare.Rows.Count > 0)
                         {
                             foreach (DataRow row in _dsPos.Tables["PosLine"].Rows)
                             {
@@ -164,8 +164,7 @@ namespace Landaro.Shared_forms
                                     // The merged price is rebuilt from the item's standard sales
                                     // price in _dtVare. It is not taken from tbPris, so a price
                                     // typed by hand for this scan is not used when merging.
-                                    // _dtVare must hold the looked-up item, otherwise Rows[0]
-                                    // throws and the outer catch logs it.
+                                    // Without a looked-up item in _dtVare no merge is tried.
                                     decimal.TryParse(_dtVare.Rows[0]["StdSalg"].ToString(), out tempSalesPrice);
                                     if (_vareInklMoms == false)
                                     {
@@ -475,7 +474,7 @@ namespace Landaro.Shared_forms
                     int.TryParse(TempInt, out tempID);
                     tempID = tempID + 1;
                     if (_TestRun) LandaroMessageBox.Show("Linenummer: " + TempInt + " næstenummer: " + tempID.ToString());
-                    if (_AfterCalcSameItem)
+                    if (_AfterCalcSameItem && _dtVare.Rows.Count > 0)
                     {
                         foreach (DataRow row in _dsPos.Tables["PosLine"].Rows)
                         {

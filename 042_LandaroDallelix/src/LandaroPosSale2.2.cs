@@ -411,7 +411,7 @@ namespace Landaro.Dallelix
 
                         //check if same item_no, then do some calculation
 
-                        if (_AfterCalcSameItem)
+                        if (_AfterCalcSameItem && _dtVare.Rows.Count > 0)
                         {
                             foreach (DataRow dr in _dsPos.Tables["PosLine"].Rows)
                             {

@@ -50,7 +50,7 @@ namespace Landaro.Dallelix
                     if (_TestRun) MessageBox.Show("Linenummer: " + sLinenumber + " næstenummer: " + newRowNumber.ToString());
 
                     //find out if item is already in ordrelines
-                    if (_AfterCalcSameItem)
+                    if (_AfterCalcSameItem && _dtVare.Rows.Count > 0)
                     {
                         foreach (DataRow dr in _dsPos.Tables["PosLine"].Rows)
                         {
