@@ -702,9 +702,8 @@ namespace Landaro.Shared_forms
 
                                     dtCommittee.Rows.Add(dr);
                                     dtCommittee.AcceptChanges();
-                                    // Any exception from building or inserting the committee row
-                                    // is swallowed by the catch below. The only outward sign is
-                                    // that no slip is printed.
+                                    // An exception from building or inserting the committee row
+                                    // is shown by the catch below, and the live receipt is kept.
                                     ToolLib.DbFunctionsAll.DoInsert(dtCommittee, 0, 1, true);
                                     CommitteeSuccess = true;
                                 }
@@ -713,9 +712,13 @@ namespace Landaro.Shared_forms
                                     CommitteeSuccess = false;
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 CommitteeSuccess = false;
+                                _ = LandaroMessageBox.Show("Udvalg kunne ikke oprettes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                AForm.Dispose();
+                                tbDisplay.Text = "";
+                                return;
                             }
                         }
                     }

@@ -1148,12 +1148,15 @@ namespace Landaro.Dallelix
                                                     _AddressesForm_result_ok = false;
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
                                                 // Any exception while drawing the number or storing
-                                                // the row is caught and handled like a failed
-                                                // lookup.
+                                                // the row is shown, and the live receipt is kept.
                                                 _AddressesForm_result_ok = false;
+                                                MessageBoxLandaro.Show("Fejl!", "Udvalg kunne ikke oprettes: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                aForm.Dispose();
+                                                tbDisplay.Text = "";
+                                                return;
                                             }
                                         }
                                     }
@@ -1168,8 +1171,8 @@ namespace Landaro.Dallelix
                                 aForm.Dispose();
 
                                 // Without a successful insert, the else branch below clears the
-                                // receipt. Cancelling the customer dialog or a failed insert
-                                // therefore discards the entered lines without storing them.
+                                // receipt. Cancelling the customer dialog therefore discards
+                                // the entered lines without storing them.
                                 if (_AddressesForm_result_ok)
                                 {
                                     using (var db = new db_conn(Name))
