@@ -101,9 +101,10 @@ namespace Landaro.Shared_forms
                                 Landaro.Reports.ReportsPOS.print_pos_gift_card(reportinput, _guidId.ToString(),"", reportType, nNumberNo.ToString(), da);
                                 _giftCard = false;
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
                                 _giftCard = false;
+                                Landaro.Utilities.LandaroMessageBox.Show("Gavekort nr. " + nNumberNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }
@@ -165,9 +166,10 @@ namespace Landaro.Shared_forms
                                 Landaro.Reports.ReportsPOS.print_pos_gift_card(reportinput, _guidId.ToString(), "", reportType, nNumberNo.ToString(), da);
                                 _giftCard = false;
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
                                 _giftCard = false;
+                                Landaro.Utilities.LandaroMessageBox.Show("Gavekort nr. " + nNumberNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }

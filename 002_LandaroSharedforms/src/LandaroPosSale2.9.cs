@@ -95,9 +95,10 @@ namespace Landaro.Shared_forms
                                 ReportsPOS.print_pos_gift_card(repDetData, _guidId.ToString(), "", langCode, nextGavekortNo.ToString(), da);
                                 _giftCard = false;
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 _giftCard = false;
+                                LandaroMessageBox.Show("Gavekort nr. " + nextGavekortNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                         
@@ -152,9 +153,10 @@ namespace Landaro.Shared_forms
                                 ReportsPOS.print_pos_gift_card(repDetData, _guidId.ToString(), "", langCode, nextGavekortNo.ToString(), da);
                                 _giftCard = false;
                             }
-                            catch
+                            catch (Exception ex)
                             {
                                 _giftCard = false;
+                                LandaroMessageBox.Show("Gavekort nr. " + nextGavekortNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             }
                         }
                     }

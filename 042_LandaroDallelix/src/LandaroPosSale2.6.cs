@@ -321,6 +321,8 @@ namespace Landaro.Dallelix
             FakHvd_id = 0;
             
             SqlTracking.StartTrackingOpen();
+            try
+            {
             // The invoice type 4 and the receipt number go into the invoice. int.Parse throws if
             // _nextBonNumber is not numeric. The _bundrabatProcent value passed is the one set by
             // the payment dialog.
@@ -338,11 +340,18 @@ namespace Landaro.Dallelix
                 SqlTracking.RollBackTracking();
                 ind = false;
             }
-
-            // The wait form is closed on both success and failure, but not if an exception
-            // escapes.
-            _runWaitForm.CloseWaitForm(10);
-            _runWaitForm.Dispose();
+            }
+            catch
+            {
+                SqlTracking.RollBackTracking();
+                throw;
+            }
+            finally
+            {
+                // The wait form is closed on success, on failure and when an exception escapes.
+                _runWaitForm.CloseWaitForm(10);
+                _runWaitForm.Dispose();
+            }
 
             return ind;
         }
@@ -472,9 +481,10 @@ namespace Landaro.Dallelix
 
                                     _giftCard = false;
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
                                     _giftCard = false;
+                                    System.Windows.Forms.MessageBox.Show("Gavekort nr. " + PosGiftCardNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "www.vendor.example", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 }
                             }
                         }
@@ -545,9 +555,10 @@ namespace Landaro.Dallelix
 
                                     _giftCard = false;
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
                                     _giftCard = false;
+                                    System.Windows.Forms.MessageBox.Show("Gavekort nr. " + PosGiftCardNo.ToString() + " kunne ikke oprettes eller udskrives!\n\n" + ex.Message, "www.vendor.example", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                 }
                             }
                         }
@@ -597,6 +608,7 @@ namespace Landaro.Dallelix
                                     case (int)FakturaCreatedFrom.Kasse:
                                         {
                                             BogfBilagsNr = 0;
+                                            bool _trackingOpen = false;
 
                                             try
                                             {
@@ -609,6 +621,7 @@ namespace Landaro.Dallelix
                                                 // tracked transaction, so a failure rolls both back
                                                 // together.
                                                 SqlTracking.StartTrackingOpen();
+                                                _trackingOpen = true;
 
                                                 // BogfBilagsNr was just set to 0, so a new invoice
                                                 // number is always drawn here.
@@ -634,6 +647,7 @@ namespace Landaro.Dallelix
                                                     if (bkfnks.BogførSalgsFaktura_one_conn(ref _bilagType, BogfBilagsNr, FakHvd_id, true, false, true, ref _dtLin, null, ref errorCount, ref _errors, 0, GlobalVar.sqlTransactiontrackingSqlDataAdapter, GlobalVar.sqlTransactiontrackingConnection))                            
                                                     {
                                                         SqlTracking.CommitTransAction();
+                                                        _trackingOpen = false;
 
                                                         DataTable _dtFaklin = db_salgsbilag_func.get_all_faklin_by_FakHvd_id(this.FakHvd_id, da);
                                                         // The lines are sorted by item number so that
@@ -709,6 +723,8 @@ namespace Landaro.Dallelix
                                             }
                                             catch (System.Exception ex)
                                             {
+                                                if (_trackingOpen)
+                                                    SqlTracking.RollBackTracking();
                                                 System.Windows.Forms.MessageBox.Show("Bilaget kunne ikke opdateres, fejl i prompt opdatering!\n\n" + ex.Message, "www.vendor.example", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Hand);
                                             }
                                         }
