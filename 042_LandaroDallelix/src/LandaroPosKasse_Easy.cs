@@ -541,15 +541,13 @@ namespace Landaro.Dallelix
         }
 
         /// <summary>
-        /// The dialog result is not checked. FileName is empty after a cancel, so cancelling clears
-        /// the path.
+        /// Cancelling the dialog keeps the stored path.
         /// </summary>
         private void buStiTilDkEXE_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            openFileDialog1.ShowDialog(this);
-
-            tbDKEXEDirectory.Text = openFileDialog1.FileName;
+            if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
+                tbDKEXEDirectory.Text = openFileDialog1.FileName;
         }
 
         /// <summary>

@@ -192,6 +192,11 @@ namespace Landaro.Dallelix
                     {
                         tbMaxLineDiscountProcent.ReadOnly = true;
                     }
+
+                    if (cbQuantityCheckOut.CheckState == CheckState.Unchecked)
+                    {
+                        tbQuantityMax.ReadOnly = true;
+                    }
                     
                     
                     // The path is kept read-only and is set only through the browse button, so it
@@ -241,9 +246,9 @@ namespace Landaro.Dallelix
         private void buStiTilDkEXE_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.OpenFileDialog dlg = new OpenFileDialog();
-            dlg.ShowDialog(this);
-            // If the dialog is cancelled, FileName is empty and the stored path is cleared.
-            tbDKEXEDirectory.Text = dlg.FileName;
+            // If the dialog is cancelled, the stored path is kept.
+            if (dlg.ShowDialog(this) == DialogResult.OK)
+                tbDKEXEDirectory.Text = dlg.FileName;
         }
 
         #endregion Knap events
