@@ -395,6 +395,10 @@ namespace Landaro.Dallelix
                     {
                         tbIsRoundingTypeTo.Enabled = true;
                     }
+                    else
+                    {
+                        tbIsRoundingTypeTo.Enabled = false;
+                    }
 
                     // The target combo is usable only for automatic card types.
                     if (rbIsAutomaticCard.CheckState == CheckState.Unchecked)
@@ -435,6 +439,7 @@ namespace Landaro.Dallelix
                     // Reloads the list of automatic card types, since the save may have added or
                     // changed one.
                     _dtBetalTypeAutoCardPay = DBPosFunc.GetPosPayTypesCardAuto();
+                    this.cbIsAutomaticCard.DataSource = _dtBetalTypeAutoCardPay;
 
                     Cursor.Current = Cursors.Default;
 
