@@ -227,6 +227,8 @@ namespace Landaro.Dallelix
                             pos.LockOnLockKasse(false, CashRegister);
                             // Printing is optional. The message says the count can be reprinted
                             // later.
+                            try
+                            {
                             if (LandaroMessageBox.Show("Vil du udskrive en kasseoptælling?" + Environment.NewLine + "Kasseoptælling kan genudskrives!", "Kasseoptælling " + this.CashRegister.ToString() + " er godkendt!", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                             {
                                 GlobalVar.PrintOutputTo = 1;
@@ -239,6 +241,11 @@ namespace Landaro.Dallelix
                                 if (reports.PrintPosCounted_old("", _defaultBonPrinter, dt, CashRegister, rptdtl, PaymentDetailList.ConvertAll(t => t.ToValueTuple()), WithDrawDetailList.ConvertAll(t => t.ToValueTuple())))
                                 {
                                 }
+                            }
+                            }
+                            catch (Exception)
+                            {
+                                LandaroMessageBox.Show("Udskrivning af kasseoptælling fejlede!", "Kasseoptælling " + this.CashRegister.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             }
                             // The form closes with Cancel even after success.
                             DialogResult = DialogResult.Cancel;
@@ -343,7 +350,8 @@ namespace Landaro.Dallelix
 
                             // The journal is created first, because every line below needs its
                             // KladdeID.
-                            if (oBooking.CreateKasseKladde(oLandaroKladde, true, out KladdeID))
+                            ok = oBooking.CreateKasseKladde(oLandaroKladde, true, out KladdeID) && KladdeID > 0;
+                            if (ok)
                             {
                                 //bilagsnr
 
@@ -605,7 +613,7 @@ namespace Landaro.Dallelix
                                                             text = "Indbetaling til kasse";
                                                         }
 
-                                                        if (decAmount != 0.00M)
+                                                        if (decAmount != 0.00M && ok)
                                                         {
                                                             oPost = new LandaroKasseKladdePost();
                                                             oPost.Belob = decAmount;
@@ -868,6 +876,8 @@ namespace Landaro.Dallelix
                                 // unlock comes before the prompt.
                                 DBTransactionTracking.CommitTransAction();
                                 DBPosFunc pos;
+                                try
+                                {
                                 if (LandaroMessageBox.Show("Vil du udskrive en kasseoptælling?" + Environment.NewLine + "Kasseoptælling kan genudskrives!", "Kasseoptælling " + this.CashRegister.ToString() + " er godkendt!", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                                 {
                                     GlobalVar.PrintOutputTo = 1;
@@ -879,6 +889,11 @@ namespace Landaro.Dallelix
                                     {
 
                                     }
+                                }
+                                }
+                                catch (Exception)
+                                {
+                                    LandaroMessageBox.Show("Udskrivning af kasseoptælling fejlede!", "Kasseoptælling " + this.CashRegister.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                                 pos = new DBPosFunc();
                                 // The lock is released only after a successful commit. A
