@@ -2339,8 +2339,8 @@ namespace Landaro.BusinessLogic
                                         decimal _tempmoms_val = (_tFakAntalDecimal * _tpris) * _tmomsrate / 100;
                                         decimal _tempmoms_rv = (_tFakAntalDecimal * _tprisrv) * _tmomsrate / 100;
 
-                                        _tmpsyskl.MomsVAL = Math.Round(_tempmoms_val, 2, MidpointRounding.AwayFromZero);
-                                        _tmpsyskl.MomsRV = Math.Round(_tempmoms_rv, 2, MidpointRounding.AwayFromZero);
+                                        _tmpsyskl.MomsVAL = Math.Round(_tempmoms_val, 2, MidpointRounding.AwayFromZero) * -1;
+                                        _tmpsyskl.MomsRV = Math.Round(_tempmoms_rv, 2, MidpointRounding.AwayFromZero) * -1;
 
                                         _tmpsyskl.MomsKode = _list_fak_head_book[0].MomsKode.ToString();
                                     }
@@ -2843,8 +2843,10 @@ namespace Landaro.BusinessLogic
                                 _error_accont_used = _error_accont_used + "Bogføring på Fejlkonto da konto " + _TMP_VBogfSlutRabatAfrundKto + " skulle bruges!\n";
                             }
 
-                            // Absolute values make this independent of the posting signs, but the
-                            // bottom discount amount itself is posted positive.
+                            // Absolute values make this independent of the posting signs. The
+                            // bottom discount is posted positive on an invoice and negative on a
+                            // credit note.
+                            decimal _slut_rab_fortegn = VBogfTotalSalgsbel < 0 ? -1.00M : 1.00M;
                             decimal _slut_rab_saldo = Math.Abs(posterSalgskonto.Sum(item => item.amount_val));
                             decimal _slut_rab_saldo_rv = Math.Abs(posterSalgskonto.Sum(item => item.amount_rv));
                             decimal _slut_rab_omsmoms = Math.Abs(posterSalgskonto.Sum(item => item.vat_val));
@@ -2888,8 +2890,8 @@ namespace Landaro.BusinessLogic
                                 _tmpsyskl1.Tekst = "Slutrabat" + " (D:" + VBogfDebKonto + " N:" + VBogfDebKonto_Navn + ")";
                                 _tmpsyskl1.MomsKode = "";
 
-                                _tmpsyskl1.BelobRV = _TMP_regul_ialt_rv;
-                                _tmpsyskl1.BelobVAL = _TMP_regul_ialt;
+                                _tmpsyskl1.BelobRV = _TMP_regul_ialt_rv * _slut_rab_fortegn;
+                                _tmpsyskl1.BelobVAL = _TMP_regul_ialt * _slut_rab_fortegn;
 
                                 _tmpsyskl1.MType = "";
                                 _tmpsyskl1.Mkonto = "";
@@ -2898,8 +2900,8 @@ namespace Landaro.BusinessLogic
                                 // not a line's dimension.
                                 _tmpsyskl1.Dim = old_dim_nr_2;
 
-                                _tmpsyskl1.MomsRV = _TMP_regul_moms_rv;
-                                _tmpsyskl1.MomsVAL = _TMP_regul_moms;
+                                _tmpsyskl1.MomsRV = _TMP_regul_moms_rv * _slut_rab_fortegn;
+                                _tmpsyskl1.MomsVAL = _TMP_regul_moms * _slut_rab_fortegn;
 
                                 _tmpsyskl1.Valuta = _list_fak_head_book[0].Valuta;
                                 _tmpsyskl1.Kurs = (decimal)_list_fak_head_book[0].Kurs;
@@ -3107,9 +3109,8 @@ namespace Landaro.BusinessLogic
 
                                     _TMP_VBogfImportVatKto = "";
 
-                                    // Rows[0] is read here without checking the row count. An
-                                    // unknown tax code throws, and the outer catch returns false.
-                                    if (!(_vat_tax_code_tmp.Rows[0]["vat_import_offset_account"] == DBNull.Value))
+                                    // Rows[0] is read only when the tax code was found once.
+                                    if (_vat_tax_code_tmp.Rows.Count == 1 && !(_vat_tax_code_tmp.Rows[0]["vat_import_offset_account"] == DBNull.Value))
                                         _TMP_VBogfImportVatKto = _vat_tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
 
                                     if (_vat_tax_code_tmp.Rows.Count == 1)
