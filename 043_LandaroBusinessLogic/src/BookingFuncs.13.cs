@@ -58,7 +58,7 @@ namespace Landaro.BusinessLogic
                 bool itemLedgerFlag = false;
                 // iii is the running LineNo of the system kladde. Each row written to _Syskladde
                 // takes the current value and then increments it, so the kladde lines stay
-                // numbered 0, 1, 2 … in the order they are added.
+                // numbered in the order they are added, after any rows the kladde already holds.
                 int iii = 0; string fejlkonto = "", afrundkonto = "", linjerabatkonto_Indkob = "", linjerabatkonto = "";
                 int temp;
                 
@@ -111,6 +111,7 @@ namespace Landaro.BusinessLogic
                 // through the ref parameter. In test mode it is the only result of the run.
                 _Syskladde = new System.Data.DataTable();
                 _Syskladde = db_system_kladde_func.GetSysKladde(da);
+                iii = _Syskladde.Rows.Count;
 
                 System.Data.DataTable dt_PurchTable_TMP = new System.Data.DataTable();
                 System.Data.DataTable dt_PurchLine_TMP = new System.Data.DataTable();
@@ -205,10 +206,9 @@ namespace Landaro.BusinessLogic
                         decimal.TryParse(dt_PurchLine_TMP.Rows[i]["Ialt"].ToString(), out tmpAmount_rv);
                         if (tmpValuta != GlobalVar.ActiveStdValuta)
                         {
-                            // Conversion happens only when both the rate and the line total are
-                            // positive. A zero or negative line total keeps its document-currency
-                            // value in tmpAmount_rv.
-                            if (tmpKurs > 0 && tmpAmount_rv > 0) tmpAmount_rv = tmpAmount_rv * kdkRecalculateExchRate;
+                            // Conversion happens only when the rate is positive. Negative line
+                            // totals are converted as well.
+                            if (tmpKurs > 0) tmpAmount_rv = tmpAmount_rv * kdkRecalculateExchRate;
                         }
                         decimal tmpMomsRV = 0;
                         decimal.TryParse(dt_PurchLine_TMP.Rows[i]["Moms"].ToString(), out tmpMomsRV);
@@ -408,14 +408,14 @@ namespace Landaro.BusinessLogic
                                                         {
                                                             CostPrice *= kdkRecalculateExchRate;
                                                         }
-                                                        else
+                                                        else if (tmpValuta != "" && tmpValuta != GlobalVar.ActiveStdValuta)
                                                         {
                                                             CostPrice = tmpPrice;
                                                         }
                                                     }
                                                     else if (tmpValuta != "" && tmpValuta != GlobalVar.ActiveStdValuta && kdkRecalculateExchRate > 0.00M)
                                                     {
-                                                        CostPrice *= kdkRecalculateExchRate;
+                                                        CostPrice = tmpPrice * kdkRecalculateExchRate;
                                                     }
                                                     else
                                                     {
@@ -1853,6 +1853,15 @@ namespace Landaro.BusinessLogic
                 // reported with its message and returns false.
                 error_msg_sb = GlobalFunctionsFunc.AddErrorMessage("Købsfaktura kunne ikke bogføres!" + ex.Message, error_msg_sb);
                 x = false;
+                if (_runWaitForm != null)
+                {
+                    try
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
+                    catch { }
+                }
             }
             if (error_msg_sb.Count > 0) x = false;
 
