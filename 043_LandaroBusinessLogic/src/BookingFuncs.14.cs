@@ -95,6 +95,7 @@ namespace Landaro.BusinessLogic
                 // are visible to the caller through the ref parameter.
                 _Syskladde = new DataTable();
                 _Syskladde = db_system_kladde_func.GetSysKladde(da);
+                _LineNo = _Syskladde.Rows.Count;
                 #endregion
 
                 #region "**** HVD - Hent data for HVD Hoved og Linje"
@@ -1635,6 +1636,15 @@ namespace Landaro.BusinessLogic
                 // Any unexpected exception becomes an error message, and the method returns false.
                 error_msg_sb = GlobalFunctionsFunc.AddErrorMessage("Købsfaktura kunne ikke bogføres!" + ex.Message, error_msg_sb);
                 retval = false;
+                // The wait form may be open when the exception occurs, so it is closed here too.
+                try
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
+                catch
+                {
+                }
             }
             // Any message in the list forces a false result. This includes messages that were
             // already in the list passed in by the caller.
