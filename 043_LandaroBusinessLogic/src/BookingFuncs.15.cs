@@ -70,6 +70,7 @@ namespace Landaro.BusinessLogic
                 // are added to it, and the caller gets it back through the ref parameter.
                 _Syskladde = new DataTable();
                 _Syskladde = DBSysKladdeFunc.GetSysKladde();
+                loopCnt = _Syskladde.Rows.Count;
 
                 DataTable _Hvd = new DataTable();
                 DataTable _lin = new DataTable();
@@ -395,7 +396,7 @@ namespace Landaro.BusinessLogic
                                                 // Same per-item stock collection as above. Starting
                                                 // stock comes from the item record the first time
                                                 // and later lines add onto it.
-                                                if (_Lagerkoden == Lagerkoder.fifo || _Lagerkoden == Lagerkoder.avance)
+                                                if (tmp_tbl && (_Lagerkoden == Lagerkoder.fifo || _Lagerkoden == Lagerkoder.avance))
                                                 {
                                                     bool _exists = false;
                                                     int _cnt = -1;
@@ -814,6 +815,7 @@ namespace Landaro.BusinessLogic
                     {
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
+                        if (!_OK) return false;
 
                         string _externalDocNo = "";
                         try
@@ -930,6 +932,7 @@ namespace Landaro.BusinessLogic
             catch (Exception ex)
             {
                 error_msg_sb = GlobalFunctionsFunc.AddErrorMessage("Købsfaktura kunne ikke bogføres!" + ex.Message, error_msg_sb);
+                if (!is_test) _runWaitForm.Dispose();
                 _OK = false;
             }
             return _OK;
