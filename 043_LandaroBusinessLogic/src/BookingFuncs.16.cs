@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ToolLib;
@@ -65,27 +66,35 @@ namespace Landaro.BusinessLogic
 					DebitorPost dp = new DebitorPost();
 					KreditorPost kp = new KreditorPost();
 					Medpost mp = new Medpost();
-					DataTable dt = Landaro.DAL.DBSysKladdeFunc.GetSysKladde();
-					Landaro.DAL.DBFinansposter fps = new Landaro.DAL.DBFinansposter();
-                    // Existing finance entries are read once, before the loop, for the BilagsNr
-                    // and doc_type of the first journal row only. Every TjekPostBilagKonto check
-                    // below tests against this one snapshot. Entries posted inside this loop are
-                    // not added to dt1, and rows with other voucher numbers are checked against
-                    // the first row's entries. If the journal is empty, Rows[0] throws here,
-                    // outside the try block.
-                    DataTable dt1 = fps.GetPosterByBilagsNr((int)dt.Rows[0]["BilagsNr"], (int)dt.Rows[0]["doc_type"], "F");
-
 					// Any exception stops posting at the row where it occurs. The catch only
 					// closes the wait form and the method returns false. Lines posted before the
 					// failure are not undone here.
 					try
 					{
+					DataTable dt = Landaro.DAL.DBSysKladdeFunc.GetSysKladde();
+					Landaro.DAL.DBFinansposter fps = new Landaro.DAL.DBFinansposter();
+                    // Existing finance entries are read once, before the loop, for each BilagsNr
+                    // and doc_type in the journal. Every TjekPostBilagKonto check below tests
+                    // against the snapshot for its own row's voucher. Entries posted inside this
+                    // loop are not added to these snapshots. If the journal is empty, Rows[0]
+                    // throws here, inside the try block.
+                    DataTable dt1 = fps.GetPosterByBilagsNr((int)dt.Rows[0]["BilagsNr"], (int)dt.Rows[0]["doc_type"], "F");
+                    Dictionary<string, DataTable> bilagPoster = new Dictionary<string, DataTable>();
+                    bilagPoster[dt.Rows[0]["BilagsNr"] + "|" + dt.Rows[0]["doc_type"]] = dt1;
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        string bilagKey = row["BilagsNr"] + "|" + row["doc_type"];
+                        if (!bilagPoster.ContainsKey(bilagKey))
+                            bilagPoster[bilagKey] = fps.GetPosterByBilagsNr((int)row["BilagsNr"], (int)row["doc_type"], "F");
+                    }
+
 						//starter transaktion herfra ------------------------------------
 						
 						_transAktNo = GlobalFunctions.Get_Next_TransAkt();
 						
 						for(int i=0;i<dt.Rows.Count;i++)
 						{
+							dt1 = bilagPoster[dt.Rows[i]["BilagsNr"] + "|" + dt.Rows[i]["doc_type"]];
 							// The counter is zero-based, so the last row shows as n-1/n.
 							_runWaitForm.settext1("Bogføring.. [ Behandler data " + i + "/" + dt.Rows.Count + "].." , 200);
 							//Finansdel
