@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using Landaro.DAL;
@@ -56,11 +57,11 @@ namespace Landaro.BusinessLogic
                     DataTable x = DBSysKladdeFunc.GetSysKladdeSales();
                     
                     DBFinansposter _dbFin = new DBFinansposter();
-                    // The voucher's existing entries are read once, before the loop, using the
-                    // first row's BilagsNr and doc_type. Every later TjekPostBilagKonto check
-                    // compares against this snapshot only. Entries posted during this run are not
-                    // added to it, and rows with another voucher number are still checked against
-                    // row 0's voucher. Reading Rows[0] needs at least one row in the journal.
+                    // The existing entries of every voucher in the journal are read once, before
+                    // the rows are posted, starting with the first row's BilagsNr and doc_type.
+                    // Every later TjekPostBilagKonto check compares against this snapshot only.
+                    // Entries posted during this run are not added to it. Reading Rows[0] needs at
+                    // least one row in the journal.
                     DataTable _postBilag = _dbFin.GetPosterByBilagsNr((Int32)x.Rows[0]["BilagsNr"], (Int32)x.Rows[0]["doc_type"], "F");
 
                     int i = 0;
@@ -72,6 +73,14 @@ namespace Landaro.BusinessLogic
                         // ledger, debtor and creditor entry written below. Together with the GUID,
                         // this ties the whole posting run together. Fetching it inside the loop
                         // would split one run across several numbers.
+                        HashSet<string> _loadedBilag = new HashSet<string>();
+                        _loadedBilag.Add(x.Rows[0]["BilagsNr"] + "|" + x.Rows[0]["doc_type"]);
+                        for (int r = 1; r < x.Rows.Count; r++)
+                        {
+                            if (_loadedBilag.Add(x.Rows[r]["BilagsNr"] + "|" + x.Rows[r]["doc_type"]))
+                                _postBilag.Merge(_dbFin.GetPosterByBilagsNr((Int32)x.Rows[r]["BilagsNr"], (Int32)x.Rows[r]["doc_type"], "F"));
+                        }
+
                         _transAktNo = GlobalFunctions.Get_Next_TransAkt();
 
                         #region forloop rows sys
@@ -522,13 +531,16 @@ namespace Landaro.BusinessLogic
 
                             }
 
-                            // Unlike the ledger and debtor branches, creditor entries are written
-                            // without checking for existing entries. Each call posts them again.
+                            // Creditor entries are skipped when the voucher already has an entry on
+                            // the creditor collective account before this run.
                             if ((String)x.Rows[i]["DType"] == "Kreditor")
                             {
                                 // Create finance
                                 DBFaste _faste = new DBFaste();
                                 String _saldoKonto = _faste.GetKreSamleKonto((String)x.Rows[i]["DKontoNr"]);
+
+                                if (!TjekPostBilagKonto(_postBilag, _saldoKonto, x.Rows[i]["BilagsNr"].ToString()))
+                                {
 
                                 _fintrans.Company = GlobalVar.ActiveId;
                                 _fintrans.Dato = ((DateTime)x.Rows[i]["Dato"]);
@@ -587,9 +599,10 @@ namespace Landaro.BusinessLogic
 
                             
                                 Sys_KreditorNettopost(_kreditorpost);
+                                }
 
                                 // Book moms
-                                if ((String)x.Rows[i]["MType"] == "Finans")
+                                if ((String)x.Rows[i]["MType"] == "Finans" && !TjekPostBilagKonto(_postBilag, x.Rows[i]["Mkonto"].ToString(), x.Rows[i]["BilagsNr"].ToString()))
                                     {
                                         _fintrans.Company = GlobalVar.ActiveId;
                                         _fintrans.Dato = ((DateTime)x.Rows[i]["Dato"]);
@@ -627,6 +640,9 @@ namespace Landaro.BusinessLogic
                                     // Create finance
                                     DBFaste _faste = new DBFaste();
                                     String _saldoKonto = _faste.GetKreSamleKonto((String)x.Rows[i]["MKonto"]);
+
+                                    if (!TjekPostBilagKonto(_postBilag, _saldoKonto, x.Rows[i]["BilagsNr"].ToString()))
+                                    {
 
                                     _fintrans.Company = GlobalVar.ActiveId;
                                     _fintrans.Dato = ((DateTime)x.Rows[i]["Dato"]);
@@ -685,6 +701,7 @@ namespace Landaro.BusinessLogic
                                     _kreditorpost.AppUsers_id = GlobalVar._CurrentUserId;
 
                                     Sys_KreditorNettopost(_kreditorpost);
+                                    }
                                 }
 
                             }
