@@ -51,13 +51,13 @@ namespace Landaro.BusinessLogic
             Medpost USdata = new Medpost();
 
             DBKassekladde dbkassekladde = new DBKassekladde();
-            // An empty journal runs no loop, still commits, and returns true with _transAktNo left
-            // at 0.
-            DataTable dt_kasse = dbkassekladde.GetKladde_on_id(kassekladde_id);
-            // The journal is read outside the try, so a failure while loading it is not caught
-            // here, and neither the rollback nor the closing of the wait form runs.
+            // The journal is read inside the try, so a failure while loading it is caught below,
+            // where the rollback and the closing of the wait form run.
             try
             {
+                // An empty journal runs no loop, still commits, and returns true with _transAktNo left
+                // at 0.
+                DataTable dt_kasse = dbkassekladde.GetKladde_on_id(kassekladde_id);
                 for (int n = 0; n < dt_kasse.Rows.Count; n++)
                 {
                     int? Momskode = null;
@@ -117,7 +117,7 @@ namespace Landaro.BusinessLogic
                                 // A non-zero Netto means the VAT is to be split out. Netto is
                                 // posted with Moms carried as the VAT amount, and the separate VAT
                                 // posting follows. When Netto is 0, the gross Belob is posted with
-                                // no VAT, and a non-zero Moms is still posted on its own below.
+                                // no VAT, and no separate VAT posting follows.
                                 if ((decimal)dt_kasse.Rows[n]["Netto"] != 0)
                                 {
                                     data.BelobRV = (decimal)dt_kasse.Rows[n]["Netto"];
@@ -155,7 +155,7 @@ namespace Landaro.BusinessLogic
                                 // VAT amount 25, then a VAT posting of 25 with VAT amount 0.
                                 // Account, date, voucher and text are all unchanged from the net
                                 // posting.
-                                if ((decimal)dt_kasse.Rows[n]["Moms"] != 0)
+                                if ((decimal)dt_kasse.Rows[n]["Netto"] != 0 && (decimal)dt_kasse.Rows[n]["Moms"] != 0)
                                 {
                                     data.BelobRV = (decimal)dt_kasse.Rows[n]["Moms"];
                                     data.BelobVAL = (decimal)dt_kasse.Rows[n]["Moms"];
@@ -205,7 +205,7 @@ namespace Landaro.BusinessLogic
                                 data.AppUsers_id = GlobalVar._CurrentUserId;
                                 data.line_post_type = "";
                                 Nettopost(data);
-                                if ((decimal)dt_kasse.Rows[n]["Moms"] != 0)
+                                if ((decimal)dt_kasse.Rows[n]["Netto"] != 0 && (decimal)dt_kasse.Rows[n]["Moms"] != 0)
                                 {
                                     data.BelobRV = (decimal)dt_kasse.Rows[n]["Moms"];
                                     data.BelobVAL = (decimal)dt_kasse.Rows[n]["Moms"];
