@@ -38,7 +38,7 @@ namespace Landaro.BusinessLogic
             StartTracking();
             // These posting objects are reused for every line and every posting in the loop. A
             // field that is not set again keeps its value from the previous posting. This applies,
-            // for example, to doc_type on deposit and payout lines.
+            // for example, to doc_type on lines whose post type sets none.
             FinanceTransActions _arkpostobj = new FinanceTransActions();
             DebitorPost _debpostobj         = new DebitorPost();
             KreditorPost _krepostobj        = new KreditorPost();
@@ -46,9 +46,10 @@ namespace Landaro.BusinessLogic
             var dbkld = new DBKassekladde();
             // If the journal has no rows, the loop does nothing, the empty run is committed and
             // the method returns true.
-            DataTable _dt_kld = dbkld.GetKladde_on_id(kassekladde_id); 
+            DataTable _dt_kld = null;
             try
             {
+                _dt_kld = dbkld.GetKladde_on_id(kassekladde_id);
                 for (int line = 0; line < _dt_kld.Rows.Count; line++)
                 {
                     int _debUdligningsid    = (int)_dt_kld.Rows[line]["id"];
@@ -61,13 +62,13 @@ namespace Landaro.BusinessLogic
                     string _type            = _dt_kld.Rows[line]["DType"] as string; if (string.IsNullOrEmpty(_type)) { _type = ""; }
                     string _kontonr         = _dt_kld.Rows[line]["DKontoNr"] as string; if (string.IsNullOrEmpty(_kontonr)) { _kontonr = ""; }
                     string _tekst           = _dt_kld.Rows[line]["Tekst"] as string; if (string.IsNullOrEmpty(_tekst)) { _tekst = ""; }
-                    string _momskode        = _dt_kld.Rows[line]["MomsKode"] as string;  if (string.IsNullOrEmpty(_momskode)) { _momskode = ""; } else { _momskode.Trim(); }
+                    string _momskode        = _dt_kld.Rows[line]["MomsKode"] as string;  if (string.IsNullOrEmpty(_momskode)) { _momskode = ""; } else { _momskode = _momskode.Trim(); }
                     decimal _belob          = new decimal(); decimal.TryParse(_dt_kld.Rows[line]["Belob"].ToString(), out _belob);
                     string _mtype           = _dt_kld.Rows[line]["MType"] as string; if (string.IsNullOrEmpty(_mtype)) { _mtype = ""; };
                     string _mkonto          = _dt_kld.Rows[line]["Mkonto"] as string; if (string.IsNullOrEmpty(_mkonto)) { _mkonto = ""; };
                     string _dim             = _dt_kld.Rows[line]["Dim"] as string; if (string.IsNullOrEmpty(_dim)) { _dim = ""; };
                     string _valuta          = _dt_kld.Rows[line]["Valuta"] as string; if (string.IsNullOrEmpty(_valuta)) { _valuta = ""; };
-                    decimal _kurs           = 100; decimal.TryParse(_dt_kld.Rows[line]["Kurs"].ToString(), out _kurs);
+                    decimal _kurs           = 100; decimal _tmp_kurs; if (decimal.TryParse(_dt_kld.Rows[line]["Kurs"].ToString(), out _tmp_kurs)) { _kurs = _tmp_kurs; }
                     decimal _moms           = new decimal(); decimal.TryParse(_dt_kld.Rows[line]["Moms"].ToString(), out _moms);
                     decimal _netto          = new decimal(); decimal.TryParse(_dt_kld.Rows[line]["Netto"].ToString(), out _netto);
                     string _eksb            = _dt_kld.Rows[line]["Eksternt_BilagsNr"] as string; if (string.IsNullOrEmpty(_eksb)) { _eksb = ""; };
@@ -162,8 +163,9 @@ namespace Landaro.BusinessLogic
                                     // The net posting has to be made before the fields are
                                     // overwritten below for the separate VAT posting.
                                     Nettopost(_arkpostobj);
-                                    //Direkte udmoms postering.
-                                    if (_moms != decimal.Zero)
+                                    // With a zero net the gross was posted above, and no VAT
+                                    // posting follows.
+                                    if (_netto != decimal.Zero && _moms != decimal.Zero)
                                     {
                                         // The output VAT posting reuses the same object with only
                                         // the amounts swapped. All other fields stay as set for
@@ -192,8 +194,7 @@ namespace Landaro.BusinessLogic
                                         _arkpostobj.MomsbelobVAL = decimal.Zero;
                                     };
                                     Nettopost(_arkpostobj);
-                                    //Direkte indmoms postering.
-                                    if (_moms != decimal.Zero)
+                                    if (_netto != decimal.Zero && _moms != decimal.Zero)
                                     {
                                         // The input VAT posting also reuses the object from the
                                         // net posting, with only the amounts changed.
@@ -277,8 +278,12 @@ namespace Landaro.BusinessLogic
                                 findmoms = true;
                                 break;
                             case "deposit":
+                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
+                                _debpostobj.doc_type = new DebitorPost().doc_type;
                                 break;
                             case "payout":
+                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
+                                _debpostobj.doc_type = new DebitorPost().doc_type;
                                 break;
                             case "credit note":
                                 _arkpostobj.doc_type = (int)Status_Info.Bookings.KreditNota;
@@ -454,16 +459,20 @@ namespace Landaro.BusinessLogic
                         {
                             case "invoice":
                                 _arkpostobj.doc_type = (int)Status_Info.Bookings.FakturaKunde;
-                                _debpostobj.doc_type = (int)Status_Info.Bookings.FakturaKunde;
+                                _krepostobj.doc_type = (int)Status_Info.Bookings.FakturaKunde;
                                 findmoms = true;
                                 break;
                             case "deposit":
+                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
+                                _krepostobj.doc_type = new KreditorPost().doc_type;
                                 break;
                             case "payout":
+                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
+                                _krepostobj.doc_type = new KreditorPost().doc_type;
                                 break;
                             case "credit note":
                                 _arkpostobj.doc_type = (int)Status_Info.Bookings.KreditNota;
-                                _debpostobj.doc_type = (int)Status_Info.Bookings.KreditNota;
+                                _krepostobj.doc_type = (int)Status_Info.Bookings.KreditNota;
                                 findmoms = true;
                                 break;
                             default:
