@@ -44,6 +44,8 @@ namespace Landaro.BusinessLogic
 
                 StartTracking();
 
+                try
+                {
                 FinanceTransActions _transActions = new FinanceTransActions();
                 DebitorPost _deb_trans = new DebitorPost();
                 KreditorPost _kre_trans = new KreditorPost();
@@ -54,8 +56,6 @@ namespace Landaro.BusinessLogic
                 // TransAkt numbers are grouped.
                 DataTable dtKassekladde = obj_kassekladde.GetKladde_on_id(kassekladde_id);
 
-                try
-                {
                     for (int i = 0; i < dtKassekladde.Rows.Count; i++)
                     {
                         //all line variablers
@@ -74,7 +74,7 @@ namespace Landaro.BusinessLogic
                         if (string.IsNullOrEmpty(MomsKode)) MomsKode = ""; else MomsKode = MomsKode.Trim();
                         decimal Belob = 0;
                         // A null cell gives an empty string, so the parse fails and the value
-                        // becomes 0. The same applies to every TryParse below.
+                        // becomes 0. The same applies to every TryParse below except Kurs.
                         decimal.TryParse(dtKassekladde.Rows[i]["Belob"].ToString(), out Belob);
                         string MType = dtKassekladde.Rows[i]["MType"] as string;
                         if (string.IsNullOrEmpty(MType)) MType = "";
@@ -85,10 +85,8 @@ namespace Landaro.BusinessLogic
                         string d_Valuta = dtKassekladde.Rows[i]["Valuta"] as string;
                         if (string.IsNullOrEmpty(d_Valuta)) d_Valuta = Landaro.Utilities.GlobalVar.ActiveStdValuta;
                         decimal d_Kurs = 100M;
-                        // If parsing fails, TryParse sets d_Kurs to 0, not to the initial 100. A
-                        // line without a rate therefore gets BelobRV 0 and NettoRV 0 unless those
-                        // columns hold values.
-                        decimal.TryParse(dtKassekladde.Rows[i]["Kurs"].ToString(), out d_Kurs);
+                        // If parsing fails, TryParse sets d_Kurs to 0, so it is set back to 100.
+                        if (!decimal.TryParse(dtKassekladde.Rows[i]["Kurs"].ToString(), out d_Kurs)) d_Kurs = 100M;
                         decimal Moms = 0.00M;
                         decimal.TryParse(dtKassekladde.Rows[i]["Moms"].ToString(), out Moms);
                         decimal Netto = 0.00M;
@@ -242,8 +240,9 @@ namespace Landaro.BusinessLogic
                                     Nettopost(_transActions);
                                     // The VAT entry reuses the same object, changing only the
                                     // amounts. Account, text and voucher data are the ones just
-                                    // posted on the net entry.
-                                    if (Moms != 0)
+                                    // posted on the net entry. With Netto 0 the gross was posted
+                                    // and no VAT entry follows.
+                                    if (Netto != 0 && Moms != 0)
                                     {
                                         _transActions.BelobRV = MomsRV;
                                         _transActions.BelobVAL = Moms;
@@ -270,7 +269,7 @@ namespace Landaro.BusinessLogic
                                         _transActions.MomsbelobVAL = 0.00M;
                                     }
                                     Nettopost(_transActions);
-                                    if (Moms != 0)
+                                    if (Netto != 0 && Moms != 0)
                                     {
                                         _transActions.BelobRV = MomsRV;
                                         _transActions.BelobVAL = Moms;
@@ -306,12 +305,12 @@ namespace Landaro.BusinessLogic
                                 // branch.
                                 if (d_Valuta != accValuta && accValuta != Landaro.Utilities.GlobalVar.ActiveStdValuta)
                                 {
-                                    decimal fBelobVAL = Belob;
+                                    decimal fBelobVAL = BelobRV;
                                     decimal fBelobRV = BelobRV;
                                     decimal fKurs = 0.00M;
                                     fKurs = db_currency_func.get_currency_rate(accValuta, indb_conn.da);
-                                    // The line amount is turned into the account's currency with
-                                    // the account's current rate, per 100 units. Example: Belob
+                                    // The base amount is turned into the account's currency with
+                                    // the account's current rate, per 100 units. Example: BelobRV
                                     // 1000 and fKurs 200 give 1000 / 2 = 500. A rate of 0 throws
                                     // DivideByZeroException and the whole journal is rolled back.
                                     // The base-currency amount stays BelobRV, unchanged.
@@ -440,17 +439,19 @@ namespace Landaro.BusinessLogic
                                     switch (post_type)
                                     {
                                         case "invoice":
-                                            // Setting doc_type on _deb_trans here is the only
-                                            // place it is set. The value stays for every later
-                                            // customer line in this call, including those whose
-                                            // type does not set it.
+                                            // The value stays for later customer lines whose
+                                            // type sets none; a deposit or payout clears it.
                                             _transActions.doc_type = 4;
                                             _deb_trans.doc_type = 4;
                                             momspost = true;
                                             break;
                                         case "deposit": //termination / betalingsindkaldelse
+                                            _transActions.doc_type = new FinanceTransActions().doc_type;
+                                            _deb_trans.doc_type = new DebitorPost().doc_type;
                                             break;
                                         case "payout": //Fremsendt betalingsvarsel
+                                            _transActions.doc_type = new FinanceTransActions().doc_type;
+                                            _deb_trans.doc_type = new DebitorPost().doc_type;
                                             break;
                                         case "credit note":
                                             _transActions.doc_type = 5;
@@ -640,19 +641,21 @@ namespace Landaro.BusinessLogic
                                         {
                                             case "invoice":
                                                 _transActions.doc_type = 4;
-                                                // This sets doc_type on the customer object, not the
-                                                // supplier one. _kre_trans.doc_type is never
-                                                // assigned in this method.
-                                                _deb_trans.doc_type = 4;
+                                                // This sets doc_type on the supplier object.
+                                                _kre_trans.doc_type = 4;
                                                 MomsPost = true;
                                                 break;
                                             case "deposit": //termination / betalingsindkaldelse
+                                                _transActions.doc_type = new FinanceTransActions().doc_type;
+                                                _kre_trans.doc_type = new KreditorPost().doc_type;
                                                 break;
                                             case "payout": //Fremsendt betalingsvarsel
+                                                _transActions.doc_type = new FinanceTransActions().doc_type;
+                                                _kre_trans.doc_type = new KreditorPost().doc_type;
                                                 break;
                                             case "credit note":
                                                 _transActions.doc_type = 5;
-                                                _deb_trans.doc_type = 5;
+                                                _kre_trans.doc_type = 5;
                                                 MomsPost = true;
                                                 break;
                                             default:
