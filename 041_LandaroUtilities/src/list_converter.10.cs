@@ -115,7 +115,7 @@ namespace Landaro.Utilities
         /// <summary>
         /// Maps each journal row to a finance_journal_Line, in table order. The same rules apply
         /// here as in the other converters: the columns must be present with matching types, and
-        /// nulls become 0, 0.00 or today's date.
+        /// nulls become 0, 0.00 or today's date, except an empty rate, which becomes 100.00.
         /// </summary>
         public static List<finance_journal_Line> create_finance_journal_lines_list_from_table(DataTable _dt)
         {
@@ -136,7 +136,7 @@ namespace Landaro.Utilities
                                                 Mkonto = row.Field<string>("Mkonto"),
                                                 Dim = row.Field<string>("Dim"),
                                                 Valuta = row.Field<string>("Valuta"),
-                                                Kurs = row.Field<decimal?>("Kurs") ?? (decimal)0.00,
+                                                Kurs = row.Field<decimal?>("Kurs") ?? (decimal)100.00,
                                                 Moms = row.Field<decimal?>("Moms")??(decimal)0.00,
                                                 Netto = row.Field<decimal?>("Netto")??(decimal)0.00,
                                                 Eksternt_BilagsNr = row.Field<string>("Eksternt_BilagsNr"),

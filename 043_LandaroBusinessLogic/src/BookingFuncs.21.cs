@@ -23,9 +23,8 @@ namespace Landaro.BusinessLogic
             // yet, so the first line always draws a new transaction number.
             Int32 seq_no_memo = -1;
             Boolean ok_action = true;
-            // Declared outside the line loop, so it keeps its value between lines. A deposit,
-            // payout or other line keeps the doc type of the last invoice or credit note line
-            // before it.
+            // Declared outside the line loop, but reset to 0 at the start of each line. Only an
+            // invoice or credit note line sets a doc type, and only for its own entries.
             int _doc_type = 0;
             string _faste_finans_nr_fejl_konto = "";
             string _faste_finans_nr_afrundings_konto = "";
@@ -132,8 +131,9 @@ namespace Landaro.BusinessLogic
 
                 DataTable DT_moms = new DataTable();
                 DT_moms = DAL.db_VAT_accounts_func.get_all_VAT_accounts(_db_conn.da);
-                // An empty VAT table leaves the list null without an error. Any line with a VAT
-                // amount then dereferences that null list in the VAT-account lookups below.
+                // An empty VAT table leaves the list empty without an error. A line with a VAT
+                // amount then finds no VAT account below and is posted on the error account, with
+                // a message to the user.
                 if (DT_moms.Rows.Count > 0)
                 {
                     GlobalVar.momskont_list_to_book = Utilities.Enities.kont_sale.gen_kont_moms_list(DT_moms);
@@ -144,7 +144,7 @@ namespace Landaro.BusinessLogic
                     }
                 }
                 else
-                    GlobalVar.momskont_list_to_book = null;
+                    GlobalVar.momskont_list_to_book = new List<Utilities.Enities.kont_sale.KONTMOMS>();
 
                 //Hentning af faste konti
                 DataTable DT_faste_konti = new DataTable();
@@ -210,7 +210,7 @@ namespace Landaro.BusinessLogic
                     if (DT_kladde_lines.Rows.Count > 0)
                         records_lines_order_by_poststype_BilagsNr_line_no_transtype = list_converter.create_finance_journal_lines_list_from_table(DT_kladde_lines);
                     else
-                        records_lines_order_by_poststype_BilagsNr_line_no_transtype = null;
+                        records_lines_order_by_poststype_BilagsNr_line_no_transtype = new List<Landaro.Utilities.Enities.finance_journal.finance_journal_Line>();
 
 
                     // The wait window opens only after setup passes. It is closed again on both
@@ -244,6 +244,7 @@ namespace Landaro.BusinessLogic
                             foreach (var RecordLine in records_lines_order_by_poststype_BilagsNr_line_no_transtype)
                             {
                                 cnt++;
+                                _doc_type = 0;
 
                                 // The journal line id. It is also used as the settlement id on
                                 // customer and supplier entries and to find the matching
@@ -293,8 +294,8 @@ namespace Landaro.BusinessLogic
                                     _Valuta = GlobalVar.ActiveStdValuta;
 
                                 // The rate is per 100 units of foreign currency: 100.00 means one
-                                // to one. A failed TryParse overwrites this default with 0, not
-                                // 100.
+                                // to one. A line without a rate comes with 100.00 from the line
+                                // list.
                                 decimal _Kurs = new decimal(100.00);
                                 decimal.TryParse(RecordLine.Kurs.ToString(), out _Kurs);
 
@@ -426,7 +427,7 @@ namespace Landaro.BusinessLogic
                                             // With a net amount, the account gets only the net,
                                             // and the VAT goes to a separate VAT entry below. With
                                             // net 0, the full gross amount is posted and no VAT is
-                                            // recorded on this entry.
+                                            // recorded on this entry or posted below.
                                             if (_Netto != 0)
                                             {
                                                 recordFinans.BelobRV = I_NettoRV;
@@ -445,7 +446,7 @@ namespace Landaro.BusinessLogic
                                             records_bookings_finance.Add(recordFinans);
 
                                             //Opret udgående momspost adfra udgående konto
-                                            if (_Moms != 0)
+                                            if (_Netto != 0 && _Moms != 0)
                                             {
                                                 recordFinans = new Utilities.FinanceTransActions();
                                                 recordFinans.Company = _company;
@@ -547,7 +548,7 @@ namespace Landaro.BusinessLogic
                                             records_bookings_finance.Add(recordFinans);
 
                                             //Opret indgående momspost adfra indgående konto
-                                            if (_Moms != 0)
+                                            if (_Netto != 0 && _Moms != 0)
                                             {
                                                 recordFinans = new Utilities.FinanceTransActions();
                                                 recordFinans.Company = _company;
@@ -674,7 +675,7 @@ namespace Landaro.BusinessLogic
                                             // takes the line's currency and rate.
                                             if (_Valuta != _valuta_modkonto && _valuta_modkonto != GlobalVar.ActiveStdValuta)
                                             {
-                                                _belob_modkonto = _Belob;
+                                                _belob_modkonto = I_BelobRV;
                                                 // The base-currency amount carries over unchanged.
                                                 // Only the foreign-currency amount is recalculated,
                                                 // so both sides of the voucher stay equal in base
@@ -705,7 +706,7 @@ namespace Landaro.BusinessLogic
                                                     }
                                                 }
 
-                                                // Converts the line amount into the offset account's
+                                                // Converts the base amount into the offset account's
                                                 // currency. Example: 1000.00 at offset rate 745.00
                                                 // gives 1000.00 / 7.45 = 134.23. A rate of 0 here
                                                 // throws DivideByZeroException, which the outer
@@ -1066,8 +1067,8 @@ namespace Landaro.BusinessLogic
                                     recordDebitor2.proj_hvd_id = _proj_hvd_id;
                                     recordDebitor2.art_id = _art_id;
                                     recordDebitor2.employee_id = _employee_id;
-                                    // Takes the shared doc type, which may have been set by an
-                                    // earlier line (see its declaration).
+                                    // Takes the doc type set by this line's invoice or credit
+                                    // note branch, or 0 (see its declaration).
                                     recordDebitor2.doc_type = _doc_type;
                                     records_bookings_debitor.Add(recordDebitor2);
 
@@ -1077,8 +1078,8 @@ namespace Landaro.BusinessLogic
 
                                         if (_Mkonto != "")
                                         {
-                                            // The customer offset posts the negated net, unlike
-                                            // the finance branch, which posts the gross. The
+                                            // The customer offset posts the negated net, or the
+                                            // negated gross when there is no net and no VAT entry. The
                                             // collective entry and the VAT entry already carry the
                                             // gross amount and the VAT. There is no separate
                                             // currency conversion for the offset account.
@@ -1095,8 +1096,8 @@ namespace Landaro.BusinessLogic
                                             recordFinans.Dim = _Dim;
                                             // Example: net 1192.80 gives -1192.80, so +1491.00 -
                                             // 298.20 - 1192.80 = 0.
-                                            recordFinans.BelobRV = I_NettoRV * -1;
-                                            recordFinans.BelobVAL = _Netto * -1;
+                                            recordFinans.BelobRV = (_Netto != 0 || (process_debitor_moms && _Moms != 0)) ? I_NettoRV * -1 : I_BelobRV * -1;
+                                            recordFinans.BelobVAL = (_Netto != 0 || (process_debitor_moms && _Moms != 0)) ? _Netto * -1 : _Belob * -1;
                                             recordFinans.MomsbelobRV = I_MomsRV * -1;
                                             recordFinans.MomsbelobVAL = _Moms * -1;
                                             recordFinans.Tekst = _Tekst + " (D:" + _DKontoNr + " B:" + _bilagsnr + ")";
@@ -1432,8 +1433,8 @@ namespace Landaro.BusinessLogic
                                             recordFinans.PostType = transtype;
                                             recordFinans.PosteringsListeNr = posteringslistenr;
                                             recordFinans.Dim = _Dim;
-                                            recordFinans.BelobRV = I_NettoRV * -1;
-                                            recordFinans.BelobVAL = _Netto * -1;
+                                            recordFinans.BelobRV = (_Netto != 0 || (process_creditor_moms && _Moms != 0)) ? I_NettoRV * -1 : I_BelobRV * -1;
+                                            recordFinans.BelobVAL = (_Netto != 0 || (process_creditor_moms && _Moms != 0)) ? _Netto * -1 : _Belob * -1;
                                             recordFinans.MomsbelobRV = I_MomsRV * -1;
                                             recordFinans.MomsbelobVAL = _Moms * -1;
                                             recordFinans.Tekst = _Tekst + " (K:" + _DKontoNr + " B:" + _bilagsnr + ")";
@@ -1480,7 +1481,7 @@ namespace Landaro.BusinessLogic
                                 #endregion
                             }
 
-                            bool ok_action_data = true;
+                            bool ok_action_data = ok_action;
                             try
                             {
                                 // All saves below belong to one tracked transaction: finance
@@ -1535,8 +1536,8 @@ namespace Landaro.BusinessLogic
                                 else
                                     RollBackTracking();
 
-                                // The save result replaces ok_action, including any error flag set
-                                // during line conversion.
+                                // The save result, which starts from the line conversion result,
+                                // replaces ok_action.
                                 ok_action = ok_action_data;
                             }
                             catch
@@ -1556,6 +1557,8 @@ namespace Landaro.BusinessLogic
                         {
                             error_msg.Add("Kassekladde fejl: Kassekladde indeholder ingen linjer!!");
                             ok_action = false;
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
                         }
                     }
                     catch (Exception ex)
