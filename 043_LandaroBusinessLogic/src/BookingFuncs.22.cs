@@ -159,10 +159,9 @@ namespace Landaro.BusinessLogic
                     if (string.IsNullOrEmpty(_valuta))
                         _valuta = "";
 
-                    // The 100 default does not survive: TryParse sets _kurs to 0 when Kurs cannot
-                    // be parsed, and the converted amounts below then become 0.
+                    // The 100 default stays when Kurs is empty or cannot be parsed.
                     decimal _kurs = 100;
-                    decimal.TryParse(_kdpost.Rows[i]["Kurs"].ToString(), out _kurs);
+                    if (!decimal.TryParse(_kdpost.Rows[i]["Kurs"].ToString(), out _kurs)) _kurs = 100;
 
                     decimal _moms = 0;
                     decimal.TryParse(_kdpost.Rows[i]["Moms"].ToString(), out _moms);
@@ -291,8 +290,7 @@ namespace Landaro.BusinessLogic
                         {
                             case "U":   // Udgående moms -----------------
                                 // When Netto is zero the line has no stored split, so the gross is
-                                // posted as net and no VAT posting follows unless Moms is
-                                // non-zero.
+                                // posted as net and no VAT posting follows.
                                 if (_netto != 0)
                                 {
                                     _fintrans.BelobRV = _netto_omregnet;
@@ -316,7 +314,7 @@ namespace Landaro.BusinessLogic
                                 // The VAT posting reuses the object just posted, changing only the
                                 // amounts. Account, text and the other fields stay those of the
                                 // main posting.
-                                if (_moms != 0)
+                                if (_netto != 0 && _moms != 0)
                                 {
                                     _fintrans.BelobRV = _moms_omregnet;
                                     _fintrans.BelobVAL = _moms;
@@ -352,7 +350,7 @@ namespace Landaro.BusinessLogic
                                 else
                                     Nettopost(_fintrans);
 
-                                if (_moms != 0)
+                                if (_netto != 0 && _moms != 0)
                                 {
                                     _fintrans.BelobRV = _moms_omregnet;
                                     _fintrans.BelobVAL = _moms;
@@ -441,8 +439,12 @@ namespace Landaro.BusinessLogic
                                 _launchVATLine = true;
                                 break;
                             case "deposit":
+                                _fintrans.doc_type = new FinanceTransActions().doc_type;
+                                _debpost.doc_type = new DebitorPost().doc_type;
                                 break;
                             case "payout":
+                                _fintrans.doc_type = new FinanceTransActions().doc_type;
+                                _debpost.doc_type = new DebitorPost().doc_type;
                                 break;
                             case "credit note":
                                 _fintrans.doc_type = 5;
@@ -619,19 +621,21 @@ namespace Landaro.BusinessLogic
                         {
                             case "invoice":
                                 _fintrans.doc_type = 4;
-                                // These lines set doc_type on _debpost, not on _krepost. Because
-                                // _debpost is reused, the value is carried into any later customer
-                                // posting that does not set it again.
-                                _debpost.doc_type = 4;
+                                // The supplier ledger entry carries the same document type.
+                                _krepost.doc_type = 4;
                                 _launchVATLine = true;
                                 break;
                             case "deposit":
+                                _fintrans.doc_type = new FinanceTransActions().doc_type;
+                                _krepost.doc_type = new KreditorPost().doc_type;
                                 break;
                             case "payout":
+                                _fintrans.doc_type = new FinanceTransActions().doc_type;
+                                _krepost.doc_type = new KreditorPost().doc_type;
                                 break;
                             case "credit note":
                                 _fintrans.doc_type = 5;
-                                _debpost.doc_type = 5;
+                                _krepost.doc_type = 5;
                                 _launchVATLine = true;
                                 break;
                             default:
