@@ -515,9 +515,9 @@ namespace Landaro.Dallelix
                     if (res == DialogResult.OK)
                     {
                         DateTime newStartDate = (DateTime)f.selected_full_date;
-                        // The new range runs from the day before the picked date up to the picked
-                        // date. Picking the 10th loads the 9th 00:00 up to the 10th 00:00, not the
-                        // picked day itself. Load instead uses today to tomorrow.
+                        // SelectToDate hands back the day after the picked date, so the new range
+                        // is the picked day: picking the 10th loads the 10th 00:00 up to the 11th
+                        // 00:00, as Load uses today to tomorrow.
                         _startDate = newStartDate.AddDays(-1);
                         _endDate = newStartDate;
                         // The dialog is disposed before reloading, and in the cancel branch as
@@ -548,7 +548,7 @@ namespace Landaro.Dallelix
                         int.TryParse(gridBetalType.ActiveRow.Cells["KasseNo"].Value.ToString(), out _kasseId);
                         string printLang = "dk";
                         // The turnover report is built for _startDate. After "oversigt" that is
-                        // the day before the chosen date.
+                        // the chosen date.
                         DateTime posDate = _startDate;
                         ReportDetail rep = new ReportDetail(null, "PosTurnover", null, null, null, printLang);
                         ReportEditor repEditor = new ReportEditor(false, true, 6, false, "", "System");
