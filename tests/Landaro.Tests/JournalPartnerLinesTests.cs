@@ -121,5 +121,52 @@ namespace Landaro.Tests
                 Exec(Clean);
             }
         }
+
+        // A customer deleted after its line was typed: Bogfør posts none of the journal, not the other voucher either, and
+        // the journal keeps its lines.
+        [Fact]
+        public void Journal_with_a_line_of_a_deleted_customer_posts_nothing_and_is_kept()
+        {
+            var main = MainFormHost.Main;
+            Exec(Clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'JP-D1', 'Kladde Kunde', 1, 'DKK', 1, 1)");
+            GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
+            GlobalVar.finance_period_list = new System.Collections.Generic.List<Utilities.Enities.finance_period_class.finance_period_data>();
+            InMemoryLists.Customers(true);
+            Form[] before = main.MdiChildren;
+            try
+            {
+                var picker = MainFormHost.Open<SelectJournalEntry>("Finance", "Kassekladder", "", 0);
+                Tool(picker, "add");
+                Field<UltraTextEditor>(picker, "tbKladdeNavn").Text = "JP Kladde";
+                Tool(picker, "save");
+                int journal = Convert.ToInt32(Exec("SELECT id FROM KasseKladder WHERE Company = 1 AND Kladdenavn = 'JP Kladde'"));
+                var journals = Field<UltraGrid>(picker, "gridKasseKladder");
+                journals.ActiveRow = journals.Rows.Cast<UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["Id"].Value) == journal);
+                Tool(picker, "vaelgkladde");
+                var form = main.MdiChildren.Except(before).OfType<FinansKassekladde_3_2>().Single();
+                var grid = Field<UltraGrid>(form, "gridFinansLinje");
+                foreach (var line in new[] { ("1", "Finans", "5820", "250"), ("1", "Finans", "5820", "-250"), ("2", "Debitor", "JP-D1", "-400"), ("2", "Finans", "5820", "400") })
+                {
+                    foreach (var cell in new[] { ("BilagsNr", line.Item1), ("DType", line.Item2), ("DKontoNr", line.Item3), ("Tekst", "JP betaling"), ("Belob", line.Item4) })
+                        SalesOrderJobTests.TypeCell(grid, cell.Item1, cell.Item2, Keys.Enter);
+                    var row = grid.ActiveRow;
+                    for (int i = 0; i < 8 && grid.ActiveRow == row; i++) SalesOrderJobTests.Press(grid, Keys.Enter);
+                }
+                Exec("DELETE FROM Debitor WHERE DebitorNr = 'JP-D1'");
+
+                MainFormHost.OnDialog = f => f is PromptMessage && (f.DialogResult = DialogResult.Yes) == DialogResult.Yes;
+                try { Tool(form, "bogforkladde"); }
+                finally { MainFormHost.OnDialog = null; }
+
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Finansposter WHERE Tekst LIKE 'JP betaling%'")));
+                Assert.Equal(4, Convert.ToInt32(Exec("SELECT COUNT(*) FROM KasseKladde WHERE KladdeId = " + journal)));
+            }
+            finally
+            {
+                foreach (Form f in main.MdiChildren.Except(before)) { f.Close(); if (!f.IsDisposed) f.Dispose(); }
+                Exec(Clean);
+            }
+        }
     }
 }

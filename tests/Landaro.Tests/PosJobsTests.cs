@@ -149,6 +149,40 @@ namespace Landaro.Tests
             }
         }
 
+        // The dealer's older count screen with a second counted type "Euro": the day's 100 by Dankort counts once as other card
+        // and the 62,50 in cash once as cash, not once for each counted type.
+        [Fact]
+        public void Dealer_cash_statement_takes_each_pay_line_once_with_two_counted_types()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosKasseKart; DELETE FROM PosKart WHERE Id LIKE 'pd-%'; DELETE FROM PosPayLine WHERE Id LIKE 'pd-%'; DELETE FROM PosPayType WHERE PayType = 'Euro'; DELETE FROM Medarbejder WHERE PosUserId = 93";
+            Exec(clean);
+            MakeRegister(false);
+            Exec("INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'PD', 1, 1, 93, 'Ole');"
+                + " INSERT INTO PosPayType (Company, PayType, IsCountType, IsBetalingsKort, IsAutomaticCard, IsRoundingType, RoundTo, MergeType, IsActive) VALUES (1, 'Euro', 1, 0, 0, 0, 0, 0, 1);"
+                + " INSERT INTO PosKart (Id, Company, KasseNo, BonNo, BonDate, BonSalesType, AmountTotal, ByttePenge) VALUES ('pd-1', 1, 1, 9941, GETDATE(), 0, 100, 0), ('pd-2', 1, 1, 9942, GETDATE(), 0, 62.5, 0);"
+                + " INSERT INTO PosPayLine (Id, LineNumber, Company, PayType, Amount, AmountRounded) VALUES ('pd-1', 1, 1, 'Dankort', 100, 0), ('pd-2', 1, 1, 'Kontant', 62.5, 0)");
+            bool master = GlobalVar.MasterInfo.MasterStatus;
+            GlobalVar.MasterInfo.MasterStatus = true;
+            try
+            {
+                using (var form = OpenWithRegister<LandaroDailyCashStatements_old>("Kasseopgørelse", 1, new System.Collections.Generic.List<string>()))
+                {
+                    // The register's first count: its warning of gaps is answered Yes.
+                    Field<Control>(form, "tbMedarbejderNo").Text = "93";
+                    MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+                    try { Field<Infragistics.Win.Misc.UltraButton>(form, "BtnOpenLogin").PerformClick(); }
+                    finally { MainFormHost.OnDialog = null; }
+                    Assert.Equal(new[] { 62.5m, 100m }, new[] { "tbOptaelDagSalg", "tbOptaelDagSalgAndre" }.Select(f => Convert.ToDecimal(Field<UltraNumericEditor>(form, f).Value)).ToArray());
+                }
+            }
+            finally
+            {
+                GlobalVar.MasterInfo.MasterStatus = master;
+                Exec(clean);
+            }
+        }
+
         // "Kasseopgørelse": the clerk logs in with his number in the display and Enter, counts the drawer (the morning's 500
         // and the day's cash sale of 100, six 100-kroner notes on the count's field) and presses Godkend: the count is stored
         // with the clerk's name and number, the register's morning balance moves to the evening's 600 and the register is freed.

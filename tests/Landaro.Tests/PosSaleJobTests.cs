@@ -159,6 +159,11 @@ namespace Landaro.Tests
                     // A return (a negative quantity) gives a negative total.
                     quantity.Value = -2m;
                     Assert.Equal(-95m, Convert.ToDecimal(total.Value));
+
+                    // 30 off typed as an amount on the return is again 24 %: 95 back, not the full 125.
+                    amount.Value = 30m;
+                    Call(till, "tbRabatBelob_Leave", till, EventArgs.Empty);
+                    Assert.Equal(new[] { 24m, -95m }, new[] { Convert.ToDecimal(percent.Value), Convert.ToDecimal(total.Value) });
                 }
                 Assert.Empty(MainFormHost.Errors);
             }

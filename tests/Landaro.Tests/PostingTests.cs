@@ -159,6 +159,38 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void A_credit_note_with_a_bottom_discount_posts_a_balanced_voucher()
+        {
+            // 10 % bottom discount off the whole credit note, VAT base included: -100 net, -90 liable, -22.50 VAT.
+            int tmpId = MakeSalesInvoice(-1m);
+            Exec("UPDATE FAKHVD_TMP SET BundRabatPct = 10, Momspligtigt = -90, MomspligtigtRV = -90, Moms = -22.5, MomsRV = -22.5, Ialt = -112.5, IaltRV = -112.5 WHERE id = @id", new SqlParameter("@id", tmpId));
+            int bilagsType = 4, bilagsNr = 0;
+            string error = "";
+
+            Assert.True(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error), error);
+
+            Assert.Equal(0m, Sum("SELECT COALESCE(SUM(BelobRV), 0) FROM Finansposter WHERE Company = 1 AND BilagsNr = @nr", bilagsNr));
+            Assert.Equal(-112.5m, Sum("SELECT SUM(BelobRV) FROM Debpost WHERE Company = 1 AND KontoNr = 'PT-D1' AND BilagsNr = @nr", bilagsNr));
+        }
+
+        [Fact]
+        public void A_finance_account_line_with_a_line_discount_posts_its_vat_with_the_sign_of_its_amount()
+        {
+            // One 100 line to account 1010 with 10 % line discount: 90 net, 22.50 VAT.
+            int tmpId = MakeSalesInvoice(1m);
+            Exec("UPDATE FAKLIN_TMP SET LinieType = @type, VareNr = '1010', RabatPct = 10, Ialt = 90, IaltRV = 90, Moms = 22.5, MomsRV = 22.5 WHERE FakHvd_id = @id;"
+                + " UPDATE FAKHVD_TMP SET Subtotal = 90, SubtotalRV = 90, Momspligtigt = 90, MomspligtigtRV = 90, Moms = 22.5, MomsRV = 22.5, Ialt = 112.5, IaltRV = 112.5 WHERE id = @id",
+                new SqlParameter("@type", (int)FakturaLineTypes.Finans), new SqlParameter("@id", tmpId));
+            int bilagsType = 4, bilagsNr = 0;
+            string error = "";
+
+            Assert.True(BookSales(tmpId, ref bilagsType, ref bilagsNr, ref error), error);
+
+            Assert.Equal(-90m, Sum("SELECT SUM(BelobRV) FROM Finansposter WHERE Company = 1 AND KontoNr = '1010' AND BilagsNr = @nr", bilagsNr));
+            Assert.Equal(-22.5m, Sum("SELECT SUM(MomsbelobRV) FROM Finansposter WHERE Company = 1 AND KontoNr = '1010' AND BilagsNr = @nr", bilagsNr));
+        }
+
+        [Fact]
         public void A_sales_order_queued_for_background_posting_is_posted_by_the_main_forms_task_loop()
         {
             var main = MainFormHost.Main;

@@ -121,6 +121,42 @@ namespace Landaro.Tests
             }
         }
 
+        // "Elevkartotek" F5: the student chosen in the search is shown with its own id, and a student added after the
+        // search is saved as a new one, the others kept.
+        [Fact]
+        public void Student_book_search_moves_to_the_chosen_student_and_adds_after_it()
+        {
+            Main();
+            Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            Exec("INSERT INTO CYLELIX_student_book (company, student_no, name) VALUES ('1', '41', 'Elev A'), ('1', '42', 'Elev B')");
+            string find = Convert.ToString(Exec("SELECT id FROM CYLELIX_student_book WHERE company = '1' AND student_no = '42'"));
+            MainFormHost.OnDialog = f =>
+            {
+                if (!(f is GlobalFormLib.SelectSearchFromGridForm_3 search)) return false;
+                StartToolsTests.AfterFilterPass(search).gridValgFrom.ActiveRow = search.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["id"].Value) == find);
+                f.DialogResult = DialogResult.OK;
+                return true;
+            };
+            try
+            {
+                using (var form = MainFormHost.Open<Plugin.CYLELIX_student_book>("Sales", "Elevkartotek", "", 0))
+                {
+                    SalesOrderJobTests.Press(Field<UltraGrid>(form, "grid_students"), Keys.F5);
+                    Assert.Equal("Elev B", Field<Control>(form, "tbx_student_name").Text);
+                    Tool(form, "add");
+                    Type(Field<Control>(form, "tbx_student_name"), "Elev C");
+                    Tool(form, "save");
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("41 Elev A|42 Elev B|43 Elev C", PurchasePostingJobTests.Rows("SELECT student_no, name FROM CYLELIX_student_book WHERE company = '1' ORDER BY id", " "));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                Exec("DELETE FROM CYLELIX_student_book WHERE company = '1'");
+            }
+        }
+
         // "Elevkartotek" past ten students: Tilføj proposes 10, 11, 12 after 9 and each student keeps its number; a number
         // typed that is there already gets the screen's warning; the four prints with students 5 to 12 list students 5-12.
         [Fact]
