@@ -278,12 +278,12 @@ namespace Landaro.BusinessLogic
                                 findmoms = true;
                                 break;
                             case "deposit":
-                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
-                                _debpostobj.doc_type = new DebitorPost().doc_type;
+                                _arkpostobj.doc_type = null;
+                                _debpostobj.doc_type = 0;
                                 break;
                             case "payout":
-                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
-                                _debpostobj.doc_type = new DebitorPost().doc_type;
+                                _arkpostobj.doc_type = null;
+                                _debpostobj.doc_type = 0;
                                 break;
                             case "credit note":
                                 _arkpostobj.doc_type = (int)Status_Info.Bookings.KreditNota;
@@ -463,12 +463,12 @@ namespace Landaro.BusinessLogic
                                 findmoms = true;
                                 break;
                             case "deposit":
-                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
-                                _krepostobj.doc_type = new KreditorPost().doc_type;
+                                _arkpostobj.doc_type = null;
+                                _krepostobj.doc_type = 0;
                                 break;
                             case "payout":
-                                _arkpostobj.doc_type = new FinanceTransActions().doc_type;
-                                _krepostobj.doc_type = new KreditorPost().doc_type;
+                                _arkpostobj.doc_type = null;
+                                _krepostobj.doc_type = 0;
                                 break;
                             case "credit note":
                                 _arkpostobj.doc_type = (int)Status_Info.Bookings.KreditNota;

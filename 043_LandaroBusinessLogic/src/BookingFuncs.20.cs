@@ -446,12 +446,12 @@ namespace Landaro.BusinessLogic
                                             momspost = true;
                                             break;
                                         case "deposit": //termination / betalingsindkaldelse
-                                            _transActions.doc_type = new FinanceTransActions().doc_type;
-                                            _deb_trans.doc_type = new DebitorPost().doc_type;
+                                            _transActions.doc_type = null;
+                                            _deb_trans.doc_type = 0;
                                             break;
                                         case "payout": //Fremsendt betalingsvarsel
-                                            _transActions.doc_type = new FinanceTransActions().doc_type;
-                                            _deb_trans.doc_type = new DebitorPost().doc_type;
+                                            _transActions.doc_type = null;
+                                            _deb_trans.doc_type = 0;
                                             break;
                                         case "credit note":
                                             _transActions.doc_type = 5;
@@ -646,12 +646,12 @@ namespace Landaro.BusinessLogic
                                                 MomsPost = true;
                                                 break;
                                             case "deposit": //termination / betalingsindkaldelse
-                                                _transActions.doc_type = new FinanceTransActions().doc_type;
-                                                _kre_trans.doc_type = new KreditorPost().doc_type;
+                                                _transActions.doc_type = null;
+                                                _kre_trans.doc_type = 0;
                                                 break;
                                             case "payout": //Fremsendt betalingsvarsel
-                                                _transActions.doc_type = new FinanceTransActions().doc_type;
-                                                _kre_trans.doc_type = new KreditorPost().doc_type;
+                                                _transActions.doc_type = null;
+                                                _kre_trans.doc_type = 0;
                                                 break;
                                             case "credit note":
                                                 _transActions.doc_type = 5;

@@ -439,12 +439,12 @@ namespace Landaro.BusinessLogic
                                 _launchVATLine = true;
                                 break;
                             case "deposit":
-                                _fintrans.doc_type = new FinanceTransActions().doc_type;
-                                _debpost.doc_type = new DebitorPost().doc_type;
+                                _fintrans.doc_type = null;
+                                _debpost.doc_type = 0;
                                 break;
                             case "payout":
-                                _fintrans.doc_type = new FinanceTransActions().doc_type;
-                                _debpost.doc_type = new DebitorPost().doc_type;
+                                _fintrans.doc_type = null;
+                                _debpost.doc_type = 0;
                                 break;
                             case "credit note":
                                 _fintrans.doc_type = 5;
@@ -626,12 +626,12 @@ namespace Landaro.BusinessLogic
                                 _launchVATLine = true;
                                 break;
                             case "deposit":
-                                _fintrans.doc_type = new FinanceTransActions().doc_type;
-                                _krepost.doc_type = new KreditorPost().doc_type;
+                                _fintrans.doc_type = null;
+                                _krepost.doc_type = 0;
                                 break;
                             case "payout":
-                                _fintrans.doc_type = new FinanceTransActions().doc_type;
-                                _krepost.doc_type = new KreditorPost().doc_type;
+                                _fintrans.doc_type = null;
+                                _krepost.doc_type = 0;
                                 break;
                             case "credit note":
                                 _fintrans.doc_type = 5;
