@@ -53,12 +53,13 @@ namespace Landaro.BusinessLogic
             Medpost MedPostFun = new Medpost();
 
             DBKassekladde dl = new DBKassekladde();
-            // Reading the rows happens before the try, so a failure here is not caught by the
-            // rollback handler and leaves the wait form open while tracking is already started.
-            DataTable dt_0 = dl.GetKladdeBogf_on_id(kassekladde_id); //Alle kladdelinier der er udfylde tages med
+            // Reading the rows happens inside the try, so a failure here is caught by the
+            // rollback handler, which also closes the wait form.
+            DataTable dt_0 = null;
 
             try
             {
+                dt_0 = dl.GetKladdeBogf_on_id(kassekladde_id); //Alle kladdelinier der er udfylde tages med
                 // An empty batch posts nothing, still commits and returns true.
                 for (int x = 0; x < dt_0.Rows.Count; x++)
                 {
@@ -479,9 +480,7 @@ namespace Landaro.BusinessLogic
                         MedPostFun.momsbelobrv = 0;
                         MedPostFun.momsbelobval = 0;
                         MedPostFun.bilagstype = transtype;
-                        // Member ledger entries are never linked to a journal line for settlement,
-                        // and MedPostFun.TransAkt is never set here, so it keeps whatever value
-                        // the object had.
+                        // Member ledger entries are never linked to a journal line for settlement.
                         MedPostFun.udligningsid = 0;
                         MedPostFun.closed = false;
                         MedlemNettopost(MedPostFun);  //Bogfør på medlemsrecord
