@@ -145,6 +145,7 @@ namespace Landaro.BusinessLogic
                                 {
                                     FinansPost.EksterntBilagsNr = "";
                                 }
+                                add_finansposter_row(FinansPost, _finansposter, "");
                                 // MOMSEN sættes ind i moms skemaet.
                                 if ((decimal)dt.Rows[i]["Moms"] != 0)
                                 {
@@ -166,6 +167,7 @@ namespace Landaro.BusinessLogic
                                         string skjgrp = momkode;
                                         FinansPost.KontoNr = skjgrp;
                                     }
+                                    add_finansposter_row(FinansPost, _finansposter, "");
                                 }
 
                                 break;
@@ -206,6 +208,7 @@ namespace Landaro.BusinessLogic
                                 {
                                     FinansPost.EksterntBilagsNr = "";
                                 }
+                                add_finansposter_row(FinansPost, _finansposter, "");
                                 // MOMSEN sættes ind i moms skemaet.
                                 if ((decimal)dt.Rows[i]["Moms"] != 0)
                                 {
@@ -221,6 +224,7 @@ namespace Landaro.BusinessLogic
                                         string skjgrp = momkode;
                                         FinansPost.KontoNr = skjgrp;
                                     }
+                                    add_finansposter_row(FinansPost, _finansposter, "");
                                 }
 
                                 break;
@@ -254,6 +258,7 @@ namespace Landaro.BusinessLogic
                                 {
                                     FinansPost.EksterntBilagsNr = "";
                                 }
+                                add_finansposter_row(FinansPost, _finansposter, "");
                                 break;
                         }
                         // hvis doktype = Finans
@@ -287,6 +292,7 @@ namespace Landaro.BusinessLogic
                             {
                                 FinansPost.EksterntBilagsNr = "";
                             }
+                            add_finansposter_row(FinansPost, _finansposter, "");
                         }
                     }
                     //-Slut ENS
@@ -322,6 +328,7 @@ namespace Landaro.BusinessLogic
                         {
                             FinansPost.EksterntBilagsNr = "";
                         }
+                        add_finansposter_row(FinansPost, _finansposter, "");
 
                         // Debitpost...
                         DebPost.company = GlobalVar.ActiveId;
@@ -372,6 +379,7 @@ namespace Landaro.BusinessLogic
                             {
                                 FinansPost.EksterntBilagsNr = "";
                             }
+                            add_finansposter_row(FinansPost, _finansposter, "");
 
                         }
 
@@ -408,6 +416,7 @@ namespace Landaro.BusinessLogic
                         {
                             FinansPost.EksterntBilagsNr = "";
                         }
+                        add_finansposter_row(FinansPost, _finansposter, "");
 
                         // Kreditorpost...
                         KrePost.company = GlobalVar.ActiveId;
@@ -468,6 +477,7 @@ namespace Landaro.BusinessLogic
                             {
                                 FinansPost.EksterntBilagsNr = "";
                             }
+                            add_finansposter_row(FinansPost, _finansposter, "");
                         }
                     }
                     //-Slut DEBITOR
@@ -501,6 +511,7 @@ namespace Landaro.BusinessLogic
                         {
                             FinansPost.EksterntBilagsNr = "";
                         }
+                        add_finansposter_row(FinansPost, _finansposter, "");
 
                         // Debitpost...
                         DebPost.company = GlobalVar.ActiveId;
@@ -553,6 +564,7 @@ namespace Landaro.BusinessLogic
                         {
                             FinansPost.EksterntBilagsNr = "";
                         }
+                        add_finansposter_row(FinansPost, _finansposter, "");
 
                         // Kreditorpost...
                         KrePost.company = GlobalVar.ActiveId;
@@ -585,9 +597,10 @@ namespace Landaro.BusinessLogic
                         add_kreditorposter_row(KrePost, _kreditorposter);
                     }
 
+                    TransAkt++;
                 }
             }
-            catch {}
+            catch { throw; }
         }
 
         /// <summary>
