@@ -3513,7 +3513,7 @@ namespace Landaro.BusinessLogic
                                                                     {
                                                                         index = old_beskrivelse.LastIndexOf(Environment.NewLine + att_str_punkt_afgift);
 
-                                                                        if (index > 0)
+                                                                        if (index >= 0)
                                                                             old_beskrivelse = old_beskrivelse.Substring(0, index);
 
                                                                         att_str_punkt_afgift = att_str_punkt_afgift + _temp_afgiftprenhed.ToString();

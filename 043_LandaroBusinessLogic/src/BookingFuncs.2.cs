@@ -296,10 +296,10 @@ namespace Landaro.BusinessLogic
                           else {
                               // An older excise line with a different amount is cut off from its
                               // last newline-preceded occurrence before the new one is added. If
-                              // the text is found but not after a newline, or only at position 0,
-                              // nothing is cut and a second excise line is added.
+                              // the text is found but not after a newline, nothing is cut and a
+                              // second excise line is added.
                               int _tmp_index = _BetegnelseOld.LastIndexOf(Environment.NewLine+_AfgiftPrEnhedRV_Text_Default);
-                              if (_tmp_index > 0)
+                              if (_tmp_index >= 0)
                                   _BetegnelseOld = _BetegnelseOld.Substring(0, _tmp_index);
 
                               _AfgiftPrEnhedRV_Text_Default += _AfgiftPrEnhedRV_tmp.ToString();

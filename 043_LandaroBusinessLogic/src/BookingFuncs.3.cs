@@ -268,11 +268,11 @@ namespace Landaro.BusinessLogic
                             }
                             else{
                                 int i1 = existingBetegnelse.LastIndexOf(System.Environment.NewLine + exSubString);
-                                // The old note is removed only when it starts after a newline at a
-                                // position above zero. A note at the very start of the text, or
-                                // not preceded by a newline, is left in place, and the new note is
+                                // The old note is removed only when it starts after a newline,
+                                // including a newline at the very start of the text. A note not
+                                // preceded by a newline is left in place, and the new note is
                                 // added after it.
-                                if (i1 > 0) existingBetegnelse = existingBetegnelse.Substring(0, i1);
+                                if (i1 >= 0) existingBetegnelse = existingBetegnelse.Substring(0, i1);
                                 exSubString += excise_tax.ToString();
                             }
                         }

@@ -1832,11 +1832,10 @@ namespace Landaro.BusinessLogic
                                                                     {
                                                                         //Hvis den indeholder punktafgift og det ikke er den korrekte så fjern formuleringen og sæt dem sidst
                                                                         int i = beskrivelse.LastIndexOf(Environment.NewLine + punktafgift_on_item);
-                                                                        // The old excise text is cut only when it follows a
-                                                                        // line break after the first character. Otherwise
-                                                                        // the new text is appended after the existing
-                                                                        // description.
-                                                                        if (i > 0)
+                                                                        // The old excise text is cut when it follows a line
+                                                                        // break. Otherwise the new text is appended after
+                                                                        // the existing description.
+                                                                        if (i >= 0)
                                                                             beskrivelse = beskrivelse.Substring(0, i);
                                                                         punktafgift_on_item = punktafgift_on_item + _DecValue.ToString();
                                                                     }
