@@ -89,12 +89,12 @@ namespace Landaro.BusinessLogic
             _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
             _runWaitForm.settext1("Bogføring..............", 500);
 
-            dt_poster = Landaro.DAL.db_inven_jour_entries_func.get_inven_jour_entries_by_id(da, _inven_jour_id);
-
             //Finans konto i fastekonti Lager
 
             try
             {
+                dt_poster = Landaro.DAL.db_inven_jour_entries_func.get_inven_jour_entries_by_id(da, _inven_jour_id);
+
                 // The error account is the last fallback for any account left blank. It is also
                 // what the warnings compare against to report postings that landed on it.
                 S_finans_konto_status_fra = Landaro.DAL.db_finance_accounts_func.get_error_account(da);
@@ -1173,8 +1173,9 @@ namespace Landaro.BusinessLogic
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                error_msg += "Fejl i Landaro bogføring: " + ex.Message + "\n\n";
                 Xstatus = false;
                 _runWaitForm.settext1("Bogføring  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(200);

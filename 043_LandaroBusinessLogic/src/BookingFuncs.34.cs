@@ -1175,10 +1175,11 @@ namespace Landaro.BusinessLogic
                     functionReturnValue = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception ends the run with false. No message is added to error_msg, and
-                // rows already inserted on the shared transaction are not touched here.
+                // Any exception ends the run with false and adds its message to error_msg. Rows
+                // already inserted on the shared transaction are not touched here.
+                error_msg += "Fejl i Landaro bogføring: " + ex.Message + "\n\n";
                 functionReturnValue = false;
 
 
