@@ -148,10 +148,10 @@ namespace Landaro.BusinessLogic
                             N_gruppe = -1;
                             // A group of -1 or less skips the whole entry. Group 0 is still
                             // processed and is looked up like any other id.
-                            int.TryParse(dt_ipro.Rows[0]["Gruppe"].ToString(), out N_gruppe);
+                            if (!int.TryParse(dt_ipro.Rows[0]["Gruppe"].ToString(), out N_gruppe)) N_gruppe = -1;
 
                             D_dato = DateTime.Today;
-                            DateTime.TryParse(dt_poster.Rows[i]["dato"].ToString(), out D_dato);
+                            if (!DateTime.TryParse(dt_poster.Rows[i]["dato"].ToString(), out D_dato)) D_dato = DateTime.Today;
 
                             N_location_id = -1;
                             int.TryParse(dt_poster.Rows[i]["location_id"].ToString(), out N_location_id);
@@ -172,7 +172,7 @@ namespace Landaro.BusinessLogic
                             S_currency = dt_poster.Rows[i]["currency"].ToString();
 
                             N_exchange_rate = new decimal(100.00);
-                            decimal.TryParse(dt_poster.Rows[i]["exchange_rate"].ToString(), out N_exchange_rate);
+                            if (!decimal.TryParse(dt_poster.Rows[i]["exchange_rate"].ToString(), out N_exchange_rate)) N_exchange_rate = new decimal(100.00);
 
                             S_vat_code = dt_poster.Rows[i]["vat_code"].ToString();
 

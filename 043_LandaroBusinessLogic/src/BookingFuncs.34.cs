@@ -172,10 +172,10 @@ namespace Landaro.BusinessLogic
                             produkt_gruppe_id = -1;
                             // Only a group id of zero or more lets the line be posted (checked at
                             // the item-type test below).
-                            int.TryParse(temp_table.Rows[0]["Gruppe"].ToString(), out produkt_gruppe_id);
+                            if (!int.TryParse(temp_table.Rows[0]["Gruppe"].ToString(), out produkt_gruppe_id)) produkt_gruppe_id = -1;
 
                             dato = System.DateTime.Today;
-                            DateTime.TryParse(dt_temp1.Rows[i]["dato"].ToString(), out dato);
+                            if (!DateTime.TryParse(dt_temp1.Rows[i]["dato"].ToString(), out dato)) dato = System.DateTime.Today;
 
                             locationID = -1;
                             int.TryParse(dt_temp1.Rows[i]["location_id"].ToString(), out locationID);
@@ -201,7 +201,7 @@ namespace Landaro.BusinessLogic
                             // The line's own currency, rate and VAT go only to the ledger
                             // postings. The inventory transactions always use the company's
                             // standard currency, rate 100 and zero VAT.
-                            decimal.TryParse(dt_temp1.Rows[i]["exchange_rate"].ToString(), out exchange_rate);
+                            if (!decimal.TryParse(dt_temp1.Rows[i]["exchange_rate"].ToString(), out exchange_rate)) exchange_rate = 10000/100;
 
                             vat_code = dt_temp1.Rows[i]["vat_code"].ToString();
                             vat_amount = 0;
