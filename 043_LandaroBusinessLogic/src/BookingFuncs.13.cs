@@ -1720,7 +1720,7 @@ namespace Landaro.BusinessLogic
                                                     // Keeps the in-memory item cache in step with the
                                                     // new cost price. A failure here is ignored and does
                                                     // not affect the booking result.
-                                                    Foundrows = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _VareKostPris.Rows[ii]["VareNr"] + "'");
+                                                    Foundrows = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _VareKostPris.Rows[ii]["VareNr"].ToString().Replace("'", "''") + "'");
                                                     if (Foundrows.Length > 0)
                                                     {
                                                         DataRow dr = Foundrows[0];

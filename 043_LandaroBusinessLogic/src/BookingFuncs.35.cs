@@ -353,11 +353,9 @@ namespace Landaro.BusinessLogic
                                         int rIndex = 0;
                                         try
                                         {
-                                            // The item number is placed between single quotes in a
-                                            // filter expression. An apostrophe in the number makes
-                                            // Select throw, and the catch below leaves the cache
-                                            // row with its old totals.
-                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no + "'");
+                                            // Single quotes are doubled so that an item number
+                                            // containing a quote stays a valid Select literal.
+                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no.Replace("'", "''") + "'");
                                             // An item missing from the cache is skipped without
                                             // error.
                                             if (dRow.Length != 0)
@@ -396,7 +394,7 @@ namespace Landaro.BusinessLogic
                                         int rIndex = 0;
                                         try
                                         {
-                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no + "'");
+                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no.Replace("'", "''") + "'");
                                             if (dRow.Length != 0)
                                             {
                                                 rIndex = GlobalVar._dsStaticVare.Tables["Vare"].Rows.IndexOf(dRow[0]);
@@ -515,10 +513,7 @@ namespace Landaro.BusinessLogic
                                         int rIndex = 0;
                                         try
                                         {
-                                            // The same quoting rule as above applies: an
-                                            // apostrophe in the item number ends in the silent
-                                            // catch.
-                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no + "'");
+                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no.Replace("'", "''") + "'");
                                             if (dRow.Length != 0)
                                             {
                                                 rIndex = GlobalVar._dsStaticVare.Tables["Vare"].Rows.IndexOf(dRow[0]);
@@ -553,7 +548,7 @@ namespace Landaro.BusinessLogic
                                         int rIndex = 0;
                                         try
                                         {
-                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no + "'");
+                                            DataRow[] dRow = GlobalVar._dsStaticVare.Tables["Vare"].Select("VareNr='" + _item_no.Replace("'", "''") + "'");
                                             if (dRow.Length != 0)
                                             {
                                                 rIndex = GlobalVar._dsStaticVare.Tables["Vare"].Rows.IndexOf(dRow[0]);
