@@ -952,7 +952,7 @@ namespace Landaro.Functions
                     }
 
                     // And update lagrold
-                    if (_this_item_number_new != _this_item_number_old && _this_item_number_old != "")
+                    if ((_this_item_number_new != _this_item_number_old || _this_Lokation_new != _this_Lokation_old) && _this_item_number_old != "")
                     {
                         DBTransactionTracking.StartTracking();
                         try

@@ -178,8 +178,8 @@ namespace Landaro.Functions
                         DBTransactionTracking.RollBackTracking();
                     }
                     // The previous item is refreshed too, so stock moved off it by an item number
-                    // change is no longer counted there.
-                    if ((_varenummer != _varenummer_original) && (_varenummer_original != ""))
+                    // or location change is no longer counted there.
+                    if ((_varenummer != _varenummer_original || _location_id != _location_id_original) && (_varenummer_original != ""))
                     {
                         // I tilfælder hvor varenummeret er blevet ændret og der ikke er lavet en ny transaction så opdatere inventory for den tidligere vare
                         DBTransactionTracking.StartTracking();

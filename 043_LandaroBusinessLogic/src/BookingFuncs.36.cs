@@ -815,10 +815,9 @@ namespace Landaro.BusinessLogic
                     int _r = DbFunctionsAll.DoDelete_WOC(_dt_inven_transact, 0, "id", cn);
                     _identification_id = 0;
 
-                    // If the line moved to another item, the old item's totals still count the
-                    // record that was just deleted, so they are recalculated at the old location.
-                    // When the item number is unchanged, nothing is recalculated here.
-                    if (item_number != item_number_old && item_number_old != "")
+                    // The old item's totals still count the record that was just deleted, so they
+                    // are recalculated at the old location, whether or not the item number changed.
+                    if (item_number_old != "")
                     {
                         StartTracking();
                         try
@@ -841,11 +840,11 @@ namespace Landaro.BusinessLogic
                     }
                     catch { RollBackTracking(); }
 
-                    // Both the new and the old item are recalculated when the item changed,
-                    // because the one record moved from one item to the other. Each recalculation
+                    // Both the new and the old item are recalculated when the item or location
+                    // changed, because the one record moved from one to the other. Each recalculation
                     // runs in its own tracked transaction, so a failure in one does not undo the
                     // other.
-                    if (item_number != item_number_old && item_number_old != "")
+                    if ((item_number != item_number_old || locationids != locationids_old) && item_number_old != "")
                     {
                         StartTracking();
                         try
