@@ -195,10 +195,10 @@ namespace Landaro.BusinessLogic
                         int return_id = DbFunctionsAll.DoDelete_WOC(_dt_inven_transact, 0, "id", cn);
                         _identification_id = 0;
 
-                        // The item number changed away from a non-empty original, so the totals
-                        // for the old item and location are recalculated to drop the deleted row's
+                        // When the original item number is non-empty, the totals for the old item
+                        // and location are recalculated to drop the deleted row's
                         // quantity.
-                        if (_varenummer != _varenummer_original && _varenummer_original != "")
+                        if (_varenummer_original != "")
                         {
                             // TA = Transaction. Er nØdvendig da transactions kun arbejder med 1 database forbindelse
                             StartTracking();
@@ -229,7 +229,7 @@ namespace Landaro.BusinessLogic
                         }
 
                         //opdater lagerlokation_sum med gammel varenr/lokation
-                        if (_varenummer != _varenummer_original && _varenummer_original != "")
+                        if ((_varenummer != _varenummer_original || _lokation != _location_id_original) && _varenummer_original != "")
                         {
                             StartTracking();
                             try
