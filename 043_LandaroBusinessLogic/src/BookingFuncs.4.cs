@@ -6,6 +6,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows;
+using System.Windows.Forms;
 
 namespace Landaro.BusinessLogic
 {
@@ -14,8 +15,7 @@ namespace Landaro.BusinessLogic
         /// <summary>
         /// Builds one invoice line for a finance account (not a stock item) and adds it to _fakLin.
         /// Returns true only when the account number is non-empty, the account exists and the row
-        /// was added; any exception is swallowed and returns false, so callers cannot tell a
-        /// missing account from a failure.
+        /// was added; any exception is shown to the user and returns false.
         /// </summary>
         public bool insert_not_detail_invoice_line(string _vareNr, decimal _antal, decimal _priceVAL, decimal _priceRV, string _line_text, DataTable _fakHvd, ref DataTable _fakLin)
         {
@@ -254,8 +254,9 @@ namespace Landaro.BusinessLogic
                         x = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 x = false;
             }
             return x;
@@ -465,8 +466,9 @@ namespace Landaro.BusinessLogic
                         x = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
                 x = false;
             }
             return x;
