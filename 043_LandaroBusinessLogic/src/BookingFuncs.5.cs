@@ -55,6 +55,8 @@ namespace Landaro.BusinessLogic
             try
             {
                 DataTable _RessourceSale = new DataTable();
+                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
+                    _RessourceSale.Columns.Add(_col, typeof(object));
                 DataTable _FakVarerSale = CreateTableToSamlingAfPoster_1();
                 DataTable _prodConsumptionTable = CreateTableToSamlingAfPoster_1();
                 DataTable _prodWarehouseTable = CreateTableToSamlingAfPoster_1();
@@ -734,10 +736,10 @@ namespace Landaro.BusinessLogic
                                         }
 
 
-                                        // The test is != 0 while the gross-amount branch above
-                                        // tests > 0. A negative discount percent therefore posts
-                                        // its net total to sales and still books a discount line.
-                                        if (_rabatPct != 0)
+                                        // Like the gross-amount branch above, the test is > 0, so
+                                        // a negative discount percent posts only its net total to
+                                        // sales.
+                                        if (_rabatPct > 0)
                                         {
 
                                             // The discount is gross minus the stored line total,
@@ -1096,7 +1098,7 @@ namespace Landaro.BusinessLogic
                                             _IaltRV_dest = (decimal)_Faklin.Rows[i]["IaltRV"] * (-1m);
                                         }
 
-                                        if (_rabatPct != 0)
+                                        if (_rabatPct > 0)
                                         {
 
                                             decimal _sumSalesAmt_TOT = Math.Round((_Antal * _Pris), 2, MidpointRounding.AwayFromZero);
@@ -1483,7 +1485,7 @@ namespace Landaro.BusinessLogic
                                             }// <--- Produktionskonsumering
                                         }
 
-                                        if (_rabatPct != 0)
+                                        if (_rabatPct > 0)
                                         {
 
                                             decimal _sumSalesAmt_TOT = Math.Round((_Antal * _Pris), 2, MidpointRounding.AwayFromZero);
@@ -1836,7 +1838,7 @@ namespace Landaro.BusinessLogic
                                             _IaltRV_dest = (decimal)_Faklin.Rows[i]["IaltRV"] * (-1m);
                                         }
 
-                                        if (_rabatPct != 0)
+                                        if (_rabatPct > 0)
                                         {
 
                                             decimal _sumSalesAmt_TOT = Math.Round((_Antal * _Pris), 2, MidpointRounding.AwayFromZero);
@@ -1976,10 +1978,9 @@ namespace Landaro.BusinessLogic
                                             }
 
                                             #region temp table for varer...
-                                            // This assumes _RessourceSale has the columns set
-                                            // below. It was created empty at line 55, and any
-                                            // exception is caught per line and reported as an
-                                            // unknown journal error.
+                                            // _RessourceSale gets the columns set below when it
+                                            // is created, and any exception is caught per line
+                                            // and reported as an unknown journal error.
                                             DataRow row_1 = _RessourceSale.NewRow();
 
                                             row_1["Company"] = GlobalVar.ActiveId;
@@ -2202,8 +2203,8 @@ namespace Landaro.BusinessLogic
                                         decimal _momsRV = (_Antal * _Pris * _momsPctLinje) / 100;
                                         decimal _momsRVRV = (_Antal * _PrisRV * _momsPctLinje) / 100;
 
-                                        _syskladde_row["MomsVAL"] = Math.Round(_momsRV, 2, MidpointRounding.AwayFromZero);
-                                        _syskladde_row["MomsRV"] = Math.Round(_momsRVRV, 2, MidpointRounding.AwayFromZero);
+                                        _syskladde_row["MomsVAL"] = Math.Round(_momsRV, 2, MidpointRounding.AwayFromZero) * (-1m);
+                                        _syskladde_row["MomsRV"] = Math.Round(_momsRVRV, 2, MidpointRounding.AwayFromZero) * (-1m);
                                         _syskladde_row["MomsKode"] = _FakHvd.Rows[0]["MomsKode"].ToString();
                                     }
                                     else
@@ -2239,7 +2240,7 @@ namespace Landaro.BusinessLogic
                                     DbStatus = DbFunctionsAll.DoInsertTA(_Syskladde, lineNr, 0, false, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                                 lineNr++;
 
-                                if (_rabatPct != 0)
+                                if (_rabatPct > 0)
                                 {
                                     decimal _sumSalesAmt_TOT = Math.Round((_Antal * _Pris), 2, MidpointRounding.AwayFromZero);
                                     decimal _sumSalesAmtRV_TOT = Math.Round((_Antal * _PrisRV), 2, MidpointRounding.AwayFromZero);
