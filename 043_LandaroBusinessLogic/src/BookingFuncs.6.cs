@@ -52,10 +52,11 @@ namespace Landaro.BusinessLogic
 
             string _vareHovedKonto = "", _fejlKonto = "", _bundRabatKonto = "", _avanceAccount = "";
 
-            // Created without columns, and no columns are added here. The Ressource-line branch
-            // calls NewRow on it and then sets named columns, which throws; the per-line catch
-            // reports that line as failed.
+            // Holds the stock events built by the Ressource-line branch, with untyped columns
+            // named after the fields that branch sets.
             DataTable _transactionsPosting = new DataTable();
+            foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
+                _transactionsPosting.Columns.Add(_col, typeof(object));
 
             try
             {
@@ -132,7 +133,7 @@ namespace Landaro.BusinessLogic
                     // read. The default location and the excise tax settings come from these.
                     sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
                     inventory_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
-                    if (sales_settings.excise_tax_caculate && sales_settings.excise_tax_item_no != "")
+                    if (_FakHvd.Rows.Count == 1 && sales_settings.excise_tax_caculate && sales_settings.excise_tax_item_no != "")
                     {
                         _excise_tax_hvd = 0.00M;
                         decimal.TryParse(_FakHvd.Rows[0]["excise_tax_hvd"].ToString(), out _excise_tax_hvd);
@@ -809,7 +810,7 @@ namespace Landaro.BusinessLogic
                                         // is posted as a positive debit that offsets the gross
                                         // revenue above. VAT on it uses the line percent: 10.00 ×
                                         // 25 / 100 = 2.50.
-                                        if (_Lrabat != 0.00M)
+                                        if (_Lrabat > 0.00M)
                                         {
                                             decimal _BelobLinieValuta = Math.Round(_Vareantal * _Varepris, 2, MidpointRounding.AwayFromZero);
                                             decimal _BelobLinieRV = Math.Round(_BelobLinieValuta - _IaltFaktura, 2, MidpointRounding.AwayFromZero);
@@ -1151,7 +1152,7 @@ namespace Landaro.BusinessLogic
                                             decimal _BelobValutaRV = (decimal)_Faklin.Rows[i]["IaltRV"] * -1;
                                         }
 
-                                        if (_Lrabat != 0.00M)
+                                        if (_Lrabat > 0.00M)
                                         {
                                             decimal _BelobLinieValuta = Math.Round(_Vareantal * _Varepris, 2, MidpointRounding.AwayFromZero);
                                             decimal _BelobLinieRV = Math.Round(_BelobLinieValuta - _IaltFaktura, 2, MidpointRounding.AwayFromZero);
@@ -1489,7 +1490,7 @@ namespace Landaro.BusinessLogic
                                             decimal _BelobValuta = (decimal)_Faklin.Rows[i]["Ialt"] * -1;
                                             decimal _BelobValutaRV = (decimal)_Faklin.Rows[i]["IaltRV"] * -1;
                                         }
-                                        if (_Lrabat != 0.00M)
+                                        if (_Lrabat > 0.00M)
                                         {
                                             decimal _BelobLinieValuta = Math.Round(_Vareantal * _Varepris, 2, MidpointRounding.AwayFromZero);
                                             decimal _BelobLinieRV = Math.Round(_BelobLinieValuta - _IaltFaktura, 2, MidpointRounding.AwayFromZero);
@@ -1858,7 +1859,7 @@ namespace Landaro.BusinessLogic
                                             decimal _BelobValuta = (decimal)_Faklin.Rows[i]["Ialt"] * -1;
                                             decimal _BelobValutaRV = (decimal)_Faklin.Rows[i]["IaltRV"] * -1;
                                         }
-                                        if (_Lrabat != 0.00M)
+                                        if (_Lrabat > 0.00M)
                                         {
                                             decimal _BelobLinieValuta = Math.Round(_Vareantal * _Varepris, 2, MidpointRounding.AwayFromZero);
                                             decimal _BelobLinieRV = Math.Round(_BelobLinieValuta - _IaltFaktura, 2, MidpointRounding.AwayFromZero);
@@ -2197,8 +2198,7 @@ namespace Landaro.BusinessLogic
                                 _Nyrw["Tekst"] = _tekst + " (D:" + debiter_no + " N:" + debiter_name + ")";
                                 _Nyrw["MomsKode"] = "";
                                 // With a discount and VAT, the amount is gross and the VAT is
-                                // recomputed but not negated, so its sign is opposite to the
-                                // negated amount. The names are swapped: _MomsRV uses the document
+                                // recomputed and negated like the amount. The names are swapped: _MomsRV uses the document
                                 // price and goes to MomsVAL.
                                 if (_Lrabat > 0.00M)
                                 {
@@ -2210,8 +2210,8 @@ namespace Landaro.BusinessLogic
                                         decimal _MomsRV = (((_Vareantal * _Varepris) * _SkalMoms) / 100);
                                         decimal _MomsKR = (((_Vareantal * _VareprisRV) * _SkalMoms) / 100);
 
-                                        _Nyrw["MomsVAL"] = Math.Round(_MomsRV, 2, MidpointRounding.AwayFromZero);
-                                        _Nyrw["MomsRV"] = Math.Round(_MomsKR, 2, MidpointRounding.AwayFromZero);
+                                        _Nyrw["MomsVAL"] = Math.Round(_MomsRV, 2, MidpointRounding.AwayFromZero) * -1;
+                                        _Nyrw["MomsRV"] = Math.Round(_MomsKR, 2, MidpointRounding.AwayFromZero) * -1;
 
                                         _Nyrw["MomsKode"] = _FakHvd.Rows[0]["MomsKode"].ToString();
                                     }
@@ -2244,7 +2244,7 @@ namespace Landaro.BusinessLogic
                                 if (!is_test)
                                     _retVal = DbFunctionsAll.DoInsertTA(_Syskladde, _LinieNr, 0, false, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
                                 _LinieNr++;
-                                if (_Lrabat != 0.00M)
+                                if (_Lrabat > 0.00M)
                                 {
                                     decimal _BelobLinieValuta = Math.Round(_Vareantal * _Varepris, 2, MidpointRounding.AwayFromZero);
                                     decimal _BelobLinieRV = Math.Round(_BelobLinieValuta - _IaltFaktura, 2, MidpointRounding.AwayFromZero);
@@ -2691,6 +2691,7 @@ namespace Landaro.BusinessLogic
                                 if (_moms_code > 0)
                                 {
                                     bool _status = false;
+                                    _forrigeOmkrPost = "";
 
                                     _taxCode = db_tax_code_func.get_tax_code_by_id(_moms_code, da);
                                     if (_taxCode.Rows.Count == 1)
@@ -2951,8 +2952,9 @@ namespace Landaro.BusinessLogic
                     _retValBool = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                error_msg += "BilagsNr " + annex_no + ", " + ex.Message + "\n\n";
                 _retValBool = false;
             }
             // The wait form is closed again on every exit. The success path above already closed
