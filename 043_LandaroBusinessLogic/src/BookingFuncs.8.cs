@@ -99,7 +99,7 @@ namespace Landaro.BusinessLogic
                         tmp_moms_total = 0.00M;
                         // VAT is recalculated on the reduced base, so the 308.63 above becomes
                         // 277.38 on 1109.50.
-                        tmp_moms_total = (tmp_momsplig_total_check * _head_list[0].MomsPct.Value / 100);
+                        tmp_moms_total = (tmp_momsplig_total_check * _head_list[0].MomsPct.GetValueOrDefault() / 100);
                         tmp_moms_total = Math.Round(tmp_moms_total, 2, MidpointRounding.AwayFromZero);
                         
                     }
@@ -119,7 +119,7 @@ namespace Landaro.BusinessLogic
                         tmp_total_momspligtigt_check_RV -= tmp_bundet_rabat_total_rv;
 
                         tmp_moms_total_rv = 0.00M;
-                        tmp_moms_total_rv = (tmp_total_momspligtigt_check_RV * _head_list[0].MomsPct.Value / 100);
+                        tmp_moms_total_rv = (tmp_total_momspligtigt_check_RV * _head_list[0].MomsPct.GetValueOrDefault() / 100);
                         tmp_moms_total_rv = Math.Round(tmp_moms_total_rv, 2, MidpointRounding.AwayFromZero);
                     } 
                    
