@@ -847,8 +847,8 @@ namespace Landaro.BusinessLogic
                                         // difference.
                                         decimal _Vatamount = _qty * _SalesAmountLine * _SalesAmountLineVatPct / 100;
                                         decimal _Vatamountrv = _qty * _SalesAmountLineRV * _SalesAmountLineVatPct / 100;
-                                        new_system_kladde.MomsVAL = Math.Round(_Vatamount, 2, MidpointRounding.AwayFromZero);
-                                        new_system_kladde.MomsRV = Math.Round(_Vatamountrv, 2, MidpointRounding.AwayFromZero);
+                                        new_system_kladde.MomsVAL = Math.Round(_Vatamount, 2, MidpointRounding.AwayFromZero) * -1;
+                                        new_system_kladde.MomsRV = Math.Round(_Vatamountrv, 2, MidpointRounding.AwayFromZero) * -1;
                                         new_system_kladde.MomsKode = sales_head[0].MomsKode.ToString();
                                     }
                                     else
@@ -897,7 +897,7 @@ namespace Landaro.BusinessLogic
                             // The discount record is the gross line minus the net line total. It
                             // is positive, which offsets part of the negative revenue. Its VAT
                             // uses the line's VAT percent, for example 20.00 at 25% gives 5.00.
-                            if (book_line_discount && _DiscountPct != 0.00m)
+                            if (book_line_discount && _DiscountPct > 0.00m)
                             {
                                 decimal _SalesAmountLineTotalEXRabat = Math.Round(_qty * _SalesAmountLine, 2, MidpointRounding.AwayFromZero);
                                 decimal _SalesAmountLineTotalEXRabat2 = Math.Round(_SalesAmountLineTotalEXRabat - _SalesAmountLineTotal, 2, MidpointRounding.AwayFromZero);
@@ -967,7 +967,7 @@ namespace Landaro.BusinessLogic
                         // Revenue records with the same account and dimension are summed into one
                         // journal line, so an invoice with many lines on one account yields a
                         // single revenue entry.
-                        var sorted = amount_accounting_record.OrderBy(x => x.account_no).ToList();
+                        var sorted = amount_accounting_record.OrderBy(x => x.account_no).ThenBy(x => x.dimension).ToList();
 
                         foreach (var accounting_record1 in sorted)
                         {
@@ -1110,7 +1110,7 @@ namespace Landaro.BusinessLogic
                         _AmountRV2 = 0.00m;
                         _account_no = "";
                         _account_no_tmp = "0";
-                        var sorted2 = vareforbrug_accounting_record.OrderBy(x => x.account_no).ToList();
+                        var sorted2 = vareforbrug_accounting_record.OrderBy(x => x.account_no).ThenBy(x => x.dimension).ToList();
 
                         foreach (var accounting_record1 in sorted2)
                         {
@@ -1184,7 +1184,7 @@ namespace Landaro.BusinessLogic
                         _AmountRV2 = 0.00m;
                         _account_no = "";
                         _account_no_tmp = "0";
-                        var sorted1 = lagerforbrug_accounting_record.OrderBy(x => x.account_no).ToList();
+                        var sorted1 = lagerforbrug_accounting_record.OrderBy(x => x.account_no).ThenBy(x => x.dimension).ToList();
 
                         foreach (var accounting_record1 in sorted1)
                         {
@@ -1299,7 +1299,7 @@ namespace Landaro.BusinessLogic
                                 new_system_kladde.BelobVAL = _Amount3_2;
                                 new_system_kladde.MType = "";
                                 new_system_kladde.Mkonto = "";
-                                new_system_kladde.Dim = _account_no_tmp;
+                                new_system_kladde.Dim = dim_1;
                                 new_system_kladde.MomsRV = 0.0m;
                                 new_system_kladde.MomsVAL = 0.0m;
                                 new_system_kladde.Valuta = sales_head[0].Valuta;
