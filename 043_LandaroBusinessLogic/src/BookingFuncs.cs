@@ -177,6 +177,7 @@ namespace Landaro.BusinessLogic
                     {
                         DatesClass.GetStartAndEndOfMonth(loop_time.Year, loop_time, out _startDate, out _endeDate);
                         CountMonths = CountMonths + CountDaysFromToEndThisMonth(loop_time, _LastMonthFlag, is_full_month);
+                        if (!_LastMonthFlag && (loop_time.Month == _toDate.Month) && (loop_time.Year == _toDate.Year)) CountMonths = CountMonths - CountDaysFromToEndThisMonth(_toDate, false, false);
                         loop_time = _endeDate.AddDays(1);
                         if ((loop_time.Month == _toDate.Month) && (loop_time.Year == _toDate.Year))
                         {
@@ -189,7 +190,7 @@ namespace Landaro.BusinessLogic
                             _LastMonthFlag = false;
                             // Months after the first one that do not share the month number of
                             // _toDate are counted as full months.
-                            if (!(loop_time.Month == _toDate.Month)) is_full_month = true; else is_full_month = false;
+                            if (!(loop_time.Month == _toDate.Month && loop_time.Year == _toDate.Year)) is_full_month = true; else is_full_month = false;
                             loop_time = DatesClass.GetEndDateOfMonth(loop_time.Month, loop_time.Year);
                         }
                     }
@@ -266,9 +267,9 @@ namespace Landaro.BusinessLogic
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = "SELECT * FROM KasseKladder WHERE Company = " + company.ToString() + " AND id = " + kladdeid.ToString();
             da.Fill(dt);
-            // This closes the static cn field. If SetDataconnection took the transaction-tracking
-            // branch, cn is not what da used.
-            cn.Close();
+            // This closes the static cn field only when da used it. If SetDataconnection took the
+            // transaction-tracking branch, cn is not what da used.
+            if (da.SelectCommand.Connection == cn) cn.Close();
             return dt;
         }
 
@@ -283,8 +284,14 @@ namespace Landaro.BusinessLogic
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = "SELECT * FROM " + tablename + " WHERE Company = " + company.ToString() + " AND KladdeId = " + kladdeid.ToString();
-            da.Fill(dt);
-            cn.Close();
+            try
+            {
+                da.Fill(dt);
+            }
+            finally
+            {
+                if (da.SelectCommand.Connection == cn) cn.Close();
+            }
             return dt;
         }
 
@@ -300,7 +307,7 @@ namespace Landaro.BusinessLogic
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = "SELECT * FROM " + tablename + " WHERE Company='" + GlobalVar.ActiveId + "'";
             da.Fill(dt);
-            cn.Close();
+            if (da.SelectCommand.Connection == cn) cn.Close();
             return dt;
         }
 
@@ -508,8 +515,8 @@ namespace Landaro.BusinessLogic
 
         /// <summary>
         /// Returns true only when the system journal is empty. When ResetSyskladden is set, this
-        /// method deletes the system journal and checks again. The result of a recursive retry is
-        /// discarded, so a retry that succeeds still returns false.
+        /// method deletes the system journal and checks again. While a delete removes rows, it
+        /// retries recursively and returns the result of the retry.
         /// </summary>
         public static bool SysKladdeBookAllowed(bool ResetSyskladden)
         {
@@ -533,9 +540,9 @@ namespace Landaro.BusinessLogic
                 {
                     _retval = true;
                 }
-                else
+                else if (dt2.Rows.Count < dt.Rows.Count)
                 {
-                    SysKladdeBookAllowed(ResetSyskladden);
+                    _retval = SysKladdeBookAllowed(ResetSyskladden);
                 }
             }
 
@@ -568,9 +575,9 @@ namespace Landaro.BusinessLogic
                 {
                     _retval = true;
                 }
-                else
+                else if (dt2.Rows.Count < dt.Rows.Count)
                 {
-                    SysKladdeBookAllowedSales(ResetSyskladden);
+                    _retval = SysKladdeBookAllowedSales(ResetSyskladden);
                 }
             }
 
@@ -603,9 +610,9 @@ namespace Landaro.BusinessLogic
                 {
                     _retval = true;
                 }
-                else
+                else if (dt2.Rows.Count < dt.Rows.Count)
                 {
-                    SysKladdeBookAllowedSales(ResetSyskladden, da);
+                    _retval = SysKladdeBookAllowedSales(ResetSyskladden, da);
                 }
             }
 
