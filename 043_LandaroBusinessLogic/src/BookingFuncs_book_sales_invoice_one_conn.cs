@@ -65,6 +65,8 @@ namespace Landaro.BusinessLogic
                 string _linjeRabatKonto = "";
                 string _stdLinjeRabatKonto = "";
                 DataTable _DagsKladde = new DataTable();
+                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
+                    _DagsKladde.Columns.Add(_col, typeof(object));
 
                 DataTable _Sumvarerslag = new DataTable();
                 _Sumvarerslag = CreateTableToSamlingAfPoster_1();
@@ -748,7 +750,7 @@ namespace Landaro.BusinessLogic
                                     else
                                         _vatRate = 0.00M;
                                     _offsetKonto = "";
-                                    if (_taxCode.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                    if (_taxCode.Rows.Count == 1 && _taxCode.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                         _offsetKonto = _taxCode.Rows[0]["vat_import_offset_account"].ToString();
                                     if (_taxCode.Rows.Count == 1)
                                         _momsFinansKonto = _taxCode.Rows[0]["vat_account"].ToString();
@@ -763,6 +765,10 @@ namespace Landaro.BusinessLogic
                             }
                             if (_harOffsetKonto && _vatRate > 0.00M && _momsFinansKonto != "" && _offsetKonto != "")
                             {
+                                if (sales_head_rc == null)
+                                    sales_head_rc = Utilities.list_converter.make_sales_head_data_list_from_table(_FakHvd);
+                                if (sales_line_rc == null)
+                                    sales_line_rc = Utilities.list_converter.make_sales_line_data_list_from_table(_Faklin);
                                 List<Landaro.Utilities.Enities.sales_head_class.sales_head_data> _vatHead = new List<Landaro.Utilities.Enities.sales_head_class.sales_head_data>();
                                 _vatHead = Utilities.list_converter.make_sales_head_data_list_from_list(sales_head_rc);
                                 // The VAT total is calculated again on a copy of the header with
@@ -963,8 +969,11 @@ namespace Landaro.BusinessLogic
                     isOK = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                error_msg += "BilagsNr " + annex_no + ", Fejl: " + ex.Message + "\n\n";
+                if (!is_fak_tmp_tbls)
+                    Landaro.Utilities.Log_files.write_line(_logfile, "<Fejl> BilagsNr: " + annex_no + ", " + ex.Message);
                 isOK = false;
             }
 
@@ -1316,9 +1325,9 @@ namespace Landaro.BusinessLogic
         // ------------------------------------------------------------------------------------------------
         private void sales_invoice_add_line_discount(DataTable _tmpKladdeMoms, DataRow _lin, string _linjeRabatKonto, decimal _antal, decimal _pris, decimal _prisRV, decimal _ialt, decimal _ialtRV, decimal _momsPct, decimal _rabatPct, string _linjeDim)
         {
-            // Lines with a zero discount percentage add nothing, which keeps zero discount lines
-            // out of the journal.
-            if (_rabatPct != 0.00M)
+            // Lines without a positive discount percentage add nothing; their sales posting
+            // already carries the line's own total.
+            if (_rabatPct > 0.00M)
             {
                 decimal _brutto = Math.Round(_antal * _pris, 2, MidpointRounding.AwayFromZero);
                 decimal _rabat = Math.Round(_brutto - _ialt, 2, MidpointRounding.AwayFromZero);
