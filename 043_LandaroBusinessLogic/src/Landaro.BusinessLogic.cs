@@ -39,6 +39,8 @@ namespace Landaro.BusinessLogic
                 string linjeRabat_konto = "";
                 string linjeRabat_out_konto = "";
                 System.Data.DataTable _FakHvd = new System.Data.DataTable();
+                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
+                    _FakHvd.Columns.Add(_col, typeof(object));
 
                 System.Data.DataTable _FAKLIN_SamlingAfPoster = new System.Data.DataTable();
                 _FAKLIN_SamlingAfPoster = CreateTableToSamlingAfPoster_1();
@@ -695,7 +697,7 @@ namespace Landaro.BusinessLogic
                                         }
 
                                         //calculate the line discount
-                                        if (_fak_rabat_pct != 0.00M)
+                                        if (_fak_rabat_pct > 0.00M)
                                         {
                                             decimal _ialtVal = Math.Round(_fak_antal * _fak_pris, 2, MidpointRounding.AwayFromZero);
                                             decimal _ialtValAfterDiscount = Math.Round(_ialtVal - _fak_ialt, 2, MidpointRounding.AwayFromZero);
@@ -1030,7 +1032,7 @@ namespace Landaro.BusinessLogic
                                         }
                                         //calculate the line discount
 
-                                        if (_fak_rabat_pct != 0.00M)
+                                        if (_fak_rabat_pct > 0.00M)
                                         {
                                             decimal _ialtVal = Math.Round(_fak_antal * _fak_pris, 2, MidpointRounding.AwayFromZero);
                                             decimal _ialtValAfterDiscount = Math.Round(_ialtVal - _fak_ialt, 2, MidpointRounding.AwayFromZero);
@@ -1368,7 +1370,7 @@ namespace Landaro.BusinessLogic
 
                                         //calculate the line discount
 
-                                        if (_fak_rabat_pct != 0.00M)
+                                        if (_fak_rabat_pct > 0.00M)
                                         {
                                             decimal _ialtVal = Math.Round(_fak_antal * _fak_pris, 2, MidpointRounding.AwayFromZero);
                                             decimal _ialtValAfterDiscount = Math.Round(_ialtVal - _fak_ialt, 2, MidpointRounding.AwayFromZero);
@@ -1764,7 +1766,7 @@ namespace Landaro.BusinessLogic
 
                                         //si skal vi også bogføre rabatten hvis den findes
 
-                                        if (_fak_rabat_pct != 0.00M)
+                                        if (_fak_rabat_pct > 0.00M)
                                         {
                                             decimal _ialtVal = Math.Round(_fak_antal * _fak_pris, 2, MidpointRounding.AwayFromZero);
                                             decimal _ialtValAfterDiscount = Math.Round(_ialtVal - _fak_ialt, 2, MidpointRounding.AwayFromZero);
@@ -2059,8 +2061,8 @@ namespace Landaro.BusinessLogic
                                     {
                                         decimal _beregnetAfgift = _fak_antal * _fak_pris * _fak_moms_pct / 100;
                                         decimal _beregnetAfgiftRv = _fak_antal * _fak_pris_rv * _fak_moms_pct / 100;
-                                        _row["MomsVAL"] = Math.Round(_beregnetAfgift, 2, MidpointRounding.AwayFromZero);
-                                        _row["MomsRV"] = Math.Round(_beregnetAfgiftRv, 2, MidpointRounding.AwayFromZero);
+                                        _row["MomsVAL"] = Math.Round(_beregnetAfgift, 2, MidpointRounding.AwayFromZero) * -1;
+                                        _row["MomsRV"] = Math.Round(_beregnetAfgiftRv, 2, MidpointRounding.AwayFromZero) * -1;
                                         _row["MomsKode"] = _moms_type.ToString();
                                     }
                                     else
@@ -2092,7 +2094,7 @@ namespace Landaro.BusinessLogic
 
                                 //calculate the line discount
 
-                                if (_fak_rabat_pct != 0.00M)
+                                if (_fak_rabat_pct > 0.00M)
                                 {
                                     decimal _ialtVal = Math.Round(_fak_antal * _fak_pris, 2, MidpointRounding.AwayFromZero);
                                     decimal _ialtValAfterDiscount = Math.Round(_ialtVal - _fak_ialt, 2, MidpointRounding.AwayFromZero);
@@ -2750,9 +2752,10 @@ namespace Landaro.BusinessLogic
                     status = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 status = false;
+                error_msg += "BilagsNr " + annex_no + ", " + ex.Message + "\n\n";
             }
 
             if (show_loader)
