@@ -10,6 +10,7 @@ namespace form_library
             // ShowDialog blocks until the import dialog closes, so this method only returns
             // afterwards.
             slask.ShowDialog();
+            slask.Dispose();
         }
     }
 }

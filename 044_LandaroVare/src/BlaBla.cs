@@ -14,6 +14,7 @@ namespace Landaro.Vare
             // ShowDialog blocks until the dialog closes, so the caller resumes only after the
             // import form is dismissed.
             blabla.ShowDialog();
+            blabla.Dispose();
         }
     }
 }
