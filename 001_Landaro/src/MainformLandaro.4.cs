@@ -613,7 +613,8 @@ namespace Landaro
 
                                             object o_show_on_mobilapp = dr["show_on_mobilapp"];
                                             bool show_on_mobilapp;
-                                            bool.TryParse(Convert.ToString(o_show_on_mobilapp), out show_on_mobilapp);
+                                            if (!bool.TryParse(Convert.ToString(o_show_on_mobilapp), out show_on_mobilapp))
+                                                show_on_mobilapp = Convert.ToString(o_show_on_mobilapp).Trim() == "1";
 
                                             DataTable ap = db_assemble_product_func.get_all_assemble_products(productNo, landaro_db.da);
                                             if (ap.Rows.Count == 0)

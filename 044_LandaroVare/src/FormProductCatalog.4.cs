@@ -58,10 +58,9 @@ namespace Landaro.Vare
                                 {
                                     try
                                     {
-                                        // This check runs after delete_row on whatever row is now
-                                        // active. Documents are only removed when that row is a
-                                        // real data row, not the add row.
-                                        if ((UltraGridRow)gridVare_new.ActiveRow != null && gridVare_new.ActiveRow.Index != -1 && !gridVare_new.ActiveRow.IsAddRow)
+                                        // This check runs after delete_row and uses the product
+                                        // number read before the deletion, not the active row.
+                                        if (!string.IsNullOrEmpty(_var_nr))
                                         {
                                             using (db_conn _conn = new db_conn())
                                             {
@@ -707,8 +706,8 @@ namespace Landaro.Vare
                                                             }
                                                             catch (System.Net.WebException ex)
                                                             {
-                                                                // Only HTTP errors that carry a response body are
-                                                                // shown. Other web errors are dropped silently.
+                                                                // HTTP errors that carry a response body show that
+                                                                // body. Other web errors show the exception message.
                                                                 if (ex.Response != null)
                                                                 {
                                                                     using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)ex.Response)
@@ -719,6 +718,10 @@ namespace Landaro.Vare
                                                                             MessageBox.Show("code_1" + Environment.NewLine + text);
                                                                         }
                                                                     }
+                                                                }
+                                                                else
+                                                                {
+                                                                    MessageBox.Show("code_1" + Environment.NewLine + ex.Message);
                                                                 }
                                                             }
                                                         }
@@ -732,7 +735,8 @@ namespace Landaro.Vare
                                         {
                                             object _ool = rbShow_on_mobilapp.Value;
                                             bool _retb;
-                                            bool.TryParse(Convert.ToString(_ool), out _retb);
+                                            if (!bool.TryParse(Convert.ToString(_ool), out _retb))
+                                                _retb = Convert.ToString(_ool).Trim() == "1";
                                             ProductClasses.Upd_static_product(
                                             eVareNr.Text, eGruppe.Text, _retb, _dsvare.Tables["Vare"].Rows[_row_no], _conn);
                                             _dsvare.AcceptChanges();
