@@ -73,11 +73,11 @@ namespace Landaro.Vare
                     }
                     else
                     {
-                        gridSamlevare.ActiveRow.Cells["VareNr"].Value = VareNr;
-                        gridSamlevare.ActiveRow.Cells["Navn"].Value = VareNavn;
-                        gridSamlevare.ActiveRow.Cells["StdKost"].Value = VareKost;
-                        gridSamlevare.ActiveRow.Cells["Enhed"].Value = Enhed;
-                        gridSamlevare.ActiveRow.Cells["StdSalg"].Value = VareSalg;
+                        gridSamlevare.ActiveRow.Cells["VareNr"].Value = "";
+                        gridSamlevare.ActiveRow.Cells["Navn"].Value = "";
+                        gridSamlevare.ActiveRow.Cells["StdKost"].Value = 0;
+                        gridSamlevare.ActiveRow.Cells["Enhed"].Value = "";
+                        gridSamlevare.ActiveRow.Cells["StdSalg"].Value = 0;
                     }
                 }
             }
@@ -141,15 +141,18 @@ namespace Landaro.Vare
                 {
                     // Re-queries the static VARE table rather than reusing dr_action1. When the
                     // product was found only through get_product_by_product_no, this lookup can
-                    // come back empty, and indexing [0] will then throw.
+                    // come back empty, and the line details are then not filled in.
                     DataRow[] dr_action2 = GlobalVar._dsStaticVare.Tables["VARE"].Select("VareNr='" + (VareNr3 ?? "").Replace("'", "''") + "'");
-                    DataRow dr = dr_action2[0];
+                    if (dr_action2.Length > 0)
+                    {
+                        DataRow dr = dr_action2[0];
 
-                    gridSamlevare.ActiveRow.Cells["Navn"].Value = dr["Navn"];
-                    gridSamlevare.ActiveRow.Cells["StdKost"].Value = dr["StdKost"];
-                    gridSamlevare.ActiveRow.Cells["Enhed"].Value = dr["Enhedkøb"];
+                        gridSamlevare.ActiveRow.Cells["Navn"].Value = dr["Navn"];
+                        gridSamlevare.ActiveRow.Cells["StdKost"].Value = dr["StdKost"];
+                        gridSamlevare.ActiveRow.Cells["Enhed"].Value = dr["Enhedkøb"];
 
-                    gridSamlevare.ActiveRow.Cells["StdSalg"].Value = dr["StdSalg"];
+                        gridSamlevare.ActiveRow.Cells["StdSalg"].Value = dr["StdSalg"];
+                    }
 
                     if (sendTab)
                         SendKeys.Send("{TAB}");
