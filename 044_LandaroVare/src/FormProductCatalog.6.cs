@@ -35,7 +35,7 @@ namespace Landaro.Vare
             switch (e.KeyCode)
             {
                 case Keys.Escape:
-                    if (grid_VareSalgPrisKode.ActiveRow != null || _vare_pris_salg_list != null)
+                    if (grid_VareSalgPrisKode.ActiveRow != null && _vare_pris_salg_list != null)
                     {
                         // Id 0 in the first list entry marks a row not yet in the database; Escape
                         // discards such a row even when no cell has changed.
@@ -70,15 +70,15 @@ namespace Landaro.Vare
                                 else
                                 {
                                     // With no active row after the refresh, the row is found
-                                    // through the binding source's current record, whose index in
-                                    // the table is taken as the grid row index.
+                                    // through the binding source's current position, looked up as
+                                    // a list index in the grid.
                                     var currentRows = _bs_VarePrisSalgPrisKoder.Current as DataRowView;
                                     var currentRow = currentRows.Row;
                                     var currIndex =
                                         _ds_VarePrisSalgPrisKoder.Tables["VarePrisSalg"].Rows.IndexOf(currentRow);
-                                    // This assumes grid row order equals table row order; with
-                                    // sorting or filtering the index can point to a different row.
-                                    grid_VareSalgPrisKode.Rows[currIndex].Activate();
+                                    // The list index stays valid when the grid is sorted or
+                                    // filtered.
+                                    grid_VareSalgPrisKode.Rows.GetRowWithListIndex(_bs_VarePrisSalgPrisKoder.Position).Activate();
                                     grid_VareSalgPrisKode.ActiveRow.Selected = true;
                                     if (grid_VareSalgPrisKode.ActiveRow != null)
                                     {
@@ -447,12 +447,12 @@ namespace Landaro.Vare
                 case Keys.Right:
                     if (_current_cell_vare_pris != null)
                     {
-                        // The lowered key is compared with mixed-case labels, so these cases never
-                        // match and Left and Right keep the grid's default behaviour.
+                        // The lowered key is compared with lower-case labels; in PrisKode and
+                        // Valuta, Left and Right step back a cell.
                         switch (_current_cell_vare_pris.Column.Key.ToLower())
                         {
-                            case "PrisKode":
-                            case "Valuta":
+                            case "priskode":
+                            case "valuta":
                                 e.Handled = true;
                                 grid_VareSalgPrisKode.PerformAction(UltraGridAction.PrevCell);
 
@@ -698,9 +698,8 @@ namespace Landaro.Vare
             {
                 var rs = new ReportsStock(od);
 
-                // The label without price always prints one copy, whatever count was chosen in the
-                // dialog.
-                if (rs.PrintVareLabel(od, gridVare_new.ActiveRow.Cells["VareNr"].Value.ToString(), 1, culture_local, false))
+                // The label without price prints the copy count chosen in the dialog.
+                if (rs.PrintVareLabel(od, gridVare_new.ActiveRow.Cells["VareNr"].Value.ToString(), GlobalVar.PrintCopies, culture_local, false))
                 {
                 }
             }
