@@ -83,11 +83,12 @@ namespace Landaro.ABB
                     }
                     else if (grid_notes.ActiveRow != null && grid_notes.Selected.Rows.Count == 1)
                     {
-                        e.Handled = true;
+                        e.Handled = false;
                     }
                     else
                     {
                         MessageBox.Show("Den linje som skal slettes, skal være fuldt markeret!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        e.Handled = true;
                     }
                 }
             }

@@ -102,14 +102,15 @@ namespace Landaro.Vare
                 {
                     if (grid_notes.ActiveRow != null && grid_notes.Selected.Rows.Count == 1)
                     {
-                        // The Delete key is consumed only when the active row is the single
+                        // The Delete key is passed on to the grid only when the active row is the single
                         // selected row. A partly marked or multi-row selection gets the message
-                        // below instead.
-                        e.Handled = true;
+                        // below instead, and the key is consumed.
+                        e.Handled = false;
                     }
                     else
                     {
                         MessageBox.Show("Den linje som skal slettes, skal være fuldt markeret!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        e.Handled = true;
                     }
                 }
             }
