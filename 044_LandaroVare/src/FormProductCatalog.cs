@@ -307,12 +307,12 @@ namespace Landaro.Vare
                 }
                 else
                 {
-                    // This branch reloads the static list with active_status.all whatever
-                    // show_on_list is, right after a possible filtered load above.
+                    // This branch reloads the static list with this form's show_on_list filter,
+                    // right after a possible filtered load above.
                     using (Landaro.DAL.db_conn e = new Landaro.DAL.db_conn())
                     {
                         ProductTools.GetStaticProductsList
-                            (false, active_status.all, e.da);
+                            (false, show_on_list, e.da);
                     }
                     _bsVareList.DataSource = GlobalVar._dsStaticVare;
                     _bsVareList.DataMember = "Vare";
