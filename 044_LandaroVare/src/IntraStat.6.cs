@@ -15,8 +15,8 @@ namespace Landaro.Vare
     {
         /// <summary>
         /// Builds the export and import record lists from the selected invoice lines and writes
-        /// each flow to its own .dat file in tbOutPutDir. Returns true only when the last step of
-        /// the last flow written reports success. On an exception while building the records, it
+        /// each flow to its own .dat file in tbOutPutDir. Returns true only when every flow with
+        /// lines was written. On an exception while building the records, it
         /// shows the error and writes nothing.
         /// </summary>
         private bool create_intra_dk_file(List<intra_statistics_2022> _intra_statistics_lines_list)
@@ -206,7 +206,7 @@ namespace Landaro.Vare
                             rec_03_obj.Felt8 = item.TariffNo.Length > 8 ? item.TariffNo.Substring(0, 8) : item.TariffNo;
                             rec_03_obj.Felt9 = "0";
                             rec_03_obj.Felt10 = nWeigthPos.ToString().PadLeft(15, '0');
-                            rec_03_obj.Felt11 = nAdditionalUnitTemp.ToString().PadLeft(10, '0');
+                            rec_03_obj.Felt11 = (nAdditionalUnitTemp < 0 ? "-" + (nAdditionalUnitTemp * -1).ToString().PadLeft(9, '0') : nAdditionalUnitTemp.ToString().PadLeft(10, '0'));
                             rec_03_obj.Felt12 = nInvAmount < 0 ? nInvAmountPos.ToString().PadLeft(15, '0') : nInvAmountPos.ToString().PadLeft(15, '0');
                             rec_03_obj.Felt13 = cNull.PadRight(9, ' ');
 
@@ -293,7 +293,7 @@ namespace Landaro.Vare
                             rec_03_obj_imp.Felt8 = item.TariffNo.Length > 8 ? item.TariffNo.Substring(0, 8) : item.TariffNo;
                             rec_03_obj_imp.Felt9 = "0";
                             rec_03_obj_imp.Felt10 = nWeigthPos.ToString().PadLeft(15, '0');
-                            rec_03_obj_imp.Felt11 = nAdditionalUnitTemp.ToString().PadLeft(10, '0');
+                            rec_03_obj_imp.Felt11 = (nAdditionalUnitTemp < 0 ? "-" + (nAdditionalUnitTemp * -1).ToString().PadLeft(9, '0') : nAdditionalUnitTemp.ToString().PadLeft(10, '0'));
                             rec_03_obj_imp.Felt12 = nInvAmount < 0 ? nInvAmountPos.ToString().PadLeft(15, '0') : nInvAmountPos.ToString().PadLeft(15, '0');
                             rec_03_obj_imp.Felt13 = cNull.PadRight(9, ' ');
 
@@ -310,15 +310,15 @@ namespace Landaro.Vare
                 rec_10_obj = new create_class_record_10();
                 rec_10_obj.Felt1 = "10";
                 // The total is zero-padded to 16 characters. A negative total puts the minus sign
-                // after the zeros, for example "0000000000000-50".
-                rec_10_obj.Felt2 = nExpTot.ToString().PadLeft(16, '0');
+                // before the zeros, for example "-000000000000050".
+                rec_10_obj.Felt2 = (nExpTot < 0 ? "-" + (nExpTot * -1).ToString().PadLeft(15, '0') : nExpTot.ToString().PadLeft(16, '0'));
                 rec_10_obj.Felt3 = cNull.PadRight(62, ' ');
 
                 rec_10_list.Add(rec_10_obj);
 
                 rec_10_obj = new create_class_record_10();
                 rec_10_obj.Felt1 = "10";
-                rec_10_obj.Felt2 = nImpTot.ToString().PadLeft(16,'0');
+                rec_10_obj.Felt2 = (nImpTot < 0 ? "-" + (nImpTot * -1).ToString().PadLeft(15, '0') : nImpTot.ToString().PadLeft(16, '0'));
                 rec_10_obj.Felt3 = cNull.PadRight(62, ' ');
 
                 rec_10_list_imp.Add(rec_10_obj);
@@ -343,23 +343,19 @@ namespace Landaro.Vare
                     if (create_intrastat_file_class<create_class_record_00>("export", rec_00_list))
                         lRes = true;
 
-                    // lRes is reset before every write. Only the result of the final 10-record
-                    // write decides whether merging goes ahead.
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_01>("export", rec_01_list))
-                        lRes = true;
+                    // Each write runs only while the earlier ones succeeded, and merging goes
+                    // ahead only when all of them did.
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_01>("export", rec_01_list))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_02>("export", rec_02_list))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_02>("export", rec_02_list))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_03>("export", rec_03_list))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_03>("export", rec_03_list))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_10>("export", rec_10_list))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_10>("export", rec_10_list))
+                        lRes = false;
 
                     if (lRes == true)
                     {
@@ -370,9 +366,9 @@ namespace Landaro.Vare
                         {
                             int nSeq = 1;
 
-                            // The folder text is joined directly to the file name, so tbOutPutDir
-                            // must end with a path separator.
-                            _fileName = tbOutPutDir.Text + @"intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat";
+                            // The folder text is joined to the file name with a path separator
+                            // when one is missing.
+                            _fileName = Path.Combine(tbOutPutDir.Text, @"intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat");
 
                             // The sequence number climbs until the name is free. For example, if
                             // _1 and _2 exist, the new file is _3, so earlier runs for the same
@@ -383,12 +379,13 @@ namespace Landaro.Vare
                                 {
                                     nSeq++;
 
-                                    _fileName = tbOutPutDir.Text + @"intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat";
+                                    _fileName = Path.Combine(tbOutPutDir.Text, @"intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat");
                                 }
                             }
 
                             // The temporary files are deleted only after a successful merge. If
                             // the merge fails, they stay in the folder.
+                            lRes = false;
                             if (merge_files(_fileName, files))
                             {
                                 if (delete_files(files))
@@ -398,9 +395,9 @@ namespace Landaro.Vare
                             // When an import file follows, the export name is kept so that one
                             // message can report both files. Otherwise the user is told about the
                             // export file right away.
-                            if (rec_02_list_imp.Count() > 0)
+                            if (lRes == true && rec_02_list_imp.Count() > 0)
                                 cOutPutFileName = _fileName;
-                            else
+                            else if (lRes == true)
                             {
                                 cOutPutFileName = "";
 
@@ -412,43 +409,41 @@ namespace Landaro.Vare
                     }
                 }
 
-                // The import file is built whether or not the export step succeeded. Its outcome
-                // overwrites lRes, so when imports exist, the return value reflects only the
-                // import file.
-                lRes = false;
+                // The import file is built whether or not the export step succeeded. The return
+                // value is true only when every flow with lines was written.
+                bool lExpRes = lRes || rec_02_list.Count() == 0;
                 if (rec_02_list_imp.Count() > 0)
                 {
+                    lRes = false;
+                    string[] cPrevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+
                     // The import file reuses the same 00 and 01 records as the export file. Only
                     // the 02, 03 and 10 records differ between the two flows.
                     if (create_intrastat_file_class<create_class_record_00>("import", rec_00_list))
                         lRes = true;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_01>("import", rec_01_list))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_01>("import", rec_01_list))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_02>("import", rec_02_list_imp))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_02>("import", rec_02_list_imp))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_03>("import", rec_03_list_imp))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_03>("import", rec_03_list_imp))
+                        lRes = false;
 
-                    lRes = false;
-                    if (create_intrastat_file_class<create_class_record_10>("import", rec_10_list_imp))
-                        lRes = true;
+                    if (lRes == true && !create_intrastat_file_class<create_class_record_10>("import", rec_10_list_imp))
+                        lRes = false;
 
                     if (lRes == true)
                     {
-                        // The export .tmp files were already deleted after their merge. This
-                        // lookup therefore finds only the files just written for the import flow.
-                        string[] files = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+                        // .tmp files that were in the folder before the import writes are skipped,
+                        // so this lookup finds only the files just written for the import flow.
+                        string[] files = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(cPrevTmpFiles).ToArray();
                         if (files.Length > 0)
                         {
                             int nSeq = 1;
 
-                            _fileName = tbOutPutDir.Text + @"intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat";
+                            _fileName = Path.Combine(tbOutPutDir.Text, @"intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat");
 
                             if (File.Exists(_fileName))
                             {
@@ -456,10 +451,11 @@ namespace Landaro.Vare
                                 {
                                     nSeq++;
 
-                                    _fileName = tbOutPutDir.Text + @"intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat";
+                                    _fileName = Path.Combine(tbOutPutDir.Text, @"intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + nSeq.ToString() + ".dat");
                                 }
                             }
 
+                            lRes = false;
                             if (merge_files(_fileName, files))
                             {
                                 if (delete_files(files))
@@ -468,15 +464,19 @@ namespace Landaro.Vare
 
                             // If an export file was made earlier in this run, both file names
                             // appear in a single message.
-                            if (cOutPutFileName != "")
+                            if (lRes == true && cOutPutFileName != "")
                                 LandaroMessageBox.Show("Filen " + cOutPutFileName+ " er dannet!\nFilen " + _fileName + " er dannet!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            else
+                            else if (lRes == true)
                                 LandaroMessageBox.Show("Filen " + _fileName + " er dannet!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            else if (cOutPutFileName != "")
+                                LandaroMessageBox.Show("Filen " + cOutPutFileName + " er dannet!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         }
                         else
                             lRes = true;
                     }
+
+                    lRes = lRes && lExpRes;
                 }
             }
 

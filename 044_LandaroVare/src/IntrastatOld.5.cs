@@ -12,8 +12,8 @@ namespace Landaro.Vare
 	{
 		/// <summary>
 		/// Builds the export and import report files for the period in cb_from_date from
-		/// intra_statistics_list, not from the parameter, and returns true only when the last file
-		/// attempted was written and reached the message step.
+		/// intra_statistics_list, not from the parameter, and returns true only when every flow with
+		/// lines was written.
 		/// </summary>
 		private bool create_intra_dk_file(List<IntraLine> _intra_statistics_lines_list)
 		{
@@ -146,7 +146,7 @@ namespace Landaro.Vare
 						record03.Felt8 = line.tariff_heading_no.Length > 8 ? line.tariff_heading_no.Substring(0, 8) : line.tariff_heading_no;
 						record03.Felt9 = "0";
 						record03.Felt10 = weightAbs.ToString().PadLeft(15, '0');
-						record03.Felt11 = unitsRounded.ToString().PadLeft(10, '0');
+						record03.Felt11 = (unitsRounded < 0 ? "-" + (unitsRounded * -1).ToString().PadLeft(9, '0') : unitsRounded.ToString().PadLeft(10, '0'));
 						record03.Felt12 = amountAbs.ToString().PadLeft(15, '0');
 						record03.Felt13 = blank.PadRight(9, ' ');
 						exportRecords03.Add(record03);
@@ -205,7 +205,7 @@ namespace Landaro.Vare
 						record03.Felt8 = line.tariff_heading_no.Length > 8 ? line.tariff_heading_no.Substring(0, 8) : line.tariff_heading_no;
 						record03.Felt9 = "0";
 						record03.Felt10 = weightAbs.ToString().PadLeft(15, '0');
-						record03.Felt11 = unitsRounded.ToString().PadLeft(10, '0');
+						record03.Felt11 = (unitsRounded < 0 ? "-" + (unitsRounded * -1).ToString().PadLeft(9, '0') : unitsRounded.ToString().PadLeft(10, '0'));
 						record03.Felt12 = amountAbs.ToString().PadLeft(15, '0');
 						record03.Felt13 = blank.PadRight(9, ' ');
 						importRecords03.Add(record03);
@@ -219,13 +219,13 @@ namespace Landaro.Vare
 				create_class_record_10 exportRecord10 = new create_class_record_10();
 				exportRecord10.Felt1 = "10";
 				// A negative total pads after the sign, e.g. -70 becomes 0000000000000-70.
-				exportRecord10.Felt2 = exportTotal.ToString().PadLeft(16, '0');
+				exportRecord10.Felt2 = (exportTotal < 0 ? "-" + (exportTotal * -1).ToString().PadLeft(15, '0') : exportTotal.ToString().PadLeft(16, '0'));
 				exportRecord10.Felt3 = blank.PadRight(62, ' ');
 				exportRecords10.Add(exportRecord10);
 
 				create_class_record_10 importRecord10 = new create_class_record_10();
 				importRecord10.Felt1 = "10";
-				importRecord10.Felt2 = importTotal.ToString().PadLeft(16, '0');
+				importRecord10.Felt2 = (importTotal < 0 ? "-" + (importTotal * -1).ToString().PadLeft(15, '0') : importTotal.ToString().PadLeft(16, '0'));
 				importRecord10.Felt3 = blank.PadRight(62, ' ');
 				importRecords10.Add(importRecord10);
 
@@ -245,11 +245,11 @@ namespace Landaro.Vare
 				{
 					// The records are written in type order 00, 01, 02, 03, 10, which sets the
 					// line order of the merged file.
-					create_intrastat_file_class("export", records00);
-					create_intrastat_file_class("export", records01);
-					create_intrastat_file_class("export", exportRecords02);
-					create_intrastat_file_class("export", exportRecords03);
-					result = create_intrastat_file_class("export", exportRecords10);
+					result = create_intrastat_file_class("export", records00)
+						&& create_intrastat_file_class("export", records01)
+						&& create_intrastat_file_class("export", exportRecords02)
+						&& create_intrastat_file_class("export", exportRecords03)
+						&& create_intrastat_file_class("export", exportRecords10);
 
 					if (result)
 					{
@@ -263,25 +263,24 @@ namespace Landaro.Vare
 							// The file name carries a running number that is raised until no file
 							// of that name exists, so earlier runs for the same period are never
 							// overwritten.
-							_fileName = tbOutPutDir.Text + "intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat";
+							_fileName = Path.Combine(tbOutPutDir.Text, "intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat");
 							while (File.Exists(_fileName))
 							{
 								fileNo++;
-								_fileName = tbOutPutDir.Text + "intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat";
+								_fileName = Path.Combine(tbOutPutDir.Text, "intra_export_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat");
 							}
 
 							// Temp files are deleted only after a successful merge, so a failed
 							// merge leaves them to be swept into the next file.
-							if (merge_files(_fileName, tmpFiles))
-								delete_files(tmpFiles);
+							result = merge_files(_fileName, tmpFiles) && delete_files(tmpFiles);
 
 							// When an import file follows, the export file name is held back so
 							// one message can report both files.
-							if (importRecords02.Count > 0)
+							if (result && importRecords02.Count > 0)
 							{
 								exportFileName = _fileName;
 							}
-							else
+							else if (result)
 							{
 								exportFileName = "";
 								MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -290,39 +289,44 @@ namespace Landaro.Vare
 					}
 				}
 
-				// The export outcome is discarded here, so when no import lines are selected the
-				// method returns false even if the export file was written.
-				result = false;
+				// The export outcome is kept, so the method returns true only when every flow with
+				// lines was written.
+				bool exportResult = result || exportRecords02.Count == 0;
 				if (importRecords02.Count > 0)
 				{
-					create_intrastat_file_class("import", records00);
-					create_intrastat_file_class("import", records01);
-					create_intrastat_file_class("import", importRecords02);
-					create_intrastat_file_class("import", importRecords03);
-					result = create_intrastat_file_class("import", importRecords10);
+					string[] prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+					result = create_intrastat_file_class("import", records00)
+						&& create_intrastat_file_class("import", records01)
+						&& create_intrastat_file_class("import", importRecords02)
+						&& create_intrastat_file_class("import", importRecords03)
+						&& create_intrastat_file_class("import", importRecords10);
 
 					if (result)
 					{
-						string[] tmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+						// Temp files left in the folder before the import writes are skipped.
+						string[] tmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray();
 						if (tmpFiles.Length != 0)
 						{
 							int fileNo = 1;
-							_fileName = tbOutPutDir.Text + "intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat";
+							_fileName = Path.Combine(tbOutPutDir.Text, "intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat");
 							while (File.Exists(_fileName))
 							{
 								fileNo++;
-								_fileName = tbOutPutDir.Text + "intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat";
+								_fileName = Path.Combine(tbOutPutDir.Text, "intra_import_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + fileNo.ToString() + ".dat");
 							}
 
-							if (merge_files(_fileName, tmpFiles))
-								delete_files(tmpFiles);
+							result = merge_files(_fileName, tmpFiles) && delete_files(tmpFiles);
 
-							if (exportFileName != "")
+							if (result && exportFileName != "")
 								MessageBoxLandaroUtil.Show("Information", "Filen " + exportFileName + " er dannet!\nFilen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-							else
+							else if (result)
 								MessageBoxLandaroUtil.Show("Information", "Filen " + _fileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+							else if (exportFileName != "")
+								MessageBoxLandaroUtil.Show("Information", "Filen " + exportFileName + " er dannet!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
 					}
+
+					result = result && exportResult;
 				}
 			}
 
