@@ -64,14 +64,16 @@ namespace Landaro.Vare
                     if (_dt_intra_statistics.Rows.Count > 0)
                         bu_export_excel.Enabled = true;
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
 
-                    // Any exception from the search is swallowed here; the grids stay unbound and
-                    // no message is shown beyond the loader text.
+                    // Any exception from the search is shown to the user; the grids stay unbound and
+                    // validation and the report button are skipped.
                     _runWaitForm.SetLoaderText("Søger data...fejl [FÆRDIG]", 1000);
                     _runWaitForm.CloseWaitForm(1000);
                     _runWaitForm.Dispose();
+                    LandaroMessageBox.Show(ex.Message, "Søger data...fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
             }
             else
@@ -81,7 +83,7 @@ namespace Landaro.Vare
 
 
 
-            // These run even when neither checkbox is ticked or the search failed, so they work on
+            // These run even when neither checkbox is ticked, so they work on
             // whatever data the previous search left behind.
             SetIntrastatLines();
             ErrorMsgList = ValidateList();
@@ -118,7 +120,7 @@ namespace Landaro.Vare
             }
 
 
-            // Enabled after every search attempt, including a failed one or one with no checkbox
+            // Enabled after every search attempt that did not fail, including one with no checkbox
             // ticked.
             bu_ok.Enabled = true;
         }
@@ -145,10 +147,9 @@ namespace Landaro.Vare
             
             
             int i = 1;
-            // The output folder text is concatenated without adding a separator; the folder picker
-            // appends a trailing backslash, but a typed path without one merges folder and file
-            // name.
-            _fileName = this.tbOutPutDir.Text + fileNameBase + "_" + GlobalVar.ActiveId.ToString() + "_" +_periode + "_" + i.ToString() + ".xlsx";
+            // The output folder text is joined with the file name using a path separator when
+            // one is missing, so both picked and typed folders work.
+            _fileName = Path.Combine(this.tbOutPutDir.Text, fileNameBase + "_" + GlobalVar.ActiveId.ToString() + "_" +_periode + "_" + i.ToString() + ".xlsx");
 
             if (File.Exists(_fileName))
             {
@@ -157,7 +158,7 @@ namespace Landaro.Vare
                 while (File.Exists(_fileName))
                 {
                     i = i + 1;
-                    _fileName = this.tbOutPutDir.Text + fileNameBase + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + i.ToString() + ".xlsx";
+                    _fileName = Path.Combine(this.tbOutPutDir.Text, fileNameBase + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + i.ToString() + ".xlsx");
                 }
             }
 
