@@ -24,8 +24,8 @@ namespace Landaro.Vare
         /// heads. Export heads come from sales invoices, plus delivery-based heads merged in by
         /// "id". Import heads come from purchase invoices. Each head is only reported when it has
         /// inventory transactions for its TransAkt and invoice lines. The form stays disabled while
-        /// it runs. Every exception is swallowed, so a failure part way leaves whatever rows were
-        /// already added to the list and no totals.
+        /// it runs. Every exception is shown in a message box, and a failure part way leaves
+        /// whatever rows were already added to the list and no totals.
         /// </summary>
         private void get_data(DateTime _from_date, DateTime _to_date, Boolean _import_get_køb, Boolean _export_get_salg, WaitFormSmall _runWaitForm)
         {
@@ -302,6 +302,7 @@ namespace Landaro.Vare
                                                                 {
                                                                     // VENT WITH RECALC :
                                                                     decimal _vaegt_calc = 0.00m;
+                                                                    _vaegt = 0.00m;
                                                                     string _vaegt_string = "";
 
                                                                     // The unit weight is parsed twice. The Convert on
@@ -378,11 +379,11 @@ namespace Landaro.Vare
                                                                                 _vaegt_round_string = _vaegt_master.ToString(GlobalVar.use_decimals_format_purch);
 
                                                                                 _vaegt_master = Math.Round(_vaegt_master, GlobalVar.round_decimals_purch_to, MidpointRounding.AwayFromZero);
-                                                                                // The reported weight is a whole number. Anything
-                                                                                // below 1, including zero and every negative weight,
-                                                                                // becomes 1. For example, 0.4 becomes 1, 2.5 becomes
+                                                                                // The reported weight is a whole number taken from the
+                                                                                // absolute weight. Anything below 1 in size, including
+                                                                                // zero, becomes 1. For example, 0.4 becomes 1, 2.5 becomes
                                                                                 // 2 (banker's rounding) and 3.5 becomes 4.
-                                                                                int _vaegt_round = Math.Abs(_vaegt_master < 1.00m ? 1 : (int)Math.Round(_vaegt_master, MidpointRounding.ToEven));
+                                                                                int _vaegt_round = (Math.Abs(_vaegt_master) < 1.00m ? 1 : (int)Math.Round(Math.Abs(_vaegt_master), MidpointRounding.ToEven));
 
                                                                                 // A unit other than "kg" reports the computed weight
                                                                                 // as the supplementary unit, and both weight fields
@@ -547,7 +548,7 @@ namespace Landaro.Vare
                                                                                 _vaegt_round_string = _vaegt_master.ToString(GlobalVar.use_decimals_format_purch);
 
                                                                                 _vaegt_master = Math.Round(_vaegt_master, GlobalVar.round_decimals_purch_to, MidpointRounding.AwayFromZero);
-                                                                                int _vaegt_round = Math.Abs(_vaegt_master < 1.00m ? 1 : (int)Math.Round(_vaegt_master, MidpointRounding.ToEven));
+                                                                                int _vaegt_round = (Math.Abs(_vaegt_master) < 1.00m ? 1 : (int)Math.Round(Math.Abs(_vaegt_master), MidpointRounding.ToEven));
 
                                                                                 if (_enhed_item.ToLower() != "kg")
                                                                                 {
@@ -707,7 +708,7 @@ namespace Landaro.Vare
                                                                                 _vaegt_round_string = _vaegt_master.ToString(GlobalVar.use_decimals_format_purch);
 
                                                                                 _vaegt_master = Math.Round(_vaegt_master, GlobalVar.round_decimals_purch_to, MidpointRounding.AwayFromZero);
-                                                                                int _vaegt_round = Math.Abs(_vaegt_master < 1.00m ? 1 : (int)Math.Round(_vaegt_master, MidpointRounding.ToEven));
+                                                                                int _vaegt_round = (Math.Abs(_vaegt_master) < 1.00m ? 1 : (int)Math.Round(Math.Abs(_vaegt_master), MidpointRounding.ToEven));
 
                                                                                 if (_enhed_item.ToLower() != "kg")
                                                                                 {
@@ -846,7 +847,7 @@ namespace Landaro.Vare
                                                                                 _vaegt_round_string = _vaegt_master.ToString(GlobalVar.use_decimals_format_purch);
 
                                                                                 _vaegt_master = Math.Round(_vaegt_master, GlobalVar.round_decimals_purch_to, MidpointRounding.AwayFromZero);
-                                                                                int _vaegt_round = Math.Abs(_vaegt_master < 1.00m ? 1 : (int)Math.Round(_vaegt_master, MidpointRounding.ToEven));
+                                                                                int _vaegt_round = (Math.Abs(_vaegt_master) < 1.00m ? 1 : (int)Math.Round(Math.Abs(_vaegt_master), MidpointRounding.ToEven));
 
                                                                                 if (_enhed_item.ToLower() != "kg")
                                                                                 {
@@ -931,11 +932,12 @@ namespace Landaro.Vare
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
 
-            // This is reached on success, after a swallowed exception, and when no flow was
+            // This is reached on success, after a reported exception, and when no flow was
             // selected.
             this.Enabled = true;
         }
