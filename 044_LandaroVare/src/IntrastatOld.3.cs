@@ -131,7 +131,7 @@ namespace Landaro.Vare
                         }
 
                     }
-                    catch
+                    catch (Exception ex)
                     {
                         // On any failure the wait form is still closed and disposed. The buttons
                         // stay disabled from the top of the method, so a partial result cannot be
@@ -139,6 +139,7 @@ namespace Landaro.Vare
                         _runWaitForm.SetLoaderText("Søger data...fejl [FÆRDIG]", 1000);
                         _runWaitForm.CloseWaitForm(1000);
                         _runWaitForm.Dispose();
+                        MessageBoxLandaroUtil.Show("Fejl ved søgning", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
