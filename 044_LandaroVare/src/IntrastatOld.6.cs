@@ -204,22 +204,20 @@ namespace Landaro.Vare
         bool_return = false;
       }
 
-      // A side with no 02 records gets no file. When both sides have records, the flag ends up
-      // holding the result of the import write.
+      // A side with no 02 records gets no file. A failed write on either side leaves the flag
+      // false.
       if (bool_return)
       {
         if (create_Class_Record_02_Eu_Moms_list_export.Count() > 0)
         {
-          bool_return = false;
-          if (create_eu_moms_file_class("export", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_export, create_Class_Record_10_Eu_Moms_list_export))
-            bool_return = true;
+          if (!create_eu_moms_file_class("export", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_export, create_Class_Record_10_Eu_Moms_list_export))
+            bool_return = false;
         }
 
         if (create_Class_Record_02_Eu_Moms_list_import.Count() > 0)
         {
-          bool_return = false;
-          if (create_eu_moms_file_class("import", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_import, create_Class_Record_10_Eu_Moms_list_import))
-            bool_return = true;
+          if (!create_eu_moms_file_class("import", create_Class_Record_00_Eu_Moms_list, create_Class_Record_02_Eu_Moms_list_import, create_Class_Record_10_Eu_Moms_list_import))
+            bool_return = false;
         }
 
         if (bool_return)
@@ -232,7 +230,7 @@ namespace Landaro.Vare
         }
         else
         {
-          bool_return = true;
+          bool_return = false;
         }
       }
 
