@@ -63,14 +63,16 @@ namespace Landaro.Vare
             #endregion intern_ref
         }
         private void buOutPutDir_eu_moms_Click(object sender, EventArgs e){
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
+            {
             dialog.Description = "Angiv sti og navn på export fil";
-            dialog.SelectedPath = tbOutPutDir.Text;
+            dialog.SelectedPath = tbOutPutDir_eu_moms.Text;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 // A trailing backslash is added, so the stored folder can be joined directly with
                 // a file name.
                 tbOutPutDir_eu_moms.Text = dialog.SelectedPath + @"\";
+            }
             }
         }
         private void bu_ok_eu_moms_Click(object sender, EventArgs e){
