@@ -298,6 +298,8 @@ namespace Landaro.Vare
                     having_errors = true;
                     gridRow.Cells["tariff_heading_no"].Appearance.StyleResourceName = "Rainbow 02 Light Red";
                 }
+                else
+                    gridRow.Cells["tariff_heading_no"].Appearance.StyleResourceName = "Rainbow 01 White";
 
                 // Item Unit NOT EMPTY
                 string item_unit = "";
@@ -309,6 +311,8 @@ namespace Landaro.Vare
                     having_errors = true;
                     gridRow.Cells["item_unit"].Appearance.StyleResourceName = "Rainbow 02 Light Red";
                 }
+                else
+                    gridRow.Cells["item_unit"].Appearance.StyleResourceName = "Rainbow 01 White";
 
                 // Weight > 0
                 decimal weight_value = new Decimal(0.00);
@@ -320,6 +324,8 @@ namespace Landaro.Vare
                     having_errors = true;
                     gridRow.Cells["weight"].Appearance.StyleResourceName = "Rainbow 02 Light Red";
                 }
+                else
+                    gridRow.Cells["weight"].Appearance.StyleResourceName = "Rainbow 01 White";
 
 
                 if (having_errors)
@@ -620,14 +626,14 @@ namespace Landaro.Vare
                 if (_dt_records.Rows.Count > 0)
                 {
                     int sfkey = 1;
-                    _fileName = tbOutPutDir.Text + "intra_" + Landaro.Utilities.GlobalVar.ActiveId + "_" + _periode + "_" + sfkey + ".tmp";
+                    _fileName = System.IO.Path.Combine(tbOutPutDir.Text, "intra_" + Landaro.Utilities.GlobalVar.ActiveId + "_" + _periode + "_" + sfkey + ".tmp");
 
                     if (System.IO.File.Exists(_fileName))
                     {
                         while (System.IO.File.Exists(_fileName))
                         {
                             sfkey++;
-                            _fileName = tbOutPutDir.Text + "intra_" + Landaro.Utilities.GlobalVar.ActiveId + "_" + _periode + "_" + sfkey + ".tmp";
+                            _fileName = System.IO.Path.Combine(tbOutPutDir.Text, "intra_" + Landaro.Utilities.GlobalVar.ActiveId + "_" + _periode + "_" + sfkey + ".tmp");
                         }
                     }
                     string txtLine = "";
