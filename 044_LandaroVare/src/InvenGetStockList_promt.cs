@@ -323,8 +323,8 @@ namespace Landaro.Vare
 
                     list_products = null;
                     list_products = new List<Vare>();
-                    // If an exception is thrown earlier in the try block, list_products is left at
-                    // its previous value and close_form_ok reads that value.
+                    // If an exception is thrown earlier in the try block, the catch below sets
+                    // list_products to null and close_form_ok stops on that.
                     list_products = iqProducts.ToList();
                     try
                     {
@@ -341,6 +341,7 @@ namespace Landaro.Vare
             {
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                list_products = null;
                 // The timestamp has its separators replaced, apparently so it can be used as part
                 // of a log file name.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs fill_list_products (#FULL)", ex, "");
@@ -395,8 +396,8 @@ namespace Landaro.Vare
         }
 
         /// <summary>
-        /// Returns false on an optimistic concurrency conflict. The failure is only written to the
-        /// console, and the caller carries on with the next batch.
+        /// Returns false on an optimistic concurrency conflict. The failure is written to the
+        /// console, and the caller stops the run.
         /// </summary>
         private bool submit_changes(DataContext DC)
         {
@@ -700,6 +701,11 @@ namespace Landaro.Vare
                     fill_list_inven_counting(false);
                     _runWaitForm.settext1("Henter produktliste... ");
                     fill_list_products();
+                    if (list_products == null)
+                    {
+                        MessageBoxLandaro.Show("Vareudvælgelse!", "Vareudvælgelse fejlede! [Datafejl]", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
 
                     #region SaveSettings
                     _runWaitForm.settext1("Gemmer indstillinger... ");
@@ -812,7 +818,8 @@ namespace Landaro.Vare
                                             ProductAntal = ProductAntal - linerCount1;
                                             lbl_progressbar.Refresh();
                                             linerCount1 = 0;
-                                            this.submit_changes(dc_inventories);
+                                            if (!this.submit_changes(dc_inventories))
+                                                throw new ChangeConflictException("Optimistic concurrency error.");
                                             productNr = "";
                                         }
 
@@ -822,7 +829,8 @@ namespace Landaro.Vare
                                     lbl_progressbar.Text = "Gemmer optællingslinjer i databasen (Dette kan tag et par minuter)";
                                     // A final submit saves the lines left over after the last full
                                     // batch.
-                                    this.submit_changes(dc_inventories);
+                                    if (!this.submit_changes(dc_inventories))
+                                        throw new ChangeConflictException("Optimistic concurrency error.");
                                 }
                                 catch (Exception ex)
                                 {
@@ -832,6 +840,7 @@ namespace Landaro.Vare
                                     // submit, so the log names the batch that was pending when it
                                     // failed.
                                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", ex, "Product: " + productNr);
+                                    throw;
                                 }
 
                                 #endregion
