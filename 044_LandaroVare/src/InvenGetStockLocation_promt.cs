@@ -211,14 +211,13 @@ namespace Landaro.Vare
 
         /// <summary>
         /// Toggles the tick on one row and sets the row style to match: green when ticked, no style
-        /// and a black-on-white cell when not. The cast below has the same null rule as in
-        /// InitializeRow.
+        /// and a black-on-white cell when not. An empty tick cell counts as unticked.
         /// </summary>
         private bool Select_row(UltraGridRow _thisRow)
             {
             bool result = true;
 
-            if ((bool)_thisRow.Cells["MakeThis"].Value == false)
+            if (!(_thisRow.Cells["MakeThis"].Value is bool ticked && ticked))
                 {
                 _thisRow.Cells["MakeThis"].Value = true;
                 (_thisRow.Cells["MakeThis"].Appearance).ResetBackColor();
