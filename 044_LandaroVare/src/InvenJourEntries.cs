@@ -420,7 +420,7 @@ namespace Landaro.Vare
             bandinit.Columns["amount_total"].CellActivation = Activation.Disabled;
             bandinit.Columns["amount_total"].SortIndicator = SortIndicator.Disabled;
             bandinit.Columns["amount_total"].TabStop = false;
-            bandinit.Columns["amount_total"].CellActivation = Activation.AllowEdit;
+            bandinit.Columns["amount_total"].CellActivation = Activation.Disabled;
             columnpos++;
 
             bandinit.Columns["annex_no"].Header.Caption = "Bilag";
@@ -589,8 +589,8 @@ namespace Landaro.Vare
                                     // number. A lookup can match on a different form of the
                                     // number.
                                     grid.ActiveRow.Cells["item_number"].Value = prod_dt.Rows[0]["VareNr"].ToString();
-                                    if (!(locActiveRow > 0)) grid.ActiveRow.Cells["location_id"].Value = locActiveRow;
-                                    if (!(locActiveRow_to > 0)) grid.ActiveRow.Cells["location_to_id"].Value = locActiveRow_to;
+                                    if (locActiveRow > 0) grid.ActiveRow.Cells["location_id"].Value = locActiveRow;
+                                    if (locActiveRow_to > 0) grid.ActiveRow.Cells["location_to_id"].Value = locActiveRow_to;
                                     // A cost of 0 is taken as unset and is filled from the
                                     // product's StdKost. An empty StdKost gives 0.
                                     if (Amt == new decimal(0.00))
@@ -1782,6 +1782,9 @@ namespace Landaro.Vare
                                                 }
                                                 catch (Exception ex)
                                                 {
+                                                    Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenJourEntries.cs ultraToolbarsManager1_ToolClick (#Update inven_sum)", ex, "");
+                                                    Msgbb_1 = "Lagerkladde er bogført, men lagerbeholdning kunne ikke opdateres!";
+                                                    MsgbIco = MessageBoxIcon.Hand;
                                                     _runWaitForm.settext1("Opdatere Lagerbeholdning [Fejl]", 200);
                                                     _runWaitForm.CloseWaitForm(200);
                                                     _runWaitForm.Dispose();
@@ -1797,6 +1800,7 @@ namespace Landaro.Vare
                                             }
                                             else if (strBookMessages != "")
                                             {
+                                                UpdateInvendone = false;
                                                 Landaro.BusinessLogic.BookingFuncs.RollBackTracking();
                                                 Msgbb_1 = strBookMessages + "Bogføring afbrydes!";
                                                 MsgbIco = MessageBoxIcon.Hand;
