@@ -194,8 +194,9 @@ namespace Landaro.Vare {
                 _invenJourName_id = 0;
 
                 // If the Id cell cannot be parsed the id stays 0, so the lookup below finds no row
-                // and the journal is treated as not in use. ActiveRow must not be null here, since
-                // no check guards it.
+                // and the journal is treated as not in use. Without an active row nothing is opened.
+                if (gridInvenJourName.ActiveRow == null)
+                    return;
                 int.TryParse(gridInvenJourName.ActiveRow.Cells["Id"].Value.ToString(), out _invenJourName_id);
 
                 DataTable _dt = db_inven_journal_func.get_inven_journal_name_by_id(conn.da, _invenJourName_id);
@@ -584,6 +585,9 @@ namespace Landaro.Vare {
                 #region Edit
                 case "edit":
 
+                    if (gridInvenJourName.ActiveRow == null)
+                        break;
+
                     lbl_annex_no_current.Text = "Sidst brugte bilagsnr.";
 
                     tbx_annex_no_current.Enabled = false;
@@ -594,7 +598,7 @@ namespace Landaro.Vare {
                     if ((object)gridInvenJourName.ActiveRow != null)
                         _selectedNow = gridInvenJourName.ActiveRow.Index;
 
-                    // ActiveRow is not checked for null on this line. Journals that already hold
+                    // ActiveRow is checked for null at the start of this case. Journals that already hold
                     // entries keep their header fields locked, and only the input settings can be
                     // edited.
                     if (!(bool)gridInvenJourName.ActiveRow.Cells["data_in"].Value)
