@@ -74,14 +74,15 @@ namespace Landaro.Vare
 			try
 			{
 				// If loading fails, the wait form is closed here and _closeForm tells Shown not to
-				// close it a second time. The form itself still opens.
+				// close it a second time. Shown then closes the form itself.
 				GetData(0);
 			}
-			catch
+			catch (Exception ex)
 			{
 				this._runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
 				this._runWaitForm.CloseWaitForm(1000);
 				this._runWaitForm.Dispose();
+				MessageBox.Show(ex.Message);
 				_closeForm = true;
 			}
 		}
@@ -98,6 +99,7 @@ namespace Landaro.Vare
 		{
 			if (this._closeForm)
 			{
+				this.Close();
 			}
 			else
 			{
@@ -324,8 +326,8 @@ namespace Landaro.Vare
 							}
 							catch (WebException wex)
 							{
-								// Only HTTP error bodies are shown; a WebException with no
-								// response (for example no connection) is swallowed quietly, and
+								// HTTP error bodies are shown; for a WebException with no
+								// response (for example no connection) its message is shown, and
 								// any other exception type leaves this handler.
 								if (wex.Response != null)
 								{
@@ -337,6 +339,10 @@ namespace Landaro.Vare
 											MessageBox.Show("code_1" + Environment.NewLine + error);
 										}
 									}
+								}
+								else
+								{
+									MessageBox.Show("code_1" + Environment.NewLine + wex.Message);
 								}
 							}
 						}
