@@ -390,10 +390,10 @@ namespace Landaro.Vare
                                     
                                     grid.ActiveRow.Cells["item_number"].Value = dt.Rows[0]["VareNr"].ToString();
                                     
-                                    if(_location <= 0)
+                                    if(_location > 0)
                                         grid.ActiveRow.Cells["location_id"].Value = _location;
 
-                                    if (_location_to <= 0)
+                                    if (_location_to > 0)
                                         grid.ActiveRow.Cells["location_to_id"].Value = _location_to;
 
                                     if (price == 0.00M)
