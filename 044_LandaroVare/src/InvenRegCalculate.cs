@@ -266,7 +266,7 @@ namespace Landaro.Vare
                     // filtering of either one breaks this pairing.
                     foreach (var checkItem in lbcLokationer.Items)
                     {
-                        string _row_status = lbcLokationer.GetItemCheckState(lbcLokationer.Items.IndexOf(checkItem)).ToString();
+                        string _row_status = lbcLokationer.GetItemCheckState(lokationer_ite).ToString();
                         if (_row_status.StartsWith("c") || _row_status.StartsWith("C"))
                         {
                             // Two id lists are built from the same selection.
