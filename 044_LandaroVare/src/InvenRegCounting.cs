@@ -298,7 +298,7 @@ namespace Landaro.Vare
             {
                 // CheckState names are "Checked", "Unchecked" and "Indeterminate", so only the
                 // checked state passes this test.
-                string state = lbcLokationer.GetItemCheckState(lbcLokationer.Items.IndexOf(item)).ToString();
+                string state = lbcLokationer.GetItemCheckState(lok_no_local).ToString();
                 if (state.StartsWith("c") || state.StartsWith("C"))
                 {
                     // The list box rows were added in the same order as _dt_locations, so the item
