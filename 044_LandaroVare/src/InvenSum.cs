@@ -80,6 +80,8 @@ namespace Landaro.Vare
                 }
                 else
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     _closeForm = true;
                 }
             }
@@ -229,8 +231,24 @@ namespace Landaro.Vare
                     #endregion no record, please create default location
                 }
 
+                // The rebuild runs on the first row's item number, which is the same item for
+                // every row, and the list is read again so the grid shows the recalculated
+                // figures.
+                if (_update)
+                {
+                    if (_dt_invenSum.Rows.Count > 0)
+                    {
+                        string _item_no = "";
+                        _item_no = _dt_invenSum.Rows[0]["item_number"].ToString();
+                        module_functions.update_invensum_from_inven_transactions_one_product(_item_no, db.da, true);
+                        _dt_invenSum = DAL.db_inven_sum_func.get_inven_sum_list(db.da, _item_number);
+                    }
+                }
+
                 // Sums every location into the public totals; decimal.Parse throws on a DBNull
                 // value, so the list query must return zero rather than null for these columns.
+                dec_inventory = dec_reserved = dec_ordered = dec_sales_line = dec_sales_work_line = dec_sales_project_line = dec_purch_line = 0;
+                dec_delivered = dec_received = dec_inventory_value = dec_delivered_value = dec_received_value = dec_mps_line = dec_mps_consumption = 0;
                 foreach (DataRow dr_update in _dt_invenSum.Rows)
                 {
                     dec_inventory += decimal.Parse(dr_update["inventory"].ToString());
@@ -247,20 +265,6 @@ namespace Landaro.Vare
                     dec_received_value += decimal.Parse(dr_update["received_value"].ToString());
                     dec_mps_line += decimal.Parse(dr_update["mps_line"].ToString());
                     dec_mps_consumption += decimal.Parse(dr_update["mps_consumption"].ToString());
-                }
-
-                // The rebuild runs on the first row's item number, which is the same item for
-                // every row, and the list is read again so the grid shows the recalculated
-                // figures.
-                if (_update)
-                {
-                    if (_dt_invenSum.Rows.Count > 0)
-                    {
-                        string _item_no = "";
-                        _item_no = _dt_invenSum.Rows[0]["item_number"].ToString();
-                        module_functions.update_invensum_from_inven_transactions_one_product(_item_no, db.da, true);
-                        _dt_invenSum = DAL.db_inven_sum_func.get_inven_sum_list(db.da, _item_number);
-                    }
                 }
             }
             #endregion get inventory
@@ -288,12 +292,12 @@ namespace Landaro.Vare
             grid_inven_sum.ActiveRow = null;
             // Activating a row moves the BindingSource to it, which is what the bound detail
             // controls then show.
-            if (grid_inven_sum.Rows.Count > 0)
+            if (grid_inven_sum.Rows.Count > _thisRow)
             {
                 grid_inven_sum.Rows[_thisRow].Activate();
                 grid_inven_sum.Rows[_thisRow].Selected = true;
             }
-            else
+            else if (grid_inven_sum.Rows.Count > 0)
             {
                 this.grid_inven_sum.Rows[0].Activate();
                 this.grid_inven_sum.Rows[0].Selected = true;
