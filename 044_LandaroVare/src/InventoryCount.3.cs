@@ -202,10 +202,10 @@ namespace Landaro.Vare
                                         // summary knows to point the user at the log file.
                                         if (module_functions.create_inven_reg_counting(this.list_invenSum, this.list_inven_counting, dr, this.int_list_location_ids, this._dsInvenRegCalculate_settings.Tables["InvenRegCalculate_settings"], this.cb_update_draft, this.cbx_without_location, ref cnt_all_p, ref cnt, ref last_line_nr, ref log_path, ref sw, fakhvd_all, faklin_all, purchtable_all, purchline_all, opghvd_all, opglin_all, mpstable_all, mpsline_all))
                                         {
-                                            // cnt_all adds the last line number returned per
-                                            // product, and the summary reports that total as the
+                                            // cnt_all counts each product that produced lines,
+                                            // and the summary reports that total as the
                                             // number of products reviewed.
-                                            cnt_all += last_line_nr;
+                                            cnt_all++;
 
                                             cnt_product_lines++;
                                             cnt_lines += cnt;
@@ -228,10 +228,10 @@ namespace Landaro.Vare
                                 }
                                 catch (Exception ex)
                                 {
-                                    // An error here stops the remaining products but still falls
-                                    // through to the summary, so the totals reflect only the
-                                    // products handled before the failure.
+                                    // An error here stops the remaining products; it is logged and
+                                    // passed on so the user is told the selection failed.
                                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", ex, "Product: " + prod_log);
+                                    throw;
                                 }
 
                                 message_carrier += "Vareudvælgelse er fuldført!\n" +
@@ -257,10 +257,11 @@ namespace Landaro.Vare
                                         "Prøv igen med andre indstillinger.";
                     }
 
-                    // The log writer is only tested for null here, and the path shown is built
+                    // The log writer is tested for null and closed here, and the path shown is built
                     // from global settings rather than from log_path.
                     if (sw != null)
                     {
+                        sw.Close();
                         message_carrier += "\n\n";
                         message_carrier += ("***** O.B.S. *****\n");
                         message_carrier += ("!! Fejl logfil " + GlobalCache.Instance._appPath + "log\\" + GlobalVar.log_folder_inven_calc + "\\" + GlobalVar.log_file_inven_calc + ".txt oprettet!\n");
