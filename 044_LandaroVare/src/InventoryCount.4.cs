@@ -37,6 +37,8 @@ namespace Landaro.Vare
             {
 
                 _dtFileSetting = new DataTable();
+                _dtReturn = null;
+                _dtColumnSettings = null;
 
                 string Error = "";
 
@@ -129,7 +131,7 @@ namespace Landaro.Vare
                         //import to database
                         using (db_conn g = new db_conn())
                         {
-                            if ((_dtReturn.Rows.Count > 0) && (_dtColumnSettings.Rows.Count > 0))
+                            if ((_dtReturn != null) && (_dtColumnSettings != null) && (_dtReturn.Rows.Count > 0) && (_dtColumnSettings.Rows.Count > 0))
                             {
                                 //Wait_form START
                                 _runWaitForm = new WaitFormSmall();
@@ -310,7 +312,7 @@ namespace Landaro.Vare
                                                             importrow["ScannerId"] = dt_thisVareNr.Rows[0]["ScannerId"];
                                                             importrow["ScanTime"] = dt_thisVareNr.Rows[0]["ScanTime"];
 
-                                                            importrow["KostPris"] = dt_thisVareNr.Rows[0]["KostPris"] == null ? 0 : dt_thisVareNr.Rows[0]["KostPris"];
+                                                            importrow["KostPris"] = dt_thisVareNr.Rows[0]["KostPris"] == DBNull.Value ? 0 : dt_thisVareNr.Rows[0]["KostPris"];
 
                                                             if (_brugerLok_exists)
                                                                 importrow["Lokation"] = set_location;
@@ -327,6 +329,16 @@ namespace Landaro.Vare
                                                             importrow["OptaltAntal"] = OptaltAntal + IAntal;
 
                                                             _dtImport_upd.Rows.Add(importrow);
+                                                        }
+                                                        else
+                                                        {
+                                                            string _produktLog = "";
+                                                            for (int row_var = 0; row_var < _row.ItemArray.Length; row_var++)
+                                                                _produktLog = _produktLog + _row[row_var] + mySeperater;
+                                                            _produktLog = _produktLog.Trim().TrimEnd(mySeperater);
+
+                                                            moveon = false;
+                                                            _dtNotValRow.Rows.Add(_produktLog, _FileVareNr, "Varenr fra filen.: " + _FileVareNr + Environment.NewLine + "Beskrivelse: Varenummer findes ikke i optællingen ", DateTime.Now);
                                                         }
                                                     }
                                                 }
