@@ -34,6 +34,7 @@ namespace Landaro.Vare
             try
             {
                 _dtFileSetting = new DataTable();
+                _dtReturn = new DataTable();
 
                 // Both messages are collected first, so one box can report a missing file type and
                 // a missing file together.
@@ -108,16 +109,17 @@ namespace Landaro.Vare
                                     byte[] fileActionstream = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
 
                                     SettingStream = new MemoryStream(fileActionstream);
-                                    // _dtHandling is not recreated here, so ReadXml adds these
-                                    // rows to whatever it already holds.
+                                    // _dtHandling is not recreated here. Its rows are emptied so
+                                    // only this definition's rows are read.
+                                    _dtHandling.Rows.Clear();
                                     _dtHandling.ReadXml(SettingStream);
 
-                                    if (_dtFileSetting.Rows.Count == 0)
+                                    if (_dtHandling.Rows.Count == 0)
                                         LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     else
                                     {
                                         // Only the CSV file type produces data. For any other
-                                        // type, _dtReturn keeps its previous contents.
+                                        // type, _dtReturn stays empty.
                                         if ((ImportFileTypes)dtMethod.Rows[0]["ImportFileType"] == ImportFileTypes.SCV_file)
                                         {
                                             _dtReturn = GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(tbFileName.Text, _dtFileSetting);
@@ -280,7 +282,7 @@ namespace Landaro.Vare
                                                 // Only products that exist in the catalogue are
                                                 // staged. Whether the product also has a current
                                                 // count row decides below between adding to a staged
-                                                // row, creating one, or dropping the line.
+                                                // row, creating one, or logging the line.
                                                 if (!String.IsNullOrEmpty(_CurrentProductNo))
                                                 {
                                                     DataView dv = _dt_inven_counting.DefaultView;
@@ -395,9 +397,9 @@ namespace Landaro.Vare
                                                         newRow["Opdateret"] = dt_thisVareNr.Rows[0]["Opdateret"];
                                                         newRow["ScannerId"] = dt_thisVareNr.Rows[0]["ScannerId"];
                                                         newRow["ScanTime"] = dt_thisVareNr.Rows[0]["ScanTime"];
-                                                        // A database NULL shows up here as DBNull.Value, not
-                                                        // null, so this test does not replace it with 0.
-                                                        newRow["KostPris"] = (dt_thisVareNr.Rows[0]["KostPris"] == null ? 0 : dt_thisVareNr.Rows[0]["KostPris"]);
+                                                        // A database NULL shows up here as DBNull.Value, and
+                                                        // is replaced with 0.
+                                                        newRow["KostPris"] = (dt_thisVareNr.Rows[0]["KostPris"] == DBNull.Value ? 0 : dt_thisVareNr.Rows[0]["KostPris"]);
 
                                                         //If location is set in the import files, use that location 
                                                         if (HasDataToLocation)
@@ -406,7 +408,7 @@ namespace Landaro.Vare
                                                             newRow["Lokation"] = dt_thisVareNr.Rows[0]["Lokation"];
 
                                                         // When the product has no row in the current count,
-                                                        // the line is neither staged nor logged. This branch
+                                                        // the line is logged instead of staged. This branch
                                                         // is the only place a staged row is created.
                                                         DWlok = ImportFileFunc.DataFromFileToDataRow(_drEach, newRow, _dtColumnSettings, _dtFileSetting,
                                                                 ref  _dtNotValRow, ImportDefType.InventoryCount);
@@ -418,6 +420,20 @@ namespace Landaro.Vare
                                                         newRow["OptaltAntal"] = _OptaltAntal_fil + _OptaltAntal;
 
                                                         _dtImport_upd.Rows.Add(newRow);
+                                                    }
+                                                    else
+                                                    {
+                                                        string strline = "";
+                                                        for (int i = 0; i < _drEach.ItemArray.Length; i++)
+                                                            strline = strline + _drEach[i]?.ToString() + seperator;
+
+                                                        strline = strline.Trim().TrimEnd(seperator);
+
+                                                        DWlok = false;
+                                                        string errmesage = "Varenr fra filen.: " + _Fvarenr + Environment.NewLine +
+                                                                            "Beskrivelse: Varenummer findes ikke i optællingen ";
+
+                                                        _dtNotValRow.Rows.Add(new object[] { strline, _Fvarenr, errmesage, DateTime.Now });
                                                     }
                                                 }
                                                 else
