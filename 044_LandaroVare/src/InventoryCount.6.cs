@@ -38,14 +38,10 @@ namespace Landaro.Vare
             {
                 bool _flag_to_continue = false;
                 // When a draft is to be restored over existing data, the stored count is deleted
-                // first so the new lines do not mix with the old ones.
+                // once the product selection is confirmed, so the new lines do not mix with the old ones.
                 if (ugb_existing_data_Enabled == true && cb_restore_draft == true)
                 {
-                    using (var db = new DAL.db_conn())
-                    {
-                        db_inven_counting_func.delete_inven_count(db.da, db.cn);
-                        _flag_to_continue = true;
-                    }
+                    _flag_to_continue = true;
                 }
                 else
                     _flag_to_continue = true;
@@ -83,6 +79,13 @@ namespace Landaro.Vare
 
                         if (_flag_to_continue)
                         {
+                            if (ugb_existing_data_Enabled == true && cb_restore_draft == true)
+                            {
+                                using (var db = new DAL.db_conn())
+                                {
+                                    db_inven_counting_func.delete_inven_count(db.da, db.cn);
+                                }
+                            }
                             try
                             {
                                 string item_no_info = "";
@@ -176,11 +179,12 @@ namespace Landaro.Vare
                                     // Slashes, spaces and colons are stripped from the timestamp
                                     // so it can be used as part of a log name.
                                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", ex, "Product: " + item_no_info);
+                                    throw;
                                 }
 
                                 // The totals are only reported when the outer block did not fail.
-                                // Errors inside the product loop are logged and then still end
-                                // here with the partial totals.
+                                // Errors inside the product loop are logged and then passed on
+                                // to the outer catch.
                                 message += "Vareudvælgelse er fuldført!\n\nAntal vare -gennemgået: [" + cnt_total.ToString() + "] " +
                                     "\nAntal lokationer -gennemgået: [" + list_location_ids.Count().ToString() + "] " +
                                     "\nAntal optællingslinjer oprettet: [" + cnt_qty_total.ToString() + "]";
@@ -261,6 +265,7 @@ namespace Landaro.Vare
                     // The user name and the current time go into the journal name, so each posting
                     // creates a separately named journal.
                     string _sJorNavn = "Optælling (" + GlobalVar._CurrentUser + ") " + DateTime.Now.ToLongTimeString() + " [" + DateTime.Today.ToShortDateString() + "]";
+                    bool _committed = false;
 
                     try
                     {
@@ -383,6 +388,7 @@ namespace Landaro.Vare
                         // The journal is committed before the count is deleted. The delete below
                         // runs on its own connection outside the transaction.
                         DBTransactionTracking.CommitTransAction();
+                        _committed = true;
                         this.Enabled = true;
                         _runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
                         _runWaitForm.CloseWaitForm(200);
@@ -400,15 +406,19 @@ namespace Landaro.Vare
                             Close();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // On failure the wait form is closed and the transaction is rolled back.
-                        // The form is then enabled again without showing a message.
-                        _runWaitForm.SetLoaderText("Loading.. [ 'Fejl' ]", 200);
-                        _runWaitForm.CloseWaitForm(200);
-                        _runWaitForm.Dispose();
-                        DBTransactionTracking.RollBackTracking();
+                        // On failure before the commit the wait form is closed and the transaction
+                        // is rolled back. The form is then enabled again and the error is shown.
+                        if (!_committed)
+                        {
+                            _runWaitForm.SetLoaderText("Loading.. [ 'Fejl' ]", 200);
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            DBTransactionTracking.RollBackTracking();
+                        }
                         this.Enabled = true;
+                        LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -551,9 +561,11 @@ namespace Landaro.Vare
 
         private void buLoadFileName_Click(object sender, EventArgs e)
         {
-            OpenFileDialog diag = new OpenFileDialog();
-            diag.ShowDialog(this);
-            tbFileName.Text = diag.FileName;
+            using (OpenFileDialog diag = new OpenFileDialog())
+            {
+                if (diag.ShowDialog(this) == DialogResult.OK)
+                    tbFileName.Text = diag.FileName;
+            }
         }
 
         protected override void Dispose(bool disposing)
