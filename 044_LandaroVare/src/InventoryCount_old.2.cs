@@ -385,7 +385,7 @@ namespace Landaro.Vare
                             gridVare.PerformAction(UltraGridAction.ExitEditMode);
                         }
                         else
-                            gridVare.PerformAction(UltraGridAction.AboutBox);
+                            gridVare.PerformAction(UltraGridAction.ExitEditMode);
 
                         // After Return or Down, the same column on the next row becomes active, so
                         // counts can be typed in one after another.
@@ -406,7 +406,7 @@ namespace Landaro.Vare
                             gridVare.PerformAction(UltraGridAction.ExitEditMode);
                         }
                         else
-                            gridVare.PerformAction(UltraGridAction.AboutBox);
+                            gridVare.PerformAction(UltraGridAction.ExitEditMode);
 
                         GridFunction.next_row_select_cell(gridVare, null, "KostPris");
 
