@@ -34,6 +34,7 @@ namespace Landaro.Vare
             try
             {
                 _dtFileSetting = new DataTable();
+                _dtReturn = new DataTable();
                 string email = "";
                 // Both checks run before showing anything, so the user sees every missing choice
                 // in one message.
@@ -84,7 +85,7 @@ namespace Landaro.Vare
                                     byte[] gridLayout1 = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
                                     SettingStream = new MemoryStream(gridLayout1);
                                     _dtHandling.ReadXml(SettingStream);
-                                    if (_dtFileSetting.Rows.Count == 0)
+                                    if (_dtHandling.Rows.Count == 0)
                                         LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     else
                                     {
@@ -260,11 +261,11 @@ namespace Landaro.Vare
                                                         DataRow _currentRow = null;
                                                         if (isLocationSelected)
                                                         {
-                                                            _currentRow = _dtImport_upd.AsEnumerable().Where(myRow => myRow.Field<string>("VareNr") == _CurrentProductNo).First();
+                                                            _currentRow = _dtImport_upd.AsEnumerable().Where(myRow => myRow.Field<string>("VareNr") == _CurrentProductNo && myRow.Field<string>("Lokation") == set_location.ToString()).First();
                                                         }
                                                         else
                                                         {
-                                                            _currentRow = _dtImport_upd.AsEnumerable().Where(myRow => myRow.Field<string>("VareNr") == _CurrentProductNo && myRow.Field<string>("Lokation") == dt_thisVareNr.Rows[0]["Lokation"].ToString()).First();
+                                                            _currentRow = _dtImport_upd.AsEnumerable().Where(myRow => myRow.Field<string>("VareNr") == _CurrentProductNo).First();
                                                         }
                                                         // The running total must be read before
                                                         // DataFromFileToDataRow writes this line's values
@@ -298,7 +299,7 @@ namespace Landaro.Vare
                                                         newRow["Opdateret"] = dt_thisVareNr.Rows[0]["Opdateret"];
                                                         newRow["ScannerId"] = dt_thisVareNr.Rows[0]["ScannerId"];
                                                         newRow["ScanTime"] = dt_thisVareNr.Rows[0]["ScanTime"];
-                                                        newRow["KostPris"] = dt_thisVareNr.Rows[0]["KostPris"] == null ? 0 : dt_thisVareNr.Rows[0]["KostPris"];
+                                                        newRow["KostPris"] = dt_thisVareNr.Rows[0]["KostPris"] == DBNull.Value ? 0 : dt_thisVareNr.Rows[0]["KostPris"];
                                                         if (isLocationSelected)
                                                             newRow["Lokation"] = set_location;
                                                         else
