@@ -168,6 +168,7 @@ namespace Landaro.Vare
                                 catch (Exception ex)
                                 {
                                     Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", ex, "Product: " + s);           
+                                    throw;
 	                            }
 
                                 message += "Vareudvælgelse er fuldført!\n\nAntal vare -gennemgået: [" + total_vare.ToString() + "] " + "\n" + "Antal lokationer -gennemgået: [" + (list_location_ids.Count()).ToString() +  "] " + "\n" + "Antal optællingslinjer oprettet: [" + (antal_opt_linier).ToString() + "]";
@@ -228,6 +229,7 @@ namespace Landaro.Vare
 
                     int _noOfLines = 0;
                     bool SwSuccesful = false;
+                    bool journalCommitted = false;
 			        string journal_name;
 
 			        using (DAL.db_conn d = new DAL.db_conn())
@@ -361,6 +363,7 @@ namespace Landaro.Vare
 			            #endregion
 
 			            DBTransactionTracking.CommitTransAction();
+			            journalCommitted = true;
 			            this.Enabled = true;
 
                         #endregion
@@ -381,17 +384,21 @@ namespace Landaro.Vare
                             this.Close();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-			            // The form is re-enabled after the rollback, so the user can retry. No
-			            // error message is shown.
-			            _runWaitForm.SetLoaderText("Loading.. [ 'Fejl' ]", 200);
-			            _runWaitForm.CloseWaitForm(200);
-			            _runWaitForm.Dispose();
+			            // The form is re-enabled, so the user can retry, and the error is
+			            // shown.
+			            if (!journalCommitted)
+			            {
+			                _runWaitForm.SetLoaderText("Loading.. [ 'Fejl' ]", 200);
+			                _runWaitForm.CloseWaitForm(200);
+			                _runWaitForm.Dispose();
 
-			            // roll's it back to buffer
-			            DBTransactionTracking.RollBackTracking();
+			                // roll's it back to buffer
+			                DBTransactionTracking.RollBackTracking();
+			            }
 			            this.Enabled = true;
+			            LandaroMessageBox.Show("Der opstod en fejl!" + Environment.NewLine + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
             }
@@ -469,6 +476,8 @@ namespace Landaro.Vare
                 Microsoft.VisualBasic.FileIO.TextFieldParser textFieldParser = new Microsoft.VisualBasic.FileIO.TextFieldParser(_fileToRead);
                 textFieldParser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
                 textFieldParser.SetDelimiters(new string[] { "," });
+                try
+                {
 
                 while (!textFieldParser.EndOfData)
                 {
@@ -525,7 +534,11 @@ namespace Landaro.Vare
                     dtInvenret.Rows.Add(inRow);
                     dtInvenret.AcceptChanges();
                 }
-                textFieldParser.Close();
+                }
+                finally
+                {
+                    textFieldParser.Close();
+                }
 
                 _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                 _runWaitForm.Show();
