@@ -58,7 +58,7 @@ namespace Landaro.Vare
                             SettingStream = new MemoryStream(bytes2);
                             _dtHandling.ReadXml(SettingStream);
 
-                            if (_dtFileSetting.Rows.Count == 0)
+                            if (_dtHandling.Rows.Count == 0)
                             {
                                 LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -144,13 +144,15 @@ namespace Landaro.Vare
             dcStatusText.DataType = typeof(string);
             dcStatusText.AllowDBNull = false;
             dcStatusText.DefaultValue = "";
-            _dtReturn.Columns.Add(dcStatusText);
+            if (!_dtReturn.Columns.Contains("StatusText"))
+                _dtReturn.Columns.Add(dcStatusText);
 
             var dcStatus = new DataColumn("Status");
             dcStatus.DataType = typeof(bool);
             dcStatus.AllowDBNull = false;
             dcStatus.DefaultValue = false;
-            _dtReturn.Columns.Add(dcStatus);
+            if (!_dtReturn.Columns.Contains("Status"))
+                _dtReturn.Columns.Add(dcStatus);
 
             // Existing rows take the defaults, an empty string and false, before the lookup
             // overwrites them.
