@@ -340,6 +340,7 @@ namespace Landaro.Vare
                     _runWaitForm.SetLoaderText("Loading.. [ Vareoptælling ]..", 500);
 
                     DBTransactionTracking.StartTracking();
+                    bool saved = true;
                     try
                     {
 
@@ -381,12 +382,16 @@ namespace Landaro.Vare
                     catch
                     {
                         DBTransactionTracking.RollBackTracking();
+                        saved = false;
                     }
 
-                    _runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                    _runWaitForm.SetLoaderText(saved ? "Loading.. Succesfuldt..  [ 'ok' ]" : "Loading.. Fejl..  [ 'annulleret' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
                     this.Enabled = true;
+
+                    if (!saved)
+                        LandaroMessageBox.Show("Lageret kunne ikke opdateres.\nIngen ændringer er gemt.", "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     //Reload Data
                     using (db_conn dB = new db_conn())

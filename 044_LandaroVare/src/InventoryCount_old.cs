@@ -351,6 +351,7 @@ namespace Landaro.Vare
                     _runWaitForm.Show();
                     _runWaitForm.SetLoaderText("Loading.. [ Vareoptælling ]..", 500);
                     DBTransactionTracking.StartTracking();
+                    bool saved = true;
                     try
                     {
                         // Walks every row of the draft table, which was just reloaded by
@@ -391,12 +392,16 @@ namespace Landaro.Vare
                     catch
                     {
                         DBTransactionTracking.RollBackTracking();
+                        saved = false;
                     }
 
-                    _runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                    _runWaitForm.SetLoaderText(saved ? "Loading.. Succesfuldt..  [ 'ok' ]" : "Loading.. Fejl..  [ 'annulleret' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
                     this.Enabled = true;
+
+                    if (!saved)
+                        LandaroMessageBox.Show("Lageret kunne ikke opdateres.\nIngen ændringer er gemt.", "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     // Reloads after commit or rollback so the grid shows what the database
                     // actually holds.
