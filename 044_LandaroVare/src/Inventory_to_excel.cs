@@ -741,11 +741,10 @@ namespace Landaro.Vare
             // Quantity on hand is the total stock less what is reserved plus what is on order.
             // Example: inventory 10, reserved 2, ordered 1 gives 9.
             decimal stock_on_hand = inventory_cur - res_cur + ord_cur;
-            // The sales locals still hold the raw signed values read above, not the Math.Abs
-            // values written back to the cells. Subtracting the sum times -1 adds it, so sales
-            // lines that come in negative lower availability. Example: 9 on hand with sales lines
-            // of -3 gives 6.
-            decimal available1 = stock_on_hand - (sales_line_cur + sales_work_line_cur + sales_project_line_cur)*-1;
+            // Sales lines lower availability by their size whatever sign they carry, so a repeated
+            // pass over the Math.Abs values written back to the cells gives the same result.
+            // Example: 9 on hand with sales lines of -3 gives 6.
+            decimal available1 = stock_on_hand - (Math.Abs(sales_line_cur) + Math.Abs(sales_work_line_cur) + Math.Abs(sales_project_line_cur));
             // Open purchase lines add to availability. Example: 6 plus 4 on purchase gives 10.
             decimal available = available1 + purch_line_cur;
             // Rounded with AwayFromZero to GlobalVar.round_decimals_to places, so 2.345 at two
@@ -908,7 +907,7 @@ namespace Landaro.Vare
                     summary.Appearance.TextHAlign = HAlign.Right;
                     summary.Appearance.FontData.Bold = DefaultableBoolean.True;
                 }
-
+                uu.Dispose();
             }
         }
 
