@@ -572,13 +572,12 @@ namespace Landaro.Vare
 
                             ProductCategories Categorie_item = ProductCategoriesList.Where(w => w.id == Categorie_id).FirstOrDefault();
                             if (Categorie_item != null)
-                                newCategories = newCategories + Categorie_item.name + " ";
+                                newCategories = newCategories + (newCategories == "" ? "" : ", ") + Categorie_item.name;
                         }
 
-                        // The names are joined with spaces, trimmed, and every space is then
-                        // turned into ", ". For example, "Tools" and "Spare parts" give "Tools,
-                        // Spare, parts", because spaces inside a name are split too.
-                        e.Row.Cells["Categories_str"].Value = newCategories.Trim().Replace(" ", ", ");
+                        // The names are joined with ", " and trimmed. For example, "Tools" and
+                        // "Spare parts" give "Tools, Spare parts".
+                        e.Row.Cells["Categories_str"].Value = newCategories.Trim();
                     }
                     else
                         e.Row.Cells["Categories_str"].Value = "";
