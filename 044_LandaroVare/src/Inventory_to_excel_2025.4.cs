@@ -95,8 +95,7 @@ namespace Landaro.Vare
             {
                 using (db_conn db = new db_conn())
                 {
-                    Inventory_to_excel_promt prompt = new Inventory_to_excel_promt();
-
+                    using (Inventory_to_excel_promt prompt = new Inventory_to_excel_promt())
                     if (prompt.ShowDialog() == DialogResult.OK)
                     {
                         List<Utilities.EF.Vare> products;
@@ -114,7 +113,7 @@ namespace Landaro.Vare
                     }
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { Utilities.LandaroMessageBox.Show("Fejl ved indlæsning af lagerliste: " + ex.Message); }
         }
 
         private void buOk_Click(object sender, EventArgs e)
