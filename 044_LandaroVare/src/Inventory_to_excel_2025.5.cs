@@ -327,21 +327,24 @@ namespace Landaro.Vare
                                 }
                                 catch (Exception e)
                                 {
-                                    // On a failure the wait form is closed and the error is
-                                    // logged, and processing continues with whatever rows were
-                                    // collected so far.
+                                    // On a failure the wait form is closed, the error is
+                                    // logged and reported, and no partial list is shown.
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
                                     Log_files.Error_log_email("TryCatch",
                                         DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                                         @"InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", e,
                                         "");
+                                    bl_form_load = false;
+                                    if (!String.IsNullOrEmpty(Melding)) Melding += "\n\n";
+                                    Melding = Melding + "Der opstod en fejl under indlæsning af lagerlisten." + Environment.NewLine + e.Message;
+                                    throw;
                                 }
 
                                 //Go for formload
                                 list_products_to_return = list_products_to_return.Where(w => CategoriesToList(w.Categories, CbxProductCategoriesNull.Checked).Intersect(int_list_category_ids).Any()).ToList();
-                                // This sets the flag again, so the grid is rebound even after a
-                                // logged failure.
+                                // This sets the flag again; after a logged failure this line is
+                                // skipped and the grid is not rebound.
                                 bl_form_load = true;
                             }
                             catch
@@ -380,10 +383,16 @@ namespace Landaro.Vare
                         BtnListToExcel.Enabled = false;
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 _runWaitForm.CloseWaitForm();
                 _runWaitForm.Dispose();
+                Log_files.Error_log_email("TryCatch",
+                    DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                    @"InvenGetStockList_promt.cs close_form_ok", e,
+                    "");
+                if (!String.IsNullOrEmpty(Melding)) Melding += "\n\n";
+                Melding = Melding + "Der opstod en fejl under dataindsamlingen." + Environment.NewLine + e.Message;
             }
             finally
             {

@@ -545,11 +545,9 @@ namespace Landaro.Vare
                             _runWaitForm.CloseWaitForm(200);
                             _runWaitForm.Dispose();
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "InvenGetStockList_promt.cs close_form_ok (#submit_changes(dc_inventories))", ex, "");
+                            OK2Close = false;
+                            string_error += "Der opstod en fejl under indlæsning af lagerlisten." + Environment.NewLine + ex.Message;
                         }
-
-                        // Set regardless of whether the loop above threw, so the dialog still
-                        // closes with OK and returns the rows built so far.
-                        OK2Close = true;
                     }
                 }
                 else
