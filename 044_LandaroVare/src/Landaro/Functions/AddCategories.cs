@@ -88,13 +88,14 @@ namespace Landaro.Functions
                 MenuClass.ToolbarManagerEnableDisable("save", true, ultraToolbarsManager1);
                 GetData(0);
             }
-            catch (System.Exception)
+            catch (System.Exception Ex)
             {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "AddCategories.cs AddCategories_Load (#FULL)", Ex, "");
                 _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
                 // Load has already closed and disposed the wait form on failure. The flag tells
-                // Shown not to touch it again.
+                // Shown not to touch it again and to close the form.
                 _closeForm = true;
             }
         }
@@ -119,9 +120,10 @@ namespace Landaro.Functions
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void AddCategories_Shown(object sender, System.EventArgs e)
         {
-            // When loading failed, nothing is left to close here.
+            // When loading failed, the wait form is already gone and the form itself is closed.
             if (_closeForm)
             {
+                this.Close();
             }
             else
             {
@@ -220,6 +222,7 @@ namespace Landaro.Functions
                             break;
                         case EntityState.Added:
                             // Detaching a new entity keeps SaveChanges from inserting it.
+                            bs_Categories.Remove(entry.Entity);
                             entry.State = EntityState.Detached;
                             break;
                         case EntityState.Deleted:
@@ -506,6 +509,10 @@ namespace Landaro.Functions
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                InventoryContext.Dispose();
             }
             base.Dispose(disposing);
         }
