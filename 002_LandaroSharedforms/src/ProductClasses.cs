@@ -146,8 +146,8 @@ namespace Landaro.Shared_forms
                             if (ex.Response != null)
                             {
                                 // The response is disposed here so its connection is released; a
-                                // WebException with no response (timeout, DNS failure) is
-                                // swallowed without a message.
+                                // WebException with no response (timeout, DNS failure) shows its
+                                // message.
                                 using (var exResponse = (HttpWebResponse)ex.Response)
                                 {
                                     using (StreamReader reader = new StreamReader(exResponse.GetResponseStream()))
@@ -156,6 +156,10 @@ namespace Landaro.Shared_forms
                                         LandaroMessageBox.Show("code_1" + Environment.NewLine + responseStr);
                                     }
                                 }
+                            }
+                            else
+                            {
+                                LandaroMessageBox.Show("code_1" + Environment.NewLine + ex.Message);
                             }
                         }
                     }

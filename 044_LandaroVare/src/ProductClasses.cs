@@ -197,8 +197,8 @@ namespace Landaro.Vare
                             }
                             catch (WebException ex)
                             {
-                                // Only web errors with a response body are shown; errors without a
-                                // response and all other exception types pass silently or
+                                // Web errors with a response body show that body; errors without a
+                                // response show the exception message; other exception types
                                 // propagate.
                                 if (ex.Response != null)
                                 {
@@ -212,6 +212,10 @@ namespace Landaro.Vare
                                             MessageBox.Show("code_1" + Environment.NewLine + error);
                                         }
                                     }
+                                }
+                                else
+                                {
+                                    MessageBox.Show("code_1" + Environment.NewLine + ex.Message);
                                 }
                             }
                         }
