@@ -157,9 +157,10 @@ namespace Landaro.Vare
             gridImportDef.ActiveRow = null;
             if (gridImportDef.Rows.Count > 0)
             {
-                // _rowPos must be below Rows.Count. Refresh passes the index of the old active
-                // row, so an out-of-range error is thrown if rows have disappeared since the last
-                // load. Load passes 0.
+                // Refresh passes the index of the old active row. If rows have disappeared since
+                // the last load, the last row is used instead. Load passes 0.
+                if (_rowPos >= gridImportDef.Rows.Count)
+                    _rowPos = gridImportDef.Rows.Count - 1;
                 gridImportDef.Rows[_rowPos].Activate();
                 gridImportDef.Rows[_rowPos].Selected = true;
                 try
@@ -188,6 +189,7 @@ namespace Landaro.Vare
             _runWaitForm.settext1("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             ((Component)_runWaitForm).Dispose();
+            _runWaitForm = null;
 
         }
 
@@ -228,10 +230,11 @@ namespace Landaro.Vare
                     _rowNew["ImportFixedBankFileType"] = 0;
 
                     _dsImportDef.Tables["ImportDef"].Rows.Add(_rowNew);
-                    // The new row is assumed to appear last in the grid. With an active sort it
-                    // may sit elsewhere, and the last row gets activated instead.
-                    gridImportDef.Rows[gridImportDef.Rows.Count - 1].Activate();
-                    gridImportDef.Rows[gridImportDef.Rows.Count - 1].Selected = true;
+                    // The new row is last in the bound list; its grid row is looked up by that
+                    // list index, so an active sort does not matter.
+                    UltraGridRow _gridRowNew = gridImportDef.Rows.GetRowWithListIndex(_bsImportDef.Count - 1);
+                    _gridRowNew.Activate();
+                    _gridRowNew.Selected = true;
 
                     gridImportDef.Refresh();
 
@@ -263,11 +266,12 @@ namespace Landaro.Vare
                     DbFunctionsAll.SetMemGroupEnable(gbVareGruppe, "enable");
 
                     // ReadOnly is set again after SetMemGroupEnable has enabled the group. This
-                    // keeps Id, the import type and the default product number out of direct
-                    // typing; the number can only come from the F5 search.
+                    // keeps Id and the default product number out of direct typing; the number can
+                    // only come from the F5 search. The import type stays choosable when no type is
+                    // fixed.
                     tbDefaultVareNr.ReadOnly = true;
                     tbId.ReadOnly = true;
-                    cbType.ReadOnly = true;
+                    cbType.ReadOnly = _fastType >= 0;
 
                     tbNavn.Focus();
                     tbNavn.Select(0, 0);
@@ -401,7 +405,7 @@ namespace Landaro.Vare
                                 // The index is taken before Delete so the row above can be
                                 // activated afterwards. When the first row is deleted the index is
                                 // -1, and nothing gets activated.
-                                int _activRowIndex = gridImportDef.ActiveRow.ListIndex - 1;
+                                int _activRowIndex = gridImportDef.ActiveRow.Index - 1;
                                 _dsImportDef.Tables["ImportDef"].Rows[_rowCurrentIndex1].Delete();
                                 if (_activRowIndex >= 0)
                                 {
@@ -459,7 +463,7 @@ namespace Landaro.Vare
                             {
                                 gridImportDef.DisplayLayout.Bands[0].SortedColumns.Add(_ult.Key, _ult.SortIndicator == SortIndicator.Descending, _ult.IsGroupByColumn);
                             }
-                            if (_rowIndex > -1)
+                            if (_rowIndex > -1 && _rowIndex < gridImportDef.Rows.Count)
                             {
                                 gridImportDef.Rows[_rowIndex].Activate();
                                 gridImportDef.Rows[_rowIndex].Selected = true;
@@ -472,6 +476,13 @@ namespace Landaro.Vare
                     }
                     catch (Exception _ex)
                     {
+                        if (_runWaitForm != null)
+                        {
+                            _runWaitForm.settext1("Indlæsning.. Lukker ned..  [ 'Fejl' ]", 500);
+                            _runWaitForm.CloseWaitForm(1000);
+                            ((Component)_runWaitForm).Dispose();
+                            _runWaitForm = null;
+                        }
                         MessageBox.Show("Fejl i load: " + _ex.Message);
                     }
 
