@@ -718,6 +718,7 @@ namespace form_library
                     // two active products sharing an item number stop the whole run, and
                     // BackgroundWorker reports it through e.Error.
                     Dictionary<string, full_product_catalog_import> dictionary = all_vare_list.ToDictionary(m => m.VareNr);
+                    import_has_error = false;
                     foreach (UltraGridRow dr_import_list in band0.GetRowEnumerator(GridRowType.DataRow))
                     {
                         
@@ -750,6 +751,7 @@ namespace form_library
 
                         //get general settings
                         _dtFileSetting = new DataTable();
+                        _dtReturn = new DataTable();
                         if (SettingFile != null)
                         {
                             byte[] bytes = SettingFile;
@@ -785,7 +787,7 @@ namespace form_library
                                     byte[] ActionSetting = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
                                     SettingStream = new MemoryStream(ActionSetting);
                                     _dtHandling.ReadXml(SettingStream);
-                                    if (_dtFileSetting.Rows.Count == 0)
+                                    if (_dtHandling.Rows.Count == 0)
                                     {
                                         MessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
@@ -853,7 +855,6 @@ namespace form_library
                             // -1 means "batch size not worked out yet".
                             int _count_rec = -1;
 
-                            import_has_error = false;
                             List<string> err_lines = new List<string>();
 
                             //**************************************************

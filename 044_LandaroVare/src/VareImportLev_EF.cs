@@ -674,6 +674,9 @@ namespace Landaro.Vare
                     // created by an earlier file are added to them, so later files see those
                     // products as existing.
                     LoopListsCreate();
+                    // The error flag is reset once per run, so failed lines of any queued file
+                    // reach the completion message.
+                    import_has_error = false;
 
                     UltraGridBand band = grid_import_list.DisplayLayout.Bands[0];
                     foreach (UltraGridRow row in band.GetRowEnumerator(GridRowType.DataRow))
@@ -711,6 +714,7 @@ namespace Landaro.Vare
                         bool _bColumnHeaders = true;
 
                         _dtFileSetting = new DataTable();
+                        dt_file_products = new DataTable();
                         if (SettingStreamByteArray != null)
                         {
                             byte[] byteArray = SettingStreamByteArray;
@@ -752,7 +756,7 @@ namespace Landaro.Vare
                                     byte[] actionByteArray = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
                                     SettingStream = new MemoryStream(actionByteArray);
                                     _dtHandling.ReadXml(SettingStream);
-                                    if (_dtFileSetting.Rows.Count == 0) LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.product-suite.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                    if (_dtHandling.Rows.Count == 0) LandaroMessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.product-suite.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                     else if (ImportFileType == (int)ImportFileTypes.VARE) dt_file_products = GemFileFunctionsFunc.ReadCsvFileAndCreateDataTable(file_to_import_value, _dtFileSetting, false, false, false);
                                 }
                                 else
@@ -827,7 +831,7 @@ namespace Landaro.Vare
                             // first and Skip(1) drops it. This holds unless a product number
                             // equals the header text, in which case that product shares the
                             // header's group.
-                            if (_bColumnHeaders && dt_file_products.Rows.Count > 0) dt_file_products = dt_file_products.AsEnumerable().Skip(1).CopyToDataTable();
+                            if (_bColumnHeaders && dt_file_products.Rows.Count > 0) dt_file_products = dt_file_products.Rows.Count > 1 ? dt_file_products.AsEnumerable().Skip(1).CopyToDataTable() : dt_file_products.Clone();
 
                             int currentRowIdx = 0;
                             int currentCountIdx = 0;
@@ -849,13 +853,11 @@ namespace Landaro.Vare
                             Stopwatch stopwatch = new Stopwatch();
 
 
-                            // The error flag is reset per file, so only the last file's result
-                            // reaches the completion message.
-                            import_has_error = false;
                             bg.ReportProgress(0, ("Kører: " + currentRowIdx.ToString() + " af " + predicatedRowCount.ToString()
                                 + Environment.NewLine + "Ændret = " + currentModified.ToString() + " / Oprettet = " + currentInserted.ToString()));
 
                             List<String> err_list = new List<string>();
+                            List<DataRow> chunkRows = new List<DataRow>();
 
                             CurrentLoopAdded = new List<string>();
 
@@ -954,12 +956,20 @@ namespace Landaro.Vare
                                                             // default item's group.
                                                             if (context.Gruppe == -1) context.Gruppe = DefaultItem.Gruppe;
                                                             chunkInserted++;
-                                                        }
+                                                            chunkRows.Add(_drFromFile);
 
-                                                        // The product is cached even when mapping failed, so
-                                                        // later rows with the same number treat it as
-                                                        // existing.
-                                                        LoopListsAddItem(context);
+                                                            // The product is cached only when mapping succeeded, so
+                                                            // later rows with the same number treat it as
+                                                            // existing.
+                                                            LoopListsAddItem(context);
+                                                        }
+                                                        else
+                                                        {
+                                                            // A product that failed validation or mapping is
+                                                            // taken out of the context so it is not saved.
+                                                            InventoryContext.Entry(context).State = System.Data.Entity.EntityState.Detached;
+                                                            write2DB = false;
+                                                        }
                                                     }
                                                     catch (Exception)
                                                     {
@@ -984,6 +994,7 @@ namespace Landaro.Vare
                                                         checkIfExist_context.webshop_needs_upd = true;
                                                         if (checkIfExist_context.Gruppe == -1) checkIfExist_context.Gruppe = DefaultItem.Gruppe;
                                                         chunkModified++;
+                                                        chunkRows.Add(_drFromFile);
                                                     }
                                                 }
                                                 catch (Exception)
@@ -1049,10 +1060,12 @@ namespace Landaro.Vare
                                             }
                                             catch (Exception)
                                             {
-                                                // A failed save marks only the row that triggered it
-                                                // as not written, although the whole chunk was in
+                                                // A failed save marks every row written in that
+                                                // chunk as not written, as the whole chunk was in
                                                 // that save.
                                                 write2DB = false;
+                                                foreach (DataRow chunkRow in chunkRows.Where(r => r != _drFromFile))
+                                                    err_list.Add(String.Join(_fileSeparator, chunkRow.ItemArray.Select(o => o.ToString())));
                                             }
                                             // A new context is created after every chunk so its
                                             // change tracker never holds more than one chunk of
@@ -1076,6 +1089,7 @@ namespace Landaro.Vare
                                             // with the context, because the new context tracks
                                             // none of those products.
                                             CurrentLoopAdded = new List<string>();
+                                            chunkRows.Clear();
                                         }
 
                                     }
@@ -1135,6 +1149,7 @@ namespace Landaro.Vare
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 finally
                 {
@@ -1839,9 +1854,10 @@ namespace Landaro.Vare
         /// </summary>
         private void btn_add_to_list_Click(object sender, EventArgs e)
         {
+            UltraGridRow ug_ = null;
             try
             {
-                UltraGridRow ug_ = grid_import_list.DisplayLayout.Bands[0].AddNew();
+                ug_ = grid_import_list.DisplayLayout.Bands[0].AddNew();
                 // The new row is the last row, and it is activated so the following cell writes go
                 // to it.
                 grid_import_list.Rows[grid_import_list.Rows.Count - 1].Activate();
@@ -1853,8 +1869,8 @@ namespace Landaro.Vare
                 grid_import_list.ActiveRow.Cells["file_to_import_value"].Value = tbFileName.Value;
                 grid_import_list.ActiveRow.Cells["action"].Value = cbImportAction.Text;
                 grid_import_list.ActiveRow.Cells["action_value"].Value = cbImportAction.Value;
-                // Any exception, such as no active definition row, is swallowed and nothing is
-                // queued beyond what was already set.
+                // Any exception, such as no active definition row, removes the new row again and
+                // shows a message.
                 grid_import_list.ActiveRow.Cells["has_run"].Value = 0;
                 grid_import_list.ActiveRow.Cells["ImportSettingFile"].Value = (byte[])cbLevValgt.ActiveRow.Cells["ImportSettingFile"].Value;
 
@@ -1867,6 +1883,12 @@ namespace Landaro.Vare
             }
             catch (Exception)
             {
+                if (ug_ != null)
+                {
+                    ug_.Delete(false);
+                    list_has_row();
+                }
+                LandaroMessageBox.Show("Opsætnings fejl/mangler!", "www.product-suite.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
