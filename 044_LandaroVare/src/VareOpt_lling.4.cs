@@ -147,6 +147,8 @@ namespace Landaro.Vare
                 buScannerFilErr.Enabled = false; 
                 
                 Microsoft.VisualBasic.FileIO.TextFieldParser parser = new Microsoft.VisualBasic.FileIO.TextFieldParser(_fileToRead);
+                try
+                {
                 parser.TextFieldType = Microsoft.VisualBasic.FileIO.FieldType.Delimited;
                 parser.SetDelimiters(",");
                 while (!parser.EndOfData)
@@ -204,7 +206,11 @@ namespace Landaro.Vare
                     _dtScannerFile.Rows.Add(_dr);
                     _dtScannerFile.AcceptChanges();
                 }
-                parser.Close();
+                }
+                finally
+                {
+                    parser.Close();
+                }
 
                 _runWaitForm = new SplashScreen.CWaitFormSmall();
                 _runWaitForm.Show();
@@ -421,6 +427,7 @@ namespace Landaro.Vare
         private void buPrebenVare_Click(object sender, EventArgs e)
         {
             this._dtFileSetting = new DataTable();
+            this._dtReturn = new DataTable();
             if (cbLevValgt.ActiveRow != null)
             {
                 if (cbLevValgt.ActiveRow.Cells["ImportSettingFile"].Value != System.DBNull.Value)
@@ -439,7 +446,7 @@ namespace Landaro.Vare
                             byte[] _b1 = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
                             SettingStream = new System.IO.MemoryStream(_b1);
                             _dtHandling.ReadXml(SettingStream);
-                            if (_dtFileSetting.Rows.Count == 0)
+                            if (_dtHandling.Rows.Count == 0)
                             {
                                 MessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.lagersystem.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -488,9 +495,9 @@ namespace Landaro.Vare
                         _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
-                    }
 
                     MessageBox.Show("Optællingsfil er indlæst!", "www.lagersystem.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    }
                     // After an import, checking and posting are available, but the final step
                     // stays off until posting has run.
                     buPreben1.Enabled = true;
