@@ -510,8 +510,8 @@ namespace Landaro.Vare
 
         private void ultraGrid1_InitializePrintPreview(object sender, CancelablePrintPreviewEventArgs e)
         {
-            // The preview is set to portrait, while the actual print is set to landscape.
-            e.PrintDocument.DefaultPageSettings.Landscape = false;
+            // The preview is set to landscape, as the actual print is.
+            e.PrintDocument.DefaultPageSettings.Landscape = true;
             e.DefaultLogicalPageLayoutInfo.FitWidthToPages = 1;
         }
 

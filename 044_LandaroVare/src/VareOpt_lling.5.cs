@@ -277,7 +277,7 @@ namespace Landaro.Vare
 
         /// <summary>
         /// The header of this grid's printout is the file name typed in tbFileName. The printout is
-        /// landscape, while its preview below is set to portrait.
+        /// landscape, and so is its preview below.
         /// </summary>
         private void ultraGrid1_InitializePrint(object sender, CancelablePrintEventArgs e)
         {
@@ -298,7 +298,7 @@ namespace Landaro.Vare
 
         private void ultraGrid1_InitializePrintPreview(object sender, CancelablePrintPreviewEventArgs e)
         {
-            e.PrintDocument.DefaultPageSettings.Landscape = false;
+            e.PrintDocument.DefaultPageSettings.Landscape = true;
             e.DefaultLogicalPageLayoutInfo.FitWidthToPages = 1;
         }
         #endregion ----------------------------------------------------
