@@ -551,7 +551,7 @@ namespace Landaro.Vare
                                 _dtinvcost.Rows.Add(dr_inv_count);
                                 _dtinvcost.AcceptChanges();
 
-                                int _id = ToolLib.DbFunctionsAll.DoInsert(_dtinvcost, 0, 1, true);
+                                int _id = ToolLib.DbFunctionsAll.DoInsert(_dtinvcost, _dtinvcost.Rows.Count - 1, 1, true);
                                 _dtinvcost = db_inven_sum_func.get_inven_sum_list(lSQLConn.da, _vareNr);
                             }
 
@@ -715,6 +715,8 @@ namespace Landaro.Vare
                 TextFieldParser _Logfile = new TextFieldParser(_InventoryFile);
                 _Logfile.TextFieldType = FieldType.Delimited;
                 _Logfile.SetDelimiters(";");
+                try
+                {
 
                 while (!_Logfile.EndOfData)
                 {
@@ -821,9 +823,13 @@ namespace Landaro.Vare
                             DBScanErrorFunc.CreateScanErrorLogEntry(3, _scannerId, Convert.ToDateTime(_timesamp), "", "", _date, _vareNr, _antal,"Varen blev ikke fundet");
                     }
                 }
-                _Logfile.Close();
+                }
+                finally
+                {
+                    _Logfile.Close();
+                }
                 // The file is closed before it is moved, so its file handle is released. If an
-                // exception happens earlier, the file stays open and is not moved.
+                // exception happens earlier, the file is closed but not moved.
                 ToolLib.FileFunc.movefile(_InventoryFile);
             }
             else
