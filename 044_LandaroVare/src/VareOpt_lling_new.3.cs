@@ -107,6 +107,8 @@ namespace Landaro.Vare
                 // Port CSV data table til settings table
 
                 _dtFileSetting = new DataTable();
+                _dtReturn = new DataTable();
+                _dtColumnSettings = new DataTable();
 
                 // Both checks run before anything returns, so one message box can report a missing
                 // file type and a missing file together.
@@ -172,8 +174,9 @@ namespace Landaro.Vare
                             byte[] Handling = (byte[])_dtFileSetting.Rows[0]["ActionSettings"];
                             SettingStream = new MemoryStream(Handling);
 
+                            _dtHandling = new DataTable();
                             _dtHandling.ReadXml(SettingStream);
-                            if (_dtFileSetting.Rows.Count == 0)
+                            if (_dtHandling.Rows.Count == 0)
                             {
                                 MessageBox.Show("Opsætnings fejl/mangler handlingsopsætning!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return;
@@ -182,7 +185,7 @@ namespace Landaro.Vare
                         #endregion Handling Settings
 
                         // The import file is only read into _dtReturn when the stored file type is
-                        // CSV; for any other type _dtReturn keeps whatever value it held before.
+                        // CSV; for any other type _dtReturn stays empty.
                         if ((ImportFileTypes)dtImportDef.Rows[0]["ImportFileType"] == ImportFileTypes.CSV_Files)
                         {
                             // Convert CSV file to a datatable                
@@ -356,8 +359,9 @@ namespace Landaro.Vare
                                     {
                                         string v3 = add_row[fromFelt].ToString();
                                         // A date that cannot be parsed leaves getOptaltTid at
-                                        // DateTime.MinValue, not at the 1753 default.
-                                        DateTime.TryParse(Convert.ToString(v3), out getOptaltTid);
+                                        // the 1753 default.
+                                        if (!DateTime.TryParse(Convert.ToString(v3), out getOptaltTid))
+                                            getOptaltTid = new DateTime(1753, 1, 1);
                                     }
                                     #endregion
                                     
@@ -380,7 +384,7 @@ namespace Landaro.Vare
                                     DataView view = _dt_inven_counting.DefaultView;
                                     // Single quotes are doubled so that a product number
                                     // containing a quote still forms a valid RowFilter expression.
-                                    view.RowFilter = "VareNr = '" + _CurrentProductNo.Replace("'", "''") + "'";
+                                    view.RowFilter = "VareNr = '" + _CurrentProductNo.Replace("'", "''") + "'" + ((find_location && location_id_file > 0) ? " AND Lokation = '" + location_id_file + "'" : "");
                                     // ToTable copies the filtered rows, so later changes to
                                     // _dt_inven_counting do not affect this snapshot for the
                                     // current line.
@@ -421,7 +425,7 @@ namespace Landaro.Vare
 
                                         if (find_location)
                                         {
-                                            dr = _dtImport_upd.AsEnumerable().Where(myRow => (myRow.Field<string>("VareNr") == _CurrentProductNo)).First();                                            
+                                            dr = _dtImport_upd.AsEnumerable().Where(myRow => (myRow.Field<string>("VareNr") == _CurrentProductNo) && (myRow.Field<string>("Lokation") == set_location.ToString())).First();
                                         }
                                         else
                                         {
@@ -714,10 +718,9 @@ namespace Landaro.Vare
                                             rowImportInsert["KostPris"] = product.StdKost == null ? 0 : product.StdKost;
                                             rowImportInsert["Lokation"] = getLocation_id;                                            
                                             
-                                            // This call receives row_import, not rowImportInsert,
-                                            // so mapped file values are not copied into the insert
-                                            // row.
-                                            ImportDataFromFileLine = ImportFileFunc.DataFromFileToDataRow(add_row, row_import, _dtColumnSettings, _dtFileSetting, ref _dtNotValRow, ImportDefType.InvenSetup);
+                                            // This call copies the mapped file values into the
+                                            // insert row.
+                                            ImportDataFromFileLine = ImportFileFunc.DataFromFileToDataRow(add_row, rowImportInsert, _dtColumnSettings, _dtFileSetting, ref _dtNotValRow, ImportDefType.InvenSetup);
                                             
                                             // Continu cumulate
                                             decimal OptaltAntal_BuffOverdragAntal;
