@@ -242,6 +242,8 @@ namespace Landaro.Vare
                 selDate.dtpList_date.SelectAll();
                 selDate.ultraLabel1.Text = "Tast/Vælg " + "Bogføringsdato";
                 DialogResult dr_result = selDate.ShowDialog();
+                _bogforDate = selDate.dtpList_date.DateTime;
+                selDate.Dispose();
                 if (dr_result == DialogResult.OK)
                 {
                     this.Enabled = false;
@@ -276,7 +278,6 @@ namespace Landaro.Vare
                         // The document number is taken inside the transaction, so a rollback also
                         // discards its use.
                         BogfBilagsNr = DAL.db_no_serie_func.NummerSerie_Next_No_TA(GlobalVar.ActiveId, "Lager", "Lager");
-                        _bogforDate = selDate.dtpList_date.DateTime;
 
                         // Opret Kthoved 
                         DataRow dr_Inven_name = _dtInvenJourName.NewRow();

@@ -32,6 +32,8 @@ namespace Landaro.Vare
                 frm.dtpList_date.SelectAll();
                 frm.ultraLabel1.Text = "Tast/Vælg Bogføringsdato";
                 System.Windows.Forms.DialogResult res = frm.ShowDialog();
+                DateTime valgtDato = frm.dtpList_date.DateTime;
+                frm.Dispose();
                 if (res == System.Windows.Forms.DialogResult.OK)
                 {
                     // The form stays disabled while booking runs. Both the success path and the
@@ -56,6 +58,7 @@ namespace Landaro.Vare
                     _runWaitForm.settext1("Bogføring.. [ Vareoptælling ]..", 500);
 
                     string JourName = "Optælling (" + GlobalVar._CurrentUser + ") " + System.DateTime.Now.ToLongTimeString() + " [" + System.DateTime.Today.ToShortDateString() + "]";
+                    bool committed = false;
 
                     try
                     {
@@ -65,7 +68,7 @@ namespace Landaro.Vare
                         // as annex_no.
                         BogfBilagsNr = BookingFuncs.NummerSerie_Next_No_TA("Lager", "Lager");
 
-                        _bogforDate = frm.dtpList_date.DateTime;
+                        _bogforDate = valgtDato;
 
                         DataRow removeRow = _dtInvenJourName.NewRow();
                         removeRow["Company"] = GlobalVar.ActiveId;
@@ -168,6 +171,7 @@ namespace Landaro.Vare
                         // below still reaches the catch, but the journal is already committed by
                         // then.
                         BookingFuncs.CommitTransAction();
+                        committed = true;
                         this.Enabled = true;
                         _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
                         _runWaitForm.CloseWaitForm(200);
@@ -187,17 +191,22 @@ namespace Landaro.Vare
                             this.Close();
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-                        // The wait form is closed here too. Otherwise it would stay open after an
-                        // error.
-                        _runWaitForm.settext1("Loading.. [ 'Fejl' ]", 200);
-                        _runWaitForm.CloseWaitForm(200);
-                        _runWaitForm.Dispose();
-                        // This undoes the journal header and lines that were inserted since
-                        // StartTracking.
-                        BookingFuncs.RollBackTracking();
+                        if (!committed)
+                        {
+                            // The wait form is closed here too. Otherwise it would stay open after an
+                            // error.
+                            _runWaitForm.settext1("Loading.. [ 'Fejl' ]", 200);
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            // This undoes the journal header and lines that were inserted since
+                            // StartTracking.
+                            BookingFuncs.RollBackTracking();
+                        }
                         this.Enabled = true;
+                        MessageBoxLandaroUtil.Show("Fejl", (committed ? "Lagerkladden er dannet, men optællingen kunne ikke slettes!" : "Bogføringen fejlede og er annulleret!") +
+                            "\n\n" + ex.Message, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
                 }
             }
