@@ -275,6 +275,8 @@ namespace Landaro.Vare
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
                     _runWaitForm.settext1("Loading.. [ Vareoptælling ]..", 500);
                     Landaro.BusinessLogic.BookingFuncs.StartTracking();
+                    bool booked = false;
+                    string bookError = string.Empty;
 
                     try
                     {
@@ -319,9 +321,11 @@ namespace Landaro.Vare
                         // Commit happens once, after every row; a failure on any row jumps to the
                         // rollback, so either all marked rows are stored or none are.
                         Landaro.BusinessLogic.BookingFuncs.CommitTransAction();
+                        booked = true;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        bookError = ex.Message;
                         // On rollback the in-memory rows keep Opdateret = true and the new
                         // OptaltTid, but the grid is reloaded from the database below, which
                         // discards them.
@@ -329,14 +333,18 @@ namespace Landaro.Vare
                     }
 
                    
-                    _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                    if (booked)
+                        _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
 
 
                     // Re-enabled on both the success and the rollback path, because the catch
-                    // swallows the exception.
+                    // handles the exception.
                     this.Enabled = true;
+
+                    if (!booked)
+                        MessageBoxLandaro.Show("Fejl", "Opdatering fejlede, intet er gemt.\n" + bookError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     // Reload after the commit or rollback so the grid shows what the database
                     // actually holds.
