@@ -517,7 +517,8 @@ namespace Landaro.Vare
                 TextFieldParser parser = new TextFieldParser(_fileToRead);
                 parser.TextFieldType = FieldType.Delimited;
                 parser.SetDelimiters(",");
-
+                try
+                {
                 while (!parser.EndOfData)
                 {
                     _processing = false;
@@ -574,7 +575,11 @@ namespace Landaro.Vare
                     _dtFile.AcceptChanges();
 
                 }
-                parser.Close();
+                }
+                finally
+                {
+                    parser.Close();
+                }
 
 
                 _runWaitForm = new SplashScreen.CWaitFormSmall();
@@ -587,6 +592,7 @@ namespace Landaro.Vare
 
                  DataTable dt_temp = _dtFile.Copy();   // displayTable
                  bool _itemFound = false;
+                 bool _updateFailed = false;
                  int counter=0;
                  int row_index = -1;
                  int row_index2=-1;
@@ -636,11 +642,16 @@ namespace Landaro.Vare
                              _ds_inven_counting.Tables["inven_counting"].Rows[row_index]["OptaltTid"] = optaltTime;
                              // AcceptChanges runs before DoUpdate, so the row no longer carries a
                              // Modified state. DoUpdate receives the row by its index and is
-                             // handed the saving of it. The returned status is not checked here.
+                             // handed the saving of it. A failed status is reported below.
                              _ds_inven_counting.Tables["inven_counting"].AcceptChanges();
 
 
                              int status = DbFunctionsAll.DoUpdate(_ds_inven_counting.Tables["inven_counting"], row_index);
+                             if (status != 1)  // Nav error
+                             {
+                                 _updateFailed = true;
+                                 System.Windows.Forms.MessageBox.Show("Returstatus =" + status.ToString() + " fra databasen", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                             }
 
                              
                              // Each matched scan line is deleted from dt_temp by its position, so
@@ -684,15 +695,18 @@ namespace Landaro.Vare
                      buScannerFilErr.Enabled = false;
                  }
 
-                 // The count grid is reloaded from the database after matching. The in-memory
-                 // changes made above are replaced by what DoUpdate stored.
-                 using (db_conn conn = new db_conn())
+                 // When every update succeeded, the count grid is reloaded from the database. The
+                 // in-memory changes made above are replaced by what DoUpdate stored.
+                 if (!_updateFailed)
                  {
-                     RefreshGrid(conn.da);
+                     using (db_conn conn = new db_conn())
+                     {
+                         RefreshGrid(conn.da);
+                     }
+                     // The scanner file is moved away only after a successful pass. An exception
+                     // earlier leaves the file in place, so it can be loaded again.
+                     ToolLib.FileFunc.movefile(_fileToRead);
                  }
-                 // The scanner file is moved away only after a successful pass. An exception
-                 // earlier leaves the file in place, so it can be loaded again.
-                 ToolLib.FileFunc.movefile(_fileToRead);
 
                 
             }
@@ -808,9 +822,7 @@ namespace Landaro.Vare
 
 
 
-                    // The wait form is created only when rows were read, but it is closed below in
-                    // every case. With no rows, it closes whatever _runWaitForm refers to from
-                    // earlier.
+                    // The wait form is created and closed only when rows were read.
                     if (_dtReturn.Rows.Count > 0)
                     {
                         int antalimployees = -1;
@@ -826,9 +838,12 @@ namespace Landaro.Vare
                     }
 
 
-                    _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (_dtReturn.Rows.Count > 0)
+                    {
+                        _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
 
                     MessageBox.Show("Optællingsfil er indlæst!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
@@ -865,15 +880,16 @@ namespace Landaro.Vare
             dc.DataType = System.Type.GetType("System.String");
             dc.AllowDBNull = false;
             dc.DefaultValue = "";
-            // The status columns are added to _dtReturn each time. A second click on the same
-            // loaded table throws because the columns already exist.
-            _dtReturn.Columns.Add(dc);
+            // The status columns are added to _dtReturn only when not already present.
+            if (!_dtReturn.Columns.Contains("StatusText"))
+                _dtReturn.Columns.Add(dc);
 
             dc = new DataColumn("Status");
             dc.DataType = System.Type.GetType("System.Boolean");
             dc.AllowDBNull = false;
             dc.DefaultValue = false;
-            _dtReturn.Columns.Add(dc);
+            if (!_dtReturn.Columns.Contains("Status"))
+                _dtReturn.Columns.Add(dc);
             _dtReturn.AcceptChanges();
 
 
