@@ -384,9 +384,9 @@ namespace Landaro.Vare
                             // CopyToDataTable throws on an empty result. So when the VareNr is not
                             // already in the target table, control lands in the catch, and that is
                             // where the row is appended. A match leaves found true and nothing is
-                            // added. The filter is built by plain concatenation, so the VareNr
-                            // value ends up inside the filter expression as it stands.
-                            dr = _dsVareTo.Tables["Vare"].Select("VareNr =" + row.Cells["VareNr"].Value);
+                            // added. The VareNr value is put into the filter as a quoted literal,
+                            // with any single quote doubled.
+                            dr = _dsVareTo.Tables["Vare"].Select("VareNr = '" + Convert.ToString(row.Cells["VareNr"].Value).Replace("'", "''") + "'");
                             dt = dr.CopyToDataTable();
 
                             if (dt.Rows.Count > 0)
@@ -394,7 +394,7 @@ namespace Landaro.Vare
                                 found = true;
                             }
                         }
-                        catch
+                        catch (InvalidOperationException)
                         {
 
                             //***********  Append Row ***************
@@ -2559,7 +2559,7 @@ namespace Landaro.Vare
             valueListItem1.DisplayText = "Procent";
             valueListItem2.DataValue = ((short)(1));
             valueListItem2.DisplayText = "Beløb";
-            valueListItem3.DataValue = ((short)(0));
+            valueListItem3.DataValue = ((short)(2));
             valueListItem3.DisplayText = "Avance";
             this.cbBeregning.Items.AddRange(new Infragistics.Win.ValueListItem[] {
             valueListItem1,
