@@ -55,6 +55,7 @@ namespace Landaro.Vare
                 _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 this.Close();
             }
         }
@@ -181,6 +182,7 @@ namespace Landaro.Vare
                     tbPrisKode.Select(0, 0);
                     break;
                 case "edit":
+                    if (_bsSalgPrisKode.Current == null) break;
                     ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = false;
                     ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = false;
                     ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = true;
@@ -250,10 +252,13 @@ namespace Landaro.Vare
                     break;
                 // slet
                 case "delete":
-                    ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = true;
-                    ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true;
-                    ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
-                    ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
+                    if (tcSalgPrisKode.Tabs[0].Enabled)
+                    {
+                        ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = true;
+                        ultraToolbarsManager1.Tools["edit"].SharedProps.Enabled = true;
+                        ultraToolbarsManager1.Tools["save"].SharedProps.Enabled = false;
+                        ultraToolbarsManager1.Tools["cancel"].SharedProps.Enabled = false;
+                    }
 
                     // Delete only shows a notice; no row is removed.
                     MessageBox.Show("Denne funktion kommer i kommede version!", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
