@@ -97,7 +97,7 @@ namespace Landaro.Vare
                 long.TryParse(e.Row.Cells["value_id"].Value.ToString(), out _this_value_id);
                 string _this_value_name = "";
                 if (_this_value_id > 0)
-                    _this_value_name = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).FirstOrDefault().variant_value;
+                    _this_value_name = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).Select(x => x.variant_value).FirstOrDefault() ?? "";
                 else
                     _this_value_name = "";
 
@@ -354,6 +354,10 @@ namespace Landaro.Vare
 
         private void buCategory_GroupToCatetory_Click(object sender, EventArgs e)
         {
+            // Both a category and a group must be selected. Otherwise nothing is created.
+            if (gridAttributeCategory.ActiveRow == null || gridAttributeGroupsAll.ActiveRow == null)
+                return;
+
             variant_categorie_groups _v = new variant_categorie_groups();
             _v.Company = GlobalVar.ActiveId;
             _v.type = (int)_variant_Type;
