@@ -129,7 +129,7 @@ namespace Landaro.Vare
             string _value_name;
             // A value_id that is 0 or not numeric shows an empty name instead of being looked up.
             if (_this_value_id > 0)
-                _value_name = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).FirstOrDefault().variant_value;
+                _value_name = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).Select(x => x.variant_value).FirstOrDefault() ?? "";
             else
                 _value_name = "";
             // ValueNameX is filled on every row initialization from the full value list, so the
