@@ -175,7 +175,7 @@ namespace Landaro.Vare {
 
             string value = "";
             if (_this_value_id > 0)
-                value = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).FirstOrDefault().variant_value;
+                value = _list_variant_values_all.Where(x => x.id.Equals(_this_value_id)).Select(x => x.variant_value).FirstOrDefault() ?? "";
             else
                 value = "";
 
@@ -426,7 +426,7 @@ namespace Landaro.Vare {
 		
 		private void buCancelValueThis_Click(object sender, EventArgs e) {
 
-			ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bs_variant_values, _ds_variant_values, "VariantVaerdier", 1, true, "id");
+			ToolLib.DbFunctionsAll.DoInsertUpdateCancel("Cancel", _bs_variant_values, _ds_variant_values, "variant_values", 1, true, "id");
 
 			ToolLib.DbFunctionsAll.SetMemGroupEnable(gbValueData, "");
 			ToolLib.DbFunctionsAll.SetMemGroupEnable(gbValueData, "");
