@@ -872,7 +872,8 @@ namespace Landaro.Vare
                 }
                 else
                 {
-                    if (this.grid.DisplayLayout.ActiveRow.VisibleIndex == this.grid.DisplayLayout.Rows.VisibleRowCount - 1)
+                    if ((this.grid.DisplayLayout.ActiveRow != null) &&
+                        (this.grid.DisplayLayout.ActiveRow.VisibleIndex == this.grid.DisplayLayout.Rows.VisibleRowCount - 1))
                         SendKeys.Send("{ESCAPE}");
                 }
             }
@@ -1180,6 +1181,7 @@ namespace Landaro.Vare
 
                                 MessageBoxLandaro.Show("Fejl!", "Varenummer findes ikke!",
                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                e.Cancel = true;
                             }
                         }
 
@@ -1533,6 +1535,10 @@ namespace Landaro.Vare
                                 }
                             }
 
+                            this.get_data();
+                        }
+                        else
+                        {
                             this.get_data();
                         }
                     }
