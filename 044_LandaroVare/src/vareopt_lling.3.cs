@@ -95,9 +95,14 @@ namespace Landaro.Vare
                                     // a failure on any line undoes every update.
                                     BookingFuncs.CommitTransAction();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
                                     BookingFuncs.RollBackTracking();
+                                    _runWaitForm.CloseWaitForm(200);
+                                    _runWaitForm.Dispose();
+                                    RefreshGrid(dbCon.da);
+                                    MessageBox.Show(ex.Message, @"www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    return;
                                 }
 
                                 _runWaitForm.settext1("Loading.. Succesfuldt..  [ 'ok' ]", 200);
@@ -604,6 +609,7 @@ namespace Landaro.Vare
                 // lines that have no location.
                 int defaultWarehouse = inventory_settings.default_location;
                 _dtFileSetting = new DataTable();
+                _dtReturn = new DataTable();
                 string errStr = "";
                 if (cbLevValgt.ActiveRow == null) errStr = "Der skal være valgt en Import filtype!";
 
@@ -618,8 +624,8 @@ namespace Landaro.Vare
                 {
                     #region load Filsetup
                     // The import settings are stored as XML in a byte column on the chosen file
-                    // type. With no settings there, _dtReturn is not reassigned in this run, so
-                    // the check below sees whatever it held before.
+                    // type. With no settings there, _dtReturn stays the empty table set at the
+                    // start of this run, so nothing is imported.
                     if (!(cbLevValgt.ActiveRow.Cells["ImportSettingFile"].Value == DBNull.Value))
                     {
                         byte[] bytes;
