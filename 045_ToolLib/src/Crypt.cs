@@ -42,7 +42,7 @@ namespace ToolLib
         public static byte[] Decrypt(byte[] data, string password)
         {
             BinaryReader stream = new BinaryReader(InternalDecrypt(data, password));
-            return stream.ReadBytes((int)stream.BaseStream.Length);
+            return stream.ReadBytes(data.Length);
         }
         public static string Decrypt(string data, string password)
         {
