@@ -104,7 +104,7 @@ namespace ToolLib
                     returnValue = SqlDbType.Int;
                     break;
                 case "system.string":
-                    returnValue = SqlDbType.VarChar;
+                    returnValue = SqlDbType.NVarChar;
                     break;
                 case "system.guid":
                     returnValue = SqlDbType.UniqueIdentifier;
