@@ -17,7 +17,7 @@ namespace ToolLib
 
             foreach (XmlNode node in doc["settings"])
             {
-                if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                 {
                     return node.Attributes["value"].Value;
                 }
@@ -37,7 +37,7 @@ namespace ToolLib
 
             foreach (XmlNode node in doc["settings"])
             {
-                if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                 {
                     node.Attributes["value"].Value = appSettingValue;
                 }

@@ -13,13 +13,15 @@ namespace ToolLib
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;
                 string workDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml");
-                doc.Load(SourceReader);
-                SourceReader.Close();
+                using (StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml"))
+                {
+                    doc.Load(SourceReader);
+                    SourceReader.Close();
+                }
 
                 foreach (XmlNode node in doc["settings"])
                 {
-                    if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                    if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                     {
                         return node.Attributes["value"].Value;
                     }
@@ -37,14 +39,16 @@ namespace ToolLib
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             string workDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml");
+            using (StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml"))
+            {
 
-            doc.Load(SourceReader);
-            SourceReader.Close();
+                doc.Load(SourceReader);
+                SourceReader.Close();
+            }
 
             foreach (XmlNode node in doc["settings"])
             {
-                if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                 {
                     node.Attributes["value"].Value = appSettingValue;
                 }
@@ -58,13 +62,15 @@ namespace ToolLib
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             string workDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml");
-            doc.Load(SourceReader);
-            SourceReader.Close();
+            using (StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml"))
+            {
+                doc.Load(SourceReader);
+                SourceReader.Close();
+            }
 
             foreach (XmlNode node in doc["settings"])
             {
-                if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                     settingValue = node.Attributes["value"].Value.ToString();
             }
             return settingValue;
@@ -74,15 +80,17 @@ namespace ToolLib
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             string workDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml");
+            using (StreamReader SourceReader = new StreamReader(workDirectory + @"\DbConnectAll.xml"))
+            {
 
-            doc.Load(SourceReader);
-            SourceReader.Close();
+                doc.Load(SourceReader);
+                SourceReader.Close();
+            }
 
             bool findIt = false;
             foreach (XmlNode node in doc["settings"])
             {
-                if (string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
+                if (node.NodeType == XmlNodeType.Element && string.Compare(appSettingName, node.Attributes["key"].Value) == 0)
                     findIt = true;
             }
             if (findIt == true)
