@@ -359,7 +359,7 @@ namespace ToolLib
                     // The key is compared as a quoted string in the Select filter. For example,
                     // key column "Id" with value 7 gives "Id='7'". Every destination row that
                     // matches is overwritten.
-                    DataRow[] _FoundRows = _dtDest.Select(_indexSelectCol + "=" + "'" + _row[_indexSelectCol].ToString() + "'");
+                    DataRow[] _FoundRows = _dtDest.Select(_indexSelectCol + "=" + "'" + _row[_indexSelectCol].ToString().Replace("'", "''") + "'");
                     foreach (DataRow _DestRow in _FoundRows)
                     {
                         int _rowdestno = _dtDest.Rows.IndexOf(_DestRow);
