@@ -99,6 +99,8 @@ namespace ToolLib
             // The code page must be a number, or int.Parse throws before the file is opened.
             System.Text.Encoding EncodeCodePage = System.Text.Encoding.GetEncoding(int.Parse(OptionCodePage));
             StreamWriter sw = new StreamWriter(AbsolutePathAndFileName, false, EncodeCodePage);
+            try
+            {
             int icolcount = TheDataTable.Columns.Count;
             // Any casing of "true" turns the header on.
             if (OptionUseColumnNames.ToLower() == "true")
@@ -136,7 +138,11 @@ namespace ToolLib
                 }
                 sw.Write(sw.NewLine);
             }
-            sw.Close();
+            }
+            finally
+            {
+                sw.Close();
+            }
 
         }
     }
