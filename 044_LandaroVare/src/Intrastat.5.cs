@@ -584,9 +584,9 @@ namespace Landaro.Vare
                 {
                     if (data.Count() > 0)
                     {
-                        // The name is built from tbOutPutDir.Text with no separator added, so the
-                        // folder text must end with a path separator.
-                        _fileName = tbOutPutDir.Text + _text_type + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + _index.ToString() + ".tmp";
+                        // The name is joined to tbOutPutDir.Text with a path separator when one is
+                        // missing.
+                        _fileName = Path.Combine(tbOutPutDir.Text, _text_type + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + _index.ToString() + ".tmp");
 
                         // The counter goes up until a free name is found, so earlier files for the
                         // same id and period are kept. For example, if _1 and _2 exist, the file
@@ -597,7 +597,7 @@ namespace Landaro.Vare
                             {
                                 _index++;
 
-                                _fileName = tbOutPutDir.Text + _text_type + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + _index.ToString() + ".tmp";
+                                _fileName = Path.Combine(tbOutPutDir.Text, _text_type + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + _index.ToString() + ".tmp");
                             }
                         }
 
@@ -628,6 +628,7 @@ namespace Landaro.Vare
                         tw.Close();
                         tw.Dispose();
                         }
+                        _ret_result = true;
                     }
                     else
                         _ret_result = true;
@@ -645,10 +646,12 @@ namespace Landaro.Vare
             }
             finally
             {
-                _ret_result = true;
-                _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_ret_result)
+                {
+                    _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
 
             return _ret_result;
