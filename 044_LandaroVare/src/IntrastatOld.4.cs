@@ -45,9 +45,9 @@ namespace Landaro.Vare
                     if (data.Count() > 0)
                     {
                         int count = 1;
-                        // The folder text is joined to the name directly, so it must end with a
-                        // path separator. Example name: "intra_import_<id>_2403_1.tmp".
-                        _fileName = tbOutPutDir.Text + _intraType + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp";
+                        // The folder text is joined to the name with a path separator when one is
+                        // missing. Example name: "intra_import_<id>_2403_1.tmp".
+                        _fileName = Path.Combine(tbOutPutDir.Text, _intraType + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp");
                         if (File.Exists(_fileName))
                         {
                             // The count is raised until the name is free, so an earlier temp file
@@ -55,7 +55,7 @@ namespace Landaro.Vare
                             while (File.Exists(_fileName))
                             {
                                 count++;
-                                _fileName = tbOutPutDir.Text + _intraType + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp";
+                                _fileName = Path.Combine(tbOutPutDir.Text, _intraType + "_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp");
                             }
                         }
                         string line = "";
@@ -75,6 +75,7 @@ namespace Landaro.Vare
                         writer.Close();
                         writer.Dispose();
                         }
+                        result = true;
                     }
                     else
                         result = true;
@@ -91,10 +92,12 @@ namespace Landaro.Vare
             }
             finally
             {
-                result = true;
-                _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (result)
+                {
+                    _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
 
             return result;
@@ -117,13 +120,13 @@ namespace Landaro.Vare
                     if (data.Count() > 0)
                     {
                         int count = 1;
-                        _fileName = tbOutPutDir.Text + "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp";
+                        _fileName = Path.Combine(tbOutPutDir.Text, "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp");
                         if (File.Exists(_fileName))
                         {
                             while (File.Exists(_fileName))
                             {
                                 count++;
-                                _fileName = tbOutPutDir.Text + "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp";
+                                _fileName = Path.Combine(tbOutPutDir.Text, "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".tmp");
                             }
                         }
                         string line = "";
@@ -143,6 +146,7 @@ namespace Landaro.Vare
                         writer.Close();
                         writer.Dispose();
                         }
+                        result = true;
                     }
                     else
                         result = true;
@@ -159,10 +163,12 @@ namespace Landaro.Vare
             }
             finally
             {
-                result = true;
-                _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (result)
+                {
+                    _runWaitForm.SetLoaderText("Skriver fil...til intrastat [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
             return result;
         }
@@ -237,6 +243,7 @@ namespace Landaro.Vare
                         writer.Close();
                         writer.Dispose();
                         }
+                        result = true;
                     }
                     else
                         result = true;
@@ -253,10 +260,12 @@ namespace Landaro.Vare
             }
             finally
             {
-                result = true;
-                _runWaitForm.SetLoaderText("Skriver fil...til EU MOMS [OK]", 500);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (result)
+                {
+                    _runWaitForm.SetLoaderText("Skriver fil...til EU MOMS [OK]", 500);
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
             }
             return result;
         }
@@ -497,7 +506,7 @@ namespace Landaro.Vare
                         dr_record_03["Felt8"] = (dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : dr["tariff_heading_no"].ToString());
                         dr_record_03["Felt9"] = '0';
                         dr_record_03["Felt10"] = _weight_total_round_abs.ToString().PadLeft(15, '0');
-                        dr_record_03["Felt11"] = _supplementary_units_round.ToString().PadLeft(10, '0');
+                        dr_record_03["Felt11"] = (_supplementary_units_round < 0 ? "-" + (_supplementary_units_round * -1).ToString().PadLeft(9, '0') : _supplementary_units_round.ToString().PadLeft(10, '0'));
                         dr_record_03["Felt12"] = (_amount_round < 0 ? _amount_round_abs.ToString().PadLeft(15, '0') : _amount_round_abs.ToString().PadLeft(15, '0'));
                         dr_record_03["Felt13"] = concat_symbol.PadRight(9, ' ');
                         dt_intra_record_03.Rows.Add(dr_record_03);
@@ -577,7 +586,7 @@ namespace Landaro.Vare
                         dr_record_03["Felt8"] = (dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : dr["tariff_heading_no"].ToString());
                         dr_record_03["Felt9"] = '0';
                         dr_record_03["Felt10"] = _weight_total_round_abs.ToString().PadLeft(15, '0');
-                        dr_record_03["Felt11"] = _supplementary_units_round.ToString().PadLeft(10, '0');
+                        dr_record_03["Felt11"] = (_supplementary_units_round < 0 ? "-" + (_supplementary_units_round * -1).ToString().PadLeft(9, '0') : _supplementary_units_round.ToString().PadLeft(10, '0'));
                         dr_record_03["Felt12"] = (_amount_round < 0 ? _amount_round_abs.ToString().PadLeft(15, '0') : _amount_round_abs.ToString().PadLeft(15, '0'));
                         dr_record_03["Felt13"] = concat_symbol.PadRight(9, ' ');
                         dt_intra_record_03_import.Rows.Add(dr_record_03);
@@ -594,7 +603,7 @@ namespace Landaro.Vare
                 dr_record_10["Felt1"] = "10";
                 // The total is left-padded with zeros to 16 digits, so 70 becomes
                 // "0000000000000070".
-                dr_record_10["Felt2"] = _total_sum.ToString().PadLeft(16, '0');
+                dr_record_10["Felt2"] = (_total_sum < 0 ? "-" + (_total_sum * -1).ToString().PadLeft(15, '0') : _total_sum.ToString().PadLeft(16, '0'));
                 dr_record_10["Felt3"] = concat_symbol.PadRight(62, ' ');
                 dt_intra_record_10.Rows.Add(dr_record_10);
                 dt_intra_record_10.AcceptChanges();
@@ -638,13 +647,13 @@ namespace Landaro.Vare
                         int count = 1;
                         // The numeric suffix grows until an unused name is found: if "_2403_1.dat"
                         // exists, the next try is "_2403_2.dat".
-                        _fileName = tbOutPutDir.Text + "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".dat";
+                        _fileName = Path.Combine(tbOutPutDir.Text, "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".dat");
                         if (File.Exists(_fileName))
                         {
                             while (File.Exists(_fileName))
                             {
                                 count++;
-                                _fileName = tbOutPutDir.Text + "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".dat";
+                                _fileName = Path.Combine(tbOutPutDir.Text, "intra_" + GlobalVar.ActiveId.ToString() + "_" + _periode + "_" + count.ToString() + ".dat");
                             }
                         }
 
