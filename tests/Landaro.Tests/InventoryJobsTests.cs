@@ -262,6 +262,34 @@ namespace Landaro.Tests
             finally { Exec("UPDATE FasteKonti SET Company = 1 WHERE Company = -1"); GlobalVar.FixedAccounts = null; CleanUp(); }
         }
 
+        // Lagerkladder: a new journal added and deleted again (the list empty on the seed), then Ret, which the delete
+        // leaves enabled: with no journal left it does nothing.
+        [Fact]
+        public void Inventory_journal_list_takes_edit_after_its_last_journal_is_deleted()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+            try
+            {
+                using (var names = MainFormHost.Open<InvenJourName>("Inventory", "Lagerkladder", "", 0))
+                {
+                    Press(names, "add");
+                    Press(names, "save");
+                    var grid = Field<UltraGrid>(names, "gridInvenJourName");
+                    Assert.Equal(1, grid.Rows.Count);
+                    grid.Rows[0].Activate();
+                    grid.Rows[0].Selected = true;
+                    Press(names, "delete");
+                    Assert.Equal(0, grid.Rows.Count);
+                    MainFormHost.Errors.Clear();
+                    Press(names, "edit");
+                    Assert.Empty(MainFormHost.Errors);
+                }
+            }
+            finally { MainFormHost.OnDialog = null; CleanUp(); }
+        }
+
         [Fact]
         public void Recalculate_stock_sums_the_chosen_product_transactions_into_its_stock()
         {
@@ -319,6 +347,29 @@ namespace Landaro.Tests
                 }
                 Assert.Equal(220m, Convert.ToDecimal(Exec("SELECT StdKost FROM Vare WHERE VareNr = '" + Item + "'")));
                 Assert.Equal(300m, Convert.ToDecimal(Exec("SELECT StdSalg FROM Vare WHERE VareNr = '" + Item + "'")));
+            }
+            finally { CleanUp(); }
+        }
+
+        [Fact]
+        public void Price_update_takes_a_product_chosen_twice_into_its_list_once()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, StdSalg, is_active) VALUES (1, '" + Item + "', 1, 'Prisvare', 0, 1, 200, 300, 1), (1, '" + Item2 + "', 1, 'Prisvare 2', 0, 1, 200, 300, 1)");
+            try
+            {
+                using (var form = MainFormHost.Open<VarePrisOpdatering>("Inventory", "Prisopdatering", "", 3))
+                {
+                    var all = Field<UltraGrid>(form, "gridVareAll");
+                    for (int n = 0; n < 2; n++)
+                    {
+                        all.Selected.Rows.Add(all.Rows.First(r => Convert.ToString(r.Cells["VareNr"].Value) == Item));
+                        Press(form, "valgtoall");
+                        for (int i = 0; i < 200 && !form.Enabled; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                    }
+                    Assert.Single(Field<UltraGrid>(form, "gridVareTo").Rows.Where(r => Convert.ToString(r.Cells["VareNr"].Value) == Item));
+                }
             }
             finally { CleanUp(); }
         }

@@ -180,6 +180,23 @@ namespace Landaro.Tests
             finally { CleanUpImport(); }
         }
 
+        [Fact]
+        public void Product_import_creates_no_product_for_a_line_whose_price_is_not_a_number()
+        {
+            _ = MainFormHost.Main;
+            CleanUpImport();
+            try
+            {
+                NewProfile();
+                MainFormHost.Errors.Clear();
+                Import("PI-901;Skruesæt;12\r\nPI-903;Bolt;tolv\r\n", ImportAction.Insert);
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Vare WHERE Company = 1 AND VareNr = 'PI-901'")));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM Vare WHERE Company = 1 AND VareNr = 'PI-903'")));
+            }
+            finally { CleanUpImport(); }
+        }
+
         private const string JournalItem = "LI-917";
 
         private static void CleanUpJournal()

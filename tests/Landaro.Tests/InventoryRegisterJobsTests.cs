@@ -87,6 +87,22 @@ namespace Landaro.Tests
             finally { Delete("ProductCategories", "name", "Kategori 917"); }
         }
 
+        // Produkt kategorier: a category added and cancelled (Fortryd) leaves the list as it was.
+        [Fact]
+        public void Product_categories_screen_drops_a_cancelled_new_category_from_its_list()
+        {
+            _ = MainFormHost.Main;
+            using (var form = MainFormHost.Open<Landaro.Functions.AddCategories>("Inventory", "ProductCategories", "", 4))
+            {
+                var grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "grid_categories");
+                int rows = grid.Rows.Count;
+                Tool(form, "add");
+                Type(Field<Control>(form, "tb_name"), "Kategori 918");
+                Tool(form, "cancel");
+                Assert.Equal(rows, grid.Rows.Count);
+            }
+        }
+
         [Fact]
         public void Inventory_journal_import_setup_adds_a_profile_of_the_inventory_type()
         {

@@ -134,5 +134,45 @@ namespace Landaro.Tests
                 Exec("DELETE FROM Vare WHERE VareNr = 'IS-917'");
             }
         }
+
+        // Lagerbeholdning: a product in two categories, one named with two words, shows its categories as the two names
+        // joined with ", ", the two-word name kept whole.
+        [Fact]
+        public void Stock_list_shows_a_category_named_with_a_space_whole()
+        {
+            GlobalVar.ConnectionString = DatabaseTests.Conn;
+            GlobalVar.ActiveId = 1;
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DbConnectAll.xml");
+            DatabaseTests.WriteConnectionFile(file, DatabaseTests.Conn);
+            Exec("DELETE FROM Vare WHERE VareNr = 'IS-918'");
+            Exec("DELETE FROM InvenTransactions WHERE item_number = 'IS-918'");
+            Exec("DELETE FROM ProductCategories WHERE name IN ('Værktøj 918', 'Reserve dele 918')");
+            int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
+            int tools = Convert.ToInt32(Exec("INSERT INTO ProductCategories (Company, name) VALUES (1, 'Værktøj 918'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            int parts = Convert.ToInt32(Exec("INSERT INTO ProductCategories (Company, name) VALUES (1, 'Reserve dele 918'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory, Categories) VALUES (1, 'IS-918', 1, 'Lagervare', 0, 1, 10, 1, 8, '" + tools + "|" + parts + "')");
+            foreach (int status in new[] { 2, 0 })
+                Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, 'IS-918', " + location + ", " + status + ", 0, 8, 10)",
+                    new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-3)));
+            try
+            {
+                using (var form = MainFormHost.Open<Inventory_to_excel_2025>("Inventory", "Lagerbeholdning", "", 2))
+                {
+                    Field<UltraGrid>(form, "Grid_location").Rows.First(r => Convert.ToInt32(r.Cells["Id"].Value) == location).Cells["MakeThis"].Value = true;
+                    Field<UltraCheckEditor>(form, "cb_Select_from_Query").Checked = false;
+                    form.GetType().GetMethod("buOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+
+                    UltraGridRow row = Field<UltraGrid>(form, "GridInventory").Rows.Single(r => Convert.ToString(r.Cells["VareNr"].Value) == "IS-918" && Convert.ToString(r.Cells["LineType"].Value) == "");
+                    Assert.Equal("Værktøj 918, Reserve dele 918", Convert.ToString(row.Cells["Categories_str"].Value));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
+                Exec("DELETE FROM InvenTransactions WHERE item_number = 'IS-918'");
+                Exec("DELETE FROM Vare WHERE VareNr = 'IS-918'");
+                Exec("DELETE FROM ProductCategories WHERE name IN ('Værktøj 918', 'Reserve dele 918')");
+            }
+        }
     }
 }

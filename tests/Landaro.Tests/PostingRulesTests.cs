@@ -111,6 +111,15 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void Order_totals_with_an_order_discount_and_no_vat_rate_on_the_head_take_no_vat()
+        {
+            // 800.00 VAT-liable, 10 % order discount, the head's VAT rate unset: the totals come out with no VAT.
+            var head = new List<sales_head_class.sales_head_data> { new sales_head_class.sales_head_data { MomsPct = null, BundRabatPct = 10m } };
+            Assert.True(BookingFuncs.calc_head_totals_tax_to_subtotal(ref head, new List<sales_line_class.sales_line_data> { Line(800m, 200m) }));
+            Assert.Equal(new[] { 720.00m, 0m, 720.00m }, new[] { head[0].Momspligtigt.Value, head[0].Moms.Value, head[0].Ialt.Value });
+        }
+
+        [Fact]
         public void Purchase_totals_with_an_order_discount_take_no_vat_on_a_vat_free_head()
         {
             // 800 with VAT and 200 without, 10 % order discount: the whole discount comes off the VAT base; VAT code 0 has no VAT.
