@@ -54,9 +54,7 @@ namespace Landaro.BusinessLogic
             string line_disc_account_tmp = "";
             try
             {
-                DataTable _RessourceSale = new DataTable();
-                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
-                    _RessourceSale.Columns.Add(_col, typeof(object));
+                DataTable _RessourceSale = CreateTableToRessourcePoster();
                 DataTable _FakVarerSale = CreateTableToSamlingAfPoster_1();
                 DataTable _prodConsumptionTable = CreateTableToSamlingAfPoster_1();
                 DataTable _prodWarehouseTable = CreateTableToSamlingAfPoster_1();

@@ -52,11 +52,7 @@ namespace Landaro.BusinessLogic
 
             string _vareHovedKonto = "", _fejlKonto = "", _bundRabatKonto = "", _avanceAccount = "";
 
-            // Holds the stock events built by the Ressource-line branch, with untyped columns
-            // named after the fields that branch sets.
-            DataTable _transactionsPosting = new DataTable();
-            foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
-                _transactionsPosting.Columns.Add(_col, typeof(object));
+            DataTable _transactionsPosting = CreateTableToRessourcePoster();
 
             try
             {

@@ -673,6 +673,18 @@ namespace Landaro.BusinessLogic
         }
 
         /// <summary>
+        /// The stock events that the posting builds for Ressource lines, with untyped columns named
+        /// after the fields that it sets.
+        /// </summary>
+        private static DataTable CreateTableToRessourcePoster()
+        {
+            DataTable ressourcePostertable = new DataTable();
+            foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
+                ressourcePostertable.Columns.Add(_col, typeof(object));
+            return ressourcePostertable;
+        }
+
+        /// <summary>
         /// This table is like CreateTableToSamlingAfPoster, but it keeps amounts and VAT in both
         /// the accounting currency (RV) and the foreign currency (VAL).
         /// </summary>

@@ -64,9 +64,7 @@ namespace Landaro.BusinessLogic
                 string _afrundingsKonto = "";
                 string _linjeRabatKonto = "";
                 string _stdLinjeRabatKonto = "";
-                DataTable _DagsKladde = new DataTable();
-                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
-                    _DagsKladde.Columns.Add(_col, typeof(object));
+                DataTable _DagsKladde = CreateTableToRessourcePoster();
 
                 DataTable _Sumvarerslag = new DataTable();
                 _Sumvarerslag = CreateTableToSamlingAfPoster_1();

@@ -38,9 +38,7 @@ namespace Landaro.BusinessLogic
                 string runde_konto = "";
                 string linjeRabat_konto = "";
                 string linjeRabat_out_konto = "";
-                System.Data.DataTable _FakHvd = new System.Data.DataTable();
-                foreach (string _col in new string[] { "Company", "VareNr", "Lager", "Dato", "LinieType", "BilagsNr", "Tekst", "Antal", "Kostpris", "KundeNr", "KundeNavn", "SalgsPris", "SalgsPrisThis", "LinjeRabat", "BundRabat", "SerieNrKode", "BatchKode", "Dim", "Closed", "TransAkt" })
-                    _FakHvd.Columns.Add(_col, typeof(object));
+                System.Data.DataTable _FakHvd = CreateTableToRessourcePoster();
 
                 System.Data.DataTable _FAKLIN_SamlingAfPoster = new System.Data.DataTable();
                 _FAKLIN_SamlingAfPoster = CreateTableToSamlingAfPoster_1();
