@@ -8,8 +8,9 @@ namespace Landaro.Utilities
 {
     /// <summary>
     /// Small shared helpers: number formats for grids and editors (two decimals, Danish style
-    /// with the current culture's separators), tests for dates, flags, multi-line texts and mail
-    /// addresses, rounding to a step, a unique stamp for form instances and an error log line.
+    /// with the current culture's separators), signed fixed-width numbers, tests for dates,
+    /// flags, multi-line texts and mail addresses, rounding to a step, a unique stamp for form
+    /// instances and an error log line.
     /// </summary>
     public static class tools
     {
@@ -43,6 +44,15 @@ namespace Landaro.Utilities
             if (max_decimals > 0)
                 format += "." + new string('0', min_decimals) + new string('#', max_decimals - min_decimals);
             return format;
+        }
+
+        /// <summary>
+        /// A whole number zero-padded to width characters; a negative one keeps its minus sign in
+        /// front of the zeros, so -5 at width 10 gives "-000000005".
+        /// </summary>
+        public static string PadLeftSigned(int value, int width)
+        {
+            return value < 0 ? "-" + (value * -1).ToString().PadLeft(width - 1, '0') : value.ToString().PadLeft(width, '0');
         }
 
         /// <summary>

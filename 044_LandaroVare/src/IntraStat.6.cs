@@ -206,7 +206,7 @@ namespace Landaro.Vare
                             rec_03_obj.Felt8 = item.TariffNo.Length > 8 ? item.TariffNo.Substring(0, 8) : item.TariffNo;
                             rec_03_obj.Felt9 = "0";
                             rec_03_obj.Felt10 = nWeigthPos.ToString().PadLeft(15, '0');
-                            rec_03_obj.Felt11 = (nAdditionalUnitTemp < 0 ? "-" + (nAdditionalUnitTemp * -1).ToString().PadLeft(9, '0') : nAdditionalUnitTemp.ToString().PadLeft(10, '0'));
+                            rec_03_obj.Felt11 = tools.PadLeftSigned(nAdditionalUnitTemp, 10);
                             rec_03_obj.Felt12 = nInvAmount < 0 ? nInvAmountPos.ToString().PadLeft(15, '0') : nInvAmountPos.ToString().PadLeft(15, '0');
                             rec_03_obj.Felt13 = cNull.PadRight(9, ' ');
 
@@ -293,7 +293,7 @@ namespace Landaro.Vare
                             rec_03_obj_imp.Felt8 = item.TariffNo.Length > 8 ? item.TariffNo.Substring(0, 8) : item.TariffNo;
                             rec_03_obj_imp.Felt9 = "0";
                             rec_03_obj_imp.Felt10 = nWeigthPos.ToString().PadLeft(15, '0');
-                            rec_03_obj_imp.Felt11 = (nAdditionalUnitTemp < 0 ? "-" + (nAdditionalUnitTemp * -1).ToString().PadLeft(9, '0') : nAdditionalUnitTemp.ToString().PadLeft(10, '0'));
+                            rec_03_obj_imp.Felt11 = tools.PadLeftSigned(nAdditionalUnitTemp, 10);
                             rec_03_obj_imp.Felt12 = nInvAmount < 0 ? nInvAmountPos.ToString().PadLeft(15, '0') : nInvAmountPos.ToString().PadLeft(15, '0');
                             rec_03_obj_imp.Felt13 = cNull.PadRight(9, ' ');
 
@@ -311,14 +311,14 @@ namespace Landaro.Vare
                 rec_10_obj.Felt1 = "10";
                 // The total is zero-padded to 16 characters. A negative total puts the minus sign
                 // before the zeros, for example "-000000000000050".
-                rec_10_obj.Felt2 = (nExpTot < 0 ? "-" + (nExpTot * -1).ToString().PadLeft(15, '0') : nExpTot.ToString().PadLeft(16, '0'));
+                rec_10_obj.Felt2 = tools.PadLeftSigned(nExpTot, 16);
                 rec_10_obj.Felt3 = cNull.PadRight(62, ' ');
 
                 rec_10_list.Add(rec_10_obj);
 
                 rec_10_obj = new create_class_record_10();
                 rec_10_obj.Felt1 = "10";
-                rec_10_obj.Felt2 = (nImpTot < 0 ? "-" + (nImpTot * -1).ToString().PadLeft(15, '0') : nImpTot.ToString().PadLeft(16, '0'));
+                rec_10_obj.Felt2 = tools.PadLeftSigned(nImpTot, 16);
                 rec_10_obj.Felt3 = cNull.PadRight(62, ' ');
 
                 rec_10_list_imp.Add(rec_10_obj);

@@ -506,7 +506,7 @@ namespace Landaro.Vare
                         dr_record_03["Felt8"] = (dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : dr["tariff_heading_no"].ToString());
                         dr_record_03["Felt9"] = '0';
                         dr_record_03["Felt10"] = _weight_total_round_abs.ToString().PadLeft(15, '0');
-                        dr_record_03["Felt11"] = (_supplementary_units_round < 0 ? "-" + (_supplementary_units_round * -1).ToString().PadLeft(9, '0') : _supplementary_units_round.ToString().PadLeft(10, '0'));
+                        dr_record_03["Felt11"] = tools.PadLeftSigned(_supplementary_units_round, 10);
                         dr_record_03["Felt12"] = (_amount_round < 0 ? _amount_round_abs.ToString().PadLeft(15, '0') : _amount_round_abs.ToString().PadLeft(15, '0'));
                         dr_record_03["Felt13"] = concat_symbol.PadRight(9, ' ');
                         dt_intra_record_03.Rows.Add(dr_record_03);
@@ -586,7 +586,7 @@ namespace Landaro.Vare
                         dr_record_03["Felt8"] = (dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : dr["tariff_heading_no"].ToString());
                         dr_record_03["Felt9"] = '0';
                         dr_record_03["Felt10"] = _weight_total_round_abs.ToString().PadLeft(15, '0');
-                        dr_record_03["Felt11"] = (_supplementary_units_round < 0 ? "-" + (_supplementary_units_round * -1).ToString().PadLeft(9, '0') : _supplementary_units_round.ToString().PadLeft(10, '0'));
+                        dr_record_03["Felt11"] = tools.PadLeftSigned(_supplementary_units_round, 10);
                         dr_record_03["Felt12"] = (_amount_round < 0 ? _amount_round_abs.ToString().PadLeft(15, '0') : _amount_round_abs.ToString().PadLeft(15, '0'));
                         dr_record_03["Felt13"] = concat_symbol.PadRight(9, ' ');
                         dt_intra_record_03_import.Rows.Add(dr_record_03);
@@ -603,7 +603,7 @@ namespace Landaro.Vare
                 dr_record_10["Felt1"] = "10";
                 // The total is left-padded with zeros to 16 digits, so 70 becomes
                 // "0000000000000070".
-                dr_record_10["Felt2"] = (_total_sum < 0 ? "-" + (_total_sum * -1).ToString().PadLeft(15, '0') : _total_sum.ToString().PadLeft(16, '0'));
+                dr_record_10["Felt2"] = tools.PadLeftSigned(_total_sum, 16);
                 dr_record_10["Felt3"] = concat_symbol.PadRight(62, ' ');
                 dt_intra_record_10.Rows.Add(dr_record_10);
                 dt_intra_record_10.AcceptChanges();

@@ -146,7 +146,7 @@ namespace Landaro.Vare
 						record03.Felt8 = line.tariff_heading_no.Length > 8 ? line.tariff_heading_no.Substring(0, 8) : line.tariff_heading_no;
 						record03.Felt9 = "0";
 						record03.Felt10 = weightAbs.ToString().PadLeft(15, '0');
-						record03.Felt11 = (unitsRounded < 0 ? "-" + (unitsRounded * -1).ToString().PadLeft(9, '0') : unitsRounded.ToString().PadLeft(10, '0'));
+						record03.Felt11 = tools.PadLeftSigned(unitsRounded, 10);
 						record03.Felt12 = amountAbs.ToString().PadLeft(15, '0');
 						record03.Felt13 = blank.PadRight(9, ' ');
 						exportRecords03.Add(record03);
@@ -205,7 +205,7 @@ namespace Landaro.Vare
 						record03.Felt8 = line.tariff_heading_no.Length > 8 ? line.tariff_heading_no.Substring(0, 8) : line.tariff_heading_no;
 						record03.Felt9 = "0";
 						record03.Felt10 = weightAbs.ToString().PadLeft(15, '0');
-						record03.Felt11 = (unitsRounded < 0 ? "-" + (unitsRounded * -1).ToString().PadLeft(9, '0') : unitsRounded.ToString().PadLeft(10, '0'));
+						record03.Felt11 = tools.PadLeftSigned(unitsRounded, 10);
 						record03.Felt12 = amountAbs.ToString().PadLeft(15, '0');
 						record03.Felt13 = blank.PadRight(9, ' ');
 						importRecords03.Add(record03);
@@ -219,13 +219,13 @@ namespace Landaro.Vare
 				create_class_record_10 exportRecord10 = new create_class_record_10();
 				exportRecord10.Felt1 = "10";
 				// A negative total pads after the sign, e.g. -70 becomes 0000000000000-70.
-				exportRecord10.Felt2 = (exportTotal < 0 ? "-" + (exportTotal * -1).ToString().PadLeft(15, '0') : exportTotal.ToString().PadLeft(16, '0'));
+				exportRecord10.Felt2 = tools.PadLeftSigned(exportTotal, 16);
 				exportRecord10.Felt3 = blank.PadRight(62, ' ');
 				exportRecords10.Add(exportRecord10);
 
 				create_class_record_10 importRecord10 = new create_class_record_10();
 				importRecord10.Felt1 = "10";
-				importRecord10.Felt2 = (importTotal < 0 ? "-" + (importTotal * -1).ToString().PadLeft(15, '0') : importTotal.ToString().PadLeft(16, '0'));
+				importRecord10.Felt2 = tools.PadLeftSigned(importTotal, 16);
 				importRecord10.Felt3 = blank.PadRight(62, ' ');
 				importRecords10.Add(importRecord10);
 

@@ -233,7 +233,7 @@ namespace Landaro.Functions.prompt {
                         dr1["Felt8"] = dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : (dr["tariff_heading_no"].ToString()); ;
                         dr1["Felt9"] = '0';
                         dr1["Felt10"] = v_weight.ToString().PadLeft(15, '0');
-                        dr1["Felt11"] = (r_supplementary_units < 0 ? "-" + (r_supplementary_units * -1).ToString().PadLeft(9, '0') : r_supplementary_units.ToString().PadLeft(10, '0'));
+                        dr1["Felt11"] = tools.PadLeftSigned(r_supplementary_units, 10);
                         dr1["Felt12"] = r_amount_total_dkk < 0 ? v_amount_total_dkk.ToString().PadLeft(15, '0') : (v_amount_total_dkk).ToString().PadLeft(15, '0');
                         dr1["Felt13"] = filler.PadRight(9, ' ');
                         dt_record_03_i.Rows.Add(dr1);
@@ -314,7 +314,7 @@ namespace Landaro.Functions.prompt {
                         dr3["Felt8"] = dr["tariff_heading_no"].ToString().Length > 8 ? dr["tariff_heading_no"].ToString().Substring(0, 8) : (dr["tariff_heading_no"].ToString());
                         dr3["Felt9"] = '0';
                         dr3["Felt10"] = v_weight.ToString().PadLeft(15, '0');
-                        dr3["Felt11"] = (r_supplementary_units < 0 ? "-" + (r_supplementary_units * -1).ToString().PadLeft(9, '0') : r_supplementary_units.ToString().PadLeft(10, '0'));
+                        dr3["Felt11"] = tools.PadLeftSigned(r_supplementary_units, 10);
                         dr3["Felt12"] = r_amount_total_dkk < 0 ? v_amount_total_dkk.ToString().PadLeft(15, '0') : (v_amount_total_dkk).ToString().PadLeft(15, '0');
                         dr3["Felt13"] = filler.PadRight(9, ' ');
                         dt_record_03_u.Rows.Add(dr3);
@@ -330,7 +330,7 @@ namespace Landaro.Functions.prompt {
                 // The end record carries the signed amount total, left-padded with zeros to 16
                 // characters. A negative total keeps its minus sign in front of the zeros, for
                 // example "-000000000000050".
-                dr4["Felt2"] = (line_no < 0 ? "-" + (line_no * -1).ToString().PadLeft(15, '0') : line_no.ToString().PadLeft(16, '0'));
+                dr4["Felt2"] = tools.PadLeftSigned(line_no, 16);
                 dr4["Felt3"] = filler.PadRight(62, ' ');
                 dt_record_10.Rows.Add(dr4);
                 dt_record_10.AcceptChanges();
@@ -593,7 +593,7 @@ namespace Landaro.Functions.prompt {
                         dt_record_03_i.Felt8 = dr.tariff_heading_no.Length > 8 ? dr.tariff_heading_no.Substring(0, 8) : (dr.tariff_heading_no);
                         dt_record_03_i.Felt9 = "0";
                         dt_record_03_i.Felt10 = v_weight.ToString().PadLeft(15, '0');
-                        dt_record_03_i.Felt11 = (r_supplementary_units < 0 ? "-" + (r_supplementary_units * -1).ToString().PadLeft(9, '0') : r_supplementary_units.ToString().PadLeft(10, '0'));
+                        dt_record_03_i.Felt11 = tools.PadLeftSigned(r_supplementary_units, 10);
                         dt_record_03_i.Felt12 = r_amount_total_dkk < 0 ? v_amount_total_dkk.ToString().PadLeft(15, '0') : (v_amount_total_dkk).ToString().PadLeft(15, '0');
                         dt_record_03_i.Felt13 = filler.PadRight(9, ' ');
                         dt_list_record_03_i.Add(dt_record_03_i);
@@ -670,7 +670,7 @@ namespace Landaro.Functions.prompt {
                         dt_record_03_u.Felt8 = dr.tariff_heading_no.Length > 8 ? dr.tariff_heading_no.Substring(0, 8) : (dr.tariff_heading_no);
                         dt_record_03_u.Felt9 = "0";
                         dt_record_03_u.Felt10 = v_weight.ToString().PadLeft(15, '0');
-                        dt_record_03_u.Felt11 = (r_supplementary_units < 0 ? "-" + (r_supplementary_units * -1).ToString().PadLeft(9, '0') : r_supplementary_units.ToString().PadLeft(10, '0'));
+                        dt_record_03_u.Felt11 = tools.PadLeftSigned(r_supplementary_units, 10);
                         dt_record_03_u.Felt12 = r_amount_total_dkk < 0 ? v_amount_total_dkk.ToString().PadLeft(15, '0') : (v_amount_total_dkk).ToString().PadLeft(15, '0');
                         dt_record_03_u.Felt13 = filler.PadRight(9, ' ');
                         dt_list_record_03_u.Add(dt_record_03_u);
@@ -682,7 +682,7 @@ namespace Landaro.Functions.prompt {
                 /// End record
                 dt_record_10 = new create_class_record_10();
                 dt_record_10.Felt1 = "10";
-                dt_record_10.Felt2 = (line_no < 0 ? "-" + (line_no * -1).ToString().PadLeft(15, '0') : line_no.ToString().PadLeft(16, '0'));
+                dt_record_10.Felt2 = tools.PadLeftSigned(line_no, 16);
                 dt_record_10.Felt3 = filler.PadRight(62, ' ');
                 dt_list_record_10.Add(dt_record_10);
 

@@ -123,7 +123,8 @@ namespace Landaro.Dallelix.Classes
             return rWList;
         }
 
-        private static bool MatchesAnyPayType(DataTable dtSubTyper, string paySubType)
+        /// <summary>Whether a pay type is one of the counted pay types (their PayType column).</summary>
+        internal static bool MatchesAnyPayType(DataTable dtSubTyper, string paySubType)
         {
             foreach (DataRow r in dtSubTyper.Rows)
                 if (r["PayType"].ToString() == paySubType)

@@ -104,7 +104,7 @@ namespace Landaro.Dallelix.Classes
                                         _turnOverIn += tmpAmountTotal;
                                 }
                             }
-                            else if (rpt == result_payTypes.Rows[0] && !IsKnownPayType(result_payTypes, tmpPayType))
+                            else if (rpt == result_payTypes.Rows[0] && !DailyCashStatements.MatchesAnyPayType(result_payTypes, tmpPayType))
                             {
                                 // A pay line whose type is no counted pay type is never marked as
                                 // cash, and is taken once, on the first pay type's pass.
@@ -131,14 +131,6 @@ namespace Landaro.Dallelix.Classes
             }
 
             return paymentDetailList;
-        }
-
-        private static bool IsKnownPayType(DataTable payTypes, string payType)
-        {
-            foreach (DataRow row in payTypes.Rows)
-                if (row["PayType"].ToString() == payType)
-                    return true;
-            return false;
         }
     }
 }
