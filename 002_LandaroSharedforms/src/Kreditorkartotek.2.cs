@@ -505,9 +505,9 @@ namespace Landaro.Shared_forms
                     {
                         eValuta.Enabled = true;
                     }
-                    // Tab 0 and tab 4 are not edit tabs. From those tabs the form moves to tab 1
+                    // Tabs 0, 4 and 5 are not edit tabs. From those tabs the form moves to tab 1
                     // so the editors can be seen.
-                    if (mcTab.SelectedTab.Index < 1 || mcTab.SelectedTab.Index == 4)
+                    if (mcTab.SelectedTab.Index < 1 || mcTab.SelectedTab.Index == 4 || mcTab.SelectedTab.Index == 5)
                     {
                         mcTab.SelectedTab = mcTab.Tabs[1];
                         mcTab.ActiveTab = (mcTab.Tabs[1]);
@@ -630,6 +630,7 @@ namespace Landaro.Shared_forms
                             Prefix = ""
                         };
                         documents.ShowDialog();
+                        documents.Dispose();
                     }
                     else
                     {
@@ -638,7 +639,7 @@ namespace Landaro.Shared_forms
                     break;
                 case "booked": // Click on menu Postliste
 
-                    if (gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() != "")
+                    if (gridKreditor.ActiveRow != null && gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() != "")
                     {
                         // Each postings-list window gets a unique Tag, so several opened from here
                         // can be told apart.

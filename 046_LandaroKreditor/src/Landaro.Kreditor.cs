@@ -382,9 +382,9 @@ namespace Landaro.Kreditor
                             eDim.Enabled = false;
                         }
 
-                        // Tab 0 and tab 4 cannot be used for editing, so the form moves to tab 1
+                        // Tabs 0, 4 and 5 cannot be used for editing, so the form moves to tab 1
                         // before tabs 0 and 5 are locked.
-                        if (mcTab.SelectedTab.Index < 1 || mcTab.SelectedTab.Index == 4)
+                        if (mcTab.SelectedTab.Index < 1 || mcTab.SelectedTab.Index == 4 || mcTab.SelectedTab.Index == 5)
                         {
                             mcTab.SelectedTab = mcTab.Tabs[1];
                             mcTab.ActiveTab = mcTab.Tabs[1];
@@ -416,6 +416,9 @@ namespace Landaro.Kreditor
                         DbFunctionsAll.SetMemGroupEnable(gb_creditor, "");
                         DbFunctionsAll.SetMemGroupEnable(gb_creditor_info, "");
                         DbFunctionsAll.SetMemGroupEnable(gbMoreSettings, "");
+                        DbFunctionsAll.SetMemGroupEnable(gb_vat_code, "");
+                        DbFunctionsAll.SetMemGroupEnable(Gb_doc_import, "");
+                        DbFunctionsAll.SetMemGroupEnable(gb_emailadr, "");
                         mcTab.Tabs[0].Enabled = true;
                         mcTab.Tabs[5].Enabled = true;
                         mcTab.SelectedTab = mcTab.Tabs[0];
@@ -511,6 +514,7 @@ namespace Landaro.Kreditor
                                 Documents frm = new Documents(DocumentFromModule.Kreditor, DocumentFromSubModule.None, gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), "", false);
                                 frm.lNavnDocumentFrom.Text = "Dokumenter: Kreditor (" + gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() + ") " + gridKreditor.ActiveRow.Cells["Navn"].Value.ToString();
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                         else
@@ -522,9 +526,8 @@ namespace Landaro.Kreditor
 
                 case "booked":
                     {
-                        // This reads ActiveRow without a null check, so the creditor row must be
-                        // selected before the tool is used.
-                        if (gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() != "")
+                        // Without a selected creditor row the user is asked to select one.
+                        if (gridKreditor.ActiveRow != null && gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString() != "")
                         {
                             PurchBooked frm = new PurchBooked(gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), 0);
                             frm.Text = "Bogførte Købsbilag " + gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString();
