@@ -53,8 +53,8 @@ namespace Landaro.Kreditor {
             // 1075.
             bund_rabat = Math.Round(((grand_tot / 100) * i_rabat), 2, MidpointRounding.AwayFromZero);
             bund_rabat_moms = (bund_rabat_moms - bund_rabat);
-            // VAT is recomputed here on the discounted base, whatever MomsKode is.
-            vat_amount = Math.Round((bund_rabat_moms * momspct / 100), 2, MidpointRounding.AwayFromZero);
+            // VAT is recomputed here on the discounted base, only for MomsKode 2.
+            vat_amount = (linjemomskode == 2) ? Math.Round((bund_rabat_moms * momspct / 100), 2, MidpointRounding.AwayFromZero) : 0.00M;
             bund_rabat_ialt = (grand_tot - bund_rabat);
             b_line_sum = (bund_rabat_ialt + vat_amount);
          } else {
@@ -177,9 +177,10 @@ namespace Landaro.Kreditor {
                // Delete is accepted only when exactly one row is fully selected. Otherwise the
                // user is told to select the whole row.
                if (gridBookedBuy.ActiveRow != null && gridBookedBuy.Selected.Rows.Count == 1) {
-                  e.Handled = true;
+                  e.Handled = false;
                } else {
                   MessageBox.Show("Den linje som skal slettes, skal være fuldt markeret!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                  e.Handled = true;
                }
             }
          }
