@@ -206,6 +206,8 @@ namespace Landaro.Kreditor
                     _dt = DBPurchFunc.GetPurchTable_ByKreditorNo(_thisKreditorNr);
                 else if (_this_bilag_nr > 0)
                     _dt = DBPurchFunc.GetPurchTable_ByKreditorNo_bilagNo(_thisKreditorNr, _this_bilag_nr);
+                else
+                    _dt = DBPurchFunc.GetPurchTable_ByKreditorNo(_thisKreditorNr).Clone();
                 _dtLines = DBPurchFunc.GetPurchLine_ByPurchTableId(0);
             }
 
