@@ -465,8 +465,8 @@ namespace Landaro.Service
             SqlParameter p_ForfaldsDato = Com.Parameters.Add("@ForfaldsDato", SqlDbType.Date);
             p_ForfaldsDato.Direction = ParameterDirection.Input;
             // Payment codes 0 to 3 give a due date 8, 14, 20 or 30 days after BilagsDato. For
-            // example, a voucher date of 1 March with code 1 gives 15 March. Other codes give no
-            // due-date value.
+            // example, a voucher date of 1 March with code 1 gives 15 March. Other codes keep the
+            // provisional eight-day due date set when the header was created.
             switch (Betaling)
             {
                 case 0:
@@ -480,6 +480,9 @@ namespace Landaro.Service
                     break;
                 case 3:
                     p_ForfaldsDato.Value = BilagsDato.AddDays(30);
+                    break;
+                default:
+                    p_ForfaldsDato.Value = BilagsDato.AddDays(8);
                     break;
             }
             SqlParameter p_BetalBetNr = Com.Parameters.Add("@BetalBetNr", SqlDbType.Int);
