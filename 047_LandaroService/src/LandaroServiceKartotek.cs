@@ -142,11 +142,18 @@ namespace Landaro.Service
                                     
                                     _dsService.Tables["ServiceKartotek"].Rows.Add(_dr2);
 
-                                    // The new row is assumed to be the last grid row, so this only
-                                    // selects it while the grid row order matches the table row
-                                    // order, for example when the grid is unsorted.
-                                    gridService.Rows[_dsService.Tables["ServiceKartotek"].Rows.Count - 1].Activate();
-                                    gridService.Rows[_dsService.Tables["ServiceKartotek"].Rows.Count - 1].Selected = true;
+                                    // The grid row bound to the new data row is looked up, so it
+                                    // is selected whatever the grid's sort order is.
+                                    foreach (UltraGridRow _gridRow in gridService.Rows.GetAllNonGroupByRows())
+                                    {
+                                        DataRowView _drv = _gridRow.ListObject as DataRowView;
+                                        if (_drv != null && _drv.Row == _dr2)
+                                        {
+                                            _gridRow.Activate();
+                                            _gridRow.Selected = true;
+                                            break;
+                                        }
+                                    }
 
                                     if (tcService.SelectedTab.Index != 1)
                                     {
