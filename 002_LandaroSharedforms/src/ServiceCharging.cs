@@ -1022,7 +1022,7 @@ namespace Landaro.Shared_forms
         #region Column Chooser
         private void BeforeColumnChooserDisplayed(object sender, Infragistics.Win.UltraWinGrid.BeforeColumnChooserDisplayedEventArgs e)
         {
-            GridColumnChooser.BeforeColumnChooserDisplayed(grid_display, GridServices, this.Name, e, grid_display);
+            GridColumnChooser.BeforeColumnChooserDisplayed(grid_display, GridServices, this.Name, e, df_grid_display);
         }
         #endregion
 

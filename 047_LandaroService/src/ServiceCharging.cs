@@ -790,7 +790,7 @@ namespace Landaro.Service
         private void BeforeColumnChooserDisplayed(object sender, Infragistics.Win.UltraWinGrid.BeforeColumnChooserDisplayedEventArgs e)
         {
             GridColumnChooser.BeforeColumnChooserDisplayed(grid_display, ultraGridMemFee
-                              , this.Name, e, grid_display);
+                              , this.Name, e, df_grid_display);
         }
 
         /// <summary>
