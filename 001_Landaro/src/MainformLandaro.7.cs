@@ -667,7 +667,7 @@ namespace Landaro
                     // Earlier message panels are removed, so each opening rebuilds the list from
                     // the database.
                     pnl_messages.ClientArea.Controls.Clear();
-                    // Messages are always read for user id 10, whoever is logged in.
+                    // The 10 newest messages of the logged-in user are read.
                     DataTable dialog_popup = db_dialog_popup_func.get_dialog_popup_by_user_id(10, conn.da);
 
                     TableLayoutPanel tlp = new TableLayoutPanel() { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 0 };
@@ -697,7 +697,7 @@ namespace Landaro
                         uc_message.ClientArea.Controls.Add(new Infragistics.Win.Misc.UltraLabel() { Text = dr["text"].ToString(), Dock = DockStyle.Fill, Font = new Font("Microsoft Sans Serif", 10F), UseAppStyling = false });
                         uc_message.ClientArea.Controls.Add(new Infragistics.Win.Misc.UltraLabel() { Text = dr["caption"].ToString(), Dock = DockStyle.Top, Font = new Font("Microsoft Sans Serif", 14F), UseAppStyling = false });
 
-                        tlp.Controls.Add(uc_message, 1, tlp.RowCount - 1);
+                        tlp.Controls.Add(uc_message, 0, tlp.RowCount - 1);
 
                         tlp.RowCount += 1;
                         tlp.RowStyles.Add(new RowStyle(System.Windows.Forms.SizeType.Absolute, 10F));

@@ -593,20 +593,21 @@ namespace Landaro
 											// Settings are read for the active id and the
 											// logged-in user, so this must run after the login.
 											Landaro.Parameters.generally_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
-											GlobalVar.LandaroLoad = "Error_ step 6.134";
-											run_globale_value(c01.da);
-											GlobalVar.LandaroLoad = "Error_ step 6.135";
 											if (Landaro.Parameters.generally_settings.use_user_info)
 												GlobalVar.use_user_info = true;
 											else
 												GlobalVar.use_user_info = false;
+											GlobalVar.LandaroLoad = "Error_ step 6.134";
+											run_globale_value(c01.da);
+											GlobalVar.LandaroLoad = "Error_ step 6.135";
 											GlobalVar.LandaroLoad = "Error_ step 6.136";
 										}
 										GlobalVar.LandaroLoad = "Error_ step 6.14";
-										// The user connection is registered whether or not the
-										// login went on, and is what the seat count of later
-										// starts includes.
-										db_app_users_func.upd_add_app_users_conn(c01);
+										// The user connection is registered only when the login
+										// went on (Mainform_FormClosed removes it then), and is
+										// what the seat count of later starts includes.
+										if (!this.abort)
+											db_app_users_func.upd_add_app_users_conn(c01);
 
 										GlobalVar.LandaroLoad = "Error_ step 6.15";
 										GlobalVar.LandaroLoad = "Error_ step 6.16";

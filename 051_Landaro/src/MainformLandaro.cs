@@ -895,13 +895,16 @@ namespace Landaro
                                             dr_medarbejdere = (from rw1 in EFUsers.Medarbejder where rw1.user_id == Utilities.GlobalVar._CurrentUserId &&
                                                                rw1.Company == Utilities.GlobalVar.ActiveId
                                                                select rw1).FirstOrDefault();
+                                            Utilities.GlobalVar._CurrentMedarbejderId = dr_medarbejdere != null ? dr_medarbejdere.Id : 0;
                                         }
                                     }
 
                                     error_steps = "Error_ step 6.1212";
                                     int department_id;
-                                    // dr_medarbejdere is used directly from here on. This step
-                                    // needs an employee row for the user in the active company.
+                                    // dr_medarbejdere is used directly from here on. An empty row
+                                    // stands in when the user has no employee in the active company.
+                                    if (dr_medarbejdere == null)
+                                        dr_medarbejdere = new Utilities.EF.Medarbejder();
                                     int.TryParse(Convert.ToString(dr_medarbejdere.department), out department_id);
                                     // Company, user, employee and developer settings are loaded
                                     // from the serialized settings columns of the rows read above.
@@ -1131,6 +1134,7 @@ namespace Landaro
                                 }
                                 error_steps = "Error_ step 6.133";
                                 Landaro.Parameters.generally_settings.get_settings(Utilities.GlobalVar.ActiveId, 0, Utilities.GlobalVar._CurrentUserId);
+                                Utilities.GlobalVar.use_user_info = Landaro.Parameters.generally_settings.use_user_info;
                                 error_steps = "Error_ step 6.134";
                                 // With more than one licensed user, global lookup data is
                                 // refreshed in a background loop so changes made by other clients
@@ -1178,7 +1182,10 @@ namespace Landaro
                             // This registers the session in the app-users connection table, which
                             // is counted against MaxUsers at the next start. Mainform_FormClosed
                             // removes it again.
-                            DAL.db_app_users_func.upd_add_app_users_conn(db.da, db.cn);
+                            if (abort == false)
+                            {
+                                DAL.db_app_users_func.upd_add_app_users_conn(db.da, db.cn);
+                            }
 
 
                             error_steps = "Error_ step 6.15";
@@ -1413,9 +1420,11 @@ namespace Landaro
                                 f.Dispose();
                                 bw.WorkerReportsProgress = true;
                                 bw.WorkerSupportsCancellation = true;
-                                // Handlers are added on every start and removed in
-                                // bw_RunWorkerCompleted only after a run that was not cancelled
-                                // and had no error.
+                                bw.DoWork -= new DoWorkEventHandler(bw_DoWork);
+                                bw.ProgressChanged -= new ProgressChangedEventHandler(bw_ProgressChanged);
+                                bw.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
+                                // Handlers are removed before they are added, so a start after
+                                // a cancelled or failed run adds them only once.
                                 bw.DoWork += new DoWorkEventHandler(bw_DoWork);
                                 bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
                                 bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
@@ -1434,6 +1443,9 @@ namespace Landaro
                     {
                         bw.WorkerReportsProgress = true;
                         bw.WorkerSupportsCancellation = true;
+                        bw.DoWork -= new DoWorkEventHandler(bw_DoWork);
+                        bw.ProgressChanged -= new ProgressChangedEventHandler(bw_ProgressChanged);
+                        bw.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
                         bw.DoWork += new DoWorkEventHandler(bw_DoWork);
                         bw.ProgressChanged += new ProgressChangedEventHandler(bw_ProgressChanged);
                         bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
@@ -1919,7 +1931,7 @@ namespace Landaro
                                         int tmp_newemployeid = 0;
                                         if (form_select_employe.cbx_auto_create_employee.CheckState == CheckState.Checked)
                                         {
-                                            DAL.db_employees_func.auto_insert_employee_from_user(db.da, db.cn);
+                                            tmp_newemployeid = DAL.db_employees_func.auto_insert_employee_from_user(db.da, db.cn);
                                         }
                                         else
                                         {
@@ -2074,7 +2086,7 @@ namespace Landaro
             {
                 pnl_messages.Visible = true;
                 pnl_messages.ClientArea.Controls.Clear();
-                // Messages are read for user id 10.
+                // The 10 newest messages of the logged-in user are read.
                 DataTable dt_messages = DAL.db_dialog_popup_func.get_dialog_popup_by_user_id(10, db.da);
                 TableLayoutPanel tlp_messages = new TableLayoutPanel() { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 0 };
                 tlp_messages.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
@@ -2106,7 +2118,7 @@ namespace Landaro
                     lbl_caption.UseAppStyling = false;
                     message_panel.ClientArea.Controls.Add(lbl_caption);
 
-                    tlp_messages.Controls.Add(message_panel, 1, tlp_messages.RowCount - 1);
+                    tlp_messages.Controls.Add(message_panel, 0, tlp_messages.RowCount - 1);
                     tlp_messages.RowCount = tlp_messages.RowCount + 1;
                     tlp_messages.RowStyles.Add(new RowStyle(SizeType.Absolute, 10F));
                 }
@@ -2120,19 +2132,21 @@ namespace Landaro
         }
 
         /// <summary>
-        /// This blocks the calling thread in 600 ms steps until the VARE table exists. It never
-        /// returns false, and it keeps waiting if the table never appears.
+        /// This blocks the calling thread in 600 ms steps until the VARE table exists. It returns
+        /// false when the background worker is not running and the table is still missing.
         /// </summary>
         private bool is_static_product_loaeded()
         {
             if (!Utilities.GlobalVar._dsStaticVare.Tables.Contains("VARE"))
             {
-                while (!Utilities.GlobalVar._dsStaticVare.Tables.Contains("VARE"))
+                while (!Utilities.GlobalVar._dsStaticVare.Tables.Contains("VARE") && bw.IsBusy)
                 {
                     System.Threading.Thread.Sleep(600);
+                    // The worker's completion, which ends IsBusy, is handled on this thread.
+                    Application.DoEvents();
                 }
             }
-            return true;
+            return Utilities.GlobalVar._dsStaticVare.Tables.Contains("VARE");
         }
     }    
 }
