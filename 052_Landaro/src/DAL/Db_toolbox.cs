@@ -85,8 +85,13 @@ namespace Landaro.DAL
                 }
                 i++;
             }
+            if (firstTime)
+            {
+                command_text = command_text + " 1 = 1";
+            }
 
-            // A comma is added after an included column only when another column follows. A
+            // A comma is added after an included column only when another column follows, and a
+            // trailing comma left by skipped last columns is removed after the loop. A
             // skipped column sets @SkipComma, so it adds neither its name nor a comma.
             command_text = command_text + @") 
                                                 SET @SQL = @SQL + @ColName
@@ -98,6 +103,7 @@ namespace Landaro.DAL
                                        END 
                                        CLOSE Table_Cursor 
                                        DEALLOCATE Table_Cursor 
+                                       IF (RIGHT(@SQL, 1) = ',') SET @SQL = LEFT(@SQL, LEN(@SQL) - 1)
                                        SET @SQL = 'INSERT INTO ' + @tbl_to + '(' + @SQL + ')' + ' SELECT ' + @SQL +  ' FROM ' + @tbl_from ";
 
             firstTime = true;
@@ -304,6 +310,7 @@ namespace Landaro.DAL
                                        END 
                                        CLOSE Table_Cursor 
                                        DEALLOCATE Table_Cursor 
+                                       IF (RIGHT(@SQL, 1) = ',') SET @SQL = LEFT(@SQL, LEN(@SQL) - 1)
                                        SET @SQL = 'INSERT INTO ' + @tbl_to + '(' + @SQL + ')' + ' OUTPUT INSERTED.' + @id_col + ' ' + 
                                                   ' SELECT ' + @SQL + ' FROM ' + @tbl_from + ' WHERE ' + @id_col + ' = ''' + REPLACE(@id_copy_from, '''', '''''') + '''' 
                                        EXEC(@SQL); ";
