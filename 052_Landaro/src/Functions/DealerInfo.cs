@@ -42,9 +42,11 @@ namespace Landaro.Functions
                     // image that does not rely on the stream it was decoded from.
                     if (dtDealer.Rows[0]["Logo"] != null && dtDealer.Rows[0]["Logo"] != DBNull.Value)
                     {
-                        System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])dtDealer.Rows[0]["Logo"]);
-                        System.Drawing.Image mmg = System.Drawing.Image.FromStream(ms);
-                        _Logo = new System.Drawing.Bitmap(mmg);
+                        using (System.IO.MemoryStream ms = new System.IO.MemoryStream((byte[])dtDealer.Rows[0]["Logo"]))
+                        using (System.Drawing.Image mmg = System.Drawing.Image.FromStream(ms))
+                        {
+                            _Logo = new System.Drawing.Bitmap(mmg);
+                        }
                     }
                 }
             }
