@@ -874,14 +874,14 @@ namespace MyLandaro
             this.ultraToolbarsManager1.Ribbon.Visible = true;
             appearance19.Image = global::MyLandaro.Properties.Resources.Refresh;
             buttonTool3.SharedPropsInternal.AppearancesLarge.Appearance = appearance19;
-            appearance20.Image = global::MyLandaro.Properties.Resources.PowerOff1;
+            appearance20.Image = global::MyLandaro.Properties.Resources.Refresh1;
             buttonTool3.SharedPropsInternal.AppearancesSmall.Appearance = appearance20;
             buttonTool3.SharedPropsInternal.Caption = "Opdater";
             buttonTool3.SharedPropsInternal.Category = "Funktioner";
             buttonTool3.SharedPropsInternal.CustomizerCaption = "Opdater";
             appearance21.Image = global::MyLandaro.Properties.Resources.PowerOff;
             buttonTool4.SharedPropsInternal.AppearancesLarge.Appearance = appearance21;
-            appearance22.Image = global::MyLandaro.Properties.Resources.Refresh1;
+            appearance22.Image = global::MyLandaro.Properties.Resources.PowerOff1;
             buttonTool4.SharedPropsInternal.AppearancesSmall.Appearance = appearance22;
             buttonTool4.SharedPropsInternal.Caption = "Luk";
             buttonTool4.SharedPropsInternal.Category = "Funktioner";
