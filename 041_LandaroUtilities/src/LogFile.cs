@@ -31,12 +31,13 @@ namespace Landaro.Utilities
         {
             try
             {
-                TextWriter twAppLog;
-                twAppLog = new StreamWriter(StartupPath + "\\ProcessLog.txt", true);
-                twAppLog.WriteLine(System.DateTime.Now + ": " + message);
-                twAppLog.Flush();
-                twAppLog.Close();
-                twAppLog.Dispose();
+                using (TextWriter twAppLog = new StreamWriter(StartupPath + "\\ProcessLog.txt", true))
+                {
+                    twAppLog.WriteLine(System.DateTime.Now + ": " + message);
+                    twAppLog.Flush();
+                    twAppLog.Close();
+                    twAppLog.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -96,7 +97,7 @@ namespace Landaro.Utilities
             }
             catch (Exception ex)
             {
-                WriteToErrorFile("WriteProcessLog; " + ex.Message + ";; " + message);
+                WriteToErrorFile("WriteImportError; " + ex.Message + ";; " + message);
             }
         }
         #endregion WriteProcessLog

@@ -23,11 +23,13 @@ namespace Landaro.Utilities
         {
             try
             {
-                TextWriter tsw = new StreamWriter(StartupPath + "\\ProcessLog.txt", true);
-                tsw.WriteLine(DateTime.Now + ": " + message);
-                tsw.Flush();
-                tsw.Close();
-                tsw.Dispose();
+                using (TextWriter tsw = new StreamWriter(StartupPath + "\\ProcessLog.txt", true))
+                {
+                    tsw.WriteLine(DateTime.Now + ": " + message);
+                    tsw.Flush();
+                    tsw.Close();
+                    tsw.Dispose();
+                }
             }
             catch (Exception ex)
             {
@@ -46,9 +48,9 @@ namespace Landaro.Utilities
             }
             catch (Exception ex)
             {
-                // Failures are logged with the WriteProcessLog label, so in ErrorLog.txt they
-                // cannot be told apart from process-log failures.
-                WriteToErrorFile("WriteProcessLog; " + ex.Message + ";; " + message);
+                // Failures are logged with the WriteImportError label, so in ErrorLog.txt they
+                // can be told apart from process-log failures.
+                WriteToErrorFile("WriteImportError; " + ex.Message + ";; " + message);
             }
         }
         /// <summary>
