@@ -10,6 +10,9 @@ namespace Landaro.Utilities
 {
     public class Log_files
     {
+        [ThreadStatic]
+        private static bool _reportingLogFileError;
+
         public static StreamWriter create_log_file(String folder, String filename) { return create_log_file(folder, filename, ""); }
         /// <summary>
         /// Appends to log\&lt;folder&gt;\&lt;filename&gt;.txt under the app path and returns the
@@ -42,9 +45,20 @@ namespace Landaro.Utilities
             catch (Exception err)
             {
                 // Failures are reported by email, and that path can fall back to create_log_file
-                // again, so a lasting disk failure makes each attempt try one email and one more
-                // file write.
-                Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LogFiles.cs create_log_file (#create_log_file)", err, "");
+                // again; a failure there is not reported again, so a lasting disk failure makes
+                // one email and one more file write.
+                if (!_reportingLogFileError)
+                {
+                    _reportingLogFileError = true;
+                    try
+                    {
+                        Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LogFiles.cs create_log_file (#create_log_file)", err, "");
+                    }
+                    finally
+                    {
+                        _reportingLogFileError = false;
+                    }
+                }
             }
 
             return sw;
@@ -132,7 +146,8 @@ namespace Landaro.Utilities
             try
             {
                 // Set the SMTP server to be used to send the message...
-                SmtpClient SmtpServer = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ErrorMailSmtpHost"] ?? "asmtp.curanet.dk");
+                using (SmtpClient SmtpServer = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["ErrorMailSmtpHost"] ?? "asmtp.curanet.dk"))
+                {
                 // The server comes from the settings ErrorMailSmtpHost/ErrorMailSmtpPort; no TLS and a
                 // 100 second timeout are fixed here; a hanging server blocks
                 // the calling thread for up to that long.
@@ -144,7 +159,8 @@ namespace Landaro.Utilities
                 SmtpServer.Credentials = new NetworkCredential("send_error@errors.example", "SMTP_PASSWORD_PLACEHOLDER");
 
                 // And configure the MailMessage to be sent...
-                MailMessage msg = new MailMessage();
+                using (MailMessage msg = new MailMessage())
+                {
                 // The product version is used as the recipient's display name and is also appended
                 // to the subject.
                 msg.To.Add(new MailAddress(ToEmail, Application.ProductVersion));
@@ -155,6 +171,8 @@ namespace Landaro.Utilities
 
                 SmtpServer.Send(msg);
                 return true;
+                }
+                }
             }
             catch
             {

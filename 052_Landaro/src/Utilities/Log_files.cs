@@ -10,6 +10,9 @@ namespace Landaro.Utilities
 {
     public class Log_files
     {
+        [ThreadStatic]
+        private static bool _reportingLogFileError;
+
         /// <summary>
         /// crwriteselecte logg fil
         /// </summary>
@@ -41,10 +44,21 @@ namespace Landaro.Utilities
                 // The file name is built from the current time with separators stripped, so it
                 // depends on the machine's date format. The folder is created if it does not
                 // exist.
-                Log_files.Error_log_email("TryCatch"
-                    , System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
-                    , "LogFiles.cs create_log_file (#create_log_file)"
-                    , topex, "");
+                if (!_reportingLogFileError)
+                {
+                    _reportingLogFileError = true;
+                    try
+                    {
+                        Log_files.Error_log_email("TryCatch"
+                            , System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
+                            , "LogFiles.cs create_log_file (#create_log_file)"
+                            , topex, "");
+                    }
+                    finally
+                    {
+                        _reportingLogFileError = false;
+                    }
+                }
             }
 
             return sw;
@@ -101,7 +115,8 @@ namespace Landaro.Utilities
         {
             try
             {
-                SmtpClient client = new SmtpClient("asmtp.curanet.dk");
+                using (SmtpClient client = new SmtpClient("asmtp.curanet.dk"))
+                {
 
                 client.Port = 8080;
                 client.EnableSsl = true;
@@ -110,7 +125,8 @@ namespace Landaro.Utilities
                 client.UseDefaultCredentials = false;
                 client.Credentials = new NetworkCredential("error-sender@mailer.example", "<SMTP_PASSWORD>");
 
-                MailMessage msg = new MailMessage();
+                using (MailMessage msg = new MailMessage())
+                {
                 // The recipient's display name is the application version, so reports can be told
                 // apart by version in the inbox.
                 msg.To.Add(new MailAddress(ToEmail, System.Windows.Forms.Application.ProductVersion));
@@ -123,6 +139,8 @@ namespace Landaro.Utilities
                 // Any exception, including an address that cannot be parsed, is swallowed and
                 // reported to the caller as false.
                 return true;
+                }
+                }
             }
             catch
             {
