@@ -138,6 +138,21 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kreditorer" with no creditor row active: Postliste asks for one and opens no list.
+        [Fact]
+        public void Postings_list_with_no_creditor_row_active_opens_none()
+        {
+            using (var form = MainFormHost.Open<Kreditorkartotek>("Purchase", "Kreditorer", "", 1))
+            {
+                Field<UltraGrid>(form, "gridKreditor").ActiveRow = null;
+                Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+                RibbonKeysTests.Press(form, "booked");
+                Application.DoEvents();
+                Assert.Empty(Application.OpenForms.Cast<Form>().Except(before).OfType<PurchaseOrder>());
+                Assert.Empty(MainFormHost.Errors);
+            }
+        }
+
         // Gem checks the creditor first: one without a number is refused with a message naming the field, and nothing
         // is stored.
         [Fact]

@@ -252,6 +252,8 @@ namespace Landaro.Tests
             var listener = new TcpListener(IPAddress.Loopback, int.Parse(System.Xml.Linq.XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
                 .Descendants("add").First(a => (string)a.Attribute("key") == "ErrorMailSmtpPort").Attribute("value").Value));
             DateTime start = DateTime.Now.AddSeconds(-1);
+            string appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
+            string folder = Path.Combine(Path.GetTempPath(), "landaro-nolog-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             try
             {
                 Landaro.Parameters.workorder_settings.wo_to_so_background = true;
@@ -269,9 +271,20 @@ namespace Landaro.Tests
                 Call(main, "WorkOrderToBook");
                 Assert.Contains(Directory.GetFiles(GlobalCacheAll.GlobalCache.Instance._appPath + "log", "*.txt", SearchOption.AllDirectories),
                     f => File.GetLastWriteTime(f) >= start && File.ReadAllText(f).Contains("WorkOrderToBook (#FULL)(error email blev ikke sendt !!! )"));
+
+                // With a program folder whose log folder can't be made either (a file has its name), the pass ends.
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(folder + "log", "");
+                GlobalCacheAll.GlobalCache.Instance._appPath = folder;
+                Call(main, "WorkOrderToBook");
+                Assert.Empty(GlobalVar.WorkOrderToBook);
+                Assert.True(File.Exists(folder + "log"));
             }
             finally
             {
+                GlobalCacheAll.GlobalCache.Instance._appPath = appPath;
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
                 listener.Stop();
                 Landaro.Parameters.workorder_settings.wo_to_so_background = background;
                 GlobalVar.WorkOrderToBook.Clear();

@@ -257,6 +257,33 @@ namespace Landaro.Tests
         }
 
         [Fact]
+        public void Messages_button_shows_a_message_across_the_width_of_the_messages_panel()
+        {
+            var main = MainFormHost.Main;
+            var messages = Field<Infragistics.Win.Misc.UltraPanel>(main, "pnl_messages");
+            var alert = new Infragistics.Win.Misc.UltraDesktopAlert();
+            try
+            {
+                // A message as a posting leaves it: shown as a desktop alert and written for the user.
+                Landaro.Functions.MessageBoxLandaro_popup.Show(alert, "Besked 918", "Tekst", "Lager", "Besked918", new System.Drawing.Size(300, 200));
+                messages.Visible = false;
+                Call(main, "btn_show_messages_Click", null, EventArgs.Empty);
+                Application.DoEvents();
+                var table = (TableLayoutPanel)messages.ClientArea.Controls[0];
+                var shown = table.Controls.Cast<Infragistics.Win.Misc.UltraPanel>().Single(m => m.ClientArea.Controls.Cast<Control>().Any(l => l.Text == "Besked 918"));
+                // The table's one column spans the panel; the message fills it.
+                Assert.True(shown.Width >= table.ClientSize.Width - shown.Margin.Horizontal, shown.Width + " of " + table.ClientSize.Width);
+            }
+            finally
+            {
+                alert.CloseAll();
+                alert.Dispose();
+                messages.Visible = false;
+                Exec("DELETE FROM dialog_popup_messages WHERE caption LIKE 'Besked 918%'");
+            }
+        }
+
+        [Fact]
         public void Big_tasks_loop_posts_a_purchase_order_left_locked_for_background_posting_with_its_settings()
         {
             // The accounts, creditor PT-K1 and item PT-1 that posting needs (as PostingTests makes them) and the purchase invoice numbers.
