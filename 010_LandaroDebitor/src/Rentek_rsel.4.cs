@@ -936,9 +936,9 @@ namespace Landaro.Debitor
 
                                                 }
 
-                                                // In the PDF section each level is mailed when the
-                                                // address passed the check, and otherwise printed.
-                                                if (pdf_invoice)
+                                                // The PDF section mails each level. Without a valid
+                                                // address the print section above has printed it.
+                                                if (pdf_invoice && sendPDFToMail)
                                                 {
                                                     GlobalVar.PrintOutputTo = 2; //pdf
                                                     if (_DoRykker1)

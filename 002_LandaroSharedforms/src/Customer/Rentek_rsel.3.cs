@@ -264,6 +264,12 @@ namespace Landaro.Shared_forms.Customer
                                         // reminder copies and the invoice item stamp) belongs to
                                         // one tracked transaction.
                                         SqlTracking.StartTracking();
+                                        // The flags are reset once per debtor, so after the loop
+                                        // they reflect every item at the selected level.
+                                        _DoRykker1 = false;
+                                        _DoRykker2 = false;
+                                        _DoRykker3 = false;
+                                        _DoRykker4 = false;
                                         foreach (DataRow _dr1 in _TmpDebitorPost1.Rows)
                                         {
                                             DateTime _LastReminder;
@@ -292,13 +298,6 @@ namespace Landaro.Shared_forms.Customer
                                                 _Forfaldsdato = _Forfalddag;
                                             }
 
-                                            // The flags are reset for each item, so after the loop
-                                            // they reflect only the last item that reached this
-                                            // point.
-                                            _DoRykker1 = false;
-                                            _DoRykker2 = false;
-                                            _DoRykker3 = false;
-                                            _DoRykker4 = false;
                                             // Only items whose level equals the selected reminder
                                             // code feed the letters. Items at other levels are
                                             // still updated and copied below.
@@ -692,8 +691,8 @@ namespace Landaro.Shared_forms.Customer
                                             }
 
                                             // The PDF branch handles each level. Without a valid
-                                            // address it prints through rs instead.
-                                            if (_PDFInvoice)
+                                            // address the printer block above has already printed.
+                                            if (_PDFInvoice && _OKPDF)
                                             {
                                                 GlobalVar.PrintOutputTo = PrintOutput.PDF;
                                                 //Rykker 1 pdf hvis der behøves 
@@ -777,6 +776,11 @@ namespace Landaro.Shared_forms.Customer
                                                         }
                                                         catch
                                                         {
+                                                            _isErrorRykker = 1;
+                                                            MsgList _MsgError = new MsgList();
+                                                            _MsgError.Type = "ERRORRYKKER";
+                                                            _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                            _MsgList.Add(_MsgError);
                                                         }
                                                     }
                                                     else
@@ -863,6 +867,11 @@ namespace Landaro.Shared_forms.Customer
                                                         }
                                                         catch
                                                         {
+                                                            _isErrorRykker = 2;
+                                                            MsgList _MsgError = new MsgList();
+                                                            _MsgError.Type = "ERRORRYKKER";
+                                                            _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                            _MsgList.Add(_MsgError);
                                                         }
                                                     }
                                                     else
@@ -972,6 +981,11 @@ namespace Landaro.Shared_forms.Customer
                                                         }
                                                         catch
                                                         {
+                                                            _isErrorRykker = 3;
+                                                            MsgList _MsgError = new MsgList();
+                                                            _MsgError.Type = "ERRORRYKKER";
+                                                            _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                            _MsgList.Add(_MsgError);
                                                         }
                                                     }
                                                     else
@@ -1081,6 +1095,11 @@ namespace Landaro.Shared_forms.Customer
                                                         }
                                                         catch
                                                         {
+                                                            _isErrorRykker = 4;
+                                                            MsgList _MsgError = new MsgList();
+                                                            _MsgError.Type = "ERRORRYKKER";
+                                                            _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                            _MsgList.Add(_MsgError);
                                                         }
                                                     }
                                                     else
@@ -1518,6 +1537,11 @@ namespace Landaro.Shared_forms.Customer
                                                     }
                                                     catch
                                                     {
+                                                        _isErrorRykker = 1;
+                                                        MsgList _MsgError = new MsgList();
+                                                        _MsgError.Type = "ERRORRYKKER";
+                                                        _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                        _MsgList.Add(_MsgError);
                                                     }
                                                 }
                                                 else
@@ -1633,6 +1657,11 @@ namespace Landaro.Shared_forms.Customer
                                                     }
                                                     catch
                                                     {
+                                                        _isErrorRykker = 2;
+                                                        MsgList _MsgError = new MsgList();
+                                                        _MsgError.Type = "ERRORRYKKER";
+                                                        _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                        _MsgList.Add(_MsgError);
                                                     }
                                                 }
                                                 else
@@ -1748,6 +1777,11 @@ namespace Landaro.Shared_forms.Customer
                                                     }
                                                     catch
                                                     {
+                                                        _isErrorRykker = 3;
+                                                        MsgList _MsgError = new MsgList();
+                                                        _MsgError.Type = "ERRORRYKKER";
+                                                        _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                        _MsgList.Add(_MsgError);
                                                     }
                                                 }
                                                 else
@@ -1863,6 +1897,11 @@ namespace Landaro.Shared_forms.Customer
                                                     }
                                                     catch
                                                     {
+                                                        _isErrorRykker = 4;
+                                                        MsgList _MsgError = new MsgList();
+                                                        _MsgError.Type = "ERRORRYKKER";
+                                                        _MsgError.Text = "Rykker kunne ikke dannes på debitor " + _dr["DebitorNr"].ToString() + ", Fejl rykker " + _isErrorRykker + " PDF!";
+                                                        _MsgList.Add(_MsgError);
                                                     }
                                                 }
                                                 else
@@ -1928,9 +1967,9 @@ namespace Landaro.Shared_forms.Customer
                     PRINT = _MsgList.Where(o => (o.Type == "SUCCESS" && o.Text == "PRINT")).Count();
                     PRINT_RYKKER = _MsgList.Where(o => (o.Type == "SUCCESS" && o.Text == "RYKKERPRINT")).Count();
                     PDF_RYKKER = _MsgList.Where(o => (o.Type == "SUCCESS" && o.Text == "RYKKERPDF")).Count();
-                    // Reminder errors are counted as distinct pairs of type and Annex_no, not one
-                    // per message.
-                    ERROR = _MsgList.Select(m => new {m.Type, m.Annex_no})
+                    // Reminder errors are counted as distinct combinations of type, Annex_no and
+                    // text, not one per message.
+                    ERROR = _MsgList.Select(m => new {m.Type, m.Annex_no, m.Text})
                         .Where(o => (o.Type == "ERRORRYKKER")).Distinct().Count();
 
                     // The total is the sum of the documents produced. Booked invoices are shown on
