@@ -566,7 +566,7 @@ namespace Landaro.Debitor
             this.dtp_annex_date.Value = new System.DateTime(2009, 2, 8, 0, 0, 0, 0);
             this.dtp_annex_date.ValueChanged += new System.EventHandler(this.dates_ValueChanged);
             this.dtp_annex_date.AfterCloseUp += new System.EventHandler(this.dates_AfterCloseUp);
-            this.dtp_annex_date.Enter += new System.EventHandler(this.dates_Leave);
+            this.dtp_annex_date.Enter += new System.EventHandler(this.dates_Enter);
             this.dtp_annex_date.Leave += new System.EventHandler(this.dates_Leave);
             // 
             // label19

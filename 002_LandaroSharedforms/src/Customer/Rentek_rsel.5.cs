@@ -566,7 +566,7 @@ namespace Landaro.Shared_forms.Customer
             dtp_annex_date.Value = new System.DateTime(2009, 2, 8, 0, 0, 0, 0);
             dtp_annex_date.ValueChanged += new System.EventHandler(dates_ValueChanged);
             dtp_annex_date.AfterCloseUp += new System.EventHandler(dates_AfterCloseUp);
-            dtp_annex_date.Enter += new System.EventHandler(dates_Leave);
+            dtp_annex_date.Enter += new System.EventHandler(dates_Enter);
             dtp_annex_date.Leave += new System.EventHandler(dates_Leave);
             // 
             // label19
