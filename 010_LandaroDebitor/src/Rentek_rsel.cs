@@ -311,7 +311,7 @@ namespace Landaro.Debitor
                                 // DebSaldo is the sum over all of the customer's entries, whatever
                                 // their due date or closed state. It is the total balance, not
                                 // just the overdue part.
-                                _debitorSaldo = _debitorSaldo + Convert.ToDecimal(childRow["BelobRV"].ToString());                               
+                                if (childRow["BelobRV"] != DBNull.Value) _debitorSaldo = _debitorSaldo + Convert.ToDecimal(childRow["BelobRV"].ToString());                               
                                 DateTime _forfaldsdate;
                                 DateTime.TryParse(childRow["Forfaldsdato"].ToString(), out _forfaldsdate);
                                 // A due date that is empty or won't parse is left as DateTime's
@@ -401,10 +401,11 @@ namespace Landaro.Debitor
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {                
                 _runWaitForm.CloseWaitForm(10);
                 _runWaitForm.Dispose();
+                MessageBox.Show(ex.Message, "Rente/Rykker", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {

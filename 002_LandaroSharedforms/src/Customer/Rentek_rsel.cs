@@ -202,6 +202,7 @@ namespace Landaro.Shared_forms.Customer
             {
                 Landaro.Utilities.LandaroMessageBox.Show("Gebyrkonto er ikke opsat under faste konti.\n\nGå til Finans/Tilsasning/Fastekonti!\nRente/rykker afbrydes nu", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();
+                return;
             }
 
             // Layouts are captured only after Load has bound the grids, so they reflect the bound
@@ -318,7 +319,7 @@ namespace Landaro.Shared_forms.Customer
 
                                 // DebSaldo sums BelobRV over every post, closed or not, and
                                 // ignores UdlignetBelobRV, so it can differ from the overdue sum.
-                                saldo += Convert.ToDecimal(mChild["BelobRV"].ToString());
+                                if (mChild["BelobRV"] != DBNull.Value) saldo += Convert.ToDecimal(mChild["BelobRV"].ToString());
 
                                 DateTime dtfdato;
                                 DateTime.TryParse(mChild["Forfaldsdato"].ToString(), out dtfdato);
@@ -421,6 +422,7 @@ namespace Landaro.Shared_forms.Customer
                 // outcome.
                 _runWaitForm.CloseWaitForm(10);
                 _runWaitForm.Dispose();
+                Landaro.Utilities.LandaroMessageBox.Show(ex.Message, "Rente/Rykker", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
