@@ -54,8 +54,8 @@ namespace Landaro.Shared_forms.Customer
                         }
                         // The period with month 0 is taken from the same financial year as the
                         // start period. If FinanceMonthStart is still null because the list is
-                        // empty, this line throws and the catch below logs it.
-                        var finstart = Functions.InMemoryLists.FinancePeriods().Where(w => w.year_start == FinanceMonthStart.year_start && w.month == 0).FirstOrDefault();
+                        // empty, finstart is null.
+                        var finstart = Functions.InMemoryLists.FinancePeriods().Where(w => w.year_start == FinanceMonthStart?.year_start && w.month == 0).FirstOrDefault();
                         var monthEnd = new DateTime(this.EndDate.Year, this.EndDate.Month, 1);
                         // A month's last day is found by adding one month to its first day and
                         // going back one day. For example, EndDate 14 Feb 2024 gives 29 Feb 2024,
@@ -70,7 +70,7 @@ namespace Landaro.Shared_forms.Customer
                         }
                         // The period with month 100 is taken from the same financial year as the
                         // end period.
-                        var finend = Functions.InMemoryLists.FinancePeriods().Where(w => w.year_end == FinanceMonthEnd.year_end && w.month == 100).FirstOrDefault();
+                        var finend = Functions.InMemoryLists.FinancePeriods().Where(w => w.year_end == FinanceMonthEnd?.year_end && w.month == 100).FirstOrDefault();
                         var DebitorPosts = new List<DebtorTransaction>();
 
                         this._dtDebitorPoster = db_debitorpost_func.get_debitor_poster_on_account_no(account_no, conn.da);
@@ -238,7 +238,7 @@ namespace Landaro.Shared_forms.Customer
                 using (var conn = new db_conn(this.Name))
                 {
                     // This assumes a customer row is active. If none is, the exception is caught
-                    // and logged, and the wait form stays open.
+                    // and logged, and the wait form is closed.
                     string accountNo = gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString();
                     this._dtDebitorPoster = new DataTable();
                     this._dsDebitorPoster = new DataSet();
@@ -262,6 +262,11 @@ namespace Landaro.Shared_forms.Customer
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs bind_entries (#FULL)", ex, "");
+                if (show_loader && _runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(500);
+                    _runWaitForm.Dispose();
+                }
             }
         }
 
@@ -390,6 +395,11 @@ namespace Landaro.Shared_forms.Customer
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs bind_activities_overview (#FULL)", ex, "Errorstep: " + errorQuery);
+                if (show_loader && _runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(500);
+                    _runWaitForm.Dispose();
+                }
             }
         }
 
