@@ -123,7 +123,7 @@ namespace Landaro.Shared_forms
                     $"{nameof(Sign03)}: {Sign03}, " +
                     $"{nameof(Amount03)}: {Amount03}, " +
                     $"{nameof(RegistrationNo)}: {RegistrationNo}, " +
-                    $"{nameof(Account)}: {Account}" +
+                    $"{nameof(Account)}: {Account}, " +
                     $"{nameof(Filler03)}: {Filler03})";
             }
         }
