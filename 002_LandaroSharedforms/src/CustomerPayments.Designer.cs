@@ -57,15 +57,16 @@ namespace Landaro.Shared_forms
         }
         private void BtnImportFile_Click(object sender, EventArgs e)
         {
-            OpenFileDialog fd = new OpenFileDialog();
-
-            fd.Title = "Angiv sti og navn på import fil";
-            fd.InitialDirectory = @"";
-            fd.FileName = "";
-
-            if (fd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            using (OpenFileDialog fd = new OpenFileDialog())
             {
-                TbxImportFile.Text = fd.FileName;
+                fd.Title = "Angiv sti og navn på import fil";
+                fd.InitialDirectory = @"";
+                fd.FileName = "";
+
+                if (fd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    TbxImportFile.Text = fd.FileName;
+                }
             }
         }
         #region Windows Form Designer generated code
