@@ -139,8 +139,8 @@ namespace Landaro.Shared_forms
         {
             CustomerNoList = (from o in Landaro.Functions.InMemoryLists.Customers(false) where o.Company == GlobalVar.ActiveId && o.supplier_payment_service == true orderby o.DebitorNr select o.DebitorNr).ToList();
 
-            // When no customers are enrolled, CustomerList and CustomersReceivables keep their
-            // previous contents, so the grid rebinds to whatever was loaded before.
+            // When no customers are enrolled, CustomerList and CustomersReceivables are emptied,
+            // so the grid shows no earlier data.
             if (CustomerNoList.Count > 0)
             {
                 using (var context = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
@@ -167,6 +167,11 @@ namespace Landaro.Shared_forms
                         CustomerList = new List<Landaro.Utilities.EF.Debitor>();
                     }
                 }
+            }
+            else
+            {
+                CustomersReceivables = new List<Debpost>();
+                CustomerList = new List<Landaro.Utilities.EF.Debitor>();
             }
 
             bs_Customers.DataSource = CustomerList;
@@ -263,7 +268,7 @@ namespace Landaro.Shared_forms
                     foreach (var thisPost in CustomerPostList)
                     {
                         // A positive net is collected, a negative net is paid out; a net of
-                        // exactly zero writes no record but is still counted in the 999 total.
+                        // exactly zero writes no record and is not counted in the 999 total.
                         if (thisPost.Item2 > 0)
                         {
                             ThisAmountCollection = ThisAmountCollection + thisPost.Item2;
@@ -278,7 +283,7 @@ namespace Landaro.Shared_forms
 
                     // The end record must come last and is written only after all detail lines,
                     // because it depends on the totals gathered while writing them.
-                    outputFile.WriteLine(RecordType999_Debtorinfo_DataDeliveryEnd(CustomerPostList.Count(), Math.Abs(ThisAmountCollection), Math.Abs(ThisAmountDisbursement)));
+                    outputFile.WriteLine(RecordType999_Debtorinfo_DataDeliveryEnd(CustomerPostList.Count(w => w.Item2 != 0), Math.Abs(ThisAmountCollection), Math.Abs(ThisAmountDisbursement)));
                 }
 
                 string content = File.ReadAllText(TempFile);
@@ -346,8 +351,8 @@ namespace Landaro.Shared_forms
             if (!_thisRow.IsFilterRow)
             {
 
-                // Same cast rule as above: the item checkbox cell must contain a bool.
-                if (!(bool)_thisRow.Cells["MakeThisCustomerItem"].Value)
+                // Unlike above, an empty item checkbox cell counts as unticked.
+                if (!true.Equals(_thisRow.Cells["MakeThisCustomerItem"].Value))
                 {
                     _thisRow.Cells["MakeThisCustomerItem"].Value = true;
 
@@ -514,12 +519,13 @@ namespace Landaro.Shared_forms
         private string RecordType001_Creditor(DateTime ThisDateTime)
         {
             // The payment day is the 15th when the file is made before the 15th, otherwise the day
-            // after today. On the last day of a month this gives 29 to 32, a day that does not
-            // exist in that month, and the month field is not advanced.
+            // after today, moving into the next month when today is the last day of a month.
             int LsBetalingsDato = 15;
+            DateTime PayDate = ThisDateTime;
             if (ThisDateTime.Day >= 15)
             {
-                LsBetalingsDato = ThisDateTime.Day + 1;
+                PayDate = ThisDateTime.AddDays(1);
+                LsBetalingsDato = PayDate.Day;
             }
 
             string RecordType = "001";   //Position 1-3
@@ -528,10 +534,10 @@ namespace Landaro.Shared_forms
             // five characters.
             string CreditorNo = Landaro.Parameters.sales_settings.ls_payment_creditor_no.Substring(0, 5);   // Leverandørens 5 pos leverandørkode
             string PayAgreement = "000000000000000"; //Indbetalingsaftalenr. Positsion 9-23
-            string Year = ThisDateTime.ToString("yy");     //Oprettelsesdato: År = '2-cifret år, fx. 22, 23'  Positions 24-25
-            string Month = ThisDateTime.ToString("MM");    //Oprettelsesdato: Måned = '2-cifret måned, fx. 09, 12'  Positions 26-27
-            // PadLeft only matters for single-digit values; with the rule above the day is always
-            // 15 or more.
+            string Year = PayDate.ToString("yy");     //Oprettelsesdato: År = '2-cifret år, fx. 22, 23'  Positions 24-25
+            string Month = PayDate.ToString("MM");    //Oprettelsesdato: Måned = '2-cifret måned, fx. 09, 12'  Positions 26-27
+            // PadLeft only matters for single-digit values, such as the 1st after a month
+            // change.
             string Day = LsBetalingsDato.ToString().PadLeft(2, '0');       //Betalingsdato: Dato = '2-cifret dato, fx. 15, 20'  Positions 28-29
             string Filler04 = "00000000000000";     //Filler = 14 nuller   Positions 30-43
             string Filler05 = "                                     ";  //Filler = 37 mellemrum   Positions 44-80
@@ -592,9 +598,8 @@ namespace Landaro.Shared_forms
             // Same øre conversion as the 580 record; the sign is dropped because the record type
             // itself marks a disbursement, so -250.75 becomes "00000025075".
             string AmountOrder = Convert.ToString(Math.Abs(Convert.ToInt32(Math.Round(ThisAmount, 2) * 100))).PadLeft(11, '0');
-            // This filler is empty, so a 585 line is 56 characters and lacks the trailing spaces
-            // the 580 line has.
-            string Filler02 = "";
+            // Like the 580 line, the 585 line ends in 24 spaces for positions 57-80.
+            string Filler02 = "                        ";  //Filler 24 Mellemrum   Positions 57-80
             return RecordType + CreditorNo + CustomerNo + Filler01 + AmountOrder + Filler02;
         }
 
@@ -632,16 +637,16 @@ namespace Landaro.Shared_forms
             string CreditorNo = Landaro.Parameters.sales_settings.ls_payment_creditor_no.Substring(0, 5);   // Leverandørens 5 pos leverandørkode
             string Filler01 = "999999999999999";   //Filler 15 tegn   Positions 9-23
             // The count is the number of distinct customers in the file, zero-padded to 7 digits.
-            // It includes customers whose net amount was exactly zero, which get no 580 or 585
-            // line.
+            // Customers whose net amount was exactly zero get no 580 or 585 line and are not
+            // counted.
             string NumberOfDebitors = Convert.ToString(ThisNumberOfDebtors).PadLeft(7, '0');     //Antal debitorer i filen Positions 24-30
             // Totals are written as 13 zero-padded øre digits and must equal the sum of the 580
             // amounts written earlier; e.g. collections of 100.00 and 50.25 give "0000000015025".
             // The caller passes absolute values, so no sign reaches this field.
-            string AmountCollection = Convert.ToString(Convert.ToInt32(Math.Round(ThisAmountCollection, 2) * 100)).PadLeft(13, '0'); //Total beløb summeret af alle 580 records inden for filen
+            string AmountCollection = Convert.ToString(Convert.ToInt64(Math.Round(ThisAmountCollection, 2) * 100)).PadLeft(13, '0'); //Total beløb summeret af alle 580 records inden for filen
             // Disbursements are summed as negatives by the caller and arrive here via Math.Abs, so
             // this field also holds a positive øre count.
-            string AmountDisbursement = Convert.ToString(Convert.ToInt32(Math.Round(ThisAmountDisbursement, 2) * 100)).PadLeft(13, '0');    //Total beløb summeret af alle 585 records inden for filen
+            string AmountDisbursement = Convert.ToString(Convert.ToInt64(Math.Round(ThisAmountDisbursement, 2) * 100)).PadLeft(13, '0');    //Total beløb summeret af alle 585 records inden for filen
             string Filler02 = "                        ";  //Filler 24 Mellemrum
             return RecordType + CreditorNo + Filler01 + NumberOfDebitors + AmountCollection + AmountDisbursement + Filler02;
         }

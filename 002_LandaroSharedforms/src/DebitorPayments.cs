@@ -732,7 +732,7 @@ namespace Landaro.Shared_forms
             long iAmount = Convert.ToInt64(Math.Round(ThisAmount * 100, 0));
             string Amount = Convert.ToString(iAmount).PadLeft(11, '0');
             //Lwg. 354-364 Beløb i ører til debitor (AvtaleGiro) N(11)   => 064
-            string Payback = "";     //Lwg. 365-368 Brug blanke (ubrugelig) A(4)   => 068
+            string Payback = "                        ";     //Lwg. 365-368 Brug blanke (ubrugelig) A(4)   => 068
             RecordType585_Disbursement = RecordType + CreditorNo + DebtorId + Placeholder + Amount + Payback;
             return RecordType585_Disbursement;
         }
