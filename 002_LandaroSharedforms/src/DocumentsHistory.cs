@@ -139,8 +139,8 @@ namespace Landaro.Shared_forms
                         _dsDocuments.AcceptChanges();
                         _bsDocuments.DataSource = _dsDocuments;
                         // DataMember has to match the name of the table returned by the DAL call;
-                        // the edit, delete and double-click handlers read back the table named
-                        // "DocHistory".
+                        // the edit, delete and double-click handlers read back the table of the
+                        // current row.
                         _bsDocuments.DataMember = "Documents";
 
                         this.gridDocuments.SetDataBinding(_bsDocuments, "");
@@ -215,13 +215,15 @@ namespace Landaro.Shared_forms
                 _runWaitForm.Dispose();
 
             }
-            catch
+            catch (Exception exc)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DocumentsHistory.cs GetData", exc, "");
                 _runWaitForm.SetLoaderText("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
 
                 LandaroMessageBox.Show("Fejl i data læsning!" + "\r\n" + "dokumenter lukker ned!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                this.BeginInvoke(new MethodInvoker(this.Close));
             }
         }
 
@@ -230,20 +232,21 @@ namespace Landaro.Shared_forms
         #region upload/download
         /// <summary>
         /// The file length is cast to int, so files of 2 GB or more cannot be read this way. The
-        /// stream and reader are never closed, and the file handle stays open until finalization.
+        /// stream and reader are closed before the method returns.
         /// </summary>
         public byte[] File_to_byte(string sPath)
         {
             FileInfo fi = new FileInfo(sPath);
             long numBytes = fi.Length;
 
-            FileStream fStream = new FileStream(sPath, FileMode.Open, FileAccess.Read);
-            BinaryReader br = new BinaryReader(fStream);
+            using (FileStream fStream = new FileStream(sPath, FileMode.Open, FileAccess.Read))
+            using (BinaryReader br = new BinaryReader(fStream))
+            {
+                byte[] PDF =
+                        br.ReadBytes((int)numBytes);
 
-            byte[] PDF =
-                    br.ReadBytes((int)numBytes);
-
-            return PDF;
+                return PDF;
+            }
         }
 
         public bool ByteArrayToFile(string _FileName, byte[] _ByteArray)
@@ -290,11 +293,14 @@ namespace Landaro.Shared_forms
                         // The stream is emptied before the next encode, because Save writes at the
                         // current position and would otherwise append to the old bytes.
                         ms.SetLength(0);
-                        image = ScaleImage(image, ratio);
+                        Bitmap scaled = ScaleImage(image, ratio);
+                        image.Dispose();
+                        image = scaled;
                         SaveTemporary(image, ms, 100);
                     }
                     // The returned stream belongs to the using block above, so it has already been
                     // disposed when the caller receives it.
+                    image.Dispose();
                     return ms;
                 }
             }
@@ -507,12 +513,9 @@ namespace Landaro.Shared_forms
                         try
                         {
                             var currentDataRow = ((DataRowView)_bsDocuments.Current).Row;
-                            // The edit path always looks the current row up in the "DocHistory"
-                            // table, so it only finds it when the form was opened for a
-                            // ViewDocument sub-module; the other load paths name their table
-                            // "Documents" and the lookup throws, which the catch below turns into
-                            // an error message.
-                            int RowIndex = _dsDocuments.Tables["DocHistory"].Rows.IndexOf(currentDataRow);
+                            // The edit path looks the current row up in its own table, so it
+                            // works for the "DocHistory" and the "Documents" load paths alike.
+                            int RowIndex = currentDataRow.Table.Rows.IndexOf(currentDataRow);
                             int _position = _bsDocuments.Position;
                             string _fileSPath = AppDomain.CurrentDomain.BaseDirectory + @"Doc\" + GlobalVar.ActiveId.ToString() + @"\Documents\";
                             // The temporary file name is the current user id, an underscore and
@@ -520,20 +523,20 @@ namespace Landaro.Shared_forms
                             // always ending in ".pdf" whatever the stored bytes are. For example
                             // user 7 and text "Brev 1/2" give "7_Brev_1_2.pdf" once spaces are
                             // replaced on the next line.
-                            string _fileSPathName = GlobalVar._CurrentUserId.ToString() + "_" + ToFileNamePart(_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["DocTextShort"].ToString()) + ".pdf";
+                            string _fileSPathName = GlobalVar._CurrentUserId.ToString() + "_" + ToFileNamePart(currentDataRow.Table.Rows[RowIndex]["DocTextShort"].ToString()) + ".pdf";
                             _fileSPathName = _fileSPathName.Replace(" ", "_");
 
                             // A row without stored bytes does nothing at all here: no file is
                             // written and no message is shown.
-                            if (_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["FileData"] != System.DBNull.Value)
+                            if (currentDataRow.Table.Rows[RowIndex]["FileData"] != System.DBNull.Value)
                             {
                                 if (!Directory.Exists(_fileSPath))
                                 {
                                     DirectoryInfo d = Directory.CreateDirectory(_fileSPath);
                                 }
-                                byte[] _FileData = (byte[])_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["FileData"];
+                                byte[] _FileData = (byte[])currentDataRow.Table.Rows[RowIndex]["FileData"];
                                 int _DocumentId = 0;
-                                int.TryParse(_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["Id"].ToString(), out _DocumentId);
+                                int.TryParse(currentDataRow.Table.Rows[RowIndex]["Id"].ToString(), out _DocumentId);
                                 // -------
                                 if (ByteArrayToFile(_fileSPath + _fileSPathName, _FileData))
                                 {
@@ -544,7 +547,7 @@ namespace Landaro.Shared_forms
                                     {
                                         // The flag is never cleared, so once the started process
                                         // returns the file is always deleted; any failure to start
-                                        // or delete is swallowed by the empty catch below.
+                                        // or delete is reported by the catch below.
                                         bool _Delete = true;
                                         // Process.Start with a document path opens it through its
                                         // associated program and can return null when an already
@@ -560,8 +563,9 @@ namespace Landaro.Shared_forms
                                             File.Delete(_fileSPath + _fileSPathName);
                                         }
                                     }
-                                    catch
+                                    catch (Exception exc)
                                     {
+                                        LandaroMessageBox.Show("Error: " + exc.Message);
                                     }
                                 }
 
@@ -601,15 +605,15 @@ namespace Landaro.Shared_forms
                         // The row to delete is taken from the binding source's current position,
                         // not from the grid's selected row, so both must point at the same record.
                         var currentDataRow = ((DataRowView)_bsDocuments.Current).Row;
-                        int RowIndex = _dsDocuments.Tables["DocHistory"].Rows.IndexOf(currentDataRow);
+                        int RowIndex = currentDataRow.Table.Rows.IndexOf(currentDataRow);
                         //  
-                        if (DbFunctionsAll.DoDelete(_dsDocuments.Tables["DocHistory"], RowIndex, (string)("Id")) == 1)
+                        if (DbFunctionsAll.DoDelete(currentDataRow.Table, RowIndex, (string)("Id")) == 1)
                         {
                             // The index of the row above is computed before the delete, because
                             // after Delete the active row is no longer valid. Deleting the first
                             // row gives -1 and nothing is reactivated.
                             int _rowNo = gridDocuments.ActiveRow.ListIndex - 1;
-                            _dsDocuments.Tables["DocHistory"].Rows[RowIndex].Delete();
+                            currentDataRow.Table.Rows[RowIndex].Delete();
 
                             //// -------- Sets the current row
                             if (_rowNo >= 0)
@@ -901,23 +905,23 @@ namespace Landaro.Shared_forms
                 try
                 {
                     var currentDataRow = ((DataRowView)_bsDocuments.Current).Row;
-                    int RowIndex = _dsDocuments.Tables["DocHistory"].Rows.IndexOf(currentDataRow);
+                    int RowIndex = currentDataRow.Table.Rows.IndexOf(currentDataRow);
                     int _position = _bsDocuments.Position;
                     // Opening by double-click writes to the same path and name as the edit tool,
                     // so the two can overwrite each other's temporary file.
                     string _fileSPath = AppDomain.CurrentDomain.BaseDirectory + @"Doc\" + GlobalVar.ActiveId.ToString() + @"\Documents\";
-                    string _fileSPathName = GlobalVar._CurrentUserId.ToString() + "_" + ToFileNamePart(_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["DocTextShort"].ToString()) + ".pdf";
+                    string _fileSPathName = GlobalVar._CurrentUserId.ToString() + "_" + ToFileNamePart(currentDataRow.Table.Rows[RowIndex]["DocTextShort"].ToString()) + ".pdf";
                     _fileSPathName = _fileSPathName.Replace(" ", "_");
 
-                    if (_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["FileData"] != System.DBNull.Value)
+                    if (currentDataRow.Table.Rows[RowIndex]["FileData"] != System.DBNull.Value)
                     {
                         if (!Directory.Exists(_fileSPath))
                         {
                             DirectoryInfo d = Directory.CreateDirectory(_fileSPath);
                         }
-                        byte[] _FileData = (byte[])_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["FileData"];
+                        byte[] _FileData = (byte[])currentDataRow.Table.Rows[RowIndex]["FileData"];
                         int _DocumentId = 0;
-                        int.TryParse(_dsDocuments.Tables["DocHistory"].Rows[RowIndex]["Id"].ToString(), out _DocumentId);
+                        int.TryParse(currentDataRow.Table.Rows[RowIndex]["Id"].ToString(), out _DocumentId);
                         // -------
                         if (ByteArrayToFile(_fileSPath + _fileSPathName, _FileData))
                         {
