@@ -277,7 +277,7 @@ namespace Landaro.Shared_forms
             // If the text still does not parse, TryParse has left DateTime.MinValue, and that
             // value is written back.
             cbDateTime.Value = cbDateTimeValue;
-            if (cbDateTime.Name == "cbBilagsDato")
+            if (cbDateTime.Name == "cbBilagsDato" && cbBetaling.SelectedRow != null)
             {
                 cbForfald.Value = GetdueDate((int)cbBetaling.SelectedRow.Cells["Nr"].Value, cbDateTimeValue);
             }
