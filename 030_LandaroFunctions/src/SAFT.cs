@@ -34,7 +34,7 @@ namespace Landaro.Functions
             // The xsi prefix is bound to the standard XML Schema instance namespace, so
             // schemaLocation is serialised as xsi:schemaLocation.
             XmlAttribute schemaLocationAttribute = doc.CreateAttribute("xsi", "schemaLocation", "http://www.w3.org/2001/XMLSchema-instance");
-            schemaLocationAttribute.Value = "urn:StandardAuditFile-Taxation-Financial: Danish_SAF-T_Financial_Schema_v_1_0.xsd";
+            schemaLocationAttribute.Value = "urn:StandardAuditFile-Taxation-Financial:DK Danish_SAF-T_Financial_Schema_v_1_0.xsd";
             auditFileElement.SetAttributeNode(schemaLocationAttribute);
 
             // Header

@@ -126,7 +126,7 @@ namespace Landaro.Shared_forms.Finance
             // This is created as a namespaced attribute, so the xsi prefix is bound to the
             // XMLSchema-instance URI.
             XmlAttribute schemaLocation = doc.CreateAttribute("xsi", "schemaLocation", "http://www.w3.org/2001/XMLSchema-instance");
-            schemaLocation.Value = "urn:StandardAuditFile-Taxation-Financial: Danish_SAF-T_Financial_Schema_v_1_0.xsd";
+            schemaLocation.Value = "urn:StandardAuditFile-Taxation-Financial:DK Danish_SAF-T_Financial_Schema_v_1_0.xsd";
             root.SetAttributeNode(schemaLocation);
 
             // Header-element med korrekt namespace
