@@ -284,7 +284,7 @@ namespace Landaro.Shared_forms
             {
                 System.Windows.Forms.DialogResult result1 = new System.Windows.Forms.DialogResult();
                 // Only accounts whose KontoType is "Konto" are offered. The search returns an
-                // account number, so the cbNavn handler also writes a number into its combo.
+                // account number; the cbNavn handler asks for the account name instead.
                 string _text = F5_search.search_of_accounts(InMemoryLists.FinancialAccounts().Where(w => w.KontoType == "Konto").OrderBy(ob => ob.account_no).ToList(), cb.Text, ref result1, "KontoNr");
 
                 // A cancelled search or an empty result leaves the combo text unchanged.
@@ -303,7 +303,7 @@ namespace Landaro.Shared_forms
             if (e.KeyCode == System.Windows.Forms.Keys.F5 && !cb.ReadOnly)
             {
                 System.Windows.Forms.DialogResult result1 = new System.Windows.Forms.DialogResult();
-                string _text = F5_search.search_of_accounts(InMemoryLists.FinancialAccounts().Where(w => w.KontoType == "Konto").OrderBy(ob => ob.account_no).ToList(), cb.Text, ref result1, "KontoNr");
+                string _text = F5_search.search_of_accounts(InMemoryLists.FinancialAccounts().Where(w => w.KontoType == "Konto").OrderBy(ob => ob.account_no).ToList(), cb.Text, ref result1, "Beskrivelse");
 
                 if (result1 == System.Windows.Forms.DialogResult.OK && _text != "")
                 {
