@@ -182,9 +182,10 @@ namespace Landaro.Shared_forms
                             }
                         }
 
-                        // The journal entry is built and booked on every path, whether or not
-                        // printing or the drawer opening succeeded.
-                        PaymentInFinanceJournal(_PosKasseKart, _PosKart, BookedInvoice, true);
+                        // The journal entry is built and booked whenever the card was stamped,
+                        // whether or not printing or the drawer opening succeeded.
+                        if (_PosKart != null)
+                            PaymentInFinanceJournal(_PosKasseKart, _PosKart, BookedInvoice, true);
 
                         if (_pay_in_or_out)
                         {
@@ -348,6 +349,7 @@ namespace Landaro.Shared_forms
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                         "FinishPOS.cs UpdatePayKartAll (#_dsPos)",
                             err, "");
+                CurrentPosKart = null;
             }
 
             return CurrentPosKart;
@@ -421,10 +423,12 @@ namespace Landaro.Shared_forms
                     DataTable dbefp = new DataTable();
                     using (db_conn conn = new db_conn("print_pos_receipt"))
                     {
-                        db_finance_period_func.get_finance_period_this_result(finance_period_id, conn.da);
+                        dbefp = db_finance_period_func.get_finance_period_this_result(finance_period_id, conn.da);
                     }
                     List<Landaro.Utilities.Enities.finance_primo_class.finance_primo_data> finance_period_primo_data = new List<Landaro.Utilities.Enities.finance_primo_class.finance_primo_data>();
                     BookJournalEntry.BookOnId(list_converter.make_finance_primo_list_from_table(dbefp), pPar, ref BookingErrorMsg, ref blnBookingSuccess);
+                    if (!blnBookingSuccess)
+                        throw new Exception("Journal booking failed: " + BookingErrorMsg);
 
                 }
             }
@@ -435,7 +439,7 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Builds the journal rows directly. It keeps one journal per company and day, with a
         /// deposit row and an optional rounding row for each pay line, offset entries against the
-        /// matching open invoice entry, and a change row for each pay line.
+        /// matching open invoice entry, and one change row for the card.
         /// </summary>
         public static void PaymentInFinanceJournal_Old(PosKasseKart _PosKasseKart, PosKart _PosKart, Landaro.Utilities.EF.FAKHVD BookedInvoice,bool BookJournal)
         {
@@ -500,6 +504,7 @@ namespace Landaro.Shared_forms
                 List<PosPayLine> CurrentPosPayLines = _LandaroPOSEntities.PosPayLine.Where((w) => w.Company == GlobalVar.ActiveId && w.Id == _PosKart.Id)
                     .OrderBy(w => w.LineNumber).ToList();
 
+                bool changeBooked = false;
                 foreach (PosPayLine Item in CurrentPosPayLines)
                 {
                     // Pay lines whose pay type has no setup row for this company are skipped
@@ -646,12 +651,14 @@ namespace Landaro.Shared_forms
                         }
 
                         KasseKladde _KasseKladdeLinie2 = null;
+                        if (changeBooked) continue;
+                        changeBooked = true;
 
 
 
                         decimal _byttepenge = 0;
-                        // The change comes from the card, so it is booked once for each pay line
-                        // that has a pay type.
+                        // The change comes from the card, so it is booked once, on the first pay
+                        // line that has a pay type.
                         decimal.TryParse(Convert.ToString(_PosKart.ByttePenge), out _byttepenge);
                         string DKontoNr = _PosKasseKart.FinansKontoBehold.ToString();
                         int account_no=0;
@@ -670,9 +677,8 @@ namespace Landaro.Shared_forms
                         }
 
 
-                        // Convert.ToInt16 throws OverflowException when the account number is
-                        // above 32767, and throws when the value is not numeric.
-                        int MKontoString = Convert.ToInt16(_LandaroPOSEntities.PosPayType.Where((w) => w.Company == GlobalVar.ActiveId && w.PayType == Item.PayType).FirstOrDefault().FinansKonto);
+                        // Convert.ToInt32 throws when the value is not numeric.
+                        int MKontoString = Convert.ToInt32(_LandaroPOSEntities.PosPayType.Where((w) => w.Company == GlobalVar.ActiveId && w.PayType == Item.PayType).FirstOrDefault().FinansKonto);
 
                         // The change row leaves the register's cash account and reuses the deposit
                         // row's GUID, which ties the two rows together.
@@ -709,6 +715,9 @@ namespace Landaro.Shared_forms
                     }
                 }
 
+                apKladde.annex_no_current = scrollNo;
+                _LandaroPOSEntities.SaveChanges();
+
                 if (BookJournal)
                 {
                     string BookingErrorMsg = "";
@@ -721,10 +730,12 @@ namespace Landaro.Shared_forms
                     DataTable dbefp = new DataTable();
                     using (db_conn conn = new db_conn("print_pos_receipt"))
                     {
-                        db_finance_period_func.get_finance_period_this_result(finance_period_id, conn.da);
+                        dbefp = db_finance_period_func.get_finance_period_this_result(finance_period_id, conn.da);
                     }
                     List<Landaro.Utilities.Enities.finance_primo_class.finance_primo_data> finance_period_primo_data = new List<Landaro.Utilities.Enities.finance_primo_class.finance_primo_data>();
                     BookJournalEntry.BookOnId(list_converter.make_finance_primo_list_from_table(dbefp), pPar, ref BookingErrorMsg, ref blnBookingSuccess);
+                    if (!blnBookingSuccess)
+                        throw new Exception("Journal booking failed: " + BookingErrorMsg);
 
                 }
             }
