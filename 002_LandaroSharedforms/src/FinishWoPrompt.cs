@@ -647,7 +647,7 @@ namespace Landaro.Shared_forms
 
         /// <summary>
         /// Keeps _dtDocumentsValg in step with the ticks. A check imports the row at SelectedIndex;
-        /// an uncheck deletes the selection row with the same DocumentId. The last such row wins
+        /// an uncheck deletes the selection row with the same DocumentId and FileName. The last such row wins
         /// when several match. Changes are ignored while OkSelected is non-zero.
         /// </summary>
         private void LbxDocuments_ItemCheck(object sender, ItemCheckEventArgs e)
@@ -670,7 +670,8 @@ namespace Landaro.Shared_forms
                         foreach (System.Data.DataRow _dr in _dtDocumentsValg.Rows)
                         {
                             ix = ix + 1;
-                            if (_dr["DocumentId"].ToString() == _dtDocuments.Rows[LbxDocuments.SelectedIndex]["DocumentId"].ToString())
+                            if (_dr["DocumentId"].ToString() == _dtDocuments.Rows[LbxDocuments.SelectedIndex]["DocumentId"].ToString()
+                                && _dr["FileName"].ToString() == _dtDocuments.Rows[LbxDocuments.SelectedIndex]["FileName"].ToString())
                             {
                                 intrec = ix;
                             }
@@ -1171,7 +1172,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void CbAssemblyServiceLines_CheckedChanged(object sender, EventArgs e)
         {
-            if (String.IsNullOrEmpty(Parameters.workorder_settings.wo_prompt_assembly_service_product))
+            if (CbxAssemblyServiceLines.Checked && String.IsNullOrEmpty(Parameters.workorder_settings.wo_prompt_assembly_service_product))
             {
                 LandaroMessageBox.Show("For at kunne samle ydelse linjer skal der i firmaopsætning være valgt en vare der skal bruges på den samlet linje");
                 CbxAssemblyServiceLines.Checked = false;

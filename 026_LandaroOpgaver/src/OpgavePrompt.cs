@@ -1035,7 +1035,7 @@ namespace Landaro.Opgaver {
         private void cb_assembly_service_lines_CheckedChanged(object sender, EventArgs e) {
             // Assembling service lines needs a product set up to carry the combined line. Without
             // one, the box is unchecked again right away.
-            if (String.IsNullOrEmpty(Landaro.Parameters.workorder_settings.wo_prompt_assembly_service_product)) {
+            if (this.cb_assembly_service_lines.Checked && String.IsNullOrEmpty(Landaro.Parameters.workorder_settings.wo_prompt_assembly_service_product)) {
                 MessageBox.Show("For at kunne samle ydelse linjer skal der i firmaopsætning være valgt en vare der skal bruges på den samlet linje");
                 this.cb_assembly_service_lines.Checked = false;
             }
