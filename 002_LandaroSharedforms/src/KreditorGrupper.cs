@@ -21,6 +21,7 @@ namespace Landaro.Shared_forms
         private BindingSource Bs = new BindingSource();
         private LandaroStdDirectoriesEntities DataContext = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities"));
         private bool _closeForm;
+        private bool _shown;
         private List<KREGRP> ItemList = new List<KREGRP>();
 
         private KREGRP CurrentItem = new KREGRP();
@@ -56,6 +57,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void KreditorGrupper_Shown(object sender, EventArgs e)
         {
+            _shown = true;
             if (_closeForm)
             {
                 Close();
@@ -114,9 +116,14 @@ namespace Landaro.Shared_forms
                 _runWaitForm.SetLoaderText("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
-                // A failed load only sets a flag here. The form is then closed from the Shown
-                // handler.
+                // A failed load during Load only sets a flag here. The form is then closed from the
+                // Shown handler, or right away when it is already shown.
                 _closeForm = true;
+                if (_shown)
+                {
+                    LandaroMessageBox.Show("Fejl ved indlæsning af kreditorgrupper!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    Close();
+                }
             }
         }
 
@@ -169,8 +176,12 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch",
+                    DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                    "KreditorGrupper.cs GetDetailData (#FULL)", ex, "");
+                LandaroMessageBox.Show("Fejl ved indlæsning af kreditorgruppe!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -320,6 +331,10 @@ namespace Landaro.Shared_forms
             GridGroups.Rows[GridGroups.Rows.Count - 1].Selected = true;
             GridGroups.Refresh();
 
+            if (MainTabControl.SelectedTab == MainTabControl.Tabs[1])
+            {
+                GetDetailData(0);
+            }
             MainTabControl.SelectedTab = MainTabControl.Tabs[1]; MainTabControl.ActiveTab = MainTabControl.Tabs[1];
             // Validation is hooked up again only after the new row is bound and selected, so the
             // user's first typed number is the first value that gets checked.
