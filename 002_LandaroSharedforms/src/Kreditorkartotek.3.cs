@@ -370,12 +370,16 @@ namespace Landaro.Shared_forms
                     }
 
                     // Loads the postings for the selected creditor; any failure in this block is
-                    // swallowed, leaving the earlier fields as they were.
+                    // reported and the balance and date fields are cleared.
                     string pos_kreditorNr = Convert.ToString(gridKreditor.ActiveRow.Cells["KreditorNr"].Value);
                     GetPosts(pos_kreditorNr, false);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    eSaldo.Text = "";
+                    tbForfaldenSaldo.Text = "";
+                    eSidstebevægelse.Text = "";
+                    LandaroMessageBox.Show(ex.Message, "Kreditor", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 string CreditorNo = Convert.ToString(this.gridKreditor.ActiveRow.Cells["KreditorNr"].Value);
