@@ -397,7 +397,7 @@ namespace Landaro.Shared_forms
             Posts.Columns["tax_code"].Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
             // Codes with no match show as a blank instead of the raw id.
             Posts.Columns["tax_code"].NullText = " ";
-            Posts.Columns["tax_code"].SortIndicator = SortIndicator.Descending;
+            Posts.Columns["tax_code"].SortIndicator = SortIndicator.None;
             // DropDownList only allows picking an existing VAT code, not typing free text.
             Posts.Columns["tax_code"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             Posts.Columns["tax_code"].TabStop = false;
