@@ -184,10 +184,9 @@ namespace Landaro.Shared_forms
                                 MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Ændre forfaldsdato", "Forfaldsdato er IKKE ændret!", "ÆndreForfaldsdato", "KreditorKartotek", new Size(300, 200));
                             }
 
-                            // The dialog is disposed only on OK; a cancelled prompt is left for
-                            // the finalizer.
-                            _pay.Dispose();
                         }
+                        // The dialog is disposed whether it was confirmed or cancelled.
+                        _pay.Dispose();
                     }
                     else
                     {
@@ -257,9 +256,11 @@ namespace Landaro.Shared_forms
 
         private void note_Click(object sender, EventArgs e)
         {
-            // Relies on bs_Poster.Current being a CreditorTransaction; with no current row drv is
-            // null and reading note throws.
+            // Relies on bs_Poster.Current being a CreditorTransaction; with no current row nothing
+            // is done.
             CreditorTransaction drv = (CreditorTransaction)bs_Poster.Current;
+            if (drv == null)
+                return;
 
             NotatForm _notat = new NotatForm();
             _notat.Text = "Note";
@@ -289,6 +290,8 @@ namespace Landaro.Shared_forms
                     {
                         // The timestamp is turned into a name without slashes, spaces or colons.
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "KreditorKartotek.cs note_Click (#FULL)", _err);
+                        LandaroMessageBox.Show("Note er IKKE gemt!" + "\n" + "Følgende fejl beskrivelse" + "\n" + _err.Message,
+                                               "Information!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }

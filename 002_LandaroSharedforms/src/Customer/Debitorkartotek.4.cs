@@ -108,8 +108,8 @@ namespace Landaro.Shared_forms.Customer
                                     MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Ændre forfaldsdato", "Forfaldsdato er IKKE ændret!", "ÆndreForfaldsdato", "DebitorKartotek", new Size(300, 200));
                                 }
                             }
-                            f_pp.Dispose();
                         }
+                        f_pp.Dispose();
                     }
                     else
                     {
@@ -168,6 +168,8 @@ namespace Landaro.Shared_forms.Customer
             // The note dialog starts with the current note of the bound entry. The caret goes to
             // the start so the text is not preselected.
             debtor_transactions.DebtorTransaction findRow = (debtor_transactions.DebtorTransaction)this._bsDebitorPoster.Current;
+            if (findRow == null)
+                return;
             NotatForm f = new NotatForm();
             f.Text = "Note";
             f.tbNotat.Text = findRow.note;
@@ -194,11 +196,12 @@ namespace Landaro.Shared_forms.Customer
                     catch (Exception ex)
                     {
                         // The log name is built from the current time with "/", space and ":"
-                        // replaced or removed, so it is usable as a file name. Failures are only
-                        // logged, and the user sees no message.
+                        // replaced or removed, so it is usable as a file name. Failures are
+                        // logged, and the user is told the note was not saved.
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
                             , "DebitorKartotek.cs note_Click (#FULL)", ex
                             , "");
+                        LandaroMessageBox.Show("Note er IKKE gemt!" + "\nFølgende fejl beskrivelse\n" + ex.Message, "Information!", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                 }
             }
