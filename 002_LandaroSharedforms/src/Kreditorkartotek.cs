@@ -312,13 +312,13 @@ namespace Landaro.Shared_forms
             // show_in_accounting_periods is read from them.
             generally_settings.set_settings(GlobalVar.ActiveId, 0);
 
-            // The parse result is not checked: if GlobalVar.FromYear does not parse,
-            // date_start_date is DateTime.MinValue and the window below is built from year 1.
+            // If GlobalVar.FromYear does not parse, date_start_date is DateTime.MinValue and the
+            // window below is built from year 1.
             bool parse_start_date = DateTime.TryParse(GlobalVar.FromYear, out DateTime date_start_date);
             // Start of the postings window reaches back show_in_accounting_periods years, counting
             // the current year as one. Example: FromYear 2023-01-01 with 3 periods gives a start
             // of 2021-01-01; with 1 period the start is FromYear itself.
-            StartDate = date_start_date.AddYears(-generally_settings.show_in_accounting_periods + 1);
+            StartDate = parse_start_date ? date_start_date.AddYears(-generally_settings.show_in_accounting_periods + 1) : date_start_date;
             // End is the last day of the year that begins at FromYear. Example: FromYear
             // 2023-01-01 gives 2023-12-31.
             EndDate = date_start_date.AddYears(1).AddDays(-1);

@@ -181,11 +181,11 @@ namespace Landaro.Shared_forms
             generally_settings.set_settings(GlobalVar.ActiveId, 0);
 
             // If GlobalVar.FromYear does not parse, fromYear keeps its default value.
-            DateTime.TryParse(GlobalVar.FromYear, out DateTime fromYear);
+            bool parsed = DateTime.TryParse(GlobalVar.FromYear, out DateTime fromYear);
 
             // Example: with show_in_accounting_periods = 3, StartDate is two years before fromYear
             // and EndDate one year after it. The range therefore covers three periods.
-            StartDate = fromYear.AddYears(-generally_settings.show_in_accounting_periods + 1);
+            StartDate = parsed ? fromYear.AddYears(-generally_settings.show_in_accounting_periods + 1) : fromYear;
             EndDate = fromYear.AddYears(1);
             // If that end date has already passed, one more year is added so that current orders
             // stay inside the range.

@@ -44,11 +44,11 @@ namespace Landaro.Shared_forms
         {
             generally_settings.set_settings(GlobalVar.ActiveId, 0);
             DateTime dt;
-            DateTime.TryParse(GlobalVar.FromYear, out dt);
+            bool parsed = DateTime.TryParse(GlobalVar.FromYear, out dt);
             // Sets the date window from FromYear. If show_in_accounting_periods is 3 and FromYear
             // parses to 2024-01-01, StartDate is 2022-01-01 and EndDate is 2025-01-01. If the
-            // parse fails, dt stays DateTime.MinValue, and a negative AddYears from there throws.
-            StartDate = dt.AddYears(-generally_settings.show_in_accounting_periods + 1);
+            // parse fails, dt stays DateTime.MinValue and StartDate is that value.
+            StartDate = parsed ? dt.AddYears(-generally_settings.show_in_accounting_periods + 1) : dt;
             EndDate = dt.AddYears(1);
             // Adds one more year only when the whole window already lies in the past, so the
             // current date stays inside the range.

@@ -316,8 +316,8 @@ namespace Landaro.Shared_forms
                 // customer, payment, type and price code values.
                 // The list period reaches back show_in_accounting_periods years from the fiscal year.
                 Parameters.generally_settings.set_settings(GlobalVar.ActiveId);
-                DateTime.TryParse(GlobalVar.FromYear, out DateTime fromYear);
-                StartDate = fromYear.AddYears(-Parameters.generally_settings.show_in_accounting_periods + 1);
+                bool parsed = DateTime.TryParse(GlobalVar.FromYear, out DateTime fromYear);
+                StartDate = parsed ? fromYear.AddYears(-Parameters.generally_settings.show_in_accounting_periods + 1) : fromYear;
                 EndDate = fromYear.AddYears(1);
                 if (EndDate < DateTime.Now) EndDate = EndDate.AddYears(1);
                 refresh_grid(false, false, "work_order_Load");

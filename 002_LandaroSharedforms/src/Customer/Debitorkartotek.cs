@@ -361,10 +361,10 @@ namespace Landaro.Shared_forms.Customer
             Parameters.generally_settings.set_settings(Utilities.GlobalVar.ActiveId);
             // If FromYear does not parse, TryParse leaves result at DateTime.MinValue, and the
             // window is computed from that value.
-            DateTime.TryParse(Utilities.GlobalVar.FromYear, out var result);
+            bool parsed = DateTime.TryParse(Utilities.GlobalVar.FromYear, out var result);
             // The window reaches back show_in_accounting_periods years, counting the current year
             // as one. For example, FromYear 2023-01-01 with 3 periods gives StartDate 2021-01-01.
-            StartDate = result.AddYears(-Parameters.generally_settings.show_in_accounting_periods + 1);
+            StartDate = parsed ? result.AddYears(-Parameters.generally_settings.show_in_accounting_periods + 1) : result;
             // EndDate is one year after FromYear, so 2023-01-01 gives 2024-01-01.
             EndDate = result.AddYears(1);
             // If that end already lies in the past, the window is stretched by one more year only.
