@@ -208,9 +208,11 @@ namespace Landaro.Shared_forms
                                 {
                                     // This break only leaves the switch early. LoadMenuData below
                                     // still runs in either case.
+                                    ptp.Dispose();
                                     break;
                                 }
                             }
+                            ptp.Dispose();
                         }
                         else
                         {
@@ -219,10 +221,14 @@ namespace Landaro.Shared_forms
                         break;
                     }
                 case "Adresses":
-                    // This needs an active supplier row. Without one it throws, and nothing here
-                    // catches it.
-                    AddressesForm af = new AddressesForm(gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), "kreditor", -1);
-                    af.ShowDialog();
+                    // This needs an active supplier row. Without one nothing is opened.
+                    if (gridKreditor.ActiveRow != null)
+                    {
+                        using (AddressesForm af = new AddressesForm(gridKreditor.ActiveRow.Cells["KreditorNr"].Value.ToString(), "kreditor", -1))
+                        {
+                            af.ShowDialog();
+                        }
+                    }
                     break;
                 case "List_to_excel":
                     // The wait form is replaced on each export. It closes with a 1000 ms delay so
@@ -302,6 +308,7 @@ namespace Landaro.Shared_forms
                             LoadFormDataRefresh();
                             MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Kreditor sammenlægning", "Der er sket en fejl ved sammenlægningen, så Kreditor " + mergeForm.SubSupplier.KreditorNr + " er ikke blevet lagt sammen med " + mergeForm.MainSupplier.KreditorNr + ".", "Sammenlægning", "KreditorKartotek", new Size(300, 200));
                         }
+                        mergeForm.Dispose();
                         break;
                     }
                 case "show_full": // Vis alle
@@ -394,7 +401,7 @@ namespace Landaro.Shared_forms
                                 // supplier that is inactive is silently left off the printout.
                                 var creditors = ListConverter.ListConverter_ToDataTable(InMemoryLists.Suppliers(false).Where(w=>w.is_active == 1).ToList(), "Kreditor");
                                 var records_query = creditors.AsEnumerable()
-                                                            .Where(x => selected_list.Any(b => x.Field<string>("KreditorNr").Contains(b)));
+                                                            .Where(x => selected_list.Any(b => x.Field<string>("KreditorNr") == b));
 
                                 string ldn = "dk";
                                 ReportDetailData rdd = ReportDetail.GetReportDetail(null, "Kre_Labels", null, null, null, ldn);
