@@ -351,10 +351,11 @@ namespace Landaro.Functions
                     Decimal.TryParse(TbxRoundingAmount.Value.ToString(), out _Rounding);
                     if (_Sum != _Total)
                     {
-                        TbxRoundingAmount.Value = ((_Sum - _Total) * -1);
+                        _Rounding = ((_Sum - _Total) * -1);
+                        TbxRoundingAmount.Value = _Rounding;
                     }
-                    // _Rounding holds the value read above, before this step recomputes it, so the
-                    // question shows the amount the field had when OK was pressed.
+                    // _Rounding holds the recomputed amount when the totals differ, otherwise the
+                    // value the field had when OK was pressed.
                     if (_Rounding != 0)
                     {
                         if (LandaroMessageBox.Show("Er det rigtigt der skal afrundes " + _Rounding + "?", "Afrunding af fakturatotal",
