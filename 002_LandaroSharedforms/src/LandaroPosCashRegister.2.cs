@@ -546,13 +546,19 @@ namespace Landaro.Shared_forms
             _runWaitForm = new WaitFormSmall();
 
             _runWaitForm.Show();
-            _runWaitForm.SetLoaderText("Loading.. [ Produktkartotek ]..", 500);
-            _dtPosPayTypes = db_pos_func.GetPosPayTypesIsActive(da);
+            try
+            {
+                _runWaitForm.SetLoaderText("Loading.. [ Produktkartotek ]..", 500);
+                _dtPosPayTypes = db_pos_func.GetPosPayTypesIsActive(da);
 
-            MakeNewBon(da);
-            _runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
-            _runWaitForm.CloseWaitForm(200);
-            _runWaitForm.Dispose();
+                MakeNewBon(da);
+                _runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+            }
+            finally
+            {
+                _runWaitForm.CloseWaitForm(200);
+                _runWaitForm.Dispose();
+            }
         }
 
         private void touchKeyNumbersWhiteAdv_UserKeyPressedNumbersAdv(object sender, KeyboardEventArgsNumbersAdv e)
@@ -566,8 +572,8 @@ namespace Landaro.Shared_forms
         }
         private void CalculateItem()
         {
-            // Any conversion or calculator failure is swallowed, so the amount fields keep
-            // whatever was last assigned.
+            // Any conversion or calculator failure is swallowed, and the amount fields are then
+            // set to zero.
             try
             {
                 ultraCalculator1.Clear();
@@ -602,7 +608,12 @@ namespace Landaro.Shared_forms
 
                 ultraCalculator1.Clear();
             }
-            catch { }
+            catch
+            {
+                ultraCalculator1.Clear();
+                tbTotalBelob.Value = "0";
+                tbRabatBelob.Value = "0";
+            }
         }
         /// <summary>
         /// Inverse of CalculateItem: turns a typed discount amount into tbRabatProcent. Unlike

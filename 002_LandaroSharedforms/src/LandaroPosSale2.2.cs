@@ -440,6 +440,9 @@ namespace Landaro.Shared_forms
             }
             catch
             {
+                ultraCalculator1.Clear();
+                tbTotalBelob.Value = "0";
+                tbRabatBelob.Value = "0";
             }
         }
         /// <summary>
