@@ -188,7 +188,7 @@ namespace Landaro.Shared_forms
 
                 // The check uses the absolute quantity, so return lines (negative quantity) get
                 // the same limit as sales.
-                if (_antalAbs > _maxQ && _maxQjn)
+                if (telya && _antalAbs > _maxQ && _maxQjn)
                 {
                     telya = false;
                     returner = false;
