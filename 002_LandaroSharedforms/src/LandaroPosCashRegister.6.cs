@@ -240,7 +240,8 @@ namespace Landaro.Shared_forms
         }
         private void tbAntal_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return && Convert.ToDouble(tbAntal.Value.ToString()) != 0.00)
+            decimal antalValue = 0.00M;
+            if (e.KeyCode == Keys.Return && decimal.TryParse(Convert.ToString(tbAntal.Value), out antalValue) && antalValue != 0.00M)
             {
                 // Customer pricing needs the licence flag and the setting enabled, and it is
                 // skipped when discounts are limited to groups.
