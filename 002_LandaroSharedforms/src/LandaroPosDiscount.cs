@@ -182,13 +182,16 @@ namespace Landaro.Shared_forms
                 // total that fails to parse counts as 0.
                 tbAfrundetAfter.Value = GlobalFunctionsFunc.RoundUpOrDownToNearestPOS(Price, 0.50M).ToString("#,##0.00");
 
-                // Any calculator or conversion exception is swallowed, and the fields keep
-                // whatever values were already written.
+                // On any calculator or conversion exception the discount is reset to none, so
+                // all fields agree.
                 ultraCalculator1.Clear();
             }
             catch
             {
-
+                tbRabatProcent.Value = "0,00";
+                tbRabatBelob.Value = "0,00";
+                tbTotalSalgAfter.Value = _price.ToString("#,##0.00");
+                tbAfrundetAfter.Value = _priceRounded.ToString("#,##0.00");
             }
         }
         /// <summary>
@@ -263,7 +266,7 @@ namespace Landaro.Shared_forms
             {
                 CalculateItemDicountAmount();
             }
-            catch { }
+            catch { CalculateItem(); }
             _discountAmountHasFocus = false;
         }
 

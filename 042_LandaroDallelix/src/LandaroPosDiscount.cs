@@ -165,7 +165,13 @@ namespace Landaro.Dallelix
                 tbAfrundetAfter.Value = GlobalFunctionsFunc.RoundUpOrDownToNearestPOS(retur, 0.50m).ToString("#,##0.00");
                 this.ultraCalculator1.Clear();
             }
-            catch { }
+            catch
+            {
+                tbRabatProcent.Value = "0,00";
+                tbRabatBelob.Value = "0,00";
+                tbTotalSalgAfter.Value = _price.ToString("#,##0.00");
+                tbAfrundetAfter.Value = _priceRounded.ToString("#,##0.00");
+            }
         }
 
         private void CalculateItemDicountAmount()
@@ -239,7 +245,7 @@ namespace Landaro.Dallelix
             {
                 CalculateItemDicountAmount();
             }
-            catch { }
+            catch { CalculateItem(); }
             _discountAmountHasFocus = false;
         }
 
