@@ -370,14 +370,20 @@ namespace Landaro.Shared_forms
         {
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
-            this._runWaitForm.SetLoaderText("Loading.. [ Produktkartotek ]..", 500);
+            try
+            {
+                this._runWaitForm.SetLoaderText("Loading.. [ Produktkartotek ]..", 500);
 
-            _dtPosPayTypes = db_pos_func.GetPosPayTypesIsActive(da);
+                _dtPosPayTypes = db_pos_func.GetPosPayTypesIsActive(da);
 
-            MakeNewBon(da);
-            this._runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
-            this._runWaitForm.CloseWaitForm(200);
-            this._runWaitForm.Dispose();
+                MakeNewBon(da);
+                this._runWaitForm.SetLoaderText("Loading.. Succesfuldt..  [ 'ok' ]", 200);
+            }
+            finally
+            {
+                this._runWaitForm.CloseWaitForm(200);
+                this._runWaitForm.Dispose();
+            }
         }
 
         /// <summary>
@@ -469,9 +475,9 @@ namespace Landaro.Shared_forms
                 ultraCalculator1.PushButton("%");
                 _drCalc["ItemDicountAmount"] = Math.Round(Convert.ToDouble(ultraCalculator1.DisplayValue), 2, MidpointRounding.AwayFromZero).ToString();
                 ultraCalculator1.PushButton("=");
-                // This sign test reads the edit box quantity, not the row's ItemQuantity, so the
-                // flip on the net amount follows whatever is in tbAntal at the time.
-                if (System.Convert.ToDouble(tbAntal.Value) < 0)
+                // This sign test reads the row's ItemQuantity, so the flip on the net amount
+                // follows the row being calculated.
+                if (System.Convert.ToDouble(_drCalc["ItemQuantity"].ToString()) < 0)
                 {
                     ultraCalculator1.PushButton("+/-");
                 }
@@ -481,8 +487,10 @@ namespace Landaro.Shared_forms
 
                 ultraCalculator1.Clear();
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroPosSale.cs CalculateItemDataRow (#row)", ex, "");
+                throw;
             }
         }
         /// <summary>
