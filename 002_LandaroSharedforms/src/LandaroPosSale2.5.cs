@@ -126,11 +126,12 @@ namespace Landaro.Shared_forms
                                 antalString = s.Substring(0, indexofStar);
                                 if (antalString.Contains("."))
                                 {
-                                    // Points are turned into commas before parsing.
+                                    // Points are turned into the current culture's decimal
+                                    // separator before parsing.
                                     // decimal.TryParse uses the current culture, so under a
                                     // culture with a comma decimal separator "2.5" then parses as
                                     // 2.5 instead of failing.
-                                    antalString = antalString.Replace(".", ",");
+                                    antalString = antalString.Replace(".", System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
                                 }
                                 s = s.Remove(0, indexofStar + 1);
                                 // If parsing fails, TryParse sets dAntal to 0, and the check below
