@@ -761,11 +761,10 @@ namespace Landaro.Shared_forms
                                         }
                                         else
                                         {
-                                            // fromDiscQty is multiplied by −1 here, unlike in the
-                                            // sale pass. If fromDiscQty is positive, remainQty
-                                            // becomes negative and the check on the next line
-                                            // stops the pass.
-                                            remainQty = fromDiscQty * -1;
+                                            // fromDiscQty is taken as it is here, as in the sale
+                                            // pass, so remainQty stays positive and the check on
+                                            // the next line lets the pass go on.
+                                            remainQty = fromDiscQty;
                                         }
                                     }
                                     if (!(remainQty > (decimal)0.00)) break;
@@ -819,7 +818,7 @@ namespace Landaro.Shared_forms
 
                                                     if (fromDiscQty > (decimal)0.00)
                                                     {
-                                                        remainQty = fromDiscQty * -1;
+                                                        remainQty = fromDiscQty;
                                                     }
                                                     else
                                                     {
