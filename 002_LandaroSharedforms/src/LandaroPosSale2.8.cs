@@ -405,7 +405,9 @@ namespace Landaro.Shared_forms
         {
             if (e.KeyCode == Keys.Enter)
             {
-                if (System.Convert.ToDouble(tbAntal.Value.ToString()) != 0)
+                decimal _antal_enter = 0.00m;
+                decimal.TryParse(tbAntal.Value?.ToString(), out _antal_enter);
+                if (_antal_enter != 0.00m)
                 {
 
                     // Customer price discounts are looked up only when the licence allows them,
