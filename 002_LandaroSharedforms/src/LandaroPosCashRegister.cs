@@ -187,8 +187,7 @@ namespace Landaro.Shared_forms
                     _debitorToFak = _dtPosKasseKartOne.Rows[0]["DebitorNo"].ToString();
                     _defaultBonPrinter = _dtPosKasseKartOne.Rows[0]["DefaultBonPrinter"].ToString();
                     // bool.TryParse writes false whenever parsing fails, including for an empty or
-                    // DBNull column. The preceding assignment therefore only matters when parsing
-                    // succeeds.
+                    // DBNull column, except for PrintBonDirect, which then keeps its true default.
                     _DirectSaleF3 = false;
                     bool.TryParse(_dtPosKasseKartOne.Rows[0]["DirectSaleF3"].ToString(), out _DirectSaleF3);
                     _AfterCalcSameItem = false;
@@ -196,7 +195,7 @@ namespace Landaro.Shared_forms
                     _UsePriceDiscount = false;
                     bool.TryParse(_dtPosKasseKartOne.Rows[0]["UsePriceDiscount"].ToString(), out _UsePriceDiscount);
                     _PrintBonDirect = true;
-                    bool.TryParse(_dtPosKasseKartOne.Rows[0]["PrintBonDirect"].ToString(), out _PrintBonDirect);
+                    if (!bool.TryParse(_dtPosKasseKartOne.Rows[0]["PrintBonDirect"].ToString(), out _PrintBonDirect)) { _PrintBonDirect = true; }
 
                     _UsePriceDiscountGroupOnly = false;
                     bool.TryParse(_dtPosKasseKartOne.Rows[0]["UsePriceDiscountGroupOnly"].ToString(), out _UsePriceDiscountGroupOnly);

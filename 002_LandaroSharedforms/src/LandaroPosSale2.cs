@@ -145,8 +145,8 @@ namespace Landaro.Shared_forms
 
         /// <summary>
         /// Builds the till form and its ribbon tab. CashRegister is still 0 here, since it can only
-        /// be set after construction, so the title always shows "Kasse0" whatever till number is
-        /// assigned later.
+        /// be set after construction, so each caller sets the title once it has assigned the till
+        /// number.
         /// </summary>
         public LandaroPosSale2()
         {
@@ -251,15 +251,15 @@ namespace Landaro.Shared_forms
                     _defaultBonPrinter = _dtPosKasseKartOne.Rows[0]["DefaultBonPrinter"].ToString();
                     _DirectSaleF3 = false;
                     // Each flag is reset before TryParse, but a failed TryParse writes false into
-                    // its out argument anyway. So a null or non-boolean column always reads as
-                    // false, PrintBonDirect included, despite its true default.
+                    // its out argument anyway. So a null or non-boolean column reads as false,
+                    // except PrintBonDirect, which then keeps its true default.
                     Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["DirectSaleF3"].ToString(), out _DirectSaleF3);
                     _AfterCalcSameItem = false;
                     Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["AfterCalcSameItem"].ToString(), out _AfterCalcSameItem);
                     _UsePriceDiscount = false;
                     Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["UsePriceDiscount"].ToString(), out _UsePriceDiscount);
                     _PrintBonDirect = true;
-                    Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["PrintBonDirect"].ToString(), out _PrintBonDirect);
+                    if (!Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["PrintBonDirect"].ToString(), out _PrintBonDirect)) { _PrintBonDirect = true; }
                     _UsePriceDiscountGroupOnly = false;
                     Boolean.TryParse(_dtPosKasseKartOne.Rows[0]["UsePriceDiscountGroupOnly"].ToString(), out _UsePriceDiscountGroupOnly);
                     _useDisplay = false;
