@@ -219,9 +219,9 @@ namespace Landaro.Shared_forms
                                 dr["LevKundeTelefon"] = dt_address.Rows[0]["phone"];
                                 dr["DeliveryMobile"] = dt_address.Rows[0]["mobil"];
                                 dr["LevKundeEmail"] = dt_address.Rows[0]["email"];
-                                // The delivery customer number is taken from the combo box text,
+                                // The delivery customer number is taken from the chosen debitor,
                                 // not from the address row.
-                                dr["DeliveryCustomerNo"] = CbCustomerNo.Text;
+                                dr["DeliveryCustomerNo"] = lst_debitor_no;
                                 dr["DeliveryVatNo"] = dt_address.Rows[0]["SECVR"].ToString();
                             }
                             else if (!found_address)
@@ -244,13 +244,14 @@ namespace Landaro.Shared_forms
 
                             _dsService.Tables["ServiceKartotek"].Rows.Add(dr);
 
-                            // The new row is assumed to be the last row of the table and to sit at
-                            // the same index in the grid, so the grid must show the table in its
-                            // stored order with no sorting or filtering; otherwise a different row
-                            // would be activated for editing.
-                            int row = _dsService.Tables["ServiceKartotek"].Rows.Count - 1;
-                            gridService.Rows[row].Activate();
-                            gridService.Rows[row].Selected = true;
+                            // The grid row is looked up by its list object, so sorting or
+                            // filtering in the grid does not activate a different row.
+                            UltraGridRow row = FindGridRow(dr);
+                            if (row != null)
+                            {
+                                row.Activate();
+                                row.Selected = true;
+                            }
 
                             // Tab 1 holds the detail fields; it is brought forward so the user
                             // edits the new row right away.
@@ -286,13 +287,14 @@ namespace Landaro.Shared_forms
                             tbServiceText.Select(0, 0);
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        LandaroMessageBox.Show(ex.Message, "Service", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
                 {
-                    // Without a template, tab 2 is disabled until save enables it again; the
+                    // Without a template, tab 2 is disabled until save or cancel enables it again; the
                     // template path leaves it as it is.
                     mcTab.Tabs[2].Enabled = false;
                     try
@@ -412,7 +414,7 @@ namespace Landaro.Shared_forms
                             dr["LevKundeTelefon"] = dt_address.Rows[0]["phone"];
                             dr["DeliveryMobile"] = dt_address.Rows[0]["mobil"];
                             dr["LevKundeEmail"] = dt_address.Rows[0]["email"];
-                            dr["DeliveryCustomerNo"] = CbCustomerNo.Text;
+                            dr["DeliveryCustomerNo"] = lst_debitor_no;
                             dr["DeliveryVatNo"] = dt_address.Rows[0]["SECVR"].ToString();
                         }
                         else if (!found_address)
@@ -433,9 +435,12 @@ namespace Landaro.Shared_forms
 
                         _dsService.Tables["ServiceKartotek"].Rows.Add(dr);
 
-                        int row = _dsService.Tables["ServiceKartotek"].Rows.Count - 1;
-                        gridService.Rows[row].Activate();
-                        gridService.Rows[row].Selected = true;
+                        UltraGridRow row = FindGridRow(dr);
+                        if (row != null)
+                        {
+                            row.Activate();
+                            row.Selected = true;
+                        }
 
                         if (mcTab.SelectedTab.Index != 1)
                         {
@@ -460,8 +465,10 @@ namespace Landaro.Shared_forms
                         tbServiceText.Focus();
                         tbServiceText.Select(0, 0);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        mcTab.Tabs[2].Enabled = true;
+                        LandaroMessageBox.Show(ex.Message, "Service", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                     }
                 }
@@ -580,7 +587,7 @@ namespace Landaro.Shared_forms
         #region private void ToolClick_cancel()
         /// <summary>
         /// Discards the pending changes through the same helper as save and restores browse mode.
-        /// It runs no checks and leaves tab 2 in whatever state it had.
+        /// It runs no checks and enables tab 2 again, as save does.
         /// </summary>
         private void ToolClick_cancel()
         {
@@ -592,6 +599,7 @@ namespace Landaro.Shared_forms
             MenuClass.ToolbarManagerEnableDisable("add|edit|refresh|search|exitform|localmenu", "save|cancel", ultraToolbarsManager1);
             gridService.Enabled = true;
             mcTab.Tabs[0].Enabled = true;
+            mcTab.Tabs[2].Enabled = true;
             ToolLib.DbFunctionsAll.SetMemGroupEnable(GbMasterData, "");
             ToolLib.DbFunctionsAll.SetMemGroupEnable(GbInvoiceAdr, "");
             ToolLib.DbFunctionsAll.SetMemGroupEnable(GbDeleveryAdr, "");
@@ -611,6 +619,19 @@ namespace Landaro.Shared_forms
             gridService.Refresh();
         }
         #endregion
+
+        private UltraGridRow FindGridRow(DataRow dr)
+        {
+            foreach (UltraGridRow gridRow in gridService.Rows)
+            {
+                DataRowView drv = gridRow.ListObject as DataRowView;
+                if (drv != null && drv.Row == dr)
+                {
+                    return gridRow;
+                }
+            }
+            return null;
+        }
 
         #region private void ToolClick_delete()
         private void ToolClick_delete()
