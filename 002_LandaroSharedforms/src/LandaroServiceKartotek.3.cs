@@ -82,7 +82,7 @@ namespace Landaro.Shared_forms
 
                     // The row is restored only when a sort was reapplied. Without a sort, GetData
                     // alone handles the position.
-                    if (posContent > -1)
+                    if (posContent > -1 && posContent < gridService.Rows.Count)
                     {
                         gridService.Rows[posContent].Activate();
                         gridService.Rows[posContent].Selected = true;
@@ -190,6 +190,8 @@ namespace Landaro.Shared_forms
                         // The wait form is created per export and disposed at the end of this
                         // case. The next export creates a new one.
                         _runWaitForm = new Utilities.Loader.WaitFormSmall();
+                        try
+                        {
                         _runWaitForm.Show();
                         _runWaitForm.SetLoaderText("Eksporter til Excel", 5);
 
@@ -209,9 +211,13 @@ namespace Landaro.Shared_forms
                         {
                             _runWaitForm.SetLoaderText("Eksport [ 'Anulleret' ]", setDelayBeforeClose: 1000);
                         }
+                        }
+                        finally
+                        {
                         // Closes after a 1000 ms delay so the final status text stays readable.
                         _runWaitForm.CloseWaitForm(1000);
                         _runWaitForm.Dispose();
+                        }
                         break;
                     }
 
