@@ -339,7 +339,8 @@ namespace Landaro.Shared_forms
         {
 
 
-            if (!rowEditProduktLinjer.IsShown)
+            UIElement clickedElement = gridProduktLinjer.DisplayLayout.UIElement.ElementFromPoint(gridProduktLinjer.PointToClient(Control.MousePosition));
+            if (!rowEditProduktLinjer.IsShown && (clickedElement == null || clickedElement.GetContext(typeof(UltraGridRow)) == null))
             {
                 gridProduktLinjer.DisplayLayout.Bands[0].AddNew();
                 gridProduktLinjer.Rows[gridProduktLinjer.Rows.Count - 1].Activate();
@@ -415,6 +416,8 @@ namespace Landaro.Shared_forms
                     _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                     _runWaitForm.Show();
                     _runWaitForm.SetLoaderText("Indlæsning.. [ Service kartotek ]..", 500);
+                    try
+                    {
 
                     // With no customer number, all active customers fill the list; otherwise only
                     // the one given customer is loaded.
@@ -609,6 +612,13 @@ namespace Landaro.Shared_forms
                     _runWaitForm.SetLoaderText("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    }
+                    catch
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        throw;
+                    }
                 }
             }
         }
