@@ -176,14 +176,21 @@ namespace Landaro.Shared_forms
                 // The wait form is shown only while the fixed texts are read and is closed before
                 // the search dialog opens.
                 _runWaitForm = new WaitFormSmall();
-                _runWaitForm.Show();
-                _runWaitForm.SetLoaderText("Indlæser.. [ Faste tekster ]..", 500);
-                // 6 selects which form's fixed texts are loaded; its meaning is defined by the
-                // data layer.
-                DataTable _dtFixedTexts = DAL.db_text_archiv_func.Get_form_fixed_texts(6, _db_conn.da);
-                _runWaitForm.SetLoaderText("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                DataTable _dtFixedTexts;
+                try
+                {
+                    _runWaitForm.Show();
+                    _runWaitForm.SetLoaderText("Indlæser.. [ Faste tekster ]..", 500);
+                    // 6 selects which form's fixed texts are loaded; its meaning is defined by the
+                    // data layer.
+                    _dtFixedTexts = DAL.db_text_archiv_func.Get_form_fixed_texts(6, _db_conn.da);
+                    _runWaitForm.SetLoaderText("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
+                }
+                finally
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
 
 
                 DialogResult _res2 = DialogResult.None;
