@@ -109,7 +109,7 @@ namespace Landaro.Shared_forms
                 using (db_conn dc = new db_conn())
                     ProductTools.GetStaticProductsList(true);
                 string s_gr = Landaro.Functions.F5_search.search_of_products(tbPriceGroup.Text, ref dr, Name);
-                if (dr == DialogResult.OK && s_gr != "")
+                if (dr == DialogResult.OK && s_gr != "" && gridProduktLinjer.ActiveRow != null)
                 {
                     // The chosen number goes into the active grid row's VareNr cell, not into the
                     // price-group box. This needs a row to be active.
