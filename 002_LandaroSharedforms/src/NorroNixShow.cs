@@ -227,8 +227,8 @@ namespace Landaro.Shared_forms
                 _PosSettings.PayType4OnSale = _dtPosSettings.Rows[0]["PayType4OnSale"].ToString();
                 _PosSettings.SecondaryCurrencyName = _dtPosSettings.Rows[0]["SecondaryCurrencyName"].ToString();
                 decimal decSecondaryCurrencyRate = 0.0M;
-                // A missing or unparsable rate leaves 0 here, and 0 is later used as the divisor
-                // for the secondary amounts.
+                // A missing or unparsable rate leaves 0 here; the secondary amounts are then not
+                // computed.
                 decimal.TryParse(System.Convert.ToString(_dtPosSettings.Rows[0]["SecondaryCurrencyRate"]), out decSecondaryCurrencyRate);
                 _PosSettings.SecondaryCurrencyRate = decSecondaryCurrencyRate;
                 // These casts assume non-null boolean columns in the settings row.
@@ -358,6 +358,7 @@ namespace Landaro.Shared_forms
             Boolean carOrder = false;
             Boolean doContinue = false;
             int cardCount = 0;
+            Boolean cardFailed = false;
 
 
             // First pass: count the automatic card lines. The second pass counts down to zero to
@@ -380,7 +381,7 @@ namespace Landaro.Shared_forms
                 {
                     // Once doContinue is true, all card lines are done and the remaining lines are
                     // skipped.
-                    if (!doContinue)
+                    if (!doContinue && !cardFailed)
                     {
                         foreach (DataRow _rowPosPayTypes in _dtPosPayTypes.Rows)
                         {
@@ -390,8 +391,13 @@ namespace Landaro.Shared_forms
                                 decimal _AmountToPay = 0.00M;
                                 decimal.TryParse(_rowPosLines["Amount"].ToString(), out _AmountToPay);
 
-                                // A line with a zero amount is not sent to the terminal.
-                                if (_AmountToPay != 0.00M)
+                                // A line with a zero amount is not sent to the terminal, and counts as done.
+                                if (_AmountToPay == 0.00M)
+                                {
+                                    cardCount = cardCount - 1;
+                                    if (cardCount == 0) { doContinue = true; }
+                                }
+                                else
                                 {
                                     if (Landaro.Functions.DkExeFunc.RunDKEXE(_AmountToPay))
                                     {
@@ -416,10 +422,10 @@ namespace Landaro.Shared_forms
                                                         doContinue = Landaro.Functions.DkExeFunc.RunDKEXE(_AmountToPay, 1, "ReceiptPrinted");
                                                         DataTable _dtDkExeResult2 = Landaro.Functions.DkExeFunc.ReadDkExeXml();
                                                         intReturnCode = 0;
-                                                        // Reads row 0 before the row count is checked below.
-                                                        int.TryParse(_dtDkExeResult2.Rows[0]["ReturnCode"].ToString(), out intReturnCode);
+                                                        // Row 0 is read only after the row count is checked.
                                                         if (_dtDkExeResult2.Rows.Count == 1)
                                                         {
+                                                            int.TryParse(_dtDkExeResult2.Rows[0]["ReturnCode"].ToString(), out intReturnCode);
                                                             if (DKEXEHandle.HandleReturnCode(_dtDkExeResult2, _rowPosLines["Id"].ToString()))
                                                             {
                                                                 cardCount = cardCount - 1;
@@ -429,8 +435,15 @@ namespace Landaro.Shared_forms
                                                             {
                                                                 buOk.Enabled = true;
                                                                 doContinue = false;
+                                                                cardFailed = true;
                                                             }
 
+                                                        }
+                                                        else
+                                                        {
+                                                            buOk.Enabled = true;
+                                                            doContinue = false;
+                                                            cardFailed = true;
                                                         }
                                                     }
                                                 }
@@ -440,11 +453,18 @@ namespace Landaro.Shared_forms
                                                     if (cardCount == 0) { doContinue = true; }
                                                 }
                                             }
+                                            else
+                                            {
+                                                buOk.Enabled = true;
+                                                doContinue = false;
+                                                cardFailed = true;
+                                            }
                                         }
                                         else
                                         {
                                             buOk.Enabled = true;
                                             doContinue = false;
+                                            cardFailed = true;
                                             break;
                                         }
                                     }
@@ -452,6 +472,7 @@ namespace Landaro.Shared_forms
                                     {
                                         buOk.Enabled = true;
                                         doContinue = false;
+                                        cardFailed = true;
                                     }
                                 }
                             }
@@ -603,8 +624,8 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Records the amount in TbxPayNow as a payment line of the selected pay type. Depending on
         /// MergeType, it either adds to an existing line of the same type or inserts a new line.
-        /// The line is written to the database immediately. Exceptions are logged and swallowed, so
-        /// a failed payment leaves no line and shows no error.
+        /// The line is written to the database immediately. Exceptions are logged and reported to
+        /// the user with a message.
         /// </summary>
         private void MakePayMent()
         {
@@ -906,6 +927,7 @@ namespace Landaro.Shared_forms
             {
                 Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "NorroNixShow.cs" +
                     " MakePayMent (#MakePayMent)", err, "");
+                LandaroMessageBox.Show("Betalingen kunne ikke registreres!" + "\n" + "Prøv igen!", "www.possupport.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         /// <summary>
@@ -1402,9 +1424,13 @@ namespace Landaro.Shared_forms
             // show their secondary equivalents. A rate of 750 shows 150.00 as 20.00.
             if (Currency == 100)
             {
-                _forTbAmountSec = Math.Round((_forTbAmount / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
-                _forTbAmountRoundedSec = Math.Round((_forTbAmountRounded / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
-                _forTbAmountbackSec = Math.Round((_forTbAmountback / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
+                // Without a secondary rate the secondary figures stay zero.
+                if (decSecondaryCurrencyRate != 0.0M)
+                {
+                    _forTbAmountSec = Math.Round((_forTbAmount / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
+                    _forTbAmountRoundedSec = Math.Round((_forTbAmountRounded / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
+                    _forTbAmountbackSec = Math.Round((_forTbAmountback / (decSecondaryCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
+                }
             }
             else
             {
@@ -1555,6 +1581,10 @@ namespace Landaro.Shared_forms
                         uGridPayment.ActiveRow.Delete(false);
                         _dtPosPayLines.AcceptChanges();
                         UpdateFormTotal(_bundrabatBelob, true);
+                    }
+                    else
+                    {
+                        LandaroMessageBox.Show("Linje: [ " + uGridPayment.ActiveRow.Cells["PayType"].Value.ToString() + " ] kunne ikke slettes!" + "\n" + "Prøv igen!", "www.possupport.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }
                 else
@@ -1719,13 +1749,14 @@ namespace Landaro.Shared_forms
         }
 
         /// <summary>
-        /// Uses the configured secondary rate per 100. If the rate is unparsable, Currency becomes
-        /// 0.
+        /// Uses the configured secondary rate per 100. Without a rate the form stays in the
+        /// primary currency.
         /// </summary>
         private void BtnSecondaryCurrency_Click(object sender, EventArgs e)
         {
             decimal decSecondaryCurrencyRate = 0.0M;
             decimal.TryParse(Convert.ToString(_PosSettings.SecondaryCurrencyRate), out decSecondaryCurrencyRate);
+            if (decSecondaryCurrencyRate == 0.0M) { return; }
             Currency = decSecondaryCurrencyRate;
 
             CurrencyName = _PosSettings.SecondaryCurrencyName;
