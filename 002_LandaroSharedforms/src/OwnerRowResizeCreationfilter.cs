@@ -23,9 +23,10 @@ public class OwnerRowResizeCreationFilter : Infragistics.Win.IUIElementCreationF
 
     public void AfterCreateChildElements(UIElement parent)
     {
-        // Any element carrying an Owner context is measured, so the stored value is the height of
-        // the last such element seen.
-        if (parent.GetContext(typeof(Owner)) is Owner owner)
+        // Only the outermost element carrying an Owner context (the owner row) is measured, so the
+        // stored value is the height of that row.
+        if (parent.GetContext(typeof(Owner)) is Owner owner &&
+            !Equals(parent.Parent?.GetContext(typeof(Owner)), owner))
         {
             int currentHeight = parent.Rect.Height;
             // The first sighting of an owner only records its height, and no event fires.
