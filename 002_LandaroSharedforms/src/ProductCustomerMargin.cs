@@ -347,14 +347,14 @@ namespace Landaro.Shared_forms
             if (e.Row != null && (e.Row.Index) >= 0)
             {
                 AvanceCodeProduct = 0;
-                // int.Parse throws on a null or non-numeric code, so a row with a missing code
-                // ends up in the catch below. The catch shows Blank texts rather than breaking the
-                // grid load.
-                AvanceCodeProduct = (Utilities.AvanceCode_product_rel)(int.Parse(Convert.ToString(e.Row.Cells["ItemCode"].Value)));
                 AvanceCodeCustomer = 0;
-                AvanceCodeCustomer = (Utilities.AvanceCode_debitor_rel)(int.Parse(Convert.ToString(e.Row.Cells["AccountCode"].Value)));
                 try
                 {
+                    // int.Parse throws on a null or non-numeric code, so a row with a missing code
+                    // ends up in the catch below. The catch shows Blank texts rather than breaking the
+                    // grid load.
+                    AvanceCodeProduct = (Utilities.AvanceCode_product_rel)(int.Parse(Convert.ToString(e.Row.Cells["ItemCode"].Value)));
+                    AvanceCodeCustomer = (Utilities.AvanceCode_debitor_rel)(int.Parse(Convert.ToString(e.Row.Cells["AccountCode"].Value)));
                     _avanceCode = 0;
                     e.Row.Cells["ItemCodeText"].Value = Utilities.SystemEnums.GetDescription(AvanceCodeProduct);
                     Int32 i = -1;
@@ -614,6 +614,7 @@ namespace Landaro.Shared_forms
                 {
                     cbx_ItemRelation_display.TabStop = true;
                     cbx_ItemRelation_display.ReadOnly = false;
+                    cbx_ItemRelation.ReadOnly = false;
 
 
                     try
@@ -634,6 +635,7 @@ namespace Landaro.Shared_forms
                 else if ((int)gridCustDiscount.ActiveRow.Cells["ItemCode"].Value == 2) // Alle
                 {
                     cbx_ItemRelation_display.TabStop = true;
+                    cbx_ItemRelation.ReadOnly = false;
 
                     try
                     {
@@ -660,6 +662,7 @@ namespace Landaro.Shared_forms
                 {
                     cbx_AccountRelation_display.TabStop = true;
                     cbx_AccountRelation_display.ReadOnly = false;
+                    cbx_AccountRelation.ReadOnly = false;
 
                     try
                     {
@@ -683,6 +686,7 @@ namespace Landaro.Shared_forms
                 {
                     cbx_AccountRelation_display.TabStop = true;
                     cbx_AccountRelation_display.ReadOnly = false;
+                    cbx_AccountRelation.ReadOnly = false;
 
                     try
                     {
@@ -703,6 +707,7 @@ namespace Landaro.Shared_forms
                 else if ((int)gridCustDiscount.ActiveRow.Cells["AccountCode"].Value == 2) // Alle
                 {
                     cbx_AccountRelation_display.TabStop = true;
+                    cbx_AccountRelation.ReadOnly = false;
 
                     try
                     {
@@ -724,6 +729,7 @@ namespace Landaro.Shared_forms
                 {
                     cbx_AccountRelation_display.TabStop = false;
                     cbx_AccountRelation_display.ReadOnly = true;
+                    cbx_AccountRelation.ReadOnly = true;
                 }
 
             }
@@ -939,12 +945,8 @@ namespace Landaro.Shared_forms
             DataContext = new Utilities.EF.LandaroStdDirectoriesEntities(Utilities.EF.EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities"));
 
             // Rules are loaded only for the active company, sorted by OrderBy. Both the positions
-            // the grid shows and the renumbering in BeforeCellUpdate depend on that sort. Outside
-            // this branch the list keeps its previous contents.
-            if (CustomerNo == "" && ProductNo == "")
-            {
-                ProductCustomerMarginList = new BindingList<Utilities.EF.VareCustAvance>(DataContext.VareCustAvance.Where(w => w.Company == Utilities.GlobalVar.ActiveId).OrderBy(ob => ob.OrderBy).ToList());
-            }
+            // the grid shows and the renumbering in BeforeCellUpdate depend on that sort.
+            ProductCustomerMarginList = new BindingList<Utilities.EF.VareCustAvance>(DataContext.VareCustAvance.Where(w => w.Company == Utilities.GlobalVar.ActiveId).OrderBy(ob => ob.OrderBy).ToList());
 
             // Rebinding rebuilds the grid's rows and runs InitializeLayout and InitializeRow
             // again.

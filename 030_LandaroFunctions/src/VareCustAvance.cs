@@ -1480,6 +1480,7 @@ namespace Landaro.Functions
           {
             cbx_ItemRelation_display.TabStop = true;
             cbx_ItemRelation_display.ReadOnly = false;
+            cbx_ItemRelation.ReadOnly = false;
 
             #region Varerelation and Varenavn
             try
@@ -1505,6 +1506,7 @@ namespace Landaro.Functions
           else if ((int)gridCustDiscount.ActiveRow.Cells["ItemCode"].Value == 2)
           {
             cbx_ItemRelation_display.TabStop = true;
+            cbx_ItemRelation.ReadOnly = false;
             
             #region Varerelation and Varenavn
             try
@@ -1544,6 +1546,7 @@ namespace Landaro.Functions
 
             cbx_AccountRelation_display.TabStop = true;
             cbx_AccountRelation_display.ReadOnly = false;
+            cbx_AccountRelation.ReadOnly = false;
 
             #region Varerelation and Varenavn
             try
@@ -1572,6 +1575,7 @@ namespace Landaro.Functions
           {
             cbx_AccountRelation_display.TabStop = true;
             cbx_AccountRelation_display.ReadOnly = false;
+            cbx_AccountRelation.ReadOnly = false;
 
             #region Varerelation and Varenavn
             try
@@ -1597,6 +1601,7 @@ namespace Landaro.Functions
           else if ((int)gridCustDiscount.ActiveRow.Cells["AccountCode"].Value == 2)
           {
             cbx_AccountRelation_display.TabStop = true;
+            cbx_AccountRelation.ReadOnly = false;
 
             #region Varerelation and Varenavn
             try
@@ -1623,6 +1628,7 @@ namespace Landaro.Functions
           {
             cbx_AccountRelation_display.TabStop = false;
             cbx_AccountRelation_display.ReadOnly = true;
+            cbx_AccountRelation.ReadOnly = true;
           }
           #endregion Debitorrelation
 
