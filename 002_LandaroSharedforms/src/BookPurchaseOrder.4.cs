@@ -193,8 +193,8 @@ namespace Landaro.Shared_forms
                                     if (serial_serie_no == null)
                                     {
 
-                                        newLine.rest_quantity = serial_serie_no.rest_quantity;
-                                        newLine.sales_quantity = serial_serie_no.sales_quantity;
+                                        newLine.rest_quantity = _batch_no != null ? _batch_no.rest_quantity : newLine.rest_quantity;
+                                        newLine.sales_quantity = _batch_no != null ? _batch_no.sales_quantity : newLine.sales_quantity;
 
                                         newLine.serie_number = "";
                                         newLine.invoice_id = serial_serie_no_invoice_id;

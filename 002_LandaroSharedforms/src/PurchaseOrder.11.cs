@@ -396,8 +396,8 @@ namespace Landaro.Shared_forms
                                                 var WoBatchStock = InvCtx.inven_serie_no.Where(w => w.Company == newLine.Company && w.line_module == newLine.line_module && w.item_no == newLine.item_no && w.batch_no == newLine.batch_no && w.serie_number == "" && w.purch_no == newLine.purch_no && w.debitor_no == newLine.debitor_no).FirstOrDefault();
                                                 if (WoBatchStock == null)
                                                 {
-                                                    newLine.rest_quantity = WoBatchStock.rest_quantity;
-                                                    newLine.sales_quantity = WoBatchStock.sales_quantity;
+                                                    newLine.rest_quantity = PoBatchStock != null ? PoBatchStock.rest_quantity : newLine.rest_quantity;
+                                                    newLine.sales_quantity = PoBatchStock != null ? PoBatchStock.sales_quantity : newLine.sales_quantity;
                                                     // The batch summary row on the work order side is
                                                     // stored with an empty serie_number and points to
                                                     // the purchase-side summary via invoice_id.
