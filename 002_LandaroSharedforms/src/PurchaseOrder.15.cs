@@ -197,10 +197,10 @@ namespace Landaro.Shared_forms
 
                     //Hent dato fra seneste linje "LeveringsDato"
                     DateTime last_linedate = new DateTime(2000, 1, 1);
-                    DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out last_linedate);
-                    // A year of 2000 means the initial value was kept, so the last line's date is
+                    bool last_parsed = DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out last_linedate);
+                    // A failed parse or a year of 2000 means the last line's date is
                     // not used.
-                    if (last_linedate.Year != 2000)
+                    if (last_parsed && last_linedate.Year != 2000)
                     {
                         bsNewLine.LeveringsDato = last_linedate.Date;
                     }
