@@ -232,8 +232,11 @@ namespace Landaro.Shared_forms
                             decimal StdKostRabat = Convert.ToDecimal(0.00);
                             decimal.TryParse(Convert.ToString(dtProdukt.Rows[0]["StdKostDiscount"]), out StdKostRabat);
 
-                            // Total before VAT and discount. Example: 3 units at 13.42 give 40.26.
+                            // Total before VAT and discount for a new line. Example: 3 units at
+                            // 13.42 give 40.26. An existing line uses its own total.
                             decimal Ialt = purchUnit * PrsInkøb;
+                            if (bsLineItem.Id != 0)
+                                Ialt = Convert.ToDecimal(bsLineItem.Ialt);
                             int purchTaxcode = 0;
                             // The line takes the tax code of the order header, not the product's
                             // purchase VAT code.
