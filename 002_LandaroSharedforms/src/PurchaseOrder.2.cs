@@ -619,6 +619,7 @@ namespace Landaro.Shared_forms
                 }
 
             }
+            SelectForm.Dispose();
         }
 
 
