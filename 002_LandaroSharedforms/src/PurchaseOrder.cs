@@ -84,10 +84,10 @@ namespace Landaro.Shared_forms
                                 _runWaitForm.Show();
                                 _runWaitForm.SetLoaderText("Kopier.. [ Købsordre ]..");
                                 int counter = 0;
+                                bool copied = false;
 
                                 // Only the values "0" and "1" do any work; any other value writes
-                                // nothing, but the success popup below still reports the new
-                                // number.
+                                // nothing, and the success popup below is then not shown.
                                 switch (copyInvoice.CbCopyType.Value.ToString())
                                 {
                                     case "0":
@@ -328,7 +328,7 @@ namespace Landaro.Shared_forms
                                                     }
                                                     catch (Exception ex)
                                                     {
-
+                                                        LandaroMessageBox.Show("Lagertransaktion kunne ikke oprettes for vare " + KodeNr + "\n\n" + ex.Message, "Advarsel", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                     }
                                                 }
 
@@ -395,7 +395,7 @@ namespace Landaro.Shared_forms
                                                     }
                                                     catch (Exception ex)
                                                     {
-
+                                                        LandaroMessageBox.Show("Moms kunne ikke beregnes for konto " + KodeNr + "\n\n" + ex.Message, "Advarsel", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                     }
                                                 }
                                             }
@@ -418,6 +418,7 @@ namespace Landaro.Shared_forms
                                                         foreach (var column in dt_pur_lines.Columns)
                                                             bulkCopy.ColumnMappings.Add(column.ToString(), column.ToString());
                                                         bulkCopy.WriteToServer(dt_pur_lines);
+                                                        copied = true;
                                                     }
                                                 }
                                             }
@@ -643,7 +644,7 @@ namespace Landaro.Shared_forms
                                                     }
                                                     catch (Exception ex)
                                                     {
-
+                                                        LandaroMessageBox.Show("Lagertransaktion kunne ikke oprettes for vare " + KodeNr + "\n\n" + ex.Message, "Advarsel", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                     }
                                                 }
 
@@ -717,6 +718,7 @@ namespace Landaro.Shared_forms
                                                         foreach (var column in dt_pur_lines.Columns)
                                                             bulkCopy.ColumnMappings.Add(column.ToString(), column.ToString());
                                                         bulkCopy.WriteToServer(dt_pur_lines);
+                                                        copied = true;
                                                     }
                                                 }
                                             }
@@ -737,7 +739,8 @@ namespace Landaro.Shared_forms
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
 
-                                MessageBoxLandaro_popup.Show(DesktopAlert_header, "Kopier faktura", "Der er lavet en kopi af: " + BilagsNr.ToString() + "\nKøbsfaktura kopi har fået nummer " + copyBilagsNr.ToString(), "KopierFaktura", "BogførteKøb", new System.Drawing.Size(300, 200));
+                                if (copied)
+                                    MessageBoxLandaro_popup.Show(DesktopAlert_header, "Kopier faktura", "Der er lavet en kopi af: " + BilagsNr.ToString() + "\nKøbsfaktura kopi har fået nummer " + copyBilagsNr.ToString(), "KopierFaktura", "BogførteKøb", new System.Drawing.Size(300, 200));
 
                                 // This refresh cannot run, because the code only gets this far
                                 // when IsArchive is true, so the grid is not reloaded after a
