@@ -594,6 +594,8 @@ namespace Landaro.Shared_forms.Sales
           // skip starts true, which means "go ahead and print". It turns false only when the user
           // answers No to the large-selection prompt.
           bool skip = true;
+          bool ishidden = false;
+          UltraGridBand band = null;
           try
           {
             // This connection is opened and disposed around the print, but it is not used directly
@@ -603,13 +605,12 @@ namespace Landaro.Shared_forms.Sales
               //
               // Print Invoice and transAkt
               //
-              bool ishidden = false;
-              UltraGridBand band = gridBookedSales.DisplayLayout.Bands[0];
+              band = gridBookedSales.DisplayLayout.Bands[0];
 
               // The TransAkt column is unhidden before the visible-grid copy is taken, because
               // GridVisibleToDataTable only carries visible columns and the loop below reads
-              // dr["TransAkt"]. The previous hidden state is kept in ishidden and restored after
-              // printing.
+              // dr["TransAkt"]. The previous hidden state is kept in ishidden and restored
+              // afterwards.
               if (band.Columns.Exists("TransAkt"))
               {
                 ishidden = band.Columns["TransAkt"].Hidden;
@@ -666,7 +667,7 @@ namespace Landaro.Shared_forms.Sales
                 //
                 if (SalesJournal.Rows.Count > 1000)
                 {
-                  if (LandaroMessageBox.Show("Servicemeddelse:", "Der er valgt " + faktura.Count.ToString() + " faktura samt " + transakt.Count.ToString() + " tilhørende transaktioner!" + Environment.NewLine + "Med den mængde poster vil det tag nået tid at samle udskriften" + Environment.NewLine + Environment.NewLine + "Hvis du ønsker poster fra en mindre periode kan du ændre visning af faktura ved at indtaste den ønsket periode i menuenpunket \"Periode\"" + Environment.NewLine + "Vil du fortsætte?", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                  if (LandaroMessageBox.Show("Der er valgt " + faktura.Count.ToString() + " faktura samt " + transakt.Count.ToString() + " tilhørende transaktioner!" + Environment.NewLine + "Med den mængde poster vil det tag nået tid at samle udskriften" + Environment.NewLine + Environment.NewLine + "Hvis du ønsker poster fra en mindre periode kan du ændre visning af faktura ved at indtaste den ønsket periode i menuenpunket \"Periode\"" + Environment.NewLine + "Vil du fortsætte?", "Servicemeddelse:", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                     skip = true;
                   else
                     skip = false;
@@ -702,14 +703,6 @@ namespace Landaro.Shared_forms.Sales
                                                                                      viewXmlSchema);
                 ReportsSales drpsales = new ReportsSales(ReportInvoiceTranAkt, false, false);
                 drpsales.Print_Sales_Journal_with_transAkt(ReportInvoiceTranAkt, fakturadt, finansdt, viewXmlSchema);
-
-                // The column is restored only when the report was printed. When the user declines
-                // the large-print prompt, or an exception is thrown before this point, TransAkt
-                // stays visible.
-                if (band.Columns.Exists("TransAkt"))
-                {
-                  band.Columns["TransAkt"].Hidden = ishidden;
-                }
               }
             }
           }
@@ -719,6 +712,14 @@ namespace Landaro.Shared_forms.Sales
              ("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), 
                           "BookedSales.cs local_menu_ItemClick (#PrintTransactions)", 
                            ex, "");
+          }
+          finally
+          {
+            // The column is restored whether the report was printed, declined or failed.
+            if (band != null && band.Columns.Exists("TransAkt"))
+            {
+              band.Columns["TransAkt"].Hidden = ishidden;
+            }
           }
           #endregion
           break;
