@@ -495,7 +495,11 @@ namespace Landaro.Shared_forms.Sales
         private void btn_find_invoice_error_Click(object sender, EventArgs e)
         {
             // If the id cell does not parse, TryParse leaves ser_id at 0 and the check runs with
-            // 0. This line assumes there is an active row with a non-null id cell.
+            // 0. Nothing runs when there is no active row or the id cell is null.
+            if (gridBookedSales.ActiveRow == null || gridBookedSales.ActiveRow.Cells["id"].Value == null)
+            {
+                return;
+            }
             int ser_id = 0;
             int.TryParse(gridBookedSales.ActiveRow.Cells["id"].Value.ToString(), out ser_id);
 
