@@ -199,8 +199,8 @@ namespace Landaro.Shared_forms.Sales
                        p_invo_no, pdfFile);
 
                                 // The confirmation is shown before any IDSolution send, so a
-                                // failure in the send still leaves the message visible. The empty
-                                // catch swallows any exception silently.
+                                // failure in the send still leaves the message visible. The catch
+                                // below shows the message of any exception.
                                 MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "E-Faktura", "E-faktura er genskabt", "EFaktura", "BogførteSalg", new Size(300, 200));
                                 // doc_scan_provider is a comma-separated list, so "IDSolution"
                                 // must match one entry exactly, with no surrounding spaces.
@@ -216,8 +216,9 @@ namespace Landaro.Shared_forms.Sales
                                     }
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "E-Faktura", ex.Message, "EFaktura", "BogførteSalg", new Size(300, 200));
                             }
                             // Return here so the "must be filled in" message at the end is not
                             // shown after an attempt.
@@ -270,11 +271,11 @@ namespace Landaro.Shared_forms.Sales
                             dialog_print.RemoveFromList = _list_exclude_outputtypes;
                             if (dialog_print.ShowDialog() == DialogResult.OK)
                             {
-                                int InvoiceAmount = 0;
-                                // Ialt is parsed as an integer here. A value with decimals does
-                                // not parse and leaves InvoiceAmount at 0.
+                                decimal InvoiceAmount = 0;
+                                // Ialt is parsed as a decimal here. A value that does not parse
+                                // leaves InvoiceAmount at 0.
                                 if (gridBookedSales.ActiveRow != null && gridBookedSales.ActiveRow.Index != -1)
-                                    Int32.TryParse(gridBookedSales.ActiveRow.Cells["Ialt"].Value.ToString(), out InvoiceAmount);
+                                    decimal.TryParse(gridBookedSales.ActiveRow.Cells["Ialt"].Value.ToString(), out InvoiceAmount);
 
                                 int CreditNote = 4;
                                 if (InvoiceAmount > 0)
@@ -330,19 +331,20 @@ namespace Landaro.Shared_forms.Sales
                                         ex, "");
                                     }
                                 }
-                            }
 
-                            // These flags are written even when the print dialog was cancelled, as
-                            // long as no exception occurred first.
-                            DBSalgsbilag db = new DBSalgsbilag();
-                            // Clears the printed flag and marks the invoice as delivered as a PDF
-                            // via email.
-                            db.Upd_FakHvd_IsPrinted(0, FakHvd_id);
-                            db.Upd_FakHvd_PDFviaEmail(1, FakHvd_id);
-                            db.Dispose();
+                                // These flags are written only when the print dialog was
+                                // confirmed, as long as no exception occurred first.
+                                DBSalgsbilag db = new DBSalgsbilag();
+                                // Clears the printed flag and marks the invoice as delivered as a PDF
+                                // via email.
+                                db.Upd_FakHvd_IsPrinted(0, FakHvd_id);
+                                db.Upd_FakHvd_PDFviaEmail(1, FakHvd_id);
+                                db.Dispose();
+                            }
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "PDF-Faktura", ex.Message, "PDFFaktura", "BogførteSalg", new Size(300, 200));
                         }
                     }
                 }
