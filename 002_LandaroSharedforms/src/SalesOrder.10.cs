@@ -402,8 +402,7 @@ namespace Landaro.Shared_forms
                                     newOrderRow.Dim = deb.Rows[0]["Dim"].ToString();
 
                                     // A null or empty customer currency falls back to the company
-                                    // standard currency. The preset-customer path checks only for
-                                    // DBNull, so an empty string is kept there.
+                                    // standard currency. The preset-customer path does the same.
                                     _valuta_label = !string.IsNullOrEmpty(deb.Rows[0]["Valuta"].ToString()) ? deb.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
                                     // These are the defaults used before ExistValutaGetKurs looks
                                     // up the currency. Kurs 100.00 and factor 1.00 express the
@@ -1016,9 +1015,9 @@ namespace Landaro.Shared_forms
                                 newOrderRow.DebPrisKode = Convert.ToString(deb.Rows[0]["SalgPrisKode"]);
                                 newOrderRow.Dim = Convert.ToString(deb.Rows[0]["Dim"]);
 
-                                // Only DBNull falls back to the standard currency. An empty string
-                                // is kept as the currency label.
-                                _valuta_label = (deb.Rows[0]["Valuta"] != DBNull.Value) ? deb.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
+                                // A null or empty customer currency falls back to the standard
+                                // currency.
+                                _valuta_label = !string.IsNullOrEmpty(deb.Rows[0]["Valuta"].ToString()) ? deb.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
                                 _valuta_kurs = 100.00M;
                                 _valuta_kurs_decimal = 1.00M;
                                 GlobalFunctionsFunc.ExistValutaGetKurs(_valuta_label, _dt_currency, out _dt_currency, out _valuta_kurs, out _valuta_kurs_decimal);
@@ -1031,9 +1030,12 @@ namespace Landaro.Shared_forms
                                 int _vat_code_one_int = 0;
                                 int.TryParse(Convert.ToString(deb.Rows[0]["vat_code"]), out _vat_code_one_int);
 
-                                // This path has no fallback to the default sales VAT code. A code
-                                // of 0 or below, or one not found, leaves tax_code unset and
-                                // MomsPct at its initial value.
+                                // A code of 0 or below falls back to the default sales VAT code. A
+                                // code not found leaves tax_code unset and MomsPct at its initial
+                                // value.
+                                if (_vat_code_one_int <= 0)
+                                    _vat_code_one_int = Landaro.Parameters.finance_settings.default_sales_vat;
+
                                 if (_vat_code_one_int > 0)
                                 {
                                     Landaro.Utilities.EF.tax_code _db_vat_code = Landaro.Functions.InMemoryLists.VatCodes().Where(w => w.Company == GlobalVar.ActiveId && w.id == _vat_code_one_int).FirstOrDefault();
@@ -1192,6 +1194,12 @@ namespace Landaro.Shared_forms
                                 newOrderRow.SECVR = Convert.ToString(deb.Rows[0]["SECVR"]);
                                 newOrderRow.LevSECVR = "";
                                 newOrderRow.LevKundeLand = "";
+                                newOrderRow.ProFormaNo = BookingFuncs.NummerSerie_Next_No("Proforma", "Salg");
+                                newOrderRow.api_id = Guid.NewGuid();
+                                newOrderRow.paid_from_pos = false;
+                                newOrderRow.allow_paid_from_pos = true;
+                                newOrderRow.doc_folder_path = "";
+                                newOrderRow.link_id = Guid.NewGuid();
 
                                 // The draft is saved in its own context. The new id is read after
                                 // the save for the grid selection.
