@@ -418,7 +418,7 @@ namespace Landaro.Shared_forms
                                                             // The Medarbejder lookup can return null when the
                                                             // current user has no employee record in the active
                                                             // company.
-                                                            bool.TryParse(Convert.ToString(_user.IsPosUser), out IsPosUser);
+                                                            bool.TryParse(Convert.ToString(_user?.IsPosUser), out IsPosUser);
 
                                                             if (IsPosUser)
                                                             {
@@ -456,7 +456,7 @@ namespace Landaro.Shared_forms
                                                             }
                                                             else
                                                             {
-                                                                LandaroMessageBox.Show("Medarbejderen " + _user.Username + " - " + _user.Name + " skal være sat op til POS",  "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                                LandaroMessageBox.Show("Medarbejderen " + _user?.Username + " - " + _user?.Name + " skal være sat op til POS",  "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                             }
                                                         }
 
