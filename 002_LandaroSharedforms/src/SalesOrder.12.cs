@@ -401,8 +401,11 @@ namespace Landaro.Shared_forms
                                 }
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrder.cs ToolClick_add_to_workorder", ex);
+                            LandaroMessageBox.Show("Salgsordre (" + BilagsNr + ") kunne ikke opdateres!\nArbejdsordre er ikke oprettet.", "Salgsordre -> Arbejdsordre", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
                         }
 
                         // Head and lines are read again after the update above, so the work order
