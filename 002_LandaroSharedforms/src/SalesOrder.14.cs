@@ -26,7 +26,7 @@ namespace Landaro.Shared_forms
 
             // A null or zero discount percentage fails the lifted comparison and leaves the
             // discount at zero.
-            if (_line_list[0].RabatPct > 0.00m && _line_list[0].Pris != 0.00m)
+            if (_line_list[0].RabatPct > 0.00m && _line_list[0].Pris.GetValueOrDefault() != 0.00m)
             {
                 // Discount amount is quantity times price times percent over 100. For example, 2 ×
                 // 50.00 at 10% gives 10.00.
