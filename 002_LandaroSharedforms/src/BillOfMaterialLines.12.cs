@@ -279,11 +279,9 @@ namespace Landaro.Shared_forms
 
                                                             // batch/serie data at accept close (vejledende restlager)
                                                             val_ok = true;
-                                                            // The quantity is cast to int, which truncates
-                                                            // toward zero. So -0.5 becomes 0 and goes through
-                                                            // the update path, while -1 or lower skips all batch
-                                                            // and serial writes.
-                                                            if ((int)_line_list[0].Antal < 0)
+                                                            // Any negative quantity, a fraction such as -0.5 too,
+                                                            // skips all batch and serial writes.
+                                                            if (_line_list[0].Antal < 0)
                                                             {
                                                                 val_ok = true; // ingen opdateringer, da sletning er udført ovenfor
                                                             }

@@ -309,12 +309,11 @@ namespace Landaro.Shared_forms
 
                                                                         bool _test_ok = true;
 
-                                                                        // The cast truncates toward zero, so a quantity of
-                                                                        // -0.5 counts as 0 and does go through the writes
-                                                                        // below. A negative quantity skips all batch/serial
+                                                                        // A negative quantity, a fraction such as -0.5 too,
+                                                                        // skips all batch/serial
                                                                         // writes, but _test_ok stays true, so the line
                                                                         // itself is still updated.
-                                                                        if ((int)_line_list[0].Antal.Value < 0)
+                                                                        if (_line_list[0].Antal.Value < 0)
                                                                         {
                                                                             _test_ok = true;
                                                                         }

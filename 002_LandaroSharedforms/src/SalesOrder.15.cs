@@ -220,6 +220,8 @@ namespace Landaro.Shared_forms
                                                                     _item_serie_no_code
                                                                     );
 
+                                                                try
+                                                                {
                                                                 if (batch_serie_form.ShowDialog() == DialogResult.OK)
                                                                 {
                                                                     enteredData = "";
@@ -291,9 +293,9 @@ namespace Landaro.Shared_forms
                                                                     #region update Status in stock i serienumrene ****************************
                                                                     // When the quantity is negative, the stock status
                                                                     // updates below are skipped and the save goes ahead.
-                                                                    // The cast truncates, so for example -0.5 becomes 0
-                                                                    // and is treated as positive.
-                                                                    if ((int)_line_list[0].Antal < 0)
+                                                                    // A fraction such as -0.5 also counts as
+                                                                    // negative.
+                                                                    if (item_line_antal < 0.00M)
                                                                     {
                                                                         db_serie_no_update = true;
                                                                     }
@@ -600,6 +602,7 @@ namespace Landaro.Shared_forms
                                                                         {
                                                                             db_serie_no_update = false;
                                                                             SqlTracking.RollBackTracking();
+                                                                            LandaroMessageBox.Show("Fejl gemme batch/serie nummer i database", "Information", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                                         }
 
                                                                         // This runs after both commit and rollback, but only
@@ -621,6 +624,8 @@ namespace Landaro.Shared_forms
                                                                         // not start another cell update and save. It is
                                                                         // attached again afterwards.
                                                                         GridLines.AfterCellUpdate -= this.GridLines_AfterCellUpdate;
+                                                                        try
+                                                                        {
 
                                                                         if (list_converter.update_datatable_from_sales_line_list(_line_list, _ds_lines, _line_table_name, _row_index))
                                                                         {
@@ -649,7 +654,11 @@ namespace Landaro.Shared_forms
                                                                             }
                                                                         }
 
+                                                                        }
+                                                                        finally
+                                                                        {
                                                                         GridLines.AfterCellUpdate += this.GridLines_AfterCellUpdate;
+                                                                        }
                                                                     }
                                                                 }
 
@@ -665,9 +674,13 @@ namespace Landaro.Shared_forms
                                                                     }
                                                                 }
 
+                                                                }
+                                                                finally
+                                                                {
                                                                 // The dialog is disposed whether the user confirmed
                                                                 // it or not.
                                                                 batch_serie_form.Dispose();
+                                                                }
                                                             }
                                                             else
                                                             {

@@ -644,6 +644,8 @@ namespace Landaro.Shared_forms
                                                         Landaro.Functions.batch_serie_no_choose_form _choose_form = new Landaro.Functions.batch_serie_no_choose_form(MainModuls.Sales, _line_list[0].VareNr, _line_list[0].Betegnelse, _quantity,
                                                                                         _head_list[0].id, _line_id, _head_list[0].BilagsNr, _batch_no, _serie_no, _item_batch_no_code, _item_serie_no_code);
 
+                                                        try
+                                                        {
                                                         if (_choose_form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                                                         {
                                                             _batch_no = "";
@@ -705,10 +707,9 @@ namespace Landaro.Shared_forms
 
                                                             _saved_ok = true;
 
-                                                            // The cast drops any fraction, so -0.5 becomes 0 and
-                                                            // goes to the save branch. Only quantities of -1 or
-                                                            // less skip the serial record updates.
-                                                            if ((int)_line_list[0].Antal.Value < 0)
+                                                            // Any negative quantity, a fraction such as -0.5 too,
+                                                            // skips the serial record updates.
+                                                            if (_line_list[0].Antal.Value < 0)
                                                             {
                                                                 _saved_ok = true;
                                                             }
@@ -755,6 +756,7 @@ namespace Landaro.Shared_forms
                                                                 {
                                                                     _saved_ok = false;
                                                                     Landaro.Utilities.SqlTracking.RollBackTracking();
+                                                                    Landaro.Utilities.LandaroMessageBox.Show("Fejl gemme batch/serie nummer i database", "Information", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                                                 }
 
                                                                 // Runs after the commit or rollback on the plain
@@ -769,6 +771,8 @@ namespace Landaro.Shared_forms
                                                                 // row does not trigger the cell-update handler
                                                                 // again. It is re-attached below.
                                                                 GridLines.AfterCellUpdate -= new CellEventHandler(GridLines_AfterCellUpdate);
+                                                                try
+                                                                {
 
                                                                 if (Landaro.Utilities.list_converter.update_datatable_from_sales_line_list(_line_list, _ds_lines, _line_table_name, _row_index))
                                                                 {
@@ -791,7 +795,11 @@ namespace Landaro.Shared_forms
                                                                     }
                                                                 }
 
+                                                                }
+                                                                finally
+                                                                {
                                                                 GridLines.AfterCellUpdate += new CellEventHandler(GridLines_AfterCellUpdate);
+                                                                }
                                                             }
                                                         }
 
@@ -803,7 +811,11 @@ namespace Landaro.Shared_forms
                                                             Landaro.DAL.db_batch_serie_func.delete_inven_serie_no_closed_by_id_WOC(_choose_form.list_inven_serie_no_closed[0].id, this_conn.cn);
                                                         }
 
+                                                        }
+                                                        finally
+                                                        {
                                                         _choose_form.Dispose();
+                                                        }
                                                     }
                                                     else
                                                     {
