@@ -427,7 +427,7 @@ namespace Landaro.Shared_forms
           Guid.TryParse(Convert.ToString(row.Cells["group_id"].Value), out Guid _group_id);
           group_id = _group_id;
           int linieStyret = 0;
-          int.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out int discount);
+          decimal.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out decimal discount);
 
 
           // The percentage is passed by ref, so the calculation may change it, but the changed

@@ -435,11 +435,11 @@ namespace Landaro.Shared_forms
             _ = Guid.TryParse(Convert.ToString(row.Cells["group_id"].Value), out Guid _group_id);
             // Always 0 in this call.
             int hide_pct_at_print = 0;
-            // RabatPct is parsed as an int, so a fractional discount such as "12.5" does not parse
-            // and counts as 0.
-            var _RabatPct = int.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out int int_)
-                ? int_
-                : 0;
+            // RabatPct is parsed as a decimal, so a fractional discount such as "12.5" keeps its
+            // value.
+            var _RabatPct = decimal.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out decimal decimal_3)
+                ? decimal_3
+                : decimal.Zero;
             _EstimatedWorkHours = SalesFunctions.EstimatedWorkHours_FromPct(_FakturaLineTypes, _VareNr, _pricingcurrency, _Antal, _Pris, _RabatPct, ref EstimatedWorkHoursPct, _EstimatedWorkHours, _FakHvd_id, _group_id, hide_pct_at_print);
             return _EstimatedWorkHours;
         }

@@ -66,10 +66,10 @@ namespace Landaro.Shared_forms
             // number gives 0.
             Int32.TryParse(Convert.ToString(row.Cells["VareNr"].Value), out tmp_gr_id);
 
-            int discount;
-            // The discount is parsed as an int, so a fractional percentage such as 12.5 fails to
-            // parse and counts as 0.
-            int.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out discount);
+            decimal discount;
+            // The discount is parsed as a decimal, so a fractional percentage such as 12.5 keeps
+            // its value.
+            decimal.TryParse(Convert.ToString(row.Cells["RabatPct"].Value), out discount);
 
             // The percentage is passed by ref, so the estimator may change it, but that new value
             // is not written back to the grid cell here.

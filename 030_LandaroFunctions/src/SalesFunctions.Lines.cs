@@ -22,7 +22,7 @@ namespace Landaro.Functions
         /// discount, divided by the hourly rate of the sales settings. A line with no share but
         /// with hours gets its share worked back from the hours instead.
         /// </summary>
-        public static decimal EstimatedWorkHours_FromPct(Landaro.Utilities.SalesLineTypes _line_type, string _item_no, string _currency, decimal _quantity, decimal _price, int _discount_pct,
+        public static decimal EstimatedWorkHours_FromPct(Landaro.Utilities.SalesLineTypes _line_type, string _item_no, string _currency, decimal _quantity, decimal _price, decimal _discount_pct,
             ref decimal _work_hours_pct, decimal _work_hours, int _header_id, System.Guid _group_id, int _hide_pct_at_print)
         {
             decimal rate = Parameters.sales_settings.estimated_hour_rate;
