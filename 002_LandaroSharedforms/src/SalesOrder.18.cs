@@ -51,7 +51,7 @@ namespace Landaro.Shared_forms
                     // Hvis Finanskonto i linien ........
                     else if (_linetype == Landaro.Utilities.SalesLineTypes.Finanskonto)
                     {
-                        if (_dt_accounting.TableName != "FinansKonti" && _dt_accounting.Rows.Count > 0)
+                        if (_dt_accounting.TableName != "FinansKonti" && _dt_accounting.Rows.Count == 0)
                         {
                             _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                             _runWaitForm.Show();
@@ -277,7 +277,7 @@ namespace Landaro.Shared_forms
                                             if (p > 0) { GridLines.Rows[p - 1].Activate(); GridLines.Rows[p - 1].Selected = true; }
                                             else { GridLines.Rows[0].Activate(); GridLines.Rows[0].Selected = true; }
 
-                                            Infragistics.Win.UltraWinGrid.UltraGridRow _activeRow_a = sel_row;
+                                            Infragistics.Win.UltraWinGrid.UltraGridRow _activeRow_a = GridLines.ActiveRow;
                                             if (_activeRow_a != null)
                                             {
                                                 _activeRow_a.Activate();
