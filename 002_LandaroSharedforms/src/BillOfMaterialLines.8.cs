@@ -137,6 +137,7 @@ namespace Landaro.Shared_forms
                                                 _product = db_products_func.get_product_by_no(_cell_text, _product_active_if_not_active, conn.da, conn.cn);
                                                 if (_product.Rows.Count == 0)
                                                 {
+                                                    _cell_is_ok = false;
                                                     if (_with_message)
                                                     {
                                                         if (LandaroMessageBox.Show("Vare " + _cell_text + " findes ikke!" + Environment.NewLine + "Vil du søge i produktkartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -162,9 +163,9 @@ namespace Landaro.Shared_forms
                                                 _dt_account = GetFinansData(_cell_text);
                                                 if (_dt_account.Rows.Count == 0)
                                                 {
-                                                    // Without a message, an unknown product or account
-                                                    // number leaves _cell_is_ok true, so a silent check
-                                                    // accepts it.
+                                                    // An unknown product or account number fails the
+                                                    // cell, also in a silent check.
+                                                    _cell_is_ok = false;
                                                     if (_with_message)
                                                     {
                                                         if (LandaroMessageBox.Show("Kontonummer " + _cell_text + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -102,9 +102,10 @@ namespace Landaro.Shared_forms
                                             if (_comple_product != null) { _product = db_products_func.get_product_by_no(_comple_product.VareNr, false, db.da, db.cn); }
                                             else { _product = db_products_func.get_product_by_no(_Product_No, _product_active_if_not_active, db.da, db.cn); }
                             
-                                            // Without messages a missing product does not fail the
-                                            // cell and _cell_is_ok stays true. The ledger branch
-                                            // below behaves the same way.
+                                            // A missing product fails the cell whether or not
+                                            // messages are shown. The ledger branch below behaves
+                                            // the same way.
+                                            if (_product.Rows.Count == 0) { _cell_is_ok = false; }
                                             if (_product.Rows.Count == 0 && _with_message)
                                             {
                                                 if (LandaroMessageBox.Show("Vare " + _Product_No + " findes ikke!" + Environment.NewLine + "Vil du søge i produktkartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -125,6 +126,7 @@ namespace Landaro.Shared_forms
                                             _dt_account = GetFinansData(_Product_No);
                                             if (_dt_account.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (LandaroMessageBox.Show("Kontonummer " + _Product_No + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
