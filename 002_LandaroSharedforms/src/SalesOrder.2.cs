@@ -189,9 +189,8 @@ namespace Landaro.Shared_forms
 
 
        
-            // This block runs after the rights check and overrides it: archive mode hides the edit
-            // tools, and the other mode shows delete and book even where the user's rights hid
-            // them.
+            // This block runs after the rights check: archive mode hides the edit tools, and the
+            // other mode shows delete and book only where the user's rights allow them.
             if (IsArchive)
             {
                 ultraToolbarsManager1.Tools["add"].SharedProps.Visible = false;
@@ -203,8 +202,8 @@ namespace Landaro.Shared_forms
             else
             {
                 ultraToolbarsManager1.Tools["add"].SharedProps.Visible = true;
-                ultraToolbarsManager1.Tools["delline"].SharedProps.Visible = true;
-                ultraToolbarsManager1.Tools["book"].SharedProps.Visible = true;
+                ultraToolbarsManager1.Tools["delline"].SharedProps.Visible = current_user.AllowDeleteSO;
+                ultraToolbarsManager1.Tools["book"].SharedProps.Visible = current_user.AllowBookSO;
                 ultraToolbarsManager1.Tools["ordreflow"].SharedProps.Visible = true;
                 ultraToolbarsManager1.Tools["add_to_workorder"].SharedProps.Visible = true;
             }
@@ -523,8 +522,8 @@ namespace Landaro.Shared_forms
                             dv.RowFilter = "DebitorNr = '" + keyvalue.Replace("'", "''") + "'";
                             DataTable dt = dv.ToTable();
 
-                            // When the filter matches nothing, Rows[0] throws and the empty catch
-                            // leaves the fields as they were.
+                            // When the filter matches nothing, Rows[0] throws and the catch shows
+                            // an error message.
                             try
                             {
                                 tbLevNavn.Focus();
@@ -560,7 +559,10 @@ namespace Landaro.Shared_forms
                                 tbLevNavn.Focus();
                                 tbLevNavn.SelectAll();
                             }
-                            catch { }
+                            catch
+                            {
+                                LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            }
 
                         }
                     }
@@ -622,12 +624,13 @@ namespace Landaro.Shared_forms
 
 
 
-            // An empty error account closes the form right after it is shown; the code below still
-            // runs during that call.
+            // An empty error account closes the form right after it is shown, and the handler
+            // stops there.
             if (_error_accont == string.Empty)
             {
                 LandaroMessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                 this.Close();
+                return;
             }
 
             // formType 0 uses a 35 px line panel with the delivered and invoiced totals hidden;
