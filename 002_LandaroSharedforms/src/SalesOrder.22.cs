@@ -296,10 +296,9 @@ namespace Landaro.Shared_forms
 
                                         var VareGruppe = 0;
                                         _ = int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out VareGruppe);
-                                        // Fields that cannot be parsed fall back to these
-                                        // defaults: item type -1, VAT code -1, stock code 0 and
-                                        // excise 0. With VAT code -1 the line falls to the 0 % VAT
-                                        // branch below.
+                                        // Fields that cannot be parsed are read as 0 (TryParse
+                                        // sets 0 on failure), as elsewhere in the program: a
+                                        // product without a VAT code takes the header's VAT below.
                                         var Varetype = (short)-1;
                                         _ = short.TryParse(_product.Rows[0]["VareType"].ToString(), out Varetype);
                                         var AfgiftPrEnhedRV = 0.00M;
@@ -325,7 +324,7 @@ namespace Landaro.Shared_forms
                                         _line_list[0].VareGruppe = VareGruppe;
 
                                         // VAT codes 0 and 1 take the order header's VAT percent.
-                                        // Every other code, including an unparsed -1, gives 0 %.
+                                        // Every other code gives 0 %.
                                         switch (_line_list[0].VareMomsKode)
                                         {
                                             case 0:
@@ -1078,17 +1077,19 @@ namespace Landaro.Shared_forms
 
                                                     // The product is reloaded so the weights use the
                                                     // current per-unit values. If the product no longer
-                                                    // exists, the Rows[0] reads below fail.
+                                                    // exists, the weights are taken as 0.
                                                     _product = db_products_func.get_product_by_no(_line_list[0].VareNr, this._product_active_if_not_active, dc_live.da, dc_live.cn);
 
                                                     decimal Antal = 0.00M;
                                                     decimal.TryParse(Convert.ToString(_line_list[0].Antal), out Antal);
 
                                                     decimal VaegtPrEnhed = 0.00M;
-                                                    decimal.TryParse(Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]), out VaegtPrEnhed);
+                                                    if (_product.Rows.Count > 0)
+                                                        decimal.TryParse(Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]), out VaegtPrEnhed);
 
                                                     decimal GrossWeightPerUnit = 0.00M;
-                                                    decimal.TryParse(Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]), out GrossWeightPerUnit);
+                                                    if (_product.Rows.Count > 0)
+                                                        decimal.TryParse(Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]), out GrossWeightPerUnit);
 
 
 
@@ -1242,10 +1243,10 @@ namespace Landaro.Shared_forms
                                     {
                                         if (_FakturaLineTypes_now == SalesLineTypes.TextItem)
                                         {
-                                            // For a negative deliver-now on a text line, the
-                                            // returned amount is compared with invoiced plus
-                                            // delivered.
-                                            if (_levantal * -1 < inv_quantity + delivered)
+                                            // For a negative deliver-now on a text line of a
+                                            // positive order, the returned amount may not exceed
+                                            // invoiced plus delivered.
+                                            if (quantity > 0 && _levantal * -1 > inv_quantity + delivered)
                                             {
                                                 LandaroMessageBox.Show("Der kan ikke retuneres mere end der er leveret!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 SendKeys.Send("+{TAB}");
@@ -1272,7 +1273,7 @@ namespace Landaro.Shared_forms
                                                 SendKeys.Send("+{TAB}");
                                                 _current_cell.Value = FormerQuantity_delivered;
                                             }
-                                            else if (quantity < 0 && _levantal * -1 != quantity)
+                                            else if (quantity < 0 && _levantal != quantity)
                                             {
                                                 LandaroMessageBox.Show("Der kan ikke del retuneres linje! Antal og Lever nu skal være ens!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 SendKeys.Send("+{TAB}");
