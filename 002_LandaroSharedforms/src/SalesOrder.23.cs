@@ -956,10 +956,9 @@ namespace Landaro.Shared_forms
                                                             curspos_begin = true;
                                                         }
 
-                                                        // Compares SelStart with the number of trailing
-                                                        // spaces, not with the position before them. Only
-                                                        // the full text length gives the usual meaning.
-                                                        if (GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == EndSpaces)
+                                                        // Compares SelStart with the full text length and
+                                                        // with the position just before the trailing spaces.
+                                                        if (GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length - EndSpaces)
                                                         {
                                                             curspos_end = true;
                                                         }
@@ -1048,9 +1047,8 @@ namespace Landaro.Shared_forms
                             break;
                         case Keys.M:
                             // M (Ctrl+M opens the size calculator) only acts in the price and
-                            // quantity columns. _current_cell must not be null here, because no
-                            // check precedes this.
-                            if (new string[] { "Antal", "RabatPct", "Pris", "VareKøbsPris", "avance", "list_price", "Pris_VAT" }.Any(x => x == _current_cell.Column.Key))
+                            // quantity columns. With no active cell, the key is ignored.
+                            if (_current_cell != null && new string[] { "Antal", "RabatPct", "Pris", "VareKøbsPris", "avance", "list_price", "Pris_VAT" }.Any(x => x == _current_cell.Column.Key))
                             {
                                 // AfterCellUpdate and InitializeRow are detached while prices and
                                 // text are written straight into the cells. The totals are then
@@ -1149,24 +1147,27 @@ namespace Landaro.Shared_forms
                                         _sales_line_list = null;
                                         _sales_line_list = list_converter.make_sales_line_data_list_from_table(_ds_lines.Tables[_line_table_name], id);
 
-                                        // Order matters: line total first, then excise (which
-                                        // needs the head), then VAT on top.
-                                        order_calculate.calc_sales_line_total(_sales_line_list[0]);
-                                        order_calculate.calc_sales_line_excise_total(_head_list[0], _sales_line_list[0]);
-                                        order_calculate.calc_sales_line_vat_total(_sales_line_list[0], true);
-
-
-                                        // The recalculated values are written back into the row
-                                        // under the binding source's current position and saved by
-                                        // id.
-                                        DataRow drw = ((DataRowView)_bs_lines.Current).Row;
-                                        _row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(drw);
-                                        bool ok2update = list_converter.update_datatable_from_sales_line_list(_sales_line_list, _ds_lines, _line_table_name, _row_index);
-                                        if (ok2update)
+                                        if (_sales_line_list != null && _sales_line_list.Count > 0)
                                         {
-                                            using (db_conn context = new db_conn(this.Name))
+                                            // Order matters: line total first, then excise (which
+                                            // needs the head), then VAT on top.
+                                            order_calculate.calc_sales_line_total(_sales_line_list[0]);
+                                            order_calculate.calc_sales_line_excise_total(_head_list[0], _sales_line_list[0]);
+                                            order_calculate.calc_sales_line_vat_total(_sales_line_list[0], true);
+
+
+                                            // The recalculated values are written back into the row
+                                            // under the binding source's current position and saved by
+                                            // id.
+                                            DataRow drw = ((DataRowView)_bs_lines.Current).Row;
+                                            _row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(drw);
+                                            bool ok2update = list_converter.update_datatable_from_sales_line_list(_sales_line_list, _ds_lines, _line_table_name, _row_index);
+                                            if (ok2update)
                                             {
-                                                ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], _row_index, 1, true, "id", context.cn);
+                                                using (db_conn context = new db_conn(this.Name))
+                                                {
+                                                    ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], _row_index, 1, true, "id", context.cn);
+                                                }
                                             }
                                         }
                                     }
