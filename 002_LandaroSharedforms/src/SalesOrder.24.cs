@@ -455,13 +455,14 @@ namespace Landaro.Shared_forms
 
 
                     // Grid events are switched off while rows are added and saved, and switched
-                    // back on afterwards. An exception in between skips the re-enable and leaves
-                    // them off.
+                    // back on afterwards, also when an exception occurs in between.
                     Infragistics.Win.UltraWinGrid.GridEventManager can_do_activecolor = GridLines.EventManager;
                     if (can_do_activecolor.AllEventsEnabled)
                     {
                         can_do_activecolor.AllEventsEnabled = false;
                     }
+                    try
+                    {
 
 
                     if (_line_list_samle_list.Count > 0)
@@ -542,9 +543,13 @@ namespace Landaro.Shared_forms
 
 
 
-                    if ((can_do_activecolor.AllEventsEnabled == false))
+                    }
+                    finally
                     {
-                        can_do_activecolor.AllEventsEnabled = true;
+                        if ((can_do_activecolor.AllEventsEnabled == false))
+                        {
+                            can_do_activecolor.AllEventsEnabled = true;
+                        }
                     }
 
 
