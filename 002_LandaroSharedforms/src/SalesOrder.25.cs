@@ -568,7 +568,12 @@ namespace Landaro.Shared_forms
                                             FaerdigmeldStyklistePrompt _frm_prompt = new FaerdigmeldStyklistePrompt();
                                             _frm_prompt.tbAntalFaerdig.Text = _stk_faerdig_antal_int.ToString();
                                             _frm_prompt._location_id = _this_location_int;
-                                            if (_frm_prompt.ShowDialog() == DialogResult.OK)
+                                            DialogResult _prompt_result = _frm_prompt.ShowDialog();
+                                            if (_prompt_result != DialogResult.OK)
+                                            {
+                                                _frm_prompt.Dispose();
+                                            }
+                                            if (_prompt_result == DialogResult.OK)
                                             {
                                                 try
                                                 {
@@ -612,24 +617,24 @@ namespace Landaro.Shared_forms
                                                     _stk_kost_pris = 0.00M;
                                                 }
 
+                                                bool _stk_kost_beregnet = false;
                                                 try
                                                 {
                                                     _stk_kost_pris_efter = GlobalFunctionsFunc.CalculateKostPrisStykliste(_stk_vare_nr);
+                                                    _stk_kost_beregnet = true;
+                                                    _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK OK", 500);
                                                 }
                                                 catch
                                                 {
                                                     _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK [ 'Fejl' ]", 1000);
-                                                    _runWaitForm.CloseWaitForm(1000);
-                                                    _runWaitForm.Dispose();
                                                 }
                                                 finally
                                                 {
-                                                    _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK OK", 500);
                                                     _runWaitForm.CloseWaitForm(1000);
                                                     _runWaitForm.Dispose();
                                                 }
 
-                                                if (GlobalVar.ErrorTable.Rows.Count > 0)
+                                                if (!_stk_kost_beregnet || GlobalVar.ErrorTable.Rows.Count > 0)
                                                 {
                                                     DataTable _stkE = GlobalVar.ErrorTable.Copy();
                                                     GlobalVar.ErrorTable.Clear();
