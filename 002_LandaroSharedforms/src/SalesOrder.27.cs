@@ -829,12 +829,13 @@ namespace Landaro.Shared_forms
 
                                                     // A line without an identification id is given the
                                                     // next number from the number series. That id links
-                                                    // the line to its stock transaction. It is only
-                                                    // stored on the transaction here, not on the line
-                                                    // list.
+                                                    // the line to its stock transaction. It is stored on
+                                                    // the line row as well as on the transaction.
                                                     if (_identification_id == 0)
                                                     {
                                                         _identification_id = db_no_serie_func.Get_Next_identification_id(conn.da);
+                                                        _ds_lines.Tables[_line_table_name].Rows[i_line]["identification_id"] = _identification_id;
+                                                        DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i_line, 1, true, "id", conn.cn);
                                                     }
 
                                                     InvenTransactions_Entity _inven_trans = new InvenTransactions_Entity();
@@ -901,23 +902,22 @@ namespace Landaro.Shared_forms
                                                         decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Pris"]), out sales_price);
 
                                                         decimal sales_price_rv = 0;
-                                                        // Both sales_price_rv and sales_price are read from
-                                                        // the "Pris" column. The same applies to
-                                                        // amount_total_rv from "Ialt" and vat_amount_rv from
-                                                        // "Moms".
-                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Pris"]), out sales_price_rv);
+                                                        // sales_price_rv, amount_total_rv and vat_amount_rv
+                                                        // are read from the accounting-currency columns
+                                                        // "PrisRV", "IaltRV" and "MomsRV".
+                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["PrisRV"]), out sales_price_rv);
 
                                                         decimal amount_total = 0;
                                                         decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Ialt"]), out amount_total);
 
                                                         decimal amount_total_rv = 0;
-                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Ialt"]), out amount_total_rv);
+                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["IaltRV"]), out amount_total_rv);
 
                                                         decimal vat_amount = 0;
                                                         decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Moms"]), out vat_amount);
 
                                                         decimal vat_amount_rv = 0;
-                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["Moms"]), out vat_amount_rv);
+                                                        decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["MomsRV"]), out vat_amount_rv);
 
                                                         decimal line_discount = 0;
                                                         decimal.TryParse(System.Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i_line]["RabatPct"]), out line_discount);

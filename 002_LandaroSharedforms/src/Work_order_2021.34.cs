@@ -354,6 +354,7 @@ namespace Landaro.Shared_forms
                                         // look up an existing transaction, so each line keeps a
                                         // one-to-one link to its inventory transaction.
                                         if (Transaction_id == 0) Transaction_id = Landaro.DAL.db_no_serie_func.Get_Next_identification_id(db.da);
+                                        fline.identification_id = Transaction_id;
                                         Landaro.Utilities.inven_transaction.InvenTransactions_Entity inven_trans = new Landaro.Utilities.inven_transaction.InvenTransactions_Entity();
                                         product_static_list product = ProductTools.GetStaticProduct(fline.VareNr);
                                         if (product != null)
@@ -491,6 +492,7 @@ namespace Landaro.Shared_forms
                                 if (recalc)
                                 {
                                     Landaro.Utilities.SqlTracking.CommitTransAction();
+                                    SaveWorkOrderContext();
                                     // Stock sums are refreshed only when quantity was the changed
                                     // field, because the other fields do not move stock.
                                     if (_Change_this_field == Utilities.change_value_on_this_field.quantity_field)

@@ -322,11 +322,12 @@ namespace Landaro.Shared_forms
                           long.TryParse(item.identification_id.ToString(), out newItemNo);
                         }
                         // A line without an identification_id gets a new number from the number
-                        // series. That number is only put on the transaction and is not written
-                        // back to the line.
+                        // series. That number is put on the transaction and written back to the
+                        // line, which is saved after the commit.
                         if (newItemNo == 0)
                         {
                           newItemNo = db_no_serie_func.Get_Next_identification_id(_conn.da);
+                          item.identification_id = newItemNo;
                         }
                         InvenTransactions_Entity _transaction = new InvenTransactions_Entity();
 
@@ -487,6 +488,7 @@ namespace Landaro.Shared_forms
                 if (transAction_succesfull)
                 {
                   SqlTracking.CommitTransAction();
+                  SaveWorkOrderContext();
                   // Stock totals are only recalculated when quantity changed. GroupBy makes sure
                   // each item number is recalculated once, even if it appears on several lines.
                   if (on_this_field == change_value_on_this_field.Antal)

@@ -348,6 +348,7 @@ namespace Landaro.Shared_forms
                                         // then looked up and linked by this value.
                                         if (_id == 0)
                                             _id = db_no_serie_func.Get_Next_identification_id(conn.da);
+                                        wo.identification_id = _id;
 
                                         InvenTransactions_Entity inventransact = new InvenTransactions_Entity();
                                         string item_number = wo.VareNr;
@@ -505,6 +506,7 @@ namespace Landaro.Shared_forms
                                     // UPDATE INVEN SUM
 
                                     SqlTracking.CommitTransAction();
+                                    SaveWorkOrderContext();
 
                                     if (Upded_summerts_and_inventra)
                                     {
