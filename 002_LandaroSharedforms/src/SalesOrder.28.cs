@@ -774,8 +774,8 @@ namespace Landaro.Shared_forms
 
                                         // Each step runs only if the previous one reported
                                         // success. A failed line recalculation skips copying, head
-                                        // totals and saving. The grid is still reloaded from the
-                                        // database afterwards.
+                                        // totals and saving. The grid is then not reloaded and a
+                                        // warning is shown instead of the success text.
                                         bool any_changes = true;
                                         if (any_changes)
                                         {
@@ -881,6 +881,15 @@ namespace Landaro.Shared_forms
                                         if (_event_manager.AllEventsEnabled == false)
                                         {
                                             _event_manager.AllEventsEnabled = true;
+                                        }
+
+                                        if (!any_changes)
+                                        {
+                                            _runWaitForm.CloseWaitForm(200);
+                                            _runWaitForm.Dispose();
+                                            _change_form.Dispose();
+                                            LandaroMessageBox.Show("Linjerne kunne ikke opdateres!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                            return;
                                         }
 
 
