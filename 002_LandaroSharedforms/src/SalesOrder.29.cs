@@ -135,7 +135,7 @@ namespace Landaro.Shared_forms
                                     // ok stays true, so the chosen batch and serial numbers are
                                     // still written to the order line and its stock movement
                                     // further down.
-                                    if ((int)_line_list[0].Antal < 0)
+                                    if (dec_qty < 0)
                                     {
                                         ok = true;
                                     }
@@ -404,10 +404,11 @@ namespace Landaro.Shared_forms
                                             else
                                                 SqlTracking.RollBackTracking();
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
                                             ok = false;
                                             SqlTracking.RollBackTracking();
+                                            LandaroMessageBox.Show("Batch-/Serie- nummer blev ikke gemt:\n" + ex.Message, "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                         // This runs after the commit or rollback, on its own
                                         // connection, so it takes effect even when the
