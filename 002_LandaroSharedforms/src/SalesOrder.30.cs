@@ -176,6 +176,7 @@ namespace Landaro.Shared_forms
                                             {
                                                 _lines_ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(sales_line_list, _ds_lines.Tables[_line_table_name]);
                                             }
+                                            bool _calc_ok = _lines_ok;
                                             // Once the header table is updated it is accepted and
                                             // saved on the same connection before the totals are
                                             // calculated; this also sets _lines_ok back to true
@@ -187,9 +188,9 @@ namespace Landaro.Shared_forms
                                                 _lines_ok = true;
                                             }
                                             // The lines are written back to the table again here,
-                                            // and this result decides whether totals are
-                                            // calculated and lines saved.
-                                            _lines_ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(sales_line_list, _ds_lines.Tables[_line_table_name]);
+                                            // and this result, with the line calculation, decides
+                                            // whether totals are calculated and lines saved.
+                                            _lines_ok = _calc_ok && list_converter.set_datatable_from_sales_line_list<sales_line_data>(sales_line_list, _ds_lines.Tables[_line_table_name]);
                                             if (_lines_ok)
                                             {
                                                 _totals_ok = BookingFuncs.calc_head_totals(_db_conn_.cn, sales_head_list, sales_line_list, _ds_head.Tables[_head_table_name]);
