@@ -313,7 +313,7 @@ namespace Landaro.Shared_forms {
                 col_lv_pos++;
                 // Pris_VAT is an unbound column created here rather than coming from the data
                 // source.
-                band_find.Columns.Add("Pris_VAT");
+                if (!band_find.Columns.Exists("Pris_VAT")) { band_find.Columns.Add("Pris_VAT"); }
                 band_find.Columns["Pris_VAT"].Header.Caption = "Pris (" + _valuta_label + ")";
                 band_find.Columns["Pris_VAT"].Width = 100;
                 band_find.Columns["Pris_VAT"].Header.VisiblePosition = col_lv_pos;
@@ -360,7 +360,7 @@ namespace Landaro.Shared_forms {
             if(line_price_with_VAT) {
                 col_lv_pos++;
                 // Ialt_VAT is an unbound column created here, matching Pris_VAT.
-                band_find.Columns.Add("Ialt_VAT");
+                if (!band_find.Columns.Exists("Ialt_VAT")) { band_find.Columns.Add("Ialt_VAT"); }
                 band_find.Columns["Ialt_VAT"].Header.Caption = "I alt (" + _valuta_label + ")";
                 band_find.Columns["Ialt_VAT"].Width = 100;
                 band_find.Columns["Ialt_VAT"].Header.VisiblePosition = col_lv_pos;
@@ -411,7 +411,7 @@ namespace Landaro.Shared_forms {
             // The note indicator is an unbound column that is always shown and editable, but it is
             // skipped by Tab.
             col_lv_pos++;
-            band_find.Columns.Add("NotatText");
+            if (!band_find.Columns.Exists("NotatText")) { band_find.Columns.Add("NotatText"); }
             band_find.Columns["NotatText"].Style = ColumnStyle.Edit;
             band_find.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.PlainText;
             band_find.Columns["NotatText"].DataType = typeof(String);
@@ -430,7 +430,7 @@ namespace Landaro.Shared_forms {
             // is off, no positions are used for them.
             if (LicenseUtils.BatchSerie) {
                 col_lv_pos++;
-                band_find.Columns.Add("BatchNoText");
+                if (!band_find.Columns.Exists("BatchNoText")) { band_find.Columns.Add("BatchNoText"); }
                 band_find.Columns["BatchNoText"].Style = ColumnStyle.Edit;
                 band_find.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 band_find.Columns["BatchNoText"].DataType = typeof(String);
@@ -446,7 +446,7 @@ namespace Landaro.Shared_forms {
                 band_find.Columns["BatchNoText"].MaxWidth = 50;
 
                 col_lv_pos++;
-                band_find.Columns.Add("SerieNrText");
+                if (!band_find.Columns.Exists("SerieNrText")) { band_find.Columns.Add("SerieNrText"); }
                 band_find.Columns["SerieNrText"].Style = ColumnStyle.Edit;
                 band_find.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 band_find.Columns["SerieNrText"].DataType = typeof(String);
