@@ -127,9 +127,10 @@ namespace Landaro.Shared_forms
                                             decimal RabatPct = 0;
                                             if (FakHvd_tmp.Rows[0]["BundRabatPct"] != DBNull.Value) decimal.TryParse(FakHvd_tmp.Rows[0]["BundRabatPct"].ToString(), out RabatPct);
 
-                                            // The copy always becomes a sales invoice type,
-                                            // although its number was drawn from the sales-order
-                                            // number series above, and its dates all reset to now.
+                                            // The copy becomes a sales invoice type, as a new
+                                            // document made on this screen does, numbered from
+                                            // the sales-order series above that all of them use;
+                                            // its dates all reset to now.
                                             FakHvd_tmp.Rows[0]["Bilagstype"] = (int)new_Bilagstype;
                                             FakHvd_tmp.Rows[0]["BilagsNr"] = new_bilagsnr;
                                             FakHvd_tmp.Rows[0]["BilagsDato"] = DateTime.Now;
@@ -263,6 +264,14 @@ namespace Landaro.Shared_forms
                                         catch (Exception expt)
                                         {
                                             LandaroMessageBox.Show(expt.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
+                                        finally
+                                        {
+                                            if (!waitform.IsDisposed)
+                                            {
+                                                waitform.CloseWaitForm(10);
+                                                waitform.Dispose();
+                                            }
                                         }
                                     }
                                     else
