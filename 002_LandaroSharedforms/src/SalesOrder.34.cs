@@ -343,7 +343,7 @@ public partial class SalesOrder : Form
                         // a stored line id to link to.
                         if (num4 > 0)
                         {
-                            if (LandaroMessageBox.Show("Opret produktion", "Vare nr. " + empty2 + " Antal: " + result2.ToString(use_decimals_format) + Environment.NewLine + Environment.NewLine + "Vil du oprette en produktion?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                            if (LandaroMessageBox.Show("Vare nr. " + empty2 + " Antal: " + result2.ToString(use_decimals_format) + Environment.NewLine + Environment.NewLine + "Vil du oprette en produktion?", "Opret produktion", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                             {
                                 using db_conn db_conn = new db_conn(Name);
                                 if (module_functions.create_mps_table_from_module(empty2, result2, num5, num2, num3, num4, hdrTxt, MPSCreatedFrom.Salgslinje, ref num, ref list, ref empty, ref list2, db_conn.da, db_conn.cn, true))
@@ -526,7 +526,7 @@ public partial class SalesOrder : Form
         {
             string text = "";
             string mpsNo = "";
-            if (GridLines.ActiveRow.Cells["EkspNr"].Value != null)
+            if (GridLines.ActiveRow != null && GridLines.ActiveRow.Cells["EkspNr"].Value != null)
             {
                 text = GridLines.ActiveRow.Cells["EkspNr"].Value.ToString();
             }
