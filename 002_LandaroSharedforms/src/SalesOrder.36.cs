@@ -262,12 +262,12 @@ namespace Landaro.Shared_forms
 
                         }
                     }
-                    else if (TmpFak != null)
+                    else if (ialt_changed == 0 && TmpFak != null)
                     {
-                        // Removal is only staged on the context; no SaveChanges follows in this
-                        // method, so persisting it depends on the later SaveLine calls.
+                        // Removal is staged on the context and persisted by the save below.
                         regDBContext.FAKLIN_TMP.Remove(TmpFak);
                     }
+                    regDBContext.SaveChanges();
 
 
                 }
