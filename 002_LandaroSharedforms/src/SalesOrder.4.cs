@@ -484,7 +484,7 @@ namespace Landaro.Shared_forms
                     // list.
                     Debitor _popupDebitor = InMemoryLists.Customers(false).Where(x => x.DebitorNr.Equals(CustomerNo, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
 
-                    if (!string.IsNullOrEmpty(_popupDebitor.PopupNotat))
+                    if (_popupDebitor != null && !string.IsNullOrEmpty(_popupDebitor.PopupNotat))
                     {
                         string popUp = "";
                         if (headerpopup != "")
@@ -506,8 +506,8 @@ namespace Landaro.Shared_forms
                         if (headerpopup != "")
                         {
                             string popUp = headerpopup;
-                            string deb_no = _popupDebitor.DebitorNr;
-                            string deb_navn = _popupDebitor.Navn;
+                            string deb_no = _popupDebitor?.DebitorNr ?? CustomerNo;
+                            string deb_navn = _popupDebitor?.Navn;
                             GlobalFunctionsFunc.create_desktop_alert(DesktopAlert_header, "Debitor/faktura BEMÆRK!", popUp, "(" + deb_no + ")  " + deb_navn, deb_no);
                         }
                     }
