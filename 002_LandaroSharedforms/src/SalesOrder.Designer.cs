@@ -180,7 +180,7 @@ namespace Landaro.Shared_forms
 						Boolean.TryParse(_dt_debitor.Rows[0]["InclMoms"].ToString(), out line_price_with_VAT);
 					}
 
-					Int32.TryParse(Convert.ToString(_head_list[0].tax_code), out additional_vat_tax_code_default);
+					if (Int32.TryParse(Convert.ToString(_head_list[0].tax_code), out int head_tax_code)) { additional_vat_tax_code_default = head_tax_code; }
 					OrgDocFolderPath = _head_list[0].doc_folder_path;
 				}
 				
