@@ -112,6 +112,7 @@ namespace Landaro.Shared_forms.Schedule
 
             // The region is rebuilt on every resize so the rounded shape follows the new size.
             Resize += (s, e) => ApplyRegion();
+            Paint += Overlay_Paint;
         }
 
         public void UpdateContent(Appointment appt, AppointmentDetails ApptDetails)
@@ -202,7 +203,7 @@ namespace Landaro.Shared_forms.Schedule
             // 1) compute rect
 
             Rectangle body = new Rectangle(
-                0, 0, Width, Height - ArrowHeight + HeaderHeight);
+                0, 0, Width, Height - ArrowHeight);
 
             // 2) build new path, disposing the previous one
             _formPath?.Dispose();
