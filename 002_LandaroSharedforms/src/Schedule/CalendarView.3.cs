@@ -47,9 +47,8 @@ namespace Landaro.Shared_forms.Schedule
             using (LandaroStdDirectoriesEntities db = new LandaroStdDirectoriesEntities((EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities"))))
             {
                 DateTime FromDate = StartDate;
-                // The end bound is one day past EndDate so bookings ending on the last shown day
-                // still pass the end_date <= ToDate filter; a booking that starts inside the range
-                // but ends after ToDate is left out.
+                // The end bound is one day past EndDate so bookings on the last shown day are
+                // included; any booking that overlaps FromDate..ToDate is loaded.
                 DateTime ToDate = EndDate.AddDays(1);
                 InternalTypes = db.MedarbInternType.Where(w => w.Company == GlobalVar.ActiveId).ToList();
                 Employees = db.Medarbejder.Where(w => w.Company == GlobalVar.ActiveId && w.ShowOnCalendar == true).OrderBy(ob => ob.Name).ToList();
@@ -72,7 +71,7 @@ namespace Landaro.Shared_forms.Schedule
                 #region using Ultra Work Order Calendar - Add Owners & Appointments
                 // The query is enumerated while db stays open because the loop body runs further
                 // queries on the same context through GetWorkorderOnNo.
-                var qry2 = db.OPG_employee_work_hours.Where(w => w.company == GlobalVar.ActiveId && w.start_date >= FromDate && w.end_date <= ToDate);
+                var qry2 = db.OPG_employee_work_hours.Where(w => w.company == GlobalVar.ActiveId && w.start_date <= ToDate && (w.end_date >= FromDate || w.start_date >= FromDate));
                 foreach (OPG_employee_work_hours DbItem in qry2)
                 {
                     string UniqueId = DbItem.id.ToString();
