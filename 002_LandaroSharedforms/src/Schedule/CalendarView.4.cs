@@ -233,11 +233,17 @@ namespace Landaro.Shared_forms.Schedule
                                     {
                                     });
                                     // Login, pull and logout run one after another on pool
-                                    // threads. If one throws, the later ones are skipped, logout
-                                    // included, and the error is only logged.
+                                    // threads. If login throws, the later ones are skipped; after
+                                    // a login, logout always runs. Errors are only logged.
                                     await Task.Run(() => LandaroMobileFunctions.ApiLogin(progress));
-                                    await Task.Run(() => LandaroMobileFunctions.CalendarAppToLandaro_All(progress));
-                                    await Task.Run(() => LandaroMobileFunctions.ApiLogout(progress));
+                                    try
+                                    {
+                                        await Task.Run(() => LandaroMobileFunctions.CalendarAppToLandaro_All(progress));
+                                    }
+                                    finally
+                                    {
+                                        await Task.Run(() => LandaroMobileFunctions.ApiLogout(progress));
+                                    }
                                 }
                             }
                             catch (Exception ex_log)
