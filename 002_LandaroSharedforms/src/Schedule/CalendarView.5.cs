@@ -300,8 +300,9 @@ namespace Landaro.Shared_forms.Schedule
             }
 
             using (var ms = new MemoryStream(photoData))
+            using (var img = Image.FromStream(ms))
             {
-                return Image.FromStream(ms);
+                return new Bitmap(img);
             }
         }
 
@@ -731,8 +732,10 @@ namespace Landaro.Shared_forms.Schedule
 
                             await LandaroMobileFunctions.CalendarLandaroToApp_Single(AddAppointment);
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
+                            Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "CalendarView.cs AppointmentAdd (#MobileApp)", ex);
+                            LandaroMessageBox.Show("Der opstod en fejl under oprettelse af aftalen." + Environment.NewLine + ex.Message, "Opret aftale", MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                         // PROCESS FOR MOBILE APP - END
 
