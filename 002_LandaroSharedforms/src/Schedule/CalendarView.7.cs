@@ -32,7 +32,7 @@ namespace Landaro.Shared_forms.Schedule
             int.TryParse(Convert.ToString(ThisAppointment.DataKey), out int AppointmentId);
             if (AppointmentId > 0)
             {
-                var change_data = new Work_hour_change_data(add_edit_delete.Edit, false);
+                using var change_data = new Work_hour_change_data(add_edit_delete.Edit, false);
                 change_data.ThisAppointment = ThisAppointment;
                 change_data.ThisAppointmentDetails = AppointmentDetailList.FirstOrDefault(w => w.data_key == ThisAppointment.DataKey);
 
@@ -81,17 +81,15 @@ namespace Landaro.Shared_forms.Schedule
                                                 await ThirdParty.LandaroMobile.LandaroMobileFunctions.WorkOrderLandaroToApp_RunSingle(getwork_order, true, true, null);
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
-
+                                            MessageBox.Show(ex.Message);
                                         }
                                     }
-                                    // Fire-and-forget: the dialog handler does not wait for the
-                                    // database save or the mobile push, so the calendar entry is
-                                    // updated and LoadData runs while the background work may
-                                    // still be in progress. Any exception there is swallowed by
-                                    // the empty catch.
-                                    _ = Task.Run(() => runProcesAsync());
+                                    // The dialog handler waits for the database save and the
+                                    // mobile push before the calendar entry is updated and
+                                    // LoadData runs. Any exception there is shown to the user.
+                                    await Task.Run(() => runProcesAsync());
 
                                     // Copies the edited values onto the displayed appointment,
                                     // since the dialog edits its own reference.
