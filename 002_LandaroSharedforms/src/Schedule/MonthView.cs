@@ -84,8 +84,9 @@ namespace Landaro.Shared_forms.Schedule {
             this.ultraCalendarInfo1.DataBindingsForOwners.KeyMember = "OwnerKey";
             this.ultraCalendarInfo1.DataBindingsForOwners.NameMember = "Name";
 
-            // set the calendar info property of the timeline view
+            // set the calendar info property of the timeline and month views
             this.ultraTimelineView1.CalendarInfo = this.ultraCalendarInfo1;
+            this.ultraMonthViewSingle1.CalendarInfo = this.ultraCalendarInfo1;
 
             // set the view style
             this.ultraCalendarLook1.ViewStyle = ViewStyle.Timeline;
