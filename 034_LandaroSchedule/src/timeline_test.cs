@@ -1150,7 +1150,8 @@ namespace Landaro.Schedule
         {
             // When the ActiveOwner changes, select the owner in the combo
             //
-            this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
+            if (e.NewActiveOwner != null)
+                this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
         }
 
         private void cmbOwners_SelectedValueChanged(object sender, EventArgs e)

@@ -561,7 +561,8 @@ namespace Landaro.Schedule
         {
             // Assigns the owner key as SelectedValue, which the combo matches against its "Key"
             // value member.
-            this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
+            if (e.NewActiveOwner != null)
+                this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
         }
 
         #endregion

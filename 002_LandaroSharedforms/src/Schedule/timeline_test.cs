@@ -64,8 +64,8 @@ namespace Landaro.Shared_forms.Schedule
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            this.InitializeSampleControls();
             load_data();
+            this.InitializeSampleControls();
         }
 
         /// <summary>
@@ -157,14 +157,15 @@ namespace Landaro.Shared_forms.Schedule
                     // With no stored colour, a colour comes from update_random_color and its
                     // return value is used as ARGB. A stored value that does not parse gives 0,
                     // which has alpha 0.
-                    if (String.IsNullOrEmpty(dt_emp.Rows[0]["color"].ToString()))
+                    if (dt_emp.Rows.Count > 0 && String.IsNullOrEmpty(dt_emp.Rows[0]["color"].ToString()))
                     {
                         owner_back_color = Color.FromArgb(db_employees_func.update_random_color(emp_id, db.da, db.cn));
                     }
                     else
                     {
                         int c = 0;
-                        int.TryParse(dt_emp.Rows[0]["color"].ToString(), out c);
+                        if (dt_emp.Rows.Count > 0)
+                            int.TryParse(dt_emp.Rows[0]["color"].ToString(), out c);
                         owner_back_color = Color.FromArgb(c);
                     }
 
@@ -270,7 +271,8 @@ namespace Landaro.Shared_forms.Schedule
                         DataTable emp = db_employees_func.get_employee_by_id(ownerId, db.da);
                         Color backColor;
                         int c = 0;
-                        int.TryParse(emp.Rows[0]["color"].ToString(), out c);
+                        if (emp.Rows.Count > 0)
+                            int.TryParse(emp.Rows[0]["color"].ToString(), out c);
                         backColor = Color.FromArgb(c);
 
                         Color foreColor = Color.FromArgb(45, 45, 45);
@@ -424,7 +426,8 @@ namespace Landaro.Shared_forms.Schedule
 
         private void ultraTimelineView1_ActiveOwnerChanged(object sender, ActiveOwnerChangedEventArgs e)
         {
-            this.cb_owners.SelectedItem = e.NewActiveOwner.Key;
+            if (e.NewActiveOwner != null)
+                this.cb_owners.SelectedValue = e.NewActiveOwner.Key;
         }
 
         private void cmbOwners_SelectedValueChanged(object sender, EventArgs e)
