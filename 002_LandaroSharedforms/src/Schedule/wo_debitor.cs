@@ -289,7 +289,7 @@ namespace Landaro.Shared_forms.Schedule
                     {
                         // Single quotes are doubled so the debitor number stays a valid RowFilter
                         // string literal, for example O'Neil becomes 'O''Neil'.
-                        filter = "OpgStatus = " + task_status.ToString() + " AND " + "FakKundeNr = '" + task_debitor.Replace("'", "''") + "'";
+                        filter = "OpgStatus = " + task_status.ToString() + " AND " + (task_debitor == "{unassigned_owner}" ? "FakKundeNr = ''" : "FakKundeNr = '" + task_debitor.Replace("'", "''") + "'");
                     }
                     else if (task_status >= 0)
                     {
