@@ -81,16 +81,15 @@ namespace Landaro.Shared_forms.Schedule
         {
             base.OnLoad(e);
 
-            // Initialize the panel that will show the available owners
-            InitializeOwnersPanel(false);
-
             // Create database tables that will be used by the calendars
             this.CreateTables_all_in_one(-1, null);
 
-            // The tables must be filled before binding, and the owners panel is built before the
-            // tables. So the panel lists only the owners present when the form is created, plus
-            // any added through AddOwner later.
+            // The tables must be filled before binding, and the owners panel is built after the
+            // binding. So the panel lists the loaded owners, plus any added through AddOwner later.
             DataBindCalendarInfo_all_in_one();
+
+            // Initialize the panel that will show the available owners
+            InitializeOwnersPanel(false);
         }
 
         protected override void OnShown(EventArgs e)
@@ -618,7 +617,7 @@ namespace Landaro.Shared_forms.Schedule
             byte[] bytes = e.Appointment.Save();
             if (null != bytes && bytes.Length > 1024)
             {
-                e.Message = "ValidateAppointmentMessage";
+                e.Message = rm.GetString("ValidateAppointmentMessage") ?? "ValidateAppointmentMessage";
                 e.CloseDialog = false;
             }
         }
