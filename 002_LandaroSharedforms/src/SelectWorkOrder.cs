@@ -239,8 +239,9 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {              
+                MessageBox.Show(ex.Message, @"Opret Arbejdsordre", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // Runs after both success and a caught exception, so the grid always reflects the
