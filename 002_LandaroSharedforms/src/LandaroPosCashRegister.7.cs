@@ -98,6 +98,8 @@ namespace Landaro.Shared_forms
                                 reportinput = Landaro.Reports.ReportDetail.GetReportDetail(null, formName, null, null, null, "dk");
                                 
                                 reportinput.RaportDefaultPrinter = _defaultBonPrinter;
+                                if (!okCancel)
+                                    throw new Exception("Gavekortet kunne ikke gemmes.");
                                 Landaro.Reports.ReportsPOS.print_pos_gift_card(reportinput, _guidId.ToString(),"", reportType, nNumberNo.ToString(), da);
                                 _giftCard = false;
                             }
@@ -163,6 +165,8 @@ namespace Landaro.Shared_forms
 
                                 reportinput = Landaro.Reports.ReportDetail.GetReportDetail(null, formName, null, null, null, "dk");
                                 reportinput.RaportDefaultPrinter = _defaultBonPrinter;
+                                if (!okCancel)
+                                    throw new Exception("Gavekortet kunne ikke gemmes.");
                                 Landaro.Reports.ReportsPOS.print_pos_gift_card(reportinput, _guidId.ToString(), "", reportType, nNumberNo.ToString(), da);
                                 _giftCard = false;
                             }
