@@ -31,7 +31,8 @@ namespace Landaro.Shared_forms
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
             else if (_payOutOrPayIn == 1)
             {
@@ -39,7 +40,8 @@ namespace Landaro.Shared_forms
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
             else if (_payOutOrPayIn == 2)
             {
@@ -47,7 +49,8 @@ namespace Landaro.Shared_forms
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
 
             if (_dtPosPayInOutCauses.Rows.Count == 0)

@@ -39,9 +39,8 @@ namespace Landaro.Dallelix
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                // SelectedIndex = 0 assumes at least one cause row exists for this kind of
-                // transaction.
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
             else if (_payOutOrPayIn == (int)Globals.EnumPosPayInOut.PayInVareSpec)
             {
@@ -49,7 +48,8 @@ namespace Landaro.Dallelix
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
             else if (_payOutOrPayIn == (int)Globals.EnumPosPayInOut.PayInAndet)
             {
@@ -57,7 +57,8 @@ namespace Landaro.Dallelix
                 cbPayOutType.DataSource = _dtPosPayInOutCauses;
                 cbPayOutType.DisplayMember = "TypeText";
                 cbPayOutType.ValueMember = "Id";
-                cbPayOutType.SelectedIndex = 0;
+                if (_dtPosPayInOutCauses.Rows.Count > 0)
+                    cbPayOutType.SelectedIndex = 0;
             }
         }
 
