@@ -702,9 +702,11 @@ namespace Landaro.Shared_forms
 
                                     dtCommittee.Rows.Add(dr);
                                     dtCommittee.AcceptChanges();
-                                    // An exception from building or inserting the committee row
-                                    // is shown by the catch below, and the live receipt is kept.
-                                    ToolLib.DbFunctionsAll.DoInsert(dtCommittee, 0, 1, true);
+                                    // An exception from building or inserting the committee row,
+                                    // or a failed insert, is shown by the catch below, and the
+                                    // live receipt is kept.
+                                    if (ToolLib.DbFunctionsAll.DoInsert(dtCommittee, 0, 1, true) == 0)
+                                        throw new Exception("Udvalget kunne ikke gemmes.");
                                     CommitteeSuccess = true;
                                 }
                                 else
