@@ -87,7 +87,8 @@ namespace Landaro.Shared_forms
                                 // AcceptChanges runs before DoInsert, so DoInsert is handed the
                                 // row by index and does not rely on its Added state.
                                 dt.AcceptChanges();
-                                ToolLib.DbFunctionsAll.DoInsert(dt, 0, 1, true);
+                                if (ToolLib.DbFunctionsAll.DoInsert(dt, 0, 1, true) == 0)
+                                    throw new Exception("Gavekortet kunne ikke gemmes.");
                                 reportNo = "PosGiftCard";
                                 langCode = "dk";
                                 ReportDetailData repDetData = ReportDetail.GetReportDetail(null, reportNo, null, null, null, "dk");
@@ -145,7 +146,8 @@ namespace Landaro.Shared_forms
                                 row["KasseNo"] = CashRegister;
                                 dt.Rows.Add(row);
                                 dt.AcceptChanges();
-                                ToolLib.DbFunctionsAll.DoInsert(dt, 0, 1, true);
+                                if (ToolLib.DbFunctionsAll.DoInsert(dt, 0, 1, true) == 0)
+                                    throw new Exception("Gavekortet kunne ikke gemmes.");
                                 reportNo = "PosGiftCard";
                                 langCode = "dk";
                                 ReportDetailData repDetData = ReportDetail.GetReportDetail(null, reportNo, null, null, null, "dk");
@@ -646,8 +648,8 @@ namespace Landaro.Shared_forms
                                                 ItemDicountProcent = new decimal(0, 0, 0, false, 2);
                                                 ItemAmount = new decimal(0, 0, 0, false, 2);
                                                 //antal + antalrabrecord
-                                                AntalRabRecord = (AntalRabRecord + AntalRabRecord2) * decimal.MinusOne;
-                                                ItemCustDiscount.GetFromDiscountGroupOnly("", _debitorToFak, AntalRabRecord, GlobalVar.ActiveStdValuta, DiscountGroupId2221, ref ItemDicountAmount, ref ItemAmount, ref ItemDicountProcent);
+                                                AntalRabRecord = AntalRabRecord + AntalRabRecord2;
+                                                ItemCustDiscount.GetFromDiscountGroupOnly("", _debitorToFak, AntalRabRecord * decimal.MinusOne, GlobalVar.ActiveStdValuta, DiscountGroupId2221, ref ItemDicountAmount, ref ItemAmount, ref ItemDicountProcent);
                                                 if (ItemDicountAmount > new decimal(0, 0, 0, false, 2))
                                                 {
                                                     dr2["DiscountUsed"] = true;
