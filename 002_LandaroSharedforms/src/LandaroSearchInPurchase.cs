@@ -578,8 +578,9 @@ namespace Landaro.Shared_forms
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
-            catch
+            catch (Exception _ex)
             {
+                Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroSearchInPurchase.cs GetData", _ex, "");
                 _runWaitForm.SetLoaderText("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();

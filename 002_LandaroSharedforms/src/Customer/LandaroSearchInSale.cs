@@ -860,8 +860,9 @@ namespace Landaro.Shared_forms.Customer
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
-            catch (Exception)
+            catch (Exception _ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroSearchInSale.cs GetData", _ex, "");
                 _runWaitForm.SetLoaderText("Indlæsning...  [ 'fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
