@@ -29,7 +29,7 @@ namespace Landaro.Shared_forms
                 {
                     DateTime year2000 = new DateTime(2000, 1, 1);
 
-                    if (_head_list != null)
+                    if (_head_list != null && _head_list.Count > 0)
                     {
                         // The year 2000 acts as the "no date" marker: a head without a delivery
                         // date keeps 1 January 2000, and later checks compare only the year
@@ -45,8 +45,8 @@ namespace Landaro.Shared_forms
                     if (GridOrders.ActiveRow != null)
                     {
                         // Only _head_list[0] is used below, so several heads, or none, add no
-                        // line. If _head_list is null and a row is active, this line throws.
-                        if (_head_list.Count == 1)
+                        // line. A null _head_list adds no line either.
+                        if (_head_list != null && _head_list.Count == 1)
                         {
                             // Commits pending edits first, so the Rows.Add below is the only
                             // pending change in the line table.
