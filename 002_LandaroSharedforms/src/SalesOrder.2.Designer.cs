@@ -588,6 +588,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception)
             {
+                throw;
             }
             return _i;
         }
