@@ -25,7 +25,7 @@ namespace Landaro.Tests
         private const string Clean = "DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE FakKundeNr = 'I18-D1' OR BilagsNr IN (990821, 990822, 990831, 990832));"
             + " DELETE FROM OPGHVD_TMP WHERE FakKundeNr = 'I18-D1' OR BilagsNr IN (990821, 990822, 990831, 990832);"
             + " DELETE FROM ServiceProduktLine WHERE ServiceNo = 99821; DELETE FROM ServiceKartotek WHERE ServiceNo = 99821 OR DebitorNo = 'I18-D1';"
-            + " DELETE FROM Debitor WHERE DebitorNr = 'I18-D1'; DELETE FROM Vare WHERE VareNr = 'I18-1';";
+            + " DELETE FROM Addresses WHERE owner_id = 'I18-D1'; DELETE FROM Debitor WHERE DebitorNr IN ('I18-D0', 'I18-D1'); DELETE FROM Vare WHERE VareNr = 'I18-1';";
 
         public Issue18JobsTests()
         {
@@ -81,7 +81,11 @@ namespace Landaro.Tests
         [Fact]
         public void Service_register_saves_a_new_agreement_for_the_picked_customer_under_a_service_number()
         {
-            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'I18-D1', 'Servicekunde', 1, 'DKK', 1, 1);");
+            // The customer has one delivery address, which the new agreement takes with the customer's number (not that of
+            // the agreement shown when add is pressed).
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'I18-D0', 'Anden kunde', 1, 'DKK', 1, 1), (1, 'I18-D1', 'Servicekunde', 1, 'DKK', 1, 1);"
+                + " INSERT INTO Addresses (Company, type, owner_id, name, addresseType, is_active) VALUES (1, 'debitor', 'I18-D1', 'Lager', 3, 1);"
+                + " INSERT INTO ServiceKartotek (Company, ServiceNo, DebitorNo, Text, is_active) VALUES (1, 99821, 'I18-D0', 'Andet', 1);");
             Functions.InMemoryLists.Customers(true);
             ProductTools.GetStaticProductsList(true);
             // The add tool asks for the customer in the debtor search.
@@ -106,6 +110,7 @@ namespace Landaro.Tests
             Assert.Empty(MainFormHost.Errors);
             Assert.Equal("Filterskift", Convert.ToString(Exec("SELECT Text FROM ServiceKartotek WHERE Company = 1 AND DebitorNo = 'I18-D1'")));
             Assert.True(Convert.ToInt32(Exec("SELECT ServiceNo FROM ServiceKartotek WHERE Company = 1 AND DebitorNo = 'I18-D1'")) > 0);
+            Assert.Equal("Lager:I18-D1", PurchasePostingJobTests.Rows("SELECT LevKundeNavn, DeliveryCustomerNo FROM ServiceKartotek WHERE Company = 1 AND DebitorNo = 'I18-D1'", ":"));
         }
 
         [Fact]

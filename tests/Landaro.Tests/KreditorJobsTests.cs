@@ -153,6 +153,32 @@ namespace Landaro.Tests
             }
         }
 
+        // "Kreditor labels" with KJ-10 ticked in its prompt, KJ-100 beside it: the labels are KJ-10's only.
+        [Fact]
+        public void Creditor_labels_are_the_ticked_creditors_only()
+        {
+            Exec("INSERT INTO Kreditor (Company, KreditorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'KJ-10', 'Kreditor Et', 1, 'DKK', 1, 1, 1, 1), (1, 'KJ-100', 'Kreditor To', 1, 'DKK', 1, 1, 1, 1)");
+            Landaro.Functions.InMemoryLists.Suppliers(true);
+            using (var form = MainFormHost.Open<Kreditorkartotek>("Purchase", "Kreditorer", "", 1))
+            {
+                Form[] before = MainFormHost.Main.MdiChildren;
+                MainFormHost.OnDialog = f =>
+                {
+                    if (f is Landaro.Functions.prompt_select_creditor pick)
+                    {
+                        Field<UltraGrid>(pick, "Grid_creditor").Rows.Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "KJ-10").Cells["MakeThiscreditor"].Value = true;
+                        Field<Infragistics.Win.Misc.UltraButton>(pick, "buOk").PerformClick();
+                        return true;
+                    }
+                    return f is Landaro.Functions.PromptPrint print && (print.DialogResult = DialogResult.OK) == DialogResult.OK;
+                };
+                Call(form, "ultraExplorerBarLeft_ItemClick", null, new Infragistics.Win.UltraWinExplorerBar.ItemEventArgs(new Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarItem("creditor_labels")));
+                Application.DoEvents();
+                using (var preview = MainFormHost.Main.MdiChildren.Except(before).OfType<Landaro.Reports.PreviewReport>().Single())
+                    Assert.Equal("KJ-10", string.Join("|", ((System.Data.DataTable)preview.previewControl.Report.GetDataSource("Kreditor").Data).Rows.Cast<System.Data.DataRow>().Select(r => r["KreditorNr"])));
+            }
+        }
+
         // Gem checks the creditor first: one without a number is refused with a message naming the field, and nothing
         // is stored.
         [Fact]

@@ -170,6 +170,64 @@ namespace Landaro.Tests
             finally { CleanUp(); }
         }
 
+        // Four of an item returned ("-1*" and its number on the display) at a register pricing by discount group only, its
+        // customer paying 80 a piece for 3 of the group; one return taken off again (answered Yes): the 3 left are 80 each.
+        [Fact]
+        public void Deleting_one_of_four_returns_of_a_discount_group_prices_the_three_left_at_the_group_price()
+        {
+            _ = MainFormHost.Main;
+            const string clean = "DELETE FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 89); DELETE FROM PosKart WHERE KasseNo = 89; DELETE FROM PosKasseKart WHERE KasseNo = 89;"
+                + " DELETE FROM Medarbejder WHERE PosUserId = 89; DELETE FROM VareCustDiscount WHERE ItemRelation = 89; DELETE FROM Vare WHERE VareNr = 'PG-V1'; DELETE FROM Debitor WHERE DebitorNr = 'PG-1'";
+            Exec(clean);
+            Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, vat_code, Betalingskode, is_active) VALUES (1, 'PG-1', 'Kontantkunde', 1, 'DKK', 1, 1, 1, 1);"
+                + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, StdKost, StdSalg, Lagerkode, is_active, DiscountGroupId) VALUES (1, 'PG-V1', 1, 'Kaffe', 40, 100, 2, 1, 89);"
+                + " INSERT INTO Medarbejder (Company, Name, IsActive, IsPosUser, PosUserId, PosUserName) VALUES (1, 'Ole Hansen', 1, 1, 89, 'Ole');"
+                + " INSERT INTO PosKasseKart (Company, KasseNo, KasseTekst, Locked, DebitorNo, MorgenBeholdning, PrintBonDirect, UsePriceDiscount, UsePriceDiscountGroupOnly) VALUES (1, 89, 'Kasse 89', 0, 'PG-1', 500, 0, 1, 1);"
+                + " INSERT INTO VareCustDiscount (Company, ItemCode, ItemRelation, AccountCode, AccountRelation, DiscType, Qty, Rate) SELECT 1, 1, 89, 0, id, 2, '3', 80 FROM Debitor WHERE DebitorNr = 'PG-1'");
+            ProductTools.GetStaticProductsList(true);
+            MainFormHost.Errors.Clear();
+            var messages = new List<string>();
+            LandaroPosSale2 till = null;
+            bool picked = false;
+            MainFormHost.OnDialog = f =>
+            {
+                if (f is LandaroPosKasseValg valg && !picked)
+                {
+                    picked = true;
+                    valg.tbKasseNo.Text = "89";
+                    valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                    return true;
+                }
+                messages.Add(MessageText(f));
+                f.DialogResult = DialogResult.Yes;
+                return true;
+            };
+            try
+            {
+                till = MainFormHost.Open<LandaroPosSale2>("Pos", "Dallelix Kasse", "", 0);
+                Assert.True(till != null, string.Join("\n", messages));
+                Field<RichTextBox>(till, "TbxEmployeeNo").Text = "89";
+                Key(till, "TbxEmployeeNo_KeyDown", Keys.Return);
+                for (int i = 0; i < 4; i++)
+                {
+                    Field<Control>(till, "tbDisplay").Text = "-1*PG-V1";
+                    Key(till, "tbDisplay_KeyDown", Keys.Return);
+                    Call(till, "buF3_Click", till, EventArgs.Empty);
+                }
+                Field<Infragistics.Win.UltraWinGrid.UltraGrid>(till, "GridItems").Rows[0].Activate();
+                Call(till, "DeleteKey_Pressed");
+                Assert.Equal(new[] { "Ønsker du at fjerne vare [ Kaffe ] fra listen ?" }, messages);
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal("-80.00|-80.00|-80.00", Exec("SELECT STRING_AGG(CAST(CAST(ItemAmount AS decimal(18,2)) AS varchar(20)), '|') FROM PosLine WHERE Id IN (SELECT Id FROM PosKart WHERE KasseNo = 89)"));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                till?.Dispose();
+                Exec(clean);
+            }
+        }
+
         // "Dallelix Kasse" as clerks work it: logged in on the till, two items (100 and 50, the till adding the 25 % VAT) rung
         // up on one receipt and paid in cash with change, then one item paid by card, which the terminal program charges, then
         // one by another clerk; each receipt is numbered with its lines and payment and invoiced to the register's customer.

@@ -666,7 +666,7 @@ namespace Landaro.Tests
         }
 
         // Salgsordre, a stored line's Antal: `4` typed and the same line's Pris clicked keeps 4 on the line, and a price typed
-        // there then beside it; Udlæs stores both.
+        // there then beside it; Ret værdi på linjer run twice leaves the line one stock transaction; Udlæs stores both.
         [Fact]
         public void Quantity_typed_on_a_stored_line_is_kept_when_its_price_is_clicked()
         {
@@ -695,6 +695,16 @@ namespace Landaro.Tests
                     Assert.Equal("4:400", Convert.ToDecimal(grid.Rows[0].Cells["Antal"].Value).ToString("0") + ":" + Convert.ToDecimal(grid.Rows[0].Cells["Ialt"].Value).ToString("0"));
                     Type(grid, "90");
                     Click(grid, grid.Rows[0], "VareNr");
+                    // Ret værdi på linjer (the line menu), Antal set to 4 and Ja, twice: the line keeps one stock transaction.
+                    MainFormHost.OnDialog = f =>
+                    {
+                        if (f is Functions.prompt.change_to_value_on_lines c) { c.tb_to_this_value.Value = 4m; f.DialogResult = DialogResult.OK; }
+                        else if (f.GetType().Name == "MessageBoxForm") f.DialogResult = DialogResult.Yes;
+                        else return false;
+                        return true;
+                    };
+                    for (int i = 0; i < 2; i++) Field<ToolStripMenuItem>(form, "change_value_on_field").PerformClick();
+                    Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenTransactions t JOIN FAKHVD_TMP h ON h.BilagsNr = t.annex_no WHERE h.FakKundeNr = 'PT-D1' AND t.account = 'PT-D1' AND t.item_number = 'PT-1'")));
                     Tool(form, "udlæs");
                 }
                 Assert.Equal("PT-1:4:90:360", PurchasePostingJobTests.Rows("SELECT l.VareNr, l.Antal, l.Pris, l.Ialt FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1'", ":"));
@@ -1166,7 +1176,7 @@ namespace Landaro.Tests
         }
 
         // Salgsordre opened for one order from a customer card: Faktura there makes a new draft for the customer, which
-        // has no proforma number; two lines typed (ended with Enter and with Tab), Udlæs, then Luk closes the window.
+        // has its proforma number; two lines typed (ended with Enter and with Tab), Udlæs, then Luk closes the window.
         [Fact]
         public void Salgsordre_opened_from_a_customer_card_closes_after_a_new_draft_is_made_there()
         {
@@ -1215,6 +1225,7 @@ namespace Landaro.Tests
                     Assert.True(order.IsDisposed);
                 }
                 Assert.Equal("2", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKLIN_TMP l JOIN FAKHVD_TMP h ON h.id = l.FakHvd_id WHERE h.FakKundeNr = 'PT-D1' AND h.BilagsNr > @n AND l.LinieType = 1", new SqlParameter("@n", number))));
+                Assert.Equal("1", Convert.ToString(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = 'PT-D1' AND BilagsNr > @n AND ProFormaNo > 0", new SqlParameter("@n", number))));
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally

@@ -157,6 +157,42 @@ namespace Landaro.Tests
             finally { MainFormHost.OnDialog = null; CleanUp(); setup.Dispose(); }
         }
 
+        // "Rente / rykker" approved for a second reminder: an older entry reminded three days ago takes interest only,
+        // and the letter still goes out for the entry raised to the second reminder, with its history row.
+        [Fact]
+        public void Interest_run_approval_sends_the_reminder_when_an_interest_only_entry_comes_last()
+        {
+            Main();
+            var setup = new PostingTests();
+            try
+            {
+                Exec("UPDATE Debitor SET Gruppe = 1, Momskode = 1, vat_code = 1, Betalingskode = 1 WHERE DebitorNr = @k", new SqlParameter("@k", Customer));
+                Exec("INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, Valuta, BilagsType, Closed, UdlignetBelobRV, InterestAmount, ReminderCode, LastReminder)"
+                    + " VALUES (1, @d, @f, 99201, 'Faktura', @k, 1000, 'DKK', 'F', 0, 0, 0, 1, @r1), (1, @d2, @f, 99204, 'Faktura', @k, 500, 'DKK', 'F', 0, 0, 0, 1, @r2)",
+                    new SqlParameter("@d", DateTime.Today.AddDays(-50)), new SqlParameter("@d2", DateTime.Today.AddDays(-60)), new SqlParameter("@f", DateTime.Today.AddDays(-40)),
+                    new SqlParameter("@k", Customer), new SqlParameter("@r1", DateTime.Today.AddDays(-20)), new SqlParameter("@r2", DateTime.Today.AddDays(-3)));
+                MainFormHost.OnDialog = f =>
+                {
+                    if (!(f is PromptRenteRykker prompt)) return false;
+                    prompt.cbPrintTypeOutputRente.SelectedIndex = (int)OutputMetodeRenteRykker.IngenUdskrivning;
+                    prompt.DialogResult = DialogResult.OK;
+                    return true;
+                };
+                using (var form = MainFormHost.Open<Rentekørsel>("Sales", "Rente / rykker", "", 0))
+                {
+                    Field<UltraGrid>(form, "gridDebitor").Rows.Single(r => Convert.ToString(r.Cells["DebitorNr"].Value) == Customer).Cells["MakeThisDebitor"].Value = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraComboEditor>(form, "cbRunThisRykkerKode").Value = 2;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRente").Checked = true;
+                    Field<Infragistics.Win.UltraWinEditors.UltraCheckEditor>(form, "cbRykker").Checked = true;
+                    Call(form, "buBeregn_Click");
+                    Call(form, "buGodkend_Click");
+                }
+                Assert.Equal("99201", Convert.ToString(Exec("SELECT ThisInvoice FROM DebRenteRykkerHist WHERE DebitorNr = @k AND DocType = 1 AND ReminderCode = 2", new SqlParameter("@k", Customer))));
+                Assert.Empty(MainFormHost.Errors);
+            }
+            finally { MainFormHost.OnDialog = null; CleanUp(); setup.Dispose(); }
+        }
+
         // "Rente / rykker": an open entry without a due date is aged from its date when its customer's row is activated.
         [Fact]
         public void Interest_run_ages_an_open_entry_without_due_date_from_its_date()

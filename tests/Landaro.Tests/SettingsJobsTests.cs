@@ -89,7 +89,8 @@ namespace Landaro.Tests
         }
 
         // "Kreditor Grupper": the seeded group 1 double-clicked in the list (its card opens), Ret, its name changed and Gem:
-        // the group's own number is no duplicate, and the new name is stored.
+        // the group's own number is no duplicate, and the new name is stored. Double-clicked again and Tilføj on its open
+        // card: the number, name and account typed go to the new group, and group 1 stays as it is.
         [Fact]
         public void Creditor_group_opened_by_double_click_is_changed_and_saved()
         {
@@ -103,11 +104,21 @@ namespace Landaro.Tests
                     Tool(form, "edit");
                     Type(form, "eNavn", "SJ-Gruppe");
                     Tool(form, "save");
+                    SalesOrderJobTests.DoubleClick(grid, grid.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Single(r => Convert.ToInt32(r.Cells["GruppeNr"].Value) == 1), "Navn");
+                    Tool(form, "add");
+                    Type(form, "eNr", "2");
+                    Type(form, "eNavn", "SJ-Ny");
+                    var box = Field<Control>(form, "eSamlekonto").Controls[0];
+                    box.Focus();
+                    foreach (char ch in "6800") SalesOrderJobTests.Key(box, ch);
+                    Tool(form, "save");
                 }
                 Assert.Equal("SJ-Gruppe", Convert.ToString(Exec("SELECT Navn FROM KREGRP WHERE Company = 1 AND GruppeNr = 1")));
+                Assert.Equal("SJ-Ny", Convert.ToString(Exec("SELECT Navn FROM KREGRP WHERE Company = 1 AND GruppeNr = 2")));
             }
             finally
             {
+                Exec("DELETE FROM KREGRP WHERE Company = 1 AND GruppeNr = 2");
                 Exec("UPDATE KREGRP SET Navn = N'Leverandører' WHERE Company = 1 AND GruppeNr = 1");
             }
         }
