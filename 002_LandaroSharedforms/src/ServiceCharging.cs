@@ -724,6 +724,7 @@ namespace Landaro.Shared_forms
                                                             m_by = GlobalVar._CurrentUserId
                                                         };
                                                         db.OPGMedarbejder.Add(opgMedarbejder);
+                                                        db.SaveChanges();
                                                     }
                                                 }
 
@@ -797,6 +798,11 @@ namespace Landaro.Shared_forms
                 catch (Exception exc)
                 {
                     Exception ex = exc;
+                    if (_runWaitForm != null)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ServiceCharging.cs buPrintList_Click (#YES)", ex, "");
                 }
             }
