@@ -354,10 +354,12 @@ namespace Landaro.Shared_forms
 
             //StatusStr
             AbbStatus abbStatus = new AbbStatus();
-            // This part has no try/catch. A null or non-numeric Status throws out of the handler.
+            // This part has no try/catch. A null or non-numeric Status is read as 0.
             // Any integer can be cast, even one that has no AbbStatus member.
             abbStatus = 0;
-            abbStatus = (AbbStatus)int.Parse(e.Row.Cells["Status"].Value.ToString());
+            int status_value;
+            int.TryParse(Convert.ToString(e.Row.Cells["Status"].Value), out status_value);
+            abbStatus = (AbbStatus)status_value;
             e.Row.Cells["StatusStr"].Value = SystemEnums.GetDescription(abbStatus);
         }
 

@@ -251,7 +251,8 @@ namespace Landaro.ABB
             AbbStatus thisStatus = new AbbStatus();
             thisStatus = AbbStatus.Active;
 
-            thisStatus = (AbbStatus)int.Parse(e.Row.Cells["Status"].Value.ToString());
+            int status_value;
+            if (int.TryParse(Convert.ToString(e.Row.Cells["Status"].Value), out status_value)) thisStatus = (AbbStatus)status_value;
             e.Row.Cells["StatusStr"].Value = SystemEnums.GetDescription(thisStatus);
         }
 
