@@ -279,9 +279,9 @@ namespace Landaro.Shared_forms
             // interval with Id 0.
             int.TryParse(Convert.ToString(e.Row.Cells["Interval"].Value), out Interval_id);
 
-            // FirstOrDefault returns null when no interval has the id, so reading Description then
-            // throws. Every stored Interval needs a matching entry in IntervalList.
-            e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault().Description;
+            // FirstOrDefault returns null when no interval has the id, and MaanedStr is then left
+            // empty.
+            e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault()?.Description;
 
 
             // color change #1

@@ -642,9 +642,9 @@ namespace Landaro.ABB
                 object value = e.Row.Cells["Interval"].Value;
                 int Interval_id = 0;
                 int.TryParse(Convert.ToString(value), out Interval_id);
-                // FirstOrDefault returns null for an interval id not in the list. Reading
-                // Description then throws, and the catch logs the row's debitor number.
-                e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault().Description;
+                // FirstOrDefault returns null for an interval id not in the list, and MaanedStr is
+                // then left empty.
+                e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault()?.Description;
 
                 // Running the total for each row means the total is rebuilt once per row while the
                 // grid binds.

@@ -419,7 +419,7 @@ namespace Landaro.ABB
             object ObjInter = e.Row.Cells["Interval"].Value;
             int.TryParse(Convert.ToString(ObjInter), out Interval_id);
 
-            e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault().Description;
+            e.Row.Cells["MaanedStr"].Value = IntervalList.Where(w => w.Id == Interval_id).FirstOrDefault()?.Description;
 
 
             DateTime NextDate = DateTime.Today;
