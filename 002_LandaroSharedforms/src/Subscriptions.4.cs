@@ -110,9 +110,8 @@ namespace Landaro.Shared_forms
                                 tbAntal.Value = d_antal != 0 ? d_antal : 1m;
                                 tbAntal.Text = tbAntal.Value.ToString();
 
-                                // The total uses the parsed quantity even when the shown quantity
-                                // fell back to 1, so a zero quantity gives a zero total here.
-                                tbIalt.Value = (d_antal * lineprice_xx);
+                                // The total uses the shown quantity, so a zero quantity counts as 1.
+                                tbIalt.Value = ((d_antal != 0 ? d_antal : 1m) * lineprice_xx);
                                 tbIalt.Text = tbIalt.Value.ToString();
 
                                 tbCostPrice.Value = d_stdKostPris;
@@ -227,8 +226,8 @@ namespace Landaro.Shared_forms
                     tbAntal.Value = d_antal != 0 ? d_antal : 1m;
                     tbAntal.Text = tbAntal.Value.ToString();
 
-                    // As in the F5 path, a zero quantity shows as 1 but gives a zero total.
-                    tbIalt.Value = (d_antal * lineprice_xx);
+                    // As in the F5 path, a zero quantity shows as 1 and counts as 1 in the total.
+                    tbIalt.Value = ((d_antal != 0 ? d_antal : 1m) * lineprice_xx);
                     tbIalt.Text = tbIalt.Value.ToString();
 
                     tbRabat.Value = 0.00M;

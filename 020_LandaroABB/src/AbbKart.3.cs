@@ -314,7 +314,7 @@ namespace Landaro.ABB
                                         tbPris.Text = tbPris.Value.ToString();
                                         tbAntal.Value = (_linjeAntal != 0 ? _linjeAntal : 1.00m);
                                         tbAntal.Text = tbAntal.Value.ToString();
-                                        tbIalt.Value = _linjeAntal * _salgspris;
+                                        tbIalt.Value = (_linjeAntal != 0 ? _linjeAntal : 1.00m) * _salgspris;
                                         tbIalt.Text = tbIalt.Value.ToString();
                                         tbCostPrice.Value = _cost_price;
                                         tbCostPrice.Text = tbCostPrice.Value.ToString();
@@ -415,7 +415,7 @@ namespace Landaro.ABB
                                     tbPris.Text = tbPris.Value.ToString();
                                     tbAntal.Value = (_linjeAntal != 0 ? _linjeAntal : 1.00m);
                                     tbAntal.Text = tbAntal.Value.ToString();
-                                    tbIalt.Value = _linjeAntal * _salgspris;
+                                    tbIalt.Value = (_linjeAntal != 0 ? _linjeAntal : 1.00m) * _salgspris;
                                     tbIalt.Text = tbIalt.Value.ToString();
                                     tbRabat.Value = 0.00m;
                                     tbRabat.Text = tbRabat.Value.ToString();
