@@ -79,11 +79,14 @@ namespace Landaro.Shared_forms
             catch (Exception ex)
             {
                 //Close Waitform
-                _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]");
                 // The wait form is created inside GetData, so it only exists if GetData got that
                 // far before it threw.
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.SetLoaderText("Indlæsning.. Lukker ned..  [ 'Fejl' ]");
+                    _runWaitForm.CloseWaitForm(1000);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl i load: " + ex.Message);
                 //Error Log
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "UserTemplates.cs (#UserTemplates_Load)", ex, "");
@@ -252,6 +255,10 @@ namespace Landaro.Shared_forms
                 // range.
                 if (gridUserTemplates.Rows.Count > 0)
                 {
+                    if (_rowPos >= gridUserTemplates.Rows.Count)
+                    {
+                        _rowPos = gridUserTemplates.Rows.Count - 1;
+                    }
                     gridUserTemplates.Rows[_rowPos].Activate();
                     gridUserTemplates.Rows[_rowPos].Selected = true;
                     try
@@ -294,6 +301,7 @@ namespace Landaro.Shared_forms
                 _runWaitForm.SetLoaderText("Indlæsning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
             }
 
         }
@@ -511,20 +519,26 @@ namespace Landaro.Shared_forms
                         {
                             // These globals are only changed when the saved row belongs to the
                             // logged-in user. Any failure in this block, for example a null cell,
-                            // resets _CurrentMedarbejderId to 0.
+                            // resets _CurrentMedarbejderId to 0 when the saved row is that user's.
                             if (gridUserTemplates.ActiveRow.Cells["Id"].Value.ToString() == Landaro.Utilities.GlobalVar._CurrentUserId.ToString()
                                 && gridUserTemplates.ActiveRow.Cells["MedarbejderId"].Value.ToString() != "")
                             {
                                 Landaro.Utilities.GlobalVar._CurrentMedarbejderId = Int32.Parse(gridUserTemplates.ActiveRow.Cells["MedarbejderId"].Value.ToString());
                             }
 
-                            Landaro.Utilities.GlobalVar.UseDebitCredit = (Boolean)gridUserTemplates.ActiveRow.Cells["UseDebitCredit"].Value;
+                            if (gridUserTemplates.ActiveRow.Cells["Id"].Value.ToString() == Landaro.Utilities.GlobalVar._CurrentUserId.ToString())
+                            {
+                                Landaro.Utilities.GlobalVar.UseDebitCredit = (Boolean)gridUserTemplates.ActiveRow.Cells["UseDebitCredit"].Value;
+                            }
                             ultragrid.del_displaylayout("gridFinansLinje", "FinansKassekladde_2_0");
 
                         }
                         catch
                         {
-                            Landaro.Utilities.GlobalVar._CurrentMedarbejderId = 0;
+                            if (gridUserTemplates.ActiveRow != null && Convert.ToString(gridUserTemplates.ActiveRow.Cells["Id"].Value) == Landaro.Utilities.GlobalVar._CurrentUserId.ToString())
+                            {
+                                Landaro.Utilities.GlobalVar._CurrentMedarbejderId = 0;
+                            }
                         }
 
                         //Slut settings
@@ -693,7 +707,7 @@ namespace Landaro.Shared_forms
 
 
                         //Get data
-                        GetData(gridUserTemplates.ActiveRow.Index);
+                        GetData(activeRow > -1 ? activeRow : 0);
 
                         if (sorted == true)
                         {
@@ -716,6 +730,12 @@ namespace Landaro.Shared_forms
                     }
                     catch (Exception ex)
                     {
+                        if (_runWaitForm != null)
+                        {
+                            _runWaitForm.CloseWaitForm(1000);
+                            _runWaitForm.Dispose();
+                            _runWaitForm = null;
+                        }
                         LandaroMessageBox.Show("Fejl i load: " + ex.Message);
                     }
                     break;
