@@ -167,7 +167,7 @@ namespace Landaro.Shared_forms
                 dr["VareText"] = tbVareVariantText.Text;
                 // The stock value is stored as entered. The editor allows 0 to 1000 with two
                 // decimals, and null when left empty.
-                dr["Beholdning"] = tbBeholdning.Value;
+                dr["Beholdning"] = (object)tbBeholdning.Value ?? DBNull.Value;
 
                 _dtVarianter.Rows.Add(dr);
                 // Rows are accepted at once, so the table holds no pending row states. Readers of
