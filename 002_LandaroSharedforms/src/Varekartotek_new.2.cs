@@ -304,6 +304,9 @@ namespace Landaro.Shared_forms
             }
             catch (Exception)
             {
+                // No current item could be read, so no category is shown as ticked.
+                foreach (UltraListViewItem _li in LvCategories.Items)
+                    _li.CheckState = CheckState.Unchecked;
             }
         }
     }
