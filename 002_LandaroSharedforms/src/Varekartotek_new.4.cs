@@ -435,8 +435,9 @@ namespace Landaro.Shared_forms
                     _runWaitForm.Dispose();
                   
                 }
-                catch
+                catch (Exception err)
                 {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "VareKartotek_new.cs RefreshVare (#Load)", err, "");
                     _runWaitForm.settext1("Loading.. Lukker ned..  [ 'Fejl' ]", 500);
                     
                     _runWaitForm.CloseWaitForm(1000);
