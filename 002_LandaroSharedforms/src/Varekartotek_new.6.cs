@@ -390,9 +390,9 @@ namespace Landaro.Shared_forms
                 {
                     try
                     {
-                        // This checks the active row after deletion; documents are removed only
-                        // when that row is a real data row, not the add row and not index -1.
-                        if (gridVare_new.ActiveRow != null && gridVare_new.ActiveRow.Index != -1 && !gridVare_new.ActiveRow.IsAddRow)
+                        // Documents are removed for the deleted item's number, whichever row is
+                        // active after deletion.
+                        if (!String.IsNullOrEmpty(selectedVareNr))
                         {
                             using (var conn = new db_conn())
                             {
