@@ -261,9 +261,9 @@ namespace Landaro.Shared_forms
         {
             try
             {
-                // Transaction details can only be opened from tab index 9. The message in the
+                // Transaction details can only be opened from tab index 8. The message in the
                 // final else asks for the postings tab and a selected posting.
-                if (mcTab.SelectedTab.Index == 9)
+                if (mcTab.SelectedTab.Index == 8)
                 {
                     if (grid_InvenTransactions.ActiveRow != null)
                     {
