@@ -1453,7 +1453,7 @@ namespace Landaro.Shared_forms
                         Landaro.Reports.ReportsStock rep_vLabel_pris_moms = new Landaro.Reports.ReportsStock(rep_label_pris_moms);
                         if (rep_vLabel_pris_moms.PrintVareLabelMedPris(rep_label_pris_moms,
                                                         this.gridVare_new.ActiveRow.Cells["VareNr"].Value.ToString(),
-                                                        1,
+                                                        (int)PrintForm_pris_moms.tbNumberOfCopies.Value,
                                                         s_printer_name_label_pris_moms
                                                         , false
                                                         , true
@@ -1482,6 +1482,7 @@ namespace Landaro.Shared_forms
                 _ProductStatistics.DtpListSlutDate.Value = DateTime.Today.Date;
 
                 _ProductStatistics.ShowDialog();
+                _ProductStatistics.Dispose();
             }
         }
 
@@ -1597,6 +1598,7 @@ namespace Landaro.Shared_forms
                 DialogResult Valgform_result = Valgform.ShowDialog();
                 if (Valgform_result == DialogResult.OK)
                 { this.CbCountry.Text = Valgform.gridValgFrom.ActiveRow.Cells[1].Value.ToString(); }
+                Valgform.Dispose();
             }
         }
         #endregion
