@@ -240,8 +240,6 @@ namespace Landaro.Shared_forms
             }
 
 
-            ListVatInReportInEdit = ListVatInReport.ToList();
-
             // All three report combos share one list instance as their data source.
             this.CbInReport.DataSource = ListVatInReportInEdit;
             this.CbInReport.DisplayMember = "Description";
