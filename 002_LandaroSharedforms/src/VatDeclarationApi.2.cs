@@ -60,8 +60,14 @@ namespace Landaro.Shared_forms
 
         private void CbVatPeriod_ValueChanged(object sender, EventArgs e)
         {
-            // Needs an active row, since ActiveRow is dereferenced directly. Null or DBNull cell
+            // With no active row both labels are cleared. Null or DBNull cell
             // values show as an empty label.
+            if (CbVatPeriod.ActiveRow == null)
+            {
+                LblDisplayPeriod.Text = string.Empty;
+                LblDisplayDeadline.Text = string.Empty;
+                return;
+            }
             string displayPeriod = Convert.ToString(CbVatPeriod.ActiveRow.Cells["item2"].Value);
             string deadLine = Convert.ToString(CbVatPeriod.ActiveRow.Cells["item3"].Value);
 
