@@ -173,6 +173,7 @@ namespace Landaro.Shared_forms
 
         public VatDeclarationApi()
         {
+            InitializeComponent();
             List<Control> ExistingControlList = new List<Control>
             {
               LblHeaderArt
@@ -181,7 +182,6 @@ namespace Landaro.Shared_forms
              ,LblSubHeader02
              ,LblSubHeader03
             };
-            InitializeComponent();
             StyleLayout.InitializeControlsLayout(this.Controls, ExistingControlList, false);
             GlobalCacheMenu.Instance._appPath = GlobalCacheAll.GlobalCache.Instance._appPath;
             GlobalCacheAll.GlobalCache.Instance.LanguagePriFix = "GB";
@@ -198,6 +198,11 @@ namespace Landaro.Shared_forms
             // CallApi runs on a worker thread. After the await, execution is back on the UI
             // thread, so binding the combo below happens on the thread that owns it.
             await Task.Run(() => CallApi("VirksomhedKalenderHent"));
+
+            if (_VirksomhedKalenderHent_O.HovedOplysningerSvar?.FejlStruktur?.Count > 0)
+            {
+                LandaroMessageBox.Show("Momsperioderne kunne ikke hentes.", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
 
             // The field starts as an empty instance. It keeps that value when CallApi returns
             // early because a certificate file is missing, so this check covers a run that never
@@ -343,7 +348,12 @@ namespace Landaro.Shared_forms
         /// </summary>
         private async void BtnSend_Click(object sender, EventArgs e)
         {
-            await Task.Run(() => CallApi("ModtagMomsangivelseForeloebig"));
+            if (CbVatPeriod.ActiveRow == null)
+            {
+                LandaroMessageBox.Show("Vælg en momsperiode.", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            await CallApi("ModtagMomsangivelseForeloebig");
         }
 
         private async Task CallApi(string command)
@@ -484,7 +494,7 @@ namespace Landaro.Shared_forms
                         {
                             var result = ent_landaro.VatDeclaration
                           .Where(w => w.company == Landaro.Utilities.GlobalVar.ActiveId)
-                          .Where(w => w.declaration_id == "fe3a9863-9dc6-4df4-8bbd-2b7dc7c59de0")
+                          .Where(w => w.period_start == PeriodStart && w.period_end == PeriodEnd)
                           .FirstOrDefault();
 
                             if (result == null)
@@ -499,6 +509,10 @@ namespace Landaro.Shared_forms
                                 TbxKvitteringID.Text = _ModtagMomsangivelseForeloebig_O.TransaktionIdentifier;
                             }
                         }
+                    }
+                    else
+                    {
+                        LandaroMessageBox.Show("Momsangivelsen blev afvist.", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     Console.WriteLine("Finished");
                     break;
@@ -521,15 +535,15 @@ namespace Landaro.Shared_forms
 
         private async void BtnKvittering_Click(object sender, EventArgs e)
         {
-            await Task.Run(() => CallApi("MomsangivelseKvitteringHent"));
+            await CallApi("MomsangivelseKvitteringHent");
         }
 
         /// <summary>
-        /// Fetches the calendar again into _VirksomhedKalenderHent_O.
+        /// Fetches the calendar again into _VirksomhedKalenderHent_O and rebinds the period list.
         /// </summary>
-        private async void BtnPeriode_Click(object sender, EventArgs e)
+        private void BtnPeriode_Click(object sender, EventArgs e)
         {
-            await Task.Run(() => CallApi("VirksomhedKalenderHent"));
+            VatDeclarationApi_Load(sender, e);
         }
     }
 }
