@@ -87,6 +87,7 @@ namespace Landaro.Shared_forms
       StyleLayout.InitializeControlsLayout(this.Controls);
 
       action = _action;
+      this.AutoWoSearchPopup = AutoWoSearchPopup;
     }
     private void Work_hour_change_data_Load(object sender, System.EventArgs e)
     {
@@ -171,12 +172,16 @@ namespace Landaro.Shared_forms
         CbxInternalType.DisplayMember = "TypeText";
         CbxInternalType.ValueMember = "Id";
 
-        // With no owner key, the first active employee by name becomes the owner. This needs
-        // EmployeesList to hold at least one employee.
+        // With no owner key, the first active employee by name shown on the calendar becomes the
+        // owner. With no such employee the owner is left unset.
         if (OwnerKey > 0)
           CbxEmployees.Value = OwnerKey;
         else
-          CbxEmployees.Value = EmployeesList.FirstOrDefault().Id;
+        {
+          var firstEmployee = EmployeesList.Where(w => w.ShowOnCalendar == true).OrderBy(ob => ob.Name).FirstOrDefault();
+          if (firstEmployee != null)
+            CbxEmployees.Value = firstEmployee.Id;
+        }
 
         if (ThisAppointmentDetails == null) action = add_edit_delete.add;
 
@@ -340,7 +345,9 @@ namespace Landaro.Shared_forms
       var newDate = dt.Add(et);
       // An end earlier than the start is moved to one hour after the start. For example, start
       // 09:00 and end 08:30 gives end 10:00.
-      if (newDate < vDate)
+      if (CbxAllDayEvent.Checked)
+        newDate = dt.AddDays(1);
+      else if (newDate < vDate)
         newDate = vDate.AddHours(1);
 
       TbxDate.DateTime = vDate;
@@ -805,7 +812,7 @@ namespace Landaro.Shared_forms
         DateTime.TryParse(Convert.ToString(TbxStartTime.Value), out var StartTime);
         DateTime.TryParse(Convert.ToString(TbxEndTime.Value), out var EndTime);
         //
-        _WorkOrders_TMP = WorkOrdersContext.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && (w.OpgStatus != 5 || w.OpgStatus != 6))
+        _WorkOrders_TMP = WorkOrdersContext.OPGHVD_TMP.Where(w => w.Company == GlobalVar.ActiveId && (w.OpgStatus != 5 && w.OpgStatus != 6))
                           .Select(p => new EmployeeJournal_WorkOrderHeader()
                           {
                             Id = p.Id,
@@ -1097,11 +1104,20 @@ namespace Landaro.Shared_forms
             // end
 
             // after save init appointment
-            ThisAppointmentDetails.owner_key = Convert.ToString(NewAppointment.id);
+            ThisAppointmentDetails.owner_key = OwnerKey.ToString();
             ThisAppointmentDetails.owner_name = CbxEmployees.Text;
-            ThisAppointment.OwnerKey = Convert.ToString(NewAppointment.id);
+            ThisAppointment.OwnerKey = OwnerKey.ToString();
           }
-          catch (Exception) { }
+          catch (Exception ex)
+          {
+            Log_files.Error_log_email(
+              "TryCatch",
+              System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+              "Work_hour_change_data.cs BtnCopy_Click (#FULL)",
+              ex
+            );
+            LandaroMessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          }
         }
       }
     }
@@ -1230,7 +1246,15 @@ namespace Landaro.Shared_forms
                     // Opdater til mobilen.
                     await LandaroMobileFunctions.CalendarLandaroToApp_Single(AddAppointment);
                   }
-                  catch (Exception) { }
+                  catch (Exception ex1)
+                  {
+                    Log_files.Error_log_email(
+                      "TryCatch",
+                      System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                      "Work_hour_change_data.cs UpdSelectedEmployess appointment (#FULL)",
+                      ex1
+                    );
+                  }
                 }
               }
               EF_DataContext.SaveChanges();
@@ -1343,7 +1367,7 @@ namespace Landaro.Shared_forms
               "\"," +
               "\"status\": " + OpgStatus.ToString() + "," +
               "\"assignedEmployeeIds\": " + "[" + employees_LandaroEmployees + "]" + "," +
-              "\"employeeCanAssignSelf\": " + employees_LandaroEmployees_null.ToString().ToLower() + "," +
+              "\"employeeCanAssignSelf\": " + employees_LandaroEmployees_null.ToString().ToLower() +
               "}";
             LandaroMobileAPI.ApiPostPutWorkOrdersOnID(ref _tmpApi_mobil_id, strJson, "PUT", true);
           }
