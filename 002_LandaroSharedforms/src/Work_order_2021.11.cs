@@ -572,7 +572,10 @@ namespace Landaro.Shared_forms
 			VG_list.Columns["sales_person_str"].ExcludeFromColumnChooser = ExcludeFromColumnChooser.False;
 			// The layout is captured here, before the saved user layout is loaded, so
 			// df_grid_display holds the code-defined defaults that a layout reset can return to.
-			df_grid_display = ultragrid.get_displaylayout( Grid_list );
+			if (BandNo == 0)
+			{
+				df_grid_display = ultragrid.get_displaylayout( Grid_list );
+			}
 			// Applies the user's saved layout for this form on top of the defaults; anything set
 			// after this line (sort action, comparer, expansion indicator, view style) is enforced
 			// regardless of what the saved layout contains.

@@ -596,7 +596,10 @@ namespace Landaro.Shared_forms
                 band.Columns["sales_person_str"].ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.False;
                 // The layout is captured before sel_displaylayout runs, so it holds the settings
                 // made above and not anything that call changes.
-                df_grid_display = Landaro.Functions.ultragrid.get_displaylayout(Grid_list);
+                if (BandNo == 0)
+                {
+                    df_grid_display = Landaro.Functions.ultragrid.get_displaylayout(Grid_list);
+                }
 
                 Landaro.Functions.ultragrid.sel_displaylayout(Grid_list, this.Name);
                 // Multi-column sorting is set after sel_displaylayout, so this setting is the one

@@ -536,7 +536,10 @@ namespace Landaro.Shared_forms
             // The layout is captured here, before the user's saved layout is loaded on the next
             // line. df_grid_display therefore holds the coded defaults that the column chooser is
             // given alongside the current layout.
-            df_grid_display = ultragrid.get_displaylayout(Grid_list);
+            if (BandNo == 0)
+            {
+                df_grid_display = ultragrid.get_displaylayout(Grid_list);
+            }
 
             ultragrid.sel_displaylayout(Grid_list, this.Name);
 

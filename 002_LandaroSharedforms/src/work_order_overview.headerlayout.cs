@@ -439,7 +439,10 @@ namespace Landaro.Shared_forms
             band.Columns["sales_person_str"].ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.Never;
 
             // displaylayout
-            df_grid_display = ultragrid.get_displaylayout(Grid_list);
+            if (BandNo == 0)
+            {
+                df_grid_display = ultragrid.get_displaylayout(Grid_list);
+            }
             // The user's saved layout is keyed by the form name and is applied after all defaults,
             // so saved widths, order and visibility take precedence over the values above.
             ultragrid.sel_displaylayout(Grid_list, this.Name);
