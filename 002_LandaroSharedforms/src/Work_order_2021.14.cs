@@ -310,7 +310,10 @@ namespace Landaro.Shared_forms
                                 // CustomerCurrencyRate/100, so a rate of 750 gives 25 / 7.5 =
                                 // 3.33. This must run after BeregnLinje, because it reads the
                                 // IaltRV that BeregnLinje has just set.
-                                if ((int)varerTable.Rows[0]["Salgsmomskode"] == 0)
+                                int salgsmomskode = varerTable.Rows[0]["Salgsmomskode"] != DBNull.Value
+                                    ? (int)varerTable.Rows[0]["Salgsmomskode"]
+                                    : 0;
+                                if (salgsmomskode == 0)
                                 {
                                     GridLines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(tbMomsPct.Text);
                                     decimal tempdecimal2 =
@@ -327,7 +330,7 @@ namespace Landaro.Shared_forms
                                 // extracts the VAT share. With IaltRV 125 and 25 percent, 125 -
                                 // 125 / 1.25 = 25.00. Moms is converted with the currency rate in
                                 // the same way as for code 0.
-                                if ((int)varerTable.Rows[0]["Salgsmomskode"] == 1)
+                                if (salgsmomskode == 1)
                                 {
                                     GridLines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(tbMomsPct.Text);
                                     decimal tempdecimal2 =
@@ -341,7 +344,7 @@ namespace Landaro.Shared_forms
 
                                 // Sales VAT code 2 makes the line VAT-free. Any other code leaves
                                 // MomsPct, MomsRV and Moms as they were.
-                                if ((int)varerTable.Rows[0]["Salgsmomskode"] == 2)
+                                if (salgsmomskode == 2)
                                 {
                                     GridLines.ActiveRow.Cells["MomsPct"].Value = 0.00m;
                                     GridLines.ActiveRow.Cells["MomsRV"].Value = 0.00m;
@@ -405,8 +408,9 @@ namespace Landaro.Shared_forms
                 }
                 catch (Exception exception)
                 {
-                    // Errors outside the account block are only logged. The row update itself is
-                    // not cancelled, so the line can be saved with only part of its fields filled.
+                    // Errors outside the account block are logged and the row update is
+                    // cancelled, so the line is not saved with only part of its fields filled.
+                    e.Cancel = true;
                     Log_files.Error_log_email("TryCatch",
                         DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                         "work_order_2021.cs this.GridLines_BeforeRowUpdate (#Vare)", exception,Environment.NewLine+ "gridvarenr: " +
