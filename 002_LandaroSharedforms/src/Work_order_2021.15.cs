@@ -524,7 +524,7 @@ namespace Landaro.Shared_forms
 						// Only a quantity edit repeats the margin and discount lookups, since
 						// those tables can depend on quantity. Price and discount edits just
 						// recalculate.
-						if (column_key == "Antal".ToLower())
+						if (ac_key == "Antal".ToLower())
 						{
 							short lineProductType = -1;
 							short.TryParse(GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out lineProductType);
