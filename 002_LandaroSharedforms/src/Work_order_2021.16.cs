@@ -423,11 +423,9 @@ namespace Landaro.Shared_forms
                                                                     bool all_success = true;
 
                                                                     // The batch and serial database work is skipped only
-                                                                    // when Antal is present and negative after
-                                                                    // truncation to int. An empty Antal or any value
-                                                                    // above -1, such as -0.5, still takes the
-                                                                    // transactional path.
-                                                                    if (!(!string.IsNullOrEmpty(Convert.ToString(CurrentWo_TmpLine.Antal)) && (int)CurrentWo_TmpLine.Antal < 0))
+                                                                    // when Antal is present and negative. An empty Antal
+                                                                    // still takes the transactional path.
+                                                                    if (!(!string.IsNullOrEmpty(Convert.ToString(CurrentWo_TmpLine.Antal)) && CurrentWo_TmpLine.Antal < 0))
                                                                     {
                                                                         try
                                                                         {
@@ -803,12 +801,12 @@ namespace Landaro.Shared_forms
                                                                 LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                             }
                                                         }
-                                                    }
-                                                    else
-                                                    {
-                                                        // This tells the user the line or item should have
-                                                        // no batch set.
-                                                        LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                        else
+                                                        {
+                                                            // This tells the user the line or item should have
+                                                            // no batch set.
+                                                            LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                        }
                                                     }
                                                 }
                                             }
@@ -834,6 +832,7 @@ namespace Landaro.Shared_forms
                     Int32.TryParse(Convert.ToString(CurrentWo_TmpLine.LinieType), out n_linie_type);
                     // _fakturaLineTypes_orginal is set from n_linie_type_org and is then compared
                     // in the else-if below.
+                    Int32.TryParse(Convert.ToString(WorkOrdersContext.Entry(CurrentWo_TmpLine).OriginalValues["LinieType"]), out n_linie_type_org);
                     _fakturaLineTypes_orginal = (SalesLineTypes)n_linie_type_org;
                     inven_trans_identification_id = 0;
                     // The line's stored identification id selects the existing stock transactions
@@ -931,14 +930,19 @@ namespace Landaro.Shared_forms
                         // updates grid rows and would otherwise run this handler again for each
                         // one.
                         GridLines.AfterRowUpdate -= new Infragistics.Win.UltraWinGrid.RowEventHandler(GridLines_AfterRowUpdate);
-                        error_step = "error_step: 13.3";
-                        // The kit is expanded with the customer, the discount and the chosen price
-                        // method taken from the order header.
-                        GetSamleVare(CurrentWo_TmpLine.VareNr, CurrentWo_TmpLine, salemethod, tbBundRabatPct_decimal, cell_Kundenr, cell_debitor_name);
-                        // The handler is reattached only after a normal return. If GetSamleVare
-                        // throws, the catch below logs the error and the grid stays without this
-                        // handler.
-                        GridLines.AfterRowUpdate += new Infragistics.Win.UltraWinGrid.RowEventHandler(GridLines_AfterRowUpdate);
+                        try
+                        {
+                            error_step = "error_step: 13.3";
+                            // The kit is expanded with the customer, the discount and the chosen price
+                            // method taken from the order header.
+                            GetSamleVare(CurrentWo_TmpLine.VareNr, CurrentWo_TmpLine, salemethod, tbBundRabatPct_decimal, cell_Kundenr, cell_debitor_name);
+                        }
+                        finally
+                        {
+                            // The handler is reattached whether GetSamleVare returns or throws. An
+                            // exception is then logged by the catch below.
+                            GridLines.AfterRowUpdate += new Infragistics.Win.UltraWinGrid.RowEventHandler(GridLines_AfterRowUpdate);
+                        }
                     }
                     // Non-kit lines skip expansion and go straight to the totals.
                     error_step = "error_step: 13.4";
