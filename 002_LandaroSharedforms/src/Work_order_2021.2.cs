@@ -318,6 +318,7 @@ namespace Landaro.Shared_forms
                 {
                     LandaroMessageBox.Show(TranslationManager.Translate("WAR_ERROR_NO_ERRORACCT_BOOKING_FIXEDACCTS"));
                     this.Close();
+                    return;
                 }
 
 

@@ -382,6 +382,7 @@ namespace Landaro.Shared_forms
                 {
                     MessageBox.Show("Fejlkonto under faste konti er ikke sat og skal først sættes for at kunne arbejde i Arbejdosdre!");
                     Close();
+                    return;
                 }
 
                 KeyPreview = true;

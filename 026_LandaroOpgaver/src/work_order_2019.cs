@@ -302,13 +302,13 @@ namespace Landaro.Opgaver
                 // null, which the next check treats the same as an empty value.
                 fejlkonto = get_error_account.Invoke(wo_values).FirstOrDefault()?.Fejlkonto;
 
-                // Without an error account the screen cannot invoice, so it closes. Close() does
-                // not end this method: the rest of the load still runs against the database before
-                // the form goes away.
+                // Without an error account the screen cannot invoice, so it closes and the rest
+                // of the load is skipped.
                 if (string.IsNullOrEmpty(fejlkonto))
                 {
                     MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                     Close();
+                    return;
                 }
 
                 this.KeyPreview = true;
