@@ -286,7 +286,7 @@ namespace Landaro.Shared_forms
                         if (ProductSalesSum != 0)
                         {
                             servicesurchargeline = _dtOpgLinjer.NewRow();
-                            AddDataRowLine(servicesurchargeline, _dtOpgLinjer.Rows.Count + 1);
+                            AddDataRowLine(servicesurchargeline, _dtOpgLinjer.Rows.Count + (productsurchageLine != null ? 2 : 1));
                             FillDataRowLine(servicesurchargeline, dtProduct);
                             servicesurchargeline["LeveringsDato"] = LeveringsDato;
                             servicesurchargeline["LinieType"] = "1";
@@ -445,7 +445,7 @@ namespace Landaro.Shared_forms
                         if (ProductSalesSum != 0)
                         {
                             servicesurchargeline = new OPGLIN_TMP();
-                            AddNewLineData(servicesurchargeline, (short)(WoLines.Count + 1));
+                            AddNewLineData(servicesurchargeline, (short)(WoLines.Count + (productsurchageLine != null ? 2 : 1)));
                             FillNewLineData(servicesurchargeline, dtProduct);
                             servicesurchargeline.LeveringsDato = LeveringsDato;
                             servicesurchargeline.LinieType = 1;
@@ -549,7 +549,7 @@ namespace Landaro.Shared_forms
                             CalcProductSum += line.Total;
                     }
                     // Product Type Counts
-                    foreach (var line in _dtOpgLinjer.AsEnumerable().Where(r => r.Field<short>("Varetype") != (short)LineTypes.Text).Select(r => new
+                    foreach (var line in _dtOpgLinjer.AsEnumerable().Where(r => r.Field<short>("Varetype") != (short)LineTypes.Text && !ServiceArray.Contains(r.Field<short>("Varetype"))).Select(r => new
                     {
                         ProductNo = r.Field<string>("VareNr"),
                         Total = (r.Field<decimal?>("ialt") ?? 0),
@@ -557,7 +557,8 @@ namespace Landaro.Shared_forms
                     {
                         // This loop decides by the VareType on the product's master data rather
                         // than the line's Varetype, and considers every line that is not a text
-                        // line. The exclusion flag is applied the same way as above.
+                        // line and was not already counted by its own Varetype above. The
+                        // exclusion flag is applied the same way as above.
                         var ProductData = ProductTools.GetStaticProductToList(line.ProductNo).Select(p => new
                         {
                             VareType = p.VareType,
@@ -575,10 +576,11 @@ namespace Landaro.Shared_forms
             }
             catch (Exception)
             {
+                throw;
             }
 
-            // Any exception in the loops ends the summing, and the sums reached so far are
-            // returned. Examples are a product number absent from the static product list, where
+            // Any exception in the loops is passed on to the caller instead of returning a partial
+            // sum. Examples are a product number absent from the static product list, where
             // FirstOrDefault yields null, or a null Varetype on a row.
             return CalcProductSum + CalcServiceSum;
         }

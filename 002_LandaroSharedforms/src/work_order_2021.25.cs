@@ -55,9 +55,10 @@ namespace Landaro.Shared_forms
                         if (objVareTemp == null || !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
                     }
 
-                    // This pass filters on the line's own type being 0. The test against the set
-                    // below uses the product's registered type, not the line's type.
-                    var WoSurchagers_Temp = _dtOpgLinjer.AsEnumerable().Where(p => p.Field<Int32?>("varetype") == 0).Select(p => new { ProductNo = p.Field<string>("VareNr"), TotalVAL = p.Field<decimal>("Ialt"), TotalRV = p.Field<decimal>("IaltRV") }).ToList(); // standard
+                    // This pass filters on the line's own type being 0, when the first pass has not
+                    // already counted it. The test against the set below uses the product's
+                    // registered type, not the line's type.
+                    var WoSurchagers_Temp = _dtOpgLinjer.AsEnumerable().Where(p => p.Field<Int32?>("varetype") == 0 && !ServiceArray.Contains(p.Field<Int32?>("varetype") ?? 0)).Select(p => new { ProductNo = p.Field<string>("VareNr"), TotalVAL = p.Field<decimal>("Ialt"), TotalRV = p.Field<decimal>("IaltRV") }).ToList(); // standard
                     foreach (var Wo_line in WoSurchagers_Temp)
                     {
                         var objVareTemp = ProductTools.GetStaticProductToList(Wo_line.ProductNo).Select(s => new
@@ -119,8 +120,8 @@ namespace Landaro.Shared_forms
                         if (objVareTemp == null || !objVareTemp.ExcludeSurchargeWO.GetValueOrDefault()) { sales_priceVAL += Wo_line.TotalVAL; sales_priceRV += Wo_line.TotalRV; }
                     }
                     // As in the DataTable overload, this pass selects lines whose own Varetype is
-                    // 0. A null Varetype does not match here.
-                    var WoSurchagers_Temp = WoLines.Where(p => p.Varetype == 0).Select(p => new { ProductNo = p.VareNr, TotalVAL = p.Ialt, TotalRV = p.IaltRV }).ToList(); // standard
+                    // 0 and not already counted above. A null Varetype does not match here.
+                    var WoSurchagers_Temp = WoLines.Where(p => p.Varetype == 0 && !ServiceArray.Contains(p.Varetype ?? ShortZero)).Select(p => new { ProductNo = p.VareNr, TotalVAL = p.Ialt, TotalRV = p.IaltRV }).ToList(); // standard
                     foreach (var Wo_line in WoSurchagers_Temp)
                     {
                         var objVareTemp = ProductTools.GetStaticProductToList(Wo_line.ProductNo).Select(s => new
