@@ -581,10 +581,11 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                // Any exception is logged and the edit is accepted (true).
+                // Any exception is logged and the edit is refused (false).
                 Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                                           "work_order_2021.cs ValidateDataCellInGrid (#FULL)", ex, Get_error_detail(""));
-                return true;
+                errormessage = "Værdien kunne ikke kontrolleres, prøv igen";
+                return false;
             }
         }
 
