@@ -294,7 +294,7 @@ namespace Landaro.Shared_forms
                             OPGHVD_TMP ParentItem = AllWoTmp.Where(w => w.Company == GlobalVar.ActiveId && w.BilagsNr == int_ArrayItem).FirstOrDefault();
 
                             if (ParentItem != null) {
-                                ParentItem.ChildrenLevelCount = CalcChildrenLevels(ParentItem.Id, AllWoTmp);
+                                ParentItem.ChildrenLevelCount = CalcChildrenLevels(ParentItem.BilagsNr, AllWoTmp);
                                 BuildParentHierarchy_Parent2Child(ParentItem.BilagsNr, AllWoTmp);
                             }
                         }
@@ -538,7 +538,10 @@ namespace Landaro.Shared_forms
                         // The header status is saved before the stock transactions are updated.
                         // SetInventoryLineStatus copies OpgStatus into each transaction's
                         // order_status.
-                        SaveWorkOrderContext();
+                        if (SaveWorkOrderContext() == 0)
+                        {
+                            return;
+                        }
 
                         // Tilmeldt til LandaroMobile
                         if (Parameters.company_settings.mobil_app_status && Landaro.Parameters.company_settings.mobil_app_provider.ToLower() == "arkamobile")
