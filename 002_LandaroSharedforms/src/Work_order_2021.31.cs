@@ -36,6 +36,8 @@ namespace Landaro.Shared_forms
                         change_to_location_on_lines frmTo = new change_to_location_on_lines();
                         frmTo._dt_all_locations = _dt_inven_locations.Copy();
 
+                        try
+                        {
                         if (frmTo.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                         {
 
@@ -94,6 +96,8 @@ namespace Landaro.Shared_forms
 
                                     _runWaitForm = new WaitFormSmall();
                                     _runWaitForm.Show();
+                                    try
+                                    {
 
                                     _runWaitForm.SetLoaderText("Retter linjer... [ Arbejdsordremodul ].." );
 
@@ -198,14 +202,21 @@ namespace Landaro.Shared_forms
                                     GridLines.Update();
 
                                     _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    }
+                                    finally
+                                    {
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
+                                    }
                                 }
                             }
                         }
-                        // The dialog is disposed only on the normal path; an exception skips this
-                        // and also leaves the wait form open.
-                        frmTo.Dispose();
+                        }
+                        finally
+                        {
+                            // The dialog is disposed on every path, also after an exception.
+                            frmTo.Dispose();
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -362,8 +373,8 @@ namespace Landaro.Shared_forms
         {
             decimal _material_price = 0.00M;
             decimal.TryParse(tb_material_price.Value.ToString(), out _material_price);
-            // Storing the value here means the Leave handler's comparison of old and new value
-            // usually finds them equal, so the header total is then not recalculated.
+            // The Leave handler compares the sum with the stored fixed_price, which is not set
+            // here, so storing the price here does not hide a change.
             CurrentWo_TmpHeader.material_price = _material_price;
 
             decimal _ydelser_Price = 0.00M;
@@ -374,15 +385,15 @@ namespace Landaro.Shared_forms
         }
 
         /// <summary>
-        /// Writes all three prices to the header and recalculates the total only when the value
-        /// differs from the stored one and a work order is active.
+        /// Writes all three prices to the header and recalculates the total only when the sum
+        /// differs from the stored fixed price and a work order is active.
         /// </summary>
         private void Tb_material_price_Leave(object sender, EventArgs e)
         {
             if (Grid_list.ActiveRow != null)
             {
                 decimal _current_value = 0.00M;
-                decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.material_price), out _current_value);
+                decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.fixed_price), out _current_value);
 
                 decimal _new_value = 0.00M;
                 decimal.TryParse(tb_material_price.Value.ToString(), out _new_value);
@@ -390,7 +401,7 @@ namespace Landaro.Shared_forms
                 decimal _Ydelser_Price = 0.00M;
                 decimal.TryParse(tb_ydelser_price.Value.ToString(), out _Ydelser_Price);
 
-                if (_new_value != _current_value)
+                if (_new_value + _Ydelser_Price != _current_value)
                 {
                     CurrentWo_TmpHeader.material_price = _new_value;
                     CurrentWo_TmpHeader.ydelser_price = _Ydelser_Price;
@@ -432,7 +443,7 @@ namespace Landaro.Shared_forms
             if (Grid_list.ActiveRow != null)
             {
                 decimal _current_value = 0.00M;
-                decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ydelser_price), out _current_value);
+                decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.fixed_price), out _current_value);
 
                 decimal _new_value = 0.00M;
                 decimal.TryParse(tb_ydelser_price.Value.ToString(), out _new_value);
@@ -440,7 +451,7 @@ namespace Landaro.Shared_forms
                 decimal _Material_Price = 0.00M;
                 decimal.TryParse(tb_material_price.Value.ToString(), out _Material_Price);
 
-                if (_new_value != _current_value)
+                if (_Material_Price + _new_value != _current_value)
                 {
                     CurrentWo_TmpHeader.material_price = _Material_Price;
                     CurrentWo_TmpHeader.ydelser_price = _new_value;
@@ -488,7 +499,7 @@ namespace Landaro.Shared_forms
             frm.MaxSubLevels = MaxSubLevels;
             frm.ChildrenLevelCount = childrenlevelcount;
 
-            // The picker is disposed only when it closes with OK.
+            // The picker is disposed after it closes, whatever the result.
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 if (frm.grid_list.ActiveRow != null)
@@ -503,8 +514,8 @@ namespace Landaro.Shared_forms
 
 
                 }
-                frm.Dispose();
             }
+            frm.Dispose();
             BringToFront();
         }
 
@@ -533,7 +544,7 @@ namespace Landaro.Shared_forms
                         string newParentHierarchy = BuildParentHierarchy(ParentWoNo, query);
                         headerTmp.ParentHierarchy = newParentHierarchy;
 
-                        int woChildrenLevels = CalcChildrenLevels(WoId, query);
+                        int woChildrenLevels = CalcChildrenLevels(headerTmp.BilagsNr, query);
                         headerTmp.ChildrenLevelCount = woChildrenLevels;
 
                         // Levels are recalculated along both the old and the new parent chain,
@@ -544,16 +555,16 @@ namespace Landaro.Shared_forms
                         var changedEntries = context.ChangeTracker.Entries()
                                  .Where(x => x.State != System.Data.Entity.EntityState.Unchanged).ToList();
 
-                        // Any exception is swallowed, so a failed move shows no message and the
-                        // grid is not refreshed.
+                        // Any exception is shown to the user, and the grid is then not refreshed.
                         context.SaveChanges();
 
                         ToolClick_refresh(true, true);
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LandaroMessageBox.Show("Flyt arbejdsordre.  Fejl : " + ex.Message);
                 }
             }
 
@@ -588,7 +599,7 @@ namespace Landaro.Shared_forms
                         headerTmp.ParentNo = 0;
                         headerTmp.ParentHierarchy = "";
 
-                        int woChildrenLevels = CalcChildrenLevels(WoId, query);
+                        int woChildrenLevels = CalcChildrenLevels(headerTmp.BilagsNr, query);
                         headerTmp.ChildrenLevelCount = woChildrenLevels;
 
                         SetChildrenLevels(oldParentHierarchy, query);
@@ -602,8 +613,9 @@ namespace Landaro.Shared_forms
                     }
 
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LandaroMessageBox.Show("Gør til hovedarbejdsordre.  Fejl : " + ex.Message);
                 }
             }
         }
@@ -630,8 +642,9 @@ namespace Landaro.Shared_forms
 
                     MoveToParent(wo_hvd_id, ParentWoId, ParentWoNo);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LandaroMessageBox.Show("Opret underarbejdsordre.  Fejl : " + ex.Message);
                 }
             }
 
