@@ -57,7 +57,7 @@ namespace Landaro.Shared_forms
                     var wo_header_id = CurrentWo_TmpHeader.BilagsNr;
 
                     // If the planned start or end cannot be parsed, it stays DateTime.MinValue.
-                    // The day loop then runs from or to year 1.
+                    // The day loop then yields no days.
                     DateTime start_date = new DateTime(); DateTime.TryParse(Convert.ToString(CurrentWo_TmpHeader.OpgPlanStartDate), out start_date);
                     DateTime end_date = new DateTime(); DateTime.TryParse(Convert.ToString(CurrentWo_TmpHeader.OpgPlanSlutDate), out end_date);
 
@@ -74,7 +74,7 @@ namespace Landaro.Shared_forms
                     {
                         db_work_order_func.delete_employee_work_hours_outside_date_range(wo_header_id, employee.Id, start_date, end_date, db_conn.da, db_conn.cn);
 
-                        foreach (DateTime day in EachDay(start_date, end_date))
+                        foreach (DateTime day in start_date == DateTime.MinValue ? Enumerable.Empty<DateTime>() : EachDay(start_date, end_date))
                         {
                             DataTable dt;
                             dt = db_work_order_func.select_employee_work_hours_by_date_employee(wo_header_id, employee.Id, day, db_conn.da);

@@ -58,8 +58,8 @@ namespace Landaro.Shared_forms
                     int workno = 0;
                     int.TryParse(ds_headers.Tables["OPGHVD_TMP"].Rows[header_row_index]["BilagsNr"].ToString(), out workno);
 
-                    // If a planned date does not parse, it stays DateTime.MinValue, and the day
-                    // loop runs from that value.
+                    // If a planned date does not parse, it stays DateTime.MinValue. Without a start
+                    // date the day loop yields no days.
                     DateTime job_start_date = new DateTime();
                     DateTime.TryParse(ds_headers.Tables["OPGHVD_TMP"].Rows[header_row_index]["OpgPlanStartDate"].ToString(), out job_start_date);
 
@@ -84,7 +84,7 @@ namespace Landaro.Shared_forms
 
                         // Both ends are included, one step per calendar day, and the time of day
                         // only matters on the first and last day.
-                        foreach (DateTime eachday in EachDay(job_start_date, job_end_date))
+                        foreach (DateTime eachday in job_start_date == DateTime.MinValue ? Enumerable.Empty<DateTime>() : EachDay(job_start_date, job_end_date))
                         {
 
                             // Only the first row returned for the day is used later, as the

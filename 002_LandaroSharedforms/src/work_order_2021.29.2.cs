@@ -620,7 +620,7 @@ namespace Landaro.Shared_forms {
                         // Hours outside the current plan are deleted first, so a shortened job
                         // leaves no stray days behind.
                         Landaro.DAL.db_work_order_func.delete_employee_work_hours_outside_date_range(WorkOrderBilagsnr, employee.Id, jobStartDate, jobEndDate, SqlConnGlobalCache.da, SqlConnGlobalCache.cn);
-                        foreach (DateTime eachDay in EachDay(jobStartDate, jobEndDate))
+                        foreach (DateTime eachDay in jobStartDate == DateTime.MinValue ? Enumerable.Empty<DateTime>() : EachDay(jobStartDate, jobEndDate))
                         {
                             DataTable dt = Landaro.DAL.db_work_order_func.select_employee_work_hours_by_date_employee(WorkOrderBilagsnr, employee.Id, eachDay, SqlConnGlobalCache.da);
                             //for day: use employee work hours from employee. unless not found use default working hours. So if employee works two hours per day jobhours ness. still counted with 8 hours
