@@ -440,8 +440,8 @@ namespace Landaro.Shared_forms
                     if (CurrentWo_TmpLine.VareNr != "")
                     {
                         int _ordre_linie_id = CurrentWo_TmpLine.Id;
-                        // LagerKode is read with .Value, so a line without a location throws here.
-                        int _current_line_location_id = CurrentWo_TmpLine.LagerKode.Value;
+                        // LagerKode falls back to 0 when the line has no location.
+                        int _current_line_location_id = CurrentWo_TmpLine.LagerKode.GetValueOrDefault();
 
                         bool _check_if_we_should_use_batch_serie_stock_number = Landaro.Functions.module_functions.check_if_line_has_to_use_batch_serie(batch_seriel_line_module_type.work_order, this._item_batch_no_code, this._item_serie_no_code);
                         if (_check_if_we_should_use_batch_serie_stock_number == true)
@@ -491,10 +491,14 @@ namespace Landaro.Shared_forms
 
                             }
                         }
+                        else
+                        {
+                            Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        }
                     }
                     else
                     {
-                        Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Varenummer skal udfyldes!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
