@@ -375,10 +375,11 @@ namespace Landaro.Shared_forms
                     else
                         SqlTracking.RollBackTracking();
                 }
-                catch
+                catch (Exception ex)
                 {
                     result = false;
                     SqlTracking.RollBackTracking();
+                    LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 // This runs on a new connection whether the transaction committed or rolled back.
@@ -396,7 +397,7 @@ namespace Landaro.Shared_forms
                 {
                     // The cell-update handler is detached while saving so that setting values here
                     // does not call it again. It is reattached below, even if the save throws,
-                    // because the catch swallows all exceptions.
+                    // because the catch handles all exceptions.
                     GridLines.AfterCellUpdate -= GridLines_AfterCellUpdate;
 
                     try
@@ -416,8 +417,9 @@ namespace Landaro.Shared_forms
                             db_inven_transactions_func.update_inven_transaction_batch_and_serie_no_by_identification_id( identification_id, CurrentWo_TmpLine.serial_number,  CurrentWo_TmpLine.batch_number, da.cn);
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     GridLines.AfterCellUpdate += GridLines_AfterCellUpdate;
