@@ -455,10 +455,10 @@ namespace Landaro.Shared_forms
 
                         if (GridViewStyle == Infragistics.Win.UltraWinGrid.ViewStyle.MultiBand && wo_HeaderList.Count != 0)
                         {
-                            // When the new data has fewer headers than the bound list, the missing
+                            // When bound headers are missing from the new data, the missing
                             // ids are collected first and removed in a second loop, since removing
                             // from wo_HeaderBindingList while enumerating it would throw.
-                            if (wo_HeaderList.Count < wo_HeaderBindingList.Count)
+                            if (wo_HeaderBindingList.Any(b => !wo_HeaderList.Any(w => w.Id == b.Id)))
                             {
                                 List<int> HeaderViewIndex = new List<int>();
 
@@ -478,6 +478,10 @@ namespace Landaro.Shared_forms
                                         wo_HeaderBindingList.Remove(BackUpItem);
                                     }
                                 }
+                            }
+                            foreach (var NewItem in wo_HeaderList.Where(w => w.ParentId == 0 && !wo_HeaderBindingList.Any(b => b.Id == w.Id)).ToList())
+                            {
+                                wo_HeaderBindingList.Add(NewItem);
                             }
 
                             // Child lists are rebuilt to two levels below each top item, matching
@@ -521,6 +525,7 @@ namespace Landaro.Shared_forms
                             // The dataset copy is rebuilt only in single band view; in multi band
                             // view it keeps the previous contents.
                             dataSet.Clear();
+                            dataSet.Tables.Clear();
                             dataSet.Tables.Add(LINQToDataTable(wo_HeaderBindingList));
                             dataSet.Tables[0].TableName = "Arbejdsordre";
                         }
@@ -543,12 +548,16 @@ namespace Landaro.Shared_forms
 
                         // Position is restored only when there are rows, and a missing active row
                         // falls back to the first row. The saved index refers to the old row
-                        // order, so if the list shrank it can point past the new end.
+                        // order, so if the list shrank it is moved back to the last row.
                         if (SourceGrid.Rows.Count > 0)
                         {
                             if (ActiveRow < 0)
                             {
                                 ActiveRow = 0;
+                            }
+                            if (ActiveRow >= SourceGrid.Rows.Count)
+                            {
+                                ActiveRow = SourceGrid.Rows.Count - 1;
                             }
 
                             SourceGrid.Rows[ActiveRow].Activate();
