@@ -102,6 +102,7 @@ namespace Landaro.Shared_forms
                             // The data set is cleared before the new table is added so it holds
                             // one table, which is then renamed.
                             dataSet.Clear();
+                            dataSet.Tables.Clear();
                             dataSet.Tables.Add(LINQToDataTable(wo_HeaderBindingList));
                             dataSet.Tables[0].TableName = "Arbejdsordre";
                         }
