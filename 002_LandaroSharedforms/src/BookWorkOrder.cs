@@ -110,8 +110,8 @@ namespace Landaro.Shared_forms
 
                                         #region AddDescriptionLine
                                         // Fills the placeholders in the description template from
-                                        // the header. Dates are written as month.day.year, for
-                                        // example 03.15.2024, and a missing date becomes an empty
+                                        // the header. Dates are written as day.month.year, for
+                                        // example 15.03.2024, and a missing date becomes an empty
                                         // string. This overwrites BookData.DescriptionLineContent,
                                         // so the caller's object keeps the filled-in text.
                                         if (BookData.AddDescriptionLine)
@@ -122,14 +122,14 @@ namespace Landaro.Shared_forms
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[InternTekst]", WoHeader.OpgInternTxt);
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[Løsning]", WoHeader.OpgLoesning);
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[Kunderef]", WoHeader.KundeReference);
-                                            string planwosdt = WoHeader.OpgPlanStartDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanStartDate) : "";
+                                            string planwosdt = WoHeader.OpgPlanStartDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanStartDate) : "";
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[PlanlagtStart]", planwosdt);
-                                            string planwosd = WoHeader.OpgPlanSlutDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanSlutDate) : "";
+                                            string planwosd = WoHeader.OpgPlanSlutDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanSlutDate) : "";
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[PlanlagtSlut]", planwosd);
 
-                                            string _bilagsdato = WoHeader.BilagsDato != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.BilagsDato) : "";
+                                            string _bilagsdato = WoHeader.BilagsDato != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.BilagsDato) : "";
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[Bilagsdato]", _bilagsdato);
-                                            string _oprettelse_dato = WoHeader.OpgCreatedDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgCreatedDate) : "";
+                                            string _oprettelse_dato = WoHeader.OpgCreatedDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgCreatedDate) : "";
                                             BookData.DescriptionLineContent = BookData.DescriptionLineContent.Replace("[OprettelseDato]", _oprettelse_dato);
                                             DataRow _dr = _dt_faklin.NewRow();
                                             _dr["VareNr"] = "";

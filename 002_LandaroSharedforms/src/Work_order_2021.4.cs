@@ -365,6 +365,7 @@ namespace Landaro.Shared_forms
                                             _runWaitForm.SetLoaderText("Opretter Arbejdsordre faktura.", 200);
 
                                             int no = 0;
+                                            bool trackingOpen = false;
                                             try
                                             {
                                                 decimal Bundrabat = 0.00M;
@@ -380,17 +381,17 @@ namespace Landaro.Shared_forms
                                                     firstLineText = firstLineText.Replace("[Titel]", WoHeader.OpgTitle);
                                                     // Placeholders in the first-line text are replaced
                                                     // with header fields. Dates use the pattern
-                                                    // MM.dd.yyyy, and a missing date becomes an empty
+                                                    // dd.MM.yyyy, and a missing date becomes an empty
                                                     // string.
                                                     firstLineText = firstLineText.Replace("[ArbejdsordreNr]", Convert.ToString(WoHeader.BilagsNr));
                                                     firstLineText = firstLineText.Replace("[Beskrivelse]", WoHeader.OpgBeskrivelse);
                                                     firstLineText = firstLineText.Replace("[InternTekst]", WoHeader.OpgInternTxt);
                                                     firstLineText = firstLineText.Replace("[Løsning]", WoHeader.OpgLoesning);
                                                     firstLineText = firstLineText.Replace("[Kunderef]", WoHeader.KundeReference);
-                                                    var PLS = (WoHeader.OpgPlanStartDate != null) ? string.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanStartDate) : "";
-                                                    var PLE = (WoHeader.OpgPlanSlutDate != null) ? string.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanSlutDate) : "";
-                                                    var BTD = (WoHeader.BilagsDato != null) ? string.Format("{0:MM.dd.yyyy}", WoHeader.BilagsDato) : "";
-                                                    var OPD = (WoHeader.OpgCreatedDate != null) ? string.Format("{0:MM.dd.yyyy}", WoHeader.OpgCreatedDate) : "";
+                                                    var PLS = (WoHeader.OpgPlanStartDate != null) ? string.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanStartDate) : "";
+                                                    var PLE = (WoHeader.OpgPlanSlutDate != null) ? string.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanSlutDate) : "";
+                                                    var BTD = (WoHeader.BilagsDato != null) ? string.Format("{0:dd.MM.yyyy}", WoHeader.BilagsDato) : "";
+                                                    var OPD = (WoHeader.OpgCreatedDate != null) ? string.Format("{0:dd.MM.yyyy}", WoHeader.OpgCreatedDate) : "";
                                                     firstLineText = firstLineText.Replace("[PlanlagtStart]", PLS);
                                                     firstLineText = firstLineText.Replace("[PlanlagtSlut]", PLE);
                                                     firstLineText = firstLineText.Replace("[Bilagsdato]", BTD);
@@ -637,12 +638,12 @@ namespace Landaro.Shared_forms
 
                                                         foreach (var LineItem in Assembly_lines)
                                                         {
-                                                            // This match leaves out Betegnelse and Lokation. It
-                                                            // can therefore pick up lines from more than one
-                                                            // group, and the quantity total counts them
-                                                            // together.
+                                                            // This match uses the same fields as the grouping,
+                                                            // so it picks up only the lines of this group.
                                                             var FilterdList = WoLines
                                                                   .Where(w => w.VareNr == LineItem.VareNr
+                                                                  && w.Betegnelse == LineItem.Betegnelse
+                                                                  && w.Lokation == LineItem.Lokation
                                                                   && w.Pris == LineItem.Pris
                                                                   && w.RabatPct == LineItem.RabatPct
                                                                   && w.PrisRV == LineItem.PrisRV
@@ -694,6 +695,8 @@ namespace Landaro.Shared_forms
                                                                         // call, which uses the Pris line total.
                                                                         item.IaltRV = Calculate_line_total(AmountTotal, PrisRV, lineDiscount, wo_lm_code,
                                                                         ref wo_moms_pct, ref wo_moms);
+
+                                                                        item.MomsRV = wo_moms;
 
 
                                                                         item.Ialt = Calculate_line_total(AmountTotal, Price, lineDiscount, wo_lm_code,
@@ -919,6 +922,7 @@ namespace Landaro.Shared_forms
                                                     // Tracking covers invoice creation and line marking,
                                                     // so a failure in marking rolls both back.
                                                     SqlTracking.StartTracking();
+                                                    trackingOpen = true;
 
                                                     link_id = 0;
                                                     no = 11;
@@ -985,6 +989,7 @@ namespace Landaro.Shared_forms
                                                             if (Landaro.Functions.GlobalFunctionsFunc.mark_work_order_lines(WoLineUseToMarked))
                                                             {
                                                                 SqlTracking.CommitTransAction();
+                                                                trackingOpen = false;
 
                                                                 using (var db1 = new db_conn(this.Name))
                                                                 {
@@ -1001,6 +1006,7 @@ namespace Landaro.Shared_forms
                                                             else
                                                             {
                                                                 SqlTracking.RollBackTracking();
+                                                                trackingOpen = false;
                                                                 sizeIsOk = false;
                                                             }
 
@@ -1009,6 +1015,7 @@ namespace Landaro.Shared_forms
                                                         else
                                                         {
                                                             SqlTracking.CommitTransAction();
+                                                            trackingOpen = false;
 
                                                             sizeIsOk = true;
 
@@ -1070,6 +1077,7 @@ namespace Landaro.Shared_forms
                                                         else
                                                         {
                                                             SqlTracking.RollBackTracking();
+                                                            trackingOpen = false;
                                                             sizeIsOk = false;
                                                         }
 
@@ -1102,6 +1110,7 @@ namespace Landaro.Shared_forms
                                                     else
                                                     {
                                                         SqlTracking.RollBackTracking();
+                                                        trackingOpen = false;
                                                         sizeIsOk = false;
                                                     }
 
@@ -1114,6 +1123,10 @@ namespace Landaro.Shared_forms
                                             }
                                             catch (System.Exception)
                                             {
+                                                if (trackingOpen)
+                                                {
+                                                    SqlTracking.RollBackTracking();
+                                                }
                                                 // Any exception while building or creating the
                                                 // invoice ends here. The title shows the last value
                                                 // of no.
