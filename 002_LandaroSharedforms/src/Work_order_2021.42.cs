@@ -69,7 +69,12 @@ namespace Landaro.Shared_forms
 			else
 			{
 				if (UltraGrid_worklines.ActiveRow == null)
-					UltraGrid_worklines.Rows[0].Activate();
+				{
+					if (UltraGrid_worklines.Rows.Count > 0)
+						UltraGrid_worklines.Rows[0].Activate();
+					else if (before_save || !all_rows)
+						return;
+				}
 			}
 			#region OPGLIN_TMP
 			// With before_save set, only the selected line is totalled even if all_rows is true.
