@@ -195,6 +195,8 @@ namespace Landaro.Shared_forms
 
                                 // Everything from here to the save runs only when the user
                                 // confirms with OK. Cancel leaves the header untouched.
+                                try
+                                {
                                 if (finishWo.ShowDialog() == DialogResult.OK)
                                 {
                                     Cursor.Current = Cursors.WaitCursor;
@@ -507,6 +509,10 @@ namespace Landaro.Shared_forms
                                     // Restores the cursor whether or not an invoice was created.
                                     Cursor.Current = Cursors.Default;
                                 }
+                                }
+                                finally
+                                {
+                                Cursor.Current = Cursors.Default;
                                 finishWo.Dispose();
                                 // The wait form exists only if the user confirmed the dialog. It
                                 // is closed after a short delay and then disposed.
@@ -514,6 +520,8 @@ namespace Landaro.Shared_forms
                                 {
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
+                                    _runWaitForm = null;
+                                }
                                 }
 
                                 // After finishing, the form returns to the first tab and toolbar
