@@ -434,7 +434,7 @@ namespace Landaro.Shared_forms
 
             if (e.Button == MouseButtons.Left)
             {
-                if (column != null && column.Key == "DragButton")
+                if (column != null && column.Key == "DragButton" && row != null)
                 {
                     row.Selected = true;
                     row.Activated = true;
@@ -550,7 +550,14 @@ namespace Landaro.Shared_forms
 
                 if (e.Cell.Column.Key == "DeleteButton")
                 {
-                    DeleteLineFunc(true, CurrentWo_TmpLine.Id);
+                    int line_id;
+                    Int32.TryParse(Convert.ToString(e.Cell.Row.Cells["Id"].Value), out line_id);
+                    // A blank line that is not saved yet (id 0) is only removed; activating it
+                    // leaves CurrentWo_TmpLine on the line that was active before.
+                    if (line_id == 0)
+                        RemoveTmpLine(false);
+                    else
+                        DeleteLineFunc(true, line_id);
                 }
                 else if (e.Cell.Column.Key == "RemarkButton")
                 {
@@ -645,7 +652,7 @@ namespace Landaro.Shared_forms
             gridRow = elementContext.GetContext(typeof(UltraGridRow), true) as UltraGridRow;
 
             int rowNumber;
-            if (gridRow != null)
+            if (gridRow != null && e.Data.GetDataPresent(typeof(SelectedRowsCollection)))
             {
                 rowNumber = gridRow.Index;
 
