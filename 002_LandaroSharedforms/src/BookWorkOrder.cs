@@ -1945,7 +1945,7 @@ namespace Landaro.Shared_forms
         /// Moves serial and batch numbers that sat on work order lines (stored against "annex
         /// no|line id" and the work order id) onto the matching invoice lines ("invoice no|line id"
         /// and the invoice id). Lines are matched on serial, batch, item and quantity. Errors are
-        /// swallowed, and the in-stock date cleanup at the end always runs.
+        /// logged, and the in-stock date cleanup at the end always runs.
         /// </summary>
         private static void MoveBatchSerieNoLocation(OPGHVD_TMP WoHeader, List<OPGLIN_TMP> WoLines, int _fak_hvd_id)
         {
@@ -2001,8 +2001,9 @@ namespace Landaro.Shared_forms
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookWorkOrder.cs MoveBatchSerieNoLocation", ex);
                 }
                 #endregion
                 using (db_conn conn = new db_conn("MoveBatchSerieNoLocation02"))

@@ -415,8 +415,9 @@ namespace Landaro.Shared_forms
                     }
                 }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs MoveBatchSerieNoLocation", ex);
                 }
                 // Runs after all moves, whether or not the loop completed.
                 using (var dt = new db_conn(Name))
@@ -492,9 +493,10 @@ namespace Landaro.Shared_forms
                             SqlTracking.CommitTransAction();
                         }
                         }
-                    catch
+                    catch (Exception ex)
                     {
                         SqlTracking.RollBackTracking();
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs MoveBatchSerieNoLocation_org", ex);
                     }
                     db_batch_serie_func.update_inven_serie_no_in_stock_date_with_null(dt.da, dt.cn);
                 }
