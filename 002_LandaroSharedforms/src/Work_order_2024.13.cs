@@ -490,7 +490,7 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Left click on the drag column selects and activates that row; right click sets which
         /// context-menu entries are shown for the row under the cursor. The row is null when the
-        /// click is not on a row, which the drag branch does not check.
+        /// click is not on a row, and both branches then skip the row.
         /// </summary>
         private void GridLines_MouseDown(object sender, MouseEventArgs e)
         {
@@ -501,7 +501,7 @@ namespace Landaro.Shared_forms
 
             row = El.GetContext(typeof(UltraGridRow)) as UltraGridRow;
 
-            if (e.Button == MouseButtons.Left && column != null && column.Key == "DragButton")
+            if (e.Button == MouseButtons.Left && column != null && column.Key == "DragButton" && row != null)
             {
                 row.Selected = true;
                 row.Activated = true;
@@ -630,7 +630,7 @@ namespace Landaro.Shared_forms
                         context_menu_lines.Items["show_batch_serie"].Visible = false;
                         context_menu_lines.Items["JumpToProduct"].Visible = false;
 
-                        if (Convert.ToString(GridLines.ActiveRow.Cells["StatusTxt"].Value) == "Afsluttet")
+                        if (Convert.ToString(row.Cells["StatusTxt"].Value) == "Afsluttet")
                         {
                             context_menu_lines.Items["Separator8"].Visible = false;
                             context_menu_lines.Items["JumpToWorkOrder"].Visible = false;
