@@ -234,7 +234,7 @@ namespace Landaro.Shared_forms
                 ElementFromPoint(GridLines.PointToClient(new Point(e.X, e.Y))).
                 GetContext(typeof(UltraGridRow), true) as UltraGridRow; //Get a hold of the row we are going to move the selected rows to
 
-            if (destinationRow != null)
+            if (destinationRow != null && e.Data.GetDataPresent(typeof(SelectedRowsCollection)))
             {
                 destinationIndex = destinationRow.Index; //Get the index of the row that selected rows will move to			
 
@@ -306,6 +306,10 @@ namespace Landaro.Shared_forms
                         if (this.GridLines.ActiveRow == null)
                         {
                             update_product_assistant = true;
+                        }
+                        else if (this.GridLines.ActiveCell == null)
+                        {
+                            //do nothing
                         }
                         else
                         {
@@ -407,9 +411,9 @@ namespace Landaro.Shared_forms
                         else
                         {
                             int before_space_count = this.GridLines.ActiveCell.Text.Length - this.GridLines.ActiveCell.Text.TrimStart(' ').Length;
-                            // Trailing-space count. The end test compares SelStart with this count
-                            // itself, not with the text length minus it, so for "abc  " it is 2,
-                            // and a caret at position 2 also counts as the end.
+                            // Trailing-space count. The end test compares SelStart with the text
+                            // length minus this count, so for "abc  " it is 2, and a caret at
+                            // position 3, just before the trailing spaces, also counts as the end.
                             int after_space_count = this.GridLines.ActiveCell.Text.Length - this.GridLines.ActiveCell.Text.TrimEnd(' ').Length;
                             bool select_all = false;
                             if (this.GridLines.ActiveCell.SelLength == this.GridLines.ActiveCell.Text.Length &&
@@ -420,7 +424,7 @@ namespace Landaro.Shared_forms
 
                             bool add_cell_pos_for_last_pos = false;
                             if (this.GridLines.ActiveCell.SelStart == this.GridLines.ActiveCell.Text.Length ||
-                                this.GridLines.ActiveCell.SelStart == after_space_count)
+                                this.GridLines.ActiveCell.SelStart == this.GridLines.ActiveCell.Text.Length - after_space_count)
                             {
                                 add_cell_pos_for_last_pos = true;
                             }
