@@ -585,7 +585,12 @@ namespace Landaro.Shared_forms
         }
         private void Open_calculator_dialog(KeyEventArgs e, ref string message)
         {
+            bool is_send_header_to_invoice = false;
             if (GridLines.ActiveRow != null && GridLines.ActiveCell != null)
+            {
+                bool.TryParse(Convert.ToString(this.GridLines.ActiveRow.Cells["is_sendt_to_invoice"].Value), out is_send_header_to_invoice);
+            }
+            if (GridLines.ActiveRow != null && GridLines.ActiveCell != null && is_send_header_to_invoice == false)
             {
                 UltraGridCell grid_cell = GridLines.ActiveCell;
 
@@ -651,7 +656,7 @@ namespace Landaro.Shared_forms
                     frm_calculator.Dispose();
                 }
             }
-            else
+            else if (is_send_header_to_invoice)
             {
                 MessageBoxLandaro_popup.Show(DesktopAlert_header, "Faktureret linjer", "Linjer sendt til faktura,\nkan ikke ændres!", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
             }

@@ -190,7 +190,12 @@ namespace Landaro.Shared_forms
         /// </summary>
         void Open_calculator_dialog(KeyEventArgs e, ref string message)
         {
+            bool locked = false;
             if (GridLines.ActiveRow != null && GridLines.ActiveCell != null)
+            {
+                bool.TryParse(Convert.ToString(GridLines.ActiveRow.Cells["is_sendt_to_invoice"].Value), out locked);
+            }
+            if (GridLines.ActiveRow != null && GridLines.ActiveCell != null && locked == false)
             {
                 UltraGridCell cell = GridLines.ActiveCell;
 
@@ -258,10 +263,8 @@ namespace Landaro.Shared_forms
                     calc.Dispose();
                 }
             }
-            else
+            else if (locked)
             {
-                // This message is reached when no row or cell is active, not when a line has been
-                // invoiced.
                 MessageBoxLandaro_popup.Show(DesktopAlert_header, "Faktureret linjer", "Linjer sendt til faktura,\nkan ikke ændres!", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
             }
         }
