@@ -143,7 +143,7 @@ namespace Landaro.Shared_forms
                                 // and the header date is used instead. The time part of a copied
                                 // date is dropped.
                                 DateTime prevLevDato = new DateTime(2000, 01, 01);
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out prevLevDato);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out prevLevDato)) prevLevDato = new DateTime(2000, 01, 01);
                                 if (prevLevDato.Year != 2000)
                                 {
                                     newLevDato = prevLevDato.Date;
@@ -416,19 +416,17 @@ namespace Landaro.Shared_forms
 
                             // The grid data is committed with AfterCellUpdate unhooked and
                             // painting suspended, so the commit does not trigger that handler's
-                            // work. The commit itself is marshalled back to the UI thread.
+                            // work.
                             if ((KeyCode == Keys.Down || KeyCode == Keys.Up || KeyCode == Keys.F3) && GridLines.ActiveRow != null)
                             {
                                 GridLines.AfterCellUpdate -= new CellEventHandler(GridLines_AfterCellUpdate);
                                 GridLines.BeginUpdate();
                                 try
                                 {
-                                    Task.Run(() => GridLines.Invoke((Action)(() => GridLines.UpdateData())));
+                                    GridLines.UpdateData();
                                 }
                                 catch
                                 {
-                                    GridLines.AfterCellUpdate += new CellEventHandler(GridLines_AfterCellUpdate);
-                                    GridLines.EndUpdate();
                                 }
                                 finally
                                 {

@@ -320,7 +320,7 @@ namespace Landaro.Shared_forms
                             {
                                 DateTime newDate = new DateTime(2000, 1, 1);
                                 var previousAddDate = grid_lines.Rows[grid_lines.Rows.Count - 1].Cells["LeveringsDato"].Value;
-                                DateTime.TryParse(Convert.ToString(previousAddDate), out newDate);
+                                if (!DateTime.TryParse(Convert.ToString(previousAddDate), out newDate)) newDate = new DateTime(2000, 1, 1);
                                 if (newDate.Year != 2000)
                                     new_wo_tmp_line.LeveringsDato = newDate.Date;
                                 else
