@@ -47,8 +47,9 @@ namespace Landaro.Shared_forms
             if (GridLines.ActiveRow != null) DeleteActiveRowIndexAfterDelete = GridLines.ActiveRow.VisibleIndex;
 
             // CurrentWo_TmpLine is read before the checks below and is dereferenced directly, so
-            // wo_line_id must match a line present in the context.
-            CurrentWo_TmpLine = WorkOrdersContext.OPGLIN_TMP.FirstOrDefault(wo_line => wo_line.Id == wo_line_id);
+            // a wo_line_id other than zero must match a line present in the context; for zero the
+            // current line is kept.
+            if (wo_line_id != 0) CurrentWo_TmpLine = WorkOrdersContext.OPGLIN_TMP.FirstOrDefault(wo_line => wo_line.Id == wo_line_id);
 
 
             //Kan ikke slette når lnr har Batch/serie -nr
@@ -153,7 +154,12 @@ namespace Landaro.Shared_forms
                                                                                                                        false, false);
                                             }
                                         }
-                                        catch (Exception) { }
+                                        catch (Exception ex)
+                                        {
+                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                                              "Work_order_2024.cs DeleteLineFunc", ex, "VareNr: " + pno);
+                                            LandaroMessageBox.Show("Lagerposter for vare [ " + pno + " ] kunne ikke opdateres!", "Fejl!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
 
 
@@ -318,11 +324,10 @@ namespace Landaro.Shared_forms
                             SubtotalRV_rest = _list_fak_line_tmp.Where(w =>
                                                               w.is_sendt_to_invoice == false ||
                                                               w.is_sendt_to_invoice == null).Sum(s => s.IaltRV);//Total linjerne i alt RV
-                            // The excise total only counts lines not yet invoiced, so it matches
-                            // the rest figures in scope, not the full order subtotal.
+                            // The excise total counts all lines, so it matches the full order
+                            // subtotal in scope.
                             AfgiftPrLinie = _list_fak_line_tmp.Where(w =>
-                                                              (w.is_sendt_to_invoice == false ||
-                                                              w.is_sendt_to_invoice == null) && w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
+                                                              w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
                             // The rest excise total also requires a VAT amount on the line, so
                             // excise on VAT-free lines is left out of the rest VAT base.
                             AfgiftPrLinie_rest = _list_fak_line_tmp.Where(w =>
@@ -388,9 +393,8 @@ namespace Landaro.Shared_forms
                                 SubtotalRV_holding = Math.Round((SubtotalRV / 100) * total_rabat_holding, 2, MidpointRounding.AwayFromZero);
                                 MomspligtigRV -= SubtotalRV_holding;
 
-                                // In the discount branch VAT is recalculated without checking the
-                                // VAT code, so a discount also yields VAT when the code is not 1.
-                                MomsBelob = Math.Round((MomspligtigRV + AfgiftPrLinie) * pct / 100, 2, MidpointRounding.AwayFromZero);
+                                // In the discount branch VAT is recalculated only for VAT code 1.
+                                if (MomsKode == 1) MomsBelob = Math.Round((MomspligtigRV + AfgiftPrLinie) * pct / 100, 2, MidpointRounding.AwayFromZero);
                                 TotalInklMoms = (SubtotalRV - SubtotalRV_holding + AfgiftPrLinie + MomsBelob);
                             }
 
@@ -405,7 +409,7 @@ namespace Landaro.Shared_forms
                                 SubtotalRest_holding = Math.Round((SubtotalRV_rest / 100) * total_rabat_holding, 2, MidpointRounding.AwayFromZero);
                                 MomspligtigRV_rest -= SubtotalRest_holding;
 
-                                MomsBelob_rest = Math.Round((MomspligtigRV_rest + AfgiftPrLinie_rest) * pct / 100, 2, MidpointRounding.AwayFromZero);
+                                if (MomsKode == 1) MomsBelob_rest = Math.Round((MomspligtigRV_rest + AfgiftPrLinie_rest) * pct / 100, 2, MidpointRounding.AwayFromZero);
                                 TotalInklMoms_rest = (SubtotalRV_rest - SubtotalRest_holding + AfgiftPrLinie_rest + MomsBelob_rest);
                             }
                         }
@@ -423,10 +427,9 @@ namespace Landaro.Shared_forms
 
                         //Ordre beløb
                         OpenWorkorder.Subtotal = Decimal.Parse(SubtotalRV.ToString("#,##0.00"));
-                        // The stored VAT-liable amount is the full subtotal plus excise, not the
-                        // discounted VAT-liable amount shown in tbMomspligtigt below, so the
-                        // stored and shown figures differ when a discount applies.
-                        OpenWorkorder.Momspligtigt = Decimal.Parse((SubtotalRV + AfgiftPrLinie).ToString("#,##0.00"));
+                        // The stored VAT-liable amount is the discounted VAT-liable amount plus
+                        // excise, in the same way as the rest figure.
+                        OpenWorkorder.Momspligtigt = Decimal.Parse((MomspligtigRV + AfgiftPrLinie).ToString("#,##0.00"));
                         OpenWorkorder.Moms = Decimal.Parse(MomsBelob.ToString("#,##0.00"));
                         OpenWorkorder.Ialt = Decimal.Parse(TotalInklMoms.ToString("#,##0.00"));
                         if (UpdControls)
@@ -456,7 +459,7 @@ namespace Landaro.Shared_forms
 
                         OpenWorkorder.excise_tax_hvd = Decimal.Parse(AfgiftPrLinie.ToString("#,##0.00"));
                         // Both excise fields receive the same unrounded excise total, which is
-                        // over uninvoiced lines only.
+                        // over all lines.
                         OpenWorkorder.excise_tax_hvd_RV = Decimal.Parse(AfgiftPrLinie.ToString("#,##0.00"));
                         if (UpdControls)
                         {
@@ -527,7 +530,7 @@ namespace Landaro.Shared_forms
                     // The log file name is built from the current time with slashes, spaces and
                     // colons replaced so it is a valid file name.
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
-                      "Work_order_2024.cs Calc_and_upd_header_total (#CalcWithList)", ex, "BilagsNr: " + BilagsNr.ToString());
+                      "Work_order_2024.cs Calc_and_upd_header_total (#CalcWithList)", ex, "BilagsNr: " + this.BilagsNr.ToString());
 
                 }
 
