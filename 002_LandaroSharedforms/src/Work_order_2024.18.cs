@@ -64,6 +64,8 @@ namespace Landaro.Shared_forms
                 GridLines.AfterRowUpdate -= GridLines_AfterRowUpdate;
                 GridLines.BeginUpdate();
 
+                try
+                {
                 if (GridLines.Rows != null)
                 {
                     foreach (UltraGridRow row in GridLines.Rows.GetRowEnumerator(GridRowType.DataRow, null, null))
@@ -84,7 +86,7 @@ namespace Landaro.Shared_forms
                             decimal currencyRate;
                             // FirstOrDefault returns null when no currency matches
                             // CustomerCurrency, and reading Kurs then throws. That throw is caught
-                            // by the outer handler, so the method returns false.
+                            // by the handler around the loop, so the method returns false.
                             decimal.TryParse(Convert.ToString(InMemoryLists.Currencies().FirstOrDefault(w => w.Valuta == CurrencyName).Kurs), out currencyRate);
 
                             if (product != null)
@@ -131,6 +133,14 @@ namespace Landaro.Shared_forms
                     }
                 }
 
+                }
+                catch (Exception ex)
+                {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs Calc_and_upd_header_total (#Hours)", ex, "" + Environment.NewLine);
+                    return false;
+                }
+                finally
+                {
                 GridLines.EndUpdate();
                 // Each handler is removed before it is added again, so it stays attached exactly
                 // once even if it was attached on entry.
@@ -140,6 +150,7 @@ namespace Landaro.Shared_forms
                 GridLines.AfterRowUpdate += GridLines_AfterRowUpdate;
                 GridLines.BeforeRowUpdate -= GridLines_BeforeRowUpdate;
                 GridLines.BeforeRowUpdate += GridLines_BeforeRowUpdate;
+                }
             }
 
             try
@@ -254,16 +265,17 @@ namespace Landaro.Shared_forms
                             {
                                 discount = Math.Round(subtotal / 100m * discountPct, 2, MidpointRounding.AwayFromZero);
                                 vatable -= discount;
-                                // VAT is recomputed here without the tax-code check above, so a
-                                // discount can produce VAT where none was calculated before.
-                                vat = Math.Round((vatable + exciseTax) * vatPct / 100m, 2, MidpointRounding.AwayFromZero);
+                                // VAT is recomputed here under the same tax-code check as above.
+                                if (taxCode != null && taxCode.id > 0 && string.IsNullOrEmpty(taxCode.vat_import_offset_account))
+                                    vat = Math.Round((vatable + exciseTax) * vatPct / 100m, 2, MidpointRounding.AwayFromZero);
                                 total = subtotal - discount + exciseTax + vat;
                             }
                             if (subtotalRest != 0.00m)
                             {
                                 discountRest = Math.Round(subtotalRest / 100m * discountPct, 2, MidpointRounding.AwayFromZero);
                                 vatableRest -= discountRest;
-                                vatRest = Math.Round((vatableRest + exciseTaxRest) * vatPct / 100m, 2, MidpointRounding.AwayFromZero);
+                                if (taxCode != null && taxCode.id > 0 && string.IsNullOrEmpty(taxCode.vat_import_offset_account))
+                                    vatRest = Math.Round((vatableRest + exciseTaxRest) * vatPct / 100m, 2, MidpointRounding.AwayFromZero);
                                 totalRest = subtotalRest - discountRest + exciseTaxRest + vatRest;
                             }
                         }
@@ -279,10 +291,10 @@ namespace Landaro.Shared_forms
                         CurrentWo_TmpHeader.cost_price = decimal.Parse(costPrice.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.list_price = decimal.Parse(listPrice.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Subtotal = decimal.Parse(subtotal.ToString("#,##0.00"));
-                        // The stored VAT base is subtotal plus excise, not the discounted vatable.
+                        // The stored VAT base is the discounted vatable plus excise.
                         // The text box below shows vatable without excise. The Rest figures use
                         // vatableRest plus excise for both.
-                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((subtotal + exciseTax).ToString("#,##0.00"));
+                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((vatable + exciseTax).ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Moms = decimal.Parse(vat.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Ialt = decimal.Parse(total.ToString("#,##0.00"));
                         tbSubtotal.Text = subtotal.ToString("#,##0.00");

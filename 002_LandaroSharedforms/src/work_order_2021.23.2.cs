@@ -121,7 +121,7 @@ namespace Landaro.Shared_forms
                             // A line counts as not yet invoiced when is_sendt_to_invoice is false
                             // or null. All the "2" figures use only those lines, and they feed the
                             // rest-to-invoice fields.
-                            amount_Afgift = _list_fak_line_tmp.Where(w => (w.is_sendt_to_invoice == false || w.is_sendt_to_invoice == null) && w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
+                            amount_Afgift = _list_fak_line_tmp.Where(w => w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
                             IaltRV2 = _list_fak_line_tmp.Where(w => (w.is_sendt_to_invoice == false || w.is_sendt_to_invoice == null)).Sum(s => s.IaltRV);
                             // Lines with MomsRV of zero are left out of the VAT base. The full
                             // subtotal IaltRV still includes them.
@@ -178,7 +178,7 @@ namespace Landaro.Shared_forms
                                 discount = Math.Round(IaltRV / 100 * totalRabat, 2, MidpointRounding.AwayFromZero);
                                 dGotal = dGotal - discount;
 
-                                amount_Moms = Math.Round((dGotal + amount_Afgift) * customerMomsPct / 100, 2,
+                                if (customerMomsPolicy == 1) amount_Moms = Math.Round((dGotal + amount_Afgift) * customerMomsPct / 100, 2,
                                 MidpointRounding.AwayFromZero);
 
                                 decimal subtracted_amount = IaltRV - discount;
@@ -196,7 +196,7 @@ namespace Landaro.Shared_forms
                                 rabatprocent2 = Math.Round(IaltRV2 / 100 * totalRabat, 2, MidpointRounding.AwayFromZero);
                                 dGotal2 = dGotal2 - rabatprocent2;
 
-                                amount_Moms2 = Math.Round((dGotal2 + dGotal2_TaxedAmount) * customerMomsPct / 100, 2,
+                                if (customerMomsPolicy == 1) amount_Moms2 = Math.Round((dGotal2 + dGotal2_TaxedAmount) * customerMomsPct / 100, 2,
                                 MidpointRounding.AwayFromZero);
 
                                 decimal subtracted_amount = IaltRV2 - rabatprocent2;
@@ -214,7 +214,7 @@ namespace Landaro.Shared_forms
                         // group separators survive the round trip and the stored value is cut to
                         // two decimals. For example, 1234.567 becomes "1,234.57" and then 1234.57.
                         CurrentWo_TmpHeader.Subtotal = decimal.Parse(IaltRV.ToString("#,##0.00"));
-                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((IaltRV + amount_Afgift).ToString("#,##0.00"));
+                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((dGotal + amount_Afgift).ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Moms = decimal.Parse(amount_Moms.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Ialt = decimal.Parse(amount_CheckOut.ToString("#,##0.00"));
                         // Both excise header fields receive the same amount.
@@ -410,7 +410,7 @@ namespace Landaro.Shared_forms
                                 // That reduced taxable amount is what tbMomspligtigt shows.
                                 dGotal_TaxedAmount = dGotal_TaxedAmount - discount;
 
-                                amount_Moms = Math.Round((dGotal_TaxedAmount + amount_Afgift) * customerMomsPct / 100, 2, MidpointRounding.AwayFromZero);
+                                if (customerMomsPolicy == 1) amount_Moms = Math.Round((dGotal_TaxedAmount + amount_Afgift) * customerMomsPct / 100, 2, MidpointRounding.AwayFromZero);
 
                                 decimal subtracted_amount = IaltRV - discount;
 
@@ -422,7 +422,7 @@ namespace Landaro.Shared_forms
                                 rabatprocent2 = Math.Round(IaltRV2 / 100 * totalRabat, 2, MidpointRounding.AwayFromZero);
                                 dGotal2_TaxedAmount = dGotal2_TaxedAmount - rabatprocent2;
 
-                                amount_Moms2 = Math.Round((dGotal2_TaxedAmount + amount_Afgift2) * customerMomsPct / 100, 2, MidpointRounding.AwayFromZero);
+                                if (customerMomsPolicy == 1) amount_Moms2 = Math.Round((dGotal2_TaxedAmount + amount_Afgift2) * customerMomsPct / 100, 2, MidpointRounding.AwayFromZero);
 
                                 decimal subtracted_amount = IaltRV2 - rabatprocent2;
 
@@ -436,7 +436,7 @@ namespace Landaro.Shared_forms
                         }
 
                         CurrentWo_TmpHeader.Subtotal = decimal.Parse(IaltRV.ToString("#,##0.00"));
-                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((IaltRV + amount_Afgift).ToString("#,##0.00"));
+                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((dGotal_TaxedAmount + amount_Afgift).ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Moms = decimal.Parse(amount_Moms.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Ialt = decimal.Parse(amount_CheckOut.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.excise_tax_hvd = decimal.Parse(amount_Afgift.ToString("#,##0.00"));
