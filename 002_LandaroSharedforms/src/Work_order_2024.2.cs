@@ -389,6 +389,7 @@ namespace Landaro.Shared_forms
                 {
                     LandaroMessageBox.Show("Fejlkonto under faste konti er ikke sat og skal først sættes for at kunne arbejde i Arbejdosdre!");
                     Close();
+                    return;
                 }
 
                 KeyPreview = true;
