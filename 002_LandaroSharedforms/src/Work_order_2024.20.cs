@@ -172,7 +172,8 @@ namespace Landaro.Shared_forms
                                         // try_sync_date cannot be parsed.
                                         DateTime wo_locked_mobil_app_provider_date = new DateTime(2000, 1, 1);
 
-                                        DateTime.TryParse(dt_handl_fra_mobil.Rows[0]["try_sync_date"].ToString(), out wo_locked_mobil_app_provider_date);
+                                        DateTime parsed_sync_date;
+                                        if (DateTime.TryParse(dt_handl_fra_mobil.Rows[0]["try_sync_date"].ToString(), out parsed_sync_date)) wo_locked_mobil_app_provider_date = parsed_sync_date;
 
                                         // Both messages report the file, provider and date from
                                         // the first lock row only. The second message also adds

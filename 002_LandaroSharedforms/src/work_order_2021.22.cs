@@ -200,10 +200,9 @@ namespace Landaro.Shared_forms
                                                 string thisFilename = tmp_hvd.Rows[0]["file_name"].ToString();
                                                 string mobil_provider = tmp_hvd.Rows[0]["mobile_provider"].ToString();
                                                 var thisStatusDate = new DateTime(2000, 1, 1);
-                                                // If parsing fails, TryParse sets the out value to
-                                                // DateTime.MinValue, so the 2000-01-01 start value
-                                                // is never kept.
-                                                DateTime.TryParse(tmp_hvd.Rows[0]["try_sync_date"].ToString(), out thisStatusDate);
+                                                // If parsing fails, the 2000-01-01 start value is
+                                                // kept.
+                                                if (!DateTime.TryParse(tmp_hvd.Rows[0]["try_sync_date"].ToString(), out thisStatusDate)) thisStatusDate = new DateTime(2000, 1, 1);
 
                                                 // Both messages show the file and date of the first
                                                 // lock row only. With more than one row, the second

@@ -162,7 +162,7 @@ namespace Landaro.Shared_forms
                                             string file_name = dt_reeft_l.Rows[0]["file_name"].ToString();
                                             string mob_prov = dt_reeft_l.Rows[0]["mobile_provider"].ToString();
                                             DateTime try_sync_date = new DateTime(2000, 1, 1);
-                                            DateTime.TryParse(dt_reeft_l.Rows[0]["try_sync_date"].ToString(), out try_sync_date);
+                                            if (!DateTime.TryParse(dt_reeft_l.Rows[0]["try_sync_date"].ToString(), out try_sync_date)) try_sync_date = new DateTime(2000, 1, 1);
 
                                             if (dt_reeft_l.Rows.Count == 1)
                                             {

@@ -116,7 +116,7 @@ namespace Landaro.Shared_forms
                                         string annex_file_name = _dtRsLockfil.Rows[0]["file_name"].ToString();
                                         string annex_mobile_provider = _dtRsLockfil.Rows[0]["mobile_provider"].ToString();
                                         DateTime annex_try_sync_date = new DateTime(2000, 1, 1);
-                                        DateTime.TryParse(_dtRsLockfil.Rows[0]["try_sync_date"].ToString(), out annex_try_sync_date);
+                                        if (!DateTime.TryParse(_dtRsLockfil.Rows[0]["try_sync_date"].ToString(), out annex_try_sync_date)) annex_try_sync_date = new DateTime(2000, 1, 1);
 
                                         if (_dtRsLockfil.Rows.Count == 1)
                                         { 

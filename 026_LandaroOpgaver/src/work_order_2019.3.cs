@@ -163,11 +163,10 @@ namespace Landaro.Opgaver
                                                 ignoreLoad = true;
                                                 String filename = dtx.Rows[0]["file_name"].ToString();
                                                 String mobile_provider = dtx.Rows[0]["mobile_provider"].ToString();
-                                                // If try_sync_date does not parse, TryParse sets
-                                                // tryTime to DateTime.MinValue, not the 2000-01-01
-                                                // start value.
+                                                // If try_sync_date does not parse, tryTime is the
+                                                // 2000-01-01 fallback.
                                                 DateTime tryTime = new DateTime(2000, 1, 1);
-                                                DateTime.TryParse(dtx.Rows[0]["try_sync_date"].ToString(), out tryTime);
+                                                if (!DateTime.TryParse(dtx.Rows[0]["try_sync_date"].ToString(), out tryTime)) tryTime = new DateTime(2000, 1, 1);
 
                                                 if (dtx.Rows.Count == 1)
                                                 {
