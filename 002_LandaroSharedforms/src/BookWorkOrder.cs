@@ -1157,9 +1157,9 @@ namespace Landaro.Shared_forms
                         if (_sales_price_ValSum != 0.00M)
                         {
                             NewLine_ProductSurcharge = new OPGLIN_TMP();
-                            // Both surcharge lines get line number Count + 1, because neither is
-                            // added to WoLines until the end of the method. When both are added,
-                            // they end up with the same line number.
+                            // The line number is Count + 1; neither surcharge line is added to
+                            // WoLines until the end of the method, so the service line takes the
+                            // number after this one.
                             AddNewLineData(WoHeader, WoLines, NewLine_ProductSurcharge, Convert.ToInt16(WoLines.Count + 1));
                             FillNewLineData(WoHeader, NewLine_ProductSurcharge, _product_DBC);
 
@@ -1257,7 +1257,7 @@ namespace Landaro.Shared_forms
                         if (_sales_price_BothVal != 0.00M)
                         {
                             NewLine_ServiceSurcharge = new OPGLIN_TMP();
-                            AddNewLineData(WoHeader, WoLines, NewLine_ServiceSurcharge, Convert.ToInt16(WoLines.Count + 1));
+                            AddNewLineData(WoHeader, WoLines, NewLine_ServiceSurcharge, Convert.ToInt16(WoLines.Count + (NewLine_ProductSurcharge != null ? 2 : 1)));
                             FillNewLineData(WoHeader, NewLine_ServiceSurcharge, _product_DBC);
 
                             NewLine_ServiceSurcharge.LeveringsDato = dt_deliver_date;

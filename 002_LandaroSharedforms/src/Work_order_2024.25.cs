@@ -19,11 +19,10 @@ namespace Landaro.Shared_forms
         private void AddLinesProductSurchargeAndServiceSurcharge(DataTable _dtOpgLinjer)
         {
             DateTime _leveringsdato;
-            // This needs at least one line in CurrentWo_TmpLines, because FirstOrDefault on an
-            // empty list gives null and reading LeveringsDato from it throws. If the value does
-            // not parse, the date stays DateTime.MinValue. Both surcharge lines get the latest
+            // If CurrentWo_TmpLines is empty, or the value does not parse, the date stays
+            // DateTime.MinValue. Both surcharge lines get the latest
             // delivery date found among the current lines.
-            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault().LeveringsDato), out _leveringsdato);
+            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault()?.LeveringsDato), out _leveringsdato);
             var rowProductSurcharge = (DataRow)null;
             var rowServiceSurcharge = (DataRow)null;
 
@@ -43,8 +42,7 @@ namespace Landaro.Shared_forms
                         decimal sales_priceVAL = 0;
                         decimal sales_priceRV = 0;
 
-                        // ProductType 0 sums the product-type lines. The result counts every
-                        // non-excluded line once, plus the matching-type lines a second time (see
+                        // ProductType 0 sums the non-excluded product-type lines (see
                         // CalcSurchageSalesPrice).
                         CalcSurchageSalesPrice(0, _dtOpgLinjer, out sales_priceVAL, out sales_priceRV);
 
@@ -63,8 +61,8 @@ namespace Landaro.Shared_forms
                         if (sales_priceVAL != 0)
                         {
                             rowProductSurcharge = _dtOpgLinjer.NewRow();
-                            // The line number is the count before anything is added plus one. Both
-                            // surcharge rows are numbered from the same count, because neither row
+                            // The line number is the count before anything is added plus one. The
+                            // service row takes the number after this one, because neither row
                             // is added until the end.
                             AddDataRowLine(rowProductSurcharge, _dtOpgLinjer.Rows.Count + 1);
                             FillDataRowLine(rowProductSurcharge, vare);
@@ -177,7 +175,7 @@ namespace Landaro.Shared_forms
                         {
 
                             rowServiceSurcharge = _dtOpgLinjer.NewRow();
-                            AddDataRowLine(rowServiceSurcharge, _dtOpgLinjer.Rows.Count + 1);
+                            AddDataRowLine(rowServiceSurcharge, _dtOpgLinjer.Rows.Count + (rowProductSurcharge != null ? 2 : 1));
                             FillDataRowLine(rowServiceSurcharge, vare);
 
                             rowServiceSurcharge["LeveringsDato"] = _leveringsdato;
@@ -270,7 +268,7 @@ namespace Landaro.Shared_forms
         private void AddLinesProductSurchargeAndServiceSurcharge(List<EF.OPGLIN_TMP> WoLines)
         {
             DateTime _leveringsdato;
-            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault().LeveringsDato), out _leveringsdato);
+            DateTime.TryParse(Convert.ToString(CurrentWo_TmpLines.OrderByDescending(o => o.LeveringsDato).FirstOrDefault()?.LeveringsDato), out _leveringsdato);
             EF.OPGLIN_TMP rowProductSurcharge = null;
             EF.OPGLIN_TMP rowServiceSurcharge = null;
 
@@ -394,7 +392,7 @@ namespace Landaro.Shared_forms
                         if (sales_priceVAL != 0)
                         {
                             rowServiceSurcharge = new EF.OPGLIN_TMP();
-                            AddNewLineData(rowServiceSurcharge, (short)(WoLines.Count + 1));
+                            AddNewLineData(rowServiceSurcharge, (short)(WoLines.Count + (rowProductSurcharge != null ? 2 : 1)));
                             FillNewLineData(rowServiceSurcharge, vare);
 
                             rowServiceSurcharge.LeveringsDato = _leveringsdato;
@@ -475,14 +473,13 @@ namespace Landaro.Shared_forms
             }
         }
         /// <summary>
-        /// This returns the total of all non-excluded lines of type 1, plus the same lines again
-        /// when their product type is in the selected set. For example, with a product line of 100
-        /// and a service line of 50, ProductType 0 gives 150 + 100 = 250.
+        /// This returns the total of the non-excluded lines of type 1 whose product type is in
+        /// the selected set. For example, with a product line of 100
+        /// and a service line of 50, ProductType 0 gives 100.
         /// </summary>
         private decimal CalcSurchageSalesPrice(int ProductType, DataTable _dtOpgLinjer)
         {
             decimal retVal = 0;
-            decimal retValBase = 0;
 
 
             List<int> ServiceArray = new List<int>();
@@ -514,22 +511,13 @@ namespace Landaro.Shared_forms
 
                     // Only lines with LinieType 1 count. Field<short> and Field<decimal> throw if
                     // the column holds DBNull or a different type, and that exception is swallowed
-                    // by the catch below.
-                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), Total = o.Field<decimal>("ialt") }).ToList())
-                    {
-                        // If a product number is not found in the static list, FirstOrDefault
-                        // gives null and reading it throws. The catch then ends the loop, and the
-                        // sums gathered so far are kept.
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
-                        {
-                            retValBase += item.Total;
-                        }
-                    }
+                    // by the catch below. A line whose product number is not in the static list
+                    // is skipped.
                     foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), Total = o.Field<decimal>("ialt") }).ToList())
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (staticProduct != null && !staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             int vareType = 0;
@@ -549,12 +537,11 @@ namespace Landaro.Shared_forms
             catch (Exception)
             {
             }
-            return retValBase + retVal;
+            return retVal;
         }
         /// <summary>
         /// This is the same rule as the single-value overload, but it returns the VAL and RV totals
-        /// separately. The out values first hold the sum of all non-excluded lines, and then the
-        /// matching-type sum is added on top.
+        /// separately. The out values hold only the matching-type sum.
         /// </summary>
         private void CalcSurchageSalesPrice(int ProductType, DataTable _dtOpgLinjer, out decimal sales_priceVAL, out decimal sales_priceRV)
         {
@@ -585,23 +572,13 @@ namespace Landaro.Shared_forms
                     }
                     #endregion
                     short LinieType = 1;
-                    // The first pass adds up every non-excluded line with LinieType 1, whatever
-                    // its product type.
-                    foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
-                    {
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
-                        {
-                            sales_priceVAL += item.TotalVAL;
-                            sales_priceRV += item.TotalRV;
-                        }
-                    }
-                    // The second pass adds only the lines whose product type is in ServiceArray.
-                    // So these lines are counted in both passes.
+                    // Only the non-excluded lines whose product type is in ServiceArray are added.
+                    // A line whose product number is not in the static list is skipped.
                     foreach (var item in _dtOpgLinjer.AsEnumerable().Where(o => o.Field<short>("LinieType") == LinieType).Select(o => new { ProductNo = o.Field<string>("VareNr"), TotalVAL = o.Field<decimal>("ialt"), TotalRV = o.Field<decimal>("ialtRV") }).ToList())
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (staticProduct != null && !staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             int vareType = 0;
@@ -622,10 +599,9 @@ namespace Landaro.Shared_forms
             {
             }
 
-            // The type-matched sum is kept apart until here, so an exception in the second pass
-            // still returns at least the first-pass total.
-            sales_priceVAL += _sales_priceVAL;
-            sales_priceRV += _sales_priceRV;
+            // Only the type-matched sum is returned.
+            sales_priceVAL = _sales_priceVAL;
+            sales_priceRV = _sales_priceRV;
         }
         /// <summary>
         /// This is the entity-line version of the overload above. The type set and the product type
@@ -663,20 +639,13 @@ namespace Landaro.Shared_forms
                     short ShortZero = 0;
 
                     // Lines are filtered on the entity LinieType of 1, and Ialt and IaltRV are
-                    // read directly from each line.
-                    foreach (var item in WoLines.Where(o => o.LinieType == LinieType).Select(o => new { ProductNo = o.VareNr, TotalVAL = o.Ialt, TotalRV = o.IaltRV }).ToList())
-                    {
-                        if (!ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.ExcludeSurchargeWO }).FirstOrDefault().ExcludeSurchargeWO.GetValueOrDefault())
-                        {
-                            sales_priceVAL += item.TotalVAL;
-                            sales_priceRV += item.TotalRV;
-                        }
-                    }
+                    // read directly from each line. A line whose product number is not in the
+                    // static list is skipped.
                     foreach (var item in WoLines.Where(o => o.LinieType == LinieType).Select(o => new { ProductNo = o.VareNr, TotalVAL = o.Ialt, TotalRV = o.IaltRV }).ToList())
                     {
                         var staticProduct = ProductTools.GetStaticProductToList(item.ProductNo).Select(o => new { o.VareType, o.ExcludeSurchargeWO }).FirstOrDefault();
 
-                        if (!staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
+                        if (staticProduct != null && !staticProduct.ExcludeSurchargeWO.GetValueOrDefault())
                         {
 
                             short vareType = 0;
@@ -699,10 +668,9 @@ namespace Landaro.Shared_forms
             {
             }
 
-            // The matching-type amounts are added to the full non-excluded total only once both
-            // passes have finished, or after one of them was cut short by an exception.
-            sales_priceVAL += _sales_priceVAL;
-            sales_priceRV += _sales_priceRV;
+            // Only the matching-type amounts are returned.
+            sales_priceVAL = _sales_priceVAL;
+            sales_priceRV = _sales_priceRV;
         }
 
     }
