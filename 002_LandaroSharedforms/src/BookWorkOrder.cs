@@ -1534,7 +1534,8 @@ namespace Landaro.Shared_forms
                                 OPGLIN_TMP _last_line_from_line_before = WoLines.OrderBy(ob => ob.LinieNr).LastOrDefault();
                                 if (_last_line_from_line_before != null)
                                 {
-                                    DateTime.TryParse(Convert.ToString(_last_line_from_line_before.LeveringsDato), out _date_from_last_line);
+                                    if (!DateTime.TryParse(Convert.ToString(_last_line_from_line_before.LeveringsDato), out _date_from_last_line))
+                                        _date_from_last_line = new DateTime(2000, 1, 1);
                                 }
                                 if (_date_from_last_line.Year != 2000)
                                 {

@@ -56,7 +56,8 @@ namespace Landaro.Shared_forms
                             if (workorder_settings.set_new_line_date_from_line_over)
                             {
                                 DateTime result = new DateTime(2000, 1, 1);
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out result);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out result))
+                                    result = new DateTime(2000, 1, 1);
                                 if (result.Year != 2000)
                                     _newRow["LeveringsDato"] = (object)result.Date;
                                 else
@@ -164,7 +165,8 @@ namespace Landaro.Shared_forms
                             if (workorder_settings.set_new_line_date_from_line_over)
                             {
                                 DateTime result = new DateTime(2000, 1, 1);
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out result);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out result))
+                                    result = new DateTime(2000, 1, 1);
                                 if (result.Year != 2000)
                                     NewLine.LeveringsDato = new DateTime?(result.Date);
                                 else

@@ -193,11 +193,11 @@ namespace Landaro.Shared_forms
                             if (Landaro.Parameters.workorder_settings.set_new_line_date_from_line_over)
                             {
                                 // Year 2000 serves as the "no usable date" marker. If the last
-                                // row's LeveringsDato is empty or does not parse, TryParse yields
-                                // a default date, the year check fails, and today is used instead.
+                                // row's LeveringsDato is empty or does not parse, the marker is
+                                // kept, the year check fails, and today is used instead.
                                 // A real date falling in year 2000 is also replaced by today.
                                 DateTime _dt = new DateTime(2000, 1, 1);
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out _dt);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out _dt)) _dt = new DateTime(2000, 1, 1);
                                 // Only the date part is kept, so the time of day from the previous
                                 // row is dropped.
                                 if (_dt.Year != 2000) { _newRow["LeveringsDato"] = _dt.Date; } else { _newRow["LeveringsDato"] = DateTime.Now.Date; }
@@ -303,7 +303,7 @@ namespace Landaro.Shared_forms
                                 // The same year-2000 marker as in AddDataRowLine: an unparsable or
                                 // empty previous date falls back to today.
                                 DateTime _dt = new DateTime(2000, 1, 1);
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out _dt);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out _dt)) _dt = new DateTime(2000, 1, 1);
                                 if (_dt.Year != 2000) { NewLine.LeveringsDato = _dt.Date; } else { NewLine.LeveringsDato = DateTime.Now.Date; }
                             }
                             else { NewLine.LeveringsDato = DateTime.Now.Date; }

@@ -151,10 +151,10 @@ namespace Landaro.Shared_forms
                             {
                                 DateTime date = new DateTime(2000, 1, 1);
                                 var dato = grid_lines.Rows[grid_lines.Rows.Count-1].Cells["LeveringsDato"].Value;
-                                // On a failed parse, TryParse sets date to DateTime.MinValue (year
-                                // 1), not the 2000 default, so the year check below passes and the
-                                // row gets 0001-01-01.
-                                DateTime.TryParse(Convert.ToString(dato),out date);
+                                // On a failed parse the 2000 default is set again, so the row gets
+                                // today's date below.
+                                if (!DateTime.TryParse(Convert.ToString(dato),out date))
+                                    date = new DateTime(2000, 1, 1);
                                 // Year 2000 stands for no usable date on the line above; today's
                                 // date is used instead.
                                 if (date.Year != 2000)
