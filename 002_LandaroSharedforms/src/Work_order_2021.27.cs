@@ -96,7 +96,7 @@ namespace Landaro.Shared_forms
         /// <summary>
         /// Before sending, the temporary line is removed, focus is moved, and the context is saved.
         /// This lets the sender read the stored header row. The header total is recalculated only
-        /// when exactly one list row is selected. The method returns false on every path.
+        /// when exactly one list row is selected. The method returns true once the order is sent.
         /// </summary>
         private bool Send_to_reeft(SqlDataAdapter da, SqlConnection cn, mobile_work_order_action _action, bool _only_lines, bool _show_message_box)
         {
@@ -131,14 +131,13 @@ namespace Landaro.Shared_forms
                                 {
                                     foreach (OPGLIN_TMP line in this.CurrentWo_TmpLines)
                                     {
-                                        // Lines without a mobile id are marked as sent. This
-                                        // branch checks only for an empty string, while the branch
-                                        // below also checks for null.
-                                        if (line.mobil_id == "")
+                                        // Lines without a mobile id are marked as sent.
+                                        if (line.mobil_id == "" || line.mobil_id == null)
                                         {
                                             line.mobil_id = "sent_to_reeft";
                                         }
                                     }
+                                    sent_to_reeft = true;
                                     this.CurrentWo_TmpHeader.is_sync_to_mobil = this.checkbox_sync_to_mobil.Checked;
                                     if (_show_message_box)
                                     {
@@ -177,6 +176,7 @@ namespace Landaro.Shared_forms
                                                 line.mobil_id = "sent_to_reeft";
                                             }
                                         }
+                                        sent_to_reeft = true;
                                         this.CurrentWo_TmpHeader.is_sync_to_mobil = this.checkbox_sync_to_mobil.Checked;
                                         if (_show_message_box)
                                         {

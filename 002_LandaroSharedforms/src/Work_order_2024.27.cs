@@ -134,7 +134,10 @@ namespace Landaro.Shared_forms
                             tbLinjeKostPris.Text = string.Format("{0:F2}", (_kost).ToString("#,##0.00"));
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        Landaro.Utilities.LandaroMessageBox.Show(ex.Message);
+                    }
 
                     // These casts run outside any try block. A DBNull in Lagerkode or
                     // Transportmaade throws to the caller.
@@ -656,11 +659,13 @@ namespace Landaro.Shared_forms
                                     {
                                         // Lines with a blank mobil_id are marked as sent. Lines
                                         // that already carry an id keep it.
-                                        if (Row.mobil_id == "")
+                                        if (Row.mobil_id == "" || Row.mobil_id == null)
                                         {
                                             Row.mobil_id = "sent_to_reeft";
                                         }
                                     }
+
+                                    send = true;
 
                                     CurrentWo_TmpHeader.is_sync_to_mobil = checkbox_sync_to_mobil.Checked;
 
@@ -706,6 +711,8 @@ namespace Landaro.Shared_forms
                                                 Row.mobil_id = "sent_to_reeft";
                                             }
                                         }
+
+                                        send = true;
 
                                         CurrentWo_TmpHeader.is_sync_to_mobil = checkbox_sync_to_mobil.Checked;
 
