@@ -15,7 +15,7 @@ namespace Landaro.Shared_forms
     {
         /// <summary>
         /// Sends the current work order to Reeft when mobile sync is ticked. It returns _error_out,
-        /// which no path in this method changes.
+        /// which is set to true when the send throws.
         /// </summary>
         private bool Send_to_reeft_optimized(mobile_work_order_action _action, bool _only_lines, bool _show_message_box = false)
         {
@@ -42,8 +42,8 @@ namespace Landaro.Shared_forms
                 try
                 {
                     int _BilagsType = cbBilagsType.SelectedIndex;
-                    // A non-numeric document number throws here. The catch below swallows it, so
-                    // nothing is sent and no message is shown.
+                    // A non-numeric document number throws here. The catch below logs it and
+                    // reports an error, so nothing is sent.
                     _BilagsNr = Convert.ToInt32(tbBilagsNr.Text);
 
                     if (CurrentWo_TmpHeader != null)
@@ -87,8 +87,10 @@ namespace Landaro.Shared_forms
                         }
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs Send_to_reeft_optimized", ex, "");
+                    _error_out = true;
                     int _BilagsType = cbBilagsType.SelectedIndex;
                     _BilagsNr = 0;
                 }
@@ -188,7 +190,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void BeregnLinje(cal_line_approach _approach, bool UpdateControls, bool CheckDataChanged)
         {
-            if (CheckDataChanged == false || GridLines.ActiveRow.DataChanged == true)
+            if (CheckDataChanged == false || (GridLines.ActiveRow != null && GridLines.ActiveRow.DataChanged == true))
             {
                 decimal writtenPct = 0.00m;
                 decimal writtenQty = 0.00m;
@@ -521,8 +523,9 @@ namespace Landaro.Shared_forms
                             }
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "OpgaveListe.cs BeregnLinje", ex, "");
                         this.cal_line = true;
                     }
                 }
