@@ -555,7 +555,7 @@ namespace Landaro.Shared_forms
                             _is_add_row = true;
 
                             // The customer has to belong to the active company and be active. If
-                            // not, nothing is created, and the toolbar stays in its restricted
+                            // not, nothing is created, and the toolbar is restored to the list
                             // state.
                             Debitor c = InMemoryLists.Customers(false).Where(w => w.Company == GlobalVar.ActiveId && w.is_active == 1 && w.DebitorNr == CustomerNo).FirstOrDefault();
 
@@ -608,6 +608,10 @@ namespace Landaro.Shared_forms
                                 }
 
                                 Grid_list.EndUpdate();
+                            }
+                            else
+                            {
+                                MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|printoversigt|exitform|salesdb", "book|udlæs|print draft|printlabel|arkivere|wo_orderpickinglist", ultraToolbarsManager1);
                             }
                         }
                     }

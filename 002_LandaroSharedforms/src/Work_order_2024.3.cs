@@ -470,8 +470,8 @@ namespace Landaro.Shared_forms
                             this._is_add_row = true;
 
                             // The customer must belong to the active company, be active and match
-                            // the number. If not, nothing is created and the toolbar stays as set
-                            // above.
+                            // the number. If not, nothing is created and the toolbar is restored to
+                            // the list state.
                             var row = InMemoryLists.Customers(false).Where(w => w.Company == GlobalVar.ActiveId && w.is_active == 1 && w.DebitorNr == CustomerNo).FirstOrDefault();
 
                             if (row != null)
@@ -524,6 +524,10 @@ namespace Landaro.Shared_forms
                                 }
 
                                 Grid_list.EndUpdate();
+                            }
+                            else
+                            {
+                                MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|printoversigt|exitform|salesdb", "book|udlæs|print draft|printlabel|arkivere|wo_orderpickinglist", ultraToolbarsManager1);
                             }
                         }
                     }
