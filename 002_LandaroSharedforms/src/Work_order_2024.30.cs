@@ -186,10 +186,10 @@ namespace Landaro.Shared_forms
 
                                     // With Salgsmomskode 0 the price excludes VAT, so VAT is price
                                     // times quantity times pct/100. Example: StdSalg 100, Antal 2,
-                                    // 25 % gives MomsRV 50. This uses the component quantity only,
-                                    // not multiplied by SamleAntal, and takes the percentage from
-                                    // ControlRow rather than the header.
-                                    decimal MomsRV = (decimal)dt_product.Rows[0]["StdSalg"] * (decimal)row["Antal"] * ControlRow.MomsPct / 100;
+                                    // 25 % gives MomsRV 50. This uses the component quantity
+                                    // multiplied by SamleAntal, and takes the percentage from the
+                                    // header.
+                                    decimal MomsRV = (decimal)dt_product.Rows[0]["StdSalg"] * (decimal)row["Antal"] * SamleAntal * (decimal)CurrentWo_TmpHeader.MomsPct / 100;
                                     // Amounts ending in RV are in the base currency; dividing by
                                     // CustomerCurrencyRate/100 converts them to the customer
                                     // currency. Example: 50 at rate 745 gives 50 / 7.45 = 6.71.
@@ -205,7 +205,7 @@ namespace Landaro.Shared_forms
                                     // With Salgsmomskode 1 the StdSalg price includes VAT, so the
                                     // VAT share is gross minus gross/(1+pct/100). Example: gross
                                     // 125 at 25 % gives 125 - 100 = 25.
-                                    decimal MomsRV = (((decimal)dt_product.Rows[0]["StdSalg"]) * (decimal)row["Antal"]) - (((decimal)dt_product.Rows[0]["StdSalg"]) * (decimal)row["Antal"] / (1 + ((decimal)CurrentWo_TmpHeader.MomsPct / 100.00M)));
+                                    decimal MomsRV = (((decimal)dt_product.Rows[0]["StdSalg"]) * (decimal)row["Antal"] * SamleAntal) - (((decimal)dt_product.Rows[0]["StdSalg"]) * (decimal)row["Antal"] * SamleAntal / (1 + ((decimal)CurrentWo_TmpHeader.MomsPct / 100.00M)));
                                     decimal Moms = Math.Round((MomsRV / (CustomerCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
                                     new_wo_tmp_line.MomsRV = Math.Round(MomsRV, 2, MidpointRounding.AwayFromZero);
                                     new_wo_tmp_line.Moms = Math.Round(Moms, 2, MidpointRounding.AwayFromZero);
@@ -452,10 +452,11 @@ namespace Landaro.Shared_forms
                                 InventoryFunctions.inven_transactions_from_order_lines_list(CurrentWo_TmpHeader, CurrentWo_TmpLine, dt_inven_transact, this_order_processing, null, _wo_process_status, ref _inven_transact_identification_id, org_wo_line_product, org_wo_line_location, conn.da, conn.cn);
                             }
 
-                            // The transaction id is written after the save above, so it is only
-                            // persisted by the final SaveWorkOrderContext after the loop.
+                            // The transaction id is written after the save above, so the line is
+                            // saved again while its context is still current.
                             CurrentWo_TmpLine.identification_id = _inven_transact_identification_id;
                             CurrentWo_TmpLine.line_action = 0;
+                            SaveWorkOrderContext();
 
                         }
 
@@ -470,10 +471,13 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                // If the wait form was never created because the error came earlier, this line
-                // throws inside the handler.
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                // The wait form is only closed when it exists and is still open, since the error
+                // may come before it is created.
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
 
                 string Exception_string = "";
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs this.GetSamleVare (#FULL)", ex, Get_error_detail(Exception_string));
