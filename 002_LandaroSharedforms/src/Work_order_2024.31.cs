@@ -166,7 +166,7 @@ namespace Landaro.Shared_forms
 			}
 			int.TryParse(Convert.ToString(CurrentWo_TmpLine.VareNr), out var OpenWorkOrderNo);
 			// OpenWorkOrder may be null if the line's number is not in the header list. The query
-			// below reads its Id before checking.
+			// below is then skipped.
 			WorkOrder_HeaderList OpenWorkOrder = wo_HeaderList.FirstOrDefault((WorkOrder_HeaderList w) => w.BilagsNr == OpenWorkOrderNo);
 			using (Landaro.Functions.prompt.ChangeWorkOrderStatus changeWorkOrderStatus = new Landaro.Functions.prompt.ChangeWorkOrderStatus())
 			{
@@ -178,7 +178,7 @@ namespace Landaro.Shared_forms
 					bool.TryParse(Convert.ToString(changeWorkOrderStatus.CbxChangeSubWorkOrders.Checked), out changeSubWorkOrders);
 					using (LandaroStdDirectoriesEntities ctx = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
 					{
-						OPGHVD_TMP WoChild = (from w in ctx.OPGHVD_TMP
+						OPGHVD_TMP WoChild = OpenWorkOrder == null ? null : (from w in ctx.OPGHVD_TMP
 							where w.Id == OpenWorkOrder.Id
 							select w).FirstOrDefault();
 						if (WoChild != null)
@@ -191,13 +191,13 @@ namespace Landaro.Shared_forms
 							{
 								// Only direct children (ParentId equals this Id) are updated.
 								// Orders further down keep their old status.
-								foreach (OPGHVD_TMP item in from w in ctx.OPGHVD_TMP
+								foreach (OPGHVD_TMP item in (from w in ctx.OPGHVD_TMP
 									where w.ParentId == WoChild.Id
-									select w)
+									select w).ToList())
 								{
 									item.OpgStatus = (int)opgaveStatusTypes;
-									ctx.SaveChanges();
 								}
+								ctx.SaveChanges();
 							}
 						}
 					}
@@ -352,11 +352,11 @@ namespace Landaro.Shared_forms
 			if (Grid_list.ActiveRow != null)
 			{
 				// The ValueChanged handler has already stored the typed value in material_price,
-				// so this old value usually equals the new one, and the total is not recalculated.
-				decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.material_price), out var oldMaterialPrice);
+				// so the stored fixed_price is compared with the new sum instead.
+				decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.fixed_price), out var oldFixedPrice);
 				decimal.TryParse(tb_material_price.Value.ToString(), out var materialPrice);
 				decimal.TryParse(tb_ydelser_price.Value.ToString(), out var ydelserPrice);
-				if (materialPrice != oldMaterialPrice)
+				if (materialPrice + ydelserPrice != oldFixedPrice)
 				{
 					CurrentWo_TmpHeader.material_price = materialPrice;
 					CurrentWo_TmpHeader.ydelser_price = ydelserPrice;
@@ -383,12 +383,12 @@ namespace Landaro.Shared_forms
 		{
 			if (Grid_list.ActiveRow != null)
 			{
-				// As with material price, ValueChanged has already written ydelser_price, so this
-				// comparison often finds no change.
-				decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.ydelser_price), out var oldYdelserPrice);
+				// As with material price, ValueChanged has already written ydelser_price, so the
+				// stored fixed_price is compared with the new sum.
+				decimal.TryParse(Convert.ToString(CurrentWo_TmpHeader.fixed_price), out var oldFixedPrice);
 				decimal.TryParse(tb_ydelser_price.Value.ToString(), out var ydelserPrice);
 				decimal.TryParse(tb_material_price.Value.ToString(), out var materialPrice);
-				if (ydelserPrice != oldYdelserPrice)
+				if (materialPrice + ydelserPrice != oldFixedPrice)
 				{
 					CurrentWo_TmpHeader.material_price = materialPrice;
 					CurrentWo_TmpHeader.ydelser_price = ydelserPrice;
@@ -433,10 +433,9 @@ namespace Landaro.Shared_forms
 					WoFunctions.MoveToParent(workOrderId, newParentId, newParentAnnexNo, true);
 					ToolClick_refresh(true, true);
 				}
-				// The dialog is disposed only after OK; when it is cancelled it is not disposed
-				// here.
-				selectWorkOrder.Dispose();
 			}
+			// The dialog is disposed however it was closed.
+			selectWorkOrder.Dispose();
 			BringToFront();
 		}
 	}
