@@ -97,7 +97,7 @@ namespace Landaro.Shared_forms
 
 
                                     error_steps = "error_steps: 4";
-                                    KONTSALE search_postingsReg = new KONTSALE();
+                                    KONTSALE search_postingsReg = null;
                                     var vare_gruppe = 0;
                                     bool vare_gruppe_parse_result =
                                         int.TryParse(Convert.ToString(_prod_static_data.Gruppe), out vare_gruppe);
@@ -283,6 +283,7 @@ namespace Landaro.Shared_forms
                                 DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                                 "Work_order_2024.cs Validate_InvoiceLines (#str_linietype)", e,
                                 Get_error_detail(_err_txt + Environment.NewLine + error_steps));
+                            lineok = false;
                         }
 
                         if (!lineok)
@@ -426,7 +427,7 @@ namespace Landaro.Shared_forms
                         db_work_order_func.delete_employee_work_hours_outside_date_range(wo_id, employee.Id,
                             start_date, end_date, db.da, db.cn);
 
-                        foreach (DateTime day in EachDay(start_date, end_date))
+                        foreach (DateTime day in start_date == DateTime.MinValue ? Enumerable.Empty<DateTime>() : EachDay(start_date, end_date))
                         {
                             DataTable dt = db_work_order_func.select_employee_work_hours_by_date_employee(wo_id,
                                 employee.Id, day, db.da);
@@ -567,8 +568,12 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch",
+                    DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                    "Work_order_2024.cs Set_employee_work_hours (#FULL)", ex, "");
+                LandaroMessageBox.Show(ex.Message);
             }
         }
 
