@@ -225,25 +225,31 @@ namespace Landaro.Shared_forms
                           if (list_avence != 0.00M)
                           {
                             decimal this_salgsPris = 0.00M;
+                            bool price_calculated = false;
                             try
                             {
                               if (Parameters.sales_settings.cal_avance_from == "cost_price" && item.VareKøbsPris > 0)
                               {
                                 this_salgsPris = order_calculate.Calc_new_price_avance(item.VareKøbsPris, ref list_avence);
+                                price_calculated = true;
                               }
                               else if (Parameters.sales_settings.cal_avance_from == "list_price" && item.list_price > 0)
                               {
                                 this_salgsPris = order_calculate.Calc_new_price_avance(item.list_price, ref list_avence);
+                                price_calculated = true;
                               }
                             }
                             catch (Exception ex)
                             {
                               Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "GlobalFunctionsFunc.cs CalcAvanceItem", ex, "");
                             }
-                            // this_salgsPris stays 0 when the basis price is 0 or below, or when
-                            // the calculation throws. The line price is then written as 0.
-                            item.PrisRV = this_salgsPris;
-                            item.Pris = Math.Round(this_salgsPris / (this.CustomerCurrencyRate / 100.00M), 2, MidpointRounding.AwayFromZero);
+                            // The line price is only rewritten when a new sale price was
+                            // calculated; otherwise the current price is kept.
+                            if (price_calculated)
+                            {
+                              item.PrisRV = this_salgsPris;
+                              item.Pris = Math.Round(this_salgsPris / (this.CustomerCurrencyRate / 100.00M), 2, MidpointRounding.AwayFromZero);
+                            }
                           }
                         }
 
@@ -280,6 +286,7 @@ namespace Landaro.Shared_forms
                 catch (Exception ex)
                 {
                   Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#LOOP)", ex, "");
+                  LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 GridEventManager event_manager = this.GridLines.EventManager;
                 if (event_manager.AllEventsEnabled)
@@ -404,7 +411,8 @@ namespace Landaro.Shared_forms
                             _transaction.posting_text = _posting_text + " (B:" + item.BilagsNr + ")";
                           }
                           int Location = 0;
-                          int.TryParse(item.Lokation, out Location);
+                          if (!int.TryParse(item.Lokation, out Location))
+                            Location = varetype_default_location;
 
                           _transaction.location_id = Location;
                           // Positive LinieType maps to line_type 0, anything else to 1.
