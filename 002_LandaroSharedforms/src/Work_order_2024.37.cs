@@ -109,7 +109,7 @@ namespace Landaro.Shared_forms
             // A negative Antal skips the whole stock transaction block, leaving isOk true, so the
             // grid and order are still saved below, but no serial record is created or released
             // for a return line.
-            if ((int)CurrentWo_TmpLine.Antal < 0)
+            if (CurrentWo_TmpLine.Antal < 0)
             {
                 isOk = true;
             }
@@ -478,10 +478,11 @@ namespace Landaro.Shared_forms
                     else
                         SqlTracking.RollBackTracking();
                 }
-                catch
+                catch (Exception ex)
                 {
                     isOk = false;
                     SqlTracking.RollBackTracking();
+                    LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 // This runs after commit, rollback or an exception alike, on its own connection
@@ -537,8 +538,9 @@ namespace Landaro.Shared_forms
 
                         #endregion
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
                     // Detaching first makes sure the handler is attached exactly once, even if it
