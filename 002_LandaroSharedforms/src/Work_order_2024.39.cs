@@ -330,7 +330,7 @@ namespace Landaro.Shared_forms
                             // Id no longer appears in the fresh list. Ids are collected first,
                             // because removing items while enumerating the BindingList would
                             // invalidate the enumeration.
-                            if (wo_HeaderList.Count < wo_HeaderBindingList.Count)
+                            if (wo_HeaderBindingList.Count > 0)
                             {
                                 List<int> deleteIdList = new List<int>();
                                 foreach (var Item in wo_HeaderBindingList)
@@ -350,6 +350,11 @@ namespace Landaro.Shared_forms
                                         wo_HeaderBindingList.Remove(item);
                                     }
                                 }
+                            }
+
+                            foreach (var newItem in wo_HeaderList.Where(w => w.ParentId == 0 && !wo_HeaderBindingList.Any(b => b.Id == w.Id)).ToList())
+                            {
+                                wo_HeaderBindingList.Add(newItem);
                             }
 
                             // Child lists are rebuilt from the fresh data two levels deep. A third
@@ -387,6 +392,7 @@ namespace Landaro.Shared_forms
                             }
 
                             dataSet.Clear();
+                            dataSet.Tables.Clear();
                             dataSet.Tables.Add(LINQToDataTable(wo_HeaderBindingList));
                             dataSet.Tables[0].TableName = "Arbejdsordre";
                         }
