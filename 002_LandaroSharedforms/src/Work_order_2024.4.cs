@@ -59,7 +59,7 @@ namespace Landaro.Shared_forms
 
             // The header rate is read once here, before the status and dialog steps, and is used
             // only by the fixed-amount branch. A null Kurs becomes 0.
-            decimal tjuuuu = CurrentWo_TmpHeader.Kurs.GetValueOrDefault();
+            decimal tjuuuu = (CurrentWo_TmpHeader?.Kurs).GetValueOrDefault();
 
             if (un == true)
             {
@@ -360,7 +360,7 @@ namespace Landaro.Shared_forms
 
                                                     // Placeholders in the header text template are
                                                     // filled from the work order header. Dates use the
-                                                    // MM.dd.yyyy format, and a missing date becomes an
+                                                    // dd.MM.yyyy format, and a missing date becomes an
                                                     // empty string.
                                                     if (cbxSoTextLineDesciption == true)
                                                     {
@@ -370,10 +370,10 @@ namespace Landaro.Shared_forms
                                                         soTxtString = soTxtString.Replace("[InternTekst]", WoHeader.OpgInternTxt);
                                                         soTxtString = soTxtString.Replace("[Løsning]", WoHeader.OpgLoesning);
                                                         soTxtString = soTxtString.Replace("[Kunderef]", WoHeader.KundeReference);
-                                                        soTxtString = soTxtString.Replace("[PlanlagtStart]", WoHeader.OpgPlanStartDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanStartDate) : "");
-                                                        soTxtString = soTxtString.Replace("[PlanlagtSlut]", WoHeader.OpgPlanSlutDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgPlanSlutDate) : "");
-                                                        soTxtString = soTxtString.Replace("[Bilagsdato]", WoHeader.BilagsDato != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.BilagsDato) : "");
-                                                        soTxtString = soTxtString.Replace("[OprettelseDato]", WoHeader.OpgCreatedDate != null ? String.Format("{0:MM.dd.yyyy}", WoHeader.OpgCreatedDate) : "");
+                                                        soTxtString = soTxtString.Replace("[PlanlagtStart]", WoHeader.OpgPlanStartDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanStartDate) : "");
+                                                        soTxtString = soTxtString.Replace("[PlanlagtSlut]", WoHeader.OpgPlanSlutDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgPlanSlutDate) : "");
+                                                        soTxtString = soTxtString.Replace("[Bilagsdato]", WoHeader.BilagsDato != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.BilagsDato) : "");
+                                                        soTxtString = soTxtString.Replace("[OprettelseDato]", WoHeader.OpgCreatedDate != null ? String.Format("{0:dd.MM.yyyy}", WoHeader.OpgCreatedDate) : "");
 
                                                         DataRow soRow = dt_InvoiceLines.NewRow();
                                                         soRow["VareNr"] = "";
@@ -1078,8 +1078,11 @@ namespace Landaro.Shared_forms
                                                                         }
                                                                     }
                                                                 }
-                                                                catch
+                                                                catch (Exception exAttach)
                                                                 {
+                                                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                                                                        "Work_order_2024.cs ToolClick_book (#Attach files)", exAttach);
+                                                                    LandaroMessageBox.Show("Vedhæftede filer blev ikke overført til ordren.", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                                     
                                                                 }
                                                             }
@@ -1353,6 +1356,16 @@ namespace Landaro.Shared_forms
                                                 }
                                             }
                                         }
+                                        else
+                                        {
+                                            _runWaitForm.CloseWaitForm(200);
+                                            _runWaitForm.Dispose();
+                                        }
+                                    }
+                                    else
+                                    {
+                                        _runWaitForm.CloseWaitForm(200);
+                                        _runWaitForm.Dispose();
                                     }
 
                                     Cursor.Current = Cursors.Default;
