@@ -110,16 +110,15 @@ namespace Landaro.Shared_forms
                                 {
                                     wo_HeaderBindingList.Add(Item);
                                 }
-                                dataSet.Clear();
+                                dataSet.Tables.Clear();
                                 dataSet.Tables.Add(LINQToDataTable(wo_HeaderBindingList));
                                 dataSet.Tables[0].TableName = "Arbejdsordre";
                             }
                             
                             Grid_list.BeginUpdate();
                             // The old index is reused as is; if the list shrank so that the index
-                            // is past the last row, Rows[ActiveRowIndex] throws and the tick falls
-                            // into the catch.
-                            if (ActiveRowIndex >= 0)
+                            // is past the last row, no row is activated.
+                            if (ActiveRowIndex >= 0 && ActiveRowIndex < Grid_list.Rows.Count)
                             {
                                 //An issue is that when last row in list was selected, and a new row was inserted,
                                 //this functions did not like that, thus we try with ActivateRow that works
@@ -129,7 +128,10 @@ namespace Landaro.Shared_forms
                             }
                             // Restores the previous scroll position; ScrollPosition is used
                             // one-based here, so a position of 1 maps to Rows[0].
-                            Grid_list.ActiveRowScrollRegion.FirstRow = Grid_list.Rows[ScrollRowPosition - 1];
+                            if (ScrollRowPosition > 0 && ScrollRowPosition - 1 < Grid_list.Rows.Count)
+                            {
+                                Grid_list.ActiveRowScrollRegion.FirstRow = Grid_list.Rows[ScrollRowPosition - 1];
+                            }
                             Grid_list.EndUpdate();
 
                             // Reload happens after EndUpdate so the grid repaints once with the
