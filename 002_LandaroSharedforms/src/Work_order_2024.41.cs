@@ -317,6 +317,7 @@ namespace Landaro.Shared_forms
                     TbxDocFolderPath.Text = FolderCheck;
                 }
             }
+            fbd.Dispose();
         }
 
         /// <summary>
