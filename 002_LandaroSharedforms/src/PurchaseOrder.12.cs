@@ -242,12 +242,9 @@ public partial class PurchaseOrder : Form {
                                                     var error = true;
                                                     // Only a non-empty, negative Antal stops the link
                                                     // step, and then nothing is written at all,
-                                                    // including the in-stock-date update below. The int
-                                                    // cast truncates toward zero, so a fractional value
-                                                    // such as -0.5 counts as 0 and still goes through to
-                                                    // the writes.
+                                                    // including the in-stock-date update below.
                                                     if (!String.IsNullOrEmpty(Convert.ToString(CurrentWo_TmpLine.Antal)) &&
-                                                        (int)CurrentWo_TmpLine.Antal < 0)
+                                                        CurrentWo_TmpLine.Antal < 0)
                                                         error = true;
                                                     else {
                                                         try {

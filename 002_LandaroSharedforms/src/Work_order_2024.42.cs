@@ -365,7 +365,7 @@ namespace Landaro.Shared_forms
                                                                         // every batch and serial database write. Only the
                                                                         // strings stored on the line above reflect the
                                                                         // choice in that case.
-                                                                        if (!string.IsNullOrEmpty(Convert.ToString(this.CurrentWo_TmpLine.Antal)) && (int)this.CurrentWo_TmpLine.Antal < 0)
+                                                                        if (!string.IsNullOrEmpty(Convert.ToString(this.CurrentWo_TmpLine.Antal)) && this.CurrentWo_TmpLine.Antal < 0)
                                                                         {
                                                                             resultat = true;
                                                                         }
@@ -710,8 +710,11 @@ namespace Landaro.Shared_forms
                     _LinieType = 0;
                     int.TryParse(Convert.ToString(this.CurrentWo_TmpLine.LinieType), out _LinieType);
 
-                    // _LinieType_orginal is never assigned in this method, so the value cast here
-                    // is always type 0.
+                    // _LinieType_orginal is read from the tracked original values of the line, and
+                    // stays 0 when the line is not tracked with original values.
+                    var lineEntry = this.WorkOrdersContext.Entry(this.CurrentWo_TmpLine);
+                    if (lineEntry.State != EntityState.Detached && lineEntry.State != EntityState.Added)
+                        int.TryParse(Convert.ToString(lineEntry.OriginalValues["LinieType"]), out _LinieType_orginal);
                     this._fakturaLineTypes_orginal = (SalesLineTypes)_LinieType_orginal;
 
                     _identification_id = 0;

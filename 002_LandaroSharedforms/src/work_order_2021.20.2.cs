@@ -362,10 +362,8 @@ namespace Landaro.Shared_forms
 
                                                                             // A negative quantity skips every write below and
                                                                             // leaves IsOk true, so the grid handler is still
-                                                                            // re-attached. The cast truncates toward zero: an
-                                                                            // Antal between -1 and 0, for example -0.5, becomes
-                                                                            // 0 and goes through the writes.
-                                                                            if (!string.IsNullOrEmpty(System.Convert.ToString(CurrentWo_TmpLine.Antal)) && (int)CurrentWo_TmpLine.Antal < 0)
+                                                                            // re-attached.
+                                                                            if (!string.IsNullOrEmpty(System.Convert.ToString(CurrentWo_TmpLine.Antal)) && CurrentWo_TmpLine.Antal < 0)
                                                                             {
                                                                                 IsOk = true;
                                                                             }
