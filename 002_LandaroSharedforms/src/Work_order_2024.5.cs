@@ -156,6 +156,7 @@ namespace Landaro.Shared_forms {
                             if (list_project_types != null) FinishWoPromptInv._dtOpgTypes = list_project_types.ListConverter_ToDataTable("ProjTaskTypes");
                             FinishWoPromptInv.lCountRowsToInvoice.Text = "Linjer til faktura: " + dtLedigeRessource.Count().ToString() + " af " + Wo_LineList.Count().ToString();
 
+                            try {
                             if (FinishWoPromptInv.ShowDialog() == DialogResult.OK) {
                                 Cursor.Current = Cursors.WaitCursor;
                                 _runWaitForm = new WaitFormSmall();
@@ -394,6 +395,8 @@ namespace Landaro.Shared_forms {
                                 }
                                 Cursor.Current = Cursors.Default;
                             }
+                            } finally {
+                            Cursor.Current = Cursors.Default;
 
                             // The dialog and wait form are disposed whether the user confirmed or
                             // cancelled. The wait form only exists after OK, hence the null
@@ -402,6 +405,7 @@ namespace Landaro.Shared_forms {
                             _runWaitForm?.CloseWaitForm(200);
                             _runWaitForm?.Dispose();
                             _runWaitForm = null;
+                            }
                             if (bookTheWorkOrder) {
                                 if (mcTab.SelectedTab.Index == 1) {
                                     mcTab.SelectedTab = mcTab.Tabs[0];
