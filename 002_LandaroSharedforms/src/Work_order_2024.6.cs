@@ -680,9 +680,9 @@ namespace Landaro.Shared_forms
                     // not yet synced is sent as a create.
                     if (is_sync_to_mobil & is_is_sync_to_mobil)
                     {
-                        // The provider name is lowercased without a null check here, unlike in the
-                        // Apacta branches.
-                        if (Landaro.Parameters.company_settings.mobil_app_provider.ToLower() == "reeft")
+                        // The provider name is checked for null or empty before it is lowercased,
+                        // as in the Apacta branches.
+                        if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_provider) && Landaro.Parameters.company_settings.mobil_app_provider.ToLower() == "reeft")
                         {
                             // The optimized send is used only for the ADMIN user when MasterStatus
                             // is set. Everyone else uses the standard send.
@@ -692,7 +692,7 @@ namespace Landaro.Shared_forms
                     }
                     else if (is_sync_to_mobil & !is_is_sync_to_mobil)
                     {
-                        if (Landaro.Parameters.company_settings.mobil_app_provider.ToLower() == "reeft")
+                        if (!string.IsNullOrEmpty(Landaro.Parameters.company_settings.mobil_app_provider) && Landaro.Parameters.company_settings.mobil_app_provider.ToLower() == "reeft")
                         {
                             if (GlobalVar._CurrentUser.ToUpper() == "ADMIN" && GlobalVar.MasterInfo.MasterStatus) { Send_to_reeft_optimized(mobile_work_order_action.create, false, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message); }
                             else { Send_to_reeft(null, null, mobile_work_order_action.create, false, Landaro.Parameters.workorder_settings.update_wo_mobile_by_save_message); }
