@@ -110,14 +110,11 @@ namespace Landaro.Shared_forms
         {
             if (CurrentWo_TmpHeader != null)
             {
-                // Existing temporary lines are removed before importing, so each import replaces
-                // the lines instead of adding to them.
-                RemoveTmpLine(true);
                 using (var DataContext = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                 {
                     int ImportType = 12;
                     // Import type 12 picks this company's work-order line profile. If no profile
-                    // exists, nothing is imported, but the earlier removal of lines still stands.
+                    // exists, nothing is imported and the existing lines are kept.
                     Landaro.Utilities.EF.ImportDef ImportDef = DataContext.ImportDef
                         .Where(w => w.Company == GlobalVar.ActiveId && w.ImportType == ImportType)
                         .FirstOrDefault();
@@ -131,7 +128,7 @@ namespace Landaro.Shared_forms
                         product_static_list DefaultProduct = ProductTools.GetStaticProduct(ImportDef.DefaultVareNr);
                         // Without a valid default product there is nothing to fall back on for
                         // unknown products, so the import stops before any line is created. The
-                        // temporary lines have already been removed by that point.
+                        // existing temporary lines are kept.
                         if (DefaultProduct == null) { return; }
 
                         if (Dt.Rows.Count > 0 && ColumnSettingsList != null)
@@ -168,9 +165,14 @@ namespace Landaro.Shared_forms
                                 workorder_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
                                 sales_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
 
+                                // Existing temporary lines are removed before importing, so each import replaces
+                                // the lines instead of adding to them.
+                                RemoveTmpLine(true);
+
                                 _runWaitForm = new WaitFormSmall();
                                 _runWaitForm.Show();
-
+                                try
+                                {
                                 int i = 1;
                                 foreach (DataRow row in Dt.Rows)
                                 {
@@ -218,8 +220,12 @@ namespace Landaro.Shared_forms
                                     bs_CurrentWo_Lines.Add(Line);
                                     GridLines.Refresh();
                                 }
-                                _runWaitForm.CloseWaitForm();
-                                _runWaitForm.Dispose();
+                                }
+                                finally
+                                {
+                                    _runWaitForm.CloseWaitForm();
+                                    _runWaitForm.Dispose();
+                                }
                             }
                             #endregion Validering
                         }
@@ -247,15 +253,25 @@ namespace Landaro.Shared_forms
             {
                 _runWaitForm.SetLoaderText(progress_text);
             });
-            await Task.Run(() => LandaroMobileFunctions.ApiLogin(progress));
-            await Task.Run(() => LandaroMobileFunctions.WorkOrderAppToLandaro_All(progress));
-            await Task.Run(() => LandaroMobileFunctions.ApiLogout(progress));
-            // The list is refreshed after logout, so it shows the orders just pulled from the app.
-            Refresh_wo_listview("localmenu mobil_app_to_landaro_all");
+            try
+            {
+                await Task.Run(() => LandaroMobileFunctions.ApiLogin(progress));
+                await Task.Run(() => LandaroMobileFunctions.WorkOrderAppToLandaro_All(progress));
+                await Task.Run(() => LandaroMobileFunctions.ApiLogout(progress));
+                // The list is refreshed after logout, so it shows the orders just pulled from the app.
+                Refresh_wo_listview("localmenu mobil_app_to_landaro_all");
 
-            _runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]");
-            _runWaitForm.CloseWaitForm();
-            _runWaitForm.Dispose();
+                _runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]");
+            }
+            catch (Exception Ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs mobil_app_to_landaro_all", Ex, "");
+            }
+            finally
+            {
+                _runWaitForm.CloseWaitForm();
+                _runWaitForm.Dispose();
+            }
         }
 
         private async void mobil_app_to_landaro_single()

@@ -389,8 +389,8 @@ namespace Landaro.Shared_forms
         #region mobileappointments LandaroMobile
 
         /// <summary>
-        /// async void: an exception after an await is not caught by the caller's try/catch in
-        /// LocalMenu_MobilAppToLandaroAll.
+        /// async void: an exception after an await is not seen by the caller's try/catch in
+        /// LocalMenu_MobilAppToLandaroAll, so it is caught and logged here.
         /// </summary>
         private async void mobil_app_to_landaro_all()
         {
@@ -403,6 +403,8 @@ namespace Landaro.Shared_forms
                 _runWaitForm.SetLoaderText(progress_text);
             });
 
+            try
+            {
             // Each step runs off the UI thread but is awaited in turn, so logout only runs after
             // the fetch has finished. Progress<string> was created on the UI thread, so its
             // callback updates the wait form there.
@@ -414,8 +416,16 @@ namespace Landaro.Shared_forms
 
             Refresh_wo_listview("localmenu mobil_app_to_landaro_all");
             _runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]");
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs mobil_app_to_landaro_all", ex);
+            }
+            finally
+            {
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
+            }
         }
 
         private async void mobil_app_to_landaro_single()
