@@ -178,12 +178,11 @@ namespace Landaro.Shared_forms
                                     }
 
                                     GridLines.ActiveRow.Cells["VægtPrEnhed"].Value = 0.00M;
-                                    // These direct casts throw when the product's Lagerkode or
-                                    // Transportmaade is DBNull. That is caught by the outer
-                                    // handler, which only logs, so the row is left partly filled.
-                                    GridLines.ActiveRow.Cells["LagerKode"].Value = (int)ds.Rows[0]["Lagerkode"];
+                                    // A product without Lagerkode or Transportmaade leaves the
+                                    // cell empty, and the rest of the row is still filled in.
+                                    GridLines.ActiveRow.Cells["LagerKode"].Value = ds.Rows[0]["Lagerkode"] as int?;
                                     GridLines.ActiveRow.Cells["TransaktionsArt"].Value = "F";
-                                    GridLines.ActiveRow.Cells["TransportMåde"].Value = (string)(ds.Rows[0]["Transportmaade"]);
+                                    GridLines.ActiveRow.Cells["TransportMåde"].Value = ds.Rows[0]["Transportmaade"] as string;
                                     GridLines.ActiveRow.Cells["Lager"].Value = ""; //Skal sættes til tom, bliver hardcoded i gemmeprocedure på den endelig arbejdsordre
 
                                     // With the batch/serial licence, the product's batch and
@@ -374,6 +373,8 @@ namespace Landaro.Shared_forms
                     catch (Exception ex)
                     {
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs this.GridLines_BeforeRowUpdate (#Vare)", ex, Environment.NewLine + "gridvarenr: " + gridvarenr);
+
+                        MessageBoxLandaro_popup.Show(DesktopAlert_header, "Vare", "Linjen med vare nr. " + gridvarenr + " kunne ikke udfyldes korrekt !!!", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
                     }
 
 
