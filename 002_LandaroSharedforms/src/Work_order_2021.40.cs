@@ -289,7 +289,7 @@ namespace Landaro.Shared_forms
             this.TbxCaseNo.TabIndex = 210;
             this.Cb_wo_status.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
             this.Cb_wo_status.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            valueListItem21.DataValue = "0";
+            valueListItem21.DataValue = ((short)(0));
             valueListItem21.DisplayText = "Ingen type";
             valueListItem26.DataValue = ((short)(1));
             valueListItem26.DisplayText = "Tilbud";

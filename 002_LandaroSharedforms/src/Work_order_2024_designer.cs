@@ -445,7 +445,7 @@ namespace Landaro.Shared_forms
             //
             this.Cb_wo_status.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
             this.Cb_wo_status.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            valueListItem61.DataValue = "0";
+            valueListItem61.DataValue = ((short)(0));
             valueListItem61.DisplayText = "Ingen type";
             valueListItem62.DataValue = ((short)(1));
             valueListItem62.DisplayText = "Tilbud";
