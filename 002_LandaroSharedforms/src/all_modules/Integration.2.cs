@@ -87,8 +87,8 @@ namespace Landaro.Shared_forms.all_modules
                         catch (Exception) { }
 
                         // The work-order settings are saved separately under the active id and
-                        // current user; an exception here is swallowed and the company settings
-                        // below are still saved.
+                        // current user; an exception here is passed on to the outer catch, so the
+                        // form stays in edit mode.
                         try
                         {
                             workorder_settings.wo_landaro_2_reeft_folder = tbLandaro2ReeftFolder.Text;
@@ -129,7 +129,7 @@ namespace Landaro.Shared_forms.all_modules
 
                             workorder_settings.save_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
                         }
-                        catch (Exception) { }
+                        catch (Exception) { throw; }
 
                         company_settings.doc_scan_status = CbDocScanStatus.Checked;
 
