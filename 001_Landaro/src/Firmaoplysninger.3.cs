@@ -160,13 +160,13 @@ namespace Landaro
                         post_req.Accept = "application/json";
                         post_req.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        HttpWebResponse response = (HttpWebResponse)post_req.GetResponse();
-                        StreamReader reader = new StreamReader(response.GetResponseStream());
-                        string rs = reader.ReadToEnd();
+                        string rs;
+                        using (HttpWebResponse response = (HttpWebResponse)post_req.GetResponse())
+                        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                            rs = reader.ReadToEnd();
 
-                        // The loop ends only when a GET returns an empty "data" array, so each
-                        // pass depends on the deletes below shrinking the remote list; the same
-                        // first page is fetched again and again until nothing is left.
+                        // The loop ends when a GET returns an empty "data" array or only products
+                        // already tried; the same first page is fetched again and again until then.
                         JObject rss = JObject.Parse(rs);
                         string ts = rss["data"].ToString();
                         int obj_count = rss["data"].Count();
@@ -336,9 +336,10 @@ namespace Landaro
                         post_req.Accept = "application/json";
                         post_req.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        HttpWebResponse response = (HttpWebResponse)post_req.GetResponse();
-                        StreamReader reader = new StreamReader(response.GetResponseStream());
-                        string rs = reader.ReadToEnd();
+                        string rs;
+                        using (HttpWebResponse response = (HttpWebResponse)post_req.GetResponse())
+                        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                            rs = reader.ReadToEnd();
 
                         JObject rss = JObject.Parse(rs);
                         string ts = rss["data"].ToString();
@@ -433,8 +434,8 @@ namespace Landaro
                         catch (WebException webEx)
                         {
                             // A web error for one customer shows a message box and the loop
-                            // continues with the next customer. Errors without a response are
-                            // passed over silently.
+                            // continues with the next customer. Errors without a response show
+                            // their exception message.
                             if (webEx.Response != null)
                             {
                                 using (var errorResponse = (HttpWebResponse)webEx.Response)
@@ -446,6 +447,10 @@ namespace Landaro
                                         MessageBox.Show("send debitor fejl" + Environment.NewLine + "Der er opstået en fejl ved oprettelse af debitor " + row["DebitorNr"].ToString() + " - " + row["Navn"].ToString() + Environment.NewLine + responsetext);
                                     }
                                 }
+                            }
+                            else
+                            {
+                                MessageBox.Show("send debitor fejl" + Environment.NewLine + "Der er opstået en fejl ved oprettelse af debitor " + row["DebitorNr"].ToString() + " - " + row["Navn"].ToString() + Environment.NewLine + webEx.Message);
                             }
                         }
                     }
@@ -480,9 +485,10 @@ namespace Landaro
                         post_req.Accept = "application/json";
                         post_req.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        HttpWebResponse response = (HttpWebResponse)post_req.GetResponse();
-                        StreamReader reader = new StreamReader(response.GetResponseStream());
-                        string rs = reader.ReadToEnd();
+                        string rs;
+                        using (HttpWebResponse response = (HttpWebResponse)post_req.GetResponse())
+                        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                            rs = reader.ReadToEnd();
 
                         JObject rss = JObject.Parse(rs);
                         string ts = rss["data"].ToString();

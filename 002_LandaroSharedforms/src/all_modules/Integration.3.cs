@@ -93,7 +93,7 @@ namespace Landaro.Shared_forms.all_modules
                         catch (WebException ex)
                         {
                             // A WebException without a response, such as a timeout or DNS failure,
-                            // is swallowed without any message.
+                            // is reported with its exception message.
                             if (ex.Response != null)
                             {
                                 using (HttpWebResponse httpWebResponse = (HttpWebResponse)ex.Response)
@@ -105,6 +105,10 @@ namespace Landaro.Shared_forms.all_modules
                                         LandaroMessageBox.Show("send debitor fejl" + Environment.NewLine + "Der er opstået en fejl ved oprettelse af debitor " + item["DebitorNr"].ToString() + " - " + item["Navn"].ToString() + Environment.NewLine + str);
                                     }
                                 }
+                            }
+                            else
+                            {
+                                LandaroMessageBox.Show("send debitor fejl" + Environment.NewLine + "Der er opstået en fejl ved oprettelse af debitor " + item["DebitorNr"].ToString() + " - " + item["Navn"].ToString() + Environment.NewLine + ex.Message);
                             }
                         }
                     }
@@ -132,21 +136,25 @@ namespace Landaro.Shared_forms.all_modules
                 {
                     bool flag = true;
                     int counter = 0;
+                    HashSet<string> attempted = new HashSet<string>();
                     // The list endpoint is requested again after each round of deletes. Deleted
                     // contacts drop out of the result, so each round returns the next set, and the
-                    // loop stops when a round comes back empty.
+                    // loop stops when a round comes back empty or holds only contacts already tried.
                     while (flag)
                     {
                         HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/");
                         httpWebRequest.Method = "GET";
                         httpWebRequest.Accept = "application/json";
                         httpWebRequest.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
-                        string end = new StreamReader(((HttpWebResponse)httpWebRequest.GetResponse()).GetResponseStream()).ReadToEnd();
+                        string end;
+                        using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                        using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
+                        {
+                            end = streamReader.ReadToEnd();
+                        }
                         JObject jObject = JObject.Parse(end);
                         string value = jObject["data"].ToString();
                         int num = jObject["data"].Count();
-                        // The loop ends only on an empty page. If a delete keeps failing, the same
-                        // contacts come back every time and the loop does not end.
                         if (num == 0)
                         {
                             flag = false;
@@ -155,6 +163,10 @@ namespace Landaro.Shared_forms.all_modules
                         if (end != string.Empty)
                         {
                             list = (List<get_contact>)JsonConvert.DeserializeObject(value, typeof(List<get_contact>));
+                        }
+                        if (list.Count(w => attempted.Add(w.id)) == 0)
+                        {
+                            flag = false;
                         }
                         foreach (get_contact item in list)
                         {
@@ -169,11 +181,12 @@ namespace Landaro.Shared_forms.all_modules
                     // occurs first, they are left pointing at contacts that may already be
                     // deleted.
                     db_debitor_func.clear_all_debitor_mobil_id();
+                    _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LandaroMessageBox.Show("slet debitor fejl" + Environment.NewLine + "Der er opstået en fejl ved sletning af debitorer i Apacta" + Environment.NewLine + ex.Message);
                 }
-                _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
