@@ -65,9 +65,12 @@ namespace Landaro.Shared_forms.all_modules
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                    var response = httpWebRequest.GetResponse() as HttpWebResponse;
-                    var streamReader = new StreamReader(response.GetResponseStream());
-                    string results = streamReader.ReadToEnd();
+                    string results;
+                    using (var response = httpWebRequest.GetResponse() as HttpWebResponse)
+                    using (var streamReader = new StreamReader(response.GetResponseStream()))
+                    {
+                        results = streamReader.ReadToEnd();
+                    }
                     var o = Newtonsoft.Json.Linq.JObject.Parse(results);
                     var response_data = o["data"].ToString();
 
@@ -182,7 +185,7 @@ namespace Landaro.Shared_forms.all_modules
         TbxLandaroMobileProduct.Text = Landaro.Parameters.company_settings.arkamobil_fallback_product;
         CbxLandaroMobileBgLoop.Checked = Landaro.Parameters.company_settings.arkamobil_background_loop;
 
-        if (Landaro.Parameters.company_settings.mobil_app_auto_get_start > 0)
+        if (Landaro.Parameters.company_settings.mobil_app_auto_get_start <= 0)
         {
             cb_apacta_get_on_start.SelectedIndex = 0;
         }
@@ -191,7 +194,7 @@ namespace Landaro.Shared_forms.all_modules
             cb_apacta_get_on_start.Value = Landaro.Parameters.company_settings.mobil_app_auto_get_start;
         }
 
-        if (Landaro.Parameters.company_settings.mobil_app_auto_get_detail > 0)
+        if (Landaro.Parameters.company_settings.mobil_app_auto_get_detail <= 0)
         {
             cb_apacta_get_on_detail.SelectedIndex = 0;
         }
@@ -200,7 +203,7 @@ namespace Landaro.Shared_forms.all_modules
             cb_apacta_get_on_detail.Value = Landaro.Parameters.company_settings.mobil_app_auto_get_detail;
         }
 
-        if (Landaro.Parameters.company_settings.mobil_app_get_days_back > 0)
+        if (Landaro.Parameters.company_settings.mobil_app_get_days_back <= 0)
         {
             cb_apacta_get_days_back.SelectedIndex = 0;
         }
@@ -430,6 +433,7 @@ namespace Landaro.Shared_forms.all_modules
 
             _runWaitForm.SetLoaderText("Loading.. [ Flytter vare til Apacta ]..", 100);
             int row_count = 0;
+            bool upload_failed = false;
 
             using (db_conn conn = new db_conn())
             {
@@ -506,6 +510,7 @@ namespace Landaro.Shared_forms.all_modules
                         }
                         catch (WebException webEx)
                         {
+                            upload_failed = true;
                             // A failed request for one product is caught here, so the loop carries
                             // on with the next product.
                             if (webEx.Response != null)
@@ -529,7 +534,7 @@ namespace Landaro.Shared_forms.all_modules
                 }
             }
 
-            _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
+            _runWaitForm.SetLoaderText(upload_failed ? "Flytning.. Fejl..  [ 'fejl' ]" : "Flytning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
         }
@@ -543,6 +548,7 @@ namespace Landaro.Shared_forms.all_modules
 
                 _runWaitForm.SetLoaderText("Loading.. [ Sletter vare fra Apacta ]..", 100);
 
+                string del_error = null;
                 try
                 {
                     bool get_all = true;
@@ -550,8 +556,9 @@ namespace Landaro.Shared_forms.all_modules
                     int row_count = 0;
                     int complete_count = 0;
 
+                    var attempted = new HashSet<string>();
                     // The first page of products is fetched again and again until it comes back
-                    // empty. The loop ends only because each pass deletes what it fetched.
+                    // empty or holds only products already tried.
                     while (get_all == true)
                     {
                         var httpWebRequest = WebRequest.Create("https://app.apacta.com/api/v1/products") as HttpWebRequest;
@@ -559,9 +566,12 @@ namespace Landaro.Shared_forms.all_modules
                         httpWebRequest.Accept = "application/json";
                         httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        var response = httpWebRequest.GetResponse() as HttpWebResponse;
-                        var streamReader = new StreamReader(response.GetResponseStream());
-                        string results = streamReader.ReadToEnd();
+                        string results;
+                        using (var response = httpWebRequest.GetResponse() as HttpWebResponse)
+                        using (var streamReader = new StreamReader(response.GetResponseStream()))
+                        {
+                            results = streamReader.ReadToEnd();
+                        }
                         var o = Newtonsoft.Json.Linq.JObject.Parse(results);
                         var response_data = o["data"].ToString();
 
@@ -577,6 +587,8 @@ namespace Landaro.Shared_forms.all_modules
 
                         if (results != string.Empty)
                             get_list = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Landaro.ThirdParty.Apacta.get_products>>(response_data);
+                        if (get_list.Count(w => attempted.Add(w.id)) == 0)
+                            get_all = false;
 
                         // The running total of fetched items, so the progress counter's maximum
                         // grows with each page.
@@ -596,9 +608,10 @@ namespace Landaro.Shared_forms.all_modules
                 }
                 catch (Exception ex)
                 {
+                    del_error = ex.Message;
                 }
 
-                _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
+                _runWaitForm.SetLoaderText(del_error != null ? "Sletning.. Fejl..  [ " + del_error + " ]" : "Flytning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
@@ -615,14 +628,16 @@ namespace Landaro.Shared_forms.all_modules
 
                 _runWaitForm.SetLoaderText("Loading.. [ Sletter vare fra Apacta ]..", 100);
 
+                string del_error = null;
                 try
                 {
                     bool get_all = true;
 
                     int row_count = 0;
 
+                    var attempted = new HashSet<string>();
                     // Same paging as the product delete: the first page of users is fetched until
-                    // it is empty.
+                    // it is empty or holds only users already tried.
                     while (get_all == true)
                     {
                         var httpWebRequest = WebRequest.Create("https://app.apacta.com/api/v1/users") as HttpWebRequest;
@@ -630,9 +645,12 @@ namespace Landaro.Shared_forms.all_modules
                         httpWebRequest.Accept = "application/json";
                         httpWebRequest.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        var response = httpWebRequest.GetResponse() as HttpWebResponse;
-                        var streamReader = new StreamReader(response.GetResponseStream());
-                        string results = streamReader.ReadToEnd();
+                        string results;
+                        using (var response = httpWebRequest.GetResponse() as HttpWebResponse)
+                        using (var streamReader = new StreamReader(response.GetResponseStream()))
+                        {
+                            results = streamReader.ReadToEnd();
+                        }
                         var o = Newtonsoft.Json.Linq.JObject.Parse(results);
                         var response_data = o["data"].ToString();
 
@@ -647,6 +665,8 @@ namespace Landaro.Shared_forms.all_modules
 
                         if (results != string.Empty)
                             get_list = Newtonsoft.Json.JsonConvert.DeserializeObject<List<Landaro.ThirdParty.Apacta.get_user>>(response_data);
+                        if (get_list.Count(w => attempted.Add(w.id)) == 0)
+                            get_all = false;
 
                         foreach (var c in get_list)
                         {
@@ -663,9 +683,10 @@ namespace Landaro.Shared_forms.all_modules
                 }
                 catch (Exception ex)
                 {
+                    del_error = ex.Message;
                 }
 
-                _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
+                _runWaitForm.SetLoaderText(del_error != null ? "Sletning.. Fejl..  [ " + del_error + " ]" : "Flytning.. Succesfuldt..  [ 'ok' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }
