@@ -151,6 +151,7 @@ namespace Landaro
                 try
                 {
                     bool run = true;
+                    HashSet<string> attempted = new HashSet<string>();
                     int status_count = 0;
                     int count_all = 0;
                     while (run)
@@ -177,6 +178,8 @@ namespace Landaro
                         List<get_products> obj = null;
                         if (rs != string.Empty)
                             obj = (List<get_products>)Newtonsoft.Json.JsonConvert.DeserializeObject(ts, typeof(List<get_products>));
+                        if (obj.Count(w => attempted.Add(w.id)) == 0)
+                            run = false;
 
                         // The running total grows by each page's size, so the progress bar's
                         // maximum rises as more pages arrive. For example, pages of 25 and 10 give
@@ -326,11 +329,12 @@ namespace Landaro
                 try
                 {
                     bool run = true;
+                    HashSet<string> attempted = new HashSet<string>();
                     int status_count = 0;
                     while (run)
                     {
                         // The users endpoint is read repeatedly until its "data" array comes back
-                        // empty; each pass deletes what the previous GET returned.
+                        // empty or holds only users already tried; each pass deletes what it returned.
                         HttpWebRequest post_req = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/users");
                         post_req.Method = "GET";
                         post_req.Accept = "application/json";
@@ -351,6 +355,8 @@ namespace Landaro
                         List<get_user> obj = null;
                         if (rs != string.Empty)
                             obj = (List<get_user>)Newtonsoft.Json.JsonConvert.DeserializeObject(ts, typeof(List<get_user>));
+                        if (obj.Count(w => attempted.Add(w.id)) == 0)
+                            run = false;
 
                         foreach (get_user go in obj)
                         {
@@ -475,11 +481,12 @@ namespace Landaro
                 try
                 {
                     bool run = true;
+                    HashSet<string> attempted = new HashSet<string>();
                     int status_count = 0;
                     while (run)
                     {
-                        // The contacts endpoint is polled until "data" is empty, so deletions in
-                        // each pass are what move the loop toward its end.
+                        // The contacts endpoint is polled until "data" is empty or holds only
+                        // contacts already tried, so deletions in each pass move the loop to its end.
                         HttpWebRequest post_req = (HttpWebRequest)WebRequest.Create("https://app.apacta.com/api/v1/contacts/");
                         post_req.Method = "GET";
                         post_req.Accept = "application/json";
@@ -500,6 +507,8 @@ namespace Landaro
                         List<get_contact> obj = null;
                         if (rs != string.Empty)
                             obj = (List<get_contact>)Newtonsoft.Json.JsonConvert.DeserializeObject(ts, typeof(List<get_contact>));
+                        if (obj.Count(w => attempted.Add(w.id)) == 0)
+                            run = false;
 
                         foreach (get_contact go in obj)
                         {

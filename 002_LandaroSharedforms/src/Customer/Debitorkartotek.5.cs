@@ -486,7 +486,7 @@ namespace Landaro.Shared_forms.Customer {
                                             customer = customers.Where(w => w.Cvr == VatNo).FirstOrDefault();
 
                                         if (customer == null && !string.IsNullOrEmpty(Name))
-                                            customer = customers.Where(w => w.Name.ToLower() == Name.ToLower()).FirstOrDefault();
+                                            customer = customers.Where(w => w.Name != null && w.Name.ToLower() == Name.ToLower()).FirstOrDefault();
                                     }
                                 }
 

@@ -164,6 +164,8 @@ namespace Landaro.Shared_forms.all_modules
         {
             _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
             _runWaitForm.Show();
+            try
+            {
             _runWaitForm.SetLoaderText("Flytter debitor til Landaro Mobil app");
 
             // The cached list is used without refreshing, so customers added since the last load
@@ -221,8 +223,8 @@ namespace Landaro.Shared_forms.all_modules
                                 {
                                     if (!string.IsNullOrEmpty(Name))
                                     {
-                                        // A null Name on an app customer would throw here.
-                                        customerApp = customersMobile.Where(w => w.Name.ToLower() == Name.ToLower()).FirstOrDefault();
+                                        // App customers without a name are skipped here.
+                                        customerApp = customersMobile.Where(w => w.Name != null && w.Name.ToLower() == Name.ToLower()).FirstOrDefault();
                                     }
                                 }
                             }
@@ -238,6 +240,12 @@ namespace Landaro.Shared_forms.all_modules
             Landaro.Functions.InMemoryLists.Customers(ForceUpdate: true);  // Hent alle debitor på firmaet igen
             _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(extra_wait: 200);
+            }
+            catch
+            {
+                _runWaitForm.Dispose();
+                throw;
+            }
             _runWaitForm.Dispose();
         }
 
@@ -287,9 +295,9 @@ namespace Landaro.Shared_forms.all_modules
                 _runWaitForm.SetLoaderText("Sletter produkt til Landaro Mobil app");
                 var CompanyId = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetEmployeesOnID(true, Landaro.Parameters.company_settings.arkamobil_employee).Department.Company.Id;
                 bool cont = true;
-                // Each pass fetches up to 1000 inactive products and deletes them. The loop only
-                // ends when a fetch returns zero, so a product that cannot be deleted keeps it
-                // running.
+                var attempted = new HashSet<object>();
+                // Each pass fetches up to 1000 inactive products and deletes them. The loop
+                // ends when a fetch returns zero or only products already tried.
                 while (cont)
                 {
                     var customersMobile = Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiGetProductsWithTop1000("inactive", true);
@@ -300,7 +308,7 @@ namespace Landaro.Shared_forms.all_modules
                         Landaro.ThirdParty.LandaroMobile.LandaroMobileAPI.ApiDeleteProductOnID(item.id, LoginFirst: false);
                         _runWaitForm.SetLoaderText("Sletter produkt fra Landaro Mobil app " + (++c).ToString() + "/" + customersMobile.Count().ToString());
                     }
-                    if (counttop == 0)
+                    if (counttop == 0 || customersMobile.Count(w => attempted.Add(w.id)) == 0)
                     {
                         cont = false;
                     }
