@@ -275,8 +275,11 @@ namespace Landaro.Shared_forms.all_modules
                                             if (!string.IsNullOrEmpty(product_no))
                                             {
                                                 DataTable dt = db_products_func.get_product_by_product_no(product_no, true, conn.da); // Henter timetype i forh. til priser.
-                                                decimal.TryParse(dt.Rows[0]["StdSalg"].ToString(), out sale);
-                                                decimal.TryParse(dt.Rows[0]["StdKost"].ToString(), out cost);
+                                                if (dt.Rows.Count > 0)
+                                                {
+                                                    decimal.TryParse(dt.Rows[0]["StdSalg"].ToString(), out sale);
+                                                    decimal.TryParse(dt.Rows[0]["StdKost"].ToString(), out cost);
+                                                }
                                             }
 
                                             string posted_data = Apacta.toolbox.build_employee_json_str(email, apacta_password, full_name, last_name, mobile_number, sale, cost, emp_no.ToString());

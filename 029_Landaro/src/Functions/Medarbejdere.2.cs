@@ -223,12 +223,13 @@ namespace Landaro.Functions
                                                 if (!string.IsNullOrEmpty(employee_product_no))
                                                 {
                                                     System.Data.DataTable dt_work_hours_tmp = Landaro.DAL.db_products_func.get_product_by_product_no(employee_product_no, true, cmp.da);
-                                                    // This assumes the lookup returns at least one row;
-                                                    // an unknown product number with no rows throws on
-                                                    // Rows[0]. A value that does not parse leaves the
-                                                    // price at 0.
-                                                    decimal.TryParse(dt_work_hours_tmp.Rows[0]["StdSalg"].ToString(), out employee_sales_price);
-                                                    decimal.TryParse(dt_work_hours_tmp.Rows[0]["StdKost"].ToString(), out employee_cost_price);
+                                                    // An unknown product number gives no rows and leaves
+                                                    // both prices at 0, as does a value that does not parse.
+                                                    if (dt_work_hours_tmp.Rows.Count > 0)
+                                                    {
+                                                        decimal.TryParse(dt_work_hours_tmp.Rows[0]["StdSalg"].ToString(), out employee_sales_price);
+                                                        decimal.TryParse(dt_work_hours_tmp.Rows[0]["StdKost"].ToString(), out employee_cost_price);
+                                                    }
                                                 }
                                                 string json_str = Landaro.ThirdParty.Apacta.toolbox.build_employee_json_str(employee_email, employee_password, employee_name, employee_last_name, employee_mobile, employee_sales_price, employee_cost_price, employee_id.ToString());
 
