@@ -313,6 +313,7 @@ namespace Landaro.Shared_forms.all_modules
             // Runs even after a caught error, so the "all departments" box always reflects the
             // settings.
             cbx_all_departments.Checked = change_settings.all_departments; 
+            this.lv_departments.Enabled = cbx_all_departments.CheckState != CheckState.Checked;
         }
 
         /// <summary>

@@ -270,6 +270,7 @@ namespace Landaro.Functions
             // The all-departments flag is applied even when loading failed, so the checkbox still
             // reflects the settings.
             this.cbx_all_departments.Checked = change_settings.all_departments;
+            this.lv_departments.Enabled = cbx_all_departments.CheckState != CheckState.Checked;
         }
 		/// <summary>
 		/// Keeps the "all" checkbox in step with the items. It is checked only when every item is
