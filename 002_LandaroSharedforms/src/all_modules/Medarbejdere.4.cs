@@ -293,7 +293,7 @@ namespace Landaro.Shared_forms.all_modules {
 									Selected_all = true;
 								} if (GridTimeEntryTypes.ActiveCell.SelStart == 0 || GridTimeEntryTypes.ActiveCell.SelStart == LeadingSpaces) {
 									on_first_char = true;
-								} if (GridTimeEntryTypes.ActiveCell.SelStart == GridTimeEntryTypes.ActiveCell.Text.Length || GridTimeEntryTypes.ActiveCell.SelStart == EndingSpaces) {
+								} if (GridTimeEntryTypes.ActiveCell.SelStart == GridTimeEntryTypes.ActiveCell.Text.Length || GridTimeEntryTypes.ActiveCell.SelStart == GridTimeEntryTypes.ActiveCell.Text.Length - EndingSpaces) {
 									on_last_char = true;
 								}
 								switch (e.KeyCode) {
@@ -431,10 +431,12 @@ namespace Landaro.Shared_forms.all_modules {
 				}
 				// Mirror the single-default rule in the grid cells so the display matches the
 				// saved state without reloading the list.
-				foreach (Infragistics.Win.UltraWinGrid.UltraGridRow sibling in GridTimeEntryTypes.DisplayLayout.Bands[0].GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow)) {
-					sibling.Cells["is_default"].Value = false;
+				if (item.is_default.GetValueOrDefault()) {
+					foreach (Infragistics.Win.UltraWinGrid.UltraGridRow sibling in GridTimeEntryTypes.DisplayLayout.Bands[0].GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow)) {
+						sibling.Cells["is_default"].Value = false;
+					}
+					row.Cells["is_default"].Value = true;
 				}
-				row.Cells["is_default"].Value = true;
 				GridTimeEntryTypes.Refresh();
 			}
 		}
