@@ -28,7 +28,7 @@ namespace Landaro.Shared_forms.all_modules
             int employee_id = 0;
             // When the id cell is empty or not a number, employee_id stays 0 and the lookup runs
             // for employee 0.
-            if (r.Cells["id"].Value != null)
+            if (r != null && r.Cells["id"].Value != null)
             {
                 int.TryParse((r.Cells["id"].Value).ToString(), out employee_id);
             }
@@ -87,6 +87,10 @@ namespace Landaro.Shared_forms.all_modules
             {
                 // The company filter keeps an id from another company from being copied.
                 var orig = DataContext.TimeEntryTypes.Where(w => w.Company == GlobalVar.ActiveId && w.id == TimeEntryType_id).FirstOrDefault();
+                if (orig == null)
+                {
+                    return;
+                }
 
                 MedarbTimeEntryTypes x = new MedarbTimeEntryTypes
                 {
