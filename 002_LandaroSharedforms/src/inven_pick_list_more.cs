@@ -865,7 +865,7 @@ namespace Landaro.Shared_forms
                         SendKeys.Send("{ESCAPE}");
                     }
                 }
-                else if (grid.DisplayLayout.ActiveRow.VisibleIndex == grid.DisplayLayout.Rows.VisibleRowCount - 1)
+                else if (grid.DisplayLayout.ActiveRow != null && grid.DisplayLayout.ActiveRow.VisibleIndex == grid.DisplayLayout.Rows.VisibleRowCount - 1)
                 {
                     SendKeys.Send("{ESCAPE}");
                 }
@@ -1428,8 +1428,8 @@ namespace Landaro.Shared_forms
                     {
                         DialogResult _drslet;
                         // Existing manual lines are deleted only after the user confirms;
-                        // answering No leaves the option set showing group mode until the next
-                        // reload.
+                        // answering No reloads the data, which sets the option set back to the
+                        // stored mode.
                         _drslet = LandaroMessageBox.Show("De linjer som er valgt slettes\n\nEr du sikker på de vil lave om til at hente på varegruppe?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
                         if (_drslet == DialogResult.Yes)
@@ -1490,6 +1490,10 @@ namespace Landaro.Shared_forms
 
                             }
 
+                            get_data();
+                        }
+                        else
+                        {
                             get_data();
                         }
                     }
