@@ -460,7 +460,7 @@ namespace Landaro.Shared_forms
             item5.DataValue = (short)5;
             item5.DisplayText = "Sidste 5 regnskabsperioder";
             var item6 = new Infragistics.Win.ValueListItem();
-            item6.DataValue = "6";
+            item6.DataValue = (short)6;
             item6.DisplayText = "Sidste 6 regnskabsperioder";
 
             this.Cb_show_in_accounting_periods.Items.AddRange(new Infragistics.Win.ValueListItem[] { item1, item2, item3, item4, item5, item6 });
