@@ -78,13 +78,13 @@ namespace Landaro.Shared_forms
                 Cbx_DocPathTemp.Text = Document_tools.ReplaceInvalidPathChars(generally_settings.doc_path_temp.Replace("\\\\", "\\"));
             }
 
-            // Production section, gated on the same navigation group as the general section. Both
-            // fill their controls whenever that group is visible.
-            if (this.ultraExplorerBarLeft.Groups[8].Visible)
+            // Production section, gated on navigation group 7. It fills its controls whenever
+            // that group is visible.
+            if (this.ultraExplorerBarLeft.Groups[7].Visible)
             {
-                // Because this runs after the general section, a user with group 8 visible gets 8
+                // Because this runs after the general section, a user with group 7 visible gets 7
                 // here rather than 9, unless a lower group overrides it.
-                _first_visible_tab = _user_id > 0 ? 8 : 0;
+                _first_visible_tab = _user_id > 0 ? 7 : 0;
 
                 DataTable data_view_own_batch_no_type = new DataTable();      
                 own_batch_no_type values_0 = new own_batch_no_type();
