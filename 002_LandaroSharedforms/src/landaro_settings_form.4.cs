@@ -157,8 +157,8 @@ namespace Landaro.Shared_forms
 
         private void cb_buy_book_item_no_finans_lines_KeyDown(object sender, KeyEventArgs e)
         {
-            // Does nothing for any key but F5. The field's read-only state is not checked here.
-            if (e.KeyCode != Keys.F5)
+            // Does nothing for any key but F5, or while the field is read-only.
+            if (e.KeyCode != Keys.F5 || cb_buy_book_item_no_finans_lines.ReadOnly)
                 return;
 
             string account_selected = "";
