@@ -302,7 +302,7 @@ namespace Landaro.Shared_forms
             // 
             // PnlSaleCustomerScroll
             // 
-            this.PnlSaleCustomerScroll.AutoSize = true;
+            this.PnlSaleCustomerScroll.AutoScroll = true;
             // 
             // PnlSaleCustomerScroll.ClientArea
             // 
