@@ -137,7 +137,7 @@ namespace Landaro.Shared_forms
 
                                     // The number of copies for the prompt is taken from the report
                                     // detail looked up here.
-                                    ReportDetailData _reportDetailData = ReportDetail.GetReportDetail(null, "KreditorFakKre", 4, null, 2, "dk");
+                                    ReportDetailData _reportDetailData = ReportDetail.GetReportDetail(null, "DebitorFakKre", 4, null, 1, "dk");
 
                                     // Check_NumberSerie is called for "Faktura" before the prompt
                                     // opens, whichever series the customer uses.

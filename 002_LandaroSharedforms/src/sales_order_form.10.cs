@@ -120,7 +120,7 @@ namespace Landaro.Shared_forms
                                         number_serie_invoice = debitor_settings.number_serie_invoice;
                                     }
 
-                                    ReportDetailData report_Detail = ReportDetail.GetReportDetail(null, "KreditorFakKre", 4, null, 2, "dk");
+                                    ReportDetailData report_Detail = ReportDetail.GetReportDetail(null, "DebitorFakKre", 4, null, 1, "dk");
 
                                     // This checks the "Faktura" series for sales regardless of
                                     // which series the customer or the prompt chooses.
@@ -384,8 +384,8 @@ namespace Landaro.Shared_forms
                                                         {
                                                             // The employee is looked up for the current user
                                                             // within the active company. If no employee record
-                                                            // exists, the result is null, so the reads of
-                                                            // medarbejder below depend on that record existing.
+                                                            // exists, the result is null, and the user is then
+                                                            // treated as not set up for the till.
                                                             Medarbejder medarbejder = new Medarbejder();
                                                             using (var db_dir = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                                                             {
@@ -400,7 +400,7 @@ namespace Landaro.Shared_forms
                                                             // A missing or non-boolean IsPosUser value counts as
                                                             // false, and the user is shown the setup message
                                                             // instead.
-                                                            bool.TryParse(Convert.ToString(medarbejder.IsPosUser), out IsPosUser);
+                                                            bool.TryParse(medarbejder != null ? Convert.ToString(medarbejder.IsPosUser) : "", out IsPosUser);
                                                             if (IsPosUser)
                                                             {
                                                                 using (var db1 = new LandaroSalesOrdersEntities(EF_Tools.ChangeConnStr("LandaroSalesOrdersEntities")))
@@ -438,7 +438,7 @@ namespace Landaro.Shared_forms
                                                             }
                                                             else
                                                             {
-                                                                LandaroMessageBox.Show("Medarbejderen " + medarbejder.Username + " - " + medarbejder.Name + " skal være sat op til POS", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                                LandaroMessageBox.Show("Medarbejderen " + (medarbejder != null ? medarbejder.Username + " - " + medarbejder.Name : Convert.ToString(GlobalVar._CurrentUserId)) + " skal være sat op til POS", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                                             }
                                                         }
 
