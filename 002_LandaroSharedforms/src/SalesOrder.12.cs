@@ -526,12 +526,14 @@ namespace Landaro.Shared_forms
                             {
                                 foreach (var saleorder_line in sales_lines)
                                 {
+                                    try
+                                    {
                                     // Serial records are keyed by "document number|line id"; for
                                     // example document 1200 with line id 37 gives "1200|37".
                                     string debitor_no = saleorder_line.BilagsNr.ToString() + "|" + saleorder_line.id.ToString();
                                     string VareNr = saleorder_line.VareNr;
                                     // Throws if FakHvd_id is null; the catch below then rolls
-                                    // back.
+                                    // back this line only.
                                     int FakHvd_id = saleorder_line.FakHvd_id.Value;
                                     var line_modules = new List<int>();
                                     // Only records with line module 0 or 4 are read and moved.
@@ -578,6 +580,12 @@ namespace Landaro.Shared_forms
                                         }
                                     }
                                     SqlTracking.CommitTransAction();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        SqlTracking.RollBackTracking();
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrder.cs ToolClick_add_to_workorder", ex);
+                                    }
                                 }
                             }
                             catch

@@ -465,6 +465,8 @@ namespace Landaro.Shared_forms
                             {
                                 foreach (var crit in _line_list)
                                 {
+                                    try
+                                    {
                                     mu tmp1 = new mu();
 
                                     tmp1.cpn = tmp;
@@ -476,7 +478,7 @@ namespace Landaro.Shared_forms
                                     string linienr_bilagsnr = tmp1.saleorder_line.BilagsNr.ToString() + "|" + tmp1.saleorder_line.id.ToString();
                                     string productid = tmp1.saleorder_line.VareNr;
                                     // FakHvd_id.Value throws if a line has no head id. That
-                                    // exception ends the whole loop through the catch.
+                                    // exception skips only this line through the catch.
                                     int fakhvd_tmp_id = tmp1.saleorder_line.FakHvd_id.Value;
                                     List<int> line_moduls = new List<int>();
                                     line_moduls.Add(0);
@@ -534,6 +536,12 @@ namespace Landaro.Shared_forms
                                         }
                                     }
                                     SqlTracking.CommitTransAction();
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        SqlTracking.RollBackTracking();
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ToolClick_add_to_workorder", ex, "");
+                                    }
                                 }
                             }
                             catch
