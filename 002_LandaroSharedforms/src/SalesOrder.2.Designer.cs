@@ -604,7 +604,7 @@ namespace Landaro.Shared_forms
             tbLinjeMomsBelob.Text = String.Format("{0:F2}", _val_dec.ToString("#,##0.00"));
             tbLinjeMomsProcent.Text = String.Format("{0:F2}", _val_dec.ToString("#,##0.00"));
             tbLinjeTotalBelobInklMoms.Text = String.Format("{0:F2}", _val_dec.ToString("#,##0.00"));
-            tbLinjeMomsProcent.Text = String.Format("{0:F2}", _val_dec.ToString("#,##0.00"));
+            tbLinjeRabatBelob.Text = String.Format("{0:F2}", _val_dec.ToString("#,##0.00"));
             tbLinjeTotalLevAntal.Text = String.Format("{0:F2}", _val_dec.ToString(GlobalVar.use_decimals_format));
             tbLinjeTotalFakAntal.Text = String.Format("{0:F2}", _val_dec.ToString(GlobalVar.use_decimals_format));
         }

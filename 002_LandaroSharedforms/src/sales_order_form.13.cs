@@ -121,10 +121,9 @@ namespace Landaro.Shared_forms
                         decimal _list_price = _product.Rows[0]["StdKostDiscount"] != DBNull.Value ? (decimal)_product.Rows[0]["StdKostDiscount"] : 0.00M;
                         //
                         int _Lagerkode = 0;
-                        // VareGruppe is parsed from the StdKostDiscount column, the same column
-                        // read as the list price above, not from a group column; a non-integer
-                        // price leaves it 0.
-                        int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out _Lagerkode);
+                        // VareGruppe is parsed from the product's group column; a missing or
+                        // non-integer group leaves it 0.
+                        int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out _Lagerkode);
                         //
                         _new_line_data.VareGruppe = _Lagerkode;
                         //
@@ -702,7 +701,7 @@ namespace Landaro.Shared_forms
             tbLinjeMomsProcent.Text = string.Format("{0:F2}", _Ialt.ToString("#,##0.00"));
             tbLinjeTotalBelobInklMoms.Text = string.Format("{0:F2}", _Ialt.ToString("#,##0.00"));
             //
-            tbLinjeMomsProcent.Text = string.Format("{0:F2}", _Ialt.ToString("#,##0.00"));
+            tbLinjeRabatBelob.Text = string.Format("{0:F2}", _Ialt.ToString("#,##0.00"));
             //
             tbLinjeTotalLevAntal.Text = string.Format("{0:F2}", _Ialt.ToString(GlobalVar.use_decimals_format));
             tbLinjeTotalFakAntal.Text = string.Format("{0:F2}", _Ialt.ToString(GlobalVar.use_decimals_format));
