@@ -69,7 +69,7 @@ namespace Landaro.Shared_forms
                     // source.
                     DateTime head_leveringsdato = new DateTime(2000, 01, 01);
                     
-                    if (_head_list != null)
+                    if (_head_list != null && _head_list.Count > 0)
                     {
                         // A head with no LeveringsDato keeps the "no date" marker, so the new line
                         // takes today's date instead.
@@ -408,9 +408,9 @@ namespace Landaro.Shared_forms
 
                 _sales_Line.VareNr = "";
 
-                // In this branch, both Betegnelse and Antal are reset only under
-                // quantity_field_upd.
-                if (sales_settings.quantity_field_upd == true)
+                // In this branch, Betegnelse is reset only under description_field_upd and Antal
+                // only under quantity_field_upd.
+                if (sales_settings.description_field_upd == true)
                 {
                     _sales_Line.Betegnelse = "";
                 }
