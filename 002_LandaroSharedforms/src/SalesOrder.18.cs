@@ -121,10 +121,9 @@ namespace Landaro.Shared_forms
                             tbLinjeTotalLevAntal.Text = string.Format("{0:F2}", _decimal.ToString(Landaro.Utilities.GlobalVar.use_decimals_format));
                             tbLinjeTotalFakAntal.Text = string.Format("{0:F2}", _decimal.ToString(Landaro.Utilities.GlobalVar.use_decimals_format));
 
-                            // The index is taken from the binding source's current row, not from
-                            // sel_row. It picks the table row passed to DoDelete_WOC, while the
-                            // grid row removed further down is sel_row.
-                            System.Data.DataRow _dr = ((System.Data.DataRowView)(_bs_lines.Current)).Row;
+                            // The index is taken from sel_row's own list object, so the table row
+                            // passed to DoDelete_WOC is the grid row removed further down.
+                            System.Data.DataRow _dr = ((System.Data.DataRowView)(sel_row.ListObject)).Row;
                             int _num = _ds_lines.Tables[_line_table_name].Rows.IndexOf(_dr);
 
                             int p = sel_row.ListIndex;

@@ -146,11 +146,9 @@ namespace Landaro.Shared_forms
                             tbLinjeTotalBelobInklMoms.Text = string.Format("{0:F2}", d.ToString("#,##0.00"));
                             tbLinjeTotalLevAntal.Text = string.Format("{0:F2}", d.ToString(Landaro.Utilities.GlobalVar.use_decimals_format));
                             tbLinjeTotalFakAntal.Text = string.Format("{0:F2}", d.ToString(Landaro.Utilities.GlobalVar.use_decimals_format));
-                            // The data-table index comes from the binding source's current row,
-                            // not from sel_row. When sel_row is passed in and is not the current
-                            // row, the database delete and the grid delete can target different
-                            // lines.
-                            DataRow temRow = ((DataRowView)_bs_lines.Current).Row;
+                            // The data-table index comes from sel_row's own list object, so the
+                            // database delete and the grid delete target the same line.
+                            DataRow temRow = ((DataRowView)sel_row.ListObject).Row;
                             int del_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(temRow);
                             // The grid position is kept before the delete so that a neighbouring
                             // row can be activated afterwards.
@@ -266,9 +264,9 @@ namespace Landaro.Shared_forms
                                             GridLines.Rows[0].Activate();
                                             GridLines.Rows[0].Selected = true;
                                         }
-                                        if (sel_row != null)
+                                        if (GridLines.ActiveRow != null)
                                         {
-                                            UltraGridRow new_row = sel_row;
+                                            UltraGridRow new_row = GridLines.ActiveRow;
                                             new_row.Activate();
                                             new_row.Selected = true;
                                             if (new_row != null)
