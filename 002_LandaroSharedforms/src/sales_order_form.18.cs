@@ -820,11 +820,12 @@ public partial class sales_order_form : Form
 								}
 								_line_list[0].avance = line_avance;
 								// The product is read again to get per-unit weights for the new
-								// quantity. Row 0 is taken as the line's item.
+								// quantity. Row 0 is taken as the line's item; with no row the
+								// weights are taken as 0.
 								_product = db_products_func.get_product_by_no(_line_list[0].VareNr, _product_active_if_not_active, dbc.da, dbc.cn);
 								decimal.TryParse(Convert.ToString(_line_list[0].Antal), out decimal quantity);
-								decimal.TryParse(Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]), out decimal net_weight_per_unit);
-								decimal.TryParse(Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]), out decimal gross_weight_per_unit);
+								decimal.TryParse(_product.Rows.Count > 0 ? Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]) : "", out decimal net_weight_per_unit);
+								decimal.TryParse(_product.Rows.Count > 0 ? Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]) : "", out decimal gross_weight_per_unit);
 								_line_list[0].NetWeight = quantity * net_weight_per_unit;
 								_line_list[0].GrossWeight = quantity * gross_weight_per_unit;
 								order_calculate.calc_sales_line_total(_line_list[0]);
@@ -949,10 +950,10 @@ public partial class sales_order_form : Form
 						}
 						if (_FakturaLineTypes_now == SalesLineTypes.comment)
 						{
-							// On a comment line a return passes when its size is at least invoiced
+							// On a comment line a return passes when its size is at most invoiced
 							// plus delivered. For example −5 with 2 invoiced and 3 delivered
 							// passes.
-							if (new_delivery * -1m >= invoiced_quantity + delivered_quantity)
+							if (new_delivery * -1m <= invoiced_quantity + delivered_quantity)
 							{
 								break;
 							}
