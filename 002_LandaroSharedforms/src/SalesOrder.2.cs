@@ -352,7 +352,7 @@ namespace Landaro.Shared_forms
                                                 }
 
                                             }
-                                            catch { }
+                                            catch { LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information); }
 
                                         }
                                         else
@@ -413,7 +413,7 @@ namespace Landaro.Shared_forms
                                                 }
 
                                             }
-                                            catch { }
+                                            catch { LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information); }
 
                                         }
                                         else
@@ -479,7 +479,7 @@ namespace Landaro.Shared_forms
                                             }
 
                                         }
-                                        catch { }
+                                        catch { LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information); }
 
                                     }
                                     else

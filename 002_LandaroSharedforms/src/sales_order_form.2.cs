@@ -266,9 +266,9 @@ namespace Landaro.Shared_forms
                                                     }
 
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
-
+                                                    LandaroMessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                 }
                                             }
                                             else
@@ -333,9 +333,9 @@ namespace Landaro.Shared_forms
                                                     }
 
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
-
+                                                    LandaroMessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                                 }
                                             }
                                             else
@@ -404,9 +404,9 @@ namespace Landaro.Shared_forms
                                                     tbLevNavn.SelectAll();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
-
+                                                LandaroMessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                             }
                                         }
                                         else
@@ -496,9 +496,12 @@ namespace Landaro.Shared_forms
                                 tbLevNavn.Focus();
                                 tbLevNavn.SelectAll();
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                if (dt2.Rows.Count > 0)
+                                {
+                                    LandaroMessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                                }
                             }
                         }
                     }
@@ -550,12 +553,13 @@ namespace Landaro.Shared_forms
             grid_display_lines = ultragrid.get_displaylayout(GridLines);
             combo_display_products = DBGridLayoutFunc.sel_GridLayout("search_form_products", "gridValgFrom");
 
-            // Without an error account the form closes at once, yet the remaining layout code
-            // below still runs in this handler.
+            // Without an error account the form closes at once and the rest of this handler is
+            // skipped.
             if (_error_accont == string.Empty)
             {
                 LandaroMessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                 Close();
+                return;
             }
 
             // formType 1 uses a taller lines panel (55 instead of 35 px) to show the delivered and
