@@ -42,18 +42,17 @@ namespace Landaro.Shared_forms
             }
 
             // The row is looked up in the data table through the binding source's current item.
-            // That index is used as a grid row index, which assumes the grid rows follow the table
-            // order.
             var row = ((DataRowView)_bs_lines.Current).Row;
             _row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(row);
 
             try
             {
-                // IndexOf returns -1 when the current item is not in the table. In that case the
-                // last grid row is activated instead.
-                if (_row_index != -1)
+                // The grid row bound to the current item is looked up directly. When no grid row
+                // matches, the last grid row is activated instead.
+                var gridRow = GridLines.Rows.Cast<UltraGridRow>().FirstOrDefault(r => r.ListObject is DataRowView && ((DataRowView)r.ListObject).Row == row);
+                if (gridRow != null)
                 {
-                    GridLines.Rows[_row_index].Activate();
+                    gridRow.Activate();
                     GridLines.ActiveRow.Selected = true;
                 }
                 else if (GridLines.Rows.Count > 0)
@@ -216,6 +215,7 @@ namespace Landaro.Shared_forms
                     }
                 }
                 ErrorLog = "10";
+                LineCellClicked = false;
 
                 // The Line helper grid is shown only when _help_grids_visible is set. It is
                 // rebound only when the line list has entries, so with an empty list it keeps its
