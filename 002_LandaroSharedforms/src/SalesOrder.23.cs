@@ -222,6 +222,8 @@ namespace Landaro.Shared_forms
                                         {
                                             event_manager.AllEventsEnabled = false;
                                         }
+                                        try
+                                        {
 
                                         // One pass rebuilds the order. Lines before the current
                                         // one are kept. The current line is kept and followed by
@@ -347,10 +349,13 @@ namespace Landaro.Shared_forms
                                                 ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", conn.cn);
                                             }
                                         }
-
+                                        }
+                                        finally
+                                        {
                                         if (!event_manager.AllEventsEnabled)
                                         {
                                             event_manager.AllEventsEnabled = true;
+                                        }
                                         }
 
                                         // After inserting, the whole line table is reloaded from
@@ -1056,7 +1061,8 @@ namespace Landaro.Shared_forms
                                 // re-attached even when Ctrl was not held.
                                 GridLines.AfterCellUpdate -= new CellEventHandler(GridLines_AfterCellUpdate);
                                 GridLines.InitializeRow -= new InitializeRowEventHandler(GridLines_InitializeRow);
-
+                                try
+                                {
                                 if (e.Control)
                                 {
                                     Calc_price_on_size form = new Calc_price_on_size();
@@ -1173,8 +1179,12 @@ namespace Landaro.Shared_forms
                                     }
                                     form.Dispose();
                                 }
+                                }
+                                finally
+                                {
                                 GridLines.AfterCellUpdate += new CellEventHandler(GridLines_AfterCellUpdate);
                                 GridLines.InitializeRow += new InitializeRowEventHandler(GridLines_InitializeRow);
+                                }
                             }
                             break;
                         default:

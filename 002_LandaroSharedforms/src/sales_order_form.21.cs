@@ -199,6 +199,8 @@ namespace Landaro.Shared_forms
                                         // numbers. Example with lines 1,2,3,4 and line 2 active: 1
                                         // and 2 keep their numbers, the new line becomes 3, and
                                         // the old 3 and 4 become 4 and 5.
+                                        try
+                                        {
                                         for (int i = 0; i <= _line_actual_list.Count() - 1; i++)
                                         {
                                             // Lines before the active line keep their number and
@@ -219,7 +221,7 @@ namespace Landaro.Shared_forms
                                                 n.Company = Utilities.GlobalVar.ActiveId;
                                                 n.BilagsType = 04; //salg!
                                                 n.BilagsNr = _head_list[0].BilagsNr;
-                                                n.LinieType = 01;
+                                                n.LinieType = Convert.ToInt16(Landaro.Parameters.sales_settings.sales_default_linetype);
                                                 n.came_from = "";
                                                 n.c_date = DateTime.Now;
                                                 n.c_by = Utilities.GlobalVar._CurrentUserId;
@@ -264,11 +266,13 @@ namespace Landaro.Shared_forms
                                                 {
                                                     //using previous line or head
                                                     DateTime _last_date = new DateTime(2000, 1, 1);
-                                                    // If the last row's date cannot be parsed, TryParse
-                                                    // leaves DateTime.MinValue, not the year-2000
-                                                    // marker. Year 1 still differs from 2000, so that
-                                                    // minimum date is what gets copied.
-                                                    DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out _last_date);
+                                                    // If the last row's date cannot be parsed, the
+                                                    // year-2000 marker is set again, so the head date
+                                                    // or today is used.
+                                                    if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out _last_date))
+                                                    {
+                                                        _last_date = new DateTime(2000, 1, 1);
+                                                    }
                                                     //or
                                                     if (Landaro.Parameters.workorder_settings.set_new_line_date_from_line_over)
                                                     {
@@ -366,10 +370,13 @@ namespace Landaro.Shared_forms
                                                 ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", c.cn);
                                             }
                                         } //--- for loop
-
+                                        }
+                                        finally
+                                        {
                                         if (!evm.AllEventsEnabled)
                                         {
                                             evm.AllEventsEnabled = true;
+                                        }
                                         }
 
                                         //IMPORTANT FOR ACTIVATION OF ROW SHOULD BE CALLED HERE BECAUSE AUTO INSERT OF NEW LINE.!!
@@ -1470,10 +1477,10 @@ namespace Landaro.Shared_forms
                                                     _start_of_text_left_cur = true;
                                                 }
 
-                                                // As with Left, the end test compares SelStart with
-                                                // the trailing-space count itself.
+                                                // The end test compares SelStart with the text
+                                                // length less the trailing-space count.
                                                 if (_active_cell.SelStart == _active_cell.Text.Length ||
-                                                    _active_cell.SelStart == _num_of_end_spaces)
+                                                    _active_cell.SelStart == _active_cell.Text.Length - _num_of_end_spaces)
                                                 {
                                                     _end_of_text_right_cur = true;
                                                 }
@@ -1597,6 +1604,8 @@ namespace Landaro.Shared_forms
                                 // the end, including when no dialog was shown.
                                 GridLines.AfterCellUpdate -= GridLines_AfterCellUpdate;
                                 GridLines.InitializeRow -= GridLines_InitializeRow;
+                                try
+                                {
 
                                 // Plain M in these columns detaches and reattaches the handlers
                                 // and does nothing else. Only Ctrl+M opens the size dialog.
@@ -1736,9 +1745,12 @@ namespace Landaro.Shared_forms
                                     }
                                     sc.Dispose();
                                 }
-
+                                }
+                                finally
+                                {
                                 GridLines.AfterCellUpdate += GridLines_AfterCellUpdate;
                                 GridLines.InitializeRow += GridLines_InitializeRow;
+                                }
                             }
                             break;
                         default:
