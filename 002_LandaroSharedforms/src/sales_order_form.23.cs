@@ -238,6 +238,7 @@ namespace Landaro.Shared_forms
 		private bool Insert_one_line_invoice_diff_line(sales_head_class.sales_head_data _this_head, string _vareNr, decimal _antal, decimal _priceVAL, decimal _priceRV, assemble_product_salesprice_method _assemble_product_salesprice_method, SqlConnection cn, SqlDataAdapter da)
 		{
 			bool a = false;
+			bool eventsDisabledHere = false;
 			try
 			{
 				if (_valuta_label != GlobalVar.ActiveStdValuta)
@@ -426,6 +427,7 @@ namespace Landaro.Shared_forms
 					if (eventManager.AllEventsEnabled)
 					{
 						eventManager.AllEventsEnabled = false;
+						eventsDisabledHere = true;
 					}
 					if (_line_list_samle_list.Count > 0)
 					{
@@ -497,6 +499,10 @@ namespace Landaro.Shared_forms
 			}
 			catch
 			{
+				if (eventsDisabledHere)
+				{
+					GridLines.EventManager.AllEventsEnabled = true;
+				}
 				a = false;
 			}
 			return a;
