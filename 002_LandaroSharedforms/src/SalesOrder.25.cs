@@ -537,10 +537,9 @@ namespace Landaro.Shared_forms
                                     }
                                     else if (_stk_faerdig_antal <= _stkBeh_antal)
                                     {
-                                        if (LandaroMessageBox.Show("Beholdning!",
-                                                            _stk_vare_nr + " beholdning: " + _stkBeh_antal.ToString("#,##0.00") +
+                                        if (LandaroMessageBox.Show(_stk_vare_nr + " beholdning: " + _stkBeh_antal.ToString("#,##0.00") +
                                                             "\nSalgslinje skal bruge " + _stk_faerdig_antal.ToString() +
-                                                            "\n\nVil du fortsat færdigmelde?", MessageBoxButtons.YesNo,
+                                                            "\n\nVil du fortsat færdigmelde?", "Beholdning!", MessageBoxButtons.YesNo,
                                                             MessageBoxIcon.Question) == DialogResult.Yes)
                                         {
                                             _continue_stk = true;

@@ -596,9 +596,9 @@ else
                                 {
                                     // When stock already covers the need, finishing is optional,
                                     // and the suggestion defaults to 1.
-                                    if (MessageBox.Show("Beholdning!", _product
+                                    if (MessageBox.Show(_product
                                         + " beholdning: " + _invbeh.ToString("#,##0.00") +
-                                        "\nSalgslinje skal bruge " + _uf_antal + "\n\nVil du fortsat færdigmelde?",
+                                        "\nSalgslinje skal bruge " + _uf_antal + "\n\nVil du fortsat færdigmelde?", "Beholdning!",
                                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
                                         _goOn = true;
@@ -627,7 +627,12 @@ else
                                             new FaerdigmeldStyklistePrompt();
                                         _DoFloatingMatControl.tbAntalFaerdig.Text = _fmAntalI.ToString();
                                         _DoFloatingMatControl._location_id = _location_ktfid;
-                                        if (_DoFloatingMatControl.ShowDialog() == DialogResult.OK)
+                                        DialogResult _prompt_result = _DoFloatingMatControl.ShowDialog();
+                                        if (_prompt_result != DialogResult.OK)
+                                        {
+                                            _DoFloatingMatControl.Dispose();
+                                        }
+                                        if (_prompt_result == DialogResult.OK)
                                         {
                                             try
                                             {
@@ -669,26 +674,37 @@ else
                                                 _kostpris = 0.00m;
                                             }
 
+                                            bool _calc_failed = false;
                                             try
                                             {
                                                 //opdater kostprisen 
                                                 _new_kostpris = GlobalFunctionsFunc.CalculateKostPrisStykliste(_product);
                                             }
-                                            catch
+                                            catch (Exception _ex)
                                             {
+                                                _calc_failed = true;
                                                 _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK [ 'Fejl' ]", 1000);
                                                 _runWaitForm.CloseWaitForm(1000);
                                                 _runWaitForm.Dispose();
+                                                MessageBox.Show("Efterberegning af stykliste fejlede!\n\n" + _ex.Message,
+                                                    "Fejl!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                             }
                                             finally
                                             {
-                                                // The finally block always runs, so on an exception
-                                                // the wait form is closed and disposed a second
-                                                // time. _new_kostpris stays 0, which normally leads
-                                                // to the cost-mismatch message.
-                                                _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK OK", 500);
-                                                _runWaitForm.CloseWaitForm(1000);
-                                                _runWaitForm.Dispose();
+                                                // On an exception the catch block has already closed
+                                                // and disposed the wait form, so it is only closed
+                                                // here when the recalculation succeeded.
+                                                if (!_calc_failed)
+                                                {
+                                                    _runWaitForm.SetLoaderText("Efterberegner stykliste..TJEK OK", 500);
+                                                    _runWaitForm.CloseWaitForm(1000);
+                                                    _runWaitForm.Dispose();
+                                                }
+                                            }
+
+                                            if (_calc_failed)
+                                            {
+                                                return;
                                             }
 
                                             if (GlobalVar.ErrorTable.Rows.Count > 0)
