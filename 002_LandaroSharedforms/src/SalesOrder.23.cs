@@ -251,7 +251,7 @@ namespace Landaro.Shared_forms
                                                 new_line.Company = GlobalVar.ActiveId;
                                                 new_line.BilagsType = 4;
                                                 new_line.BilagsNr = _head_list[0].BilagsNr;
-                                                new_line.LinieType = (short)SalesLineTypes.Product;
+                                                new_line.LinieType = Convert.ToInt16(sales_settings.sales_default_linetype);
                                                 new_line.came_from = "";
                                                 new_line.c_date = DateTime.Now;
                                                 new_line.c_by = GlobalVar._CurrentUserId;
@@ -269,8 +269,7 @@ namespace Landaro.Shared_forms
                                                 new_row["BilagsNr"] = _head_list[0].BilagsNr;
                                                 new_row["LinieNr"] = line_no;
                                                 // The row takes the configured default line type,
-                                                // while the list object above is set to Product. The
-                                                // two can differ.
+                                                // as the list object above does.
                                                 new_row["LinieType"] = sales_settings.sales_default_linetype;
                                                 new_row["Antal"] = 1.00M;
                                                 new_row["LevAntal"] = 1.00M;

@@ -90,7 +90,7 @@ namespace Landaro.Shared_forms
                                  newLine.Company = GlobalVar.ActiveId;
                                  newLine.BilagsType = 4;
                                  newLine.BilagsNr = _head_list[0].BilagsNr;
-                                 newLine.LinieType = 1;
+                                 newLine.LinieType = Convert.ToInt16(Landaro.Parameters.sales_settings.sales_default_linetype);
                                  newLine.came_from = "";
                                  newLine.c_date = DateTime.Now;
                                  newLine.c_by = GlobalVar._CurrentUserId;

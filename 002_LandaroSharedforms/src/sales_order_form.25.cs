@@ -74,12 +74,11 @@ namespace Landaro.Shared_forms
                                     line_work.LinieNr = linienr;
                                     line_work.Company = GlobalVar.ActiveId;
                                     // BilagsType 4 is written to both the list entry and the table
-                                    // row. The row uses sales_settings.sales_default_linetype for
-                                    // LinieType while line_work uses 1, and line_work is copied
-                                    // onto the row afterwards.
+                                    // row. Both use sales_settings.sales_default_linetype for
+                                    // LinieType, and line_work is copied onto the row afterwards.
                                     line_work.BilagsType = (short)4;
                                     line_work.BilagsNr = _head_list[0].BilagsNr;
-                                    line_work.LinieType = 1;
+                                    line_work.LinieType = Convert.ToInt16(sales_settings.sales_default_linetype);
                                     line_work.came_from = "";
                                     line_work.c_date = DateTime.Now;
                                     line_work.c_by = GlobalVar._CurrentUserId;
