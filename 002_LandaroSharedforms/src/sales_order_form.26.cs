@@ -971,6 +971,8 @@ namespace Landaro.Shared_forms
                                                     identification_id =
                                                         Landaro.DAL.db_no_serie_func
                                                             .Get_Next_identification_id(_db_conn__temp.da);
+                                                    _ds_lines.Tables[_line_table_name].Rows[i]["identification_id"] = identification_id;
+                                                    ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", _db_conn__temp.cn);
                                                 }
 
                                                 //Instantiate invent transaction
@@ -1093,14 +1095,13 @@ namespace Landaro.Shared_forms
                                                                     "Pris"]),
                                                         out pris_temp);
                                                     // PrisRV and the other RV amounts here are read from
-                                                    // the same columns as the base amounts, so the RV
-                                                    // values on the transaction equal the base values.
+                                                    // their own RV columns on the line row.
                                                     decimal prisrv_temp = 0.00m;
                                                     decimal.TryParse(
                                                         Convert.ToString(
                                                             _ds_lines
                                                                 .Tables[_line_table_name]
-                                                                .Rows[i]["Pris"]),
+                                                                .Rows[i]["PrisRV"]),
                                                         out prisrv_temp);
                                                     decimal ialt_temp = 0.00m;
                                                     decimal.TryParse(
@@ -1114,7 +1115,7 @@ namespace Landaro.Shared_forms
                                                         Convert.ToString(
                                                             _ds_lines
                                                                 .Tables[_line_table_name]
-                                                                .Rows[i]["Ialt"]),
+                                                                .Rows[i]["IaltRV"]),
                                                         out ialtrv_temp);
                                                     decimal moms_temp = 0.00m;
                                                     decimal.TryParse(
@@ -1128,7 +1129,7 @@ namespace Landaro.Shared_forms
                                                         Convert.ToString(
                                                             _ds_lines
                                                                 .Tables[_line_table_name]
-                                                                .Rows[i]["Moms"]),
+                                                                .Rows[i]["MomsRV"]),
                                                         out momsrv_temp);
                                                     decimal rabatpct_temp = 0.00m;
                                                     decimal.TryParse(
