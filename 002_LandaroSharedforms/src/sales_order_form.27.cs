@@ -150,7 +150,7 @@ namespace Landaro.Shared_forms
                                     {
                                         til_teller = til_teller + 1;
                                         _runWaitForm.SetLoaderText("Tjekker og ændre - [ Behandler Linje " + (til_teller + 1).ToString() + "/" + _line_list_use.Count.ToString() + "]..");
-                                        do_something_on_line = false;
+                                        if (til_teller == 0) do_something_on_line = false;
 
                                         // When the choice is not "alle", a line is changed only if
                                         // its Varetype equals the mapped stock type. A missing or
