@@ -28,10 +28,18 @@ namespace Landaro.Shared_forms
         private void cb_vat_code_AfterCloseUp(object sender, EventArgs e)
         {
             // A first-line or fixed-price invoice cannot change VAT code, so the handler stops
-            // here before anything is read or saved.
+            // here before anything is saved, and the combo is reset to the stored code.
             if (rbNotDetailInvoice.Checked)
             {
                 LandaroMessageBox.Show("Denne funktion er ikke mulig, på 1.linje/fastpris faktura!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                if (_head_list != null)
+                {
+                    int _stored_vat_code = 0;
+                    int.TryParse(_ds_head.Tables["FAKHVD_TMP"].Rows[0]["tax_code"].ToString(), out _stored_vat_code);
+                    cb_vat_code.AfterCloseUp -= new EventHandler(cb_vat_code_AfterCloseUp);
+                    cb_vat_code.Value = _stored_vat_code;
+                    cb_vat_code.AfterCloseUp += new EventHandler(cb_vat_code_AfterCloseUp);
+                }
                 return;
             }
 
@@ -322,6 +330,12 @@ namespace Landaro.Shared_forms
                                                     GridLines.ActiveRow.Cells["VareNr"].Selected = true;
                                                 }
                                             }
+                                        }
+                                        else if (list_converter.update_datatable_from_sales_head_list<sales_head_data>(sales_head_list, _ds_head, _head_table_name, 0))
+                                        {
+                                            // No line takes a VAT rate, but the head's new code and rate are saved.
+                                            _ds_head.AcceptChanges();
+                                            SaveHeader(_db_conn_, 0);
                                         }
 
                                         _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ].." + "  [ '" + "ok" + "' ]", 200);

@@ -25,11 +25,19 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void cb_vat_code_AfterCloseUp(object sender, EventArgs e)
         {
-            // Fixed-price or first-line invoices are refused before anything is read or changed,
-            // so the dropdown keeps whatever value the user picked.
+            // Fixed-price or first-line invoices are refused before anything is changed, and the
+            // dropdown is put back to the stored code.
             if (rbNotDetailInvoice.Checked)
             {
                 LandaroMessageBox.Show("Denne funktion er ikke mulig, på 1.linje/fastpris faktura!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (_head_list != null)
+                {
+                    int _vat_code_stored = 0;
+                    int.TryParse(_ds_head.Tables["FAKHVD_TMP"].Rows[0]["tax_code"].ToString(), out _vat_code_stored);
+                    cb_vat_code.AfterCloseUp -= cb_vat_code_AfterCloseUp;
+                    cb_vat_code.Value = _vat_code_stored;
+                    cb_vat_code.AfterCloseUp += cb_vat_code_AfterCloseUp;
+                }
                 return;
             }
             if (!rbNotDetailInvoice.Checked && _head_list != null)
@@ -164,16 +172,17 @@ namespace Landaro.Shared_forms
                                             _saved_successfull = list_converter.set_datatable_from_sales_line_list(_line_datalist, _ds_lines.Tables[_line_table_name]);
                                         }
                                         // The head is written and saved even if the line
-                                        // recalculation failed, and _saved_successfull is then
-                                        // forced to true. The line table is also written again
-                                        // right after, whatever the earlier results were.
+                                        // recalculation failed. The line table is written again
+                                        // right after only when the earlier steps succeeded.
                                         if (list_converter.update_datatable_from_sales_head_list(_head_datalist, _ds_head, _head_table_name, 0))
                                         {
                                             _ds_head.AcceptChanges();
                                             SaveHeader(dbconn, 0);
-                                            _saved_successfull = true;
                                         }
-                                        _saved_successfull = list_converter.set_datatable_from_sales_line_list(_line_datalist, _ds_lines.Tables[_line_table_name]);
+                                        if (_saved_successfull)
+                                        {
+                                            _saved_successfull = list_converter.set_datatable_from_sales_line_list(_line_datalist, _ds_lines.Tables[_line_table_name]);
+                                        }
                                         if (_saved_successfull)
                                         {                                            
                                             // Head totals are rebuilt from the recalculated lines.
@@ -297,6 +306,11 @@ namespace Landaro.Shared_forms
                                                 GridLines.ActiveRow.Cells["VareNr"].Selected = true;
                                             }
                                         }
+                                    }
+                                    else if (list_converter.update_datatable_from_sales_head_list(_head_datalist, _ds_head, _head_table_name, 0))
+                                    {
+                                        _ds_head.AcceptChanges();
+                                        SaveHeader(dbconn, 0);
                                     }
                                     // The wait form is closed even when no line changed, because
                                     // it was opened before the loop.
