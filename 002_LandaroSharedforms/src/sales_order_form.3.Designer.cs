@@ -570,7 +570,7 @@ namespace Landaro.Shared_forms
 			this.LblAlfa5.Name = "LblAlfa5";
 			this.LblAlfa5.Size = new System.Drawing.Size(46, 14);
 			this.LblAlfa5.TabIndex = 5083;
-			this.LblAlfa5.Text = "Tekst(2)";
+			this.LblAlfa5.Text = "Tekst(4)";
 			// 
 			// ultraLabel20
 			// 
