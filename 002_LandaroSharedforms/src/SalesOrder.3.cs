@@ -121,9 +121,10 @@ namespace Landaro.Shared_forms
             cb_land.DisplayMember = "Name";
             cb_land.ValueMember = "Country_ShortName";
 
-            // Both country combos bind to the same DataTable on the same form, so they share one
-            // CurrencyManager. Moving the position in one also moves the other unless a separate
-            // BindingContext is given.
+            // Both country combos bind to the same DataTable on the same form, so the delivery
+            // combo gets its own BindingContext; otherwise they share one CurrencyManager and
+            // moving the position in one also moves the other.
+            cb_LevLand.BindingContext = new BindingContext();
             cb_LevLand.DataSource = _dt_countries;
             cb_LevLand.DisplayMember = "Name";
             cb_LevLand.ValueMember = "Country_ShortName";

@@ -201,8 +201,8 @@ namespace Landaro.Shared_forms
 					if (dr["NetWeight"] == null || dr["NetWeight"] == DBNull.Value || dr["GrossWeight"] == null || dr["GrossWeight"] == DBNull.Value)
 					{
 						AdditionalNetGrossWeightsUpdateNeeded = true;
-						dr["NetWeight"] = 0.00m;
-						dr["GrossWeight"] = 0.00m;
+						if (dr["NetWeight"] == null || dr["NetWeight"] == DBNull.Value) dr["NetWeight"] = 0.00m;
+						if (dr["GrossWeight"] == null || dr["GrossWeight"] == DBNull.Value) dr["GrossWeight"] = 0.00m;
 
 						if (!String.IsNullOrEmpty(Convert.ToString(dr["VareNr"])))
 						{

@@ -138,6 +138,7 @@ namespace Landaro.Shared_forms
             // Both country combos share one DataTable. Without a separate BindingContext or
             // binding source they can share one currency position, so changing one can move the
             // other.
+            cb_LevLand.BindingContext = new BindingContext();
             cb_LevLand.DataSource = _dt_countries;
             cb_LevLand.DisplayMember = "Name";
             cb_LevLand.ValueMember = "Country_ShortName";
@@ -505,14 +506,16 @@ namespace Landaro.Shared_forms
                 {
 
                     // A line counts as missing weights when either NetWeight or GrossWeight is
-                    // null. Both are then reset to zero, so a line that had only a net weight
-                    // loses it unless the product lookup fills it in again.
+                    // null. Only the missing one is then set to zero, so a line that had only a
+                    // net weight keeps it unless the product lookup fills it in again.
                     if (row["NetWeight"] == null || row["NetWeight"] == DBNull.Value ||
                                                row["GrossWeight"] == null || row["GrossWeight"] == DBNull.Value)
                     {
                         DataRowUpdate = true;
-                        row["NetWeight"] = 0.00m;
-                        row["GrossWeight"] = 0.00m;
+                        if (row["NetWeight"] == null || row["NetWeight"] == DBNull.Value)
+                            row["NetWeight"] = 0.00m;
+                        if (row["GrossWeight"] == null || row["GrossWeight"] == DBNull.Value)
+                            row["GrossWeight"] = 0.00m;
                         // A line with no VareNr, or with a VareNr that finds no product, keeps the
                         // zero weights set above and is still written back.
                         if (!string.IsNullOrEmpty(Convert.ToString(row["VareNr"])))
