@@ -398,9 +398,11 @@ namespace Landaro.Shared_forms
 
             if (line_price_with_VAT == true)
             {
-                // Add throws if Pris_VAT already exists. This branch assumes the event runs once
-                // on a fresh band.
-                rowsband_local.Columns.Add("Pris_VAT");
+                // Add throws if Pris_VAT already exists, so it is only added when missing.
+                if (!rowsband_local.Columns.Exists("Pris_VAT"))
+                {
+                    rowsband_local.Columns.Add("Pris_VAT");
+                }
 
                 rowsband_local.Columns["Pris_VAT"].Header.Caption = "Pris (" + _valuta_label + ")";
                 rowsband_local.Columns["Pris_VAT"].Width = 100;
@@ -464,8 +466,11 @@ namespace Landaro.Shared_forms
             {
                 rowNum = rowNum + 1;
 
-                // Same rule as Pris_VAT: Add throws if Ialt_VAT already exists on the band.
-                rowsband_local.Columns.Add("Ialt_VAT");
+                // Same rule as Pris_VAT: Ialt_VAT is only added when missing from the band.
+                if (!rowsband_local.Columns.Exists("Ialt_VAT"))
+                {
+                    rowsband_local.Columns.Add("Ialt_VAT");
+                }
 
                 rowsband_local.Columns["Ialt_VAT"].Header.Caption = "I alt (" + _valuta_label + ")";
                 rowsband_local.Columns["Ialt_VAT"].Width = 100;
@@ -529,12 +534,15 @@ namespace Landaro.Shared_forms
 
 
 
-            // NotatText is always added, with no Exists check, so a second run of this handler on
-            // the same band would throw here.
+            // NotatText is only added when missing, so a second run of this handler on the same
+            // band keeps the existing column.
             rowNum = rowNum + 1;
 
             // Notat tekst
-            rowsband_local.Columns.Add("NotatText");
+            if (!rowsband_local.Columns.Exists("NotatText"))
+            {
+                rowsband_local.Columns.Add("NotatText");
+            }
 
             rowsband_local.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             rowsband_local.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
@@ -560,7 +568,10 @@ namespace Landaro.Shared_forms
             {
                 rowNum = rowNum + 1;
 
-                rowsband_local.Columns.Add("BatchNoText");
+                if (!rowsband_local.Columns.Exists("BatchNoText"))
+                {
+                    rowsband_local.Columns.Add("BatchNoText");
+                }
 
                 rowsband_local.Columns["BatchNoText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 rowsband_local.Columns["BatchNoText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
@@ -581,7 +592,10 @@ namespace Landaro.Shared_forms
 
                 rowNum = rowNum + 1;
 
-                rowsband_local.Columns.Add("SerieNrText");
+                if (!rowsband_local.Columns.Exists("SerieNrText"))
+                {
+                    rowsband_local.Columns.Add("SerieNrText");
+                }
 
                 rowsband_local.Columns["SerieNrText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 rowsband_local.Columns["SerieNrText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
