@@ -1924,6 +1924,7 @@ namespace Landaro.Shared_forms
                                 _runWaitForm = new WaitFormSmall();
                                 _runWaitForm.Show();
                                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..", 200);
+                                bool upd_ok = true;
                                 using (db_conn cd = new db_conn(this.Name))
                                 {
                                     int rw_nr = 0;
@@ -2031,15 +2032,19 @@ namespace Landaro.Shared_forms
                                                 else
                                                 {
                                                     SqlTracking.RollBackTracking();
+                                                    upd_ok = false;
                                                 }
                                             }
 
                                         }
                                     }
                                 }
-                                // The wait form shows the success text even when the transaction
-                                // was rolled back.
-                                _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                // The wait form shows the success text only when the transaction
+                                // was not rolled back.
+                                if (upd_ok)
+                                    _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                else
+                                    _runWaitForm.SetLoaderText("Opdater.. [ Fejl ]..", 200);
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
 
