@@ -267,6 +267,11 @@ namespace Landaro.Shared_forms
                                                 }
                                                 catch (Exception er2)
                                                 {
+                                                    if (!runWaitForm.IsDisposed)
+                                                    {
+                                                        runWaitForm.CloseWaitForm(10);
+                                                        runWaitForm.Dispose();
+                                                    }
                                                     Landaro.Utilities.LandaroMessageBox.Show("Bilaget kunne ikke kopieres, fejl i linje opdatering!" + "\n\n" + er2.Message + " " + er2.Data + " " + er2.InnerException, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                                 }
 
@@ -278,6 +283,11 @@ namespace Landaro.Shared_forms
                                             }
                                             catch (Exception er1)
                                             {
+                                                if (!runWaitForm.IsDisposed)
+                                                {
+                                                    runWaitForm.CloseWaitForm(10);
+                                                    runWaitForm.Dispose();
+                                                }
                                                 Landaro.Utilities.LandaroMessageBox.Show(er1.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                                             }
                                         }
@@ -290,7 +300,7 @@ namespace Landaro.Shared_forms
                             }
                             else
                             {
-                                Landaro.Utilities.LandaroMessageBox.Show("Information", "Ingen linje aktiv!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                Landaro.Utilities.LandaroMessageBox.Show("Ingen linje aktiv!", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                         }
                         else
