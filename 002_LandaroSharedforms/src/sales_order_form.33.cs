@@ -460,7 +460,7 @@ namespace Landaro.Shared_forms
                             // order.
                             if (line_id > 0)
                             {
-                                if (LandaroMessageBox.Show("Opret produktion", "Vare nr. " + varenr + " Antal: " + masketreq.ToString(GlobalVar.use_decimals_format) + Environment.NewLine + Environment.NewLine + "Vil du oprette en produktion?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                                if (LandaroMessageBox.Show("Vare nr. " + varenr + " Antal: " + masketreq.ToString(GlobalVar.use_decimals_format) + Environment.NewLine + Environment.NewLine + "Vil du oprette en produktion?", "Opret produktion", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     using (var dc = new db_conn(this.Name))
                                     {
@@ -687,7 +687,7 @@ namespace Landaro.Shared_forms
                 string lokation_txt = "";
 
                 string ekspnr_data="";
-                if (GridLines.ActiveRow.Cells["EkspNr"].Value != null)
+                if (GridLines.ActiveRow != null && GridLines.ActiveRow.Cells["EkspNr"].Value != null)
                 {
                     ekspnr_data = Convert.ToString(GridLines.ActiveRow.Cells["EkspNr"].Value);
                 }
