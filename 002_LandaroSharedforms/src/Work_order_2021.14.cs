@@ -210,12 +210,12 @@ namespace Landaro.Shared_forms
                                 }
 
                                 // These fields are filled whether or not the account block above
-                                // succeeded. The direct casts expect Lagerkode to be an int and
-                                // Transportmaade to be a string.
+                                // succeeded. A product without Lagerkode or Transportmaade leaves
+                                // the cell empty, and the rest of the row is still filled in.
                                 GridLines.ActiveRow.Cells["VægtPrEnhed"].Value = 0.00m;
-                                GridLines.ActiveRow.Cells["LagerKode"].Value = (int)varerTable.Rows[0]["Lagerkode"];
+                                GridLines.ActiveRow.Cells["LagerKode"].Value = varerTable.Rows[0]["Lagerkode"] as int?;
                                 GridLines.ActiveRow.Cells["TransaktionsArt"].Value = "F";
-                                GridLines.ActiveRow.Cells["TransportMåde"].Value = (string)varerTable.Rows[0]["Transportmaade"];
+                                GridLines.ActiveRow.Cells["TransportMåde"].Value = varerTable.Rows[0]["Transportmaade"] as string;
                                 GridLines.ActiveRow.Cells["Lager"].Value = "";
 
 
