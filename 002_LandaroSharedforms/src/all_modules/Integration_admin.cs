@@ -241,12 +241,10 @@ namespace Landaro.Shared_forms.all_modules
             _runWaitForm.SetLoaderText("Flytning.. Succesfuldt..  [ 'ok' ]", 200);
             _runWaitForm.CloseWaitForm(extra_wait: 200);
             }
-            catch
+            finally
             {
                 _runWaitForm.Dispose();
-                throw;
             }
-            _runWaitForm.Dispose();
         }
 
         private void BtnArkeMobileDelCustomer_Click(object sender, EventArgs e)
