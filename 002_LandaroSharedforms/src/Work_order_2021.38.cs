@@ -455,10 +455,10 @@ namespace Landaro.Shared_forms
 
                         if (GridViewStyle == Infragistics.Win.UltraWinGrid.ViewStyle.MultiBand && wo_HeaderList.Count != 0)
                         {
-                            // When bound headers are missing from the new data, the missing
-                            // ids are collected first and removed in a second loop, since removing
-                            // from wo_HeaderBindingList while enumerating it would throw.
-                            if (wo_HeaderBindingList.Any(b => !wo_HeaderList.Any(w => w.Id == b.Id)))
+                            // Bound headers missing from the new data are collected first and
+                            // removed in a second loop, since removing from wo_HeaderBindingList
+                            // while enumerating it would throw.
+                            if (wo_HeaderBindingList.Count > 0)
                             {
                                 List<int> HeaderViewIndex = new List<int>();
 
