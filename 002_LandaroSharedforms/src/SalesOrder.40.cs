@@ -187,11 +187,8 @@ namespace Landaro.Shared_forms
                                 ReportsSales repBil = new ReportsSales(reportDetail, false, false);
                                 ReportFunctions repFunc = new ReportFunctions(reportDetail, false, false);
 
-                                // The printer and e-mail flags are cleared on every pass, so the
-                                // summary message shows only the result of the last row. The
-                                // screen flag is never cleared.
-                                print2Email = false;
-                                print2Printer = false;
+                                // The printer, e-mail and screen flags are kept across passes, so
+                                // a success from any row counts in the summary message.
 
                                 // Output index 0 is screen and 1 is printer. Index 2 is the mail
                                 // queue and 3 is the e-mail client.
@@ -239,8 +236,9 @@ namespace Landaro.Shared_forms
                                                     debReport.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
                                             }
                                         }
                                     }
@@ -308,8 +306,9 @@ namespace Landaro.Shared_forms
                                                 }
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
                                         }
                                     }
                                     else
@@ -413,15 +412,17 @@ namespace Landaro.Shared_forms
                     saveit = false;
                 }
 
-                // Invalid payment terms only bring up a message. The print dialog still opens
-                // afterwards.
+                // Invalid payment terms bring up a message and nothing is saved or printed.
                 if (!saveit)
                 {
                     LandaroMessageBox.Show("Den valgte betalingsbetingelse virker ikke!" + "\n" + "Vælg en anden og prøv igen!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     printed = false;
+                    return printed;
                 }
 
                 PromptPrint PrintDialog = new PromptPrint();
+                try
+                {
                 // E-mail, PDF and web output are removed from the dialog, so a draft invoice can
                 // only go to the outputs that remain.
                 var removeList = new List<RepOutputType>();
@@ -465,6 +466,8 @@ namespace Landaro.Shared_forms
                     }
                     
                     FakPrompt dialog = new FakPrompt(rapport, numberserie);
+                    try
+                    {
                     dialog.cbBilagsDato.Value = GlobalVar.WorkDate;
                     // The due date shown first is worked out from the form's current payment terms
                     // and the work date.
@@ -533,11 +536,17 @@ namespace Landaro.Shared_forms
                             printed = false;
                         }
                     }
-
-                    dialog.Dispose();
+                    }
+                    finally
+                    {
+                        dialog.Dispose();
+                    }
                 }
-
-                PrintDialog.Dispose();
+                }
+                finally
+                {
+                    PrintDialog.Dispose();
+                }
             }
 
             return printed;

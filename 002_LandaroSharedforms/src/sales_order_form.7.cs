@@ -186,11 +186,8 @@ namespace Landaro.Shared_forms
                                 ReportsSales repBil = new ReportsSales(reportDetail, false, false);
                                 ReportFunctions repFunc = new ReportFunctions(reportDetail, false, false);
 
-                                // The printer and e-mail flags are cleared on every pass, so the
-                                // summary message shows only the result of the last row. The
-                                // screen flag is never cleared.
-                                print2Email = false;
-                                print2Printer = false;
+                                // The printer, e-mail and screen flags are kept across passes, so
+                                // a success from any row counts in the summary message.
 
                                 // Output index 0 is screen and 1 is printer. Index 2 is the mail
                                 // queue and 3 is the e-mail client.
@@ -238,8 +235,9 @@ namespace Landaro.Shared_forms
                                                     debReport.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
                                             }
                                         }
                                     }
@@ -307,8 +305,9 @@ namespace Landaro.Shared_forms
                                                 }
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
                                         }
                                     }
                                     else
@@ -412,15 +411,17 @@ namespace Landaro.Shared_forms
                     saveit = false;
                 }
 
-                // Invalid payment terms only bring up a message. The print dialog still opens
-                // afterwards.
+                // Invalid payment terms bring up a message and nothing is saved or printed.
                 if (!saveit)
                 {
                     LandaroMessageBox.Show("Den valgte betalingsbetingelse virker ikke!" + "\n" + "Vælg en anden og prøv igen!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     printed = false;
+                    return printed;
                 }
 
                 PromptPrint PrintDialog = new PromptPrint();
+                try
+                {
                 // E-mail, PDF and web output are removed from the dialog, so a draft invoice can
                 // only go to the outputs that remain.
                 var removeList = new List<RepOutputType>();
@@ -464,6 +465,8 @@ namespace Landaro.Shared_forms
                     }
                     
                     FakPrompt dialog = new FakPrompt(rapport, numberserie);
+                    try
+                    {
                     dialog.cbBilagsDato.Value = GlobalVar.WorkDate;
                     // The due date shown first is worked out from the form's current payment terms
                     // and the work date.
@@ -532,11 +535,17 @@ namespace Landaro.Shared_forms
                             printed = false;
                         }
                     }
-
-                    dialog.Dispose();
+                    }
+                    finally
+                    {
+                        dialog.Dispose();
+                    }
                 }
-
-                PrintDialog.Dispose();
+                }
+                finally
+                {
+                    PrintDialog.Dispose();
+                }
             }
 
             return printed;
@@ -556,13 +565,12 @@ namespace Landaro.Shared_forms
             int i = _ds_head.Tables[this._head_table_name].Rows.IndexOf(dr);
 
             _ds_head.Tables[this._head_table_name].Rows[i]["FakUdlaest"] = 0;
-            // The stored status text is the Offer description, but the in-memory list gets the
-            // enum name of value 0, so the two can differ.
-            _ds_head.Tables[this._head_table_name].Rows[i]["OrdreStatus"] = SystemEnums.GetDescription(OrdreStatus.Offer);
+            // The stored status text and the in-memory list both get the description of value 0.
+            _ds_head.Tables[this._head_table_name].Rows[i]["OrdreStatus"] = SystemEnums.GetDescription((OrdreStatus)0);
             _ds_head.Tables[this._head_table_name].Rows[i]["OrdreStatus_id"] = 0;
 
             _head_list[0].FakUdlaest = false;
-            _head_list[0].OrdreStatus = Enum.GetName(typeof(OrdreStatus), 0);
+            _head_list[0].OrdreStatus = SystemEnums.GetDescription((OrdreStatus)0);
             _head_list[0].OrdreStatus_id = 0;
             
             // Unlike the other status changes, _head_list isn't rebuilt from the table here.
