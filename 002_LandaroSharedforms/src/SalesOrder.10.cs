@@ -707,6 +707,23 @@ namespace Landaro.Shared_forms
                                     }
                                 }
                             }
+                            else
+                            {
+                                // No customer row for the chosen number: the toolbar, tabs and grid are restored.
+                                GridLines.Enabled = true;
+                                MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
+                                if (DesktopAlert_header.HasOpenWindows)
+                                {
+                                    DesktopAlert_header.CloseAll();
+                                }
+                                if (mcTabMain.SelectedTab.Index != 0)
+                                {
+                                    mcTabMain.Tabs[1].Enabled = false;
+                                    mcTabMain.Tabs[0].Enabled = true;
+                                    mcTabMain.SelectedTab = mcTabMain.Tabs[0];
+                                    mcTabMain.ActiveTab = mcTabMain.Tabs[0];
+                                }
+                            }
                         }
                         else
                         {

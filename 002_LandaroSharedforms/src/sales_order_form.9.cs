@@ -67,9 +67,8 @@ namespace Landaro.Shared_forms
 
                         DataTable dtDB = db_debitor_func.get_debitor_by_debitor_no(debitor_no, conn.da);
 
-                        // When the search returns a number with no matching customer row, nothing
-                        // else in this method runs. The toolbar and the grid stay disabled until
-                        // some other action re-enables them.
+                        // When the search returns a number with no matching customer row, no
+                        // header is saved and the toolbar, tabs and grid are restored.
                         if (dtDB.Rows.Count != 0)
                         {
                             bool null_output;
@@ -561,6 +560,19 @@ namespace Landaro.Shared_forms
                                 }
                             }
 
+                        }
+                        else
+                        {
+                            GridLines.Enabled = true;
+                            MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|exitform|salesdb|add_to_workorder", "book|udlæs|print draft|ordreflow", ultraToolbarsManager1);
+                            if (DesktopAlert_header.HasOpenWindows)
+                            {
+                                DesktopAlert_header.CloseAll();
+                            }
+                            if (mcTabMain.SelectedTab.Index != 0)
+                            {
+                                mcTabMain.Tabs[1].Enabled = false; mcTabMain.Tabs[0].Enabled = true; mcTabMain.SelectedTab = mcTabMain.Tabs[0]; mcTabMain.ActiveTab = mcTabMain.Tabs[0];
+                            }
                         }
 
                     }
