@@ -669,7 +669,7 @@ namespace Landaro.Shared_forms
                                             else
                                             {
                                                 //Vis error
-                                                _ = LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                _ = LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
                                         }
                                     }

@@ -681,7 +681,7 @@ namespace Landaro.Shared_forms
                                                         }
                                                         else
                                                         {
-                                                            LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                                            LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                                                         }
                                                     }

@@ -684,15 +684,15 @@ namespace Landaro.Shared_forms
                                                             }
                                                             else
                                                             {
-                                                                LandaroMessageBox.Show("Batch/Serie nummer",
-                                                                    "Antal på linje/vare skal <> 0.00",
+                                                                LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00",
+                                                                    "Batch/Serie nummer",
                                                                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                             }
                                                         }
                                                     }
                                                     else
                                                     {
-                                                        LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch",
+                                                        LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch",
                                                                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                     }
                                                 }

@@ -469,8 +469,8 @@ namespace Landaro.Shared_forms
                             else
                             {
                                 LandaroMessageBox.Show(
-                                        "Batch/Serie nummer",
                                         "Antal på linje/vare skal <> 0.00",
+                                        "Batch/Serie nummer",
                                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                         }
@@ -478,8 +478,8 @@ namespace Landaro.Shared_forms
                     else
                     {
                         LandaroMessageBox.Show(
-                                "Batch/Serie nummer",
                                 "Denne linje/vare skal ikke have angivet batch",
+                                "Batch/Serie nummer",
                                 MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }

@@ -826,7 +826,7 @@ namespace Landaro.Shared_forms
                                             }
                                             else
                                             {
-                                                Landaro.Utilities.LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                                                Landaro.Utilities.LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                             }
                                         }
                                     }

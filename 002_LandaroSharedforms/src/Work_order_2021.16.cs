@@ -805,7 +805,7 @@ namespace Landaro.Shared_forms
                                                         {
                                                             // This tells the user the line or item should have
                                                             // no batch set.
-                                                            LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                                            LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                         }
                                                     }
                                                 }

@@ -493,7 +493,7 @@ namespace Landaro.Shared_forms
                         }
                         else
                         {
-                            Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            Landaro.Utilities.LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                     }
                     else

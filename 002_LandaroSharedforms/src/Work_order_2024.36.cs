@@ -513,7 +513,7 @@ namespace Landaro.Shared_forms
                     else
                     {
                         // This message is shown when the line has no item number.
-                        Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        Landaro.Utilities.LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }

@@ -266,10 +266,9 @@ namespace Landaro.Shared_forms
 
                                                             _saved_ok = true;
 
-                                                            // The cast drops any fraction, so -0.5 becomes 0 and
-                                                            // goes to the save branch. Only quantities of -1 or
-                                                            // less skip the serial record updates.
-                                                            if ((int)_line_list[0].Antal.Value < 0)
+                                                            // A negative quantity, a fractional one such as -0.5
+                                                            // too, skips the serial record updates.
+                                                            if (_line_list[0].Antal.Value < 0)
                                                             {
                                                                 _saved_ok = true;
                                                             }
@@ -368,13 +367,13 @@ namespace Landaro.Shared_forms
                                                     }
                                                     else
                                                     {
-                                                        Landaro.Utilities.LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                                                        Landaro.Utilities.LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                                     }
                                                 }
                                             }
                                             else
                                             {
-                                                Landaro.Utilities.LandaroMessageBox.Show("Batch", "Denne linje/vare skal ikke have angivet batch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                                                Landaro.Utilities.LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                             }
                                         }
                                     }

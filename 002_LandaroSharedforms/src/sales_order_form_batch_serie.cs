@@ -145,9 +145,9 @@ namespace Landaro.Shared_forms
 
                                     // A negative quantity skips all tracking writes and leaves
                                     // all_ok true. The chosen numbers are still written to the
-                                    // order line. The cast to int drops any fraction, so -0.5
-                                    // becomes 0 and takes the tracking path.
-                                    if ((int)_line_list[0].Antal.Value < 0)
+                                    // order line. A fractional quantity such as -0.5 also
+                                    // counts as negative.
+                                    if (_line_list[0].Antal.Value < 0)
                                     {
                                         all_ok = true;
                                     }
@@ -413,7 +413,7 @@ namespace Landaro.Shared_forms
                             }
                             else
                             {
-                                LandaroMessageBox.Show("Batch/Serie nummer", "Antal på linje/vare skal <> 0.00", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                LandaroMessageBox.Show("Antal på linje/vare skal <> 0.00", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                         }
 
@@ -421,7 +421,7 @@ namespace Landaro.Shared_forms
                     }
                     else
                     {
-                        LandaroMessageBox.Show("Batch/Serie nummer", "Denne linje/vare skal ikke have angivet batch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        LandaroMessageBox.Show("Denne linje/vare skal ikke have angivet batch", "Batch/Serie nummer", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
                 }
             }
