@@ -415,7 +415,7 @@ namespace Landaro.Shared_forms
                     // The customer is matched without regard to case against the in-memory
                     // customer list.
                     EF.Debitor cust = InMemoryLists.Customers(false).Where(x => x.DebitorNr.Equals(CustomerNo, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
-                    if (!string.IsNullOrEmpty(cust.PopupNotat))
+                    if (!string.IsNullOrEmpty(cust?.PopupNotat))
                     {
                         string BesNote = "";
                         if (CustomerHeaderPopUpInfo != "")
@@ -437,7 +437,7 @@ namespace Landaro.Shared_forms
                         {
                             string BesNote = CustomerHeaderPopUpInfo;
                             string order_nul = cust?.DebitorNr;
-                            string name = cust.Navn;
+                            string name = cust?.Navn;
                             GlobalFunctionsFunc.create_desktop_alert(DesktopAlert_header, "Debitor/faktura BEMÆRK!", BesNote, "(" + order_nul + ")  " + name, order_nul);
                         }
                     }
