@@ -201,14 +201,15 @@ namespace Landaro.Shared_forms
                                                 {
                                                     // The booked offer is also stored as a PDF with
                                                     // document type 20. Errors from that step are
-                                                    // swallowed by the empty catch, so the result still
+                                                    // logged, and the result still
                                                     // counts as a printer print.
                                                     GemBoxReport.ReportToDatabaseOrderDoc(rep1, sekvensnr.ToString(), "OrdreTilbud", "Tilbud", 1, "pdf", email_to, 0, "", 20, debitor_kode, sku_id1, false, DocHistoryDocTypes.Offer, bilagsnr1.ToString());
                                                     rep1.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs PrintOrderStatusOffer (#OrdreTilbud)", ex, "");
                                             }
                                         }
                                     }
@@ -518,14 +519,15 @@ namespace Landaro.Shared_forms
                                                 if (rep1 != null)
                                                 {
                                                     // The booked order is also stored as a PDF with
-                                                    // document type 21; failures are swallowed so the
+                                                    // document type 21; failures are logged and the
                                                     // printer result still stands.
                                                     GemBoxReport.ReportToDatabaseOrderDoc(rep1, sekvensnr.ToString(), "OrdreOrdre", "Ordre", 1, "pdf", email_to, 0, "", 21, debitor_kode, sku_id1, false, DocHistoryDocTypes.Order, bilagsnr1.ToString());
                                                     rep1.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs PrintOrderStatusOrder (#OrdreOrdre)", ex, "");
                                             }
                                         }
                                     }
