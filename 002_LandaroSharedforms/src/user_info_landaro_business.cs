@@ -118,7 +118,7 @@ namespace Landaro.Shared_forms
                 StaticTile staticTile_dealer;
                     staticTile_dealer = _tileGroup.Tiles.AddStaticTile("landaro_dealer");
                     staticTile_dealer.CurrentSize = TileSize.SmallSquare;
-                    if (_image_landaro_logo != null)
+                    if (_image_landaro_dealer_logo != null)
                     { staticTile_dealer.DefaultView.Image.Scale80Percent.Image = _image_landaro_dealer_logo; }
                     staticTile_dealer.ToolTipText = "Link til min forhandler";
                     staticTile_dealer.DefaultView.Text = "Landaro - Forhandler";
