@@ -237,10 +237,10 @@ namespace Landaro.Shared_forms
                 grid_lines.Focus();
                 DialogResult dr = new DialogResult();
                 string search_select = "";
-                // The lines search is limited to the active header. This throws if no header row
-                // is active, and that happens outside any try. A non-numeric id leaves HeadId at
-                // 0.
-                Int32.TryParse(grid_list.ActiveRow.Cells["id"].Value.ToString(), out HeadId);
+                // The lines search is limited to the active header. If no header row is active,
+                // or the id is non-numeric, HeadId stays at 0.
+                if (grid_list.ActiveRow != null)
+                    Int32.TryParse(Convert.ToString(grid_list.ActiveRow.Cells["id"].Value), out HeadId);
                 using (LandaroStdDirectoriesEntities stdEntities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                 {
                     // The candidate lines are loaded for the active company and header only, and
