@@ -101,8 +101,10 @@ namespace Landaro.Shared_forms
                         }
                     }
 
-                    // If dt_headers already belongs to another DataSet, Tables.Add throws. The
-                    // outer catch then logs and e-mails the error.
+                    // If dt_headers already belongs to another DataSet, Tables.Add throws, so it
+                    // is detached from that DataSet first.
+                    if (dt_headers != null && dt_headers.DataSet != null)
+                        dt_headers.DataSet.Tables.Remove(dt_headers);
                     ds_headers.Tables.Add(dt_headers);
                     ds_headers.AcceptChanges();
                     bs_headers.DataSource = ds_headers;
@@ -378,6 +380,8 @@ namespace Landaro.Shared_forms
                                 dt_lines = db_work_order_func.get_OPGLIN_by_wo_head_id(bilags_type, id, da);
                             }
                             error_step = 3;
+                            if (dt_lines != null && dt_lines.DataSet != null)
+                                dt_lines.DataSet.Tables.Remove(dt_lines);
                             ds_lines.Tables.Add(dt_lines);
                             ds_lines.AcceptChanges();
                             bs_lines.DataSource = ds_lines;
