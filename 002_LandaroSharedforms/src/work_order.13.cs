@@ -265,20 +265,21 @@ namespace Landaro.Shared_forms {
             // Hard casts are used, so the current header row must have non-null MomsKode and
             // MomsPct values of exactly int and decimal. A DBNull here throws before anything is
             // shown.
-            int moms_type_id = (int)ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["MomsKode"]; // 1 = moms
+            DataRow hdr_row = ((DataRowView)bs_headers.Current).Row;
+            int moms_type_id = (int)hdr_row["MomsKode"]; // 1 = moms
 
-            decimal moms_pct = ((decimal)ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["MomsPct"]);
+            decimal moms_pct = ((decimal)hdr_row["MomsPct"]);
 
             budget_fixed_price = 0.0m;
             // TryParse leaves zero when a budget field is DBNull or unparsable. Budget columns
             // therefore show 0.00 instead of failing.
-            decimal.TryParse(ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["fixed_price"].ToString(), out budget_fixed_price);
+            decimal.TryParse(hdr_row["fixed_price"].ToString(), out budget_fixed_price);
 
             budget_sum_vareproduktionomkostninger = 0.0m;
-            decimal.TryParse(ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["material_price"].ToString(), out budget_sum_vareproduktionomkostninger);
+            decimal.TryParse(hdr_row["material_price"].ToString(), out budget_sum_vareproduktionomkostninger);
 
             budget_sum_ydelsesproduktionomkostninger = 0.0m;
-            decimal.TryParse(ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["ydelser_price"].ToString(), out budget_sum_ydelsesproduktionomkostninger);
+            decimal.TryParse(hdr_row["ydelser_price"].ToString(), out budget_sum_ydelsesproduktionomkostninger);
 
 
             var tot_inv_subTotal = 0.0m;
@@ -290,7 +291,7 @@ namespace Landaro.Shared_forms {
             var tot_inv_FinansSales = 0.0m;
 
             int wo_id = 0;
-            int.TryParse(ds_headers.Tables[header_tbl_name].Rows[bs_headers.Position]["id"].ToString(), out wo_id);
+            int.TryParse(hdr_row["id"].ToString(), out wo_id);
 
             using (db_conn conn = new db_conn(Name)) {
                 // The last boolean argument selects either all lines (false) or only the lines
@@ -303,10 +304,9 @@ namespace Landaro.Shared_forms {
 
                 subTotal_rest = db_work_order_func.get_total_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, wo_id, "Ialt", true, conn.da);
                 moms_rest = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, wo_id, "Ialt", true, conn.da);
-                // The remaining charge is read with false, unlike the other _rest values, so it
-                // always equals the order's full taxable charge rather than only the remaining
-                // part.
-                fragt_rest = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, wo_id, "AfgiftPrLine", false, conn.da);
+                // The remaining charge is read with true, like the other _rest values, so it
+                // holds only the remaining taxable charge.
+                fragt_rest = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, wo_id, "AfgiftPrLine", true, conn.da);
                 tot_inv_subTotal = db_work_order_func.get_amount_from_invoiced_workorder(BilagsNr, "invSubtotal", conn.da);
                 // A zero invoiced subtotal is taken to mean nothing has been invoiced, so the six
                 // cost and sales lookups are skipped and stay zero.
@@ -352,10 +352,9 @@ namespace Landaro.Shared_forms {
                     var temp = Math.Round(((subTotal / 100) * tmp_decimal), 2, MidpointRounding.AwayFromZero);
                     moms -= temp;
 
-                    // The discount is applied before VAT is recomputed. This recalculation does
-                    // not check MomsKode, so a discount also produces VAT on orders whose VAT code
-                    // is not 1.
-                    bundrabat = Math.Round(((moms + fragt) * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    // The discount is applied before VAT is recomputed. VAT is only recomputed
+                    // when MomsKode is 1.
+                    bundrabat = moms_type_id == 1 ? Math.Round(((moms + fragt) * moms_pct) / 100, 2, MidpointRounding.AwayFromZero) : 0.0m;
 
                     total = subTotal - temp + fragt + bundrabat;
                 }
@@ -366,7 +365,7 @@ namespace Landaro.Shared_forms {
                     var temp = Math.Round(((subTotal_rest / 100) * tmp_decimal), 2, MidpointRounding.AwayFromZero);
                     moms_rest -= temp;
 
-                    bundrabat_rest = Math.Round(((moms_rest + fragt_rest) * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    bundrabat_rest = moms_type_id == 1 ? Math.Round(((moms_rest + fragt_rest) * moms_pct) / 100, 2, MidpointRounding.AwayFromZero) : 0.0m;
 
                     total_rest = subTotal_rest - temp + fragt_rest + bundrabat_rest;
                 }
@@ -379,9 +378,9 @@ namespace Landaro.Shared_forms {
             }
 
             tbSubtotal.Text = subTotal.ToString("#,##0.00");
-            // The taxable amount shown is the full subtotal plus charge, before any bottom
-            // discount, while the remaining taxable amount below is taken after the discount.
-            tbMomspligtigt.Text = (subTotal + fragt).ToString("#,##0.00");
+            // The taxable amount shown is the taxable total plus charge after any bottom
+            // discount, like the remaining taxable amount below.
+            tbMomspligtigt.Text = (moms + fragt).ToString("#,##0.00");
             tbMoms.Text = bundrabat.ToString("#,##0.00");
             tbTotal.Text = total.ToString("#,##0.00");
             tbAfgiftPrFaktura.Text = fragt.ToString("#,##0.00");
