@@ -128,7 +128,8 @@ namespace Landaro.Shared_forms
                                 // total becomes 1800.00 plus excise plus the new VAT.
                                 _budgetRest = Math.Round(((_corfn / 100) * _inBundRabPct), 2, MidpointRounding.AwayFromZero);
                                 _momspligtigtFraBudget -= _budgetRest;
-                                _momsFraBudget = Math.Round(((_momspligtigtFraBudget + _Euafg) * _MomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (_selected_tax_code != null && _selected_tax_code.id > 0 && string.IsNullOrEmpty(_selected_tax_code.vat_import_offset_account))
+                                    _momsFraBudget = Math.Round(((_momspligtigtFraBudget + _Euafg) * _MomsPct / 100), 2, MidpointRounding.AwayFromZero);
                                 _cbudget = _corfn - _budgetRest + _Euafg + _momsFraBudget;
                             }
                             if (_rest_of_budget != 0.00M)
@@ -138,7 +139,8 @@ namespace Landaro.Shared_forms
                                 // figures stay consistent with the discount.
                                 _bundrabatRest = Math.Round(((_rest_of_budget / 100) * _inBundRabPct), 2, MidpointRounding.AwayFromZero);
                                 _BEmomspligtigt -= _bundrabatRest;
-                                _Moms = Math.Round(((_BEmomspligtigt + _EuafgRest) * _MomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (_selected_tax_code != null && _selected_tax_code.id > 0 && string.IsNullOrEmpty(_selected_tax_code.vat_import_offset_account))
+                                    _Moms = Math.Round(((_BEmomspligtigt + _EuafgRest) * _MomsPct / 100), 2, MidpointRounding.AwayFromZero);
                                 _Ialt = _rest_of_budget - _bundrabatRest + _EuafgRest + _Moms;
                             }
                         }
@@ -146,9 +148,9 @@ namespace Landaro.Shared_forms
                         CurrentWo_TmpHeader.cost_price = decimal.Parse(_kval.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.list_price = decimal.Parse(_cmoms.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Subtotal = decimal.Parse(_corfn.ToString("#,##0.00"));
-                        // The stored taxable amount is the subtotal plus excise and does not take
-                        // away the header discount, while the field shown further down does.
-                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((_corfn + _Euafg).ToString("#,##0.00"));
+                        // The stored taxable amount is the discounted taxable amount plus excise,
+                        // the base of the VAT beside it.
+                        CurrentWo_TmpHeader.Momspligtigt = decimal.Parse((_momspligtigtFraBudget + _Euafg).ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Moms = decimal.Parse(_momsFraBudget.ToString("#,##0.00"));
                         CurrentWo_TmpHeader.Ialt = decimal.Parse(_cbudget.ToString("#,##0.00"));
                         //DISPLAY THE ORIGINAL BUDGET VALUES

@@ -95,7 +95,7 @@ namespace Landaro.Shared_forms
                             pMomspligtigtDkk = db_work_order_func.get_taxable_amount_workorder_opglin(_bilagsType, _id, "Ialt", false, conn.da);
                             pIaltAfvigelseDkk = db_work_order_func.get_total_amount_workorder_opglin(_bilagsType, _id, "Ialt", true, conn.da);
                             pMomspligtigtAfvigelseDkk = db_work_order_func.get_taxable_amount_workorder_opglin(_bilagsType, _id, "Ialt", true, conn.da);
-                            pAfgiftAfvigelseDkk = db_work_order_func.get_taxable_amount_workorder_opglin(cbBilagsType.SelectedIndex, _id, "AfgiftPrLine", false, conn.da);
+                            pAfgiftAfvigelseDkk = db_work_order_func.get_total_amount_workorder_opglin(_bilagsType, _id, "AfgiftPrLine", true, conn.da);
                         }
 
                         // The invoiced figures are looked up by the form's BilagsNr, not by the
@@ -141,9 +141,9 @@ namespace Landaro.Shared_forms
                             // drops from 1000 to 975.
                             pEbRab = Math.Round((pIaltDkk / 100) * _ebRabat, 2, MidpointRounding.AwayFromZero);
                             pMomspligtigtDkk = pMomspligtigtDkk - pEbRab;
-                            // This recalculation ignores the VAT code, so once a discount is set,
-                            // VAT is charged even when the code is not 1.
-                            pMomsDkk = Math.Round((pMomspligtigtDkk + pAfgiftDkk) * _momsPct / 100, 2, MidpointRounding.AwayFromZero);
+                            // This recalculation follows the VAT code, so VAT is charged only when
+                            // the code is 1.
+                            pMomsDkk = _momsKode == 1 ? Math.Round((pMomspligtigtDkk + pAfgiftDkk) * _momsPct / 100, 2, MidpointRounding.AwayFromZero) : 0;
                             // The invoice total uses the discounted net, plus excise duty and VAT.
                             // Example: (1000 - 25) + 50 + 256.25 = 1281.25.
                             pFakturaTotalDkk = (pIaltDkk - pEbRab) + pAfgiftDkk + pMomsDkk;
@@ -157,7 +157,7 @@ namespace Landaro.Shared_forms
                             pMomspliatigtRestDkk = (pIaltAfvigelseDkk) / 100 * _ebRabat;
                             pMomspliatigtRestDkk = Math.Round(pMomspliatigtRestDkk, 2, MidpointRounding.AwayFromZero);
                             pMomspligtigtAfvigelseDkk = pMomspligtigtAfvigelseDkk - pMomspliatigtRestDkk;
-                            pMomsAfvigelseDkk = Math.Round((pMomspligtigtAfvigelseDkk + pAfgiftAfvigelseDkk) * _momsPct / 100, 2, MidpointRounding.AwayFromZero);
+                            pMomsAfvigelseDkk = _momsKode == 1 ? Math.Round((pMomspligtigtAfvigelseDkk + pAfgiftAfvigelseDkk) * _momsPct / 100, 2, MidpointRounding.AwayFromZero) : 0;
                             pFakturaTotalAfvigelseDkk = (pIaltAfvigelseDkk - pMomspliatigtRestDkk) + pAfgiftAfvigelseDkk + pMomsAfvigelseDkk;
                         }
                     }
@@ -171,9 +171,9 @@ namespace Landaro.Shared_forms
 
                     // GEM LINEJESUM PÅ MASTER
                     ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["Subtotal"] = string.Format("{0:F2}", pIaltDkk.ToString("#,##0.00"));
-                    // The header taxable field is net plus excise duty and does not subtract the
-                    // end discount, while the VAT beside it is computed after the discount.
-                    ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["Momspligtigt"] = string.Format("{0:F2}", (pIaltDkk + pAfgiftDkk).ToString("#,##0.00"));
+                    // The header taxable field is the taxable net less the end discount plus
+                    // excise duty, the base of the VAT beside it.
+                    ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["Momspligtigt"] = string.Format("{0:F2}", (pMomspligtigtDkk + pAfgiftDkk).ToString("#,##0.00"));
                     ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["Moms"] = string.Format("{0:F2}", pMomsDkk.ToString("#,##0.00"));
                     ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["Ialt"] = string.Format("{0:F2}", pFakturaTotalDkk.ToString("#,##0.00"));
                     ds_headers.Tables[header_tbl_name].Rows[_rowIndex]["excise_tax_hvd"] = string.Format("{0:F2}", pAfgiftDkk.ToString("#,##0.00"));
