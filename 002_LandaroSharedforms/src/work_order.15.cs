@@ -179,15 +179,19 @@ namespace Landaro.Shared_forms
                         }
 
 
-                        // The old total is compared with the new amount. The row is written back
-                        // only when the total changed, so if the amount is equal, the VAT and
-                        // excise cells keep their old values even if the excise inputs changed.
+                        // The old total, VAT and excise are compared with the new values. The row
+                        // is written back only when one of them changed.
                         decimal _oldline_total = 0;
                         decimal.TryParse(grid_lines.ActiveRow.Cells["Ialt"].Value.ToString(), out _oldline_total);
                         decimal _oldline_vat = 0;
                         decimal.TryParse(grid_lines.ActiveRow.Cells["Moms"].Value.ToString(), out _oldline_vat);
+                        decimal _oldline_excise1 = 0;
+                        decimal.TryParse(grid_lines.ActiveRow.Cells["AfgiftPrLine"].Value.ToString(), out _oldline_excise1);
+                        decimal _oldline_excise2 = 0;
+                        decimal.TryParse(grid_lines.ActiveRow.Cells["AfgiftPrLineRV"].Value.ToString(), out _oldline_excise2);
                         //Tjekker for om dataene er forskellige
-                        if (_amount != _oldline_total)
+                        if (_amount != _oldline_total || Math.Round(_line_vat, 2, MidpointRounding.AwayFromZero) != _oldline_vat ||
+                            _new_excise_amt1 != _oldline_excise1 || _new_excise_amt2 != _oldline_excise2)
                         {
                             grid_lines.ActiveRow.Cells["Ialt"].Value = _amount;
                             // The stored VAT is rounded to 2 decimals away from zero, so 12.345
@@ -289,8 +293,13 @@ namespace Landaro.Shared_forms
                         decimal.TryParse(grid_lines.ActiveRow.Cells["Ialt"].Value.ToString(), out _oldline_total);
                         decimal _oldline_vat = 0;
                         decimal.TryParse(grid_lines.ActiveRow.Cells["Moms"].Value.ToString(), out _oldline_vat);
+                        decimal _oldline_excise1 = 0;
+                        decimal.TryParse(grid_lines.ActiveRow.Cells["AfgiftPrLine"].Value.ToString(), out _oldline_excise1);
+                        decimal _oldline_excise2 = 0;
+                        decimal.TryParse(grid_lines.ActiveRow.Cells["AfgiftPrLineRV"].Value.ToString(), out _oldline_excise2);
                         //Tjekker for om dataene er forskellige
-                        if (_amount != _oldline_total)
+                        if (_amount != _oldline_total || Math.Round(_line_vat, 2, MidpointRounding.AwayFromZero) != _oldline_vat ||
+                            _new_excise_amt1 != _oldline_excise1 || _new_excise_amt2 != _oldline_excise2)
                         {
                             grid_lines.ActiveRow.Cells["Ialt"].Value = _amount;
                             grid_lines.ActiveRow.Cells["Moms"].Value = Math.Round(_line_vat, 2, MidpointRounding.AwayFromZero);
@@ -298,6 +307,7 @@ namespace Landaro.Shared_forms
                             grid_lines.ActiveRow.Cells["AfgiftPrEnhedRV"].Value = _new_excise_pr_1RV;
                             grid_lines.ActiveRow.Cells["AfgiftPrLine"].Value = _new_excise_amt1;
                             grid_lines.ActiveRow.Cells["AfgiftPrLineRV"].Value = _new_excise_amt2;
+                            grid_lines.ActiveRow.Cells["Pris"].Value = _new_price;
                         }
 
                         //** Update labels
@@ -538,7 +548,7 @@ namespace Landaro.Shared_forms
                         cal_line = true;
                     }
                 }
-                catch { cal_line = true; }
+                catch (Exception ex) { cal_line = true; Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "OpgaveListe.cs BeregnLinje", ex, ""); }
             }
 
 
