@@ -340,7 +340,8 @@ namespace Landaro.Shared_forms
                                                     BeregnLinje(cal_line_approach.cal_profit, true);
                                                     tbLinjeVareType.Text = "";
                                                     short VareType = -1;
-                                                    short.TryParse(GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out VareType);
+                                                    if (!short.TryParse(GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out VareType))
+                                                        VareType = -1;
                                                     // Varetype 0 shows "Vare" and 1 shows "Ydelse".
                                                     // Anything else, including a value that does not
                                                     // parse (-1), shows blank.

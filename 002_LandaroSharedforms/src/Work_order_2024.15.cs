@@ -544,9 +544,10 @@ namespace Landaro.Shared_forms
                                 tbLinjeKostPris.Text = string.Format("{0:F2}",CostPriceNew.ToString("#,##0.00"));
                                 this.tbLinjeVareType.Text = "";
                                 short itemType = -1;
-                                short.TryParse(this.GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out itemType);
+                                if (!short.TryParse(this.GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out itemType))
+                                    itemType = -1;
 
-                                // -1 also means parsing failed, since that starting value is kept.
+                                // -1 also means parsing failed.
                                 // 0 is shown as goods ("Vare"), 1 as a service ("Ydelse"), and any
                                 // other value as blank.
                                 switch (itemType)

@@ -353,7 +353,8 @@ namespace Landaro.Shared_forms
                                                     tbLinjeVareType.Text = "";
                                                     short _Varetype = -1;
                                                 
-                                                    short.TryParse(GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out _Varetype);
+                                                    if (!short.TryParse(GridLines.ActiveRow.Cells["Varetype"].Value.ToString(), out _Varetype))
+                                                        _Varetype = -1;
                                                 
                                                     switch (_Varetype)
                                                     {

@@ -108,10 +108,10 @@ namespace Landaro.Shared_forms
 
                                         tbLinjeVareType.Text = "";
                                         short _itemType = -1;
-                                        // A value that does not parse leaves _itemType at -1 (or 0
-                                        // if TryParse reset it), so unknown values fall through to
-                                        // an empty label.
-                                        short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out _itemType);
+                                        // A value that does not parse leaves _itemType at -1, so
+                                        // unknown values fall through to an empty label.
+                                        if (!short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out _itemType))
+                                            _itemType = -1;
                                         switch (_itemType)
                                         {
                                             case -1:

@@ -545,7 +545,8 @@ namespace Landaro.Shared_forms
             short tjekVareType = -1;
             // This read is outside the try block, so it runs before any failure in the VAT figures
             // can be caught.
-            Int16.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out tjekVareType);
+            if (!Int16.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out tjekVareType))
+                tjekVareType = -1;
             switch (tjekVareType)
             {
                 case -1:

@@ -132,7 +132,8 @@ namespace Landaro.Shared_forms
 
                                                         tbLinjeVareType.Text = "";
                                                         short short_vare_type = -1;
-                                                        short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out short_vare_type);
+                                                        if (!short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out short_vare_type))
+                                                            short_vare_type = -1;
 
                                                         // Code 0 shows "Vare" and 1 shows "Ydelse". Any
                                                         // other code leaves the type box empty.

@@ -147,7 +147,8 @@ namespace Landaro.Opgaver
                                                         tbLinjeVareType.Text = "";
 
                                                         Int16 _varetype = -1;
-                                                        Int16.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out _varetype);
+                                                        if (!Int16.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out _varetype))
+                                                            _varetype = -1;
 
 
                                                         // Varetype 0 shows "Vare" and 1 shows "Ydelse". Any
