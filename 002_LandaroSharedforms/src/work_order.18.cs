@@ -341,12 +341,17 @@ namespace Landaro.Shared_forms
                     cn.da.UpdateCommand.Parameters.AddWithValue("@company", Landaro.Utilities.GlobalVar.ActiveId);
                     try
                     {
-                        // A failure here is swallowed. The grid is then reloaded with the line
-                        // numbers unchanged.
+                        // A failure here is logged and shown, and the grid is left as it was.
                         cn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs sort_lines_date_Click", ex, "");
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Utilities.LandaroMessageBox.Show(ex.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
 
@@ -399,8 +404,14 @@ namespace Landaro.Shared_forms
                     {
                         cn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs sort_lines_type_01_Click", ex, "");
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Utilities.LandaroMessageBox.Show(ex.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
 
@@ -450,8 +461,14 @@ namespace Landaro.Shared_forms
                     {
                         cn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs sort_lines_type_02_Click", ex, "");
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Utilities.LandaroMessageBox.Show(ex.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
+                    }
 
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
 
@@ -490,8 +507,14 @@ namespace Landaro.Shared_forms
                 {
                     cn.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
-                { }
+                catch (Exception ex)
+                {
+                    Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs renumber_lines", ex, "");
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    Utilities.LandaroMessageBox.Show(ex.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
 
