@@ -52,9 +52,11 @@ namespace Landaro.Shared_forms
                 // An empty or non-numeric status parses to 0, so such rows get the status 0 style
                 // and sort value.
                 int.TryParse(Convert.ToString(e.Row.Cells["OpgStatus"].Value), out OpgStatus);
-                // The weekday text comes from OpgPlanStartDate. If that date cannot be parsed, the
-                // rest of this block, including the status colouring, is skipped for the row.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // The weekday text comes from OpgPlanStartDate. If that date cannot be parsed,
+                // DayText is left as it is and the status colouring still runs.
+                DateTime _planStartDate;
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out _planStartDate))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(_planStartDate);
                 switch (OpgStatus)
                 {
                     case 0:

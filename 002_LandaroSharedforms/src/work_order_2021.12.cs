@@ -154,9 +154,10 @@ namespace Landaro.Shared_forms
             // Dagsnavn
             try
             {
-                // A missing or unparsable OpgPlanStartDate throws here and also skips the status
-                // colouring in the switch that follows, since both share one try block.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // A missing or unparsable OpgPlanStartDate leaves DayText as it is; the status
+                // colouring in the switch that follows still runs.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(planStart);
 
                 // Statuses outside 0 to 6 get no StatusSort and no style.
                 switch (OpgStatus)

@@ -234,9 +234,10 @@ namespace Landaro.Opgaver
 
             try
             {
-                // A missing or unparsable plan start date throws here, before colouring, so that
-                // row gets neither a weekday nor a status colour.
-                e.Row.Cells["DayText"].Value = Landaro.Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // A missing or unparsable plan start date leaves the weekday as it is; the row
+                // still gets its status colour.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out var planStart))
+                    e.Row.Cells["DayText"].Value = Landaro.Functions.GlobalFunctions.GetDayNameThisDateDanish(planStart);
                 // The cast assumes OpgStatus holds a boxed int; statuses not listed below keep the
                 // default appearance.
                 if ((int)e.Row.Cells["OpgStatus"].Value == (int)OpgaveStatusTypes.Sat_på_pause)
