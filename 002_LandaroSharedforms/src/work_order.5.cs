@@ -569,10 +569,11 @@ namespace Landaro.Shared_forms
                                     {
                                         if (!this.ValidateDataCellInGrid(this.grid_lines.ActiveCell, ref popmessage))
                                         {
-                                            // In this path a failed validation does not set
-                                            // Handled, so the grid still moves to the next cell
-                                            // after the message has been shown.
+                                            // In this path a failed validation sets Handled, so
+                                            // the grid stays in the cell after the message has
+                                            // been shown.
                                             Landaro.Utilities.LandaroMessageBox.Show(popmessage + " !", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                            e.Handled = true;
                                         }
                                         else
                                         {
@@ -686,6 +687,7 @@ namespace Landaro.Shared_forms
                                         if (Convert.ToDecimal(this.grid_lines.ActiveCell.Text) < 0)
                                         {
                                             Landaro.Utilities.LandaroMessageBox.Show(this.grid_lines.ActiveCell.Column.Key + " skal være et positivt tal");
+                                            e.Handled = true;
                                         }
                                         else if (Convert.ToDecimal(this.grid_lines.ActiveCell.Text) == 0)
                                         {
@@ -1052,7 +1054,10 @@ namespace Landaro.Shared_forms
                                             // which gives an empty label, as does any other
                                             // number.
                                             Int16 type = -1;
-                                            Int16.TryParse(this.grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out type);
+                                            if (!Int16.TryParse(this.grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out type))
+                                            {
+                                                type = -1;
+                                            }
                                             switch (type)
                                             {
                                                 case -1:
