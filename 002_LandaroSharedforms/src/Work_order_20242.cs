@@ -289,7 +289,8 @@ namespace Landaro.Shared_forms
 
 
                                     //set momskode
-                                    if ((int)ds.Rows[0]["Salgsmomskode"] == 0) // "Normal"
+                                    int salgsMomsKode = ds.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)ds.Rows[0]["Salgsmomskode"] : 0;
+                                    if (salgsMomsKode == 0) // "Normal"
                                     {
                                         GridLines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(tbMomsPct.Text);
                                         // For "Normal" the VAT is added on top of IaltRV. With
@@ -302,7 +303,7 @@ namespace Landaro.Shared_forms
                                         GridLines.ActiveRow.Cells["MomsRV"].Value = Math.Round(unform_valuta, 2, MidpointRounding.AwayFromZero);
                                         GridLines.ActiveRow.Cells["Moms"].Value = Math.Round(cur_mmsvalu, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    if ((int)ds.Rows[0]["Salgsmomskode"] == 1) // "Indregn moms"
+                                    if (salgsMomsKode == 1) // "Indregn moms"
                                     {
                                         GridLines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(tbMomsPct.Text);
                                         // For "Indregn moms" the total already includes VAT, so
@@ -313,7 +314,7 @@ namespace Landaro.Shared_forms
                                         GridLines.ActiveRow.Cells["MomsRV"].Value = Math.Round(unform_valuta, 2, MidpointRounding.AwayFromZero);
                                         GridLines.ActiveRow.Cells["Moms"].Value = Math.Round(cur_mmsvalu, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    if ((int)ds.Rows[0]["Salgsmomskode"] == 2) // "Ingen"
+                                    if (salgsMomsKode == 2) // "Ingen"
                                     {
                                         GridLines.ActiveRow.Cells["MomsPct"].Value = 0.00M;
                                         GridLines.ActiveRow.Cells["MomsRV"].Value = 0.00M;

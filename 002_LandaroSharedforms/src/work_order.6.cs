@@ -300,7 +300,8 @@ namespace Landaro.Shared_forms
 
                                 // VAT code 0: Ialt is taken as net and VAT is added on top.
                                 // Example: Ialt 200.00 at 25 % gives Moms 50.00.
-                                if ((int)dt.Rows[0]["Salgsmomskode"] == 0)
+                                int salgsMomsKode = dt.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)dt.Rows[0]["Salgsmomskode"] : 0;
+                                if (salgsMomsKode == 0)
                                 {
                                     grid_lines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(this.tbMomsPct.Text);
                                     var calcWoVat = Math.Round(Convert.ToDecimal(grid_lines.ActiveRow.Cells["Ialt"].Value.ToString()) * Convert.ToDecimal(tbMomsPct.Text) / 100, 2, MidpointRounding.AwayFromZero);
@@ -322,7 +323,7 @@ namespace Landaro.Shared_forms
                                 // out. Example: Ialt 125.00 at 25 % gives 125.00 - 125.00 / 1.25 =
                                 // 25.00. Both cases round to 2 decimals, with halves rounded away
                                 // from zero.
-                                if ((int)dt.Rows[0]["Salgsmomskode"] == 1)
+                                if (salgsMomsKode == 1)
                                 {
                                     grid_lines.ActiveRow.Cells["MomsPct"].Value = Convert.ToDecimal(this.tbMomsPct.Text);
                                     var calcWoVat = Math.Round(Convert.ToDecimal(grid_lines.ActiveRow.Cells["Ialt"].Value.ToString()) - Convert.ToDecimal(grid_lines.ActiveRow.Cells["Ialt"].Value.ToString()) / (1 + Convert.ToDecimal(tbMomsPct.Text) / 100), 2, MidpointRounding.AwayFromZero);
@@ -331,7 +332,7 @@ namespace Landaro.Shared_forms
 
                                 // VAT code 2 has no VAT. Any other code leaves MomsPct and Moms as
                                 // they were.
-                                if ((int)dt.Rows[0]["Salgsmomskode"] == 2)
+                                if (salgsMomsKode == 2)
                                 {
                                     grid_lines.ActiveRow.Cells["MomsPct"].Value = 0.00m;
                                     grid_lines.ActiveRow.Cells["Moms"].Value = 0.00m;
