@@ -941,6 +941,7 @@ namespace Landaro.Shared_forms
                     // files from this print.
                     GlobalVar.files_to_mail = new List<string>();
 
+                    if (GlobalVar.PrintOutputTo != (int)RepOutputType.cancel)
                     foreach (DataRow dr in dtRapporterValg.Rows)
                     {
                         string culture = "dk";

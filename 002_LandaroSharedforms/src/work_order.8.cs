@@ -240,6 +240,7 @@ namespace Landaro.Shared_forms
 
                                     // Each selected report is printed with the shared copy count
                                     // and a Danish language code.
+                                    if (GlobalVar.PrintOutputTo > -1)
                                     foreach (DataRow dr in dtRapporterValg.Rows)
                                     {
                                         string lang_code = "dk";
@@ -269,7 +270,7 @@ namespace Landaro.Shared_forms
                                                     string _fakmailadr = tbPDFMail.Text;
                                                     if (_fakmailadr.Contains(';') || _fakmailadr.Contains(','))
                                                     {
-                                                        string[] words = _fakmailadr.Split(';');
+                                                        string[] words = _fakmailadr.Split(new[] { ';', ',' });
                                                         int intA = 0;
                                                         for (int i = 0; i < words.Length; ++i)
                                                         {
