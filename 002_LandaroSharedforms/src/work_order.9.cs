@@ -31,6 +31,10 @@ namespace Landaro.Shared_forms
             // Here true means reopening may go ahead. It is set to false only by the parent check.
             bool create_canceled = true;
             string Canceled_text = "";
+            if (grid_list.ActiveRow == null)
+            {
+                return;
+            }
             int.TryParse(grid_list.ActiveRow.Cells["Bilagsnr"].Value.ToString(), out int ActiveBilagsNr);
 
             int.TryParse(grid_list.ActiveRow.Cells["ParentNo"].Value.ToString(), out ParentNo);
@@ -182,7 +186,7 @@ namespace Landaro.Shared_forms
                                                     // from an earlier line could remain.
                                                     identification_id_current = 0;
                                                     // Create first "line of inven transaction"
-                                                    _ = InventoryFunctions.create_inven_transactions_from_order_lines(GlobalVar.ActiveId, rowLin, CreateTransactionNow, this_order_processing, null, Status, OpgRabatPct, ref identification_id_current, FakKundeNr, FakKundeNavn, 2, Valuta, _valuta_Kurs, tax_code, conn.da, conn.cn, false);
+                                                    _ = InventoryFunctions.create_inven_transactions_from_order_lines(GlobalVar.ActiveId, rowLin, CreateTransactionNow, this_order_processing, null, Status, OpgRabatPct, ref identification_id_current, FakKundeNr, FakKundeNavn, 2, Valuta, Kurs, tax_code, conn.da, conn.cn, false);
 
 
 
