@@ -215,9 +215,9 @@ namespace Landaro.Shared_forms
             dateselect._thisMode = "thismonth";
 
             DateTime fiscalyear = new DateTime();
-            // If GlobalVar.FromYear does not parse, the fiscal year start stays at
-            // DateTime.MinValue.
-            DateTime.TryParse(GlobalVar.FromYear, out fiscalyear);
+            // If GlobalVar.FromYear does not parse, the fiscal year start is today.
+            if (!DateTime.TryParse(GlobalVar.FromYear, out fiscalyear))
+                fiscalyear = DateTime.Now;
             dateselect.ThisFiscalYear_start = fiscalyear;
 
             if (dateselect.ShowDialog() == DialogResult.OK)
@@ -268,6 +268,7 @@ namespace Landaro.Shared_forms
                     rep.Print_ArOrdre_varegrupper_liste(reportData, 1, Sprog, 2, Fromdate, Todate);
                 }
             }
+            dateselect.Dispose();
         }
         private void LocalMenu_ListToExcel()
         {
@@ -658,6 +659,7 @@ namespace Landaro.Shared_forms
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
                 }
+                frm.Dispose();
             }
         }
         private void LocalMenu_ReeftSendOne()

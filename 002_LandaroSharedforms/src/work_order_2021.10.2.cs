@@ -88,7 +88,8 @@ namespace Landaro.Shared_forms
                     // cy is what is passed on as the start of the fiscal year, read from
                     // GlobalVar.FromYear.
                     DateTime cy = DateTime.Now;
-                    DateTime.TryParse(GlobalVar.FromYear, out cy);
+                    if (!DateTime.TryParse(GlobalVar.FromYear, out cy))
+                        cy = DateTime.Now;
                     frmSelFromTo.ThisFiscalYear_start = cy;
                     DialogResult res_frmSelFromTo = frmSelFromTo.ShowDialog();
 
@@ -148,6 +149,7 @@ namespace Landaro.Shared_forms
                             }
                         }
                     }
+                    frmSelFromTo.Dispose();
                     break;
                 case "list_to_excel":
 
@@ -389,6 +391,7 @@ namespace Landaro.Shared_forms
                                 this._runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
                             }
+                            gl_prompt.Dispose();
                         }
                     }
                     break;

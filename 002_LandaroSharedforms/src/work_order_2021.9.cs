@@ -331,8 +331,9 @@ namespace Landaro.Shared_forms
 			selectFromToDates.cb_02.Visible = false;
 			selectFromToDates.cb_02.Checked = false;
 			selectFromToDates._thisMode = "thismonth";
-			// If the fiscal-year start does not parse, the dialog gets DateTime.MinValue.
-			DateTime.TryParse(GlobalVar.FromYear, out var result);
+			// If the fiscal-year start does not parse, the dialog gets today.
+			if (!DateTime.TryParse(GlobalVar.FromYear, out var result))
+				result = DateTime.Now;
 			selectFromToDates.ThisFiscalYear_start = result;
 			if (selectFromToDates.ShowDialog() == DialogResult.OK)
 			{
@@ -373,6 +374,7 @@ namespace Landaro.Shared_forms
 					new Landaro.Reports.ReportsWorkOrder(reportDetail).Print_ArOrdre_varegrupper_liste(reportDetail, 1, "dk", 2, value, value2);
 				}
 			}
+			selectFromToDates.Dispose();
 		}
 
 		private void LocalMenu_ListToExcel()
