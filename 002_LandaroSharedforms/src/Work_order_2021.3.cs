@@ -546,7 +546,7 @@ namespace Landaro.Shared_forms
                     CustomerNo = F5_search.search_of_debitor("", ref res, "work_order_cs ToolClick_add", false);
                 }
 
-                if (res == DialogResult.OK)
+                if (res == DialogResult.OK && !String.IsNullOrEmpty(CustomerNo))
                 {
                     if (!String.IsNullOrEmpty(CustomerNo))
                     {

@@ -461,7 +461,7 @@ namespace Landaro.Shared_forms
                     CustomerNo = F5_search.search_of_debitor("", ref dlgResult, "work_order_cs ToolClick_add");
                 }
 
-                if (dlgResult == System.Windows.Forms.DialogResult.OK)
+                if (dlgResult == System.Windows.Forms.DialogResult.OK && !string.IsNullOrEmpty(CustomerNo))
                 {
                     if (!string.IsNullOrEmpty(CustomerNo))
                     {

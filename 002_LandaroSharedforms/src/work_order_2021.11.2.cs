@@ -59,7 +59,7 @@ namespace Landaro.Shared_forms
                 string iValuta = GlobalVar.ActiveStdValuta;
                 DialogResult goOn = DialogResult.None;
                 string search_select = F5_search.search_of_debitor("", ref goOn, "work_order_cs ToolClick_add", false);
-                if (goOn == DialogResult.OK)
+                if (goOn == DialogResult.OK && !string.IsNullOrEmpty(search_select))
                 {
                     // An empty selection with OK ends the add without building a header.
                     if (!string.IsNullOrEmpty(search_select))
@@ -148,7 +148,8 @@ namespace Landaro.Shared_forms
                                 {
                                     if (dsLeveringsadr.Rows.Count > 1)
                                     {
-                                        AddressesForm search = new AddressesForm(DebitorNr, "debitor", Convert.ToInt32(AddresseTypes.Delivery));
+                                        using (AddressesForm search = new AddressesForm(DebitorNr, "debitor", Convert.ToInt32(AddresseTypes.Delivery)))
+                                        {
                                         DialogResult search_box_dialog = search.ShowDialog();
                                         LevFromKunde = false;
                                         // The rows are cleared before the pick, so a cancelled
@@ -169,7 +170,7 @@ namespace Landaro.Shared_forms
 
                                             }
                                         }
-                                        search.Dispose();
+                                        }
                                     }
                                     else
                                     {
@@ -575,6 +576,8 @@ namespace Landaro.Shared_forms
                 // The timestamp is made filename-friendly: slashes and spaces become underscores
                 // and colons are dropped, so 09:05:07 becomes 090507.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ToolClick_add (#FULL)", ex, "");
+                this._is_add_row = false;
+                MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|printoversigt|exitform|salesdb", "book|udlæs|print draft|printlabel|arkivere", ultraToolbarsManager1);
 
             }
 
