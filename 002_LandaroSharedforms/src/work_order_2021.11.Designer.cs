@@ -66,6 +66,8 @@ namespace Landaro.Shared_forms
                                 this.OkToBook = true;
                                 this.SaveWorkOrderContext();
                             }
+                            else
+                                return;
 
                             Boolean WorkDocuments = false;
                             if (LicenseUtils.ModDocuments) WorkDocuments = true; else WorkDocuments = false;
@@ -95,6 +97,7 @@ namespace Landaro.Shared_forms
                             }
                             frm_print.Dispose();
 
+                            if (GlobalVar.PrintOutputTo > -1)
                             foreach (DataRow rowRapValg in dtReportValg.Rows)
                             {
                                 string langCode = "dk"; //Language code
@@ -434,19 +437,20 @@ namespace Landaro.Shared_forms
                                                         file_to_mail = GlobalVar.files_to_mail[0];
                                                     }
 
-                                                    Process p2 = new Process();
+                                                    using (Process p2 = new Process())
+                                                    {
+                                                        if (SuccesWithOutlook)
+                                                            p2.StartInfo.FileName = string.Format("{0}", p[0].Modules[0].FileName);
+                                                        else
+                                                            p2.StartInfo.FileName = string.Format("{0}", user_mail_settings.outlook_path);
 
-                                                    if (SuccesWithOutlook)
-                                                        p2.StartInfo.FileName = string.Format("{0}", Process.GetProcessesByName("OUTLOOK")[0].Modules[0].FileName);
-                                                    else
-                                                        p2.StartInfo.FileName = string.Format("{0}", user_mail_settings.outlook_path);
+                                                        if (file_to_mail != "")
+                                                            p2.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\" /a \"{1}\"", mailadr + ";&subject=" + le_mail[1], file_to_mail);
+                                                        else
+                                                            p2.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\"", mailadr + ";&subject=" + le_mail[1]);
 
-                                                    if (file_to_mail != "")
-                                                        p2.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\" /a \"{1}\"", mailadr + ";&subject=" + le_mail[1], file_to_mail);
-                                                    else
-                                                        p2.StartInfo.Arguments = string.Format(" /c ipm.note /m \"{0}\"", mailadr + ";&subject=" + le_mail[1]);
-
-                                                    p2.Start();
+                                                        p2.Start();
+                                                    }
                                                 }
                                                 catch (Exception ex)
                                                 {
