@@ -295,9 +295,8 @@ namespace Landaro.Shared_forms
                                 if (dialogResultYNInv == DialogResult.Yes)
                                 {
                                     Cursor.Current = Cursors.WaitCursor;
-                                    // The wait form is created here and closed only inside the two
-                                    // invoice-type branches. If the user declines the invoice-type
-                                    // question, it stays open.
+                                    // The wait form is created here and closed at the end of
+                                    // whichever branch runs below.
                                     _runWaitForm = new CWaitFormSmall();
                                     _runWaitForm.Show();
                                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
@@ -433,6 +432,7 @@ namespace Landaro.Shared_forms
                                                 // in the error title, so a failure report points to
                                                 // the stage.
                                                 int _pos = 0;
+                                                bool _tracking = false;
                                                 try
                                                 {
                                                     decimal invOut_Discount_pct = 0.0M;
@@ -745,12 +745,10 @@ namespace Landaro.Shared_forms
                                                                 if (dr1["PrisRV"] != DBNull.Value)
                                                                 {
                                                                     DataView dv11 = new DataView(dt_OpgaveLinie);
-                                                                    // Groups on sales price, discount and dimension
-                                                                    // only. The filter runs against every line in
-                                                                    // dt_OpgaveLinie, not only service lines, so other
-                                                                    // lines with the same price, discount and dimension
-                                                                    // fall into the same group.
-                                                                    dv11.RowFilter = "(PrisRV = '" + dr1["PrisRV"] + "') AND (RabatPct = '" + dr1["RabatPct"] + "') AND (Dim = '" + dr1["Dim"] + "') ";
+                                                                    // Groups service lines (VareType "1") on sales
+                                                                    // price, discount and dimension. Other lines are
+                                                                    // already kept in dtTmp2.
+                                                                    dv11.RowFilter = "(PrisRV = '" + dr1["PrisRV"] + "') AND (RabatPct = '" + dr1["RabatPct"] + "') AND (Dim = '" + dr1["Dim"] + "') AND (VareType = '1') ";
                                                                     DataTable dt1 = dv11.ToTable();
                                                                     decimal total11 = 0.0M;
 
@@ -818,9 +816,8 @@ namespace Landaro.Shared_forms
                                                                     }
                                                                 }
                                                             }
-                                                            // Rows from other line types that matched a group
-                                                            // are now in the table twice: the kept copy and the
-                                                            // group line.
+                                                            // Other line types are kept once, and service lines
+                                                            // are replaced by the group lines.
                                                             dt_OpgaveLinie = dtTmp2;
                                                         }
                                                     }
@@ -842,6 +839,7 @@ namespace Landaro.Shared_forms
                                                         // happen inside one tracked transaction, so a failed
                                                         // mark undoes the invoice as well.
                                                         SqlTracking.StartTracking();
+                                                        _tracking = true;
                                                         newWOProjectInvoiceId = 0;
                                                         _pos = 11;
                                                         // On success, it returns the invoice number and the
@@ -860,6 +858,7 @@ namespace Landaro.Shared_forms
                                                                 if (GlobalFunctionsFunc.mark_work_order_lines(linesToInvoice))
                                                                 {
                                                                     SqlTracking.CommitTransAction();
+                                                                    _tracking = false;
                                                                     // kalder ud for at få fat i fakturalines opdateret
                                                                     using (db_conn conn = new db_conn(this.Name))
                                                                     {
@@ -874,6 +873,7 @@ namespace Landaro.Shared_forms
                                                                 else
                                                                 {
                                                                     SqlTracking.RollBackTracking();
+                                                                    _tracking = false;
                                                                     good = false;
                                                                 }
                                                                 _pos = 13;
@@ -881,6 +881,7 @@ namespace Landaro.Shared_forms
                                                             else
                                                             {
                                                                 SqlTracking.CommitTransAction();
+                                                                _tracking = false;
                                                                 good = true;
                                                                 _pos = 14;
                                                             }
@@ -960,6 +961,7 @@ namespace Landaro.Shared_forms
                                                             // Creation failed, so the tracked transaction is
                                                             // rolled back and nothing from this attempt stays.
                                                             SqlTracking.RollBackTracking();
+                                                            _tracking = false;
                                                             good = false;
                                                         }
                                                     }
@@ -973,6 +975,8 @@ namespace Landaro.Shared_forms
                                                     // Any exception in the steps above ends up here. The
                                                     // title carries the last _pos reached, to show where
                                                     // it stopped.
+                                                    if (_tracking)
+                                                        SqlTracking.RollBackTracking();
                                                     MessageBox.Show("Opgave " + invOut_OrderId + " blev ikke afsluttet!\nTjek opgave hoved/linjer og prøv igen!!", "www.vendor.example error_code: (" + _pos.ToString() + ")", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     good = false;
                                                 }
@@ -1147,6 +1151,7 @@ namespace Landaro.Shared_forms
                                             {
                                                 _runWaitForm.settext1("Opretter Arbejdsordre faktura.", 200);
                                                 int _pos = 0;
+                                                bool _tracking = false;
                                                 try
                                                 {
                                                     DataTable dtInvoiceLinewoLines = GlobalFunctionsFunc.CreateFakturaLineDataTable();
@@ -1395,7 +1400,7 @@ namespace Landaro.Shared_forms
                                                                 if (dr1["PrisRV"] != DBNull.Value)
                                                                 {
                                                                     DataView dv11 = new DataView(dt_OpgaveLinie);
-                                                                    dv11.RowFilter = "(PrisRV = '" + dr1["PrisRV"] + "') AND (RabatPct = '" + dr1["RabatPct"] + "') AND (Dim = '" + dr1["Dim"] + "') ";
+                                                                    dv11.RowFilter = "(PrisRV = '" + dr1["PrisRV"] + "') AND (RabatPct = '" + dr1["RabatPct"] + "') AND (Dim = '" + dr1["Dim"] + "') AND (VareType = '1') ";
                                                                     DataTable dt1 = dv11.ToTable();
                                                                     decimal total11 = 0.0M;
 
@@ -1476,6 +1481,7 @@ namespace Landaro.Shared_forms
                                                         // succeeds. No separate line-marking step sits
                                                         // inside it.
                                                         SqlTracking.StartTracking();
+                                                        _tracking = true;
                                                         newWOProjectInvoiceId = 0;
                                                         bool _openCreateFakturaSucc = false;
 
@@ -1484,6 +1490,7 @@ namespace Landaro.Shared_forms
                                                         if (_openCreateFakturaSucc)
                                                         {
                                                             SqlTracking.CommitTransAction();
+                                                            _tracking = false;
                                                             // kalder ud for at få fat i fakturalines opdateret
                                                             using (db_conn conn = new db_conn(this.Name))
                                                             {
@@ -1568,6 +1575,7 @@ namespace Landaro.Shared_forms
                                                         else
                                                         {
                                                             SqlTracking.RollBackTracking();
+                                                            _tracking = false;
                                                             good = false;
                                                         }
 
@@ -1595,6 +1603,8 @@ namespace Landaro.Shared_forms
                                                     // The title carries the _pos of the final-invoice
                                                     // steps, which are numbered separately from the
                                                     // other path.
+                                                    if (_tracking)
+                                                        SqlTracking.RollBackTracking();
                                                     MessageBox.Show("Opgave " + invOut_OrderId + " blev ikke afsluttet!\nTjek opgave hoved/linjer og prøv igen!!", "www.vendor.example ToInvoice_Err: " + _pos.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     good = false;
                                                 }
@@ -1785,6 +1795,16 @@ namespace Landaro.Shared_forms
                                             }
                                             #endregion AfslutOpgaveYesInvoice
                                         }
+                                        else
+                                        {
+                                            _runWaitForm.CloseWaitForm(200);
+                                            _runWaitForm.Dispose();
+                                        }
+                                    }
+                                    else
+                                    {
+                                        _runWaitForm.CloseWaitForm(200);
+                                        _runWaitForm.Dispose();
                                     }
                                     Cursor.Current = Cursors.Default;
                                 }
