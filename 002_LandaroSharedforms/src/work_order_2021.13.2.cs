@@ -217,12 +217,12 @@ namespace Landaro.Shared_forms {
                                                         };
                                                         _jour_entries.Add(_jour_entries_line);
 
-                                                        // The result of the journal booking is not checked;
-                                                        // a failed booking still goes on to create the stock
-                                                        // transaction and mark the line.
-                                                        if (Landaro.Functions.FinanceFunctions.inven_entries_book(ref _errorString, ref _errorStackTrace, _jour_entries, "WorkOrder", "WO", false, _conn.da)) {
-
-                                                            // continue. 
+                                                        // A failed journal booking is reported. The line still
+                                                        // gets its stock transaction, as its open-order one was
+                                                        // deleted above.
+                                                        if (!Landaro.Functions.FinanceFunctions.inven_entries_book(ref _errorString, ref _errorStackTrace, _jour_entries, "WorkOrder", "WO", false, _conn.da)) {
+                                                            Landaro.Utilities.MessageBoxLandaro.Show("Fejl", _errorString,
+                                                                           System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                                                         }
 
                                                         _identification_id = 0;
@@ -272,6 +272,12 @@ namespace Landaro.Shared_forms {
                                         // transactions and stock levels are updated; deleting it
                                         // earlier would lose the source rows for the line loop.
                                         Landaro.DAL.DBOpgavebilagFunc.SletTempBilagOpgave(CurrentWo_TmpHeader.Id);
+                                    } else {
+                                        CurrentWo_TmpHeader.OpgStatus = (int)_wo_status;
+                                        SaveWorkOrderContext();
+                                        Landaro.Utilities.MessageBoxLandaro.Show("Arkivere", "Arbejdsordren kunne ikke flyttes til arkiv.",
+                                                       System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                        return;
                                     }
 
                                     // Apacta start !!!
