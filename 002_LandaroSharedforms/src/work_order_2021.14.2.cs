@@ -607,7 +607,7 @@ namespace Landaro.Shared_forms
                             if (totalCostPriceAmountLineType0Varetype10 != Convert.ToDecimal(0.00))
                             {
                                 drServiceLinje = _dtOpgLinjer.NewRow();
-                                AddDataRowLine(drServiceLinje, _dtOpgLinjer.Rows.Count + 1);
+                                AddDataRowLine(drServiceLinje, _dtOpgLinjer.Rows.Count + (drProduktLinje != null ? 2 : 1));
                                 FillDataRowLine(drServiceLinje, dtProdukt);
                                 drServiceLinje["LeveringsDato"] = LeveringsDato;
                                 drServiceLinje["LinieType"] = "1";
