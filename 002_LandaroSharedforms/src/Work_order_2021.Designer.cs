@@ -186,8 +186,8 @@ namespace Landaro.Shared_forms {
        }
       }
      }
-    } catch(Exception) {
-
+    } catch(Exception ex) {
+     Landaro.Utilities.Log_files.Error_log_email("TryCatch",DateTime.Now.ToString().Replace("/","_").Replace(" ","_").Replace(":",""),"Work_order_2021.cs MoveBatchSerieNoLocation",ex,"");
     }
     using(Landaro.DAL.db_conn cn=new Landaro.DAL.db_conn(this.Name)) {
      Landaro.DAL.db_batch_serie_func.update_inven_serie_no_in_stock_date_with_null(cn.da,cn.cn);

@@ -304,8 +304,8 @@ namespace Landaro.Shared_forms
                                             item.debitor_no = debitor_no;
                                             item.sales_id = sales_id;
                                             // Saves once per moved row, so rows saved before an
-                                            // exception stay written. The catch below only stops
-                                            // the loop.
+                                            // exception stay written. The catch below logs the
+                                            // error and stops the loop.
                                             inv.SaveChanges();
                                         }
                                     }
@@ -315,10 +315,10 @@ namespace Landaro.Shared_forms
                     }
                     catch (Exception ex)
                     {
-
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs MoveBatchSerieNoLocation", ex, "");
                     }
                     // This runs after the loop whether or not the move threw, because the catch
-                    // swallows the exception.
+                    // only logs the exception.
                     using (db_conn connection = new db_conn(this.Name))
                     {
                         db_batch_serie_func.update_inven_serie_no_in_stock_date_with_null(connection.da, connection.cn);
