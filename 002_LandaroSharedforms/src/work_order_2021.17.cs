@@ -38,7 +38,7 @@ namespace Landaro.Shared_forms
                     // Backspace is swallowed; anywhere else it is passed on so the editor deletes
                     // a character.
                     case System.Windows.Forms.Keys.Back when GridLines.ActiveRow != null:
-                        if (GridLines.ActiveRow != null)
+                        if (GridLines.ActiveRow != null && GridLines.ActiveCell != null)
                         {
                             // Number of leading spaces, e.g. "  12" gives 4 - 2 = 2, so a cursor
                             // at 2 counts as the start of the text.
@@ -97,11 +97,10 @@ namespace Landaro.Shared_forms
                                         cusor_at_start_of_text = true;
 
                                     bool cusor_at_end_of_text = false;
-                                    // The end test also matches SelStart == end_space, the count
-                                    // of trailing spaces, not the index where they begin; e.g. "ab
-                                    // " gives end_space 2, so a caret at position 2 also counts as
-                                    // the end.
-                                    if (GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == end_space)
+                                    // The end test also matches the index where the trailing
+                                    // spaces begin; e.g. "ab  " gives end_space 2, so a caret at
+                                    // position 2 also counts as the end.
+                                    if (GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length - end_space)
                                         cusor_at_end_of_text = true;
 
 
