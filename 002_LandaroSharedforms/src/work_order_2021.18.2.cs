@@ -271,7 +271,8 @@ namespace Landaro.Shared_forms
                                     #endregion calculate ret line profit
 
                                     //sales
-                                    if ((int)product.Rows[0]["Salgsmomskode"] == 0)
+                                    int sales_vat_code = product.Rows[0]["Salgsmomskode"] != DBNull.Value ? (int)product.Rows[0]["Salgsmomskode"] : 0;
+                                    if (sales_vat_code == 0)
                                     {
                                         // Code 0 treats IaltRV as excluding VAT and adds the rate
                                         // on top: 1000 * 25 / 100 = 250. The percentage is read
@@ -293,7 +294,7 @@ namespace Landaro.Shared_forms
                                         grid_lines.ActiveRow.Cells["MomsRV"].Value = Math.Round(line_d1, 2, MidpointRounding.AwayFromZero);
                                         grid_lines.ActiveRow.Cells["Moms"].Value = Math.Round(line_d2, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    if ((int)product.Rows[0]["Salgsmomskode"] == 1)
+                                    if (sales_vat_code == 1)
                                     {
                                         // Code 1 treats IaltRV as already including VAT and pulls
                                         // the VAT back out. With 1250 at 25 %, 1250 - 1250 / 1.25
@@ -309,7 +310,7 @@ namespace Landaro.Shared_forms
                                         grid_lines.ActiveRow.Cells["MomsRV"].Value = Math.Round(line_d1, 2, MidpointRounding.AwayFromZero);
                                         grid_lines.ActiveRow.Cells["Moms"].Value = Math.Round(line_d2, 2, MidpointRounding.AwayFromZero);
                                     }
-                                    if ((int)product.Rows[0]["Salgsmomskode"] == 2)
+                                    if (sales_vat_code == 2)
                                     {
                                         // Code 2 is VAT-exempt, so all three VAT cells are zeroed.
                                         grid_lines.ActiveRow.Cells["MomsPct"].Value = 0.00m;
