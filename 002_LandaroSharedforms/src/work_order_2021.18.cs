@@ -111,7 +111,7 @@ namespace Landaro.Shared_forms
                             LandaroMessageBox.Show("Den linje kostpris ændres, skal være fuldt markeret eller der skal være fokus på prisfelt!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
-                        else if (GridLines.ActiveRow != null && GridLines.Selected.Rows.Count == 1 || (GridLines.ActiveRow != null && GridLines.ActiveCell.Column.Key == "Pris"))
+                        else if (GridLines.ActiveRow != null && GridLines.Selected.Rows.Count == 1 || (GridLines.ActiveRow != null && GridLines.ActiveCell != null && GridLines.ActiveCell.Column.Key == "Pris"))
                         {
                             // The form gets the article number from CurrentWo_TmpLine, not from
                             // the grid row, so CurrentWo_TmpLine is expected to match the active
@@ -409,7 +409,10 @@ namespace Landaro.Shared_forms
                                 DateTime linedate = new DateTime(2000, 1, 1);
                                 // The date is copied from the last row in the grid, not from the
                                 // row next to the insert position.
-                                DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out linedate);
+                                if (!DateTime.TryParse(Convert.ToString(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out linedate))
+                                {
+                                    linedate = new DateTime(2000, 1, 1);
+                                }
                                 if (linedate.Year != 2000)
                                 {
                                     new_wo_tmp_line.LeveringsDato = (DateTime?)linedate.Date;
