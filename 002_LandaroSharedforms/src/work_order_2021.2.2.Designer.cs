@@ -76,7 +76,7 @@ namespace Landaro.Shared_forms
                         {
                             System.Windows.Forms.MessageBox.Show("Den linje kostpris ændres, skal være fuldt markeret eller der skal være fokus på prisfelt!", "www.workorders.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
-                        else if (grid_lines.ActiveRow != null && grid_lines.Selected.Rows.Count == 1 || grid_lines.ActiveRow != null && grid_lines.ActiveCell.Column.Key == "Pris")
+                        else if (grid_lines.ActiveRow != null && grid_lines.Selected.Rows.Count == 1 || grid_lines.ActiveRow != null && grid_lines.ActiveCell != null && grid_lines.ActiveCell.Column.Key == "Pris")
                         {
                             Landaro.Functions.CostPriceChange dialog = new Landaro.Functions.CostPriceChange(CurrentWo_TmpLine.VareNr);
                             decimal OldVareKøbsPris = 0.00m;
