@@ -480,9 +480,12 @@ namespace Landaro.Shared_forms
                     using (LandaroStdDirectoriesEntities Entity_2 = new LandaroStdDirectoriesEntities(EF.EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                     {
                         EF.Debitor curr_rec = Entity_2.Debitor.FirstOrDefault(w => w.id == CurrentCustomer.id);
-                        CustomerFolderName = Document_tools.ReplaceInvalidPathChars(curr_rec.Navn).Replace(@"/", "").Replace(@"\", "");
-                        curr_rec.doc_folder_name = CustomerFolderName;
-                        Entity_2.SaveChanges();
+                        CustomerFolderName = Document_tools.ReplaceInvalidPathChars((curr_rec ?? CurrentCustomer).Navn).Replace(@"/", "").Replace(@"\", "");
+                        if (curr_rec != null)
+                        {
+                            curr_rec.doc_folder_name = CustomerFolderName;
+                            Entity_2.SaveChanges();
+                        }
                     }
                 }
             }

@@ -215,9 +215,12 @@ namespace Landaro.Shared_forms
                                 using (LandaroStdDirectoriesEntities dbe = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                                 {
                                     Debitor dbeCustomer = dbe.Debitor.FirstOrDefault(w => w.id == CurrentCustomer.id);
-                                    folder_name = Document_tools.ReplaceInvalidPathChars(dbeCustomer.Navn).Replace("/", "").Replace("\\", "");
-                                    dbeCustomer.doc_folder_name = folder_name;
-                                    dbe.SaveChanges();
+                                    folder_name = Document_tools.ReplaceInvalidPathChars((dbeCustomer ?? CurrentCustomer).Navn).Replace("/", "").Replace("\\", "");
+                                    if (dbeCustomer != null)
+                                    {
+                                        dbeCustomer.doc_folder_name = folder_name;
+                                        dbe.SaveChanges();
+                                    }
                                 }
                             }
 
