@@ -319,11 +319,12 @@ namespace Landaro.Shared_forms
                             int before_space_count = this.GridLines.ActiveCell.Text.Length - this.GridLines.ActiveCell.Text.TrimStart(' ').Length;
                             bool proceed_backspace = false;
                             // Backspace at the start of the text, or just after the leading
-                            // spaces, is kept handled and does nothing, so it cannot reach into
-                            // the previous cell. Anywhere else, Handled is reset and the editor
-                            // deletes as normal.
-                            if (this.GridLines.ActiveCell.SelStart == 0 ||
-                                this.GridLines.ActiveCell.SelStart == before_space_count)
+                            // spaces, with nothing selected, is kept handled and does nothing, so
+                            // it cannot reach into the previous cell. Anywhere else, Handled is
+                            // reset and the editor deletes as normal.
+                            if (this.GridLines.ActiveCell.SelLength == 0 &&
+                                (this.GridLines.ActiveCell.SelStart == 0 ||
+                                this.GridLines.ActiveCell.SelStart == before_space_count))
                             {
                                 proceed_backspace = true;
                             }

@@ -34,9 +34,9 @@ namespace Landaro.Shared_forms
 
                 switch (e.KeyCode)
                 {
-                    // At the very start of the text (position 0 or just after leading spaces)
-                    // Backspace is swallowed; anywhere else it is passed on so the editor deletes
-                    // a character.
+                    // At the very start of the text (position 0 or just after leading spaces),
+                    // with nothing selected, Backspace is swallowed; anywhere else it is passed on
+                    // so the editor deletes a character or the selection.
                     case System.Windows.Forms.Keys.Back when GridLines.ActiveRow != null:
                         if (GridLines.ActiveRow != null && GridLines.ActiveCell != null)
                         {
@@ -44,7 +44,7 @@ namespace Landaro.Shared_forms
                             // at 2 counts as the start of the text.
                             int beginning_space = GridLines.ActiveCell.Text.Length - GridLines.ActiveCell.Text.TrimStart(' ').Length;
                             bool allow_back = false;
-                            if (GridLines.ActiveCell.SelStart == 0 || GridLines.ActiveCell.SelStart == beginning_space)
+                            if (GridLines.ActiveCell.SelLength == 0 && (GridLines.ActiveCell.SelStart == 0 || GridLines.ActiveCell.SelStart == beginning_space))
                                 allow_back = true;
 
                             if (allow_back == false)

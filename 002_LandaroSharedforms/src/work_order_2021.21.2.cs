@@ -42,14 +42,18 @@ namespace Landaro.Shared_forms
                     //BACK SPACE
                     case Keys.Back when grid_lines.ActiveRow != null:
                         {
+                            if (grid_lines.ActiveCell == null)
+                                break;
+
                             // Counts leading spaces. For example, "  12" has length 4 and "12" has
                             // length 2, giving 2. A caret at 0 or at 2 then counts as the start of
                             // the value.
                             int CellStartCount = grid_lines.ActiveCell.Text.Length - grid_lines.ActiveCell.Text.TrimStart(' ').Length;
 
                             bool f_to_previus = false;
-                            if (grid_lines.ActiveCell.SelStart == 0 ||
-                                grid_lines.ActiveCell.SelStart == CellStartCount)
+                            if (grid_lines.ActiveCell.SelLength == 0 &&
+                                (grid_lines.ActiveCell.SelStart == 0 ||
+                                grid_lines.ActiveCell.SelStart == CellStartCount))
                                 f_to_previus = true;
 
                             // At the start of the text, Backspace stays handled and the grid
@@ -109,11 +113,11 @@ namespace Landaro.Shared_forms
                                     f_to_previus = true;
 
                                 bool f_cursor_MoveRight = false;
-                                // True when the caret is at the end of the text or when SelStart
-                                // equals the trailing-space count. In either case Right leaves the
+                                // True when the caret is at the end of the text or just before the
+                                // trailing spaces. In either case Right leaves the
                                 // cell instead of moving the caret.
                                 if (grid_lines.ActiveCell.SelStart == grid_lines.ActiveCell.Text.Length ||
-                                    grid_lines.ActiveCell.SelStart == CellEndCount)
+                                    grid_lines.ActiveCell.SelStart == grid_lines.ActiveCell.Text.Length - CellEndCount)
                                     f_cursor_MoveRight = true;
 
                                 switch (e.KeyCode)
@@ -244,10 +248,10 @@ namespace Landaro.Shared_forms
                                     e.Handled = true;
                                     ShowActiveCellValueList();
                                 }
-                            }
-                            else
-                            {
-                                MessageBoxLandaro.Show("Ændrings advarsel!", "Linjer sendt til faktura,\nkan ikke ændres!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                else
+                                {
+                                    MessageBoxLandaro.Show("Ændrings advarsel!", "Linjer sendt til faktura,\nkan ikke ændres!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                }
                             }
                         }
                         break;
