@@ -89,7 +89,7 @@ namespace Landaro.Shared_forms
                                     // The line is copied to the deleted-lines table before it is
                                     // removed, so the copy still finds it.
                                     using (db_conn conn = new db_conn(Name))
-                                        Landaro.DAL.db_work_order_func.Copy_OPGLIN_TMP_to_DEL(wo_line_id, conn.da, conn.cn);
+                                        Landaro.DAL.db_work_order_func.Copy_OPGLIN_TMP_to_DEL(del_line.Id, conn.da, conn.cn);
 
                                     bool delete_ok = false;
                                     // A line with Id 0 was never saved, so there is no database

@@ -69,8 +69,8 @@ namespace Landaro.Shared_forms
                                 using (DAL.db_conn db_line = new DAL.db_conn(this.Name))
                                 {
                                     // The line is copied to the delete table before it is removed,
-                                    // using the id passed in, not del_line.Id.
-                                    DAL.db_work_order_func.Copy_OPGLIN_TMP_to_DEL(wo_line_id, db_line.da, db_line.cn);
+                                    // using the id of the line being deleted.
+                                    DAL.db_work_order_func.Copy_OPGLIN_TMP_to_DEL(Convert.ToInt32(del_line.Id), db_line.da, db_line.cn);
                                 }
 
 
