@@ -543,7 +543,7 @@ namespace Landaro.Shared_forms
                     }
 
                     // These defaults are used when CurrentWo_TmpHeader is null. CreatedFrom stays
-                    // at -1 in that case, which sends the code into the contact branch below.
+                    // at -1 in that case, but the contact branch below also requires a header.
                     int annex_no = 0;
                     String debtor_no = "";
                     String debtor_name = "";
@@ -598,11 +598,10 @@ namespace Landaro.Shared_forms
                             // includes an unparsable or null value that was read as 0? No: a
                             // failed parse gives 0, so contacts are loaded only for values of -1
                             // or below.
-                            if (CreatedFrom <= -1)
+                            if (CreatedFrom <= -1 && CurrentWo_TmpHeader != null)
                             {
-                                // This reads CurrentWo_TmpHeader directly. If the header is null,
-                                // the exception is caught by the #db_conn handler, and the
-                                // locations, other orders and notes are skipped.
+                                // This reads CurrentWo_TmpHeader directly, so the branch is
+                                // skipped when the header is null.
                                 debitorKontakts = InMemoryLists.DebitorKontakts().Where(dk => dk.DebitorNr == CurrentWo_TmpHeader.FakKundeNr && dk.Company == CurrentWo_TmpHeader.Company).ToList();
                                 cbContactName.DataSource = debitorKontakts;
                                 cbContactName.DisplayMember = "ContactName";
