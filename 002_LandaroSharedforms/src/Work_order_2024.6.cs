@@ -407,9 +407,10 @@ namespace Landaro.Shared_forms
                                     }
 
                                     decimal Avance = new decimal(0.00);
+                                    string cal_avance_from = CurrentWo_TmpHeader.UseCalcLineProfit.Value ? CurrentWo_TmpHeader.CalcLineProfitPriceType : Landaro.Parameters.sales_settings.cal_avance_from;
                                     if (Avance == new decimal(0.00))
                                     {
-                                        if (Landaro.Parameters.sales_settings.cal_avance_from == "cost_price")
+                                        if (cal_avance_from == "cost_price")
                                         {
                                             if (Line.VareKøbsPris > 0.00M)
                                             {
@@ -426,7 +427,7 @@ namespace Landaro.Shared_forms
                                                 Avance = 10000;
                                             }
                                         }
-                                        else if (Landaro.Parameters.sales_settings.cal_avance_from == "list_price")
+                                        else if (cal_avance_from == "list_price")
                                         {
                                             if (Line.list_price > 0.00M)
                                             {

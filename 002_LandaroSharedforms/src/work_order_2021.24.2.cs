@@ -89,7 +89,7 @@ namespace Landaro.Shared_forms
                                         }
       
                                         decimal avance = 0.00M;
-                                        switch (Landaro.Parameters.sales_settings.cal_avance_from)
+                                        switch (CurrentWo_TmpHeader.UseCalcLineProfit.Value ? CurrentWo_TmpHeader.CalcLineProfitPriceType : Landaro.Parameters.sales_settings.cal_avance_from)
                                         {
                                             case "cost_price":
                                                 // Margin as a percent over the chosen basis, e.g.

@@ -501,9 +501,10 @@ namespace Landaro.Shared_forms
 						// The margin starts at zero, so the recalculation below always runs
 						// whether or not any price changed.
 						decimal num = 0.00m;
+						string cal_avance_from = CurrentWo_TmpHeader.UseCalcLineProfit.Value ? CurrentWo_TmpHeader.CalcLineProfitPriceType : sales_settings.cal_avance_from;
 						if (num == 0.00m)
 						{
-							if (sales_settings.cal_avance_from == "cost_price")
+							if (cal_avance_from == "cost_price")
 							{
 								if (item.VareKøbsPris > 0.00m)
 								{
@@ -519,7 +520,7 @@ namespace Landaro.Shared_forms
 									num = 100.00m;
 								}
 							}
-							else if (sales_settings.cal_avance_from == "list_price")
+							else if (cal_avance_from == "list_price")
 							{
 								if (item.list_price > 0.00m)
 								{
