@@ -175,9 +175,9 @@ namespace Landaro.Shared_forms {
                                 if ((int)_products.Rows[0]["Salgsmomskode"] == 0) {
                                     new_wo_tmp_line.MomsPct = CurrentWo_TmpHeader.MomsPct.Value;
                                     // Salgsmomskode 0 adds VAT on top of the net price, using the
-                                    // component's own Antal from the assembly table. Example: 100
+                                    // component's Antal times the line quantity. Example: 100
                                     // × 2 × 25 / 100 = 50.
-                                    decimal MomsRV = ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"]) * ControlRow.MomsPct / 100);
+                                    decimal MomsRV = ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"] * priceA) * ControlRow.MomsPct / 100);
                                     // CustomerCurrencyRate is per 100 units, so the home-currency
                                     // amount is divided by rate / 100. Example: 50 at rate 745
                                     // gives 50 / 7.45 = 6.71.
@@ -190,7 +190,7 @@ namespace Landaro.Shared_forms {
                                     // VAT is taken out of the gross amount as gross minus gross /
                                     // (1 + pct / 100). Example: 125 × 1 at 25 % gives 125 - 100 =
                                     // 25.
-                                    decimal MomsRV = ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"])) - ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"])) / (1 + CurrentWo_TmpHeader.MomsPct.Value / 100); ;
+                                    decimal MomsRV = ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"] * priceA)) - ((decimal)_products.Rows[0]["StdSalg"] * ((decimal)r["Antal"] * priceA)) / (1 + CurrentWo_TmpHeader.MomsPct.Value / 100); ;
                                     decimal Moms = System.Math.Round((MomsRV / (CustomerCurrencyRate / 100)), 2, MidpointRounding.AwayFromZero);
                                     new_wo_tmp_line.MomsRV = System.Math.Round(MomsRV, 2, MidpointRounding.AwayFromZero);
                                     new_wo_tmp_line.Moms = System.Math.Round(Moms, 2, MidpointRounding.AwayFromZero);
