@@ -694,7 +694,7 @@ namespace Landaro.Shared_forms
                     else if (ost == Landaro.Utilities.OpgaveStatusTypes.klar_oms)
                         SetInventoryLineStatus(Inven_trans_line_status.goods_delivered, conn);
                     else if (ost == Landaro.Utilities.OpgaveStatusTypes.til_faktura)
-                        SetInventoryLineStatus(Inven_trans_line_status.goods_ordered, conn);
+                        SetInventoryLineStatus(Inven_trans_line_status.goods_delivered, conn);
                     else if (ost == Landaro.Utilities.OpgaveStatusTypes.afsluttet)
                         SetInventoryLineStatus(Inven_trans_line_status.goods_invoiced, conn);
 
