@@ -342,8 +342,12 @@ namespace Landaro.Shared_forms
                     {
                         conn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception exp)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Landaro.Utilities.MessageBoxLandaro.Show(exp.Message, "Sorter linjer efter dato", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -399,8 +403,12 @@ namespace Landaro.Shared_forms
                     {
                         conn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception exp)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Landaro.Utilities.MessageBoxLandaro.Show(exp.Message, "Sorter linjer efter tekst/vare/ydelser", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -454,8 +462,12 @@ namespace Landaro.Shared_forms
                     {
                         conn.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception exp)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Landaro.Utilities.MessageBoxLandaro.Show(exp.Message, "Sorter linjer efter tekst/ydelser/vare", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -562,6 +574,10 @@ namespace Landaro.Shared_forms
                     {
                         string Message = exp.Message;
                         SqlTracking.RollBackTracking();
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        Landaro.Utilities.MessageBoxLandaro.Show(Message, "Sammenlæg linjer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
                 _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -601,9 +617,13 @@ namespace Landaro.Shared_forms
                 {
                     conn.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception exp)
                 {
-
+                    refresh_wo_listview(true, true, "renumber_lines", true, false);
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    Landaro.Utilities.MessageBoxLandaro.Show(exp.Message, "Re-nummerer linjer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 _runWaitForm.settext1("Opdater.. [ Visning ]..");
                 refresh_wo_listview(true, true, "renumber_lines", true, false);
