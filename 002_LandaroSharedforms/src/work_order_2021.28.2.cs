@@ -30,15 +30,14 @@ namespace Landaro.Shared_forms
 
         #region Dækningsbidrag
         /// <summary>
-        /// Runs on every edit of the material budget. It stores only the material price on the
-        /// header and shows material plus services as the fixed price. Text that does not parse
+        /// Runs on every edit of the material budget. It shows material plus services as the fixed
+        /// price; the header is updated when the box is left. Text that does not parse
         /// counts as 0, so material 1200 and services 800 show 2000.
         /// </summary>
         private void tb_material_price_ValueChanged(object sender, EventArgs e)
         {
             decimal tal1 = 0.00m;
             decimal.TryParse(tb_material_price.Value.ToString(), out tal1);
-            CurrentWo_TmpHeader.material_price = tal1;
 
             decimal tal2 = 0.00m;
             decimal.TryParse(tb_ydelser_price.Value.ToString(), out tal2);
@@ -83,7 +82,7 @@ namespace Landaro.Shared_forms
             }
         }
         /// <summary>
-        /// Same as the material handler, but it stores only the services price on the header.
+        /// Same as the material handler, for the services budget.
         /// </summary>
         private void tb_ydelser_price_ValueChanged(object sender, EventArgs e)
         {
@@ -92,8 +91,6 @@ namespace Landaro.Shared_forms
 
             decimal tal2 = 0.00m;
             decimal.TryParse(tb_ydelser_price.Value.ToString(), out tal2);
-
-            CurrentWo_TmpHeader.ydelser_price = tal2;
 
             decimal _tal3 = tal1 + tal2;
 
@@ -658,8 +655,9 @@ namespace Landaro.Shared_forms
 
                 OkSelected = 0;
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs SetMedarbejder (#SetMedarbejder)", ex, "");
                 OkSelected = 0;
                 employee_is_beeing_set = false;
             }
