@@ -290,7 +290,7 @@ namespace Landaro.Shared_forms {
                                             // product group and the debtor group parse as
                                             // integers. Otherwise the table stays empty and the
                                             // line is reported below.
-                                            bool _DebitorGruppeTemp_bool = int.TryParse(Convert.ToString(list_debtors.Where(deb => deb.DebitorNr == CurrentWo_TmpHeader.FakKundeNr).FirstOrDefault().Gruppe), out _DebitorGruppeTemp2);
+                                            bool _DebitorGruppeTemp_bool = int.TryParse(Convert.ToString(list_debtors.Where(deb => deb.DebitorNr == CurrentWo_TmpHeader.FakKundeNr).FirstOrDefault()?.Gruppe), out _DebitorGruppeTemp2);
                                             error_extra = "error_steps: 4.2";
                                             if (_DebitorGruppeTemp_bool && _ProductGruppeTemp_bool)
                                                 _SalgsFinansBy = Landaro.DAL.db_accounting_func.get_sales_accounting(_ProductGruppeTemp, _DebitorGruppeTemp2, _dlg.da);
@@ -367,13 +367,7 @@ namespace Landaro.Shared_forms {
                                             {
                                                 error_extra = "error_steps: 5.2";
                                                 DataTable dtVareTemp = new DataTable();
-                                                if (grid_lines.ActiveRow != null)
-                                                {
-                                                    if (grid_lines.ActiveCell != null)
-                                                    {
-                                                        dtVareTemp = Landaro.DAL.db_products_func.get_product_by_product_no(grid_lines.ActiveRow.Cells["VareNr"].Text, true, _dlg.da);
-                                                    }
-                                                }
+                                                dtVareTemp = Landaro.DAL.db_products_func.get_product_by_product_no(temp_line_entity_item.VareNr, true, _dlg.da);
                                                 error_extra = "error_steps: 5.3";
                                                 if (dtVareTemp.Rows.Count > 0)
                                                 {
@@ -467,7 +461,7 @@ namespace Landaro.Shared_forms {
                             {
                                 // error_extra names the last step reached, so the logged error
                                 // shows where in the checks the line failed. After an exception
-                                // the line keeps whatever CheckIsOk it had so far.
+                                // the line is marked as failed.
                                 string _linietype_str = "Errortext: " + ErrorText + Environment.NewLine + "Line_no: " + temp_line_entity_item.LinieNr;
                                 
                                 Landaro.Utilities.Log_files.Error_log_email(
@@ -476,7 +470,7 @@ namespace Landaro.Shared_forms {
                                     "work_order_2021.cs Validate_InvoiceLines (#str_linietype)",
                                     e,
                                     get_error_detail(_linietype_str + Environment.NewLine + error_extra));
-                                
+                                CheckIsOk = false;
                             }
 
                             if (!CheckIsOk)
@@ -587,7 +581,18 @@ namespace Landaro.Shared_forms {
                                 }
                             }
                         }
-                    } catch { }
+                    } catch (Exception ex) {
+                        dt_WO_employees.RejectChanges();
+                        employee_is_beeing_set = true;
+                        e.Item.CheckState = e.Item.CheckState == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked;
+                        employee_is_beeing_set = false;
+                        Landaro.Utilities.Log_files.Error_log_email(
+                            "TryCatch",
+                            DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                            "work_order_2021.cs Lv_employees_ItemCheckStateChanged",
+                            ex,
+                            get_error_detail("Employee_id: " + employee_id));
+                    }
                 }
             }
         }
