@@ -46,7 +46,7 @@ namespace Landaro.Shared_forms
                     if (GridLines.Rows.Count > 0)
                     {
                         short.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LinieNr"].Value.ToString(), out short lastRow);
-                        MaxRow = (short)(lastRow + 1);
+                        MaxRow = lastRow;
                     }
                     else { MaxRow = 0; }
 
@@ -620,8 +620,8 @@ namespace Landaro.Shared_forms
                         }
                         catch (WebException webex)
                         {
-                            // Only web errors carrying a response body are shown. Other exceptions
-                            // escape the handler.
+                            // Web errors carrying a response body show that body, other web errors
+                            // their message. Other exceptions escape the handler.
                             if (webex.Response != null)
                             {
                                 using (var errorResponse = (HttpWebResponse)webex.Response)
@@ -633,6 +633,7 @@ namespace Landaro.Shared_forms
                                     }
                                 }
                             }
+                            else { Landaro.Utilities.LandaroMessageBox.Show("code_1" + Environment.NewLine + webex.Message); }
                         }
                     }
                 }
@@ -667,11 +668,10 @@ namespace Landaro.Shared_forms
             }
             else if (e.KeyCode == Keys.Delete)
             {
-                if (Grid_list.ActiveRow != null)
+                if (grid_notes.ActiveRow != null)
                 {
-                    // The Delete key is marked handled based on Grid_list's active row, not the
-                    // notes grid.
-                    if (Grid_list.ActiveRow.Index != -1)
+                    // The Delete key is marked handled on a note row of the notes grid.
+                    if (grid_notes.ActiveRow.Index != -1)
                     {
                         e.Handled = true;
                     }

@@ -407,8 +407,10 @@ namespace Landaro.Shared_forms {
 
                 }
             } catch (Exception ex) {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed) {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 string error_detial = "";
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch",
                     DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs this.GetSamleVare (#FULL)", ex, get_error_detail(error_detial));
@@ -548,6 +550,8 @@ namespace Landaro.Shared_forms {
                                             MessageBox.Show("code_1" + Environment.NewLine + error);
                                         }
                                     }
+                                } else {
+                                    MessageBox.Show("code_1" + Environment.NewLine + wex.Message);
                                 }
                             }
                         }
@@ -574,10 +578,10 @@ namespace Landaro.Shared_forms {
                     }
                 }
             } else if (e.KeyCode == Keys.Delete) {
-                // Delete is marked handled whenever grid_list has an active row with an index
+                // Delete is marked handled whenever grid_notes has an active row with an index
                 // other than -1.
-                if (grid_list.ActiveRow != null) {
-                    if (grid_list.ActiveRow.Index != -1) {
+                if (grid_notes.ActiveRow != null) {
+                    if (grid_notes.ActiveRow.Index != -1) {
                         e.Handled = true;
                     }
                 }

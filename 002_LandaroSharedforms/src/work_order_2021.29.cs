@@ -79,7 +79,7 @@ namespace Landaro.Shared_forms
                     {
                         short _linienr = 0;
                         var readSucess_linenr = short.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LinieNr"].Value.ToString(), out _linienr);
-                        _temp_linienr = (short)(_linienr + 1);
+                        _temp_linienr = _linienr;
                     }
                     else
                     {
@@ -232,9 +232,9 @@ namespace Landaro.Shared_forms
                                     //HVIS DER ER SAT RABAT PÅ INDGÅENDE VARER PÅ SAMLEVARER SÅ TAGES DER OGSÅ MOMS OG OMREGNES
                                     new_wo_tmp_line.MomsPct = CurrentWo_TmpHeader.MomsPct.Value;
                                     // VAT is added on top of the standard sales price times the
-                                    // sub quantity per parent, e.g. 100 * 2 * 25 / 100 = 50.00 in
+                                    // line quantity, e.g. 100 * 2 * 25 / 100 = 50.00 in
                                     // the reporting currency.
-                                    decimal _momsrvInclRabat = (decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] * ControlRow.MomsPct / 100;
+                                    decimal _momsrvInclRabat = (decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] * _hovedvareantal * ControlRow.MomsPct / 100;
                                     // Dividing by rate / 100 converts to the customer currency,
                                     // e.g. 50 / (745 / 100) = 6.71.
                                     decimal _momsInclRabat = (Math.Round(_momsrvInclRabat / (CustomerCurrencyRate / 100), 2, MidpointRounding.AwayFromZero));
@@ -247,7 +247,7 @@ namespace Landaro.Shared_forms
                                     new_wo_tmp_line.MomsPct = CurrentWo_TmpHeader.MomsPct.Value;
                                     // Here the standard sales price already includes VAT, so the
                                     // VAT is taken out of it, e.g. 125 - 125 / 1.25 = 25.00.
-                                    decimal _momsrvNoRabat = (decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] - ((decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] / (1 + CurrentWo_TmpHeader.MomsPct.Value / 100));
+                                    decimal _momsrvNoRabat = (decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] * _hovedvareantal - ((decimal)orderProd.Rows[0]["StdSalg"] * (decimal)dr["Antal"] * _hovedvareantal / (1 + CurrentWo_TmpHeader.MomsPct.Value / 100));
                                     decimal _momsNoRabat = (Math.Round(_momsrvNoRabat / (CustomerCurrencyRate / 100), 2, MidpointRounding.AwayFromZero));
                                     new_wo_tmp_line.MomsRV = Math.Round(_momsrvNoRabat, 2, MidpointRounding.AwayFromZero);
                                     new_wo_tmp_line.Moms = Math.Round(_momsNoRabat, 2, MidpointRounding.AwayFromZero);
@@ -484,7 +484,7 @@ namespace Landaro.Shared_forms
                             CurrentWo_TmpLines.Add(new_wo_tmp_line);
                             WorkOrdersContext.OPGLIN_TMP.Add(new_wo_tmp_line);
                             // The line is saved before its inventory posting is made. The posting
-                            // id set below is only written by the save after the loop.
+                            // id set below is written by a second save on the same context.
                             SaveWorkOrderContext();
 
                             long inv_tr_id = 0;
@@ -505,6 +505,7 @@ namespace Landaro.Shared_forms
 
                             CurrentWo_TmpLine.identification_id = inv_tr_id;
                             CurrentWo_TmpLine.line_action = 0;
+                            SaveWorkOrderContext();
 
 
 
@@ -524,8 +525,11 @@ namespace Landaro.Shared_forms
             }
             catch (Exception e)
             {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
 
                 string note_str = "";
                 Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs this.GetSamleVare (#FULL)", e, Get_error_detail(note_str));
@@ -699,8 +703,8 @@ namespace Landaro.Shared_forms
                         }
                         catch (WebException ex)
                         {
-                            // Only web errors with a response body are shown. Other web errors are
-                            // dropped without a message.
+                            // Web errors with a response body show that body. Other web errors
+                            // show the error message.
                             if (ex.Response != null)
                             {
                                 using (HttpWebResponse errorResponse = (HttpWebResponse)ex.Response)
@@ -711,6 +715,10 @@ namespace Landaro.Shared_forms
                                         LandaroMessageBox.Show("code_1" + System.Environment.NewLine + text);
                                     }
                                 }
+                            }
+                            else
+                            {
+                                LandaroMessageBox.Show("code_1" + System.Environment.NewLine + ex.Message);
                             }
                         }
                     }
@@ -742,9 +750,9 @@ namespace Landaro.Shared_forms
                     Note_dialog_popup();
                 }
             }
-            else if (e.KeyCode == Keys.Delete && Grid_list.ActiveRow != null)
+            else if (e.KeyCode == Keys.Delete && grid_notes.ActiveRow != null)
             {
-                if (Grid_list.ActiveRow.Index != -1)
+                if (grid_notes.ActiveRow.Index != -1)
                 {
                     e.Handled = true;
                 }
