@@ -126,8 +126,10 @@ namespace Landaro.Shared_forms
                                             tbLevNavn.SelectAll();
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs Work_order_2021_KeyDown (Ctrl+A)", ex, "");
+                                        LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     }
                                 }
                                 else
@@ -177,9 +179,9 @@ namespace Landaro.Shared_forms
                                     tbLevNavn.Focus();
                                     tbLevNavn.SelectAll();
 
-                                    // If the filter matches no row, Rows[0] throws and the empty
-                                    // catch swallows it. In that case the header may be partly
-                                    // updated, but the text boxes are not.
+                                    // If the filter matches no row, Rows[0] throws and the catch
+                                    // reports it. In that case the header may be partly updated,
+                                    // but the text boxes are not.
                                     CurrentWo_TmpHeader.LevKundeNavn = dt.Rows[0]["Navn"].ToString();
                                     CurrentWo_TmpHeader.LevSECVR = dt.Rows[0]["SECVR"].ToString();
                                     CurrentWo_TmpHeader.LevKundeAtt = dt.Rows[0]["Kontakt"].ToString();
@@ -213,8 +215,10 @@ namespace Landaro.Shared_forms
                                     tbLevNavn.Focus();
                                     tbLevNavn.SelectAll();
                                 }
-                                catch
+                                catch (Exception ex)
                                 {
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs Work_order_2021_KeyDown (Ctrl+D)", ex, "");
+                                    LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 }
                             }
                         }

@@ -93,7 +93,11 @@ namespace Landaro.Shared_forms
                                             tbLevNavn.SelectAll();
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs Work_order_2024_KeyDown (Ctrl+A)", ex, "");
+                                        LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    }
                                 }
                                 else
                                     LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!",
@@ -144,7 +148,7 @@ namespace Landaro.Shared_forms
                                         tbLevNavn.SelectAll();
 
                                         // If the filter matched no row, Rows[0] throws here and
-                                        // the empty catch leaves every delivery field as it was.
+                                        // the catch reports it with every delivery field as it was.
                                         CurrentWo_TmpHeader.LevKundeNavn = dt.Rows[0]["Navn"].ToString();
                                         CurrentWo_TmpHeader.LevSECVR = dt.Rows[0]["SECVR"].ToString();
                                         CurrentWo_TmpHeader.LevKundeAtt = dt.Rows[0]["Kontakt"].ToString();
@@ -179,7 +183,11 @@ namespace Landaro.Shared_forms
                                         tbLevNavn.Focus();
                                         tbLevNavn.SelectAll();
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs Work_order_2024_KeyDown (Ctrl+D)", ex, "");
+                                        LandaroMessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    }
                                 }
                             }
                         }

@@ -100,7 +100,11 @@ namespace Landaro.Shared_forms
 
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception ex)
+                                        {
+                                            Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs work_order_2021_KeyDown (Ctrl+A)", ex, "");
+                                            MessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        }
                                     }
                                     else
                                         MessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -132,8 +136,8 @@ namespace Landaro.Shared_forms
                             {
                                 // Only active customers (is_active == 1) are in this table. If the
                                 // search returns a customer who is not active, the filter gives
-                                // zero rows, Rows[0] throws, and the empty catch leaves the header
-                                // untouched.
+                                // zero rows, Rows[0] throws, and the catch reports the error with
+                                // the header untouched.
                                 DataTable dt = ListConverter.ListConverter_ToDataTable<Debitor>(InMemoryLists.Customers()
                                     .Where(w => w.is_active == 1)
                                     .ToList()
@@ -161,7 +165,7 @@ namespace Landaro.Shared_forms
                                             // These column names are the Debitor property names
                                             // produced by ListConverter, not the address-table
                                             // names used by Ctrl+A. Renaming a property fails only
-                                            // at run time, and the catch hides that failure.
+                                            // at run time, and the catch reports that failure.
                                             CurrentWo_TmpHeader.LevKundeNavn = DebitorNrDt.Rows[0]["Navn"].ToString();
                                             CurrentWo_TmpHeader.LevSECVR = DebitorNrDt.Rows[0]["SECVR"].ToString();
                                             CurrentWo_TmpHeader.LevKundeAtt = DebitorNrDt.Rows[0]["Kontakt"].ToString();
@@ -196,7 +200,11 @@ namespace Landaro.Shared_forms
 
                                             tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                         }
-                                        catch { }
+                                        catch (Exception ex)
+                                        {
+                                            Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs work_order_2021_KeyDown (Ctrl+D)", ex, "DebitorNr: " + DebitorNr + Environment.NewLine);
+                                            MessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                        }
                                     }
                                 }
 
