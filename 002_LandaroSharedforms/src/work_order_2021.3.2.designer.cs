@@ -239,7 +239,7 @@ namespace Landaro.Shared_forms
 
             if (CurrentWo_TmpHeader != null)
             {
-                if (AvoidValueCheck || CurrentWo_TmpHeader.UseCalcLineProfit.Value && (CalcLineProfitPriceTypeCheck != CurrentWo_TmpHeader.CalcLineProfitPriceType || CalcLineProfitProductCheck != CurrentWo_TmpHeader.CalcLineProfitProduct.Value || CalcLineProfitServicesCheck != CurrentWo_TmpHeader.CalcLineProfitServices.Value || CalcLineProfitCollectionCheck != CurrentWo_TmpHeader.CalcLineProfitCollection.Value || CalcLineProfitBOMCheck != CurrentWo_TmpHeader.CalcLineProfitBOM.Value) || UseCalcLineProfitProductCheck != CurrentWo_TmpHeader.UseCalcLineProfitProduct.Value || UseCalcLineProfitServicesCheck != CurrentWo_TmpHeader.UseCalcLineProfitServices.Value || UseCalcLineProfitCollectionCheck != CurrentWo_TmpHeader.UseCalcLineProfitCollection.Value || UseCalcLineProfitBOMCheck != CurrentWo_TmpHeader.UseCalcLineProfitBOM.Value)
+                if (AvoidValueCheck || CurrentWo_TmpHeader.UseCalcLineProfit.Value && (CalcLineProfitPriceTypeCheck != CurrentWo_TmpHeader.CalcLineProfitPriceType || CalcLineProfitProductCheck != CurrentWo_TmpHeader.CalcLineProfitProduct.Value || CalcLineProfitServicesCheck != CurrentWo_TmpHeader.CalcLineProfitServices.Value || CalcLineProfitCollectionCheck != CurrentWo_TmpHeader.CalcLineProfitCollection.Value || CalcLineProfitBOMCheck != CurrentWo_TmpHeader.CalcLineProfitBOM.Value) || UseCalcLineProfitProductCheck != CurrentWo_TmpHeader.UseCalcLineProfitProduct.Value || UseCalcLineProfitServicesCheck != CurrentWo_TmpHeader.UseCalcLineProfitServices.Value || UseCalcLineProfitCollectionCheck != CurrentWo_TmpHeader.UseCalcLineProfitCollection.Value || UseCalcLineProfitBOMCheck != CurrentWo_TmpHeader.UseCalcLineProfitBOM.Value || UseCalcLineProfitCheck != CurrentWo_TmpHeader.UseCalcLineProfit.Value)
                 {
                     _runWaitForm = new CWaitFormSmall();
                     _runWaitForm.Show();
@@ -339,6 +339,7 @@ namespace Landaro.Shared_forms
                             {
                                 if (Landaro.ThirdParty.Reeft.landaro_2_reeft.wo_head(dt, _only_lines))
                                 {
+                                    _result = true;
                                     foreach (EF.OPGLIN_TMP _line in CurrentWo_TmpHeader.WoLineTmp)
                                     {
                                         if (_line.mobil_id == "" || _line.mobil_id == null)
@@ -376,6 +377,7 @@ namespace Landaro.Shared_forms
                                 {
                                     if (Landaro.ThirdParty.Reeft.landaro_2_reeft.wo_head(dt, _only_lines))
                                     {
+                                        _result = true;
                                         foreach (EF.OPGLIN_TMP _line in CurrentWo_TmpHeader.WoLineTmp)
                                         {
                                             if (_line.mobil_id == "" || _line.mobil_id == null)
@@ -448,6 +450,7 @@ namespace Landaro.Shared_forms
                         {
                             if (Landaro.ThirdParty.Reeft.landaro_2_reeft.wo_head_optimized(CurrentWo_TmpHeader,list_debtors,list_employees,list_department,_only_lines))
                             {
+                                _result = true;
                                 
 
                                 CurrentWo_TmpHeader.is_sync_to_mobil = checkbox_sync_to_mobil.Checked;
