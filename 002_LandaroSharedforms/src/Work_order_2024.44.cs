@@ -137,8 +137,9 @@ namespace Landaro.Shared_forms
                 {
                     a.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Landaro.Utilities.LandaroMessageBox.Show(ex.Message, "Re-nummerer linjer", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -2015,7 +2016,11 @@ namespace Landaro.Shared_forms
                         Landaro.Utilities.SqlTracking.CommitTransAction();
                         // Renumber lines ;
                         _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                        Renumber_lines_of_open_order("ORDER BY LinieNr");
+                        if (!Renumber_lines_of_open_order("ORDER BY LinieNr", "Sammenlæg linjer"))
+                        {
+                            Refresh_wo_listview("collect_lines_Click 02");
+                            return;
+                        }
                         Refresh_wo_listview("collect_lines_Click 01");
                     }
                 }
@@ -2023,6 +2028,10 @@ namespace Landaro.Shared_forms
                 {
                     string _ExMessage = ex.Message;
                     Landaro.Utilities.SqlTracking.RollBackTracking();
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    Landaro.Utilities.LandaroMessageBox.Show(ex.Message, "Sammenlæg linjer", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 // Vis Linjer ;
                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
@@ -2191,7 +2200,7 @@ namespace Landaro.Shared_forms
                 _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.SetLoaderText("Sorter.. [ linjer ]..", 200);
-                Renumber_lines_of_open_order(orderBy);
+                if (!Renumber_lines_of_open_order(orderBy, title)) return;
                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                 Refresh_wo_listview(caller);
                 _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
@@ -2200,8 +2209,9 @@ namespace Landaro.Shared_forms
             }
         }
 
-        // Numbers the lines of the open order 1, 2, 3 ... in the order orderBy gives.
-        private void Renumber_lines_of_open_order(string orderBy)
+        // Numbers the lines of the open order 1, 2, 3 ... in the order orderBy gives. A failure
+        // closes the wait form, is shown under title and gives false.
+        private bool Renumber_lines_of_open_order(string orderBy, string title)
         {
             using (var a = new Landaro.DAL.db_conn(this.Name))
             {
@@ -2214,10 +2224,15 @@ namespace Landaro.Shared_forms
                 {
                     a.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    Landaro.Utilities.LandaroMessageBox.Show(ex.Message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return false;
                 }
             }
+            return true;
         }
 
         private void Sort_lines_date_Click(object sender, EventArgs e)

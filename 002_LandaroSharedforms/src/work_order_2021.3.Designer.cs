@@ -172,8 +172,10 @@ namespace Landaro.Shared_forms
                     {
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Show_error_and_close_wait_form(ex, "Sorter linjer efter dato");
+                        return;
                     }
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                     Refresh_wo_listview("sort_lines_date_Click");
@@ -230,8 +232,10 @@ namespace Landaro.Shared_forms
                     {
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Show_error_and_close_wait_form(ex, "Sorter linjer efter tekst/vare/ydelser");
+                        return;
                     }
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                     Refresh_wo_listview("sort_lines_type_Click");
@@ -288,8 +292,10 @@ namespace Landaro.Shared_forms
                     {
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Show_error_and_close_wait_form(ex, "Sorter linjer efter tekst/ydelser/vare");
+                        return;
                     }
                     _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                     Refresh_wo_listview("sort_lines_type_Click");
@@ -298,6 +304,12 @@ namespace Landaro.Shared_forms
                     _runWaitForm.Dispose();
                 }
             }
+        }
+        private void Show_error_and_close_wait_form(Exception ex, string caption)
+        {
+            _runWaitForm.CloseWaitForm(200);
+            _runWaitForm.Dispose();
+            Landaro.Utilities.LandaroMessageBox.Show(ex.Message, caption, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
         private void Collect_lines_Click(object sender, EventArgs e)
         {
@@ -361,8 +373,11 @@ namespace Landaro.Shared_forms
                             {
                                 a.da.UpdateCommand.ExecuteNonQuery();
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Show_error_and_close_wait_form(ex, "Sammenlæg linjer");
+                                Refresh_wo_listview("collect_lines_Click 02");
+                                return;
                             }
                             Refresh_wo_listview("collect_lines_Click 01");
                         }
@@ -372,6 +387,8 @@ namespace Landaro.Shared_forms
                 {
                     string _ExMessage = ex.Message;
                     Landaro.Utilities.SqlTracking.RollBackTracking();
+                    Show_error_and_close_wait_form(ex, "Sammenlæg linjer");
+                    return;
                 }
                 // Vis Linjer ;
                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
@@ -403,8 +420,11 @@ namespace Landaro.Shared_forms
                 {
                     a.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Show_error_and_close_wait_form(ex, "Re-nummerer linjer");
+                    Refresh_wo_listview(true, true, "renumber_lines", true, false, true, false);
+                    return;
                 }
                 _runWaitForm.SetLoaderText("Opdater.. [ Visning ]..");
                 Refresh_wo_listview(true, true, "renumber_lines", true, false, true, false);
