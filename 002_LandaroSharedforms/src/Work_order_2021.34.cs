@@ -137,6 +137,7 @@ namespace Landaro.Shared_forms
                                 int COUNTED_LINE = -1;
                                 decimal rowVatPct = 0.00M, rowVatAmount = 0.00M;
                                 int var_mom_kode = 0;
+                                bool lines_ok = true;
                                 try
                                 {
                                     foreach (var wofl in Wo_TmpLines_AllItems)
@@ -307,8 +308,9 @@ namespace Landaro.Shared_forms
                                 catch (Exception ex)
                                 {
                                     // Any error in the change loop is logged and not rethrown.
-                                    // Saving, totals and inventory posting still run afterwards on
-                                    // whatever was changed.
+                                    // Totals and inventory posting are then skipped, and the open
+                                    // transaction is rolled back.
+                                    lines_ok = false;
                                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#LOOP)", ex, "");
                                 }
 
@@ -321,7 +323,7 @@ namespace Landaro.Shared_forms
                                 {
                                     manager.AllEventsEnabled = false;
                                 }
-                                var recalc = true;
+                                var recalc = lines_ok;
                                 // The context is saved again before the header totals are
                                 // recalculated from the snapshot lines.
                                 SaveWorkOrderContext();
@@ -438,7 +440,7 @@ namespace Landaro.Shared_forms
                                             inven_trans.batch_number = "";
                                             inven_trans.closed = false;
                                             inven_trans.cost_price = fline.VareKøbsPris;
-                                            inven_trans.sales_price = fline.PrisRV;
+                                            inven_trans.sales_price = fline.Pris;
                                             inven_trans.sales_price_rv = fline.PrisRV;                                         
                                             inven_trans.amount_total = fline.Ialt * -1;
                                             inven_trans.amount_total_rv = fline.IaltRV * -1;
@@ -589,7 +591,7 @@ namespace Landaro.Shared_forms
                                         }
                                     }
                                 }
-                                _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ].. " + " [ 'ok' ]", 200);
+                                _runWaitForm.SetLoaderText(recalc ? "Opdater.. [Succesfuldt ].. " + " [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
                             }

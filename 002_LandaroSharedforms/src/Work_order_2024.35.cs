@@ -131,6 +131,7 @@ namespace Landaro.Shared_forms
                 decimal new_line_moms_pct = 0.00m;
                 decimal new_line_moms = 0.00m;
                 int new_moms_kode = 0;
+                bool lines_ok = true;
                 try
                 {
                   foreach (OPGLIN_TMP item in current_wo_lines_list)
@@ -285,6 +286,7 @@ namespace Landaro.Shared_forms
                 }
                 catch (Exception ex)
                 {
+                  lines_ok = false;
                   Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#LOOP)", ex, "");
                   LandaroMessageBox.Show(ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -295,9 +297,9 @@ namespace Landaro.Shared_forms
                   // turned back on before the grid is rebound.
                   event_manager.AllEventsEnabled = false;
                 }
-                 // This flag is only set false by a failed create or update of a stock transaction
-                 // below. Until then it is always true.
-                 bool transAction_succesfull = true;
+                 // This flag is false after a failed line change above or a failed create or update
+                 // of a stock transaction below.
+                 bool transAction_succesfull = lines_ok;
                  SaveWorkOrderContext();
                 if (transAction_succesfull)
                 {
@@ -434,7 +436,7 @@ namespace Landaro.Shared_forms
                           _transaction.closed = false;
 
                           _transaction.cost_price = item.VareKøbsPris;
-                          _transaction.sales_price = item.PrisRV;
+                          _transaction.sales_price = item.Pris;
                           _transaction.sales_price_rv = item.PrisRV;
 
                           _transaction.amount_total = item.Ialt * -1;
@@ -590,7 +592,7 @@ namespace Landaro.Shared_forms
                 }
                     // The wait form is only closed on the confirmed path; it is created only when
                     // the user answers Yes.
-                    _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]" , 200);
+                    _runWaitForm.SetLoaderText(transAction_succesfull ? "Opdater.. [Succesfuldt ]..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
 

@@ -153,6 +153,7 @@ namespace Landaro.Shared_forms
 
                                 bool DoCommit = true;
                                 bool Upded_summerts_and_inventra = true;
+                                bool lines_ok = true;
 
                                 try
                                 {
@@ -300,6 +301,7 @@ namespace Landaro.Shared_forms
                                 }
                                 catch (Exception ex)
                                 {
+                                    lines_ok = false;
                                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#LOOP)", ex, "");
                                 }
 
@@ -310,9 +312,9 @@ namespace Landaro.Shared_forms
                                 if (grid_event_manager.AllEventsEnabled)
                                     grid_event_manager.AllEventsEnabled = false;
 
-                                DoCommit = true;
+                                DoCommit = lines_ok;
 
-                                Upded_summerts_and_inventra = true;
+                                Upded_summerts_and_inventra = lines_ok;
 
                                 SaveWorkOrderContext();
 
@@ -326,6 +328,8 @@ namespace Landaro.Shared_forms
 
                                 SqlTracking.StartTrackingOpen();
 
+                                try
+                                {
                                 if (DoCommit)
                                 {
                                     decimal _ordrerabat;
@@ -443,7 +447,7 @@ namespace Landaro.Shared_forms
                                             inventransact.batch_number = "";
                                             inventransact.closed = false;
                                             inventransact.cost_price = wo.VareKøbsPris;
-                                            inventransact.sales_price = wo.PrisRV;
+                                            inventransact.sales_price = wo.Pris;
                                             inventransact.sales_price_rv = wo.PrisRV;
                                             inventransact.amount_total = wo.Ialt * (-1);
                                             inventransact.amount_total_rv = wo.IaltRV * (-1);
@@ -484,6 +488,7 @@ namespace Landaro.Shared_forms
                                                 // written.
                                                 if (!db_inven_transactions_func.update_inven_transaction(inventransact))
                                                 {
+                                                    DoCommit = false;
                                                     Upded_summerts_and_inventra = false;
                                                     break;
                                                 }
@@ -492,6 +497,7 @@ namespace Landaro.Shared_forms
                                             {
                                                 if (!db_inven_transactions_func.create_inven_transaction(inventransact))
                                                 {
+                                                    DoCommit = false;
                                                     Upded_summerts_and_inventra = false;
                                                     break;
                                                 }
@@ -499,6 +505,13 @@ namespace Landaro.Shared_forms
 
                                         }
                                     }
+                                }
+                                }
+                                catch (Exception ex)
+                                {
+                                    DoCommit = false;
+                                    Upded_summerts_and_inventra = false;
+                                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#INVEN)", ex, "");
                                 }
 
                                 if (DoCommit)
@@ -529,7 +542,14 @@ namespace Landaro.Shared_forms
                                             foreach (var inv in unique_items)
                                             {
                                                 _runWaitForm.settext1("Beregner beholdninger - [ Linje " + _iv++.ToString() + " / " + unique_items.Count() + " ]");
-                                                InventoryFunctions.update_invensum_from_inven_transactions_one_product(inv.item_number, conn.da, false, false);
+                                                try
+                                                {
+                                                    InventoryFunctions.update_invensum_from_inven_transactions_one_product(inv.item_number, conn.da, false, false);
+                                                }
+                                                catch (Exception ex)
+                                                {
+                                                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "change_value_on_field_Click (#INVENSUM)", ex, "");
+                                                }
                                             }
                                         }
                                     }
@@ -537,9 +557,9 @@ namespace Landaro.Shared_forms
                                 }
                                 else
                                 {
-                                    // Reached only when DoCommit is false; DoCommit is set true
-                                    // before this point and never cleared, so the rollback branch
-                                    // does not run here.
+                                    // Reached when DoCommit is false, after a failed line change
+                                    // or a failed transaction save, so the open transaction is
+                                    // rolled back.
                                     SqlTracking.RollBackTracking();
                                 }
 
@@ -614,7 +634,7 @@ namespace Landaro.Shared_forms
                                 }
 
 
-                                _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                _runWaitForm.settext1(Upded_summerts_and_inventra ? "Opdater.. [Succesfuldt ]..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
 
                                 _runWaitForm.CloseWaitForm(200);
                                 _runWaitForm.Dispose();
