@@ -273,9 +273,10 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 employee_is_beeing_set = false;
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs SetMedarbejder (#FULL)", ex, "");
             }
 
             // The flag is cleared on success and on failure alone; the catch clears it as well.

@@ -144,9 +144,10 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 employee_is_beeing_set = false;
+                Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs SetMedarbejder (#FULL)", ex, "");
             }
 
             // The flag is cleared on both paths, so user check changes are handled again after the
@@ -479,7 +480,7 @@ namespace Landaro.Shared_forms
 
                                     _error_steps = "error_steps: 4";
 
-                                    KONTSALE KS = new KONTSALE();
+                                    KONTSALE KS = null;
 
                                     int vare_gruppe = 0;
 
@@ -505,7 +506,7 @@ namespace Landaro.Shared_forms
                                         // The first rule whose product group range and customer
                                         // group range both contain the line's groups is used. The
                                         // bounds are inclusive. If either group fails to parse, KS
-                                        // stays a new, non-null KONTSALE with default fields.
+                                        // stays null and the rule error is reported.
                                         KS = k_s.Where(w => vare_gruppe >= w.FraVareGruppe && vare_gruppe <= w.TilVareGruppe && DebitorGruppe >= w.FraDebitorGruppe && DebitorGruppe <= w.TilDebitorGruppe).FirstOrDefault();
                                     }
 
@@ -693,9 +694,9 @@ namespace Landaro.Shared_forms
                         }
                         catch (Exception ex)
                         {
-                            // An exception on a line is only logged. _lineIsOk keeps the value it
-                            // had when the exception happened, so the line may still count as
+                            // An exception on a line is logged and the line is marked as not
                             // valid.
+                            _lineIsOk = false;
                             string _thisError = "Errortext: " + _errmsg + Environment.NewLine + "Line_no: " + _line.LinieNr.ToString();
 
                             Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs Validate_InvoiceLines (#str_linietype)", ex, Get_error_detail(_thisError + Environment.NewLine + _error_steps));
