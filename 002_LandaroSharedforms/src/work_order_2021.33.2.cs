@@ -297,10 +297,11 @@ namespace Landaro.Shared_forms
                                                     }
                                                     catch (Exception ex1)
                                                     {
-
+                                                        Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Fejl ved gemning af linje efter oprydning i batch/serie nummer på arbejdsordre " + CurrentWo_TmpLine.BilagsNr.ToString() + " linje id: " + CurrentWo_TmpLine.Id.ToString(), ex1, "");
+                                                        Landaro.Utilities.MessageBoxLandaroUtil.Show("Batch/Serie nummer", "Linjen kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     }
                                                     // Reattached in every case because the catch above
-                                                    // swallows errors. Reattaching must stay outside the
+                                                    // does not rethrow. Reattaching must stay outside the
                                                     // try, or a failure would leave the grid without its
                                                     // handler.
                                                     grid_lines.AfterCellUpdate += new CellEventHandler(grid_lines_AfterCellUpdate);
@@ -447,7 +448,8 @@ namespace Landaro.Shared_forms
                                                                                     }
                                                                                     catch (Exception ex)
                                                                                     {
-
+                                                                                        Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Fejl ved gemning af linje med batch nummer på arbejdsordre " + CurrentWo_TmpLine.BilagsNr.ToString() + " linje id: " + CurrentWo_TmpLine.Id.ToString(), ex, "");
+                                                                                        Landaro.Utilities.MessageBoxLandaroUtil.Show("Batch", "Linjen kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                                                     }
                                                                                     grid_lines.AfterCellUpdate += new CellEventHandler(grid_lines_AfterCellUpdate);
                                                                                 }
@@ -502,6 +504,7 @@ namespace Landaro.Shared_forms
 
                                                                                 // Same guard as above, for a batch chosen from
                                                                                 // stock.
+                                                                                bool line_saved = false;
                                                                                 grid_lines.AfterCellUpdate -= new CellEventHandler(grid_lines_AfterCellUpdate);
                                                                                 try
                                                                                 {
@@ -511,9 +514,12 @@ namespace Landaro.Shared_forms
                                                                                     if (CurrentWo_TmpLine.identification_id != null) long.TryParse(CurrentWo_TmpLine.identification_id.ToString(), out identification_id);
 
                                                                                     if (identification_id > 0) Landaro.DAL.db_inven_transactions_func.update_inven_transaction_batch_no_by_identification_id(identification_id, CurrentWo_TmpLine.batch_number, temp_db_conn.cn);
+                                                                                    line_saved = true;
                                                                                 }
                                                                                 catch (Exception ex)
                                                                                 {
+                                                                                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Fejl ved gemning af linje med batch nummer på arbejdsordre " + CurrentWo_TmpLine.BilagsNr.ToString() + " linje id: " + CurrentWo_TmpLine.Id.ToString(), ex, "");
+                                                                                    Landaro.Utilities.MessageBoxLandaroUtil.Show("Batch", "Linjen kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                                                 }
                                                                                 grid_lines.AfterCellUpdate += new CellEventHandler(grid_lines_AfterCellUpdate);
 
@@ -523,7 +529,7 @@ namespace Landaro.Shared_forms
                                                                                 // its quantities can be moved without reading them
                                                                                 // again.
                                                                                 DataRow[] dr_e = dtBatch.Select("id='" + inven_batch_no_id + "'");
-                                                                                if (dr_e.Count() > 0)
+                                                                                if (line_saved && dr_e.Count() > 0)
                                                                                 {
                                                                                     // IndexOf gives the position that the update call
                                                                                     // needs, rather than the row itself.
