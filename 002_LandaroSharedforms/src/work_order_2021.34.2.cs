@@ -494,10 +494,11 @@ namespace Landaro.Shared_forms
                     else
                         SqlTracking.RollBackTracking();
                 }
-                catch
+                catch (Exception ex)
                 {
                     ok = false;
                     SqlTracking.RollBackTracking();
+                    MessageBoxLandaroUtil.Show("Fejl", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 ////@section RESETTING INVEN SERIE NO DATES TO NULL
@@ -537,7 +538,7 @@ namespace Landaro.Shared_forms
                     }
                     catch (Exception ex)
                     {
-
+                        MessageBoxLandaroUtil.Show("Fejl", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     grid_lines.AfterCellUpdate += grid_lines_AfterCellUpdate;
                 }
