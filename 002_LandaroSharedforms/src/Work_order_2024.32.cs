@@ -88,13 +88,14 @@ namespace Landaro.Shared_forms
                         // A single SaveChanges writes the detach, the child levels and the line
                         // removals together.
                         tmpCntx.SaveChanges();
-                        // The list is reloaded only after a save that worked; any exception is
-                        // swallowed and the grid keeps its old state.
+                        // The list is reloaded only after a save that worked; an exception is
+                        // shown and the grid keeps its old state.
                         ToolClick_refresh(true, true);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    LandaroMessageBox.Show(ex.Message);
                 }
             }
         }

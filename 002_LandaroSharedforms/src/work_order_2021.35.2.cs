@@ -399,9 +399,9 @@ namespace Landaro.Shared_forms
                                 ToolClick_refresh();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message);
                         }
                     }
                 }
@@ -409,6 +409,7 @@ namespace Landaro.Shared_forms
             }
             else
             {
+                fm.Dispose();
             }
             BringToFront();
         }
@@ -447,9 +448,9 @@ namespace Landaro.Shared_forms
                         ToolClick_refresh();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message);
                 }
             }
         }
