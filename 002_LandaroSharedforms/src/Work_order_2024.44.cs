@@ -1326,6 +1326,7 @@ namespace Landaro.Shared_forms
 
                 // If the active row's number is not the loaded order, the order is loaded before
                 // anything is read from the header.
+                if (Grid_list.ActiveRow == null) return;
                 int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value), out orderNr);
                 if (CurrentWo_TmpHeader == null || orderNr != CurrentWo_TmpHeader.BilagsNr)
                 {
