@@ -472,15 +472,20 @@ namespace Landaro.Shared_forms
                     bs_CurrentWo_Lines.DataSource = new List<OPGLIN_TMP>();
                 }
                 else if (CurrentWo_TmpHeader != null)
+                {
                     line_ct = CurrentWo_TmpHeader.WoLineTmp.Count();
+                    bs_CurrentWo_Lines.DataSource = null;
+                    bs_CurrentWo_Lines.Clear();
+                    bs_CurrentWo_Lines.DataSource = CurrentWo_TmpHeader.WoLineTmp.Where(wol => wol.Company == GlobalVar.ActiveId).ToList();
+                }
                 else
                 {
                     bs_CurrentWo_Lines.DataSource = null;
                     bs_CurrentWo_Lines.Clear();
 
-                    // This branch runs only when CurrentWo_TmpHeader is null, so the dereference
-                    // here throws. The error goes to the catch and is mailed with LineCount -99.
-                    List<OPGLIN_TMP> ListWOL = CurrentWo_TmpHeader.WoLineTmp.Where(wol => wol.Company == GlobalVar.ActiveId).ToList();
+                    // This branch runs only when CurrentWo_TmpHeader is null, so there are no
+                    // lines. An empty typed list keeps the columns of OPGLIN_TMP.
+                    List<OPGLIN_TMP> ListWOL = new List<OPGLIN_TMP>();
 
                     bs_CurrentWo_Lines.DataSource = ListWOL;
                 }
