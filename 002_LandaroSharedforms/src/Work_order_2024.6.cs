@@ -488,6 +488,7 @@ namespace Landaro.Shared_forms
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("Opdater.. [ Apacta ]..", 200);
+            bool succeeded = true;
             try
             {
                 // The Apacta fetch runs only when the mobile app is switched on and the provider
@@ -504,13 +505,14 @@ namespace Landaro.Shared_forms
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs local_menu_ItemClick (#apacta_refresh_all)", ex, "");
+                succeeded = false;
             }
 
-            // The list is refreshed and the success text is shown even when the fetch threw or was
-            // skipped.
+            // The list is refreshed even when the fetch threw or was skipped; a fetch that threw
+            // is shown as failed.
             this.Refresh_wo_listview("localmenu apacta_refresh_all");
 
-            _runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]", 200);
+            _runWaitForm.SetLoaderText(succeeded ? "Opdater.. Succesfuldt..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
         }
@@ -524,7 +526,7 @@ namespace Landaro.Shared_forms
                 // and in the popup.
                 string first_bilag_nr = Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value);
                 _runWaitForm.SetLoaderText("Opdater " + first_bilag_nr + " [ Apacta ]..", 200);
-
+                bool succeeded = true;
                 try
                 {
                     if (Landaro.Parameters.company_settings.mobil_app_status == true &&
@@ -546,10 +548,11 @@ namespace Landaro.Shared_forms
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs local_menu_ItemClick (#apacta_refresh_single)", ex, "");
+                    succeeded = false;
                 }
                 Refresh_wo_listview("localmenu apacta_refresh_single");
 
-                _runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]", 200);
+                _runWaitForm.SetLoaderText(succeeded ? "Opdater.. Succesfuldt..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
             }

@@ -570,6 +570,7 @@ namespace Landaro.Shared_forms
 			_runWaitForm = new WaitFormSmall();
 			_runWaitForm.Show();
 			_runWaitForm.SetLoaderText("Opdater.. [ Apacta ]..", 200);
+			bool succeeded = true;
 			try
 			{
 				// Projects are fetched only when the mobile app is active and its provider is
@@ -581,12 +582,12 @@ namespace Landaro.Shared_forms
 			}
 			catch (Exception ex)
 			{
-				// Errors are logged and not shown, and the wait form still reports success
-				// afterwards.
+				// Errors are logged, and the wait form reports the failure afterwards.
 				Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs local_menu_ItemClick (#apacta_refresh_all)", ex, "");
+				succeeded = false;
 			}
 			Refresh_wo_listview("localmenu apacta_refresh_all");
-			_runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]", 200);
+			_runWaitForm.SetLoaderText(succeeded ? "Opdater.. Succesfuldt..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
 			_runWaitForm.CloseWaitForm(200);
 			_runWaitForm.Dispose();
 		}
@@ -602,6 +603,7 @@ namespace Landaro.Shared_forms
 			_runWaitForm.Show();
 			string bilagsNr = Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value);
 			_runWaitForm.SetLoaderText("Opdater " + bilagsNr + " [ Apacta ]..", 200);
+			bool succeeded = true;
 			try
 			{
 				if (company_settings.mobil_app_status && !string.IsNullOrEmpty(company_settings.mobil_app_provider) && company_settings.mobil_app_provider.ToLower() == "apacta")
@@ -623,9 +625,10 @@ namespace Landaro.Shared_forms
 			catch (Exception ex)
 			{
 				Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs local_menu_ItemClick (#apacta_refresh_single)", ex, "");
+				succeeded = false;
 			}
 			Refresh_wo_listview("localmenu apacta_refresh_single");
-			_runWaitForm.SetLoaderText("Opdater.. Succesfuldt..  [ 'ok' ]", 200);
+			_runWaitForm.SetLoaderText(succeeded ? "Opdater.. Succesfuldt..  [ 'ok' ]" : "Opdater.. [ 'Fejl' ]", 200);
 			_runWaitForm.CloseWaitForm(200);
 			_runWaitForm.Dispose();
 		}
