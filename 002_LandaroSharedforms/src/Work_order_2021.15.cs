@@ -381,7 +381,7 @@ namespace Landaro.Shared_forms
 												decimal.TryParse(GridLines.ActiveRow.Cells["Antal"].Value.ToString(), out _Antal);
 												//Avance tjek
 												ItemCustAvance.GetFromAvance
-													(GridLines.ActiveRow.Cells["VareNr"].Value.ToString(),
+													(productNo,
 													Grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(),
 													Convert.ToDecimal(_Antal),
 													Grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref hentetAvance, dbs);

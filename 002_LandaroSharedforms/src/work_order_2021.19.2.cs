@@ -392,7 +392,7 @@ using Microsoft.Win32;
                                                     // currency from the active row of grid_list, so
                                                     // grid_list must have an active row when an item is
                                                     // entered.
-                                                    ItemCustAvance.GetFromAvance(grid_lines.ActiveRow.Cells["VareNr"].Value.ToString(), grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), m_item_quantity, grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref m_TotalAvanceInv, minDB.cn, minDB.da);
+                                                    ItemCustAvance.GetFromAvance(m_item_no, grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), m_item_quantity, grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref m_TotalAvanceInv, minDB.cn, minDB.da);
                                                     decimal m_LineAvance;
                                                     decimal.TryParse(grid_lines.ActiveRow.Cells["Avance"].Value.ToString(), out m_LineAvance);
                                                     // In this branch a nonzero looked-up avance replaces

@@ -102,9 +102,15 @@ namespace Landaro.Shared_forms
                                 {
                                     //Empty row
                                     GridLines.ActiveRow.Cells["Antal"].Value = 1.00m;
-                                    // Type 1 keeps its item number and text and leaves quantity
-                                    // editable. It only resets quantity, prices and discount, so
-                                    // entering an item number afterwards starts from a zero price.
+                                    SetCellColors(GridLines.ActiveRow.Cells["Antal"], GridLineCellStatus.Enabled, Landaro.Parameters.workorder_settings.quantity_field_tab);
+                                    SetCellColors(GridLines.ActiveRow.Cells["VareKøbsPris"], GridLineCellStatus.Enabled, Landaro.Parameters.workorder_settings.cost_price_tab);
+                                    SetCellColors(GridLines.ActiveRow.Cells["list_price"], GridLineCellStatus.Enabled, Landaro.Parameters.workorder_settings.list_price_tab);
+                                    SetCellColors(GridLines.ActiveRow.Cells["Avance"], GridLineCellStatus.Enabled, Landaro.Parameters.workorder_settings.avance_tab);
+                                    // Type 1 keeps its item number and text, and its quantity,
+                                    // cost, list price and margin cells are set up as a product
+                                    // line's (a type 0 or 2 line had locked them). It resets
+                                    // quantity, prices and discount, so entering an item number
+                                    // afterwards starts from a zero price.
                                     GridLines.ActiveRow.Cells["Pris"].Value = 0.00m;
                                     GridLines.ActiveRow.Cells["PrisRV"].Value = 0.00m;
                                     GridLines.ActiveRow.Cells["RabatPct"].Value = 0.00m;
@@ -139,8 +145,8 @@ namespace Landaro.Shared_forms
                                         // Title, note, description and delivery date are read from
                                         // the row before anything is created, because MainListData
                                         // and the later grid writes can change what the active row
-                                        // holds. An unparseable date leaves delivery_date at
-                                        // DateTime.MinValue, and that value is saved as it is.
+                                        // holds. A line without a date leaves the new order
+                                        // with the delivery date it was created with.
                                         string title = Convert.ToString(GridLines.ActiveRow.Cells["Betegnelse"].Value);
                                         string note = Convert.ToString(GridLines.ActiveRow.Cells["note"].Value);
                                         string description = Convert.ToString(GridLines.ActiveRow.Cells["description"].Value);
@@ -177,7 +183,7 @@ namespace Landaro.Shared_forms
                                             tmp_header.OpgBeskrivelse = description;
                                             tmp_header.OpgPlanStartDate = CurrentWo_TmpHeader.OpgPlanStartDate;
                                             tmp_header.OpgPlanSlutDate = CurrentWo_TmpHeader.OpgPlanSlutDate;
-                                            tmp_header.LeveringsDato = delivery_date;
+                                            if (delivery_date != DateTime.MinValue) tmp_header.LeveringsDato = delivery_date;
 
                                             entities.SaveChanges();
                                         }
@@ -571,7 +577,7 @@ namespace Landaro.Shared_forms
                                                     {
                                                         decimal locMængde = 0.00m;
                                                         decimal.TryParse(GridLines.ActiveRow.Cells["Antal"].Value.ToString(), out locMængde);
-                                                        ItemCustAvance.GetFromAvance(GridLines.ActiveRow.Cells["VareNr"].Value.ToString(), Grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), locMængde, Grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref total_avance, da);
+                                                        ItemCustAvance.GetFromAvance(_vareNr, Grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), locMængde, Grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref total_avance, da);
 
                                                         decimal total_avance_check = 0.00m;
                                                         decimal.TryParse(GridLines.ActiveRow.Cells["Avance"].Value.ToString(), out total_avance_check);
@@ -731,9 +737,9 @@ namespace Landaro.Shared_forms
                             total_avance = 0.00m;
                             // Only a quantity change refetches the customer margin and discount,
                             // because these may depend on quantity. Price and discount edits only
-                            // recalculate the line. column_key is compared in its original casing
-                            // here, so a caller passing "Antal" with a capital A skips this block.
-                            if (column_key == "Antal".ToLower())
+                            // recalculate the line. column_key is compared in lower case here,
+                            // like the switch above.
+                            if (column_key.ToLower() == "antal")
                             {
                                 short vareType = -1;
                                 short.TryParse(Convert.ToString(GridLines.ActiveRow.Cells["Varetype"].Value), out vareType);
@@ -980,11 +986,11 @@ namespace Landaro.Shared_forms
                                 int LineItemNo;
                                 int.TryParse(GridLines.ActiveRow.Cells["VareNr"].Text, out LineItemNo);
                                 DateTime tekst;
-                                // A date that does not parse is saved as DateTime.MinValue rather
-                                // than being skipped.
-                                DateTime.TryParse(GridLines.ActiveRow.Cells["LeveringsDato"].Text, out tekst);
+                                // A cleared date, or one that does not parse, is not written;
+                                // the sub-order keeps its delivery date.
+                                bool has_date = DateTime.TryParse(GridLines.ActiveRow.Cells["LeveringsDato"].Text, out tekst);
 
-                                if (LineItemNo > 0)
+                                if (LineItemNo > 0 && has_date)
                                 {
                                     using (var entities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                                     {
