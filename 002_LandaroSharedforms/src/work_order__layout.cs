@@ -282,6 +282,7 @@ namespace Landaro.Shared_forms
                                     cb_sync_to_mobil.Checked,
                                     da,
                                     cn);
+                                    status = true;
 
                                     // The messages cover only append_new_line and update_line;
                                     // other actions export with no confirmation.
@@ -331,6 +332,7 @@ namespace Landaro.Shared_forms
                                         cb_sync_to_mobil.Checked,
                                         dallib.da,
                                         dallib.cn);
+                                        status = true;
 
                                         if (_show_message_box)
                                         {

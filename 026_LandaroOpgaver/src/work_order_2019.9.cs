@@ -88,6 +88,7 @@ namespace Landaro.Opgaver
                                     // The order is marked as synced only after wo_head reports
                                     // success. On failure no message is shown.
                                     db_work_order_func.upd_work_order_mobil_sync_is_sync(this_bilag_no, checkbox_sync_to_mobil.Checked, da, cn);
+                                    _is_sync = true;
              
                                     if (_show_message_box)
                                     {
@@ -116,6 +117,7 @@ namespace Landaro.Opgaver
                                     if (landaro_2_reeft.wo_head(myTable, _only_lines))
                                     {
                                         db_work_order_func.upd_work_order_mobil_sync_is_sync(this_bilag_no, checkbox_sync_to_mobil.Checked, _cn.da, _cn.cn);
+                                        _is_sync = true;
 
                                         if (_show_message_box)
                                         {
@@ -145,8 +147,6 @@ namespace Landaro.Opgaver
                 MessageBoxLandaroUtil.Show("Information!", "Mobil app synkronisering mangler markering", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            // _is_sync is never set, so this always returns false. Callers cannot tell success
-            // from failure by it.
             return _is_sync;
         }
 
@@ -182,6 +182,7 @@ namespace Landaro.Opgaver
                             if (landaro_2_reeft.wo_head_optimized(current_wo_tmp_header, list_debtors, list_employees, list_department, _only_lines))
                             {                            
                                 current_wo_tmp_header.is_sync_to_mobil = checkbox_sync_to_mobil.Checked;
+                                _is_sync = true;
 
                                 if (_show_message_box)
                                 {
