@@ -452,14 +452,22 @@ namespace Landaro.Shared_forms
         }
 
         /// <summary>
-        /// Fires for user edits, because InitializeRow unhooks it while it writes. The save Task is
-        /// discarded, so a refused status change or a database failure does not stop the row
-        /// refresh or CalcTotals that follow.
+        /// Fires for user edits, because InitializeRow unhooks it while it writes. A refused status
+        /// change or a database failure does not stop the row refresh or CalcTotals that follow;
+        /// a failed save is logged and the user is told.
         /// </summary>
-        private void Grid_list_AfterCellUpdate(object sender, CellEventArgs e)
+        private async void Grid_list_AfterCellUpdate(object sender, CellEventArgs e)
         {
             _ = (WorkOrder_HeaderList)Grid_list.BindingContext[wo_HeaderBindingList].Current;
-            _ = SaveWoHeaderChange(e.Cell.Column.Key.ToLower(), e);
+            try
+            {
+                await SaveWoHeaderChange(e.Cell.Column.Key.ToLower(), e);
+            }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_overview.cs Grid_list_AfterCellUpdate (#SaveWoHeaderChange)", ex, "");
+                LandaroMessageBox.Show("Ændringen kunne ikke gemmes.", "Arbejdsordre", MessageBoxButtons.OK, MessageBoxIcon.None);
+            }
             // fix displayformat etc...
             e.Cell.Row.Update();
             CalcTotals();
@@ -515,9 +523,8 @@ namespace Landaro.Shared_forms
                                 LandaroMessageBox.Show("Der skal laves en ændring i arbejdsordren" + Environment.NewLine + Environment.NewLine +
                                                     "Arbejdsordre med underarbejdsordre kan ikke afsluttes eller ændres til status Færdig før de underliggende arbejdsordre er sat til status færdig." + Environment.NewLine +
                                                     "Bilagsnr: " + Convert.ToString(UpdWoHeader.BilagsNr), "Arbejdsordre status", MessageBoxButtons.OK, MessageBoxIcon.None);
-                                // Returning here leaves the grid cell showing the rejected status,
-                                // because the cell value has already changed and nothing resets
-                                // it.
+                                // The grid cell is set back to the stored status before returning.
+                                e.Cell.Value = UpdWoHeader.OpgStatus;
                                 return;
                             }
                             UpdWoHeader.OpgStatus = NewOpgStatus;
