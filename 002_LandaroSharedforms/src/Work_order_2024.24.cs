@@ -161,13 +161,12 @@ namespace Landaro.Shared_forms
                                         if (list_ug.IsActiveRow)
                                         {
                                             // In multi-band view, the old active row is reselected
-                                            // only if it is still expanded. A collapsed row is
-                                            // skipped, and the loop goes on to later rows.
+                                            // only if it is still expanded. The loop goes on, so
+                                            // later rows also get their expanded state back.
                                             if ((GridViewStyle == ViewStyle.MultiBand && row.Expanded) || GridViewStyle == ViewStyle.SingleBand)
                                             {
                                                 row.Selected = true;
                                                 row.Activate();
-                                                break;
                                             }
                                         }
                                     }

@@ -354,6 +354,7 @@ namespace Landaro.Shared_forms
                         { // gå til valgte rækker
                             if (Grid_list.Rows != null)
                             {
+                                bool _rowActivated = false;
                                 foreach (UltraGridRow selected_row in Grid_list.Rows.GetRowEnumerator(GridRowType.DataRow))
                                 {
                                     int.TryParse(Convert.ToString(selected_row.Cells["Id"].Value), out int Id);
@@ -369,14 +370,14 @@ namespace Landaro.Shared_forms
                                             // In the tree view the active row is restored only if
                                             // it ends up expanded. In the flat view it is always
                                             // restored. Only the first match is activated, because
-                                            // of the break.
-                                            if (((GridViewStyle == ViewStyle.MultiBand) && (selected_row.Expanded == true) ||
+                                            // of the _rowActivated flag.
+                                            if (!_rowActivated && ((GridViewStyle == ViewStyle.MultiBand) && (selected_row.Expanded == true) ||
                                               (GridViewStyle == ViewStyle.SingleBand)))
                                             {
 
                                                 selected_row.Selected = true;
                                                 selected_row.Activate();
-                                                break;
+                                                _rowActivated = true;
                                             }
                                         }
                                     }
