@@ -489,10 +489,10 @@ namespace Landaro.Shared_forms
                             foreach (var Item in wo_HeaderBindingList)
                             {
                                 List<WorkOrder_HeaderList> SubItemList = wo_HeaderList.Where(w => w.ParentId == Item.Id).ToList();
+                                Item.SubItemList = SubItemList;
 
                                 if (SubItemList.Count != 0)
                                 {
-                                    Item.SubItemList = SubItemList;
 
                                     foreach (var SubItem in SubItemList)
                                     {

@@ -362,9 +362,9 @@ namespace Landaro.Shared_forms
                             foreach (var Item in wo_HeaderBindingList)
                             {
                                 List <Landaro.Utilities.Enities.WorkOrderEnities.WorkOrder_HeaderList> SubItemList = wo_HeaderList.Where(w => w.ParentId == Item.Id).ToList();
+                                Item.SubItemList = SubItemList;
                                 if (SubItemList.Count > 0)
                                 {
-                                    Item.SubItemList = SubItemList;
                                     foreach (var SubItem in SubItemList)
                                     {
                                         List<Landaro.Utilities.Enities.WorkOrderEnities.WorkOrder_HeaderList> SubItemList_2 = wo_HeaderList.Where(w => w.ParentId == SubItem.Id).ToList();
@@ -420,13 +420,12 @@ namespace Landaro.Shared_forms
                                     if (UltraGridRowList_item.IsActiveRow)
                                     {
                                         // In multi-band mode the saved active row is reactivated
-                                        // only if its expanded state was restored. The loop stops
-                                        // at the first match, so at most one row is activated.
+                                        // only if its expanded state was restored. The loop goes
+                                        // on, so later rows also get their expanded state back.
                                         if (GridViewStyle == ViewStyle.MultiBand && gridRow.Expanded == true || GridViewStyle == ViewStyle.SingleBand)
                                         {
                                             gridRow.Selected = true;
                                             gridRow.Activate();
-                                            break;
                                         }
                                     }
                                 }

@@ -62,8 +62,8 @@ namespace Landaro.Shared_forms
                     if (!Ini.KeyExists("SelectedStatus", "SettingsWoOverview" + GlobalVar.ActiveId.ToString())) Ini.Write("SelectedStatus", "''", "SettingsWoOverview" + GlobalVar.ActiveId.ToString());
                     if (!Ini.KeyExists("SelectedResponsible", "SettingsWoOverview" + GlobalVar.ActiveId.ToString())) Ini.Write("SelectedResponsible", "''", "SettingsWoOverview" + GlobalVar.ActiveId.ToString());
 
-                    // A failed TryParse yields DateTime.MinValue, which is then assigned to the
-                    // date pickers.
+                    // A failed TryParse yields DateTime.MinValue, and the date pickers then keep
+                    // their current value.
                     DateTime.TryParse(Ini.IniReadValue("SettingsWoOverview" + GlobalVar.ActiveId.ToString(), "PeriodStart"), out DateTime CorrectDateTime);
 
                     DateTime.TryParse(Ini.IniReadValue("SettingsWoOverview" + GlobalVar.ActiveId.ToString(), "PeriodeEnd"), out DateTime PeriodeEnd);
@@ -72,8 +72,8 @@ namespace Landaro.Shared_forms
 
                     string SelectedResponsible = Ini.IniReadValue("SettingsWoOverview" + GlobalVar.ActiveId.ToString(), "SelectedResponsible");
 
-                    this.dtpFromDate.Value = CorrectDateTime;
-                    this.dtpToDate.Value = PeriodeEnd;
+                    if (CorrectDateTime != DateTime.MinValue) this.dtpFromDate.Value = CorrectDateTime;
+                    if (PeriodeEnd != DateTime.MinValue) this.dtpToDate.Value = PeriodeEnd;
 
 
                     List<int> IntegerListStatus = SelectedStatus.Split(',').Select(int.Parse).ToList();
@@ -294,10 +294,8 @@ namespace Landaro.Shared_forms
                     // rows is handled by the other branch instead.
                     if (GridViewStyle == ViewStyle.MultiBand && wo_HeaderList.Count != 0)
                     {
-                        // Removal runs only when the new list is shorter than the bound list.
-                        // Orders that are missing when the counts are equal or larger are not
-                        // removed here.
-                        if (wo_HeaderList.Count < wo_HeaderBindingList.Count)
+                        // Removes bound orders that are missing from the new list.
+                        if (wo_HeaderBindingList.Count != 0)
                         {
                             List<int> ItemToRemove = new List<int>();
                             foreach (WorkOrder_HeaderList Item in wo_HeaderBindingList)
@@ -321,15 +319,21 @@ namespace Landaro.Shared_forms
                             }
                         }
 
+                        // Adds new top-level orders that are not bound yet.
+                        foreach (WorkOrder_HeaderList Item in wo_HeaderList.Where(w => w.ParentId == 0 && !wo_HeaderBindingList.Any(b => b.Id == w.Id)).ToList())
+                        {
+                            wo_HeaderBindingList.Add(Item);
+                        }
+
                         // Rebuilds the child lists two levels deep from ParentId: each top item
                         // gets its direct children, and each child gets its own children. Deeper
                         // levels are not attached here.
                         foreach (WorkOrder_HeaderList Item in wo_HeaderBindingList)
                         {
                             List<WorkOrder_HeaderList> OpFoelgesList = wo_HeaderList.Where(w => w.ParentId == Item.Id).ToList();
+                            Item.SubItemList = OpFoelgesList;
                             if (OpFoelgesList.Count != 0)
                             {
-                                Item.SubItemList = OpFoelgesList;
 
                                 foreach (WorkOrder_HeaderList SubItem in OpFoelgesList)
                                 {
@@ -389,11 +393,11 @@ namespace Landaro.Shared_forms
                             {
                                 ugRow.Expanded = Item.Row.Expanded;
                                 // Reactivates the previously active row only if it is visible: in
-                                // the multi-band view it must be expanded. The break ends the walk
-                                // at the first match.
+                                // the multi-band view it must be expanded. The walk continues so
+                                // later rows also get their expanded state back.
                                 if (Item.IsActiveRow && ((GridViewStyle == ViewStyle.MultiBand && ugRow.Expanded == true) || GridViewStyle == ViewStyle.SingleBand))
                                 {
-                                    ugRow.Selected = true; ugRow.Activate(); break;
+                                    ugRow.Selected = true; ugRow.Activate();
                                 }
 
                             }
@@ -515,6 +519,7 @@ namespace Landaro.Shared_forms
         #region JumpToWorkOrder_Click
         private void JumpToWorkOrder_Click(object sender, EventArgs e)
         {
+            if (Grid_list.ActiveRow == null) return;
             int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["Id"].Value), out int HeaderID);
             int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["BilagsNr"].Value), out int OpgNr);
             string FakKundeNr = Convert.ToString(Grid_list.ActiveRow.Cells["FakKundeNr"].Value);
