@@ -656,8 +656,8 @@ public class get_added_id
                         HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/" + CheckContactId);
                         httpWebRequest_Contact.Accept = "application/json";
                         httpWebRequest_Contact.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
-                        HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
-                        StreamReader streamReader_Contact = new StreamReader(httpWebResponse_Contact.GetResponseStream());
+                        using HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
+                        using StreamReader streamReader_Contact = new StreamReader(httpWebResponse_Contact.GetResponseStream());
                         string result_Contact = streamReader_Contact.ReadToEnd();
 
                         var json_Contact = JObject.Parse(result_Contact);
@@ -721,8 +721,8 @@ public class get_added_id
                         HttpWebRequest httpWebRequest_Contact = (HttpWebRequest)WebRequest.Create(runs.BaseUrl() + "contacts/?erp_id=" + CheckErpId);
                         httpWebRequest_Contact.Accept = "application/json";
                         httpWebRequest_Contact.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
-                        HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
-                        StreamReader streamReader_Contact = new StreamReader(httpWebResponse_Contact.GetResponseStream());
+                        using HttpWebResponse httpWebResponse_Contact = (HttpWebResponse)httpWebRequest_Contact.GetResponse();
+                        using StreamReader streamReader_Contact = new StreamReader(httpWebResponse_Contact.GetResponseStream());
                         string result_Contact = streamReader_Contact.ReadToEnd();
 
                         var json_Contact = JObject.Parse(result_Contact);

@@ -58,10 +58,10 @@ namespace Landaro.ThirdParty.Apacta
                         // GetResponse throws on a non-success status (for example 404 for an
                         // unknown id), which the catch swallows, so a failed lookup leaves all
                         // strings as "" and both dates as DateTime.MinValue.
-                        System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)my_request.GetResponse();
-
-                        System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream());
-                        string html_varekatelog = sr.ReadToEnd();
+                        string html_varekatelog;
+                        using (System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)my_request.GetResponse())
+                        using (System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream()))
+                            html_varekatelog = sr.ReadToEnd();
 
                         JObject json = JObject.Parse(html_varekatelog);
                         var data = json["data"].ToString();
