@@ -38,23 +38,31 @@ public partial class get_lines_adv_prompt : Form
             wr_status.Accept = "application/json";
             wr_status.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
-            var wp_status = (HttpWebResponse)wr_status.GetResponse();
-            StreamReader srr_status = new StreamReader(wp_status.GetResponseStream());
-            string readStr_status = srr_status.ReadToEnd();
-
-            JObject json_status = JObject.Parse(readStr_status);
-            var data_status = json_status["data"].ToString();
-
-            // Stays null when the response body is empty, and the loop below then throws.
-            List<get_status_list> statuslist = null;
-            if (readStr_status != string.Empty)
-                statuslist = JsonConvert.DeserializeObject<List<get_status_list>>(data_status);
-                        
-            foreach (get_status_list x in statuslist)
+            try
             {
-                // Entries without a name are skipped so the list shows no blank items.
-                if (x.name != null)
-                    cb_apacta_status_after_get.Items.Add(x.id, x.name);
+                using var wp_status = (HttpWebResponse)wr_status.GetResponse();
+                using StreamReader srr_status = new StreamReader(wp_status.GetResponseStream());
+                string readStr_status = srr_status.ReadToEnd();
+
+                JObject json_status = JObject.Parse(readStr_status);
+                var data_status = json_status["data"].ToString();
+
+                // Stays null when the response body is empty; the catch below then leaves the
+                // status list empty.
+                List<get_status_list> statuslist = null;
+                if (readStr_status != string.Empty)
+                    statuslist = JsonConvert.DeserializeObject<List<get_status_list>>(data_status);
+
+                foreach (get_status_list x in statuslist)
+                {
+                    // Entries without a name are skipped so the list shows no blank items.
+                    if (x.name != null)
+                        cb_apacta_status_after_get.Items.Add(x.id, x.name);
+                }
+            }
+            catch (Exception)
+            {
+                // Statuses could not be fetched; the status list stays empty.
             }
         }
     }
