@@ -52,8 +52,8 @@ namespace Landaro.ThirdParty.Apacta
                         _request.Accept = "application/json";
                         _request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
-                        StreamReader _APICall = new StreamReader(_response.GetResponseStream());
+                        using HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
+                        using StreamReader _APICall = new StreamReader(_response.GetResponseStream());
 
                         string responseText = _APICall.ReadToEnd();
                         JObject _jsonObject = JObject.Parse(responseText);
@@ -110,8 +110,8 @@ namespace Landaro.ThirdParty.Apacta
                             // Unlike the status request, a failing project request is not caught
                             // here. It ends the whole scan at the outer catch, and nothing is
                             // written to the database.
-                            HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
-                            StreamReader _APICall = new StreamReader(_response.GetResponseStream());
+                            using HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
+                            using StreamReader _APICall = new StreamReader(_response.GetResponseStream());
 
                             string responseText = _APICall.ReadToEnd();
                             JObject _jsonObject = JObject.Parse(responseText);
@@ -377,8 +377,8 @@ namespace Landaro.ThirdParty.Apacta
                         _request.Accept = "application/json";
                         _request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                        HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
-                        StreamReader _APICall = new StreamReader(_response.GetResponseStream());
+                        using HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
+                        using StreamReader _APICall = new StreamReader(_response.GetResponseStream());
 
                         string responseText = _APICall.ReadToEnd();
                         JObject _jsonObject = JObject.Parse(responseText);
@@ -428,8 +428,8 @@ namespace Landaro.ThirdParty.Apacta
                             _request.Accept = "application/json";
                             _request.Headers.Add("x-auth-token", Landaro.Parameters.company_settings.mobil_app_auth_id);
 
-                            HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
-                            StreamReader _APICall = new StreamReader(_response.GetResponseStream());
+                            using HttpWebResponse _response = (HttpWebResponse)_request.GetResponse();
+                            using StreamReader _APICall = new StreamReader(_response.GetResponseStream());
 
                             string responseText = _APICall.ReadToEnd();
                             JObject _jsonObject = JObject.Parse(responseText);
@@ -487,7 +487,7 @@ namespace Landaro.ThirdParty.Apacta
 
                                 if (ShowLoader)
                                 {
-                                    loader_runWaitForm!.SetLoaderText(++progressCount + " / " + ApactaWoList.Count + System.Environment.NewLine + "Open:" + HeaderMovilData.Where(w => w.Type == "Open").Count() + " | Closed:" + HeaderMovilData.Where(w => w.Type == "Closed").Count());
+                                    loader_runWaitForm!.SetLoaderText(++progressCount + " / " + OpenLandaroWo.Count + System.Environment.NewLine + "Open:" + HeaderMovilData.Where(w => w.Type == "Open").Count() + " | Closed:" + HeaderMovilData.Where(w => w.Type == "Closed").Count());
                                 }
 
                                 #region Apacta add Apacta Lines to lists

@@ -87,8 +87,8 @@ namespace Landaro.ThirdParty.Apacta
                 request2.Accept = @"application/json";
                 request2.Headers.Add("x-auth-token", Parameters.company_settings.mobil_app_auth_id);
 
-                HttpWebResponse response2 = (HttpWebResponse)request2.GetResponse();
-                var reader2 = new StreamReader(response2.GetResponseStream());
+                using HttpWebResponse response2 = (HttpWebResponse)request2.GetResponse();
+                using var reader2 = new StreamReader(response2.GetResponseStream());
                 var career_model_string2 = reader2.ReadToEnd();
 
                 JObject jObject = JObject.Parse(career_model_string2);
