@@ -373,7 +373,7 @@ namespace Landaro.ThirdParty.Apacta
                                         // by the ERP number parsed from erp_id. If neither
                                         // matches, an error is reported and no lines other than
                                         // products are added for the sheet.
-                                        DataTable dt_employee = db_employees_func.get_employee_by_mobil_id(orderline.created_by.id, conn.da);
+                                        DataTable dt_employee = orderline.created_by != null ? db_employees_func.get_employee_by_mobil_id(orderline.created_by.id, conn.da) : new DataTable();
 
                                         if (dt_employee.Rows.Count == 0)
                                             dt_employee = db_employees_func.get_employee_by_id(employ_no, conn.da);
@@ -500,7 +500,8 @@ namespace Landaro.ThirdParty.Apacta
 
 
 
-                                            duration = duration - tillaegstimer;
+                                            if (Landaro.Parameters.company_settings.mobil_app_get_time_entries_lines != "price_with_appendix")
+                                                duration = duration - tillaegstimer;
 
 
 
@@ -1038,9 +1039,9 @@ namespace Landaro.ThirdParty.Apacta
                                                 null,
                                                 null);
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
-
+                                        error_msg += "(" + annex_no.ToString() + ") - " + row.name + ": " + ex.Message + Environment.NewLine;
                                     }
                                 }
 
@@ -1130,7 +1131,7 @@ namespace Landaro.ThirdParty.Apacta
                             Qty,
                             dato,
                             dt_lager.Rows[0]["Navn"].ToString(),
-                            (string)dt_lager.Rows[0]["Lokation"],
+                            Convert.ToString(dt_lager.Rows[0]["Lokation"]),
                             null,
                             null,
                             sPris,
