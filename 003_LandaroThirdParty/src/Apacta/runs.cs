@@ -56,8 +56,10 @@ namespace Landaro.ThirdParty.Apacta
                         requestNr.Accept = "application/json";
                         requestNr.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
-                        var response = (HttpWebResponse)requestNr.GetResponse();
-                        var responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                        string responseString;
+                        using (var response = (HttpWebResponse)requestNr.GetResponse())
+                        using (var reader = new StreamReader(response.GetResponseStream()))
+                            responseString = reader.ReadToEnd();
                         JObject obj = JObject.Parse(responseString);
                         string JsonString = obj["data"].ToString();
 
@@ -97,8 +99,10 @@ namespace Landaro.ThirdParty.Apacta
                             request.Accept = "application/json";
                             request.Headers.Add("x-auth-token", company_settings.mobil_app_auth_id);
 
-                            var response = (HttpWebResponse)request.GetResponse();
-                            var responseString = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                            string responseString;
+                            using (var response = (HttpWebResponse)request.GetResponse())
+                            using (var reader = new StreamReader(response.GetResponseStream()))
+                                responseString = reader.ReadToEnd();
                             JObject obj = JObject.Parse(responseString);
                             string JsonString = obj["data"].ToString();
                             List<get_ordre_header> returnOrderList = null;
@@ -139,7 +143,7 @@ namespace Landaro.ThirdParty.Apacta
                         {
                             // Headers and their lines are read once up front so the per-form
                             // matching below runs in memory instead of querying per form.
-                            all_wos = DBA.OPGHVD.Where(w => w.Company == GlobalVar.ActiveId && w.mobil_id != "" && w.mobil_id == "082055bf-13e6-429a-8e98-66bdb510ba9d").ToList();
+                            all_wos = DBA.OPGHVD.Where(w => w.Company == GlobalVar.ActiveId && w.mobil_id != "").ToList();
                             List<int> WoIds = all_wos.Select(s => s.Id).ToList();
                             // Contains on a local list becomes an IN clause in Entity Framework,
                             // so the line query is limited to the headers just loaded.
