@@ -36,7 +36,7 @@ namespace Landaro.Shared_forms
         /// </summary>
         private void set_employee_work_hours(int employee_sel_index, CheckState is_checked)
         {
-            // Any exception ends the run with no message. Rows already written or deleted in
+            // Any exception ends the run, is logged and shown. Rows already written or deleted in
             // earlier steps are kept.
             try
             {
@@ -236,9 +236,10 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs set_employee_work_hours", ex, "");
+                LandaroMessageBox.Show(ex.Message, "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -644,7 +645,7 @@ namespace Landaro.Shared_forms
             decimal.TryParse(tbBundRabatPct.Value.ToString(), out val);
             if (val > 100.00M || val < 0.00M)
             {
-                LandaroMessageBox.Show("Rabat fejl!", "Angivet rabat skal være >= 0,00% eller <= 100,00%", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                LandaroMessageBox.Show("Angivet rabat skal være >= 0,00% eller <= 100,00%", "Rabat fejl!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 // An out-of-range value is reset to 0 and focus returns to the field. Totals are
                 // not recalculated on this path.
                 tbBundRabatPct.Value = 0.00M;
