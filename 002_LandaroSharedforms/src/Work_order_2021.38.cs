@@ -516,8 +516,9 @@ namespace Landaro.Shared_forms
                             // In single band view the bound list is refilled item by item rather
                             // than reassigned, because the BindingSource still points at this same
                             // list instance.
+                            var HeaderItems = wo_HeaderList.ToList();
                             wo_HeaderBindingList.Clear();
-                            foreach (var Item in wo_HeaderList)
+                            foreach (var Item in HeaderItems)
                             {
                                 wo_HeaderBindingList.Add(Item);
                             }

@@ -94,8 +94,9 @@ namespace Landaro.Shared_forms
                         // the data set is rebuilt as an empty single table.
                         if (GridViewStyle == ViewStyle.SingleBand || wo_HeaderList.Count == 0)
                         {
+                            var HeaderItems = wo_HeaderList.ToList();
                             wo_HeaderBindingList.Clear();
-                            foreach (WorkOrder_HeaderList Item in wo_HeaderList)
+                            foreach (WorkOrder_HeaderList Item in HeaderItems)
                             {
                                 wo_HeaderBindingList.Add(Item);
                             }

@@ -505,7 +505,8 @@ namespace Landaro.Shared_forms
             try
             {
                 // With no debtor filter, users who have all departments get the full unsorted
-                // list. Other users get the active company, sorted by planned start ascending.
+                // list. Other users get their departments' orders in the active company, sorted
+                // by planned start ascending.
                 if (string.IsNullOrEmpty(_debitor_no))
                 {
                     if (current_employee.all_departments)
@@ -515,7 +516,7 @@ namespace Landaro.Shared_forms
                     else
                     {
                         //Limit by selected departments
-                        wo_HeaderList = WorkOrderEnities.BuildWorkOrder_HeaderList().Where(wo => current_employee.departments.Any() && wo.Company == GlobalVar.ActiveId).OrderBy(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
+                        wo_HeaderList = WorkOrderEnities.BuildWorkOrder_HeaderList().Where(wo => current_employee.departments.Contains(wo.department) && wo.Company == GlobalVar.ActiveId).OrderBy(ob => ob.OpgPlanStartDate).ThenByDescending(ob => ob.BilagsNr).ToList();
                     }
                 }
                 else

@@ -385,8 +385,9 @@ namespace Landaro.Shared_forms
                             // In single-band mode the binding list is refilled in place, and the
                             // export dataset is rebuilt from the same items under the table name
                             // "Arbejdsordre".
+                            var HeaderItems = wo_HeaderList.ToList();
                             wo_HeaderBindingList.Clear();
-                            foreach (Landaro.Utilities.Enities.WorkOrderEnities.WorkOrder_HeaderList Entity_item in wo_HeaderList)
+                            foreach (Landaro.Utilities.Enities.WorkOrderEnities.WorkOrder_HeaderList Entity_item in HeaderItems)
                             {
                                 wo_HeaderBindingList.Add(Entity_item);
                             }

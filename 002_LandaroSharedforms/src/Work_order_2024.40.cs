@@ -105,8 +105,9 @@ namespace Landaro.Shared_forms
                             // the binding list.
                             if (GridViewStyle == ViewStyle.SingleBand || wo_HeaderList.Count == 0)
                             {
+                                var HeaderItems = wo_HeaderList.ToList();
                                 wo_HeaderBindingList.Clear();
-                                foreach (var Item in wo_HeaderList)
+                                foreach (var Item in HeaderItems)
                                 {
                                     wo_HeaderBindingList.Add(Item);
                                 }

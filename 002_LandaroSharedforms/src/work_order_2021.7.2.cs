@@ -460,7 +460,7 @@ namespace Landaro.Shared_forms {
         private void get_wo_listview(bool with_refresh) {
             try {
                 // With no customer and no order number, all orders are listed. Users limited to
-                // their departments get only the active company's orders.
+                // their departments get only those departments' orders in the active company.
                 if (string.IsNullOrEmpty(this._debitor_no) && find_WO_no == 0) {
                     if (Landaro.Parameters.current_employee.all_departments) {
                         wo_HeaderList = LandaroUtil.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList();
@@ -469,7 +469,7 @@ namespace Landaro.Shared_forms {
                         (from ob in (
                                         //Brugeren afdeling
                                         from wo in LandaroUtil.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList()
-                                        where (from c in Landaro.Parameters.current_employee.departments select c).Any() && wo.Company == Landaro.Utilities.GlobalVar.ActiveId
+                                        where Landaro.Parameters.current_employee.departments.Contains(wo.department) && wo.Company == Landaro.Utilities.GlobalVar.ActiveId
                                         select wo
                                     )
                             orderby ob.OpgPlanStartDate , ob.BilagsNr descending

@@ -1151,7 +1151,7 @@ namespace Landaro.Shared_forms
                         wo_HeaderList = Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList();
                     else
                         wo_HeaderList = (Landaro.Utilities.Enities.WorkOrderEnities.BuildWorkOrder_HeaderList()
-                                              .Where(wo => current_employee.departments.Select(c => c).Any()
+                                              .Where(wo => current_employee.departments.Contains(wo.department)
                                                         && wo.Company == GlobalVar.ActiveId)
                                               .OrderBy(ob => ob.OpgPlanStartDate)
                                               .ThenByDescending(ob => ob.BilagsNr)).ToList();
@@ -1353,13 +1353,14 @@ namespace Landaro.Shared_forms
                     if (Grid_list.ActiveRow != null)
                         activeRow = Grid_list.ActiveRow.Index;
 
-                    // GetDatabaseData assigns a new list to wo_HeaderList. The binding list still
-                    // wraps the list it was built on, so rows are copied in one at a time. That
-                    // raises ListChanged for the grid, and Grid_list.DataSource does not have to
-                    // be reassigned.
+                    // GetDatabaseData assigns a new list to wo_HeaderList, or keeps the old one if
+                    // it fails. The binding list still wraps the list it was built on, so the rows
+                    // are taken first and then copied in one at a time. That raises ListChanged
+                    // for the grid, and Grid_list.DataSource does not have to be reassigned.
                     GetDatabaseData();
+                    var reloadedRows = wo_HeaderList.ToList();
                     wo_HeaderBindingList.Clear();
-                    foreach (var row in wo_HeaderList)
+                    foreach (var row in reloadedRows)
                     {
                         wo_HeaderBindingList.Add(row);
                     }
@@ -1403,6 +1404,10 @@ namespace Landaro.Shared_forms
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing && (WorkOrdersContext != null))
+            {
+                WorkOrdersContext.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -357,8 +357,9 @@ namespace Landaro.Shared_forms
                         // In the single-band view, or when the reload returned nothing, the bound
                         // list is refilled outright and the DataSet table is rebuilt from it under
                         // the name Arbejdsordre.
+                        var HeaderItems = wo_HeaderList.ToList();
                         wo_HeaderBindingList.Clear();
-                        foreach (WorkOrder_HeaderList Item in wo_HeaderList)
+                        foreach (WorkOrder_HeaderList Item in HeaderItems)
                         {
                             wo_HeaderBindingList.Add(Item);
                         }
