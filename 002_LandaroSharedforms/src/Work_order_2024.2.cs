@@ -387,6 +387,8 @@ namespace Landaro.Shared_forms
                 // closed.
                 if (string.IsNullOrEmpty(fejlkonto))
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     LandaroMessageBox.Show("Fejlkonto under faste konti er ikke sat og skal først sættes for at kunne arbejde i Arbejdosdre!");
                     Close();
                     return;

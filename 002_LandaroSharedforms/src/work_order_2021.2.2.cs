@@ -380,6 +380,8 @@ namespace Landaro.Shared_forms
                 // then keeps its empty start value.
                 if (string.IsNullOrEmpty(fejlkonto))
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     MessageBox.Show("Fejlkonto under faste konti er ikke sat og skal først sættes for at kunne arbejde i Arbejdosdre!");
                     Close();
                     return;
