@@ -651,8 +651,7 @@ namespace Landaro.Shared_forms
                     if (row1 != null && row1.IsDataRow)
                     {
                         // The row under the cursor is selected and, when it can be, activated. The
-                        // status and ids below are read from the active row, so it must be set
-                        // first.
+                        // status and ids below are read from that row.
                         row1.Selected = true;
 
                         if (row1.Activation != Activation.NoEdit)
@@ -661,16 +660,16 @@ namespace Landaro.Shared_forms
                         }
 
                         int OpgStatus;
-                        int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["OpgStatus"].Text), out OpgStatus);
+                        int.TryParse(Convert.ToString(row1.Cells["OpgStatus"].Text), out OpgStatus);
 
                         // Deleted orders (status 6) get no sub-order actions.
                         if (OpgStatus != 6) //6 = Er slettet
                         {
                             int WoId;
-                            int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["id"].Text), out WoId);
+                            int.TryParse(Convert.ToString(row1.Cells["id"].Text), out WoId);
 
                             int ParentId;
-                            int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["ParentId"].Text), out ParentId);
+                            int.TryParse(Convert.ToString(row1.Cells["ParentId"].Text), out ParentId);
                             
                             
                             var selectedWOHeader = wo_HeaderList.Where(w => w.Id == WoId).FirstOrDefault();

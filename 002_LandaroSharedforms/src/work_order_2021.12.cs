@@ -591,10 +591,10 @@ namespace Landaro.Shared_forms
                             row.Activated = true;
                         }
 
-                        // The ids are read from ActiveRow, which is the clicked row only when it
-                        // could be activated above.
-                        int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["id"].Text), out int WoId);
-                        int.TryParse(Convert.ToString(Grid_list.ActiveRow.Cells["ParentId"].Text), out int WoParentOrderId);
+                        // The ids are read from the clicked row, which is the active row only
+                        // when it could be activated above.
+                        int.TryParse(Convert.ToString(row.Cells["id"].Text), out int WoId);
+                        int.TryParse(Convert.ToString(row.Cells["ParentId"].Text), out int WoParentOrderId);
 
                         // CurrentWorkOrder is used without a null check, so the active row's id
                         // must be present in wo_HeaderList.

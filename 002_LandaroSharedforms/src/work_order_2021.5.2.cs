@@ -453,15 +453,15 @@ namespace Landaro.Shared_forms
                     if (row != null && row.IsDataRow)
                     {
                         row.Selected = true;
-                        // Rows with NoEdit activation are selected but not activated, so ActiveRow
-                        // below can still be the previously active row.
+                        // Rows with NoEdit activation are selected but not activated, so the ids
+                        // below are read from the clicked row itself.
                         if (row.Activation != Activation.NoEdit)
                             row.Activated = true;
 
-                        int.TryParse(Convert.ToString(this.grid_list.ActiveRow.Cells["id"].Text), out int WoId);
+                        int.TryParse(Convert.ToString(row.Cells["id"].Text), out int WoId);
                         // This reads the ParentId cell, while InitializeRow builds the display
                         // number from ParentNo.
-                        int.TryParse(Convert.ToString(this.grid_list.ActiveRow.Cells["ParentId"].Text), out int parentId);
+                        int.TryParse(Convert.ToString(row.Cells["ParentId"].Text), out int parentId);
 
                         WorkOrder_HeaderList header = wo_HeaderList.Where(w => w.Id == WoId).FirstOrDefault();
 
