@@ -77,10 +77,10 @@ namespace Landaro.Shared_forms
                             // Every rest filter below must use the same test, or the rest figures
                             // drift apart from each other.
                             _amount_sales_rest = _list_fak_line_tmp.Where(w => w.is_sendt_to_invoice == false || w.is_sendt_to_invoice == null).Sum(s => s.IaltRV);
-                            // This overall excise sum counts only lines not yet sent to invoice,
-                            // the same filter as the rest figures. Unlike _excise_tax_hvd_rest, it
-                            // does not require MomsRV to be non-zero.
-                            _excise_tax_hvd = _list_fak_line_tmp.Where(w => ((w.is_sendt_to_invoice == false || w.is_sendt_to_invoice == null) && w.AfgiftPrLine != null)).Sum(s => s.AfgiftPrLine.Value);
+                            // This overall excise sum counts all lines, as the overall sales
+                            // sums do. Unlike _excise_tax_hvd_rest, it does not require MomsRV to
+                            // be non-zero.
+                            _excise_tax_hvd = _list_fak_line_tmp.Where(w => w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
                             _excise_tax_hvd_rest = _list_fak_line_tmp.Where(w => ((w.is_sendt_to_invoice == false || w.is_sendt_to_invoice == null) && w.AfgiftPrLine != null && w.MomsRV != 0.00m)).Sum(s => s.AfgiftPrLine.Value);
                             // A line is VAT-liable when MomsRV is non-zero. Only these lines feed
                             // the VAT base.
@@ -164,10 +164,10 @@ namespace Landaro.Shared_forms
                         OpenWorkorder.cost_price = decimal.Parse(_total_cost.ToString("#,##0.00"));
                         OpenWorkorder.list_price = decimal.Parse(_list_price.ToString("#,##0.00"));
                         OpenWorkorder.Subtotal = decimal.Parse(_amount_sales.ToString("#,##0.00"));
-                        // The stored Momspligtigt is the whole subtotal plus excise, before any
-                        // discount. This differs from tbMomspligtigt, which shows the discounted
+                        // The stored Momspligtigt is the discounted VAT-liable part plus excise,
+                        // the base the VAT is computed from. tbMomspligtigt shows the discounted
                         // VAT-liable part only.
-                        OpenWorkorder.Momspligtigt = decimal.Parse((_amount_sales + _excise_tax_hvd).ToString("#,##0.00"));
+                        OpenWorkorder.Momspligtigt = decimal.Parse((_momspligt_sales + _excise_tax_hvd).ToString("#,##0.00"));
                         OpenWorkorder.Moms = decimal.Parse(_moms.ToString("#,##0.00"));
                         OpenWorkorder.Ialt = decimal.Parse(_amount_sales_with_Discount.ToString("#,##0.00"));
                         if (UpdControls)
@@ -182,7 +182,7 @@ namespace Landaro.Shared_forms
                         OpenWorkorder.list_price_rest = decimal.Parse(_list_price_rest.ToString("#,##0.00"));
                         OpenWorkorder.SubtotalRest = decimal.Parse(_amount_sales_rest.ToString("#,##0.00"));
                         // The rest base does include the discount and is limited to VAT-liable
-                        // lines, unlike the overall Momspligtigt above.
+                        // lines, like the overall Momspligtigt above.
                         OpenWorkorder.MomspligtigtRest = decimal.Parse((_momspligt_sales_rest + _excise_tax_hvd_rest).ToString("#,##0.00"));
                         OpenWorkorder.MomsRest = decimal.Parse(_total_momspligt_rest.ToString("#,##0.00"));
                         OpenWorkorder.IaltRest = decimal.Parse(_amount_sales_rest_with_Discount.ToString("#,##0.00"));
