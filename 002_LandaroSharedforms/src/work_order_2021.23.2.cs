@@ -369,7 +369,7 @@ namespace Landaro.Shared_forms
 
                             dGotal2_TaxedAmount = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "IaltRV", true, da);
 
-                            amount_Afgift2 = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, CurrentWo_TmpHeader.Id, "AfgiftPrLine", false, da);
+                            amount_Afgift2 = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "AfgiftPrLine", true, da);
 
                             //Allerede fakturert
                             invSubtotal = db_work_order_func.get_amount_from_invoiced_workorder(this.BilagsNr, "invSubtotal", da);
