@@ -595,8 +595,9 @@ namespace Landaro.Shared_forms
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs CalcSurchageSalesPrice", ex, Environment.NewLine + "ProductType: " + ProductType);
             }
 
             // Only the type-matched sum is returned.
@@ -664,8 +665,9 @@ namespace Landaro.Shared_forms
 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Work_order_2024.cs CalcSurchageSalesPrice", ex, Environment.NewLine + "ProductType: " + ProductType);
             }
 
             // Only the matching-type amounts are returned.

@@ -85,6 +85,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception EX)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs this.CalcSurchageSalesPrice (#FULL)", EX, Environment.NewLine + "ProductType: " + ProductType);
             }
             // The second-pass sums are added after the try block, so any amounts collected before
             // an exception still reach the outputs.
@@ -147,6 +148,7 @@ namespace Landaro.Shared_forms
             }
             catch (Exception EX)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs this.CalcSurchageSalesPrice (#FULL)", EX, Environment.NewLine + "ProductType: " + ProductType);
             }
             sales_priceVAL += CountIncludeSurchargeWO_VAL;
             sales_priceRV += CountIncludeSurchargeWO_RV;

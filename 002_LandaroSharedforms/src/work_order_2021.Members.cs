@@ -1264,8 +1264,9 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs CalcSurchageSalesPrice", ex, Environment.NewLine + "ProductType: " + ProductType);
             }
 
             sales_priceVAL += _sales_priceVAL;
