@@ -195,8 +195,9 @@ namespace Landaro.Shared_forms
         private void gridAndreOpgaver_InitializeRow(object sender, InitializeRowEventArgs e)
         {
             #region _betaltypeStr
-            // Each part of the row setup has its own try block. A bad status, date or owner value
-            // is logged and does not stop the other cells from being filled.
+            // Each part of the row setup has its own try block. A bad status or owner value is
+            // logged, an unreadable date leaves the weekday blank, and none of them stops the
+            // other cells from being filled.
             try
             {
                 // An empty status leaves StatusTxt blank. A non-empty value must parse as an int
