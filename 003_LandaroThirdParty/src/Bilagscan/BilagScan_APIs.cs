@@ -45,9 +45,10 @@ namespace Landaro.ThirdParty.Bilagscan
                     httpWebRequest.Accept = "application/json";
                     httpWebRequest.Headers.Add("Authorization", "Bearer " + auth_id);
                     httpWebRequest.Method = "GET";
-                    HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                    System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream());
-                    String result = streamReader.ReadToEnd();
+                    String result;
+                    using (HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                    using (System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream()))
+                        result = streamReader.ReadToEnd();
                     Newtonsoft.Json.Linq.JObject obj = Newtonsoft.Json.Linq.JObject.Parse(result);
                     // A response without a "data" key throws here, and the method then returns the
                     // empty list after logging.
@@ -104,9 +105,10 @@ namespace Landaro.ThirdParty.Bilagscan
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("Authorization", "Bearer " + company_settings.paperflow_auth_id);
                 httpWebRequest.Method = "GET";
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream());
-                String result = streamReader.ReadToEnd();
+                String result;
+                using (HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                using (System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream()))
+                    result = streamReader.ReadToEnd();
                 Newtonsoft.Json.Linq.JObject obj = Newtonsoft.Json.Linq.JObject.Parse(result);
                 string dataStr = obj["data"].ToString();
                 int count_all = obj["data"].Count();
@@ -158,8 +160,8 @@ namespace Landaro.ThirdParty.Bilagscan
 
                 // GetResponse throws a WebException on an error status, so true means the server
                 // accepted the request.
-                WebResponse WebResponse = request.GetResponse();
-                resualt = true;
+                using (WebResponse WebResponse = request.GetResponse())
+                    resualt = true;
             }
             catch (Exception ex)
             {
@@ -186,9 +188,10 @@ namespace Landaro.ThirdParty.Bilagscan
                 httpWebRequest.Accept = "application/json";
                 httpWebRequest.Headers.Add("Authorization", "Bearer " + company_settings.paperflow_auth_id);
                 httpWebRequest.Method = "GET";
-                HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream());
-                String result = streamReader.ReadToEnd();
+                String result;
+                using (HttpWebResponse httpResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+                using (System.IO.StreamReader streamReader = new System.IO.StreamReader(httpResponse.GetResponseStream()))
+                    result = streamReader.ReadToEnd();
                 Newtonsoft.Json.Linq.JObject obj = Newtonsoft.Json.Linq.JObject.Parse(result);
                 string dataStr = obj["data"].ToString();
                 int count_all = obj["data"].Count();
@@ -292,10 +295,11 @@ namespace Landaro.ThirdParty.Bilagscan
                 newStream.Write(dataBytes, 0, dataBytes.Length);
                 newStream.Close();
 
-                var WebResponse = request.GetResponse();
-                var stream = WebResponse.GetResponseStream();
-                var sr = new System.IO.StreamReader(stream);
-                var content = sr.ReadToEnd();
+                string content;
+                using (var WebResponse = request.GetResponse())
+                using (var stream = WebResponse.GetResponseStream())
+                using (var sr = new System.IO.StreamReader(stream))
+                    content = sr.ReadToEnd();
                 // Read with Newtonsoft as the other calls are: under Mono, JavaScriptSerializer sets up
                 // System.Web's configuration, which hides the program's own connection strings after it.
                 var deserialized_result = Newtonsoft.Json.Linq.JObject.Parse(content);
@@ -352,8 +356,8 @@ namespace Landaro.ThirdParty.Bilagscan
 
                 request.Method = "POST";
                 // Any error status throws here and is reported with the server's response text.
-                WebResponse WebResponse = request.GetResponse();
-                resualt = true;
+                using (WebResponse WebResponse = request.GetResponse())
+                    resualt = true;
             }
             catch (WebException ex)
             {
