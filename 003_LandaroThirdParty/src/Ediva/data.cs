@@ -276,8 +276,8 @@ namespace Landaro.ThirdParty.Ediva
 
                     directory.Directory.Create();
 
-                    // If the target name is taken the file gets a random 0 to 9999 prefix; a
-                    // repeat clash throws, leaving the file in Processing and ending the loop.
+                    // If the target name is taken the file gets a random 0 to 9999 prefix,
+                    // drawn again until the prefixed name is free.
                     if (!System.IO.File.Exists(directory.FullName + "\\" + file))
                     {
                         System.IO.File.Move(main_path + "\\" + "Processing" + "\\" + file, directory.FullName + "\\" + file);
@@ -286,7 +286,14 @@ namespace Landaro.ThirdParty.Ediva
                     {
                         Random random = new Random();
 
-                        System.IO.File.Move(main_path + "\\" + "Processing" + "\\" + file, directory.FullName + "\\" + random.Next(10000) + "_" + file);
+                        string target_name;
+                        do
+                        {
+                            target_name = directory.FullName + "\\" + random.Next(10000) + "_" + file;
+                        }
+                        while (System.IO.File.Exists(target_name));
+
+                        System.IO.File.Move(main_path + "\\" + "Processing" + "\\" + file, target_name);
                     }
 
 
@@ -307,8 +314,8 @@ namespace Landaro.ThirdParty.Ediva
     }
 
         /// <summary>
-        /// Reads the invoice header from Export/Data and always returns an object, even for an
-        /// empty document.
+        /// Reads the invoice header from Export/Data and returns an object, even for an empty
+        /// document; an account line that cannot be read throws.
         /// </summary>
         public static EdivaExportData set_EdivaExportData(XDocument _XDocument)
         {
@@ -415,6 +422,7 @@ namespace Landaro.ThirdParty.Ediva
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "import.cs set_EdivaExportData (#EDIVA)", ex, "");
+                throw;
             }
 
 
@@ -446,9 +454,8 @@ namespace Landaro.ThirdParty.Ediva
                     foreach (var _export in lines)
                     {
                         // Field6_Beløb is parsed with decimal.Parse, unlike the header amounts: an
-                        // empty or non-numeric amount on any line throws, the catch below logs it,
-                        // and the list built so far is returned, so later lines are silently
-                        // dropped.
+                        // empty or non-numeric amount on any line throws, the catch below logs it
+                        // and throws it on, so no partial line list is returned.
                         EdivaExportDataLines.Add(new EdivaExportDataLine()
                         {
                             Field1 = string.IsNullOrEmpty(_export._Field1) ? "" : _export._Field1,
@@ -467,6 +474,7 @@ namespace Landaro.ThirdParty.Ediva
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "oio_import.cs oio_read_data (#set_Invoice_AllowanceCharge)", ex, "");
+                throw;
             }
 
             return EdivaExportDataLines;

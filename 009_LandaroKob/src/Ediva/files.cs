@@ -288,8 +288,8 @@ namespace Landaro.Kob.Ediva
                         move_to_folder.Directory.Create();
 
                         // If the target folder already holds this name, a random prefix below
-                        // 10000 is added, e.g. "4711_inv.xml"; a second clash with the same prefix
-                        // still makes File.Move throw.
+                        // 10000 is added, e.g. "4711_inv.xml", drawn again until the prefixed
+                        // name is free.
                         if (!File.Exists(move_to_folder.FullName + @"\" + _file))
                         {
                             File.Move(main_path + @"\Processing\" + _file, move_to_folder.FullName + @"\" + _file);
@@ -300,7 +300,14 @@ namespace Landaro.Kob.Ediva
                             Random rnd = new Random();
                             // A new Random per call is seeded from the clock, so moves made in
                             // quick succession can get the same prefix.
-                            File.Move(main_path + @"\Processing\" + _file, move_to_folder.FullName + @"\" + rnd.Next(10000) + "_" + _file);
+                            string target_name;
+                            do
+                            {
+                                target_name = move_to_folder.FullName + @"\" + rnd.Next(10000) + "_" + _file;
+                            }
+                            while (File.Exists(target_name));
+
+                            File.Move(main_path + @"\Processing\" + _file, target_name);
                         }
                     }
                 }
