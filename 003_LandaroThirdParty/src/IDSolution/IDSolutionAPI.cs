@@ -42,9 +42,10 @@ namespace Landaro.ThirdParty.IDSolution
                     request.Headers.Add("ApiKey", API_KEY_string);
                     request.Method = "GET";
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                    StreamReader reader = new StreamReader(response.GetResponseStream());
-                    string res = reader.ReadToEnd();
+                    string res;
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                        res = reader.ReadToEnd();
 
                     List<IDS_Document> jsonResult = null;
 
@@ -101,9 +102,10 @@ namespace Landaro.ThirdParty.IDSolution
                     request.Headers.Add("ApiKey", API_KEY_string);
                     request.Method = "GET";
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                    StreamReader reader = new StreamReader(response.GetResponseStream());
-                    string res = reader.ReadToEnd();
+                    string res;
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                        res = reader.ReadToEnd();
 
                     IDS_Document jsonResult = null;
 
@@ -128,7 +130,7 @@ namespace Landaro.ThirdParty.IDSolution
                         }
                     }
                 }
-
+                Log_files.DebugErrorDialoge("IDSolutionAPI GetDocumentDetails: " + error, webEx);
             }
             catch (Exception ex)
             {
@@ -160,9 +162,10 @@ namespace Landaro.ThirdParty.IDSolution
                     request.Headers.Add("ApiKey", API_KEY_string);
                     request.Method = "PATCH";
 
-                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                    StreamReader reader = new StreamReader(response.GetResponseStream());
-                    string res = reader.ReadToEnd();
+                    string res;
+                    using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                        res = reader.ReadToEnd();
                     ReturnString = true;
                 }
                 else
