@@ -101,8 +101,9 @@ namespace Landaro.ThirdParty.IDSolution
                                             }
 
                                         }
-                                        catch (Exception)
+                                        catch (Exception ex_upload)
                                         {
+                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "IDSolutionFunctions.cs SendOIOUBL DocumentSend", ex_upload, "");
                                             merge_status = DialogResult.Abort;
                                         }
 
