@@ -78,8 +78,8 @@ namespace Landaro.ThirdParty
                     if (kp_TaxCode > 0)
                     {
                         // FirstOrDefault returns null when the code is not in the VAT list, and
-                        // reading vat_short_code on it then throws.
-                        string str_value = InMemoryLists.VatCodes().Where(w => w.id == kp_TaxCode).FirstOrDefault().vat_short_code;
+                        // the tax text is then left empty.
+                        string str_value = InMemoryLists.VatCodes().Where(w => w.id == kp_TaxCode).FirstOrDefault()?.vat_short_code;
                         set_cell_value(row.Cells["tax_code_str"], str_value, typeof(string));
                     }
                 }
@@ -186,8 +186,16 @@ namespace Landaro.ThirdParty
 				_runWaitForm.SetLoaderText("Indlæser.. [ Konti ].." ,100);
                 // Accounts are loaded from the database only once per form; later F5 presses reuse
                 // the cached table.
-                if (dt_Accounts.Rows.Count == 0)
-                    dt_Accounts = DBFinansKontiFunc.GetAllFianskontiList();
+                try
+                {
+                    if (dt_Accounts.Rows.Count == 0)
+                        dt_Accounts = DBFinansKontiFunc.GetAllFianskontiList();
+                }
+                catch
+                {
+                    _runWaitForm.Dispose();
+                    throw;
+                }
 				_runWaitForm.SetLoaderText("Indlæser.. Succesfuldt..  [ 'ok' ]", 100);
 				_runWaitForm.CloseWaitForm(200);
 				_runWaitForm.Dispose();
@@ -326,6 +334,18 @@ namespace Landaro.ThirdParty
                             insertLine.Belob = insertLine.Belob;
                         }
 
+                        #region Valuta
+                        // Valuta on each line, try get from table
+                        val_str = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
+                        if (!String.IsNullOrEmpty(val_str))
+                            insertLine.Valuta = val_str;
+                        // Looked up before the recording-amount block below, so that block sees
+                        // this currency's rate. An unknown currency gives a rate of 0, since
+                        // FirstOrDefault on a decimal yields 0.
+                        dc = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
+                        insertLine.Kurs = dc;
+                        #endregion
+
                         // A rate of exactly 100 means the line is in the base currency, so the
                         // recorded amounts equal the entered ones and VAT is left alone. Any other
                         // rate clears VAT and scales the amount, e.g. 250.00 at rate 745 gives
@@ -350,19 +370,6 @@ namespace Landaro.ThirdParty
                         // Numbers lines in creation order; the counter is form-level, so it keeps
                         // rising across calls.
                         insertLine.line_no = LineNo++;
-
-                        #region Valuta
-                        // Valuta on each line, try get from table
-                        val_str = dt_Accounts.AsEnumerable().Where(p => p.Field<string>("KontoNr") == insertLine.DKontoNr).Select(p => p.Field<string>("Valuta")).FirstOrDefault();
-                        if (!String.IsNullOrEmpty(val_str))
-                            insertLine.Valuta = val_str;
-                        // Looked up only after the amount and recording-amount block above have
-                        // run, so that block sees the rate left by set_insert_default, not this
-                        // currency's rate. An unknown currency gives a rate of 0, since
-                        // FirstOrDefault on a decimal yields 0.
-                        dc = dt_Currentcy.AsEnumerable().Where(p => p.Field<string>("Valuta") == insertLine.Valuta).Select(p => p.Field<decimal>("Kurs")).FirstOrDefault();
-                        insertLine.Kurs = dc;
-                        #endregion
 
                         // A line with no date falls back to today's date, without time of day.
                         if (insertLine.Dato == DateTime.MinValue)
