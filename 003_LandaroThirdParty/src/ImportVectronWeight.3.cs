@@ -38,6 +38,8 @@ namespace Landaro.ThirdParty
             _runWaitForm = new Landaro.Utilities.Loader.WaitFormSmall();
             _runWaitForm.Show();
 
+            try
+            {
             using (db_conn cn = new db_conn())
             {
                 Insert_Items = new List<LedgerJournal_Line>();
@@ -53,9 +55,8 @@ namespace Landaro.ThirdParty
 
                     EntryNo = ConvertDataType.SafeConvertInt(CbGeneralJournal.ActiveRow.Cells["annex_no_current"].Value);
 
-                    // The entry number is advanced once here and again at the top of every
-                    // register pass, so the first register gets the current annex number plus two.
-                    EntryNo = ++EntryNo;
+                    // The entry number is advanced at the top of every register pass, so the
+                    // first register gets the current annex number plus one.
                     foreach (CashRegisterData _data in AllCashRegisterData)
                     {
                         // Each register file gets its own entry number, and every line built for
@@ -123,7 +124,10 @@ namespace Landaro.ThirdParty
                             // no per-card (type 52) lines; otherwise the split lines and the
                             // remainder carry it.
                             if (!_creditcard_collective.Any())
+                            {
                                 if (creditcard_amount != 0.00m) BuildLine(cash_register, _VectronWeightSettings.CreditCardAccount, "Kreditkort", date, EntryNo, creditcard_amount);
+                                creditcard_amount = 0.00m;
+                            }
                         }
 
                         // Dankort        
@@ -362,11 +366,13 @@ namespace Landaro.ThirdParty
                     status = "Opretter vare [SLUT][OK]";
                 }
             }
-
-            // The wait form is closed only when the method gets this far; an exception in the loop
-            // leaves it open.
+            }
+            finally
+            {
+            // The wait form is closed whether or not building the lines succeeds.
             _runWaitForm.CloseWaitForm();
             _runWaitForm.Dispose();
+            }
         }
 
         /// <summary>
