@@ -131,6 +131,8 @@ namespace Landaro.ThirdParty
                 {
                     // Every failure, including a failed batch save, is logged and shown here.
                     // Batches that were saved before the failure stay in the database.
+                    if (_runWaitForm != null)
+                        _runWaitForm.Dispose();
                     Log_files.DebugErrorDialoge("", ex);
                 }
             }
@@ -335,10 +337,12 @@ namespace Landaro.ThirdParty
             VectronWeightImport.VectronWeightList.Add(newWeight);
 
             // Opdater visningen i GUI
+            CurrentWeightId = newWeight.Id;
+            _internalUpdate = true;
             TbxName.Text = newWeight.VectronWeightName;
-            // These values are set before CurrentWeightId points at the new weight, so the change
-            // handlers still write to the weight selected earlier. Those writes happen while the
-            // controls are being reset to 0.
+            _internalUpdate = false;
+            // CurrentWeightId already points at the new weight, so the change handlers write to
+            // the new weight while the controls are being reset to 0.
             CbRevenue.Value = newWeight.RevenueAccount;
             CbCash.Value = newWeight.CashAccount;
             CbCreditCard.Value = newWeight.CreditCardAccount;
