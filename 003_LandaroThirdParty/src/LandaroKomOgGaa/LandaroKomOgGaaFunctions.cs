@@ -274,10 +274,12 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
                                 row.customer_no = item.FakKundeNr;
                                 row.customer_name = item.FakKundeNavn;
                                 row.status = item.OpgStatus ?? 0;
-                                // Changes to an app order that is closed are not saved. Such an
-                                // edit can still go out with the next SaveChanges in this context.
+                                // Changes to an app order that is closed are not saved, and are
+                                // dropped from this context so a later save does not send them.
                                 if (row.closed == false)
                                     ClockingContext.SaveChanges();
+                                else
+                                    ClockingContext.Entry(row).State = System.Data.Entity.EntityState.Unchanged;
                             }
                         }
                     }
@@ -840,7 +842,7 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
             }
         }
         /// <summary>
-        /// Pulls the app's hour types into active business time-entry types. Matching is first by
+        /// Pulls the app's hour types into business time-entry types. Matching is first by
         /// clocking id and then by trimmed, case-insensitive name. A type with no match is created
         /// with the fallback product and zero prices.
         /// </summary>
@@ -851,7 +853,7 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
                 List<TimeEntryTypes> LandaroTimeEntryTypes = new List<TimeEntryTypes> { };
                 using (LandaroStdDirectoriesEntities dbStd = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                 {
-                    LandaroTimeEntryTypes = dbStd.TimeEntryTypes.Where(w => w.Company == GlobalVar.ActiveId && w.is_active == true).ToList();
+                    LandaroTimeEntryTypes = dbStd.TimeEntryTypes.Where(w => w.Company == GlobalVar.ActiveId).ToList();
                     {
                         using (KomOgGaaEntities ClockingContext = new KomOgGaaEntities())
                         {
@@ -897,8 +899,7 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
                                     row.name = item.hourtype_name;
                                     row.line_text = item.hourtype_name;
                                     // The active flag comes from the app. A type deactivated here
-                                    // drops out of the next run's list and is then created again
-                                    // as a new row.
+                                    // is still matched on later runs.
                                     row.is_active = item.active;
                                     row.internal_type = item.@internal;
                                     dbStd.SaveChanges();
@@ -923,12 +924,14 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
             Progress<string> progress = new Progress<string>(progress_text =>
             {
             });
+            try
+            {
             if (!string.IsNullOrEmpty(company_settings.landaro_clocking_api_key))
             {
                 using (KomOgGaaEntities DataContext = new KomOgGaaEntities())
                 {
                     // The API key setting must hold a valid Guid. Any other text makes this
-                    // constructor throw, and nothing in this method catches it.
+                    // constructor throw, which ends the pass.
                     Guid ClockingApiKey = new Guid(company_settings.landaro_clocking_api_key);
                     company ClockingCompany = DataContext.company.Where(w => w.api_key == ClockingApiKey).FirstOrDefault();
                     if (ClockingCompany != null)
@@ -949,9 +952,15 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
                                 {
                                     // Each workhour is awaited before the next one starts, so two
                                     // journal lines are never built at the same time. That keeps
-                                    // the duplicate check in the callee meaningful. This method
-                                    // has no try/catch, and one failing workhour ends the pass.
-                                    await Task.Run(() => WorkHoursAppToLandaro(item, ClockingUsers, progress));
+                                    // the duplicate check in the callee meaningful. A failing
+                                    // workhour is skipped and the pass goes on with the next.
+                                    try
+                                    {
+                                        await Task.Run(() => WorkHoursAppToLandaro(item, ClockingUsers, progress));
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                    }
                                 }
                                 //Finish sync of work hours
                             }
@@ -962,13 +971,23 @@ namespace Landaro.ThirdParty.LandaroKomOgGaa
                                 List<worksessions> ClockingWorkSessions = DataContext.worksessions.Where(w => w.company_id == ClockingCompanyId && w.seen != true).ToList();
                                 foreach (worksessions item in ClockingWorkSessions)
                                 {
-                                    await Task.Run(() => WorkSessionsAppToLandaro(item, ClockingUsers, progress));
+                                    try
+                                    {
+                                        await Task.Run(() => WorkSessionsAppToLandaro(item, ClockingUsers, progress));
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                    }
                                 }
                                 //Finish sync of worksessions
                             }
                         }
                     }
                 }
+            }
+            }
+            catch (Exception ex)
+            {
             }
         }
     }
