@@ -201,7 +201,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                     
                     // This tells the caller that a new order was created and should be sent back
                     // to the app.
-                    Update2App = true;
+                    if (RaldaNia != null)
+                        Update2App = true;
+                    else
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroMobileFunctions.cs WorkOrderAppToLandaro (#CreateWorkOrder)", new Exception(CWo_errorcode + ": " + CWo_errortext), "");
 
                 }                                
                 
@@ -619,9 +622,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                                     }
                                     TimeRegitred = true;
                                 }
-                                catch
+                                catch (Exception exd)
                                 {
                                     TimeRegitred = false;
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "LandaroMobileFunctions.cs WorkOrderAppToLandaro (#AnswerFormDocument)", exd, "");
                                 }
                             }
                         }
@@ -664,7 +668,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                                 if (!EntryExists)
                                 {
                                     loader_runWaitForm.SetLoaderText(string.Format("[Arbejder på linjer] arbejdsordre: {0} ( linje:{1} af {2} )",
-                                                RaldaNia.BilagsNr, TELLER_AppProductLine++, WoProductRegistrationList.Count()));
+                                                RaldaNia.BilagsNr, ++TELLER_AppProductLine, WoProductRegistrationList.Count()));
 
                                     decimal quantityDecimal;
                                     quantityDecimal = 0.00M;
@@ -998,7 +1002,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                                     WorkOrderLines.art_id = 0;
                                     try
                                     {
-                                        WorkOrderLines.came_from = "CameFrom";
+                                        WorkOrderLines.came_from = CameFrom.ToString();
                                     }
                                     catch
                                     {
