@@ -412,7 +412,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                         "\"description\": \"" + remove_unwanted_char(LandaroProduct.Beskrivelse) + "\"," +
                         "\"costPrice\": \"" + Convert.ToString(LandaroProduct.StdKost).Replace(",", ".") + "\"," +
                         "\"listPrice\": \"" + Convert.ToString(LandaroProduct.StdKostDiscount).Replace(",", ".") + "\"," +
-                        "\"salesPrice \": \"" + Convert.ToString(LandaroProduct.StdSalg).Replace(",", ".") + "\"," +
+                        "\"salesPrice\": \"" + Convert.ToString(LandaroProduct.StdSalg).Replace(",", ".") + "\"," +
                         "\"unit\": \"" + UnitSale + "\"," +
                         "\"productNumber\": \"" + remove_unwanted_char(LandaroProduct.VareNr) + "\"," +
                         "\"quickNumber\": \"" + LandaroProduct.QuickNr + "\"," +
@@ -602,6 +602,8 @@ namespace Landaro.ThirdParty.LandaroMobile
                             using (StreamReader reader = new StreamReader(tempresponse.GetResponseStream()))
                             {
                                 string response = reader.ReadToEnd();
+                                LandaroMessageBox.Show("send produkt fejl" + Environment.NewLine +
+                                "Der er opstået en fejl ved opret/opdater produkter" + Environment.NewLine + response);
                             }
                         }
                     }
@@ -739,13 +741,14 @@ namespace Landaro.ThirdParty.LandaroMobile
                     "\"erpNumber\": \"" + LandaroProduct.VareNr + "\"," +
                     "\"barCode\": \"" + LandaroProduct.Barcode + "\"," +
                     "\"description\": \"" + remove_unwanted_char(LandaroProduct.Beskrivelse) + "\"," +
-                    "\"costPrice\": \"" + LandaroProduct.StdKost.ToString() + "\"," +
-                    "\"listPrice\": \"" + LandaroProduct.StdSalg.ToString() + "\"," +
+                    "\"costPrice\": \"" + Convert.ToString(LandaroProduct.StdKost).Replace(",", ".") + "\"," +
+                    "\"listPrice\": \"" + Convert.ToString(LandaroProduct.StdSalg).Replace(",", ".") + "\"," +
                     "\"unit\": \"" + LandaroProduct.Enhedsalg + "\"," +
                     "\"productNumber\": \"" + LandaroProduct.VareNr + "\"," +
                     "\"quickNumber\": \"" + LandaroProduct.QuickNr + "\"," +
                     "\"isActive\": \"" + LandaroProduct.is_active + "\"," +
-                    "\"departmentId\": \"" + department + "\"" +
+                    "\"departmentId\": \"" + department + "\"," +
+                    "\"companyId\": \"" + AppCompanyId + "\"" +
                     "}";
 
 
