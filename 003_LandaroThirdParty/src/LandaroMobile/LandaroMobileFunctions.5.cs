@@ -133,11 +133,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                                 if (Status == 0) Status = company_settings.arkamobil_change_status_on_sync;
                                 DateTime SyncStart = DateTime.Now;
                                 DateTime SyncEnd = DateTime.Now;
-                                // A plan date that is missing or fails to parse leaves
-                                // DateTime.MinValue, not the current time, because TryParse
-                                // overwrites the out value on failure.
-                                DateTime.TryParse(Convert.ToString(RaldaNia.OpgPlanStartDate), out SyncStart);
-                                DateTime.TryParse(Convert.ToString(RaldaNia.OpgPlanSlutDate), out SyncEnd);
+                                // A plan date that is missing or fails to parse falls back to
+                                // the current time.
+                                if (!DateTime.TryParse(Convert.ToString(RaldaNia.OpgPlanStartDate), out SyncStart)) SyncStart = DateTime.Now;
+                                if (!DateTime.TryParse(Convert.ToString(RaldaNia.OpgPlanSlutDate), out SyncEnd)) SyncEnd = DateTime.Now;
                                 // The app gets a window of at least 30 minutes. For example, start
                                 // 09:00 with end 09:00 or earlier sends 09:00 to 09:30.
                                 if (SyncEnd <= SyncStart) SyncEnd = SyncStart.AddMinutes(30);
