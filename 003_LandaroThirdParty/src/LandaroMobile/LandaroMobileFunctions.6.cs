@@ -103,9 +103,9 @@ namespace Landaro.ThirdParty.LandaroMobile
                             line.product_sub_type = correctLineVareSubType;
 
                         db.SaveChanges();
-                        // The switch reads the type the line had before the correction above, so a
-                        // line whose type was just changed is routed by its old type on this pass.
-                        switch (currentLineVareType)
+                        // The switch reads the type from the product register, so a line whose type
+                        // was just corrected above is routed by its corrected type on this pass.
+                        switch (correctLineVareType)
                         {
                             case 0:       // Vare
                             case 3:       // Service
@@ -114,7 +114,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                                 isToMobile = true;
                                 break;
                             case 1:       // Labor
-                                if (currentLineVarSubeType == 1) isToMobile = false;     // Labour with km
+                                if (correctLineVareSubType == 1) isToMobile = false;     // Labour with km
                                 else isToMobile = true;
                                 break;
                             default:
