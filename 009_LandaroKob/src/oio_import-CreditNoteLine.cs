@@ -128,11 +128,11 @@ namespace Landaro.Kob
         }
 
         /// <summary>
-        /// The hash is by reference and does not agree with Equals.
+        /// The hash is taken from AllowanceChargeReasonCode, so it agrees with Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return AllowanceChargeReasonCode?.GetHashCode() ?? 0;
         }
 
         /// <summary>

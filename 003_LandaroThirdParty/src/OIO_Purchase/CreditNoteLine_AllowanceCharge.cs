@@ -43,7 +43,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return AllowanceChargeReasonCode?.GetHashCode() ?? 0;
 		}
 
 		/// <summary>
