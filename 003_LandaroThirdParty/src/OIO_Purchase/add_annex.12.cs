@@ -37,7 +37,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 int.TryParse(dt_header.Rows[0]["id"].ToString(), out Id);
                 int.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out ThisBilagsType);
                 int.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out ThisBilagsNr);
-                int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out HeadVatCodeNo);
+                if (!int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out HeadVatCodeNo)) HeadVatCodeNo = Parameters.finance_settings.default_no_vat;
                 int.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out HeadFakKundeGruppe);
                 ThisFakKundeNr = Convert.ToString(dt_header.Rows[0]["FakKundeNr"]);
                 ThisKreBilagsNr = Convert.ToString(dt_header.Rows[0]["KreBilagsNr"]);
@@ -54,8 +54,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
             // Then we setup a few bool to keep track of whether we have invoice lines or credit note lines
             // They decide the sign of the allowances and charges
-            bool ThisHasCharge = false;
-            bool ThisHasAllowance = false;
+            bool ThisHasCharge = OIOdata.CreditNoteLine.CreditNoteLines != null;
+            bool ThisHasAllowance = OIOdata.InvoiceLine.InvoiceLines != null;
 
             // We need to calculate a sum of the allowances and charges used on the invoice
             // We use this later to set the sum of the ananex lines so that the sum matches the header, and so that
@@ -86,19 +86,18 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     if (LinieSum > decimal.Zero)
                     {
                         int ThisPlusMinus = 0;
-                        // Both flags are still false when this first loop runs, so every branch
-                        // here is skipped and the sign stays 0.
+                        // The flags already reflect the document lines when this first loop runs,
+                        // so the sign matches the one used for the rows added at the end.
                         if (ThisHasAllowance && ThisIsCharge) ThisPlusMinus = 1;
                         else if (ThisHasAllowance && !ThisIsCharge) ThisPlusMinus = -1;
                         else if (ThisHasCharge && ThisIsCharge) ThisPlusMinus = -1;
                         else if (ThisHasCharge && !ThisIsCharge) ThisPlusMinus = 1;
 
-                        // The running sum adds the sign value (1, -1 or 0) to the amount instead
-                        // of multiplying by it. Here both flags are still false, because they are
-                        // set only further down, so the sign is always 0 and the sum is the plain
-                        // total of the positive amounts. Example: amounts 50 and 30 give a sum of
-                        // 80.
-                        ThisAandCSum = ThisAandCSum + ThisPlusMinus + LinieSum;
+                        // The running sum adds each amount multiplied by its sign (1, -1 or 0), so
+                        // it equals the total of the allowance and charge rows added at the end.
+                        // Example: on an invoice, a charge of 50 and an allowance of 30 give a sum
+                        // of 20.
+                        ThisAandCSum = ThisAandCSum + ThisPlusMinus * LinieSum;
                     }
                 }
             }
@@ -280,19 +279,19 @@ namespace Landaro.ThirdParty.OIO_Purchase
                             // Vi sætter momsen ud fra standard momskode fra header
                             // Muligheden for, at ændre ud fra det, kommer først senere hen
 
-                            ThisHeadVATpct = ThisVatCode.vat_rate.GetValueOrDefault();
+                            ThisHeadVATpct = ThisVatCode != null ? ThisVatCode.vat_rate.GetValueOrDefault() : 25;
                             decimal ThisVATAmo = new decimal(0.00);
                             int ThisVATDivi = 0;
 
                             // Det her skal bruges, hvis kunden har brug for at kunne korrigere momskoden på den enkelte vareposterings
-                            int.TryParse(Convert.ToString(ThisVatCode.id), out ThisVATDivi);
+                            int.TryParse(Convert.ToString(ThisVatCode != null ? (object)ThisVatCode.id : HeadVatCodeNo), out ThisVATDivi);
                             // ThisVATDivi is passed both by value and by ref, so SetLineVAT can
                             // replace the VAT code, the percentage and the amount. Only the
                             // percentage and the amount it returns are written to the row.
                             // tax_code still takes the header code.
                             PurchaseFunctions.SetLineVAT(ThisVATDivi, (int)ThisLineType2, ThisIalt, ThisProductNo, ref ThisVATDivi, ref ThisHeadVATpct, ref ThisVATAmo);
 
-                            dr["tax_code"] = ThisVatCode.id;
+                            dr["tax_code"] = ThisVatCode != null ? (object)ThisVatCode.id : HeadVatCodeNo;
                             dr["MomsPct"] = ThisHeadVATpct;
                             decimal ThisVATAmount = new decimal(0.00);
                             // This amount is computed but never stored. Moms takes ThisVATAmo from
@@ -593,18 +592,18 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         decimal ThisBelob = new decimal(0);
 
                         // We get the amount that should be represented in this line
-                        decimal.TryParse(dt_header.Rows[0]["Ialt"].ToString().Replace(".", ","), out ThisBelob);
+                        if (dt_header.Rows.Count != 0) decimal.TryParse(dt_header.Rows[0]["Ialt"].ToString().Replace(".", ","), out ThisBelob);
 
                         dr["MomsPct"] = ThisHeadVATpct;
                         decimal ThisVATAmount = new decimal(0);
-                        // The VAT amount is taken on the gross header total. Example: 1250 at 25 %
-                        // gives 312.50.
-                        decimal.TryParse((ThisBelob * (ThisHeadVATpct / 100)).ToString(), out ThisVATAmount);
+                        // The VAT amount is taken on the net amount of this row. Example: 1250 at
+                        // 25 % with no allowances or charges gives 250.
+                        decimal.TryParse(((ThisBelob / (100 + ThisHeadVATpct) * 100 - ThisAandCSum) * (ThisHeadVATpct / 100)).ToString(), out ThisVATAmount);
                         dr["Moms"] = ThisVATAmount;
 
-                        // Only this branch subtracts the allowance and charge sum from the net
-                        // amount, so the separate allowance and charge rows added at the end make
-                        // the lines add up to the header. Example: Ialt 1250 at 25 % gives 1250 /
+                        // The allowance and charge sum is subtracted from the net amount, so the
+                        // separate allowance and charge rows added at the end make the lines add
+                        // up to the header. Example: Ialt 1250 at 25 % gives 1250 /
                         // 125 * 100 = 1000, and with a sum of 80 the row gets 920.
                         dr["Pris"] = ThisBelob / (100 + ThisHeadVATpct) * 100 - ThisAandCSum;
 
@@ -727,7 +726,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
                         // ThisVatCode may have been replaced by the ledger account's tax code in
                         // case 4.
-                        dr["tax_code"] = ThisVatCode.id;
+                        dr["tax_code"] = ThisVatCode != null ? (object)ThisVatCode.id : HeadVatCodeNo;
                         dt_KredLin.Rows.Add(dr);
 
                         dt_KredLin.AcceptChanges();
@@ -988,7 +987,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
                             dr["c_date"] = DateTime.Now;
                             dr["c_by"] = GlobalVar._CurrentUserId;
-                            dr["tax_code"] = ThisVatCode.id;
+                            dr["tax_code"] = ThisVatCode != null ? (object)ThisVatCode.id : HeadVatCodeNo;
                             dt_KredLin.Rows.Add(dr);
 
                             dt_KredLin.AcceptChanges();
@@ -1101,19 +1100,19 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         decimal ThisBelob = new decimal(0);
 
                         // We get the amount that should be represented in this line
-                        decimal.TryParse(dt_header.Rows[0]["Ialt"].ToString().Replace(".", ","), out ThisBelob);
+                        if (dt_header.Rows.Count != 0) decimal.TryParse(dt_header.Rows[0]["Ialt"].ToString().Replace(".", ","), out ThisBelob);
 
                         dr["MomsPct"] = ThisHeadVATpct;
                         decimal ThisVATAmount = new decimal(0);
-                        decimal.TryParse((ThisBelob * (ThisHeadVATpct / 100)).ToString(), out ThisVATAmount);
+                        decimal.TryParse(((ThisBelob / (100 + ThisHeadVATpct) * 100 - ThisAandCSum) * (ThisHeadVATpct / 100)).ToString(), out ThisVATAmount);
                         dr["Moms"] = ThisVATAmount;
 
-                        // Unlike the invoice branch, the allowance and charge sum is not
-                        // subtracted here, even though allowance and charge rows are still
-                        // appended after this row.
-                        dr["Pris"] = ThisBelob / (100 + ThisHeadVATpct) * 100;
+                        // As in the invoice branch, the allowance and charge sum is subtracted
+                        // here, because allowance and charge rows are appended after this
+                        // row.
+                        dr["Pris"] = ThisBelob / (100 + ThisHeadVATpct) * 100 - ThisAandCSum;
 
-                        dr["Ialt"] = ThisBelob / (100 + ThisHeadVATpct) * 100;
+                        dr["Ialt"] = ThisBelob / (100 + ThisHeadVATpct) * 100 - ThisAandCSum;
 
                         if (ThisProduct != null)
                         {
@@ -1226,7 +1225,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         dr["c_date"] = DateTime.Now;
                         dr["c_by"] = GlobalVar._CurrentUserId;
 
-                        dr["tax_code"] = ThisVatCode.id;
+                        dr["tax_code"] = ThisVatCode != null ? (object)ThisVatCode.id : HeadVatCodeNo;
                         dt_KredLin.Rows.Add(dr);
 
                         dt_KredLin.AcceptChanges();
