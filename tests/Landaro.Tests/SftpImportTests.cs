@@ -90,7 +90,7 @@ namespace Landaro.Tests
         // each OIO import setting's folder is read, and an OIOUBL invoice that a supplier sent there becomes a draft
         // purchase invoice for the creditor that holds the SE/CVR number the document names (stored as a user types it,
         // with or without "DK"), with its lines, its amounts read with a decimal point under the program's Danish culture;
-        // the file goes to Done; an unknown sender's file and an empty file go to Ignore.
+        // the file goes to Done, as does an unknown sender's file (a draft under the sender's own data); an empty file goes to Ignore.
         [Fact]
         public void Received_oioubl_invoices_become_purchase_invoices_of_their_suppliers()
         {
@@ -137,7 +137,7 @@ namespace Landaro.Tests
 
                 string trail = string.Join("\n", MainFormHost.Dialogs.Concat(MainFormHost.Errors.Select(e => e.ToString())).Concat(Directory.GetFiles(folder, "*", SearchOption.AllDirectories)));
                 Assert.True(File.Exists(Path.Combine(folder, "Done", "faktura-77001.xml")) && File.Exists(Path.Combine(folder, "Done", "faktura-77002.xml")), trail);
-                Assert.True(File.Exists(Path.Combine(folder, "Ignore", "faktura-77003.xml")) && File.Exists(Path.Combine(folder, "Ignore", "tom.xml")), trail);
+                Assert.True(File.Exists(Path.Combine(folder, "Done", "faktura-77003.xml")) && File.Exists(Path.Combine(folder, "Ignore", "tom.xml")), trail);
                 Assert.Equal("SSP-K1|Grossist A/S|2026-03-02|IO-77001|862.50;SSP-K2|Tømmerhandel ApS|2026-03-02|IO-77002|150.00", string.Join(";", Rows("SELECT FakKundeNr + '|' + FakKundeNavn + '|' + CONVERT(varchar(10), BilagsDato, 120) + '|' + OrdreReference + '|' + CAST(Ialt AS varchar(20))"
                     + " FROM PurchTable_TMP WHERE KreBilagsNr IN ('77001', '77002') ORDER BY KreBilagsNr")));
                 Assert.Equal("G-540|12.00000|57.50000|690.00;T-100|3.00000|40.00000|120.00", string.Join(";", Rows("SELECT l.VareNr + '|' + CAST(l.Antal AS varchar(20)) + '|' + CAST(l.Pris AS varchar(20)) + '|' + CAST(l.Ialt AS varchar(20))"

@@ -33,7 +33,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
             Int32.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out BilagsNr);
 
             int tax_code = Parameters.finance_settings.default_no_vat;
-            Int32.TryParse(System.Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            int _parsed_tax_code = 0;
+            if (Int32.TryParse(System.Convert.ToString(dt_header.Rows[0]["tax_code"]), out _parsed_tax_code)) tax_code = _parsed_tax_code;
 
             int FakKundeGruppe = 0;
             Int32.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out FakKundeGruppe);    //Debitor Creditor Group from header datatable
@@ -61,7 +62,10 @@ namespace Landaro.ThirdParty.OIO_Purchase
             decimal _TaxPercent = 25;
             // FirstOrDefault gives null when no VAT code has this id.
             tax_code vat_code_by_code =  InMemoryLists.VatCodes().Where(tc => tc.id == tax_code).FirstOrDefault();
-            decimal.TryParse(System.Convert.ToString(vat_code_by_code.vat_rate), out _TaxPercent);
+            if (vat_code_by_code != null)
+                decimal.TryParse(System.Convert.ToString(vat_code_by_code.vat_rate), out _TaxPercent);
+            else
+                _TaxPercent = 0;
 
             //InvoiceLines
             if (oio_InvoiceLine.InvoiceLines != null)
@@ -630,7 +634,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 Int32.TryParse(dt_header.Rows[0]["id"].ToString(), out _hvd_id);
                 Int32.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out _BilagsType);
                 Int32.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out _BilagsNr);
-                Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out _default_no_vat);
+                if (!Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out _default_no_vat)) _default_no_vat = Landaro.Parameters.finance_settings.default_no_vat;
                 Int32.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out _FakKundeGruppe);
                 _FakKundeNr = Convert.ToString(dt_header.Rows[0]["FakKundeNr"]);
                 _KreBilagsNr = Convert.ToString(dt_header.Rows[0]["KreBilagsNr"]);
