@@ -29,7 +29,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
             int.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out bilags_no);
 
             int tax_code = finance_settings.default_no_vat;
-            int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            if (!int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code))
+                tax_code = finance_settings.default_no_vat;
 
             int pkundegruppe = 0;
             int.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out pkundegruppe);
