@@ -29,7 +29,9 @@ namespace Landaro.ThirdParty.OIO_Purchase
             Int32.TryParse((string)dt_header.Rows[0]["BilagsNr"].ToString(), out BilagsNr);
 
             int tax_code = Parameters.finance_settings.default_no_vat;
-            Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            int parsed_tax_code;
+            if (Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out parsed_tax_code))
+                tax_code = parsed_tax_code;
 
             int FakGruppe = 0;
             Int32.TryParse((string)dt_header.Rows[0]["FakKundeGruppe"].ToString(), out FakGruppe);
@@ -45,9 +47,10 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
             decimal moms_rate = 25;
             tax_code EFtax_code = InMemoryLists.VatCodes().Where(tc => tc.id == tax_code).FirstOrDefault();
-            // EFtax_code comes from FirstOrDefault, so a tax_code with no matching VAT code makes
-            // this line throw before any line is built.
-            decimal.TryParse(Convert.ToString(EFtax_code.vat_rate), out moms_rate);
+            // EFtax_code comes from FirstOrDefault, so a tax_code with no matching VAT code keeps
+            // the default rate.
+            if (EFtax_code != null)
+                decimal.TryParse(Convert.ToString(EFtax_code.vat_rate), out moms_rate);
 
             if (oio_InvoiceLine.InvoiceLines != null) {
 
