@@ -19,18 +19,18 @@ namespace Landaro.ThirdParty.OIO_Purchase
             int hvd_id = 0;
             int.TryParse(dt_header.Rows[0]["id"].ToString(), out hvd_id);
             
-            // Same rule as tax_code: a header value that fails to parse leaves 0, not
+            // Same rule as tax_code: a header value that fails to parse leaves
             // Kreditor_Faktura.
             int bilagstype = (int)Types.BilagsType.Kreditor_Faktura;
-            int.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out bilagstype);
+            if (!int.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out bilagstype)) bilagstype = (int)Types.BilagsType.Kreditor_Faktura;
             
             int bilagsnr = 0;
             int.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out bilagsnr);
             
-            // If the header value does not parse, TryParse writes 0 into tax_code, so the default
-            // given here survives only when the header cell is not read at all.
+            // If the header value does not parse, tax_code keeps the default
+            // given here.
             int tax_code = finance_settings.default_no_vat;
-            int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            if (!int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code)) tax_code = finance_settings.default_no_vat;
             
             int fakkundegrp = 0;
             int.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out fakkundegrp);
