@@ -24,13 +24,13 @@ namespace Landaro.ThirdParty.OIO_Purchase
             // integer leaves the default that was set just before the TryParse.
             Int32.TryParse(dt_header.Rows[0]["id"].ToString(), out hvd_id);
             int bilags_type = 4;
-            Int32.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out bilags_type);
+            if (!Int32.TryParse(dt_header.Rows[0]["BilagsType"].ToString(), out bilags_type)) bilags_type = 4;
             int bilags_nr = 0;
             Int32.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out bilags_nr);
             // The settings default only counts when the TryParse fails; an unparsable tax_code
             // falls back to default_no_vat rather than staying 0.
             int tax_code = Parameters.finance_settings.default_no_vat;
-            Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            if (!Int32.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code)) tax_code = Parameters.finance_settings.default_no_vat;
             int kunde_gruppe = 0;
             Int32.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out kunde_gruppe);
             string fak_Kunde_nr = Convert.ToString(dt_header.Rows[0]["FakKundeNr"]);
