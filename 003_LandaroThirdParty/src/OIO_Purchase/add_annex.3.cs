@@ -32,17 +32,6 @@ namespace Landaro.ThirdParty.OIO_Purchase
             {
                 DataTable dtKreditor = new DataTable();
                 if (!string.IsNullOrEmpty(creditor_no)) dtKreditor = DBKreditorFunc.GetKreditorByKreditorNumber(creditor_no);
-                // If no creditor number is given, or it is not found, the supplier ID from the
-                // document is looked up as a creditor number. Note that
-                // oio_AccountingSupplierParty is read here, before the set_ calls below fill it
-                // for this document.
-                if (dtKreditor.Rows.Count == 0) dtKreditor = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
-
-                string ccc = "";
-                // ccc stays empty when no creditor matched. Then no existing order is searched and
-                // a new one is always created.
-                if (dtKreditor.Rows.Count != 0) ccc = dtKreditor.Rows[0]["KreditorNr"].ToString();
-
                 string currencycode = GlobalVar.ActiveStdValuta;
                 int VatNo = 0;
                 decimal kurs = new decimal(100.00);
@@ -65,6 +54,16 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 oio_read_data.set_LegalMonetaryTotal(xml);
                 oio_read_data.set_InvoiceLines(xml);
                 oio_read_data.set_CreditNoteLines(xml);
+                // If no creditor number is given, or it is not found, the supplier ID from the
+                // document is looked up as a creditor number, after the set_ calls above have
+                // filled oio_AccountingSupplierParty for this document.
+                if (dtKreditor.Rows.Count == 0) dtKreditor = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
+
+                string ccc = "";
+                // ccc stays empty when no creditor matched. Then no existing order is searched and
+                // a new one is always created.
+                if (dtKreditor.Rows.Count != 0) ccc = dtKreditor.Rows[0]["KreditorNr"].ToString();
+
                 int RequisitionNr = 0;
                 // The requisition number is stored as an int. A non-numeric document ID gives 0.
                 int.TryParse(oio_document_settings.ID, out RequisitionNr);

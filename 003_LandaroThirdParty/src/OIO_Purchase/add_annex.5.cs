@@ -37,16 +37,6 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 if (!String.IsNullOrEmpty(creditor_no))
                     kre_dt = DBKreditorFunc.GetKreditorByKreditorNumber(creditor_no);
 
-                // Falls back to the supplier party ID from the document when no creditor number
-                // was passed or that number matched no creditor.
-                if (kre_dt.Rows.Count == 0)
-                    kre_dt = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
-                
-                string kreditor_nr = "";
-                
-                if(kre_dt.Rows.Count != 0)
-                    kreditor_nr = kre_dt.Rows[0]["KreditorNr"].ToString();
-
                 string StdValuta = GlobalVar.ActiveStdValuta; // "DKK";
                 int StdMomsKtoNr = 0;
                 decimal vKurs = 100.00M;
@@ -71,6 +61,16 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 oio_read_data.set_LegalMonetaryTotal(xml);
                 oio_read_data.set_InvoiceLines(xml);
                 oio_read_data.set_CreditNoteLines(xml);
+
+                // Falls back to the supplier party ID from the document when no creditor number
+                // was passed or that number matched no creditor.
+                if (kre_dt.Rows.Count == 0)
+                    kre_dt = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
+                
+                string kreditor_nr = "";
+                
+                if(kre_dt.Rows.Count != 0)
+                    kreditor_nr = kre_dt.Rows[0]["KreditorNr"].ToString();
 
                 int purchroder_id = 0;
                 // A requisition number that is not purely numeric leaves purchroder_id at 0. That
@@ -195,9 +195,11 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         dr_purchch["LockedBy"] = "";
 
                         DateTime bilagsdato = DateTime.Now.Date;
-                        // A failed parse sets the value to MinValue, not to today. Only the
-                        // delivery date below replaces MinValue with today's date.
+                        // A failed parse sets the value to MinValue, which is replaced by today's
+                        // date, as for the delivery date below.
                         DateTime.TryParse(oio_document_settings.IssueDate, out bilagsdato);
+                        if (bilagsdato == DateTime.MinValue)
+                            bilagsdato = DateTime.Now.Date;
                         dr_purchch["BilagsDato"] = bilagsdato;
 
                         DateTime LeveringsDato = DateTime.Now.Date;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities;
 using System.Data;
+using System.Globalization;
 using Landaro.Parameters;
 using System.Xml.Linq;
 using Landaro.DAL;
@@ -33,16 +34,6 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 if (!String.IsNullOrEmpty(creditor_no))
                     dt_c = Landaro.DAL.DBKreditorFunc.GetKreditorByKreditorNumber(creditor_no);
 
-                // If no creditor number was given, or it matched nothing, the supplier party ID is
-                // tried as the creditor number instead. If both miss, the document is imported
-                // against an unknown supplier.
-                if (dt_c.Rows.Count == 0)
-                    dt_c = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
-
-                string val_KreditorNr = "";
-                if (dt_c.Rows.Count != 0)
-                    val_KreditorNr = dt_c.Rows[0]["KreditorNr"].ToString();
-
                 string valutaCode = GlobalVar.ActiveStdValuta;
                 int val_betalingkode = 0;
 
@@ -67,6 +58,16 @@ namespace Landaro.ThirdParty.OIO_Purchase
                 oio_read_data.set_LegalMonetaryTotal(xml);// Totaler
                 oio_read_data.set_InvoiceLines(xml);// Indkøbslinjer
                 oio_read_data.set_CreditNoteLines(xml);// Kreditnota linjer
+
+                // If no creditor number was given, or it matched nothing, the supplier party ID is
+                // tried as the creditor number instead. If both miss, the document is imported
+                // against an unknown supplier.
+                if (dt_c.Rows.Count == 0)
+                    dt_c = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
+
+                string val_KreditorNr = "";
+                if (dt_c.Rows.Count != 0)
+                    val_KreditorNr = dt_c.Rows[0]["KreditorNr"].ToString();
 
                 int req_numb = 0;
                 // A requisition number that is not numeric, or is empty, becomes 0. That 0 is what
@@ -174,6 +175,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
 
                         DateTime val_date = System.DateTime.Now.Date;
                         DateTime.TryParse(oio_document_settings.IssueDate, out val_date);
+                        if (val_date == DateTime.MinValue)
+                            val_date = System.DateTime.Now.Date;
                         dr_new["BilagsDato"] = val_date;
 
                         DateTime SupplyDate = System.DateTime.Now.Date;
@@ -289,9 +292,9 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         }
 
                         // The VAT percentage from the invoice always overwrites the one set above.
-                        // The point is replaced by a comma so that, for example, "25.00" is read
-                        // as 25,00 under a comma-decimal culture.
-                        decimal.TryParse(oio_TaxTotal.TaxSubtotal_Category_Percent.Replace(".", ","), out val_vat_pct);
+                        // It is read with the invariant culture so that, for example, "25.00" is
+                        // read as 25 under any culture.
+                        decimal.TryParse(oio_TaxTotal.TaxSubtotal_Category_Percent, NumberStyles.Number, CultureInfo.InvariantCulture, out val_vat_pct);
                         dr_new["MomsPct"] = val_vat_pct;// Moms i faktura tk
 
                         try
@@ -366,7 +369,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         decimal val_subtotal = 0.00M;
                         // Amounts are parsed the same way as the VAT percentage. Any amount that
                         // cannot be read becomes 0.
-                        decimal.TryParse(oio_LegalMonetaryTotal.LineExtensionAmount.Replace(".", ","), out val_subtotal);
+                        decimal.TryParse(oio_LegalMonetaryTotal.LineExtensionAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out val_subtotal);
                         dr_new["Subtotal"] = val_subtotal * val_sign;
 
                         decimal val_budrabpct = Convert.ToDecimal(0.00);
@@ -374,15 +377,15 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         dr_new["Fragt"] = Convert.ToDecimal(0.00);
 
                         decimal val_mompligt = 0.00M;
-                        decimal.TryParse(oio_TaxTotal.TaxSubtotal_TaxableAmount.Replace(".", ","), out val_mompligt);
+                        decimal.TryParse(oio_TaxTotal.TaxSubtotal_TaxableAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out val_mompligt);
                         dr_new["Momspligtigt"] = val_mompligt;
 
                         decimal val_vat = 0.00M;
-                        decimal.TryParse(oio_TaxTotal.TaxAmount.Replace(".", ","), out val_vat);
+                        decimal.TryParse(oio_TaxTotal.TaxAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out val_vat);
                         dr_new["Moms"] = val_vat * val_sign;
 
                         decimal val_total = 0.00M;
-                        decimal.TryParse(oio_LegalMonetaryTotal.TaxInclusiveAmount.Replace(".", ","), out val_total);
+                        decimal.TryParse(oio_LegalMonetaryTotal.TaxInclusiveAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out val_total);
                         dr_new["Ialt"] = val_total * val_sign;
 
                         string val_contact = oio_BuyerCustomerParty.Contact_ID + " " + oio_BuyerCustomerParty.Contact_Name;

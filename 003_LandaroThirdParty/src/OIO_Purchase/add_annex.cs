@@ -29,9 +29,6 @@ namespace Landaro.ThirdParty.OIO_Purchase
             {
                 var purch_kreditor = new System.Data.DataTable();
                 if (!string.IsNullOrEmpty(creditor_no)) purch_kreditor = DBKreditorFunc.GetKreditorByKreditorNumber(creditor_no);
-                if (purch_kreditor.Rows.Count == 0) purch_kreditor = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
-                string creditor_number = "";
-                if (purch_kreditor.Rows.Count != 0) creditor_number = purch_kreditor.Rows[0]["KreditorNr"].ToString();
                 string invoice_currency_code = GlobalVar.ActiveStdValuta;
                 int invoice_vat_code = 0;
                 decimal invoice_currency_rate = Convert.ToDecimal(100.0);
@@ -60,6 +57,9 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     oio_read_data.set_InvoiceLines(xml);
                     oio_read_data.set_CreditNoteLines(xml);
                 }
+                if (purch_kreditor.Rows.Count == 0) purch_kreditor = DBKreditorFunc.GetKreditorByKreditorNumber(oio_AccountingSupplierParty.ID);
+                string creditor_number = "";
+                if (purch_kreditor.Rows.Count != 0) creditor_number = purch_kreditor.Rows[0]["KreditorNr"].ToString();
                 int requisition_number = 0;
                 // A non-numeric document ID leaves the requisition number at 0.
                 int.TryParse(oio_document_settings.ID, out requisition_number);
@@ -146,6 +146,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
                         newFRow["LockedBy"] = "";
                         DateTime dt_BilagsDato = DateTime.Now.Date;
                         DateTime.TryParse(oio_document_settings.IssueDate, out dt_BilagsDato);
+                        if (dt_BilagsDato == DateTime.MinValue) dt_BilagsDato = DateTime.Now.Date;
                         newFRow["BilagsDato"] = dt_BilagsDato;
                         DateTime dt_LeveringsDato = DateTime.Now.Date;
                         DateTime.TryParse(oio_document_settings.IssueDate, out dt_LeveringsDato);
