@@ -26,10 +26,10 @@ namespace Landaro.ThirdParty.OIO_Purchase
             int hvd_bilagsnr = 0;
             int.TryParse(dt_header.Rows[0]["BilagsNr"].ToString(), out hvd_bilagsnr);
 
-            // When the column cannot be parsed, TryParse sets tax_code to 0 and the default given
-            // here is overwritten.
+            // When the column cannot be parsed, the default given here is kept.
             int tax_code = Parameters.finance_settings.default_no_vat;
-            int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out tax_code);
+            int parsed_tax_code;
+            if (int.TryParse(Convert.ToString(dt_header.Rows[0]["tax_code"]), out parsed_tax_code)) tax_code = parsed_tax_code;
 
             int hvd_fakkundegruppe = 0;
             int.TryParse(dt_header.Rows[0]["FakKundeGruppe"].ToString(), out hvd_fakkundegruppe);
