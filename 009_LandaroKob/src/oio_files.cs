@@ -165,7 +165,10 @@ namespace Landaro.Kob
                                         // content.
                                         XmlReaderSettings _settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null, IgnoreWhitespace = true };
                                         XDocument _xml;
-                                        using (XmlReader _xmlReader = XmlReader.Create(reader, _settings))
+                                        // The file is parsed from its raw bytes, so a byte order
+                                        // mark or the XML declaration decides the encoding.
+                                        reader.BaseStream.Position = 0;
+                                        using (XmlReader _xmlReader = XmlReader.Create(reader.BaseStream, _settings))
                                             _xml = XDocument.Load(_xmlReader);
 
                                         switch (import_format)

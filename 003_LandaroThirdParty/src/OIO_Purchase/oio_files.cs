@@ -180,9 +180,10 @@ namespace Landaro.ThirdParty.OIO_Purchase
                                     try
                                     {
 
-                                        // The reader was opened with encoding detection on, so a
-                                        // byte order mark in the file decides the encoding.
-                                        XDocument xmlDoc = XDocument.Load(reader);
+                                        // The file is parsed from its raw bytes, so a byte order
+                                        // mark or the XML declaration decides the encoding.
+                                        reader.BaseStream.Position = 0;
+                                        XDocument xmlDoc = XDocument.Load(reader.BaseStream);
 
                                         switch (import_format)
                                         {
