@@ -113,7 +113,7 @@ namespace Landaro.ThirdParty
                                         cell_cursor_is_at_start = true;
 
                                     bool cell_cursor_at_end = false;
-                                    if (GridFinalLines.ActiveCell.SelStart == GridFinalLines.ActiveCell.Text.Length || GridFinalLines.ActiveCell.SelStart == amount_of_empty_chars_at_cell_ending)
+                                    if (GridFinalLines.ActiveCell.SelStart == GridFinalLines.ActiveCell.Text.Length || GridFinalLines.ActiveCell.SelStart == GridFinalLines.ActiveCell.Text.Length - amount_of_empty_chars_at_cell_ending)
                                         cell_cursor_at_end = true;
 
                                     bool cell_cursor_is_in_middle_of_cell_text = false;
