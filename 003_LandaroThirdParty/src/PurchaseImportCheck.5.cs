@@ -128,8 +128,8 @@ namespace Landaro.ThirdParty
                         if (string.IsNullOrEmpty(current_header.requisition_number)) current_header.requisition_number = current_header.KreBilagsNr;
                         if (string.IsNullOrEmpty(current_header.requisition_number)) current_header.requisition_number = current_header.OrdreReference;
                         // Truncated to 50 characters. If all three sources were empty the value is
-                        // still null, and Length throws into the catch.
-                        if (current_header.requisition_number.Length > 50) current_header.requisition_number = current_header.requisition_number.Substring(0, 50);
+                        // still null and is left as it is.
+                        if (current_header.requisition_number?.Length > 50) current_header.requisition_number = current_header.requisition_number.Substring(0, 50);
                         dt_creditor = new DataTable();
                         // Lookup by creditor number comes first; the VAT number is tried only when
                         // that finds nothing. With neither, dt_creditor stays an empty table,
@@ -196,10 +196,9 @@ namespace Landaro.ThirdParty
                             if (!string.IsNullOrEmpty(current_header.BankKontoNr)) tbBankkonto.Text = current_header.BankKontoNr;
                             if (!string.IsNullOrEmpty(current_header.BankIBAN)) tbBankIBAN.Text = current_header.BankIBAN;
                             if (!string.IsNullOrEmpty(current_header.BankSWITFT)) tbBankSWITFT.Text = current_header.BankSWITFT;
-                            // This reads the controls before they are refreshed below, so it
-                            // reflects whatever they held before this voucher, not the new scan
-                            // values.
-                            if (!string.IsNullOrEmpty(cbIndbetalArt.Text) && !string.IsNullOrEmpty(tbFIK_ID.Text) && !string.IsNullOrEmpty(tbCreditorNoOCR.Text)) cbDanOCRLinje.Checked = true;
+                            // This reads the scanned payment values of this voucher, not what the
+                            // controls held before it.
+                            if (!string.IsNullOrEmpty(current_header.BankOcrArtId) && !string.IsNullOrEmpty(current_header.FIK_ID) && !string.IsNullOrEmpty(current_header.BankCreditorNoOCR)) cbDanOCRLinje.Checked = true;
                             else cbDanOCRLinje.Checked = false;
                             // The scanned payment code is translated through the annex helper
                             // before it is bound to the combo.
@@ -464,10 +463,9 @@ namespace Landaro.ThirdParty
                                         int.TryParse(Convert.ToString(dt_account.Rows[0]["tax_code"]), out LineVatCode);
 
                                         // FirstOrDefault may return null if the account's tax code
-                                        // is not in the cached list, and vat_rate is then
-                                        // dereferenced.
+                                        // is not in the cached list, and the rate is then 0.
                                         Utilities.EF.tax_code vat_rates = Functions.InMemoryLists.VatCodes().Where(w => w.id == LineVatCode).FirstOrDefault();
-                                        decimal.TryParse(Convert.ToString(vat_rates.vat_rate), out LineMomsPct);
+                                        decimal.TryParse(Convert.ToString(vat_rates?.vat_rate), out LineMomsPct);
                                     }
                                 }
                                 else
@@ -495,11 +493,10 @@ namespace Landaro.ThirdParty
                                     else DiscPrcc = 0;
                                     newRow["RabatPct"] = DiscPrcc;
                                 }
-                                // This compares the amount with qty x price x discount fraction,
-                                // not with the net amount. It is usually unequal, so the price is
-                                // normally recomputed from the amount. With a 100% discount the
-                                // divisor becomes 0 and the catch takes it.
-                                if (Amount != Qty * Price * ((DiscPrcc / 100)))
+                                // This compares a scanned amount with the net of qty x price after
+                                // discount, and recomputes the price from the amount when they
+                                // differ.
+                                if (isAmount && Amount != Qty * Price * (((100 - DiscPrcc) / 100)))
                                 {
                                     Price = Amount / (((100 - DiscPrcc) / 100)) / Qty;
                                     newRow["Pris"] = Price;
@@ -667,9 +664,8 @@ namespace Landaro.ThirdParty
                             }
                             newRow["tax_code"] = current_header.tax_code;
                             newRow["MomsPct"] = current_header.MomsPct;
-                            // A missing or unparsable total gives 0, and a null total throws into
-                            // the catch.
-                            decimal.TryParse(current_header.Ialt.Replace(".", ","), out decimal amount);
+                            // A missing or unparsable total gives 0.
+                            decimal.TryParse((current_header.Ialt ?? "").Replace(".", ","), out decimal amount);
                             // The price is the net of the gross total: gross / (100 + rate) x 100.
                             // Example: 125 at 25% gives 100.
                             newRow["Pris"] = ((amount / ((100 + current_header.MomsPct)) * 100));

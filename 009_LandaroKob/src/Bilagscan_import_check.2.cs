@@ -695,7 +695,7 @@ namespace Landaro.Kob
                             decimal ialt = 0;
                             // The scanned total is parsed with comma decimals like the line
                             // fields; if it cannot be parsed, the price is 0.
-                            decimal.TryParse(purch_inv_header.Ialt.Replace(".", ","), out ialt);
+                            decimal.TryParse((purch_inv_header.Ialt ?? "").Replace(".", ","), out ialt);
                             // The total including VAT is converted to a net price: total 125 at
                             // 25% gives 125 / 125 * 100 = 100, and at 0% the price equals the
                             // total.

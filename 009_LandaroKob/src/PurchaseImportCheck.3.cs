@@ -796,7 +796,7 @@ namespace Landaro.Kob
                             decimal brutto = 0.00M;
                             // If the scanned total is missing or unreadable, brutto stays 0, so
                             // the line is added with zero amounts.
-                            decimal.TryParse(current_header.Ialt.Replace(".", ","), out brutto);
+                            decimal.TryParse((current_header.Ialt ?? "").Replace(".", ","), out brutto);
                             // The summary line holds the net amount split out of the scanned gross
                             // total: net = gross / (100 + VAT%) * 100. Example: gross 1250 with
                             // 25% gives 1250 / 125 * 100 = 1000. Price and line total are the same

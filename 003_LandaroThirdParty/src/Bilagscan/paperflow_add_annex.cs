@@ -687,11 +687,9 @@ namespace Landaro.ThirdParty.Bilagscan
                         }
 
                         _errorStep = "8.2";
-                        // This compares the total with quantity * price * discount/100, not with
-                        // the discounted amount. So it is true for almost every line, and the unit
-                        // price is then always recomputed from the total. A line with no scanned
-                        // total has a total of 0, so its price becomes 0 here.
-                        if(_Total != (_Amount * _UnitPrice * (_Discount / 100)))
+                        // This compares a scanned total with quantity * price after discount, and
+                        // recomputes the unit price from the total when they differ.
+                        if(_Exist_Total && _Total != (_Amount * _UnitPrice * ((100 - _Discount) / 100)))
                         {
                             _errorStep = "8.21";
                             // Same formula as the 8.11 step. With a discount of 100 this throws,
