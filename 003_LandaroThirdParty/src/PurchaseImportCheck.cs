@@ -346,9 +346,9 @@ namespace Landaro.ThirdParty
                     #region Check of the purchase_invoice and manipulation
                     DataTable dt_ReqOrderNo_exist = db_purchase_func.get_PurchTable_TMP_on_requisition_number(current_header.requisition_number, current_header.FakKundeNr, conn.da);
 
-                    // The lookup runs only when the caller left it undecided. RekvNoExist is set
-                    // only here, so the mark and unmark buttons further down can appear only
-                    // through this path.
+                    // The lookup runs only when the caller left it undecided. RekvNoExist is also
+                    // set in the merge branch below, so the mark and unmark buttons further down
+                    // follow the merge view.
                     if (ScanIdExist == null)
                     {
                         if (dt_ReqOrderNo_exist.Rows.Count != 0)
@@ -383,6 +383,7 @@ namespace Landaro.ThirdParty
                     // their own.
                     if (dt_ReqOrderNo_exist.Rows.Count != 0 && !IsBooked && ScanIdExist.GetValueOrDefault())
                     {
+                        RekvNoExist = true;
                         // Only the first matching order is used, and its header values are read
                         // from Rows[0]. When TryParse fails it sets the out value to 0, so the
                         // initial value is not kept after a bad field.
