@@ -72,7 +72,7 @@ namespace Landaro.ThirdParty.Reeft
         {
             workorder_settings.get_settings(GlobalVar.ActiveId, 0, GlobalVar._CurrentUserId);
 
-            if (workorder_settings.wo_landaro_2_reeft_folder != "" || workorder_settings.wo_landaro_2_reeft_folder != "")
+            if (workorder_settings.wo_landaro_2_reeft_folder != "" && workorder_settings.wo_reeft_2_landaro_folder != "")
             {
                 loader_runWaitForm = new WaitFormSmall();
                 loader_runWaitForm.Show();
@@ -93,6 +93,7 @@ namespace Landaro.ThirdParty.Reeft
                     // Incoming files are only picked up when Processing holds no .txt file, so a
                     // batch left there by an earlier run that stopped midway blocks new work until
                     // it is cleared by hand.
+                    Directory.CreateDirectory(workorder_settings.wo_reeft_2_landaro_folder + "\\Processing\\");
                     if (!IsDirectoryEmpty(workorder_settings.wo_reeft_2_landaro_folder + "\\Processing\\", "*.txt")) ind = false;
                     else ind = true;
 
@@ -260,8 +261,8 @@ namespace Landaro.ThirdParty.Reeft
         }
         /// <summary>
         /// Maps a file extension, with its dot, to the upper-case type name used in stored file
-        /// names. Matching ignores case, and unknown extensions give "UKENDT". ".eml" maps to "ELM"
-        /// as written, and ".tiff" has no entry.
+        /// names. Matching ignores case, and unknown extensions give "UKENDT".
+        /// ".tiff" has no entry.
         /// </summary>
         public static string get_document_type(string file_extension)
         {
@@ -294,7 +295,7 @@ namespace Landaro.ThirdParty.Reeft
                     strReturn = "PPTX";
                     break;
                 case ".eml":
-                    strReturn = "ELM";
+                    strReturn = "EML";
                     break;
                 case ".msg":
                     strReturn = "MSG";
@@ -400,12 +401,15 @@ namespace Landaro.ThirdParty.Reeft
                         // The stream is emptied before it is written again, so it holds only the
                         // latest encoding.
                         outStream.SetLength(0);
-                        bmp = ScaleImage(bmp, temp);
+                        Bitmap scaled = ScaleImage(bmp, temp);
+                        bmp.Dispose();
+                        bmp = scaled;
                         SaveTemporary(bmp, outStream, 100, file_sPath);
                     }
                     // The stream is returned from inside its using block, so it is already
                     // disposed when the caller gets it. MemoryStream.ToArray still works on a
                     // disposed stream, which is how the only caller reads it.
+                    bmp.Dispose();
                     return outStream;
                 }
             }
@@ -1121,7 +1125,10 @@ namespace Landaro.ThirdParty.Reeft
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Log_files.DebugErrorDialoge("", ex);
+            }
 
         }
         /// <summary>
@@ -1142,8 +1149,7 @@ namespace Landaro.ThirdParty.Reeft
 
         /// <summary>
         /// Builds a comma-separated list of user names for the order's employees, in the order they
-        /// are assigned. Contains works on substrings, so a name that is part of a name already in
-        /// the list, such as "ab" after "abc", is left out.
+        /// are assigned. A user name already in the list is not added again.
         /// </summary>
         public static string get_medarbej_to_reeft(DataTable _dt_all, DataTable _dt_this_wo)
         {
@@ -1163,7 +1169,7 @@ namespace Landaro.ThirdParty.Reeft
 
                         if (medarbejder_id == id)
                         {
-                            if (!strReturn.Contains(drx["Username"].ToString()))
+                            if (!strReturn.Split(',').Contains(drx["Username"].ToString()))
                             {
                                 if (strReturn == "")
                                     strReturn = drx["Username"].ToString();
@@ -1194,7 +1200,7 @@ namespace Landaro.ThirdParty.Reeft
                     {
                         if (medarbejder_id == em.Id)
                         {
-                            if (!strReturn.Contains(em.Username))
+                            if (!strReturn.Split(',').Contains(em.Username))
                             {
                                 if (strReturn == "")
                                     strReturn = em.Username;
@@ -2243,8 +2249,8 @@ namespace Landaro.ThirdParty.Reeft
             return IsComplete;
         }
         /// <summary>
-        /// Same filter as product_line, but is_active is read as an integer here, so a value of
-        /// "True" parses as 0. Always returns true.
+        /// Same filter as product_line; is_active may be an integer or a boolean value.
+        /// Always returns true.
         /// </summary>
         public static bool product_line_add_to_open_file(DataTable dt_product, System.IO.StreamWriter txt, string separator, string procesing_directory)
         {
@@ -2257,6 +2263,9 @@ namespace Landaro.ThirdParty.Reeft
 
                 int is_active = 0;
                 int.TryParse(dr["is_active"].ToString(), out is_active);
+                bool is_active_bool = false;
+                if (bool.TryParse(dr["is_active"].ToString(), out is_active_bool) && is_active_bool)
+                    is_active = 1;
 
                 // hvis tvunget aktiv
                 if (workorder_settings.wo_reeft_item_non_active && show_on_mobilapp == 1)
@@ -4194,9 +4203,10 @@ namespace Landaro.ThirdParty.Reeft
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
-
+                                line_error = line_error + Environment.NewLine + "sagsnr: " + wo_no.ToString() + " - " + ex.Message;
+                                return false;
                             }
                             IsComplete = true;
 
