@@ -163,6 +163,7 @@ namespace Landaro.ThirdParty.Reeft
             win.StartPosition = FormStartPosition.CenterScreen;
             win.WindowState = FormWindowState.Maximized;
             win.ShowDialog();
+            win.Dispose();
         }
 
         protected override void Dispose(bool disposing)
