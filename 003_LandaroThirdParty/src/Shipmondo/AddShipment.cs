@@ -322,7 +322,7 @@ namespace Landaro.ThirdParty.Shipmondo
             Band.Columns["Quantity"].CellAppearance.TextHAlign = HAlign.Center;
 
             VisiblePosition++;
-            Band.Columns["Length"].Header.Caption = "Højde";
+            Band.Columns["Length"].Header.Caption = "Længde";
             Band.Columns["Length"].Width = 52;
             Band.Columns["Length"].MinWidth = 52;
             Band.Columns["Length"].Header.VisiblePosition = VisiblePosition;
@@ -330,7 +330,7 @@ namespace Landaro.ThirdParty.Shipmondo
             Band.Columns["Length"].CellAppearance.TextHAlign = HAlign.Center;
 
             VisiblePosition++;
-            Band.Columns["Height"].Header.Caption = "Længde";
+            Band.Columns["Height"].Header.Caption = "Højde";
             Band.Columns["Height"].Width = 52;
             Band.Columns["Height"].MinWidth = 52;
             Band.Columns["Height"].Header.VisiblePosition = VisiblePosition;
@@ -338,7 +338,7 @@ namespace Landaro.ThirdParty.Shipmondo
             Band.Columns["Height"].CellAppearance.TextHAlign = HAlign.Center;
 
             VisiblePosition++;
-            Band.Columns["WeightInGram"].Header.Caption = "Brede";
+            Band.Columns["WeightInGram"].Header.Caption = "Vægt";
             Band.Columns["WeightInGram"].Width = 52;
             Band.Columns["WeightInGram"].MinWidth = 52;
             Band.Columns["WeightInGram"].Header.VisiblePosition = VisiblePosition;
@@ -701,6 +701,8 @@ namespace Landaro.ThirdParty.Shipmondo
         private bool ValidateRequiredFields()
         {
             CarrierProductItem = CarrierProductList.Where(w => w.code == Convert.ToString(CbxProductCode.Value)).FirstOrDefault();
+            if (CarrierProductItem == null)
+                return false;
 
             bool OwnAgreement = CbxOwnAgreement.Checked;
             AvailableServices = new List<AvailableService>();
@@ -875,6 +877,8 @@ namespace Landaro.ThirdParty.Shipmondo
             // Looked up again from the combo value instead of using the cached item, so the check
             // follows the product currently shown.
             CarrierProductItem = CarrierProductList.Where(w => w.code == Convert.ToString(CbxProductCode.Value)).FirstOrDefault();
+            if (CarrierProductItem == null)
+                return false;
 
             List<string> RequiredParcelFields = CarrierProductItem.required_parcel_fields.Split(',').ToList();
             foreach (string Item in RequiredParcelFields)
@@ -991,7 +995,7 @@ namespace Landaro.ThirdParty.Shipmondo
                         ServiceCodes.Add(Convert.ToString(Item.Tag));
                 }
                 ThisShipment.ServiceCodes = ServiceCodes;
-                ThisShipment.OwnAgreement = CarrierProductItem.own_agreement_available;
+                ThisShipment.OwnAgreement = CbxOwnAgreement.Checked && CarrierProductItem.own_agreement_available;
 
                 DsShipment.AcceptChanges();
 
@@ -1051,9 +1055,10 @@ namespace Landaro.ThirdParty.Shipmondo
 
                 //Packaging
                 Parcel.Packaging = Convert.ToString(CbxParcelPackageType.Value);
-                // SelectedIndex 0 assumes the package type list has items. Parcel_Fill leaves the
+                // SelectedIndex 0 is set only when the package type list has items. Parcel_Fill leaves the
                 // DataSource null when the product does not use package types.
-                CbxParcelPackageType.SelectedIndex = 0;
+                if (CbxParcelPackageType.Items.Count > 0)
+                    CbxParcelPackageType.SelectedIndex = 0;
 
                 //Content
                 Parcel.Content = TbxParcelContent.Text;
