@@ -111,7 +111,7 @@ namespace Landaro.ThirdParty.Shipmondo {
             for (int i = 0; i <= band.Columns.Count - 1; i++) {
                 band.Columns[i].Hidden = true;
                 Utilities.GridFilter.rel_filter_default_columns(band.Columns[i]);
-                band.Columns[i].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Ascending | Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+                band.Columns[i].SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.None;
                 band.Columns[i].MinWidth = 20; //Altid mindst 20 pixel bred.
                 Utilities.GridValues.amount_decimal_column(band.Columns[i], false);
             }
