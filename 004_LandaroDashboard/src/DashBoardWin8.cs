@@ -290,9 +290,9 @@ namespace Landaro.Dashboard
 
             //Adding the chart userform to the live dashboard
             _thisChart = new UltraChartLineOnDashboard(lt, _thisPanel);
-            // The view holds one creation filter, so each chart tile replaces the previous one.
-            // After Load, the filter from the last chart created is the one in use.
-            ultraLiveTileView1.CreationFilter = _thisChart;
+            // The view holds one creation filter, so each chart tile is chained to the previous one.
+            // After Load, every chart created takes part in element creation.
+            ultraLiveTileView1.CreationFilter = new CreationFilterPair(ultraLiveTileView1.CreationFilter, _thisChart);
 
             //Filling the chart with test data to see wether its working
             DataSet ds = new DataSet();
@@ -356,7 +356,7 @@ namespace Landaro.Dashboard
 
             //Adding the chart userform to the live dashboard
             _thisChart = new UltraChartLineOnDashboard1(lt, _thisPanel);
-            ultraLiveTileView1.CreationFilter = _thisChart;
+            ultraLiveTileView1.CreationFilter = new CreationFilterPair(ultraLiveTileView1.CreationFilter, _thisChart);
 
             //Filling the chart with test data to see wether its working
             DataSet ds = new DataSet();
@@ -531,6 +531,31 @@ namespace Landaro.Dashboard
             else if(e.ClickedItem.ToString().ToLower().StartsWith("refresh"))
             {
                 MessageBox.Show("Refresh funktion mangler, luk dashboard og start det igen!", "www.company.example",MessageBoxButtons.OK,MessageBoxIcon.Information);
+            }
+        }
+
+        private class CreationFilterPair : IUIElementCreationFilter
+        {
+            private readonly IUIElementCreationFilter _first;
+            private readonly IUIElementCreationFilter _second;
+
+            public CreationFilterPair(IUIElementCreationFilter first, IUIElementCreationFilter second)
+            {
+                _first = first;
+                _second = second;
+            }
+
+            public void AfterCreateChildElements(UIElement parent)
+            {
+                if (_first != null)
+                    _first.AfterCreateChildElements(parent);
+                _second.AfterCreateChildElements(parent);
+            }
+
+            public bool BeforeCreateChildElements(UIElement parent)
+            {
+                bool handled = _first != null && _first.BeforeCreateChildElements(parent);
+                return _second.BeforeCreateChildElements(parent) || handled;
             }
         }
 
