@@ -37,14 +37,14 @@ namespace Landaro.Bank
             // Synlighed
             for (int n = 0; n <= band.Columns.Count - 1; n++)
             {
-                // Every column is first hidden, disabled and removed from the column chooser. The
+                // Every column is first hidden, read-only and removed from the column chooser. The
                 // sections below then show only the columns they name. This method runs again each
                 // time the column chooser closes, so this loop also undoes any visibility the user
                 // changed there.
                 band.Columns[n].Hidden = true;
                 GridFilter.default_filter_tr(band.Columns[n]);
                 band.Columns[n].ExcludeFromColumnChooser = ExcludeFromColumnChooser.True;
-                band.Columns[n].CellActivation = Activation.Disabled;
+                band.Columns[n].CellActivation = Activation.NoEdit;
             }
 
             i = i + 1;
