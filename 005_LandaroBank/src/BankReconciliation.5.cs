@@ -642,6 +642,7 @@ namespace Landaro.Bank
                                 catch (Exception ex)
                                 {
                                     Log_files.DebugErrorDialoge("", ex);
+                                    error = false;
                                 }
                             }
                             else
