@@ -287,9 +287,10 @@ namespace Landaro.Bank
                         return;
                     }
                 }
-                catch (DirectoryNotFoundException)
+                catch (DirectoryNotFoundException ex)
                 {
-                    // A missing directory ends the print without any message to the user.
+                    // A missing directory ends the print after a message to the user.
+                    MessageBox.Show(ex.Message, @"Bank");
                     return;
                 }
 
