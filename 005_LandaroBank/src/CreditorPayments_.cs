@@ -178,7 +178,7 @@ namespace Landaro.Bank
                             ugrow.Cells["pay_together"].Value = g.ToString();
                             // Each row is committed so the key reaches the bound data before the
                             // next row is edited.
-                            gridPoster.PerformAction(UltraGridAction.CommitRow);
+                            ugrow.Update();
                         }
                     }
                     // With no qualifying lines the check passes and the count shows 0.
@@ -215,7 +215,7 @@ namespace Landaro.Bank
                             if (ugrow.Cells["pay_together"].Value.ToString() == delgrp)
                             {
                                 ugrow.Cells["pay_together"].Value = "";
-                                gridPoster.PerformAction(UltraGridAction.CommitRow);
+                                ugrow.Update();
                             }
                         }
                         gridPoster.Refresh();
