@@ -1385,7 +1385,7 @@ namespace Landaro.Produktion
                       // The insert uses the caller's open connection.
                       int _nbrw = ToolLib.DbFunctionsAll.DoInsert_WOC(_dt_inven_count_this, (_dt_inven_count_this.Rows.Count - 1), 1, true, cn);
                     }
-                    catch { MessageBox.Show(_item_number + " fejler!"); }
+                    catch (Exception ex_insert) { throw new Exception(_item_number + " fejler!", ex_insert); }
 
                     if (!minimize_proposal)
                     {
@@ -1594,6 +1594,7 @@ namespace Landaro.Produktion
               System.Data.Linq.Table<Landaro.Utilities.Data_class.Inventory.inven_counting> entity = dc_inventories.GetTable<Landaro.Utilities.Data_class.Inventory.inven_counting>();
               
               _int_inven_sum_location_id = int_locations_to_run[i];
+              if (_int_inven_sum_location_id <= 0 && !list_invenSum_.Any(w => w.location_id == _int_inven_sum_location_id)) _int_inven_sum_location_id = Landaro.Parameters.inventory_settings.default_location;
 
               bool has_location_already = false;
 
@@ -1911,9 +1912,8 @@ namespace Landaro.Produktion
               // method returns.
               entity = dc_inventories.GetTable<Landaro.Utilities.Data_class.Inventory.inven_counting>();
 
-              // There is no break in this loop, so when several summary rows share a location the
-              // last one wins. _inven_sum_location_id ends as the location of the last row
-              // visited, matched or not.
+              // The loop stops at the first matching summary row, so _inven_sum_location_id ends
+              // equal to the current location only when a row matched.
               foreach (Landaro.Utilities.Data_class.Inventory.InvenSum row_inven_sum_line_this_ in list_invenSum_)
               {
                 _inven_sum_location_id = -1;
@@ -1921,6 +1921,7 @@ namespace Landaro.Produktion
 
 
                 _product_location_id = int_locations_to_run[i];
+                if (_product_location_id <= 0 && !list_invenSum_.Any(w => w.location_id == _product_location_id)) _product_location_id = Landaro.Parameters.inventory_settings.default_location;
 
                 if (_inven_sum_location_id == _product_location_id)
                 {
@@ -1976,12 +1977,14 @@ namespace Landaro.Produktion
                     if (run_SalesOrder) _sum_inven_types += _sales_line;
                     if (run_WorkOrder) _sum_inven_types += _sales_work_line;
                   }
+
+                  break;
                 }
               }
 
 
-              // In update mode the line is handled only when the last summary row visited belongs
-              // to the current location.
+              // In update mode the line is handled only when a summary row for the current
+              // location was found.
               if (!update_current_draft || (update_current_draft && _inven_sum_location_id == _product_location_id))
               {
                 if (_sum_inven_types != 0.00m || run_PurchOrder || update_current_draft)
