@@ -283,7 +283,7 @@ namespace Landaro.Produktion
                             }
                         }
 
-                        if (isLocked == false)
+                        if (isLocked == false && oListHead.Count > 0)
                         {
                             // Both flags are set only by the same Yes answer.
                             bool _goOn = false; // first check if order is locked by system, then check if user wants delete
