@@ -712,6 +712,7 @@ namespace Landaro.Produktion
                                     {
                                         rollbackTransation = true;
                                         SqlTracking.RollBackTracking();
+                                        MessageBoxLandaroUtil.Show("Fejlmeddelser!", "Der opstod en fejl under oprettelse af produktionslinjerne, linjerne blev IKKE gemt", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     }
                                     // end varelinje
 
