@@ -272,11 +272,12 @@ namespace Landaro.Produktion
 
             try
             {
-                // DateTime.Parse throws on an empty or unparsable start date; the catch then logs
-                // it and skips the status colouring below, because both share this try block.
-                e.Row.Cells["DayText"].Value =
-                    GlobalFunctions.GetDayNameThisDateDanish(
-                        DateTime.Parse(e.Row.Cells["mps_plan_start_data"].Value.ToString()));
+                // An empty or unparsable start date leaves DayText unset; the status colouring
+                // below still runs.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["mps_plan_start_data"].Value),
+                        out DateTime start_date))
+                    e.Row.Cells["DayText"].Value =
+                        GlobalFunctions.GetDayNameThisDateDanish(start_date);
                 // Each status sets the hidden StatusSort value, the style of the status cell and
                 // the row selector colour; status 6 only sets StatusSort and keeps the default
                 // colours, and any other value sets nothing.
