@@ -239,9 +239,11 @@ namespace Landaro.Produktion
             // module set it is the final value of last_line_col.
             last_line_col = "cost_price";
 
+            band_line.Columns["DeleteButton"].Hidden = false;
             band_line.Columns["DeleteButton"].SortIndicator = SortIndicator.Disabled;
             band_line.Columns["DeleteButton"].MinWidth = 20;
             band_line.Columns["DeleteButton"].MaxWidth = 20;
+            band_line.Columns["DragButton"].Hidden = false;
             band_line.Columns["DragButton"].SortIndicator = SortIndicator.Disabled;
             band_line.Columns["DragButton"].MinWidth = 20;
             band_line.Columns["DragButton"].MaxWidth = 20;
