@@ -48,10 +48,10 @@ namespace Landaro.Produktion
                 DialogResult res = frm.ShowDialog();
                 if (res == System.Windows.Forms.DialogResult.OK)
                 {
-                    // If the text does not parse, TryParse leaves qty at 0, and zero is then
-                    // applied as the new quantity. The "##,###" format shown in the prompt uses
-                    // group separators, and these must parse back under the current culture.
-                    decimal.TryParse(frm.tbAntalFaerdig.Text, out qty);
+                    // If the text does not parse, nothing is changed. The "##,###" format shown
+                    // in the prompt uses group separators, and these must parse back under the
+                    // current culture.
+                    if (!decimal.TryParse(frm.tbAntalFaerdig.Text, out qty)) return;
 
                     _line_list = new List<Utilities.Enities.mps_class.mps_line>();
 
@@ -248,12 +248,13 @@ namespace Landaro.Produktion
                                         qty1 = (int)qty;
                                         int qty_diff = count - qty1;
                                         // qty_new equals the truncated qty, so the loop removes
-                                        // indices count-1 down to qty_new.
+                                        // indices count-1 down to qty_new, or down to 0 when
+                                        // qty_new is negative.
                                         int qty_new = count - qty_diff;
 
                                         // The loop runs from the end so that RemoveAt does not
                                         // shift the indices still to be visited.
-                                        for (int x = (count - 1); x >= qty_new; x--)
+                                        for (int x = (count - 1); x >= qty_new && x >= 0; x--)
                                         {
                                             _serie_no_list.RemoveAt(x);
                                         }
@@ -466,10 +467,9 @@ namespace Landaro.Produktion
 
                                 if (chg)
                                 {
-                                    // The counter is saved only when the product had non-empty
-                                    // entrie XML. If it was empty, the newly generated serials
-                                    // leave no trace in the product's counter.
-                                    if (dt_products.Rows.Count == 1 && item_entrie != "" && iE != null)
+                                    // The counter is saved whenever the product row was found,
+                                    // also when it had no entrie XML before.
+                                    if (dt_products.Rows.Count == 1 && iE != null)
                                     {
                                         dt_products.Rows[0]["entrie"] = Utilities.table_entries.item_entrie.entrie_to_xml(iE);
                                         var i = ToolLib.DbFunctionsAll.DoUpdate_WOC(dt_products, 0, 1, true, "id", conn.cn);
