@@ -167,7 +167,7 @@ namespace Landaro.Produktion
         #region grid_Key_Press, grid_Leave, grid_SelectionDrag, grid_DragOver, grid_DragDrop
         /// <summary>
         /// Keyboard navigation for the line grid. Any exception that is not caught inside a case is
-        /// swallowed by the outer catch, so a key press can fail without any message.
+        /// logged by the outer catch.
         /// </summary>
         private void gridLines_KeyDown(object sender, KeyEventArgs e)
         {
@@ -521,8 +521,11 @@ namespace Landaro.Produktion
                         break;
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch",
+                  DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                  "mps_table_form.cs gridLines_KeyDown", ex, "");
             }
         }
 
@@ -571,8 +574,12 @@ namespace Landaro.Produktion
                     targetRowIndex = targetRow.Index;
                     SelectedRowsCollection srcRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
 
-                    foreach (UltraGridRow srcRow in srcRows)
+                    List<string> srcIds = srcRows.Cast<UltraGridRow>().Select(r => r.Cells["id"].Value.ToString()).ToList();
+                    foreach (string srcId in srcIds)
                     {
+                        UltraGridRow srcRow = gridLines.Rows.FirstOrDefault(r => r.Cells["id"].Value.ToString() == srcId);
+                        if (srcRow == null)
+                            continue;
                         RowMoved = true;
                         // After each move, every row's line_no is set to its new grid index and
                         // saved to the database row by row. The stored order then matches what is
