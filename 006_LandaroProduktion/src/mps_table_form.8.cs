@@ -41,7 +41,7 @@ namespace Landaro.Produktion
 
             if (_head_list.Count() == 1)
             {
-                decimal head_quantity = _head_list[0].quantity.Value;
+                decimal head_quantity = _head_list[0].quantity ?? 0.00m;
                 decimal cost_price_total = 0;
 
                 // The line list is rebuilt from the bound line table, so edits already committed
@@ -728,7 +728,7 @@ namespace Landaro.Produktion
                     {
                         if (_line_list_one.Count() == 1)
                         {
-                            decimal head_quantity = _head_list[0].quantity.Value;
+                            decimal head_quantity = _head_list[0].quantity ?? 0.00m;
                             decimal line_quantity = 0;
                             // The cell's Text is read rather than its Value, because Value may
                             // still hold the value from before the edit.

@@ -40,7 +40,7 @@ namespace Landaro.Produktion
                     // Existing-line branch: the line is only written back when exactly one line
                     // and one head are loaded. A new line (id 0) is saved by InsertNewRowIntoGrid
                     // instead.
-                    decimal hqty = _head_list[0].quantity.Value;
+                    decimal hqty = _head_list[0].quantity ?? 0.00m;
                     decimal qty = _line_list_one[0].quantity_one.Value;
                     decimal cost = _line_list_one[0].cost_price.Value;
 
