@@ -245,7 +245,7 @@ namespace TouchKeyBoard
             Btn2.Appearance = appearance8;
             Btn2.ButtonStyle = UIElementButtonStyle.Flat;
             Btn2.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            Btn2.Location = new System.Drawing.Point(70, 143);
+            Btn2.Location = new System.Drawing.Point(73, 143);
             Btn2.Name = "Btn2";
             Btn2.Padding = new System.Drawing.Size(5, 5);
             Btn2.Size = new System.Drawing.Size(70, 70);
