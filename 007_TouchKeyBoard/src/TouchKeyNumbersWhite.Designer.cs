@@ -203,7 +203,7 @@ namespace TouchKeyBoard
             this.Btn2.Appearance = appearance8;
             this.Btn2.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Borderless;
             this.Btn2.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
-            this.Btn2.Location = new System.Drawing.Point(70, 143);
+            this.Btn2.Location = new System.Drawing.Point(73, 143);
             this.Btn2.Name = "Btn2";
             this.Btn2.Padding = new System.Drawing.Size(5, 5);
             this.Btn2.Size = new System.Drawing.Size(70, 70);
