@@ -29,6 +29,7 @@ namespace MainMenuLib
             catch (System.Exception error)
             {
                 string message = error.Message;
+                throw;
             }
         }
 
