@@ -157,6 +157,10 @@ namespace MainMenuLib
                     tn.Checked = false;
                     count = count + 1;
                 }
+                else
+                {
+                    continue;
+                }
 
                 int count1 = 0;
                 System.Data.DataTable dt_item = new System.Data.DataTable();
