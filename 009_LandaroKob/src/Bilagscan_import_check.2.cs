@@ -485,7 +485,7 @@ namespace Landaro.Kob
                                     // With price and amount scanned but no discount, the discount
                                     // is taken from the gap: quantity 2, price 50, amount 90 gives
                                     // (1 - 90 / 100) * 100 = 10.
-                                    if (amount != (quantity * unit_price))
+                                    if (amount != (quantity * unit_price) && (quantity * unit_price) != 0)
                                     {
                                         decimal actual_amount = quantity * unit_price;
                                         discount = (1 - (amount / actual_amount)) * 100;
@@ -498,7 +498,7 @@ namespace Landaro.Kob
                                 // The unit price is calculated again from amount, discount and
                                 // quantity whenever the condition holds, so a scanned unit price
                                 // can be replaced here.
-                                if (amount != (quantity * unit_price * (discount / 100)))
+                                if (test_amount && amount != (quantity * unit_price * ((100 - discount) / 100)))
                                 {
                                     unit_price = amount / (((100 - discount) / 100) * quantity);
                                     dr["Pris"] = unit_price;
