@@ -99,7 +99,7 @@ namespace Landaro.Kob
                     {
                         var create_lines = Add2Landaro.add_purchase_invoice_lines(dt_lines: dt_lines, header: new_invoice);
 
-                        // Errors while storing the document are swallowed so the voucher is still
+                        // Errors while storing the document are logged, and the voucher is still
                         // marked as seen below.
                         try
                         {
@@ -144,7 +144,10 @@ namespace Landaro.Kob
                             }
                             #endregion
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), @"Bilagscan_import_check.cs add_document (#)", ex);
+                        }
                         
                         // Marks the voucher as seen so the same scan is not offered for import
                         // again.
