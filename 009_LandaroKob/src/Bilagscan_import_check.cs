@@ -390,9 +390,9 @@ namespace Landaro.Kob
                 if (grid_bilagscan_lines.ActiveRow != null && grid_bilagscan_lines.ActiveCell != null)
                 {
                     // The comparison is on the cell Text, so the lookup only opens for lines whose
-                    // LinieType text is exactly "Vare"; other line types ignore F5 without a
+                    // line type code is that of "Vare"; other line types ignore F5 without a
                     // message.
-                    if (grid_bilagscan_lines.ActiveRow.Cells["LinieType"].Text == "Vare")
+                    if (grid_bilagscan_lines.ActiveRow.Cells["LinieType"].Text == ((int)FakturaLineTypes.Vare).ToString())
                     {
                         _runWaitForm = new CWaitFormSmall();
                         _runWaitForm.Show();
