@@ -409,7 +409,8 @@ namespace Landaro.Kob
 
             // NotatText, BatchNoText and SerieNrText are unbound display columns filled in
             // InitializeRow. They are not in the data table.
-            band0.Columns.Add("NotatText");
+            if (!band0.Columns.Exists("NotatText"))
+                band0.Columns.Add("NotatText");
 
             band0.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band0.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
@@ -431,7 +432,8 @@ namespace Landaro.Kob
             {
                 iCol = iCol + 1;
 
-                band0.Columns.Add("BatchNoText");
+                if (!band0.Columns.Exists("BatchNoText"))
+                    band0.Columns.Add("BatchNoText");
 
                 band0.Columns["BatchNoText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 band0.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
@@ -451,7 +453,8 @@ namespace Landaro.Kob
 
                 iCol = iCol + 1;
 
-                band0.Columns.Add("SerieNrText");
+                if (!band0.Columns.Exists("SerieNrText"))
+                    band0.Columns.Add("SerieNrText");
 
                 band0.Columns["SerieNrText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 band0.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
