@@ -433,6 +433,7 @@ namespace Landaro.Shared_forms
                     int TargetIndex = row.Index;
 
                     SelectedRowsCollection rowsMove = e.Data.GetData(typeof(SelectedRowsCollection)) as SelectedRowsCollection;
+                    if (rowsMove == null) return;
                     foreach (UltraGridRow r in rowsMove)
                     {
                         // Each moved row is placed at the same target index, so with several

@@ -255,6 +255,7 @@ namespace Landaro.Kob {
 
 
                 SelectedRowsCollection selectedRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
+                if (selectedRows == null) return;
 
                 // Every selected row is moved to the same target index, so with several rows
                 // selected each one lands at that index in turn and pushes the previous one down.
@@ -306,7 +307,7 @@ namespace Landaro.Kob {
 
                 // An empty project id parses to 0, and then the budget list for the external
                 // article field is left as it was.
-                int.TryParse(gridLines.ActiveRow.Cells["Proj_hvd_id"].Value.ToString(), out projId);
+                int.TryParse(Convert.ToString(gridLines.ActiveRow.Cells["Proj_hvd_id"].Value), out projId);
 
                 gridLines.Selected.Rows.Clear();
                 gridLines.Refresh();
@@ -316,11 +317,14 @@ namespace Landaro.Kob {
                 gridLines.DisplayLayout.Override.SelectTypeRow = SelectType.None;
 
                 if (!(projId == 0)) {
-                    DataTable dt;
-                    dt = Landaro.DAL.DBProjbilagFunc.Get_ProjBudget_ByHvdId(projId);
-                    this.cbart_id.DataSource = dt;
-                    this.cbart_id.DisplayMember = "text";
-                    this.cbart_id.ValueMember = "id";
+                    try {
+                        DataTable dt;
+                        dt = Landaro.DAL.DBProjbilagFunc.Get_ProjBudget_ByHvdId(projId);
+                        this.cbart_id.DataSource = dt;
+                        this.cbart_id.DisplayMember = "text";
+                        this.cbart_id.ValueMember = "id";
+                    }
+                    catch (Exception ex) { ShowError(true, ex.Message); }
                 }
 
                 // The item number field is turned on again here each time, because a text line
