@@ -39,9 +39,9 @@ namespace Landaro.Kob
                     // new line gets number 1.
                     int.TryParse(gridLines.Rows[gridLines.Rows.Count - 2].Cells["LinieNr"].Value.ToString(), out _lineNr_next);
                     _lineNr = _lineNr_next + 1;
-                    // If the previous delivery date does not parse, TryParse sets _dato to
-                    // DateTime.MinValue, not today, and the new line inherits that.
-                    DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 2].Cells["LeveringsDato"].Value.ToString(), out _dato);
+                    // If the previous delivery date does not parse, _dato keeps today's date.
+                    DateTime _prevDato;
+                    if (DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 2].Cells["LeveringsDato"].Value.ToString(), out _prevDato)) { _dato = _prevDato; }
                 }
                 else { _lineNr = 0; }
                 #endregion
@@ -201,7 +201,7 @@ namespace Landaro.Kob
                     {
                         tbRabatPct_line.Focus();
                     }
-                    else if (_ac.Column.Key == "I alt")
+                    else if (_ac.Column.Key == "Ialt")
                     {
                         tbIalt_line.Focus();
                     }
