@@ -21,7 +21,7 @@ namespace Landaro.Kob
       {
         // The Tab commits the cell being edited before the save button runs. If the active row is
         // still the add row, no second new row is added.
-        SendKeys.Send("{TAB}");
+        SendKeys.SendWait("{TAB}");
         buSave.PerformClick();
         if (gridLines.ActiveRow.IsAddRow)
           return;
@@ -40,6 +40,7 @@ namespace Landaro.Kob
       }
       catch
       {
+        MessageBoxLandaroUtil.Show("Fejl", "Fejl i linje", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
