@@ -231,7 +231,9 @@ namespace Landaro.Kob
 							{
 								// When the user declines, the selector is put back to the stored
 								// numeric type, so the line keeps its current type.
+								_restoringLineType = true;
 								cbLinjeType.Value = _iLinType;
+								_restoringLineType = false;
 							}
 						}
 						else
@@ -273,10 +275,13 @@ namespace Landaro.Kob
 			ShowError(false, "");
 		}
 
+		private bool _restoringLineType = false;
+
 		/// <summary>
-		/// Any change of the selected type while the template is shown clears the number in both
-		/// the editor and the grid cell. This stops a number from being checked against the wrong
-		/// lookup.
+		/// A change of the selected type while the template is shown clears the number in both
+		/// the editor and the grid cell, except when the type is put back or an existing line is
+		/// switched to text (that path asks first). This stops a number from being checked against
+		/// the wrong lookup.
 		/// </summary>
 		private void cbLinjeType_ValueChanged(object sender, EventArgs e)
 		{
@@ -287,7 +292,8 @@ namespace Landaro.Kob
 
 			if ((object)gridLines.ActiveRow != null)
 			{
-				if (rowEditTemplateLine.IsShown && (object)cbLinjeType.Value != null)
+				if (rowEditTemplateLine.IsShown && (object)cbLinjeType.Value != null && !_restoringLineType &&
+					(gridLines.ActiveRow.IsAddRow || cbLinjeType.Text != "Tekst"))
 				{
 					tbVareNrEdit.Text = "";
 					tbVareNrEdit.Value = "";
