@@ -87,7 +87,17 @@ namespace Landaro.Kob
                         _runWaitForm.settext1("Indlæser.. [ Faste tekster ]..", 500);
                         using (db_conn cn_local = new db_conn(this.Name))
                         {
-                            DataTable dt = db_text_archiv_func.Get_form_fixed_texts((int)FixedTextArchivText.BuyOrderLine, cn_local.da);
+                            DataTable dt;
+                            try
+                            {
+                                dt = db_text_archiv_func.Get_form_fixed_texts((int)FixedTextArchivText.BuyOrderLine, cn_local.da);
+                            }
+                            catch
+                            {
+                                _runWaitForm.CloseWaitForm(200);
+                                _runWaitForm.Dispose();
+                                throw;
+                            }
                             _runWaitForm.settext1("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
                             _runWaitForm.CloseWaitForm(200);
                             _runWaitForm.Dispose();
@@ -345,9 +355,9 @@ namespace Landaro.Kob
                     if (cbProj_hvd_id.Text != "")
                     {
                         ShowError(false, "");
-                        // Any picked project first sets the type to 1. The type field, when it is
-                        // visible, then decides how the budget choices are handled.
-                        gridLines.ActiveRow.Cells["arbj_proj_type"].Value = 1;
+                        // A picked project sets the type to 1 when the type field is hidden. The
+                        // type field, when it is visible, decides how the budget choices are handled.
+                        if (!cb_arbj_proj_type_line.Visible) gridLines.ActiveRow.Cells["arbj_proj_type"].Value = 1;
 
                         if (!cbart_id.Visible && !cb_arbj_proj_type_line.Visible)
                         {
