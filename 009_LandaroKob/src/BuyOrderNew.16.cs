@@ -453,7 +453,7 @@ namespace Landaro.Kob
                             _runWaitForm.settext1("Indlæser.. [ Arbejdsordre ]..", 200);
 
                             _dtOpgaver = DBOpgavebilagFunc.GetAllOpgavebilagHovederByType(0);
-                            if (cbProj_hvd_id.DataSource == null)
+                            if (cbProj_hvd_id.DataSource == null || cbProj_hvd_id.ValueMember != "BilagsNr")
                             {
                                 var dt = _dtOpgaver.Copy();
                                 cbProj_hvd_id.DataSource = dt;
