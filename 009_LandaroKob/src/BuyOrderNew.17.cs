@@ -66,9 +66,16 @@ namespace Landaro.Kob
                     this.tbRabatPct.TabStop = false;
                     this.tbRabatPct.Enabled = false;
                 }
-                // Focus moves to the item number field even when the branch above has just
-                // disabled it.
-                this.tbVareNrEdit.Focus();
+                // Focus moves to the item number field, or to the next field in tab order when the
+                // branch above has just disabled it.
+                if (this.tbVareNrEdit.Enabled)
+                {
+                    this.tbVareNrEdit.Focus();
+                }
+                else
+                {
+                    this.SelectNextControl((Control)sender, true, true, true, true);
+                }
             }
             else if (e.KeyCode == Keys.F3)
             {
