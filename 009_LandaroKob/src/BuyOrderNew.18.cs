@@ -147,6 +147,7 @@ namespace Landaro.Kob
                             {
                                 i = false;
                                 MessageBox.Show("Varegruppe købskontering på vare nr. " + this.tbVareNrEdit.Text + " findes ikke !!!");
+                                return false;
                             }
 
                             this.tbVareNrEdit.Text = dt_valuta.Rows[0]["VareNr"].ToString();
@@ -188,8 +189,8 @@ namespace Landaro.Kob
                             decimal item_qty = 1.00m;
                             if (new_line)
                                 this.gridLines.ActiveRow.Cells["Antal"].Value = item_qty;
-                            else
-                                decimal.TryParse(Convert.ToString(this.gridLines.ActiveRow.Cells["Antal"].Value), out item_qty);
+                            else if (!decimal.TryParse(Convert.ToString(this.gridLines.ActiveRow.Cells["Antal"].Value), out item_qty))
+                                item_qty = 1.00m;
 
                             decimal item_price = 0.00m;
                             if (dt_valuta.Rows[0]["StdKost"] != DBNull.Value) decimal.TryParse(dt_valuta.Rows[0]["StdKost"].ToString(), out item_price);
