@@ -108,8 +108,8 @@ namespace Landaro.Kob
                                 #region
                                 using (db_conn conn = new db_conn(Name))
                                 {
-                                    // Any failure while removing documents is swallowed. The head
-                                    // stays deleted even if some documents remain.
+                                    // Any failure while removing documents is logged and shown to
+                                    // the user. The head stays deleted even if some documents remain.
                                     try
                                     {
                                         if (gridBilag.ActiveRow != null)
@@ -134,7 +134,11 @@ namespace Landaro.Kob
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BuyOrderNew.cs delete_purch_head (documents)", ex, "");
+                                        System.Windows.Forms.MessageBox.Show("Indkøb nummer [ " + bilag_nr.ToString() + " ] er slettet, men dokumenterne kunne ikke slettes!" + "\n\n" + ex.Message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                                    }
                                 }
                                 #endregion
 
