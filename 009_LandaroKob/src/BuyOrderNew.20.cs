@@ -611,8 +611,8 @@ namespace Landaro.Kob
             }
             else if (e.KeyCode == Keys.Back)
             {
-                // Backspace clears tbEnhed, not the control this handler belongs to.
-                tbEnhed.Text = "";
+                // Backspace clears the line unit field this handler belongs to.
+                tbEnhed_line.Text = "";
             }
 
         }
