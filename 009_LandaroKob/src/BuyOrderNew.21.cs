@@ -154,10 +154,9 @@ namespace Landaro.Kob
                                                 if (GlobalVar.PrintOutputTo > -1)
                                                 {
                                                     var rpt = new report_classes(rDetailENG, false, false);
-                                                    // Always prints one label and ignores the copy count
-                                                    // entered in the dialog; the last argument true
-                                                    // selects the price including VAT.
-                                                    if (rpt.PrintVareLabelMedPris(rDetailENG, gridLines.ActiveRow.Cells["VareNr"].Value.ToString(), 1, "dk", false, true))
+                                                    // Uses the copy count entered in the dialog; the
+                                                    // last argument true selects the price including VAT.
+                                                    if (rpt.PrintVareLabelMedPris(rDetailENG, gridLines.ActiveRow.Cells["VareNr"].Value.ToString(), (int)frmPrint.tbNumberOfCopies.Value, "dk", false, true))
                                                     {
                                                     }
                                                 }
@@ -231,9 +230,9 @@ namespace Landaro.Kob
                         // length; "123" for type 3 becomes "0000000000000123".
                         newFIK = cleanFIK.Trim().PadLeft(FIKLength, '0');
                     }
-                    // Compares with the truncated value, not the raw text, so a value that was
-                    // only cut down and then padded back to the same string is not saved.
-                    if (newFIK != cleanFIK)
+                    // Compares with the text in the field, so a value that was cut down or
+                    // padded is written back and saved.
+                    if (newFIK != tbFIK_ID.Text)
                     {
                         // Update line
                         using (var dbc = new db_conn(this.Name))
