@@ -156,6 +156,7 @@ namespace Landaro.Kob
 
                         if (rabat > 0.00M)
                         {
+                            decimal bruttoVal = ialtVal;
                             this.ultraCalculator1.Clear();
                             // Calculator sequence "ialt - rabat %" then "=" yields the amount
                             // after discount, e.g. 200.00 - 10 % = 180.00.
@@ -174,9 +175,9 @@ namespace Landaro.Kob
                             ialtVal = 0.00M;
                             decimal.TryParse(ialt, out ialtVal);
                             this.gridLines.ActiveRow.Cells["Ialt"].Value = ialtVal;
-                            // The discount amount is taken from the already discounted total:
-                            // 180.00 / 100 * 10 = 18.00, not the 20.00 actually deducted.
-                            innerRabat = (ialtVal / 100.00M) * rabat;
+                            // The discount amount is taken from the total before discount:
+                            // 200.00 / 100 * 10 = 20.00, the amount actually deducted.
+                            innerRabat = (bruttoVal / 100.00M) * rabat;
                         }
 
                         decimal moms_beloeb = 0.00M;
@@ -301,6 +302,7 @@ namespace Landaro.Kob
 
                         if (rabat > 0.00M)
                         {
+                            decimal bruttoVal = ialtVal;
                             this.ultraCalculator1.Clear();
                             this.ultraCalculator1.ParseString(ialt + "-" + rabat.ToString());
                             this.ultraCalculator1.PushButton("%");
@@ -318,7 +320,7 @@ namespace Landaro.Kob
                             ialtVal = 0.00M;
                             decimal.TryParse(ialt, out ialtVal);
                             this.gridLines.ActiveRow.Cells["Ialt"].Value = ialtVal;
-                            innerRabat = (ialtVal / 100.00M) * rabat;
+                            innerRabat = (bruttoVal / 100.00M) * rabat;
                         }
 
                         decimal moms_beloeb = 0.00M;
@@ -364,7 +366,7 @@ namespace Landaro.Kob
         /// <summary>
         /// Current recalculation of the active row, done in double with Math.Round instead of the
         /// calculator control. Inputs come from the row edit template when it is shown, otherwise
-        /// from the grid cells. Exceptions are swallowed by the empty catch.
+        /// from the grid cells. Exceptions are reported to the user in a message box.
         /// </summary>
         void CalculateLine(cal_line_approach _approach)
         {
@@ -689,9 +691,9 @@ namespace Landaro.Kob
                         double exist_moms = 0;
                         double.TryParse(this.gridLines.ActiveRow.Cells["Moms"].Value.ToString(), out exist_moms);
 
-                        // Unlike the Vare branch, only a change in Ialt triggers the write. A
-                        // changed VAT rate with the same total leaves the Moms cell stale.
-                        if (ialt != exist_ialt)
+                        // As in the Vare branch, a change in Ialt or in the VAT amount triggers
+                        // the write.
+                        if ((ialt != exist_ialt) || (exist_moms != moms_beloeb))
                         {
                             tbIalt_line.Value = ialt;
                             this.gridLines.ActiveRow.Cells["Ialt"].Value = ialt;
@@ -718,8 +720,10 @@ namespace Landaro.Kob
                     tbLinjeTotalBelobInklMoms.Text = string.Format("{0:F2}", (pris + momspct).ToString("#,##0.00"));
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
         }
     }
 }
