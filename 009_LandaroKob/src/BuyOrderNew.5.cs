@@ -45,8 +45,7 @@ namespace Landaro.Kob
             {
                 string msgstr = "Følgende linjer vil ikke kunne bogføres: \n\r";
 
-                // The wait form is closed and disposed only after the loop. Each row catches its
-                // own exceptions, so a failing line does not leave it open.
+                // The wait form is closed and disposed after the loop, also when a line fails.
                 _runWaitForm = new CWaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
@@ -60,6 +59,8 @@ namespace Landaro.Kob
                 // Walks the grid's data rows rather than the table, so rows are visited in the
                 // order the grid shows them. Each grid row maps back to its DataRow through its
                 // DataRowView.
+                try
+                {
                 foreach(UltraGridRow rw in gridband.GetRowEnumerator(GridRowType.DataRow))
                 {
                     DataRow dtrow = ((DataRowView) rw.ListObject).Row;
@@ -323,8 +324,12 @@ namespace Landaro.Kob
                     }
                     //-------------
                 }
+                }
+                finally
+                {
                 _runWaitForm.Close();
                 _runWaitForm.Dispose();
+                }
             }
             #endregion
 
@@ -417,9 +422,9 @@ namespace Landaro.Kob
                         {
                             if (rw["Proj_hvd_id"].ToString() != "")
                             {
-                                // Reset for each work order line, so after the loop the flag
-                                // reflects the last work order line that has a header id.
-                                _isWorkorderLines = false;
+                                // Each work order line is looked up on its own. The flag is set
+                                // when any such line is found.
+                                bool _lineFound = false;
                                 int _opg_hvd_id = 0;
                                 int _product_type = 0;
                                 int _temp_sort_no = 0;
@@ -445,18 +450,18 @@ namespace Landaro.Kob
                                             System.Data.DataTable ndtemp = Landaro.DAL.db_work_order_func.get_opghvd(0, _opg_hvd_id, da);
                                             if (ndtemp.Rows.Count > 0)
                                             {
-                                                _isWorkorderLines = true;
+                                                _lineFound = _isWorkorderLines = true;
                                             }
                                         }
                                         else
                                         {
-                                            _isWorkorderLines = true;
+                                            _lineFound = _isWorkorderLines = true;
                                         }
 
                                         // A work order line whose id is found in neither place
                                         // blocks posting, and its position is named in the
                                         // message.
-                                        if (_isWorkorderLines == false)
+                                        if (_lineFound == false)
                                         {
                                             error_msg_sb = Landaro.Functions.GlobalFunctionsFunc.AddErrorMessage("Købsfaktura kunne ikke bogføres! Fejl/magler i fakturalinjer ved arbejdsordre nummer angivelse ( linje nr.:" + _tempcount.ToString() + " )", error_msg_sb);
                                             res = false;
@@ -536,6 +541,8 @@ namespace Landaro.Kob
                 fejlkonto = dbfclass.GetfejlkontoKonto();
 
                 UltraGridBand gridband = gridLines.DisplayLayout.Bands[0];
+                try
+                {
                 foreach (UltraGridRow rw in gridband.GetRowEnumerator(GridRowType.DataRow))
                 {
                     // Grid rows are mapped to their DataRows, so corrections go straight into
@@ -801,8 +808,12 @@ namespace Landaro.Kob
                     }
                     //-------------
                 }
+                }
+                finally
+                {
                 _runWaitForm.Close();
                 _runWaitForm.Dispose();
+                }
             }
             #endregion
 
