@@ -688,7 +688,7 @@ namespace Landaro.Shared_forms
                                     // subject is built as "Forespørgsel: OrderNo-orderId - account
                                     // name". For example, BilagsNr 42 and series number 7 give
                                     // "Forespørgsel: 42-7 - …".
-                                    if ((int)GlobalVar.PrintOutputTo == (int)LayOutTypes.MailServicePDFdocHistory)
+                                    if ((int)GlobalVar.PrintOutputTo == (int)LayOutTypes.MailServicePDFdocHistory && createdPDF)
                                     {
                                         string subject = "Forespørgsel: " + OrderNo.ToString() + "-" + orderId.ToString() + " - " + cbFakKundeNr.Text + " " + tbFakNavn.Text;
                                         string to = email_adr;

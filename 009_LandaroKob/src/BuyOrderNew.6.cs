@@ -255,7 +255,7 @@ namespace Landaro.Kob
 								if (GlobalVar.PrintOutputTo == 2)//"PDF emails til database, Forespørgsel skal én for én sendes manuelt fra dokumenthistorik"
 								{
 								}
-								else if (GlobalVar.PrintOutputTo == 3)//"PDF emails til database og auto udsendte via outlook"
+								else if (GlobalVar.PrintOutputTo == 3 && _pdfok)//"PDF emails til database og auto udsendte via outlook"
 								{
 									#region Lav email og send emnet via Outlook
 									//*** Lav email og send emnet via Outlook ***           
@@ -263,8 +263,8 @@ namespace Landaro.Kob
 									string _body = "";
 									string _toMail1 = ID.ToString() + "-" + oldNummerIDNummer.ToString();
 									string _subjectline = "Forespørgsel";
-									// This still runs when the PDF could not be stored, so the
-									// mail then carries _doc_id 0.
+									// This runs only when the PDF was stored, so the mail
+									// carries the stored document id.
 									mail_service_functions.Create_mail_to_Outlook(_subject, _toMail, _body, _toMail1, _subjectline, _doc_id);
 									#endregion
 
