@@ -907,6 +907,8 @@ namespace Landaro.Shared_forms
         private void ItemClick_oio_import(db_conn conn)
         {
             _runWaitForm = new WaitFormSmall();
+            try
+            {
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("OIO køb import");
 
@@ -937,9 +939,13 @@ namespace Landaro.Shared_forms
                 MainListData(true, -1, SelectRowOn.lastrow);
             }
 
+            }
+            finally
+            {
             // The wait window is created by this method, so it is closed and disposed here.
             _runWaitForm.CloseWaitForm(100);
             _runWaitForm.Dispose();
+            }
         }
 
         private void ItemClick_bilagscan_get_all()

@@ -43,6 +43,8 @@ namespace Landaro.Kob
                     using (var db = new db_conn(Name))
                     {
                         _runWaitForm = new SplashScreen.CWaitFormSmall();
+                        try
+                        {
                         _runWaitForm.Show();
                         _runWaitForm.Apptext(Application.ProductName,
                             @"Version: " + Application.ProductVersion + @" ... " + MyAssemblyInfo.Copyright);
@@ -66,10 +68,14 @@ namespace Landaro.Kob
                         {
                             GetData(-1);
                         }
-                        // The wait form is closed and disposed only on the normal path; an
-                        // exception from get_files or GetData skips both.
+                        }
+                        finally
+                        {
+                        // The wait form is closed and disposed also when get_files or GetData
+                        // throws.
                         _runWaitForm.CloseWaitForm();
                         _runWaitForm.Dispose();
+                        }
                     }
                     break;
                 case "bilagscan_get_all":
