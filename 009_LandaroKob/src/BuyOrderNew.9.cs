@@ -149,7 +149,8 @@ namespace Landaro.Kob
                             }
                             // This runs on every path where the row was found. If no row ended up
                             // active, ActiveRow is null at this point.
-                            ScrollRowToMiddle(gridBilag.ActiveRow);
+                            if (gridBilag.ActiveRow != null)
+                                ScrollRowToMiddle(gridBilag.ActiveRow);
                         }
                         else
                         {
