@@ -1036,6 +1036,7 @@ namespace Landaro.Shared_forms
                     SetAsSeen: true
                     );
                 }
+                _propmt.Dispose();
             }
             catch (Exception __ex)
             {

@@ -174,6 +174,7 @@ namespace Landaro.Shared_forms
 
                 var prompt = new Export_purchase_order(_PurchId);
                 prompt.ShowDialog();
+                prompt.Dispose();
             }
             else
             {

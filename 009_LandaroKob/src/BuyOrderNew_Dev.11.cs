@@ -183,6 +183,7 @@ namespace Landaro.Kob
                             }
                             else MessageBoxLandaro.Show("Bilagscan", "Der ligger ikke nogen faktura og venter", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
+                        prompt.Dispose();
                         break;
 
                     case "list_to_excel":
@@ -245,6 +246,7 @@ namespace Landaro.Kob
                             if (res == DialogResult.OK)
                             {
                             }
+                            d2.Dispose();
                         }
                         else MessageBoxLandaro.Show("Eksport linjer", "Der er ikke valgt nogen købsordre", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         break;
