@@ -302,9 +302,8 @@ namespace Landaro.Kob
                 band.Columns["list_price"].TabStop = false;
                 band.Columns["list_price"].SortIndicator = SortIndicator.Disabled;
                 band.Columns["list_price"].CellActivation = Activation.ActivateOnly;
-                // This sets the tab stop of Employee_id from the list-price setting, even though
-                // the block above configures list_price.
-                band.Columns["Employee_id"].TabStop = Parameters.creditor_settings.list_price_tab;
+                // This sets the tab stop of list_price from the list-price setting.
+                band.Columns["list_price"].TabStop = Parameters.creditor_settings.list_price_tab;
                 GridValues.amount_decimal_column_purch(band.Columns["list_price"], false);
             }
 
@@ -326,7 +325,7 @@ namespace Landaro.Kob
             //note til linie
             visiblePosition += 1;
             // Unbound display column, filled per row in InitializeRow.
-            band.Columns.Add("NotatText");
+            if (!band.Columns.Exists("NotatText")) band.Columns.Add("NotatText");
             band.Columns["NotatText"].Style = ColumnStyle.Default;
             band.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
             band.Columns["NotatText"].DataType = typeof(string);
@@ -344,7 +343,7 @@ namespace Landaro.Kob
             if (LicenseUtils.ModBatchSerie) //evt. kolonner til lotnummer / serienummer
             {
                 visiblePosition += 1;
-                band.Columns.Add("BatchNoText");
+                if (!band.Columns.Exists("BatchNoText")) band.Columns.Add("BatchNoText");
                 band.Columns["BatchNoText"].Style = ColumnStyle.Default;
                 band.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
                 band.Columns["BatchNoText"].DataType = typeof(string);
@@ -353,14 +352,14 @@ namespace Landaro.Kob
                 band.Columns["BatchNoText"].Header.Caption = "B";
                 band.Columns["BatchNoText"].Width = 50;
                 band.Columns["BatchNoText"].CellAppearance.TextHAlign = HAlign.Center;
-                band.Columns["BatchNoText"].CellActivation = Activation.NoEdit;
+                band.Columns["BatchNoText"].CellActivation = Activation.Disabled;
                 band.Columns["BatchNoText"].TabStop = false;
                 band.Columns["BatchNoText"].SortIndicator = SortIndicator.Disabled;
                 band.Columns["BatchNoText"].MinWidth = 50;
                 band.Columns["BatchNoText"].MaxWidth = 50;
 
                 visiblePosition += 1;
-                band.Columns.Add("SerieNrText");
+                if (!band.Columns.Exists("SerieNrText")) band.Columns.Add("SerieNrText");
                 band.Columns["SerieNrText"].Style = ColumnStyle.Default;
                 band.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
                 band.Columns["SerieNrText"].DataType = typeof(string);
@@ -369,7 +368,7 @@ namespace Landaro.Kob
                 band.Columns["SerieNrText"].Header.Caption = "S";
                 band.Columns["SerieNrText"].Width = 50;
                 band.Columns["SerieNrText"].CellAppearance.TextHAlign = HAlign.Center;
-                band.Columns["SerieNrText"].CellActivation = Activation.NoEdit;
+                band.Columns["SerieNrText"].CellActivation = Activation.Disabled;
                 band.Columns["SerieNrText"].TabStop = false;
                 band.Columns["SerieNrText"].SortIndicator = SortIndicator.Disabled;
                 band.Columns["SerieNrText"].MinWidth = 50;
@@ -391,7 +390,7 @@ namespace Landaro.Kob
             band.Columns["LinieNr"].Header.VisiblePosition = visiblePosition;
             // LinieNr is normally hidden but still sorts the grid ascending, so rows show in
             // line-number order; it stays visible only when MasterStatus is set.
-            if (!GlobalVar.MasterInfo.MasterStatus) band.Columns["LinieNr"].Hidden = true;
+            band.Columns["LinieNr"].Hidden = !GlobalVar.MasterInfo.MasterStatus;
             band.Columns["LinieNr"].TabStop = false;
             band.Columns["LinieNr"].CellAppearance.TextHAlign = HAlign.Right;
             band.Columns["LinieNr"].CellDisplayStyle = CellDisplayStyle.FormattedText;
