@@ -121,9 +121,9 @@ namespace Landaro.Kob
                     // index is used to reach the line again after DoInsertUpdateCancel.
                     int lineIndex = this._dsLines.Tables[Tbl_lines].Rows.IndexOf(dataRow);
                     int position = this._bsLines.Position;
-                    // HasChanges looks at the whole lines dataset, so an added row anywhere makes
-                    // this save go down the "new line" path.
-                    bool hasAdded = this._dsLines.HasChanges(DataRowState.Added);
+                    // Only the state of the line being saved decides whether this save goes down
+                    // the "new line" path.
+                    bool hasAdded = dataRow.RowState == DataRowState.Added;
                     bool hasModified = this._dsLines.HasChanges(DataRowState.Modified);
                     origLineTypeValue = 0;
                     origLineType = (Landaro.Utilities.FakturaLineTypes)origLineTypeValue;
@@ -367,7 +367,8 @@ namespace Landaro.Kob
         {
             // Moving focus onto the save button saves at once, so tabbing past the last field of a
             // line stores it.
-            buSave.PerformClick();
+            if (Control.MouseButtons == MouseButtons.None)
+                buSave.PerformClick();
         }
 
         private void buCancel_Click(object sender, EventArgs e)
