@@ -397,6 +397,7 @@ namespace Landaro.Kob
                             }
                             else if (LineStatus == 2)
                             {
+                                gridLines.ActiveRow.Cells["arbj_proj_type"].Value = 2;
                                 // The budget query runs only when the project differs from the one
                                 // seen on Enter; leaving without a change keeps the loaded list
                                 // and its selection.
@@ -442,9 +443,9 @@ namespace Landaro.Kob
                     gridLines.ActiveRow.Cells["arbj_proj_type"].Value = 0;
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                ShowError(false, "");
+                ShowError(true, ex.Message);
                 cbart_id.DataSource = null;
                 cbart_id.SelectedRow = null;
                 if (gridLines.ActiveRow != null) gridLines.ActiveRow.Cells["arbj_proj_type"].Value = 0;
