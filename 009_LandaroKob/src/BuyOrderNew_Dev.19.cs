@@ -229,6 +229,12 @@ namespace Landaro.Kob
                             Decimal.TryParse(Convert.ToString(dtVare.Rows[0]["StdKostDiscount"]), out listprice);
 
                             decimal ialt = antal * pris;
+                            if (!new_line)
+                            {
+                                decimal kept_pris;
+                                if (decimal.TryParse(Convert.ToString(gridLines.ActiveRow.Cells["Pris"].Value), out kept_pris))
+                                    ialt = antal * kept_pris;
+                            }
 
                             decimal pct = 0;
                             decimal.TryParse(tbMomsPct.Text, out pct);
@@ -422,15 +428,15 @@ namespace Landaro.Kob
 
                             decimal temppct = 0;
                             decimal.TryParse(tbMomsPct.Text, out temppct);
+                            if (new_line) gridLines.ActiveRow.Cells["Ialt"].Value = Decimal.Zero;
                             // VAT is only applied when the account's VAT text contains "moms", in
                             // any case. The method then follows the MomsKode on the active
                             // gridBilag row, and Convert.ToDecimal on the rate text throws on an
                             // empty rate, which the catch turns into false.
                             if (momsstyring.ToLower().Contains("moms"))
                             {
-                                // VAT is computed from the Ialt already in the row, before a new
-                                // line's Ialt is set to zero below. On a new line the total it
-                                // reads may still be empty or left over from before.
+                                // VAT is computed from the Ialt in the row. A new line's Ialt has
+                                // already been set to zero above.
                                 if (((int)gridBilag.ActiveRow.Cells["MomsKode"].Value) == 0)
                                 {
                                     gridLines.ActiveRow.Cells["MomsPct"].Value = Decimal.Zero;
