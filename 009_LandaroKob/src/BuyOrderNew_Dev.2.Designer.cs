@@ -211,7 +211,7 @@ namespace Landaro.Kob
                         {
                             this.tbRabatPct_line.Focus();
                         }
-                        else if (columnKey == "I alt")
+                        else if (columnKey == "Ialt")
                         {
                             this.tbIalt_line.Focus();
                         }

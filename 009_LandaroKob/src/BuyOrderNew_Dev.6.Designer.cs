@@ -42,7 +42,7 @@ namespace Landaro.Kob {
             this.tbIalt.Appearance = appearance22;
             this.tbIalt.BackColor = System.Drawing.Color.White;
             this.tbIalt.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
-            this.tbIalt.ColumnKey = "I alt";
+            this.tbIalt.ColumnKey = "Ialt";
             this.tbIalt.Enabled = false;
             this.tbIalt.Location = new System.Drawing.Point(870, 40);
             this.tbIalt.Name = "tbIalt";
