@@ -47,16 +47,16 @@ namespace Landaro.Kob
                     bool Locked = false;
                     bool.TryParse(Convert.ToString(dt_p.Rows[0]["Locked"]), out Locked);
                     bool notLockedByOther = true;
-                    // lockedBy_p is still empty here, because it is only filled from LockedBy
-                    // after this test. So for a locked row this compares the current user against
-                    // an empty string.
+                    // lockedBy_p is filled from LockedBy before this test, so a locked row is
+                    // compared against the user who holds the lock.
+                    lockedBy_p = dt_p.Rows[0]["LockedBy"].ToString();
                     if (Locked && lockedBy_p != Landaro.Utilities.GlobalVar._CurrentUser)
                         notLockedByOther = Locked && string.IsNullOrEmpty(lockedBy_p);
                     if (notLockedByOther)
                         ByMailLocked_p = false;
                     else
                     {
-                        // LockedBy is read only for the message shown to the user further down.
+                        // LockedBy is also used for the message shown to the user further down.
                         ByMailLocked_p = true;
                         lockedBy_p = dt_p.Rows[0]["LockedBy"].ToString();
                     }
