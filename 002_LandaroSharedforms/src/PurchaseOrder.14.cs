@@ -289,8 +289,8 @@ namespace Landaro.Shared_forms
                     else if (indbetalArt == 3) FIKLength = 16;
                     if (FIKLength != 0)
                     {
-                        if (cleanFIK.Length > FIKLength) cleanFIK = cleanFIK.Substring(cleanFIK.Length - FIKLength, FIKLength);
-                        newFIK = cleanFIK.Trim().PadLeft(FIKLength, '0');
+                        if (cleanFIK.Length > FIKLength) newFIK = cleanFIK.Substring(cleanFIK.Length - FIKLength, FIKLength);
+                        newFIK = newFIK.Trim().PadLeft(FIKLength, '0');
                     }
                     if (newFIK != cleanFIK)
                     {

@@ -178,9 +178,9 @@ namespace Landaro.Kob
                             if (GlobalVar.PrintOutputTo > -1)
                             {
                                 Landaro.Reports.report_classes report3 = new Landaro.Reports.report_classes(VareLabelDetail3, false, false);
-                                // Prints a single copy whatever count was chosen, unlike the other
-                                // two label types, and passes true for the last argument.
-                                if (report3.PrintVareLabelMedPris(VareLabelDetail3, gridLines.ActiveRow.Cells["VareNr"].Value.ToString(), 1, VareLabelLanguid3, false, true))
+                                // Prints the count chosen in the prompt, like the other two label
+                                // types, and passes true for the last argument.
+                                if (report3.PrintVareLabelMedPris(VareLabelDetail3, gridLines.ActiveRow.Cells["VareNr"].Value.ToString(), (int)prompt3.tbNumberOfCopies.Value, VareLabelLanguid3, false, true))
                                 {
                                 }
                             }
@@ -271,12 +271,12 @@ namespace Landaro.Kob
                         // never yields more than the required length. Example: 17 digits with type
                         // 1 keeps the last 15.
                         if (FikId.Length > stringlength)
-                            FikId = FikId.Substring(FikId.Length - stringlength, stringlength);
+                            FIKId = FikId.Substring(FikId.Length - stringlength, stringlength);
 
                         // Pad with leading zeros to the length the payment type needs. Example:
                         // "12345" with type 3 becomes "0000000000012345". Types other than 1 and 3
                         // keep the text as typed.
-                        FIKId = FikId.Trim().PadLeft(stringlength, '0');
+                        FIKId = FIKId.Trim().PadLeft(stringlength, '0');
 
                     }
 
