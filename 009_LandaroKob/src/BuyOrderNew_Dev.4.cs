@@ -62,7 +62,7 @@ namespace Landaro.Kob
                             }
                             else
                             {
-                                if (gridLines.ActiveRow.Cells["list_price"] != null)
+                                if (gridLines.ActiveRow.Cells["list_price"].Value != null)
                                     Double.TryParse(gridLines.ActiveRow.Cells["list_price"].Value.ToString(), out list_price);
                                 else
                                     list_price = 0;
@@ -244,7 +244,7 @@ namespace Landaro.Kob
                             }
                             else
                             {
-                                if (gridLines.ActiveRow.Cells["list_price"] != null)
+                                if (gridLines.ActiveRow.Cells["list_price"].Value != null)
                                     Double.TryParse(gridLines.ActiveRow.Cells["list_price"].Value.ToString(), out list_price);
                                 else
                                     list_price = 0;
@@ -349,8 +349,8 @@ namespace Landaro.Kob
                             Double.TryParse(gridLines.ActiveRow.Cells["Moms"].Value.ToString(), out is_moms);
 
                             // Here the grid's Ialt and Moms are rewritten only when the net amount
-                            // changes. A change in VAT alone does not update the stored Moms.
-                            if (ialt_y != is_ialt)
+                            // or the VAT changes.
+                            if (ialt_y != is_ialt || moms_y != is_moms)
                             {
                                 tbIalt_line.Value = ialt_y;
                                 gridLines.ActiveRow.Cells["Ialt"].Value = ialt_y;
