@@ -165,10 +165,9 @@ namespace Landaro.Kob
                             _qasLineTotalAmt_inkl_rabat = 0.00m;
                             decimal.TryParse(_TotalBelob, out _qasLineTotalAmt_inkl_rabat);
                             gridLines.ActiveRow.Cells["Ialt"].Value = _qasLineTotalAmt_inkl_rabat;
-                            // The discount amount shown is taken as a percentage of the discounted
-                            // total. For example, 33.75 at 10 gives 3.375, which is displayed as
-                            // 3.38.
-                            rabat_beløb = _qasLineTotalAmt_inkl_rabat / 100 * _RabatPct;
+                            // The discount amount shown is taken as a percentage of the total
+                            // before discount. For example, 37.50 at 10 gives 3.75.
+                            rabat_beløb = _qasLineTotalAmt / 100 * _RabatPct;
                         }
 
                         decimal _MomsPligtigBelob = 0.00m;
@@ -317,7 +316,7 @@ namespace Landaro.Kob
                             decimal.TryParse(_TotalBelob, out _qasLineTotalAmt_inkl_rabat);
                             gridLines.ActiveRow.Cells["Ialt"].Value = _qasLineTotalAmt_inkl_rabat;
 
-                            rabat_beløb = _qasLineTotalAmt_inkl_rabat / 100 * _RabatPct;
+                            rabat_beløb = _qasLineTotalAmt / 100 * _RabatPct;
 
                         }
 
@@ -357,8 +356,9 @@ namespace Landaro.Kob
                     ultraCalculator1.Clear();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BuyOrderNew_Dev.cs CalculateLine_OLD", ex, "");
             }
         }
 
