@@ -182,7 +182,7 @@ namespace Landaro.Shared_forms
 
         /// <summary>
         /// Shows a wait form, revalidates every saved line in line-number order, then saves the
-        /// context. The wait form is closed only if nothing throws. Calls FixedAccounts() without a
+        /// context. The wait form is closed also when something throws. Calls FixedAccounts() without a
         /// null check, unlike ValidateHeader.
         /// </summary>
         private void ValidateLines(bool _validate, bool _validateVare, SqlDataAdapter da)
@@ -190,6 +190,8 @@ namespace Landaro.Shared_forms
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
             
+            try
+            {
             ErrorAccount = InMemoryLists.FixedAccounts().Fejlkonto;
             // Reloads the static product list before the lines are checked.
             ProductTools.GetStaticProductsList(true);
@@ -218,8 +220,12 @@ namespace Landaro.Shared_forms
             // Saves after all lines are validated, so changes ValidateLine makes to the lines are
             // kept.
             SavePurchaseOrderContext(false);
+            }
+            finally
+            {
             _runWaitForm.Close();
             _runWaitForm.Dispose();
+            }
         }
 
         /// <summary>

@@ -56,6 +56,8 @@ namespace Landaro.Kob
                 UltraGridBand _band = gridLines.DisplayLayout.Bands[0];
                 string _fejllinjer = "Følgende linjer vil ikke kunne bogføres: \n\r";
                 _runWaitForm = new CWaitFormSmall();
+                try
+                {
                 _runWaitForm.Show();
                 _runWaitForm.Apptext(
                     Application.ProductName,
@@ -360,9 +362,12 @@ namespace Landaro.Kob
 
 
                 }
-
+                }
+                finally
+                {
                 _runWaitForm.Close();
                 _runWaitForm.Dispose();
+                }
             }
 
 
@@ -455,10 +460,9 @@ namespace Landaro.Kob
                         {
                             if (ro["Proj_hvd_id"].ToString() != "")
                             {
-                                // The flag is reset for each line, so after the loop
-                                // _isWorkorderLines reflects only the last work-order line that
+                                // The flag is reset for each line that is looked up, so after the
+                                // loop _isWorkorderLines reflects only the last work-order line that
                                 // was looked up.
-                                _isWorkorderLines = false;
                                 int _Proj_hvd_id = 0;
                                 int _linieType = 0;
                                 int _LinieNr = 0;
@@ -469,6 +473,7 @@ namespace Landaro.Kob
                                 _type = (FakturaLineTypes)_linieType;
                                 if (_type == FakturaLineTypes.Vare || _type == FakturaLineTypes.Tekst || _type == FakturaLineTypes.Aconto)
                                 {
+                                    _isWorkorderLines = false;
 
                                     DataTable _dt = db_work_order_func.get_opghvd_tmp_on_annex_no(0, _Proj_hvd_id, da);
 
