@@ -293,7 +293,7 @@ namespace Landaro.Shared_forms
                                     {
 
                                     }
-                                    else if (GlobalVar.PrintOutputTo == 3)
+                                    else if (GlobalVar.PrintOutputTo == 3 && SaveToDB)
                                     {
                                         // The subject is built from the order number and document
                                         // number joined by a dash, then the supplier number and
@@ -595,7 +595,7 @@ namespace Landaro.Shared_forms
                                         {
 
                                         }
-                                        else if (GlobalVar.PrintOutputTo == 3)
+                                        else if (GlobalVar.PrintOutputTo == 3 && SaveToDB)
                                         {
                                             // The subject is built the same way as the
                                             // requisition's: order number and document number

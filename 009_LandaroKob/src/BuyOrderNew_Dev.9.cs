@@ -251,13 +251,14 @@ namespace Landaro.Kob
                                             flag1 = true;
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        MessageBox.Show("Fejl ved dannelse af PDF [ Fejl: " + ex.Message + " ]", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
                                     if (GlobalVar.PrintOutputTo == 2)
                                     {
                                     }
-                                    else if (GlobalVar.PrintOutputTo == 3)
+                                    else if (GlobalVar.PrintOutputTo == 3 && flag1)
                                     {
                                         // The subject combines BilagsNr, the series number, the
                                         // supplier number and the supplier name. For example,
@@ -438,13 +439,14 @@ namespace Landaro.Kob
                                             flag1 = true;
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        MessageBox.Show("Fejl ved dannelse af PDF [ Fejl: " + ex.Message + " ]", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
                                     if (GlobalVar.PrintOutputTo == 2)
                                     {
                                     }
-                                    else if (GlobalVar.PrintOutputTo == 3)
+                                    else if (GlobalVar.PrintOutputTo == 3 && flag1)
                                     {
                                         string SUBJECT = "Rekvisition: " + result2.ToString() + "-" + _no.ToString() + " - " + cbFakKundeNr.Text + " " + tbFakNavn.Text;
                                         string TOstr = to;
@@ -612,13 +614,14 @@ namespace Landaro.Kob
                                             flag1 = true;
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        MessageBox.Show("Fejl ved dannelse af PDF [ Fejl: " + ex.Message + " ]", "www.erp-vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
                                     if (GlobalVar.PrintOutputTo == 2)
                                     {
                                     }
-                                    else if (GlobalVar.PrintOutputTo == 3)
+                                    else if (GlobalVar.PrintOutputTo == 3 && flag1)
                                     {
                                         string SUBJECT = "Følgeseddel: " + result2.ToString() + "-" + _no.ToString() + " - " + cbFakKundeNr.Text + " " + tbFakNavn.Text;
                                         string TOstr = to;
