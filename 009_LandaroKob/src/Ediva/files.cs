@@ -419,8 +419,9 @@ namespace Landaro.Kob.Ediva
             }
             catch (Exception ex)
             {
-                // An error here is logged and the partly filled object is still returned.
+                // An error here is logged and thrown on, so no partly read invoice is booked.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "import.cs set_EdivaExportData (#EDIVA)", ex, "");
+                throw;
             }
 
             return _returnResult;
@@ -466,8 +467,9 @@ namespace Landaro.Kob.Ediva
             }
             catch (Exception ex)
             {
-                // After a failure the caller receives a partial list, never null.
+                // A failure is logged and thrown on, so no partial line list is returned.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "oio_import.cs oio_read_data (#set_Invoice_AllowanceCharge)", ex, "");
+                throw;
             }
 
             return _returnResult;
