@@ -85,8 +85,9 @@ namespace Landaro.Kob.IDSolution
                         else if (kob_type == DialogResult.Ignore)
                             ThirdParty.IDSolution.IDSolutionAPI.DocumentStatuscodeUpdate(ids_doc.id, 1100);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "IDSolutionFiles.cs (#GetDocument " + ids_doc.id + ")", ex, "");
                         kob_type = DialogResult.Ignore;
                     }
                 }
