@@ -26,7 +26,7 @@ namespace Landaro.Kob
             {
                 // A candidate shares company and BilagsNr, and its supplier_no1 equals either the
                 // supplier_no1 or the VareNr of this line.
-                var foundRows = tmp_lines.Select("Company = " + GlobalVar.ActiveId + " AND BilagsNr = " + row["BilagsNr"] + " AND (supplier_no1 = '" + row["supplier_no1"] + "' OR supplier_no1 = '" + row["VareNr"] + "')");
+                var foundRows = tmp_lines.Select("Company = " + GlobalVar.ActiveId + " AND BilagsNr = " + row["BilagsNr"] + " AND (supplier_no1 = '" + Convert.ToString(row["supplier_no1"]).Replace("'", "''") + "' OR supplier_no1 = '" + Convert.ToString(row["VareNr"]).Replace("'", "''") + "')");
                 if (foundRows.Any())
                 {
                     string p_productno = Convert.ToString(row["VareNr"]);
