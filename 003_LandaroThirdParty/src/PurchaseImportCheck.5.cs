@@ -476,7 +476,7 @@ namespace Landaro.ThirdParty
                                 // Missing unit price: derived from the amount, discount and
                                 // quantity. Example: amount 90, discount 10, qty 2 gives 90 / 0.9
                                 // / 2 = 50.
-                                if (!isPrice && isQty && isAmount)
+                                if (!isPrice && isQty && isAmount && DiscPrcc != 100)
                                 {
                                     Price = Amount / (((100 - DiscPrcc) / 100)) / Qty;
                                     newRow["Pris"] = Price;
@@ -486,7 +486,7 @@ namespace Landaro.ThirdParty
                                     // Missing discount: derived from how far the amount falls
                                     // short of qty x price. Example: qty 2, price 50, amount 90
                                     // gives (1 - 90/100) x 100 = 10%.
-                                    if (Amount != Qty * Price)
+                                    if (Qty * Price != 0 && Amount != Qty * Price)
                                     {
                                         DiscPrcc = (1 - Amount / ((Qty * Price))) * 100;
                                     }
@@ -496,7 +496,7 @@ namespace Landaro.ThirdParty
                                 // This compares a scanned amount with the net of qty x price after
                                 // discount, and recomputes the price from the amount when they
                                 // differ.
-                                if (isAmount && Amount != Qty * Price * (((100 - DiscPrcc) / 100)))
+                                if (isAmount && DiscPrcc != 100 && Amount != Qty * Price * (((100 - DiscPrcc) / 100)))
                                 {
                                     Price = Amount / (((100 - DiscPrcc) / 100)) / Qty;
                                     newRow["Pris"] = Price;

@@ -475,7 +475,7 @@ namespace Landaro.Kob
                                 // With quantity and amount scanned but no unit price, the price is
                                 // worked back through the discount: amount 90, discount 10,
                                 // quantity 2 gives 90 / (0.9 * 2) = 50.
-                                if (!test_unit & test_quant & test_amount)
+                                if (!test_unit & test_quant & test_amount & discount != 100)
                                 {
                                     unit_price = amount / (((100 - discount) / 100) * quantity);
                                     dr["Pris"] = unit_price;
@@ -498,7 +498,7 @@ namespace Landaro.Kob
                                 // The unit price is calculated again from amount, discount and
                                 // quantity whenever the condition holds, so a scanned unit price
                                 // can be replaced here.
-                                if (test_amount && amount != (quantity * unit_price * ((100 - discount) / 100)))
+                                if (test_amount && discount != 100 && amount != (quantity * unit_price * ((100 - discount) / 100)))
                                 {
                                     unit_price = amount / (((100 - discount) / 100) * quantity);
                                     dr["Pris"] = unit_price;

@@ -531,26 +531,25 @@ namespace Landaro.Kob
                                             break;
                                     }
                                 }
-                                if (unit_price_check == false && quantity_check == true && amount_check == true)
+                                if (unit_price_check == false && quantity_check == true && amount_check == true && discount_percentage != 100)
                                 {
                                     // Derives the unit price from the net amount when the scan
                                     // gave quantity and amount but no price: price = amount /
                                     // ((100 - discount) / 100) / quantity. Example: amount 180,
                                     // discount 10, quantity 2 gives 180 / 0.9 / 2 = 100. A
-                                    // discount of 100 makes the divisor zero and throws, which the
-                                    // outer catch turns into a logged error and a half-filled
-                                    // screen.
+                                    // discount of 100 would make the divisor zero, so no price is
+                                    // derived then.
                                     unit_price = (amount / ((100 - discount_percentage) / 100)) / quantity;
                                     dr_new["Pris"] = unit_price;
                                 }
                                 else if (discount_percentage_check == false && unit_price_check == true && amount_check == true)
                                 {
-                                    if (amount != (quantity * unit_price))
+                                    if ((quantity * unit_price) != 0 && amount != (quantity * unit_price))
                                     {
                                         // Back-calculates the discount from price, quantity and
                                         // amount when no discount was scanned. Example: quantity
                                         // 2, price 100, amount 180 gives (1 - 180 / 200) * 100 =
-                                        // 10. A zero price or quantity here divides by zero.
+                                        // 10. A zero price or quantity gives a discount of 0.
                                         discount_percentage = (1 - amount / (quantity * unit_price)) * 100;
                                     }
                                     else
@@ -560,12 +559,11 @@ namespace Landaro.Kob
                                     dr_new["RabatPct"] = discount_percentage;
                                 }
 
-                                // The right-hand side is quantity * price * discount fraction, so
-                                // it matches the amount only in rare cases; in practice this
-                                // branch almost always runs and sets the price again from amount,
-                                // discount and quantity. When no quantity field was scanned,
-                                // quantity keeps its starting value of 1.
-                                if (amount != (quantity * unit_price * (discount_percentage / 100)))
+                                // The right-hand side is quantity * price * the fraction left after
+                                // discount. When a scanned amount differs from it, the price is set
+                                // again from amount, discount and quantity. When no quantity field
+                                // was scanned, quantity keeps its starting value of 1.
+                                if (amount_check && discount_percentage != 100 && amount != (quantity * unit_price * ((100 - discount_percentage) / 100)))
                                 {
                                     unit_price = (amount / ((100 - discount_percentage) / 100)) / quantity;
                                     dr_new["Pris"] = unit_price;

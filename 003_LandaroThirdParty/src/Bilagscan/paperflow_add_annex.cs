@@ -660,14 +660,13 @@ namespace Landaro.ThirdParty.Bilagscan
                         }
 
                         _errorStep = "8.1";
-                        if (!_Exist_UnitPrice && _Exist_Amount && _Exist_Total)
+                        if (!_Exist_UnitPrice && _Exist_Amount && _Exist_Total && _Discount != 100)
                         {
                             _errorStep = "8.11";
                             // Back-solves the unit price from the line total, discount and
                             // quantity. Example: total 90, discount 10, quantity 2 gives 90 / 0.9
                             // / 2 = 50. A quantity of 0 never gets here, because a parsed 0 was
-                            // reset to 1. A discount of 100 divides by zero and ends the whole
-                            // method in its catch.
+                            // reset to 1, and a discount of 100 leaves the price as it is.
                             _UnitPrice = _Total / ((100 - _Discount) / 100) / _Amount;
                             dr["Pris"] = _UnitPrice;
                         }
@@ -676,9 +675,8 @@ namespace Landaro.ThirdParty.Bilagscan
                             _errorStep = "8.12";
                             // Derives the discount from the line total and the undiscounted
                             // amount. Example: quantity 2 at 50 with total 90 gives (1 - 90/100) *
-                            // 100 = 10. If quantity times unit price is 0, this divides by zero
-                            // and is caught by the outer catch.
-                            if (_Total != (_Amount * _UnitPrice)){
+                            // 100 = 10. If quantity times unit price is 0, the discount is 0.
+                            if (_Amount * _UnitPrice != 0 && _Total != (_Amount * _UnitPrice)){
                                 _Discount = (1 - (_Total / (_Amount * _UnitPrice))) * 100;                                
                             }
                             else _Discount = 0m;
@@ -689,11 +687,10 @@ namespace Landaro.ThirdParty.Bilagscan
                         _errorStep = "8.2";
                         // This compares a scanned total with quantity * price after discount, and
                         // recomputes the unit price from the total when they differ.
-                        if(_Exist_Total && _Total != (_Amount * _UnitPrice * ((100 - _Discount) / 100)))
+                        if(_Exist_Total && _Discount != 100 && _Total != (_Amount * _UnitPrice * ((100 - _Discount) / 100)))
                         {
                             _errorStep = "8.21";
-                            // Same formula as the 8.11 step. With a discount of 100 this throws,
-                            // and no further lines are built.
+                            // Same formula as the 8.11 step.
                             _UnitPrice = _Total / ((100 - _Discount) / 100) / _Amount;
                             dr["Pris"] = _UnitPrice;
                         }     
