@@ -171,7 +171,7 @@ namespace Landaro.Shared_forms
                                             errorSection = "error_step 7.5";
 
                                             GridFunction.select_row_from_index(GridLines, saveAtRow);
-                                            GridFunction.select_cell(GridLines, GridLines.ActiveRow.Cells["linietype"]);
+                                            if (GridLines.ActiveRow != null) GridFunction.select_cell(GridLines, GridLines.ActiveRow.Cells["linietype"]);
 
                                             errorSection = "error_step 7.6";
 

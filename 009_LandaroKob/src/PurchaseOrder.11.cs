@@ -170,7 +170,7 @@ namespace Landaro.Kob
                                 else
                                 {
                                     var val_amount = bsLineItem.Antal;
-                                    decimal.TryParse(Convert.ToString(val_amount), out Amount);
+                                    if (!decimal.TryParse(Convert.ToString(val_amount), out Amount)) Amount = Convert.ToDecimal("1.00");
                                 }
 
                                 decimal Pris = Convert.ToDecimal("0.00");
@@ -539,7 +539,7 @@ namespace Landaro.Kob
                                                 int visindex = GridLines.ActiveRow.VisibleIndex;
                                                 GridLines.ActiveRow.Delete(false);
                                             }
-                                            Landaro.Utilities.GridFunction.select_cell(GridLines, GridLines.ActiveRow.Cells["linietype"]);
+                                            if (GridLines.ActiveRow != null) Landaro.Utilities.GridFunction.select_cell(GridLines, GridLines.ActiveRow.Cells["linietype"]);
                                             // Saving here persists the reverted state. Any pending
                                             // edits were already discarded above.
                                             SavePurchaseOrderContext();
