@@ -168,9 +168,9 @@ namespace Landaro.Shared_forms
                             break;
                         case "antal":
                             {
-                                // Quantity rules are applied only to lines of the Text type. Other
-                                // line types accept any quantity here.
-                                if (bsLineItem.LinieType == (int)linedisptype.Text)
+                                // Quantity rules are applied to every line type except Text, whose
+                                // quantity cell is locked.
+                                if (bsLineItem.LinieType != (int)linedisptype.Text)
                                 {
                                     Decimal d;
                                     // Unparseable text yields 0 and is then rejected as a zero
@@ -298,8 +298,8 @@ namespace Landaro.Shared_forms
             }
             catch (Exception ex)
             {
-                // Any exception is logged and the method returns whatever retval held at that
-                // moment, which can still be true.
+                // Any exception is logged and the cell is rejected.
+                retval = false;
                 Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ValidateDataCellInGrid (#FULL)", ex, get_error_detail(""));
 
             }
