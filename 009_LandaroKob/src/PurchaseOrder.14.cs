@@ -450,9 +450,9 @@ namespace Landaro.Shared_forms
                                 if (GlobalVar.PrintOutputTo > -1)
                                 {
                                     ReportsStock reports = new ReportsStock(ReportRec);
-                                    // Unlike the other two cases, this prints a fixed 1 copy
-                                    // whatever is entered in the copies box.
-                                    if (reports.PrintVareLabelMedPris(ReportRec, GridLines.ActiveRow.Cells["VareNr"].Value.ToString(), 1, LangKode, false, true)) { }
+                                    // Like the other two cases, this prints the number of copies
+                                    // entered in the copies box.
+                                    if (reports.PrintVareLabelMedPris(ReportRec, GridLines.ActiveRow.Cells["VareNr"].Value.ToString(), (int)ppfrm.tbNumberOfCopies.Value, LangKode, false, true)) { }
                                 }
                             }
                             break;
