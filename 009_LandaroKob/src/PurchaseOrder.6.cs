@@ -66,6 +66,7 @@ namespace Landaro.Kob
 
                 var order = new Functions.Export_purchase_order(_orderid);
                 DialogResult dr = order.ShowDialog();
+                order.Dispose();
                 if (dr == DialogResult.OK)
                 {
                 }
