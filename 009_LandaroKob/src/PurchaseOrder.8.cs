@@ -363,16 +363,17 @@ namespace Landaro.Shared_forms
                         // Rows set to NoEdit are selected but not activated.
                         if (grdRow.Activation != Activation.NoEdit)
                             grdRow.Activated = true;
-                        // Uses bsLineItem, the bound current item, not grdRow. When the
-                        // right-click activates a different row, this relies on the binding having
-                        // already moved.
-                        if (bsLineItem.LinieType == (int)UltraWinParameter.LinieType.Vare)
+                        // Uses the line type of grdRow, the row under the pointer, which may not
+                        // have been activated.
+                        int rowLineType = -1;
+                        int.TryParse(Convert.ToString(grdRow.Cells["LinieType"].Value), out rowLineType);
+                        if (rowLineType == (int)UltraWinParameter.LinieType.Vare)
                         {
                             this.context_menu_lines.Items["Separator3"].Visible = true;
                             this.context_menu_lines.Items["JumpToProduct"].Visible = true;
                             this.context_menu_lines.Items["JumpToAccount"].Visible = false;
                         }
-                        else if (bsLineItem.LinieType == (int)UltraWinParameter.LinieType.Finans)
+                        else if (rowLineType == (int)UltraWinParameter.LinieType.Finans)
                         {
                             this.context_menu_lines.Items["Separator3"].Visible = true;
                             this.context_menu_lines.Items["JumpToProduct"].Visible = false;
