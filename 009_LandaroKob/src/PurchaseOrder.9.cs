@@ -165,6 +165,8 @@ namespace Landaro.Shared_forms
                                 // This counts the leading spaces. For the text "   abc" it gives 6
                                 // - 3 = 3, so a caret at 0 or at 3 counts as the start of the real
                                 // text.
+                                if (GridLines.ActiveCell == null)
+                                    return;
                                 int lgth = GridLines.ActiveCell.Text.Length - GridLines.ActiveCell.Text.TrimStart(' ').Length;
 
                                 bool handle = false;
@@ -361,7 +363,7 @@ namespace Landaro.Shared_forms
                                             isStart = true;
 
                                         bool isEnd = false;
-                                        if ( GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == lgtBkOnly)
+                                        if ( GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length || GridLines.ActiveCell.SelStart == GridLines.ActiveCell.Text.Length - lgtBkOnly)
                                             isEnd = true;
 
                                         switch (e.KeyCode)
