@@ -177,12 +177,15 @@ namespace Landaro.Shared_forms
 
                     DBFaste _faste = new DBFaste();
                     fejlkonto = _faste.GetfejlkontoKonto();
-                    // A missing error account only triggers Close(). Loading still carries on to
-                    // the end of this method, and the form is actually closed afterwards.
+                    // A missing error account closes the wait form and triggers Close(). Loading
+                    // stops there, and the form is actually closed afterwards.
                     if (fejlkonto == string.Empty)
                     {
                         MessageBox.Show("Fejlkonto under faste konti er ikke defineres, Købsmodul afbrydes !");
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
                         Close();
+                        return;
                     }
 
                     cbBilagsType.SelectedIndex = 4;
