@@ -406,7 +406,8 @@ namespace Landaro.Kob
 
             // Unbound column that holds the N/n marker written in InitializeRow. Cells in it are
             // Disabled, so users cannot edit the marker.
-            ultraGridBand.Columns.Add("NotatText");
+            if (!ultraGridBand.Columns.Exists("NotatText"))
+                ultraGridBand.Columns.Add("NotatText");
             ultraGridBand.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             ultraGridBand.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
             ultraGridBand.Columns["NotatText"].DataType = typeof(string);
@@ -594,7 +595,7 @@ namespace Landaro.Kob
                             DeleteKey_Pressed();
                         }
                 }
-                else if ((e.KeyCode == Keys.Return || e.KeyCode == Keys.Return))
+                else if ((e.KeyCode == Keys.Tab || e.KeyCode == Keys.Return))
                 {
                     #region Tab And Enter
                     if (gridLines.ActiveRow != null)
