@@ -269,6 +269,7 @@ namespace Landaro.Kob
                     this.gridLines.Rows.Move(row, targetIndex);
 
                     // Save the new positions in the Gui data
+                    bool updateFailed = false;
                     foreach (Infragistics.Win.UltraWinGrid.UltraGridRow r in gridLines.Rows)
                     {
                         // Grid order and table order differ after a move, so each grid row is
@@ -282,10 +283,15 @@ namespace Landaro.Kob
                         // therefore persisted immediately, without waiting for a save of the
                         // order.
                         int err = DbFunctionsAll.DoUpdate(_dsLines.Tables["PurchLine_TMP"], rowIndex, 1, true, "Id");
+                        if (err == 0)
+                            updateFailed = true;
                     }
                     // The rows were already written, so the table is marked unchanged to keep a
                     // later save from treating them as modified again.
-                    _dsLines.Tables["PurchLine_TMP"].AcceptChanges();
+                    if (!updateFailed)
+                        _dsLines.Tables["PurchLine_TMP"].AcceptChanges();
+                    else
+                        ShowError(true, "Linjenumre kunne ikke gemmes");
                     this.gridLines.Refresh();
                 }
             }
