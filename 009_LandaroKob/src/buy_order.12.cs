@@ -50,7 +50,8 @@ namespace Landaro.Kob
                     // gets number 1.
                     linieNr = linie_nr + 1;
 
-                    System.DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 2].Cells["LeveringsDato"].Value.ToString(), out LevDato);
+                    DateTime prevLevDato;
+                    if (System.DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 2].Cells["LeveringsDato"].Value.ToString(), out prevLevDato)) LevDato = prevLevDato;
                 }
                 else
                 {
@@ -210,7 +211,7 @@ namespace Landaro.Kob
                     else if (uc.Column.Key == "Antal") { tbAntal_line.Focus(); }
                     else if (uc.Column.Key == "Pris") { tbPris_line.Focus(); }
                     else if (uc.Column.Key == "RabatPct") { tbRabatPct_line.Focus(); }
-                    else if (uc.Column.Key == "I alt") { tbIalt_line.Focus(); }
+                    else if (uc.Column.Key == "Ialt") { tbIalt_line.Focus(); }
                     else if (uc.Column.Key == "Proj_hvd_id") { cbProj_hvd_id.Focus(); }
                     else if (uc.Column.Key == "art_id") { cbProj_hvd_id.Focus(); }
                     else if (uc.Column.Key == "Employee_id") { cbMedarIni_line.Focus(); }
