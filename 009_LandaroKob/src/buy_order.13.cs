@@ -89,6 +89,7 @@ namespace Landaro.Kob
                     catch (Exception ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return;
                     }
 
                     bool _add_row;
@@ -105,8 +106,8 @@ namespace Landaro.Kob
                     int iRow = _dsLines.Tables["PurchLine_TMP"].Rows.IndexOf(dr);       // Viser hvilket row der vises i hovedgriden
                     int iPos = _bsLines.Position;
 
-                    bool _hasAddedRows    = _dsLines.HasChanges(DataRowState.Added);
-                    bool _hasModifiedRows = _dsLines.HasChanges(DataRowState.Modified);
+                    bool _hasAddedRows    = dr.RowState == DataRowState.Added;
+                    bool _hasModifiedRows = dr.RowState == DataRowState.Modified;
 
 
                     //Check, om der skal tilføjes, slettes eller opdateres transaktioner fra ordrelinjer efter opdatering af linjerne
@@ -399,11 +400,10 @@ namespace Landaro.Kob
                             gridLines.PerformAction(UltraGridAction.EnterEditMode, false, false);
                         }
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any failure in the steps above shows this quantity message, whatever its
-                    // actual cause.
-                    MessageBox.Show("Antal skal være et tal > 0! [Fejl i linjen]!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    // Any failure in the steps above shows the message of its actual cause.
+                    MessageBox.Show(ex.Message, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
         }
@@ -730,6 +730,7 @@ namespace Landaro.Kob
                             this.tbVareNrEdit.Enabled = false;
 
                             this.cbLokation.TabStop = false;
+                            this.cbDimension.TabStop = false;
 
                             this.tbAntal_line.TabStop = false;
                             this.tbAntal_line.Enabled = false;
@@ -740,6 +741,17 @@ namespace Landaro.Kob
                             this.tbRabatPct_line.TabStop = false;
                             this.tbRabatPct_line.Enabled = false;
 
+                            this.cbProj_hvd_id.TabStop = false;
+                            this.cbProj_hvd_id.Enabled = false;
+
+                            this.cbart_id.TabStop = false;
+                            this.cbart_id.Enabled = false;
+
+                            this.tb_sales_price_line.TabStop = false;
+                            this.tb_sales_price_line.Enabled = false;
+
+                            this.cbMedarIni_line.TabStop = false;
+                            this.cbMedarIni_line.Enabled = false;
 
                         }
                     }
