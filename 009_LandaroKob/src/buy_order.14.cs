@@ -155,7 +155,7 @@ namespace Landaro.Kob
                                             _VareNrBefore = "";
                                             if (e.KeyCode == Keys.F3)
                                                 buSave.Focus();
-                                            else
+                                            else if (e.KeyCode != Keys.Tab)
                                                 SendKeys.Send("{TAB}");
                                         }
                                         else
