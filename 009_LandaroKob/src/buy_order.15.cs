@@ -631,6 +631,10 @@ namespace Landaro.Kob
                             }
                             selfrm.Dispose();
                         }
+                        else
+                        {
+                            selfrm.Dispose();
+                        }
                     }
                 }
             }
