@@ -130,7 +130,12 @@ namespace Landaro.Kob
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Landaro.Utilities.Log_files.Error_log_email("TryCatch",
+                                            System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
+                                            "BuyOrderNew.cs delete_purch_head (documents)", ex, "");
+                                    }
                                 }
 
                                 // document ends
@@ -182,9 +187,9 @@ namespace Landaro.Kob
             int document_no = 0;
             int.TryParse(tbBilagsnr.Text, out document_no);
             int id = 0;
-            // The order id comes from the table row at the binding source's position, so it
+            // The order id comes from the binding source's current row, so it
             // follows the current header record rather than the grid selection.
-            int.TryParse(_dsBilag.Tables["PurchTable_TMP"].Rows[_bsHoved.Position]["Id"].ToString(), out id);
+            int.TryParse(((DataRowView)_bsHoved.Current).Row["Id"].ToString(), out id);
 
             Landaro.Functions.ChangeCreditor changeCreditor = new Landaro.Functions.ChangeCreditor(this.cbFakKundeNr.Text, this.tbFakNavn.Text, document_no,
                 id, tbAlfa1.Text, "Faktura", tbValutaInvoice.Text, gridLines.Rows.Count);
