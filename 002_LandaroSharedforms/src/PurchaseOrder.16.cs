@@ -167,10 +167,10 @@ namespace Landaro.Shared_forms
                             }
                             catch
                             {
-                                // This message only reports the problem. Filling the product line
-                                // still goes on below, and success is set to true at the end.
+                                // The problem is reported and the product line is not filled.
                                 success = false;
                                 LandaroMessageBox.Show("Varegruppe købskontering på vare nr. " + bsLineItem.VareNr + " findes ikke !!!");
+                                return success;
                             }
 
                             bsLineItem.VareNr = dtProdukt.Rows[0]["VareNr"].ToString();

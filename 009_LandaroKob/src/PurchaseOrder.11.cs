@@ -110,10 +110,10 @@ namespace Landaro.Kob
                                 }
                                 catch
                                 {
-                                    // A failure here only shows a message. Filling the line goes
-                                    // on, and InsertThisItem still becomes true at the end.
+                                    // A failure here shows a message and the line is not filled.
                                     InsertThisItem = false;
                                     System.Windows.Forms.MessageBox.Show("Varegruppe købskontering på vare nr. " + bsLineItem.VareNr + " findes ikke !!!");
+                                    return InsertThisItem;
                                 }
 
                                 // The item number is replaced with the stored one, so the line

@@ -82,6 +82,7 @@ namespace Landaro.Kob
                             {
                                 isit = false;
                                 MessageBox.Show(string.Concat("Varegruppe købskontering på vare nr. ", this.tbVareNrEdit.Text, " findes ikke !!!"));
+                                return isit;
                             }
                             this.tbVareNrEdit.Text = v_comn.Rows[0]["VareNr"].ToString();
                             this.gridLines.ActiveRow.Cells["VareNr"].Value = v_comn.Rows[0]["VareNr"].ToString();
