@@ -75,14 +75,17 @@ namespace Landaro.Kob
                     _image_documents = ToolLib.ToolCase.GetImagesFromFileBig("documents.png", GlobalCache.Instance._appPath + "\\MenuImages");
 
                     // Without a fejlkonto the purchase module cannot continue, so the user is told
-                    // and the form is closed. Close() does not leave this method, so the rest of
-                    // the loading still runs after the message.
+                    // and the form is closed. Loading stops here after the message.
                     DBFaste DBFaste = new DBFaste();
                     fejlkonto = DBFaste.GetfejlkontoKonto();
                     if (fejlkonto == string.Empty)
                     {
                         MessageBox.Show("Fejlkonto under faste konti er ikke defineres, Købsmodul afbrydes !");
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        _loadFormOk = false;
                         this.Close();
+                        return;
                     }
 
                     // bilagstype 4 is used directly as the combo's SelectedIndex. The combo must
