@@ -177,7 +177,7 @@ namespace Landaro.Kob
             ultraGridBand1.Columns["vat_short_code"].CellAppearance.TextHAlign = Infragistics.Win.HAlign.Center;
 
             legal_field_order++;
-            ultraGridBand1.Columns["vat_rate"].Header.Caption = "Momskode";
+            ultraGridBand1.Columns["vat_rate"].Header.Caption = "Momssats";
             ultraGridBand1.Columns["vat_rate"].Width = 150;
             ultraGridBand1.Columns["vat_rate"].Header.VisiblePosition = legal_field_order;
             ultraGridBand1.Columns["vat_rate"].Hidden = false;
