@@ -685,11 +685,13 @@ namespace Landaro.Shared_forms
                             if (_productPropertyType == typeof(decimal))
                             {
 
-                                // A dot decimal separator is turned into the current culture's
-                                // decimal mark before parsing.
-                                if (ClassFileSetting.DecimalSeperator == "." && _drFromFile[item.FromFeltNavn].ToString().Contains("."))
+                                // The amount is parsed with the profile's decimal separator; the
+                                // other of "." and "," is taken as the thousands separator.
+                                NumberFormatInfo nfi = (NumberFormatInfo)NumberFormatInfo.CurrentInfo.Clone();
+                                if (ClassFileSetting.DecimalSeperator == "." || ClassFileSetting.DecimalSeperator == ",")
                                 {
-                                    Prepvalue = Prepvalue.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+                                    nfi.NumberDecimalSeparator = ClassFileSetting.DecimalSeperator;
+                                    nfi.NumberGroupSeparator = ClassFileSetting.DecimalSeperator == "." ? "," : ".";
                                 }
 
                                 decimal myRowDecimalValue;
@@ -697,7 +699,7 @@ namespace Landaro.Shared_forms
                                 // A decimal or int value that does not parse leaves the property
                                 // unchanged. A bool or DateTime value that does not parse is
                                 // written as false or DateTime.MinValue.
-                                if (decimal.TryParse(Prepvalue, out myRowDecimalValue))
+                                if (decimal.TryParse(Prepvalue, NumberStyles.Number, nfi, out myRowDecimalValue))
                                 {
                                     var property = Line.GetType().GetProperty(item.ToFeltNavn);
                                     property.SetValue(Line, Convert.ChangeType(myRowDecimalValue, property.PropertyType), null);

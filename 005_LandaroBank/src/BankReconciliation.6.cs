@@ -2,6 +2,7 @@ using Infragistics.Win;
 using System;
 using System.IO;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Data.SqlClient;
@@ -108,6 +109,8 @@ namespace Landaro.Bank
         {
             _runWaitForm = new WaitFormSmall();
             _runWaitForm.Show();
+            try
+            {
             using (db_conn _db_conn_ = new db_conn())
             {
                 ColumnSettings_list = new List<ColumnSettings>();
@@ -351,10 +354,14 @@ namespace Landaro.Bank
                     #endregion
                 }
             }
+            }
+            finally
+            {
             // The wait form is closed after the connection is disposed, and this also happens when
             // there are no lines to import.
             _runWaitForm.CloseWaitForm(0);
             _runWaitForm.Dispose();
+            }
         }
         /// <summary>
         /// Levenshtein distance found by dynamic programming: T[i][j] is the cost of turning the
@@ -449,7 +456,7 @@ namespace Landaro.Bank
                         int FileTypeIdProfile = 0;
                         int.TryParse(Convert.ToString((ImportFileTypes)CbImpoertProfile.ActiveRow.Cells["ImportFileType"].Value), out FileTypeIdProfile);
 
-                        if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != null)
+                        if (CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value != System.DBNull.Value)
                             _FileSettings.ImportDefFile = (byte[])CbImpoertProfile.ActiveRow.Cells["ImportDefFile"].Value;
 
                         int TypeSCV = 0;
@@ -586,18 +593,24 @@ namespace Landaro.Bank
 
                             if (type == typeof(decimal))
                             {
-                                // With a "." separator in the profile, dots are turned into commas
-                                // before parsing. The parse then follows the current culture, so
-                                // "12.50" becomes "12,50".
+                                // The amount is parsed with the profile's decimal separator; the
+                                // other of "." and "," is taken as the thousands separator, so
+                                // "1,234.50" with a "." profile becomes 1234.50.
+                                NumberFormatInfo nfi = (NumberFormatInfo)NumberFormatInfo.CurrentInfo.Clone();
                                 if (ClassFileSetting.DecimalSeperator == ".")
                                 {
-                                    if (_drFromFile[FromFeltNavn].ToString().Contains('.'))
-                                        oString = oString.Replace(".", ",");
+                                    nfi.NumberDecimalSeparator = ".";
+                                    nfi.NumberGroupSeparator = ",";
+                                }
+                                else if (ClassFileSetting.DecimalSeperator == ",")
+                                {
+                                    nfi.NumberDecimalSeparator = ",";
+                                    nfi.NumberGroupSeparator = ".";
                                 }
                                 decimal oDeci = 0;
                                 // Text that fails to parse leaves the property unchanged; the same
                                 // holds for int.
-                                if (decimal.TryParse(oString, out oDeci))
+                                if (decimal.TryParse(oString, NumberStyles.Number, nfi, out oDeci))
                                 {
                                     var pinfo = Line.GetType().GetProperty(ColumnSettings.ToFeltNavn);
                                     pinfo.SetValue(Line, Convert.ChangeType(oDeci, pinfo.PropertyType), null);
