@@ -300,6 +300,11 @@ namespace Landaro.Bank
                 }
                 catch (Exception EX)
                 {
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm();
+                        _runWaitForm.Dispose();
+                    }
 
                     Log_files.DebugErrorDialoge("", EX);
                 }
