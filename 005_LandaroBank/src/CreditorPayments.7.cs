@@ -154,6 +154,8 @@ namespace Landaro.Bank
                                         // row below depends on this order; another insert in
                                         // between would give it the wrong line id.
                                         _ok = bookF.CreateKasseKladdeLinje(_kkladdePost, true);
+                                        if (_ok)
+                                        {
 
                                         int _kkladdelinjeid = 0;
 
@@ -196,6 +198,7 @@ namespace Landaro.Bank
                                         _dtUdligninger_2Kladde.AcceptChanges();
 
                                         DbFunctionsAll.DoInsertTA(_dtUdligninger_2Kladde, _dtUdligninger_2Kladde.Rows.Count - 1, 0, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                        }
                                     }
                                 }
                             }
@@ -361,6 +364,8 @@ namespace Landaro.Bank
                                         _kkladdePost.belobRV = payBeloBRV;
                                         _kkladdePost.nettoRV = payBeloBRV;
                                         _ok = bookF.CreateKasseKladdeLinje(_kkladdePost, true);
+                                        if (_ok)
+                                        {
                                         int _kkladdelinjeid = 0;
            
                                         DB_ToolBox DBtools = new DB_ToolBox();
@@ -390,6 +395,7 @@ namespace Landaro.Bank
                                         _dtUdligninger_2Kladde.AcceptChanges();
 
                                         DbFunctionsAll.DoInsertTA(_dtUdligninger_2Kladde, _dtUdligninger_2Kladde.Rows.Count - 1, 0, true, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                                        }
                                     }
                                 }
                             }
@@ -591,16 +597,15 @@ namespace Landaro.Bank
                             }
 
 
-                            // These read the supplier values again, so a bank name that came from
-                            // the line fallback above is replaced with the supplier's (possibly
-                            // empty) value.
+                            // The bank name keeps the line fallback taken above; the addresses
+                            // read the supplier values again.
                             if (bankNavn.Length > 35)
                             {
-                                bankNavn = _rowSupplier["BankNavn"].ToString().Substring(0, 35);
+                                bankNavn = bankNavn.Substring(0, 35);
                             }
                             else
                             {
-                                bankNavn = _rowSupplier["BankNavn"].ToString();
+                                bankNavn = (_rowSupplier["BankNavn"].ToString() != "" ? _rowSupplier["BankNavn"].ToString() : bankNavn);
                             }
 
                             if (bankAdr1.Length > 35)
@@ -625,7 +630,8 @@ namespace Landaro.Bank
                         }
                      
                         DateTime payDate = DateTime.Today;
-                        DateTime.TryParse(_row["PayDate"].ToString(), out payDate);
+                        if (!DateTime.TryParse(_row["PayDate"].ToString(), out payDate))
+                            payDate = DateTime.Today;
                         string valuta = _row["Valuta"].ToString(); // kan være tom kar => DK
 
                         decimal belobToPay = 0;
@@ -654,11 +660,11 @@ namespace Landaro.Bank
 
                                     // Adds the amounts and voucher numbers of the other rows with
                                     // the same key, joined by "/". Example: 100 + 250 gives
-                                    // "350.00" and text "A1/A2". The amounts are added whether or
-                                    // not those rows are selected or validated.
+                                    // "350.00" and text "A1/A2". Only rows that are selected and
+                                    // validated are added.
                                     foreach (DataRow _row2 in _dtCreditorLines_.Rows)
                                     {
-                                        if (_row2["pay_together"].ToString() == pay_together_value)
+                                        if (_row2["pay_together"].ToString() == pay_together_value && IsSelectedAndOk(_row2))
                                         {
                                             if (idx.ToString() != _row2["id"].ToString())
                                             {
@@ -737,7 +743,7 @@ namespace Landaro.Bank
 
                                     foreach (DataRow _row2 in _dtCreditorLines_.Rows)
                                     {
-                                        if (_row2["pay_together"].ToString() == pay_together_value)
+                                        if (_row2["pay_together"].ToString() == pay_together_value && IsSelectedAndOk(_row2))
                                         {
                                             if (idx_.ToString() != _row2["id"].ToString())
                                             {
