@@ -484,9 +484,8 @@ namespace Landaro.Bank
 
                                         dr["Felt12"] = kredIntOvfType.PadLeft(10, '0');
                                         dr["Felt13"] = fikneteller1;
-                                        // Felt14 takes the form-level _FIK_ID, not the local fikId
-                                        // computed above.
-                                        dr["Felt14"] = _FIK_ID;
+                                        // Felt14 takes the per-line fikId computed above.
+                                        dr["Felt14"] = fikId;
                                         dr["Felt15"] = "001";
                                         dr["Felt16"] = payAdviceOrKredsNumer.Length > 35 ? payAdviceOrKredsNumer.Substring(0, 35) : payAdviceOrKredsNumer.PadRight(35, ' ');
 
@@ -615,6 +614,15 @@ namespace Landaro.Bank
                 if (CreateBankFile_lines(dtBankInden))
                 {
                     check = true;
+                }
+
+                if (check && dtBankUden.Rows.Count > 0)
+                {
+                    check = false;
+                    if (CreateBankFile_lines(dtBankUden))
+                    {
+                        check = true;
+                    }
                 }
 
 
