@@ -309,6 +309,8 @@ namespace Landaro.Shared_forms
                         if (_dt_adresse.Rows.Count > 1)
                         {
                             AddressesForm ShowAddressesForm = new AddressesForm(SelectKunde, "kreditor", (int)AddresseTypes.Leveringsadresse);
+                            try
+                            {
                             DialogResult res4 = ShowAddressesForm.ShowDialog();
                             addresse_found = false;
                             // Clears the copied rows so that, if no pick is made, no stale address
@@ -327,7 +329,11 @@ namespace Landaro.Shared_forms
                                     addresse_found = false;
                                 }
                             }
+                            }
+                            finally
+                            {
                             ShowAddressesForm.Dispose();
+                            }
                         }
                         else
                         {

@@ -41,6 +41,8 @@ namespace Landaro.Kob
                                 if (gridBilag.ActiveRow != null)
                                 {
                                     Functions.AddressesForm frmAdresser = new Functions.AddressesForm(gridBilag.ActiveRow.Cells["FakKundeNr"].Value.ToString(), "debitor", -1);
+                                    try
+                                    {
                                     DialogResult dialogResult = frmAdresser.ShowDialog();
                                     if (dialogResult == DialogResult.OK)
                                     {
@@ -77,9 +79,13 @@ namespace Landaro.Kob
                                         }
                                     }
 
+                                    }
+                                    finally
+                                    {
                                     // The dialog is disposed whatever the result, because a form
                                     // shown with ShowDialog is not disposed when it closes.
                                     frmAdresser.Dispose();
+                                    }
                                 }
                                 else
                                 {
