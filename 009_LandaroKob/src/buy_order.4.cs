@@ -170,15 +170,15 @@ namespace Landaro.Kob
 
                 if ((LicenseUtils.ModProjekt || LicenseUtils.ModArbejdsordre) && _OrderFormType == OrderFormType.Projekt)
                 {
-                    // The employee table is copied so these two combos share one copy without
-                    // changing the shared _dtRessource.
+                    // The employee table is copied so each of these two combos has its own copy
+                    // without changing the shared _dtRessource.
                     System.Data.DataTable dtRessource = _dtRessource.Copy();
 
                     cb_proj_Linje_Meda.DataSource = dtRessource;
                     cb_proj_Linje_Meda.DisplayMember = "Initials";
                     cb_proj_Linje_Meda.ValueMember = "Id";
 
-                    cbMedarIni_line.DataSource = dtRessource;
+                    cbMedarIni_line.DataSource = dtRessource.Copy();
                     cbMedarIni_line.DisplayMember = "Initials";
                     cbMedarIni_line.ValueMember = "Id";
 
