@@ -682,7 +682,11 @@ namespace Landaro.Shared_forms
                                             createdPDF = true;
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception exc)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs PrintOrderStatusRequest", exc, "");
+                                        LandaroMessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
+                                    }
 
                                     // Only MailServicePDFdocHistory opens an Outlook mail. The
                                     // subject is built as "Forespørgsel: OrderNo-orderId - account

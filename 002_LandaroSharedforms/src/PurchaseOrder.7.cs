@@ -274,14 +274,16 @@ namespace Landaro.Shared_forms
 
                                             rep.Dispose();
                                             // SaveToDB is set only after the PDF was actually
-                                            // built and stored. Because the catch below is empty,
-                                            // a failure leaves it false and the failure popup
+                                            // built and stored. A failure leaves it false; the
+                                            // catch below shows its cause and the failure popup
                                             // reports it.
                                             SaveToDB = true;
                                         }
                                     }
-                                    catch
+                                    catch (Exception exc)
                                     {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "PurchaseOrder.cs PrintOrderStatusRequisition", exc, "");
+                                        LandaroMessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
                                     }
                                     #endregion // // Build report
 

@@ -588,7 +588,11 @@ namespace Landaro.Kob
                                             isFileUploaded = true;
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception exc)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BuyOrderNew.cs change_orderstatus_tilbud", exc, "");
+                                        MessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
+                                    }
 
                                 }
                                 else MessageBox.Show("Den indtastet email-adr i \"PDF Email\" er ikke gyldig!", "www.softwarehouse.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -758,7 +762,11 @@ namespace Landaro.Kob
                                             isFileUploaded = true;
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception exc)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BuyOrderNew.cs change_orderstatus_ordre", exc, "");
+                                        MessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
+                                    }
 
                                 }
                                 else MessageBox.Show("Den indtastet email-adr i \"PDF Email\" er ikke gyldig!", "www.softwarehouse.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
