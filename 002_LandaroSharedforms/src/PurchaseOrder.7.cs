@@ -545,8 +545,9 @@ namespace Landaro.Shared_forms
                                                     rep.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception exc)
                                             {
+                                                LandaroMessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
                                             }
 
                                         }

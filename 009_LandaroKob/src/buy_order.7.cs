@@ -132,8 +132,9 @@ namespace Landaro.Kob
                                                 rapport.Dispose();
                                             }
                                         }
-                                        catch
+                                        catch (Exception exc)
                                         { 
+                                            MessageBox.Show("Fejl i købsbilags udskrivning [ Fejl: " + exc.Message + " ]");
                                         }    
                                     }
                                 }
