@@ -460,6 +460,7 @@ namespace Landaro.Kob
 
                                         if (dr == DialogResult.OK)
                                         {
+                                            bool btracking = false, bcommitted = false;
                                             try
                                             {
                                                 bbook_ok = false;
@@ -491,6 +492,7 @@ namespace Landaro.Kob
                                                 //Update head record
                                                 int iret = ToolLib.DbFunctionsAll.DoInsertUpdateCancel("save", _bsHoved, _dsBilag, "PurchTable_TMP", 1, true, "id");
                                                 BookingFuncs.StartTracking();
+                                                btracking = true;
 
                                                 // A number of 0 or less means none was given, so one
                                                 // is drawn inside the tracked transaction; if that
@@ -514,6 +516,7 @@ namespace Landaro.Kob
                                                         // failure; the later project and work-order step
                                                         // runs only while it is false.
                                                         BookingFuncs.CommitTransAction();
+                                                        bcommitted = true;
                                                         bbook_ok = false;
                                                         if (ultraDesktopAlert1.HasOpenWindows)
                                                             ultraDesktopAlert1.CloseAll();
@@ -651,9 +654,19 @@ namespace Landaro.Kob
                                             }
                                             catch
                                             {
-                                                //Bilaget kunne ikke opdateres
-                                                error_msg_sb = GlobalFunctionsFunc.AddErrorMessage("Bilaget kunne ikke opdateres, fejl i prompt opdatering!", error_msg_sb);
-                                                bbook_ok = true;
+                                                if (bcommitted)
+                                                {
+                                                    error_msg_pl = GlobalFunctionsFunc.AddErrorMessage("Indkøbsfaktura " + BilagsNr.ToString() + " er bogført, men efterfølgende opdatering eller udskrift fejlede!", error_msg_pl);
+                                                    bbook_ok = false;
+                                                }
+                                                else
+                                                {
+                                                    if (btracking)
+                                                        BookingFuncs.RollBackTracking();
+                                                    //Bilaget kunne ikke opdateres
+                                                    error_msg_sb = GlobalFunctionsFunc.AddErrorMessage("Bilaget kunne ikke opdateres, fejl i prompt opdatering!", error_msg_sb);
+                                                    bbook_ok = true;
+                                                }
                                             }
                                         }
                                         else
