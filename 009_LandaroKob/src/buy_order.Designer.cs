@@ -162,7 +162,7 @@ namespace Landaro.Kob
                         double momsBelob = 0;
                         double.TryParse(gridLines.ActiveRow.Cells["Moms"].Value.ToString(), out momsBelob);
                         
-                        if (total != TotalBeforeLineDisount_tmp)
+                        if (total != TotalBeforeLineDisount_tmp || Math.Round(TotalAfterMoms, 2, MidpointRounding.AwayFromZero) != momsBelob)
                         {
                             tbIalt_line.Value = total;
 
@@ -305,7 +305,7 @@ namespace Landaro.Kob
                         double momsBelob = 0;
                         double.TryParse(gridLines.ActiveRow.Cells["Moms"].Value.ToString(), out momsBelob);
 
-                        if (total != TotalBeforeLineDisount_tmp)
+                        if (total != TotalBeforeLineDisount_tmp || Math.Round(TotalAfterMoms, 2, MidpointRounding.AwayFromZero) != momsBelob)
                         {
                             tbIalt_line.Value = total;
 
@@ -452,7 +452,7 @@ namespace Landaro.Kob
                             decimal.TryParse(TotalBeforeLineDiscount, out TotalBeforeLineDisount_out);
                             gridLines.ActiveRow.Cells["Ialt"].Value = TotalBeforeLineDisount_out;
 
-                            rabatBelob = (TotalBeforeLineDisount_out / (decimal)100) * Rabatpct;
+                            rabatBelob = (TotalAfterPctDiscount / (decimal)100) * Rabatpct;
                         }
 
                         decimal momsBelob_out = decimal.Zero;
@@ -592,7 +592,7 @@ namespace Landaro.Kob
                             decimal.TryParse(TotalBeforeLineDiscount, out BeforeLineDisount_out);
                             gridLines.ActiveRow.Cells["Ialt"].Value = BeforeLineDisount_out;
 
-                            rabatBelob = (BeforeLineDisount_out / (decimal)100) * Rabatpct;
+                            rabatBelob = (TotalAfterPctDiscount / (decimal)100) * Rabatpct;
                         }
 
                         decimal momsBelob_out = decimal.Zero;
