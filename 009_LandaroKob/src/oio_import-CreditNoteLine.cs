@@ -56,12 +56,13 @@ namespace Landaro.Kob
         }
 
         /// <summary>
-        /// The cast is to InvoiceLine_list, so comparing with another CreditNoteLine always returns
-        /// false; only an invoice line with the same ID compares equal.
+        /// The same instance compares equal. Otherwise the cast is to InvoiceLine_list, so comparing with
+        /// another CreditNoteLine returns false; only an invoice line with the same ID compares equal.
         /// </summary>
         public override bool Equals(Object obj)
         {
             if (obj == null) return false;
+            if (ReferenceEquals(this, obj)) return true;
 
             InvoiceLine_list itemObj = obj as InvoiceLine_list;
             if (itemObj == null)
