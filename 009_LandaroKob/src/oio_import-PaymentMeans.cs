@@ -53,23 +53,22 @@ namespace Landaro.Kob
         }
 
         /// <summary>
-        /// The hash is by reference, so equal entries can hash differently; hash-based collections
-        /// will not treat them as duplicates.
+        /// The hash is taken from PaymentChannelCode, so equal entries hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return PaymentChannelCode == null ? 0 : PaymentChannelCode.GetHashCode();
         }
 
         /// <summary>
-        /// Throws NullReferenceException when this entry's PaymentChannelCode is null.
+        /// A null PaymentChannelCode is equal only to another null PaymentChannelCode.
         /// </summary>
         public bool Equals(PaymentMeans_list other)
         {
             if (other == null)
                 return false;
             else
-                return this.PaymentChannelCode.Equals(other.PaymentChannelCode);
+                return string.Equals(this.PaymentChannelCode, other.PaymentChannelCode);
         }
     }
 }

@@ -651,7 +651,7 @@ namespace Landaro.ThirdParty.OIO_Purchase
             }
             public override int GetHashCode()
             {
-                return base.GetHashCode();
+                return PaymentChannelCode == null ? 0 : PaymentChannelCode.GetHashCode();
             }
             /// <summary>
             /// Two entries whose PaymentChannelCode is "" compare equal. A null PaymentChannelCode
