@@ -520,8 +520,8 @@ namespace Landaro.Kob
                                 BaseAmount = (users.Elements(common_Basic + "BaseAmount").Any()) ? (string)users.Elements(common_Basic + "BaseAmount").First() : "",
                                 TaxCategory_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").First() : "",
                                 TaxCategory_Percent = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").First() : "",
-                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").First() : "",
-                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").First() : "",
+                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").First() : "",
+                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").First() : "",
                             });
 
                 foreach (var ac in data)
@@ -757,8 +757,8 @@ namespace Landaro.Kob
                                 BaseAmount = (users.Elements(common_Basic + "BaseAmount").Any()) ? (string)users.Elements(common_Basic + "BaseAmount").First() : "",
                                 TaxCategory_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").First() : "",
                                 TaxCategory_Percent = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").First() : "",
-                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").First() : "",
-                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").First() : "",
+                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").First() : "",
+                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").First() : "",
                             });
 
                 foreach (var ac in data)
@@ -896,8 +896,8 @@ namespace Landaro.Kob
                                 BaseAmount = (users.Elements(common_Basic + "BaseAmount").Any()) ? (string)users.Elements(common_Basic + "BaseAmount").First() : "",
                                 TaxCategory_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "ID").First() : "",
                                 TaxCategory_Percent = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Percent").First() : "",
-                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "TaxScheme").First() : "",
-                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Elements(common_Basic + "Name").First() : ""
+                                TaxScheme_ID = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "ID").First() : "",
+                                TaxScheme_Name = (users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").Any()) ? (string)users.Descendants(aggregate + "TaxCategory").Descendants(aggregate + "TaxScheme").Elements(common_Basic + "Name").First() : ""
 
                             });
                 foreach (var ac in data)

@@ -816,8 +816,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     _BaseAmount = data.Elements(cbc + "BaseAmount").Any() ? (string)data.Elements(cbc + "BaseAmount").First() : "",
                     _TaxCategory_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").First() : "",
                     _TaxCategory_Percent = data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").First() : "",
-                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").First() : "",
-                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").First() : ""
+                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").First() : "",
+                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").First() : ""
                 })).ToList();
 
                 foreach (var _col in _var)
@@ -1212,8 +1212,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     _BaseAmount = data.Elements(cbc + "BaseAmount").Any() ? (string)data.Elements(cbc + "BaseAmount").First() : "",
                     _TaxCategory_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").First() : "",
                     _TaxCategory_Percent = data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").First() : "",
-                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").First() : "",
-                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").First() : ""
+                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").First() : "",
+                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").First() : ""
                 })).ToList();
 
                 foreach (var _col in _var)
@@ -1461,8 +1461,8 @@ namespace Landaro.ThirdParty.OIO_Purchase
                     _BaseAmount = data.Elements(cbc + "BaseAmount").Any() ? (string)data.Elements(cbc + "BaseAmount").First() : "",
                     _TaxCategory_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "ID").First() : "",
                     _TaxCategory_Percent = data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Percent").First() : "",
-                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "TaxScheme").First() : "",
-                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Elements(cbc + "Name").First() : ""
+                    _TaxScheme_ID = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "ID").First() : "",
+                    _TaxScheme_Name = data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").Any() ? (string)data.Descendants(cac + "TaxCategory").Descendants(cac + "TaxScheme").Elements(cbc + "Name").First() : ""
                 })).ToList();
 
                 foreach (var _col in _var)
