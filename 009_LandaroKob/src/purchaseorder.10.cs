@@ -177,17 +177,17 @@ namespace Landaro.Kob
 
                             step = 4;
 
-                            // The delivery date is copied from the last grid row only when the
-                            // setting asks for it. The year 2000 is a sentinel for an empty or
+                            // The delivery date is copied from the line above the new line only when
+                            // the setting asks for it. The year 2000 is a sentinel for an empty or
                             // unparsable cell, so those cases fall back to today's date.
                             if (GridLines.Rows.Count() >= 1)
                             {
                                 if (Landaro.Parameters.workorder_settings.set_new_line_date_from_line_over == true)
                                 {
                                     DateTime line_date = new DateTime(2000, 1, 1);
-                                    // This reads the last visible row before the rebind, not the
-                                    // row above the insert position.
-                                    object line_date_ = GridLines.Rows[GridLines.Rows.Count() - 1].Cells["LeveringsDato"].Value;
+                                    // This reads the line with the highest number below the new
+                                    // line's number, which is the line above the insert position.
+                                    object line_date_ = bsHeaderItem.PurchLine_TMP.Where(o => o.LinieNr < order_no_ate).OrderByDescending(o => o.LinieNr).FirstOrDefault()?.LeveringsDato;
                                     DateTime.TryParse(Convert.ToString(line_date_), out line_date);
                                     if (line_date.Year != 2000)
                                     {
