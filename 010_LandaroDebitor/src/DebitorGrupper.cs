@@ -230,7 +230,7 @@ namespace Landaro.Debitor
                                             // For example, deleting grid row 3 moves the selection
                                             // to row 2, while deleting row 0 gives -1 and nothing
                                             // is selected.
-                                            int _newindex = gridDebgrp.ActiveRow.ListIndex - 1;
+                                            int _newindex = gridDebgrp.ActiveRow.Index - 1;
                                             _dsDebgrp.Tables["DEBGRP"].Rows[_rowindex].Delete();
                                             if (_newindex >= 0)
                                             {
