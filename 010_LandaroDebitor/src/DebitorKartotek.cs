@@ -328,12 +328,13 @@ namespace Landaro.Debitor
                     load_form(conn.da, true);
                 }
             }
-            catch 
+            catch (Exception ex)
             {
                 // On failure the status text changes to an error message, then the wait screen is
-                // closed and disposed; the user gets no separate error dialog, and the form stays
-                // open with whatever was loaded before the exception.
+                // closed and disposed; the user is shown the error and the form is closed.
                 _runWaitForm.settext1("Indlæser.. [ 'Fejl' ]", 500); _runWaitForm.CloseWaitForm(1000); _runWaitForm.Dispose();
+                MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                this.Close();
             }
         }
 }
