@@ -1091,8 +1091,13 @@ namespace Landaro.Debitor
                                                 this.error_msg += _err + "\n" + @"----------------------------------------" + "\n" + "\r";
                                         }
                                     }
-                                    catch
-                                    { }
+                                    catch (Exception ex)
+                                    {
+                                        ERROR++;
+                                        _err = _thisDebitorNr + ": Kontoudtog kunne ikke dannes!\n" + ex.Message;
+                                        this.error_msg += _err + "\n" + @"----------------------------------------" + "\n" + "\r";
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKontoudtog.cs buGodkend_Click (#build DebKontoudtog)", ex, "");
+                                    }
                                 }
                                 else
                                 {
@@ -1146,8 +1151,8 @@ namespace Landaro.Debitor
                 }
 
 
-                // The total counts PDF, print and error results only; customers whose PDF build
-                // threw are in none of them.
+                // The total counts PDF, print and error results; a PDF build that throws is
+                // counted as an error.
                 string msg = "Der er samlet behandlet/udskrevet " + (PDF + PRINT + ERROR).ToString() + " bilag." + 
                     "\n\r-KONTOUDTOG-----------------------------" + 
                     "\n\rKontoudtog PDF-mail: " + PDF.ToString() + " stk. " + 
