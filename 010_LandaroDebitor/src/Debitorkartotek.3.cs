@@ -186,6 +186,7 @@ namespace Landaro.Debitor
                                 debitor_templ_no = tet_form.cb_debitor_templates.Value.ToString();
                             else if (res_templ_form == DialogResult.Cancel)
                                 debitor_templ_no = "";
+                            tet_form.Dispose();
                         }
 
                         // The validator is unhooked while the blank rows are added and focus
@@ -543,9 +544,9 @@ namespace Landaro.Debitor
                                     }
                                     catch (WebException ex)
                                     {
-                                        // Only HTTP error responses are shown, with their body
-                                        // text. A WebException without a response, such as a
-                                        // connection failure, is ignored, and other exception
+                                        // HTTP error responses are shown with their body text. A
+                                        // WebException without a response, such as a connection
+                                        // failure, is shown with its message, and other exception
                                         // types are not caught here.
                                         if (ex.Response != null)
                                         {
@@ -558,6 +559,8 @@ namespace Landaro.Debitor
                                                 }
                                             }
                                         }
+                                        else
+                                            MessageBox.Show("Apacta fejl code_1" + Environment.NewLine + ex.Message);
                                     }                                           
                                 }
                             }
@@ -590,11 +593,10 @@ namespace Landaro.Debitor
                                     this.mcTab.ActiveTab = this.mcTab.Tabs[act_tap_pag];
                                 }
                             }
+                            // Tabs 0 and 5 are re-enabled only after a successful save.
+                            mcTab.Tabs[0].Enabled = true;
+                            mcTab.Tabs[5].Enabled = true;
                         }
-                        // Tabs 0 and 5 are re-enabled even when the save fails, although the save
-                        // and cancel buttons keep their edit state.
-                        mcTab.Tabs[0].Enabled = true;
-                        mcTab.Tabs[5].Enabled = true;
                     }
                     break;
                 case ("edit"):
@@ -774,7 +776,7 @@ namespace Landaro.Debitor
                     }
                 case ("booked"):
                     // show bogførte poster & posteringer!
-                    if (gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
+                    if (gridDebitor.ActiveRow != null && gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString() != "")
                     {
                         Landaro.Shared_forms.Sales.BookedSales bogf_sales = new Landaro.Shared_forms.Sales.BookedSales(gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString(), 0);
                         bogf_sales.Text = "Bogførte Salgsbilag " + gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString();

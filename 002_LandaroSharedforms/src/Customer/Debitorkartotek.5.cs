@@ -428,9 +428,9 @@ namespace Landaro.Shared_forms.Customer {
                                         "Apacta", "DebitorKartotek", new System.Drawing.Size(300, 200));
                                 }
                             } catch (WebException ex) {
-                                // Only HTTP errors that carry a response body are shown; a
-                                // WebException without a response, such as a connection failure,
-                                // is caught and ignored.
+                                // HTTP errors are shown with their response body; a WebException
+                                // without a response, such as a connection failure, is shown with
+                                // its message.
                                 if (ex.Response != null) {
                                     using (HttpWebResponse resp = (HttpWebResponse)ex.Response) {
                                         using (Stream stream = resp.GetResponseStream()) {
@@ -440,7 +440,8 @@ namespace Landaro.Shared_forms.Customer {
                                             }
                                         }
                                     }
-                                }
+                                } else
+                                    LandaroMessageBox.Show("Apacta fejl code_1" + System.Environment.NewLine + ex.Message);
                             }
                         } else if (Parameters.company_settings.mobil_app_provider.ToLower() == "reeft") {
                             //pass
@@ -513,11 +514,13 @@ namespace Landaro.Shared_forms.Customer {
                         mcTab.SelectedTab = mcTab.Tabs[active_tab_no];
                         mcTab.ActiveTab = mcTab.Tabs[active_tab_no];
                     }
+                    // Tabs 0 and 5 are re-enabled only after a successful save; a failed one
+                    // keeps the form in edit mode.
+                    mcTab.Tabs[0].Enabled = true;
+                    mcTab.Tabs[5].Enabled = true;
                 }
-                // These run even when save_debitor fails, so the tabs and buttons never stay
-                // disabled after a save attempt.
-                mcTab.Tabs[0].Enabled = true;
-                mcTab.Tabs[5].Enabled = true;
+                // This runs even when save_debitor fails, so the buttons never stay disabled
+                // after a save attempt.
                 GbButtons.Enabled = true;
             };//slut using
         }
