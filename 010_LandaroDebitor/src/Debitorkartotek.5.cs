@@ -250,7 +250,7 @@ namespace Landaro.Debitor
                                 }
                             } //(GlobalVar.PrintOutputTo > -1)
                         } //result OK
-                        else frm.Dispose();
+                        frm.Dispose();
                     }
                     break;
                 case "Adresses":
@@ -305,13 +305,13 @@ namespace Landaro.Debitor
                 case "show_invoice":
                     string debtor_no1 = "";
                     string name1 = "";
-                    // Requires exactly one selected row. The customer number, however, is read
-                    // from the active row, which does not have to be the selected one.
+                    // Requires exactly one selected row. The customer number is read from that
+                    // selected row.
                     if (gridDebitor.ActiveRow != null)
                         if (gridDebitor.Selected.Rows.Count == 1)
                         {
-                            debtor_no1 = gridDebitor.ActiveRow.Cells["DebitorNr"].Value.ToString();
-                            name1 = gridDebitor.ActiveRow.Cells["Navn"].Value.ToString();
+                            debtor_no1 = gridDebitor.Selected.Rows[0].Cells["DebitorNr"].Value.ToString();
+                            name1 = gridDebitor.Selected.Rows[0].Cells["Navn"].Value.ToString();
                             // An empty customer number opens nothing.
                             if (debtor_no1 != "")
                             {
@@ -321,6 +321,7 @@ namespace Landaro.Debitor
                                 frm.Text = "Faktura (Salg) [" + debtor_no1 + "] " + name1;
                                 frm.StartPosition = FormStartPosition.CenterScreen;
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                     break;
@@ -403,6 +404,7 @@ namespace Landaro.Debitor
                                 frm.Text = "Service kartotek [" + debtor_no4 + "] " + name4;
                                 frm.StartPosition = FormStartPosition.CenterScreen;
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                     break;
@@ -419,6 +421,7 @@ namespace Landaro.Debitor
                                 frm.Text = "Abonnement [" + debtor_no5 + "] " + name5;
                                 frm.StartPosition = FormStartPosition.CenterScreen;
                                 frm.ShowDialog();
+                                frm.Dispose();
                             }
                         }
                     break;
@@ -437,7 +440,7 @@ namespace Landaro.Debitor
                     var mergeDlg = new MergeDebitor(d_no, d_name);
                     mergeDlg.Text = "Sammenlæg Debitor";
                     DialogResult result1 = mergeDlg.ShowDialog();
-                    // Any result other than OK, including a plain cancel, shows the error message.
+                    // Any result other than OK or a plain cancel shows the error message.
                     if (result1 == DialogResult.OK)
                     {
                         using (var db = new db_conn(this.Name))
@@ -449,7 +452,7 @@ namespace Landaro.Debitor
                             MessageBoxButtons.OK, MessageBoxIcon.None);
                         }
                     }
-                    else
+                    else if (result1 != DialogResult.Cancel)
                     {
                         using (var db = new db_conn(this.Name))
                         {
@@ -460,6 +463,7 @@ namespace Landaro.Debitor
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
+                    mergeDlg.Dispose();
                     break;
                 case "show_full":
                     Cursor.Current = Cursors.WaitCursor;
@@ -675,6 +679,8 @@ namespace Landaro.Debitor
 
             // When show_loader is false, this relies on _runWaitForm still pointing to a wait form
             // created earlier.
+            try
+            {
             _runWaitForm.settext1("Indlæser.. [ Poster ]..");
             using (var db = new db_conn(this.Name))
             {
@@ -698,13 +704,16 @@ namespace Landaro.Debitor
 
                 gridPoster.SetDataBinding(_bsDebitorPoster, "");
             }
-
+            }
+            finally
+            {
             if (show_loader)
             {
                 _runWaitForm.settext1("Indlæst");
                 // The wait form is closed and disposed only if this method opened it.
                 _runWaitForm.CloseWaitForm(500);
                 _runWaitForm.Dispose();
+            }
             }
         }
 

@@ -117,6 +117,7 @@ namespace Landaro.Shared_forms.Customer
                 frm.Text = "Service kartotek [" + debtor_no + "] " + gridDebitor.ActiveRow.Cells["Navn"].Value;
                 frm.StartPosition = FormStartPosition.CenterScreen;
                 frm.ShowDialog();
+                frm.Dispose();
             }
         }
 
