@@ -167,7 +167,11 @@ namespace Landaro.Debitor
                                             MessageBox.Show("Der findes ingen poster på " + this.eDebitorNr.Text + "\n i den angivet periode!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DebitorKartotek.cs bu_external_account_statement_Click (#PDF)", ex, "");
+                                        MessageBox.Show("Kontoudtog for debitor " + this.eDebitorNr.Text + " kunne ikke dannes!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                    }
                                 }
                                 else
                                     MessageBox.Show("Den indtastet email-adr i \"PDF Email\" er ikke gyldig!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -189,11 +193,14 @@ namespace Landaro.Debitor
 
         private void bu_sales_specifics_Click(object sender, System.EventArgs e)
         {
+            if (this.gridDebitor.ActiveRow == null)
+                return;
             object value = this.gridDebitor.ActiveRow.Cells["DebitorNr"].Value;
 
             string deb_no = System.Convert.ToString(value);
 
-            GlobalFormLib.SelectFromToDates frms = new GlobalFormLib.SelectFromToDates();
+            using (GlobalFormLib.SelectFromToDates frms = new GlobalFormLib.SelectFromToDates())
+            {
 
             frms.dtpListStartDate.DateTime = ToolLib.DatesClass.GetStartOfLastMonth();
             frms.dtpListSlutDate.DateTime = System.DateTime.Today;
@@ -227,6 +234,7 @@ namespace Landaro.Debitor
                     MessageBox.Show("Statistik på " + deb_no + " kunne ikke udskrives \nPrøv igen!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
+            }
             }
         }
 
