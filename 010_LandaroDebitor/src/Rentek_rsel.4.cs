@@ -217,6 +217,14 @@ namespace Landaro.Debitor
                                 // The reset keeps a customer that books nothing from passing the
                                 // previous customer's interest to its letters.
                                 thisInterestAmountForBooking = 0;
+                                // Booking text, letter outcome and level flags start empty for
+                                // each customer.
+                                error_booking = "";
+                                EHF_type = "";
+                                _DoRykker1 = false;
+                                _DoRykker2 = false;
+                                _DoRykker3 = false;
+                                _DoRykker4 = false;
 
                                 // A note is booked only when exactly one customer record is found
                                 // and there is something to charge. That means a non-zero interest
@@ -289,9 +297,10 @@ namespace Landaro.Debitor
                                             // One tracked transaction covers every write-back,
                                             // every DebpostRykker copy and every update of the
                                             // note's item for this customer. Any exception rolls
-                                            // all of them back together. The catch reports
-                                            // nothing, and processing goes on to the history row
-                                            // and the letters for this customer anyway.
+                                            // all of them back together. The catch reports the
+                                            // failure, and the history row and the letters for
+                                            // this customer are then skipped.
+                                            bool writeBackOk = true;
                                             SqlTracking.StartTracking();
                                             try
                                             {
@@ -513,14 +522,17 @@ namespace Landaro.Debitor
                                             catch
                                             {
                                                 SqlTracking.RollBackTracking();
-
+                                                writeBackOk = false;
+                                                ERROR += 1;
+                                                error_msg += "Poster kunne ikke opdateres på debitor " + debitorNo + "\n\r";
                                             }
                                             // The interest-note history row is written only when
-                                            // interest is on and the net interest after the fee is
+                                            // the write-back succeeded, interest is on and the net
+                                            // interest after the fee is
                                             // not zero. Example: Ialt 100.00 with a 100.00 fee
                                             // nets 0, so no row is logged even though a note was
                                             // booked.
-                                            if (cbRente.CheckState == CheckState.Checked && thisInterestAmountForBooking != decimal.Zero)
+                                            if (writeBackOk && cbRente.CheckState == CheckState.Checked && thisInterestAmountForBooking != decimal.Zero)
                                             {
                                                 SqlTracking.StartTracking();
                                                 try
@@ -570,7 +582,7 @@ namespace Landaro.Debitor
                                             // Reset for each customer that booked a note. A failed
                                             // letter sets it to that letter's level.
                                             errorRykker = 0;
-                                            if (cbRykker.CheckState == CheckState.Checked)
+                                            if (writeBackOk && cbRykker.CheckState == CheckState.Checked)
                                             {
                                                 string country_code = "dk";
                                                 // Letters start from the "dk" layout. The customer's
@@ -949,13 +961,12 @@ namespace Landaro.Debitor
 
                                                             Reports.report_classes report_class = new Reports.report_classes(reportDetail, false, false);
                                                             // An exception from building or storing the PDF is
-                                                            // caught by the empty handler at the end of this
-                                                            // try. It adds no message, no error count and no
-                                                            // history row.
+                                                            // caught by the handler at the end of this try,
+                                                            // which reports the letter as failed.
                                                             try
                                                             {
-                                                                // Build_DebRykkerPDF returning null is the only PDF
-                                                                // failure that reaches error_msg.
+                                                                // Build_DebRykkerPDF returning null is reported as a
+                                                                // failed letter as well.
                                                                 FastReport.Report PDFRapport1 = report_class.Build_DebRykkerPDF(reportDetail, row["DebitorNr"].ToString(), 1, dtp_rente_rykke_date.DateTime.Date, annexDate, fee_value, thisInterestAmountForBooking, false, country_code);
                                                                 if (PDFRapport1 != null)
                                                                 {
@@ -1040,7 +1051,9 @@ namespace Landaro.Debitor
                                                             }
                                                             catch
                                                             {
-
+                                                                errorRykker = 1;
+                                                                EHF_type = "ERRORRYKKER";
+                                                                error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                             }
 
 
@@ -1188,7 +1201,9 @@ namespace Landaro.Debitor
                                                             }
                                                             catch
                                                             {
-
+                                                                errorRykker = 2;
+                                                                EHF_type = "ERRORRYKKER";
+                                                                error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                             }
                                                         }
                                                         else
@@ -1329,7 +1344,9 @@ namespace Landaro.Debitor
                                                             }
                                                             catch
                                                             {
-
+                                                                errorRykker = 3;
+                                                                EHF_type = "ERRORRYKKER";
+                                                                error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                             }
                                                         }
                                                         else
@@ -1469,7 +1486,9 @@ namespace Landaro.Debitor
                                                             }
                                                             catch
                                                             {
-
+                                                                errorRykker = 4;
+                                                                EHF_type = "ERRORRYKKER";
+                                                                error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                             }
                                                         }
                                                         else
@@ -1599,6 +1618,7 @@ namespace Landaro.Debitor
                                     dt_reminder_rente.TableName = "DebpostRykker";
                                     dt_reminder_rente.Rows.Clear();
 
+                                    bool writeBackOk = true;
                                     SqlTracking.StartTracking();
                                     try
                                     {
@@ -1777,12 +1797,14 @@ namespace Landaro.Debitor
                                     catch
                                     {
                                         SqlTracking.RollBackTracking();
-
+                                        writeBackOk = false;
+                                        ERROR += 1;
+                                        error_msg += "Poster kunne ikke opdateres på debitor " + debitorNo + "\n\r";
                                     }
 
-                                    // This is always true here, because this branch is reached
-                                    // only with reminders on.
-                                    if (cbRykker.CheckState == CheckState.Checked)
+                                    // The letters go out only when the write-back succeeded; this
+                                    // branch is reached only with reminders on.
+                                    if (writeBackOk && cbRykker.CheckState == CheckState.Checked)
                                     {
                                         string country_code = "dk";
                                         // This branch does not consult the customer's report
@@ -2147,7 +2169,9 @@ namespace Landaro.Debitor
                                                     }
                                                     catch
                                                     {
-
+                                                        errorRykker = 1;
+                                                        EHF_type = "ERRORRYKKER";
+                                                        error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                     }
 
 
@@ -2287,7 +2311,9 @@ namespace Landaro.Debitor
                                                     }
                                                     catch
                                                     {
-
+                                                        errorRykker = 2;
+                                                        EHF_type = "ERRORRYKKER";
+                                                        error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                     }
                                                 }
                                                 else
@@ -2426,7 +2452,9 @@ namespace Landaro.Debitor
                                                     }
                                                     catch
                                                     {
-
+                                                        errorRykker = 3;
+                                                        EHF_type = "ERRORRYKKER";
+                                                        error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                     }
                                                 }
                                                 else
@@ -2564,7 +2592,9 @@ namespace Landaro.Debitor
                                                     }
                                                     catch
                                                     {
-
+                                                        errorRykker = 4;
+                                                        EHF_type = "ERRORRYKKER";
+                                                        error_msg += "Rykker kunne ikke dannes på debitor " + row["DebitorNr"].ToString() + ", Fejl rykker " + errorRykker.ToString() + " PDF!" + "\n\r";
                                                     }
                                                 }
                                                 else
