@@ -294,6 +294,8 @@ namespace Landaro.Debitor
                     // On Yes, both editors take the date just picked, so the rule holds again.
                     dtp_rente_rykke_date.Value = dtp.Value;
                     dtp_annex_date.Value = dtp.Value;
+                    rente_rykker_date = dtp.DateTime;
+                    annex_date = dtp.DateTime;
                 }
                 else
                 {

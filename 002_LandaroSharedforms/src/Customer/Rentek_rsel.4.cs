@@ -354,6 +354,8 @@ namespace Landaro.Shared_forms.Customer
                     // dates.
                     dtp_rente_rykke_date.Value = dtp.Value;
                     dtp_annex_date.Value = dtp.Value;
+                    rente_rykker_date = dtp.DateTime;
+                    annex_date = dtp.DateTime;
                 }
                 else
                 {
