@@ -76,7 +76,7 @@ namespace Landaro.Debitor {
             // its value is part of what gets validated.
             this.eDebitorNr.Focus();            
             if (this.val_debitor.Validate(true, true).IsValid)
-                if (Validatecontent.ValidateDebitor(this.eDebitorNr.Text, this.eGruppe.Value.ToString(), this.eValuta.Text, this.eCVRNr.Text, ref error_string)) {
+                if (Validatecontent.ValidateDebitor(this.eDebitorNr.Text, Convert.ToString(this.eGruppe.Value), this.eValuta.Text, this.eCVRNr.Text, ref error_string)) {
                     save_settings();
                     int v_res_insert = DbFunctionsAll.DoInsertUpdateCancel("save", _bsdebitor, _dsdebitor, "Debitor", 1, true, "id");
                 //reset buttons
@@ -247,7 +247,7 @@ namespace Landaro.Debitor {
                     // selection then leaves the grid as it was.
                     try {
                         bool bl_create_new = false;
-                        int curent_row = this.mcTab.SelectedTab.Index;
+                        int curent_row = v_tab_index;
 #region Get row index of selected row
                         // The visible position of the row that was active before the search is
                         // kept. It is used to restore the selection when the chosen customer is
@@ -259,10 +259,6 @@ namespace Landaro.Debitor {
                             visible_selected_index = this.gridDebitor.ActiveRow.VisibleIndex;
                         }
 #endregion
-                        if (curent_row != 0) {
-                            this.mcTab.SelectedTab = this.mcTab.Tabs[curent_row];
-                            this.mcTab.ActiveTab = this.mcTab.Tabs[curent_row];
-                        }
                         // Customer numbers are compared as strings with an exact match, and the
                         // first match wins.
                         UltraGridRow r = this.gridDebitor.Rows.Where(row => row.Cells["DebitorNr"].Value.ToString() == search_select).FirstOrDefault();
@@ -395,6 +391,12 @@ namespace Landaro.Debitor {
                                 }
                             }
 
+                        }
+                        // The tab from before the search is shown again once the chosen customer
+                        // is active, so the tab loads that customer's data.
+                        if (curent_row != 0) {
+                            this.mcTab.SelectedTab = this.mcTab.Tabs[curent_row];
+                            this.mcTab.ActiveTab = this.mcTab.Tabs[curent_row];
                         }
                     } catch {
                     }

@@ -202,8 +202,8 @@ namespace Landaro.Shared_forms.Customer
 
         private void SearchItem()
         {
-            // The search always runs from the first tab. _valgtTab keeps the original tab but is
-            // not used afterwards.
+            // The search always runs from the first tab. _valgtTab keeps the original tab, which
+            // is shown again once a customer is chosen.
             int _valgtTab = this.mcTab.SelectedTab.Index;
 
             if (this.mcTab.SelectedTab.Index != 0)
@@ -230,7 +230,7 @@ namespace Landaro.Shared_forms.Customer
                 try
                 {
                     bool _new = false;
-                    int _tab = this.mcTab.SelectedTab.Index;
+                    int _tab = _valgtTab;
 
                     // -1 means no row was active. GetRowAtVisibleIndex then returns no row, and
                     // the fallback is the last visible row.
@@ -240,13 +240,6 @@ namespace Landaro.Shared_forms.Customer
                     {
                         _showLastRow = this.gridDebitor.ActiveRow.Index;
                         _openInRow = this.gridDebitor.ActiveRow.VisibleIndex;
-                    }
-
-                    // The tab was reset to 0 above, so this normally does not run.
-                    if (_tab != 0)
-                    {
-                        this.mcTab.SelectedTab = this.mcTab.Tabs[_tab];
-                        this.mcTab.ActiveTab = this.mcTab.Tabs[_tab];
                     }
 
                     // Looks the chosen customer number up among all grid rows, filtered-out ones
@@ -404,6 +397,14 @@ namespace Landaro.Shared_forms.Customer
                             this.gridDebitor.Rows[0].Activate();
                             this.gridDebitor.Rows[0].Selected = true;
                         }
+                    }
+
+                    // The tab the user was on before the search is shown again, once the chosen
+                    // customer is active, so the tab loads that customer's data.
+                    if (_tab != 0)
+                    {
+                        this.mcTab.SelectedTab = this.mcTab.Tabs[_tab];
+                        this.mcTab.ActiveTab = this.mcTab.Tabs[_tab];
                     }
                 }
                 catch { }
