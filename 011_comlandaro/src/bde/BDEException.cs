@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace com.landaro.bde
 {
@@ -20,6 +21,11 @@ namespace com.landaro.bde
 
         public BDEException(string message, Exception innerException) :
             base(message, innerException)
+        {
+        }
+
+        protected BDEException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
         {
         }
 
