@@ -101,6 +101,7 @@ namespace com.landaro.oio.implementations
             catch (Exception ex1)
             {
                 string s = ex1.Message;
+                throw;
             }
             finally
             {
