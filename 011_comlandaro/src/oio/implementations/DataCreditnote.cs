@@ -69,7 +69,7 @@ namespace com.landaro.oio.implementations
                     // Reuses the line filter from faklin, so items are joined only to the credit
                     // note's non-note lines. A failure here is swallowed and leaves out the vare
                     // table alone.
-                    table = LoadTable(this.CurrentAccountConnection, "vare", "select vare.* from vare, " + salHDTable + " where " + query + " and " + salHDTable + ".varenr = vare.varenr AND " + salHDTable + ".Company = " + Landaro.Utilities.GlobalVar.ActiveId.ToString());
+                    table = LoadTable(this.CurrentAccountConnection, "vare", "select vare.* from vare, " + salHDTable + " where " + query + " and " + salHDTable + ".varenr = vare.varenr AND " + salHDTable + ".Company = " + Landaro.Utilities.GlobalVar.ActiveId.ToString() + " AND vare.Company = " + Landaro.Utilities.GlobalVar.ActiveId.ToString());
                     this.tables.Add(table.TableName, table);
                 }
                 catch (Exception ex)

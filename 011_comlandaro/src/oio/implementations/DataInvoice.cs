@@ -28,8 +28,8 @@ namespace com.landaro.oio.implementations
 
             try
             {
-                // The inner catch swallows any load failure, so tables may come back partial; the
-                // outer finally still closes the connection.
+                // The inner catch rethrows any load failure to the caller; the outer finally still
+                // closes the connection.
                 try
                 {
                     #region Intial
@@ -175,7 +175,8 @@ namespace com.landaro.oio.implementations
                     {
                         table = LoadTable(CurrentAccountConnection, "vare", "select vare.* from vare, " + fakhvdTable + " where " + filter + " and "
                                                                                 + fakhvdTable + ".varenr = vare.varenr "
-                                                                                + "AND " + fakhvdTable + ".Company = " + GlobalVar.ActiveId.ToString());
+                                                                                + "AND " + fakhvdTable + ".Company = " + GlobalVar.ActiveId.ToString()
+                                                                                + " AND vare.Company = " + GlobalVar.ActiveId.ToString());
                         tables.Add(table.TableName, table);
                     }
                     catch (Exception ex)
@@ -209,12 +210,12 @@ namespace com.landaro.oio.implementations
                 catch (Exception ex)
                 {
                     string msg = ex.Message;
+                    throw;
                 }
             }
             finally
             {
-                // Runs even after a swallowed failure, so the connection opened above is always
-                // closed.
+                // Runs after a failure too, so the connection opened above is always closed.
                 CurrentAccountConnection.Close();
             }
 
