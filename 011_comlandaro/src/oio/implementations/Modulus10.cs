@@ -18,7 +18,7 @@ namespace com.landaro.oio.implementations
         #region ICheckDigits Members
         /// <summary>
         /// Needs at least 14 characters, or arr[i] throws; characters past position 13 add nothing,
-        /// and the loop stops before index 0, so the first character never counts.
+        /// and the loop runs down to index 0, so the first character counts too.
         /// </summary>
         public string Add(string paymentID)
         {
@@ -27,7 +27,7 @@ namespace com.landaro.oio.implementations
             double strSum, div;
 
             //Weighting, FIK 75
-            for (int i = weight.Length - 1; (i != 0); i--)
+            for (int i = weight.Length - 1; (i >= 0); i--)
             {
                 int r = (Int16)weight[i] * (Int16)Char.GetNumericValue(arr[i]);
                 // A two-digit product is reduced to its digit sum, e.g. 2 x 8 = 16 becomes 1 + 6 =
