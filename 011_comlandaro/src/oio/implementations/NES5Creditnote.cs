@@ -139,7 +139,7 @@ namespace com.landaro.oio.implementations
             ns.AddNamespace("xsi", "http://www.w3.org/2001/XMLSchema-instance");
             // Stored as a pseudo prefix only so CreateHeader can read the schemaLocation value
             // back.
-            ns.AddNamespace("schemaLocation", "urn:oasis:names:specification:ubl:schema:xsd:CreditNote-2 UBL-Invoice-2.0.xsd");
+            ns.AddNamespace("schemaLocation", "urn:oasis:names:specification:ubl:schema:xsd:CreditNote-2 UBL-CreditNote-2.0.xsd");
         }
     }
 }
