@@ -24,8 +24,8 @@ namespace LanguageAll
             // The path is the base directory plus a backslash, so the language file must sit under
             // Language in the application folder; a missing file throws.
             StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-            doc.Load(reader);
-            reader.Close();
+            try { doc.Load(reader); }
+            finally { reader.Close(); }
             // Every child of the root "language" element must carry a key attribute, or the lookup
             // throws.
             foreach (XmlNode node in doc["language"])
@@ -52,8 +52,8 @@ namespace LanguageAll
            doc.XmlResolver = null;
            string strBaseDir = System.AppDomain.CurrentDomain.BaseDirectory;
            StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-           doc.Load(reader);
-           reader.Close();
+           try { doc.Load(reader); }
+           finally { reader.Close(); }
            foreach (XmlNode node in doc["language"])
            {
                strreturn += node.Attributes["key"].Value.ToString() + "|";
@@ -68,8 +68,8 @@ namespace LanguageAll
             doc.XmlResolver = null;
             string strBaseDir = System.AppDomain.CurrentDomain.BaseDirectory;
             StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-            doc.Load(reader);
-            reader.Close();
+            try { doc.Load(reader); }
+            finally { reader.Close(); }
             foreach (XmlNode node in doc["language"])
             {
                 // The match is exact and case-sensitive; the first matching node wins.
@@ -86,8 +86,8 @@ namespace LanguageAll
             doc.XmlResolver = null;
             string strBaseDir = System.AppDomain.CurrentDomain.BaseDirectory;
             StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-            doc.Load(reader);
-            reader.Close();
+            try { doc.Load(reader); }
+            finally { reader.Close(); }
             foreach (XmlNode node in doc["language"])
             {
                 // Every node needs a type attribute here, not only the matching ones.
@@ -108,8 +108,8 @@ namespace LanguageAll
             doc.XmlResolver = null;
             string strBaseDir = System.AppDomain.CurrentDomain.BaseDirectory;
             StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-            doc.Load(reader);
-            reader.Close();
+            try { doc.Load(reader); }
+            finally { reader.Close(); }
             foreach (XmlNode node in doc["language"])
             {
                 if (string.Compare(type, node.Attributes["type"].Value) == 0 && string.Compare(appSettingName, node.Attributes["value"].Value) == 0)
@@ -130,8 +130,8 @@ namespace LanguageAll
             doc.XmlResolver = null;
             string strBaseDir = System.AppDomain.CurrentDomain.BaseDirectory;
             StreamReader reader = new StreamReader(strBaseDir + @"\Language\Language" + languagePreFix + ".xml");
-            doc.Load(reader);
-            reader.Close();
+            try { doc.Load(reader); }
+            finally { reader.Close(); }
 
 
 
