@@ -759,6 +759,7 @@ namespace Infragistics.UltraChart.Data.Series
 		private string _Key = "";
 		private string _Label = "";
 		private ArrayList ListChangedDelegates = new ArrayList();
+		private DataView ListChangedView;
 
 		#region constructors
 		/// <summary>
@@ -1023,6 +1024,7 @@ namespace Infragistics.UltraChart.Data.Series
 				if (dv != null)
 				{
 					dv.ListChanged += value;
+					this.ListChangedView = dv;
 					// The recorded list is what ClearListChangedEventHandlers walks to
 					// unsubscribe. A delegate attached to the view without being added here could
 					// not be detached by it.
@@ -1046,10 +1048,9 @@ namespace Infragistics.UltraChart.Data.Series
 		/// </summary>
 		internal void ClearListChangedEventHandlers()
 		{
-			// The view is looked up from the current DataSource at clear time.
-			// DataTable.DefaultView returns the same view for one table, so handlers added earlier
-			// for that table are the ones removed.
-			DataView dv = this.GetSourceDataView();
+			// The view the handlers were attached to is used, so they are removed even when
+			// DataSource has since changed to another table or a non-table source.
+			DataView dv = this.ListChangedView;
 			if (dv != null)
 			{
 				foreach (ListChangedEventHandler handler in this.ListChangedDelegates)
@@ -1060,6 +1061,7 @@ namespace Infragistics.UltraChart.Data.Series
 			// The list is emptied even when no view is found, so stale delegates never accumulate
 			// here.
 			this.ListChangedDelegates.Clear();
+			this.ListChangedView = null;
 		}
 
 		/// <summary>
