@@ -69,6 +69,7 @@ namespace Landaro.GemDocuments
             _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion +
                 " ... " + MyAssemblyInfo.Copyright, 100);
             _runWaitForm.settext1("Skriver CSV fil...til disk [START]", 500);
+            bool _ok = true;
            
             try
             {
@@ -92,27 +93,28 @@ namespace Landaro.GemDocuments
 
                 _setting.ColumnHeaders =  (rbColumnNamesLineOne.Value.ToString() == "Ja" ? true : false);
 
-                GemFileFunctionsFunc.CreateCsvFile(_filename, _setting, _dtOutPut);
+                _ok = GemFileFunctionsFunc.CreateCsvFile(_filename, _setting, _dtOutPut);
             }
             catch
             {
-                _runWaitForm.settext1("Skriver CSV fil...til disk [ 'Fejl' ]", 1000);
-                _runWaitForm.CloseWaitForm(1000);
-                _runWaitForm.Dispose();
+                _ok = false;
             }
 
             finally
             {
-
-                _runWaitForm.settext1("Skriver CSV fil...til disk [OK]", 500);
+                if (_ok)
+                    _runWaitForm.settext1("Skriver CSV fil...til disk [OK]", 500);
+                else
+                    _runWaitForm.settext1("Skriver CSV fil...til disk [ 'Fejl' ]", 1000);
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
 
-                MessageBox.Show("Fil: " + tbOutPutFile.Text + " er dannet.", "www.vendor.example",
-                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                if (_ok)
+                    MessageBox.Show("Fil: " + tbOutPutFile.Text + " er dannet.", "www.vendor.example",
+                        MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            // Always true, even when writing failed.
-            return true;
+            // False when writing failed.
+            return _ok;
         }
 
         private void buMakeOutPut_Click(object sender, EventArgs e)
