@@ -311,8 +311,8 @@ namespace Landaro.GemDocuments
     private void buLoadFileName_Click(object sender, EventArgs e)
     {
       OpenFileDialog loadFile = new OpenFileDialog();
-      loadFile.ShowDialog(this);
-      tbFileName.Text = loadFile.FileName;
+      if (loadFile.ShowDialog(this) == DialogResult.OK)
+        tbFileName.Text = loadFile.FileName;
     }
     private void cbToDataTable_InitializeLayout(object sender, InitializeLayoutEventArgs e)
     {
@@ -395,8 +395,10 @@ namespace Landaro.GemDocuments
           }
         }
       }
-      catch (Exception)
+      catch (Exception err)
       {
+        MessageBox.Show("Fejl: " + err.Message,
+          "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
     }
     private void buGodkendFile_Click(object sender, EventArgs e)
@@ -447,7 +449,7 @@ namespace Landaro.GemDocuments
           {
             buGodkendFile.Enabled = false;
 
-            tcVareGruppe.Tabs[1].Enabled = true;
+            tcVareGruppe.Tabs[1].Enabled = _dsLocalSettings.Tables["FileDefTable"].Rows.Count > 0;
             if (tcVareGruppe.SelectedTab.Index != 0)
             {
               tcVareGruppe.SelectedTab = tcVareGruppe.Tabs[0];
@@ -495,7 +497,7 @@ namespace Landaro.GemDocuments
         {
           buGodkendFile.Enabled = false;
 
-          tcVareGruppe.Tabs[1].Enabled = true;
+          tcVareGruppe.Tabs[1].Enabled = _dsLocalSettings.Tables["FileDefTable"].Rows.Count > 0;
           if (tcVareGruppe.SelectedTab.Index != 0)
           {
             tcVareGruppe.SelectedTab = tcVareGruppe.Tabs[0];
@@ -682,9 +684,9 @@ namespace Landaro.GemDocuments
     private void cb_col_name_InitializeLayout(object sender, InitializeLayoutEventArgs e)
     {
       int iCol = 0;
-      ultraCombo.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
-      ultraCombo.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
-      ultraCombo.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
+      cb_col_name.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+      cb_col_name.DisplayLayout.Override.RowSelectorHeaderAppearance.ThemedElementAlpha = Infragistics.Win.Alpha.Transparent;
+      cb_col_name.DisplayLayout.Override.CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
       UltraGridBand band = e.Layout.Bands[0];
       for (int i = 0; i <= band.Columns.Count - 1; i++)
       {
