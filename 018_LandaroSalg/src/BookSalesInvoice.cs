@@ -119,11 +119,10 @@ namespace Landaro.Salg
                             _pdf_email_filename = _list_fak_head[0].PDFEmail;
 
                         _valuta_label = _list_fak_head[0].Valuta;
-                        decimal _valuta_kurs;
                         decimal.TryParse(System.Convert.ToString(_list_fak_head[0].Kurs), out _valuta_kurs);
                         // Kurs is stored per 100 units. For example a Kurs of 745 gives a factor
                         // of 7.45.
-                        decimal _valuta_kurs_decimal = _valuta_kurs / 100;
+                        _valuta_kurs_decimal = _valuta_kurs / 100;
 
                         // This runs before the head and line lists are copied below, so the copies
                         // start from the repriced rows.
@@ -314,9 +313,9 @@ namespace Landaro.Salg
                                     }
                                 }
 
-                                // This result replaces any earlier failure in this branch. Only
-                                // the head-total step below still depends on it.
-                                _t1OK = BookingFuncs.calc_sales_lines(_bogfakhvd_copy, _bogfaklin_tmp_copy, GlobalVar.round_decimals_to, false, false);
+                                // This runs only when the earlier steps in this branch succeeded.
+                                // The head-total step below also depends on it.
+                                if (_t1OK) _t1OK = BookingFuncs.calc_sales_lines(_bogfakhvd_copy, _bogfaklin_tmp_copy, GlobalVar.round_decimals_to, false, false);
                                 if (_t1OK) _t1OK = BookingFuncs.calc_head_totals_tax_to_subtotal(ref _bogfakhvd_copy, _bogfaklin_tmp_copy);
                             }
 
