@@ -1075,7 +1075,7 @@ namespace Landaro.Salg
                         }
                         break;
                     case "rabatpct":
-                        if (_line.RabatPct != _line.RabatPct)
+                        if (_line.RabatPct != null)
                         {
                             if (_Linie_Type == FakturaLineTypes.Tekst)
                             {
@@ -1142,7 +1142,7 @@ namespace Landaro.Salg
                         }
                         break;
                     case "avance":
-                        if ((_line.avance) != (_line.avance))
+                        if (_line.avance != null)
                         {
                             if (_Linie_Type == FakturaLineTypes.Tekst)
                             {

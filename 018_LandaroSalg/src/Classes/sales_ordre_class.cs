@@ -429,16 +429,16 @@ namespace Landaro.Salg.Classes
                         bool fraVaelgAdresse = false;
                         try
                         {
-                            // Delivery addresses are still looked up with _debNo, not with the
-                            // default customer's number. When the fallback customer was used, the
-                            // address step looks up the originally passed number.
-                            DataTable dt_addresse = Landaro.DAL.db_addresses_func.get_address_by_type(_debNo, "debitor", AddresseTypes.Levering, conn.da);
+                            // Delivery addresses are looked up with the number of the customer
+                            // actually found. When the fallback customer was used, the address
+                            // step looks up the default customer's number.
+                            DataTable dt_addresse = Landaro.DAL.db_addresses_func.get_address_by_type(DebitorNr, "debitor", AddresseTypes.Levering, conn.da);
                             addresse = dt_addresse.Copy();
                             if (dt_addresse.Rows.Count >= 1)
                             {
                                 if (dt_addresse.Rows.Count > 1 && !added_extern)
                                 {
-                                    AddressesForm frm_address = new AddressesForm(_debNo, "debitor", (int)AddresseTypes.Levering);
+                                    AddressesForm frm_address = new AddressesForm(DebitorNr, "debitor", (int)AddresseTypes.Levering);
                                     DialogResult res = frm_address.ShowDialog();
                                     fraVaelgAdresse = false;
                                     addresse.Clear();
@@ -1025,7 +1025,7 @@ namespace Landaro.Salg.Classes
                             string VareNr = _line.VareNr;
                             if (VareNr != "")
                             {
-                                if (VareNr != _line.VareNr)
+                                if (!string.IsNullOrWhiteSpace(VareNr))
                                 {
                                     DataTable dt1 = GetFinansData(VareNr, da);
                                     if (dt1 != null)
@@ -1413,7 +1413,7 @@ namespace Landaro.Salg.Classes
                     #region rabatpct
                     case "rabatpct":
 
-                        if (_line.RabatPct != _line.RabatPct)
+                        if (_line.RabatPct != null)
                         {
                             if (lineTypes == FakturaLineTypes.Tekstlinie)
                             {
@@ -1473,7 +1473,7 @@ namespace Landaro.Salg.Classes
 
                     #region avance
                     case "avance":
-                        if (_line.avance != _line.avance)
+                        if (_line.avance != null)
                         {
                             if (lineTypes == FakturaLineTypes.Tekstlinie)
                             {
