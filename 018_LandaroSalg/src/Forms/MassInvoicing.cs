@@ -118,10 +118,10 @@ namespace Landaro.Salg.Forms
             lv_debitor_content();
             lv_invoices_content();
 
-            // Nothing in this form disables the date box, so the work date is used unless the
-            // designer or a caller turns it off. In that case the date passed in from the till is
+            // Outside the till the work date is used unless the designer or a caller turns the
+            // date box off. From the till, or in that case, the date passed in from the till is
             // shown.
-            if (cbBilagsDato.Enabled)
+            if (cbBilagsDato.Enabled && !_from_pos)
                 cbBilagsDato.Value = GlobalVar.WorkDate;
             else
                 cbBilagsDato.Value = _bogforDate; // DATO FRA OSE
@@ -589,13 +589,14 @@ namespace Landaro.Salg.Forms
                                 {
                                     var InvoiceLines = db.FAKLIN_TMP.Where(w => w.FakHvd_id == InvoiceHeader.id && w.Company == GlobalVar.ActiveId).ToList();
 
+                                    int msgCountBefore = msgList.Count;
                                     msgList.AddRange(BookSalesOrder.ValidateHeader(InvoiceHeader, InvoiceLines));
                                     msgList.AddRange(BookSalesOrder.ValidateLines(InvoiceHeader, InvoiceLines));
 
                                     // msgList gathers messages from all orders handled so far.
-                                    // After the first order that produces a message, every later
-                                    // checked order is skipped and stays unlocked.
-                                    if (msgList.Count == 0)
+                                    // Only an order that adds a message of its own is skipped
+                                    // and stays unlocked.
+                                    if (msgList.Count == msgCountBefore)
                                     {
                                         // CODE START
 
