@@ -517,7 +517,7 @@ namespace Landaro.Salg.Forms
                 if (cb_invoices_all.Checked == true)
                 {
                     item.CheckState = CheckState.Checked;
-                    itemCount += 1;
+                    if (item.Tag.ToString() != "locked") itemCount += 1;
                 }
                 else
                     item.CheckState = CheckState.Unchecked;
@@ -527,7 +527,7 @@ namespace Landaro.Salg.Forms
                 Btn_submit.Enabled = cb_invoices_all.Checked;
 
                 // This runs after the check-all assignment above, so a locked item is always left
-                // unchecked. itemCount has already counted it, so the label can include locked
+                // unchecked. itemCount skips it, so the label counts only unlocked
                 // items when everything is checked.
                 if (item.Tag.ToString() == "locked") item.CheckState = CheckState.Unchecked;
             }
