@@ -249,6 +249,7 @@ _dt = db_assemble_product_func.get_assemble_by_item_no(_this_line.HovedVareNr, d
         }
     }
 
+}
     var _ev = GridLines.EventManager;
     if (_ev.AllEventsEnabled) _ev.AllEventsEnabled = false;
 
@@ -347,7 +348,6 @@ _ds_lines.Tables[_line_table_name].AcceptChanges();
 
     samle_items.DataSource = null;
     samle_items.DataSource = _line_list_samle_list;
-}
 }
 
 /// <summary>
@@ -467,7 +467,7 @@ private void reset_line_totales_bottom()
         String.Format("{0:F2}", rabatbel.ToString("#,##0.00"));
     this.tbLinjeTotalBelobInklMoms.Text =
         String.Format("{0:F2}", rabatbel.ToString("#,##0.00"));
-    this.tbLinjeMomsProcent.Text =
+    this.tbLinjeRabatBelob.Text =
         String.Format("{0:F2}", rabatbel.ToString("#,##0.00"));
     this.tbLinjeTotalLevAntal.Text =
       String.Format("{0:F2}", rabatbel.ToString(GlobalVar.use_decimals_format));
