@@ -41,8 +41,8 @@ namespace Landaro.Salg.Forms
                 DateTime head_order_date = new DateTime(2000, 1, 1);
                 // The head delivery date starts at the 2000-01-01 marker and stays there when the
                 // head has none, so the year checks below fall back to today. This line needs at
-                // least one entry in _head_list.
-                if (_head_list != null) head_order_date = _head_list[0].LeveringsDato.HasValue ? _head_list[0].LeveringsDato.Value : new DateTime(2000, 1, 1);
+                // least one entry in _head_list, else the marker stays.
+                if (_head_list != null && _head_list.Count > 0) head_order_date = _head_list[0].LeveringsDato.HasValue ? _head_list[0].LeveringsDato.Value : new DateTime(2000, 1, 1);
 
                 // Runs before the grid row count is read below.
                 RemoveTmpLine(true);
@@ -107,7 +107,7 @@ namespace Landaro.Salg.Forms
                         {
                             // ok only if not a new pr.line
                             DateTime cc = new DateTime(2000, 1, 1);
-                            DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out cc);
+                            if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out cc)) cc = new DateTime(2000, 1, 1);
                             if (workorder_settings.set_new_line_date_from_line_over == true)
                             {
                                 if (cc.Year != 2000) dRow["LeveringsDato"] = cc.Date;
@@ -319,7 +319,7 @@ namespace Landaro.Salg.Forms
             {
                 _sales_Line.LinieType = (short)FakturaLineTypes.Product;
                 _sales_Line.VareNr = "";
-                if (sales_settings.quantity_field_upd == true) _sales_Line.Betegnelse = "";
+                if (sales_settings.description_field_upd == true) _sales_Line.Betegnelse = "";
                 if (sales_settings.quantity_field_upd == true) _sales_Line.Antal = 1.00m;
                 if (sales_settings.line_column_unit_upd == true) _sales_Line.Enhed = "";
                 _sales_Line.RabatPct = 0;
