@@ -492,9 +492,9 @@ namespace Landaro.Salg.Forms
                                             GridLines.Rows[0].Activate();
                                             GridLines.Rows[0].Selected = true;
                                         }
-                                        if (sel_row != null)
+                                        if (GridLines.ActiveRow != null)
                                         {
-                                            Infragistics.Win.UltraWinGrid.UltraGridRow o_row = sel_row;
+                                            Infragistics.Win.UltraWinGrid.UltraGridRow o_row = GridLines.ActiveRow;
                                             o_row.Activate();
                                             o_row.Selected = true;
 
