@@ -109,6 +109,7 @@ namespace Landaro.Salg.Forms
                                             _product = db_products_func.get_product_by_no(_VareNr, _product_active_if_not_active, _db_conn.da, _db_conn.cn);
                                             if (_product.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Vare " + _VareNr + " findes ikke!" + Environment.NewLine + "Vil du søge i varekartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -130,6 +131,7 @@ namespace Landaro.Salg.Forms
                                             _dt_account = GetFinansData(_VareNr);
                                             if (_dt_account.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Kontonummer " + _VareNr + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
