@@ -939,6 +939,10 @@ namespace Landaro.Shared_forms
                                                     // are looked up again, because they depend on
                                                     // quantity. Unlike the item branch, the discount
                                                     // amount also triggers a margin recalculation here.
+                                                    // Item type 4 keeps its sales-price method from
+                                                    // the inventory setting, as in the item branch.
+                                                    if (_line_list[0].Varetype == 4)
+                                                        this._assemble_product_salesprice_method = (assemble_product_salesprice_method)Landaro.Parameters.inventory_settings.assemble_product_salesprice_method;
                                                     if (this._assemble_product_salesprice_method != assemble_product_salesprice_method.SalesLine)
                                                     {
                                                         if (LicenseUtils.Avance)

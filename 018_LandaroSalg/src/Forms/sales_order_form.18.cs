@@ -22,7 +22,8 @@ namespace Landaro.Salg.Forms
 			int _number_one = 1;
 
 			// Resets to the standard price method on every edit. A value left over from an earlier
-			// item must not carry into this one; only a new item lookup may set it otherwise.
+			// item must not carry into this one; only a new item lookup, or a quantity edit using
+			// the line's own item type, may set it otherwise.
 			_assemble_product_salesprice_method = Landaro.Utilities.assemble_product_salesprice_method.standard;
 
 			_FakturaLineTypes_before = Landaro.Utilities.FakturaLineTypes.Vare;
@@ -1235,6 +1236,9 @@ namespace Landaro.Salg.Forms
 
 													decimal.TryParse(System.Convert.ToString(_head_list[0].Kurs), out _valuta_kurs);
 
+													if((Landaro.Utilities.LagerVareTyper)_line_list[0].Varetype == Landaro.Utilities.LagerVareTyper.Læg_delvarer_sammen)
+														_assemble_product_salesprice_method = (Landaro.Utilities.assemble_product_salesprice_method)Landaro.Parameters.inventory_settings.assemble_product_salesprice_method;
+
 													if(_assemble_product_salesprice_method != Landaro.Utilities.assemble_product_salesprice_method.is_zero)
 													{
 														if(Landaro.Utilities.LicenseUtils.ModAvance)
@@ -1348,8 +1352,8 @@ namespace Landaro.Salg.Forms
 													_line_list[0].avance = prodAvance;
 
 													// The item is reloaded so the weights use the
-													// current item data. The lookup must return a row,
-													// because Rows[0] is read without a check.
+													// current item data. When no row is found, the
+													// weights per unit stay 0.
 													_product = Landaro.DAL.db_products_func.get_product_by_no(_line_list[0].VareNr, _product_active_if_not_active, conn.da, conn.cn);
 
 													decimal field_antal_decimal = 0.00M;
@@ -1358,8 +1362,11 @@ namespace Landaro.Salg.Forms
 
 													decimal.TryParse(System.Convert.ToString(_line_list[0].Antal), out field_antal_decimal);
 
-													decimal.TryParse(System.Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]), out field_weihgt_decimal);
-													decimal.TryParse(System.Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]), out field_gross_weihgt_decimal);
+													if(_product != null && _product.Rows.Count > 0)
+													{
+														decimal.TryParse(System.Convert.ToString(_product.Rows[0]["VaegtPrEnhed"]), out field_weihgt_decimal);
+														decimal.TryParse(System.Convert.ToString(_product.Rows[0]["GrossWeightPerUnit"]), out field_gross_weihgt_decimal);
+													}
 
 													_line_list[0].NetWeight = field_antal_decimal * field_weihgt_decimal;
 													_line_list[0].GrossWeight = field_antal_decimal * field_gross_weihgt_decimal;
@@ -1545,7 +1552,7 @@ namespace Landaro.Salg.Forms
 												SendKeys.Send("+{TAB}");
 												_current_cell.Value = field_db_delivery_quantity;
 											}
-											else if(field_db_quantity < 0 && field_active_cell_value * -1 != field_db_quantity)
+											else if(field_db_quantity < 0 && field_active_cell_value != field_db_quantity)
 											{
 												Landaro.Utilities.MessageBoxLandaroUtil.Show("Advarsel!", "Der kan ikke del retuneres linje! Antal og Lever nu skal være ens!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 												SendKeys.Send("+{TAB}");
