@@ -1171,7 +1171,7 @@ namespace Landaro.Salg.Forms
                                                                                 // Example: a quantity of 2 with five serials listed
                                                                                 // takes the first two. Rows with no id or an empty
                                                                                 // number are skipped and use no quantity.
-                                                                                if (antal_temp == 0.00m)
+                                                                                if (antal_temp <= 0.00m)
                                                                                 {
                                                                                     break;
                                                                                 }
