@@ -354,11 +354,10 @@ namespace Landaro.Salg.Forms
                         popuptext_invoice = _ds_head.Tables[_head_table_name].Rows[0]["popuptext_invoice"].ToString();
                     }
 
-                    // If the customer number is not in _dt_debitor, _deb is null. The catch below
-                    // then ends this step silently, with no alert even when the invoice has its
-                    // own text.
+                    // If the customer number is not in _dt_debitor, _deb is null. The invoice's own
+                    // text is then shown with the number and name from the document head.
                     DataRow _deb = get_debitor_from_table_by_debitor_no(_dt_debitor, _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString());
-                    if (_deb["PopupNotat"].ToString() != "")
+                    if (_deb != null && _deb["PopupNotat"].ToString() != "")
                     {
                         string popup;
                         // The invoice's own text comes first, then the customer note on a new
@@ -374,8 +373,8 @@ namespace Landaro.Salg.Forms
                     else if (popuptext_invoice != "")
                     {
                         string popup = popuptext_invoice;
-                        string _debNo = _deb["DebitorNr"].ToString();
-                        string _debName = _deb["Navn"].ToString();
+                        string _debNo = _deb != null ? _deb["DebitorNr"].ToString() : _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString();
+                        string _debName = _deb != null ? _deb["Navn"].ToString() : _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNavn"].ToString();
                         GlobalFunctionsFunc.create_desktop_alert(DesktopAlert_header, "Debitor/faktura BEMÆRK!", popup, "(" + _debNo + ")  " + _debName, _debNo);
                     }
                 }
