@@ -269,7 +269,7 @@ namespace Landaro.Salg.Forms
                 {
                     keyIndex = target.Index;
                     var selectedRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
-                    foreach (UltraGridRow row in selectedRows)
+                    foreach (UltraGridRow row in selectedRows.Cast<UltraGridRow>().ToList())
                     {
                         RowMoved = true;
                         // Each dragged row is moved to the drop target's index, and every row's
@@ -287,6 +287,7 @@ namespace Landaro.Salg.Forms
                         // Changes are accepted after the per-row writes so the rebind below does
                         // not treat them as pending edits.
                         _ds_lines.Tables[_line_table_name].AcceptChanges();
+                    }
                         _bs_lines = new BindingSource();
                         _ds_lines = new DataSet();
                         GridLines.DataSource = null;
@@ -321,7 +322,6 @@ namespace Landaro.Salg.Forms
                                 GridLines.Rows[GridLines.Rows.Count - 1].Activate();
                             }
                         }
-                    }
                 }
                 finally
                 {
