@@ -238,9 +238,12 @@ namespace Landaro.Salg.Forms
                     var _EventManager = this.GridLines.EventManager;
                     // Grid events are switched off while rows go into the dataset, so grid
                     // handlers do not run for each inserted row. They are switched back on after
-                    // the loop, but an exception in between skips that.
+                    // the loop, also when an exception is thrown in between.
                     if (_EventManager.AllEventsEnabled)
                         _EventManager.AllEventsEnabled = false;
+
+                    try
+                    {
 
                     /* Add new list to ds and sql table */
                     if (_line_list_samle_list.Count > 0)
@@ -317,9 +320,13 @@ namespace Landaro.Salg.Forms
                         }
                     }
 
+                    }
+                    finally
+                    {
                     /* Re-enable events on the datagrid */
                     if (!_EventManager.AllEventsEnabled)
                         _EventManager.AllEventsEnabled = true;
+                    }
 
                     if (_help_grids_visible)
                         this.samle_items.Visible = true;
