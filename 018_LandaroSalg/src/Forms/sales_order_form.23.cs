@@ -112,6 +112,7 @@ namespace Landaro.Salg.Forms {
                                         faerdigmeldStyklistePrompt.tbAntalFaerdig.Text = result_int_step1.ToString();
                                         faerdigmeldStyklistePrompt._location_id = line_location_id;
                                         DialogResult dr = faerdigmeldStyklistePrompt.ShowDialog();
+                                        if (dr != DialogResult.OK) faerdigmeldStyklistePrompt.Dispose();
                                         if (dr == DialogResult.OK) {
                                             try {
                                                 // A quantity that is not a whole number makes
@@ -147,12 +148,13 @@ namespace Landaro.Salg.Forms {
                                             }
                                             // The finally block closes the wait form whether or
                                             // not the calculation threw. If it threw,
-                                            // itemstandardcost_new stays 0, so the two costs
-                                            // differ unless the stored cost is also 0.
+                                            // the error below is shown and nothing is booked.
+                                            bool calcFailed = false;
                                             try {
                                                 try {
                                                     itemstandardcost_new = GlobalFunctionsFunc.CalculateKostPrisStykliste(itemno);
                                                 } catch {
+                                                    calcFailed = true;
                                                     _runWaitForm.settext1("Efterberegner stykliste..TJEK [ 'Fejl' ]", 1000);
                                                     _runWaitForm.CloseWaitForm(1000);
                                                     _runWaitForm.Dispose();
@@ -162,7 +164,7 @@ namespace Landaro.Salg.Forms {
                                                 _runWaitForm.CloseWaitForm(1000);
                                                 _runWaitForm.Dispose();
                                             }
-                                            if (GlobalVar.ErrorTable.Rows.Count > 0) {
+                                            if (calcFailed || GlobalVar.ErrorTable.Rows.Count > 0) {
                                                 DataTable dtErrTable = GlobalVar.ErrorTable.Copy();
                                                 GlobalVar.ErrorTable.Clear();
                                                 MessageBoxLandaroUtil.Show("Fejl!", "Stykliste indeholder fejl, så vare kan ikke færdigmeldes!\n\nRet stykliste og prøv igen!", MessageBoxButtons.OK, MessageBoxIcon.Information);                                                    
