@@ -284,6 +284,8 @@ namespace Landaro.Shared_forms
                     using (db_conn cdb = new db_conn(this.Name))
                     {
                         _runWaitForm = new WaitFormSmall();
+                        try
+                        {
                         _runWaitForm.Show();
                         _runWaitForm.SetLoaderText(@"Sorter.. [ linjer ]..", 200);
                         int ikeyFakHvd;
@@ -358,11 +360,15 @@ namespace Landaro.Shared_forms
                                 GridLines.ActiveRow.Cells["VareNr"].Selected = true;
                             }
                         }
-                        // The wait form is closed and disposed only on this path. It is created
-                        // after the confirmation, so a No answer never shows it.
                         _runWaitForm.SetLoaderText(@"Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                        }
+                        finally
+                        {
+                        // The wait form is closed and disposed whether or not the sort and reload
+                        // finish. It is created after the confirmation, so a No answer never shows it.
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
+                        }
                     }
                 }
             }

@@ -30,6 +30,8 @@ namespace Landaro.Salg.Forms
                     using (Landaro.DAL.db_conn cs = new Landaro.DAL.db_conn(this.Name))
                     {
                         _runWaitForm = new SplashScreen.CWaitFormSmall();
+                        try
+                        {
                         _runWaitForm.Show();
                         _runWaitForm.Apptext(Application.ProductName,
                             @"Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
@@ -134,10 +136,14 @@ namespace Landaro.Salg.Forms
 
 
                         _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                        // The wait form is closed and disposed only when the sort and reload
-                        // finish. An exception before this point leaves it open.
+                        }
+                        finally
+                        {
+                        // The wait form is closed and disposed whether or not the sort and
+                        // reload finish.
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
+                        }
                     }
                 }
             }
