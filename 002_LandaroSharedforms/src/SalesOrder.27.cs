@@ -741,6 +741,7 @@ namespace Landaro.Shared_forms
                                             }
                                         }
 
+                                        bool update_failed = false;
                                         if (make_changes_on_this_field)
                                         {
                                             // Grid events are switched off while the bound table
@@ -816,8 +817,13 @@ namespace Landaro.Shared_forms
 
                                                     // Each table row is written to the database by its
                                                     // "id" key before the stock transaction for that
-                                                    // line is built.
-                                                    DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i_line, 1, true, "id", conn.cn);
+                                                    // line is built. A row that is not saved stops the
+                                                    // loop and rolls the run back.
+                                                    if (DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i_line, 1, true, "id", conn.cn) == 0)
+                                                    {
+                                                        booking_ok = false;
+                                                        break;
+                                                    }
 
                                                     string _item_number = _lines[i_line].VareNr;
 
@@ -1084,6 +1090,7 @@ namespace Landaro.Shared_forms
                                             else
                                             {
                                                 SqlTracking.RollBackTracking();
+                                                update_failed = true;
                                             }
 
                                             if (!com.AllEventsEnabled)
@@ -1185,11 +1192,14 @@ namespace Landaro.Shared_forms
                                             }
                                         }
 
-                                        // The wait form is closed on both success and rollback.
-                                        // Nothing tells the user which of the two happened.
-                                        _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                        // The wait form is closed on both success and rollback;
+                                        // a rollback is told to the user.
+                                        if (!update_failed)
+                                            _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                         _runWaitForm.CloseWaitForm(200);
                                         _runWaitForm.Dispose();
+                                        if (update_failed)
+                                            LandaroMessageBox.Show("Ændringen kunne ikke gemmes!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     }
                                 }
                             }

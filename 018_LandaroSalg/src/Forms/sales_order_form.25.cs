@@ -178,6 +178,7 @@ public partial class sales_order_form : Form
                                             MyAssemblyInfo.Copyright,50);
                                         _runWaitForm.settext1(lang.fixing_the_lines + "... [ " + lang.Salgory_Module + " ]..",50);
                                         long _identification_id = 0;
+                                        var any_update_failed = false;
                                         var anz = -1;
                                         // Runs from the last line to the first. anz only counts
                                         // upward for the progress text.
@@ -723,6 +724,7 @@ public partial class sales_order_form : Form
                                                         _ds_lines.Tables[_line_table_name],
                                                         i, 1, true, "id",
                                                         dc.cn);
+                                                    if (b_this_went_well == 0) any_update_failed = true;
 
                                                     var vare_nr = line_list[i].VareNr;
 
@@ -732,10 +734,10 @@ public partial class sales_order_form : Form
                                                         long.TryParse(line_list[i].identification_id.ToString(), out _identification_id);
 
                                                     // Stock transactions are refreshed only for lines
-                                                    // that have an identification id above 0 and an item
-                                                    // number. Other lines are saved without touching
-                                                    // inventory.
-                                                    if (_identification_id > 0 && vare_nr != "")
+                                                    // that were saved and have an identification id above 0
+                                                    // and an item number. Other lines leave inventory
+                                                    // untouched.
+                                                    if (b_this_went_well != 0 && _identification_id > 0 && vare_nr != "")
                                                     {
                                                         // Loads the line's existing stock transactions,
                                                         // which are handed to the update together with the
@@ -882,11 +884,15 @@ public partial class sales_order_form : Form
                                         // The success text and closing of the wait form also run
                                         // when no line matched, because they sit outside the
                                         // any_line_changed block.
-                                        _runWaitForm.settext1(lang.updatet + ".. [" + lang.successful + " ]..  [ '"+lang.ok+"' ]"
-                                            , 200);
+                                        if (!any_update_failed)
+                                            _runWaitForm.settext1(lang.updatet + ".. [" + lang.successful + " ]..  [ '"+lang.ok+"' ]"
+                                                , 200);
 
                                         _runWaitForm.CloseWaitForm(200);
                                         _runWaitForm.Dispose();
+                                        if (any_update_failed)
+                                            MessageBoxLandaroUtil.Show(lang.warning + "!", lang.saving + "!",
+                                                MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     }
 
 
