@@ -138,6 +138,7 @@ namespace Landaro.Shared_forms
                                         _runWaitForm.SetLoaderText("Retter linjer... [ Salgsmodul ]..", 50);
 
                                         long _inventrans_id = 0;
+                                        bool _update_ok = true;
                                         int _loop_tel = -1;
                                         // Lines are walked from last to first; _loop_tel counts up
                                         // so the loader shows 1/N, 2/N and so on.
@@ -242,10 +243,13 @@ namespace Landaro.Shared_forms
                                                         // the saved line row, using the order status, footer
                                                         // discount and currency rate from the header; Kurs
                                                         // must have a value.
-                                                        InventoryFunctions.inven_transactions_from_order_lines_TA(_ds_lines.Tables[_line_table_name].Rows[id], _dt_inven_transact, false, this_order_processing, null, _ordre_status, _bund_rabat_pct, ref _inventrans_id, _head_list[0].FakKundeNr, _head_list[0].FakKundeNavn, 0, _head_list[0].Valuta, _head_list[0].Kurs.Value, 0, _db_conn_.da, _db_conn_.cn);
+                                                        if (!InventoryFunctions.inven_transactions_from_order_lines_TA(_ds_lines.Tables[_line_table_name].Rows[id], _dt_inven_transact, false, this_order_processing, null, _ordre_status, _bund_rabat_pct, ref _inventrans_id, _head_list[0].FakKundeNr, _head_list[0].FakKundeNavn, 0, _head_list[0].Valuta, _head_list[0].Kurs.Value, 0, _db_conn_.da, _db_conn_.cn))
+                                                            _update_ok = false;
                                                     }
                                                 }
                                             }
+                                            else
+                                                _update_ok = false;
 
                                             if (!_event_manager.AllEventsEnabled)
                                             {
@@ -338,7 +342,10 @@ namespace Landaro.Shared_forms
                                             SaveHeader(_db_conn_, 0);
                                         }
 
-                                        _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ].." + "  [ '" + "ok" + "' ]", 200);
+                                        if (_update_ok)
+                                            _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ].." + "  [ '" + "ok" + "' ]", 200);
+                                        else
+                                            _runWaitForm.SetLoaderText("Opdater.. [ Fejl ]..", 200);
                                         _runWaitForm.CloseWaitForm(200);
                                         // The wait form is closed and disposed even when nothing
                                         // changed, since it was opened before the loop.

@@ -136,7 +136,7 @@ namespace Landaro.Salg.Forms
                                                             _vat_rate = 0.00m;
 
                                                         string _vat_offsetaccount = "";
-                                                        if (_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                                        if (_tax_code.Rows.Count > 0 && _tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                             _vat_offsetaccount = (_tax_code.Rows[0]["vat_import_offset_account"]).ToString();
 
                                                         // A tax code with an import offset account puts 0%
@@ -171,6 +171,7 @@ namespace Landaro.Salg.Forms
                                                                         ("Retter linjer... [ Salgsmodul ]..", 50);
                                                
                                                 long identification_id = 0;
+                                                bool _update_ok = true;
 
                                                 // The lines are walked from last to first while
                                                 // itm22 counts up, only for the progress text. For
@@ -223,7 +224,7 @@ namespace Landaro.Salg.Forms
                                                                                                        _ds_lines.Tables[_line_table_name]);
 
                                                     //Update
-                                                    if (Utilities.list_converter.update_datatable_from_sales_head_list
+                                                    if (_OK && Utilities.list_converter.update_datatable_from_sales_head_list
                                                                                                               (head_list,
                                                                                                                _ds_head, _head_table_name, 0))
                                                     {
@@ -233,12 +234,15 @@ namespace Landaro.Salg.Forms
                                                         var _queryResult11 = SaveHeader(conn, 0);
                                                         _OK = true;
                                                     }
+                                                    else
+                                                        _OK = false;
 
                                                     // The line table is filled from the list again after
-                                                    // the header update. The result of this step, not
-                                                    // the earlier one, decides whether totals are
+                                                    // the header update, only if the earlier steps
+                                                    // succeeded. Its result decides whether totals are
                                                     // calculated.
-                                                    _OK = list_converter.set_datatable_from_sales_line_list(_line_list, _ds_lines.Tables[_line_table_name]);
+                                                    if (_OK)
+                                                        _OK = list_converter.set_datatable_from_sales_line_list(_line_list, _ds_lines.Tables[_line_table_name]);
                                                     if (_OK)
                                                         _OK_FP = BookingFuncs.calc_head_totals(conn.cn, head_list, _line_list, _ds_head.Tables[_head_table_name]);
 
@@ -300,9 +304,14 @@ namespace Landaro.Salg.Forms
                                                                                                                  conn.cn)
                                                                     )
                                                                 { }
+                                                                else
+                                                                    _update_ok = false;
                                                             }
                                                         }
                                                     }
+
+                                                    if (!_OK)
+                                                        _update_ok = false;
 
                                                     if (!eventManager.AllEventsEnabled)
                                                         eventManager.AllEventsEnabled = true;
@@ -396,10 +405,22 @@ namespace Landaro.Salg.Forms
 
                                                 // The wait form is closed and disposed only on this
                                                 // path, after the whole update has run.
-                                                _runWaitForm.settext1("Opdater.. [Succesfuldt ].. " +  " [ 'ok' ]" , 200);
+                                                if (_update_ok)
+                                                    _runWaitForm.settext1("Opdater.. [Succesfuldt ].. " +  " [ 'ok' ]" , 200);
+                                                else
+                                                    _runWaitForm.settext1("Opdater.. [ Fejl ].. ", 200);
                                                 _runWaitForm.CloseWaitForm(200);
                                                 _runWaitForm.Dispose();
                                             } //end if from spørgsmål om man vil forsætte
+                                            else
+                                            {
+                                                //Restore
+                                                this.cb_vat_code.AfterCloseUp -= cb_vat_code_AfterCloseUp;
+                                                this.cb_vat_code.Value = old_tax_code;
+                                                this.tbAlfa3.Focus();
+                                                this.cb_vat_code.Focus();
+                                                this.cb_vat_code.AfterCloseUp += cb_vat_code_AfterCloseUp;
+                                            }
                                         }
                                     }
 
@@ -434,7 +455,7 @@ namespace Landaro.Salg.Forms
                                                         _vat_rate = 0.00m;
 
                                                     string _vat_offsetaccount = "";
-                                                    if (_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                                    if (_tax_code.Rows.Count > 0 && _tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                         _vat_offsetaccount = (_tax_code.Rows[0]["vat_import_offset_account"]).ToString();
 
                                                     if (_vat_offsetaccount != "")
