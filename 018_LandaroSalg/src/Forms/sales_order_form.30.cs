@@ -314,7 +314,7 @@ namespace Landaro.Salg.Forms
                 ui_pos_order++;
                 // Pris_VAT is added to the band rather than bound from the data source, so its
                 // cell values do not come from the bound rows.
-                listen_band.Columns.Add("Pris_VAT");
+                if (!listen_band.Columns.Exists("Pris_VAT")) listen_band.Columns.Add("Pris_VAT");
                 listen_band.Columns["Pris_VAT"].Header.Caption = "Pris (" + _valuta_label + ")";
                 listen_band.Columns["Pris_VAT"].Width = 100;
                 listen_band.Columns["Pris_VAT"].Header.VisiblePosition = ui_pos_order;
@@ -405,11 +405,11 @@ namespace Landaro.Salg.Forms
                 if (sales_settings.line_column_note_tab) last_line_col = "note";
             }
 
-            // NotatText is added on every run, is drawn as a check box over string data, and can
+            // NotatText is added when missing, is drawn as a check box over string data, and can
             // only be activated, not edited. It always takes the position after the optional note
             // columns.
             ui_pos_order++;
-            listen_band.Columns.Add("NotatText");
+            if (!listen_band.Columns.Exists("NotatText")) listen_band.Columns.Add("NotatText");
             listen_band.Columns["NotatText"].Style = ColumnStyle.CheckBox;
             listen_band.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FullEditing;
             listen_band.Columns["NotatText"].DataType = typeof(String);
