@@ -243,15 +243,15 @@ namespace Landaro.Salg.Forms
                                 // changes. It is reattached below before the next row.
                                 GridLines.AfterCellUpdate -= new CellEventHandler(this.GridLines_AfterCellUpdate);
 
-                                // The grid row's Index is used as the row position in the
-                                // DataTable. Grid row order must match table row order, or another
-                                // row is written back and saved.
-                                if (list_converter.update_datatable_from_sales_line_list<sales_line_data>(_line_l, _ds_lines, _line_table_name, _dr_l_working.Index))
+                                // The row position in the DataTable is taken from the grid row's
+                                // bound data row, so grid sorting or filtering does not matter.
+                                int _table_row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(((DataRowView)_dr_l_working.ListObject).Row);
+                                if (list_converter.update_datatable_from_sales_line_list<sales_line_data>(_line_l, _ds_lines, _line_table_name, _table_row_index))
                                 {
 
                                     // The line is saved to the database, keyed by id, only when
                                     // writing it back into the DataTable succeeded.
-                                    DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], _dr_l_working.Index, 1, true, @"id", _db.cn);
+                                    DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], _table_row_index, 1, true, @"id", _db.cn);
                                         }
 
                                 GridLines.AfterCellUpdate += new CellEventHandler(this.GridLines_AfterCellUpdate);
