@@ -126,9 +126,9 @@ namespace Landaro.Salg.Forms
                                                         tbLevNavn.SelectAll();
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
-
+                                                    MessageBox.Show("Leveringsadresse fejl. " + ex.Message, "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
                                             else
@@ -187,8 +187,9 @@ namespace Landaro.Salg.Forms
                                                         tbLevNavn.SelectAll();
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
+                                                    MessageBox.Show("Leveringsadresse fejl. " + ex.Message, "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
                                             else
@@ -248,8 +249,9 @@ namespace Landaro.Salg.Forms
                                                 tbLevNavn.SelectAll();
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            MessageBox.Show("Leveringsadresse fejl. " + ex.Message, "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                     }
                                     else
@@ -398,12 +400,12 @@ namespace Landaro.Salg.Forms
 
             combo_display_products = DAL.DBGridLayoutFunc.sel_GridLayout("search_form_products", "gridValgFrom");
 
-            // Without an error account the form closes at once; the steps below still run in this
-            // handler after Close is called.
+            // Without an error account the form closes at once and the steps below are skipped.
             if (this._error_accont == string.Empty)
             {
                 MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                 this.Close();
+                return;
             }
 
             // Form type 0 hides the delivered and invoiced totals and uses the short line panel;
