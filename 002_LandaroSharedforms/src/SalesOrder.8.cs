@@ -329,8 +329,9 @@ namespace Landaro.Shared_forms
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Utilities.Log_files.ErrorLog("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrder.cs PrintOrderStatusOffer (#OrdreTilbud)", ex.ToString(), "");
                 ReturnBool = false;
             }
             return ReturnBool;

@@ -366,6 +366,7 @@ namespace Landaro.Salg.Forms
                     {
                         MessageBoxLandaroUtil.Show("Information!", "Rapportlayout opsat på debitor, findes ikke som [Tilbud] rapportlayout!\nRapportlayout _dk forvælges.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         suffix = "dk";
+                        __report_to_print = "OrdreTilbud_" + suffix + ".frx";
                     }
 
                     PromptPrint_lang frmprint = new PromptPrint_lang(true, true, "OrdreTilbud_" + suffix + ".frx", "Tilbud", "System");
@@ -376,6 +377,7 @@ namespace Landaro.Salg.Forms
                     if (dlgresult == DialogResult.OK)
                     {
                         suffix = frmprint.cb_report.Value.ToString();
+                        __report_to_print = "OrdreTilbud_" + suffix + ".frx";
                         GlobalVar.PrintOutputTo = frmprint.cbPrintTypeOutput.SelectedIndex;
                         GlobalVar.PrintCopies = (int)frmprint.tbNumberOfCopies.Value;
                     }
@@ -602,6 +604,7 @@ namespace Landaro.Salg.Forms
             }
             catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs PrintOrderStatusOffer (#OrdreTilbud)", ex, "");
                 result = false;
             }
             return result;
