@@ -583,6 +583,7 @@ namespace Landaro.Salg.Forms
                 {
                     MessageBox.Show("Den valgte betalingsbetingelse virker ikke!\nVælg en anden og prøv igen!", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     val = false;
+                    return val;
                 }
 
                 Landaro.Functions.PromptPrint frmPrint = new Landaro.Functions.PromptPrint();
@@ -693,7 +694,7 @@ namespace Landaro.Salg.Forms
             // saving.
             _ds_head.Tables[_head_table_name].Rows[rowIndex]["OrdreStatus_id"] = (int)Utilities.OrdreStatus.Created;
             _head_list[0].FakUdlaest = false;
-            _head_list[0].OrdreStatus = Enum.GetName(typeof(Utilities.OrdreStatus), Utilities.OrdreStatus.Created);
+            _head_list[0].OrdreStatus = Utilities.SystemEnums.GetDescription(Utilities.OrdreStatus.Created);
             _head_list[0].OrdreStatus_id = (int)Utilities.OrdreStatus.Created;
 
             LblStatus.Text = _head_list[0].OrdreStatus;
