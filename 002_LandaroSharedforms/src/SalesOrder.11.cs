@@ -262,12 +262,11 @@ namespace Landaro.Shared_forms
                                             if (!ScanMsgList.Any())
                                             {
                                                 // The due date is worked out from the payment terms
-                                                // as a fallback. TryParse sets the out value to
-                                                // DateTime.MinValue when parsing fails, so that
-                                                // fallback does not survive a text that cannot be
-                                                // parsed.
+                                                // as a fallback, kept when the prompt's text cannot
+                                                // be parsed.
                                                 DateTime DueDate = GlobalFunctionsFunc.get_due_date((Int16)PaymentId, CurrentDate, _db_conn.da);
-                                                DateTime.TryParse(_BookSalesOrderPrompt.CbDueDate.Text.ToString(), out DueDate);
+                                                if (DateTime.TryParse(_BookSalesOrderPrompt.CbDueDate.Text.ToString(), out DateTime PromptDueDate))
+                                                    DueDate = PromptDueDate;
                                                 cbForfald.Value = DueDate;
 
                                                 string ReportLanguage = (_BookSalesOrderPrompt.CbReportLayout.Value).ToString();
@@ -301,7 +300,8 @@ namespace Landaro.Shared_forms
                                                 InvoiceHeader.BetalBetNr = BookPaymentId;
 
                                                 DateTime DueDateHvd;
-                                                DateTime.TryParse(Convert.ToString(_BookSalesOrderPrompt.CbDueDate.Value), out DueDateHvd);
+                                                if (!DateTime.TryParse(Convert.ToString(_BookSalesOrderPrompt.CbDueDate.Value), out DueDateHvd))
+                                                    DueDateHvd = DueDate;
 
                                                 InvoiceHeader.ForfaldsDato = DueDateHvd;
                                                 InvoiceHeader.print_invoice = _BookSalesOrderPrompt.CbxPrintInvoice.Checked;
@@ -574,6 +574,7 @@ namespace Landaro.Shared_forms
                 // The error log file name comes from the current time. Slashes and spaces become
                 // underscores and colons are removed, so the value can be used in a file name.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrder.cs ToolClick_book (#FULL)", ex, "");
+                LandaroMessageBox.Show("Fejl: " + ex.Message, "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
     }

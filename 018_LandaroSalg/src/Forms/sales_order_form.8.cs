@@ -406,7 +406,8 @@ namespace Landaro.Salg.Forms
                                                 DateTime forfaldDate = GlobalFunctionsFunc.get_due_date(selected_payment, dt_betaling_cb, _dt_payment, db.da);
                                                 DateTime selectedForfaldDate = forfaldDate;
 
-                                                DateTime.TryParse(FakPrompt.cbForfald.Text.ToString(), out selectedForfaldDate);
+                                                if (!DateTime.TryParse(FakPrompt.cbForfald.Text.ToString(), out selectedForfaldDate))
+                                                    selectedForfaldDate = forfaldDate;
 
                                                 cbForfald.Value = selectedForfaldDate;
 
@@ -417,6 +418,8 @@ namespace Landaro.Salg.Forms
 
                                                 // Save the head before booking
                                                 int save_code = ToolLib.DbFunctionsAll.DoInsertUpdateCancel_WOC("save", _bs_head, _ds_head, _head_table_name, 1, true, "Id", db.cn);
+
+                                                string number_serie_name = FakPrompt.cbNummerSerieName.Text;
 
                                                 FakPrompt.Dispose();
 
@@ -433,8 +436,6 @@ namespace Landaro.Salg.Forms
                                                 }
                                                 else if (string.IsNullOrEmpty(error_message))
                                                 {
-                                                    string number_serie_name = FakPrompt.cbNummerSerieName.Text;
-
                                                     if (!(nextFakNumber > 0))
                                                         int.TryParse(head_list[0].BilagsNr.ToString(), out nextFakNumber);
 
@@ -625,7 +626,8 @@ namespace Landaro.Salg.Forms
                                                             // This recalculation must follow the duty insertion,
                                                             // so the added line is included in the line amounts
                                                             // and in the head totals below.
-                                                            calc_ok = BookingFuncs.calc_sales_lines(book_head_list, book_line_list,
+                                                            if (calc_ok)
+                                                                calc_ok = BookingFuncs.calc_sales_lines(book_head_list, book_line_list,
                                                                                                 5,
                                                                                                 false, false);
 
@@ -1475,9 +1477,10 @@ namespace Landaro.Salg.Forms
             }
             catch (Exception ex)
             {
-                // Any unexpected exception is only logged. The toolbar then keeps whatever state
-                // it was in.
+                // Any unexpected exception is logged and shown to the user. The toolbar then keeps
+                // whatever state it was in.
                 Utilities.Log_files.Error_log_email(Convert.ToString(SendErrorer.TryCatch), DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs ToolClick_book (#FULL)", ex, "");
+                MessageBoxLandaroUtil.Show("Advarsel!", "Fejl: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
     }
