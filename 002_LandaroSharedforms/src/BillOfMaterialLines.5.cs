@@ -270,12 +270,11 @@ namespace Landaro.Shared_forms
                                             if (GridLines.Rows.Count >= 1)
                                             {
                                                 DateTime ld_dato = new DateTime(2000, 1, 1);
-                                                // The delivery date is read from the last grid row,
-                                                // not from the selected line. If parsing fails,
+                                                // The delivery date is read from the selected line,
+                                                // the line the new one goes under. If parsing fails,
                                                 // ld_dato falls back to the year 2000 and is
-                                                // treated as unset. A null cell value would throw
-                                                // on ToString.
-                                                if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out ld_dato)) ld_dato = new DateTime(2000, 1, 1);
+                                                // treated as unset.
+                                                if (!DateTime.TryParse(_ds_lines.Tables[_line_table_name].Rows[i]["LeveringsDato"].ToString(), out ld_dato)) ld_dato = new DateTime(2000, 1, 1);
                                                 // Date precedence is: the line above, if the setting
                                                 // allows it and a date is set; then the head's
                                                 // delivery date, if that setting allows it and the
@@ -317,6 +316,8 @@ namespace Landaro.Shared_forms
                                                 }
                                             }
 
+                                            // The object is copied onto the row below, so it carries the date chosen.
+                                            sales_line_data.LeveringsDato = (DateTime)row_line["LeveringsDato"];
                                             _ds_lines.Tables[_line_table_name].Rows.Add(row_line);
                                             // The index is taken from the table right after Add,
                                             // because the two calls below address the new row by

@@ -282,13 +282,12 @@ namespace Landaro.Shared_forms
                                                 new_row["TransaktionsArt"] = "F";
 
                                                 DateTime last_line_date = new DateTime(2000, 1, 1);
-                                                // The new line's date is taken from the last grid
-                                                // row, not from the row it is inserted under. A
-                                                // value that is empty or does not parse falls back
-                                                // to the 2000 marker.
+                                                // The new line's date is taken from the row it is
+                                                // inserted under. A value that is empty or does not
+                                                // parse falls back to the 2000 marker.
                                                 if (GridLines.Rows.Count >= 1)
                                                 {
-                                                    if (!DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out last_line_date))
+                                                    if (!DateTime.TryParse(_ds_lines.Tables[_line_table_name].Rows[i]["LeveringsDato"].ToString(), out last_line_date))
                                                     {
                                                         last_line_date = new DateTime(2000, 1, 1);
                                                     }
@@ -311,6 +310,8 @@ namespace Landaro.Shared_forms
                                                     new_row["LeveringsDato"] = DateTime.Now.Date;
                                                 }
 
+                                                // The list object is copied onto the row below, so it carries the date chosen.
+                                                new_line.LeveringsDato = (DateTime)new_row["LeveringsDato"];
                                                 _ds_lines.Tables[_line_table_name].Rows.Add(new_row);
                                                 _row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(new_row);
                                                 // AcceptChanges right after Add makes the new row

@@ -397,11 +397,12 @@ namespace Landaro.Salg.Forms
                                                             else
                                                             {
                                                                 DateTime LeveringsDatoLineTemp = new DateTime(2000, 1, 1);
-                                                                // The date is taken from the last grid row, not from
-                                                                // the active row. If parsing fails, TryParse leaves
-                                                                // a year-1 date, which also counts as "set" because
-                                                                // only year 2000 is tested below.
-                                                                DateTime.TryParse(GridLines.Rows[GridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out LeveringsDatoLineTemp);
+                                                                // The date is taken from the active line, the line the
+                                                                // new line is inserted under. If parsing fails, the
+                                                                // date falls back to year 2000, which counts as unset
+                                                                // because only year 2000 is tested below.
+                                                                if (!DateTime.TryParse(_ds_lines.Tables[_line_table_name].Rows[x]["LeveringsDato"].ToString(), out LeveringsDatoLineTemp))
+                                                                    LeveringsDatoLineTemp = new DateTime(2000, 1, 1);
 
                                                                 // Date order for the new line: the date of the line
                                                                 // above when that setting is on and a date exists,
@@ -428,6 +429,8 @@ namespace Landaro.Salg.Forms
                                                                 }
                                                             }
 
+                                                            // itm is copied onto the row below, so it carries the date chosen.
+                                                            itm.LeveringsDato = (DateTime)sales_line_rw["LeveringsDato"];
                                                             _ds_lines.Tables[_line_table_name].Rows.Add(sales_line_rw);
                                                             // select line recently inserted
                                                             _row_index = _ds_lines.Tables[_line_table_name].Rows.IndexOf(sales_line_rw);
@@ -1365,10 +1368,10 @@ namespace Landaro.Salg.Forms
                                                 selStartBeforeTrim = (this.GridLines.ActiveCell.Text.Length
                                                     - (this.GridLines.ActiveCell.Text.TrimStart(' ')).Length);
 
-                                                // The number of trailing spaces, compared directly
-                                                // with SelStart. Example: for "  ab " this is 1.
-                                                selStartAfterTrim = (this.GridLines.ActiveCell.Text.Length
-                                                    - (this.GridLines.ActiveCell.Text.TrimEnd(' ')).Length);
+                                                // The caret index just after the last non-space
+                                                // character, compared directly with SelStart. Example:
+                                                // for "  ab " this is 4.
+                                                selStartAfterTrim = (this.GridLines.ActiveCell.Text.TrimEnd(' ')).Length;
 
                                                 //If text(all) is selected, then mark the Cell with active
                                                 if (this.GridLines.ActiveCell.IsInEditMode && GridLines.ActiveCell.SelLength == GridLines.ActiveCell.Text.Length
@@ -1468,6 +1471,8 @@ namespace Landaro.Salg.Forms
                                 // at the end of this case, also for a plain M.
                                 GridLines.AfterCellUpdate -= new CellEventHandler(GridLines_AfterCellUpdate);
                                 this.GridLines.InitializeRow -= new InitializeRowEventHandler(GridLines_InitializeRow);
+                                try
+                                {
 
                                 if (e.Control == see_through)
                                 {
@@ -1610,10 +1615,12 @@ namespace Landaro.Salg.Forms
                                     }//using (Landaro.Functions.Calc_price_on_size calc_on_area = new Landaro.Functions.Calc_price_on_size()){}
 
                                 }//if (e.Control == see_through)
-
-
+                                }
+                                finally
+                                {
                                 GridLines.AfterCellUpdate += new CellEventHandler(GridLines_AfterCellUpdate);
                                 this.GridLines.InitializeRow += new InitializeRowEventHandler(GridLines_InitializeRow); 
+                                }
                             }//if (column_doecal.Any(
                             break;
 
