@@ -232,7 +232,8 @@ namespace Landaro.Salg.Forms
                                                                     cost_price = mps_Category_Choose._cost_price_after_calc;
                                                                     sales_price = mps_Category_Choose._sales_price_after_calc;
                                                                     description = mps_Category_Choose.lValgtVariants.Text;
-                                                                    _line_list[0].Betegnelse = description;
+                                                                    if (OperationSuccess) _line_list[0].Betegnelse = description;
+                                                                    else choose_new_category = false;
                                                                 }
                                                                 else
                                                                 {
@@ -306,7 +307,8 @@ namespace Landaro.Salg.Forms
                                                                     cost_price = mps_Category_Choose._cost_price_after_calc;
                                                                     sales_price = mps_Category_Choose._sales_price_after_calc;
                                                                     description = mps_Category_Choose.lValgtVariants.Text;
-                                                                    _line_list[0].Betegnelse = description;
+                                                                    if (OperationSuccess) _line_list[0].Betegnelse = description;
+                                                                    else choose_new_category = false;
                                                                 }
                                                             }
                                                         }
