@@ -530,8 +530,10 @@ namespace Landaro.Salg
 
 				Btn_submit.Enabled = cb_invoices_all.Checked;
 
-				// Locked rows are reset to unchecked after the bulk set. They are still counted in
+				// Locked rows are reset to unchecked after the bulk set and are not counted in
 				// _cInvoices.
+				if(cb_invoices_all.Checked && lvi.Tag.ToString() == "locked")
+					_cInvoices--;
 				if(lvi.Tag.ToString() == "locked")					
 					lvi.CheckState = System.Windows.Forms.CheckState.Unchecked;				
 			}	
@@ -918,11 +920,12 @@ namespace Landaro.Salg
 
 							bool isSysKladdeBookAllowed_ok = true;
 							// If the system draft is not in a state that allows sales booking, the
-							// invoice is skipped with a message. No "|ERROR|" marker is added
-							// here, so it is counted as booked.
+							// invoice is skipped with a message and an "|ERROR|" marker, so it is
+							// counted as not booked.
 							if (!BookingFuncs.SysKladdeBookAllowedSales(true, da))
 							{
 								isSysKladdeBookAllowed_ok = false;
+								type += "|ERROR|";
 								_Errormessage += "Kladde Faktura " + tmp_annex_no + ", Fejl i systemkladde, kontakt forhandler!\n\r";
 							}
 
@@ -951,6 +954,7 @@ namespace Landaro.Salg
                                 else
                                 {
 
+                                    bool _tracking_started = false;
                                     #region try 1
                                     try
                                     {                                        
@@ -1081,6 +1085,7 @@ namespace Landaro.Salg
                                         //
                                         // Gir en faktura og lin ID systemkladde og returnere returkoden
                                         BookingFuncs.StartTracking();
+                                        _tracking_started = true;
 
                                         // return_code_book is reset to 0 above for every invoice,
                                         // so each booking draws its own number from the debtor's
@@ -1125,6 +1130,7 @@ namespace Landaro.Salg
                                                 // step. Failures in those steps add "|ERROR|" but
                                                 // never undo the booking.
                                                 BookingFuncs.CommitTransAction();
+                                                _tracking_started = false;
 
                                                 if (_from_pos)
                                                 {
@@ -1398,6 +1404,8 @@ namespace Landaro.Salg
                                     }
                                     catch
                                     {
+                                        if (_tracking_started)
+                                            BookingFuncs.RollBackTracking();
                                         type += "|ERROR|";
                                         _Errormessage += "Kladde Faktura " + tmp_annex_no + ", Bilaget kunne ikke opdateres, fejl i prompt opdatering!\n\n";
                                     }
