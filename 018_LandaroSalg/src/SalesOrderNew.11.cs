@@ -111,10 +111,10 @@ namespace Landaro.Salg
                     int index = this._dsLines.Tables["FAKLIN_TMP"].Rows.IndexOf(row);
                     int _bsPos = _bsLines.Position;
 
-                    // The dataset-wide state is read before the save, because the save resets
-                    // these flags. Added takes priority over modified in the branches below.
-                    Boolean BoolAdded = _dsLines.HasChanges(DataRowState.Added);
-                    Boolean BoolModified = _dsLines.HasChanges(DataRowState.Modified);
+                    // This line's own state is read before the save, because the save resets
+                    // it. Added takes priority over modified in the branches below.
+                    Boolean BoolAdded = row.RowState == DataRowState.Added;
+                    Boolean BoolModified = row.RowState == DataRowState.Modified;
 
                     Decimal.TryParse(tbBundRabatPct.Text, out BundRabatPct);
                     taxtype = 0;
@@ -295,8 +295,10 @@ namespace Landaro.Salg
                                 }
                             }
                         }
-                        catch
-                        {}
+                        catch (Exception ex2)
+                        {
+                            MessageBoxLandaroUtil.Show("Fejl!", ex2.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
 
 
@@ -374,7 +376,8 @@ namespace Landaro.Salg
         /// </summary>
         private void buSave_Enter(object sender, EventArgs e)
         {
-            buSave.PerformClick();
+            if (Control.MouseButtons == MouseButtons.None)
+                buSave.PerformClick();
         }
     }
 }
