@@ -678,8 +678,10 @@ namespace Landaro.Salg
                                                     {
                                                         myreturnCode += "Den valgte betalingsbetingelse virker ikke! Vælg en anden og prøv igen!";
                                                         // This return skips the final message box, so the
-                                                        // text added above is never shown. myprompt is also
-                                                        // not disposed on this path.
+                                                        // text added above is shown here, and myprompt is
+                                                        // disposed before leaving.
+                                                        myprompt.Dispose();
+                                                        MessageBox.Show("Faktura: \n\r" + myreturnCode, "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                         return;
                                                     }
                                                     myprompt.cbBetaling.DataSource = (DataTable)_dtBetaling;
@@ -720,13 +722,13 @@ namespace Landaro.Salg
                                                         
                                                             // This due date is computed but then replaced by the
                                                             // prompt's own due date whenever that text parses.
-                                                            // If parsing fails, TryParse sets MinValue rather
-                                                            // than keeping this value.
+                                                            // If parsing fails, this value is kept.
                                                             DateTime myForf_Dato =
                                                                 GlobalFunctionsFunc.GetdueDate((int)cbBetaling.SelectedRow.Cells["Nr"].Value, DateTime.Parse(cbBilagsDato.Text), _nDBConn.da);
 
                                                             DateTime myForf_Dato1 = myForf_Dato;
-                                                            DateTime.TryParse(myprompt.cbForfald.Text.ToString(), out myForf_Dato1);
+                                                            if (!DateTime.TryParse(myprompt.cbForfald.Text.ToString(), out myForf_Dato1))
+                                                                myForf_Dato1 = myForf_Dato;
 
                                                             cbForfald.Value = myForf_Dato1;
 
