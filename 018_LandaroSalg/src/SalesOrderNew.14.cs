@@ -448,11 +448,10 @@ namespace Landaro.Salg
 
                                     if (line_price_with_VAT)
                                     {
-                                        gridLines.ActiveRow.Cells["Pris_VAT"].Value = pris;
+                                        gridLines.ActiveRow.Cells["Pris_VAT"].Value = cal_VAT(pris, momspct, false);
                                         // When line prices are shown with VAT, the gross total is
-                                        // worked out from the net line total. Pris_VAT, however,
-                                        // gets the net price unchanged, while the edit form
-                                        // further down applies VAT to it.
+                                        // worked out from the net line total, and Pris_VAT from
+                                        // the net price, as the edit form further down also does.
                                         gridLines.ActiveRow.Cells["ialt_VAT"].Value = cal_VAT(IaltLinie, momspct, false);
                                     }
 
@@ -759,6 +758,9 @@ namespace Landaro.Salg
 
                             //Afgiftsbeløb                                
                             gridLines.ActiveRow.Cells["AfgiftPrEnhed"].Value = new decimal(0, 0, 0, false, 2);
+                            gridLines.ActiveRow.Cells["AfgiftPrEnhedRV"].Value = new decimal(0, 0, 0, false, 2);
+                            gridLines.ActiveRow.Cells["AfgiftPrLine"].Value = new decimal(0, 0, 0, false, 2);
+                            gridLines.ActiveRow.Cells["AfgiftPrLineRV"].Value = new decimal(0, 0, 0, false, 2);
 
                             gridLines.ActiveRow.Cells["EkspNr"].Value = "";
 
