@@ -195,13 +195,15 @@ namespace Landaro.Salg
                                     if (InsertThisItem(_product_active_if_not_active))
                                     {
                                         _VareNrBefore = "";
-                                        // Unlike the product branch, a Tab is sent here even when
-                                        // Tab itself was pressed. This can advance focus by two
-                                        // fields.
-                                        if (e.KeyCode == Keys.F3)
-                                            ((Infragistics.Win.Misc.UltraButton)this.buSave).Focus();
-                                        else
-                                            System.Windows.Forms.SendKeys.Send("{TAB}");
+                                        // As in the product branch, a Tab is sent only for Return,
+                                        // since with Tab the focus moves on by itself.
+                                        if (e.KeyCode != Keys.Tab)
+                                        {
+                                            if (e.KeyCode == Keys.F3)
+                                                ((Infragistics.Win.Misc.UltraButton)this.buSave).Focus();
+                                            else
+                                                System.Windows.Forms.SendKeys.Send("{TAB}");
+                                        }
                                     }
                                     else
                                     {
