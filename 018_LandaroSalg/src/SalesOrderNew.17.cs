@@ -434,18 +434,17 @@ namespace Landaro.Salg
         private void SalesOrderNew_FormClosing(object sender, FormClosingEventArgs e)
         {
             Form frm = (Form)sender;
-            // Only this form's Tag is set here, while the check below reads the sender's Tag; when
-            // the sender is this form, a plain close gets the tag and skips the single-document
-            // prompt.
+            // A missing Tag is set to an empty string so the check below can read it; a plain
+            // close still gets the single-document prompt.
             if (frm.Tag == null)
-                this.Tag = "CloseFormNow";
+                frm.Tag = "";
 
 
             if (mcTab.SelectedTab.Index == 0)
                 FindCloseLockedAnnex();
             else
             {
-                // If the sender is not this form and its Tag is still null, ToString here throws.
+                // The sender's Tag is never null here, since it was set above when missing.
                 if (mcTab.SelectedTab.Index != 0 && frm.Tag.ToString() != "CloseFormNow")
                 {
                     if (gridBilag.ActiveRow != null && gridBilag.ActiveRow.Index != -1)
