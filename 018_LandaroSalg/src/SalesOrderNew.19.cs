@@ -140,16 +140,12 @@ namespace Landaro.Salg
             }
         }
         /// <summary>
-        /// Records the selection when the box first gets focus, so a later change can be rolled
-        /// back to it. Only the first entry is captured, because the value is kept once it is no
-        /// longer -1.
+        /// Records the selection each time the box gets focus, so a later change can be rolled
+        /// back to it.
         /// </summary>
         private void cb_order_processing_Enter(object sender, EventArgs e)
         {
-            if (_currentStatus == -1)
-            {
-                _currentStatus = cb_order_processing.SelectedIndex;
-            }
+            _currentStatus = cb_order_processing.SelectedIndex;
         }
 
         /// <summary>
@@ -283,6 +279,7 @@ namespace Landaro.Salg
 
                                         _AntalForm._location_id = location_id;
                                         DialogResult dialogResult = _AntalForm.ShowDialog();
+                                        if (dialogResult != DialogResult.OK) _AntalForm.Dispose();
                                         // Cancelling the prompt ends the method with nothing
                                         // booked. On OK, the quantity and location chosen in the
                                         // prompt replace the calculated ones.
@@ -613,8 +610,8 @@ namespace Landaro.Salg
             controls.select_all(sender);
         }
         /// <summary>
-        /// Ctrl+Shift opens the calculator for the net price field tbPris_line. Its Leave handler
-        /// is detached meanwhile, so focus moving to the calculator dialog does not recalculate the
+        /// Ctrl+Shift opens the calculator for the VAT price field tbPris_line_VAT. The Leave handler
+        /// of tbPris_line is detached meanwhile, so focus moving to the calculator dialog does not recalculate the
         /// line with a half-entered price. The handler is attached again on both OK and cancel.
         /// </summary>
         private void tbPris_line_VAT_KeyDown(object sender, KeyEventArgs e)
@@ -635,7 +632,7 @@ namespace Landaro.Salg
             {
                 tbPris_line.Leave -= new EventHandler(tbPris_line_Leave);
                 decimal s_price = 0.00M;
-                decimal.TryParse(tbPris_line.Value.ToString(), out s_price);
+                decimal.TryParse(tbPris_line_VAT.Value.ToString(), out s_price);
                 string value = "";
                 decimal input_to_decimal = 0.00M;
 
@@ -647,7 +644,7 @@ namespace Landaro.Salg
                 {
                     value = c.ultraCalculator1.DisplayValue.ToString();
                     decimal.TryParse(value, out input_to_decimal);
-                    tbPris_line.Value = input_to_decimal;
+                    tbPris_line_VAT.Value = input_to_decimal;
                 }
                 c.Dispose();
                 tbPris_line.Leave += new EventHandler(tbPris_line_Leave);
