@@ -168,11 +168,20 @@ namespace Landaro.Salg
                                             FastReport.Report rsource = rClass.Build_DebOrdreDoc(rDetail, salesID, exists_tilbudNo, 1, report_suffix, "Tilbud", "OrdreTilbud");
                                             if (rsource != null)
                                             {
-                                                rClass.ReportToDatabaseOrderDoc(rsource, exists_tilbudNo.ToString(), "OrdreTilbud", "Tilbud", 1, "pdf", tbPDFMail.Text, 0, "", 20, debitor, salesID, false, Utilities.DocHistoryDocTypes.SalesOffer, orderID.ToString());
-                                                rsource.Dispose();
+                                                try
+                                                {
+                                                    rClass.ReportToDatabaseOrderDoc(rsource, exists_tilbudNo.ToString(), "OrdreTilbud", "Tilbud", 1, "pdf", tbPDFMail.Text, 0, "", 20, debitor, salesID, false, Utilities.DocHistoryDocTypes.SalesOffer, orderID.ToString());
+                                                }
+                                                finally
+                                                {
+                                                    rsource.Dispose();
+                                                }
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            System.Windows.Forms.MessageBox.Show("PDF kopi af tilbud " + orderID.ToString() + "-" + exists_tilbudNo.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
                             }
@@ -227,7 +236,10 @@ namespace Landaro.Salg
 
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception esave)
+                                    {
+                                        System.Windows.Forms.MessageBox.Show("PDF tilbud " + orderID.ToString() + "-" + exists_tilbudNo.ToString() + " kunne ikke dannes eller gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                 }
                                 else
                                 {
@@ -382,11 +394,20 @@ namespace Landaro.Salg
                                             FastReport.Report rsource = rClass.Build_DebOrdreDoc(rDetail, salesID, exists_ordreNo, 1, report_suffix, "Ordre", "OrdreOrdre");
                                             if (rsource != null)
                                             {
-                                                rClass.ReportToDatabaseOrderDoc(rsource, exists_ordreNo.ToString(), "OrdreOrdre", "Ordre", 1, "pdf", tbPDFMail.Text, 0, "", 21, debitor, salesID, false, Utilities.DocHistoryDocTypes.SalesOrder, orderID.ToString());
-                                                rsource.Dispose();
+                                                try
+                                                {
+                                                    rClass.ReportToDatabaseOrderDoc(rsource, exists_ordreNo.ToString(), "OrdreOrdre", "Ordre", 1, "pdf", tbPDFMail.Text, 0, "", 21, debitor, salesID, false, Utilities.DocHistoryDocTypes.SalesOrder, orderID.ToString());
+                                                }
+                                                finally
+                                                {
+                                                    rsource.Dispose();
+                                                }
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            System.Windows.Forms.MessageBox.Show("PDF kopi af ordre " + orderID.ToString() + "-" + exists_ordreNo.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
                             }
@@ -440,7 +461,10 @@ namespace Landaro.Salg
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception esave)
+                                    {
+                                        System.Windows.Forms.MessageBox.Show("PDF ordre " + orderID.ToString() + "-" + exists_ordreNo.ToString() + " kunne ikke dannes eller gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                 }
                                 else
                                 {
@@ -594,11 +618,20 @@ namespace Landaro.Salg
                                             FastReport.Report rsource = rClass.Build_DebOrdreDoc(rDetail, salesID, exists_folgesedle, 1, report_suffix, "Følgeseddel", "OrdreFolgeseddel");
                                             if (rsource != null)
                                             {
-                                                rClass.ReportToDatabaseOrderDoc(rsource, exists_folgesedle.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", tbPDFMail.Text, 0, "", 22, debitor, salesID, false, Utilities.DocHistoryDocTypes.DeliveryNote, orderID.ToString());
-                                                rsource.Dispose();
+                                                try
+                                                {
+                                                    rClass.ReportToDatabaseOrderDoc(rsource, exists_folgesedle.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", tbPDFMail.Text, 0, "", 22, debitor, salesID, false, Utilities.DocHistoryDocTypes.DeliveryNote, orderID.ToString());
+                                                }
+                                                finally
+                                                {
+                                                    rsource.Dispose();
+                                                }
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            System.Windows.Forms.MessageBox.Show("PDF kopi af følgeseddel " + orderID.ToString() + "-" + exists_folgesedle.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
                             }
@@ -652,7 +685,10 @@ namespace Landaro.Salg
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception esave)
+                                    {
+                                        System.Windows.Forms.MessageBox.Show("PDF følgeseddel " + orderID.ToString() + "-" + exists_folgesedle.ToString() + " kunne ikke dannes eller gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                 }
                                 else
                                 {
