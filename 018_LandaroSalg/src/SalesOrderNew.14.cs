@@ -485,7 +485,7 @@ namespace Landaro.Salg
                                     gridLines.ActiveRow.Cells["TransaktionsArt"].Value = "F";          //Default 'F'
 
                                     //Transportmåde               
-                                    gridLines.ActiveRow.Cells["TransportMåde"].Value = (string)vare.Rows[0]["Transportmaade"];        //Fremfindes i grunddataene for varen
+                                    gridLines.ActiveRow.Cells["TransportMåde"].Value = vare.Rows[0]["Transportmaade"].ToString();        //Fremfindes i grunddataene for varen
 
                                     gridLines.ActiveRow.Cells["Lager"].Value = "";         //Lager er ubrugt.
 

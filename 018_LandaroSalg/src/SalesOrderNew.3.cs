@@ -339,9 +339,8 @@ namespace Landaro.Salg
 
                             _LinesRow["TransaktionsArt"] = "F";
 
-                            // A direct cast: a DBNull in Transportmaade throws
-                            // InvalidCastException here.
-                            _LinesRow["TransportMåde"] = (string)_dtVare.Rows[0]["Transportmaade"];
+                            // A DBNull in Transportmaade becomes an empty string here.
+                            _LinesRow["TransportMåde"] = _dtVare.Rows[0]["Transportmaade"].ToString();
 
                             _LinesRow["Lager"] = "";
                             _LinesRow["BatchNr"] = 0;
