@@ -38,9 +38,8 @@ namespace Landaro.Salg
 
             try
             {
-                // The product number is put straight into the Select filter. A number containing a
-                // single quote breaks the expression; the catch below then turns that into null.
-                System.Data.DataRow[] _dra = _dtV.Select("VareNr='" + _vareNr + "'");
+                // Single quotes in the product number are doubled so the Select filter stays valid.
+                System.Data.DataRow[] _dra = _dtV.Select("VareNr='" + _vareNr.Replace("'", "''") + "'");
 
 
                 if (_dra.Length > 0)
@@ -61,7 +60,7 @@ namespace Landaro.Salg
 
                     _dtV = Landaro.Utilities.GlobalVar._dsStaticVare.Tables[0];
 
-                    System.Data.DataRow[] _drv = _dtV.Select("VareNr='" + _vareNr + "'");
+                    System.Data.DataRow[] _drv = _dtV.Select("VareNr='" + _vareNr.Replace("'", "''") + "'");
 
                     if (_drv.Length > 0)
                         _dr = _drv[0];
@@ -113,6 +112,8 @@ namespace Landaro.Salg
 
             bool _allRowsOk = true;
 
+            try
+            {
             foreach (UltraGridRow _row in _band.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
                 bool _rowOk = true;
@@ -253,11 +254,10 @@ namespace Landaro.Salg
                                 _dt_prod = db_products_func.get_product_by_no(VareNr, _product_active_if_not_active, _conn.da, _conn.cn);
                             }
 
-                            // When VareNr is empty, the message says a description is missing,
-                            // even though the test is on the product number.
+                            // When VareNr is empty, the message says the product number is missing.
                             if (VareNr == "")
                             {
-                                _rowMessage += "\n\r - Mangler en beskrivelse";
+                                _rowMessage += "\n\r - Mangler et varenummer";
                                 _rowOk = false;
                             }
                             else if (_dt_prod.Rows.Count <= 0)
@@ -332,10 +332,12 @@ namespace Landaro.Salg
                     MessageBox.Show(_Message);
 
             }
-
-
+            }
+            finally
+            {
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
+            }
 
             return _allRowsOk;
         }
@@ -364,8 +366,9 @@ namespace Landaro.Salg
 
             if (cbGruppe.Value != null) int.TryParse(cbGruppe.Value.ToString(), out _debGrupNr_gui);
             int _debGruppe = 0;
-            // If the customer group does not parse, _ok is false, and no product line gets posting
-            // rules. Every product line is then reported as a rule error.
+            // If the customer group does not parse and the form's group is not chosen below, _ok is
+            // false, and no product line gets posting rules. Every product line is then reported
+            // as a rule error.
             bool _ok = int.TryParse(GetDebitorGruppe(this._dtDebitor, cbFakKundeNr.Text).ToString(), out _debGruppe);
             if(_debGruppe != _debGrupNr_gui)
             {
@@ -383,6 +386,7 @@ namespace Landaro.Salg
                     // Yes means this document's group is used for every line's posting rules, and
                     // the customer master record is left alone.
                     _debGruppe = _debGrupNr_gui;
+                    _ok = true;
                 }
                 else
                 {
@@ -398,6 +402,8 @@ namespace Landaro.Salg
 
             bool _allRowsOk = true;
                   
+            try
+            {
             foreach (UltraGridRow _ugrow in _band.GetRowEnumerator(GridRowType.DataRow, null, null))
             {
                 // Reads and writes go to the bound DataRow, not the cell texts, so updated values
@@ -684,6 +690,9 @@ namespace Landaro.Salg
                 }
                 catch (Exception ex)
                 {
+                    _rowOk = false;
+                    _siaenupd = false;
+                    _rowMessage += "\n\r" + " - LN(" + linieNr.ToString() + ") Fejl under behandling af linjen";
                     string _sia_fejl = "";
                     try
                     {
@@ -721,10 +730,12 @@ namespace Landaro.Salg
             {
                 MessageBox.Show(_Message);
             }
-
-
+            }
+            finally
+            {
             _runWaitForm.CloseWaitForm(200);
             _runWaitForm.Dispose();
+            }
 
             return _allRowsOk;
 
