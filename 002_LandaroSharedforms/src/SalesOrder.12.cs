@@ -271,13 +271,13 @@ namespace Landaro.Shared_forms
                                         }
                                     }
                                 }
-                                catch
+                                catch (Exception err)
                                 {
-
+                                    LandaroMessageBox.Show(err.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
 
                                 //select row before delete to mark row after refreshing -------------
-                                var bm = GridOrders.ActiveRow.ListIndex - 1;
+                                var bm = GridOrders.ActiveRow.Index - 1;
 
                                 if (bm >= 0)
                                 {

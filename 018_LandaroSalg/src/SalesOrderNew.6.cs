@@ -200,9 +200,8 @@ namespace Landaro.Salg
                                                 DataTable dt_documents = db_documents_func.get_documents(_KundeNr, 1, 1, _BilagsNr.ToString(), conn.da);
                                                 // Each document is deleted from the table by index,
                                                 // and the result of each delete is not checked. A
-                                                // failure here is swallowed by the empty catch, so
-                                                // the order can be gone while some of its documents
-                                                // remain.
+                                                // failure here is shown to the user, as the order
+                                                // can be gone while some of its documents remain.
                                                 for (int rw = 0; rw <= dt_documents.Rows.Count - 1; rw++)
                                                 {
                                                     int i_doc = ToolLib.DbFunctionsAll.DoDelete(dt_documents, rw, "DocumentId");
@@ -210,15 +209,19 @@ namespace Landaro.Salg
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception err)
+                                    {
+                                        MessageBox.Show(err.Message);
+                                    }
                                 }
                                 //og nu lokalt... - og gå til forrige
 
-                                int _curr_index_row = gridBilag.ActiveRow.ListIndex - 1;
+                                int _curr_index_row = gridBilag.ActiveRow.Index - 1;
 
                                 _dsBilag.Tables["FAKHVD_TMP"].Rows[idx].Delete();
+                                if (_curr_index_row < 0 && gridBilag.Rows.Count > 0) { _curr_index_row = 0; }
 
-                                // An index of -1 means the deleted row was the first one, so the
+                                // An index of -1 means no order is left, so the
                                 // toolbar is reduced to add and refresh only.
                                 if (_curr_index_row >= 0)
                                 {
