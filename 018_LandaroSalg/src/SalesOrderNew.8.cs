@@ -207,10 +207,11 @@ namespace Landaro.Salg
 					}
 					catch (Exception ex)
 					{
-                        // Any failure during the delete is logged and not shown to the user, so
+                        // Any failure during the delete is logged and shown to the user, since
                         // the line may be half removed, for example with its stock movements
                         // deleted but the row still in the grid.
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrderNew.cs DeleteKey_Pressed (#Delete)", ex, "");
+                        MessageBox.Show("Linjen kunne ikke slettes korrekt!\n" + ex.Message, "www.salesapp.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
@@ -438,9 +439,10 @@ namespace Landaro.Salg
 
             //---------
             i++;
-            // Pris_VAT and Ialt_VAT are unbound columns added on every call with no existence
-            // check, unlike the button columns above.
-            band.Columns.Add("Pris_VAT");
+            // Pris_VAT and Ialt_VAT are unbound columns, added only when they do not exist yet,
+            // like the button columns above.
+            if (!band.Columns.Exists("Pris_VAT"))
+                band.Columns.Add("Pris_VAT");
             band.Columns["Pris_VAT"].Header.Caption = "Pris m.m.";
             band.Columns["Pris_VAT"].Width = 85;
             band.Columns["Pris_VAT"].Header.VisiblePosition = i;
@@ -478,7 +480,8 @@ namespace Landaro.Salg
 		
 			//---------
 			i++;
-            band.Columns.Add("Ialt_VAT");
+            if (!band.Columns.Exists("Ialt_VAT"))
+                band.Columns.Add("Ialt_VAT");
 			band.Columns["Ialt_VAT"].Header.Caption = "I alt (" + _valuta_label + ") m.m.";
 			band.Columns["Ialt_VAT"].Width = 100;
 			band.Columns["Ialt_VAT"].Header.VisiblePosition = i;
@@ -521,7 +524,8 @@ namespace Landaro.Salg
 			i++;
 			// NotatText is an unbound column that is always placed after the optional columns; it
 			// is disabled, so it only displays.
-			band.Columns.Add("NotatText");
+			if (!band.Columns.Exists("NotatText"))
+				band.Columns.Add("NotatText");
 			band.Columns["NotatText"].Style = ColumnStyle.Default;
 			band.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FullEditorDisplay;
 			band.Columns["NotatText"].DataType = typeof(System.String);
