@@ -387,13 +387,13 @@ namespace Landaro.Salg
                                 {
                                     gridLines.PerformAction(UltraGridAction.EnterEditMode);
                                     Decimal.TryParse(e.KeyChar.ToString(), out typed_key_nr);
-                                    tbPris_line.Value = typed_key_nr;
                                     decimal MomsPCT = 0.00m;
                                     Decimal.TryParse(tbMomsPct.Text, out MomsPCT);
+                                    tbPris_line.Value = cal_VAT(typed_key_nr, MomsPCT, true);
                                     // The keyed digit is taken as the VAT-inclusive price. The net
                                     // price and the VAT price are both seeded from it, using
                                     // tbMomsPct; an unparsable percentage counts as 0.
-                                    tbPris_line_VAT.Value = cal_VAT(typed_key_nr, MomsPCT, false);
+                                    tbPris_line_VAT.Value = typed_key_nr;
                                     tbPris_line_VAT.Focus();
                                     SendKeys.Send("{LEFT}");
                                     SendKeys.Send("{LEFT}");
