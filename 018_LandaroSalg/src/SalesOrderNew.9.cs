@@ -381,7 +381,7 @@ namespace Landaro.Salg
                                     ShowError(true, "Ulovlig værdi, pris skal indeholde tal >= 0!", "");
                                 }
                             }
-                            else if (grid_ac.Column.Key == "Pris m.m.")
+                            else if (grid_ac.Column.Key == "Pris_VAT")
                             {
                                 if (isdigit)
                                 {

@@ -174,7 +174,7 @@ namespace Landaro.Salg
                                 tbPris_line_VAT.Focus();
                             else if (_ultraGridCell.Column.Key == "RabatPct")
                                 tbRabatPct_line.Focus();
-                            else if (_ultraGridCell.Column.Key == "I alt")
+                            else if (_ultraGridCell.Column.Key == "Ialt")
                                 tbIalt_line.Focus();
                             else if (_ultraGridCell.Column.Key == "Ialt_VAT")
                                 tbIalt_line_VAT.Focus();
