@@ -186,7 +186,7 @@ namespace Landaro.Salg
                 else
                 {
                     lv_deb_groups.SelectedItems.SetCheckState(CheckState.Unchecked);
-                    Btn_submit.Enabled = false;
+                    set_btn_status();
                 }
                 all_chks.Clear();
                 lv_deb_groups.SelectedItems.AddRange(all_chks.ToArray());

@@ -173,7 +173,7 @@ namespace Landaro.Salg.Forms
                 else
                 {
                     lv_deb_groups.SelectedItems.SetCheckState(CheckState.Unchecked);
-                    Btn_submit.Enabled = false;
+                    set_btn_status();
                 }
                 items_list.Clear();
                 lv_deb_groups.SelectedItems.AddRange(items_list.ToArray());
