@@ -345,7 +345,14 @@ namespace Landaro.Salg
                     // one above it, so the order GetNextLinieNr, insert, increment must stay;
                     // moving lines first would put the blank line after them.
                     Int32 line_no = DBSalgsbilagFunc.GetNextLinieNr(main_FakHvd_id);
-                    Insert_empty_text_row(main_annex_no, line_no, main_FakHvd_id);
+                    if (!Insert_empty_text_row(main_annex_no, line_no, main_FakHvd_id))
+                    {
+                        MessageBox.Show("Samlefaktura kunne ikke udføres.", "Status", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        cb_debitor_content();
+                        cb_main_invoice_content();
+                        lv_invoices_content("Btn_submit_Click");
+                        return;
+                    }
                     line_no++; //increment with 1
                     missingInvoice = false;
 
@@ -442,13 +449,16 @@ namespace Landaro.Salg
 
                     dt_FakLin_tmp_sel.Rows.Add(drFakLin_tmp_sel);
 
+                    // DoInsert returns the new line's id, or 0 where the insert failed.
                     Int32 ret = ToolLib.DbFunctionsAll.DoInsert(dt_FakLin_tmp_sel, 0, 1, true);
-                    rtn = true;
+                    rtn = ret != 0;
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SamleFakPrompt.cs Insert_empty_text_row (#Insert_empty_text_row)",
+                    ex, "main_FakHvd_id: " + main_FakHvd_id + Environment.NewLine + "line_no: " + line_no + Environment.NewLine);
                 rtn = false;
             }
             return rtn;
