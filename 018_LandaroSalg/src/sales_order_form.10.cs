@@ -62,7 +62,7 @@ namespace Landaro.Salg
                     }
                     else if (((UltraGridBase)this.gridLines).ActiveRow.Cells["LinieType"].Text == "Finans")
                     {
-                        if (this._dt_accounting.TableName != "FinansKonti" && this._dt_accounting.Rows.Count > 0)
+                        if (this._dt_accounting.TableName != "FinansKonti" && this._dt_accounting.Rows.Count == 0)
                         {
                             this._runWaitForm = new CWaitFormSmall();
                             this._runWaitForm.Show();
@@ -405,10 +405,11 @@ namespace Landaro.Salg
                                             ((UltraGridBase)this.gridLines).Rows[0].Activate();
                                             ((UltraGridBase)this.gridLines).Rows[0].Selected = true;
                                         }
-                                        // sel_row still refers to the deleted row here, so this
-                                        // branch is always the one taken. The start cell follows
+                                        // sel_row now refers to the row activated above, so this
+                                        // branch is normally the one taken. The start cell follows
                                         // the sales settings: delivery date first, then line type,
                                         // otherwise item number.
+                                        sel_row = ((UltraGridBase)this.gridLines).ActiveRow;
                                         if (sel_row != null)
                                         {
                                             UltraGridRow ultraGridRow = sel_row;

@@ -62,7 +62,7 @@ public partial class sales_order_form_dev : Form
 				}
 				else if (gridLines.ActiveRow.Cells["LinieType"].Text == "Finans")
 				{
-					if (_dt_accounting.TableName != "FinansKonti" && _dt_accounting.Rows.Count > 0)
+					if (_dt_accounting.TableName != "FinansKonti" && _dt_accounting.Rows.Count == 0)
 					{
 						_runWaitForm = new SplashScreen.CWaitFormSmall();
 						_runWaitForm.Show();
@@ -380,6 +380,7 @@ public partial class sales_order_form_dev : Form
 					gridLines.Rows[0].Activate();
 					gridLines.Rows[0].Selected = true;
 				}
+				sel_row = gridLines.ActiveRow;
 				if (sel_row != null)
 				{
 					UltraGridRow row = sel_row;
