@@ -85,11 +85,11 @@ namespace Landaro.Salg
                                         if (_FakturaLineTypes_now == FakturaLineTypes.Lagervarer)
                                         {
                                             _product = db_products_func.get_product_by_no(_varenr, _product_active_if_not_active, _db_conn.da, _db_conn.cn);
-                                            // An unknown item number makes the cell invalid only
-                                            // when messages are shown; with _with_message false
-                                            // the cell stays valid.
+                                            // An unknown item number always makes the cell invalid;
+                                            // a message is shown only when _with_message is true.
                                             if (_product.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Vare " + _varenr + " findes ikke!" + Environment.NewLine + "Vil du søge i varekartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -112,9 +112,10 @@ namespace Landaro.Salg
                                             _dt_account = GetFinansData(_varenr);
 
                                             // Same rule as for items: an unknown account number
-                                            // fails the check only when a message is shown.
+                                            // always fails the check.
                                             if (_dt_account.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Kontonummer " + _varenr + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

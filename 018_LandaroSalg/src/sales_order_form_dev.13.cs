@@ -98,6 +98,7 @@ namespace Landaro.Salg
                                             _product = db_products_func.get_product_by_no(_vare_nr, _product_active_if_not_active, _dbc.da, _dbc.cn);
                                             if (_product.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Vare " + _vare_nr + " findes ikke!" + Environment.NewLine + "Vil du søge i varekartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -117,6 +118,7 @@ namespace Landaro.Salg
                                             _dt_account = GetFinansData(_vare_nr);
                                             if (_dt_account.Rows.Count == 0)
                                             {
+                                                _cell_is_ok = false;
                                                 if (_with_message)
                                                 {
                                                     if (MessageBoxLandaroUtil.Show("Information", "Kontonummer " + _vare_nr + " findes ikke!" + Environment.NewLine + "Vil du søge i finanskartotek?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
