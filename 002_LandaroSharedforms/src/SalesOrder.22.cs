@@ -2226,12 +2226,11 @@ namespace Landaro.Shared_forms
                             if (_line_list.Count == 1)
                             {
                                 // A null delivery date becomes today. Text that cannot be parsed
-                                // ends up as DateTime.MinValue, because TryParse overwrites the
-                                // preset date when it fails.
+                                // gives 1 January 2000.
                                 var date = new DateTime(2000, 1, 1);
                                 if (GridLines.ActiveRow.Cells["LeveringsDato"].Value != null)
                                 {
-                                    DateTime.TryParse(GridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out date);
+                                    if (!DateTime.TryParse(GridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out date)) date = new DateTime(2000, 1, 1);
                                 }
                                 else
                                 {

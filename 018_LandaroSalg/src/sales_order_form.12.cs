@@ -1053,7 +1053,7 @@ namespace Landaro.Salg
                                                             SendKeys.Send("+{TAB}");
                                                             _current_cell.Value = before_lev_antal;
                                                         }
-                                                        else if (order_antal < 0.00m && lev_antal * (-1) != order_antal)
+                                                        else if (order_antal < 0.00m && lev_antal != order_antal)
                                                         {
                                                             MessageBoxLandaroUtil.Show("Advarsel!", "Der kan ikke del retuneres linje! Antal og Lever nu skal være ens!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                             SendKeys.Send("+{TAB}");
@@ -1808,7 +1808,10 @@ namespace Landaro.Salg
                                     // 2000. A null cell value gives today's date.
                                     DateTime new_date = new DateTime(2000, 1, 1);
                                     if (gridLines.ActiveRow.Cells["LeveringsDato"].Value != null)
-                                        DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out new_date);
+                                    {
+                                        if (!DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out new_date))
+                                            new_date = new DateTime(2000, 1, 1);
+                                    }
                                     else
                                         new_date = DateTime.Today;
 

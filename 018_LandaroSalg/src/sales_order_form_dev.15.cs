@@ -1027,7 +1027,7 @@ namespace Landaro.Salg
                                                 SendKeys.Send("+{TAB}");
                                                 _current_cell.Value = SalesOrderAntal_Old;
                                             }
-                                            else if (Storkunde_antal_dec < 0.00M && cur_val_dec * -1 != Storkunde_antal_dec)
+                                            else if (Storkunde_antal_dec < 0.00M && cur_val_dec != Storkunde_antal_dec)
                                             {
                                                 MessageBoxLandaroUtil.Show("Advarsel!", "Der kan ikke del retuneres linje! Antal og Lever nu skal være ens!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                 SendKeys.Send("+{TAB}");
@@ -1792,14 +1792,14 @@ namespace Landaro.Salg
                         }
                         break;
                     // An empty delivery date cell gives today. A value that cannot be parsed as a
-                    // date gives 1 January 2000, because TryParse sets the default on failure.
+                    // date gives 1 January 2000.
                     case "leveringsdato":
                         if (gridLines.ActiveRow != null)
                         {
                             if (gridLines.ActiveRow.DataChanged && _line_list.Count == 1)
                             {
                                 DateTime cur_dt = new DateTime(2000, 1, 1);
-                                if (gridLines.ActiveRow.Cells["LeveringsDato"].Value != null) DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out cur_dt);
+                                if (gridLines.ActiveRow.Cells["LeveringsDato"].Value != null) { if (!DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out cur_dt)) cur_dt = new DateTime(2000, 1, 1); }
                                 else cur_dt = DateTime.Today;
                                 _line_list[0].LeveringsDato = cur_dt;
                             }
