@@ -321,14 +321,16 @@ namespace Landaro.Salg
                                                     // Grid events are turned off while rows are added,
                                                     // renumbered and saved, so the grid's handlers do
                                                     // not fire for each programmatic change. They are
-                                                    // turned back on after the loop only; an exception
-                                                    // inside the loop leaves them off.
+                                                    // turned back on after the loop, also when an
+                                                    // exception occurs inside it.
                                                     if (grid_eventManager.AllEventsEnabled) grid_eventManager.AllEventsEnabled = false;
 
                                                     // This walk depends on the table rows being ordered
                                                     // by LinieNr. Index i is used both for the list and
                                                     // for table rows, so the list and the table must
                                                     // stay in the same order.
+                                                    try
+                                                    {
                                                     for (int i = 0; i <= ds_table_org_list.Count() - 1; i++)
                                                     {
                                                         // Lines before the anchor keep their numbers.
@@ -396,10 +398,8 @@ namespace Landaro.Salg
                                                                 DateTime _get_date_from_row = new DateTime(2000, 1, 1);
                                                                 // The date is taken from the last grid row, not from
                                                                 // the anchor row. If the value does not parse,
-                                                                // TryParse leaves DateTime.MinValue, whose year is
-                                                                // not 2000, so that minimum date would be used as
-                                                                // the line date.
-                                                                DateTime.TryParse(((UltraGridBase)gridLines).Rows[((UltraGridBase)gridLines).Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out _get_date_from_row);// get from last row int gridLines lines
+                                                                // the year 2000 "no date" marker is kept.
+                                                                if (!DateTime.TryParse(((UltraGridBase)gridLines).Rows[((UltraGridBase)gridLines).Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out _get_date_from_row)) _get_date_from_row = new DateTime(2000, 1, 1);// get from last row int gridLines lines
 
                                                                 // Date rule: with "date from line over" on, use the
                                                                 // last row's date if it is set. Otherwise use the
@@ -487,11 +487,14 @@ namespace Landaro.Salg
                                                             #endregion
                                                         }
                                                     }
-
+                                                    }
+                                                    finally
+                                                    {
                                                     // Events come back on before the data source is
                                                     // rebuilt, so the rebinding below runs with events
                                                     // enabled.
                                                     if (!grid_eventManager.AllEventsEnabled) grid_eventManager.AllEventsEnabled = true;
+                                                    }
 
                                                     #region Update grid from table
                                                     // The binding source, DataSet and line table are all
@@ -1331,10 +1334,9 @@ namespace Landaro.Salg
                                                 if (gridLines.ActiveCell.SelStart == 0 || gridLines.ActiveCell.SelStart == left_text_trim_count)
                                                     CURSOR_IN_START = true;
 
-                                                // Also true when the caret position equals the
-                                                // trailing-space count, which is compared as a
-                                                // position.
-                                                if ((gridLines.ActiveCell.SelStart == gridLines.ActiveCell.Text.Length || gridLines.ActiveCell.SelStart == rigth_text_trim_count))
+                                                // Also true when the caret sits right after the last
+                                                // non-space character.
+                                                if ((gridLines.ActiveCell.SelStart == gridLines.ActiveCell.Text.Length || gridLines.ActiveCell.SelStart == gridLines.ActiveCell.Text.Length - rigth_text_trim_count))
                                                     CURSOR_IN_END = true;
 
                                                 if (ALL_TEXT_IS_SELECTED == false && CURSOR_IN_START == false && CURSOR_IN_END == false)
@@ -1419,10 +1421,12 @@ namespace Landaro.Salg
                                 // AfterCellUpdate and InitializeRow are detached during the
                                 // repricing, so the cell writes below do not start their own
                                 // recalculation. Both are re-attached after the block, even when
-                                // Ctrl was not held or the dialog was cancelled, but not if an
+                                // Ctrl was not held or the dialog was cancelled, and also if an
                                 // exception occurs.
                                 gridLines.InitializeRow -= grid_sales_lines_InitializeRow;// remove                                
 
+                                try
+                                {
                                 if (e.Control)
                                 {
                                     Calc_price_on_size calc_price_on_size = new Calc_price_on_size();
@@ -1542,9 +1546,12 @@ namespace Landaro.Salg
 
                                     calc_price_on_size.Dispose();
                                 }
-
+                                }
+                                finally
+                                {
                                 gridLines.AfterCellUpdate += new CellEventHandler(grid_sales_lines_AfterCellUpdate);//remember to restor eventhanders
                                 gridLines.InitializeRow += grid_sales_lines_InitializeRow;// restore
+                                }
                             }
                             #endregion
                             break;

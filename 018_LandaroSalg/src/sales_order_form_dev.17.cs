@@ -336,12 +336,14 @@ namespace Landaro.Salg
                                                     // All grid events are switched off during the insert
                                                     // and renumbering, so row changes do not trigger
                                                     // validation or recalculation part way through. They
-                                                    // are switched back on after the loop; an exception
-                                                    // in the loop leaves them disabled.
+                                                    // are switched back on after the loop, also when an
+                                                    // exception occurs in it.
                                                     GridEventManager eventManager = gridLines.EventManager;
                                                     if (eventManager.AllEventsEnabled)
                                                         eventManager.AllEventsEnabled = false;
 
+                                                    try
+                                                    {
                                                     for (int i = 0; i < allLines.Count; i++)
                                                     {
                                                         // Lines before the active one are kept unchanged.
@@ -470,8 +472,12 @@ namespace Landaro.Salg
                                                         }
                                                     }
 
+                                                    }
+                                                    finally
+                                                    {
                                                     if (!eventManager.AllEventsEnabled)
                                                         eventManager.AllEventsEnabled = true;
+                                                    }
 
                                                     // After renumbering, the binding source, dataset and
                                                     // grid binding are all rebuilt from a fresh database
@@ -1308,10 +1314,8 @@ namespace Landaro.Salg
                                                 // 1 and 2. The caret counts as at the start when it
                                                 // is at 0 or after the leading spaces.
                                                 startindex = (gridLines.ActiveCell.Text.Length - gridLines.ActiveCell.Text.TrimStart(' ').Length);
-                                                // lastindex is compared with SelStart as a position,
-                                                // though it holds a count of trailing spaces.
-                                                // Example: for "ab" it is 0, so a caret at 0 also
-                                                // counts as at the end.
+                                                // The caret counts as at the end when it is at the
+                                                // end or right before the trailing spaces.
                                                 lastindex = (gridLines.ActiveCell.Text.Length - gridLines.ActiveCell.Text.TrimEnd(' ').Length);
 
                                                 // The whole text counts as selected only when the
@@ -1330,7 +1334,7 @@ namespace Landaro.Salg
                                                 }
                                                 // right
                                                 if (gridLines.ActiveCell.SelStart == gridLines.ActiveCell.Text.Length ||
-                                                    gridLines.ActiveCell.SelStart == lastindex)
+                                                    gridLines.ActiveCell.SelStart == gridLines.ActiveCell.Text.Length - lastindex)
                                                 {
                                                     flg_endIndex = true;
                                                 }
@@ -1428,9 +1432,11 @@ namespace Landaro.Salg
                                 // computed values are written, so the cell writes do not run their
                                 // own recalculation; the line totals are computed below instead.
                                 // Both are detached even without Ctrl, and both are attached again
-                                // at the end.
+                                // at the end, also after an exception.
                                 gridLines.AfterCellUpdate -= grid_sales_lines_AfterCellUpdate;
                                 gridLines.InitializeRow -= new InitializeRowEventHandler(grid_sales_lines_InitializeRow);
+                                try
+                                {
                                 if (e.Control == true)
                                 {
                                     Landaro.Functions.Calc_price_on_size ps = new Landaro.Functions.Calc_price_on_size();
@@ -1574,8 +1580,12 @@ namespace Landaro.Salg
 
 
                                 }
+                                }
+                                finally
+                                {
                                 gridLines.AfterCellUpdate += grid_sales_lines_AfterCellUpdate;
                                 gridLines.InitializeRow += new InitializeRowEventHandler(grid_sales_lines_InitializeRow);
+                                }
                                 #endregion
                             }
                             break;
