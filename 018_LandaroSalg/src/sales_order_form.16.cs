@@ -573,11 +573,17 @@ namespace Landaro.Salg
                 {
                     index = _row.Index;
                     SelectedRowsCollection selectedRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
+                    if (selectedRows == null)
+                        return;
 
-                    foreach (UltraGridRow row in selectedRows)
+                    foreach (UltraGridRow row in selectedRows.Cast<UltraGridRow>().ToList())
                     {
                         RowMoved = true;
                         gridLines.Rows.Move(row, index);
+                    }
+
+                    if (selectedRows.Count > 0)
+                    {
 
                         #region Update rows.ok 
 
@@ -604,9 +610,8 @@ namespace Landaro.Salg
 
                         #region Reload rows
 
-                        // The grid is rebound to a fresh DataSet from the database after each
-                        // move, so later moves in this loop act on a grid that has been rebuilt
-                        // from the stored numbers.
+                        // The grid is rebound to a fresh DataSet from the database once all
+                        // selected rows have been moved, so it is rebuilt from the stored numbers.
                         _bs_lines = new BindingSource();
                         _ds_lines = new DataSet();
                         gridLines.DataSource = null;

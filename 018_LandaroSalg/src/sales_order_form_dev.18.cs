@@ -438,10 +438,16 @@ namespace Landaro.Salg
 					// The data is the SelectedRowsCollection that SelectionDrag put into
 					// DoDragDrop.
 					SelectedRowsCollection draggedRows = (SelectedRowsCollection)e.Data.GetData(typeof(SelectedRowsCollection));
-					foreach (UltraGridRow row in draggedRows)
+					if (draggedRows == null)
+						return;
+					List<UltraGridRow> movedRows = draggedRows.Cast<UltraGridRow>().ToList();
+					foreach (UltraGridRow row in movedRows)
 					{
 						RowMoved = true;
 						gridLines.Rows.Move(row, _index);
+					}
+					if (movedRows.Count > 0)
+					{
 
 						foreach (var _itm in gridLines.Rows)
 						{
@@ -453,8 +459,7 @@ namespace Landaro.Salg
 							// 0..n-1 sequence matching what the user sees.
 							_ds_lines.Tables[_line_table_name].Rows[dr_row_ind]["LinieNr"] = _itm.Index;
 
-							// Each row is written to the database inside the loop over grid rows,
-							// so one drop of n lines issues n updates per dragged row.
+							// Each row is written to the database inside the loop over grid rows.
 							int u2 = DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], dr_row_ind, 1, true, "Id", conn.cn);
 						}
 						// AcceptChanges runs only after all rows are written, so the per-row
@@ -462,8 +467,8 @@ namespace Landaro.Salg
 						_ds_lines.Tables[_line_table_name].AcceptChanges();
 
 						// The binding source, dataset and table are rebuilt from the database
-						// after each moved row, so the grid shows the stored order rather than the
-						// in-memory move.
+						// once all rows are moved, so the grid shows the stored order rather than
+						// the in-memory move.
 						_bs_lines = new BindingSource();
 						_ds_lines = new DataSet();
 
