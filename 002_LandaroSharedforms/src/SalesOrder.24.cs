@@ -291,7 +291,7 @@ namespace Landaro.Shared_forms
                     if(_this_account == null)
                     {
                         // An unknown account falls back to the fixed error account. If that is
-                        // also missing, no line is built, but the method still returns true.
+                        // also missing, no line is built and the method returns false.
                         int.TryParse(InMemoryLists.FixedAccounts().Fejlkonto, out _item_No);
                         _this_account = InMemoryLists.FinancialAccounts().Where(w => w.account_no == _item_No).FirstOrDefault();
                     }
@@ -372,10 +372,8 @@ namespace Landaro.Shared_forms
                         _this_data.VareForbrugFinansNr = _itemConsumtionAccountNo;
                         _this_data.LagerFinansNr = _itemStorageAccountNo;
                         _assemble_product_salesprice_method = assemble_product_salesprice_method.use_qty;
-                        // This writes the price into the first item of _line_list, not into the
-                        // new line.
-                        _line_list[0].Pris = _priceVAL;
-                        _line_list[0].PrisRV = _priceRV;
+                        _this_data.Pris = _priceVAL;
+                        _this_data.PrisRV = _priceRV;
                         decimal _avance_pct = Convert.ToDecimal(0.00);
                         _this_data.avance = _avance_pct;
                         decimal _item_Line_discont_pct = Convert.ToDecimal(0.00);
@@ -566,7 +564,7 @@ namespace Landaro.Shared_forms
                     samle_items.DataSource = null;
                     samle_items.DataSource = _line_list_samle_list;
 
-                    functionReturnValue = true;
+                    functionReturnValue = _line_list_samle_list.Count > 0;
                 }
                 else
                 {

@@ -456,7 +456,7 @@ namespace Landaro.Salg
                     //Vareopslag / tilføj samlevarer
                     String _article_nr = _vareNr;
                     // Exactly one matching account is required. With zero or several matches, no
-                    // line is added, but the method still returns true.
+                    // line is added and the method returns false.
                     _dt_account = GetFinansData(_vareNr);
 
                     if (_dt_account.Rows.Count == 1)
@@ -511,13 +511,13 @@ namespace Landaro.Salg
 
                         r.AfgiftPrEnhedRV = _AfgiftPrEnhedRV;
 
-                        // The rate comes from the first head in _head_list. The second test reads
-                        // the first existing line's VAT code, not this line's.
+                        // The rate comes from the first head in _head_list. Both tests read
+                        // this line's VAT code.
                         if (r.VareMomsKode == 0)
                         {
                             r.MomsPct = _head_list[0].MomsPct;
                         }
-                        else if (_line_list[0].VareMomsKode == 1)
+                        else if (r.VareMomsKode == 1)
                         {
                             r.MomsPct = _head_list[0].MomsPct;
                         }
@@ -546,10 +546,10 @@ namespace Landaro.Salg
                         r.LagerFinansNr = _LagerFinansNr;
 
                         _assemble_product_salesprice_method = 0;
-                        // These set the price on the first existing line in _line_list. The new
-                        // line gets its prices further down.
-                        _line_list[0].Pris = _priceVAL;
-                        _line_list[0].PrisRV = _priceRV;
+                        // These set the price on the new line. It gets its prices again further
+                        // down.
+                        r.Pris = _priceVAL;
+                        r.PrisRV = _priceRV;
 
                         decimal _avance = 0;
                         r.avance = _avance;
@@ -719,7 +719,7 @@ namespace Landaro.Salg
                     // The source is cleared first so samle_items rebinds to the new list instance.
                     samle_items.DataSource = null;
                     samle_items.DataSource = _line_list_samle_list;
-                    ok_to_return = true;
+                    ok_to_return = _line_list_samle_list.Count > 0;
                 }
                 else
                     ok_to_return = false;
@@ -727,6 +727,7 @@ namespace Landaro.Salg
             }
             catch
             {
+                gridLines.EventManager.AllEventsEnabled = true;
                 ok_to_return = false;
             }
 

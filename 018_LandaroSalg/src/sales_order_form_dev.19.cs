@@ -462,10 +462,8 @@ namespace Landaro.Salg
 
                         _assemble_product_salesprice_method = default(assemble_product_salesprice_method);
 
-                        // The first entry of _line_list gets the new prices as well as the new
-                        // line.
-                        _line_list[0].Pris = _priceVAL;
-                        _line_list[0].PrisRV = _priceRV;
+                        _new_sales_line.Pris = _priceVAL;
+                        _new_sales_line.PrisRV = _priceRV;
 
                         decimal _avance = 0.0M;
                         _new_sales_line.avance = _avance;
@@ -615,7 +613,7 @@ namespace Landaro.Salg
                     if (_help_grids_visible) samle_items.Visible = true; else samle_items.Visible = false;
                     samle_items.DataSource = null;
                     samle_items.DataSource = _line_list_samle_list;
-                    on = true;
+                    on = _line_list_samle_list.Count > 0;
                 }
                 else
                 {
@@ -624,6 +622,7 @@ namespace Landaro.Salg
             }
             catch
             {
+                gridLines.EventManager.AllEventsEnabled = true;
                 on = false;
             }
             return on;
