@@ -482,6 +482,7 @@ namespace Landaro.Salg
                                         fsp._location_id = _lokation;
 
                                         DialogResult dr = fsp.ShowDialog();
+                                        if (dr != DialogResult.OK) fsp.Dispose();
                                         if (dr == DialogResult.OK)
                                         {
                                             try
@@ -547,6 +548,8 @@ namespace Landaro.Salg
                                                     _runWaitForm.settext1("Efterberegner stykliste..TJEK [ 'Fejl' ]", 1000);
                                                     _runWaitForm.CloseWaitForm(1000);
                                                     _runWaitForm.Dispose();
+
+                                                    return;
                                                 }
                                             }
                                             finally

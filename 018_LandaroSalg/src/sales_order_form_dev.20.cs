@@ -579,6 +579,7 @@ namespace Landaro.Salg
                                         //
                                         DialogResult fmStykResult;
                                         fmStykResult = fmStyk.ShowDialog();
+                                        if (fmStykResult != DialogResult.OK) fmStyk.Dispose();
                                         //
                                         if (fmStykResult == DialogResult.OK)
                                         {
@@ -632,8 +633,8 @@ namespace Landaro.Salg
                                                 try
                                                 {
                                                     // The cost price is recalculated from the bill of
-                                                    // materials. On an exception the value stays 0 and
-                                                    // the form is disposed. The finally block then
+                                                    // materials. On an exception the form is disposed
+                                                    // and nothing is booked. The finally block then
                                                     // closes and disposes it a second time.
                                                     _new_quantity_std_cost = Landaro.Functions.GlobalFunctionsFunc.CalculateKostPrisStykliste(thisVareNr);
                                                 }
@@ -642,6 +643,7 @@ namespace Landaro.Salg
                                                     _runWaitForm.settext1("Efterberegner stykliste..TJEK [ 'Fejl' ]", 1000);
                                                     _runWaitForm.CloseWaitForm(1000);
                                                     _runWaitForm.Dispose();
+                                                    return;
                                                 }
 
                                             }
