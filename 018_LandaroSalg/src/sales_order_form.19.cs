@@ -308,14 +308,18 @@ namespace Landaro.Salg
                         companyParam.Value = Utilities.GlobalVar.ActiveId;
                         db.da.UpdateCommand.Parameters.Add(companyParam);
 
-                        // A failed update is ignored. The grid is still reloaded and then shows
-                        // whatever numbering is stored.
+                        // If the update fails, the wait form is closed, the error is shown and
+                        // nothing is reloaded.
                         try
                         {
                             db.da.UpdateCommand.ExecuteNonQuery();
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                            return;
                         }
 
                         // The grid is reloaded from the database in the same way as after an
@@ -386,8 +390,8 @@ namespace Landaro.Salg
                                 }
                             }
                         }
-                        // The wait form is closed only on this path. Any exception thrown before
-                        // this point leaves it open.
+                        // The wait form is closed here, or above when the update fails. Any other
+                        // exception thrown before this point leaves it open.
                         _runWaitForm.settext1("Opdater..", "[Succesfuldt ].. ", " [ 'ok' ]", 200);
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
@@ -441,14 +445,18 @@ namespace Landaro.Salg
                     companyParam.Value = Utilities.GlobalVar.ActiveId;
                     db.da.UpdateCommand.Parameters.Add(companyParam);
 
-                    // As with the date sort, a failed update is ignored and the grid is still
-                    // reloaded.
+                    // As with the date sort, a failed update closes the wait form and shows the
+                    // error, and the grid is not reloaded.
                     try
                     {
                         db.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater..", "[ Visning ]..");
@@ -517,13 +525,17 @@ namespace Landaro.Salg
                     companyParam.Value = Utilities.GlobalVar.ActiveId;
                     db.da.UpdateCommand.Parameters.Add(companyParam);
 
-                    // A failed update is ignored here too, and the stored numbering is shown.
+                    // A failed update closes the wait form and shows the error here too.
                     try
                     {
                         db.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater..", "[ Visning ]..");

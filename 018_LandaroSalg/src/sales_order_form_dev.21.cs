@@ -356,14 +356,19 @@ namespace Landaro.Salg
                         db.da.UpdateCommand.Parameters.AddWithValue("@FakHvd_id", _head_list[0].id);
                         db.da.UpdateCommand.Parameters.AddWithValue("@Company", Utilities.GlobalVar.ActiveId);
 
-                        // A failed update is swallowed. The grid is still reloaded afterwards and
-                        // shows whatever the database holds.
+                        // If the update fails, the wait form is closed, the error is shown and
+                        // nothing is reloaded.
                         try
                         {
                             int _result = db.da.UpdateCommand.ExecuteNonQuery();
                         }
-                        catch
-                        { }
+                        catch (Exception ex)
+                        {
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                            return;
+                        }
 
                         _runWaitForm.settext1("Opdater.. [ Visning ]..");
 
@@ -503,8 +508,13 @@ namespace Landaro.Salg
                     {
                         int _result = db.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                        return;
+                    }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
 
@@ -579,8 +589,13 @@ namespace Landaro.Salg
                     {
                         int _result = db.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBox.Show("Sortering af linjer mislykkedes: " + ex.Message);
+                        return;
+                    }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
 
