@@ -72,8 +72,8 @@ namespace Landaro.Salg
                                                 // same source ("crm") the picker was opened with.
                                                 DataTable dt_contact_adr = Landaro.DAL.db_addresses_func.get_addresse_by_id(frmdebit_2.gridDebitor.ActiveRow.Cells["addresse_id"].Value.ToString(), "crm", myconn.da);
                                                 // Any exception while filling or saving is
-                                                // swallowed, which can leave the fields partly
-                                                // filled and unsaved with no message to the user.
+                                                // shown to the user; the fields can still be left
+                                                // partly filled and unsaved.
                                                 try
                                                 {
                                                     // Fields are filled only when exactly one address
@@ -107,8 +107,9 @@ namespace Landaro.Salg
                                                         tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
+                                                    MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
                                             else
@@ -152,8 +153,9 @@ namespace Landaro.Salg
                                                         tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                                     }
                                                 }
-                                                catch
+                                                catch (Exception ex)
                                                 {
+                                                    MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
                                             }
                                             else
@@ -196,8 +198,9 @@ namespace Landaro.Salg
                                                 tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                             }
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                     }
                                     else
@@ -246,7 +249,7 @@ namespace Landaro.Salg
                                     {
                                         tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                         // Rows[0] throws if the filter matched nothing. The catch
-                                        // below then ignores it and leaves the fields as they
+                                        // below then reports it and leaves the fields as they
                                         // were.
                                         tbLevNavn.Text = filtertable_dt_debitor.Rows[0]["Navn"].ToString();
                                         tbLevAdr1.Text = filtertable_dt_debitor.Rows[0]["Adresse1"].ToString();
@@ -265,8 +268,9 @@ namespace Landaro.Salg
                                         intlevid = DbFunctionsAll.DoInsertUpdateCancel("save", _bs_head, _ds_head, _head_table_name, 1, true, "Id");
                                         tbLevNavn.Focus(); tbLevNavn.SelectAll();
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
 

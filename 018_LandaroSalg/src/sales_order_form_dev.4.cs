@@ -111,8 +111,8 @@ namespace Landaro.Salg
 
                                                             // Saves the head right after filling in the address,
                                                             // so a delivery address picked this way is never
-                                                            // left unsaved. The return value is not checked, and
-                                                            // a failure is swallowed by the empty catch.
+                                                            // left unsaved. The return value is not checked; a
+                                                            // failure is shown to the user.
                                                             int retVal = ToolLib.DbFunctionsAll.DoInsertUpdateCancel("save", _bs_head, _ds_head, _head_table_name, 1, true, "Id");
 
                                                             // Focus is set again after the save, which may have
@@ -122,8 +122,9 @@ namespace Landaro.Salg
                                                             tbLevNavn.SelectAll();
                                                         }
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
+                                                        MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     }
                                                 }
                                                 else
@@ -172,8 +173,9 @@ namespace Landaro.Salg
                                                             tbLevNavn.SelectAll();
                                                         }
                                                     }
-                                                    catch
+                                                    catch (Exception ex)
                                                     {
+                                                        MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                     }
                                                 }
                                                 else
@@ -225,8 +227,9 @@ namespace Landaro.Salg
                                                     tbLevNavn.SelectAll();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
+                                                MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             }
                                         }
                                         else
@@ -279,7 +282,7 @@ namespace Landaro.Salg
                                         System.Data.DataTable newPayersList = dv.ToTable();
 
                                         // If the filter matches no row, Rows[0] throws, and the
-                                        // catch leaves the fields as they were.
+                                        // catch reports it and leaves the fields as they were.
                                         try
                                         {
                                             tbLevNavn.Focus();
@@ -302,8 +305,9 @@ namespace Landaro.Salg
                                             tbLevNavn.Focus();
                                             tbLevNavn.SelectAll();
                                         }
-                                        catch
+                                        catch (Exception ex)
                                         {
+                                            MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                     }
                                 }
