@@ -541,6 +541,8 @@ namespace Landaro.Shared_forms
                                     _runWaitForm = new WaitFormSmall();
                                     _runWaitForm.Show();
                                     _runWaitForm.SetLoaderText(@"Retter linjer... [ Salgsmodul ]..", 50);
+                                    try
+                                    {
                                     long identification_id = 0;
 
                                     int process_count_rows = -1;
@@ -653,8 +655,12 @@ namespace Landaro.Shared_forms
                                     }
 
                                     _runWaitForm.SetLoaderText(@"Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                                    _runWaitForm.CloseWaitForm(200);
-                                    _runWaitForm.Dispose();
+                                    }
+                                    finally
+                                    {
+                                        _runWaitForm.CloseWaitForm(200);
+                                        _runWaitForm.Dispose();
+                                    }
                                 }
                             }
                         }

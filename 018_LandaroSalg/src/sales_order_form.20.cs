@@ -115,6 +115,8 @@ namespace Landaro.Salg
                                     {
 
                                         this._runWaitForm = new SplashScreen.CWaitFormSmall();
+                                        try
+                                        {
                                         this._runWaitForm.Show();
                                         this._runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 50);
                                         this._runWaitForm.settext1("Retter linjer... [ Salgsmodul ]..", 50);
@@ -243,8 +245,12 @@ namespace Landaro.Salg
                                         // This success text is shown even when no line was moved
                                         // or the save was skipped.
                                         this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                                        this._runWaitForm.CloseWaitForm(200);
-                                        this._runWaitForm.Dispose();
+                                        }
+                                        finally
+                                        {
+                                            this._runWaitForm.CloseWaitForm(200);
+                                            this._runWaitForm.Dispose();
+                                        }
                                     }
                                 }
                             }

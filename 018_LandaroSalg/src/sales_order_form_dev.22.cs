@@ -100,6 +100,8 @@ namespace Landaro.Salg
                                 if (MessageBoxLandaroUtil.Show("Information!", "Bemærk: Ændring kan ikke fortrydes!\n\nEr du sikker?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                                    try
+                                    {
                                     _runWaitForm.Show();
                                     this._runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 50);
                                     this._runWaitForm.settext1("Retter linjer... [ Salgsmodul ]..", 50);
@@ -247,8 +249,12 @@ namespace Landaro.Salg
                                     // The success text is shown whenever the user confirmed,
                                     // including when no line matched the filter.
                                     this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
-                                    this._runWaitForm.CloseWaitForm(200);
-                                    this._runWaitForm.Dispose();
+                                    }
+                                    finally
+                                    {
+                                        this._runWaitForm.CloseWaitForm(200);
+                                        this._runWaitForm.Dispose();
+                                    }
                                 }
                             }
                         }
