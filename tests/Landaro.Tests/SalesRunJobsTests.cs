@@ -16,16 +16,16 @@ namespace Landaro.Tests
     [Collection("Database")]
     public class SalesRunJobsTests
     {
-        private const string Customer = "SRJ-D1";
+        internal const string Customer = "SRJ-D1";
 
-        private static T Field<T>(object form, string name) =>
+        internal static T Field<T>(object form, string name) =>
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
 
-        private static void Call(object form, string name, params object[] args) =>
+        internal static void Call(object form, string name, params object[] args) =>
             form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
         // An open order (status 4, færdigmeldt) of the test's customer with lines of the given amounts, numbered 1, 2, ….
-        private static int Order(int bilagsNr, params decimal[] amounts)
+        internal static int Order(int bilagsNr, params decimal[] amounts)
         {
             decimal net = amounts.Sum();
             int id = Convert.ToInt32(Exec("INSERT INTO FAKHVD_TMP (Company, BilagsType, BilagsNr, BilagsDato, ForfaldsDato, LeveringsDato, MomsKode, FakKundeNr, FakKundeNavn, FakKundeGruppe,"
@@ -55,13 +55,13 @@ namespace Landaro.Tests
             }
         }
 
-        private static void CleanUp()
+        internal static void CleanUp()
         {
             Exec("DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = @k); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = @k; DELETE FROM Debitor WHERE DebitorNr = @k",
                 new SqlParameter("@k", Customer));
         }
 
-        private static MainformLandaro Main()
+        internal static MainformLandaro Main()
         {
             MainFormHost.Errors.Clear();
             MainFormHost.Dialogs.Clear();
@@ -73,7 +73,7 @@ namespace Landaro.Tests
 
         // Runs the modal prompt that the key opens through the dispatch, and acts on it once it shows.
         // It runs from the prompt's own loop, so that the messages it shows are closed too.
-        private static void Prompt<T>(string key, Action<T> act) where T : Form
+        internal static void Prompt<T>(string key, Action<T> act) where T : Form
         {
             bool done = false;
             Exception failed = null;
