@@ -449,20 +449,21 @@ namespace Landaro.Shared_forms
 
                                                                         // The base price is missing or not positive, or the
                                                                         // setting names no known base, so no call was made
-                                                                        // and the price stays 0. The margin is then stored
-                                                                        // as -100, which matches a price of zero, and the
-                                                                        // line's Pris and PrisRV are overwritten with 0.
+                                                                        // and no price was derived. The line then keeps its
+                                                                        // prices and its margin.
                                                                         if (price_rv_newVal_ == 0.00M)
                                                                         {
-                                                                            avance_pct_value = -100.00M;
+                                                                            avance_pct_value = Convert.ToDecimal(_lines[i_line].avance);
                                                                         }
-
+                                                                        else
+                                                                        {
                                                                         // Pris takes the rv result and PrisRV takes the ex
                                                                         // result from the helper. Their order in the call's
                                                                         // ref arguments is what decides this, so the two
                                                                         // must not be swapped.
                                                                         _lines[i_line].Pris = price_rv_newVal_;
                                                                         _lines[i_line].PrisRV = price_ex_newVal_;
+                                                                        }
                                                                     }
 
                                                                     _lines[i_line].avance = avance_pct_value;
@@ -706,15 +707,16 @@ namespace Landaro.Shared_forms
                                                                             }
 
                                                                             // No usable base price means no price could be
-                                                                            // derived. The line ends up with price 0 and margin
-                                                                            // -100.
+                                                                            // derived. The line keeps its prices and its margin.
                                                                             if (price_rv_newVal_ == 0.00M)
                                                                             {
-                                                                                avance_pct_value = -100.00M;
+                                                                                avance_pct_value = Convert.ToDecimal(_lines[i_line].avance);
                                                                             }
-
+                                                                            else
+                                                                            {
                                                                             _lines[i_line].Pris = price_rv_newVal_;
                                                                             _lines[i_line].PrisRV = price_ex_newVal_;
+                                                                            }
                                                                         }
 
                                                                         _lines[i_line].avance = avance_pct_value;

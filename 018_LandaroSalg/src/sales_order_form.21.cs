@@ -173,6 +173,7 @@ namespace Landaro.Salg
                                         _runWaitForm.settext1("Retter linjer... [ Salgsmodul ]..", 50);
 
                                         Int64 _identification_id = 0;
+                                        bool _stockOk = true;
                                         int rownum = -1;
                                         // The loop walks the lines from last to first. rownum only
                                         // counts upward so the progress text can show 1..N while
@@ -360,12 +361,12 @@ namespace Landaro.Salg
                                                                     Functions.GlobalFunctionsFunc.CalcNewPriceAvance(ref _avance, changeToValue_head, (decimal)dataSalesLineList[i].list_price, _valuta_kurs_decimal, _valuta_label, ref changeToValue_line, ref changeToValue_head);
                                                                 }
 
-                                                                // When no price could be derived, the margin is
-                                                                // reset to 0 together with the zeroed prices, so a
-                                                                // margin is never stored without a price to back it.
-                                                                if (changeToValue_line == 0.00M) _avance = 0.00M;
-                                                                dataSalesLineList[i].Pris = changeToValue_line;
-                                                                dataSalesLineList[i].PrisRV = changeToValue_head;
+                                                                // When no price could be derived, the line keeps its
+                                                                // prices and its margin, so a margin is never stored
+                                                                // without a price to back it.
+                                                                if (changeToValue_line == 0.00M) _avance = Convert.ToDecimal(dataSalesLineList[i].avance);
+                                                                else { dataSalesLineList[i].Pris = changeToValue_line;
+                                                                dataSalesLineList[i].PrisRV = changeToValue_head; }
                                                             }
 
                                                             dataSalesLineList[i].avance = _avance;
@@ -528,9 +529,9 @@ namespace Landaro.Salg
                                                                         Functions.GlobalFunctionsFunc.CalcNewPriceAvance(ref _avance, changeToValue_head, (decimal)dataSalesLineList[i].list_price, _valuta_kurs_decimal, _valuta_label, ref changeToValue_line, ref changeToValue_head);
                                                                     }
 
-                                                                    if (changeToValue_line == 0.00M) _avance = 0.00M;
-                                                                    dataSalesLineList[i].Pris = changeToValue_line;
-                                                                    dataSalesLineList[i].PrisRV = changeToValue_head;
+                                                                    if (changeToValue_line == 0.00M) _avance = Convert.ToDecimal(dataSalesLineList[i].avance);
+                                                                    else { dataSalesLineList[i].Pris = changeToValue_line;
+                                                                    dataSalesLineList[i].PrisRV = changeToValue_head; }
                                                                 }
 
                                                                 dataSalesLineList[i].avance = _avance;
@@ -612,12 +613,13 @@ namespace Landaro.Salg
                                                         _dt_inven_transact = new DataTable();
                                                         _dt_inven_transact = Landaro.DAL.db_inven_transactions_func.get_inven_transactions_by_identification_id(conn.da, _identification_id);
 
-                                                        // The boolean result is ignored. A failed stock
-                                                        // update does not stop the loop or raise a message.
-                                                        if (Landaro.BusinessLogic.BookingFuncs.inven_transactions_from_order_lines_TA(_ds_lines.Tables[_line_table_name].Rows[i], _dt_inven_transact, false, this_order_processing, _bundRabatPctHead,
+                                                        // A failed stock update does not stop the loop. It is
+                                                        // noted and reported when the loop has finished.
+                                                        if (!Landaro.BusinessLogic.BookingFuncs.inven_transactions_from_order_lines_TA(_ds_lines.Tables[_line_table_name].Rows[i], _dt_inven_transact, false, this_order_processing, _bundRabatPctHead,
                                                             ref _identification_id, _head_list[0].FakKundeNr, _head_list[0].FakKundeNavn, 0,
                                                             _head_list[0].Valuta, (decimal) _head_list[0].Kurs, 0,  conn.da, conn.cn))
                                                         {
+                                                            _stockOk = false;
                                                         }
                                                     }
 
@@ -717,9 +719,11 @@ namespace Landaro.Salg
                                         }
 
 
-                                        _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                        _runWaitForm.settext1(_stockOk ? "Opdater.. [Succesfuldt ]..  [ 'ok' ]" : "Opdater.. [ Lagertransaktioner fejlede ]..", 200);
                                         _runWaitForm.CloseWaitForm(200);
                                         _runWaitForm.Dispose();
+                                        if (!_stockOk)
+                                            MessageBoxLandaroUtil.Show("Advarsel!", "Lagertransaktioner kunne ikke opdateres for alle linjer!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                     }
                                 }
                             }
