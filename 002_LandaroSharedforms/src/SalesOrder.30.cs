@@ -136,6 +136,8 @@ namespace Landaro.Shared_forms
                                         _runWaitForm.Show();
 
                                         _runWaitForm.SetLoaderText("Retter linjer... [ Salgsmodul ]..", 50);
+                                        try
+                                        {
 
                                         long _inventrans_id = 0;
                                         bool _update_ok = true;
@@ -175,6 +177,8 @@ namespace Landaro.Shared_forms
                                                 _event_manager.AllEventsEnabled = false;
                                             }
 
+                                            try
+                                            {
                                             bool _lines_ok = true;
                                             bool _totals_ok = true;
                                             if (_lines_ok)
@@ -186,11 +190,10 @@ namespace Landaro.Shared_forms
                                                 _lines_ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(sales_line_list, _ds_lines.Tables[_line_table_name]);
                                             }
                                             bool _calc_ok = _lines_ok;
-                                            // Once the header table is updated it is accepted and
-                                            // saved on the same connection before the totals are
-                                            // calculated; this also sets _lines_ok back to true
-                                            // whatever the line calculation returned.
-                                            if (list_converter.update_datatable_from_sales_head_list<sales_head_data>(sales_head_list, _ds_head, _head_table_name, 0))
+                                            // Only when the line calculation succeeded is the header
+                                            // table updated, accepted and saved on the same
+                                            // connection before the totals are calculated.
+                                            if (_calc_ok && list_converter.update_datatable_from_sales_head_list<sales_head_data>(sales_head_list, _ds_head, _head_table_name, 0))
                                             {
                                                 _ds_head.AcceptChanges();
                                                 SaveHeader(_db_conn_, 0);
@@ -250,13 +253,16 @@ namespace Landaro.Shared_forms
                                             }
                                             else
                                                 _update_ok = false;
-
+                                            }
+                                            finally
+                                            {
                                             if (!_event_manager.AllEventsEnabled)
                                             {
                                                 // Grid events are turned back on before the new data
                                                 // is bound, so the grid reacts to the reload
                                                 // normally.
                                                 _event_manager.AllEventsEnabled = true;
+                                            }
                                             }
 
                                             _bs_lines = new BindingSource();
@@ -346,10 +352,15 @@ namespace Landaro.Shared_forms
                                             _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ].." + "  [ '" + "ok" + "' ]", 200);
                                         else
                                             _runWaitForm.SetLoaderText("Opdater.. [ Fejl ]..", 200);
+                                        }
+                                        finally
+                                        {
                                         _runWaitForm.CloseWaitForm(200);
                                         // The wait form is closed and disposed even when nothing
-                                        // changed, since it was opened before the loop.
+                                        // changed or an exception is thrown, since it was opened
+                                        // before the loop.
                                         _runWaitForm.Dispose();
+                                        }
                                     }
                                 }
                                 else // no lines so just resave head

@@ -124,10 +124,9 @@ namespace Landaro.Salg
                                                         _moms_pct = 0.0m;
 
                                                     string _vat_offset = "";
-                                                    // Reads row 0 even when the count check above
-                                                    // failed, so the lookup must return at least one
-                                                    // row.
-                                                    if (dt_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                                    // Row 0 is read only when the lookup returned at
+                                                    // least one row.
+                                                    if (dt_tax_code.Rows.Count > 0 && dt_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                         _vat_offset = dt_tax_code.Rows[0]["vat_import_offset_account"].ToString();
 
                                                     // A code with an import offset account gets 0 % on
@@ -151,6 +150,8 @@ namespace Landaro.Salg
                                             _runWaitForm.Show();
                                             _runWaitForm.Apptext(System.Windows.Forms.Application.ProductName, "Version: " + System.Windows.Forms.Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 50);
                                             _runWaitForm.settext1("Retter linjer... [ Salgsmodul ]..", 50);
+                                            try
+                                            {
 
                                             Int64 identification_id = 0;
                                             // Runs backwards over the lines while i_cnt counts
@@ -192,6 +193,8 @@ namespace Landaro.Salg
                                                 if (_event_manager.AllEventsEnabled == true)
                                                     _event_manager.AllEventsEnabled = false;
 
+                                                try
+                                                {
                                                 bool _ok = true;
                                                 bool _calc = true;
                                                 if (_ok == true)
@@ -200,10 +203,10 @@ namespace Landaro.Salg
                                                 if (_ok == true)
                                                     _ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(_lines, _ds_lines.Tables[_line_table_name]);
 
-                                                // The head is saved whether or not the line
+                                                // The head is saved only when the line
                                                 // calculation succeeded, and _ok is set to true
                                                 // after that save.
-                                                if (list_converter.update_datatable_from_sales_head_list<sales_head_data>(_heads, _ds_head, _head_table_name, 0))
+                                                if (_ok == true && list_converter.update_datatable_from_sales_head_list<sales_head_data>(_heads, _ds_head, _head_table_name, 0))
                                                 {
                                                     // AcceptChanges runs before DoUpdate_WOC.
                                                     _ds_head.AcceptChanges();
@@ -211,9 +214,10 @@ namespace Landaro.Salg
                                                     _ok = true;
                                                 }
 
-                                                // Copies the lines into the table again, and this
-                                                // result replaces every earlier _ok value.
-                                                _ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(_lines, _ds_lines.Tables[_line_table_name]);
+                                                // Copies the lines into the table again when all
+                                                // earlier steps succeeded.
+                                                if (_ok == true)
+                                                    _ok = list_converter.set_datatable_from_sales_line_list<sales_line_data>(_lines, _ds_lines.Tables[_line_table_name]);
                                                 if (_ok == true)
                                                     _calc = BusinessLogic.BookingFuncs.calc_head_totals(conn.cn, _heads, _lines, _ds_head.Tables[_head_table_name]);
 
@@ -268,10 +272,14 @@ namespace Landaro.Salg
                                                         }
                                                     }
                                                 }
+                                                }
+                                                finally
+                                                {
                                                 // Events are turned back on before the rebind, so
                                                 // the grid's normal handlers run again from here.
                                                 if (_event_manager.AllEventsEnabled == false)
                                                     _event_manager.AllEventsEnabled = true;
+                                                }
 
                                                 // A fresh binding source and data set replace the
                                                 // old ones, so the grid shows the saved rows as read
@@ -362,11 +370,15 @@ namespace Landaro.Salg
                                                 }
                                             }
 
-                                            // The wait form is closed on this path only; an
-                                            // exception above leaves it open.
                                             _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                            }
+                                            finally
+                                            {
+                                            // The wait form is closed on every path, also when an
+                                            // exception is thrown above.
                                             _runWaitForm.CloseWaitForm(200);
                                             _runWaitForm.Dispose();
+                                            }
                                         }
                                     }
                                 }
@@ -397,9 +409,9 @@ namespace Landaro.Salg
                                                         _moms_pct = 0.0m;
 
                                                     string _vat_offset = "";
-                                                    // Like the lines path, this reads row 0 even when
-                                                    // zero or several rows matched.
-                                                    if (dt_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
+                                                    // Like the lines path, this reads row 0 only when
+                                                    // at least one row matched.
+                                                    if (dt_tax_code.Rows.Count > 0 && dt_tax_code.Rows[0]["vat_import_offset_account"] != DBNull.Value)
                                                         _vat_offset = dt_tax_code.Rows[0]["vat_import_offset_account"].ToString();
 
                                                     if (_vat_offset != "")
