@@ -304,10 +304,10 @@ namespace Landaro.Salg
             if (line_price_with_VAT)
             {
                 vis_pos++;
-                // Columns.Add is called with no Exists check, unlike the button columns. Pris_VAT,
-                // Ialt_VAT, NotatText, BatchNoText and SerieNrText are all added this way each
-                // time this handler runs.
-                band.Columns.Add("Pris_VAT");
+                // Like the button columns, Pris_VAT, Ialt_VAT, NotatText, BatchNoText and
+                // SerieNrText are only added when they do not exist yet, and are reused on a
+                // later run of this handler.
+                if (!band.Columns.Exists("Pris_VAT")) band.Columns.Add("Pris_VAT");
                 band.Columns["Pris_VAT"].Header.Caption = "Pris " + "(" + _valuta_label + ")";
                 band.Columns["Pris_VAT"].Width = 100;
                 band.Columns["Pris_VAT"].Header.VisiblePosition = vis_pos;
@@ -354,7 +354,7 @@ namespace Landaro.Salg
             if (line_price_with_VAT)
             {
                 vis_pos++;
-                band.Columns.Add("Ialt_VAT");
+                if (!band.Columns.Exists("Ialt_VAT")) band.Columns.Add("Ialt_VAT");
                 band.Columns["Ialt_VAT"].Header.Caption = "I alt" + " (" + _valuta_label + ")";
                 band.Columns["Ialt_VAT"].Width = 100;
                 band.Columns["Ialt_VAT"].Header.VisiblePosition = vis_pos;
@@ -406,7 +406,7 @@ namespace Landaro.Salg
             vis_pos++;
             // The note, batch and serial columns are unbound string columns with NoEdit
             // activation, so users can view them but not type in them.
-            band.Columns.Add("NotatText");
+            if (!band.Columns.Exists("NotatText")) band.Columns.Add("NotatText");
             band.Columns["NotatText"].Style = ColumnStyle.Default;
             band.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
             band.Columns["NotatText"].DataType = typeof(string);
@@ -426,7 +426,7 @@ namespace Landaro.Salg
             if (LicenseUtils.ModBatchSerie)
             {
                 vis_pos++;
-                band.Columns.Add("BatchNoText");
+                if (!band.Columns.Exists("BatchNoText")) band.Columns.Add("BatchNoText");
                 band.Columns["BatchNoText"].Style = ColumnStyle.Default;
                 band.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
                 band.Columns["BatchNoText"].DataType = typeof(string);
@@ -442,7 +442,7 @@ namespace Landaro.Salg
                 band.Columns["BatchNoText"].MaxWidth = 50;
 
                 vis_pos++;
-                band.Columns.Add("SerieNrText");
+                if (!band.Columns.Exists("SerieNrText")) band.Columns.Add("SerieNrText");
                 band.Columns["SerieNrText"].Style = ColumnStyle.Default;
                 band.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
                 band.Columns["SerieNrText"].DataType = typeof(string);
