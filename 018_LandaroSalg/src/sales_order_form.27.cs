@@ -249,10 +249,10 @@ namespace Landaro.Salg {
         // -- sales order
         case "list_to_excel":
           //eksport til excel 
-          if (gridLines.ActiveRow != null) {
-            // Export needs an active row in the lines grid, but the file contains the grid, not
+          if (grid_sales_order_list.ActiveRow != null) {
+            // Export needs an active row in the order list grid, but the file contains the grid, not
             // just that row.
-            Boolean isActiveRowDefined2 = gridLines.ActiveRow.Index != -1;
+            Boolean isActiveRowDefined2 = grid_sales_order_list.ActiveRow.Index != -1;
             if (isActiveRowDefined2) {
               _runWaitForm = new SplashScreen.CWaitFormSmall();
               // Start a modeless dialog 
@@ -260,7 +260,7 @@ namespace Landaro.Salg {
               _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
               _runWaitForm.settext1("Eksporter til Excel", 5);
               String exportPath = "";
-              if (Landaro.Utilities.Grid_export.excel(gridLines, ref exportPath)) {
+              if (Landaro.Utilities.Grid_export.excel(grid_sales_order_list, ref exportPath)) {
                 _runWaitForm.settext1("Eksporter til Excel.. Udført");
                 if (Landaro.Utilities.MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?", MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
                   System.Diagnostics.Process.Start(exportPath);
@@ -452,6 +452,7 @@ namespace Landaro.Salg {
                           Landaro.Utilities.MessageBoxLandaroUtil.Show("Information", "Dokument bliver kopieret til nyt nummer: " + next_voucher_id.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         catch (System.Exception ex) {
+                          if (!dlg.IsDisposed) { dlg.CloseWaitForm(10); dlg.Dispose(); }
                           Landaro.Utilities.MessageBoxLandaroUtil.Show("Fejl", "Bilaget kunne ikke kopieres, fejl i linje opdatering!\n\n" + ex.Message + " " + ex.Data + " " + ex.InnerException,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -461,6 +462,7 @@ namespace Landaro.Salg {
                         get_data_list(grid_sales_order_list.ActiveRow.ListIndex, db.da);
                       }
                       catch (System.Exception ex) {
+                        if (!dlg.IsDisposed) { dlg.CloseWaitForm(10); dlg.Dispose(); }
                         Landaro.Utilities.MessageBoxLandaroUtil.Show("Fejl", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                       }
                     }
