@@ -64,6 +64,8 @@ public partial class SalesOrder : Form
                 _runWaitForm = new Loader.WaitFormSmall();
                 _runWaitForm.Show();
                 _runWaitForm.SetLoaderText("Opdatere priserne på linjerne");
+                try
+                {
                 foreach (UltraGridRow row in GridLines.DisplayLayout.Bands[0].GetRowEnumerator(GridRowType.DataRow))
                 {
                     // Parse failures leave the value at 0, so an empty cell compares as 0 against
@@ -182,8 +184,12 @@ public partial class SalesOrder : Form
                     }
                 }
                 _runWaitForm.SetLoaderText("Priserne på linjerne er opdateret..", 200);
+                }
+                finally
+                {
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                }
                 // Reloads the order details from the database so the grid shows the saved prices
                 // rather than the edited in-memory rows; this requires an active order row.
                 using (db_conn db_conn2 = new db_conn(Name))

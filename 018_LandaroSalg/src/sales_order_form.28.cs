@@ -69,6 +69,8 @@ namespace Landaro.Salg
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 50);
                     _runWaitForm.settext1("Opdatere priserne på linjerne");
 
+                    try
+                    {
                     Infragistics.Win.UltraWinGrid.UltraGridBand bandLines = this.gridLines.DisplayLayout.Bands[0];
                     foreach (Infragistics.Win.UltraWinGrid.UltraGridRow drLine in bandLines.GetRowEnumerator(Infragistics.Win.UltraWinGrid.GridRowType.DataRow))
                     {
@@ -217,11 +219,12 @@ namespace Landaro.Salg
                                         this.gridLines.AfterCellUpdate -= new Infragistics.Win.UltraWinGrid.CellEventHandler(this.grid_sales_lines_AfterCellUpdate);
 
 
-                                        if (Landaro.Utilities.list_converter.update_datatable_from_sales_line_list<Landaro.Utilities.Enities.sales_line_class.sales_line_data>(_temp_line_list, this._ds_lines, _line_table_name, drLine.Index))
+                                        int _table_row_index = this._ds_lines.Tables[this._line_table_name].Rows.IndexOf(((DataRowView)drLine.ListObject).Row);
+                                        if (Landaro.Utilities.list_converter.update_datatable_from_sales_line_list<Landaro.Utilities.Enities.sales_line_class.sales_line_data>(_temp_line_list, this._ds_lines, _line_table_name, _table_row_index))
                                         {
                                             // The database row is only written when copying the
                                             // line back into the table reports success.
-                                            ToolLib.DbFunctionsAll.DoUpdate_WOC(this._ds_lines.Tables[this._line_table_name], drLine.Index, 1, true, "id", _conn.cn);
+                                            ToolLib.DbFunctionsAll.DoUpdate_WOC(this._ds_lines.Tables[this._line_table_name], _table_row_index, 1, true, "id", _conn.cn);
                                         }
 
                                         this.gridLines.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(this.grid_sales_lines_AfterCellUpdate);
@@ -233,8 +236,12 @@ namespace Landaro.Salg
                     }
 
                     _runWaitForm.settext1("Priserne på linjerne er opdateret..", 200);
+                    }
+                    finally
+                    {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    }
 
                     using (db_conn _conn = new db_conn(this.Name))
                     {
