@@ -247,8 +247,7 @@ namespace Landaro.Salg
         private void grid_sales_order_list_InitializeRow(object sender, Infragistics.Win.UltraWinGrid.InitializeRowEventArgs e)
         {
             // Looks up the department name for the row. Any failure is logged and does not stop
-            // the row from loading. If no department row matches the id, the indexer on the null
-            // result throws and ends up in that log.
+            // the row from loading. If no department row matches the id, the name is left empty.
             if (LicenseUtils.ModDepartments)
             {
                 try
@@ -262,7 +261,7 @@ namespace Landaro.Salg
                         if (department_id != 0)
                         {
                             DataRow dtRow = _dt_departments.AsEnumerable().Where(data_row => data_row.Field<int>("id") == department_id).FirstOrDefault();
-                            e.Row.Cells["department_str"].Value = dtRow["name"].ToString();
+                            e.Row.Cells["department_str"].Value = dtRow != null ? dtRow["name"].ToString() : "";
                         }
                         else
                             e.Row.Cells["department_str"].Value = "";
