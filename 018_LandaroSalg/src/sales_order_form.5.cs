@@ -249,7 +249,13 @@ namespace Landaro.Salg
                                  }
                               }
                            }
-                           catch { }
+                           catch (Exception pe)
+                           {
+                              Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form.cs change_orderstatus_folgeseddel (#OrdreFolgeseddel)", pe, "");
+                           }
+
+                           if (print_pdf_reportfile)
+                              break;
                         }
                         else
                            System.Windows.Forms.MessageBox.Show("Den indtastet email-adr i \"PDF Email\" er ikke gyldig!", "www.company.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
