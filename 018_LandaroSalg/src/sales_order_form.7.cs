@@ -345,7 +345,10 @@ namespace Landaro.Salg
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        MessageBoxLandaroUtil.Show("Fejl!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }
