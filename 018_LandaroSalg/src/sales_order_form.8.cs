@@ -77,7 +77,7 @@ namespace Landaro.Salg
 						decimal StdKost = (!(_product.Rows[0]["StdKost"] != DBNull.Value)) ? 0m : ((decimal)_product.Rows[0]["StdKost"]);
 						decimal StdKostDiscount = (!(_product.Rows[0]["StdKostDiscount"] != DBNull.Value)) ? 0m : ((decimal)_product.Rows[0]["StdKostDiscount"]);
 						int VareGruppe = 0;
-						int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out VareGruppe);
+						int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out VareGruppe);
 
 						sale_items_line.VareGruppe = VareGruppe;
 						sale_items_line.FakAntal = 0m;
