@@ -106,10 +106,10 @@ namespace Landaro.Salg
                     if (gridLines.Rows.Count >= 1)
                     {
                         DateTime last_line_date = new DateTime(2000, 1, 1);
-                        // If the cell is empty or not a date, TryParse sets last_line_date to
-                        // DateTime.MinValue, whose year is 1, not 2000, so it passes the check
-                        // below and DateTime.MinValue is written as the delivery date.
-                        DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out last_line_date);
+                        // If the cell is empty or not a date, last_line_date is set back to the
+                        // year-2000 mark so the check below falls through.
+                        if (!DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out last_line_date))
+                            last_line_date = new DateTime(2000, 1, 1);
                         // The year 2000 is used throughout as the mark for "no date". A line above
                         // whose date is empty or unparsable keeps that mark and falls through to
                         // the head date or today.
@@ -337,9 +337,8 @@ namespace Landaro.Salg
                 // are always cleared.
                 _sales_Line.LinieType = (short)1;
                 _sales_Line.VareNr = "";
-                // Here the description is cleared by the quantity setting, while type 2 uses the
-                // description setting.
-                if (Landaro.Parameters.sales_settings.quantity_field_upd)
+                // Here the description is cleared by the description setting, as for type 2.
+                if (Landaro.Parameters.sales_settings.description_field_upd)
                     _sales_Line.Betegnelse = "";
                 if (Landaro.Parameters.sales_settings.quantity_field_upd)
                     _sales_Line.Antal = (decimal)1.00;
