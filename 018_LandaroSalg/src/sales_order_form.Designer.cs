@@ -255,7 +255,7 @@ namespace Landaro.Salg
             if (this.line_price_with_VAT)
             {
                 _column_visible_index++;
-                gridLine_band.Columns.Add("Pris_VAT");
+                if (!gridLine_band.Columns.Exists("Pris_VAT")) gridLine_band.Columns.Add("Pris_VAT");
                 gridLine_band.Columns["Pris_VAT"].Header.Caption = "Pris (" + this._valuta_label + ")";
                 gridLine_band.Columns["Pris_VAT"].Width = 100;
                 gridLine_band.Columns["Pris_VAT"].Header.VisiblePosition = _column_visible_index;
@@ -301,7 +301,7 @@ namespace Landaro.Salg
             if (this.line_price_with_VAT)
             {
                 _column_visible_index++;
-                gridLine_band.Columns.Add("Ialt_VAT");
+                if (!gridLine_band.Columns.Exists("Ialt_VAT")) gridLine_band.Columns.Add("Ialt_VAT");
                 gridLine_band.Columns["Ialt_VAT"].Header.Caption = "I alt (" + this._valuta_label + ")";
                 gridLine_band.Columns["Ialt_VAT"].Width = 100;
                 gridLine_band.Columns["Ialt_VAT"].Header.VisiblePosition = _column_visible_index;
@@ -352,7 +352,7 @@ namespace Landaro.Salg
             }
 
             _column_visible_index++;
-            gridLine_band.Columns.Add("NotatText");
+            if (!gridLine_band.Columns.Exists("NotatText")) gridLine_band.Columns.Add("NotatText");
             gridLine_band.Columns["NotatText"].Style = ColumnStyle.Default;
             gridLine_band.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.PlainText;
             gridLine_band.Columns["NotatText"].DataType = typeof(string);
@@ -370,7 +370,7 @@ namespace Landaro.Salg
             if (LicenseUtils.ModBatchSerie)
             {
                 _column_visible_index++;
-                gridLine_band.Columns.Add("BatchNoText");
+                if (!gridLine_band.Columns.Exists("BatchNoText")) gridLine_band.Columns.Add("BatchNoText");
                 gridLine_band.Columns["BatchNoText"].Style = ColumnStyle.Default;
                 gridLine_band.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 gridLine_band.Columns["BatchNoText"].DataType = typeof(string);
@@ -386,7 +386,7 @@ namespace Landaro.Salg
                 gridLine_band.Columns["BatchNoText"].MaxWidth = 50;
 
                 _column_visible_index++;
-                gridLine_band.Columns.Add("SerieNrText");
+                if (!gridLine_band.Columns.Exists("SerieNrText")) gridLine_band.Columns.Add("SerieNrText");
                 gridLine_band.Columns["SerieNrText"].Style = ColumnStyle.Default;
                 gridLine_band.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 gridLine_band.Columns["SerieNrText"].DataType = typeof(string);
