@@ -228,9 +228,9 @@ namespace Landaro.Salg
                     }
 
                     DataRow _dr_deb = get_debitor_from_table_by_debitor_no(_dt_debitor, _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString());
-                    // If no debitor row is found, indexing the null row throws and the empty catch
-                    // skips the popup entirely, including any invoice popup text.
-                    if (_dr_deb["PopupNotat"].ToString() != "")
+                    // If no debitor row is found, only the invoice popup text is shown, keyed by
+                    // the invoice customer number.
+                    if (_dr_deb != null && _dr_deb["PopupNotat"].ToString() != "")
                     {
                         string _popup_message_tmp = "";
                         // The invoice popup text comes first and the customer's popup note follows
@@ -251,8 +251,8 @@ namespace Landaro.Salg
                         {
                             string _popup_message_tmp = _void1;
 
-                            string _debitor_nr = _dr_deb["DebitorNr"].ToString();
-                            string _debitor_navn = _dr_deb["Navn"].ToString();
+                            string _debitor_nr = _dr_deb != null ? _dr_deb["DebitorNr"].ToString() : _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString();
+                            string _debitor_navn = _dr_deb != null ? _dr_deb["Navn"].ToString() : "";
 
                             GlobalFunctionsFunc.create_desktop_alert(ultraDesktopAlert1, "Debitor/faktura BEMÆRK!", _popup_message_tmp, "(" + _debitor_nr + ")  " + _debitor_navn, _debitor_nr);
                         }
