@@ -161,8 +161,6 @@ namespace Landaro.Shared_forms
 
                         #endregion
 
-                        _assemble_product_salesprice_method = assemble_product_salesprice_method.no_info;
-
                         decimal _new_price_RV = 0.00M;
                         decimal _new_price = 0.00M;
 

@@ -145,18 +145,17 @@ namespace Landaro.Salg
 
                         if (this_line_data.VareMomsKode == (int)vat_codes.sell_or_buy_foreigners)
                         {
-                            this_line_data.MomsPct = _this_head.MomsPct;
+                            this_line_data.MomsPct = 0.00M;
                         }
                         else if (this_line_data.VareMomsKode == (int)vat_codes.excempt_from_vat)
                         {
-                            this_line_data.MomsPct = _this_head.MomsPct;
+                            this_line_data.MomsPct = 0.00M;
                         }
                         else
                         {
-                            this_line_data.MomsPct = 0.00M;
+                            this_line_data.MomsPct = _this_head.MomsPct;
                         }
 
-                        _assemble_product_salesprice_method = assemble_product_salesprice_method._default;
                         decimal pris_RV = 0.00M;
                         decimal pris = 0.00M;
                         LagerVareTyper LagerVareTyper_type = LagerVareTyper._default;
@@ -375,7 +374,7 @@ namespace Landaro.Salg
 
                             _dt_inven_transact = db_inven_transactions_func.get_inven_transactions_by_identification_id(da, _identification_id);
 
-                            if (Landaro.BusinessLogic.BookingFuncs.inven_transactions_from_order_lines_TA(
+                            if (!Landaro.BusinessLogic.BookingFuncs.inven_transactions_from_order_lines_TA(
                                 _ds_lines.Tables[_line_table_name].Rows[_row_index]
                                 , _dt_inven_transact
                                 , true
@@ -393,6 +392,9 @@ namespace Landaro.Salg
                                 
                                 ))
                             {
+                                _ds_lines.Tables[_line_table_name].Rows.RemoveAt(_row_index);
+                                _ds_lines.Tables[_line_table_name].AcceptChanges();
+                                continue;
                             }
                         }
 
