@@ -45,15 +45,15 @@ namespace Landaro.Salg
                 // compare against that year.
                 DateTime levering_date_field = new DateTime(2000, 1, 1);
 
-                // Only the null case is guarded; an empty head list would throw on index 0.
-                if (_head_list != null)
+                // A null or empty head list keeps the year-2000 default.
+                if (_head_list != null && _head_list.Count > 0)
                     levering_date_field = _head_list[0].LeveringsDato.HasValue ? _head_list[0].LeveringsDato.Value : new DateTime(2000, 1, 1);
 
                 // The temporary row is removed before the last grid row is read, so the line
                 // number and date below come from a real line.
                 remove_tmp_row(true);
 
-                if (grid_sales_order_list.ActiveRow != null && _head_list.Count == 1)
+                if (grid_sales_order_list.ActiveRow != null && _head_list != null && _head_list.Count == 1)
                 {
                     // Accepting pending changes first means the row added below is the only one
                     // left with the Added state.
@@ -108,15 +108,16 @@ namespace Landaro.Salg
                     if (gridLines.Rows.Count >= 1)
                     {
                         DateTime __testdato = new DateTime(2000, 1, 1);
-                        DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out __testdato);
+                        if (!DateTime.TryParse(gridLines.Rows[gridLines.Rows.Count - 1].Cells["LeveringsDato"].Value.ToString(), out __testdato))
+                            __testdato = new DateTime(2000, 1, 1);
 
                         // Date order for a new line: the previous line's date if that setting is
                         // on and the date is usable, then the head's delivery date if that setting
                         // is on and set, otherwise today.
                         if (workorder_settings.set_new_line_date_from_line_over)
                         {
-                            // Year 2000 is the marker for "no date": the initial value, or what
-                            // TryParse leaves behind on failure (DateTime.MinValue, year 1). Only
+                            // Year 2000 is the marker for "no date": the initial value, which is
+                            // restored when TryParse fails. Only
                             // a parsed date whose year is not 2000 is copied from the line above.
                             if (__testdato.Year != 2000)
                                 row_line["LeveringsDato"] = __testdato.Date;
