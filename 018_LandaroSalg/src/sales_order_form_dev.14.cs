@@ -340,11 +340,10 @@ namespace Landaro.Salg
             if (line_price_with_VAT)
             {
                 col++;
-                // Pris_VAT and the other columns added here are unbound columns, with no existence
-                // check before adding them. Adding a key that already exists in the band is
-                // rejected by the grid, so this relies on each layout pass starting from a band
-                // that does not yet contain them.
-                band.Columns.Add("Pris_VAT");
+                // Pris_VAT and the other columns added here are unbound columns, each added only
+                // when its key is not yet in the band. Adding a key that already exists in the band
+                // is rejected by the grid, so a repeated layout pass reuses the existing column.
+                if (!band.Columns.Exists("Pris_VAT")) band.Columns.Add("Pris_VAT");
                 band.Columns["Pris_VAT"].Header.Caption = "Pris (" + _valuta_label + ")";
                 band.Columns["Pris_VAT"].Width = 100;
                 band.Columns["Pris_VAT"].Header.VisiblePosition = col;
@@ -400,7 +399,7 @@ namespace Landaro.Salg
                 col++;
                 // As with Pris_VAT, the VAT-inclusive total is an unbound column that is always
                 // read only.
-                band.Columns.Add("Ialt_VAT");
+                if (!band.Columns.Exists("Ialt_VAT")) band.Columns.Add("Ialt_VAT");
                 band.Columns["Ialt_VAT"].Header.Caption = "I alt (" + _valuta_label + ")";
                 band.Columns["Ialt_VAT"].Width = 100;
                 band.Columns["Ialt_VAT"].Header.VisiblePosition = col;
@@ -457,7 +456,7 @@ namespace Landaro.Salg
                 // The note indicator column exists only outside archive mode. ActivateOnly lets a
                 // cell take focus and clicks without its text being edited.
                 col++;
-                band.Columns.Add("NotatText");
+                if (!band.Columns.Exists("NotatText")) band.Columns.Add("NotatText");
                 band.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 band.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FullEditing;
                 band.Columns["NotatText"].DataType = typeof(string);
@@ -479,7 +478,7 @@ namespace Landaro.Salg
             {
                 //batches
                 col++;
-                band.Columns.Add("BatchNoText");
+                if (!band.Columns.Exists("BatchNoText")) band.Columns.Add("BatchNoText");
                 band.Columns["BatchNoText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 band.Columns["BatchNoText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FullEditing;
                 band.Columns["BatchNoText"].DataType = typeof(string);
@@ -496,7 +495,7 @@ namespace Landaro.Salg
 
                 //serienumre
                 col++;
-                band.Columns.Add("SerieNrText");
+                if (!band.Columns.Exists("SerieNrText")) band.Columns.Add("SerieNrText");
                 band.Columns["SerieNrText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
                 band.Columns["SerieNrText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.FullEditing;
                 band.Columns["SerieNrText"].DataType = typeof(string);
