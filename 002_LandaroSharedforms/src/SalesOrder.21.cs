@@ -75,6 +75,7 @@ namespace Landaro.Shared_forms
             Row.Cells["tax_code"].Activation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
             Row.Cells["Enhed"].Activation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
             Row.Cells["note"].Activation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
+            Row.Cells["Betegnelse"].Activation = Infragistics.Win.UltraWinGrid.Activation.AllowEdit;
 
             Row.Cells["Antal"].Appearance.StyleResourceName = "GridCellLine";
             Row.Cells["LevAntal"].Appearance.StyleResourceName = "GridCellLine";

@@ -300,6 +300,7 @@ namespace Landaro.Salg
                     e.Row.Cells["RabatPct"].Activation = Activation.AllowEdit;
                     e.Row.Cells["Enhed"].Activation = Activation.AllowEdit;
                     e.Row.Cells["note"].Activation = Activation.AllowEdit;
+                    e.Row.Cells["Betegnelse"].Activation = Activation.AllowEdit;
                     if (dfg_antal != 0.00M)
                     {
                         e.Row.Cells["LinieType"].Activation = Activation.NoEdit;
@@ -323,8 +324,8 @@ namespace Landaro.Salg
                         e.Row.Cells["RabatPct"].Activation = Activation.NoEdit;
                         e.Row.Cells["Enhed"].Activation = Activation.NoEdit;
                         e.Row.Cells["note"].Activation = Activation.NoEdit;
-                        // Betegnelse is locked here but never reopened in the branch above, so
-                        // once locked it stays NoEdit until something else changes it.
+                        // Betegnelse is locked here and reopened with the other fields above
+                        // when the quantities differ.
                         e.Row.Cells["Betegnelse"].Activation = Activation.NoEdit;
                         e.Row.Cells["Lokation"].Appearance.ForeColorDisabled = color_special_lines;
                         e.Row.Cells["Dim"].Appearance.ForeColorDisabled = color_special_lines;
