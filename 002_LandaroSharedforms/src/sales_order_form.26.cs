@@ -169,6 +169,7 @@ namespace Landaro.Shared_forms
                                         MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     _runWaitForm = new WaitFormSmall();
+                                    bool update_failed = false;
                                     _runWaitForm.Show();
                                     _runWaitForm.SetLoaderText("Retter linjer... [ Salgsmodul ]..", 50);
 
@@ -1417,6 +1418,7 @@ namespace Landaro.Shared_forms
                                             // loop.
                                             Landaro.Utilities.SqlTracking
                                                 .RollBackTracking();
+                                            update_failed = true;
                                         }
 
                                         // Enable all events for the grid
@@ -1539,12 +1541,15 @@ namespace Landaro.Shared_forms
                                         }
                                     }
 
-                                    // The wait form closes the same way whether lines were
-                                    // changed, a step failed or the changes were rolled back.
-                                    _runWaitForm.SetLoaderText(
-                                        "Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    // The success text is left out when a step failed and the
+                                    // changes were rolled back.
+                                    if (!update_failed)
+                                        _runWaitForm.SetLoaderText(
+                                            "Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
+                                    if (update_failed)
+                                        LandaroMessageBox.Show("Ændringen kunne ikke gemmes!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 }
                             }
                         }

@@ -219,6 +219,7 @@ namespace Landaro.Salg
                                     _runWaitForm.settext1("Retter linjer... [ Salgsmodul ]..", 50);
 
                                     long _identification_id_0 = 0;
+                                    bool update_ok = true;
 
                                     // The lines are walked from last to first, while i counts up
                                     // from 0 only for the progress text. For example, with 5
@@ -810,6 +811,7 @@ namespace Landaro.Salg
                                             // The head totals result is kept apart. Saving the
                                             // lines depends only on recal_ok1.
                                             if (recal_ok1) all_ok1 = BookingFuncs.calc_head_totals(conn.cn, my_sales_head, my_sales_line, _ds_head.Tables[_head_table_name]);
+                                            if (!recal_ok1) update_ok = false;
 
                                             //recal
 
@@ -835,6 +837,7 @@ namespace Landaro.Salg
                                                     // The line row is written to the database before its
                                                     // stock transactions are rebuilt from that same row.
                                                     int return_id_0 = DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], a, 1, true, "id", conn.cn);
+                                                    if (return_id_0 == 0) update_ok = false;
 
                                                     string VareNr_0 = my_sales_line[a].VareNr;
 
@@ -871,8 +874,8 @@ namespace Landaro.Salg
                                                             int _programID = 0;
                                                             SqlConnection cn = conn.cn;
                                                             // The identification id is passed by ref, so the
-                                                            // call may change it. The boolean result is not
-                                                            // acted on.
+                                                            // call may change it. A false result marks the
+                                                            // update as failed.
                                                             if (BookingFuncs.inven_transactions_from_order_lines_TA(
                                                                  dr_line,
                                                                  dt_log,
@@ -892,6 +895,8 @@ namespace Landaro.Salg
                                                             {
 
                                                             }
+                                                            else
+                                                                update_ok = false;
                                                         }
 
                                                     }
@@ -1003,9 +1008,12 @@ namespace Landaro.Salg
 
 
                                     }
-                                    _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    if (update_ok)
+                                        _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
+                                    if (!update_ok)
+                                        MessageBoxLandaroUtil.Show("Advarsel!", "Opdatering fejlede!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                                 }
                             }
