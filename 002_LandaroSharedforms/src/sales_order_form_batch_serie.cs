@@ -363,8 +363,11 @@ namespace Landaro.Shared_forms
                                             // The grid's AfterCellUpdate handler is detached while
                                             // the line is written back, so updating the DataTable
                                             // from the line list does not fire it. It is attached
-                                            // again even when the update returns false.
+                                            // again in a finally, also when the update returns false
+                                            // or throws.
                                             GridLines.AfterCellUpdate -= new Infragistics.Win.UltraWinGrid.CellEventHandler(GridLines_AfterCellUpdate);
+                                            try
+                                            {
                                             if (list_converter.update_datatable_from_sales_line_list<Landaro.Utilities.Enities.sales_line_class.sales_line_data>(_line_list, _ds_lines, _line_table_name, _row_index))
                                             {
                                                 // AcceptChanges runs before DoUpdate_WOC, which is
@@ -389,7 +392,11 @@ namespace Landaro.Shared_forms
                                                 }
 
                                             }
-                                            GridLines.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(GridLines_AfterCellUpdate); 
+                                            }
+                                            finally
+                                            {
+                                                GridLines.AfterCellUpdate += new Infragistics.Win.UltraWinGrid.CellEventHandler(GridLines_AfterCellUpdate);
+                                            }
                                         }
                                     }
                                 }

@@ -314,9 +314,11 @@ namespace Landaro.Salg
                                                 // AfterCellUpdate is unhooked for the write-back.
                                                 // Otherwise the programmatic cell changes would run
                                                 // the grid's own edit handling again. It is hooked
-                                                // back after the if, not in a finally, so an
-                                                // exception from the converter or the update leaves
-                                                // it unhooked.
+                                                // back in a finally, so an exception from the
+                                                // converter or the update does not leave it
+                                                // unhooked.
+                                                try
+                                                {
                                                 if (list_converter.update_datatable_from_sales_line_list<Enities.sales_line_class.sales_line_data>(
                                                                 _line_list,
                                                                 _ds_lines,
@@ -352,7 +354,11 @@ namespace Landaro.Salg
                                                         db_inven_transactions_func.update_inven_transaction_batch_and_serie_no_by_identification_id(_identification_id, _line_list[0].serial_number, _line_list[0].batch_number, Conn.cn);
                                                     }
                                                 }
-                                                gridLines.AfterCellUpdate += new CellEventHandler(grid_sales_lines_AfterCellUpdate);
+                                                }
+                                                finally
+                                                {
+                                                    gridLines.AfterCellUpdate += new CellEventHandler(grid_sales_lines_AfterCellUpdate);
+                                                }
                                             }
                                             #endregion update business layer
                                         }
