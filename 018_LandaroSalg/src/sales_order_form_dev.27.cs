@@ -317,7 +317,7 @@ namespace Landaro.Salg
                         // Grid_export.excel fills in the written file name through the ref
                         // argument. That name is opened only after a successful export and a Yes
                         // answer.
-                        if (Grid_export.excel(gridLines, ref ListFileName))
+                        if (Grid_export.excel(grid_sales_order_list, ref ListFileName))
                         {
                             _runWaitForm.settext1("Eksporter til Excel.. Udført");
                             if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?",
@@ -386,6 +386,7 @@ namespace Landaro.Salg
                                             WaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright);
 
                                             int id = 0;
+                                            bool wait_closed = false;
                                             // The new document number is drawn from the
                                             // "Temp"/"Salg" number series before any row is
                                             // inserted. Every line and the head below use it.
@@ -528,6 +529,7 @@ namespace Landaro.Salg
 
                                                     WaitForm.CloseWaitForm(10);
                                                     WaitForm.Dispose();
+                                                    wait_closed = true;
 
                                                     // Runs after the lines are stored, so the stock
                                                     // update reads the transactions created above for
@@ -555,6 +557,14 @@ namespace Landaro.Salg
                                             catch (Exception x)
                                             {
                                                 MessageBoxLandaroUtil.Show("Fejl", x.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            }
+                                            finally
+                                            {
+                                                if (!wait_closed)
+                                                {
+                                                    WaitForm.CloseWaitForm(10);
+                                                    WaitForm.Dispose();
+                                                }
                                             }
                                         }
                                         else
