@@ -139,7 +139,7 @@ public partial class SalesOrder : Form
                                 {
                                     if (list[0].VareKøbsPris > 0.00m)
                                     {
-                                        decimal num2 = list[0].Pris.Value;
+                                        decimal num2 = list[0].Pris ?? 0.00m;
                                         decimal num3 = list[0].VareKøbsPris.Value;
                                         num = (num2 / num3 - 1m) * 100;
                                     }
@@ -152,7 +152,7 @@ public partial class SalesOrder : Form
                                 {
                                     if (list[0].list_price > 0.00m)
                                     {
-                                        decimal num4 = list[0].Pris.Value;
+                                        decimal num4 = list[0].Pris ?? 0.00m;
                                         decimal num5 = list[0].list_price.Value;
                                         num = (num4 / num5 - 1m) * 100;
                                     }

@@ -170,7 +170,7 @@ namespace Landaro.Shared_forms
                                                 // Markup on cost price as a percent. For example,
                                                 // sales price 150 with cost 100 gives (150 / 100 -
                                                 // 1) * 100 = 50.
-                                                _avance = (((_line_list_new[0].Pris.Value / _line_list_new[0].VareKøbsPris.Value) - 1) * 100);
+                                                _avance = ((((_line_list_new[0].Pris ?? 0.00M) / _line_list_new[0].VareKøbsPris.Value) - 1) * 100);
                                             }
                                             else
                                             {
@@ -187,7 +187,7 @@ namespace Landaro.Shared_forms
                                                 // Markup on list price as a percent. For example,
                                                 // sales price 90 with list price 120 gives (90 / 120
                                                 // - 1) * 100 = -25.
-                                                _avance = (((_line_list_new[0].Pris.Value / _line_list_new[0].list_price.Value) - 1) * 100);
+                                                _avance = ((((_line_list_new[0].Pris ?? 0.00M) / _line_list_new[0].list_price.Value) - 1) * 100);
                                             }
                                             else
                                             {

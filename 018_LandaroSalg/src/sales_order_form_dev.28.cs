@@ -220,7 +220,7 @@ namespace Landaro.Salg
                                                 {
                                                     // Margin is a percentage over cost: sales price 125
                                                     // on cost 100 gives (125/100 - 1) * 100 = 25.
-                                                    avance_from_current_line_data = ((((list_line_data[0].Pris/ list_line_data[0].VareKøbsPris) - 1) * 100)).Value;
+                                                    avance_from_current_line_data = (((((list_line_data[0].Pris ?? 0.00M) / list_line_data[0].VareKøbsPris) - 1) * 100)).Value;
                                                 }
                                                 else 
                                                 {
@@ -233,7 +233,7 @@ namespace Landaro.Salg
                                             {
                                                 if ((list_line_data[0].list_price != null) && (list_line_data[0].list_price > 0.00M))
                                                 {
-                                                    avance_from_current_line_data = ((((list_line_data[0].Pris / list_line_data[0].list_price) - 1) * 100)).Value;
+                                                    avance_from_current_line_data = (((((list_line_data[0].Pris ?? 0.00M) / list_line_data[0].list_price) - 1) * 100)).Value;
                                                 }
                                                 else 
                                                 {
