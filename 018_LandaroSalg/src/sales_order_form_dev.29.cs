@@ -30,7 +30,7 @@ namespace Landaro.Salg
         /// </summary>
         private void InitializeComponentPart3()
         {
-            System.Collections.Generic.List<Infragistics.Win.ValueListItem> ha = new System.Collections.Generic.List<Infragistics.Win.ValueListItem>() { new Infragistics.Win.ValueListItem("0", "Ingen type") , new Infragistics.Win.ValueListItem((short)1, "Tilbud") , new Infragistics.Win.ValueListItem((short)2, "Ordre") , new Infragistics.Win.ValueListItem((short)3, "Arbejdsordre") , new Infragistics.Win.ValueListItem((short)4, "Faktura") , new Infragistics.Win.ValueListItem((short)5, "Kreditnota") };
+            System.Collections.Generic.List<Infragistics.Win.ValueListItem> ha = new System.Collections.Generic.List<Infragistics.Win.ValueListItem>() { new Infragistics.Win.ValueListItem((short)0, "Ingen type") , new Infragistics.Win.ValueListItem((short)1, "Tilbud") , new Infragistics.Win.ValueListItem((short)2, "Ordre") , new Infragistics.Win.ValueListItem((short)3, "Arbejdsordre") , new Infragistics.Win.ValueListItem((short)4, "Faktura") , new Infragistics.Win.ValueListItem((short)5, "Kreditnota") };
             this.cbBilagsType.Items.AddRange(ha.ToArray());
             this.cbBilagsType.LimitToList = true;
             this.cbBilagsType.Location = new System.Drawing.Point(976, 140);
