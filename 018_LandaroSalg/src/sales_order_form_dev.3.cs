@@ -268,11 +268,11 @@ namespace Landaro.Salg
                         line_popup = _ds_head.Tables[_head_table_name].Rows[0]["popuptext_invoice"].ToString();
                     }
 
-                    // If no debitor matches, null is returned, so the field access below throws
-                    // and the catch suppresses the alert.
+                    // If no debitor matches, null is returned, and only the invoice popup text is
+                    // shown, with the customer number from the head row.
                     DataRow dr_debitor = get_debitor_from_table_by_debitor_no(_dt_debitor, _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString());
 
-                    if (dr_debitor["PopupNotat"].ToString() != "")
+                    if (dr_debitor != null && dr_debitor["PopupNotat"].ToString() != "")
                     {
                         string line_popup_debitor = "";
 
@@ -292,8 +292,8 @@ namespace Landaro.Salg
                         {
                             string line_popup_debitor2 = line_popup;
 
-                            string debitor_no = dr_debitor["DebitorNr"].ToString();
-                            string debitor_name = dr_debitor["Navn"].ToString();
+                            string debitor_no = dr_debitor != null ? dr_debitor["DebitorNr"].ToString() : _ds_head.Tables[_head_table_name].Rows[0]["FakKundeNr"].ToString();
+                            string debitor_name = dr_debitor != null ? dr_debitor["Navn"].ToString() : "";
                             Landaro.Functions.GlobalFunctionsFunc.create_desktop_alert(this.ultraDesktopAlert1, "Debitor/faktura BEMÆRK!",
                                    line_popup_debitor2, "(" + debitor_no + ")  " + debitor_name, debitor_no);
 
@@ -538,6 +538,10 @@ namespace Landaro.Salg
                     }
                     else
                         _i_ret = DbFunctionsAll.DoUpdate_WOC(_ds_head.Tables[_head_table_name], 0, 1, true, "Id", cn);
+
+                    _update_ok = _i_ret > 0;
+                    if (!_update_ok)
+                        return ret_val;
 
                 }
                 
