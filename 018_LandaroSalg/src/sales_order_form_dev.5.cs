@@ -321,7 +321,7 @@ namespace Landaro.Salg
                             var data_row = _dt_departments.AsEnumerable().
                                 Where(data_row1 => data_row1.Field<int>("id") == department_id).FirstOrDefault();
 
-                            e.Row.Cells["department_str"].Value = data_row["name"].ToString();
+                            e.Row.Cells["department_str"].Value = data_row != null ? data_row["name"].ToString() : department_id.ToString();
                         }
                         else
                             e.Row.Cells["department_str"].Value = "";
