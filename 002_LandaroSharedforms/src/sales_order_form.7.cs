@@ -261,11 +261,18 @@ namespace Landaro.Shared_forms
                                             {
                                                 // The returned id points to the stored PDF record,
                                                 // and both e-mail routes below read that record.
-                                                int id = repFunc.ReportToDatabaseOrderDoc(salesOrder, nummer.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", emailto, 0, "", 22, kundenr, from, true, DocHistoryDocTypes.Electronic, serie.ToString());
-
-                                                // The report is disposed once it has been stored,
-                                                // because only the stored id is used from here on.
-                                                salesOrder.Dispose();
+                                                int id;
+                                                try
+                                                {
+                                                    id = repFunc.ReportToDatabaseOrderDoc(salesOrder, nummer.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", emailto, 0, "", 22, kundenr, from, true, DocHistoryDocTypes.Electronic, serie.ToString());
+                                                }
+                                                finally
+                                                {
+                                                    // The report is disposed once it has been stored,
+                                                    // or storing failed, because only the stored id is
+                                                    // used from here on.
+                                                    salesOrder.Dispose();
+                                                }
 
                                                 print2Email = true;
 

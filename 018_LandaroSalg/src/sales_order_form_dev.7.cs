@@ -193,7 +193,7 @@ namespace Landaro.Salg
                                             // The printed copy and the archived PDF are built
                                             // separately, and the archive always holds one copy
                                             // whatever copy count was chosen. A failure while
-                                            // archiving is swallowed, so "printed" stays true even
+                                            // archiving is logged, and "printed" stays true even
                                             // without a stored PDF.
                                             rpt_doc = print_ord_doc.Build_DebOrdreDoc(reportDetail, slbilagid, salgsbilagsnr, 1, language, "Følgeseddel", "OrdreFolgeseddel");
 
@@ -208,7 +208,10 @@ namespace Landaro.Salg
                                                 rpt_doc.Dispose();
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception ex)
+                                        {
+                                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form_dev.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
+                                        }
 
 
                                     }
@@ -234,8 +237,15 @@ namespace Landaro.Salg
                                             // The returned report-file id is what the mail queue
                                             // and Outlook use to find the stored PDF, so this call
                                             // must come before distribution.
-                                            int reportfile_id = print_ord_doc.ReportToDatabaseOrderDoc(rpt_doc, salgsbilagsnr.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", emailRecipient, 0, "", (int)Global_valgmuligheder.Valgmuligheder.tilbud, debnr, slbilagid, true, (DocHistoryDocTypes)(int)DocHistoryDocTypes.Ordre, org_salgsbilagsnr.ToString());
-                                            rpt_doc.Dispose();
+                                            int reportfile_id;
+                                            try
+                                            {
+                                                reportfile_id = print_ord_doc.ReportToDatabaseOrderDoc(rpt_doc, salgsbilagsnr.ToString(), "OrdreFolgeseddel", "Følgeseddel", 1, "pdf", emailRecipient, 0, "", (int)Global_valgmuligheder.Valgmuligheder.tilbud, debnr, slbilagid, true, (DocHistoryDocTypes)(int)DocHistoryDocTypes.Ordre, org_salgsbilagsnr.ToString());
+                                            }
+                                            finally
+                                            {
+                                                rpt_doc.Dispose();
+                                            }
 
                                             // "saved" is set once the PDF is stored. A later
                                             // distribution failure is logged but does not clear
@@ -278,7 +288,10 @@ namespace Landaro.Salg
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "sales_order_form_dev.cs ultraToolbarsManager1_ToolClick (#OrdreFolgeseddel)", ex, "");
+                                    }
                                 }
                                 else
                                 {
