@@ -1558,6 +1558,7 @@ namespace Landaro.Shared_forms
                     History.lNavnDocumentFrom.Text = "Dokumenter: Ordre nr. " + GridOrders.ActiveRow.Cells["BilagsNr"].Value.ToString() + "  - Debitor: (" + GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + GridOrders.ActiveRow.Cells["FakKundeNavn"].Value.ToString();
                     // Show the history as a dialog
                     History.ShowDialog();
+                    History.Dispose();
                 }
                 else
                 {
@@ -1706,6 +1707,7 @@ namespace Landaro.Shared_forms
                     };
                     // Show the form as a dialog box
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
         }
@@ -2174,6 +2176,7 @@ namespace Landaro.Shared_forms
                     Docs.Prefix = "";
                     // Show the document pop-up as a dialog
                     Docs.ShowDialog();
+                    Docs.Dispose();
 
                     // Check if the active document contains documents and update the display accordingly
                     CheckContainDocument();

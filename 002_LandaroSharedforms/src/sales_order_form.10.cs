@@ -232,12 +232,12 @@ namespace Landaro.Shared_forms
                                         if (book_errorlist.Any() == false)
                                         {
                                             // This starts from the calculated due date. If the
-                                            // prompt's text does not parse, TryParse sets
-                                            // temp_date to DateTime.MinValue, not back to the
-                                            // calculated date.
-                                            DateTime temp_date = GlobalFunctionsFunc.get_due_date(PaymentId, AnnexDate,
+                                            // prompt's text does not parse, the calculated date
+                                            // is kept.
+                                            DateTime calc_date = GlobalFunctionsFunc.get_due_date(PaymentId, AnnexDate,
                                                 conn.da);
-                                            DateTime.TryParse(bookingPromt.CbDueDate.Text.ToString(), out temp_date);
+                                            DateTime temp_date;
+                                            if (!DateTime.TryParse(bookingPromt.CbDueDate.Text.ToString(), out temp_date)) temp_date = calc_date;
                                             cbForfald.Value = temp_date;
 
                                             string res_lang = bookingPromt.CbReportLayout.Value.ToString();
@@ -269,7 +269,7 @@ namespace Landaro.Shared_forms
                                             InvoiceHeader.BetalBetNr = temp_Payment;
 
                                             DateTime temp_DueDate;
-                                            DateTime.TryParse(Convert.ToString(bookingPromt.CbDueDate.Value), out temp_DueDate);
+                                            if (!DateTime.TryParse(Convert.ToString(bookingPromt.CbDueDate.Value), out temp_DueDate)) temp_DueDate = temp_date;
                                             InvoiceHeader.ForfaldsDato = temp_DueDate;
 
                                             InvoiceHeader.print_invoice = bookingPromt.CbxPrintInvoice.Checked;

@@ -50,6 +50,7 @@ namespace Landaro.Shared_forms
                     Docs.Prefix = "";
                     // Show the document pop-up as a dialog
                     Docs.ShowDialog();
+                    Docs.Dispose();
 
                     // Check if the active document contains documents and update the display accordingly
                     CheckContainDocument();
@@ -109,6 +110,7 @@ namespace Landaro.Shared_forms
                     History.lNavnDocumentFrom.Text = "Dokumenter: Ordre nr. " + GridOrders.ActiveRow.Cells["BilagsNr"].Value.ToString() + "  - Debitor: (" + GridOrders.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + GridOrders.ActiveRow.Cells["FakKundeNavn"].Value.ToString();
                     // Show the history as a dialog
                     History.ShowDialog();
+                    History.Dispose();
                 }
                 else
                 {
@@ -143,6 +145,7 @@ namespace Landaro.Shared_forms
                     };
                     // Show the form as a dialog box
                     frm.ShowDialog();
+                    frm.Dispose();
                 }
             }
         }

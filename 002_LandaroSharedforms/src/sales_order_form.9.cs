@@ -836,10 +836,9 @@ namespace Landaro.Shared_forms
                             nyFAK_creator_two.DebPrisKode = Convert.ToString(dt_res.Rows[0]["SalgPrisKode"]);
                             nyFAK_creator_two.Dim = Convert.ToString(dt_res.Rows[0]["Dim"]);
 
-                            // On this path only DBNull falls back to the standard currency. An
-                            // empty string is kept as the currency label and passed on to the rate
-                            // lookup.
-                            _valuta_label = dt_res.Rows[0]["Valuta"] != System.DBNull.Value ? dt_res.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
+                            // A DBNull or empty currency falls back to the standard currency, as
+                            // on the lookup path.
+                            _valuta_label = dt_res.Rows[0]["Valuta"].ToString() != "" ? dt_res.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta;
                             _valuta_kurs = 100M;
                             _valuta_kurs_decimal = 1.0M;
 

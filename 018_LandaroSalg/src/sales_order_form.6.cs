@@ -1245,9 +1245,9 @@ namespace Landaro.Salg {
                                                             // excise amounts have the same sign. A negative pair
                                                             // is inverted and inserted with a -100 factor.
                                                             if (excise_tax_head_rate > decimal.Zero && excise_tax_head_rate_rv > decimal.Zero) {
-                                                                Insert_one_line_invoice_tax_line(dataHead[0], dataLine, sales_settings.detail_diff_item_no, new decimal(100.00), excise_tax_head_rate, excise_tax_head_rate_rv, assemble_product_salesprice_method.average_cost_price, conn.cn, conn.da);
+                                                                Insert_one_line_invoice_tax_line(dataHead[0], dataLine, sales_settings.excise_tax_item_no, new decimal(100.00), excise_tax_head_rate, excise_tax_head_rate_rv, assemble_product_salesprice_method.average_cost_price, conn.cn, conn.da);
                                                             } else if (excise_tax_head_rate < decimal.Zero && excise_tax_head_rate_rv < decimal.Zero) {
-                                                                Insert_one_line_invoice_tax_line(dataHead[0], dataLine, sales_settings.detail_diff_item_no, -100.00m, excise_tax_head_rate * decimal.MinusOne, excise_tax_head_rate_rv * decimal.MinusOne, assemble_product_salesprice_method.average_cost_price, conn.cn, conn.da);
+                                                                Insert_one_line_invoice_tax_line(dataHead[0], dataLine, sales_settings.excise_tax_item_no, -100.00m, excise_tax_head_rate * decimal.MinusOne, excise_tax_head_rate_rv * decimal.MinusOne, assemble_product_salesprice_method.average_cost_price, conn.cn, conn.da);
                                                             }
                                                         }
                                                         // Recalculates with the excise line now included,

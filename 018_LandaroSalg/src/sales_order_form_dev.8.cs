@@ -360,10 +360,9 @@ namespace Landaro.Salg
                                                 else _tax_code_rate = 0.00M;
 
                                                 string _offset_account_tax_code = "";
-                                                // Row 0 is read even when the count check above
-                                                // found no rows, so an empty result would throw
-                                                // here.
-                                                if (tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) _offset_account_tax_code = tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                                // The offset account is read only when a tax code
+                                                // row was found.
+                                                if (tax_code_tmp.Rows.Count > 0 && tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) _offset_account_tax_code = tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
 
                                                 // A tax code with an import offset account uses a 0
                                                 // VAT rate on the order. Without one, the code's own
@@ -570,6 +569,7 @@ namespace Landaro.Salg
                             // en knap er aktiv start Ordrekladde, men ingen valg er lavet
                             this.gridLines.Enabled = true;
                         }
+                        f.Dispose();
                     }
                     else if (_debitor_no != "")
                     {
@@ -826,10 +826,9 @@ namespace Landaro.Salg
                                 row["DebPrisKode"] = dt_debitor.Rows[0]["SalgPrisKode"];
                                 row["Dim"] = dt_debitor.Rows[0]["Dim"];
 
-                                // Here a DBNull currency falls back to the standard currency, but
-                                // an empty string does not. The lookup branch above tests for
-                                // empty instead.
-                                _valuta_label = (dt_debitor.Rows[0]["Valuta"] != System.DBNull.Value ? dt_debitor.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta);
+                                // Here a DBNull or empty currency falls back to the standard
+                                // currency, as in the lookup branch above.
+                                _valuta_label = (dt_debitor.Rows[0]["Valuta"] != System.DBNull.Value && dt_debitor.Rows[0]["Valuta"].ToString() != "" ? dt_debitor.Rows[0]["Valuta"].ToString() : GlobalVar.ActiveStdValuta);
                                 _valuta_kurs = 100.00M;
                                 _valuta_kurs_decimal = 1.00M;
                                 GlobalFunctionsFunc.ExistValutaGetKurs(_valuta_label, _dt_currency, out _dt_currency, out _valuta_kurs, out _valuta_kurs_decimal);
@@ -884,7 +883,7 @@ namespace Landaro.Salg
                                                 else _tax_code_rate = 0.00M;
 
                                                 string _offset_account_tax_code = "";
-                                                if (tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) _offset_account_tax_code = tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
+                                                if (tax_code_tmp.Rows.Count > 0 && tax_code_tmp.Rows[0]["vat_import_offset_account"] != System.DBNull.Value) _offset_account_tax_code = tax_code_tmp.Rows[0]["vat_import_offset_account"].ToString();
 
                                                 if (_offset_account_tax_code != "") row["MomsPct"] = 0.00m;
                                                 else row["MomsPct"] = _tax_code_rate;
@@ -1393,7 +1392,7 @@ namespace Landaro.Salg
                                             // overrides it.
                                             DateTime _prompt_forfaldsdato_tmp = Functions.GlobalFunctionsFunc.get_due_date(_payment, dt_now, this._dt_payment, conn.da);
                                             DateTime _prompt_forfaldsdato = _prompt_forfaldsdato_tmp;
-                                            DateTime.TryParse(f.cbForfald.Text.ToString(), out _prompt_forfaldsdato);
+                                            if (!DateTime.TryParse(f.cbForfald.Text.ToString(), out _prompt_forfaldsdato)) _prompt_forfaldsdato = _prompt_forfaldsdato_tmp;
                                             this.cbForfald.Value = _prompt_forfaldsdato;
 
                                             string _reportNamePrompt = f.cb_report.Value.ToString();
@@ -1507,7 +1506,7 @@ namespace Landaro.Salg
                                                                 Insert_one_line_invoice_tax_line(
                                                                     _sales_head_list_tmp[0],
                                                                     _sales_line_list_tmp,
-                                                                    Parameters.sales_settings.detail_diff_item_no,
+                                                                    Parameters.sales_settings.excise_tax_item_no,
                                                                     1.00M, _excise_tax, _excise_tax_RV, Utilities.assemble_product_salesprice_method.kostpris,
                                                                 conn.cn, conn.da);
                                                             }
@@ -1516,7 +1515,7 @@ namespace Landaro.Salg
                                                                 Insert_one_line_invoice_tax_line(
                                                                     _sales_head_list_tmp[0],
                                                                     _sales_line_list_tmp,
-                                                                    Parameters.sales_settings.detail_diff_item_no,
+                                                                    Parameters.sales_settings.excise_tax_item_no,
                                                                     -1.00M, _excise_tax * (-1), _excise_tax_RV * (-1), Utilities.assemble_product_salesprice_method.kostpris,
                                                                 conn.cn, conn.da);
                                                             }
@@ -1572,8 +1571,7 @@ namespace Landaro.Salg
                                                             if (_excise_tax > 0.00M && _excise_tax_RV > 0.00M)
                                                             {
                                                                 // The standard flow uses the excise-tax item for the
-                                                                // tax line, while partial delivery uses the
-                                                                // detail-difference item.
+                                                                // tax line, as partial delivery does.
                                                                 Insert_one_line_invoice_tax_line(
                                                                     _sales_head_list_tmp[0],
                                                                     _sales_line_list_tmp,
@@ -2834,6 +2832,7 @@ namespace Landaro.Salg
 
 
                         _doc.ShowDialog();
+                        _doc.Dispose();
                     }
                     else
                     {
@@ -3021,6 +3020,7 @@ namespace Landaro.Salg
                             this.grid_sales_order_list.ActiveRow.Cells["FakKundeNavn"].Value.ToString();
 
                         _doc.ShowDialog();
+                        _doc.Dispose();
                     }
                     else
                     {
@@ -3044,6 +3044,7 @@ namespace Landaro.Salg
                         _poster.Text = "Debitor poster tilhørende konto "
                             + this.grid_sales_order_list.ActiveRow.Cells["FakKundeNr"].Value.ToString();
                         _poster.ShowDialog();
+                        _poster.Dispose();
 
                     }
                 }
