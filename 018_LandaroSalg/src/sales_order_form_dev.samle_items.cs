@@ -287,9 +287,9 @@ namespace Landaro.Salg {
             }
             if (this.line_price_with_VAT) {
                 x++;
-                // Pris_VAT and Ialt_VAT are added without an Exists check, unlike the button
-                // columns, so this path relies on the layout being initialised once per band.
-                band0.Columns.Add("Pris_VAT");
+                // Pris_VAT and Ialt_VAT are added only when missing, like the button columns, so a
+                // repeated layout pass does not add them twice.
+                if (!band0.Columns.Exists("Pris_VAT")) band0.Columns.Add("Pris_VAT");
                 band0.Columns["Pris_VAT"].Header.Caption = "Pris (" + _valuta_label + ")";
                 band0.Columns["Pris_VAT"].Width = 100;
                 band0.Columns["Pris_VAT"].Header.VisiblePosition = x;
@@ -334,7 +334,7 @@ namespace Landaro.Salg {
             }
             if (this.line_price_with_VAT) {
                 x++;
-                band0.Columns.Add("Ialt_VAT");
+                if (!band0.Columns.Exists("Ialt_VAT")) band0.Columns.Add("Ialt_VAT");
                 band0.Columns["Ialt_VAT"].Header.Caption = "I alt (" + _valuta_label + ")";
                 band0.Columns["Ialt_VAT"].Width = 100;
                 band0.Columns["Ialt_VAT"].Header.VisiblePosition = x;
@@ -386,7 +386,7 @@ namespace Landaro.Salg {
             // NotatText, BatchNoText and SerieNrText are unbound string columns added here, so
             // their cell text has to be filled in by code elsewhere rather than from the data
             // source.
-            band0.Columns.Add("NotatText");
+            if (!band0.Columns.Exists("NotatText")) band0.Columns.Add("NotatText");
             band0.Columns["NotatText"].Style = ColumnStyle.Default;
             band0.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.PlainText;
             band0.Columns["NotatText"].DataType = typeof(string);
@@ -404,7 +404,7 @@ namespace Landaro.Salg {
             // BatchNoText ANS + SerieNrText
             if (LicenseUtils.ModBatchSerie) {
                 x++;    // BatchNoText ANS
-                band0.Columns.Add("BatchNoText");
+                if (!band0.Columns.Exists("BatchNoText")) band0.Columns.Add("BatchNoText");
                 band0.Columns["BatchNoText"].Style = ColumnStyle.Default;
                 band0.Columns["BatchNoText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 band0.Columns["BatchNoText"].DataType = typeof(string);
@@ -419,7 +419,7 @@ namespace Landaro.Salg {
                 band0.Columns["BatchNoText"].MinWidth = 50;
                 band0.Columns["BatchNoText"].MaxWidth = 50;
                 x++;    // SerieNrText
-                band0.Columns.Add("SerieNrText");
+                if (!band0.Columns.Exists("SerieNrText")) band0.Columns.Add("SerieNrText");
                 band0.Columns["SerieNrText"].Style = ColumnStyle.Default;
                 band0.Columns["SerieNrText"].CellDisplayStyle = CellDisplayStyle.PlainText;
                 band0.Columns["SerieNrText"].DataType = typeof(string);
