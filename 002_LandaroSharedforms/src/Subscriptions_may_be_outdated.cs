@@ -192,6 +192,9 @@ namespace Landaro.Shared_forms
                     gridAbbList.Enabled = true;
                     break;
                 case "addline":
+                    if (gridAbbList.ActiveRow == null)
+                        break;
+
                     #region stop click
                     if (this.mcTab.SelectedTab.Index != 2)
                     {

@@ -183,8 +183,8 @@ namespace Landaro.ABB
                                         // the picker.
                                         dtDebitor = db_debitor_func.get_debitor_by_debitor_no(frmSubSearch.gridValgFrom.ActiveRow.Cells["DebitorNr"].Value.ToString(), dbX.da);
                                     }
-                                    frmSubSearch.Dispose();
                                 }
+                                frmSubSearch.Dispose();
                             }
                             else
                             {
@@ -245,10 +245,8 @@ namespace Landaro.ABB
                                 eBynavn.Text = dtDebitor.Rows[0]["Bynavn"].ToString();
                                 eTelefon.Text = dtDebitor.Rows[0]["Telefon"].ToString();
                                 eCVRNr.Text = dtDebitor.Rows[0]["SECVR"].ToString();
-                                // Email is read from _dtDebitorOne, not from the customer just
-                                // chosen, so it may show a different customer's address; it also
-                                // needs a row in _dtDebitorOne.
-                                eEmail.Text = _dtDebitorOne.Rows[0]["EMail"].ToString();
+                                // Email is read from the customer just chosen.
+                                eEmail.Text = dtDebitor.Rows[0]["EMail"].ToString();
                                 eHjemmeside.Text = dtDebitor.Rows[0]["Homepage"].ToString();
                                 eKontakt.Text = dtDebitor.Rows[0]["Kontakt"].ToString();
                                 ePopupNotat.Text = dtDebitor.Rows[0]["PopupNotat"].ToString();
@@ -375,6 +373,9 @@ namespace Landaro.ABB
 
                 case "addline":
                     {
+                        if (gridAbbList.ActiveRow == null)
+                            break;
+
                         // Line editing is locked to tab 2; the header tabs and the line grid are
                         // disabled until saveline or cancelline.
                         if (mcTab.SelectedTab.Index != 2)
