@@ -203,7 +203,7 @@ namespace Landaro.ABB
 
                     // These reads capture the current row before DoInsertUpdateCancel runs, since
                     // the save may change the table and the binding position.
-                    DataRow rowSave = ((DataRowView)this._bsAbbTypes.Current).Row;
+                    DataRow rowSave = this._bsAbbTypes.Current == null ? null : ((DataRowView)this._bsAbbTypes.Current).Row;
                     int position = this._dsAbbTypes.Tables["AbbType"].Rows.IndexOf(rowSave);
                     int rowindex = this._bsAbbTypes.Position;
 
@@ -372,6 +372,8 @@ namespace Landaro.ABB
                         _runWaitForm = new CWaitFormSmall();
                         _runWaitForm.Show();
                         _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
+                        try
+                        {
                         _runWaitForm.settext1("Indlæser.. [ Vare ]..",200);
 						// The product list is loaded only once per form, when the cached table is
 						// still empty; later lookups reuse it. Should the query return no rows, it
@@ -379,8 +381,12 @@ namespace Landaro.ABB
 						if (_dtVare.Rows.Count == 0) _dtVare = DBVareFunc.GetVareNewList(active_status.active);
 
                         _runWaitForm.settext1("Indlæser.. Succesfuldt..  [ 'ok' ]", 200);
+                        }
+                        finally
+                        {
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
+                        }
 
                         // An unknown number only shows a message; the text stays in the field and
                         // still reaches the row on save.
