@@ -6,11 +6,12 @@ namespace form_library
     {
         public static void BlaBla_show()
         {
-            VareImportLev slask = new VareImportLev();
-            // ShowDialog blocks until the import dialog closes, so this method only returns
-            // afterwards.
-            slask.ShowDialog();
-            slask.Dispose();
+            using (VareImportLev slask = new VareImportLev())
+            {
+                // ShowDialog blocks until the import dialog closes, so this method only returns
+                // afterwards.
+                slask.ShowDialog();
+            }
         }
     }
 }
