@@ -91,7 +91,7 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Datamanipulation.cs buFinansPoster_Click (#ReportToCSVFile)", ex, "");
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Datamanipulation.cs buFinansPoster_Click (#CSVfiles)", ex, "");
             }
         }
 
