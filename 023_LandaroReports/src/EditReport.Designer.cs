@@ -347,7 +347,7 @@ namespace Landaro.Reports
                                 System.IO.Path.Combine(fullpath), true);
                             if (aReportDetail.OtherLayoutToPDF)
                             {
-                                string fullpathPdf = ToReportPathPdf + OrgReportFile + ".frx";
+                                string fullpathPdf = GetReportPath(aReportDetail.ReportName, aReportDetail.ReportType, aReportDetail.FileInUse, _in, true, true);
                                 System.IO.File.Copy(
                                     System.IO.Path.Combine(OrgReportPath, OrgReportFile + ".frx"),
                                     System.IO.Path.Combine(fullpathPdf), true);
@@ -492,6 +492,7 @@ namespace Landaro.Reports
                     LogFile aErrorLog = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
                     aErrorLog.WriteToErrorFile("GetSystemFileReports: " + ex.Message);
                     aErrorLog.WriteToErrorFile(cmdGetAllFromDB.CommandText);
+                    throw;
                 }
                 finally
                 {
