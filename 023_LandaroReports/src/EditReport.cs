@@ -49,7 +49,7 @@ namespace Landaro.Reports
             InitializeComponent();
             _fileExist = true;
             // With this false, _reportfiletoload stays empty, so a save through
-            // ReportENV_CustomSaveReport has no path to write to.
+            // ReportENV_CustomSaveReport uses the path the designer passes.
             set_rep_settings = false;
             ReportSYS = _report;
         }
@@ -477,14 +477,14 @@ namespace Landaro.Reports
                         ReportSYS.GetDataSource("Firmaoplysninger").Enabled = true;
                         ReportSYS.GetDataSource("inven_counting").Enabled = true;
                     }
-                    else if (_reportfiletoload == "LagSalgPris")
+                    else if (_reportfiletoload.Contains("LagSalgPris") && !_reportfiletoload.Contains("LagSalgPrisGr"))
                     {
                         ReportSYS.SetParameterValue("StandardValuta", GlobalVar.ActiveStdValuta);
                         ReportSYS.RegisterData(_VARE, "Vare");
                         ReportSYS.GetDataSource("Firmaoplysninger").Enabled = true;
                         ReportSYS.GetDataSource("Vare").Enabled = true;
                     }
-                    else if (_reportfiletoload == "LagSalgGruppePris")
+                    else if (_reportfiletoload.Contains("LagSalgGruppePris") && !_reportfiletoload.Contains("LagSalgGruppePrisGr"))
                     {
                         _VARE = DBVareFunc.GetVare();
                         ReportSYS.SetParameterValue("StandardValuta", GlobalVar.ActiveStdValuta);
@@ -1395,7 +1395,7 @@ namespace Landaro.Reports
                         DataTable _dtFinansposterFraTil = Landaro.DAL.DBFinansKontiFunc.GetPeriodeMomsPoster(_IndgForsalgsmomsNr, _UdgHerunderMomsNr, dtfromIGFN.Date, dttoIGFN.Date, true);
                         try
                         {
-                            // The account number is quoted here but not in the second Compute; a
+                            // The account number is quoted in both Compute filters; a
                             // failure is logged and the amount set to 0.
                             var calcIGFNsaldo = _dtFinansposterFraTil.Compute("Sum(BelobRV)", "KontoNr='" + _IndgForsalgsmomsNr + "'");
                             _momsInd = Convert.ToDecimal(calcIGFNsaldo.ToString());// indg.forsalgsmoms
@@ -1408,7 +1408,7 @@ namespace Landaro.Reports
 
                         try
                         {
-                            var calcUHMsaldo = _dtFinansposterFraTil.Compute("Sum(BelobRV)", "KontoNr=" + _UdgHerunderMomsNr);
+                            var calcUHMsaldo = _dtFinansposterFraTil.Compute("Sum(BelobRV)", "KontoNr='" + _UdgHerunderMomsNr + "'");
                             _momsUd = Convert.ToDecimal(calcUHMsaldo.ToString());// udg herunder moms
                         }
                         catch (Exception _ex)
@@ -2268,8 +2268,9 @@ namespace Landaro.Reports
 
         private void ReportENV_CustomSaveReport(object sender, FastReport.Design.OpenSaveReportEventArgs e)
         {
-            // Save goes to the file the form loaded, not to a path picked in the designer.
-            e.Report.Save(_reportfiletoload);
+            // Save goes to the file the form loaded; a report passed in without a file is saved
+            // to the path the designer passes.
+            e.Report.Save(string.IsNullOrEmpty(_reportfiletoload) ? e.FileName : _reportfiletoload);
         }
 
         private void ReportENV_DatabaseLogin(object sender, FastReport.DatabaseLoginEventArgs e)
