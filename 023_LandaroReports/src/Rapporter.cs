@@ -249,7 +249,7 @@ namespace Landaro.Reports
                                 }
                                 else
                                 {
-                                    EditReport fRep_Edit = new EditReport(rep_name, GridSel_ReportType, (int)Grid_Reports.ActiveRow.Cells["FileInUse"].Value, suffix, (bool)Grid_Reports.ActiveRow.Cells["OtherLayoutToPDF"].Value, false);
+                                    EditReport fRep_Edit = new EditReport(rep_name, GridSel_ReportType, (int)Grid_Reports.ActiveRow.Cells["FileInUse"].Value, suffix, OtherLayoutToPDF, false);
                                     fRep_Edit.Text = "Rapport designer - " + rep_name + "_" + suffix;
                                     fRep_Edit.MdiParent = MdiParent;
                                     fRep_Edit.StartPosition = FormStartPosition.Manual;
@@ -309,8 +309,11 @@ namespace Landaro.Reports
                                 else
                                     SelectRow = 0;
 
-                                Grid_Reports.Rows[SelectRow].Activate();
-                                Grid_Reports.Rows[SelectRow].Selected = true;
+                                if (Grid_Reports.Rows.Count > 0)
+                                {
+                                    Grid_Reports.Rows[SelectRow].Activate();
+                                    Grid_Reports.Rows[SelectRow].Selected = true;
+                                }
 
                                 // Commits the deletion so the row leaves the table and is not sent
                                 // again on the next save.
@@ -339,8 +342,10 @@ namespace Landaro.Reports
                     DataRow myRow = _dsRapporter.Tables["Rapporter"].NewRow();
 
                     myRow["Company"] = GlobalVar.ActiveId;
+                    myRow["ReportType"] = Show_ReportType;
                     myRow["DocumentType"] = 0;
                     myRow["Systemstype"] = 0;
+                    myRow["FileInUse"] = 0;
                     myRow["ReportGroup"] = 0;
                     myRow["Reportname"] = "";
                     myRow["Numcopies"] = 1;
