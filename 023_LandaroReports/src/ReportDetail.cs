@@ -245,10 +245,10 @@ namespace Landaro.Reports
                     {
                         File.Copy(Path.Combine(path_from, _raportFileLang + ".frx"), Path.Combine(new string[] { path_to }), true);
                         // With a separate PDF layout, the PDF folder also gets the original under
-                        // the unprefixed name, whatever the FileInUse value.
+                        // the name that matches the FileInUse value.
                         if(_r.OtherLayoutToPDF)
                         {
-                            string tmp = _path2 + _raportFileLang + ".frx";
+                            string tmp = GetReportPath(_r.ReportName, _r.ReportType, _r.FileInUse, "dk", true, true);
                             File.Copy(Path.Combine(path_from, _raportFileLang + ".frx"), Path.Combine(new string[] { tmp }), true);
                         }
                     }
@@ -482,6 +482,7 @@ namespace Landaro.Reports
                 LogFile log = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
                 log.WriteToErrorFile("GetSystemFileReports: " + e.Message);
                 log.WriteToErrorFile(Cmd.CommandText);
+                throw;
             }
             finally
             {
