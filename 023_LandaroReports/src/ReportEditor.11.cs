@@ -418,6 +418,11 @@ namespace Landaro.Reports
             }
             catch (Exception _ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 ReportSYS.Dispose();
                 MessageBox.Show("Fejl: " + _ex.Message.ToString());
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Aldersopdelt (#Aldersopdelt)", _ex, "");
@@ -642,6 +647,11 @@ namespace Landaro.Reports
             }
             catch (Exception _ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 ReportSYS.Dispose();
                 MessageBox.Show("Fejl: " + _ex.Message.ToString());
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Sales_Journal (#Sales_Journal)", _ex, "");
