@@ -36,7 +36,7 @@ namespace Landaro.Reports
                 dialog_load.Title = "Indlæs rapport";
                 dialog_load.DefaultExt = "frx";
 
-                string startpath = AppDomain.CurrentDomain.BaseDirectory;
+                string startpath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
 
                 // Only types 0, 1 and 2 set a folder. Any other value leaves InitialDirectory
                 // empty.
@@ -87,7 +87,7 @@ namespace Landaro.Reports
                 dialog_save.Title = "Gem rapport";
                 dialog_save.DefaultExt = "frx";
 
-                string startpath = AppDomain.CurrentDomain.BaseDirectory;
+                string startpath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('\\');
 
                 switch (_reporttype)
                 {
