@@ -74,8 +74,9 @@ namespace Landaro.Reports
                         {
                             // When tax_code_list holds the same id more than once, the first match
                             // supplies the short code.
-                            string vat_short_code = GlobalVar.tax_code_list.Where(r => r.id == kp_TaxCode).FirstOrDefault().vat_short_code;
-                            row["vat_short_code"] = vat_short_code;
+                            var tax_code = GlobalVar.tax_code_list.Where(r => r.id == kp_TaxCode).FirstOrDefault();
+                            if (tax_code != null)
+                                row["vat_short_code"] = tax_code.vat_short_code;
                         }
 
 
@@ -224,8 +225,9 @@ namespace Landaro.Reports
 
                         if (kp_TaxCode > 0)
                         {
-                            string vat_short_code = GlobalVar.tax_code_list.Where(r => r.id == kp_TaxCode).FirstOrDefault().vat_short_code;
-                            row["vat_short_code"] = vat_short_code;
+                            var tax_code = GlobalVar.tax_code_list.Where(r => r.id == kp_TaxCode).FirstOrDefault();
+                            if (tax_code != null)
+                                row["vat_short_code"] = tax_code.vat_short_code;
                         }
 
 
