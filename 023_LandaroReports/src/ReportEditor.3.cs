@@ -246,8 +246,8 @@ namespace Landaro.Reports
                     }
 
                     //Finans-Saldi-Posteringer
-                    decimal d_Saldo_RV = 0.00M;
-                    decimal d_Saldo_VAL = 0.00M;
+                    decimal d_Saldo_RV = finansposter_row_saldo_primo_sum;
+                    decimal d_Saldo_VAL = finansposter_row_saldo_val_primo_sum;
                     decimal Cre_Beløb_RV = 0.00M;
                     decimal Cre_Beløb_VAL = 0.00M;
                     decimal deb_Beløb_RV = 0.00M;
@@ -260,12 +260,10 @@ namespace Landaro.Reports
                         foreach (int dim_id in dimlist)
                         {
                             d_Saldo_RV +=
-                                 SumCollunmInDataTableWhere("BelobRV", finansposter_rows_temp, "dim = " + (int)dim_id)
-                                + finansposter_row_saldo_primo_sum;
+                                 SumCollunmInDataTableWhere("BelobRV", finansposter_rows_temp, "dim = " + (int)dim_id);
 
                             d_Saldo_VAL +=
-                               SumCollunmInDataTableWhere("BelobVAL", finansposter_rows_temp, "dim = " + (int)dim_id)
-                               + finansposter_row_saldo_val_primo_sum;
+                               SumCollunmInDataTableWhere("BelobVAL", finansposter_rows_temp, "dim = " + (int)dim_id);
 
                             Cre_Beløb_RV +=
                                 SumCollunmInDataTableWhere("BelobRV", finansposter_rows_temp, "BelobRV > 0 AND dim = " + (int)dim_id);
