@@ -433,6 +433,10 @@ namespace Landaro.Reports
                         dialogResult = true;
                     }
                 }
+                else
+                {
+                    fromDateForm.Dispose();
+                }
             }
             catch (Exception ex)
             {
