@@ -318,6 +318,10 @@ namespace Landaro.Reports
                         result = true;
                     }
                 }
+                else
+                {
+                    f.Dispose();
+                }
             }
             catch (Exception err)
             {
@@ -638,6 +642,7 @@ namespace Landaro.Reports
                     DataTable Debitorinfo = db_debitor_func.get_debitor_by_debitor_no(DebitorNr, m_Conn.da);
                     DataTable Debiotorsposter = db_debitorpost_func.get_debitor_posts(DebitorNr, m_Conn.da);
 
+                    ReportSYS.RegisterData(FirmInfo, "Firmaoplysninger");
                     ReportSYS.RegisterData(Debitorinfo, "Debitor");
                     ReportSYS.RegisterData(Debiotorsposter, "Debitorsposter");
 
