@@ -168,6 +168,11 @@ namespace Landaro.Reports
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
                 }
+                else
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
 
 
                 if (BalanceTable.Rows.Count != 0)
@@ -585,7 +590,7 @@ namespace Landaro.Reports
 
                             // forfaldenXX..
 
-                            ObejctRV = DT1.Compute("Sum(BelobVAL)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
+                            ObejctRV = DT1.Compute("Sum(BelobRV)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
                             forfaldenRV = ObejctRV.ToString();
 
                             ObejctRV = DT1.Compute("Sum(BelobVAL)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
