@@ -126,7 +126,7 @@ namespace Landaro.Reports
 
 
                             // Samlet udsum for poster frem til dato
-                            sumRV = dt_kontoudtog.Compute("Sum(BelobVAL)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
+                            sumRV = dt_kontoudtog.Compute("Sum(BelobRV)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
                             sumtotalRV = sumRV.ToString();
 
                             sumRV = dt_kontoudtog.Compute("Sum(BelobVAL)", "Closed='False' AND Forfaldsdato<'" + _endDate.AddDays(1).ToShortDateString() + "'");
