@@ -67,11 +67,11 @@ namespace Landaro.Reports
                     (int)dtFirminfo.Rows[0]["StdMomsKode"],
                     dtFirminfo.Rows[0]["Valuta"].ToString());
 
-                _in_tax_account = dtMomskartotek.Rows[0]["IndgåendeFinansNr"].ToString();
-                _out_tax_account = dtMomskartotek.Rows[0]["UdgåendeFinansNr"].ToString();
-
                 if (dtMomskartotek.Rows.Count > 0)
                 {
+                    _in_tax_account = dtMomskartotek.Rows[0]["IndgåendeFinansNr"].ToString();
+                    _out_tax_account = dtMomskartotek.Rows[0]["UdgåendeFinansNr"].ToString();
+
                     DataTable dtMomsKonti = new DataTable("MomsKonti");
                     dtMomsKonti.Columns.Add("MomsKode", typeof(int));
                     dtMomsKonti.Columns.Add("Konto", typeof(string));
@@ -102,7 +102,7 @@ namespace Landaro.Reports
                     try
                     {
                         object sumObject;
-                        sumObject = dtFinansPosterPeriode.Compute("Sum(BelobRV)", "KontoNr=" + _out_tax_account);
+                        sumObject = dtFinansPosterPeriode.Compute("Sum(BelobRV)", "KontoNr='" + _out_tax_account + "'");
                         _out_tax = Convert.ToDecimal(sumObject.ToString());
                     }
                     catch
@@ -168,7 +168,7 @@ namespace Landaro.Reports
                                 try
                                 {
                                     object sumObject;
-                                    sumObject = dtFinansPosterPeriode.Compute("Sum(BelobRV)", "KontoNr=" + dtrow["KontoNr"].ToString());
+                                    sumObject = dtFinansPosterPeriode.Compute("Sum(BelobRV)", "KontoNr='" + dtrow["KontoNr"].ToString() + "'");
                                     _thisRowSum = Convert.ToDecimal(sumObject.ToString());
                                 }
                                 catch
