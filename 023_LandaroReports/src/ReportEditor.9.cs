@@ -423,7 +423,7 @@ namespace Landaro.Reports
                     // The id restriction depends on list_items having entries, not on how many ids
                     // survived parsing.
                     if (list_items.Count() != 0)
-                        clause += " (id IN(" + string.Join(", ", list_id.ToArray()) + ")) ";
+                        clause += list_id.Count != 0 ? " (id IN(" + string.Join(", ", list_id.ToArray()) + ")) " : " (1 = 0) ";
                     if (!string.IsNullOrEmpty(clause))
                         q1 += "AND (" + clause + ")";
 
