@@ -110,8 +110,17 @@ namespace Landaro.Reports
                                     }
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Log_files.Error_log_email("TryCatch",
+                                                         DateTime.Now.ToString()
+                                                        .Replace("/", "_")
+                                                        .Replace(" ", "_")
+                                                        .Replace(":", ""),
+                                                         "ReportEditor.cs Report_PdfToBase64_Invoice (#Debitor)",
+                                                         ex,
+                                                         ""
+                                );
                                 Debitor = ListConverter.ListConverter_ToDataTable(new List<Debitor>(), "Debitor");
                             }
                         }
@@ -335,10 +344,7 @@ namespace Landaro.Reports
                                                                       ""
                                                                       );
                         }
-                        // The report and designer are only disposed on this path. If an exception
-                        // happens earlier, before this point, they are not disposed.
-                        _report.Dispose();
-                        _designerControl.Dispose();
+                        // The report and designer are disposed in the finally block below.
                     }
                 }
                 #endregion
@@ -355,6 +361,11 @@ namespace Landaro.Reports
                                          ex,
                                          ""
                 );
+            }
+            finally
+            {
+                _report.Dispose();
+                _designerControl.Dispose();
             }
             return _r_base64string;
         }
@@ -406,7 +417,7 @@ namespace Landaro.Reports
                     #region build DataTables to mix in report
 
                     // The flag stays set while the data is built and is cleared after the layout
-                    // refresh. An exception in between leaves it set.
+                    // refresh, or in the catch.
                     descProdInvoiceFunctions.running_desc = true;//let the description thred do its work
                     System.Data.DataTable Countries = new System.Data.DataTable("Countries");
                     Countries = db_addresses_func.get_all_countries(db.da);
@@ -585,15 +596,17 @@ namespace Landaro.Reports
                     }
                     else if (_doc_type_s.ToLower() == "kreditnota")
                     {
-                        // In this branch only the second and third copy names are set.
+                        // In this branch all three copy names are set, as for Faktura.
                         if ((decimal)FakturaHoved.Rows[0]["Ialt"] < decimal.Zero)
                         {
+                            s[0] = _doc_type_s ?? "";
                             s[1] = _doc_type_s ?? "";
                             s[2] = _doc_type_s + " KOPI";
                             inv_types = "Kreditnota";
                         }
                         else
                         {
+                            s[0] = "FAKTURA";
                             s[1] = "FAKTURA";
                             s[2] = "FAKTURA KOPI";
                             inv_types = "Faktura";
@@ -628,6 +641,7 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
+                    descProdInvoiceFunctions.running_desc = false;
                     if (show_loader && _runWaitForm != null)
                     {
                         _runWaitForm.CloseWaitForm(200);
@@ -645,6 +659,10 @@ namespace Landaro.Reports
                                                ""
                                                );
                     return_var = false;
+                }
+                finally
+                {
+                    _designerControl.Dispose();
                 }
                 #endregion
 

@@ -582,12 +582,14 @@ namespace Landaro.Reports
                         // relabels it as invoice.
                         if ((decimal)dtPurchTable.Rows[0]["Ialt"] < 0.00m)
                         {
+                            _CopyNames[0] = _typeOrigName ?? "";
                             _CopyNames[1] = _typeOrigName ?? "";
                             _CopyNames[2] = _typeOrigName + " KOPI";
                             _OriginalDoctypeStr = "Kreditnota";
                         }
                         else
                         {
+                            _CopyNames[0] = "FAKTURA";
                             _CopyNames[1] = "FAKTURA";
                             _CopyNames[2] = "FAKTURA KOPI";
                             _OriginalDoctypeStr = "Faktura";

@@ -133,9 +133,7 @@ namespace Landaro.Reports
 
                     Fast_report.Prepare();
 
-                    // The index of each name decides which printed copy gets that label. Index 0
-                    // is set only on the invoice branch, so a credit-note layout leaves the first
-                    // name null.
+                    // The index of each name decides which printed copy gets that label.
                     string[] copyNames = new string[3];
                     string trasnDocTyp = "";
                     // The document type follows the sign of the total (Ialt). A "faktura" with a
@@ -163,12 +161,14 @@ namespace Landaro.Reports
                     {
                         if ((decimal)PurchTable.Rows[0]["Ialt"] < 0)
                         {
+                            copyNames[0] = doc_type + "";
                             copyNames[1] = doc_type + "";
                             copyNames[2] = doc_type + " KOPI";
                             trasnDocTyp = "Kreditnota";
                         }
                         else
                         {
+                            copyNames[0] = "FAKTURA";
                             copyNames[1] = "FAKTURA";
                             copyNames[2] = "FAKTURA KOPI";
                             trasnDocTyp = "Faktura";

@@ -193,12 +193,14 @@ namespace Landaro.Reports
                       {
                           if ((decimal)t_fakhvd.Rows[0]["Ialt"] < 0)// Amount is less than 0 -> credit note
                           {
+                              _copyName[0] = _reportTypeName ?? "";
                               _copyName[1] = _reportTypeName ?? "";
                               _copyName[2] = _reportTypeName + " KOPI";
                               _variabelVaule = "Kreditnota";
                           }
                           else// The amount within the invoice has opposite sign of the document type = reverse
                           {
+                              _copyName[0] = "FAKTURA";
                               _copyName[1] = "FAKTURA";
                               _copyName[2] = "FAKTURA KOPI";
                               _variabelVaule = "Faktura";
@@ -425,12 +427,14 @@ namespace Landaro.Reports
                 {
                     if ((decimal)t_fakhvd.Rows[0]["Ialt"] < 0)// Amount is less than 0 -> credit note
                     {
+                        _copyName[0] = _reportTypeName ?? "";
                         _copyName[1] = _reportTypeName ?? "";
                         _copyName[2] = _reportTypeName + " KOPI";
                         _variabelVaule = "Kreditnota";
                     }
                     else// The amount within the invoice has opposite sign of the document type = reverse
                     {
+                        _copyName[0] = "FAKTURA";
                         _copyName[1] = "FAKTURA";
                         _copyName[2] = "FAKTURA KOPI";
                         _variabelVaule = "Faktura";
