@@ -123,8 +123,7 @@ namespace Landaro.Reports
         }
 
         /// <summary>
-        /// Errors are shown and logged but not rethrown, so callers go on registering data into
-        /// whatever report ReportSYS already holds.
+        /// Errors are logged, then rethrown, so callers show them and stop before registering data.
         /// </summary>
         public static void GenerateReport(Report FR_Report, string ReportName, int ReportType, int FileInUse, string ShortLang, DesignerControl FR_Designer, bool _OtherLayoutPDF, bool _printPDF)
         {
@@ -142,8 +141,8 @@ namespace Landaro.Reports
             }
             catch (Exception e)
             {
-                MessageBox.Show("Fejl: " + e.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs GenerateReport (#GenerateReport)", e, "");
+                throw;
             }
         }
 
@@ -175,6 +174,8 @@ namespace Landaro.Reports
                         // The image is copied into a new Bitmap, because an Image from FromStream
                         // needs its stream for its whole lifetime.
                         watermark.Image = new Bitmap(returnImageWatermark);
+                        returnImageWatermark.Dispose();
+                        streamWatermark.Dispose();
                         FRpage.Watermark = watermark;
                     }
                 }
@@ -464,6 +465,7 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
+                    if (_runWaitForm != null) _runWaitForm.Dispose();
                     MessageBox.Show("Fejl: " + ex.Message);
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintOrdreBilagKladde (#OrdreBilagKladde)", ex, "");
                     return false;
@@ -612,7 +614,7 @@ namespace Landaro.Reports
             }
             catch (Exception e)
             {
-
+                if (_runWaitForm != null) _runWaitForm.Dispose();
                 MessageBox.Show("Fejl: " + e.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintPurchBilag (#PurchBilag)", e, "");
                 return false;
@@ -709,6 +711,7 @@ namespace Landaro.Reports
                     string[] _CopyNames = new string[3];
                     _CopyNames[0] = "KØBS" + _typeOrigName + " KLADDE";
                     _CopyNames[1] = "KØBS" + _typeOrigName + " KLADDE";
+                    _CopyNames[2] = "KØBS" + _typeOrigName + " KLADDE";
                     ReportSYS.PrintSettings.CopyNames = _CopyNames;
                     ReportSYS.SetParameterValue("DocType", "(Bilagsnr.)");
                     designerControl1.RefreshLayout();
@@ -725,6 +728,7 @@ namespace Landaro.Reports
             }
             catch (Exception e)
             {
+                if (_runWaitForm != null) _runWaitForm.Dispose();
                 MessageBox.Show("Fejl: " + e.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintPurchBilagKladde (#PurchBilagKladde)", e, "");
                 return false;
