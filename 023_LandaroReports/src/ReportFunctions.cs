@@ -20,12 +20,12 @@ using SelectFromToDates = GlobalFormLib.SelectFromToDates;
 namespace Landaro.Reports
 {
     /// <summary>
-    /// Static state: the report type set by the last constructed instance is shared by every
-    /// instance, and ReportToCSVFile reads it.
+    /// Each instance keeps the report type it was constructed with, and ReportToCSVFile reads
+    /// it.
     /// </summary>
     public class ReportFunctions
     {
-        private static int _reporttype;
+        private int _reporttype;
         public static WaitFormSmall _runWaitForm;
 
         /// <summary>
@@ -35,8 +35,7 @@ namespace Landaro.Reports
         {
             try
             {
-                // This overwrites the shared static report type, so building a second instance
-                // changes what an earlier instance later passes to GenerateReport.
+                // This sets the report type that this instance later passes to GenerateReport.
                 _reporttype = RepDetail.ReportType;
             }
             catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "report_classes.cs report_classes 01 (#InitializeComponent)", ex, ""); }
@@ -82,8 +81,8 @@ namespace Landaro.Reports
 
                 reports.PrintSettings.CopyNames = _copyNames;
                 reports.SetParameterValue("DocType", doc_name.FirstCharToUpper());
-                        // Prepare runs once. The copy export below reuses the already prepared
-                        // pages with the changed caption and parameter.
+                        // The report is prepared again before the copy export below, so the
+                        // changed caption and parameter apply there.
                         reports.Prepare();
                 reports.Export(pdfExport, filepath + filename + "." + file_type);
 
@@ -106,6 +105,7 @@ namespace Landaro.Reports
                     pdfExport2.Title = doc_name.FirstCharToUpper() + " kopi";
                     pdfExport2.Author = GlobalVar.ActiveCompanyName;
                     pdfExport2.Producer = "Landaro Software";
+                    reports.Prepare();
                     reports.Export(pdfExport2, filepath + filename + "_copy." + file_type);
                 }
             }
@@ -304,6 +304,8 @@ namespace Landaro.Reports
                     Cursor.Current = Cursors.Default;
                     // Cancelling the date dialog ends the export before any template is loaded or
                     // file written.
+                    fr_designer.Dispose();
+                    fr_report.Dispose();
                     return;
                 }
             }
@@ -352,7 +354,16 @@ namespace Landaro.Reports
             //--------------------------
 
             /*------------------------------*/
-            GenerateReport(ref fr_report, ReportName, _reporttype, FileInUse, ShortLang, ref fr_designer, OtherLayoutPDF, false);
+            try
+            {
+                GenerateReport(ref fr_report, ReportName, _reporttype, FileInUse, ShortLang, ref fr_designer, OtherLayoutPDF, false);
+            }
+            catch
+            {
+                fr_designer.Dispose();
+                fr_report.Dispose();
+                throw;
+            }
             /*------------------------------*/
 
             List<FIRMINFO> my_fir_info = new List<FIRMINFO>();
@@ -497,14 +508,16 @@ namespace Landaro.Reports
                     // error.
                     if (InMemoryLists.CompanyInfo() != null && InMemoryLists.CompanyInfo().watermark != null)
                     {
-                        System.IO.MemoryStream ms = new System.IO.MemoryStream(InMemoryLists.CompanyInfo().watermark);
-                        Image image = Image.FromStream(ms);
-                        Watermark watermark = new Watermark();
-                        watermark.Enabled = true;
-                        // The watermark gets a copy of the image as a new Bitmap, so it no longer
-                        // depends on the stream.
-                        watermark.Image = new Bitmap(image);
-                        page.Watermark = watermark;
+                        using (System.IO.MemoryStream ms = new System.IO.MemoryStream(InMemoryLists.CompanyInfo().watermark))
+                        using (Image image = Image.FromStream(ms))
+                        {
+                            Watermark watermark = new Watermark();
+                            watermark.Enabled = true;
+                            // The watermark gets a copy of the image as a new Bitmap, so it no longer
+                            // depends on the stream.
+                            watermark.Image = new Bitmap(image);
+                            page.Watermark = watermark;
+                        }
                     }
                 }
 
@@ -579,12 +592,14 @@ namespace Landaro.Reports
             {
                 if (InMemoryLists.CompanyInfo() != null && InMemoryLists.CompanyInfo().watermark != null)
                 {
-                    System.IO.MemoryStream ms = new System.IO.MemoryStream(InMemoryLists.CompanyInfo().watermark);
-                    Image image = Image.FromStream(ms);
-                    Watermark watermark = new Watermark();
-                    watermark.Enabled = true;
-                    watermark.Image = new Bitmap(image);
-                    page.Watermark = watermark;
+                    using (System.IO.MemoryStream ms = new System.IO.MemoryStream(InMemoryLists.CompanyInfo().watermark))
+                    using (Image image = Image.FromStream(ms))
+                    {
+                        Watermark watermark = new Watermark();
+                        watermark.Enabled = true;
+                        watermark.Image = new Bitmap(image);
+                        page.Watermark = watermark;
+                    }
                 }
             }
             //add watermark eof

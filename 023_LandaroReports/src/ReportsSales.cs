@@ -336,6 +336,7 @@ namespace Landaro.Reports
                             _pdfec.Author = GlobalVar.ActiveCompanyName;
                             _pdfec.Producer = "Landaro Software";
 
+                            _rep.Prepare();
                             _rep.Export(_pdfec, _localPath + _fileName + "_copy." + FileType);
                         }
                     }
@@ -652,6 +653,7 @@ namespace Landaro.Reports
                                 _pdfec.Author = GlobalVar.ActiveCompanyName;
                                 _pdfec.Producer = "Landaro Software";
 
+                                _rep.Prepare();
                                 _rep.Export(_pdfec, _localPath + _fileName + "_copy.pdf");
                             }
                         }

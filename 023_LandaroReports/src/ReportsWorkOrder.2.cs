@@ -832,6 +832,8 @@ namespace Landaro.Reports
                             FastReport.Watermark watermark_new = new FastReport.Watermark();
                             watermark_new.Enabled = true;
                             watermark_new.Image = new System.Drawing.Bitmap(bitmp_logo);
+                            bitmp_logo.Dispose();
+                            ms.Dispose();
                             page1.Watermark = watermark_new;
                         }
                     }

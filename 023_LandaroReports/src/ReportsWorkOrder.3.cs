@@ -1413,6 +1413,8 @@ namespace Landaro.Reports
                              wm.Enabled = true;
                              // The watermark gets its own Bitmap copy of the decoded image.
                              wm.Image = new System.Drawing.Bitmap(img);
+                             img.Dispose();
+                             ms.Dispose();
                              page.Watermark = wm;
                           }
                     }

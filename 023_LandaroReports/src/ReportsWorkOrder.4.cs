@@ -952,6 +952,8 @@ namespace Landaro.Reports
                             var watermark = new Watermark();
                             watermark.Enabled = true;
                             watermark.Image = new System.Drawing.Bitmap(image);
+                            image.Dispose();
+                            stream.Dispose();
                             page1.Watermark = watermark;
                         }
                     }

@@ -15,7 +15,7 @@ namespace Landaro.Reports
   public partial class report_classes
     {
         #region report_settings_params
-        private static int _reporttype = 0;
+        private int _reporttype = 0;
 
         #endregion report_settings_params
 

@@ -399,8 +399,8 @@ namespace Landaro.Reports
 
                 FR_Designer.RefreshLayout();
 
-                // Only the first export prepares the report. The copy export reuses the prepared
-                // pages, so only its metadata and CopyNames change.
+                // The report is prepared again before the copy export below, so the changed
+                // caption and parameter apply there.
                 reports.Prepare();
 
 
@@ -423,6 +423,7 @@ namespace Landaro.Reports
                     _pdfcopy.Title = doc_name.FirstCharToUpper() + " kopi";
                     _pdfcopy.Author = GlobalVar.ActiveCompanyName;
                     _pdfcopy.Producer = "Landaro Software";
+                    reports.Prepare();
                     reports.Export(_pdfcopy, pdfdir + filname + "_copy." + file_type);
                 }
             }
@@ -631,6 +632,8 @@ namespace Landaro.Reports
                 else
                 {
                     System.Windows.Forms.Cursor.Current = Cursors.Default;
+                    FR_Designer.Dispose();
+                    FR_Report.Dispose();
                     return;
                 }
 

@@ -313,7 +313,7 @@ namespace Landaro.Reports
                         // the deletion of "_copy" files below.
                         if (Copies > 1)
                         {
-                            // The copy file reuses the prepared report with the second copy name
+                            // The copy file is prepared again with the second copy name
                             // moved into the first slot, so its first page carries the " KOPI"
                             // text. Example: {"Faktura", "Faktura KOPI", null} becomes {"Faktura
                             // KOPI", "Faktura KOPI", null}.
@@ -335,6 +335,7 @@ namespace Landaro.Reports
                             pdfExport_buffer.Author = GlobalVar.ActiveCompanyName;
                             pdfExport_buffer.Producer = "Landaro Software";
 
+                            Report.Prepare();
                             Report.Export(pdfExport_buffer, mappenavn + filename + "_copy." + FileType);
                         }
                     }
@@ -642,6 +643,7 @@ namespace Landaro.Reports
                                 pdfExport_buffer.Author = GlobalVar.ActiveCompanyName;
                                 pdfExport_buffer.Producer = "Landaro Software";
 
+                                Report.Prepare();
                                 Report.Export(pdfExport_buffer, mappenavn + filename + "_copy." + FileType);
                             }
                         }
