@@ -133,6 +133,7 @@ namespace Landaro.Reports
                             // means no dimension filter.
                             if (resDim == DialogResult.OK)
                                 dimensioner = dim_check_prompt.int_CheckList_ids;
+                            dim_check_prompt.Dispose();
 
                             _runWaitForm.Show();
                             _runWaitForm.SetLoaderText("Indlæser.. [ Dimensioner ]..");
@@ -345,9 +346,8 @@ namespace Landaro.Reports
 
 
 
-                        // With dimensions picked, beloeb_primo is added once for each dimension.
-                        // With two dimensions the closing balance therefore holds the opening
-                        // amount twice. Debit and credit are split on the sign of BelobRV, also
+                        // With dimensions picked, beloeb_primo is added once, after the sums for
+                        // each dimension. Debit and credit are split on the sign of BelobRV, also
                         // for the currency columns.
                         if (LicenseUtils.Dimensions && dimensioner.Count() > 0)
                         {
@@ -355,8 +355,8 @@ namespace Landaro.Reports
                             foreach (var dim in dimensioner)
                             {
 
-                                belob += (datatable_tools.SumCollunmInDataTableWhere("BelobRV", dtPoster_sald, "dim = " + dim.ToString()) + beloeb_primo);
-                                belob_val += (datatable_tools.SumCollunmInDataTableWhere("BelobVAL", dtPoster_sald, "dim = " + dim.ToString()) + beloeb_primo_val);
+                                belob += datatable_tools.SumCollunmInDataTableWhere("BelobRV", dtPoster_sald, "dim = " + dim.ToString());
+                                belob_val += datatable_tools.SumCollunmInDataTableWhere("BelobVAL", dtPoster_sald, "dim = " + dim.ToString());
 
                                 belob_debit += (datatable_tools.SumCollunmInDataTableWhere("BelobRV", dtPoster_sald, "BelobRV > 0 AND dim = " + dim.ToString()));
                                 belob_debit_val += (datatable_tools.SumCollunmInDataTableWhere("BelobVAL", dtPoster_sald, "BelobRV > 0 AND dim = " + dim.ToString()));
@@ -364,6 +364,8 @@ namespace Landaro.Reports
                                 belob_kredit += (datatable_tools.SumCollunmInDataTableWhere("BelobRV", dtPoster_sald, "BelobRV < 0 AND dim = " + dim.ToString()) * -1);
                                 belob_kredit_val += (datatable_tools.SumCollunmInDataTableWhere("BelobVAL", dtPoster_sald, "BelobRV < 0 AND dim = " + dim.ToString()) * -1);
                             }
+                            belob += beloeb_primo;
+                            belob_val += beloeb_primo_val;
 
 
                         }
@@ -511,6 +513,10 @@ namespace Landaro.Reports
                                     else if (search_text.Contains("K:"))
                                     {
                                         start = search_text.IndexOf("K:") + 2;
+                                    }
+                                    else
+                                    {
+                                        continue;
                                     }
 
                                     int end = search_text.IndexOf(" N:", start);
