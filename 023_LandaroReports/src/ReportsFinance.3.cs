@@ -457,7 +457,7 @@ namespace Landaro.Reports
                                             // neither, leaves VatInReport at 0.
                                             if (GetVatCode.vat_code_txt.ToLower().Contains("vare") && !GetVatCode.vat_code_txt.ToLower().Contains("ydelse"))
                                                 VatInReport = (int)Landaro.Utilities.TaxCodeInRepport.Vare;
-                                            else if (GetVatCode.vat_code_txt.ToLower().Contains("ydelse") && !GetVatCode.vat_code_txt.Contains("vare"))
+                                            else if (GetVatCode.vat_code_txt.ToLower().Contains("ydelse") && !GetVatCode.vat_code_txt.ToLower().Contains("vare"))
                                                 VatInReport = (int)Landaro.Utilities.TaxCodeInRepport.Tjenesteydelse;
 
                                             var uniqueFinansposterList = FinansposterList.GroupBy(group => new { group.unique_guid, group.BilagsNr })
@@ -524,7 +524,6 @@ namespace Landaro.Reports
                             c.account_no,
                             c.description,
                             c.type,
-                            c.tax_code,
                             c.In,
                             c.Out,
                             c.OffsetAccount
@@ -610,13 +609,13 @@ namespace Landaro.Reports
                                     // The account's own code supplies the short code and the rate
                                     // test below, while VatCode is looked up from the short code
                                     // on the posting.
-                                    var AccountVatCode = InMemoryLists.VatCodes().Where(w => w.id == FinanceAccount.tax_code).FirstOrDefault();
+                                    var AccountVatCode = InMemoryLists.VatCodes().Where(w => w.id == FinanceAccount?.tax_code).FirstOrDefault();
                                     var VatCode = InMemoryLists.VatCodes().Where(w => w.vat_short_code == GetFinacePostFirst.VatCode).FirstOrDefault();
 
 
                                     VatDetailAccountVar.AccountName = GetFinacePostFirst.AccountName;
                                     VatDetailAccountVar.AccountNo = GetFinacePostFirst.AccountNo;
-                                    VatDetailAccountVar.AccountVatCode = AccountVatCode.vat_short_code;
+                                    VatDetailAccountVar.AccountVatCode = AccountVatCode?.vat_short_code;
                                     VatDetailAccountVar.VatCode = GetFinacePostFirst.VatCode;
                                     VatDetailAccountVar.VatPct = GetFinacePostFirst.VatPct;
                                     VatDetailAccountVar.VatType = GetFinacePostFirst.VatType;
@@ -657,7 +656,7 @@ namespace Landaro.Reports
                                     // account; otherwise it is 0. The result is rounded to 2
                                     // decimals away from zero. For example, 1000 at 25 gives
                                     // 250.00, and 0.02 at 25 gives 0.005, which rounds to 0.01.
-                                    if (AccountVatCode.vat_rate > 0 && VatCode != null && string.IsNullOrEmpty(VatCode.vat_import_offset_account))
+                                    if (AccountVatCode?.vat_rate > 0 && VatCode != null && string.IsNullOrEmpty(VatCode.vat_import_offset_account))
                                         VatDetailAccountVar.VatAmountCalc =
                                             Math.Round(
                                                 (VatDetailAccountVar.Amount) * (VatDetailAccountVar.VatPct / 100),
@@ -860,11 +859,11 @@ namespace Landaro.Reports
                             Landaro.Utilities.SystemEnums.GetDescription(Landaro.Utilities.TaxCodeInRepport.Vand).ToString());
                         fast_report.SetParameterValue("WaterAmount", TaxCode6);
 
-                        // The label explains the sign convention, but the report parameter below
-                        // only receives the magnitude of Total.
+                        // The label explains the sign convention, and the report parameter below
+                        // receives Total with its sign.
                         fast_report.SetParameterValue("VatTotalLbl", "Moms i alt (positivt beløb = betale, negativt beløb = penge til gode)");
 
-                        fast_report.SetParameterValue("VatTotalAmount", Math.Abs(Total));
+                        fast_report.SetParameterValue("VatTotalAmount", Total);
                 }
                 // This is reached only when the whole build finished without an exception.
                 ReturnStatus = true;
