@@ -56,7 +56,7 @@ namespace Landaro.Reports
                     // With an import offset account the line adds only the net amount to Amount.
                     // Otherwise it adds net plus VAT, so 1000 net with 250 VAT gives 1250 instead
                     // of 1000.
-                    if (!String.IsNullOrEmpty(VatCodeInfo.vat_import_offset_account))
+                    if (VatCodeInfo != null && !String.IsNullOrEmpty(VatCodeInfo.vat_import_offset_account))
                         SumAmount = thisAmount;
                     else
                         SumAmount = thisAmount+ thisVatAmount;
