@@ -380,10 +380,10 @@ namespace Landaro.Reports
 
                     //#Totaler
                     fast_report.SetParameterValue("VatTotalLbl", "Moms i alt (positivt beløb = betale, negativt beløb = penge til gode)");
-                    // The accumulated total is signed, but the absolute value is what gets
-                    // printed. A total of -500 (money to get back) and one of +500 (to pay) show
-                    // the same figure.
-                    fast_report.SetParameterValue("VatTotalAmount", Math.Abs(_VatTotal));
+                    // The accumulated total holds the postings' signs, where sales VAT is credited
+                    // (negative). It is printed turned, so an amount to pay is positive and money
+                    // to get back negative, as the label says.
+                    fast_report.SetParameterValue("VatTotalAmount", _VatTotal * -1);
                 }
                 ReturnOK = true;
             }
