@@ -30,7 +30,7 @@ namespace Landaro.Reports
                 DataTable reports = new DataTable();
 
                 // Hent rapport og rapportinfo, gå udfra at alle nødvendigt filer findes - vi skal kun skrive ud
-                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
+                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, report_lang, RepDetail.OtherLayoutToPDF, false);
 
                 PromptPrint promptfrm = new PromptPrint();
                 // These targets are hidden from the prompt, so the chosen index must still map

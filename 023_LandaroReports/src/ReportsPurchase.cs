@@ -1423,7 +1423,7 @@ namespace Landaro.Reports
                 DBReports db = new DBReports();
                 DataTable rep_design = new DataTable();
 
-                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, "dk", RepDetail.OtherLayoutToPDF, false);
+                ReportDetail.ReportExist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, report_lang, RepDetail.OtherLayoutToPDF, false);
 
                 PromptPrint pp = new PromptPrint();
 
