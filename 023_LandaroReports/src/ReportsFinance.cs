@@ -57,6 +57,7 @@ namespace Landaro.Reports
             _runWaitForm.Show();
             _runWaitForm.SetLoaderText("Indlæser.. [ Klargører udskrift ]..", 500);
             string account_no = "";
+            bool reportInUse = false;
             try
             {
                 RepOutputType _RepOutputType = (RepOutputType)GlobalVar.PrintOutputTo;
@@ -87,10 +88,9 @@ namespace Landaro.Reports
                     return false;
                 }
                 inside = false;
-                // The upper bound is one day past the year end, so a to-date on the day after the
-                // stored year end still counts as inside; the from-date must be on or after the
-                // year start.
-                if (_fromDate >= _YearStart && _toDate <= _YearEnd.AddDays(1))
+                // The to-date must be on or before the stored year end; the from-date must be on
+                // or after the year start.
+                if (_fromDate >= _YearStart && _toDate.Date <= _YearEnd.Date)
                 {
                     inside = true;
                 }
@@ -248,6 +248,7 @@ namespace Landaro.Reports
                             report.SetParameterValue("dimension", dim);
                             if (report != null && report.Prepare())
                             {
+                                reportInUse = true;
                                 ReportFunctions.OutPutReport_Mdi(report, _RepOutputType, RepDetail);
                                 return true;
                             }
@@ -379,6 +380,12 @@ namespace Landaro.Reports
                 _runWaitForm.CloseWaitForm(1000);
                 _runWaitForm.Dispose();
                 return false;
+            }
+            finally
+            {
+                designerControl1.Dispose();
+                if (!reportInUse)
+                    report.Dispose();
             }
         } //PrintBalance
         #endregion
