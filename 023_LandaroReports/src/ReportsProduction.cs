@@ -39,8 +39,8 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Prints the production order list. The user picks open, finished or all orders in a
-        /// dialog. Returns true whenever no exception is thrown, even when no report layout exists
-        /// and nothing is printed.
+        /// dialog. Returns true when the report was output, and false when no report layout exists
+        /// or an exception is thrown.
         /// </summary>
         public static bool print_mps_list(ReportDetailData RepDetail, int numberofcopies, string _shortlang, bool _show_message_box, SqlDataAdapter da)
         {
@@ -119,9 +119,10 @@ namespace Landaro.Reports
                 // the preview or designer window.
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
 
                 // When the layout is missing, every data step above has still run, but nothing is
-                // shown and the method still returns true.
+                // shown and the method returns false.
                 if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))
                 {
                     ReportFunctions.GenerateReport(ref report, RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, ref newDesignerForm, RepDetail.OtherLayoutToPDF, false);
@@ -160,19 +161,19 @@ namespace Landaro.Reports
                     else
                         t = false;
                 }
-                // This overwrites the result of the branch above, so the caller cannot tell
-                // whether a report was actually produced.
-                t = true;
                 return t;
             }
 
             catch (Exception ex)
             {
-                // If the exception was thrown before line 55, _runWaitForm still holds the
-                // instance from an earlier call, or null on the first call. Disposing it can then
-                // throw from inside this catch block.
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                // _runWaitForm is null when the exception was thrown before it was created or
+                // after it was disposed, so it is only closed while it is set.
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "report_print.cs print_work_order (#print_work_order)", ex, "");
@@ -387,6 +388,7 @@ namespace Landaro.Reports
 
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                _runWaitForm = null;
 
                 if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))
                 {
@@ -429,6 +431,8 @@ namespace Landaro.Reports
                                 var reportPGhd = new FastReport.Watermark();
                                 reportPGhd.Enabled = true;
                                 reportPGhd.Image = new System.Drawing.Bitmap(jpeg);
+                                jpeg.Dispose();
+                                ms.Dispose();
 
                                 report.Pages.OfType<FastReport.ReportPage>().First().Watermark = reportPGhd;
                             }
@@ -454,14 +458,17 @@ namespace Landaro.Reports
                         t = false;
 
                 }
-                t = true;
                 return t;
             }
 
             catch (Exception ex)
             {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    _runWaitForm = null;
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "report_print.cs print_work_order (#print_work_order)", ex, "");
