@@ -215,6 +215,11 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintPurchBilag (#PurchBilag)", ex, "");
                 return false;
@@ -333,6 +338,11 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintPurchBilagKladde (#PurchBilagKladde)", ex, "");
                 return false;
@@ -429,11 +439,13 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                // _runWaitForm is static and shared. If the error happens before any wait form was
-                // ever created, this line throws a NullReferenceException from inside the catch
-                // block. It can also close a form left over from an earlier report.
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                // _runWaitForm is static and shared, so it is closed only when it exists and is not
+                // yet disposed. It can also close a form left over from an earlier report.
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Deb_labels (#Print_Deb_labels)", ex, "");
@@ -676,9 +688,8 @@ namespace Landaro.Reports
                                     // currency, treating Kurs as the home-currency price of 100
                                     // units. Example: 500.00 settled at Kurs 750 gives 500 / 7.5 =
                                     // 66.67 in the foreign currency. A Kurs of zero or one that
-                                    // fails to parse makes this divide by zero; the empty catch
-                                    // below then skips the row without a message, so that row adds
-                                    // nothing to the overdue sums.
+                                    // fails to parse is treated as 100.
+                                    if (vv_course == 0) vv_course = 100.0M;
                                     decimal udl_vv = udlrv_amount / (vv_course / 100.0M);
 
                                     vrv = vrv + (rv_amount - udlrv_amount);
@@ -769,13 +780,12 @@ namespace Landaro.Reports
                                 decimal.TryParse(row["UdlignetBelobRV"].ToString(), out udlrv_amount);
                                 decimal vv_amount = 0.00M;
                                 decimal.TryParse(row["BelobVAL"].ToString(), out vv_amount);
-                                // The start value of 100 is lost when the parse fails, because
                                 // TryParse always writes its out argument and leaves zero on
-                                // failure. A missing or unreadable Kurs therefore divides by zero
-                                // on line 676, and the empty catch leaves this row's overdue
-                                // columns null.
+                                // failure, so a missing, unreadable or zero Kurs is set back to
+                                // 100 before dividing.
                                 decimal vv_course = 100.0M;
                                 decimal.TryParse(row["Kurs"].ToString(), out vv_course);
+                                if (vv_course == 0) vv_course = 100.0M;
 
                                 decimal vv_udl = udlrv_amount / (vv_course / 100.0M);
 
