@@ -241,8 +241,8 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
-                    // Only the report is disposed here. The wait form is left as the build step
-                    // left it.
+                    // Only the report is disposed here. The build step closes its own wait form
+                    // when it fails.
                     fast_report.Dispose();
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "report_classes.cs Print_Sales_Journal (#Sales_Journal)", ex, "");
@@ -262,6 +262,7 @@ namespace Landaro.Reports
         public static bool build_Sales_Journal_data(DateTime _startDate, DateTime _endDate, ref System.Data.DataTable dt_head, string Order_by, int? SQL_TOP_select)
         {
             int _selector = 0;
+            bool _wait_form_shown = false;
             using (Landaro.DAL.db_conn _db = new Landaro.DAL.db_conn())
             {
                 try
@@ -352,6 +353,7 @@ namespace Landaro.Reports
                     {
                         _runWaitForm = new WaitFormSmall();
                         _runWaitForm.Show();
+                        _wait_form_shown = true;
                         _runWaitForm.SetLoaderText("Generere salgsjournal UDSKRIFT.", 200);
 
                         decimal sale_amount = 0;
@@ -496,6 +498,11 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
+                    if (_wait_form_shown)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     string _time = DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
                     Log_files.Error_log_email("TryCatch", _time, "report_classes.cs build_Sales_Journal_data (#Sales_Journal)", ex, "");
