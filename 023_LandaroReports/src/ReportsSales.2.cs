@@ -41,7 +41,7 @@ namespace Landaro.Reports
             string pdfbytes = "";
 
             // Report and designer are created outside the using block so both live for the whole
-            // build. They are disposed only on the path where a header row was found.
+            // build. They are disposed in the finally block on every path.
             FastReport.Report autoReport = new FastReport.Report();
             FastReport.Design.StandardDesigner.DesignerControl autoDesigner = new FastReport.Design.StandardDesigner.DesignerControl();
 
@@ -62,10 +62,10 @@ namespace Landaro.Reports
 
                         //Sættes til faktura som default.
                         int iBilagsType = 4;
-                        // If BilagsType is null or not numeric, TryParse sets iBilagsType to 0,
-                        // not to the default 4 assigned above, so the cast gives whatever
-                        // ReportDocTyper value 0 is.
-                        int.TryParse(dt_FAKHVD.Rows[0]["BilagsType"].ToString(), out iBilagsType);
+                        // If BilagsType is null or not numeric, the default 4 assigned above is
+                        // restored.
+                        if (!int.TryParse(dt_FAKHVD.Rows[0]["BilagsType"].ToString(), out iBilagsType))
+                            iBilagsType = 4;
 
                         ReportDocTyper DocType = new ReportDocTyper();
                         DocType = (ReportDocTyper)iBilagsType;
@@ -242,7 +242,7 @@ namespace Landaro.Reports
                         autoReport.GetDataSource("DebIndbetal").Enabled = true;
 
                         // Prepare builds the pages from the data registered above. Pictures hidden
-                        // later are hidden only after this step.
+                        // later are applied by preparing again.
                         autoReport.Prepare();
 
                         string[] CopyNames = new string[3];
@@ -330,6 +330,8 @@ namespace Landaro.Reports
                                             PictureObject.Visible = false;
                                         }
                                     }
+
+                                    autoReport.Prepare();
                                 }
 
                                 byte[] pdfdata;
@@ -352,15 +354,17 @@ namespace Landaro.Reports
                             // method then continues to dispose and returns an empty string.
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Report_PdfToBase64_Invoice (#FileType == pdf)", ex, "");
                         }
-
-                        autoReport.Dispose();
-                        autoDesigner.Dispose();
                     }
                 }
             }
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs ReportToDatabase_invoice (#Build Report)", ex, "");
+            }
+            finally
+            {
+                autoReport.Dispose();
+                autoDesigner.Dispose();
             }
 
             return pdfbytes;
