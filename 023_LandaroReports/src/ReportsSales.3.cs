@@ -35,6 +35,7 @@ namespace Landaro.Reports
             Report report = new Report();
             DesignerControl designer = new DesignerControl();
             Boolean success = false;
+            bool loaderShown = false;
 
             try
             {
@@ -68,6 +69,7 @@ namespace Landaro.Reports
                 {
                     _runWaitForm = new WaitFormSmall();
                     _runWaitForm.Show();
+                    loaderShown = true;
                     _runWaitForm.SetLoaderText("Generere " + _doc_type + " UDSKRIFT.", 200);
                 }
 
@@ -286,9 +288,10 @@ namespace Landaro.Reports
                 else if (_doc_type.ToLower() == "kreditnota")
                 {
                     // A credit note with a total of zero or more prints under the invoice titles.
-                    // In this branch only copy names 1 and 2 are set.
+                    // In this branch all three copy names are set.
                     if ((decimal)fakhvd.Rows[0]["Ialt"] < 0m)
                     {
+                        _copyNames[0] = _doc_type;
                         _copyNames[1] = _doc_type;
                         _copyNames[2] = _doc_type + " KOPI";
                         
@@ -296,6 +299,7 @@ namespace Landaro.Reports
                     }
                     else
                     {
+                        _copyNames[0] = "FAKTURA";
                         _copyNames[1] = "FAKTURA";
                         _copyNames[2] = "FAKTURA KOPI";
                         
@@ -307,6 +311,7 @@ namespace Landaro.Reports
                 // below uses the build type chosen above.
                 report.PrintSettings.CopyNames = _copyNames;
                 report.SetParameterValue("DocType", ToolLib.ToolCase.FirstCharToUpper(_doc_build_tyoe));
+                report.PrintSettings.Copies = numberofcopies;
 
                 designer.RefreshLayout();
 
@@ -314,6 +319,7 @@ namespace Landaro.Reports
                 {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    loaderShown = false;
                 }
 
                 RepOutputType _outputTo = (RepOutputType)GlobalVar.PrintOutputTo;
@@ -354,9 +360,8 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                // The wait form exists only when show_loader is true, so it is closed only in that
-                // case.
-                if (show_loader == true)
+                // The wait form is closed only when it was created here and is still open.
+                if (show_loader == true && loaderShown)
                 {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
@@ -639,7 +644,8 @@ namespace Landaro.Reports
 
                     //copies
                     string[] _copyNames = new string[3];
-                    // Copy name 0 is not set here; only copies 1 and 2 get the document title.
+                    // Every copy gets the document title.
+                    _copyNames[0] = doc_title;
                     _copyNames[1] = doc_title;
                     _copyNames[2] = doc_title + " KOPI";
 
@@ -685,8 +691,7 @@ namespace Landaro.Reports
                             _runWaitForm.Dispose();
                     
 
-                    // The number of copies is applied only in this method; PrintSalgsBilag does
-                    // not use its numberofcopies argument.
+                    // The number of copies is applied here, before output.
                     report.PrintSettings.Copies = numberofcopies;
                     
                     // With the global setting, output goes through the shared MDI output path.
