@@ -201,6 +201,8 @@ bool _level_1, bool _level_2, bool _level_total)
                                     var SamVare = mySV["VareNr"].ToString();
 
                                     DataTable Pro = db_products_func.get_product_by_product_no(SamVare, true, _cmdDb1.da);
+                                    if (Pro.Rows.Count == 0)
+                                        continue;
                                     int _myInLineItemVaretypeInt = 0;
                                     int.TryParse(Pro.Rows[0]["VareType"].ToString(), out _myInLineItemVaretypeInt);
                                     LagerVareTyper _InlineItemVareType = (LagerVareTyper)_myInLineItemVaretypeInt;
@@ -543,6 +545,9 @@ bool _level_1, bool _level_2, bool _level_total)
                                                         VareSamle1.AcceptChanges();
                                                     }
 
+                                                    if (_InLine1ItemVareType == LagerVareTyper.ydelse)
+                                                        continue;
+
                                                     #region - Subtotal Table 2 -
                                                     // The level-2 parts merge into the same per-VareNr
                                                     // totals as level 1 and plain lines. A part reached
@@ -812,6 +817,8 @@ bool _level_1, bool _level_2, bool _level_total)
                                 FastReport.Watermark watermark1 = new FastReport.Watermark();
                                 watermark1.Enabled = true;
                                 watermark1.Image = new System.Drawing.Bitmap(backgroundImage);
+                                backgroundImage.Dispose();
+                                ms.Dispose();
                                 myrep.Watermark = watermark1;
                             }
                         }
@@ -857,12 +864,16 @@ bool _level_1, bool _level_2, bool _level_total)
                             // A direct print leaves the method through the return after the using
                             // block, which returns true.
                             report1.Print();
+                            report1.Dispose();
+                            dc1.Dispose();
                         }
                     }
                     else
                     {
                         LandaroMessageBox.Show("Udskriften indeholder ingen linjer! eller alle linjer har varetype ydelse",
                             "Information!", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        report1.Dispose();
+                        dc1.Dispose();
                     }
 
                 }
