@@ -1206,14 +1206,16 @@ namespace Landaro.Reports
                             // when such bytes exist.
                             if (InMemoryLists.CompanyInfo().watermark != null)
                             {
-                                MemoryStream memoryBitmap = new MemoryStream(InMemoryLists.CompanyInfo().watermark);
-                                System.Drawing.Image _img = System.Drawing.Image.FromStream(memoryBitmap);
+                                using (MemoryStream memoryBitmap = new MemoryStream(InMemoryLists.CompanyInfo().watermark))
+                                using (System.Drawing.Image _img = System.Drawing.Image.FromStream(memoryBitmap))
+                                {
                                 Watermark _watermark_tmp = new Watermark();
                                 _watermark_tmp.Enabled = true;
                                 // The image is copied into a new Bitmap before it is assigned to
                                 // the watermark.
                                 _watermark_tmp.Image = new System.Drawing.Bitmap(_img);
                                 page.Watermark = _watermark_tmp;
+                                }
                             }
                         }
                     }
