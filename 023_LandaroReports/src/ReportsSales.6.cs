@@ -86,6 +86,8 @@ namespace Landaro.Reports
                         wm.Enabled = true;
                         wm.Image = new System.Drawing.Bitmap(_watermarkImage);
                         _page.Watermark = wm;
+                        _watermarkImage.Dispose();
+                        str.Dispose();
                     }
                 }
 
@@ -291,12 +293,20 @@ namespace Landaro.Reports
                                     Decimal _udlignbelobrv = new decimal(0, 0, 0, false, 2);
                                     Decimal.TryParse(item["UdlignetBelobRV"].ToString(), out _udlignbelobrv);
 
+                                    Decimal _belobval = new decimal(0, 0, 0, false, 2);
+                                    Decimal.TryParse(item["BelobVAL"].ToString(), out _belobval);
+
+                                    Decimal _kurs;
+                                    if (!Decimal.TryParse(item["KUrs"].ToString(), out _kurs))
+                                    {
+                                        _kurs = new decimal(100);
+                                    }
+
 
                                     _forfaldenRVPrimo = _forfaldenRVPrimo + (_belobrv - _udlignbelobrv);
-                                    // ForfaldenVPrimo is built from the same amount values as
-                                    // ForfaldenRVPrimo, so the opening row's two overdue values
-                                    // are always equal.
-                                    _forfaldenVPrimo = _forfaldenVPrimo + (_belobrv - _udlignbelobrv);
+                                    // ForfaldenVPrimo is built from the entry currency amount,
+                                    // with the settled amount converted by Kurs per 100.
+                                    _forfaldenVPrimo = _forfaldenVPrimo + (_belobval - (_kurs != 0 ? _udlignbelobrv / (_kurs / new decimal(100)) : new decimal(0, 0, 0, false, 2)));
 
                                 }
 
@@ -398,17 +408,19 @@ namespace Landaro.Reports
                                 Decimal _Belobval = new decimal(0, 0, 0, false, 2);
                                 Decimal.TryParse(row_item["BelobVAL"].ToString(), out _Belobval);
 
-                                // The default of 100 only holds if the column is missing or its
-                                // value throws. If the text is there but does not parse, TryParse
-                                // sets _KUrs to 0, so the settled currency amount becomes 0.
+                                // The default of 100 is kept when the value is missing or does
+                                // not parse.
                                 Decimal _KUrs = new decimal(100);
-                                Decimal.TryParse(row_item["KUrs"].ToString(), out _KUrs);
+                                if (!Decimal.TryParse(row_item["KUrs"].ToString(), out _KUrs))
+                                {
+                                    _KUrs = new decimal(100);
+                                }
 
                                 // Turns the settled amount into the entry currency by treating
                                 // Kurs as a rate per 100. For example, 744.00 settled at Kurs 744
-                                // gives 744 * 7.44 = 5535.36, which is then subtracted from
+                                // gives 744 / 7.44 = 100.00, which is then subtracted from
                                 // BelobVAL.
-                                Decimal _udlignbelobval = _udlignbelobrv * (_KUrs / new decimal(100));
+                                Decimal _udlignbelobval = _KUrs != 0 ? _udlignbelobrv / (_KUrs / new decimal(100)) : new decimal(0, 0, 0, false, 2);
 
 
                                 row_item["ForfaldenRV"] = (_belobrv - _udlignbelobrv);
