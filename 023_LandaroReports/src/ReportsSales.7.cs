@@ -28,6 +28,7 @@ namespace Landaro.Reports
             using (Landaro.DAL.db_conn db_c = new DAL.db_conn())
             {
                 Report report = new Report();
+                bool _waitFormCreated = false;
                 try
                 {
                     string _reportPath = "";
@@ -55,6 +56,7 @@ namespace Landaro.Reports
                         // The wait form is kept in a shared field and closed again on both the
                         // success path and the error path.
                         _runWaitForm = new Utilities.Loader.WaitFormSmall();
+                        _waitFormCreated = true;
                         _runWaitForm.Show();
                         _runWaitForm.SetLoaderText("Generere Kontoudtog udskrift.");
                     }
@@ -127,9 +129,9 @@ namespace Landaro.Reports
                                         // Kurs is taken as a rate per 100 foreign units, so the
                                         // settled amount is divided by Kurs/100. Example: 745 paid
                                         // at Kurs 745 gives 100. A Kurs of zero or one that fails
-                                        // to parse throws DivideByZeroException, and the catch
-                                        // below then skips the whole row.
-                                        decimal _convertGreatAmount_From_Val_To_RV = _amountRV_paid / (_courseVal_ForConvertTo_Rv / 100.00M);
+                                        // to parse gives no converted amount, so the foreign
+                                        // overdue becomes the full BelobVAL.
+                                        decimal _convertGreatAmount_From_Val_To_RV = _courseVal_ForConvertTo_Rv != 0 ? _amountRV_paid / (_courseVal_ForConvertTo_Rv / 100.00M) : 0.00M;
                                         _overdueRV = _overdueRV + (_amountRV - _amountRV_paid);
                                         _overdueVal = _overdueVal + (_amountVal - _convertGreatAmount_From_Val_To_RV);
                                     }
@@ -218,12 +220,11 @@ namespace Landaro.Reports
                                     Decimal.TryParse(dr["BelobVAL"].ToString(), out _amountVal);
                                     decimal _course = 100.00M;
                                     Decimal.TryParse(dr["KUrs"].ToString(), out _course);
-                                    // Here the settled amount is multiplied by Kurs/100, not
-                                    // divided as in the opening pass, so the two passes give
-                                    // different foreign overdue figures for the same post. If
+                                    // Here the settled amount is divided by Kurs/100, as in
+                                    // the opening pass. If
                                     // "KUrs" fails to parse, TryParse sets _course to 0 and the
                                     // foreign overdue becomes the full BelobVAL.
-                                    decimal _convertGreatAmount = _amountRv_paid * (_course / 100.00M);
+                                    decimal _convertGreatAmount = _course != 0 ? _amountRv_paid / (_course / 100.00M) : 0.00M;
 
                                     dr["ForfaldenRV"] = _amountRv - _amountRv_paid;
                                     dr["ForfaldenV"] = _amountVal - _convertGreatAmount;
@@ -330,7 +331,7 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
-                    if (ShowLoader)
+                    if (ShowLoader && _waitFormCreated)
                     {
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
@@ -364,6 +365,7 @@ namespace Landaro.Reports
             using (Landaro.DAL.db_conn db_c = new DAL.db_conn())
             {
                 Report report = new Report();
+                bool _waitFormCreated = false;
                 // The designer control is attached to the report only to refresh its layout before
                 // output.
                 FastReport.Design.StandardDesigner.DesignerControl designer1 = new FastReport.Design.StandardDesigner.DesignerControl();
@@ -377,15 +379,15 @@ namespace Landaro.Reports
                     DataTable dt_Items_Reports = new DataTable();
 
                     string lang_iso = "dk";
-                    // The details are looked up in "dk" before _report_lang is applied. So the
-                    // file path always comes from the Danish entry, and only the existence check
-                    // uses the chosen language.
-                    Utilities.ReportDetailData rykkerDetail = ReportDetail.GetReportDetail(null, "DebRykker", null, null, null, lang_iso);
                     if (_report_lang != "")
                         lang_iso = _report_lang;
+                    // The details are looked up in the chosen language, or in "dk" when none is
+                    // given, and the existence check uses the same language.
+                    Utilities.ReportDetailData rykkerDetail = ReportDetail.GetReportDetail(null, "DebRykker", null, null, null, lang_iso);
 
                     ReportDetail.ReportExist(rykkerDetail.ReportName, rykkerDetail.ReportType, rykkerDetail.FileInUse, lang_iso, rykkerDetail.OtherLayoutToPDF, false);
                     _runWaitForm = new Utilities.Loader.WaitFormSmall();
+                    _waitFormCreated = true;
                     _runWaitForm.Show();
                     _runWaitForm.SetLoaderText("Generere Rykker udskrift.", 200);
                     report.Load(rykkerDetail.FilePath);
@@ -557,16 +559,25 @@ namespace Landaro.Reports
                     {
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
+                        report.Dispose();
                         return false;
                     }
                 }
                 catch (Exception ex)
                 {
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (_waitFormCreated)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     Landaro.Utilities.LandaroMessageBox.Show("Fejl: " + ex.Message);
                     Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintDebRykker (#DebRykker)", ex, "");
+                    report.Dispose();
                     return false;
+                }
+                finally
+                {
+                    designer1.Dispose();
                 }
             }
         }

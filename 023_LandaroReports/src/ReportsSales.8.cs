@@ -36,12 +36,12 @@ namespace Landaro.Reports
                     DataTable repDetailTable = new DataTable();
 
 
-                    // The report detail is always looked up under "dk". The requested language
-                    // only affects which layout file is checked and loaded below.
+                    // The report detail is looked up in the requested language, or "dk" when none is
+                    // given, so the layout file checked and loaded below is that language's.
                     string l_report_lang = "dk";
+                    if (_report_lang != "") l_report_lang = _report_lang;
                     ReportDetailData FindRepDetail = ReportDetail.GetReportDetail(null, "DebRykker", null, null, null, l_report_lang);
                     fileNameWithPath = FindRepDetail.FilePath;
-                    if (_report_lang != "") l_report_lang = _report_lang;
 
                     // When another layout for PDF is set, the file path is taken from
                     // GetReportPath instead of the stored FilePath.
