@@ -27,6 +27,7 @@ namespace Landaro.Reports
                 FastReport.Design.StandardDesigner.DesignerControl designer1 = new FastReport.Design.StandardDesigner.DesignerControl();
                 string RykkerFaktura = "";
                 Report prnreport = new FastReport.Report();
+                _runWaitForm = null;
                 try
                 {
 
@@ -266,8 +267,11 @@ namespace Landaro.Reports
                 {
                     // On any error the user sees the message and it is logged. The report is
                     // released and null is returned, so callers get no partial report.
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (_runWaitForm != null)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     // The timestamp has "/", " " and ":" replaced so it can be used as a file name
                     // part.
@@ -276,6 +280,11 @@ namespace Landaro.Reports
                     prnreport.Clear();
                     prnreport = null;
                     return prnreport;
+                }
+                finally
+                {
+                    report.Dispose();
+                    designer1.Dispose();
                 }
             }
         }
@@ -297,6 +306,7 @@ namespace Landaro.Reports
                     DBReports dBReport = new DBReports();
                     DataTable repDetailTable = new DataTable();
 
+                    _runWaitForm = null;
                     ReportDetailData FindRepDetail = ReportDetail.GetReportDetail(null, _repName, null, null, null, report_lang);
                     fileNameWithPath = FindRepDetail.FilePath;
 
@@ -544,14 +554,22 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
-					_runWaitForm.CloseWaitForm(200);
-					_runWaitForm.Dispose();
+					if (_runWaitForm != null)
+					{
+						_runWaitForm.CloseWaitForm(200);
+						_runWaitForm.Dispose();
+					}
 					LandaroMessageBox.Show("Fejl: " + ex.Message);
 					Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Build_DebOrdreDoc (#Build_DebOrdreDoc)", ex);
 					prnreport.Dispose();
 					prnreport.Clear();
 					prnreport = null;
 					return prnreport;
+				}
+				finally
+				{
+					report.Dispose();
+					designer1.Dispose();
 				}
 			}
         }
@@ -646,6 +664,8 @@ namespace Landaro.Reports
                 }
                 else
                 {
+                    report.Dispose();
+                    designer1.Dispose();
                     return false;
                 }
             }
@@ -660,6 +680,8 @@ namespace Landaro.Reports
                 }
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch",  DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_overdue_items (#Print_overdue_items)", ex);
+                if (report != null) report.Dispose();
+                designer1.Dispose();
                 
                 return false;
             }
