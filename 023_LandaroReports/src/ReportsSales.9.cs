@@ -146,12 +146,12 @@ namespace Landaro.Reports
 
                                 // An open post that is partly settled adds only its remainder. For
                                 // example, BelobRV 1000 with UdlignetBelobRV 400 adds 600. When
-                                // the settled amount equals the full amount, the whole amount is
-                                // added. Closed posts add nothing either way.
+                                // the settled amount equals the full amount, nothing is added.
+                                // Closed posts add nothing either way.
                                 if (!(AmountOutRV == AmountRV) && Closed_logfile == false)
                                   row["Forfalden_Saldo"] = OutAmout + AmountRV - AmountOutRV;
                                 else if (Closed_logfile == false)
-                                  row["Forfalden_Saldo"] = OutAmout + AmountRV;
+                                  row["Forfalden_Saldo"] = OutAmout + AmountRV - AmountOutRV;
                               }
 
 
@@ -686,6 +686,11 @@ namespace Landaro.Reports
               }
             catch (Exception ex)
               {
+                if (_runWaitForm != null)
+                  {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                  }
                 fast_report.Dispose();
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintDebSaldoList (#DebSaldoList)", ex, "");

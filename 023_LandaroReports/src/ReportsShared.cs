@@ -283,12 +283,11 @@ namespace Landaro.Reports
                                     // Only open posts count toward the overdue balance, and any
                                     // settled part is subtracted. For example, BelobRV 500 with
                                     // 200 settled adds 300. If the settled amount equals the
-                                    // amount, the full amount is added, as long as the post is
-                                    // still open.
+                                    // amount, nothing is added.
                                     if (_UdlignetBelobRV != _BelobRV && Closed == false)
                                         drAsset["Forfalden_Saldo"] = _forfaldsaldo + _BelobRV - _UdlignetBelobRV;
                                     else if (Closed == false)
-                                        drAsset["Forfalden_Saldo"] = _forfaldsaldo + _BelobRV;
+                                        drAsset["Forfalden_Saldo"] = _forfaldsaldo + _BelobRV - _UdlignetBelobRV;
                                 }
                             }
 
