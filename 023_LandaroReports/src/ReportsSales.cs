@@ -65,6 +65,8 @@ namespace Landaro.Reports
                 int _docid = 0;
                 FastReport.Report _rep = new FastReport.Report();
                 FastReport.Design.StandardDesigner.DesignerControl designerControl = new FastReport.Design.StandardDesigner.DesignerControl();
+                try
+                {
 
                 DataTable _FAKHVD = new DataTable("FAKHVD");
                 _FAKHVD = DAL.db_salgsbilag_func.get_all_fakhvd_by_id(FakHvd_id, dbc.da);
@@ -305,10 +307,8 @@ namespace Landaro.Reports
                         _pdfe.Producer = "Landaro Software";
 
                         _rep.PrintSettings.CopyNames = _printList;
-                        // DocType is overwritten here with the stored document type, so the
-                        // sign-based name set above is not what the PDF shows for a faktura with a
-                        // negative total.
-                        _rep.SetParameterValue("DocType", _bilagsType.FirstCharToUpper());
+                        // DocType is set again here with the sign-based document name.
+                        _rep.SetParameterValue("DocType", _docName.FirstCharToUpper());
 
                         designerControl.RefreshLayout();
                         _rep.Prepare();
@@ -320,7 +320,7 @@ namespace Landaro.Reports
                             _printList[0] = _printList[1];
 
                             _rep.PrintSettings.CopyNames = _printList;
-                            _rep.SetParameterValue("DocType", _bilagsType.FirstCharToUpper());
+                            _rep.SetParameterValue("DocType", _docName.FirstCharToUpper());
                             _rep.PrintSettings.Copies = 1;
                             designerControl.RefreshLayout();
 
@@ -388,6 +388,12 @@ namespace Landaro.Reports
                 }
 
                 return _docid;
+                }
+                finally
+                {
+                    _rep.Dispose();
+                    designerControl.Dispose();
+                }
 
             }
         }
@@ -398,8 +404,8 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Same flow as the overload above, but on the caller's adapter and connection, with
-        /// optional customer documents attached; the report and designer are disposed only when no
-        /// exception escapes.
+        /// optional customer documents attached; the report and designer are disposed on every
+        /// path.
         /// </summary>
         public void ReportToDatabase_invoice(string ReportName, string DocGroup, int FakHvd_id, int Copies, int FileInUse, string ShortLang, string FileType, string filename_extension, string sent_to, bool _otherLayoutPDF, bool _SendOtherDocWith, SqlDataAdapter da, SqlConnection cn)
         {
@@ -637,7 +643,7 @@ namespace Landaro.Reports
                                 _printList[0] = _printList[1];
 
                                 _rep.PrintSettings.CopyNames = _printList;
-                                _rep.SetParameterValue("DocType", _bilagsType.FirstCharToUpper());
+                                _rep.SetParameterValue("DocType", _docName.FirstCharToUpper());
                                 _rep.PrintSettings.Copies = 1;
                                 designerControl.RefreshLayout();
 
@@ -704,8 +710,9 @@ namespace Landaro.Reports
                                         }
                                     }
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs ReportToDatabase_invoice (#SendOtherDocWith)", ex, "");
                                 }
 
                             }
@@ -742,17 +749,17 @@ namespace Landaro.Reports
 
                     }
 
-                    // Reached only when the header exists and no exception escapes the steps
-                    // above; otherwise the outer catch skips these calls.
-                    _rep.Dispose();
-                    designerControl.Dispose();
-
                 }
             }
             catch (Exception ex)
             {
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs ReportToDatabase_invoice (#Build Report)", ex, "");
+            }
+            finally
+            {
+                _rep.Dispose();
+                designerControl.Dispose();
             }
         }
 
