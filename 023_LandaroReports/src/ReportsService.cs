@@ -140,8 +140,8 @@ namespace Landaro.Reports
             catch (Exception ex)
             {
                
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                _runWaitForm?.CloseWaitForm(200);
+                _runWaitForm?.Dispose();
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintServiceLines (#ServiceLines)", ex, "");
