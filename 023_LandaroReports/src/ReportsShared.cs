@@ -150,8 +150,11 @@ namespace Landaro.Reports
             {
                 // The catch uses the static wait form from the last build. If no build has run
                 // yet, it is null.
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + exEx.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_overdue_items (#Print_overdue_items)", exEx, "");
 
@@ -412,8 +415,11 @@ namespace Landaro.Reports
             }
             catch (Exception exEx)
             {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + exEx.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintTurnoverList (#TurnoverList)", exEx, "");
                 return false;
@@ -1135,6 +1141,11 @@ namespace Landaro.Reports
                 LandaroMessageBox.Show("Fejl: " + exEx.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Aldersopdelt (#Aldersopdelt)", exEx, "");
                 dtAldersopdelt = new List<ReportsSharedClass.Aldersopdelt_Report>();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
             }
 
             return dtAldersopdelt;
