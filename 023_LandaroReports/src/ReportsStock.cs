@@ -680,6 +680,8 @@ namespace Landaro.Reports
                 frmSelToDate.dtpList_date.ReadOnly = false;
                 frmSelToDate.Text = "Beholdning/Værdi pr. gruppe (dato)";
                 DialogResult sel_result = frmSelToDate.ShowDialog();
+                if (sel_result != DialogResult.OK)
+                    frmSelToDate.Dispose();
                 if (sel_result == DialogResult.OK)
                 {
                     DateTime _toDate = frmSelToDate.selected_full_date;
@@ -886,8 +888,11 @@ namespace Landaro.Reports
             }
             catch (Exception err)
             {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + err.Message);
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintLagKostPrisPrGruppe (#LagKostPrisPrGruppe)", err, "");
                 testReturn = false;
@@ -1197,6 +1202,8 @@ namespace Landaro.Reports
 
                 frmSelYear.Text = "Salgsstatistik (Kvartalsvis)";
                 DialogResult sel_result = frmSelYear.ShowDialog();
+                if (sel_result != DialogResult.OK)
+                    frmSelYear.Dispose();
                 if (sel_result == DialogResult.OK)
                 {
                     DateTime _selectedDate = frmSelYear.selected_full_date;
@@ -1456,8 +1463,8 @@ namespace Landaro.Reports
             }
             catch (Exception err)
             {
-                _runWaitForm.CloseWaitForm(200);
-                _runWaitForm.Dispose();
+                _runWaitForm?.CloseWaitForm(200);
+                _runWaitForm?.Dispose();
                 LandaroMessageBox.Show("Fejl: " + err.Message);
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintLagKostPrisPrGruppe (#LagKostPrisPrGruppe)", err, "");
                 testReturn = false;
@@ -1611,7 +1618,8 @@ namespace Landaro.Reports
 
                 // print is passed by ref. If the VAT setup is missing, print comes back false and
                 // both the data step and the output step are skipped.
-                build_PrintVareLabelMedPris(ProductNo, with_vat, ref print, ref dtVare);
+                if (!build_PrintVareLabelMedPris(ProductNo, with_vat, ref print, ref dtVare))
+                    return false;
 
                 if (print)
                 {
