@@ -102,10 +102,13 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                // The shared wait form is closed here too, so a failure before it was assigned
-                // leaves whatever an earlier call stored in the static field to be closed again.
-                ReportsSubscription._runWaitForm.CloseWaitForm(200);
-                ReportsSubscription._runWaitForm.Dispose();
+                // The shared wait form is closed here too, unless it is missing or already
+                // disposed.
+                if (ReportsSubscription._runWaitForm != null && !ReportsSubscription._runWaitForm.IsDisposed)
+                {
+                    ReportsSubscription._runWaitForm.CloseWaitForm(200);
+                    ReportsSubscription._runWaitForm.Dispose();
+                }
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportsSubscription.cs PrintSubscriptionLines (#AbbLines)", ex, "");
                 return false;
