@@ -248,12 +248,11 @@ namespace Landaro.Reports
                                     OutputType = outputTo,
                                     ReportDetail = RepDetail,
                                     FileName_identification = _bilagsnr.ToString(),
-                                    ShowMessageBox = false
+                                    ShowMessageBox = _show_message_box
                                 };
 
-                                // ShowMessageBox is false, so the output step is asked not to show
-                                // its own confirmation message; _show_message_box is not passed
-                                // on.
+                                // ShowMessageBox follows _show_message_box, so the caller decides
+                                // whether the output step shows its own confirmation message.
                                 ReportFunctions.OutPutReport_Mdi(_outputClass);
                                 ret = true;
                             }

@@ -346,7 +346,7 @@ namespace Landaro.Reports
                                     OutputType = OutputType,
                                     ReportDetail = RepDetail,
                                     FileName_identification = _bilagsnr.ToString(),
-                                    ShowMessageBox = false
+                                    ShowMessageBox = _show_message_box
                                 };
 
                                 ReportFunctions.OutPutReport_Mdi(outputSettings);

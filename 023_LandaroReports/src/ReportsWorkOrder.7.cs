@@ -426,7 +426,7 @@ namespace Landaro.Reports
                                 OutputType = _OutPutType,
                                 ReportDetail = RepDetail,
                                 FileName_identification = WorkOrderNo.ToString(),
-                                ShowMessageBox = false
+                                ShowMessageBox = _show_message_box
                             };
 
                             ReportFunctions.OutPutReport_Mdi(SetReportOutput);
