@@ -156,10 +156,10 @@ namespace Landaro.Reports
                     cols_par.Add(new GridColumnSettings()
                     {
                         Key = "Dimension",
-                        HeaderCaption = "Status",
+                        HeaderCaption = "Dimension",
                         Hidden = false,
                         ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.True,
-                        DataType = typeof(int),
+                        DataType = typeof(string),
                         Width = 90,
                         Position = 5
                     });
@@ -239,7 +239,7 @@ namespace Landaro.Reports
                         HeaderCaption = "Ordretekst",
                         Hidden = false,
                         ExcludeFromColumnChooser = Infragistics.Win.UltraWinGrid.ExcludeFromColumnChooser.True,
-                        DataType = typeof(decimal),
+                        DataType = typeof(string),
                         Width = 300,
                         Position = 13
                     });
