@@ -118,10 +118,8 @@ namespace Landaro.Salg
                         _line.Varetype = _varetype;
                         _line.AfgiftPrEnhedRV = 0.00M;
 
-                        // The two branches test different lines, the new line and the first line
-                        // in _line_list.
                         if (_line.VareMomsKode == (int)salesvatCode.vatFree) { _line.MomsPct = _head_list[0].MomsPct; }
-                        else if (_line_list[0].VareMomsKode == (int)salesvatCode.vatExempt) { _line.MomsPct = _head_list[0].MomsPct; }
+                        else if (_line.VareMomsKode == (int)salesvatCode.vatExempt) { _line.MomsPct = _head_list[0].MomsPct; }
                         else { _line.MomsPct = 0.00M; }
 
                         string finanskonto_salg = "";

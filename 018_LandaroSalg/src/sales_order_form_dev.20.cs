@@ -146,12 +146,11 @@ namespace Landaro.Salg
                         //
                         if (_thisLineObj.VareMomsKode == 0)
                         {
-                            // Only a code 0 account ("(Salgsmoms)") gets VAT from this line's own
-                            // code. The next test looks at the first line in _line_list, not at
-                            // this line.
+                            // Code 0 ("(Salgsmoms)") and code 1 ("(Købsmoms)") accounts get VAT
+                            // from this line's own code.
                             _thisLineObj.MomsPct = _head_list[0].MomsPct;
                         }
-                        else if (_line_list[0].VareMomsKode == 1)
+                        else if (_thisLineObj.VareMomsKode == 1)
                         {
                             _thisLineObj.MomsPct = _head_list[0].MomsPct;
                         }
