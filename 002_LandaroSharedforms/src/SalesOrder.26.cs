@@ -541,6 +541,7 @@ namespace Landaro.Shared_forms
                                     _runWaitForm = new WaitFormSmall();
                                     _runWaitForm.Show();
                                     _runWaitForm.SetLoaderText(@"Retter linjer... [ Salgsmodul ]..", 50);
+                                    bool lines_saved = true;
                                     try
                                     {
                                     long identification_id = 0;
@@ -647,20 +648,25 @@ namespace Landaro.Shared_forms
                                             for (int i = _ds_lines.Tables[_line_table_name].Rows.Count - 1; i >= 0; i--)
                                             {
                                                 _runWaitForm.SetLoaderText(@"Gemmer - [ Behandler Linje " + (i + 1).ToString() + @"/" + _ds_lines.Tables[_line_table_name].Rows.Count.ToString() + @"].." );
-                                                DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", cdb.cn);
+                                                if (DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", cdb.cn) == 0) lines_saved = false;
                                             }
                                         }
+                                        else
+                                            lines_saved = false;
                                         if (!em1.AllEventsEnabled) { em1.AllEventsEnabled = true; }
 
                                     }
 
-                                    _runWaitForm.SetLoaderText(@"Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    if (lines_saved)
+                                        _runWaitForm.SetLoaderText(@"Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                     }
                                     finally
                                     {
                                         _runWaitForm.CloseWaitForm(200);
                                         _runWaitForm.Dispose();
                                     }
+                                    if (!lines_saved)
+                                        LandaroMessageBox.Show("Linjerne kunne ikke gemmes!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
                             }
                         }

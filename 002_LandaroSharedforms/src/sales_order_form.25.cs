@@ -488,6 +488,7 @@ namespace Landaro.Shared_forms
                                             _runWaitForm.Show();
                                             _runWaitForm.SetLoaderText("Retter linjer... [ Salgsmodul ]..", 50);
                                             long identification_id = -1;
+                                            bool lines_saved = true;
                                             var line_num = -1;
                                             // The lines are handled in reverse order, while
                                             // line_num counts up so the progress text still runs
@@ -571,15 +572,20 @@ namespace Landaro.Shared_forms
                                                     for (int i = _ds_lines.Tables[_line_table_name].Rows.Count - 1; i >= 0; i--)
                                                     {
                                                         _runWaitForm.SetLoaderText("Gemmer - [ Behandler Linje " + (i + 1).ToString() + "/" + _ds_lines.Tables[_line_table_name].Rows.Count.ToString() + "]..");
-                                                        DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", conn.cn);
+                                                        if (DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", conn.cn) == 0) lines_saved = false;
                                                     }
                                                 }
+                                                else
+                                                    lines_saved = false;
                                                 this.GridLines.EventManager.AllEventsEnabled = true;
                                             }
 
-                                            _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                            if (lines_saved)
+                                                _runWaitForm.SetLoaderText("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                             _runWaitForm.CloseWaitForm(200);
                                             _runWaitForm.Dispose();
+                                            if (!lines_saved)
+                                                LandaroMessageBox.Show("Linjerne kunne ikke gemmes!", "Advarsel!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                         }
                                     }
                                 }

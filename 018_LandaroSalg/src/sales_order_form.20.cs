@@ -115,6 +115,7 @@ namespace Landaro.Salg
                                     {
 
                                         this._runWaitForm = new SplashScreen.CWaitFormSmall();
+                                        bool lines_saved = true;
                                         try
                                         {
                                         this._runWaitForm.Show();
@@ -235,22 +236,28 @@ namespace Landaro.Salg
                                                 {
                                                     this._runWaitForm.settext1("Gemmer - [ Behandler Linje " + (i + 1).ToString() + "/" + _ds_lines.Tables[_line_table_name].Rows.Count.ToString() + "].." );
                                                     int updateResult = ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", db.cn);
+                                                    if (updateResult == 0) lines_saved = false;
                                                 }
                                             }
+                                            else
+                                                lines_saved = false;
                                             // Events are turned back on only after the table has
                                             // been refilled and saved.
                                             if (!em.AllEventsEnabled) em.AllEventsEnabled = true;
                                         }
 
-                                        // This success text is shown even when no line was moved
-                                        // or the save was skipped.
-                                        this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                        // This success text is shown even when no line was moved,
+                                        // but not when the lines could not be saved.
+                                        if (lines_saved)
+                                            this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                         }
                                         finally
                                         {
                                             this._runWaitForm.CloseWaitForm(200);
                                             this._runWaitForm.Dispose();
                                         }
+                                        if (!lines_saved)
+                                            MessageBoxLandaroUtil.Show("Advarsel!", "Linjerne kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                     }
                                 }
                             }

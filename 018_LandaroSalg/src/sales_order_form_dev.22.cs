@@ -100,6 +100,7 @@ namespace Landaro.Salg
                                 if (MessageBoxLandaroUtil.Show("Information!", "Bemærk: Ændring kan ikke fortrydes!\n\nEr du sikker?", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Yes)
                                 {
                                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                                    bool lines_saved = true;
                                     try
                                     {
                                     _runWaitForm.Show();
@@ -236,25 +237,31 @@ namespace Landaro.Salg
                                             {
                                                 this._runWaitForm.settext1("Gemmer - [ Behandler Linje " + (i + 1) + "/" + this._ds_lines.Tables[this._line_table_name].Rows.Count + "]..");
                                                 // Every row of the line table is saved, not just the
-                                                // moved ones; the return value is not checked.
+                                                // moved ones.
                                                 int retVal = DbFunctionsAll.DoUpdate_WOC(this._ds_lines.Tables[this._line_table_name], i, 1, true, "id", dbc.cn);
+                                                if (retVal == 0) lines_saved = false;
                                             }
                                         }
+                                        else
+                                            lines_saved = false;
                                         // Events are switched back on whether or not the save ran.
                                         if (!allEvents.AllEventsEnabled)
                                             allEvents.AllEventsEnabled = true;
                                     }
                                     #endregion
 
-                                    // The success text is shown whenever the user confirmed,
-                                    // including when no line matched the filter.
-                                    this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    // The success text is shown whenever the user confirmed and the
+                                    // lines could be saved, including when no line matched the filter.
+                                    if (lines_saved)
+                                        this._runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                     }
                                     finally
                                     {
                                         this._runWaitForm.CloseWaitForm(200);
                                         this._runWaitForm.Dispose();
                                     }
+                                    if (!lines_saved)
+                                        MessageBoxLandaroUtil.Show("Advarsel!", "Linjerne kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 }
                             }
                         }

@@ -335,6 +335,7 @@ namespace Landaro.Salg.Forms
                                 if (MessageBoxLandaroUtil.Show("Information!", "Bemærk: Ændring kan ikke fortrydes!\n\nEr du sikker?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                 {
                                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                                    bool lines_saved = true;
                                     _runWaitForm.Show();
                                     _runWaitForm.Apptext(Application.ProductName,
                                         @"Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 50);
@@ -472,8 +473,11 @@ namespace Landaro.Salg.Forms
                                                 // Each row is saved by index through DoUpdate_WOC,
                                                 // keyed on "id", from the last row to the first.
                                                 int cr = ToolLib.DbFunctionsAll.DoUpdate_WOC(_ds_lines.Tables[_line_table_name], i, 1, true, "id", cs.cn);
+                                                if (cr == 0) lines_saved = false;
                                             }
                                         }
+                                        else
+                                            lines_saved = false;
 
                                         if (!oEventMgr.AllEventsEnabled)
                                         {
@@ -482,9 +486,12 @@ namespace Landaro.Salg.Forms
 
                                     }
 
-                                    _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                                    if (lines_saved)
+                                        _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
                                     _runWaitForm.CloseWaitForm(200);
                                     _runWaitForm.Dispose();
+                                    if (!lines_saved)
+                                        MessageBoxLandaroUtil.Show("Advarsel!", "Linjerne kunne ikke gemmes!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                                 }
                             }
