@@ -326,12 +326,13 @@ namespace Landaro.Salg
             grid_display = Landaro.Functions.ultragrid.get_displaylayout(grid_sales_order_list);
             Landaro.Functions.ultragrid.set_filter_focus(grid_sales_order_list, "FakKundeNavn");
 
-            // Without an error account invoicing cannot go on, so the form closes. The close only
-            // takes effect once the handler returns, so the code below still runs.
+            // Without an error account invoicing cannot go on, so the form closes and the code
+            // below is skipped.
             if (_error_accont == String.Empty)
             {
                 MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                 this.Close();
+                return;
             }
 
             if (formType == 0) //ordre

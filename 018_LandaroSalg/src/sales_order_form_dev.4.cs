@@ -359,12 +359,13 @@ namespace Landaro.Salg
 
             Landaro.Functions.ultragrid.set_filter_focus(grid_sales_order_list, "FakKundeNavn");
 
-            // Without an error account, invoicing can't go on. Close is called, but the rest of
-            // this handler still runs.
+            // Without an error account, invoicing can't go on. Close is called and the rest of
+            // this handler is skipped.
             if (_error_accont == string.Empty)
             {
                 MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                 this.Close();
+                return;
             }
 
             // formType 0 shows one row of line totals. formType 1 adds the delivered and invoiced
