@@ -660,7 +660,7 @@ namespace Landaro.Salg
                             String varenr_intern = _line.VareNr;
                             if (varenr_intern !="")
                             {
-                                if (varenr_intern != _line.VareNr)
+                                if (!String.IsNullOrWhiteSpace(varenr_intern))
                                 {
                                     DataTable FinansKontiArt = GetFinansData(varenr_intern, da);
 
