@@ -292,7 +292,11 @@ namespace Landaro.Shared_forms
                         // The head id is converted to int for the sort call. If the conversion
                         // fails, ikeyFakHvd is 0.
                         int.TryParse(Convert.ToString(_head_list[0].id), out ikeyFakHvd);
-                        Landaro.Functions.SalesFunctions.SortLinesOnDate(ikeyFakHvd, cdb);
+                        if (!Landaro.Functions.SalesFunctions.SortLinesOnDate(ikeyFakHvd, cdb))
+                        {
+                            LandaroMessageBox.Show("Sortering af linjer mislykkedes!");
+                            return;
+                        }
                         _runWaitForm.SetLoaderText(@"Opdater.. [ Visning ]..");
 
                         // The grid is rebound from the database after sorting, because the new
@@ -396,7 +400,13 @@ namespace Landaro.Shared_forms
                     _runWaitForm.SetLoaderText(@"Sorter.. [ linjer ]..", 200);
                     int ikeyFakHvd;
                     int.TryParse(Convert.ToString(_head_list[0].id), out ikeyFakHvd);
-                    Landaro.Functions.SalesFunctions.SortLinesOnTextProductService(ikeyFakHvd, cdb);
+                    if (!Landaro.Functions.SalesFunctions.SortLinesOnTextProductService(ikeyFakHvd, cdb))
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        LandaroMessageBox.Show("Sortering af linjer mislykkedes!");
+                        return;
+                    }
                     _runWaitForm.SetLoaderText(@"Opdater.. [ Visning ]..");
 
                     _bs_lines = new BindingSource();
@@ -434,7 +444,13 @@ namespace Landaro.Shared_forms
                     _runWaitForm.SetLoaderText(@"Sorter.. [ linjer ]..", 200);
                     int ikeyFakHvd;
                     int.TryParse(Convert.ToString(_head_list[0].id), out ikeyFakHvd);
-                    Landaro.Functions.SalesFunctions.SortLinesOnTextServiceProduct(ikeyFakHvd, cdb);
+                    if (!Landaro.Functions.SalesFunctions.SortLinesOnTextServiceProduct(ikeyFakHvd, cdb))
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        LandaroMessageBox.Show("Sortering af linjer mislykkedes!");
+                        return;
+                    }
                     _runWaitForm.SetLoaderText(@"Opdater.. [ Visning ]..");
 
                     _bs_lines = new BindingSource();
