@@ -1286,6 +1286,8 @@ namespace Landaro.Shared_forms
                                         }
                                     }
                                 }
+                                decimal.TryParse(_current_cell.Value.ToString(), out _levantal);
+                                _line_list[0].LevAntal = _levantal;
                             }
                         }
 
@@ -2225,10 +2227,10 @@ namespace Landaro.Shared_forms
                         {
                             if (_line_list.Count == 1)
                             {
-                                // A null delivery date becomes today. Text that cannot be parsed
-                                // gives 1 January 2000.
+                                // A null or cleared delivery date becomes today. Text that cannot
+                                // be parsed gives 1 January 2000.
                                 var date = new DateTime(2000, 1, 1);
-                                if (GridLines.ActiveRow.Cells["LeveringsDato"].Value != null)
+                                if (GridLines.ActiveRow.Cells["LeveringsDato"].Value != null && GridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString() != "")
                                 {
                                     if (!DateTime.TryParse(GridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out date)) date = new DateTime(2000, 1, 1);
                                 }

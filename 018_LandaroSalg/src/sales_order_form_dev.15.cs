@@ -43,6 +43,7 @@ namespace Landaro.Salg
                 // these two differ.
                 _FakturaLineTypes_before = (FakturaLineTypes)_line_list[0].LinieType.Value;
                 _FakturaLineTypes_now = SystemEnums.GetEnumFromDescription<FakturaLineTypes>(gridLines.ActiveRow.Cells["LinieType"].Text);
+                if (_line_list[0].Varetype == (short)LagerVareTyper.Montage) _assemble_product_salesprice_method = (assemble_product_salesprice_method)inventory_settings.assemble_product_salesprice_method;
 
                 // Column keys are compared in lower case, so the case labels must stay lower case,
                 // including "varekøbspris" with its non-ASCII letter.
@@ -1040,6 +1041,8 @@ namespace Landaro.Salg
                                         }
                                     }
                                 }
+                                Decimal.TryParse(_current_cell.Value.ToString(), out cur_val_dec);
+                                _line_list[0].LevAntal = cur_val_dec;
                             }
                         }
                         break;
@@ -1799,7 +1802,7 @@ namespace Landaro.Salg
                             if (gridLines.ActiveRow.DataChanged && _line_list.Count == 1)
                             {
                                 DateTime cur_dt = new DateTime(2000, 1, 1);
-                                if (gridLines.ActiveRow.Cells["LeveringsDato"].Value != null) { if (!DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out cur_dt)) cur_dt = new DateTime(2000, 1, 1); }
+                                if (gridLines.ActiveRow.Cells["LeveringsDato"].Value != null && gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString() != "") { if (!DateTime.TryParse(gridLines.ActiveRow.Cells["LeveringsDato"].Value.ToString(), out cur_dt)) cur_dt = new DateTime(2000, 1, 1); }
                                 else cur_dt = DateTime.Today;
                                 _line_list[0].LeveringsDato = cur_dt;
                             }
