@@ -993,6 +993,7 @@ namespace Landaro.Shared_forms
                                                                 // left by hand. Right inside the text is passed to
                                                                 // the editor instead.
                                                                 GridLines.ActiveCell.SelStart = GridLines.ActiveCell.SelStart - 1;
+                                                                e.Handled = true;
                                                                 break;
                                                             }
 

@@ -407,12 +407,11 @@ namespace Landaro.Salg
                                                             // Year 2000 marks a date that is not set
                                                             DateTime lastLineDate = new DateTime(2000, 1, 1);
                                                             // The date "from the line above" is read from the
-                                                            // grid's last row, not from the row above the insert
-                                                            // point; if it cannot be parsed, the 2000 marker is
-                                                            // used.
+                                                            // active line, the row above the insert point; if it
+                                                            // cannot be parsed, the 2000 marker is used.
                                                             if (gridLines.Rows.Count >= 1)
                                                             {
-                                                                if (!DateTime.TryParse(Convert.ToString(gridLines.Rows[gridLines.Rows.Count - 1].Cells["LeveringsDato"].Value), out lastLineDate))
+                                                                if (!DateTime.TryParse(Convert.ToString(_ds_lines.Tables[_line_table_name].Rows[i]["LeveringsDato"]), out lastLineDate))
                                                                     lastLineDate = new DateTime(2000, 1, 1);
                                                             }
 
@@ -994,6 +993,7 @@ namespace Landaro.Salg
                                         #endregion
                                         break;
                                 }
+                                }
                             }
                             else
                             {
@@ -1023,7 +1023,6 @@ namespace Landaro.Salg
                                     }
                                     gridLines.PerformAction(UltraGridAction.EnterEditMode);
                                 }
-                            }
                             }
                             #endregion
                             break;
@@ -1375,6 +1374,7 @@ namespace Landaro.Salg
                                                         // In the middle of the text the caret moves one
                                                         // place to the left.
                                                         gridLines.ActiveCell.SelStart = gridLines.ActiveCell.SelStart - 1;
+                                                        e.Handled = true;
                                                     }
                                                     break;
                                                 case Keys.Right:
@@ -1442,12 +1442,11 @@ namespace Landaro.Salg
                                     Landaro.Functions.Calc_price_on_size ps = new Landaro.Functions.Calc_price_on_size();
                                     ps.ActiveControl = ps.tbx_length;
                                     DialogResult dlr = ps.ShowDialog();
-                                    if (dlr == DialogResult.OK)
+                                    // GetVaren looks up the item by item number in the static
+                                    // item table; without a matching item nothing is recalculated.
+                                    DataRow drvp = dlr == DialogResult.OK ? GetVaren(Convert.ToString(gridLines.ActiveRow.Cells["VareNr"].Value), GlobalVar._dsStaticVare.Tables[0]) : null;
+                                    if (drvp != null)
                                     {
-
-                                        // GetVaren looks up the item by item number in the static
-                                        // item table; its result is read without a null check.
-                                        DataRow drvp = GetVaren(Convert.ToString(gridLines.ActiveRow.Cells["VareNr"].Value), GlobalVar._dsStaticVare.Tables[0]);
 
                                         // calctype stays -1 when no calculation type is chosen,
                                         // and no case below matches, so nothing is recalculated
