@@ -572,8 +572,9 @@ namespace Landaro.Shared_forms
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                LandaroMessageBox.Show(ex.Message, "Fejl!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 functionReturnValue = false;
             }
             return functionReturnValue;

@@ -620,9 +620,10 @@ namespace Landaro.Salg
                     on = false;
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 gridLines.EventManager.AllEventsEnabled = true;
+                Utilities.MessageBoxLandaroUtil.Show("Fejl!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 on = false;
             }
             return on;
