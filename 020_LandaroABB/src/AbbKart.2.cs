@@ -441,7 +441,7 @@ namespace Landaro.ABB
             upd_prices();
 
             int AbbType_ID = 0;
-            int.TryParse(cbType.Value.ToString(), out AbbType_ID);
+            int.TryParse(Convert.ToString(cbType.Value), out AbbType_ID);
             if (AbbType_ID > 0)
             {
                 foreach (DataRow row in _dtAbbTypes.Rows)
