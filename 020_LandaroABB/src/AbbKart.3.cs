@@ -399,7 +399,7 @@ namespace Landaro.ABB
                             tbIalt.Text = tbIalt.Value.ToString();
                             tbRabat.Value = 0.00m;
                             tbRabat.Text = tbRabat.Value.ToString();
-                            tbCostPrice.Value = 0.00m;
+                            tbCostPrice.Value = _cost_price;
                             tbCostPrice.Text = tbCostPrice.Value.ToString();
                         }
                         else if (_linjePris != 0 )
@@ -473,7 +473,7 @@ namespace Landaro.ABB
             {
                 tbTypeVareNr.Text = "";
                 int _trowId = 0;
-                int.TryParse(cbType.Value.ToString(), out _trowId);
+                int.TryParse(Convert.ToString(cbType.Value), out _trowId);
                 // A type value that does not parse to a positive id leaves the type product number
                 // empty and changes nothing else.
                 if (_trowId > 0)
