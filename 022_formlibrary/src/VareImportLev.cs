@@ -471,7 +471,7 @@ namespace form_library
                             {
                                 foreach (PropertyInfo propertyInfo in propertyInfo1.GetProperties())
                                 {
-                                    if (propertyInfo.Name == _col.ColumnName)
+                                    if (propertyInfo.Name == _col.ColumnName && propertyInfo.PropertyType.IsInstanceOfType(_drFromFile[_col.ColumnName]))
                                         propertyInfo.SetValue(_product_from_file, _drFromFile[_col.ColumnName], null);
                                     else
                                         continue;
@@ -751,6 +751,7 @@ namespace form_library
 
                         //get general settings
                         _dtFileSetting = new DataTable();
+                        _dtHandling = new DataTable();
                         _dtReturn = new DataTable();
                         if (SettingFile != null)
                         {
@@ -966,7 +967,7 @@ namespace form_library
                                                                                         x.VareNr == insert_product.VareNr)
                                                                                         .FirstOrDefault();
                                                             if (insert_product.Gruppe == -1)
-                                                                insert_product.Gruppe = product_to_update.Gruppe;
+                                                                insert_product.Gruppe = _dtVareDefault.Gruppe;
                                                             if (_product_in_list == null)
                                                                 Insert_product_list.Add(insert_product);
 
@@ -975,7 +976,7 @@ namespace form_library
 
                                                     }
                                                     catch
-                                                    { }
+                                                    { convert_success = false; }
 
                                                 }
                                             }
@@ -996,7 +997,7 @@ namespace form_library
                                                                                         x.VareNr == insert_product.VareNr)
                                                                                         .FirstOrDefault();
                                                             if (insert_product.Gruppe == -1)
-                                                                insert_product.Gruppe = product_to_update.Gruppe;
+                                                                insert_product.Gruppe = _dtVareDefault.Gruppe;
                                                             if (_product_in_list == null)
                                                                 Insert_product_list.Add(insert_product);
 
@@ -1004,7 +1005,7 @@ namespace form_library
                                                         }
                                                     }
                                                     catch
-                                                    { }
+                                                    { convert_success = false; }
 
                                                 }
                                                 else
@@ -1029,7 +1030,7 @@ namespace form_library
                                                     }
                                                     catch (Exception Ex)
                                                     {
-
+                                                        convert_success = false;
                                                     }
                                                 }
                                             }
@@ -1217,7 +1218,7 @@ namespace form_library
                                                             
                                                         }
                                                     }
-                                                    catch (System.Data.SqlClient.SqlException sqlex)
+                                                    catch (Exception sqlex)
                                                     {
                                                         // If the bulk insert fails, the batch is not
                                                         // retried. The message lists every product in the
@@ -1532,10 +1533,11 @@ namespace form_library
         }
         private void btn_add_to_list_Click(object sender, EventArgs e)
         {
+            UltraGridRow Row = null;
             try
             {
                 //add some value
-                UltraGridRow Row = grid_import_list.DisplayLayout.Bands[0].AddNew();
+                Row = grid_import_list.DisplayLayout.Bands[0].AddNew();
                 // AddNew puts the new row last, so the last row is the one that gets activated and
                 // filled.
                 grid_import_list.Rows[grid_import_list.Rows.Count - 1].Activate();
@@ -1557,7 +1559,13 @@ namespace form_library
                 grid_import_list.PerformAction(UltraGridAction.EnterEditMode);
                 list_has_row();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                if (Row != null)
+                    Row.Delete(false);
+                list_has_row();
+                MessageBox.Show("Error: " + ex.Message);
+            }
         }
 
         private void list_has_row()
