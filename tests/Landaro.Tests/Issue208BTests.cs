@@ -77,13 +77,7 @@ namespace Landaro.Tests
         public void Customer_card_search_returns_to_the_entries_tab_with_the_chosen_customers_entries()
         {
             Customers();
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is Functions.search_form_debitor pick)) return false;
-                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "I208B-2");
-                f.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = SalesOrderJobTests.PickCustomer("I208B-2");
             try
             {
                 using (var form = MainFormHost.Open<Debitorkartotek>("Sales", "Debitorer", "", 1))

@@ -63,13 +63,7 @@ namespace Landaro.Tests
             workorder_settings.get_settings(1, 0, 1);
             workorder_settings.set_new_line_date_from_line_over = true;
             workorder_settings.save_settings(1, 0, 1);
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is Functions.search_form_debitor pick)) return false;
-                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
-                f.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = PickCustomer("PT-D1");
             try
             {
                 DateTime later = DateTime.Today.AddDays(10);

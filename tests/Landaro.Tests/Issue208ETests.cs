@@ -32,13 +32,7 @@ namespace Landaro.Tests
             bool avance = LicenseUtils.Avance;
             int method = Parameters.inventory_settings.assemble_product_salesprice_method;
             LicenseUtils.Avance = true;
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is Functions.search_form_debitor pick)) return false;
-                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
-                f.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = PickCustomer("PT-D1");
             try
             {
                 using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))

@@ -24,13 +24,7 @@ namespace Landaro.Tests
             MainFormHost.Errors.Clear();
             var setup = new PostingTests();
             Action end = StartBooking();
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is Functions.search_form_debitor pick)) return false;
-                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
-                f.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = PickCustomer("PT-D1");
             try
             {
                 using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))

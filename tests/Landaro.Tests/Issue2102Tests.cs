@@ -23,13 +23,7 @@ namespace Landaro.Tests
             Action end = StartBooking();
             bool deliveryNow = Landaro.Parameters.sales_settings.delivery_now_field;
             Landaro.Parameters.sales_settings.delivery_now_field = true;
-            MainFormHost.OnDialog = f =>
-            {
-                if (!(f is Functions.search_form_debitor pick)) return false;
-                pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.FirstOrDefault(r => Convert.ToString(r.Cells["DebitorNr"].Value) == "PT-D1");
-                f.DialogResult = DialogResult.OK;
-                return true;
-            };
+            MainFormHost.OnDialog = PickCustomer("PT-D1");
             try
             {
                 using (var form = MainFormHost.Open<Shared_forms.SalesOrder>("Sales", "Salgsordre", "", 0))

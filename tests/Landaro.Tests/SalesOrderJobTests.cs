@@ -26,6 +26,15 @@ namespace Landaro.Tests
             form.GetType().GetMethod("ultraToolbarsManager1_ToolClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { Field<UltraToolbarsManager>(form, "ultraToolbarsManager1"), new ToolClickEventArgs(new ButtonTool(key)) });
 
+        // The customer picker answered with the given customer, as a user double-clicks its row.
+        internal static Func<Form, bool> PickCustomer(string no) => f =>
+        {
+            if (!(f is Functions.search_form_debitor pick)) return false;
+            pick.gridValgFrom.ActiveRow = pick.gridValgFrom.Rows.First(r => Convert.ToString(r.Cells["DebitorNr"].Value) == no);
+            f.DialogResult = DialogResult.OK;
+            return true;
+        };
+
         // What the login and the start leave for booking customer PT-D1's order (the customer active with its VAT code, the
         // work date, the period list to load, the lists in memory), its orders deleted first; the action returned deletes
         // them again and puts the work date and the period list back.
