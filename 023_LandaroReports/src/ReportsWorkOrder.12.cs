@@ -31,11 +31,11 @@ namespace Landaro.Reports
         /// </summary>
         public static List<WoLines> GetWorkOrderDetails(int WoNo, string netConnectionString, List<EnumValueClass> LineTypesList, List<EnumValueClass> ProductTypesList, List<EnumValueClass> ProductSubTypesList, List<EnumValueClass> WoInvoiceTypesList)
         {
-            // A cached list, when present, is returned as it is and nothing below runs, so none of
-            // the queries or totals are recomputed.
+            // A cached list for this work order, when present, is returned as it is and nothing
+            // below runs, so none of the queries or totals are recomputed.
             var c = new GlobalCacheAll.GlobalCache<List<WoLines>>();
             List<WoLines> cached = c.GetCacheItem();
-            if (cached != null)
+            if (cached != null && cached.Count > 0 && cached[0].BilagsNr == WoNo)
                 return cached;
             else
             {
@@ -250,7 +250,7 @@ namespace Landaro.Reports
                     invoice_date = p.invoicedetails.FirstOrDefault().invoice_date,
                     is_invoiced = p.invoicedetails.FirstOrDefault().is_invoiced,
                     invoice_type = p.invoicedetails.FirstOrDefault().invoice_type,
-                    invoice_typeTxt = WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)p.invoicedetails.FirstOrDefault().invoice_type) != null ? WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)p.invoicedetails.FirstOrDefault().invoice_type).Description : "",
+                    invoice_typeTxt = "",
                     customer_name = p.invoicedetails.FirstOrDefault().customer_name,
                     invoice_reference = p.invoicedetails.FirstOrDefault().invoice_reference,
                     sale_person_id = p.invoicedetails.FirstOrDefault().sale_person_id,
@@ -270,7 +270,7 @@ namespace Landaro.Reports
                         invoice_date = p.invoicedetails.FirstOrDefault().invoice_date,
                         is_invoiced = p.invoicedetails.FirstOrDefault().is_invoiced,
                         invoice_type = p.invoicedetails.FirstOrDefault().invoice_type,
-                        invoice_typeTxt = WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)p.invoicedetails.FirstOrDefault().invoice_type) != null ? WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)p.invoicedetails.FirstOrDefault().invoice_type).Description : "",
+                        invoice_typeTxt = "",
                         customer_name = p.invoicedetails.FirstOrDefault().customer_name,
                         invoice_reference = p.invoicedetails.FirstOrDefault().invoice_reference,
                         sale_person_id = p.invoicedetails.FirstOrDefault().sale_person_id,
@@ -279,6 +279,11 @@ namespace Landaro.Reports
                         responsible_employee_name = p.invoicedetails.FirstOrDefault().responsible_employee_name,
                         invSubtotal = p.invoicedetails.FirstOrDefault().invSubtotal
                     }).OrderBy(w => w.invoice_no).ToList();
+                }
+
+                foreach (WoInvoice item in WoInvoiceList)
+                {
+                    item.invoice_typeTxt = WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)item.invoice_type) != null ? WoInvoiceTypesList.FirstOrDefault(w => w.Id == (Int16?)item.invoice_type).Description : "";
                 }
 
                 if (WoLinesList.Count == 0)
