@@ -121,6 +121,8 @@ namespace Landaro.Reports
                 ds.Tables.Add(dsTable);
 
                 var MyReport = new FastReport.Report();
+                // Loads the template file, then sets the preview control and parameters.
+                SetReportSettings(MyReport, "WorkOrdHeatMapRpt");
 
                 // The template reads the table through the "Results" data source, so this name
                 // must match the one used in the report file.
@@ -131,10 +133,6 @@ namespace Landaro.Reports
                 // range covers more than one week.
                 Util.addReportHeader(MyReport, "Employee", Util.PadHebStart("Uge: " + LocMessage.GetText("wk") + Util.GetIsoWeekOfYear(StartDate).ToString()));
 
-                var FSReportFileName = "WorkOrdHeatMapRpt";
-
-                // Sets the preview control and parameters, then loads the template file.
-                SetReportSettings(MyReport, FSReportFileName);
                 var startEndTxt = "Periodetxt: " + StartDate.ToString("d") + " - " + EndDate.ToString("d");
                 return new RPDiverse { Report = MyReport, ReportError = "" };
             }
@@ -166,16 +164,13 @@ namespace Landaro.Reports
 
                 var rpData = LandaroCfg.WO.GetWorkORderTimeUsedRows(SstartDate, sEndDate, sEmployeeId, sCustomerId, workOrderClosed);
                 var MyReport = new FastReport.Report();
+                SetReportSettings(MyReport, "WorkOrdTimeUseedRpt");
 
                 // Registered under "Results", the same name the template expects.
                 MyReport.RegisterData(rpData, "Results");
                 MyReport.GetDataSource("Results").Enabled = true;
 
                 Util.addReportHeader(MyReport, "Employee", Util.PadHebStart("Uge: " + LocMessage.GetText("wk") + Util.GetIsoWeekOfYear(SstartDate).ToString()));
-
-                var FSReportFileName = "WorkOrdTimeUseedRpt";
-
-                SetReportSettings(MyReport, FSReportFileName);
 
                 return new RPDiverse { Report = MyReport, ReportError = "" };
             }
@@ -188,15 +183,15 @@ namespace Landaro.Reports
         }
 
         /// <summary>
-        /// Shared setup for the heat map and time-used reports. It sets the preview control and the
-        /// CompanyName parameter before loading the template, then sets ShowGridLines from the
+        /// Shared setup for the heat map and time-used reports. It loads the template, then sets the
+        /// preview control and the CompanyName parameter, then sets ShowGridLines from the
         /// RP_OPGAVE_HEAD "ColorBy" setting, converted to an int.
         /// </summary>
         private static void SetReportSettings(Report MyReport, string reportName)
         {
+            MyReport.Load(Util.GetReportFile(reportName));
             MyReport.Preview = Util.GetReportControl();
             MyReport.SetParameterValue("CompanyName", GlobalVar.ActiveCompanyName);
-            MyReport.Load(Util.GetReportFile(reportName));
             var setColorBy = Util.Int(GlobalCache.GetSettingValue(SettingType.RP_OPGAVE_HEAD, "ColorBy"));
             MyReport.SetParameterValue("ShowGridLines", setColorBy);
         }
@@ -227,7 +222,7 @@ namespace Landaro.Reports
             var ReportsLogin = GetReportsLogin(workOrderIdList, fscfgReports);
             if (ReportsLogin == null || ReportsLogin.Count == 0) return printViewList;
 
-            return ReportReadyToPrint(ReportsLogin);
+            return ReportsLogin.SelectMany(r => ReportReadyToPrint(new List<ReportWorkOrderDetails.ReportWorkOrder> { r })).ToList();
         }
 
         /// <summary>
@@ -273,6 +268,7 @@ namespace Landaro.Reports
                     Header = woList,
                     Lines = GetWorkOrderLine(woList, companyId),
                     Invoice = GetWorkOrderInvoice(woList, companyId),
+                    EmployeeWorkHours = GetWorkOrderEmployeeWorkHours(woList, companyId),
                 };
 
                 ret.Add(data);
@@ -443,8 +439,7 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Builds one shared DataSet with the tables Lines, Headers, Invoices and
-        /// WorkOrdEmployeeTimeLog. Every company's report registers this same set, so each report
-        /// sees the rows of all companies.
+        /// WorkOrdEmployeeTimeLog from the given reports; the caller passes one company's at a time.
         /// </summary>
         private List<RPDiverse> ReportReadyToPrint(List<ReportWorkOrderDetails.ReportWorkOrder> reports)
         {
@@ -483,11 +478,12 @@ namespace Landaro.Reports
                 if (rpDbaConfig.WOP_rptFName == "") continue;
 
                 var MyReport = new Report();
+                MyReport.Load(Util.GetReportFile(rpDbaConfig.WOP_rptFName));
                 MyReport.RegisterData(ds, "Results");
 
                 // Relation data sources are looked up by alias first, then by table name, so
                 // templates using either "Header" or "Headers" both resolve.
-                MyReport.GetDataSource("Header").Enabled = true;
+                (MyReport.Report.Dictionary.DataSources.FindByAlias("Header") == null ? MyReport.GetDataSource("Headers") : MyReport.Report.Dictionary.DataSources.FindByAlias("Header")).Enabled = true;
 
                 // Header Id links to line wo_head_id.
                 var relationLines = new Relation
@@ -500,14 +496,14 @@ namespace Landaro.Reports
                 };
                 MyReport.Report.Dictionary.Relations.Add(relationLines);
 
-                // Header id links to invoice id.
+                // Header BilagsNr links to invoice BilagsNr.
                 var relationInvoices = new Relation
                 {
                     Name = "Header_Invoice",
                     ParentDataSource = MyReport.Report.Dictionary.DataSources.FindByAlias("Header") == null ? MyReport.GetDataSource("Headers") : MyReport.Report.Dictionary.DataSources.FindByAlias("Header"),
-                    ParentColumns = new string[] { "id" },
+                    ParentColumns = new string[] { "BilagsNr" },
                     ChildDataSource = MyReport.Report.Dictionary.DataSources.FindByAlias("Invoices") == null ? MyReport.GetDataSource("Invoices") : MyReport.Report.Dictionary.DataSources.FindByAlias("Invoices"),
-                    ChildColumns = new string[] { "id" }
+                    ChildColumns = new string[] { "BilagsNr" }
                 };
                 MyReport.Report.Dictionary.Relations.Add(relationInvoices);
 
@@ -524,9 +520,6 @@ namespace Landaro.Reports
 
                 MyReport.Preview = Util.GetReportControl();
                 MyReport.SetParameterValue("CompanyName", GlobalVar.ActiveCompanyName);
-                // The template is loaded after the data and relations are registered and the
-                // parameters are set.
-                MyReport.Load(Util.GetReportFile(rpDbaConfig.WOP_rptFName));
 
                 reportList.Add(new RPDiverse { Report = MyReport });
             }
@@ -702,6 +695,7 @@ namespace Landaro.Reports
                 if (rpDbaConfig.WOP_rptFName == "") continue;
 
                 var MyReport = new Report();
+                MyReport.Load(Util.GetReportFile(rpDbaConfig.WOP_rptFName));
                 MyReport.RegisterData(ds, "Results");
 
                 // Relations resolve "Project" by alias first, then by table name.
@@ -763,8 +757,6 @@ namespace Landaro.Reports
                 MyReport.SetParameterValue("CompanyName", GlobalVar.ActiveCompanyName);
                 // The template reads NotUsedTimesInReport as an int from the parameter table.
                 MyReport.SetParameterValue("NotUsedTimesInReport", Fill.Int(LandaroCfg.Parameter.GetParameter(ParameterCode.NotUsedTimesInReport)));
-
-                MyReport.Load(Util.GetReportFile(rpDbaConfig.WOP_rptFName));
 
                 reportList.Add(new RPDiverse { Report = MyReport });
             }
