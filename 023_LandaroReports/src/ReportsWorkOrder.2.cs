@@ -204,6 +204,9 @@ namespace Landaro.Reports
                                     string _vareno = row["VareNr"].ToString();
                                     var _productList = DAL.db_products_func.get_product_by_product_no(_vareno, true, c.da);
 
+                                    if (_productList.Rows.Count == 0)
+                                        continue;
+
                                     int _vareType = 0;
                                     int.TryParse(_productList.Rows[0]["VareType"].ToString(), out _vareType);
                                     var _vareType_sl = (LagerVareTyper)_vareType;
@@ -528,7 +531,7 @@ namespace Landaro.Reports
                                                         r2["VareType"] = _vareType1;
                                                         r2["antal_one"] = _Antal1;
 
-                                                        string _item2 = _vareno;
+                                                        string _item2 = _vareno1;
                                                         var _pList2 = ProductTools.GetStaticProduct(_item2);
 
                                                         if (_pList2 != null)
