@@ -51,7 +51,7 @@ namespace Landaro.Reports
                     _runWaitForm.SetLoaderText("Generere " + str_rDescription + " UDSKRIFT.", 200);
 
                     // When no layout file is found, nothing is generated and false is returned.
-                    // The wait form opened above is only closed in the catch block.
+                    // The wait form opened above is closed before returning.
                     if (ReportFunctions.report_exist(RepDetail.ReportName, RepDetail.ReportType, RepDetail.FileInUse, _shortlang, RepDetail.OtherLayoutToPDF, false, da))
                     {
                         FastReport.Report report = new FastReport.Report();
@@ -264,6 +264,7 @@ namespace Landaro.Reports
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
 
 
@@ -322,6 +323,7 @@ namespace Landaro.Reports
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
 
                                 Work_OrderLines.AddRange(_LinTest);
@@ -379,6 +381,7 @@ namespace Landaro.Reports
                                 }
                                 catch (Exception)
                                 {
+                                    throw;
                                 }
 
                                 Work_OrderLines.AddRange(_LinTest);
@@ -419,6 +422,7 @@ namespace Landaro.Reports
                             }
                             catch (Exception)
                             {
+                                throw;
                             }
 
                             try
@@ -466,6 +470,7 @@ namespace Landaro.Reports
                             }
                             catch (Exception)
                             {
+                                throw;
                             }
 
 
@@ -556,6 +561,9 @@ namespace Landaro.Reports
                     }
                     else
                         rtnBool = false;
+
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
 
                     return rtnBool;
                 }

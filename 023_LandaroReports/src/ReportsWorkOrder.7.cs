@@ -432,11 +432,12 @@ namespace Landaro.Reports
                             ReportFunctions.OutPutReport_Mdi(SetReportOutput);
                         }
 
-                        // The wait form is closed only in the catch block, not on this path.
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
                         return true;
                     }
                     else
-                    { return false; }
+                    { _runWaitForm.CloseWaitForm(200); _runWaitForm.Dispose(); return false; }
                 }
                 catch (Exception print_error)
                 {
