@@ -544,11 +544,9 @@ namespace Landaro.Reports
                                 OutputType = _output,
                                 ReportDetail = RepDetail,
                                 FileName_identification = WorkOrderNo.ToString(),
-                                ShowMessageBox = false
+                                ShowMessageBox = _show_message_box
                             };
 
-                            // The message box in the output routine is suppressed here, whatever
-                            // the _show_message_box argument says.
                             ReportFunctions.OutPutReport_Mdi(_OpSettings);
                             rtnBool = true;
                         }
@@ -571,8 +569,11 @@ namespace Landaro.Reports
                 {
                     // The wait form is closed before the message box is shown, so the error is not
                     // hidden behind it.
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
 
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     // The timestamp has slashes, spaces and colons replaced, so it can be used as

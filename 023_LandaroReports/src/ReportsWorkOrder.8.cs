@@ -143,7 +143,7 @@ namespace Landaro.Reports
                                     OutputType = _output_style,
                                     ReportDetail = RepDetail,
                                     FileName_identification = WorkOrderNo.ToString(),
-                                    ShowMessageBox = false
+                                    ShowMessageBox = _show_message_box
                                 };
 
                                 ReportFunctions.OutPutReport_Mdi(outputToSettings3);
@@ -178,8 +178,11 @@ namespace Landaro.Reports
                 }
                 catch (Exception ex)
                 {
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     // The log entry is named from the current time with separators removed or
                     // replaced, so the text works as a file-style identifier.
