@@ -143,7 +143,7 @@ namespace Landaro.Reports
                                 Ialt = p.Ialt.GetValueOrDefault(),
                                 KostprisIalt = p.KostprisIalt.GetValueOrDefault(),
                                 ProductSubType = p.ProductType_Id,
-                                ServiceCost = p.KostprisIalt,
+                                ServiceCost = p.ProductType_Id == 2 ? 0.00m : p.KostprisIalt,
                                 MaterialCost = p.MaterialCost,
                                 CoverageMargin = p.CoverageMargin,
                                 CoverageRate = p.CoverageRate,
@@ -155,9 +155,9 @@ namespace Landaro.Reports
                         }
                         catch (Exception)
                         {
+                            return false;
                         }
-                        // When a line query fails, the empty catch leaves List empty. That order
-                        // then just has no lines, and the build goes on.
+                        // When a line query fails, the build fails and returns false.
                         AllLines.AddRange(List);
                     }
                     foreach (var Item in AllLinesIds)
@@ -189,7 +189,7 @@ namespace Landaro.Reports
                                 Ialt = p.Ialt.GetValueOrDefault(),
                                 KostprisIalt = p.KostprisIalt.GetValueOrDefault(),
                                 ProductSubType = p.ProductType_Id,
-                                ServiceCost = p.KostprisIalt,
+                                ServiceCost = p.ProductType_Id == 2 ? 0.00m : p.KostprisIalt,
                                 MaterialCost = p.MaterialCost,
                                 CoverageMargin = p.CoverageMargin,
                                 CoverageRate = p.CoverageRate,
@@ -201,6 +201,7 @@ namespace Landaro.Reports
                         }
                         catch (Exception)
                         {
+                            return false;
                         }
                         AllLines.AddRange(List);
                     }
@@ -233,7 +234,7 @@ namespace Landaro.Reports
                                 Ialt = p.Ialt.GetValueOrDefault(),
                                 KostprisIalt = p.KostprisIalt.GetValueOrDefault(),
                                 ProductSubType = p.ProductType_Id,
-                                ServiceCost = p.KostprisIalt,
+                                ServiceCost = p.ProductType_Id == 2 ? 0.00m : p.KostprisIalt,
                                 MaterialCost = p.MaterialCost,
                                 CoverageMargin = p.CoverageMargin,
                                 CoverageRate = p.CoverageRate,
@@ -245,6 +246,7 @@ namespace Landaro.Reports
                         }
                         catch (Exception)
                         {
+                            return false;
                         }
                         AllLines.AddRange(List);
                     }
