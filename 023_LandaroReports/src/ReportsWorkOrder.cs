@@ -142,10 +142,13 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                // Closing in the catch assumes the form was created; an exception before the wait
-                // form was created would leave the field holding an earlier form or null.
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                // The form is closed only when it exists and is not yet disposed; an exception before
+                // the wait form was created may leave the field holding an earlier form or null.
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 // log error
@@ -362,6 +365,7 @@ namespace Landaro.Reports
                         {
                             // log error
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs print_AO_cost_prices_overview_dk (#_drTemp)", _drTemp, "");
+                            throw;
                         }
 
                     }
@@ -371,11 +375,13 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                // This assumes _runWaitForm was created by a print method first; when this method
-                // is called on its own, the static field may be null and the handler itself would
-                // throw.
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                // _runWaitForm is created by a print method; when this method is called on its own,
+                // the static field may be null or disposed, so it is closed only when still open.
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 // log error
@@ -485,6 +491,7 @@ namespace Landaro.Reports
                     {
                         // log error
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintArbejdsOrdreOversigt (#_drTemp)", _drTemp, "");
+                        throw;
                     }
                 }
 
@@ -554,8 +561,11 @@ namespace Landaro.Reports
             }
             catch (Exception ex)
             {
-                _runWaitForm.CloseWaitForm();
-                _runWaitForm.Dispose();
+                if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                {
+                    _runWaitForm.CloseWaitForm();
+                    _runWaitForm.Dispose();
+                }
 
                 LandaroMessageBox.Show("Fejl: " + ex.Message);
                 // log error
