@@ -541,6 +541,8 @@ namespace Landaro.Reports
                 // from-account that lies after the to-account is refused.
                 if (cbFinansKontoFra.ActiveRow.Index > cbFinansKontoTil.ActiveRow.Index)
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     MessageBox.Show("Fra konto må ikke være > til konto", "www.finance-app.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
@@ -560,6 +562,8 @@ namespace Landaro.Reports
                 // rejected.
                 if (db_finance_period_func.check_finance_periode_primo_ultimo(Fra, ref FraYear, ref TilYear, ref _message) == false)
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     if (_message != "")
                         MessageBoxLandaroUtil.Show("Primo/ultimo", _message, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     else
@@ -586,6 +590,8 @@ namespace Landaro.Reports
 
                 if (_chkPeriode == false)
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     MessageBox.Show("Valgte periode er ikke inden for sammen Finansperiode", "www.finance-app.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
