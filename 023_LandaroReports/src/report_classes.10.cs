@@ -163,10 +163,15 @@ namespace Landaro.Reports
                         return false;
                     }
                 }
-                else { return false; }
+                else
+                {
+                    fo_report.Dispose();
+                    return false;
+                }
             }
             catch (Exception e)
             {
+                fo_report.Dispose();
                 // _runWaitForm is a shared static field, so the wait form shown by a build method
                 // is closed here if an exception escaped while it was open.
                 if (_runWaitForm != null)
@@ -179,6 +184,10 @@ namespace Landaro.Reports
                 // and colons are removed.
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_deb_sales_specifics (#Print_deb_sales_specifics)", e, "");
                 return false;
+            }
+            finally
+            {
+                designerControl1.Dispose();
             }
         }
         #endregion Print Deb sales specifics
@@ -332,11 +341,13 @@ namespace Landaro.Reports
                 }
                 else
                 {
+                    fo_report.Dispose();
                     return false;
                 }
             }
             catch (Exception e)
             {
+                fo_report.Dispose();
                 if (_runWaitForm != null)
                 {
                     _runWaitForm.CloseWaitForm(200);
@@ -345,6 +356,10 @@ namespace Landaro.Reports
                 MessageBox.Show("Fejl: " + e.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Deb_labels (#Print_Deb_labels)", e, "");
                 return false;
+            }
+            finally
+            {
+                designerControl1.Dispose();
             }
         }
         #endregion Print Deb sales labels
@@ -455,11 +470,13 @@ namespace Landaro.Reports
                 }
                 else
                 {
+                    fo_report.Dispose();
                     return false;
                 }
             }
             catch (Exception e)
             {
+                fo_report.Dispose();
                 if (_runWaitForm != null)
                 {
                     _runWaitForm.CloseWaitForm(200);
@@ -468,6 +485,10 @@ namespace Landaro.Reports
                 MessageBox.Show("Fejl: " + e.Message);
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Print_Deb_labels (#Print_Deb_labels)", e, "");
                 return false;
+            }
+            finally
+            {
+                designerControl1.Dispose();
             }
         }
 
