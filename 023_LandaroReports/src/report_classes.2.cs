@@ -16,6 +16,7 @@ namespace Landaro.Reports
                 FastReport.Report report = new FastReport.Report();
                 FastReport.Design.StandardDesigner.DesignerControl designer = new FastReport.Design.StandardDesigner.DesignerControl();
                 bool returnvalue = false;
+                bool _waitFormOpen = false;
                 try
                 {
                     System.Data.DataTable t_forminfo = new System.Data.DataTable("FIRMINFO");
@@ -38,6 +39,7 @@ namespace Landaro.Reports
                     if (show_loader)
                     {
                         _runWaitForm = new SplashScreen.CWaitFormSmall();
+                        _waitFormOpen = true;
                         _runWaitForm.Show();
                         _runWaitForm.Apptext(System.Windows.Forms.Application.ProductName, "Version: " + System.Windows.Forms.Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
                         _runWaitForm.settext1("Generere " + _reportTypeName + " UDSKRIFT.", 200);
@@ -215,15 +217,17 @@ namespace Landaro.Reports
                       {
                           _runWaitForm.CloseWaitForm(200);
                           _runWaitForm.Dispose();
+                          _waitFormOpen = false;
                       }
 
                       Landaro.Utilities.RepOutputType _RepOutputTypeEnumGlobal = (Landaro.Utilities.RepOutputType)Landaro.Utilities.GlobalVar.PrintOutputTo;
+                      report.PrintSettings.Copies = numberofcopies;
                       OutPutReport(report, _RepOutputTypeEnumGlobal, RepDetail);
                     returnvalue = true;
                 }
                 catch (Exception ex)
                 {
-                    if (show_loader)
+                    if (_waitFormOpen)
                     {
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();
@@ -248,6 +252,7 @@ namespace Landaro.Reports
             FastReport.Report report = new FastReport.Report();
             FastReport.Design.StandardDesigner.DesignerControl designer = new FastReport.Design.StandardDesigner.DesignerControl();
             bool returnvalue = false;
+            bool _waitFormOpen = false;
             try
             {
                 System.Data.DataTable t_forminfo = new System.Data.DataTable("FIRMINFO");
@@ -272,6 +277,7 @@ namespace Landaro.Reports
                 if (show_loader)
                 {
                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                    _waitFormOpen = true;
                     _runWaitForm.Show();
                     _runWaitForm.Apptext(System.Windows.Forms.Application.ProductName, "Version: " + System.Windows.Forms.Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
                     _runWaitForm.settext1("Generere " + _reportTypeName + " UDSKRIFT.", 200);
@@ -448,15 +454,17 @@ namespace Landaro.Reports
                 {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    _waitFormOpen = false;
                 }
 
                 Landaro.Utilities.RepOutputType _RepOutputTypeEnumGlobal = (Landaro.Utilities.RepOutputType)Landaro.Utilities.GlobalVar.PrintOutputTo;
+                report.PrintSettings.Copies = numberofcopies;
                 OutPutReport(report, _RepOutputTypeEnumGlobal, RepDetail);
                returnvalue = true;
             }
             catch (Exception ex)
             {
-                if (show_loader)
+                if (_waitFormOpen)
                 {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
@@ -693,6 +701,11 @@ namespace Landaro.Reports
                     System.Windows.Forms.MessageBox.Show("Fejl: " + xErr.Message);
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintSalgsBilag (#SalgsBilag_his)", xErr, "");
                     return false;
+                }
+                finally
+                {
+                    report.Dispose();
+                    designer.Dispose();
                 }
 
             }
