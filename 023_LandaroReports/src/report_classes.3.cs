@@ -152,11 +152,10 @@ namespace Landaro.Reports
                                     string prodno = assem["VareNr"].ToString();
                                     DataTable prod = db_products_func.get_product_by_product_no(prodno, true, conn.da);
 
+                                    // A component whose item number is missing from products is
+                                    // skipped, as in the second pass.
+                                    if (prod.Rows.Count == 0) continue;
                                     int vareTypeInt1 = 0;
-                                    // This assumes the product exists. A component whose item
-                                    // number is missing from products throws here, which aborts
-                                    // the whole print through the catch. The second pass checks
-                                    // Rows.Count instead.
                                     int.TryParse(prod.Rows[0]["VareType"].ToString(), out vareTypeInt1);
                                     LagerVareTyper vareType1 = (LagerVareTyper)vareTypeInt1;
 
@@ -341,13 +340,11 @@ namespace Landaro.Reports
 
                                                         dtVareSamle1.AcceptChanges();
                                                     }
-                                                    // This merge into the total sits outside the service
-                                                    // check above. Level 2 service components are
-                                                    // therefore still added to the total, unlike at
-                                                    // level 1 and for plain lines. A level 2 component
+                                                    // This merge into the total skips service components,
+                                                    // as at level 1 and for plain lines. A level 2 component
                                                     // that is itself an assembly is added as an item and
                                                     // not expanded.
-                                                    if (dtVareSamleTotal.Rows.Count == 0)
+                                                    if (vareType2 != LagerVareTyper.Service && dtVareSamleTotal.Rows.Count == 0)
                                                     {
                                                         DataRow assemble_row_total = dtVareSamleTotal.NewRow();
                                                         assemble_row_total["Company"] = GlobalVar.ActiveId;
@@ -367,7 +364,7 @@ namespace Landaro.Reports
 
                                                         dtVareSamleTotal.AcceptChanges();
                                                     }
-                                                    else if (dtVareSamleTotal.Rows.Count > 0)
+                                                    else if (vareType2 != LagerVareTyper.Service && dtVareSamleTotal.Rows.Count > 0)
                                                     {
                                                         bool found = false;
                                                         foreach (DataRow drfind in dtVareSamleTotal.Rows)
@@ -568,12 +565,14 @@ namespace Landaro.Reports
                             // decoded from the stream.
                             if (firminfo.Rows[0]["watermark"] != System.DBNull.Value)
                             {
-                                MemoryStream ms_wm = new MemoryStream((byte[])firminfo.Rows[0]["watermark"]);
-                                Image image = System.Drawing.Image.FromStream(ms_wm);
-                                Watermark wm = new Watermark();
-                                wm.Enabled = true;
-                                wm.Image = new Bitmap(image);
-                                mypage.Watermark = wm;
+                                using (MemoryStream ms_wm = new MemoryStream((byte[])firminfo.Rows[0]["watermark"]))
+                                using (Image image = System.Drawing.Image.FromStream(ms_wm))
+                                {
+                                    Watermark wm = new Watermark();
+                                    wm.Enabled = true;
+                                    wm.Image = new Bitmap(image);
+                                    mypage.Watermark = wm;
+                                }
                             }
                         }
                     }
