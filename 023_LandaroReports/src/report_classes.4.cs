@@ -171,9 +171,9 @@ namespace Landaro.Reports
                                         string _temp_vareno = dr_assemble["VareNr"].ToString();
                                         DataTable dt_temp_product = db_products_func.get_product_by_product_no(_temp_vareno,true, _dbc.da);
                                         int _temp_vareType = 0;
-                                        // Rows[0] assumes the component exists as a product. A
-                                        // missing product throws, and the whole print ends in the
-                                        // catch. The level 2 pass checks Rows.Count instead.
+                                        // A component with no product row is skipped. The level 2
+                                        // pass checks Rows.Count as well.
+                                        if (dt_temp_product.Rows.Count == 0) { continue; }
                                         int.TryParse(dt_temp_product.Rows[0]["VareType"].ToString(), out _temp_vareType);
                                         LagerVareTyper _temp_vareType_enum = (LagerVareTyper)_temp_vareType;
 
@@ -309,7 +309,7 @@ namespace Landaro.Reports
                                     {
                                         string VareNr1 = dr_assemble["VareNr"].ToString();
                                         DataTable dtAssemble1 = db_products_func.get_product_by_product_no(VareNr1,true ,_dbc.da);
-                                        // A component with no product row is skipped here, unlike
+                                        // A component with no product row is skipped here, as
                                         // in the level 1 pass.
                                         if (dtAssemble1.Rows.Count > 0)
                                         {
@@ -607,6 +607,8 @@ namespace Landaro.Reports
                                 // The image is copied into a new Bitmap. Image.FromStream needs
                                 // its stream kept open for as long as the image is used.
                                 _wm.Image = new Bitmap(_returnImage);
+                                _returnImage.Dispose();
+                                _ms.Dispose();
                                 _page.Watermark = _wm;
                             }
                         }
@@ -664,6 +666,11 @@ namespace Landaro.Reports
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                             "ReportEditor.cs PrintSalgsBilag (#SalgsBilag_his)", ex, "");
                         return false;
+                    }
+                    finally
+                    {
+                        rep.Dispose();
+                        designer.Dispose();
                     }
                 }
             }
@@ -777,6 +784,11 @@ namespace Landaro.Reports
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                                 "ReportEditor.cs PrintPurchOrderFlow (#PrintPurchOrderFlow)", ex, "");
                             return false;
+                        }
+                        finally
+                        {
+                            rep.Dispose();
+                            designer.Dispose();
                         }
                     }
                 }
