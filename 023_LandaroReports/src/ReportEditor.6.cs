@@ -667,11 +667,10 @@ namespace Landaro.Reports
                             try
                             {
                                 // Only open rows that fall due on or before the end date get an
-                                // overdue value. Primo rows are skipped by their text prefix, so a
-                                // real posting whose Tekst starts with "Primo" is skipped too.
+                                // overdue value. The primo row, the table's last, is skipped.
                                 // Example: BelobRV 1000 with UdlignetBelobRV 250 gives 750. A
                                 // missing or unparseable amount counts as 0.
-                                if (((bool)DR7["Closed"] == false) && ((DateTime)DR7["Forfaldsdato"] < _endDate.AddDays(1)) && (DR7["Tekst"].ToString().StartsWith("Primo") == false))
+                                if (((bool)DR7["Closed"] == false) && ((DateTime)DR7["Forfaldsdato"] < _endDate.AddDays(1)) && DR7 != DT3.Rows[DT3.Rows.Count - 1])
                                 {
 
                                     decimal _belobRV_ = 0.00m;

@@ -198,7 +198,7 @@ namespace Landaro.Reports
                                 // Forfaldsdato is tested for empty before its cast, but a DBNull
                                 // in Closed makes the Boolean cast throw. The empty catch then
                                 // skips that row, leaving its due columns null.
-                                if (!(Boolean)row["Closed"] && !string.IsNullOrEmpty(row["Forfaldsdato"].ToString()) && ((DateTime)row["Forfaldsdato"] < _endDate.AddDays(1)) && !row["Tekst"].ToString().StartsWith("Primo"))
+                                if (!(Boolean)row["Closed"] && !string.IsNullOrEmpty(row["Forfaldsdato"].ToString()) && ((DateTime)row["Forfaldsdato"] < _endDate.AddDays(1)) && row != dt_kontoudtog_sum.Rows[dt_kontoudtog_sum.Rows.Count - 1])
                                 {
                                     decimal RV = 0.00M;
                                     decimal.TryParse(row["BelobRV"].ToString(), out RV);

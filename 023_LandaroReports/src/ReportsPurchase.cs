@@ -705,7 +705,7 @@ namespace Landaro.Reports
                         NewPrimoRow["Company"] = Landaro.Utilities.GlobalVar.ActiveId;
                         NewPrimoRow["Dato"] = _startDate;
                         // The opening row gets the same early due date as blank posts, but the
-                        // "Primo" check in the loop below keeps its overdue figures from being
+                        // loop below skips it as the last row, so its overdue figures are not
                         // recalculated.
                         NewPrimoRow["Forfaldsdato"] = new DateTime(2001, 1, 1, 0, 0, 0, 0);
                         NewPrimoRow["BilagsNr"] = 0;
@@ -767,12 +767,11 @@ namespace Landaro.Reports
                             }
                             string strForfalsDato = (row["Forfaldsdato"].ToString());
 
-                            // Rows whose Tekst starts with "Primo" are skipped because the opening
-                            // row already carries its own overdue figures from the earlier period.
+                            // The opening row, the table's last, is skipped because it already
+                            // carries its own overdue figures from the earlier period.
                             // Recomputing them here would overwrite those figures with the row's
-                            // own BelobRV. The same happens to any real post whose text starts
-                            // with "Primo".
-                            if (((bool)row["Closed"] == false) && !(string.IsNullOrEmpty(row["Forfaldsdato"].ToString())) && ((DateTime)row["Forfaldsdato"] < _endDate.AddDays(1)) && !(row["Tekst"].ToString().StartsWith("Primo")))//then
+                            // own BelobRV.
+                            if (((bool)row["Closed"] == false) && !(string.IsNullOrEmpty(row["Forfaldsdato"].ToString())) && ((DateTime)row["Forfaldsdato"] < _endDate.AddDays(1)) && row != dt_creditorposts_2.Rows[dt_creditorposts_2.Rows.Count - 1])//then
                             {
                                 decimal rv_amount = 0.00M;
                                 decimal.TryParse(row["BelobRV"].ToString(), out rv_amount);

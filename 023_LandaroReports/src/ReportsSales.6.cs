@@ -326,8 +326,8 @@ namespace Landaro.Reports
                         _row_to_add["Company"] = GlobalVar.ActiveId;
                         _row_to_add["Dato"] = _startDate;
                         // Its due date of 2001-01-01 keeps the opening row in the overdue range in
-                        // the loop below. The "Primo" text check there is what keeps its
-                        // precomputed values from being overwritten.
+                        // the loop below, which skips it as the last row so that its
+                        // precomputed values are not overwritten.
                         _row_to_add["Forfaldsdato"] = new DateTime(2001, 1, 1);
                         _row_to_add["BilagsNr"] = 0;
                         _row_to_add["Tekst"] = "Primo "+_startDate.ToShortDateString();
@@ -394,10 +394,9 @@ namespace Landaro.Reports
 
                             String _fd = row_item["Forfaldsdato"].ToString();
 
-                            // Rows whose text starts with "Primo" are skipped so the opening row
-                            // keeps its overdue totals. A real entry whose text begins with
-                            // "Primo" would be skipped too.
-                            if ((bool)row_item["Closed"] == false && !String.IsNullOrEmpty(row_item["Forfaldsdato"].ToString()) && (DateTime)row_item["Forfaldsdato"] < _endDate.AddDays(1) && !row_item["Tekst"].ToString().StartsWith("Primo"))
+                            // The opening row, the last row of the table, is skipped so it
+                            // keeps its overdue totals.
+                            if ((bool)row_item["Closed"] == false && !String.IsNullOrEmpty(row_item["Forfaldsdato"].ToString()) && (DateTime)row_item["Forfaldsdato"] < _endDate.AddDays(1) && row_item != _dtdebitorpost_new.Rows[_dtdebitorpost_new.Rows.Count - 1])
                             {
                                 Decimal _belobrv = new decimal(0, 0, 0, false, 2);
                                 Decimal.TryParse(row_item["BelobRV"].ToString(), out _belobrv);

@@ -145,7 +145,7 @@ namespace Landaro.Reports
 
                             // The opening row goes into the period table so the report shows it as
                             // the first line. Its early due date keeps it counted as due in the
-                            // pass below, and the "Primo" text is what that pass uses to skip it.
+                            // pass below, and that pass skips it as the table's last row.
                             DataRow PrimoValue = tblPrimo.NewRow();
                             PrimoValue["Company"] = Utilities.GlobalVar.ActiveId;
                             PrimoValue["Dato"] = _startDate;
@@ -210,7 +210,7 @@ namespace Landaro.Reports
                                 if ((bool)dr["Closed"] == false
                                     && !String.IsNullOrEmpty(dr["Forfaldsdato"].ToString())
                                     && (DateTime)dr["Forfaldsdato"] < _endDate.AddDays(1)
-                                    && !dr["Tekst"].ToString().StartsWith("Primo"))
+                                    && dr != tblPrimo.Rows[tblPrimo.Rows.Count - 1])
                                 {
                                     decimal _amountRv = 0.00M;
                                     Decimal.TryParse(dr["BelobRV"].ToString(), out _amountRv);

@@ -135,11 +135,14 @@ namespace Landaro.Reports
                                     decimal udlignetBelobRV = 0.00m;
                                     Decimal.TryParse(row["UdlignetBelobRV"].ToString(), out udlignetBelobRV);
 
+                                    decimal belobVAL = 0.00m;
+                                    Decimal.TryParse(row["BelobVAL"].ToString(), out belobVAL);
+                                    decimal kurs;
+                                    Decimal.TryParse(row["Kurs"].ToString(), out kurs);
                                     forfaldenRV += belobRV - udlignetBelobRV;
-                                    // In this method the foreign-currency opening overdue amount
-                                    // is built from the same local amounts as the local one, so
-                                    // ForfaldenV on the opening row always equals ForfaldenRV.
-                                    forfaldenV += belobRV - udlignetBelobRV;
+                                    // The foreign-currency opening overdue amount converts the
+                                    // settled local amount by dividing it by Kurs/100.
+                                    forfaldenV += belobVAL - (kurs != 0 ? udlignetBelobRV / (kurs / 100) : 0.00m);
                                 }
                             }
                             catch { }
@@ -151,7 +154,7 @@ namespace Landaro.Reports
                         dr["Dato"] = _startDate;
                         // With earlier entries present, the opening row gets a fixed early due
                         // date. Without them, it gets _startDate. Either way it passes the overdue
-                        // test of the loop below and is then skipped by the "Primo" check.
+                        // test of the loop below and is then skipped there as the opening row.
                         dr["Forfaldsdato"] = new DateTime(2001, 1, 1);
                         dr["BilagsNr"] = 0;
                         dr["Tekst"] = "Primo " + _startDate.ToShortDateString();
@@ -214,11 +217,10 @@ namespace Landaro.Reports
                             if (!(bool)row["Closed"] && !string.IsNullOrEmpty(row["Forfaldsdato"].ToString()) && (DateTime)row["Forfaldsdato"] < _endDate.AddDays(1))
                             {
                                 // The opening row was added to this same table just above and
-                                // already carries its summed overdue amounts. Matching on the
-                                // "Primo" text prefix keeps this loop from overwriting them. Any
-                                // ledger entry whose Tekst also starts with "Primo" is skipped
-                                // here too.
-                                if (!row["Tekst"].ToString().StartsWith("Primo"))
+                                // already carries its summed overdue amounts. It is the last row
+                                // of the table, and skipping that row keeps this loop from
+                                // overwriting them.
+                                if (row != dtPosts.Rows[dtPosts.Rows.Count - 1])
                                 {
                                     decimal belobRV = 0.00m;
                                     Decimal.TryParse(row["BelobRV"].ToString(), out belobRV);
@@ -229,11 +231,11 @@ namespace Landaro.Reports
                                     decimal kurs = 100m;
                                     Decimal.TryParse(row["KUrs"].ToString(), out kurs);
                                     // Per-row overdue amount in foreign currency: the settled
-                                    // local amount is multiplied by Kurs/100. Example: 250 settled
-                                    // at Kurs 750 gives 250 * 7.5 = 1875 to subtract from
+                                    // local amount is divided by Kurs/100. Example: 250 settled
+                                    // at Kurs 750 gives 250 / 7.5 = 33.33 to subtract from
                                     // BelobVAL. If TryParse fails, kurs becomes 0 and not the
                                     // preset 100, so the full BelobVAL counts as overdue.
-                                    decimal udlignetbelobVal = udlignetBelobRV * (kurs / 100);
+                                    decimal udlignetbelobVal = kurs != 0 ? udlignetBelobRV / (kurs / 100) : 0.00m;
                                     row["ForfaldenRV"] = belobRV - udlignetBelobRV;
                                     row["ForfaldenV"] = belobVAL - udlignetbelobVal;
                                 }
@@ -353,6 +355,11 @@ namespace Landaro.Reports
                     reportEdit = null;
                     return reportEdit;
                 }
+                finally
+                {
+                    report.Dispose();
+                    designer.Dispose();
+                }
             }
         }
 
@@ -373,13 +380,20 @@ namespace Landaro.Reports
 
                 // Build_DebKontoudtog_external reports its own errors and returns null. Only
                 // errors from OutPutReport reach the catch below.
+                report.Dispose();
+                designer.Dispose();
                 report = Build_DebKontoudtog_external(RepDetail, DebitorNr, _startDate, _endDate, show_open, show_closed, report_lang);
 
                 if (report != null)
                 {
-                    OutPutReport(report, RepOp, RepDetail);
-
-                    report.Dispose();
+                    try
+                    {
+                        OutPutReport(report, RepOp, RepDetail);
+                    }
+                    finally
+                    {
+                        report.Dispose();
+                    }
                     return true;
                 }
                 else { return false; }
@@ -511,12 +525,11 @@ namespace Landaro.Reports
                                     Decimal.TryParse(Convert.ToString(kurs), out testkrs);
                                     // Opening-balance overdue amount in foreign currency: the
                                     // settled local amount is divided by Kurs/100. Example: 250
-                                    // settled at Kurs 750 gives 250 / 7.5 = 33.33. This is the
-                                    // reverse of the per-row step further down, which multiplies
-                                    // by Kurs/100. A Kurs that is empty, zero or unparsable leaves
-                                    // testkrs at 0, the division throws, and the empty catch drops
-                                    // that row from the opening overdue sum without any message.
-                                    decimal udlignetbelobVal = udlignetBelobRV / (testkrs / 100);
+                                    // settled at Kurs 750 gives 250 / 7.5 = 33.33. The per-row
+                                    // step further down converts the same way. A Kurs that is
+                                    // empty, zero or unparsable leaves testkrs at 0, and then
+                                    // nothing is subtracted from BelobVAL.
+                                    decimal udlignetbelobVal = testkrs != 0 ? udlignetBelobRV / (testkrs / 100) : 0.00m;
                                     forfaldenRV += belobRV - udlignetBelobRV;
                                     forfaldenV += belobVAL - udlignetbelobVal;
                                     
@@ -586,7 +599,7 @@ namespace Landaro.Reports
                             string str = row["Forfaldsdato"].ToString();
                             if (!(bool)row["Closed"] && !string.IsNullOrEmpty(row["Forfaldsdato"].ToString()) && (DateTime)row["Forfaldsdato"] < _endDate.AddDays(1))
                             {
-                                if (!row["Tekst"].ToString().StartsWith("Primo"))
+                                if (row != dtPosts.Rows[dtPosts.Rows.Count - 1])
                                 {
                                     decimal belobRV = 0.00m;
                                     Decimal.TryParse(row["BelobRV"].ToString(), out belobRV);
@@ -596,7 +609,7 @@ namespace Landaro.Reports
                                     Decimal.TryParse(row["BelobVAL"].ToString(), out belobVAL);
                                     decimal kurs = 100m;
                                     Decimal.TryParse(row["KUrs"].ToString(), out kurs);
-                                    decimal udlignetbelobVal = udlignetBelobRV * (kurs / 100);
+                                    decimal udlignetbelobVal = kurs != 0 ? udlignetBelobRV / (kurs / 100) : 0.00m;
                                     row["ForfaldenRV"] = belobRV - udlignetBelobRV;
                                     row["ForfaldenV"] = belobVAL - udlignetbelobVal;
                                 }
@@ -698,6 +711,11 @@ namespace Landaro.Reports
                     reportEdit.Clear();
                     reportEdit = null;
                     return reportEdit;
+                }
+                finally
+                {
+                    report.Dispose();
+                    designer.Dispose();
                 }
             }
         }
