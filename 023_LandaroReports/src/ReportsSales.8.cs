@@ -235,6 +235,7 @@ namespace Landaro.Reports
                         // Parameter names must match those defined in the loaded layout file.
                         // SetParameterValue only fills parameters that the layout declares.
                         prnreport.SetParameterValue("DataConnection", GlobalVar.ConnectionString);
+                        if (doc_Date == DateTime.MinValue) doc_Date = DateTime.Now.Date;
                         prnreport.SetParameterValue("doc_Date", doc_Date.ToShortDateString());
                         prnreport.SetParameterValue("Opgjort", _lastReminder.ToShortDateString());
                         prnreport.SetParameterValue("BetalingsId", betalingsID_);

@@ -41,9 +41,9 @@ namespace Landaro.Reports
         public Boolean PrintDebRykker(ReportDetail RepDetail, string DebitorNr, int _reminderCode, DateTime _lastReminder, DateTime doc_Date, decimal _gebyrAmount, decimal _renteAmount, bool print_dialog, string _report_lang)
         {
             using (var tdb = new db_conn())
+            using (var rep = new Report())
+            using (var designer = new DesignerControl())
             {
-                var rep = new Report();
-                var designer = new DesignerControl();
 
                 try
                 {
@@ -305,9 +305,9 @@ namespace Landaro.Reports
         public Report Build_DebRykkerPDF(ReportDetail RepDetail, string DebitorNr, int _reminderCode, DateTime _lastReminder, DateTime doc_Date, decimal _gebyrAmount, decimal _renteAmount, bool print_dialog, string _report_lang)
         {
             using (var tdb = new db_conn())
+            using (var rep = new Report())
+            using (var designer = new DesignerControl())
             {
-                var rep = new Report();
-                var designer = new DesignerControl();
 
                 string b = "";
 
@@ -484,6 +484,7 @@ namespace Landaro.Reports
                         tmp_report.GetDataSource("Rykkertekst").Enabled = true;
 
                         tmp_report.SetParameterValue("DataConnection", GlobalVar.ConnectionString);
+                        if (doc_Date == DateTime.MinValue) doc_Date = DateTime.Now.Date;
                         tmp_report.SetParameterValue("doc_Date", doc_Date.ToShortDateString());
                         tmp_report.SetParameterValue("Opgjort", _lastReminder.ToShortDateString());
                         tmp_report.SetParameterValue("BetalingsId", _fAktura);
@@ -539,9 +540,9 @@ namespace Landaro.Reports
         public Report Build_DebOrdreDoc(ReportDetail RepDetail, int FakHvd_tmp_id, int _tilbudsNr, int numberofcopies, string report_lang, string doc_title, string _repName)
         {
             using (var tdb = new db_conn())
+            using (var rep = new Report())
+            using (var designer = new DesignerControl())
             {
-                var rep = new Report();
-                var designer = new DesignerControl();
 
                 Report tmp_report = new Report();
 
