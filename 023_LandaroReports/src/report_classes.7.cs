@@ -154,8 +154,11 @@ namespace Landaro.Reports
               }
               catch (System.Exception ex)
               {
-                  _runWaitForm.CloseWaitForm(200);
-                  _runWaitForm.Dispose();
+                  if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                  {
+                      _runWaitForm.CloseWaitForm(200);
+                      _runWaitForm.Dispose();
+                  }
                   System.Windows.Forms.MessageBox.Show("Fejl: " + ex.Message);
                   Log_files.Error_log_email(Mail_err_type.TryCatch, DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs Build_KrePurchDoc (#Build_KrePurchDoc)", ex);
                   report1.Dispose();
@@ -517,13 +520,18 @@ namespace Landaro.Reports
               rep.PrintSettings.Copies = numberofcopies;
 
               OutPutReport(rep, rep_output, RepDetail);
+              rep.Dispose();
+              designer1.Dispose();
 
               return true;
           }
           catch (System.Exception ex)
           {
-              _runWaitForm.CloseWaitForm(200);
-              _runWaitForm.Dispose();
+              if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+              {
+                  _runWaitForm.CloseWaitForm(200);
+                  _runWaitForm.Dispose();
+              }
               System.Windows.Forms.MessageBox.Show("Fejl: " + ex.Message);
               Log_files.Error_log_email(Mail_err_type.TryCatch, DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ReportEditor.cs PrintVareLabel (#VareLabel)", ex);
               return false;
@@ -787,10 +795,18 @@ namespace Landaro.Reports
                           return true;
                       }
                       else
+                      {
+                          report1.Dispose();
+                          designer1.Dispose();
                           return false;
+                      }
                   }
                   else
+                  {
+                      report1.Dispose();
+                      designer1.Dispose();
                       return false;
+                  }
               }
               catch (System.Exception ex)
               {
