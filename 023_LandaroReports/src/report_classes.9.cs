@@ -306,7 +306,7 @@ namespace Landaro.Reports
                 MessageBox.Show("Fejl: " + exp.Message);
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").
                     Replace(" ", "_").Replace(":", "").ToString(), "ReportEditor.cs Build_KreKontoudtog (#KreKontoudtog)", exp, "");
-                ret = true;
+                ret = false;
             }
             return ret;
         }//end print_AO_realiseret
@@ -431,6 +431,8 @@ namespace Landaro.Reports
                                     // One order that fails to calculate aborts the whole build.
                                     // The caller then prints nothing, and the log records the
                                     // BilagsNr that failed.
+                                    _runWaitForm.CloseWaitForm(200);
+                                    _runWaitForm.Dispose();
                                     return false;
                                 }
                             }
@@ -444,6 +446,8 @@ namespace Landaro.Reports
                         {
                             Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").
                                 Replace(" ", "_").Replace(":", "").ToString(), "ReportEditor.cs print_AO_realiseret (#_drTemp)", exp, "");
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
                             return false;
                         }
                     }
@@ -584,8 +588,8 @@ namespace Landaro.Reports
 
                         DataTable _drTemp = db_work_order_func.get_opghvd_with_lines_in_period(start_date, end_date, SQL_TOP_select, conn.da);
                         DataTable _dlTemp = db_work_order_func.get_opgline_in_period(start_date, end_date, conn.da);
-                        // Errors inside this block are logged, and the method still returns true.
-                        // The caller then prints whatever was built up to the point of failure.
+                        // Errors inside this block are logged, and the method returns false.
+                        // The caller then prints nothing.
                         try
                         {
                             foreach (DataRow _drSept in _drTemp.Rows)
@@ -684,6 +688,9 @@ namespace Landaro.Reports
                         {
                             Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").
                                 Replace(" ", "_").Replace(":", "").ToString(), "ReportEditor.cs print_AO_cost_prices_overview_dk (#_drTemp)", exp, "");
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            return false;
                         }
                     }
                 }
