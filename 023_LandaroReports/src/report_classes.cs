@@ -384,6 +384,9 @@ namespace Landaro.Reports
 
                 #endregion
 
+                Report.Dispose();
+                designerControl1.Dispose();
+
                 // Stays 0 when no header row exists or when saving fails before AddReportFile
                 // returns.
                 return a_id;
@@ -622,10 +625,9 @@ namespace Landaro.Reports
 
                             if (Copies > 1)
                             {
-                                // With three names, moving index 1 into index 0 makes both first
-                                // slots plain originals, and the " KOPI" text stays only in index
-                                // 2.
-                                docText[0] = docText[1];
+                                // The " KOPI" name is moved into index 0: index 2 when three names
+                                // are set, otherwise index 1.
+                                docText[0] = docText[2] ?? docText[1];
                                 Report.PrintSettings.CopyNames = docText;
                                 Report.SetParameterValue("DocType", ToolCase.FirstCharToUpper(docType));
                                 Report.PrintSettings.Copies = 1;
@@ -712,11 +714,6 @@ namespace Landaro.Reports
                             File.Delete(mappenavn + filename + "_copy." + FileType);
                         }
                     }
-
-                    // Skipped if an exception escapes to the outer catch, and never reached when
-                    // no header row exists, in which case the report and designer stay undisposed.
-                    Report.Dispose();
-                    designerControl1.Dispose();
                 }
 
                 #endregion
@@ -726,6 +723,11 @@ namespace Landaro.Reports
                 System.Windows.Forms.MessageBox.Show("Fejl: " + e.Message);
                 string tempFilNavn = DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "");
                 Log_files.Error_log_email("TryCatch", tempFilNavn, "ReportEditor.cs ReportToDatabase_invoice (#Build Report)", e, "");
+            }
+            finally
+            {
+                Report.Dispose();
+                designerControl1.Dispose();
             }
         }
 
