@@ -59,7 +59,7 @@ namespace Landaro.Reports
             _report_lang = "";
             _from_module = "";
 
-            // Any exception is logged and swallowed. Fields assigned before the failure keep their
+            // Any exception is logged and its message is put in status. Fields assigned before the failure keep their
             // new values, and the rest stay at their defaults.
             try
             {
@@ -111,6 +111,7 @@ namespace Landaro.Reports
             {               
                 LogFile log = new LogFile(AppDomain.CurrentDomain.BaseDirectory);
                 log.WriteToErrorFile("get_report_detail: " + ex.Message);
+                _status = "get_report_detail: " + ex.Message;
             }
         }
 
