@@ -829,7 +829,7 @@ namespace Landaro.Reports
         /// <summary>
         /// Makes sure the resolved template exists. If it is missing, it is copied from the _Org
         /// folder, or from the "dk" original, or created blank after the user agrees. Returns false
-        /// only when the user declines.
+        /// when the user declines or no blank file can be created.
         /// </summary>
         public static Boolean report_exist(string ReportName, int ReportType, int FileInUse, string ShortLang, Boolean _OtherLayoutPDF, Boolean _usePDF, System.Data.SqlClient.SqlDataAdapter da)
         {
@@ -883,8 +883,9 @@ namespace Landaro.Reports
                     if (dr == DialogResult.Yes)
                     {
                         // The blank template is copied only if the database row was added. If it
-                        // was not, the method still returns true even though no file exists.
+                        // was not, no file exists and the method returns false.
                         if (add_report_to_database(ReportName, ReportType, da)) File.Copy(Path.Combine(curr_path + "\\Reports\\frx\\_Org\\", "_Blank.frx"), Path.Combine(_new_path, reportPath), true);
+                        else _exist = false;
                     }
                     else
                     {
@@ -898,7 +899,7 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Adds a report row only when no row with this name and type exists. Returns false for an
-        /// existing row, a failed copy, or any swallowed exception.
+        /// existing row or a failed copy; an exception is passed on to the caller.
         /// </summary>
         public static Boolean add_report_to_database(string ReportName, int DocumentType, System.Data.SqlClient.SqlDataAdapter da)
         {
@@ -912,7 +913,7 @@ namespace Landaro.Reports
                     if (DAL.db_reports_func.copy_report(ReportName, 1, DocumentType, da)) success = true; else success = false;
                 }
             }
-            catch { /* Eder exception */ }
+            catch { throw; }
 
             return success;
         }

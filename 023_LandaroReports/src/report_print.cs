@@ -151,8 +151,7 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Returns true only when the report had no row and copy_report succeeded. An existing row
-        /// gives false. Any exception is swallowed and also gives false, so the caller cannot tell
-        /// these cases apart.
+        /// gives false. Any exception is passed on to the caller.
         /// </summary>
         public static bool add_report_to_database(string ReportName, int DocumentType, SqlDataAdapter da)
         {
@@ -170,6 +169,7 @@ namespace Landaro.Reports
             }
             catch
             {
+                throw;
             }
             return ret;
         }
@@ -187,7 +187,8 @@ namespace Landaro.Reports
         }
 
         /// <summary>
-        /// Returns false only when no template is found and the user answers No. When the requested
+        /// Returns false when no template is found and the user answers No, or when no blank file
+        /// can be created. When the requested
         /// file is missing, it first copies the _Org template in ShortLang, and then the Danish
         /// one. If neither exists, it offers to register the report and copy _Blank.frx. Every
         /// caller loads the file only when this returns true.
@@ -264,10 +265,10 @@ namespace Landaro.Reports
                     DialogResult result = MessageBox.Show("Der findes ingen rapportfiler med navnet: " + ReportName + "\n\rØnsker du at oprette en ny rapportfil", "Title", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.Yes)
                     {
-                        // ret stays true on Yes even when add_report_to_database returns false and
-                        // no blank file is copied. The caller's Load then gets a path that may not
-                        // exist.
+                        // ret becomes false on Yes when add_report_to_database returns false and
+                        // no blank file is copied.
                         if (add_report_to_database(ReportName, ReportType, da)) File.Copy(Path.Combine(BaseDirectory + @"\Reports\frx\_Org\", "_Blank.frx"), Path.Combine(RepStandardPath, SrcReportFile), true);
+                        else ret = false;
                     }
                     else
                     {
@@ -929,13 +930,15 @@ namespace Landaro.Reports
                                     // The watermark is the image bytes stored in the first company
                                     // row. Bytes that are not an image make Image.FromStream
                                     // throw, and the whole print then fails through the catch.
-                                    MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]);
-                                    Image fromStream = Image.FromStream(ms);
-                                    Watermark wm = new Watermark();
-                                    wm.Enabled = true;
-                                    // The image is copied into a new Bitmap for the watermark.
-                                    wm.Image = new Bitmap(fromStream);
-                                    page.Watermark = wm;
+                                    using (MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]))
+                                    using (Image fromStream = Image.FromStream(ms))
+                                    {
+                                        Watermark wm = new Watermark();
+                                        wm.Enabled = true;
+                                        // The image is copied into a new Bitmap for the watermark.
+                                        wm.Image = new Bitmap(fromStream);
+                                        page.Watermark = wm;
+                                    }
                                 }
                             }
                         }
@@ -1093,12 +1096,14 @@ namespace Landaro.Reports
                             {
                                 if (FIRMINFO.Rows[0]["watermark"] != System.DBNull.Value)
                                 {
-                                    MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]);
-                                    Image fromStream = Image.FromStream(ms);
-                                    Watermark wm = new Watermark();
-                                    wm.Enabled = true;
-                                    wm.Image = new Bitmap(fromStream);
-                                    page.Watermark = wm;
+                                    using (MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]))
+                                    using (Image fromStream = Image.FromStream(ms))
+                                    {
+                                        Watermark wm = new Watermark();
+                                        wm.Enabled = true;
+                                        wm.Image = new Bitmap(fromStream);
+                                        page.Watermark = wm;
+                                    }
                                 }
                             }
                         }
@@ -1265,12 +1270,14 @@ namespace Landaro.Reports
                             {
                                 if (FIRMINFO.Rows[0]["watermark"] != System.DBNull.Value)
                                 {
-                                    MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]);
-                                    Image fromStream = Image.FromStream(ms);
-                                    Watermark wm = new Watermark();
-                                    wm.Enabled = true;
-                                    wm.Image = new Bitmap(fromStream);
-                                    page.Watermark = wm;
+                                    using (MemoryStream ms = new MemoryStream((Byte[])FIRMINFO.Rows[0]["watermark"]))
+                                    using (Image fromStream = Image.FromStream(ms))
+                                    {
+                                        Watermark wm = new Watermark();
+                                        wm.Enabled = true;
+                                        wm.Image = new Bitmap(fromStream);
+                                        page.Watermark = wm;
+                                    }
                                 }
                             }
                         }
