@@ -62,9 +62,9 @@ namespace MenuToolLib
         public Bitmap GetBitmap(IconGroup iconGroup, IconSize iconSize)
         {
             int ig = (int)iconGroup;
-            // Maps size to a slot: 16 -> 0, 32 -> 1. Sizes must be multiples of 16 between 16 and
-            // 272, or the index is out of range.
-            int isz = ((int)iconSize / baseSize) - 1;
+            // Maps size to a slot by its position among the IconSize values, so each size gets
+            // its own slot. At most iconSizeCount values fit, or the index is out of range.
+            int isz = Array.IndexOf(Enum.GetValues(typeof(IconSize)), iconSize);
             if (bitmaps[ig, isz] == null)
             {
                 Icon icon = GetIcon(iconGroup, iconSize);
