@@ -361,6 +361,10 @@ namespace MenuToolLib
                 {                                        
                     _thisToolBar.Ribbon.ApplicationMenuButtonImage = _thisLogoImage32;                   
                 }
+                else if (_thisLogoImage32 != null)
+                {
+                    _thisLogoImage32.Dispose();
+                }
 
                 DataTable dt = GetAllTab(_thisFormName);
                 _thisToolBar.Ribbon.Visible = true;
@@ -970,7 +974,7 @@ namespace MenuToolLib
         /// </summary>
         public static bool ToolbarManagerEnableDisable(string _mode, bool _withExitForm, UltraToolbarsManager _thisToolBar)
         {
-            bool _retVal = false;
+            bool _retVal = true;
 
             switch (_mode.ToLower())
             {
@@ -1160,6 +1164,7 @@ namespace MenuToolLib
                     break;
 
                 default:
+                    _retVal = false;
                     break;
             }
 
