@@ -71,12 +71,13 @@ namespace MenuToolLib
 
         /// <summary>
         /// The bitmap stays owned by this manager and is disposed with it, so callers must not
-        /// dispose it. For the second index, Small (16) maps to 0 and Large (32) to 1.
+        /// dispose it. The second index is the position of the size among the MenuIconSize
+        /// values, so Small (16) maps to 0 and each larger size gets its own slot.
         /// </summary>
         public Bitmap GetBitmap(MenuIconGroup MenuIconGroup, MenuIconSize MenuIconSize)
         {
             int indexI = (int)MenuIconGroup;
-            int indexJ = ((int)MenuIconSize / baseSize) - 1;
+            int indexJ = Array.IndexOf(Enum.GetValues(typeof(MenuIconSize)), MenuIconSize);
             if (bitmaps[indexI, indexJ] == null)
             {
                 Icon icon = GetIcon(MenuIconGroup, MenuIconSize);
