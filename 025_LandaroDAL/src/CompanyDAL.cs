@@ -110,11 +110,11 @@ namespace Landaro.DAL
                 cmd.Connection = sqlconnect.sqlCon;
                 sqlRead = cmd.ExecuteReader();
 
-                // With no rows, MAX gives NULL and GetInt32 throws. The catch then returns 0, not
-                // 1.
+                // With no rows, MAX gives NULL, so id stays 0 and the result is 1.
                 while (sqlRead.Read())
                 {
-                    id = sqlRead.GetInt32(sqlRead.GetOrdinal("Antal"));
+                    if (!sqlRead.IsDBNull(sqlRead.GetOrdinal("Antal")))
+                        id = sqlRead.GetInt32(sqlRead.GetOrdinal("Antal"));
                 }
 
                 return id + 1;
