@@ -28,9 +28,9 @@ namespace Landaro.DAL
                 // The table name is spliced into the SQL text because identifiers cannot be
                 // parameters, so it must come from code, never from user input.
                 string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [Subtotal]=@Subtotal, [Momspligtigt]=@Momspligtigt, [Moms]=@Moms, [Ialt]=@Ialt, [m_date]=@m_date, m_by=@m_by WHERE Company=@Company AND id=@id";
-                // The command is first bound to the global transaction, but the connection is
+                // The command is not bound to the global transaction; the connection is
                 // replaced below, so the update runs on its own connection.
-                comm = new SqlCommand(cSqlStr, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                comm = new SqlCommand(cSqlStr, GlobalVar.sqlTransactiontrackingConnection);
 
                 SqlParameter paramSubtotal = comm.Parameters.Add("@Subtotal", SqlDbType.Decimal);
                 paramSubtotal.Direction = ParameterDirection.Input;
@@ -103,7 +103,7 @@ namespace Landaro.DAL
             try
             {
                 string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [SubtotalRV]=@Subtotal, [MomspligtigtRV]=@Momspligtigt, [MomsRV]=@Moms, [IaltRV]=@Ialt, [m_date]=@m_date, m_by=@m_by WHERE Company=@Company AND id=@id";
-                comm = new SqlCommand(cSqlStr, GlobalVar.sqlTransactiontrackingConnection, GlobalVar.Transaction);
+                comm = new SqlCommand(cSqlStr, GlobalVar.sqlTransactiontrackingConnection);
 
                 SqlParameter paramSubtotal = comm.Parameters.Add("@Subtotal", SqlDbType.Decimal);
                 paramSubtotal.Direction = ParameterDirection.Input;
@@ -336,7 +336,7 @@ namespace Landaro.DAL
                     {
                         _closed_byUser = "";
 
-                        string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [Locked]=@Locked, [LockedBy]=@LockedBy WHERE Company=@Company AND id=@id";
+                        string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [Locked]=@Locked, [LockedBy]=@LockedBy WHERE Company=@Company AND id=@id AND ISNULL([Locked], 0) = 0";
                         comm.CommandText = cSqlStr;
 
                         // The existing @Company and @id parameters are reused by the UPDATE; only
@@ -349,7 +349,11 @@ namespace Landaro.DAL
                         paramLockedBy.Direction = ParameterDirection.Input;
                         paramLockedBy.Value = GlobalVar._CurrentUser;
 
-                        comm.ExecuteNonQuery();
+                        if (comm.ExecuteNonQuery() == 0)
+                        {
+                            comm.CommandText = "SELECT LockedBy FROM [dbo].[" + TableName + "] WHERE Company=@Company AND id=@id";
+                            _closed_byUser = Convert.ToString(comm.ExecuteScalar());
+                        }
 
                         _return = true;
                     }
@@ -417,7 +421,7 @@ namespace Landaro.DAL
                     {
                         _closed_byUser = "";
 
-                        string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [Locked]=@Locked, [LockedBy]=@LockedBy WHERE Company=@Company AND id=@id";
+                        string cSqlStr = "UPDATE [dbo].[" + TableName + "] SET [Locked]=@Locked, [LockedBy]=@LockedBy WHERE Company=@Company AND id=@id AND ISNULL([Locked], 0) = 0";
                         comm.CommandText = cSqlStr;
 
                         SqlParameter paramLocked = comm.Parameters.Add("@Locked", SqlDbType.Bit);
@@ -428,7 +432,11 @@ namespace Landaro.DAL
                         paramLockedBy.Direction = ParameterDirection.Input;
                         paramLockedBy.Value = GlobalVar._CurrentUser;
 
-                        comm.ExecuteNonQuery();
+                        if (comm.ExecuteNonQuery() == 0)
+                        {
+                            comm.CommandText = "SELECT LockedBy FROM [dbo].[" + TableName + "] WHERE Company=@Company AND id=@id";
+                            _closed_byUser = Convert.ToString(comm.ExecuteScalar());
+                        }
 
                         _return = true;
                     }

@@ -161,7 +161,7 @@ namespace Landaro.DAL
                             // The command is reused rather than rebuilt, so @Company and @id added
                             // above stay bound. The UPDATE hits the same row the SELECT read, and
                             // only the two lock parameters need adding.
-                            string sql2 = "UPDATE [dbo].[" + safeTableName + "] SET [locked]=@Locked, [locked_by]=@LockedBy WHERE Company=@Company AND id=@id";
+                            string sql2 = "UPDATE [dbo].[" + safeTableName + "] SET [locked]=@Locked, [locked_by]=@LockedBy WHERE Company=@Company AND id=@id AND ISNULL([locked], 0) = 0";
                             cm.CommandText = sql2;
                             SqlParameter p_1 = cm.Parameters.Add("@Locked", SqlDbType.Bit);
                             p_1.Direction = ParameterDirection.Input;
@@ -170,11 +170,13 @@ namespace Landaro.DAL
                             p_2.Direction = ParameterDirection.Input;
                             p_2.Value = GlobalVar._CurrentUser;
 
-                            // The read and the write are two separate statements with no
-                            // transaction here. Any guard against two users taking a free lock at
-                            // the same moment must come from the caller's connection or
-                            // transaction settings.
-                            cm.ExecuteNonQuery();
+                            // The UPDATE takes only a free lock; when another user took it
+                            // since the read, no row changes and that user's name is returned.
+                            if (cm.ExecuteNonQuery() == 0)
+                            {
+                                cm.CommandText = "SELECT locked_by FROM [dbo].[" + safeTableName + "] WHERE Company=@Company AND id=@id";
+                                _closed_byUser = Convert.ToString(cm.ExecuteScalar());
+                            }
                             b = true;
                         }
                     }
