@@ -104,9 +104,9 @@ namespace Landaro.DAL
 
             SqlParameter spM_date = cmd.Parameters.Add("@m_date", SqlDbType.DateTime);
             spM_date.Direction = ParameterDirection.Input;
-            // Only the date part is passed, formatted like 20240315, so the time of day is not
+            // Only the date part is passed, so the time of day is not
             // kept in m_date.
-            spM_date.Value = DateTime.Now.ToString("yyyyMMdd");
+            spM_date.Value = DateTime.Now.Date;
 
             SqlParameter spM_by = cmd.Parameters.Add("@m_by", SqlDbType.Int);
             spM_by.Direction = ParameterDirection.Input;
