@@ -210,12 +210,12 @@ namespace Landaro.DAL
       SqlParameter parameter9 = sqlCommand.Parameters.Add("@Description", SqlDbType.NText);
       parameter9.Direction = ParameterDirection.Input;
       parameter9.Value = (object) Document.description;
-      // CreatedDate and ModifiedDate are sent as Date here, so the time of day is dropped, unlike
-      // the DateTime used in OpretDocuments.
-      SqlParameter parameter10 = sqlCommand.Parameters.Add("@CreatedDate", SqlDbType.Date);
+      // CreatedDate and ModifiedDate are sent as DateTime here, the same as in OpretDocuments, so
+      // the time of day is kept.
+      SqlParameter parameter10 = sqlCommand.Parameters.Add("@CreatedDate", SqlDbType.DateTime);
       parameter10.Direction = ParameterDirection.Input;
       parameter10.Value = (object) Document.createdDate;
-      SqlParameter parameter11 = sqlCommand.Parameters.Add("@ModifiedDate", SqlDbType.Date);
+      SqlParameter parameter11 = sqlCommand.Parameters.Add("@ModifiedDate", SqlDbType.DateTime);
       parameter11.Direction = ParameterDirection.Input;
       parameter11.Value = (object) Document.modifiedDate;
       SqlParameter parameter12 = sqlCommand.Parameters.Add("@CreatedBy", SqlDbType.Int);
