@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Landaro.Utilities;
 
 namespace Landaro.DAL
 {
@@ -23,7 +24,7 @@ namespace Landaro.DAL
         }
         catch (Exception ex)
         {
-          string str = ex.Message;
+          new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
         }
       }
       return dt;
@@ -41,7 +42,7 @@ namespace Landaro.DAL
         }
         catch (Exception ex)
         {
-          string str = ex.Message;
+          new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
         }
       }
       return dt;
@@ -78,7 +79,7 @@ namespace Landaro.DAL
         }
         catch (Exception ex)
         {
-          string str = ex.Message;
+          new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
         }
       }
       return dt;
