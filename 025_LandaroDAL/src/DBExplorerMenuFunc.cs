@@ -26,7 +26,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    string error = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("get_modules failed: " + ex);
                 }
             }
             return dt;
@@ -43,7 +43,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    string error = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("get_module_groups failed for module " + module_id + ": " + ex);
                 }
             }
             return dt;
@@ -60,7 +60,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    string error = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("get_module_items failed for module " + main_module + ", group " + module_group_id + ": " + ex);
                 }
             }
             return dt;
