@@ -384,7 +384,7 @@ namespace Landaro.DAL
                         // catch then returns "".
                         dtblDebitorGruppe = db_debitor_func.get_debitor_group(  (int) dtblDebitor.Rows[0]["Gruppe"]  ,   _doConn.da);
                         if (dtblDebitorGruppe.Rows.Count != 0)
-                            top = (string)dtblDebitorGruppe.Rows[0]["SamleFinansNr"];
+                            top = dtblDebitorGruppe.Rows[0]["SamleFinansNr"].ToString();
                         // Both a missing group row and an empty SamleFinansNr reach here with top
                         // empty, and both fall back to the error account. The fallback opens its
                         // own connection through sqlconnect.
@@ -396,7 +396,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    string dd = ex.Message;
+                    objWLF.WriteToErrorFile("GetDebSamleKonto: " + ex.Message);
                     return top;
                 }
             }
@@ -423,7 +423,7 @@ namespace Landaro.DAL
                     // with "".
                     dtblKreditorGruppe = DBKregrpFunc.GetKreditorGruppe((int)dtblKreditor.Rows[0]["Gruppe"]);
                     if (dtblKreditorGruppe.Rows.Count != 0)
-                        top = (string)dtblKreditorGruppe.Rows[0]["SamleFinansNr"];
+                        top = dtblKreditorGruppe.Rows[0]["SamleFinansNr"].ToString();
                     // The fallback applies only when the supplier row was found.
                     if (string.IsNullOrEmpty(top))
                         top = GetfejlkontoKonto();
@@ -432,7 +432,7 @@ namespace Landaro.DAL
             }
             catch (Exception ex)
             {
-                string dd = ex.Message;
+                objWLF.WriteToErrorFile("GetKreSamleKonto: " + ex.Message);
                 return top;
             }
         }

@@ -40,7 +40,7 @@ namespace Landaro.DAL
                     // method returns an empty string.
                     dt_g_debitors = db_debitor_func.get_debitor_group((int)dt_debitors.Rows[0]["Gruppe"], da);
                     if (dt_g_debitors.Rows.Count > 0)
-                        returnValue = (string)dt_g_debitors.Rows[0]["SamleFinansNr"];
+                        returnValue = dt_g_debitors.Rows[0]["SamleFinansNr"].ToString();
 
                     if (String.IsNullOrEmpty(returnValue))
                         returnValue = db_finance_accounts_func.get_error_account(da);
@@ -66,7 +66,7 @@ namespace Landaro.DAL
             {
                 dt_g_debitors = db_debitor_func.get_debitor_group(_group_id, da);
                 if (dt_g_debitors.Rows.Count > 0)
-                    returnValue = (string)dt_g_debitors.Rows[0]["SamleFinansNr"];
+                    returnValue = dt_g_debitors.Rows[0]["SamleFinansNr"].ToString();
 
                 if (String.IsNullOrEmpty(returnValue))
                     returnValue = db_finance_accounts_func.get_error_account(da);
@@ -211,7 +211,7 @@ namespace Landaro.DAL
                 {
                     dt_g_debitors = db_creditor_func.get_creditor_group((int)dt_debitors.Rows[0]["Gruppe"], da);
                     if (dt_g_debitors.Rows.Count > 0)
-                        returnValue = (string)dt_g_debitors.Rows[0]["SamleFinansNr"];
+                        returnValue = dt_g_debitors.Rows[0]["SamleFinansNr"].ToString();
 
                     if (String.IsNullOrEmpty(returnValue))
                         returnValue = db_finance_accounts_func.get_error_account(da);
@@ -233,7 +233,7 @@ namespace Landaro.DAL
             {
                 dt_g_debitors = db_creditor_func.get_creditor_group(_group_id, da);
                 if (dt_g_debitors.Rows.Count > 0)
-                    returnValue = (string)dt_g_debitors.Rows[0]["SamleFinansNr"];
+                    returnValue = dt_g_debitors.Rows[0]["SamleFinansNr"].ToString();
 
                 if (String.IsNullOrEmpty(returnValue))
                     returnValue = db_finance_accounts_func.get_error_account(da);
