@@ -40,11 +40,11 @@ namespace Landaro.DAL
 
 		    SqlCommand cmdSQL = new System.Data.SqlClient.SqlCommand();
 		    // The PERIODE column counts only rows with BilagsNr above 0, while TOTAL counts every
-		    // row in the same range. BETWEEN includes both ends, and @TilDato is the day after
-		    // TilDato, so TOTAL and PERIODE also take in rows dated on that next day.
+		    // row in the same range. The range is half-open (>= from, < to), and @TilDato is the day
+		    // after TilDato, so the whole of TilDato is included and the next day is not.
 		    String sqlcmd = "SELECT *, "+
-							    "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND [Finansposter].[BilagsNr]>0 AND ([Finansposter].[Dato] Between @FraDato AND @TilDato)) AS PERIODE, "+
-							    "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND ([Finansposter].[Dato] Between @FraDato AND @TilDato)) AS TOTAL "+
+							    "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND [Finansposter].[BilagsNr]>0 AND ([Finansposter].[Dato] >= @FraDato AND [Finansposter].[Dato] < @TilDato)) AS PERIODE, "+
+							    "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND ([Finansposter].[Dato] >= @FraDato AND [Finansposter].[Dato] < @TilDato)) AS TOTAL "+
 							 "FROM "+
 								    "[FinansKonti] "+
 							 "WHERE "+
@@ -186,14 +186,12 @@ namespace Landaro.DAL
 
             //#PeriodeSaldo
             SqlCommand cmdSQL = new System.Data.SqlClient.SqlCommand();
-            // This single-account overload mixes the two styles. PERIODE and TOTAL use BETWEEN,
-            // which includes the moved-forward end day, while the budget columns use >= and <. For
-            // the same dates, the posting sums can therefore cover one day more than the budget
-            // sums.
+            // This single-account overload uses half-open ranges (>= from, < to) for both the
+            // posting and the budget columns, so for the same dates they cover the same days.
             String sqlcmd = "SELECT *, " +
-                            "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND [Finansposter].[BilagsNr]>0 AND ([Finansposter].[Dato] Between @period_from_date AND @period_to_date)) AS PERIODE, " +
+                            "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND [Finansposter].[BilagsNr]>0 AND ([Finansposter].[Dato] >= @period_from_date AND [Finansposter].[Dato] < @period_to_date)) AS PERIODE, " +
                             "(SELECT ISNULL(SUM(budget_amount), 0) FROM [finance_budget] WHERE [finance_budget].[Company]=@Company AND [finance_budget].[account_no]=[FinansKonti].[account_no] AND ([finance_budget].[period_value] >= @period_from_date AND [finance_budget].[period_value] < @period_to_date) ) AS BUDGET_PERIODE, " +
-                            "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND ([Finansposter].[Dato] Between @saldo_from_date AND @saldo_to_date)) AS TOTAL, " +
+                            "(SELECT ISNULL(SUM(BelobRV), 0) FROM [Finansposter] WHERE [Finansposter].[Company]=@Company AND [Finansposter].[KontoNr]=[FinansKonti].[KontoNr] AND ([Finansposter].[Dato] >= @saldo_from_date AND [Finansposter].[Dato] < @saldo_to_date)) AS TOTAL, " +
                             "(SELECT ISNULL(SUM(budget_amount), 0) FROM [finance_budget] WHERE [finance_budget].[Company]=@Company AND [finance_budget].[account_no]=[FinansKonti].[account_no] AND ([finance_budget].[period_value] >= @saldo_from_date AND [finance_budget].[period_value] < @saldo_to_date) ) AS BUDGET_TOTAL " +
                          "FROM " +
                             "[FinansKonti] " +
@@ -1200,7 +1198,7 @@ namespace Landaro.DAL
 
 
             // The wait form is shown before the loop and closed on both paths. Any exception is
-            // swallowed, and the table returns with whatever rows were filled up to that point.
+            // logged, and the table returns with whatever rows were filled up to that point.
             SplashScreen.CWaitFormSmall WaitForm = new SplashScreen.CWaitFormSmall();
             WaitForm.Show();
             WaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 100);
@@ -1506,7 +1504,7 @@ namespace Landaro.DAL
                 WaitForm.settext1("Indlæsning.. Fejl..  [ 'Fejl' ]", 200);
                 WaitForm.CloseWaitForm(200);
                 WaitForm.Dispose();
-                string ss = excep.Message;
+                objWLF.WriteToErrorFile("GetBalance: " + excep.Message);
             }
 
             return table;
