@@ -317,7 +317,7 @@ namespace Landaro.DAL
         {
             objWLF.WriteToErrorFile("GetFinansAccounts: " + ex.Message);
             objWLF.WriteToErrorFile(cmdSQL.CommandText);
-            return table;
+            throw;
         }
         finally
         {
@@ -1833,7 +1833,7 @@ namespace Landaro.DAL
 			
 	    /// <summary>
 	    /// Returns true only for rows of type "Konto". Summary and heading rows with the same
-	    /// number give false. It also returns false when the query fails.
+	    /// number give false. A failed query throws.
 	    /// </summary>
 	    public bool FinansKontoFindes(string KontoNummer)
 	    {
@@ -1865,7 +1865,7 @@ namespace Landaro.DAL
 		    {
 			    objWLF.WriteToErrorFile ("GetFinansAccounts: " + ex.Message);
                 objWLF.WriteToErrorFile(cmdSQL.CommandText);
-			    return false;
+			    throw;
 		    }
 		    finally
 		    {
@@ -1875,8 +1875,7 @@ namespace Landaro.DAL
 	    }
 
         /// <summary>
-        /// Returns true if any posting exists for the account. It also returns false when the query
-        /// fails, so an error looks the same as an account without postings.
+        /// Returns true if any posting exists for the account. A failed query throws.
         /// </summary>
         public bool HarFinansKontoPoster(string KontoNummer)
         {
@@ -1905,7 +1904,7 @@ namespace Landaro.DAL
             {
                 objWLF.WriteToErrorFile("GetFinansAccounts: " + ex.Message);
                 objWLF.WriteToErrorFile(cmdSQL.CommandText);
-                return false;
+                throw;
             }
             finally
             {
@@ -2030,7 +2029,7 @@ namespace Landaro.DAL
 		    {
 			    objWLF.WriteToErrorFile("GetFinansAccounts: " + ex.Message);
                 objWLF.WriteToErrorFile(cmdSQL.CommandText);
-			    return table;
+			    throw;
 		    }
 		    finally
 		    {

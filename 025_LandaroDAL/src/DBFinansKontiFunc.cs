@@ -7,9 +7,11 @@ namespace Landaro.DAL
     {
         /// <summary>
         /// Static facade over DBFinansKonti: each call opens its own DBFinansKonti inside a using
-        /// block, so it is disposed even when the call throws, and any exception is caught and
-        /// dropped. Callers can never tell a database failure from a genuinely empty result: tables
-        /// come back empty with no columns, decimals as 0, bools as false and names as "".
+        /// block, so it is disposed even when the call throws. Most calls catch and drop any
+        /// exception, while GetPeriodeDrift, GetFinanskonto, GetPeriodeDriftResult, FinansKontoFindes
+        /// and HarFinansKontoPoster rethrow it. For the others, callers cannot tell a database
+        /// failure from a genuinely empty result: tables come back empty with no columns, decimals
+        /// as 0, bools as false and names as "".
         /// </summary>
         public partial class DBFinansKontiFunc
         {
@@ -81,8 +83,7 @@ namespace Landaro.DAL
             #endregion
 
             /// <summary>
-            /// Returns 0.00m both when the period has no result and when the query fails, so a zero
-            /// here proves nothing about the account.
+            /// Returns 0.00m when the period has no result; a failed query throws.
             /// </summary>
             public static decimal GetPeriodeDrift(DateTime FraDato, DateTime TilDato, string Thiskonto)
             {
@@ -96,13 +97,14 @@ namespace Landaro.DAL
                     catch (Exception Ex)
                     {
                         string message = Ex.Message;
+                        throw;
                     }
                 }
                 return mValue;
             }
 
             /// <summary>
-            /// Separate call from GetPeriodeDrift, with the same fallback of 0.00m on any
+            /// Separate call from GetPeriodeDrift, with a fallback of 0.00m on any
             /// exception.
             /// </summary>
             public static decimal GetPeriodeDriftWith0(DateTime FraDato, DateTime TilDato, string Thiskonto)
@@ -143,7 +145,7 @@ namespace Landaro.DAL
                 return tblFinansKonti;
             }
             /// <summary>
-            /// An unknown account number and a failed query both give an empty table, so check
+            /// An unknown account number gives an empty table and a failed query throws, so check
             /// Rows.Count before reading row 0.
             /// </summary>
             public static DataTable GetFinanskonto(string _kontoNr)
@@ -158,6 +160,7 @@ namespace Landaro.DAL
                     catch (Exception Ex)
                     {
                         string message = Ex.Message;
+                        throw;
                     }
                 }
                 return tblFinansKonti;
@@ -276,8 +279,7 @@ namespace Landaro.DAL
                 return tblFinansKonti;
             }
             /// <summary>
-            /// Returns 0.00m on failure, which cannot be told apart from a period that really nets
-            /// to zero.
+            /// Returns the period result; a failed query throws instead of returning 0.00m.
             /// </summary>
             public static decimal GetPeriodeDriftResult(DateTime fradato, DateTime tildato)
             {
@@ -291,6 +293,7 @@ namespace Landaro.DAL
                     catch (Exception Ex)
                     {
                         string message = Ex.Message;
+                        throw;
                     }
                 }
                 return mValue;
@@ -487,8 +490,7 @@ namespace Landaro.DAL
             }
 
             /// <summary>
-            /// False means either that the account does not exist or that the lookup failed. Before
-            /// creating an account, a false result alone does not prove the number is free.
+            /// False means that the account does not exist; a failed lookup throws.
             /// </summary>
             public static bool FinansKontoFindes(string KontoNummer)
             {
@@ -502,6 +504,7 @@ namespace Landaro.DAL
                     catch (Exception Ex)
                     {
                         string message = Ex.Message;
+                        throw;
                     }
                     // Returning from inside the using block still disposes _db before the value
                     // reaches the caller.
@@ -510,8 +513,7 @@ namespace Landaro.DAL
             }
 
             /// <summary>
-            /// False covers both "no entries" and "query failed". Treat it with care before relying
-            /// on it to allow deleting or renumbering an account.
+            /// False means "no entries"; a failed query throws.
             /// </summary>
             public static bool HarFinansKontoPoster(string KontoNummer)
             {
@@ -525,6 +527,7 @@ namespace Landaro.DAL
                     catch (Exception Ex)
                     {
                         string message = Ex.Message;
+                        throw;
                     }
                     return _ReturnValue;
                 }
