@@ -69,7 +69,7 @@ namespace Landaro.DAL
             {
                 objWLF.WriteToErrorFile("GetFinansPrimoPeriode: " + ex.Message);
                 objWLF.WriteToErrorFile(cmd.CommandText);
-                return dt;
+                throw;
             }
             finally
             {
@@ -118,7 +118,7 @@ namespace Landaro.DAL
             {
                 objWLF.WriteToErrorFile("GetFinansPrimoPeriode: " + ex.Message);
                 objWLF.WriteToErrorFile(cmd.CommandText);
-                return dt;
+                throw;
             }
             finally
             {
