@@ -1,6 +1,7 @@
 using System.Data.SqlClient;
 using System.Data;
 using System;
+using Landaro.Utilities;
 using Landaro.Utilities.Database;
 
 namespace Landaro.DAL
@@ -62,7 +63,7 @@ namespace Landaro.DAL
     {
 
         /// <summary>
-        /// Swallows any exception and returns an empty table, so a failed read looks the same as no
+        /// Logs any exception and passes it on, so a failed read is not mistaken for no
         /// imported items.
         /// </summary>
         public static DataTable GetAllItemImport()
@@ -76,7 +77,8 @@ namespace Landaro.DAL
                 }
                 catch (Exception e)
                 {
-                    string err = e.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("DBItemImportFunc.GetAllItemImport: " + e.ToString());
+                    throw;
                 }
             }
             return (dt);
