@@ -158,6 +158,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ErrorMessage = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                     return results;
                 }
 
@@ -227,10 +228,17 @@ namespace Landaro.DAL
 
             #region update
             // Any exception from connect or ExecuteNonQuery reaches the caller, because this
-            // method has no catch. The opened connection is never closed here.
+            // method has no catch. The opened connection is closed before returning.
             sqlconnect.connect();
-            myCommand.Connection = sqlconnect.sqlCon;
-            myCommand.ExecuteNonQuery();
+            try
+            {
+                myCommand.Connection = sqlconnect.sqlCon;
+                myCommand.ExecuteNonQuery();
+            }
+            finally
+            {
+                sqlconnect.sqlCon.Close();
+            }
             #endregion
 
             return true;
