@@ -9,7 +9,7 @@ namespace Landaro.DAL
 {
     /// <summary>
     /// Static wrappers that open a fresh DBKøbskontering for each call. Errors are swallowed and
-    /// turn into an empty DataTable.
+    /// turn into an empty DataTable, except in GetKøbskonteringskonti, which passes them on.
     /// </summary>
     public class DBKøbskonteringFunc
     {
@@ -44,6 +44,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ErrorMessage = ex.Message;
+                    throw;
                 }
             }
 
