@@ -738,13 +738,6 @@ namespace Landaro.DAL
                 }
 
                 sqlCmd.ExecuteNonQuery();
-                // Non-transactional cleanup happens only after a successful insert. When an
-                // SqlException is caught, the method returns without this disconnect.
-                if (!_withTransAkt)
-                {
-                    sqlconnect.disConnect();
-                    sqlCmd.Dispose();
-                }
 
                 return true;
             }
@@ -753,6 +746,15 @@ namespace Landaro.DAL
                 objWLF.WriteToErrorFile("CreateKasseKladdeLinie: " + sqlExp.Message);
                 objWLF.WriteToErrorFile(sqlCmd.CommandText);
                 return false;
+            }
+            finally
+            {
+                // Non-transactional cleanup happens on every exit path.
+                if (!_withTransAkt)
+                {
+                    sqlconnect.disConnect();
+                    sqlCmd.Dispose();
+                }
             }
         }
         #endregion
@@ -859,13 +861,6 @@ namespace Landaro.DAL
                 }
 
                 sqlCmd.ExecuteNonQuery();
-                // As with the line insert, the class's connection is closed only after success on
-                // the non-transactional path. The catch returns without closing it.
-                if (!_withTransAkt)
-                {
-                    sqlconnect.disConnect();
-                    sqlCmd.Dispose();
-                }
 
                 return true;
             }
@@ -874,6 +869,16 @@ namespace Landaro.DAL
                 objWLF.WriteToErrorFile("SetNummerSerieBilag: " + exp.Message);
                 objWLF.WriteToErrorFile(sqlCmd.CommandText);
                 return false;
+            }
+            finally
+            {
+                // As with the line insert, the class's connection is closed on every exit path
+                // when not in a transaction.
+                if (!_withTransAkt)
+                {
+                    sqlconnect.disConnect();
+                    sqlCmd.Dispose();
+                }
             }
         }
         #endregion
