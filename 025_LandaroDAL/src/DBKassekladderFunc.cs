@@ -21,7 +21,7 @@ namespace Landaro.DAL
                 {
                     dt = db.GetKladder();
                 }
-                catch (Exception ex) { string str = ex.Message; }
+                catch (Exception ex) { new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("GetKladder: " + ex.Message); }
             }
 
             return (dt);
@@ -36,7 +36,7 @@ namespace Landaro.DAL
                 {
                     dt = db.GetKladde_Hvd(kladde_id);
                 }
-                catch (Exception ex) { string str = ex.Message; }
+                catch (Exception ex) { new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("GetKladde_Hvd: " + ex.Message); }
             }
 
             return (dt);
