@@ -183,31 +183,32 @@ namespace Landaro.DAL
                 // Only the first row is used if the number occurs more than once for the company.
                 if (dtTemp2.Rows.Count > 0)
                 {
-                    // These direct casts throw if a column is DBNull; the catch then logs and
-                    // returns the object with only the fields set before the failing column.
+                    // Text columns are read with "as", so a DBNull gives null. The other direct
+                    // casts throw if a column is DBNull; the catch then logs and returns the
+                    // object with only the fields set before the failing column.
                     kreditor.id = ((int)((dtTemp2.Rows[0])["id"]));
                     kreditor.company = ((int)((dtTemp2.Rows[0])["Company"]));
-                    kreditor.kreditorNr = ((String)((dtTemp2.Rows[0])["KreditorNr"]));
-                    kreditor.navn = ((String)((dtTemp2.Rows[0])["Navn"]));
-                    kreditor.adresse1 = ((String)((dtTemp2.Rows[0])["Adresse1"]));
-                    kreditor.adresse2 = ((String)((dtTemp2.Rows[0])["Adresse2"]));
-                    kreditor.postnr = ((String)((dtTemp2.Rows[0])["PostNr"]));
-                    kreditor.bynavn = ((String)((dtTemp2.Rows[0])["Bynavn"]));
-                    kreditor.telefon = ((String)((dtTemp2.Rows[0])["Telefon"]));
-                    kreditor.secvr = ((String)((dtTemp2.Rows[0])["SECVR"]));
-                    kreditor.email = ((String)((dtTemp2.Rows[0])["Email"]));
-                    kreditor.homepage = ((String)((dtTemp2.Rows[0])["Homepage"]));
-                    kreditor.valuta = ((String)((dtTemp2.Rows[0])["Valuta"]));
-                    kreditor.kontakt = ((String)((dtTemp2.Rows[0])["Kontakt"]));
+                    kreditor.kreditorNr = ((dtTemp2.Rows[0])["KreditorNr"] as String);
+                    kreditor.navn = ((dtTemp2.Rows[0])["Navn"] as String);
+                    kreditor.adresse1 = ((dtTemp2.Rows[0])["Adresse1"] as String);
+                    kreditor.adresse2 = ((dtTemp2.Rows[0])["Adresse2"] as String);
+                    kreditor.postnr = ((dtTemp2.Rows[0])["PostNr"] as String);
+                    kreditor.bynavn = ((dtTemp2.Rows[0])["Bynavn"] as String);
+                    kreditor.telefon = ((dtTemp2.Rows[0])["Telefon"] as String);
+                    kreditor.secvr = ((dtTemp2.Rows[0])["SECVR"] as String);
+                    kreditor.email = ((dtTemp2.Rows[0])["Email"] as String);
+                    kreditor.homepage = ((dtTemp2.Rows[0])["Homepage"] as String);
+                    kreditor.valuta = ((dtTemp2.Rows[0])["Valuta"] as String);
+                    kreditor.kontakt = ((dtTemp2.Rows[0])["Kontakt"] as String);
                     kreditor.gruppe = ((int)((dtTemp2.Rows[0])["Gruppe"]));
                     kreditor.momskode = ((int)((dtTemp2.Rows[0])["Momskode"]));
                     kreditor.inclmoms = ((Boolean)((dtTemp2.Rows[0])["InclMoms"]));
-                    kreditor.eannr = ((String)((dtTemp2.Rows[0])["EANNr"]));
-                    kreditor.eankontakt = ((String)((dtTemp2.Rows[0])["EANKontakt"]));
+                    kreditor.eannr = ((dtTemp2.Rows[0])["EANNr"] as String);
+                    kreditor.eankontakt = ((dtTemp2.Rows[0])["EANKontakt"] as String);
                     kreditor.betalingskode = ((int)((dtTemp2.Rows[0])["Betalingskode"]));
                     kreditor.rentesats = ((Decimal)((dtTemp2.Rows[0])["Rentesats"]));
                     kreditor.udskrivkontoudtog = ((Boolean)((dtTemp2.Rows[0])["UdskrivKontoudtog"]));
-                    kreditor.dim = ((String)((dtTemp2.Rows[0])["Dim"]));
+                    kreditor.dim = ((dtTemp2.Rows[0])["Dim"] as String);
                 }
 
                 return kreditor;
@@ -529,15 +530,15 @@ namespace Landaro.DAL
         {
             //Date correction for SQL command
             string _fromDate = _from.ToString("yyyyMMdd");
-            // Here the bound is _to plus one day with "<=", so postings dated exactly on the
-            // following day are also counted.
+            // Here the bound is _to plus one day with "<", so all of the last day is
+            // included.
             string _toDate = _to.AddDays(1).ToString("yyyyMMdd");
             string LineHdrText1 = _from.ToString("dd-MM-yyyy");
             string LineHdrText2 = _to.ToString("dd-MM-yyyy");
 
             string strQuery1 = "SELECT Kreditor.KreditorNr " +
                                 "FROM Kreditor INNER JOIN Krepost ON Kreditor.KreditorNr = Krepost.KontoNr " +
-                                "WHERE (Kreditor.Company = @Company) AND (Krepost.Dato  >= @from) AND (Krepost.Dato <= @to) " +
+                                "WHERE (Kreditor.Company = @Company) AND (Krepost.Company = @Company) AND (Krepost.Dato  >= @from) AND (Krepost.Dato < @to) " +
                                 "GROUP BY Kreditor.KreditorNr";
 
             SqlCommand sqlComm = new SqlCommand(strQuery1, sqlconnect.sqlCon);
