@@ -25,16 +25,16 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    // The exception is swallowed; the caller gets the empty table created above,
-                    // which looks the same as no data.
+                    // The exception is passed on, so a failure is not mistaken for no data.
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return dtKreditor;
         }
         public static bool KreditorGruppeFindesOnKreditor(short _GrpNr)
         {
-            // False doubles as the result when the query fails.
+            // False is the result when no supplier uses the group.
             bool res = false;
             using (DBKreditor DB = new DBKreditor())
             {
@@ -45,6 +45,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return res;
@@ -61,6 +62,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return dtKreditor;
@@ -93,6 +95,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return dtAllCreditors;
@@ -131,6 +134,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return dtKreditor;
@@ -148,6 +152,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string ExMsg = ex.Message;
+                    throw;
                 }
             }
             return dtKreditor;
