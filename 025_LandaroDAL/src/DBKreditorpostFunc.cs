@@ -6,7 +6,7 @@ namespace Landaro.DAL
 
   /// <summary>
   /// Static wrappers over DBKreditorpost; each call opens and disposes its own instance and
-  /// swallows exceptions.
+  /// rethrows exceptions, except the sum lookup, which returns null on error.
   /// </summary>
   public class DBKreditorpostFunc
   {
@@ -23,6 +23,7 @@ namespace Landaro.DAL
         catch (Exception ex)
         {
           string str = ex.Message;
+          throw;
         }
       }
       return dt;
@@ -41,6 +42,7 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string str = ex.Message;
+                throw;
             }
         }
         return dt;
@@ -59,6 +61,7 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string str = ex.Message;
+                throw;
             }
         }
         return dt;
@@ -66,7 +69,7 @@ namespace Landaro.DAL
 
     public static int get_open_kreposter_count(string KontoNummer)
     {
-      // A failed count returns 0, the same as an account with no open entries.
+      // A failed count throws rather than returning 0.
       int cnt = 0;
 
         using (DBKreditorpost dbKreditorpost = new DBKreditorpost()) 
@@ -78,6 +81,7 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string str = ex.Message;
+                throw;
             }
         }
         return cnt;
@@ -96,6 +100,7 @@ namespace Landaro.DAL
         catch (Exception ex)
         {
           string str = ex.Message;
+          throw;
         }
       }
       return dt;
@@ -139,6 +144,7 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string str = ex.Message;
+                throw;
             }
         }
         return dt;
