@@ -257,8 +257,8 @@ namespace Landaro.DAL
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.Parameters.Add(new SqlParameter { Direction = ParameterDirection.Input, ParameterName = "@start_datetime", Value = Date_Start, SqlDbType = SqlDbType.DateTime });
             // One day is added to the end date so that lines starting during the last day are
-            // included. BETWEEN is inclusive, though, so a line starting exactly at midnight of
-            // the following day also matches. For example, an end date of 2024-01-31 becomes the
+            // included. The upper bound is exclusive, so a line starting exactly at midnight of
+            // the following day does not match. For example, an end date of 2024-01-31 becomes the
             // bound 2024-02-01 00:00.
             da.SelectCommand.Parameters.Add(new SqlParameter { Direction = ParameterDirection.Input, ParameterName = "@end_datetime", Value = Date_End.AddDays(1), SqlDbType = SqlDbType.DateTime });
             
@@ -275,7 +275,7 @@ namespace Landaro.DAL
                 SQLString += "AND(Work_task_lines_Temp.employee_id IN(" + string.Join(", ", list_employees_ids.ToArray()) + ")) ";
             }
             SQLString +=
-                "AND(Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) " +
+                "AND(Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) " +
                 "FOR XML PATH('')), 1, 1, '') " +
                 "FROM MedarbInternType INNER JOIN " +
                 "Work_task_lines_Temp ON MedarbInternType.Company = Work_task_lines_Temp.Company AND MedarbInternType.id = Work_task_lines_Temp.work_order_id " +
@@ -287,7 +287,7 @@ namespace Landaro.DAL
             {
                 SQLString += "AND (Work_task_lines_Temp.employee_id IN(" + string.Join(", ", list_employees_ids.ToArray()) + ")) ";
             }
-            SQLString += "AND (Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) " +
+            SQLString += "AND (Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) " +
             "ORDER BY Work_task_lines_Temp.work_order_id";
             
             da.SelectCommand.CommandType = CommandType.Text;

@@ -91,7 +91,7 @@ namespace Landaro.DAL
                     // The line filter is the same inside the id list and in the outer WHERE, so
                     // the list holds exactly the lines that selected the header.
                     string lines_where = "Work_task_lines_Temp.line_invoiceType = 1 AND Work_task_lines_Temp.hvd_company = @Company " +
-                                         "AND Work_task_lines_Temp.start_datetime BETWEEN @start_datetime AND @end_datetime ";
+                                         "AND Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime ";
                     List<int> employees = list_employees_ids ?? new List<int>();
                     if (employees.Count != 0)
                     {
