@@ -24,13 +24,14 @@ namespace Landaro.DAL
             {
                 try
                 {
-                    // Any exception is swallowed; callers get an empty DataTable and cannot tell a
-                    // failed query from one that matched no employees.
+                    // Any exception is passed on to the caller, so a failed query is not mistaken
+                    // for one that matched no employees.
                     dt = dbMedarbejder.GetMedarbejdere();
                 }
                 catch (Exception e)
                 {
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
@@ -83,6 +84,7 @@ namespace Landaro.DAL
                 catch (Exception e)
                 {
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
@@ -235,11 +237,9 @@ namespace Landaro.DAL
             {
                 sqlconnect.connect();
                 cmd.Connection = sqlconnect.sqlCon;
-                // The update does not check the current InUse value, so a second caller can
-                // overwrite a lock another user already holds. Zero matched rows still returns
-                // true.
-                cmd.ExecuteNonQuery();
-                return true;
+                // Zero matched rows returns false.
+                int rows = cmd.ExecuteNonQuery();
+                return rows > 0;
 
             }
             catch (Exception e)
