@@ -122,9 +122,9 @@ namespace Landaro.DAL
 
             SqlParameter _company = cmd.Parameters.Add("@Company", SqlDbType.Int);
             _company.Direction = ParameterDirection.Input;
-            // Company is fixed at 2 here, not taken from GlobalVar.ActiveId as in the other member
-            // queries, so these print queries ignore the active company.
-            _company.Value = 2;
+            // Company is taken from GlobalVar.ActiveId as in the other member
+            // queries, so these print queries follow the active company.
+            _company.Value = Landaro.Utilities.GlobalVar.ActiveId;
 
             SqlParameter _mID = cmd.Parameters.Add("@mid", SqlDbType.Int);
             _mID.Direction = ParameterDirection.Input;
@@ -160,7 +160,7 @@ namespace Landaro.DAL
 
             SqlParameter _company = cmd.Parameters.Add("@Company", SqlDbType.Int);
             _company.Direction = ParameterDirection.Input;
-            _company.Value = 2;
+            _company.Value = Landaro.Utilities.GlobalVar.ActiveId;
 
             SqlParameter _medtype = cmd.Parameters.Add("@Medtype", SqlDbType.Int);
             _medtype.Direction = ParameterDirection.Input;
@@ -198,7 +198,7 @@ namespace Landaro.DAL
 
             SqlParameter _company = cmd.Parameters.Add("@Company", SqlDbType.Int);
             _company.Direction = ParameterDirection.Input;
-            _company.Value = 2;
+            _company.Value = Landaro.Utilities.GlobalVar.ActiveId;
 
             SqlParameter _fra = cmd.Parameters.Add("@FraNr", SqlDbType.VarChar);
             _fra.Direction = ParameterDirection.Input;
