@@ -148,7 +148,7 @@ namespace Landaro.DAL
                 objWLF.WriteToErrorFile("GetMedlemtransactions: " + e.Message);
                 objWLF.WriteToErrorFile(cmd.CommandText);
 
-                return dtInv;
+                throw;
             }
             finally
             {
