@@ -21,9 +21,10 @@ namespace Landaro.DAL
                 }
                 catch (Exception e)
                 {
-                    // Exceptions are discarded, so a failed read returns an empty DataTable with
-                    // no columns. Callers that index columns by name will fail on it.
+                    // Exceptions are rethrown, so a failed read is not mistaken for an empty
+                    // result.
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
@@ -41,6 +42,7 @@ namespace Landaro.DAL
                 catch (Exception e)
                 {
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
@@ -58,6 +60,7 @@ namespace Landaro.DAL
                 catch (Exception e)
                 {
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
@@ -75,6 +78,7 @@ namespace Landaro.DAL
                 catch (Exception e)
                 {
                     string errMsg = e.Message;
+                    throw;
                 }
             }
             return dt;
