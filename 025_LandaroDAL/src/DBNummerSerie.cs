@@ -82,8 +82,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// The _company argument is not passed on; the series is always looked up for
-        /// GlobalVar.ActiveId, so this overload behaves like the two-argument one.
+        /// Draws the next number from the series of the given company for the given name and
+        /// module.
         /// </summary>
         public int NummerSerie_Next_No(int _company, string _bilagName, string _modul)
         {
@@ -92,7 +92,7 @@ namespace Landaro.DAL
             try
             {
                 da.SelectCommand.Parameters.Clear();
-                da.SelectCommand.Parameters.Add("@company", System.Data.SqlDbType.Int).Value = Landaro.Utilities.GlobalVar.ActiveId;
+                da.SelectCommand.Parameters.Add("@company", System.Data.SqlDbType.Int).Value = _company;
                 da.SelectCommand.Parameters.Add("@navn", System.Data.SqlDbType.NVarChar).Value = _bilagName;
                 da.SelectCommand.Parameters.Add("@Modul", System.Data.SqlDbType.VarChar).Value = _modul;
                 da.SelectCommand.CommandType = CommandType.StoredProcedure;
