@@ -17,13 +17,14 @@ namespace Landaro.DAL
 
             using (DBNummerSerie dbNummerSerie = new DBNummerSerie())
             {
-                // Errors are swallowed without logging, and an empty table is returned.
+                // Errors are passed on to the caller.
                 try
                 {
                     _return = dbNummerSerie.GetNummerSerieByModul(GlobalVar.ActiveId, modul);
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
             }
