@@ -4,15 +4,15 @@ using System.Data;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Static wrappers around DBOIOConf; each call opens and disposes its own instance, and
-    /// failures are swallowed rather than passed to the caller.
+    /// Static wrappers around DBOIOConf; each call opens and disposes its own instance.
+    /// Read and create failures are passed to the caller; save failures are reported as false.
     /// </summary>
     public class DBOIOonfFunc
     {
         public static DataTable GetOIOConfig()
         {
-            // Starts as an empty table so the caller gets an empty table, never null, when the
-            // read throws.
+            // Starts as an empty table; a failed read is passed on to the caller rather than
+            // returned as empty.
             DataTable dt = new DataTable();
             using (DBOIOConf objOIO = new DBOIOConf())
             {
@@ -23,6 +23,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string mess = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -38,6 +39,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string mess = ex.Message;
+                    throw;
                 }
             }
         }
