@@ -571,7 +571,7 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Here the weighted averages divide by SUM(Antal) without a zero guard. Lines are not
+        /// Here a zero total quantity yields 0 for the weighted averages. Lines are not
         /// filtered on invoice state.
         /// </summary>
         public DataTable Task_assembly_lines_project(int bilagstype, int opgaveId)
@@ -581,7 +581,7 @@ namespace Landaro.DAL
             da.SelectCommand.CommandType = CommandType.Text;
             var Qry = "SELECT  VareNr, CONVERT(nvarchar(MAX), Betegnelse) AS Betegnelse, Pris, RabatPct, " +
                 "SUM(Ialt) AS ialt, SUM(Antal) AS Antal, SUM(Moms) AS Moms, COUNT(*) AS count, " +
-                "SUM(VareKøbsPris * Antal) / SUM(Antal) AS VareKøbsPris, SUM(list_price * Antal) / SUM(Antal) AS list_price, " +
+                "CASE WHEN SUM(Antal) = 0 THEN 0 ELSE SUM(VareKøbsPris * Antal) / SUM(Antal) END AS VareKøbsPris, CASE WHEN SUM(Antal) = 0 THEN 0 ELSE SUM(list_price * Antal) / SUM(Antal) END AS list_price, " +
                 "VareMomsKode, MomsPct, art_id " +
                 "FROM OPGLIN_TMP WHERE (Company = " + GlobalVar.ActiveId + ") AND (BilagsType = " + bilagstype + ") AND " +
                 "(BilagsNr = " + opgaveId + ") GROUP BY VareNr, CONVERT(nvarchar(MAX), Betegnelse), Pris, RabatPct, VareMomsKode, MomsPct, art_id ORDER BY MIN(LinieNr), VareNr";
@@ -929,8 +929,8 @@ namespace Landaro.DAL
         /// Lists active orders that have invoice-type-2 time lines in the period. For each order,
         /// the matching line ids are joined into a comma list through FOR XML PATH, and STUFF
         /// removes the leading comma. An empty companies list gets the active company added, which
-        /// changes the caller's list. The dates go as varchar yyyyMMdd, and BETWEEN includes the
-        /// day after Date_End at midnight.
+        /// changes the caller's list. The dates go as varchar yyyyMMdd, and lines from the day
+        /// after Date_End on are left out.
         /// </summary>
         public DataTable get_OPGHVD_TMP_joinby_Work_task_lines_Temp(int bilagstype, DateTime Date_Start, DateTime Date_End, List<int> list_employees_ids, List<int> companies)
         {
@@ -959,8 +959,8 @@ namespace Landaro.DAL
               "OPGHVD_TMP.FakKundeNavn, Cast(OPGHVD_TMP.OpgTitle as NVarchar(Max)) as OpgTitle, " +
               "Cast(OPGHVD_TMP.OpgBeskrivelse as NVarchar(Max)) as OpgBeskrivelse, " +
               "Work_task_lines_Temp.work_order_id, Work_task_lines_Temp_id = STUFF((SELECT DISTINCT ',' + CONVERT(varchar(10), Work_task_lines_Temp.id) " +
-              "FROM Work_task_lines_Temp WHERE Work_task_lines_Temp.work_order_id = OPGHVD_TMP.BilagsNr AND (Work_task_lines_Temp.line_invoiceType = 2) " +
-              "AND (Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) ";
+              "FROM Work_task_lines_Temp WHERE Work_task_lines_Temp.work_order_id = OPGHVD_TMP.BilagsNr AND Work_task_lines_Temp.hvd_company = OPGHVD_TMP.Company AND (Work_task_lines_Temp.line_invoiceType = 2) " +
+              "AND (Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) ";
 
             // The employee and company filters must match the outer WHERE, or the id list would
             // include lines the outer rows did not select.
@@ -973,7 +973,7 @@ namespace Landaro.DAL
             if (companies.Count() != 0) Qry += "AND (OPGHVD_TMP.Company IN(" + string.Join(", ", companies.ToArray()) + ")) ";
             if (list_employees_ids.Count() != 0) Qry += "AND (Work_task_lines_Temp.employee_id IN(" + string.Join(", ", list_employees_ids.ToArray()) + ")) ";
 
-            Qry += "AND (Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) ORDER BY Work_task_lines_Temp.work_order_id";
+            Qry += "AND (Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) ORDER BY Work_task_lines_Temp.work_order_id";
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = Qry;
             da.Fill(dt);
@@ -1010,8 +1010,8 @@ namespace Landaro.DAL
               "OPGHVD.FakKundeNavn, Cast(OPGHVD.OpgTitle as NVarchar(Max)) as OpgTitle, " +
               "Cast(OPGHVD.OpgBeskrivelse as NVarchar(Max)) as OpgBeskrivelse, " +
               "Work_task_lines_Temp.work_order_id, Work_task_lines_Temp_id = STUFF((SELECT DISTINCT ',' + CONVERT(varchar(10), Work_task_lines_Temp.id) " +
-              "FROM Work_task_lines_Temp WHERE Work_task_lines_Temp.work_order_id = OPGHVD.BilagsNr AND (Work_task_lines_Temp.line_invoiceType = 2) " +
-              "AND (Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) ";
+              "FROM Work_task_lines_Temp WHERE Work_task_lines_Temp.work_order_id = OPGHVD.BilagsNr AND Work_task_lines_Temp.hvd_company = OPGHVD.Company AND (Work_task_lines_Temp.line_invoiceType = 2) " +
+              "AND (Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) ";
 
             if (list_employees_ids.Count() != 0) Qry += "AND (Work_task_lines_Temp.employee_id IN(" + string.Join(", ", list_employees_ids.ToArray()) + ")) ";
             if (companies.Count() != 0) Qry += "AND (Work_task_lines_Temp.company IN(" + string.Join(", ", companies.ToArray()) + ")) ";
@@ -1022,7 +1022,7 @@ namespace Landaro.DAL
             if (companies.Count() != 0) Qry += "AND (OPGHVD.Company IN(" + string.Join(", ", companies.ToArray()) + ")) ";
             if (list_employees_ids.Count() != 0) Qry += "AND (Work_task_lines_Temp.employee_id IN(" + string.Join(", ", list_employees_ids.ToArray()) + ")) ";
 
-            Qry += "AND (Work_task_lines_Temp.start_datetime Between @start_datetime AND @end_datetime) ORDER BY Work_task_lines_Temp.work_order_id";
+            Qry += "AND (Work_task_lines_Temp.start_datetime >= @start_datetime AND Work_task_lines_Temp.start_datetime < @end_datetime) ORDER BY Work_task_lines_Temp.work_order_id";
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = Qry;
             da.Fill(dt);
