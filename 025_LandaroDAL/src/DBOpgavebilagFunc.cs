@@ -21,8 +21,8 @@ namespace Landaro.DAL
         /// <returns>Datasæt</returns>
         public static DataTable GetWorkTaskLines_OPGLIN_TMP_By_Type_No(int bilagstype, int bilagsnr)
         {
-            // Starts as an empty table, so a failed query returns an empty DataTable rather than
-            // null; callers cannot tell an error from no rows.
+            // Starts as an empty table; a failed query is passed on to the caller rather than
+            // returned as no rows.
             DataTable dt = new DataTable();
             using (DBOpgavebilag dbfunction = new DBOpgavebilag())
             {
@@ -32,9 +32,9 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    // The exception is swallowed here; nothing is logged or shown, and the empty
-                    // table from above is returned.
+                    // Nothing is logged or shown here; the exception is passed on to the caller.
                     string x = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -129,6 +129,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -366,6 +367,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -402,6 +404,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -508,7 +511,7 @@ namespace Landaro.DAL
         /// </summary>
         public static Decimal GetTotalOpgave(int bilagstype, int bilagsnr, string Field)
         {
-            // A failed sum yields 0.00, the same as a document with no lines.
+            // A failed sum is passed on to the caller, so 0.00 means a real total.
             decimal retur = 0.00M;
             using (DBOpgavebilag dbfunction = new DBOpgavebilag())
             {
@@ -519,6 +522,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return retur;
@@ -539,6 +543,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return retur;
@@ -716,6 +721,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string x = ex.Message;
+                    throw;
                 }
             }
             return dt;
