@@ -20,15 +20,20 @@ namespace Landaro.DAL
         public static string GetPayTypeFinansKonto(string _payType)
         {
             string _a = "";
-            // This DBPos instance is not in a using block, unlike the other wrappers in this
-            // class, so it is not disposed here.
-            DBPos db = new DBPos();
-            try
+            // This DBPos instance is in a using block, like the other wrappers in this
+            // class, so it is disposed here.
+            using (DBPos db = new DBPos())
             {
-                _a = db.GetPayTypeFinansKonto(_payType);
+                try
+                {
+                    _a = db.GetPayTypeFinansKonto(_payType);
+                }
+                catch (Exception err)
+                {
+                    _a = "";
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "DBPosFunc.cs GetPayTypeFinansKonto (#DBPos)", err, "");
+                }
             }
-            catch
-            { _a = ""; }
 
             return _a;
         }
