@@ -11,8 +11,8 @@ namespace Landaro.DAL
     public class DBPrisKodeFunc
     {
         /// <summary>
-        /// All wrappers in this class throw away any exception and return an empty table, so a
-        /// database error looks the same as no price data. Each creates and disposes its own
+        /// All wrappers in this class pass any database exception on to the caller, so a
+        /// database error is not mistaken for no price data. Each creates and disposes its own
         /// DBPrisKode, which means one connection per call.
         /// </summary>
         public static DataTable GetAllVareSalgPrisKode()
@@ -24,9 +24,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetAllVareSalgPrisKode(GlobalVar.ActiveId);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -44,9 +44,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetAllVareSalgPrisKode(company);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -61,9 +61,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetAllVarePrisSalg();
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -78,9 +78,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetVareSalgPris(_varenr);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -95,9 +95,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetVareSalgPris(_varenr, _priskode, company);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -115,9 +115,9 @@ namespace Landaro.DAL
                 {
                     dt = DB.GetVareSalgPris(_varenr, _priskode, _valuta);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string check = ex.Message;
+                    throw;
                 }
             }
             return dt;
