@@ -487,9 +487,7 @@ namespace Landaro.DAL
             // With no lines the result is 1. If the highest LinieNr is 4, the result is 5.
             if (dt.Rows.Count > 0 && dt.Rows[0]["Lnr"] != DBNull.Value)
             {
-                // The unboxing cast needs LinieNr to come back as a 16-bit integer. Any other
-                // column type throws.
-                linjenr = (short)dt.Rows[0]["Lnr"];
+                linjenr = Convert.ToInt16(dt.Rows[0]["Lnr"]);
             }
             linjenr = (short)(linjenr + 1);
             return linjenr;

@@ -70,9 +70,10 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// From here on, the failing paths only copy the exception message into a local that is
-        /// never read, so errors reach neither the user nor the caller. The result is an empty
-        /// DataTable with no columns, and code that reads columns by name will fail on it.
+        /// From here on, most failing paths only copy the exception message into a local that is
+        /// never read, so errors reach neither the user nor the caller. Their result is an empty
+        /// DataTable with no columns, and code that reads columns by name will fail on it. This
+        /// method passes the exception on to the caller.
         /// </summary>
         public static DataTable GetAll_ProjHVD_TMP()
         {
@@ -86,6 +87,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _dtRetVal;
@@ -339,6 +341,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _dtRetVal;
@@ -377,6 +380,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _dtRetVal;
@@ -447,8 +451,8 @@ namespace Landaro.DAL
         #endregion Leads
 
         /// <summary>
-        /// Returns 0 when the lookup throws. A caller that uses this as a new line number cannot
-        /// tell that case apart from a real result of 0.
+        /// Passes the exception on to the caller when the lookup throws. A caller that uses this
+        /// as a new line number therefore never receives 0 from a failed lookup.
         /// </summary>
         public static short GetNextLinieNrProj(int bilagstype, int bilagsnr)
         {
@@ -462,14 +466,15 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _shRetVal;
         }
 
         /// <summary>
-        /// Field is passed straight through to the data layer to choose what gets summed. The
-        /// result is 0.00 both on failure and when the total really is zero.
+        /// Field is passed straight through to the data layer to choose what gets summed. A
+        /// failure is passed on to the caller as an exception, so 0.00 means a zero total.
         /// </summary>
         public static decimal GetTotalProj(int bilagstype, int bilagsnr, string Field)
         {
@@ -483,14 +488,15 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _DeRetVal;
         }
 
         /// <summary>
-        /// Same contract as GetTotalProj, but for the VAT-liable total. It also returns 0.00 on
-        /// failure.
+        /// Same contract as GetTotalProj, but for the VAT-liable total. It also passes a failure
+        /// on to the caller.
         /// </summary>
         public static decimal GetMomspligtigTotalProj(int bilagstype, int bilagsnr, string Field)
         {
@@ -504,14 +510,15 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _DeRetVal;
         }
 
         /// <summary>
-        /// Returns true only if the data layer reported success. Any exception gives false, and the
-        /// cause is lost.
+        /// Returns true only if the data layer reported success. Any exception is passed on to the
+        /// caller.
         /// </summary>
         public static bool MoveToFinishToArcive(int bilagsnr)
         {
@@ -525,6 +532,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
                 // This return sits inside the using block, yet db is still disposed after the
                 // value is returned.
@@ -533,7 +541,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Same as the overload above, with the voucher type also passed on to the data layer.
+        /// Same as the overload above, with the voucher type also passed on to the data layer,
+        /// except that any exception gives false.
         /// </summary>
         public static bool MoveToFinishToArcive(int bilagsnr, int _bilagsType)
         {
@@ -627,8 +636,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Starts at 1 and stays 1 if the call throws. Two callers could then both receive id 1, so
-        /// a caller must not rely on the value being unique after a failure.
+        /// Starts at 1; if the call throws, the exception is passed on to the caller. A failure
+        /// therefore never hands out id 1 in place of a real id.
         /// </summary>
         public static int get_next_art_id()
         {
@@ -642,6 +651,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _shRetVal;
@@ -699,8 +709,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Same fallback of 1 on failure as get_next_art_id, with the same risk of handing out an
-        /// id that is not unique.
+        /// Same handling of failures as get_next_art_id: the exception is passed on to the
+        /// caller.
         /// </summary>
         public static int get_next_type_id()
         {
@@ -714,6 +724,7 @@ namespace Landaro.DAL
                 catch (Exception fejl)
                 {
                     string msg = fejl.Message;
+                    throw;
                 }
             }
             return _shRetVal;
