@@ -367,10 +367,11 @@ namespace Landaro.DAL
                 da.Fill(dt);
                 res = true;
             }
-            catch
+            catch (Exception ex)
             {
-               // Any exception is swallowed and reported only as false, with nothing written to
-               // the log.
+               // Any exception is written to the log and reported to the caller only as false.
+               objWLF.WriteToErrorFile("DBPurch.SletSamleVareLinjerPurch_TMP: " + ex.Message);
+               objWLF.WriteToErrorFile(da.SelectCommand.CommandText);
                res = false; 
             }
             return res;
