@@ -298,9 +298,9 @@ namespace Landaro.DAL
                  }
                  catch (Exception ex)
                  {
-                     // The exception text is kept but not logged, so a failure here leaves no
-                     // trace.
+                     // The exception text is written to the error file.
                      string s = ex.Message;
+                     new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("DBPurchFunc.SletSamleVareLinjerPurch_TMP: " + ex.Message);
                  }
              }
              return res;
@@ -325,6 +325,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("DBPurchFunc.DeletePurch_TMP: " + ex.Message);
                     return res;
                 }
                 return res;
@@ -348,6 +349,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile("DBPurchFunc.Delete_krepost_finansposter: " + ex.Message);
                     return false;
                 }
             }
