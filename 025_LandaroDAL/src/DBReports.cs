@@ -17,6 +17,7 @@ namespace Landaro.DAL
     Landaro.Utilities.Database.clsConnectSqlServer sqlconnect = new Landaro.Utilities.Database.clsConnectSqlServer();
     Landaro.Utilities.clsSingleQuote objSQ = new Landaro.Utilities.clsSingleQuote();
     string defaultSQL = "SELECT * FROM Reports ";
+    private int lastCreatedReportId = 0;
 
 
     public DBReports()
@@ -27,8 +28,10 @@ namespace Landaro.DAL
     //***************************************
     public int GetReportId()
     {
-      // Returns the highest id in Reports, typically read right after CreateReport; a concurrent
-      // insert by another user can make it a different row.
+      // Returns the id of the report last created by CreateReport on this instance; when there is
+      // none, falls back to the highest id in Reports.
+      if (lastCreatedReportId > 0)
+          return lastCreatedReportId;
       SqlCommand cmd = new SqlCommand("SELECT MAX(id) as id FROM Reports  ", sqlconnect.sqlCon);
       SqlDataReader dr;
       int retInt=0;
@@ -145,7 +148,7 @@ namespace Landaro.DAL
     {
       // Stores a report layout for the active company; the new id is not returned, see
       // GetReportId.
-      SqlCommand cmd = new SqlCommand("Insert into Reports (Company, Reportname, ReportType, Reportcontent) VALUES(@Company, @Reportname, @ReportType, @Reportcontent) ",sqlconnect.sqlCon);
+      SqlCommand cmd = new SqlCommand("Insert into Reports (Company, Reportname, ReportType, Reportcontent) VALUES(@Company, @Reportname, @ReportType, @Reportcontent);SELECT CAST(scope_identity() AS int); ",sqlconnect.sqlCon);
       SqlParameter param1 = cmd.Parameters.Add("@Company", System.Data.SqlDbType.Int);
       param1.Direction = System.Data.ParameterDirection.Input;
       param1.Value = Landaro.Utilities.GlobalVar.ActiveId;
@@ -158,11 +161,12 @@ namespace Landaro.DAL
       SqlParameter param4 = cmd.Parameters.Add("@Reportcontent", System.Data.SqlDbType.Text);
       param4.Direction = System.Data.ParameterDirection.Input;
       param4.Value = Content;
+      lastCreatedReportId = 0;
       try
       {
           sqlconnect.connect();
           cmd.Connection = sqlconnect.sqlCon;
-          cmd.ExecuteNonQuery();
+          lastCreatedReportId = (int)cmd.ExecuteScalar();
           return true;
       }
       catch (Exception ex)
