@@ -427,16 +427,32 @@ namespace Landaro.DAL
                     " WHERE Company = " + GlobalVar.ActiveId +
                     " AND id = " + sub_FakHvd_id + ";";
 
-            // The command is first built on the global transaction connection, then its Connection
-            // is swapped for a fresh clsConnectSqlServer connection. Whether GlobalVar.Transaction
-            // still applies after the swap depends on that class, so any change to how these two
-            // are paired has to keep them matched.
+            // The command is built on the global transaction connection and runs there while
+            // GlobalVar.Transaction is active. Otherwise it runs on a fresh clsConnectSqlServer
+            // connection inside its own transaction, so any change to how these two are paired
+            // has to keep them matched.
             sqlComm = new SqlCommand(sql_string,
                                         GlobalVar.sqlTransactiontrackingConnection,
                                         GlobalVar.Transaction);
-            sql.connect();
-            sqlComm.Connection = sql.sqlCon;
-            sqlComm.ExecuteNonQuery();
+            SqlTransaction own_tran = null;
+            try
+            {
+                if (GlobalVar.Transaction == null || GlobalVar.Transaction.Connection == null)
+                {
+                    sql.connect();
+                    sqlComm.Connection = sql.sqlCon;
+                    own_tran = sql.sqlCon.BeginTransaction();
+                    sqlComm.Transaction = own_tran;
+                }
+                sqlComm.ExecuteNonQuery();
+                if (own_tran != null) own_tran.Commit();
+            }
+            finally
+            {
+                if (own_tran != null) own_tran.Dispose();
+                sqlComm.Dispose();
+                if (sql.sqlCon != null) sql.sqlCon.Close();
+            }
         }
 
         protected void Dispose(bool disposing)
