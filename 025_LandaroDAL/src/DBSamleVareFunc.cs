@@ -4,13 +4,13 @@ using System;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Wraps DBSamleVare so that callers get a table back even when the query throws.
+    /// Wraps DBSamleVare; a query that throws passes its exception on to the caller.
     /// </summary>
     public class DBSamleVareFunc
     {
         public static DataTable GetAllSamleVare(string varenr)
         {
-            // Starts with an empty table, so a failed query returns zero rows instead of null.
+            // Starts with an empty table; a failed query throws instead of returning it.
             DataTable dt = new DataTable();
             using (DBSamleVare gtps4301 = new DBSamleVare())
             {
@@ -19,9 +19,10 @@ namespace Landaro.DAL
                     dt = gtps4301.GetAllSamleVare(varenr);
                 }
                 catch (Exception ex) {
-                    // The exception is swallowed here, and the caller cannot tell a failed query
+                    // The exception is passed on, so the caller can tell a failed query
                     // from a kit with no lines.
                     string a = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -40,6 +41,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string a = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -56,6 +58,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string a = ex.Message;
+                    throw;
                 }
             }
             return dt;
