@@ -5,8 +5,8 @@ namespace Landaro.DAL
     public class DBStandFunc
     {
         /// <summary>
-        /// Returns false both when the stand is missing and when the query throws, because the
-        /// exception is swallowed.
+        /// Returns false when the stand is missing; exceptions from the query are rethrown to the
+        /// caller.
         /// </summary>
         public static Boolean StandFindes(int standnr)
         {
@@ -20,6 +20,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string a = ex.Message;
+                    throw;
                 }
             }
             return findes;
