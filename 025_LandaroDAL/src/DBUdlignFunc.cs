@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using Landaro.Utilities;
 using System.Windows.Forms;
 
 namespace Landaro.DAL
@@ -26,9 +27,9 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
-                    // The message is kept only for inspection in a debugger; nothing is logged and
-                    // the exception does not reach the caller.
+                    // The exception is written to the error log; it does not reach the caller.
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return GetUdligningerByKonto;
@@ -71,6 +72,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return GetUdligningerByPostRef;
@@ -92,6 +94,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return GetUdlignKladdeByKonto;
@@ -112,6 +115,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return GetUdlignKladdeByLine;
@@ -128,6 +132,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return GetUdlignKladdeByLine;
@@ -148,6 +153,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return del_Udligning_by_TransAkt;
@@ -168,6 +174,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return delete_Udligning_by_PostRef;
@@ -189,6 +196,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return CloseOpenDebPostByUdligning;
@@ -209,6 +217,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return CloseOpenKrePostByUdligning;
@@ -231,6 +240,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -251,6 +261,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return returnBool;
@@ -272,6 +283,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -291,6 +303,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     String ex_Resume = ex.Message; //For debugging
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return returnBool;
