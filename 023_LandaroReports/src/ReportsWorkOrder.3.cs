@@ -458,7 +458,7 @@ namespace Landaro.Reports
                                                {
                                                   if (_inven_position_list.Count() > 0)
                                                      _inven_position_text_temp1 = _inven_position_list.Where(
-                                                        x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                        x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                   else
                                                      _inven_position_text_temp1 = "findes ikke!";
                                                }
@@ -732,7 +732,7 @@ namespace Landaro.Reports
                                                            {
                                                               if (_inven_position_list.Count() > 0)
                                                                  _inven_position_text_temp2 =
-                                                                    _inven_position_list.Where(x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                                    _inven_position_list.Where(x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                               else
                                                                  _inven_position_text_temp2 = "findes ikke!";
                                                            }
@@ -980,7 +980,7 @@ namespace Landaro.Reports
                                                                     if (_inven_position_int > 0)
                                                                        {
                                                                           if (_inven_position_list.Count() > 0)
-                                                                             _inven_position_text_temp3 = _inven_position_list.Where(x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                                             _inven_position_text_temp3 = _inven_position_list.Where(x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                                           else
                                                                              _inven_position_text_temp3 = "findes ikke!";
                                                                        }
