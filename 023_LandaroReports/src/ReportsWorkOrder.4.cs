@@ -207,10 +207,10 @@ namespace Landaro.Reports
                                     string itemnumber = assembleline["VareNr"].ToString();
                                     DataTable product_assemble = db_products_func.get_product_by_product_no(itemnumber, true, _db.da);
                                     int tabel_vare_type_assemble = 0;
-                                    // This indexes Rows[0] without checking the count. A part
-                                    // number with no product row throws, and the catch at the end
-                                    // then shows the error and returns false.
-                                    int.TryParse(product_assemble.Rows[0]["VareType"].ToString(), out tabel_vare_type_assemble);
+                                    // This reads Rows[0] only when a product row exists. A part
+                                    // number with no product row keeps type 0.
+                                    if (product_assemble.Rows.Count > 0)
+                                        int.TryParse(product_assemble.Rows[0]["VareType"].ToString(), out tabel_vare_type_assemble);
                                     LagerVareTyper vare_type_assemble = (LagerVareTyper)tabel_vare_type_assemble;
                                         decimal opg_antal_assemble = 0.0M;
                                         decimal.TryParse(assembleline["Antal"].ToString(), out opg_antal_assemble);
@@ -249,11 +249,10 @@ namespace Landaro.Reports
                                             if (_inven_position_int > 0)
                                             {
                                                 // FirstOrDefault can return null when the position
-                                                // id is not in the list, and .name then throws. The
-                                                // order-line lookup above guards against this with a
-                                                // null check.
+                                                // id is not in the list, and the text is then empty,
+                                                // as in the order-line lookup above.
                                                 if (inventoryPositions.Count() > 0)
-                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                 else
                                                     inven_text_conn = "findes ikke!";
                                             }
@@ -443,7 +442,8 @@ namespace Landaro.Reports
                                     string itemnumber = assembleline["VareNr"].ToString();
                                     DataTable product_assemble = db_products_func.get_product_by_product_no(itemnumber, true, _db.da);
                                     int tabel_vare_type_assemble = 0;
-                                    int.TryParse(product_assemble.Rows[0]["VareType"].ToString(), out tabel_vare_type_assemble);
+                                    if (product_assemble.Rows.Count > 0)
+                                        int.TryParse(product_assemble.Rows[0]["VareType"].ToString(), out tabel_vare_type_assemble);
                                     LagerVareTyper vare_type_assemble = (LagerVareTyper)tabel_vare_type_assemble;
                                     decimal opg_antal_assemble = 0.0M;
                                     decimal.TryParse(assembleline["Antal"].ToString(), out opg_antal_assemble);
@@ -475,7 +475,7 @@ namespace Landaro.Reports
                                             if (_inven_position_int > 0)
                                             {
                                                 if (inventoryPositions.Count() > 0)
-                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                 else
                                                     inven_text_conn = "findes ikke!";
                                             }
@@ -669,8 +669,7 @@ namespace Landaro.Reports
                                                     }
                                                     // A part with no product row keeps type 0 here. If 0
                                                     // equals LagerVareTyper.Vare, that part is left out
-                                                    // of VareSamle. Unlike the other two passes, this
-                                                    // pass adds to the total table whatever the type.
+                                                    // of VareSamle and of the totals.
                                                     if (!(tabel_vare_type_assemble_2 == (int)LagerVareTyper.Vare))
                                                     {
                                                         has_items = true;
@@ -696,12 +695,9 @@ namespace Landaro.Reports
                                                         newrow["antal_pick"] = opg_antal_assemble_2 * opg_antal_assemble * opg_antal;
                                                         newrow["VareType"] = tabel_vare_type_assemble_2;
                                                         newrow["antal_one"] = opg_antal_assemble_2;
-                                                        // The storage location is looked up by the parent
-                                                        // sub-bundle's number (itemnumber), not by
-                                                        // allitems_2's own number. Every third-level row
-                                                        // under one sub-bundle therefore shows the same
-                                                        // location.
-                                                        string _inv_item_number = itemnumber;
+                                                        // The storage location is looked up by the part's
+                                                        // own number (itemnumber_2).
+                                                        string _inv_item_number = itemnumber_2;
                                                         ProductEnities.product_static_list _inv_tmp_product = Utilities.ProductTools.GetStaticProduct(_inv_item_number);
                                                         if (_inv_tmp_product != null)
                                                         {
@@ -711,7 +707,7 @@ namespace Landaro.Reports
                                                             if (_inven_position_int > 0)
                                                             {
                                                                 if (inventoryPositions.Count() > 0)
-                                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault().name;
+                                                                    inven_text_conn = inventoryPositions.Where(x => x.id == _inven_position_int).FirstOrDefault()?.name ?? "";
                                                                 else
                                                                     inven_text_conn = "findes ikke!";
                                                             }
@@ -724,12 +720,9 @@ namespace Landaro.Reports
                                                         VarerSamletListe.Rows.Add(newrow);
                                                         VarerSamletListe.AcceptChanges();
                                                     }
-                                                    // This merge step is outside the type check above,
-                                                    // so plain Vare parts and bundled parts at level
-                                                    // three are also summed into the totals. When the
-                                                    // type check was skipped, inven_text_conn is still
-                                                    // empty.
-                                                    if (VarerSamletListeTotal.Rows.Count == 0)
+                                                    // This merge step leaves out plain Vare parts at level
+                                                    // three, as the type check above and the other passes do.
+                                                    if (tabel_vare_type_assemble_2 != (int)LagerVareTyper.Vare && VarerSamletListeTotal.Rows.Count == 0)
                                                     {
                                                         DataRow newrow_tot = VarerSamletListeTotal.NewRow();
                                                         newrow_tot["Company"] = GlobalVar.ActiveId;
@@ -749,7 +742,7 @@ namespace Landaro.Reports
                                                         VarerSamletListeTotal.Rows.Add(newrow_tot);
                                                         VarerSamletListeTotal.AcceptChanges();
                                                     }
-                                                    else if (VarerSamletListeTotal.Rows.Count > 0)
+                                                    else if (tabel_vare_type_assemble_2 != (int)LagerVareTyper.Vare && VarerSamletListeTotal.Rows.Count > 0)
                                                     {
                                                         bool isnew = false;
                                                         foreach (DataRow rowtot in VarerSamletListeTotal.Rows)
