@@ -365,9 +365,12 @@ namespace Landaro.Reports
                 catch (Exception ex)
                 {
                     // The wait form may already have been closed and disposed in the try block
-                    // before the exception occurred; this cleanup runs again regardless.
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    // before the exception occurred, or not yet be made; then it is skipped here.
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     LandaroMessageBox.Show("Fejl: " + ex.Message);
                     // The timestamp has slashes and spaces changed to underscores and colons
                     // removed, so it can be used as part of a file name.
