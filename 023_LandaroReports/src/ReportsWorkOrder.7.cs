@@ -441,10 +441,12 @@ namespace Landaro.Reports
                 }
                 catch (Exception print_error)
                 {
-                    // The wait form is shown before anything that can throw, so it exists here
-                    // whenever a failure reaches this block.
-                    _runWaitForm.CloseWaitForm(200);
-                    _runWaitForm.Dispose();
+                    // A failure before the wait form was made finds none, or an earlier disposed one.
+                    if (_runWaitForm != null && !_runWaitForm.IsDisposed)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
 
                     LandaroMessageBox.Show("Fejl: " + print_error.Message);
 
