@@ -101,22 +101,27 @@ namespace Landaro.Reports
                     // The wait form is closed and disposed on both success and failure.
                     _runWaitForm = new Utilities.Loader.WaitFormSmall();
                     _runWaitForm.Show();
-                    _runWaitForm.SetLoaderText("Eksporter til Excel", 5);
-
-                    string savePath = "";
-                    if (Grid_export.excel(this.GridToExcel, ref savePath) == true)
+                    try
                     {
-                        _runWaitForm.SetLoaderText("Eksporter til Excel.. Udført");
+                        _runWaitForm.SetLoaderText("Eksporter til Excel", 5);
 
-                        DialogResult resultOpenFile = LandaroMessageBox.Show("Ønsker du at åbne filen i Excel?", "Åbne fil i Excel", MessageBoxButtons.YesNo);
-                        if (resultOpenFile == DialogResult.Yes)
-                            Process.Start(savePath);
+                        string savePath = "";
+                        if (Grid_export.excel(this.GridToExcel, ref savePath) == true)
+                        {
+                            _runWaitForm.SetLoaderText("Eksporter til Excel.. Udført");
+
+                            DialogResult resultOpenFile = LandaroMessageBox.Show("Ønsker du at åbne filen i Excel?", "Åbne fil i Excel", MessageBoxButtons.YesNo);
+                            if (resultOpenFile == DialogResult.Yes)
+                                Process.Start(savePath);
+                        }
+                        else
+                            _runWaitForm.SetLoaderText("Eksport [ 'Fejl' ]", 500);
                     }
-                    else
-                        _runWaitForm.SetLoaderText("Eksport [ 'Fejl' ]", 500);
-
-                    _runWaitForm.CloseWaitForm(100);
-                    _runWaitForm.Dispose();
+                    finally
+                    {
+                        _runWaitForm.CloseWaitForm(100);
+                        _runWaitForm.Dispose();
+                    }
                     break;
 
                 case "List_to_file":
@@ -139,7 +144,7 @@ namespace Landaro.Reports
                         foreach (UltraGridCell c in r.Cells)
                         {
                             if (!c.Column.Hidden)
-                                strReportContent += c.Value.ToString() + ";";
+                                strReportContent += Convert.ToString(c.Value) + ";";
                         }
                         strReportContent += "\r\n";
                     }

@@ -111,16 +111,22 @@ namespace Landaro.Functions
                     string file_name = "";
                     // file_name is filled by the export and only used when the call returns true;
                     // on failure the error text stays up longer before the wait form closes.
-                    if (Landaro.Utilities.Grid_export.excel(this.gridgrid_to_excel, ref file_name))
+                    try
                     {
-                        _runWaitForm.settext1("Eksporter til Excel.. Udført");
-                        if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?", MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
-                            System.Diagnostics.Process.Start(file_name);
+                        if (Landaro.Utilities.Grid_export.excel(this.gridgrid_to_excel, ref file_name))
+                        {
+                            _runWaitForm.settext1("Eksporter til Excel.. Udført");
+                            if (MessageBoxLandaro.Show("Åbne fil i Excel", "Ønsker du at åbne filen i Excel?", MessageBoxButtons.YesNo, MessageBoxIcon.None) == DialogResult.Yes)
+                                System.Diagnostics.Process.Start(file_name);
+                        }
+                        else
+                            _runWaitForm.settext1("Eksport [ 'Fejl' ]", 500);
                     }
-                    else
-                        _runWaitForm.settext1("Eksport [ 'Fejl' ]", 500);
-                    _runWaitForm.CloseWaitForm(100);
-                    _runWaitForm.Dispose();
+                    finally
+                    {
+                        _runWaitForm.CloseWaitForm(100);
+                        _runWaitForm.Dispose();
+                    }
                     #endregion 
 
                     #endregion
@@ -144,7 +150,7 @@ namespace Landaro.Functions
                         foreach (Infragistics.Win.UltraWinGrid.UltraGridCell cell in ugr.Cells)
                         { //for hver celle i rækken
                             if (!cell.Column.Hidden) // if the column is not hidden
-                                all_columns += cell.Value.ToString() + ";"; // gem value
+                                all_columns += Convert.ToString(cell.Value) + ";"; // gem value
                         }
                         all_columns += "\r\n";
                     }
