@@ -253,8 +253,8 @@ namespace Landaro.Reports
         }
 
         /// <summary>
-        /// Adds calculated columns to each invoice header row. These are sales, contribution and
-        /// cost for services and for goods, the total contribution and its percentage, the customer
+        /// Adds calculated columns to each invoice header row. These are sales and contribution
+        /// percentage for services and for goods, the total cost, contribution and its percentage, the customer
         /// group name and dim_int. Returns false when there are no rows or when any step throws.
         /// The columns are always added, so a table that already has them throws a duplicate-column
         /// error and the method returns false.
@@ -426,12 +426,12 @@ namespace Landaro.Reports
                             _services_sum = datatable_tools.SumCollunmInDataTableWhere("Ialt", _salebil_lines, "Varetype='1'");
 
                             dr["sale_services"] = _services_sum.ToString("#,##0.00");
-                            // DG_services and DG_products hold an amount, not a percent. Example:
-                            // services 1,000.00 with cost 600.00 give 400.00.
-                            dr["DG_services"] = (_services_sum - _services_omkostning).ToString("#,##0.00");
+                            // DG_services and DG_products hold the margin as a percent of sales. Example:
+                            // services 1,000.00 with cost 600.00 give 40.00.
+                            dr["DG_services"] = (_services_sum != 0 ? (_services_sum - _services_omkostning) / _services_sum * 100 : 0).ToString("#,##0.00");
 
                             dr["sale_products"] = _varer_sum.ToString("#,##0.00");
-                            dr["DG_products"] = (_varer_sum - _varer_omkostning).ToString("#,##0.00");
+                            dr["DG_products"] = (_varer_sum != 0 ? (_varer_sum - _varer_omkostning) / _varer_sum * 100 : 0).ToString("#,##0.00");
 
 
                             // Unlike the group sums above, these totals are worked out again from

@@ -48,6 +48,7 @@ namespace Landaro.Reports
         {
             using (db_conn db = new db_conn())
             {
+                bool _wait_form_shown = false;
                 try
                 {
                     RepOutputType _typeOutput = (RepOutputType)GlobalVar.PrintOutputTo;
@@ -125,11 +126,12 @@ namespace Landaro.Reports
                     dt_head.AcceptChanges();
 
                     // The wait form is only created for a non-empty journal. On an exception
-                    // inside the loop it is not closed by the catch below.
+                    // inside the loop it is closed by the catch below.
                     if (dt_head.Rows.Count > 0)
                     {
                         _runWaitForm = new SplashScreen.CWaitFormSmall();
                         _runWaitForm.Show();
+                        _wait_form_shown = true;
                         _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
                         _runWaitForm.settext1("Generere salgsjournal UDSKRIFT.", 200);
 
@@ -207,9 +209,9 @@ namespace Landaro.Reports
                             // from Antal and VareKøbsPris, so the split columns and the totals can
                             // disagree.
                             row["sale_services"] = sum_ialt_services.ToString("#,##0.00");
-                            row["DG_services"] = (sum_ialt_services - sum_cost_amount_services).ToString("#,##0.00");
+                            row["DG_services"] = (sum_ialt_services != 0 ? (sum_ialt_services - sum_cost_amount_services) / sum_ialt_services * 100 : 0).ToString("#,##0.00");
                             row["sale_products"] = sum_ialt_products.ToString("#,##0.00");
-                            row["DG_products"] = (sum_ialt_products - sum_cost_amount_products).ToString("#,##0.00");
+                            row["DG_products"] = (sum_ialt_products != 0 ? (sum_ialt_products - sum_cost_amount_products) / sum_ialt_products * 100 : 0).ToString("#,##0.00");
 
 
                             decimal _calc_costpriceamount, _calc_db;
@@ -268,6 +270,11 @@ namespace Landaro.Reports
                 }
                 catch (Exception Fejl)
                 {
+                    if (_wait_form_shown)
+                    {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                    }
                     MessageBox.Show("Fejl: " + Fejl.Message);
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "report_classes.cs build_Sales_Journal_data (#Sales_Journal)", Fejl, "");
                     return false;
@@ -811,14 +818,16 @@ namespace Landaro.Reports
                     // first page, and only when it is stored.
                     if (Dbfirm.Rows.Count > 0 && Dbfirm.Rows[0]["watermark"] != System.DBNull.Value)
                     {
-                        MemoryStream ms = new MemoryStream((byte[])Dbfirm.Rows[0]["watermark"]);
-                        Image img = Image.FromStream(ms);
+                        using (MemoryStream ms = new MemoryStream((byte[])Dbfirm.Rows[0]["watermark"]))
+                        using (Image img = Image.FromStream(ms))
+                        {
                         Watermark wmarkfoot = new Watermark();
                         wmarkfoot.Enabled = true;
                         // The image is copied into a new Bitmap because an Image from a stream
                         // needs that stream kept open for as long as it is used.
                         wmarkfoot.Image = new System.Drawing.Bitmap(img);
                         page1.Watermark = wmarkfoot;
+                        }
                     }
                 }
                 //Show report on screen or print directly to printer
