@@ -21,13 +21,14 @@ namespace Landaro.DAL
             {
                 try
                 {
-                    // Exceptions are caught and dropped here, so a failed query returns an empty
+                    // Exceptions are caught and logged here, so a failed query returns an empty
                     // DataTable rather than throwing.
                     dt = dbVare.GetVare();
                 }
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -48,6 +49,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -108,6 +110,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -142,6 +145,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
@@ -199,6 +203,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return dt;
