@@ -101,8 +101,8 @@ namespace Landaro.DAL
     }
 
     /// <summary>
-    /// Static facade over DBVaregrupper; every method swallows exceptions and returns an empty
-    /// table on failure.
+    /// Static facade over DBVaregrupper; the group lookups swallow exceptions and return an empty
+    /// table on failure, while the item and KONTSALE reference queries rethrow.
     /// </summary>
     public class DBVaregrupperFunc
     {
@@ -152,6 +152,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -169,6 +170,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string s = ex.Message;
+                    throw;
                 }
             }
             return dt;
