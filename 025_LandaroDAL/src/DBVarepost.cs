@@ -131,6 +131,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string exMsg = ex.Message;
+                    throw;
                 }
             }
             return dt;
