@@ -415,8 +415,8 @@ namespace Landaro.DAL
                 cmd3.Connection = iCP3.sqlCon;
                 SqlDataReader dr = cmd3.ExecuteReader();
 
-                // Any matching row, in any company, counts as in use; an error returns false,
-                // which reads as "not used".
+                // Any matching row, in any company, counts as in use; an error returns true,
+                // which reads as "in use".
                 if (dr.HasRows)
                 {
                     
@@ -429,7 +429,7 @@ namespace Landaro.DAL
                 Log_files.Error_log_email("TryCatch",
                                 DateTime.Now.ToString().Replace(@"/", "_").Replace(@" ", "_").Replace(@":", ""),
                                 "DBDebitor.cs IsActionTypeUsedInAction (#SQLconnect)", ex3, "");
-                return b_actionTypeInUsed;
+                return true;
             }
             finally
             {
