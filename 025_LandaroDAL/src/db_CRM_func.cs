@@ -413,7 +413,7 @@ namespace Landaro.DAL
         // ***********************************************************************
         public static bool is_action_type_used_in_action(int _actionTypeId, SqlDataAdapter da)
         {
-            // Defaults to false, so a failed check reports the action type as unused.
+            // Defaults to false; a failed check reports the action type as used.
             bool b = false;
 
             using (db_CRM db = new db_CRM())
@@ -424,6 +424,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception f)
                 {
+                    b = true;
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_CRM_func.cs is_action_type_used_in_action (#db_call)", f, "");
                 }
 
