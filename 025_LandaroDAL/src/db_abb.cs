@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using Landaro.Utilities;
 
 namespace Landaro.DAL
@@ -85,7 +86,7 @@ namespace Landaro.DAL
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
             da.SelectCommand.CommandText = "SELECT * FROM AbbLines WHERE Company=" + GlobalVar.ActiveId + " AND DebitorNr =@DebitorNr ORDER BY NextFaktura ASC, AbbNr, Interval";
-            da.SelectCommand.Parameters.Add("@DebitorNr", SqlDbType.VarChar).Value = debitor_no.ToString();
+            da.SelectCommand.Parameters.Add("@DebitorNr", SqlDbType.VarChar).Value = debitor_no ?? "";
             da.Fill(_dataTable);
 
             return _dataTable;
@@ -98,7 +99,7 @@ namespace Landaro.DAL
         /// <returns></returns>
         public DataTable get_abb_lines(SqlDataAdapter da, string ordre_by)
         {
-            if (String.IsNullOrEmpty(ordre_by))
+            if (String.IsNullOrEmpty(ordre_by) || !is_valid_order_by(ordre_by))
                 ordre_by = "id";
 
             DataTable _dt_abb_lines = new DataTable("AbbLines");
@@ -108,6 +109,11 @@ namespace Landaro.DAL
             da.Fill(_dt_abb_lines);
 
             return _dt_abb_lines;
+        }
+
+        private static bool is_valid_order_by(string order_by)
+        {
+            return Regex.IsMatch(order_by, @"^[A-Za-z0-9_\[\]\.,\s]+$");
         }
 
         public DataTable get_abb_lines_by_id(int abb_line_id, SqlDataAdapter da)
@@ -217,7 +223,7 @@ namespace Landaro.DAL
                       @" AND ( ( (L.NextFaktura BETWEEN @F AND @T) OR (L.NextFaktura IS NULL) ) )";
             }
 
-            if (!String.IsNullOrEmpty(order_by))
+            if (!String.IsNullOrEmpty(order_by) && is_valid_order_by(order_by))
                 _stmt = _stmt + " ORDER BY " + order_by;
 
             da.SelectCommand.CommandText = _stmt;
