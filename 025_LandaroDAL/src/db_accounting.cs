@@ -37,7 +37,7 @@ namespace Landaro.DAL
                 if (dt_debitors.Rows.Count > 0)
                 {
                     // Expects Gruppe to be a non-null int column. Anything else throws, and the
-                    // method returns an empty string.
+                    // method returns the error account.
                     dt_g_debitors = db_debitor_func.get_debitor_group((int)dt_debitors.Rows[0]["Gruppe"], da);
                     if (dt_g_debitors.Rows.Count > 0)
                         returnValue = dt_g_debitors.Rows[0]["SamleFinansNr"].ToString();
@@ -50,7 +50,8 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string error = ex.Message;
-                return returnValue;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
+                return db_finance_accounts_func.get_error_account(da);
             }
         }
 
@@ -76,7 +77,8 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string error = ex.Message;
-                return returnValue;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
+                return db_finance_accounts_func.get_error_account(da);
             }
         }
         #endregion
@@ -221,7 +223,8 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string error = ex.Message;
-                return returnValue;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
+                return db_finance_accounts_func.get_error_account(da);
             }
         }
 
@@ -243,7 +246,8 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 string error = ex.Message;
-                return returnValue;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
+                return db_finance_accounts_func.get_error_account(da);
             }
         }
         #endregion
