@@ -101,8 +101,8 @@ namespace Landaro.DAL
 
 
         /// <summary>
-        /// Stamps the current time as the last global settings change. It updates the single row if
-        /// exactly one exists, otherwise it inserts a new row, and it mirrors the id into
+        /// Stamps the current time as the last global settings change. It updates the first row if
+        /// any exists, otherwise it inserts a new row, and it mirrors the id into
         /// GlobalVar.
         /// </summary>
         public static bool update_or_insert_app_Globale_Values_Changed(SqlDataAdapter da, SqlConnection cn)
@@ -111,7 +111,7 @@ namespace Landaro.DAL
             try
             {
                 // A failed read returns an empty table, so it takes the insert branch and can add
-                // a row. Two or more rows also lead to an insert.
+                // a row. With two or more rows the first row is updated.
                 DataTable dt_result = get_all_app_globale_values_changed(da, "app_Globale_Values_func.cs update_or_insert_app_Globale_Values_Changed");
 
                 // declare id
@@ -119,7 +119,7 @@ namespace Landaro.DAL
                 DateTime is_changed_date = DateTime.Now;
 
 
-                if (dt_result.Rows.Count == 1)
+                if (dt_result.Rows.Count >= 1)
                 {
                     DateTime is_changed_date_old = DateTime.Now;
                     // using datatable
@@ -137,9 +137,8 @@ namespace Landaro.DAL
                     GlobalVar.app_Globale_Values_Changed.id = id;
 
                     //id, is_changed_date
-                    update_app_globale_values_changed(id, is_changed_date, da, cn);
                     // return
-                    returnbool = true;
+                    returnbool = update_app_globale_values_changed(id, is_changed_date, da, cn);
 
                 }
                 else
