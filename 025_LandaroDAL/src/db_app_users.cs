@@ -131,9 +131,9 @@ namespace Landaro.DAL
             }
             else if (_mode == "UPDATE")
             {
-                // The WHERE clause keys only on user_id, so this UPDATE overwrites every session
-                // row the user has, on all machines, with this machine and process.
-                string sql = "UPDATE AppUsers_conn SET " + " name = @name, machine_name = @machine_name, process = " + currentProcess.Id + ", m_date = GetDate() WHERE " + "user_id = '" + GlobalVar._CurrentUserId + "'";
+                // The WHERE clause keys on user_id, machine and process, so only this session row
+                // is refreshed.
+                string sql = "UPDATE AppUsers_conn SET " + " name = @name, machine_name = @machine_name, process = " + currentProcess.Id + ", m_date = GetDate() WHERE " + "user_id = '" + GlobalVar._CurrentUserId + "' AND machine_name = @machine_name AND process = " + currentProcess.Id;
 
                 da.UpdateCommand = cn.CreateCommand();
                 da.UpdateCommand.CommandText = sql;
@@ -204,17 +204,20 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Deletes every session row with this process id on any machine, because machine_name is
-        /// not part of the filter.
+        /// Deletes every session row with this process id on this machine.
         /// </summary>
         public bool del_app_users_conn_by_process(int process_id, SqlDataAdapter da, SqlConnection cn)
         {
             bool b = false;
 
-            string SQL = "DELETE FROM [dbo].[AppUsers_conn] WHERE process = " + process_id;
+            string SQL = "DELETE FROM [dbo].[AppUsers_conn] WHERE process = " + process_id + " AND machine_name = @machine_name";
 
             da.DeleteCommand = cn.CreateCommand();
             da.DeleteCommand.CommandText = SQL;
+
+            SqlParameter param1 = da.DeleteCommand.Parameters.Add("@machine_name", System.Data.SqlDbType.NVarChar);
+            param1.Direction = System.Data.ParameterDirection.Input;
+            param1.Value = Environment.MachineName;
 
             try
             {
