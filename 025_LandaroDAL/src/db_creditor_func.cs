@@ -136,8 +136,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Returns false after a failure, which reads as "group not used", so a caller may go on
-        /// with the group after an error.
+        /// Returns true after a failure, which reads as "group used", so a caller leaves the
+        /// group alone after an error.
         /// </summary>
         public static bool is_creditorgroup_used(Int16 _GrpNr, SqlDataAdapter da)
         {
@@ -151,6 +151,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_func.cs is_creditorgroup_used() (#db_creditor_func)", ex, "");
+                    result = true;
                 }
             }
             return result;
