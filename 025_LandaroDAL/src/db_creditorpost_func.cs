@@ -250,9 +250,9 @@ namespace Landaro.DAL
 
             using (db_creditorpost creditorpost = new db_creditorpost())
             {
-                // This wrapper sends no error e-mail; a failure only yields an empty table.
+                // A failure sends an error e-mail and yields an empty table.
                 try { dt = creditorpost.get_creditor_post_by_id(_id, da); }
-                catch (Exception e) { string f = e.Message; }
+                catch (Exception e) { Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditorpost_func.cs get_creditor_post_by_id (#db_call)", e, ""); }
             }
             return dt;
         }
