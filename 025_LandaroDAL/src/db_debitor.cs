@@ -356,10 +356,10 @@ namespace Landaro.DAL
             //Initialize needed variables
             string sqlStr = "SELECT TOP(1) * " +
                             "FROM Debitor " +
-                            "WHERE ((DebitorNr = @no) OR (';' + DebitorNr_02 + ';' LIKE '%' + @no + '%')) AND (Company = " + GlobalVar.ActiveId + ") " +
+                            "WHERE ((DebitorNr = @no) OR (';' + DebitorNr_02 + ';' LIKE '%;' + @no + ';%')) AND (Company = " + GlobalVar.ActiveId + ") " +
                             "ORDER BY " +
                             "CASE WHEN DebitorNr = @no THEN DebitorNr END DESC, " +
-                            "CASE WHEN (';' + DebitorNr_02 + ';' LIKE '%' + @no + '%') THEN DebitorNr_02 END DESC";
+                            "CASE WHEN (';' + DebitorNr_02 + ';' LIKE '%;' + @no + ';%') THEN DebitorNr_02 END DESC";
             DataTable dtTable = new DataTable("Debitor");
 
             //Clear SelectCommand parameters
@@ -569,7 +569,7 @@ namespace Landaro.DAL
 
             SqlParameter debitor_group_param = da.SelectCommand.Parameters.Add("@group", SqlDbType.NVarChar);
             debitor_group_param.Direction = ParameterDirection.Input;
-            debitor_group_param.Value = group_no;
+            debitor_group_param.Value = (object)group_no ?? DBNull.Value;
 
             da.SelectCommand.Parameters.AddWithValue("@group_name", group_name ?? "");
 
