@@ -550,8 +550,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// From here on, failures are not logged. The exception message is read into a local and
-        /// dropped, and the caller only sees an empty table.
+        /// Failures are logged. The exception message is also read into a local, and the caller
+        /// only sees an empty table.
         /// </summary>
         public static DataTable get_debitor_settings(string deb_no, SqlDataAdapter da)
         {
@@ -568,13 +568,14 @@ namespace Landaro.DAL
                    
 
                     String _err = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_func.cs get_debitor_settings (#db_call)", ex, "");
                 }
             }
             return _mytab;
         }
 
         /// <summary>
-        /// Same silent failure handling as get_debitor_settings: an empty table on error, with no
+        /// Same failure handling as get_debitor_settings: an empty table on error, with a
         /// log entry.
         /// </summary>
         /// <summary>
@@ -598,13 +599,14 @@ namespace Landaro.DAL
 
 
                     String _err = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_func.cs get_debitor_indbetal_all (#db_call)", ex, "");
                 }
             }
             return _mytab;
         }
 
         /// <summary>
-        /// Same silent failure handling: an empty table on error.
+        /// Same failure handling: an empty table on error, with a log entry.
         /// </summary>
         public static DataTable get_debitor_indbetal_by_id(int _id, SqlDataAdapter da)
         {
@@ -621,6 +623,7 @@ namespace Landaro.DAL
 
 
                     String _err = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_func.cs get_debitor_indbetal_by_id (#db_call)", ex, "");
                 }
             }
             return _mytab;
@@ -647,7 +650,7 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// An empty table is returned on error, with no log entry.
+        /// An empty table is returned on error, with a log entry.
         /// </summary>
         public static DataTable get_debitor_delivery_all(SqlDataAdapter da)
         {
@@ -664,6 +667,7 @@ namespace Landaro.DAL
 
 
                     String _err = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_func.cs get_debitor_delivery_all (#db_call)", ex, "");
                 }
             }
             return _mytab;
