@@ -523,14 +523,13 @@ namespace Landaro.DAL {
         
         /// <summary>
         /// Sum of BelobRV for one account on one date, or null when there are no rows or on error.
-        /// The WHERE keeps only open rows, so when is_closed is true the HAVING finds no group and
-        /// the result is always null.
+        /// The WHERE keeps only rows of the requested state.
         /// </summary>
         public decimal? GetKrePoster_sum_on_date(string _kreditorNo, DateTime _date, bool is_closed)
         {
             string sql_string = "SELECT SUM(BelobRV) AS amount_SUM FROM "+
                                 "Krepost " +
-                                "WHERE (Closed = 0) GROUP BY Company, Dato, KontoNr, Closed HAVING (Company = @Company) AND (KontoNr = @kreditorNo) AND (Dato = @date) AND (Closed = @is_closed)";
+                                "WHERE (Closed = @is_closed) GROUP BY Company, Dato, KontoNr, Closed HAVING (Company = @Company) AND (KontoNr = @kreditorNo) AND (Dato = @date) AND (Closed = @is_closed)";
 
             SqlCommand objCmd = new SqlCommand(sql_string, sqlconnect.sqlCon);
 

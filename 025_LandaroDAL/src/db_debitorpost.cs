@@ -680,7 +680,7 @@ namespace Landaro.DAL
             // If none matches, Eksternt_BilagsNr is NULL.
             DataTable Debpost_pCs = new DataTable("Debpost");
 
-            string debitor_str_sql = "SELECT Debpost.* , Finansposter.Eksternt_BilagsNr FROM Debpost LEFT OUTER JOIN Finansposter ON Debpost.Company = Finansposter.Company AND Debpost.Dato = Finansposter.Dato AND Debpost.BilagsNr = Finansposter.BilagsNr AND Debpost.BelobRV = Finansposter.BelobRV AND Debpost.BelobVAL = Finansposter.BelobVAL AND Debpost.BilagsType = Finansposter.PostType AND Debpost.TransAkt = Finansposter.TransAkt WHERE Company = @Company AND KontoNr = @KontoNr ORDER BY Dato DESC";
+            string debitor_str_sql = "SELECT Debpost.* , Finansposter.Eksternt_BilagsNr FROM Debpost LEFT OUTER JOIN Finansposter ON Debpost.Company = Finansposter.Company AND Debpost.Dato = Finansposter.Dato AND Debpost.BilagsNr = Finansposter.BilagsNr AND Debpost.BelobRV = Finansposter.BelobRV AND Debpost.BelobVAL = Finansposter.BelobVAL AND Debpost.BilagsType = Finansposter.PostType AND Debpost.TransAkt = Finansposter.TransAkt WHERE Debpost.Company = @Company AND Debpost.KontoNr = @KontoNr ORDER BY Debpost.Dato DESC";
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = System.Data.CommandType.Text;
             da.SelectCommand.CommandText = debitor_str_sql;
@@ -873,7 +873,7 @@ namespace Landaro.DAL
 
             // Sums BelobRV per company, date, account and Closed. HAVING then keeps the single
             // group that matches the requested company, account, date and state.
-            string debitor_str_sql = "SELECT SUM(BelobRV) AS amount_SUM FROM Debpost WHERE (Closed = 0) GROUP BY Company, Dato, KontoNr, Closed HAVING (Company = @Company) AND (KontoNr = @debitorNo) AND (Dato = @date) AND (Closed = @is_closed)";
+            string debitor_str_sql = "SELECT SUM(BelobRV) AS amount_SUM FROM Debpost WHERE (Closed = @is_closed) GROUP BY Company, Dato, KontoNr, Closed HAVING (Company = @Company) AND (KontoNr = @debitorNo) AND (Dato = @date) AND (Closed = @is_closed)";
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = System.Data.CommandType.Text;
             da.SelectCommand.CommandText = debitor_str_sql;
