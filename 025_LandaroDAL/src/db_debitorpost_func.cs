@@ -295,13 +295,13 @@ namespace Landaro.DAL
 
             SqlParameter paraTekst = cmdAdd.Parameters.Add("@Tekst", SqlDbType.VarChar);
             paraTekst.Direction = ParameterDirection.Input;
-            // Text, account number, currency and dimension are passed as given; a null here is not
+            // Text, account number, currency and dimension are passed as given; a null here is
             // turned into DBNull.
-            paraTekst.Value = Debpost.Tekst;
+            paraTekst.Value = Debpost.Tekst ?? nullVal;
 
             SqlParameter paraKontoNr = cmdAdd.Parameters.Add("@KontoNr", SqlDbType.VarChar);
             paraKontoNr.Direction = ParameterDirection.Input;
-            paraKontoNr.Value = Debpost.KontoNr;
+            paraKontoNr.Value = Debpost.KontoNr ?? nullVal;
 
             SqlParameter paraBelobRV = cmdAdd.Parameters.Add("@BelobRV", SqlDbType.Decimal);
             paraBelobRV.Direction = ParameterDirection.Input;
@@ -316,7 +316,7 @@ namespace Landaro.DAL
 
             SqlParameter paraValuta = cmdAdd.Parameters.Add("@Valuta", SqlDbType.VarChar);
             paraValuta.Direction = ParameterDirection.Input;
-            paraValuta.Value = Debpost.Valuta;
+            paraValuta.Value = Debpost.Valuta ?? nullVal;
 
             SqlParameter paraBelobVAL = cmdAdd.Parameters.Add("@BelobVAL", SqlDbType.Decimal);
             paraBelobVAL.Direction = ParameterDirection.Input;
@@ -334,7 +334,7 @@ namespace Landaro.DAL
 
             SqlParameter paraDim = cmdAdd.Parameters.Add("@Dim", SqlDbType.VarChar);
             paraDim.Direction = ParameterDirection.Input;
-            paraDim.Value = Debpost.Dim;
+            paraDim.Value = Debpost.Dim ?? nullVal;
 
             SqlParameter paraBilagsType = cmdAdd.Parameters.Add("@BilagsType", SqlDbType.VarChar);
             paraBilagsType.Direction = ParameterDirection.Input;
