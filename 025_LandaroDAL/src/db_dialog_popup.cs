@@ -116,12 +116,12 @@ namespace Landaro.DAL
             try
             {
                 // The connection must already be open. A null result would make the unbox throw,
-                // which is caught and returns 0.
+                // which is passed on to the caller.
                 return (int)(decimal)da.InsertCommand.ExecuteScalar();
             }
             catch (Exception)
             {
-                return 0;
+                throw;
             }
 
         }//## add_dialog_popup
