@@ -23,8 +23,8 @@ namespace Landaro.DAL
         #region // Public Methodos
         /// <summary>
         /// Returns true when at least one row of the active company has this mobile id. Any
-        /// exception, such as a missing SelectCommand or a lost connection, is swallowed and
-        /// reported as false, so "not found" and "query failed" both come back as false.
+        /// exception, such as a missing SelectCommand or a lost connection, reaches the caller,
+        /// so "query failed" is never reported as "not found".
         /// </summary>
         public bool mobil_document_exist(string mobil_id, SqlDataAdapter da)
         {
@@ -58,7 +58,7 @@ namespace Landaro.DAL
             }
             catch
             {
-                b = false;
+                throw;
             }
 
             return b;

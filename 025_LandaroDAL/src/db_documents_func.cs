@@ -50,8 +50,7 @@ namespace Landaro.DAL
 
                 }
             }
-            // Stays false when logging ran. The inner method already catches its own errors, so
-            // this path is rarely reached.
+            // Stays false when logging ran.
             return b;
         }
 
