@@ -9,16 +9,17 @@ namespace Landaro.DAL
 {
     /// <summary>
     /// Static wrappers that create a db_finance_accounts for each call and catch every exception.
-    /// On failure they log it and return an empty DataTable or "", so callers cannot tell a failed
-    /// query from no data.
+    /// On failure most log it and return an empty DataTable or "", so callers cannot tell a failed
+    /// query from no data. get_all_finance_accounts and the date-only get_vat_period_records log
+    /// and rethrow.
     /// </summary>
     public class db_finance_accounts_func
     {
         public static DataTable get_finance_account(int account_no, SqlDataAdapter da)
         {
-            // This is a fresh unnamed table, so after an error the table name is empty, not
-            // "Finanskonti". Code that looks it up by name sees the difference.
-            DataTable dt = new DataTable();
+            // This fresh table is named "Finanskonti", so after an error code that looks it up
+            // by name still finds it.
+            DataTable dt = new DataTable("Finanskonti");
 
             // The using block only calls the empty Dispose; the adapter's connection is never
             // closed here and stays the caller's.
@@ -41,8 +42,7 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// On failure this returns an empty table, so a broken query looks like a company with no
-        /// accounts.
+        /// On failure this logs the error and rethrows it.
         /// </summary>
         public static DataTable get_all_finance_accounts(bool with_totaling, bool with_headline, bool with_page_break, SqlDataAdapter da)
         {
@@ -57,6 +57,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "_db_finance_accounts_func.cs get_all_finance_accounts() (#_db_finance_accounts_func)", ex, "");
+                    throw;
                 }
             }
 
@@ -79,6 +80,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "_db_finance_accounts_func.cs get_vat_period_records(DateTime FraDato, DateTime TilDato) (#_db_finance_accounts_func)", ex, "");
+                    throw;
                 }
             }
 
