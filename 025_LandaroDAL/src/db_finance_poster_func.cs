@@ -9,9 +9,10 @@ namespace Landaro.DAL
 {
     /// <summary>
     /// Static wrappers over db_finance_poster. Each read opens its own db_finance_poster in a using
-    /// block, so it is disposed even when the call throws. Every read catches all exceptions, logs
-    /// and e-mails them, and then returns the preset default instead of rethrowing. Callers
-    /// therefore never see an exception from these reads.
+    /// block, so it is disposed even when the call throws. Every read except
+    /// GetKontoSaldo(String, SqlDataAdapter) catches all exceptions, logs and e-mails them, and then
+    /// returns the preset default instead of rethrowing. Callers therefore never see an exception
+    /// from those reads.
     /// </summary>
     public class db_finance_poster_func
     {
@@ -23,8 +24,7 @@ namespace Landaro.DAL
         /// <returns></returns>
         public static Decimal GetKontoSaldo(String KontoNummer, SqlDataAdapter da)
         {
-            // Preset to zero so a failed lookup returns 0.00. A caller cannot tell a real zero
-            // balance from an error that was only logged.
+            // Preset to zero. A failed lookup is logged and then rethrown to the caller.
             Decimal Belob = 0.00m;
             using (db_finance_poster db_finance_poster1 = new db_finance_poster())
             {
@@ -38,6 +38,7 @@ namespace Landaro.DAL
                     // into underscores and colons removed. Its exact shape follows the current
                     // culture's date format, so it is not a fixed pattern to parse.
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_finance_poster_func.cs GetKontoSaldo(String KontoNummer, SqlDataAdapter da) (#db_finance_poster_func)", caught, "");
+                    throw;
                 }
             }
             return Belob;
@@ -255,9 +256,8 @@ namespace Landaro.DAL
         /// <returns></returns>
         public static DataTable delete_all_finans_poster_by_transaktid(Int64 _transAktId, SqlDataAdapter da)
         {
-            // Delete of every posting for a transaction. If it throws, the error is only logged
-            // and an empty table comes back. A caller cannot tell from the result whether any rows
-            // were removed.
+            // Delete of every posting for a transaction. If it throws, the error is logged and
+            // then rethrown to the caller.
             DataTable dt = new DataTable();
             using (db_finance_poster db_finance_poster1 = new db_finance_poster())
             {
@@ -268,6 +268,7 @@ namespace Landaro.DAL
                 catch (Exception caught)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_finance_poster_func.cs delete_all_finans_poster_by_transaktid(Int64 _transAktId, SqlDataAdapter da) (#db_finance_poster_func)", caught, "");
+                    throw;
                 }
             }
 
