@@ -52,8 +52,9 @@ namespace Landaro.DAL
             {
 
                 string _err = ex.Message;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
 
-                // Failures are not logged here. The wrapper's log is not reached either, because
+                // Failures are logged here. The wrapper's log is not reached, because
                 // nothing is rethrown.
                 Result = 0;
             }
@@ -84,6 +85,7 @@ namespace Landaro.DAL
             {
 
                 string _err = ex.Message;
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
 
                 Result = 0;
             }
