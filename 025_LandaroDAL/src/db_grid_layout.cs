@@ -101,13 +101,12 @@ namespace Landaro.DAL
 
             SqlParameter Form_name_Parameter = update_cmd.Parameters.Add("@Form_name", SqlDbType.VarChar);
             Form_name_Parameter.Direction = ParameterDirection.Input;
-            // Unlike the read, null names are not replaced here, so a null value leaves the
-            // parameter without a usable value.
-            Form_name_Parameter.Value = Form_name;
+            // As in the read, a null name is sent as an empty string.
+            Form_name_Parameter.Value = Form_name ?? "";
 
             SqlParameter Grid_name_Parameter = update_cmd.Parameters.Add("@Grid_name", SqlDbType.VarChar);
             Grid_name_Parameter.Direction = ParameterDirection.Input;
-            Grid_name_Parameter.Value = Grid_name;
+            Grid_name_Parameter.Value = Grid_name ?? "";
 
             update_cmd.Connection = cn;
             // The result is ignored, and the method returns true whenever no exception is thrown.
