@@ -261,8 +261,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Any exception is logged and an empty table is returned, so callers cannot tell a failure
-        /// from a period with no invoices.
+        /// Any exception is logged and then rethrown, so callers can tell a failure from a period
+        /// with no invoices.
         /// </summary>
         public static DataTable get_all_sales_invoice_period(DateTime _from_date, DateTime _to_date, SqlDataAdapter da)
         {
@@ -278,6 +278,7 @@ namespace Landaro.DAL
                     // The timestamp has '/', spaces and ':' replaced or removed, so it can be used
                     // as an identifier in a file name.
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs get_all_sales_invoice_period (#get_all_sales_invoice_period)", er, "");
+                    throw;
                 }
             }
             return dt;
@@ -295,6 +296,7 @@ namespace Landaro.DAL
                 catch (Exception er)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_intra_statistics_func.cs get_all_purch_invoice_period (#get_all_purch_invoice_period)", er, "");
+                    throw;
                 }
             }
             return dt;
