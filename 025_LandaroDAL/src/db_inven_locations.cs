@@ -66,9 +66,10 @@ namespace Landaro.DAL
         public DataTable get_not_added_inven_locations(string item_number, SqlDataAdapter da)
         {
             DataTable dt = new DataTable("InvenLocation");
-            // The left side of EXCEPT is not filtered by company.
-            string SQL = "SELECT id, LocationName FROM InvenLocation EXCEPT SELECT  InvenSum.location_id, InvenLocation.LocationName FROM InvenSum LEFT OUTER JOIN InvenLocation ON InvenLocation.Company = InvenSum.Company AND InvenLocation.id = InvenSum.location_id WHERE (InvenSum.item_number = @item_number) AND (InvenSum.Company = " + GlobalVar.ActiveId.ToString() + ")";
+            // The left side of EXCEPT is filtered by company as well.
+            string SQL = "SELECT id, LocationName FROM InvenLocation WHERE Company = @Company EXCEPT SELECT  InvenSum.location_id, InvenLocation.LocationName FROM InvenSum LEFT OUTER JOIN InvenLocation ON InvenLocation.Company = InvenSum.Company AND InvenLocation.id = InvenSum.location_id WHERE (InvenSum.item_number = @item_number) AND (InvenSum.Company = " + GlobalVar.ActiveId.ToString() + ")";
             da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int).Value = GlobalVar.ActiveId;
             SqlParameter param = da.SelectCommand.Parameters.Add("@item_number", SqlDbType.VarChar);
             param.Direction = ParameterDirection.Input;
             param.Value = item_number ?? "";
