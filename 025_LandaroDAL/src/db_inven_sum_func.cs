@@ -787,7 +787,7 @@ namespace Landaro.DAL
             // The cost price is read once per item and used for every location. If the Vare row is
             // missing or StdKost is null, it falls back to 0, so every value column becomes 0
             // while the quantities are still filled in.
-            execution.Append("SET @cost_price = (SELECT ISNULL([Vare].[StdKost], 0) FROM[Vare] WHERE[Vare].[Company] = @Company AND[Vare].[VareNr] = @item_number);\n");
+            execution.Append("SET @cost_price = ISNULL((SELECT ISNULL([Vare].[StdKost], 0) FROM[Vare] WHERE[Vare].[Company] = @Company AND[Vare].[VareNr] = @item_number), 0);\n");
             // The cursor walks at most 1000 summary rows for the item. Locations past that are
             // neither updated nor included in the Vare totals.
             execution.Append("SET @MyCursor = CURSOR FOR SELECT TOP 1000 [location_id] from[InvenSum] WHERE[InvenSum].Company = @Company AND[InvenSum].item_number = @item_number\n");
