@@ -65,7 +65,10 @@ namespace Landaro.DAL
             string cmdText = "";
       // ROW_NUMBER over (SELECT NULL) numbers the rows in no set order. It is not tied to the
       // Vare_nr sort.
+      if (_locations_ids_run_select != "")
       cmdText ="SELECT RIGHT(space(20)+ISNULL(Vare.VareNr, ''),20) AS Vare_nr, LEN(VareNr) AS varenr_len, ROW_NUMBER() OVER(ORDER BY(SELECT NULL)) AS number_row, Vare.VareNr, Vare.Gruppe, Vare.Navn FROM InvenSum INNER JOIN Vare ON InvenSum.Company = Vare.Company AND InvenSum.item_number = Vare.VareNr WHERE (InvenSum.Company=@Company AND Vare.is_active=1 AND Vare.reg_calculate_this_item=1 AND InvenSum.location_id IN(" + add_location_id_parameters(da.SelectCommand, _locations_ids_run_select) + ")) GROUP BY InvenSum.item_number, Vare.VareNr, Vare.Gruppe, Vare.Navn ORDER BY Vare_nr";
+      else
+      cmdText ="SELECT RIGHT(space(20)+ISNULL(Vare.VareNr, ''),20) AS Vare_nr, LEN(VareNr) AS varenr_len, ROW_NUMBER() OVER(ORDER BY(SELECT NULL)) AS number_row, Vare.VareNr, Vare.Gruppe, Vare.Navn FROM InvenSum INNER JOIN Vare ON InvenSum.Company = Vare.Company AND InvenSum.item_number = Vare.VareNr WHERE (InvenSum.Company=@Company AND Vare.is_active=1 AND Vare.reg_calculate_this_item=1) GROUP BY InvenSum.item_number, Vare.VareNr, Vare.Gruppe, Vare.Navn ORDER BY Vare_nr";
 
             SqlParameter parameter;
             parameter = da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int);
@@ -87,7 +90,10 @@ namespace Landaro.DAL
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
             string cmdText = "" ;
+         if (_locations_ids_run_select != "")
          cmdText ="SELECT RIGHT(space(20)+ISNULL(Vare.VareNr, ''),20) AS Vare_nr, LEN(VareNr) AS varenr_len, ROW_NUMBER() OVER(ORDER BY(SELECT NULL)) AS number_row, Vare.VareNr, Vare.Gruppe, Vare.Navn FROM InvenSum INNER JOIN Vare ON InvenSum.Company = Vare.Company AND InvenSum.item_number = Vare.VareNr WHERE (InvenSum.Company=@Company AND Vare.is_active=1 AND InvenSum.location_id IN(" + add_location_id_parameters(da.SelectCommand, _locations_ids_run_select) + ")) GROUP BY InvenSum.item_number, Vare.VareNr, Vare.Gruppe, Vare.Navn ORDER BY Vare_nr";
+         else
+         cmdText ="SELECT RIGHT(space(20)+ISNULL(Vare.VareNr, ''),20) AS Vare_nr, LEN(VareNr) AS varenr_len, ROW_NUMBER() OVER(ORDER BY(SELECT NULL)) AS number_row, Vare.VareNr, Vare.Gruppe, Vare.Navn FROM InvenSum INNER JOIN Vare ON InvenSum.Company = Vare.Company AND InvenSum.item_number = Vare.VareNr WHERE (InvenSum.Company=@Company AND Vare.is_active=1) GROUP BY InvenSum.item_number, Vare.VareNr, Vare.Gruppe, Vare.Navn ORDER BY Vare_nr";
 
             SqlParameter parameter;
             parameter = da.SelectCommand.Parameters.Add("@Company", SqlDbType.Int);
