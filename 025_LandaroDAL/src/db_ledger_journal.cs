@@ -212,6 +212,7 @@ namespace Landaro.DAL
             }
             catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 return false;
             }
         }
