@@ -65,6 +65,7 @@ namespace Landaro.DAL
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
                         , "db_ledger_journal_func.cs get_ledger_journal_lines(int kladde_id) (#db_call)", ex, "");
+                    throw;
                 }
 
             }
@@ -86,6 +87,7 @@ namespace Landaro.DAL
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
                         , "db_ledger_journal_func.cs get_ledger_journal_lines_w_debit_kredit(int kladde_id) (#db_call)", ex, "");
+                    throw;
                 }
 
             }
@@ -107,6 +109,7 @@ namespace Landaro.DAL
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "")
                         , "db_ledger_journal_func.cs get_ledger_journal_Last_line_number(int kladde_id) (#db_call)", ex, "");
+                    throw;
                 }
             }
 
