@@ -90,7 +90,8 @@ namespace Landaro.DAL
             // INSERT
             //---------------------
             string sql = "INSERT INTO MailService_queue (Company, status, mailform_id, came_from, mail_file, note, c_by, m_by ) " +
-                            "VALUES(@Company_id, @status, @mailform_id, @came_from, @mail_file, @note, @c_by, @c_by)";
+                            "VALUES(@Company_id, @status, @mailform_id, @came_from, @mail_file, @note, @c_by, @c_by); " +
+                            "SELECT CAST(SCOPE_IDENTITY() AS int)";
             // A new command replaces any earlier InsertCommand on the shared adapter.
             da.InsertCommand = cn.CreateCommand();
 
@@ -139,9 +140,9 @@ namespace Landaro.DAL
 
             try
             {
-                // The id is read as the first column of the first result row, so it is only
-                // available if the INSERT statement or a table trigger returns one. If nothing
-                // comes back, ToString on null throws and the catch returns 0.
+                // The id is read as the first column of the first result row, which the trailing
+                // SELECT of SCOPE_IDENTITY() supplies unless a table trigger returns a row first.
+                // If nothing comes back, ToString on null throws and the catch returns 0.
                 object id = (object)da.InsertCommand.ExecuteScalar().ToString();
 
                 // try to convert id to int
