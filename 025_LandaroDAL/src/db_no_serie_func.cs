@@ -170,9 +170,10 @@ namespace Landaro.DAL
             catch (Exception ex)
             {
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_no_serie_func.cs NummerSerie_Next_No_TA (#NummerSerie_Next_No_TA)", ex, "_bilagName: " + _bilagName + " _modul: " + _modul);
+                bilag = 0;
             }
 
-            // On any failure this returns the value already read, or 0 if the read itself failed.
+            // On any failure this returns 0.
             return bilag;
         }
 
