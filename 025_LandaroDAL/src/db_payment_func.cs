@@ -7,7 +7,7 @@ using Landaro.Utilities.Database;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Static wrappers that swallow errors and return an empty table on failure.
+    /// Static wrappers; get_all_payment_terms swallows errors and returns an empty table on failure.
     /// </summary>
     public class db_payment_func
     {
@@ -44,9 +44,9 @@ namespace Landaro.DAL
                 {
                     dt = da_payment_func.get_payment_terms(Nr, da);
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    string error = ex.Message;
+                    throw;
                 }
             }
             return dt;
