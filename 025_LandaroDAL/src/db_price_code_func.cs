@@ -15,15 +15,15 @@ namespace Landaro.DAL
         {
             DataTable dtb = new DataTable();
 
-            // Any exception from the query is e-mailed through Log_files and swallowed, so callers
-            // get an empty table and cannot tell a failure from "no rows".
+            // Any exception from the query is e-mailed through Log_files and then rethrown to
+            // the caller.
             using (db_price_code DB_price_code = new db_price_code())
             {
                 try
                 {
                     dtb = DB_price_code.get_product_sales_price_groups(da);
                 }
-                catch (Exception exc) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_price_code_func.cs get_product_sales_price_groups (#db_call)", exc, ""); }
+                catch (Exception exc) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_price_code_func.cs get_product_sales_price_groups (#db_call)", exc, ""); throw; }
             }
 
             return dtb;
@@ -55,7 +55,7 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Same error handling as above. A null argument reaches the query as an empty-string
+        /// Query errors are logged and rethrown. A null argument reaches the query as an empty-string
         /// match.
         /// </summary>
         public static DataTable get_product_sales_price_code(string product_no, string price_code, string currency, SqlDataAdapter da)
@@ -68,7 +68,7 @@ namespace Landaro.DAL
                 {
                     dtb = DB_price_code.get_product_sales_price_code(product_no, price_code, currency, da);
                 }
-                catch (Exception exc) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_price_code_func.cs get_product_sales_price_code (#db_call)", exc, ""); }
+                catch (Exception exc) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_price_code_func.cs get_product_sales_price_code (#db_call)", exc, ""); throw; }
             }
 
             return dtb;
