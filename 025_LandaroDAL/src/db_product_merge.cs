@@ -42,9 +42,10 @@ namespace Landaro.DAL
                 _reader = _sqlCmd.ExecuteReader();
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any error becomes false; the exception is not logged here.
+                // Any error becomes false; the exception is logged here.
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 return false;
             }
             finally
@@ -83,8 +84,9 @@ namespace Landaro.DAL
                 _reader = _sqlCmd.ExecuteReader();
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 return false;
             }
             finally
@@ -120,8 +122,9 @@ namespace Landaro.DAL
                 _reader = _sqlCmd.ExecuteReader();
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 return false;
             }
             finally
@@ -154,8 +157,9 @@ namespace Landaro.DAL
                 _reader = _sqlCmd.ExecuteReader();
                 _status = true;
             }
-            catch
+            catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 _status = false;
             }
             finally
