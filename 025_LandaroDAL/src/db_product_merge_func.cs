@@ -112,8 +112,8 @@ namespace Landaro.DAL
         // Bruges i debitor sammenlægning
         public static bool del_debitor(string debitor_old)
         {
-            // Uses db_debitor_merge, not db_product_merge. If it throws, the error is logged but
-            // true is still returned.
+            // Uses db_debitor_merge, not db_product_merge. If it throws, the error is logged and
+            // false is returned.
             bool _status = true;
 
             using (db_debitor_merge _db_f = new db_debitor_merge())
@@ -124,6 +124,8 @@ namespace Landaro.DAL
                 }
                 catch (Exception ex)
                 {
+                    _status = false;
+
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_merge_func.cs del_debitor (#db_call)", ex, "");
                 }
             }
