@@ -5,7 +5,7 @@ using System.Data;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Wrappers that return an empty DataTable on any exception. The message is read but not
+    /// Wrappers that rethrow any exception to the caller. The message is read but not
     /// logged.
     /// </summary>
     public class db_product_transaktiones_func
@@ -22,6 +22,7 @@ namespace Landaro.DAL
                 catch (Exception Ex)
                 {
                     string _ErrMsg = Ex.Message;
+                    throw;
                 }
             }
             return dt;
@@ -40,6 +41,7 @@ namespace Landaro.DAL
                 catch (Exception Ex)
                 {
                     string _ErrMsg = Ex.Message;
+                    throw;
                 }
             }
             return dt;
