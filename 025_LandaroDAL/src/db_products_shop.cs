@@ -66,7 +66,7 @@ namespace Landaro.DAL
       // The inner join keeps only products that have at least one image row, and DISTINCT folds a
       // product with several images back into one row. Beskrivelse is converted to NVARCHAR(100)
       // so DISTINCT can compare it, which cuts longer text at 100 characters.
-      string strSQL = "SELECT DISTINCT Vare.id, Vare.Company, Vare.VareNr, Vare.Navn, Vare.StdKost, Vare.StdSalg, CONVERT(NVARCHAR(100), Vare.Beskrivelse) AS Beskrivelse, Vare.show_in_webshop, Vare.is_active, Vare.c_date, Vare.c_by, Vare.m_date, Vare.m_by, Vare.webshop_id, Vare.webshop_needs_upd FROM Vare INNER JOIN Vare_shop_images ON Vare.VareNr = Vare_shop_images.VareNr WHERE(Vare.show_in_webshop = 1) AND(Vare.Company = " + GlobalVar.ActiveId.ToString() + ")";
+      string strSQL = "SELECT DISTINCT Vare.id, Vare.Company, Vare.VareNr, Vare.Navn, Vare.StdKost, Vare.StdSalg, CONVERT(NVARCHAR(100), Vare.Beskrivelse) AS Beskrivelse, Vare.show_in_webshop, Vare.is_active, Vare.c_date, Vare.c_by, Vare.m_date, Vare.m_by, Vare.webshop_id, Vare.webshop_needs_upd FROM Vare INNER JOIN Vare_shop_images ON Vare.VareNr = Vare_shop_images.VareNr AND Vare.Company = Vare_shop_images.Company WHERE(Vare.show_in_webshop = 1) AND(Vare.Company = " + GlobalVar.ActiveId.ToString() + ")";
       
       // Any status other than IsActive or IsNotActive adds no filter, so both active and inactive
       // products are returned.
