@@ -303,6 +303,7 @@ namespace Landaro.DAL
             catch
             {
                 _purch_exists = false;
+                throw;
             }
 
             return _purch_exists;
@@ -329,6 +330,7 @@ namespace Landaro.DAL
             catch
             {
                 _purch_exists = false;
+                throw;
             }
 
             return _purch_exists;
@@ -360,6 +362,7 @@ namespace Landaro.DAL
             catch
             {
                 _purch_exists = false;
+                throw;
             }
 
             return _purch_exists;
