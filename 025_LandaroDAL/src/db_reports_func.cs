@@ -91,8 +91,9 @@ namespace Landaro.DAL
           try
           {
             dtReport = db_r.copy_report(ReportName, FromCompany, DocumentType, da);
-            // Success is judged from the rows returned, but copy_report returns an INSERT with no
-            // rows, so this can report false even after rows were copied.
+            // copy_report returns an INSERT with no rows, so success is judged from the report now
+            // standing under the active company.
+            dtReport = db_r.get_report_detail(null, ReportName, DocumentType, null, null, null, da);
             if (dtReport.Rows.Count < 1)
               done = false;
             else
