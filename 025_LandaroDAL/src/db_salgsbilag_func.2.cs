@@ -62,47 +62,47 @@ namespace Landaro.DAL
       SqlParameter sqlParameter9 = sqlCommand.Parameters.Add("@StdMomsKtoNr", SqlDbType.SmallInt);
       sqlParameter9.Direction = ParameterDirection.Input;
       sqlParameter9.Value = (object) fakhvd_Record.StdMomsKtoNr;
-      // These customer fields have no fallback. A null string becomes a parameter with no value,
-      // and SQL Server then reports the parameter as missing.
+      // A null customer text field is stored as an empty string, so the parameter always has a
+      // value.
       SqlParameter sqlParameter10 = sqlCommand.Parameters.Add("@FakKundeNr", SqlDbType.VarChar);
       sqlParameter10.Direction = ParameterDirection.Input;
-      sqlParameter10.Value = (object) fakhvd_Record.FakKundeNr;
+      sqlParameter10.Value = (object) (fakhvd_Record.FakKundeNr ?? "");
       SqlParameter sqlParameter11 = sqlCommand.Parameters.Add("@FakKundeNavn", SqlDbType.VarChar);
       sqlParameter11.Direction = ParameterDirection.Input;
-      sqlParameter11.Value = (object) fakhvd_Record.FakKundeNavn;
+      sqlParameter11.Value = (object) (fakhvd_Record.FakKundeNavn ?? "");
       SqlParameter sqlParameter12 = sqlCommand.Parameters.Add("@FakKundeAtt", SqlDbType.VarChar);
       sqlParameter12.Direction = ParameterDirection.Input;
-      sqlParameter12.Value = (object) fakhvd_Record.FakKundeAtt;
+      sqlParameter12.Value = (object) (fakhvd_Record.FakKundeAtt ?? "");
       SqlParameter sqlParameter13 = sqlCommand.Parameters.Add("@FakKundeAdr1", SqlDbType.VarChar);
       sqlParameter13.Direction = ParameterDirection.Input;
-      sqlParameter13.Value = (object) fakhvd_Record.FakKundeAdr1;
+      sqlParameter13.Value = (object) (fakhvd_Record.FakKundeAdr1 ?? "");
       SqlParameter sqlParameter14 = sqlCommand.Parameters.Add("@FakKundeAdr2", SqlDbType.VarChar);
       sqlParameter14.Direction = ParameterDirection.Input;
-      sqlParameter14.Value = (object) fakhvd_Record.FakKundeAdr2;
+      sqlParameter14.Value = (object) (fakhvd_Record.FakKundeAdr2 ?? "");
       SqlParameter sqlParameter15 = sqlCommand.Parameters.Add("@FakKundePostNr", SqlDbType.VarChar);
       sqlParameter15.Direction = ParameterDirection.Input;
-      sqlParameter15.Value = (object) fakhvd_Record.FakKundePostNr;
+      sqlParameter15.Value = (object) (fakhvd_Record.FakKundePostNr ?? "");
       SqlParameter sqlParameter16 = sqlCommand.Parameters.Add("@FakKundeBy", SqlDbType.VarChar);
       sqlParameter16.Direction = ParameterDirection.Input;
-      sqlParameter16.Value = (object) fakhvd_Record.FakKundeBy;
+      sqlParameter16.Value = (object) (fakhvd_Record.FakKundeBy ?? "");
       SqlParameter sqlParameter17 = sqlCommand.Parameters.Add("@FakKundeGruppe", SqlDbType.SmallInt);
       sqlParameter17.Direction = ParameterDirection.Input;
       sqlParameter17.Value = (object) fakhvd_Record.FakKundeGruppe;
       SqlParameter sqlParameter18 = sqlCommand.Parameters.Add("@FakKundeFinansKonto", SqlDbType.VarChar);
       sqlParameter18.Direction = ParameterDirection.Input;
-      sqlParameter18.Value = (object) fakhvd_Record.FakKundeFinansKonto;
+      sqlParameter18.Value = (object) (fakhvd_Record.FakKundeFinansKonto ?? "");
       SqlParameter sqlParameter19 = sqlCommand.Parameters.Add("@FakKundeDim", SqlDbType.VarChar);
       sqlParameter19.Direction = ParameterDirection.Input;
-      sqlParameter19.Value = (object) fakhvd_Record.FakKundeDim;
+      sqlParameter19.Value = (object) (fakhvd_Record.FakKundeDim ?? "");
       SqlParameter sqlParameter20 = sqlCommand.Parameters.Add("@LevKundeNr", SqlDbType.VarChar);
       sqlParameter20.Direction = ParameterDirection.Input;
-      sqlParameter20.Value = (object) fakhvd_Record.LevKundeNr;
+      sqlParameter20.Value = (object) (fakhvd_Record.LevKundeNr ?? "");
       SqlParameter sqlParameter21 = sqlCommand.Parameters.Add("@LevKundeNavn", SqlDbType.VarChar);
       sqlParameter21.Direction = ParameterDirection.Input;
-      sqlParameter21.Value = (object) fakhvd_Record.LevKundeNavn;
+      sqlParameter21.Value = (object) (fakhvd_Record.LevKundeNavn ?? "");
       SqlParameter sqlParameter22 = sqlCommand.Parameters.Add("@LevKundeAtt", SqlDbType.VarChar);
       sqlParameter22.Direction = ParameterDirection.Input;
-      sqlParameter22.Value = (object) fakhvd_Record.LevKundeAtt;
+      sqlParameter22.Value = (object) (fakhvd_Record.LevKundeAtt ?? "");
       SqlParameter sqlParameter23 = sqlCommand.Parameters.Add("@LevKundeAdr1", SqlDbType.VarChar);
       sqlParameter23.Direction = ParameterDirection.Input;
       // From here on, most text fields default to an empty string, so the stored column holds ''
