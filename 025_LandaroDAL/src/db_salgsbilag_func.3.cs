@@ -75,46 +75,45 @@ namespace Landaro.DAL {
             par_StdMomsKtoNr.Direction = ParameterDirection.Input; par_StdMomsKtoNr.Value = fakhvd_Record.StdMomsKtoNr;
 
             SqlParameter par_FakKundeNr = cmd.Parameters.Add("@FakKundeNr", SqlDbType.VarChar);
-            // The invoice-customer fields from here down to FakKundeDim are passed without null
-            // substitution, unlike the delivery-customer fields. The caller must fill them. A null
-            // leaves its parameter unsent and makes the insert fail.
-            par_FakKundeNr.Direction = ParameterDirection.Input; par_FakKundeNr.Value = fakhvd_Record.FakKundeNr;
+            // Missing invoice-customer texts become empty strings, like the delivery-customer
+            // fields, so every parameter has a value.
+            par_FakKundeNr.Direction = ParameterDirection.Input; par_FakKundeNr.Value = (fakhvd_Record.FakKundeNr == null ? "" : fakhvd_Record.FakKundeNr);
 
             SqlParameter par_FakKundeNavn = cmd.Parameters.Add("@FakKundeNavn", SqlDbType.VarChar);
-            par_FakKundeNavn.Direction = ParameterDirection.Input; par_FakKundeNavn.Value = fakhvd_Record.FakKundeNavn;
+            par_FakKundeNavn.Direction = ParameterDirection.Input; par_FakKundeNavn.Value = (fakhvd_Record.FakKundeNavn == null ? "" : fakhvd_Record.FakKundeNavn);
 
             SqlParameter par_FakKundeAtt = cmd.Parameters.Add("@FakKundeAtt", SqlDbType.VarChar);
-            par_FakKundeAtt.Direction = ParameterDirection.Input; par_FakKundeAtt.Value = fakhvd_Record.FakKundeAtt;
+            par_FakKundeAtt.Direction = ParameterDirection.Input; par_FakKundeAtt.Value = (fakhvd_Record.FakKundeAtt == null ? "" : fakhvd_Record.FakKundeAtt);
 
             SqlParameter par_FakKundeAdr1 = cmd.Parameters.Add("@FakKundeAdr1", SqlDbType.VarChar);
-            par_FakKundeAdr1.Direction = ParameterDirection.Input; par_FakKundeAdr1.Value = fakhvd_Record.FakKundeAdr1;
+            par_FakKundeAdr1.Direction = ParameterDirection.Input; par_FakKundeAdr1.Value = (fakhvd_Record.FakKundeAdr1 == null ? "" : fakhvd_Record.FakKundeAdr1);
 
             SqlParameter par_FakKundeAdr2 = cmd.Parameters.Add("@FakKundeAdr2", SqlDbType.VarChar);
-            par_FakKundeAdr2.Direction = ParameterDirection.Input; par_FakKundeAdr2.Value = fakhvd_Record.FakKundeAdr2;
+            par_FakKundeAdr2.Direction = ParameterDirection.Input; par_FakKundeAdr2.Value = (fakhvd_Record.FakKundeAdr2 == null ? "" : fakhvd_Record.FakKundeAdr2);
 
             SqlParameter par_FakKundePostNr = cmd.Parameters.Add("@FakKundePostNr", SqlDbType.VarChar);
-            par_FakKundePostNr.Direction = ParameterDirection.Input; par_FakKundePostNr.Value = fakhvd_Record.FakKundePostNr;
+            par_FakKundePostNr.Direction = ParameterDirection.Input; par_FakKundePostNr.Value = (fakhvd_Record.FakKundePostNr == null ? "" : fakhvd_Record.FakKundePostNr);
 
             SqlParameter par_FakKundeBy = cmd.Parameters.Add("@FakKundeBy", SqlDbType.VarChar);
-            par_FakKundeBy.Direction = ParameterDirection.Input;  par_FakKundeBy.Value = fakhvd_Record.FakKundeBy;
+            par_FakKundeBy.Direction = ParameterDirection.Input;  par_FakKundeBy.Value = (fakhvd_Record.FakKundeBy == null ? "" : fakhvd_Record.FakKundeBy);
 
             SqlParameter par_FakKundeGruppe = cmd.Parameters.Add("@FakKundeGruppe", SqlDbType.SmallInt);
             par_FakKundeGruppe.Direction = ParameterDirection.Input; par_FakKundeGruppe.Value = fakhvd_Record.FakKundeGruppe;
 
             SqlParameter par_FakKundeFinansKonto = cmd.Parameters.Add("@FakKundeFinansKonto", SqlDbType.VarChar);
-            par_FakKundeFinansKonto.Direction = ParameterDirection.Input;  par_FakKundeFinansKonto.Value = fakhvd_Record.FakKundeFinansKonto;
+            par_FakKundeFinansKonto.Direction = ParameterDirection.Input;  par_FakKundeFinansKonto.Value = (fakhvd_Record.FakKundeFinansKonto == null ? "" : fakhvd_Record.FakKundeFinansKonto);
                                                 
             SqlParameter par_FakKundeDim = cmd.Parameters.Add("@FakKundeDim", SqlDbType.VarChar);
-            par_FakKundeDim.Direction = ParameterDirection.Input; par_FakKundeDim.Value = fakhvd_Record.FakKundeDim;
+            par_FakKundeDim.Direction = ParameterDirection.Input; par_FakKundeDim.Value = (fakhvd_Record.FakKundeDim == null ? "" : fakhvd_Record.FakKundeDim);
 
             SqlParameter par_LevKundeNr = cmd.Parameters.Add("@LevKundeNr", SqlDbType.VarChar);
-            par_LevKundeNr.Direction = ParameterDirection.Input; par_LevKundeNr.Value = fakhvd_Record.LevKundeNr;
+            par_LevKundeNr.Direction = ParameterDirection.Input; par_LevKundeNr.Value = (fakhvd_Record.LevKundeNr == null ? "" : fakhvd_Record.LevKundeNr);
 
             SqlParameter par_LevKundeNavn = cmd.Parameters.Add("@LevKundeNavn", SqlDbType.VarChar);
-            par_LevKundeNavn.Direction = ParameterDirection.Input; par_LevKundeNavn.Value = fakhvd_Record.LevKundeNavn;
+            par_LevKundeNavn.Direction = ParameterDirection.Input; par_LevKundeNavn.Value = (fakhvd_Record.LevKundeNavn == null ? "" : fakhvd_Record.LevKundeNavn);
 
             SqlParameter par_LevKundeAtt = cmd.Parameters.Add("@LevKundeAtt", SqlDbType.VarChar);
-            par_LevKundeAtt.Direction = ParameterDirection.Input; par_LevKundeAtt.Value = fakhvd_Record.LevKundeAtt;
+            par_LevKundeAtt.Direction = ParameterDirection.Input; par_LevKundeAtt.Value = (fakhvd_Record.LevKundeAtt == null ? "" : fakhvd_Record.LevKundeAtt);
 
             SqlParameter par_LevKundeAdr1 = cmd.Parameters.Add("@LevKundeAdr1", SqlDbType.VarChar);
             // Missing delivery-address texts become empty strings, so these columns never hold
