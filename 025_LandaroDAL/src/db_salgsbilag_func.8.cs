@@ -18,8 +18,8 @@ namespace Landaro.DAL
         /// </summary>
         public static bool delete_FakLine_serie_TMP_by_fakhvd_id(int _fakhvd_id)
         {
-            //DELETE rows from FakLine_batch_TMP
-            String sSQL = "DELETE FROM FakLine_batch_TMP" +
+            //DELETE rows from FakLine_serie_TMP
+            String sSQL = "DELETE FROM FakLine_serie_TMP" +
                            " WHERE Company=@Company" +
                               " AND fak_table_id=@FakHvd_id";
 
