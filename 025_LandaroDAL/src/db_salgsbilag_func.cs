@@ -236,6 +236,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs get_all_fakhvd_tmp_by_type_no (#get_all_fakhvd_tmp_by_type_no)", ex, "");
                 }
                 return dt;
             }
@@ -678,9 +679,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// False has two meanings here: no draft documents for the debtor, or a query that threw
-        /// and was logged. Callers that act on false, for example by allowing a debtor to be
-        /// removed, should allow for the second case.
+        /// A query that throws is logged and gives true, so false means no draft documents for
+        /// the debtor.
         /// </summary>
         public static bool debitor_has_fakhvd_tmp(string _debitor_no, SqlDataAdapter da)
         {
@@ -694,13 +694,14 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs debitor_has_fakhvd_tmp (#debitor_has_fakhvd_tmp)", ex, "");
+                    function_res = true;
                 }
             }
             return function_res;
         }
 
         /// <summary>
-        /// Same dual meaning of false as debitor_has_fakhvd_tmp, applied to posted documents.
+        /// Same meaning of false as debitor_has_fakhvd_tmp, applied to posted documents.
         /// </summary>
         public static bool debitor_has_fakhvd(string _debitor_no, SqlDataAdapter da)
         {
@@ -714,6 +715,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs debitor_has_fakhvd (#debitor_has_fakhvd)", ex, "");
+                    function_res = true;
                 }
             }
             return function_res;
@@ -754,13 +756,14 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs get_all_faklin_by_FakHvd_id (#get_all_faklin_by_FakHvd_id)", ex, "");
                 }
                 return dt;
             }
         }
         /// <summary>
-        /// This is the only DataTable getter here that both logs the exception and returns the
-        /// empty table. The others drop the exception silently.
+        /// Like get_all_faklin_by_FakHvd_id, this DataTable getter both logs the exception and
+        /// returns the empty table. Most others drop the exception silently.
         /// </summary>
         public static DataTable get_all_faklin_to_copy_by_FakHvd_id(int FakHvd_id, SqlDataAdapter da)
         {
@@ -820,7 +823,7 @@ namespace Landaro.DAL
         
         /// <summary>
         /// The return sits inside both try and using, so the db_salgsbilag object is disposed
-        /// before the value reaches the caller. An exception is turned into false without logging.
+        /// before the value reaches the caller. An exception is logged and turned into false.
         /// </summary>
         public static bool Delete_debpost_finansposter(string _posttype, int _doc_type, int bilagsnr, string kontonr)
         {
@@ -833,6 +836,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs Delete_debpost_finansposter (#Delete_debpost_finansposter)", ex, "");
                     return false;
                 }
             }
@@ -841,7 +845,7 @@ namespace Landaro.DAL
 
         /// <summary>
         /// Same shape as Delete_debpost_finansposter. False means either nothing was deleted or the
-        /// call threw, and neither case is logged.
+        /// call threw, and only the second case is logged.
         /// </summary>
         public static bool Delete_Temp_SalesOrder(int id)
         {
@@ -854,6 +858,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs Delete_Temp_SalesOrder (#Delete_Temp_SalesOrder)", ex, "");
                     return false;
                 }
             }
@@ -864,7 +869,7 @@ namespace Landaro.DAL
 
 
         /// <summary>
-        /// Exceptions give false and are not logged.
+        /// Exceptions give false and are logged.
         /// </summary>
         public static bool SletSamleVareLinjer(int FakHvd_id, string samlevarenr, SqlDataAdapter da)
         {
@@ -879,13 +884,14 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs SletSamleVareLinjer (#SletSamleVareLinjer)", ex, "");
                 }
             }
             return function_res;
         }
         /// <summary>
-        /// 0 is both the starting value and the result when the inner call throws. A caller that
-        /// uses the result directly as a line number after a failure gets 0.
+        /// 0 is the starting value. When the inner call throws, the exception is logged and
+        /// rethrown, so no line number is returned after a failure.
         /// </summary>
         public static int GetNextLinieNr(int FakHvd_id)
         {
@@ -907,6 +913,8 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs GetNextLinieNr (#GetNextLinieNr)", ex, "");
+                    throw;
                 }
             }
             return function_res;
@@ -948,9 +956,8 @@ namespace Landaro.DAL
         
 
         /// <summary>
-        /// Returns 0 when the inner call throws, which looks the same as a document type with no
-        /// documents yet. A caller that adds 1 to get the next number would then get 1 after a
-        /// failure.
+        /// Returns 0 for a document type with no documents yet. When the inner call throws, the
+        /// exception is logged and rethrown.
         /// </summary>
         public static int get_highest_bilagsnr(int bilagstype, SqlDataAdapter da)
         {
@@ -966,6 +973,8 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string message = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_salgsbilag_func.cs get_highest_bilagsnr (#get_highest_bilagsnr)", ex, "");
+                    throw;
                 }
                 return nr;
             }
