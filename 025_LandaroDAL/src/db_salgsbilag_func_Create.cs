@@ -36,7 +36,7 @@ namespace Landaro.DAL //DAL= Data Acess Layer
             //In SQL, we can write using @Paramname. But in ms-access, we can just write ? instead of @Paramname. 
             string _Query1 = "INSERT INTO FAKHVD ([Company], [BilagsType], [BilagsNr], [BilagsDato], [ForfaldsDato], [LeveringsDato], [MomsKode], [StdMomsKtoNr], [FakKundeNr], [FakKundeNavn], [FakKundeAtt], [FakKundeAdr1], [FakKundeAdr2], [FakKundePostNr], [FakKundeBy], [FakKundeGruppe], [FakKundeFinansKonto], [FakKundeDim], [LevKundeNr], [LevKundeNavn], [LevKundeAtt], [LevKundeAdr1], [LevKundeAdr2], [LevKundePostNr], [LevKundeBy], [LevKundeGruppe], [DebPrisKode], [BetalBetNr], [BetalBetTxt], [Levering], [OrdreNr], [Valuta], [Kurs], [Subtotal], [BundRabatPct], [Fragt], [Momspligtigt], [MomsPct], [Moms], [Ialt], [Alfa1], [Alfa2], [Alfa3], [VægtIalt], [TransaktionsArt], [TransportMåde], [ProjNr], [KontantRabat], [EkspNr], [Kasse], [PBSNr], [EDato], [PDFviaEmail], [PDFEmail], [ReportFile_Id], [Betalingskontrol], [FIK_ID], [EANNr], [EANKontakt], [IsPrinted], [KundeReference], [OrdreReference], [FinansKontoNo], [OrdreStatus], [OrdreStatus_id], [FakUdlaest], [TransAkt], [AppUsers_id], [cdate], [unique_guid], [OIO_invoice], [print_invoice], [FakKundeLand], [CreatedFrom], [hvd_id], [hvd_id_tmp], [SubtotalRV], [MomspligtigtRV], [MomsRV], [IaltRV], [m_date], [c_date], [m_by], [c_by], [oio_filename], [invoice_type], [popuptext_invoice], [excise_tax_hvd], [excise_tax_hvd_RV], [is_not_detail_invoice], [not_detail_line_text], [not_detail_line_amount], [order_processing], [Dim], [department], [tax_code], [no_excise_tax], [delivery_id]) ";
             string _Query2 = "VALUES (@Company, @BilagsType, @BilagsNr, @BilagsDato, @ForfaldsDato, @LeveringsDato, @MomsKode, @StdMomsKtoNr, @FakKundeNr, @FakKundeNavn, @FakKundeAtt, @FakKundeAdr1, @FakKundeAdr2, @FakKundePostNr, @FakKundeBy, @FakKundeGruppe, @FakKundeFinansKonto, @FakKundeDim, @LevKundeNr, @LevKundeNavn, @LevKundeAtt, @LevKundeAdr1, @LevKundeAdr2, @LevKundePostNr, @LevKundeBy, @LevKundeGruppe, @DebPrisKode, @BetalBetNr, @BetalBetTxt, @Levering, @OrdreNr, @Valuta, @Kurs, @Subtotal, @BundRabatPct, @Fragt, @Momspligtigt, @MomsPct, @Moms, @Ialt, @Alfa1, @Alfa2, @Alfa3, @VægtIalt, @TransaktionsArt, @TransportMåde, @ProjNr, @KontantRabat, @EkspNr, @Kasse, @PBSNr, @EDato, @PDFviaEmail, @PDFEmail, @ReportFile_Id, @Betalingskontrol, @FIK_ID, @EANNr, @EANKontakt, @IsPrinted, @KundeReference, @OrdreReference, @FinansKontoNo, @OrdreStatus, @OrdreStatus_id, @FakUdlaest, @TransAkt, @AppUsers_id, @cdate, @unique_guid, @OIO_invoice, @print_invoice, @FakKundeLand, @CreatedFrom, @hvd_id, @hvd_id_tmp, @SubtotalRV, @MomspligtigtRV, @MomsRV, @IaltRV, @m_date, @c_date, @m_by, @c_by, @oio_filename, @invoice_type, @popuptext_invoice, @excise_tax_hvd, @excise_tax_hvd_RV, @is_not_detail_invoice, @not_detail_line_text, @not_detail_line_amount, @order_processing, @Dim, @department, @tax_code, @no_excise_tax, @delivery_id)";
-            string sqlQry = _Query1 + _Query2;
+            string sqlQry = _Query1 + _Query2 + "; SELECT SCOPE_IDENTITY();";
 
             // The command is enlisted in the shared GlobalVar.Transaction, so the row becomes
             // permanent only when the caller commits that transaction, and a rollback removes it
@@ -480,13 +480,11 @@ namespace Landaro.DAL //DAL= Data Acess Layer
                 // This sets the same connection the command was built with, so the command stays
                 // on the connection that owns GlobalVar.Transaction.
                 cmd.Connection = GlobalVar.sqlTransactiontrackingConnection;
-                cmd.ExecuteNonQuery();
+                object _identity = cmd.ExecuteScalar();
 
                 //To Get IdentityId              
-                DB_ToolBox db_toolbox = new DB_ToolBox();
-                // The new id is read by table name right after the insert and comes back as text,
-                // so nothing may write to FAKHVD between these two steps.
-                String valueLastInserted = db_toolbox.GetIdentityFromTable("FAKHVD");
+                // The new id is returned by the same statement as the insert and is read as text.
+                String valueLastInserted = Convert.ToString(_identity);
 
                 // If the text is not a valid int, TryParse sets _inserted_id to 0, which callers
                 // cannot tell apart from the SqlException path.
