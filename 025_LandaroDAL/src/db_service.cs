@@ -160,7 +160,7 @@ namespace Landaro.DAL
       "WHERE ( " +
       "(L.Company=" + GlobalVar.ActiveId + ") " +
       "AND (L.StartDate <= @T) " +
-      "AND (L.SlutDate IS NULL OR L.SlutDate < @F) " +
+      "AND (L.SlutDate IS NULL OR L.SlutDate >= @F) " +
       "AND ((L.NextDate BETWEEN @F AND @T) OR L.NextDate IS NULL) " +
       ")";
       }
@@ -200,7 +200,7 @@ namespace Landaro.DAL
       "WHERE ( " +
       "(L.Company=" + GlobalVar.ActiveId + ") " +
       "AND (L.StartDate <= @T) " +
-      "AND (L.SlutDate IS NULL OR L.SlutDate < @F) " +
+      "AND (L.SlutDate IS NULL OR L.SlutDate >= @F) " +
       "AND (L.ServiceType=@Type) " +
       ") AND ( " +
       "( (L.NextDate <= @T) OR (L.NextDate IS NULL) ) " +
@@ -219,7 +219,7 @@ namespace Landaro.DAL
       "WHERE ( " +
       "(L.Company=" + GlobalVar.ActiveId + ") " +
       "AND (L.StartDate <= @T) " +
-      "AND (L.SlutDate IS NULL OR L.SlutDate < @F) " +
+      "AND (L.SlutDate IS NULL OR L.SlutDate >= @F) " +
       "AND (L.ServiceType=@Type) " +
       ") AND ( " +
       "( (L.NextDate BETWEEN @F AND @T) OR (L.NextDate IS NULL) ) " +
