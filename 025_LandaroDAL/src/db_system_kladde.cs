@@ -41,14 +41,13 @@ namespace Landaro.DAL
             DataTable myTable = new DataTable("SystemKladde");
             da.SelectCommand.Parameters.Clear();
             da.SelectCommand.CommandType = CommandType.Text;
-            // SUM over no rows gives NULL. The decimal cast then throws InvalidCastException for
-            // an empty journal.
+            // SUM over no rows gives NULL. An empty journal then counts as balanced.
             da.SelectCommand.CommandText = "SELECT SUM(Belob) as Balance FROM SystemKladde WHERE UserId = " + Utilities.GlobalVar._CurrentUserId.ToString() + " AND Company = " + Utilities.GlobalVar.ActiveId.ToString();
             da.Fill(myTable);
 
             // Exact zero means the journal balances. For example, postings 100.00 and -100.00 sum
             // to 0 and return true.
-            if ((decimal)myTable.Rows[0]["Balance"] == (decimal)0.00) return true;
+            if (myTable.Rows[0]["Balance"] == DBNull.Value || (decimal)myTable.Rows[0]["Balance"] == (decimal)0.00) return true;
             else return false;
             
         }
