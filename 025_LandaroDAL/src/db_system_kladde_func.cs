@@ -8,7 +8,7 @@ namespace Landaro.DAL
 {
     /// <summary>
     /// Static wrappers over db_system_kladde. Each opens a fresh instance per call, swallows any
-    /// exception and returns an empty table, false or an empty string instead.
+    /// exception (the deletes log it) and returns an empty table, false or an empty string instead.
     /// </summary>
     public class db_system_kladde_func
     {
@@ -94,6 +94,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string error = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return _dt_sys_kladde;
@@ -186,6 +187,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string error = ex.Message;
+                    new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 }
             }
             return _dt_sys_kladde;
