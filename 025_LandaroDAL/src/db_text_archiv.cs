@@ -192,7 +192,7 @@ namespace Landaro.DAL
             #region params
 
             // A fresh command is created from cn, so cn must already be open. Note that null
-            // strings are passed as-is here, not turned into "".
+            // strings are turned into "" here.
             da.InsertCommand = cn.CreateCommand();
             da.InsertCommand.Parameters.Clear();
 
@@ -205,23 +205,23 @@ namespace Landaro.DAL
 
             SqlParameter param_modul = da.InsertCommand.Parameters.Add("@modul", SqlDbType.NVarChar);
             param_modul.Direction = ParameterDirection.Input;
-            param_modul.Value = modul;
+            param_modul.Value = modul ?? "";
 
             SqlParameter param_form = da.InsertCommand.Parameters.Add("@form", SqlDbType.NVarChar);
             param_form.Direction = ParameterDirection.Input;
-            param_form.Value = form;
+            param_form.Value = form ?? "";
 
             SqlParameter param_text = da.InsertCommand.Parameters.Add("@text", SqlDbType.NVarChar);
             param_text.Direction = ParameterDirection.Input;
-            param_text.Value = text;
+            param_text.Value = text ?? "";
 
             SqlParameter param_shortcut = da.InsertCommand.Parameters.Add("@shortcut", SqlDbType.NVarChar);
             param_shortcut.Direction = ParameterDirection.Input;
-            param_shortcut.Value = shortcut;
+            param_shortcut.Value = shortcut ?? "";
 
             SqlParameter param_relation = da.InsertCommand.Parameters.Add("@relation", SqlDbType.NVarChar);
             param_relation.Direction = ParameterDirection.Input;
-            param_relation.Value = relation;
+            param_relation.Value = relation ?? "";
 
             SqlParameter param_category = da.InsertCommand.Parameters.Add("@category", SqlDbType.Int);
             param_category.Direction = ParameterDirection.Input;
@@ -229,7 +229,7 @@ namespace Landaro.DAL
 
             SqlParameter param_longtext = da.InsertCommand.Parameters.Add("@longtext", SqlDbType.NVarChar);
             param_longtext.Direction = ParameterDirection.Input;
-            param_longtext.Value = longtext;
+            param_longtext.Value = longtext ?? "";
 
             SqlParameter param_m_date = da.InsertCommand.Parameters.Add("@m_date", SqlDbType.DateTime);
             param_m_date.Direction = ParameterDirection.Input;
@@ -241,7 +241,7 @@ namespace Landaro.DAL
             
             SqlParameter param_mobil_id = da.InsertCommand.Parameters.Add("@mobil_id", SqlDbType.NVarChar);
             param_mobil_id.Direction = ParameterDirection.Input;
-            param_mobil_id.Value = mobil_id;
+            param_mobil_id.Value = mobil_id ?? "";
             #endregion
 
             #region ExecuteNonQuery
