@@ -15,8 +15,8 @@ namespace Landaro.DAL
         public db_time_entries() { }
 
         /// <summary>
-        /// Any exception, including a connection failure, gives false, so false does not prove the
-        /// mobil_id is absent.
+        /// Any exception, including a connection failure, is passed on to the caller, so false means
+        /// the mobil_id was not found.
         /// </summary>
         public bool time_entries_exist_on_mobil_id(string mobil_id, SqlDataAdapter da)
         {
@@ -36,7 +36,7 @@ namespace Landaro.DAL
 
                 if (dt.Rows.Count > 0) check = true;
             }
-            catch { check = false; }
+            catch { throw; }
 
             return check;
         }
