@@ -175,8 +175,9 @@ namespace Landaro.DAL
                 da.UpdateCommand.ExecuteNonQuery();
                 _result = true;
             }
-            catch
+            catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 _result = false;
             }
             return _result;
@@ -216,8 +217,9 @@ namespace Landaro.DAL
                 da.UpdateCommand.ExecuteNonQuery();
                 _result = true;
             }
-            catch
+            catch (Exception ex)
             {
+                new LogFile(AppDomain.CurrentDomain.BaseDirectory).WriteToErrorFile(ex.ToString());
                 _result = false;
             }
             return _result;
