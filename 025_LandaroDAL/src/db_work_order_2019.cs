@@ -338,6 +338,7 @@ namespace Landaro.DAL
                                 FakKundeNavn = reader["FakKundeNavn"] != System.DBNull.Value ? (string)reader["FakKundeNavn"] : "",
                                 FakKundeAdr1 = reader["FakKundeAdr1"] != System.DBNull.Value ? (string)reader["FakKundeAdr1"] : "",
                                 FakKundePostNr = reader["FakKundePostNr"] != System.DBNull.Value ? (string)reader["FakKundePostNr"] : "",
+                                FakKundeBy = reader["FakKundeBy"] != System.DBNull.Value ? (string)reader["FakKundeBy"] : "",
 
                                 LevKundeNr = reader["LevKundeNr"] != System.DBNull.Value ? (string)reader["LevKundeNr"] : "",
                                 LevKundeNavn = reader["LevKundeNavn"] != System.DBNull.Value ? (string)reader["LevKundeNavn"] : "",
