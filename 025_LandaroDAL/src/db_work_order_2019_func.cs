@@ -9,8 +9,7 @@ namespace Landaro.DAL
     {
         public static List<WO_listview> get_all_opghvd_tmp(db_conn conn)
         {
-            // Pre-filled so a failed call returns an empty list, never null; callers cannot tell a
-            // failure from no pending orders.
+            // Pre-filled so the result is never null; a failed call is logged and rethrown.
             List<WO_listview> work_orders = new List<WO_listview>();
             // The try sits inside the using, so an exception thrown while disposing is not caught
             // here.
@@ -26,6 +25,7 @@ namespace Landaro.DAL
                     // spaces turned into underscores and colons removed, so it differs by machine
                     // locale.
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "").ToString(), "db_work_order_2019_func.cs get_all_opghvd_tmp (#db_call)", ex, "");
+                    throw;
                 }
             }
 
@@ -34,8 +34,7 @@ namespace Landaro.DAL
 
         public static WO_header get_single_opghvd_tmp(int wo_head_id, db_conn conn)
         {
-            // On failure the caller gets a default-constructed header rather than null, whatever
-            // id was asked for.
+            // On failure the error is logged and rethrown to the caller.
             WO_header work_order = new WO_header();
             using (db_work_order_2019 obj_wo_2019 = new db_work_order_2019())
             {
@@ -46,6 +45,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", "").ToString(), "db_work_order_2019_func.cs get_single_opghvd_tmp (#db_call)", ex, "");
+                    throw;
                 }
             }
 
