@@ -40,9 +40,17 @@ namespace Landaro.Opgaver
 			Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
 			Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
 			// 
 			// TbxThisMonthWorkOrder
 			// 
+			appearance27.BackColor = Color.White;
+			appearance27.BackColor2 = Color.White;
+			appearance27.BackColorDisabled = Color.White;
+			appearance27.BackColorDisabled2 = Color.White;
+			appearance27.ForeColor = Color.Black;
+			appearance27.ForeColorDisabled = Color.Black;
+			TbxThisMonthWorkOrder.Appearance = appearance27;
 			((Control)this.TbxThisMonthWorkOrder).BackColor = Color.White;
 			((Control)this.TbxThisMonthWorkOrder).Enabled = false;
 			((Control)this.TbxThisMonthWorkOrder).Location = new Point(88, 43);
