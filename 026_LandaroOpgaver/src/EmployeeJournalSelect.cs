@@ -112,11 +112,15 @@ namespace Landaro.Opgaver
 
         private void EmployeeJournalSelect_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.Return)
+            if (e.KeyCode == Keys.Return || e.KeyCode == Keys.F6)
             {
                 // Enter goes through the same click handler as the button, so the in-use prompt
                 // and the lock apply to it too.
                 this.buEnter.PerformClick();
+            }
+            else if (e.KeyCode == Keys.F7)
+            {
+                this.buCancel.PerformClick();
             }
         }
 
