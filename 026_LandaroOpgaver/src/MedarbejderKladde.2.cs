@@ -381,8 +381,8 @@ namespace Landaro.Opgaver
 
         /// <summary>
         /// Refreshes the side panel for the selected line: the delete button, the day and week
-        /// totals, the target list, the invoice tab and the log or product tab. Every error is
-        /// swallowed, so a bad row can leave the panel partly updated.
+        /// totals, the target list, the invoice tab and the log or product tab. Any error is
+        /// shown to the user, and a bad row can leave the panel partly updated.
         /// </summary>
         void gridKladde_AfterRowActivate(object sender, EventArgs e)
         {
@@ -401,7 +401,7 @@ namespace Landaro.Opgaver
                         ultraToolbarsManager1.Tools["delete"].SharedProps.Enabled = !registered;                        
 
                         // This cast assumes start_datetime always holds a DateTime; a null or any
-                        // other type throws, the outer catch swallows it and the rest of the panel
+                        // other type throws, the outer catch reports it and the rest of the panel
                         // is left unchanged.
                         DateTime wday = (DateTime)gridKladde.ActiveRow.Cells["start_datetime"].Value;
                         lTimerSelectedDay.Text = wday.ToShortDateString();
@@ -537,8 +537,9 @@ namespace Landaro.Opgaver
                     }                    
                 }
             }
-            catch (Exception)
-            {         
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }
