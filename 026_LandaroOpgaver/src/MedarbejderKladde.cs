@@ -299,9 +299,14 @@ namespace Landaro.Opgaver
                                 // later.
                                 SqlTracking.StartTracking();
                                 // Both BilagsType and BilagsNr are parsed with int.Parse, so a
-                                // header without a numeric value throws here instead of failing
-                                // the row.
-                                bool workTaskAdded = Landaro.Functions.WoFunctions.CreateWorkTaksLines(dtOp, int.Parse(dtOp.Rows[0]["BilagsType"].ToString()), int.Parse(dtOp.Rows[0]["BilagsNr"].ToString()), dtOpLin,                                    SqlConnectTranactionsType.newSQLConnection, true, conn);
+                                // header without a numeric value throws here and the row fails.
+                                bool workTaskAdded = false;
+                                try
+                                {
+                                    workTaskAdded = Landaro.Functions.WoFunctions.CreateWorkTaksLines(dtOp, int.Parse(dtOp.Rows[0]["BilagsType"].ToString()), int.Parse(dtOp.Rows[0]["BilagsNr"].ToString()), dtOpLin,                                    SqlConnectTranactionsType.newSQLConnection, true, conn);
+                                }
+                                catch
+                                { }
                                 if (workTaskAdded)
                                 {
                                     bool endWOByClosing = false;
@@ -404,9 +409,14 @@ namespace Landaro.Opgaver
                                     if (item_id != "")
                                     {
                                         dt_p = DBVareFunc.GetVareByVareNr(item_id);
-                                        // This reads the first row without checking, so an unknown
-                                        // product number throws here.
-                                        description = dt_p.Rows[0]["Navn"].ToString();
+                                        // An unknown product number marks the row as failed.
+                                        if (dt_p.Rows.Count != 0)
+                                            description = dt_p.Rows[0]["Navn"].ToString();
+                                        else
+                                        {
+                                            _BogforOK = false;
+                                            _BogforOKSomeLinesFail = true;
+                                        }
                                     }
                                 }
 
@@ -470,7 +480,7 @@ namespace Landaro.Opgaver
                             int bilags_nr = 0; int.TryParse(dtInv.Rows[0]["BilagsNr"].ToString(), out bilags_nr);
                             // All three header values must be valid before posting. If any is not,
                             // the row is left unposted and no failure is flagged.
-                            if (hovID > 0 && hovType != -1 && bilags_nr > 0)
+                            if (_BogforOK && hovID > 0 && hovType != -1 && bilags_nr > 0)
                             {
                                 bool inv_betalt = false;
 
