@@ -1288,7 +1288,7 @@ namespace Landaro.Opgaver {
             appearance3.Image = global::Landaro.Opgaver.Properties.Resources.web_help_icon;
             this.btn_web_support.Appearance = appearance3;
             this.btn_web_support.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btn_web_support.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btn_web_support.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btn_web_support.ImageSize = new System.Drawing.Size(21, 25);
             this.btn_web_support.Location = new System.Drawing.Point(791, 541);
             this.btn_web_support.Name = "btn_web_support";
