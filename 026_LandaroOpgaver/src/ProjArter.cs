@@ -198,7 +198,7 @@ namespace Landaro.Opgaver
                                 // The row above is remembered before the delete because the active
                                 // row changes once it is gone; deleting the first row gives -1 and
                                 // nothing is reselected.
-                                int _NextRow = gridProjArter.ActiveRow.ListIndex - 1;
+                                int _NextRow = gridProjArter.ActiveRow.Index - 1;
 
                                 _dsArter.Tables["ProjArter"].Rows[RowIndex].Delete();
 
