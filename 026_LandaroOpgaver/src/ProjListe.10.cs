@@ -71,15 +71,18 @@ namespace Landaro.Opgaver
             {
                 Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ProjListe.cs grid_task_list_InitializeRow (#_betaltypeStr)", ex, "");
             }
-            // The failures in this block are swallowed with no log. A missing or unparsable
+            // The failures in this block are swallowed with no log. An unparsable
             // ProjPlanStartDate therefore leaves DayText, Images and the row colours unset for
             // that row.
             try
             {
                 // DayText is derived here rather than stored. It is the Danish weekday name of the
-                // planned start date, so a null start date ends this block before any colouring
+                // planned start date, so an empty start date leaves it blank and colouring still
                 // happens.
-                e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString()));
+                if (e.Row.Cells["ProjPlanStartDate"].Value.ToString() != "")
+                {
+                    e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString()));
+                }
 
                 // The (int) unbox requires the cell to hold a boxed Int32. A value of another
                 // numeric type or a DBNull throws, and the catch below hides the exception.
@@ -360,7 +363,10 @@ namespace Landaro.Opgaver
             }
             try
             {
-                e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString()));
+                if (e.Row.Cells["ProjPlanStartDate"].Value.ToString() != "")
+                {
+                    e.Row.Cells["DayText"].Value = Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString()));
+                }
                 // Statuses outside 0 to 6 get no icon. Failures anywhere in this block are
                 // swallowed without logging.
                 if ((int)e.Row.Cells["ProjStatus"].Value == 0) // status = 0
@@ -452,19 +458,18 @@ namespace Landaro.Opgaver
                                     + "\n\nSkal det låses op?", "www.landaro.dk", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                 if (_resRow == DialogResult.Yes)
                                 {
-                                    // The active row and the selection are cleared first. Because
-                                    // ActiveRow is null at this point, the next line always yields
-                                    // an empty _bilagsnr_wd.
+                                    // The number of the active row is kept before the active row
+                                    // and the selection are cleared.
+                                    string _bilagsnr_wd = grid_proj_list.ActiveRow == null ? "" : grid_proj_list.ActiveRow.Cells["BilagsNr"].Value.ToString().Trim();
                                     grid_proj_list.ActiveRow = null;
                                     grid_proj_list.Selected.Rows.Clear();
                                     Form ThisExist = Utilities.form_tools.DoFormExist(this.Text);
-                                    string _bilagsnr_wd = grid_proj_list.ActiveRow == null ? "" : grid_proj_list.ActiveRow.Cells["BilagsNr"].Value.ToString().Trim();
                                     // The locked row must be active before UdLaesBilag(false)
                                     // runs, because it is activated by its index here.
                                     grid_proj_list.Rows[r.Index].Activate();
                                     UdLaesBilag(false);
-                                    // With _bilagsnr_wd empty, this condition holds for any row
-                                    // that has a BilagsNr. In that case the form whose title
+                                    // When the unlocked row differs from the row that was active,
+                                    // this condition holds. In that case the form whose title
                                     // equals this form's Text is tagged "CloseFormNow" and then
                                     // closed.
                                     if ((r.Cells["BilagsNr"].Value.ToString().Trim() != _bilagsnr_wd) && ThisExist != null)
