@@ -50,8 +50,7 @@ namespace Landaro.Opgaver
             // lines that carry no VAT.
             deciRAmount = DBProjbilagFunc.GetMomspligtigTotalProj(ibilagstype, BilagsNr, "Ialt");
 
-            // VAT is only added when MomsKode is 1; any other code leaves deciFTotal at 0 unless
-            // the discount branch below recomputes it.
+            // VAT is only added when MomsKode is 1; any other code leaves deciFTotal at 0.
             if (moms_kode == 1)
             {
                 // Example: 1000.00 liable at 25 % gives 250.00; rounding goes to 2 decimals with
@@ -74,13 +73,12 @@ namespace Landaro.Opgaver
                 // part. Example: 1000.00 at 10 % gives 100.00.
                 deciRabat = Math.Round((deciSubtotal / 100) * deciBunRabatPct, 2, MidpointRounding.AwayFromZero);
 
-                // The whole discount is taken off the VAT-liable amount as well, even when part of
-                // the subtotal carries no VAT.
+                // The whole discount is taken off the VAT-liable amount, as on work orders.
                 deciRAmount = deciRAmount - deciRabat; //kun en rabat. enten på denne linje eller på hele beløbet
 
-                // This line recomputes VAT without checking MomsKode, so with a discount VAT is
-                // charged even when the code is not 1.
-                deciFTotal = Math.Round((deciRAmount * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                // VAT is recomputed on the reduced base only when MomsKode is 1.
+                if (moms_kode == 1)
+                    deciFTotal = Math.Round((deciRAmount * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                 decimal deciSubtotal2 = deciSubtotal - deciRabat;
                 // Example: subtotal 1000.00, liable 1000.00, 10 % discount and 25 % VAT give
@@ -341,8 +339,8 @@ namespace Landaro.Opgaver
 
                 decimal deciBunRabatPct = Convert.ToDecimal(tb_proj_BundRabatPct.Text);
 
-                // Same rule as in CalcTotals: the discount is taken from the full subtotal and VAT
-                // is recomputed regardless of MomsKode.
+                // Same rule as in CalcTotals: the discount is taken from the full subtotal and off
+                // the VAT-liable amount, and VAT only with MomsKode 1.
                 if (deciBunRabatPct > 0)
                 {
                     decimal deciRabat = new decimal(0.00);
@@ -352,18 +350,19 @@ namespace Landaro.Opgaver
                     deciRAmount2 = deciRAmount - deciRabat;
                     deciRAmount = deciRAmount2;
 
-                    deciFTotal = Math.Round((deciRAmount * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
+                    if (moms_kode == 1)
+                        deciFTotal = Math.Round((deciRAmount * moms_pct) / 100, 2, MidpointRounding.AwayFromZero);
 
                     decimal deciSubtotal2 = new decimal(0.00);
                     deciSubtotal2 = deciSubtotal - deciRabat;
 
-                    // The discount amount field is only updated when there is a discount, so a
-                    // previous value stays if the percentage is set back to 0.
+                    // The discount amount field is set here and reset to 0 when there is no discount.
                     tb_proj_Rabatblb.Text = deciRabat.ToString();
                     deciAmount = deciSubtotal2 + deciFTotal;
                 }
                 else
                 {
+                    tb_proj_Rabatblb.Text = 0.00m.ToString();
                     deciAmount = deciSubtotal + deciFTotal;
                 }
 
