@@ -652,8 +652,8 @@ namespace Landaro.Opgaver
             {
                 if (OkSelected == 0)
                 {
-                    string MedarbejderId = _dtRessource.Rows[clb_proj_employees.SelectedIndex]["Id"].ToString();
-                    string _Name = _dtRessource.Rows[clb_proj_employees.SelectedIndex]["Name"].ToString();
+                    string MedarbejderId = _dtRessource.Rows[e.Index]["Id"].ToString();
+                    string _Name = _dtRessource.Rows[e.Index]["Name"].ToString();
                     string ProjId = grid_proj_list.ActiveRow.Cells["BilagsNr"].Value.ToString();
                     if (e.NewValue == CheckState.Checked)
                     {
@@ -690,8 +690,10 @@ namespace Landaro.Opgaver
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                e.NewValue = e.CurrentValue;
+                MessageBox.Show("Medarbejder kunne ikke gemmes: " + ex.Message, "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
