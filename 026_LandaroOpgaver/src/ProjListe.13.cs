@@ -402,9 +402,8 @@ namespace Landaro.Opgaver
                         DataRow currentRow = ((DataRowView)grid_proj_list.ActiveRow.ListObject).Row;
                         DataRow[] childrow = currentRow.GetChildRows("Rel_ProjHVD_ProjLIN");
                         // CopyToDataTable throws InvalidOperationException when the project has no
-                        // child rows, so a project with no lines under this relation gets no
-                        // realised amounts here.
-                        DataTable _dtLines = childrow.CopyToDataTable();
+                        // child rows, so an empty table is used then and the realised amount is 0.
+                        DataTable _dtLines = childrow.Length > 0 ? childrow.CopyToDataTable() : new DataTable();
 
                         decimal _antalReal = 0.0m;
                         // The row's "Id" column is matched against each line's art_id.
@@ -441,11 +440,10 @@ namespace Landaro.Opgaver
                         }
                         
                         decimal _pct = 0.0m;
-                        // A zero budget makes this division throw DivideByZeroException; the empty
-                        // catch then leaves the percentage cell unset, though amountReal,
-                        // amountAfvigelse and the colours were already written. Example: real
+                        // A zero budget gives a percentage of 0, since no deviation relative to it
+                        // can be computed. Example: real
                         // 1,200.00 against budget 1,000.00 gives 200 / 1,000 * 100 = 20.00.
-                        _pct = ((_antalReal - _amount) / _amount) * 100;
+                        _pct = _amount != 0.0m ? ((_antalReal - _amount) / _amount) * 100 : 0.0m;
                         e.Row.Cells["amountAfvigelseP"].Value = _pct;
 
                         // Commits the written cell values to the bound row so the band summaries
