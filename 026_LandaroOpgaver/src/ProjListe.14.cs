@@ -314,7 +314,7 @@ namespace Landaro.Opgaver
             ((System.Windows.Forms.Control)cb_proj_BilagsType).BackColor = System.Drawing.Color.White;
             cb_proj_BilagsType.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
             ((System.Windows.Forms.Control)cb_proj_BilagsType).Font = new Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            valueListItem1.DataValue = "0";
+            valueListItem1.DataValue = ((short)(0));
             valueListItem1.DisplayText = "Ingen type";
             valueListItem2.DataValue = ((short)(1));
             valueListItem2.DisplayText = "Tilbud";
