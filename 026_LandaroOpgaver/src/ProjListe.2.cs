@@ -176,8 +176,8 @@ namespace Landaro.Opgaver
             tb_task_FakAdr2.DataBindings.Add("Text", _bsHead_task, "FakKundeAdr2").ReadValue();
             tb_task_FakPostNr.DataBindings.Add("Text", _bsHead_task, "FakKundePostNr").ReadValue();
             tb_task_FakBy.DataBindings.Add("Text", _bsHead_task, "FakKundeBy").ReadValue();
-            // The country field is bound to _bsHead_proj, not _bsHead_task.
-            tb_task_FakLand.DataBindings.Add("Text", _bsHead_proj, "FakKundeLand").ReadValue();
+            // The country field is bound to _bsHead_task, like the rest of the invoice address.
+            tb_task_FakLand.DataBindings.Add("Text", _bsHead_task, "FakKundeLand").ReadValue();
             tb_task_BilagsNr.DataBindings.Add("Text", _bsHead_task, "BilagsNr").ReadValue();
             cb_task_Betaling.DataBindings.Add("Text", _bsHead_task, "BetalBetTxt").ReadValue();
             cb_task_Betaling.DataBindings.Add("Value", _bsHead_task, "BetalBetNr").ReadValue();
