@@ -383,7 +383,7 @@ namespace Landaro.Opgaver {
             this.cb_proj_status.BackColor = System.Drawing.Color.White;
             this.cb_proj_status.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
             this.cb_proj_status.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            valueListItem23.DataValue = "0";
+            valueListItem23.DataValue = ((short)(0));
             valueListItem23.DisplayText = "Ingen type";
             valueListItem24.DataValue = ((short)(1));
             valueListItem24.DisplayText = "Tilbud";
