@@ -230,9 +230,8 @@ namespace Landaro.Opgaver
                     tmpBilag["PBSNr"] = "";
                     tmpBilag["EDato"] = DateTime.Now;
 
-                    // The direct cast throws if the customer's PDF cell is DBNull or not a bool.
-                    // That happens before the row is added, so no head is created.
-                    tmpBilag["PDFViaEmail"] = (bool)DebitorFind.gridValgFrom.ActiveRow.Cells["PDF"].Value;
+                    // A customer's PDF cell that is DBNull or not a bool gives false here.
+                    tmpBilag["PDFViaEmail"] = (DebitorFind.gridValgFrom.ActiveRow.Cells["PDF"].Value as bool?) ?? false;
                     tmpBilag["PDFEmail"] = DebitorFind.gridValgFrom.ActiveRow.Cells["PDFMail"].Value;
 
                     tmpBilag["Betalingskontrol"] = "";
@@ -318,6 +317,8 @@ namespace Landaro.Opgaver
                         tab_control_main.ActiveTab = tab_control_main.Tabs[0];
                     }
                 }
+
+                DebitorFind.Dispose();
 
             }//add
 
@@ -1283,11 +1284,11 @@ namespace Landaro.Opgaver
                         if (dlgResult == DialogResult.Yes)
                         {
                             // The temporary copy is deleted only when the archive move succeeds.
-                            // It is deleted with document type 0.
-                            if (DBProjbilagFunc.MoveToFinishToArcive(BilagsNr))
+                            // It is moved and deleted with its own document type.
+                            if (DBProjbilagFunc.MoveToFinishToArcive(BilagsNr, BilagsType))
                             {
 
-                                DBProjbilagFunc.SletTempBilagProj(0, BilagsNr);
+                                DBProjbilagFunc.SletTempBilagProj(BilagsType, BilagsNr);
                             }
 
                             #region tab clean
@@ -1373,6 +1374,7 @@ namespace Landaro.Opgaver
                             + grid_proj_list.ActiveRow.Cells["FakKundeNr"].Value.ToString() + ") " + grid_proj_list.ActiveRow.Cells["FakKundeNavn"].Value.ToString() ?? "";
 
                         Fileside.ShowDialog();
+                        Fileside.Dispose();
                     }
                 }
                 else
@@ -1590,7 +1592,7 @@ namespace Landaro.Opgaver
             {
                 // Task cancel enables the list again, reselects the last row and leaves only add
                 // usable.
-                int tmpResult = DbFunctionsAll.DoInsertUpdateCancel("cancel", _bsHead_task, _ds_proj, "TaskHVD_TMP", 1, true, "id");
+                int tmpResult = DbFunctionsAll.DoInsertUpdateCancel("cancel", _bsHead_task, _ds_task, "ProjHVD_TMP", 1, true, "id");
                 grid_task_list.Rows[grid_task_list.Rows.Count - 1].Activate();
                 grid_task_list.Rows[grid_task_list.Rows.Count - 1].Selected = true;
                 grid_task_list.Refresh();
