@@ -255,9 +255,10 @@ namespace Landaro.Opgaver
 
             try
             {
-                // A missing or unparseable planned start date throws here, which skips the colour
-                // and image assignment below and is swallowed without logging.
-                e.Row.Cells["DayText"].Value = Landaro.Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString())); // Show works to do dayname
+                // An empty planned start date leaves DayText blank; an unparseable one throws here,
+                // which skips the colour and image assignment below and is logged.
+                if (e.Row.Cells["ProjPlanStartDate"].Value.ToString() != "")
+                    e.Row.Cells["DayText"].Value = Landaro.Functions.GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["ProjPlanStartDate"].Value.ToString())); // Show works to do dayname
 
                 // The status is unboxed as int, so the column must hold an Int32; any other
                 // numeric type throws and leaves the row without image or colour. Values outside 0
@@ -270,7 +271,10 @@ namespace Landaro.Opgaver
                 else if ((int)e.Row.Cells["ProjStatus"].Value == 5) { e.Row.Cells["Images"].Value = _imageFinished; e.Row.Appearance.StyleResourceName = "Rainbow 09 Light Light Blue"; e.Row.Cells["StatusTxt"].Appearance.StyleResourceName = "Rainbow 08 Blue"; }
                 else if ((int)e.Row.Cells["ProjStatus"].Value == 6) { e.Row.Cells["Images"].Value = _imageCompleted; e.Row.Appearance.StyleResourceName = "Rainbow 02 Light Red"; e.Row.Cells["StatusTxt"].Appearance.StyleResourceName = "Rainbow 02 Deep Red"; }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Landaro.Utilities.Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "ProjListe.cs grid_proj_list_InitializeRow (#DayText)", ex, "");
+            }
 
 
             try
