@@ -86,7 +86,7 @@ namespace Landaro.Opgaver
             }
             else if (e.KeyCode == Keys.Up)
             {
-                if (this.grid_proj_lines.DisplayLayout.ActiveRow.VisibleIndex == this.grid_proj_lines.DisplayLayout.Rows.VisibleRowCount - 1)
+                if (this.grid_proj_lines.DisplayLayout.ActiveRow != null && this.grid_proj_lines.DisplayLayout.ActiveRow.VisibleIndex == this.grid_proj_lines.DisplayLayout.Rows.VisibleRowCount - 1)
                 {
                     if (!_moreRows)
                     {                        
@@ -256,6 +256,7 @@ namespace Landaro.Opgaver
                                         if (Convert.ToDecimal(this.grid_proj_lines.ActiveCell.Text) < 0)
                                         {
                                             lastError_ok = false;
+                                            e.Handled = true;
                                             MessageBox.Show(this.grid_proj_lines.ActiveCell.Column.Key + " skal være et positivt tal");
                                         }
                                         else
@@ -554,7 +555,7 @@ namespace Landaro.Opgaver
                 else if (e.Control && e.KeyCode == Keys.K)
                 {
                     // Only lines of type Vare carry a cost price, so other types are refused.
-                    if (this.grid_proj_lines.ActiveRow.Cells["LinieType"].Text == "Vare")
+                    if (this.grid_proj_lines.ActiveRow != null && this.grid_proj_lines.ActiveRow.Cells["LinieType"].Text == "Vare")
                     {
                         if (this.grid_proj_lines.ActiveCell != null && this.grid_proj_lines.ActiveCell.IsInEditMode)
                         {
@@ -592,14 +593,14 @@ namespace Landaro.Opgaver
                                         _ds_proj.Tables["ProjLIN_TMP"].Rows[intProjlinRowPosition]["VareKøbsPris"] = decVareKostPrisNew;
                                         // A line not yet in the database is inserted; one that
                                         // already exists is updated by Id.
-                                        if (_ds_proj.HasChanges(DataRowState.Added))
+                                        if (aDataRowResult.RowState == DataRowState.Added)
                                         {
                                             _currentrecord = DbFunctionsAll.DoInsert(_ds_proj.Tables["ProjLIN_TMP"], intProjlinRowPosition, 1, true);
                                         }
                                         else if (_ds_proj.HasChanges(DataRowState.Modified))
                                         {
                                             _ds_proj.EndInit();
-                                            _ds_proj.AcceptChanges();
+                                            aDataRowResult.AcceptChanges();
                                             _currentrecord = DbFunctionsAll.DoUpdate(_ds_proj.Tables["ProjLIN_TMP"], intProjlinRowPosition, 1, true, "Id");
                                         }
                                         this.grid_proj_lines.ActiveRow.Cells["VareKøbsPris"].Value = decVareKostPrisNew;
@@ -609,6 +610,7 @@ namespace Landaro.Opgaver
                                         this.tbLinjeKostPris.Text = String.Format("{0:F2}", decVareKostPrisNew.ToString("#,##0.00"));
                                     }
                                 }
+                                aCostPriceForm.Dispose();
                             }
                             else
                             {
@@ -691,7 +693,7 @@ namespace Landaro.Opgaver
 
             // With both added and modified rows pending, only this row is updated by Id. Otherwise
             // the general save for the binding source handles it.
-            if (_ds_proj.HasChanges(DataRowState.Added) && _ds_proj.HasChanges(DataRowState.Modified))
+            if (aDataRowResult.RowState != DataRowState.Added && _ds_proj.HasChanges(DataRowState.Added) && _ds_proj.HasChanges(DataRowState.Modified))
             {
                 _currentrecord = DbFunctionsAll.DoUpdate(_ds_proj.Tables["PROJLIN_TMP"], posInDs, 1, true, "Id");
             }
