@@ -214,7 +214,7 @@ namespace Landaro.Opgaver
             this.cb_proj_status1.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
             this.cb_proj_status1.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
             this.cb_proj_status1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            valueListItem1.DataValue = "0";
+            valueListItem1.DataValue = ((short)(0));
             valueListItem1.DisplayText = "Ingen type";
             valueListItem2.DataValue = ((short)(1));
             valueListItem2.DisplayText = "Tilbud";
