@@ -14,8 +14,8 @@ namespace Landaro.Opgaver
         /// <summary>
         /// Runs before the grid commits an edited project line and fills in that line's derived
         /// cells by its "LinieType" text: "Vare", "Finans" or "Ressource". Each type has its own
-        /// try block that logs and swallows errors, so a failed lookup never cancels the row
-        /// update. A row can then be committed with only some of its cells refreshed.
+        /// try block that logs errors. A failed Vare or Ressource line cancels the row update,
+        /// while a Finans row can still be committed with only some of its cells refreshed.
         /// </summary>
         private void grid_proj_lines_BeforeRowUpdate(
             object sender,
@@ -353,8 +353,8 @@ namespace Landaro.Opgaver
                 catch (Exception exception)
                 {
                     // The error is logged with a timestamp string that has "/", spaces and ":"
-                    // removed or replaced. The row update then continues with whatever cells were
-                    // already set.
+                    // removed or replaced, and the row update is cancelled.
+                    e.Cancel = true;
                     Log_files.Error_log_email(
                         "TryCatch",
                         DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
@@ -728,6 +728,7 @@ namespace Landaro.Opgaver
                         exception,
                         ""
                     );
+                    e.Cancel = true;
                 }
             }
         }
