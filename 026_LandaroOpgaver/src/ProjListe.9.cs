@@ -234,8 +234,8 @@ namespace Landaro.Opgaver
                 }
                 else
                 {
-                    grid_proj_lines.ActiveRow.Cells["art_id"].Activate();
-                    grid_proj_lines.PerformAction(UltraGridAction.EnterEditMode, false, false);
+                    grid_proj_budget.ActiveRow.Cells["art_id"].Activate();
+                    grid_proj_budget.PerformAction(UltraGridAction.EnterEditMode, false, false);
                     e.Handled = true;
                 }
             }
@@ -648,7 +648,7 @@ namespace Landaro.Opgaver
 
 
             // change layout properties of grid
-            Functions.ultragrid.set_grid_override_settings(grid_proj_list, false, true, true, false, null, null);
+            Functions.ultragrid.set_grid_override_settings(grid_task_list, false, true, true, false, null, null);
         }
     }
 }
