@@ -176,7 +176,7 @@ namespace Landaro.Opgaver
 
             //Notat
             staticColumnCnt++;
-            band0.Columns.Add("NotatText");
+            if (!band0.Columns.Exists("NotatText")) band0.Columns.Add("NotatText");
             band0.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band0.Columns["NotatText"].CellDisplayStyle = CellDisplayStyle.FullEditorDisplay;
             band0.Columns["NotatText"].DataType = typeof(string);
