@@ -48,11 +48,14 @@ namespace Landaro.Opgaver
                 DBFaste fastekonti = new DBFaste();
                 fejlkonto = fastekonti.GetfejlkontoKonto();
                 // With no error account the form closes. Close inside Load does not stop the
-                // remaining load steps, which still run until Load returns.
+                // remaining load steps, so Load returns right after it.
                 if (fejlkonto == string.Empty)
                 {
                     MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     this.Close();
+                    return;
                 }
 
                 // KeyPreview lets ProjListe_KeyDown see the Ctrl shortcuts before the focused
@@ -117,7 +120,7 @@ namespace Landaro.Opgaver
                 cb_proj_responsible1.ValueMember = "Id";
 
                 // Task
-                cb_task_responsible.DataSource = _dtRessource;
+                cb_task_responsible.DataSource = new BindingSource(_dtRessource, "");
                 cb_task_responsible.DisplayMember = "Name";
                 cb_task_responsible.ValueMember = "Id";
 
@@ -179,7 +182,7 @@ namespace Landaro.Opgaver
                 cb_proj_BilagsType.Text = SystemEnums.GetDescription(doc_type_name);
 
                 // 5.e taksmethod
-                cb_task_status.DataSource = _dtProjStatus;
+                cb_task_status.DataSource = new BindingSource(_dtProjStatus, "");
                 cb_task_status.DisplayMember = "Description";
                 cb_task_status.ValueMember = "ID";
                 cb_task_status.SelectedIndex = 0;                                       
@@ -407,9 +410,9 @@ namespace Landaro.Opgaver
         {
             //Save grid layout and active row
             UltraGridLayout layout_displayed_row = new UltraGridLayout();
-            // The layout is only saved for a row index above 0. Index 0 and -1 (first load) start
+            // The layout is only saved for a row index of 0 or more. -1 (first load) starts
             // from the default layout, which is why the restore further down uses the same test.
-            if (_selectSpecifikRow > 0)
+            if (_selectSpecifikRow >= 0)
                 layout_displayed_row.CopyFrom(this.grid_proj_list.DisplayLayout);
 
             // Fresh binding sources and DataSet on every reload. The old tables belong to the old
@@ -482,7 +485,7 @@ namespace Landaro.Opgaver
             cb_proj_FakKundeNr.DisplayMember = "DebitorNr";
             cb_proj_FakKundeNr.ValueMember = "DebitorNr";
 
-            cb_proj_LevNr.DataSource = _dtDebitor;
+            cb_proj_LevNr.DataSource = new BindingSource(_dtDebitor, "");
             cb_proj_LevNr.DisplayMember = "DebitorNr";
             cb_proj_LevNr.ValueMember = "DebitorNr";
 
@@ -554,7 +557,7 @@ namespace Landaro.Opgaver
 
             // The saved layout is restored last, after binding, so the rebinding does not
             // overwrite it.
-            if (_selectSpecifikRow > 0)
+            if (_selectSpecifikRow >= 0)
                 grid_proj_list.DisplayLayout.Load(layout_displayed_row, PropertyCategories.All);
        
         }
