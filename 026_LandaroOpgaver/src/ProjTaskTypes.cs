@@ -199,7 +199,7 @@ namespace Landaro.Opgaver
                 case "cancel":
                     MenuClass.ToolbarManagerEnableDisable("add|edit|delete", "save|cancel", ultraToolbarsManager1);
 
-                    DbFunctionsAll.DoInsertUpdateCancel("Cancel", this._bsTypes, this._dsTypes, "ProjOpgType", 1, true, "Id");
+                    DbFunctionsAll.DoInsertUpdateCancel("Cancel", this._bsTypes, this._dsTypes, "ProjTaskTypes", 1, true, "Id");
                     DbFunctionsAll.SetMemGroupEnable(this.gb_ProjOpgType, "");
                     this.tcProjOpgType.SelectedTab = this.tcProjOpgType.Tabs[0];
                     this.tcProjOpgType.ActiveTab = this.tcProjOpgType.Tabs[0];
