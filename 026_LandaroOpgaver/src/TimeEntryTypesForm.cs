@@ -22,8 +22,7 @@ namespace Landaro.Opgaver
     public partial class TimeEntryTypesForm : Form
     {
         /// <summary>
-        /// Value CbAppId had when its list was last opened. CbAppId_ValueChanged restores it when
-        /// the chosen app hour type is already linked elsewhere.
+        /// Value CbAppId had when its list was last opened.
         /// </summary>
         private string old_value = "";
 
@@ -609,7 +608,7 @@ namespace Landaro.Opgaver
                 int _id;
                 int.TryParse(TbxId.Text, out _id);
 
-                if (CbAppId.Value != null)
+                if (CbAppId.Value != null && CbAppId.Value.ToString() != "")
                 {
                     using (LandaroStdDirectoriesEntities _LandaroStdDirectoriesEntities = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                     {
@@ -622,10 +621,11 @@ namespace Landaro.Opgaver
                         {
                             LandaroMessageBox.Show("Landaro Timetypen " + time.name + " er allerede linket sammen med " + CbAppId.Text + " på App'en", "Timetype tjek", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                            // Puts back the value captured when the list was opened. Setting Value
+                            // Puts back the value still stored in the current row. Setting Value
                             // raises ValueChanged again, so the restored value goes through this
                             // same check.
-                            CbAppId.Value = old_value;
+                            object stored_value = ((DataRowView)_bsTimeEntryTypes.Current)["mobil_id"];
+                            CbAppId.Value = stored_value == DBNull.Value ? null : stored_value;
                             return;
                         }
                     }
@@ -634,8 +634,8 @@ namespace Landaro.Opgaver
         }
 
         /// <summary>
-        /// Stores the value from before the user picks from the list, so a rejected choice in
-        /// CbAppId_ValueChanged can be undone. A null value is stored as an empty string.
+        /// Stores the value from before the user picks from the list. A null value is stored as an
+        /// empty string.
         /// </summary>
         private void CbAppId_BeforeDropDown(object sender, System.ComponentModel.CancelEventArgs e)
         {
