@@ -134,13 +134,15 @@ namespace Landaro.Shared_forms
                 Z.BulkOperations.LicenseManager.AddLicense("YOUR_LICENSE_NAME", "YOUR_LICENSE_KEY");
                 DBFaste DbFaste = new DBFaste();
                 fejlkonto = DbFaste.GetfejlkontoKonto();
-                // An empty error account stops the form. Close is only requested here, so the rest
-                // of Load still runs before the form goes away.
+                // An empty error account stops the form. The wait form is closed here and the rest
+                // of Load is skipped, since Shown will not run.
                 if (fejlkonto == string.Empty)
                 {
                     MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
                     Close();
-
+                    _runWaitForm.CloseWaitForm(0);
+                    _runWaitForm.Dispose();
+                    return;
                 }
 
                 KeyPreview = true;
@@ -415,14 +417,17 @@ namespace Landaro.Shared_forms
                                             // The header is saved straight away, so the copied
                                             // address is stored without a separate save by the
                                             // user. Errors while filling the fields or saving are
-                                            // swallowed.
+                                            // shown to the user.
                                             var save = DbFunctionsAll.DoInsertUpdateCancel("save", bs_headers, ds_headers, header_tbl_name);
                                             tbLevNavn.Focus();
                                             tbLevNavn.SelectAll();
                                         }
                                         else { }
                                     }
-                                    catch { }
+                                    catch (Exception ex)
+                                    {
+                                        MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
                                 }
                                 else
                                 {
@@ -462,8 +467,8 @@ namespace Landaro.Shared_forms
                                     {
                                         tbLevNavn.Focus();
                                         tbLevNavn.SelectAll();
-                                        // If the filter found no row, Rows[0] throws and the empty
-                                        // catch skips the update without a message.
+                                        // If the filter found no row, Rows[0] throws and the
+                                        // catch skips the update and shows the error.
                                         tbLevNavn.Text = t.Rows[0]["Navn"].ToString();
                                         tbLevAdr1.Text = t.Rows[0]["Adresse1"].ToString();
                                         tbLevAdr2.Text = t.Rows[0]["Adresse2"].ToString();
@@ -477,8 +482,9 @@ namespace Landaro.Shared_forms
                                         tbLevNavn.SelectAll();
 
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        MessageBox.Show("Leveringsadresse kunne ikke gemmes: " + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
                             }
