@@ -151,11 +151,11 @@ namespace Landaro.Shared_forms
                     }
                     else
                     {
-                        // For orders not created from a project, cbProjArterLinjer keeps the data
-                        // source it got from the last project order. It is not cleared in this
-                        // branch.
+                        // For orders not created from a project, both cost-type combos are left
+                        // with no data source.
                         cbProjArter.Enabled = false;
                         cbProjArter.DataSource = null;
+                        cbProjArterLinjer.DataSource = null;
                         if (is_archive) this.Text = "Arbejdsordre ARKIV:  ( " + BilagsNr.ToString() + " )";
                         else this.Text = "Arbejdsordre:  ( " + BilagsNr.ToString() + " )";
                     }
@@ -313,8 +313,7 @@ namespace Landaro.Shared_forms
                 band.Columns["art_id"].Hidden = false;
                 band.Columns["art_id"].CellAppearance.TextHAlign = HAlign.Left;
                 // The values come from cbProjArterLinjer, which is filled only when a project
-                // order is activated. For other orders it keeps the previous project's cost types
-                // or stays unbound.
+                // order is activated. For other orders it stays unbound.
                 band.Columns["art_id"].ValueList = cbProjArterLinjer as IValueList;
                 band.Columns["art_id"].Nullable = Infragistics.Win.UltraWinGrid.Nullable.EmptyString;
                 band.Columns["art_id"].NullText = " ";
@@ -526,10 +525,10 @@ namespace Landaro.Shared_forms
             //***************
             //NOTAT CELLE
             pos++;
-            // Unlike DeleteButton and DragButton, NotatText is added with no check for an existing
-            // column. If InitializeLayout ran again on the same band, this Add would hit a column
-            // that already exists.
-            band.Columns.Add("NotatText");
+            // Like DeleteButton and DragButton, NotatText is added only when the band does not
+            // already have it.
+            if (!band.Columns.Exists("NotatText"))
+                band.Columns.Add("NotatText");
             band.Columns["NotatText"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.Default;
             band.Columns["NotatText"].CellDisplayStyle = Infragistics.Win.UltraWinGrid.CellDisplayStyle.PlainText;
             band.Columns["NotatText"].DataType = typeof(string);
