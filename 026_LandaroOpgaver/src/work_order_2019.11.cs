@@ -516,15 +516,15 @@ namespace Landaro.Opgaver
                         DataView vuetest = new DataView(wo_samle_table);
 
                         // Values are built into a DataView filter expression as quoted literals.
-                        // Only Betegnelse has its single quotes doubled, so the other values are
+                        // Text values have their single quotes doubled; Pris and RabatPct are
                         // inserted exactly as they stand.
-                        string filter = "(VareNr = '" + wo_sekundære.Rows[i]["VareNr"] + "') " +
+                        string filter = "(VareNr = '" + Convert.ToString(wo_sekundære.Rows[i]["VareNr"]).Replace("'", "''") + "') " +
                             "AND (Betegnelse = '" + wo_sekundære.Rows[i]["Betegnelse"].ToString().Replace("'", "''") + "')" +
                             "AND (Pris = '" + wo_sekundære.Rows[i]["Pris"] + "')" +
                             "AND (RabatPct = '" + wo_sekundære.Rows[i]["RabatPct"] + "')" +
-                            "AND " + (string.IsNullOrEmpty(Convert.ToString(wo_sekundære.Rows[i]["Lokation"])) ? "(Lokation = '" + wo_sekundære.Rows[i]["Lokation"] + "' OR Lokation IS NULL) " : "(Lokation = '" + wo_sekundære.Rows[i]["Lokation"] + "') ") +
-                            "AND " + (string.IsNullOrEmpty(Convert.ToString(wo_sekundære.Rows[i]["Dim"])) ? "(Dim = '" + wo_sekundære.Rows[i]["Dim"] + "' OR Dim IS NULL) " : "(Dim = '" + wo_sekundære.Rows[i]["Dim"] + "') ") +
-                            "AND (EkspNr = '" + wo_sekundære.Rows[i]["EkspNr"] + "')";
+                            "AND " + (string.IsNullOrEmpty(Convert.ToString(wo_sekundære.Rows[i]["Lokation"])) ? "(Lokation = '" + wo_sekundære.Rows[i]["Lokation"] + "' OR Lokation IS NULL) " : "(Lokation = '" + Convert.ToString(wo_sekundære.Rows[i]["Lokation"]).Replace("'", "''") + "') ") +
+                            "AND " + (string.IsNullOrEmpty(Convert.ToString(wo_sekundære.Rows[i]["Dim"])) ? "(Dim = '" + wo_sekundære.Rows[i]["Dim"] + "' OR Dim IS NULL) " : "(Dim = '" + Convert.ToString(wo_sekundære.Rows[i]["Dim"]).Replace("'", "''") + "') ") +
+                            "AND (EkspNr = '" + Convert.ToString(wo_sekundære.Rows[i]["EkspNr"]).Replace("'", "''") + "')";
 
                         vuetest.RowFilter = filter;
 
