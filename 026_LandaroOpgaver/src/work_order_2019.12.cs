@@ -62,13 +62,13 @@ namespace Landaro.Opgaver {
             // does not run these handlers again while the pair is half-updated. They are
             // reattached afterwards.
             Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
             Cb_planned_start_date.Value = start_date_val;
             Cb_planned_start_time.Value = start_date_val;
             Cb_planned_end_date.Value = end_date_val;
             Cb_planned_end_time.Value = end_date_val;
             Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
         }
 
         /// <summary>
@@ -109,13 +109,13 @@ namespace Landaro.Opgaver {
             }
 
             Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
             Cb_planned_start_date.Value = start_date_val;
             Cb_planned_start_time.Value = start_date_val;
             Cb_planned_end_date.Value = end_date_val;
             Cb_planned_end_time.Value = end_date_val;
             Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
         }
 
         /// <summary>
@@ -149,13 +149,13 @@ namespace Landaro.Opgaver {
             if (end_date_val < start_date_val) { end_date_val = start_date_val.AddHours(1); }
 
             Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
             Cb_planned_start_date.Value = start_date_val;
             Cb_planned_start_time.Value = start_date_val;
             Cb_planned_end_date.Value = end_date_val;
             Cb_planned_end_time.Value = end_date_val;
             Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
         }
 
         /// <summary>
@@ -189,13 +189,13 @@ namespace Landaro.Opgaver {
             if (end_date_val < start_date_val) { end_date_val = start_date_val.AddHours(1); }
 
             Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged -= new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
             Cb_planned_start_date.Value = start_date_val;
             Cb_planned_start_time.Value = start_date_val;
             Cb_planned_end_date.Value = end_date_val;
             Cb_planned_end_time.Value = end_date_val;
             Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_start_time_ValueChanged);
-            Cb_planned_start_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
+            Cb_planned_end_time.ValueChanged += new System.EventHandler(this.Cb_planned_end_time_ValueChanged);
         }
 
         private void Lv_employees_MouseEnterElement(object sender, Infragistics.Win.UIElementEventArgs e) {

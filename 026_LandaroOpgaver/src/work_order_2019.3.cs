@@ -46,7 +46,7 @@ namespace Landaro.Opgaver
                 tcThisBilag.SelectedTabChanged -= tcThisBilag_SelectedTabChanged;
                 tcThisBilag.Click -= tcThisBilag_Click;
                 this.Cb_planned_start_time.ValueChanged -= Cb_planned_start_time_ValueChanged;
-                this.Cb_planned_start_time.ValueChanged -= Cb_planned_end_time_ValueChanged;
+                this.Cb_planned_end_time.ValueChanged -= Cb_planned_end_time_ValueChanged;
                 this.Cb_responsible.ValueChanged -= Cb_responsible_ValueChanged;
 
                 _step = "step 2";
@@ -337,7 +337,7 @@ namespace Landaro.Opgaver
                             if (boolLocked && _lockedBy == GlobalVar._CurrentUser && is_thisBilag != null)
                             {
                                 this.Cb_planned_start_time.ValueChanged += Cb_planned_start_time_ValueChanged;
-                                this.Cb_planned_start_time.ValueChanged += Cb_planned_end_time_ValueChanged;
+                                this.Cb_planned_end_time.ValueChanged += Cb_planned_end_time_ValueChanged;
                                 this.Cb_responsible.ValueChanged += Cb_responsible_ValueChanged;
                                 is_thisBilag.BringToFront();
                             }
@@ -417,7 +417,7 @@ namespace Landaro.Opgaver
                                 pLinjer.Visible = true;
 
                                 this.Cb_planned_start_time.ValueChanged += Cb_planned_start_time_ValueChanged;
-                                this.Cb_planned_start_time.ValueChanged += Cb_planned_end_time_ValueChanged;
+                                this.Cb_planned_end_time.ValueChanged += Cb_planned_end_time_ValueChanged;
                                 this.Cb_responsible.ValueChanged += Cb_responsible_ValueChanged;
 
                                 // The lock is written to the cached list entry and the current
