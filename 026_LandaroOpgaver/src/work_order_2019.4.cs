@@ -458,11 +458,12 @@ namespace Landaro.Opgaver
             }
             catch (Exception up_ex)
             {
-                // Errors are logged with the last error_step and are not shown to the user. Any
+                // Errors are logged with the last error_step and shown to the user. Any
                 // steps after the failure are skipped, which can leave the screen partly reset.
                 // The timestamp has slashes and spaces replaced and colons removed before it is
                 // used.
                 Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order.cs unload_wo (#FULL)", up_ex, get_error_detail(error_step));
+                MessageBoxLandaroUtil.Show("Advarsel!", "Arbejdsordre kunne ikke udlæses!\n\n" + up_ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Stop);
             }
         }
     }
