@@ -559,6 +559,8 @@ namespace Landaro.Opgaver
 											else
 											{
 												bHasProjektType = false;
+												_runWaitForm.CloseWaitForm(200);
+												_runWaitForm.Dispose();
 											}
 										}
 										else
@@ -1872,6 +1874,11 @@ namespace Landaro.Opgaver
 													_runWaitForm.CloseWaitForm(200);
 													_runWaitForm.Dispose();
 													#endregion Tile Afslut X wait
+												}
+												else
+												{
+													_runWaitForm.CloseWaitForm(200);
+													_runWaitForm.Dispose();
 												}
 
 												if (canInvoice)
