@@ -385,8 +385,8 @@ namespace Landaro.Opgaver
                             else if (res == DialogResult.Cancel)
                             {
                                 // Cancel stores -1 for both output and copies. The multi-report
-                                // loop below still prints with these values, unlike the
-                                // single-report path, which checks for -1.
+                                // loop below then prints nothing, like the single-report path,
+                                // which also checks for -1.
                                 GlobalVar.PrintOutputTo = -1;
                                 GlobalVar.PrintCopies = -1;
                             }
@@ -406,6 +406,7 @@ namespace Landaro.Opgaver
 
 
 
+                            if (GlobalVar.PrintOutputTo > -1)
                             foreach (DataRow r in dtRapporterValg.Rows)
                             {
                                 string lang = "dk";
