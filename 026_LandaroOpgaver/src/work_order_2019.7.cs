@@ -40,6 +40,9 @@ namespace Landaro.Opgaver
                             // back to another type does not leave it locked.
                             grid_lines.ActiveRow.Cells["Antal"].Activation = Activation.AllowEdit;
                             grid_lines.ActiveRow.Cells["Antal"].TabStop = DefaultableBoolean.True;
+                            grid_lines.ActiveRow.Cells["VareKøbsPris"].TabStop = DefaultableBoolean.True;
+                            grid_lines.ActiveRow.Cells["list_price"].TabStop = DefaultableBoolean.True;
+                            grid_lines.ActiveRow.Cells["Avance"].TabStop = DefaultableBoolean.True;
                             // A text line carries no product or amount: quantity is fixed at 1 and
                             // locked, and price and discount are zeroed so the total comes out as
                             // zero.
@@ -396,11 +399,17 @@ namespace Landaro.Opgaver
                                         decimal pris = 0.00m;
                                         decimal.TryParse(grid_lines.ActiveRow.Cells["Pris"].Value.ToString(), out pris);
                                         ItemCustDiscount.GetFromDiscount(grid_lines.ActiveRow.Cells["VareNr"].Value.ToString(), grid_list.ActiveRow.Cells["FakKundeNr"].Value.ToString(), antal, grid_list.ActiveRow.Cells["Valuta"].Value.ToString(), ref rabatPris, ref rabatBeloeb, ref rabatPct, conn.da);
-                                        // Uses the price now in the cell, which may already
-                                        // include an earlier discount, so the amount can be taken
-                                        // off again each time the quantity changes.
+                                        // The amount is taken off the product's looked-up price,
+                                        // not the price now in the cell, so an earlier discount is
+                                        // not taken off again when the quantity changes.
                                         if (rabatBeloeb != 0.00m && pris > 0.00m)
                                         {
+                                            DataTable product = db_products_func.get_product_by_product_no(grid_lines.ActiveRow.Cells["VareNr"].Value.ToString(), true, conn.da);
+                                            decimal momsPct = 0.00m;
+                                            decimal.TryParse(grid_lines.ActiveRow.Cells["MomsPct"].Value.ToString(), out momsPct);
+                                            decimal basisPris = 0.00m;
+                                            if (product.Rows.Count > 0)
+                                                decimal.TryParse(GlobalFunctionsFunc.GetPriceItem(grid_lines.ActiveRow.Cells["VareNr"].Value.ToString(), cbPrisKode.Text, kurs, _debitorValuta, momsPct, out basisPris, product, conn.da).ToString(), out pris);
                                             grid_lines.ActiveRow.Cells["Pris"].Value = pris - rabatBeloeb;
                                         }
                                         if (rabatPris != 0.00m)
