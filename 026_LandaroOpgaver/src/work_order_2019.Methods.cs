@@ -381,8 +381,8 @@ namespace Landaro.Opgaver
                 {
                     refresh_debtors();
 
-                    if (list_work_ordre_tmp != null && is_archive && list_work_ordre_tmp.Count() == 0
-                        || list_work_ordre != null && !is_archive && list_work_ordre.Count() == 0
+                    if (list_work_ordre_tmp != null && !is_archive && list_work_ordre_tmp.Count() == 0
+                        || list_work_ordre != null && is_archive && list_work_ordre.Count() == 0
                         )
                     {
                         MenuToolLib.MenuClass.ToolbarManagerEnableDisable("add|refresh", "indlæs|delline|book|udlæs|print draft|printoversigt|printlabel|arkivere", ultraToolbarsManager1);
