@@ -284,13 +284,16 @@ namespace Landaro.Opgaver {
                     bs_CurrentWo_Lines.DataSource = null;
                     bs_CurrentWo_Lines.Clear();
                     this.bs_CurrentWo_Lines.DataSource = new List<Landaro.Utilities.EF.OPGLIN_TMP>();
-                } else if (CurrentWo_TmpHeader != null)
+                } else if (CurrentWo_TmpHeader != null) {
                     CurrentWo_TmpHeader_WoLineTmp_count = CurrentWo_TmpHeader.WoLineTmp.Count();
-                else {
                     this.bs_CurrentWo_Lines.DataSource = null;
                     this.bs_CurrentWo_Lines.Clear();
                     var x = CurrentWo_TmpHeader.WoLineTmp.Where(wol => wol.Company == Landaro.Utilities.GlobalVar.ActiveId ).ToList();
                     this.bs_CurrentWo_Lines.DataSource = x;
+                } else {
+                    this.bs_CurrentWo_Lines.DataSource = null;
+                    this.bs_CurrentWo_Lines.Clear();
+                    this.bs_CurrentWo_Lines.DataSource = new List<Landaro.Utilities.EF.OPGLIN_TMP>();
                 }
 
                 // Binding is redone each time because grid_lines.DataSource was set to null above.
