@@ -639,9 +639,9 @@ namespace Landaro.Shared_forms
 
                                 int curid_tmp = CurrentWo_TmpHeader.Id;
                                 // The project status is sent using the loaded header's mobil_id
-                                // and Id, and this happens whether or not the sync checkbox is
-                                // set.
-                                Landaro.ThirdParty.Apacta.runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, curid_tmp, _s);
+                                // and Id, only when the sync checkbox is set.
+                                if (this.checkbox_sync_to_mobil.Checked)
+                                    Landaro.ThirdParty.Apacta.runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, curid_tmp, _s);
 
                             }
                             else if (frm.CbxGetOnGuid.Checked)

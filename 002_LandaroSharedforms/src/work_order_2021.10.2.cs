@@ -364,13 +364,13 @@ namespace Landaro.Shared_forms
                                                 else
                                                     MessageBoxLandaro_popup.Show(this.ultraDesktopAlert1, "Mobil App synkronisering", "Arbejdsordre er ikke sat til at skulle synkronisere med mobil App.", "Arbejdsordre", "Arbejdsordre", new System.Drawing.Size(300, 200));
 
-                                                // This status update runs after the if/else above,
-                                                // so it happens whether or not the order is set to
-                                                // sync with the mobile app.
+                                                // The status update runs only when the order is
+                                                // set to sync with the mobile app.
                                                 string new_status = gl_prompt.cb_apacta_status_after_get.Value.ToString();
                                                 int wo_key = this.CurrentWo_TmpHeader.BilagsNr;
                                                 int wo_id = this.CurrentWo_TmpHeader.Id;
-                                                runs.upd_project_status(this.CurrentWo_TmpHeader.mobil_id, wo_id, new_status);
+                                                if (this.checkbox_sync_to_mobil.Checked)
+                                                    runs.upd_project_status(this.CurrentWo_TmpHeader.mobil_id, wo_id, new_status);
                                             }
                                             else if (gl_prompt.CbxGetOnGuid.Checked == true)
                                             {

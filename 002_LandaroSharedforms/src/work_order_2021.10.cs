@@ -97,13 +97,14 @@ namespace Landaro.Shared_forms
                                     MessageBoxLandaro_popup.Show(DesktopAlert_header, "Mobil App synkronisering", "Arbejdsordre er ikke sat til at skulle synkronisere med mobil App.", "Arbejdsordre", "Arbejdsordre", new Size(300, 200));
                                 }
 
-                                // The status from the dialog is applied to the order even when the
-                                // fetch above was skipped because the order is not set to sync.
+                                // The status from the dialog is applied to the order only when the
+                                // order is set to sync.
                                 string status_to_set = get_Lines_Adv_Prompt.cb_apacta_status_after_get.Value.ToString();
 
                                 int opga_head_id = CurrentWo_TmpHeader.Id;
 
-                                runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, opga_head_id, status_to_set);
+                                if (checkbox_sync_to_mobil.Checked)
+                                    runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, opga_head_id, status_to_set);
                             }
                             else if (get_Lines_Adv_Prompt.CbxGetOnGuid.Checked)
                             {

@@ -90,6 +90,7 @@ namespace Landaro.Opgaver
                         {
                             DateTime start = _fsf.dtpListStartDate.DateTime;
                             DateTime end = _fsf.dtpListSlutDate.DateTime;
+                            _fsf.Dispose();
                             string cul_nr = "dk";
 
                             // Only the report name and the culture code are given here. The copy
@@ -137,6 +138,7 @@ namespace Landaro.Opgaver
                         }
                         else
                         {
+                            _fsf.Dispose();
                             return;
                         }
                     break;
@@ -408,10 +410,10 @@ namespace Landaro.Opgaver
                                                 var _status = _getlinesadvform.cb_apacta_status_after_get.Value.ToString();
                                                 var _bilagsnr = CurrentWo_TmpHeader.BilagsNr;
                                                 var _id = CurrentWo_TmpHeader.Id;
-                                                // The status update runs even when the order is not
-                                                // marked for mobile sync and the fetch above was
-                                                // skipped.
-                                                Landaro.ThirdParty.Apacta.runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, _id, _status);
+                                                // The status update runs only when the order is
+                                                // marked for mobile sync.
+                                                if (checkbox_sync_to_mobil.Checked)
+                                                    Landaro.ThirdParty.Apacta.runs.upd_project_status(CurrentWo_TmpHeader.mobil_id, _id, _status);
                                             }
                                             else if (_getlinesadvform.CbxGetOnGuid.Checked)
                                             {
