@@ -205,7 +205,7 @@ namespace Landaro.Shared_forms
                             CurrentWo_TmpHeader.FakKundeLand = DBLandFunc.get_county_name(single_debitor.Land);
                             CurrentWo_TmpHeader.FakKundeTlf = single_debitor.Telefon;
                             CurrentWo_TmpHeader.FakKundeMobil = single_debitor.Mobil;
-                            CurrentWo_TmpHeader.FakKundeGruppe = (short)single_debitor.Gruppe;
+                            CurrentWo_TmpHeader.FakKundeGruppe = (short?)single_debitor.Gruppe;
                             CurrentWo_TmpHeader.FakKundeFinansKonto = "";
                             CurrentWo_TmpHeader.FakKundeDim = "";
                             //Fakturafelter - slut

@@ -63,7 +63,7 @@ namespace Landaro.Opgaver
                 string search_select = F5_search.search_of_debitor("", ref dialogResult, "work_order_cs ToolClick_add", false);
 
 
-                if (dialogResult == DialogResult.OK)
+                if (dialogResult == DialogResult.OK && !string.IsNullOrEmpty(search_select))
                 {
                     if (!string.IsNullOrEmpty(search_select))
                     {
@@ -205,9 +205,8 @@ namespace Landaro.Opgaver
                         new_header.FakKundePostNr = deb_sel_row.PostNr;
                         new_header.FakKundeBy = deb_sel_row.Bynavn;
                         new_header.FakKundeLand = DBLandFunc.get_county_name(deb_sel_row.Land);
-                        // Gruppe is read with .Value, so a customer without a group throws here
-                        // and no order is created.
-                        new_header.FakKundeGruppe = (short?)deb_sel_row.Gruppe.Value;
+                        // A customer without a group gives the order no group.
+                        new_header.FakKundeGruppe = (short?)deb_sel_row.Gruppe;
                         new_header.FakKundeFinansKonto = "";
                         new_header.FakKundeDim = "";
 
@@ -580,7 +579,13 @@ namespace Landaro.Opgaver
                     }
                 }
             }
-            catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ToolClick_add (#FULL)", ex, ""); }
+            catch (Exception ex)
+            {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ToolClick_add (#FULL)", ex, "");
+                MenuToolLib.MenuClass.ToolbarManagerEnableDisable("add|delline|indlæs|refresh|printoversigt|exitform|salesdb",
+                "book|udlæs|print draft|printlabel|arkivere",
+                this.ultraToolbarsManager1);
+            }
         }
         #endregion
 
