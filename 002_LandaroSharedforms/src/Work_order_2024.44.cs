@@ -711,7 +711,7 @@ namespace Landaro.Shared_forms
 
                          
                         // Each cleanup step below has its own try block, so a failure in one does
-                        // not stop the next. Errors are dropped without logging.
+                        // not stop the next. Errors are logged.
                         using (var db = new db_conn(Name))
                         {
                              
@@ -724,7 +724,7 @@ namespace Landaro.Shared_forms
                                     db_work_order_func.delete_work_order_employees_by_hvd_id(CurrentWo_TmpHeader.Id, db.da, db.cn);
                                 }
                             }
-                            catch { }
+                            catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet medarbejdere)", ex, Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr); }
 
                             try
                             {
@@ -775,13 +775,17 @@ namespace Landaro.Shared_forms
                                         // Each database document row is passed to DoDelete by its
                                         // index, using the DocumentId column.
                                         for (var i = 0; i <= dtDocs.Rows.Count - 1; i++)
-                                            DbFunctionsAll.DoDelete(dtDocs, i, "DocumentId");
+                                        {
+                                            try { DbFunctionsAll.DoDelete(dtDocs, i, "DocumentId"); }
+                                            catch (Exception ex) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet dokumenter)", ex, Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr); }
+                                        }
                                     }
 
                                 }
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet dokumenter)", ex, Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr);
                             }
                         }
 

@@ -183,12 +183,13 @@ namespace Landaro.Shared_forms
                         try
                         {
                             // Deleting the order's staff is guarded by the active row. Errors are
-                            // ignored so that document cleanup still runs.
+                            // logged so that document cleanup still runs.
                             if (grid_list.ActiveRow != null)
                                 db_work_order_func.delete_work_order_employees_by_hvd_id(CurrentWo_TmpHeader.Id, conn.da, conn.cn);
                         }
-                        catch
+                        catch (Exception x1)
                         {
+                            Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet medarbejdere)", x1, System.Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr);
                         }
 
                         #region gennem alle "Id's" og slette dokumenter fra dokumentarkiv join
@@ -208,13 +209,17 @@ namespace Landaro.Shared_forms
                                     for (int i1 = 0; i1 <= dtDok.Rows.Count - 1; i1++)
                                     {
                                         // Each document row is deleted by its DocumentId. Errors
-                                        // end the loop silently.
-                                        int delResult = DbFunctionsAll.DoDelete(dtDok, i1, "DocumentId");
+                                        // are logged and the loop continues.
+                                        try
+                                        {
+                                            int delResult = DbFunctionsAll.DoDelete(dtDok, i1, "DocumentId");
+                                        }
+                                        catch (Exception x2) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet dokumenter)", x2, System.Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr); }
                                     }
                                 }
                             }
                         }
-                        catch (Exception x1) { }
+                        catch (Exception x1) { Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs ultraToolbarsManager1_ToolClick (#slet dokumenter)", x1, System.Environment.NewLine + "BilagsNr: " + CurrentWo_TmpHeader.BilagsNr); }
 
                         #endregion gennem alle "Id's" og slette dokumenter fra dokumentarkiv join
                     }
