@@ -340,6 +340,8 @@ namespace Landaro.Shared_forms {
                         // raise flag !!!
                         Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""),
                             "work_order_2021.cs this.ToolClick_to_archive (#SendToAchive_ok = true)", ex, "");
+                        Landaro.Utilities.MessageBoxLandaro.Show("ARKIVERE opgave", "Arkivering af arbejdsordren fejlede og er muligvis kun delvist udført." + Environment.NewLine + ex.Message,
+                                       System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     }
                 } else {
                     Landaro.Functions.MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Send til arkiv", "Arbejdsordre skal være status færdig, før den kan blive arkiveres!",

@@ -170,6 +170,8 @@ namespace Landaro.Shared_forms
                 Log_files.Error_log_email("TryCatch",
                     DateTime.Now.ToString().Replace("/","_").Replace(" ","_").Replace(":",""), "work_order_2021.cs this.ToolClick_to_archive (#SendToAchive_ok = true)",
                     err, "");
+                LandaroMessageBox.Show("Arkivering af arbejdsordren fejlede og er muligvis kun delvist udført." + Environment.NewLine + err.Message,
+                    "ARKIVERE opgave", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>

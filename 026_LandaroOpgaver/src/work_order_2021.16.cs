@@ -328,9 +328,11 @@ namespace Landaro.Opgaver
                     }
                     catch (Exception ex)
                     {
-                        // Any failure during archiving is only logged. The user gets no message,
-                        // and steps already done are not undone.
+                        // Any failure during archiving is logged and shown to the user. Steps
+                        // already done are not undone.
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs this.ToolClick_to_archive (#SendToAchive_ok = true)", ex, "");
+                        MessageBox.Show("Arkivering af arbejdsordren fejlede og er muligvis kun delvist udført." + Environment.NewLine + ex.Message,
+                            "ARKIVERE opgave", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else
