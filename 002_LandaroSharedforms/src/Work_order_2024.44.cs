@@ -1731,8 +1731,9 @@ namespace Landaro.Shared_forms
 							}
 						}
 					}
-					catch
+					catch (Exception ex)
 					{
+						MessageBoxLandaroUtil.Show("Fejl!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}

@@ -257,7 +257,10 @@ namespace Landaro.Shared_forms
                             }
 
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBoxLandaroUtil.Show("Fejl!", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                     }
                 }
             }

@@ -205,7 +205,10 @@ namespace Landaro.Opgaver
                             }
                         }
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        Utilities.MessageBoxLandaroUtil.Show("Fejl!", ex.Message, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    }
 
                 }
             }
@@ -275,7 +278,7 @@ namespace Landaro.Opgaver
             if (Parameters.developer_settings.Setting04)
             {
                 DateTime tmpDelDate;
-                DateTime.TryParse(System.Convert.ToString((CurrentWo_TmpHeader.WoLineTmp.OrderByDescending(o => o.LeveringsDato).FirstOrDefault().LeveringsDato)), out tmpDelDate);
+                DateTime.TryParse(System.Convert.ToString((CurrentWo_TmpHeader.WoLineTmp.OrderByDescending(o => o.LeveringsDato).FirstOrDefault()?.LeveringsDato)), out tmpDelDate);
 
                 System.Data.DataRow _dr = null;
                 System.Data.DataRow _dr2 = null;
@@ -356,7 +359,7 @@ namespace Landaro.Opgaver
                             if (SalesPriceLinesAmount != 0.00M)
                             {
                                 _dr2 = _dtOpgLinjer.NewRow();
-                                AddDataRowLine(_dr2, _dtOpgLinjer.Rows.Count + 1);
+                                AddDataRowLine(_dr2, _dtOpgLinjer.Rows.Count + (_dr != null ? 2 : 1));
                                 FillDataRowLine(_dr2, _dt2);
                                 _dr2["LeveringsDato"] = tmpDelDate;
                                 _dr2["LinieType"] = "1";
