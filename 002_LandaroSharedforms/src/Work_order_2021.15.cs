@@ -602,8 +602,14 @@ namespace Landaro.Shared_forms
 										if ((_DiscountAbsAmount != Convert.ToDecimal(0)) && (_Pris > Convert.ToDecimal(0)))
 										{
 											// As in the item branch, the absolute discount comes
-											// off PrisRV, and Pris is that amount divided by
-											// rate/100. For example, 450 at rate 750 gives 60.00.
+											// off the agreed price looked up again, so each
+											// quantity change subtracts it only once, and Pris is
+											// that amount divided by rate/100. For example, 450 at
+											// rate 750 gives 60.00.
+											string _PriceProductNo = GridLines.ActiveRow.Cells["VareNr"].Value.ToString();
+											decimal _PriceVatPct = Convert.ToDecimal(0.00);
+											decimal.TryParse(Convert.ToString(GridLines.ActiveRow.Cells["MomsPct"].Value), out _PriceVatPct);
+											GlobalFunctionsFunc.GetPriceItem(_PriceProductNo, cbPrisKode.Text, CustomerCurrencyRate, CustomerCurrency, _PriceVatPct, out _Pris, DAL.db_products_func.get_product_by_product_no(_PriceProductNo, true, dbs.da), dbs.da);
 											decimal _NewPrice = _Pris - _DiscountAbsAmount;
 											GridLines.ActiveRow.Cells["PrisRV"].Value = _NewPrice;
 											GridLines.ActiveRow.Cells["Pris"].Value = Math.Round(_NewPrice / (CustomerCurrencyRate / 100), 2, MidpointRounding.AwayFromZero);

@@ -592,6 +592,12 @@ using Microsoft.Win32;
 
                                             if (_PriceBookAmt != 0.00M && _BT_PrisRV > 0.00M)
                                             {
+                                                // The amount comes off the item's agreed price looked up again, so
+                                                // each quantity change subtracts it only once.
+                                                string m_price_item_no = grid_lines.ActiveRow.Cells["VareNr"].Value.ToString();
+                                                decimal m_price_vat_pct = 0.00M;
+                                                decimal.TryParse(Convert.ToString(grid_lines.ActiveRow.Cells["MomsPct"].Value), out m_price_vat_pct);
+                                                GlobalFunctionsFunc.GetPriceItem(m_price_item_no, cbPrisKode.Text, CustomerCurrencyRate, CustomerCurrency, m_price_vat_pct, out _BT_PrisRV, db_products_func.get_product_by_product_no(m_price_item_no, true, minDB.da), minDB.da);
                                                 decimal _calc_price = _BT_PrisRV - _PriceBookAmt;
                                                 grid_lines.ActiveRow.Cells["PrisRV"].Value = _calc_price;
                                                 // This is the same conversion as on item entry. For

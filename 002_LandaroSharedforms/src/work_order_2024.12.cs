@@ -809,6 +809,12 @@ namespace Landaro.Shared_forms
 
                                             if (locdecPrisAltFeltView != 0.00m && locprisVM_4 > 0.00m)
                                             {
+                                                // The amount comes off the item's agreed price looked up again, so
+                                                // each quantity change subtracts it only once.
+                                                string locVareNr = GridLines.ActiveRow.Cells["VareNr"].Value.ToString();
+                                                decimal locMomsPct = 0.00m;
+                                                decimal.TryParse(Convert.ToString(GridLines.ActiveRow.Cells["MomsPct"].Value), out locMomsPct);
+                                                GlobalFunctionsFunc.GetPriceItem(locVareNr, cbPrisKode.Text, CustomerCurrencyRate, CustomerCurrency, locMomsPct, out locprisVM_4, db_products_func.get_product_by_product_no(locVareNr, true, da.da), da.da);
                                                 decimal newprisVM_4 = locprisVM_4 - locdecPrisAltFeltView;
                                                 GridLines.ActiveRow.Cells["PrisRV"].Value = newprisVM_4;
                                                 GridLines.ActiveRow.Cells["Pris"].Value = Math.Round(newprisVM_4 / (CustomerCurrencyRate / 100), 2, MidpointRounding.AwayFromZero);

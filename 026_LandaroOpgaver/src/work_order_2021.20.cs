@@ -664,12 +664,16 @@ namespace Landaro.Opgaver
                                                                              ref discProfitPriceAmountFromDiscPct,
                                                                              myConn.da);
 
-                                            // Unlike the item-selection branch, this reapplies the
-                                            // discount amount to the PrisRV already on the line.
-                                            // Editing the quantity several times therefore
-                                            // subtracts the amount each time.
+                                            // The discount amount is applied to the agreed price
+                                            // looked up again for the item, so editing the quantity
+                                            // several times subtracts the amount only once.
                                             if (discProfitPriceAmountFromDiscAmt != 0.00M && grid_RabatValutaBelob > 0.00M)
                                             {
+                                                string price_product_no = this.grid_lines.ActiveRow.Cells["VareNr"].Value.ToString();
+                                                DataTable price_table = db_products_func.get_product_by_product_no(price_product_no, true, myConn.da);
+                                                decimal price_vat_rate = 0.00M;
+                                                decimal.TryParse(Convert.ToString(this.grid_lines.ActiveRow.Cells["MomsPct"].Value), out price_vat_rate);
+                                                GlobalFunctionsFunc.GetPriceItem(price_product_no, cbPrisKode.Text, this.CustomerCurrencyRate, this.CustomerCurrency, price_vat_rate, out grid_RabatValutaBelob, price_table, myConn.da);
                                                 decimal tempPrisRV = grid_RabatValutaBelob - discProfitPriceAmountFromDiscAmt;
                                                 this.grid_lines.ActiveRow.Cells["PrisRV"].Value = tempPrisRV;
                                                 this.grid_lines.ActiveRow.Cells["Pris"].Value = Math.Round(tempPrisRV / (this.CustomerCurrencyRate / 100.00M), 2, MidpointRounding.AwayFromZero);
