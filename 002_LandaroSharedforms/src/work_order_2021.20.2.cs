@@ -1157,7 +1157,7 @@ namespace Landaro.Shared_forms
                                                                                         foreach (System.Data.DataRow dataRow_1 in _inven_serie_no_by_item_and_batch_no_from_sales.Rows)
                                                                                         {
                                                                                             i_No++;
-                                                                                            if (_line_qty == (decimal)0.00)
+                                                                                            if (_line_qty <= (decimal)0.00)
                                                                                                 break;
 
                                                                                             _serie = dataRow_1["serie_number"].ToString();
@@ -1435,6 +1435,7 @@ namespace Landaro.Shared_forms
 
                     _line_type_current= 0;
                     int.TryParse(System.Convert.ToString(CurrentWo_TmpLine.LinieType), out _line_type_current);
+                    _fakturaLineTypes_current = (Landaro.Utilities.FakturaLineTypes)_line_type_current;
                     _fakturaLineTypes_orginal = (Landaro.Utilities.FakturaLineTypes)_line_type_orginal;
 
                     // The added branch takes the identification id from the line itself. A value

@@ -456,11 +456,10 @@ namespace Landaro.Opgaver
 
                                                                             bool transOk = true;
                                                                             // Convert.ToString of a decimal is never empty, so
-                                                                            // only the sign matters. The int cast truncates:
-                                                                            // -2.0 counts as a return, but -0.5 becomes 0 and
-                                                                            // takes the stock-update path.
+                                                                            // only the sign matters. Any negative quantity,
+                                                                            // such as -2.0 or -0.5, counts as a return.
                                                                             if (!string.IsNullOrEmpty(Convert.ToString(CurrentWo_TmpLine.Antal)) &&
-                                                                                (int)CurrentWo_TmpLine.Antal < 0)
+                                                                                CurrentWo_TmpLine.Antal < 0)
                                                                             {
                                                                                 // For return lines (negative quantity) the inventory
                                                                                 // serial/batch records are not touched, and transOk
@@ -1347,7 +1346,7 @@ namespace Landaro.Opgaver
                                                                                         // One serial number is taken for each unit of
                                                                                         // quantity. With quantity 3 and five listed serial
                                                                                         // numbers, the first three valid ones are linked.
-                                                                                        if (qty_to_assign == 0.00M)
+                                                                                        if (qty_to_assign <= 0.00M)
                                                                                             break;
                                                                                         _item_batch_no_or_serie_no_series = drw_["serie_number"].ToString();
                                                                                         int.TryParse(drw_["id"].ToString(), out inven_serie_no_tabel_id);
@@ -1641,6 +1640,7 @@ namespace Landaro.Opgaver
                     error_step = "error_step: 10.6";
                     _fakturaLineTypes_current_u = 0;
                     int.TryParse(Convert.ToString(CurrentWo_TmpLine.LinieType), out _fakturaLineTypes_current_u);
+                    _fakturaLineTypes_current = (FakturaLineTypes)_fakturaLineTypes_current_u;
 
                     // Always gives the FakturaLineTypes value 0, because
                     // _fakturaLineTypes_orginal_u is never assigned.
@@ -1650,8 +1650,8 @@ namespace Landaro.Opgaver
                     // none.
                     long.TryParse(Convert.ToString(CurrentWo_TmpLine.identification_id), out _identification_id);
                     error_step = "error_step: 10.7";
-                    // This tests the form field set earlier from the grid row, not the value just
-                    // parsed from the entity.
+                    // This tests the form field, which now holds the value just parsed from the
+                    // entity.
                     if (_fakturaLineTypes_current == FakturaLineTypes.Item)
                     {
                         error_step = "error_step: 10.8";
