@@ -206,10 +206,9 @@ namespace Landaro.Opgaver
                                     DataTable dt = db_products_func.get_product_by_no(CurrentWo_TmpLine.VareNr, false, conn.da, conn.cn);
 
                                     bool show_remark_popup = false;
-                                    // Assumes the product lookup returns at least one row; an
-                                    // empty result throws and is caught by the outer handler and
-                                    // logged.
-                                    bool.TryParse(Convert.ToString(dt.Rows[0]["VisPopupBem"]), out show_remark_popup);
+                                    // An empty product lookup result leaves the popup hidden.
+                                    if (dt.Rows.Count > 0)
+                                        bool.TryParse(Convert.ToString(dt.Rows[0]["VisPopupBem"]), out show_remark_popup);
                                     if (show_remark_popup)
                                         ShowLineRemarkPopup(CurrentWo_TmpLine.VareNr, CurrentWo_TmpLine.Betegnelse, CurrentWo_TmpLine.remark);
                                 }
@@ -381,8 +380,8 @@ namespace Landaro.Opgaver
                 }
 
                 // On a type 0 line, entering Betegnelse opens the long text dialog. This reads
-                // CurrentWo_TmpLine and ActiveCell without a null check.
-                if (CurrentWo_TmpLine.LinieType.Value == 0 && grid_lines.ActiveCell.Column.Key == "Betegnelse")
+                // ActiveCell without a null check.
+                if (CurrentWo_TmpLine != null && CurrentWo_TmpLine.LinieType == 0 && grid_lines.ActiveCell.Column.Key == "Betegnelse")
                     longtext_dialog_popup();
             }
         }
@@ -405,7 +404,7 @@ namespace Landaro.Opgaver
             // SelectionDrag reads the right ActiveRow.
             if (e.Button == MouseButtons.Left)
             {
-                if (col != null && col.Key == "DragButton")
+                if (col != null && col.Key == "DragButton" && row != null)
                 {
                     row.Selected = true;
                     row.Activated = true;
@@ -458,10 +457,15 @@ namespace Landaro.Opgaver
         }
         private void grid_lines_ClickCell(object sender, ClickCellEventArgs e)
         {
-            // A click on the row that is already active shows the remark popup at once; a click on
+            // A click on the stored row that is already active shows the remark popup at once; a click on
             // another row defers it to AfterRowActivate through LineCellClicked.
             if (e.Cell.Row.Activated)
-                ShowLineRemarkPopup(CurrentWo_TmpLine.VareNr, CurrentWo_TmpLine.Betegnelse, CurrentWo_TmpLine.remark);
+            {
+                int clicked_line_id;
+                int.TryParse(Convert.ToString(e.Cell.Row.Cells["Id"].Value), out clicked_line_id);
+                if (clicked_line_id > 0 && CurrentWo_TmpLine != null)
+                    ShowLineRemarkPopup(CurrentWo_TmpLine.VareNr, CurrentWo_TmpLine.Betegnelse, CurrentWo_TmpLine.remark);
+            }
             else
                 LineCellClicked = true;
 
@@ -471,15 +475,21 @@ namespace Landaro.Opgaver
         }
         private void grid_lines_ClickCellButton(object sender, CellEventArgs e)
         {
-            // The row is selected and activated before acting so that CurrentWo_TmpLine refers to
-            // the clicked line when it is deleted or its remark is edited.
+            // The row is selected and activated before acting so that the clicked line is the
+            // active one when it is deleted or its remark is edited.
             if (e.Cell.Row.Index >= 0)
             {
                 grid_lines.Rows[e.Cell.Row.Index].Selected = true;
                 grid_lines.Rows[e.Cell.Row.Index].Activated = true;
 
                 if (e.Cell.Column.Key == "DeleteButton")
+                {
+                    // The clicked row's own line is deleted, also a new line (Id 0) that
+                    // AfterRowActivate does not load.
+                    if (e.Cell.Row.ListObject is OPGLIN_TMP clicked_line)
+                        CurrentWo_TmpLine = clicked_line;
                     this.DeleteLineFunc(true, CurrentWo_TmpLine.Id, true, true);
+                }
                 else if (e.Cell.Column.Key == "RemarkButton")
                     this.remark_dialog_popup();
             }
