@@ -75,10 +75,11 @@ namespace Landaro.Opgaver
                             // The _r figures and the RabatBeloeb sums below count only the lines
                             // still to be invoiced.
                             visUltraNettoBeloebMedMoms = _list_fak_line_tmp.Sum(s => s.IaltRV);
-                            // A line counts as not yet invoiced when is_sendt_to_invoice is false
-                            // or null. Lines with no AfgiftPrLine are filtered out first, so
-                            // AfgiftPrLine.Value is never read on a null.
-                            visUltraNettoSumAfgiftPr = _list_fak_line_tmp.Where(w => ((w.is_sendt_to_invoice == false) || (w.is_sendt_to_invoice == null)) && w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
+                            // Excise counts for every line, as the subtotal above. Lines with no
+                            // AfgiftPrLine are filtered out first, so AfgiftPrLine.Value is never
+                            // read on a null. Below, a line counts as not yet invoiced when
+                            // is_sendt_to_invoice is false or null.
+                            visUltraNettoSumAfgiftPr = _list_fak_line_tmp.Where(w => w.AfgiftPrLine != null).Sum(s => s.AfgiftPrLine.Value);
                             visUltraNettoRabatBeloebMoms = _list_fak_line_tmp.Where(w => (w.is_sendt_to_invoice == false) || (w.is_sendt_to_invoice == null)).Sum(s => s.IaltRV);
                             // Lines with MomsRV equal to zero stay out of this sum, so only lines
                             // carrying VAT make up the VAT base.
@@ -143,7 +144,8 @@ namespace Landaro.Opgaver
                                 _decUdenMoms = visUltraNettoBeloebUdenMoms - _decRabat;
                                 visUltraNettoBeloebUdenMoms = _decUdenMoms;
 
-                                visUltraNettoMomsBeloeb = Math.Round((decimal)((visUltraNettoBeloebUdenMoms + visUltraNettoSumAfgiftPr) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (intMomsPct == 1)
+                                    visUltraNettoMomsBeloeb = Math.Round((decimal)((visUltraNettoBeloebUdenMoms + visUltraNettoSumAfgiftPr) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
 
                                 decimal _decMedMoms = 0.00m;
                                 _decMedMoms = visUltraNettoBeloebMedMoms - _decRabat;
@@ -164,7 +166,8 @@ namespace Landaro.Opgaver
                                 _decUdenMoms_r = visUltraNettoBeloebUdenMoms_r - _decRabat_r;
                                 visUltraNettoBeloebUdenMoms_r = _decUdenMoms_r;
 
-                                visUltraNettoMomsBeloeb_r = Math.Round((decimal)((visUltraNettoBeloebUdenMoms_r + visUltraNettoRabatBeloeb) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (intMomsPct == 1)
+                                    visUltraNettoMomsBeloeb_r = Math.Round((decimal)((visUltraNettoBeloebUdenMoms_r + visUltraNettoRabatBeloeb) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
 
                                 decimal _decMedMoms_r = 0.00m;
                                 _decMedMoms_r = visUltraNettoRabatBeloebMoms - _decRabat_r;
@@ -342,9 +345,9 @@ namespace Landaro.Opgaver
                             visUltraNettoBeloebUdenMoms = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "IaltRV", false, dp.da);
                             visUltraNettoRabatBeloebMoms = db_work_order_func.get_total_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "IaltRV", true, dp.da);
                             visUltraNettoBeloebUdenMoms_r = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "IaltRV", true, dp.da);
-                            // This call passes the selected index of the voucher-type box where
-                            // the calls above pass the header's BilagsType.
-                            visUltraNettoRabatBeloeb = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(cbBilagsType.SelectedIndex, CurrentWo_TmpHeader.Id, "AfgiftPrLine", false, dp.da);
+                            // This call reads the taxable excise of the lines still to be
+                            // invoiced, using the header's BilagsType like the calls above.
+                            visUltraNettoRabatBeloeb = db_work_order_func.get_taxable_amount_workorder_opglin_tmp(CurrentWo_TmpHeader.BilagsType, CurrentWo_TmpHeader.Id, "AfgiftPrLine", true, dp.da);
 
                             visUltraNetto_realiseret = db_work_order_func.get_amount_from_invoiced_workorder(BilagsNr, "invSubtotal", dp.da);
 
@@ -392,7 +395,8 @@ namespace Landaro.Opgaver
 
                                 // VAT is worked out again after the discount has lowered the VAT
                                 // base.
-                                visUltraNettoMomsBeloeb = Math.Round((decimal)((visUltraNettoBeloebUdenMoms + visUltraNettoSumAfgiftPr) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (intMomsPct == 1)
+                                    visUltraNettoMomsBeloeb = Math.Round((decimal)((visUltraNettoBeloebUdenMoms + visUltraNettoSumAfgiftPr) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
 
                                 decimal _decMedMoms = 0.00m;
                                 _decMedMoms = visUltraNettoBeloebMedMoms - _decRabat;
@@ -413,7 +417,8 @@ namespace Landaro.Opgaver
                                 _decUdenMoms_r = visUltraNettoBeloebUdenMoms_r - _decRabat_r;
                                 visUltraNettoBeloebUdenMoms_r = _decUdenMoms_r;
 
-                                visUltraNettoMomsBeloeb_r = Math.Round((decimal)((visUltraNettoBeloebUdenMoms_r + visUltraNettoRabatBeloeb) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
+                                if (intMomsPct == 1)
+                                    visUltraNettoMomsBeloeb_r = Math.Round((decimal)((visUltraNettoBeloebUdenMoms_r + visUltraNettoRabatBeloeb) * decMomsPct / 100), 2, MidpointRounding.AwayFromZero);
 
                                 decimal _decMedMoms_r = 0.00m;
                                 _decMedMoms_r = visUltraNettoRabatBeloebMoms - _decRabat_r;
