@@ -350,6 +350,7 @@ namespace Landaro.Shared_forms
                 if (DR == DialogResult.OK)
                 {
                     _runWaitForm = new WaitFormSmall();
+                    try {
                     _runWaitForm.Show();
                     _runWaitForm.SetLoaderText("Opdatere priserne på linjerne");
 
@@ -464,8 +465,10 @@ namespace Landaro.Shared_forms
                     SaveWorkOrderContext();
 
                     _runWaitForm.SetLoaderText("Priserne på linjerne er opdateret..", 200);
+                    } finally {
                     _runWaitForm.CloseWaitForm(200); ;
                     _runWaitForm.Dispose();
+                    }
                 }
 
                 if (keep_focus_on_grid)

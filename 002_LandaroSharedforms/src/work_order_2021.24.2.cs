@@ -43,6 +43,7 @@ namespace Landaro.Shared_forms
                 if (result == DialogResult.OK)
                 {
                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                    try {
                     _runWaitForm.Show();
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 50);
                     _runWaitForm.settext1("Opdatere priserne på linjerne");
@@ -119,8 +120,10 @@ namespace Landaro.Shared_forms
                     // Changes to the temporary lines are saved once after the loop, not per line.
                     SaveWorkOrderContext();
                     _runWaitForm.settext1("Priserne på linjerne er opdateret..", 200);
+                    } finally {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    }
                 }
                 if (keep_focus_on_grid) this.grid_list.Focus();
                 else this.tbFakNavn.Focus();

@@ -451,6 +451,7 @@ namespace Landaro.Shared_forms
 				if (dialogResult == DialogResult.OK)
 				{
 					_runWaitForm = new WaitFormSmall();
+					try {
 					_runWaitForm.Show();
 					_runWaitForm.SetLoaderText("Opdatere priserne på linjerne");
 					foreach (OPGLIN_TMP item in CurrentWo_TmpLines)
@@ -548,8 +549,10 @@ namespace Landaro.Shared_forms
 					// The context is saved once after all lines are changed, not per line.
 					SaveWorkOrderContext();
 					_runWaitForm.SetLoaderText("Priserne på linjerne er opdateret..", 200);
+					} finally {
 					_runWaitForm.CloseWaitForm(200);
 					_runWaitForm.Dispose();
+					}
 				}
 				if (keep_focus_on_grid)
 				{

@@ -41,6 +41,7 @@ namespace Landaro.Opgaver {
 
                 if (result == DialogResult.OK) {
                     _runWaitForm = new SplashScreen.CWaitFormSmall();
+                    try {
                     _runWaitForm.Show();
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 50);
                     _runWaitForm.settext1("Opdatere priserne på linjerne");
@@ -139,8 +140,10 @@ namespace Landaro.Opgaver {
                     WorkOrdersContext.SaveChanges();
 
                     _runWaitForm.settext1("Priserne på linjerne er opdateret..", 200);
+                    } finally {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    }
                 }
 
                 if (keep_focus_on_grid)
