@@ -14,6 +14,9 @@ namespace Landaro.Opgaver
 {
    public partial class work_order_2021 : System.Windows.Forms.Form
    {
+      // Project id that the cached dt_proj_arter table was loaded for.
+      private int dt_proj_arter_loaded_hvd_id = -1;
+
       /// <summary>
       /// Validates one edited grid cell and may rewrite the row while doing so. Returns false with
       /// a Danish message in errormessage when the value is rejected. Any exception is logged and
@@ -135,7 +138,8 @@ namespace Landaro.Opgaver
                                              // and any value other than 0 or 1 leave the type
                                              // label blank.
                                              short varetype = -1;
-                                             short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out varetype);
+                                             if (!short.TryParse(grid_lines.ActiveRow.Cells["Varetype"].Value.ToString(), out varetype))
+                                                varetype = -1;
                                              switch (varetype)
                                              {
                                                 case -1:
@@ -531,10 +535,13 @@ namespace Landaro.Opgaver
                #endregion Opret Form indhold og vis Wait form
 
                #region Fyld kartotekstabeller
-               // The budget types are cached after the first load, so a project change within the
-               // form does not reload them.
-               if (dt_proj_arter.Rows.Count == 0)
+               // The budget types are cached per project and reloaded when the order's project
+               // changes.
+               if (dt_proj_arter.Rows.Count == 0 || dt_proj_arter_loaded_hvd_id != iProj_Hvd_Id)
+               {
                   dt_proj_arter = DBProjbilagFunc.Get_ProjBudget_ByHvdId(iProj_Hvd_Id);
+                  dt_proj_arter_loaded_hvd_id = iProj_Hvd_Id;
+               }
                #endregion Fyld kartotekstabeller
 
                #region Luk WaitForm kaldt
