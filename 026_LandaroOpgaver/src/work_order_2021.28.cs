@@ -223,11 +223,10 @@ namespace Landaro.Opgaver
                                 {
                                     new_wo_tmp_line.MomsPct = CurrentWo_TmpHeader.MomsPct.Value;
 
-                                    // Only the per-bundle "Antal" is used here, not multiplied by
-                                    // the bundle quantity. The VAT amount therefore covers one
-                                    // bundle's worth of this component.
+                                    // The per-bundle "Antal" is multiplied by the bundle quantity,
+                                    // so the VAT amount covers all bundles on the line.
                                     decimal decPris =
-                                        ((decimal) dtProduct.Rows[0]["StdSalg"]*(decimal) row["Antal"]/100*
+                                        ((decimal) dtProduct.Rows[0]["StdSalg"]*(decimal) row["Antal"]*dec_antal/100*
                                          ControlRow.MomsPct);
                                     // CustomerCurrencyRate is per 100 units of the customer
                                     // currency. RV amounts are in the company's standard currency.
@@ -248,9 +247,9 @@ namespace Landaro.Opgaver
                                     new_wo_tmp_line.MomsPct = CurrentWo_TmpHeader.MomsPct.Value;
 
                                     decimal decPris = (decimal) (((decimal) dtProduct.Rows[0]["StdSalg"]*
-                                                                  (decimal) row["Antal"]) -
+                                                                  (decimal) row["Antal"]*dec_antal) -
                                                                  (((decimal) dtProduct.Rows[0]["StdSalg"]*
-                                                                   (decimal) row["Antal"])/
+                                                                   (decimal) row["Antal"]*dec_antal)/
                                                                   (1 + (CurrentWo_TmpHeader.MomsPct.Value/100))));
                                     decimal decPrisIn = Math.Round((decPris/(CustomerCurrencyRate/100)), 2,
                                         MidpointRounding.AwayFromZero);
@@ -808,7 +807,7 @@ namespace Landaro.Opgaver
                     }
                 }
             }
-            else if (e.KeyCode == Keys.Delete && (grid_list.ActiveRow != null && grid_list.ActiveRow.Index != -1))
+            else if (e.KeyCode == Keys.Delete && (grid_notes.ActiveRow != null && grid_notes.ActiveRow.Index != -1))
             {
                 e.Handled = true;
             }
