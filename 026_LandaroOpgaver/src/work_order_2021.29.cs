@@ -65,12 +65,16 @@ namespace Landaro.Opgaver
                     add_sql_parameter(a.da.UpdateCommand, "@company", GlobalVar.ActiveId);
                     try
                     {
-                        // Any SQL error is swallowed here, so the list is refreshed and the
-                        // success text shown even when nothing was renumbered.
+                        // An SQL error closes the wait form and is shown to the user instead of
+                        // the success text.
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBoxLandaro.Show("Sorter linjer efter dato", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -120,8 +124,12 @@ namespace Landaro.Opgaver
                     {
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBoxLandaro.Show("Sorter linjer efter tekst/vare/ydelser", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -164,8 +172,12 @@ namespace Landaro.Opgaver
                     {
                         a.da.UpdateCommand.ExecuteNonQuery();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        _runWaitForm.CloseWaitForm(200);
+                        _runWaitForm.Dispose();
+                        MessageBoxLandaro.Show("Sorter linjer efter tekst/ydelser/vare", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
 
                     _runWaitForm.settext1("Opdater.. [ Visning ]..");
@@ -207,6 +219,7 @@ namespace Landaro.Opgaver
                 _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + MyAssemblyInfo.Copyright, 100);
                 _runWaitForm.settext1("Sammelægger.. [ linjer ]..", 200);
 
+                string merge_error = null;
                 try
                 {
                     // Builds the merged set of lines before anything is deleted. When it comes
@@ -270,6 +283,7 @@ namespace Landaro.Opgaver
                 catch (Exception ex)
                 {
                     string mess = ex.Message;
+                    merge_error = mess;
                     SqlTracking.RollBackTracking();
                 }
 
@@ -279,10 +293,11 @@ namespace Landaro.Opgaver
                 // state the database ended in.
                 refresh_wo_listview(true, true, "collect_lines_Click 02", true);
 
-                _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
+                if (merge_error == null) _runWaitForm.settext1("Opdater.. [Succesfuldt ]..  [ 'ok' ]", 200);
 
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
+                if (merge_error != null) MessageBoxLandaro.Show("Sammenlæg linjer", merge_error, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -315,8 +330,12 @@ namespace Landaro.Opgaver
                 {
                     conn.da.UpdateCommand.ExecuteNonQuery();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
+                    MessageBoxLandaro.Show("Re-nummerer linjer", ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 _runWaitForm.settext1("Opdater.. [ Visning ]..");
