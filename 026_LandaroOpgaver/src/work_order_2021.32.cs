@@ -486,9 +486,9 @@ namespace Landaro.Opgaver
                                 ToolClick_refresh();
                             }
                         }
-                        catch (Exception)
+                        catch (Exception ex)
                         {
-
+                            MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -497,6 +497,7 @@ namespace Landaro.Opgaver
             }
             else
             {
+                SelectParentWorkOrder.Dispose();
             }
 
             // Undoes the SendToBack above once the picker has closed.
@@ -545,9 +546,9 @@ namespace Landaro.Opgaver
                         ToolClick_refresh();
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
