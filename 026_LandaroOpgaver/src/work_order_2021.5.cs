@@ -212,6 +212,7 @@ namespace Landaro.Opgaver
             oBand.Columns["TypeTxt"].CellActivation = Activation.Disabled;
             //-------------------------------
             //-------------------------------
+            cntr++;
             oBand.Columns["PDFEmail"].Width = 150;
             oBand.Columns["PDFEmail"].Header.VisiblePosition = cntr;
             oBand.Columns["PDFEmail"].Hidden = true;
