@@ -80,11 +80,10 @@ namespace Landaro.Opgaver {
 
                 if (e.Row.Cells.Exists("sales_person_str")) {
                     if (sales_person_id != 0) {
-                        // An id that is not in dt_SalesPersons gives a null row. Reading "name"
-                        // from it then throws, and the catch logs it while the name cell keeps its
-                        // old value.
+                        // An id that is not in dt_SalesPersons gives a null row, and the name is
+                        // cleared.
                         DataRow sale_person_row = dt_SalesPersons.AsEnumerable().Where(data_row => data_row.Field<Int32>("id") == sales_person_id).FirstOrDefault();
-                        e.Row.Cells["sales_person_str"].Value = sale_person_row["name"].ToString();
+                        e.Row.Cells["sales_person_str"].Value = sale_person_row != null ? sale_person_row["name"].ToString() : "";
                     } else {
                         e.Row.Cells["sales_person_str"].Value = "";
                     }
@@ -96,9 +95,10 @@ namespace Landaro.Opgaver {
 
             #region #OpgStatus color
             try {
-                // If the plan start date does not parse, it throws before the switch. The row then
-                // gets no StatusSort and no colour.
-                e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(DateTime.Parse(e.Row.Cells["OpgPlanStartDate"].Value.ToString()));
+                // If the plan start date does not parse, DayText is cleared and the switch still
+                // runs.
+                if (DateTime.TryParse(Convert.ToString(e.Row.Cells["OpgPlanStartDate"].Value), out DateTime OpgPlanStartDate)) e.Row.Cells["DayText"].Value = GlobalFunctions.GetDayNameThisDateDanish(OpgPlanStartDate);
+                else e.Row.Cells["DayText"].Value = "";
 
                 // StatusSort is not equal to the status for 2 and 3. Status 3 sorts as 2 and
                 // status 2 sorts as 3, so sorting on StatusSort puts 3 before 2. Status 6 gets a
@@ -200,10 +200,10 @@ namespace Landaro.Opgaver {
 
                     if (e.Row.Cells.Exists("department_str")) {
                         if (list_department != null && department_id != 0) {
-                            // An id that is not in list_department gives a null department, and
-                            // reading its name throws into the catch.
+                            // An id that is not in list_department gives a null department, which
+                            // shows its numeric id.
                             Department department = list_department.Where(d => d.id == department_id).FirstOrDefault();
-                            string departmentIdString = department.name;
+                            string departmentIdString = department?.name;
                             // A department with an empty name shows its numeric id instead.
                             if (!string.IsNullOrEmpty(departmentIdString)) e.Row.Cells["department_str"].Value = departmentIdString;
                             else e.Row.Cells["department_str"].Value = department_id;
@@ -325,10 +325,10 @@ namespace Landaro.Opgaver {
                     if (row != null && row.IsDataRow) {
                         row.Selected = true;
                         // Rows with NoEdit activation are selected but not activated, so ActiveRow
-                        // may still be a different row. The ids below come from ActiveRow.
+                        // may still be a different row. The ids below come from the clicked row.
                         if(row.Activation != Activation.NoEdit) row.Activated = true;
-                        Int32.TryParse(Convert.ToString(grid_list.ActiveRow.Cells["id"].Text), out int WoId);
-                        Int32.TryParse(Convert.ToString(grid_list.ActiveRow.Cells["ParentId"].Text), out int ParentId);
+                        Int32.TryParse(Convert.ToString(row.Cells["id"].Text), out int WoId);
+                        Int32.TryParse(Convert.ToString(row.Cells["ParentId"].Text), out int ParentId);
 
                         // If no header matches the id, workOrder is null and the next line throws.
                         WorkOrder_HeaderList workOrder = wo_HeaderList.Where(w => w.Id == WoId).FirstOrDefault();
