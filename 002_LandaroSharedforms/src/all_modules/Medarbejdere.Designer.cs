@@ -1734,7 +1734,7 @@ namespace Landaro.Shared_forms.all_modules
             this.fMon.DateTime = new System.DateTime(2017, 5, 2, 0, 0, 0, 0);
             this.fMon.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
             this.fMon.Location = new System.Drawing.Point(91, 68);
-            this.fMon.MaskInput = "{time}";
+            this.fMon.MaskInput = "{LOC}hh:mm";
             this.fMon.Name = "fMon";
             this.fMon.ReadOnly = true;
             this.fMon.Size = new System.Drawing.Size(70, 21);

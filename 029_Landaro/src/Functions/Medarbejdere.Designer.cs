@@ -1024,7 +1024,7 @@ namespace Landaro.Functions
             // 
             this.eLastLogin.DateTime = new System.DateTime(2017, 5, 2, 0, 0, 0, 0);
             this.eLastLogin.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
-            this.eLastLogin.FormatString = "dd-MM-yyyy hh:mm:ss";
+            this.eLastLogin.FormatString = "dd-MM-yyyy HH:mm:ss";
             this.eLastLogin.Location = new System.Drawing.Point(228, 159);
             this.eLastLogin.Name = "eLastLogin";
             this.eLastLogin.ReadOnly = true;
@@ -1387,7 +1387,7 @@ namespace Landaro.Functions
             this.fMon.DateTime = new System.DateTime(2017, 5, 2, 0, 0, 0, 0);
             this.fMon.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
             this.fMon.Location = new System.Drawing.Point(77, 69);
-            this.fMon.MaskInput = "{time}";
+            this.fMon.MaskInput = "{LOC}hh:mm";
             this.fMon.Name = "fMon";
             this.fMon.ReadOnly = true;
             this.fMon.Size = new System.Drawing.Size(70, 21);
