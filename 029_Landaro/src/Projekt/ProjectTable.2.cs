@@ -605,7 +605,7 @@ namespace Landaro.Projekt
    this.cb_proj_status.BackColor = System.Drawing.Color.White;
    this.cb_proj_status.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
    this.cb_proj_status.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-   valueListItem12.DataValue = "0";
+   valueListItem12.DataValue = ((Int16)(0));
    valueListItem12.DisplayText = "Ingen type";
    valueListItem13.DataValue = ((Int16)(1));
    valueListItem13.DisplayText = "Tilbud";
