@@ -270,7 +270,7 @@ namespace Landaro.Projekt
       this.cb_proj_BilagsType.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
       this.cb_proj_BilagsType.Enabled = false;
       this.cb_proj_BilagsType.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      valueListItem217.DataValue = "0";
+      valueListItem217.DataValue = ((short)(0));
       valueListItem217.DisplayText = "Ingen type";
       valueListItem218.DataValue = ((short)(1));
       valueListItem218.DisplayText = "Tilbud";
