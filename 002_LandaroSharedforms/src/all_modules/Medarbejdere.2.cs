@@ -203,11 +203,12 @@ namespace Landaro.Shared_forms.all_modules
                         }
                         catch (Exception exc2)
                         {
-                            // A failure here is only logged; the employee row is already saved and
-                            // the form still returns to view mode. The log name is the current
+                            // A failure here is logged and shown; the employee row is already saved
+                            // and the form still returns to view mode. The log name is the current
                             // time with slashes, spaces and colons removed, so it can be used as a
                             // file name.
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Medarbejdere.cs ultraToolbarsManager1_ToolClick (#save change_settings)", exc2, "");
+                            Utilities.LandaroMessageBox.Show("Afdelingsindstillingerne kunne ikke gemmes" + Environment.NewLine + exc2.Message, "Medarbejder", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
 
                         // The toolbar and groups go back to view mode only when validation passed;
@@ -321,7 +322,7 @@ namespace Landaro.Shared_forms.all_modules
                                             {
                                                 // The server's response body is shown to the user
                                                 // as-is. With no response, for example when the
-                                                // connection fails, the error passes silently.
+                                                // connection fails, the error's message is shown.
                                                 if (webException.Response != null)
                                                 {
                                                     using (System.Net.HttpWebResponse resp = (System.Net.HttpWebResponse)webException.Response)
@@ -335,6 +336,8 @@ namespace Landaro.Shared_forms.all_modules
                                                         }
                                                     }
                                                 }
+                                                else
+                                                    Utilities.LandaroMessageBox.Show("code_1" + Environment.NewLine + webException.Message, "Apacta", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                                 return;
                                             }
                                         }

@@ -148,10 +148,11 @@ namespace Landaro.Functions
                         }
                         catch (Exception o)
                         {
-                            // A failure while saving department settings is logged and swallowed,
-                            // so the toolbar and panels are still reset and the mobile push still
+                            // A failure while saving department settings is logged and shown to the
+                            // user; the toolbar and panels are still reset and the mobile push still
                             // runs.
                             Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), @"Medarbejdere.cs ultraToolbarsManager1_ToolClick (#save change_settings)", o, "");
+                            Landaro.Utilities.MessageBoxLandaro.Show("Medarbejder", "Afdelingsindstillingerne kunne ikke gemmes" + Environment.NewLine + o.Message, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                         }
 
                         this.ultraToolbarsManager1.Tools["add"].SharedProps.Enabled = true;
@@ -268,9 +269,9 @@ namespace Landaro.Functions
                                                 }
                                                 catch (WebException ex)
                                                 {
-                                                    // Only a WebException that carries a response body
-                                                    // is shown to the user; one without a response, and
-                                                    // any other exception type, is not caught here.
+                                                    // A WebException that carries a response body shows
+                                                    // that body; one without a response shows its message.
+                                                    // Any other exception type is not caught here.
                                                     if (ex.Response != null)
                                                     {
                                                         using (var errorResponse = (HttpWebResponse)ex.Response)
@@ -281,6 +282,10 @@ namespace Landaro.Functions
                                                                 Landaro.Utilities.MessageBoxLandaro.Show("Apacta", "code_1" + Environment.NewLine + ApiResponse, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                                             }
                                                         }
+                                                    }
+                                                    else
+                                                    {
+                                                        Landaro.Utilities.MessageBoxLandaro.Show("Apacta", "code_1" + Environment.NewLine + ex.Message, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                                                     }
                                                 }
                                             }
