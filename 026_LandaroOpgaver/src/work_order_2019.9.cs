@@ -68,8 +68,8 @@ namespace Landaro.Opgaver
                 try
                 {
                     bot_type = cbBilagsType.SelectedIndex;
-                    // A non-numeric order number throws here. The catch below swallows it, and
-                    // nothing is sent or shown.
+                    // A non-numeric order number throws here. The catch below logs it and shows a
+                    // warning, and nothing is sent.
                     this_bilag_no = Convert.ToInt32(tbBilagsNr.Text);
 
                     // This uses the caller's adapter and connection when both are given. Otherwise
@@ -136,8 +136,10 @@ namespace Landaro.Opgaver
                         }
                     }                    
                 }
-                catch
+                catch (Exception ex)
                 {                    
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2019.cs send_to_reeft", ex, "is_archive: " + is_archive.ToString());
+                    MessageBoxLandaroUtil.Show("Advarsel!", "Arbejdsordre kunne ikke sendes til Reeft!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     bot_type = cbBilagsType.SelectedIndex;
                     this_bilag_no = 0;
                 }
@@ -201,8 +203,10 @@ namespace Landaro.Opgaver
 
                     
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log_files.Error_log_email("TryCatch", System.DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2019.cs send_to_reeft_optimized", ex, "is_archive: " + is_archive.ToString());
+                    MessageBoxLandaroUtil.Show("Advarsel!", "Arbejdsordre kunne ikke sendes til Reeft!", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                     bot_type = cbBilagsType.SelectedIndex;
                     this_bilag_no = 0;
                 }
@@ -251,6 +255,8 @@ namespace Landaro.Opgaver
                     _runWaitForm.Show();
                     _runWaitForm.Apptext(Application.ProductName, "Version: " + Application.ProductVersion + " ... " + ToolLib.MyAssemblyInfo.Copyright, 50);
                     _runWaitForm.settext1("Opdatere priserne på linjerne");
+                    try
+                    {
 
                     UltraGridBand _linie_band_0 = grid_lines.DisplayLayout.Bands[0];
 
@@ -342,8 +348,12 @@ namespace Landaro.Opgaver
 
 
                     _runWaitForm.settext1("Priserne på linjerne er opdateret..", 200);
+                    }
+                    finally
+                    {
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
+                    }
                 }
 
 
