@@ -303,10 +303,12 @@ namespace Landaro.Opgaver
                 fejlkonto = get_error_account.Invoke(wo_values).FirstOrDefault()?.Fejlkonto;
 
                 // Without an error account the screen cannot invoice, so it closes and the rest
-                // of the load is skipped.
+                // of the load is skipped. The wait form is closed here, as Shown will not run.
                 if (string.IsNullOrEmpty(fejlkonto))
                 {
                     MessageBox.Show("Fejlkonto under faste konti er ikke defineres, fakturering afbrydes !");
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     Close();
                     return;
                 }
