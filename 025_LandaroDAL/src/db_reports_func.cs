@@ -90,7 +90,7 @@ namespace Landaro.DAL
         {
           try
           {
-            dtReport = db_r.copy_report(ReportName, FromCompany, DocumentType, da);
+            db_r.copy_report(ReportName, FromCompany, DocumentType, da);
             // copy_report returns an INSERT with no rows, so success is judged from the report now
             // standing under the active company.
             dtReport = db_r.get_report_detail(null, ReportName, DocumentType, null, null, null, da);
