@@ -230,7 +230,7 @@ namespace Landaro
             get_ApactaAllProducts ApactaProducts = new get_ApactaAllProducts();
             // One entry per erp_id, ordered by erp_id. These entries drive the outer loop and the
             // progress counter.
-            List<h<string>> list = ApactaProducts.Products.Select(i => new h<string>(i.erp_id)).OrderBy((o) => o.erp_id).Distinct().ToList();
+            List<ApactaErpId<string>> list = ApactaProducts.Products.Select(i => new ApactaErpId<string>(i.erp_id)).OrderBy((o) => o.erp_id).Distinct().ToList();
 
             // Hold styr på dem der skal følges til
             List<(string, string, string)> products = new List<(string, string, string)>();

@@ -379,7 +379,7 @@ namespace NorraRix
 
 					break;
 				case "tax_code":
-					t tc = new t();
+					TaxCodeById tc = new TaxCodeById();
 					string posttype = "";
 					if (cb_post_type.Value != null) posttype = cb_post_type.Value.ToString();
 					Int32.TryParse(Convert.ToString(row.Cells["tax_code"].Value), out int tx);
@@ -391,7 +391,7 @@ namespace NorraRix
 						tc.tax_code = finance_settings.default_no_vat;
 					else tc.tax_code = tx;
 
-					tax_code tax_code = InMemoryLists.VatCodes().Where(tc.et).FirstOrDefault();
+					tax_code tax_code = InMemoryLists.VatCodes().Where(tc.Matches).FirstOrDefault();
 					// A nonzero VAT rate is allowed only for finance, invoice and credit note post
 					// types. An empty post type is not checked.
 					if (!String.IsNullOrEmpty(posttype)
@@ -619,10 +619,10 @@ namespace NorraRix
 		/// <summary>
 		/// Picks the VAT code whose id is tax_code.
 		/// </summary>
-		class t
+		class TaxCodeById
 		{
 			public int tax_code;
-			public bool et(tax_code x) { return x.id == tax_code; }
+			public bool Matches(tax_code x) { return x.id == tax_code; }
 		}
 	}
 }

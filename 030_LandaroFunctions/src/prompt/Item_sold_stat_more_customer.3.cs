@@ -263,7 +263,7 @@ namespace Landaro.Functions.prompt
             // with group_no 3 or 7 remain. With no product group checked the list is empty and the
             // grid shows no rows. group_no goes through Convert.ToInt16, so a value outside the
             // Int16 range throws.
-            List<l<string, int>> FiltList = _varegrp_item_statistics_list_all.AsEnumerable().Where(w => GroupNumbers.Contains(Convert.ToInt16(w.group_no))).Select(o => new l<string, int>(o.name, o.name_id)).Distinct().OrderBy(ob => ob.Name).ToList();
+            List<NameAndId<string, int>> FiltList = _varegrp_item_statistics_list_all.AsEnumerable().Where(w => GroupNumbers.Contains(Convert.ToInt16(w.group_no))).Select(o => new NameAndId<string, int>(o.name, o.name_id)).Distinct().OrderBy(ob => ob.Name).ToList();
 
             // Clearing the DataSource first makes SetDataBinding build fresh rows for the filtered
             // list.

@@ -319,7 +319,7 @@ namespace Landaro.Functions.prompt
             var list_2 = (
                 from w in _varegrp_item_statistics_list_all.AsEnumerable()
                 where GroupNumbers.Contains(Convert.ToInt16(w.group_no))
-                select new l<string, int>(w.name, w.name_id)).Distinct().OrderBy(ob => ob.Name).ToList();
+                select new NameAndId<string, int>(w.name, w.name_id)).Distinct().OrderBy(ob => ob.Name).ToList();
 
 
             // The data source is cleared before the new list is bound so the grid builds its rows

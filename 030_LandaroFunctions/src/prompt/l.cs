@@ -4,12 +4,12 @@ namespace Landaro.Functions.prompt
     /// A statistics group's name and name id, as the statistics group grids of the item sold
     /// statistics list them. Two entries with the same name and id are equal, so Distinct keeps one.
     /// </summary>
-    public class l<TName, TNameId>
+    public class NameAndId<TName, TNameId>
     {
         public TName Name { get; }
         public TNameId NameId { get; }
 
-        public l(TName name, TNameId nameId)
+        public NameAndId(TName name, TNameId nameId)
         {
             Name = name;
             NameId = nameId;
@@ -17,7 +17,7 @@ namespace Landaro.Functions.prompt
 
         public override bool Equals(object obj)
         {
-            return obj is l<TName, TNameId> other
+            return obj is NameAndId<TName, TNameId> other
                 && System.Collections.Generic.EqualityComparer<TName>.Default.Equals(Name, other.Name)
                 && System.Collections.Generic.EqualityComparer<TNameId>.Default.Equals(NameId, other.NameId);
         }
