@@ -9,12 +9,12 @@ using System.ComponentModel.Design;
 
 internal class AssemblyRef
 {
-	internal const string	BinderAssemblyName	= "Fensarix.Win.UltraWinGanttView.v20.1",
-							AssemblyName		= "Fensarix.Win.UltraWinGanttView.v20.1",
-							AssemblyProduct		= "Fensarix.Win.UltraWinGanttView",
+	internal const string	BinderAssemblyName	= "Infragistics.Win.UltraWinGanttView.v20.1",
+							AssemblyName		= "Infragistics.Win.UltraWinGanttView.v20.1",
+							AssemblyProduct		= "Infragistics.Win.UltraWinGanttView",
 							AssemblyDescriptionBase = "Infragistics UltraGanttView Control class library",
 							ProductTitleSuffix = "",
-							AssemblyPrefix = "Fensarix",
+							AssemblyPrefix = "Infragistics",
 							#pragma warning disable 414
 							Configuration = "Release"
 							#pragma warning restore 414
@@ -24,7 +24,7 @@ internal class AssemblyRef
 	/// Full assembly-qualified name of the design-time assembly; its version, culture and public
 	/// key token must match that assembly exactly or the reference will not resolve.
 	/// </summary>
-	public const string Design = "Fensarix.Win.v20.1.Design, Version=20.1.20201.104, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+	public const string Design = "Infragistics.Win.v20.1.Design, Version=20.1.20201.104, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
 	/// <summary>
 	/// Base name for loading localized strings, in the namespace-qualified form a ResourceManager

@@ -372,7 +372,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// 4D chart type.
 		/// </summary>
 		[DefaultValue("")]
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueWColumn 
 		{
 			get
@@ -412,7 +412,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// 4D chart type.
 		/// </summary>
 		[DefaultValue("")]
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueXColumn 
 		{
 			get
@@ -449,7 +449,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// 4D chart type.
 		/// </summary>
 		[DefaultValue("")]
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueYColumn 
 		{
 			get
@@ -486,7 +486,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// 4D chart type.
 		/// </summary>
 		[DefaultValue("")]
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueZColumn 
 		{
 			get
@@ -551,7 +551,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the starting time column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string StartTimeColumn 
 		{
 			get
@@ -567,7 +567,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the ending time column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string EndTimeColumn 
 		{
 			get
@@ -583,7 +583,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the time entry id column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesInt32DataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesInt32DataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string TimeEntryIDColumn 
 		{
 			get
@@ -599,7 +599,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the link to id column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesInt32DataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesInt32DataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string LinkToIDColumn 
 		{
 			get
@@ -615,7 +615,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the percent complete column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string PercentCompleteColumn 
 		{
 			get
@@ -631,7 +631,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies the owner column.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesStringDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesStringDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string OwnerColumn 
 		{
 			get
@@ -675,7 +675,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies which value column to use for bound data elements.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		[PersistenceMode(PersistenceMode.Attribute)]
 		[NotifyParentProperty(true)]
@@ -719,7 +719,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies which value column to use for bound data elements.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueColumn
 		{
 			get
@@ -735,7 +735,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Specifies which time value column to use for bound data elements.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesDateTimeDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string TimeValueColumn
 		{
 			get
@@ -752,7 +752,7 @@ namespace Infragistics.UltraChart.Data.Series
 	/// <summary>
 	/// A base class for objects that physically represent series in the chart.
 	/// </summary>
-	[Editor("Infragistics.UltraChart.Resources.Editor.DataPointCollectionEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+	[Editor("Infragistics.UltraChart.Resources.Editor.DataPointCollectionEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 	[TypeConverter(typeof(ChartCollectionObjectConverter))]
 	public abstract class SeriesBase : ISeries, ICloneable, IProvideChartComponent
 	{
@@ -835,7 +835,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <summary>
 		/// Retrieves or sets a collection of paint elements that may be applied as a palette to apply colors to the series.
 		/// </summary>
-		[Editor("Infragistics.UltraChart.Resources.Editor.PaintElementCollectionEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.PaintElementCollectionEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		[PersistenceMode(PersistenceMode.InnerProperty)]
         [LocalizedDescription("SR_20053_32")]

@@ -58,7 +58,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// The <b>ValueYColumn</b> property can similarly be used to specify the name of the column which contains the y values.</p> 
 		/// <br />See Also:<b>ValueYColumn</b>, <b>ValueZColumn</b>
 		/// </remarks>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueXColumn
 		{
 			get
@@ -86,7 +86,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <p class="body">The <b>ValueYColumn</b> property can be used to specify the name of the column which contains the y values.</p> 
 		/// <br />See Also:<b>ValueXColumn</b>, <b>ValueZColumn</b>
 		/// </remarks>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueYColumn
 		{
 			get
@@ -112,7 +112,7 @@ namespace Infragistics.UltraChart.Data.Series
 		/// <p class="body">The <b>ValueZColumn</b> property can be used to specify the name of the column which contains the z values.</p> 
 		/// <br />See Also:<b>ValueXColumn</b>, <b>ValueYColumn</b>
 		/// </remarks>
-		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Fensarix.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor("Infragistics.UltraChart.Resources.Editor.SeriesNumericDataColumnEditor, Infragistics.Win.UltraChart.v20.2.Design, Version=20.2.20202.46, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(System.Drawing.Design.UITypeEditor))]
 		public string ValueZColumn
 		{
 			// The z column holds the third value of each point, so a surface needs it beside the x

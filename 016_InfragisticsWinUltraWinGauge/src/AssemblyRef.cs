@@ -11,7 +11,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// <summary>
 		/// The prefix used in the names of the assemblies of this product.
 		/// </summary>
-		internal const string AssemblyPrefix   = "Fensarix";
+		internal const string AssemblyPrefix   = "Infragistics";
 		
 
 		/// <summary>
@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// <summary>
 		/// Name of the gauge design assembly.
 		/// </summary>
-		public const string GaugeDesignDll = "Fensarix.Win.UltraGauge.v22.2.Design" + ", " +
+		public const string GaugeDesignDll = "Infragistics.Win.UltraGauge.v22.2.Design" + ", " +
 			AssemblyRef.AssemblyVersionString;
 
 		/// <summary>

@@ -14,7 +14,7 @@ namespace Infragistics.Win.UltraWinGauge
 		#region Base
 
 		#region Constants and such
-		internal const string AssemblyPrefix = "Fensarix";
+		internal const string AssemblyPrefix = "Infragistics";
 
 		private const string AssemblyVersionString = "Version=20.1.20201.104, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
 
@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// Full assembly name of the design-time assembly, built from its simple name plus the
 		/// shared version, culture and token string, so both assemblies stay on one version.
 		/// </summary>
-		public const string GaugeDesignDll = "Fensarix.Win.UltraGauge.v20.1.Design, " + AssemblyVersionString;
+		public const string GaugeDesignDll = "Infragistics.Win.UltraGauge.v20.1.Design, " + AssemblyVersionString;
 
 		public const string StringsResourceName = "Infragistics.Win.UltraWinGauge.Core.Strings";
 		#endregion Constants and such

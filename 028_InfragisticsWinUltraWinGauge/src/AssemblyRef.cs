@@ -5,7 +5,7 @@ namespace Infragistics.Win.UltraWinGauge
 	internal class AssemblyRef
 	{
 		// Use the prefix to make some string a little easier to tweak.
-		internal const string AssemblyPrefix = "Fensarix";
+		internal const string AssemblyPrefix = "Infragistics";
 
 		/// <summary>
 		/// Shared tail of a fully qualified assembly name; any version or key token change here

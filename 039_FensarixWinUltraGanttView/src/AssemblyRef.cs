@@ -12,7 +12,7 @@ using System;
 [ assembly: System.Resources.NeutralResourcesLanguage( "en" ) ]
 [ assembly: System.Reflection.AssemblyFileVersion( "20.2.20202.64" ) ]
 [ assembly: System.Reflection.AssemblyInformationalVersion( "20.2.20202.64" ) ]
-namespace Fensarix.Win.UltraGanttView {
+namespace Infragistics.Win.UltraWinGanttView {
 	#region AssemblyRef
 	/// <summary>
 	/// Single place for the names and identity strings this assembly uses for resources,
@@ -26,26 +26,26 @@ namespace Fensarix.Win.UltraGanttView {
 
 		// Namespace prefix.
 		//
-		internal const string AssemblyPrefix = "Fensarix";
+		internal const string AssemblyPrefix = "Infragistics";
 
         /// <summary>
         /// Full strong name of the design-time assembly, so its version and public key token must
         /// change together with the build version in the attributes above; otherwise the designer
         /// reference no longer resolves.
         /// </summary>
-        public const string Design = "Fensarix.Win.v20.2.Design, Version=20.2.20202.64, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
+        public const string Design = "Infragistics.Win.v20.2.Design, Version=20.2.20202.64, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb";
         
         // Binder assembly name, no key info.
 		//
-		internal const string BinderAssemblyName = "Fensarix.Win.UltraWinGanttView.v20.2";
+		internal const string BinderAssemblyName = "Infragistics.Win.UltraWinGanttView.v20.2";
 
 		// Assembly name, used by the assembly binder to find the actual assembly we're in.
 		//
-		internal const string AssemblyName = "Fensarix.Win.UltraWinGanttView.v20.2";
+		internal const string AssemblyName = "Infragistics.Win.UltraWinGanttView.v20.2";
 
 		// AssemblyProduct value, used in reporting assembly related errors.
 		//
-		internal const string AssemblyProduct = "Fensarix.Win.UltraWinGanttView";
+		internal const string AssemblyProduct = "Infragistics.Win.UltraWinGanttView";
 
 		// AssemblyDescription value, used in reporting assembly related errors.
 		//

@@ -1,7 +1,7 @@
 #pragma warning disable
 using System.Resources;
 
-namespace Fensarix.Win.UltraGanttView
+namespace Infragistics.Win.UltraWinGanttView
 {
 	#region ResourceCustomizerLocator Class
 

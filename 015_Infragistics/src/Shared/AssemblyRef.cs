@@ -22,7 +22,7 @@ namespace Infragistics.Shared
 		/// <summary>
 		/// Every name below is built from this prefix, so changing it renames them all.
 		/// </summary>
-		private const string AssemblyPrefix = "Fensarix";
+		private const string AssemblyPrefix = "Infragistics";
 
 		/// <summary>
 		/// The design-time assembly is named by full identity, so its version and public key token

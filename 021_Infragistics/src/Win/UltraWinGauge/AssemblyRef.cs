@@ -17,7 +17,7 @@ namespace Infragistics.Win.UltraWinGauge
 		//       AssemblyRef class MUST be either internal or private so the are not
 		//       exposed and do not show up in Intellisense.
 
-		internal const string AssemblyPrefix		= "Fensarix";
+		internal const string AssemblyPrefix		= "Infragistics";
 		/// <summary>
 		/// The version and public key token are spliced into assembly-qualified names such as
 		/// GaugeDesignDll, so they must match the built assembly exactly, with no space after each
@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinGauge
 		/// This is an assembly-qualified name built from the prefix, product, design suffix and
 		/// version string, so all four must agree.
 		/// </summary>
-		public const string GaugeDesignDll = "Fensarix" + ".Win.UltraGauge.v16.2" + ".Design, " + AssemblyVersionString;
+		public const string GaugeDesignDll = "Infragistics" + ".Win.UltraGauge.v16.2" + ".Design, " + AssemblyVersionString;
 		public const string StringsResourceName = "Infragistics.Win.UltraWinGauge.Core.Strings";
 
 		// Storing the build configuration on our AssemblyRef so we can see it when we load the assembly.
