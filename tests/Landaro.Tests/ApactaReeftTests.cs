@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The integrations of the work orders (issue 23): the Apacta import that the work order screen's local menu
+    // The integrations of the work orders: the Apacta import that the work order screen's local menu
     // runs ("Hent på alle"), against the Apacta stand-in (stubs/Apacta) at appSettings ApactaUrl, and the master
     // data that the settings menu's "Landaro2Reeft stamdata" writes for the Reeft connector into its folder.
     [Collection("Database")]

@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The report jobs of issue 21 not covered elsewhere: the Settings report list System (a seeded report opened in the
+    // The report jobs not covered elsewhere: the Settings report list System (a seeded report opened in the
     // designer with the data it gathers) and the finance balance over the account year's periods.
     [Collection("Database")]
     public class ReportJobsTests

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The documents of 017 that the other tests leave (issue 21): the file definitions (GemImportCSV,
+    // The documents of 017 that the other tests leave: the file definitions (GemImportCSV,
     // ImportFileSettings, and the action set-up GemImportActionColumn) that an import profile's "file_definition"
     // tool opens, made from a sample file and saved with the profile.
     [Collection("Database")]

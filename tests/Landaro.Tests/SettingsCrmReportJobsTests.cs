@@ -9,7 +9,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Settings and CRM jobs of issues 21 and 22 not covered elsewhere (the Egne report list in ReportsTests): the CRM
+    // Settings and CRM jobs not covered elsewhere (the Egne report list in ReportsTests): the CRM
     // activity save, each opened through the main form's dispatch, run through the screen's ribbon and read back.
     [Collection("Database")]
     public class SettingsCrmReportJobsTests

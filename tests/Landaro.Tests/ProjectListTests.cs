@@ -1,0 +1,72 @@
+using System;
+using System.Data;
+using System.Reflection;
+using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
+using Landaro.Opgaver;
+using Xunit;
+
+namespace Landaro.Tests
+{
+    // The project list (026 ProjListe, which no menu opens): its task screen and its list of the customer's other projects.
+    public class ProjectListTests
+    {
+        private static FieldInfo Member(string name) => typeof(ProjListe).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+
+        private static DataTable Table(string name, params string[] columns)
+        {
+            var t = new DataTable(name);
+            foreach (string c in columns)
+            {
+                string[] nameType = c.Split(':');
+                t.Columns.Add(nameType[0], nameType.Length == 1 ? typeof(string) : Type.GetType("System." + nameType[1]));
+            }
+            return t;
+        }
+
+        // A task invoiced to a Swedish customer in a Danish customer's project shows Sverige as its country.
+        [Fact]
+        public void Task_screen_shows_the_tasks_own_invoice_country()
+        {
+            DataTable task = Table("ProjHVD_TMP", "Locked:Boolean", "LockedBy", "FakKundeNr", "FakKundeNavn", "FakKundeAtt", "FakKundeAdr1",
+                "FakKundeAdr2", "FakKundePostNr", "FakKundeBy", "FakKundeLand", "BilagsNr", "BetalBetTxt", "BetalBetNr", "DebPrisKode", "EANNr",
+                "EANKontakt", "PDFEmail", "projBeskrivelse", "projLoesning", "projInternTxt", "projStatus", "projCreatedBy",
+                "projCreatedDate:DateTime", "projAnsvarlig", "projPlanStartDate:DateTime", "projPlanSlutDate:DateTime", "projType", "LevKundeNr",
+                "LevKundeNavn", "LevKundeAtt", "LevKundeAdr1", "LevKundeAdr2", "LevKundePostNr", "LevKundeBy", "Levering", "Alfa1", "KontantRabat:Decimal");
+            DataTable proj = Table("PROJHVD_TMP", "FakKundeLand", "OrdreReference", "KundeReference", "FinansKontoNo",
+                "PDFviaEmail:Boolean", "OIO_invoice:Boolean", "print_invoice:Boolean");
+            DataRow t = task.NewRow();
+            t["FakKundeLand"] = "Sverige";
+            task.Rows.Add(t);
+            DataRow p = proj.NewRow();
+            p["FakKundeLand"] = "Danmark";
+            proj.Rows.Add(p);
+            using (var form = new ProjListe())
+            {
+                Member("_bsHead_proj").SetValue(form, new BindingSource(proj, ""));
+                Member("_bsHead_task").SetValue(form, new BindingSource(task, ""));
+                typeof(ProjListe).GetMethod("task_content_binding", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                Assert.Equal("Sverige", ((Control)Member("tb_task_FakLand").GetValue(form)).Text);
+            }
+        }
+
+        // A project in progress (status 2) with no planned start date still gets its colours in the other-projects list.
+        [Fact]
+        public void Other_project_without_a_planned_start_gets_its_status_colours()
+        {
+            DataTable other = Table("ProjHVD_TMP", "BilagsNr", "ProjNr", "FakKundeNr", "FakKundeNavn", "FakKundeAdr1", "FakKundePostNr", "FakKundeBy",
+                "ProjBeskrivelse", "LockedBy", "ProjAnsvarlig", "BilagsDato:DateTime", "LeveringsDato:DateTime", "ProjPlanStartDate:DateTime",
+                "Subtotal:Decimal", "ProjStatus:Int32");
+            DataRow r = other.NewRow();
+            r["BilagsNr"] = "7001";
+            r["ProjStatus"] = 2;
+            other.Rows.Add(r);
+            using (var form = new ProjListe())
+            {
+                var grid = (UltraGrid)Member("grid_proj_other").GetValue(form);
+                grid.DataSource = other;
+                Assert.Equal("Rainbow 12 Light Green", grid.Rows[0].Appearance.StyleResourceName);
+            }
+        }
+    }
+}
