@@ -8,7 +8,7 @@ using static Landaro.Tests.PosInvoicePostingTests;
 
 namespace Landaro.Tests
 {
-    // The card terminal keys of PosMenuClicked (001 MainformLandaro.6, functions) and the till's card payment: each
+    // The card terminal keys of PosMenuClicked (001 MainformLandaro.PosMenuClicked, functions) and the till's card payment: each
     // starts the terminal's program at appSettings DkExePath (stubs/DkExe beside the tests, which keeps each call in
     // DKEXE.journal and replies in C:\DKEXE\DKEXE.xml) with its function, reads the reply and, the terminal having done
     // its work (code 4), clears the terminal's files without a message.

@@ -13,7 +13,7 @@ using static Landaro.Tests.PosInvoicePostingTests;
 
 namespace Landaro.Tests
 {
-    // The till jobs (PosMenuClicked, 001 MainformLandaro.6) that no other test runs.
+    // The till jobs (PosMenuClicked, 001 MainformLandaro.PosMenuClicked) that no other test runs.
     [Collection("Database")]
     public class CashRegisterAndStatementTests
     {

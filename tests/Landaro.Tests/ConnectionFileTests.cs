@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Landaro.Tests
 {
-    // The connection string comes from DbConnectAll.xml next to the program (045_ToolLib DbConnectAll/DatabaseAll).
+    // The connection string comes from DbConnectAll.xml next to the program (ToolLib DbConnectAll/DatabaseAll).
     [Collection("Database")]
     public class ConnectionFileTests : IDisposable
     {

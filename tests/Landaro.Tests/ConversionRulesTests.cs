@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Landaro.Tests
 {
-    // The safe conversions every data class reads its columns through (041_LandaroUtilities ConvertDataType).
+    // The safe conversions every data class reads its columns through (Landaro.Utilities ConvertDataType).
     public class ConversionRulesTests
     {
         [Fact]

@@ -15,7 +15,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales jobs of SalesMenuClicked (001 MainformLandaro.3) whose main action no other test runs: the customer
+    // The sales jobs of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked) whose main action no other test runs: the customer
     // register's create, edit and find ("Debitorer") and the subscription run's invoicing ("Abonnementskørsel").
     [Collection("Database")]
     public class CustomerRegisterAndSubscriptionRunTests

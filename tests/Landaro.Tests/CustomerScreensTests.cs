@@ -16,8 +16,8 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The customer screens that SalesMenuClicked opens (001 MainformLandaro.3) and the CRM contacts of CrmMenuClicked
-    // (001 MainformLandaro.2.2), each opened through the main form's dispatch.
+    // The customer screens that SalesMenuClicked opens (001 MainformLandaro.SalesMenuClicked) and the CRM contacts of CrmMenuClicked
+    // (001 MainformLandaro.CrmMenuClicked), each opened through the main form's dispatch.
     [Collection("Database")]
     public class CustomerScreensTests
     {

@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The customer screens that SalesMenuClicked opens (001 MainformLandaro.3).
+    // The customer screens that SalesMenuClicked opens (001 MainformLandaro.SalesMenuClicked).
     [Collection("Database")]
     public class CustomerTests
     {

@@ -9,7 +9,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Rules of the data layer (025_LandaroDAL) that the jobs rest on: sort text, grid layouts, the
+    // Rules of the data layer (Landaro.DAL) that the jobs rest on: sort text, grid layouts, the
     // financial year, ledger postings and the balance, against the seeded database. Rows are written
     // under a company of their own and removed again.
     [Collection("Database")]

@@ -10,7 +10,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The work-order key Medarbejder oversigt (001 MainformLandaro.5): the employee prompt lists the time lines of the period.
+    // The work-order key Medarbejder oversigt (001 MainformLandaro.WorkOrderMenuClicked): the employee prompt lists the time lines of the period.
     [Collection("Database")]
     public class EmployeeOverviewPeriodTests
     {

@@ -57,7 +57,7 @@ namespace Landaro.Tests
         private static T StartUp<T>(string setting) where T : Form
         {
             var main = MainFormHost.Main;
-            // The company's standard VAT code, as the company choice sets it (MainformLandaro.9).
+            // The company's standard VAT code, as the company choice sets it (MainformLandaro.Mainform_Load).
             GlobalVar.ActiveStdMomsKode = Landaro.DAL.DBFirminfoFunc.GetFirmInfoStdMomsKode(GlobalVar.ActiveId);
             object saved = Exec("SELECT settings FROM AppUsers WHERE Id = 1");
             Exec("UPDATE AppUsers SET settings = '<root><settings><accounts /><explorer_menu /><" + setting + ">true</" + setting + "></settings></root>' WHERE Id = 1");

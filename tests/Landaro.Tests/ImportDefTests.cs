@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The import setup screens that the main form's menus open (001 MainformLandaro.3, "Faktura Import").
+    // The import setup screens that the main form's menus open (001 MainformLandaro.SalesMenuClicked, "Faktura Import").
     [Collection("Database")]
     public class ImportDefTests
     {

@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Inventory and production jobs that InventoryMenuClicked and ProductionMenuClicked (001 MainformLandaro.3/.4)
+    // Inventory and production jobs that InventoryMenuClicked and ProductionMenuClicked (001 MainformLandaro.InventoryMenuClicked, MainformLandaro.ProductionMenuClicked)
     // open: an inventory journal (Lagerkladder) posted to stock, stock sums recomputed from the stock transactions
     // (Efterberegn beholdning), a price update run on chosen products (Prisopdatering) and a production order
     // made for a product with a bill of materials (Produktioner).

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Inventory planning and import jobs that InventoryMenuClicked (001 MainformLandaro.4) opens: the requirements
+    // Inventory planning and import jobs that InventoryMenuClicked (001 MainformLandaro.InventoryMenuClicked) opens: the requirements
     // run (Behovsberegning) that proposes a purchase for a product below its minimum stock, and the product
     // import (ProductImport) that creates products from a supplier's file, and the inventory journal import
     // (Lagerkladde import) whose lines are then posted to stock.

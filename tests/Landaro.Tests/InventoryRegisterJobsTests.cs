@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The inventory and production set-up registers and functions that InventoryMenuClicked and
-    // ProductionMenuClicked (001 MainformLandaro.4, .3.2) open: a row added through the screen's toolbar and
+    // ProductionMenuClicked (001 MainformLandaro.InventoryMenuClicked, MainformLandaro.ProductionMenuClicked) open: a row added through the screen's toolbar and
     // saved, read back from the database.
     [Collection("Database")]
     public class InventoryRegisterJobsTests

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The inventory report keys of InventoryMenuClicked (001 MainformLandaro.4): the stock value lists, the price lists,
+    // The inventory report keys of InventoryMenuClicked (001 MainformLandaro.InventoryMenuClicked): the stock value lists, the price lists,
     // the quarterly sales statistics, the product sales statistics and the per-location stock, run on a product, its
     // stock and its sales made here; the report stand-in's data or the screen is read back.
     [Collection("Database")]

@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The stock count (Lageroptælling) and the inventory journals (Lagerkladder) that InventoryMenuClicked opens
-    // (001 MainformLandaro.4): a count is made, its counted quantities go into an inventory journal, and the
+    // (001 MainformLandaro.InventoryMenuClicked): a count is made, its counted quantities go into an inventory journal, and the
     // journal is posted to stock.
     [Collection("Database")]
     public class InventoryScreensTests

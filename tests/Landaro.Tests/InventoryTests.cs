@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The inventory screens that InventoryMenuClicked opens (001 MainformLandaro.4).
+    // The inventory screens that InventoryMenuClicked opens (001 MainformLandaro.InventoryMenuClicked).
     [Collection("Database")]
     public class InventoryTests
     {

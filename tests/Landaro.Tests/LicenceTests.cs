@@ -27,7 +27,7 @@ namespace Landaro.Tests
             Assert.NotEqual(Environment.MachineName, client.GetMachineChk(local, ref id));
         }
 
-        // The start without a licence (MainformLandaro.9: no LICENSE.SYS and no key, so LicenseAbo.CreateLicense): the key
+        // The start without a licence (MainformLandaro.Mainform_Load: no LICENSE.SYS and no key, so LicenseAbo.CreateLicense): the key
         // dialog opens, a typed key is refused by the licence service, and what the start writes holds no key, so the
         // program, restarted on the dialog's answer, stops at the dialog again.
         [Fact]

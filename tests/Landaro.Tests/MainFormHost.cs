@@ -48,7 +48,7 @@ namespace Landaro.Tests
                         Modules12 = all, Modules13 = all, Modules14 = all
                     };
                     LicenseUtils.InitModules(false);
-                    // The account year and standard currency that the company choice leaves (MainformLandaro.7).
+                    // The account year and standard currency that the company choice leaves (MainformLandaro.ultraToolbarsManager1_ToolClick).
                     using (var da = new System.Data.SqlClient.SqlDataAdapter("SELECT StartDate, EndDate FROM AccountYear WHERE Company = 1 AND ClosedYear = 0", DatabaseTests.Conn))
                     {
                         var years = new System.Data.DataTable();

@@ -13,8 +13,8 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The keys of PosMenuClicked (the payment terminal, 001 MainformLandaro.6), CrmMenuClicked (the CRM type
-    // registers, MainformLandaro.2.2) and WorkOrderMenuClicked ("Service typer", MainformLandaro.5) that the other
+    // The keys of PosMenuClicked (the payment terminal, 001 MainformLandaro.PosMenuClicked), CrmMenuClicked (the CRM type
+    // registers, MainformLandaro.CrmMenuClicked) and WorkOrderMenuClicked ("Service typer", MainformLandaro.WorkOrderMenuClicked) that the other
     // tests leave, each opened through the main form's dispatch.
     [Collection("Database")]
     public class PosCrmServiceJobsTests

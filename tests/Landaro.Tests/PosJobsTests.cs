@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The POS jobs of PosMenuClicked (001 MainformLandaro.6) that PosTests does not take.
+    // The POS jobs of PosMenuClicked (001 MainformLandaro.PosMenuClicked) that PosTests does not take.
     [Collection("Database")]
     public class PosJobsTests
     {

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The POS screens that PosMenuClicked opens (001 MainformLandaro.6).
+    // The POS screens that PosMenuClicked opens (001 MainformLandaro.PosMenuClicked).
     [Collection("Database")]
     public class PosTests
     {

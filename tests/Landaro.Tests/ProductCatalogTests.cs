@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The inventory jobs of InventoryMenuClicked (001 MainformLandaro.4) that no other test runs to their result:
+    // The inventory jobs of InventoryMenuClicked (001 MainformLandaro.InventoryMenuClicked) that no other test runs to their result:
     // a product created and edited in the product catalogue ("Produkter").
     [Collection("Database")]
     public class ProductCatalogTests

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The production screens that ProductionMenuClicked opens (001 MainformLandaro.3.2): "Produktions arkiv"
+    // The production screens that ProductionMenuClicked opens (001 MainformLandaro.ProductionMenuClicked): "Produktions arkiv"
     // opens mps_table_form(true), which lists the productions of the active company.
     [Collection("Database")]
     public class ProductionTests

@@ -15,7 +15,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The keys of SalesMenuClicked (001 MainformLandaro.3) and InventoryMenuClicked (MainformLandaro.4) that no other
+    // The keys of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked) and InventoryMenuClicked (MainformLandaro.InventoryMenuClicked) that no other
     // test runs to their result: the delivery methods and stock positions registers, the invoice import from a file
     // and the extended product sales statistics, each opened through the main form's dispatch.
     [Collection("Database")]

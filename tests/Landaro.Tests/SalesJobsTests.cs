@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales jobs of SalesMenuClicked (001 MainformLandaro.3) that the other sales tests leave: opened through the
+    // The sales jobs of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked) that the other sales tests leave: opened through the
     // main form's dispatch, run on rows the test makes, read back from the database or the report stand-in.
     [Collection("Database")]
     public class SalesJobsTests

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Sales keys of SalesMenuClicked (001 MainformLandaro.3): customer/product discounts ("Prisrabat"), margins
+    // Sales keys of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked): customer/product discounts ("Prisrabat"), margins
     // ("Avance") and sales price codes ("Salg Priskoder"), each made through its screen's toolbar and read back; the
     // invoice lines in progress at a date ("Igangværende pr. dato") and the customer sales per month ("Debitor salg pr. mdr.").
     [Collection("Database")]

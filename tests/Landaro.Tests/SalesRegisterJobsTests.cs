@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales keys of SalesMenuClicked (001 MainformLandaro.3) that open registers, set-ups and lists, each opened
+    // The sales keys of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked) that open registers, set-ups and lists, each opened
     // through the main form's dispatch and run on rows the test makes.
     [Collection("Database")]
     public class SalesRegisterJobsTests

@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales report and run keys of SalesMenuClicked (001 MainformLandaro.3) that the other sales tests leave:
+    // The sales report and run keys of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked) that the other sales tests leave:
     // opened through the main form's dispatch, run on rows the test makes, read back from the report stand-in,
     // the screen or the database.
     [Collection("Database")]

@@ -14,7 +14,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // Sales jobs of SalesMenuClicked (001 MainformLandaro.3): the interest and reminder run, the order archive and the
+    // Sales jobs of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked): the interest and reminder run, the order archive and the
     // subscriptions, opened through the main form's dispatch and run on rows the test makes.
     [Collection("Database")]
     public class SalesRunJobs2Tests

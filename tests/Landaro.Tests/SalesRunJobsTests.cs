@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales run jobs of SalesMenuClicked (001 MainformLandaro.3): the collective invoice and mass invoicing, opened
+    // The sales run jobs of SalesMenuClicked (001 MainformLandaro.SalesMenuClicked): the collective invoice and mass invoicing, opened
     // through the main form's dispatch and run on orders the test makes.
     [Collection("Database")]
     public class SalesRunJobsTests

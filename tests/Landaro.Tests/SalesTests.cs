@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The sales screens that SalesMenuClicked opens (001 MainformLandaro.3).
+    // The sales screens that SalesMenuClicked opens (001 MainformLandaro.SalesMenuClicked).
     [Collection("Database")]
     public class SalesTests
     {

@@ -15,7 +15,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The send form (037 SendEmailForm) as the CRM contacts screen opens it (032 CRMContacts.4, explorer-bar item "Mail"):
+    // The send form (037 SendEmailForm) as the CRM contacts screen opens it (032 CRMContacts.ultraExplorerBarLeft_ItemClick, explorer-bar item "Mail"):
     // the mail goes out through the SMTP server of the user's mail settings.
     [Collection("Database")]
     public class SendEmailFormTests

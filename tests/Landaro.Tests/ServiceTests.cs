@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The service agreement screen that the work order archive menu opens (001 MainformLandaro.5, "Service kartotek").
+    // The service agreement screen that the work order archive menu opens (001 MainformLandaro.WorkOrderMenuClicked, "Service kartotek").
     [Collection("Database")]
     public class ServiceTests
     {

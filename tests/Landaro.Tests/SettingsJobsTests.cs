@@ -13,7 +13,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The settings and CRM jobs that SettingsMenuClicked and CrmMenuClicked open (001 MainformLandaro.Designer.cs,
-    // MainformLandaro.2.2.cs), each opened through the dispatch, run on rows made through the screen and read back.
+    // MainformLandaro.CrmMenuClicked.cs), each opened through the dispatch, run on rows made through the screen and read back.
     [Collection("Database")]
     public class SettingsJobsTests
     {

@@ -15,7 +15,7 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The main form's company tools (create and delete a company), the favourites of the module menu and the
-    // error mail of its background work (MainformLandaro.7, .2, mainformLandaro.8).
+    // error mail of its background work (MainformLandaro.ultraToolbarsManager1_ToolClick, MainformLandaro.MainMenuAndFavorites, mainformLandaro.BackgroundWorkers).
     [Collection("Database")]
     public class StartJobsTests
     {

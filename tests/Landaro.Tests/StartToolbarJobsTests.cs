@@ -16,8 +16,8 @@ using UserInfo = Landaro.Utilities.Enities.user_info_class.user_info;
 
 namespace Landaro.Tests
 {
-    // The main form's own toolbar keys (MainformLandaro.7: exitform, the tab group tools, show hidden forms), its
-    // status-bar mail switch and messages panel, and its background workers (mainformLandaro.8: the mail sender,
+    // The main form's own toolbar keys (MainformLandaro.ultraToolbarsManager1_ToolClick: exitform, the tab group tools, show hidden forms), its
+    // status-bar mail switch and messages panel, and its background workers (mainformLandaro.BackgroundWorkers: the mail sender,
     // the mail status and the big tasks loop), each run as the main form runs it.
     [Collection("Database")]
     public class StartToolbarJobsTests

@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The main form's toolbar and status-bar tools that open screens (MainformLandaro.7): licence information (System "Licensoplysninger"),
+    // The main form's toolbar and status-bar tools that open screens (MainformLandaro.ultraToolbarsManager1_ToolClick): licence information (System "Licensoplysninger"),
     // GDPR, NemHandel sign-up, the mailbox and the company switch.
     [Collection("Database")]
     public class StartToolsTests

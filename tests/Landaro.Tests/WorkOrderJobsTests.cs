@@ -11,7 +11,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The work-order jobs of WorkOrderMenuClicked (001 MainformLandaro.5) that the other work-order tests leave:
+    // The work-order jobs of WorkOrderMenuClicked (001 MainformLandaro.WorkOrderMenuClicked) that the other work-order tests leave:
     // the setup registers (sub-group 4), the mass finish (3), the service call list (0) and the reports (2).
     [Collection("Database")]
     public class WorkOrderJobsTests

@@ -12,7 +12,7 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The work-order report keys Dækningsbidrag and Medarbejder oversigt (001 MainformLandaro.5, sub-group 2), the
+    // The work-order report keys Dækningsbidrag and Medarbejder oversigt (001 MainformLandaro.WorkOrderMenuClicked, sub-group 2), the
     // CSV export of 017 (GemFileExport, opened by the product groups' export tool) and the card terminal's file
     // store (DkExeFunc.ReadAndSaveFile, as DKEXEHandle calls it).
     [Collection("Database")]

@@ -13,14 +13,14 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The work-order screens that WorkOrderMenuClicked opens (001 MainformLandaro.5).
+    // The work-order screens that WorkOrderMenuClicked opens (001 MainformLandaro.WorkOrderMenuClicked).
     [Collection("Database")]
     public class WorkOrderTests : IDisposable
     {
         public WorkOrderTests()
         {
             var main = MainFormHost.Main;
-            // The account year that the company choice of the start leaves (MainformLandaro.7).
+            // The account year that the company choice of the start leaves (MainformLandaro.ultraToolbarsManager1_ToolClick).
             using (var conn = new db_conn("test"))
             {
                 DataTable years = db_account_year_func.get_account_year(conn.da);

@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics library: the chart control (a plain control that holds its settings and data
 // source and draws nothing special) and the chart data types that the first commit's own chart series files
-// (014_InfragisticsUltraChartDataSeries) build on.
+// (src/Infragistics/UltraChart/Data/Series) build on.
 using System;
 using System.Collections;
 using System.Collections.Generic;

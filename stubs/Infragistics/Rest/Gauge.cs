@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics library: the gauge control and its gauge/scale/marker/brush objects. The objects
 // hold what the program sets (marker values, digital text); the control draws nothing special. The enums,
-// interfaces and delegates of Infragistics.UltraGauge.Resources are the first commit's own (021_Infragistics).
+// interfaces and delegates of Infragistics.UltraGauge.Resources are the first commit's own (src/Infragistics/UltraGauge/Resources).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
