@@ -30,7 +30,7 @@ namespace Landaro.Tests
                     AddLine(form, "WP-S", 3);
                     Field<UltraGrid>(form, "GridLines").UpdateData();
                 }
-                Assert.Equal("WP-2:0|WP-S:1|WP-1:2", Convert.ToString(Exec("SELECT STRING_AGG(CONCAT(l.VareNr, ':', l.LinieNr), '|') FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1'")));
+                Assert.Equal("WP-2:0|WP-S:1|WP-1:2", PurchasePostingJobTests.Rows("SELECT l.VareNr, l.LinieNr FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.FakKundeNr = 'WP-D1' ORDER BY l.LinieNr", ":"));
                 Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
             }
             finally
