@@ -377,7 +377,7 @@ namespace Landaro
                         GlobalFunctionsFunc.HasAccess(Utilities.GlobalVar._CurrentUserId, Utilities.GlobalVar._UserRole.ToString(), "Opretregnskab",
                             ref Utilities.GlobalVar.access, ref Utilities.GlobalVar.create, ref Utilities.GlobalVar.change, ref Utilities.GlobalVar.delete);
 
-                        if (Utilities.GlobalVar.access)
+                        if (Utilities.GlobalVar.access && Utilities.GlobalVar.delete)
                         {
                             // After the loop above, this is a second pass over MdiChildren. It
                             // closes any child that was left open.

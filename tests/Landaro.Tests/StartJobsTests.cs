@@ -142,7 +142,14 @@ namespace Landaro.Tests
             int firmInfo = Convert.ToInt32(Exec("SELECT COUNT(*) FROM FIRMINFO WHERE Company = 1"));
             try
             {
+                // With the right to create companies but not to delete them, the dialog is not offered.
                 Right(true);
+                Exec("UPDATE AppUsersRigths SET DeleteRec = 0 WHERE UserId = 1 AND Module = 'Opretregnskab'");
+                bool offered = false;
+                Assert.Contains("Utilstrækkelig rettighedder", Tool(main, "sletregnskab", f => { offered |= f is Landaro.Functions.SletRegnskab; return false; }));
+                Assert.False(offered);
+                Exec("UPDATE AppUsersRigths SET DeleteRec = 1 WHERE UserId = 1 AND Module = 'Opretregnskab'");
+
                 string shown = Tool(main, "sletregnskab", f =>
                 {
                     if (f.Text == "Slet regnskab" && !(f is Landaro.Functions.SletRegnskab))
@@ -165,6 +172,7 @@ namespace Landaro.Tests
             finally
             {
                 Right(null);
+                Exec("UPDATE AppUsersRigths SET DeleteRec = 1 WHERE UserId = 1 AND Module = 'Opretregnskab'");
                 Exec("DELETE FROM Debitor WHERE Company = " + company + "; DELETE FROM AccountYear WHERE Company = " + company
                     + "; DELETE FROM FIRMINFO WHERE Company = " + company + "; DELETE FROM Companies WHERE id = " + company);
             }
