@@ -40,10 +40,10 @@ namespace Landaro
         /// Background loop for the data import worker. Each pass does several jobs in turn: it
         /// turns pending API imports into sales orders, then pulls scanned vouchers, scan files and
         /// mobile-app project data. After that it sleeps and runs again until the worker is
-        /// cancelled. The method is async void, so the worker sees it as finished at the first
-        /// await that yields. The rest of the loop then goes on outside the worker's lifetime.
+        /// cancelled. The mobile-app calls are waited for, so the loop stays within the worker's
+        /// lifetime.
         /// </summary>
-        private async void bw_DataImport_DoWork(object sender, DoWorkEventArgs e)
+        private void bw_DataImport_DoWork(object sender, DoWorkEventArgs e)
         {
             // Every imported invoice line is stamped with this margin value ("avance"). It is
             // never recalculated from the line's prices.
@@ -890,29 +890,28 @@ namespace Landaro
                             IProgress<string> progress = new Progress<string>(delegate
                             {
                             });
-                            // The first await that really yields makes the BackgroundWorker count
-                            // DoWork as complete. From then on the loop goes on from the thread
-                            // pool.
-                            await Task.Run(async () =>
+                            // Each call is waited for on the worker's thread, so DoWork ends only
+                            // when the loop does.
+                            Task.Run(async () =>
                             {
                                 await LandaroMobile.projects.get_arkamobil_projects_from_api(progress);
-                            });
-                            await Task.Run(async () =>
+                            }).GetAwaiter().GetResult();
+                            Task.Run(async () =>
                             {
                                 await LandaroMobile.projects.send_arkamobil_projects_to_api(progress);
-                            });
-                            await Task.Run(async () =>
+                            }).GetAwaiter().GetResult();
+                            Task.Run(async () =>
                             {
                                 await LandaroMobile.projects.send_arkamobil_projects_time_registration_to_api(progress);
-                            });
-                            await Task.Run(async () =>
+                            }).GetAwaiter().GetResult();
+                            Task.Run(async () =>
                             {
                                 await LandaroMobile.projects.send_arkamobil_projects_timeline_registration_to_api(progress);
-                            });
-                            await Task.Run(async () =>
+                            }).GetAwaiter().GetResult();
+                            Task.Run(async () =>
                             {
                                 await LandaroMobile.projects.send_arkamobil_projects_supplies_to_api(progress);
-                            });
+                            }).GetAwaiter().GetResult();
                         }
                         catch (Exception mobileAppEx)
                         {

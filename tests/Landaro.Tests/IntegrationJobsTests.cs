@@ -128,6 +128,41 @@ namespace Landaro.Tests
             Assert.Equal("IJ-D1|IJ-1|2.00|200.00", Order(id));
         }
 
+        // With the company's mobile app on ArkaMobile, the main form's data-import worker, started as the main form starts
+        // it (Run_bw_DataImport), stays busy through its passes and the app sync until it is cancelled.
+        [Fact]
+        public void Data_import_worker_stays_busy_through_the_mobile_app_sync_until_cancelled()
+        {
+            bool status = Landaro.Parameters.company_settings.mobil_app_status, loop = Landaro.Parameters.company_settings.arkamobil_background_loop;
+            string provider = Landaro.Parameters.company_settings.mobil_app_provider;
+            var worker = (BackgroundWorker)typeof(MainformLandaro).GetField("bw_DataImport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_main);
+            try
+            {
+                typeof(MainformLandaro).GetField("LandaroIsActiveted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(_main, true);
+                Landaro.Parameters.company_settings.mobil_app_status = true;
+                Landaro.Parameters.company_settings.arkamobil_background_loop = true;
+                Landaro.Parameters.company_settings.mobil_app_provider = "arkamobile";
+                // A row of the loop's first job: claimed when a pass begins.
+                int marker = Convert.ToInt32(Exec("INSERT INTO DataImport (company, import_to, import_from, c_date, data, import_in_progress, imported) VALUES (1, 'none', @from, @d, '', 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                    new SqlParameter("@from", From), new SqlParameter("@d", DateTime.Now)));
+                typeof(MainformLandaro).GetMethod("Run_bw_DataImport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null);
+                var until = DateTime.Now.AddSeconds(60);
+                while (DateTime.Now < until && Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_in_progress = 1", new SqlParameter("@id", marker))) == 0)
+                    Pump();
+                for (until = DateTime.Now.AddSeconds(2); DateTime.Now < until; ) Pump();
+                Assert.True(worker.IsBusy, "the worker ended while its loop runs on");
+            }
+            finally
+            {
+                worker.CancelAsync();
+                for (var until = DateTime.Now.AddSeconds(60); worker.IsBusy && DateTime.Now < until; ) Pump();
+                Landaro.Parameters.company_settings.mobil_app_status = status;
+                Landaro.Parameters.company_settings.arkamobil_background_loop = loop;
+                Landaro.Parameters.company_settings.mobil_app_provider = provider;
+            }
+            Assert.False(worker.IsBusy, "the worker did not stop");
+        }
+
         [Fact]
         public void Data_import_posts_an_order_that_asks_for_it_when_nothing_is_amiss()
         {
