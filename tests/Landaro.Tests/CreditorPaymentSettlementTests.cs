@@ -265,5 +265,42 @@ namespace Landaro.Tests
             Assert.Equal(2, System.IO.File.ReadAllLines(file).Count(l => l.Contains("5678") && l.Contains("0007654321")));
             Assert.Equal("CP-K2:62,5:5820|CP-K2:125:5820", Rows("SELECT DKontoNr, Belob, MKonto FROM KasseKladde WHERE KladdeId IN " + Journals + " ORDER BY Belob"));
         }
+
+        // A .tmp file left in the output folder by an earlier run: "Dan bankfil" in Jyske Bank's format writes CP-K1's
+        // payment (187,50) into the bank file without the old file's records, and leaves the old file as it was.
+        [Fact]
+        public void Jyske_bank_file_holds_this_runs_payment_and_not_a_file_left_in_the_folder()
+        {
+            Bought(new[] { new[] { "CP-K1", "1234", "0001234567" } }, ("CP-K1", 3m));
+            string old = _dir + "B_1_tidligere_1.tmp";
+            System.IO.File.WriteAllText(old, "GAMMEL BETALING\r\n");
+            var form = OpenPayments();
+            FinanceMenuJobsTests.Field<UltraTextEditor>(form, "tbOutPutDir").Text = _dir;
+            FinanceMenuJobsTests.Field<UltraComboEditor>(form, "cbPrisFilDecimal").Value = ",";
+            FinanceMenuJobsTests.Field<UltraCombo>(form, "cbFinansKonto").Value = "5820";
+            FinanceMenuJobsTests.Field<UltraCombo>(form, "cbBankFormat").Value = 2;
+            var creditors = FinanceMenuJobsTests.Field<UltraGrid>(form, "gridDebitor");
+            var lines = FinanceMenuJobsTests.Field<UltraGrid>(form, "gridPoster");
+            Func<UltraGridRow> creditor = () => creditors.Rows.Cast<UltraGridRow>().Single(r => Convert.ToString(r.Cells["KreditorNr"].Value) == "CP-K1");
+            MainFormHost.OnDialog = f => { if (!(f is CreditorMakePayment)) return false; ((Button)f.AcceptButton).PerformClick(); return true; };
+            try
+            {
+                SalesOrderJobTests.DoubleClick(creditors, creditor(), "KreditorNr");
+                SalesOrderJobTests.Click(creditors, creditor(), "KreditorNr");
+                SalesOrderJobTests.DoubleClick(lines, Assert.Single(lines.Rows.Cast<UltraGridRow>()), "KreBilagsNr");
+                MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.No; return true; };
+                SalesOrderJobTests.ClickAt(FinanceMenuJobsTests.Field<Control>(form, "buBeregn"), 5, 5);
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                if (!form.IsDisposed) form.Close();
+            }
+            Assert.True(MainFormHost.Errors.Count == 0, string.Join("\n", MainFormHost.Errors));
+            string file = System.IO.File.ReadAllText(Assert.Single(System.IO.Directory.GetFiles(_dir, "*.dat")));
+            Assert.Contains("0000000018750+", file);
+            Assert.DoesNotContain("GAMMEL", file);
+            Assert.Equal("GAMMEL BETALING\r\n", System.IO.File.ReadAllText(old));
+        }
     }
 }

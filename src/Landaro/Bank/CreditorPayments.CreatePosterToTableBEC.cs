@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
@@ -457,6 +458,7 @@ namespace Landaro.Bank
         private bool CreatePosterToTableBEC(System.Data.DataTable _dtCreditorLines_)
         {
             bool _ret = false;
+            string[] prevTmpFiles = null;
 
             System.Data.DataTable _dtBEC = CreateTableToBEC_ERH356();
             System.Data.DataTable _dtInt = CreateTableToBEC_ERH400();
@@ -957,6 +959,7 @@ namespace Landaro.Bank
                     }
                 }
                 _dtBEC.AcceptChanges();
+                prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
                 _ret = true;
             }
 
@@ -994,10 +997,10 @@ namespace Landaro.Bank
                         string[] _fileArray;
                         int k = 1;
 
-                        // Every *.tmp in the output folder is merged, including any left there by
-                        // an earlier run. The folder text is joined directly, so it must end with
+                        // Only the *.tmp files written above are merged, not any left there by an
+                        // earlier run. The folder text is joined directly, so it must end with
                         // a path separator.
-                        _fileArray = Directory.GetFiles(tbOutPutDir.Text, "*.tmp"); // Get the Files and add file Full path to array
+                        _fileArray = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray(); // Get the Files and add file Full path to array
 
                         if (_fileArray.Length > 0)
                         {

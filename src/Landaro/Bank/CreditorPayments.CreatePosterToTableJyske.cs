@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 
 using Infragistics.Win;
@@ -19,7 +20,7 @@ namespace Landaro.Bank
     {
         /// <summary>
         /// Builds the start, domestic, payment-slip and end record tables, writes each one through
-        /// CreateBankFile, then merges every *.tmp file in the output folder into one .dat file. It
+        /// CreateBankFile, then merges the *.tmp files that it wrote into one .dat file. It
         /// returns false if building a row throws or if any write, merge or delete step fails.
         /// </summary>
         private bool CreatePosterToTableJyske(DataTable _dtCreditorLines)
@@ -31,6 +32,7 @@ namespace Landaro.Bank
 
             string tomt = "";
             bool retVal = false;
+            string[] prevTmpFiles = null;
 
             DataTable dt_Start = CreateTableToJyske_start_record();
             DataTable dt_Slut = CreateTableToJyske_slut_record();
@@ -474,6 +476,7 @@ namespace Landaro.Bank
                 row_end["Felt8"] = tomt.PadRight(255, ' ');
                 dt_Slut.Rows.Add(row_end);
                 dt_Slut.AcceptChanges();
+                prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
 
                 retVal = true;
             }
@@ -519,10 +522,10 @@ namespace Landaro.Bank
                 {
                     retVal = false;
 
-                    // Every *.tmp file in the output folder is merged, so any stray .tmp files
-                    // already there would end up in the payment file. The merge order depends on
+                    // Only the *.tmp files written above are merged; .tmp files that were in the
+                    // output folder before are left as they are. The merge order depends on
                     // what merge_files does with the order that GetFiles returns.
-                    string[] fileNames = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+                    string[] fileNames = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray();
                     if (fileNames.Length > 0)
                     {
                         int i = 1;

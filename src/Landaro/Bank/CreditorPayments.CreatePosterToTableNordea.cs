@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Landaro.Utilities;
 
@@ -16,6 +17,7 @@ namespace Landaro.Bank {
         private  Boolean CreatePosterToTableNordea(System.Data.DataTable _dtCreditorLines)
         {
             Boolean Ok = false;
+            string[] prevTmpFiles = null;
 
             System.Data.DataTable dtPostsBets = CreateTableToNordea();
 
@@ -252,6 +254,7 @@ namespace Landaro.Bank {
 
                 // As in the BEC path, an exception only shows as a false return.
                 dtPostsBets.AcceptChanges();
+                prevTmpFiles = System.IO.Directory.GetFiles(this.tbOutPutDir.Text, "*.tmp");
 
 
                 Ok = true;
@@ -272,9 +275,9 @@ namespace Landaro.Bank {
                 if (Ok)
                 {
                     Ok = false;
-                    // The same merge rules apply as for BEC: all .tmp files in the folder are
+                    // The same merge rules apply as for BEC: the .tmp files written above are
                     // merged, and they are deleted only after the merge succeeds.
-                    string[] Liste = System.IO.Directory.GetFiles(this.tbOutPutDir.Text, "*.tmp");
+                    string[] Liste = System.IO.Directory.GetFiles(this.tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray();
                     if (Liste.Length > 0)
                     {
                         // Temp-filer slettes efter danelse af .DAT-fil jf. merge-funktionen

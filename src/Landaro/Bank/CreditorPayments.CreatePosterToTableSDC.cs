@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using System.IO;
+using System.Linq;
 
 using Landaro.Utilities;
 using Landaro.DAL;
@@ -27,6 +28,7 @@ namespace Landaro.Bank
 
             string temp = "";
             bool check = false;
+            string[] prevTmpFiles = null;
             // Decimal separator for amounts. It defaults to a comma and is replaced by the form's
             // choice at line 42.
             string lineSeparater = ",";
@@ -596,6 +598,7 @@ namespace Landaro.Bank
                 dtBankFIK_71.AcceptChanges();
                 dtBankFIK_73.AcceptChanges();
                 dtBankFIK_75.AcceptChanges();
+                prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
 
                 check = true;
             }
@@ -677,8 +680,8 @@ namespace Landaro.Bank
                     string[] paatstempFileNames;
                     string sourceFolderName = tbOutPutDir.Text;
 
-                    // Merges every .tmp file in the output folder, whatever wrote it.
-                    paatstempFileNames = Directory.GetFiles(sourceFolderName, "*.tmp");
+                    // Merges only the .tmp files written above, not those already in the folder.
+                    paatstempFileNames = Directory.GetFiles(sourceFolderName, "*.tmp").Except(prevTmpFiles).ToArray();
 
                     // n file for the same day
 

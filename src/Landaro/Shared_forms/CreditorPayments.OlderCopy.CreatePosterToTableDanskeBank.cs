@@ -3,6 +3,7 @@ using Landaro.Utilities;
 using Infragistics.Win;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -32,6 +33,7 @@ namespace Landaro.Shared_forms
             decimal TotalBelob = 0;
             string BlankField = "";
             bool OkAtSkrive = false;
+            string[] prevTmpFiles = null;
 
             // Starts as a comma. Line 40 replaces it with the user's choice, so this value is only
             // kept if reading the combo box throws.
@@ -621,6 +623,7 @@ namespace Landaro.Shared_forms
                 _dtNets_Local.AcceptChanges();
                 _dtNets_udenlandsk.AcceptChanges();
                 _dtNets_fik71.AcceptChanges();
+                prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
 
                 OkAtSkrive = true;
             }
@@ -661,9 +664,9 @@ namespace Landaro.Shared_forms
                 if (OkAtSkrive)
                 {
                     OkAtSkrive = false;
-                    // The merge takes every *.tmp file in the output directory, not only the ones
-                    // written in this run.
-                    string[] files = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+                    // The merge takes only the *.tmp files written in this run, not the ones that
+                    // were in the output directory before.
+                    string[] files = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray();
                     if (files.Length != 0)
                     {
                         // The name is "B_" plus the active id, today's short date in the current

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Landaro.Functions;
 using Landaro.Parameters;
@@ -31,6 +32,7 @@ namespace Landaro.Shared_forms
 			Decimal _decTotal = (0).To2();
 			string _cEmpty = "";
 			bool _OK = false;
+			string[] prevTmpFiles = null;
 			string _cPrisFilDecimal = ",";
 
 			DataTable _dtSDC_Indland_lang_wait_record = CreateTableToSDC_Indland_lang_wait_record();
@@ -478,6 +480,7 @@ namespace Landaro.Shared_forms
 				_dtSDC_FIK_71.AcceptChanges();
 				_dtSDC_FIK_73.AcceptChanges();
 				_dtSDC_FIK_75.AcceptChanges();
+				prevTmpFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
 				_OK = true;
 			}
 			catch
@@ -531,10 +534,9 @@ namespace Landaro.Shared_forms
                 {
                     _OK = false;
 
-                    // Every *.tmp file in the output folder is merged, not only those written in
-                    // this run. If there are no .tmp files, the run counts as successful and no
-                    // .dat file is made.
-                    string[] _alstFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp");
+                    // Only the *.tmp files written in this run are merged. If there are none, the
+                    // run counts as successful and no .dat file is made.
+                    string[] _alstFiles = Directory.GetFiles(tbOutPutDir.Text, "*.tmp").Except(prevTmpFiles).ToArray();
                     if (_alstFiles.Length > 0)
                     {
                         int _iFile = 1;
@@ -554,8 +556,8 @@ namespace Landaro.Shared_forms
                         if (merge_files(_fileName, _alstFiles))
                         {
                             // The temporary files are deleted only after a successful merge. If
-                            // the merge fails they stay in the folder, and the next run picks them
-                            // up again.
+                            // the merge fails they stay in the folder, and the next run leaves them
+                            // out.
                             if (delete_files(_alstFiles))
                                 _OK = true;
                           }
