@@ -183,6 +183,28 @@ namespace Landaro.Tests
             finally { Exec("DELETE FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 83%'"); }
         }
 
+        // Medarbejdergrupper: a group clicked in the list is removed by the Delete key once the question is answered Yes.
+        [Fact]
+        public void Employee_group_clicked_in_the_list_is_deleted_by_the_delete_key()
+        {
+            _ = MainFormHost.Main;
+            Exec("DELETE FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 84%'");
+            Exec("INSERT INTO EmployeeGroups (company, group_name) VALUES (1, 'Gruppe 84a'), (1, 'Gruppe 84b')");
+            try
+            {
+                using (var form = MainFormHost.Open<Landaro.Functions.Employee_Groups>("Settings", "EmployeeGroups", "", 1))
+                {
+                    var grid = Field<UltraGrid>(form, "gridAvanceGruppe");
+                    SalesOrderJobTests.Click(grid, grid.Rows.Single(r => Convert.ToString(r.Cells["group_name"].Value) == "Gruppe 84a"), "group_name");
+                    MainFormHost.OnDialog = f => { if (f.GetType().Name != "MessageBoxForm") return false; f.DialogResult = DialogResult.Yes; return true; };
+                    try { SalesOrderJobTests.Press(grid, Keys.Delete); }
+                    finally { MainFormHost.OnDialog = null; }
+                }
+                Assert.Equal("Gruppe 84b", Exec("SELECT STRING_AGG(group_name, '|') FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 84%'"));
+            }
+            finally { Exec("DELETE FROM EmployeeGroups WHERE group_name LIKE 'Gruppe 84%'"); }
+        }
+
         // The Ordreflow popups, whose captions the labels lack, show their seeded captions and so do their entries:
         // Købsordre's (030 CreateTab) and Produktioner's (024 CreateTab).
         [Fact]

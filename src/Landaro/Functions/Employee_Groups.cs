@@ -304,13 +304,14 @@ namespace Landaro.Functions
                         }
                         else
                         {
-                            // A single fully selected row is handled here, and the grid's own
-                            // delete prompt is suppressed; otherwise the user is told the row must
-                            // be fully selected.
+                            // A single fully selected row is deleted here through the toolbar's
+                            // Slet, and the grid's own delete prompt is suppressed; otherwise the
+                            // user is told the row must be fully selected.
                             if (!(gridAvanceGruppe.ActiveRow == null) && gridAvanceGruppe.Selected.Rows.Count == 1)
                             {
                                 // Hide the default messagebox action
                                 e.Handled = true;
+                                ultraToolbarsManager1_ToolClick(ultraToolbarsManager1, new ToolClickEventArgs(ultraToolbarsManager1.Tools["delete"], null));
                             }
                             else
                             {
