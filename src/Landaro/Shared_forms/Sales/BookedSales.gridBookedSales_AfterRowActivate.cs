@@ -278,7 +278,7 @@ namespace Landaro.Shared_forms.Sales
                                     decimal.TryParse(gridBookedSales.ActiveRow.Cells["Ialt"].Value.ToString(), out InvoiceAmount);
 
                                 int CreditNote = 4;
-                                if (InvoiceAmount > 0)
+                                if (InvoiceAmount < 0)
                                 {
                                     CreditNote = 5;
                                 }
