@@ -194,7 +194,7 @@ namespace Landaro.Shared_forms {
                                             CalcKostPrice = 0.00M;
                                         }
 
-                                        try {
+                                        {
                                             try {
                                                 string productNr = "";
                                                 productNr = gridVare_new.ActiveRow.Cells["VareNr"].Value.ToString();
@@ -231,7 +231,8 @@ namespace Landaro.Shared_forms {
                                                 return;
                                             }
                                         }
-                                        finally {
+                                        // Reached only when the calculation succeeded: its catch leaves the handler.
+                                        {
                                             _runWaitForm.settext1("Efterberegner stykliste..SLUTTER", 500);
                                             _runWaitForm.CloseWaitForm(1000);
                                             _runWaitForm.Dispose();
@@ -327,7 +328,7 @@ namespace Landaro.Shared_forms {
                                         decimal.TryParse(eStdKost.Text, out OldKostPrice);
                                         int SelectTabBefore = mcTab.SelectedTab.Index;
                                         decimal NewKostPrice = 0.00M;
-                                        try {
+                                        {
                                             try {
                                                 _runWaitForm = new CWaitFormSmall();
                                                 _runWaitForm.Show();
@@ -344,9 +345,11 @@ namespace Landaro.Shared_forms {
                                                 _runWaitForm.settext1("Efterberegner stykliste..  [ 'Fejl' ]", 1000);
                                                 _runWaitForm.CloseWaitForm(1000);
                                                 _runWaitForm.Dispose();
+                                                return;
                                             }
                                         }
-                                        finally {
+                                        // Reached only when the calculation succeeded: its catch leaves the handler.
+                                        {
                                             _runWaitForm.settext1("Efterberegner stykliste..SLUTTER", 500);
                                             _runWaitForm.CloseWaitForm(1000);
                                             _runWaitForm.Dispose();
