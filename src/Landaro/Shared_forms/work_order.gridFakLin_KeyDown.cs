@@ -117,10 +117,9 @@ namespace Landaro.Shared_forms
                                                 e.Handled = true;
                                                 return;
                                             }
-                                            // The row index is taken before AddNewRow, because
-                                            // adding a row moves the active row to the new
-                                            // template. Reactivating by index puts the focus back
-                                            // on the line the user was on.
+                                            // An unchanged line that is not the last one gets no
+                                            // new line: the line the user was on is only
+                                            // reactivated by its index.
                                             int indexhold = -1;
                                             if (this.grid_lines.ActiveRow != null)
                                             {
@@ -128,7 +127,6 @@ namespace Landaro.Shared_forms
                                             }
                                             try
                                             {
-                                                this.grid_lines.PerformAction(UltraGridAction.AddNewRow);
                                                 if (indexhold != -1)
                                                 {
                                                     this.grid_lines.Rows[indexhold].Activate();
