@@ -200,5 +200,28 @@ namespace Landaro.Tests
                 Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr = 990202");
             }
         }
+
+        // A company whose fixed accounts name no error account: the overview closes at its start, and so does the wait
+        // form that the start showed.
+        [Fact]
+        public void Overview_without_an_error_account_closes_with_its_wait_form()
+        {
+            string account = Convert.ToString(Exec("SELECT Fejlkonto FROM FasteKonti WHERE Company = 1"));
+            Exec("UPDATE FasteKonti SET Fejlkonto = '' WHERE Company = 1");
+            try
+            {
+                var before = Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().ToArray();
+                // Mono's MDI window manager fails on a child that closed in its Load (its location handler runs after
+                // Load); .NET closes it quietly.
+                var failed = Record.Exception(() => MainFormHost.Open<work_order_overview>("WorkOrder", "work order overview", "", 0));
+                Assert.True(failed == null || failed.InnerException.StackTrace.Contains("MdiWindowManager"));
+                Application.DoEvents();
+                Assert.Empty(Application.OpenForms.OfType<Utilities.Loader.WaitFormSmall>().Except(before));
+            }
+            finally
+            {
+                Exec("UPDATE FasteKonti SET Fejlkonto = @a WHERE Company = 1", new System.Data.SqlClient.SqlParameter("@a", account));
+            }
+        }
     }
 }

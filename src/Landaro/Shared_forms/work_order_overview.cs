@@ -267,6 +267,8 @@ namespace Landaro.Shared_forms
                 //if error account is not set, close win form
                 if (String.IsNullOrEmpty(fejlkonto))
                 {
+                    _runWaitForm.CloseWaitForm(200);
+                    _runWaitForm.Dispose();
                     LandaroMessageBox.Show("Fejlkonto under faste konti er ikke sat og skal først sættes for at kunne arbejde i Arbejdosdre!");
                     Close();
                     return;
