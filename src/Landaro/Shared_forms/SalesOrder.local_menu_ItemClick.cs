@@ -222,6 +222,7 @@ namespace Landaro.Shared_forms
                                                 dRow["list_price"] = list_price;
                                             }
 
+                                            bool linesWritten = false;
                                             try
                                             {
                                                 // All lines go to the server in one bulk write into
@@ -236,6 +237,7 @@ namespace Landaro.Shared_forms
                                                         bulkCopy.ColumnMappings.Add(item.ToString(), item.ToString());
 
                                                     bulkCopy.WriteToServer(FakLin_tmp);
+                                                    linesWritten = true;
                                                 }
 
                                                 waitform.CloseWaitForm(10);
@@ -243,8 +245,8 @@ namespace Landaro.Shared_forms
 
                                                 // Stock is only updated from the postings after the
                                                 // lines are written; if the bulk copy throws, this
-                                                // step is skipped, but the header and the postings
-                                                // made inside the loop are already stored.
+                                                // step is skipped, and the catch below removes the
+                                                // header and the postings made inside the loop.
                                                 InventoryFunctions.update_inventory_from_inven_transactions(new_FakHvd_id, "FAKLIN_TMP", dbs.da);
 
                                                 LandaroMessageBox.Show("Dokument bliver kopieret til nyt nummer: " + new_bilagsnr.ToString(),
@@ -252,6 +254,14 @@ namespace Landaro.Shared_forms
                                             }
                                             catch (Exception expt)
                                             {
+                                                // A copy whose lines were not written is undone: the
+                                                // stock postings of its lines and its header go again.
+                                                if (!linesWritten)
+                                                {
+                                                    foreach (DataRow dRow in FakLin_tmp.Rows)
+                                                        if (Convert.ToInt64(dRow["identification_id"]) != 0) db_inven_transactions_func.delete_inven_transactions_by_identification_id(Convert.ToInt64(dRow["identification_id"]), dbs.da);
+                                                    ToolLib.DbFunctionsAll.DoDelete_WOC(FakHvd_tmp, 0, "id", dbs.cn);
+                                                }
                                                 LandaroMessageBox.Show("Bilaget kunne ikke kopieres, fejl i linje opdatering!\n\n" + expt.Message + " " + expt.Data?.ToString() + " " + expt.InnerException?.ToString(), "Fejl", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             }
 

@@ -359,12 +359,16 @@ namespace Landaro.Shared_forms
                 using (var _db_conn_move_line = new db_conn(Name))
                 {
                     _row_no = gridRow.Index;
-                    foreach (UltraGridRow _row in (SelectedRowsCollection) e.Data.GetData(typeof (SelectedRowsCollection)))
+                    var _moved = ((SelectedRowsCollection) e.Data.GetData(typeof (SelectedRowsCollection))).Cast<UltraGridRow>().ToList();
+                    foreach (UltraGridRow _row in _moved)
                     {
                         RowMoved = true;
                         // move selected row(s):
                         GridLines.Rows.Move(_row, _row_no);
-
+                    }
+                    // The lines are renumbered and the grid rebound once, after all rows are moved.
+                    if (_moved.Count > 0)
+                    {
                         // LinieNr for every row is set to its current grid index, so the stored
                         // order always matches what is shown after the move. Each row is written
                         // to the database individually on the shared connection.

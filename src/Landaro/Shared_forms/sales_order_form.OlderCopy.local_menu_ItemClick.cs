@@ -237,10 +237,11 @@ namespace Landaro.Shared_forms
                                                 }
 
                                                 // The header is already inserted at this point. If
-                                                // the bulk insert fails, the error is shown here and
-                                                // the method carries on to refresh, so the new
-                                                // header can exist without lines and without
-                                                // inventory updates.
+                                                // the bulk insert fails, the header and the inventory
+                                                // transactions made for its lines are removed again,
+                                                // the error is shown and the method carries on to
+                                                // refresh.
+                                                bool linesWritten = false;
                                                 try
                                                 {
                                                     using (SqlBulkCopy bulkCopy = new SqlBulkCopy(conn.cn))
@@ -255,6 +256,7 @@ namespace Landaro.Shared_forms
                                                         }
 
                                                         bulkCopy.WriteToServer(TmpLineTable);
+                                                        linesWritten = true;
                                                     }
                                                     // Update inventory - the lines are inserted directly, so the inventory is updated from the transactions
                                                     runWaitForm.CloseWaitForm(10);
@@ -267,6 +269,12 @@ namespace Landaro.Shared_forms
                                                 }
                                                 catch (Exception er2)
                                                 {
+                                                    if (!linesWritten)
+                                                    {
+                                                        foreach (DataRow line_row in TmpLineTable.Rows)
+                                                            if (Convert.ToInt64(line_row["identification_id"]) != 0) Landaro.DAL.db_inven_transactions_func.delete_inven_transactions_by_identification_id(Convert.ToInt64(line_row["identification_id"]), conn.da);
+                                                        ToolLib.DbFunctionsAll.DoDelete_WOC(tmp_dt, 0, "id", conn.cn);
+                                                    }
                                                     if (!runWaitForm.IsDisposed)
                                                     {
                                                         runWaitForm.CloseWaitForm(10);
