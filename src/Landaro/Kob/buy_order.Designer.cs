@@ -92,6 +92,8 @@ namespace Landaro.Kob
                         if (Parameters.sales_settings.cal_avance_from == "cost_price")
                         {
                             avanceToCalFrom = "Kostpris";
+                            // The line's cost price is the item cost held in ItemPrics.
+                            double.TryParse(gridLines.ActiveRow.Cells["ItemPrics"].Value.ToString(), out CostPriceLine);
                             Varekost = CostPriceLine;
                         }
 						else if (Parameters.sales_settings.cal_avance_from == "list_price")
@@ -235,6 +237,8 @@ namespace Landaro.Kob
                         if (Parameters.sales_settings.cal_avance_from == "cost_price")
                         {
                             avanceToCalFrom = "Kostpris";
+                            // The line's cost price is the item cost held in ItemPrics.
+                            double.TryParse(gridLines.ActiveRow.Cells["ItemPrics"].Value.ToString(), out CostPriceLine);
                             Varekost = CostPriceLine;
                         }
 						else if (Parameters.sales_settings.cal_avance_from == "list_price")

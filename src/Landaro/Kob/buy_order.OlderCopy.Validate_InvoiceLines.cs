@@ -20,9 +20,10 @@ namespace Landaro.Kob
     public partial class buy_order : Form
     {
         /// <summary>
-        /// Returns false only for the checks under _validate: an empty line table, an incomplete
+        /// Returns false for the checks under _validate: an empty line table, an incomplete
         /// FI/OCR block, or a project or work-order link without its counterpart. The _validateVare
-        /// pass changes rows but never changes the result.
+        /// pass changes rows, and a line it finds faulty is listed in a message and makes the
+        /// result false.
         /// </summary>
         private bool Validate_InvoiceLines(bool _validate, ref bool _isProjectLines, bool _validateVare, ref bool _isWorkorderLines)
         {
@@ -179,10 +180,9 @@ namespace Landaro.Kob
                                 }
                                 else
                                 {
-                                    // This is added only to str_fejl, which is not read again. A
-                                    // missing purchase rule therefore does not make the method
-                                    // return false.
-                                    str_fejl +=   "\n\r - Fejl i Købskonteringsreglerne for varegruppe: "+prod_no.ToString() + " med kreditorgruppe: "+creditor_grp.ToString();
+                                    // A missing purchase rule is listed with the line's other
+                                    // faults.
+                                    str_fejl_prod_grp +=   "\n\r - Fejl i Købskonteringsreglerne for varegruppe: "+prod_no.ToString() + " med kreditorgruppe: "+creditor_grp.ToString();
                                 }
 
 
@@ -236,9 +236,8 @@ namespace Landaro.Kob
                                     }
                                     else
                                     {
-                                        // This is added to str_fejl_prod_grp, but that text is
-                                        // never appended to str_fejl or error_msg_sb. It does not
-                                        // affect the return value.
+                                        // str_fejl_prod_grp is added to str_fejl after the line's
+                                        // checks.
                                         str_fejl_prod_grp += "\n\r - Momsudregning på linjen mangler!";
                                     }
                                 }
@@ -272,6 +271,12 @@ namespace Landaro.Kob
                         Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BuyOrderNew.cs Validate_InvoiceLines (#str_linietype)", exc, "");
                     }
 
+                    // A faulty line is named in str_fejl with its faults and fails the validation.
+                    if (str_fejl_prod_grp != "")
+                    {
+                        str_fejl += "\n\r Linje " + (orw_lines.Index + 1) + ": [" + _item_No + " - " + _item_Description + "]" + str_fejl_prod_grp + "\n\r";
+                        func_succes = false;
+                    }
 
                     // Only rows that already have an id and were changed by the checks above are
                     // written back. New rows and unchanged rows are skipped. The non-short-circuit
@@ -292,6 +297,9 @@ namespace Landaro.Kob
                 
                 _runWaitForm.Close();
                 _runWaitForm.Dispose();
+
+                if (!func_succes)
+                    MessageBox.Show(str_fejl, "Indkøbsfaktura", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             if (_validate == true)
