@@ -109,6 +109,10 @@ namespace Landaro.Kob
             oio_LegalMonetaryTotal.TaxExclusiveAmount_currencyID = "";
             oio_LegalMonetaryTotal.TaxInclusiveAmount = "";
             oio_LegalMonetaryTotal.TaxInclusiveAmount_currencyID = "";
+            oio_LegalMonetaryTotal.AllowanceTotalAmount = "";
+            oio_LegalMonetaryTotal.AllowanceTotalAmountt_currencyID = "";
+            oio_LegalMonetaryTotal.ChargeTotalAmount = "";
+            oio_LegalMonetaryTotal.ChargeTotalAmount_currencyID = "";
             oio_LegalMonetaryTotal.PayableAmount = "";
             oio_LegalMonetaryTotal.PayableAmount_currencyID = "";
 
