@@ -72,7 +72,7 @@ _dt = db_assemble_product_func.get_assemble_by_item_no(_this_line.HovedVareNr, d
             decimal _list_price = _product.Rows[0]["StdKostDiscount"] != DBNull.Value ? (decimal)_product.Rows[0]["StdKostDiscount"] : 0.0m;
 
             int _item_group = 0;
-            int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out _item_group);
+            int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out _item_group);
             _new_line.VareGruppe = _item_group;
 
             _new_line.FakAntal = 0.0m;
