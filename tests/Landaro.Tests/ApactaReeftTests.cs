@@ -69,9 +69,14 @@ namespace Landaro.Tests
             // back at the end), and the import leaves several open: room for them, as .NET has.
             int connections = System.Net.ServicePointManager.DefaultConnectionLimit;
             System.Net.ServicePointManager.DefaultConnectionLimit = 100;
+            // A drawing attached to the project in the app comes along as a document of the work order.
+            bool documents = Landaro.Utilities.LicenseUtils.Documents;
+            Landaro.Utilities.LicenseUtils.Documents = true;
+            string drawing = Path.GetTempFileName();
+            File.WriteAllText(drawing, "Tegning");
             using (var apacta = new ApactaService(ConfigurationManager.AppSettings["ApactaUrl"]) { Token = Key })
             {
-                string open = null, done = null;
+                string open = null, done = null, file = null;
                 try
                 {
                     apacta.Start();
@@ -83,6 +88,8 @@ namespace Landaro.Tests
                         created = "2026-03-02T11:00:00", modified = "2026-03-02T11:00:00", approved = "2026-03-02T11:00:00", form_fields = new object[0], products = new object[0], forms_products = new object[0] });
                     // A project of a status that is not fetched stays in the app.
                     done = Project(apacta, "Afsluttet sag", contact, "st-done");
+                    file = (string)apacta.Add("projects/" + open + "/files", new { project_id = open, name = "tegning.txt", extension = "txt", file_url = new Uri(drawing).AbsoluteUri })["id"];
+                    MainFormHost.Dialogs.Clear();
 
                     using (var form = MainFormHost.Open<Work_order_2024>("WorkOrder", "Arbejdsordre", "", 0))
                     {
@@ -93,6 +100,10 @@ namespace Landaro.Tests
                         Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM OPGHVD_TMP WHERE mobil_id = @m", new SqlParameter("@m", done))));
                         Assert.Equal("st-fetched", (string)apacta.Items("projects").Single(p => (string)p["id"] == open)["project_status_id"]);
                         Assert.Equal(2.5m, Convert.ToDecimal(Exec("SELECT SUM(l.Antal) FROM OPGLIN_TMP l JOIN OPGHVD_TMP h ON h.Id = l.wo_head_id WHERE h.mobil_id = @m AND l.VareNr = 'AP-T'", new SqlParameter("@m", open))));
+                        Assert.Equal("tegning.txt", Convert.ToString(Exec("SELECT FileName FROM Documents WHERE Mobil_id = @f", new SqlParameter("@f", file))));
+                        // The file's details are read as a file: the project's file list is asked for once, and no message comes.
+                        Assert.Single(apacta.Requests, r => r.Key == "GET projects/" + open + "/files");
+                        Assert.Empty(MainFormHost.Dialogs);
 
                         // Fetched again, the project is the same work order and the day sheet the same line.
                         LocalMenu(form, "apacta_refresh_all");
@@ -103,9 +114,11 @@ namespace Landaro.Tests
                 finally
                 {
                     restore();
+                    Landaro.Utilities.LicenseUtils.Documents = documents;
+                    File.Delete(drawing);
                     System.Net.ServicePointManager.DefaultConnectionLimit = connections;
-                    Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b)); DELETE FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b);"
-                        + " DELETE FROM Debitor WHERE DebitorNr = 'AP-D1'; DELETE FROM Vare WHERE VareNr = 'AP-T'; DELETE FROM Medarbejder WHERE Username = 'aptest'", new SqlParameter("@a", open ?? ""), new SqlParameter("@b", done ?? ""));
+                    Exec("DELETE FROM OPGLIN_TMP WHERE wo_head_id IN (SELECT Id FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b)); DELETE FROM OPGHVD_TMP WHERE mobil_id IN (@a, @b); DELETE FROM Documents WHERE Mobil_id = @f;"
+                        + " DELETE FROM Debitor WHERE DebitorNr = 'AP-D1'; DELETE FROM Vare WHERE VareNr = 'AP-T'; DELETE FROM Medarbejder WHERE Username = 'aptest'", new SqlParameter("@a", open ?? ""), new SqlParameter("@b", done ?? ""), new SqlParameter("@f", file ?? ""));
                     Landaro.Functions.InMemoryLists.Customers(true);
                     Landaro.Utilities.GlobalVar.FixedAccounts = null;
                     Landaro.Utilities.ProductTools.GetStaticProductsList(true);

@@ -16,7 +16,7 @@ namespace Landaro.ThirdParty.Apacta
     /// </summary>
     public class get_project_file_detail
     {
-        private List<get_project_file_detail> _project_file_detail = null;
+        private List<get_project_file_app> _project_file_detail = null;
 
         /// <summary>
         /// Only project_id is checked. A null file_id still builds a URL ending in "/files/" and
@@ -48,7 +48,7 @@ namespace Landaro.ThirdParty.Apacta
                             // array so it can be read as a list. If "data" were already an array,
                             // the result would become a nested array and fail to deserialize.
                             if (json != string.Empty)
-                                _project_file_detail = (List<get_project_file_detail>)JsonConvert.DeserializeObject("[\r\n " + data + "\r\n]", typeof(List<get_project_file_detail>));
+                                _project_file_detail = (List<get_project_file_app>)JsonConvert.DeserializeObject("[\r\n " + data + "\r\n]", typeof(List<get_project_file_app>));
                         }
                     }
                 }
@@ -60,7 +60,7 @@ namespace Landaro.ThirdParty.Apacta
             }
         }
 
-        public List<get_project_file_detail> project_file
+        public List<get_project_file_app> project_file
         {
             get
             {
