@@ -390,18 +390,12 @@ namespace Landaro.ThirdParty.Apacta
 
             dtOPGHVD_TMP.Rows.Add(newRow);
             int succeded = 0;
-            // The save result is not checked. The identity below is read whether or not the insert
-            // succeeded.
+            // With an identity key the save returns this insert's own new id, or 0 when the insert
+            // failed.
             succeded = DbFunctionsAll.DoInsertUpdateCancel("save", JTableOPGHVD_TMP, ds, "OPGHVD_TMP", 1, true, "id");
-            int workOrderId = 0;
-            var _db_ToolBox = new DB_ToolBox();
-            // The new id is read through a separate toolbox and not from the saved row, so it can
-            // reflect the table's latest identity rather than this particular insert.
-            var identity = _db_ToolBox.GetIdentityFromTable("OPGHVD_TMP");
-
-            int.TryParse(identity, out workOrderId);
-            // Only a positive id together with a configured mobil_app_data_02 value triggers the
-            // project link. mobil_id is passed by ref, so the call may change it.
+            int workOrderId = succeded;
+            // Only a positive id (a saved order) together with a configured mobil_app_data_02 value
+            // triggers the project link. mobil_id is passed by ref, so the call may change it.
             if (workOrderId > 0 && !String.IsNullOrEmpty(company_settings.mobil_app_data_02))
                 add_upd_project(ref mobil_id, workOrderId, company_settings.mobil_app_data_02);
 
