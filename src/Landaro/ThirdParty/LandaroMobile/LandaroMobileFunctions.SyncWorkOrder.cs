@@ -232,8 +232,9 @@ namespace Landaro.ThirdParty.LandaroMobile
                                 WorkorderSynchJson += "}";
                                
                                 // AppId is passed by ref, so after a POST it holds the id the app
-                                // assigned. That id is stored locally as mobil_id.
-                                LandaroMobileAPI.ApiPostPutWorkOrdersOnID(ref AppId, WorkorderSynchJson, UpdateType, false);
+                                // assigned. That id is stored locally as mobil_id. A failed call
+                                // (null) leaves the order as it was, not flagged as synced.
+                                if (LandaroMobileAPI.ApiPostPutWorkOrdersOnID(ref AppId, WorkorderSynchJson, UpdateType, false) == null) return;
                                 // The in-memory entity is updated along with the database row, so
                                 // callers holding it see the synced state.
                                 RaldaNia.OpgStatus = Status;
@@ -242,8 +243,7 @@ namespace Landaro.ThirdParty.LandaroMobile
                                 using (LandaroStdDirectoriesEntities db = new LandaroStdDirectoriesEntities(EF_Tools.ChangeConnStr("LandaroStdDirectoriesEntities")))
                                 {
                                     // The row is reloaded in a new context because the passed
-                                    // entity may come from another context or none. The update
-                                    // goes through even if the API call did not return an id.
+                                    // entity may come from another context or none.
                                     var WorkOrder = db.OPGHVD_TMP.Where(w => w.Id == RaldaNia.Id).FirstOrDefault();
                                     if (WorkOrder != null)
                                     {

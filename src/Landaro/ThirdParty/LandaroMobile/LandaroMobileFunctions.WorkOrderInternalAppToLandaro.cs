@@ -306,8 +306,8 @@ namespace Landaro.ThirdParty.LandaroMobile
 
         /// <summary>
         /// Pushes every work order that is marked for sync, not yet synced and not locked. Each
-        /// order's flag is saved right after its own push. A failure part-way through therefore
-        /// leaves the earlier orders marked as done.
+        /// order's flag is saved by its own push, and only when the push went through. A failure
+        /// part-way through therefore leaves the earlier orders marked as done.
         /// </summary>
         public async static Task WorkOrderLandaroToApp_All(IProgress<string> progress)
         {
@@ -316,10 +316,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                 var RaldaNiaList = StdContext.OPGHVD_TMP.Where(w => w.Company == Landaro.Utilities.GlobalVar.ActiveId && w.sync_to_mobil == true && w.is_sync_to_mobil == false && w.Locked != true).ToList();
                 foreach (var RaldaNia in RaldaNiaList)
                 {
-                    // RunSingle catches and logs its own exceptions. The order is therefore
-                    // flagged as synced even when the push failed.
-                    await WorkOrderLandaroToApp_RunSingle(RaldaNia.Id, CheckSyncToMobil: true, CheckLocked: true, progress);
-                    RaldaNia.is_sync_to_mobil = true;
+                    // RunSingle catches and logs its own exceptions. An order whose push failed or
+                    // was skipped keeps its flag unset, so the next run sends it again. Every order
+                    // listed is marked for the app, so that mark is not checked again.
+                    await WorkOrderLandaroToApp_RunSingle(RaldaNia.Id, CheckSyncToMobil: false, CheckLocked: true, progress);
                     StdContext.SaveChanges();
                 }
             }
