@@ -320,7 +320,6 @@ namespace Landaro.ThirdParty.LandaroMobile
                     // was skipped keeps its flag unset, so the next run sends it again. Every order
                     // listed is marked for the app, so that mark is not checked again.
                     await WorkOrderLandaroToApp_RunSingle(RaldaNia.Id, CheckSyncToMobil: false, CheckLocked: true, progress);
-                    StdContext.SaveChanges();
                 }
             }
         }
