@@ -357,11 +357,11 @@ namespace Landaro.Functions
                                         }
                                         else
                                         {
-                                            // A nonzero input price is stored unchanged in both
-                                            // Pris and PrisRV, with no exchange rate applied.
+                                            // A nonzero input price is stored as Pris, and
+                                            // PrisRV takes it at the header's exchange rate.
                                             dRow2["Pris"] = _ppris;
-                                            dRow2["PrisRV"] = _ppris;
-                                            _newprice = _ppris;
+                                            dRow2["PrisRV"] = _ppris * valutaNder_RV;
+                                            _newprice = _ppris * valutaNder_RV;
                                         }
                                     }
                                 }

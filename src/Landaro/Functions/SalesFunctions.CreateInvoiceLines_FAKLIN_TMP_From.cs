@@ -111,7 +111,7 @@ namespace Landaro.Functions
                     _enhed_faktor = 100.00M;
                     GlobalFunctionsFunc.ExistValutaGetKurs(_valuta, _dtValuta, out _dtValuta, out _kurs, out _enhed_faktor);
                     // Home-currency factor for typed lines; the module loop reuses the variable per line.
-                    _std_valuta_rv = _valuta == GlobalVar.ActiveStdValuta ? 1.00M : (_kurs / _enhed_faktor);
+                    _std_valuta_rv = _valuta == GlobalVar.ActiveStdValuta ? 1.00M : _enhed_faktor;
 
                     _prisKode = _dtFakHvd_tmp.Rows[0]["DebPrisKode"].ToString();
                     _Pct = 0.00M;
@@ -440,7 +440,7 @@ namespace Landaro.Functions
                                                 // rate, and the header bottom discount. The list
                                                 // price from that lookup becomes PrisRV and the base
                                                 // for the home-currency total. A given non-zero
-                                                // price is used unchanged for both Pris and PrisRV.
+                                                // price is Pris, and PrisRV takes it at the rate.
                                                 if (_pris == 0.00M)
                                                 {
                                                     decimal.TryParse(GlobalFunctionsFunc.GetPriceItem(_vareNr, _prisKode, _kurs, _valuta, _hqv_bund_rabat_pct, out _liste_pris, _dtVare, _db.da).ToString(), out _pris_item);
@@ -452,8 +452,8 @@ namespace Landaro.Functions
                                                 else
                                                 {
                                                     _row_product["Pris"] = _pris;
-                                                    _row_product["PrisRV"] = _pris;
-                                                    _liste_pris = _pris;
+                                                    _row_product["PrisRV"] = _pris * _std_valuta_rv;
+                                                    _liste_pris = _pris * _std_valuta_rv;
                                                 }
                                             }
                                         }
@@ -1031,8 +1031,8 @@ namespace Landaro.Functions
                             {
                                 // Converts the unit price to home currency and rounds it to 2
                                 // decimals before it is multiplied by the quantity. For example,
-                                // price 50, rate 745 and factor 100 give 50 × 7.45 = 372.50.
-                                _std_valuta_rv = Math.Round(((_pris * ((_kurs / _enhed_faktor) * 100)) / 100), 2, MidpointRounding.AwayFromZero);
+                                // price 50 and rate 745, whose factor is 7.45, give 50 × 7.45 = 372.50.
+                                _std_valuta_rv = Math.Round(((_pris * (_enhed_faktor * 100)) / 100), 2, MidpointRounding.AwayFromZero);
 
                                 _newRow["PrisRV"] = _std_valuta_rv;
 

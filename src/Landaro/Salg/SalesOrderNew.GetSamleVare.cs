@@ -245,9 +245,9 @@ namespace Landaro.Salg
                             if ((_assemble_product_salesprice_method == Landaro.Utilities.assemble_product_salesprice_method.sumOfSub) ||
                                 (_assemble_product_salesprice_method == Landaro.Utilities.assemble_product_salesprice_method.sumOfSub_sub_items_can_be_set))
                             {
-                                // _AfgiftPrEnhedRV is declared outside the loop, so a value set
-                                // for one component carries to the next unless the other branch
-                                // resets it to 0.
+                                // The component's own excise per unit; a missing or unparsable
+                                // value gives 0.
+                                decimal.TryParse(_dtVare.Rows[0]["excise_tax"].ToString(), out _AfgiftPrEnhedRV);
                                 GlobalFunctionsFunc.CalcTotalLine_excise_tax(_Pris, _AfgiftPrEnhedRV, _valuta_Kurs, _valuta_label, ref _AfgiftPrEnhed, ref _AfgiftPrLine, ref _AfgiftPrLineRV);
                             }
                             else

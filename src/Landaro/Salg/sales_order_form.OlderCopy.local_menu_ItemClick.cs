@@ -429,6 +429,7 @@ namespace Landaro.Salg {
                           decimal.TryParse(dr["list_price"].ToString(), out inv_cost);
                           dr["list_price"] = inv_cost;
                         }
+                        Boolean lines_written = false;
                         try {
                           using (SqlBulkCopy sqlBulkCopy = new SqlBulkCopy(db.cn)) {
                             // The lines are written to the table the DataTable was loaded from, so
@@ -440,6 +441,7 @@ namespace Landaro.Salg {
                             foreach (System.Object col in dt_lines.Columns)
                               sqlBulkCopy.ColumnMappings.Add(col.ToString(), col.ToString());
                             sqlBulkCopy.WriteToServer(dt_lines);
+                            lines_written = true;
                           }
                           // The wait form is closed before the inventory update and the result
                           // message, so it does not stay over the dialog.
@@ -452,6 +454,13 @@ namespace Landaro.Salg {
                           Landaro.Utilities.MessageBoxLandaroUtil.Show("Information", "Dokument bliver kopieret til nyt nummer: " + next_voucher_id.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         }
                         catch (System.Exception ex) {
+                          // A copy whose lines were not written is undone: the stock postings of
+                          // its lines and its head go again.
+                          if (!lines_written) {
+                            foreach (DataRow line_row in dt_lines.Rows)
+                              if (Convert.ToInt64(line_row["identification_id"]) != 0) Landaro.DAL.db_inven_transactions_func.delete_inven_transactions_by_identification_id(Convert.ToInt64(line_row["identification_id"]), db.da);
+                            ToolLib.DbFunctionsAll.DoDelete_WOC(dt, 0, "id", db.cn);
+                          }
                           if (!dlg.IsDisposed) { dlg.CloseWaitForm(10); dlg.Dispose(); }
                           Landaro.Utilities.MessageBoxLandaroUtil.Show("Fejl", "Bilaget kunne ikke kopieres, fejl i linje opdatering!\n\n" + ex.Message + " " + ex.Data + " " + ex.InnerException,
                             MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -102,7 +102,7 @@ namespace Landaro.Salg
                             StdKostDiscount = (decimal)_product.Rows[0]["StdKostDiscount"];
 
                         int vare_gruppe = 0;
-                        int.TryParse(_product.Rows[0]["StdKostDiscount"].ToString(), out vare_gruppe);
+                        int.TryParse(_product.Rows[0]["Gruppe"].ToString(), out vare_gruppe);
 
 
                         this_line_data.VareGruppe = vare_gruppe;

@@ -512,6 +512,7 @@ namespace Landaro.Salg
                                                     row["list_price"] = list_price;
                                                 }
 
+                                                bool lines_written = false;
                                                 try
                                                 {
                                                     // Every column is mapped to a destination column of
@@ -525,6 +526,7 @@ namespace Landaro.Salg
                                                         foreach (object column in faklin_tmp.Columns)
                                                             copy.ColumnMappings.Add(column.ToString(), column.ToString());
                                                         copy.WriteToServer(faklin_tmp);
+                                                        lines_written = true;
                                                     }
 
                                                     WaitForm.CloseWaitForm(10);
@@ -541,8 +543,15 @@ namespace Landaro.Salg
                                                 }
                                                 catch (Exception x)
                                                 {
-                                                    // Line insert failures are reported here. The reload
-                                                    // below still runs afterwards.
+                                                    // Line insert failures are reported here, after the
+                                                    // head and the stock transactions of its lines are
+                                                    // removed again. The reload below still runs afterwards.
+                                                    if (!lines_written)
+                                                    {
+                                                        foreach (System.Data.DataRow line_row in faklin_tmp.Rows)
+                                                            if (Convert.ToInt64(line_row["identification_id"]) != 0) db_inven_transactions_func.delete_inven_transactions_by_identification_id(Convert.ToInt64(line_row["identification_id"]), conn.da);
+                                                        ToolLib.DbFunctionsAll.DoDelete_WOC(fakhvd_tmp, 0, "id", conn.cn);
+                                                    }
                                                     MessageBoxLandaroUtil.Show("Fejl", "Bilaget kunne ikke kopieres, fejl i linje opdatering!\n\n" + x.Message + " " + x.Data + " " + x.InnerException,
                                                         MessageBoxButtons.OK, MessageBoxIcon.Error);
 

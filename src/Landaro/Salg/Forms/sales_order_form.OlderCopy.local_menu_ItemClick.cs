@@ -565,6 +565,7 @@ namespace Landaro.Salg.Forms
                                                     row["list_price"] = list_price;
                                                 }
 
+                                                bool linesWritten = false;
                                                 try
                                                 {
                                                     // Every column is mapped by its own name to the
@@ -578,6 +579,7 @@ namespace Landaro.Salg.Forms
                                                             bc.ColumnMappings.Add(column.ToString(), column.ToString());
 
                                                         bc.WriteToServer(dt_lin);
+                                                        linesWritten = true;
                                                     }
                                                     waitForm.CloseWaitForm(10);
                                                     waitForm.Dispose();
@@ -590,9 +592,14 @@ namespace Landaro.Salg.Forms
                                                 }
                                                 catch (Exception ex)
                                                 {
-                                                    // When the bulk copy fails, the header and any stock
-                                                    // transactions already written stay in place. Only
-                                                    // this message is shown.
+                                                    // When the bulk copy fails, the header and the stock
+                                                    // transactions made for its lines are removed again.
+                                                    if (!linesWritten)
+                                                    {
+                                                        foreach (DataRow row in dt_lin.Rows)
+                                                            if (Convert.ToInt64(row["identification_id"]) != 0) db_inven_transactions_func.delete_inven_transactions_by_identification_id(Convert.ToInt64(row["identification_id"]), dTmp.da);
+                                                        ToolLib.DbFunctionsAll.DoDelete_WOC(dt_head_new, 0, "id", dTmp.cn);
+                                                    }
                                                     MessageBoxLandaroUtil.Show("Fejl", "Bilaget kunne ikke kopieres, fejl i linje opdatering!\n\n" + ex.Message + " " + ex.Data + " " + ex.InnerException, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                                 }
 
