@@ -237,6 +237,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -246,7 +247,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;
@@ -275,6 +275,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -284,7 +285,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;
@@ -392,6 +392,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -401,7 +402,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;
@@ -428,6 +428,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -437,7 +438,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;
@@ -544,6 +544,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -553,7 +554,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;
@@ -580,6 +580,7 @@ namespace MenuFormToolLib
                     command.CommandText = sqlBuild.ToString();
                     command.Connection = conn;
                     command.ExecuteNonQuery();
+                    result = 1;
                 }
                 catch (Exception ex)
                 {
@@ -589,7 +590,6 @@ namespace MenuFormToolLib
                 finally
                 {
                     command.Dispose();
-                    result = 1;
                 }
             }
             return result;

@@ -130,6 +130,21 @@ namespace Landaro.Tests
             }
         }
 
+        // A ribbon tab written back while the database can't be reached shows its message and hands back 0.
+        [Fact]
+        public void Ribbon_tab_update_on_an_unreachable_database_returns_0()
+        {
+            _ = MainFormHost.Main;
+            var tab = new System.Data.DataTable("ToolRibbonTab");
+            tab.Columns.Add("ToolRibbonTab_ID", typeof(int));
+            tab.Columns.Add("ToolRibbonTab_Caption", typeof(string));
+            tab.Rows.Add(1, "Rediger");
+            string database = MenuFormToolLib.Menuglobals._database;
+            MenuFormToolLib.Menuglobals._database = "Data Source=127.0.0.1,1;Initial Catalog=Landaro;User ID=sa;Password=x;Connect Timeout=2";
+            try { Assert.Equal(0, MenuFormToolLib.MenuFormData.RibbonTabUpdate(tab, 0)); }
+            finally { MenuFormToolLib.Menuglobals._database = database; }
+        }
+
         // Produktioner: Tilføj on the ribbon makes a production order for the product picked in the search.
         [Fact]
         public void Production_add_tool_makes_a_production_order_for_the_picked_product()
