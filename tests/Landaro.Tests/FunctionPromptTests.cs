@@ -66,8 +66,11 @@ namespace Landaro.Tests
             (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 
         // Opens the screen, ticks the test's groups in the named grids, sets the period and the chosen columns and
-        // runs the screen's own button; gives the lines it shows.
-        private static List<ReportLine> Run(Form form, string tick, bool withDiscounts, params (string grid, int group)[] groups)
+        // runs the screen's own button; gives the lines it shows. Quarters are shown only when named among the boxes.
+        private static List<ReportLine> Run(Form form, string tick, bool withDiscounts, params (string grid, int group)[] groups) =>
+            Run(form, tick, withDiscounts, new[] { "Cbx_SalesCostprice", "Cbx_SalesSalesprice", "Cbx_Quarters" }, groups);
+
+        private static List<ReportLine> Run(Form form, string tick, bool withDiscounts, string[] boxes, params (string grid, int group)[] groups)
         {
             form.Show();
             Application.DoEvents();
@@ -76,7 +79,8 @@ namespace Landaro.Tests
                     row.Cells[tick].Value = true;
             Field<UltraDateTimeEditor>(form, "Datetime_from_date").Value = new DateTime(2024, 1, 1);
             Field<UltraDateTimeEditor>(form, "Datetime_to_date").Value = new DateTime(2024, 12, 31);
-            foreach (string box in new[] { "Cbx_SalesCostprice", "Cbx_SalesSalesprice", "Cbx_Quarters" })
+            Field<UltraCheckEditor>(form, "Cbx_Quarters").Checked = false;
+            foreach (string box in boxes)
                 Field<UltraCheckEditor>(form, box).Checked = true;
             Field<UltraCheckEditor>(form, "Cbx_WithDiscounts").Checked = withDiscounts;
             Field<Infragistics.Win.Misc.UltraButton>(form, "BtnGenContentGridResult").PerformClick();
@@ -150,6 +154,19 @@ namespace Landaro.Tests
             using (var form = new Item_sold_stat_more_customer())
                 Assert.Equal(new[] { "", "" }, Run(form, "MakeThis", false, ("grid_varegruppe_all", Group), ("grid_item_customer_groups", CustomerGroup))
                     .Where(l => l.ProductNo == "STAT-1" && l.LineType == null).Select(l => l.ProductSubGroup));
+        }
+
+        // Without quarters, the subtotal still sums the year before's cost price of the period (7 x 60 in December 2023).
+        [Fact]
+        public void Item_sales_statistics_subtotal_sums_the_year_befores_cost_price_without_quarters()
+        {
+            string[] boxes = { "Cbx_SalesCostprice", "Cbx_SalesCostprice_YearBefore" };
+            using (var form = new Item_sold_stat_more_extended())
+                Assert.Equal(420m, Run(form, "MakeThisDebitor", false, boxes, ("grid_varegruppe_all", Group))
+                    .Single(l => l.LineType == "SubGroupTotal").SalesAmountCostPrice_Period_YearBefore);
+            using (var form = new Item_sold_stat_more_customer())
+                Assert.Equal(420m, Run(form, "MakeThis", false, boxes, ("grid_varegruppe_all", Group), ("grid_item_customer_groups", CustomerGroup))
+                    .Where(l => l.LineType == "SubGroupTotal").Sum(l => l.SalesAmountCostPrice_Period_YearBefore));
         }
 
         [Fact]

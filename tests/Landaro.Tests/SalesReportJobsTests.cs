@@ -108,6 +108,33 @@ namespace Landaro.Tests
             }
         }
 
+        // "Aldersopdelt": an entry due exactly 30 days before the chosen date is 1-30 days overdue.
+        [Fact]
+        public void Aged_balance_puts_an_entry_30_days_overdue_in_1_to_30_days()
+        {
+            Main();
+            DropCustomer("SR-D3");
+            try
+            {
+                Customer("SR-D3", ("2026-02-01", "2026-03-01", 400m));
+
+                FastReport.Report report = ShowReport("Aldersopdelt", 2, f =>
+                {
+                    if (!(f is GlobalFormLib.SelectFromToDates dates)) return false;
+                    dates.dtpListSlutDate.DateTime = new DateTime(2026, 3, 31);
+                    dates.DialogResult = DialogResult.OK;
+                    return true;
+                });
+
+                var row = ((IEnumerable<Reports.ReportsSharedClass.Aldersopdelt_Report>)report.GetDataSource("Aldersopdelt").Data).Single(r => r.no == "SR-D3");
+                Assert.Equal((400m, 0m), (row.saldo30, row.saldo31));
+            }
+            finally
+            {
+                DropCustomer("SR-D3");
+            }
+        }
+
         // "Forfaldsliste": the customers chosen, each with its entries due up to the date chosen: their sum, and what of it
         // is still open (less what is settled); an entry due later stays out.
         [Fact]

@@ -244,9 +244,11 @@ namespace Landaro.Reports
 
                     if (_templateId > 0)
                     { 
-                        DataTable _drProjLIN = DBProjbilagFunc.Get_Projlin_Tmp_ById(_templateId);
+                        // The head's lines are taken from the lines read for the same mode, so
+                        // finished heads get the cost of their finished lines.
+                        DataRow[] _drProjLIN = _drProjLinier.Select("Hvd_id = " + _templateId);
                         decimal _ProjekCost = 0.00m; //Projektkost
-                        foreach (DataRow drProjLIN in _drProjLIN.Rows)
+                        foreach (DataRow drProjLIN in _drProjLIN)
                         {
                             decimal _LineAmount = 0.00m;
                             decimal.TryParse(drProjLIN["Antal"].ToString(), out _LineAmount);

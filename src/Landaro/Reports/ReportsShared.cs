@@ -671,7 +671,7 @@ namespace Landaro.Reports
         public static List<ReportsSharedClass.Aldersopdelt_Report> Build_Aldersopdelt(string LoopType, int TopTake, ref FastReport.Report fast_report, DateTime FromDate, DateTime ToDate, bool _notAllPoster, ref List<FIRMINFO> CompanyData)
         {
 
-            // Every comparison below uses "< GetToDate", which is the same as "<= ToDate" for any
+            // The date filters below use "< GetToDate", which is the same as "<= ToDate" for any
             // time of day on ToDate. For example, with ToDate 31 March 00:00, GetToDate is 1 April
             // 00:00, so a post at 31 March 15:00 is still counted.
             DateTime GetToDate = ToDate.AddDays(1);
@@ -1045,26 +1045,25 @@ namespace Landaro.Reports
                                         }
 
                                         // The age bands are counted in days from the due date to
-                                        // the cut-off, with each band's upper edge exclusive. For
-                                        // example, with a due date of 1 March and ToDate of 30
-                                        // March, GetToDate is 31 March, which is before 1 March +
-                                        // 30 days, so the amount goes in 1-30. With ToDate of 31
-                                        // March it goes in 31-60.
+                                        // the cut-off, with each band's upper edge inclusive. For
+                                        // example, with a due date of 1 March and ToDate of 31
+                                        // March, ToDate is on 1 March + 30 days, so the amount
+                                        // goes in 1-30. With ToDate of 1 April it goes in 31-60.
                                         if (drsPostDato < GetToDate && _Balance != 0.00 && drClosed == false)
                                         {
-                                            if (GetToDate < _30tillaegdage)
+                                            if (ToDate <= _30tillaegdage)
                                             {
                                                 _30_forfalden = _30_forfalden + _Balance;
                                             }
-                                            else if (GetToDate < _60tillaegdage)
+                                            else if (ToDate <= _60tillaegdage)
                                             {
                                                 _60_forfalden = _60_forfalden + _Balance;
                                             }
-                                            else if (GetToDate < _90tillaegdage)
+                                            else if (ToDate <= _90tillaegdage)
                                             {
                                                 _90_forfalden = _90_forfalden + _Balance;
                                             }
-                                            else if (GetToDate < _120tillaegdage)
+                                            else if (ToDate <= _120tillaegdage)
                                             {
                                                 _120_forfalden = _120_forfalden + _Balance;
                                             }
@@ -1154,7 +1153,7 @@ namespace Landaro.Reports
 
         /// <summary>
         /// Earlier DataTable version of the aged balances, built from saldo lists and per-account
-        /// post queries. Unlike Build_Aldersopdelt, the band edges here are inclusive and measured
+        /// post queries. As in Build_Aldersopdelt, the band edges here are inclusive and measured
         /// to _endDate. For example, a due date of 1 March with _endDate of 31 March falls in 1-30,
         /// since 31 March is on or before 1 March + 30 days.
         /// </summary>

@@ -91,9 +91,9 @@ namespace Landaro.Functions.prompt
             // Figures for the year before come from the same matching rows, so they compare like
             // with like for this group and subgroup.
             pg.SalesQuantity_Period_YearBefore = pg0.Sum(s => s.SalesQuantity_Period_YearBefore);
+            pg.SalesAmountCostPrice_Period_YearBefore = pg0.Sum(s => s.SalesAmountCostPrice_Period_YearBefore);
             if (Cbx_Quarters.Checked)
             {
-                pg.SalesAmountCostPrice_Period_YearBefore = pg0.Sum(s => s.SalesAmountCostPrice_Period_YearBefore);
                 pg.SalesAmountCostPrice_1Quarter_YearBefore = pg0.Sum(s => s.SalesAmountCostPrice_1Quarter_YearBefore);
                 pg.SalesAmountCostPrice_2Quarter_YearBefore = pg0.Sum(s => s.SalesAmountCostPrice_2Quarter_YearBefore);
                 pg.SalesAmountCostPrice_3Quarter_YearBefore = pg0.Sum(s => s.SalesAmountCostPrice_3Quarter_YearBefore);
@@ -213,9 +213,9 @@ namespace Landaro.Functions.prompt
                 pg.PurchaseAmountCostPrice_11Month_YearBefore = pg0.Sum(s => s.PurchaseAmountCostPrice_11Month_YearBefore);
                 pg.PurchaseAmountCostPrice_12Month_YearBefore = pg0.Sum(s => s.PurchaseAmountCostPrice_12Month_YearBefore);
             }
+            pg.PurchaseAmountSalesPrice_Period_YearBefore = pg0.Sum(s => s.PurchaseAmountSalesPrice_Period_YearBefore);
             if (Cbx_Quarters.Checked)
             {
-                pg.PurchaseAmountSalesPrice_Period_YearBefore = pg0.Sum(s => s.PurchaseAmountSalesPrice_Period_YearBefore);
                 pg.PurchaseAmountSalesPrice_1Quarter_YearBefore = pg0.Sum(s => s.PurchaseAmountSalesPrice_1Quarter_YearBefore);
                 pg.PurchaseAmountSalesPrice_2Quarter_YearBefore = pg0.Sum(s => s.PurchaseAmountSalesPrice_2Quarter_YearBefore);
                 pg.PurchaseAmountSalesPrice_3Quarter_YearBefore = pg0.Sum(s => s.PurchaseAmountSalesPrice_3Quarter_YearBefore);

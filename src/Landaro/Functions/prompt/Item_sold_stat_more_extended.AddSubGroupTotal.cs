@@ -86,8 +86,8 @@ namespace Landaro.Functions.prompt {
       // The year-before quantity is always summed, like the current-period quantity. This keeps
       // the two periods comparable on the subtotal line.
       subTotal.SalesQuantity_Period_YearBefore = subSet.Sum(s => s.SalesQuantity_Period_YearBefore);
+      subTotal.SalesAmountCostPrice_Period_YearBefore = subSet.Sum(s => s.SalesAmountCostPrice_Period_YearBefore);
       if (Cbx_Quarters.Checked) {
-        subTotal.SalesAmountCostPrice_Period_YearBefore = subSet.Sum(s => s.SalesAmountCostPrice_Period_YearBefore);
         subTotal.SalesAmountCostPrice_1Quarter_YearBefore = subSet.Sum(s => s.SalesAmountCostPrice_1Quarter_YearBefore);
         subTotal.SalesAmountCostPrice_2Quarter_YearBefore = subSet.Sum(s => s.SalesAmountCostPrice_2Quarter_YearBefore);
         subTotal.SalesAmountCostPrice_3Quarter_YearBefore = subSet.Sum(s => s.SalesAmountCostPrice_3Quarter_YearBefore);
@@ -200,8 +200,8 @@ namespace Landaro.Functions.prompt {
         subTotal.PurchaseAmountCostPrice_11Month_YearBefore = subSet.Sum(s => s.PurchaseAmountCostPrice_11Month_YearBefore);
         subTotal.PurchaseAmountCostPrice_12Month_YearBefore = subSet.Sum(s => s.PurchaseAmountCostPrice_12Month_YearBefore);
       }
+      subTotal.PurchaseAmountSalesPrice_Period_YearBefore = subSet.Sum(s => s.PurchaseAmountSalesPrice_Period_YearBefore);
       if (Cbx_Quarters.Checked) {
-        subTotal.PurchaseAmountSalesPrice_Period_YearBefore = subSet.Sum(s => s.PurchaseAmountSalesPrice_Period_YearBefore);
         subTotal.PurchaseAmountSalesPrice_1Quarter_YearBefore = subSet.Sum(s => s.PurchaseAmountSalesPrice_1Quarter_YearBefore);
         subTotal.PurchaseAmountSalesPrice_2Quarter_YearBefore = subSet.Sum(s => s.PurchaseAmountSalesPrice_2Quarter_YearBefore);
         subTotal.PurchaseAmountSalesPrice_3Quarter_YearBefore = subSet.Sum(s => s.PurchaseAmountSalesPrice_3Quarter_YearBefore);
