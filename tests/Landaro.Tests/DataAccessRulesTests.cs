@@ -156,6 +156,31 @@ namespace Landaro.Tests
             }
         }
 
+        // The action type asked for by its id, out of the company's two (CRM: "document" ticked on a new action).
+        [Fact]
+        public void Crm_action_type_by_id_gives_that_type_alone()
+        {
+            int savedCompany = GlobalVar.ActiveId;
+            GlobalVar.ActiveId = 1;
+            using (var cn = new SqlConnection(DatabaseTests.Conn))
+            using (var da = new SqlDataAdapter("SELECT 1", cn))
+            {
+                cn.Open();
+                try
+                {
+                    Exec("INSERT INTO CRMActionTypes (Company, Text) VALUES (1, 'AT-Ring')");
+                    int id = Convert.ToInt32(Exec("INSERT INTO CRMActionTypes (Company, Text) VALUES (1, 'AT-Mail'); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                    DataRow row = Assert.Single(db_CRM_func.get_CRM_action_types(id, da).Rows.Cast<DataRow>());
+                    Assert.Equal("AT-Mail", row["Text"]);
+                }
+                finally
+                {
+                    Exec("DELETE FROM CRMActionTypes WHERE Text LIKE 'AT-%'");
+                    GlobalVar.ActiveId = savedCompany;
+                }
+            }
+        }
+
         [Fact]
         public void Discount_rules_of_a_customer_are_its_own_its_groups_and_the_general_ones_in_priority_order()
         {

@@ -239,6 +239,28 @@ namespace Landaro.Tests
             }
         }
 
+        // The database check's guid run on a posted journal: its ledger rows share a guid, and a row of another company
+        // posted between them keeps its own.
+        [Fact]
+        public void Guid_run_on_a_posted_journal_leaves_another_company_row_between_its_lines()
+        {
+            const string clean = "DELETE FROM Finansposter WHERE PosteringsListeNr = 97647";
+            GlobalVar.ConnectionString = Conn;
+            GlobalVar.ActiveId = 1;
+            Exec(clean);
+            try
+            {
+                Exec("INSERT INTO Finansposter (Company, BilagsNr, KontoNr, BelobRV, PostType, PosteringsListeNr) VALUES (1, 1, '97647', 100, 'K', 97647);"
+                    + " INSERT INTO Finansposter (Company, BilagsNr, KontoNr, BelobRV, PostType, PosteringsListeNr, unique_guid) VALUES (2, 1, '97647', 50, 'K', 97647, 'other');"
+                    + " INSERT INTO Finansposter (Company, BilagsNr, KontoNr, BelobRV, PostType, PosteringsListeNr) VALUES (1, 1, '97647', -100, 'K', 97647)");
+                Landaro.Functions._temp_code.Set_unique_guid_on_finans_deb_kre_poster();
+                Assert.Equal(new[] { 2, 1 }, new[] { "COUNT(unique_guid)", "COUNT(DISTINCT unique_guid)" }
+                    .Select(c => Convert.ToInt32(Exec("SELECT " + c + " FROM Finansposter WHERE Company = 1 AND PosteringsListeNr = 97647"))));
+                Assert.Equal("other", Exec("SELECT unique_guid FROM Finansposter WHERE Company = 2 AND PosteringsListeNr = 97647"));
+            }
+            finally { Exec(clean); }
+        }
+
         // Settings "Dimensioner": a dimension is added, typed in and saved through the screen's toolbar.
         [Fact]
         public void Dimensions_screen_adds_a_dimension()

@@ -62,6 +62,23 @@ namespace Landaro.Tests
             finally { Clean(); }
         }
 
+        // A journal line of 125.00 gross and 100.00 net in the accounting currency keeps the net amount in NettoRV.
+        [Fact]
+        public void Journal_line_stores_its_net_amount_in_the_accounting_currency()
+        {
+            GlobalVar.ConnectionString = Conn;
+            GlobalVar.ActiveId = 1;
+            var line = new LandaroKasseKladdePost { KladdeId = 97655, Dato = new DateTime(2026, 3, 10), BilagsNr = 1, DType = "Finans", DKontoNr = "1000",
+                Tekst = "Netto", MomsKode = "", Belob = 125m, MType = "Finans", Mkonto = "", Dim = "", Valuta = "DKK", Kurs = 100m, Moms = 25m, Netto = 100m,
+                Eksternt_BilagsNr = "", post_type = "", due_date = new DateTime(2026, 3, 10), belobRV = 125m, nettoRV = 100m };
+            try
+            {
+                Assert.True(new DBKassekladde().CreateKasseKladdeLinie(line, false));
+                Assert.Equal(100m, Convert.ToDecimal(Exec("SELECT NettoRV FROM KasseKladde WHERE KladdeId = 97655")));
+            }
+            finally { Exec("DELETE FROM KasseKladde WHERE KladdeId = 97655"); }
+        }
+
         // A customer group whose collective account is left empty posts to the error account (99999 in the seed).
         [Fact]
         public void Group_without_a_collective_account_falls_back_to_the_error_account()

@@ -722,7 +722,7 @@ namespace Landaro.DAL
 
             SqlParameter paramNettoRV = sqlCmd.Parameters.Add("@NettoRV", SqlDbType.Decimal);
             paramNettoRV.Direction = ParameterDirection.Input;
-            paramNettoRV.Value = _kasseKladdePost.belobRV;
+            paramNettoRV.Value = _kasseKladdePost.nettoRV;
 
             // Only SqlException is caught and logged here. Any other exception reaches the caller.
             try

@@ -216,7 +216,7 @@ namespace Landaro.DAL
             {
                 try
                 {
-                    dt = db.get_CRM_action_types(da);
+                    dt = db.get_CRM_action_types(_actionsTypeId, da);
                 }
                 catch (Exception f)
                 {

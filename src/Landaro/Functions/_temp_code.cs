@@ -3488,13 +3488,13 @@ namespace Landaro.Functions
                                                     }
 
 
-                                                    // The ledger rows are stamped by id range alone.
-                                                    // Every row between the first and last id read for
-                                                    // this group is updated, with no company or list
-                                                    // filter.
+                                                    // The ledger rows are stamped by the id range read for
+                                                    // this group, limited as that read is to the company,
+                                                    // the posting list and rows that have no guid yet.
                                                     sqlString_inner = sqlString_inner +
                                                                       "UPDATE [dbo].[Finansposter] SET [unique_guid] = " +
-                                                                      _guid_prm + " WHERE id >= " + add_sql_param(_prms, _first_id) +
+                                                                      _guid_prm + " WHERE (Company = " + _company_prm + ") AND (PosteringsListeNr = " +
+                                                                      add_sql_param(_prms, _kk_kladdeId) + ") AND (unique_guid IS NULL) AND id >= " + add_sql_param(_prms, _first_id) +
                                                                       " AND id <= " + add_sql_param(_prms, _last_id_one) + ";";
 
                                                     // Get connection to SQL SERVER
