@@ -31,6 +31,55 @@ namespace Landaro.Tests
             foreach (Binding b in editor.DataBindings) b.WriteValue();
         }
 
+        // A sales order line of 2 of a stocked product (stock code Styk), its stock transaction made as the sales order
+        // posts it; then the line saved with its item kept and its stock code set to none: the transaction goes and the
+        // product's stock figures no longer hold the line.
+        private static void Line_losing_its_stock_code(Func<System.Data.DataRow, long, DAL.db_conn, long> save)
+        {
+            _ = MainFormHost.Main;
+            const string Clean = "DELETE FROM InvenTransactions WHERE item_number = 'IT-943'; DELETE FROM InvenSum WHERE item_number = 'IT-943'; DELETE FROM Vare WHERE VareNr = 'IT-943'";
+            Exec(Clean + "; INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active) VALUES (1, 'IT-943', 1, 'Lagervare', 0, 1, 10, 1)");
+            ProductTools.GetStaticProductsList(true);
+            try
+            {
+                var lines = new System.Data.DataTable();
+                using (var da = new System.Data.SqlClient.SqlDataAdapter("SELECT * FROM FAKLIN_TMP WHERE 1 = 0", DatabaseTests.Conn)) da.Fill(lines);
+                System.Data.DataRow line = lines.Rows.Add();
+                line["VareNr"] = "IT-943"; line["LinieType"] = 1; line["Antal"] = 2m; line["LagerKode"] = 1;
+                long id = 0;
+                using (var c = new DAL.db_conn())
+                    Assert.True(Functions.module_functions.create_inven_transactions_from_order_lines(1, line, true, order_processing.Ordre, 0, ref id, "", "", 0, "DKK", 1, 0, c.da, c.cn, true));
+                Assert.Equal(-2m, Convert.ToDecimal(Exec("SELECT SUM(sales_line) FROM InvenSum WHERE Company = 1 AND item_number = 'IT-943'")));
+                lines.AcceptChanges();
+                line["LagerKode"] = 0;
+                using (var c = new DAL.db_conn())
+                    Assert.Equal(0, save(line, id, c));
+                Assert.Equal(0, Convert.ToInt32(Exec("SELECT COUNT(*) FROM InvenTransactions WHERE item_number = 'IT-943'")));
+                Assert.Equal(0m, Convert.ToDecimal(Exec("SELECT SUM(sales_line) FROM InvenSum WHERE Company = 1 AND item_number = 'IT-943'")));
+            }
+            finally { Exec(Clean); }
+        }
+
+        [Fact]
+        public void Order_line_saved_without_its_stock_code_leaves_the_product_stock_figures_without_it()
+        {
+            Line_losing_its_stock_code((line, id, c) =>
+            {
+                Assert.True(Functions.GlobalFunctions.inven_transactions_from_order_lines(1, line, false, order_processing.Ordre, 0, ref id, "", "", 0, 0, c.da, c.cn));
+                return id;
+            });
+        }
+
+        [Fact]
+        public void Invoice_line_saved_without_its_stock_code_leaves_the_product_stock_figures_without_it()
+        {
+            Line_losing_its_stock_code((line, id, c) =>
+            {
+                Assert.True(Functions.InventoryFunctions.inven_transactions_from_order_lines(1, line, false, order_processing.Ordre, 0, ref id, "", "", 0, 0, c.da, c.cn));
+                return id;
+            });
+        }
+
         [Fact]
         public void Product_groups_screen_adds_a_group_and_saves_it_for_the_active_company()
         {

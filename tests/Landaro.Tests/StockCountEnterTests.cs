@@ -90,5 +90,59 @@ namespace Landaro.Tests
             }
             finally { CleanUp(); }
         }
+
+        // A scanner file of the count (a profile of its own, "Varenr" and "Antal" taken into the count sheet's VareNr and
+        // OptaltAntal) read into the count sheet that "Hent aktuelt lager" made: two lines of one product add up.
+        [Fact]
+        public void Count_file_with_two_lines_of_a_product_counts_their_sum()
+        {
+            _ = MainFormHost.Main;
+            CleanUp();
+            Exec("DELETE FROM ImportDef WHERE Name = 'Optælling SC'");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "optaelling-944.csv");
+            System.IO.File.WriteAllText(file, "Varenr,Antal\r\nSC-1001,3\r\nSC-1001,4\r\n");
+            int location = Convert.ToInt32(Exec("SELECT MIN(id) FROM InvenLocation WHERE Company = 1"));
+            Exec("INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, is_active, inventory) VALUES (1, 'SC-1001', 1, 'Tællevare', 0, 1, 12, 1, 8)");
+            Exec("INSERT INTO InvenTransactions (Company, trans_date, item_number, location_id, line_status, order_status, quantity, cost_price) VALUES (1, @d, 'SC-1001', " + location + ", 0, 0, 8, 12)",
+                new System.Data.SqlClient.SqlParameter("@d", DateTime.Today.AddDays(-5)));
+            Exec("INSERT INTO InvenSum (Company, item_number, location_id, inventory) VALUES (1, 'SC-1001', " + location + ", 8)");
+            ProductTools.GetStaticProductsList(true);
+            var fields = new System.Collections.Generic.Dictionary<string, string> { { "Varenr", "VareNr" }, { "Antal", "OptaltAntal" } };
+            try
+            {
+                ReportScreensTests.Define<Landaro.GemDocuments.GemImportCSV>("Settings", "Data import", "Optælling SC", f =>
+                    {
+                        if (!(f is Landaro.ImportDef.Forms.Prompt_data_import choose)) return false;
+                        choose.rdo_data_import.Value = (int)ImportDefType.InvenCount;
+                        choose.DialogResult = DialogResult.OK;
+                        return true;
+                    },
+                    csv =>
+                    {
+                        var header = SalesOrderJobTests.Field<Infragistics.Win.UltraWinEditors.UltraOptionSet>(csv, "rbColumnNamesLineOne");
+                        header.Value = true;
+                        header.DataBindings["Value"].WriteValue();
+                    },
+                    csv =>
+                    {
+                        foreach (System.Data.DataRow column in csv._dsLocalSettings.Tables["FileDefTable"].Rows)
+                            if (fields.TryGetValue(Convert.ToString(column["FromFeltNavn"]), out string to)) { column["ToFeltNavn"] = to; column["DataToColoumn"] = true; }
+                    }, file);
+                int profile = Convert.ToInt32(Exec("SELECT Id FROM ImportDef WHERE Name = 'Optælling SC'"));
+                using (var form = MainFormHost.Open<InventoryCount>("Inventory", "Lageroptælling", "", 3))
+                {
+                    InventoryJobsTests.Answering(location, () => InventoryJobsTests.Press(form, "Hent aktuelt lager"));
+                    Functions.ImportFileFunc.AddFileData(file, new System.Data.DataTable(), SalesOrderJobTests.Field<System.Data.DataTable>(form, "_dt_inven_counting"), profile, ',', false);
+                }
+                Assert.Equal(7m, Convert.ToDecimal(Exec("SELECT OptaltAntal FROM inven_counting WHERE VareNr = 'SC-1001'")));
+            }
+            finally
+            {
+                MainFormHost.OnDialog = null;
+                CleanUp();
+                Exec("DELETE FROM ImportDef WHERE Name = 'Optælling SC'");
+                System.IO.File.Delete(file);
+            }
+        }
     }
 }

@@ -1002,8 +1002,9 @@ namespace Landaro.Functions
                     table_dst_inven_transactions = (System.Data.DataTable)Landaro.DAL.db_inven_transactions_func.delete_inven_transactions_by_identification_id(company, _identification_id, da);
                     _identification_id = 0;
 
-                    // The old product's stock total is refreshed only when the item number
-                    // changed. When it is unchanged, the old and new product are the same one.
+                    // The product's stock total is refreshed after the delete, as after an update.
+                    // When the item number changed, the old product is refreshed as well.
+                    module_functions.update_invensum_from_inven_transactions_one_product(_item_number_new, da, true);
                     if (_item_number_new != _item_number_old)
                     {
                         // inventory

@@ -310,6 +310,7 @@ namespace Landaro.Functions
                                                         decimal.TryParse(_updaterow["OptaltAntal"].ToString(), out _NewQtydt);
                                                         _updaterow["VareNr"] = _CurrentProductNo;
                                                         _updaterow["OptaltAntal"] = _NewQtydt + _NewQtyRow;
+                                                        _invenCountingsToInsert[_dt_csv_settings.Rows.IndexOf(_updaterow)].OptaltAntal = _NewQtydt + _NewQtyRow;
                                                     }
                                                 }
                                                 else if (dt_thisVareNr.Rows.Count > 0)

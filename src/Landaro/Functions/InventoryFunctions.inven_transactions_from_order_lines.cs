@@ -515,9 +515,9 @@ namespace Landaro.Functions
                     _dt_inven_transactions_2 = db_inven_transactions_func.delete_inven_transactions_by_identification_id(company, _identification_id, da);
                     _identification_id = 0;
 
-                    // The balance is recalculated here only when the item number changed, and only
-                    // for the old item. When it did not change, no balance call is made on this
-                    // path.
+                    // The balance is recalculated after the delete, as after an update. When the
+                    // item number changed, the old item is recalculated as well.
+                    module_functions.update_invensum_from_inven_transactions_one_product(_new_vare_nr, da, true);
                     if (_new_vare_nr != _old_vare_nr)
                     {
                         #region UPDATE BALANCE OLD ITEM
