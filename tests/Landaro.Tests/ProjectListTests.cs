@@ -68,5 +68,22 @@ namespace Landaro.Tests
                 Assert.Equal("Rainbow 12 Light Green", grid.Rows[0].Appearance.StyleResourceName);
             }
         }
+
+        // A project whose first line was started from the mobile and not registered, followed by a finished line: the lines
+        // are not all done.
+        [Fact]
+        public void Started_unregistered_line_before_a_finished_one_keeps_the_project_from_being_done()
+        {
+            DataTable lines = Table("ProjLIN_TMP", "LeveringsDato:DateTime", "art_id", "LinieType", "VareNr", "Betegnelse", "Antal:Decimal",
+                "Pris:Decimal", "RabatPct:Decimal", "Ialt:Decimal", "LinieNr:Int32", "PROJ_start_datetime:DateTime", "PROJ_end_datetime:DateTime",
+                "PROJ_registered:Boolean");
+            lines.Rows.Add(null, null, "1", "", "Montage", 1m, 0m, 0m, 0m, 0, DateTime.Today, null, false);
+            lines.Rows.Add(null, null, "1", "", "Service", 1m, 0m, 0m, 0m, 1, DateTime.Today, DateTime.Today, true);
+            using (var form = new ProjListe())
+            {
+                ((UltraGrid)Member("grid_proj_lines").GetValue(form)).DataSource = lines;
+                Assert.False((bool)Member("_isAllLinesOk").GetValue(form));
+            }
+        }
     }
 }

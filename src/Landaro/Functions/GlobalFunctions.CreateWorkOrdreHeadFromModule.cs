@@ -565,18 +565,13 @@ namespace Landaro.Functions
                     // Opdaterer tabellen med id'et
                     try
                     {
-                        // Either branch reads the identity of OPGHVD_TMP right after the insert
-                        // and stores it in the row's id, which the line step uses as the header
-                        // link.
+                        // Either branch stores the new header's id in the row's id, which the
+                        // line step uses as the header link: the plain insert returns its own id
+                        // (0 when it failed), the transaction branch reads the identity of
+                        // OPGHVD_TMP right after the insert.
                         if (_sqlType == SqlConnectTranactionsType.NormalHardConn)
                         {
-                            DbFunctionsAll.DoInsert(dtHvdStructure, 0, 1, true);
-                            _postId = 0;
-                            var ident = new DB_ToolBox();
-                            var id = ident.GetIdentityFromTable("OPGHVD_TMP");
-                            // When the identity text does not parse, _postId becomes 0 and the
-                            // header row carries id 0.
-                            Int32.TryParse(id, out _postId);
+                            _postId = DbFunctionsAll.DoInsert(dtHvdStructure, 0, 1, true);
                             dtHvdStructure.Rows[0]["id"] = _postId; // tilføjer id'et til det rigitige felt.
                             dtHvdStructure.AcceptChanges();
                         }

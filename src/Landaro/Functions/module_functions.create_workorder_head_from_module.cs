@@ -392,13 +392,9 @@ namespace Landaro.Functions
                         if (_sqlType == SqlConnectTranactionsType.Normal)
                         {
                             int resultCode = DbFunctionsAll.DoInsert(dt_ophvd, DbFunctions.DbInsertType.Defaultvalues, 1, true);
-                            _postId = 0;
-                            DB_ToolBox db_tool = new DB_ToolBox();
-                            // The new id is read back by table name rather than taken from the
-                            // insert result. If the returned text does not parse, TryParse leaves
-                            // _postId at 0, which the caller rejects.
-                            string pIds = db_tool.GetIdentityFromTable("OPGHVD_TMP");
-                            int.TryParse(pIds, out _postId);
+                            // With an identity key the insert returns this insert's own new id, or
+                            // 0 when it failed, which the caller rejects.
+                            _postId = resultCode;
                             dt_ophvd.Rows[0]["id"] = _postId;
                             dt_ophvd.AcceptChanges();
                         }

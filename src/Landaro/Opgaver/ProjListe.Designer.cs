@@ -215,7 +215,7 @@ namespace Landaro.Opgaver
         {
             try
             {
-                _isAllLinesOk = true;
+                if (e.Row.Index == 0 && !e.ReInitialize) _isAllLinesOk = true;
                 if (e.Row.Cells["PROJ_start_datetime"].Value.ToString() != "" && e.Row.Cells["PROJ_end_datetime"].Value.ToString() == "" && e.Row.Cells["PROJ_registered"].Value.ToString().ToLower() == "false")
                 {
                     _isAllLinesOk = false;

@@ -287,23 +287,25 @@ namespace Landaro.Opgaver
 
                         //Render linienr for lines after insert
                         short count_of_lines = 0;
-                        // Second pass takes the number count_of_lines out of the sequence so the
-                        // new line can use it. Existing lines are given their position as number,
-                        // but the line sitting at that position keeps its old number. With no
+                        // Second pass numbers the lines in order and leaves the number right after
+                        // the line at count_of_lines free, which the new line then takes. With no
                         // insert point, the new line simply gets the next number after the last
                         // one.
                         if (insert_at_line_no.HasValue)
                         {
                             LinieNr = 0;
-                            // count_of_lines is the slot the new line will take. When inserting,
-                            // it is the remapped insert position, not a count.
+                            // count_of_lines is the remapped insert position, not a count; the new
+                            // line takes the slot after it.
                             count_of_lines = (short)insert_at_line_no;
                             foreach (Util.Data_class.WO.Work_order_tmp_lines o in current_wo_tmp_header.Work_order_tmp_lines.OrderBy(o => o.LinieNr))
                             {
                                 if (count_of_lines != LinieNr)
                                     o.LinieNr = LinieNr;
+                                else
+                                    o.LinieNr = LinieNr++;
                                 LinieNr = (short)(LinieNr + 1);
                             }
+                            count_of_lines++;
                         }
                         else
                             count_of_lines = (short)current_wo_tmp_header.Work_order_tmp_lines.Count();

@@ -89,9 +89,8 @@ namespace Landaro.Opgaver
                             {
 
                                 // The archive copy runs before the delete, so the row still exists
-                                // when it is copied. It is keyed on wo_line_id, not del_line.Id,
-                                // so with wo_line_id 0 it is given 0.
-                                db_work_order_func.Copy_OPGLIN_TMP_to_DEL(wo_line_id, dc_bak.da, dc_bak.cn);
+                                // when it is copied.
+                                db_work_order_func.Copy_OPGLIN_TMP_to_DEL(del_line.Id, dc_bak.da, dc_bak.cn);
                             }
                             datadelete_tmp_line_successfull = false;
                             if (del_line.Id > 0)
