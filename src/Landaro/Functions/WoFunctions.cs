@@ -187,7 +187,7 @@ namespace Landaro.Functions
                     // Momskoder
                     int vatCode = GlobalVar.ActiveStdMomsKode;
                     dr["StdMomsKtoNr"] = GlobalVar.ActiveStdMomsKode;
-                    dr["MomsKode"] = _dtHeadFrom.Rows[0]["MomsKode"].ToString();
+                    dr["MomsKode"] = _dtHeadFrom.Rows[0]["MomsKode"];
                     DataTable dtVat = new DataTable();
                     // The VAT rate is looked up from the company's standard VAT code and the order
                     // currency. The header's own MomsKode only decides whether that rate is
@@ -197,9 +197,8 @@ namespace Landaro.Functions
                     {
                         try
                         {
-                            // The unboxing cast throws, because MomsKode was stored as a string
-                            // just above; the catch then sets the rate to 0. As written, MomsPct
-                            // therefore ends up 0 whenever a VAT account row is found.
+                            // The unboxing cast throws when the order carries no MomsKode (null);
+                            // the catch then sets the rate to 0.
                             if ((int)dr["MomsKode"] > 0)
                             {
                                 dr["MomsPct"] = (decimal)dtVat.Rows[0]["MomsPct"];
@@ -458,17 +457,12 @@ namespace Landaro.Functions
                         if (_sqlType == SqlConnectTranactionsType.normal_connect)
                         {
 
-                            // The new id is read back through a separate DB_ToolBox call, outside
-                            // the insert itself.
+                            // With an identity key the insert returns this insert's own new id, or
+                            // 0 when it failed, and the caller then treats the header as not created.
                             int i = ToolLib.DbFunctionsAll.DoInsert(dtHead, 0, 1, true);
 
                             //create opgave
-                            _postId = 0;
-                            DB_ToolBox dbToolBox = new DB_ToolBox();
-                            // If the identity text does not parse, _postId stays 0 and the caller
-                            // treats the header as not created.
-                            string id = dbToolBox.GetIdentityFromTable("OPGHVD_TMP");
-                            int.TryParse(id, out _postId);
+                            _postId = i;
 
                             dtHead.Rows[0]["id"] = _postId;
                             dtHead.AcceptChanges();

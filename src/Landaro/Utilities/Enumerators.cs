@@ -764,7 +764,7 @@ namespace Landaro.Utilities
         [Description("SaveBeforeTransaction")] SaveBeforeTransaction = 23,
         Update = WithTranactionsBegin,
         [Description("WithTranactionsBegin")] Own = WithTranactionsBegin,
-        [Description("Default")] Default = 25,
+        [Description("WithOutTranactionsBegin")] Default = WithOutTranactionsBegin,
         [Description("ThisUser")] ThisUser = 26,
         OnlyCreateConnText = WithOutTranactionsBegin,
         [Description("Internal")] Internal = 28,
