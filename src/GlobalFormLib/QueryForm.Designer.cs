@@ -92,7 +92,7 @@ namespace GlobalFormLib
             
             {
                 System.Data.DataTable _dtChek = new System.Data.DataTable();
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridFrom.Selected.Rows)
+                foreach (int listIndex in (int[])e.Argument)
                 {
                     this.TallerRecord++;
                     this.bg.ReportProgress(this.TallerRecord);
@@ -103,7 +103,7 @@ namespace GlobalFormLib
                     {
                         try
                         {
-                            foundRows = this._dsTo.Tables[this._dsTo.Tables[0].TableName].Select(this._lFieldToCheckIn + " = '" + row.Cells[this._lFieldToCheckIn].Value.ToString().Replace("'", "''") + "'");
+                            foundRows = this._dsTo.Tables[this._dsTo.Tables[0].TableName].Select(this._lFieldToCheckIn + " = '" + this._dsFrom.Tables[this._dsFrom.Tables[0].TableName].Rows[listIndex][this._lFieldToCheckIn].ToString().Replace("'", "''") + "'");
                             _dtChek = foundRows.CopyToDataTable<System.Data.DataRow>();
                             
                             if (_dtChek.Rows.Count > 0)
@@ -116,7 +116,7 @@ namespace GlobalFormLib
                             if (y == false)
                             {
                                 this._dsTo.Tables[this._dsTo.Tables[0].TableName].ImportRow(
-                                    this._dsFrom.Tables[this._dsFrom.Tables[0].TableName].Rows[row.ListIndex]);
+                                    this._dsFrom.Tables[this._dsFrom.Tables[0].TableName].Rows[listIndex]);
                                 this._dsTo.AcceptChanges();
                                 e.Result = this._dsTo.Tables[this._dsTo.Tables[0].TableName];
                             }
@@ -127,7 +127,7 @@ namespace GlobalFormLib
                         if (y == false)
                         {
                             this._dsTo.Tables[this._dsTo.Tables[0].TableName].ImportRow(
-                                this._dsFrom.Tables[this._dsFrom.Tables[0].TableName].Rows[row.ListIndex]);
+                                this._dsFrom.Tables[this._dsFrom.Tables[0].TableName].Rows[listIndex]);
                             this._dsTo.AcceptChanges();
                             e.Result = this._dsTo.Tables[this._dsTo.Tables[0].TableName];
                         }
@@ -137,11 +137,11 @@ namespace GlobalFormLib
             }
             else if (this._workerType == "removetoall")
             {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridRow row in this.gridTo.Selected.Rows)
+                foreach (int listIndex in (int[])e.Argument)
                 {
                     this.TallerRecord++;
                     this.bg.ReportProgress(this.TallerRecord);
-                    this._dtToDelete.Rows[row.ListIndex].Delete();
+                    this._dtToDelete.Rows[listIndex].Delete();
                     e.Result = this._dtToDelete;
                 }
             }
@@ -742,7 +742,7 @@ namespace GlobalFormLib
                     this.bg.ProgressChanged +=
                         new System.ComponentModel.ProgressChangedEventHandler(
                             this.bg_ProgressChanged);
-                    this.bg.RunWorkerAsync();
+                    this.bg.RunWorkerAsync(this.gridFrom.Selected.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Select(r => r.ListIndex).ToArray());
                 }
             }
         }
@@ -802,7 +802,7 @@ namespace GlobalFormLib
                     this.bg.ProgressChanged +=
                         new System.ComponentModel.ProgressChangedEventHandler(
                             this.bg_ProgressChanged);
-                    this.bg.RunWorkerAsync();
+                    this.bg.RunWorkerAsync(this.gridTo.Selected.Rows.Cast<Infragistics.Win.UltraWinGrid.UltraGridRow>().Select(r => r.ListIndex).ToArray());
                              
                 }
 

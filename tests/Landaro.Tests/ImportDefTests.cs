@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
@@ -107,6 +108,45 @@ namespace Landaro.Tests
                 Assert.Empty(MainFormHost.Dialogs);
             }
             finally { Exec("DELETE FROM ImportDef"); }
+        }
+
+        // "Faktura import": Importer (add) with a profile and an existing file checks the file's lines, makes the draft
+        // invoice and hands the screen back.
+        [Fact]
+        public void Invoice_import_tool_imports_the_file_and_releases_the_screen()
+        {
+            MainFormHost.Errors.Clear();
+            string file = Path.Combine(Path.GetTempPath(), "fakturaimport-222.csv");
+            Action clean = () => Exec("DELETE FROM FAKLIN_TMP WHERE FakHvd_id IN (SELECT id FROM FAKHVD_TMP WHERE FakKundeNr = 'IDT-D1'); DELETE FROM FAKHVD_TMP WHERE FakKundeNr = 'IDT-D1';"
+                + " DELETE FROM Debitor WHERE DebitorNr = 'IDT-D1'; DELETE FROM Vare WHERE VareNr = 'IDT-V1'; DELETE FROM ImportDef WHERE Name = 'Fakturafil 222'");
+            clean();
+            try
+            {
+                Exec("INSERT INTO Debitor (Company, DebitorNr, Navn, is_active, Valuta) VALUES (1, 'IDT-D1', 'Import Kunde', 1, 'DKK');"
+                    + " INSERT INTO Vare (Company, VareNr, Gruppe, Navn, VareType, Lagerkode, StdKost, StdSalg, is_active) VALUES (1, 'IDT-V1', 1, 'Importvare', 0, 0, 4, 20, 1)");
+                int profile = Convert.ToInt32(Exec("INSERT INTO ImportDef (Company, Name, ImportType, ImportFileType, ImportSettingFile, ImportDefFile) VALUES (1, 'Fakturafil 222', @t, 0, @s, @d); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                    InventoryPlanningJobsTests.ProfileFiles("FAKLIN", "came_from", "VareNr", "Antal", "Pris").Append(new System.Data.SqlClient.SqlParameter("@t", (int)ImportDefType.SalesInvoiceFile)).ToArray()));
+                File.WriteAllText(file, "IDT-D1;IDT-V1;300;2500\r\n");
+                using (var form = MainFormHost.Open<ImportSalesOrder>("Sales", "Faktura import", "", 3))
+                {
+                    Field<Infragistics.Win.UltraWinGrid.UltraCombo>(form, "CbImportProfile").Value = profile;
+                    Field<UltraTextEditor>(form, "tbFileName").Text = file;
+                    Field<UltraTextEditor>(form, "TbxFallbackDebitor").Text = "IDT-D1";
+                    Field<Infragistics.Win.UltraWinGrid.UltraCombo>(form, "CbFallbackLineTypes").Value = 1;
+                    Field<UltraTextEditor>(form, "TbxFallbackLineItemNo").Text = "IDT-V1";
+                    Field<UltraComboEditor>(form, "cbFallbackStatus").Value = (int)OrdreStatus.Ordre;
+                    Field<Infragistics.Win.UltraWinGrid.UltraCombo>(form, "CbDebitorColumns").Value = "A";
+                    Tool(form, "add");
+                    Assert.True(form.Enabled);
+                }
+                Assert.Empty(MainFormHost.Errors);
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM FAKHVD_TMP WHERE FakKundeNr = 'IDT-D1'")));
+            }
+            finally
+            {
+                File.Delete(file);
+                clean();
+            }
         }
     }
 }

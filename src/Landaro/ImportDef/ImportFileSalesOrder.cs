@@ -244,6 +244,13 @@ namespace Landaro.ImportDef
                             // The owner is disabled while the wait form is shown, which blocks
                             // input to this screen until it is enabled again.
                             _runWaitForm.Owner.Enabled = false;
+                            // The import is the screen's own line check, then the creation where
+                            // the check found no errors.
+                            BtnShowLines_Click(sender, EventArgs.Empty);
+                            _runWaitForm.Owner.Enabled = true;
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            if (BtnCreate.Enabled) BtnCreate_Click(sender, EventArgs.Empty);
                         }
                         else
                         {

@@ -116,9 +116,10 @@ namespace Landaro.Opgaver
                                                     }
                                                 }
                                             }
-                                            catch
+                                            catch (Exception ex)
                                             {
-
+                                                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2019.cs work_order_2019_KeyDown (Ctrl+A)", ex, "");
+                                                MessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                             }
                                         }
                                         else

@@ -61,16 +61,18 @@ namespace Landaro.Opgaver
                                             CurrentWo_TmpHeader.LevKundeMobil = new_addr.Rows[0]["mobil"].ToString();
                                             CurrentWo_TmpHeader.LevKundeEmail = new_addr.Rows[0]["email"].ToString();
                                             // Every Lev field is assigned before one SaveChanges,
-                                            // so a failure writes none of them; the empty catch
-                                            // swallows it and the user is not told.
+                                            // so a failure writes none of them; the catch logs it
+                                            // and tells the user.
                                             WorkOrdersContext.SaveChanges();
 
                                             this.tbLevNavn.Focus();
                                             this.tbLevNavn.SelectAll();
                                         }
                                     }
-                                    catch
+                                    catch (Exception ex)
                                     {
+                                        Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "work_order_2021.cs work_order_2021_KeyDown (Ctrl+A)", ex, "");
+                                        MessageBox.Show("Leveringsadresse fejl. Prøv igen!", "www.landaro.dk", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     }
                                 }
                                 else

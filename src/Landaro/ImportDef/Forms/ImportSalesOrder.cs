@@ -273,7 +273,7 @@ namespace Landaro.ImportDef.Forms
                     {
 
                         // The wait form disables its owner, so this form stays locked until the
-                        // wait form re-enables it.
+                        // line check below is done and enables it again.
                         if (tbFileName.Text != "" && File.Exists(tbFileName.Text))
                         {
 
@@ -281,6 +281,13 @@ namespace Landaro.ImportDef.Forms
                             _runWaitForm.SetLoaderText("Henter vare [START]");
                             _runWaitForm.Show(this);
                             _runWaitForm.Owner.Enabled = false;
+                            // The import is the screen's own line check, then the creation where
+                            // the check found no errors.
+                            BtnShowLines_Click(sender, EventArgs.Empty);
+                            _runWaitForm.Owner.Enabled = true;
+                            _runWaitForm.CloseWaitForm(200);
+                            _runWaitForm.Dispose();
+                            if (BtnCreate.Enabled) BtnCreate_Click(sender, EventArgs.Empty);
 
                         }
                         else
