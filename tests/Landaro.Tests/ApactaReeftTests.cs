@@ -187,5 +187,15 @@ namespace Landaro.Tests
                 if (Directory.Exists(folder)) Directory.Delete(folder, true);
             }
         }
+
+        // An order line written for Reeft reads back as the same order when a comment holds the separator.
+        [Fact]
+        public void Reeft_order_line_with_the_separator_in_its_comment_reads_back_as_the_order()
+        {
+            var order = new Landaro.Utilities.reeft_ordre("", ';') { Kommentar = "Ring først; nøgle under måtten", Land = "DK" };
+            var read = new Landaro.Utilities.reeft_ordre(Landaro.Utilities.reeft_ordre.return_line(1001, order, ";"), ';');
+            Assert.Equal("1001", read.Sagsnummer);
+            Assert.Equal("DK", read.Land);
+        }
     }
 }

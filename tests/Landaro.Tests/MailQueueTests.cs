@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using Landaro.MailService;
@@ -16,7 +17,25 @@ namespace Landaro.Tests
     public class MailQueueTests
     {
         [Fact]
-        public void Queue_runner_sends_a_queued_mail_to_the_smtp_server_of_the_settings()
+        public void Queue_runner_sends_a_queued_mail_to_the_smtp_server_of_the_settings() =>
+            SendsTheQueuedMail(() => new QueueRunner(true).Run(), () => { });
+
+        // The mail service (Landaro Queue) as Windows starts it: its timer's first tick runs the queue.
+        [Fact]
+        public void Mail_service_sends_a_queued_mail_on_its_first_tick_after_start()
+        {
+            var service = new MessageQueue();
+            MethodInfo start = typeof(MessageQueue).GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance);
+            MethodInfo stop = typeof(MessageQueue).GetMethod("OnStop", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Stopped once the mail is sent: a stop aborts a send in progress and leaves the mail "processing".
+            SendsTheQueuedMail(() => start.Invoke(service, new object[] { null }), () =>
+            {
+                SpinWait.SpinUntil(() => Convert.ToInt32(DatabaseTests.Exec("SELECT COUNT(*) FROM MailService_queue WHERE status = 1")) == 0, 10000);
+                stop.Invoke(service, null);
+            });
+        }
+
+        private static void SendsTheQueuedMail(Action run, Action stop)
         {
             string savedConn = GlobalVar.ConnectionString;
             int savedCompany = GlobalVar.ActiveId, savedUser = GlobalVar._CurrentUserId;
@@ -47,7 +66,7 @@ namespace Landaro.Tests
                         AccountName = "faktura@landaro.test", Password = "", MaxConnectionCount = 1, MaxSendPerSessionCount = 10
                     });
 
-                    new QueueRunner(true).Run();
+                    run();
 
                     Assert.True(smtp.Received.Wait(10000), "no mail reached the SMTP listener");
                     Assert.Contains("<kunde@example.test>", smtp.Recipients);
@@ -57,6 +76,7 @@ namespace Landaro.Tests
                 }
                 finally
                 {
+                    stop();
                     GlobalVar.ConnectionString = savedConn;
                     GlobalVar.ActiveId = savedCompany;
                     GlobalVar._CurrentUserId = savedUser;

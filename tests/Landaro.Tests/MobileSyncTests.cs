@@ -140,5 +140,41 @@ namespace Landaro.Tests
                 }
             }
         }
+
+        // Deleting the app's row of a line gives its connection back: with one connection to the app's host, the next
+        // delete is not held up.
+        [Fact]
+        public void Deleting_app_product_rows_gives_each_connection_back()
+        {
+            string url = ConfigurationManager.AppSettings["LandaroMobileApiUrl"];
+            using (var app = new System.Net.HttpListener())
+            {
+                app.Prefixes.Add(url);
+                app.Start();
+                new System.Threading.Thread(() =>
+                {
+                    try { while (true) { var c = app.GetContext(); c.Response.OutputStream.Write(new byte[] { (byte)'{', (byte)'}' }, 0, 2); c.Response.Close(); } }
+                    catch (Exception) { }
+                }) { IsBackground = true }.Start();
+                System.Net.ServicePoint connections = System.Net.ServicePointManager.FindServicePoint(new Uri(url));
+                int limit = connections.ConnectionLimit;
+                // The connections that earlier calls' open responses hold under Mono are closed first.
+                connections.CloseConnectionGroup("");
+                connections.ConnectionLimit = 1;
+                string token = company_settings.arkamobil_token;
+                company_settings.arkamobil_token = "token";
+                try
+                {
+                    var deletes = System.Threading.Tasks.Task.Run(() => ThirdParty.LandaroMobile.LandaroMobileAPI.ApiDeleteProductRowOnID("row-1", false)
+                        && ThirdParty.LandaroMobile.LandaroMobileAPI.ApiDeleteProductRowOnID("row-2", false));
+                    Assert.True(deletes.Wait(10000) && deletes.Result, "the second delete was held up");
+                }
+                finally
+                {
+                    connections.ConnectionLimit = limit;
+                    company_settings.arkamobil_token = token;
+                }
+            }
+        }
     }
 }

@@ -364,6 +364,7 @@ namespace Landaro.MailService
             }
 
             this.stopped = false;
+            _qr = new QueueRunner(true);
             this.timer1.Interval = 1;
             this.timer1.Start();
         }

@@ -480,7 +480,8 @@ namespace Landaro.Utilities
 
         /// <summary>
         /// Writes 53 fields, matching the 53-field layout the constructor reads. The second field
-        /// is BilagsNr in place of Sagsnummer.
+        /// is BilagsNr in place of Sagsnummer. The constructor splits on the separator inside
+        /// quotes too, so a separator in a text field is written as a space.
         /// </summary>
         public static string return_line(int BilagsNr, reeft_ordre data, string separator)
         {
@@ -488,23 +489,23 @@ namespace Landaro.Utilities
 
             // Dates are written as yyyy.MM.dd. TimeSpan values use their default format, for
             // example 08:30:00, and are left unquoted along with the numbers.
-            string line = data.Record_type + separator + "\"" + BilagsNr + "\"" + separator + "\"" + data.Project + "\"" +
-                separator + data.Reeft_ID + separator + "\"" + data.Debitorkonto + "\"" + separator + "\"" + data.Medarbejder + "\"" +
-                separator + "\"" + data.Rekvisitionsnr + "\"" + separator + data.Oprettet.ToString("yyyy.MM.dd") + separator +
+            string line = data.Record_type + separator + "\"" + BilagsNr + "\"" + separator + "\"" + data.Project?.Replace(separator, " ") + "\"" +
+                separator + data.Reeft_ID + separator + "\"" + data.Debitorkonto?.Replace(separator, " ") + "\"" + separator + "\"" + data.Medarbejder?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Rekvisitionsnr?.Replace(separator, " ") + "\"" + separator + data.Oprettet.ToString("yyyy.MM.dd") + separator +
                 data.Start_dato.ToString("yyyy.MM.dd") + separator + data.Start_tid + separator + data.Varighed + separator +
-                "\"" + data.Kontaktperson + "\"" + separator + "\"" + data.Afdeling + "\"" + separator + "\"" + data.Adresse_1 + "\"" +
-                separator + "\"" + data.Adresse_2 + "\"" + separator + "\"" + data.Post_nr + "\"" + separator + "\"" + data.By + "\"" +
-                separator + "\"" + data.AktivitetsType + "\"" + separator + "\"" + data.Jobnavn + "\"" + separator + "\"" + data.Prioritet + "\"" +
-                separator + "\"" + data.Job_type + "\"" + separator + data.EksportType + separator + "\"" + data.JobBeskrivelse + "\"" +
-                separator + "\"" + data.Kommentar + "\"" + separator + "\"" + data.Sagsansvarlig + "\"" + separator + "\"" + data.Deprecated +
-                "\"" + separator + data.Medarbejdertype + separator + "\"" + data.Telefonnr + "\"" + separator + "\"" + data.Mobilnr +
-                "\"" + separator + data.Kritisk_start + separator + "\"" + data.Adressenavn + "\"" + separator + "\"" + data.Kontaktperson_2 + "\"" + separator + "\"" + data.Telefonnr_2 + "\"" + separator + "\"" + data.Mobilnummer_2 + "\"" + separator +
-                "\"" + data.Oprettet_af + "\"" + separator + "\"" + data.Ekstrafelt_1 + "\"" + separator + "\"" + data.Ekstrafelt_2 + "\"" +
-                separator + "\"" + data.Ekstrafelt_3 + "\"" + separator + "\"" + data.Ekstrafelt_4 + "\"" + separator + "\"" + data.Ekstrafelt_5 + "\"" +
-                separator + "\"" + data.Ekstrafelt_6 + "\"" + separator + "\"" + data.Ekstrafelt_7 + "\"" + separator + "\"" + data.Ekstrafelt_8 + "\"" +
-                separator + "\"" + data.Ekstrafelt_9 + "\"" + separator + "\"" + data.Ekstrafelt_10 + "\"" + separator + "\"" + data.Land + "\"" +
+                "\"" + data.Kontaktperson?.Replace(separator, " ") + "\"" + separator + "\"" + data.Afdeling?.Replace(separator, " ") + "\"" + separator + "\"" + data.Adresse_1?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Adresse_2?.Replace(separator, " ") + "\"" + separator + "\"" + data.Post_nr?.Replace(separator, " ") + "\"" + separator + "\"" + data.By?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.AktivitetsType?.Replace(separator, " ") + "\"" + separator + "\"" + data.Jobnavn?.Replace(separator, " ") + "\"" + separator + "\"" + data.Prioritet?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Job_type?.Replace(separator, " ") + "\"" + separator + data.EksportType + separator + "\"" + data.JobBeskrivelse?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Kommentar?.Replace(separator, " ") + "\"" + separator + "\"" + data.Sagsansvarlig?.Replace(separator, " ") + "\"" + separator + "\"" + data.Deprecated?.Replace(separator, " ") +
+                "\"" + separator + data.Medarbejdertype + separator + "\"" + data.Telefonnr?.Replace(separator, " ") + "\"" + separator + "\"" + data.Mobilnr?.Replace(separator, " ") +
+                "\"" + separator + data.Kritisk_start + separator + "\"" + data.Adressenavn?.Replace(separator, " ") + "\"" + separator + "\"" + data.Kontaktperson_2?.Replace(separator, " ") + "\"" + separator + "\"" + data.Telefonnr_2?.Replace(separator, " ") + "\"" + separator + "\"" + data.Mobilnummer_2?.Replace(separator, " ") + "\"" + separator +
+                "\"" + data.Oprettet_af?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_1?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_2?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Ekstrafelt_3?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_4?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_5?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Ekstrafelt_6?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_7?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_8?.Replace(separator, " ") + "\"" +
+                separator + "\"" + data.Ekstrafelt_9?.Replace(separator, " ") + "\"" + separator + "\"" + data.Ekstrafelt_10?.Replace(separator, " ") + "\"" + separator + "\"" + data.Land?.Replace(separator, " ") + "\"" +
                 separator + data.Afsluttet_dato.ToString("yyyy.MM.dd") + separator + data.Afsluttet_tid + separator + "\"" + 
-                data.email + "\"" + separator + "\"" + data.email_2 + "\"" + separator + "\"" + data._bruges_ikke + "\"" + separator + "\"" + data._bruges_ikke + "\"" + separator + "\"" + data.intern_text + "\"";
+                data.email?.Replace(separator, " ") + "\"" + separator + "\"" + data.email_2?.Replace(separator, " ") + "\"" + separator + "\"" + data._bruges_ikke?.Replace(separator, " ") + "\"" + separator + "\"" + data._bruges_ikke?.Replace(separator, " ") + "\"" + separator + "\"" + data.intern_text?.Replace(separator, " ") + "\"";
 
             return line;
 

@@ -1013,8 +1013,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                 request.Method = "DELETE";
                 request.Accept = "application/json";
                 request.Headers.Add("Authorization", "Bearer " + company_settings.arkamobil_token);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    StreamReader sr = new StreamReader(response.GetResponseStream());
+                }
 
                 return true;
             }
@@ -2406,8 +2408,10 @@ namespace Landaro.ThirdParty.LandaroMobile
                 request.Method = "DELETE";
                 request.Accept = "application/json";
                 request.Headers.Add("Authorization", "Bearer " + company_settings.arkamobil_token);
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-                StreamReader sr = new StreamReader(response.GetResponseStream());
+                using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+                {
+                    StreamReader sr = new StreamReader(response.GetResponseStream());
+                }
 
                 return true;
             }
