@@ -289,10 +289,11 @@ namespace NorraRix
                     // exception.
                     flag = true;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any exception stops the loop at the current line and makes the method return
-                    // false. Lines handled before that point are not undone here.
+                    // Any exception stops the loop at the current line, is logged and makes the
+                    // method return false. Lines handled before that point are not undone here.
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "FinansKassekladde_3_2.cs DoUdligning (#DoUdligning)", ex, "");
                     flag = false;
                 }
                 return flag;
@@ -542,10 +543,11 @@ namespace NorraRix
                 }
                 flag = true;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception stops processing at the current line and makes the method return
-                // false. This method does not undo earlier lines.
+                // Any exception stops processing at the current line, is logged and makes the
+                // method return false. This method does not undo earlier lines.
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "FinansKassekladde_3_2.cs DoUdligning (#DoUdligning)", ex, "");
                 flag = false;
             }
             return flag;

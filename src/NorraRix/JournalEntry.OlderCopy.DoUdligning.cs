@@ -352,10 +352,10 @@ namespace NorraRix
                     isStep = true;
 
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Every exception is swallowed here. The caller learns only false, with no
-                    // detail on which line failed.
+                    // Every exception is logged here. The caller learns only false.
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry.cs DoUdligning (#DoUdligning)", ex, "");
                     isStep = false;
 
                 }
@@ -676,9 +676,10 @@ namespace NorraRix
                 _step = true;
 
             }
-            catch
+            catch (Exception ex)
             {
-                // Any exception, including a failed cast on DBNull, ends in false with no detail.
+                // Any exception, including a failed cast on DBNull, is logged and ends in false.
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry.cs DoUdligning (#DoUdligning)", ex, "");
                 _step = false;
 
             }

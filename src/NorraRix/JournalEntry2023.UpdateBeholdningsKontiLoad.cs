@@ -372,7 +372,7 @@ namespace NorraRix
         /// <summary>
         /// Settles customer and supplier items for each journal line in _dtKaldde that has
         /// settlement draft rows, then deletes those drafts. Returns true only when every line went
-        /// through without an exception. Any exception is swallowed and yields false.
+        /// through without an exception. Any exception is logged and yields false.
         /// </summary>
         private bool DoUdligning(DataTable _dtKaldde, SqlDataAdapter da, SqlConnection cn)
         {
@@ -662,8 +662,9 @@ namespace NorraRix
                 // Reached only when every journal line finished without an exception.
                 _OK = true;
             }
-            catch
+            catch (Exception ex)
             {
+                Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "JournalEntry2023.cs DoUdligning (#DoUdligning)", ex, "");
                 _OK = false;
             }
 

@@ -771,11 +771,12 @@ namespace Landaro.BusinessLogic
 
                     ret = true;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any exception from any row ends the run. The window shows Fejl and is
-                    // closed, and the method returns false. Entries already written by earlier
-                    // calls are not rolled back here.
+                    // Any exception from any row ends the run. It is logged, the window shows
+                    // Fejl and is closed, and the method returns false. Entries already written
+                    // by earlier calls are not rolled back here.
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs BogførSystemKladde (#BogførSystemKladde)", ex, "");
                     _runWaitForm.settext1("Bogføring..(" + _bogf_bilagsNr + ") [ 'Fejl' ]", 500);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();

@@ -726,11 +726,12 @@ namespace Landaro.Functions
                     // closing the window still makes the method return false.
                     _retVal = true;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Any exception from any row ends the loop. The exception is not rethrown or
-                    // logged here; the caller sees only false. Postings made for earlier rows are
+                    // Any exception from any row ends the loop. The exception is logged, not
+                    // rethrown; the caller sees only false. Postings made for earlier rows are
                     // not undone by this method.
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs BogførSystemKladde (#BogførSystemKladde)", ex, "");
                     _runWaitForm.SetLoaderText("Bogføring..(" + _bogf_bilagsNr.ToString() + ") [ 'Fejl' ]", 500);
                     _runWaitForm.CloseWaitForm(200);
                     _runWaitForm.Dispose();
