@@ -109,6 +109,29 @@ namespace Landaro.Tests
             }
         }
 
+        // Slet on a group that a purchase posting rule names: the screen refuses it, as it does for a sales rule.
+        [Fact]
+        public void Product_group_named_by_a_purchase_posting_rule_is_not_deleted()
+        {
+            _ = MainFormHost.Main;
+            const string Clean = "DELETE FROM KONTBUY WHERE FraVareGruppe = 918; DELETE FROM VARGRP WHERE GruppeNr = 918";
+            Exec(Clean + "; INSERT INTO VARGRP (Company, GruppeNr, Navn) VALUES (1, 918, 'Indkøb'); " +
+                 "INSERT INTO KONTBUY (Company, FraVareGruppe, TilVareGruppe, FraKreditorGruppe, TilKreditorGruppe) VALUES (1, 918, 918, 1, 1)");
+            MainFormHost.OnDialog = f => { f.DialogResult = DialogResult.Yes; return true; };
+            try
+            {
+                using (var form = MainFormHost.Open<VareGrupper>("Inventory", "ProductGroups", "", 4))
+                {
+                    UltraGridRow row = Field<UltraGrid>(form, "gridVaregrp").Rows.First(r => Convert.ToInt32(r.Cells["GruppeNr"].Value) == 918);
+                    row.Activate();
+                    row.Selected = true;
+                    Tool(form, "delete");
+                }
+                Assert.Equal(1, Convert.ToInt32(Exec("SELECT COUNT(*) FROM VARGRP WHERE GruppeNr = 918")));
+            }
+            finally { MainFormHost.OnDialog = null; Exec(Clean); }
+        }
+
         [Fact]
         public void Product_catalog_lists_the_company_products_and_shows_the_chosen_one()
         {

@@ -55,5 +55,26 @@ namespace Landaro.Tests
                 File.Delete(file);
             }
         }
+
+        // A price file line mapped to the import's row whose price is no number (a heading line read as data) is
+        // refused, not taken half copied.
+        [Fact]
+        public void Mapped_line_whose_price_is_no_number_is_refused()
+        {
+            var file = new DataTable();
+            file.Columns.Add("A");
+            file.Columns.Add("B");
+            var target = new DataTable();
+            target.Columns.Add("VareNr");
+            target.Columns.Add("Pris", typeof(decimal));
+            DataTable mapping = GemFileFunctionsFunc.CreateDefDataTable();
+            mapping.Rows.Add("A", "System.String", "VareNr", true, "VareNr", "System.String");
+            mapping.Rows.Add("B", "System.String", "Pris", true, "Pris", "System.Decimal");
+            var setting = new DataTable();
+            setting.Columns.Add("DecimalSeperator");
+            setting.Rows.Add(",");
+            DataTable notValid = null;
+            Assert.False(Landaro.Vare.ImportFileFunc.DataFromFileToDataRow(file.Rows.Add("VareNr", "Pris"), target.NewRow(), mapping, setting, ref notValid, ImportDefType.VarePrisSalg_Lev));
+        }
     }
 }

@@ -73,6 +73,21 @@ namespace Landaro.DAL
             return dt;
         }
 
+        public DataTable GetKONTBUYByGruppeId(Int32 _gruppeId)
+        {
+            DataTable dt = new DataTable("KONTBUY");
+            da.SelectCommand.Parameters.Clear();
+            da.SelectCommand.CommandType = CommandType.Text;
+            // The purchase side of GetKONTSALEByGruppeId: a row matches if either end of its
+            // item group range equals the group.
+            da.SelectCommand.CommandText =
+                "SELECT Company FROM KONTBUY WHERE Company=@Company AND (FraVareGruppe=@Gruppe OR TilVareGruppe=@Gruppe)";
+            da.SelectCommand.Parameters.AddWithValue("@Company", GlobalVar.ActiveId);
+            da.SelectCommand.Parameters.AddWithValue("@Gruppe", _gruppeId);
+            da.Fill(dt);
+            return dt;
+        }
+
         /// <summary>
         /// Only runs cleanup when called from Dispose(); the finalizer passes false and touches
         /// neither the adapter nor the connection.
@@ -102,7 +117,7 @@ namespace Landaro.DAL
 
     /// <summary>
     /// Static facade over DBVaregrupper; the group lookups swallow exceptions and return an empty
-    /// table on failure, while the item and KONTSALE reference queries rethrow.
+    /// table on failure, while the item, KONTSALE and KONTBUY reference queries rethrow.
     /// </summary>
     public class DBVaregrupperFunc
     {
@@ -166,6 +181,24 @@ namespace Landaro.DAL
                 try
                 {
                     dt = dbVaregrupper.GetKONTSALEByGruppeId(_gruppeId);
+                }
+                catch (Exception ex)
+                {
+                    string s = ex.Message;
+                    throw;
+                }
+            }
+            return dt;
+        }
+
+        public static DataTable GetKONTBUYByGruppeId(Int32 _gruppeId)
+        {
+            DataTable dt = new DataTable();
+            using (DBVaregrupper dbVaregrupper = new DBVaregrupper())
+            {
+                try
+                {
+                    dt = dbVaregrupper.GetKONTBUYByGruppeId(_gruppeId);
                 }
                 catch (Exception ex)
                 {

@@ -334,8 +334,8 @@ namespace Landaro.DAL
 
         /// <summary>
         /// Deletes sub_creditor. It takes only the account to remove, so it cannot confuse the kept
-        /// and old accounts. Even so, a thrown exception still returns true. A caller cannot tell
-        /// from the result alone whether the delete ran.
+        /// and old accounts. A thrown exception is logged and returns false, as a failed delete
+        /// does.
         /// </summary>
         public static bool del_creditor(string sub_creditor)
         {
@@ -351,6 +351,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception e)
                 {
+                    ret_value = false;
                     // The log entry carries only the method name, not the creditor number. The
                     // exception is the only context passed.
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_creditor_merge_func.cs del_creditor (#db_call)", e, "");

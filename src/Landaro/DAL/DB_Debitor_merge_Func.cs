@@ -584,9 +584,8 @@ namespace Landaro.DAL
         }
 
         /// <summary>
-        /// Deletes debitor_old. It takes only the account being removed. As with the move steps, an
-        /// exception is logged and true is still returned, so a true result alone does not show
-        /// that the delete happened.
+        /// Deletes debitor_old. It takes only the account being removed. An exception is logged
+        /// and false is returned, as a failed delete does.
         /// </summary>
         public static bool del_debitor(string debitor_old)
         {
@@ -602,6 +601,7 @@ namespace Landaro.DAL
                 }
                 catch (Exception e)
                 {
+                    ret_value = false;
                     // The log entry identifies the step by method name only. The exception object
                     // is the only other detail passed.
                     Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_debitor_merge_func.cs del_debitor (#db_call)", e, "");

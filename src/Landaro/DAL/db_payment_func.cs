@@ -7,7 +7,7 @@ using Landaro.Utilities.Database;
 namespace Landaro.DAL
 {
     /// <summary>
-    /// Static wrappers; get_all_payment_terms swallows errors and returns an empty table on failure.
+    /// Static wrappers; get_all_payment_terms logs errors and returns an empty table on failure.
     /// </summary>
     public class db_payment_func
     {
@@ -15,8 +15,7 @@ namespace Landaro.DAL
 
         #region Payment Terms
         /// <summary>
-        /// The failure message is read into a local and dropped; the caller only sees an empty
-        /// table.
+        /// A failure is logged; the caller only sees an empty table.
         /// </summary>
         public static DataTable get_all_payment_terms(SqlDataAdapter da)
         {
@@ -30,6 +29,7 @@ namespace Landaro.DAL
                 catch (Exception ex)
                 {
                     string error = ex.Message;
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "db_payment_func.cs get_all_payment_terms (#db_call)", ex, "");
                 }
             }
             return dt;

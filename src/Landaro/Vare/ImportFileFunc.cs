@@ -20,15 +20,15 @@ namespace Landaro.Vare
         /// <summary>
         /// Runs the validator for the import type first; mapped values are copied into the target
         /// row only when every rule passed, so a rejected row leaves the target untouched. Returns
-        /// the validation result, not whether copying succeeded.
+        /// false when validation fails or when copying throws; columns copied before the failure
+        /// stay changed.
         /// </summary>
         public static Boolean DataFromFileToDataRow(DataRow _drFromFile, DataRow _drDataTo,
             DataTable _dtSettingCollumn, DataTable _dtFileSetting, ref DataTable _dtNotValRow, ImportDefType ImportType)
         {
             Boolean ret = val_import(_drFromFile, _drDataTo, _dtSettingCollumn, ref _dtNotValRow, ImportType);
 
-            // Any exception while copying is swallowed here, so the method can still return true
-            // after only some columns were written.
+            // An exception while copying ends the copy and makes the result false.
             try
             {
                 if (ret)
@@ -86,6 +86,7 @@ namespace Landaro.Vare
             }
             catch
             { 
+                ret = false;
             }
 
             return ret;

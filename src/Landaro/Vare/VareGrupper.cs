@@ -395,7 +395,7 @@ namespace Landaro.Vare
             try
             {
 
-                DataTable _dtGruppe = DBVaregrupperFunc.GetKONTSALEByGruppeId(_gruppeId);
+                DataTable _dtGruppe = DBVaregrupperFunc.GetKONTBUYByGruppeId(_gruppeId);
                 if (_dtGruppe.Rows.Count > 0)
                 {
                     _OK = false;
