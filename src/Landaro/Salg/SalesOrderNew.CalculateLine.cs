@@ -749,8 +749,9 @@ namespace Landaro.Salg
                     tbLinjeTotalBelobInklMoms.Text = String.Format("{0:F2}", (grossAmount + AfgiftPrLine + VATamountInclTax).ToString("#,##0.00"));
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "SalesOrderNew.cs CalculateLine (#FULL)", ex, "");
             }
         }
     }

@@ -376,6 +376,9 @@ namespace Landaro.Salg
                 }
                 catch (Exception ex)
                 {
+                    temp_boo_return = false;
+                    temp_b_update = false;
+                    temp_err += "\n\r - LN(" + temp_lineNr + ") Fejl under behandling af linjen";
                     string t = "";
                     try
                     {

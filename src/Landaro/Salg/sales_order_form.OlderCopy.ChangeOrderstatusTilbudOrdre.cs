@@ -454,8 +454,8 @@ namespace Landaro.Salg
                                     else if (GlobalVar.PrintOutputTo == 1)        //#1 pdf print.
                                     {
                                         // The pdf pass stores the built offer in the database as
-                                        // document type 20 without sending mail. Errors in
-                                        // building or storing are ignored.
+                                        // document type 20 without sending mail. A failure in
+                                        // building or storing it is shown to the user.
                                         Print_direct = true;                     // Send doc to database!
                                         try
                                         {
@@ -477,7 +477,10 @@ namespace Landaro.Salg
                                                 tmpPDFreport.Dispose();
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            MessageBox.Show("PDF kopi af tilbud " + BilagsNr.ToString() + "-" + new_serienr.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.erpvendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
                             }//#0 + #1 printer er valgt som standard.
@@ -575,7 +578,7 @@ namespace Landaro.Salg
                     else if (Print_direct)
                     {
                         Landaro.Functions.MessageBoxLandaro_popup.Show(ultraDesktopAlert1, "Tilbud", "Tilbud " + BilagsNr.ToString() + "-" + new_serienr.ToString() + " er udskrevet til printer!", "Tilbud nr. " + new_serienr, "Nr." + new_serienr, new Size(300, 200));
-                        // Pdf stored in the database returns true.
+                        // Printer output returns true.
                         b = true;
                     }
                     else if (Print_dummy_doc)
@@ -591,7 +594,7 @@ namespace Landaro.Salg
                     }
                 }
             }
-            // True means an offer document was produced and stored.
+            // True means the offer was printed or made as a pdf.
             return b;
         }
 
@@ -764,7 +767,10 @@ namespace Landaro.Salg
                                                 tmpPDFreport.Dispose();
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            MessageBox.Show("PDF kopi af ordre " + BilagsNr.ToString() + "-" + new_serienr.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.erpvendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
                             }//#0 + #1 printer er valgt som standard.
@@ -868,7 +874,7 @@ namespace Landaro.Salg
                     }
                 }
             }
-            // True means an order document was produced and stored.
+            // True means the order was printed or made as a pdf.
             return b;
         }
         #endregion

@@ -409,7 +409,7 @@ namespace Landaro.Salg
                                             // After a printer run, a PDF copy is also stored. It
                                             // uses the same arguments as the mail path, except
                                             // that the boolean argument is false. A failure here
-                                            // is ignored and does not change the printer result.
+                                            // is shown and does not change the printer result.
                                             FastReport.Report built_report = rep.Build_DebOrdreDoc(p, head_Id, WhNo, 1, default_suffix, "Tilbud", "OrdreTilbud");
                                             if (built_report != null)
                                             {
@@ -417,7 +417,10 @@ namespace Landaro.Salg
                                                 built_report.Dispose();
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            MessageBox.Show("PDF kopi af tilbud " + orderNo.ToString() + "-" + WhNo.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
 
@@ -653,7 +656,10 @@ namespace Landaro.Salg
                                                 built_report.Dispose();
                                             }
                                         }
-                                        catch { }
+                                        catch (Exception esave)
+                                        {
+                                            MessageBox.Show("PDF kopi af ordre " + orderNo.ToString() + "-" + WhNo.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        }
                                     }
                                 }
 

@@ -171,7 +171,7 @@ namespace Landaro.Salg.Forms
                                             {
                                                 // The document is built a second time so a PDF copy
                                                 // of the printed order goes into the document
-                                                // history. A failure here is ignored and does not
+                                                // history. A failure here is shown and does not
                                                 // undo the Print flag.
                                                 FastReport.Report tFr = tSales.Build_DebOrdreDoc(rep_cs, idx, tDocNo, 1, rep, "Ordre", "OrdreOrdre");
                                                 if (tFr != null)
@@ -183,8 +183,9 @@ namespace Landaro.Salg.Forms
                                                     tFr.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception esave)
                                             {
+                                                MessageBox.Show("PDF kopi af ordre " + bilag_no.ToString() + "-" + tDocNo.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.landaro.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             }
                                         }
                                     }

@@ -469,7 +469,7 @@ namespace Landaro.Salg.Forms
                                             is_udskrevet = true;
 
                                             // A printed quote is also stored as a PDF in the
-                                            // document history. Failures there are ignored, so the
+                                            // document history. Failures there are shown, and the
                                             // print is still reported as done.
                                             try
                                             {
@@ -481,8 +481,9 @@ namespace Landaro.Salg.Forms
                                                     fr.Dispose();
                                                 }
                                             }
-                                            catch
+                                            catch (Exception esave)
                                             {
+                                                MessageBox.Show("PDF kopi af tilbud " + BilagsNr.ToString() + "-" + dokument_nr.ToString() + " kunne ikke gemmes [ Fejl: " + esave.Message + " ]", "www.vendor.example", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                             }
                                         }
                                     }
