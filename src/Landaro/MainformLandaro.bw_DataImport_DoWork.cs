@@ -111,10 +111,13 @@ namespace Landaro
                                                 // error for this record.
                                                 string importTo = data.import_to.ToLower();
                                                 // Records meant for other targets are skipped here.
-                                                // They stay claimed with import_in_progress = true
-                                                // and are not selected again.
+                                                // Their claim is released through the pass-wide
+                                                // context, so they are not left in progress and
+                                                // stay selectable for their own import.
                                                 if (!(importTo == "salesorder"))
                                                 {
+                                                    data.import_in_progress = false;
+                                                    landaroStdDirectoriesEntities.SaveChanges();
                                                     continue;
                                                 }
 

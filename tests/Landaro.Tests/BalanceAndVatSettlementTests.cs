@@ -6,7 +6,8 @@ using static Landaro.Tests.DatabaseTests;
 
 namespace Landaro.Tests
 {
-    // The finance reports: the balance's check of the account year and the VAT settlement's total.
+    // The finance reports: the balance's check of the account year, the VAT settlement's total and the statement with
+    // reminder fee's overdue figures.
     [Collection("Database")]
     public class BalanceAndVatSettlementTests
     {
@@ -27,6 +28,36 @@ namespace Landaro.Tests
             {
                 GlobalVar.PrintOutputTo = output;
                 foreach (var form in MainFormHost.Main.MdiChildren.Except(before)) form.Close();
+            }
+        }
+
+        // The customer statement with reminder fee (ReportEditor.PrintDebKontoudtogRykker) over January to March 2026, on
+        // the screen: an open EUR invoice due 10 February, 744.00 kr. (100 EUR at rate 744) of which 372.00 kr. is paid,
+        // is overdue by 372 kr. and 50 EUR.
+        [Fact]
+        public void Statement_with_reminder_fee_gives_a_currency_entry_its_overdue_amount_in_its_currency()
+        {
+            const string clean = "DELETE FROM Debpost WHERE Company = 1 AND KontoNr = 'I224-95'; DELETE FROM Debitor WHERE Company = 1 AND DebitorNr = 'I224-95'";
+            _ = MainFormHost.Main;
+            Exec(clean + "; INSERT INTO Debitor (Company, DebitorNr, Navn, Gruppe, Valuta, Momskode, is_active) VALUES (1, 'I224-95', 'Kunde', 1, 'EUR', 1, 1)");
+            Exec("INSERT INTO Debpost (Company, Dato, Forfaldsdato, BilagsNr, Tekst, KontoNr, BelobRV, MomsbelobRV, Valuta, BelobVAL, MomsbelobVAL, Kurs, BilagsType, Closed, UdlignetBelobRV)"
+                + " VALUES (1, '2026-01-10', '2026-02-10', 992240, 'Faktura', 'I224-95', 744, 0, 'EUR', 100, 0, 744, '4', 0, 372)");
+            int output = GlobalVar.PrintOutputTo;
+            FastReport.Report before = FastReport.Report.LastShown;
+            try
+            {
+                GlobalVar.PrintOutputTo = (int)RepOutputType.Screen;
+                using (var editor = new Reports.ReportEditor(false, true, 0, false, "", ""))
+                    Assert.True(editor.PrintDebKontoudtogRykker(null, "I224-95", new DateTime(2026, 1, 1), new DateTime(2026, 3, 31), true, false, true, 0m, 1));
+                FastReport.Report shown = FastReport.Report.LastShown;
+                Assert.NotSame(before, shown);
+                var row = ((System.Data.DataTable)shown.GetDataSource("Debitorsposter").Data).Rows.Cast<System.Data.DataRow>().Single(r => Convert.ToInt32(r["BilagsNr"]) == 992240);
+                Assert.Equal("372|50", Convert.ToDecimal(row["ForfaldenRV"]).ToString("0") + "|" + Convert.ToDecimal(row["ForfaldenV"]).ToString("0"));
+            }
+            finally
+            {
+                GlobalVar.PrintOutputTo = output;
+                Exec(clean);
             }
         }
 

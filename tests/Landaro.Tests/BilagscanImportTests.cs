@@ -106,7 +106,7 @@ namespace Landaro.Tests
             });
             loop.Start();
             var until = DateTime.Now.AddSeconds(60);
-            while (DateTime.Now < until && Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_in_progress = 1", new SqlParameter("@id", marker))) == 0)
+            while (DateTime.Now < until && Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_date IS NOT NULL", new SqlParameter("@id", marker))) == 0)
                 Pump();
             worker.CancelAsync();
             until = DateTime.Now.AddSeconds(120);

@@ -108,6 +108,71 @@ namespace Landaro.Tests
             }
         }
 
+        // The cash register till pricing by discount group only, its customer paying 80 a piece from 5 of the group: 1, 3 and
+        // 3 of PP-V1 rung up. The last 3 with the 3 before reach 6 and are sold at 80; the 1 left with the oldest line's 1
+        // does not reach 5, so that line stays at 100.
+        [Fact]
+        public void Cash_register_till_prices_the_lines_that_reach_the_group_quantity_and_not_the_line_after_them()
+        {
+            bool setting = developer_settings.CustomerSetting00005;
+            var messages = new List<string>();
+            try
+            {
+                Run(() =>
+                {
+                    MakeShop(true);
+                    developer_settings.CustomerSetting00005 = true;
+                    Exec("UPDATE PosKasseKart SET UsePriceDiscount = 1, UsePriceDiscountGroupOnly = 1 WHERE KasseNo = 92; UPDATE Vare SET DiscountGroupId = 92 WHERE VareNr = 'PP-V1';"
+                        + " DELETE FROM VareCustDiscount WHERE ItemRelation = 92;"
+                        + " INSERT INTO VareCustDiscount (Company, ItemCode, ItemRelation, AccountCode, AccountRelation, DiscType, Qty, Rate) SELECT 1, 1, 92, 0, id, 2, '5', 80 FROM Debitor WHERE DebitorNr = 'PP-1'");
+                    ProductTools.GetStaticProductsList(true);
+                    MainFormHost.Errors.Clear();
+                    LandaroPosCashRegister till = null;
+                    bool picked = false;
+                    MainFormHost.OnDialog = f =>
+                    {
+                        if (f is LandaroPosKasseValg valg && !picked)
+                        {
+                            picked = true;
+                            valg.tbKasseNo.Text = "92";
+                            valg.BeginInvoke(new Action(() => Field<Button>(valg, "buEnter").PerformClick()));
+                            return true;
+                        }
+                        messages.Add(MessageText(f));
+                        return false;
+                    };
+                    try
+                    {
+                        till = MainFormHost.Open<LandaroPosCashRegister>("Pos", "Dallelix Kasse", "", 0);
+                        Assert.True(till != null, string.Join("\n", messages));
+                        till._runWaitForm?.CloseWaitForm(0);
+                        MainFormHost.Errors.Clear();
+                        Call(till, "MakePayKart");
+                        Field<RichTextBox>(till, "TbxEmployeeNo").Text = "92";
+                        Call(till, "TbxEmployeeNo_KeyDown", till, new KeyEventArgs(Keys.Return));
+                        foreach (string entry in new[] { "1*PP-V1", "3*PP-V1", "3*PP-V1" })
+                        {
+                            Field<Control>(till, "tbDisplay").Text = entry;
+                            Call(till, "tbDisplay_KeyDown", till, new KeyEventArgs(Keys.Return));
+                        }
+                        var lines = Field<System.Data.DataSet>(till, "_dsPos").Tables["PosLine"];
+                        Assert.Equal("1|100;3|240;3|240", string.Join(";", lines.Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDecimal(r["ItemQuantity"]).ToString("0.##") + "|" + Convert.ToDecimal(r["ItemAmount"]).ToString("0.##"))));
+                        Assert.Empty(MainFormHost.Errors);
+                    }
+                    finally
+                    {
+                        MainFormHost.OnDialog = null;
+                        till?.Dispose();
+                        Exec("DELETE FROM VareCustDiscount WHERE ItemRelation = 92");
+                    }
+                });
+            }
+            finally
+            {
+                developer_settings.CustomerSetting00005 = setting;
+            }
+        }
+
         // "Kasseopgørelse": register 1 picked, the clerk logged in, six 100 notes counted and 200 put in the bank, the
         // count approved: the day's count is saved, the evening balance becomes the register's morning balance and the
         // register is freed. With the dealer's flag (MasterStatus) the key opens the older count screen, which does the same.

@@ -4,6 +4,8 @@ using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using Apacta;
 using Infragistics.Win.UltraWinExplorerBar;
 using Landaro.MailService;
@@ -124,7 +126,37 @@ namespace Landaro.Tests
                     GlobalVar.FixedAccounts = null;
                 }
         }
-    
+
+        // The data-import loop's first job (bw_DataImport_DoWork) claims every waiting row of the company and makes the
+        // sales-order rows into orders: a waiting row for another target is let go again, so that it still waits.
+        [Fact]
+        public void Data_import_loop_lets_go_of_a_waiting_row_that_is_not_for_a_sales_order()
+        {
+            var main = MainFormHost.Main;
+            typeof(MainformLandaro).GetField("LandaroIsActiveted", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, true);
+            int id = Convert.ToInt32(Exec("INSERT INTO DataImport (company, import_to, import_from, c_date, data, import_in_progress, imported) VALUES (1, 'PurchaseOrder', 'i224-test', @d, '{}', 0, 0); SELECT CAST(SCOPE_IDENTITY() AS int)",
+                new SqlParameter("@d", DateTime.Now)));
+            var worker = new BackgroundWorker { WorkerSupportsCancellation = true };
+            var loop = new Thread(() => typeof(MainformLandaro).GetMethod("bw_DataImport_DoWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { worker, new DoWorkEventArgs(null) }));
+            try
+            {
+                loop.Start();
+                // The pass has begun once the row is stamped as claimed; cancelled then, the loop ends after that pass.
+                for (var until = DateTime.Now.AddSeconds(60); Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_date IS NOT NULL", new SqlParameter("@id", id))) == 0 && DateTime.Now < until; Thread.Sleep(50))
+                    System.Windows.Forms.Application.DoEvents();
+                worker.CancelAsync();
+                for (var until = DateTime.Now.AddSeconds(120); loop.IsAlive && DateTime.Now < until; Thread.Sleep(50))
+                    System.Windows.Forms.Application.DoEvents();
+                Assert.False(loop.IsAlive, "the import loop did not stop");
+                Assert.Equal("0|0", Convert.ToString(Exec("SELECT CAST(imported AS varchar(1)) + '|' + CAST(import_in_progress AS varchar(1)) FROM DataImport WHERE id = @id", new SqlParameter("@id", id))));
+            }
+            finally
+            {
+                worker.CancelAsync();
+                Exec("DELETE FROM DataImport WHERE import_from = 'i224-test'");
+            }
+        }
+
 
         // The sender starts itself again whenever it ends: stopped here without that restart.
         private static void StopMailWorkers(MainformLandaro main)

@@ -147,7 +147,7 @@ namespace Landaro.Tests
                     new SqlParameter("@from", From), new SqlParameter("@d", DateTime.Now)));
                 typeof(MainformLandaro).GetMethod("Run_bw_DataImport", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_main, null);
                 var until = DateTime.Now.AddSeconds(60);
-                while (DateTime.Now < until && Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_in_progress = 1", new SqlParameter("@id", marker))) == 0)
+                while (DateTime.Now < until && Convert.ToInt32(Exec("SELECT COUNT(*) FROM DataImport WHERE id = @id AND import_date IS NOT NULL", new SqlParameter("@id", marker))) == 0)
                     Pump();
                 for (until = DateTime.Now.AddSeconds(2); DateTime.Now < until; ) Pump();
                 Assert.True(worker.IsBusy, "the worker ended while its loop runs on");

@@ -9,6 +9,7 @@ using Xunit;
 namespace Landaro.Tests
 {
     // The project list (026 ProjListe, which no menu opens): its task screen and its list of the customer's other projects.
+    [Collection("Database")]
     public class ProjectListTests
     {
         private static FieldInfo Member(string name) => typeof(ProjListe).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -83,6 +84,37 @@ namespace Landaro.Tests
             {
                 ((UltraGrid)Member("grid_proj_lines").GetValue(form)).DataSource = lines;
                 Assert.False((bool)Member("_isAllLinesOk").GetValue(form));
+            }
+        }
+
+        // A task (document type 0) with lines up to number 3: a line inserted on it gets number 4, not the next number of
+        // a project (type 7) of that number.
+        [Fact]
+        public void Line_inserted_on_a_task_follows_the_tasks_own_highest_line()
+        {
+            _ = MainFormHost.Main;
+            DataTable lines = Table("PROJLIN_TMP", "Company:Int32", "BilagsType:Int32", "BilagsNr:Int32", "LinieNr:Int32", "LinieType:Int32", "VareNr",
+                "Betegnelse", "Antal:Decimal", "Enhed", "RabatPct:Decimal", "Ialt:Decimal", "VareMomsKode", "VareGruppe", "VareKøbsPris:Decimal",
+                "VareSalgsFinansNr", "VareForbrugFinansNr", "LagerFinansNr", "LeveringsDato:DateTime", "VægtPrEnhed:Decimal", "LagerKode", "Lokation",
+                "TransaktionsArt", "TransportMåde", "Lager", "BatchNr:Int32", "SnBnKode:Int32", "IntrastatLøbeNr:Int32", "Pris:Decimal", "MomsPct:Decimal",
+                "AfgiftPrEnhed:Decimal", "EkspNr", "StrTab:Int32", "StrKod:Int32", "Varetype:Int32", "HovedVareNr", "OrdreAntal:Decimal",
+                "LevAntal:Decimal", "RestAntal:Decimal");
+            try
+            {
+                DatabaseTests.Exec("INSERT INTO PROJLIN_TMP (Company, BilagsType, BilagsNr, LinieNr) VALUES (1, 0, 992297, 1), (1, 0, 992297, 3)");
+                using (var form = new ProjListe())
+                {
+                    var ds = new DataSet();
+                    ds.Tables.Add(lines);
+                    Member("_ds_proj").SetValue(form, ds);
+                    ((Control)Member("tb_proj_BilagsNr").GetValue(form)).Text = "992297";
+                    typeof(ProjListe).GetMethod("Insert_proj_line", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+                    Assert.Equal(4, Convert.ToInt32(lines.Rows[0]["LinieNr"]));
+                }
+            }
+            finally
+            {
+                DatabaseTests.Exec("DELETE FROM PROJLIN_TMP WHERE BilagsNr = 992297");
             }
         }
     }

@@ -12,7 +12,8 @@ using static Landaro.Tests.DatabaseTests;
 namespace Landaro.Tests
 {
     // The work-order jobs of WorkOrderMenuClicked (001 MainformLandaro.WorkOrderMenuClicked) that the other work-order tests leave:
-    // the setup registers (sub-group 4), the mass finish (3), the service call list (0) and the reports (2).
+    // the setup registers (sub-group 4), the mass finish (3), the service call list (0) and the reports (2); and the older
+    // work order screen (work_order_2019), which no menu opens.
     [Collection("Database")]
     public class WorkOrderJobsTests
     {
@@ -146,6 +147,37 @@ namespace Landaro.Tests
             {
                 MainFormHost.OnDialog = null;
                 Exec("DELETE FROM OPGHVD_TMP WHERE BilagsNr IN (990801, 990802); DELETE FROM OPGHVD WHERE BilagsNr IN (990801, 990802);");
+            }
+        }
+
+        // The older work order screen (work_order_2019) with "new line takes the date of the line above" on: a new line
+        // under a line without a delivery date gets today's date.
+        [Fact]
+        public void Older_work_order_screen_dates_a_new_line_under_an_undated_one_today()
+        {
+            string clean = "DELETE FROM OPGLIN_TMP WHERE Company = 1 AND BilagsNr = 990821; DELETE FROM OPGHVD_TMP WHERE Company = 1 AND BilagsNr = 990821;";
+            Exec(clean);
+            bool fromLineOver = Parameters.workorder_settings.set_new_line_date_from_line_over;
+            try
+            {
+                int head = Convert.ToInt32(Exec("INSERT INTO OPGHVD_TMP (Company, BilagsType, BilagsNr, OpgStatus) VALUES (1, 0, 990821, 0); SELECT CAST(SCOPE_IDENTITY() AS int)"));
+                Exec("INSERT INTO OPGLIN_TMP (Company, BilagsType, BilagsNr, LinieNr, LinieType, VareNr, Betegnelse, Antal, IntrastatLøbeNr, SnBnKode, StrTab, StrKod, wo_head_id)"
+                    + " VALUES (1, 0, 990821, 0, 1, '', 'Tekst', 1, 0, 0, 0, 0, " + head + ")");
+                Parameters.workorder_settings.set_new_line_date_from_line_over = true;
+                using (var form = new Opgaver.work_order_2019("", "", false, "", false))
+                {
+                    Call(form, "get_wo_listview", true);
+                    Field<UltraGrid>(form, "grid_list").Rows.Single(r => Convert.ToInt32(r.Cells["Id"].Value) == head).Activate();
+                    Call(form, "get_current_wo", 0, true);
+                    Call(form, "refresh_wo_lines_detail", "test");
+                    Call(form, "Insert_new_line", new object[] { null });
+                    Assert.Equal(DateTime.Today, Field<Utilities.Data_class.WO.Work_order_tmp_lines>(form, "current_wo_tmp_line").LeveringsDato);
+                }
+            }
+            finally
+            {
+                Parameters.workorder_settings.set_new_line_date_from_line_over = fromLineOver;
+                Exec(clean);
             }
         }
 

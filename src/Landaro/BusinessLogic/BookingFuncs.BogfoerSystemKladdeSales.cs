@@ -883,11 +883,12 @@ namespace Landaro.BusinessLogic
                     }
                     _isSucces = true;
                 }
-                catch
+                catch (Exception ex)
                 {
                     // Any exception from any row ends up here. Rows posted before the failure have
-                    // already gone through the posting calls. This block only closes the window
-                    // and reports false.
+                    // already gone through the posting calls. This block logs the exception,
+                    // closes the window and reports false.
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs BogførSystemKladdeSales (#BogførSystemKladdeSales)", ex, "");
                     if (show_loader)
                     {
                         _runWaitForm.settext1("Bogføring.." + "(" + _bogf_bilagsNr.ToString() + ") [ 'Fejl' ]", 10);

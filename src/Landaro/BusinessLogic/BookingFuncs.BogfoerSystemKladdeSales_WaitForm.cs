@@ -801,8 +801,9 @@ namespace Landaro.BusinessLogic
                     }
                     _bogf_sucess = true;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs BogførSystemKladdeSales (#BogførSystemKladdeSales)", ex, "");
                     _bogf_sucess = false;
                 }
             }

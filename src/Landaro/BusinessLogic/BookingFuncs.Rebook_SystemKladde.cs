@@ -715,8 +715,11 @@ namespace Landaro.BusinessLogic
                         // exception.
                         ok = true;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        // The exception is logged and the method returns false. Entries already
+                        // written by earlier rows are not rolled back here.
+                        Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs Rebook_SystemKladde (#Rebook_SystemKladde)", ex, "");
                         _runWaitForm.settext1("Bogføring  [ 'Fejl' ]", 500);
                         _runWaitForm.CloseWaitForm(200);
                         _runWaitForm.Dispose();

@@ -364,10 +364,11 @@ namespace Landaro.BusinessLogic
                     }
                     _retval = true;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // Exceptions are swallowed here; the caller learns of a failure only through
-                    // the false return value.
+                    // Exceptions are logged here, not rethrown; the caller learns of a failure
+                    // only through the false return value.
+                    Landaro.Utilities.Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "BookingFuncs.cs book_system_sales_draft (#book_system_sales_draft)", ex, "");
                     if (show_loader)
                     {
                         _runWaitForm.settext1("Bogføring.." + "(" + _bogf_bilagsNr + ")" + " [ 'Fejl' ]", 10);

@@ -723,13 +723,11 @@ namespace Landaro.Functions
                             forms_array = null,
                         };
 
-                        // For a new document the file is deleted first and the row is only added
-                        // when that works, so a failed save after the delete loses the file.
-                        if (DeleteFile(FilePath))
-                        {
-                            LandaroStdDirectories.Documents.Add(DocWrite);
-                            LandaroStdDirectories.SaveChanges();
-                        }
+                        // For a new document, as for an existing one, the row is saved before the
+                        // file is deleted, so a failed save leaves the file in place.
+                        LandaroStdDirectories.Documents.Add(DocWrite);
+                        LandaroStdDirectories.SaveChanges();
+                        DeleteFile(FilePath);
                     }
                 }
 

@@ -188,7 +188,7 @@ namespace Landaro.Kob
                                     // This reads the line with the highest number below the new
                                     // line's number, which is the line above the insert position.
                                     object line_date_ = bsHeaderItem.PurchLine_TMP.Where(o => o.LinieNr < order_no_ate).OrderByDescending(o => o.LinieNr).FirstOrDefault()?.LeveringsDato;
-                                    DateTime.TryParse(Convert.ToString(line_date_), out line_date);
+                                    if (!DateTime.TryParse(Convert.ToString(line_date_), out line_date)) line_date = new DateTime(2000, 1, 1);
                                     if (line_date.Year != 2000)
                                     {
                                         newPurchRow.LeveringsDato = line_date.Date;

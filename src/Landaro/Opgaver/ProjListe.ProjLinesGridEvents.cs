@@ -212,9 +212,8 @@ namespace Landaro.Opgaver
             if (is_project) drNewLine["BilagsType"] = bilagstype_proj;
             else drNewLine["BilagsType"] = bilagstype_task;
             drNewLine["BilagsNr"] = BilagsNr;
-            // The next line number is always looked up with the project document type, even when
-            // this is a task document.
-            drNewLine["LinieNr"] = Landaro.DAL.DBProjbilagFunc.GetNextLinieNrProj(bilagstype_proj, BilagsNr);
+            // The next line number is looked up with the same document type as the new line.
+            drNewLine["LinieNr"] = Landaro.DAL.DBProjbilagFunc.GetNextLinieNrProj(is_project ? bilagstype_proj : bilagstype_task, BilagsNr);
             // New lines start as type 1 with quantity 1 and no price, and are added to PROJLIN_TMP
             // only, not written to the database here.
             drNewLine["LinieType"] = 1;

@@ -342,7 +342,7 @@ namespace Landaro.Opgaver
                                 // year 2000, and year 2000 is treated as "no date", which falls
                                 // back to today.
                                 object obj_last_line_date = grid_lines.Rows[grid_lines.Rows.Count - 1].Cells["LeveringsDato"].Value;
-                                DateTime.TryParse(Convert.ToString(obj_last_line_date), out last_line_date);
+                                if (!DateTime.TryParse(Convert.ToString(obj_last_line_date), out last_line_date)) last_line_date = new DateTime(2000, 1, 1);
                                 if (last_line_date.Year != 2000)
                                     new_wo_tmp_line.LeveringsDato = last_line_date.Date;
                                 else

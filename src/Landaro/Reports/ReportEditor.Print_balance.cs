@@ -677,8 +677,14 @@ namespace Landaro.Reports
                                     decimal.TryParse(DR7["BelobRV"].ToString(), out _belobRV_);
                                     decimal _udlignetBelob_RV_ = 0.00m;
                                     decimal.TryParse(DR7["UdlignetBelobRV"].ToString(), out _udlignetBelob_RV_);
+                                    decimal _belobVAL_ = 0.00m;
+                                    decimal.TryParse(DR7["BelobVAL"].ToString(), out _belobVAL_);
+                                    decimal _kurs_ = 100m;
+                                    decimal.TryParse(DR7["Kurs"].ToString(), out _kurs_);
+                                    // The settled part is in accounting currency; it is taken off
+                                    // BelobVAL at the posting's Kurs (per 100), as the statement does.
                                     DR7["ForfaldenRV"] = _belobRV_ - _udlignetBelob_RV_;
-                                    DR7["ForfaldenV"] = _belobRV_ - _udlignetBelob_RV_;
+                                    DR7["ForfaldenV"] = _belobVAL_ - (_kurs_ != 0 ? _udlignetBelob_RV_ / (_kurs_ / 100) : 0.00m);
                                 }
                             }
                             catch

@@ -435,6 +435,10 @@ namespace Landaro.Shared_forms
                                             break;
                                         }
 
+                                        // The price of the last combined lookup that gave a
+                                        // discount, and how many rows were listed by then.
+                                        decimal qualifiedQty = 0M; int qualifiedRows = 0;
+
                                         // Scans from the newest line to the oldest, so the most
                                         // recent lines of the group are combined first.
                                         for (int iii = _dsPos.Tables["PosLine"].Rows.Count - 1; iii >= 0; iii--)
@@ -461,6 +465,9 @@ namespace Landaro.Shared_forms
                                                     // looked up as 5.
                                                     tmpQtySum = tmpQtySum + sQty;
 
+                                                    // The lookup leaves the price as it was when
+                                                    // the sum does not qualify.
+                                                    discountQty = 0M;
                                                     #region
                                                     ItemCustDiscount.GetFromDiscountGroupOnly(
                                                          DebitorUtils.DebitorGetEntryDiscountGroupCode,
@@ -504,13 +511,14 @@ namespace Landaro.Shared_forms
                                                                 tmpQtySum = 0;
                                                             }
                                                         }
+                                                        qualifiedQty = discountQty; qualifiedRows = dtbRowCountChange.Rows.Count;
 
                                                     }
                                                     else
                                                     {
                                                         // Rows that do not reach a discount yet are still
                                                         // listed. The apply pass below discounts them only
-                                                        // if the last lookup of this scan returns a nonzero
+                                                        // if a later lookup of this scan returns a nonzero
                                                         // discountQty.
                                                         dr = dtbRowCountChange.NewRow();
                                                         dr["IndexNo"] = iii;
@@ -521,14 +529,18 @@ namespace Landaro.Shared_forms
                                                 }
                                             }
                                         }
+                                        // Rows listed after the last lookup that gave a discount
+                                        // did not reach one; the rest get that lookup's price.
+                                        while (dtbRowCountChange.Rows.Count > qualifiedRows) dtbRowCountChange.Rows.RemoveAt(qualifiedRows);
+                                        discountQty = qualifiedQty;
                                         break;
                                     }
                                     break;
                                 }
                             }
 
-                            // Every listed row gets the discountQty from the last lookup made in
-                            // the scan, whichever lookup it was listed under.
+                            // Every listed row gets the discountQty of the last lookup that gave
+                            // one, whichever lookup it was listed under.
                             if (dtbRowCountChange.Rows.Count > 0 )
                             {
                                     if (discountQty != 0)

@@ -56,7 +56,8 @@ namespace Landaro.Shared_forms
             // The start-date handler is detached while a preset writes both pickers. Otherwise
             // writing the start date would rebuild the grid with the old end date. Writing the end
             // date still raises DtCalcToPeriod_ValueChanged, so each preset ends in one rebuild
-            // over the new range.
+            // over the new range; a preset that keeps the end date is rebuilt after the switch.
+            object startBefore = this.DtpListStartDate.Value, endBefore = this.DtpListSlutDate.Value;
             this.DtpListStartDate.ValueChanged -= new System.EventHandler(this.DtCalcFromPeriod_ValueChanged);
 
             switch (e.Tool.Key)
@@ -251,6 +252,8 @@ namespace Landaro.Shared_forms
             // through the switch must reach this line, or later start-date edits stop rebuilding
             // the grid.
             this.DtpListStartDate.ValueChanged += new System.EventHandler(this.DtCalcFromPeriod_ValueChanged);
+            if (!Equals(startBefore, this.DtpListStartDate.Value) && Equals(endBefore, this.DtpListSlutDate.Value))
+                BuildGridData();
         }
 
         /// <summary>

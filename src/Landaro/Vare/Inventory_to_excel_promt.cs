@@ -238,8 +238,9 @@ namespace Landaro.Vare
             }
             catch (Exception ex)
             {
-                // On failure the wait form is closed here, and list_products keeps whatever value
-                // it had before this call.
+                // On failure the wait form is closed here, and list_products is left null so the
+                // caller tells the user instead of using an earlier attempt's list.
+                list_products = null;
                 _runWaitForm.CloseWaitForm(200);
                 _runWaitForm.Dispose();
                 Log_files.Error_log_email("TryCatch", DateTime.Now.ToString().Replace("/", "_").Replace(" ", "_").Replace(":", ""), "Inventory_to_excel_promt.cs fill_list_products (#FULL)", ex, "");
@@ -453,7 +454,9 @@ namespace Landaro.Vare
                 _runWaitForm.CloseWaitForm(100);
 
 
-                if (list_products.Count > 0)
+                if (list_products == null)
+                    string_error += "Der opstod en fejl under hentning af produktlisten.";
+                else if (list_products.Count > 0)
                 {
                     if (cb_Select_from_Query.Checked)
                     {
